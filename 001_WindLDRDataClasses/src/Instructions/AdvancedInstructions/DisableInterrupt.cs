@@ -1,0 +1,30 @@
+#region USING DIRECTIVES
+
+using System;
+using System.Drawing;
+
+using WindLDR.Globals.Enums;
+
+#endregion USING DIRECTIVES
+
+namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// Sets only the coil type and keeps the base instruction's operand layout.
+    /// </summary>
+    [Serializable]
+	public class DisableInterrupt : AdvancedInstruction
+	{
+        #region CONSTRUCTOR
+
+        public DisableInterrupt(Point startPosition)
+            : base(startPosition)
+        {
+            coilType = (int)EnumRungElementType.INTDIS_INSTRUCTION;
+
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        #endregion CONSTRUCTOR
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Drawing;
+
+namespace WindLDR.DataClasses.Instructions
+{
+    [Serializable()]
+    public class Bookmark : RungElement
+    {
+        public Bookmark(Point startPosition)
+            : base(startPosition)
+        {
+            coilType = (int)Resources.CoilType.BOOKMARK_COIL;
+        }
+
+        private uint bookmarkIndex;
+
+        public uint BookmarkIndex
+        {
+            get { return bookmarkIndex; }
+            set
+            {
+                // An index above MAX_BOOKMARKS is stored as 0 rather than rejected.
+                if (value <= (uint)Globals.Enums.EnumPLCConstantsSpecifications.MAX_BOOKMARKS)
+                {
+                    bookmarkIndex = value;
+                }
+                else
+                {
+                    bookmarkIndex = 0;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using WindLDR.CommonInterfaces.RungManagement;
+
+namespace WindLDR.DialogManager
+{
+    /// <summary>
+    /// Delegate which retreives the FAS object.
+    /// </summary>
+    /// <param name="m_IFunctionAreaSettings">FAS object.</param>
+    public delegate void GetFT1JFASDelegate(IFunctionAreaSettings m_IFunctionAreaSettings);
+}

@@ -1,0 +1,160 @@
+using System.Linq;
+
+namespace WindLDR.ScriptManager.Enums
+{
+    /// <summary>
+    /// Values start at -1 for the invalid entry, so the real host types number from 0 in
+    /// declaration order.
+    /// </summary>
+    public enum eHostType
+    {
+        E_INVALID_HOSTTYPE = -1,
+        E_HG_HOST_HOSTTYPE,
+        E_HG_INTERNAL_HOSTTYPE,
+        E_HG_TAG_HOSTTYPE
+    }
+
+    public enum eDeviceType
+    {
+        E_INVALID_DEVICETYPE = -1,
+        E_DEVICETYPE_BIT,
+        E_DEVICETYPE_WORD,
+        E_DEVICETYPE_BWORD,
+        E_DEVICETYPE_DWORD,
+        /// <summary>
+        /// Count of real device types; keep it last so it can size arrays or bound loops over the
+        /// types above.
+        /// </summary>
+        E_DEVICETYPES  //Always last
+    }
+
+    public enum eDataType
+    {
+        // Note that the data types used in NLS dialogs directly use the 
+        // following values from eDataType:
+        // E_DT_BIN16_PLUS, E_DT_BIN16_PLUSMINUS, E_DT_BIN32_PLUS, 
+	// E_DT_BIN32_PLUSMINUS, E_DT_BCD4_PLUS, E_DT_BCD8_PLUS, E_DT_BCD4_PLUSMINUS,
+	// E_DT_BCD8_PLUSMINUS, and E_DT_FLOAT32.  So if you add or change
+	// anything in the following enums, please be careful to preserve the
+	// above values in eDataType.
+
+	E_DT_INVALID_DATATYPE = -1,
+	/// <summary>
+	/// Explicit 0 anchors the numbering: inserting or reordering any entry below shifts every later
+	/// value that dialogs store.
+	/// </summary>
+	E_DT_BIN16_PLUS = 0,		// PLUS binary 16 bits
+	E_DT_BIN16_PLUSMINUS,		// PLUMINUS binary 16 bits
+	E_DT_BIN32_PLUS,		// PLUS binary 32 bits	
+	E_DT_BIN32_PLUSMINUS,		// PLUMINUS binary 32 bits	
+	E_DT_BCD4,			// 4-nibble BCD 
+	E_DT_BCD8,			// 8-nibble BCD 
+	E_DT_FLOAT32,			// float consists of two consecutive 32 bits
+
+	// Following two are used in User interface or NLS Dialogs
+	E_DT_BCD4_PLUS,		// PLUS 4-nibble BCD 
+	E_DT_BCD8_PLUS,		// PLUS 8-nibble BCD 
+	E_DT_BCD4_PLUSMINUS,	// PLUS/Minus 4-nibble BCD 
+	E_DT_BCD8_PLUSMINUS,	// PLUS/Minus 8-nibble BCD
+
+	// Scripting interface adds these new data types
+	E_DT_WORD,			// a 16 bit value
+	E_DT_INTEGER,			// a 32 bit value representing a signed interger
+	E_DT_DOUBLE,			// a 64 bit IEEE value
+	E_DT_LONG,			// a 64 bit value representing a signed long
+	E_DT_FLOAT			// a 32 bit float value
+    }
+    
+    public enum eOffSetDevInstr
+    {
+        eUseLODI,
+        eUseSTRI
+    }
+
+    public enum eErrorMsgType
+    {
+        /// <summary>
+        /// Numbering starts at 1, so a zero value is not any message type.
+        /// </summary>
+        eMsgCompilatationStarted=1,
+        eMsgSyntaxErr, 
+        eMsgLinkErr, 
+        eMsgCompiled
+    }
+
+
+    public enum eDeviceAddressFormat
+    {
+	E_INVALID_ADDRESS_FORMAT = -1,
+	E_WINDOINV_FORMAT,
+	E_PLC_FORMAT,
+	E_ABTAG_FORMAT
+    }
+    public enum ReplaceType
+    {
+        Find,
+        Replace,
+        ReplaceAll,
+        Cancel
+    }
+
+    public enum ScriptLauncher
+    {
+        /// <summary>
+        /// Explicit values 1 and 2; zero matches no launcher.
+        /// </summary>
+        WLR = 1,
+        WNV = 2
+    }
+
+    /// <summary>
+    /// eDeviceFilter 
+    /// </summary>
+    public enum eDeviceFilter
+    {
+        E_ALL_DEVICES,	// All of the devices
+        E_READ_WORD_DEVICES,    // Word devices used in Read Instructions
+        E_READWRITE_WORD_DEVICES,   // Word devices used in Write Instructions
+        E_READ_BIT_DEVICES,     // Bit devices used in Read Instructions
+        E_READWRITE_BIT_DEVICES,    // Bit devices used in Write Instructions
+        E_ALL_BIT_DEVICES,      // All Bit devices
+        E_ALL_WORD_DEVICES,     // All Word devices
+        E_INTERNALWORD_DEVICES, // Internal words 
+        E_READWRITE_HOSTWORD_DEVICES,   // Host Devices
+        E_READWRITE_INTERNALWORD_DEVICES,   // Internal Devices used in Write Instructions
+        E_READWRITE_INTERNAL_BIT_WORDWITHBIT_DEVICES,
+        E_LKR_DEVICES
+    }
+    /// <summary>
+    /// Values are fixed identifiers, not sequential or ordered, so never rely on comparisons or
+    /// arithmetic between them.
+    /// </summary>
+    public enum eOIType
+    {
+        E_INVALID_HG = -1,
+        /// <summary>
+        /// 999 sits well outside the numbered range so it cannot collide with a real panel
+        /// identifier.
+        /// </summary>
+        E_ANONYMOUS = 999,
+        E_HG1B = 3,
+        E_HG2A = 2,
+        E_HG2C = 6,
+        E_HG1F = 23,
+        E_HG2F = 13,
+        E_HG2FC = 14,
+        E_HG2S = 15,
+        E_HG2SC = 16,
+        E_HG2FVGA = 17,
+        E_HG3F = 19,
+        E_HG4F = 21,
+        E_HG2G = 36,
+        E_HG2GTFT = 38,
+        E_HG2GET = 40,
+        E_HG2GTFTET = 42,
+        E_HG2GVGA = 48,
+        E_HG3G08 = 52,
+        E_HG3GMM = 54,
+        E_FT1A = 55
+    }
+}

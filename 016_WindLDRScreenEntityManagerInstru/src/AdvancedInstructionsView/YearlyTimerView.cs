@@ -1,0 +1,33 @@
+using System.Drawing;
+using WindLDR.DataClasses;
+
+namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
+{
+    /// <summary>
+    /// Purpose: To Show YearTable instruction
+    /// </summary>
+    public class YearlyTimerView : AdvancedInstructionsView
+    {
+        /// <summary>
+        /// Class Constructor
+        /// </summary>
+        public YearlyTimerView(RungElement yearlyTimerInstruction)
+        {
+            // The element passed in is kept as the one this view draws; any element type is
+            // accepted here.
+            RungElement = yearlyTimerInstruction;
+        }
+
+        /// <summary>
+        /// This function will draw the complete Rung with all its components.
+        /// </summary>
+        /// <param name="graphicsObject"></param>
+        /// <param name="startPoint"></param>
+        /// <param name="isRungCommented"></param>
+        public override void Draw(Graphics graphicsObject, Point startPoint, bool isRungCommented)
+        {
+            // Uses the shared advanced instruction drawing with no yearly-timer-specific layout.
+            DrawAdvancedInstructionCoil(graphicsObject, startPoint, isRungCommented);
+        }
+    }
+}

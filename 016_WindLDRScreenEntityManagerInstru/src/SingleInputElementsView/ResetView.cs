@@ -1,0 +1,185 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.DataClasses.Instructions.SingleInputElements.Abstract;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.WindLDROptions;
+
+namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
+{
+    /// <summary>
+    /// View of Reset 
+    /// </summary>
+    internal class ResetView : SingleInputElementView
+    {
+        /// <summary>
+        /// Draws a reset coil, which is an output coil with an "R" marked in its centre.
+        /// </summary>
+        public ResetView(Reset reset)
+        {
+            RungElement = reset;
+        }
+
+        public override void Draw(Graphics graphicsObject, Point startPoint, bool isRungCommented)
+        {
+            // Comments sit above the coil, one column per operand, CoilWidth apart.
+            Point l_ptUpperLeft = GetUpperLeftPoint(RungElement, startPoint);
+
+            Action<int> displayCoilCommentAction = (iIndex) =>
+            {
+                int currentCommentPosition = 0;
+                bool bDisplayInfo = false;
+
+                // When macro argument comments are shown, the I/O comment is pushed down half the
+                // comment lines to make room for the real-device comment.
+                if (WindLDROptionsData.LadderPreferences.NeedsShowingUmacroArgumentComment(ProgramID))
+                {
+                    currentCommentPosition = WindLDROptionsData.LadderPreferences.GetHalfCommentLinesPerCoil(ProgramID) * (int)WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
+                    bDisplayInfo = true;
+                }
+
+                if (bDisplayInfo)
+                {
+                    // Only operands that resolve to a real device for a user-defined macro get the
+                    // extra comment, drawn in UserDefinedMacroColor.
+                    if (IsConvertFromAxxxToRealDeviceForUserDefinedMacro(RungElement.GetOperand(iIndex)))
+                    {
+                        string l_sRealDeviceComment = symbolTable.GetComment(symbolTable.GetTagName(RungElement.GetOperand(iIndex).ArgNoOfUmacroRealDevice));
+                        DisplayComment(graphicsObject, RungElement, new Point((int)(l_ptUpperLeft.X + iIndex * WindLDROptionsData.LadderPreferences.CoilWidth), l_ptUpperLeft.Y), l_sRealDeviceComment, WindLDROptionsData.LadderPreferences.UserDefinedMacroColor);
+                    }
+                }
+                string l_sIOComment = symbolTable.GetComment(RungElement.GetOperand(iIndex).AllocationNumber);
+                DisplayComment(graphicsObject, RungElement, new Point((int)(l_ptUpperLeft.X + iIndex * WindLDROptionsData.LadderPreferences.CoilWidth), l_ptUpperLeft.Y + currentCommentPosition), l_sIOComment);
+            };
+            for (int iIndex = 0; iIndex < RungElement.GetNoOfOperands(); iIndex++)
+            {
+                // With a fixed right power rail, the last column (RPRColumnNo - 1 and beyond) gets
+                // no comment.
+                if (WindLDROptionsData.LadderPreferences.IsRPRFixed)
+                {
+                    if (iIndex < WindLDROptionsData.LadderPreferences.RPRColumnNo - 1)
+                    {
+                        displayCoilCommentAction(iIndex);
+                    }
+                }
+                else
+                {
+                    displayCoilCommentAction(iIndex);
+                }
+            }
+            // The coil starts below the comment area: the comment line count times the average
+            // character height.
+            l_ptUpperLeft = new Point(l_ptUpperLeft.X, (int)(l_ptUpperLeft.Y + WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
+
+            switch (editorMode)
+            {
+                case EnumEditorMode.Edit:
+                case EnumEditorMode.Simulate:
+                case EnumEditorMode.Monitor:
+                    // Commented-out rungs skip the force mark and live fill.
+                    if (!isRungCommented)
+                    {
+                        // The order matters: force background, then live fill, then the outline in
+                        // DrawCoil, then the letter on top.
+                        DrawIOForcedMark(graphicsObject, l_ptUpperLeft);
+                        MonitorSimulateCoil(graphicsObject, l_ptUpperLeft);
+                    }
+                    break;
+            }
+
+            DrawCoil(graphicsObject, l_ptUpperLeft);
+
+            DisplaySymbol(graphicsObject, RungElement, new Point(l_ptUpperLeft.X, l_ptUpperLeft.Y + (int)WindLDROptionsData.LadderPreferences.CoilHeight));
+        }
+
+        public void DrawCoil(Graphics graphicsObject, Point upperLeft)
+        {
+            using (Pen coilPen = new Pen(WindLDROptionsData.LadderPreferences.LadderLineColor))
+            {
+                coilPen.DashStyle = DashStyle.Solid;
+                coilPen.StartCap = System.Drawing.Drawing2D.LineCap.Square;
+                coilPen.EndCap = System.Drawing.Drawing2D.LineCap.Square;
+                // Width is scaled by the DpiX/DpiY ratio so line thickness stays even when
+                // horizontal and vertical DPI differ.
+                coilPen.Width = WindLDROptionsData.LadderPreferences.LadderLineWidth * ((float)graphicsObject.DpiX / graphicsObject.DpiY);
+                // The lead, circle and lead each take a third of CoilWidth. For example, a width
+                // of 30 gives 10 apiece.
+                int leftLineLen = (int)(WindLDROptionsData.LadderPreferences.CoilWidth / 3);
+                int height = (int)(Math.Ceiling(WindLDROptionsData.LadderPreferences.CoilHeight / 2.0));
+                Point leftLineStartPoint = new Point((int)(upperLeft.X * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + height) * GetDPIRatio(graphicsObject)));
+                Point leftLineEndPoint = new Point((int)((upperLeft.X + leftLineLen) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + height) * GetDPIRatio(graphicsObject)));
+                graphicsObject.DrawLine(coilPen, leftLineStartPoint, leftLineEndPoint);
+
+                //The circle will be hidden by LR and force mark, if LBS is 0 and force mark exists
+                int iEigipseBottom = (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight);
+                // The circle is drawn only if its bottom edge is below zero on the drawing
+                // surface.
+                if (iEigipseBottom > 0)
+                {
+                    Point eigpselUpperLeft = new Point((int)((upperLeft.X + leftLineLen) * GetDPIRatio(graphicsObject)), (int)(upperLeft.Y * GetDPIRatio(graphicsObject)));
+                    Size eigpselSize = new Size((int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)) - eigpselUpperLeft.X, (int)(iEigipseBottom * GetDPIRatio(graphicsObject)) - eigpselUpperLeft.Y);
+                    Rectangle eigpselParam = new Rectangle(eigpselUpperLeft, eigpselSize);
+                    graphicsObject.DrawEllipse(coilPen, eigpselParam);
+                }
+
+                Point rightLineStartPoint = new Point((int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + height) * GetDPIRatio(graphicsObject)));
+                // With a 1-unit line width, one extra unit closes the gap to the next element.
+                Point rightLineEndPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + ((int)WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + height) * GetDPIRatio(graphicsObject)));
+                graphicsObject.DrawLine(coilPen, rightLineStartPoint, rightLineEndPoint);
+                // The letter is centred roughly by taking a third of the average character width
+                // off the middle of the coil.
+                DisplayCoilName(graphicsObject, new Point((int)(upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth / 2 - WindLDROptionsData.LadderPreferences.AvrageCharacterWidth / 3.0), upperLeft.Y), "R");
+            }
+        }
+
+        /// <summary>
+        /// Fills the circle in the L colour when the current value is 0 and the LR colour
+        /// otherwise, using the same bounds as DrawCoil.
+        /// </summary>
+        public void MonitorSimulateCoil(Graphics graphicsObject, Point upperLeft)
+        {
+            Pen coilPen = null;
+            Brush brush = null;
+
+            try
+            {
+                if (RungElement.GetCurrentValue(0) == 0)
+                {
+                    coilPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.L);
+                    brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.L);
+                }
+                else
+                {
+                    coilPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.LR);
+                    brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.LR);
+                }
+                int leftLineLen = (int)(WindLDROptionsData.LadderPreferences.CoilWidth / 3);
+
+                int left = (int)((upperLeft.X + leftLineLen) * GetDPIRatio(graphicsObject));
+                int top = (int)(upperLeft.Y * GetDPIRatio(graphicsObject));
+                int width = (int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)) - left;
+                int height = (int)((upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight) * GetDPIRatio(graphicsObject)) - top;
+
+                Rectangle eigpselParam = new Rectangle(left, top, width, height);
+                graphicsObject.FillEllipse(brush, eigpselParam);
+                graphicsObject.DrawEllipse(coilPen, eigpselParam);
+            }
+            finally
+            {
+                // Each object is disposed only if it was created before an exception.
+                if (brush != null)
+                {
+                    brush.Dispose();
+                }
+                if (coilPen != null)
+                {
+                    coilPen.Dispose();
+                }
+            }
+        }
+    }
+}

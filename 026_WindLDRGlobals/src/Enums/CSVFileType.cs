@@ -1,0 +1,9 @@
+namespace WindLDR.Globals.Enums
+{
+    public enum CSVFileType
+    {
+        EmailAddressBook,
+        ModbusTcpIP,
+        CustomMonitor,
+    }
+}

@@ -1,0 +1,334 @@
+using System;
+using System.Linq;
+using CommonInterfaces;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+using WindLDR.MonitorSimulationManager.Simulation;
+using WindLDR.DataClasses.Online;
+using WindLDR.Globals.Enums;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Terminals;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Pulse;
+using FBD.CommonEnumerations;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.LogicalOperators;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Compare;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Script;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.SpecialFunctionBlock;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.ShiftRegister;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Interface;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Logging;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.ConvertData;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.WeekProgrammer;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer;
+using FBCommonInterfaces;
+using FBDDataClasses;
+using WindLDR.MessageHandler;
+
+namespace MonitorSimulationManager.Simulation
+{
+    /// <summary>
+    /// Turns a function block diagram into simulated instructions and loads timer and counter
+    /// presets into the simulated controller.
+    /// </summary>
+    public class FBDSimulationManager : SimulationManager
+    {
+        #region fields
+        private ICircuitDiagram cirucitDiagram;
+        #endregion
+
+        #region Constructor
+        public FBDSimulationManager(IProgramEditor programEditor, int programID) : base(programEditor, programID)
+
+        {
+             // The editor passed in must also implement ICircuitDiagram; otherwise this cast
+             // throws InvalidCastException at construction.
+             cirucitDiagram = (ICircuitDiagram)programEditor;
+        }
+        #endregion                               
+        
+        /// <summary>
+        /// This will upload download data into Simulation.
+        /// </summary>
+        public override bool DownloadProgram()
+        {
+            // This count is taken but not read again in the code shown.
+            int errCnt = MessageHandler.GetCurrentMessageList().Count();
+            simPLC.PrepareForDownload();
+
+
+            // Clear previous data
+            simPLC.ClearTimCntTableData();
+
+            // Instructions are added in execution order, so a block runs after the blocks it
+            // depends on.
+            foreach (IFunctionBlock functionBlock in cirucitDiagram.FunctionBlockExecutionOrder)
+            {
+                string strOperand = string.Empty;
+                strOperand = functionBlock.OperandStructure.AllocationNumber;
+                // Connector blocks only link parts of the diagram and get no instruction.
+                if ((functionBlock.FunctionBlockType != FBType.OUTPUTCONNECTORBLOCK) && (functionBlock.FunctionBlockType != FBType.INPUTCONNECTORBLOCK))
+                {
+                    MonitorOperand monitorOperand = new MonitorOperand(strOperand);
+                    Parameter param = new Parameter(0, monitorOperand);
+                    InstructionImpl simInstruction = null;
+
+                    // Blocks whose parameters are invalid for simulation are skipped completely:
+                    // no instruction and no preset entry.
+                    if (functionBlock.IsValidParameterInSimulation)
+                    {
+
+
+                        switch (functionBlock.FunctionBlockType)
+                        {
+                            // Analog input blocks go in a separate list; continue skips the
+                            // FBDCircuit assignment and AddInstruction below.
+                            case FBType.ANALOGINPUTBLOCK:
+                                simInstruction = new SimAnalogInputFunctionBlock(param, functionBlock);
+                                simPLC.AddAnalogInputFB(simInstruction);
+                                continue;
+                            case FBType.INPUTBLOCK:
+                                simInstruction = new SimInputFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.OUTPUTBLOCK:
+                                simInstruction = new SimOutputFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.INTERNALRELAYBLOCK:
+                                simInstruction = new SimInternalRelayFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.ANDBLOCK:
+                                simInstruction = new SimANDFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.NANDBLOCK:
+                                simInstruction = new SimNANDFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.ORBLOCK:
+                                simInstruction = new SimORFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.NORBLOCK:
+                                simInstruction = new SimNORFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.XORBLOCK:
+                                simInstruction = new SimXORFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.XNORBLOCK:
+                                simInstruction = new SimXNORFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.TIMOUBLOCK:
+                                simInstruction = new SimTIMOUFunctionBlock(param, functionBlock);
+
+                                // Each timer's preset sits in operand 0 and fills one timer table
+                                // slot at the block's number.
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                    FBType.TIMOUBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                break;
+                            case FBType.TIMODBLOCK:
+                                simInstruction = new SimTIMODFunctionBlock(param, functionBlock);
+
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                   FBType.TIMODBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+
+                                break;
+                            case FBType.TIMBLOCK:
+                                simInstruction = new SimTIMUFunctionBlock(param, functionBlock);
+
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                   FBType.TIMBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+
+                                break;
+                            case FBType.TIMDBLOCK:
+                                simInstruction = new SimTIMDFunctionBlock(param, functionBlock);
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                  FBType.TIMDBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                break;
+                            case FBType.TIMCBLOCK:
+                                simInstruction = new SimTIMCUFunctionBlock(param, functionBlock);
+                                // Operands 0 and 1 fill two consecutive timer slots, for example
+                                // block 5 fills slots 5 and 6.
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                 FBType.TIMCBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 2);
+                                break;
+                            case FBType.ARAMPBLOCK:
+                                simInstruction = new SimARAMPFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.PULSBLOCK:
+                                simInstruction = new SimPULSFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.PWMBLOCK:
+                                simInstruction = new SimPWMFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.STGTBLOCK:
+                                simInstruction = new SimSTTGFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.RCMPBLOCK:
+                                simInstruction = new SimRCMPFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.CMPBLOCK:
+                                simInstruction = new SimCMPFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.NOTBLOCK:
+                                simInstruction = new SimNOTFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.TRUTHBLOCK:
+                                simInstruction = new SimTRUTHFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.SOTDBLOCK:
+                                simInstruction = new SimSOTDFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.SOTUBLOCK:
+                                simInstruction = new SimSOTUFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.CHGBLOCK:
+                                simInstruction = new SimALTFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.CNTBLOCK:
+                                simInstruction = new SimCNTFunctionBlock(param, functionBlock);
+
+                                // The counter's data type picks 16-bit or 32-bit table writes; any
+                                // other type leaves nothing written.
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                    FBType.CNTBLOCK, EnumOperandTypes.C, ((SimCNTFunctionBlock)simInstruction).GetDataType(), 0, 1);
+                                break;
+                            case FBType.CUDBLOCK:
+                                simInstruction = new SimCUDFunctionBlock(param, functionBlock);
+
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                    FBType.CUDBLOCK, EnumOperandTypes.C, ((SimCUDFunctionBlock)simInstruction).GetDataType(), 0, 3);
+                                break;
+                            case FBType.HOURCBLOCK:
+                                simInstruction = new SimHOURFunctionBlock(param, functionBlock);
+
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction, 
+                                  FBType.HOURCBLOCK, EnumOperandTypes.C, EnumDataTypes.AsciiDecimal, 1, 3);
+                                break;
+                            case FBType.SCRPTBLOCK:
+                                simInstruction = new SimSCRPTFunctionBlock(param, functionBlock, cirucitDiagram);
+                                break;
+                            case FBType.RSFFBLOCK:
+                                simInstruction = new SimRSFFFunctionBlock(param, functionBlock);
+                                break;
+
+                            case FBType.SFRBLOCK:
+                                simInstruction = new SimSFRFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.MSGBLOCK:
+                                simInstruction = new SimMSGFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.RAMPBLOCK:
+                                simInstruction = new SimRAMPFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.ZRNBLOCK:
+                                simInstruction = new SimZRNFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.DLOGBLOCK:
+                                simInstruction = new SimDLOGFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.TRACEBLOCK:
+                                simInstruction = new SimTRACEFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.HSCBLOCK:
+                                simInstruction = new SimHSCFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.YEARBLOCK:
+                                simInstruction = new SimYEARFunctionBlock(param, functionBlock);
+                                break;
+                            case FBType.WEEKBLOCK:
+                                simInstruction = new SimWEEKFunctionBlock(param, functionBlock, cirucitDiagram);
+                                break;                                   
+
+                            case FBType.SPULSBLOCK:
+                                simInstruction = new SimSPULSFunctionBlock(param, functionBlock);
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                    FBType.SPULSBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, 0, operandNum: 1);
+                                break;
+
+                            case FBType.RPULSBLOCK:
+                                simInstruction = new SimRPULSFunctionBlock(param, functionBlock);
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                    FBType.RPULSBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                break;
+
+                             case FBType.ONDBLOCK:
+                                simInstruction = new SimDTIMFunctionBlock(param, functionBlock);
+
+                                WriteTimCntTableData(simPLC, functionBlock, simInstruction,
+                                    FBType.ONDBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                break;
+                            // A block type not listed here leaves simInstruction null, so it is
+                            // not added and is not simulated.
+                            default:
+                                break;
+                        }
+                        if (simInstruction != null)
+                        {
+                            // Each instruction keeps a reference to the diagram.
+                            simInstruction.FBDCircuit = cirucitDiagram;
+                            simPLC.AddInstruction(simInstruction);
+
+                        }
+                    }
+                }
+            }
+
+            // Settings load after every instruction is added and before execution is prepared.
+            LoadSimulationSettings();
+
+            simPLC.PrepareForExecution();
+
+            // Returns true whenever no exception is thrown; it does not reflect the messages
+            // logged during download.
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the presets of operands baseOffset through baseOffset+operandNum-1 into the timer
+        /// or counter table, one slot per operand for 16-bit data and two slots for 32-bit data.
+        /// </summary>
+        private void WriteTimCntTableData(SimPLC simPLC
+            , IFunctionBlock functionBlock, InstructionImpl instructionImpl,
+            FBType fbType, EnumOperandTypes targetTable, EnumDataTypes dataType, int baseOffset, int operandNum)
+        {
+            for (int i = baseOffset; i < baseOffset + operandNum; i++)
+            {
+                // Operands whose address does not resolve to a type (NotSet) are skipped, so their
+                // slot keeps whatever the clear left.
+                OperandStruct iOperStruct = functionBlock.GetOperandStruct(i);
+                EnumOperandTypes iOperType = GlobalFunctions.GetOperandType(iOperStruct.AllocationNumber);
+                int iBlockNumber = functionBlock.BlockNumber;
+
+                if (iOperType != EnumOperandTypes.NotSet)
+                {
+
+                    if (dataType == EnumDataTypes.AsciiDecimal)
+                    {
+                        int value = (int)instructionImpl.GetOperandValue(simPLC, iOperStruct, dataType);
+                        // The slot is the block number plus the operand's place in the range, for
+                        // example block 10 with baseOffset 1 and i=2 gives slot 11. The value is
+                        // cut to 16 bits, so 70000 becomes 4464.
+                        simPLC.WriteTimCntTableData(targetTable, (short)iBlockNumber + i - baseOffset
+                        , (ushort)value
+                                    , EnumTimerCounterType.Data, (int)fbType);
+                    }
+                    else if (dataType == EnumDataTypes.SignedDoubleWord)
+                    {
+                        uint value = (uint)instructionImpl.GetOperandValue(simPLC, iOperStruct, dataType);
+                        // A 32-bit value takes two slots, so operand k is written at block + 2k,
+                        // for example block 10, k=1 gives slot 12.
+                        simPLC.WriteTimCntTable32BitData(targetTable, (short)iBlockNumber + (i - baseOffset) * 2
+                                    , value
+                                    , EnumTimerCounterType.Data, (int)fbType);
+                    }
+
+                }
+            }
+        }
+
+        
+    }
+}

@@ -1,0 +1,14 @@
+using WindLDR.CommonInterfaces.TagManager;
+
+namespace WindLDR.Serialization.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// Reads and writes with the base advanced instruction layout unchanged.
+    /// </summary>
+    internal class DualTeachingTimerSerializer : AdvancedInstructionSerializer
+    {
+        public DualTeachingTimerSerializer( ISymbolTable symbolTable, int ladderFileVersion )
+            : base( symbolTable, ladderFileVersion )
+        { }
+    }
+}

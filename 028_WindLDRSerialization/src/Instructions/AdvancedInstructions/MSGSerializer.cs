@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using CommonInterfaces;
+using FBDSerialization.FunctionBlocks;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
+using WindLDR.Globals;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Structures;
+
+namespace WindLDR.Serialization.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// MSGSerializer class.
+    /// </summary>
+    internal class MSGSerializer : AdvancedInstructionSerializer
+    {
+        #region Data Members
+
+        /// <summary>
+        /// A single parameter serializer per instance, reused for every parameter written or read.
+        /// </summary>
+        private MSGParameterSeralizer msgParameterSeralizer;
+        
+        /// <summary>
+        /// Written as the per-element version field. Read declares a local of the same name that
+        /// holds the file's value, so this field stays 1.
+        /// </summary>
+        private int coilTypeVersion = 1;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the MSGSerializer class.
+        /// </summary>
+        /// <param name="symbolTable">Symbol Table.</param>
+        /// <param name="ladderFileVersion">Ladder File version number.</param>
+        public MSGSerializer(ISymbolTable symbolTable, int ladderFileVersion)
+            : base(symbolTable, ladderFileVersion)
+        {
+            this.msgParameterSeralizer = new MSGParameterSeralizer();
+        }
+
+        #endregion
+
+        #region Public
+        
+        /// <summary>
+        /// Serializes the element to the data buffer.
+        /// </summary>
+        /// <param name="rungElement">Element to be serialzed.</param>
+        /// <param name="buffer">DataBuffer instance to which the data has to written.</param>
+        /// <returns>True or False.</returns>
+        public override bool Write(IRungElement rungElement, DataBuffer buffer)
+        {
+            try
+            {
+                buffer.Add(rungElement.GetCoilType());
+                WritePoint(buffer, rungElement.GetStartPosition(0));
+                WritePoint(buffer, rungElement.EndPosition);
+                buffer.Add(this.coilTypeVersion);
+                WriteAllOperands(buffer, rungElement);
+                // The configuration follows the operands directly, with no length prefix. Read
+                // must consume exactly what is written here to stay in position.
+                WriteConfigurationData(buffer, rungElement.RungElementConfiguration);
+                return true;
+            }
+            catch (Exception exception)
+            {
+                throw exception;
+            }
+        }
+
+        /// <summary>
+        /// Serializes MSG configuration.
+        /// </summary>
+        /// <param name="buffer">Memory buffer to hold the configuration.</param>
+        /// <param name="rungConfigurationData">msg configuration to be serialized.</param>
+        protected override void WriteConfigurationData(DataBuffer buffer, IRungElementConfiguration rungConfigurationData)
+        {
+            MSGParameters msgParameters = rungConfigurationData as MSGParameters;
+            // Precondition: the element carries MSGParameters. Otherwise nothing is written, yet
+            // ReadConfigurationData always expects a count and an acknowledgement at this point.
+            if (msgParameters != null)
+            {
+                // Layout: an Int32 parameter count, the acknowledgement as an Int32 0 or 1, then
+                // each parameter in list order.
+                buffer.Add(msgParameters.ParameterList.Count);
+                buffer.Add(Convert.ToInt32(msgParameters.Acknowledgement));
+                foreach (MSGParameter msgParameter in msgParameters.ParameterList)
+                {
+                    // Every type written here needs the matching case in ReadConfigurationData. A
+                    // type missing on either side leaves the stream out of step for all remaining
+                    // parameters.
+                    switch (msgParameter.ParaType.ParameterTypeID)
+                    {
+                        case MSGInstructionParametersType.PlainText:
+                        case MSGInstructionParametersType.UnicodeText:
+                            {
+                                msgParameterSeralizer.WritePlainTextParameter(buffer, msgParameter);
+                                break;
+                            }
+
+                        case MSGInstructionParametersType.FixedTime:
+                        case MSGInstructionParametersType.TimeOnly:
+                        case MSGInstructionParametersType.DateOnly:
+                        case MSGInstructionParametersType.WeekDayAndTime:
+                            {
+                                msgParameterSeralizer.WriteDateTimeParameter(buffer, msgParameter);
+                                break;
+                            }
+
+                        case MSGInstructionParametersType.BarGraph:
+                            {
+                                msgParameterSeralizer.WriteBarGraphParameter(buffer, msgParameter);
+                                break;
+                            }
+
+                        case MSGInstructionParametersType.BitDevice:
+                            {
+                                this.msgParameterSeralizer.WriteBitDeviceParameter(buffer, msgParameter);
+                                break;
+                            }
+
+                        case MSGInstructionParametersType.FormattedText:
+                            {
+                                msgParameterSeralizer.WriteFormattedTextParameter(buffer, msgParameter);
+                                break;
+                            }
+
+                        case MSGInstructionParametersType.WordDevice:
+                            {
+                                msgParameterSeralizer.WriteWordDeviceParameter(buffer, msgParameter);
+                                break;
+                            }
+
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads an IRungElement from the memory buffer passed to it and returns it.
+        /// </summary>
+        /// <param name="coilType">Coil type.</param>
+        /// <param name="binaryReader">BinaryReader Object.</param>
+        /// <returns>IRungElement read from the memory buffer.</returns>
+        public override IRungElement Read(int coilType, BinaryReader binaryReader)
+        {
+            // Reading begins after the coil type, which the caller has already consumed and passes
+            // in.
+            IRungElement element = GetNewRungElement(coilType);
+            element.StartPosition = ReadPoint(binaryReader);
+            element.EndPosition = ReadPoint(binaryReader);
+            // This local shadows the instance field and does not change how the element is parsed.
+            int coilTypeVersion = binaryReader.ReadInt32();
+            int operandCount = binaryReader.ReadInt32();
+            int sourceCount = 0;
+            int index = 0;
+            for (; sourceCount < operandCount; sourceCount++)
+            {
+                element.SetOperand(index++, this.ReadOperand(binaryReader));
+                // The first operand is retyped as a network address after reading, whatever field
+                // type the file stored.
+                if (sourceCount == 0)
+                {
+                    element.GetOperand(sourceCount).EnumOperandFieldType = EnumOperandFieldType.NetworkAddress;
+                }
+            }
+
+            // The configuration starts immediately after the last operand.
+            element.RungElementConfiguration = this.ReadConfigurationData(coilType, binaryReader);
+            return element;
+        }
+
+        /// <summary>
+        /// Reads MSG configuration.
+        /// </summary>
+        /// <param name="coilType">MSG coil type.</param>
+        /// <param name="binaryReader">BinaryReader object.</param>
+        /// <returns>IRungElement instance.</returns>
+        public override IRungElementConfiguration ReadConfigurationData(int coilType, BinaryReader binaryReader)
+        {
+            MSGParameters msgParameters = new MSGParameters();
+            // A negative count makes the List constructor throw ArgumentOutOfRangeException. A
+            // count of zero gives an empty list, and only the acknowledgement is read.
+            int parameterCount = binaryReader.ReadInt32();
+            // Any nonzero Int32 reads as true.
+            msgParameters.Acknowledgement = Convert.ToBoolean(binaryReader.ReadInt32());
+
+            List<MSGParameter> parameterList = new List<MSGParameter>(parameterCount);
+            for (int index = 0; index < parameterCount; index++)
+            {
+                MSGParameter msgParameter = new MSGParameter();
+                // Every parameter starts with six Int32s: the type id, the size, top-left X and Y,
+                // and bottom-right X and Y. This header is read before the type-specific part.
+                int parameterTypeId = binaryReader.ReadInt32();
+                ParameterType paraType = new ParameterType((MSGInstructionParametersType)parameterTypeId);
+                IMSGInstructionParaData msgPara = null;
+                paraType.ParameterSize = binaryReader.ReadInt32();
+                paraType.TopLeftX = binaryReader.ReadInt32();
+                paraType.TopLeftY = binaryReader.ReadInt32();
+                paraType.BottomRightX = binaryReader.ReadInt32();
+                paraType.BottomRightY = binaryReader.ReadInt32();
+                // An id with no case here reads only the six-Int32 header and leaves ParameterData
+                // at the MSGParameter default.
+                switch ((MSGInstructionParametersType)parameterTypeId)
+                {
+                    case MSGInstructionParametersType.PlainText:
+                    case MSGInstructionParametersType.UnicodeText:
+                        {
+                            msgParameter.ParameterData = this.msgParameterSeralizer.ReadPlainTextParameter(binaryReader, paraType.ParameterSize);
+                            break;
+                        }
+
+                    case MSGInstructionParametersType.FixedTime:
+                    case MSGInstructionParametersType.TimeOnly:
+                    case MSGInstructionParametersType.DateOnly:
+                    case MSGInstructionParametersType.WeekDayAndTime:
+                        {
+                            msgParameter.ParameterData = this.msgParameterSeralizer.ReadDateTimeParameter(binaryReader, paraType.ParameterSize);
+                            break;
+                        }
+
+                    case MSGInstructionParametersType.BarGraph:
+                        {
+                            // Device parameters are stored in two parts: an Int32-length device
+                            // string read here, then the remaining fields, which the helper fills
+                            // into the same object through msgPara.
+                            msgParameter.ParameterData = this.ReadString(binaryReader, paraType.ParameterSize, MSGInstructionParametersType.BarGraph);
+                            msgPara = msgParameter.ParameterData;
+                            msgParameter.ParameterData = this.msgParameterSeralizer.ReadBarGraphParameter(binaryReader, paraType.ParameterSize, ref msgPara);
+                            // msgPara is kept rather than the helper's return value, so the device
+                            // read above survives together with the fields the helper added.
+                            msgParameter.ParameterData = msgPara;
+                            break;
+                        }
+
+                    case MSGInstructionParametersType.BitDevice:
+                        {
+                            msgParameter.ParameterData = this.ReadString(binaryReader, paraType.ParameterSize, MSGInstructionParametersType.BitDevice);
+                            msgPara = msgParameter.ParameterData;
+                            msgParameter.ParameterData = this.msgParameterSeralizer.ReadBitDeviceParameter(binaryReader, paraType.ParameterSize, ref msgPara);
+                            msgParameter.ParameterData = msgPara;
+                            break;
+                        }
+
+                    case MSGInstructionParametersType.FormattedText:
+                        {
+                            msgParameter.ParameterData = this.msgParameterSeralizer.ReadFormattedTextParameter(binaryReader, paraType.ParameterSize);
+                            break;
+                        }
+
+                    case MSGInstructionParametersType.WordDevice:
+                        {
+                            msgParameter.ParameterData = this.ReadString(binaryReader, paraType.ParameterSize, MSGInstructionParametersType.WordDevice);
+                            msgPara = msgParameter.ParameterData;
+                            // No return value is taken here; the data comes back through msgPara.
+                            this.msgParameterSeralizer.ReadWordDeviceParameter(binaryReader, paraType.ParameterSize, ref msgPara);
+                            msgParameter.ParameterData = msgPara;
+                            break;
+                        }
+                }
+
+                // Assigned after the switch, so every parameter keeps its header even when its
+                // type has no case.
+                msgParameter.ParaType = paraType;
+                parameterList.Add(msgParameter);
+            }
+
+            msgParameters.ParameterList = parameterList;
+            return msgParameters;
+        }
+
+        #endregion
+
+        #region Private
+
+        /// <summary>
+        /// Reads message string.
+        /// </summary>
+        /// <param name="binaryReader">BinaryReader instance.</param>
+        /// <param name="msgInstructionParametersType">parameter type.</param>
+        /// <returns>Message object.</returns>
+        private IMSGInstructionParaData ReadString(BinaryReader binaryReader, int parameterSize, MSGInstructionParametersType msgInstructionParametersType)
+        {
+            // Every device string is an Int32 length followed by the text. The length is consumed
+            // even when the type has no branch below.
+            int lenOfString = binaryReader.ReadInt32();
+            if (msgInstructionParametersType == MSGInstructionParametersType.WordDevice)
+            {
+                WordDeviceParameter msg = new WordDeviceParameter();
+                msg.Device = this.ReadString(binaryReader, lenOfString);
+                return msg;
+            }
+            else if (msgInstructionParametersType == MSGInstructionParametersType.BitDevice)
+            {
+                BitDeviceParameter msg = new BitDeviceParameter();
+                msg.Device = this.ReadString(binaryReader, lenOfString);
+                return msg;
+            }
+            else if (msgInstructionParametersType == MSGInstructionParametersType.BarGraph)
+            {
+                BarGraphParameter msg = new BarGraphParameter();
+                msg.Device = this.ReadString(binaryReader, lenOfString);
+                return msg;
+            }
+            // Any type other than word device, bit device or bar graph yields null.
+            return null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using WindLDR.CommonInterfaces.TagManager;
+
+namespace WindLDR.Serialization.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// Uses the base advanced-instruction layout with no extra data.
+    /// </summary>
+    class UmacroSerializer : AdvancedInstructionSerializer
+    {
+        public UmacroSerializer(ISymbolTable symbolTable, int ladderFileVersion) : base(symbolTable, ladderFileVersion)
+        {
+        }
+    }
+}
