@@ -40,7 +40,7 @@ namespace WindLDR.Globals.ResourceManagement
                 xmlResourceManager.InitializeWindLDRResources();
                 if (MainForm.Tag != null && !string.IsNullOrEmpty(GlobalFunctions.GetTextPart(MainForm.Tag.ToString(), TextPart.DISPLAY_TEXT)))
                 {
-                    MainForm.Text = xmlResourceManager.GetMLString(GlobalFunctions.GetTextPart(MainForm.Tag.ToString(), TextPart.DISPLAY_TEXT));
+                    MainForm.Text = xmlResourceManager.GetMLString(GlobalFunctions.GetTextPart(MainForm.Tag.ToString(), TextPart.DISPLAY_TEXT), MainForm.Text);
                 }
                 // Only direct children are visited here; UpdateControlText recurses into nested
                 // controls.
@@ -93,7 +93,7 @@ namespace WindLDR.Globals.ResourceManagement
                     strCtrlTagName = GlobalFunctions.GetTextPart(baseItem.Tag.ToString(), TextPart.DISPLAY_TEXT);
                     if (!string.IsNullOrEmpty(strCtrlTagName))
                     {
-                        baseItem.Text = xmlResourceManager.GetMLString(strCtrlTagName);
+                        baseItem.Text = xmlResourceManager.GetMLString(strCtrlTagName, baseItem.Text);
                         baseItem.Refresh();
                     }
 
@@ -114,8 +114,7 @@ namespace WindLDR.Globals.ResourceManagement
 
         /// <summary>
         /// Unlike the item path, the ribbon's own Tag is not checked for emptiness. An empty
-        /// display part becomes an empty title, because GetMLString returns an empty string for an
-        /// empty key.
+        /// display part, like a key missing from the resources, keeps the current title.
         /// </summary>
         private void UpdateRibbonBar(RibbonBar ribbonBar)
         {
@@ -123,7 +122,7 @@ namespace WindLDR.Globals.ResourceManagement
             {
                 if (ribbonBar.Tag != null)
                 {
-                    ribbonBar.Text = xmlResourceManager.GetMLString(GlobalFunctions.GetTextPart(ribbonBar.Tag.ToString(), TextPart.DISPLAY_TEXT));
+                    ribbonBar.Text = xmlResourceManager.GetMLString(GlobalFunctions.GetTextPart(ribbonBar.Tag.ToString(), TextPart.DISPLAY_TEXT), ribbonBar.Text);
                     ribbonBar.Refresh();
                 }
                 if (ribbonBar.Items.Count > 0)
@@ -154,7 +153,7 @@ namespace WindLDR.Globals.ResourceManagement
                     strCtrlTagName = GlobalFunctions.GetTextPart(baseItem.Tag.ToString(), TextPart.DISPLAY_TEXT);
                     if (!string.IsNullOrEmpty(strCtrlTagName))
                     {
-                        baseItem.Text = xmlResourceManager.GetMLString(strCtrlTagName);
+                        baseItem.Text = xmlResourceManager.GetMLString(strCtrlTagName, baseItem.Text);
                     }
                 }
             }
@@ -162,6 +161,64 @@ namespace WindLDR.Globals.ResourceManagement
             {
             }
 
+        }
+
+        /// <summary>
+        /// Translates one control from the key in its Tag and, for the controls that hold items
+        /// (ribbon bars, item panels, bars, tab controls, tool strips), the items from theirs. Its
+        /// child controls are left to UpdateControlText. A key missing from the resources keeps
+        /// the text the control already shows.
+        /// </summary>
+        private void UpdateDevControlsText(Control Ctrl)
+        {
+            if (Ctrl is RibbonBar)
+            {
+                UpdateRibbonBar((RibbonBar)Ctrl);
+                return;
+            }
+            if (Ctrl.Tag != null && !Ctrl.Tag.ToString().Equals(string.Empty))
+            {
+                string strCtrlTagName = GlobalFunctions.GetTextPart(Ctrl.Tag.ToString(), TextPart.DISPLAY_TEXT);
+                if (!string.IsNullOrEmpty(strCtrlTagName))
+                {
+                    Ctrl.Text = xmlResourceManager.GetMLString(strCtrlTagName, Ctrl.Text);
+                }
+            }
+            if (Ctrl is ItemPanel)
+            {
+                foreach (BaseItem baseItem in ((ItemPanel)Ctrl).Items)
+                {
+                    UpdateBaseItems(baseItem);
+                }
+            }
+            else if (Ctrl is Bar)
+            {
+                foreach (BaseItem baseItem in ((Bar)Ctrl).Items)
+                {
+                    UpdateBaseItems(baseItem);
+                }
+            }
+            else if (Ctrl is DevComponents.DotNetBar.TabControl)
+            {
+                foreach (DevComponents.DotNetBar.TabItem tabItem in ((DevComponents.DotNetBar.TabControl)Ctrl).Tabs)
+                {
+                    if (tabItem.Tag != null && !tabItem.Tag.ToString().Equals(string.Empty))
+                    {
+                        string strTabTagName = GlobalFunctions.GetTextPart(tabItem.Tag.ToString(), TextPart.DISPLAY_TEXT);
+                        if (!string.IsNullOrEmpty(strTabTagName))
+                        {
+                            tabItem.Text = xmlResourceManager.GetMLString(strTabTagName, tabItem.Text);
+                        }
+                    }
+                }
+            }
+            else if (Ctrl is ToolStrip)
+            {
+                foreach (ToolStripItem toolStripItem in ((ToolStrip)Ctrl).Items)
+                {
+                    UpdateBaseItemsForToolStrip(toolStripItem);
+                }
+            }
         }
     }
 }

@@ -699,7 +699,7 @@ namespace WindLDR.DialogManager
             fbdPreference.GridColor = colorPickerButtonGridColor.SelectedColor;
             // The checks run in order None, Dot, Line; if several boxes are checked, None wins and
             // Line is the fallback when none is.
-            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.None : checkBoxDot.Checked ? GridStyle.Dot : GridStyle.Line;
+            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.Plane : checkBoxDot.Checked ? GridStyle.Dot : GridStyle.Line;
             fbdPreference.GridSize = new Size(integerInputHorizontal.Value, integerInputVerticle.Value);
         }
         /// <summary>
