@@ -213,7 +213,7 @@ namespace FBDScreenManager
 			}
 			else
 			{
-				color = WindLDROptions.WindLDROptionsData.FbdPreferences.FunctionBlockColor;
+				color = WindLDR.Globals.WindLDROptions.WindLDROptionsData.FbdPreferences.FunctionBlockColor;
 			}
 			return color;
 		}
@@ -275,7 +275,7 @@ namespace FBDScreenManager
 			{
 				// The NC terminal is filled with the divider colour and drawn 5 pixels narrower on
 				// each side and 3 pixels shorter at top and bottom.
-				brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
+				brush.Color = WindLDR.Globals.WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
 
                 int nYExtMove = 0;
                 startPosition = new Point(startPosition.X + 5, startPosition.Y + 3);
@@ -348,7 +348,7 @@ namespace FBDScreenManager
 
 			if (functionBlock.FunctionBlockType == FBType._TYPE_FB_ANALOG_OUTPUT_2)
 			{
-				brush.Color = WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
+				brush.Color = WindLDR.Globals.WindLDROptions.WindLDROptionsData.FbdPreferences.LineDividerColor;
                 
                 int nYExtMove = 0;
                 startPosition = new Point(startPosition.X + 10, startPosition.Y - nYExtMove);
@@ -389,13 +389,13 @@ namespace FBDScreenManager
 			if (GlobalFunctions.IsSimulationRunning)
 			{
 				if (ValidateFunctionBlockData(functionBlock) && functionBlock.IsValidParameterInSimulation)
-					brush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
+					brush = new SolidBrush(WindLDR.Globals.WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
 				else
 					brush = new SolidBrush(GetFunctionBlockColor());
 			}
 			else
 			{
-				brush = new SolidBrush(WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
+				brush = new SolidBrush(WindLDR.Globals.WindLDROptions.WindLDROptionsData.FbdPreferences.TerminalsColor);
 			}
 			return brush;
 		}
@@ -475,8 +475,8 @@ namespace FBDScreenManager
 				SizeF required = GetRequiredSpaceForString(gs, strToolTipText);
 
 				// Added for the zooming of the tool tip
-				required.Height *= WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
-				required.Width *= WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
+				required.Height *= WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
+				required.Width *= WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor;
 
 				// This rectangle is empty, so strX starts at 0 and is set to minus half the text
 				// width. The X - Math.Abs(strX) below therefore centres the tip on X. For example,
@@ -523,7 +523,7 @@ namespace FBDScreenManager
 
 				rectangleEnclosingCommentText.Y += 2;
 
-				font = new Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit); 
+				font = new Font(font.FontFamily, font.Size * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit); 
 				gs.Graphics.DrawString(strToolTipText, font, gs.NormalTextColorBrush, rectangleEnclosingCommentText, strFormatCenter);
 			}
 		}
@@ -541,7 +541,7 @@ namespace FBDScreenManager
 			StringFormat strFormatCenter = FBDGraphicsSettings.Settings.GetStringFormat();
 
 			// NOTE: Resizing the font based on the FBDpreference window 
-			font = new Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
+			font = new Font(font.FontFamily, font.Size * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
 
 			// Comment of the Variable is extracted, by this we can change the name also
 			string commentText = GetComment(this.FunctionBlock.OperandStructure.AllocationNumber);
@@ -602,7 +602,7 @@ namespace FBDScreenManager
 		public virtual void DrawDeviceAddress(FBDGraphicsSettings gs)
 		{
 			Font font = FBDGraphicsSettings.Settings.FBDFont;
-			font = new Font(font.FontFamily, font.Size * WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
+			font = new Font(font.FontFamily, font.Size * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor, font.Unit);
 
 			StringFormat strFormatCenter = FBDGraphicsSettings.Settings.GetStringFormat();
 			string strDeviceAddr = GetOperandString(FunctionBlock.OperandStructure.AllocationNumber);
@@ -626,7 +626,7 @@ namespace FBDScreenManager
 					string connectorName = ((PlugSocketEntity) FunctionBlock).DestinationFB.GetParameterNameForInputConnector(((PlugSocketEntity) FunctionBlock).ConnectorNumber + 1);
 					string tagName = string.Empty;
 					string allocationNo = ((PlugSocketEntity) FunctionBlock).DestinationFB.OperandStructure.AllocationNumber;
-					if (WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
+					if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
 					{
 						tagName = SymbolTable.GetTagName(allocationNo);
 
@@ -933,7 +933,7 @@ namespace FBDScreenManager
 		/// <returns></returns>
 		internal string GetOperandString(string allocationNumber)
 		{
-			if (WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
+			if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.FbdPreferences.ShowFBDTagName)
 			{
 				string tagName = SymbolTable.GetTagName(allocationNumber);
 				// When tag names are shown, a missing tag, or one equal to the address, falls back

@@ -29,7 +29,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
         {
             // Options are read from the global preferences once, so all of this draw call uses one
             // set of layout values.
-            WindLDROptions.LadderPreferences ladderPreference = WindLDROptions.WindLDROptionsData.LadderPreferences;
+            WindLDR.Globals.WindLDROptions.LadderPreferences ladderPreference = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences;
             Point upperLeft = GetUpperLeftPoint(RungElement, startPoint);
 
             // When the whole screen is not being redrawn, only the monitored value of a modified
@@ -53,12 +53,12 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 int userDefinedMacroOffsetTopMargin = 0;
                 bool userDefinedMacroHasArgumentComment = false;
 
-                if (WindLDROptions.WindLDROptionsData.LadderPreferences
+                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences
                         .NeedsShowingUmacroArgumentComment(ProgramID))
                 {
                     // Example: 2 half-comment lines at an average character height of 12 push the
                     // operand comment down 24 pixels.
-                    userDefinedMacroOffsetTopMargin = WindLDROptions.WindLDROptionsData.LadderPreferences
+                    userDefinedMacroOffsetTopMargin = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences
                         .GetHalfCommentLinesPerCoil(ProgramID) * (int)ladderPreference.AvrageCharacterHeight;
                     userDefinedMacroHasArgumentComment = true;
                 }

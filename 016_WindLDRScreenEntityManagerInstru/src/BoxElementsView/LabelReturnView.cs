@@ -1,6 +1,6 @@
 using System.Drawing;
 using WindLDR.DataClasses.Instructions.BoxElements;
-using static WindLDR.Globals.WindLDROptions;
+using WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
 {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindLDR.DataClasses.Instructions.LineElements;
-using static WindLDR.Globals.WindLDROptions;
+using WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 {

@@ -1191,7 +1191,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     string tagname = string.Empty;
                     // Because every field type is Device, the symbol table is used only when tag
                     // names are enabled; otherwise the raw allocation number is shown.
-                    if (operandFieldType == EnumOperandFieldType.Device && !WindLDROptions.WindLDROptionsData.LadderPreferences.CanShowTagName)
+                    if (operandFieldType == EnumOperandFieldType.Device && !WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CanShowTagName)
                     {
                         tagname = GetOperand(index).AllocationNumber;
                     }

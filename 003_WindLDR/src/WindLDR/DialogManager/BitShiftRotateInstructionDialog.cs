@@ -554,7 +554,7 @@ namespace WindLDR.DialogManager
         {
             // IME is disabled only when the ladder preference asks for it; otherwise focus leaves
             // ImeMode unchanged.
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
             {
                 (sender as TextBox).ImeMode = ImeMode.Disable;
             }

@@ -340,7 +340,7 @@ namespace WindLDR.DialogManager
             }
 
             UpdateLoggingLimit();
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
             {
                 txtFoldername.ImeMode = ImeMode.Disable;
                 txtSourceTagName.ImeMode = ImeMode.Disable;
@@ -382,7 +382,7 @@ namespace WindLDR.DialogManager
             if (e.Control is TextBox)
             {
                 textBoxControl = e.Control;
-                if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
                 {
                     textBoxControl.ImeMode = ImeMode.Disable;
                 }

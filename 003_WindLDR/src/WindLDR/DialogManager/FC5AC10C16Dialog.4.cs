@@ -528,7 +528,7 @@ namespace WindLDR.DialogManager
                         // With tag autocomplete on, Enter does not click OK, so the key can reach
                         // the focused control. In both cases the key still goes to base processing
                         // after this.
-                        if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsTagNameAutoCompleteChecked == false)
+                        if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsTagNameAutoCompleteChecked == false)
                         {
                             // PerformClick raises the OK button's Click event, including its
                             // validation, before base processing runs.

@@ -53,7 +53,7 @@ namespace WindLDR.DialogManager
             }
 
             //For IME not allow enter the character.
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
             {
                 // Restores the IME mode saved in CellBeginEdit. This uses the current cell, not e,
                 // so both handlers must test the same columns.
@@ -370,7 +370,7 @@ namespace WindLDR.DialogManager
         /// <param name="e"></param>
         private void grdViewOperandSetup_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
             {
                 if (grdViewOperandSetup.CurrentCell.ColumnIndex == 1 || grdViewOperandSetup.CurrentCell.ColumnIndex == 2)
                 {

@@ -120,7 +120,7 @@ namespace WindLDR.DialogManager
             txtS2TagName.SetCtrlAutoCompListAdd(this);
             txtD1TagName.SetCtrlAutoCompListAdd(this);
 
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled == true)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled == true)
             {
                 txtS1TagName.ImeMode = ImeMode.Disable;
                 txtS2TagName.ImeMode = ImeMode.Disable;

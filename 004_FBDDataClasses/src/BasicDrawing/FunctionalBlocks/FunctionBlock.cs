@@ -77,7 +77,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private int helpID;
         private int cursorID;
         protected IRungElementConfiguration fbElementConfiguration;
-        float connectorLineWidth = (float)WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth;
+        float connectorLineWidth = (float)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth;
         [NonSerialized]
         protected List<UnconnectedStateInfo> inputInfoList;
 
