@@ -28,15 +28,15 @@ namespace WindLDR.Serialization
             LadderPreferences cleanup = WindLDROptionsData.LadderPreferences;
             cleanup.CoilHeight = (uint)m_WindLDRPrefINI.ReadValue("Coil", "Height", (Double)cleanup.CoilHeight);
             cleanup.CoilWidth = (uint)m_WindLDRPrefINI.ReadValue("Coil", "Width", (Double)cleanup.CoilWidth);
-            cleanup.CanDisplayLadderDiagram = (uint)m_WindLDRPrefINI.ReadValue("Display", "Ladder Diagram",
+            cleanup.CanDisplayLadderDiagram = 0 != m_WindLDRPrefINI.ReadValue("Display", "Ladder Diagram",
                                                                     Convert.ToUInt16(cleanup.CanDisplayLadderDiagram));
-            cleanup.CanDisplayRungComment = (uint)m_WindLDRPrefINI.ReadValue("Display", "Rung Comment",
+            cleanup.CanDisplayRungComment = 0 != m_WindLDRPrefINI.ReadValue("Display", "Rung Comment",
                                                                               Convert.ToUInt16(cleanup.
                                                                                                CanDisplayRungComment));
-            cleanup.CanDisplayMnemonics = (uint)m_WindLDRPrefINI.ReadValue("Display", "Mnemonics",
+            cleanup.CanDisplayMnemonics = 0 != m_WindLDRPrefINI.ReadValue("Display", "Mnemonics",
                                                                            Convert.ToUInt16(cleanup.
                                                                                             CanDisplayMnemonics));
-            cleanup.CanDisplayMachineCode = (uint)m_WindLDRPrefINI.ReadValue("Display", "Machine Code",
+            cleanup.CanDisplayMachineCode = 0 != m_WindLDRPrefINI.ReadValue("Display", "Machine Code",
                                                                              Convert.ToUInt16(cleanup.
                                                                                               CanDisplayMachineCode));
             cleanup.CommentLinesPerCoil = (uint)m_WindLDRPrefINI.ReadValue("Display", "Comment Lines",
@@ -47,8 +47,8 @@ namespace WindLDR.Serialization
                                                             (Double)cleanup.LadderLineWidth);
             cleanup.RungSeperatorHeight = (uint)m_WindLDRPrefINI.ReadValue("Display", "Rung Separator Lines", (Double)cleanup.RungSeperatorHeight);
             cleanup.CommentWidth = (uint)m_WindLDRPrefINI.ReadValue("Display", "Comment Width",(Double)cleanup.CommentWidth);
-            cleanup.CanShowTagName = (uint)m_WindLDRPrefINI.ReadValue("Display", "Show Tag Name", Convert.ToUInt16(cleanup.CanShowTagName));
-            cleanup.CanShowAllocationNumber = (uint)m_WindLDRPrefINI.ReadValue("Display", "Show Allocation Number", Convert.ToUInt16(cleanup.CanShowAllocationNumber));
+            cleanup.CanShowTagName = 0 != m_WindLDRPrefINI.ReadValue("Display", "Show Tag Name", Convert.ToUInt16(cleanup.CanShowTagName));
+            cleanup.CanShowAllocationNumber = 0 != m_WindLDRPrefINI.ReadValue("Display", "Show Allocation Number", Convert.ToUInt16(cleanup.CanShowAllocationNumber));
             cleanup.UserDefinedMacroColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "UserDefinedColor", Color.Blue.ToArgb()));
             // A colour whose Name is "0" (zero ARGB) is treated as unset, and plain blue is used.
             if (cleanup.UserDefinedMacroColor.Name.Equals("0"))
@@ -63,7 +63,7 @@ namespace WindLDR.Serialization
             strtemp = m_WindLDRPrefINI.ReadValue("Display", "RPR Fixed", strtemp);
             cleanup.IsRPRFixed = strtemp.Equals("0") ? false : true;  
             cleanup.RPRColumnNo = m_WindLDRPrefINI.ReadValue("Display", "RPR Column", cleanup.RPRColumnNo);
-            cleanup.CanShowContinuousRung = m_WindLDRPrefINI.ReadValue("Display", "Continuous Rung",
+            cleanup.CanShowContinuousRung = 0 != m_WindLDRPrefINI.ReadValue("Display", "Continuous Rung",
                                                                   Convert.ToUInt16(cleanup.CanShowContinuousRung));
 
             // The application's own WINDLDR.ini supplies default colours for any preference colour
