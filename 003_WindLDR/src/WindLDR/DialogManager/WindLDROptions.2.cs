@@ -13,8 +13,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.Resources;
-using WindLDR.Globals.Resources.CustomizableColors;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 

@@ -18,11 +18,9 @@ using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using MiscSettings = global::Globals.Globals.WindLDROptions.FBDPreferences;
-using FunctionalBlockDialog.DisplaySettings;
 using FBD.CommonEnumerations;
 using Globals;
 using DevComponents.DotNetBar.Command;
-using RPN.Communication.DeviceBrowser;
 using System.Runtime.CompilerServices;
 
 namespace WindLDR.DialogManager
