@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace WindLDR.Globals.WindLDROptions
 {
@@ -64,7 +63,7 @@ namespace WindLDR.Globals.WindLDROptions
             IsEmailValidationChecked = true;
             UseDefaultColor = true;
             ZoomFactorModConfEditor = 1;
-            ClientSize = SystemInformation.WorkingArea.Size;
+            ClientSize = new Size(1024, 700);
 
             LadderLineColor = Color.Black;
             LineNumberColor = Color.Gray;
@@ -114,7 +113,7 @@ namespace WindLDR.Globals.WindLDROptions
         /// <summary>Columns printed on one page; 0 or less means no limit.</summary>
         public int NumberofColumnsPerPage { get; set; }
 
-        /// <summary>Size of the visible area of the ladder editor.</summary>
+        /// <summary>Size of the visible area of the ladder editor (set by the window showing it).</summary>
         public Size ClientSize { get; set; }
 
         /// <summary>
@@ -156,7 +155,11 @@ namespace WindLDR.Globals.WindLDROptions
                 AvrageCharacterHeight = rungFont.Height;
                 // The average of the letters and digits the ladder shows.
                 const string sample = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
-                AvrageCharacterWidth = (float)TextRenderer.MeasureText(sample, rungFont, Size.Empty, TextFormatFlags.NoPadding).Width / sample.Length;
+                using (Bitmap bitmap = new Bitmap(1, 1))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    AvrageCharacterWidth = graphics.MeasureString(sample, rungFont, PointF.Empty, StringFormat.GenericTypographic).Width / sample.Length;
+                }
                 UpdateZoomRungFont();
             }
         }
