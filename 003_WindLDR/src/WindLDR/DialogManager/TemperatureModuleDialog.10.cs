@@ -13,7 +13,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Instrumentation;
 
 using MessageHandler;
-using DevComponents.DotNetBar.TabStrip;
 using ConfigurationManagement.CfgObjects;
 using ConfigurationManagement;
 using WindLDR.DialogManager.TemperatureModule;

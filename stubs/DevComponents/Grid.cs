@@ -1,0 +1,122 @@
+// Stands in for the DevComponents control library (DotNetBar.Controls): the data grid and its extra column
+// kinds, built on the standard DataGridView, its text box cell and its button column.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.Editors;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    /// <summary>A data grid.</summary>
+    public class DataGridViewX : DataGridView
+    {
+        public bool HighlightSelectedColumnHeaders { get; set; }
+        public bool SelectAllSignVisible { get; set; }
+        public bool PaintEnhancedSelection { get; set; }
+        public bool UseCustomBackgroundColor { get; set; }
+        public eScrollBarAppearance ScrollBarAppearance { get; set; }
+    }
+
+    /// <summary>A column of read-only texts.</summary>
+    public class DataGridViewLabelXColumn : DataGridViewTextBoxColumn
+    {
+        public DataGridViewLabelXColumn() { ReadOnly = true; }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eStyleTextAlignment TextAlignment
+        {
+            get => DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter ? eStyleTextAlignment.Center : DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleRight ? eStyleTextAlignment.Far : eStyleTextAlignment.Near;
+            set => DefaultCellStyle.Alignment = value == eStyleTextAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : value == eStyleTextAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
+        }
+    }
+
+    /// <summary>A column of buttons.</summary>
+    public class DataGridViewButtonXColumn : DataGridViewButtonColumn
+    {
+        public eButtonColor ColorTable { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public Image Image { get; set; }
+    }
+
+    /// <summary>A column of whole numbers kept inside MinValue..MaxValue.</summary>
+    public class DataGridViewIntegerInputColumn : DataGridViewColumn
+    {
+        public DataGridViewIntegerInputColumn() : base(new DataGridViewIntegerInputCell()) { ValueType = typeof(int); }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public int MinValue { get; set; } = int.MinValue;
+        public int MaxValue { get; set; } = int.MaxValue;
+        public int Increment { get; set; } = 1;
+        public bool ShowUpDown { get; set; }
+        public bool DisplayControlForCurrentCellOnly { get; set; }
+        public string DisplayFormat { get; set; }
+        public eHorizontalAlignment InputHorizontalAlignment { get; set; }
+
+        public override object Clone()
+        {
+            var c = (DataGridViewIntegerInputColumn)base.Clone();
+            c.MinValue = MinValue; c.MaxValue = MaxValue; c.Increment = Increment; c.ShowUpDown = ShowUpDown; c.DisplayFormat = DisplayFormat;
+            return c;
+        }
+    }
+
+    /// <summary>A whole-number cell, edited with an integer input.</summary>
+    public class DataGridViewIntegerInputCell : DataGridViewTextBoxCell
+    {
+        public override Type EditType => typeof(DataGridViewIntegerInputEditingControl);
+        public override Type ValueType => typeof(int);
+        public override object DefaultNewRowValue => 0;
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (DataGridView.EditingControl is DataGridViewIntegerInputEditingControl input)
+            {
+                if (OwningColumn is DataGridViewIntegerInputColumn column)
+                {
+                    input.MinValue = column.MinValue;
+                    input.MaxValue = column.MaxValue;
+                    input.Increment = column.Increment;
+                    input.ShowUpDown = column.ShowUpDown;
+                    input.DisplayFormat = column.DisplayFormat;
+                }
+                int value;
+                object v = Value;
+                if (v != null && int.TryParse(Convert.ToString(v, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)) input.Value = value;
+            }
+        }
+    }
+
+    /// <summary>The integer input that edits a <see cref="DataGridViewIntegerInputCell"/>.</summary>
+    public class DataGridViewIntegerInputEditingControl : IntegerInput, IDataGridViewEditingControl
+    {
+        private bool changed;
+
+        public DataGridView EditingControlDataGridView { get; set; }
+        public object EditingControlFormattedValue { get => Value.ToString(CultureInfo.CurrentCulture); set { int v; if (int.TryParse(Convert.ToString(value), out v)) Value = v; } }
+        public int EditingControlRowIndex { get; set; }
+        public bool EditingControlValueChanged { get => changed; set => changed = value; }
+        public Cursor EditingPanelCursor => Cursors.IBeam;
+        public bool RepositionEditingControlOnValueChange => false;
+
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle) { Font = dataGridViewCellStyle.Font; }
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Left: case Keys.Right: case Keys.Up: case Keys.Down: case Keys.Home: case Keys.End: return true;
+                default: return !dataGridViewWantsInputKey;
+            }
+        }
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) { return EditingControlFormattedValue; }
+        public void PrepareEditingControlForEdit(bool selectAll) { if (selectAll) Select(0, Text.Length); }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            changed = true;
+            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
+            base.OnValueChanged(e);
+        }
+    }
+}
