@@ -83,11 +83,11 @@ namespace DevComponents.DotNetBar
             base.OnClick(e);
         }
 
-        protected override void OnParentChanged(EventArgs e)
+        protected override void OnHandleCreated(EventArgs e)
         {
-            base.OnParentChanged(e);
+            base.OnHandleCreated(e);
             Form form = FindForm();
-            if (form == hookedForm || form == null) return;
+            if (Shortcuts.Count == 0 || form == hookedForm || form == null) return;
             if (hookedForm != null) hookedForm.KeyDown -= FormKeyDown;
             hookedForm = form;
             form.KeyPreview = true;

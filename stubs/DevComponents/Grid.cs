@@ -25,10 +25,10 @@ namespace DevComponents.DotNetBar.Controls
     {
         public DataGridViewLabelXColumn() { ReadOnly = true; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public eStyleTextAlignment TextAlignment
+        public StringAlignment TextAlignment
         {
-            get => DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter ? eStyleTextAlignment.Center : DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleRight ? eStyleTextAlignment.Far : eStyleTextAlignment.Near;
-            set => DefaultCellStyle.Alignment = value == eStyleTextAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : value == eStyleTextAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
+            get => DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter ? StringAlignment.Center : DefaultCellStyle.Alignment == DataGridViewContentAlignment.MiddleRight ? StringAlignment.Far : StringAlignment.Near;
+            set => DefaultCellStyle.Alignment = value == StringAlignment.Center ? DataGridViewContentAlignment.MiddleCenter : value == StringAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
         }
     }
 

@@ -46,7 +46,8 @@ namespace DevComponents.DotNetBar
         public event EventHandler Click;
         public string Name { get; set; }
         public object Tag { get; set; }
-        public Control AttachedControl { get; set; }
+        private Control attached;
+        public Control AttachedControl { get => attached; set { attached = value; Parent?.TabsChanged(); } }
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
         public Color BorderColor { get; set; }
@@ -109,6 +110,7 @@ namespace DevComponents.DotNetBar
         public delegate void SelectedTabChangedEventHandler(object sender, TabStripTabChangedEventArgs e);
 
         private TabItem selected;
+        private int pendingIndex = -1;
         private Form mdiForm;
 
         public TabStrip()
@@ -141,7 +143,7 @@ namespace DevComponents.DotNetBar
         public int SelectedTabIndex
         {
             get => selected == null ? -1 : Tabs.IndexOf(selected);
-            set => Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null, eEventSource.Code);
+            set { pendingIndex = value >= Tabs.Count ? value : -1; Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null, eEventSource.Code); }
         }
 
         public Form MdiForm
@@ -186,6 +188,7 @@ namespace DevComponents.DotNetBar
         internal void TabsChanged()
         {
             if (selected != null && !Tabs.Contains(selected)) selected = null;
+            if (pendingIndex >= 0 && pendingIndex < Tabs.Count) { int i = pendingIndex; pendingIndex = -1; Select(Tabs[i], eEventSource.Code); }
             if (selected == null)
                 foreach (TabItem t in Tabs) if (t.Visible) { Select(t, eEventSource.Code); break; }
             if (selected != null) OnTabSelected(null, selected);

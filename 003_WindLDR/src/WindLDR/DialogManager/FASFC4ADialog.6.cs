@@ -56,7 +56,7 @@ namespace WindLDR.DialogManager
 			((Control)btnRelayStartRange).Text = "...";
 			((Control)btnRelayStartRange).Click += this.btnTagNameEditor_Click;
 			((Control)lblThroughRelay).BackColor = SystemColors.Window;
-			((BaseItemControl)lblThroughRelay).BackgroundStyle.CornerType = (eCornerType)(1);
+			lblThroughRelay.BackgroundStyle.CornerType = (eCornerType)(1);
 			((Control)lblThroughRelay).Location = new Point(91, 40);
 			((Control)lblThroughRelay).Name = "lblThroughRelay";
 			((Control)lblThroughRelay).Size = new Size(60, 20);
@@ -117,7 +117,7 @@ namespace WindLDR.DialogManager
 			((Control)groupPanel3).TabIndex = 2;
 			((Control)rBtnShiftRegisterClear).AutoSize = true;
 			((Control)rBtnShiftRegisterClear).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnShiftRegisterClear).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnShiftRegisterClear.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnShiftRegisterClear.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnShiftRegisterClear).Location = new Point(0, 4);
 			((Control)rBtnShiftRegisterClear).Name = "rBtnShiftRegisterClear";
@@ -128,7 +128,7 @@ namespace WindLDR.DialogManager
 			((Control)rBtnShiftRegisterClear).Text = "Clear All";
 			((Control)rBtnShiftRegisterKeep).AutoSize = true;
 			((Control)rBtnShiftRegisterKeep).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnShiftRegisterKeep).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnShiftRegisterKeep.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnShiftRegisterKeep.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnShiftRegisterKeep).Location = new Point(0, 23);
 			((Control)rBtnShiftRegisterKeep).Name = "rBtnShiftRegisterKeep";
@@ -139,7 +139,7 @@ namespace WindLDR.DialogManager
 			((Control)rBtnShiftRegisterKeep).Text = "Keep All";
 			((Control)rBtnShiftRegisterKeepRange).AutoSize = true;
 			((Control)rBtnShiftRegisterKeepRange).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnShiftRegisterKeepRange).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnShiftRegisterKeepRange.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnShiftRegisterKeepRange.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnShiftRegisterKeepRange).Location = new Point(0, 42);
 			((Control)rBtnShiftRegisterKeepRange).Name = "rBtnShiftRegisterKeepRange";
@@ -195,7 +195,7 @@ namespace WindLDR.DialogManager
 			((Control)btnShiftRegStartRange).Text = "...";
 			((Control)btnShiftRegStartRange).Click += this.btnTagNameEditor_Click;
 			((Control)lblThroughShiftReg).BackColor = SystemColors.Window;
-			((BaseItemControl)lblThroughShiftReg).BackgroundStyle.CornerType = (eCornerType)(1);
+			lblThroughShiftReg.BackgroundStyle.CornerType = (eCornerType)(1);
 			((Control)lblThroughShiftReg).Location = new Point(91, 40);
 			((Control)lblThroughShiftReg).Name = "lblThroughShiftReg";
 			((Control)lblThroughShiftReg).Size = new Size(60, 20);
@@ -256,7 +256,7 @@ namespace WindLDR.DialogManager
 			((Control)groupPanel4).TabIndex = 4;
 			((Control)rBtnCounterKeep).AutoSize = true;
 			((Control)rBtnCounterKeep).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnCounterKeep).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnCounterKeep.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnCounterKeep.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnCounterKeep).Location = new Point(0, 4);
 			((Control)rBtnCounterKeep).Name = "rBtnCounterKeep";
@@ -267,7 +267,7 @@ namespace WindLDR.DialogManager
 			((Control)rBtnCounterKeep).Text = "Keep All";
 			((Control)rBtnCounterClear).AutoSize = true;
 			((Control)rBtnCounterClear).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnCounterClear).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnCounterClear.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnCounterClear.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnCounterClear).Location = new Point(0, 23);
 			((Control)rBtnCounterClear).Name = "rBtnCounterClear";
@@ -278,7 +278,7 @@ namespace WindLDR.DialogManager
 			((Control)rBtnCounterClear).Text = "Clear All";
 			((Control)rBtnCounterClearRange).AutoSize = true;
 			((Control)rBtnCounterClearRange).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnCounterClearRange).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnCounterClearRange.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnCounterClearRange.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnCounterClearRange).Location = new Point(0, 42);
 			((Control)rBtnCounterClearRange).Name = "rBtnCounterClearRange";
@@ -334,7 +334,7 @@ namespace WindLDR.DialogManager
 			((Control)btnCounterStartRange).Text = "...";
 			((Control)btnCounterStartRange).Click += this.btnTagNameEditor_Click;
 			((Control)lblThroughCounter).BackColor = SystemColors.Window;
-			((BaseItemControl)lblThroughCounter).BackgroundStyle.CornerType = (eCornerType)(1);
+			lblThroughCounter.BackgroundStyle.CornerType = (eCornerType)(1);
 			((Control)lblThroughCounter).Location = new Point(90, 40);
 			((Control)lblThroughCounter).Name = "lblThroughCounter";
 			((Control)lblThroughCounter).Size = new Size(60, 20);
@@ -395,7 +395,7 @@ namespace WindLDR.DialogManager
 			((Control)groupPanel5).TabIndex = 6;
 			((Control)rBtnDataRegisterKeep).AutoSize = true;
 			((Control)rBtnDataRegisterKeep).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnDataRegisterKeep).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnDataRegisterKeep.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnDataRegisterKeep.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnDataRegisterKeep).Location = new Point(0, 4);
 			((Control)rBtnDataRegisterKeep).Name = "rBtnDataRegisterKeep";
@@ -406,7 +406,7 @@ namespace WindLDR.DialogManager
 			((Control)rBtnDataRegisterKeep).Text = "Keep All";
 			((Control)rBtnDataRegisterClear).AutoSize = true;
 			((Control)rBtnDataRegisterClear).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnDataRegisterClear).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnDataRegisterClear.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnDataRegisterClear.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnDataRegisterClear).Location = new Point(0, 23);
 			((Control)rBtnDataRegisterClear).Name = "rBtnDataRegisterClear";
@@ -417,7 +417,7 @@ namespace WindLDR.DialogManager
 			((Control)rBtnDataRegisterClear).Text = "Clear All";
 			((Control)rBtnDataRegisterClearRange).AutoSize = true;
 			((Control)rBtnDataRegisterClearRange).BackColor = SystemColors.Window;
-			((BaseItemControl)rBtnDataRegisterClearRange).BackgroundStyle.CornerType = (eCornerType)(1);
+			rBtnDataRegisterClearRange.BackgroundStyle.CornerType = (eCornerType)(1);
 			rBtnDataRegisterClearRange.CheckBoxStyle = (eCheckBoxStyle)(1);
 			((Control)rBtnDataRegisterClearRange).Location = new Point(0, 42);
 			((Control)rBtnDataRegisterClearRange).Name = "rBtnDataRegisterClearRange";
@@ -473,7 +473,7 @@ namespace WindLDR.DialogManager
 			((Control)btnDataRegStartRange).Text = "...";
 			((Control)btnDataRegStartRange).Click += this.btnTagNameEditor_Click;
 			((Control)lblThroughDataReg).BackColor = SystemColors.Window;
-			((BaseItemControl)lblThroughDataReg).BackgroundStyle.CornerType = (eCornerType)(1);
+			lblThroughDataReg.BackgroundStyle.CornerType = (eCornerType)(1);
 			((Control)lblThroughDataReg).Location = new Point(90, 40);
 			((Control)lblThroughDataReg).Name = "lblThroughDataReg";
 			((Control)lblThroughDataReg).Size = new Size(60, 20);

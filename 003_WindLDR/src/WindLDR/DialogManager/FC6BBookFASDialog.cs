@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
+using DevComponents.DotNetBar;
 using WindLDR.Globals;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;

@@ -5,6 +5,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.DialogManager.UserClasses;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.PLCCommunication.MonitorGlobals;

@@ -79,7 +79,7 @@ namespace WindLDR.DialogManager
         {
             public Control _ctrl;
             public TabPage _tbPage;
-            public static TabControl _tabControl;
+            public static System.Windows.Forms.TabControl _tabControl;
 
             public void SelectControl()
             {
