@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style.Themed;
 using WindLDR.UserControls;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;

@@ -23,7 +23,6 @@ using Timer = System.Windows.Forms.Timer;
 using Message = System.Windows.Forms.Message;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using ColumnHeader = DevComponents.DotNetBar.SuperGrid.ColumnHeader;
 using WindLDR.PLCCommunication;
 using WindLDR.TagManager;
 using EDS;
