@@ -72,8 +72,8 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
             if (keyData == Keys.Enter)
             {
-                grid.EndCellEdit();
                 grid.Focus();
+                grid.EndCellEdit();
                 return true;
             }
             if (keyData == Keys.Escape)

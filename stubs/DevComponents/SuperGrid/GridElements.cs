@@ -139,6 +139,11 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// </summary>
     public class GridPanelTitle
     {
+        public GridPanelTitle()
+        {
+            RowHeaderVisibility = RowHeaderVisibility.PanelControlled;
+        }
+
         public RowHeaderVisibility RowHeaderVisibility { get; set; }
     }
 

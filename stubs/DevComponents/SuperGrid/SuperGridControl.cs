@@ -214,15 +214,18 @@ namespace DevComponents.DotNetBar.SuperGrid
             Invalidate();
         }
 
+        /// <summary>Hides the editor; a focused one is hidden once focus has moved on.</summary>
         private void HideEditor(Control control)
         {
-            if (control.ContainsFocus && CanFocus)
+            if (IsHandleCreated && control.ContainsFocus)
             {
-                Focus();
-            }
-            if (IsHandleCreated && control.Focused)
-            {
-                BeginInvoke((MethodInvoker)delegate { control.Visible = false; });
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    if (activeEditor != control)
+                    {
+                        control.Visible = false;
+                    }
+                });
             }
             else
             {
