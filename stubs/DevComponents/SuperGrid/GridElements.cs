@@ -1,6 +1,7 @@
 // Stands in for the SuperGrid control (commercial grid library): the grid's element tree
 // (panel, rows, cells, columns) and their collections.
 using System;
+using System.Drawing;
 using DevComponents.DotNetBar.SuperGrid.Primitives;
 using DevComponents.DotNetBar.SuperGrid.Style;
 
@@ -204,6 +205,40 @@ namespace DevComponents.DotNetBar.SuperGrid
         public bool AllowRowHeaderResize { get; set; }
 
         public bool AutoExpandSetGroup { get; set; }
+
+        /// <summary>Number of columns shown.</summary>
+        public int VisibleColumnCount
+        {
+            get
+            {
+                int count = 0;
+                foreach (GridColumn column in columns)
+                {
+                    count += column.Visible ? 1 : 0;
+                }
+                return count;
+            }
+        }
+
+        /// <summary>The size the panel's header, columns and shown rows take.</summary>
+        public Size Size
+        {
+            get
+            {
+                SuperGridControl grid = SuperGrid;
+                return (grid != null) ? grid.PanelSize : Size.Empty;
+            }
+        }
+
+        /// <summary>Selects <paramref name="cell"/>.</summary>
+        public void Select(GridCell cell)
+        {
+            SuperGridControl grid = SuperGrid;
+            if (grid != null)
+            {
+                grid.SelectCell(cell);
+            }
+        }
 
         /// <summary>Clears the cell selection.</summary>
         public void ClearSelectedCells()

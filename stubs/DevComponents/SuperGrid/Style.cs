@@ -80,7 +80,14 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
     /// </summary>
     public class CellVisualStyle
     {
-        public Background Background { get; set; }
+        private Background background = new Background();
+
+        /// <summary>The background; never null, so its colours can be set in place.</summary>
+        public Background Background
+        {
+            get { return background; }
+            set { background = value ?? new Background(); }
+        }
 
         public Alignment Alignment { get; set; }
 
@@ -101,7 +108,13 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
     /// </summary>
     public class GridPanelVisualStyle
     {
-        public Background Background { get; set; }
+        private Background background = new Background();
+
+        public Background Background
+        {
+            get { return background; }
+            set { background = value ?? new Background(); }
+        }
     }
 
     /// <summary>

@@ -78,6 +78,9 @@ namespace DevComponents.DotNetBar.SuperGrid
             get { return activeEditor; }
         }
 
+        /// <summary>The size the primary panel takes (all columns and shown rows).</summary>
+        internal Size PanelSize { get; private set; }
+
         /// <summary>True while the grid loads a cell's value into its editor.</summary>
         internal bool LoadingEditor { get; private set; }
 
@@ -289,6 +292,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                 AddShownRows(element as GridRow);
             }
             int totalHeight = HeaderHeight + shownRows.Count * primaryGrid.DefaultRowHeight;
+            PanelSize = new Size(fixedWidth, totalHeight);
             bool needV = totalHeight > ClientSize.Height;
             bool needH = fixedWidth > ClientSize.Width - (needV ? vScroll.Width : 0);
             needV = totalHeight > ClientSize.Height - (needH ? hScroll.Height : 0);
@@ -499,7 +503,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             base.OnPaint(e);
             Graphics g = e.Graphics;
             Background panelBackground = DefaultVisualStyles.GridPanelStyle.Background;
-            using (SolidBrush brush = new SolidBrush(panelBackground != null && !panelBackground.PaintColor.IsEmpty ? panelBackground.PaintColor : BackColor))
+            using (SolidBrush brush = new SolidBrush(!panelBackground.PaintColor.IsEmpty ? panelBackground.PaintColor : BackColor))
             {
                 g.FillRectangle(brush, ClientRectangle);
             }
@@ -527,8 +531,8 @@ namespace DevComponents.DotNetBar.SuperGrid
                         GridCell cell = row.Cells[c];
                         CellVisualStyle cellStyle = cell.CellStyles.Default;
                         CellVisualStyle columnStyle = columns[c].CellStyles.Default;
-                        Background background = cellStyle.Background ?? columnStyle.Background;
-                        Color back = (cell == selectedCell) ? SystemColors.Highlight : (background != null && !background.PaintColor.IsEmpty ? background.PaintColor : SystemColors.Window);
+                        Color back = !cellStyle.Background.PaintColor.IsEmpty ? cellStyle.Background.PaintColor : !columnStyle.Background.PaintColor.IsEmpty ? columnStyle.Background.PaintColor : SystemColors.Window;
+                        back = (cell == selectedCell) ? SystemColors.Highlight : back;
                         Color fore = (cell == selectedCell) ? SystemColors.HighlightText : (!cellStyle.TextColor.IsEmpty ? cellStyle.TextColor : !columnStyle.TextColor.IsEmpty ? columnStyle.TextColor : (cell.ReadOnly ? SystemColors.GrayText : ForeColor));
                         using (SolidBrush brush = new SolidBrush(back))
                         {
@@ -562,7 +566,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                             continue;
                         }
                         ColumnHeaderVisualStyle style = columns[c].HeaderStyles.Default;
-                        if (style.Background != null && !style.Background.PaintColor.IsEmpty)
+                        if (!style.Background.PaintColor.IsEmpty)
                         {
                             using (SolidBrush brush = new SolidBrush(style.Background.PaintColor))
                             {
