@@ -121,7 +121,8 @@ namespace DevComponents.DotNetBar.SuperGrid
         {
             get
             {
-                if (editControl == null)
+                // An editor made before the cell joined its column follows the column's type once known.
+                if (editControl == null || (editorType == null && editControl.GetType() != EffectiveEditorType))
                 {
                     editControl = CreateControl(EffectiveEditorType, EffectiveEditorParams);
                 }

@@ -362,18 +362,18 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool EditorValueChanged { get; set; }
 
-        public virtual object EditorValue
+        public object EditorValue
         {
             get { return Value; }
             set { Value = GridEditorSupport.ToDecimal(value, Minimum, Maximum); }
         }
 
-        public virtual string EditorFormattedValue
+        public string EditorFormattedValue
         {
             get { return Value.ToString("F" + DecimalPlaces, CultureInfo.CurrentCulture); }
         }
 
-        public virtual bool BeginEdit(bool selectAll)
+        public bool BeginEdit(bool selectAll)
         {
             if (selectAll)
             {
@@ -412,13 +412,17 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// <summary>
     /// An integer cell editor with a display format.
     /// </summary>
-    public class GridIntegerInputEditControl : GridNumericUpDownEditControl, IGridCellFormatter
+    public class GridIntegerInputEditControl : NumericUpDown, IGridCellEditControl, IGridCellFormatter
     {
         public GridIntegerInputEditControl()
         {
             Minimum = int.MinValue;
             Maximum = int.MaxValue;
         }
+
+        public GridCell EditorCell { get; set; }
+
+        public bool EditorValueChanged { get; set; }
 
         public string DisplayFormat { get; set; }
 
@@ -446,15 +450,24 @@ namespace DevComponents.DotNetBar.SuperGrid
             set { base.Increment = value; }
         }
 
-        public override object EditorValue
+        public object EditorValue
         {
             get { return Value; }
             set { base.Value = decimal.Round(GridEditorSupport.ToDecimal(value, Minimum, Maximum)); }
         }
 
-        public override string EditorFormattedValue
+        public string EditorFormattedValue
         {
             get { return GridEditorSupport.Format(Value, DisplayFormat); }
+        }
+
+        public bool BeginEdit(bool selectAll)
+        {
+            if (selectAll)
+            {
+                Select(0, Text.Length);
+            }
+            return true;
         }
 
         string IGridCellFormatter.Format(object value)
@@ -465,21 +478,42 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
             return GridEditorSupport.Format(value, DisplayFormat);
         }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            GridEditorSupport.ValueChanged(this);
+            base.OnValueChanged(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            GridEditorSupport.Leave(this);
+            base.OnLeave(e);
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return GridEditorSupport.Key(this, keyData) || base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 
     /// <summary>
     /// A floating-point cell editor with a display format (such as "0.0 mA").
     /// </summary>
-    public class GridDoubleInputEditControl : GridNumericUpDownEditControl, IGridCellFormatter
+    public class GridDoubleInputEditControl : NumericUpDown, IGridCellEditControl, IGridCellFormatter
     {
         private string displayFormat;
 
         public GridDoubleInputEditControl()
         {
-            Minimum = -79228162514264337593543950335m;
-            Maximum = 79228162514264337593543950335m;
+            Minimum = decimal.MinValue;
+            Maximum = decimal.MaxValue;
             DecimalPlaces = 2;
         }
+
+        public GridCell EditorCell { get; set; }
+
+        public bool EditorValueChanged { get; set; }
 
         /// <summary>The format of the shown value; it also sets the digits edited.</summary>
         public string DisplayFormat
@@ -488,7 +522,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             set { displayFormat = value; DecimalPlaces = GridEditorSupport.DecimalsOf(value, 2); }
         }
 
-        /// <summary>While true, value changes are not reported to the grid.</summary>
+        /// <summary>While true, value changes are not reported.</summary>
         public bool SuspendUpdate { get; set; }
 
         public new double Value
@@ -515,15 +549,24 @@ namespace DevComponents.DotNetBar.SuperGrid
             set { base.Increment = (decimal)value; }
         }
 
-        public override object EditorValue
+        public object EditorValue
         {
             get { return Value; }
             set { base.Value = GridEditorSupport.ToDecimal(value, Minimum, Maximum); }
         }
 
-        public override string EditorFormattedValue
+        public string EditorFormattedValue
         {
             get { return GridEditorSupport.Format(Value, DisplayFormat); }
+        }
+
+        public bool BeginEdit(bool selectAll)
+        {
+            if (selectAll)
+            {
+                Select(0, Text.Length);
+            }
+            return true;
         }
 
         string IGridCellFormatter.Format(object value)
@@ -541,7 +584,19 @@ namespace DevComponents.DotNetBar.SuperGrid
             {
                 return;
             }
+            GridEditorSupport.ValueChanged(this);
             base.OnValueChanged(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            GridEditorSupport.Leave(this);
+            base.OnLeave(e);
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return GridEditorSupport.Key(this, keyData) || base.ProcessCmdKey(ref msg, keyData);
         }
     }
 }
