@@ -99,6 +99,12 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
         }
 
+        /// <summary>Lays the grid out again (after column widths or the size changed).</summary>
+        public void ArrangeGrid()
+        {
+            LayoutAndInvalidate();
+        }
+
         /// <summary>Selects <paramref name="cell"/> (null clears the selection).</summary>
         internal void SelectCell(GridCell cell)
         {
