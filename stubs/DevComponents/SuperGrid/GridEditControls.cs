@@ -453,7 +453,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public object EditorValue
         {
             get { return Value; }
-            set { base.Value = decimal.Round(GridEditorSupport.ToDecimal(value, Minimum, Maximum)); }
+            set { Value = (int)decimal.Round(GridEditorSupport.ToDecimal(value, Minimum, Maximum)); }
         }
 
         public string EditorFormattedValue
