@@ -1,6 +1,5 @@
 using System;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Utilities;
 
 namespace WindLDR.Globals.Constants
 {

@@ -3,8 +3,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using WindLDR.Globals.CommunicationInterface;
-using WindLDR.Globals.DataStructures;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;

@@ -673,7 +673,7 @@ namespace WindLDR.Globals.Functions
     /// </summary>
     public static bool IsEnableExpansionModules(EnumPLCTypes plcType)
     {
-      if (PLCTypeDependentFunctionality.Instance.GetModuleConfigurationMode() == EnumModuleConfigurationMode.InBlueBox ||
+      if (PLCTypeDependentFunctionality.Instance.GetModuleConfigurationMode() == EnumModuleConfigurationMode.EditorOnWindLDR ||
           PLCTypeDependentFunctionality.Instance.GetModuleConfigurationMode() == EnumModuleConfigurationMode.AnotherWindow)
         return true;
       return false;

@@ -262,8 +262,8 @@ namespace WindLDR.Globals.Functions
                     EnumOperandTypes timerCounterType = GetTimerCounterType(operand);
                     // Counter and timer accumulator and preset operands have a two-character
                     // prefix, so their digits start at index 2.
-                    if (timerCounterType == EnumOperandTypes.CounterTimerAccumulator ||
-                                timerCounterType == EnumOperandTypes.CounterTimerPreset)
+                    if (timerCounterType == EnumOperandTypes.TimerCurrent || timerCounterType == EnumOperandTypes.CounterCurrent ||
+                                timerCounterType == EnumOperandTypes.TimerPreset || timerCounterType == EnumOperandTypes.CounterPreset)
                     {
                         nonDigitPos = 2;
                         prefix = operand.Substring(0, 2);
@@ -465,8 +465,8 @@ namespace WindLDR.Globals.Functions
                     else
                     {
                         EnumOperandTypes timerCounterType = GetTimerCounterType(operand);
-                        if (timerCounterType == EnumOperandTypes.CounterTimerAccumulator ||
-                                    timerCounterType == EnumOperandTypes.CounterTimerPreset)
+                        if (timerCounterType == EnumOperandTypes.TimerCurrent || timerCounterType == EnumOperandTypes.CounterCurrent ||
+                                    timerCounterType == EnumOperandTypes.TimerPreset || timerCounterType == EnumOperandTypes.CounterPreset)
                         {
                             nonDigitPos = 2;
                             prefix = operand.Substring(0, 2);
@@ -731,14 +731,14 @@ namespace WindLDR.Globals.Functions
             BCCSettings.CalculationType calcType = bccSettings.CalcType;
             switch (calcType)
             {
-                case BCCSettings.CalculationType.XOR:
+                case BCCSettings.CalculationType.Xor:
                     for (uint i = 0; i < length; i++)
                     {
                         bcc ^= commandData[i];
                     }
                     break;
 
-                case BCCSettings.CalculationType.ADD:
+                case BCCSettings.CalculationType.Add:
                     for (uint i = 0; i < length; i++)
                     {
                         // This is a plain running sum; it is not reduced to a byte or word here.
@@ -746,7 +746,7 @@ namespace WindLDR.Globals.Functions
                     }
                     break;
 
-                case BCCSettings.CalculationType.ADD_2Comp:
+                case BCCSettings.CalculationType.AddTwoComplement:
                     for (uint i = 0; i < length; i++)
                     {
                         bcc += commandData[i];
@@ -756,7 +756,7 @@ namespace WindLDR.Globals.Functions
                     bcc = ~bcc + 1;
                     break;
 
-                case BCCSettings.CalculationType.ModbusASCII:
+                case BCCSettings.CalculationType.ModBusAscii:
                     {
 
                         // The input is read as pairs of ASCII hex characters, and each pair is
@@ -781,7 +781,7 @@ namespace WindLDR.Globals.Functions
 
                     break;
 
-                case BCCSettings.CalculationType.ModbusRTU:
+                case BCCSettings.CalculationType.ModBusRTU:
                     // This is CRC-16 with start value 0xFFFF and reflected polynomial 0xA001. Each
                     // byte is shifted in from the low bit first.
                     bcc = 0xFFFF;
@@ -1378,7 +1378,7 @@ namespace WindLDR.Globals.Functions
                 if (IsFT1ADisplay(value))
                 {
                     WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.SetFT1ATouchType(
-                        IsEnhancedFT1ATouchAnalogSelected? WindLDR.Globals.PLCTypeDependentFunctionalities.EnumFT1ATouchTypes.EnhancedFT1ATouch: WindLDR.Globals.PLCTypeDependentFunctionalities.EnumFT1ATouchTypes.FT1ATouch);
+                        IsEnhancedFT1ATouchAnalogSelected? WindLDR.Globals.PLCTypeDependentFunctionalities.EnumFT1ATouchTypes.FT1A_X14: WindLDR.Globals.PLCTypeDependentFunctionalities.EnumFT1ATouchTypes.FT1A_X12);
                 }
             }
         }

@@ -504,23 +504,23 @@ namespace WindLDR.Globals.Functions
         public static int GetTagOperandForLogging(string dataType)
         {
             if (EnumOperandSettingDataType.DECW.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECW;
+                return (int)EnumOperandSettingDataType.DECW;
             else if (EnumOperandSettingDataType.DECL.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECL;
+                return (int)EnumOperandSettingDataType.DECL;
             else if (EnumOperandSettingDataType.DECI.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECI;
+                return (int)EnumOperandSettingDataType.DECI;
             else if (EnumOperandSettingDataType.DECD.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECD;
+                return (int)EnumOperandSettingDataType.DECD;
             else if (EnumOperandSettingDataType.DECF.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECF;
+                return (int)EnumOperandSettingDataType.DECF;
             else if (EnumOperandSettingDataType.HEXD.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.HEXW;
+                return (int)EnumOperandSettingDataType.HEXW;
             else if (EnumOperandSettingDataType.HEXW.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.HEXD;
+                return (int)EnumOperandSettingDataType.HEXD;
             else if (EnumOperandSettingDataType.BINB.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.BINB;
+                return (int)EnumOperandSettingDataType.BINB;
             else if (EnumOperandSettingDataType.STRING.ToString() == dataType)
-                return(int)EnumOperandTagNumbers.STRING;
+                return(int)EnumOperandSettingDataType.STRING;
             // An unmatched data type gives 0.
             return 0;
         }

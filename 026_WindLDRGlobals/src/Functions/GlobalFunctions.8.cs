@@ -4,13 +4,8 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using WindLDR.Globals.Data;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.INIFileHandler;
-using WindLDR.Globals.IPCSocketUtilities;
-using WindLDR.Globals.LogSymbol;
-using WindLDR.Globals.Simulator;
-using WindLDR.Globals.Utility;
 using WindLDR.Globals.WindLDROptions;
 using DevComponents.DotNetBar;
 

@@ -6,13 +6,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using System.ServiceModel;
-using WindLDR.Globals.Structures.SymbolsWCFDataContracts;
-using WindLDR.Globals.Collections;
-using WindLDR.Globals.Views;
-using WindLDR.Globals.ConfigurationTreeElements;
-using WindLDR.Globals.Symbols;
-using WindLDR.Globals.Synchronization;
-using WindLDR.Globals.Assembly;
 using WindLDR.Globals.Configuration;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 
@@ -666,47 +659,47 @@ namespace WindLDR.Globals.Functions
             XMLResourceManager ResourceManager = XMLResourceManager.Default;
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECD")))
             {
-                return (int)MonitorType.DECIMALDOUBLE;
+                return (int)Constants.MonitorTypes.USDec4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECF")))
             {
-                return (int)MonitorType.DECIMALFLOAT;
+                return (int)Constants.MonitorTypes.Float4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECI")))
             {
-                return (int)MonitorType.DECIMALINTEGER;
+                return (int)Constants.MonitorTypes.SNDec2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECL")))
             {
-                return (int)MonitorType.DECIMALLONG;
+                return (int)Constants.MonitorTypes.SNDec4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECW")))
             {
-                return (int)MonitorType.DECIMALWORD;
+                return (int)Constants.MonitorTypes.USDec2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_HEXD")))
             {
-                return (int)MonitorType.HEXADECIMALDOUBLE;
+                return (int)Constants.MonitorTypes.USHex4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_HEXW")))
             {
-                return (int)MonitorType.HEXADECIMALWORD;
+                return (int)Constants.MonitorTypes.USHex2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_BIN1")))
             {
-                return (int)MonitorType.BIT;
+                return (int)Constants.MonitorTypes.Bit;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_ASCD")))
             {
-                return (int)MonitorType.ASCIIDOUBLE;
+                return (int)Constants.MonitorTypes.ASCIIDoubleWord4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_ASCW")))
             {
-                return (int)MonitorType.ASCIIWORD;
+                return (int)Constants.MonitorTypes.ASCIIWord2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_BINW")))
             {
-                return (int)MonitorType.BINARYWORD;
+                return (int)Constants.MonitorTypes.USBin2Byte;
             }
             // 0 means no match. Callers cannot tell it apart from a MonitorType member whose value
             // is 0.

@@ -221,7 +221,8 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     public enum EnumFASMemoryBackUpRangeType
     {
         Range1,
-        Range2
+        Range2,
+        Range3
     }
 
 
@@ -237,6 +238,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         NotSupported, 
         AllSupported, 
         SuportedUnallocatedTagsOnly
+    }
+
+    /// <summary>
+    /// Built-in analog input addresses of the CPU (AI0, AI1).
+    /// </summary>
+    public enum EnumAnalogAddresses
+    {
+        AI0 = 0,
+        AI1 = 1
     }
 
     public enum EnumFT1ATouchTypes

@@ -2575,7 +2575,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             switch (location)
             {
-                case EnumAnalogIOLocation.CPUorHMIModuleOrExpansionModuleSlot01orOthers:
+                case EnumAnalogIOLocation.CPUBultIn:
                     return GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
                 case EnumAnalogIOLocation.CartridgeSlotAll:
                     return GetAnalogInputAddressRangeBaseForCartridgeSlotAll();
@@ -2634,7 +2634,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             switch (location)
             {
-                case EnumAnalogIOLocation.CPUorHMIModuleOrExpansionModuleSlot01orOthers:
+                case EnumAnalogIOLocation.CPUBultIn:
                     return GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
                 case EnumAnalogIOLocation.CartridgeSlotAll:
                     return GetAnalogOutputAddressRangeBaseForCartridgeSlotAll();

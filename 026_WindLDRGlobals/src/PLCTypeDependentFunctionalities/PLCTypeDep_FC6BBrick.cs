@@ -6,9 +6,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     using System.Linq;
     using System.Windows.Forms;
 
-    using WindLDR.Globals.Commands;
     using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Interfaces;
 
     /// <summary>
     /// The specified class of FC6B Brick I/O Expandable PLC.
@@ -2256,7 +2254,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         public List<int> GetAnalogInputAddressRange(EnumAnalogIOLocation location)
         {
             // CPU maps to the built-in module type, which gives channel 1 only.
-            if (location == EnumAnalogIOLocation.CPU)
+            if (location == EnumAnalogIOLocation.CPUBultIn)
             {
                 return GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
             }
@@ -2320,7 +2318,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 
         public List<int> GetAnalogOutputAddressRange(EnumAnalogIOLocation location)
         {
-            if (location == EnumAnalogIOLocation.CPU)
+            if (location == EnumAnalogIOLocation.CPUBultIn)
             {
                 return GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
             }

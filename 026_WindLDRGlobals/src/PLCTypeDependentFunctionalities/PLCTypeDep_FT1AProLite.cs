@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using WindLDR.Globals.Definitions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Requests.Models;
 
 namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 {

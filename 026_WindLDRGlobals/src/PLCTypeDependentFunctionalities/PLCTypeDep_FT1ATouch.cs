@@ -165,15 +165,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// The X14 variant reports CartridgesOnly because SupportsExpansionModules returns false,
         /// so no expansion modules are offered.
         /// </summary>
-        public Enums.EnumModulesCartridgesSupportedTypes GetSupportedTypesOfCartridgesAndModulesForFunctionAreaSettings()
+        public EnumModulesCartridgesSupportedTypes GetSupportedTypesOfCartridgesAndModulesForFunctionAreaSettings()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return Enums.EnumModulesCartridgesSupportedTypes.NotSupported;
+                    return EnumModulesCartridgesSupportedTypes.NotSupported;
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return Enums.EnumModulesCartridgesSupportedTypes.CartridgesOnly;
+                    return EnumModulesCartridgesSupportedTypes.CartridgesOnly;
 
                 default:
                     throw new Exception("Invalid specification of PLC type.");
@@ -229,9 +229,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<Enums.EnumUserAccountSettingsFunctions> GetSupportedFunctionsInUserAccountSettings()
+        public List<EnumUserAccountSettingsFunctions> GetSupportedFunctionsInUserAccountSettings()
         {
-            return new List<Enums.EnumUserAccountSettingsFunctions>();
+            return new List<EnumUserAccountSettingsFunctions>();
         }
         public bool SupportsRemoteIOForFAS()
         {
@@ -242,7 +242,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Returns (0, 0) for every range type. Backup is offered only through the named item lists
         /// in GetDataRegisterItemsForMemoryBackup.
         /// </summary>
-        public Tuple<int, int> GetDataRegisterAddressRangeForMemoryBackup(Enums.EnumFASMemoryBackUpRangeType rangeType)
+        public Tuple<int, int> GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType rangeType)
         {
             return Tuple.Create(0, 0);
         }
@@ -250,13 +250,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Range1 offers three resource keys, while Range2 returns an empty list so that no second
         /// range is shown. Any other range type throws NotImplementedException.
         /// </summary>
-        public List<string> GetDataRegisterItemsForMemoryBackup(Enums.EnumFASMemoryBackUpRangeType rangeType)
+        public List<string> GetDataRegisterItemsForMemoryBackup(EnumFASMemoryBackUpRangeType rangeType)
         {
             switch (rangeType)
             {
-                case Enums.EnumFASMemoryBackUpRangeType.Range1:
+                case EnumFASMemoryBackUpRangeType.Range1:
                     return new List<string>() { "KEEP_ALL_0", "CLEAR_ALL_0", "CLEAR_SPECIFIED_RANGE_0" };
-                case Enums.EnumFASMemoryBackUpRangeType.Range2:
+                case EnumFASMemoryBackUpRangeType.Range2:
                     return new List<string>();
                 default:
                     throw new NotImplementedException();
@@ -267,32 +267,32 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// single-phase counting, catch, interrupt and frequency inputs. Group 6 and every other
         /// number get only Off, so an out-of-range group never throws.
         /// </summary>
-        public List<Enums.EnumSpecialInputItems> GetAvailableFunctionListsOfSpecialInputs(int groupNo)
+        public List<EnumSpecialInputItems> GetAvailableFunctionListsOfSpecialInputs(int groupNo)
         {
-            var retval = new List<Enums.EnumSpecialInputItems>();
+            var retval = new List<EnumSpecialInputItems>();
 
             switch (groupNo)
             {
                 case 1:
-                    retval.Add(Enums.EnumSpecialInputItems.NormalInput);
-                    retval.Add(Enums.EnumSpecialInputItems.TwoPhaseHighSpeedCounter);
+                    retval.Add(EnumSpecialInputItems.NormalInput);
+                    retval.Add(EnumSpecialInputItems.TwoPhaseHighSpeedCounter);
                     break;
 
                 case 2:
                 case 3:
                 case 4:
                 case 5:
-                    retval.Add(Enums.EnumSpecialInputItems.NormalInput);
-                    retval.Add(Enums.EnumSpecialInputItems.SinglePhaseHighSpeedCounter);
-                    retval.Add(Enums.EnumSpecialInputItems.CatchInput);
-                    retval.Add(Enums.EnumSpecialInputItems.InterruptInput);
-                    retval.Add(Enums.EnumSpecialInputItems.FrequencyMeasurement);
+                    retval.Add(EnumSpecialInputItems.NormalInput);
+                    retval.Add(EnumSpecialInputItems.SinglePhaseHighSpeedCounter);
+                    retval.Add(EnumSpecialInputItems.CatchInput);
+                    retval.Add(EnumSpecialInputItems.InterruptInput);
+                    retval.Add(EnumSpecialInputItems.FrequencyMeasurement);
                     break;
 
                 // Group 6 is listed for clarity only; it behaves exactly like default.
                 case 6:
                 default:
-                    retval.Add(Enums.EnumSpecialInputItems.Off);
+                    retval.Add(EnumSpecialInputItems.Off);
                     break;
             }
 
@@ -348,15 +348,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// pairs with an I3 key. The timer entry has an empty number and uses the same key in both
         /// positions.
         /// </summary>
-        public Dictionary<Enums.EnumInterruptItemsForDIEI, Tuple<string, string, string>> GetPropertiesForSupportedInterruptItemsForDIEI()
+        public Dictionary<EnumInterruptItemsForDIEI, Tuple<string, string, string>> GetPropertiesForSupportedInterruptItemsForDIEI()
         {
-            return new Dictionary<Enums.EnumInterruptItemsForDIEI, Tuple<string, string, string>>()
+            return new Dictionary<EnumInterruptItemsForDIEI, Tuple<string, string, string>>()
             {
-                { Enums.EnumInterruptItemsForDIEI.I2, Tuple.Create(      "2", "INTERRUPT_INPUT I2_0_FT1A",          "INTERRUPT INPUT I3_0")},
-                { Enums.EnumInterruptItemsForDIEI.I3, Tuple.Create(      "3", "INTERRUPT_INPUT I3_0_FT1A",          "INTERRUPT INPUT I4_0")},
-                { Enums.EnumInterruptItemsForDIEI.I4, Tuple.Create(      "4", "INTERRUPT_INPUT I4_0_FT1A_DISPLAY",  "INTERRUPT INPUT I5_0")},
-                { Enums.EnumInterruptItemsForDIEI.I5, Tuple.Create(      "5", "INTERRUPT_INPUT I5_0_FT1A_DISPLAY",  "INTERRUPT INPUT I6_0")},
-                { Enums.EnumInterruptItemsForDIEI.Timer, Tuple.Create(string.Empty,  "TIMER INTERRUPT_0",                   "TIMER INTERRUPT_0")}
+                { EnumInterruptItemsForDIEI.I2, Tuple.Create(      "2", "INTERRUPT_INPUT I2_0_FT1A",          "INTERRUPT INPUT I3_0")},
+                { EnumInterruptItemsForDIEI.I3, Tuple.Create(      "3", "INTERRUPT_INPUT I3_0_FT1A",          "INTERRUPT INPUT I4_0")},
+                { EnumInterruptItemsForDIEI.I4, Tuple.Create(      "4", "INTERRUPT_INPUT I4_0_FT1A_DISPLAY",  "INTERRUPT INPUT I5_0")},
+                { EnumInterruptItemsForDIEI.I5, Tuple.Create(      "5", "INTERRUPT_INPUT I5_0_FT1A_DISPLAY",  "INTERRUPT INPUT I6_0")},
+                { EnumInterruptItemsForDIEI.Timer, Tuple.Create(string.Empty,  "TIMER INTERRUPT_0",                   "TIMER INTERRUPT_0")}
             };
         }
         /// <summary>
@@ -365,9 +365,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// NotSupported, and callers should treat a zero maximum as unavailable rather than as a
         /// real range.
         /// </summary>
-        public List<Enums.EnumSupportedModesForPULS> GetSupportedModeListForPULS()
+        public List<EnumSupportedModesForPULS> GetSupportedModeListForPULS()
         {
-            return new List<Enums.EnumSupportedModesForPULS>();
+            return new List<EnumSupportedModesForPULS>();
         }
         /// <summary>
         /// All outputs are zero whatever modeNo is passed in.
@@ -389,30 +389,30 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             PULSNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public Enums.EnumSettingNameForPULSControlRegister GetSettingNameForControlRegisterS1PULS(int offsetAddress)
+        public EnumSettingNameForPULSControlRegister GetSettingNameForControlRegisterS1PULS(int offsetAddress)
         {
-            return Enums.EnumSettingNameForPULSControlRegister.NotSupported;
+            return EnumSettingNameForPULSControlRegister.NotSupported;
         }
-        public Enums.EnumLastDigit GetLastDigitOfD0DevicceMustBe0ForPULS()
+        public EnumLastDigit GetLastDigitOfD0DevicceMustBe0ForPULS()
         {
-            return Enums.EnumLastDigit.NotSupportedInstructions;
+            return EnumLastDigit.NotSupportedInstructions;
         }
-        public List<Enums.EnumFunctionItemsForPULS> GetFC6AStandardModeFunctionsListForPULS()
+        public List<EnumFunctionItemsForPULS> GetFC6AStandardModeFunctionsListForPULS()
         {
-            return new List<Enums.EnumFunctionItemsForPULS>();
+            return new List<EnumFunctionItemsForPULS>();
         }
-        public List<Enums.EnumSupportedModesForPWM> GetSupportedModeListForPWM()
+        public List<EnumSupportedModesForPWM> GetSupportedModeListForPWM()
         {
-            return new List<Enums.EnumSupportedModesForPWM>();
+            return new List<EnumSupportedModesForPWM>();
         }
         public void GetSelectableInstructionsListForPWM(out List<int> PWMNumberList, out List<int> deviceList)
         {
             PWMNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public Enums.EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForPWM()
+        public EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForPWM()
         {
-            return Enums.EnumLastDigit.NotSupportedInstructions;
+            return EnumLastDigit.NotSupportedInstructions;
         }
         public void GetMinAndMaxPulseFrequencyForPWM(out int minValue, out int maxValue, out int incrementValue)
         {
@@ -424,13 +424,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// unitType is set to per100 only because out parameters must be assigned. The zero range
         /// already marks PWM as unsupported.
         /// </summary>
-        public void GetMinAndMaxPulseWidthRatioForPWM(out int minValue, out int maxValue, out int incrementValue, out int defaultValue, out Enums.EnumRatioUnitsType unitType)
+        public void GetMinAndMaxPulseWidthRatioForPWM(out int minValue, out int maxValue, out int incrementValue, out int defaultValue, out EnumRatioUnitsType unitType)
         {
             minValue = 0;
             maxValue = 0;
             incrementValue = 0;
             defaultValue = 0;
-            unitType = Enums.EnumRatioUnitsType.per100;
+            unitType = EnumRatioUnitsType.per100;
         }
         public List<string> GetPulseCountingListForPWM34()
         {
@@ -441,21 +441,21 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             RAMPNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public List<Enums.EnumSupportedModesForRAMP> GetSupportedModeListForRAMP()
+        public List<EnumSupportedModesForRAMP> GetSupportedModeListForRAMP()
         {
-            return new List<Enums.EnumSupportedModesForRAMP>();
+            return new List<EnumSupportedModesForRAMP>();
         }
-        public Enums.EnumSettingNameForRAMPControlRegister GetSettingNameForControlRegisterS1RAMP(int offsetAddress)
+        public EnumSettingNameForRAMPControlRegister GetSettingNameForControlRegisterS1RAMP(int offsetAddress)
         {
-            return Enums.EnumSettingNameForRAMPControlRegister.NotSupported;
+            return EnumSettingNameForRAMPControlRegister.NotSupported;
         }
-        public Enums.EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForRAMP()
+        public EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForRAMP()
         {
-            return Enums.EnumLastDigit.NotSupportedInstructions;
+            return EnumLastDigit.NotSupportedInstructions;
         }
-        public List<Enums.EnumFunctionItemsForRAMP> GetFC6AStandardModeFunctionsListForRAMP()
+        public List<EnumFunctionItemsForRAMP> GetFC6AStandardModeFunctionsListForRAMP()
         {
-            return new List<Enums.EnumFunctionItemsForRAMP>();
+            return new List<EnumFunctionItemsForRAMP>();
         }
         public void GetMinAndMaxPulseFrequencyForRAMP1and2(int modeNo, out int minValue, out int maxValue, out int incrementValue)
         {
@@ -469,30 +469,30 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             maxValue = 0;
             incrementValue = 0;
         }
-        public List<Enums.EnumReversibleControlEnableTypeForRAMP> GetReversibleControlEnableTypeListForRAMP(int RAMPNumber)
+        public List<EnumReversibleControlEnableTypeForRAMP> GetReversibleControlEnableTypeListForRAMP(int RAMPNumber)
         {
-            return new List<Enums.EnumReversibleControlEnableTypeForRAMP>();
+            return new List<EnumReversibleControlEnableTypeForRAMP>();
         }
         public void GetSelectableInstructionsListForZRN(out List<int> ZRNNumberList, out List<int> deviceList)
         {
             ZRNNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public List<Enums.EnumSupportedModesForZRN> GetSupportedModeListForZRN()
+        public List<EnumSupportedModesForZRN> GetSupportedModeListForZRN()
         {
-            return new List<Enums.EnumSupportedModesForZRN>();
+            return new List<EnumSupportedModesForZRN>();
         }
-        public Enums.EnumSettingNameForZRNControlRegister GetSettingNameForControlRegisterS1ZRN(int offsetAddress)
+        public EnumSettingNameForZRNControlRegister GetSettingNameForControlRegisterS1ZRN(int offsetAddress)
         {
-            return Enums.EnumSettingNameForZRNControlRegister.NotSupported;
+            return EnumSettingNameForZRNControlRegister.NotSupported;
         }
-        public Enums.EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForZRN()
+        public EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForZRN()
         {
-            return Enums.EnumLastDigit.NotSupportedInstructions;
+            return EnumLastDigit.NotSupportedInstructions;
         }
-        public List<Enums.EnumFunctionItemsForZRN> GetFC6AStandardModeFunctionsListForZRN()
+        public List<EnumFunctionItemsForZRN> GetFC6AStandardModeFunctionsListForZRN()
         {
-            return new List<Enums.EnumFunctionItemsForZRN>();
+            return new List<EnumFunctionItemsForZRN>();
         }
         public void GetMinAndMaxPulseFrequencyForZRN1and2(int modeNo, out int minValue, out int maxValue, out int incrementValue)
         {
@@ -506,13 +506,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             maxValue = 0;
             incrementValue = 0;
         }
-        public List<Enums.EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN1and2()
+        public List<EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN1and2()
         {
-            return new List<Enums.EnumReversibleControlEnableTypeForZRN>();
+            return new List<EnumReversibleControlEnableTypeForZRN>();
         }
-        public List<Enums.EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN3and4()
+        public List<EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN3and4()
         {
-            return new List<Enums.EnumReversibleControlEnableTypeForZRN>();
+            return new List<EnumReversibleControlEnableTypeForZRN>();
         }
         public bool SupportsNodeSelectionAtAnalogInputForPIDA()
         {
@@ -522,17 +522,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Only FT1A_X14 has an analog input source for PIDA, and its only selectable source is the
         /// CPU module.
         /// </summary>
-        public List<Enums.EnumModuleItemsOfAnalogInputForPIDA> GetSelectableModuleListInAnalogInputForPIDA()
+        public List<EnumModuleItemsOfAnalogInputForPIDA> GetSelectableModuleListInAnalogInputForPIDA()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return new List<Enums.EnumModuleItemsOfAnalogInputForPIDA>();
+                    return new List<EnumModuleItemsOfAnalogInputForPIDA>();
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return new List<Enums.EnumModuleItemsOfAnalogInputForPIDA>()
+                    return new List<EnumModuleItemsOfAnalogInputForPIDA>()
                     { 
-                        Enums.EnumModuleItemsOfAnalogInputForPIDA.CPUModule
+                        EnumModuleItemsOfAnalogInputForPIDA.CPUModule
                     };
 
                 default:
@@ -543,7 +543,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// This overload takes the PID module type. FT1A_X12 has no analog inputs, so it returns an
         /// empty list whatever moduleType is.
         /// </summary>
-        public List<int> GetAnalogInputAddressRange(Enums.EnumModuleTypesOfAnalogInputForPIDs moduleType)
+        public List<int> GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs moduleType)
         {
             switch (this.FT1ATouchType)
             {
@@ -553,16 +553,16 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (moduleType)
                     {
-                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule:
+                        case EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule:
                             // CPUorHMIModule defers to the base class range, whereas CPUBuiltIn
                             // lists only inputs 0 and 1. The two can differ, so keep them
                             // separate.
                             return this.GetAnalogInputAddressRangeBase();
-                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule:
+                        case EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule:
                             return new List<int>();
-                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn:
+                        case EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn:
                             return new List<int>() { 0, 1 };
-                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.Cartridge:
+                        case EnumModuleTypesOfAnalogInputForPIDs.Cartridge:
                             // The cartridge list comes from the base helper for all slots. The
                             // EnumAnalogIOLocation overload returns 2 and 3 for slot 1 and 4 and 5
                             // for slot 2.
@@ -579,17 +579,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<Enums.EnumModuleItemsOfAnalogOutputForPIDA> GetSelectableModuleListInAnalogOutputForPIDA()
+        public List<EnumModuleItemsOfAnalogOutputForPIDA> GetSelectableModuleListInAnalogOutputForPIDA()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return new List<Enums.EnumModuleItemsOfAnalogOutputForPIDA>();
+                    return new List<EnumModuleItemsOfAnalogOutputForPIDA>();
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return new List<Enums.EnumModuleItemsOfAnalogOutputForPIDA>()
+                    return new List<EnumModuleItemsOfAnalogOutputForPIDA>()
                     { 
-                        Enums.EnumModuleItemsOfAnalogOutputForPIDA.CPUModule
+                        EnumModuleItemsOfAnalogOutputForPIDA.CPUModule
                     };
 
                 default:
@@ -600,7 +600,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// This mirrors GetAnalogInputAddressRange(moduleType) but for outputs. On FT1A_X12 it is
         /// empty for every moduleType.
         /// </summary>
-        public List<int> GetAnalogOutputAddressRange(Enums.EnumModuleTypesOfAnalogOutputForPIDs moduleType)
+        public List<int> GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs moduleType)
         {
             switch (this.FT1ATouchType)
             {
@@ -610,17 +610,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (moduleType)
                     {
-                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule:
+                        case EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule:
                             return this.GetAnalogOutputAddressRangeBase();
-                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule:
+                        case EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule:
                             return new List<int>();
-                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn:
+                        case EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn:
                             return new List<int>() { 0, 1 };
-                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.Cartridge:
+                        case EnumModuleTypesOfAnalogOutputForPIDs.Cartridge:
                             // This calls the EnumAnalogIOLocation overload, which in turn uses
                             // GetAnalogOutputAddressRangeBaseForCartridgeSlotAll. The input
                             // version calls the base helper directly instead.
-                            return this.GetAnalogOutputAddressRange(Enums.EnumAnalogIOLocation.CartridgeSlotAll);
+                            return this.GetAnalogOutputAddressRange(EnumAnalogIOLocation.CartridgeSlotAll);
                         default:
                             return new List<int>();
                     }
@@ -637,17 +637,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<Enums.EnumModuleItemsOfAnalogInputForPIDD> GetSelectableModuleListInAnalogInputForPIDD()
+        public List<EnumModuleItemsOfAnalogInputForPIDD> GetSelectableModuleListInAnalogInputForPIDD()
         {
-            return new List<Enums.EnumModuleItemsOfAnalogInputForPIDD>();
+            return new List<EnumModuleItemsOfAnalogInputForPIDD>();
         }
         public bool SupportsNodeSelectionAtAnalogOutputForPIDD()
         {
             return false;
         }
-        public List<Enums.EnumModuleItemsOfAnalogOutputForPIDD> GetSelectableModuleListInAnalogOutputForPIDD()
+        public List<EnumModuleItemsOfAnalogOutputForPIDD> GetSelectableModuleListInAnalogOutputForPIDD()
         {
-            return new List<Enums.EnumModuleItemsOfAnalogOutputForPIDD>();
+            return new List<EnumModuleItemsOfAnalogOutputForPIDD>();
         }
         public bool SupportsDLOG2ndVersion()
         {
@@ -741,9 +741,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<Enums.EnumSupportedDeviceTypesForDeviceDataList> GetSupportedDeviceTypesForDeviceDataList()
+        public List<EnumSupportedDeviceTypesForDeviceDataList> GetSupportedDeviceTypesForDeviceDataList()
         {
-            return new List<Enums.EnumSupportedDeviceTypesForDeviceDataList>();
+            return new List<EnumSupportedDeviceTypesForDeviceDataList>();
         }
         public bool SupportsDEC_FofDataTypeForDeviceDataList()
         {
@@ -770,25 +770,25 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// NotSupported placeholders with empty keys keep later bits aligned. Removing or
         /// reordering any entry shifts every following bit's meaning.
         /// </summary>
-        public List<Tuple<Enums.EnumGeneralError, string>> GetListOfGeneralErrorD8005()
+        public List<Tuple<EnumGeneralError, string>> GetListOfGeneralErrorD8005()
         {
-            return new List<Tuple<Enums.EnumGeneralError, string>>() 
+            return new List<Tuple<EnumGeneralError, string>>() 
             {
-                Tuple.Create(Enums.EnumGeneralError.PowerFailure,                       "IDS_M97Error001"),
-                Tuple.Create(Enums.EnumGeneralError.WatchdogTimerError,                 "IDS_M97Error002"),
-                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(Enums.EnumGeneralError.UserProgramCRCError,                "IDS_FT1AGeneralError003"),
-                Tuple.Create(Enums.EnumGeneralError.TIMCNTPresetValueSumCheckError,     "IDS_FT1AGeneralError004"),
-                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(Enums.EnumGeneralError.KeepDataError,                      "IDS_FT1AGeneralError005"),
-                Tuple.Create(Enums.EnumGeneralError.UserOrLadderProgramSyntaxError,     "IDS_M97Error008"),
-                Tuple.Create(Enums.EnumGeneralError.UserProgramDownloadedError,         "IDS_FT1AGeneralError007"),
-                Tuple.Create(Enums.EnumGeneralError.SystemError,                        "IDS_FT1AGeneralError008"),
-                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(Enums.EnumGeneralError.UserOrLadderProgramExecutionError,  "IDS_M97Error015"),
-                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(EnumGeneralError.PowerFailure,                       "IDS_M97Error001"),
+                Tuple.Create(EnumGeneralError.WatchdogTimerError,                 "IDS_M97Error002"),
+                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(EnumGeneralError.UserProgramCRCError,                "IDS_FT1AGeneralError003"),
+                Tuple.Create(EnumGeneralError.TIMCNTPresetValueSumCheckError,     "IDS_FT1AGeneralError004"),
+                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(EnumGeneralError.KeepDataError,                      "IDS_FT1AGeneralError005"),
+                Tuple.Create(EnumGeneralError.UserOrLadderProgramSyntaxError,     "IDS_M97Error008"),
+                Tuple.Create(EnumGeneralError.UserProgramDownloadedError,         "IDS_FT1AGeneralError007"),
+                Tuple.Create(EnumGeneralError.SystemError,                        "IDS_FT1AGeneralError008"),
+                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(EnumGeneralError.UserOrLadderProgramExecutionError,  "IDS_M97Error015"),
+                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
             };
         }
         /// <summary>
@@ -1058,36 +1058,36 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// instruction overviews, while FBD gets the function block overview. Any help type not
         /// listed is hidden.
         /// </summary>
-        public bool SupportsHelpInHelpMenu(Enums.EnumHelpType plcHelpType)
+        public bool SupportsHelpInHelpMenu(EnumHelpType plcHelpType)
         {
             switch (plcHelpType)
             {
                 //PLC Help
-                case Enums.EnumHelpType.PLCHelp_FT1ASmartAXISTouch:
+                case EnumHelpType.PLCHelp_FT1ASmartAXISTouch:
                     return true;
-                case Enums.EnumHelpType.PLCHelp_FT1ASmartAXISLadder:
+                case EnumHelpType.PLCHelp_FT1ASmartAXISLadder:
                     return true;
-                case Enums.EnumHelpType.PLCHelp_FT1ASmartAXISFBD:
+                case EnumHelpType.PLCHelp_FT1ASmartAXISFBD:
                     return true;
 
                 //Function Help
-                case Enums.EnumHelpType.FunctionHelp_WindLDRHelp:
+                case EnumHelpType.FunctionHelp_WindLDRHelp:
                     return true;
-                case Enums.EnumHelpType.FunctionHelp_Shortcut:
+                case EnumHelpType.FunctionHelp_Shortcut:
                     return true;
-                case Enums.EnumHelpType.FunctionHelp_SpecialInternalRelays:
+                case EnumHelpType.FunctionHelp_SpecialInternalRelays:
                     return true;
-                case Enums.EnumHelpType.FunctionHelp_SpecialDataRegisters:
+                case EnumHelpType.FunctionHelp_SpecialDataRegisters:
                     return true;
-                case Enums.EnumHelpType.FunctionHelp_BasicInstructionsOverview:
+                case EnumHelpType.FunctionHelp_BasicInstructionsOverview:
                     return !GlobalFunctions.IsFBDProgram(); //LAD or SFC
-                case Enums.EnumHelpType.FunctionHelp_AdvancedInstructionsOverview:
+                case EnumHelpType.FunctionHelp_AdvancedInstructionsOverview:
                     return !GlobalFunctions.IsFBDProgram(); //LAD or SFC
-                case Enums.EnumHelpType.FunctionHelp_FunctionBlocksOverview:
+                case EnumHelpType.FunctionHelp_FunctionBlocksOverview:
                     return GlobalFunctions.IsFBDProgram(); //FBD
 
                 //Menu Item Help
-                case Enums.EnumHelpType.MenuItemHelp_AboutWindLDR:
+                case EnumHelpType.MenuItemHelp_AboutWindLDR:
                     return true;
 
                 default:
@@ -1098,13 +1098,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return true;
         }
-        public Enums.EnumOperationTypeForDownloadingCommentData GetOperationTypeForDownloadingCommentData()
+        public EnumOperationTypeForDownloadingCommentData GetOperationTypeForDownloadingCommentData()
         {
-            return Enums.EnumOperationTypeForDownloadingCommentData.Required;
+            return EnumOperationTypeForDownloadingCommentData.Required;
         }
-        public Enums.EnumCommentSizeMustBe GetCommentSizeMustBe()
+        public EnumCommentSizeMustBe GetCommentSizeMustBe()
         {
-            return Enums.EnumCommentSizeMustBe.Alignment4n;
+            return EnumCommentSizeMustBe.Alignment4n;
         }
         public bool SupportsCRCofCommentDataForCODHeaderArea()
         {
@@ -1118,14 +1118,14 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Only the CPU slot on FT1A_X14 accepts a digital I/O cartridge. The HMI slot and unknown
         /// slot types return false without checking the variant.
         /// </summary>
-        public bool SupportsDigitalIOCartridge(Enums.EnumCartridgeSlotType cartridgeSlotType)
+        public bool SupportsDigitalIOCartridge(EnumCartridgeSlotType cartridgeSlotType)
         {
             switch (cartridgeSlotType)
             {
-                case Enums.EnumCartridgeSlotType.OnHMI:
+                case EnumCartridgeSlotType.OnHMI:
                     return false;
 
-                case Enums.EnumCartridgeSlotType.OnCPU:
+                case EnumCartridgeSlotType.OnCPU:
                     switch (this.FT1ATouchType)
                     {
                         case EnumFT1ATouchTypes.FT1A_X12:
@@ -1146,14 +1146,14 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Uses the same variant and slot rule as SupportsDigitalIOCartridge, applied to analog
         /// cartridges.
         /// </summary>
-        public bool SupportsAnalogIOCartridge(Enums.EnumCartridgeSlotType cartridgeSlotType)
+        public bool SupportsAnalogIOCartridge(EnumCartridgeSlotType cartridgeSlotType)
         {
             switch (cartridgeSlotType)
             {
-                case Enums.EnumCartridgeSlotType.OnHMI:
+                case EnumCartridgeSlotType.OnHMI:
                     return false;
 
-                case Enums.EnumCartridgeSlotType.OnCPU:
+                case EnumCartridgeSlotType.OnCPU:
                     switch (this.FT1ATouchType)
                     {
                         case EnumFT1ATouchTypes.FT1A_X12:
@@ -1170,7 +1170,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                     return false;
             }
         }
-        public bool SupportsCommunicationCartridge(Enums.EnumCartridgeSlotType cartridgeSlotType)
+        public bool SupportsCommunicationCartridge(EnumCartridgeSlotType cartridgeSlotType)
         {
             return false;
         }
@@ -1198,25 +1198,25 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Slot 1 inputs start at 10, just after the built-in 0 to 7. Slot 2 continues at 14 to 17.
         /// Any other slot returns empty. These ranges do not depend on the variant.
         /// </summary>
-        public List<int> GetInputDeviceRangesForCartridgeSlotOnCPU(Enums.EnumCartridgeSlotNo slotNo)
+        public List<int> GetInputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo slotNo)
         {
             switch (slotNo)
             {
-                case Enums.EnumCartridgeSlotNo.Slot1:
+                case EnumCartridgeSlotNo.Slot1:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(10, 13);
 
-                case Enums.EnumCartridgeSlotNo.Slot2:
+                case EnumCartridgeSlotNo.Slot2:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(14, 17);
 
                 default:
                     return new List<int>();
             }
         }
-        public List<int> GetInputDeviceRangesForCartridgeSlotOnHMI(Enums.EnumCartridgeSlotNo slotNo)
+        public List<int> GetInputDeviceRangesForCartridgeSlotOnHMI(EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
-        public List<int> GetInputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(Enums.EnumCartridgeSlotNo slotNo)
+        public List<int> GetInputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
@@ -1236,40 +1236,40 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Slot 1 outputs take 4 to 7, just after the built-in 0 to 3. Slot 2 moves on to 10 to 13
         /// because octal numbering skips 8 and 9.
         /// </summary>
-        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCPU(Enums.EnumCartridgeSlotNo slotNo)
+        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo slotNo)
         {
             switch (slotNo)
             {
-                case Enums.EnumCartridgeSlotNo.Slot1:
+                case EnumCartridgeSlotNo.Slot1:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(4, 7);
 
-                case Enums.EnumCartridgeSlotNo.Slot2:
+                case EnumCartridgeSlotNo.Slot2:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(10, 13);
 
                 default:
                     return new List<int>();
             }
         }
-        public List<int> GetOutputDeviceRangesForCartridgeSlotOnHMI(Enums.EnumCartridgeSlotNo slotNo)
+        public List<int> GetOutputDeviceRangesForCartridgeSlotOnHMI(EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
-        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(Enums.EnumCartridgeSlotNo slotNo)
+        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
-        public List<Enums.EnumCountingModeForHighSpeedCounter> GetCountingModeListForSinglePhaseHighSpeedCounter(Enums.EnumSpecialInputGroupType specialInputGroupType)
+        public List<EnumCountingModeForHighSpeedCounter> GetCountingModeListForSinglePhaseHighSpeedCounter(EnumSpecialInputGroupType specialInputGroupType)
         {
             switch (specialInputGroupType)
             {
-                case Enums.EnumSpecialInputGroupType.SinglePhaseHighSpeedCounter:
-                    return new List<Enums.EnumCountingModeForHighSpeedCounter>()
+                case EnumSpecialInputGroupType.SinglePhaseHighSpeedCounter:
+                    return new List<EnumCountingModeForHighSpeedCounter>()
                     {
-                        Enums.EnumCountingModeForHighSpeedCounter.AddingCounter,
+                        EnumCountingModeForHighSpeedCounter.AddingCounter,
                     };
 
                 default:
-                    return new List<Enums.EnumCountingModeForHighSpeedCounter>();
+                    return new List<EnumCountingModeForHighSpeedCounter>();
             }
         }
         /// <summary>
@@ -1311,12 +1311,12 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return "Controller.pjw";
         }
-        public List<Enums.EnumConnectionType> GetConnectionsModeListForConnectionSettings(Enums.EnumConnectionMode mode = Enums.EnumConnectionMode.Both)
+        public List<EnumConnectionType> GetConnectionsModeListForConnectionSettings(EnumConnectionMode mode = EnumConnectionMode.Both)
         {
-            return new List<Enums.EnumConnectionType>()
+            return new List<EnumConnectionType>()
             {
-                Enums.EnumConnectionType.Unused,
-                Enums.EnumConnectionType.RemoteIOMaster
+                EnumConnectionType.Unused,
+                EnumConnectionType.RemoteIOMaster
             };
         }
         public bool SupportsExpansionModuleConfiguration()
@@ -1355,32 +1355,32 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return true;
         }
-        public Enums.EnumBCDLSDialogBoxStyleTypes GetDialogBoxStyleForBCDLSInstruction()
+        public EnumBCDLSDialogBoxStyleTypes GetDialogBoxStyleForBCDLSInstruction()
         {
-            return Enums.EnumBCDLSDialogBoxStyleTypes.FC4AStyle;
+            return EnumBCDLSDialogBoxStyleTypes.FC4AStyle;
         }
-        public Enums.EnumPULSDialogBoxStyleTypes GetDialogBoxStyleForPULSInstruction()
+        public EnumPULSDialogBoxStyleTypes GetDialogBoxStyleForPULSInstruction()
         {
-            return Enums.EnumPULSDialogBoxStyleTypes.NotSupported;
+            return EnumPULSDialogBoxStyleTypes.NotSupported;
         }
-        public Enums.EnumPWMDialogBoxStyleTypes GetDialogBoxStyleForPWMInstruction()
+        public EnumPWMDialogBoxStyleTypes GetDialogBoxStyleForPWMInstruction()
         {
-            return Enums.EnumPWMDialogBoxStyleTypes.NotSupported;
+            return EnumPWMDialogBoxStyleTypes.NotSupported;
         }
-        public Enums.EnumRAMPDialogBoxStyleTypes GetDialogBoxStyleForRAMPInstruction()
+        public EnumRAMPDialogBoxStyleTypes GetDialogBoxStyleForRAMPInstruction()
         {
-            return Enums.EnumRAMPDialogBoxStyleTypes.NotSupported;
+            return EnumRAMPDialogBoxStyleTypes.NotSupported;
         }
-        public Enums.EnumZRNDialogBoxStyleTypes GetDialogBoxStyleForZRNInstruction()
+        public EnumZRNDialogBoxStyleTypes GetDialogBoxStyleForZRNInstruction()
         {
-            return Enums.EnumZRNDialogBoxStyleTypes.NotSupported;
+            return EnumZRNDialogBoxStyleTypes.NotSupported;
         }
-        public List<Enums.EnumPrograms> GetMonitorablePrograms()
+        public List<EnumPrograms> GetMonitorablePrograms()
         {
-            return new List<Enums.EnumPrograms>()
+            return new List<EnumPrograms>()
             {
-                Enums.EnumPrograms.MainProgram,
-                Enums.EnumPrograms.SubroutineProgram
+                EnumPrograms.MainProgram,
+                EnumPrograms.SubroutineProgram
             };
         }
         public int GetMaximumLadderLinesPerCircuit()
@@ -1452,9 +1452,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public Enums.EnumMnemonicsAddressUnit GetMnemonicsAddressUnit()
+        public EnumMnemonicsAddressUnit GetMnemonicsAddressUnit()
         {
-            return Enums.EnumMnemonicsAddressUnit.Bytes;
+            return EnumMnemonicsAddressUnit.Bytes;
         }
         public bool SupportsPLCNetworkSetting()
         {
@@ -1468,23 +1468,23 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return "IDS_YDEV_FT1A";
         }
-        public Enums.EnumAvailableTypesInIMOVDialog GetAvailableTypesInIMOVDialog()
+        public EnumAvailableTypesInIMOVDialog GetAvailableTypesInIMOVDialog()
         {
-            return Enums.EnumAvailableTypesInIMOVDialog.IMOV_IMOVN_IBMV_IBMVN;
+            return EnumAvailableTypesInIMOVDialog.IMOV_IMOVN_IBMV_IBMVN;
         }
-        public Enums.EnumAvailableTypesInIBMVDialog GetAvailableTypesInIBMVDialog()
+        public EnumAvailableTypesInIBMVDialog GetAvailableTypesInIBMVDialog()
         {
-            return Enums.EnumAvailableTypesInIBMVDialog.IMOV_IMOVN_IBMV_IBMVN;
+            return EnumAvailableTypesInIBMVDialog.IMOV_IMOVN_IBMV_IBMVN;
         }
-        public Enums.EnumSupportedPIDAName GetSupportedPIDAName()
+        public EnumSupportedPIDAName GetSupportedPIDAName()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return Enums.EnumSupportedPIDAName.NotSupported;
+                    return EnumSupportedPIDAName.NotSupported;
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return Enums.EnumSupportedPIDAName.PID;
+                    return EnumSupportedPIDAName.PID;
 
                 default:
                     throw new Exception("Invalid specification of FT1A Touch type.");
@@ -1545,31 +1545,31 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return new List<string>();
         }
-        public Enums.PLCSSeries GetPLCSeries()
+        public PLCSSeries GetPLCSeries()
         {
-            return Enums.PLCSSeries.FT1A;
+            return PLCSSeries.FT1A;
         }
-        public Enums.EnumModuleConfigurationMode GetModuleConfigurationMode()
+        public EnumModuleConfigurationMode GetModuleConfigurationMode()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return Enums.EnumModuleConfigurationMode.NotSupported;
+                    return EnumModuleConfigurationMode.NotSupported;
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return Enums.EnumModuleConfigurationMode.EditorOnFAS;
+                    return EnumModuleConfigurationMode.EditorOnFAS;
 
                 default:
                     throw new Exception("Invalid specification of FT1A Touch type.");
             }
         }
-        public Enums.EnumDeviceAddressFormat GetDeviceAddressFormat()
+        public EnumDeviceAddressFormat GetDeviceAddressFormat()
         {
-            return Enums.EnumDeviceAddressFormat.FC5ABookFormat;
+            return EnumDeviceAddressFormat.FC5ABookFormat;
         }
-        public Enums.MaintenanceCommandsForAcquiringErrorCodes GetMaintenanceCommandUsedForReadingErrorCodes()
+        public MaintenanceCommandsForAcquiringErrorCodes GetMaintenanceCommandUsedForReadingErrorCodes()
         {
-            return Enums.MaintenanceCommandsForAcquiringErrorCodes.ReadPLCOperatingStatus;
+            return MaintenanceCommandsForAcquiringErrorCodes.ReadPLCOperatingStatus;
         }
         public bool SupportsNetworkAdapterSettingForEthernetCommunicationSetting()
         {
@@ -1595,9 +1595,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public Enums.EnumDataTypesFormat GetDataTypesFormat()
+        public EnumDataTypesFormat GetDataTypesFormat()
         {
-            return Enums.EnumDataTypesFormat.WindLDRFormat;
+            return EnumDataTypesFormat.WindLDRFormat;
         }
         public bool SupportsExecuteNetworkAdaptorConfig()
         {
@@ -1619,20 +1619,20 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return true;
         }
-        public Enums.EnumPJWFileType GetPJWFileType()
+        public EnumPJWFileType GetPJWFileType()
         {
-            return Enums.EnumPJWFileType.PartOfNV3Project;
+            return EnumPJWFileType.PartOfNV3Project;
         }
-        public Enums.EnumNameAndCtrlSaveAsButton GetNameAndCtrlSaveAsButton()
+        public EnumNameAndCtrlSaveAsButton GetNameAndCtrlSaveAsButton()
         {
-            return Enums.EnumNameAndCtrlSaveAsButton.ExportButton;
+            return EnumNameAndCtrlSaveAsButton.ExportButton;
         }
-        public List<Enums.EnumProgramTypes> GetSupportedProgramTypeList()
+        public List<EnumProgramTypes> GetSupportedProgramTypeList()
         {
-            return new List<Enums.EnumProgramTypes>()
+            return new List<EnumProgramTypes>()
             {
-                Enums.EnumProgramTypes.Ladder,
-                Enums.EnumProgramTypes.FBD,
+                EnumProgramTypes.Ladder,
+                EnumProgramTypes.FBD,
             };
         }
         public bool SupportsPLCSelectionDialog()
@@ -1719,7 +1719,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// overload, giving 0 and 1. Slot 1 has 2 and 3 and slot 2 has 4 and 5, so the addresses
         /// continue without a gap; slot 3 has none.
         /// </summary>
-        public List<int> GetAnalogInputAddressRange(Enums.EnumAnalogIOLocation location)
+        public List<int> GetAnalogInputAddressRange(EnumAnalogIOLocation location)
         {
             switch (this.FT1ATouchType)
             {
@@ -1729,19 +1729,19 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (location)
                     {
-                        case Enums.EnumAnalogIOLocation.CPUBultIn:
-                            return this.GetAnalogInputAddressRange(Enums.EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
+                        case EnumAnalogIOLocation.CPUBultIn:
+                            return this.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlotAll:
+                        case EnumAnalogIOLocation.CartridgeSlotAll:
                             return this.GetAnalogInputAddressRangeBaseForCartridgeSlotAll();
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlot1:
+                        case EnumAnalogIOLocation.CartridgeSlot1:
                             return new List<int>() { 2, 3 };
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlot2:
+                        case EnumAnalogIOLocation.CartridgeSlot2:
                             return new List<int>() { 4, 5 };
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlot3:
+                        case EnumAnalogIOLocation.CartridgeSlot3:
                             return new List<int>();
 
                         default:
@@ -1758,7 +1758,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Uses the same address plan as the input overload: built-in 0 and 1, slot 1 has 2 and 3,
         /// slot 2 has 4 and 5.
         /// </summary>
-        public List<int> GetAnalogOutputAddressRange(Enums.EnumAnalogIOLocation location)
+        public List<int> GetAnalogOutputAddressRange(EnumAnalogIOLocation location)
         {
             switch (this.FT1ATouchType)
             {
@@ -1768,19 +1768,19 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (location)
                     {
-                        case Enums.EnumAnalogIOLocation.CPUBultIn:
-                            return this.GetAnalogOutputAddressRange(Enums.EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
+                        case EnumAnalogIOLocation.CPUBultIn:
+                            return this.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlotAll:
+                        case EnumAnalogIOLocation.CartridgeSlotAll:
                             return this.GetAnalogOutputAddressRangeBaseForCartridgeSlotAll();
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlot1:
+                        case EnumAnalogIOLocation.CartridgeSlot1:
                             return new List<int>() { 2, 3 };
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlot2:
+                        case EnumAnalogIOLocation.CartridgeSlot2:
                             return new List<int>() { 4, 5 };
 
-                        case Enums.EnumAnalogIOLocation.CartridgeSlot3:
+                        case EnumAnalogIOLocation.CartridgeSlot3:
                             return new List<int>();
 
                         default:
@@ -1811,12 +1811,12 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// USB with CDC is the default interface, and etherType is zero because Ethernet is not the
         /// default.
         /// </summary>
-        public Enums.EnumCommunicationInterface GetDefaultInterfaceInWindLDRIni(out int etherType, out bool isUsbCdcUsed)
+        public EnumCommunicationInterface GetDefaultInterfaceInWindLDRIni(out int etherType, out bool isUsbCdcUsed)
         {
             etherType = 0;
             isUsbCdcUsed = true;
 
-            return Enums.EnumCommunicationInterface.USB;
+            return EnumCommunicationInterface.USB;
         }
         public string GetRunStopSelectionAtKeepDataErrorResourceID()
         {
@@ -1839,7 +1839,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// and D8187. Slot 3 and FT1A_X12 get an empty list. The status registers in the next
         /// method sit just after these in each block.
         /// </summary>
-        public List<string> GetDataSpecialDataRegistersForAnalogIOCartridges(Enums.EnumCartridgeSlotNo slotNo)
+        public List<string> GetDataSpecialDataRegistersForAnalogIOCartridges(EnumCartridgeSlotNo slotNo)
         {
             var retval = new List<string>();
 
@@ -1851,15 +1851,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (slotNo)
                     {
-                        case Enums.EnumCartridgeSlotNo.Slot1:
+                        case EnumCartridgeSlotNo.Slot1:
                             retval.Add("D8176"); retval.Add("D8177");
                             break;
 
-                        case Enums.EnumCartridgeSlotNo.Slot2:
+                        case EnumCartridgeSlotNo.Slot2:
                             retval.Add("D8186"); retval.Add("D8187");
                             break;
 
-                        case Enums.EnumCartridgeSlotNo.Slot3:
+                        case EnumCartridgeSlotNo.Slot3:
                             break;
                     }
                     return retval;
@@ -1868,7 +1868,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                     throw new Exception("Invalid specification of PLC type.");
             }
         }
-        public List<string> GetStatusSpecialDataRegistersForAnalogIOCartridges(Enums.EnumCartridgeSlotNo slotNo)
+        public List<string> GetStatusSpecialDataRegistersForAnalogIOCartridges(EnumCartridgeSlotNo slotNo)
         {
             var retval = new List<string>();
 
@@ -1880,15 +1880,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (slotNo)
                     {
-                        case Enums.EnumCartridgeSlotNo.Slot1:
+                        case EnumCartridgeSlotNo.Slot1:
                             retval.Add("D8178"); retval.Add("D8179");
                             break;
 
-                        case Enums.EnumCartridgeSlotNo.Slot2:
+                        case EnumCartridgeSlotNo.Slot2:
                             retval.Add("D8188"); retval.Add("D8189");
                             break;
 
-                        case Enums.EnumCartridgeSlotNo.Slot3:
+                        case EnumCartridgeSlotNo.Slot3:
                             break;
                     }
                     return retval;
@@ -1915,16 +1915,16 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// FT1A_X12 uses inputs-only resource keys and FT1A_X14 uses input-and-output keys. For an
         /// unknown display type, each variant falls back to its project window key.
         /// </summary>
-        public string GetResourceIDForFASIOConfigurationName(Enums.EnumIOConfigurationDisplayType type)
+        public string GetResourceIDForFASIOConfigurationName(EnumIOConfigurationDisplayType type)
         {
             switch (FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
                     switch (type)
                     {
-                        case Enums.EnumIOConfigurationDisplayType.ProjectWindow:
+                        case EnumIOConfigurationDisplayType.ProjectWindow:
                             return "INPUTS_0";
-                        case Enums.EnumIOConfigurationDisplayType.RibbonMenu:
+                        case EnumIOConfigurationDisplayType.RibbonMenu:
                             return "INPUTS_2";
                         default:
                             return "INPUTS_0";
@@ -1933,9 +1933,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (type)
                     {
-                        case Enums.EnumIOConfigurationDisplayType.ProjectWindow:
+                        case EnumIOConfigurationDisplayType.ProjectWindow:
                             return "INPUTSOUTOUT_1";
-                        case Enums.EnumIOConfigurationDisplayType.RibbonMenu:
+                        case EnumIOConfigurationDisplayType.RibbonMenu:
                             return "INPUTSOUTOUT_0";
                         default:
                             return "INPUTSOUTOUT_1";
@@ -1986,9 +1986,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public Enums.EnumSupportsTagSymbol SupportsTagSymbolFile()
+        public EnumSupportsTagSymbol SupportsTagSymbolFile()
         {
-            return Enums.EnumSupportsTagSymbol.SuportedUnallocatedTagsOnly;
+            return EnumSupportsTagSymbol.SuportedUnallocatedTagsOnly;
         }
         public bool SupportsConfigurationValidationOfExpansionModules()
         {

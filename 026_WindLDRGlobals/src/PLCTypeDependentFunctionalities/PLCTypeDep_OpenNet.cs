@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.IOConfigurationSetting;
 using WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.Globals.PLCTypeDependentFunctionalities

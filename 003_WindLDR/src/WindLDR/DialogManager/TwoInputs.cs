@@ -441,7 +441,7 @@ namespace WindLDR.DialogManager
 				string allocationNo2 = txtDestinationAllocationNo.Text;
 				TagOperand tagOperand = HelperFunctions.GetTagOperand(m_iCommand, enumDataTypes, symbolTable, 1, allocationNo, chkSourceRepeat.Checked, num2, txtSourceTagName);
 				TagOperand tagOperand2 = HelperFunctions.GetTagOperand(m_iCommand, enumDataTypes, symbolTable, 2, allocationNo2, chkDestinationRepeat.Checked, num2, txtDestinationTagName);
-				TagOperand tagOperand3 = new TagOperand(3, m_txtRepeat.Text, isPointer: false, -1, m_txtRepeat);
+				TagOperand tagOperand3 = new TagOperand(3, m_txtRepeat.Text, false, -1, m_txtRepeat);
 				if (!HelperFunctions.ValidateOperands(text, m_iCommand.ToString(), enumDataTypes, tagOperand, tagOperand2))
 				{
 					return;

@@ -1,0 +1,156 @@
+using System;
+using System.Windows.Forms;
+using WindLDR.Globals.Enums;
+
+namespace WindLDR.Globals.Structures
+{
+    /// <summary>
+    /// One operand slot of an instruction: what kind of field it is, the device or constant
+    /// written in it and whether the repeat option is set for it.
+    /// </summary>
+    public class OperandStruct
+    {
+        /// <summary>
+        /// An empty field with no allocation number and no repeat.
+        /// </summary>
+        public OperandStruct()
+            : this(EnumOperandFieldType.EmptyField, false, string.Empty)
+        {
+        }
+
+        public OperandStruct(EnumOperandFieldType fieldType, bool repeatFlag, string allocationNumber)
+        {
+            EnumOperandFieldType = fieldType;
+            RepeatFlag = repeatFlag;
+            AllocationNumber = allocationNumber;
+        }
+
+        public string AllocationNumber { get; set; }
+
+        public EnumOperandFieldType EnumOperandFieldType { get; set; }
+
+        public bool RepeatFlag { get; set; }
+
+        /// <summary>
+        /// Position of the operand in its instruction.
+        /// </summary>
+        public int Index { get; set; }
+    }
+
+    /// <summary>
+    /// A device address used by a setting outside the ladder (script, e-mail, recipe ...), with
+    /// where it is used, for the cross reference.
+    /// </summary>
+    public class UsedDeviceAddress
+    {
+        public UsedDeviceAddress(string location, string allocationNo, EnumDataTypes dataType, string lineNo)
+        {
+            Location = location;
+            AllocationNo = allocationNo;
+            DataType = dataType;
+            LineNo = lineNo;
+        }
+
+        public string Location { get; set; }
+
+        public string AllocationNo { get; set; }
+
+        public EnumDataTypes DataType { get; set; }
+
+        public string LineNo { get; set; }
+    }
+
+    /// <summary>
+    /// The old and the new value of a changed property.
+    /// </summary>
+    public class Change<T>
+    {
+        public Change()
+        {
+        }
+
+        public Change(T oldValue, T newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public T OldValue { get; set; }
+
+        public T NewValue { get; set; }
+    }
+
+    /// <summary>
+    /// An operand typed into an instruction dialog: its number in the instruction, the device
+    /// or tag, its repeat setting and the text box it came from (to focus it on an error).
+    /// </summary>
+    public class TagOperand
+    {
+        public TagOperand()
+        {
+            AllocationNumber = string.Empty;
+        }
+
+        public TagOperand(int operandNumber, string allocationNumber, bool isRepeatChecked, int repeatCount)
+            : this(operandNumber, allocationNumber, isRepeatChecked, repeatCount, null)
+        {
+        }
+
+        public TagOperand(int operandNumber, string allocationNumber, bool isRepeatChecked, int repeatCount, TextBox tagNameTextBox)
+        {
+            OperandNumber = operandNumber;
+            AllocationNumber = allocationNumber;
+            IsRepeatChecked = isRepeatChecked;
+            RepeatCount = repeatCount;
+            TagNameTextBox = tagNameTextBox;
+        }
+
+        public int OperandNumber { get; set; }
+
+        public string AllocationNumber { get; set; }
+
+        public bool IsRepeatChecked { get; set; }
+
+        public int RepeatCount { get; set; }
+
+        public TextBox TagNameTextBox { get; set; }
+    }
+
+    /// <summary>
+    /// How the block check code of a message is calculated, converted and how many digits it has.
+    /// </summary>
+    public struct BCCSettings
+    {
+        public enum CalculationType
+        {
+            Xor,
+            Add,
+            AddTwoComplement,
+            ModBusAscii,
+            ModBusRTU
+        }
+
+        public enum ConversionType
+        {
+            BinaryToAscii,
+            NoConversion
+        }
+
+        public enum Digits
+        {
+            One,
+            Two
+        }
+
+        /// <summary>
+        /// Position of the first character included in the calculation.
+        /// </summary>
+        public int StartPosition;
+
+        public CalculationType CalcType;
+
+        public ConversionType ConvType;
+
+        public Digits Digs;
+    }
+}
