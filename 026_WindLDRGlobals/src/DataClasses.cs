@@ -4,7 +4,6 @@ using System.Collections.Concurrent;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using DevComponents.DotNetBar;
 using WindLDR.Globals.Structures;
 using System.Windows.Forms.Design;
 using System.ServiceModel;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
-using DevComponents.DotNetBar;
 
 #endregion
 

@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Collections.Generic;using System.Text;using System.IO;using System.Drawing;using System.Drawing.Drawing2D;using System.Drawing.Text;using System.Text.RegularExpressions;using System.Windows.Forms;using DevComponents.DotNetBar;using System.Reflection;using System.Globalization;using WindLDR.Globals.ResourceManagement;using WindLDR.Globals.Enums;using WindLDR.Globals.PLCTypeDependentFunctionalities;using WindLDR.Globals.WindLDROptions;using Microsoft.Win32;
+using System;using System.Collections;using System.Collections.Generic;using System.Text;using System.IO;using System.Drawing;using System.Drawing.Drawing2D;using System.Drawing.Text;using System.Text.RegularExpressions;using System.Windows.Forms;using System.Reflection;using System.Globalization;using WindLDR.Globals.ResourceManagement;using WindLDR.Globals.Enums;using WindLDR.Globals.PLCTypeDependentFunctionalities;using WindLDR.Globals.WindLDROptions;using Microsoft.Win32;
 
 namespace WindLDR.Globals.Functions
 {

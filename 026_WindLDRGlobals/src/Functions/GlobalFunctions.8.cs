@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.WindLDROptions;
-using DevComponents.DotNetBar;
 
 namespace WindLDR.Globals.Functions
 {
