@@ -105,7 +105,7 @@ namespace WindLDR.DataClasses.PLCs
                 return;
             switch (a_PLCType)
             {
-                case EnumPLCTypes.OpenNET:
+                case EnumPLCTypes.OpenNet:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FASOpenNET();
                     // OpenNET is the only listed type that sets PLCExtension to -1 explicitly.
@@ -114,76 +114,76 @@ namespace WindLDR.DataClasses.PLCs
                         768;
 
                     break;
-                case EnumPLCTypes.FC4A_C10:
+                case EnumPLCTypes.FC4A_C10R2:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC4A(16);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         94;
 
                     break;
-                case EnumPLCTypes.FC4A_C14:
+                case EnumPLCTypes.FC4A_C16R2:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC4A(17);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         94;
                     break;
-                case EnumPLCTypes.FC4A_C24:
+                case EnumPLCTypes.FC4A_C24R2:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC4A(19);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         94;
                     break;
-                case EnumPLCTypes.FC4A_C40:
+                case EnumPLCTypes.FC4A_D20:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC4A(18);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         94;
                     break;
-                case EnumPLCTypes.FC4A_C24R:
+                case EnumPLCTypes.FC4A_D20R:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC4A(22);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         94;
                     break;
-                case EnumPLCTypes.FC4A_J8AR11:
+                case EnumPLCTypes.FC4A_D40:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC4A(20);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         94;
                     break;
                 //add for FC5A Slim
-                case EnumPLCTypes.FC5A_D1S:
+                case EnumPLCTypes.FC5A_C10R2:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC5A_Brick(8);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         126;
                     break;
-                case EnumPLCTypes.FC5A_D2S:
+                case EnumPLCTypes.FC5A_C16R2:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC5A_Brick(9);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         126;
                     break;
-                case EnumPLCTypes.FC5A_D2SR2:
+                case EnumPLCTypes.FC5A_C24R2:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC5A_Brick(11);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         126;
                     break;
                 //add for FC5A
-                case EnumPLCTypes.FC5A_C24S:
+                case EnumPLCTypes.FC5A_D16R:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC5A_Book(14);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         192;
                     break;
-                case EnumPLCTypes.FC5A_C16S:
+                case EnumPLCTypes.FC5A_D32:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC5A_Book(12);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         192;
                     break;
-                case EnumPLCTypes.FC5A_C40S:
+                case EnumPLCTypes.FC5A_D12:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC5A_Book(10);
                     // FC5A_C40S uses 1680 bytes, while the other FC5A book models use 192.
@@ -191,104 +191,104 @@ namespace WindLDR.DataClasses.PLCs
                         1680;
                     break;
                 //add for FT1A Controller
-                case EnumPLCTypes.FT1A_12RSP:
+                case EnumPLCTypes.FT1A_X12:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FT1A(32);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         320;
                     break;
-                case EnumPLCTypes.FT1A_12KH:
+                case EnumPLCTypes.FT1A_X24:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FT1A(33);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         320;
                     break;
-                case EnumPLCTypes.FT1A_24RSP:
+                case EnumPLCTypes.FT1A_X40:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FT1A(34);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         320;
                     break;
-                case EnumPLCTypes.FT1A_24KH:
+                case EnumPLCTypes.FT1A_X48:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FT1A(35);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         320;
                     break;
-                case EnumPLCTypes.FT1A_14SA:
+                case EnumPLCTypes.FT1A_TOUCH:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FT1A(36);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         320;
                     break;
-                case EnumPLCTypes.FT1A_30R_30SPC:
+                case EnumPLCTypes.FC6A_C16XXXE:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(160);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FT1A_40R_40SPC:
+                case EnumPLCTypes.FC6A_C24XXXE:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(161);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FT1A_60R_60SPC:
+                case EnumPLCTypes.FC6A_C40XXXE:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(162);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C16R:
+                case EnumPLCTypes.FC6B_C16XXX:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(163);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C16RM:
+                case EnumPLCTypes.FC6B_C24XXX:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(164);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C24R:
+                case EnumPLCTypes.FC6B_C40XXX:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(165);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C32S:
+                case EnumPLCTypes.FC6A_C40XXXEJ:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(166);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C24R_Standard:
+                case EnumPLCTypes.FC6A_D16XXCEE:
                     this.m_FunctionAreaSettings =
                        new FunctionAreaSettings.FAS_FC6A_Book(167);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C24RM_Standard:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A_Book(168);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C32S_SB:
+                case EnumPLCTypes.FC6B_D16XXC:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(169);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
-                case EnumPLCTypes.FC6A_C32S_SB_Rev1:
+                case EnumPLCTypes.FC6B_D32XXC:
                     this.m_FunctionAreaSettings =
                         new FunctionAreaSettings.FAS_FC6A(170);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize =
                         0x4800;
                     break;
                 //HG1G/HG2G
-                case EnumPLCTypes.HG1G:
+                case EnumPLCTypes.HG5_4_3G_V:
                     this.m_FunctionAreaSettings =
                       new FunctionAreaSettings.FAS_HGxG(60);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize = 0x4800;
@@ -299,19 +299,19 @@ namespace WindLDR.DataClasses.PLCs
                     m_FunctionAreaSettings.FunctionAreaSettingsSize = 0x4800;
                     break;
                 //HG4G/HG5G
-                case EnumPLCTypes.FT2A_7TP_8000iT:
+                case EnumPLCTypes.FT2A_TOUCH:
                     this.m_FunctionAreaSettings =
                   new FunctionAreaSettings.FAS_FT2A_Touch(171);
                     m_FunctionAreaSettings.FunctionAreaSettingsSize = 0x4800;
                     break;
-                case EnumPLCTypes.FT1J_8K_10K:
+                case EnumPLCTypes.FT1J:
                     this.m_FunctionAreaSettings =
                   new FunctionAreaSettings.FAS_FT1J(171);
                     // FT1J uses the same model number, 171, as the FT2A touch type above. Only the
                     // settings class is different.
                     m_FunctionAreaSettings.FunctionAreaSettingsSize = 0x4800;
                     break;
-                case EnumPLCTypes.UNDEFINED:
+                case EnumPLCTypes.Undefined:
                 // In this branch m_FunctionAreaSettings has not been assigned, so UNDEFINED and
                 // any unlisted type reach this line with the field still at its default value.
                 default:
@@ -811,7 +811,7 @@ namespace WindLDR.DataClasses.PLCs
 
         public bool IsFc3a()
         {
-            if (m_PLCType == EnumPLCTypes.OpenNET)
+            if (m_PLCType == EnumPLCTypes.OpenNet)
                 return true;
             else
                 return false;
@@ -821,12 +821,12 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC4A_C10:
-                case EnumPLCTypes.FC4A_C14:
-                case EnumPLCTypes.FC4A_C24:
-                case EnumPLCTypes.FC4A_C40:
-                case EnumPLCTypes.FC4A_C24R:
-                case EnumPLCTypes.FC4A_J8AR11:
+                case EnumPLCTypes.FC4A_C10R2:
+                case EnumPLCTypes.FC4A_C16R2:
+                case EnumPLCTypes.FC4A_C24R2:
+                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20R:
+                case EnumPLCTypes.FC4A_D40:
                     return true;
                 default:
                     break;
@@ -838,9 +838,9 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC5A_D1S:
-                case EnumPLCTypes.FC5A_D2S:
-                case EnumPLCTypes.FC5A_D2SR2:
+                case EnumPLCTypes.FC5A_C10R2:
+                case EnumPLCTypes.FC5A_C16R2:
+                case EnumPLCTypes.FC5A_C24R2:
                     return true;
                 default:
                     break;
@@ -852,9 +852,9 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC5A_C24S:
-                case EnumPLCTypes.FC5A_C16S:
-                case EnumPLCTypes.FC5A_C40S:
+                case EnumPLCTypes.FC5A_D16R:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     return true;
                 default:
                     break;
@@ -864,7 +864,7 @@ namespace WindLDR.DataClasses.PLCs
 
         public bool IsOpenNet()
         {
-            if (m_PLCType == EnumPLCTypes.OpenNET)
+            if (m_PLCType == EnumPLCTypes.OpenNet)
                 return true;
             else
                 return false;
@@ -924,10 +924,10 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FT1A_12RSP:
-                case EnumPLCTypes.FT1A_12KH:
-                case EnumPLCTypes.FT1A_24RSP:
-                case EnumPLCTypes.FT1A_24KH:
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                     return true;
                 default:
                     break;
@@ -939,7 +939,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FT1A_14SA:
+                case EnumPLCTypes.FT1A_TOUCH:
                     return true;
                 default:
                     break;
@@ -951,13 +951,13 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FT1A_30R_30SPC:
-                case EnumPLCTypes.FT1A_40R_40SPC:
-                case EnumPLCTypes.FT1A_60R_60SPC:
-                case EnumPLCTypes.FC6A_C16R:
-                case EnumPLCTypes.FC6A_C16RM:
-                case EnumPLCTypes.FC6A_C24R:
-                case EnumPLCTypes.FC6A_C32S:
+                case EnumPLCTypes.FC6A_C16XXXE:
+                case EnumPLCTypes.FC6A_C24XXXE:
+                case EnumPLCTypes.FC6A_C40XXXE:
+                case EnumPLCTypes.FC6B_C16XXX:
+                case EnumPLCTypes.FC6B_C24XXX:
+                case EnumPLCTypes.FC6B_C40XXX:
+                case EnumPLCTypes.FC6A_C40XXXEJ:
                     return true;
                 default:
                     break;
@@ -974,8 +974,8 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC6A_C24R_Standard:
-                case EnumPLCTypes.FC6A_C24RM_Standard:
+                case EnumPLCTypes.FC6A_D16XXCEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     return true;
                 default:
                     break;
@@ -987,8 +987,8 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC6A_C32S_SB:
-                case EnumPLCTypes.FC6A_C32S_SB_Rev1:
+                case EnumPLCTypes.FC6B_D16XXC:
+                case EnumPLCTypes.FC6B_D32XXC:
                     return true;
                 default:
                     break;
@@ -1020,7 +1020,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.HG1G:
+                case EnumPLCTypes.HG5_4_3G_V:
                 case EnumPLCTypes.HG2G_V:
                     return true;
                 default:
@@ -1054,12 +1054,12 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC4A_C10:
-                case EnumPLCTypes.FC4A_C14:
-                case EnumPLCTypes.FC4A_C24:
-                case EnumPLCTypes.FC4A_C40:
-                case EnumPLCTypes.FC4A_C24R:
-                case EnumPLCTypes.FC4A_J8AR11:
+                case EnumPLCTypes.FC4A_C10R2:
+                case EnumPLCTypes.FC4A_C16R2:
+                case EnumPLCTypes.FC4A_C24R2:
+                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20R:
+                case EnumPLCTypes.FC4A_D40:
                     return true;
                 default:
                     break;
@@ -1071,9 +1071,9 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC5A_D1S:
-                case EnumPLCTypes.FC5A_D2S:
-                case EnumPLCTypes.FC5A_D2SR2:
+                case EnumPLCTypes.FC5A_C10R2:
+                case EnumPLCTypes.FC5A_C16R2:
+                case EnumPLCTypes.FC5A_C24R2:
                     return true;
                 default:
                     break;
@@ -1085,9 +1085,9 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FC5A_C24S:
-                case EnumPLCTypes.FC5A_C16S:
-                case EnumPLCTypes.FC5A_C40S:
+                case EnumPLCTypes.FC5A_D16R:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     return true;
                 default:
                     break;
@@ -1099,10 +1099,10 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FT1A_12RSP:
-                case EnumPLCTypes.FT1A_12KH:
-                case EnumPLCTypes.FT1A_24RSP:
-                case EnumPLCTypes.FT1A_24KH:
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                     return true;
                 default:
                     break;
@@ -1114,7 +1114,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (m_PLCType)
             {
-                case EnumPLCTypes.FT1A_14SA:
+                case EnumPLCTypes.FT1A_TOUCH:
                     return true;
                 default:
                     break;

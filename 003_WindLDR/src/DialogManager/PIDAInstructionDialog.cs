@@ -408,7 +408,7 @@ namespace DialogManager
 
             // Writes the command ID into the ELEMENT_ID part of the tag text and keeps the other
             // parts of the string.
-            this.Tag = this.Tag.ToString().SetTextPart(commandID.ToString(), TextPart.ELEMENT_ID);
+            this.Tag = this.Tag.ToString().SetTextPart(commandID.ToString(), TextPart.DATA_TEXT);
 
             //Reading all strings for Multi-Language display
             MultiLanguage.Default.UpdateStrings(this);

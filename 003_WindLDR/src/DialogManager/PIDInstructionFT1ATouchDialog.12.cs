@@ -402,7 +402,7 @@ namespace DialogManager
         {
             // The Tag string must contain a help link part that parses as an integer.
             // Convert.ToInt32 throws otherwise.
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.HelpLink)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
         }
 
         /// <summary>

@@ -424,7 +424,7 @@ namespace DialogManager
             if (this.Tag == null)
                 this.Tag = string.Empty;
 
-            this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(),commandID.ToString(), WindLDR.Globals.Enums.TextPart.SecondPart);
+            this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(),commandID.ToString(), WindLDR.Globals.Enums.TextPart.DATA_TEXT);
 
             // This runs last so that it sees the final Tag and the controls after they have been
             // moved and filled.

@@ -85,61 +85,60 @@ namespace CommonClasses.DataClasses
         {
             switch ( plcType )
             {
-                case EnumPLCTypes.PLC_XD2:
-                case EnumPLCTypes.PLC_XD3:
+                case EnumPLCTypes.OpenNet:
                     plc = new PLCOpenNET();
                     break;
-                case EnumPLCTypes.PLC_XD3KR:
-                case EnumPLCTypes.PLC_XD5:
-                case EnumPLCTypes.PLC_XD5AN:
-                case EnumPLCTypes.PLC_FC4:
-                case EnumPLCTypes.PLC_FC4EN:
-                case EnumPLCTypes.PLC_XD5RA:
-                case EnumPLCTypes.PLC_XD5SRA:
-                case EnumPLCTypes.PLC_LM2OPTEMB:
-                case EnumPLCTypes.PLC_FC4ARA:
+                case EnumPLCTypes.FC4A_C10R2:
+                case EnumPLCTypes.FC4A_C16R2:
+                case EnumPLCTypes.FC4A_C24R2:
+                case EnumPLCTypes.FC4A_D20:
+                case EnumPLCTypes.FC4A_D20R:
+                case EnumPLCTypes.FC4A_D40:
                     plc = new PLCValteren( plcType );
                     break;
-                case EnumPLCTypes.PLC_FC5ABook:
-                case EnumPLCTypes.PLC_FC5ABase:
-                case EnumPLCTypes.PLC_FC5ARA:
+                case EnumPLCTypes.FC5A_C10R2:
+                case EnumPLCTypes.FC5A_C16R2:
+                case EnumPLCTypes.FC5A_C24R2:
+                case EnumPLCTypes.FC5A_D16R:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     plc = new PLCFC5ABook( plcType );
                     break;
-                case EnumPLCTypes.PLC_FT1ABase:
-                case EnumPLCTypes.PLC_FT1ABook:
-                case EnumPLCTypes.PLC_FT1ARA:
-                case EnumPLCTypes.PLC_FT1ASRA:
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
                     plc = new PLCFT1A( plcType );
                     break;
                 // Uses the same class as the other FT1A models but sits in its own case; moving it
                 // into the group above would not change behaviour.
-                case EnumPLCTypes.PLC_FT1AMAIN:
+                case EnumPLCTypes.FT1A_TOUCH:
                     plc = new PLCFT1A( plcType );
                     break;
-                case EnumPLCTypes.PLC_FC6ABase:
-                case EnumPLCTypes.PLC_FC6ABook:
-                case EnumPLCTypes.PLC_FC6ARA:
-                case EnumPLCTypes.PLC_FC6ASRA:
-                case EnumPLCTypes.PLC_FC6AExpansion:
-                case EnumPLCTypes.PLC_FC6ABase_2:
-                case EnumPLCTypes.PLC_FC6ARA_2:
+                case EnumPLCTypes.FC6A_C16XXXE:
+                case EnumPLCTypes.FC6A_C24XXXE:
+                case EnumPLCTypes.FC6A_C40XXXE:
+                case EnumPLCTypes.FC6A_C40XXXEJ:
+                case EnumPLCTypes.FC6B_C16XXX:
+                case EnumPLCTypes.FC6B_C24XXX:
+                case EnumPLCTypes.FC6B_C40XXX:
                     plc = new PLCFC6ABrick( plcType );
                     break;
-                case EnumPLCTypes.PLC_FC6ABBase:
-                case EnumPLCTypes.PLC_FC6ABBook:
-                case EnumPLCTypes.PLC_FC6ABRA:
-                case EnumPLCTypes.PLC_FC6ABSRA:
+                case EnumPLCTypes.FC6A_D16XXCEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
+                case EnumPLCTypes.FC6B_D16XXC:
+                case EnumPLCTypes.FC6B_D32XXC:
                     plc = new PLCFC6ABook( plcType );
                     break;
 
-                case EnumPLCTypes.PLC_HGBase:
-                case EnumPLCTypes.PLC_HGExpansion:
+                case EnumPLCTypes.HG5_4_3G_V:
+                case EnumPLCTypes.HG2G_V:
                     plc = new PLCHGxG( plcType );
                     break;
-                case EnumPLCTypes.PLC_FT2ATouch:
+                case EnumPLCTypes.FT2A_TOUCH:
                     plc = new PLCFT2ATouch( plcType );
                     break;
-                case EnumPLCTypes.PLC_FT1J2Base:
+                case EnumPLCTypes.FT1J:
                     plc = new PLCFT1J( plcType );
                     break;
             }
@@ -732,7 +731,7 @@ namespace CommonClasses.DataClasses
             {
                 long programSize = this.programSize;
                 // Decides using the global PLC type, not this editor's own plc object.
-                if ( GlobalFunctions.PLCType == EnumPLCTypes.PLC_XD3 )
+                if ( GlobalFunctions.PLCType == EnumPLCTypes.OpenNet )
                 {
                     programSize /= 2;
                 }

@@ -65,7 +65,7 @@ namespace WindLDR.DialogManager
             // Stores instruction index 1274 in the Tag text, so btnOk_Click and the help handler
             // can read it back with GetTextPart. The null guard gives SetTextPart a string to work
             // on.
-            Tag = GlobalFunctions.SetTextPart(Tag.ToString(), (1274).ToString(), TextPart.INSTRUCTION_INDEX);
+            Tag = GlobalFunctions.SetTextPart(Tag.ToString(), (1274).ToString(), TextPart.DATA_TEXT);
             MultiLanguage.Default.UpdateStrings(this);
         }
 
@@ -812,7 +812,7 @@ namespace WindLDR.DialogManager
             int index, j;
             XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
 
-            if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_INDEX))))
+            if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT))))
             {
                 string sInvalidInstructionMessage = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
                 string sError = xmlResourceManager.GetMLString("IDS_Error", "Error");
@@ -950,7 +950,7 @@ namespace WindLDR.DialogManager
             CommunicationDataListToStrings();
             // Passes the symbol list, the instruction index taken from Tag and the serialized
             // settings to the caller's delegate.
-            GetSymbolRef(symbolRefSource, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_INDEX)), communicationData);
+            GetSymbolRef(symbolRefSource, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)), communicationData);
             DialogResult = DialogResult.OK;
         }
 
@@ -1113,7 +1113,7 @@ namespace WindLDR.DialogManager
 
         private void ANSTMainDialog_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_INDEX)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)));
         }
 
         /// <summary>

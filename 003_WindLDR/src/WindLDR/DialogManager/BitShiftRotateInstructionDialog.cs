@@ -229,7 +229,7 @@ namespace WindLDR.DialogManager
                 }
                 if (item.Tag != null && !string.IsNullOrEmpty(item.Tag.ToString()))
                 {
-                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), item.Tag.ToString(), TextPart.CommonDialogManagerTwo);
+                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), item.Tag.ToString(), TextPart.DATA_TEXT);
                 }
                 // Unlike the step above, this needs item.Tag set to an integer; a null or
                 // non-numeric Tag throws here.
@@ -533,7 +533,7 @@ namespace WindLDR.DialogManager
             // The help id is the instruction number that InstructionType_CheckedChanged stored in
             // the form's Tag, so an option must have been checked first.
             HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(),
-                                                                                               TextPart.CommonDialogManagerTwo)));
+                                                                                               TextPart.DATA_TEXT)));
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -112,7 +112,7 @@ namespace WindLDR.DialogManager
                 XMLResourceManager resManager = XMLResourceManager.Default;
                 // Tag must carry a number in its middle part. Anything else throws here and ends
                 // in the catch below.
-                int instNumber = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.MIDDLE));
+                int instNumber = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
 
                 // Check if the instruction is valid for the Variant
                 if (!HelperFunctions.IsInstructionValidForPLC(instNumber))
@@ -654,7 +654,7 @@ namespace WindLDR.DialogManager
 
         private void CommunicationMacro_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.MIDDLE)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)));
         }
 
         /// <summary>

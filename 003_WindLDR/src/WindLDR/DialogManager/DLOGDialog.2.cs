@@ -93,7 +93,7 @@ namespace WindLDR.DialogManager
             string destinationAllocationNo)
         {
             XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
-            int iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.InstructionValue));
+            int iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
             if (!HelperFunctions.IsInstructionValidForPLC(iCommand))
             {
                 string message = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");

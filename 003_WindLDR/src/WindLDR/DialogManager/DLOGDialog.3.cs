@@ -370,7 +370,7 @@ namespace WindLDR.DialogManager
 			try
 			{
 				m_tagManager.GetSymbolTable(m_symbolTableId);
-				int edit_label_id = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.Id));
+				int edit_label_id = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
 				// The caption text before the first '(' is the placeholder. A caption with no '('
 				// throws, the message is shown, and false is returned.
 				string oprPlaceholder = Text.Substring(0, Text.IndexOf('('));

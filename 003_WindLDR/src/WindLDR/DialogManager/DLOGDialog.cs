@@ -36,7 +36,7 @@ namespace WindLDR.DialogManager
 
                 // The instruction ID comes from the tooltip part of the form's Tag. The name is
                 // the title text before '(', so a title without '(' makes Substring throw.
-                int iInstructionID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.TEXTPART_TOOLTIPTEXT));
+                int iInstructionID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.TOOLTIP_TEXT));
                 ///Dialogタイトルから、命令名を特定する。多言語対応していると、この方法が使えないので注意。
                 string sInstructionName = this.Text.Substring(0, this.Text.IndexOf('('));
                 string srcAN = string.Empty;
@@ -58,7 +58,7 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    iInstructionID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.TEXTPART_TOOLTIPTEXT));
+                    iInstructionID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.TOOLTIP_TEXT));
                     sInstructionName = this.Text.Substring(0, this.Text.IndexOf('('));
                     srcAN = txtSourceAllocationNo.Text;
                     dstAN = txtDestinationAllocationNo.Text;

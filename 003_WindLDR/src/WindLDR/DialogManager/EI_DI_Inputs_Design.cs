@@ -128,7 +128,7 @@ namespace WindLDR.DialogManager
                         // it.
                         if (Tag == null) Tag = string.Empty;
                         if ((rdbtnOne.Tag != null) && (!string.IsNullOrEmpty(rdbtnOne.Tag.ToString())))
-                            Tag = GlobalFunctions.SetTextPart(Tag.ToString(), rdbtnOne.Tag.ToString(), Globals.Enums.TextPart.Text);
+                            Tag = GlobalFunctions.SetTextPart(Tag.ToString(), rdbtnOne.Tag.ToString(), Globals.Enums.TextPart.DATA_TEXT);
                     }
                     break;
                 case 2:
@@ -141,7 +141,7 @@ namespace WindLDR.DialogManager
                     {
                         if (Tag == null) Tag = string.Empty;
                         if ((rdbtnTwo.Tag != null) && (!string.IsNullOrEmpty(rdbtnTwo.Tag.ToString())))
-                            Tag = GlobalFunctions.SetTextPart(Tag.ToString(), rdbtnTwo.Tag.ToString(), Globals.Enums.TextPart.Text);
+                            Tag = GlobalFunctions.SetTextPart(Tag.ToString(), rdbtnTwo.Tag.ToString(), Globals.Enums.TextPart.DATA_TEXT);
                     }
                     break;
             }
@@ -152,7 +152,7 @@ namespace WindLDR.DialogManager
 
             int ref_num = 0;
             ISymbolTable symbolTable = tagManager.GetSymbolTable(symbolTableID);
-            if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), Globals.Enums.TextPart.Text))))
+            if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), Globals.Enums.TextPart.DATA_TEXT))))
             {
                 GlobalFunctions.showMessageForInvalidInstructionForPLC();
                 return;
@@ -263,7 +263,7 @@ namespace WindLDR.DialogManager
                 Text = rdbtnSelected.Text;
                 if (Tag == null) Tag = string.Empty;
                 if ((rdbtnSelected.Tag != null) && (!string.IsNullOrEmpty(rdbtnSelected.Tag.ToString())))
-                    Tag = GlobalFunctions.SetTextPart(Tag.ToString(), rdbtnSelected.Tag.ToString(), Globals.Enums.TextPart.Text);
+                    Tag = GlobalFunctions.SetTextPart(Tag.ToString(), rdbtnSelected.Tag.ToString(), Globals.Enums.TextPart.DATA_TEXT);
             }
         }
 
@@ -300,7 +300,7 @@ namespace WindLDR.DialogManager
 
         private void EI_DI_Inputs_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), Globals.Enums.TextPart.Text)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), Globals.Enums.TextPart.DATA_TEXT)));
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -104,7 +104,7 @@ namespace WindLDR.DialogManager
 					}
 					if (instructionType.Tag != null && !String.IsNullOrEmpty(instructionType.Tag.ToString()))
 					{
-						this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), instructionType.Tag.ToString(), TextPart.Value);
+						this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), instructionType.Tag.ToString(), TextPart.DATA_TEXT);
 					}
 
 				}
@@ -135,7 +135,7 @@ namespace WindLDR.DialogManager
 					}
 					if (instructionType.Tag != null && !String.IsNullOrEmpty(instructionType.Tag.ToString()))
 					{
-						this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), instructionType.Tag.ToString(), TextPart.Value);
+						this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), instructionType.Tag.ToString(), TextPart.DATA_TEXT);
 					}
 
 				}
@@ -255,7 +255,7 @@ namespace WindLDR.DialogManager
 			this.btnOk.Focus();
 			try
 			{
-				int iEnumInstructionCode = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.Value));
+				int iEnumInstructionCode = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                 //PLC Backward Compatibility, Instruction  validation for current PLC Version
                 if (!HelperFunctions.IsInstructionValidForPLC(iEnumInstructionCode))
                 {
@@ -506,9 +506,9 @@ namespace WindLDR.DialogManager
 				}
 				if (rdbBtn.Tag != null && !String.IsNullOrEmpty(rdbBtn.Tag.ToString()))
 				{
-					this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), rdbBtn.Tag.ToString(), TextPart.Value);
+					this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), rdbBtn.Tag.ToString(), TextPart.DATA_TEXT);
 				}
-				int iEnumInstructionCode = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.Value));
+				int iEnumInstructionCode = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
 
 				// Only ENCO shows the bit panel; any other code leaves its visibility unchanged.
 				switch (iEnumInstructionCode)
@@ -596,7 +596,7 @@ namespace WindLDR.DialogManager
 		private void Encode_HelpButtonClicked(object sender, CancelEventArgs e)
 		{
             // The help topic is chosen by the instruction code held in the Value part of Tag.
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.Value)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
 		}
 		#endregion
 

@@ -54,7 +54,7 @@ namespace WindLDR.DialogManager
                     rdbtnOne.Checked = rdInstruction.Checked;
                     if (rdbtnOne.Checked)
                     {
-                        this.Tag = this.Tag.ToString().SetTextPart(rdbtnOne.Tag.ToString(), TextPart.DATA);
+                        this.Tag = this.Tag.ToString().SetTextPart(rdbtnOne.Tag.ToString(), TextPart.DATA_TEXT);
                     }
                     break;
                 case 2:
@@ -65,7 +65,7 @@ namespace WindLDR.DialogManager
                     rdbtnTwo.Checked = rdInstruction.Checked;
                     if (rdbtnTwo.Checked)
                     {
-                        this.Tag = this.Tag.ToString().SetTextPart(rdbtnTwo.Tag.ToString(), TextPart.DATA);
+                        this.Tag = this.Tag.ToString().SetTextPart(rdbtnTwo.Tag.ToString(), TextPart.DATA_TEXT);
                     }
                     break;
             }
@@ -113,7 +113,7 @@ namespace WindLDR.DialogManager
             var multiLang = XMLResourceManager.Default;
 		    // The DATA part of Tag holds the selected instruction's code. An invalid code shows an
 		    // error and leaves the dialog open.
-		    if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(),TextPart.DATA))))
+		    if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(),TextPart.DATA_TEXT))))
 		    {
                 string strMessage = multiLang.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
                 string strHeader = multiLang.GetMLString("IDS_Error", "Error");
@@ -212,7 +212,7 @@ namespace WindLDR.DialogManager
             if (thisInstruction.Checked)
             {
                 this.Text = thisInstruction.Text;
-                this.Tag = this.Tag.ToString().SetTextPart(thisInstruction.Tag.ToString(), TextPart.DATA);
+                this.Tag = this.Tag.ToString().SetTextPart(thisInstruction.Tag.ToString(), TextPart.DATA_TEXT);
             }
             if (rdbtnOne.Checked)
             {
@@ -235,7 +235,7 @@ namespace WindLDR.DialogManager
 
         private void HSCRF_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -121,7 +121,7 @@ namespace WindLDR.DialogManager
         {
             // The help topic number is the configuration part of the Tag string. The Tag must be
             // set, and that part must be an integer, or Convert.ToInt32 throws.
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(this.Tag.ToString().GetTextPart(TextPart.Configuration)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(this.Tag.ToString().GetTextPart(TextPart.DATA_TEXT)));
         }
        
         #endregion

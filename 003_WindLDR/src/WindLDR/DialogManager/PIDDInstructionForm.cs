@@ -276,7 +276,7 @@ namespace WindLDR.DialogManager
 				this.Tag = string.Empty;
 			// The command ID is stored in the Index part of Tag. The help button reads it back
 			// from there to choose the help topic.
-			this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), commandID.ToString(), TextPart.Index);
+			this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), commandID.ToString(), TextPart.DATA_TEXT);
 
 			// Localized strings are applied last so they also cover text set by the loaders above.
 			MultiLanguage.Default.UpdateStrings(this);
@@ -345,7 +345,7 @@ namespace WindLDR.DialogManager
 		{
 			// This reads back the command ID stored in Tag by the constructor. Convert.ToInt32
 			// throws if that part is not numeric.
-			HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.Index)));
+			HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
 		}
 
         private void btnTagNameEditor_Click(object sender, System.EventArgs e)

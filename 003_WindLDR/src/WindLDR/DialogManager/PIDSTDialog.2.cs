@@ -26,7 +26,7 @@ namespace WindLDR.DialogManager
         {
             string invalidNumberMessage;
             if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(),
-                TextPart.RUNG_ELEM_TYPE))))
+                TextPart.DATA_TEXT))))
             {
                 string messageText = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
                 string messageCaption = xmlResourceManager.GetMLString("IDS_Error", "Error");
@@ -407,7 +407,7 @@ namespace WindLDR.DialogManager
             // The element type comes from the text in Tag, the same part used by the PLC check at
             // the top of this method.
             GetSymbolRef(symbolRefSource, Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(),
-                TextPart.RUNG_ELEM_TYPE)), communicationData);
+                TextPart.DATA_TEXT)), communicationData);
             DialogResult = DialogResult.OK;
         }
 

@@ -312,7 +312,7 @@ namespace WindLDR.DialogManager
         {
             // Tag must hold a string whose element number part parses as Int32; otherwise
             // Convert.ToInt32 throws.
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.ElementNumber)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
         }
 
         /// <summary>

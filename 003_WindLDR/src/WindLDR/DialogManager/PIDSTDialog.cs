@@ -212,7 +212,7 @@ namespace WindLDR.DialogManager
             {
                 this.Tag = string.Empty;
             }
-            this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), 1273.ToString(), TextPart.MainCode);
+            this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), 1273.ToString(), TextPart.DATA_TEXT);
             this.currentIMEMode = this.grdViewOperandSetup.ImeMode;
             cmbOperationMode.Items.Clear();
 
@@ -316,7 +316,7 @@ namespace WindLDR.DialogManager
             for (int i = GRID_S1; i <= GRID_S3; i++)
             {
                 string instructionName = this.Text.Substring(GRID_TITLE, Text.IndexOf('('));
-                int mainCode = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.MainCode));
+                int mainCode = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                 TagOperand operand = HelperFunctions.GetTagOperand(mainCode, EnumDataTypes.INVALID, symbolTable, i + 1, (string)grdViewOperandSetup[GRID_ALLOC, i].Value, false, -1, null);
                 if (!HelperFunctions.ValidateOperands(instructionName, mainCode.ToString(), EnumDataTypes.INVALID, new TagOperand[] { operand }))
                 {

@@ -144,7 +144,7 @@ namespace WindLDR.DialogManager
                     if (this.Tag == null)
                          this.Tag = string.Empty;
 
-                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), item.Tag.ToString(), TextPart.OperandBitDescription);
+                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), item.Tag.ToString(), TextPart.DATA_TEXT);
                }
           }
 
@@ -189,7 +189,7 @@ namespace WindLDR.DialogManager
                     if (this.Tag == null)
                          this.Tag = string.Empty;
 
-                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), item.Tag.ToString(), TextPart.OperandBitDescription);
+                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), item.Tag.ToString(), TextPart.DATA_TEXT);
                }
           }
 
@@ -510,7 +510,7 @@ namespace WindLDR.DialogManager
                if (o.Checked)
                {
                     this.Text = o.Text;
-                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), o.Tag.ToString(), TextPart.OperandBitDescription);
+                    this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), o.Tag.ToString(), TextPart.DATA_TEXT);
 
                     ChangeDialogView(int.Parse(o.Tag.ToString()));
                }
@@ -627,7 +627,7 @@ namespace WindLDR.DialogManager
                     // The cursor id is the OperandBitDescription part of the form Tag, put there
                     // by the checked type radio. A Tag without a numeric part makes the conversion
                     // throw into the catch.
-                    CursorShapes cursorID = (CursorShapes)Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription));
+                    CursorShapes cursorID = (CursorShapes)Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                     if (!HelperFunctions.IsInstructionValidForPLC((int)cursorID))
                     {
                          string errorMessage = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
@@ -1125,7 +1125,7 @@ namespace WindLDR.DialogManager
           /// </summary>
           public void LoadSymbol(List<OperandStruct> a_OperandStructList, EnumDataTypes a_eDataType)
           {
-               int iCursorID = int.Parse(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription));
+               int iCursorID = int.Parse(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                ISymbolTable s = tagManager.GetSymbolTable(symbolTableID);
                if (a_OperandStructList.Count == 4)
                {
@@ -1133,7 +1133,7 @@ namespace WindLDR.DialogManager
                     {
                          // The saved operation text is matched against the combo items. The data
                          // type is selected only when a match is found.
-                         if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) == 1193)
+                         if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) == 1193)
                          {
                               //Select a data type in a_eDataType data type.
                               for (int i = 0; i < m_cmbOperationType.Items.Count; i++)
@@ -1146,7 +1146,7 @@ namespace WindLDR.DialogManager
                                    }
                               }
                          }
-                         if ((Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) == 1292 | Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) == 1293))
+                         if ((Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) == 1292 | Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) == 1293))
                          {
                               // The mode was saved as its index text, so "1" selects the second
                               // mode.
@@ -1160,7 +1160,7 @@ namespace WindLDR.DialogManager
                               }
                          }
 
-                         if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) == 1298)
+                         if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) == 1298)
                          {
                               if (GlobalFunctions.IsFC6ABook(GlobalFunctions.PLCType))
                               {
@@ -1208,8 +1208,8 @@ namespace WindLDR.DialogManager
 
                          // For shift and rotate, source 1 cannot be picked from the tag editor,
                          // and false is passed to CanSetDeviceAddress for its box.
-                         if ((Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) == 1237) ||
-                              ((Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) == 1238)))
+                         if ((Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) == 1237) ||
+                              ((Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) == 1238)))
                          {
                               this.btnSource1TagNameEditor.Visible = false;
                               this.txtSource1TagName.CanSetDeviceAddress(false);
@@ -1291,7 +1291,7 @@ namespace WindLDR.DialogManager
                // For DIS, the symbol named by the first entry holds the chosen output. FindString
                // matches by prefix, and no match falls back to the first output.
                if ((a_OperandStructList.Count != 0)
-                   && (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) == 1244))
+                   && (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) == 1244))
                {
                     ISymbol symbol = s.Find(a_OperandStructList[0].AllocationNumber);
                     if (symbol != null)
@@ -1308,7 +1308,7 @@ namespace WindLDR.DialogManager
                // passed back for DIS, leaves the selection unchanged.
                if (a_eDataType != EnumDataTypes.INVALID)
                {
-                    if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)) != 1193)
+                    if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) != 1193)
                     {
                          HelperFunctions.SelectDataType(m_cmbDataType, a_eDataType);
                     }
@@ -1332,7 +1332,7 @@ namespace WindLDR.DialogManager
                lblSource2Repeat.Text = (chkSource2Repeat.Checked == true) ? "R" : "-";
                lblDestinationRepeat.Text = (chkDestinationRepeat.Checked == true) ? "R" : "-";
 
-               int iCursorID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription));
+               int iCursorID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                // Hidden first, so every state except the compare case below ends hidden.
                grpBoxRepeatResult.Visible = false;
                switch (iCursorID)
@@ -1449,7 +1449,7 @@ namespace WindLDR.DialogManager
           /// </summary>
           private void ThreeInputs_HelpButtonClicked(object sender, CancelEventArgs e)
           {
-               int iCursorId = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription));
+               int iCursorId = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) || GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType))
                {
                     switch (iCursorId)
@@ -1473,7 +1473,7 @@ namespace WindLDR.DialogManager
                               break;
 
                          default:
-                              HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription)));
+                              HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
                               break;
                     }
                }
@@ -1581,7 +1581,7 @@ namespace WindLDR.DialogManager
           private void btnRefer_Click(object sender, EventArgs e)
           {
                int
-                    iCursorID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.OperandBitDescription));
+                    iCursorID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                string
                     sTagName = txtSource1TagName.Text;
 

@@ -171,7 +171,7 @@ namespace WindLDR.DialogManager
 					{
 						Tag = string.Empty;
 					}
-					Tag = GlobalFunctions.SetTextPart(Tag.ToString(), checkBoxX.Tag.ToString(), TextPart.INSTRUCTION_CODE);
+					Tag = GlobalFunctions.SetTextPart(Tag.ToString(), checkBoxX.Tag.ToString(), TextPart.DATA_TEXT);
 					Text = checkBoxX.Text;
 				}
 			}
@@ -220,7 +220,7 @@ namespace WindLDR.DialogManager
 					{
 						Tag = string.Empty;
 					}
-					Tag = GlobalFunctions.SetTextPart(Tag.ToString(), checkBoxX.Tag.ToString(), TextPart.INSTRUCTION_CODE);
+					Tag = GlobalFunctions.SetTextPart(Tag.ToString(), checkBoxX.Tag.ToString(), TextPart.DATA_TEXT);
 					Text = checkBoxX.Text;
 				}
 			}
@@ -268,7 +268,7 @@ namespace WindLDR.DialogManager
 			// carry an instruction code.
 			if (m_iCommand == 1241 || m_iCommand == 1242 || m_iCommand == 1243)
 			{
-				HelperFunctions.FillOutputs(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE)), true);
+				HelperFunctions.FillOutputs(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)), true);
 			}
 			else
 			{
@@ -675,9 +675,9 @@ namespace WindLDR.DialogManager
 				{
 					Tag = string.Empty;
 				}
-				Tag = GlobalFunctions.SetTextPart(Tag.ToString(), checkBoxX.Tag.ToString(), TextPart.INSTRUCTION_CODE);
-				m_iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE));
-				switch (Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE)))
+				Tag = GlobalFunctions.SetTextPart(Tag.ToString(), checkBoxX.Tag.ToString(), TextPart.DATA_TEXT);
+				m_iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
+				switch (Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)))
 				{
 				default:
 					return;
@@ -718,7 +718,7 @@ namespace WindLDR.DialogManager
 				case 1215:
 				case 1216:
 				case 1219:
-					HelperFunctions.FillDataTypes(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE)));
+					HelperFunctions.FillDataTypes(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)));
 					break;
 				case 1241:
 				case 1242:
@@ -732,7 +732,7 @@ namespace WindLDR.DialogManager
 					{
 						text = m_cmbDataType.SelectedItem.ToString();
 					}
-					HelperFunctions.FillOutputs(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE)), true);
+					HelperFunctions.FillOutputs(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)), true);
 					if (m_cmbDataType.Items.Contains(text))
 					{
 						m_cmbDataType.SelectedItem = text;
@@ -802,7 +802,7 @@ namespace WindLDR.DialogManager
 		private void m_cmbDataType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			IConfigurationManager instance = ConfigurationManager.Instance;
-			int num = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE));
+			int num = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
 			int[] convBoxInstruction = null;
 			switch (num)
 			{
@@ -873,7 +873,7 @@ namespace WindLDR.DialogManager
 			}
 			// SetInstructionType has written the new instruction code into Tag through the checked
 			// button, and m_iCommand is refreshed from there.
-			m_iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE));
+			m_iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
 		}
 
 		/// <summary>
@@ -1024,7 +1024,7 @@ namespace WindLDR.DialogManager
 			}
 			else
 			{
-				HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE)));
+				HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)));
 			}
 		}
 
@@ -1058,7 +1058,7 @@ namespace WindLDR.DialogManager
 			// instruction family.
 			if (textBox.Name == txtSourceTagName.Name && !textBox.Text.Equals(string.Empty) && EnumOperandTypes.CONSTANT == GlobalFunctions.GetOperandType(textBox.Text))
 			{
-				int num = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.INSTRUCTION_CODE));
+				int num = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
 				switch (num)
 				{
 				case 1013:

@@ -1364,7 +1364,7 @@ namespace WindLDR.DialogManager
         private void UmacroInstructionDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             // The help topic number is the DATA part of this form's Tag.
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)));
         }
 
         // Manage shortcut-keys

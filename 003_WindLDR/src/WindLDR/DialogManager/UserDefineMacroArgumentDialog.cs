@@ -1399,7 +1399,7 @@ namespace WindLDR.DialogManager
         {
             // The topic id comes from the data part of the form's Tag, which is set in the
             // designer as "TXT=...;DATA=1500;".
-            int topicId = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DataPart));
+            int topicId = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
             HelperFunctions.ShowHelpOnRungElement(topicId);
         }
 

@@ -193,7 +193,7 @@ namespace WindLDR.DialogManager
             string sInstructionName = this.Text.Substring(0, this.Text.IndexOf('('));
             // this.Tag must carry a numeric identifier text part, as written by
             // SetInstructionType.
-            int instructionId = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.Identifier));
+            int instructionId = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
             TextBoxX textBox = new TextBoxX();
             EnumDataTypes dataType = DataTypeHelperFunctions.GetDataType(this.cbxDataType);
             ISymbolTable symbolTable = tagManager.GetSymbolTable(symbolTableId);
@@ -378,7 +378,7 @@ namespace WindLDR.DialogManager
             // values.
             this.btnOk.Focus();
             try {
-                if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.Identifier)))) {
+                if (!HelperFunctions.IsInstructionValidForPLC(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)))) {
                     string sMsg = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
                     string sTitle = xmlResourceManager.GetMLString("IDS_Error", "Error");
                     MessageBox.Show(sMsg, sTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -774,7 +774,7 @@ namespace WindLDR.DialogManager
 
         private void XYFS_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e) {
             try {
-                HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), Globals.Enums.TextPart.Identifier)));
+                HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), Globals.Enums.TextPart.DATA_TEXT)));
             }
             catch { }
         }
@@ -837,7 +837,7 @@ namespace WindLDR.DialogManager
                 // Only a checked instruction type writes its identifier into this.Tag.
                 // validateDataGrid, btnOk_Click and the help handler parse that identifier as an
                 // integer.
-                this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), this.rdbtnOne.Tag.ToString(), TextPart.Identifier);
+                this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), this.rdbtnOne.Tag.ToString(), TextPart.DATA_TEXT);
             }
         }
 
