@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Collections.Generic;using System.Text;using System.IO;using System.Drawing;using System.Drawing.Drawing2D;using System.Drawing.Text;using System.Text.RegularExpressions;using System.Windows.Forms;using DevComponents.DotNetBar;using System.Reflection;using System.Globalization;using WindLDR.Globals.ResourceManagement;using WindLDR.Globals.Enums;using WindLDR.Globals.PLCTypeDependentFunctionalities;using WindLDR.Globals.WindLDROptions;using Microsoft.Win32;
+using System;using System.Collections;using System.Collections.Generic;using System.Text;using System.IO;using System.Drawing;using System.Drawing.Drawing2D;using System.Drawing.Text;using System.Text.RegularExpressions;using System.Windows.Forms;using System.Reflection;using System.Globalization;using WindLDR.Globals.ResourceManagement;using WindLDR.Globals.Enums;using WindLDR.Globals.PLCTypeDependentFunctionalities;using WindLDR.Globals.WindLDROptions;using Microsoft.Win32;
 
 namespace WindLDR.Globals.Functions
 {
@@ -504,23 +504,23 @@ namespace WindLDR.Globals.Functions
         public static int GetTagOperandForLogging(string dataType)
         {
             if (EnumOperandSettingDataType.DECW.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECW;
+                return (int)EnumOperandSettingDataType.DECW;
             else if (EnumOperandSettingDataType.DECL.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECL;
+                return (int)EnumOperandSettingDataType.DECL;
             else if (EnumOperandSettingDataType.DECI.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECI;
+                return (int)EnumOperandSettingDataType.DECI;
             else if (EnumOperandSettingDataType.DECD.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECD;
+                return (int)EnumOperandSettingDataType.DECD;
             else if (EnumOperandSettingDataType.DECF.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.DECF;
+                return (int)EnumOperandSettingDataType.DECF;
             else if (EnumOperandSettingDataType.HEXD.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.HEXW;
+                return (int)EnumOperandSettingDataType.HEXW;
             else if (EnumOperandSettingDataType.HEXW.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.HEXD;
+                return (int)EnumOperandSettingDataType.HEXD;
             else if (EnumOperandSettingDataType.BINB.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.BINB;
+                return (int)EnumOperandSettingDataType.BINB;
             else if (EnumOperandSettingDataType.STRING.ToString() == dataType)
-                return(int)EnumOperandTagNumbers.STRING;
+                return(int)EnumOperandSettingDataType.STRING;
             // An unmatched data type gives 0.
             return 0;
         }
