@@ -4,7 +4,6 @@ namespace WindLDR.DataClasses {
   using Globals.Functions;
   using Globals.ResourceManagement;
   using MessageHandler;
-  using SystemHtml;
   using System;
   using System.Collections.Generic;
   using System.Diagnostics;

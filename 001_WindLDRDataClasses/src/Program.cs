@@ -8,7 +8,6 @@ namespace WindLDR.DataClasses
     using Globals.Constants;
     using Globals.Enums;
     using Globals.Functions;
-    using Globals.HelperClasses;
     using Globals.ResourceManagement;
     using CommonInterfaces;
     using CommonInterfaces.RungManagement;
@@ -1689,7 +1688,7 @@ namespace WindLDR.DataClasses
                     IError error = new Error();
                     error.ProgramID = programID;
                     error.ProgramName = programName;
-                    error.SeverityType = CommonExceptions.Severity.ERROR;
+                    error.SeverityType = CommonExceptions.Severity.Error;
                     error.RungIndex = index;
                     error.ErrorPositionOnRung = rungElement.GetStartPosition(0);
                     error.ModuleType = CommonExceptions.Facility.LADDER_COMPILER;

@@ -290,7 +290,7 @@ namespace WindLDR.DataClasses
                         IError error = new Error();
                         error.ProgramID = programID;
                         error.ProgramName = programName;
-                        error.SeverityType = Severity.WARNING;
+                        error.SeverityType = Severity.Warning;
                         error.RungIndex = rungCount;
                         error.ErrorPositionOnRung = newRungElement.GetStartPosition(0);
                         error.ModuleType = Facility.FAC_WINDLDR;
@@ -304,7 +304,7 @@ namespace WindLDR.DataClasses
                         IError error = new Error();
                         error.ProgramID = programID;
                         error.ProgramName = programName;
-                        error.SeverityType = Severity.WARNING;
+                        error.SeverityType = Severity.Warning;
                         error.RungIndex = rungCount;
                         error.ErrorPositionOnRung = rungElement.GetStartPosition(0);
                         error.ModuleType = Facility.FAC_WINDLDR;
@@ -332,7 +332,7 @@ namespace WindLDR.DataClasses
                     string.Format(
                         xmlResourceManager.GetMLString("OPERAND_CONVERSION_COMPLETION",
                             "The conversion completed successfully. {0} devices were converted."),
-                        operandsConverted), title, Severity.INFORMATION);
+                        operandsConverted), title, Severity.Information);
             }
 
             if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
@@ -408,7 +408,7 @@ namespace WindLDR.DataClasses
                                     IError error = new Error();
                                     error.ProgramID = ProgramID;
                                     error.ProgramName = programName;
-                                    error.SeverityType = Severity.INFORMATION;
+                                    error.SeverityType = Severity.Information;
                                     error.RungIndex = rungIndex;
                                     error.ErrorPositionOnRung = rungElement.GetStartPosition(0);
                                     error.ModuleType = Facility.FAC_WINDLDR;
@@ -478,7 +478,7 @@ namespace WindLDR.DataClasses
                             IError error = new Error();
                             error.ProgramID = ProgramID;
                             error.ProgramName = programName;
-                            error.SeverityType = Severity.INFORMATION;
+                            error.SeverityType = Severity.Information;
                             error.RungIndex = rungIndex;
                             error.ErrorPositionOnRung = rungElement.GetStartPosition(0);
                             error.ModuleType = Facility.FAC_WINDLDR;

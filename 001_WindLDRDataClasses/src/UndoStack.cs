@@ -1,4 +1,3 @@
-using WindLDR.CommonInterfaces.ActionStack;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Enums;
 namespace WindLDR.DataClasses

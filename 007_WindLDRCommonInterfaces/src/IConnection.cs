@@ -1,5 +1,4 @@
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.PLCCommunication;
 
 namespace WindLDR.CommonInterfaces
 {

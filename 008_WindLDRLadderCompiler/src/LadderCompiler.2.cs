@@ -162,7 +162,7 @@ namespace WindLDR.LadderCompiler
                         {
                             string errMsg = this.resourceManager.GetMLString("CONVERSION_ERROR_020", "The coil '{0}' is not valid for the selected PLC.");
                             errMsg = string.Format(errMsg, mnemonic.MnemonicCommand);
-                            SetErrMessage(program, rung, mnemonic, errMsg, Severity.ERROR);
+                            SetErrMessage(program, rung, mnemonic, errMsg, Severity.Error);
                             continue;
                         }
 
@@ -196,7 +196,7 @@ namespace WindLDR.LadderCompiler
                         if (instanceNo == -1)
                         {
                             string errMsg = this.resourceManager.GetMLString("UMACRO_ERROR_MSG_1", "Corresponding User-defined Macro is not defined in the project.");
-                            SetErrMessage(program, rung, mnemonic, errMsg, Severity.ERROR);
+                            SetErrMessage(program, rung, mnemonic, errMsg, Severity.Error);
                             continue;
                         }
 
@@ -205,7 +205,7 @@ namespace WindLDR.LadderCompiler
                         if (!ladderProgram.UserDefineMacroInfoList.ContainsKey(instanceNo))
                         {
                             string errMsg = this.resourceManager.GetMLString("UMACRO_USER_DEFINED_MACRO_NOT_REGISTERED_0", "User-defined Macro '{0}' is not registered.");
-                            SetErrMessage(program, rung, mnemonic, string.Format(errMsg, UserDefineMacro.ConvertToExternalNo(instanceNo)), Severity.ERROR);
+                            SetErrMessage(program, rung, mnemonic, string.Format(errMsg, UserDefineMacro.ConvertToExternalNo(instanceNo)), Severity.Error);
                             continue;
                         }
 
@@ -222,7 +222,7 @@ namespace WindLDR.LadderCompiler
                         if (userDefineMacroProgram == null)
                         {
                             string errMsg = this.resourceManager.GetMLString("UMACRO_USER_DEFINED_MACRO_NOT_REGISTERED_0", "User-defined Macro '{0}' is not registered.");
-                            SetErrMessage(program, rung, mnemonic, string.Format(errMsg, UserDefineMacro.ConvertToExternalNo(instanceNo)), Severity.ERROR);
+                            SetErrMessage(program, rung, mnemonic, string.Format(errMsg, UserDefineMacro.ConvertToExternalNo(instanceNo)), Severity.Error);
                             continue;
                         }
 
@@ -419,7 +419,7 @@ namespace WindLDR.LadderCompiler
                                         else
                                         {
                                             string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_5", "'{0}' is not configured for User-defined Macro '{1}'."), argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
-                                            SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.GetRegisterData(0), errorMsg, Severity.ERROR);
+                                            SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.GetRegisterData(0), errorMsg, Severity.Error);
                                         }
                                     }
                                 }
@@ -459,7 +459,7 @@ namespace WindLDR.LadderCompiler
                                         if (TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref newOperand) != CommonConstants.NUMBER_ONE)
                                         {
                                             string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_2", "'{0}' is invalid as '{1}' of User-defined Macro '{2}'."), mnemonicToSetOperand.Operand, argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
-                                            SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.ERROR);
+                                            SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.Error);
 
                                             mnemonicToSetOperand.Operand = string.Empty;
                                         }
@@ -483,7 +483,7 @@ namespace WindLDR.LadderCompiler
                                             if (TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref newOperand) != CommonConstants.NUMBER_ONE)
                                             {
                                                 string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_2", "'{0}' is invalid as '{1}' of User-defined Macro '{2}'."), mnemonicToSetOperand.Operand, argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
-                                                SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.ERROR);
+                                                SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.Error);
 
                                                 mnemonicToSetOperand.Operand = string.Empty;
                                             }
@@ -496,7 +496,7 @@ namespace WindLDR.LadderCompiler
                                     else
                                     {
                                         string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_5", "'{0}' is not configured for User-defined Macro '{1}'."), argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
-                                        SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.ERROR);
+                                        SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.Error);
                                     }
                                 }
                                 else if (historyMnemonicCommand[0] == "RXD" && Regex.IsMatch(mnemonicToSetOperand.Operand, "A\\d+ .+ .+"))
@@ -514,7 +514,7 @@ namespace WindLDR.LadderCompiler
                                     else
                                     {
                                         string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_5", "'{0}' is not configured for User-defined Macro '{1}'."), argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
-                                        SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.ERROR);
+                                        SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.Error);
                                     }
                                 }
                                 else if (historyMnemonicCommand[0] == "PIDA" && Regex.IsMatch(mnemonicToSetOperand.Operand, "S\\d A[\\d]+"))
@@ -544,11 +544,11 @@ namespace WindLDR.LadderCompiler
                                                 string warningMsg = string.Empty;
                                                 warningMsg += string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_2", "'{0}' is invalid as '{1}' of User-defined Macro '{2}'."), newOperand, argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
                                                 warningMsg += resourceManager.GetMLString("LEAST_ALLOCATION_NUMBER_0");
-                                                SetErrMessage(program, rung, mnemonic, warningMsg, Severity.ERROR);
+                                                SetErrMessage(program, rung, mnemonic, warningMsg, Severity.Error);
 
                                                 warningMsg = this.resourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER");
                                                 warningMsg = warningMsg.Replace("%s", "PIDA");
-                                                SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, warningMsg, Severity.ERROR);
+                                                SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, warningMsg, Severity.Error);
                                                 rung.IsModified = true;
                                             }
                                         }
@@ -558,7 +558,7 @@ namespace WindLDR.LadderCompiler
                                     else
                                     {
                                         string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_5", "'{0}' is not configured for User-defined Macro '{1}'."), argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
-                                        SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.ERROR);
+                                        SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.Error);
                                     }
                                 }
 
@@ -608,7 +608,7 @@ namespace WindLDR.LadderCompiler
 
                 bool isDuplicated = false;
                 string message = string.Empty;
-                Severity severity = Severity.ERROR;
+                Severity severity = Severity.Error;
 
                 switch (info.Mnemonic.MnemonicCommand)
                 {
@@ -651,7 +651,7 @@ namespace WindLDR.LadderCompiler
                             message = this.resourceManager.GetMLString("CONVERSION_ERROR_017");
                         }
 
-                        severity = Severity.WARNING;
+                        severity = Severity.Warning;
                         break;
                     case "TXD":
                     case "RXD":

@@ -642,7 +642,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             if (!this.IsStartDRValid() || !this.IsStartIRValid())
             {
                 IError error = new Error();
-                error.SeverityType = Severity.ERROR;
+                error.SeverityType = Severity.Error;
                 error.ModuleType = Facility.Logic;
                 string message = XMLResourceManager.Default.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER", "%s has an invalid device address.");
                 error.ErrorMessage = message.Replace("%s", XMLResourceManager.Default.GetMLString("TEMP_MODULE", "PID Module"));

@@ -4,7 +4,6 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.PLCRungProgramDependentFunctionalities;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.Enums;

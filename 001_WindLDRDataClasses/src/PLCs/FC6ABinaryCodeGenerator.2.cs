@@ -4,8 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Mnemonics;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.DataClasses.Operands;
-using WindLDR.DataClasses.Mnemonics;
 using WindLDR.CommonInterfaces.LadderCompiler;
 
 namespace WindLDR.DataClasses.PLCs

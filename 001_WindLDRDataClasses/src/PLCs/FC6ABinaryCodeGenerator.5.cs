@@ -9,7 +9,7 @@ using System.IO;
 
 namespace WindLDR.DataClasses.PLCs
 {
-    public class FC6ABinaryCodeGenerator : BinaryCodeGeneratorBase
+    public partial class FC6ABinaryCodeGenerator : BinaryCodeGeneratorBase
     {
         #region "Logging"
 

@@ -1,6 +1,6 @@
 namespace WindLDR.DataClasses.PLCs
 {
-	public class FC6ABinaryCodeGenerator : BinaryCodeGeneratorBase
+	public partial class FC6ABinaryCodeGenerator : BinaryCodeGeneratorBase
 	{
 		public override int ProcessRAMPLInstructionOperand(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, int ithCommand, System.UInt16 operationID)
 		{

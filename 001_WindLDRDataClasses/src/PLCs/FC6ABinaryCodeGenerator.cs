@@ -13,7 +13,7 @@ namespace WindLDR.DataClasses.PLCs
     /// This class handles functionalities related to binary code generation
     /// for FC6A PLCs
     /// </summary>    
-    public class FC6ABinaryCodeGenerator : BinaryCodeGeneratorBase
+    public partial class FC6ABinaryCodeGenerator : BinaryCodeGeneratorBase
     {
         #region [ Constructor and operand mancode processing ]
         private int initialOpeMode;

@@ -5,7 +5,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 
 namespace WindLDR.DataClasses.PLCs
 {
-    class MacToMnemonicFormatFunctions
+    partial class MacToMnemonicFormatFunctions
     {
         public static void ARAMPForFC6A(IMnemonicList mnemonicList, InstructionInfo instruction, ref int programAddress
                                     , ref int codeIndex, int offsetToInstCode, byte[] machineCode, PLC plc)

@@ -1,13 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WindLDR.CommonDialogs;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.GlobalUI;
 using WindLDR.MessageHandler;
 using WindLDR.CommonInterfaces.RungManagement;
 

@@ -9,7 +9,7 @@ using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.DataClasses.PLCs
 {
-    class MacToMnemonicFormatFunctions
+    partial class MacToMnemonicFormatFunctions
     {
         #region PIDD FC6A
         static int ProcessPiddFloatParameterIntoMnemonic(IMnemonicList list, byte[] machineCode, ref int returnCount, string mnemonicString, string floatFormat)

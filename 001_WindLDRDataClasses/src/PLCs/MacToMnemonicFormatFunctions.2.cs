@@ -15,7 +15,7 @@ using WindLDR.TagManager;
 
 namespace WindLDR.DataClasses.PLCs
 {
-    internal class MacToMnemonicFormatFunctions
+    internal partial class MacToMnemonicFormatFunctions
     {
         #region Email Instruction Functions
         /// <summary>

@@ -7,18 +7,10 @@ using System.Drawing;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Functions;
 using WindLDR.TagManager;
-using WindLDR.DataClasses.IOModules;
-using WindLDR.DataClasses.Messages;
-using WindLDR.DataClasses.Controls;
-using WindLDR.Message;
-using WindLDR.CommonInterfaces.Compiler;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.Hardware;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.Configuration;
 // PLC COMMON
 #endregion
 
@@ -29,7 +21,7 @@ namespace WindLDR.DataClasses.PLCs
     /// and codeIndex past the bytes consumed. Each entry's MachineCodeBytes is how many bytes it
     /// accounts for in the listing.
     /// </summary>
-    internal class MacToMnemonicFormatFunctions
+    internal partial class MacToMnemonicFormatFunctions
     {
         /// <summary>
         /// Decodes the jog control instruction. Unlike the other decoders, it walks machineCode

@@ -11,7 +11,7 @@ using WindLDR.TagManager;
 
 namespace WindLDR.DataClasses.PLCs
 {
-    class MacToMnemonicFormatFunctions
+    partial class MacToMnemonicFormatFunctions
     {
         /// <summary>
         /// Decodes a weekly timer instruction. The layout is the opcode, three operands, a

@@ -2,13 +2,11 @@ using System;
 using System.Drawing;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.TagClasses;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
 
-using WindLDR.DataConverter;
 
 namespace WindLDR.DataClasses.PLCs
 {

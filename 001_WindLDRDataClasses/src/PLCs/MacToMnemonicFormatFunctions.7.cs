@@ -8,7 +8,7 @@ namespace WindLDR.DataClasses.PLCs
   using WindLDR.CommonInterfaces.LadderCompiler;
   using WindLDR.CommonInterfaces.RungManagement;
 
-  internal class MacToMnemonicFormatFunctions
+  internal partial class MacToMnemonicFormatFunctions
   {
     #region Added
     /// <summary>

@@ -9,7 +9,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.SymbolManager;
 using WLRNV4CommonDialog.BACNet.Interface;
 using WLRNV4CommonDialog.EIP.Interface;
 using WLRNV4CommonDialog.MQTT.Interface;

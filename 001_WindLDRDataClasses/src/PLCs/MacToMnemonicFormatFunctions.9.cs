@@ -2,7 +2,6 @@ namespace WindLDR.DataClasses.PLCs
 {
     using System;
     using WindLDR.CommonInterfaces.LadderCompiler;
-    using WindLDR.Globals.Formatters;
     using WindLDR.Globals.Enums;
     using System.Drawing;
     using WindLDR.CommonInterfaces.RungManagement;

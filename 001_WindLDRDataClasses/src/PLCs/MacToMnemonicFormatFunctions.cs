@@ -16,7 +16,7 @@ namespace WindLDR.DataClasses.PLCs
     /// one appends rows to the mnemonic list and advances programAddress and codeIndex by the bytes
     /// it used.
     /// </summary>
-    class MacToMnemonicFormatFunctions
+    partial class MacToMnemonicFormatFunctions
     {
         #region Constants
 

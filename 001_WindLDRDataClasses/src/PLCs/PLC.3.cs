@@ -9,31 +9,19 @@ namespace WindLDR.DataClasses.PLCs
     using WindLDR;
     using WindLDR.CommonExceptions;
     using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.ProjectManagement;
-    using WindLDR.CommonInterfaces.PropertyInspector;
     using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.SymbolManagement;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ConfigurationManagement;
-    using WindLDR.Conversion;
     using WindLDR.DataClasses;
     using WindLDR.DataClasses.Instructions;
     using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-    using WindLDR.DataClasses.Instructions.Timers;
     using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
     using WindLDR.Globals;
-    using WindLDR.Globals.DataClasses;
-    using WindLDR.Globals.Downloads;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using WindLDR.Globals.ITFile;
-    using WindLDR.Globals.OpCodesNT;
     using WindLDR.Globals.PLCTypeDependentFunctionalities;
     using WindLDR.Globals.ResourceManagement;
-    using WindLDR.Globals.ScriptManager;
-    using WindLDR.Globals.TouchServer;
     using WindLDR.MessageHandler;
-    using WindLDR.UserControls.Instructions;
 
     public partial class PLC : IPlc
     {
@@ -318,7 +306,7 @@ namespace WindLDR.DataClasses.PLCs
                             compatibleError.ErrorPositionOnRung = rungElement.StartPosition;
                             compatibleError.ErrorHelpId = 0x4d;
                             compatibleError.RungElementID = rungElement.ID;
-                            compatibleError.SeverityType = Severity.WARNING;
+                            compatibleError.SeverityType = Severity.Warning;
                             MessageHandler.GetCurrentMessageList().AddMessage(compatibleError);
                             isValid = false;
                         }
@@ -409,7 +397,7 @@ namespace WindLDR.DataClasses.PLCs
                             compatibleError.ErrorPositionOnRung = rungElement.StartPosition;
                             compatibleError.ErrorHelpId = 0x4d;
                             compatibleError.RungElementID = rungElement.ID;
-                            compatibleError.SeverityType = Severity.WARNING;
+                            compatibleError.SeverityType = Severity.Warning;
                             MessageHandler.GetCurrentMessageList().AddMessage(compatibleError);
                             isValid = false;
                         }
@@ -603,7 +591,7 @@ namespace WindLDR.DataClasses.PLCs
                         outputError.ErrorPositionOnRung = rungElement.StartPosition;
                         outputError.ErrorHelpId = 0x4d;
                         outputError.RungElementID = rungElement.ID;
-                        outputError.SeverityType = Severity.WARNING;
+                        outputError.SeverityType = Severity.Warning;
                         MessageHandler.GetCurrentMessageList().AddMessage(outputError);
                         isValid = false;
                     }
@@ -627,7 +615,7 @@ namespace WindLDR.DataClasses.PLCs
                         alarmError.ErrorPositionOnRung = rungElement.StartPosition;
                         alarmError.ErrorHelpId = 0x4d;
                         alarmError.RungElementID = rungElement.ID;
-                        alarmError.SeverityType = Severity.WARNING;
+                        alarmError.SeverityType = Severity.Warning;
                         MessageHandler.GetCurrentMessageList().AddMessage(alarmError);
                         isValid = false;
                     }
@@ -653,7 +641,7 @@ namespace WindLDR.DataClasses.PLCs
                             ptcError.ErrorPositionOnRung = rungElement.StartPosition;
                             ptcError.ErrorHelpId = 0x4d;
                             ptcError.RungElementID = rungElement.ID;
-                            ptcError.SeverityType = Severity.WARNING;
+                            ptcError.SeverityType = Severity.Warning;
                             MessageHandler.GetCurrentMessageList().AddMessage(ptcError);
                             isValid = false;
                         }
@@ -693,7 +681,7 @@ namespace WindLDR.DataClasses.PLCs
                             compatibleError.ErrorPositionOnRung = rungElement.StartPosition;
                             compatibleError.ErrorHelpId = 0x4d;
                             compatibleError.RungElementID = rungElement.ID;
-                            compatibleError.SeverityType = Severity.WARNING;
+                            compatibleError.SeverityType = Severity.Warning;
                             MessageHandler.GetCurrentMessageList().AddMessage(compatibleError);
                             isValid = false;
                         }
@@ -820,7 +808,7 @@ namespace WindLDR.DataClasses.PLCs
                             compatibleError.ErrorPositionOnRung = rungElement.StartPosition;
                             compatibleError.ErrorHelpId = 0x4d;
                             compatibleError.RungElementID = rungElement.ID;
-                            compatibleError.SeverityType = Severity.WARNING;
+                            compatibleError.SeverityType = Severity.Warning;
                             MessageHandler.GetCurrentMessageList().AddMessage(compatibleError);
                             isValid = false;
                         }
@@ -933,7 +921,7 @@ namespace WindLDR.DataClasses.PLCs
                         ptcError.ErrorPositionOnRung = rungElement.StartPosition;
                         ptcError.ErrorHelpId = 0x4d;
                         ptcError.RungElementID = rungElement.ID;
-                        ptcError.SeverityType = Severity.WARNING;
+                        ptcError.SeverityType = Severity.Warning;
                         MessageHandler.GetCurrentMessageList().AddMessage(ptcError);
                         isValid = false;
                     }
@@ -1106,7 +1094,7 @@ namespace WindLDR.DataClasses.PLCs
                         outputError.ErrorPositionOnRung = rungElement.StartPosition;
                         outputError.ErrorHelpId = 0x4d;
                         outputError.RungElementID = rungElement.ID;
-                        outputError.SeverityType = Severity.WARNING;
+                        outputError.SeverityType = Severity.Warning;
                         MessageHandler.GetCurrentMessageList().AddMessage(outputError);
                         isValid = false;
                     }
@@ -1128,7 +1116,7 @@ namespace WindLDR.DataClasses.PLCs
                         alarmError.ErrorPositionOnRung = rungElement.StartPosition;
                         alarmError.ErrorHelpId = 0x4d;
                         alarmError.RungElementID = rungElement.ID;
-                        alarmError.SeverityType = Severity.WARNING;
+                        alarmError.SeverityType = Severity.Warning;
                         MessageHandler.GetCurrentMessageList().AddMessage(alarmError);
                         isValid = false;
                     }
@@ -1154,7 +1142,7 @@ namespace WindLDR.DataClasses.PLCs
                         macroError.ErrorMessage = errorMsg;
                         macroError.ErrorHelpId = 0x4d;
                         macroError.RungElementID = rungElement.ID;
-                        macroError.SeverityType = Severity.WARNING;
+                        macroError.SeverityType = Severity.Warning;
                         MessageHandler.GetCurrentMessageList().AddMessage(macroError);
                         isValid = false;
                     }
@@ -1171,7 +1159,7 @@ namespace WindLDR.DataClasses.PLCs
                     conversionError.ErrorMessage = errorMsg;
                     conversionError.ErrorHelpId = 0x4d;
                     conversionError.RungElementID = rungElement.ID;
-                    conversionError.SeverityType = Severity.WARNING;
+                    conversionError.SeverityType = Severity.Warning;
                     MessageHandler.GetCurrentMessageList().AddMessage(conversionError);
                     isValid = false;
                 }
@@ -1192,7 +1180,7 @@ namespace WindLDR.DataClasses.PLCs
                     invalidCoilError.ErrorMessage = errorMsg;
                     invalidCoilError.ErrorHelpId = 0x4d;
                     invalidCoilError.RungElementID = rungElement.ID;
-                    invalidCoilError.SeverityType = Severity.WARNING;
+                    invalidCoilError.SeverityType = Severity.Warning;
                     MessageHandler.GetCurrentMessageList().AddMessage(invalidCoilError);
                     isValid = false;
                 }

@@ -21,12 +21,8 @@ namespace WindLDR.DataClasses.PLCs
     /// This class maintains all common information which intelligence allows to be common
     /// for all ilicon plcs.
     /// </summary>
-    public class PLC : IPlc
+    public partial class PLC : IPlc
     {
-        protected int nextSotNumber;
-        protected byte[] programHeader;
-        private XMLResourceManager resourceManager = GlobalFunctions.GetResourceManager();
-        protected ISymbolTable m_SymbolTable;
         #region Private Functions
 
         private bool ShowErrorMessage(string programName, int programID, IRungElement rungElement, int startAddress, bool result, int comPortCount)

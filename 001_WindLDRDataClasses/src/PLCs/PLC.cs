@@ -4,7 +4,6 @@ using System.Linq;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
-using WindLDR.Resources;
 
 using WLRNGetResMgrInstance = WindLDR.Globals.ResourceManagement.XMLResourceManager;
 using WindLDR.CommonInterfaces;

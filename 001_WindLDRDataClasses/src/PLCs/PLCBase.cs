@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DataClasses.RungALDElements;
 
 namespace WindLDR.DataClasses.PLCs
 {

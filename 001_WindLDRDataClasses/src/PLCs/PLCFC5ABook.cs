@@ -14,10 +14,8 @@ namespace WindLDR.DataClasses.PLCs
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.ConfigurationManagement;
-    using WindLDR.DataClasses.Instructions.CoreInstructions;
     using WindLDR.DataClasses.Instructions.MacroInstructions;
     using WindLDR.DataClasses.Online;
-    using WindLDR.DataClasses.Operands;
     using WindLDR.Globals;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.KnowledgeBase;
 namespace WindLDR.CommonInterfaces.MonitorSimulationManager
 {
     /// <summary>

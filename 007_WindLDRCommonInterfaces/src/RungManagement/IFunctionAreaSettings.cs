@@ -4,6 +4,7 @@ using CommonInterfaces;
 using TCE.ICore.Interfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WLRNV4CommonDialog.MQTT.Interface;
 

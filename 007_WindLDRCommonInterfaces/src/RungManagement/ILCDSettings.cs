@@ -1,4 +1,5 @@
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.CommonInterfaces.RungManagement
 {

@@ -6,7 +6,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Structures;
 using System.Windows.Forms;
 namespace WindLDR.CommonInterfaces.RungManagement

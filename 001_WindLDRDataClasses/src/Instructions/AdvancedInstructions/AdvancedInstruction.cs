@@ -8,13 +8,9 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
-using WindLDR.MessageManager.LogicalErrors;
-using WindLDR.DataClasses.Instructions.InstructionWrappers;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

@@ -6,16 +6,13 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.DataClasses.Instructions;
-using WindLDR.CommonInterfaces.Events;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 using WindLDR.LadderCompiler;
-using WindLDR.MessageManager.LogicalErrors;
 using CommonResources.Images;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.Protected;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;

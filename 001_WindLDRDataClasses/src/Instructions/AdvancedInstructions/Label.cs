@@ -5,11 +5,9 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
-using WindLDR.MessageManager.LogicalErrors;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

@@ -1,21 +1,11 @@
-using WindLDR.BitCommon;
-using WindLDR.CommonInterfaces.DataAccess;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Constants;
-using WindLDR.DataClasses.IndirectDevices;
 using WindLDR.DataClasses.Instructions;
-using WindLDR.DataClasses.LadCom;
-using WindLDR.DataClasses.Monitoring;
 using WindLDR.DataClasses.Online;
-using WindLDR.DataClasses.TagManager;
-using WindLDR.Environment;
-using WindLDR.ExceptionHandling;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
-using WindLDR.Symbols;
 
 using System;
 using System.Drawing;

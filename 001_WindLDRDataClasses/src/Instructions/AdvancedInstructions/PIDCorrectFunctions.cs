@@ -1,12 +1,9 @@
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.Validation;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.DataClasses.Graphics;
-using WindLDR.CommonInterfaces.FBD;
 using TCE.ICore;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using WindLDR.CommonInterfaces.DataAccess;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Console;
-using WindLDR.DataClasses.LadCom;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
-using WindLDR.ExceptionHandling;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;

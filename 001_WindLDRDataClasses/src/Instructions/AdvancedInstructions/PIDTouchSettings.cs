@@ -1,20 +1,13 @@
 using System;
 using CommonInterfaces;
-using WindLDR.DataClasses.LadCom;
-using WindLDR.ExceptionHandling;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Environment;
 using WindLDR.DataClasses.Instructions;
-using WindLDR.CommonInterfaces.DataAccess;
 using WindLDR.DataClasses.Online;
 
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.BitCommon;
-using WindLDR.DataClasses.Monitoring;
-using WindLDR.DataClasses.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

@@ -6,7 +6,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.Structures.CrossReference;
 using WindLDR.CommonInterfaces.RungManagement;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions

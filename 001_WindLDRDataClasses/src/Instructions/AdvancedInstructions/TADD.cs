@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.Protected;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;

@@ -8,7 +8,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions;
 

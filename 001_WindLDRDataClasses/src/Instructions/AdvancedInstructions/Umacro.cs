@@ -14,7 +14,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.TagManager;
 using WindLDR.MessageHandler;
 using System.Linq;
-using WindLDR.DataClasses.GeneratingMachineCode;
 
 
 

@@ -6,14 +6,11 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 using WindLDR.LadderCompiler;
-using WindLDR.CommonInterfaces.Events;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.DataClasses.Instructions.InstructionWrappers;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

@@ -5,7 +5,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.CommonClasses;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 

@@ -2,21 +2,15 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using WindLDR.CommonInterfaces.InstructionClasses;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.Engineering.ProjectMemoryAllocation;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
-using WindLDR.DataClasses.Instructions.BoxElements;
-using WindLDR.DataClasses.Instructions.CoilElements;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Structures;
-using WindLDR.UserControls.InputDialogs;
 using WindLDR.DataClasses.Online;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions

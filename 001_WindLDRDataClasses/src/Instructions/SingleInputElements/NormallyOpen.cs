@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.DataClasses.SingleInputElements;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;

@@ -6,7 +6,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using System.IO;
 using WindLDR.Globals.Functions;
-using WindLDR.DataClasses.UpdateFAS.M1500;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings

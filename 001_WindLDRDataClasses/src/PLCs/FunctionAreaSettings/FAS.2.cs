@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using WindLDR.Globals.FunctionalitiesManagement.FunctionalityHandling;
-using WindLDR.Globals.Resources;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.ConfigurationManagement;
@@ -10,11 +8,8 @@ using global::CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Network;
-using WindLDR.SystemAccess;
 using TCfgIO;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.WinIecVariableManagement;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings 
 {

@@ -7,10 +7,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Utility.Logger;
-using WindLDR.Globals.Utility;
 using WindLDR.Globals.Constants;
-using CommonClasses.Properties;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

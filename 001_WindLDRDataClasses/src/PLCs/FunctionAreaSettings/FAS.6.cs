@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.DataClasses.RungManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;

@@ -11,25 +11,14 @@ using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
 using CommonInterfaces;
 using WindLDR.TagManager;
-using WindLDR.FileHandlingInterfaces;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.RungManagement;
-using WindLDR.DataClasses.CommunicationManager;
-using WindLDR.DataClasses.Project_File_Operations;
-using WindLDR.CommonInterfaces.WindLDRConfiguration;
-using WindLDR.ErrorManagement;
 using TCE.ICore.Interfaces;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.DataClasses.PLCs.CommMaintenancePacket;
-using WindLDR.DataClasses.PLCs.FA3S.Remote;
-using WindLDR.CommonInterfaces.Comments;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

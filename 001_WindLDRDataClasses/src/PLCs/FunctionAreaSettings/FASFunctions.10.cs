@@ -1,29 +1,11 @@
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
 	using CommonExceptions;
-	using CommonInterfaces.LDMonitorData;
-	using CommonInterfaces.LdrNvFiles;
-	using CommonInterfaces.OperandLibrary;
-	using CommonInterfaces.PLCFamily;
 	using CommonInterfaces.RungManagement;
 	using DataClasses.ExpansionModules;
-	using FBDCommonInterfaces;
-	using Globals.DependentFunctionalities;
-	using Globals.DeviceIdentification;
-	using Globals.DSTSettingsDialog;
 	using Globals.Enums;
 	using Globals.Functions;
-	using Globals.GraphicsHelpers;
-	using Globals.HMI;
-	using Globals.IBFDR;
-	using Globals.InternetProtocol;
-	using Globals.MemoryDeviceSettings;
 	using Globals.PLCTypeDependentFunctionalities;
-	using Globals.PLCTypeList;
-	using Globals.SemanticVersioning;
-	using Globals.SmtpClientForSending;
-	using Globals.TXTextControlInfo;
-	using Globals.VisualSetting;
 	using MessageHandler;
 	using System;
 	using System.Linq;

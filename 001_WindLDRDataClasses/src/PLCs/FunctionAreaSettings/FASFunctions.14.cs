@@ -6,9 +6,7 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Resources;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings

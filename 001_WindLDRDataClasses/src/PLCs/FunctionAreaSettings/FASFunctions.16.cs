@@ -1,5 +1,4 @@
 using System;
-using WindLDR.DataClasses.PLCs.Settings;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.TagManager;
@@ -7,7 +6,7 @@ using WindLDR.DataClasses.Instructions.MacroInstructions;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
-    public class FASFunctions 
+    public partial class FASFunctions 
     {
         /// <summary>
         /// Works out the signal/data kind, the data type and the min/max range for one channel from

@@ -3,18 +3,13 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
-using WindLDR.Controls;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
-using WindLDR.DataClasses.HMIModules;
-using FBDCommonInterfaces;
-using FBDCommonInterfaces.ConfigurationManagement;
 using static FBDCommonInterfaces.HMIExceptions;
 using CommonInterfaces;
-using WindLDR.UQFTypes;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

@@ -7,7 +7,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.DataClasses.ExpansionModules;
     using WindLDR.Globals;
-    using WindLDR.Globals.Classes;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;

@@ -3,10 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.GlobalConstants;
-using WindLDR.CommonInterfaces.BaseFieldManagement.FieldBoundries;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.VariableManagement;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

@@ -7,7 +7,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 
 public partial class FASFunctions
 {
-    private XMLResourceManager xmlResourceManager;
 
     /// <summary>
     /// Converts FC6A brick settings to an FC5A brick by discarding them.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.MessageHandler.ExceptionHandling;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Constants;

@@ -7,27 +7,16 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CommonInterfaces;
-using TagManager.DataTypes;
-using TagManager.Interfaces;
-using WindLDR.Globals.DataClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.DataClasses.CommunicationAreaSettings;
-using WindLDR.DataClasses.PLCs.RungClasses;
-using WindLDR.DataClasses.PLCs.RungClasses.RungColumns;
-using WindLDR.FBD;
-using WindLDR.FBD.Interfaces;
-using WindLDR.FBD.XMLClasses;
-using WindLDR.MessageHandler.Functions;
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using XMLStandardNew;
 using System.Text;
-using FBDCommonInterfaces;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

@@ -1,6 +1,5 @@
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
-    using WindLDR.DataClasses.PLCs.ConnectionSettings;
     using static WindLDR.DataClasses.PLCs.ConnectionSettings.ConnectionSettings;
 
     /// <summary>

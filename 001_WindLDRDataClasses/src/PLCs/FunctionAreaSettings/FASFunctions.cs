@@ -5,11 +5,8 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DataClasses.PLCs.PLCOperands;
 using WindLDR.Globals;
-using WindLDR.Globals.Comparator;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.PLCModels;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.UserControls;
 

@@ -10,11 +10,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonExceptions;
 using WindLDR.MessageHandler;
-using WindLDR.Globals.Classes;
-using WindLDR.DataClasses.IdentityApplication;
-using WindLDR.Globals.GUIEvents;
-using WindLDR.Globals.PLCType.PLCType.FC6A;
-using WindLDR.DataClasses.Instructions.FCConfigurationDataSettings;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 

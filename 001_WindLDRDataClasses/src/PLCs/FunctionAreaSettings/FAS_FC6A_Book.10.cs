@@ -4,7 +4,6 @@ using CommonInterfaces;
 
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.DataClasses.PLCs.PortCommunicationSettings;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
@@ -13,7 +12,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     /// port, of expansion modules across up to 11 nodes, and of BACnet/IP settings between the
     /// project and the program read back from the controller.
     /// </summary>
-    public class FAS_FC6A_Book : FAS_FC6A, IFASforExpansionModule
+    public partial class FAS_FC6A_Book : FAS_FC6A, IFASforExpansionModule
     {
         /// <summary>
         /// 1つのノードが持つモジュールの数
@@ -21,33 +20,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         protected const int maxModuleNumOfOneNode = 15;
 
-        /// <summary>
-        /// Settings for the second Ethernet port. Each is expected to hold 4 bytes. Any other
-        /// length, or null, appears as an empty string in the comparison.
-        /// </summary>
-        public byte[] Network2IpAddress { get; set; }
-
-        public byte[] Network2SubnetMask
-        {
-            get; set;
-
-        }
-
-        public byte[] Network2DefaultGateway
-        {
-            get; set;
-        }
-
-        public byte[] Network2PrimaryDns
-        {
-            get;
-            set;
-        }
-        public byte[] Network2SecondaryDns
-        {
-            get;
-            set;
-        }
 
         /// <summary>
         /// Adds an "Ethernet Port 2" node under CompareFASResult. It holds network settings, the

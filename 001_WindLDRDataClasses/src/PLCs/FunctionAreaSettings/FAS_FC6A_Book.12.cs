@@ -1,12 +1,7 @@
-extern alias GLOBALS;
 using System;
 using System.Xml.Serialization;
 using WindLDR.CommonInterfaces;
-using WindLDR.Globals.FunctionalSafetyManagement;
-using WindLDR.Globals.MemoryOperations;
 using WindLDR.Globals.ResourceManagement;
-using GLOBALS::WindLDR.Globals.SettingsManagement;
-using GLOBALS::WindLDR.Globals.VariableMemoryManagement;
 using WLRNV4CommonDialog.BACNet;
 using WLRNV4CommonDialog.BACNet.DataClasses;
 using WLRNV4CommonDialog.Constants;

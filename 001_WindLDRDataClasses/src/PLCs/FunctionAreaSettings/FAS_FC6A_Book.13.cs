@@ -3,7 +3,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.PLCTransferBase;
 using WLRNV4CommonDialog.BACNet.DataClasses;
 using WLRNV4CommonDialog.Constants;
 
@@ -11,7 +10,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
     public partial class FAS_FC6A_Book : FAS_FC6A, IFASforExpansionModule
     {
-        private Func<String, String> GetMLString = null;
 
         #region For Comparing
         #region CompareBACnetIPBinaryInputObject

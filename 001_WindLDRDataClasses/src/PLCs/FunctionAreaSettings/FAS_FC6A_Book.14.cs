@@ -1,15 +1,10 @@
 using System;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.PropertyManagement;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.HCMI.DataClasses.PLCs.PLCTable;
-using WindLDR.HCMI.DataClasses.PLCs.TopServerDefinition;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.TagManager.GLOBAL;
 using WLRNV4CommonDialog.EIP.DataClasses;
 using WLRNV4CommonDialog.BACNet.DataClasses;
 using WLRNV4CommonDialog.Constants;
-using WindLDR.BACnet.BACnetCommon;
 using WindLDR.ConfigurationManagement;
 
 

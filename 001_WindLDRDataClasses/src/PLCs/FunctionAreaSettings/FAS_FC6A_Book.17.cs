@@ -5,15 +5,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.PLCManagement;
-using WindLDR.PLCs.DataClasses.PLCs;
-using WindLDR.PLCs.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.PLCs.DataClasses.PLCs.PLCSupportFunctions;
-using WindLDR.PLCs.HardwareSettings.FC6A;
-using WindLDR.PLCs.HardwareSettings.FC6A.Device;
-using WindLDR.PLCs.HardwareSettings.FC6A.Memory;
-using WindLDR.PLCs.UIs.Message;
-using WindLDR.PLCs.UIs.Utilities;
 using WLRNV4CommonDialog.MQTT.DataClasses;
 using WLRNV4CommonDialog.Print;
 

@@ -11,40 +11,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.DataClasses.ExpansionModules;
-    using WindLDR.MCProtocolClient.DataClasses;
-    using WindLDR.CommonInterfaces.Mqtt;
     #endregion Using Directives
 
 
-    public class FAS_FC6A_Book : FAS_FC6A, IFASforExpansionModule
+    public partial class FAS_FC6A_Book : FAS_FC6A, IFASforExpansionModule
     {
         #region Fields
 
-        /// <summary>
-        /// 15 matches the largest value that the 4-bit module count in a Modbus entry can hold.
-        /// </summary>
-        protected const int maxModuleNumOfOneNode = 15;
-        private Func<string, string> GetMLString;
         #endregion
 
         #region Public Properties
 
-        public bool WSSOption_RequireUsernamePassBeforeCGIForCPU { get; set; }
-        public bool WSSSSLTLS_EnableSSLTLS { get; set; }
 
-        /// <summary>
-        /// Network setting 2
-        /// 1byte
-        /// bit0: Acquire IP address automatically
-        /// bit1: Enable HTTP
-        /// bit2:
-        /// bit3:
-        /// bit4: View Mode(ViewMode)
-        /// bit5: Control Mode
-        /// bit6: Monitor Server Administrator
-        /// bit7: Data Monitor
-        /// </summary>
-        public byte Network2Option { get; set; }
 
         #endregion
 

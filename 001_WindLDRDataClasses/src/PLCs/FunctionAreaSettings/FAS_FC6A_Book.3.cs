@@ -4,13 +4,9 @@ using WindLDR.Globals.Functions;
 using WindLDR.DialogManager;
 using WindLDR.UserControls;
 using WindLDR.MessageHandler;
-using WindLDR.DataClasses.FASBlockClasses;
 using System.Text;
 using System.Globalization;
 using WindLDR.Globals.Enums;
-using WindLDR.CompilerInterface;
-using FBD.CommonInterfaces.EventClasses;
-using FBD.CommonInterfaces.ControlInterfaces;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

@@ -1,30 +1,12 @@
 using System;
-using CommonInterfaces.CommonControls;
-using CommonInterfaces.Controls;
-using CommonInterfaces.RungManagement;
-using ICore;
+using WindLDR.CommonInterfaces.RungManagement;
 using TCE.ICore;
-using WindLDR.CommonInterfaces.ControlServices;
-using WindLDR.CommonInterfaces.DataClasses_Common;
-using WindLDR.CommonInterfaces.DataManagement;
-using WindLDR.CommonInterfaces.PLCs.Commands_Responses;
-using WindLDR.CommonInterfaces.RungEditor.Controls;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.Commands_Responses;
-using WindLDR.DataClasses.Commands_Responses.FC;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.UserControls;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Enums.FC6A_PLC;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
-using WindLDR.Globals.RungControls;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.Common;
 using System.Linq;
-using WindLDR.Globals.Class;
-using WindLDR.CommonInterfaces.BuildMicroForFC6AandFc6A_S;
-using WindLDR.Globals.Commands_Responses.Feeder;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

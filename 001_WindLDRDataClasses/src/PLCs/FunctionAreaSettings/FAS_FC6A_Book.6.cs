@@ -4,7 +4,7 @@ using System.Collections;
 using CommonInterfaces;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
-using ConfigurationManagement;
+using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Functions;
 

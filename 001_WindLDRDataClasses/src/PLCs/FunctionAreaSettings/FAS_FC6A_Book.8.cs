@@ -1,13 +1,10 @@
 using System;
-using CommonExceptions;
+using WindLDR.CommonExceptions;
 using CommonInterfaces;
-using UserControls;
+using WindLDR.UserControls;
 using CommonClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Line.StructuredTexts;
-using WindLDR.ProgramEditor.Information;
-using WindLDR.ProgramEditor;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WLRNV4.CommonDialog.HMIErrorLogDialog.DataClasses;
 using WLRNV4.CommonDialog.HMIErrorLogDialog.Classes;
@@ -15,10 +12,6 @@ using WLRNV4CommonDialog.BACNet.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WLRNV4CommonDialog.MQTT.DataClasses;
 using WLRNV4CommonDialog.MQTT.Interface;
-using WindLDR.DataClasses.WindLDRModuleGroup.ModuleTable;
-using WindLDR.DataClasses.PLCs.Information;
-using WindLDR.TagManager.Information;
-using WindLDR.TagManager.Tag;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

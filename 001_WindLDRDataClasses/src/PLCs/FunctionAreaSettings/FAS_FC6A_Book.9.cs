@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.FBDCommonInterfaces;
 using WindLDR.Globals;
-using WindLDR.Globals.DataClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.MessageHandler;
-using WindLDR.PrimitiveClasses;
-using WindLDR.Properties;
-using WindLDR.RegComments;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces;
 
@@ -18,89 +13,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     /// <summary>
     /// FC6A(Book) 特有のFunctionAreaSetting
     /// </summary>
-    public class FAS_FC6A_Book : FAS_FC6A, IFASforExpansionModule
+    public partial class FAS_FC6A_Book : FAS_FC6A, IFASforExpansionModule
     {
-        Func<string, string> GetMLString;
-
-        /// <summary>
-        /// MQTT 機能を有効にする
-        /// </summary>
-        public bool EnableMQTT { get; set; }
-
-        /// <summary>
-        /// CGIの使用に於いてﾕｰｻﾞ名とﾊﾟｽﾜｰﾄﾞを入力後にしか使用できない（権限ﾛｸﾞｲﾝ無効機能）
-        /// </summary>
-        /// <remarks>
-        /// t_weba_part1_dataの1byte目の4bit目
-        /// </remarks>
-        public bool WSSOption_RequireUsernamePassBeforeCGIForCPU { get; set; }
-
-        /// <summary>
-        /// 自己署名証明書を,Webｻｰﾊﾞ画面のHTTPS通信暗号化時に使用
-        /// </summary>
-        /// <remarks>
-        /// t_weba_part1_dataの1byte目の2bit目
-        /// SDカード上のデータではこのbitはreservedになる
-        /// </remarks>
-        public bool WSSSSLTLS_UseEmbeddedSelfSignedCertPrivateKey { get; set; }
-        
-        /// <summary>
-        /// 保存場所がSDカード上を使用可能にするか
-        /// </summary>
-        /// <remarks>
-        /// t_weba_part1_dataの1byte目の1bit目
-        /// SDカード上のデータではこのbitはreservedになる
-        /// </remarks>
-        public bool WSSSSLTLS_SaveLocation { get; set; }
-
-        /// <summary>
-        ///  Webｻｰﾊﾞの暗号化通信(SSL/TLS)を有効にするか
-        /// </summary>
-        /// <remarks>
-        /// t_weba_part1_dataの1byte目の0bit目
-        /// </remarks>
-        public bool WSSSSLTLS_EnableSSLTLS { get; set; }
-
-        /// <summary>
-        /// FTPクライアント機能を使用する
-        /// </summary>
-        public bool EnableFTPClient { get; set; }
-
-        /// <summary>
-        /// FTPサーバの通信のタイムアウト値を使用する
-        /// </summary>
-        public uint TimeoutFTPServer { get; set; }
-
-        /// <summary>
-        /// FTPサーバの通信で暗号化通信を使用する
-        /// </summary>
-        public bool EnableSSLFTPServer { get; set; }
-
-        /// <summary>
-        /// FTPサーバを有効にするかどうか
-        /// </summary>
-        public bool EnableFTPServer { get; set; }
-
-        /// <summary>
-        /// データレジスタモニタを有効にするかどうか
-        /// </summary>
-        public bool EnableDataRegisterMonitoringCPU { get; set; }
-
-        /// <summary>
-        /// WebブラウザからWebサーバーへの要求間隔
-        /// </summary>
-        public int MonitoringIntervalCPU { get; set; }
-
-        /// <summary>
-        /// リダイレクト先
-        /// </summary>
-        public string RedirectLocationCPU { get; set; }
-        
-        /// <summary>
-        /// ロギングトレンド監視のWebブラウザからWebサーバーへの要求間隔を使用する
-        /// </summary>
-        public int TrendMonitorIntervalCPU{ get; set; }
-
         /// <summary>
         /// Ethernet Port 1 Setting
         /// </summary>

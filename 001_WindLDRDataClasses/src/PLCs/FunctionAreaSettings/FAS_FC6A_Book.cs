@@ -26,7 +26,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public const int StartAddressOfExpansionModuleSettings = 1608;
         #endregion //Constant declaration
 
-        protected const int maxModuleNumOfOneNode = 15;
 
         /// <summary>
         /// The HMI module's e-mail block starts here, 220 bytes after the CPU e-mail block at

@@ -13,7 +13,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.ConfigurationManagement;
 
-using WindLDR.DataClasses.CommunicationManager;
 using WindLDR.MessageHandler;
 using TCE.ICore.Interfaces;
 using WLRNV4CommonDialog.MQTT.Interface;

@@ -10,9 +10,7 @@
 
 using System;
 
-using WindLDR.VersionUpdate;
 using WindLDR.Globals;
-using WindLDR.Globals.ObjectModels;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.Functions;
 

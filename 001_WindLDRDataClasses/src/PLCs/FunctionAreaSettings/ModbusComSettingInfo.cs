@@ -6,7 +6,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.ObjectModels;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
 using WindLDR.DataClasses.Online;

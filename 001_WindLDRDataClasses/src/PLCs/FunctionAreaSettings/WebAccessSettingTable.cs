@@ -6,7 +6,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Functions;
 using System;
 using System.Linq;
-using WindLDR.Globals.UniversalConstants;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {

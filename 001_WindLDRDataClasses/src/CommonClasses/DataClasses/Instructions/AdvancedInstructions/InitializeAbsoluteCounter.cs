@@ -8,7 +8,6 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Globals.LadderElement.LibaryElementNames;
 using WindLDR.Globals.Constants;
 
 namespace CommonClasses.DataClasses.Instructions.AdvancedInstructions

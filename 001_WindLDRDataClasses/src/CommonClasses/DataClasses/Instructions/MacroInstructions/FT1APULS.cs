@@ -3,13 +3,13 @@ using System.Drawing;
 using System.Collections.Generic;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.PLCStructure;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using System.Linq;
 

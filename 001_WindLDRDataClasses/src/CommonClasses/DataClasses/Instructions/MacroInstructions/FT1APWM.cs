@@ -6,7 +6,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.LadderElement.LibaryElementNames;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Structures;
