@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CommonInterfaces;
-using VELRELIN.WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces.CommunicationManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;

@@ -1,0 +1,1179 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.DataClasses.Instructions;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Structures;
+using WindLDR.Globals.WindLDROptions;
+
+namespace WindLDR.DataClasses
+{
+    /// <summary>
+    /// One rung of a ladder program: a grid of ladder lines and columns holding rung elements.
+    /// Every element runs from its start node to its end node of the grid; a vertical line has the
+    /// same column at both ends, any other element (contact, coil, horizontal line, box) stays on
+    /// the line of its start node.
+    /// </summary>
+    public class Rung : IRung
+    {
+        #region Member variables
+
+        private List<IRungElement> rungElementList = new List<IRungElement>();
+        private Size rungSize = new Size(1, 1);
+        private long startPixel;
+        private IMnemonicList mnemonicList = new MnemonicList();
+        private bool isRungSelected;
+        private bool isRungPartSelected;
+        private bool isRungCommented;
+        private bool isRPRFixed;
+        private int rprColumnNo;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Creates an empty rung of one ladder line with the given index in its program.
+        /// </summary>
+        public Rung(int rungIndex)
+        {
+            this.RungIndex = rungIndex;
+            this.RungComment = string.Empty;
+            this.IsModified = true;
+        }
+
+        #endregion
+
+        #region Factory
+
+        /// <summary>
+        /// Builds a new rung element of the given coil type at the given cell. Its width comes from
+        /// the coil type's instruction definition when the element is placed.
+        /// </summary>
+        public static IRungElement NewRungElementFromCoilType(int coilType, Point startPosition, ISymbolTable symbolTable)
+        {
+            RungElement rungElement = new RungElement(startPosition);
+            rungElement.SetCoilType(coilType);
+            return rungElement;
+        }
+
+        #endregion
+
+        #region Rung info
+
+        public string RungComment { get; set; }
+
+        public List<IRungElement> RungElementList
+        {
+            get { return this.rungElementList; }
+            set { this.rungElementList = value ?? new List<IRungElement>(); }
+        }
+
+        public bool IsModified { get; set; }
+
+        public int RungIndex { get; set; }
+
+        public int StartAddress { get; set; }
+
+        public int Attributes { get; set; }
+
+        public bool IsSelected { get; set; }
+
+        public Point RungStartPostion { get; set; }
+
+        public int NoOfCommentLines { get; set; }
+
+        public uint StartLineNumber { get; set; }
+
+        public Point UpperLeft { get; set; }
+
+        public Point LowerRight { get; set; }
+
+        public int StartAdressByte { get; set; }
+
+        /// <summary>
+        /// Width in columns, height in ladder lines.
+        /// </summary>
+        public Size RungSize
+        {
+            get { return this.rungSize; }
+            set { this.rungSize = value; }
+        }
+
+        #endregion
+
+        #region Elements
+
+        /// <summary>
+        /// Places an instruction with its start node at the given cell.
+        /// </summary>
+        public void SetInstruction(int ladderLine, int column, IInstruction instruction)
+        {
+            instruction.StartPosition = new Point(column, ladderLine);
+            this.AddRungElement(instruction);
+        }
+
+        /// <summary>
+        /// Adds the element, widening or deepening the rung so that it fits, and keeps the list in
+        /// grid order.
+        /// </summary>
+        public bool AddRungElement(IRungElement rungElementToAdd)
+        {
+            if (!this.AddElement(rungElementToAdd))
+            {
+                return false;
+            }
+            this.SortRungElements();
+            return true;
+        }
+
+        /// <summary>
+        /// Adds the element at the end of the list; the rung grows to hold it.
+        /// </summary>
+        public bool AddElement(IRungElement rungElementToAdd)
+        {
+            if (rungElementToAdd == null)
+            {
+                return false;
+            }
+            Point end = rungElementToAdd.EndPosition;
+            Point start = rungElementToAdd.StartPosition;
+            int columns = Math.Max(this.rungSize.Width, Math.Max(start.X, end.X));
+            int lines = Math.Max(this.rungSize.Height, Math.Max(start.Y, end.Y) + 1);
+            this.rungSize = new Size(columns, lines);
+            this.rungElementList.Add(rungElementToAdd);
+            this.IsModified = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Removes the element of the given coil type that starts at the position.
+        /// </summary>
+        public bool DeleteRungElement(Point currentStartPosition, int coilType)
+        {
+            int index = this.rungElementList.FindIndex(e => e.StartPosition == currentStartPosition && e.GetCoilType() == coilType);
+            if (index < 0)
+            {
+                return false;
+            }
+            this.rungElementList.RemoveAt(index);
+            this.IsModified = true;
+            return true;
+        }
+
+        public bool DeleteVerticalLineAtPosition(Point position, IStack undoStack)
+        {
+            int index = this.FindVerticalLineStartingAt(position);
+            if (index < 0)
+            {
+                return false;
+            }
+            IRungElement line = this.rungElementList[index];
+            if (undoStack != null)
+            {
+                undoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungElementDelete, this.RungIndex, position, line, line.GetCoilType(), this.GetLadderLines()));
+            }
+            this.rungElementList.RemoveAt(index);
+            this.IsModified = true;
+            return true;
+        }
+
+        public bool DeleteVerticalLineAtPosition(Point position)
+        {
+            return this.DeleteVerticalLineAtPosition(position, null);
+        }
+
+        public bool DeleteNonVerticalLineAtPosition(Point position)
+        {
+            int index = this.FindNonVerticalLineStartingAt(position);
+            if (index < 0)
+            {
+                return false;
+            }
+            this.rungElementList.RemoveAt(index);
+            this.IsModified = true;
+            return true;
+        }
+
+        public IRungElement GetNonVerticalLineAt(Point location)
+        {
+            int index = this.FindNonVerticalLineStartingAt(location);
+            return index < 0 ? null : this.rungElementList[index];
+        }
+
+        /// <summary>
+        /// The non-vertical element whose span covers the cell, start and end node included.
+        /// </summary>
+        public IRungElement GetNonVerticalLineCovering2(Point position)
+        {
+            return this.rungElementList.FirstOrDefault(e => !IsVertical(e) && e.StartPosition.Y == position.Y
+                && e.StartPosition.X <= position.X && position.X <= e.EndPosition.X);
+        }
+
+        /// <summary>
+        /// The non-vertical element that occupies the cell (from its start node up to, not
+        /// including, its end node).
+        /// </summary>
+        public IRungElement GetNonVerticalLineCovering(Point position)
+        {
+            return this.rungElementList.FirstOrDefault(e => !IsVertical(e) && e.StartPosition.Y == position.Y
+                && e.StartPosition.X <= position.X && position.X < Math.Max(e.EndPosition.X, e.StartPosition.X + 1));
+        }
+
+        /// <summary>
+        /// Orders the elements line by line, left to right, vertical lines after the element that
+        /// starts at the same node.
+        /// </summary>
+        public void SortRungElements()
+        {
+            this.rungElementList = this.rungElementList
+                .OrderBy(e => e.StartPosition.Y)
+                .ThenBy(e => e.StartPosition.X)
+                .ThenBy(e => IsVertical(e) ? 1 : 0)
+                .ToList();
+        }
+
+        public IRungElement GetRungElement(int rungElementIndex)
+        {
+            return this.rungElementList[rungElementIndex];
+        }
+
+        public int GetRungElementCount()
+        {
+            return this.rungElementList.Count;
+        }
+
+        public bool IsEmpty()
+        {
+            return this.rungElementList.Count == 0;
+        }
+
+        public IMnemonicList GetMnemonicList()
+        {
+            return this.mnemonicList;
+        }
+
+        public void SetMnemonicList(IMnemonicList newMnemonicList)
+        {
+            this.mnemonicList = newMnemonicList;
+        }
+
+        #endregion
+
+        #region Geometry
+
+        private static bool IsVertical(IRungElement element)
+        {
+            return element.StartPosition.X == element.EndPosition.X && element.StartPosition.Y != element.EndPosition.Y;
+        }
+
+        /// <summary>
+        /// The right power rail stands after the last column of the rung.
+        /// </summary>
+        public Point GetRightPowerRailPosition()
+        {
+            return new Point(this.rungSize.Width, 0);
+        }
+
+        public int GetRightPowerRailIndex()
+        {
+            return this.rungSize.Width;
+        }
+
+        public long GetStartPixel()
+        {
+            return this.startPixel;
+        }
+
+        public void SetStartPixel(long startPixel)
+        {
+            this.startPixel = startPixel;
+        }
+
+        public Size GetRungSize()
+        {
+            return this.rungSize;
+        }
+
+        /// <summary>
+        /// The height of the rung on screen: its comment lines, its ladder lines and, when shown,
+        /// its mnemonic lines.
+        /// </summary>
+        public long GetRungSizeInPixels(int programID)
+        {
+            long characterHeight = (long)WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
+            long lineHeight = (long)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
+            return (this.GetNumberOfRungCommentLinesToDisplay() + this.GetNumberOfMnemonicLinesToDisplay()) * characterHeight
+                + this.GetNumberOfLadderLinesToDisplay() * lineHeight;
+        }
+
+        /// <summary>
+        /// Pixels between the top of the rung and its first ladder line (the rung comment).
+        /// </summary>
+        public int GetOffsetToLadderArea()
+        {
+            return this.GetNumberOfRungCommentLinesToDisplay() * (int)WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
+        }
+
+        public int GetLadderLines()
+        {
+            return this.rungSize.Height;
+        }
+
+        public void SetLadderLines(int value)
+        {
+            this.rungSize = new Size(this.rungSize.Width, value);
+        }
+
+        public int GetLadderColumns()
+        {
+            return this.rungSize.Width;
+        }
+
+        public void SetLadderColumns(int value)
+        {
+            this.rungSize = new Size(value, this.rungSize.Height);
+        }
+
+        public int GetNumberOfRungCommentLinesToDisplay()
+        {
+            if (!WindLDROptionsData.LadderPreferences.CanDisplayRungComment || string.IsNullOrEmpty(this.RungComment))
+            {
+                return 0;
+            }
+            return this.RungComment.Split('\n').Length;
+        }
+
+        public int GetNumberOfLadderLinesToDisplay()
+        {
+            return this.isRungCommented ? 1 : this.rungSize.Height;
+        }
+
+        public int GetNumberOfMnemonicLinesToDisplay()
+        {
+            return WindLDROptionsData.LadderPreferences.CanDisplayMnemonics ? this.mnemonicList.GetMnemonicCount() : 0;
+        }
+
+        #endregion
+
+        #region Selection
+
+        public bool IsRungSelected()
+        {
+            return this.isRungSelected;
+        }
+
+        public void SetIsRungSelected(bool newValue)
+        {
+            this.isRungSelected = newValue;
+        }
+
+        public bool IsRungPartSelected()
+        {
+            return this.isRungPartSelected;
+        }
+
+        public void SetIsRungPartSelected(bool newValue, Point upperLeftPosition, Point lowerRightPosition)
+        {
+            this.isRungPartSelected = newValue;
+            this.UpperLeft = upperLeftPosition;
+            this.LowerRight = lowerRightPosition;
+        }
+
+        public bool IsRungCommented()
+        {
+            return this.isRungCommented;
+        }
+
+        public void SetIsRungCommented(bool newValue)
+        {
+            this.isRungCommented = newValue;
+            this.IsModified = true;
+        }
+
+        /// <summary>
+        /// The selected cells: the whole rung when it is selected, else the part selection.
+        /// </summary>
+        public Rectangle GetSelectedRungArea()
+        {
+            if (this.isRungSelected)
+            {
+                return new Rectangle(0, 0, this.rungSize.Width, this.rungSize.Height);
+            }
+            if (this.isRungPartSelected)
+            {
+                return Rectangle.FromLTRB(this.UpperLeft.X, this.UpperLeft.Y, this.LowerRight.X + 1, this.LowerRight.Y + 1);
+            }
+            return Rectangle.Empty;
+        }
+
+        public IEnumerable<IRungElement> GetSelectedRungElements()
+        {
+            return this.GetSelectedRungElementsList();
+        }
+
+        public List<IRungElement> GetSelectedRungElementsList()
+        {
+            return this.GetSelectedRungElementsList(this.GetSelectedRungArea());
+        }
+
+        /// <summary>
+        /// The elements whose start node lies inside the area.
+        /// </summary>
+        public List<IRungElement> GetSelectedRungElementsList(Rectangle selectedRungArea)
+        {
+            return this.rungElementList.Where(e => selectedRungArea.Contains(e.StartPosition)).ToList();
+        }
+
+        public void DeleteSelection(IStack undoStack)
+        {
+            List<IRungElement> selected = this.GetSelectedRungElementsList();
+            foreach (IRungElement element in selected)
+            {
+                if (undoStack != null)
+                {
+                    undoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungElementDelete, this.RungIndex, element.StartPosition, element, element.GetCoilType(), this.GetLadderLines()));
+                }
+                this.rungElementList.Remove(element);
+            }
+            if (selected.Count > 0)
+            {
+                this.IsModified = true;
+            }
+        }
+
+        public List<OperandStruct> GetSelectedOperands()
+        {
+            return this.GetSelectedRungElementsList().SelectMany(e => e.GetOperandList() ?? new List<OperandStruct>()).ToList();
+        }
+
+        #endregion
+
+        #region Element search by position
+
+        public IRungElement GetVerticalLineAt(Point location)
+        {
+            int index = this.FindVerticalLineStartingAt(location);
+            return index < 0 ? null : this.rungElementList[index];
+        }
+
+        /// <summary>
+        /// True when no vertical line starts on the ladder line or ends on it.
+        /// </summary>
+        public bool CheckNoVerticalLine(int line)
+        {
+            return !this.rungElementList.Any(e => IsVertical(e) && (e.StartPosition.Y == line || e.EndPosition.Y == line));
+        }
+
+        public int FindVerticalLineEndingAt(Point location)
+        {
+            return this.rungElementList.FindIndex(e => IsVertical(e) && e.EndPosition == location);
+        }
+
+        public int FindSomethingStartingAt(Point location)
+        {
+            return this.rungElementList.FindIndex(e => e.StartPosition == location);
+        }
+
+        public int FindNonVerticalLineStartingAt(Point location)
+        {
+            return this.rungElementList.FindIndex(e => !IsVertical(e) && e.StartPosition == location);
+        }
+
+        public int FindNonVerticalLineEndingAt(Point location)
+        {
+            return this.rungElementList.FindIndex(e => !IsVertical(e) && e.EndPosition == location);
+        }
+
+        public int FindVerticalLineStartingAt(Point location)
+        {
+            return this.rungElementList.FindIndex(e => IsVertical(e) && e.StartPosition == location);
+        }
+
+        /// <summary>
+        /// The non-vertical element whose span passes the node without starting or ending there.
+        /// </summary>
+        public int FindHorizontalLinePassingThrough(Point location)
+        {
+            return this.rungElementList.FindIndex(e => !IsVertical(e) && e.StartPosition.Y == location.Y
+                && e.StartPosition.X < location.X && location.X < e.EndPosition.X);
+        }
+
+        /// <summary>
+        /// The element that starts where the rightmost member of the group ends.
+        /// </summary>
+        public int FindHorizontalLineOnRHS(IIndexList indexList)
+        {
+            int rightmost = -1;
+            for (int i = 0; i < indexList.GetIndexCount(); i++)
+            {
+                int member = indexList.GetIndex(i);
+                if (rightmost < 0 || this.rungElementList[member].EndPosition.X > this.rungElementList[rightmost].EndPosition.X)
+                {
+                    rightmost = member;
+                }
+            }
+            if (rightmost < 0)
+            {
+                return -1;
+            }
+            return this.FindNonVerticalLineStartingAt(this.rungElementList[rightmost].EndPosition);
+        }
+
+        /// <summary>
+        /// The vertical line in the column of the position that ends nearest above it.
+        /// </summary>
+        public int TraceVerticalLineUpFrom(Point position)
+        {
+            int found = -1;
+            for (int i = 0; i < this.rungElementList.Count; i++)
+            {
+                IRungElement e = this.rungElementList[i];
+                if (IsVertical(e) && e.StartPosition.X == position.X && e.EndPosition.Y <= position.Y
+                    && (found < 0 || e.EndPosition.Y > this.rungElementList[found].EndPosition.Y))
+                {
+                    found = i;
+                }
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// True when a member of the group (or, recursively, a member left of it) has another
+        /// member ending at its start node.
+        /// </summary>
+        public bool HasMemberOnLeft(IIndexList indexList, int member, bool isRecursive = false)
+        {
+            Point start = this.rungElementList[member].StartPosition;
+            for (int i = 0; i < indexList.GetIndexCount(); i++)
+            {
+                int other = indexList.GetIndex(i);
+                if (other != member && this.rungElementList[other].EndPosition == start)
+                {
+                    return true;
+                }
+            }
+            if (isRecursive)
+            {
+                for (int i = 0; i < indexList.GetIndexCount(); i++)
+                {
+                    int other = indexList.GetIndex(i);
+                    if (other != member && this.rungElementList[other].EndPosition.X <= start.X && this.rungElementList[other].StartPosition.Y == start.Y)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        public void CopyAdjListEntryFromTo(int fromIndex, int toIndex)
+        {
+            this.rungElementList[toIndex].SetIndexList(this.rungElementList[fromIndex].GetIndexList().Clone());
+        }
+
+        /// <summary>
+        /// Puts the members of the element's index list where indexToReplace stood in the index
+        /// lists of the other elements.
+        /// </summary>
+        public void ReplaceIndexWithIndexList(IRungElement rungElement, int indexToReplace)
+        {
+            IIndexList replacement = rungElement.GetIndexList();
+            foreach (IRungElement element in this.rungElementList)
+            {
+                IIndexList list = element.GetIndexList();
+                if (element == rungElement || list == null || !list.HasMember(indexToReplace))
+                {
+                    continue;
+                }
+                IIndexList old = list.Clone();
+                element.ClearIndexList();
+                for (int i = 0; i < old.GetIndexCount(); i++)
+                {
+                    int index = old.GetIndex(i);
+                    if (index != indexToReplace)
+                    {
+                        element.AddToIndexList(index);
+                    }
+                }
+                for (int i = 0; replacement != null && i < replacement.GetIndexCount(); i++)
+                {
+                    element.AddToIndexList(replacement.GetIndex(i));
+                }
+            }
+        }
+
+        #endregion
+
+        #region Structure editing
+
+        /// <summary>
+        /// Inserts a ladder line below the line of the position; elements below move down.
+        /// </summary>
+        public int AddLadderLine(Point currentStartPostion)
+        {
+            int newLine = currentStartPostion.Y + 1;
+            foreach (IRungElement element in this.rungElementList)
+            {
+                if (element.StartPosition.Y >= newLine)
+                {
+                    element.StartPosition = new Point(element.StartPosition.X, element.StartPosition.Y + 1);
+                }
+                else if (IsVertical(element) && element.EndPosition.Y >= newLine)
+                {
+                    element.EndPosition = new Point(element.EndPosition.X, element.EndPosition.Y + 1);
+                }
+            }
+            this.rungSize = new Size(this.rungSize.Width, this.rungSize.Height + 1);
+            this.IsModified = true;
+            return newLine;
+        }
+
+        /// <summary>
+        /// Inserts a column at the column of the position; elements from there on move right.
+        /// </summary>
+        public void AddLadderColumn(Point currentStartPostion)
+        {
+            foreach (IRungElement element in this.rungElementList)
+            {
+                if (element.StartPosition.X >= currentStartPostion.X)
+                {
+                    element.StartPosition = new Point(element.StartPosition.X + 1, element.StartPosition.Y);
+                }
+                else if (element.EndPosition.X > currentStartPostion.X)
+                {
+                    element.EndPosition = new Point(element.EndPosition.X + 1, element.EndPosition.Y);
+                }
+            }
+            this.rungSize = new Size(this.rungSize.Width + 1, this.rungSize.Height);
+            this.IsModified = true;
+        }
+
+        /// <summary>
+        /// Deletes the output element at the position unless it is the only element of the rung.
+        /// </summary>
+        public void DeleteCoil(Point currentStartPostion, IStack currentUndoStack)
+        {
+            int index = this.FindNonVerticalLineStartingAt(currentStartPostion);
+            if (index < 0 || this.rungElementList.Count <= 1)
+            {
+                return;
+            }
+            if (currentUndoStack != null)
+            {
+                currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungElementDelete, this.RungIndex, currentStartPostion, this.rungElementList[index], this.rungElementList[index].GetCoilType(), this.GetLadderLines()));
+            }
+            this.rungElementList.RemoveAt(index);
+            this.IsModified = true;
+        }
+
+        /// <summary>
+        /// Removes the ladder line of the position with its elements; lines below move up.
+        /// </summary>
+        public void DeleteLadderLine(Point currentStartPostion)
+        {
+            int line = currentStartPostion.Y;
+            if (this.rungSize.Height <= 1)
+            {
+                return;
+            }
+            this.rungElementList.RemoveAll(e => e.StartPosition.Y == line && !IsVertical(e));
+            foreach (IRungElement element in this.rungElementList)
+            {
+                if (element.StartPosition.Y > line)
+                {
+                    element.StartPosition = new Point(element.StartPosition.X, element.StartPosition.Y - 1);
+                }
+                else if (IsVertical(element) && element.EndPosition.Y >= line)
+                {
+                    element.EndPosition = new Point(element.EndPosition.X, element.EndPosition.Y - 1);
+                }
+            }
+            this.rungElementList.RemoveAll(e => IsVertical(e) ? e.EndPosition.Y <= e.StartPosition.Y : false);
+            this.rungSize = new Size(this.rungSize.Width, this.rungSize.Height - 1);
+            this.IsModified = true;
+        }
+
+        /// <summary>
+        /// Removes the column of the position with the elements starting in it; columns to the
+        /// right move left.
+        /// </summary>
+        public void DeteteLadderColumn(Point currentStartPostion)
+        {
+            int column = currentStartPostion.X;
+            if (this.rungSize.Width <= 1)
+            {
+                return;
+            }
+            this.rungElementList.RemoveAll(e => e.StartPosition.X == column && !IsVertical(e));
+            foreach (IRungElement element in this.rungElementList)
+            {
+                if (element.StartPosition.X > column)
+                {
+                    element.StartPosition = new Point(element.StartPosition.X - 1, element.StartPosition.Y);
+                }
+                else if (element.EndPosition.X > column)
+                {
+                    element.EndPosition = new Point(element.EndPosition.X - 1, element.EndPosition.Y);
+                }
+            }
+            this.rungSize = new Size(this.rungSize.Width - 1, this.rungSize.Height);
+            this.IsModified = true;
+        }
+
+        /// <summary>
+        /// Widens the rung to the given number of columns; elements standing at the right power
+        /// rail move with it.
+        /// </summary>
+        public void IncreaseLadderWidth(int columns, Point rprPosition)
+        {
+            if (columns <= this.rungSize.Width)
+            {
+                return;
+            }
+            int shift = columns - this.rungSize.Width;
+            foreach (IRungElement element in this.rungElementList)
+            {
+                if (element.ShouldPlaceNextToRPR() && element.EndPosition.X >= rprPosition.X)
+                {
+                    element.StartPosition = new Point(element.StartPosition.X + shift, element.StartPosition.Y);
+                }
+            }
+            this.rungSize = new Size(columns, this.rungSize.Height);
+            this.IsModified = true;
+        }
+
+        /// <summary>
+        /// Brings the rung to the new size; the power rails stand at its first and last node.
+        /// </summary>
+        public void AddPowerRails(Size newRungSize)
+        {
+            this.rungSize = new Size(Math.Max(1, newRungSize.Width), Math.Max(1, newRungSize.Height));
+        }
+
+        /// <summary>
+        /// Drops the right power rail position: the rung shrinks to the columns its elements use.
+        /// </summary>
+        public void DeletePowerRails()
+        {
+            int used = this.rungElementList.Count == 0 ? 1 : this.rungElementList.Max(e => Math.Max(e.StartPosition.X, e.EndPosition.X));
+            this.rungSize = new Size(Math.Max(1, used), this.rungSize.Height);
+        }
+
+        /// <summary>
+        /// Copies the elements of the other rung that this rung does not yet hold at the same place.
+        /// </summary>
+        public void AddConnectingLines(IRung newRungElementList)
+        {
+            for (int i = 0; i < newRungElementList.GetRungElementCount(); i++)
+            {
+                IRungElement element = newRungElementList.GetRungElement(i);
+                if (this.FindSomethingStartingAt(element.StartPosition) < 0 || IsVertical(element) && this.FindVerticalLineStartingAt(element.StartPosition) < 0)
+                {
+                    this.AddElement(element);
+                }
+            }
+            this.SortRungElements();
+        }
+
+        /// <summary>
+        /// Removes horizontal lines (elements without operands) that only join the node of one
+        /// element to the start of the next on the same line; returns how many were removed.
+        /// </summary>
+        public int RemoveHorizontalLines()
+        {
+            int removed = this.rungElementList.RemoveAll(e => !IsVertical(e) && e.GetNoOfOperands() == 0
+                && e.StartPosition.X >= this.rungSize.Width);
+            if (removed > 0)
+            {
+                this.IsModified = true;
+            }
+            return removed;
+        }
+
+        /// <summary>
+        /// Removes the one horizontal line beyond the minimum width and moves the cursor back
+        /// into the rung.
+        /// </summary>
+        public bool RemoveHorizontalLine(int minimumRungWidth, ref Point current)
+        {
+            int index = this.rungElementList.FindLastIndex(e => !IsVertical(e) && e.GetNoOfOperands() == 0 && e.StartPosition.X >= minimumRungWidth);
+            if (index < 0)
+            {
+                return false;
+            }
+            this.rungElementList.RemoveAt(index);
+            if (current.X >= this.rungSize.Width)
+            {
+                current = new Point(Math.Max(0, this.rungSize.Width - 1), current.Y);
+            }
+            this.IsModified = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Shrinks the rung to the columns its elements use, but not below minimumRungWidth.
+        /// </summary>
+        public void RemoveContinuationLines(int minimumRungWidth, ref Point current)
+        {
+            int used = this.rungElementList.Count == 0 ? 0 : this.rungElementList.Max(e => Math.Max(e.StartPosition.X, e.EndPosition.X));
+            int width = Math.Max(minimumRungWidth, used);
+            this.rungSize = new Size(Math.Max(1, width), this.rungSize.Height);
+            if (current.X >= this.rungSize.Width)
+            {
+                current = new Point(this.rungSize.Width - 1, current.Y);
+            }
+        }
+
+        /// <summary>
+        /// Widens the rung to the given number of columns so the outputs stand at the right power
+        /// rail.
+        /// </summary>
+        public void RungAddContinuationLines(Size newRungSize, int columns, ref Point current, LadderEditorOperations op)
+        {
+            int width = Math.Max(newRungSize.Width, columns);
+            this.IncreaseLadderWidth(width, this.GetRightPowerRailPosition());
+            if (current.X >= this.rungSize.Width)
+            {
+                current = new Point(this.rungSize.Width - 1, current.Y);
+            }
+        }
+
+        /// <summary>
+        /// Removes vertical lines that join nothing and shrinks the rung to the lines in use;
+        /// returns whether anything changed.
+        /// </summary>
+        public bool CleanupRung()
+        {
+            int removed = this.rungElementList.RemoveAll(e => IsVertical(e)
+                && this.FindSomethingStartingAt(e.StartPosition) == this.rungElementList.IndexOf(e)
+                && this.FindNonVerticalLineEndingAt(e.StartPosition) < 0
+                && this.FindNonVerticalLineEndingAt(e.EndPosition) < 0
+                && this.rungElementList.FindIndex(o => !IsVertical(o) && o.StartPosition == e.EndPosition) < 0);
+            int lines = this.rungElementList.Count == 0 ? 1 : this.rungElementList.Max(e => Math.Max(e.StartPosition.Y, e.EndPosition.Y)) + 1;
+            bool changed = removed > 0 || lines != this.rungSize.Height;
+            this.rungSize = new Size(this.rungSize.Width, lines);
+            if (changed)
+            {
+                this.IsModified = true;
+            }
+            return changed;
+        }
+
+        /// <summary>
+        /// Hands each element the right power rail settings of the options.
+        /// </summary>
+        public void SetRPRInfo()
+        {
+            this.isRPRFixed = WindLDROptionsData.LadderPreferences.IsRPRFixed;
+            this.rprColumnNo = WindLDROptionsData.LadderPreferences.RPRColumnNo;
+            bool canShowContinuousRung = WindLDROptionsData.LadderPreferences.CanShowContinuousRung;
+            foreach (IRungElement element in this.rungElementList)
+            {
+                element.SetRPRInfo(this.isRPRFixed, this.rprColumnNo, canShowContinuousRung);
+            }
+        }
+
+        /// <summary>
+        /// Moves each element so its end node lies to the right of its start node by the element's
+        /// width, and lets each element form itself again.
+        /// </summary>
+        public void RelocateElements()
+        {
+            foreach (IRungElement element in this.rungElementList)
+            {
+                element.ReformElement();
+            }
+            this.SortRungElements();
+        }
+
+        #endregion
+
+        #region Rules
+
+        /// <summary>
+        /// True when the element is an output standing at the right power rail.
+        /// </summary>
+        public bool IsTimerOutputEquivalent(IRungElement elementToCheck)
+        {
+            return elementToCheck != null && elementToCheck.IsTimerEquivalent() && elementToCheck.EndPosition.X >= this.rungSize.Width;
+        }
+
+        /// <summary>
+        /// True when every output of the rung is reached from the left power rail: each output's
+        /// line holds elements that join column 0 to the output's start.
+        /// </summary>
+        public bool IsConnected(string programName, int programID)
+        {
+            foreach (IRungElement output in this.rungElementList.Where(e => e.OutputMustBeConnected()))
+            {
+                if (!this.IsReachedFromLeft(output.StartPosition, new HashSet<Point>()))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private bool IsReachedFromLeft(Point node, HashSet<Point> visited)
+        {
+            if (node.X == 0)
+            {
+                return true;
+            }
+            if (!visited.Add(node))
+            {
+                return false;
+            }
+            foreach (IRungElement element in this.rungElementList)
+            {
+                if (!IsVertical(element) && element.EndPosition == node && this.IsReachedFromLeft(element.StartPosition, visited))
+                {
+                    return true;
+                }
+                if (IsVertical(element) && element.StartPosition.X == node.X
+                    && (element.StartPosition == node && this.IsReachedFromLeft(element.EndPosition, visited)
+                        || element.EndPosition == node && this.IsReachedFromLeft(element.StartPosition, visited)))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True when a vertical line starts or ends at the input node of the element, so it may
+        /// not be placed in parallel.
+        /// </summary>
+        public bool IsDisableParallel(string programName, int programID, IRungElement rungElement)
+        {
+            Point start = rungElement.StartPosition;
+            return this.rungElementList.Any(e => IsVertical(e) && (e.StartPosition == start || e.EndPosition == start));
+        }
+
+        /// <summary>
+        /// True when a vertical line stands between the element's start and end columns on its
+        /// line.
+        /// </summary>
+        public bool IsTimerPlacedBetweenVerticalLine(string programName, int programID, IRungElement rungElement)
+        {
+            return this.rungElementList.Any(e => IsVertical(e) && e.StartPosition.X > rungElement.StartPosition.X && e.StartPosition.X < rungElement.EndPosition.X
+                && e.StartPosition.Y <= rungElement.StartPosition.Y && rungElement.StartPosition.Y <= e.EndPosition.Y);
+        }
+
+        /// <summary>
+        /// An END-like element must stand alone on the first line of its rung.
+        /// </summary>
+        public bool IsEndEquivalentProper(string programName, int programID, IRungElement rungElement)
+        {
+            return rungElement.StartPosition.Y == 0 && this.rungElementList.Count(e => !IsVertical(e) && e.GetNoOfOperands() > 0) <= 1;
+        }
+
+        /// <summary>
+        /// An output must end at the right power rail and nothing may follow it on its line.
+        /// </summary>
+        public bool IsOutputEquivalentStrict(string programName, int programID, IRungElement rungElement)
+        {
+            return !this.rungElementList.Any(e => e != rungElement && !IsVertical(e) && e.StartPosition.Y == rungElement.StartPosition.Y
+                && e.StartPosition.X >= rungElement.EndPosition.X && e.GetNoOfOperands() > 0);
+        }
+
+        /// <summary>
+        /// Every element must be supported by the controller's system version.
+        /// </summary>
+        public bool CheckPlcSystemVersion(IPlc plc, ISymbolTable symbolTable, int systemVersion)
+        {
+            foreach (IRungElement element in this.rungElementList)
+            {
+                string errorMessage = string.Empty;
+                if (!plc.IsPlcSystemVersionValid(element, symbolTable, systemVersion, ref errorMessage))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        #endregion
+
+        #region Search
+
+        /// <summary>
+        /// Looks for the text in the operands (by allocation number, tag name or comment, as the
+        /// search flags say) after the given position; on success the position is the element's.
+        /// </summary>
+        public bool FindString(string stringToFind, Search searchParameters, ISymbolTable symbolTable, ref Point logicalPosition)
+        {
+            int pointToReplace = 0;
+            return this.FindStringToReplace(stringToFind, searchParameters, symbolTable, ref logicalPosition, ref pointToReplace, false);
+        }
+
+        public bool FindInstruction(string instructionName, Search searchParameters, ref Point logicalPosition)
+        {
+            foreach (IRungElement element in this.OrderedFrom(logicalPosition, searchParameters))
+            {
+                string name = element.GetInstructionName();
+                if (!string.IsNullOrEmpty(name) && string.Equals(name, instructionName, StringComparison.OrdinalIgnoreCase))
+                {
+                    logicalPosition = element.StartPosition;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public bool FindStringToReplace(string stringToFind, Search searchParameter, ISymbolTable symbolTable, ref Point logicalPosition, ref int pointToReplace,
+            bool searchForInvert)
+        {
+            foreach (IRungElement element in this.OrderedFrom(logicalPosition, searchParameter))
+            {
+                List<OperandStruct> operands = element.GetOperandList();
+                if (operands == null)
+                {
+                    continue;
+                }
+                for (int i = 0; i < operands.Count; i++)
+                {
+                    string allocationNumber = operands[i].AllocationNumber;
+                    if (string.IsNullOrEmpty(allocationNumber))
+                    {
+                        continue;
+                    }
+                    bool found = (searchParameter & Search.AllocationNumber) != 0 && string.Equals(allocationNumber, stringToFind, StringComparison.OrdinalIgnoreCase);
+                    if (!found && symbolTable != null && (searchParameter & Search.TagName) != 0)
+                    {
+                        found = string.Equals(symbolTable.GetTagName(allocationNumber), stringToFind, StringComparison.OrdinalIgnoreCase);
+                    }
+                    if (!found && symbolTable != null && (searchParameter & Search.Comment) != 0)
+                    {
+                        string comment = symbolTable.GetCommentUsingAllocationNumber(allocationNumber);
+                        found = !string.IsNullOrEmpty(comment) && comment.IndexOf(stringToFind, StringComparison.OrdinalIgnoreCase) >= 0;
+                    }
+                    if (found)
+                    {
+                        logicalPosition = element.StartPosition;
+                        pointToReplace = i;
+                        return true;
+                    }
+                }
+            }
+            if ((searchParameter & Search.RungComment) != 0 && !string.IsNullOrEmpty(this.RungComment)
+                && this.RungComment.IndexOf(stringToFind, StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                logicalPosition = new Point(0, 0);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The elements after the position in the search direction (all of them from the top).
+        /// </summary>
+        private IEnumerable<IRungElement> OrderedFrom(Point position, Search searchParameters)
+        {
+            List<IRungElement> ordered = this.rungElementList.OrderBy(e => e.StartPosition.Y).ThenBy(e => e.StartPosition.X).ToList();
+            if ((searchParameters & Search.Backward) != 0)
+            {
+                ordered.Reverse();
+                return ordered.Where(e => e.StartPosition.Y < position.Y || e.StartPosition.Y == position.Y && e.StartPosition.X < position.X);
+            }
+            if ((searchParameters & Search.FromTop) != 0)
+            {
+                return ordered;
+            }
+            return ordered.Where(e => e.StartPosition.Y > position.Y || e.StartPosition.Y == position.Y && e.StartPosition.X > position.X);
+        }
+
+        #endregion
+
+        #region Bookmarks
+
+        public void CreateBookmark(uint bookmarkIndex, Point xyPosition)
+        {
+            this.DeleteBookmark(xyPosition);
+            Bookmark bookmark = new Bookmark(xyPosition);
+            bookmark.BookmarkIndex = bookmarkIndex;
+            this.rungElementList.Add(bookmark);
+        }
+
+        public void DeleteBookmark(uint bookmarkIndex)
+        {
+            this.rungElementList.RemoveAll(e => e is Bookmark && ((Bookmark)e).BookmarkIndex == bookmarkIndex);
+        }
+
+        public void DeleteBookmark(Point xyPosition)
+        {
+            this.rungElementList.RemoveAll(e => e is Bookmark && e.StartPosition == xyPosition);
+        }
+
+        public void DeleteAllBookmarks()
+        {
+            this.rungElementList.RemoveAll(e => e is Bookmark);
+        }
+
+        public IRungElement FindBookmark(uint bookmarkIndex)
+        {
+            return this.rungElementList.FirstOrDefault(e => e is Bookmark && ((Bookmark)e).BookmarkIndex == bookmarkIndex);
+        }
+
+        public IRungElement FindBookmark(Point xyPosition)
+        {
+            return this.rungElementList.FirstOrDefault(e => e is Bookmark && e.StartPosition == xyPosition);
+        }
+
+        public int GetBookmarkCount()
+        {
+            return this.rungElementList.Count(e => e is Bookmark);
+        }
+
+        #endregion
+
+        #region Copy & Paste
+
+        /// <summary>
+        /// Copies of the selected elements, moved so the selection starts at cell (0,0).
+        /// </summary>
+        public List<IRungElement> CopySelection()
+        {
+            Rectangle area = this.GetSelectedRungArea();
+            List<IRungElement> copies = new List<IRungElement>();
+            foreach (IRungElement element in this.GetSelectedRungElementsList(area))
+            {
+                IRungElement copy = CopyElement(element);
+                copy.StartPosition = new Point(copy.StartPosition.X - area.X, copy.StartPosition.Y - area.Y);
+                copies.Add(copy);
+            }
+            return copies;
+        }
+
+        public List<IRungElement> RetriveSelectedRungElements()
+        {
+            return this.GetSelectedRungElementsList();
+        }
+
+        public IRung CreateDeepCopy()
+        {
+            Rung copy = (Rung)this.MemberwiseClone();
+            copy.rungElementList = this.rungElementList.Select(CopyElement).ToList();
+            copy.mnemonicList = new MnemonicList();
+            for (int i = 0; i < this.mnemonicList.GetMnemonicCount(); i++)
+            {
+                copy.mnemonicList.AddMnemonic(this.mnemonicList.GetMnemonic(i));
+            }
+            return copy;
+        }
+
+        private static IRungElement CopyElement(IRungElement element)
+        {
+            RungElement rungElement = element as RungElement;
+            return rungElement != null ? rungElement.DeepClone(true) : element;
+        }
+
+        #endregion
+    }
+}
