@@ -1,3 +1,4 @@
+using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.Enums;
 
 namespace WindLDR.CommonInterfaces
