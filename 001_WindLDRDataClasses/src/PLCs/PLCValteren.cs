@@ -8,6 +8,15 @@ namespace WindLDR.DataClasses.PLCs;
 public partial class PLCValteren : PLC
 {
     /// <summary>
+    /// Builds the PLC of the given type with the instruction table it converts mnemonics with.
+    /// </summary>
+    public PLCValteren(EnumPLCTypes plcType)
+        : base(plcType)
+    {
+        m_lstInstructionsInfo = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetInstructionInfoList();
+    }
+
+    /// <summary>
     /// Fills one instruction's machine code from its operator's table entry, then patches in its
     /// operands. Returns how many following mnemonic lines the instruction consumed as operands, or
     /// -1 when the operator is unknown or has no name.
