@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CommonInterfaces;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
 using WindLDR.CommonInterfaces.LadderCompiler;

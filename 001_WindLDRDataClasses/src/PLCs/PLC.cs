@@ -15,7 +15,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.TagManager;
 
-using Utility = WindLDR.Utilities.Common;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.CommonInterfaces.TagManager;
 

@@ -24,7 +24,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     /// <summary>
     /// FunctionAreaSetting class for all PLC
     /// </summary>
-    public class FunctionAreaSetting : IFunctionAreaSettings
+    public partial class FAS : IFunctionAreaSettings
     {
         /// <summary>
         /// plc Type
@@ -142,7 +142,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <summary>
         /// FunctionAreaSetting constructor
         /// </summary>
-        public FunctionAreaSetting()
+        public FAS()
         {
             // The configuration manager singleton is taken once here and used by
             // GetLastOperandNumberForKeepClear.
