@@ -176,50 +176,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
         }
 
-        /// <summary>
-        /// To set the byte array from functionarea settings
-        /// </summary>         
-        /// <returns>byte array after setting function area</returns>
-        public virtual byte[] GetFunctionAreaByteArray()
-        {
-            // The base class has no byte layout and returns null, so callers must allow for a null
-            // array.
-            return null;
-        }
 
-        /// <summary>
-        /// To check the function area settings.
-        /// </summary>
-        /// <param name="program">program</param>
-        /// <param name="symbolTable">symbol table</param>
-        public virtual void CheckFunctionAreaSettings(IProgramEditor program, ISymbolTable symbolTable)
-        {
-        }
 
-        /// <summary>
-        /// To check the filters on analog input Cartridge.
-        /// </summary>
-        public virtual void CheckFiltersOnAnalogInputCartridge()
-        {
-        }
 
-        /// <summary>
-        /// To Check the version of FW required for selected Email Configuration Setting
-        /// </summary>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <param name="ladder">Ladder object</param>
-        public virtual void CheckFWVersionForEmailConfigurationSettings(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
 
-        /// <summary>
-        /// The function area settings parse the byte to respective member
-        /// variables
-        /// </summary>
-        /// <param name="a_byarrFunctionAreaSetting">The function area data</param>
-        public virtual void SetFunctionAreaByteArray(byte[] a_byarrFunctionAreaSetting)
-        {
-        }
 
         /// <summary>
         /// To reset the FunctionAreaSetting to default value
@@ -536,455 +496,55 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// To Get ProgramCapacitySelection As String
-        /// </summary>
-        /// <returns>ProgramCapacitySelection Value</returns>
-        public virtual string GetProgramCapacitySelectionAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Watchdog Timer settings As String
-        /// </summary>
-        /// <returns>Watchdog Timer setting value</returns>
-        public virtual string GetWatchdogTimerSettingAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// to Get the host name setting value from FAS
-        /// </summary>
-        /// <returns>host name value</returns>
-        public virtual string GetHostNameAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        ///  to Get the IP Address setting value from FAS
-        /// </summary>
-        /// <returns>the IP Address value</returns>
-        public virtual string GetIpAddressAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        ///  to Get the IP Address setting value from FAS format Matched With HMI
-        /// </summary>
-        /// <returns>the IP Address value in HMI format</returns>
-        public virtual string GetIpAddressAsStringHMI()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the Subnet mask from FAS
-        /// </summary>
-        /// <returns>Subnet mask</returns>
-        public virtual string GetSubnetMaskAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the Subnet mask from FAS
-        /// </summary>
-        /// <returns>Subnet mask</returns>
-        public virtual string GetSubnetMaskAsStringHMI()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the DefaultGateway from FAS
-        /// </summary>
-        /// <returns>DefaultGateway</returns>
-        public virtual string GetDefaultGatewayAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the DefaultGateway from FAS
-        /// </summary>
-        /// <returns>DefaultGateway</returns>
-        public virtual string GetDefaultGatewayAsStringHMI()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the Primary DNS Server from FAS
-        /// </summary>
-        /// <returns>Primary DNS Server</returns>
-        public virtual string GetPrimaryDnsServerAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the Primary DNS Server from FAS
-        /// </summary>
-        /// <returns>Primary DNS Server</returns>
-        public virtual string GetPrimaryDnsServerAsStringHMI()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the Secondary DNS Server from FAS
-        /// </summary>
-        /// <returns>Secondary DNS Server</returns>
-        public virtual string GetSecondaryDnsServerAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the Secondary DNS Server from FAS
-        /// </summary>
-        /// <returns>Secondary DNS Server</returns>
-        public virtual string GetSecondaryDnsServerAsStringHMI()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get SMTP Server from FAS
-        /// </summary>
-        /// <returns>SMTP Server</returns>
-        public virtual string GetSmtpServerAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get SMTP Server Port from FAS
-        /// </summary>
-        /// <returns>SMTP Server Port</returns>
-        public virtual string GetSmtpServerPortAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get use SSL from FAS
-        /// </summary>
-        /// <returns>use SSL</returns>
-        public virtual string GetUseSSLAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Sender E-mail Address from FAS
-        /// </summary>
-        /// <returns>Sender E-mail Address</returns>
-        public virtual string GetSenderEmailAddressAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Sender Name from FAS
-        /// </summary>
-        /// <returns>Sender Name</returns>
-        public virtual string GetSenderNameAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the setting value of Use Authentication
-        /// </summary>
-        /// <returns>true for Use Authentication is ON else false</returns>
-        public virtual bool GetSmtpAuthenticationEnabled()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To Get Use Authentication from FAS
-        /// </summary>
-        /// <returns>Use Authentication</returns>
-        public virtual string GetSmtpAuthenticationEnabledAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Authentication Method from FAS
-        /// </summary>
-        /// <returns>Use Authentication</returns>
-        public virtual string GetSmtpAuthenticationMethodAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Use Data Register For Conf Email Setting from FAS
-        /// </summary>
-        /// <returns>Use Data Register For Conf Email Setting string.</returns>
-        public virtual string GetUseDataRegisterForConfEmailSetting()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get SMTP Auth User Name from FAS
-        /// </summary>
-        /// <returns>Use Authentication</returns>
-        public virtual string GetSmtpAuthUserNameAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get SMTP Auth Password from FAS
-        /// </summary>
-        /// <returns>Use Authentication</returns>
-        public virtual string GetSmtpAuthPasswordAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Email Character Set Value As String
-        /// </summary>
-        /// <returns>Email Character Set Value Shown in HMI</returns>
-        public virtual string GetEmailTextCharacterSetAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Email Text Encoding Type Value As String 
-        /// </summary>
-        /// <returns>Email Text Encoding Type Value Shown in HMI</returns>
-        public virtual string GetEmailTextEncodingTypeAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Email DecimalSymbol Type Value As String 
-        /// </summary>
-        /// <returns>Email DecimalSymbol Type Value Shown in HMI</returns>
-        public virtual string GetEmailDecimalSymbolAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Email Seperating Character As String
-        /// </summary>
-        /// <returns>Email Seperating Character As String</returns>
-        public virtual string GetEmailSeperatingCharacterlAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get the setting value of the SNTP: Enable clock adjustment
-        /// </summary>
-        /// <returns>true when the SNTP: Enable clock adjustment else false</returns>
-        public virtual bool GetSntpClockAdjustmentEnabled()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To Get SNTP: Enable clock adjustment from FAS
-        /// </summary>
-        /// <returns>SNTP: Enable clock adjustment</returns>
-        public virtual string GetSntpClockAdjustmentEnabledAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get SNTP Server from FAS
-        /// </summary>
-        /// <returns>SNTP Server</returns>
-        public virtual string GetSntpServerAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get SNTP Server Port from FAS
-        /// </summary>
-        /// <returns>SNTP Server</returns>
-        public virtual string GetSntpServerPortAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get SNTP Update Date from FAS
-        /// </summary>
-        /// <returns>SNTP Update Date</returns>
-        public virtual string GetSntpUpdateDateAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get SNTP Update Time from FAS
-        /// </summary>
-        /// <returns>SNTP Update Time</returns>
-        public virtual string GetSntpUpdateTimeAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get SNTP Time Zone from FAS
-        /// </summary>
-        /// <returns>SNTP Time Zone</returns>
-        public virtual string GetSntpTimezoneAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Ping Timeout from FAS
-        /// </summary>
-        /// <returns>Ping Timeout</returns>
-        public virtual string GetPingTimeoutAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Web Server Port from FAS
-        /// </summary>
-        /// <returns>Web Server Port</returns>
-        public virtual string GetWebServerPort()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Web Server User Name from FAS
-        /// </summary>
-        /// <returns>Web Server  User Name</returns>
-        public virtual string GetWebServerUserName()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Web Server Password from FAS
-        /// </summary>
-        /// <returns>Web Server  Password</returns>
-        public virtual string GetWebServerPassword()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Web Server Password from FAS
-        /// </summary>
-        /// <returns>Web Server Password</returns>
-        public virtual string GetActualWebServerPassword()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Is Enable Web Server from FAS
-        /// </summary>
-        /// <returns>Is Enable Web Server</returns>
-        public virtual bool IsEnableWebServer()
-        {
-            return true;
-        }
 
-        /// <summary>
-        /// To get Is Enable SSL from FAS
-        /// </summary>
-        /// <returns>Is Enable SSL</returns>
-        public virtual bool IsEnableSSL()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enable FTP Server from FAS
-        /// </summary>
-        /// <returns>Is Enable FTP Server</returns>
-        public virtual bool IsEnableFTPServer()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Function to check if WS User Settings is enabled
-        /// </summary>
-        /// <returns>True or false</returns>
-        public virtual bool IsWSUserSettings()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is System Web Page Used from FAS
-        /// </summary>
-        /// <returns>Is System Web Page Used</returns>
-        public virtual bool IsSystemWebPageUsed()
-        {
-            return true;
-        }
 
-        /// <summary>
-        /// To get Monitoring Interval from FAS
-        /// </summary>
-        /// <returns>Monitoring Interval</returns>
-        public virtual string GetMonitoringInterval()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Trend Monitor Interval from FAS
-        /// </summary>
-        /// <returns>Trend Monitor Interval</returns>
-        public virtual string GetTrendMonitorInterval()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Redirect Location from FAS
-        /// </summary>
-        /// <returns>Redirect Location</returns>
-        public virtual string GetRedirectLocation()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get webserver language from FAS
-        /// </summary>
-        /// <returns>Language setting</returns>
-        public virtual string GetWebServerSelectedLanguage()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Enable Monitor Data Register from FAS
-        /// </summary>
-        /// <returns>Enable Monitor Data Register </returns>
-        public virtual bool GetEnableDataRegisterMonitoring()
-        {
-            return false;
-        }
 
         /// <summary>
         ///  To Get the num of comparison for the High speed Counter for the selected group from FAS
@@ -1188,109 +748,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// To get the Email Decimal Symbol from FAS
-        /// </summary>
-        /// <returns>Email Decimal Symbol</returns>
-        public virtual EnumEmailDecimalSymbol GetEmailDecimalSymbol()
-        {
-            return EnumEmailDecimalSymbol.Period;
-        }
 
-        /// <summary>
-        /// To set Monitoring Interval
-        /// </summary>
-        /// <param name="value">Monitoring Interval</param>
-        public virtual void SetMonitoringInterval(int value)
-        {
-        }
 
-        /// <summary>
-        /// To set Trend Monitor Interval
-        /// </summary>
-        /// <param name="value">Trend Monitor Interval</param>
-        public virtual void SetTrendMonitorInterval(int value)
-        {
-        }
 
-        /// <summary>
-        /// To set webserver language
-        /// </summary>
-        /// <param name="value">Language setting</param>
-        public virtual void SetWebServerSelectedLanguage(string value)
-        {
-        }
 
-        /// <summary>
-        /// To set Enable Monitor Data Register
-        /// </summary>
-        /// <param name="value">Enable Monitor Data Register</param>
-        public virtual void SetEnableDataRegisterMonitoring(bool value)
-        {
-        }
 
-        /// <summary>
-        /// To get use SSL from FAS
-        /// </summary>
-        /// <returns>use SSL</returns>
-        public virtual bool GetUseSSL()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Web Page Editor Used
-        /// </summary>
-        /// <returns>Is Web Page Editor Used</returns>
-        public virtual bool IsWebPageEditorUsed()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Web Page Editor Used for CPU
-        /// </summary>
-        /// <returns>Is Web Page Editor Used for CPU</returns>
-        public virtual bool IsWebPageEditorUsedCPU()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enable Web Server for CPU
-        /// </summary>
-        /// <returns>Is Enable Web Server for CPU</returns>
-        public virtual bool IsEnableWebServerCPU()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To check if WS User Settings is enabled for CPU
-        /// </summary>
-        /// <returns>True or false</returns>
-        public virtual bool IsWSUserSettingsCPU()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is System Web Page Used for CPU
-        /// </summary>
-        /// <returns>Is System Web Page Used for CPU</returns>
-        public virtual bool IsSystemWebPageUsedCPU()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Turn Off In as string
-        /// </summary>
-        /// <returns>Turn Off In</returns>
-        public virtual string GetTurnOffInAsString()
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         /// To get Power On setting
@@ -1319,138 +787,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// To get the CAN connection setting
-        /// </summary>
-        /// <param name="printMode">print mode</param>
-        /// <returns>CAN connection setting</returns>
-        public virtual string GetConnectionCanSetting(EnumPrintMode printMode)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get the CAN connection baud rate
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <returns>CAN connection baud rate</returns>
-        public virtual string GetConnectionCanBaudRate(ILadder ladder)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get the CAN connection baud rate of the CAN port
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="argCanPort">CAN port</param>
-        /// <returns>CAN connection baud rate</returns>
-        public virtual string GetConnectionCanBaudRate(ILadder ladder, ICanPort argCanPort)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get the CAN connection baud rate register of the CAN port
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="argCanPort">CAN port</param>
-        /// <returns>CAN connection baud rate register</returns>
-        public virtual string GetConnectionCanBaudRateRegister(ILadder ladder, ICanPort argCanPort)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Is Enable Access Control Setting
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnableAccessCtrlSetting()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enable BACnet/IP Setting
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnableBACnetIPSetting()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enable Extra Data Register
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnableExtraDataRegister()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enable EtherNet/IP Setting
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnableEtherNetIPSetting()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enabled Recipe Using Internal Memory Of Range 1 or 2
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnabledRecipeUsingInternalMemoryOfRange1or2(ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enable MQTT Settings
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnableMQTTSettings()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is MC Protocol Client Used
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsMCProtocolClientUsed()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enabled Obfuscation Of User Programs
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnabledObfuscationOfUserPrograms()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Supported Obfuscation Of User Programs
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsSupportedObfuscationOfUserPrograms()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get Is Enabled Enhanced Mode SV2
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnabledEnhancedModeSV2()
-        {
-            return false;
-        }
 
         /// <summary>
         /// To get the communication parameters of the port
@@ -1565,56 +914,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
         #region Function Properties      
 
-        /// <summary>
-        /// To Get or Set the Part Protect Id setting value from FAS
-        /// </summary>
-        public UInt32 PartProtectId
-        {
-            get
-            {
-                return this.protectId;
-            }
 
-            set
-            {
-                this.protectId = value;
-                // Writes the ID into bytes 620 to 623 of the raw settings block in the machine's
-                // byte order, so the field and the block stay in step. On Windows this is low byte
-                // first: 0x12345678 is stored as 78 56 34 12. The block must already exist and
-                // hold at least 624 bytes, or Array.Copy throws after the field has been changed.
-                Array.Copy(
-                    BitConverter.GetBytes(this.protectId),
-                    0,
-                    this.functionAreaSettingData,
-                    620,
-                    4);
-            }
-        }
-
-        /// <summary>
-        ///  To Get or Set the RungNo for PartProtect setting value from FAS
-        /// </summary>
-        public UInt16 PartProtectedRung
-        {
-            get
-            {
-                return this.protectAddress;
-            }
-
-            set
-            {
-                this.protectAddress = value;
-                // Stores the rung number in bytes 624 and 625, right after the protect ID, low
-                // byte first on Windows: 0x0102 is stored as 02 01. The block must hold at least
-                // 626 bytes.
-                Array.Copy(
-                    BitConverter.GetBytes(this.protectAddress),
-                    0,
-                    this.functionAreaSettingData,
-                    624,
-                    2);
-            }
-        }
         #endregion
 
         /// <summary>
@@ -1671,38 +971,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return (byte)0x00;
         }
 
-        /// <summary>
-        /// To raise the version number to the given version when it is lower
-        /// </summary>
-        /// <param name="updatedVersion">version number to update</param>
-        /// <param name="version">required version</param>
-        public void UpgradeVersionNo(ref byte updatedVersion, int version)
-        {
-            // The version is only ever raised, never lowered. Each feature check can call this in
-            // turn and the highest requirement is kept.
-            if (updatedVersion < version)
-            {
-                // The cast does not check the range, so a version above 255 wraps: 300 becomes 44.
-                updatedVersion = (byte)version;
-            }
-        }
 
-        /// <summary>
-        /// To get the Timer Interrupt Interval
-        /// </summary>
-        public byte TimerInterruptInterval
-        {
-            get
-            {
-                // The preset is truncated to its low byte, so 0x0105 reads as 5. The setter below
-                // stores nothing.
-                return (byte)this.GetTimerInterruptPreset();
-            }
-
-            set
-            {
-            }
-        }
 
         /// <summary>
         /// To get the last operand number of the range for keep and clear settings
@@ -1718,90 +987,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return (ushort)this.configurationManager.GetOperandTagRange(plcTypes, operandType, startRange).EndRange;
         }
 
-        /// <summary>
-        /// Function to get enable 128kb
-        /// </summary>
-        public bool Is128kbEnabled
-        {
-            get
-            {
-                return false;
-            }
 
-            set
-            {
-            }
-        }
 
-        /// <summary>
-        /// Function to compare the programs
-        /// </summary>
-        /// <param name="currentProgram">current Program</param>
-        /// <param name="plcProgram">plc Program</param>
-        /// <param name="uploadedFAS">uploaded FAS</param>
-        /// <param name="compareResult">compare Result</param>
-        public virtual void CompareFunctionAreaSettings(
-            IProgramEditor currentProgram,
-            IProgramEditor plcProgram,
-            IFunctionAreaSettings uploadedFAS,
-            ICompareResult compareResult)
-        {
-        }
 
-        /// <summary>
-        /// Filter the function area settings based on the program
-        /// </summary>
-        /// <param name="currentProgram">the ladder program</param>
-        /// <param name="plcProgram">the uploaded program from PLC</param>
-        /// <param name="uploadedFAS">the uploaded function area settings</param>
-        /// <param name="compareResult">the compare results</param>
-        public virtual void CompareProgramCapacity(
-            IProgramEditor currentProgram,
-            IProgramEditor plcProgram,
-            IFunctionAreaSettings uploadedFAS,
-            ICompareResult compareResult)
-        {
-        }
 
-        /// <summary>
-        /// Get user program size as string
-        /// </summary>
-        /// <returns>return size as string</returns>
-        public virtual string GetUserProgramSizeAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// Function to Check plc type
-        /// </summary>
-        /// <param name="uploadedFAS">uploaded FAS</param>
-        /// <param name="compareResult">compare Result</param>
-        public virtual void ComparePLCType(IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
-        {
-        }
 
-        /// <summary>
-        /// To compare run stop settings at the time of power up of FAS
-        /// </summary>
-        /// <param name="currentProgram">the active program</param>
-        /// <param name="uploadedFAS">The uploaded Functional area setting</param>
-        /// <param name="compareResult">the compare Results</param>
-        public virtual void CompareRunStopSettings(
-            IProgramEditor currentProgram,
-            IFunctionAreaSettings uploadedFAS,
-            ICompareResult compareResult)
-        {
-        }
-
-        /// <summary>
-        /// To compare keep settings of FAS
-        /// </summary>
-        /// <param name="uploadedFAS">The uploaded Functional area setting</param>
-        /// <param name="compareResult">the compare results</param>
-        public virtual void CompareKeepSettings(IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
-        {
-        }
 
         /// <summary>
         /// To compare special input settings of FAS
@@ -1821,15 +1012,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
         }
 
-        /// <summary>
-        /// To Load the string
-        /// </summary>
-        /// <param name="resourceId">The resource Id </param>
-        /// <returns>String for the given Resource ID</returns>
-        public string LoadString(string resourceId)
-        {
-            return XMLResourceManager.Default.GetMLString(resourceId);
-        }
 
         /// <summary>
         ///  To compare input filter settings of FAS
@@ -1901,111 +1083,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
         }
 
-        /// <summary>
-        /// Function to compare Other Settings
-        /// </summary>
-        /// <param name="editor">editor</param>
-        /// <param name="uploadedFAS">uploaded FAS</param>
-        /// <param name="compareResult">compareResult</param>
-        public virtual void CompareOtherSettings(
-            IProgramEditor editor,
-            IFunctionAreaSettings uploadedFAS,
-            ICompareResult compareResult)
-        {
-        }
 
-        /// <summary>
-        /// Gets the PLC Type AS string
-        /// </summary>
-        /// <returns>PLC Type AS String</returns>
-        public virtual string GetPLCTypeAsString()
-        {
-            return XMLResourceManager.Default.GetMLString("IDS_Micro97");
-        }
 
-        /// <summary>
-        /// To compare HMI modules
-        /// </summary>
-        /// <param name="currentProgram">current program</param>
-        /// <param name="plcProgram">plc program</param>
-        /// <param name="uploadedFAS">uploaded FAS</param>
-        /// <param name="compareResult">compare Result</param>
-        public virtual void CompareHMIModuleSettings(
-            IProgramEditor currentProgram,
-            IProgramEditor plcProgram,
-            IFunctionAreaSettings uploadedFAS,
-            ICompareResult compareResult)
-        {
-        }
 
-        /// <summary>
-        /// To compare expansion modules
-        /// </summary>
-        /// <param name="currentProgram">current program</param>
-        /// <param name="plcProgram">plc program</param>
-        /// <param name="uploadedFAS">uploaded FAS</param>
-        /// <param name="compareResult">compare Result</param>
-        public virtual void CompareExpansionModuleSettings(
-            IProgramEditor currentProgram,
-            IProgramEditor plcProgram,
-            IFunctionAreaSettings uploadedFAS,
-            ICompareResult compareResult)
-        {
-        }
 
-        /// <summary>
-        /// To Get Stop Input Setting As String
-        /// </summary>
-        /// <returns>Stop Input String</returns>
-        public virtual string GetStopInputAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Reset Input Setting As String
-        /// </summary>
-        /// <returns>Reset Input String</returns>
-        public virtual string GetResetInputAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Run Stop Selection At MBE As String
-        /// </summary>
-        /// <returns>String</returns>
-        public virtual string GetRunStopSelectionAtMBEAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Run Stop Selection At Power Up As String
-        /// </summary>
-        /// <returns>String</returns>
-        public virtual string GetRunStopSelectionAtPowerUpAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Run Stop Selection At Power Up Settings
-        /// </summary>
-        /// <returns>Value of the Run Stop Selection At Power Up Settings</returns>
-        public virtual byte GetRunStopSelectionAtPowerUpSettings()
-        {
-            return (byte)0x00;
-        }
 
-        /// <summary>
-        /// To Get Start Running Immediately When Power On
-        /// </summary>
-        /// <returns>return Enalbe/Disable</returns>
-        public virtual string GetStartRunningImmediatelyWhenPowerOn()
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         /// To Get IR keep designation
@@ -2016,32 +1102,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// To Get IRM000T0oM7997 keep designation
-        /// </summary>
-        /// <returns>value of IR keep designation</returns>
-        public virtual string GetIRM000T0oM7997KeepDesignationAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        ///  To Get IRM10000T0oM21247  keep designation
-        /// </summary>
-        /// <returns>value of IR keep designation</returns>
-        public virtual string GetIRM10000T0oM21247KeepDesignationAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get DRD10000toD55999 clear designation
-        /// </summary>
-        /// <returns>value of DRD10000toD55999 clear designation</returns>
-        public virtual string GetDRD10000ToD55999ClearDesignationAsString()
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         /// To Get DRD10000toD61999 clear designation
@@ -2079,77 +1141,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// to Get Enable Clock Cartridge Adjustment
-        /// </summary>
-        /// <returns>Value in string format</returns>
-        public virtual string GetEnableClockCartridgeAdjustmentAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// to Get Enable Memory Cartridge
-        /// </summary>
-        /// <returns>Value in string format</returns>
-        public virtual string GetEnableMemoryCartridgeAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// to Get ASi Interface Master
-        /// </summary>
-        /// <returns>Value in string format</returns>
-        public virtual string GetASIInterfaceMasterAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// to Get Use D10000 onwards
-        /// </summary>
-        /// <returns>Value in string format</returns>
-        public virtual string GetUseD10000AsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get FA_End ian in Enable Status from FAS
-        /// </summary>
-        /// <returns>FA_End ian in Enable Status</returns>
-        public virtual string GetFaEndianAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Separating Character For Data Log and Trace from FAS
-        /// </summary>
-        /// <returns>Separating Character For Data Log and Trace</returns>
-        public virtual string GetSeparatingCharacterForDataLogAndTrace()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get Decimal Symbol For Data Log and Trace from FAS
-        /// </summary>
-        /// <returns>Decimal Symbol For Data Log and Trace</returns>
-        public virtual string GetDecimalSymbolForDataLogAndTrace()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get LED setting As String
-        /// </summary>
-        /// <returns>LED setting</returns>
-        public virtual string GetLEDsettingsAsString()
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         ///  To Get Input Filter As String
@@ -2220,75 +1218,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// To Get Port Setting Switch Setting As String
-        /// </summary>
-        /// <param name="portNumber">Port Number</param>
-        /// <returns>Port Setting Switch Setting</returns>
-        public virtual string GetPortSettingSwitchAsString(int portNumber)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Port Baud Rate Setting As String
-        /// </summary>
-        /// <param name="portNumber">Port Number</param>
-        /// <returns>Port Baud Rate</returns>
-        public virtual string GetPortBaudRateAsString(int portNumber)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Port Data Bits Setting As String
-        /// </summary>
-        /// <param name="portNumber">Port Number</param>
-        /// <returns>Port Data Bits</returns>
-        public virtual string GetPortDataBitsAsString(int portNumber)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Port Parity As String
-        /// </summary>
-        /// <param name="portNumber">Port Number</param>
-        /// <returns>Port Parity</returns>
-        public virtual string GetPortParityAsString(int portNumber)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Port Stop Bits As String
-        /// </summary>
-        /// <param name="portNumber">Port Number</param>
-        /// <returns>Port Stop Bits</returns>
-        public virtual string GetPortStopBitsAsString(int portNumber)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To Get Port Terminator Code as String
-        /// </summary>
-        /// <param name="portNumber">Port Number</param>
-        /// <returns>Terminator Code</returns>
-        public virtual string GetPortTerminatorCodeAsString(int portNumber)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        ///To Get Port Timeout As String
-        /// </summary>
-        /// <param name="portNumber">Port Nunber</param>
-        /// <returns>Port Timeout</returns>
-        public virtual string GetPortTimeoutAsString(int portNumber)
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         /// To Get Communiction Master Module As String
@@ -2626,14 +1561,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// To Get the User program Protect Code from FAS as string
-        /// </summary>
-        /// <returns>User program Protect Code value</returns>
-        public virtual string GetUserProgramProtectCodeAsString()
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         /// To Get the Use User program Part protect from FAS as string
@@ -2653,14 +1580,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// Function To check if Clock Cartridge is Enabled from FAS
-        /// </summary>
-        /// <returns>Enabled/Disabled</returns>
-        public string GetEnableClockCartridgeAsString()
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         ///  Function To check if Use Timer Interrupt is Enabled from FAS
@@ -2671,55 +1590,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// Function to get Communication Port Settings as String
-        /// </summary>
-        /// <param name="port">port number</param>
-        /// <returns>PC-Component, MMI(Modbus RTU Master), Maintenance, Modbus RTU Slave, 4 Wire</returns>
-        public string GetCommunicationPortAsString(int port)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// Get Data Link Master TX DData Size as  string
-        /// </summary>
-        /// <param name="slave">Slave Number</param>
-        /// <returns>DataLink TXD Size</returns>
-        public string GetDataLinkMasterTXDSizeAsString(int slave)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// Get Data Link Master RX DData Size as  string
-        /// </summary>
-        /// <param name="slave">Function Code</param>
-        /// <returns>Datalik RXD Sizes</returns>
-        public string GetDataLinkMasterRXDSizeAsString(int slave)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// Get Port Function Code Setting as String
-        /// </summary>
-        /// <param name="index">function code Number</param>
-        /// <returns>Function Code</returns>
-        public string GetPortFunctionCodeAsString(ushort index)
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get the Input Filter Group
-        /// </summary>
-        /// <param name="groupNumber">Group Number</param>
-        /// <returns>Group of input filter</returns>
-        public string GetInputFilterGroupAsString(int groupNumber)
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         /// To get the Special Input Group
@@ -2731,32 +1605,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return string.Empty;
         }
 
-        /// <summary>
-        /// To get the User Program Protect Program
-        /// </summary>
-        /// <returns>none</returns>
-        public string GetProtectProgramAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get the User Program Protect Write
-        /// </summary>
-        /// <returns>read protect Program</returns>
-        public string GetReadProtectProgramAsString()
-        {
-            return string.Empty;
-        }
 
-        /// <summary>
-        /// To get the User Program Protect Write
-        /// </summary>
-        /// <returns>write protect Program</returns>
-        public string GetWriteProtectProgramAsString()
-        {
-            return string.Empty;
-        }
 
         /// <summary>
         /// To get the HSC Count mode
@@ -2921,21 +1771,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
         }
 
-        /// <summary>
-        /// To Gets and Set the PLCExtension
-        /// </summary>
-        public virtual int PLCExtension
-        {
-            get
-            {
-                // -1 is returned when the PLC has no extension, and the setter stores nothing.
-                return -1;
-            }
-
-            set
-            {
-             }
-        }
 
         /// <summary>
         /// Gets the number available COM ports in this plc
@@ -2946,102 +1781,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return 2;
         }
 
-        /// <summary>
-        ///  Function to enable port
-        /// </summary>
-        /// <param name="portNo">port number</param>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnablePort(int portNo)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To Initialize COM Settings For Simulator
-        /// </summary>
-        public void InitializeCOMSettingsForSimulator()
-        {
-            // This matches the 9 entries in enablePort and comSetting, which cover ports 0 to 8.
-            int length = 9;
 
-            for (int i = 0; i < length; i++)
-            {
-                if (IsEnablePort(i))
-                {
-                    // The flag is set before the settings are read, so it stays true even when
-                    // GetCommunicationSetting fails.
-                    this.enablePort[i] = true;
-                    // The array entry is passed by reference so an override can allocate and store
-                    // a new array in that slot. The base version returns false without assigning,
-                    // so the slot stays null.
-                    this.GetCommunicationSetting(i, ref this.comSetting[i]);
-                }
-                else
-                {
-                    // The comSetting slot of a disabled port is left as it was; it is not cleared.
-                    this.enablePort[i] = false;
-                }
-            }
-        }
 
-        /// <summary>
-        /// Function to get the communication settings
-        /// </summary>
-        /// <param name="nPortNo">port number</param>
-        /// <param name="pSetting">setting</param>
-        /// <returns>True or false</returns>
-        public virtual bool GetCommunicationSetting(int nPortNo, ref byte[] pSetting)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To get the communication settings
-        /// </summary>
-        /// <param name="nPortNo">port number</param>
-        /// <returns>returns the communication settings of the port</returns>
-        public virtual byte[] GetCommunicationSetting(int nPortNo)
-        {
-            // Returns null for a port that InitializeCOMSettingsForSimulator has not filled. An
-            // index outside 0 to 8 throws IndexOutOfRangeException.
-            return this.comSetting[nPortNo];
-        }
 
-        /// <summary>
-        ///  Function to get protect program  
-        /// </summary>
-        /// <returns>protect program mode</returns>
-        public virtual ProtectProgramMode GetProtectProgram()
-        {
-            return ProtectProgramMode.NoProtect;
-        }
 
-        /// <summary>
-        /// To get read protect
-        /// </summary>
-        /// <returns>read protect</returns>
-        public ProtectProgramMode GetReadProtectProgram()
-        {
-            return ProtectProgramMode.NoProtect;
-        }
-
-        /// <summary>
-        /// To get write protect
-        /// </summary>
-        /// <returns>write protect</returns>
-        public ProtectProgramMode GetWriteProtectProgram()
-        {
-            return ProtectProgramMode.NoProtect;
-        }
         #region For Macro changes
 
-        /// <summary>
-        /// To check the Use Of Pt on Input Conditions
-        /// </summary>
-        public byte ProtectUserProgramSettings
-        {
-            get { return 0; }
-        }
         #endregion
 
         /// <summary>
@@ -3075,14 +1822,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return false;
         }
 
-        /// <summary>
-        /// To get the plcType
-        /// </summary>
-        /// <returns>PLCtype</returns>
-        public EnumPLCTypes GetPLCTypeAsEnum()
-        {
-            return EnumPLCTypes.fc4a;
-        }
 
         /// <summary>
         /// To get the Special input Group
@@ -3096,111 +1835,20 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         #region SIO Port
 
-        /// <summary>
-        /// Gets the Number of Command Used
-        /// </summary>
-        /// <returns>Number of Command Used</returns>
-        public ushort GetPortNumberOfCommand()
-        {
-            return 0;
-        }
 
-        /// <summary>
-        /// Gets the Port Function Code Setting
-        /// </summary>
-        /// <param name="index"> Port Number</param>
-        /// <returns>Port Function Code Setting</returns>
-        public ushort GetPortFunctionCode(ushort index)
-        {
-            return 0;
-        }
 
-        /// <summary>
-        ///  Gets the Port Allocation Number
-        /// </summary>
-        /// <param name="index">Port Number</param>
-        /// <returns>Allocation Number</returns>
-        public ushort GetPortAllocationNumber(ushort index)
-        {
-            return 0;
-        }
 
-        /// <summary>
-        /// Gets the Port data size
-        /// </summary>
-        /// <param name="index">Port Number</param>
-        /// <returns>Port Data Size</returns>
-        public ushort GetPortDataSize(ushort index)
-        {
-            return 0;
-        }
 
-        /// <summary>
-        ///  Gets the Port Slave Number
-        /// </summary>
-        /// <param name="index">Port Number</param>
-        /// <returns>Port Slave Number</returns>
-        public ushort GetPortSlaveNumber(ushort index)
-        {
-            return 0;
-        }
 
-        /// <summary>
-        ///  Gets the Port Slave Address
-        /// </summary>
-        /// <param name="index">Port number</param>
-        /// <returns>Port Slave Address</returns>
-        public int GetPortSlaveAddress(ushort index)
-        {
-            return 0;
-        }
 
-        /// <summary>
-        ///  Gets the Port Communication Relay
-        /// </summary>
-        /// <param name="index">Port Number</param>
-        /// <returns>Port Communication Relay</returns>
-        public ushort GetPortComRelay(ushort index)
-        {
-            return 0;
-        }
 
-        /// <summary>
-        ///  Gets the Port Error Status
-        /// </summary>
-        /// <param name="index">Port Number</param>
-        /// <returns>Port Error Status</returns>
-        public ushort GetPortErrorStatus(ushort index)
-        {
-            return 0;
-        }
         #endregion
         #region For Macro changes
 
-        /// <summary>
-        /// To Check if FC4A is used or not
-        /// </summary>
-        public bool IsFC4A { get { return false; } }
 
-        /// <summary>
-        /// To Check if FC5A is used or not
-        /// </summary>
-        public bool IsFC5ABrick { get { return false; } }
 
-        /// <summary>
-        /// Gets or Sets Can port
-        /// </summary>
-        public ICanPort CanPort { get; set; }
 
-        /// <summary>
-        /// Gets or Sets PGN group
-        /// </summary>
-        public IPGNGroups PGNGroups { get; set; }
 
-        /// <summary>
-        /// Gets or Sets Communication For Can Setting
-        /// </summary>
-        public byte CommunicationCanSetting { get; set; }
 
         /// <summary>
         /// To check the Endian
@@ -3210,63 +1858,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             get { return true; }
         }
 
-        /// <summary>
-        /// To get or set the Key Matrix
-        /// </summary>
-        public IKeyMatrixSettings KeyMatrix
-        {
-            get
-            {
-                return this.keyMatrix;
-            }
-
-            set
-            {
-                this.keyMatrix = value;
-            }
-        }
         #endregion
 
-        /// <summary>
-        /// To get IsModified
-        /// </summary>
-        public virtual bool IsModified
-        {
-            get
-            {
-                return this.isModified;
-            }
 
-            set
-            {
-                this.isModified = value;
-            }
-        }
-
-        /// <summary>
-        /// To Get the PLC Communication Settings and Set the same for Create Project Screen.
-        /// </summary>
-        /// <param name="communicationSettings">Communication Settings</param>
-        public void SetCommunicationSettingsForCreateProject(IComSerialize communicationSettings)
-        {
-            // The argument must be a ProjectSettingInformation. With any other type, the 'as' cast
-            // gives null and PortInfo throws.
-            ProjectSettingInformation projectSettingInformation =
-                communicationSettings as ProjectSettingInformation;
-            foreach (MainPortInformation mainPortInformation in
-              projectSettingInformation.PortInfo)
-            {
-                string cable = mainPortInformation.CableType;
-                // Only these two exact cable strings are handled. Every other cable type keeps its
-                // existing port setting.
-                if (cable == "Serial" || cable == "1:N Communication")
-                {
-                    // Runs once for each serial port, so with duplicate port entries the last one
-                    // wins in SetCommunicationSettingsForPort.
-                    this.SetCommunicationSettingsForSerialCommunication(mainPortInformation);
-                }
-            }
-        }
 
         /// <summary>
         /// Function to check baud rate supported maintenance protocol
@@ -3281,116 +1875,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return baudRate < 38400;
         }
 
-        /// <summary>
-        ///  Function to set communication settings for serial communication 
-        /// </summary>
-        /// <param name="mainPortInformation">main Port Information</param>
-        private void SetCommunicationSettingsForSerialCommunication(MainPortInformation mainPortInformation)
-        {
-            byte communicationSettingByte = 0x0;
-
-            // Setting of Port Number
-            string portNumber = mainPortInformation.Port;
-            // Only the last character is kept as the port number, so "COM12" gives "2". An empty
-            // Port string makes Substring throw.
-            portNumber = portNumber.Substring(portNumber.Length - 1, 1);
-
-            // These starting values are only defaults. TryParse sets its output to 0 when it
-            // fails.
-            int portNo = 1;
-            int baudRate = 9600;
-            // If the port character is not a digit, portNo becomes 0 and that 0 appears in the
-            // warning.
-            bool bPortNo = int.TryParse(portNumber.Trim(), out portNo);
-            // The baud rate is parsed only when the port parsed. Otherwise baudRate stays at 9600.
-            // A baud string that does not parse sets baudRate to 0, which still passes the limit
-            // check.
-            bool bBaudRate = bPortNo && int.TryParse(mainPortInformation.Baudrate.Trim(), out baudRate);
-            if (bPortNo && bBaudRate && this.BaudRateSupportedMaintenanceProtocol(portNo, baudRate))
-            {
-                // Setting of baud Rate
-                switch (mainPortInformation.Baudrate)
-                {
-                    case "1200":
-                        communicationSettingByte = 0x00;
-                        break;
-                    case "2400":
-                        communicationSettingByte = 0x01;
-                        break;
-                    case "4800":
-                        communicationSettingByte = 0x02;
-                        break;
-                    case "9600":
-                        communicationSettingByte = 0x03;
-                        break;
-                    case "19200":
-                        communicationSettingByte = 0x04;
-                        break;
-                    case "38400":
-                        communicationSettingByte = 0x05;
-                        break;
-                }
-            }
-            else
-            {
-                // 0x03 is the 9600 code in the table above. IsModified is set so the changed
-                // setting is treated as a project change.
-                communicationSettingByte = 0x03;
-                IsModified = true;
-                // The second argument is the English text used when the resource ID has no entry.
-                // Its {0} takes the port number.
-                string bitrateWarning = XMLResourceManager.Default.GetMLString(
-                    "BAUD_RATE_WARNING",
-                    "Baud Rate of Maintenance protocol (Port {0}) is changed to 9600 bps");
-                bitrateWarning = string.Format(bitrateWarning, portNo);
-                // If the warning cannot be posted to the message list, it is shown in a message
-                // box instead, so the user still sees it.
-                try
-                {
-                    IError msg = new Error();
-                    msg.SeverityType = CommonExceptions.Severity.Low;
-                    msg.ModuleType = CommonExceptions.Facility.Ide;
-                    msg.ErrorMessage = bitrateWarning;
-                    MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(msg);
-                }
-                catch (Exception e)
-                {
-                    MessageBox.Show(e.Message);
-                }
-            }
-
-            // The low bits hold the baud code, 0x08 and 0x10 mark odd and even parity, 0x20 marks
-            // 8 data bits and 0x40 marks 2 stop bits. Example: 9600, 8 data bits, even parity, 1
-            // stop bit gives 0x03 | 0x20 | 0x10 = 0x33. Any data bits value other than "8" leaves
-            // bit 0x20 clear.
-            if (mainPortInformation.DataBits == "8")
-            {
-                communicationSettingByte = (byte)(communicationSettingByte | 0x20);
-            }
-
-            // Any parity string other than "Odd" or "Even" leaves both parity bits clear.
-            switch (mainPortInformation.Parity)
-            {
-                case "Odd":
-                    communicationSettingByte = (byte)(communicationSettingByte | 0x08);
-                    break;
-                case "Even":
-                    communicationSettingByte = (byte)(communicationSettingByte | 0x10);
-                    break;
-            }
-
-            // Setting of Stop bit
-            if (mainPortInformation.StopBits == "2")
-            {
-                // Example: 19200, 8 data bits, no parity, 2 stop bits gives 0x04 | 0x20 | 0x40 =
-                // 0x64.
-                communicationSettingByte = (byte)(communicationSettingByte | 0x40);
-            }
-
-            // Passes the one-character port string, not the parsed number. The base version
-            // ignores the call.
-            this.SetCommunicationSettingsForPort(portNumber, communicationSettingByte);
-        }
 
         /// <summary>
         /// To set Communication Setting For Port
@@ -3402,525 +1886,63 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
         #region Email change
 
-        /// <summary>
-        /// To get or set the email text character set
-        /// </summary>
-        public EmailCharacterSet EmailTextCharSet
-        {
-            get
-            {
-                return default(EmailCharacterSet);
-            }
 
-            set
-            {
-            }
-        }
-
-        /// <summary>
-        /// To get or set the email text encoding type
-        /// </summary>
-        public EmailTextEncodingType EmailTextEncoding
-        {
-            get
-            {
-                return default(EmailTextEncodingType);
-            }
-
-            set
-            {
-            }
-        }
         
-        /// <summary>
-        /// To get the email character set string
-        /// </summary>
-        public string EmailCharacterSetString { get { return string.Empty; } }
 
-        /// <summary>
-        /// To Is Encoding Email Subject Required
-        /// </summary>
-        /// <returns>false for now</returns>
-        public bool IsEncodingEmailSubjectRequired()
-        {
-            return false;
-        }
         #endregion
         #region Version Matching
 
-        /// <summary>
-        ///  To Check FW Version For RunStop Selection At PowerUp
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForRunStopSelectionAtPowerUp(ref byte firmwareVersion)
-        {
-        }
-        /// <summary>
-        ///  To Check RUN LED Flashing Mode
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForRUNLEDFlashingMode(ref byte firmwareVersion)
-        {
-        }
-        /// <summary>
-        /// To Check FW Version For 32-bit Data Storage(Available only in FC4A Micro)
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public  virtual void CheckFWVersionFor32bitDataStorage(ref byte firmwareVersion)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For Request Execution Device Of Modbus Master
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForRequestExecutionDeviceOfModbusMaster(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
 
-        /// <summary>
-        /// To Check FW Version For Comm Setting
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        /// <returns>Returns object Error.</returns>
-        public virtual int CheckFWVersionForComSetting(ref byte firmwareVersion)
-        {
-            return 0;
-        }
         
-        /// <summary>
-        /// To Check FW Version For ModbusSlave
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForModbusSlave(ref byte firmwareVersion)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For ModbusTCP
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForModbusTCP(ref byte firmwareVersion)
-        {
-        }
 
-        /// <summary>
-        /// To Check FW Version For Read Prohibited
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForReadProhibited(ref byte firmwareVersion)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For COM Port 3 to 7
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForComPort3To7(ref byte firmwareVersion, Hashtable htModbusInfo)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For Refresh In Selected 10ms
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual  void CheckFWVersionForRefreshIn10msSelected(ref byte firmwareVersion)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For IsClearDRsForSlaveNumber
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForIsClearDRsForSlaveNumber(ref byte firmwareVersion)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For KeyMatrix
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForKeyMatrix(ref byte firmwareVersion)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For Temperature Control Module
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForTemperatureControlModule(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
 
-        /// <summary>
-        /// To Check FW Version For Enabled PT over Modbus RTU
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForEnabledPTOverModbusRTU(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
 
-        /// <summary>
-        /// To Check FW Version For Protected Subroutine
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForProtectedSubroutine(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
 
-        /// <summary>
-        /// To Check FW Version For Remote Host In Mail Function
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForRemoteHost(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
         
-        /// <summary>
-        /// To Check FW Version For Email Address In Mail Function.
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForEmailAddress(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
         #region For Macro Changes
-        /// <summary>
-        /// To Check FW Version For Web Page Editor Or User Accounts
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware version</param>
-        public virtual void CheckFWVersionForWebPageEditorOrUserAccounts(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
 
-        /// <summary>
-        /// To Check FW Version For User Defined Macro
-        /// </summary>
-        /// <param name="firmwareVersion">Firmware Version</param>
-        public virtual void CheckFWVersionForUserDefinedMacro(ref byte firmwareVersion, ILadder ladder)
-        {
-        }
-        /// <summary>
-        /// To Check FW Version For Digital I_O Cartridge
-        /// </summary>
-        /// <param name="firmwareVersion">firmware Version</param>
-        public virtual void CheckFWVersionForDigitalIOCartridge(ref byte firmwareVersion)
-        {
-        }
         #endregion
 
              
-        /// <summary>
-        /// Check the version for enable or disable the D8303 register
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <returns>to check D8303 exist in program or not</returns>
-        public virtual bool CheckFWVersionEnableD8303(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
         
-        /// <summary>
-        /// Check the FW Version For EnableBACnetIPSetting
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <returns>returns true if FW version is above 072 version number</returns>
-        public virtual bool CheckFWVersionForBACnetIPSetting(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Check the FW Version For EtherNetIPSetting
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <returns>returns true if FW version is above 075 version number</returns>
-        public virtual bool CheckFWVersionForEtherNetIPSetting(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Check the FW Version For Recipe Using Internal Memory Of Range 1 or 2
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <returns>returns true if FW version is above 077 version number</returns>
-        public virtual bool CheckFWVersionForRecipeUsingInternalMemoryOfRange1or2(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        ///<summary>
-        /// To Check FW Version For MQTTSetting
-        /// </summary>
-        /// <param name="mqtt">Mqtt Table</param> 
-        /// <returns>If Mqtt table is enable return true else false</returns> 
-        public virtual bool CheckFWVersionForMQTTSetting(ref byte firmwareVersion, IMQTTTable mqtt)
-        {
-            return false;
-        }
 
-        ///<summary>
-        /// To Check FW Version For MC Protocol
-        /// </summary>
-        /// <param name="ladder">Ladder Object</param>  
-        /// <returns>If MCProtocolClient instruction settings are enable return true else false</returns> 
-        public virtual bool CheckFWVersionForMCProtocol(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Check FW Version For Web Server Settings SSL TLS
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        public virtual bool CheckFWVersionForWebServerSettingsSSLTLS(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Check FW Version For WebServerSettings Require Username And Password Before CGI
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        public virtual bool CheckFWVersionForWebServerSettingsRequrieUsernameAndPWBeforeCGI(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        ///  To Check the FW Version for Obfuscation of UserPrograms
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        public virtual bool CheckFWVersionForObfuscationOfUserPrograms(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Check the FW Version for Enhanced ProtectionModeSV2
-        /// </summary>
-        /// <param name="firmwareVersion">firmware version</param>
-        public virtual bool CheckFWVersionForEnhancedProtectionModeSV2(ref byte firmwareVersion)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To Check FW Version for EmailSettings which is used in 099 to 108 version number
-        /// </summary>
-        /// <param name="firmwareVersion">firmware version</param>
-        public virtual bool CheckFWVersionForEmailSettings(ref byte firmwareVersion)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To Check FW Version for SNTPSettings which is used in 109 to 118 version number
-        /// </summary>
-        /// <param name="firmwareVersion">firmware version</param>
-        public virtual bool CheckFWVersionForSNTPSettings(ref byte firmwareVersion)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// The function is used to decide whether the authentication method of
-        /// Email settings should be uploaded from PLC or not
-        /// </summary>
-        /// <returns>use UploadAuthenticationMethod(true) if this return true</returns>
-        public virtual bool IsUsedAuthenticationMethodOfEmailSettingsOnHMI()
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// The function is used to decide whether the Configuration Validation Of Expansion Modules Settings should be uploaded from PLC or not
-        /// </summary>
-        /// <returns>it return true when the FirmwareVersion 120 or higher</returns>
-        public virtual bool CheckFWVersionForConfigurationValidationOfExpansionModules(ref byte firmwareVersion)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// To Check FW Version For BACnetIP ANSIASHRAE Standard 135 2016
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <returns>return true if FirmwareVersion is above the 121 version number</returns>
-        public virtual bool CheckFWVersionForBACnetIPANSIASHRAEStandard135_2016(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
         #region Macro v2
-        /// <summary> 
-        /// Check FW Version For Safety Relay Module
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param> 
-        /// <returns>return true if FirmwareVersion supported. </returns> 
-        public virtual bool CheckFWVersionForSafetyRelayModule(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary> 
-        /// Check FW Version For Special Input Setting
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param> 
-        /// <returns>return true if FirmwareVersion supported. </returns> 
-        public virtual bool CheckEnablesSettingDataRegister(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
              
-        /// <summary>
-        /// Check the FW Version For Odd Datasize On EtherNetIPSetting
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <returns>returns true if FW version is above 134 version number</returns>
-        public virtual bool CheckFWVersionForOddDataSizeOnEtherNetIPSetting(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// The function is used to decide whether the "Use real time format" tag exist.
-        /// </summary>
-        /// <param name="firmwareVersion">the active firmware version</param>
-        /// <param name="ladder">the active ladder</param>
-        /// <returns>returns true if FW version is above 9.5</returns>
-        public virtual bool CheckFWVersionForUseRealTimeFormat(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false; 
-        }
 
-        /// <summary>
-        /// Check the FW Version For CommunicationMode_ModbusRTUSlave4wire
-        /// </summary>
-        /// <param name="ladder">the active ladder</param>
-        /// <param name="firmwareVersion">firmware version</param>
-        /// <returns>returns true if FW version is above 9.5</returns>
-        public virtual bool CheckFWVersionForCommunicationModeModbusRTUSlaveRS4854wire(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// The function is used to decide whether the PGN, PDU2 should be uploaded from PLC or not
-        /// </summary>
-        /// <param name="firmwareVersion">the active firmware version</param>
-        /// <param name="ladder">active ladder</param>
-        /// <returns>return true if Is used PGN, PDU2</returns>
-        public virtual bool CheckFWVersionForPGNPDU2(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Check the FW Version For SelectedCANPort 500kbps
-        /// </summary>
-        /// <param name="firmwareVersion">the active firmware version</param>
-        /// <param name="ladder">the active ladder</param>
-        /// <returns>returns true if FW version is above 9.5</returns>
-        public virtual bool CheckFWVersionForSelectedCANPort500kbps(ref byte firmwareVersion, ILadder ladder)
-        {
-            return false;
-        }
 
-        /// <summary>
-        /// Macro v2:
-        /// To check Firmware Version Code (M8583)
-        /// </summary>
-        public virtual byte FWVersionCode
-        {
-            get
-            {
-                return 0;
-            }
-            set
-            {
-            }
-        }
 
         #endregion
 
-        /// <summary> 
-        /// Get Used Device Address List (the process of this version is only test)
-        /// </summary>
-        /// <param name="program">IProgramEditor</param>
-        /// <returns>List UsedDeviceAddress</returns> 
-        public virtual List<UsedDeviceAddress> GetUsedDeviceAddress(IProgramEditor program)
-        {
-            // A new empty list is returned on each call, never null.
-            return new List<UsedDeviceAddress>();
-        }
         #endregion
         #region  For Macro Changes
 
-        /// <summary>
-        /// To Get/Set the Specify time zone from the FAS
-        /// </summary>
-        public virtual bool SpecifyTimeZone
-        {
-            get
-            {
-                return false;
-            }
 
-            set
-            {
-            }
-        }
 
-        /// <summary>
-        /// To Get/Set the time zone from the FAS
-        /// </summary>
-        public virtual int TimeZone
-        {
-            get
-            {
-                return 0;
-            }
-
-            set
-            {
-            }
-        }
-
-        /// <summary>
-        /// To get the Enable Two-Phase HSC x 6 Mode
-        /// </summary>
-        /// <returns>true or false</returns>
-        public virtual bool IsEnabledTwoPhaseHSCx6Mode()
-        {
-            return false;
-        }
         #endregion
 
-        /// <summary>
-        /// for notifying the Settings on LCD
-        /// </summary>
-        public virtual ILCDSettings LCDSetting
-        {
-            get
-            {
-                return null;
-            }
-
-            set
-            {
-            }
-        }
 
     }
 }
