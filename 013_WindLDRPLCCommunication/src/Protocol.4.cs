@@ -8,7 +8,6 @@ using WindLDR.Globals.Structures;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Communications.Products;
 using WindLDR.CommonExceptions;
 using Serialization.Support;
 using WindLDR.Globals.Migration;

@@ -31,7 +31,7 @@ namespace CommunicationManager.TCE
         {
             messenger = new Messenger();
             messenger.Activate("LDR");
-            messenger.ResolveMsg = new Defines.ResolveMsgDelegate(Msngr_ResolveMsg);
+            messenger.ResolveMsg = new ICom.Defines.ResolveMsgDelegate(Msngr_ResolveMsg);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace WindLDR.CommunicationManager.TCE
         {
             messenger = new Messenger();
             messenger.Activate("LDR");
-            messenger.ResolveMsg = new Defines.ResolveMsgDelegate(Msngr_ResolveMsg);
+            messenger.ResolveMsg = new ICom.Defines.ResolveMsgDelegate(Msngr_ResolveMsg);
         }
 
         /// <summary>

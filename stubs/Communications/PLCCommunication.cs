@@ -1,0 +1,211 @@
+// Stand-in for the controller transport library (namespace Communications) that 013 uses to send and fetch
+// the user web pages ("custom HTML") over TCP, USB CDC or a serial port. It keeps the connection settings and
+// opens the real connection (TCP to the given address and port, or the serial port with the given settings;
+// a USB CDC port is looked for among the serial ports by name). The controller's web-page transfer protocol
+// is not available, so after the connection is made DownloadCustomHTML and UploadCustomHTML report
+// R_ERROR_NOT_SUPPORTED instead of transferring anything.
+namespace Communications
+{
+    using System;
+    using System.IO;
+    using System.IO.Ports;
+    using System.Net.Sockets;
+
+    /// <summary>
+    /// Transports.
+    /// </summary>
+    public enum ConnectionType
+    {
+        TCP = 0,
+        USBCdc = 1,
+        Serial = 2
+    }
+
+    /// <summary>
+    /// Controller families the library talks to.
+    /// </summary>
+    public enum PLCType
+    {
+        FC6A = 0
+    }
+
+    /// <summary>
+    /// Serial baud rates (the value is the rate).
+    /// </summary>
+    public enum BaudRate
+    {
+        BR9600 = 9600,
+        BR19200 = 19200,
+        BR38400 = 38400,
+        BR57600 = 57600,
+        BR115200 = 115200
+    }
+
+    /// <summary>
+    /// Serial data bits.
+    /// </summary>
+    public enum DataBits
+    {
+        SevenBits = 7,
+        EightBits = 8
+    }
+
+    /// <summary>
+    /// Results of the library's calls; 1 is success.
+    /// </summary>
+    public enum ResultCode
+    {
+        R_ERROR = 0,
+        R_OK = 1,
+        Success = 1,
+        R_ERROR_INVALID_PARAMETER = 2,
+        R_ERROR_CONNECTION = 3,
+        R_ERROR_NOT_SUPPORTED = 4,
+        R_ERROR_ETHERNET_WEBPAGE_DOWNLOAD_TIMEOUT = 5,
+        R_ERR_SERIAL_NG_REPLY_RECVD = 6
+    }
+
+    /// <summary>
+    /// Reports the progress of a transfer: percent done and bytes sent or received.
+    /// </summary>
+    public delegate void ProgressCallback(int percent, int bytesTransfered);
+
+    /// <summary>
+    /// One connection to a controller and the transfers over it.
+    /// </summary>
+    public class PLCCommunication
+    {
+        private ConnectionType connectionType;
+        private int deviceNo;
+        private PLCType plcType;
+        private string ipAddress = string.Empty;
+        private ushort port;
+        private int timeout;
+        private string portName = string.Empty;
+        private int baudRate;
+        private DataBits dataBits;
+        private Parity parity;
+        private StopBits stopBits;
+
+        /// <summary>
+        /// Chooses the transport, the device number and the controller family.
+        /// </summary>
+        public ResultCode InitializeConnection(ConnectionType type, int deviceNumber, PLCType plc)
+        {
+            this.connectionType = type;
+            this.deviceNo = deviceNumber;
+            this.plcType = plc;
+            return ResultCode.Success;
+        }
+
+        /// <summary>
+        /// TCP settings: address, port, timeout (ms), packet size and delay between packets.
+        /// </summary>
+        public ResultCode SetEthernetSetting(string ip, ushort tcpPort, int timeOut, int packetSize, int packetDelay)
+        {
+            if (string.IsNullOrEmpty(ip) || tcpPort == 0)
+            {
+                return ResultCode.R_ERROR_INVALID_PARAMETER;
+            }
+
+            this.ipAddress = ip;
+            this.port = tcpPort;
+            this.timeout = timeOut;
+            return ResultCode.Success;
+        }
+
+        /// <summary>
+        /// USB CDC settings: the name the port reports, timeout, packet size and delay.
+        /// </summary>
+        public ResultCode SetUSBSetting(string deviceName, int timeOut, int packetSize, int packetDelay)
+        {
+            this.portName = deviceName;
+            this.timeout = timeOut;
+            return string.IsNullOrEmpty(deviceName) ? ResultCode.R_ERROR_INVALID_PARAMETER : ResultCode.Success;
+        }
+
+        /// <summary>
+        /// Serial settings.
+        /// </summary>
+        public ResultCode SetSerialSetting(string comPort, BaudRate rate, DataBits bits, Parity parityBit, StopBits stop, int timeOut, int packetSize, int packetDelay, bool useFlowControl)
+        {
+            if (string.IsNullOrEmpty(comPort))
+            {
+                return ResultCode.R_ERROR_INVALID_PARAMETER;
+            }
+
+            this.portName = comPort;
+            this.baudRate = (int)rate;
+            this.dataBits = bits;
+            this.parity = parityBit;
+            this.stopBits = stop;
+            this.timeout = timeOut;
+            return ResultCode.Success;
+        }
+
+        /// <summary>
+        /// Sends the web pages of a folder (less the excluded files) to the controller.
+        /// </summary>
+        public ResultCode DownloadCustomHTML(string folder, int timeOut, ProgressCallback progress, int targetDrive, bool testMode, string[] excludeFilesRelPath)
+        {
+            if (!Directory.Exists(folder))
+            {
+                return ResultCode.R_ERROR_INVALID_PARAMETER;
+            }
+
+            return this.CanConnect() ? ResultCode.R_ERROR_NOT_SUPPORTED : ResultCode.R_ERROR_CONNECTION;
+        }
+
+        /// <summary>
+        /// Fetches the web pages of the controller into a folder.
+        /// </summary>
+        public ResultCode UploadCustomHTML(string folder, ProgressCallback progress, int targetDrive)
+        {
+            if (string.IsNullOrEmpty(folder))
+            {
+                return ResultCode.R_ERROR_INVALID_PARAMETER;
+            }
+
+            return this.CanConnect() ? ResultCode.R_ERROR_NOT_SUPPORTED : ResultCode.R_ERROR_CONNECTION;
+        }
+
+        /// <summary>
+        /// Opens and closes the configured connection; false when it cannot be opened.
+        /// </summary>
+        private bool CanConnect()
+        {
+            try
+            {
+                if (this.connectionType == ConnectionType.TCP)
+                {
+                    using (TcpClient client = new TcpClient())
+                    {
+                        IAsyncResult result = client.BeginConnect(this.ipAddress, this.port, null, null);
+                        bool connected = result.AsyncWaitHandle.WaitOne(Math.Max(this.timeout, 1000)) && client.Connected;
+                        return connected;
+                    }
+                }
+
+                string name = this.portName;
+                if (this.connectionType == ConnectionType.USBCdc)
+                {
+                    name = Array.Find(SerialPort.GetPortNames(), p => p.IndexOf("ACM", StringComparison.OrdinalIgnoreCase) >= 0);
+                    if (name == null)
+                    {
+                        return false;
+                    }
+                }
+
+                using (SerialPort serial = new SerialPort(name, this.baudRate == 0 ? 115200 : this.baudRate, this.parity, (int)this.dataBits == 0 ? 8 : (int)this.dataBits, this.stopBits == StopBits.None ? StopBits.One : this.stopBits))
+                {
+                    serial.Open();
+                    return serial.IsOpen;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}
