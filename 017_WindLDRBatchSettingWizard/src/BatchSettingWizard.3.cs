@@ -19,7 +19,7 @@ using WindLDR.Globals;
 
 using WindLDR.BackupManager;
 
-using WindLDR.WLRNV4CommonDialog;
+using WLRNV4CommonDialog;
 using WindLDR.OfflineManager;
 
 

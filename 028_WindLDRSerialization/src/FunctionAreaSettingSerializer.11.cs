@@ -616,7 +616,7 @@ namespace WindLDR.Serialization
 
             if (bace.EnableForeignDevice == false)
                 useString = "";
-            else if (bace.BBMDSettingType == WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.HostName)
+            else if (bace.BBMDSettingType == WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.Hostname)
             {
                 if (bace.BBMDHostNameData.Type == 0)
                 {

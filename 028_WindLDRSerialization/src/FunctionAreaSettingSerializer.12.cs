@@ -325,7 +325,7 @@ namespace WindLDR.Serialization
             strTitle = str4Tabs + "Network_Number";
             // A FIXED_VALUE type prints the number itself. Any other type prints the name of the
             // data register that holds the number.
-            if (onBaseData.NetworkNumberType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FIXED_VALUE)
+            if (onBaseData.NetworkNumberType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FixedValue)
             {
                 strValue = onBaseData.NetworkNumberValue.ToString();
             }
@@ -390,7 +390,7 @@ namespace WindLDR.Serialization
             strTitle = str4Tabs + "BACnet_IP_UDP_Port";
             // Follows the same rule as Network_Number: a FIXED_VALUE type prints the port number,
             // and any other type prints the data register name.
-            if (onBaseData.PortNoType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FIXED_VALUE)
+            if (onBaseData.PortNoType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FixedValue)
             {
                 strValue = onBaseData.PortNoValue.ToString();
             }
@@ -461,7 +461,7 @@ namespace WindLDR.Serialization
                 // BBMDSettingType chooses between the IP-address settings and the host-name
                 // settings. Within each, Type 0 means a fixed text value, and any other Type means
                 // a device range.
-                if (onBaseData.BBMDSettingType == WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FIXED_VALUE)
+                if (onBaseData.BBMDSettingType == WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FixedValue)
                 {
                     if (onBaseData.BBMDIPAddressData.Type == 0)
                     {
@@ -492,7 +492,7 @@ namespace WindLDR.Serialization
                 // The port is always appended after a comma to whichever address form was chosen
                 // above, so the value reads "address,port". The port is either the fixed number or
                 // the device name.
-                if (onBaseData.BBMDPortNoType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FIXED_VALUE)
+                if (onBaseData.BBMDPortNoType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FixedValue)
                 {
                     strValue += "," + onBaseData.BBMDPortNoValue;
                 }
@@ -514,7 +514,7 @@ namespace WindLDR.Serialization
             {
                 // A FIXED_VALUE type prints the lifetime number. Any other type prints the device
                 // that holds it.
-                if (onBaseData.LifetimeType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FIXED_VALUE)
+                if (onBaseData.LifetimeType == (uint)WLRNV4CommonDialog.BACNet.EnumFixedValueDeviceDataTypes.FixedValue)
                 {
                     strValue = onBaseData.LifetimeForFD.ToString();
                 }

@@ -6,7 +6,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using CommonInterfaces;
 using WindLDR.FBD.CommonClasses;
-using WindLDR.WLRNV4CommonDialog;
+using WLRNV4CommonDialog;
 using WindLDR.COMMONDLGS;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;

@@ -14,7 +14,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.WLRNV4CommonDialog;
+using WLRNV4CommonDialog;
 using WindLDR.CommonInterfaces.RungManagement.MLRBasedDataTable;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.ExpansionModules;

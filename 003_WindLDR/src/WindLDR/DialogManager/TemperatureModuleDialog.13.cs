@@ -1,8 +1,8 @@
 using System.Resources;
 using System.Windows.Forms;
 using WindLDR.ConfigurationManagement;
-using WindLDR.WLRNV4CommonDialog;
-using WindLDR.WLRNV4CommonDialog.Properties;
+using WLRNV4CommonDialog;
+using WLRNV4CommonDialog.Properties;
 
 namespace WindLDR.DialogManager
 {

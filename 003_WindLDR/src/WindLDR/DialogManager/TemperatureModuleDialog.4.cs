@@ -34,7 +34,7 @@ using System.Security.Policy;
 using System.Collections.Concurrent;
 using System.Threading;
 using WindLDR.GlobalPropertySheetManager;
-using WindLDR.WLRNV4CommonDialog;
+using WLRNV4CommonDialog;
 using System.Diagnostics.Eventing.Reader;
 using System.Security.Cryptography;
 using System.Runtime.ExceptionServices;

@@ -22,7 +22,7 @@ using WindLDR.TagManager;
 using WindLDR.UserControls;
 using WindLDR.WindLDRGeneric.ApplicationForm;
 using WindLDR.WindLDRGeneric.SpecialExtendedControl;
-using WindLDR.WLRNV4CommonDialog;
+using WLRNV4CommonDialog;
 namespace WindLDR.DialogManager
 {
 	public partial class TemperatureModuleDialog : Form

@@ -1,0 +1,108 @@
+// Stand-in for the shared dialog library's helper functions (namespace WLRNV4CommonDialog.Functions):
+// text checks used by the dialogs and the monitor, and the error codes the operand checks return.
+namespace WLRNV4CommonDialog.Functions
+{
+    using System;
+    using System.Globalization;
+
+    /// <summary>
+    /// Text checks shared by the dialogs.
+    /// </summary>
+    public static class CommonGlobalFunctions
+    {
+        /// <summary>
+        /// True when the text is a finite single-precision number in the current culture's format.
+        /// </summary>
+        public static bool IsFloatingPointValue(string value)
+        {
+            float result;
+            return !string.IsNullOrEmpty(value)
+                && float.TryParse(value, NumberStyles.Float, NumberFormatInfo.CurrentInfo, out result)
+                && !float.IsInfinity(result) && !float.IsNaN(result);
+        }
+
+        /// <summary>
+        /// True when every character is a half-width (ASCII) letter, digit or symbol; a space counts
+        /// only when allowSpace is true. An empty text is false.
+        /// </summary>
+        public static bool IsHalfAlphaNumericSymbolsString(string value, bool allowSpace)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return false;
+            }
+
+            foreach (char c in value)
+            {
+                if (!(c > ' ' && c <= '~') && !(allowSpace && c == ' '))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// True when the text is a host name: dot-separated labels of 1 to 63 letters, digits and
+        /// hyphens that neither start nor end with a hyphen, 253 characters at most.
+        /// </summary>
+        public static bool IsValidHostNameString(string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.Length > 253)
+            {
+                return false;
+            }
+
+            foreach (string label in value.Split('.'))
+            {
+                if (label.Length == 0 || label.Length > 63 || label[0] == '-' || label[label.Length - 1] == '-')
+                {
+                    return false;
+                }
+
+                foreach (char c in label)
+                {
+                    if (!((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '-'))
+                    {
+                        return false;
+                    }
+                }
+            }
+
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Results of the operand and setting checks (NONE: no error).
+    /// </summary>
+    public static class CommonErrorCodes
+    {
+        public const int NONE = 0;
+        public const int ALLOCATIONNUMBER = 1;
+        public const int HEXALLOCATIONNUMBER = 2;
+        public const int OCTALALLOCATIONNUMBER = 3;
+        public const int INVALIDALLOCATIONNUMBER1 = 4;
+        public const int INVALIDATALLOCATIONTYPE = 5;
+        public const int CONSTANTOUTOFRANGE = 6;
+        public const int OPERANDNOTASSIGNED = 7;
+        public const int TAGNAMENOTREGISTERED = 8;
+        public const int REPEATNUMBERISNOTASSIGNED = 9;
+        public const int INVALIDREPEATSETTING = 10;
+        public const int PRESETVALUENOTASSIGNED = 11;
+        public const int EXTRADATAREGDISABLED = 12;
+        public const int ANALOG_SELECTION_MODE_FOR_I_OR_D_W = 13;
+        public const int ALLOCATION_NUMBER_S2_MUST_BE_GREATER_THAN_S1 = 14;
+        public const int BCC_MULTIPLE_USE = 15;
+        public const int DEVICE_TYPE_MUST_BE_SAME = 16;
+        public const int DUPLICATETAGNAME = 17;
+        public const int FolderName_Empty = 18;
+        public const int INVALIDTAGNAME = 19;
+        public const int INVALID_FOLDER_NAME = 20;
+        public const int INVALID_OPERAND = 21;
+        public const int INVALID_PRESET_VALUE = 22;
+        public const int LEAST_ALLOCATION_NUMBER_ZERO = 23;
+        public const int UMACRO_USER_DEFINED_MACRO_NOT_REGISTERED = 24;
+    }
+}
