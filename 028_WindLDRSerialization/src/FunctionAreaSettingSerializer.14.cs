@@ -244,7 +244,7 @@ namespace WindLDR.Serialization
                 {
                     strData = xmlResourceManager.GetMLString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DISABLE_0", "Disable");
                 }
-                else if (data.CompatibleCheck == EtherNetIP_CompatibilityCheck.COMPATI)
+                else if (data.CompatibleCheck == EtherNetIP_CompatibilityCheck.COMPATIBLE)
                 {
                     strData = xmlResourceManager.GetMLString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_COMPATI_0", "Compatible");
                 }
@@ -288,19 +288,19 @@ namespace WindLDR.Serialization
                     ProcessValues(Title, "", streamWriter);
 
                     // Connection Name Type
-                    if (data.ConList[con].Name == EtherNetIP_NameType.INPUT_ONLY_CIP)
+                    if (data.ConList[con].Name == EtherNetIP_NameType.INPUT_ONLY_TAG)
                     {
                         strData = "Input Only (CIP Tag)";
                     }
-                    else if (data.ConList[con].Name == EtherNetIP_NameType.INPUT_ONLY_ID)
+                    else if (data.ConList[con].Name == EtherNetIP_NameType.INPUT_ONLY_ASSEMBLY)
                     {
                         strData = "Input Only (ID)";
                     }
-                    else if (data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_CIP)
+                    else if (data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_TAG)
                     {
                         strData = "Exclusive Owner (CIP Tag)";
                     }
-                    else if (data.ConList[con].Name == EtherNetIP_NameType.LISTEN_ONLY_ID)
+                    else if (data.ConList[con].Name == EtherNetIP_NameType.LISTEN_ONLY_ASSEMBLY)
                     {
                         strData = "Listen Only (ID)";
                     }
@@ -443,8 +443,8 @@ namespace WindLDR.Serialization
 
                     // The IN connection point is printed as its tag string only for the two
                     // CIP-tag connection names. All other names print the numeric value instead.
-                    if (data.ConList[con].Name == EtherNetIP_NameType.INPUT_ONLY_CIP ||
-                        data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_CIP)
+                    if (data.ConList[con].Name == EtherNetIP_NameType.INPUT_ONLY_TAG ||
+                        data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_TAG)
                     {
                         strData = data.ConList[con].ConPointStrIN;
                     }
@@ -460,11 +460,11 @@ namespace WindLDR.Serialization
                     // "Modeless" is the fallback. Only the Heartbeat and 32-bit-header formats
                     // replace it.
                     strData = "Modeless";
-                    if (data.ConList[con].RealTimeFormatIN == EtherNetIP_RealTimeFormat.Heartbeat)
+                    if (data.ConList[con].RealTimeFormatIN == EtherNetIP_RealTimeFormat.RTF_HEARTBEAT)
                     {
                         strData = "Heartbeat";
                     }
-                    else if (data.ConList[con].RealTimeFormatIN == EtherNetIP_RealTimeFormat._32BIT_Header)
+                    else if (data.ConList[con].RealTimeFormatIN == EtherNetIP_RealTimeFormat.RTF_IDLE)
                     {
                         strData = "32bit-header";
                     }
@@ -518,7 +518,7 @@ namespace WindLDR.Serialization
                     // The OUT connection point is left out only for "Input Only (CIP Tag)". "Input
                     // Only (ID)" and "Listen Only (ID)" still print their numeric OUT connection
                     // point.
-                    if (data.ConList[con].Name != EtherNetIP_NameType.INPUT_ONLY_CIP)
+                    if (data.ConList[con].Name != EtherNetIP_NameType.INPUT_ONLY_TAG)
                     {
                         strData = data.ConList[con].ConPointValOUT.ToString();
                         Title = str2Tabs + str3Tabs + xmlResourceManager.GetMLString("ETHERNET_IP_SETTING_CONNECTION_POINT_1", "Connection point");
@@ -529,15 +529,15 @@ namespace WindLDR.Serialization
                     // The OUT real-time format and O->T size are written only for the two
                     // Exclusive Owner names. The OUT device list below is written for every name,
                     // so it can be empty for the other names.
-                    if (data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_ID ||
-                        data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_CIP)
+                    if (data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_ASSEMBLY ||
+                        data.ConList[con].Name == EtherNetIP_NameType.EXCLUSIVE_OWNER_TAG)
                     {
                         strData = "Modeless";
-                        if (data.ConList[con].RealTimeFormatOUT == EtherNetIP_RealTimeFormat.Heartbeat)
+                        if (data.ConList[con].RealTimeFormatOUT == EtherNetIP_RealTimeFormat.RTF_HEARTBEAT)
                         {
                             strData = "Heartbeat";
                         }
-                        else if (data.ConList[con].RealTimeFormatOUT == EtherNetIP_RealTimeFormat._32BIT_Header)
+                        else if (data.ConList[con].RealTimeFormatOUT == EtherNetIP_RealTimeFormat.RTF_IDLE)
                         {
                             strData = "32bit-header";
                         }

@@ -42,7 +42,7 @@ namespace WindLDR.Serialization
 			if (!basicSettings.SaveLocationOfBrokerDetails)
 				switch (basicSettings.BrokerType)
 				{
-					case MQTTBasicSettings.BrokerTypes.MQTTBroker:
+					case MQTTBasicSettings.BrokerTypes.GenericMQTT:
 					{
 						// With the hostname format the hostname is printed; with any other format
 						// the IP address is printed, both under the host name label.
@@ -58,16 +58,16 @@ namespace WindLDR.Serialization
 						// source adds no second row.
 						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.MacAddress)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_MAC_ADDRESS_1"), streamWriter);
-						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), streamWriter);
 						else
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), streamWriter);
 						// The checks below compare against Fixed and DataRegisterDDT explicitly. A
 						// ClientIDTypes value other than those two and MacAddress would get the
 						// data register header with no detail row.
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), basicSettings.ClientID, streamWriter);
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegisterDDT)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegister)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), basicSettings.ClientID, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_AUTHENTICATION_0"), basicSettings.AuthenticationIsRequired ? boolStr1Ml : boolStr0Ml, streamWriter);
 						if (basicSettings.AuthenticationIsRequired)
@@ -89,7 +89,7 @@ namespace WindLDR.Serialization
 						}
 					}
 					break;
-					case MQTTBasicSettings.BrokerTypes.IoTHub:
+					case MQTTBasicSettings.BrokerTypes.AzureIoTHub:
 					{
 						// For this broker type the hostname is always shown as the endpoint, and
 						// there is no IP address alternative. The certificate rows are always
@@ -99,20 +99,20 @@ namespace WindLDR.Serialization
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_KEEP_ALIVE_1"), basicSettings.KeepAlive.ToString(), streamWriter);
 						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.MacAddress)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_MAC_ADDRESS_1"), streamWriter);
-						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), streamWriter);
 						else
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), streamWriter);
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), basicSettings.ClientID, streamWriter);
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegisterDDT)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegister)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), basicSettings.ClientID, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_ROOT_CERTIFICATE_1"), basicSettings.RootCertificate.Imported ? certificateImported1 : certificateImported0, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_CERTIFICATE_1"), basicSettings.ClientCertificate.Imported ? certificateImported1 : certificateImported0, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_PRIVATE_KEY_1"), basicSettings.ClientPrivateKey.Imported ? certificateImported1 : certificateImported0, streamWriter);
 					}
 					break;
-					case MQTTBasicSettings.BrokerTypes.IoTHubDPS:
+					case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
 						// The connection string comes from GetConnectionString and is printed as
 						// returned.
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CONNECTION_STRING_1"), basicSettings.GetConnectionString(), streamWriter);
@@ -141,13 +141,13 @@ namespace WindLDR.Serialization
 						// three-way choice is used as for the other broker types.
 						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.MacAddress)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_DEVICE_ID_1"), defResourceManager.GetMLString("MQTT_MAC_ADDRESS_1"), streamWriter);
-						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_DEVICE_ID_1"), defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), streamWriter);
 						else
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_DEVICE_ID_1"), defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), streamWriter);
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), basicSettings.ClientID, streamWriter);
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegisterDDT)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegister)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), basicSettings.ClientID, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SERVICE_ENDPOINT_1"), basicSettings.DPSSetting.Hostname, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_ID_SCOPE_1"), basicSettings.DPSSetting.IDScope, streamWriter);
@@ -158,7 +158,7 @@ namespace WindLDR.Serialization
 					// This case starts with the same connection, authentication and security rows
 					// as MQTTBroker, then adds the Sparkplug B primary host, group ID and edge
 					// node ID.
-					case MQTTBasicSettings.BrokerTypes.SparkplugBEdgeNode:
+					case MQTTBasicSettings.BrokerTypes.SparkplugB:
 						if (basicSettings.Format == MQTTBasicSettings.EndpointFormat.Hostname)
 							stringValue = basicSettings.Hostname;
 						else
@@ -168,13 +168,13 @@ namespace WindLDR.Serialization
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_KEEP_ALIVE_1"), basicSettings.KeepAlive.ToString(), streamWriter);
 						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.MacAddress)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_MAC_ADDRESS_1"), streamWriter);
-						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						else if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), streamWriter);
 						else
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_CLIENT_ID_1"), defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), streamWriter);
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.Fixed)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.FixedValue)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), basicSettings.ClientID, streamWriter);
-						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegisterDDT)
+						if (basicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.DataRegister)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), basicSettings.ClientID, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_AUTHENTICATION_0"), basicSettings.AuthenticationIsRequired ? boolStr1Ml : boolStr0Ml, streamWriter);
 						if (basicSettings.AuthenticationIsRequired)
@@ -197,25 +197,25 @@ namespace WindLDR.Serialization
 						ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_PRIMARY_HOST_1"), basicSettings.PrimaryHost, streamWriter);
 						// Group type has only a fixed or data register choice. Anything that is
 						// not Fixed is labelled as a data register.
-						if (basicSettings.GroupType == MQTTBasicSettings.GroupTypes.Fixed)
+						if (basicSettings.GroupType == MQTTBasicSettings.GroupTypes.FixedValue)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_GROUP_ID_1"), defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), streamWriter);
 						else
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_GROUP_ID_1"), defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), streamWriter);
-						if (basicSettings.GroupType == MQTTBasicSettings.GroupTypes.Fixed)
+						if (basicSettings.GroupType == MQTTBasicSettings.GroupTypes.FixedValue)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), basicSettings.GroupID, streamWriter);
-						if (basicSettings.GroupType == MQTTBasicSettings.GroupTypes.DataRegisterDDT)
+						if (basicSettings.GroupType == MQTTBasicSettings.GroupTypes.DataRegister)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), basicSettings.GroupID, streamWriter);
 						// Edge node ID uses the same header-plus-detail pattern as the client ID:
 						// a MAC address source gets no detail row.
 						if (basicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.MacAddress)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_EDGE_NODE_ID_1"), defResourceManager.GetMLString("MQTT_MAC_ADDRESS_1"), streamWriter);
-						else if (basicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.Fixed)
+						else if (basicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.FixedValue)
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_EDGE_NODE_ID_1"), defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), streamWriter);
 						else
 							ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_EDGE_NODE_ID_1"), defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), streamWriter);
-						if (basicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.Fixed)
+						if (basicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.FixedValue)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_FIXED_VALUE_1"), basicSettings.EdgeNodeID, streamWriter);
-						if (basicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.DataRegisterDDT)
+						if (basicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.DataRegister)
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), basicSettings.EdgeNodeID, streamWriter);
 						break;
 					// Any broker type not handled above stops the whole listing with an exception.
@@ -328,13 +328,13 @@ namespace WindLDR.Serialization
 					// The send/receive column is filled only for Sparkplug B metrics. Other
 					// formats still write the row, but with an empty value, so every metric keeps
 					// the same set of rows.
-					if (payload.Format == MQTTMetricItem.PayloadFormat.Sparkplugb)
+					if (payload.Format == MQTTMetricItem.PayloadFormat.MetricsTag)
 						sendReciveStr = payload.SendRecive == MQTTMetricItem.SendReciveType.SendOnly ? defResourceManager.GetMLString("MQTT_SPARKPLUGB_SEND_ONLY_0") : defResourceManager.GetMLString("MQTT_SPARKPLUGB_SEND_AND_RECIVE_0");
 					ProcessValues(str6Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_SEND_RECIVE_0"), sendReciveStr, streamWriter);
 					String transientStr = String.Empty;
 					// Handled the same way as send/receive: non-Sparkplug B metrics get an empty
 					// transient value rather than a missing row.
-					if (payload.Format == MQTTMetricItem.PayloadFormat.Sparkplugb)
+					if (payload.Format == MQTTMetricItem.PayloadFormat.MetricsTag)
 						transientStr = payload.IsTransient == true ? defResourceManager.GetMLString("MQTT_SPARKPLUGB_TRANSIENT_TRUE_0") : defResourceManager.GetMLString("MQTT_SPARKPLUGB_TRANSIENT_FALSE_0");
 					ProcessValues(str6Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_IS_TRANSIENT_0"), transientStr, streamWriter);
 				}

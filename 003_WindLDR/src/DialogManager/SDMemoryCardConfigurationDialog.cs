@@ -257,7 +257,7 @@ namespace DialogManager
                         }
                         else if (clientIDType == "string")
                         {
-                            mqttTable.BasicSettings.ClientIDType = ClientIDTypes.UserDefinedString;
+                            mqttTable.BasicSettings.ClientIDType = ClientIDTypes.FixedValue;
                             string clientID = RevertIniFileString(ReadValue("MQTT_CLIENT_ID", "client_id", "", formatVersion));
                             if (!string.IsNullOrEmpty(clientID) && IsHalfAlphaNumericSymbolsString(clientID, false))
                                 mqttTable.BasicSettings.ClientID = clientID;
@@ -268,7 +268,7 @@ namespace DialogManager
                         string clientID = RevertIniFileString(ReadValue("MQTT_CLIENT_ID", "client_id", "", formatVersion));
                         if (!string.IsNullOrEmpty(clientID))
                         {
-                            mqttTable.BasicSettings.ClientIDType = ClientIDTypes.UserDefinedString;
+                            mqttTable.BasicSettings.ClientIDType = ClientIDTypes.FixedValue;
                             if (IsHalfAlphaNumericSymbolsString(clientID, false))
                                 mqttTable.BasicSettings.ClientID = clientID;
                         }
@@ -465,12 +465,12 @@ namespace DialogManager
                         }
                         else if (groupType == "string")
                         {
-                            mqttTable.BasicSettings.GroupType = GroupTypes.UserDefinedString;
+                            mqttTable.BasicSettings.GroupType = GroupTypes.FixedValue;
 
                             string groupID = RevertIniFileString(ReadValue("MQTT_SPARKPLUGB", "group_id", "", formatVersion));
                             if (!string.IsNullOrEmpty(groupID))
                             {
-                                if (!MQTTBasicSettings.ValidateGroupOrEdgeNode(ClientIDTypes.UserDefinedString, groupID, ref errorCode))
+                                if (!MQTTBasicSettings.ValidateGroupOrEdgeNode(ClientIDTypes.FixedValue, groupID, ref errorCode))
                                 {
                                     if (errorCode == 1)
                                     {
@@ -533,11 +533,11 @@ namespace DialogManager
                         }
                         else if (edgeNodeType == "string")
                         {
-                            mqttTable.BasicSettings.EdgeNodeType = EdgeNodeTypes.UserDefinedString;
+                            mqttTable.BasicSettings.EdgeNodeType = EdgeNodeTypes.FixedValue;
                             string edgeNodeID = RevertIniFileString(ReadValue("MQTT_SPARKPLUGB", "edge_node_id", "", formatVersion));
                             if (!string.IsNullOrEmpty(edgeNodeID))
                             {
-                                if (!MQTTBasicSettings.ValidateGroupOrEdgeNode(ClientIDTypes.UserDefinedString, edgeNodeID, ref errorCode))
+                                if (!MQTTBasicSettings.ValidateGroupOrEdgeNode(ClientIDTypes.FixedValue, edgeNodeID, ref errorCode))
                                 {
                                     if (errorCode == 1)
                                     {

@@ -86,7 +86,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					// not listed here.
 					switch (left_MQTTBasicSettings.BrokerType)
 					{
-						case MQTTBasicSettings.BrokerTypes.Regular:
+						case MQTTBasicSettings.BrokerTypes.GenericMQTT:
 						{
 							// Both sides are reset before each row. Otherwise a side whose details
 							// are on the SD card would show the previous row's value.
@@ -95,12 +95,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							{
 								// The endpoint is shown as a host name or an IP address depending
 								// on Format, under the same host-name label.
-								aValue = left_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Host ? left_MQTTBasicSettings.Hostname : left_MQTTBasicSettings.IPAddress;
+								aValue = left_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Hostname ? left_MQTTBasicSettings.Hostname : left_MQTTBasicSettings.IPAddress;
 							}
 
 							if (!right_MQTTBasicSettings.SaveLocationOfBrokerDetails)
 							{
-								bValue = right_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Host ? right_MQTTBasicSettings.Hostname : right_MQTTBasicSettings.IPAddress;
+								bValue = right_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Hostname ? right_MQTTBasicSettings.Hostname : right_MQTTBasicSettings.IPAddress;
 							}
 
 							settingLocations.AddChildNode(new CompareResultRow(LoadString("MQTT_HOST_NAME_1"), aValue, bValue));
@@ -766,12 +766,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							aValue = bValue = string.Empty;
 							if (!left_MQTTBasicSettings.SaveLocationOfBrokerDetails)
 							{
-								aValue = left_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Host ? left_MQTTBasicSettings.Hostname : left_MQTTBasicSettings.IPAddress;
+								aValue = left_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Hostname ? left_MQTTBasicSettings.Hostname : left_MQTTBasicSettings.IPAddress;
 							}
 
 							if (!right_MQTTBasicSettings.SaveLocationOfBrokerDetails)
 							{
-								bValue = right_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Host ? right_MQTTBasicSettings.Hostname : right_MQTTBasicSettings.IPAddress;
+								bValue = right_MQTTBasicSettings.Format == MQTTBasicSettings.EndpointFormat.Hostname ? right_MQTTBasicSettings.Hostname : right_MQTTBasicSettings.IPAddress;
 							}
 
 							settingLocations.AddChildNode(new CompareResultRow(LoadString("MQTT_HOST_NAME_1"), aValue, bValue));
@@ -1154,7 +1154,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					// data can render differently on each side.
 					leftTopic = leftPublishItems.PublishItems[rowIdx].TopicData.GetTopic(left_MQTTBasicSettings.BrokerType);
 
-					if (leftPublishItems.PublishItems[rowIdx].OperationMode == MQTTPublishItem.PublishOperationMode.OverDataChange)
+					if (leftPublishItems.PublishItems[rowIdx].OperationMode == MQTTPublishItem.PublishOperationMode.TriggerExecution)
 					{
 						leftOperationMode = XMLResourceManager.Default.GetMLString("MQTT_TRIGGER_EXECUTION_0");
 					}
@@ -1190,7 +1190,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				{
 					rightTopic = rightPublishItems.PublishItems[rowIdx].TopicData.GetTopic(right_MQTTBasicSettings.BrokerType);
 
-					if (rightPublishItems.PublishItems[rowIdx].OperationMode == MQTTPublishItem.PublishOperationMode.OverDataChange)
+					if (rightPublishItems.PublishItems[rowIdx].OperationMode == MQTTPublishItem.PublishOperationMode.TriggerExecution)
 					{
 						rightOperationMode = XMLResourceManager.Default.GetMLString("MQTT_TRIGGER_EXECUTION_0");
 					}

@@ -78,15 +78,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (brokerType)
             {
-                case MQTTBasicSettings.BrokerTypes.BrokersGeneralPurpose:
+                case MQTTBasicSettings.BrokerTypes.GenericMQTT:
                     return lsm.Default.GetMLString("MQTT_GENERAL_PURPOSE_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersAWSIoTCore:
+                case MQTTBasicSettings.BrokerTypes.AWSIoTCore:
                     return lsm.Default.GetMLString("MQTT_AWS_IOT_CORE_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHub:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHub:
                 case MQTTBasicSettings.BrokerTypes.BrokersSeparatDeviceManagementPort:
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHubDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return lsm.Default.GetMLString("MQTT_AZURE_IOT_HUB_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersSparkPlugB:
+                case MQTTBasicSettings.BrokerTypes.SparkplugB:
                     return lsm.Default.GetMLString("MQTT_SPARKPLUGB_0");
                 default:
                     throw new Exception("Invalid Broker Type.");
@@ -101,15 +101,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (brokerType)
             {
-                case MQTTBasicSettings.BrokerTypes.BrokersGeneralPurpose:
-                case MQTTBasicSettings.BrokerTypes.BrokersSparkPlugB:
-                case MQTTBasicSettings.BrokerTypes.BrokersAWSIoTCore:
+                case MQTTBasicSettings.BrokerTypes.GenericMQTT:
+                case MQTTBasicSettings.BrokerTypes.SparkplugB:
+                case MQTTBasicSettings.BrokerTypes.AWSIoTCore:
                     return String.Empty;
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHub:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHub:
                     return lsm.Default.GetMLString("MQTT_USE_X509_0");
                 case MQTTBasicSettings.BrokerTypes.BrokersSeparatDeviceManagementPort:
                     return lsm.Default.GetMLString("MQTT_USE_SAS_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHubDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return lsm.Default.GetMLString("MQTT_CONNECT_TO_IOT_HUB_VIA_DPS_0");
                 default:
                     throw new Exception("Invalid Broker Type.");

@@ -460,7 +460,7 @@ namespace WindLDR.DialogManager
             // or data-register client ID needs 2. Any other broker type, or an imported root
             // certificate holding two or more entries, needs 3.
             int version = 1;
-            if (mqttTable.BasicSettings.ClientIDType != MQTTBasicSettings.ClientIDTypes.String)
+            if (mqttTable.BasicSettings.ClientIDType != MQTTBasicSettings.ClientIDTypes.FixedValue)
             {
                 version = 2;
             }
@@ -494,7 +494,7 @@ namespace WindLDR.DialogManager
             {
                 WriteValue("MQTT_AZURE", "connection_string", ConvertIniFileString(mqttTable.BasicSettings.GetConnectionString()),version);
             }
-            else if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureDPS)
+            else if (mqttTable.BasicSettings.BrokerType == MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS)
             {
                 WriteValue("MQTT_AZURE", "dps_endpoint", ConvertIniFileString(mqttTable.BasicSettings.DPSSetting.Hostname),version);
                 WriteValue("MQTT_AZURE", "dps_port_number", mqttTable.BasicSettings.DPSSetting.PortNumber.ToString(),version);
@@ -502,7 +502,7 @@ namespace WindLDR.DialogManager
                 WriteValue("MQTT_AZURE", "dps_enrollment_group_symmetric_key", ConvertIniFileString(mqttTable.BasicSettings.DPSSetting.EnrollmentGroupSymmetricKey),version);
             }
             WriteValue("MQTT_KEEP_ALIVE", "keep_alive", mqttTable.BasicSettings.KeepAlive.ToString(),version);
-            if (mqttTable.BasicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.MAC_Address)
+            if (mqttTable.BasicSettings.ClientIDType == MQTTBasicSettings.ClientIDTypes.MacAddress)
             {
                 WriteValue("MQTT_CLIENT_ID", "client_id_type", "mac",version);
             }
@@ -562,7 +562,7 @@ namespace WindLDR.DialogManager
                     WriteValue("MQTT_SPARKPLUGB", "group_id_type", "string",version);
                     WriteValue("MQTT_SPARKPLUGB", "group_id", ConvertIniFileString(mqttTable.BasicSettings.GroupID),version);
                 }
-                if (mqttTable.BasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.MAC_Address)
+                if (mqttTable.BasicSettings.EdgeNodeType == MQTTBasicSettings.EdgeNodeTypes.MacAddress)
                 {
                     WriteValue("MQTT_SPARKPLUGB", "edge_node_id_type", "mac",version);
                 }

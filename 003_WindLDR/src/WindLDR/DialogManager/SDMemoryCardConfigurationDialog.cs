@@ -248,7 +248,7 @@ namespace WindLDR.DialogManager
                     return this.uctrlSharedAccessSignatures.Height;
                 case MQTTBasicSettings.BrokerTypes.AzureIoTHub_X509:
                     return this.uctrlX509certificates.Height;
-                case MQTTBasicSettings.BrokerTypes.AzureIoTHub_DPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return this.uctrlDPS.Height;
                 case MQTTBasicSettings.BrokerTypes.SparkplugB:
                     return this.uctrlSparkPlugB.Height;
@@ -278,7 +278,7 @@ namespace WindLDR.DialogManager
                 case MQTTBasicSettings.BrokerTypes.AzureIoTHub_SAS:
                     this.tabMQTTBasicSettings.SelectedTab = tabItemAzureSAS;
                     break;
-                case MQTTBasicSettings.BrokerTypes.AzureIoTHub_DPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     this.tabMQTTBasicSettings.SelectedTab = this.tabItemAzureDPS;
                     break;
                 case MQTTBasicSettings.BrokerTypes.AzureIoTHub_X509:
@@ -311,7 +311,7 @@ namespace WindLDR.DialogManager
                     return this.uctrlX509certificates;
                 case MQTTBasicSettings.BrokerTypes.AzureIoTHub_SAS:
                     return this.uctrlSharedAccessSignatures;
-                case MQTTBasicSettings.BrokerTypes.AzureIoTHub_DPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return this.uctrlDPS;
                 case MQTTBasicSettings.BrokerTypes.SparkplugB:
                     return this.uctrlSparkPlugB;
