@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FBCommonInterfaces;
 using WindLDR.Globals.Enums;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Interfaces;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Functions;
 

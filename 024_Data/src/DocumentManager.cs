@@ -3,13 +3,10 @@ using System.Xml;
 using System.Collections.Generic;
 using Common;
 using Common.Multilang;
-using Data.CRWExceptions;
 using TCE.ICore.Data;
 using TCE.ICore.EvtArgs;
 using TCE.ICore.Factories;
 using TCE.ICore.Interfaces;
-using Common.Factories;
-using Common.Entities;
 using Data.Core;
 using TCE.ICore;
 

@@ -94,7 +94,7 @@ namespace WindLDR.Serialization
             return ActiveSymbolSerializer.Write(filePath, symbolTable);
         }
 
-        public List<VELRELIN.ICore.Data.DeviceInfoV2> WriteCrossReferenceFile(string filePath, ISymbolTable symbolTable, List<ICrossReferenceInformation> crossReferenceDataInfoList)
+        public List<TCE.ICore.Data.DeviceInfoV2> WriteCrossReferenceFile(string filePath, ISymbolTable symbolTable, List<ICrossReferenceInformation> crossReferenceDataInfoList)
         {
             return ActiveSymbolSerializer.WriteCrossReferenceFile(filePath, symbolTable, crossReferenceDataInfoList);
         }

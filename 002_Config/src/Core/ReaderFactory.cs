@@ -1,7 +1,7 @@
 using Common;
 using Common.Defines;
 using Config.Interfaces;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Interfaces;
 
 namespace Config.Core
 {
@@ -59,10 +59,10 @@ namespace Config.Core
         {
             switch (ActiveReaderType)
             {
-                case ConfigFileType.FILETYPE_SIF:
+                case ConfigFileType.SifConfigReader:
                     reader = new SIFReader();
                     break;
-                case ConfigFileType.FILETYPE_LBL:
+                case ConfigFileType.XmlConfigReader:
                     reader = new TagRangeReader();
                     break;
             }

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
-using VELRELIN.ICore.Data;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
 
 using Config.Interfaces;
 using Common;
@@ -345,7 +345,7 @@ namespace Config.Core
                 IDeviceProperty device = new DeviceProperty();
                 // The range combo starts from the auto-hide setting. CreateSections turns it on
                 // for devices whose span exceeds INTERVAL.
-                device.IsActiveRangeCombo = ConfigManager.Instance.VelrelinDispSettting.INTERVALCOMBOAUTOHIDE;
+                device.IsActiveRangeCombo = ConfigManager.Instance.TceDispSettting.INTERVALCOMBOAUTOHIDE;
 
                 //Device Name
                 device.Name = GetDeviceString(strArray[2]);
@@ -523,14 +523,14 @@ namespace Config.Core
                 {
                     // The span runs from the first range's Min to the last range's Max. It is the
                     // full extent only when ranges are listed in increasing order.
-                    if (pair.Value.DeviceRanges[pair.Value.DeviceRanges.Count - 1].Max - pair.Value.DeviceRanges[0].Min > ConfigManager.Instance.VelrelinDispSettting.INTERVAL)
+                    if (pair.Value.DeviceRanges[pair.Value.DeviceRanges.Count - 1].Max - pair.Value.DeviceRanges[0].Min > ConfigManager.Instance.TceDispSettting.INTERVAL)
                     {
                         pair.Value.IsActiveRangeCombo = true;
                     }
                 }
                 else
                 {
-                    if (pair.Value.DeviceRanges[0].Max - pair.Value.DeviceRanges[0].Min > ConfigManager.Instance.VelrelinDispSettting.INTERVAL)
+                    if (pair.Value.DeviceRanges[0].Max - pair.Value.DeviceRanges[0].Min > ConfigManager.Instance.TceDispSettting.INTERVAL)
                     {
                         pair.Value.IsActiveRangeCombo = true;
                     }
@@ -543,22 +543,22 @@ namespace Config.Core
                     // to 250 gives 0-100, 100-200 and 200-250, and neighbours share a boundary.
                     // Numbers continue across ranges because each section takes the current
                     // Sections count.
-                    if (dr.Max - dr.Min < ConfigManager.Instance.VelrelinDispSettting.INTERVAL)
+                    if (dr.Max - dr.Min < ConfigManager.Instance.TceDispSettting.INTERVAL)
                     {
                         device.Sections.Add(new Common.Section(device.Sections.Count, (UInt64)dr.Min, (UInt64)dr.Max));
                         continue;
                     }
                     UInt64 jj = dr.Min;
-                    UInt64 ddd = jj + ConfigManager.Instance.VelrelinDispSettting.INTERVAL;
+                    UInt64 ddd = jj + ConfigManager.Instance.TceDispSettting.INTERVAL;
                     UInt64 z = 0;
                     z = jj;
                     while (ddd < dr.Max)
                     {
-                        if (jj + ConfigManager.Instance.VelrelinDispSettting.INTERVAL > dr.Max)
+                        if (jj + ConfigManager.Instance.TceDispSettting.INTERVAL > dr.Max)
                         {
                             ddd = dr.Max;
                         }
-                        else ddd = (z + ConfigManager.Instance.VelrelinDispSettting.INTERVAL);
+                        else ddd = (z + ConfigManager.Instance.TceDispSettting.INTERVAL);
 
                         device.Sections.Add(new Common.Section(device.Sections.Count, jj, ddd));
                         z = ddd;

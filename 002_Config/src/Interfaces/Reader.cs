@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using VELRELIN.ICore.Interfaces;
-using VELRELIN.ICore.Data;
+using TCE.ICore.Interfaces;
+using TCE.ICore.Data;
 using Config.Core;
 
 namespace Config.Interfaces

@@ -6,13 +6,12 @@ using DevComponents.DotNetBar;
 
 using Common.Multilang;
 using System.Xml;
-using VELRELIN.ICore;
-using VELRELIN.ICore.Data;
-using VELRELIN.ICore.Interfaces;
+using TCE.ICore;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
 using Common.Defines;
 using Data;
 using Data.Core;
-using Common.Utilities;
 
 
 namespace CrossReference.Controls
@@ -223,7 +222,7 @@ namespace CrossReference.Controls
                     }
                 }
                 else
-                    updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Next);
+                    updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Increment);
 
                 DoDataExchange(updatedDevice);
             }
@@ -346,7 +345,7 @@ namespace CrossReference.Controls
                     }
                 }
                 else
-                    updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Prev);
+                    updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Decrement);
 
                 DoDataExchange(updatedDevice);
             }
@@ -398,7 +397,7 @@ namespace CrossReference.Controls
                 }
                 else
                 {
-                    updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Next_Prev);
+                    updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Current);
                 }
 
                 DoDataExchange(updatedDevice);
@@ -454,11 +453,11 @@ namespace CrossReference.Controls
                 {
                     for (int i = 0; i <= UnAllocatedTagList.Count - 1; i++)
                     {
-                        VELRELIN.ICore.Interfaces.IDevice_CrossREF device = UnAllocatedTagList[i];
+                        TCE.ICore.Interfaces.IDevice_CrossREF device = UnAllocatedTagList[i];
 
                         // Matches on key or tag, case-sensitive. Every match refreshes the header,
                         // so the last match is what stays shown.
-                        if (device.Key == OperandText.Text || device.Tag == OperandText.Text) DoDataExchange((VELRELIN.ICore.Data.Device_CrossREF)device);
+                        if (device.Key == OperandText.Text || device.Tag == OperandText.Text) DoDataExchange((TCE.ICore.Data.Device_CrossREF)device);
 
                     }
 
@@ -521,7 +520,7 @@ namespace CrossReference.Controls
                 // The active device must be set before AdjustOperand so the step starts from the
                 // typed address.
                 CrossRefManager.Instance.DocMgr.ActiveDocument.SetActiveDevice(OperandText.Text);
-                Device_CrossREF updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Next_Prev);
+                Device_CrossREF updatedDevice = DocMgr.ActiveDocument.AdjustOperand(StepOperand.Current);
                 DoDataExchange(updatedDevice);
             }
         }
@@ -559,7 +558,7 @@ namespace CrossReference.Controls
         }
 
         public event Common.Defines.ErrorHandlerDelegate HeaderError;
-        public event EventHandler<VELRELIN.ICore.EvtArgs.OperandEventArgs> OperandTypeChanged;
+        public event EventHandler<TCE.ICore.EvtArgs.OperandEventArgs> OperandTypeChanged;
         public event EventHandler<EventArgs> ProgramFileChanged;
         public event EventHandler<EventArgs> RefreshCRWMessage;
         public event EventHandler<EventArgs> SelectCRWRow;

@@ -7,9 +7,9 @@ using System.Text.RegularExpressions;
 using System.Xml;
 
 using Data.Gradual;
-using VELRELIN.ICore.Data;
-using VELRELIN.ICore.Interfaces;
-using VELRELIN.ICore.Utilities;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
+using TCE.ICore.Utilities;
 
 using Multilang = Common.Multilang;
 

@@ -1,4 +1,3 @@
-using Common;
 using Common.ConfigurationReader;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using System.Windows.Forms;
 using System.Xml;
 using TCE.ICore;
 using ConfigurationReader = Common.ConfigurationReader;
-using DocumentManager = TCE.ICore.DocumentManager;
 using Multilang = Common.Multilang;
 
 namespace Data.Core

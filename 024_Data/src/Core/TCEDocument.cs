@@ -9,9 +9,6 @@ using Common.Multilang;
 using TCE.ICore;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
-using Common.Input;
-using Common.Tag;
-using Data.Tag;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 
@@ -534,7 +531,7 @@ namespace Data.Core
         #endregion // Private Methods
 
 
-        public void UpdateDeviceUsedColor(Device device, CrossReference CrossRefObj)
+        public void UpdateDeviceUsedColor(Device device, TCE.ICore.Data.CrossReference CrossRefObj)
         {
             switch (device.ColorCode)
             {

@@ -652,7 +652,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
       /// This function sets the communication settings for serial communication with new project
       /// </summary>
       /// <param name="communicationSettings"></param>
-      public void SetCommunicationSettingsForCreateProject(TCE.ICore.Interfaces.IComSerialize communicationSettings)
+      public void SetCommunicationSettingsForCreateProject(global::TCE.ICore.Interfaces.IComSerialize communicationSettings)
       {
          // The settings must be a ProjectSettingInformation. Otherwise the "as" cast gives null
          // and the loop throws.
