@@ -3,13 +3,14 @@
 using System;
 using System.Collections.Generic;
 using TCE.ICore.EvtArgs;
+using TCE.ICore.Interfaces;
 
 namespace TCE.ICore.Data
 {
     /// <summary>
     /// A tag file: its file name and the kind of program it belongs to.
     /// </summary>
-    public class TagFile
+    public class TagFile : IComSerialize
     {
         public TagFile()
         {
@@ -28,13 +29,30 @@ namespace TCE.ICore.Data
 
         public string Name { get; set; } = string.Empty;
         public uint Type { get; set; }
+
+        public string Serialize()
+        {
+            return XmlText.Write(this);
+        }
+
+        public void DeSerialize(string xmlString)
+        {
+            TagFile read = XmlText.Read<TagFile>(xmlString);
+            this.Name = read.Name;
+            this.Type = read.Type;
+        }
+
+        public IComSerialize Clone()
+        {
+            return new TagFile(this);
+        }
     }
 
     /// <summary>
     /// A program whose devices the editor shows: its name, the host controller and section of its
     /// device definitions, the device-definition file, and the tag and cross-reference file names.
     /// </summary>
-    public class ProgramFile
+    public class ProgramFile : IComSerialize
     {
         private readonly List<TagFile> associatedTagFiles = new List<TagFile>();
 
@@ -66,6 +84,54 @@ namespace TCE.ICore.Data
         public override string ToString()
         {
             return Name;
+        }
+
+        public string Serialize()
+        {
+            return XmlText.Write(this);
+        }
+
+        public void DeSerialize(string xmlString)
+        {
+            ProgramFile read = XmlText.Read<ProgramFile>(xmlString);
+            Name = read.Name;
+            HostPLCName = read.HostPLCName;
+            Section = read.Section;
+            ConfigFile = read.ConfigFile;
+            TagFileName = read.TagFileName;
+            XRefFileName = read.XRefFileName;
+            Type = read.Type;
+            associatedTagFiles.Clear();
+            associatedTagFiles.AddRange(read.AssociatedTagFiles);
+        }
+
+        public IComSerialize Clone()
+        {
+            ProgramFile copy = XmlText.Read<ProgramFile>(Serialize());
+            return copy;
+        }
+    }
+
+    /// <summary>
+    /// Objects to and from the XML text exchanged with other programs.
+    /// </summary>
+    internal static class XmlText
+    {
+        public static string Write<T>(T value)
+        {
+            using (System.IO.StringWriter writer = new System.IO.StringWriter())
+            {
+                new System.Xml.Serialization.XmlSerializer(typeof(T)).Serialize(writer, value);
+                return writer.ToString();
+            }
+        }
+
+        public static T Read<T>(string xmlString)
+        {
+            using (System.IO.StringReader reader = new System.IO.StringReader(xmlString))
+            {
+                return (T)new System.Xml.Serialization.XmlSerializer(typeof(T)).Deserialize(reader);
+            }
         }
     }
 
