@@ -13,12 +13,14 @@ namespace Common.Multilang
     /// <summary>
     /// Strings of the tag/comment editor for the selected language, loaded from the XML resource
     /// file at ResourceLocation: elements with a Key (or ID) attribute whose Value attribute or
-    /// text is the string. A key that is not loaded is its own text.
+    /// text is the string, and whose Description attribute (if any) is the longer description.
+    /// A key that is not loaded is its own text.
     /// </summary>
     public class ResourceManager
     {
         private static readonly ResourceManager instance = new ResourceManager();
         private Dictionary<string, string> strings = new Dictionary<string, string>();
+        private Dictionary<string, string> descriptions = new Dictionary<string, string>();
         private Dictionary<Control, string> controlKeys = new Dictionary<Control, string>();
 
         public event RefreshUIDelegate RefreshUI;
@@ -36,14 +38,20 @@ namespace Common.Multilang
         public void LoadResources()
         {
             Dictionary<string, string> loaded = new Dictionary<string, string>();
+            Dictionary<string, string> loadedDescriptions = new Dictionary<string, string>();
             XmlDocument document = new XmlDocument();
             document.Load(ResourceLocation);
             foreach (XmlElement element in document.SelectNodes("//*[@Key or @ID]"))
             {
                 string key = element.HasAttribute("Key") ? element.GetAttribute("Key") : element.GetAttribute("ID");
                 loaded[key] = element.HasAttribute("Value") ? element.GetAttribute("Value") : element.InnerText;
+                if (element.HasAttribute("Description"))
+                {
+                    loadedDescriptions[key] = element.GetAttribute("Description");
+                }
             }
             strings = loaded;
+            descriptions = loadedDescriptions;
             RefreshUI?.Invoke();
         }
 
@@ -62,6 +70,11 @@ namespace Common.Multilang
         /// </summary>
         public string GetDescription(string resourceID)
         {
+            string description;
+            if (resourceID != null && descriptions.TryGetValue(resourceID, out description))
+            {
+                return description;
+            }
             return GetString(resourceID);
         }
 

@@ -9,8 +9,9 @@ namespace Data.Gradual
 {
     /// <summary>
     /// Address numbering of one device type. Outside base 16 an address number is kept as its
-    /// digits read as a decimal number ("X17" is 17 for an octal device); in base 16 it is the
-    /// number itself. Steps through the device ranges, checks addresses and fills the device table
+    /// digits read as a decimal number ("I17" is 17); in base 16 it is the number itself. Octal
+    /// devices count their last digit from 0 to 7 and the digits before it in tens (I7, I10 ...
+    /// I17, I20; M7997 is the 6398th address). Steps through the device ranges, checks addresses and fills the device table
     /// of the current section.
     /// </summary>
     public class Grad
@@ -42,7 +43,7 @@ namespace Data.Gradual
             {
                 return number;
             }
-            return Convert.ToUInt64(number.ToString(), Base);
+            return Base == 8 ? number / 10 * 8 + number % 10 : number;
         }
 
         /// <summary>
@@ -54,7 +55,7 @@ namespace Data.Gradual
             {
                 return value;
             }
-            return ulong.Parse(Convert.ToString((long)value, Base));
+            return Base == 8 ? value / 8 * 10 + value % 8 : value;
         }
 
         /// <summary>
@@ -110,7 +111,8 @@ namespace Data.Gradual
 
         /// <summary>
         /// Whether num lies in [min, max]. Outside base 16 the three are the address digits read as
-        /// hexadecimal, so each digit of num must also be a digit of the base.
+        /// hexadecimal, so each digit of num must be a decimal digit, and for an octal device the
+        /// last one must be below 8.
         /// </summary>
         public virtual bool ValidateDeviceAddress(ulong num, ulong min, ulong max)
         {
@@ -120,9 +122,13 @@ namespace Data.Gradual
             }
             if (Base != 16)
             {
+                if (Base == 8 && (num & 0xF) >= 8)
+                {
+                    return false;
+                }
                 for (ulong rest = num; rest != 0; rest >>= 4)
                 {
-                    if ((int)(rest & 0xF) >= Base)
+                    if ((rest & 0xF) >= 10)
                     {
                         return false;
                     }
