@@ -46,7 +46,19 @@ namespace Common
 
         public void Log(Exception ex)
         {
-            string line = string.Format("{0:u} {1}: {2}{3}{4}", DateTime.Now, LoggerInfo?.LogApplicationName, ex.Message, Environment.NewLine, ex.StackTrace);
+            Write(string.Format("{0:u} {1}: {2}{3}{4}", DateTime.Now, LoggerInfo?.LogApplicationName, ex.Message, Environment.NewLine, ex.StackTrace));
+        }
+
+        /// <summary>
+        /// Writes a message with its level (any level enumeration, such as the messenger's).
+        /// </summary>
+        public void Log<TLevel>(TLevel level, string message)
+        {
+            Write(string.Format("{0:u} {1} {2}: {3}", DateTime.Now, level, LoggerInfo?.LogApplicationName, message));
+        }
+
+        private void Write(string line)
+        {
             if (LoggerInfo != null && LoggerInfo.IsLoggingEnabled && !string.IsNullOrEmpty(LoggerInfo.LogFileName))
             {
                 try
