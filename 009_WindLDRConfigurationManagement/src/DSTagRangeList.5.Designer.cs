@@ -6,8 +6,6 @@ namespace WindLDR.ConfigurationManagement {
     public partial class DSTagRangeList : global::System.Data.DataSet {
 
         public partial class IndexRegisterRow : global::System.Data.DataRow {
-            
-            private IndexRegisterDataTable tableIndexRegister;
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetByteMaximumNull() {
