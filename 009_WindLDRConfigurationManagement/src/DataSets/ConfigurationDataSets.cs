@@ -15,6 +15,16 @@ namespace WindLDR.ConfigurationManagement
         }
 
         /// <summary>
+        /// Adds a column read from and written to an attribute of the row's element.
+        /// </summary>
+        internal static DataColumn AddAttribute(DataTable table, string name, Type type)
+        {
+            DataColumn column = table.Columns.Add(name, type);
+            column.ColumnMapping = MappingType.Attribute;
+            return column;
+        }
+
+        /// <summary>
         /// Links parent rows to nested child elements through a hidden counter column named
         /// "&lt;Parent&gt;_Id", as ReadXml does for nested elements.
         /// </summary>
@@ -24,16 +34,16 @@ namespace WindLDR.ConfigurationManagement
             DataColumn parentKey = parent.Columns[keyName];
             if (parentKey == null)
             {
-                parentKey = parent.Columns.Add(keyName, typeof(int));
+                parentKey = new DataColumn(keyName, typeof(int), null, MappingType.Hidden);
+                parent.Columns.Add(parentKey);
                 parentKey.AutoIncrement = true;
                 parentKey.AutoIncrementSeed = 0;
                 parentKey.AutoIncrementStep = 1;
                 parentKey.AllowDBNull = false;
                 parentKey.Unique = true;
-                parentKey.ColumnMapping = MappingType.Hidden;
             }
-            DataColumn childKey = child.Columns.Add(keyName, typeof(int));
-            childKey.ColumnMapping = MappingType.Hidden;
+            DataColumn childKey = new DataColumn(keyName, typeof(int), null, MappingType.Hidden);
+            child.Columns.Add(childKey);
             DataRelation relation = new DataRelation(parent.TableName + "_" + child.TableName, parentKey, childKey);
             relation.Nested = true;
             dataSet.Relations.Add(relation);

@@ -6,7 +6,7 @@ namespace WindLDR.ConfigurationManagement
     /// An instruction tag range file (for example FC6AInstructionTagRange.xml): per instruction
     /// (Name = its id) and operand number, which devices and data types the operand accepts
     /// (AllocationNumber), the operands it depends on, and the constant ranges per controller and
-    /// data type.
+    /// data type. The values of a row are attributes of its element.
     /// </summary>
     public class DSInstructionTagRange : DataSet
     {
@@ -28,17 +28,17 @@ namespace WindLDR.ConfigurationManagement
         public DSInstructionTagRange() : base("InstructionTagRange")
         {
             instructionTable = new TypedTable<InstructionRow>("Instruction", b => new InstructionRow(b));
-            DataSetBuilder.AddColumn(instructionTable, "Name", typeof(string));
+            DataSetBuilder.AddAttribute(instructionTable, "Name", typeof(string));
             Tables.Add(instructionTable);
 
             TypedTable<OperandRow> operand = new TypedTable<OperandRow>("Operand", b => new OperandRow(b));
-            DataSetBuilder.AddColumn(operand, "Number", typeof(string));
+            DataSetBuilder.AddAttribute(operand, "Number", typeof(string));
             Tables.Add(operand);
 
             TypedTable<AllocationNumberRow> allocation = new TypedTable<AllocationNumberRow>("AllocationNumber", b => new AllocationNumberRow(b));
             foreach (string column in allocationColumns)
             {
-                DataSetBuilder.AddColumn(allocation, column, typeof(string));
+                DataSetBuilder.AddAttribute(allocation, column, typeof(string));
             }
             Tables.Add(allocation);
 
@@ -47,17 +47,17 @@ namespace WindLDR.ConfigurationManagement
             Tables.Add(dependency);
 
             TypedTable<ConstantRow> constant = new TypedTable<ConstantRow>("Constant", b => new ConstantRow(b));
-            DataSetBuilder.AddColumn(constant, "Value", typeof(string));
+            DataSetBuilder.AddAttribute(constant, "Value", typeof(string));
             Tables.Add(constant);
 
             TypedTable<PLCTypeRow> plcType = new TypedTable<PLCTypeRow>("PLCType", b => new PLCTypeRow(b));
-            DataSetBuilder.AddColumn(plcType, "Value", typeof(string));
+            DataSetBuilder.AddAttribute(plcType, "Value", typeof(string));
             Tables.Add(plcType);
 
             TypedTable<DataTypeRow> dataType = new TypedTable<DataTypeRow>("DataType", b => new DataTypeRow(b));
-            DataSetBuilder.AddColumn(dataType, "Value", typeof(string));
-            DataSetBuilder.AddColumn(dataType, "Min", typeof(double));
-            DataSetBuilder.AddColumn(dataType, "Max", typeof(double));
+            DataSetBuilder.AddAttribute(dataType, "Value", typeof(string));
+            DataSetBuilder.AddAttribute(dataType, "Min", typeof(double));
+            DataSetBuilder.AddAttribute(dataType, "Max", typeof(double));
             Tables.Add(dataType);
 
             DataSetBuilder.AddNestedRelation(this, instructionTable, operand);
