@@ -11,17 +11,12 @@ using WindLDR.CommonInterfaces.ConfigurationManagent;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Configuration;
-using WindLDR.Globals.Structures;
 using WindLDR.CommonExceptions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using CommonInterfaces.ConfigurationManager;
-using CommonInterfaces.CommonGlobals;
 using WindLDR.Globals.WindLDROptions;
-using Common.CommonStructures;
 using TCE.ICore.Interfaces;
 using TCE.ICore.Data;
-using WindLDR.CommonInterfaces.CommonGlobals.Interfaces;
 using Common.Multilang;
 
 namespace WindLDR.ConfigurationManagement

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Security;
 using TCE.ICore.Interfaces;
-using WindLDR.Globals.Models;
  
 
 namespace WindLDR.ConfigurationManagement

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 

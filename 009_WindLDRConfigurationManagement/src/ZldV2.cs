@@ -5,10 +5,7 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonExceptions;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Data;
-using WindLDR.ICoreAdapter;
 using System.Text.RegularExpressions;
 
 namespace WindLDR.ConfigurationManagement

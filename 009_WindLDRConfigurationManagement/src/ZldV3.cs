@@ -5,9 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using WindLDR.Globals;
-using TCE.ICore.Exceptions;
 using WindLDR.CommonInterfaces;
-using WindLDR.Globals.Models;
 using WindLDR.Globals.Functions;
 using System.Text.RegularExpressions;
  
