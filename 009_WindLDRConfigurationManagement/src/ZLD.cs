@@ -391,7 +391,7 @@ namespace WindLDR.ConfigurationManagement
         }
         public virtual ZLDResultCode DivideZLDFile(string zldPath, ref List<ZLDFileInfo> fileList)
         {
-            return (ZLDResultCode.RESULT_SUCCESS);
+            return (ZLDResultCode.Success);
         }
     }
     /// <summary>

@@ -196,9 +196,9 @@ namespace WindLDR.ConfigurationManagement
                 ZLDFileInfo fileInfo = fileList[i];
                 binDataList.AddRange(fileInfo.FileBinaryData);
 
-                if (fileInfo.FiletypeID == ZLDFileTypeID.File_Type_Binary)
+                if (fileInfo.FiletypeID == ZLDFileTypeID.codfile)
                     bIncludeBinary = true;
-                else if (fileInfo.FiletypeID == ZLDFileTypeID.File_Type_Comment)
+                else if (fileInfo.FiletypeID == ZLDFileTypeID.cmtfile)
                     bIncludeCmt = true;
                 else
                     bIncludeInfo = true;
@@ -237,7 +237,7 @@ namespace WindLDR.ConfigurationManagement
             for (int i = 0; i < fileList.Count; i++)
             {
                 ZLDFileInfo fileInfo = fileList[i];
-                if (fileInfo.FiletypeID == ZLDFileTypeID.File_Type_Binary)
+                if (fileInfo.FiletypeID == ZLDFileTypeID.codfile)
                 {
                     bIncludeBinary = true;
                     zldHeaderDataList.AddRange(BitConverter.GetBytes(1));
@@ -271,7 +271,7 @@ namespace WindLDR.ConfigurationManagement
             for (int i = 0; i < fileList.Count; i++)
             {
                 ZLDFileInfo fileInfo = fileList[i];
-                if (fileInfo.FiletypeID == ZLDFileTypeID.File_Type_Comment)
+                if (fileInfo.FiletypeID == ZLDFileTypeID.cmtfile)
                 {
                     bIncludeCmt = true;
                     zldHeaderDataList.AddRange(BitConverter.GetBytes(1));
@@ -302,8 +302,8 @@ namespace WindLDR.ConfigurationManagement
             for (int i = 0; i < fileList.Count; i++)
             {
                 ZLDFileInfo fileInfo = fileList[i];
-                if ( (fileInfo.FiletypeID != ZLDFileTypeID.File_Type_Binary)
-                    && (fileInfo.FiletypeID != ZLDFileTypeID.File_Type_Comment) )
+                if ( (fileInfo.FiletypeID != ZLDFileTypeID.codfile)
+                    && (fileInfo.FiletypeID != ZLDFileTypeID.cmtfile) )
                 {
                     bIncludeInfo = true;
                     // Same version-to-number rule as for system software, but up to 4 digits are
@@ -385,7 +385,7 @@ namespace WindLDR.ConfigurationManagement
                 FileInfo fInfo = new FileInfo(zldPath);
 
                 if (!fInfo.Exists)
-                    return ZLDResultCode.ZLDCheck_Error_FileNotFound;
+                    return ZLDResultCode.FileError;
 
                 // The whole file is read into memory; all following offsets index into fs, which
                 // starts at the prefix.
@@ -411,7 +411,7 @@ namespace WindLDR.ConfigurationManagement
 
                         // Only the fixed three-entry layout is read here.
                         if (fileVersion != (UInt16)eZldFileVersion.Ver2)         // when version is not 2, not divide.
-                            return ZLDResultCode.ZLDCheck_Error_InvalidFile;
+                            return ZLDResultCode.Failure;
 
                         // CRC Check
                         UInt16 headerCRC = BitConverter.ToUInt16(fs, 4);
@@ -419,7 +419,7 @@ namespace WindLDR.ConfigurationManagement
                         Array.Copy(fs, 8, CRCTempData1, 0, 84);
 
                         if (headerCRC != CalculateCRCccitt(CRCTempData1))
-                            return ZLDResultCode.ZLDCheck_Error_InvalidFile;
+                            return ZLDResultCode.Failure;
 
 
                         // Binary File Check & Save
@@ -428,10 +428,10 @@ namespace WindLDR.ConfigurationManagement
                         UInt16 binFileCRC = BitConverter.ToUInt16(fs, 32);
 
                         if (binFileCRC != CalculateCRCccitt(binFileData))
-                            return ZLDResultCode.ZLDCheck_Error_InvalidFile;
+                            return ZLDResultCode.Failure;
 
                         ZLDFileInfo finfo = new ZLDFileInfo();
-                        finfo.FiletypeID = ZLDFileTypeID.File_Type_Binary;
+                        finfo.FiletypeID = ZLDFileTypeID.codfile;
                         finfo.FileVersion = "000";
                         finfo.FileBinaryData = binFileData;
                         string binPath = Path.ChangeExtension(StrTemp, ".cod");
@@ -450,10 +450,10 @@ namespace WindLDR.ConfigurationManagement
                         UInt16 cmtFileCRC = BitConverter.ToUInt16(fs, 56);
 
                         if (cmtFileCRC != CalculateCRCccitt(cmtFileRealData))
-                            return ZLDResultCode.ZLDCheck_Error_InvalidFile;
+                            return ZLDResultCode.Failure;
 
                         finfo = new ZLDFileInfo();
-                        finfo.FiletypeID = ZLDFileTypeID.File_Type_Comment;
+                        finfo.FiletypeID = ZLDFileTypeID.cmtfile;
                         finfo.FileVersion = "000";
                         finfo.FileBinaryData = cmtFileRealData;
                         string cmtPath = Path.ChangeExtension(StrTemp, ".cmt");
@@ -473,7 +473,7 @@ namespace WindLDR.ConfigurationManagement
                             UInt16 sysSoftwareCRC = BitConverter.ToUInt16(fs, 80);
 
                             if (sysSoftwareCRC != CalculateCRCccitt(sysSoftwareRealData))
-                                return ZLDResultCode.ZLDCheck_Error_InvalidFile;
+                                return ZLDResultCode.Failure;
 
                             uint sysType = BitConverter.ToUInt32(fs, 68);
 
@@ -495,9 +495,9 @@ namespace WindLDR.ConfigurationManagement
             }
             catch
             {
-                return ZLDResultCode.ZLDCheck_Error_InvalidFile;
+                return ZLDResultCode.Failure;
             }
-            return ZLDResultCode.ZLDCheck_Ok_NoError;
+            return ZLDResultCode.Success;
         }
 
         /// <summary>

@@ -51,11 +51,11 @@ namespace WindLDR.ConfigurationManagement
             {
                 ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
                 Binary_Data.AddRange(fileinfo.FileBinaryData);
-                if (fileinfo.FiletypeID == ZLDFileTypeID.FileTypeCOD)
+                if (fileinfo.FiletypeID == ZLDFileTypeID.codfile)
                 {
                     bCODRegistered = true;
                 }
-                else if (fileinfo.FiletypeID == ZLDFileTypeID.FileTypeCmt)
+                else if (fileinfo.FiletypeID == ZLDFileTypeID.cmtfile)
                 {
                     bCmtRegistered = true;
                 }
@@ -88,7 +88,7 @@ namespace WindLDR.ConfigurationManagement
             {
                 ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
 
-                if (fileinfo.FiletypeID == ZLDFileTypeID.FileTypeCOD)
+                if (fileinfo.FiletypeID == ZLDFileTypeID.codfile)
                 {
                     bCODRegistered = true;
                     Header_Info.AddRange(BitConverter.GetBytes((UInt32)fileinfo.FiletypeID));
@@ -110,7 +110,7 @@ namespace WindLDR.ConfigurationManagement
             // the same offset.
             if (!bCODRegistered)
             {
-                Header_Info.AddRange(BitConverter.GetBytes((UInt32)ZLDFileTypeID.FileTypeCOD));
+                Header_Info.AddRange(BitConverter.GetBytes((UInt32)ZLDFileTypeID.codfile));
                 Header_Info.AddRange(BitConverter.GetBytes(Currentjumpsize));
                 Header_Info.AddRange(BitConverter.GetBytes(0));
 
@@ -126,7 +126,7 @@ namespace WindLDR.ConfigurationManagement
             for (int i = 0; i < fileList.Count; i++)
             {
                 ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
-                if (fileinfo.FiletypeID == ZLDFileTypeID.FileTypeCmt)
+                if (fileinfo.FiletypeID == ZLDFileTypeID.cmtfile)
                 {
                     bCmtRegistered = true;
                     Header_Info.AddRange(BitConverter.GetBytes((UInt32)fileinfo.FiletypeID));
@@ -146,7 +146,7 @@ namespace WindLDR.ConfigurationManagement
 
             if (!bCmtRegistered)
             {
-                Header_Info.AddRange(BitConverter.GetBytes((UInt32)ZLDFileTypeID.FileTypeCmt));
+                Header_Info.AddRange(BitConverter.GetBytes((UInt32)ZLDFileTypeID.cmtfile));
                 Header_Info.AddRange(BitConverter.GetBytes(Currentjumpsize));
                 Header_Info.AddRange(BitConverter.GetBytes(0));
 
@@ -162,7 +162,7 @@ namespace WindLDR.ConfigurationManagement
             for (int i = 0; i < fileList.Count; i++)
             {
                 ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
-                if (fileinfo.FiletypeID != ZLDFileTypeID.FileTypeCOD && fileinfo.FiletypeID != ZLDFileTypeID.FileTypeCmt)
+                if (fileinfo.FiletypeID != ZLDFileTypeID.codfile && fileinfo.FiletypeID != ZLDFileTypeID.cmtfile)
                 {
                     Header_Info.AddRange(BitConverter.GetBytes((UInt32)fileinfo.FiletypeID));
                     Header_Info.AddRange(BitConverter.GetBytes(Currentjumpsize));
@@ -237,7 +237,7 @@ namespace WindLDR.ConfigurationManagement
 
                 if (!fileinfo.Exists)//nofile
                 {
-                    return ZLDResultCode.NoFile;
+                    return ZLDResultCode.FileError;
                 }
 
                 byte[] zldBinary = new byte[fileinfo.Length];
@@ -269,7 +269,7 @@ namespace WindLDR.ConfigurationManagement
                     // is used.
                     if (version != 0x0003)//Check Version ( 0x0003 == version C)
                     {
-                        return ZLDResultCode.UnsupportedFormat;
+                        return ZLDResultCode.Failure;
                     }
 
                     HEADERV3 Project_Header = new HEADERV3();
@@ -289,13 +289,13 @@ namespace WindLDR.ConfigurationManagement
                     int HeaderSize = (12 + Project_Header.FilesCount * 24);
                     if ((Int64)8 + HeaderSize > zldBinary.Length)
                     {
-                        return ZLDResultCode.UnsupportedFormat;
+                        return ZLDResultCode.Failure;
                     }
                     byte[] HeaderBytes = new byte[HeaderSize];
                     Array.Copy(zldBinary, 8, HeaderBytes, 0, HeaderSize);
                     if (Project_Header.CRC != CalculateCRCccitt(HeaderBytes))
                     {
-                        return ZLDResultCode.UnsupportedFormat;
+                        return ZLDResultCode.Failure;
                     }
 
                     List<ZLDFileInfo> AllFileInfo = new List<ZLDFileInfo>();
@@ -315,14 +315,14 @@ namespace WindLDR.ConfigurationManagement
                         // values cannot wrap past the length check.
                         if ((UInt64)Project_File.Jumpsize + (UInt64)Project_File.Size > (UInt64)buffer.Length)
                         {
-                            return ZLDResultCode.UnsupportedFormat;
+                            return ZLDResultCode.Failure;
                         }
 
                         byte[] FileInfoBytes = new byte[Project_File.Size];
                         System.Array.Copy(buffer, Project_File.Jumpsize, FileInfoBytes, 0, Project_File.Size);
                         if (Project_File.CRC != CalculateCRCccitt(FileInfoBytes))
                         {
-                            return ZLDResultCode.UnsupportedFormat;
+                            return ZLDResultCode.Failure;
                         }
 
                         ZLDFileInfo zldfileInfo = new ZLDFileInfo();
@@ -331,11 +331,11 @@ namespace WindLDR.ConfigurationManagement
                         zldfileInfo.FileBinaryData = FileInfoBytes;
 
                         string filePathTemp;
-                        if (zldfileInfo.FiletypeID == ZLDFileTypeID.FileTypeCOD)
+                        if (zldfileInfo.FiletypeID == ZLDFileTypeID.codfile)
                         {
                             filePathTemp = System.IO.Path.ChangeExtension(zldFilePath, ".cod");
                         }
-                        else if (zldfileInfo.FiletypeID == ZLDFileTypeID.FileTypeCmt)
+                        else if (zldfileInfo.FiletypeID == ZLDFileTypeID.cmtfile)
                         {
                             filePathTemp = System.IO.Path.ChangeExtension(zldFilePath, ".cmt");
                         }
@@ -361,7 +361,7 @@ namespace WindLDR.ConfigurationManagement
                         ZLDFileInfo zldfileInfo = new ZLDFileInfo();
                         zldfileInfo = AllFileInfo[i];
 
-                        if (zldfileInfo.FiletypeID == ZLDFileTypeID.FileTypeCOD || zldfileInfo.FiletypeID == ZLDFileTypeID.FileTypeCmt)
+                        if (zldfileInfo.FiletypeID == ZLDFileTypeID.codfile || zldfileInfo.FiletypeID == ZLDFileTypeID.cmtfile)
                         {
                             fileList.Add(zldfileInfo);
                         }
@@ -376,7 +376,7 @@ namespace WindLDR.ConfigurationManagement
                         ZLDFileInfo zldfileInfo = new ZLDFileInfo();
                         zldfileInfo = AllFileInfo[i];
 
-                        if (zldfileInfo.FiletypeID != ZLDFileTypeID.FileTypeCOD && zldfileInfo.FiletypeID != ZLDFileTypeID.FileTypeCmt && ((ushort)zldfileInfo.FiletypeID & (ushort)0x0100) != 0x0100)
+                        if (zldfileInfo.FiletypeID != ZLDFileTypeID.codfile && zldfileInfo.FiletypeID != ZLDFileTypeID.cmtfile && ((ushort)zldfileInfo.FiletypeID & (ushort)0x0100) != 0x0100)
                         {
                             fileList.Add(zldfileInfo);
                         }
@@ -385,7 +385,7 @@ namespace WindLDR.ConfigurationManagement
             }
             catch
             {
-                return ZLDResultCode.UnsupportedFormat;
+                return ZLDResultCode.Failure;
             }
 
             return ZLDResultCode.Success;
@@ -430,8 +430,8 @@ namespace WindLDR.ConfigurationManagement
                         Project_File.CRC = br.ReadUInt16();
                         Project_File.FileVersion = br.ReadUInt16();
                         Project_File.Reserved = br.ReadBytes(8);
-                        if (Project_File.FileType != (UInt32)ZLDFileTypeID.FileTypeCOD
-                            && Project_File.FileType != (UInt32)ZLDFileTypeID.FileTypeCmt)
+                        if (Project_File.FileType != (UInt32)ZLDFileTypeID.codfile
+                            && Project_File.FileType != (UInt32)ZLDFileTypeID.cmtfile)
                         {
                             if (Project_File.FileVersion < Project_Header.RequiredSystemVersion)
                                 bReqSysCheck = false;

@@ -10,6 +10,8 @@ namespace WindLDR.Globals.Enums
         ErrorMessages,
         Instructions,
         Tag,
-        FunctionBlocks
+        FunctionBlocks,
+        OPENNETResources,
+        ConfigurationLogic
     }
 }
