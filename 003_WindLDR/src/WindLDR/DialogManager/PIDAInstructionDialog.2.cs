@@ -5,6 +5,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.DialogManager.UserClasses;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.PLCCommunication.MonitorGlobals;
@@ -121,7 +122,7 @@ namespace WindLDR.DialogManager
         {
             // The help topic number is the configuration part of the Tag string. The Tag must be
             // set, and that part must be an integer, or Convert.ToInt32 throws.
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(this.Tag.ToString().GetTextPart(TextPart.Configuration)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(this.Tag.ToString().GetTextPart(TextPart.DATA_TEXT)));
         }
        
         #endregion
