@@ -93,6 +93,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoObjectsOnOneFileKeepEachOthersEntries()
+        {
+            // GlobalFunctions.WindLDRIni and INICollection each hold an object on WINDLDR.ini.
+            string iniPath = Path.Combine(folder, "WINDLDR.ini");
+            INIFile first = new INIFile(iniPath);
+            INIFile second = new INIFile(iniPath);
+            first.WriteValue("ErrorLog", "LogFileName", "log1.txt");
+            Assert.Equal("log1.txt", second.ReadValue("ErrorLog", "LogFileName", string.Empty));
+
+            first.WriteValue("ErrorLog", "MaxLogFileSize", "2048KB");
+            second.WriteValue("WindLDROptions", "ThemeColor", "Blue");
+
+            INIFile reread = new INIFile(iniPath);
+            reread.ReadSections();
+            Assert.Equal("2048KB", reread.ReadValue("ErrorLog", "MaxLogFileSize", string.Empty));
+            Assert.Equal("Blue", reread.ReadValue("WindLDROptions", "ThemeColor", string.Empty));
+        }
+
+        [Fact]
         public void ReadingWithCheckRejectsALineThatIsNoKey()
         {
             string iniPath = Path.Combine(folder, "autoexec.ini");

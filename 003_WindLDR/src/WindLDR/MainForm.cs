@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR
 {
@@ -17,6 +18,7 @@ namespace WindLDR
             Name = "MainForm";
             ClientSize = new Size(1024, 700);
             IsMdiContainer = true;
+            MultiLanguage.Default.UpdateStrings(this);
         }
     }
 }

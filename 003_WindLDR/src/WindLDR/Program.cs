@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.WindLDROptions;
 
@@ -21,7 +22,7 @@ namespace WindLDR
             Application.SetCompatibleTextRenderingDefault(false);
             // The options (language, save, ports, FBD preferences) must be loaded before any
             // window or resource string is created.
-            string iniFilePath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "WINDLDR.ini");
+            string iniFilePath = Path.Combine(Application.StartupPath, Constant.WindLDRIniFileName);
             WindLDROptionsData.Instance.ReadIniSettings(INICollection.Instance.GetINIFile(iniFilePath));
             Application.Run(new MainForm());
         }
