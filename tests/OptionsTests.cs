@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
@@ -131,6 +132,26 @@ namespace Tests
             Assert.Equal("Address", resources.GetMLString("ADDRESS_0"));
             Assert.Equal("Fallback text", resources.GetMLString("NO_SUCH_KEY_IN_RESOURCES", "Fallback text"));
             Assert.Equal("NO_SUCH_KEY_IN_RESOURCES", resources.GetMLString("NO_SUCH_KEY_IN_RESOURCES"));
+        }
+
+        [Fact]
+        public void AFormsTaggedTextsAreTranslatedAndUnknownKeysKeepTheDesignerText()
+        {
+            using (Form form = new Form { Tag = "TXT=ADDRESS_0;", Text = "title" })
+            {
+                Panel panel = new Panel();
+                Label known = new Label { Tag = "TXT=ALL_0;DATA=5;", Text = "designer" };
+                Label unknown = new Label { Tag = "TXT=NO_SUCH_KEY_IN_RESOURCES;", Text = "Keep me" };
+                panel.Controls.Add(known);
+                panel.Controls.Add(unknown);
+                form.Controls.Add(panel);
+
+                MultiLanguage.Default.UpdateStrings(form);
+
+                Assert.Equal("Address", form.Text);
+                Assert.Equal("All", known.Text);
+                Assert.Equal("Keep me", unknown.Text);
+            }
         }
     }
 }
