@@ -1,5 +1,6 @@
-// Stands in for the SuperGrid control (commercial grid library): the cell editors, each a standard
-// WinForms control that the grid places over the cell being edited.
+// Stands in for the SuperGrid control (commercial grid library): the cell editors, each a WinForms
+// control that the grid places over the cell being edited. The integer and list editors stand on the
+// library's IntegerInput and ComboBoxEx stand-ins, because the code casts them to those types.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -288,7 +289,7 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// <summary>
     /// A drop-down list cell editor; the value is the selected item.
     /// </summary>
-    public class GridComboBoxExEditControl : ComboBox, IGridCellEditControl
+    public class GridComboBoxExEditControl : DevComponents.DotNetBar.Controls.ComboBoxEx, IGridCellEditControl
     {
         public GridComboBoxExEditControl()
         {
@@ -412,43 +413,11 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// <summary>
     /// An integer cell editor with a display format.
     /// </summary>
-    public class GridIntegerInputEditControl : NumericUpDown, IGridCellEditControl, IGridCellFormatter
+    public class GridIntegerInputEditControl : DevComponents.Editors.IntegerInput, IGridCellEditControl, IGridCellFormatter
     {
-        public GridIntegerInputEditControl()
-        {
-            Minimum = int.MinValue;
-            Maximum = int.MaxValue;
-        }
-
         public GridCell EditorCell { get; set; }
 
         public bool EditorValueChanged { get; set; }
-
-        public string DisplayFormat { get; set; }
-
-        public new int Value
-        {
-            get { return (int)base.Value; }
-            set { base.Value = Math.Min(Maximum, Math.Max(Minimum, value)); }
-        }
-
-        public int MinValue
-        {
-            get { return (int)Minimum; }
-            set { Minimum = value; }
-        }
-
-        public int MaxValue
-        {
-            get { return (int)Maximum; }
-            set { Maximum = value; }
-        }
-
-        public new int Increment
-        {
-            get { return (int)base.Increment; }
-            set { base.Increment = value; }
-        }
 
         public object EditorValue
         {
