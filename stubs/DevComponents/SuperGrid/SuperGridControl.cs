@@ -539,7 +539,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                         CellVisualStyle columnStyle = columns[c].CellStyles.Default;
                         Color back = !cellStyle.Background.PaintColor.IsEmpty ? cellStyle.Background.PaintColor : !columnStyle.Background.PaintColor.IsEmpty ? columnStyle.Background.PaintColor : SystemColors.Window;
                         back = (cell == selectedCell) ? SystemColors.Highlight : back;
-                        Color fore = (cell == selectedCell) ? SystemColors.HighlightText : (!cellStyle.TextColor.IsEmpty ? cellStyle.TextColor : !columnStyle.TextColor.IsEmpty ? columnStyle.TextColor : (cell.ReadOnly ? SystemColors.GrayText : ForeColor));
+                        Color fore = (cell == selectedCell) ? SystemColors.HighlightText : (!cellStyle.TextColor.IsEmpty ? cellStyle.TextColor : !columnStyle.TextColor.IsEmpty ? columnStyle.TextColor : ForeColor);
                         using (SolidBrush brush = new SolidBrush(back))
                         {
                             g.FillRectangle(brush, bounds);
