@@ -2957,7 +2957,7 @@ namespace WindLDR.ConfigurationManagement
                 {
                     // In an FBD program the loop stops at the FunctionBlock table. That table and
                     // every table after it in dataset order add no device properties.
-                    if (dsTagRange.Tables[tableCount].TableName == "FunctionBlock" && GlobalFunctions.ProgramType == FT1AProgramType.FBD)
+                    if (dsTagRange.Tables[tableCount].TableName == "FunctionBlock" && GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
                     {
                         break;
                     }
@@ -2965,7 +2965,7 @@ namespace WindLDR.ConfigurationManagement
                     // option, AnalogInput always gives exactly two entries, built from rows 0 and
                     // 1 with fixed limits. The table must hold at least two rows, whatever they
                     // contain.
-                    if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType) && dsTagRange.Tables[tableCount].TableName == "AnalogInput" && GlobalFunctions.ProgramType == FT1AProgramType.Ladder
+                    if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType) && dsTagRange.Tables[tableCount].TableName == "AnalogInput" && GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram
                         && !GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected)
                     {
                         #region AnalogInputForFT1A
