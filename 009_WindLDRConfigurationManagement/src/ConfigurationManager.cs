@@ -258,7 +258,7 @@ namespace WindLDR.ConfigurationManagement
             // OperandInfo whose fields all keep their default values.
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     tagListCount = list.Input.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -289,7 +289,7 @@ namespace WindLDR.ConfigurationManagement
                         blnFirstTime = false;
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     tagListCount = list.Output.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -387,7 +387,7 @@ namespace WindLDR.ConfigurationManagement
                     }
                     break;
 
-                case EnumOperandTypes.ASIInternalRelay:
+                case EnumOperandTypes.AsiInternalRelay:
                     tagListCount = list.AsiInternalRelay.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -576,7 +576,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
-                case EnumOperandTypes.ASIDataRegister:
+                case EnumOperandTypes.AsiDataRegister:
                     tagListCount = list.AsiDataRegister.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -648,7 +648,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
-                case EnumOperandTypes.FunctionBlockRelay:
+                case EnumOperandTypes.BlockRelay:
                     tagListCount = list.FunctionBlock.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -1076,8 +1076,8 @@ namespace WindLDR.ConfigurationManagement
 
             // Offline, or with no connected PLC, the project's tag range file is used.
             string tagRangeFileName = GlobalFunctions.PLCTagRangeFileName;
-            if ((GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.None)
-                && (EnumEditorMode.Online == GlobalFunctions.EditorMode))
+            if ((GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.Undefined)
+                && (EnumEditorMode.Monitor == GlobalFunctions.EditorMode))
             {
                 tagRangeFileName = GlobalFunctions.GetTagRangeFileNameForPLC(GlobalFunctions.CurrentConnectedPLC);
             }
@@ -1569,7 +1569,7 @@ namespace WindLDR.ConfigurationManagement
                         // below.
                         DataRow rowPLcInstruction = dsTagRangeList.Input.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Input;
+                        plcRange.OperandType = EnumOperandTypes.InputRelay;
                         list.Add(plcRange);
                     }
 
@@ -1577,7 +1577,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Output.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Output;
+                        plcRange.OperandType = EnumOperandTypes.OutputRelay;
                         list.Add(plcRange);
                     }
 
@@ -1593,7 +1593,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiInternalRelay.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIInternalRelay;
+                        plcRange.OperandType = EnumOperandTypes.AsiInternalRelay;
                         list.Add(plcRange);
                     }
 
@@ -1649,7 +1649,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiDataRegister.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIDataRegister;
+                        plcRange.OperandType = EnumOperandTypes.AsiDataRegister;
                         list.Add(plcRange);
                     }
 
@@ -1705,7 +1705,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Unknown.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Unknown;
+                        plcRange.OperandType = EnumOperandTypes.Undefined;
                         list.Add(plcRange);
                     }
 
@@ -1751,7 +1751,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Input.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Input;
+                        plcRange.OperandType = EnumOperandTypes.InputRelay;
                         list.Add(plcRange);
                     }
 
@@ -1759,7 +1759,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Output.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Output;
+                        plcRange.OperandType = EnumOperandTypes.OutputRelay;
                         list.Add(plcRange);
                     }
 
@@ -1775,7 +1775,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiInternalRelay.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIInternalRelay;
+                        plcRange.OperandType = EnumOperandTypes.AsiInternalRelay;
                         list.Add(plcRange);
                     }
 
@@ -1831,7 +1831,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiDataRegister.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIDataRegister;
+                        plcRange.OperandType = EnumOperandTypes.AsiDataRegister;
                         list.Add(plcRange);
                     }
                     for (int iterator = 0; iterator < dsTagRangeList.ExtendedDataRegister.Count; iterator++)
@@ -1878,7 +1878,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Unknown.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Unknown;
+                        plcRange.OperandType = EnumOperandTypes.Undefined;
                         list.Add(plcRange);
                     }
 
@@ -1888,7 +1888,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.FunctionBlock.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.FunctionBlockRelay;
+                        plcRange.OperandType = EnumOperandTypes.BlockRelay;
                         list.Add(plcRange);
                     }
 
@@ -1904,7 +1904,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.UmacroArgument.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Argument;
+                        plcRange.OperandType = EnumOperandTypes.UmacroArgument;
                         list.Add(plcRange);
                     }
 
@@ -1912,7 +1912,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.UmacroLocalDevice.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.LocalDevice;
+                        plcRange.OperandType = EnumOperandTypes.UmacroLocalDevice;
                         list.Add(plcRange);
                     }
 
@@ -2851,16 +2851,16 @@ namespace WindLDR.ConfigurationManagement
 
                         if (!allocationRow.IsTimerCurrentNull() && allocationRow.TimerCurrent.Equals("Yes"))
                         {
-                            return EnumOperandTypes.TimerCurrentValue;
+                            return EnumOperandTypes.TimerCurrent;
                         }
                         if (!allocationRow.IsTimerPresetNull() && allocationRow.TimerPreset.Equals("Yes"))
                         {
-                            return EnumOperandTypes.TimerPresetValue;
+                            return EnumOperandTypes.TimerPreset;
                         }
                         // A Float data type with none of the flags set counts as a preset value.
                         if (allocationRow.DataType.Equals("Float") || (!allocationRow.IsDataTypeNull() && allocationRow.DataType.Equals("Float")))
                         {
-                            return EnumOperandTypes.TimerPresetValue;
+                            return EnumOperandTypes.TimerPreset;
                         }
                     }
                         break;
@@ -2875,16 +2875,16 @@ namespace WindLDR.ConfigurationManagement
 
                             if (!allocationRow.IsCounterCurrentNull() && allocationRow.CounterCurrent.Equals("Yes"))
                             {
-                                return EnumOperandTypes.CounterCurrentValue;
+                                return EnumOperandTypes.CounterCurrent;
                             }
 
                             if (!allocationRow.IsCounterPresetNull() && allocationRow.CounterPreset.Equals("Yes"))
                             {
-                                return EnumOperandTypes.CounterPresetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                             if (allocationRow.DataType.Equals("Float") || (!allocationRow.IsDataTypeNull() && allocationRow.DataType.Equals("Float")))
                             {
-                                return EnumOperandTypes.CounterPresetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                         }
                         break;

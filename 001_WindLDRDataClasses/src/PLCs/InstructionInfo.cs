@@ -18,6 +18,7 @@ namespace WindLDR
         public byte StepSize { get; set; }
 
         public byte InstructionType { get; set; }
+        public byte OperandType { get; set; }
 
         public bool HasRepeatCycleOperand { get; set; }
 

@@ -11,5 +11,10 @@ namespace WindLDR.CommonExceptions
             : base(facility, errorId, source, message, innerException)
         {
         }
+
+        public XmlLoadException(Facility facility, short errorId, string message, Exception innerException)
+            : base(facility, errorId, null, message, innerException)
+        {
+        }
     }
 }

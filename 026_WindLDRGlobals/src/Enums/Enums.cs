@@ -251,6 +251,11 @@ namespace WindLDR.Globals.Enums
         /// here and 0 there), so values must not be cast from one of these enums to another.
         /// </summary>
         NoDataType = -1,
+        /// <summary>
+        /// The data type of instruction tag range rows that apply to every data type; its name is
+        /// the key in the instruction tag range files.
+        /// </summary>
+        Default = -2,
         Word = 0,
         Integer = 16,
         Double = 32,
@@ -1076,7 +1081,11 @@ namespace WindLDR.Globals.Enums
         UmacroLocalDevice = EnumOperandTypes.TemporaryDevice,
         UmacroArgument = 55,
         IndexRegister = 56,
-        IndirectionDevice = 57
+        IndirectionDevice = 57,
+        /// <summary>
+        /// No operand type (for example an operand that is neither timer nor counter).
+        /// </summary>
+        None = 58
     }
 
     public enum EnumOperandFieldType
