@@ -27,37 +27,37 @@ namespace WindLDR.ConfigurationManagement
             ushort plcType = 0;
             switch (enumPLCTypes)
             {
-                case EnumPLCTypes.FC6AH:
+                case EnumPLCTypes.FC6A_C16XXXE:
                     plcType = 18;
                     break;
-                case EnumPLCTypes.FC6AH14:
+                case EnumPLCTypes.FC6A_C24XXXE:
                     plcType = 19;
                     break;
-                case EnumPLCTypes.FC6AH24:
+                case EnumPLCTypes.FC6A_C40XXXE:
                     plcType = 20;
                     break;
-                case EnumPLCTypes.FC6AE:
+                case EnumPLCTypes.FC6B_C16XXX:
                     plcType = 21;
                     break;
-                case EnumPLCTypes.FC6AE24:
+                case EnumPLCTypes.FC6B_C24XXX:
                     plcType = 22;
                     break;
-                case EnumPLCTypes.FC6AE40:
+                case EnumPLCTypes.FC6B_C40XXX:
                     plcType = 23;
                     break;
-                case EnumPLCTypes.FC6AJ:
+                case EnumPLCTypes.FC6A_C40XXXEJ:
                     plcType = 24;
                     break;
-                case EnumPLCTypes.FC6AL:
+                case EnumPLCTypes.FC6A_D16XXCEE:
                     plcType = 25;
                     break;
-                case EnumPLCTypes.FC6AL24:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     plcType = 26;
                     break;
-                case EnumPLCTypes.FC6BH:
+                case EnumPLCTypes.FC6B_D16XXC:
                     plcType = 27;
                     break;
-                case EnumPLCTypes.FC6BH24:
+                case EnumPLCTypes.FC6B_D32XXC:
                     plcType = 28;
                     break;
 
@@ -110,27 +110,27 @@ namespace WindLDR.ConfigurationManagement
                 case 17:
                     return EnumPLCTypes.FC4A_XH_XHCB;
                 case 18:
-                    return EnumPLCTypes.FC6AH;
+                    return EnumPLCTypes.FC6A_C16XXXE;
                 case 19:
-                    return EnumPLCTypes.FC6AH14;
+                    return EnumPLCTypes.FC6A_C24XXXE;
                 case 20:
-                    return EnumPLCTypes.FC6AH24;
+                    return EnumPLCTypes.FC6A_C40XXXE;
                 case 21:
-                    return EnumPLCTypes.FC6AE;
+                    return EnumPLCTypes.FC6B_C16XXX;
                 case 22:
-                    return EnumPLCTypes.FC6AE24;
+                    return EnumPLCTypes.FC6B_C24XXX;
                 case 23:
-                    return EnumPLCTypes.FC6AE40;
+                    return EnumPLCTypes.FC6B_C40XXX;
                 case 24:
-                    return EnumPLCTypes.FC6AJ;
+                    return EnumPLCTypes.FC6A_C40XXXEJ;
                 case 27:
-                    return EnumPLCTypes.FC6BH;
+                    return EnumPLCTypes.FC6B_D16XXC;
                 case 28:
-                    return EnumPLCTypes.FC6BH24;
+                    return EnumPLCTypes.FC6B_D32XXC;
                 case 25:
-                    return EnumPLCTypes.FC6AL;
+                    return EnumPLCTypes.FC6A_D16XXCEE;
                 case 26:
-                    return EnumPLCTypes.FC6AL24;
+                    return EnumPLCTypes.FC6A_D32XXCEE;
                 default:
                     throw new ArgumentException("plcType");
             }
@@ -173,7 +173,7 @@ namespace WindLDR.ConfigurationManagement
         /// </summary>
         public IZld GetInterface(EnumPLCTypes enumPLCTypes)
         {
-            if ((enumPLCTypes == EnumPLCTypes.FC6AL) || (enumPLCTypes == EnumPLCTypes.FC6AL24))
+            if ((enumPLCTypes == EnumPLCTypes.FC6A_D16XXCEE) || (enumPLCTypes == EnumPLCTypes.FC6A_D32XXCEE))
             {
                 return new ZldV3();
             }
@@ -245,25 +245,25 @@ namespace WindLDR.ConfigurationManagement
                                 // and the method returns false.
                                 switch (GlobalFunctions.PLCType)
                                 {
-                                    case EnumPLCTypes.FC6AJ:
+                                    case EnumPLCTypes.FC6A_C40XXXEJ:
                                         plcHeaderString = "FC6ABrickCAN";
                                         break;
-                                    case EnumPLCTypes.FC6AE:
-                                    case EnumPLCTypes.FC6AE24:
-                                    case EnumPLCTypes.FC6AE40:
+                                    case EnumPLCTypes.FC6B_C16XXX:
+                                    case EnumPLCTypes.FC6B_C24XXX:
+                                    case EnumPLCTypes.FC6B_C40XXX:
                                         plcHeaderString = "FC6BBrick";
                                         break;
-                                    case EnumPLCTypes.FC6AH:
-                                    case EnumPLCTypes.FC6AH14:
-                                    case EnumPLCTypes.FC6AH24:
+                                    case EnumPLCTypes.FC6A_C16XXXE:
+                                    case EnumPLCTypes.FC6A_C24XXXE:
+                                    case EnumPLCTypes.FC6A_C40XXXE:
                                         plcHeaderString = "FC6ABrick";
                                         break;
-                                    case EnumPLCTypes.FC6AL:
-                                    case EnumPLCTypes.FC6AL24:
+                                    case EnumPLCTypes.FC6A_D16XXCEE:
+                                    case EnumPLCTypes.FC6A_D32XXCEE:
                                         plcHeaderString = "FC6ABook";
                                         break;
-                                    case EnumPLCTypes.FC6BH:
-                                    case EnumPLCTypes.FC6BH24:
+                                    case EnumPLCTypes.FC6B_D16XXC:
+                                    case EnumPLCTypes.FC6B_D32XXC:
                                         plcHeaderString = "FC6BBook";
                                         break;
                                 }
