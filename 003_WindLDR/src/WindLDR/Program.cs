@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using WindLDR.Globals.Constants;
+using WindLDR.ConfigurationManagement;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.WindLDROptions;
 
@@ -24,6 +27,12 @@ namespace WindLDR
             // window or resource string is created.
             string iniFilePath = Path.Combine(Application.StartupPath, Constant.WindLDRIniFileName);
             WindLDROptionsData.Instance.ReadIniSettings(INICollection.Instance.GetINIFile(iniFilePath));
+            // The configuration data is found beside the program; this must be set before the
+            // configuration manager is first used.
+            ConfigurationManager.ApplicationPath = Application.StartupPath;
+            // The program type comes first: the PLC type setter picks its files by it.
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             Application.Run(new MainForm());
         }
     }
