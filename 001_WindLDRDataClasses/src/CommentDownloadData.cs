@@ -11,7 +11,6 @@ using FBD.CommonEnumerations;
 using FBCommonInterfaces;
 using CommonInterfaces;
 using WindLDR.Globals.Constants;
-using global::Globals.Constants;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
@@ -84,7 +83,7 @@ namespace WindLDR.DataClasses
         private bool isCommentOverflow;
         private ILadder ladderProgram;
         private ICircuitDiagram circuitProgram;
-        private CrossReference xReference = null;
+        private Online.CrossReference xReference = null;
         private Dictionary<int, Rectangle> availableScreensInfo=new Dictionary<int, Rectangle>();
         private bool isCommentUpdatedforSDR_SIR;
         int CommentVersionNumber;
@@ -179,7 +178,7 @@ namespace WindLDR.DataClasses
             {
                 circuitProgram = (ICircuitDiagram)programEditor;
 
-                xReference = new CrossReference();
+                xReference = new Online.CrossReference();
                 int size = xReference.GetTagAndCommentSize(programEditor, symbolTable, isExcludeSDSI);
                 commentSize[(int)CommentSettings.VariableNameAndComment] = size;
 
@@ -215,7 +214,7 @@ namespace WindLDR.DataClasses
             {
                 ladderProgram = (ILadder)programEditor;
 
-                xReference = new CrossReference();
+                xReference = new Online.CrossReference();
                 int size = xReference.GetTagAndCommentSize(ladderProgram, symbolTable, isExcludeSDSI);
                 commentSize[(int)CommentSettings.VariableNameAndComment] = size;
 
@@ -577,7 +576,7 @@ namespace WindLDR.DataClasses
                 {
                     if (null == xReference)
                     {
-                        xReference = new CrossReference();
+                        xReference = new Online.CrossReference();
                     }
                     bool isBorland = GetCommentDownloadSetting((int)CommentSettings.WriteVariableAsRegisterTable);
                     xReference.GetBinaryDataForTagAndComment(programEditor, symbolTable, commentData, isBorland);

@@ -3,7 +3,7 @@ namespace WindLDR.DataClasses.ExpansionModules
     #region References
     using System;
     using System.Windows.Forms;
-    using CommonClasses.DataClasses.ErrorLogHandler;
+    using global::CommonClasses.DataClasses.ErrorLogHandler;
     using WindLDR.CommonInterfaces;
     using WindLDR.Globals.Enums;
 

@@ -16,7 +16,6 @@ using WindLDR.ConfigurationManagement;
 using WindLDR.MessageHandler;
 using TCE.ICore.Interfaces;
 using WLRNV4CommonDialog.MQTT.Interface;
-using OperandTag = WindLDR.CommonInterfaces.TagManager.IOperandTag;
 
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings

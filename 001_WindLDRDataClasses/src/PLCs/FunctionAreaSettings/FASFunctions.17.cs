@@ -8,7 +8,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
-using static FBDCommonInterfaces.HMIExceptions;
 using CommonInterfaces;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings

@@ -1,6 +1,6 @@
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
-    using static WindLDR.DataClasses.PLCs.ConnectionSettings.ConnectionSettings;
+    using static WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
 
     /// <summary>
     /// Class contains various helper methods related to FAS.

@@ -1,4 +1,5 @@
 using CommonInterfaces;
+using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.MessageHandler;
 using System;
