@@ -3,12 +3,9 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using WindLDR.Globals.CommunicationInterface;
-using WindLDR.Globals.DataStructures;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
-using DevComponents.DotNetBar;
 
 #endregion
 

@@ -93,7 +93,7 @@ namespace WindLDR.DialogManager
             string destinationAllocationNo)
         {
             XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
-            int iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.InstructionValue));
+            int iCommand = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
             if (!HelperFunctions.IsInstructionValidForPLC(iCommand))
             {
                 string message = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
@@ -340,7 +340,7 @@ namespace WindLDR.DialogManager
             }
 
             UpdateLoggingLimit();
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
             {
                 txtFoldername.ImeMode = ImeMode.Disable;
                 txtSourceTagName.ImeMode = ImeMode.Disable;
@@ -382,7 +382,7 @@ namespace WindLDR.DialogManager
             if (e.Control is TextBox)
             {
                 textBoxControl = e.Control;
-                if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
                 {
                     textBoxControl.ImeMode = ImeMode.Disable;
                 }
