@@ -9,7 +9,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
     /// closed).
     /// </summary>
     [Serializable()]
-    public class SingleInputElement : Instruction
+    public abstract class SingleInputElement : Instruction
     {
         /// <summary>
         /// A contact always has its one operand, empty until it is set.
@@ -23,5 +23,11 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
             : base(startPosition, firstOperand)
         {
         }
+
+        /// <summary>
+        /// The contact of the opposite kind (normally closed for normally open and back) on the
+        /// same cell and operand.
+        /// </summary>
+        public abstract RungElement GetReverseRungElement();
     }
 }

@@ -1775,9 +1775,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// Gets the number available COM ports in this plc
         /// </summary>
         /// <returns>Number of Com ports</returns>
-        public int GetPlcComPortCount()
+        public virtual int GetPlcComPortCount()
         {
             return 2;
+        }
+
+        /// <summary>
+        /// The firmware version the settings of the project need; the common settings need no
+        /// newer one than the version already set, PLC families raise it for their features.
+        /// </summary>
+        public virtual byte CheckfirmwareVersion(ILadder ladder)
+        {
+            return this.FWVersionCode;
         }
 
 
