@@ -409,7 +409,7 @@ namespace WindLDR.DataClasses
                 }
                 else if (this.mnemonicCommand.Contains("(F)"))
                 {
-                    return EnumDataTypes.FLOAT;
+                    return EnumDataTypes.Float;
                 }
             }
 

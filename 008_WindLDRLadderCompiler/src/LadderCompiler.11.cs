@@ -51,7 +51,7 @@ namespace WindLDR.LadderCompiler
             // Only an exact, case-sensitive match of the whole trailing text is accepted. Any
             // other suffix, or trailing characters after ")", gives NoDataType.
             if (strDataType.Equals("(W)"))
-                dataType = Globals.Enums.EnumDataTypes.WORD;
+                dataType = Globals.Enums.EnumDataTypes.Word;
             else if(strDataType.Equals("(I)"))
                 dataType = Globals.Enums.EnumDataTypes.INT;
             else if(strDataType.Equals("(D)"))
@@ -59,7 +59,7 @@ namespace WindLDR.LadderCompiler
             else if(strDataType.Equals("(L)"))
                 dataType = Globals.Enums.EnumDataTypes.LINT;
             else if(strDataType.Equals("(F)"))
-                dataType = Globals.Enums.EnumDataTypes.FLOAT;
+                dataType = Globals.Enums.EnumDataTypes.Float;
             else 
                 dataType = Globals.Enums.EnumDataTypes.NoDataType;	
 		

@@ -193,7 +193,7 @@ namespace WindLDR.LadderCompiler
                         case (int)GlobalConstants.CursorIdentification.FunctionBlock:
                             if (operandIndex == 3)
                             {
-                                dataType = EnumDataTypes.BIT;
+                                dataType = EnumDataTypes.Bit;
                             }
                             break;
 
@@ -264,9 +264,9 @@ namespace WindLDR.LadderCompiler
                     // it as UMACROARGUMENT. Anything else is collected unchanged in the else
                     // branch.
                     if (GlobalFunctions.GetOperandType(allocationNumber) ==
-                        EnumOperandTypes.UMACROARGUMENT &&
+                        EnumOperandTypes.UmacroArgument &&
                         GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber) ==
-                        EnumOperandTypes.UMACROARGUMENT)
+                        EnumOperandTypes.UmacroArgument)
                     {
                         int argNo = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                         string argName = string.Format("A{0}", argNo);
@@ -379,8 +379,8 @@ namespace WindLDR.LadderCompiler
                                     case EnumDataTypes.UDINT:
                                         resource = Convert.ToUInt32(2 * n_B);
                                         break;
-                                    case EnumDataTypes.BIT:
-                                    case EnumDataTypes.WORD:
+                                    case EnumDataTypes.Bit:
+                                    case EnumDataTypes.Word:
                                         resource = Convert.ToUInt32(n_B);
                                         break;
                                     default:
@@ -465,7 +465,7 @@ namespace WindLDR.LadderCompiler
                                     {
                                         string resolvedOperand = string.Empty;
                                         EnumOperandTypes tmpOperandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(tmpAllocationNumber);
-                                        if (tmpOperandType == EnumOperandTypes.UMACROARGUMENT)
+                                        if (tmpOperandType == EnumOperandTypes.UmacroArgument)
                                         {
                                             string tmpArgName = string.Format("A{0}", GlobalFunctions.GetAllocationNumberValue(tmpAllocationNumber));
                                             if (umacroArgList.ContainsKey(tmpArgName))
@@ -579,8 +579,8 @@ namespace WindLDR.LadderCompiler
                                 }
 
                                 EnumOperandTypes operType = GlobalFunctions.GetOperandType(operandUsedInMacro);
-                                if (operType == EnumOperandTypes.TIMER ||
-                                    operType == EnumOperandTypes.COUNTER)
+                                if (operType == EnumOperandTypes.Timer ||
+                                    operType == EnumOperandTypes.Counter)
                                 {
                                     // For timers and counters, the generic operand type is
                                     // replaced by its specific type before the constant and digit
@@ -590,7 +590,7 @@ namespace WindLDR.LadderCompiler
 
                                 // A constant carries no data type, so NONE is passed to
                                 // ValidateOperand.
-                                if (operType == EnumOperandTypes.CONSTANT)
+                                if (operType == EnumOperandTypes.Constant)
                                 {
                                     dataType = EnumDataTypes.NONE;
                                 }
@@ -612,10 +612,10 @@ namespace WindLDR.LadderCompiler
                                         switch (argDeviceType[argNo - 1])
                                         {
                                             case (int)GlobalConstants.OperandType.Bit:
-                                                dataType = EnumDataTypes.BIT;
+                                                dataType = EnumDataTypes.Bit;
                                                 break;
                                             case (int)GlobalConstants.OperandType.Word:
-                                                dataType = EnumDataTypes.WORD;
+                                                dataType = EnumDataTypes.Word;
                                                 break;
                                             case (int)GlobalConstants.OperandType.DWord:
                                                 dataType = EnumDataTypes.DWORD;
@@ -639,14 +639,14 @@ namespace WindLDR.LadderCompiler
                                     {
                                         if (operandIndex == 2 || operandIndex == 3)
                                         {
-                                            currentDataType = EnumDataTypes.BIT;
+                                            currentDataType = EnumDataTypes.Bit;
                                         }
                                     }
 
                                     switch (currentDataType)
                                     {
-                                        case EnumDataTypes.BIT:
-                                        case EnumDataTypes.WORD:
+                                        case EnumDataTypes.Bit:
+                                        case EnumDataTypes.Word:
                                         case EnumDataTypes.DWORD:
                                         case EnumDataTypes.UDINT:
                                         case EnumDataTypes.DINT:
@@ -772,7 +772,7 @@ namespace WindLDR.LadderCompiler
                     {
                         string Tn = rungElement.GetOperand(3).AllocationNumber;
                         string Tb = rungElement.GetOperand(4).AllocationNumber;
-                        if (EnumOperandTypes.UMACROARGUMENT == GlobalFunctions.GetOperandType(Tn))
+                        if (EnumOperandTypes.UmacroArgument == GlobalFunctions.GetOperandType(Tn))
                         {
                             string argName = string.Format("A{0}", GlobalFunctions.GetAllocationNumberValue(Tn));
                             if (umacroArgList.ContainsKey(argName))
@@ -780,7 +780,7 @@ namespace WindLDR.LadderCompiler
                                 Tn = umacroArgList[argName];
                             }
                         }
-                        if (EnumOperandTypes.UMACROARGUMENT == GlobalFunctions.GetOperandType(Tb))
+                        if (EnumOperandTypes.UmacroArgument == GlobalFunctions.GetOperandType(Tb))
                         {
                             string argName = string.Format("A{0}", GlobalFunctions.GetAllocationNumberValue(Tb));
                             if (umacroArgList.ContainsKey(argName))
@@ -828,7 +828,7 @@ namespace WindLDR.LadderCompiler
                     // S2.
                     string Tn = rungElement.GetOperand(1).AllocationNumber;
                     string Tb = rungElement.GetOperand(2).AllocationNumber;
-                    if (EnumOperandTypes.UMACROARGUMENT == GlobalFunctions.GetOperandType(Tn))
+                    if (EnumOperandTypes.UmacroArgument == GlobalFunctions.GetOperandType(Tn))
                     {
                         string argName = string.Format("A{0}", GlobalFunctions.GetAllocationNumberValue(Tn));
                         if (umacroArgList.ContainsKey(argName))
@@ -836,7 +836,7 @@ namespace WindLDR.LadderCompiler
                             Tn = umacroArgList[argName];
                         }
                     }
-                    if (EnumOperandTypes.UMACROARGUMENT == GlobalFunctions.GetOperandType(Tb))
+                    if (EnumOperandTypes.UmacroArgument == GlobalFunctions.GetOperandType(Tb))
                     {
                         string argName = string.Format("A{0}", GlobalFunctions.GetAllocationNumberValue(Tb));
                         if (umacroArgList.ContainsKey(argName))

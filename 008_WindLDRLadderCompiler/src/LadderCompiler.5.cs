@@ -248,16 +248,16 @@ namespace WindLDR.LadderCompiler
                         fieldType = EnumOperandFieldType.LOGICAL_XOR;
                         break;
                     case "ADD":
-                        fieldType = EnumOperandFieldType.ADD;
+                        fieldType = EnumOperandFieldType.Add;
                         break;
                     case "BCD":
                         fieldType = EnumOperandFieldType.BCD;
                         break;
                     case "BIN":
-                        fieldType = EnumOperandFieldType.BIN;
+                        fieldType = EnumOperandFieldType.Bin;
                         break;
                     case "LEVEL":
-                        fieldType = EnumOperandFieldType.LEVEL;
+                        fieldType = EnumOperandFieldType.Level;
                         break;
                     case "SOT":
                         fieldType = EnumOperandFieldType.SOT;
@@ -369,16 +369,16 @@ namespace WindLDR.LadderCompiler
                                 newSymbol.SetSymbolType(EnumOperandFieldType.LOGICAL_XOR);
                                 break;
                             case "ADD":
-                                newSymbol.SetSymbolType(EnumOperandFieldType.ADD);
+                                newSymbol.SetSymbolType(EnumOperandFieldType.Add);
                                 break;
                             case "BCD":
                                 newSymbol.SetSymbolType(EnumOperandFieldType.BCD);
                                 break;
                             case "BIN":
-                                newSymbol.SetSymbolType(EnumOperandFieldType.BIN);
+                                newSymbol.SetSymbolType(EnumOperandFieldType.Bin);
                                 break;
                             case "LEVEL":
-                                newSymbol.SetSymbolType(EnumOperandFieldType.LEVEL);
+                                newSymbol.SetSymbolType(EnumOperandFieldType.Level);
                                 break;
                             case "SOT":
                                 newSymbol.SetSymbolType(EnumOperandFieldType.SOT);

@@ -392,7 +392,7 @@ namespace WindLDR.ConfigurationManagement
                     }
                     break;
 
-                case EnumOperandTypes.ASIInternalRelay:
+                case EnumOperandTypes.AsiInternalRelay:
                     tagListCount = list.AsiInternalRelay.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -581,7 +581,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
-                case EnumOperandTypes.ASIDataRegister:
+                case EnumOperandTypes.AsiDataRegister:
                     tagListCount = list.AsiDataRegister.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -1598,7 +1598,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiInternalRelay.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIInternalRelay;
+                        plcRange.OperandType = EnumOperandTypes.AsiInternalRelay;
                         list.Add(plcRange);
                     }
 
@@ -1654,7 +1654,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiDataRegister.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIDataRegister;
+                        plcRange.OperandType = EnumOperandTypes.AsiDataRegister;
                         list.Add(plcRange);
                     }
 
@@ -1780,7 +1780,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiInternalRelay.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIInternalRelay;
+                        plcRange.OperandType = EnumOperandTypes.AsiInternalRelay;
                         list.Add(plcRange);
                     }
 
@@ -1836,7 +1836,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.AsiDataRegister.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.ASIDataRegister;
+                        plcRange.OperandType = EnumOperandTypes.AsiDataRegister;
                         list.Add(plcRange);
                     }
                     for (int iterator = 0; iterator < dsTagRangeList.ExtendedDataRegister.Count; iterator++)

@@ -198,7 +198,7 @@ namespace WINDLDR
             if (GetCommunicationSettings(option) == EnumCommunicationSettings.Constant
                 && GetInterface(option) == EnumInterface.rs232c
                 && GetModbusMasterErrorUpdateOption(option) == EnumModbusMasterErrorUpdateOption.Unchecked
-                && fas.GetCommunicationPrt(portNo0origin + 1) != Communication.MODBUS_RTU_MASTER)
+                && fas.GetCommunicationPrt(portNo0origin + 1) != Communication.ModbusRTUMaster)
             {
                 // An rs232c port set to Unchecked (bit 4 set) that is not a Modbus RTU master is
                 // reset entirely. The Checked case below keeps bits 7 to 4.
@@ -208,7 +208,7 @@ namespace WINDLDR
             if (GetCommunicationSettings(option) == EnumCommunicationSettings.Constant
                 && GetInterface(option) == EnumInterface.rs232c
                 && GetModbusMasterErrorUpdateOption(option) == EnumModbusMasterErrorUpdateOption.Checked
-                && fas.GetCommunicationPrt(portNo0origin + 1) != Communication.MODBUS_RTU_MASTER)
+                && fas.GetCommunicationPrt(portNo0origin + 1) != Communication.ModbusRTUMaster)
             {
                 // The mask ~(0xFF >> 4) keeps bits 7 to 4 and clears the retry cycle in bits 3 to
                 // 0. The checks above require bits 7, 6, 5 and 4 to be clear, so for example 0x07
@@ -242,8 +242,8 @@ namespace WINDLDR
             switch (communication)
             {
                 case Communication.PLC_PROTOCOL_ETHER:
-                case Communication.MODBUS_TCP_MASTER:
-                case Communication.MODBUS_RTU_MASTER:
+                case Communication.ModbusTCPMaster:
+                case Communication.ModbusRTUMaster:
                     return true;
             }
 

@@ -224,7 +224,7 @@ namespace FBDScreenManager
                 {
                     currentPen = normalPen;
                 }
-                else if (editMode == EnumEditorMode.MONITOR || editMode == EnumEditorMode.SIMULATION)
+                else if (editMode == EnumEditorMode.Monitor || editMode == EnumEditorMode.Simulation)
                 {
                     if (functionBlock.IsFunctionBlockBitOn)
                     {
@@ -240,7 +240,7 @@ namespace FBDScreenManager
             {
                 currentPen = normalPen;
             }
-            else if (editMode == EnumEditorMode.MONITOR || editMode == EnumEditorMode.SIMULATION)
+            else if (editMode == EnumEditorMode.Monitor || editMode == EnumEditorMode.Simulation)
             {
                 if (functionBlock.IsFunctionBlockBitOn)
                 {
@@ -292,7 +292,7 @@ namespace FBDScreenManager
                     {
                         connectorBrush = normalPen.Brush;
                     }
-                    else if (editMode == EnumEditorMode.MONITOR || editMode == EnumEditorMode.SIMULATION)
+                    else if (editMode == EnumEditorMode.Monitor || editMode == EnumEditorMode.Simulation)
                     {
                         if (circuit.GetFunctionBlockForDeviceAddress(connector.ParentFBAllocationNum).IsFunctionBlockBitOn)
                         {
@@ -309,7 +309,7 @@ namespace FBDScreenManager
             {
                 connectorBrush = normalPen.Brush;
             }
-            else if (editMode == EnumEditorMode.MONITOR || editMode == EnumEditorMode.SIMULATION)
+            else if (editMode == EnumEditorMode.Monitor || editMode == EnumEditorMode.Simulation)
             {
                 if (circuit.GetFunctionBlockForDeviceAddress(connector.ParentFBAllocationNum).IsFunctionBlockBitOn)
                 {

@@ -247,7 +247,7 @@ namespace FBDScreenManager
                                     if (fbEntityView.IsFunctionBlock)
                                     {
 
-                                        if (fbEntityView.AsFunctionBlock.FunctionBlockType == FBType.Plug || fbEntityView.AsFunctionBlock.FunctionBlockType == FBType.Socket)
+                                        if (fbEntityView.AsFunctionBlock.FunctionBlockType == FBType.PLUG || fbEntityView.AsFunctionBlock.FunctionBlockType == FBType.SOCKET)
                                         {
                                             string partnerAllocNumber = ((PlugSocketEntity)fbEntityView.AsFunctionBlock).PartnerFB.OperandStructure.AllocationNumber;
                                             string sourceAllocNumber = ((PlugSocketEntity)fbEntityView.AsFunctionBlock).SourceFB.OperandStructure.AllocationNumber;
@@ -453,7 +453,7 @@ namespace FBDScreenManager
                 {
                     if (ifbEntity is IFunctionBlock)
                     {
-                        if (ifbEntity.FunctionBlockType == FBType.Plug || ifbEntity.FunctionBlockType == FBType.Socket)//Excluding Plug and Socket
+                        if (ifbEntity.FunctionBlockType == FBType.PLUG || ifbEntity.FunctionBlockType == FBType.SOCKET)//Excluding Plug and Socket
                             continue;
                         IFunctionBlock tempFunBlock = ifbEntity as IFunctionBlock;
 
@@ -467,7 +467,7 @@ namespace FBDScreenManager
                     if (ifbEntity is IWire)
                     {
                         //don't copy if plug socket associated wires
-                        if ((ifbEntity as IWire).EndConnector.FunctionBlockType == FBType.Plug || (ifbEntity as IWire).SourceConnector.FunctionBlockType == FBType.Socket)
+                        if ((ifbEntity as IWire).EndConnector.FunctionBlockType == FBType.PLUG || (ifbEntity as IWire).SourceConnector.FunctionBlockType == FBType.SOCKET)
                         {
                             continue;
                         }
@@ -577,7 +577,7 @@ namespace FBDScreenManager
 
                     if (itemView.IsFunctionBlock)
                     {
-                        if (itemView.AsFunctionBlock.FunctionBlockType != FBType.Plug && itemView.AsFunctionBlock.FunctionBlockType != FBType.Socket)
+                        if (itemView.AsFunctionBlock.FunctionBlockType != FBType.PLUG && itemView.AsFunctionBlock.FunctionBlockType != FBType.SOCKET)
                         {
                             selectedEntites.Add(itemView);
                             continue;
@@ -589,7 +589,7 @@ namespace FBDScreenManager
                     else if (itemView.IsWire)
                     {
                         IWire wire = itemView.AsWire;
-                        if (wire.EndConnector.FunctionBlockType != FBType.Plug && wire.SourceConnector.FunctionBlockType != FBType.Socket)
+                        if (wire.EndConnector.FunctionBlockType != FBType.PLUG && wire.SourceConnector.FunctionBlockType != FBType.SOCKET)
                         {
                             selectedEntites.Add(itemView);
                         }
@@ -604,7 +604,7 @@ namespace FBDScreenManager
                 {
                     IFBEntity ifbEntity = entitylistClone[i];
 
-                    if (ifbEntity is IFunctionBlock && ifbEntity.FunctionBlockType != FBType.Plug && ifbEntity.FunctionBlockType != FBType.Socket)
+                    if (ifbEntity is IFunctionBlock && ifbEntity.FunctionBlockType != FBType.PLUG && ifbEntity.FunctionBlockType != FBType.SOCKET)
                     {
                         IFunctionBlock tempFbBlock = ifbEntity as IFunctionBlock;
 
@@ -857,12 +857,12 @@ namespace FBDScreenManager
                                 ? (connectorNumberSource * (connectorNumberSource > 2 ? 10 : 5) + 10) * -1
                                 : connectorNumberSource * 10 + 10;
                         }
-                        var plugInstructionInfo = FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.Plug);
+                        var plugInstructionInfo = FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.PLUG);
                         Point locationPlug = pastedSourceFunctionBlock.BlockRectangle.Location;
                         locationPlug = new Point(locationPlug.X + 50, locationPlug.Y - (15 + deviation));
 
 
-                        IFunctionBlock plugFB = FBProvider.Instance.GetFBFunctionBlock(FBType.Plug, locationPlug);
+                        IFunctionBlock plugFB = FBProvider.Instance.GetFBFunctionBlock(FBType.PLUG, locationPlug);
                         WindLDR.Globals.Structures.OperandStruct plugOperandStructure = plugFB.OperandStructure.Clone();
 
                         plugOperandStructure.AllocationNumber = string.Format("{0}{1}{2}", "P",
@@ -880,12 +880,12 @@ namespace FBDScreenManager
                         plugFB.AllignConnectorPosition();
 
 
-                        var socketInstructionInfo = FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.Socket);
+                        var socketInstructionInfo = FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.SOCKET);
                         Point locationSocket = pastedDestinationFunctionBlock.BlockRectangle.Location;
                         locationSocket = new Point(locationSocket.X - 60, locationSocket.Y - (10 + deviation));
 
 
-                        IFunctionBlock socketFB = FBProvider.Instance.GetFBFunctionBlock(FBType.Socket, locationSocket);
+                        IFunctionBlock socketFB = FBProvider.Instance.GetFBFunctionBlock(FBType.SOCKET, locationSocket);
                         plugOperandStructure = socketFB.OperandStructure.Clone();
 
                         plugOperandStructure.AllocationNumber = string.Format("{0}{1}{2}", "S",
@@ -1164,13 +1164,13 @@ namespace FBDScreenManager
             int pasteOffset = 25;
             bool isSamePlugFbAvailable = false;
             List<IFBEntity> allfbs = view.CircuitDiagram.FBPElements;
-            if (fbblock.FunctionBlockType == FBType.Plug)
+            if (fbblock.FunctionBlockType == FBType.PLUG)
             {
                 foreach (IFBEntity fb in allfbs)
                 {
                     if (fb != null)
                     {
-                        if (fb.FunctionBlockType != FBType.GhostOutputCoil && fb.FunctionBlockType == FBType.Plug)
+                        if (fb.FunctionBlockType != FBType.GhostOutputCoil && fb.FunctionBlockType == FBType.PLUG)
                         {
                             IFunctionBlock fbSourceBlock = (fbblock as PlugSocketEntity).SourceFB;
                             Plug FbWithIPropertyInfo = fb as Plug;
@@ -1183,7 +1183,7 @@ namespace FBDScreenManager
                     }
                 }
             }
-            if (fbblock.FunctionBlockType == FBType.Plug && isSamePlugFbAvailable)
+            if (fbblock.FunctionBlockType == FBType.PLUG && isSamePlugFbAvailable)
             {
                 isSamePlugFbAvailable = false;
                 fbblock.StartPosition = new Point(fbblock.StartPosition.X, fbblock.StartPosition.Y);
@@ -1195,7 +1195,7 @@ namespace FBDScreenManager
                     allfbs = view.CircuitDiagram.FBPElements;
                     foreach (IFBEntity fb in allfbs)
                     {
-                        if (fb != null && fb.FunctionBlockType != FBType.GhostOutputCoil && fb.FunctionBlockType == FBType.Plug)
+                        if (fb != null && fb.FunctionBlockType != FBType.GhostOutputCoil && fb.FunctionBlockType == FBType.PLUG)
                         {
                             IFunctionBlock fbSourceBlock = (fbblock as PlugSocketEntity).SourceFB;
                             Plug FbWithIPropertyInfo = fb as Plug;
@@ -1215,7 +1215,7 @@ namespace FBDScreenManager
                     }
                 }
             }
-            if (fbblock.FunctionBlockType == FBType.Plug && isSamePlugFbAvailable)
+            if (fbblock.FunctionBlockType == FBType.PLUG && isSamePlugFbAvailable)
             {
                 // A plug pushed past the usable height is moved 25 to the left of its source
                 // block, at the same Y. If that spot overlaps something, it goes 25 up and 25 left
@@ -1238,13 +1238,13 @@ namespace FBDScreenManager
                 }
             }
 
-            if (fbblock.FunctionBlockType == FBType.Socket)
+            if (fbblock.FunctionBlockType == FBType.SOCKET)
             {
                 foreach (IFBEntity fb in allfbs)
                 {
                     if (fb != null)
                     {
-                        if (fb.FunctionBlockType == FBType.Socket)
+                        if (fb.FunctionBlockType == FBType.SOCKET)
                         {
                             Socket FbWithIPropertyInfo = fb as Socket;
                             if ((fbblock as Socket).DestinationFB.StartPosition == (fb as Socket).DestinationFB.StartPosition)
@@ -1256,7 +1256,7 @@ namespace FBDScreenManager
                     }
                 }
             }
-            if (fbblock.FunctionBlockType == FBType.Socket && isSamePlugFbAvailable)
+            if (fbblock.FunctionBlockType == FBType.SOCKET && isSamePlugFbAvailable)
             {
                 isSamePlugFbAvailable = false;
                 fbblock.StartPosition = new Point(fbblock.StartPosition.X, fbblock.StartPosition.Y);
@@ -1268,7 +1268,7 @@ namespace FBDScreenManager
                     allfbs = view.CircuitDiagram.FBPElements;
                     foreach (IFBEntity fb in allfbs)
                     {
-                        if (fb != null && fb.FunctionBlockType == FBType.Socket)
+                        if (fb != null && fb.FunctionBlockType == FBType.SOCKET)
                         {
                             Socket FbWithIPropertyInfo = fb as Socket;
                             if ((fbblock as Socket).DestinationFB.StartPosition == (fb as Socket).DestinationFB.StartPosition)
@@ -1284,7 +1284,7 @@ namespace FBDScreenManager
                     }
                 }
             }
-            if (fbblock.FunctionBlockType == FBType.Socket && isSamePlugFbAvailable)
+            if (fbblock.FunctionBlockType == FBType.SOCKET && isSamePlugFbAvailable)
             {
                 if (fbblock.StartPosition.Y > totalHeight)
                 {

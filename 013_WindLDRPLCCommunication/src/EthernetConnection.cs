@@ -407,7 +407,7 @@ namespace WindLDR.PLCCommunication
 
         public CommunicationSettings.ConnectionType ConnectionType
 		{
-            get { return CommunicationSettings.ConnectionType.ETHERNET; }
+            get { return CommunicationSettings.ConnectionType.Ethernet; }
 		}
 
 		public bool IsPortOpen

@@ -659,7 +659,7 @@ namespace WindLDR.PLCCommunication
                     }
                     else if (ms1ModuleStatus == 0xFF)
                     {
-                        moduleIDs[0, addResult++] = MicroSmartExpansionModuleID.NoModule;
+                        moduleIDs[0, addResult++] = MicroSmartExpansionModuleID.NO_MODULE;
                     }
                     else
                     {
@@ -691,7 +691,7 @@ namespace WindLDR.PLCCommunication
             {
                 for (int index2 = 0; index2 < 16; index2++)
                 {
-                    moduleIDs[index1, index2] = MicroSmartExpansionModuleID.NoModule;
+                    moduleIDs[index1, index2] = MicroSmartExpansionModuleID.NO_MODULE;
                 }
             }
 

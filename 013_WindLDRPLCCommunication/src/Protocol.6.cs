@@ -80,7 +80,7 @@ namespace WindLDR.PLCCommunication
                     // Over pass-through or Modbus TCP an empty reply is reported as 0 rather than
                     // -1. Callers see "no status" instead of a communication failure.
                     if (GlobalObjects.CommSettings.IsPassthrough ||
-                        (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))//IP/MODBUS TCP
+                        (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))//IP/MODBUS TCP
                         return 0; // Return Pass-through with out reply
 
                     return -1;
@@ -155,7 +155,7 @@ namespace WindLDR.PLCCommunication
                 protocolCM = new ProtocolConversionModule(m_connection, sendBuff);
                 success = protocolCM.DispatchPacketWithNoReplyFromPLC();
             }
-            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET &&
+            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
                      GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)//IP/MODBUS TCP
             {
                 if (modbusTCP.Send(m_connection,sendBuff) == 1)//IP/MODBUS TCP
@@ -208,7 +208,7 @@ namespace WindLDR.PLCCommunication
 
                 return reply.Length;
             }
-            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET &&
+            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
                      GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)//IP/MODBUS TCP
             {
                 if (modbusTCP.Send(m_connection,sendBuff) != 1) //IP/MODBUS TCP
@@ -289,7 +289,7 @@ namespace WindLDR.PLCCommunication
 
                 return reply.Length;
             }
-            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET &&
+            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
                      GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)//IP/MODBUS TCP
             {
                  if (!SendProgramTransferRequest(0x52, sendBuff, sendSize))
@@ -356,7 +356,7 @@ namespace WindLDR.PLCCommunication
                 }
                 while (sw.ElapsedMilliseconds < timeout);
             }
-            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET &&
+            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
                      GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)//IP/MODBUS TCP
             {
                 sw.Start();
@@ -558,7 +558,7 @@ namespace WindLDR.PLCCommunication
                                                         (Action)null,//exceptionC);
                                                         -1);
             //for ethernet communication
-            if (GlobalObjects.CommSettings.IsPassthrough || GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET &&
+            if (GlobalObjects.CommSettings.IsPassthrough || GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
                      GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
             {
                 if (replySize == -1)
@@ -678,7 +678,7 @@ namespace WindLDR.PLCCommunication
                                                         -1);
 
             //for ethernet communication
-            if (GlobalObjects.CommSettings.IsPassthrough || GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET &&
+            if (GlobalObjects.CommSettings.IsPassthrough || GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
                      GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
             {
                 if (replySize == -1)

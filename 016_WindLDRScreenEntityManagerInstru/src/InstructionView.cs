@@ -679,9 +679,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                             // In simulation, instructions that do not support simulation are
                             // filled with the not-supported brush. The fill is drawn after the
                             // outline, so it covers the outline's inner edge.
-                            if (EditorMode == EnumEditorMode.SIMULATION && !rungElement.SimulationSupported)
+                            if (EditorMode == EnumEditorMode.Simulation && !rungElement.SimulationSupported)
                             {
-                                using (Brush brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NOT_SUPPORTED))
+                                using (Brush brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NotSupported))
                                 {
                                     graphicsObject.FillRectangle(brush, rect);
                                 }
@@ -702,10 +702,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                                                         (int)(firstRectangleBottomRightY * GetDPIRatio(graphicsObject)) - yOffset);
                             graphicsObject.DrawRectangle(lineRunningThroughThePoints, rect);
 
-                            if (EditorMode == EnumEditorMode.SIMULATION &&
+                            if (EditorMode == EnumEditorMode.Simulation &&
                                 !rungElement.SimulationSupported)
                             {
-                                using (Brush brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NOT_SUPPORTED))
+                                using (Brush brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NotSupported))
                                 {
                                     graphicsObject.FillRectangle(brush, rect);
                                 }

@@ -357,15 +357,15 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
         {
             switch (editorMode)
             {
-                case EnumEditorMode.MONITOR:
-                case EnumEditorMode.SIMULATION:
-                case EnumEditorMode.ONLINE_EDIT:
+                case EnumEditorMode.Monitor:
+                case EnumEditorMode.Simulation:
+                case EnumEditorMode.OnlineEdit:
                     {
                         switch (monitorSimulationCoilState)
                         {
-                            case EnumMonitorSimulationCoilState.ON:
+                            case EnumMonitorSimulationCoilState.On:
                                 return new Pen(LadderPreferences.LadderLineColor);
-                            case EnumMonitorSimulationCoilState.OFF:
+                            case EnumMonitorSimulationCoilState.Off:
                                 return new Pen(LadderPreferences.LadderLineColor);
                             default:
                                 break;
@@ -388,26 +388,26 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
         {
             switch (editorMode)
             {
-                case EnumEditorMode.MONITOR:
+                case EnumEditorMode.Monitor:
                     {
                         switch (monitorSimulationCoilState)
                         {
-                            case EnumMonitorSimulationCoilState.ON:
+                            case EnumMonitorSimulationCoilState.On:
                                 return new SolidBrush(LadderPreferences.HighlightMonitorColor);
-                            case EnumMonitorSimulationCoilState.OFF:
+                            case EnumMonitorSimulationCoilState.Off:
                                 return new SolidBrush(GlobalObjects.BackgroundColor);
                             default:
                                 break;
                         }
                     }
                     break;
-                case EnumEditorMode.SIMULATION:
+                case EnumEditorMode.Simulation:
                     {
                         switch (monitorSimulationCoilState)
                         {
-                            case EnumMonitorSimulationCoilState.ON:
+                            case EnumMonitorSimulationCoilState.On:
                                 return new SolidBrush(LadderPreferences.HighlightSimulationColor);
-                            case EnumMonitorSimulationCoilState.OFF:
+                            case EnumMonitorSimulationCoilState.Off:
                                 return new SolidBrush(GlobalObjects.BackgroundColor);
                             case EnumMonitorSimulationCoilState.ON_CONNECTOR_ONLY:
                                 return new SolidBrush(Color.Gray);
@@ -416,13 +416,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                         }
                     }
                     break;
-                case EnumEditorMode.ONLINE_EDIT:
+                case EnumEditorMode.OnlineEdit:
                     {
                         switch (monitorSimulationCoilState)
                         {
-                            case EnumMonitorSimulationCoilState.ON:
+                            case EnumMonitorSimulationCoilState.On:
                                 return new SolidBrush(LadderPreferences.HighlightOnlineEditColor);
-                            case EnumMonitorSimulationCoilState.OFF:
+                            case EnumMonitorSimulationCoilState.Off:
                                 return new SolidBrush(GlobalObjects.BackgroundColor);
                             default:
                                 break;

@@ -269,9 +269,9 @@ namespace FBDSerialization
             {
                 case EnumDataTypes.INT16: return 1;
                 case EnumDataTypes.INT32: return 2;
-                case EnumDataTypes.FLOAT: return 3;
+                case EnumDataTypes.Float: return 3;
                 case EnumDataTypes.BOOL: return 4;
-                case EnumDataTypes.STRING: return 5;
+                case EnumDataTypes.String: return 5;
                 case EnumDataTypes.UNKNOWN: return 6;
                 default: return 0;
             }
@@ -299,9 +299,9 @@ namespace FBDSerialization
             {
                 case 1: return EnumDataTypes.INT16;
                 case 2: return EnumDataTypes.INT32;
-                case 3: return EnumDataTypes.FLOAT;
+                case 3: return EnumDataTypes.Float;
                 case 4: return EnumDataTypes.BOOL;
-                case 5: return EnumDataTypes.STRING;
+                case 5: return EnumDataTypes.String;
                 case 6: return EnumDataTypes.UNKNOWN;
                 default: return EnumDataTypes.INVALID;
             }

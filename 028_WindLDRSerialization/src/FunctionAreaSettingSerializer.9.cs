@@ -500,10 +500,10 @@ namespace WindLDR.Serialization
                 // Any validation type other than strict, including simple, is listed as Simple.
                 switch (((IFASforExpansionModule)fas).ReadConfigurationValidationOfExpansionModules())
                 {
-                    case EnumConfigurationValidationOfExpansionModulesTypes.strict:
+                    case EnumConfigurationValidationOfExpansionModulesTypes.Strict:
                             strValue = xmlResourceManager.GetMLString("MODULE_CONFIGURATION_CONFIGURATION_VALIDATION_ITEM_STRICT", "Strict");
                             break;
-                    case EnumConfigurationValidationOfExpansionModulesTypes.simple:
+                    case EnumConfigurationValidationOfExpansionModulesTypes.Simple:
                     default:
                             strValue = xmlResourceManager.GetMLString("MODULE_CONFIGURATION_CONFIGURATION_VALIDATION_ITEM_SIMPLE", "Simple");
                             break;

@@ -483,7 +483,7 @@ namespace WindLDR.Serialization
             // slot number and type.
             continue;
 
-          case ModuleType.FUNCTIONAL_MODULE:
+          case ModuleType.FunctionalModule:
             string strFunctionalModuleType = fas.GetFunctionalModuleTypeAsString(i);
             string strFunctionalModuleSpec = fas.GetFunctionalModuleSpecAsString(i);
 

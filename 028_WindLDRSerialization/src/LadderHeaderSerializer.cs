@@ -884,11 +884,11 @@ namespace WindLDR.Serialization
 				case EnumPLCTypes.FC4A_C24TM1 :
 
 					return "MicroSmart";
-				case EnumPLCTypes.OPENNET	  :
+				case EnumPLCTypes.OpenNet	  :
 					return "OpenNet";
-				case EnumPLCTypes.FC5AD16R:
+				case EnumPLCTypes.FC5A_D16R:
 					return "FC5A-D16R";
-				case EnumPLCTypes.FC5AD32:
+				case EnumPLCTypes.FC5A_D32:
 					return "FC5A-D32";
 				case EnumPLCTypes.FC5AD12X1E:
 					return "FC5A-D12X1E";
@@ -900,7 +900,7 @@ namespace WindLDR.Serialization
                     return "FT1A-40";
                 case EnumPLCTypes.FT1A_48:
                     return "FT1A-48";
-                case EnumPLCTypes.FT1A_Touch:
+                case EnumPLCTypes.FT1A_TOUCH:
                     return "FT1A Touch";
                 case EnumPLCTypes.FC6A_C16P1CE:
                     return "FC6A-C16XXXE";
@@ -929,7 +929,7 @@ namespace WindLDR.Serialization
                     return "HG5G/4G/3G-V";
                 case EnumPLCTypes.HG2G_V:
                     return "HG2G-V"; 
-                case EnumPLCTypes.FT2A_Touch:
+                case EnumPLCTypes.FT2A_TOUCH:
                     return "FT2A Touch";
                 case EnumPLCTypes.FT1J:
                     return "FT1J";

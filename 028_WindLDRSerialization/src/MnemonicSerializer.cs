@@ -253,10 +253,10 @@ namespace WindLDR.Serialization
 									switch (operand)
 									{
 										case "AND":
-											tempOperand.SetSymbolType(EnumOperandFieldType.And);
+											tempOperand.SetSymbolType(EnumOperandFieldType.AND);
 											break;
 										case "OR":
-											tempOperand.SetSymbolType(EnumOperandFieldType.Or);
+											tempOperand.SetSymbolType(EnumOperandFieldType.OR);
 											break;
 										case "READ":
 											tempOperand.SetSymbolType(EnumOperandFieldType.Read);
@@ -271,7 +271,7 @@ namespace WindLDR.Serialization
 											tempOperand.SetSymbolType(EnumOperandFieldType.Add);
 											break;
 										case "BCD":
-											tempOperand.SetSymbolType(EnumOperandFieldType.Bcd);
+											tempOperand.SetSymbolType(EnumOperandFieldType.BCD);
 											break;
 										case "BIN":
 											tempOperand.SetSymbolType(EnumOperandFieldType.Bin);
@@ -280,7 +280,7 @@ namespace WindLDR.Serialization
 											tempOperand.SetSymbolType(EnumOperandFieldType.Level);
 											break;
 										case "SOT":
-											tempOperand.SetSymbolType(EnumOperandFieldType.Sot);
+											tempOperand.SetSymbolType(EnumOperandFieldType.SOT);
 											break;
 										case "J2A1":
 										case "K2C1":

@@ -381,7 +381,7 @@ namespace WindLDR.Serialization
             }
             else if (prefix == asiDataRegister)
             {
-                return EnumOperandTypes.ASIDataRegister;
+                return EnumOperandTypes.AsiDataRegister;
             }
             else if (prefix == extendedDataRegister)
             {
@@ -468,7 +468,7 @@ namespace WindLDR.Serialization
                 case EnumOperandTypes.DataRegisterBit:
                     return dataRegister;
 
-                case EnumOperandTypes.ASIDataRegister:
+                case EnumOperandTypes.AsiDataRegister:
                     return asiDataRegister;
 
                 case EnumOperandTypes.ExtendedDataRegister:
@@ -1487,7 +1487,7 @@ namespace WindLDR.Serialization
                     endAllocNo >= tagRange.AsiDataRegister[i].StartRange &&
                     endAllocNo <= tagRange.AsiDataRegister[i].EndRange)
                 {
-                    result = EnumOperandTypes.ASIDataRegister;
+                    result = EnumOperandTypes.AsiDataRegister;
 
                     break;
                 }

@@ -358,16 +358,16 @@ namespace WindLDR.DataClasses.ExpansionModules
                 case MicroSmartExpansionModuleType.F2M2:
                     moduleName = "FC5A-F2M2";
                     break;
-                case MicroSmartExpansionModuleType.ICL13ARRMM:
+                case MicroSmartExpansionModuleType.ICL_13A_RR_MM:
                     moduleName = "ICL-13A-RR/MM";
                     break;
-                case MicroSmartExpansionModuleType.ICL13AAAMM:
+                case MicroSmartExpansionModuleType.ICL_13A_AA_MM:
                     moduleName = "ICL-13A-AA/MM";
                     break;
-                case MicroSmartExpansionModuleType.ICL13ARRMMW:
+                case MicroSmartExpansionModuleType.ICL_13A_RR_MM_W:
                     moduleName = "ICL-13A-RR/MM,W";
                     break;
-                case MicroSmartExpansionModuleType.ICL13AAAMMW:
+                case MicroSmartExpansionModuleType.ICL_13A_AA_MM_W:
                     moduleName = "ICL-13A-AA/MM,W";
                     break;
                 default:
@@ -449,10 +449,10 @@ namespace WindLDR.DataClasses.ExpansionModules
             {
                 case MicroSmartExpansionModuleType.F2MR2:
                 case MicroSmartExpansionModuleType.F2M2:
-                case MicroSmartExpansionModuleType.ICL13ARRMM:
-                case MicroSmartExpansionModuleType.ICL13AAAMM:
-                case MicroSmartExpansionModuleType.ICL13ARRMMW:
-                case MicroSmartExpansionModuleType.ICL13AAAMMW:
+                case MicroSmartExpansionModuleType.ICL_13A_RR_MM:
+                case MicroSmartExpansionModuleType.ICL_13A_AA_MM:
+                case MicroSmartExpansionModuleType.ICL_13A_RR_MM_W:
+                case MicroSmartExpansionModuleType.ICL_13A_AA_MM_W:
                     isTempControlModule = true;
                     break;
                 default:

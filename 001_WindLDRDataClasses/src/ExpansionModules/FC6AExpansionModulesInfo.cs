@@ -243,7 +243,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             // A slot counts as supported when the type-dependent functionality reports at least
             // one output device range for CPU cartridge slot 1. No PLC types are listed here, so
             // that table decides.
-            var cartridgeSlotRanges = PLCTypeDependentFunctionality.GetInstance(plcType).GetOutputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo.SLOT1);
+            var cartridgeSlotRanges = PLCTypeDependentFunctionality.GetInstance(plcType).GetOutputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo.Slot1);
             return 0 != cartridgeSlotRanges.Count;
         }
         /// <summary>
@@ -253,7 +253,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         public static bool IsCartridgeSlot2Supported(EnumPLCTypes plcType)
         {
             // This is the same test as IsCartridgeSlotSupported, applied to slot 2.
-            var cartridgeSlotRanges = PLCTypeDependentFunctionality.GetInstance(plcType).GetOutputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo.SLOT2);
+            var cartridgeSlotRanges = PLCTypeDependentFunctionality.GetInstance(plcType).GetOutputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo.Slot2);
             return 0 != cartridgeSlotRanges.Count;
         }
         /// <summary>
@@ -2462,17 +2462,17 @@ namespace WindLDR.DataClasses.ExpansionModules
             {
                 case 0:
                 case 1:
-                    location = EnumAnalogIOLocation.CARTRIDGE_SLOT1;
+                    location = EnumAnalogIOLocation.CartridgeSlot1;
                     index = offset;
                     break;
                 case 2:
                 case 3:
-                    location = EnumAnalogIOLocation.CARTRIDGE_SLOT2;
+                    location = EnumAnalogIOLocation.CartridgeSlot2;
                     index = offset - 2;
                     break;
                 case 4:
                 case 5:
-                    location = EnumAnalogIOLocation.CARTRIDGE_SLOT3;
+                    location = EnumAnalogIOLocation.CartridgeSlot3;
                     index = offset - 4;
                     break;
                 default:

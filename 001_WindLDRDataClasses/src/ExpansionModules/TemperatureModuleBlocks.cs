@@ -626,7 +626,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             {
                 maxOperandValue = 189;
             }
-            if (hasValidAllocationNumber && (operand.OperandType == EnumOperandTypes.DataRegister) && operand.IsValidOperandRange(EnumDataTypes.WORD, maxOperandValue))
+            if (hasValidAllocationNumber && (operand.OperandType == EnumOperandTypes.DataRegister) && operand.IsValidOperandRange(EnumDataTypes.Word, maxOperandValue))
             {
                 isValid = true;
             }
@@ -844,14 +844,14 @@ namespace WindLDR.DataClasses.ExpansionModules
                 {
                     for (uint i = 0; i < NumOfOccupiedIRForProgramMode; ++i)
                     {
-                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartInternalRelay, i), EnumDataTypes.BIT, "-"));
+                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartInternalRelay, i), EnumDataTypes.Bit, "-"));
                     }
                 }
                 else
                 {
                     for (uint i = 0; i < NumOfOccupiedIR; ++i)
                     {
-                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartInternalRelay, i), EnumDataTypes.BIT, "-"));
+                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartInternalRelay, i), EnumDataTypes.Bit, "-"));
                     }
                 }
             }
@@ -863,14 +863,14 @@ namespace WindLDR.DataClasses.ExpansionModules
                     for (uint i = 0; i < NumOfOccupiedDRForProgramMode; ++i)
                     {
                         // Data registers are reported here with the BIT data type.
-                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartDataRegister, i), EnumDataTypes.BIT, "-"));
+                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartDataRegister, i), EnumDataTypes.Bit, "-"));
                     }
                 }
                 else
                 {
                     for (uint i = 0; i < NumOfOccupiedDR; ++i)
                     {
-                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartDataRegister, i), EnumDataTypes.BIT, "-"));
+                        UsedDeviceAddressList.Add(new WindLDR.Globals.Structures.UsedDeviceAddress(xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG"), WindLDR.Globals.Functions.GlobalFunctions.IncrementOperand(this.StartDataRegister, i), EnumDataTypes.Bit, "-"));
                     }
                 }
             }
@@ -1537,7 +1537,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             bool result = true;
 
             // Check the connected module type.
-            if (protocol.ReadModuleTypeOfExpansionModule(ref moduleTypes) && (MicroSmartExpansionModuleID.TemperatureModule != moduleTypes[node, slotNo]))
+            if (protocol.ReadModuleTypeOfExpansionModule(ref moduleTypes) && (MicroSmartExpansionModuleID.TEMPERATURE_MODULE != moduleTypes[node, slotNo]))
             {
                 string error;
                 if (GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType))
@@ -1655,13 +1655,13 @@ namespace WindLDR.DataClasses.ExpansionModules
 
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                this.SetParamaterOfRUNAForFC6A(runa, instructionMode, EnumDataTypes.WORD,
+                this.SetParamaterOfRUNAForFC6A(runa, instructionMode, EnumDataTypes.Word,
                     GetStartDataReigsterForBlock(blockNumber), GetRUNAStatusDataRegister(),
                     repeat, slotNumber, blockNumber, GetBlockSize(blockNumber) * 2, symbolTable, node);
             }
             else
             {
-                ValterenAnalogModule.SetParamaterOfRUNA(runa, instructionMode, EnumDataTypes.WORD,
+                ValterenAnalogModule.SetParamaterOfRUNA(runa, instructionMode, EnumDataTypes.Word,
                     GetStartDataReigsterForBlock(blockNumber), GetRUNAStatusDataRegister(),
                     repeat, slotNumber, blockNumber, GetBlockSize(blockNumber) * 2, symbolTable);
             }

@@ -1385,7 +1385,7 @@ namespace WindLDR.DataClasses.Online
                     case EnumOperandTypes.INTERNAL_RELAY_M:
                     case EnumOperandTypes.BIT_M:
                     case EnumOperandTypes.LINK_RELAY_L:
-                    case EnumOperandTypes.LINK_REGISTER_BIT:
+                    case EnumOperandTypes.LinkRegisterBit:
                         {
                             binaryData.Add((byte)2);
                         }

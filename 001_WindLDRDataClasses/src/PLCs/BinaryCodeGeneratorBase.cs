@@ -299,7 +299,7 @@ namespace WindLDR.DataClasses.PLCs
             // Check the Operand Type.
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operand);
             #region Count Instructions
-            if (operandType == EnumOperandTypes.COUNTER)
+            if (operandType == EnumOperandTypes.Counter)
             {
                 // A counter operand lowers the opcode byte by 4, which selects the device variant
                 // of the instruction. The byte must be at least 4 or Convert.ToByte throws.
@@ -308,7 +308,7 @@ namespace WindLDR.DataClasses.PLCs
                 byte[] mCode = new byte[MAX_DEVICEADD_SIZE];
                 int sumCode = helper.GetOperandMacCode(ref mCode, prevMnemonic.GetDataType()
                     , helper.Timcnt
-                    , EnumOperandTypes.COUNTER
+                    , EnumOperandTypes.Counter
                     , operand);
                 for (int i = 0; i < sumCode; i++)
                 {
@@ -368,7 +368,7 @@ namespace WindLDR.DataClasses.PLCs
 
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(setValueOperand);
             #region Count Instructions
-            if (operandType == EnumOperandTypes.COUNTER)
+            if (operandType == EnumOperandTypes.Counter)
             {
                 // A counter used as the preset lowers the opcode by 1 to pick the device variant.
                 prevMnemonic.SetMachineCode(1, Convert.ToByte(
@@ -376,7 +376,7 @@ namespace WindLDR.DataClasses.PLCs
                 mCode = new byte[MAX_DEVICEADD_SIZE];
                 sumCode = helper.GetOperandMacCode(ref mCode, prevMnemonic.GetDataType()
                     , 4
-                    , EnumOperandTypes.COUNTER
+                    , EnumOperandTypes.Counter
                     , setValueOperand);
                 for (int i = 0; i < sumCode; i++)
                 {
@@ -1935,12 +1935,12 @@ namespace WindLDR.DataClasses.PLCs
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandSt);
             switch (operandType)
             {
-                case EnumOperandTypes.INPUT_RELAY:
-                case EnumOperandTypes.OUTPUT_RELAY:
-                case EnumOperandTypes.INTERNAL_RELAY:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.InternalRelay:
                 case EnumOperandTypes.NET_WORK_RELAY:
                 case EnumOperandTypes.EXPANSION_RELAY:
-                case EnumOperandTypes.TIMER:
+                case EnumOperandTypes.Timer:
                 case EnumOperandTypes.SPECIAL_RELAY:
                 case EnumOperandTypes.FCT_INPUT_VAR:
                     sumCode = helper.GetOperandMacCode(ref mCode, EnumDataTypes.DONT_SPECIFY,

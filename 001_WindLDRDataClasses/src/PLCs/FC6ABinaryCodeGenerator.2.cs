@@ -70,7 +70,7 @@ namespace WindLDR.DataClasses.PLCs
             string ld = mnemonic.Operand;
             byte[] bytes = new byte[] { (byte)0, (byte)0, (byte)0, (byte)0, (byte)0, (byte)0 };
 
-            int distance = helper.GetOperandMacCode(ref bytes, Enums.EnumDataTypes.WORD, 4,
+            int distance = helper.GetOperandMacCode(ref bytes, Enums.EnumDataTypes.Word, 4,
                 GlobalFunctions.GetOperandType(ld), ld);
             // Only the bytes reported by GetOperandMacCode are written from offset 8, but the size
             // always grows by the full 6-byte buffer.
@@ -231,7 +231,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
-            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.WORD;
+            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
             Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
@@ -411,7 +411,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
-            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.WORD;
+            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
             Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
@@ -529,7 +529,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "HEX(W)")
             {
-                enumDataType = Enums.EnumDataTypes.WORD;
+                enumDataType = Enums.EnumDataTypes.Word;
                 decimalType = Enums.ExpansionDataRegDataType.Hexadecimal;
             }
             else if (dataType == "HEX(D)")
@@ -537,7 +537,7 @@ namespace WindLDR.DataClasses.PLCs
                 enumDataType = Enums.EnumDataTypes.DWORD;
                 decimalType = Enums.ExpansionDataRegDataType.Hexadecimal;
             }
-            else enumDataType = Enums.EnumDataTypes.WORD;
+            else enumDataType = Enums.EnumDataTypes.Word;
         }
 
         private int GetWidthFromCoodinate(IMnemonic coordinatesMnemonic)

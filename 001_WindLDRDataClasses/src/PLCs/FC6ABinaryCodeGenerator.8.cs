@@ -625,10 +625,10 @@ namespace WindLDR.DataClasses.PLCs
                     IMnemonic allocationMenm = mnemonicList.GetMnemonic(ithCommand + processCommandBytes + j);
                     string allocation = allocationMenm.Operand;
                     byte[] byteValues = new byte[BinaryCodeGeneratorBase.MAX_DEVICEADD_SIZE];
-                    EnumDataTypes dataType = EnumDataTypes.NODATATYPE;
+                    EnumDataTypes dataType = EnumDataTypes.NoDataType;
                     switch (allocationMenm.OperandSettingDataType)
                     {
-                        case EnumOperandSettingDataType.UINT16: dataType = EnumDataTypes.WORD; break;
+                        case EnumOperandSettingDataType.UINT16: dataType = EnumDataTypes.Word; break;
                         case EnumOperandSettingDataType.UINT32: dataType = EnumDataTypes.DWORD; break;
                         case EnumOperandSettingDataType.INT16: dataType = EnumDataTypes.INT; break;
                         case EnumOperandSettingDataType.INT32: dataType = EnumDataTypes.DINT; break;
@@ -639,7 +639,7 @@ namespace WindLDR.DataClasses.PLCs
                     int noOfBytes;
                     // Data register bits get their own encoding. All other operands are encoded
                     // using the data type mapped above.
-                    if (GlobalFunctions.GetOperandType(allocation) == EnumOperandTypes.DATAREGISTERBIT)
+                    if (GlobalFunctions.GetOperandType(allocation) == EnumOperandTypes.DataRegisterBit)
                     {
                         byte[] drBitByteValues = new byte[BinaryCodeGeneratorBase.MAX_DEVICEADD_SIZE];
                         noOfBytes = helper.GetDataRegisterBitMacCode(ref drBitByteValues, allocation);
@@ -655,12 +655,12 @@ namespace WindLDR.DataClasses.PLCs
                         // variants choose 0, 4 or 5 depending on their type.
                         int byteSize = 255;
                         EnumOperandTypes opType = GlobalFunctions.GetOperandType(allocation);
-                        if (opType == EnumOperandTypes.TIMERREAL || opType == EnumOperandTypes.TIMER)
+                        if (opType == EnumOperandTypes.TIMERREAL || opType == EnumOperandTypes.Timer)
                         {
                             EnumOperandTypes timerCounterType = GlobalFunctions.GetTimerCounterType(allocation);
                             switch (timerCounterType)
                             {
-                                case EnumOperandTypes.TIMER:
+                                case EnumOperandTypes.Timer:
                                 case EnumOperandTypes.TIMERREAL: byteSize = 0; break;
                                 case EnumOperandTypes.TIMERBIN4:
                                 case EnumOperandTypes.TIMERHR4: byteSize = 4; break;

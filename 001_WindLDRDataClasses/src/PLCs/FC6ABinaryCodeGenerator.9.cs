@@ -101,7 +101,7 @@ namespace WindLDR.DataClasses.PLCs
 			byte[] macCode = new byte[global::WindLDR.DataClasses.PLCs.BinaryCodeGeneratorBase.MAX_DEVICEADD_SIZE];
 			machineCodeSize = 24;
 			string operand = mnemonicList.GetMnemonic(ithCommand + 0x0A).Operand;
-			int deviceAddLen = helper.GetOperandMacCode(ref macCode, global::WindLDR.Globals.Enums.EnumDataTypes.WORD, 4, global::WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand), operand);
+			int deviceAddLen = helper.GetOperandMacCode(ref macCode, global::WindLDR.Globals.Enums.EnumDataTypes.Word, 4, global::WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand), operand);
 			for (int Idx = 0; Idx < deviceAddLen; Idx++)
 			{
 				mc.SetMachineCode(4 + machineCodeSize + Idx, macCode[Idx]);
@@ -109,7 +109,7 @@ namespace WindLDR.DataClasses.PLCs
 
 			machineCodeSize += deviceAddLen;
 			operand = mnemonicList.GetMnemonic(ithCommand + 0x0B).Operand;
-			deviceAddLen = helper.GetOperandMacCode(ref macCode, global::WindLDR.Globals.Enums.EnumDataTypes.WORD, 4, global::WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand), operand);
+			deviceAddLen = helper.GetOperandMacCode(ref macCode, global::WindLDR.Globals.Enums.EnumDataTypes.Word, 4, global::WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand), operand);
 			for (int Idx = 0; Idx < deviceAddLen; Idx++)
 			{
 				mc.SetMachineCode(4 + machineCodeSize + Idx, macCode[Idx]);
@@ -117,7 +117,7 @@ namespace WindLDR.DataClasses.PLCs
 
 			machineCodeSize += deviceAddLen;
 			operand = mnemonicList.GetMnemonic(ithCommand + 0x0C).Operand;
-			deviceAddLen = helper.GetOperandMacCode(ref macCode, global::WindLDR.Globals.Enums.EnumDataTypes.WORD, 4, global::WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand), operand);
+			deviceAddLen = helper.GetOperandMacCode(ref macCode, global::WindLDR.Globals.Enums.EnumDataTypes.Word, 4, global::WindLDR.Globals.Functions.GlobalFunctions.GetOperandType(operand), operand);
 			for (int Idx = 0; Idx < deviceAddLen; Idx++)
 			{
 				mc.SetMachineCode(4 + machineCodeSize + Idx, macCode[Idx]);

@@ -752,7 +752,7 @@ namespace WindLDR.DataClasses.PLCs
             // enum's default value.
             if (mm.MnemonicCommand.Replace("SCALE", "").Trim().Equals("(I)"))
             {
-                verifyType = EnumDataTypes.INTEGER;
+                verifyType = EnumDataTypes.Integer;
             }
 
             for (int i = 0; i < 5; i++)

@@ -914,7 +914,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumOperandSettingDataType.NumberHexaDecimal: dataType = 5; break;//Hex
                     case EnumOperandSettingDataType.ASCII2Digit: dataType = 6; break;//ASCII
                     case EnumOperandSettingDataType.ASCII4Digit: dataType = 7; break;//ASCII2
-                    case EnumOperandSettingDataType.String :dataType = 8; break;//String
+                    case EnumOperandSettingDataType.STRING :dataType = 8; break;//String
                 }
                 mnemonicList.GetMnemonic(mnemonicIndex).MachineCodeBytes = (short)0;
 
@@ -2543,7 +2543,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic.SetMachineCode(0, temp[0]);
             mnemonic.SetMachineCode(1, temp[1]);
             // Double-word and long types keep four bytes, and all other types keep two.
-            if (dataType == EnumDataTypes.DOUBLE_WORD || dataType == EnumDataTypes.LONG)
+            if (dataType == EnumDataTypes.DOUBLE_WORD || dataType == EnumDataTypes.Long)
             {
                 mnemonic.SetMachineCode(2, temp[2]);
                 mnemonic.SetMachineCode(3, temp[3]);
@@ -2794,11 +2794,11 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "DEC(L)")
             {
-                enumDataType = EnumDataTypes.LONG;
+                enumDataType = EnumDataTypes.Long;
             }
             else if (dataType == "DEC(F)")
             {
-                enumDataType = EnumDataTypes.FLOAT;
+                enumDataType = EnumDataTypes.Float;
             }
             else if (dataType == "HEX(W)")
             {

@@ -548,15 +548,15 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, "ASCII");
                     }
-                    else if(CSVFileFormatInfo.CharacterSet ==  CSVFileFormatCharacterSet.gb2312)
+                    else if(CSVFileFormatInfo.CharacterSet ==  CSVFileFormatCharacterSet.GB2312)
                     {
                         mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, "Chinese (GB2312)");
                     }
-                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.iso_8859_1)
+                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.ISO88591)
                     {
                         mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, "European (ISO 8859-1 (Latin 1))");
                     }
-                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.shiftJis)
+                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.ShiftJIS)
                     {
                         mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, "Japanese (Shift-JIS)");
                     }
@@ -797,7 +797,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumDataTypes.Z:
                     return EnumOperandSettingDataType.DEC_Z;
                 default:
-                    return EnumOperandSettingDataType.DEC_D;
+                    return EnumOperandSettingDataType.DECD;
             }
         }
     }

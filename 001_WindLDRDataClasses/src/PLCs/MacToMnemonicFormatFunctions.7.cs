@@ -990,7 +990,7 @@ namespace WindLDR.DataClasses.PLCs
       }
       else
       {
-        datatype = EnumDataTypes.FLOAT;
+        datatype = EnumDataTypes.Float;
       }
 
       //1. Input Maximum value
@@ -1002,7 +1002,7 @@ namespace WindLDR.DataClasses.PLCs
       dummyByte[2] = dummyByte[3] = 0x00;
       dummyByte[0] = machineCode[iAddress];
       dummyByte[1] = machineCode[iAddress + 1];
-      if (datatype == EnumDataTypes.FLOAT)
+      if (datatype == EnumDataTypes.Float)
       {
         operand = BitConverter.ToInt16(dummyByte, 0).ToString();
 
@@ -1025,7 +1025,7 @@ namespace WindLDR.DataClasses.PLCs
       dummyByte[2] = dummyByte[3] = 0x00;
       dummyByte[0] = machineCode[iAddress];
       dummyByte[1] = machineCode[iAddress + 1];
-      if (datatype == EnumDataTypes.FLOAT)
+      if (datatype == EnumDataTypes.Float)
       {
         operand = BitConverter.ToInt16(dummyByte, 0).ToString();
 

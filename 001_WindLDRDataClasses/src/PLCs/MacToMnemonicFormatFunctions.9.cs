@@ -44,7 +44,7 @@ namespace WindLDR.DataClasses.PLCs
                         // Type codes 17 to 21 select BIT, INT, WORD, REAL and DWORD. Any other
                         // code leaves the type as ANY.
                         case 17:
-                            tagDataType = EnumDataTypes.BIT;
+                            tagDataType = EnumDataTypes.Bit;
                             break;
                         case 18:
                             tagDataType = EnumDataTypes.INT;
@@ -53,7 +53,7 @@ namespace WindLDR.DataClasses.PLCs
                             tagDataType = EnumDataTypes.REAL;
                             break;
                         case 19:
-                            tagDataType = EnumDataTypes.WORD;
+                            tagDataType = EnumDataTypes.Word;
                             break;
                         case 21:
                             tagDataType = EnumDataTypes.DWORD;

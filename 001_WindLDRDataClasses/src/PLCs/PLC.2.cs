@@ -58,7 +58,7 @@ namespace WindLDR.DataClasses.PLCs
                 readTriggerErr = false;
                 writeTriggerErr = false;
 
-                EnumOperandTypes type = EnumOperandTypes.CONSTANT;
+                EnumOperandTypes type = EnumOperandTypes.Constant;
                 #region Check if device is set or not; Verify if read Trigger and write Trigger is required
                 if (string.IsNullOrEmpty(item.ReadTriggerDevice) == true ||
                     string.IsNullOrEmpty(item.WriteTriggerDevice) == true)
@@ -200,7 +200,7 @@ namespace WindLDR.DataClasses.PLCs
                     type = Globals.Functions.GlobalFunctions.GetOperandTypeFromAllocationNumber(item.ReadTriggerDevice);
 
                     // get operand type using the device prefix
-                    if (type == EnumOperandTypes.TIMER || type == EnumOperandTypes.COUNTER)
+                    if (type == EnumOperandTypes.Timer || type == EnumOperandTypes.Counter)
                     {
                         type = Globals.Functions.GlobalFunctions.GetOperandTypeFromPrefix(item.ReadTriggerDevice);
 
@@ -209,10 +209,10 @@ namespace WindLDR.DataClasses.PLCs
                     // && binds tighter than ||, so an indirect address is rejected even when its
                     // operand type is in the allowed list. Any other type is rejected unless it is
                     // indirect.
-                    if (type != EnumOperandTypes.INPUT && type != EnumOperandTypes.OUTPUT && type != EnumOperandTypes.INTERNAL_RELAY &&
-                        type != EnumOperandTypes.SPECIAL_INTERNAL_RELAY && type != EnumOperandTypes.TIMER &&
-                        type != EnumOperandTypes.COUNTER &&
-                        type != EnumOperandTypes.SHIFT_REGISTER &&
+                    if (type != EnumOperandTypes.INPUT && type != EnumOperandTypes.OUTPUT && type != EnumOperandTypes.InternalRelay &&
+                        type != EnumOperandTypes.SpecialInternalRelay && type != EnumOperandTypes.Timer &&
+                        type != EnumOperandTypes.Counter &&
+                        type != EnumOperandTypes.ShiftRegister &&
                         type != EnumOperandTypes.LINK_RELAY ||
                         Globals.Functions.GlobalFunctions.IsValidIndirectionAllocationNumber(item.ReadTriggerDevice))
                     {
@@ -341,16 +341,16 @@ namespace WindLDR.DataClasses.PLCs
                 if (!writeTriggerErr && IsRequiredRecipeWriteTrigger(item.AccessTarget, item.Action))
                 {
                     type = Globals.Functions.GlobalFunctions.GetOperandTypeFromAllocationNumber(item.WriteTriggerDevice);
-                    if (type == EnumOperandTypes.TIMER || type == EnumOperandTypes.COUNTER)
+                    if (type == EnumOperandTypes.Timer || type == EnumOperandTypes.Counter)
                     {
                         type = Globals.Functions.GlobalFunctions.GetOperandTypeFromPrefix(item.WriteTriggerDevice);
                     }
                     // && binds tighter than ||, so an indirect write trigger fails even when its
                     // type is allowed, the same as for the read trigger.
                     if (type != EnumOperandTypes.INPUT && type != EnumOperandTypes.OUTPUT &&
-                        type != EnumOperandTypes.INTERNAL_RELAY && type != EnumOperandTypes.SPECIAL_INTERNAL_RELAY &&
-                        type != EnumOperandTypes.TIMER && type != EnumOperandTypes.COUNTER &&
-                        type != EnumOperandTypes.SHIFT_REGISTER &&
+                        type != EnumOperandTypes.InternalRelay && type != EnumOperandTypes.SpecialInternalRelay &&
+                        type != EnumOperandTypes.Timer && type != EnumOperandTypes.Counter &&
+                        type != EnumOperandTypes.ShiftRegister &&
                         type != EnumOperandTypes.LINK_RELAY ||
                         Globals.Functions.GlobalFunctions.IsValidIndirectionAllocationNumber(item.WriteTriggerDevice))
                     {
@@ -483,7 +483,7 @@ namespace WindLDR.DataClasses.PLCs
                             type = Globals.Functions.GlobalFunctions.GetOperandType(channel.StartDeviceAddr);
 
                             // get operand type using the device prefix
-                            if (type == EnumOperandTypes.TIMER || type == EnumOperandTypes.COUNTER)
+                            if (type == EnumOperandTypes.Timer || type == EnumOperandTypes.Counter)
                             {
                                 // A timer or counter channel gets its specific type before the
                                 // allowed-type check.
@@ -494,9 +494,9 @@ namespace WindLDR.DataClasses.PLCs
                             // data, special data, extended word or link register, and must not be
                             // indirect.
                             if (type != EnumOperandTypes.BIT &&
-                                (type != EnumOperandTypes.SHIFT_REGISTER && type != EnumOperandTypes.DATA &&
+                                (type != EnumOperandTypes.ShiftRegister && type != EnumOperandTypes.DATA &&
                                  type != EnumOperandTypes.SPECIAL_DATA && type != EnumOperandTypes.EXTWORD &&
-                                 type != EnumOperandTypes.LINK_REGISTER ||
+                                 type != EnumOperandTypes.LinkRegister ||
                                  Globals.Functions.GlobalFunctions.IsValidIndirectionAllocationNumber(channel.StartDeviceAddr)))
                             {
                                 tagErr = true;
@@ -548,19 +548,19 @@ namespace WindLDR.DataClasses.PLCs
                         {
                             item1 = channel.StartDeviceAddr;
                             uint nNumberOfChannel = 1;
-                            EnumDataTypes enumDataType = EnumDataTypes.BIT;
+                            EnumDataTypes enumDataType = EnumDataTypes.Bit;
                             // DataType codes 0 to 4 map to the types below. Any other code keeps
                             // BIT and so counts one channel per item.
                             switch (channel.DataType)
                             {
                                 case 0:
-                                    enumDataType = EnumDataTypes.BIT;
+                                    enumDataType = EnumDataTypes.Bit;
                                     break;
                                 case 1:
                                     enumDataType = EnumDataTypes.ASCII;
                                     break;
                                 case 2:
-                                    enumDataType = EnumDataTypes.WORD;
+                                    enumDataType = EnumDataTypes.Word;
                                     break;
                                 case 3:
                                     enumDataType = EnumDataTypes.DOUBLEWORD;
@@ -572,7 +572,7 @@ namespace WindLDR.DataClasses.PLCs
 
                             switch (enumDataType)
                             {
-                                case EnumDataTypes.WORD:
+                                case EnumDataTypes.Word:
                                 case EnumDataTypes.FLOAT_BIT:
                                 case EnumDataTypes.DOUBLEWORD:
                                     // Word, float and double-word data take two channels per item,
@@ -581,7 +581,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // device.
                                     nNumberOfChannel = (uint)(2 * channel.QuantityOfData);
                                     break;
-                                case EnumDataTypes.BIT:
+                                case EnumDataTypes.Bit:
                                 case EnumDataTypes.ASCII:
                                     nNumberOfChannel = (uint)(channel.QuantityOfData);
                                     break;

@@ -501,7 +501,7 @@ namespace WindLDR.DataClasses.PLCs
 
                         // In monitor mode the user gets a message box instead of a list entry. The
                         // whole message list is cleared and false is returned.
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             MessageHandler.GetCurrentMessageList().Clear();
@@ -584,7 +584,7 @@ namespace WindLDR.DataClasses.PLCs
                             return false;
                         }
 
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
@@ -612,7 +612,7 @@ namespace WindLDR.DataClasses.PLCs
                     // reported too.
                     if (pidTouchSettings.PIDTouchInputSettings.HighAlarmValue <= pidTouchSettings.PIDTouchInputSettings.LowAlarmValue)
                     {
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
@@ -638,7 +638,7 @@ namespace WindLDR.DataClasses.PLCs
                         // resolved signal type with the localized PTC thermistor names.
                         if ((pidTouchSettings.PIDTouchInputSettings.SignalType == resourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_0")) || (pidTouchSettings.PIDTouchInputSettings.SignalType == resourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1")))
                         {
-                            if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                            if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                             {
                                 MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
@@ -773,7 +773,7 @@ namespace WindLDR.DataClasses.PLCs
                             return false;
                         }
 
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDD_MONITOR_MODE_ERROR", "PIDD instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             MessageHandler.GetCurrentMessageList().Clear();
@@ -900,7 +900,7 @@ namespace WindLDR.DataClasses.PLCs
                             return false;
                         }
 
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDD_MONITOR_MODE_ERROR", "PIDD instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             MessageHandler.GetCurrentMessageList().Clear();
@@ -918,7 +918,7 @@ namespace WindLDR.DataClasses.PLCs
                     // The PTC warning is added once, even when both input and output use PTC.
                     if (isPTCSelected)
                     {
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDD_MONITOR_MODE_ERROR", "PIDD instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
@@ -1113,7 +1113,7 @@ namespace WindLDR.DataClasses.PLCs
                     // Unlike PIDA, this alarm check runs only when the coil itself is still valid.
                     if (isCoilValid && pidTouchSettings.PIDTouchInputSettings.HighAlarmValue <= pidTouchSettings.PIDTouchInputSettings.LowAlarmValue)
                     {
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;

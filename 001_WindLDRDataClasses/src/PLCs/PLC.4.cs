@@ -48,15 +48,15 @@ namespace WindLDR.DataClasses.PLCs
             string allocationNumber = string.Empty;
             bool allocationNumValid = true;
 
-            if (paramTypeID == MSGInstructionParametersType.WORD_DEVICE)
+            if (paramTypeID == MSGInstructionParametersType.WordDevice)
             {
                 allocationNumber = ((WordDeviceParameter)paramData).Device;
             }
-            else if (paramTypeID == MSGInstructionParametersType.BIT_DEVICE)
+            else if (paramTypeID == MSGInstructionParametersType.BitDevice)
             {
                 allocationNumber = ((BitDeviceParameter)paramData).Device;
             }
-            else if (paramTypeID == MSGInstructionParametersType.BARGRAPH)
+            else if (paramTypeID == MSGInstructionParametersType.BarGraph)
             {
                 allocationNumber = ((BarGraphParameter)paramData).Device;
             }

@@ -184,13 +184,13 @@ namespace WindLDR.DataClasses.PLCs
                         string operand = operandStruct.AllocationNumber;
                         string errorMessage;
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PULSInstructionType &&
-                            EnumPULSDialogBoxStyleTypes.FT1A_STYLE
+                            EnumPULSDialogBoxStyleTypes.FT1AStyle
                         == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPULSInstruction()
                         || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_RAMPInstructionType &&
-                          EnumRAMPDialogBoxStyleTypes.FT1A_STYLE
+                          EnumRAMPDialogBoxStyleTypes.FT1AStyle
                         == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForRAMPInstruction()
                         || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PWMInstructionType &&
-                          EnumPWMDialogBoxStyleTypes.FT1A_STYLE
+                          EnumPWMDialogBoxStyleTypes.FT1AStyle
                        == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPWMInstruction())
                         {
                             if (operandCounter == 0)
@@ -236,7 +236,7 @@ namespace WindLDR.DataClasses.PLCs
                             }
                         }
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType &&
-                           EnumZRNDialogBoxStyleTypes.FT1A_STYLE
+                           EnumZRNDialogBoxStyleTypes.FT1AStyle
                              == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForZRNInstruction())
                         {
                             if (operandCounter == 0)
@@ -339,15 +339,15 @@ namespace WindLDR.DataClasses.PLCs
                         }
 
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PULSInstructionType &&
-                              EnumPULSDialogBoxStyleTypes.FC6A_STYLE
+                              EnumPULSDialogBoxStyleTypes.FC6AStyle
                               ==
                               PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPULSInstruction()
                               || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_RAMPInstructionType &&
-                              EnumRAMPDialogBoxStyleTypes.FC6A_STYLE
+                              EnumRAMPDialogBoxStyleTypes.FC6AStyle
                               ==
                               PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForRAMPInstruction()
                               || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PWMInstructionType &&
-                              EnumPWMDialogBoxStyleTypes.FC6A_STYLE
+                              EnumPWMDialogBoxStyleTypes.FC6AStyle
                               ==
                               PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPWMInstruction()
                             )
@@ -383,7 +383,7 @@ namespace WindLDR.DataClasses.PLCs
                             }
                         }
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType &&
-                            EnumZRNDialogBoxStyleTypes.FC6A_STYLE
+                            EnumZRNDialogBoxStyleTypes.FC6AStyle
                             ==
                             PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForZRNInstruction())
                         {
@@ -914,7 +914,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 string bitsOperand = rungElement.GetOperand(4).AllocationNumber;
                                                 EnumOperandTypes bitsType = GlobalFunctions.GetOperandType(nOperand);
                                                 EnumOperandTypes nOperandType = GlobalFunctions.GetOperandType(bitsOperand);
-                                                if (EnumOperandTypes.CONSTANT == nOperandType && EnumOperandTypes.CONSTANT == bitsType)
+                                                if (EnumOperandTypes.Constant == nOperandType && EnumOperandTypes.Constant == bitsType)
                                                 {
                                                     int bits = Convert.ToInt32(rungElement.GetOperand(3).AllocationNumber);
                                                     int nVal = Convert.ToInt32(rungElement.GetOperand(4).AllocationNumber);
@@ -1112,7 +1112,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // The constant 10000 is accepted as is for CWWT tag
                                                     // operands 2 and 3 and is neither range-checked nor
                                                     // added to the tag list.
-                                                    if (operandType == EnumOperandTypes.CONSTANT && value == 10000)
+                                                    if (operandType == EnumOperandTypes.Constant && value == 10000)
                                                     {
                                                         continue;
                                                     }
@@ -1523,9 +1523,9 @@ namespace WindLDR.DataClasses.PLCs
                                                         // whatever data type the rung element carries.
                                                         if (operandType == EnumOperandTypes.INDUSTRIAL)
                                                         {
-                                                            lDataType = EnumDataTypes.BIT;
+                                                            lDataType = EnumDataTypes.Bit;
                                                         }
-                                                        else if (operandType == EnumOperandTypes.CONSTANT)
+                                                        else if (operandType == EnumOperandTypes.Constant)
                                                         {
                                                             switch (argumentDeviceType)
                                                             {

@@ -724,7 +724,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // When the start operand is a constant, there is no register range, so the method
             // returns empty.
-            if (EnumOperandTypes.CONSTANT == GlobalFunctions.GetOperandType(startRegister))
+            if (EnumOperandTypes.Constant == GlobalFunctions.GetOperandType(startRegister))
             {
                 return string.Empty;
             }

@@ -759,8 +759,8 @@ namespace WindLDR.DataClasses.PLCs
             UInt16 opInt;
             switch (a_EnumOperandTypes)
             {
-                case EnumOperandTypes.INTERNAL_RELAY:
-                case EnumOperandTypes.SPECIAL_INTERNAL_RELAY:
+                case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
                     if (IsFc3a())
                         opInt = 597;
                     else if (IsFc4a())
@@ -768,7 +768,7 @@ namespace WindLDR.DataClasses.PLCs
                     else
                         opInt = 627;
                     break;
-                case EnumOperandTypes.SHIFT_REGISTER:
+                case EnumOperandTypes.ShiftRegister:
                     if (IsFc4a())
                         opInt = 1277;
                     else
@@ -780,7 +780,7 @@ namespace WindLDR.DataClasses.PLCs
                     else
                         opInt = 255;
                     break;
-                case EnumOperandTypes.DATA_REGISTER:
+                case EnumOperandTypes.DataRegister:
                     if (IsFc3a())
                         opInt = 7999;
                     else if (IsFc4a())

@@ -3632,7 +3632,7 @@ namespace WindLDR.DataClasses.PLCs
             if (string.Compare(crcValue, temp) != 0)
                 return OnlineEditErrorCode.CRC_SUM_CHECK_NOT_MATCHED;
 
-            return OnlineEditErrorCode.NO_ERROR;
+            return OnlineEditErrorCode.NoError;
         }
 
         /// <summary>

@@ -320,7 +320,7 @@ namespace DialogManager
             //loads values for operation mode combo box
             LoadcmbOperationMode();
 
-            DataTypeHelperFunctions.FillDataTypes(this.cmbDataType, true, EnumDataTypes.FLOAT, EnumDataTypes.DOUBLE);
+            DataTypeHelperFunctions.FillDataTypes(this.cmbDataType, true, EnumDataTypes.Float, EnumDataTypes.Double);
             this.commandID = commandID;
             this.tagManager = tagManager;
             this.symbolTableID = symbolTableID;
@@ -342,7 +342,7 @@ namespace DialogManager
             FillAnalogOutput();
             // The output tab's data type list gets the same FLOAT and DOUBLE arguments as
             // cmbDataType on the input tab.
-            WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(this.cmbDataTypeForOutputTab, true, new WindLDR.Globals.Enums.EnumDataTypes[2] { WindLDR.Globals.Enums.EnumDataTypes.FLOAT, WindLDR.Globals.Enums.EnumDataTypes.DOUBLE });
+            WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(this.cmbDataTypeForOutputTab, true, new WindLDR.Globals.Enums.EnumDataTypes[2] { WindLDR.Globals.Enums.EnumDataTypes.Float, WindLDR.Globals.Enums.EnumDataTypes.Double });
             // If the PLC type supports a data register for the PIDA output, the output tab is laid
             // out again to make room for the data type row. Otherwise that row is simply hidden
             // and the designer layout stays as it is.

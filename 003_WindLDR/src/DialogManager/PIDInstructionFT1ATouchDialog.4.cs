@@ -39,7 +39,7 @@ namespace DialogManager
                 {
                     if (rdbInputTextDirectly.Checked)
                     {
-                        EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.INTEGER;
+                        EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.Integer;
                         // On FC6A the cached signal type is also copied into signalType as a side
                         // effect. It happens in all three data-type lookups in this method.
                         if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
@@ -84,7 +84,7 @@ namespace DialogManager
                         ((!GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) && ((cmbAnalogInput.SelectedIndex == 2) || (cmbAnalogInput.SelectedIndex == 3)
                         || (cmbAnalogInput.SelectedIndex == 4) || (cmbAnalogInput.SelectedIndex == 5))))
                     {
-                        EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.INTEGER;
+                        EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.Integer;
 
                         if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                         {
@@ -139,7 +139,7 @@ namespace DialogManager
             //Set alarm value
             if (isAnalogInputConfigured)
             {
-                EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.INTEGER;
+                EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.Integer;
                 if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                 {
                     signalType = fc6aAiSignalType;

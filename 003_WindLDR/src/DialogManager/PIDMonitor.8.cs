@@ -190,7 +190,7 @@ namespace DialogManager
                     }
                     else
                     {
-                        this.enumPVDatatype = this.pvdataType = EnumAnalogCartridgeDataType.WORD;
+                        this.enumPVDatatype = this.pvdataType = EnumAnalogCartridgeDataType.Word;
                     }
                     maxAnalogCartridgeValue = ((PIDTouchSettings)rungElementConfiguration).PIDTouchInputSettings.MaxValue;
                     minAnalogCartridgeValue = ((PIDTouchSettings)rungElementConfiguration).PIDTouchInputSettings.MinValue;
@@ -359,7 +359,7 @@ namespace DialogManager
             if (signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B") || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C"))
 			{
 				if (this.pvdataType == EnumAnalogCartridgeDataType.TEMPERATURE_3WIRE)        //Type B and Type C does not have 3 wire option
-					this.pvdataType = EnumAnalogCartridgeDataType.WORD;
+					this.pvdataType = EnumAnalogCartridgeDataType.Word;
 
 			}
 			//Format pv Datatype for -3276.8 to 3276.7 value range.

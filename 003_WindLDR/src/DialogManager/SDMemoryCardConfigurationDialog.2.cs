@@ -420,7 +420,7 @@ namespace DialogManager
                 // The target drive is a global setting, so it is switched to SD card only for this
                 // conversion and restored in finally on success, failure and exception.
                 var webPageTargetDriveBak = GlobalFunctions.WebPagesTargetDrive;
-                GlobalFunctions.WebPagesTargetDrive = ENUM_WEBPAGE_TARGET_DRIVE.SDCard;
+                GlobalFunctions.WebPagesTargetDrive = ENUM_WEBPAGE_TARGET_DRIVE.SD_CARD;
                 try
                 {
                     var projectDirPath = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(((IProgramEditor)(ILadder)programEditor).FileName));

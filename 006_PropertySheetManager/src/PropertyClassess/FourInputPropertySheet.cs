@@ -740,7 +740,7 @@ namespace PropertySheetManager.PropertyClassess
                         var tagOperand = HelperFunctions.GetTagOperand(commandID, enmValueType, symbolTable, i + 1, deviceAddress, false, -1, tagNameTextBox);
                         var operandType = GlobalFunctions.GetOperandType(deviceAddress);
 
-                        if (operandType == EnumOperandTypes.COUNTER || operandType == EnumOperandTypes.TIMER)
+                        if (operandType == EnumOperandTypes.Counter || operandType == EnumOperandTypes.Timer)
                         {
                             // Device addresses that begin with "U" followed by more characters are
                             // skipped here, the same prefix that is blanked when the sheet loads.

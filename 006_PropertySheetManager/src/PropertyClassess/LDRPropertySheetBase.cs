@@ -161,9 +161,9 @@ namespace PropertySheetManager.PropertyClassess
             // other case uses the list for the command. This branch expects mapPropertyValue to
             // hold "OperationType".
             if (commandID == (int)CommandID.MOVZB && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
-                DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.BIT);
+                DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Bit);
             else if (Convert.ToString(mapPropertyValue["ModuleType"]) == Constant.ZeroTo4095)
-                DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.FLOAT);
+                DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Float);
             else
                 HelperFunctions.FillDataTypes(lstDataTypes, commandID);
 

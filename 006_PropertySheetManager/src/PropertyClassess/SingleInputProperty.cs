@@ -548,7 +548,7 @@ namespace PropertySheetManager.PropertyClassess
                             break;
                         case 1124:
                         case 1125:
-                            dataType = EnumDataTypes.WORD;
+                            dataType = EnumDataTypes.Word;
                             break;
                     }
 

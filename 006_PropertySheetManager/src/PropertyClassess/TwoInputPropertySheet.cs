@@ -2003,8 +2003,8 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     string tempTagName = mapPropertyValue["Digits"].ToString();
                     tempTagName += mapPropertyValue["Value"].ToString();
-                    a_OperandStruct.EnumOperandFieldType = (mapPropertyValue["Digits"].ToString() == Enums.EnumOperandFieldType.BCD.ToString()) ? Enums.EnumOperandFieldType.BCD : Enums.EnumOperandFieldType.BIN;
-                    tagManager.AddNewSymbol(-1, tempTagName, string.Empty, tempTagName, true, (byte)1, (mapPropertyValue["Digits"].ToString() == Enums.EnumOperandFieldType.BCD.ToString()) ? Enums.EnumOperandFieldType.BCD : Enums.EnumOperandFieldType.BIN);
+                    a_OperandStruct.EnumOperandFieldType = (mapPropertyValue["Digits"].ToString() == Enums.EnumOperandFieldType.BCD.ToString()) ? Enums.EnumOperandFieldType.BCD : Enums.EnumOperandFieldType.Bin;
+                    tagManager.AddNewSymbol(-1, tempTagName, string.Empty, tempTagName, true, (byte)1, (mapPropertyValue["Digits"].ToString() == Enums.EnumOperandFieldType.BCD.ToString()) ? Enums.EnumOperandFieldType.BCD : Enums.EnumOperandFieldType.Bin);
                     a_OperandStruct.AllocationNumber = tempTagName;
                     symbolRefSource.Add(a_OperandStruct);
                 }

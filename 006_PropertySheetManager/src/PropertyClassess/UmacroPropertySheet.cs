@@ -338,16 +338,16 @@ namespace PropertySheetManager.PropertyClassess
                             switch (argDeviceType[ctr - 1])
                             {
                                 case GlobalConstants.UMACRO_SET_BIT_0:
-                                    dataType = EnumDataTypes.BIT;       /* B Bit */
+                                    dataType = EnumDataTypes.Bit;       /* B Bit */
                                     break;
                                 case GlobalConstants.UMACRO_SET_WORD_0:
-                                    dataType = EnumDataTypes.WORD;      /* W Word */
+                                    dataType = EnumDataTypes.Word;      /* W Word */
                                     break;
                                 case GlobalConstants.UMACRO_SET_DWORD_0:
                                     dataType = EnumDataTypes.DWORD;     /* DW Long */
                                     break;
                                 case GlobalConstants.UMACRO_SET_FLOAT_0:
-                                    dataType = EnumDataTypes.FLOAT;     /* D */
+                                    dataType = EnumDataTypes.Float;     /* D */
                                     break;
                                 case GlobalConstants.UMACRO_SET_BCD_0:
                                     dataType = EnumDataTypes.BCD;       	/* BCD */

@@ -426,7 +426,7 @@ namespace PropertySheetManager.PropertyClassess
                 }
             }
 
-            this.GetSymbolRef(ladderOpList, this.commandID, EnumDataTypes.BIT);
+            this.GetSymbolRef(ladderOpList, this.commandID, EnumDataTypes.Bit);
             this.DelRefreshPropertySheet();
             // The new count is stored only after the list has been resized.
             this.noOfSourceOperands = currentPValue;

@@ -1680,7 +1680,7 @@ namespace FBDCompilationDeCompilation.CodeFile
         private void WriteAnalogInputSettingsToCodeFile(DataBuffer buffer)
         {
             // Unlike the timer and counter filters, this filter has no null check.
-            IEnumerable<IFunctionBlock> fbs = executionOrderList.Where(element => element.FunctionBlockType == FBD.CommonEnumerations.FBType.AnalogInput);
+            IEnumerable<IFunctionBlock> fbs = executionOrderList.Where(element => element.FunctionBlockType == FBD.CommonEnumerations.FBType.ANALOGINPUT);
             Dictionary<string, IFunctionBlock> mapAnalogBlocks = new Dictionary<string, IFunctionBlock>();
             foreach (IFunctionBlock block in fbs)
             {
@@ -1795,7 +1795,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
             foreach (IFunctionBlock fBlock in fbExecutionOrderList)
             {
-                if (fBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.Output)
+                if (fBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.OUTPUT)
                 {
                     // An output whose source is a plug socket is mapped to the block behind that
                     // socket.
@@ -2080,9 +2080,9 @@ namespace FBDCompilationDeCompilation.CodeFile
             // records, and they are left out of the counts, address table and execution table.
             switch (blockType)
             {
-                case FBD.CommonEnumerations.FBType.Input:
-                case FBD.CommonEnumerations.FBType.Output:
-                case FBD.CommonEnumerations.FBType.AnalogInput:
+                case FBD.CommonEnumerations.FBType.INPUT:
+                case FBD.CommonEnumerations.FBType.OUTPUT:
+                case FBD.CommonEnumerations.FBType.ANALOGINPUT:
                 case FBD.CommonEnumerations.FBType.PlugSocket:
                 case FBD.CommonEnumerations.FBType.InternalRelay:
                 case FBD.CommonEnumerations.FBType.KeyInput:
@@ -2306,14 +2306,14 @@ namespace FBDCompilationDeCompilation.CodeFile
 
         private FBD.CommonEnumerations.FBType GetFBTerminalTypeFromOperand(EnumOperandTypes operandType)
         {
-            FBD.CommonEnumerations.FBType type = FBD.CommonEnumerations.FBType.None;
+            FBD.CommonEnumerations.FBType type = FBD.CommonEnumerations.FBType.NONE;
             switch (operandType)
             {
                 case EnumOperandTypes.InputRelay:
-                    type = FBD.CommonEnumerations.FBType.Input;
+                    type = FBD.CommonEnumerations.FBType.INPUT;
                     break;
                 case EnumOperandTypes.OutputRelay:
-                    type = FBD.CommonEnumerations.FBType.Output;
+                    type = FBD.CommonEnumerations.FBType.OUTPUT;
                     break;
                 case EnumOperandTypes.Contact:
                     type = FBD.CommonEnumerations.FBType.InternalRelay;
@@ -2325,7 +2325,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     type = FBD.CommonEnumerations.FBType.KeyInput;
                     break;
                 case EnumOperandTypes.AnalogInput:
-                    type = FBD.CommonEnumerations.FBType.AnalogInput;
+                    type = FBD.CommonEnumerations.FBType.ANALOGINPUT;
                     break;
             }
             return type;
@@ -2354,7 +2354,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                 sourceBlock.BlockNumber = GlobalFunctions.GetAllocationNumberValue(operand);
 
                 // Added for FT1A AI
-                if (terminalType == FBD.CommonEnumerations.FBType.AnalogInput)
+                if (terminalType == FBD.CommonEnumerations.FBType.ANALOGINPUT)
                 {
                     // The AI number is turned from octal-style to a plain index to find its 4
                     // settings bytes. For example, AI10 becomes index 8, at bytes 32..35.
@@ -2373,7 +2373,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
         private IFunctionBlock CreateOutputFromCodeFileData(int index)
         {
-            IFunctionBlock outputBlock = FBProvider.Instance.GetFBFunctionBlock(FBD.CommonEnumerations.FBType.Output, new Point(0, 0));
+            IFunctionBlock outputBlock = FBProvider.Instance.GetFBFunctionBlock(FBD.CommonEnumerations.FBType.OUTPUT, new Point(0, 0));
 
             // This is the reverse of the output table order. For example, slot 20 is in group 1,
             // remainder 2, which gives Q42.

@@ -215,7 +215,7 @@ namespace FBDScreenManager.Wire
             {
                 curWirePen.Color = Color.Black;
             }
-            else if (FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.MONITOR || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.SIMULATION)
+            else if (FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Monitor || FBDGraphicsSettings.Settings.EditMode == EnumEditorMode.Simulation)
             {
                 graphicsObject.NormalPen = new Pen(Brushes.Black, 1.5f);
                 graphicsObject.SimulationPen = new Pen(Brushes.Blue);

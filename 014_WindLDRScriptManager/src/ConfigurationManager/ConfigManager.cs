@@ -62,7 +62,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                             switch (dataType)
                             {
                                 case eDataType.E_DT_WORD:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.WORD);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Word);
                                     break;
                                 case eDataType.E_DT_INTEGER:
                                     sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.INT);
@@ -74,7 +74,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                     sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.LON);
                                     break;
                                 case eDataType.E_DT_FLOAT:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.FLOAT);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Float);
                                     break;
                             }
                         }

@@ -1548,8 +1548,8 @@ namespace FBDPropertySheetManager.PropertyClassess
                         if (operandType == EnumOperandTypes.STATUS ||
                             operandType == EnumOperandTypes.INPUT ||
                             operandType == EnumOperandTypes.OUTPUT_BCD ||
-                            operandType == EnumOperandTypes.TIMER ||
-                            operandType == EnumOperandTypes.COUNTER ||
+                            operandType == EnumOperandTypes.Timer ||
+                            operandType == EnumOperandTypes.Counter ||
                             operandType == EnumOperandTypes.OUTPUT)
                         {
                             FBType tempFBType = FBType.SUBFUNCTION;
@@ -1564,10 +1564,10 @@ namespace FBDPropertySheetManager.PropertyClassess
                                 case EnumOperandTypes.OUTPUT_BCD:
                                     tempFBType = FBType.VARIABLE;
                                     break;
-                                case EnumOperandTypes.TIMER:
+                                case EnumOperandTypes.Timer:
                                     tempFBType = FBType.TIMER;
                                     break;
-                                case EnumOperandTypes.COUNTER:
+                                case EnumOperandTypes.Counter:
                                     tempFBType = FBType.COUNTER;
                                     break;
                                 case EnumOperandTypes.STATUS:
@@ -1615,7 +1615,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                 {
                     isValid = false;
                 }
-                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(tagAddress, EnumDataTypes.NO_DATATYPE))
+                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(tagAddress, EnumDataTypes.NoDataType))
                 {
                     mapPropertyValue[e.Property.Name] = e.Value;
                     isValid = true;

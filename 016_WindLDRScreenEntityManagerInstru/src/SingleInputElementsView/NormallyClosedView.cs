@@ -84,8 +84,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 
             switch (editorMode)
             {
-                case EnumEditorMode.MONITOR:
-                case EnumEditorMode.SIMULATION:
+                case EnumEditorMode.Monitor:
+                case EnumEditorMode.Simulation:
                 case EnumEditorMode.MONITOR_REQUEST:
                     // Commented rungs show no live state even in monitor modes.
                     if (!isRungCommented)
@@ -193,13 +193,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
                 // because this contact conducts when its device is off.
                 if (RungElement.GetCurrentValue(0) == 0)
                 {
-                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.ON);
-                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
                 else
                 {
-                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.OFF);
-                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                 }
 
                 Int32 l_iOneThirdCoilWidth = (int)(WindLDROptionsData.LadderPreferences.CoilWidth / 3);

@@ -81,8 +81,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 
             switch (editorMode)
             {
-                case EnumEditorMode.MONITOR:
-                case EnumEditorMode.SIMULATION:
+                case EnumEditorMode.Monitor:
+                case EnumEditorMode.Simulation:
                 case EnumEditorMode.MONITOR_REQUEST:
                     if (!isRungCommented)
                     {
@@ -165,13 +165,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             {
                 if (RungElement.GetCurrentValue(0) == 0)
                 {
-                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.OFF);
-                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                 }
                 else
                 {
-                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.ON);
-                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                    rectPen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                    rectBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
 
 

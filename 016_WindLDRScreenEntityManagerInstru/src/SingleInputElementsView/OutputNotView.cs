@@ -81,8 +81,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 
             switch (editorMode)
             {
-                case EnumEditorMode.MONITOR:
-                case EnumEditorMode.SIMULATION:
+                case EnumEditorMode.Monitor:
+                case EnumEditorMode.Simulation:
                 case EnumEditorMode.MONITOR_REQUEST:
                     if (!isRungCommented)
                     {
@@ -175,13 +175,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             {
                 if (RungElement.GetCurrentValue(0) == 0)
                 {
-                    circlePen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.ON);
-                    circleBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                    circlePen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                    circleBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
                 else
                 {
-                    circlePen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.OFF);
-                    circleBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                    circlePen = this.GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+                    circleBrush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                 }
 
                 Int32 l_iOneThirdCoilWidth = (int)(WindLDROptionsData.LadderPreferences.CoilWidth / 3);

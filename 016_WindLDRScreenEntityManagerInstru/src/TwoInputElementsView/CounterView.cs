@@ -281,7 +281,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                         {
                             case EnumEditorMode.MONITORING_ONLINE:
                             case EnumEditorMode.MONITORING_OFFLINE:
-                            case EnumEditorMode.SIMULATION:
+                            case EnumEditorMode.Simulation:
                                 // The coil is moved down by the comment lines so it matches the
                                 // position Draw uses after its comments.
                                 upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
@@ -378,7 +378,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     {
                         case EnumEditorMode.MONITORING_ONLINE:
                         case EnumEditorMode.MONITORING_OFFLINE:
-                        case EnumEditorMode.SIMULATION:
+                        case EnumEditorMode.Simulation:
                             this.MonitorSimulateCoil(this.RungElement, graphicsObject, upperLeft);
                             break;
                     }

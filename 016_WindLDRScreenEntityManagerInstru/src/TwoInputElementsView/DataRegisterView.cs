@@ -69,13 +69,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 // Call function to get the PEN for drawing  
                 if (rungElement.GetCurrentValue((int)EnumMonitorElementOperandIndex.STATE) == 1)
                 {
-                    relayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.ON);
-                    blinkRectBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.ON);
+                    relayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                    blinkRectBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
                 else
                 {
-                    relayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.OFF);
-                    blinkRectBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.OFF);
+                    relayPen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Off);
+                    blinkRectBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                 }
                 // Draw English Power Rail line
                 Point p1 = new Point((int)(upperLeft.X * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + yBaselineDiff) * GetDPIRatio(graphicsObject)));

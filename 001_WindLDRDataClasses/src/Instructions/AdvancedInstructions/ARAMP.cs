@@ -317,7 +317,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     return EnumDataTypes.Unknown;
                 case 1:
                 case 4:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 case 2:
                 case 3:
                 case 5:

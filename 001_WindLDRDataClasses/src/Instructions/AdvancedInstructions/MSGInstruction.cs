@@ -1133,7 +1133,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case OperandNumber.OptionBit:
                     {
-                        return EnumDataTypes.BIT;
+                        return EnumDataTypes.Bit;
                     }
 
                 case OperandNumber.OptionWord:
@@ -1278,7 +1278,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     }
                     else if (paraData.ParameterData is BitDeviceParameter)
                     {
-                        ProcessOperand(OperandNumber.OptionBit, GetNumberOfOcupiedOperands(OperandNumber.OptionBit, symbolTable), 1, EnumDataTypes.BIT, (paraData.ParameterData as BitDeviceParameter).Device, symbolTable);
+                        ProcessOperand(OperandNumber.OptionBit, GetNumberOfOcupiedOperands(OperandNumber.OptionBit, symbolTable), 1, EnumDataTypes.Bit, (paraData.ParameterData as BitDeviceParameter).Device, symbolTable);
                     }
                 }
             }

@@ -144,9 +144,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 0:
                     return EnumDataTypes.Unknown;
                 case 1:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 case 2:
-                    return EnumDataTypes.WORD;
+                    return EnumDataTypes.Word;
                 default:
                     return EnumDataTypes.Unknown;       
             }

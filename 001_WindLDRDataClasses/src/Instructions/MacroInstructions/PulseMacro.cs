@@ -167,7 +167,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                 //This is the DR or DT to store the status
                 case 1:
                 {
-                    return EnumDataTypes.INTEGER;
+                    return EnumDataTypes.Integer;
                 }
             }
 

@@ -87,8 +87,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             // Unmatched character sets, including ASCII, fall through to ASCII; these fallbacks
             // replace unencodable characters rather than throwing.
-            if (characterset == CSVFileFormatCharacterSet.UTF8_With_BOM ||
-                characterset == CSVFileFormatCharacterSet.UTF8_Without_BOM)
+            if (characterset == CSVFileFormatCharacterSet.UTF8withBOM ||
+                characterset == CSVFileFormatCharacterSet.UTF8withoutBOM)
             {
                 return Encoding.GetEncoding("utf-8").GetBytes(str);
             }
@@ -125,8 +125,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             try
             {
-                if (characterset == CSVFileFormatCharacterSet.UTF8_With_BOM ||
-                    characterset == CSVFileFormatCharacterSet.UTF8_Without_BOM)
+                if (characterset == CSVFileFormatCharacterSet.UTF8withBOM ||
+                    characterset == CSVFileFormatCharacterSet.UTF8withoutBOM)
                 {
                     data = Encoding.GetEncoding("utf-8", new EncoderExceptionFallback(), new DecoderExceptionFallback()).GetBytes(str);
                 }
@@ -166,8 +166,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>文字列</returns>
         string Decode(byte[] data, CSVFileFormatCharacterSet characterset)
         {
-            if (characterset == CSVFileFormatCharacterSet.UTF8_With_BOM ||
-                characterset == CSVFileFormatCharacterSet.UTF8_Without_BOM)
+            if (characterset == CSVFileFormatCharacterSet.UTF8withBOM ||
+                characterset == CSVFileFormatCharacterSet.UTF8withoutBOM)
             {
                 return Encoding.GetEncoding("utf-8").GetString(data);
             }
@@ -256,11 +256,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     byte charset = 0;
                     // Codes 1 to 5 must match the switch in ReadFromBinaryCodes; ASCII, or any
                     // other set, is written as 0 and read back as ASCII.
-                    if (info.CharacterSet == CSVFileFormatCharacterSet.UTF8_With_BOM)
+                    if (info.CharacterSet == CSVFileFormatCharacterSet.UTF8withBOM)
                     {
                         charset |= 0x01;
                     }
-                    else if (info.CharacterSet == CSVFileFormatCharacterSet.UTF8_Without_BOM)
+                    else if (info.CharacterSet == CSVFileFormatCharacterSet.UTF8withoutBOM)
                     {
                         charset |= 0x02;
                     }
@@ -373,11 +373,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     switch (reader.ReadByte() & 7)
                     {
                         case 0x01:
-                            info.CharacterSet = CSVFileFormatCharacterSet.UTF8_With_BOM;
+                            info.CharacterSet = CSVFileFormatCharacterSet.UTF8withBOM;
                             break;
 
                         case 0x02:
-                            info.CharacterSet = CSVFileFormatCharacterSet.UTF8_Without_BOM;
+                            info.CharacterSet = CSVFileFormatCharacterSet.UTF8withoutBOM;
                             break;
 
                         case 0x03:
@@ -557,11 +557,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             else if (csvFileFormat == "Unicode (UTF-8) with BOM")
             {
-                return Add(str, CSVFileFormatCharacterSet.UTF8_With_BOM);
+                return Add(str, CSVFileFormatCharacterSet.UTF8withBOM);
             }
             else if (csvFileFormat == "Unicode (UTF-8) without BOM")
             {
-                return Add(str, CSVFileFormatCharacterSet.UTF8_Without_BOM);
+                return Add(str, CSVFileFormatCharacterSet.UTF8withoutBOM);
             }
             else
             {

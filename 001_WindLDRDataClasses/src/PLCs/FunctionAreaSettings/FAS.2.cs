@@ -136,13 +136,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     case EmailCharacterSet.IBM437: //IBM437
                         result = "IBM437";
                         break;
-                    case EmailCharacterSet.ISO_2022_JP: //JIS
+                    case EmailCharacterSet.ISO2022JP: //JIS
                         result = "iso-2022-jp";
                         break;
                     case EmailCharacterSet.GB2312: //GB2312
                         result = "gb2312";
                         break;
-                    case EmailCharacterSet.ISO_8859_1: //Latin-1
+                    case EmailCharacterSet.ISO88591: //Latin-1
                         result = "iso-8859-1";
                         break;
                     case EmailCharacterSet.Unicode_UTF8: //Code Page 65001
@@ -294,7 +294,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case 0x23:
                     return EnumPLCTypes.FT1A_48;
                 case 0x24:
-                    return EnumPLCTypes.FT1A_Touch;
+                    return EnumPLCTypes.FT1A_TOUCH;
 
                 case 0xA0:
                     return EnumPLCTypes.FC6A_C16XXE;
@@ -378,7 +378,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 CompareCommunicationOptions(uploadedFAS, compareResult);
             }
 
-            if (GlobalFunctions.PLCType !=  EnumPLCTypes.FT1A_Touch)
+            if (GlobalFunctions.PLCType !=  EnumPLCTypes.FT1A_TOUCH)
             {
                 if (!GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                 {                    
@@ -580,7 +580,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EnumPLCTypes.FT1A_48:
                     return "FT1A-48";
 
-                case EnumPLCTypes.FT1A_Touch:
+                case EnumPLCTypes.FT1A_TOUCH:
                     return "FT1A Touch";
 
                 case EnumPLCTypes.FC6A_C16XXE:
@@ -608,7 +608,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EnumPLCTypes.FC6B_D32XXC:
                     return "FC6B-D32XXC";
 
-                case EnumPLCTypes.FT2A_Touch:
+                case EnumPLCTypes.FT2A_TOUCH:
                     return "FT2A Touch";
 
                 case EnumPLCTypes.FT1J:
@@ -836,7 +836,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_CLEAR_0");
             }
             else if (firstOperand == 10000 &&
-                lastOperand == GetLastOperandNumberForKeepClear(this.GetPLCTypeAsEnum(), EnumOperandTypes.INTERNALRELAY, 10000))
+                lastOperand == GetLastOperandNumberForKeepClear(this.GetPLCTypeAsEnum(), EnumOperandTypes.InternalRelay, 10000))
             {
                 return LoadString("ALL_KEEP_0");
             }
@@ -859,7 +859,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_CLEAR_0");
             }
             else if (firstOperand == 10000 &&
-                lastOperand == GetLastOperandNumberForKeepClear(this.GetPLCTypeAsEnum(), EnumOperandTypes.INTERNALRELAY, 10000))
+                lastOperand == GetLastOperandNumberForKeepClear(this.GetPLCTypeAsEnum(), EnumOperandTypes.InternalRelay, 10000))
             {
                 return LoadString("ALL_KEEP_0");
             }
@@ -885,7 +885,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return LoadString("ALL_KEEP_0");
             }
             else if (firstOperand == 10000 &&
-                lastOperand == GetLastOperandNumberForKeepClear(this.GetPLCTypeAsEnum(), EnumOperandTypes.DATAREGISTER, 10000))
+                lastOperand == GetLastOperandNumberForKeepClear(this.GetPLCTypeAsEnum(), EnumOperandTypes.DataRegister, 10000))
             {
                 return LoadString("ALL_CLEAR_0");
             }

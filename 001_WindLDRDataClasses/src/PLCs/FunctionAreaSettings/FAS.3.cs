@@ -42,7 +42,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                 switch (protocol)
                 {
-                    case Communication.MAINTENANCE:
+                    case Communication.Maintenance:
                         // The four-wire Modbus RTU slave case is stored as maintenance protocol,
                         // so it is compared with the slave fields instead.
                         if (backupModbusRTUSlaveIndex != -1) //four wire modbus rtu slave (not support maintenance protocol)
@@ -54,23 +54,23 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             CompareMaintenanceProtocol(uploadedFAS, port, portNumber);
                         }
                         break;
-                    case Communication.USER:
+                    case Communication.User:
                         CompareUserProtocol(uploadedFAS, port, portNumber);
                         break;
-                    case Communication.MODEM:
+                    case Communication.Modem:
                         CompareModemProtocol(uploadedFAS, port, portNumber);
                         break;
-                    case Communication.DATALINK_MASTER:
+                    case Communication.DataLinkMaster:
                         CompareDataLinkMaster(uploadedFAS, port, portNumber);
                         break;
-                    case Communication.DATALINK_SLAVE:
+                    case Communication.DataLinkSlave:
                         CompareDataLinkSlave(uploadedFAS, port, portNumber);
                         break;
-                    case Communication.MODBUS_RTU_SLAVE:
-                    case Communication.MODBUS_ASCII_SLAVE:
+                    case Communication.ModbusRTUSlave:
+                    case Communication.ModbusASCIISlave:
                         CompareModBusSlaveProtocol(uploadedFAS, port, portNumber, false);
                         break;
-                    case Communication.MODBUS_TCP_SLAVE:
+                    case Communication.ModbusTCPSlave:
                         // Modbus TCP slave and TCP master details are compared only for FC5A; on
                         // other types the port row gets no children.
                         if (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
@@ -374,25 +374,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             switch (protocol)
             {
-                case Communication.MAINTENANCE:
+                case Communication.Maintenance:
                     return (LoadString("IDS_MAINTENANCE_PROTOCOL"));
 
-                case Communication.USER:
+                case Communication.User:
                     return (LoadString("IDS_USER_PROTOCOL"));
 
-                case Communication.MODEM:
+                case Communication.Modem:
                     return (LoadString("IDS_MODEM_PROTOCOL"));
 
-                case Communication.DATALINK_MASTER:
+                case Communication.DataLinkMaster:
                     return (LoadString("IDS_DATA_LINK_MASTER"));
 
-                case Communication.DATALINK_SLAVE:
+                case Communication.DataLinkSlave:
                     return (LoadString("IDS_DATA_LINK_SLAVE"));
 
-                case Communication.MODBUS_RTU_SLAVE:
+                case Communication.ModbusRTUSlave:
                     return (LoadString("IDS_MODBUS_RTU_SLAVE"));
 
-                case Communication.MODBUS_ASCII_SLAVE:
+                case Communication.ModbusASCIISlave:
                     return (LoadString("IDS_MODBUS_ASCII_SLAVE"));
 
                 case Communication.RTU_MASTER:
@@ -404,7 +404,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case Communication.TCP_MASTER:
                     return (LoadString("IDS_MODBUS_TCP_MASTER"));
 
-                case Communication.MODBUS_TCP_SLAVE:
+                case Communication.ModbusTCPSlave:
                     return (LoadString("IDS_MODBUS_TCP_SLAVE"));
 
                 case Communication.USB:

@@ -88,7 +88,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // The address is padded to four digits, so 12 becomes "D0012".
                         allocationNumber += dataRegAddressLocale.ToString("0000");
 
-                        if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.WORD, isDecinal))
+                        if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.Word, isDecinal))
                         {
                            string strMsg = xmlResourceManager.GetMLString("IDS_EXTRA_DATAREGISTER_DISABLED");
 

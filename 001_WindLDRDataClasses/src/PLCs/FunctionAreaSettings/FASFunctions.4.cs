@@ -67,19 +67,19 @@ public partial class FASFunctions
 
         firstRelayValue = fasFC4AOld.ShiftRegisterFirstOperand;
         lastRelayValue = fasFC4AOld.ShiftRegisterLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.SHIFT_REGISTER);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.ShiftRegister);
         fasFC5ABookNew.ShiftRegisterFirstOperand = firstRelayValue;
         fasFC5ABookNew.ShiftRegisterLastOperand = lastRelayValue;
 
         firstRelayValue = fasFC4AOld.CounterFirstOperand;
         lastRelayValue = fasFC4AOld.CounterLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.COUNTER);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.Counter);
         fasFC5ABookNew.CounterFirstOperand = firstRelayValue;
         fasFC5ABookNew.CounterLastOperand = lastRelayValue;
 
         firstRelayValue = fasFC4AOld.DataRegisterFirstOperand;
         lastRelayValue = fasFC4AOld.DataRegisterLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.DATA_REGISTER);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.DataRegister);
         fasFC5ABookNew.DataRegisterFirstOperand = firstRelayValue;
         fasFC5ABookNew.DataRegisterLastOperand = lastRelayValue;
 
@@ -234,19 +234,19 @@ public partial class FASFunctions
 
         firstRelayValue = fasFC5ABrickOld.ShiftRegisterFirstOperand;
         lastRelayValue = fasFC5ABrickOld.ShiftRegisterLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.SHIFT_REGISTER);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.ShiftRegister);
         fasFC5ABookNew.ShiftRegisterFirstOperand = firstRelayValue;
         fasFC5ABookNew.ShiftRegisterLastOperand = lastRelayValue;
 
         firstRelayValue = fasFC5ABrickOld.CounterFirstOperand;
         lastRelayValue = fasFC5ABrickOld.CounterLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.COUNTER);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.Counter);
         fasFC5ABookNew.CounterFirstOperand = firstRelayValue;
         fasFC5ABookNew.CounterLastOperand = lastRelayValue;
 
         firstRelayValue = fasFC5ABrickOld.DataRegisterFirstOperand;
         lastRelayValue = fasFC5ABrickOld.DataRegisterLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.DATA_REGISTER);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.DataRegister);
         fasFC5ABookNew.DataRegisterFirstOperand = firstRelayValue;
         fasFC5ABookNew.DataRegisterLastOperand = lastRelayValue;
 

@@ -42,25 +42,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // The range is passed by ref, and whatever ConvertKeepClearAddress leaves in the two
             // locals becomes the new range. The locals are reused for each operand type, so each
             // group must load both bounds again before the call.
-            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.INTERNAL_RELAY);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.InternalRelay);
             fasFT1ANew.InternalRelayFirstOperand = startAddress;
             fasFT1ANew.InternalRelayLastOperand = endAddress;
 
             startAddress = fasFT1AOld.DataRegisterFirstOperand;
             endAddress = fasFT1AOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.DATA_REGISTER);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.DataRegister);
             fasFT1ANew.DataRegisterFirstOperand = startAddress;
             fasFT1ANew.DataRegisterLastOperand = endAddress;
 
             startAddress = fasFT1AOld.ShiftRegisterFirstOperand;
             endAddress = fasFT1AOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.SHIFT_REGISTER);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.ShiftRegister);
             fasFT1ANew.ShiftRegisterFirstOperand = startAddress;
             fasFT1ANew.ShiftRegisterLastOperand = endAddress;
 
             startAddress = fasFT1AOld.CounterFirstOperand;
             endAddress = fasFT1AOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.COUNTER);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref startAddress, ref endAddress, EnumOperandTypes.Counter);
             fasFT1ANew.CounterFirstOperand = startAddress;
             fasFT1ANew.CounterLastOperand = endAddress;
 

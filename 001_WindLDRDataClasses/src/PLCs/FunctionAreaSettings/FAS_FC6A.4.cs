@@ -708,7 +708,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case 0x30:
                     return Communication.DataLinkSlave;
                 case 0x40:
-                    return Communication.ModbusRtuSlave;
+                    return Communication.ModbusRTUSlave;
                 case 0x50:
                     return Communication.SxSocket;
                 case 0x60:

@@ -310,7 +310,7 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
 
         Func<EnumConfigurationValidationOfExpansionModulesTypes, string> expansionModuleConfigValidationToStringFunc = types =>
         {
-            return types == EnumConfigurationValidationOfExpansionModulesTypes.STRICT
+            return types == EnumConfigurationValidationOfExpansionModulesTypes.Strict
                 ? LoadString("MODULE_CONFIGURATION_CONFIGURATION_VALIDATION_ITEM_STRICT")
                 : LoadString("MODULE_CONFIGURATION_CONFIGURATION_VALIDATION_ITEM_SIMPLE");
         };
@@ -666,7 +666,7 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
     public override bool CheckFWVersionForConfigurationValidationOfExpansionModules(ref byte firmwareVersion)
     {
         EnumConfigurationValidationOfExpansionModulesTypes configurationValidationOfExpansionModules = ReadConfigurationValidationOfExpansionModules();
-        if (configurationValidationOfExpansionModules == EnumConfigurationValidationOfExpansionModulesTypes.STRICT)
+        if (configurationValidationOfExpansionModules == EnumConfigurationValidationOfExpansionModulesTypes.Strict)
         {//Expansion module settings
             UpgradeVersionNo(ref firmwareVersion, 17);
             return true;

@@ -385,7 +385,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             devAddress = "M" + tempAddress.ToString();
 
-                            if (processDataType == EnumDataTypes.bit)
+                            if (processDataType == EnumDataTypes.Bit)
                             {
                                 // Bit data on internal relays is counted in words of 16 relays.
                                 // For example, 3 commands cover 48 relays.
@@ -587,7 +587,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             devAddress = "M" + tempAddress.ToString();
 
-                            if (processDataType == EnumDataTypes.bit)
+                            if (processDataType == EnumDataTypes.Bit)
                             {
                                 commandNo *= 16;
                             }

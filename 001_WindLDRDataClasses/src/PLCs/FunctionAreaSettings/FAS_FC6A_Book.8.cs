@@ -622,7 +622,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 if (EmailTextCharSetCPU == EmailCharacterSet.ASCII ||
                    EmailTextCharSetCPU == EmailCharacterSet.JapanesePlcTilde ||
                    EmailTextCharSetCPU == EmailCharacterSet.Unicode_BEBom ||
-                   EmailTextCharSetCPU == EmailCharacterSet.Utf8)
+                   EmailTextCharSetCPU == EmailCharacterSet.UTF8)
                 {
                     return 0;
                 }

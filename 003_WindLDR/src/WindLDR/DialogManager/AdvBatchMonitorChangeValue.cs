@@ -25,7 +25,7 @@ namespace WindLDR.DialogManager
         DataGridView dgOperands;
         IMonitorSimulationManager monitorSimulationManager;
 
-        EnumMonitorDataType monitorType = EnumMonitorDataType.Invalid;
+        EnumMonitorDataType monitorType = EnumMonitorDataType.INVALID;
         EnumOperandTypes operandType = EnumOperandTypes.L;
         EnumOperandTypes prevOperandType = EnumOperandTypes.L;
 	    string firstChar;

@@ -340,7 +340,7 @@ namespace WindLDR.DialogManager
                         indentState = 0;
                         break;
 
-                    case EnumOperandTypes.ASI_InternalRelay:
+                    case EnumOperandTypes.AsiInternalRelay:
                         operandString = asiInternalRelay;
                         indentState = 0;
                         break;
@@ -409,7 +409,7 @@ namespace WindLDR.DialogManager
                         indentState = 2;
                         break;
 
-                    case EnumOperandTypes.ASI_DataRegister:
+                    case EnumOperandTypes.AsiDataRegister:
                         operandString = asiDataRegister;
                         indentState = 2;
                         break;
@@ -497,7 +497,7 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.InternalRelay:
                 case EnumOperandTypes.SpecialInternalRelay:
                 case EnumOperandTypes.ShiftRegister:
-                case EnumOperandTypes.ASI_InternalRelay:
+                case EnumOperandTypes.AsiInternalRelay:
                     cmbMonitorType.Items.Add(binaryBit);
                     break;
                 case EnumOperandTypes.Timer:
@@ -532,7 +532,7 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.SpecialDataRegister:
                 case EnumOperandTypes.ExtensionDataRegister:
-                case EnumOperandTypes.ASI_DataRegister:
+                case EnumOperandTypes.AsiDataRegister:
                 case EnumOperandTypes.ExtraDataRegister:
                 case EnumOperandTypes.NonRetentiveDataRegister:
                     cmbMonitorType.Items.Add(decimalWord);
@@ -662,7 +662,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.SpecialInternalRelay:
                     case EnumOperandTypes.ShiftRegister:
-                    case EnumOperandTypes.ASI_InternalRelay:
+                    case EnumOperandTypes.AsiInternalRelay:
                         gtRequired = GridType.OneBit;
                         break;
                     case EnumOperandTypes.Timer:
@@ -678,7 +678,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.DataRegister:
                     case EnumOperandTypes.SpecialDataRegister:
                     case EnumOperandTypes.ExtensionDataRegister:
-                    case EnumOperandTypes.ASI_DataRegister:
+                    case EnumOperandTypes.AsiDataRegister:
                     case EnumOperandTypes.ExtraDataRegister:
                     case EnumOperandTypes.NonRetentiveDataRegister:
                         if (monitorType == EnumMonitorDataType.DecimalWord || monitorType == EnumMonitorDataType.DecimalInteger
@@ -1069,7 +1069,7 @@ namespace WindLDR.DialogManager
                     operandInfo.NoOfOperands = operandInfo.OperandStringList.Count;
                     #endregion
                     break;
-                case EnumOperandTypes.ASI_InternalRelay:
+                case EnumOperandTypes.AsiInternalRelay:
                     #region ASI Internal Relay
                     if (gtOperand != GridType.Comment)
                     {
@@ -1360,7 +1360,7 @@ namespace WindLDR.DialogManager
                     }
                     #endregion
                     break;
-                case EnumOperandTypes.ASI_DataRegister:
+                case EnumOperandTypes.AsiDataRegister:
                     #region ASI Data Register
                     count = tagRangeList.AsiDataRegister.Length;
                     for (int index = 0; index < count; index++)
@@ -2038,7 +2038,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.SpecialInternalRelay:
                     case EnumOperandTypes.ShiftRegister:
                     case EnumOperandTypes.LowSpeedTimer:
-                    case EnumOperandTypes.ASI_InternalRelay:
+                    case EnumOperandTypes.AsiInternalRelay:
                         step = 16;
                         break;
                     case EnumOperandTypes.Counter:
@@ -2046,7 +2046,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.LinkRelay:
                     case EnumOperandTypes.SpecialDataRegister:
                     case EnumOperandTypes.ExtensionDataRegister:
-                    case EnumOperandTypes.ASI_DataRegister:
+                    case EnumOperandTypes.AsiDataRegister:
                     case EnumOperandTypes.ExtraDataRegister:
                     case EnumOperandTypes.NonRetentiveDataRegister:
                         if (HelperFunctions.IsLongMonitorDataType(monitorType))
@@ -3150,7 +3150,7 @@ namespace WindLDR.DialogManager
 
                         #endregion
 
-                        case EnumOperandTypes.ASI_InternalRelay:
+                        case EnumOperandTypes.AsiInternalRelay:
                             return asiInternalRelay;
 
                         case EnumOperandTypes.SpecialInternalRelay:
@@ -3203,7 +3203,7 @@ namespace WindLDR.DialogManager
 
                         #endregion
 
-                        case EnumOperandTypes.ASI_DataRegister:
+                        case EnumOperandTypes.AsiDataRegister:
                             return asiDataRegister;
 
                         case EnumOperandTypes.SpecialDataRegister:
@@ -3259,7 +3259,7 @@ namespace WindLDR.DialogManager
             }
             if (parameter.Equals(asiInternalRelay))
             {
-                return EnumOperandTypes.ASI_InternalRelay.ToString();
+                return EnumOperandTypes.AsiInternalRelay.ToString();
             }
             if (parameter.Equals(specialInternalRelay))
             {
@@ -3303,7 +3303,7 @@ namespace WindLDR.DialogManager
             }
             if (parameter.Equals(asiDataRegister))
             {
-                return EnumOperandTypes.ASI_DataRegister.ToString();
+                return EnumOperandTypes.AsiDataRegister.ToString();
             }
             if (parameter.Equals(specialDataRegister))
             {

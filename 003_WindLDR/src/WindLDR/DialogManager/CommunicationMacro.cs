@@ -169,7 +169,7 @@ namespace WindLDR.DialogManager
                 }
 
                 // Check if the validation is valid for repeat + own DR
-                if (!string.IsNullOrEmpty(txtAllocationS1.Text) && !HelperFunctions.ValidateRepeatCount(txtTagNameS1, txtAllocationS1.Text, txtRepeat.Text, EnumDataTypes.WORD))
+                if (!string.IsNullOrEmpty(txtAllocationS1.Text) && !HelperFunctions.ValidateRepeatCount(txtTagNameS1, txtAllocationS1.Text, txtRepeat.Text, EnumDataTypes.Word))
                 {
                     return;
                 }

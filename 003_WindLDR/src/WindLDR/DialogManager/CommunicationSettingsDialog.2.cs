@@ -405,7 +405,7 @@ namespace WindLDR.DialogManager
             SetNudValues();
 
             //Load the tab based on connection type.
-            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.SERIAL)
+            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Serial)
             {
                 // A stored serial connection opens on the USB tab when USB CDC was in use or the
                 // controller type is EH_RT10. Otherwise it opens on the serial tab.

@@ -209,7 +209,7 @@ namespace WindLDR.DialogManager
                                 }
 
                                 if (
-                                     GlobalFunctions.GetOperandType(strPopUpEditBox) == EnumOperandTypes.INVALID ||
+                                     GlobalFunctions.GetOperandType(strPopUpEditBox) == EnumOperandTypes.Invalid ||
                                      !ShowErrorSign
                                     )
                                 {

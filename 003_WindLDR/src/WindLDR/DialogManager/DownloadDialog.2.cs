@@ -579,7 +579,7 @@ namespace WindLDR.DialogManager
                     {
                         // The caution dialog is closed only for USB connections after a failed
                         // download. The controls are then re-enabled for a manual retry.
-                        if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Usb)
+                        if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.USB)
                             downloadCautionDialog.Close();
                         EnableControls(true);
                     }

@@ -672,7 +672,7 @@ namespace WindLDR.DialogManager
             {
                 Cursor = Cursors.Arrow;
                 if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.CONNECTION_TYPE_ETHERNET &&
-                    GlobalFunctions.EditorMode != EnumEditorMode.SIMULATION)
+                    GlobalFunctions.EditorMode != EnumEditorMode.Simulation)
                 {
                     // The caution dialog is closed only for the standalone download dialog over
                     // Ethernet and outside simulation.

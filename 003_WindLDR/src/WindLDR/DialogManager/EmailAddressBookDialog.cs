@@ -201,7 +201,7 @@ namespace WindLDR.DialogManager
 			// Kept so the same row can be selected again after the grid is rebuilt. Editing does
 			// not change the row count.
 			int selectedIndex = dgvDataGrid.SelectedRows[0].Index;
-            if (recipient.Category == EmailRecipientCategory.DIRECT ||
+            if (recipient.Category == EmailRecipientCategory.Direct ||
                 (EmailRecipientCategory.ADDRESS_BOOK == recipient.Category))
             {
                 using (EmailAddressNewDialog newEmailAddressDialog = new EmailAddressNewDialog(emailAddressBook, tagManager))
@@ -374,7 +374,7 @@ namespace WindLDR.DialogManager
         private void updateRowValues(int rowIndex, IEmailRecipient recipient)
         {
             string name;
-			if (recipient.Category == EmailRecipientCategory.DIRECT)
+			if (recipient.Category == EmailRecipientCategory.Direct)
 			{
 				//E-mail address - Email
 				this.dgvDataGrid.Rows[rowIndex].Cells[COL_CATEGORY].Value = xmlResourceManager.GetMLString("EMAIL_ADDRESS_0");
@@ -395,7 +395,7 @@ namespace WindLDR.DialogManager
 				for (int iCount = 0; iCount < recipient.GetNumberOfRecipients(); iCount++)
 				{
 					IEmailRecipient email = this.emailAddressBook.GetEmailRecipient(this.emailAddressBook.GetEmailRecipientIndex(recipient.GetRecipient(iCount)));
-					if (email.Category == EmailRecipientCategory.DIRECT)
+					if (email.Category == EmailRecipientCategory.Direct)
 					{
 						size = size + recipient.GetRecipient(iCount).Length + 1;
 					}
@@ -519,7 +519,7 @@ namespace WindLDR.DialogManager
 
                 IEmailRecipient recipient = this.emailAddressBook.GetEmailRecipient(row);
 
-                if (recipient.Category == EmailRecipientCategory.DIRECT)
+                if (recipient.Category == EmailRecipientCategory.Direct)
                 {
                     dataTable.Rows[row].Cells[0].Value = xmlResourceManager.GetMLString("EMAIL_ADDRESS_0");
                     dataTable.Rows[row].Cells[2].Value = recipient.Name.Length + 1;
@@ -538,7 +538,7 @@ namespace WindLDR.DialogManager
                     {
                         IEmailRecipient email = this.emailAddressBook.GetEmailRecipient(
                                 this.emailAddressBook.GetEmailRecipientIndex(recipient.GetRecipient(iCount)));
-                        if (email.Category == EmailRecipientCategory.DIRECT)
+                        if (email.Category == EmailRecipientCategory.Direct)
                         {
                             size = size + recipient.GetRecipient(iCount).Length + 1;
                         }
@@ -635,7 +635,7 @@ namespace WindLDR.DialogManager
 					int existingEmailAddressIndex = emailAddressBook.GetEmailRecipientIndex(emailAddressName);
 					IEmailRecipient existingEmailAddress = emailAddressBook.GetEmailRecipient(existingEmailAddressIndex);
 					// If email address exists then replace the email address with imported email address.
-					if (existingEmailAddress.Category == EmailRecipientCategory.DIRECT ||
+					if (existingEmailAddress.Category == EmailRecipientCategory.Direct ||
                            existingEmailAddress.Category == EmailRecipientCategory.ADDRESS_BOOK)
                     {
 						// Only plain addresses are overwritten, and the entry keeps its category.

@@ -156,19 +156,19 @@ namespace WindLDR.DialogManager
                     }
                 case ModuleTypeIndex.ICL_13A_RR_MM:
                     {
-                        return MicroSmartExpansionModuleType.ICL_13A_RRMM;
+                        return MicroSmartExpansionModuleType.ICL_13A_RR_MM;
                     }
                 case ModuleTypeIndex.ICL_13A_AA_MM:
                     {
-                        return MicroSmartExpansionModuleType.ICL_13A_AAMM;
+                        return MicroSmartExpansionModuleType.ICL_13A_AA_MM;
                     }
                 case ModuleTypeIndex.ICL_13A_RR_MM_W:
                     {
-                        return MicroSmartExpansionModuleType.ICL_13A_RRMMW;
+                        return MicroSmartExpansionModuleType.ICL_13A_RR_MM_W;
                     }
                 case ModuleTypeIndex.ICL_13A_AA_MM_W:
                     {
-                        return MicroSmartExpansionModuleType.ICL_13A_AAMMW;
+                        return MicroSmartExpansionModuleType.ICL_13A_AA_MM_W;
                     }
                 default:
                     {
@@ -195,22 +195,22 @@ namespace WindLDR.DialogManager
                         cmbModuleType.SelectedIndex = (int)ModuleTypeIndex.FC5A_F2M2;
                         break;
                     }
-                case MicroSmartExpansionModuleType.ICL_13A_RRMM:
+                case MicroSmartExpansionModuleType.ICL_13A_RR_MM:
                     {
                         cmbModuleType.SelectedIndex = (int)ModuleTypeIndex.ICL_13A_RR_MM;
                         break;
                     }
-                case MicroSmartExpansionModuleType.ICL_13A_AAMM:
+                case MicroSmartExpansionModuleType.ICL_13A_AA_MM:
                     {
                         cmbModuleType.SelectedIndex = (int)ModuleTypeIndex.ICL_13A_AA_MM;
                         break;
                     }
-                case MicroSmartExpansionModuleType.ICL_13A_RRMMW:
+                case MicroSmartExpansionModuleType.ICL_13A_RR_MM_W:
                     {
                         cmbModuleType.SelectedIndex = (int)ModuleTypeIndex.ICL_13A_RR_MM_W;
                         break;
                     }
-                case MicroSmartExpansionModuleType.ICL_13A_AAMMW:
+                case MicroSmartExpansionModuleType.ICL_13A_AA_MM_W:
                     {
                         cmbModuleType.SelectedIndex = (int)ModuleTypeIndex.ICL_13A_AA_MM_W;
                         break;
@@ -431,7 +431,7 @@ namespace WindLDR.DialogManager
             {
                 if (startDevice.OperandType == EnumOperandTypes.DR)
                 {
-                    if (startDevice.IsValidOperandRange(EnumDataTypes.INTEGER, GetQuantityOfDataRegisters(currentSlot) - 1))
+                    if (startDevice.IsValidOperandRange(EnumDataTypes.Integer, GetQuantityOfDataRegisters(currentSlot) - 1))
                     {
                         result = true;
                     }
@@ -456,7 +456,7 @@ namespace WindLDR.DialogManager
             {
                 if (startDevice.OperandType == EnumOperandTypes.IR)
                 {
-                    if (startDevice.IsValidOperandRange(EnumDataTypes.BIT, GetQuantityOfInternalRelays(currentSlot) - 1))
+                    if (startDevice.IsValidOperandRange(EnumDataTypes.Bit, GetQuantityOfInternalRelays(currentSlot) - 1))
                     {
                         result = true;
                     }
@@ -834,14 +834,14 @@ namespace WindLDR.DialogManager
                             if (ExpansionModulesInfo.IsTemperatureControlModule(cloneExpansionModulesInfo.GetModuleType(currentSlot)))
                             {
                                 if (oldModuleType == MicroSmartExpansionModuleType.FC5A_F2M2
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMM
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMMW)
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM_W)
                                 {
                                     moduleSettings.Block4[46] = 0;
                                     moduleSettings.Block5[46] = 0;
                                 }
-                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RRMMW
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMMW)
+                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RR_MM_W
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM_W)
                                 {
                                     moduleSettings.Block2[19] = 0;
                                     moduleSettings.Block3[19] = 0;
@@ -853,8 +853,8 @@ namespace WindLDR.DialogManager
                         {
                             if (ExpansionModulesInfo.IsTemperatureControlModule(cloneExpansionModulesInfo.GetModuleType(currentSlot)))
                             {
-                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RRMMW
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMMW)
+                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RR_MM_W
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM_W)
                                 {
                                     moduleSettings.Block2[19] = 0;
                                     moduleSettings.Block3[19] = 0;
@@ -862,19 +862,19 @@ namespace WindLDR.DialogManager
                             }
                             break;
                         }
-                    case MicroSmartExpansionModuleType.ICL_13A_RRMM:
+                    case MicroSmartExpansionModuleType.ICL_13A_RR_MM:
                         {
                             if (ExpansionModulesInfo.IsTemperatureControlModule(cloneExpansionModulesInfo.GetModuleType(currentSlot)))
                             {
                                 if (oldModuleType == MicroSmartExpansionModuleType.FC5A_F2M2
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMM
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMMW)
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM_W)
                                 {
                                     moduleSettings.Block4[46] = 0;
                                     moduleSettings.Block5[46] = 0;
                                 }
-                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RRMMW
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMMW)
+                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RR_MM_W
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM_W)
                                 {
                                     moduleSettings.Block2[19] = 0;
                                     moduleSettings.Block3[19] = 0;
@@ -896,12 +896,12 @@ namespace WindLDR.DialogManager
                             }
                             break;
                         }
-                    case MicroSmartExpansionModuleType.ICL_13A_AAMM:
+                    case MicroSmartExpansionModuleType.ICL_13A_AA_MM:
                         {
                             if (ExpansionModulesInfo.IsTemperatureControlModule(cloneExpansionModulesInfo.GetModuleType(currentSlot)))
                             {
-                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RRMMW
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMMW)
+                                if (oldModuleType == MicroSmartExpansionModuleType.ICL_13A_RR_MM_W
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM_W)
                                 {
                                     moduleSettings.Block2[19] = 0;
                                     moduleSettings.Block3[19] = 0;
@@ -923,13 +923,13 @@ namespace WindLDR.DialogManager
                             }
                             break;
                         }
-                    case MicroSmartExpansionModuleType.ICL_13A_RRMMW:
+                    case MicroSmartExpansionModuleType.ICL_13A_RR_MM_W:
                         {
                             if (ExpansionModulesInfo.IsTemperatureControlModule(cloneExpansionModulesInfo.GetModuleType(currentSlot)))
                             {
                                 if (oldModuleType == MicroSmartExpansionModuleType.FC5A_F2M2
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMM
-                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AAMMW)
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM
+                                    || oldModuleType == MicroSmartExpansionModuleType.ICL_13A_AA_MM_W)
                                 {
                                     moduleSettings.Block4[46] = 0;
                                     moduleSettings.Block5[46] = 0;
@@ -951,7 +951,7 @@ namespace WindLDR.DialogManager
                             }
                             break;
                         }
-                    case MicroSmartExpansionModuleType.ICL_13A_AAMMW:
+                    case MicroSmartExpansionModuleType.ICL_13A_AA_MM_W:
                         {
                             if (ExpansionModulesInfo.IsTemperatureControlModule(cloneExpansionModulesInfo.GetModuleType(currentSlot)))
                             {

@@ -90,7 +90,7 @@ namespace WindLDR.DialogManager
                 if (rBtnInternalRelayKeep.Checked)
                 {
                     usValidAreaStart = 0;
-                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.INTERNALRELAY, 0);
+                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0);
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace WindLDR.DialogManager
                 if (rBtnShiftRegisterKeep.Checked)
                 {
                     usValidAreaStart = 0;
-                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.SHIFTREGISTER, 0); ;
+                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, 0); ;
                 }
                 else
                 {
@@ -194,7 +194,7 @@ namespace WindLDR.DialogManager
                 if (rBtnCounterClear.Checked)
                 {
                     usValidAreaStart = 0;
-                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.COUNTER, 0); ;
+                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, 0); ;
                 }
                 else
                 {
@@ -243,7 +243,7 @@ namespace WindLDR.DialogManager
                 if (rBtnDataRegisterClear.Checked)
                 {
                     usValidAreaStart = 0;
-                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DATAREGISTER, 0); ;
+                    usValidAreaEnd = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, 0); ;
                 }
                 else
                 {
@@ -622,17 +622,17 @@ namespace WindLDR.DialogManager
             // bounds from the operand type.
             if (rBtnInternalRelayKeepRange.Checked)
             {
-                if (!IsKeepClearOperandValid(txtRelayEndRange, EnumOperandTypes.INTERNALRELAY))
+                if (!IsKeepClearOperandValid(txtRelayEndRange, EnumOperandTypes.InternalRelay))
                     return false;
-                if (!IsKeepClearOperandValid(txtRelayStartRange, EnumOperandTypes.INTERNALRELAY))
+                if (!IsKeepClearOperandValid(txtRelayStartRange, EnumOperandTypes.InternalRelay))
                     return false;
             }
 
             if (rBtnShiftRegisterKeepRange.Checked)
             {
-                if (!IsKeepClearOperandValid(txtShiftRegStartRange, EnumOperandTypes.SHIFTREGISTER))
+                if (!IsKeepClearOperandValid(txtShiftRegStartRange, EnumOperandTypes.ShiftRegister))
                     return false;
-                if (!IsKeepClearOperandValid(txtShiftRegEndRange, EnumOperandTypes.SHIFTREGISTER))
+                if (!IsKeepClearOperandValid(txtShiftRegEndRange, EnumOperandTypes.ShiftRegister))
                     return false;
             }
 
@@ -640,17 +640,17 @@ namespace WindLDR.DialogManager
             // internal relays and shift registers.
             if (rBtnCounterClearRange.Checked)
             {
-                if (!IsKeepClearOperandValid(txtCounterStartRange, EnumOperandTypes.COUNTER))
+                if (!IsKeepClearOperandValid(txtCounterStartRange, EnumOperandTypes.Counter))
                     return false;
-                if (!IsKeepClearOperandValid(txtCounterEndRange, EnumOperandTypes.COUNTER))
+                if (!IsKeepClearOperandValid(txtCounterEndRange, EnumOperandTypes.Counter))
                     return false;
             }
 
             if (rBtnDataRegisterClearRange.Checked)
             {
-                if (!IsKeepClearOperandValid(txtDataRegStartRange, EnumOperandTypes.DATAREGISTER))
+                if (!IsKeepClearOperandValid(txtDataRegStartRange, EnumOperandTypes.DataRegister))
                     return false;
-                if (!IsKeepClearOperandValid(txtDataRegEndRange, EnumOperandTypes.DATAREGISTER))
+                if (!IsKeepClearOperandValid(txtDataRegEndRange, EnumOperandTypes.DataRegister))
                     return false;
             }
             return true;

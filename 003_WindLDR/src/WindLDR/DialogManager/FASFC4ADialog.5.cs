@@ -75,19 +75,19 @@ namespace WindLDR.DialogManager
                 string operandTypeInString = string.Empty;
                 switch (operandType)
                 {
-                    case EnumOperandTypes.INTERNAL_RELAY:
+                    case EnumOperandTypes.InternalRelay:
                         operandTypeInString = xmlResourceManager.GetMLString("IDS_INTERNAL_RELAY_CHAR_M");
                         break;
 
-                    case EnumOperandTypes.SHIFT_REGISTER:
+                    case EnumOperandTypes.ShiftRegister:
                         operandTypeInString = xmlResourceManager.GetMLString("IDS_SHIFT_REGISTER_CHAR_R");
                         break;
 
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Counter:
                         operandTypeInString = xmlResourceManager.GetMLString("IDS_COUNTER_CHAR_C");
                         break;
 
-                    case EnumOperandTypes.DATA_REGISTER:
+                    case EnumOperandTypes.DataRegister:
                         operandTypeInString = xmlResourceManager.GetMLString("IDS_DATA_REGISTER_CHAR_D");
                         break;
                 }

@@ -327,7 +327,7 @@ namespace WindLDR.DialogManager
 
 
             //Check for Valid Operand Range
-            if (operand.IsValidOperandRange(EnumDataTypes.BIT, 0) == false)
+            if (operand.IsValidOperandRange(EnumDataTypes.Bit, 0) == false)
             {
                 SelectTab(btnMemoryBackupKeep, tbpKeep);
 

@@ -209,7 +209,7 @@ namespace WindLDR.DialogManager
                         return;
                     }
                 }
-                if (GlobalFunctions.GetOperandTypeFromAllocationNumber(this.txtRelayForWriteParameter.Text) == EnumOperandTypes.SPECIAL_INTERNAL_RELAY)
+                if (GlobalFunctions.GetOperandTypeFromAllocationNumber(this.txtRelayForWriteParameter.Text) == EnumOperandTypes.SpecialInternalRelay)
                 {
                     MessageBox.Show(xmlResourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER").Replace("%s", lblRelayForWriteParameter.Text.Replace(":", "")), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.txtRelayForWriteParameter.Focus();

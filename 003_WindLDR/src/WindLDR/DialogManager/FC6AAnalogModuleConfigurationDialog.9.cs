@@ -444,7 +444,7 @@ namespace WindLDR.DialogManager
                                                                        3u);
 
             // SW-JIRA-10354 'Control Relay for Write Parameter' cannot be of type DS(D)
-            if (isValidRangeInternalRelay && GlobalFunctions.GetOperandTypeFromAllocationNumber(strDeviceAllocation) == EnumOperandTypes.Data_register)
+            if (isValidRangeInternalRelay && GlobalFunctions.GetOperandTypeFromAllocationNumber(strDeviceAllocation) == EnumOperandTypes.DataRegister)
             {
                 isValidRange = isValidRangeInternalRelay = false;
             }

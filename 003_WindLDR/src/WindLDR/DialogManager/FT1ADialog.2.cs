@@ -180,7 +180,7 @@ namespace WindLDR.DialogManager {
             // range, and only that case fills the start and end text boxes.
             if (temp == 0xFFFF || temp1 == 0xFFFF)
                 rBtnInternalRelayClear.Checked = true;
-            else if (temp == 0 && temp1 >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.INTERNAL_RELAY, 0))
+            else if (temp == 0 && temp1 >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0))
                 rBtnInternalRelayKeep.Checked = true;
             else {
                 rBtnInternalRelayKeepRange.Checked = true;
@@ -200,7 +200,7 @@ namespace WindLDR.DialogManager {
             temp1 = ((FAS_FT1A)objFAS).ShiftRegisterLastOperand;
             if (temp == 0xFFFF || temp1 == 0xFFFF)
                 rBtnShiftRegisterClear.Checked = true;
-            else if (temp == 0 && temp1 == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.SHIFT_REGISTER, 0))
+            else if (temp == 0 && temp1 == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, 0))
                 rBtnShiftRegisterKeep.Checked = true;
             else {
                 rBtnShiftRegisterKeepRange.Checked = true;
@@ -219,7 +219,7 @@ namespace WindLDR.DialogManager {
             // buttons as written here. The range branch sets the ClearRange button.
             if (temp == 0xFFFF || temp1 == 0xFFFF)
                 rBtnCounterKeep.Checked = true;
-            else if (temp == 0 && temp1 == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.COUNTER, 0))
+            else if (temp == 0 && temp1 == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, 0))
                 rBtnCounterClear.Checked = true;
             else {
                 rBtnCounterClearRange.Checked = true;
@@ -236,7 +236,7 @@ namespace WindLDR.DialogManager {
             temp1 = ((FAS_FT1A)objFAS).DataRegisterLastOperand;
             if (temp == 0xFFFF || temp1 == 0xFFFF)
                 rBtnDataRegisterKeep.Checked = true;
-            else if (temp == 0 && temp1 == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DATA_REGISTER, 0))
+            else if (temp == 0 && temp1 == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, 0))
                 rBtnDataRegisterClear.Checked = true;
             else {
                 rBtnDataRegisterClearRange.Checked = true;

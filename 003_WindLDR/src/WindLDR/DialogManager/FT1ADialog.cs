@@ -52,7 +52,7 @@ namespace WindLDR.DialogManager
 				{
 					// The full range runs from operand 0 to the last operand number for this type.
 					startAdr = 0x0000;
-					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.INTERNAL_RELAY, 0);
+					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0);
 				}
 				else
 				{
@@ -91,7 +91,7 @@ namespace WindLDR.DialogManager
 				if (rBtnShiftRegisterKeep.Checked == true)
 				{
 					startAdr = 0X00;
-					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.SHIFT_REGISTER, 0);
+					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, 0);
 				}
 				else
 				{
@@ -126,7 +126,7 @@ namespace WindLDR.DialogManager
 				if (rBtnCounterClear.Checked == true)
 				{
 					startAdr = 0X00;
-					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.COUNTER, 0);
+					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, 0);
 				}
 				else
 				{
@@ -161,7 +161,7 @@ namespace WindLDR.DialogManager
 				if (rBtnDataRegisterClear.Checked == true)
 				{
 					startAdr = 0X00;
-					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DATA_REGISTER, 0);
+					endAdr = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, 0);
 				}
 				else
 				{

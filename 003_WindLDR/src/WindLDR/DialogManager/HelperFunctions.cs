@@ -515,7 +515,7 @@ namespace WindLDR.DialogManager
                 {
                     if (txtTagName.Text.Contains(invariantDecimalSeparator))
                     {
-                        if (GlobalFunctions.GetOperandType(txtTagName.Text) == EnumOperandTypes.CONSTANT)
+                        if (GlobalFunctions.GetOperandType(txtTagName.Text) == EnumOperandTypes.Constant)
                         {
                             txtAllocationNo.Text = string.Empty;
 
@@ -919,7 +919,7 @@ namespace WindLDR.DialogManager
                             // OperandNumber. At the second or third position, a constant of
                             // exactly 10000 is accepted even when the validator rejects it.
                             if ((i == 2 || i == 3) &&
-                                GlobalFunctions.GetOperandType(tag.AllocationNumber) == EnumOperandTypes.CONSTANT && GlobalFunctions.GetAllocationNumberValue(tag.AllocationNumber) == 10000)
+                                GlobalFunctions.GetOperandType(tag.AllocationNumber) == EnumOperandTypes.Constant && GlobalFunctions.GetAllocationNumberValue(tag.AllocationNumber) == 10000)
                             {
                                 result = 0;
                             }
@@ -1256,7 +1256,7 @@ namespace WindLDR.DialogManager
                 {
                     // Same exemption as the array form: a constant equal to 10000 clears the
                     // error. Here it applies to any operand number.
-                    if (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.CONSTANT && GlobalFunctions.GetAllocationNumberValue(allocationNumber) == 10000)
+                    if (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.Constant && GlobalFunctions.GetAllocationNumberValue(allocationNumber) == 10000)
                     {
                         result = 0;
                     }
@@ -1473,7 +1473,7 @@ namespace WindLDR.DialogManager
             {
                 if (txtBox != null)
                 {
-                    if (GlobalFunctions.GetOperandType(txtBox.Text) == EnumOperandTypes.CONSTANT)
+                    if (GlobalFunctions.GetOperandType(txtBox.Text) == EnumOperandTypes.Constant)
                     {
                         // A signed zero such as "-0" or "+0.0" is rewritten to "0" before the
                         // checks below.
@@ -1502,7 +1502,7 @@ namespace WindLDR.DialogManager
                     {
                         if (txtBox.Text.Contains(invariantDecimalSeparator))
                         {
-                            if (GlobalFunctions.GetOperandType(txtBox.Text) == EnumOperandTypes.CONSTANT)
+                            if (GlobalFunctions.GetOperandType(txtBox.Text) == EnumOperandTypes.Constant)
                             {
                                 ShowError(CommonErrorCodes.TAGNAMENOTREGISTERED, txtBox.Text, string.Empty);
                                 txtBox.Focus();
@@ -1514,7 +1514,7 @@ namespace WindLDR.DialogManager
                     }
 
                     // Any non-constant, non-address text must exist in the symbol table.
-                    if (!isAllocationNumberDevice && GlobalFunctions.GetOperandType(txtBox.Text) != EnumOperandTypes.CONSTANT &&
+                    if (!isAllocationNumberDevice && GlobalFunctions.GetOperandType(txtBox.Text) != EnumOperandTypes.Constant &&
                         symbolTable.Find(input) == null)
                     {
                         ShowError(CommonErrorCodes.TAGNAMENOTREGISTERED, txtBox.Text, string.Empty);
@@ -1554,7 +1554,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         public static string ProcessTagName(ISymbolTable symbolTable, string tagNameText, bool autoAddSymbol)
         {
-            if (EnumOperandTypes.CONSTANT == GlobalFunctions.GetOperandType(tagNameText) || tagNameText.Equals(string.Empty))
+            if (EnumOperandTypes.Constant == GlobalFunctions.GetOperandType(tagNameText) || tagNameText.Equals(string.Empty))
             {
                 return tagNameText;
             }
@@ -2063,12 +2063,12 @@ namespace WindLDR.DialogManager
             switch (dataType)
             {
                 case EnumDataTypes.WORD_STATIC:
-                case EnumDataTypes.WORD:
+                case EnumDataTypes.Word:
                 case EnumDataTypes.INDEX_MODIFIED:
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.WORD_STATIC);
                     break;
 
-                case EnumDataTypes.INTEGER:
+                case EnumDataTypes.Integer:
                 case EnumDataTypes.INTEGER_STATIC:
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.INTEGER_STATIC);
                     break;
@@ -2079,12 +2079,12 @@ namespace WindLDR.DialogManager
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.DOUBLE_WORD_STATIC);
                     break;
 
-                case EnumDataTypes.LONG:
+                case EnumDataTypes.Long:
                 case EnumDataTypes.LONG_STATIC:
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.LONG_STATIC);
                     break;
 
-                case EnumDataTypes.FLOAT:
+                case EnumDataTypes.Float:
                 case EnumDataTypes.FLOATING_POINT:
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.FLOATING_POINT);
                     break;
@@ -2265,7 +2265,7 @@ namespace WindLDR.DialogManager
             string tagName = txtTagName.Text;
             
             // check for constant
-            if (isOperandSymbol || GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.CONSTANT)
+            if (isOperandSymbol || GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.Constant)
             {
                 return;
             }
@@ -2454,7 +2454,7 @@ namespace WindLDR.DialogManager
             {
                 if (tagName.Contains(invariantDecimalSeparator))
                 {
-                    if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.CONSTANT)
+                    if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.Constant)
                     {
                         ShowError(CommonErrorCodes.TAGNAMENOTREGISTERED, tagName, string.Empty);
                         return false;
@@ -2462,7 +2462,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            if (!isAllocationNumberDevice && GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.CONSTANT &&
+            if (!isAllocationNumberDevice && GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.Constant &&
                 symbolTable.Find(input) == null)
             {
                 ShowError(CommonErrorCodes.TAGNAMENOTREGISTERED, tagName, string.Empty);
@@ -2577,19 +2577,19 @@ namespace WindLDR.DialogManager
                         // Substring(2) drops the two-character latched prefix and puts back the
                         // plain timer or counter prefix. Lower case marks latched-off and upper
                         // case latched-on.
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TIMER).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
 
                     case EnumOperandTypes.COUNTER_LATCHED_OFF:
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.COUNTER).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
 
                     case EnumOperandTypes.TIMER_LATCHED_ON:
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TIMER).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
 
                     case EnumOperandTypes.COUNTER_LATCHED_ON:
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.COUNTER).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
 
-                    case EnumOperandTypes.TIMER:
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         {
                             // A plain timer or counter typed with a lowercase first letter is
                             // monitored in lowercase.
@@ -2625,16 +2625,16 @@ namespace WindLDR.DialogManager
                         switch (operandType)
                         {
                             case EnumOperandTypes.TIMER_LATCHED_OFF:
-                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TIMER).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
+                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
 
                             case EnumOperandTypes.COUNTER_LATCHED_OFF:
-                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.COUNTER).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
+                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + tagEntry.Substring(2), monitorType);
 
                             case EnumOperandTypes.TIMER_LATCHED_ON:
-                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TIMER).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
+                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
 
                             case EnumOperandTypes.COUNTER_LATCHED_ON:
-                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.COUNTER).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
+                                return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + tagEntry.Substring(2), monitorType);
 
                             default:
                                 return new MonitorOperand(tagEntry, monitorType);
@@ -2649,8 +2649,8 @@ namespace WindLDR.DialogManager
         {
             try
             {
-                if (GlobalFunctions.GetOperandType(GlobalFunctions.GetBaseOperand(operandString)) != EnumOperandTypes.TIMER &&
-                    GlobalFunctions.GetOperandType(GlobalFunctions.GetBaseOperand(operandString)) != EnumOperandTypes.COUNTER)
+                if (GlobalFunctions.GetOperandType(GlobalFunctions.GetBaseOperand(operandString)) != EnumOperandTypes.Timer &&
+                    GlobalFunctions.GetOperandType(GlobalFunctions.GetBaseOperand(operandString)) != EnumOperandTypes.Counter)
                 {
                     return monitorType;
                 }
@@ -2726,8 +2726,8 @@ namespace WindLDR.DialogManager
         {
             try
             {
-                if (GlobalFunctions.GetOperandType(operandString) != EnumOperandTypes.TIMER &&
-                    GlobalFunctions.GetOperandType(operandString) != EnumOperandTypes.COUNTER)
+                if (GlobalFunctions.GetOperandType(operandString) != EnumOperandTypes.Timer &&
+                    GlobalFunctions.GetOperandType(operandString) != EnumOperandTypes.Counter)
                 {
                     return monitorType;
                 }
@@ -2815,7 +2815,7 @@ namespace WindLDR.DialogManager
         {
             var operandType = GlobalFunctions.GetOperandType(allocationNumber);
 
-            if (operandType == EnumOperandTypes.COUNTER || operandType == EnumOperandTypes.TIMER)
+            if (operandType == EnumOperandTypes.Counter || operandType == EnumOperandTypes.Timer)
             {
                 IConfigurationManager configManager = ConfigurationManager.Instance;
 
@@ -2830,7 +2830,7 @@ namespace WindLDR.DialogManager
                 {
                     if ((int)validTimerCounter >= (int) EnumOperandTypes.TIMER_LATCHED_OFF && (int) validTimerCounter <= (int) EnumOperandTypes.COUNTER_LATCHED_ON)
                     {
-                        if (operandTimerCounterType == EnumOperandTypes.TIMER || operandTimerCounterType == EnumOperandTypes.COUNTER)
+                        if (operandTimerCounterType == EnumOperandTypes.Timer || operandTimerCounterType == EnumOperandTypes.Counter)
                         {
                             string _allocationNumber = GlobalFunctions.GetOperandTypePrefix(validTimerCounter) + GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                             _allocationNumber = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(_allocationNumber);
@@ -3050,7 +3050,7 @@ namespace WindLDR.DialogManager
                 {
                     ret = false;
                 }
-                else if (addrTypeOrg == EnumOperandTypes.DATA_REGISTER || addrTypeOrg == EnumOperandTypes.LINK_REGISTER || addrTypeOrg == EnumOperandTypes.FILE_REGISTER || addrTypeOrg == EnumOperandTypes.EXTRA_DATA_REGISTER)
+                else if (addrTypeOrg == EnumOperandTypes.DataRegister || addrTypeOrg == EnumOperandTypes.LinkRegister || addrTypeOrg == EnumOperandTypes.FILE_REGISTER || addrTypeOrg == EnumOperandTypes.ExtraDataRegister)
                 {
                     if (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref addr) == 1 &&
                         tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref newAddr) == 1)
@@ -3064,7 +3064,7 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    if (addrTypeOrg == EnumOperandTypes.SPECIAL_DATA_REGISTER || addrTypeOrg == EnumOperandTypes.SPECIAL_LINK_REGISTER)
+                    if (addrTypeOrg == EnumOperandTypes.SpecialDataRegister || addrTypeOrg == EnumOperandTypes.SPECIAL_LINK_REGISTER)
                     {
                         ret = false;
                     }
@@ -3129,7 +3129,7 @@ namespace WindLDR.DialogManager
 
             // Timers and counters are narrowed to their latched-on or latched-off variant before
             // comparison, because the required type for the argument may be one of those variants.
-            if (operandTypes == EnumOperandTypes.COUNTER || operandTypes == EnumOperandTypes.TIMER)
+            if (operandTypes == EnumOperandTypes.Counter || operandTypes == EnumOperandTypes.Timer)
             {
                 operandTypes = GlobalFunctions.GetTimerCounterType(allocationNumber);
             }
@@ -3143,7 +3143,7 @@ namespace WindLDR.DialogManager
             // the data type taken from the argument's device type. Device types 17 to 21 map to
             // word, integer, double word, long and float; any other type passes without a range
             // check.
-            if (operandTypes == EnumOperandTypes.CONSTANT)
+            if (operandTypes == EnumOperandTypes.Constant)
             {
                 EnumDataTypes instructionDataType;
                 switch (deviceType)
@@ -3252,7 +3252,7 @@ namespace WindLDR.DialogManager
             // A constant argument must match the instruction's numeric type exactly. Device type
             // 17 needs word, 18 integer, 19 double word, 20 long and 21 float; any other device
             // type is rejected.
-            if (requiredOperandTypes == EnumOperandTypes.CONSTANT)
+            if (requiredOperandTypes == EnumOperandTypes.Constant)
             {
                 switch (instructionDataType)
                 {

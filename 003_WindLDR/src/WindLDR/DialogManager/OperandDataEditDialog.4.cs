@@ -48,9 +48,9 @@ namespace WindLDR.DialogManager
             {
                 switch (opeType)
                 {
-                    case EnumOperandTypes.INPUT_RELAY:
-                    case EnumOperandTypes.OUTPUT_RELAY:
-                    case EnumOperandTypes.INTERNAL_RELAY:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
+                    case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.INPUT_REAL_TIME:
                     case EnumOperandTypes.OUTPUT_REAL_TIME:
                         deviceType = EnumDeviceType.eBIT16;
@@ -60,8 +60,8 @@ namespace WindLDR.DialogManager
                         deviceType = EnumDeviceType.eBIT8;
                         endianType = EnumEndianType.ENDIAN_LITTLE;
                         break;
-                    case EnumOperandTypes.TIMER:
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         deviceType = EnumDeviceType.eBIT8;
                         endianType = EnumEndianType.ENDIAN_BIG;
                         break;
@@ -75,12 +75,12 @@ namespace WindLDR.DialogManager
                         break;
                     case EnumOperandTypes.DATA_REGISTER_1:
                     case EnumOperandTypes.DATA_REGISTER_2:
-                    case EnumOperandTypes.TIMER_CURRENT:
-                    case EnumOperandTypes.TIMER_PRESET:
-                    case EnumOperandTypes.COUNTER_CURRENT:
-                    case EnumOperandTypes.COUNTER_PRESET:
+                    case EnumOperandTypes.TimerCurrent:
+                    case EnumOperandTypes.TimerPreset:
+                    case EnumOperandTypes.CounterCurrent:
+                    case EnumOperandTypes.CounterPreset:
                     case EnumOperandTypes.DATA_REGISTOR:
-                    case EnumOperandTypes.SPECIAL_DATA_REGISTER:
+                    case EnumOperandTypes.SpecialDataRegister:
                     case EnumOperandTypes.DATA_REGISTER_4:
                     case EnumOperandTypes.COUPLER_DATA_EDDR:
                     case EnumOperandTypes.DATA_REGISTER_5:
@@ -178,13 +178,13 @@ namespace WindLDR.DialogManager
             {
                 switch (operandType)
                 {
-                    case EnumOperandTypes.INPUT_RELAY:
-                    case EnumOperandTypes.OUTPUT_RELAY:
-                    case EnumOperandTypes.INTERNAL_RELAY:
-                    case EnumOperandTypes.SPECIAL_INTERNAL_RELAY:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
+                    case EnumOperandTypes.InternalRelay:
+                    case EnumOperandTypes.SpecialInternalRelay:
                     case EnumOperandTypes.SHIFT_REGISTRATION:
-                    case EnumOperandTypes.TIMER:
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         for (int index = allocationNumberFrom; index <= allocationNumberTo; index++)
                             WriteBit(index, 0x00);
                         break;
@@ -192,10 +192,10 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.DATA_REGISTER_1:
                     case EnumOperandTypes.LINK_RELAY:
                     case EnumOperandTypes.COUPLER_DATA_EDLR:
-                    case EnumOperandTypes.TIMER_CURRENT:
-                    case EnumOperandTypes.TIMER_PRESET:
-                    case EnumOperandTypes.COUNTER_CURRENT:
-                    case EnumOperandTypes.COUNTER_PRESET:
+                    case EnumOperandTypes.TimerCurrent:
+                    case EnumOperandTypes.TimerPreset:
+                    case EnumOperandTypes.CounterCurrent:
+                    case EnumOperandTypes.CounterPreset:
                     case EnumOperandTypes.DATA_REGISTER_2:
                     case EnumOperandTypes.DATA_REGISTER_3:
                     case EnumOperandTypes.DATA_REGISTER_4:
@@ -582,16 +582,16 @@ namespace WindLDR.DialogManager
                 // parameterless constructor has no bytes, so any read or write on it throws.
                 realInput = new OperandBackupDevice();
                 realOutput = new OperandBackupDevice();
-                inputRelay = new OperandBackupDevice(EnumOperandTypes.INPUT_RELAY, InputRelays);
-                outputRelay = new OperandBackupDevice(EnumOperandTypes.OUTPUT_RELAY, OutputRelays);
-                internalRelay = new OperandBackupDevice(EnumOperandTypes.INTERNAL_RELAY, 3000);
+                inputRelay = new OperandBackupDevice(EnumOperandTypes.InputRelay, InputRelays);
+                outputRelay = new OperandBackupDevice(EnumOperandTypes.OutputRelay, OutputRelays);
+                internalRelay = new OperandBackupDevice(EnumOperandTypes.InternalRelay, 3000);
                 shiftRegister = new OperandBackupDevice(EnumOperandTypes.SHIFT_REGISTRATION, 300);
-                timer = new OperandBackupDevice(EnumOperandTypes.TIMER, 300);
-                timerCurrent = new OperandBackupDevice(EnumOperandTypes.TIMER_CURRENT, 300);
-                timerPreset = new OperandBackupDevice(EnumOperandTypes.TIMER_PRESET, 300);
-                counter = new OperandBackupDevice(EnumOperandTypes.COUNTER, 300);
-                counterCurrent = new OperandBackupDevice(EnumOperandTypes.COUNTER_CURRENT, 300);
-                counterPreset = new OperandBackupDevice(EnumOperandTypes.COUNTER_PRESET, 300);
+                timer = new OperandBackupDevice(EnumOperandTypes.Timer, 300);
+                timerCurrent = new OperandBackupDevice(EnumOperandTypes.TimerCurrent, 300);
+                timerPreset = new OperandBackupDevice(EnumOperandTypes.TimerPreset, 300);
+                counter = new OperandBackupDevice(EnumOperandTypes.Counter, 300);
+                counterCurrent = new OperandBackupDevice(EnumOperandTypes.CounterCurrent, 300);
+                counterPreset = new OperandBackupDevice(EnumOperandTypes.CounterPreset, 300);
                 linkRegister = new OperandBackupDevice(EnumOperandTypes.LINK_RELAY, 1500);
                 dataRegister = new OperandBackupDevice(EnumOperandTypes.DATA_REGISTOR, 50000);
                 timerCounterDevice = new TimerCounterDevice((int)noDWI, (int)noDWO);
@@ -618,25 +618,25 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.OUTPUT_REAL_TIME:
                         return realOutput;
 
-                    case EnumOperandTypes.INPUT_RELAY:
+                    case EnumOperandTypes.InputRelay:
                         return inputRelay;
 
-                    case EnumOperandTypes.OUTPUT_RELAY:
+                    case EnumOperandTypes.OutputRelay:
                         return outputRelay;
 
-                    case EnumOperandTypes.INTERNAL_RELAY:
+                    case EnumOperandTypes.InternalRelay:
                         return internalRelay;
 
-                    case EnumOperandTypes.TIMER_CURRENT:
+                    case EnumOperandTypes.TimerCurrent:
                         return timerCurrent;
 
-                    case EnumOperandTypes.TIMER_PRESET:
+                    case EnumOperandTypes.TimerPreset:
                         return timerPreset;
 
-                    case EnumOperandTypes.COUNTER_CURRENT:
+                    case EnumOperandTypes.CounterCurrent:
                         return counterCurrent;
 
-                    case EnumOperandTypes.COUNTER_PRESET:
+                    case EnumOperandTypes.CounterPreset:
                         return counterPreset;
 
                     case EnumOperandTypes.DATA_REGISTER_1:
@@ -652,10 +652,10 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.COUPLER_DATA_EDLR:
                         return linkRegister;
 
-                    case EnumOperandTypes.TIMER:
+                    case EnumOperandTypes.Timer:
                         return timer;
 
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Counter:
                         return counter;
 
                     // This type has no device of its own. It is stored in the data register area,
@@ -682,7 +682,7 @@ namespace WindLDR.DialogManager
             /// </summary>
             public void WriteWord(EnumOperandTypes operandType, int allocationNumber, uint data)
             {
-                if (EnumOperandTypes.TIMER_PRESET == operandType || EnumOperandTypes.COUNTER_PRESET == operandType)
+                if (EnumOperandTypes.TimerPreset == operandType || EnumOperandTypes.CounterPreset == operandType)
                 {
                     if (!GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType))
                     {
@@ -691,7 +691,7 @@ namespace WindLDR.DialogManager
                             return;
                         }
                     }
-                    WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8124, true);
+                    WriteBit(EnumOperandTypes.InternalRelay, 8124, true);
 
                 }
                 OperandBackupDevice dev = GetDevice(operandType, ref allocationNumber);
@@ -753,18 +753,18 @@ namespace WindLDR.DialogManager
             /// </summary>
             public void WriteDouble(EnumOperandTypes operandType, int allocationNumber, uint data)
             {
-                if ((operandType == EnumOperandTypes.TIMER_PRESET) || (operandType == EnumOperandTypes.COUNTER_PRESET))
+                if ((operandType == EnumOperandTypes.TimerPreset) || (operandType == EnumOperandTypes.CounterPreset))
                 {
                     if (timerCounterDevice.GetPresetType(operandType, allocationNumber) == Convert.ToInt16(EnumTimerCounterType.TIMER_COUNTER_32BITS))
                     {
                         return;
                     }
-                    WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8124, true);
+                    WriteBit(EnumOperandTypes.InternalRelay, 8124, true);
                 }
 
-                if ((operandType == EnumOperandTypes.TIMER_PRESET) || (operandType == EnumOperandTypes.COUNTER_PRESET))
+                if ((operandType == EnumOperandTypes.TimerPreset) || (operandType == EnumOperandTypes.CounterPreset))
                 {
-                    WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8124, true);
+                    WriteBit(EnumOperandTypes.InternalRelay, 8124, true);
                 }
                 OperandBackupDevice dev = GetDevice(operandType, ref allocationNumber);
                 dev.WriteDouble(allocationNumber, data);
@@ -777,9 +777,9 @@ namespace WindLDR.DialogManager
             /// </summary>
             public void WriteNByte(EnumOperandTypes operandType, int allocationNumber, int dataSize, List<byte> lstData)
             {
-                if ((EnumOperandTypes.TIMER_PRESET == operandType) || (EnumOperandTypes.COUNTER_PRESET == operandType))
+                if ((EnumOperandTypes.TimerPreset == operandType) || (EnumOperandTypes.CounterPreset == operandType))
                 {
-                    WriteBit(EnumOperandTypes.INTERNAL_RELAY, 8124, true);
+                    WriteBit(EnumOperandTypes.InternalRelay, 8124, true);
                 }
 
                 OperandBackupDevice dev = GetDevice(operandType, ref allocationNumber);

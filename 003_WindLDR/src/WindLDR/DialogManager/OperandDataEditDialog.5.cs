@@ -15,7 +15,7 @@ namespace WindLDR.DialogManager
                 // GetDevice takes the allocation number by ref and may rewrite it to an index
                 // local to the returned device, so the adjusted value must be used below.
                 OperandBackupDevice device = GetDevice(operandType, ref allocationNumber);
-                if (EnumOperandTypes.UNUSED == operandType ||
+                if (EnumOperandTypes.Unused == operandType ||
                     (!GlobalFunctions.IsBitTypeOperand(operandType)))
                 {
                     // Word operands are addressed per word, so the allocation number is doubled

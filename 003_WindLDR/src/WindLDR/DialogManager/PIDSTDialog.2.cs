@@ -460,7 +460,7 @@ namespace WindLDR.DialogManager
                     // Cell 2 is never null here, since both branches above set it to a string. A
                     // constant operand gets a read-only comment cell.
                     if (GlobalFunctions.GetOperandType(this.grdViewOperandSetup.Rows[row].Cells[2].Value.ToString()) ==
-                        EnumOperandTypes.CONSTANT)
+                        EnumOperandTypes.Constant)
                     {
                         this.grdViewOperandSetup.Rows[row].Cells[3].ReadOnly = true;
                     }

@@ -19,7 +19,7 @@ namespace WindLDR.DialogManager
 			// refill. With no selection (-1), the word wiring is used.
 			if (   (cmbDataType.SelectedIndex != -1)
 				&& (cmbDataType.SelectedItem.ToString() == 
-				WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(Globals.Enums.EnumDataTypes.INTEGER)))
+				WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(Globals.Enums.EnumDataTypes.Integer)))
 			{
 				SetEventsForIntegerDataType();
 			}
@@ -48,7 +48,7 @@ namespace WindLDR.DialogManager
                     // In "I" mode INTEGER is the only entry, so index 0 is always INTEGER. In "W"
                     // mode the list is WORD then INTEGER, which the later index checks (0 = WORD,
                     // 1 = INTEGER) depend on.
-                    WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(cmbDataType, true, new Globals.Enums.EnumDataTypes[] { Globals.Enums.EnumDataTypes.INTEGER });
+                    WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(cmbDataType, true, new Globals.Enums.EnumDataTypes[] { Globals.Enums.EnumDataTypes.Integer });
                     cmbDataType.SelectedIndex = 0;
                     txtModuleTypeComment.Text = xmlResourceManager.GetMLString("IDS_FC5A_PIDST_MODULE_COMMENT0"); 
                     SetEventsForIntegerDataType();
@@ -56,7 +56,7 @@ namespace WindLDR.DialogManager
                 }
                 else //"W" -- based on data type
                 {
-                    WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(cmbDataType, true, new Globals.Enums.EnumDataTypes[] { Globals.Enums.EnumDataTypes.WORD, Globals.Enums.EnumDataTypes.INTEGER });
+                    WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(cmbDataType, true, new Globals.Enums.EnumDataTypes[] { Globals.Enums.EnumDataTypes.Word, Globals.Enums.EnumDataTypes.Integer });
                     // Index 1 is INTEGER in the WORD/INTEGER list, so switching to "W" starts with
                     // INTEGER selected.
                     cmbDataType.SelectedIndex = 1;

@@ -977,7 +977,7 @@ namespace WindLDR.DialogManager
             {
                 cmbCompatibleMode.Items.Add(XMLResourceManager.Default.GetMLString("FC5A_COMPATIBLE_MODE"));
             }
-            if (listSupportedModeList.Contains(EnumSupportedModesForPWM.Fc4ACompatibleMode))
+            if (listSupportedModeList.Contains(EnumSupportedModesForPWM.FC4ACompatibleMode))
             {
                 cmbCompatibleMode.Items.Add(XMLResourceManager.Default.GetMLString("FC4A_COMPATIBLE_MODE"));
             }

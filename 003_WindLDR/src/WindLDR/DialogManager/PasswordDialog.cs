@@ -291,7 +291,7 @@ namespace WindLDR.DialogManager
 
 		private void btnHelp_Click(object sender, EventArgs e)
 		{
-			GlobalFunctions.ShowHelp(this, HelpFileType.Windldr, (long)HELPID.IDH_X_DLG_PASSWORD);
+			GlobalFunctions.ShowHelp(this, HelpFileType.WindLDR, (long)HELPID.IDH_X_DLG_PASSWORD);
 		}
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -1334,7 +1334,7 @@ namespace WindLDR.DialogManager
                     // Repaints the dialog before the blocking communication below.
                     Refresh();
 
-                    if (connection != null && (connection.IsPortOpen && connection.GetConnectionStatus == ConnectionStatus.CONNECTED))
+                    if (connection != null && (connection.IsPortOpen && connection.GetConnectionStatus == ConnectionStatus.Connected))
                     {
                         if (!connection.Open(true))
                         {

@@ -133,13 +133,13 @@ namespace WindLDR.DialogManager
             else if (((GlobalFunctions.PLCType == EnumPLCTypes.FC6A) ||
                       (GlobalFunctions.PLCType == EnumPLCTypes.FC6B)) &&
                      nInternalRelayStart == 0 &&
-                     nInternalRelayEnd >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.INTERNAL_RELAY))
+                     nInternalRelayEnd >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
             else if (!(GlobalFunctions.PLCType == EnumPLCTypes.FC6A || GlobalFunctions.PLCType == EnumPLCTypes.FC6B) &&
                      (nInternalRelayStart == 0) &&
-                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.INTERNAL_RELAY)))
+                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay)))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
@@ -173,7 +173,7 @@ namespace WindLDR.DialogManager
                 rBtnShiftRegisterClear.Checked = true;
             }
             else if ((nInternalRelayStart == 0) &&
-                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.SHIFT_REGISTER)))
+                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister)))
             {
                 rBtnShiftRegisterKeep.Checked = true;
             }
@@ -203,7 +203,7 @@ namespace WindLDR.DialogManager
                 rBtnCounterKeep.Checked = true;
             }
             else if ((nInternalRelayStart == 0) &&
-                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.COUNTER)))
+                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter)))
             {
                 rBtnCounterClear.Checked = true;
             }
@@ -234,7 +234,7 @@ namespace WindLDR.DialogManager
                 rBtnDataRegisterKeep.Checked = true;
             }
             else if ((nDataRegStart == 0) &&
-                     (nDataRegEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DATA_REGISTER)))
+                     (nDataRegEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister)))
             {
                 rBtnDataRegisterClear.Checked = true;
             }

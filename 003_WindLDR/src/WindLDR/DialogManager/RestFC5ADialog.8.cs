@@ -774,7 +774,7 @@ namespace WindLDR.DialogManager
                 EmailTextEncodingType emailTextEncodingType = EmailTextEncodingType.PLAIN;
                 if (cmbEncodingType.SelectedItem.ToString() == xmlResourceManager.GetMLString("EMAIL_ENCODING_BASE64"))
                 {
-                    emailTextEncodingType = EmailTextEncodingType.BASE64;
+                    emailTextEncodingType = EmailTextEncodingType.Base64;
                 }
                 ((FAS_FC5A_Book)objFAS).EmailTextEncoding = emailTextEncodingType;
 
@@ -790,7 +790,7 @@ namespace WindLDR.DialogManager
                 EnumEmailSeperator seperator = EnumEmailSeperator.TAB;
                 if (cmbDecimalSymbol.SelectedItem.ToString() == xmlResourceManager.GetMLString("DECIMAL_SYMBOL_COMMA"))
                 {
-                    seperator = EnumEmailSeperator.COMMA;
+                    seperator = EnumEmailSeperator.Comma;
                 }
                 ((FAS_FC5A_Book)objFAS).Seperator = seperator;
 

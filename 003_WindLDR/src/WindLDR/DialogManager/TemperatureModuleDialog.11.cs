@@ -334,7 +334,7 @@ namespace WindLDR.DialogManager
            
             // The connection is opened only when the port exists and is currently disconnected. An
             // already connected link is reused as it is.
-            if ((connection != null) && (connection.IsPortOpen == true) && (connection.GetConnectionStatus == ConnectionStatus.Disconnected))
+            if ((connection != null) && (connection.IsPortOpen == true) && (connection.GetConnectionStatus == ConnectionStatus.DisConnected))
             {
                 if (!connection.Open(true))
                 {

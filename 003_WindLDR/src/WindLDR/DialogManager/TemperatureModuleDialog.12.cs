@@ -497,7 +497,7 @@ namespace WindLDR.DialogManager
         private void btnDownload_Click(object sender, EventArgs e)
         {
             // Transfers are refused when Ethernet maintenance communication runs over Modbus TCP.
-            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET
+            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet
                 && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("TEMP_MODULE_ERROR_MESSAGE_FOR_COMMUNICATION_0"),
@@ -513,7 +513,7 @@ namespace WindLDR.DialogManager
         }
         private void btnUpload_Click(object sender, EventArgs e)
         {
-            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET
+            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet
                 && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("TEMP_MODULE_ERROR_MESSAGE_FOR_COMMUNICATION_0"),

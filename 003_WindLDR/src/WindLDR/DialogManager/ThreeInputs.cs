@@ -448,7 +448,7 @@ namespace WindLDR.DialogManager
                          break;
 
                     case "XOR":
-                         DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.WORD);
+                         DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.Word);
                          break;
                }
 
@@ -654,7 +654,7 @@ namespace WindLDR.DialogManager
                          // combo selection.
                          case 1193: //SUM
                               if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A)
-                                   eDataType = EnumDataTypes.WORD;
+                                   eDataType = EnumDataTypes.Word;
                               else
                                    eDataType = DataTypeHelperFunctions.GetDataType(m_cmbDataType);
                               break;
@@ -688,7 +688,7 @@ namespace WindLDR.DialogManager
                     //Read32 instruction as source 1,is treated as word.
                     EnumDataTypes eDataTypeSource1P = eDataType;
                     if ((int)cursorID == 1175) //1175:Read32                   
-                         eDataTypeSource1P = EnumDataTypes.WORD;
+                         eDataTypeSource1P = EnumDataTypes.Word;
                     // Constants are formatted before the allocation boxes are read into the
                     // operands, so any change made to those boxes is what gets validated.
                     HelperFunctions.FormatConstantValue(source1IsSymbol, txtSource1TagName, txtSource1AllocationNo, eDataTypeSource1P);

@@ -770,7 +770,7 @@ namespace WindLDR.DialogManager
 			case 1017:
 			case 1018:
 			case 1019:
-				text = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.BIT);
+				text = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Bit);
 				break;
 			case 1282:
 			case 1283:
@@ -790,7 +790,7 @@ namespace WindLDR.DialogManager
 			}
 			else
 			{
-				DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.BIT);
+				DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.Bit);
 				DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.TIMER);
 			}
 			m_cmbDataType.SelectedItem = text;
@@ -1056,7 +1056,7 @@ namespace WindLDR.DialogManager
 			TextBox textBox = sender as TextBox;
 			// Applies to the source box only: a bare constant gets the operand prefix matching the
 			// instruction family.
-			if (textBox.Name == txtSourceTagName.Name && !textBox.Text.Equals(string.Empty) && EnumOperandTypes.CONSTANT == GlobalFunctions.GetOperandType(textBox.Text))
+			if (textBox.Name == txtSourceTagName.Name && !textBox.Text.Equals(string.Empty) && EnumOperandTypes.Constant == GlobalFunctions.GetOperandType(textBox.Text))
 			{
 				int num = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
 				switch (num)

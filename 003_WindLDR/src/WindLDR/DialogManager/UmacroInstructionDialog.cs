@@ -607,7 +607,7 @@ namespace WindLDR.DialogManager
                 tagName = ((DataGridView)umacroGridView)[COLUMNS_DEVICE_TAGNAME, i].Value.ToString();
                 // An entry passes when it is a constant, a raw device address, or a tag found in
                 // the symbol table.
-                if (GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.CONSTANT
+                if (GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.Constant
                     && ! GlobalFunctions.IsValidAllocationNumber(tagName)
                     && symbols.Find(tagName) == null)
                 {
@@ -615,7 +615,7 @@ namespace WindLDR.DialogManager
                     message = string.Format(message, tagName);
                     break;
                 }
-                if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.CONSTANT)
+                if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.Constant)
                 {
                     tagName = HelperFunctions.SetTextBoxValue(tagName.Trim());
                 }
@@ -626,8 +626,8 @@ namespace WindLDR.DialogManager
                 string allocNo = ((DataGridView)umacroGridView)[COLUMNS_ALOC_NO, i].Value.ToString();
                 EnumOperandTypes enumArgDeviceType = GlobalFunctions.GetUserDefinedMacrArgumentEnumOperandTypes(this.argumentDeviceType[i]);
                 EnumOperandTypes enumEditDevceType = GlobalFunctions.GetOperandType(allocNo);
-                if ( enumEditDevceType == EnumOperandTypes.TIMER
-                    || enumEditDevceType == EnumOperandTypes.COUNTER)
+                if ( enumEditDevceType == EnumOperandTypes.Timer
+                    || enumEditDevceType == EnumOperandTypes.Counter)
                 {
                     enumEditDevceType = GlobalFunctions.GetTimerCounterType(allocNo);
                 }
@@ -690,7 +690,7 @@ namespace WindLDR.DialogManager
                 operandAddress = ((DataGridView)umacroGridView)[COLUMNS_ALOC_NO, i].Value.ToString();
                 operandComment = ((DataGridView)umacroGridView)[COLUMNS_COMMENT, i].Value.ToString();
 
-                if (GlobalFunctions.GetOperandType(operandTag) == EnumOperandTypes.CONSTANT)
+                if (GlobalFunctions.GetOperandType(operandTag) == EnumOperandTypes.Constant)
                 {
                     // A data type left at -1 means the argument's type does not take a constant,
                     // and no formatting is applied.
@@ -1350,7 +1350,7 @@ namespace WindLDR.DialogManager
                     // Constants are trimmed and reformatted before being written back to the cell.
                     tagName = HelperFunctions.ProcessTagName(tagManager.GetSymbolTable(this.symbolTableID), tagName);
 
-                    if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.CONSTANT)
+                    if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.Constant)
                     {
                         tagName = HelperFunctions.SetTextBoxValue(tagName.Trim());
                     }

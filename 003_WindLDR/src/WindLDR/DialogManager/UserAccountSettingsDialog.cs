@@ -319,7 +319,7 @@ namespace WindLDR.DialogManager
         private void UserAccountSettingsDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             int topicID = 903; // User Account Settings
-            Globals.Enums.HelpFileType helpFileType = Globals.Enums.HelpFileType.WINDLDR;
+            Globals.Enums.HelpFileType helpFileType = Globals.Enums.HelpFileType.WindLDR;
             GlobalFunctions.ShowHelp(this, helpFileType, topicID);
         }
 

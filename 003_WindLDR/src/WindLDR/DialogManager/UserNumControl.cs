@@ -115,7 +115,7 @@ namespace WindLDR.DialogManager
                         }
                         break;
 
-                    case EnumOperandTypes.ASI_InternalRelay:
+                    case EnumOperandTypes.AsiInternalRelay:
                         length = tagRangeList.AsiInternalRelay.Length;
 
                         for (int i = 0; i < length; i++)
@@ -211,7 +211,7 @@ namespace WindLDR.DialogManager
                         }
                         break;
 
-                    case EnumOperandTypes.ASI_DataRegister:
+                    case EnumOperandTypes.AsiDataRegister:
                         length = tagRangeList.AsiDataRegister.Length;
 
                         for (int i = 0; i < length; i++)

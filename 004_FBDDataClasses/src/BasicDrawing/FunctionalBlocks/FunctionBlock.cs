@@ -733,7 +733,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             switch (this.FunctionBlockType)
             {
                 case FBType.OutputRelay:
-                case FBType.AnalogInput:
+                case FBType.ANALOGINPUT:
                 case FBType.InitialInputOn1013:
                     result = new CompareResultRow(GetDeviceAddress(),
                     this.displayString.ToString(),
@@ -790,7 +790,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 GetParameterDataForProgramComparison(uplodedBlock, result, false, currentCircuit, uploadedCircuit);
             }
-            else if (FunctionBlockType != FBType.SetEnhancedCounter && FunctionBlockType != FBType.HourMeter
+            else if (FunctionBlockType != FBType.SetEnhancedCounter && FunctionBlockType != FBType.HOURMETER
                 && FunctionBlockType != FBType.DelayTimerTBLastInput && FunctionBlockType != FBType.DelayTimerTBFirstOutput
                 && FunctionBlockType != FBType.DelayTimerTB && FunctionBlockType != FBType.SetContinuousAlarm)
             {
@@ -912,7 +912,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // they appear below them.
             switch (this.FunctionBlockType)
             {
-                case FBType.HourMeter:
+                case FBType.HOURMETER:
                 case FBType.DelayTimerTB:
                 case FBType.SetContinuousAlarm:
                 case FBType.DelayTimerTBFirstOutput:
@@ -1113,7 +1113,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         row = GetCompareResultRowDataDLOGAndTrace(parentRow, row, secondryOperandCompareColumnsNames, operandCompareColumnsNames, anotherSecondryOperandCompareColumnsNames, anotherOperandCompareColumnsNames);
                         break;
                     }
-                case FBType.AnalogInput:
+                case FBType.ANALOGINPUT:
                 case FBType.DiffCheckDate1CTic:
                 case FBType.ResetIfBothOn:
                 case FBType.LeadingEdge:
@@ -1208,7 +1208,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     // Only the last row built in this branch is attached to parentRow.
                     parentRow.AddChildNode(row);
                     break;
-                case FBType.HourMeter:
+                case FBType.HOURMETER:
                     string yes = XMLResourceManager.Default.GetMLString("YES_1");
                     string no = XMLResourceManager.Default.GetMLString("NO_4");
                     row = new CompareResultRow(XMLResourceManager.Default.GetMLString("KEEP_OUTPUT_0").ToString(), isCircuitNull == true ? ((HourMeterCounter)this).KeepSettings ? yes : no : "", isPLCNull == true ? ((HourMeterCounter)uplodedBlock).KeepSettings ? yes : no : "");
@@ -3657,7 +3657,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 {
                     if (connector.ConnectedWireList.Count > 0)
                     {
-                        if (!(incorrectInDataTYpe) && (this.ConnectedFunctionBlockAtInputConnector(connector, circuitDiagram).FunctionBlockType == FBType.AnalogInput))
+                        if (!(incorrectInDataTYpe) && (this.ConnectedFunctionBlockAtInputConnector(connector, circuitDiagram).FunctionBlockType == FBType.ANALOGINPUT))
                         {
                             incorrectInDataTYpe = (this.ConnectedFunctionBlockAtInputConnector(connector, circuitDiagram).DataType != this.DataType);
 
@@ -3700,7 +3700,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private bool ValidateAnalogInputFbForDataType(ICircuitDiagram circuitDiagram)
         {
             bool result = true;
-            if (this.fbType == FBType.AnalogInput)
+            if (this.fbType == FBType.ANALOGINPUT)
             {
                 WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A fasSettings;
                 fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
@@ -3845,7 +3845,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// <returns></returns>
         public virtual bool ValidateFBParameters(ICircuitDiagram circuitDiagram)
         {
-            if (FBType.InitialInputOn != this.FunctionBlockType && FBType.InitialInputOn1013 != this.FunctionBlockType && FBType.OutputRelay != this.FunctionBlockType && FBType.AnalogInput != this.FunctionBlockType
+            if (FBType.InitialInputOn != this.FunctionBlockType && FBType.InitialInputOn1013 != this.FunctionBlockType && FBType.OutputRelay != this.FunctionBlockType && FBType.ANALOGINPUT != this.FunctionBlockType
                 && FBType.IL != this.FunctionBlockType && FBType.IL1F != this.FunctionBlockType)
             {
                 IsValidParameterInSimulation = ValidateFBConnectorsIfNotConnected();
@@ -4411,7 +4411,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             switch (type)
             {
                 case FBType.InitialInputOn:
-                case FBType.AnalogInput:
+                case FBType.ANALOGINPUT:
                 case FBType.IL:
                 case FBType.IL1F:
                     result = true;

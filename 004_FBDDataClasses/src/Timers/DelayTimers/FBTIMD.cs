@@ -47,7 +47,7 @@ namespace FBDDataClasses.Timers.DelayTimers
             }
             byteDataForAllocNumber = new byte[2];
 
-            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.CONSTANT)
+            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.Constant)
             {
                 resourceData.TryGetValue(OperandStructure.AllocationNumber, out dictAddionalInfo);
                 dictAddionalInfo.TryGetValue(index, out byteDataForAllocNumber);

@@ -46,7 +46,7 @@ namespace FBDDataClasses.Timers.DelayTimers
             }
             byteDataForAllocNumber = new byte[2];
 
-            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.CONSTANT)
+            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.Constant)
             {
                 resourceData.TryGetValue(OperandStructure.AllocationNumber, out dictAddionalInfo);
                 dictAddionalInfo.TryGetValue(index, out byteDataForAllocNumber);

@@ -47,7 +47,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 resourceData = parameters[0] as Dictionary<String, Dictionary<int, byte[]>>;
             }
             byteDataForAllocNumber = new byte[2];
-            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.CONSTANT)
+            if (GlobalFunctions.GetOperandType(this.GetOperandStruct(index).AllocationNumber) == EnumOperandTypes.Constant)
             {
                 resourceData.TryGetValue(OperandStructure.AllocationNumber, out dictAddionalInfo);
                 dictAddionalInfo.TryGetValue(index, out byteDataForAllocNumber);

@@ -715,7 +715,7 @@ namespace FenmeVo.LadderCompiler
                         var operand = mnemonicList.GetMnemonic
                             (num3 + num + 2).Operand;
                         if (GlobalFunctions.GetOperandType(operand) ==
-                            EnumOperandTypes.Data_register)
+                            EnumOperandTypes.DataRegister)
                         {
                             var allocationNumberValue =
                                 GlobalFunctions.GetAllocationNumberValue(operand);
@@ -863,7 +863,7 @@ namespace FenmeVo.LadderCompiler
                         var operand = mnemonicList.GetMnemonic(num3 + num)
                             .Operand;
                         if (GlobalFunctions.GetOperandType(operand) ==
-                            EnumOperandTypes.Data_register)
+                            EnumOperandTypes.DataRegister)
                         {
                             var allocationNumberValue =
                                 GlobalFunctions.GetAllocationNumberValue(operand);

@@ -59,20 +59,20 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
             switch (type)
             {
 
-                case FBD.CommonEnumerations.FBType.And:
-                case FBD.CommonEnumerations.FBType.Nand:
-                case FBD.CommonEnumerations.FBType.Or:
-                case FBD.CommonEnumerations.FBType.Nor:
+                case FBD.CommonEnumerations.FBType.AND:
+                case FBD.CommonEnumerations.FBType.NAND:
+                case FBD.CommonEnumerations.FBType.OR:
+                case FBD.CommonEnumerations.FBType.NOR:
 
                     // Lists only the types in the same family, so the user can switch only between
                     // interchangeable gates, for example AND and NOR.
-                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.And, FBD.CommonEnumerations.FBType.Nand, FBD.CommonEnumerations.FBType.Or
-                        , FBD.CommonEnumerations.FBType.Nor});
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.AND, FBD.CommonEnumerations.FBType.NAND, FBD.CommonEnumerations.FBType.OR
+                        , FBD.CommonEnumerations.FBType.NOR});
 
-                    propertyInfo.CombineValueForInstrutions.Add("AND", (int)FBD.CommonEnumerations.FBType.And);
-                    propertyInfo.CombineValueForInstrutions.Add("NAND", (int)FBD.CommonEnumerations.FBType.Nand);
-                    propertyInfo.CombineValueForInstrutions.Add("OR", (int)FBD.CommonEnumerations.FBType.Or);
-                    propertyInfo.CombineValueForInstrutions.Add("NOR", (int)FBD.CommonEnumerations.FBType.Nor);
+                    propertyInfo.CombineValueForInstrutions.Add("AND", (int)FBD.CommonEnumerations.FBType.AND);
+                    propertyInfo.CombineValueForInstrutions.Add("NAND", (int)FBD.CommonEnumerations.FBType.NAND);
+                    propertyInfo.CombineValueForInstrutions.Add("OR", (int)FBD.CommonEnumerations.FBType.OR);
+                    propertyInfo.CombineValueForInstrutions.Add("NOR", (int)FBD.CommonEnumerations.FBType.NOR);
 
                     break;
                 case FBD.CommonEnumerations.FBType.XOR:
@@ -83,8 +83,8 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
                     propertyInfo.CombineValueForInstrutions.Add("XNOR", (int)FBD.CommonEnumerations.FBType.XNOR);
 
                     break;
-                case FBD.CommonEnumerations.FBType.Not:
-                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.Not });
+                case FBD.CommonEnumerations.FBType.NOT:
+                    SetDropDownFunctionBlockItems(new FBD.CommonEnumerations.FBType[] { FBD.CommonEnumerations.FBType.NOT });
                     break;
                 case FBD.CommonEnumerations.FBType.SOTU:
                 case FBD.CommonEnumerations.FBType.SOTD:
@@ -114,7 +114,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
 
             // NOT and SOTU/SOTD have a single input and return early. NOT gets no inversion
             // option, while SOTU/SOTD do.
-            if (((IFBEntity)FunctionBlock).FunctionBlockType == FBD.CommonEnumerations.FBType.Not)
+            if (((IFBEntity)FunctionBlock).FunctionBlockType == FBD.CommonEnumerations.FBType.NOT)
             {
                 CreateInputSettingsForNOT();
                 return;

@@ -243,7 +243,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         localOperand = this.functionBlock.GetOperandStruct(inputCount).AllocationNumber;
                     // An empty address is treated as UNDEFINED without asking GetOperandType.
                     EnumOperandTypes inputType = localOperand == string.Empty ?
-                        EnumOperandTypes.UNDEFINED : GlobalFunctions.GetOperandType(localOperand);
+                        EnumOperandTypes.Undefined : GlobalFunctions.GetOperandType(localOperand);
                     this.CreateTextBoxControlAndSetPropertyValue(controlName, localOperand, controlList);
 
                     string sysID = symbolTable.GetTagName(localOperand);
@@ -264,7 +264,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
                     // The comment is locked when there is no usable address, because a comment is
                     // recorded against an address in the symbol table.
-                    if (localOperand == string.Empty || inputType == EnumOperandTypes.UNDEFINED)
+                    if (localOperand == string.Empty || inputType == EnumOperandTypes.Undefined)
                     {
                         SetPropertiesReadOnly(true, controlName);
                     }
@@ -363,7 +363,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         EnumOperandTypes otype = GlobalFunctions.GetOperandType(allocationNumber);
                         // The execution input rejects constants even when the general validation
                         // passes.
-                        if (this.UpdatedAndValidatedInputOutput(e) && otype != EnumOperandTypes.CONSTANT)
+                        if (this.UpdatedAndValidatedInputOutput(e) && otype != EnumOperandTypes.Constant)
                         {
                             this.mapPropertyValue[e.Property.Name] = allocationNumber;
                             result = true;
@@ -395,7 +395,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         {
 
 
-                            if (type == EnumOperandTypes.CONSTANT ||
+                            if (type == EnumOperandTypes.Constant ||
                                 type == (EnumOperandTypes.COIL) ||
                                     type == (EnumOperandTypes.REGISTER) ||
                                     type == (EnumOperandTypes.DISCRETE) ||
@@ -410,7 +410,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                 FBType blkType = 0;
                                 switch (type)
                                 {
-                                    case EnumOperandTypes.CONSTANT:
+                                    case EnumOperandTypes.Constant:
                                         blkType = FBType.CO;
                                         break;
                                     case EnumOperandTypes.COIL:
@@ -458,7 +458,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     {
                         this.functionBlock.SetOperandStructValue(index, allocationNumber);
                         string sysID = allocationNumber;
-                        int inputType = allocationNumber == string.Empty ? (int)EnumOperandTypes.UNDEFINED :
+                        int inputType = allocationNumber == string.Empty ? (int)EnumOperandTypes.Undefined :
                             (int)GlobalFunctions.GetOperandType(allocationNumber);
                         string Tagname = GetAllocationNumber(allocationNumber);
                         string dav = Tagname == string.Empty ? sysID : Tagname;
@@ -474,7 +474,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
                         // An empty or unrecognised address locks the comment field, the same rule
                         // that SetPropertyDefValuesAndControls applies.
-                        if (inputType == (int)EnumOperandTypes.UNDEFINED)
+                        if (inputType == (int)EnumOperandTypes.Undefined)
                         {
                             SetPropertiesReadOnly(true, str);
                         }
@@ -559,19 +559,19 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             //This is for all local operands
             EnumOperandTypes selfOperandType = GlobalFunctions.GetOperandType(functionBlock.GetOperandStruct(blockPropertyIndex).AllocationNumber);
             // An input that currently holds a constant always accepts the change.
-            if (selfOperandType == EnumOperandTypes.CONSTANT)
+            if (selfOperandType == EnumOperandTypes.Constant)
             {
                 return true;
             }
             
             //This handles for places where an existing operand is being changed to a new operand.
             EnumOperandTypes globalOperandType = GlobalFunctions.GetOperandType(((object)e.Value).ToString());
-            if (globalOperandType == EnumOperandTypes.UNDEFINED)
+            if (globalOperandType == EnumOperandTypes.Undefined)
             {
                 return false;
             }
             // A constant source is allowed only for Word data.
-            if ((globalOperandType == EnumOperandTypes.CONSTANT) && this.functionBlock.DataType != EnumDataTypes.WORD)
+            if ((globalOperandType == EnumOperandTypes.Constant) && this.functionBlock.DataType != EnumDataTypes.Word)
             {
                 return false;
             }
@@ -624,7 +624,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     break;
                 // Text that is not a known operand type is judged as a numeric constant range for
                 // the data type. This returns early with no error message.
-                case EnumOperandTypes.UNDEFINED:
+                case EnumOperandTypes.Undefined:
                     if (GlobalFunctions.IsValidConstantRange(allocationNumber, functionBlock.DataType))
                     {
                         return true;
@@ -634,7 +634,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         return false;
                     }
 
-                case EnumOperandTypes.CONSTANT:
+                case EnumOperandTypes.Constant:
                     if (UpdatedAndValidatedInputOutput(e))
                     {
                         // Comply to the configuration Managers Incomplete status.
@@ -643,11 +643,11 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             // NONE counts as valid so a block whose configuration is not yet
                             // complete can still be edited.
                             case EnumDataTypes.NONE:
-                            case EnumDataTypes.WORD:
+                            case EnumDataTypes.Word:
                                 // Always Valid.
                                 returnVAl = true;
                                 break;
-                            case EnumDataTypes.BIT:
+                            case EnumDataTypes.Bit:
                             case EnumDataTypes.T_OR_C:
                                 // This flag stops the generic error below from showing after error
                                 // 23 has already been shown.

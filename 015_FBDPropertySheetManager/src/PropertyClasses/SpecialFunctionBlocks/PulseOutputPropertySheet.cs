@@ -409,7 +409,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 if (rowIndex == 0)
                 {
                     EnumOperandTypes operandType = allocationNumber.GetOperandType();
-                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.CONSTANT)
+                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Constant)
                     {
                         this.mapPropertyValue[e.Property.Name] = allocationNumber;
                         result = true;

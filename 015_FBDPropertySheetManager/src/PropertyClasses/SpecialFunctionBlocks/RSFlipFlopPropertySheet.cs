@@ -211,7 +211,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     EnumOperandTypes operandType = allocationNumber.GetOperandType();
                     // Constants are rejected for the set and reset inputs. On failure nothing is
                     // written to the block and false is returned.
-                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.CONSTANT)
+                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Constant)
                     {
                         this.mapPropertyValue[e.Property.Name] = allocationNumber;
                         this.functionBlock.SetOperandStructValue(rowIndex, e.Value.ToString());

@@ -309,7 +309,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     // has no comment to edit.
                     if (!GlobalFunctions.GetOperandType(((FunctionBlock)fbScript).
                             GetOperandStruct(1).AllocationNumber)
-                            .Equals(EnumOperandTypes.CONSTANT) &&
+                            .Equals(EnumOperandTypes.Constant) &&
                             !string.IsNullOrEmpty(((FunctionBlock)fbScript).GetOperandStruct(1).AllocationNumber) &&
                         mapCols.Key == 2 && control.Name.Contains("Comment_"))
                     {

@@ -335,7 +335,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 EnumOperandTypes operand = GlobalFunctions.GetOperandType(e.Value.ToString());
                 // The input is rejected if either the update fails or the text is not a
                 // recognizable operand. In both cases the same wrong-input error is shown.
-                if (UpdatedAndValidatedInputOutput(e) == false || operand == EnumOperandTypes.INVALID)
+                if (UpdatedAndValidatedInputOutput(e) == false || operand == EnumOperandTypes.Invalid)
                 {
                     HelperFunctions.ShowError((int)ValidationErrorCode.ValidationErrorWrongInput, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;

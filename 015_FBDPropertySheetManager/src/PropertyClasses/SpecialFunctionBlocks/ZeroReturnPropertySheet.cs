@@ -517,7 +517,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
                     // The comment cell of the control register column (key 1) is made editable
                     // only when its operand is set and is not a constant.
-                    if (!GlobalFunctions.GetOperandType(functionBlock.GetOperandStruct(NumericConstants.ZERO).AllocationNumber.ToString()).Equals(EnumOperandTypes.CONSTANT)
+                    if (!GlobalFunctions.GetOperandType(functionBlock.GetOperandStruct(NumericConstants.ZERO).AllocationNumber.ToString()).Equals(EnumOperandTypes.Constant)
                         && !string.IsNullOrEmpty(functionBlock.GetOperandStruct(NumericConstants.ZERO).AllocationNumber.ToString()) && pair.Key == NumericConstants.ONE)
                     {
                         if (ctrl.Name.Contains("Comment_"))
@@ -537,7 +537,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
                     // The comment cell of the operation status column (key 2) is made editable
                     // only when its operand is set and is not a constant.
-                    if (!GlobalFunctions.GetOperandType(functionBlock.GetOperandStruct(NumericConstants.ONE).AllocationNumber.ToString()).Equals(EnumOperandTypes.CONSTANT)
+                    if (!GlobalFunctions.GetOperandType(functionBlock.GetOperandStruct(NumericConstants.ONE).AllocationNumber.ToString()).Equals(EnumOperandTypes.Constant)
                         && !string.IsNullOrEmpty(functionBlock.GetOperandStruct(NumericConstants.ONE).AllocationNumber.ToString()) && pair.Key == NumericConstants.TWO)
                     {
                         if (ctrl.Name.Contains("Comment_"))
@@ -625,7 +625,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 if (propertyIndex == NumericConstants.ZERO)
                 {
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
-                    if (UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.TIMER)
+                    if (UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Timer)
                     {
                         mapPropertyValue[e.Property.Name] = allocationNumber;
                         output = true;
@@ -679,8 +679,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     // Input_1 accepts input relays, relays or counters. Input_2 accepts input
                     // relays and relays only. Other indexes are not restricted here.
                     case NumericConstants.ONE:
-                        if (operandType == EnumOperandTypes.INPUT_RELAY || operandType == EnumOperandTypes.RELAY ||
-                                   operandType == EnumOperandTypes.COUNTER)
+                        if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.RELAY ||
+                                   operandType == EnumOperandTypes.Counter)
                         {
                             return true;
                         }
@@ -690,7 +690,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             return false;
                         }
                     case NumericConstants.TWO:
-                        if (operandType == EnumOperandTypes.INPUT_RELAY || operandType == EnumOperandTypes.RELAY)
+                        if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.RELAY)
                         {
                             return true;
                         }

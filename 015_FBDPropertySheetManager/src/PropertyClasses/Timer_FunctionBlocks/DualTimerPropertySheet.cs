@@ -328,7 +328,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                 EnumOperandTypes type = GlobalFunctions.GetOperandType(e.Value.ToString());
                 // Input is validated a second time here, so a failure shows the error dialog with
                 // the rejected value.
-                if (!UpdatedAndValidatedInputOutput(e) || type == EnumOperandTypes.INVALID)
+                if (!UpdatedAndValidatedInputOutput(e) || type == EnumOperandTypes.Invalid)
                 {
                     HelperFunctions.ShowError(1, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;
@@ -429,7 +429,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                             string operationModeString = string.Empty;
                             switch (operationMode)
                             {
-                                case OperationMode1.CONTINUOUS:
+                                case OperationMode1._Continuous:
                                     operationModeString = XMLResourceManager.Default.GetMLString("DUAL_TIMER_CONTINUOUS_01");
                                     break;
                                 case OperationMode1.ONE_SHOT:
@@ -450,7 +450,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                                 // requested.
                                 int integerValue = Convert.ToInt32(operationMode, CultureInfo.InvariantCulture);
                                 tim.OperationMode = integerValue;
-                                if (tim.OperationMode == (int)OperationMode1.CONTINUOUS)//Continuous
+                                if (tim.OperationMode == (int)OperationMode1._Continuous)//Continuous
                                 {
                                     DisableOutputDuration(true);
                                     CanRefresAllProerties = true;

@@ -430,7 +430,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
                                 case OperationModeEnumForRPULS.Pulse:
                                     reference = XMLResourceManager.Default.GetMLString("RPULS_PULSE");
                                     break;
-                                case OperationModeEnumForRPULS.Continuous:
+                                case OperationModeEnumForRPULS._Continuous:
                                     reference = XMLResourceManager.Default.GetMLString("RPULS_CONTINUOUS");
                                     break;
                                 default:

@@ -33,7 +33,7 @@ namespace CommunicationManager.TCE
             /// </summary>
             public static readonly string HG2G_V = NV4PLCTypeCodeHG2GV.ToString();
             public static readonly string HG5_4_3G_V = ((int)EnumPLCTypes.HG5_4_3G_V).ToString();
-            public static readonly string FT2A_TOUCH = ((int)EnumPLCTypes.FT2A_Touch).ToString();
+            public static readonly string FT2A_TOUCH = ((int)EnumPLCTypes.FT2A_TOUCH).ToString();
             public static readonly string FT1J = ((int)EnumPLCTypes.FT1J).ToString();
         }
         #endregion
@@ -776,9 +776,9 @@ namespace CommunicationManager.TCE
             bool isSupported;
             switch (plcType)
             {
-                case (int)EnumPLCTypes.FT2A_Touch:
+                case (int)EnumPLCTypes.FT2A_TOUCH:
                     plcName = "FT2A Touch";
-                    plcTypeEnum = EnumPLCTypes.FT2A_Touch;
+                    plcTypeEnum = EnumPLCTypes.FT2A_TOUCH;
                     // FT2A Touch support is read under the FT2J key.
                     isSupported = GlobalFunctions.WindLDRApplicationIni.ReadValue("SupportedPLCTypeForFT2J", plcName, false);
                     break;

@@ -386,8 +386,8 @@ namespace WindLDR.MonitorSimulationManager
                     startAddress = startAddressTemp;
                     endAddress = (uint)(startAddressTemp + numberOfBytes / 2 - 1);
 
-                    if (operand.OperandType == EnumOperandTypes.TIMER ||
-                        operand.OperandType == EnumOperandTypes.COUNTER)
+                    if (operand.OperandType == EnumOperandTypes.Timer ||
+                        operand.OperandType == EnumOperandTypes.Counter)
                     {
                         if (plc.IsOpenNet())
                         {

@@ -141,7 +141,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumEditorMode.monitor_offline:
                     m_MonitorSimulationHandler = new MonitorManager(protocol);
                     break;
-                case EnumEditorMode.simulation:
+                case EnumEditorMode.Simulation:
                     if (GlobalFunctions.IsFBDProgram())
                         m_MonitorSimulationHandler = new global::MonitorSimulationManager.Simulation.FBDSimulationManager(programEditor, programID);
                     else
@@ -170,7 +170,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumEditorMode.monitor_offline:
                     success = StartMonitoring();
                     break;
-                case EnumEditorMode.simulation:
+                case EnumEditorMode.Simulation:
                     // In simulation the program is downloaded first. If the download fails,
                     // nothing is started.
                     if (!DownloadProgram())
@@ -210,7 +210,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumEditorMode.monitor_offline:
                     StopMonitoring();
                     break;
-                case EnumEditorMode.simulation:
+                case EnumEditorMode.Simulation:
                     StopSimulation();
                     break;
                 default:
@@ -1086,7 +1086,7 @@ namespace WindLDR.MonitorSimulationManager
                 else if (isInTalviniaOctalFormat) //Change for wd000001 in simulation //<ACC_SIM_FIL> In WindLDR-MON case read data for word is stored as x at odd allocation boundary so for Acc-Sim it
                 {
                     //needs to be converted into x at even allocation boundary.
-                    if (m_EditorMode == EnumEditorMode.simulation)
+                    if (m_EditorMode == EnumEditorMode.Simulation)
                     {
                         bitOffset = (operandAllocNumber - allocationNumber) * 2;
                     }
@@ -1401,7 +1401,7 @@ namespace WindLDR.MonitorSimulationManager
             // Raises the process priority while monitoring runs. Both stop paths set it back to
             // Normal.
             Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.High;
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 // Only simulation has a separate execution thread. All modes get the read/write
                 // thread and the pulse thread.
@@ -2650,7 +2650,7 @@ namespace WindLDR.MonitorSimulationManager
                     case EnumPLCData.ALL_DATA_CLEAR:
                         m_MonitorSimulationHandler.ClearAllOperandData();
                         break;
-                    case EnumPLCData.CLEAR_ERROR:
+                    case EnumPLCData.ClearError:
                         m_MonitorSimulationHandler.ClearErrorData();
                         break;
                     case EnumPLCData.CLEAR_TC_HOLD_RESET:
@@ -2685,13 +2685,13 @@ namespace WindLDR.MonitorSimulationManager
                         m_MonitorSimulationHandler.WriteNWordOperand(new MonitorOperand("W0"), enumPLCData.PLCStatusDataToWrite);
                         break;
                     // RunM_0064_#001 >>
-                    case EnumPLCData.POWER_FAILURE:
+                    case EnumPLCData.PowerFailure:
                         if (m_MonitorSimulationHandler is MonitorSimulationManager.Simulation.SimulationManager)
                         {
                             ((ISimulationHandler)m_MonitorSimulationHandler).PowerFailure();
                         }
                         break;
-                    case EnumPLCData.POWER_ON:
+                    case EnumPLCData.PowerOn:
                         if (m_MonitorSimulationHandler is MonitorSimulationManager.Simulation.SimulationManager)
                         {
                             ((ISimulationHandler)m_MonitorSimulationHandler).PowerOn();
@@ -2874,7 +2874,7 @@ namespace WindLDR.MonitorSimulationManager
                         }
                     }
                     break;
-                case EnumMonitorDialogType.POINT_WRITE:
+                case EnumMonitorDialogType.PointWrite:
                     for (int i = 0; i < 10; i++)
                     {
                         if (!pointWriteDialogStatus[i])
@@ -2884,7 +2884,7 @@ namespace WindLDR.MonitorSimulationManager
                         }
                     }
                     break;
-                case EnumMonitorDialogType.BATCH_MONITOR:
+                case EnumMonitorDialogType.BatchMonitor:
                     for (int i = 0; i < 10; i++)
                     {
                         if (!batchMonitorDialogStatus[i])
@@ -2913,10 +2913,10 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumMonitorDialogType.SET_RESET:
                     directSetResetDialogStatus[index] = false;
                     break;
-                case EnumMonitorDialogType.POINT_WRITE:
+                case EnumMonitorDialogType.PointWrite:
                     pointWriteDialogStatus[index] = false;
                     break;
-                case EnumMonitorDialogType.BATCH_MONITOR:
+                case EnumMonitorDialogType.BatchMonitor:
                     batchMonitorDialogStatus[index] = false;
                     break;
             }
@@ -2971,7 +2971,7 @@ namespace WindLDR.MonitorSimulationManager
             List<Byte> arrByteOperandStatus = new List<Byte>();
             List<Byte> arrByteOperandSetting = new List<Byte>();
             List<Byte> arrByte = new List<Byte>();
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 if (!((MonitorSimulationManager.Simulation.SimulationManager)m_MonitorSimulationHandler).
                                                                     ReadNByteData(operandStatus, numberOfBytes, arrByte))
@@ -3126,7 +3126,7 @@ namespace WindLDR.MonitorSimulationManager
             }
             // The status bit (on) is written before the setting bit, so the point is already at
             // its value when forcing takes effect.
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 ((MonitorSimulationManager.Simulation.SimulationManager)
                             m_MonitorSimulationHandler).WriteOneBitOperand(opStat, true);
@@ -3167,7 +3167,7 @@ namespace WindLDR.MonitorSimulationManager
                 opStat = new MonitorOperand("u" + allocNumber);
                 opSet = new MonitorOperand("j" + allocNumber);
             }
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 ((MonitorSimulationManager.Simulation.SimulationManager)
                             m_MonitorSimulationHandler).WriteOneBitOperand(opStat, false);
@@ -3207,7 +3207,7 @@ namespace WindLDR.MonitorSimulationManager
                 opSet = new MonitorOperand("j" + allocNumber);
             }
             // A release only clears the setting bit. The status bit is left as it was.
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 ((MonitorSimulationManager.Simulation.SimulationManager)
                             m_MonitorSimulationHandler).WriteOneBitOperand(opSet, false);
@@ -3234,7 +3234,7 @@ namespace WindLDR.MonitorSimulationManager
 
         public void ForceAllRelease()
         {
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 ((MonitorSimulationManager.Simulation.SimulationManager)
                             m_MonitorSimulationHandler).ClearOperandData('G');
@@ -3252,7 +3252,7 @@ namespace WindLDR.MonitorSimulationManager
 
         public bool SuspendForce()
         {
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 return ((MonitorSimulationManager.Simulation.SimulationManager)m_MonitorSimulationHandler).SuspendForce();
             }
@@ -3264,7 +3264,7 @@ namespace WindLDR.MonitorSimulationManager
 
         public bool RestartForce()
         {
-            if (m_EditorMode == EnumEditorMode.simulation)
+            if (m_EditorMode == EnumEditorMode.Simulation)
             {
                 return ((MonitorSimulationManager.Simulation.SimulationManager)m_MonitorSimulationHandler).RestartForce();
             }

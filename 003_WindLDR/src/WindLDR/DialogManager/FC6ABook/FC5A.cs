@@ -66,7 +66,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 rBtnInternalRelayClear.Checked = true;
             }
             else if ((objFAS.InternalRelayFirstOperand == 0)
-                && (objFAS.InternalRelayLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.INTERNAL_RELAY, 0)))
+                && (objFAS.InternalRelayLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.InternalRelay, 0)))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
@@ -85,7 +85,7 @@ namespace WindLDR.DialogManager.FC6ABook
             {
                 rBtnInternalRelayClear1.Checked = true;
             }
-            else if (objFAS.InternalRelayFirstOperandM10000 == 10000 && objFAS.InternalRelayLastOperandM17497 == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.INTERNAL_RELAY, 10000))
+            else if (objFAS.InternalRelayFirstOperandM10000 == 10000 && objFAS.InternalRelayLastOperandM17497 == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.InternalRelay, 10000))
             {
                 rBtnInternalRelayKeep1.Checked = true;
             }
@@ -105,7 +105,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 rBtnShiftRegisterClear.Checked = true;
             }
             else if ((objFAS.ShiftRegisterFirstOperand == 0)
-                && (objFAS.ShiftRegisterLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.SHIFT_REGISTER, 0)))
+                && (objFAS.ShiftRegisterLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.ShiftRegister, 0)))
             {
                 rBtnShiftRegisterKeep.Checked = true;
             }
@@ -125,7 +125,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 rBtnCounterKeep.Checked = true;
             }
             else if ((objFAS.CounterFirstOperand == 0)
-                && (objFAS.CounterLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.COUNTER, 0)))
+                && (objFAS.CounterLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.Counter, 0)))
             {
                 rBtnCounterClear.Checked = true;
             }
@@ -145,7 +145,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 rBtnDataRegister1stKeep.Checked = true;
             }
             else if ((objFAS.DataRegisterFirstOperand == 0)
-                && (objFAS.DataRegisterLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DATA_REGISTER, 0)))
+                && (objFAS.DataRegisterLastOperand == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DataRegister, 0)))
             {
                 rBtnDataRegister1stClear.Checked = true;
             }
@@ -164,7 +164,7 @@ namespace WindLDR.DialogManager.FC6ABook
             {
                 rBtnDataRegister2ndKeep.Checked = true;
             }
-            else if (objFAS.DataRegisterFirstOperandD10000 == 10000 && objFAS.DataRegisterLastOperandD55999 == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DATA_REGISTER, 10000))
+            else if (objFAS.DataRegisterFirstOperandD10000 == 10000 && objFAS.DataRegisterLastOperandD55999 == utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DataRegister, 10000))
             {
                 rBtnDataRegister2ndClear.Checked = true;
             }
@@ -201,7 +201,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 if (rBtnInternalRelayKeep.Checked)
                 {
                     uiStartOperand = 0;
-                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.INTERNAL_RELAY, 0);
+                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.InternalRelay, 0);
                 }
                 else
                 {
@@ -241,7 +241,7 @@ namespace WindLDR.DialogManager.FC6ABook
                     // The upper relay block starts at M10000, so its whole-area range runs from
                     // 10000 to the last operand reported for that base, not from 0.
                     uiStartOperand = 10000;
-                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.INTERNAL_RELAY, 10000);
+                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.InternalRelay, 10000);
                 }
                 else
                 {
@@ -277,7 +277,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 if (rBtnShiftRegisterKeep.Checked)
                 {
                     uiStartOperand = 0;
-                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.SHIFT_REGISTER, 0);
+                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.ShiftRegister, 0);
                 }
                 else
                 {
@@ -316,7 +316,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 if (rBtnCounterClear.Checked)
                 {
                     uiStartOperand = 0;
-                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.COUNTER, 0);
+                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.Counter, 0);
                 }
                 else
                 {
@@ -352,7 +352,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 if (rBtnDataRegister1stClear.Checked)
                 {
                     uiStartOperand = 0;
-                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DATA_REGISTER, 0);
+                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DataRegister, 0);
                 }
                 else
                 {
@@ -388,7 +388,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 if (rBtnDataRegister2ndClear.Checked)
                 {
                     uiStartOperand = 10000;
-                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DATA_REGISTER, 10000);
+                    uiEndOperand = utility.GetLastOperandNumberForKeepClearEx(EnumOperandTypes.DataRegister, 10000);
                 }
                 else
                 {

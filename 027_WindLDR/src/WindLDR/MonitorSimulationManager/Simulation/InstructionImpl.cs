@@ -274,14 +274,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             switch(allocationNumber.GetBaseOperand().GetTimerCounterType())
             {
-                case EnumOperandTypes.timer_preset:
-                    return new MonitorOperand(EnumOperandTypes.timer.GetPrefix().ToLowerInvariant() + allocationNumber.Substring(2));
-                case EnumOperandTypes.counter_preset:
-                    return new MonitorOperand(EnumOperandTypes.counter.GetPrefix().ToLowerInvariant() + allocationNumber.Substring(2));
-                case EnumOperandTypes.timer_current:
-                    return new MonitorOperand(EnumOperandTypes.timer.GetPrefix().ToUpperInvariant() + allocationNumber.Substring(2));
-                case EnumOperandTypes.counter_current:
-                    return new MonitorOperand(EnumOperandTypes.counter.GetPrefix().ToUpperInvariant() + allocationNumber.Substring(2));
+                case EnumOperandTypes.TimerPreset:
+                    return new MonitorOperand(EnumOperandTypes.Timer.GetPrefix().ToLowerInvariant() + allocationNumber.Substring(2));
+                case EnumOperandTypes.CounterPreset:
+                    return new MonitorOperand(EnumOperandTypes.Counter.GetPrefix().ToLowerInvariant() + allocationNumber.Substring(2));
+                case EnumOperandTypes.TimerCurrent:
+                    return new MonitorOperand(EnumOperandTypes.Timer.GetPrefix().ToUpperInvariant() + allocationNumber.Substring(2));
+                case EnumOperandTypes.CounterCurrent:
+                    return new MonitorOperand(EnumOperandTypes.Counter.GetPrefix().ToUpperInvariant() + allocationNumber.Substring(2));
                 default:
                     return new MonitorOperand(allocationNumber);
             }
@@ -293,23 +293,23 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public float CheckFloatResult(SimPLC simPLC, float val)
         {
-            simPLC.WriteOneBitOperand(EnumOperandTypes.internal_relay, 8003, false);
+            simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, false);
 
             if (GlobalFunctions.IsDenormalized(val))
             {
-                simPLC.WriteOneBitOperand(EnumOperandTypes.internal_relay, 8003, true);
+                simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, true);
                 return val;
             }
 
             if (GlobalFunctions.IsInfinity(val))
             {
-                simPLC.WriteOneBitOperand(EnumOperandTypes.internal_relay, 8003, true);
+                simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, true);
                 return val;
             }
 
             if (GlobalFunctions.IsNan(val))
             {
-                simPLC.WriteOneBitOperand(EnumOperandTypes.internal_relay, 8003, true);
+                simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8003, true);
             }
 
             return val;
@@ -667,7 +667,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumOperandTypes operandType = AllocationStr.GetOperandType();
             if (EnumOperandTypes.int_data == operandType)
             {
-                if (functionBlock.GetDeviceAddress().GetOperandTypeFromAllocationNumber() == EnumOperandTypes.timer)
+                if (functionBlock.GetDeviceAddress().GetOperandTypeFromAllocationNumber() == EnumOperandTypes.Timer)
                 {
                     AllocationStr = "T" + timerCounterNumber.ToString();
                 }

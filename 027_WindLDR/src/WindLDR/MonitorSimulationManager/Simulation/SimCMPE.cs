@@ -47,9 +47,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					// greater, equal and less flags, but only for this comparison type.
 					if (PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsSpecialInternalRelayForCMPInstructions())
 					{
-						a_SimPLC.WriteBitOperand(Enums.EnumOperandTypes.INTERNAL_RELAY, 8150, (comparer.Compare(lhs, rhs) > 0));
-						a_SimPLC.WriteBitOperand(Enums.EnumOperandTypes.INTERNAL_RELAY, 8151, (comparer.Compare(lhs, rhs) == 0));
-						a_SimPLC.WriteBitOperand(Enums.EnumOperandTypes.INTERNAL_RELAY, 8152, (comparer.Compare(lhs, rhs) < 0));
+						a_SimPLC.WriteBitOperand(Enums.EnumOperandTypes.InternalRelay, 8150, (comparer.Compare(lhs, rhs) > 0));
+						a_SimPLC.WriteBitOperand(Enums.EnumOperandTypes.InternalRelay, 8151, (comparer.Compare(lhs, rhs) == 0));
+						a_SimPLC.WriteBitOperand(Enums.EnumOperandTypes.InternalRelay, 8152, (comparer.Compare(lhs, rhs) < 0));
                     }
 					blnChangeStation = (comparer.Compare(lhs, rhs) == 0);
 					break;

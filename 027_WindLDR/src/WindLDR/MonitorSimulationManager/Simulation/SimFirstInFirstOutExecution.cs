@@ -33,7 +33,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // is raised.
                 if ((info.OperandD1 == null) || (info.OperandD1.OperandType == EnumOperandTypes.SKIP))
                 {
-                    simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SPECIAL_INTERNAL_RELAY, 8004, true);
+                    simulatorPLC.WriteOneBitOperand(EnumOperandTypes.SpecialInternalRelay, 8004, true);
                     simulatorPLC.UserProgramExecutionEror(ScreenCommon.ERROR_CODE_FIFO_TABLE_NOT_DEFINED);
                     return;
                 }

@@ -32,7 +32,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand sourceOperand = m_Parameter.GetOperand(0);
             MonitorOperand destinationOperand = m_Parameter.GetOperand(1);
 
-            uint sourceValueSrc = Get32BitValue(sourceOperand, EnumDataTypes.FLOAT, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);
+            uint sourceValueSrc = Get32BitValue(sourceOperand, EnumDataTypes.Float, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);
 
             float srcOp = BitConverter.ToSingle(BitConverter.GetBytes(sourceValueSrc), 0);
 

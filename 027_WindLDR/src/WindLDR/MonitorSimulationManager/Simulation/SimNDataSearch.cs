@@ -80,7 +80,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             incrementWordOffset = 2;
                             break;
                         }
-                    case EnumDataTypes.FLOAT:
+                    case EnumDataTypes.Float:
                         {
                             sourceValueS1 = Get32BitValue(sourceOperand1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);
                             sourceValueS2 = Get32BitValue(sourceOperand2, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);

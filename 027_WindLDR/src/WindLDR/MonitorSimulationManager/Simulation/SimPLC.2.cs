@@ -554,7 +554,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // A power failure records the error and stops the PLC. On FT1A it also drops the run
             // LED and clears the execution and watchdog errors.
             m_GeneralError.SetPowerFailure();
-            m_ePLCState = EnumPLCState.STOP;
+            m_ePLCState = EnumPLCState.Stop;
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
             {
                 m_bRunLED = false;

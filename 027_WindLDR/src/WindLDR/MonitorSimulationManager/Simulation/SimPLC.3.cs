@@ -83,7 +83,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             firmwareVersion = Convert.ToUInt16("100", 16);
                             break;
                         case EnumPLCTypes.NONE_OR_UNDEFINED:
-                        case EnumPLCTypes.UNDEFINED:
+                        case EnumPLCTypes.Undefined:
                         case EnumPLCTypes.FPWEB2:
                         default:
                             firmwareVersion = 0;
@@ -641,7 +641,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     // The status bytes are ASCII: '1' means RUN and any other state gives '0'. The
                     // second byte reports whether timer or counter presets have changed.
-                    if (m_ePLCState == EnumPLCState.RUN)
+                    if (m_ePLCState == EnumPLCState.Run)
                     {
                         buf[0] = 0x31;
                     }

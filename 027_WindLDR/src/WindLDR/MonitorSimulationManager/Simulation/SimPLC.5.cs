@@ -125,14 +125,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             // below only reject negative counts, so a zero count
                                             // there yields an empty acknowledgement.
                                             if (numberOfBytes < 1 || numByteDataSizeMax < numberOfBytes) { sendData = SetOperandVailedError(revDevNo); }
-                                            else if (!mAddress.IsValidOperandRange(EnumDataTypes.BIT, numberOfBytes - 1, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
+                                            else if (!mAddress.IsValidOperandRange(EnumDataTypes.Bit, numberOfBytes - 1, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
                                             break;
                                         default:
                                             // (numberOfBytes - 1) / 2 is the last word offset
                                             // touched: 5 bytes cover words 0 to 2, so the range
                                             // check tests offset 2.
                                             if (numberOfBytes < 0 || numByteDataSizeMax < numberOfBytes) { sendData = SetOperandVailedError(revDevNo); }
-                                            else if (!mAddress.IsValidOperandRange(EnumDataTypes.WORD, (numberOfBytes - 1) / 2, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
+                                            else if (!mAddress.IsValidOperandRange(EnumDataTypes.Word, (numberOfBytes - 1) / 2, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
                                             break;
                                     }
 
@@ -260,7 +260,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     Array.Copy(GetZeroIndexedData(rcvBuff, 6 + this.operandSize), numBytes, 2);
                                     int numberOfBytes = GlobalFunctions.HexToInt(GlobalFunctions.ByteArrayToString(numBytes));
                                     if (numberOfBytes < 0 || numByteDataSizeMax < numberOfBytes) { sendData = SetOperandVailedError(revDevNo); }
-                                    else if (!DataReg.IsValidOperandRange(EnumDataTypes.WORD, (numberOfBytes - 1) / 2, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
+                                    else if (!DataReg.IsValidOperandRange(EnumDataTypes.Word, (numberOfBytes - 1) / 2, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
                                     else if (!GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && !m_IPLC.IsD10000Enabled() && DataReg.AllocationNumber >= 10000) { sendData = SetOperandVailedError(revDevNo); }
 
                                     if (sendData == null)
@@ -516,7 +516,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     }
                                     if (sendData == null)
                                     {
-                                        if (!mOperand.IsValidOperandRange(EnumDataTypes.WORD, numberOfValue - 1, EnumPLCTypes.FC6A_D20R4))
+                                        if (!mOperand.IsValidOperandRange(EnumDataTypes.Word, numberOfValue - 1, EnumPLCTypes.FC6A_D20R4))
                                         { sendData = SetOperandVailedError(revDevNo); }
                                         else
                                         {
@@ -983,25 +983,25 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch ((char)rcvBuff[5])
             {
                 case 'X':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INPUTRELAY);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InputRelay);
                     break;
                 case 'Y':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OUTPUTRELAY);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay);
                     break;
                 case 'M':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNALRELAY);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay);
                     break;
                 case 'R':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFTREGISTER);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister);
                     break;
                 case 'T':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMER);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer);
                     break;
                 case 't':
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMERCONTACT);
                     break;
                 case 'C':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTER);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.Counter);
                     break;
                 case 'c':
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTERCONTACT);
@@ -1029,10 +1029,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // 'Z' clears every listed relay and data area, including link relays on any model,
                 // but leaves timer and counter values and error data alone.
                 case 'Z':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INPUTRELAY);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OUTPUTRELAY);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.INTERNALRELAY);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.SHIFTREGISTER);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InputRelay);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister);
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMERCONTACT);
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTERCONTACT);
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA);

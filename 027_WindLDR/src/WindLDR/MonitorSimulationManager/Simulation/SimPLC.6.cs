@@ -859,7 +859,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             string errorMessage = null;
             // Any receive state left from the previous configuration is cleared first.
             ClearAllActiveRxd();
-            if (simSerialConnection.GetConnectionStatus == ConnectionStatus.Disconnected)
+            if (simSerialConnection.GetConnectionStatus == ConnectionStatus.DisConnected)
             {
                 simSerialConnection = new SimSerialConnection();
             }

@@ -53,7 +53,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// the memory stay in step.
         /// </summary>
         public void WriteNByteData(MonitorOperand a_MonitorOperand, int a_iDataSize, List<byte> a_lstData) {
-            if (Enums.EnumPLCState.RUN == m_ePLCState) {
+            if (Enums.EnumPLCState.Run == m_ePLCState) {
                 return;
             }
 
@@ -559,7 +559,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// in RUN.
         /// </summary>
         private bool ReadTimCntInfo(Enums.EnumOperandTypes operandType, int allocNum, ref bool isEnabled, ref bool isCountUp, ref ushort current, ref ushort preset, ref bool isConst, ref int instCode) {
-            if (Enums.EnumPLCState.RUN == GetSimulatorState()) {
+            if (Enums.EnumPLCState.Run == GetSimulatorState()) {
                 return false;
             }
             lock (syncObjectExecution) {
@@ -707,7 +707,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         private bool ReadScanTime(out ushort a_current, out ushort a_max) {
             a_current = 0;
             a_max = 0;
-            if (Enums.EnumPLCState.RUN == PLCState) {
+            if (Enums.EnumPLCState.Run == PLCState) {
 
                 return false;
             }
@@ -727,7 +727,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// Returns 48 in RUN or when the type lookup throws.
         /// </summary>
         private uint GetPlcTypeCode() {
-            if (Enums.EnumPLCState.RUN == PLCState) {
+            if (Enums.EnumPLCState.Run == PLCState) {
                 return 48u;
             }
             lock (syncObjectExecution) {
@@ -746,7 +746,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// returns false in RUN or when the conversion or clear throws.
         /// </summary>
         public bool ClearOperandData(char type) {
-            if (Enums.EnumPLCState.RUN == PLCState) {
+            if (Enums.EnumPLCState.Run == PLCState) {
                 return false;
             }
             lock (syncObjectExecution) {

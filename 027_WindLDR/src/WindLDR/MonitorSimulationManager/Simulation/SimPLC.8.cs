@@ -642,8 +642,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 switch (operandType)
                 {
                     case EnumOperandTypes.STARTER_OPERAND:
-                    case EnumOperandTypes.TIMER:
-                    case EnumOperandTypes.COUNTER:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         break;
                     default:
                         if (isBit)
@@ -932,7 +932,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             lock (syncObjectExecution)
             {
-                if (a_eOperandType == EnumOperandTypes.INDEX_REGISTER)
+                if (a_eOperandType == EnumOperandTypes.IndexRegister)
                 {
                     // Index register allocation numbers are multiplied by 2 before writing, so
                     // index register 3 starts at byte offset 6.
@@ -945,7 +945,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // Input image writes are mirrored into the link register at half the
                         // allocation number. For example, input 10 also writes link register 5.
                         m_DeviceMemory.WriteNByte(EnumOperandTypes.INPUT_IMAGE, a_iAllocationNumber, a_lstData);
-                        m_DeviceMemory.WriteNByte(EnumOperandTypes.LINK_REGISTER, (a_iAllocationNumber / 2), a_lstData);
+                        m_DeviceMemory.WriteNByte(EnumOperandTypes.LinkRegister, (a_iAllocationNumber / 2), a_lstData);
                     }
                     else
                     {
@@ -1086,15 +1086,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     returnOperandType = EnumOperandTypes.OUTPUT_IMAGE; // Output
                     break;
                 case SimPLC.InternalDataType.OneBitInternalRelay:
-                    returnOperandType = EnumOperandTypes.INTERNAL_RELAY; // Internal Relay
+                    returnOperandType = EnumOperandTypes.InternalRelay; // Internal Relay
                     break;
                 case SimPLC.InternalDataType.OneBitShiftRegister:
-                    returnOperandType = EnumOperandTypes.SHIFT_REGISTER; // Shift Register
+                    returnOperandType = EnumOperandTypes.ShiftRegister; // Shift Register
                     break;
 
                 // Bit type operands in HEX
                 case SimPLC.InternalDataType.OneBitInternalRelayHex:
-                    returnOperandType = EnumOperandTypes.INTERNAL_RELAY; // Internal Relay
+                    returnOperandType = EnumOperandTypes.InternalRelay; // Internal Relay
                     isHexadecimal = true;
                     break;
                 case SimPLC.InternalDataType.OneBitInputRelayHex:
@@ -1125,26 +1125,26 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         returnOperandType = EnumOperandTypes.OUTPUT_IMAGE; // Output
                         break;
                     case SimPLC.InternalDataType.InternalRelay:
-                        returnOperandType = EnumOperandTypes.INTERNAL_RELAY; // Internal Relay
+                        returnOperandType = EnumOperandTypes.InternalRelay; // Internal Relay
                         break;
                     case SimPLC.InternalDataType.ShiftRegister:
-                        returnOperandType = EnumOperandTypes.SHIFT_REGISTER;
+                        returnOperandType = EnumOperandTypes.ShiftRegister;
                         break;
 
                     //Hex operands: DataRegister, Relays
                     case SimPLC.InternalDataType.DataRegister:
-                        returnOperandType = EnumOperandTypes.DATA_REGISTER; // Data Register
+                        returnOperandType = EnumOperandTypes.DataRegister; // Data Register
                         break;
                     case SimPLC.InternalDataType.DataRegisterHex:
-                        returnOperandType = EnumOperandTypes.DATA_REGISTER; // Data Register
+                        returnOperandType = EnumOperandTypes.DataRegister; // Data Register
                         isHexadecimal = true;
                         break;
                     case SimPLC.InternalDataType.InternalRelayHex:
-                        returnOperandType = EnumOperandTypes.INTERNAL_RELAY;
+                        returnOperandType = EnumOperandTypes.InternalRelay;
                         isHexadecimal = true;
                         break;
                     case SimPLC.InternalDataType.DataRegisterFC6A:
-                        returnOperandType = EnumOperandTypes.DATA_REGISTER; // Data Register
+                        returnOperandType = EnumOperandTypes.DataRegister; // Data Register
                         isHexadecimal = true;
                         break;
                     case SimPLC.InternalDataType.InputRelayHex:
@@ -1169,7 +1169,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         returnOperandType = EnumOperandTypes.PRESET_COUNTER_VALUES; //Counter Preset value
                         break;
                     case SimPLC.InternalDataType.IndexRegister:
-                        returnOperandType = EnumOperandTypes.INDEX_REGISTER; // Index register
+                        returnOperandType = EnumOperandTypes.IndexRegister; // Index register
                         break;
                     default:
                         break;

@@ -349,12 +349,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         protected EnumDataTypes GetDataTypeFromMnemonic(string mnemonicCommand)
         {
-            EnumDataTypes dataType = EnumDataTypes.WORD;
+            EnumDataTypes dataType = EnumDataTypes.Word;
             // The checks run in the order W, I, D, L, F, and the first tag found wins. A mnemonic
             // with no tag is treated as WORD. GetDataTypeFromCharacter returns UNKNOWN for an
             // unmatched character instead.
             if (mnemonicCommand.IndexOf("(W)") >= 0)
-                dataType = EnumDataTypes.WORD;
+                dataType = EnumDataTypes.Word;
             else if (mnemonicCommand.IndexOf("(I)") >= 0)
                 dataType = EnumDataTypes.INT;
             else if (mnemonicCommand.IndexOf("(D)") >= 0)
@@ -362,7 +362,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             else if (mnemonicCommand.IndexOf("(L)") >= 0)
                 dataType = EnumDataTypes.DWORD;
             else if (mnemonicCommand.IndexOf("(F)") >= 0)
-                dataType = EnumDataTypes.FLOAT;
+                dataType = EnumDataTypes.Float;
             return dataType;
         }
 
@@ -372,7 +372,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (character)
             {
                 case 'W':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.WORD;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Word;
                     break;
                 case 'I':
                     enumDataType = WindLDR.Globals.Enums.EnumDataTypes.INT;
@@ -384,7 +384,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     enumDataType = WindLDR.Globals.Enums.EnumDataTypes.DWORD;
                     break;
                 case 'F':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.FLOAT;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Float;
                     break;
 
             }

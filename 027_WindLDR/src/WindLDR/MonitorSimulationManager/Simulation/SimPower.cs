@@ -32,9 +32,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand sourceOperand2 = m_Parameter.GetOperand(1);
             MonitorOperand destinationOperand = m_Parameter.GetOperand(2);
 
-            uint sourceValueSrc = Get32BitValue(sourceOperand1, EnumDataTypes.FLOAT, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);
+            uint sourceValueSrc = Get32BitValue(sourceOperand1, EnumDataTypes.Float, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);
 
-            uint sourceValueS = Get32BitValue(sourceOperand2, EnumDataTypes.FLOAT, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);
+            uint sourceValueS = Get32BitValue(sourceOperand2, EnumDataTypes.Float, simulatorPLC, EnumOperandTypes.DESTINATION_OPERAND);
 
             float srcOp1 = BitConverter.ToSingle(BitConverter.GetBytes(sourceValueSrc), 0);
             float srcOp2 = BitConverter.ToSingle(BitConverter.GetBytes(sourceValueS), 0);

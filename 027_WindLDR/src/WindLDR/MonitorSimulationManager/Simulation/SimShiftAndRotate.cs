@@ -44,7 +44,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 					// The relay's current state is loaded first because the rotate-with-carry
 					// cases shift it into the data.
-					bool blnStat = a_SimPLC.ReadOneBitOperand(Enums.EnumOperandTypes.INTERNAL_RELAY, 0x1F43);
+					bool blnStat = a_SimPLC.ReadOneBitOperand(Enums.EnumOperandTypes.InternalRelay, 0x1F43);
 
 					for (int i = 0; i < sample; i++)
 					{
@@ -89,7 +89,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 								break;
 						}
 					}
-					a_SimPLC.WriteOneBitOperand(Enums.EnumOperandTypes.INTERNAL_RELAY, 0x1F43, blnStat);
+					a_SimPLC.WriteOneBitOperand(Enums.EnumOperandTypes.InternalRelay, 0x1F43, blnStat);
 
 					// The result is written back to the source operand itself.
 					Set16BitValue(opOperand1, usData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
@@ -100,7 +100,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					// The 32-bit case also takes its count as BCD 16-bit, and the count loop has
 					// the same structure as the 16-bit case.
 					uint iSample = Get16BitValue(opOperand23, Enums.EnumDataTypes.BCD_BIN16, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
-					bool blnColumn32 = a_SimPLC.ReadOneBitOperand(Enums.EnumOperandTypes.INTERNAL_RELAY, 0x1F43);
+					bool blnColumn32 = a_SimPLC.ReadOneBitOperand(Enums.EnumOperandTypes.InternalRelay, 0x1F43);
 
 					for (uint i = 0; i < iSample; i++)
 					{
@@ -143,7 +143,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						}
 					}
 
-					a_SimPLC.WriteOneBitOperand(Enums.EnumOperandTypes.INTERNAL_RELAY, 0x1F43, blnColumn32);
+					a_SimPLC.WriteOneBitOperand(Enums.EnumOperandTypes.InternalRelay, 0x1F43, blnColumn32);
 					Set32BitValue(opOperand1, uiData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 					break;
 			}

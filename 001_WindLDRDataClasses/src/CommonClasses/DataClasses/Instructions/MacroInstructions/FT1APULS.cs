@@ -387,12 +387,12 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
                 settingList.Add(EnumSettingNameForPULSControlRegister.DPOT);
                 settingList.Add(EnumSettingNameForPULSControlRegister.DSEL);
                 settingList.Add(EnumSettingNameForPULSControlRegister.DHOM);
-                settingList.Add(EnumSettingNameForPULSControlRegister.OPERATION_MODE);
+                settingList.Add(EnumSettingNameForPULSControlRegister.OperationMode);
             }
             else if (mode == EnumSupportedModesForPULS.MODE_PULSE)
             {
                 settingList.Add(EnumSettingNameForPULSControlRegister.DMODE);
-                settingList.Add(EnumSettingNameForPULSControlRegister.OPERATION_MODE);
+                settingList.Add(EnumSettingNameForPULSControlRegister.OperationMode);
                 settingList.Add(EnumSettingNameForPULSControlRegister.DPL);
                 settingList.Add(EnumSettingNameForPULSControlRegister.DPG);
                 settingList.Add(EnumSettingNameForPULSControlRegister.DPOT);

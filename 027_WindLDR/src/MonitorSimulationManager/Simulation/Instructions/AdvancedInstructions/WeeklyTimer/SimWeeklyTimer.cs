@@ -138,7 +138,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 if (!m_Parameter.GetOperand(1).OperandString.Equals("-"))
                 {
                     bool blnCltStatus = GetOneBitValue(new MonitorOperand(operandS2.OperandString), simulatorPLC);               // This is used to get input coil status
-                    ushort OnOFFValue = Get16BitValue(new MonitorOperand(SOperand.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                    ushort OnOFFValue = Get16BitValue(new MonitorOperand(SOperand.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
                     // The first scan with both the initialize input and the rung input on latches
                     // IsInputSame. From then on the validation block below is skipped.
                     if (blnCltStatus && simulatorPLC.GetCalcRegister().Top() && !IsInputSame)
@@ -163,10 +163,10 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         string regType = StartOpeand.OperandString.Substring(0, 1);
                         int onTime = 0; //ON or OFF time
 
-                        Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
 
-                        int timeIndex1 = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 4), "D3");
-                        int timeIndex2 = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 5), "D5");
+                        int timeIndex1 = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 4), "D3");
+                        int timeIndex2 = WindLDR.Globals.Functions.GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 5), "D5");
 
                         // Joins the clock hour and minute as text to get an hhmm number comparable
                         // to ON_TIME/OFF_TIME. For example, hour 14 and minute 30 give 1430.
@@ -178,7 +178,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         for (int i = 0; i < NoOfOnOffTime; i++)
                         {
                             IsOnOffTimeIndex += 1;
-                            ushort dayValue = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            ushort dayValue = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
 
                             IsOnOffTimeIndex += 1;
                             string[] arrDayTime = m_Parameter.GetOperand(IsOnOffTimeIndex).OperandString.Split(':');
@@ -186,14 +186,14 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                             // Keeps the ON time register tag so that the operand value can be
                             // written back if the register holds an out-of-range time.
                             string regTagTemp = regTag;  // Register value of the edited  value. Using to set value when register value is greater then allowed.
-                            ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                             IsOnOffTimeIndex += 1;
 
                             IsOnOffTimeIndex += 1;
                             string[] arrOffTime = m_Parameter.GetOperand(IsOnOffTimeIndex).OperandString.Split(':');
                             regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
                             string regTagTemp2 = regTag;       // Register value of the edited  value. Using to set value when register value is greater then allowed.
-                            OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                             IsOnOffTimeIndex += 1;
 
                             regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
@@ -242,7 +242,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                                 SetOneBitValue(Condition, true, simulatorPLC);
                                 // lODValue keeps the word that holds the output bit after it is
                                 // set.
-                                lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                                lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
                             }
                         }
                     }
@@ -262,24 +262,24 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         for (int i = 0; i < NoOfOnOffTime; i++)
                         {
                             IsOnOffTimeIndex += 1;
-                            Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
 
                             IsOnOffTimeIndex += 1;
                             string[] arrDayTime = m_Parameter.GetOperand(IsOnOffTimeIndex).OperandString.Split(':');
                             regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
-                            ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                             IsOnOffTimeIndex += 1;
 
                             IsOnOffTimeIndex += 1;
                             string[] arrOffTime = m_Parameter.GetOperand(IsOnOffTimeIndex).OperandString.Split(':');
                             regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
-                            OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                             IsOnOffTimeIndex += 1;
                             regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
                         }
 
                         SetOneBitValue(Condition, false, simulatorPLC);
-                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
                         return;
                     }
                     else if (blnIsApplyPulseOutput)
@@ -297,7 +297,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                     if (!simulatorPLC.GetCalcRegister().Top())
                     {
                         SetOneBitValue(Condition, false, simulatorPLC);
-                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
                         return;
                     }
                 }
@@ -345,20 +345,20 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 for (int i = 0; i < NoOfOnOffTime; i++)
                 {
                     IsOnOffTimeIndex += 1;
-                    ushort dayValue = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                    ushort dayValue = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
 
                     IsOnOffTimeIndex += 1;
                     string[] arrDayTime = m_Parameter.GetOperand(IsOnOffTimeIndex).OperandString.Split(':');
                     regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
                     string regTag1 = regTag;
-                    ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                    ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                     IsOnOffTimeIndex += 1;
 
                     IsOnOffTimeIndex += 1;
                     string[] arrOffTime = m_Parameter.GetOperand(IsOnOffTimeIndex).OperandString.Split(':');
                     regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
                     string regTag2 = regTag;
-                    OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                    OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                     IsOnOffTimeIndex += 1;
 
                     regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
@@ -419,8 +419,8 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                     // register values and the output stays off.
                     if (isInitilizeInputSet)
                     {
-                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.DATAREGISTER);
-                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.DataRegister);
+                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.DataRegister);
                         SetOneBitValue(opeD1, false, simulatorPLC);
                     }
                 }
@@ -446,8 +446,8 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                     SetOneBitValue(opeD1, false, simulatorPLC);
                     if (isInitilizeInputSet)
                     {
-                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.DATAREGISTER);
-                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        Set16BitValue(new MonitorOperand(tempOnTime), Convert.ToUInt16(arrONTime[1].Trim()), simulatorPLC, EnumOperandTypes.DataRegister);
+                        Set16BitValue(new MonitorOperand(tempOffTime), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.DataRegister);
                         SetOneBitValue(opeD1, false, simulatorPLC);
                     }
                 }
@@ -466,12 +466,12 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
         /// </summary>
         private void WeekDataMembers(SimPLC simulatorPLC, out double currentDayIndex, out double BatchMonitoringDayIndex, out int totalMinutesPerDay, out List<WeeklyParameter> weekData, out int parameterIndex, out bool IsPulseOutputEnable, out bool IsDataRegisterEnable)
         {
-            int currentMonth = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 1), "D1");
-            int currentYear = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 2), "D1");
-            int currentDay = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 3), "D2");
-            int currentHour = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 4), "D3");
-            int currentMinute = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 5), "D5");
-            int currentSecond = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 6), "D6");
+            int currentMonth = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 1), "D1");
+            int currentYear = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 2), "D1");
+            int currentDay = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 3), "D2");
+            int currentHour = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 4), "D3");
+            int currentMinute = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 5), "D5");
+            int currentSecond = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 6), "D6");
             // Day times 1440 plus the seconds into the day. For example, day 2 at 10:30:00 gives
             // 2880 + 37800 = 40680. SortSettingList builds event indexes with the same formula, so
             // the two can be compared directly.
@@ -550,7 +550,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         char[] arrOnDay = m_Parameter.GetOperand(IsOnOffTimeIndex).OperandString.Split(':')[1].Trim().ToCharArray();
                         int temp = 0;
 
-                        ushort OnOffValue = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        ushort OnOffValue = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
 
                         List<char> arrFlip = arrOnDay.ToList();
                         arrFlip.Reverse();
@@ -577,13 +577,13 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         string tempOnTime = regTag;
                         // The tag may be adjusted to the PLC's register range before it is read.
                         instance.ValidateAllocationNumberByPLCRange(WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC, ref regTag);
-                        ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
 
                         // With the initialize input on, the operand time replaces the register
                         // content and is what the schedule uses.
                         if (blnCltStatus)
                         {
-                            Set16BitValue(new MonitorOperand(regTag), Convert.ToUInt16(arrOnTime[1].Trim()), simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            Set16BitValue(new MonitorOperand(regTag), Convert.ToUInt16(arrOnTime[1].Trim()), simulatorPLC, EnumOperandTypes.DataRegister);
                             BatchOnTime.Add(Convert.ToUInt16(arrOnTime[1].Trim()));
                         }
                         else
@@ -622,11 +622,11 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
                         string tempOffTime = regTag;
                         instance.ValidateAllocationNumberByPLCRange(WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC, ref regTag);
-                        OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                        OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
 
                         if (blnCltStatus)
                         {
-                            Set16BitValue(new MonitorOperand(regTag), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            Set16BitValue(new MonitorOperand(regTag), Convert.ToUInt16(arrOFFTime[1].Trim()), simulatorPLC, EnumOperandTypes.DataRegister);
                             BatchOffTime.Add(Convert.ToUInt16(arrOFFTime[1].Trim()));
                         }
                         else
@@ -656,7 +656,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         ushort temp1 = Convert.ToUInt16(Convert.ToInt64(onDaySetting.ToString() + "0" + offDaySetting.ToString(), 2));
                         if (blnCltStatus)
                         {
-                            Set16BitValue(new MonitorOperand(tempDataRegister), temp1, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                            Set16BitValue(new MonitorOperand(tempDataRegister), temp1, simulatorPLC, EnumOperandTypes.DataRegister);
                             BatchOnOffDay.Add(temp1);
                         }
                         else
@@ -702,20 +702,20 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 {
                     IsOnOffTimeIndex += 1;
                     // Each day word is read as BCD4, like the time registers.
-                    ON_OFF_Days = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                    ON_OFF_Days = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                     BatchOnOffDay.Add(ON_OFF_Days);
 
                     IsOnOffTimeIndex += 1;
                     regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
                     instance.ValidateAllocationNumberByPLCRange(WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC, ref regTag);
-                    ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                    ON_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                     BatchOnTime.Add(ON_TIME);
 
                     IsOnOffTimeIndex += 1;
                     IsOnOffTimeIndex += 1;
                     regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
                     instance.ValidateAllocationNumberByPLCRange(WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC, ref regTag);
-                    OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DATAREGISTER);
+                    OFF_TIME = Get16BitValue(new MonitorOperand(regTag), EnumDataTypes.BCD4, simulatorPLC, EnumOperandTypes.DataRegister);
                     BatchOffTime.Add(OFF_TIME);
 
                     regTag = regType + Convert.ToString(Convert.ToInt32(regTag.Substring(1)) + incrementValue);
@@ -1179,7 +1179,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
 
                     // Special data register 3 is the current day of week, with 0 as Sunday,
                     // matching the DayOfWeek casts above.
-                    int dayIndex = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SPECIALDATAREGISTER, 3), "D2");
+                    int dayIndex = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 3), "D2");
 
                     if (DayColl.Count > 0)
                     {
@@ -1346,7 +1346,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 }
                 // When special internal relay 8120 is on, the pulse edge memory is reset so that
                 // the next event can fire.
-                m_bValue = simulatorPLC.ReadOneBitOperand(EnumOperandTypes.SPECIALINTERNALRELAY, 8120);
+                m_bValue = simulatorPLC.ReadOneBitOperand(EnumOperandTypes.SpecialInternalRelay, 8120);
                 if (m_bValue == true)
                 {
                     previousVal = false;                                                                      // for Present variable previousVal is initialised with false
