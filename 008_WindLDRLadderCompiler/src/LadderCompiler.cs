@@ -192,7 +192,7 @@ namespace WindLDR.LadderCompiler
 							catch (Exception ex)
 							{
 								// Add to error logs
-								ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Handled));
+								ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Exception));
 
 								// Add to errors dialog
 								Console.WriteLine("Error converting rungs to mnemonics: " + ex.Message);

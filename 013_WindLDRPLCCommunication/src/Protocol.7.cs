@@ -886,7 +886,7 @@ namespace WindLDR.PLCCommunication
             catch (Exception e)
             {
                 ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e.Message,
-                    e.StackTrace, ErrorType.NormalError));
+                    e.StackTrace, ErrorType.Error));
                 // The error is logged and then rethrown, so callers still see the exception.
                 // "throw e" resets its stack trace, but the logged trace keeps the original.
                 throw e;

@@ -226,7 +226,7 @@ namespace DialogManager
             }
             catch (Exception exception)
             {
-                ErrorLog errLog = new ErrorLog("PID Monitoring", exception.StackTrace, ErrorType.DEFAULT);
+                ErrorLog errLog = new ErrorLog("PID Monitoring", exception.StackTrace, ErrorType.Error);
                 ErrorLogHandler.Instance.AddErrorLog(errLog);
             }
         }
@@ -314,7 +314,7 @@ namespace DialogManager
             }
             catch (Exception exception)
             {
-                ErrorLog errLog = new ErrorLog("PID Monitoring", exception.StackTrace, ErrorType.DEFAULT);
+                ErrorLog errLog = new ErrorLog("PID Monitoring", exception.StackTrace, ErrorType.Error);
                 ErrorLogHandler.Instance.AddErrorLog(errLog);
             }
         }
@@ -364,7 +364,7 @@ namespace DialogManager
             }
             catch (Exception exception)
             {
-                ErrorLog errLog = new ErrorLog("PID Monitoring", exception.StackTrace, ErrorType.DEFAULT);
+                ErrorLog errLog = new ErrorLog("PID Monitoring", exception.StackTrace, ErrorType.Error);
                 ErrorLogHandler.Instance.AddErrorLog(errLog);
             }
         }

@@ -222,7 +222,7 @@ namespace DialogManager
             {
                 // Only the stack trace is recorded, not ex.Message. The dialog keeps running after
                 // a formatting error.
-                ErrorLog s_ErrorContainer = new ErrorLog("PID Monitoring", ex.StackTrace, WindLDR.Globals.Enums.ErrorType.GeneralError);
+                ErrorLog s_ErrorContainer = new ErrorLog("PID Monitoring", ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error);
                 ErrorLogHandler.Instance.AddErrorLog(s_ErrorContainer);
             }
         }
@@ -278,7 +278,7 @@ namespace DialogManager
             {
                 // Errors are logged under the same "PID Monitoring" source as the AT bias path,
                 // and only the stack trace is kept.
-                ErrorLog s_ErrorContainer = new ErrorLog("PID Monitoring", ex.StackTrace, WindLDR.Globals.Enums.ErrorType.GeneralError);
+                ErrorLog s_ErrorContainer = new ErrorLog("PID Monitoring", ex.StackTrace, WindLDR.Globals.Enums.ErrorType.Error);
                 ErrorLogHandler.Instance.AddErrorLog(s_ErrorContainer);
             }
         }

@@ -126,7 +126,7 @@ namespace DialogManager
             catch (Exception eException)
             {
                 var newErrorLog = new ErrorLog("PID "
-                    + "Monitoring", eException.StackTrace, ErrorType.LOG);
+                    + "Monitoring", eException.StackTrace, ErrorType.Information);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }
@@ -339,7 +339,7 @@ namespace DialogManager
             catch (Exception eException)
             {
                 var newErrorLog = new ErrorLog("PID "
-                    + "Monitoring", eException.StackTrace, ErrorType.LOG);
+                    + "Monitoring", eException.StackTrace, ErrorType.Information);
                 ErrorLogHandler.Instance.AddErrorLog(newErrorLog);
             }
         }

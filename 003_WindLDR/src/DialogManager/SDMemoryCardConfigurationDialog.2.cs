@@ -148,7 +148,7 @@ namespace DialogManager
             if (WindLDR.DataClasses.ObfuscatedUserProgram.ObfuscatedUserProgram.NeedsObfuscatedDownloadFiles(makeCodFileImage, GlobalFunctions.PLCType))
             {
                 if(WindLDR.DataClasses.ObfuscatedUserProgram.ObfuscatedUserProgram.ConvertToObfuscatedDownloadFiles(GlobalFunctions.PLCType, ref makeCodFileImage, ref commentFileImage) == false){
-                    CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog("makeZLDFile", "An error occurred in ConvertToObfuscatedDownloadFiles", WindLDR.Globals.Enums.ErrorType.Internal));
+                    CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog("makeZLDFile", "An error occurred in ConvertToObfuscatedDownloadFiles", WindLDR.Globals.Enums.ErrorType.Error));
                     MessageBox.Show(string.Format(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1")), GlobalFunctions.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     return;
                 }
@@ -506,7 +506,7 @@ namespace DialogManager
             catch (Exception ex)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                    new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Development));
+                    new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer));
             }
             finally
             {

@@ -986,10 +986,20 @@ namespace WindLDR.Globals.Enums
         TagFile = 1
     }
 
+    /// <summary>
+    /// Kind of an error log entry. Developer and Exception come first, so their numbers stay 0
+    /// and 1; the severities and the application-level kinds follow.
+    /// </summary>
     public enum ErrorType
     {
         Developer,
-        Exception
+        Exception,
+        Error,
+        Warning,
+        Information,
+        Critical,
+        ApplicationError,
+        ApplicationLog
     }
 
     public enum ExcelColumnNum

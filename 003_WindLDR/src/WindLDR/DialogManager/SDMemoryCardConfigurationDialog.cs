@@ -428,7 +428,7 @@ namespace WindLDR.DialogManager
             }
             catch (Exception ee)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.Warning));
             }
         }
 
@@ -732,7 +732,7 @@ namespace WindLDR.DialogManager
                 }
                 catch (Exception ee)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.WARNING));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.Warning));
                 }
             }
         }

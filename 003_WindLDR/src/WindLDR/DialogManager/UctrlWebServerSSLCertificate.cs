@@ -259,7 +259,7 @@ namespace WindLDR.DialogManager
                             {
                                 // The log entry is added on the UI thread, after this callback has
                                 // already returned.
-                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, Globals.Enums.ErrorType.BATCH_SETTING_WIZARD_ERROR)); // 紀錄例外訊息
+                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, Globals.Enums.ErrorType.Error)); // 紀錄例外訊息
                             }));
                         })
                     }
@@ -269,7 +269,7 @@ namespace WindLDR.DialogManager
             {
                 // Any exception from setting up or starting the wizard is logged here and not
                 // shown to the user.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e111.Message, e111.StackTrace, Globals.Enums.ErrorType.BATCH_SETTING_WIZARD_ERROR)); // 紀錄例外訊息
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e111.Message, e111.StackTrace, Globals.Enums.ErrorType.Error)); // 紀錄例外訊息
             }
         }
 

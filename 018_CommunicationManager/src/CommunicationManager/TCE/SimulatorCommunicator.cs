@@ -80,7 +80,7 @@ namespace CommunicationManager.TCE
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ApplicationError));
                 errorCodeAtInitialize = NV4IFReturnValue.UnknownError;
             }
             return errorCodeAtInitialize == NV4IFReturnValue.Success;
@@ -110,7 +110,7 @@ namespace CommunicationManager.TCE
             }
             catch (Exception ex)    
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ApplicationError));
                 errorCodeAtInitialize = NV4IFReturnValue.UnknownError;
             }
             return errorCodeAtInitialize == NV4IFReturnValue.Success;
@@ -150,7 +150,7 @@ namespace CommunicationManager.TCE
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ApplicationError));
                 return false;
             }
             return true;
@@ -170,7 +170,7 @@ namespace CommunicationManager.TCE
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ApplicationError));
                 return false;
             }
             return true;
@@ -193,7 +193,7 @@ namespace CommunicationManager.TCE
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Application));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.ApplicationError));
             }
         }
 

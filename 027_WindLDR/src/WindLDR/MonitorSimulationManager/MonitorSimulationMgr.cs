@@ -1669,7 +1669,7 @@ namespace WindLDR.MonitorSimulationManager
                         {
                             // A failure in one cycle is logged and the loop goes on, so one bad
                             // reply does not end pulse monitoring.
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Pulse Monitoring", ex.StackTrace, ErrorType.Pulse_Monitoring_Error));//CR12580
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Pulse Monitoring", ex.StackTrace, ErrorType.Error));//CR12580
                         }
                     }
                     else
