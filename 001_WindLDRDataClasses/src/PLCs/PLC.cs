@@ -4,7 +4,6 @@ using System.Linq;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
-using WindLDR.Resources;
 
 using WLRNGetResMgrInstance = WindLDR.Globals.ResourceManagement.XMLResourceManager;
 using WindLDR.CommonInterfaces;
@@ -16,7 +15,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.TagManager;
 
-using Utility = WindLDR.Utilities.Common;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.CommonInterfaces.TagManager;
 
