@@ -99,16 +99,16 @@ namespace FBDDataClasses
             TimeUnitEnum tu = (TimeUnitEnum) this.timeUnit;
             switch (tu)
             {
-                case TimeUnitEnum.OneSec:
+                case TimeUnitEnum._1sec:
                     option = (byte)(option | 0x00);
                     break;
-                case TimeUnitEnum.HundredMSec:
+                case TimeUnitEnum._100ms:
                     option = (byte)(option | 0x01);
                     break;
-                case TimeUnitEnum.TenMSec:
+                case TimeUnitEnum._10ms:
                     option = (byte)(option | 0x02);
                     break;
-                case TimeUnitEnum.OneMSec:
+                case TimeUnitEnum._1ms:
                     option = (byte)(option | 0x03);
                     // A time unit outside 0 to 3 adds no bits, so it is encoded the same as 1
                     // second.
@@ -565,16 +565,16 @@ namespace FBDDataClasses
             FBRPULS selectedFurbnction = (FBRPULS)functionBlock;
             switch ((TimeUnitEnum)selectedFurbnction.TimeUnit)
             {
-                case TimeUnitEnum.OneSec:
+                case TimeUnitEnum._1sec:
                     timeUnit = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                     break;
-                case TimeUnitEnum.HundredMSec:
+                case TimeUnitEnum._100ms:
                     timeUnit = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
-                case TimeUnitEnum.TenMSec:
+                case TimeUnitEnum._10ms:
                     timeUnit = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
-                case TimeUnitEnum.OneMSec:
+                case TimeUnitEnum._1ms:
                     timeUnit = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
                 // A time unit outside the known values is shown as 1 second, which matches how it

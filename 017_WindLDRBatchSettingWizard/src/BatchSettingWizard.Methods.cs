@@ -690,7 +690,7 @@ namespace WindLDR.BatchSettingWizard
             DisposePrivateKey(ref plcPrivateKey);
 
             BatchSettingWizardWCFClient.Instance
-                .SendNotification(EnumSendNotificateType.CLOSE, string.Empty);
+                .SendNotification(EnumSendNotificateType.CloseClientWindow, string.Empty);
         }
 
         private void wizardControl_WizardPageChanging(object sender, WizardCancelPageChangeEventArgs e)

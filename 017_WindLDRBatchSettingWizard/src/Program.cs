@@ -43,7 +43,7 @@ namespace WindLDR.BatchSettingWizard
             BatchSettingWizardWCFClient.Instance.windLDRPID = iWindLDRPID;
             // The tool must acknowledge the init notification first; if it fails, the wizard never
             // starts.
-            if (!BatchSettingWizardWCFClient.Instance.SendNotification(EnumSendNotificateType.init, iWindLDRPID.ToString()))
+            if (!BatchSettingWizardWCFClient.Instance.SendNotification(EnumSendNotificateType.ServerHealthCheck, iWindLDRPID.ToString()))
             {
                 return;
             }

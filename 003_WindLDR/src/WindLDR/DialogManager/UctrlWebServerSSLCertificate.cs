@@ -159,7 +159,7 @@ namespace WindLDR.DialogManager
                             bool result = false;
                             switch (type)
                             {
-                                case EnumSendNotificateType.ASK_PROCESS_ID:
+                                case EnumSendNotificateType.ServerHealthCheck:
                                     // The answer is true only when the message text equals this
                                     // process's id as a decimal string.
                                     if (System.Diagnostics.Process.GetCurrentProcess().Id.ToString() == message)
@@ -167,7 +167,7 @@ namespace WindLDR.DialogManager
                                         result = true;
                                     }
                                     break;
-                                case EnumSendNotificateType.REQUEST_ACTIVE_WINDOW:
+                                case EnumSendNotificateType.CloseClientWindow:
                                     // Invoke is synchronous, so true is returned only after the
                                     // parent form has been activated on the UI thread.
                                     this.Invoke(new MethodInvoker(() =>

@@ -116,19 +116,19 @@ namespace FBDDataClasses.Timers.DelayTimers
             // A time unit with no case here adds no bits and encodes the same as seconds (0).
             switch ((TimeUnitEnum)this.timeunit)
             {
-                case TimeUnitEnum.Sec:
+                case TimeUnitEnum._1sec:
                     blockOption |= 0x00;
                     break;
 
-                case TimeUnitEnum.Ms_100:
+                case TimeUnitEnum._100ms:
                     blockOption |= 0x01;
                     break;
 
-                case TimeUnitEnum.Ms_10:
+                case TimeUnitEnum._10ms:
                     blockOption |= 0x02;
                     break;
 
-                case TimeUnitEnum.Ms_1:
+                case TimeUnitEnum._1ms:
                     blockOption |= 0x03;
                     break;
 
@@ -322,19 +322,19 @@ namespace FBDDataClasses.Timers.DelayTimers
             // save but not read back here.
             if (blockOption.Equals(0x00))
             {
-                this.timeunit = (int)TimeUnitEnum.Sec;
+                this.timeunit = (int)TimeUnitEnum._1sec;
             }
             else if (blockOption.Equals(0x01))
             {
-                this.timeunit = (int)TimeUnitEnum.Ms_100;
+                this.timeunit = (int)TimeUnitEnum._100ms;
             }
             else if (blockOption.Equals(0x02))
             {
-                this.timeunit = (int)TimeUnitEnum.Ms_10;
+                this.timeunit = (int)TimeUnitEnum._10ms;
             }
             else if (blockOption.Equals(0x03))
             {
-                this.timeunit = (int)TimeUnitEnum.Ms_1;
+                this.timeunit = (int)TimeUnitEnum._1ms;
             }
 
             // Bytes 1 and 2 give the block number, low byte first, read as a signed 16-bit value,

@@ -596,16 +596,16 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                         string downCount = string.Empty;
                         switch ((TimeUnitEnum)timeEnum)
                         {
-                            case TimeUnitEnum.Second:
+                            case TimeUnitEnum._1sec:
                                 downCount = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                 break;
-                            case TimeUnitEnum.Hundred:
+                            case TimeUnitEnum._100ms:
                                 downCount = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
-                            case TimeUnitEnum.Ten:
+                            case TimeUnitEnum._10ms:
                                 downCount = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
-                            case TimeUnitEnum.One:
+                            case TimeUnitEnum._1ms:
                                 downCount = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
                             // Any enum value without its own case produces the seconds text. That

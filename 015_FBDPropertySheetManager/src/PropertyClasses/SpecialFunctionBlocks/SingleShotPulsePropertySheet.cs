@@ -416,16 +416,16 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             string strValue = string.Empty;
                             switch((TimeUnitEnum) name)
                             {
-                                case TimeUnitEnum.UNIT_S_TIM1: 
+                                case TimeUnitEnum._1sec: 
                                      strValue = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                     break;
-                                case TimeUnitEnum.UNIT_MS_TIM100:
+                                case TimeUnitEnum._100ms:
                                      strValue = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.UNIT_MS_TIM10:
+                                case TimeUnitEnum._10ms:
                                      strValue = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.UNIT_MS_TIM1:
+                                case TimeUnitEnum._1ms:
                                      strValue = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
                                 default:

@@ -391,13 +391,13 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
                                 case TimeUnitEnum.TimeUnitUseTime:
                                     reference = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                     break;
-                                case TimeUnitEnum.TimeUnitMS100:
+                                case TimeUnitEnum._100ms:
                                     reference = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.TimeUnitMS10:
+                                case TimeUnitEnum._10ms:
                                     reference = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.TimeUnitMS:
+                                case TimeUnitEnum._1ms:
                                     reference = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
                                 default:

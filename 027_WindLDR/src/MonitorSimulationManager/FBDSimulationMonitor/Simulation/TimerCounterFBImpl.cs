@@ -78,16 +78,16 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
             switch (timerUnit)
             {
                 default:
-                case TimeUnitEnum.FB_TIME_0_1_SEC:   //1
+                case TimeUnitEnum._100ms:   //1
                     timeUnit = 100;
                     break;
-                case TimeUnitEnum.FB_TIME_0_01_SEC:  //2
+                case TimeUnitEnum._10ms:  //2
                     timeUnit = 10;
                     break;
-                case TimeUnitEnum.FB_TIME_0_001_SEC: //3
+                case TimeUnitEnum._1ms: //3
                     timeUnit = 1;
                     break;
-                case TimeUnitEnum.FB_TIME_1_SEC:     //0
+                case TimeUnitEnum._1sec:     //0
                     timeUnit = 1000;
                     break;
             }
