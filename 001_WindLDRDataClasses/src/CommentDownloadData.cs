@@ -2915,7 +2915,7 @@ namespace WindLDR.DataClasses
 
                 byte[] deviceAddess = new byte[BinaryCodeGeneratorBase.MAX_DEVICEADD_SIZE];
                 int outputChannel = 4;
-                EnumDataTypes dataType = EnumDataTypes.BOOL;
+                EnumDataTypes dataType = EnumDataTypes.Bit;
 
                 if (allocNo.Contains("TP") || allocNo.Contains("CP"))
                 {

@@ -393,7 +393,7 @@ namespace WindLDR.DataClasses
             {
                 if (this.mnemonicCommand.Contains("(W)"))
                 {
-                    return EnumDataTypes.BOOL;
+                    return EnumDataTypes.Bit;
                 }
                 else if (this.mnemonicCommand.Contains("(I)"))
                 {
@@ -413,7 +413,7 @@ namespace WindLDR.DataClasses
                 }
             }
 
-            return EnumDataTypes.BOOL;
+            return EnumDataTypes.Bit;
         }
        
         /// <summary>

@@ -53,9 +53,9 @@ namespace WindLDR.LadderCompiler
             if (strDataType.Equals("(W)"))
                 dataType = Globals.Enums.EnumDataTypes.Word;
             else if(strDataType.Equals("(I)"))
-                dataType = Globals.Enums.EnumDataTypes.INT;
+                dataType = Globals.Enums.EnumDataTypes.Integer;
             else if(strDataType.Equals("(D)"))
-                dataType = Globals.Enums.EnumDataTypes.DINT;
+                dataType = Globals.Enums.EnumDataTypes.Long;
             else if(strDataType.Equals("(L)"))
                 dataType = Globals.Enums.EnumDataTypes.LINT;
             else if(strDataType.Equals("(F)"))

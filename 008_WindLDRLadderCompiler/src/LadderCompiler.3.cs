@@ -285,7 +285,7 @@ namespace WindLDR.LadderCompiler
                                 // 20 words.
                                 int count = Convert.ToInt32(rungElement.GetCommunicationData(2));
                                 uint resource = Convert.ToUInt32(2 + 6 * count);
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -301,7 +301,7 @@ namespace WindLDR.LadderCompiler
                                 {
                                     resource1 = resource1 + 1;
                                 }
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource1))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource1))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -312,7 +312,7 @@ namespace WindLDR.LadderCompiler
                                 // Full operand validation runs only after this range check passes.
                                 uint resource = Convert.ToUInt32((Convert.ToInt32(rungElement.GetCommunicationData(4)) == 0) ? 1 : 2);
 
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -329,7 +329,7 @@ namespace WindLDR.LadderCompiler
                                 // steps need 34 words. The configuration cast throws if the
                                 // element holds a different configuration type.
                                 uint resource = Convert.ToUInt32(2 + 8 * noOfSteps);
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -340,7 +340,7 @@ namespace WindLDR.LadderCompiler
                                 // Same layout as COMOpen, but the count is taken from
                                 // communication data 3. For example, a count of 2 needs 14 words.
                                 uint resource = Convert.ToUInt32(2 + 6 * count);
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -350,7 +350,7 @@ namespace WindLDR.LadderCompiler
                                 // A PRINTF D operand at tag index 1 must have a 40-word block in
                                 // range.
                                 uint resource = 40;
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -360,7 +360,7 @@ namespace WindLDR.LadderCompiler
                                 // A PRINTF M operand at tag index 3 must have 16 bits in range.
                                 // The error reported is still the D-register end-address code.
                                 uint resource = 16;
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -374,9 +374,8 @@ namespace WindLDR.LadderCompiler
                                 int n_B = rungElement.GetNoOfOperands() - 2;
                                 switch (dataType)
                                 {
-                                    case EnumDataTypes.DWORD:
-                                    case EnumDataTypes.DINT:
-                                    case EnumDataTypes.UDINT:
+                                    case EnumDataTypes.Double:
+                                    case EnumDataTypes.Long:
                                         resource = Convert.ToUInt32(2 * n_B);
                                         break;
                                     case EnumDataTypes.Bit:
@@ -386,7 +385,7 @@ namespace WindLDR.LadderCompiler
                                     default:
                                         break;
                                 }
-                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                if (!tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -404,7 +403,7 @@ namespace WindLDR.LadderCompiler
                                 // added to get the block size. For example, "…3" needs 7. A
                                 // non-digit makes Convert throw.
                                 int resource = Convert.ToInt32(register.Substring(register.Length - 1)) + 4;
-                                if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, (uint)resource))
+                                if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, (uint)resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -428,7 +427,7 @@ namespace WindLDR.LadderCompiler
                                     resource = Convert.ToInt32(register.Substring(register.Length - 1));
                                 }
 
-                                if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, (uint)resource))
+                                if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, (uint)resource))
                                 {
                                     valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                 }
@@ -453,7 +452,7 @@ namespace WindLDR.LadderCompiler
                                 {
                                     // For string conversion, the data type is cleared to UNKNOWN
                                     // so that ValidateOperand does not enforce a type.
-                                    dataType = EnumDataTypes.UNKNOWN;
+                                    dataType = EnumDataTypes.NoDataType;
                                 }
                                 else if (coilType == (int)GlobalConstants.CursorIdentification.ArrayTable && operandIndex == 3)
                                 {
@@ -495,7 +494,7 @@ namespace WindLDR.LadderCompiler
                                         // The table needs rows * columns + 2 registers. For
                                         // example, 3 rows and 4 columns need 14.
                                         int resource = rows * columns + 2;
-                                        if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, (uint)resource))
+                                        if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, (uint)resource))
                                         {
                                             valueErrorType = (int)WindLDR.Globals.GlobalConstants.ValueError.DREndAdress;
                                         }
@@ -563,7 +562,7 @@ namespace WindLDR.LadderCompiler
                                         resource = 2;
                                         checkRange = true;
                                     }
-                                    if (checkRange && !tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.UNKNOWN, resource))
+                                    if (checkRange && !tagValidator.OperandRangeCheck(operandUsedInMacro, EnumDataTypes.NoDataType, resource))
                                     {
                                         valueErrorType = 12;
                                     }
@@ -572,7 +571,7 @@ namespace WindLDR.LadderCompiler
                                 {
                                     // Error 12 is set when ValidateOperandOfIOREF returns anything
                                     // other than 0.
-                                    if (tagValidator.ValidateOperandOfIOREF(cursorID.ToString(), EnumDataTypes.UNKNOWN, operandUsedInMacro) != 0)
+                                    if (tagValidator.ValidateOperandOfIOREF(cursorID.ToString(), EnumDataTypes.NoDataType, operandUsedInMacro) != 0)
                                     {
                                         valueErrorType = 12;
                                     }
@@ -592,7 +591,7 @@ namespace WindLDR.LadderCompiler
                                 // ValidateOperand.
                                 if (operType == EnumOperandTypes.Constant)
                                 {
-                                    dataType = EnumDataTypes.NONE;
+                                    dataType = EnumDataTypes.NoDataType;
                                 }
                                 else if (operType == EnumOperandTypes.DIGIT)
                                 {
@@ -618,13 +617,13 @@ namespace WindLDR.LadderCompiler
                                                 dataType = EnumDataTypes.Word;
                                                 break;
                                             case (int)GlobalConstants.OperandType.DWord:
-                                                dataType = EnumDataTypes.DWORD;
+                                                dataType = EnumDataTypes.Double;
                                                 break;
                                             case (int)GlobalConstants.OperandType.UDInt:
-                                                dataType = EnumDataTypes.UDINT;
+                                                dataType = EnumDataTypes.Double;
                                                 break;
                                             case (int)GlobalConstants.OperandType.DInt:
-                                                dataType = EnumDataTypes.DINT;
+                                                dataType = EnumDataTypes.Long;
                                                 break;
                                             default:
                                                 valueErrorType = 1;
@@ -634,7 +633,7 @@ namespace WindLDR.LadderCompiler
                                     // The instruction expects this type at this tag index.
                                     // ArrayTable indices 2 and 3 are forced to BIT. The mismatch
                                     // check applies only to the five integer and bit types.
-                                    EnumDataTypes currentDataType = TagValidator.GetDataTypeFromOperand(acn.ToString(), operandIndex, EnumDataTypes.UNKNOWN);
+                                    EnumDataTypes currentDataType = TagValidator.GetDataTypeFromOperand(acn.ToString(), operandIndex, EnumDataTypes.NoDataType);
                                     if (coilType == (int)GlobalConstants.CursorIdentification.ArrayTable)
                                     {
                                         if (operandIndex == 2 || operandIndex == 3)
@@ -647,9 +646,8 @@ namespace WindLDR.LadderCompiler
                                     {
                                         case EnumDataTypes.Bit:
                                         case EnumDataTypes.Word:
-                                        case EnumDataTypes.DWORD:
-                                        case EnumDataTypes.UDINT:
-                                        case EnumDataTypes.DINT:
+                                        case EnumDataTypes.Double:
+                                        case EnumDataTypes.Long:
                                             if (currentDataType != dataType)
                                             {
                                                 valueErrorType = 12;

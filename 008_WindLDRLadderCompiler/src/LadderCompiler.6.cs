@@ -418,7 +418,7 @@ namespace WindLDR.LadderCompiler {
 
                     // Any element that has a data type is assumed to be an AdvancedInstruction;
                     // the cast throws otherwise.
-                    if (dataType != EnumDataTypes.NONE)
+                    if (dataType != EnumDataTypes.NoDataType)
                         ((AdvancedInstruction)rungElement).SetDataType(dataType);
                 }
 

@@ -2377,7 +2377,7 @@ namespace FBDScreenManager
                     isConnectingFunctionBlock = false;
                     return isConnectingFunctionBlock;
                 }
-                else if (endConnector.ConnectorNumber > 0 && destinationEntity.DataType != EnumDataTypes.SINT && destinationEntity.DataType != EnumDataTypes.Unknown)
+                else if (endConnector.ConnectorNumber > 0 && destinationEntity.DataType != EnumDataTypes.SINT && destinationEntity.DataType != EnumDataTypes.NoDataType)
                 {
                     isConnectingFunctionBlock = false;
                     return isConnectingFunctionBlock;
@@ -2424,7 +2424,7 @@ namespace FBDScreenManager
             {
                 if (tempDestEntity.FunctionBlockType == FBType.FBInternalRelay || tempDestEntity.FunctionBlockType == FBType.FBSetOutput || tempDestEntity.FunctionBlockType == FBType.FBResetOutput)
                 {
-                    if (tempDestEntity.DataType != EnumDataTypes.SINT && tempDestEntity.DataType != EnumDataTypes.Unknown
+                    if (tempDestEntity.DataType != EnumDataTypes.SINT && tempDestEntity.DataType != EnumDataTypes.NoDataType
                               || inputConnector.ConnectorNumber == 0)
                     {
                         isDataTypeValid = false;

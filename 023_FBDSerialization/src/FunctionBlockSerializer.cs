@@ -270,9 +270,9 @@ namespace FBDSerialization
                 case EnumDataTypes.INT16: return 1;
                 case EnumDataTypes.INT32: return 2;
                 case EnumDataTypes.Float: return 3;
-                case EnumDataTypes.BOOL: return 4;
+                case EnumDataTypes.Bit: return 4;
                 case EnumDataTypes.String: return 5;
-                case EnumDataTypes.UNKNOWN: return 6;
+                case EnumDataTypes.NoDataType: return 6;
                 default: return 0;
             }
         }
@@ -300,10 +300,10 @@ namespace FBDSerialization
                 case 1: return EnumDataTypes.INT16;
                 case 2: return EnumDataTypes.INT32;
                 case 3: return EnumDataTypes.Float;
-                case 4: return EnumDataTypes.BOOL;
+                case 4: return EnumDataTypes.Bit;
                 case 5: return EnumDataTypes.String;
-                case 6: return EnumDataTypes.UNKNOWN;
-                default: return EnumDataTypes.INVALID;
+                case 6: return EnumDataTypes.NoDataType;
+                default: return EnumDataTypes.NoDataType;
             }
         }
     }

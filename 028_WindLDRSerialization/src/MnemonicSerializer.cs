@@ -242,7 +242,7 @@ namespace WindLDR.Serialization
 								// Determine the type of the operand field
 								if ((GlobalFunctions.IsNumericValue(operand)) || (GlobalFunctions.IsWindLDRHexString(operand)))
 								{
-									tempOperand.SetSymbolType(EnumOperandFieldType.Constant);
+									tempOperand.SetSymbolType(EnumOperandFieldType.ConstantType);
 								}
 								else if (GlobalFunctions.IsValidAllocationNumber(operand))
 								{
@@ -299,7 +299,7 @@ namespace WindLDR.Serialization
 											tempOperand.SetSymbolType(EnumOperandFieldType.CommunicationAddress);
 											break;
 										default:
-											tempOperand.SetSymbolType(EnumOperandFieldType.Constant);
+											tempOperand.SetSymbolType(EnumOperandFieldType.ConstantType);
 											break;
 									}
 								}

@@ -780,7 +780,7 @@ namespace WindLDR.TagManager
 
                     // With no configured type, or for an address operand, the general start and
                     // end of the range apply.
-                    case EnumDataTypes.NotConfigured:
+                    case EnumDataTypes.NoDataType:
                     case EnumDataTypes.Address:
                         if (numericAllocationNumber >= tagRangeList[i].StartRange &&
                             numericAllocationNumber <= tagRangeList[i].EndRange)
@@ -839,7 +839,7 @@ namespace WindLDR.TagManager
                 // Device operands, and constants without a configured type, take their data type
                 // from the table row. The listed instruction IDs do this even for typed constants.
                 if (operandType != EnumOperandTypes.Constant ||
-                    (operandType == EnumOperandTypes.Constant && dataType == EnumDataTypes.NotConfigured) ||
+                    (operandType == EnumOperandTypes.Constant && dataType == EnumDataTypes.NoDataType) ||
                     instructionid == 1237 || instructionid == 1236 || instructionid == 1120 || instructionid == 1175 || instructionid == 1193)
                 {
                     // For a typed constant on other instructions the number stays 0. It is
@@ -876,7 +876,7 @@ namespace WindLDR.TagManager
                                 dataType = EnumDataTypes.Address;
                                 break;
                             default:
-                                dataType = EnumDataTypes.NotConfigured;
+                                dataType = EnumDataTypes.NoDataType;
                                 break;
                         }
                     }
@@ -1600,7 +1600,7 @@ namespace WindLDR.TagManager
                             lastStep = isBitOperand ? (repeat - 1) * 16 : (repeat - 1) / 2;
                             break;
                         }
-                    case EnumDataTypes.NotConfigured:
+                    case EnumDataTypes.NoDataType:
                         {
                             lastStep = repeat - 1;
                             break;
@@ -1941,7 +1941,7 @@ namespace WindLDR.TagManager
                         lastStep = isBitOperand ? (repeat - 1) * 16 / 2 : (repeat - 1) / 2;
                         break;
                     }
-                case EnumDataTypes.NotConfigured:
+                case EnumDataTypes.NoDataType:
                     {
                         lastStep = repeat - 1;
                         break;
@@ -2327,7 +2327,7 @@ namespace WindLDR.TagManager
                 {
                     switch (dataType)
                     {
-                        case EnumDataTypes.NotConfigured:
+                        case EnumDataTypes.NoDataType:
                         case EnumDataTypes.Word:
                             instMin = 0;
                             instMax = UInt16.MaxValue;
@@ -3156,7 +3156,7 @@ namespace WindLDR.TagManager
                 // Uses the same data type override rules as IsOperandValidForInstruction, so both
                 // methods agree on the bit type rules.
                 if (operandType != EnumOperandTypes.Constant ||
-                    (operandType == EnumOperandTypes.Constant && instructionDataType == EnumDataTypes.NotConfigured) ||
+                    (operandType == EnumOperandTypes.Constant && instructionDataType == EnumDataTypes.NoDataType) ||
                     instructionid == 1237 || instructionid == 1236 || instructionid == 1120 || instructionid == 1175 || instructionid == 1193)
                 {
                     if (!alloRow.IsDataTypeNull())
@@ -3187,7 +3187,7 @@ namespace WindLDR.TagManager
                                 instructionDataType = EnumDataTypes.Address;
                                 break;
                             default:
-                                instructionDataType = EnumDataTypes.NotConfigured;
+                                instructionDataType = EnumDataTypes.NoDataType;
                                 break;
                         }
                     }

@@ -309,10 +309,10 @@ namespace WindLDR.DataClasses.Online
                 case EnumDataTypes.Real:
                     // A real cannot be given as a 16-bit value, so 0 is returned.
                     return 0;
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.INT:
-                case EnumDataTypes.UDINT:
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                 default:
                     if (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.Constant)
                     {
@@ -342,8 +342,8 @@ namespace WindLDR.DataClasses.Online
             }
             switch (dataType)
             {
-                case EnumDataTypes.INT:
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Integer:
+                case EnumDataTypes.Long:
                     // Signed values are reinterpreted bit for bit, so -1 gives 0xFFFFFFFF.
                     // Conversion errors here are not caught.
                     return (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.Constant) ?
@@ -365,8 +365,8 @@ namespace WindLDR.DataClasses.Online
                     }
                     else
                         return (uint)m_iAllocationNumber;
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.UDINT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Double:
                 default:
                     // Convert.ToUInt32 throws on negative text, so unsigned types need a
                     // non-negative constant.
@@ -851,11 +851,11 @@ namespace WindLDR.DataClasses.Online
 
             switch (data_type)
             {
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.INT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     op.IncrementWordAddress(offset); break;
-                case EnumDataTypes.UDINT:
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                 case EnumDataTypes.Real:
                     op.IncrementWordAddress(offset * 2); break;
                 case EnumDataTypes.Byte:
@@ -927,8 +927,8 @@ namespace WindLDR.DataClasses.Online
 
             switch (data_type) 
             {
-                case EnumDataTypes.UINT:
-                case EnumDataTypes.INT:
+                case EnumDataTypes.Word:
+                case EnumDataTypes.Integer:
                     op.IncrementWordAddress(offset); 
                     break;
                 case EnumDataTypes.Array_With_Offset:
@@ -944,8 +944,8 @@ namespace WindLDR.DataClasses.Online
                 case EnumDataTypes.Byte:
                     op.IncrementWordAddress(offset / 2); 
                     break;
-                case EnumDataTypes.UDINT:
-                case EnumDataTypes.DINT:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                 case EnumDataTypes.Real:
                     op.IncrementWordAddress(offset * 2); 
                    break;

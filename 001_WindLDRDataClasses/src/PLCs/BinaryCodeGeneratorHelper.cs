@@ -599,7 +599,7 @@ namespace WindLDR.DataClasses.PLCs
 			{
 				case EnumOperandTypes.Constant:
 					int MonitorNumber;
-					if (eDataType == EnumDataTypes.INVALID_DATA_TYPE || eDataType == EnumDataTypes.BOOL)
+					if (eDataType == EnumDataTypes.INVALID_DATA_TYPE || eDataType == EnumDataTypes.Bit)
 					{
 						// Byte 0 distinguishes 16-bit (0) from 32-bit (1) immediates. 0xC0 in byte
 						// 1 marks an immediate. Values are little-endian, and 16-bit ones are
@@ -646,7 +646,7 @@ namespace WindLDR.DataClasses.PLCs
 						mCode[5] = printMonitorNumber[3];
 						iCodeLength = 6;
 					}
-					else if (eDataType == EnumDataTypes.REAL)
+					else if (eDataType == EnumDataTypes.Float)
 					{
 						mCode[0] = 1;
 						mCode[1] = 0xc0;
@@ -769,9 +769,9 @@ namespace WindLDR.DataClasses.PLCs
 					if (operand_table[i, 6] == (uint)vType &&
 						operand_table[i, 5] <= GlobalFunctions.GetAllocationNumberValue(operand) &&
 						(
-						(eDataType == EnumDataTypes.BOOL && operand_table[i, 7] == (uint)this.BitType)
+						(eDataType == EnumDataTypes.Bit && operand_table[i, 7] == (uint)this.BitType)
 						|| //or for timer
-						(eDataType != EnumDataTypes.BOOL && operand_table[i, 8] == (uint)timcnt_type)
+						(eDataType != EnumDataTypes.Bit && operand_table[i, 8] == (uint)timcnt_type)
 						)
 					)
 					{

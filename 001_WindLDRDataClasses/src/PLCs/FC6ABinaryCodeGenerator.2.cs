@@ -273,7 +273,7 @@ namespace WindLDR.DataClasses.PLCs
             byte[] maxByteArray = BitConverter.GetBytes(Convert.ToInt64(mnemonic.Operand.Replace(item, string.Empty).Trim()));
             mnemonic.SetMachineCode(0, maxByteArray[0]);
             mnemonic.SetMachineCode(1, maxByteArray[1]);
-            if (dataType == Enums.EnumDataTypes.DWORD || dataType == Enums.EnumDataTypes.DoubleWORD)
+            if (dataType == Enums.EnumDataTypes.Double || dataType == Enums.EnumDataTypes.DoubleWORD)
             {
                 mnemonic.SetMachineCode(2, maxByteArray[2]);
                 mnemonic.SetMachineCode(3, maxByteArray[3]);
@@ -513,11 +513,11 @@ namespace WindLDR.DataClasses.PLCs
             decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
             if (dataType == "DEC(I)")
             {
-                enumDataType = Enums.EnumDataTypes.INT;
+                enumDataType = Enums.EnumDataTypes.Integer;
             }
             else if (dataType == "DEC(D)")
             {
-                enumDataType = Enums.EnumDataTypes.DWORD;
+                enumDataType = Enums.EnumDataTypes.Double;
             }
             else if (dataType == "DEC(L)")
             {
@@ -534,7 +534,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "HEX(D)")
             {
-                enumDataType = Enums.EnumDataTypes.DWORD;
+                enumDataType = Enums.EnumDataTypes.Double;
                 decimalType = Enums.ExpansionDataRegDataType.Hexadecimal;
             }
             else enumDataType = Enums.EnumDataTypes.Word;

@@ -300,7 +300,7 @@ namespace WindLDR.DataClasses.PLCs
             int iJumpSize = 2;
             byte bExtendBits = (byte)(mnemonicList.GetMnemonic(ithCommand).GetMachineCode(5) & 0x70);
 
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.WORDTYPE, bExtendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.Word, bExtendBits);
             iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.DWORDTYPE, bExtendBits);
 
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes += 2;
@@ -343,8 +343,8 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     }
             }
-            jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.WORDTYPE, byte1);
-            jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.WORDTYPE, byte2);
+            jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.Word, byte1);
+            jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.Word, byte2);
             jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, (int)EnumDataTypes.DWORDTYPE, extendBits);
 
             mnemonicList.GetMnemonic(ithCommand + 3).MachineCodeBytes += 2;
@@ -430,7 +430,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 tmpInstruction.SetMachineCode(7, (byte)((tmpInstruction.GetMachineCode(7) & 0xF7) | 0x08));
             }
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.WORDTYPE, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.Word, extendBits);
 
             // A RepeatChar other than '-' marks the operand as repeated. Each operand's flag is
             // set only after its own allocation.
@@ -440,7 +440,7 @@ namespace WindLDR.DataClasses.PLCs
                 bNeedNewCmd = true;
             }
 
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.WORDTYPE, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.Word, extendBits);
 
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != '-')
             {
@@ -483,7 +483,7 @@ namespace WindLDR.DataClasses.PLCs
 
             for (int i = 0; i < iCommandNumber - 1; i++)
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, i + 1, (int)EnumDataTypes.WORDTYPE, extendBits);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, i + 1, (int)EnumDataTypes.Word, extendBits);
             }
 
             // The fourth operand is sized with helper.Timcnt and 0xFF instead of the instruction's
@@ -530,7 +530,7 @@ namespace WindLDR.DataClasses.PLCs
 
             for (int i = 0; i < iCommandNumber; i++)
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, (int)EnumDataTypes.WORDTYPE, 0);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, (int)EnumDataTypes.Word, 0);
             }
 
             mnemonicList.GetMnemonic(commandIndex + 3).MachineCodeBytes += 2;
@@ -591,9 +591,9 @@ namespace WindLDR.DataClasses.PLCs
             {
                 sumInstruction.SetMachineCode(7, (byte)(sumInstruction.GetMachineCode(7) | 0x01));
             }
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.WORDTYPE, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.Word, extendBits);
             iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, helper.Timcnt, 0);
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, (int)EnumDataTypes.WORDTYPE, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, (int)EnumDataTypes.Word, extendBits);
 
             mnemonicList.GetMnemonic(commandIndex + 3).MachineCodeBytes += 2;
             iJumpSize += 2;
@@ -709,7 +709,7 @@ namespace WindLDR.DataClasses.PLCs
             // Read back from byte 5 so the source operand uses the code just written.
             byte bExtendBits = (byte)(tmpInstruction.GetMachineCode(5) & 0x70);
 
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.WORDTYPE, bExtendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.Word, bExtendBits);
 
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != '-')
             {
@@ -858,7 +858,7 @@ namespace WindLDR.DataClasses.PLCs
 
             for (int i = 0; i < (iCommandNumber); i++)
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, (int)EnumDataTypes.WORDTYPE, 0);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, (int)EnumDataTypes.Word, 0);
                 iNumberOfOperands++;
             }
 
@@ -918,7 +918,7 @@ namespace WindLDR.DataClasses.PLCs
             // Operator 1341 sizes its operand as WORD, and every other operator as DWORD.
             if (operatorID == 1341)
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.WORDTYPE, extendBits);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.Word, extendBits);
             }
             else
             {
@@ -940,13 +940,13 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic wordInstruction = mnemonicList.GetMnemonic(commandIndex);
             byte extendBits = (byte)(wordInstruction.GetMachineCode(5) & 0x70);
 
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.WORDTYPE, extendBits);
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, (int)EnumDataTypes.WORDTYPE, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.Word, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, (int)EnumDataTypes.Word, extendBits);
 
             // The third and fourth operands are sized without extension bits, unlike the first
             // two.
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, (int)EnumDataTypes.WORDTYPE, (byte)0);
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, (int)EnumDataTypes.WORDTYPE, (byte)0);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, (int)EnumDataTypes.Word, (byte)0);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, (int)EnumDataTypes.Word, (byte)0);
 
             mnemonicList.GetMnemonic(commandIndex + 4).MachineCodeBytes += 2;
             iJumpSize += 2;
@@ -975,7 +975,7 @@ namespace WindLDR.DataClasses.PLCs
             // extension bits.
             for (int i = 1; i < 3; i++)
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i, (int)EnumDataTypes.WORDTYPE, extendBits);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i, (int)EnumDataTypes.Word, extendBits);
             }
 
             for (int i = 3; i < 5; i++)
@@ -998,7 +998,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic wordInstruction = mnemonicList.GetMnemonic(commandIndex);
             for (int i = 0; i < iCommandNumber; i++)
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, (int)EnumDataTypes.WORDTYPE, 0);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, (int)EnumDataTypes.Word, 0);
             }
 
             mnemonicList.GetMnemonic(commandIndex + 2).MachineCodeBytes += 2;

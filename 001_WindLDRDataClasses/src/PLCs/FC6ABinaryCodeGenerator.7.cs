@@ -587,7 +587,7 @@ namespace WindLDR.DataClasses.PLCs
             // The operand address is encoded into a buffer of MAX_DEVICEADD_SIZE bytes. S1 always
             // copies the first six bytes, but the line's byte count and the total use the size the
             // helper reports.
-            Int32 valueReturned = helper.GetOperandMacCode(ref tempMachineCode, EnumDataTypes.None, 4, GlobalFunctions.GetOperandType(tempVar), tempVar);
+            Int32 valueReturned = helper.GetOperandMacCode(ref tempMachineCode, EnumDataTypes.NoDataType, 4, GlobalFunctions.GetOperandType(tempVar), tempVar);
             mnemonic.SetMachineCode(0, tempMachineCode[0]);
             mnemonic.SetMachineCode(1, tempMachineCode[1]);
             mnemonic.SetMachineCode(2, tempMachineCode[2]);
@@ -602,7 +602,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic = mnemonicList.GetMnemonic(commandIndex);
             tempVar = mnemonic.Operand.Replace("S2", string.Empty).Trim();
             tempMachineCode = new Byte[MAX_DEVICEADD_SIZE];
-            valueReturned = helper.GetOperandMacCode(ref tempMachineCode, EnumDataTypes.None, 4, GlobalFunctions.GetOperandType(tempVar), tempVar);
+            valueReturned = helper.GetOperandMacCode(ref tempMachineCode, EnumDataTypes.NoDataType, 4, GlobalFunctions.GetOperandType(tempVar), tempVar);
             // A RetValue operand keeps every byte the helper produced and counts toward
             // currentSizeSOp. Any other operand keeps only its first two bytes and adds 2 to the
             // total, whatever size the helper reported.
@@ -628,7 +628,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic = mnemonicList.GetMnemonic(commandIndex);
             tempVar = mnemonic.Operand.Replace("S3", string.Empty).Trim();
             tempMachineCode = new Byte[MAX_DEVICEADD_SIZE];
-            valueReturned = helper.GetOperandMacCode(ref tempMachineCode, EnumDataTypes.None, 4, GlobalFunctions.GetOperandType(tempVar), tempVar);
+            valueReturned = helper.GetOperandMacCode(ref tempMachineCode, EnumDataTypes.NoDataType, 4, GlobalFunctions.GetOperandType(tempVar), tempVar);
             if (GlobalFunctions.GetOperandType(tempVar) == EnumOperandTypes.RetValue)
             {
                 for (int i = 0; i < valueReturned; i++)

@@ -629,10 +629,10 @@ namespace WindLDR.DataClasses.PLCs
                     switch (allocationMenm.OperandSettingDataType)
                     {
                         case EnumOperandSettingDataType.UINT16: dataType = EnumDataTypes.Word; break;
-                        case EnumOperandSettingDataType.UINT32: dataType = EnumDataTypes.DWORD; break;
-                        case EnumOperandSettingDataType.INT16: dataType = EnumDataTypes.INT; break;
-                        case EnumOperandSettingDataType.INT32: dataType = EnumDataTypes.DINT; break;
-                        case EnumOperandSettingDataType.FLOAT: dataType = EnumDataTypes.REAL; break;
+                        case EnumOperandSettingDataType.UINT32: dataType = EnumDataTypes.Double; break;
+                        case EnumOperandSettingDataType.INT16: dataType = EnumDataTypes.Integer; break;
+                        case EnumOperandSettingDataType.INT32: dataType = EnumDataTypes.Long; break;
+                        case EnumOperandSettingDataType.FLOAT: dataType = EnumDataTypes.Float; break;
                         default: break;
                     }
 

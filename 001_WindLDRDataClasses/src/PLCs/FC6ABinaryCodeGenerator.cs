@@ -232,7 +232,7 @@ namespace WindLDR.DataClasses.PLCs
 
             ushort count;
             count = (ushort)helper.GetOperandMacCode(
-                ref operandMc, EnumDataTypes.UNKNOWN, (byte)0xff,
+                ref operandMc, EnumDataTypes.NoDataType, (byte)0xff,
                 GlobalFunctions.GetOperandType(operand), operand);
 
             for (int i = 0; i < count; i++)
@@ -866,7 +866,7 @@ namespace WindLDR.DataClasses.PLCs
                 int addOverBytes = 0;
                 byte[] operandMc = new byte[MAX_DEVICEADD_SIZE];
                 addOverBytes = helper.GetOperandMacCode(
-                ref operandMc, EnumDataTypes.UNKNOWN, 4,
+                ref operandMc, EnumDataTypes.NoDataType, 4,
                 GlobalFunctions.GetOperandType(operand2), operand2);
                 mnemonicList.GetMnemonic(mnemonicStep).MachineCodeBytes
                     = (short)addOverBytes;
@@ -999,7 +999,7 @@ namespace WindLDR.DataClasses.PLCs
                 int addOverBytes = 0;
                 byte[] operandMc = new byte[MAX_DEVICEADD_SIZE];
                 addOverBytes = helper.GetOperandMacCode(
-                ref operandMc, EnumDataTypes.UNKNOWN, 4,
+                ref operandMc, EnumDataTypes.NoDataType, 4,
                 GlobalFunctions.GetOperandType(operand), operand);
                 mnemonicList.GetMnemonic(step).MachineCodeBytes
                     = (short)addOverBytes;

@@ -57,7 +57,7 @@ namespace WindLDR.DataClasses.PLCs
             int N = 0;
 
             N = helper.GetOperandMacCode(ref tempCodes,
-                                   EnumDataTypes.INVALID,
+                                   EnumDataTypes.NoDataType,
                                    255, //unsigned binary.
                                    GlobalFunctions.GetOperandType(strOperand),
                                    strOperand);
@@ -1173,7 +1173,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 // Only the first operand is allocated as unsigned binary. The second and third
                 // take the invalid data type.
-                dataType = (index == 0) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.INVALID;
+                dataType = (index == 0) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.NoDataType;
                 // set as direct access if second and third operand is -
                 if (helper.ProcessAllocationNumber(mnemonicList, jump_size, index, 4, (int)dataType) == 0)
                 {
@@ -2711,7 +2711,7 @@ namespace WindLDR.DataClasses.PLCs
             int width = GetWidthFromCoodinate(coordinates_mnemonic);
             startIndex = startIndex + 1;
 
-            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, 4, (int)EnumDataTypes.INVALID);
+            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, 4, (int)EnumDataTypes.NoDataType);
             startIndex = startIndex + 1;
 
             //fill
@@ -3531,7 +3531,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumDataTypes dataType = 0;
             for (int j = 1; j <= 3; j++)
             {
-                dataType = (j == 1) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.INVALID;
+                dataType = (j == 1) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.NoDataType;
                 // set as direct access if second and third operand is -
                 if (helper.ProcessAllocationNumber(mnemonicList, jumpSize, j, 4, (int)dataType) == 0)
                 {

@@ -46,16 +46,16 @@ namespace WindLDR.DataClasses.PLCs
                             tagDataType = EnumDataTypes.Bit;
                             break;
                         case 18:
-                            tagDataType = EnumDataTypes.INT;
+                            tagDataType = EnumDataTypes.Integer;
                             break;
                         case 20:
-                            tagDataType = EnumDataTypes.REAL;
+                            tagDataType = EnumDataTypes.Float;
                             break;
                         case 19:
                             tagDataType = EnumDataTypes.Word;
                             break;
                         case 21:
-                            tagDataType = EnumDataTypes.DWORD;
+                            tagDataType = EnumDataTypes.Double;
                             break;
                     }
                 }

@@ -69,7 +69,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // A data type the model does not allow for this instruction is reported. NOT_DEFINED
             // skips the check.
-            if (dataType != EnumDataTypes.NOT_DEFINED && !configurationManager.ValidateDataType(GlobalFunctions.CurrentPLC, nCoilType, dataType))
+            if (dataType != EnumDataTypes.NoDataType && !configurationManager.ValidateDataType(GlobalFunctions.CurrentPLC, nCoilType, dataType))
             {
                 string strMessage = resourceManager.GetMLString("CONVERSION_ERROR_021");
                 AddErrorToErrorMessageHandler(strMessage, programID, programName, startAddress, rungElement);
@@ -887,7 +887,7 @@ namespace WindLDR.DataClasses.PLCs
                                     case (int)MnemonicList.eMnemonic.MNEMONIC_IOREF:
                                         if (tagValidator.ValidateOperandOfIOREF(
                                             GlobalFunctions.GetCursorIDFromCoilType(nCoilType).ToString(),
-                                            EnumDataTypes.NOT_DEFINED, operand
+                                            EnumDataTypes.NoDataType, operand
                                             ) != 0)
                                         {
                                             errorMessage = resourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER");
@@ -1244,7 +1244,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // registers, and all of them must exist from the given
                                             // D address.
                                             uint tagFieldWidth = (uint)(byteCntInWord + setCnt * 6);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 // Every range failure in this chain uses
                                                 // INVALID_OUTPUT_RANGE_FOR_TAG, which the switch
@@ -1262,7 +1262,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = (uint)(Convert.ToInt32(rungElement.GetCommunicationData(4)) == 0
                                                 ? 1
                                                 : 2);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1291,7 +1291,7 @@ namespace WindLDR.DataClasses.PLCs
                                             {
                                                 tagFieldWidth = (uint)(2 + (6 * stepCount));
                                             }
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1304,7 +1304,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // set. Communication data 3 gives the set count, so 5
                                             // sets need 32 registers.
                                             uint tagFieldWidth = (uint)(2 + 6 * setCnt);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1316,7 +1316,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // operand 1 and a 16-bit internal relay block at tag
                                             // operand 3.
                                             uint tagFieldWidth = (uint)(40);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1325,7 +1325,7 @@ namespace WindLDR.DataClasses.PLCs
                                                  && tagOperandIndex == 3 && operand.StartsWith("M"))
                                         {
                                             uint tagFieldWidth = 16;
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1345,7 +1345,7 @@ namespace WindLDR.DataClasses.PLCs
                                             {
                                                 case EnumDataTypes.UNSIGNED_BINARY32:
                                                 case EnumDataTypes.SIGNED_BINARY32:
-                                                case EnumDataTypes.FLOATING_POINT:
+                                                case EnumDataTypes.Float:
                                                     tagFieldWidth = (uint)(2 * parameterNumber);
                                                     break;
                                                 default:
@@ -1355,7 +1355,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     }
                                                     break;
                                             }
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1370,7 +1370,7 @@ namespace WindLDR.DataClasses.PLCs
                                             int noOfAttachments = Convert.ToInt32(
                                                 rungElement.GetOperand(0).AllocationNumber.Substring(
                                                 rungElement.GetOperand(0).AllocationNumber.Length - 1)) + byteCnt;
-                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, (uint)noOfAttachments))
+                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, (uint)noOfAttachments))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1383,7 +1383,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // digit ending operand 0.
                                             int byteCnt = tagOperandIndex == 1 ? 4 : tagOperandIndex == 2 ? Convert.ToInt32(rungElement.GetOperand(0).AllocationNumber.Substring(rungElement.GetOperand(0).AllocationNumber.Length - 1)) : 0;
                                             tagFieldWidth = (uint)byteCnt;
-                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1396,7 +1396,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint byteCnt = (uint)(tagOperandIndex == 3 ? (Convert.ToInt32(rungElement.GetOperand(1).AllocationNumber) * Convert.ToInt32(rungElement.GetOperand(1).AllocationNumber)) + 2 : 0);
 
                                             tagFieldWidth = (uint)byteCnt;
-                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1408,7 +1408,7 @@ namespace WindLDR.DataClasses.PLCs
                                             const int ZRN_STEP_AS_DATAREGISTER_SIZE = 4;
                                             if (((rungElement.GetCommunicationData(0) == "0" && tagOperandIndex == 4) ||
                                                 (rungElement.GetCommunicationData(0) == "1" && tagOperandIndex == 5))
-                                                && !tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, ZRN_STEP_AS_DATAREGISTER_SIZE))
+                                                && !tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_STEP_AS_DATAREGISTER_SIZE))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1419,7 +1419,7 @@ namespace WindLDR.DataClasses.PLCs
                                                  && rungElement.GetCommunicationData(10) == "1") || !zrnInstruction.Contains(EnumSupportedModesForZRN.DATAREGISTER)))
                                         {
                                             const int ZRN_WRD_SIZE = 2;
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, ZRN_WRD_SIZE))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_WRD_SIZE))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1542,7 +1542,7 @@ namespace WindLDR.DataClasses.PLCs
                                                                     lDataType = EnumDataTypes.SIGNED_BINARY32;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._fp32:
-                                                                    lDataType = EnumDataTypes.FLOATING_POINT;
+                                                                    lDataType = EnumDataTypes.Float;
                                                                     break;
                                                                 default:
                                                                     errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;

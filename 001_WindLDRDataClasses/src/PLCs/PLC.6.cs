@@ -291,7 +291,7 @@ namespace WindLDR.DataClasses.PLCs
                     // branch.
                     if (GlobalFunctions.IsNumericValue(operand))
                     {
-                        symbol.SetSymbolType(EnumOperandFieldType.CONSTANT);
+                        symbol.SetSymbolType(EnumOperandFieldType.ConstantType);
                     }
                     else
                     {

@@ -3171,12 +3171,12 @@ namespace WindLDR.DataClasses.PLCs
                                 {
                                     OperandStruct l_QuantityOperand = rungElement.GetOperand(2);
                                     l_QuantityOperand.AllocationNumber = Convert.ToString(l_EndOperand.AllocationNumber - l_StartOperand.AllocationNumber + 1);
-                                    l_QuantityOperand.EnumOperandFieldType = EnumOperandFieldType.Constant;
-                                    ISymbol l_Symbol = symbolTable.Find(l_QuantityOperand.AllocationNumber, EnumOperandFieldType.Constant, true);
+                                    l_QuantityOperand.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
+                                    ISymbol l_Symbol = symbolTable.Find(l_QuantityOperand.AllocationNumber, EnumOperandFieldType.ConstantType, true);
                                     if (l_Symbol == null)
                                     {
                                         l_Symbol = new Symbol(l_QuantityOperand.AllocationNumber, string.Empty, l_QuantityOperand.AllocationNumber, true, -1);
-                                        l_Symbol.SetSymbolType(EnumOperandFieldType.Constant);
+                                        l_Symbol.SetSymbolType(EnumOperandFieldType.ConstantType);
                                         symbolTable.Add(l_Symbol);
                                     }
                                     l_NewElement.SetOperand(0, rungElement.GetOperand(0));

@@ -231,7 +231,7 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         // UDINT increment and decrement are not converted here; returning null
                         // leaves them unconverted.
-                        if (rungElement.GetDataTypeSymbol().Equals(EnumDataTypes.UDINT.ToString()))
+                        if (rungElement.GetDataTypeSymbol().Equals(EnumDataTypes.Double.ToString()))
                             return null;
                         int decIncrCoilType;
                         if (rungElement.GetCoilType() == (int)EnumCoilType.DI)
@@ -254,11 +254,11 @@ namespace WindLDR.DataClasses.PLCs
                         // UDINT, 16 for UINT. Any other data type leaves slot 3 as the constructor
                         // made it.
                         newRungElement.SetOperand(2, Rung.GetNewConstantOperand(0, symbolTable));
-                        if (rungElement.DataType == EnumDataTypes.UDINT)
+                        if (rungElement.DataType == EnumDataTypes.Double)
                         {
                             newRungElement.SetOperand(3, Rung.GetNewConstantOperand(32, symbolTable));
                         }
-                        else if (rungElement.DataType == EnumDataTypes.UINT)
+                        else if (rungElement.DataType == EnumDataTypes.Word)
                         {
                             newRungElement.SetOperand(3, Rung.GetNewConstantOperand(16, symbolTable));
                         }
@@ -328,7 +328,7 @@ namespace WindLDR.DataClasses.PLCs
                             // The arithmetic form needs a text range in slot 0 and the INT data
                             // type. The standard form sets neither.
                             newRungElement.SetOperand(0, Rung.GetNewOperand("0-4095", symbolTable, EnumOperandFieldType.Text));
-                            newRungElement.DataType = EnumDataTypes.INT;
+                            newRungElement.DataType = EnumDataTypes.Integer;
                         }
                         else if (rungElement.GetCoilType() == (int)EnumCoilType.DCMP_S16 && isStandardCompSupported != false)//If Arithmetic Comparison is not Supported and Standard is Supported then ,, Convert it to Standard
                         {

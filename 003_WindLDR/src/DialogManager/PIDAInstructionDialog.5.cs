@@ -243,13 +243,13 @@ namespace DialogManager
 
             // The data-register block counts as valid only if source 1 starts with D and all 40
             // words fit in the device range.
-            isValidRange = (((txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D")) && (tagValidator.OperandRangeCheck(txtSource1AllocationNo.Text, GlobalEnums.EnumDataTypes.Unknown, 40))));
+            isValidRange = (((txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D")) && (tagValidator.OperandRangeCheck(txtSource1AllocationNo.Text, GlobalEnums.EnumDataTypes.NoDataType, 40))));
             isValidRangeDataRegister = isValidRange;
 
             // The dialog content is built when either block qualifies. Each block is then filled
             // only if its own flag is set.
-            isValidRange = isValidRange || ((txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M")) || (tagValidator.OperandRangeCheck(txtSource3AllocationNo.Text, GlobalEnums.EnumDataTypes.Unknown, 16)));
-            isValidRangeInternalRelay = ((txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M")) && (tagValidator.OperandRangeCheck(txtSource3AllocationNo.Text, GlobalEnums.EnumDataTypes.Unknown, 16)));
+            isValidRange = isValidRange || ((txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M")) || (tagValidator.OperandRangeCheck(txtSource3AllocationNo.Text, GlobalEnums.EnumDataTypes.NoDataType, 16)));
+            isValidRangeInternalRelay = ((txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M")) && (tagValidator.OperandRangeCheck(txtSource3AllocationNo.Text, GlobalEnums.EnumDataTypes.NoDataType, 16)));
             if (isValidRange)
             {
                 // The dictionaries are created here. After that, any operand that fails validation
@@ -259,7 +259,7 @@ namespace DialogManager
                 tagOperand.OperandNumber = 3;
                 // The instruction name is taken from the form title up to the first '('. The title
                 // must contain '(' for Substring to succeed.
-                if (!HelperFunctions.ValidateOperands(this.Text.Substring(0, this.Text.IndexOf('(')), commandID.ToString(), GlobalEnums.EnumDataTypes.Unknown, false, tagOperand))
+                if (!HelperFunctions.ValidateOperands(this.Text.Substring(0, this.Text.IndexOf('(')), commandID.ToString(), GlobalEnums.EnumDataTypes.NoDataType, false, tagOperand))
                 {
                     dicInterRelayDataAllocationRange.Clear();
                 }
@@ -267,7 +267,7 @@ namespace DialogManager
                 // allocation number and operand number are both switched.
                 tagOperand.AllocationNumber = txtSource1AllocationNo.Text;
                 tagOperand.OperandNumber = 1;
-                if (!HelperFunctions.ValidateOperands(this.Text.Substring(0, this.Text.IndexOf('(')), commandID.ToString(), GlobalEnums.EnumDataTypes.Unknown, false, tagOperand))
+                if (!HelperFunctions.ValidateOperands(this.Text.Substring(0, this.Text.IndexOf('(')), commandID.ToString(), GlobalEnums.EnumDataTypes.NoDataType, false, tagOperand))
                 {
                     dicDataAllocationRange.Clear();
                 }

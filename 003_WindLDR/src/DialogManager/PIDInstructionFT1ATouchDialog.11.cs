@@ -417,7 +417,7 @@ namespace DialogManager
                 }
                 symbolRefSource.Add(operandStruct);
 
-                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.Invalid);
+                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.NoDataType);
             }
 
             // The settings are written to aPIDTouchConfig only after every check has passed, so a
@@ -503,10 +503,10 @@ namespace DialogManager
             const int RampControl = 3;
             const int Ramp = 4;
 
-            TagOperand inputTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.Invalid, symbolTable, Input, txtSource1AllocationNo.Text, false, -1, txtSource1TagName);
-            TagOperand deviceTypeTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.Invalid, symbolTable, DeviceType, txtSource2AllocationNo.Text, false, -1, txtSource2TagName);
-            TagOperand rampControlTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.Invalid, symbolTable, RampControl, txtSource3AllocationNo.Text, false, -1, txtSource3TagName);
-            TagOperand rampTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.Invalid, symbolTable, Ramp, txtS4AllocationNo.Text, false, -1, txtS4TagName);
+            TagOperand inputTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.NoDataType, symbolTable, Input, txtSource1AllocationNo.Text, false, -1, txtSource1TagName);
+            TagOperand deviceTypeTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.NoDataType, symbolTable, DeviceType, txtSource2AllocationNo.Text, false, -1, txtSource2TagName);
+            TagOperand rampControlTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.NoDataType, symbolTable, RampControl, txtSource3AllocationNo.Text, false, -1, txtSource3TagName);
+            TagOperand rampTagOperand = HelperFunctions.GetTagOperand(commandId, EnumDataTypes.NoDataType, symbolTable, Ramp, txtS4AllocationNo.Text, false, -1, txtS4TagName);
 
             // A D allocation for the input is range-checked with a bit limit of 40. An M
             // allocation for ramp control uses a limit of 16 and must also pass the zero first
@@ -515,7 +515,7 @@ namespace DialogManager
             {
                 var t = WindLDR.TagManager.TagValidator.Instance;
                 uint dBitMax = 40u;
-                if (!t.OperandRangeCheck(txtSource1AllocationNo.Text, EnumDataTypes.Invalid, dBitMax))
+                if (!t.OperandRangeCheck(txtSource1AllocationNo.Text, EnumDataTypes.NoDataType, dBitMax))
                 {
                     HelperFunctions.ShowError((int)EnumInvalidErrorMessageIds.INVALID_BIT, txtSource1AllocationNo.Text, string.Empty);
                     txtSource1TagName.Focus();
@@ -529,7 +529,7 @@ namespace DialogManager
             {
                 var t = WindLDR.TagManager.TagValidator.Instance;
                 uint mBitMax = 16u;
-                if (!t.OperandRangeCheck(txtSource3AllocationNo.Text, EnumDataTypes.Invalid, mBitMax))
+                if (!t.OperandRangeCheck(txtSource3AllocationNo.Text, EnumDataTypes.NoDataType, mBitMax))
                 {
                     HelperFunctions.ShowError((int)EnumInvalidErrorMessageIds.INVALID_BIT, txtSource3AllocationNo.Text, string.Empty);
                     txtSource3TagName.Focus();
@@ -550,7 +550,7 @@ namespace DialogManager
             // instruction.
             if (!HelperFunctions.ValidateOperands(instructionName,
                                                   commandId.ToString(),
-                                                  EnumDataTypes.Invalid,
+                                                  EnumDataTypes.NoDataType,
                                                   showErrorMessage,
                                                   inputTagOperand,
                                                   deviceTypeTagOperand,

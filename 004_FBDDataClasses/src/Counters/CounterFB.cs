@@ -34,7 +34,7 @@ namespace FBDDataClasses.Counters
             : base(startPos, fbInfo)
         {
             // Counters default to a 16-bit data type until decoding or editing changes it.
-            dataType = EnumDataTypes.Int16;
+            dataType = EnumDataTypes.Integer;
             foreach (var inputConnector in this.InputConnectors)
             {
                 inputConnector.IsInversionPossible = true;
@@ -63,7 +63,7 @@ namespace FBDDataClasses.Counters
                 firstByte |= 0x80;
 
             // 0th Bit is for data type 
-            if (this.DataType == EnumDataTypes.Int16)
+            if (this.DataType == EnumDataTypes.Integer)
             {
                 firstByte |= 0x00;
             }
@@ -172,13 +172,13 @@ namespace FBDDataClasses.Counters
             switch (this.FunctionBlockType)
             {
                 case FBType.TDIRUPF:
-                    consecutiveTimers = (this.DataType == EnumDataTypes.Int16) ? 3 : 6;
+                    consecutiveTimers = (this.DataType == EnumDataTypes.Integer) ? 3 : 6;
                     break;
                 case FBType.CYC_CNT:
                     consecutiveTimers = 3;
                     break;
                 case FBType.ADD_CNT:
-                    consecutiveTimers = (this.DataType == EnumDataTypes.Int16) ? 1 : 2;
+                    consecutiveTimers = (this.DataType == EnumDataTypes.Integer) ? 1 : 2;
                     break;
 
             }
@@ -220,7 +220,7 @@ namespace FBDDataClasses.Counters
 
             if ((byte)(codeFileData[0] & 0x01) == 0x00)
             {
-                this.DataType = EnumDataTypes.Int16;                
+                this.DataType = EnumDataTypes.Integer;                
             }
             else
             {
@@ -262,7 +262,7 @@ namespace FBDDataClasses.Counters
 
                 if (operandStruct == EnumOperandTypes.ANALOG_ABSOLUTE_DEVICE)
                 {
-                    if (this.DataType == EnumDataTypes.Int16)
+                    if (this.DataType == EnumDataTypes.Integer)
                     {
                         // A 16-bit value takes 2 bytes, so the timer index advances by 2.
                         UInt32 setvalue = BitConverter.ToUInt16(new byte[2] { listByte[timIndex], listByte[timIndex + 1] }, 0);
@@ -346,7 +346,7 @@ namespace FBDDataClasses.Counters
 
             if (FunctionBlockType == FBType.ADD_CNT)
             {
-                if (this.DataType == EnumDataTypes.Int16)
+                if (this.DataType == EnumDataTypes.Integer)
                 {
                     operandCount = 1;
                 }
@@ -357,7 +357,7 @@ namespace FBDDataClasses.Counters
             }
             else if (FunctionBlockType == FBType.TDIRUPF)
             {
-                if (this.DataType == EnumDataTypes.Int16)
+                if (this.DataType == EnumDataTypes.Integer)
                 {
                     operandCount = 3;
                 }

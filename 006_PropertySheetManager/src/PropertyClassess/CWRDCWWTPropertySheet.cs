@@ -324,7 +324,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 }
 
-                EnumDataTypes eDataType = EnumDataTypes.None;
+                EnumDataTypes eDataType = EnumDataTypes.NoDataType;
 
                 HelperFunctions.RemoveSymbolReferences(symbolTable, symbolRefSource);
                 symbolRefSource.Clear();

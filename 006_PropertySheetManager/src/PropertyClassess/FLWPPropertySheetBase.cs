@@ -191,7 +191,7 @@ namespace PropertySheetManager.PropertyClassess
             }
 
             ComboBox comboBoxDataType = new ComboBox();
-            DataTypeHelperFunctions.FillDataTypes(comboBoxDataType, false, new EnumDataTypes[] { EnumDataTypes.INT, EnumDataTypes.DINT });
+            DataTypeHelperFunctions.FillDataTypes(comboBoxDataType, false, new EnumDataTypes[] { EnumDataTypes.Integer, EnumDataTypes.Long });
             int selectedIndex = 0;
             if
                 (RungElement.GetCommunicationDataItemsInContainer() > 1)
@@ -444,7 +444,7 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     // Operand 5 is D2. Each entry takes 6 words plus a 2-word header; for example,
                     // 35 entries need 2 + 6 * 35 = 212 words from the start address.
-                    if (this.RungElement.GetOperandList()[5].AllocationNumber.StartsWith("D") && TagValidator.Instance.OperandRangeCheck(this.RungElement.GetOperandList()[5].AllocationNumber.ToString(), EnumDataTypes.NONE, (uint)(2 + (6 * MaxQuntyofLogData))) == false)
+                    if (this.RungElement.GetOperandList()[5].AllocationNumber.StartsWith("D") && TagValidator.Instance.OperandRangeCheck(this.RungElement.GetOperandList()[5].AllocationNumber.ToString(), EnumDataTypes.NoDataType, (uint)(2 + (6 * MaxQuntyofLogData))) == false)
                     {
                         return false;
                     }
@@ -492,7 +492,7 @@ namespace PropertySheetManager.PropertyClassess
         private ComboBox CreateDataType()
         {
             System.Windows.Forms.ComboBox comboBoxDataType = new System.Windows.Forms.ComboBox();
-            DataTypeHelperFunctions.FillDataTypes(comboBoxDataType, false, new EnumDataTypes[] { EnumDataTypes.INT, EnumDataTypes.DINT });
+            DataTypeHelperFunctions.FillDataTypes(comboBoxDataType, false, new EnumDataTypes[] { EnumDataTypes.Integer, EnumDataTypes.Long });
             return comboBoxDataType;
         }
 
@@ -598,7 +598,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                 }
 
-                EnumDataTypes operandType = EnumDataTypes.INT;
+                EnumDataTypes operandType = EnumDataTypes.Integer;
                 //Check with Connectivity Manager
                 if (!HelperFunctions.IsInstructionValidForPLC(this.commandID))
                 {
@@ -649,7 +649,7 @@ namespace PropertySheetManager.PropertyClassess
                         if ((deviceAddress.StartsWith("D")) && (i == 0))
                         {
                             int selectedData = Convert.ToInt32(this.propertyInfo.communicationDataList[0]);
-                            EnumDataTypes totalSize = selectedData == 0 ? EnumDataTypes.INT : EnumDataTypes.DINT;//As per CR-406
+                            EnumDataTypes totalSize = selectedData == 0 ? EnumDataTypes.Integer : EnumDataTypes.Long;//As per CR-406
                             if (TagValidator.Instance.OperandRangeCheck(deviceAddress, totalSize,
                                             (uint)selectedData) == false)
                             {
@@ -664,7 +664,7 @@ namespace PropertySheetManager.PropertyClassess
                         {
                             int selectedOption = data1;
                             uint totalSize = (uint)(2 + (6 * (selectedOption)));
-                            if (TagValidator.Instance.OperandRangeCheck(deviceAddress, (EnumDataTypes.NONE), totalSize) == false)
+                            if (TagValidator.Instance.OperandRangeCheck(deviceAddress, (EnumDataTypes.NoDataType), totalSize) == false)
                             {
                                 HelperFunctions.ShowError(3, tagNameTextBox.Text, string.Empty);
                                 return false;

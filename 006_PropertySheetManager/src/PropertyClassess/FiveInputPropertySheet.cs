@@ -196,7 +196,7 @@ namespace PropertySheetManager.PropertyClassess
                 this.mapPropertyValue["ModuleType"] = Constant.ZeroTo4095;
                 this.propertyInfo.ListOfDataTypes.Add(XMLResourceManager.Default.GetMLString("IDS_Integer"));
                 this.mapPropertyValue["DataType"] = XMLResourceManager.Default.GetMLString("IDS_Integer");
-                this.RungElement.DataType = EnumDataTypes.INT;
+                this.RungElement.DataType = EnumDataTypes.Integer;
             }
             else
             {
@@ -278,14 +278,14 @@ namespace PropertySheetManager.PropertyClassess
             var operandStruct1 = HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, 1, s1, false, -1, this.GetTextBox(tagName[0]));
             var operandStruct2 = HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, 2, s2, false, -1, this.GetTextBox(tagName[1]));
 
-            var operandStruct3 = (this.commandID == 1240 && dataType == EnumDataTypes.INT) ?
+            var operandStruct3 = (this.commandID == 1240 && dataType == EnumDataTypes.Integer) ?
                                     HelperFunctions.GetTagOperand(this.commandID, EnumDataTypes.T_DWORD_2ND_WORD, this.symbolTable, 3, s3, false, -1, this.GetTextBox(tagName[2])) :
                                     HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, 3, s3, false, -1, this.GetTextBox(tagName[2]));
 
             var operandStruct4 = HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, 4, s4, false, -1, this.GetTextBox(tagName[3]));
             var operandStruct5 = HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, 5, d1, false, -1, this.GetTextBox(tagName[4]));
 
-            if (this.commandID == 1240 && dataType == EnumDataTypes.INT)
+            if (this.commandID == 1240 && dataType == EnumDataTypes.Integer)
             {
                 if (!HelperFunctions.ValidateOperands(currentInstructionName, this.commandID.ToString(), dataType, operandStruct1, operandStruct2))
                 {
@@ -375,8 +375,8 @@ namespace PropertySheetManager.PropertyClassess
                         if (this.isModuleTypeRequired)
                         {
                             OperandStruct moduleTypeOperandStruct = new OperandStruct();
-                            this.tagManager.AddNewSymbol(this.symbolTableId, this.mapPropertyValue["ModuleType"].ToString(), string.Empty, this.mapPropertyValue["ModuleType"].ToString(), false, 1, EnumOperandFieldType.CONSTANT);
-                            moduleTypeOperandStruct.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                            this.tagManager.AddNewSymbol(this.symbolTableId, this.mapPropertyValue["ModuleType"].ToString(), string.Empty, this.mapPropertyValue["ModuleType"].ToString(), false, 1, EnumOperandFieldType.ConstantType);
+                            moduleTypeOperandStruct.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                             moduleTypeOperandStruct.AllocationNumber = this.mapPropertyValue["ModuleType"].ToString();
                             this.symbolRefSource.Add(moduleTypeOperandStruct);
                         }

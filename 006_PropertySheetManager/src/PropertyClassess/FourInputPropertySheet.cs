@@ -205,7 +205,7 @@ namespace PropertySheetManager.PropertyClassess
             if (commandID == 1223)
             {
                 AddProperty("DataType", "DATATYPE_1", "Data Type", typeof(DataTypeDropDownList));
-                mapPropertyValue["DataType"] = EnumDataTypes.NONE;
+                mapPropertyValue["DataType"] = EnumDataTypes.NoDataType;
             }
             else if (CanAddDataTypeProperty())
             {
@@ -335,7 +335,7 @@ namespace PropertySheetManager.PropertyClassess
                 // flag, is not a constant, and the instruction allows repeat.
                 if (RungElement.GetOperand(i + 1).RepeatFlag)
                 {
-                    if (RungElement.GetOperand(i + 1).EnumOperandFieldType != EnumOperandFieldType.CONSTANT)
+                    if (RungElement.GetOperand(i + 1).EnumOperandFieldType != EnumOperandFieldType.ConstantType)
                     {
                         if (CanAddRepeatCountProperty())
                         {
@@ -515,7 +515,7 @@ namespace PropertySheetManager.PropertyClassess
 
                     return false;
                 }
-                enmValueType = EnumDataTypes.NONE;
+                enmValueType = EnumDataTypes.NoDataType;
                 switch (commandID)
                 {
                     case CommandConstants.CMPR_ADD:
@@ -553,7 +553,7 @@ namespace PropertySheetManager.PropertyClassess
                     case CommandConstants.SRCWR:
                     case CommandConstants.SRCWRP:
                     case 1294:
-                        enmValueType = EnumDataTypes.NONE;
+                        enmValueType = EnumDataTypes.NoDataType;
                         break;
                     case 1123:
                         enmValueType = EnumDataTypes.BIN;
@@ -660,7 +660,7 @@ namespace PropertySheetManager.PropertyClassess
                         symbolRefSource.Add(operand);
                         break;
                     case 1123:
-                        operand.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                        operand.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                         tagManager.AddNewSymbol(-1, mapPropertyValue["OperationType"].ToString(), string.Empty, mapPropertyValue["OperationType"].ToString(), false, 1, operand.EnumOperandFieldType);
                         operand.AllocationNumber = mapPropertyValue["OperationType"].ToString();
                         symbolRefSource.Add(operand);
@@ -850,7 +850,7 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         if (!isTagSymbol)
                         {
-                            tagManager.AddNewSymbol(-1, tagNameTextBox.Text, string.Empty, deviceAddress, true, Constants.PRIMARY_LEVEL, EnumOperandFieldType.CONSTANT);
+                            tagManager.AddNewSymbol(-1, tagNameTextBox.Text, string.Empty, deviceAddress, true, Constants.PRIMARY_LEVEL, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {
@@ -866,8 +866,8 @@ namespace PropertySheetManager.PropertyClassess
                         if (GetSymbolRef != null)
                         {
                             operand = FillOperand(isTagSymbol == false, operandRepeatCount.Checked);
-                            operand.EnumOperandFieldType = (isTagSymbol == true) ? EnumOperandFieldType.LABEL : EnumOperandFieldType.CONSTANT;
-                            if (operand.EnumOperandFieldType == EnumOperandFieldType.CONSTANT)
+                            operand.EnumOperandFieldType = (isTagSymbol == true) ? EnumOperandFieldType.LABEL : EnumOperandFieldType.ConstantType;
+                            if (operand.EnumOperandFieldType == EnumOperandFieldType.ConstantType)
                             {
                                 mapPropertyValue["DeviceAddress_" + i] = tagOperand.AllocationNumber;
                             }
@@ -927,7 +927,7 @@ namespace PropertySheetManager.PropertyClassess
             }
             if (a_isNumeric)
             {
-                enmOp.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                enmOp.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
             }
             else
             {

@@ -867,7 +867,7 @@ namespace PropertySheetManager.PropertyClassess
                             txtRepeatCount.SelectAll();
                             return;
                         }
-                        EnumDataTypes eDataType = EnumDataTypes.Unknown;
+                        EnumDataTypes eDataType = EnumDataTypes.NoDataType;
                         HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), eDataType, new TagOperand[] { Operand });
                     }
                     break;
@@ -887,7 +887,7 @@ namespace PropertySheetManager.PropertyClassess
                             return;
                         }
 
-                        EnumDataTypes eDataType = EnumDataTypes.Unknown;
+                        EnumDataTypes eDataType = EnumDataTypes.NoDataType;
                         HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), eDataType, new TagOperand[] { Operand1 });
                        
                     }

@@ -238,7 +238,7 @@ namespace PropertySheetManager.PropertyClassess
                         // given the saved comment.
                         if (!this.isTagSymbol)
                         {
-                            this.tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, tagOp.AllocationNumber, true, (byte)2, EnumOperandFieldType.Constant);
+                            this.tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, tagOp.AllocationNumber, true, (byte)2, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {

@@ -247,7 +247,7 @@ namespace PropertySheetManager.PropertyClassess
                             // Without the tag symbol flag, the tag is registered as a Constant
                             // with an empty comment. The saved comment is used only in the other
                             // branch.
-                            this.tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, tagOp.AllocationNumber, true, (byte)2, EnumOperandFieldType.Constant);
+                            this.tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, tagOp.AllocationNumber, true, (byte)2, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {
@@ -291,7 +291,7 @@ namespace PropertySheetManager.PropertyClassess
             }
             if (a_isNumeric)
             {
-                _operand.EnumOperandFieldType = EnumOperandFieldType.Constant;
+                _operand.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
             }
             else
             {

@@ -212,7 +212,7 @@ namespace PropertySheetManager.PropertyClassess
 				// container.
 				CreateCommunicationData();
 
-				EnumDataTypes svarType = EnumDataTypes.UNKNOWN;
+				EnumDataTypes svarType = EnumDataTypes.NoDataType;
 
 				if (!HelperFunctions.IsInstructionValidForPLC(commandID))
 				{

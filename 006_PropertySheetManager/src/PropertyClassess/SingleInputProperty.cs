@@ -460,7 +460,7 @@ namespace PropertySheetManager.PropertyClassess
                         else
                             commandID = 1275;
 
-                        operandStruct = new OperandStruct(EnumOperandFieldType.Constant, false, groupNoString);
+                        operandStruct = new OperandStruct(EnumOperandFieldType.ConstantType, false, groupNoString);
                         symbolRefSource.Add(operandStruct);
                         GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.UnUsed);
                     }
@@ -510,7 +510,7 @@ namespace PropertySheetManager.PropertyClassess
                         if (GetSymbolRef != null)
                         {
                             HelperFunctions.AddEmptyOperandStruct(ref symbolRefSource, commandID);
-                            OperandStruct operandStruct = new OperandStruct(EnumOperandFieldType.Constant, false, interruptItems.ToString());
+                            OperandStruct operandStruct = new OperandStruct(EnumOperandFieldType.ConstantType, false, interruptItems.ToString());
                             symbolRefSource.Add(operandStruct);
                             GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.UnUsed);
                         }
@@ -603,9 +603,9 @@ namespace PropertySheetManager.PropertyClassess
                             {
                                 if (symbol != null)
                                 {
-                                    OperandStruct operandStruct = new OperandStruct(EnumOperandFieldType.Constant, false, mapPropertyValue["FormatNumber"].ToString());
+                                    OperandStruct operandStruct = new OperandStruct(EnumOperandFieldType.ConstantType, false, mapPropertyValue["FormatNumber"].ToString());
                                     symbolRefSource.Add(operandStruct);
-                                    tagManager.AddNewSymbol(symbol.GetSymbolId(), mapPropertyValue["FormatNumber"].ToString(), string.Empty, mapPropertyValue["FormatNumber"].ToString(), true, (byte)2, EnumOperandFieldType.Constant);
+                                    tagManager.AddNewSymbol(symbol.GetSymbolId(), mapPropertyValue["FormatNumber"].ToString(), string.Empty, mapPropertyValue["FormatNumber"].ToString(), true, (byte)2, EnumOperandFieldType.ConstantType);
                                 }
                             }
                             else
@@ -613,7 +613,7 @@ namespace PropertySheetManager.PropertyClassess
                             OperandStruct newOperandStruct = new OperandStruct();
 
                             if (!isTagSymbol)
-                                newOperandStruct.EnumOperandFieldType = EnumOperandFieldType.Constant;
+                                newOperandStruct.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                             else
                                 newOperandStruct.EnumOperandFieldType = EnumOperandFieldType.Device;
 
@@ -646,7 +646,7 @@ namespace PropertySheetManager.PropertyClassess
 
                         if (!isTagSymbol)
                         {
-                            tagManager.AddNewSymbol(symbolTable.SymbolTableID, deviceAddressControl.Text.ToString(), string.Empty, deviceAddressControl.Text.ToString(), true, (byte)2, EnumOperandFieldType.Constant);
+                            tagManager.AddNewSymbol(symbolTable.SymbolTableID, deviceAddressControl.Text.ToString(), string.Empty, deviceAddressControl.Text.ToString(), true, (byte)2, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {
@@ -666,7 +666,7 @@ namespace PropertySheetManager.PropertyClassess
                             if (isTagSymbol)
                                 op.EnumOperandFieldType = EnumOperandFieldType.Device;
                             else
-                                op.EnumOperandFieldType = EnumOperandFieldType.Constant;
+                                op.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
 
                             if (deviceAddressControl.Text.Trim().Equals(string.Empty))
                             {
@@ -710,7 +710,7 @@ namespace PropertySheetManager.PropertyClassess
                                     return false;
                                 }
                                 TagOperand opr1 = HelperFunctions.GetTagOperand(commandID, dataType, symbolTable, 1, deviceAddressControl.Text, false, 0, deviceAddressControl);
-                                TagOperand opr2 = new TagOperand((int)EnumOperandFieldType.Constant, bitsOperand.Text, false, 0, bitsOperand);
+                                TagOperand opr2 = new TagOperand((int)EnumOperandFieldType.ConstantType, bitsOperand.Text, false, 0, bitsOperand);
                                 if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataType, opr1, opr2))
                                     return false;
                             }
@@ -721,7 +721,7 @@ namespace PropertySheetManager.PropertyClassess
                         TagOperand operand1 = null;
                         if (CanAddBitNumbers())
                         {
-                            operand1 = new TagOperand((int)EnumOperandFieldType.Constant, mapPropertyValue["bits"].ToString(), false, 0, null);
+                            operand1 = new TagOperand((int)EnumOperandFieldType.ConstantType, mapPropertyValue["bits"].ToString(), false, 0, null);
                             if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataType, operand, operand1))
                                 return false;
                         }
@@ -734,7 +734,7 @@ namespace PropertySheetManager.PropertyClassess
 
                         if (!isTagSymbol)
                         {
-                            tagManager.AddNewSymbol(-1, tagNameControl.Text, string.Empty, deviceText, true, (byte)2, EnumOperandFieldType.Constant);
+                            tagManager.AddNewSymbol(-1, tagNameControl.Text, string.Empty, deviceText, true, (byte)2, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {
@@ -763,7 +763,7 @@ namespace PropertySheetManager.PropertyClassess
                             if (isTagSymbol)
                                 op.EnumOperandFieldType = EnumOperandFieldType.Device;
                             else
-                                op.EnumOperandFieldType = EnumOperandFieldType.Constant;
+                                op.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
 
                             // U addresses are always written as device operands, whatever the tag
                             // setting.
@@ -777,14 +777,14 @@ namespace PropertySheetManager.PropertyClassess
                             if (CanAddBitNumbers())
                             {
                                 op = new OperandStruct();
-                                op.EnumOperandFieldType = EnumOperandFieldType.Constant;
+                                op.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                                 // The bit count is written only when the instruction has the extra
                                 // slot; for 1205 and 1206 on other PLC types it is validated but
                                 // not stored.
                                 if (commandID == 1203 || commandID == 1204
                                     || ((commandID == 1206 || commandID == 1205) && GlobalFunctions.PLCType == EnumPLCTypes.FP0R_C32))
                                 {
-                                    tagManager.AddNewSymbol(symbolTableId, mapPropertyValue["bits"].ToString().Trim(), string.Empty, mapPropertyValue["bits"].ToString(), true, (byte)2, EnumOperandFieldType.Constant);
+                                    tagManager.AddNewSymbol(symbolTableId, mapPropertyValue["bits"].ToString().Trim(), string.Empty, mapPropertyValue["bits"].ToString(), true, (byte)2, EnumOperandFieldType.ConstantType);
                                     op.AllocationNumber = mapPropertyValue["bits"].ToString();
                                     symbolRefSource.Add(op);
                                 }

@@ -818,7 +818,7 @@ namespace PropertySheetManager.PropertyClassess
                 }
 
                 string devName = "";
-                EnumDataTypes dataType = EnumDataTypes.NULL;
+                EnumDataTypes dataType = EnumDataTypes.NoDataType;
                 switch (commandID)
                 {
                     case 1241:
@@ -882,7 +882,7 @@ namespace PropertySheetManager.PropertyClassess
                                 if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && RungElement.GetCommunicationDataItemsInContainer() >= 1)
                                     communicationDataArr[RungElement.GetCommunicationDataItemsInContainer() - 1] = RungElement.GetCommunicationData(RungElement.GetCommunicationDataItemsInContainer() - 1);
                             }
-                            dataType = EnumDataTypes.NULL;
+                            dataType = EnumDataTypes.NoDataType;
                             PropertyInfo.ListOfRepeatResult.Clear();
                             System.Windows.Forms.ComboBox combobox = new System.Windows.Forms.ComboBox();
                             HelperFunctions.FillOutputs(combobox, commandID, true);
@@ -1078,7 +1078,7 @@ namespace PropertySheetManager.PropertyClassess
                                 uint maxLimit = 14;
                                 if (RungElement.GetCommunicationData(10).Equals("0"))
                                 {
-                                    if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NULL, maxLimit))
+                                    if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                     {
                                         HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
                                         return false;
@@ -1086,7 +1086,7 @@ namespace PropertySheetManager.PropertyClassess
                                     if (ctr == 5)
                                     {
                                         maxLimit = 4;
-                                        if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NULL, maxLimit))
+                                        if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                         {
                                             HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
                                             return false;
@@ -1096,7 +1096,7 @@ namespace PropertySheetManager.PropertyClassess
                                 else if (RungElement.GetCommunicationData(10).Equals("1"))
                                 {
                                     maxLimit = 5;
-                                    if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NULL, maxLimit))
+                                    if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                     {
                                         HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
                                         return false;
@@ -1104,7 +1104,7 @@ namespace PropertySheetManager.PropertyClassess
                                     if (ctr == 5)
                                     {
                                         maxLimit = 2;
-                                        if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NULL, maxLimit))
+                                        if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                         {
                                             HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
                                             return false;
@@ -1115,7 +1115,7 @@ namespace PropertySheetManager.PropertyClassess
                             else if(RungElement.GetCommunicationData(0).Equals("1") && RungElement.GetCommunicationData(10).Equals("0"))
                             {
                                 uint maxLimit = 14;
-                                if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NULL, maxLimit))
+                                if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                 {
                                     HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
                                     return false;
@@ -1123,7 +1123,7 @@ namespace PropertySheetManager.PropertyClassess
                                 if (ctr == 4)
                                 {
                                     maxLimit = 4;
-                                    if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NULL, maxLimit))
+                                    if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                     {
                                         HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
                                         return false;
@@ -1176,16 +1176,16 @@ namespace PropertySheetManager.PropertyClassess
                             {
                                 // The RAMP S1 range limit is 11 in mode "1" and 12 otherwise.
                                 uint maxCheck = (uint)(RungElement.GetCommunicationData(0) == "1" ? 11 : 12);
-                                if (!TagValidator.Instance.OperandRangeCheck(devName, EnumDataTypes.NULL, maxCheck))
+                                if (!TagValidator.Instance.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxCheck))
                                 {
                                     HelperFunctions.ShowError(ErrorType.Operand_Range_Error, txtTagName.Text, String.Empty);
                                     return false;
                                 }
                             }
                         }
-                        TagOperand validatingOperand = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NULL, symbolTable, ctr + 1, devName, false, -1, txtTagName);
+                        TagOperand validatingOperand = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NoDataType, symbolTable, ctr + 1, devName, false, -1, txtTagName);
                         // The result of this call is not used.
-                        HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NULL, symbolTable, 3, devName, false, -1, txtTagName);
+                        HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NoDataType, symbolTable, 3, devName, false, -1, txtTagName);
                         if (commandID.Equals(1241) || commandID.Equals(1242) || commandID.Equals(1243))
                         {
                             // For PULS, PWM and RAMP, operand 3 (the D1 position) is rejected when
@@ -1319,7 +1319,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 // Operand 0 receives only the first character of the new value.
                 currentOperandList[0].AllocationNumber = currentValue.Substring(0, 1);
-                GetSymbolRef(currentOperandList, commandID, EnumDataTypes.NULL);
+                GetSymbolRef(currentOperandList, commandID, EnumDataTypes.NoDataType);
                 DelRefreshPropertySheet();
                 noOfEditableOperands = noOfOperands;
             }

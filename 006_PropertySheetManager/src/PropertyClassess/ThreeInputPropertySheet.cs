@@ -550,7 +550,7 @@ namespace PropertySheetManager.PropertyClassess
         {
             bool sErrorInRow = false;
             // variable to hold data type selected from datatypedropdown
-            EnumDataTypes dataType = EnumDataTypes.UNDEFINED;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             // variable to hold operand type selected from datatypedropdown
             EnumOperandFieldType DataType_operandType = EnumOperandFieldType.VARIABLE_DRIVEN_CONTROL;
             OperandStruct a_OperandStruct;
@@ -633,7 +633,7 @@ namespace PropertySheetManager.PropertyClassess
                     case 1293:
                     case 1297:
                     case 1298:
-                        dataType = EnumDataTypes.UNDEFINED;
+                        dataType = EnumDataTypes.NoDataType;
                         break;
                     case 1211:
                     case 1212:
@@ -691,7 +691,7 @@ namespace PropertySheetManager.PropertyClassess
                                 int value = Convert.ToInt16(mapPropertyValue["Value"]);
                                 if (value < 1 || value > 5)
                                 {
-                                    if (mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.CONSTANT_DATA.ToString())
+                                    if (mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString())
                                     {
                                         messageValidation = ShowErrorMSGForBCD(messageValidation);
                                         return false;
@@ -701,18 +701,18 @@ namespace PropertySheetManager.PropertyClassess
                                 {
                                     //No Operation
                                 }
-                                else if (mapPropertyValue["Digits"].ToString() != EnumOperandFieldType.CONSTANT_DATA.ToString())
+                                else if (mapPropertyValue["Digits"].ToString() != EnumOperandFieldType.ConstantType.ToString())
                                 {
                                     messageValidation = ShowErrorMSGForBIn(messageValidation);
                                     return false;
                                 }
                             }
-                            else if (mapPropertyValue["Digits"].ToString() != EnumOperandFieldType.CONSTANT_DATA.ToString())
+                            else if (mapPropertyValue["Digits"].ToString() != EnumOperandFieldType.ConstantType.ToString())
                             {
                                 messageValidation = ShowErrorMSGForBIn(messageValidation);
                                 return false;
                             }
-                            else if (mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.CONSTANT_DATA.ToString())
+                            else if (mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString())
                             {
                                 messageValidation = ShowErrorMSGForBCD(messageValidation);
                                 return false;
@@ -822,7 +822,7 @@ namespace PropertySheetManager.PropertyClassess
                         return false;
 
                     string operand = DeviceAddress.Text;
-                    var tempOperand = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.UNDEFINED, symbolTable,
+                    var tempOperand = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NoDataType, symbolTable,
                                                     nUpdator + operandTableOffset,
                                                     operand, false, -1, currentControl);
                     EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operand);
@@ -938,7 +938,7 @@ namespace PropertySheetManager.PropertyClassess
                         if (commandID == 1227 && PropertyNumber == 0)
                         {
                             nExceedLimit = 4;
-                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.UNDEFINED, (uint)nExceedLimit))
+                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, (uint)nExceedLimit))
                             {
                                 HelperFunctions.ShowError(3, operand, string.Empty);
                                 return false;
@@ -947,7 +947,7 @@ namespace PropertySheetManager.PropertyClassess
                         else if (commandID == 1227 && PropertyNumber == 1)
                         {
                             nExceedLimit = Convert.ToInt32(mapPropertyValue["Value"]);
-                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.UNDEFINED, (uint)nExceedLimit))
+                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, (uint)nExceedLimit))
                             {
                                 HelperFunctions.ShowError(3, operand, string.Empty);
                                 return false;
@@ -961,13 +961,13 @@ namespace PropertySheetManager.PropertyClassess
                             // Convert throws and the catch block shows the exception message.
                             string operand1sendtotagvalidator = mapPropertyValue["DeviceAddress_" + (DigitsOffSet).ToString()].ToString();
                             nExceedLimit = Convert.ToInt32(currentControl.Text);
-                            if (!TagValidator.Instance.OperandRangeCheck(operand1sendtotagvalidator, EnumDataTypes.UNDEFINED, (uint)nExceedLimit))
+                            if (!TagValidator.Instance.OperandRangeCheck(operand1sendtotagvalidator, EnumDataTypes.NoDataType, (uint)nExceedLimit))
                             {
                                 HelperFunctions.ShowError(3, operand1sendtotagvalidator, string.Empty);
                                 return false;
                             }
                             string operand2sendtotagvalidator = mapPropertyValue["DeviceAddress_" + (DigitsOffSet + 2).ToString()].ToString();
-                            if (!TagValidator.Instance.OperandRangeCheck(operand2sendtotagvalidator, EnumDataTypes.UNDEFINED, (uint)nExceedLimit))
+                            if (!TagValidator.Instance.OperandRangeCheck(operand2sendtotagvalidator, EnumDataTypes.NoDataType, (uint)nExceedLimit))
                             {
                                 HelperFunctions.ShowError(3, operand2sendtotagvalidator, string.Empty);
                                 return false;
@@ -996,17 +996,17 @@ namespace PropertySheetManager.PropertyClassess
                     {
                         if (nUpdator == 0)
                         {
-                            operand1 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.UNDEFINED, symbolTable,
+                            operand1 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NoDataType, symbolTable,
                                                                nUpdator + operandTableOffset, operand, false, -1, currentControl);
                         }
                         else if (nUpdator == 1)
                         {
-                            operand2 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.UNDEFINED, symbolTable,
+                            operand2 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NoDataType, symbolTable,
                                                                      nUpdator + operandTableOffset, operand, false, -1, currentControl);
                         }
                         else if (nUpdator == 2)
                         {
-                            operand3 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.UNDEFINED, symbolTable,
+                            operand3 = HelperFunctions.GetTagOperand(commandID, EnumDataTypes.NoDataType, symbolTable,
                                                                      nUpdator + operandTableOffset, operand, false, -1, currentControl);
                         }
                         // This is always true, because all three operands are created as new
@@ -1204,11 +1204,11 @@ namespace PropertySheetManager.PropertyClassess
                     // always stored. It is built from the BCD or BIN label followed by the value.
                     if (!hasError)
                     {
-                        string messageText = mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.CONSTANT_DATA.ToString() ? xmlResourceManager.GetMLString("IDS_BCD") : xmlResourceManager.GetMLString("IDS_BIN");
+                        string messageText = mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString() ? xmlResourceManager.GetMLString("IDS_BCD") : xmlResourceManager.GetMLString("IDS_BIN");
                         messageText += mapPropertyValue["Value"].ToString();
-                        a_OperandStruct.EnumOperandFieldType = mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.CONSTANT_DATA.ToString() ? EnumOperandFieldType.CONSTANT_DATA : EnumOperandFieldType.B_F_FORMAT;
+                        a_OperandStruct.EnumOperandFieldType = mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString() ? EnumOperandFieldType.ConstantType : EnumOperandFieldType.B_F_FORMAT;
                         tagManager.AddNewSymbol(-1, messageText, string.Empty, messageText, true,
-                                                                 (byte)1, mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.CONSTANT_DATA.ToString() ? EnumOperandFieldType.CONSTANT_DATA : EnumOperandFieldType.B_F_FORMAT);
+                                                                 (byte)1, mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString() ? EnumOperandFieldType.ConstantType : EnumOperandFieldType.B_F_FORMAT);
                         a_OperandStruct.AllocationNumber = messageText;
                         symbolRefSource.Add(a_OperandStruct);
                     }

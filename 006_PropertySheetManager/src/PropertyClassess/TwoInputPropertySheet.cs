@@ -761,9 +761,9 @@ namespace PropertySheetManager.PropertyClassess
             //Remove all source references of instruction before adding another.
             HelperFunctions.RemoveSymbolReferences(symbolTable, symbolRefSource);
 
-            Enums.EnumDataTypes type = Enums.EnumDataTypes.Unknown;
+            Enums.EnumDataTypes type = Enums.EnumDataTypes.NoDataType;
 
-            Enums.EnumDataTypes GetType = Enums.EnumDataTypes.Unknown;
+            Enums.EnumDataTypes GetType = Enums.EnumDataTypes.NoDataType;
             String convert = string.Empty;
 
             if (commandID == 1253)
@@ -791,7 +791,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 }
 
-                Enums.EnumDataTypes dataTypes = Enums.EnumDataTypes.Unknown;
+                Enums.EnumDataTypes dataTypes = Enums.EnumDataTypes.NoDataType;
 
                 switch(commandID)
                 {
@@ -799,7 +799,7 @@ namespace PropertySheetManager.PropertyClassess
                     case 1242:
                     case 1243:
                     {
-                        dataTypes = Enums.EnumDataTypes.Unknown;
+                        dataTypes = Enums.EnumDataTypes.NoDataType;
 
                         string operationType = mapPropertyValue["OperationType"].ToString();
 
@@ -890,7 +890,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                     case 1301:
                     {
-                        dataTypes = Enums.EnumDataTypes.Unknown;
+                        dataTypes = Enums.EnumDataTypes.NoDataType;
                         break;
                     }
                     case 1011:
@@ -1118,8 +1118,8 @@ namespace PropertySheetManager.PropertyClassess
                             // is shown and the tag cell is selected for correction.
                             if (myTag.OperandNumber.Equals(2))
                             {
-                                TagOperand myTag1 = HelperFunctions.GetTagOperand(commandID, Enums.EnumDataTypes.Unknown, symbolTable, i + 1, operandAllocationNumber, false, -1, txtTagName);
-                                TagOperand sourceOperand = HelperFunctions.GetTagOperand(commandID, Enums.EnumDataTypes.Unknown, symbolTable, i + 1, operandAllocationNumber, false, -1, txtTagName);
+                                TagOperand myTag1 = HelperFunctions.GetTagOperand(commandID, Enums.EnumDataTypes.NoDataType, symbolTable, i + 1, operandAllocationNumber, false, -1, txtTagName);
+                                TagOperand sourceOperand = HelperFunctions.GetTagOperand(commandID, Enums.EnumDataTypes.NoDataType, symbolTable, i + 1, operandAllocationNumber, false, -1, txtTagName);
 
                                 if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataTypes, myTag1, sourceOperand))
                                 {
@@ -1207,7 +1207,7 @@ namespace PropertySheetManager.PropertyClassess
                                 // plus the digit count, so Value 5 checks a span of 9 from the
                                 // entered device.
                                 repeatValue = 4 + Convert.ToInt32(mapPropertyValue["Value"]);
-                                if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandAllocationNumber, Enums.EnumDataTypes.Unknown, (uint)repeatValue))
+                                if (!WindLDR.TagManager.TagValidator.Instance.OperandRangeCheck(operandAllocationNumber, Enums.EnumDataTypes.NoDataType, (uint)repeatValue))
                                 {
                                     HelperFunctions.ShowError(3, mapPropertyValue["TagName_1"].ToString(), string.Empty);
 
@@ -1334,8 +1334,8 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     string repeatCountText = mapPropertyValue["RepeatCountText"].ToString();
                     a_OperandStruct = new OperandStruct();
-                    tagManager.AddNewSymbol(-1, repeatCountText, string.Empty, repeatCountText, true, (byte)2, Enums.EnumOperandFieldType.Constant);
-                    a_OperandStruct.EnumOperandFieldType = Enums.EnumOperandFieldType.Constant;
+                    tagManager.AddNewSymbol(-1, repeatCountText, string.Empty, repeatCountText, true, (byte)2, Enums.EnumOperandFieldType.ConstantType);
+                    a_OperandStruct.EnumOperandFieldType = Enums.EnumOperandFieldType.ConstantType;
                     a_OperandStruct.AllocationNumber = repeatCountText;
                     symbolRefSource.Add(a_OperandStruct);
                 }
@@ -1495,7 +1495,7 @@ namespace PropertySheetManager.PropertyClassess
                 mapPropertyValue["DataType"] = selectedItem;
             }
 
-            Enums.EnumDataTypes selType = Enums.EnumDataTypes.Unknown;
+            Enums.EnumDataTypes selType = Enums.EnumDataTypes.NoDataType;
 
             switch (commandID)
             {
@@ -2053,7 +2053,7 @@ namespace PropertySheetManager.PropertyClassess
 
         private Enums.EnumDataTypes GetDataType(char chData)
         {
-            Enums.EnumDataTypes type = Enums.EnumDataTypes.Unknown;
+            Enums.EnumDataTypes type = Enums.EnumDataTypes.NoDataType;
 
             switch (chData)
             {

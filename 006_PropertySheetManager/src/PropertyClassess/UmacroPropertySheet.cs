@@ -344,7 +344,7 @@ namespace PropertySheetManager.PropertyClassess
                                     dataType = EnumDataTypes.Word;      /* W Word */
                                     break;
                                 case GlobalConstants.UMACRO_SET_DWORD_0:
-                                    dataType = EnumDataTypes.DWORD;     /* DW Long */
+                                    dataType = EnumDataTypes.Double;     /* DW Long */
                                     break;
                                 case GlobalConstants.UMACRO_SET_FLOAT_0:
                                     dataType = EnumDataTypes.Float;     /* D */

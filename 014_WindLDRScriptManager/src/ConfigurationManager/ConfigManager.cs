@@ -65,7 +65,7 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                     sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Word);
                                     break;
                                 case eDataType.E_DT_INTEGER:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.INT);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Integer);
                                     break;
                                 case eDataType.E_DT_DOUBLE:
                                     sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.DOUB);

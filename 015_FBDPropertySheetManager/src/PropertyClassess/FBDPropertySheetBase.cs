@@ -1586,7 +1586,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                             /* If device address is invalid,"Value is out of the operand range." message is displayed 
                         *  and cancel the selected property value updation due to the message box confirmation actions.
                         *  Eg: select tagname/BlockNumber property, input B device address and select yes.*/
-                            if (!HelperFunctions.ValidateOperands(tempFB.FunctionBlockName, ((int)tempFB.FunctionBlockType).ToString(), EnumDataTypes.INVALID_DATATYPE, false, tag))
+                            if (!HelperFunctions.ValidateOperands(tempFB.FunctionBlockName, ((int)tempFB.FunctionBlockType).ToString(), EnumDataTypes.NoDataType, false, tag))
                             {
                                 return false;
                             }

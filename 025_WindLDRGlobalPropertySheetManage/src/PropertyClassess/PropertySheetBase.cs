@@ -1603,7 +1603,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         }
         public virtual EnumDataTypes GetSelectedDataType(EnumDataTypes sDataType, ComboBox cmbDataType)
         {
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace WindLDR.Serialization.Instructions
             switch (dataType)
             {
                 case 0:
-                    return EnumDataTypes.Bool;
+                    return EnumDataTypes.Bit;
                 case 1:
                     return EnumDataTypes.Byte;
                 case 2:
@@ -95,7 +95,7 @@ namespace WindLDR.Serialization.Instructions
                 case 6:
                     return EnumDataTypes.String;
                 default:
-                    return EnumDataTypes.Bool;
+                    return EnumDataTypes.Bit;
             }
         }
 
@@ -191,7 +191,7 @@ namespace WindLDR.Serialization.Instructions
         {
             switch (dataType)
             {
-                case EnumDataTypes.Bool:
+                case EnumDataTypes.Bit:
                     return (byte)0;
                 case EnumDataTypes.Byte:
                     return (byte)1;

@@ -35,7 +35,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
 
             endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width,
                 this.GetEndPosition(0).Y);
@@ -115,7 +115,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // type, so W and D share one style while DW and DD share another.
                     switch (this.GetDataType())
                     {
-                        case EnumDataTypes.W:
+                        case EnumDataTypes.Word:
                         case EnumDataTypes.D:
                             return (int)EnumOnlineMonitorStyle.DoubleWordsUnsig; // 4
                         case EnumDataTypes.DW:
@@ -129,7 +129,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (this.GetDataType())
                     {
-                        case EnumDataTypes.W:
+                        case EnumDataTypes.Word:
                         case EnumDataTypes.D:
                             return (int)EnumOnlineMonitorStyle.DWordsBin;// 5
                         case EnumDataTypes.DW:
@@ -144,7 +144,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (this.GetDataType())
                 {
-                    case EnumDataTypes.W:
+                    case EnumDataTypes.Word:
                         return (int)EnumOnlineMonitorStyle.EightHexDigits; // 14
                     case EnumDataTypes.DW:
                         return (int)EnumOnlineMonitorStyle.EightDigitedUnsigned; //16

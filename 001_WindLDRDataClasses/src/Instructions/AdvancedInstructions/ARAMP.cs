@@ -41,7 +41,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // The element has no data type of its own; each operand's type comes from
             // GetDataTypeOfEachOperand.
-            dataType = EnumDataTypes.Unknown;
+            dataType = EnumDataTypes.NoDataType;
 
             // The end point is the start point shifted by the element width, and it keeps the row
             // of the existing end point.
@@ -313,7 +313,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.Unknown;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                 case 4:
                     return EnumDataTypes.Word;
@@ -322,7 +322,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 5:
                     return EnumDataTypes.AllDataTypeSupportedButNone;
                 default:
-                    return EnumDataTypes.Unknown;
+                    return EnumDataTypes.NoDataType;
             }
         }
         #endregion

@@ -34,7 +34,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.NA;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1369;
@@ -148,7 +148,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 5:
                     return EnumDataTypes.Word;
             }
-            return EnumDataTypes.NA;
+            return EnumDataTypes.NoDataType;
         }
 
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)

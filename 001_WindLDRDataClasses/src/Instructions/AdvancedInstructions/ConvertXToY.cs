@@ -76,7 +76,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.DATA_TYPE_BIT:             // DATA_TYPE_BIT
+                            case EnumDataTypes.Bit:             // DATA_TYPE_BIT
                             case EnumDataTypes.DATA_TYPE_INT:             // DATA_TYPE_INT
                                 return 23;	//Offline rung monitor: T/C10000 = (normal contact open / 100 msec. count)T100 7.5
 
@@ -94,7 +94,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         switch (GetDataType())
                         {
-                            case EnumDataTypes.DATA_TYPE_BIT:             // DATA_TYPE_BIT
+                            case EnumDataTypes.Bit:             // DATA_TYPE_BIT
                                 return 27;	//Offline rung monitor: T/C10000 = (normal contact open / 0.01 sec. count)T100 7.5
 
                             case EnumDataTypes.DATA_TYPE_INT:             // DATA_TYPE_INT
@@ -123,7 +123,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (GetDataType())
                     {
-                        case EnumDataTypes.DATA_TYPE_BIT:             // DATA_TYPE_BIT
+                        case EnumDataTypes.Bit:             // DATA_TYPE_BIT
                             return 14;	//Offline rung monitor: D1000 = -1200.5
 
                         case EnumDataTypes.DATA_TYPE_INT:             // DATA_TYPE_INT
@@ -159,8 +159,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:return EnumDataTypes.DATA_TYPE_MAX;
-                case 1:return EnumDataTypes.DATA_TYPE_BIT;
-                case 2:return EnumDataTypes.DATA_TYPE_BIT;
+                case 1:return EnumDataTypes.Bit;
+                case 2:return EnumDataTypes.Bit;
                 // D1 takes the instruction's current data type, so changing dataType changes the
                 // type of D1.
                 case 3:return this.dataType;

@@ -98,7 +98,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     return EnumDataTypes.ERR;
                 case 1:
                 case 2:
-                    return EnumDataTypes.W;
+                    return EnumDataTypes.Word;
                 default:
                     return EnumDataTypes.ERR;
             }

@@ -31,7 +31,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             
-            dataType = EnumDataTypes.None;
+            dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1079;
             // coilType must be set before this call, because the symbol lookup depends on it.
@@ -102,7 +102,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     return EnumDataTypes.Word;
             }
 
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
         
         /// <summary>

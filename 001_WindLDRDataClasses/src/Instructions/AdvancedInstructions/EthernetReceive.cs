@@ -62,10 +62,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					return EnumDataTypes.Decimal;
 
 				case 2:
-					return EnumDataTypes.Bool;
+					return EnumDataTypes.Bit;
 			}
 
-			return EnumDataTypes.Unknown;
+			return EnumDataTypes.NoDataType;
 		}
 
 		/// <summary>

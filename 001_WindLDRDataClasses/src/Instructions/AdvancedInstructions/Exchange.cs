@@ -72,7 +72,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                            case EnumDataTypes.Word:
                            case EnumDataTypes.Integer:
                                return (int)EnumMonitorType.TIMER_CNTR_RAW;
-                           case EnumDataTypes.DoubleWord:
+                           case EnumDataTypes.Double:
                            case EnumDataTypes.Long:   
                                return (int)EnumMonitorType.COUNTER_RAW;
                            default:
@@ -84,7 +84,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                            case EnumDataTypes.Word:
                            case EnumDataTypes.Integer:
                                return (int)EnumMonitorType.TIMER_CNTR_ACCUM_RAW;
-                           case EnumDataTypes.DoubleWord:
+                           case EnumDataTypes.Double:
                            case EnumDataTypes.Long:   
                                return (int)EnumMonitorType.COUNTER_ACCUM_RAW;
                            default:
@@ -105,7 +105,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             return (int)EnumMonitorType.WORD_RAW;
                         case EnumDataTypes.Integer:
                             return (int)EnumMonitorType.INTEGER_RAW;
-                        case EnumDataTypes.DoubleWord:
+                        case EnumDataTypes.Double:
                             return (int)EnumMonitorType.DOUBLE_WORD_RAW;
                         case EnumDataTypes.Long:
                             return (int)EnumMonitorType.LONG_RAW;
@@ -134,12 +134,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (nthOperand)
             {
                 case 0:
-                    return EnumDataTypes.None;
+                    return EnumDataTypes.NoDataType;
                 case 1: // D1
                 case 2: // D2
                     return dataType;
             }
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)

@@ -55,7 +55,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case -2:return EnumDataTypes.DATA_TYPE_DINT;
-                case -1:return EnumDataTypes.DATA_TYPE_BIT;
+                case -1:return EnumDataTypes.Bit;
                 case 0:return EnumDataTypes.DATA_TYPE_MAX;
             }
 
@@ -72,7 +72,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             crossReferenceInfo.Clear();
 
             // Every special register is recorded with BIT type, whatever its real width.
-            EnumDataTypes frequencyDataType = EnumDataTypes.DATA_TYPE_BIT;
+            EnumDataTypes frequencyDataType = EnumDataTypes.Bit;
             // Store the Freq Registers of the specified channel
             int iFreqChannel = 0;
             // A channel that fails to parse leaves iFreqChannel at 0, so channel 0's registers are

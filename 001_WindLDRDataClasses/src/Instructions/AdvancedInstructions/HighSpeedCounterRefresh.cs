@@ -49,7 +49,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public override EnumOperandFieldType GetOperandFieldType(int ithOperand)
         {
-            return EnumOperandFieldType.Constant;
+            return EnumOperandFieldType.ConstantType;
         }
 
         public override Boolean AppendMnemonic(IMnemonicList mnemonicList, String LODInstruction)
@@ -67,7 +67,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case -2:
                     return EnumDataTypes.DW;
                 case -1:
-                    return EnumDataTypes.W;
+                    return EnumDataTypes.Word;
                 default:
                     return EnumDataTypes.ERR;
             }
@@ -83,7 +83,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // A non-numeric operand parses as 0, which is still passed on to the lookup.
             Int32.TryParse(this.GetOperand(0).AllocationNumber, out operandValue);
 
-            EnumDataTypes eachOperandDataType = EnumDataTypes.W;
+            EnumDataTypes eachOperandDataType = EnumDataTypes.Word;
             List<String> allHighSpeedCounterRefresh = PLCTypeDependentFunctionality.Instance.GetCorrespondingSpecialDataRegisterForHSCRF(operandValue);
 
             // Each special data register that is returned is recorded as one word under slot 0.

@@ -230,20 +230,20 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case -1:
-                    return EnumDataTypes.DATA_TYPE_NONE;
+                    return EnumDataTypes.NoDataType;
 
                 case 1:
-                    return EnumDataTypes.DATA_TYPE_BIT;
+                    return EnumDataTypes.Bit;
 
                 case 2:
-                    return EnumDataTypes.DATA_TYPE_BIT;
+                    return EnumDataTypes.Bit;
 
                 case 3:             
                     // D2 has no data type, the same as the special slot -1.
-                    return EnumDataTypes.DATA_TYPE_NONE;             // DATA_TYPE_NONE
+                    return EnumDataTypes.NoDataType;             // DATA_TYPE_NONE
 
                 case 4:
-                    return EnumDataTypes.DATA_TYPE_BIT;
+                    return EnumDataTypes.Bit;
             }
 
             return EnumDataTypes.DATA_TYPE_MAX;
@@ -262,7 +262,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // M8003 is always recorded as read, using index -1 because it belongs to no operand
             // slot.
             ProcessOperand(-1, (int)XREF_TYPE.OPERAND_READ, 1,
-                                 EnumDataTypes.DATA_TYPE_NONE, "M8003", symbolTable);
+                                 EnumDataTypes.NoDataType, "M8003", symbolTable);
 
             return crossReferenceInfo;
         }

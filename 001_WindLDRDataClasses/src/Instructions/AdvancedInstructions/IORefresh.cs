@@ -123,11 +123,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             switch (operandIndex)
             {
-                case -1:return EnumDataTypes.DATA_TYPE_NONE;
+                case -1:return EnumDataTypes.NoDataType;
                 // Slot 0 keeps DATA_TYPE_MAX so it has no data type, the same as the instruction
                 // itself.
                 case 0:return EnumDataTypes.DATA_TYPE_MAX;
-                case 1:return EnumDataTypes.DATA_TYPE_NONE;
+                case 1:return EnumDataTypes.NoDataType;
             }
             return EnumDataTypes.DATA_TYPE_MAX;
         }
@@ -176,7 +176,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 monitorOperand = new MonitorOperand("M" + (monitorOperand.AllocationNumber + 300).ToString("0000"));
                 // Index -1 marks this entry as not belonging to any operand slot.
                 ProcessOperand(-1, (int)XREF_TYPE.OPERAND_READ, 1,
-                    EnumDataTypes.DATA_TYPE_NONE, monitorOperand.OperandString, symbolTable);
+                    EnumDataTypes.NoDataType, monitorOperand.OperandString, symbolTable);
             }
             return crossReferenceInfo;
         }

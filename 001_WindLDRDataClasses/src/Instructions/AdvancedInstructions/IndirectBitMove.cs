@@ -109,9 +109,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 4:
                     return EnumDataTypes.Word;
                 case 5:
-                    return EnumDataTypes.None;
+                    return EnumDataTypes.NoDataType;
             }
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)

@@ -258,7 +258,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         break;
                 }
 
-                return EnumDataTypes.None;
+                return EnumDataTypes.NoDataType;
             }
             
             switch (operandIndex)
@@ -276,7 +276,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
             }
 
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)

@@ -54,7 +54,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Unknown;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)StaticResourceId.JOGCONTOL;
@@ -231,15 +231,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.Unknown;
+                    return EnumDataTypes.NoDataType;
                 case 1:
-                    return EnumDataTypes.DWORD;
+                    return EnumDataTypes.Double;
                 case 2:
                 case 3:
                 case 4:
                     return EnumDataTypes.AllDataTypeSupportedButNone;
                 default:
-                    return EnumDataTypes.Unknown;
+                    return EnumDataTypes.NoDataType;
             }
         }
         #endregion

@@ -25,12 +25,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (nthOperand)
             {
                 case 0:
-                    return EnumDataTypes.None;
+                    return EnumDataTypes.NoDataType;
                 case 1: // S1
                 case 2: // D1
                     return dataType;
             }
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

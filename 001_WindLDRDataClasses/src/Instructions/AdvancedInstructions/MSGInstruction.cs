@@ -121,7 +121,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // Add(Flag)
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.Unknown;
+            dataType = EnumDataTypes.NoDataType;
 
             // The end point spans one element width to the right of the start point and stays on
             // the same row as the end of operand 0.
@@ -877,7 +877,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 switch (enumDataType)
                 {
                     case EnumDataTypes.DECF:
-                    case EnumDataTypes.REAL:
+                    case EnumDataTypes.Float:
                         {
                             datype = "DEC(F)";
                         }
@@ -885,7 +885,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         break;
 
                     case EnumDataTypes.DECL:
-                    case EnumDataTypes.DINT:
+                    case EnumDataTypes.Long:
                         {
                             datype = "DEC(L)";
                         }
@@ -893,7 +893,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         break;
 
                     case EnumDataTypes.DECD:
-                    case EnumDataTypes.UDINT:
+                    case EnumDataTypes.Double:
                         {
                             datype = "DEC(D)";
                         }
@@ -901,7 +901,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         break;
 
                     case EnumDataTypes.DECI:
-                    case EnumDataTypes.INT:
+                    case EnumDataTypes.Integer:
                         {
                             datype = "DEC(I)";
                         }
@@ -1143,7 +1143,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     }
             }
 
-            return EnumDataTypes.Unknown;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             if (2 == operandIndex)
                 return EnumDataTypes.TWO_BYTE_INTEGER;
 
-            return EnumDataTypes.UNASSIGNED;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
 
             endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width,
                 this.GetEndPosition(0).Y);
@@ -72,7 +72,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // unsigned and D and DD as signed.
                     switch (this.GetDataType())
                     {
-                        case EnumDataTypes.W: // Unsigned
+                        case EnumDataTypes.Word: // Unsigned
                             return (int)EnumOnlineMonitorStyle.EightHexDigits;
                         case EnumDataTypes.D: // Signed
                             return (int)EnumOnlineMonitorStyle.DoubleWordSigned;

@@ -53,7 +53,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
             this.coilType = coilType;
-            this.dataType = EnumDataTypes.NONE;
+            this.dataType = EnumDataTypes.NoDataType;
             this.endPosition = new Point(
                 this.GetStartPosition(0).X + this.GetRungElementSize().Width,
                 this.GetEndPosition(0).Y);
@@ -155,13 +155,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // A data-register input always makes S1 and S4 word operands. Otherwise the PV data
             // type decides between S16BIT and W.
             PIDTouchInputSetting tempPIDInputSetting = (rungElementConfiguration as PIDTouchSettings).PIDTouchInputSettings as PIDTouchInputSetting;
-            EnumDataTypes dataType = EnumDataTypes.W;
+            EnumDataTypes dataType = EnumDataTypes.Word;
 
             if (tempPIDInputSetting != null)
             {
                 if (tempPIDInputSetting.DataRregister)
                 {
-                    dataType = EnumDataTypes.W;
+                    dataType = EnumDataTypes.Word;
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             }
                         case (int)DataType.WORK_DATA:
                             {
-                                dataType = EnumDataTypes.W;
+                                dataType = EnumDataTypes.Word;
                                 break;
                             }
                     }
@@ -185,7 +185,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case 0:
                     {
-                        return EnumDataTypes.NONE;
+                        return EnumDataTypes.NoDataType;
                     }
                 case 1:
                     {
@@ -202,7 +202,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     }
                 default:
                     {
-                        return EnumDataTypes.NONE;
+                        return EnumDataTypes.NoDataType;
                     }
             }
         }

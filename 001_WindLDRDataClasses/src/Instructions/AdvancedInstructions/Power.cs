@@ -91,7 +91,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 3:
                     return dataType;
             }
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
         public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)
         {

@@ -88,7 +88,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 3:
                     return EnumDataTypes.doubleWordLE;
             }
-            return EnumDataTypes.NA;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

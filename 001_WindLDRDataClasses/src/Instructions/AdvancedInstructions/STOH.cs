@@ -200,11 +200,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             switch (operandIndex)
             {
-                case -1:return EnumDataTypes.DATA_TYPE_NONE;
+                case -1:return EnumDataTypes.NoDataType;
                 case 0:return EnumDataTypes.DATA_TYPE_MAX;
                 // The source is DINT and the destination is BIT; HTOS swaps these types.
                 case 1:return EnumDataTypes.DATA_TYPE_DINT;			   // DATA_TYPE_DINT
-                case 2:return EnumDataTypes.DATA_TYPE_BIT;	            // DATA_TYPE_BIT
+                case 2:return EnumDataTypes.Bit;	            // DATA_TYPE_BIT
             }
             return EnumDataTypes.DATA_TYPE_MAX;
         }
@@ -222,7 +222,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // The M8003 read is recorded under index -1, which belongs to no operand slot.
             ProcessOperand(-1,
-                (int)XREF_TYPE.OPERAND_READ, 1, EnumDataTypes.DATA_TYPE_NONE,
+                (int)XREF_TYPE.OPERAND_READ, 1, EnumDataTypes.NoDataType,
                                  "M8003", symbolTable);
 
             return crossReferenceInfo;

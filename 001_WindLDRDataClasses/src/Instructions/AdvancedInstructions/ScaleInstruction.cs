@@ -36,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.NA;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1368;
@@ -153,7 +153,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 5:
                     return EnumDataTypes.Double_word;
             }
-            return EnumDataTypes.NA;
+            return EnumDataTypes.NoDataType;
         }
 
 

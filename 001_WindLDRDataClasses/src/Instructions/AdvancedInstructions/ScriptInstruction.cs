@@ -141,13 +141,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (operandIndex)
             {
                 case 0:
-                    return EnumDataTypes.Unknown;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.Word;
                 case 2:
                     return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.Unknown;       
+                    return EnumDataTypes.NoDataType;       
             }
         }
         #endregion

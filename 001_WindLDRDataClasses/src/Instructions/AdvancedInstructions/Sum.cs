@@ -37,7 +37,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
 
             endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width,
                 this.GetEndPosition(0).Y);
@@ -140,11 +140,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     return EnumDataTypes.ERR;
                 case 1:
                 case 2:
-                    return EnumDataTypes.W;
+                    return EnumDataTypes.Word;
                 case 3:
                     if (large.Equals("ADD"))
                         return EnumDataTypes.DW;
-                    return EnumDataTypes.W;
+                    return EnumDataTypes.Word;
                 default:
                     return EnumDataTypes.ERR;
             }
@@ -231,7 +231,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 ProcessOperand(1, // Operand Index
                     numberOfOperands1, // Number Of Operands Used
                     1, // Max Width Of Operand
-                    EnumDataTypes.W, 
+                    EnumDataTypes.Word, 
                     allocNo1,
                     symbolTable);
             }
@@ -247,14 +247,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 ProcessOperand(1, // Operand Index
                     this.GetNumberOfOcupiedOperands(1, symbolTable), // Number Of Operands Used
                     1, // Max Width Of Operand
-                    EnumDataTypes.W,
+                    EnumDataTypes.Word,
                     allocNo1,
                     symbolTable);
 
                 ProcessOperand(2, // Operand Index
                     this.GetNumberOfOcupiedOperands(2, symbolTable), // Number Of Operands Used
                     1, // Max Width Of Operand
-                    EnumDataTypes.W,
+                    EnumDataTypes.Word,
                     allocNo2,
                     symbolTable);
             }

@@ -217,10 +217,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             switch (operandIndex)
             {
-                case -1: return EnumDataTypes.DATA_TYPE_NONE;
-                case 1: return EnumDataTypes.DATA_TYPE_BIT;
-                case 2: return EnumDataTypes.DATA_TYPE_BIT;
-                case 3: return EnumDataTypes.DATA_TYPE_BIT;
+                case -1: return EnumDataTypes.NoDataType;
+                case 1: return EnumDataTypes.Bit;
+                case 2: return EnumDataTypes.Bit;
+                case 3: return EnumDataTypes.Bit;
             }
 
             return EnumDataTypes.DATA_TYPE_MAX;
@@ -241,7 +241,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             //Process the M8003 as the sir to process cross reference
             ProcessOperand(-1,
-                (int)XREF_TYPE.OPERAND_READ, 1, EnumDataTypes.DATA_TYPE_NONE,
+                (int)XREF_TYPE.OPERAND_READ, 1, EnumDataTypes.NoDataType,
                 specialInternalRelayM8003, symbolTable);
 
             // The M8003 entry comes from the specialInternalRelayM8003 field, not a literal string

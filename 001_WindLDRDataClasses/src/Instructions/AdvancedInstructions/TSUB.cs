@@ -208,10 +208,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             switch (operandIndex)
             {
-                case -1: return EnumDataTypes.DATA_TYPE_NONE;
-                case 1: return EnumDataTypes.DATA_TYPE_BIT;
-                case 2: return EnumDataTypes.DATA_TYPE_BIT;
-                case 3: return EnumDataTypes.DATA_TYPE_BIT;
+                case -1: return EnumDataTypes.NoDataType;
+                case 1: return EnumDataTypes.Bit;
+                case 2: return EnumDataTypes.Bit;
+                case 3: return EnumDataTypes.Bit;
             }
 
             return EnumDataTypes.DATA_TYPE_MAX;
@@ -232,7 +232,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             //Process the M8003 as the sir to process cross reference
             ProcessOperand(-1,
-                (int)XREF_TYPE.OPERAND_READ, 1, EnumDataTypes.DATA_TYPE_NONE, specialInternalRelayM8003, symbolTable);
+                (int)XREF_TYPE.OPERAND_READ, 1, EnumDataTypes.NoDataType, specialInternalRelayM8003, symbolTable);
 
             // This returns the base entries plus the M8003 read.
             return crossReferenceInfo;

@@ -137,7 +137,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 if (GlobalFunctions.GetOperandType(operandList[operandIndex].AllocationNumber) == EnumOperandTypes.ConstantDefinition)
                 {
-                    return EnumDataTypes.NA;
+                    return EnumDataTypes.NoDataType;
                 }
                 else if (GlobalFunctions.IsBitDevice(operandList[operandIndex].AllocationNumber))
                 {
@@ -146,7 +146,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 else
                     return EnumDataTypes.Word;
             }
-            return EnumDataTypes.NA;
+            return EnumDataTypes.NoDataType;
         }
         public override void IncrementDecrementOperands(int operandIndex, int incrementValue, ISymbolTable symbolTable,
                                                         bool validateInstruction, ILadder ladder)
@@ -182,7 +182,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 int repeatCount = ((IRungElement)umacro).GetRepeatCount(operandIndex);
                 bool isRepeatActive = operandStruct.RepeatFlag;
 
-                EnumDataTypes dataType = EnumDataTypes.NA;
+                EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
                 // Argument types come from the macro definition, so argument index = operandIndex
                 // - 2; operand 1 must parse as an int or int.Parse throws.

@@ -257,7 +257,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			// D1 counts as one Bool word and D2 as two Decimal words, matching
 			// GetNumberOfOcupiedOperands.
 			allocNumber = GetOperand(2).AllocationNumber;
-			ProcessOperand(2, 1, 1, EnumDataTypes.Bool, allocNumber, symbolTable);
+			ProcessOperand(2, 1, 1, EnumDataTypes.Bit, allocNumber, symbolTable);
 
 			allocNumber = GetOperand(3).AllocationNumber;
 			ProcessOperand(3, 2, 1, EnumDataTypes.Decimal, allocNumber, symbolTable);

@@ -30,7 +30,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 
-			dataType = EnumDataTypes.Unknown;
+			dataType = EnumDataTypes.NoDataType;
 			this.endPosition = new System.Drawing.Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 			this.coilType = 1119;
 			RetrieveMnemonicSymbolNameInfo();
@@ -119,10 +119,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					return EnumDataTypes.Decimal;
 
 				case 4:
-					return EnumDataTypes.Bool;
+					return EnumDataTypes.Bit;
 			}
 
-			return EnumDataTypes.Unknown;
+			return EnumDataTypes.NoDataType;
 		}
 
 		/// <summary>

@@ -27,7 +27,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 
-			dataType = EnumDataTypes.Unknown;
+			dataType = EnumDataTypes.NoDataType;
 			this.endPosition = new System.Drawing.Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 			this.coilType = 1120;
 			RetrieveMnemonicSymbolNameInfo();
@@ -92,7 +92,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			// Index 0 and indexes outside operandList give Unknown.
 			if (operandIndex == 0 || operandList.Count <= operandIndex)
 			{
-				return EnumDataTypes.Unknown;
+				return EnumDataTypes.NoDataType;
 			}
 			return EnumDataTypes.Decimal;
 		}

@@ -29,7 +29,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 
-			dataType = EnumDataTypes.Unknown;
+			dataType = EnumDataTypes.NoDataType;
 			this.endPosition = new System.Drawing.Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 			this.coilType = 1267;
 			RetrieveMnemonicSymbolNameInfo();
@@ -117,10 +117,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					return EnumDataTypes.Decimal;
 
 				case 4:
-					return EnumDataTypes.Bool;
+					return EnumDataTypes.Bit;
 			}
 
-			return EnumDataTypes.Unknown;
+			return EnumDataTypes.NoDataType;
 		}
 
 		public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)

@@ -35,7 +35,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.None;
+            dataType = EnumDataTypes.NoDataType;
 
             // The macro occupies one element width on the rung.
             this.endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
@@ -205,7 +205,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 
             OperandStruct numberOfBytesOperand = new OperandStruct();
             numberOfBytesOperand.RepeatFlag = false;
-            numberOfBytesOperand.EnumOperandFieldType = EnumOperandFieldType.Constant;
+            numberOfBytesOperand.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
 
             // Create XMT command //0==read 1==write
             UserCommunication d_transmit;
@@ -397,7 +397,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             string filler;
             OperandStruct numberOfBytesOperand = new OperandStruct();
             numberOfBytesOperand.RepeatFlag = false;
-            numberOfBytesOperand.EnumOperandFieldType = EnumOperandFieldType.Constant;
+            numberOfBytesOperand.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
             if (GetOperand(3).EnumOperandFieldType != EnumOperandFieldType.Nothing)
             {
                 int.TryParse(GetOperand(3).AllocationNumber, out repeatCount);
@@ -504,7 +504,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                                                 allocationNumber, false, -1);
             if (isConstant)
             {
-                newSymbol.SetSymbolType(EnumOperandFieldType.Constant);
+                newSymbol.SetSymbolType(EnumOperandFieldType.ConstantType);
             }
             else
             {
@@ -599,7 +599,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         }
 
         /// <summary>
-        /// Return the data type of each operand. Return EnumDataTypes.None to
+        /// Return the data type of each operand. Return EnumDataTypes.NoDataType to
         /// indicate that the operand does not need to be checked for matching operands and constants.
         /// </summary>
         /// <param name="ithOperand"></param>
@@ -617,7 +617,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                 case 6:
                     return EnumDataTypes.Word;
                 default:
-                    return EnumDataTypes.None;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

@@ -33,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             operandList.Clear();
             operandList.Add(new OperandStruct());
 
-            this.dataType = EnumDataTypes.UNASSIGNED;
+            this.dataType = EnumDataTypes.NoDataType;
             // The end point is one element width to the right of the start, on the same row as the
             // base end position.
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
@@ -163,7 +163,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             {
                 //First operand is the control coil, no data type associated to it.
                 case 0:
-                    return EnumDataTypes.UNASSIGNED;
+                    return EnumDataTypes.NoDataType;
                 //This is the DR or DT to store the status
                 case 1:
                 {
@@ -171,7 +171,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                 }
             }
 
-            return EnumDataTypes.UNASSIGNED;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>

@@ -220,7 +220,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         usedDeviceAddress.Add(new UsedDeviceAddress(
                             XMLResourceManager.Default.GetMLString(@"EMAIL_ADDRESS_BOOK"),
                             GlobalFunctions.IncrementOperand(recipient.Name, i),
-                            EnumDataTypes.INVALID,
+                            EnumDataTypes.NoDataType,
                             "-"));
                     }
                 }

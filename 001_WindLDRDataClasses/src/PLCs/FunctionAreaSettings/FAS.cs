@@ -163,7 +163,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                            case (int)CoilList.Coil_PIDRUN:
                               // PID instructions need version 3 only when they use the REAL data
                               // type.
-                              if (element.DataType == EnumDataTypes.REAL)
+                              if (element.DataType == EnumDataTypes.Float)
                               {
                                  UpgradeVersionNo(ref updated_version, 3);
                               }

@@ -25,11 +25,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			string text = string.Empty;
 			if (StopInput != byte.MaxValue)
 			{
-				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("RUN_STOP_CONTROL_0"), "I" + StopInput, EnumDataTypes.Unknown, "-"));
+				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("RUN_STOP_CONTROL_0"), "I" + StopInput, EnumDataTypes.NoDataType, "-"));
 			}
 			if (ResetInput != byte.MaxValue)
 			{
-				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("RUN_STOP_CONTROL_0"), "I" + ResetInput, EnumDataTypes.Unknown, "-"));
+				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("RUN_STOP_CONTROL_0"), "I" + ResetInput, EnumDataTypes.NoDataType, "-"));
 			}
 			for (int i = 0; i < 6; i++)
 			{
@@ -47,14 +47,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				// comparison. With three comparisons, for example, it runs from D+0 to D+9.
 				int num = int.Parse(GetHSCNumOfComparisonAsString(_listHscParameters[i]));
 				string text2 = "D" + GetHSCDeviceAddressAsString(_listHscParameters[i]);
-				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), text2, EnumDataTypes.Unknown, "-"));
-				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 1u), EnumDataTypes.Unknown, "-"));
-				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 2u), EnumDataTypes.Unknown, "-"));
-				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 3u), EnumDataTypes.Unknown, "-"));
+				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), text2, EnumDataTypes.NoDataType, "-"));
+				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 1u), EnumDataTypes.NoDataType, "-"));
+				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 2u), EnumDataTypes.NoDataType, "-"));
+				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 3u), EnumDataTypes.NoDataType, "-"));
 				for (uint num2 = 0u; num2 < num; num2++)
 				{
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 4 + num2 * 2), EnumDataTypes.Unknown, "-"));
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 4 + num2 * 2 + 1), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 4 + num2 * 2), EnumDataTypes.NoDataType, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"), GlobalFunctions.IncrementOperand(text2, 4 + num2 * 2 + 1), EnumDataTypes.NoDataType, "-"));
 				}
 			}
 			bool flag = false;
@@ -96,13 +96,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							// Ports 1 to 3 use fixed status registers D8100, D8102 and D8103; the
 							// address D8101 is not used here.
 							case 1:
-								list.Add(new UsedDeviceAddress(text, "D8100", EnumDataTypes.Unknown, "-"));
+								list.Add(new UsedDeviceAddress(text, "D8100", EnumDataTypes.NoDataType, "-"));
 								break;
 							case 2:
-								list.Add(new UsedDeviceAddress(text, "D8102", EnumDataTypes.Unknown, "-"));
+								list.Add(new UsedDeviceAddress(text, "D8102", EnumDataTypes.NoDataType, "-"));
 								break;
 							case 3:
-								list.Add(new UsedDeviceAddress(text, "D8103", EnumDataTypes.Unknown, "-"));
+								list.Add(new UsedDeviceAddress(text, "D8103", EnumDataTypes.NoDataType, "-"));
                                 break;
                             default:
                                 {
@@ -112,7 +112,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     {
                                         // The operand is order number, start at D8040
                                         uint startNo = (uint)(num9 - 4);
-                                        list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand("D8040", startNo), EnumDataTypes.Unknown, "-"));
+                                        list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand("D8040", startNo), EnumDataTypes.NoDataType, "-"));
                                     }
                                     break;
                                 }
@@ -123,17 +123,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					{
 						if (GetPortStatusDR(j + 1) != string.Empty)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"), GetPortStatusDR(j + 1), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"), GetPortStatusDR(j + 1), EnumDataTypes.NoDataType, "-"));
 						}
 						// A slave port always reserves six transmit words and six receive words,
 						// taken from the first slave station entry.
 						for (int k = 0; k < 6; k++)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[0].TransmitData, (uint)k), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[0].TransmitData, (uint)k), EnumDataTypes.NoDataType, "-"));
 						}
 						for (int l = 0; l < 6; l++)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[0].ReceiveData, (uint)l), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[0].ReceiveData, (uint)l), EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					if (GetCommModePort(j + 1) == 64)
@@ -145,14 +145,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						{
 							uint enableSettingDeviseNumber = GetEnableSettingDeviseNumber(j + 1);
 							string text2 = "D" + enableSettingDeviseNumber.ToString("0000");
-							list.Add(new UsedDeviceAddress(text, text2, EnumDataTypes.Unknown, "-"));
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 1u), EnumDataTypes.Unknown, "-"));
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 2u), EnumDataTypes.Unknown, "-"));
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 3u), EnumDataTypes.Unknown, "-"));
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 4u), EnumDataTypes.Unknown, "-"));
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 5u), EnumDataTypes.Unknown, "-"));
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 6u), EnumDataTypes.Unknown, "-"));
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 7u), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, text2, EnumDataTypes.NoDataType, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 1u), EnumDataTypes.NoDataType, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 2u), EnumDataTypes.NoDataType, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 3u), EnumDataTypes.NoDataType, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 4u), EnumDataTypes.NoDataType, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 5u), EnumDataTypes.NoDataType, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 6u), EnumDataTypes.NoDataType, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text2, 7u), EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					break;
@@ -172,14 +172,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					{
 						uint enableSettingDeviseNumber2 = GetEnableSettingDeviseNumber(j + 1);
 						string text3 = "D" + enableSettingDeviseNumber2.ToString("0000");
-						list.Add(new UsedDeviceAddress(text, text3, EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 1u), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 2u), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 3u), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 4u), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 5u), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 6u), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 7u), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(text, text3, EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 1u), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 2u), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 3u), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 4u), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 5u), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 6u), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text3, 7u), EnumDataTypes.NoDataType, "-"));
 					}
 					break;
 				case 32:
@@ -196,30 +196,30 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					}
 					for (int n = 0; n < num2; n++)
 					{
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), GlobalFunctions.IncrementOperand(GetPortStatusDR(j + 1), (uint)n), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), GlobalFunctions.IncrementOperand(GetPortStatusDR(j + 1), (uint)n), EnumDataTypes.NoDataType, "-"));
 						// The low nibble is the transmit word count and the high nibble is the
 						// receive count. For example, 0x32 gives 2 transmit words and 3 receive
 						// words.
 						int num3 = DatalinkCommunicationSettings[n] & 0xF;
 						for (int num4 = 0; num4 < num3; num4++)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[n].TransmitData, (uint)num4), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[n].TransmitData, (uint)num4), EnumDataTypes.NoDataType, "-"));
 						}
 						int num5 = (DatalinkCommunicationSettings[n] >> 4) & 0xF;
 						for (int num6 = 0; num6 < num5; num6++)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[n].ReceiveData, (uint)num6), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), GlobalFunctions.IncrementOperand(SlaveStationDevice[n].ReceiveData, (uint)num6), EnumDataTypes.NoDataType, "-"));
 						}
 						// The completion relay is claimed only by a slave that moves data in at
 						// least one direction.
 						if (num3 != 0 || num5 != 0)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), SlaveStationDevice[n].CommunicationCompletionRelay, EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), SlaveStationDevice[n].CommunicationCompletionRelay, EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					// M8117 is claimed whenever a port runs in mode 32, even when no slave is
 					// configured.
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), "M8117", EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"), "M8117", EnumDataTypes.NoDataType, "-"));
 					break;
 				}
 				}
@@ -247,7 +247,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					// start is a ref cursor into the byte array, so it is reset to 0 before each
 					// decode. Otherwise the next operand would be read from the wrong offset.
 					string operand = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.BaudRateRegister), 0, ref start);
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0", "J1939 Communication Settings"), operand, EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0", "J1939 Communication Settings"), operand, EnumDataTypes.NoDataType, "-"));
 				}
 				start = 0;
 				string operand2 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAAddress), 0, ref start);
@@ -255,7 +255,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				// entries, for example, take 15 consecutive words.
 				for (int num7 = 0; num7 < CanPort.CAList.Count * 5 + 5; num7++)
 				{
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand2, (uint)num7), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand2, (uint)num7), EnumDataTypes.NoDataType, "-"));
 				}
 				for (int num8 = 0; num8 < CanPort.CAList.Count; num8++)
 				{
@@ -274,17 +274,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						int num10 = CanPort.CAList[num8].SendMsgList[num9].MaxLength / 2 + ((CanPort.CAList[num8].SendMsgList[num9].MaxLength % 2 != 0) ? 1 : 0);
 						for (int num11 = 0; num11 < num10; num11++)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand3, (uint)num11), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand3, (uint)num11), EnumDataTypes.NoDataType, "-"));
 						}
 						for (int num12 = 0; num12 < 5; num12++)
 						{
 							// Each message owns five consecutive control words, at offsets msg*5
 							// to msg*5+4. Each message also owns one trigger bit and one flag bit,
 							// at offset msg.
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text4, (uint)(num9 * 5 + num12)), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text4, (uint)(num9 * 5 + num12)), EnumDataTypes.NoDataType, "-"));
 						}
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text5, (uint)num9), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text6, (uint)num9), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text5, (uint)num9), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text6, (uint)num9), EnumDataTypes.NoDataType, "-"));
 					}
 					start = 0;
 					text4 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvControlRegister), 0, ref start);
@@ -299,14 +299,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						int num14 = CanPort.CAList[num8].RecvMsgList[num13].MaxLength / 2 + ((CanPort.CAList[num8].RecvMsgList[num13].MaxLength % 2 != 0) ? 1 : 0);
 						for (int num15 = 0; num15 < num14; num15++)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand4, (uint)num15), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand4, (uint)num15), EnumDataTypes.NoDataType, "-"));
 						}
 						for (int num16 = 0; num16 < 5; num16++)
 						{
-							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text4, (uint)(num13 * 5 + num16)), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text4, (uint)(num13 * 5 + num16)), EnumDataTypes.NoDataType, "-"));
 						}
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text5, (uint)num13), EnumDataTypes.Unknown, "-"));
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text6, (uint)num13), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text5, (uint)num13), EnumDataTypes.NoDataType, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text6, (uint)num13), EnumDataTypes.NoDataType, "-"));
 					}
 				}
 				start = 0;
@@ -324,14 +324,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					int num18 = CanPort.UndesignatedCA.SendMsgList[num17].MaxLength / 2 + ((CanPort.UndesignatedCA.SendMsgList[num17].MaxLength % 2 != 0) ? 1 : 0);
 					for (int num19 = 0; num19 < num18; num19++)
 					{
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand5, (uint)num19), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand5, (uint)num19), EnumDataTypes.NoDataType, "-"));
 					}
 					for (int num20 = 0; num20 < 5; num20++)
 					{
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text7, (uint)(num17 * 5 + num20)), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text7, (uint)(num17 * 5 + num20)), EnumDataTypes.NoDataType, "-"));
 					}
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text8, (uint)num17), EnumDataTypes.Unknown, "-"));
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text9, (uint)num17), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text8, (uint)num17), EnumDataTypes.NoDataType, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text9, (uint)num17), EnumDataTypes.NoDataType, "-"));
 				}
 				start = 0;
 				text7 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvControlRegister), 0, ref start);
@@ -346,14 +346,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					int num22 = CanPort.UndesignatedCA.RecvMsgList[num21].MaxLength / 2 + ((CanPort.UndesignatedCA.RecvMsgList[num21].MaxLength % 2 != 0) ? 1 : 0);
 					for (int num23 = 0; num23 < num22; num23++)
 					{
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand6, (uint)num23), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(operand6, (uint)num23), EnumDataTypes.NoDataType, "-"));
 					}
 					for (int num24 = 0; num24 < 5; num24++)
 					{
-						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text7, (uint)(num21 * 5 + num24)), EnumDataTypes.Unknown, "-"));
+						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text7, (uint)(num21 * 5 + num24)), EnumDataTypes.NoDataType, "-"));
 					}
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text8, (uint)num21), EnumDataTypes.Unknown, "-"));
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text9, (uint)num21), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text8, (uint)num21), EnumDataTypes.NoDataType, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text9, (uint)num21), EnumDataTypes.NoDataType, "-"));
 				}
 			}
 			Hashtable modbusInfo = program.GetModbusInfo();
@@ -393,7 +393,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				// bits for each request, inside the loop.
 				if (text10 != string.Empty && text10.StartsWith("D"))
 				{
-					list.Add(new UsedDeviceAddress(text, text10, EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(text, text10, EnumDataTypes.NoDataType, "-"));
 				}
 				// Requests start at index 3 as groups of four values: type, count, address and one
 				// more. The loop keeps going while a full group remains.
@@ -416,7 +416,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							// entries are then counted in bits from .00.
 							if (dataType == EnumDataTypes.BCD)
 							{
-								list.Add(new UsedDeviceAddress(text, text12, EnumDataTypes.Unknown, "-"));
+								list.Add(new UsedDeviceAddress(text, text12, EnumDataTypes.NoDataType, "-"));
 								text12 += ".00";
 							}
 						}
@@ -425,21 +425,21 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							text12 = "M" + list2[num28 * 4 + 5];
 							// A Bool count on M is given in words, so it becomes 16 bits per word.
 							// A count of 2, for example, covers 32 M bits.
-							if (dataType == EnumDataTypes.Bool)
+							if (dataType == EnumDataTypes.Bit)
 							{
 								num30 *= 16;
 							}
 						}
 						for (int i2 = 0; i2 < num30; i2++)
 						{
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text12, (uint)i2), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text12, (uint)i2), EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					if (text10 != string.Empty)
 					{
 						if (text10.StartsWith("M"))
 						{
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text10, (uint)num28), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text10, (uint)num28), EnumDataTypes.NoDataType, "-"));
 						}
 						else
 						{
@@ -449,7 +449,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							// IncrementBitAddress carries the bit over into the following
 							// registers.
 							GlobalFunctions.IncrementBitAddress(EnumOperandTypes.D, ref startRegister, ref startBit, num28);
-							list.Add(new UsedDeviceAddress(text, "D" + startRegister + "." + startBit, EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, "D" + startRegister + "." + startBit, EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					if (text11 != string.Empty)
@@ -458,11 +458,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						// register. Otherwise request n uses status register base+n.
 						if (GetPortSingleDrRequest(num25))
 						{
-							list.Add(new UsedDeviceAddress(text, text11, EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, text11, EnumDataTypes.NoDataType, "-"));
 						}
 						else
 						{
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text11, (uint)num28), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text11, (uint)num28), EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					num28++;
@@ -475,7 +475,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			{
 				for (uint num31 = 0u; num31 < 12; num31++)
 				{
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("NETWORK_SETTINGS_0"), GlobalFunctions.IncrementOperand("D8304", num31), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("NETWORK_SETTINGS_0"), GlobalFunctions.IncrementOperand("D8304", num31), EnumDataTypes.NoDataType, "-"));
 				}
 			}
 			// A value of 2 is the only one that reserves the eight DNS words starting at D8316.
@@ -483,13 +483,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			{
 				for (uint num32 = 0u; num32 < 8; num32++)
 				{
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("NETWORK_SETTINGS_0"), GlobalFunctions.IncrementOperand("D8316", num32), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("NETWORK_SETTINGS_0"), GlobalFunctions.IncrementOperand("D8316", num32), EnumDataTypes.NoDataType, "-"));
 				}
 			}
 			// Bit 0 of the network option reserves D8303.
 			if ((NetworkOption & 1) == 1)
 			{
-				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("NETWORK_SETTINGS_0"), "D8303", EnumDataTypes.Unknown, "-"));
+				list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("NETWORK_SETTINGS_0"), "D8303", EnumDataTypes.NoDataType, "-"));
 			}
 			text = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_0");
 			foreach (DictionaryEntry item2 in modbusInfo)
@@ -523,7 +523,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				}
 				if (text13 != string.Empty && text13.StartsWith("D"))
 				{
-					list.Add(new UsedDeviceAddress(text, text13, EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(text, text13, EnumDataTypes.NoDataType, "-"));
 				}
 				if (65535 != list3[2])
 				{
@@ -544,35 +544,35 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							text15 = "D" + list3[num36 * 5 + 6];
 							if (dataType2 == EnumDataTypes.BCD)
 							{
-								list.Add(new UsedDeviceAddress(text, text15, EnumDataTypes.Unknown, "-"));
+								list.Add(new UsedDeviceAddress(text, text15, EnumDataTypes.NoDataType, "-"));
 								text15 += ".00";
 							}
 						}
 						else
 						{
 							text15 = "M" + list3[num36 * 5 + 6];
-							if (dataType2 == EnumDataTypes.Bool)
+							if (dataType2 == EnumDataTypes.Bit)
 							{
 								num38 *= 16;
 							}
 						}
 						for (int j2 = 0; j2 < num38; j2++)
 						{
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text15, (uint)j2), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text15, (uint)j2), EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					if (text13 != string.Empty)
 					{
 						if (text13.StartsWith("M"))
 						{
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text13, (uint)num36), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text13, (uint)num36), EnumDataTypes.NoDataType, "-"));
 						}
 						else
 						{
 							int startRegister2 = (int)num34;
 							int startBit2 = 0;
 							GlobalFunctions.IncrementBitAddress(EnumOperandTypes.D, ref startRegister2, ref startBit2, num36);
-							list.Add(new UsedDeviceAddress(text, "D" + startRegister2 + "." + startBit2, EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, "D" + startRegister2 + "." + startBit2, EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					if (text14 != string.Empty)
@@ -581,11 +581,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						// for serial ports.
 						if (ConnectionSetting[num33 - noOfRequestItemForModbusTcpClient].CommonDrEnabled)
 						{
-							list.Add(new UsedDeviceAddress(text, text14, EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, text14, EnumDataTypes.NoDataType, "-"));
 						}
 						else
 						{
-							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text14, (uint)num36), EnumDataTypes.Unknown, "-"));
+							list.Add(new UsedDeviceAddress(text, GlobalFunctions.IncrementOperand(text14, (uint)num36), EnumDataTypes.NoDataType, "-"));
 						}
 					}
 					num36++;
@@ -598,14 +598,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			{
 				for (uint num39 = 0u; num39 < 12; num39++)
 				{
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"), GlobalFunctions.IncrementOperand("D8437", num39), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"), GlobalFunctions.IncrementOperand("D8437", num39), EnumDataTypes.NoDataType, "-"));
 				}
 			}
 			if (NetworkDhcpDnsForHMIModule == 2)
 			{
 				for (uint num40 = 0u; num40 < 8; num40++)
 				{
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"), GlobalFunctions.IncrementOperand("D8449", num40), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"), GlobalFunctions.IncrementOperand("D8449", num40), EnumDataTypes.NoDataType, "-"));
 				}
 			}
 			// The email settings take a fixed block of 108 words, starting at the configured
@@ -614,7 +614,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			{
 				for (uint num41 = 0u; num41 < 108; num41++)
 				{
-					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"), GlobalFunctions.IncrementOperand(UseDRToConfigureEmailSetting, num41), EnumDataTypes.Unknown, "-"));
+					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"), GlobalFunctions.IncrementOperand(UseDRToConfigureEmailSetting, num41), EnumDataTypes.NoDataType, "-"));
 				}
 			}
 			list.AddRange(GetUsedDeviceAddressModule());

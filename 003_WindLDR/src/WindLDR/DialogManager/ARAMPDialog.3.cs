@@ -47,7 +47,7 @@ namespace WindLDR.DialogManager
             // address column is blanked.
             if (txtS1SourceAllocationNo.Text.StartsWith("D"))
             {
-               isCorrectIEC61131_3Format = tagValid.OperandRangeCheck(txtS1SourceAllocationNo.Text, EnumDataTypes.NONE, maxRangeForRegisterSource);
+               isCorrectIEC61131_3Format = tagValid.OperandRangeCheck(txtS1SourceAllocationNo.Text, EnumDataTypes.NoDataType, maxRangeForRegisterSource);
             }
             if (isCorrectIEC61131_3Format)
             {

@@ -254,7 +254,7 @@ namespace WindLDR.DialogManager
             {
                 // Checks that the whole block of size registers starting at the source operand is
                 // within range, not just the first register.
-                isDROnSetting = tagValidator.OperandRangeCheck(txtS1SourceAllocationNo.Text, EnumDataTypes.UNKNOWN, size);
+                isDROnSetting = tagValidator.OperandRangeCheck(txtS1SourceAllocationNo.Text, EnumDataTypes.NoDataType, size);
             }
 
             // The data register is shown on the interrupt step row only.

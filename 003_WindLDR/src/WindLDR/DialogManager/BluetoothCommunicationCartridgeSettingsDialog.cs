@@ -123,7 +123,7 @@ namespace WindLDR.DialogManager
             bool validdeviceaddress = true;
             // The control register needs 19 consecutive words and must be a data register, plain
             // or BCD.
-            if (TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.UNKNOWN, 19) == false)
+            if (TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, 19) == false)
             {
                 validdeviceaddress = false;
             }
@@ -183,7 +183,7 @@ namespace WindLDR.DialogManager
             #region CheckValidAllocationNumber
             validdeviceaddress = true;
             // The control relay needs 3 consecutive bits and must be a relay.
-            if (TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.UNKNOWN, 3) == false)
+            if (TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, 3) == false)
             {
                 validdeviceaddress = false;
             }
@@ -309,7 +309,7 @@ namespace WindLDR.DialogManager
             #region ControlRegister
             string allocationNumber = (txtControlRegister.Text.IsValidAllocationNumber()) ? txtControlRegister.Text : symbolTable.GetAllocationNumber(txtControlRegister.Text);
             if (!String.IsNullOrEmpty(allocationNumber) &&
-                TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.UNKNOWN, 19) == true &&
+                TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, 19) == true &&
                 GlobalFunctions.IsValidAllocationNumber(allocationNumber) == true)
             {
                 EnumOperandTypes EnumOperandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber);
@@ -344,7 +344,7 @@ namespace WindLDR.DialogManager
             #region ControlRelay
             allocationNumber = (txtControlRelay.Text.IsValidAllocationNumber()) ? txtControlRelay.Text : symbolTable.GetAllocationNumber(txtControlRelay.Text);
             if (!String.IsNullOrEmpty(allocationNumber) &&
-                TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.UNKNOWN, 3) == true &&
+                TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, 3) == true &&
                 GlobalFunctions.IsValidAllocationNumber(allocationNumber) == true)
             {
                 EnumOperandTypes EnumOperandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(allocationNumber);
@@ -675,7 +675,7 @@ namespace WindLDR.DialogManager
             // OperandRangeCheck is given range + 1 as the number of consecutive devices that must
             // exist from the start address. A tag name is first replaced by the address of its
             // symbol.
-            if (!tagValidator.OperandRangeCheck(allocationNo, EnumDataTypes.UNKNOWN, range + 1) ||
+            if (!tagValidator.OperandRangeCheck(allocationNo, EnumDataTypes.NoDataType, range + 1) ||
                 !allocationNo.IsValidAllocationNumber())
             {
                 // Only the first invalid address is kept. Later failures do not overwrite it until

@@ -183,7 +183,7 @@ namespace WindLDR.DialogManager
                 // allocation are both the typed text.
                 if (!s1IsSymbol)
                 {
-                    symbolIdS1 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS1.Text.ToString(), string.Empty, txtTagNameS1.Text.ToString(), true, 2, EnumOperandFieldType.CONSTANT);
+                    symbolIdS1 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS1.Text.ToString(), string.Empty, txtTagNameS1.Text.ToString(), true, 2, EnumOperandFieldType.ConstantType);
                 }
                 else
                 {
@@ -198,7 +198,7 @@ namespace WindLDR.DialogManager
                 }
                 if (!s2IsSymbol)
                 {
-                    symbolIdS2 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS2.Text.Trim().ToString(), string.Empty, txtTagNameS2.Text.Trim().ToString(), true, 2, EnumOperandFieldType.CONSTANT);
+                    symbolIdS2 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS2.Text.Trim().ToString(), string.Empty, txtTagNameS2.Text.Trim().ToString(), true, 2, EnumOperandFieldType.ConstantType);
                 }
                 else
                 {
@@ -213,7 +213,7 @@ namespace WindLDR.DialogManager
 
                 if (!s3IsSymbol)
                 {
-                    symbolIdS3 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS3.Text.Trim().ToString(), string.Empty, txtTagNameS3.Text.Trim().ToString(), true, 2, EnumOperandFieldType.CONSTANT);
+                    symbolIdS3 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS3.Text.Trim().ToString(), string.Empty, txtTagNameS3.Text.Trim().ToString(), true, 2, EnumOperandFieldType.ConstantType);
                 }
                 else
                 {
@@ -228,7 +228,7 @@ namespace WindLDR.DialogManager
 
                 if (!s4IsSymbol)
                 {
-                    symbolIdS4 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS4.Text.Trim().ToString(), string.Empty, txtTagNameS4.Text.Trim().ToString(), true, 2, EnumOperandFieldType.CONSTANT);
+                    symbolIdS4 = tagManager.AddNewSymbol(symbolTableID, txtTagNameS4.Text.Trim().ToString(), string.Empty, txtTagNameS4.Text.Trim().ToString(), true, 2, EnumOperandFieldType.ConstantType);
                 }
                 else
                 {
@@ -316,10 +316,10 @@ namespace WindLDR.DialogManager
                 symbolRef = new OperandStruct();
                 // An empty repeat stays empty with type UNKNOWN and registers no constant.
                 // LoadSymbol then restores an empty box.
-                symbolRef.EnumOperandFieldType = txtRepeat.Text.Length == 0 ? EnumOperandFieldType.UNKNOWN : EnumOperandFieldType.CONSTANT;
+                symbolRef.EnumOperandFieldType = txtRepeat.Text.Length == 0 ? EnumOperandFieldType.UNKNOWN : EnumOperandFieldType.ConstantType;
                 if (txtRepeat.Text.Length != 0)  // Add Symbol only if not empty
                 {
-                    tagManager.AddNewSymbol(symbolTableID, txtRepeat.Text.Trim(), string.Empty, txtRepeat.Text.Trim(), true, 2, EnumOperandFieldType.CONSTANT);
+                    tagManager.AddNewSymbol(symbolTableID, txtRepeat.Text.Trim(), string.Empty, txtRepeat.Text.Trim(), true, 2, EnumOperandFieldType.ConstantType);
                 }
                 symbolRef.AllocationNumber = txtRepeat.Text.Trim();
                 symbolRefSource.Add(symbolRef);
@@ -327,8 +327,8 @@ namespace WindLDR.DialogManager
                 symbolRef = new OperandStruct();
                 // The remote DR is stored as the spinner's plain decimal text, within the
                 // spinner's 0 to 8999 range.
-                tagManager.AddNewSymbol(symbolTableID, numericUpDown.Value.ToString(), string.Empty, numericUpDown.Value.ToString(), true, 2, EnumOperandFieldType.CONSTANT);
-                symbolRef.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                tagManager.AddNewSymbol(symbolTableID, numericUpDown.Value.ToString(), string.Empty, numericUpDown.Value.ToString(), true, 2, EnumOperandFieldType.ConstantType);
+                symbolRef.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                 symbolRef.AllocationNumber = Convert.ToString(numericUpDown.Value);
                 symbolRefSource.Add(symbolRef);
 

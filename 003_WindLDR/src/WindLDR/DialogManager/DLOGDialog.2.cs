@@ -122,13 +122,13 @@ namespace WindLDR.DialogManager
 
                 ISymbolTable fbdSymbolTable = m_tagManager.GetSymbolTable(m_symbolTableId);
                 TagOperand tagOperandSourceFBD = HelperFunctions.GetTagOperand(m_iCommand,
-                    EnumDataTypes.Undefined,
+                    EnumDataTypes.NoDataType,
                     fbdSymbolTable,
                     (int)EnumOperandFieldType.DecimalConstant, sourceAllocationNo,
                     false, 0, txtSourceTagNameFBD
                 );
                 if (!HelperFunctions.ValidateOperands(
-                        sInstructionName, iCommand.ToString(), EnumDataTypes.Undefined,
+                        sInstructionName, iCommand.ToString(), EnumDataTypes.NoDataType,
                         tagOperandSourceFBD
                     )
                    )
@@ -171,14 +171,14 @@ namespace WindLDR.DialogManager
                 }
 
                 TagOperand tagOperandSource = HelperFunctions.GetTagOperand(m_iCommand,
-                    EnumDataTypes.Undefined,
+                    EnumDataTypes.NoDataType,
                     symbolTable,
                     (int)EnumOperandFieldType.DecimalConstant, sourceAllocationNo,
                     false, 0, txtSourceTagName
                 );
                 TagOperand tagOperandDestination;
 
-                tagOperandDestination = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.Undefined,
+                tagOperandDestination = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.NoDataType,
                     symbolTable, (int)EnumOperandFieldType.HexConstant, destinationAllocationNo, false, 0,
                     txtDestinationTagName
                 );
@@ -187,14 +187,14 @@ namespace WindLDR.DialogManager
                 // instead of a hex constant, replacing the earlier result.
                 if (chkAdvance.Checked)
                 {
-                    tagOperandDestination = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.Undefined,
+                    tagOperandDestination = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.NoDataType,
                         symbolTable, (int)EnumOperandFieldType.Folder, destinationAllocationNo, false, 0,
                         txtDestinationTagName
                     );
                 }
 
                 if (!HelperFunctions.ValidateOperands(
-                        sInstructionName, iCommand.ToString(), EnumDataTypes.Undefined,
+                        sInstructionName, iCommand.ToString(), EnumDataTypes.NoDataType,
                         tagOperandSource, tagOperandDestination
                     )
                    )

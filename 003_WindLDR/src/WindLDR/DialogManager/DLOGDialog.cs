@@ -335,7 +335,7 @@ namespace WindLDR.DialogManager
                                 AddOperandToSymbolTable(symb_table, lPopUpStructPopUpEditBox, i);
                                 
                                 lPopUpStruct = new OperandStruct();
-                                lPopUpStruct.EnumOperandFieldType = EnumOperandFieldType.CONSTANT_OPERAND;
+                                lPopUpStruct.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                                 lPopUpStruct.AllocationNumber = strOperandFieldContent;
 
                                 a_SymbolRefSource.Add(lPopUpStruct);
@@ -706,7 +706,7 @@ namespace WindLDR.DialogManager
                         {
                             // Without a tag name, the address itself is added as a constant symbol
                             // under its own name.
-                            m_symbolSourceId = m_tagManager.AddNewSymbol(m_symbolTableId, srcAN, string.Empty, srcAN, true, 1, EnumOperandFieldType.CONSTANT_OPERAND);
+                            m_symbolSourceId = m_tagManager.AddNewSymbol(m_symbolTableId, srcAN, string.Empty, srcAN, true, 1, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {
@@ -723,7 +723,7 @@ namespace WindLDR.DialogManager
                     {
                         if (!isSourceSymbol)
                         {
-                            m_symbolSourceId = m_tagManager.AddNewSymbol(m_symbolTableId, srcAN, string.Empty, srcAN, true, 1, EnumOperandFieldType.CONSTANT_OPERAND);
+                            m_symbolSourceId = m_tagManager.AddNewSymbol(m_symbolTableId, srcAN, string.Empty, srcAN, true, 1, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {
@@ -738,7 +738,7 @@ namespace WindLDR.DialogManager
 
                         if (!isDestinationSymbol)
                         {
-                            m_symbolDestinationId = m_tagManager.AddNewSymbol(m_symbolTableId, dstAN, string.Empty, dstAN, true, 2, EnumOperandFieldType.CONSTANT_OPERAND);
+                            m_symbolDestinationId = m_tagManager.AddNewSymbol(m_symbolTableId, dstAN, string.Empty, dstAN, true, 2, EnumOperandFieldType.ConstantType);
                         }
                         else
                         {

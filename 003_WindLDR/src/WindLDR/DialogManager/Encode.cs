@@ -291,8 +291,8 @@ namespace WindLDR.DialogManager
 				// The command name is the title text before the first '('. A title without '('
 				// makes Substring throw, and the catch below shows that as a message.
 				string commandName = this.Text.Substring(0, this.Text.IndexOf('('));
-				HelperFunctions.FormatConstantValue(this.isSourceSymbol, this.txtSourceTagName, this.txtSourceAllocationNo, EnumDataTypes.Invalid);
-				HelperFunctions.FormatConstantValue(this.isDestinationSymbol, this.txtDestinationTagName, this.txtDestinationAllocationNo, EnumDataTypes.Invalid);
+				HelperFunctions.FormatConstantValue(this.isSourceSymbol, this.txtSourceTagName, this.txtSourceAllocationNo, EnumDataTypes.NoDataType);
+				HelperFunctions.FormatConstantValue(this.isDestinationSymbol, this.txtDestinationTagName, this.txtDestinationAllocationNo, EnumDataTypes.NoDataType);
 
 				if (symbolTable == null)
 				{
@@ -306,9 +306,9 @@ namespace WindLDR.DialogManager
                 if (this.numericUpDown.Visible)
                     tagId += 1;
 
-                TagOperand objSource = HelperFunctions.GetTagOperand(iEnumInstructionCode, EnumDataTypes.Invalid,
+                TagOperand objSource = HelperFunctions.GetTagOperand(iEnumInstructionCode, EnumDataTypes.NoDataType,
                 symbolTable,tagId++, txtSourceAllocationNo.Text, false, -1, this.txtSourceTagName);
-                TagOperand objDestination = HelperFunctions.GetTagOperand(iEnumInstructionCode, EnumDataTypes.Invalid,
+                TagOperand objDestination = HelperFunctions.GetTagOperand(iEnumInstructionCode, EnumDataTypes.NoDataType,
                     symbolTable, tagId++, txtDestinationAllocationNo.Text, false, -1, this.txtDestinationTagName);
 
                 if (!HelperFunctions.IsInstructionValidForPLC(iEnumInstructionCode))
@@ -324,17 +324,17 @@ namespace WindLDR.DialogManager
                 {
                     TextBox objTextBox = new TextBox();
                     objTextBox.Text = (this.numericUpDown.Value).ToString();
-                    TagOperand objBit = HelperFunctions.GetTagOperand(iEnumInstructionCode, EnumDataTypes.Invalid,
+                    TagOperand objBit = HelperFunctions.GetTagOperand(iEnumInstructionCode, EnumDataTypes.NoDataType,
                     symbolTable, 1, objTextBox.Text, false, -1, objTextBox);
 
                     // For ENCO the bit count is validated together with the operands, in the order
                     // bit, source, destination; it always uses tag id 1.
-                    if (!HelperFunctions.ValidateOperands(commandName, iEnumInstructionCode.ToString(), EnumDataTypes.Invalid, new TagOperand[] { objBit,objSource, objDestination }))
+                    if (!HelperFunctions.ValidateOperands(commandName, iEnumInstructionCode.ToString(), EnumDataTypes.NoDataType, new TagOperand[] { objBit,objSource, objDestination }))
                     {
                         return;
                     }
                 }
-                else if (!HelperFunctions.ValidateOperands(commandName, iEnumInstructionCode.ToString(), EnumDataTypes.Invalid, new TagOperand[] { objSource, objDestination }))
+                else if (!HelperFunctions.ValidateOperands(commandName, iEnumInstructionCode.ToString(), EnumDataTypes.NoDataType, new TagOperand[] { objSource, objDestination }))
                 {
                     return;
                 }
@@ -404,7 +404,7 @@ namespace WindLDR.DialogManager
 				}
 				else
 				{
-					objOperandStruct.EnumOperandFieldType = EnumOperandFieldType.Constant;
+					objOperandStruct.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
 					objOperandStruct.AllocationNumber = this.minimumBitCount.ToString();
 				}
 				this.a_SymbolRefSource.Add(objOperandStruct);
@@ -441,7 +441,7 @@ namespace WindLDR.DialogManager
 				this.a_SymbolRefSource.Add(objOperandStruct);
 				// GetSymbolRef must be assigned by the caller before OK is pressed. The editor
 				// receives this same list instance, which a later OK clears and refills.
-				this.GetSymbolRef(this.a_SymbolRefSource, iEnumInstructionCode, EnumDataTypes.Invalid);
+				this.GetSymbolRef(this.a_SymbolRefSource, iEnumInstructionCode, EnumDataTypes.NoDataType);
 
 				this.Close();
 			}

@@ -62,7 +62,7 @@ namespace WindLDR.DialogManager
                             tagName = HelperFunctions.ConvertAllocationNumber(tagManager, tagName);
                             // The count is computed in int before the cast, so ca_num 255 gives
                             // 1280.
-                            bValidName = tagValidator.OperandRangeCheck(tagName, EnumDataTypes.UNASSIGNED, ((uint)(ca_num + 1)) * 5);
+                            bValidName = tagValidator.OperandRangeCheck(tagName, EnumDataTypes.NoDataType, ((uint)(ca_num + 1)) * 5);
                             // ValidateAllocationNumberByPLCRange returns 1 when the address is
                             // valid for the current PLC. It is called only if the range check
                             // passed, and may update sTagName through ref before the message uses
@@ -127,7 +127,7 @@ namespace WindLDR.DialogManager
                         {
                             if (msg_num > 0)
                             {
-                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.UNASSIGNED, (uint)(msg_num * 5));
+                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.NoDataType, (uint)(msg_num * 5));
                             }
                             if ((!bValidName) || (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref sTagName) != 1))
                             {
@@ -185,7 +185,7 @@ namespace WindLDR.DialogManager
                         {
                             if (msg_num > 0)
                             {
-                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.UNASSIGNED, (uint)(msg_num));
+                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.NoDataType, (uint)(msg_num));
                             }
                             if ((!bValidName) || (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref sTagName) != 1))
                             {
@@ -242,7 +242,7 @@ namespace WindLDR.DialogManager
                         {
                             if (msg_num > 0)
                             {
-                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.UNASSIGNED, (uint)(msg_num));
+                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.NoDataType, (uint)(msg_num));
                             }
                             if ((!bValidName) || (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref sTagName) != 1))
                             {
@@ -297,7 +297,7 @@ namespace WindLDR.DialogManager
                         {
                             if (msg_num > 0)
                             {
-                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.UNASSIGNED, (uint)(msg_num));
+                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.NoDataType, (uint)(msg_num));
                             }
                             if ((!bValidName) || (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref sTagName) != 1))
                             {
@@ -352,7 +352,7 @@ namespace WindLDR.DialogManager
                         {
                             if (msg_num > 0)
                             {
-                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.UNASSIGNED, (uint)(msg_num));
+                                bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.NoDataType, (uint)(msg_num));
                             }
                             if ((!bValidName) || (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref sTagName) != 1))
                             {
@@ -590,7 +590,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.INPUT:
                     case EnumOperandTypes.OUTPUT:
                         {
-                            bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.UNASSIGNED, (uint)((length+1)/2));
+                            bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.NoDataType, (uint)((length+1)/2));
                             if((!bValidName) || (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref sTagName) != 1))
                             {
                                 sMsg = xmlResourceManager.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC", "Device address '%s' is not valid for the selected PLC.");

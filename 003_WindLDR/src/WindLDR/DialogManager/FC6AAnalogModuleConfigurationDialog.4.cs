@@ -113,7 +113,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                if (!validator.OperandRangeCheck(tbx.Text, EnumDataTypes.UNDEFINED, (uint)repeat))
+                if (!validator.OperandRangeCheck(tbx.Text, EnumDataTypes.NoDataType, (uint)repeat))
                 {
                     HelperFunctions.ShowError((int)EnumErrorCode.ALLOCATION_NOT_IN_RANGE, this.txtDRAllocation.Text);
                     this.txtDRAllocation.Focus();
@@ -189,7 +189,7 @@ namespace WindLDR.DialogManager
             if (chkInvertWithQuery.Checked)
             {
                 // The write relay must have room for 3 consecutive relays.
-                if (!validator.OperandRangeCheck(this.txtRelayForWriteParameter.Text, EnumDataTypes.UNDEFINED, 3))
+                if (!validator.OperandRangeCheck(this.txtRelayForWriteParameter.Text, EnumDataTypes.NoDataType, 3))
                 {
                     HelperFunctions.ShowError((int)EnumErrorCode.ALLOCATION_NOT_IN_RANGE, this.txtRelayForWriteParameter.Text);
                     this.txtRelayForWriteParameter.Focus();

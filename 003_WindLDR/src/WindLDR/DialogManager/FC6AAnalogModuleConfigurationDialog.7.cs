@@ -33,7 +33,7 @@ namespace WindLDR.DialogManager
             // because three consecutive relays are needed (write, store initial, write to module).
             // It does not use the allocationNumber argument.
             isValidAllocationNumber =
-                objTagValidator.OperandRangeCheck(txtRelayForWriteParameter.Text, EnumDataTypes.Undefined, 3u);
+                objTagValidator.OperandRangeCheck(txtRelayForWriteParameter.Text, EnumDataTypes.NoDataType, 3u);
             // ValidateAllocationNumberByPLCRange takes allocationNumber by ref, so later checks
             // and the labels use the value it may have normalised.
             if (objTagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref allocationNumber) == 
@@ -115,7 +115,7 @@ namespace WindLDR.DialogManager
             else
             {
                 isValidAllocationNumber = TagValidator.Instance.OperandRangeCheck(allocationNumberValue, 
-                    EnumDataTypes.Undefined, (uint)repeat);
+                    EnumDataTypes.NoDataType, (uint)repeat);
             }
             if (isValidAllocationNumber)
                 isValidAllocationNumber = GlobalFunctions.IsValidAllocationNumber(allocationNumberValue);
@@ -249,7 +249,7 @@ namespace WindLDR.DialogManager
                 //go to if it has a valid allocation and get the predict allocation using range                
                 int repeat = 2 * noOfRows;
                 isValidAllocationNumber = TagValidator.Instance.OperandRangeCheck(allocationNumber,
-                    EnumDataTypes.Undefined, (uint)repeat);
+                    EnumDataTypes.NoDataType, (uint)repeat);
                 if (isValidAllocationNumber)
                 {
                     string endAllocationNumber = GlobalFunctions.IncrementOperand(allocationNumber, (uint)(repeat - 1));
@@ -289,7 +289,7 @@ namespace WindLDR.DialogManager
                     }
 
                     isValidAllocationNumber = TagValidator.Instance.OperandRangeCheck(allocationNumber,
-                      EnumDataTypes.Undefined, (uint)range);
+                      EnumDataTypes.NoDataType, (uint)range);
                     if (isValidAllocationNumber)
                     {
                         // Parameter registers start right after the 2 * noOfRows data/status

@@ -199,7 +199,7 @@ namespace WindLDR.DialogManager
                 else
                 {
                     isValidRange = tagValidator.OperandRangeCheck(tagName,
-                                                                  EnumDataTypes.Unknown,
+                                                                  EnumDataTypes.NoDataType,
                                                                   (uint)repeat);
                 }
 
@@ -250,7 +250,7 @@ namespace WindLDR.DialogManager
             else
             {
                 isValidRange = isValidRange ? tagValidator.OperandRangeCheck(tagName,
-                                                                             EnumDataTypes.Unknown,
+                                                                             EnumDataTypes.NoDataType,
                                                                              (uint)repeat)
                                             : isValidRange;
             }
@@ -305,7 +305,7 @@ namespace WindLDR.DialogManager
 
             // check that, whether the allocation number is within the range of device number.
             isValidRange = isValidRange ? tagValidator.OperandRangeCheck(tagName,
-                                                                         EnumDataTypes.Unknown,
+                                                                         EnumDataTypes.NoDataType,
                                                                          3u)
                                         : isValidRange;
 
@@ -409,7 +409,7 @@ namespace WindLDR.DialogManager
                 else
                 {
                     isValidRange = tagValidator.OperandRangeCheck(strDeviceAllocation,
-                                                                  EnumDataTypes.Unknown,
+                                                                  EnumDataTypes.NoDataType,
                                                                   (uint)repeat);
                 }
             }
@@ -433,14 +433,14 @@ namespace WindLDR.DialogManager
             // check that, the entered number is a valid alloaction number with
             // valid operand type (format) and range of device number.
             isValidRange = strControlRelay.ToUpperInvariant().StartsWith("M") || isValidRange || tagValidator.OperandRangeCheck(strControlRelay,
-                                                                       EnumDataTypes.Unknown,
+                                                                       EnumDataTypes.NoDataType,
                                                                        3u);
 
 
             // The internal relay counts as valid only for an M operand whose 3 consecutive relays
             // are in range.
             isValidRangeInternalRelay = strControlRelay.ToUpperInvariant().StartsWith("M") && tagValidator.OperandRangeCheck(strControlRelay,
-                                                                       EnumDataTypes.Unknown,
+                                                                       EnumDataTypes.NoDataType,
                                                                        3u);
 
             // SW-JIRA-10354 'Control Relay for Write Parameter' cannot be of type DS(D)

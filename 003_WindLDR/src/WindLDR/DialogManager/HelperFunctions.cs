@@ -764,7 +764,7 @@ namespace WindLDR.DialogManager
                 uint repeatCount = Convert.ToUInt16(txtRepeatCount.Text);
                 // With no data type assigned, the range check assumes word size, so repeatCount
                 // words from the address must fit in range.
-                if (!tagValidator.OperandRangeCheck(allocationNumber, eDataType == EnumDataTypes.NOT_ASSIGNED ? EnumDataTypes.WORD_STATIC : eDataType, repeatCount))
+                if (!tagValidator.OperandRangeCheck(allocationNumber, eDataType == EnumDataTypes.NOT_ASSIGNED ? EnumDataTypes.Word : eDataType, repeatCount))
                 {
                     ShowError(3, allocationNumber, string.Empty);
                     txtTagName.Focus();
@@ -784,7 +784,7 @@ namespace WindLDR.DialogManager
             {
                 uint repeatCount = Convert.ToUInt16(txtRepeatCount);
 
-                if (!tagValidator.OperandRangeCheck(allocationNumber, eDataType == EnumDataTypes.NOT_ASSIGNED ? EnumDataTypes.WORD_STATIC : eDataType, repeatCount))
+                if (!tagValidator.OperandRangeCheck(allocationNumber, eDataType == EnumDataTypes.NOT_ASSIGNED ? EnumDataTypes.Word : eDataType, repeatCount))
                 {
                     ShowError(3, allocationNumber, string.Empty);
                     txtTagName.Focus();
@@ -2062,10 +2062,9 @@ namespace WindLDR.DialogManager
 
             switch (dataType)
             {
-                case EnumDataTypes.WORD_STATIC:
                 case EnumDataTypes.Word:
                 case EnumDataTypes.INDEX_MODIFIED:
-                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.WORD_STATIC);
+                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Word);
                     break;
 
                 case EnumDataTypes.Integer:
@@ -2085,8 +2084,7 @@ namespace WindLDR.DialogManager
                     break;
 
                 case EnumDataTypes.Float:
-                case EnumDataTypes.FLOATING_POINT:
-                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.FLOATING_POINT);
+                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Float);
                     break;
 
                 default:
@@ -2272,7 +2270,7 @@ namespace WindLDR.DialogManager
 
             switch (dataType)
             {
-                case EnumDataTypes.WORD_STATIC:
+                case EnumDataTypes.Word:
                 case EnumDataTypes.INTEGER_STATIC:
 
                     if (GlobalFunctions.IsWindLDRHexString(tagName))
@@ -2284,7 +2282,7 @@ namespace WindLDR.DialogManager
                     // example, "5.0" becomes "5".
                     if (GlobalFunctions.GetDoubleConstant(tagName) % 1 == 0 &&
                         tagName.Contains(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) &&
-                        dataType != EnumDataTypes.FLOATING_POINT)
+                        dataType != EnumDataTypes.Float)
                     {
                         txtTagName.Text = double.Parse(tagName).ToString();
                     }
@@ -2326,14 +2324,14 @@ namespace WindLDR.DialogManager
                     }
                     if (GlobalFunctions.GetDoubleConstant(tagName) % 1 == 0 &&
                         tagName.Contains(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) &&
-                        dataType != EnumDataTypes.FLOATING_POINT)
+                        dataType != EnumDataTypes.Float)
                     {
                         txtTagName.Text = double.Parse(tagName).ToString();
                     }
 
                     break;
 
-                case EnumDataTypes.FLOATING_POINT:
+                case EnumDataTypes.Float:
                     if (CommonGlobalFunctions.IsFloatingPointValue(tagName))
                     {
                         txtTagName.Text = GetFormattedFloatValue(tagName);
@@ -3149,7 +3147,7 @@ namespace WindLDR.DialogManager
                 switch (deviceType)
                 {
                     case 17:
-                        instructionDataType = EnumDataTypes.WORD_STATIC;
+                        instructionDataType = EnumDataTypes.Word;
                         break;
                     case 20:
                         instructionDataType = EnumDataTypes.LONG_STATIC;
@@ -3161,7 +3159,7 @@ namespace WindLDR.DialogManager
                         instructionDataType = EnumDataTypes.DOUBLE_WORD_STATIC;
                         break;
                     case 21:
-                        instructionDataType = EnumDataTypes.FLOATING_POINT;
+                        instructionDataType = EnumDataTypes.Float;
                         break;
                     default:
                         return CommonErrorCodes.NONE;
@@ -3225,11 +3223,11 @@ namespace WindLDR.DialogManager
                 case 1123:
                     if (operandNumber == 2 || operandNumber == 3)
                     {
-                        instructionDataType = EnumDataTypes.WORD_STATIC;
+                        instructionDataType = EnumDataTypes.Word;
                     }
                     break;
                 case 1216:
-                    instructionDataType = EnumDataTypes.WORD_STATIC;
+                    instructionDataType = EnumDataTypes.Word;
                     break;
                 default:
                     break;
@@ -3256,15 +3254,15 @@ namespace WindLDR.DialogManager
             {
                 switch (instructionDataType)
                 {
-                    case EnumDataTypes.WORD_STATIC:
+                    case EnumDataTypes.Word:
                     case EnumDataTypes.INTEGER_STATIC:
                     case EnumDataTypes.DOUBLE_WORD_STATIC:
                     case EnumDataTypes.LONG_STATIC:
-                    case EnumDataTypes.FLOATING_POINT:
+                    case EnumDataTypes.Float:
                         switch (deviceType)
                         {
                             case 17:
-                                if (instructionDataType != EnumDataTypes.WORD_STATIC)
+                                if (instructionDataType != EnumDataTypes.Word)
                                 {
                                     return (int)CommonErrorCodes.ALLOCATIONNUMBER;
                                 }
@@ -3288,7 +3286,7 @@ namespace WindLDR.DialogManager
                                 }
                                 break;
                             case 21:
-                                if (instructionDataType != EnumDataTypes.FLOATING_POINT)
+                                if (instructionDataType != EnumDataTypes.Float)
                                 {
                                     return (int)CommonErrorCodes.ALLOCATIONNUMBER;
                                 }
@@ -3301,7 +3299,7 @@ namespace WindLDR.DialogManager
                     // For an instruction operand that is not one of the five static numeric types,
                     // the device-type check below runs as if it were word.
                     default:
-                        instructionDataType = EnumDataTypes.WORD_STATIC;
+                        instructionDataType = EnumDataTypes.Word;
                         break;
                 }
             }

@@ -441,7 +441,7 @@ namespace WindLDR.DialogManager
       {
         TagValidator tv = TagValidator.Instance;
         uint rangeSize = 40;
-        if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+        if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
         {
           HelperFunctions.ShowError(3, TagArgs[0].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -451,7 +451,7 @@ namespace WindLDR.DialogManager
 
         rangeSize = 16;
         if (GlobalFunctions.GetOperandType(TagArgs[2].AllocationNumber) != EnumOperandTypes.Date_and_Time && 
-            !tv.OperandRangeCheck(TagArgs[2].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+            !tv.OperandRangeCheck(TagArgs[2].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
         {
           HelperFunctions.ShowError(3, TagArgs[2].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -506,7 +506,7 @@ namespace WindLDR.DialogManager
         else            
           rangeSize = (uint)(2 + (6 * noOfSteps));
 
-        if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+        if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
         {
           HelperFunctions.ShowError(3, TagArgs[0].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -517,7 +517,7 @@ namespace WindLDR.DialogManager
         if (GlobalFunctions.IsFC6ABrick(GlobalFunctions.PLCType) && originalOperand.Index == 5)
         {
           rangeSize = 5;
-          if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+          if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[4].AllocationNumber, string.Empty);
             txtOperand.Focus();
@@ -534,7 +534,7 @@ namespace WindLDR.DialogManager
         uint rangeSize = 8;
         // A repeat number of 0 is checked as BOOL and any other value as UINT16; the range size is
         // 8 either way.
-        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.BOOL : EnumDataTypes.UINT16;
+        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.Bit : EnumDataTypes.UINT16;
 
         if (!tv.OperandRangeCheck(TagArgs[1].AllocationNumber, dataType, rangeSize))
         {
@@ -553,7 +553,7 @@ namespace WindLDR.DialogManager
         // For example, 4 steps in communication data 3 give 2 + 6 × 4 = 26.
         uint rangeSize = (uint)(2 + 6 * noOfSteps);
 
-        if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+        if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
         {
           HelperFunctions.ShowError(3, TagArgs[4].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -569,7 +569,7 @@ namespace WindLDR.DialogManager
         // The range size equals the repeat number, and 0 switches the check to BOOL.
         // Convert.ToInt32 throws on non-numeric communication data.
         uint rangeSize = (uint)repeatNumber;
-        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.BOOL : EnumDataTypes.UINT32;
+        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.Bit : EnumDataTypes.UINT32;
 
         if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, dataType, rangeSize))
         {
@@ -586,7 +586,7 @@ namespace WindLDR.DialogManager
 
         uint rangeSize = (uint)(2 + 6 * noOfSteps);
 
-        if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+        if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
         {
           HelperFunctions.ShowError(3, TagArgs[4].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -599,7 +599,7 @@ namespace WindLDR.DialogManager
         MonitorOperand monitorOperand = new MonitorOperand(TagArgs[0].AllocationNumber);
         // The offset is the number of operands occupied from operand 1, less one.
         int offSet = rungElement.GetNumberOfOcupiedOperands(1, symbolTable) - 1;
-        if (!monitorOperand.IsValidOperandRange(EnumDataTypes.BOOL, offSet))
+        if (!monitorOperand.IsValidOperandRange(EnumDataTypes.Bit, offSet))
         {
           HelperFunctions.ShowError(3, TagArgs[0].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -630,7 +630,7 @@ namespace WindLDR.DialogManager
           case EnumDataTypes.INT32:
             rangeSize = (uint)(2 * noOfBits);
             break;
-          case EnumDataTypes.BOOL:
+          case EnumDataTypes.Bit:
           case EnumDataTypes.UINT16:
             rangeSize = (uint)(noOfBits);
             break;
@@ -645,14 +645,14 @@ namespace WindLDR.DialogManager
             case EnumDataTypes.INT32:
               rangeSize = (uint)(32 * noOfBits);
               break;
-            case EnumDataTypes.BOOL:
+            case EnumDataTypes.Bit:
             case EnumDataTypes.UINT16:
               rangeSize = (uint)(16 * noOfBits);
               break;
           }
         }
 
-        if (!tv.OperandRangeCheck(TagArgs[originalOperand.Index - 1].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+        if (!tv.OperandRangeCheck(TagArgs[originalOperand.Index - 1].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
         {
           HelperFunctions.ShowError(3, TagArgs[originalOperand.Index - 1].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -682,7 +682,7 @@ namespace WindLDR.DialogManager
         if (rungElement.GetCommunicationData(0).Equals("0") && rungElement.GetCommunicationData(10).Equals("0"))
         {
           uint rangeSize = 14;
-          if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+          if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[0].AllocationNumber, string.Empty);
             txtOperand.Focus();
@@ -691,7 +691,7 @@ namespace WindLDR.DialogManager
           }
 
           rangeSize = 4;
-          if (!tv.OperandRangeCheck(TagArgs[3].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+          if (!tv.OperandRangeCheck(TagArgs[3].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[3].AllocationNumber, string.Empty);
             txtOperand.Focus();
@@ -719,7 +719,7 @@ namespace WindLDR.DialogManager
         uint rangeSize = 1;
         // The size is 11 when communication data 0 is "1" and 12 otherwise.
         rangeSize = (uint)(rungElement.GetCommunicationData(0) == "1" ? 11 : 12);
-        if (!tv.OperandRangeCheck(TagArgs[originalOperand.Index - 1].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+        if (!tv.OperandRangeCheck(TagArgs[originalOperand.Index - 1].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
         {
           HelperFunctions.ShowError(3, TagArgs[originalOperand.Index - 1].AllocationNumber, string.Empty);
           txtOperand.Focus();
@@ -730,7 +730,7 @@ namespace WindLDR.DialogManager
         if (rungElement.GetCommunicationData(0).Equals("0") && rungElement.GetCommunicationData(10).Equals("1"))
         {
           rangeSize = 5;
-          if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+          if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[0].AllocationNumber, string.Empty);
             txtOperand.Focus();
@@ -739,7 +739,7 @@ namespace WindLDR.DialogManager
           }
           rangeSize = 2;
 
-          if (!tv.OperandRangeCheck(TagArgs[2].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+          if (!tv.OperandRangeCheck(TagArgs[2].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[2].AllocationNumber, string.Empty);
             txtOperand.Focus();
@@ -752,7 +752,7 @@ namespace WindLDR.DialogManager
         {
 
           rangeSize = 14;
-          if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+          if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[0].AllocationNumber, string.Empty);
             txtOperand.Focus();
@@ -761,7 +761,7 @@ namespace WindLDR.DialogManager
           }
 
           rangeSize = 4;
-          if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.UNDEFINED, rangeSize))
+          if (!tv.OperandRangeCheck(TagArgs[4].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[4].AllocationNumber, string.Empty);
             txtOperand.Focus();
@@ -826,7 +826,7 @@ namespace WindLDR.DialogManager
           // Device type codes not listed below keep the instruction's data type.
           int sequential = newOperand.Index - 2;
 
-          EnumDataTypes eachDataType = (argDeviceTypes[sequential] == 17) ? EnumDataTypes.BOOL :
+          EnumDataTypes eachDataType = (argDeviceTypes[sequential] == 17) ? EnumDataTypes.Bit :
                                        (argDeviceTypes[sequential] == 18) ? EnumDataTypes.UINT16 :
                                        (argDeviceTypes[sequential] == 19) ? EnumDataTypes.UINT32 :
                                        (argDeviceTypes[sequential] == 20) ? EnumDataTypes.INT32 : 
@@ -918,7 +918,7 @@ namespace WindLDR.DialogManager
             // The last character of operand 0 must be a digit, otherwise Convert.ToInt32 throws;
             // an operand ending in 3 gives 4 + 3 = 7.
             int operandRange = 4 + Convert.ToInt32(t.Substring(t.Length - 1));
-            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[1].AllocationNumber, EnumDataTypes.UNDEFINED, (uint)operandRange))
+            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[1].AllocationNumber, EnumDataTypes.NoDataType, (uint)operandRange))
             {
               HelperFunctions.ShowError(3, TagArgs[1].AllocationNumber, string.Empty);
               txtOperand.Focus();
@@ -931,7 +931,7 @@ namespace WindLDR.DialogManager
           if (originalOperand.Index == 1)
           {
             int operandRange = 4;
-            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[1].AllocationNumber, EnumDataTypes.UNDEFINED,
+            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[1].AllocationNumber, EnumDataTypes.NoDataType,
               (uint)operandRange))
             {
               HelperFunctions.ShowError(3, TagArgs[1].AllocationNumber, string.Empty);
@@ -946,7 +946,7 @@ namespace WindLDR.DialogManager
 
             // The range is the last digit of operand 0 alone, e.g. 5 for an operand ending in 5.
             int operandRange = Convert.ToInt32(structureOnOperand.Substring(structureOnOperand.Length - 1));
-            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[1].AllocationNumber, EnumDataTypes.UNDEFINED, (uint)operandRange))
+            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[1].AllocationNumber, EnumDataTypes.NoDataType, (uint)operandRange))
             {
               HelperFunctions.ShowError(3, TagArgs[1].AllocationNumber, string.Empty);
               txtOperand.Focus();
@@ -961,7 +961,7 @@ namespace WindLDR.DialogManager
             // Both operands must be numeric; 3 and 4 give 3 × 4 + 2 = 14.
             int operandRange = Convert.ToInt32(TagArgs[1].AllocationNumber) *
                                 Convert.ToInt32(TagArgs[2].AllocationNumber) + 2;
-            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[3].AllocationNumber, EnumDataTypes.UNDEFINED, (uint)operandRange))
+            if (!TagValidator.Instance.OperandRangeCheck(TagArgs[3].AllocationNumber, EnumDataTypes.NoDataType, (uint)operandRange))
             {
               HelperFunctions.ShowError(3, TagArgs[3].AllocationNumber, string.Empty);
               txtOperand.Focus();

@@ -489,7 +489,7 @@ namespace WindLDR.DialogManager
                 // The output address is filled in only when S1 resolves to a symbol and passes
                 // operand validation for PIDD. Otherwise it is cleared, so an invalid S1 never
                 // leaves a stale address.
-                if (this.s1IsSymbol && HelperFunctions.ValidateOperands(InstructionName, this.commandID.ToString(), EnumDataTypes.UNKNOWN, false, new TagOperand[] { HelperFunctions.GetTagOperand(this.commandID, EnumDataTypes.UNKNOWN, symbolTable, 1, this.txtSource1AllocationNo.Text, false, -1, this.txtSource1TagName) }))
+                if (this.s1IsSymbol && HelperFunctions.ValidateOperands(InstructionName, this.commandID.ToString(), EnumDataTypes.NoDataType, false, new TagOperand[] { HelperFunctions.GetTagOperand(this.commandID, EnumDataTypes.NoDataType, symbolTable, 1, this.txtSource1AllocationNo.Text, false, -1, this.txtSource1TagName) }))
                 {
                     // The data register output sits 66 registers after S1, the same offset its
                     // allocation label uses. For example, with S1 at D100 this gives D166.
@@ -510,7 +510,7 @@ namespace WindLDR.DialogManager
                 this.s3IsSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable, this.txtSource3TagName, this.txtSource3AllocationNo, this.txtSource3Comment, null);
                 // Same rule as for S1: the digital value address is derived only from a validated
                 // S3 symbol.
-                if (this.s3IsSymbol && HelperFunctions.ValidateOperands(InstructionName, this.commandID.ToString(), EnumDataTypes.UNKNOWN, false, new TagOperand[] { HelperFunctions.GetTagOperand(this.commandID, EnumDataTypes.UNKNOWN, symbolTable, 3, this.txtSource3AllocationNo.Text, false, -1, this.txtSource3TagName) }))
+                if (this.s3IsSymbol && HelperFunctions.ValidateOperands(InstructionName, this.commandID.ToString(), EnumDataTypes.NoDataType, false, new TagOperand[] { HelperFunctions.GetTagOperand(this.commandID, EnumDataTypes.NoDataType, symbolTable, 3, this.txtSource3AllocationNo.Text, false, -1, this.txtSource3TagName) }))
                 {
                     // The digital value device sits 14 after S3. For example, with S3 at M0 this
                     // gives the address 14 steps later.

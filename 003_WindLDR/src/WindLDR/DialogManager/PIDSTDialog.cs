@@ -205,8 +205,8 @@ namespace WindLDR.DialogManager
             prevModuleTypeIndex = ushort.MaxValue;
             InitializeComponent();
             AssignTagValuesToGridColumns(); // assigning tag values to grid columns
-            DataTypeHelperFunctions.AddDataType(cmbDataType, EnumDataTypes.INT); 
-            DataTypeHelperFunctions.AddDataType(cmbDataType, EnumDataTypes.UINT); 
+            DataTypeHelperFunctions.AddDataType(cmbDataType, EnumDataTypes.Integer); 
+            DataTypeHelperFunctions.AddDataType(cmbDataType, EnumDataTypes.Word); 
 
             if (this.Tag == null)
             {
@@ -317,8 +317,8 @@ namespace WindLDR.DialogManager
             {
                 string instructionName = this.Text.Substring(GRID_TITLE, Text.IndexOf('('));
                 int mainCode = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
-                TagOperand operand = HelperFunctions.GetTagOperand(mainCode, EnumDataTypes.INVALID, symbolTable, i + 1, (string)grdViewOperandSetup[GRID_ALLOC, i].Value, false, -1, null);
-                if (!HelperFunctions.ValidateOperands(instructionName, mainCode.ToString(), EnumDataTypes.INVALID, new TagOperand[] { operand }))
+                TagOperand operand = HelperFunctions.GetTagOperand(mainCode, EnumDataTypes.NoDataType, symbolTable, i + 1, (string)grdViewOperandSetup[GRID_ALLOC, i].Value, false, -1, null);
+                if (!HelperFunctions.ValidateOperands(instructionName, mainCode.ToString(), EnumDataTypes.NoDataType, new TagOperand[] { operand }))
                 {
                     grdViewOperandSetup[GRID_TAG, i].Selected = true;
                     return false;

@@ -661,7 +661,7 @@ namespace WindLDR.DialogManager
                          // For DIS the data-type combo lists outputs, so no data type is read from
                          // it.
                          case 1244: //DIS
-                              eDataType = EnumDataTypes.INVALID;
+                              eDataType = EnumDataTypes.NoDataType;
                               break;
                          default:
                               eDataType = DataTypeHelperFunctions.GetDataType(m_cmbDataType);
@@ -1306,7 +1306,7 @@ namespace WindLDR.DialogManager
 
                // Sum already selected its data type together with the operation type. INVALID, as
                // passed back for DIS, leaves the selection unchanged.
-               if (a_eDataType != EnumDataTypes.INVALID)
+               if (a_eDataType != EnumDataTypes.NoDataType)
                {
                     if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) != 1193)
                     {

@@ -418,7 +418,7 @@ namespace WindLDR.DialogManager
 				// The mnemonic is the caption up to '('; "MOV  (Move)" gives "MOV  ". A caption
 				// without '(' makes Substring throw, which the catch below reports.
 				string text = Text.Substring(0, Text.IndexOf('('));
-				EnumDataTypes enumDataTypes = EnumDataTypes.NONE;
+				EnumDataTypes enumDataTypes = EnumDataTypes.NoDataType;
 				int num = m_iCommand;
 				// Timer and counter codes keep NONE, because for them the combo holds the delay or
 				// bit/timer choice, not a data type.
@@ -498,7 +498,7 @@ namespace WindLDR.DialogManager
 				{
 					// A constant is registered with its own value as both tag name and allocation
 					// number.
-					m_symbolSourceId = m_tagManager.AddNewSymbol(m_symbolTableId, allocationNo, string.Empty, allocationNo, isUsed: true, 2, EnumOperandFieldType.CONSTANT);
+					m_symbolSourceId = m_tagManager.AddNewSymbol(m_symbolTableId, allocationNo, string.Empty, allocationNo, isUsed: true, 2, EnumOperandFieldType.ConstantType);
 				}
 				else
 				{
@@ -512,7 +512,7 @@ namespace WindLDR.DialogManager
 				}
 				if (!isDestinationSymbol)
 				{
-					m_symbolDestinationId = m_tagManager.AddNewSymbol(m_symbolTableId, allocationNo2, string.Empty, allocationNo2, isUsed: true, 2, EnumOperandFieldType.CONSTANT);
+					m_symbolDestinationId = m_tagManager.AddNewSymbol(m_symbolTableId, allocationNo2, string.Empty, allocationNo2, isUsed: true, 2, EnumOperandFieldType.ConstantType);
 				}
 				else
 				{
@@ -544,7 +544,7 @@ namespace WindLDR.DialogManager
 					}
 					OperandStruct item2 = new OperandStruct();
 					item2.RepeatFlag = (chkSourceRepeat.Checked ? true : false);
-					item2.EnumOperandFieldType = (isSourceSymbol ? EnumOperandFieldType.SYMBOL : EnumOperandFieldType.CONSTANT);
+					item2.EnumOperandFieldType = (isSourceSymbol ? EnumOperandFieldType.SYMBOL : EnumOperandFieldType.ConstantType);
 					// An allocation number longer than one character that starts with "U" is
 					// always recorded as a symbol, whatever the tag box held. LoadSymbol hides
 					// such numbers again.
@@ -556,7 +556,7 @@ namespace WindLDR.DialogManager
 					a_SymbolRefSource.Add(item2);
 					item2 = new OperandStruct();
 					item2.RepeatFlag = (chkDestinationRepeat.Checked ? true : false);
-					item2.EnumOperandFieldType = (isDestinationSymbol ? EnumOperandFieldType.SYMBOL : EnumOperandFieldType.CONSTANT);
+					item2.EnumOperandFieldType = (isDestinationSymbol ? EnumOperandFieldType.SYMBOL : EnumOperandFieldType.ConstantType);
 					if (allocationNo2.Length > 1 && allocationNo2.Substring(0, 1) == "U")
 					{
 						item2.EnumOperandFieldType = EnumOperandFieldType.SYMBOL;
@@ -567,7 +567,7 @@ namespace WindLDR.DialogManager
 					{
 						item2 = new OperandStruct();
 						item2.EnumOperandFieldType = EnumOperandFieldType.BLOCK_SIZE;
-						m_tagManager.AddNewSymbol(m_symbolTableId, m_txtRepeat.Text.ToString(), string.Empty, m_txtRepeat.Text.ToString(), isUsed: true, 2, EnumOperandFieldType.CONSTANT);
+						m_tagManager.AddNewSymbol(m_symbolTableId, m_txtRepeat.Text.ToString(), string.Empty, m_txtRepeat.Text.ToString(), isUsed: true, 2, EnumOperandFieldType.ConstantType);
 						int symbolId = symbolTable.Find(m_txtRepeat.Text.ToString()).GetSymbolId();
 						item2.AllocationNumber = m_txtRepeat.Text.ToString();
 						a_SymbolRefSource.Add(item2);
@@ -941,7 +941,7 @@ namespace WindLDR.DialogManager
 					txtSourceTagName.Text = text;
 					txtSourceComment.Text = symbolTable.GetComment(text);
 					// In this group, repeat is restored only for operands that are not constants.
-					if (a_OperandStructList[1].RepeatFlag && a_OperandStructList[1].EnumOperandFieldType != EnumOperandFieldType.CONSTANT)
+					if (a_OperandStructList[1].RepeatFlag && a_OperandStructList[1].EnumOperandFieldType != EnumOperandFieldType.ConstantType)
 					{
 						chkSourceRepeat.Checked = true;
 						m_txtRepeat.Text = symbolTable.GetTagName(a_OperandStructList[3].AllocationNumber);
@@ -956,7 +956,7 @@ namespace WindLDR.DialogManager
 						}
 						txtDestinationTagName.Text = text;
 						txtDestinationComment.Text = symbolTable.GetComment(text);
-						if (a_OperandStructList[2].RepeatFlag && a_OperandStructList[2].EnumOperandFieldType != EnumOperandFieldType.CONSTANT)
+						if (a_OperandStructList[2].RepeatFlag && a_OperandStructList[2].EnumOperandFieldType != EnumOperandFieldType.ConstantType)
 						{
 							chkDestinationRepeat.Checked = true;
 							m_txtRepeat.Text = symbolTable.GetTagName(a_OperandStructList[3].AllocationNumber);
@@ -1004,7 +1004,7 @@ namespace WindLDR.DialogManager
 				m_cmbDataType.SelectedIndex = ((num > -1) ? num : 0);
 			}
 			// Applied last, so an explicit data type overrides the selection made above.
-			if (a_eDataType != EnumDataTypes.NONE)
+			if (a_eDataType != EnumDataTypes.NoDataType)
 			{
 				HelperFunctions.SelectDataType(m_cmbDataType, a_eDataType);
 			}

@@ -432,7 +432,7 @@ namespace WindLDR.DialogManager
             MonitorOperand mOperand = new MonitorOperand(operand);
             // A second range test on the parsed operand; it reports the text as the user typed it,
             // not the normalized operand.
-            if (!mOperand.IsValidOperandRange(EnumDataTypes.None, 0))
+            if (!mOperand.IsValidOperandRange(EnumDataTypes.NoDataType, 0))
             {
                 MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC").Replace("%s", txtBoxNo.Text),
                     XMLResourceManager.Default.GetMLString("IDS_WINDLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);

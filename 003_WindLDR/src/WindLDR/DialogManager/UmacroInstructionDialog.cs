@@ -668,13 +668,13 @@ namespace WindLDR.DialogManager
             if (this.GetSymbolRef != null)
             {
                 OperandStruct operandStruct = new OperandStruct();
-                operandStruct.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                operandStruct.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                 operandStruct.AllocationNumber = internalMacroNo.ToString();
                 structList.Add(operandStruct);
             }
 
             // Add new symbols
-            tagManager.AddNewSymbol(this.symbolTableID, externalMacroNo.ToString(), string.Empty, externalMacroNo.ToString(), true, (byte)EnumOperandFieldType.CONSTANT, EnumOperandFieldType.CONSTANT);
+            tagManager.AddNewSymbol(this.symbolTableID, externalMacroNo.ToString(), string.Empty, externalMacroNo.ToString(), true, (byte)EnumOperandFieldType.ConstantType, EnumOperandFieldType.ConstantType);
             for (i = 0; i < ((DataGridView)umacroGridView).Rows.Count; ++i)
             {
                 string operandTag     = GetTagNameCellValue(i);
@@ -698,19 +698,19 @@ namespace WindLDR.DialogManager
                     switch (this.argumentDeviceType[i])
                     {
                     case 17:    //	BOOL,			automatic
-                        dataType = EnumDataTypes.BOOL;
+                        dataType = EnumDataTypes.Bit;
                         break;
                     case 18:    //	INT,			automatic
-                        dataType = EnumDataTypes.INT;
+                        dataType = EnumDataTypes.Integer;
                         break;
                     case 19:    //	DINT,			automatic
-                        dataType = EnumDataTypes.DINT;
+                        dataType = EnumDataTypes.Long;
                         break;
                     case 20:    //	DWORD,			automatic
-                        dataType = EnumDataTypes.DWORD;
+                        dataType = EnumDataTypes.Double;
                         break;
                     case 21:    //	REAL,			automatic
-                        dataType = EnumDataTypes.REAL;
+                        dataType = EnumDataTypes.Float;
                         break;
                     default:
                         break;
@@ -730,7 +730,7 @@ namespace WindLDR.DialogManager
                 // go through CheckAndAddNewSymbol and are marked as used.
                 if (!isTag)
                 {
-                    tagManager.AddNewSymbol(this.symbolTableID, operandAddress, string.Empty, operandAddress, true, (byte)EnumOperandFieldType.CONSTANT, EnumOperandFieldType.CONSTANT);
+                    tagManager.AddNewSymbol(this.symbolTableID, operandAddress, string.Empty, operandAddress, true, (byte)EnumOperandFieldType.ConstantType, EnumOperandFieldType.ConstantType);
                 }
                 else
                 {
@@ -748,7 +748,7 @@ namespace WindLDR.DialogManager
                     if(operandTag != String.Empty)
                     {
                         operand.AllocationNumber = symbols.GetAllocationNumber(operandTag.Trim());
-                        operand.EnumOperandFieldType = (isTag) ? EnumOperandFieldType.TAG : EnumOperandFieldType.CONSTANT;
+                        operand.EnumOperandFieldType = (isTag) ? EnumOperandFieldType.TAG : EnumOperandFieldType.ConstantType;
                     }
                     structList.Add(operand);
                 }

@@ -440,7 +440,7 @@ namespace WindLDR.DialogManager
                 if(cursorType==1194)
                 {
                     instrNumber=cursorType.ToString();
-                    tagOperand = HelperFunctions.GetTagOperand(cursorType,EnumDataTypes.Unknown,srcSymbolTable,(int)WindLDR.Globals.Enums.EnumInputOutputType.Source1,txtAllocationNo.Text,true,rep,txtTagName);
+                    tagOperand = HelperFunctions.GetTagOperand(cursorType,EnumDataTypes.NoDataType,srcSymbolTable,(int)WindLDR.Globals.Enums.EnumInputOutputType.Source1,txtAllocationNo.Text,true,rep,txtTagName);
                 }
                 else
                 {
@@ -449,7 +449,7 @@ namespace WindLDR.DialogManager
                 }
                 //ValidateOperands operand validates operand and if any error present 
                 //it returns validation false.
-                if(!HelperFunctions.ValidateOperands(operandMnemonic, instrNumber,EnumDataTypes.Unknown, new TagOperand[] { tagOperand }))
+                if(!HelperFunctions.ValidateOperands(operandMnemonic, instrNumber,EnumDataTypes.NoDataType, new TagOperand[] { tagOperand }))
                 {
                     this.nResult = false;
                     return;

@@ -837,7 +837,7 @@ namespace WindLDR.DialogManager
                 // The instruction number is registered as a symbol whose tag name and address are
                 // both the number, then added as the constant operand.
                 tagManager.AddNewSymbol(symbolTableID, allocationNumber, string.Empty, allocationNumber, true, (byte)SymbolProperties.DEVICE, EnumOperandFieldType.NotUsed);
-                operandStructList.Add(new OperandStruct(EnumOperandFieldType.Constant, false, allocationNumber));
+                operandStructList.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, allocationNumber));
                 operandStructList.Add(new OperandStruct(EnumOperandFieldType.Operand1, false, txtS1DeviceAddress.Text));
 
                 if (cmbCompatibleMode.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_ZRN1"))
@@ -1265,7 +1265,7 @@ namespace WindLDR.DialogManager
             ISymbolTable symbolTable = tagManager.GetSymbolTable(symbolTableID);
             if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS1TagName }) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS1TagName}) ||
-                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NOT_SET, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NOT_SET, symbolTable, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
+                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 this.txtS1TagName.Focus();
@@ -1277,7 +1277,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS2TagName }) ||
                     !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS2TagName }) ||
-                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NOT_SET, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NOT_SET, symbolTable, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
+                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
                 {
 
                     tabPulse.SelectedTab = pageDevice;
@@ -1289,7 +1289,7 @@ namespace WindLDR.DialogManager
             //Validate S3
             if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS3TagName }) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS3TagName }) ||
-                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NOT_SET, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NOT_SET, symbolTable, 3, txtS3DeviceAddress.Text, false, -1, txtS3TagName) }))
+                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 3, txtS3DeviceAddress.Text, false, -1, txtS3TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 this.txtS3TagName.Focus();
@@ -1302,7 +1302,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS4TagName }) ||
                     !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS4TagName }) ||
-                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NOT_SET, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NOT_SET, symbolTable, 4, txtS4DeviceAddress.Text, false, -1, txtS4TagName) }))
+                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 4, txtS4DeviceAddress.Text, false, -1, txtS4TagName) }))
                 {
                     tabPulse.SelectedTab = pageDevice;
                     this.txtS4TagName.Focus();
@@ -1313,7 +1313,7 @@ namespace WindLDR.DialogManager
             //Validate D1
             if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtD1TagName }) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtD1TagName }) ||
-                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NOT_SET, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NOT_SET, symbolTable, 5, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
+                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 5, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 this.txtD1TagName.Focus();
@@ -1326,7 +1326,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtD2TagName }) ||
                     !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtD2TagName }) ||
-                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NOT_SET, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NOT_SET, symbolTable, 6, txtD2DeviceAddress.Text, false, -1, txtD2TagName) }))
+                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 6, txtD2DeviceAddress.Text, false, -1, txtD2TagName) }))
                 {
                     tabPulse.SelectedTab = pageDevice;
                     this.txtD2TagName.Focus();
@@ -1338,7 +1338,7 @@ namespace WindLDR.DialogManager
 
             if (EnumLastDigit.ZERO == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForZRN())
             {
-                if (false == GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NOT_SET, symbolTable, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
+                if (false == GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
                 {
                     HelperFunctions.ShowError(16, string.Empty, string.Empty);
                     this.txtD1TagName.Focus();

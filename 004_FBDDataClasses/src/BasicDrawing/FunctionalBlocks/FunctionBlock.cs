@@ -67,7 +67,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private IFBEntity activeDrawinEntity;
 
         private List<uint> currentValue = new List<uint>();
-        protected EnumDataTypes dataType = EnumDataTypes.None;
+        protected EnumDataTypes dataType = EnumDataTypes.NoDataType;
         string functionBlockName = string.Empty;
         [NonSerialized]
         protected ICrossReferenceInformation crossReferenceInfo;
@@ -665,7 +665,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // string.
             switch (dataType)
             {
-                case EnumDataTypes.None:
+                case EnumDataTypes.NoDataType:
                     break;
                 case EnumDataTypes.Word:
                     {
@@ -768,7 +768,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
             // A data type row is added only when the editor block has a data type. The device
             // block's type is then shown alongside it, even if that type is None.
-            if (dataType != EnumDataTypes.None)
+            if (dataType != EnumDataTypes.NoDataType)
             {
                 string isCircuitstr = string.Empty;
                 string isPLCstr = string.Empty;
@@ -1023,7 +1023,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             switch (dataType)
             {
-                case EnumDataTypes.None:
+                case EnumDataTypes.NoDataType:
                     break;
                 case EnumDataTypes.Word:
                     {
@@ -2498,7 +2498,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// "8Bit Data/Double Float" "8Bit Data/Double Word"</returns>
         public virtual EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
-            if (DataType == EnumDataTypes.None)
+            if (DataType == EnumDataTypes.NoDataType)
                 return EnumDataTypes.Word;
            
             return DataType;
@@ -2520,7 +2520,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
         public virtual EnumDataTypes GetOperandFieldDataType(int operandIndex)
         {
-            return EnumDataTypes.None;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -2708,7 +2708,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             }
             // No data type on the block shows "-". Bit devices show Bit, analog inputs show
             // Integer, and everything else shows the block's data type, with Word as the default.
-            if (GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.None)
+            if (GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NoDataType)
             {
                 data.FBDDataType = "-";
             }

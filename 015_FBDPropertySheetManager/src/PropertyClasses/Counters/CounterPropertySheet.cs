@@ -237,7 +237,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
           // When the old type was NONE, the consecutive-address check is run with the new type.
           // Clearing usage needs the old type set, because the span of addresses depends on the
           // data type.
-          if (dataType1 == EnumDataTypes.NONE)
+          if (dataType1 == EnumDataTypes.NoDataType)
           {
             this.functionBlock.DataType = dataType1;
             this.functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, false);

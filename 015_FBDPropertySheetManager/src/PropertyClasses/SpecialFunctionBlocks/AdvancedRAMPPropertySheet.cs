@@ -338,7 +338,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 instanceCount = Convert.ToInt32(tokens[1]);
             }
 
-            EnumDataTypes enumDataType = EnumDataTypes.INVALID;
+            EnumDataTypes enumDataType = EnumDataTypes.NoDataType;
             bool isValid = true;
             if (currentPropertyName.StartsWith("TagName_") && instanceCount > 0)
             {

@@ -442,7 +442,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                 if (!WindLDR.DialogManager.HelperFunctions.ValidateOperands(
                                     tagFunctionBlock.FunctionBlockName,
                                    ((int)tagFunctionBlock.FunctionBlockType).ToString(),
-                                   EnumDataTypes.UNDEFINED, true, new TagOperand[] { operand }))
+                                   EnumDataTypes.NoDataType, true, new TagOperand[] { operand }))
                                 {
                                     result = false;
                                     tagFunctionBlock = null;
@@ -642,7 +642,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         {
                             // NONE counts as valid so a block whose configuration is not yet
                             // complete can still be edited.
-                            case EnumDataTypes.NONE:
+                            case EnumDataTypes.NoDataType:
                             case EnumDataTypes.Word:
                                 // Always Valid.
                                 returnVAl = true;
@@ -692,7 +692,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
         protected bool UpdateAndValidateOperandStructureForInputSettings()
         {
             TagOperand[] operands = new TagOperand[this.FunctionBlock.Inputs];
-            EnumDataTypes dataType = EnumDataTypes.UNDEFINED;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             for (int inputCounter = 0; inputCounter < this.FunctionBlock.Inputs; inputCounter++)
             {
                 // A throwaway text box carries the address text that GetTagOperand expects. It is

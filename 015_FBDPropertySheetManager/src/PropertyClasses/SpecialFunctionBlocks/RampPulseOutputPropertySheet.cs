@@ -296,7 +296,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 i++;
             }
-            WindLDR.Globals.Enums.EnumDataTypes operandType = WindLDR.Globals.Enums.EnumDataTypes.Undefined;
+            WindLDR.Globals.Enums.EnumDataTypes operandType = WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
             var Flag = true;
             if (e.Property.Name.StartsWith("DataSettings") || e.Property.Name.StartsWith("TagName_"))
             {
@@ -424,7 +424,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     // A constant symbol keeps its own comment when its tag changes. Any other tag
                     // change clears the comment, and only a comment edit keeps the text that was
                     // typed.
-                    if ((symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Constant) && currentPropertyName.StartsWith("TagName_"))
+                    if ((symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.ConstantType) && currentPropertyName.StartsWith("TagName_"))
                     {
                         comment = symbol.GetComment();
                     }

@@ -337,7 +337,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 indexNo = Convert.ToInt32(paraName[1]);
             }
-            EnumDataTypes dataType = EnumDataTypes.NONE;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> deviceRange = null;
 
             if (e.Property.Name.StartsWith("TagName_"))

@@ -481,7 +481,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     commentOnEntry = mapPropertyValue["Comment_" + index.ToString()].ToString();
                     // A constant symbol keeps its own comment when its tag is renamed; other tag
                     // edits clear the comment, and comment edits keep the text the user entered.
-                    if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Constant && currentPropertyName.StartsWith("TagName_"))
+                    if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.ConstantType && currentPropertyName.StartsWith("TagName_"))
                     {
                         commentOnEntry = symbol.GetComment();
                     }

@@ -371,7 +371,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 index = Convert.ToInt32(tokenStringArray[1]);
             }
-            EnumDataTypes dataType = EnumDataTypes.INVALID;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> ListOfUnsupportedOperands = null;
             switch (e.Property.Name)
             {

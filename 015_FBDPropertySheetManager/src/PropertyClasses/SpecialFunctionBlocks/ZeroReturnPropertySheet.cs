@@ -296,7 +296,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 // same row as "TagName_1".
                 propertyIndex = propertyIndex + NumericConstants.ONE;
             }
-            EnumDataTypes dataType = EnumDataTypes.UINT;
+            EnumDataTypes dataType = EnumDataTypes.Word;
 
             bool hadValidData = true;
 

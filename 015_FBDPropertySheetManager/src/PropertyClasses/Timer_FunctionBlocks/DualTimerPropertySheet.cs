@@ -360,7 +360,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
             {
                 index = Convert.ToInt32(columns[1]);
             }
-            EnumDataTypes type = EnumDataTypes.INVALID;
+            EnumDataTypes type = EnumDataTypes.NoDataType;
             List<int> list = null;
             switch (e.Property.Name)
             {
@@ -495,7 +495,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                     if (!isTagSymbol)
                     {
                         //Default apply to global functions
-                        tagManager.AddNewSymbol(-1, address, string.Empty, address, true, (byte)EnumDataTypes.BOOL, EnumOperandFieldType.CONTACT_GLOBAL);
+                        tagManager.AddNewSymbol(-1, address, string.Empty, address, true, (byte)EnumDataTypes.Bit, EnumOperandFieldType.CONTACT_GLOBAL);
                     }
 
                     // On a tag edit the comment is taken from the existing symbol; on a comment

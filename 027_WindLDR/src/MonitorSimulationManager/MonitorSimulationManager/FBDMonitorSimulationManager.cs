@@ -268,15 +268,15 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                                 break;
                             case FBType.SELECTOR_SWITCH:
                                 strAllocationNumber = GetConsecutiveDeviceAdress("CP", (blockElement.BlockNumber + numberOfSecondryOperand));
-                                monitorType = (int)blockElement.DataType == (int)EnumDataTypes.UINT ? (int)EnumMonitorOperandTypes.EXPR_32_BIT : (int)EnumMonitorOperandTypes.EXPR_32_BIT_FLOAT;
+                                monitorType = (int)blockElement.DataType == (int)EnumDataTypes.Word ? (int)EnumMonitorOperandTypes.EXPR_32_BIT : (int)EnumMonitorOperandTypes.EXPR_32_BIT_FLOAT;
                                 break;
                             case FBType.INDEXER:
                                 strAllocationNumber = GetConsecutiveDeviceAdress("CP", (blockElement.BlockNumber + numberOfSecondryOperand));
-                                monitorType = (int)blockElement.DataType == (int)EnumDataTypes.UINT ? (int)EnumMonitorOperandTypes.EXPR_32_BIT : (int)EnumMonitorOperandTypes.EXPR_32_BIT_FLOAT;
+                                monitorType = (int)blockElement.DataType == (int)EnumDataTypes.Word ? (int)EnumMonitorOperandTypes.EXPR_32_BIT : (int)EnumMonitorOperandTypes.EXPR_32_BIT_FLOAT;
                                 // A non-UINT indexer takes two CP slots, so the offset moves by
                                 // one extra here and by one more below. For example, block 3 reads
                                 // CP3, then CP5.
-                                if ((int)blockElement.DataType != (int)EnumDataTypes.UINT)
+                                if ((int)blockElement.DataType != (int)EnumDataTypes.Word)
                                     numberOfSecondryOperand++;
                                 break;
                             case FBType.SCALER:
@@ -293,7 +293,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         {
                             case FBType.INDEXER:
                             case FBType.SELECTOR_SWITCH:
-                                monitorType = blockElement.DataType == EnumDataTypes.UINT ? (int)EnumMonitorOperandTypes.NORMAL_16_BIT : (int)EnumMonitorOperandTypes.NORMAL_32_BIT;
+                                monitorType = blockElement.DataType == EnumDataTypes.Word ? (int)EnumMonitorOperandTypes.NORMAL_16_BIT : (int)EnumMonitorOperandTypes.NORMAL_32_BIT;
                                 break;
                             case FBType.SCALER:
                                 // Scaler block always contains 3 output operands
@@ -364,7 +364,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 // Selector and indexer blocks read a single CC word. Its width follows the data
                 // type: 16-bit for UINT, 32-bit otherwise.
                 string StrAllocationAddress = GetConsecutiveDeviceAdress("CC", blockElement.BlockNumber);
-                int TypeMonitor = blockElement.DataType == EnumDataTypes.UINT ? (int)EnumMonitorOperandTypes.TIMER_16_BIT : (int)EnumMonitorOperandTypes.TIMER_32_BIT;
+                int TypeMonitor = blockElement.DataType == EnumDataTypes.Word ? (int)EnumMonitorOperandTypes.TIMER_16_BIT : (int)EnumMonitorOperandTypes.TIMER_32_BIT;
                 MonitorOperand monitorOperand = GetOperandToMonitor(StrAllocationAddress, TypeMonitor);
                 MonitorItem monitorItem = new MonitorItem(++operandIndex, monitorOperand, blockElement);
                 lstOperands.Add(monitorItem);

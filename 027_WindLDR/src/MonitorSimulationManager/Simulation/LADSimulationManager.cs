@@ -978,7 +978,7 @@ namespace MonitorSimulationManager.Simulation
 			}
 			else
 			{
-				this.simPLC.WriteTimCntTableData(operandType, (short)operand.AllocationNumber, monitorOperand.Get16bitBinaryConstantData(EnumDataTypes.UINT), EnumTimerCounterType.CONST, coilType);
+				this.simPLC.WriteTimCntTableData(operandType, (short)operand.AllocationNumber, monitorOperand.Get16bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.CONST, coilType);
 			}
 			this.simPLC.AddInstruction(basicInstructionImpl);
 			return 2;
@@ -1020,7 +1020,7 @@ namespace MonitorSimulationManager.Simulation
 			}
 			else
 			{
-				this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.Counter, (short)operand.AllocationNumber, monitorOperand.Get32bitBinaryConstantData(EnumDataTypes.UINT), EnumTimerCounterType.CONST, coilType);
+				this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.Counter, (short)operand.AllocationNumber, monitorOperand.Get32bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.CONST, coilType);
 			}
 			this.simPLC.AddInstruction(basicInstructionImpl);
 			return 2;

@@ -47,7 +47,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         {
             // Indexes 0 and 1 return the enum default; anything else returns UNKNOWN.
             if (operandIndex < 0 || operandIndex > 0x01)
-                return WindLDR.Globals.Enums.EnumDataTypes.UNKNOWN;
+                return WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
 
             return default(EnumDataTypes);
         }
@@ -215,7 +215,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             bool isValid = true;
             int existingErrorCount = errorCount;
             // Only constant script IDs can be checked against the script table at validation time.
-            if (opr.EnumOperandFieldType.Equals(EnumOperandFieldType.Constant))
+            if (opr.EnumOperandFieldType.Equals(EnumOperandFieldType.ConstantType))
             {
                 if (!((CommonInterfaces.IProgramEditor)circuitDiagram).ScriptTable.GetScriptList.ContainsKey(Convert.ToInt32(opr.AllocationNumber)))
                 {

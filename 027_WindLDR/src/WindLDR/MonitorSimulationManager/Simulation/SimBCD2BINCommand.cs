@@ -40,7 +40,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int result = 0;
             switch (DataType)
             {
-                case EnumDataTypes.DoubleWord:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.DoubleInteger:
                     // Every nibble must be a decimal digit. For example, 0x1234 gives 1234, while
                     // 0x12A4 raises an error.
@@ -94,7 +94,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         value = value >> 4;
                     }
                     break;
-                case EnumDataTypes.DoubleWord:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.DoubleInteger:
                     for (int i = 0; i < 8; i++)
                     {

@@ -60,7 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         ThrowCalcError();
                     }
                     break;
-                case EnumDataTypes.DoubleWord:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.DoubleInteger:
                     if (IsValidData(DataType, value))
                     {
@@ -99,7 +99,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         isValid = false;
                     }
                     break;
-                case EnumDataTypes.DoubleWord:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.DoubleInteger:
                     if (0 <= value && value <= UpperBCDLimitForDoubleWord)
                     {

@@ -51,7 +51,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             WindLDR.DataClasses.Online.MonitorOperand operand3 =
                 m_Parameter.GetOperand(2);
 
-            ushort count = this.Get16BitValue(operand2, EnumDataTypes.DecimalUnsignedWord,
+            ushort count = this.Get16BitValue(operand2, EnumDataTypes.Word,
                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
             // An out-of-range count raises error 22 before any bit is read.
             if ((count < BCNT_S2_MIN) || (BCNT_S2_MAX < count))
@@ -62,7 +62,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The range is checked for the last bit index, count - 1, so the loop cannot run past
             // the end of the device; error 1 otherwise.
-            if (!operand1.IsValidOperandRange(EnumDataTypes.None, (count - 1)))
+            if (!operand1.IsValidOperandRange(EnumDataTypes.NoDataType, (count - 1)))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;

@@ -177,7 +177,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						SetOneBitValue(opDestOperand1, blnChangeStationBin32, a_SimPLC);
 
 						break;
-					case Enums.EnumDataTypes.REAL:
+					case Enums.EnumDataTypes.Float:
 						ipOperand1Reg = ipOperand2Reg = 2;
 						ipOperandDReg = 1;
 

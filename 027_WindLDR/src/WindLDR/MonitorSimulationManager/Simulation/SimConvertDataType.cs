@@ -59,7 +59,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 switch (m_Parameter.DataType)
                 {
                     // S1 - Decimal Unsigned Word, D1 - ?
-                    case EnumDataTypes.DecimalUnsignedWord:
+                    case EnumDataTypes.Word:
                         s1_offset = 1;
                         ushort sourceParameter1 = this.Get16BitValue(operand1,
                             m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Indirect_Plus);
@@ -67,7 +67,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         switch (convertToDataType)
                         {
                             // S1 - Decimal Unsigned Word, D1 - Decimal Unsigned Word
-                            case EnumDataTypes.DecimalUnsignedWord:
+                            case EnumDataTypes.Word:
                                 d1_offset = 1;
                                 this.Set16BitValue(operand2, sourceParameter1, simulatorPLC,
                                     EnumOperandTypes.Indirect_Minus);
@@ -145,7 +145,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             switch (convertToDataType)
                             {
                                 // S1 - Decimal Signed Word, D1 - Decimal Unsigned Word
-                                case EnumDataTypes.DecimalUnsignedWord:
+                                case EnumDataTypes.Word:
                                     // Negative values saturate to 0 for an unsigned target.
                                     if (sSourceParameter1 < 0)
                                     {
@@ -224,7 +224,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             switch (convertToDataType)
                             {
                                 // S1 - Decimal Unsigned Dword, D1 - Decimal Unsigned Word
-                                case EnumDataTypes.DecimalUnsignedWord:
+                                case EnumDataTypes.Word:
                                     // Saturates at 65535 for an unsigned word target.
                                     if (sourceParameter1 > 65535)
                                     {
@@ -309,7 +309,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             switch (convertToDataType)
                             {
                                 // S1 - Decimal Signed Dword, D1 - Decimal Unsigned Word
-                                case EnumDataTypes.DecimalUnsignedWord:
+                                case EnumDataTypes.Word:
                                     // Clamped into 0 to 65535 for an unsigned word target.
                                     if (sDwordSource < 0)
                                     {
@@ -411,7 +411,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 switch (convertToDataType)
                                 {
                                     // S1 - Floating point, D1 - Decimal Unsigned Word
-                                    case EnumDataTypes.DecimalUnsignedWord:
+                                    case EnumDataTypes.Word:
                                         {
                                             ushort source;
                                             // Saturating conversion; an in-range value is

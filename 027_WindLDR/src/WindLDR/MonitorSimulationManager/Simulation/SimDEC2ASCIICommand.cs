@@ -56,7 +56,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 result = ((int)BitConverter.ToUInt32(value, 0)).ToString();
             }
-            else if (DataType == EnumDataTypes.DoubleWord)
+            else if (DataType == EnumDataTypes.Double)
             {
                 result = BitConverter.ToUInt32(value, 0).ToString();
             }

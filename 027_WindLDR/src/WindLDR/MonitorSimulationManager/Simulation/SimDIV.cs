@@ -48,14 +48,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // count of 3 puts the first remainder 6 words past destination 1.
             if (m_Parameter.m_RepD1)
             {
-                if ( m_Parameter.DataType == Enums.EnumDataTypes.Enum_WORD ||  m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT16 )
+                if ( m_Parameter.DataType == Enums.EnumDataTypes.Word ||  m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT16 )
                     mopDest1Mod.IncrementWordAddress(m_Parameter.m_RepCnt); 
                 else
                     mopDest1Mod.IncrementWordAddress(m_Parameter.m_RepCnt * 2);
             }
             else
             {
-                if ( m_Parameter.DataType == Enums.EnumDataTypes.Enum_WORD ||  m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT16 )
+                if ( m_Parameter.DataType == Enums.EnumDataTypes.Word ||  m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT16 )
                     mopDest1Mod.IncrementWordAddress(1);
                 else
                     mopDest1Mod.IncrementWordAddress(2);
@@ -73,7 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             
                 switch( m_Parameter.DataType )
                 {
-                case Enums.EnumDataTypes.Enum_WORD:
+                case Enums.EnumDataTypes.Word:
                 case Enums.EnumDataTypes.Enum_INT16:
                     iDst1Increment = iSrc2Increment = iSrc1Increment = 1;
                     UInt16 usInSrc1 = Get16BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );

@@ -39,8 +39,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand counterOperand = m_Parameter.GetOperand(0);
             MonitorOperand labelOperand = m_Parameter.GetOperand(1);
 
-            ushort counterValue = Get16BitValue(counterOperand, EnumDataTypes._16BitSignedBin, simulatorPLC, EnumOperandTypes.IndirectAddress);
-            ushort labelNo = Get16BitValue(labelOperand, EnumDataTypes._16BitSignedBin, 
+            ushort counterValue = Get16BitValue(counterOperand, EnumDataTypes.Integer, simulatorPLC, EnumOperandTypes.IndirectAddress);
+            ushort labelNo = Get16BitValue(labelOperand, EnumDataTypes.Integer, 
                                 simulatorPLC, EnumOperandTypes.IndirectValue);
             // A result of -1 means no matching label. Then error 14 is raised, the counter is left
             // unchanged and execution goes on to the next step.

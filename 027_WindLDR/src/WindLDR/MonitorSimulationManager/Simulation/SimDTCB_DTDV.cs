@@ -42,7 +42,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
             case PLCHexCodes.DTDV:
 
-                UInt16 usInSrc1 = Get16BitValue(mopSource1, Enums.EnumDataTypes.Enum_WORD, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                UInt16 usInSrc1 = Get16BitValue(mopSource1, Enums.EnumDataTypes.Word, a_SimPLC, Enums.EnumOperandTypes.Constant );
                 UInt16 usSrcLow, usSrcHigh;
 
                 // For the WrdExtrDVIn destination the byte order is swapped. Example: 0x1234
@@ -69,12 +69,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             case PLCHexCodes.DTCB:
                 // Get high byte value of source
-                UInt16 usInSrcHigh = Get16BitValue(mopSource1, Enums.EnumDataTypes.Enum_WORD, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                UInt16 usInSrcHigh = Get16BitValue(mopSource1, Enums.EnumDataTypes.Word, a_SimPLC, Enums.EnumOperandTypes.Constant );
                 // The source operand object is advanced by one word before the second read, so it
                 // is left pointing at the second word.
                 mopSource1.IncrementWordAddress(1);
                 // Get lower byte value of source
-                UInt16 usInSrcLow = Get16BitValue(mopSource1, Enums.EnumDataTypes.Enum_WORD, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                UInt16 usInSrcLow = Get16BitValue(mopSource1, Enums.EnumDataTypes.Word, a_SimPLC, Enums.EnumOperandTypes.Constant );
                 UInt16 usDestLow, usDestHigh;
 
                 // For WrdExtrDTIn, the first word's low byte becomes the high byte of the result.

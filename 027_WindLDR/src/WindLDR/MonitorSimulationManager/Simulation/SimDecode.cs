@@ -41,7 +41,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                            m_Parameter.GetOperand(0);
             WindLDR.DataClasses.Online.MonitorOperand operand2 =
                            m_Parameter.GetOperand(1);
-            UInt16 offSet1 = this.Get16BitValue(operand1, EnumDataTypes.DecimalUnsignedWord,
+            UInt16 offSet1 = this.Get16BitValue(operand1, EnumDataTypes.Word,
                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
 
             // An offset above 255 raises error 21 and sets nothing.
@@ -51,7 +51,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
             // The destination must reach bit offSet1, otherwise error 1.
-            if (!operand2.IsValidOperandRange(EnumDataTypes.None, offSet1))
+            if (!operand2.IsValidOperandRange(EnumDataTypes.NoDataType, offSet1))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;

@@ -37,7 +37,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return;
             }
             MonitorOperand parameter = m_Parameter.GetOperand(0);
-            ushort interruptMask = Get16BitValue(parameter, EnumDataTypes._16BitSignedBin, simulatorPLC, EnumOperandTypes.IndirectValue);
+            ushort interruptMask = Get16BitValue(parameter, EnumDataTypes.Integer, simulatorPLC, EnumOperandTypes.IndirectValue);
             int interruptNoOrCommandType = m_Parameter.CoilType;
 
             if (interruptNoOrCommandType == (int)OnlineOfflineOperationsConstants.EnableInterrupt || interruptNoOrCommandType == (int)OnlineOfflineOperationsConstants.DisableInterrupt)

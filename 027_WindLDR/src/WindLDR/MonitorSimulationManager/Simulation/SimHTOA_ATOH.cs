@@ -69,9 +69,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // destination word.
                     case 1113:
                         {
-                            ushort nValue = Get16BitValue(operand1, EnumDataTypes.DecimalUnsignedWord,
+                            ushort nValue = Get16BitValue(operand1, EnumDataTypes.Word,
                                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
-                            ushort count = Get16BitValue(operand2, EnumDataTypes.DecimalUnsignedWord,
+                            ushort count = Get16BitValue(operand2, EnumDataTypes.Word,
                                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
                             // A count outside 1 to 4 raises error 7 before anything is written.
                             if ((count < HTOA_S2_MIN) || (HTOA_S2_MAX < count))
@@ -82,7 +82,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             // Constant and decimal sources skip the range check.
                             if ((operand1.OperandType != EnumOperandTypes.Constant) &&
                                 (operand1.OperandType != EnumOperandTypes.Decimal) &&
-                                (!operand1.IsValidOperandRange(EnumDataTypes.DecimalUnsignedWord, count)))
+                                (!operand1.IsValidOperandRange(EnumDataTypes.Word, count)))
                             {
                                 simulatorPLC.UserProgramExecutionEror(1);
                                 return;
@@ -109,7 +109,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // word. Example: '1', 'A' gives 0x1A.
                     case 1114:
                         {
-                            ushort count = Get16BitValue(operand2, EnumDataTypes.DecimalUnsignedWord,
+                            ushort count = Get16BitValue(operand2, EnumDataTypes.Word,
                                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
                             if ((count < HTOA_S2_MIN) || (HTOA_S2_MAX < count))
                             {
@@ -146,7 +146,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
                             ushort count = Get16BitValue(operand2, m_Parameter.DataType,
                                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
-                            if (m_Parameter.DataType == EnumDataTypes.DecimalUnsignedWord)
+                            if (m_Parameter.DataType == EnumDataTypes.Word)
                             {
                                 if ((count < BTOA_S2_MIN) || (BTOA_S2_MAX < count))
                                 {
@@ -164,7 +164,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             }
                             // The destination must hold count words, checked at the last index
                             // count - 1; error 1 otherwise.
-                            if (!operand3.IsValidOperandRange(EnumDataTypes.DecimalUnsignedWord,
+                            if (!operand3.IsValidOperandRange(EnumDataTypes.Word,
                                 count - 1))
                             {
                                 simulatorPLC.UserProgramExecutionEror(1);
@@ -174,7 +174,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             operand3.IncrementWordAddress(count - 1);
                             for (int index = 0; index < count; index++)
                             {
-                                if (m_Parameter.DataType == EnumDataTypes.DecimalUnsignedWord)
+                                if (m_Parameter.DataType == EnumDataTypes.Word)
                                 {
                                     string s = Convert.ToString(sourceParameterWord % 10);
                                     byte[] temp = Encoding.ASCII.GetBytes(s);
@@ -201,7 +201,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             ushort count = Get16BitValue(operand2, m_Parameter.DataType,
                                 simulatorPLC, EnumOperandTypes.Indirect_Plus);
-                            if (m_Parameter.DataType == EnumDataTypes.DecimalUnsignedWord)
+                            if (m_Parameter.DataType == EnumDataTypes.Word)
                             {
                                 if ((count < BTOA_S2_MIN) || (BTOA_S2_MAX < count))
                                 {
@@ -238,7 +238,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                             // The result is written as a word or a double word to match the data
                             // type.
-                            if (m_Parameter.DataType == EnumDataTypes.DecimalUnsignedWord)
+                            if (m_Parameter.DataType == EnumDataTypes.Word)
                             {
                                 this.Set16BitValue(operand3, (ushort)newVal, simulatorPLC, EnumOperandTypes.Indirect_Minus);
                             }

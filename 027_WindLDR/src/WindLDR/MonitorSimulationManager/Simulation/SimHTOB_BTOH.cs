@@ -39,7 +39,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch( m_Parameter.DataType )
             {
-                case Enums.EnumDataTypes.Enum_WORD:
+                case Enums.EnumDataTypes.Word:
                     UInt16 usInSrc1 = Get16BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
                     if (m_Parameter.CoilType == PLCHexCodes.HTOB)

@@ -40,13 +40,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             switch (m_Parameter.DataType)
             {
-                case Enums.EnumDataTypes.Enum_WORD:
+                case Enums.EnumDataTypes.Word:
                 case Enums.EnumDataTypes.Enum_INT16:
                     UInt16 usSource1 = Get16BitValue(mopSource1, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
                     UInt16 usSource2 = Get16BitValue(mopSource2, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
                     UInt16 usSource3 = Get16BitValue(mopSource3, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
 
-                    if (m_Parameter.DataType == Enums.EnumDataTypes.Enum_WORD)
+                    if (m_Parameter.DataType == Enums.EnumDataTypes.Word)
                     {
                         bResult = this.IntervalCompare(usSource1, usSource2, usSource3, simulatorPLC);
                     }

@@ -64,7 +64,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The offset is checked against the range before the address is shifted, so an
             // out-of-range offset raises error 1 and leaves both operands unchanged.
-            if (!oprnd1.IsValidOperandRange(EnumDataTypes._16BitSignedBin, offsetA))
+            if (!oprnd1.IsValidOperandRange(EnumDataTypes.Integer, offsetA))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;
@@ -73,7 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // loop below starts from.
             oprnd1.IncrementWordAddress(offsetA);
         
-            if (!oprnd3.IsValidOperandRange(EnumDataTypes._16BitSignedBin, offsetB))
+            if (!oprnd3.IsValidOperandRange(EnumDataTypes.Integer, offsetB))
             {
                 simulatorPLC.UserProgramExecutionEror(1);
                 return;
@@ -88,14 +88,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // past its end. Words already written on earlier passes stay written.
             for (int i = 0; i < m_Parameter.m_RepCnt; i++)
             {
-                if (!oprnd1.IsValidOperandRange(EnumDataTypes._16BitSignedBin, 0) || !oprnd3.IsValidOperandRange(EnumDataTypes._16BitSignedBin, 0))
+                if (!oprnd1.IsValidOperandRange(EnumDataTypes.Integer, 0) || !oprnd3.IsValidOperandRange(EnumDataTypes.Integer, 0))
                 {
                     simulatorPLC.UserProgramExecutionEror(1);
                     return;
                 }
                 switch (m_Parameter.DataType)
                 { 
-                    case EnumDataTypes._16BitSignedBin:
+                    case EnumDataTypes.Integer:
                         noOfWords = 1;
                         value16bit = Get16BitValue(oprnd1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.IndirectValue);
                         // With the inverted-move coil type the bits are complemented before the

@@ -43,7 +43,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (a_SimPLC.GetCalcRegister().Top())
             {
                 MonitorOperand mopSource1 =  m_Parameter.GetOperand(0);
-                int iLabel = Get16BitValue(mopSource1, Enums.EnumDataTypes.Enum_WORD, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                int iLabel = Get16BitValue(mopSource1, Enums.EnumDataTypes.Word, a_SimPLC, Enums.EnumOperandTypes.Constant );
                 int iIndex = a_SimPLC.GetLabelAddress(iLabel);
                 if (iIndex == -1)
                 {

@@ -22,7 +22,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand labelOperand = m_Parameter.GetOperand(0);
             // The label number can come from an indirect operand, so it is read at the time of the
             // search.
-            int labelNo = Get16BitValue(labelOperand, EnumDataTypes._16BitSignedBin, simulatorPLC, EnumOperandTypes.IndirectValue);
+            int labelNo = Get16BitValue(labelOperand, EnumDataTypes.Integer, simulatorPLC, EnumOperandTypes.IndirectValue);
             return labelNumber == labelNo;
         }
     }

@@ -40,7 +40,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             bool compareStatus = true;
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes.DecimalUnsignedWord:
+                case EnumDataTypes.Word:
                 case EnumDataTypes.DecimalSignedWord:
 
 
@@ -50,7 +50,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         simPLC, EnumOperandTypes.Indirect_Normal);
                     ushort parameter2 = this.Get16BitValue(operand2, m_Parameter.DataType, 
                         simPLC, EnumOperandTypes.Indirect_Normal);
-                    if (m_Parameter.DataType == EnumDataTypes.DecimalUnsignedWord)
+                    if (m_Parameter.DataType == EnumDataTypes.Word)
                     {
                         compareStatus = Compare(parameter1, parameter2, m_Parameter.CoilType,
                             simPLC);

@@ -150,7 +150,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 							Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
-					case Enums.EnumDataTypes.REAL:
+					case Enums.EnumDataTypes.Float:
 						iS1Reg = iS2Reg = iDReg = 2;
 						uint	uiData1Float32 = Get32BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
 						uint	uiData2Float32 = Get32BitValue( opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );

@@ -59,7 +59,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 switch (m_Parameter.DataType)
                 {
                     case Enums.EnumDataTypes.Enum_INT16:
-                    case Enums.EnumDataTypes.Enum_WORD:
+                    case Enums.EnumDataTypes.Word:
                         iSrcInc = iDstInc = 1;
                         UInt16 usInSrc = Get16BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
                         if (m_Parameter.CoilType == PLCHexCodes.CML)

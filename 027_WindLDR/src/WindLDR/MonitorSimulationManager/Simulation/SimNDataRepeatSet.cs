@@ -78,7 +78,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					}
 					break;
 
-				case Enums.EnumDataTypes.REAL:
+				case Enums.EnumDataTypes.Float:
 					if (!opDestOperand1.IsValidOperandRange(Enums.EnumDataTypes.BIN32, usCountValue - 1))
 					{
 						a_SimPLC.UserProgramExecutionEror(1);

@@ -38,7 +38,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (m_Parameter.DataType)
             {
                 case EnumDataTypes._16BitUnSignedBin:
-                case EnumDataTypes._16BitSignedBin:
+                case EnumDataTypes.Integer:
                     {
                         // Before anything is written, the whole run from the first to the last
                         // destination element is checked. An out-of-range run writes nothing and

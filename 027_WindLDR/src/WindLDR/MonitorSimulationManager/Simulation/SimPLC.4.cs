@@ -122,7 +122,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                           sndBuff = this.SetOperandVailedError(revDevNo);
                         }
-                        else if (!operand.IsValidOperandRange(EnumDataTypes.Int16, (int32CountSize - 1) / 2, EnumPLCTypes
+                        else if (!operand.IsValidOperandRange(EnumDataTypes.Integer, (int32CountSize - 1) / 2, EnumPLCTypes
                           .FC6A))
                         {
                           sndBuff = this.SetOperandVailedError(revDevNo);
@@ -283,7 +283,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                       {
                         sndBuff = this.SetOperandVailedError(revDevNo);
                       }
-                      else if (!operand.IsValidOperandRange(EnumDataTypes.Int16,
+                      else if (!operand.IsValidOperandRange(EnumDataTypes.Integer,
                           (int32CountSize - 1) / 2, EnumPLCTypes.FC6A))
                       {
                         sndBuff = this.SetOperandVailedError(revDevNo);

@@ -356,11 +356,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (mnemonicCommand.IndexOf("(W)") >= 0)
                 dataType = EnumDataTypes.Word;
             else if (mnemonicCommand.IndexOf("(I)") >= 0)
-                dataType = EnumDataTypes.INT;
+                dataType = EnumDataTypes.Integer;
             else if (mnemonicCommand.IndexOf("(D)") >= 0)
-                dataType = EnumDataTypes.DINT;
+                dataType = EnumDataTypes.Long;
             else if (mnemonicCommand.IndexOf("(L)") >= 0)
-                dataType = EnumDataTypes.DWORD;
+                dataType = EnumDataTypes.Double;
             else if (mnemonicCommand.IndexOf("(F)") >= 0)
                 dataType = EnumDataTypes.Float;
             return dataType;
@@ -368,20 +368,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         protected EnumDataTypes GetDataTypeFromCharacter(char character)
         {
-            EnumDataTypes enumDataType = WindLDR.Globals.Enums.EnumDataTypes.UNKNOWN;
+            EnumDataTypes enumDataType = WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
             switch (character)
             {
                 case 'W':
                     enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Word;
                     break;
                 case 'I':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.INT;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Integer;
                     break;
                 case 'D':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.DINT;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Long;
                     break;
                 case 'L':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.DWORD;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Double;
                     break;
                 case 'F':
                     enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Float;

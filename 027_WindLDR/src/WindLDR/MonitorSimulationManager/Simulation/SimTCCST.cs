@@ -57,7 +57,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int noOfWords = 0;
                 switch (m_Parameter.DataType)
                 {
-                    case EnumDataTypes._16BitSignedBin:
+                    case EnumDataTypes.Integer:
                         noOfWords = 1;
                         ushort copiedValue = Get16BitValue(oprnd1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.IndirectValue);
                         Set16BitValue(oprnd2, copiedValue, simulatorPLC, EnumOperandTypes.IndirectValue);

@@ -29,7 +29,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 			MonitorOperand opOperand1 = m_Parameter.GetOperand(0);
 			MonitorOperand opOperand2 = m_Parameter.GetOperand(1);
-			uint uiValue = Get32BitValue(opOperand1, Enums.EnumDataTypes.REAL, simulatorPLC, Enums.EnumOperandTypes.I_Reference);
+			uint uiValue = Get32BitValue(opOperand1, Enums.EnumDataTypes.Float, simulatorPLC, Enums.EnumOperandTypes.I_Reference);
 			float fValue = BitConverter.ToSingle(BitConverter.GetBytes(uiValue), 0);
 
 			if (!Functions.GlobalFunctions.IsValidFloatValue(fValue))

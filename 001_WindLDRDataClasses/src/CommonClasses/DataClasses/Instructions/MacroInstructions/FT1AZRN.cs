@@ -377,7 +377,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                         case 4:
                         case 5:
                         case 6:
-                            return EnumDataTypes.None;
+                            return EnumDataTypes.NoDataType;
                     }
                 }
                 else {
@@ -391,7 +391,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                         case 4:
                         case 5:
                         case 6:
-                            return EnumDataTypes.None;
+                            return EnumDataTypes.NoDataType;
                     }
                 }
             }
@@ -404,7 +404,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                     case 2:
                     case 3:
                     case 4:
-                        return EnumDataTypes.None;
+                        return EnumDataTypes.NoDataType;
                 }
             }
 

@@ -226,7 +226,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                         }
                         else 
                         {
-                            readOperandCode = helper.GetOperandMacCode(ref readOperand, EnumDataTypes.INVALID_DATATYPE, 4, GlobalFunctions.GetOperandType(operand), operand);
+                            readOperandCode = helper.GetOperandMacCode(ref readOperand, EnumDataTypes.NoDataType, 4, GlobalFunctions.GetOperandType(operand), operand);
                         }
 
                         for (int i = 0; i < readOperandCode; i++)
@@ -262,7 +262,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                         }
                         else
                         {
-                            writeOperandCode = helper.GetOperandMacCode(ref writeOperand, EnumDataTypes.INVALID_DATATYPE, 4, GlobalFunctions.GetOperandType(operand), operand);
+                            writeOperandCode = helper.GetOperandMacCode(ref writeOperand, EnumDataTypes.NoDataType, 4, GlobalFunctions.GetOperandType(operand), operand);
                         }
 
                         for (int i = 0; i < writeOperandCode; i++)
@@ -384,7 +384,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                     ChannelProgModelIndicator = 5;
                                 //06172015 end 
 
-                                operandCode = helper.GetOperandMacCode(ref code, EnumDataTypes.INVALID_DATATYPE, ChannelProgModelIndicator, GlobalFunctions.GetOperandType(operand), operand);
+                                operandCode = helper.GetOperandMacCode(ref code, EnumDataTypes.NoDataType, ChannelProgModelIndicator, GlobalFunctions.GetOperandType(operand), operand);
                                 for (int j = 0; j < operandCode; j++)
                                 {
                                     chanData.Add(code[j]);
@@ -457,12 +457,12 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                     // action 1 the channel block ends after the file name field.
                                     if (recipe.Action != 1)
                                     {
-                                        EnumDataTypes dataTypeRecipe = EnumDataTypes.W;
+                                        EnumDataTypes dataTypeRecipe = EnumDataTypes.Word;
 
                                         switch (channel.DataType)
                                         {
                                                 case 0:
-                                                dataTypeRecipe = EnumDataTypes.W;
+                                                dataTypeRecipe = EnumDataTypes.Word;
                                                 break;
                                                 case 1:
                                                 dataTypeRecipe = EnumDataTypes.I;
@@ -488,7 +488,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                             {
                                                 byte[] dataCode = null;
 
-                                                if (dataTypeRecipe == EnumDataTypes.W || dataTypeRecipe == EnumDataTypes.I)
+                                                if (dataTypeRecipe == EnumDataTypes.Word || dataTypeRecipe == EnumDataTypes.I)
                                                 {
                                                     if (channel.DisplayFormat == 1)
                                                     {
@@ -692,13 +692,13 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                                                             GlobalFunctions.IncrementOperand(
                                                                                 recipe.ReadTriggerDevice + ".00",
                                                                                 (uint)j), 
-                                                                                EnumDataTypes.INVALID_DATATYPE, "-"));
+                                                                                EnumDataTypes.NoDataType, "-"));
                         else
                         operandList.Add(new Structure_UsedDeviceAddress(XMLResourceManager.Default.GetMLString("RECIPE_0"),
                                                                             GlobalFunctions.IncrementOperand(
                                                                                 recipe.ReadTriggerDevice,
                                                                                 (uint)j), 
-                                                                                EnumDataTypes.INVALID_DATATYPE, "-"));
+                                                                                EnumDataTypes.NoDataType, "-"));
                     }
                     if (GlobalFunctions.IsValidAllocationNumber(recipe.WriteTriggerDevice) &&
                         PLC.IsRequiredRecipeWriteTrigger(recipe.AccessTarget, recipe.Action))
@@ -708,13 +708,13 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                                                             GlobalFunctions.IncrementOperand(
                                                                                 recipe.WriteTriggerDevice + ".00",
                                                                                 (uint)j), 
-                                                                                EnumDataTypes.INVALID_DATATYPE, "-"));
+                                                                                EnumDataTypes.NoDataType, "-"));
                         else
                         operandList.Add(new Structure_UsedDeviceAddress(XMLResourceManager.Default.GetMLString("RECIPE_0"),
                                                                             GlobalFunctions.IncrementOperand(
                                                                                 recipe.WriteTriggerDevice,
                                                                                 (uint)j), 
-                                                                                EnumDataTypes.INVALID_DATATYPE, "-"));
+                                                                                EnumDataTypes.NoDataType, "-"));
                     }
                 }
             }
@@ -730,7 +730,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
             switch (type)
             {
                 case 0:
-                    return EnumDataTypes.W;
+                    return EnumDataTypes.Word;
                 case 1:
                     return EnumDataTypes.I;
                 case 2:
@@ -740,7 +740,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                 case 4:
                     return EnumDataTypes.F;
                 default:
-                    return EnumDataTypes.INVALID_DATATYPE;
+                    return EnumDataTypes.NoDataType;
             }
         }
 

@@ -458,7 +458,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                 else if (dataType.EndsWith("(D)"))
                 {
                     dataTypeBinaryCode = 10;
-                    return EnumDataTypes.DoubleWord;
+                    return EnumDataTypes.Double;
                 }
                 else if (dataType.EndsWith("(L)"))
                 {
@@ -732,7 +732,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                         }
                         else if ((subString.StartsWith("asd{", StringComparison.Ordinal)) || (subString.StartsWith("asdoubleword{", StringComparison.Ordinal)))
                         {
-                            dataType = EnumDataTypes.DoubleWord;
+                            dataType = EnumDataTypes.Double;
                         }
                         else if ((subString.StartsWith("asl{", StringComparison.Ordinal)) || (subString.StartsWith("aslong{", StringComparison.Ordinal)))
                         {
@@ -848,7 +848,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                     return 1;
 
                 case EnumDataTypes.Long:
-                case EnumDataTypes.DoubleWord:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.Float:
                     return 2;
             }

@@ -30,9 +30,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             EnumDataTypes dataType = GetDataType();
             long startPresetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, dataType, number);
             //Word or DWord datatype
-            int secondOperandIndex = (dataType == EnumDataTypes.DataType_WORD) ? functionBlock.BlockNumber + 1 : functionBlock.BlockNumber + 2;
+            int secondOperandIndex = (dataType == EnumDataTypes.Word) ? functionBlock.BlockNumber + 1 : functionBlock.BlockNumber + 2;
             long offPresetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, dataType, secondOperandIndex);
-            int thirdOperandIndex = (dataType == EnumDataTypes.DataType_WORD) ? functionBlock.BlockNumber + 2 : functionBlock.BlockNumber + 4;
+            int thirdOperandIndex = (dataType == EnumDataTypes.Word) ? functionBlock.BlockNumber + 2 : functionBlock.BlockNumber + 4;
             long onPresetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, dataType, thirdOperandIndex);
             string presentValueOperand = "CC" + number.ToString();
 
@@ -60,7 +60,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                         }
                         else
                         {
-                            if ((dataType == EnumDataTypes.DataType_WORD && presentValue < 65535) || (dataType == EnumDataTypes.DataType_DOUBLE_WORD && presentValue < 4294967295))
+                            if ((dataType == EnumDataTypes.Word && presentValue < 65535) || (dataType == EnumDataTypes.DataType_DOUBLE_WORD && presentValue < 4294967295))
                             {
                                 presentValue++;
                                 SetOperandValue(simPLC, presentValue, dataType, presentValueOperand);

@@ -37,15 +37,15 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 string firstDataRegister = ((HourMeterCounter)functionBlock).FirstDataRegister;
                 string secondDataRegister = GlobalFunctions.IncrementOperand(firstDataRegister, 1);
                 string thirdDataRegister = GlobalFunctions.IncrementOperand(firstDataRegister, 2);
-                hour = Get16BitValue(new MonitorOperand(firstDataRegister), EnumDataTypes.DataType_WORD, simPLC, EnumOperandTypes.ConstantHalfWord);
-                minute = Get16BitValue(new MonitorOperand(secondDataRegister), EnumDataTypes.DataType_WORD, simPLC, EnumOperandTypes.ConstantHalfWord);
-                second = Get16BitValue(new MonitorOperand(thirdDataRegister), EnumDataTypes.DataType_WORD, simPLC, EnumOperandTypes.ConstantHalfWord);
+                hour = Get16BitValue(new MonitorOperand(firstDataRegister), EnumDataTypes.Word, simPLC, EnumOperandTypes.ConstantHalfWord);
+                minute = Get16BitValue(new MonitorOperand(secondDataRegister), EnumDataTypes.Word, simPLC, EnumOperandTypes.ConstantHalfWord);
+                second = Get16BitValue(new MonitorOperand(thirdDataRegister), EnumDataTypes.Word, simPLC, EnumOperandTypes.ConstantHalfWord);
             }
             else
             {
-                hour = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.DataType_WORD, number);
-                minute = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.DataType_WORD, number + 1);
-                second = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 3), functionBlock, EnumDataTypes.DataType_WORD, number + 2);
+                hour = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.Word, number);
+                minute = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.Word, number + 1);
+                second = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 3), functionBlock, EnumDataTypes.Word, number + 2);
             }
 
             bool sValueValid = true;
@@ -76,9 +76,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 SetPerformanceCounter();
                 BaseTime = GetCurrentTime(simPLC, number, hourDevice, minuteDevice, secondDevice);
                 state = false;
-                SetOperandValue(simPLC, 0, EnumDataTypes.DataType_WORD, hourDevice);
-                SetOperandValue(simPLC, 0, EnumDataTypes.DataType_WORD, minuteDevice);
-                SetOperandValue(simPLC, 0, EnumDataTypes.DataType_WORD, secondDevice);
+                SetOperandValue(simPLC, 0, EnumDataTypes.Word, hourDevice);
+                SetOperandValue(simPLC, 0, EnumDataTypes.Word, minuteDevice);
+                SetOperandValue(simPLC, 0, EnumDataTypes.Word, secondDevice);
             }
             else
             {
@@ -98,9 +98,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                     ushort hourElapseTime = (ushort)(elapseTime / 3600);
                     ushort minuteElapseTime = (ushort)((elapseTime % 3600) / 60);
                     ushort secondElapseTime = (ushort)((elapseTime % 3600) % 60);
-                    SetOperandValue(simPLC, hourElapseTime, EnumDataTypes.DataType_WORD, hourDevice);
-                    SetOperandValue(simPLC, minuteElapseTime, EnumDataTypes.DataType_WORD, minuteDevice);
-                    SetOperandValue(simPLC, secondElapseTime, EnumDataTypes.DataType_WORD, secondDevice);
+                    SetOperandValue(simPLC, hourElapseTime, EnumDataTypes.Word, hourDevice);
+                    SetOperandValue(simPLC, minuteElapseTime, EnumDataTypes.Word, minuteDevice);
+                    SetOperandValue(simPLC, secondElapseTime, EnumDataTypes.Word, secondDevice);
                     PreveTime = elapseTime;
                 }
                 else

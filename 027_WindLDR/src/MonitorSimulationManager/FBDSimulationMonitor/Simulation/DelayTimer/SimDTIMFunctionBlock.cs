@@ -43,9 +43,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             int deviceNoOFFT = functionBlock.BlockNumber;
             int deviceNoONT = deviceNoOFFT + 1;
             int deviceNoZAIS = deviceNoOFFT + 2;
-            ushort onTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.DataType_WORD, deviceNoOFFT);
-            ushort offTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.DataType_WORD, deviceNoONT);
-            ushort count = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.DataType_WORD, deviceNoZAIS);
+            ushort onTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, deviceNoOFFT);
+            ushort offTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.Word, deviceNoONT);
+            ushort count = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.Word, deviceNoZAIS);
             OperationMode1 intervalMode = (OperationMode1)((FBDTIM)functionBlock).OperationMode;
             int timeUnitEnum = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDTIM)functionBlock).TimeUnit);
             bool currState = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], inverted: false);
