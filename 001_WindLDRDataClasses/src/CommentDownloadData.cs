@@ -1747,7 +1747,7 @@ namespace WindLDR.DataClasses
                     if (symbol.GetSymbolType() == EnumOperandFieldType.NORMAL)
                     {
                         EnumOperandTypes opType = GlobalFunctions.GetOperandTypeFromAllocationNumber(symbol.GetAllocationNumber());
-                        if ((opType == EnumOperandTypes.D)||(opType == EnumOperandTypes.R))
+                        if ((opType == EnumOperandTypes.DataRegister)||(opType == EnumOperandTypes.ShiftRegister))
                         {
                             this.isUploaded[(int)CommentSettings.WriteVariableAsRegisterTable] = true;
                             break;
@@ -1988,7 +1988,7 @@ namespace WindLDR.DataClasses
                         {
                             switch (GlobalFunctions.GetOperandType(operand2))
                             {
-                                case EnumOperandTypes.T:
+                                case EnumOperandTypes.Timer:
                                     {
                                         string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("0000");
                                         symbolTable.ChangeTagName(tagName, operand2);
@@ -2020,7 +2020,7 @@ namespace WindLDR.DataClasses
                                         }
                                         break;
                                     }
-                                case EnumOperandTypes.C:
+                                case EnumOperandTypes.Counter:
                                     {
                                         string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("000");
                                         symbolTable.ChangeTagName(tagName, operand2);
@@ -2083,7 +2083,7 @@ namespace WindLDR.DataClasses
                         string comment = GlobalObjects.FileEncoding.GetString(tmpByte);
 
                         EnumOperandTypes opType = isBorlandCommentData ? GlobalFunctions.GetOperandType(operand2) : EnumOperandTypes.I;
-                        if (isBorlandCommentData && opType == EnumOperandTypes.T)
+                        if (isBorlandCommentData && opType == EnumOperandTypes.Timer)
                         {
                             string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("0000");
                             symbolTable.SetComment(symbolTable.GetTagName(operand2), comment);
@@ -2092,7 +2092,7 @@ namespace WindLDR.DataClasses
                             subAllocationNumber = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TP) + number;
                             symbolTable.SetComment(symbolTable.GetTagName(subAllocationNumber), comment);
                         }
-                        else if (isBorlandCommentData && opType == EnumOperandTypes.C)
+                        else if (isBorlandCommentData && opType == EnumOperandTypes.Counter)
                         {
                             string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("000");
                             symbolTable.SetComment(symbolTable.GetTagName(operand2), comment);
@@ -2925,7 +2925,7 @@ namespace WindLDR.DataClasses
                 {
                     outputChannel = 4;
                 }
-                else if ((GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.C) || (GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.T))
+                else if ((GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Counter) || (GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Timer))
                 {
                     outputChannel = 6;
                     dataType = EnumDataTypes.ALL;

@@ -942,7 +942,7 @@ namespace FBDDataClasses
                     {
                         // Timer and counter preset blocks need a run of consecutive addresses; the
                         // block reports how many.
-                        if (operandType == EnumOperandTypes.CounterPresetValue || operandType == EnumOperandTypes.TimerPresetValue)
+                        if (operandType == EnumOperandTypes.CounterPreset || operandType == EnumOperandTypes.TimerPreset)
                         {
                             DeviceAddress = FBDDeviceValidation.Instance.GetConsecutiveAvailableTimerCounterAddress(operandType, block.GetConsecutiveDeviceAddressCount());
                         }
@@ -963,7 +963,7 @@ namespace FBDDataClasses
                     return false;
                 }
             }
-            else if (operandType == EnumOperandTypes.CounterPresetValue || operandType == EnumOperandTypes.TimerPresetValue)
+            else if (operandType == EnumOperandTypes.CounterPreset || operandType == EnumOperandTypes.TimerPreset)
             {
                 //This is applicable for Paste and Repeat Option
                 DeviceAddress = FBDDeviceValidation.Instance.GetConsecutiveAvailableTimerCounterAddress(operandType, block.GetConsecutiveDeviceAddressCount());

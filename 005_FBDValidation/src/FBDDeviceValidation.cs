@@ -128,10 +128,10 @@ namespace FBDValidation
                         operandType = EnumOperandTypes.Counter;
                         break;
                     case CurrentCounter:
-                        operandType = EnumOperandTypes.CounterCurrentValue;
+                        operandType = EnumOperandTypes.CounterCurrent;
                         break;
                     case CounterPreset:
-                        operandType = EnumOperandTypes.CounterPresetValue;
+                        operandType = EnumOperandTypes.CounterPreset;
                         break;
                     case Timer:
                         operandType = EnumOperandTypes.Timer;
@@ -140,7 +140,7 @@ namespace FBDValidation
                         operandType = EnumOperandTypes.TimerCurrentValue;
                         break;
                     case TimerPreset:
-                        operandType = EnumOperandTypes.TimerPresetValue;
+                        operandType = EnumOperandTypes.TimerPreset;
                         break;
                     case DataRegister:
                         operandType = EnumOperandTypes.DataRegister;

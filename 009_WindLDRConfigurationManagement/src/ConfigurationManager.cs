@@ -258,7 +258,7 @@ namespace WindLDR.ConfigurationManagement
             // OperandInfo whose fields all keep their default values.
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     tagListCount = list.Input.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -289,7 +289,7 @@ namespace WindLDR.ConfigurationManagement
                         blnFirstTime = false;
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     tagListCount = list.Output.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -1569,7 +1569,7 @@ namespace WindLDR.ConfigurationManagement
                         // below.
                         DataRow rowPLcInstruction = dsTagRangeList.Input.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Input;
+                        plcRange.OperandType = EnumOperandTypes.InputRelay;
                         list.Add(plcRange);
                     }
 
@@ -1577,7 +1577,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Output.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Output;
+                        plcRange.OperandType = EnumOperandTypes.OutputRelay;
                         list.Add(plcRange);
                     }
 
@@ -1751,7 +1751,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Input.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Input;
+                        plcRange.OperandType = EnumOperandTypes.InputRelay;
                         list.Add(plcRange);
                     }
 
@@ -1759,7 +1759,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Output.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Output;
+                        plcRange.OperandType = EnumOperandTypes.OutputRelay;
                         list.Add(plcRange);
                     }
 
@@ -2855,12 +2855,12 @@ namespace WindLDR.ConfigurationManagement
                         }
                         if (!allocationRow.IsTimerPresetNull() && allocationRow.TimerPreset.Equals("Yes"))
                         {
-                            return EnumOperandTypes.TimerPresetValue;
+                            return EnumOperandTypes.TimerPreset;
                         }
                         // A Float data type with none of the flags set counts as a preset value.
                         if (allocationRow.DataType.Equals("Float") || (!allocationRow.IsDataTypeNull() && allocationRow.DataType.Equals("Float")))
                         {
-                            return EnumOperandTypes.TimerPresetValue;
+                            return EnumOperandTypes.TimerPreset;
                         }
                     }
                         break;
@@ -2875,16 +2875,16 @@ namespace WindLDR.ConfigurationManagement
 
                             if (!allocationRow.IsCounterCurrentNull() && allocationRow.CounterCurrent.Equals("Yes"))
                             {
-                                return EnumOperandTypes.CounterCurrentValue;
+                                return EnumOperandTypes.CounterCurrent;
                             }
 
                             if (!allocationRow.IsCounterPresetNull() && allocationRow.CounterPreset.Equals("Yes"))
                             {
-                                return EnumOperandTypes.CounterPresetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                             if (allocationRow.DataType.Equals("Float") || (!allocationRow.IsDataTypeNull() && allocationRow.DataType.Equals("Float")))
                             {
-                                return EnumOperandTypes.CounterPresetValue;
+                                return EnumOperandTypes.CounterPreset;
                             }
                         }
                         break;

@@ -281,7 +281,7 @@ namespace WindLDR.PLCCommunication
             }
             switch (monitorOperand.OperandType)
             {
-                case EnumOperandTypes.X:
+                case EnumOperandTypes.InputRelay:
                     if (isDeviceNumberHex)
                     {
                         internalOperand = ',';
@@ -291,7 +291,7 @@ namespace WindLDR.PLCCommunication
                         internalOperand = 'X';
                     }
                     break;
-                case EnumOperandTypes.Y:
+                case EnumOperandTypes.OutputRelay:
                     if (isDeviceNumberHex)
                     {
                         internalOperand = '-';
@@ -301,19 +301,19 @@ namespace WindLDR.PLCCommunication
                         internalOperand = 'Y';
                     }
                     break;
-                case EnumOperandTypes.L:
+                case EnumOperandTypes.LinkRegister:
                     internalOperand = 'L';
                     break;
                 case EnumOperandTypes.O:
                     internalOperand = 'O';
                     break;
-                case EnumOperandTypes.M:
+                case EnumOperandTypes.InternalRelay:
                     internalOperand = 'l';
                     break;
-                case EnumOperandTypes.R:
+                case EnumOperandTypes.ShiftRegister:
                     internalOperand = 'R';
                     break;
-                case EnumOperandTypes.T:
+                case EnumOperandTypes.Timer:
                     // Timer and counter operands whose second character is 'C' map to the
                     // lowercase type. Any other timer or counter keeps its first character.
                     if (monitorOperand.OperandString[1] == 'C')
@@ -325,7 +325,7 @@ namespace WindLDR.PLCCommunication
                         internalOperand = monitorOperand.OperandString[0];
                     }
                     break;
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Counter:
                     if (monitorOperand.OperandString[1] == 'C')
                     {
                         internalOperand = 'c';
@@ -740,7 +740,7 @@ namespace WindLDR.PLCCommunication
             }
             switch (monitorOperand.OperandType)
             {
-                case EnumOperandTypes.X:
+                case EnumOperandTypes.InputRelay:
                     if (isDeviceNumberHex)
                     {
                         internalOperand = ',';
@@ -750,7 +750,7 @@ namespace WindLDR.PLCCommunication
                         internalOperand = 'X';
                     }
                     break;
-                case EnumOperandTypes.Y:
+                case EnumOperandTypes.OutputRelay:
                     if (isDeviceNumberHex)
                     {
                         internalOperand = '-';
@@ -760,19 +760,19 @@ namespace WindLDR.PLCCommunication
                         internalOperand = 'Y';
                     }
                     break;
-                case EnumOperandTypes.L:
+                case EnumOperandTypes.LinkRegister:
                     internalOperand = 'L';
                     break;
                 case EnumOperandTypes.O:
                     internalOperand = 'O';
                     break;
-                case EnumOperandTypes.M:
+                case EnumOperandTypes.InternalRelay:
                     internalOperand = 'l';
                     break;
-                case EnumOperandTypes.R:
+                case EnumOperandTypes.ShiftRegister:
                     internalOperand = 'R';
                     break;
-                case EnumOperandTypes.T:
+                case EnumOperandTypes.Timer:
                     if (monitorOperand.OperandString[1] == 'C')
                     {
                         internalOperand = 't';
@@ -782,7 +782,7 @@ namespace WindLDR.PLCCommunication
                         internalOperand = 'T';
                     }
                     break;
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Counter:
                     if (monitorOperand.OperandString[1] == 'C')
                     {
                         internalOperand = 'c';

@@ -111,13 +111,13 @@ namespace WindLDR.PLCCommunication
                 /// Handle operand code conversion.
                 switch (a_monitorOperand.OperandType)
                 {
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         // The letter pairs below must stay in step with the long/short choice
                         // above. A hex allocation sent with a short-form letter would address a
                         // different operand.
                         maintenanceCommand = bLongExtMaintenanceLastDataWrite ? '<' : 'x';
                         break;
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         maintenanceCommand = bLongExtMaintenanceLastDataWrite ? '=' : 'y';
                         break;
                     case EnumOperandTypes.InternalCoil:
@@ -304,10 +304,10 @@ namespace WindLDR.PLCCommunication
             char command;
             switch (makeDeviceType.OperandType)
             {
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     command = isHexadecimal ? '<' : 'x';
                     break;
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     command = isHexadecimal ? '=' : 'y';
                     break;
 

@@ -1081,7 +1081,7 @@ namespace WindLDR.PLCCommunication
                 // Only Input, Output and the LL1 through LL17 range count, and only when the
                 // connected PLC is an FC6A standard model. The range test relies on those enum
                 // members being declared contiguously.
-                if ((operandType == EnumOperandTypes.Input) || (operandType == EnumOperandTypes.Output)
+                if ((operandType == EnumOperandTypes.InputRelay) || (operandType == EnumOperandTypes.OutputRelay)
                     || ((operandType >= EnumOperandTypes.LL1) && (operandType <= EnumOperandTypes.LL17)))
                 {
                     result = true;

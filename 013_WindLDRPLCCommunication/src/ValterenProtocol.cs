@@ -167,11 +167,11 @@ namespace WindLDR.PLCCommunication
 
                 switch (a_monitorOperand.OperandType)
                 {
-                    case EnumOperandTypes.X: operandType = 'x'; break;
-                    case EnumOperandTypes.Y: operandType = 'y'; break;
-                    case EnumOperandTypes.M: operandType = 'm'; break;
-                    case EnumOperandTypes.R: operandType = 'r'; break;
-                    case EnumOperandTypes.T: operandType = 'o'; break;
+                    case EnumOperandTypes.InputRelay: operandType = 'x'; break;
+                    case EnumOperandTypes.OutputRelay: operandType = 'y'; break;
+                    case EnumOperandTypes.InternalRelay: operandType = 'm'; break;
+                    case EnumOperandTypes.ShiftRegister: operandType = 'r'; break;
+                    case EnumOperandTypes.Timer: operandType = 'o'; break;
                     case EnumOperandTypes.SF: operandType = 'f'; break;
                     case EnumOperandTypes.SM: operandType = 'g'; break;
                     case EnumOperandTypes.SR: operandType = 'h'; break;
@@ -262,11 +262,11 @@ namespace WindLDR.PLCCommunication
 
                 switch (a_monitorOperand.OperandType)
                 {
-                    case EnumOperandTypes.X: operandType = 'x'; break;
-                    case EnumOperandTypes.Y: operandType = 'y'; break;
-                    case EnumOperandTypes.M: operandType = 'm'; break;
-                    case EnumOperandTypes.R: operandType = 'r'; break;
-                    case EnumOperandTypes.T: operandType = 'o'; break;
+                    case EnumOperandTypes.InputRelay: operandType = 'x'; break;
+                    case EnumOperandTypes.OutputRelay: operandType = 'y'; break;
+                    case EnumOperandTypes.InternalRelay: operandType = 'm'; break;
+                    case EnumOperandTypes.ShiftRegister: operandType = 'r'; break;
+                    case EnumOperandTypes.Timer: operandType = 'o'; break;
                     case EnumOperandTypes.T_ContactType: operandType = '.'; break;
                     case EnumOperandTypes.SF: operandType = 'f'; break;
                     case EnumOperandTypes.SM: operandType = 'g'; break;

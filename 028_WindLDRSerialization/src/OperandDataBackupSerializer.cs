@@ -419,10 +419,10 @@ namespace WindLDR.Serialization
         {
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     return "I";
 
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     return "Q";
 
                 case EnumOperandTypes.Internal:

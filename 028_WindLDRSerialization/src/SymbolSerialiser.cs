@@ -208,10 +208,10 @@ namespace WindLDR.Serialization
                     case EnumOperandTypes.Undefined:
                         retValue = tagNamePrintSettings.Undefined;
                         break;
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         retValue = tagNamePrintSettings.Input;
                         break;
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         retValue = tagNamePrintSettings.Output;
                         break;
                     case EnumOperandTypes.InternalRelay:
@@ -228,7 +228,7 @@ namespace WindLDR.Serialization
                             case EnumOperandTypes.TimerContact:
                                 retValue = tagNamePrintSettings.TimerContact;
                                 break;
-                            case EnumOperandTypes.TimerPresetValue:
+                            case EnumOperandTypes.TimerPreset:
                                 retValue = tagNamePrintSettings.TimerPreset;
                                 break;
                             case EnumOperandTypes.TimerCountValue:
@@ -237,7 +237,7 @@ namespace WindLDR.Serialization
                             case EnumOperandTypes.CounterContact:
                                 retValue = tagNamePrintSettings.CounterContact;
                                 break;
-                            case EnumOperandTypes.CounterPresetValue:
+                            case EnumOperandTypes.CounterPreset:
                                 retValue = tagNamePrintSettings.CounterPreset;
                                 break;
                             case EnumOperandTypes.CounterCountValue:

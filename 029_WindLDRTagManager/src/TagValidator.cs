@@ -923,10 +923,10 @@ namespace WindLDR.TagManager
                         }
                         break;
 
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         if (!alloRow.IsInputNull() && alloRow.Input.Equals("Yes"))
                         {
-                            if (SearchInPLCTagRange(EnumOperandTypes.Input, numericAllocationNumber, tagRangeList, dataType))
+                            if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, numericAllocationNumber, tagRangeList, dataType))
                             {
                                 returnValue = (int)EnumValidationResult.Success;
                             }
@@ -941,10 +941,10 @@ namespace WindLDR.TagManager
                         }
                         break;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         if (!alloRow.IsOutputNull() && alloRow.Output.Equals("Yes"))
                         {
-                            if (SearchInPLCTagRange(EnumOperandTypes.Output, numericAllocationNumber, tagRangeList, dataType))
+                            if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, numericAllocationNumber, tagRangeList, dataType))
                             {
                                 returnValue = (int)EnumValidationResult.Success;
                             }
@@ -1635,8 +1635,8 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
                     // Inputs and outputs are checked at every step, because their numbering can
                     // skip addresses inside a span.
                     return OperandRangeCheckSubForInputOrOutput(allocationNumber, lastStep, operandType);
@@ -1968,19 +1968,19 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     // Unlike the other overload, inputs and outputs are checked only at the first
                     // and the last address.
-                    if (SearchInPLCTagRange(EnumOperandTypes.Input, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Input, firstNumericAllocationNumber, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.InputRelay, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
                     return false;
 
-                case EnumOperandTypes.Output:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Output, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Output, firstNumericAllocationNumber, tagRangeList, dataType))
+                case EnumOperandTypes.OutputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.OutputRelay, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
@@ -2813,7 +2813,7 @@ namespace WindLDR.TagManager
                 case EnumOperandTypes.Constant:
                     // Constants are not accepted as IOREF operands.
                     return (int)EnumValidationResult.AllocationNumberInvalid;
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     {
                         int operand = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                         int maxInputRange = Enumerable.Max(PLCTypeDependentFunctionality.Instance.GetInputDeviceRangesForIOREFable());
@@ -2827,7 +2827,7 @@ namespace WindLDR.TagManager
                         }
                         return invalid;
                     }
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     {
                         int operand = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                         int maxOutputRange = Enumerable.Max(PLCTypeDependentFunctionality.Instance.GetOutputDeviceRangesForIOREFable());
@@ -2881,7 +2881,7 @@ namespace WindLDR.TagManager
             bool returnValue = false;
             switch (exactOperandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     if (tagRangeList.Input.Length != 0)
                     {
                         for (int i = 0; i < tagRangeList.Input.Length; i++)
@@ -2899,7 +2899,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     if (tagRangeList.Output.Length != 0)
                     {
                         for (int j = 0; j < tagRangeList.Output.Length; j++)
@@ -3203,11 +3203,11 @@ namespace WindLDR.TagManager
                         return (!alloRow.IsAnalogInputNull() && alloRow.AnalogInput.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         return (!alloRow.IsInputNull() && alloRow.Input.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         return (!alloRow.IsOutputNull() && alloRow.Output.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 

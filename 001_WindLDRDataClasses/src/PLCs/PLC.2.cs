@@ -209,7 +209,7 @@ namespace WindLDR.DataClasses.PLCs
                     // && binds tighter than ||, so an indirect address is rejected even when its
                     // operand type is in the allowed list. Any other type is rejected unless it is
                     // indirect.
-                    if (type != EnumOperandTypes.INPUT && type != EnumOperandTypes.OUTPUT && type != EnumOperandTypes.InternalRelay &&
+                    if (type != EnumOperandTypes.InputRelay && type != EnumOperandTypes.OutputRelay && type != EnumOperandTypes.InternalRelay &&
                         type != EnumOperandTypes.SpecialInternalRelay && type != EnumOperandTypes.Timer &&
                         type != EnumOperandTypes.Counter &&
                         type != EnumOperandTypes.ShiftRegister &&
@@ -297,9 +297,9 @@ namespace WindLDR.DataClasses.PLCs
                     // An INPUT trigger is compared with the largest built-in input value, and
                     // every other type with the largest built-in output value. A trigger above
                     // that bound skips the per-channel limit check below.
-                    if (((type == EnumOperandTypes.INPUT) ? currentPLCInputBuiltInValue : currentPLCOutputBuiltInValue) >= iAllocationNumber)
+                    if (((type == EnumOperandTypes.InputRelay) ? currentPLCInputBuiltInValue : currentPLCOutputBuiltInValue) >= iAllocationNumber)
                     {
-                        if (type == EnumOperandTypes.INPUT || type == EnumOperandTypes.OUTPUT)
+                        if (type == EnumOperandTypes.InputRelay || type == EnumOperandTypes.OutputRelay)
                         {
                             for (int i = 0; i < ((RecipeBlock)item).ChannelContents.Count; ++i)
                             {
@@ -347,7 +347,7 @@ namespace WindLDR.DataClasses.PLCs
                     }
                     // && binds tighter than ||, so an indirect write trigger fails even when its
                     // type is allowed, the same as for the read trigger.
-                    if (type != EnumOperandTypes.INPUT && type != EnumOperandTypes.OUTPUT &&
+                    if (type != EnumOperandTypes.InputRelay && type != EnumOperandTypes.OutputRelay &&
                         type != EnumOperandTypes.InternalRelay && type != EnumOperandTypes.SpecialInternalRelay &&
                         type != EnumOperandTypes.Timer && type != EnumOperandTypes.Counter &&
                         type != EnumOperandTypes.ShiftRegister &&
@@ -428,10 +428,10 @@ namespace WindLDR.DataClasses.PLCs
 
                     int iAllocationNumber = Globals.Functions.GlobalFunctions.GetAllocationNumberValue(item.WriteTriggerDevice);
 
-                    if (((type == EnumOperandTypes.INPUT) ? currentPLCInputBuiltInValue : currentPLCOutputBuiltInValue) >= iAllocationNumber)
+                    if (((type == EnumOperandTypes.InputRelay) ? currentPLCInputBuiltInValue : currentPLCOutputBuiltInValue) >= iAllocationNumber)
                     {
 
-                        if (type == EnumOperandTypes.INPUT || type == EnumOperandTypes.OUTPUT)
+                        if (type == EnumOperandTypes.InputRelay || type == EnumOperandTypes.OutputRelay)
                         {
                             for (int i = 0; i < ((RecipeBlock)item).ChannelContents.Count; ++i)
                             {

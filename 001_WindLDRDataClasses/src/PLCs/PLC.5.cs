@@ -1479,7 +1479,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // Timer and counter addresses are narrowed to their
                                                     // specific timer or counter type, so they can be
                                                     // compared with the argument's declared device type.
-                                                    if (operandType == EnumOperandTypes.T || operandType == EnumOperandTypes.C)
+                                                    if (operandType == EnumOperandTypes.Timer || operandType == EnumOperandTypes.Counter)
                                                     {
                                                         operandType = GlobalFunctions.GetTimerCounterType(rungElement.GetOperand(tagOperandIndex).AllocationNumber);
                                                     }

@@ -108,7 +108,7 @@ namespace DialogManager
             // with S1's control block.
             if (rdbDataRegisterInput.Checked)
             {
-                if (GlobalFunctions.GetOperandType(txtPVDevice.Text) != EnumOperandTypes.DataRegisters)
+                if (GlobalFunctions.GetOperandType(txtPVDevice.Text) != EnumOperandTypes.DataRegister)
                 {
                     string strMessage = xmlResourceManager.GetMLString("DEVICE_SETTING_ERROR_FOR_PV_DR_DATATYPE_0", "Only data register can be specified as PV (Process Variable).");
                     string strTitle = GlobalFunctions.GetMessageBoxTitle();

@@ -1082,7 +1082,7 @@ namespace PropertySheetManager.PropertyClassess
                         // For timer and counter devices not starting with "U", the address is
                         // rewritten with the prefix that the configuration expects for this
                         // instruction, operand and data type. The allocation number is kept.
-                        if (myTagType == Enums.EnumOperandTypes.T || myTagType == Enums.EnumOperandTypes.C)
+                        if (myTagType == Enums.EnumOperandTypes.Timer || myTagType == Enums.EnumOperandTypes.Counter)
                         {
                             if (operandAllocationNumber.Length <= 1 || operandAllocationNumber.Substring(0, 1) != "U")
                             {

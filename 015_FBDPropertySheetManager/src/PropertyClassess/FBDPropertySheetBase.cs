@@ -1546,19 +1546,19 @@ namespace FBDPropertySheetManager.PropertyClassess
                     if (tagAddress.Length != 0 && operandType != EnumOperandTypes.COIL)
                     {
                         if (operandType == EnumOperandTypes.STATUS ||
-                            operandType == EnumOperandTypes.INPUT ||
+                            operandType == EnumOperandTypes.InputRelay ||
                             operandType == EnumOperandTypes.OUTPUT_BCD ||
                             operandType == EnumOperandTypes.Timer ||
                             operandType == EnumOperandTypes.Counter ||
-                            operandType == EnumOperandTypes.OUTPUT)
+                            operandType == EnumOperandTypes.OutputRelay)
                         {
                             FBType tempFBType = FBType.SUBFUNCTION;
                             switch (operandType)
                             {
-                                case EnumOperandTypes.INPUT:
+                                case EnumOperandTypes.InputRelay:
                                     tempFBType = FBType.INPUT;
                                     break;
-                                case EnumOperandTypes.OUTPUT:
+                                case EnumOperandTypes.OutputRelay:
                                     tempFBType = FBType.OUTPUT;
                                     break;
                                 case EnumOperandTypes.OUTPUT_BCD:

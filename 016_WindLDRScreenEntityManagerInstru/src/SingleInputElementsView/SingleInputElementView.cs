@@ -51,7 +51,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
                 EnumOperandTypes operandType = GlobalFunctions.GetOperandType(this.rungElement.GetOperand(0).AllocationNumber);
                 // Only output and internal relay operands get the circle-and-slash mark; other
                 // types only get the area cleared.
-                if (operandType == EnumOperandTypes.Output || operandType == EnumOperandTypes.InternalRelays)
+                if (operandType == EnumOperandTypes.OutputRelay || operandType == EnumOperandTypes.InternalRelays)
                 {
                     // Index 1 of the current value holds the force flag for this operand.
                     if (this.rungElement.GetCurrentValue(1) != 0)

@@ -411,7 +411,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                         {
                             if (this.commandID == (int)InstructionList.CNTRS || this.commandID == (int)InstructionList.CNTU_ON_DLAY)
                             {
-                                if (!(commandID == (int)InstructionList.CNTU_ON_DLAY && (EnumOperandTypes.T == GlobalFunctions.GetOperandType(e.Value.ToString()))))
+                                if (!(commandID == (int)InstructionList.CNTU_ON_DLAY && (EnumOperandTypes.Timer == GlobalFunctions.GetOperandType(e.Value.ToString()))))
                                 {
                                     string incrementOperand = GlobalFunctions.IncrementOperand(e.Value.ToString(), 7);
                                     SetTagNameAndDeviceAddressAndCommentControlText(3, incrementOperand);
@@ -656,7 +656,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                                 (this.commandID == (int)InstructionList.CNTU_ON_DLAY && WindLDR.DataClasses.PLCTypeDependentInstructionUtility.SupportsInstruction((int)InstructionList.CNTU_ON_DLAY))   
                                   )) 
                             {
-                                if (!(commandID == (int)InstructionList.CNTU_ON_DLAY && (EnumOperandTypes.T == GlobalFunctions.GetOperandType(tempNumericValue.ToString()))))
+                                if (!(commandID == (int)InstructionList.CNTU_ON_DLAY && (EnumOperandTypes.Timer == GlobalFunctions.GetOperandType(tempNumericValue.ToString()))))
                                 {
                                     string incrementOperand = GlobalFunctions.IncrementOperand(tempNumericValue.ToString(), 7);
                                     SetTagNameAndDeviceAddressAndCommentControlText(3, incrementOperand);

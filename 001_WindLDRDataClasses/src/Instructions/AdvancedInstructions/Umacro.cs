@@ -107,9 +107,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             switch (enumOPType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                 case EnumOperandTypes.System:
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                 case EnumOperandTypes.InputList:
                 case EnumOperandTypes.Timer:
                 case EnumOperandTypes.Counter:

@@ -152,10 +152,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			fasFC6ABrickNew.WatchdogTimerSetting = fasFC6ABookOld.WatchdogTimerSetting;
 
 			// Internal relay
-			UInt16 firstOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayFirstOperand, string.Empty, EnumOperandTypes.eInput);
+			UInt16 firstOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayFirstOperand, string.Empty, EnumOperandTypes.InputRelay);
 			// The old 32-bit addresses are narrowed to 16 bits before they are checked against the
 			// new PLC's range.
-			UInt16 lastOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayLastOperand, string.Empty, EnumOperandTypes.eInput);
+			UInt16 lastOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayLastOperand, string.Empty, EnumOperandTypes.InputRelay);
 			// The first and last operands are passed by reference, so the range check can change
 			// the pair that gets stored.
 			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eRelay);
@@ -163,29 +163,29 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			fasFC6ABrickNew.InternalRelayLastOperand = lastOperand;
 
 			// Shift register
-			firstOperand = ConvertAddress32to16(fasFC6ABookOld.ShiftRegisterFirstOperand, string.Empty, EnumOperandTypes.eInput);
-			lastOperand = ConvertAddress32to16(fasFC6ABookOld.ShiftRegisterLastOperand, string.Empty, EnumOperandTypes.eInput);
+			firstOperand = ConvertAddress32to16(fasFC6ABookOld.ShiftRegisterFirstOperand, string.Empty, EnumOperandTypes.InputRelay);
+			lastOperand = ConvertAddress32to16(fasFC6ABookOld.ShiftRegisterLastOperand, string.Empty, EnumOperandTypes.InputRelay);
 			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eShiftRegister);
 			fasFC6ABrickNew.ShiftRegisterFirstOperand = firstOperand;
 			fasFC6ABrickNew.ShiftRegisterLastOperand = lastOperand;
 
 			// Data register 
-			firstOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterFirstOperand, string.Empty, EnumOperandTypes.eInput);
-			lastOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterLastOperand, string.Empty, EnumOperandTypes.eInput);
-			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eDataRegister);
+			firstOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterFirstOperand, string.Empty, EnumOperandTypes.InputRelay);
+			lastOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterLastOperand, string.Empty, EnumOperandTypes.InputRelay);
+			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.DataRegister);
 			fasFC6ABrickNew.DataRegisterFirstOperand = firstOperand;
 			fasFC6ABrickNew.DataRegisterLastOperand = lastOperand;
 
 			// Counter
-			firstOperand = ConvertAddress32to16(fasFC6ABookOld.CounterFirstOperand, string.Empty, EnumOperandTypes.eInput);
-			lastOperand = ConvertAddress32to16(fasFC6ABookOld.CounterLastOperand, string.Empty, EnumOperandTypes.eInput);
+			firstOperand = ConvertAddress32to16(fasFC6ABookOld.CounterFirstOperand, string.Empty, EnumOperandTypes.InputRelay);
+			lastOperand = ConvertAddress32to16(fasFC6ABookOld.CounterLastOperand, string.Empty, EnumOperandTypes.InputRelay);
 			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eCounter);
 			fasFC6ABrickNew.CounterFirstOperand = firstOperand;
 			fasFC6ABrickNew.CounterLastOperand = lastOperand;
 
 			// Internal relay M10000-M17497
-			firstOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayFirstOperandM10000, string.Empty, EnumOperandTypes.eInput);
-			lastOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayLastOperandM17497, string.Empty, EnumOperandTypes.eInput);
+			firstOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayFirstOperandM10000, string.Empty, EnumOperandTypes.InputRelay);
+			lastOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayLastOperandM17497, string.Empty, EnumOperandTypes.InputRelay);
 			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eRelay);
 			fasFC6ABrickNew.InternalRelayFirstOperandM10000 = firstOperand;
 			fasFC6ABrickNew.InternalRelayLastOperandM17497 = lastOperand;
@@ -199,9 +199,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			}
 			else
 			{
-				firstOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterFirstOperandD10000, string.Empty, EnumOperandTypes.eInput);
-				lastOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterLastOperandD55999, string.Empty, EnumOperandTypes.eInput);
-				ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eDataRegister);
+				firstOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterFirstOperandD10000, string.Empty, EnumOperandTypes.InputRelay);
+				lastOperand = ConvertAddress32to16(fasFC6ABookOld.DataRegisterLastOperandD55999, string.Empty, EnumOperandTypes.InputRelay);
+				ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.DataRegister);
 				fasFC6ABrickNew.DataRegisterFirstOperandD10000 = firstOperand;
 				fasFC6ABrickNew.DataRegisterLastOperandD55999 = lastOperand;
 			}
@@ -458,7 +458,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     {
                         for (int i = 0; i < 2; i++)
                         { 
-                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.DataRegister, out _));
                         }
                     }
 
@@ -478,7 +478,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                         if (PLCTypeDependentFunctionality.Instance.SupportsEnablesSettingByDataRegister())
                         { 
-                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(3, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(3), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(3, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(3), plcBrickName, EnumOperandTypes.DataRegister, out _));
                         }
 					}
 				}
@@ -510,7 +510,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     { 
                         for (int i = 0; i < 2; i++)
                         { 
-                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.DataRegister, out _));
                         }
                     }
 				}
@@ -545,7 +545,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     { 
                         for (int i = 0; i < 3; i++)
                         { 
-                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.DataRegister, out _));
                         }
                     }
 				}
@@ -572,7 +572,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 					if (PLCTypeDependentFunctionality.Instance.SupportsEnablesSettingByDataRegister())
 					{
-						fasFC6ABrickNew.SetEnableSettingDeviseNumber(2, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(2), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+						fasFC6ABrickNew.SetEnableSettingDeviseNumber(2, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(2), plcBrickName, EnumOperandTypes.DataRegister, out _));
 					}
 
 					// Conversion is skipped because the port 3 does not exist.
@@ -609,7 +609,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // 1 does not exist on these types.
                         for (int i = 1; i < 3; i++)
                         { 
-                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i + 1, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i + 1), plcBrickName, EnumOperandTypes.DataRegister, out _));
                         }
                     }
 				}
@@ -659,7 +659,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 { 
                     for (int i = 4; i <= 7; i++)
                     { 
-                        fasFC6ABrickNew.SetEnableSettingDeviseNumber(i, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+                        fasFC6ABrickNew.SetEnableSettingDeviseNumber(i, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i), plcBrickName, EnumOperandTypes.DataRegister, out _));
                     }
                 }
 
@@ -782,7 +782,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     { 
                         for (int i = 8; i <= 9; i++)
                         {
-                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i), plcBrickName, EnumOperandTypes.eDataRegister, out _));
+                            fasFC6ABrickNew.SetEnableSettingDeviseNumber(i, ConvertAddress32to16(fasFC6ABookOld.GetEnableSettingDeviseNumber(i), plcBrickName, EnumOperandTypes.DataRegister, out _));
                         }
                     }
 				}

@@ -78,35 +78,35 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             firstOperand = fasFC6ABrickOld.InternalRelayFirstOperand;
             lastOperand = fasFC6ABrickOld.InternalRelayLastOperand;
             ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.Mr);
-            fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.M);                  //Capacity tab -Internal Relay
-            fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.M);                  //Capacity tab -Internal Relay
+            fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab -Internal Relay
+            fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab -Internal Relay
 
             firstOperand = fasFC6ABrickOld.ShiftRegisterFirstOperand;
             lastOperand = fasFC6ABrickOld.ShiftRegisterLastOperand;
             ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.SRr);
-            fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.M);                  //Capacity tab - Shift Register
-            fasFC6ABookNew.ShiftRegisterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.M);                  //Capacity tab - Shift Register
+            fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab - Shift Register
+            fasFC6ABookNew.ShiftRegisterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab - Shift Register
 
             firstOperand = fasFC6ABrickOld.DataRegisterFirstOperand;
             lastOperand = fasFC6ABrickOld.DataRegisterLastOperand;
             ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.DRr);
-            fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.M);                   //Capacity tab - Data Register
-            fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.M);                   //Capacity tab - Data Register
+            fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                   //Capacity tab - Data Register
+            fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                   //Capacity tab - Data Register
 
             firstOperand = fasFC6ABrickOld.CounterFirstOperand;
             lastOperand = fasFC6ABrickOld.CounterLastOperand;
             ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.Cr);
-            fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.M);                      //Capacity tab - Counter
-            fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.M);                      //Capacity tab - Counter
+            fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                      //Capacity tab - Counter
+            fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                      //Capacity tab - Counter
 
-            fasFC6ABookNew.InternalRelayFirstOperandM10000 = ConvertAddress16to32(fasFC6ABrickOld.InternalRelayFirstOperandM10000, "", EnumOperandTypes.M);        //Capacity tab - Internal Relay
-            fasFC6ABookNew.InternalRelayLastOperandM17497 = ConvertAddress16to32(fasFC6ABrickOld.InternalRelayLastOperandM17497, "", EnumOperandTypes.M);         //Capacity tab - Internal Relay
+            fasFC6ABookNew.InternalRelayFirstOperandM10000 = ConvertAddress16to32(fasFC6ABrickOld.InternalRelayFirstOperandM10000, "", EnumOperandTypes.InternalRelay);        //Capacity tab - Internal Relay
+            fasFC6ABookNew.InternalRelayLastOperandM17497 = ConvertAddress16to32(fasFC6ABrickOld.InternalRelayLastOperandM17497, "", EnumOperandTypes.InternalRelay);         //Capacity tab - Internal Relay
             // Cut-down models of either family have no extended data register range, so only full
             // models carry D10000 to D55999 across.
             if (!GlobalFunctions.IsFC6ABookCutDown(oldPLC.GetPLCType()) && !GlobalFunctions.IsFC6ABrickCutDown(oldPLC.GetPLCType()))
             {
-                fasFC6ABookNew.DataRegisterFirstOperandD10000 = ConvertAddress16to32(fasFC6ABrickOld.DataRegisterFirstOperandD10000, "", EnumOperandTypes.M);      //Capacity tab - Data Register
-                fasFC6ABookNew.DataRegisterLastOperandD55999 = ConvertAddress16to32(fasFC6ABrickOld.DataRegisterLastOperandD55999, "", EnumOperandTypes.M);        //Capacity tab - Data Register
+                fasFC6ABookNew.DataRegisterFirstOperandD10000 = ConvertAddress16to32(fasFC6ABrickOld.DataRegisterFirstOperandD10000, "", EnumOperandTypes.InternalRelay);      //Capacity tab - Data Register
+                fasFC6ABookNew.DataRegisterLastOperandD55999 = ConvertAddress16to32(fasFC6ABrickOld.DataRegisterLastOperandD55999, "", EnumOperandTypes.InternalRelay);        //Capacity tab - Data Register
             }
             // The special input groups and high speed counter parameters are copied only when
             // two-phase six-counter mode is off. Otherwise they are dropped and the user is

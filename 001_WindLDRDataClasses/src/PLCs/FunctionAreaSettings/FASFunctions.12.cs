@@ -55,7 +55,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Keep ranges are first converted to the new PLC's address space as 16-bit values.
             // They are then widened to 32 bits for the FC6A book. The same pair of locals is
             // reused for M, R, D and C in turn.
-            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.M);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.InternalRelay);
             fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(mFirstOperand, "", EnumOperandTypes.None);
             fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(mLastOperand, "", EnumOperandTypes.None);
 
@@ -64,19 +64,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // type's converted values at this point.
             mFirstOperand = fasFC5ABookOld.ShiftRegisterFirstOperand;
             mLastOperand = fasFC5ABookOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.R);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.ShiftRegister);
             fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(mFirstOperand, "", EnumOperandTypes.None);
             fasFC6ABookNew.ShiftRegisterLastOperand = ConvertAddress16to32(mLastOperand, "", EnumOperandTypes.None);
 
             mFirstOperand = fasFC5ABookOld.DataRegisterFirstOperand;
             mLastOperand = fasFC5ABookOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.D);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.DataRegister);
             fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(mFirstOperand, "", EnumOperandTypes.None);
             fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(mLastOperand, "", EnumOperandTypes.None);
 
             mFirstOperand = fasFC5ABookOld.CounterFirstOperand;
             mLastOperand = fasFC5ABookOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.C);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref mFirstOperand, ref mLastOperand, EnumOperandTypes.Counter);
             fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(mFirstOperand, "", EnumOperandTypes.None);
             fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(mLastOperand, "", EnumOperandTypes.None);
 

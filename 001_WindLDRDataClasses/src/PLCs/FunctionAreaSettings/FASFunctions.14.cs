@@ -317,8 +317,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 toListUInt16.Add(0xFFFE);
             else
                 toListUInt16.Add(ConvertAddress16to16(from[0], type, EnumOperandTypes.Bit));
-            toListUInt16.Add(ConvertAddress16to16(from[1], type, EnumOperandTypes.Integer));
-            toListUInt16.Add(ConvertAddress16to16(from[2], type, EnumOperandTypes.Integer));
+            toListUInt16.Add(ConvertAddress16to16(from[1], type, EnumOperandTypes.IntegerOperand));
+            toListUInt16.Add(ConvertAddress16to16(from[2], type, EnumOperandTypes.IntegerOperand));
 
             // From Document (polling adderss' register number)
             // [WP742-079] FC6A Series MICROSMART USER’S MANUAL (FEH203) REV. 3.3 - Page 466.
@@ -330,7 +330,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 toListUInt16.Add(from[nIndex + 3]);
                 toListUInt16.Add(from[nIndex + 4]);
-                toListUInt16.Add(ConvertAddress16to16(from[nIndex + 5], type, EnumOperandTypes.Integer));
+                toListUInt16.Add(ConvertAddress16to16(from[nIndex + 5], type, EnumOperandTypes.IntegerOperand));
                 toListUInt16.Add(from[nIndex + 6]);
 
                 nRemainLength -= 4;
@@ -358,9 +358,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Bit));
             }
             startingAddress = GlobalFunctions.MakeLong(book[3], book[4]);
-            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Integer));
+            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.IntegerOperand));
             startingAddress = GlobalFunctions.MakeLong(book[5], book[6]);
-            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Integer));
+            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.IntegerOperand));
 
             // From Document (polling adderss' register number)
             // [WP742-079] FC6A Series MICROSMART USER’S MANUAL (FEH203) REV. 3.3 - Page 466.
@@ -371,7 +371,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 toListUInt16.Add(book[nIndex + 8]);
                 toListUInt16.Add(book[nIndex + 9]);
                 startingAddress = GlobalFunctions.MakeLong(book[nIndex + 10], book[nIndex + 11]);
-                toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Integer));
+                toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.IntegerOperand));
                 toListUInt16.Add(book[nIndex + 12]);
                 toListUInt16.Add(book[nIndex + 13]);
 
@@ -400,10 +400,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
             toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
-            startingAddress = ConvertAddress16to32(brick[2], type, EnumOperandTypes.Integer);
+            startingAddress = ConvertAddress16to32(brick[2], type, EnumOperandTypes.IntegerOperand);
             toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
             toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
-            startingAddress = ConvertAddress16to32(brick[3], type, EnumOperandTypes.Integer);
+            startingAddress = ConvertAddress16to32(brick[3], type, EnumOperandTypes.IntegerOperand);
             toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
             toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
 
@@ -421,7 +421,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 toListUInt16.Add(brick[nIndex + 4]);
                 toListUInt16.Add(brick[nIndex + 5]);
-                startingAddress = ConvertAddress16to32(brick[nIndex + 6], type, EnumOperandTypes.Integer);
+                startingAddress = ConvertAddress16to32(brick[nIndex + 6], type, EnumOperandTypes.IntegerOperand);
                 toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
                 toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
                 toListUInt16.Add(brick[nIndex + 7]);
@@ -445,9 +445,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             else
                 toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Bit));
             startingAddress = GlobalFunctions.MakeLong(book[2], book[3]);
-            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Integer));
+            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.IntegerOperand));
             startingAddress = GlobalFunctions.MakeLong(book[4], book[5]);
-            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Integer));
+            toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.IntegerOperand));
 
             // From Document (polling adderss' register number)
             // [WP742-079] FC6A Series MICROSMART USER’S MANUAL (FEH203) REV. 3.3 - Page 466.
@@ -460,7 +460,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 toListUInt16.Add(book[nIndex + 7]);
                 toListUInt16.Add(book[nIndex + 8]);
                 startingAddress = GlobalFunctions.MakeLong(book[nIndex + 9], book[nIndex + 10]);
-                toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.Integer));
+                toListUInt16.Add(ConvertAddress32to16(startingAddress, type, EnumOperandTypes.IntegerOperand));
                 toListUInt16.Add(book[nIndex + 11]);
  
                 nRemainLength -= 6;
@@ -485,10 +485,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
             toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
-            startingAddress = ConvertAddress16to32(brick[1], type, EnumOperandTypes.Integer);
+            startingAddress = ConvertAddress16to32(brick[1], type, EnumOperandTypes.IntegerOperand);
             toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
             toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
-            startingAddress = ConvertAddress16to32(brick[2], type, EnumOperandTypes.Integer);
+            startingAddress = ConvertAddress16to32(brick[2], type, EnumOperandTypes.IntegerOperand);
             toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
             toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
 
@@ -505,7 +505,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 toListUInt16.Add(brick[nIndex + 3]);
                 toListUInt16.Add(brick[nIndex + 4]);
-                startingAddress = ConvertAddress16to32(brick[nIndex + 5], type, EnumOperandTypes.Integer);
+                startingAddress = ConvertAddress16to32(brick[nIndex + 5], type, EnumOperandTypes.IntegerOperand);
                 toListUInt16.Add(GlobalFunctions.LOWWORD(startingAddress));
                 toListUInt16.Add(GlobalFunctions.HIWORD(startingAddress));
                 toListUInt16.Add(brick[nIndex + 6]);
@@ -537,12 +537,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             toByte[11] = book[9];
 
             uint operand = BitConverter.ToUInt32(book, 0x0c);
-            byte[] bytes = BitConverter.GetBytes(ConvertAddress32to16(operand, type, EnumOperandTypes.Integer));
+            byte[] bytes = BitConverter.GetBytes(ConvertAddress32to16(operand, type, EnumOperandTypes.IntegerOperand));
             toByte[12] = bytes[0];
             toByte[13] = bytes[1];
 
             operand = BitConverter.ToUInt32(book, 0x10);
-            bytes = BitConverter.GetBytes(ConvertAddress32to16(operand, type, EnumOperandTypes.Integer));
+            bytes = BitConverter.GetBytes(ConvertAddress32to16(operand, type, EnumOperandTypes.IntegerOperand));
             toByte[14] = bytes[0];
             toByte[15] = bytes[1];
 
@@ -571,14 +571,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // The two 16-bit operands at 12 and 14 widen to 32-bit operands at 12 and 16 in the
             // 20-byte record.
             ushort operand = BitConverter.ToUInt16(brick, 0x0c);
-            byte[] bytes = BitConverter.GetBytes(ConvertAddress16to32(operand, type, EnumOperandTypes.Integer));
+            byte[] bytes = BitConverter.GetBytes(ConvertAddress16to32(operand, type, EnumOperandTypes.IntegerOperand));
             toByte[12] = bytes[0];
             toByte[13] = bytes[1];
             toByte[14] = bytes[2];
             toByte[15] = bytes[3];
 
             operand = BitConverter.ToUInt16(brick, 0x0e);
-            bytes = BitConverter.GetBytes(ConvertAddress16to32(operand, type, EnumOperandTypes.Integer));
+            bytes = BitConverter.GetBytes(ConvertAddress16to32(operand, type, EnumOperandTypes.IntegerOperand));
             toByte[16] = bytes[0];
             toByte[17] = bytes[1];
             toByte[18] = bytes[2];
@@ -678,7 +678,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             Array.Copy(book, offset, toByte, 0, 0x76);	// 0x79 : Not word alignment.
 
             uint operand = BitConverter.ToUInt32(book, offset + 0x78);
-            byte[] bytes = BitConverter.GetBytes(ConvertAddress32to16(operand, type, EnumOperandTypes.Integer));
+            byte[] bytes = BitConverter.GetBytes(ConvertAddress32to16(operand, type, EnumOperandTypes.IntegerOperand));
             toByte[0x76] = bytes[0];
             toByte[0x77] = bytes[1];
 
@@ -696,7 +696,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             Array.Copy(brick, offset, toByte, 0, 0x76);	// 0x79 : Not word alignment.
 
             ushort operand = BitConverter.ToUInt16(brick, offset + 0x76);
-            byte[] bytes = BitConverter.GetBytes(ConvertAddress16to32(operand, type, EnumOperandTypes.Integer));
+            byte[] bytes = BitConverter.GetBytes(ConvertAddress16to32(operand, type, EnumOperandTypes.IntegerOperand));
             toByte[0x78] = bytes[0];
             toByte[0x79] = bytes[1];
             toByte[0x7a] = bytes[2];

@@ -448,7 +448,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							// Request n uses bit n counted on from the D trigger register.
 							// IncrementBitAddress carries the bit over into the following
 							// registers.
-							GlobalFunctions.IncrementBitAddress(EnumOperandTypes.D, ref startRegister, ref startBit, num28);
+							GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DataRegister, ref startRegister, ref startBit, num28);
 							list.Add(new UsedDeviceAddress(text, "D" + startRegister + "." + startBit, EnumDataTypes.NoDataType, "-"));
 						}
 					}
@@ -571,7 +571,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						{
 							int startRegister2 = (int)num34;
 							int startBit2 = 0;
-							GlobalFunctions.IncrementBitAddress(EnumOperandTypes.D, ref startRegister2, ref startBit2, num36);
+							GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DataRegister, ref startRegister2, ref startBit2, num36);
 							list.Add(new UsedDeviceAddress(text, "D" + startRegister2 + "." + startBit2, EnumDataTypes.NoDataType, "-"));
 						}
 					}

@@ -418,7 +418,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             int deviceNum = (int)deviceNumber;
                             int bitAdd = 0;
-                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DR, ref deviceNum, ref bitAdd, index);
+                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DataRegister, ref deviceNum, ref bitAdd, index);
 
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, "D" + deviceNum.ToString() + "." + bitAdd.ToString(),
@@ -614,7 +614,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             int deviceNum = (int)deviceNumber;
                             int bitAdd = 0;
-                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DR, ref deviceNum, ref bitAdd, index);
+                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DataRegister, ref deviceNum, ref bitAdd, index);
 
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, "D" + deviceNum.ToString() + "." + bitAdd.ToString(),

@@ -672,7 +672,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             // The device number is stored little-endian: byte +3 is the most significant byte
             // passed to MakeDoubleWord.
-            return Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(Globals.Functions.GlobalFunctions.GetOperandTypePrefix(Globals.Enums.EnumOperandTypes.Y) +
+            return Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(Globals.Functions.GlobalFunctions.GetOperandTypePrefix(Globals.Enums.EnumOperandTypes.OutputRelay) +
                 Globals.Functions.GlobalFunctions.MakeDoubleWord(this.arrFunctionAreaSettings[_addrAutoPingOnlineDeviceAddr + 3],
                 this.arrFunctionAreaSettings[_addrAutoPingOnlineDeviceAddr + 2],
                 this.arrFunctionAreaSettings[_addrAutoPingOnlineDeviceAddr + 1],
@@ -681,7 +681,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public override string GetDeviceAddressForOperationStatus()
         {
-            return Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(Globals.Functions.GlobalFunctions.GetOperandTypePrefix(Globals.Enums.EnumOperandTypes.R) +
+            return Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(Globals.Functions.GlobalFunctions.GetOperandTypePrefix(Globals.Enums.EnumOperandTypes.ShiftRegister) +
                 Globals.Functions.GlobalFunctions.MakeDoubleWord(this.arrFunctionAreaSettings[_addrAutoPingOperationDeviceAddr + 3],
                 this.arrFunctionAreaSettings[_addrAutoPingOperationDeviceAddr + 2],
                 this.arrFunctionAreaSettings[_addrAutoPingOperationDeviceAddr + 1],

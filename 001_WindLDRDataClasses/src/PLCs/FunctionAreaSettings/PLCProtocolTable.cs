@@ -283,10 +283,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         case EnumOperandTypes.DataRegister:
                             eb |= 0x02;
                             break;
-                        case EnumOperandTypes.Input:
+                        case EnumOperandTypes.InputRelay:
                             eb |= 0x03;
                             break;
-                        case EnumOperandTypes.Output:
+                        case EnumOperandTypes.OutputRelay:
                             eb |= 0x04;
                             break;
                     }

@@ -26,8 +26,8 @@ namespace WindLDR.DialogManager
         IMonitorSimulationManager monitorSimulationManager;
 
         EnumMonitorDataType monitorType = EnumMonitorDataType.INVALID;
-        EnumOperandTypes operandType = EnumOperandTypes.L;
-        EnumOperandTypes prevOperandType = EnumOperandTypes.L;
+        EnumOperandTypes operandType = EnumOperandTypes.LinkRegister;
+        EnumOperandTypes prevOperandType = EnumOperandTypes.LinkRegister;
 	    string firstChar;
         int unitType = 3; //Bit;
 
@@ -160,8 +160,8 @@ namespace WindLDR.DialogManager
                 }
                 break;
 
-                case EnumOperandTypes.T:
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                 {
                     string errorMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_TYPE", "Invalid Device Type.");
                     string errorTitle = xmlResourceManager.GetMLString("IDS_ERROR", "Error");
@@ -236,8 +236,8 @@ namespace WindLDR.DialogManager
 
             switch(this.operandType)
             {
-                case EnumOperandTypes.L:
-                case EnumOperandTypes.M:
+                case EnumOperandTypes.LinkRegister:
+                case EnumOperandTypes.InternalRelay:
                 case EnumOperandTypes.S:
                 case EnumOperandTypes.SP:
                 {
@@ -245,14 +245,14 @@ namespace WindLDR.DialogManager
                     break;
                 }
 
-                case EnumOperandTypes.T:
+                case EnumOperandTypes.Timer:
                 {
                     this.cmbMonitorDataType.Items.Add(xmlResourceManager.GetMLString("IDS_DECW"));
                     this.cmbMonitorDataType.Items.Add(xmlResourceManager.GetMLString("IDS_HEXW"));
                     break;
                 }
 
-                case EnumOperandTypes.C:
+                case EnumOperandTypes.Counter:
                 {
                     this.cmbMonitorDataType.Items.Add(xmlResourceManager.GetMLString("IDS_DECW"));
                     this.cmbMonitorDataType.Items.Add(xmlResourceManager.GetMLString("IDS_DECD"));
@@ -376,8 +376,8 @@ namespace WindLDR.DialogManager
 
                 switch(this.operandType)
                 {            
-                    case EnumOperandTypes.L:
-                    case EnumOperandTypes.M:
+                    case EnumOperandTypes.LinkRegister:
+                    case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.S:
                     case EnumOperandTypes.SP:
                     case EnumOperandTypes.SM:

@@ -295,12 +295,12 @@ namespace WindLDR.DialogManager
 
                 switch (plc.GetOperandTypeForBatchMonitor(GlobalFunctions.CurrentConnectedPLC, counter))
                 {
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         operandString = inputRelay;
                         indentState = 0;
                         break;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         operandString = outputRelay;
                         indentState = 0;
                         break;
@@ -492,8 +492,8 @@ namespace WindLDR.DialogManager
 
             switch (selectedOperandType)
             {
-                case EnumOperandTypes.Input:
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
                 case EnumOperandTypes.InternalRelay:
                 case EnumOperandTypes.SpecialInternalRelay:
                 case EnumOperandTypes.ShiftRegister:
@@ -657,8 +657,8 @@ namespace WindLDR.DialogManager
                 isBitOperand = GlobalFunctions.IsBitTypeOperand(selectedOperandType);
                 switch (selectedOperandType)
                 {
-                    case EnumOperandTypes.Input:
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
                     case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.SpecialInternalRelay:
                     case EnumOperandTypes.ShiftRegister:
@@ -843,7 +843,7 @@ namespace WindLDR.DialogManager
 
             switch (selectedOperandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     #region Input
                     // In the bit grid one row shows 16 bits as two groups of eight, numbered +0 to
                     // +7 and +10 to +17, so rows are 20 allocation numbers apart. Comment mode
@@ -910,7 +910,7 @@ namespace WindLDR.DialogManager
                     operandInfo.NoOfOperands = operandInfo.OperandStringList.Count;
                     #endregion
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     #region Output
                     if (gtOperand != GridType.Comment)
                     {
@@ -1749,7 +1749,7 @@ namespace WindLDR.DialogManager
                 // address. monitorStartAllocationNo keeps the true start, and reading begins
                 // there. Example: an entry at allocation 2 is headed at 0, its column +2 names
                 // allocation 2, and UpdateGrid greys +0 and +1.
-                if (gtOperand != GridType.Comment && (monitor.OperandType == EnumOperandTypes.Input || monitor.OperandType == EnumOperandTypes.Output))
+                if (gtOperand != GridType.Comment && (monitor.OperandType == EnumOperandTypes.InputRelay || monitor.OperandType == EnumOperandTypes.OutputRelay))
                 {
                     if (monitor.AllocationNumber % 10 != 0)
                     {
@@ -2032,8 +2032,8 @@ namespace WindLDR.DialogManager
             {
                 switch (selectedOperandType)
                 {
-                    case EnumOperandTypes.Input:
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
                     case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.SpecialInternalRelay:
                     case EnumOperandTypes.ShiftRegister:
@@ -2385,8 +2385,8 @@ namespace WindLDR.DialogManager
                                     bool isVisible = false;
                                     int allocationNo = 0;
 
-                                    if (operand.OperandType == EnumOperandTypes.Input ||
-                                        operand.OperandType == EnumOperandTypes.Output)
+                                    if (operand.OperandType == EnumOperandTypes.InputRelay ||
+                                        operand.OperandType == EnumOperandTypes.OutputRelay)
                                     {
                                         // An input or output row whose start is not on a ten has a
                                         // rounded-down heading (see SetRowHeaders). The cells
@@ -3113,10 +3113,10 @@ namespace WindLDR.DialogManager
                     EnumOperandTypes operandType = (EnumOperandTypes)Enum.Parse(typeof(EnumOperandTypes), parameter);
                     switch (operandType)
                     {
-                        case EnumOperandTypes.Input:
+                        case EnumOperandTypes.InputRelay:
                             return inputRelay;
 
-                        case EnumOperandTypes.Output:
+                        case EnumOperandTypes.OutputRelay:
                             return outputRelay;
 
                         case EnumOperandTypes.InternalRelay:
@@ -3239,11 +3239,11 @@ namespace WindLDR.DialogManager
             // text maps to Input.
             if (parameter.Equals(inputRelay))
             {
-                return EnumOperandTypes.Input.ToString();
+                return EnumOperandTypes.InputRelay.ToString();
             }
             if (parameter.Equals(outputRelay))
             {
-                return EnumOperandTypes.Output.ToString();
+                return EnumOperandTypes.OutputRelay.ToString();
             }
             if (parameter.Equals(internalRelay))
             {
@@ -3333,7 +3333,7 @@ namespace WindLDR.DialogManager
             {
                 return EnumOperandTypes.IndexRegister.ToString();
             }
-            return EnumOperandTypes.Input.ToString();
+            return EnumOperandTypes.InputRelay.ToString();
 
             #endregion
         }

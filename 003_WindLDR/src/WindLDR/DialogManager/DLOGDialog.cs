@@ -279,14 +279,14 @@ namespace WindLDR.DialogManager
                                 // text.
                                 int.TryParse(strOperandFieldContent, out operandValue);
 
-                                if (GlobalFunctions.GetOperandTypeFromPrefix(strPopUpEditBox) == EnumOperandTypes.T)
+                                if (GlobalFunctions.GetOperandTypeFromPrefix(strPopUpEditBox) == EnumOperandTypes.Timer)
                                 {
                                     // Timer addresses are written with four digits and counter
                                     // addresses with three, so a value such as 5 becomes "T0005"
                                     // or "C005" before the operand is built.
                                     strPopUpEditBox = "T" + GlobalFunctions.GetAllocationNumberValue(strPopUpEditBox).ToString("0000");
                                 }
-                                else if (GlobalFunctions.GetOperandTypeFromPrefix(strPopUpEditBox) == EnumOperandTypes.C)
+                                else if (GlobalFunctions.GetOperandTypeFromPrefix(strPopUpEditBox) == EnumOperandTypes.Counter)
                                 {
                                     strPopUpEditBox = "C" + GlobalFunctions.GetAllocationNumberValue(strPopUpEditBox).ToString("000");
                                 }

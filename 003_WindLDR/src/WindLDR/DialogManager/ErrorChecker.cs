@@ -56,8 +56,8 @@ namespace WindLDR.DialogManager
             {
                 switch(GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.INPUT:
-                    case EnumOperandTypes.OUTPUT:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
                         {
                             tagName = HelperFunctions.ConvertAllocationNumber(tagManager, tagName);
                             // The count is computed in int before the cast, so ca_num 255 gives
@@ -122,8 +122,8 @@ namespace WindLDR.DialogManager
             {
                 switch (GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.INPUT:
-                    case EnumOperandTypes.OUTPUT:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
                         {
                             if (msg_num > 0)
                             {
@@ -587,8 +587,8 @@ namespace WindLDR.DialogManager
             {
                 switch(GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.INPUT:
-                    case EnumOperandTypes.OUTPUT:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
                         {
                             bValidName = tagValidator.OperandRangeCheck(sTagName, EnumDataTypes.NoDataType, (uint)((length+1)/2));
                             if((!bValidName) || (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref sTagName) != 1))
@@ -675,8 +675,8 @@ namespace WindLDR.DialogManager
             {
                 switch (GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.INPUT:
-                    case EnumOperandTypes.OUTPUT:
+                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
                         {
                             break;
                         }

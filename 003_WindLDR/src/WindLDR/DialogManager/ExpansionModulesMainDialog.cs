@@ -429,7 +429,7 @@ namespace WindLDR.DialogManager
 
             if (tagValidator.ValidateAllocationNumber(type, startDevice.OperandType, startDevice.AllocationNumber))
             {
-                if (startDevice.OperandType == EnumOperandTypes.DR)
+                if (startDevice.OperandType == EnumOperandTypes.DataRegister)
                 {
                     if (startDevice.IsValidOperandRange(EnumDataTypes.Integer, GetQuantityOfDataRegisters(currentSlot) - 1))
                     {

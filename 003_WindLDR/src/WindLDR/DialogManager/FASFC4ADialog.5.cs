@@ -286,7 +286,7 @@ namespace WindLDR.DialogManager
             // even when it is rejected.
             txtBoxNo.Text = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(monitorOperand.OperandString);
 
-            if (monitorOperand.OperandType != EnumOperandTypes.INPUT)
+            if (monitorOperand.OperandType != EnumOperandTypes.InputRelay)
             {
                 string strMessage = string.Empty;
                 if (txtBoxNo.Name.Equals("txtResetInput"))

@@ -99,7 +99,7 @@ namespace WindLDR.DialogManager
             {
                 // A data register operand serves 16 requests, so 17 requests need 2 registers and
                 // 16 need 1. Any other operand type needs one element per request.
-                if (((CommonInterfaces.IMonitorOperand)new DataClasses.Online.MonitorOperand(this.txtREOperand.Text)).OperandType == Enums.EnumOperandTypes.DR)
+                if (((CommonInterfaces.IMonitorOperand)new DataClasses.Online.MonitorOperand(this.txtREOperand.Text)).OperandType == Enums.EnumOperandTypes.DataRegister)
                     masterReq = (totalInstSize/16) + ((totalInstSize%16)>0 ? 1 : 0) ;
                 else
                     masterReq = totalInstSize;

@@ -327,8 +327,8 @@ namespace WindLDR.DialogManager
                 // These types add nothing, so their BackupData stays empty after the Clear above.
                 case EnumOperandTypes.XWRAM:
                 case EnumOperandTypes.UnitMemoryWord:
-                case EnumOperandTypes.TimerPresetValue:
-                case EnumOperandTypes.CounterPresetValue:
+                case EnumOperandTypes.TimerPreset:
+                case EnumOperandTypes.CounterPreset:
                 case EnumOperandTypes.TimerElapsedValue:
                 case EnumOperandTypes.CounterElapsedValue:
                 case EnumOperandTypes.StageTimerPresetValue:

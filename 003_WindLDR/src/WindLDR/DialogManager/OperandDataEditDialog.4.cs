@@ -79,7 +79,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.TimerPreset:
                     case EnumOperandTypes.CounterCurrent:
                     case EnumOperandTypes.CounterPreset:
-                    case EnumOperandTypes.DATA_REGISTOR:
+                    case EnumOperandTypes.DataRegister:
                     case EnumOperandTypes.SpecialDataRegister:
                     case EnumOperandTypes.DATA_REGISTER_4:
                     case EnumOperandTypes.COUPLER_DATA_EDDR:
@@ -201,7 +201,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.DATA_REGISTER_4:
                     case EnumOperandTypes.DATA_REGISTER_5:
                     case EnumOperandTypes.COUPLER_DATA_EDDR:
-                    case EnumOperandTypes.DATA_REGISTOR:
+                    case EnumOperandTypes.DataRegister:
                         for (int index = allocationNumberFrom; index <= allocationNumberTo; index++)
                             WriteWord(index, 0x00);
                         break;
@@ -593,7 +593,7 @@ namespace WindLDR.DialogManager
                 counterCurrent = new OperandBackupDevice(EnumOperandTypes.CounterCurrent, 300);
                 counterPreset = new OperandBackupDevice(EnumOperandTypes.CounterPreset, 300);
                 linkRegister = new OperandBackupDevice(EnumOperandTypes.LINK_RELAY, 1500);
-                dataRegister = new OperandBackupDevice(EnumOperandTypes.DATA_REGISTOR, 50000);
+                dataRegister = new OperandBackupDevice(EnumOperandTypes.DataRegister, 50000);
                 timerCounterDevice = new TimerCounterDevice((int)noDWI, (int)noDWO);
 
                 // The real-time areas are built last, with INPUT_REAL_TIME and OUTPUT_REAL_TIME.
@@ -644,7 +644,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.DATA_REGISTER_3:
                     case EnumOperandTypes.DATA_REGISTER_4:
                     case EnumOperandTypes.DATA_REGISTER_5:
-                    case EnumOperandTypes.DATA_REGISTOR:
+                    case EnumOperandTypes.DataRegister:
                     case EnumOperandTypes.COUPLER_DATA_EDDR:
                         return dataRegister;
 
@@ -724,7 +724,7 @@ namespace WindLDR.DialogManager
             {
                 OperandBackupDevice dev = GetDevice(operandType, ref allocationNumber);
                 if (EnumOperandTypes.DATA_REGISTER_1 == operandType || EnumOperandTypes.DATA_REGISTER_2 == operandType ||
-                    EnumOperandTypes.DATA_REGISTOR == operandType || EnumOperandTypes.COUPLER_DATA_EDDR == operandType ||
+                    EnumOperandTypes.DataRegister == operandType || EnumOperandTypes.COUPLER_DATA_EDDR == operandType ||
                     EnumOperandTypes.DATA_REGISTER_4 == operandType || EnumOperandTypes.DATA_REGISTER_3 == operandType ||
                     EnumOperandTypes.DATA_REGISTER_5 == operandType ||
                     EnumOperandTypes.LINK_RELAY == operandType || EnumOperandTypes.COUPLER_DATA_EDLR == operandType)
@@ -838,7 +838,7 @@ namespace WindLDR.DialogManager
                 bool data = false;
                 OperandBackupDevice dev = GetDevice(operandType, ref allocationNumber);
                 if ((operandType == EnumOperandTypes.DATA_REGISTER_3) ||
-                    (operandType == EnumOperandTypes.DATA_REGISTOR) ||
+                    (operandType == EnumOperandTypes.DataRegister) ||
                     (operandType == EnumOperandTypes.DATA_REGISTER_1) ||
                     (operandType == EnumOperandTypes.COUPLER_DATA_EDDR) ||
                     (operandType == EnumOperandTypes.DATA_REGISTER_2) ||

@@ -74,7 +74,7 @@ namespace WindLDR.DialogManager
             {
                 int iAllocationNumber = 0;
                 OperandBackupDevice deviceI = GetDevice(EnumOperandTypes.INPUT_POINT, ref iAllocationNumber);
-                OperandBackupDevice deviceX = GetDevice(EnumOperandTypes.X, ref iAllocationNumber);
+                OperandBackupDevice deviceX = GetDevice(EnumOperandTypes.InputRelay, ref iAllocationNumber);
 
                 // 16 * 40 = 640 bits are copied, the same count in both refresh methods.
                 for (int i = 0; i < 16 * 40; i++)
@@ -88,7 +88,7 @@ namespace WindLDR.DialogManager
             {
                 int iAllocationNumber = 0;
                 OperandBackupDevice deviceO = GetDevice(EnumOperandTypes.OUTPUT_POINT, ref iAllocationNumber);
-                OperandBackupDevice deviceY = GetDevice(EnumOperandTypes.Y, ref iAllocationNumber);
+                OperandBackupDevice deviceY = GetDevice(EnumOperandTypes.OutputRelay, ref iAllocationNumber);
 
                 for (int i = 0; i < 16 * 40; i++)
                 {
@@ -103,20 +103,20 @@ namespace WindLDR.DialogManager
 
                 // iAllocationNumber is shared by ref across every lookup here and may be changed
                 // by any of them. Only the returned devices are used.
-                OperandBackupDevice deviceX = GetDevice(EnumOperandTypes.X, ref iAllocationNumber);
+                OperandBackupDevice deviceX = GetDevice(EnumOperandTypes.InputRelay, ref iAllocationNumber);
                 deviceX.ClearData();
 
-                OperandBackupDevice deviceY = GetDevice(EnumOperandTypes.Y, ref iAllocationNumber);
+                OperandBackupDevice deviceY = GetDevice(EnumOperandTypes.OutputRelay, ref iAllocationNumber);
                 deviceY.ClearData();
 
-                OperandBackupDevice deviceR = GetDevice(EnumOperandTypes.R, ref iAllocationNumber);
+                OperandBackupDevice deviceR = GetDevice(EnumOperandTypes.ShiftRegister, ref iAllocationNumber);
                 deviceR.ClearData();
 
 
-                OperandBackupDevice deviceD = GetDevice(EnumOperandTypes.D, ref iAllocationNumber);
+                OperandBackupDevice deviceD = GetDevice(EnumOperandTypes.DataRegister, ref iAllocationNumber);
                 deviceD.ClearData();
 
-                OperandBackupDevice deviceC = GetDevice(EnumOperandTypes.C, ref iAllocationNumber);
+                OperandBackupDevice deviceC = GetDevice(EnumOperandTypes.Counter, ref iAllocationNumber);
                 deviceC.ClearData();
 
                 OperandBackupDevice deviceTA = GetDevice(EnumOperandTypes.TIME_VALUE, ref iAllocationNumber);

@@ -301,12 +301,12 @@ namespace WindLDR.DialogManager
 
             // For default operand to D operand
             if (operandType == EnumOperandTypes.DefaultOperand)
-                operandType = EnumOperandTypes.DataRegisters;
+                operandType = EnumOperandTypes.DataRegister;
 
             int validOpTypesLength = validOperandTypes.Length;
             for (int i = 0; i < validOpTypesLength; i++)
             {
-                if (IsPLCHavingMultipleRanges && validOperandTypes[i] == EnumOperandTypes.DataRegisters)
+                if (IsPLCHavingMultipleRanges && validOperandTypes[i] == EnumOperandTypes.DataRegister)
                 {
                     cmbOperandType.Items.Add(LowerDataRegister);
                     cmbOperandType.Items.Add(UpperDataRegister);
@@ -329,7 +329,7 @@ namespace WindLDR.DialogManager
                     counter++;
 
                 }
-                else if (IsPLCHavingTripleDataRegisterRanges && validOperandTypes[i] == EnumOperandTypes.DataRegisters)
+                else if (IsPLCHavingTripleDataRegisterRanges && validOperandTypes[i] == EnumOperandTypes.DataRegister)
                 {
                     cmbOperandType.Items.Add(LowerDataRegister);
                     cmbOperandType.Items.Add(MiddleDataRegister);
@@ -368,7 +368,7 @@ namespace WindLDR.DialogManager
             {
                 for (int i = 0; i < validOpTypesLength; i++)
                 {
-                    if (validOperandTypes[i] == EnumOperandTypes.DataRegisters)
+                    if (validOperandTypes[i] == EnumOperandTypes.DataRegister)
                     {
                         selectedIndex = i;
                         break;
@@ -413,7 +413,7 @@ namespace WindLDR.DialogManager
                     oprandValue = ShiftRegister;
                     break;
 
-                case EnumOperandTypes.DataRegisters:
+                case EnumOperandTypes.DataRegister:
                     oprandValue = DataRegister;
                     break;
 
@@ -500,7 +500,7 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.DataRegistersExpansion:
                 case EnumOperandTypes.DataRegistersExtra:
                 case EnumOperandTypes.NonRetentiveRegister:
-                case EnumOperandTypes.DataRegisters:
+                case EnumOperandTypes.DataRegister:
                 default:
                     dataTypeList.Add(EnumMonitorDataType.WORD);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
@@ -563,7 +563,7 @@ namespace WindLDR.DialogManager
                 // Lower and Middle are both ordinary data registers. Upper is treated as the
                 // non-retentive register type.
                 if (cmbOperandType.SelectedItem.Equals(LowerDataRegister) || cmbOperandType.SelectedItem.Equals(MiddleDataRegister))
-                    return EnumOperandTypes.DataRegisters;
+                    return EnumOperandTypes.DataRegister;
                 else if (cmbOperandType.SelectedItem.Equals(UpperDataRegister))
                     return EnumOperandTypes.NonRetentiveRegister;
                 else if (cmbOperandType.SelectedItem.Equals(SpecialDataRegister))

@@ -170,7 +170,7 @@ namespace WindLDR.DialogManager
             else if (this.rBtnShiftRegisterKeep.Checked == true)
             {
                 firstOperand = 0;
-                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.R, EnumClearKeep.KEEP);
+                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, EnumClearKeep.KEEP);
             }
             else
             {
@@ -209,7 +209,7 @@ namespace WindLDR.DialogManager
             else if (this.rBtnCounterClear.Checked == true)
             {
                 firstOperand = 0;
-                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.C, EnumClearKeep.KEEP);
+                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, EnumClearKeep.KEEP);
             }
             else
             {
@@ -244,7 +244,7 @@ namespace WindLDR.DialogManager
             else if (this.rBtnDataRegisterClear.Checked == true)
             {
                 firstOperand = 0;
-                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.D, EnumClearKeep.KEEP);
+                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, EnumClearKeep.KEEP);
             }
             else
             {

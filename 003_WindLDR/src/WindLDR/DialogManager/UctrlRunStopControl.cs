@@ -166,7 +166,7 @@ namespace WindLDR.DialogManager
             // when the check below fails.
             txtBox.Text = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(monitorOperand.OperandString);
 
-            if (monitorOperand.OperandType != Enums.EnumOperandTypes.Input)
+            if (monitorOperand.OperandType != Enums.EnumOperandTypes.InputRelay)
             {
                 if (txtBox == txtResetInput)
                 {

@@ -56,7 +56,7 @@ namespace WindLDR.DialogManager
                 int length;
                 switch (selectedOperandType)
                 {
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         length = tagRangeList.Input.Length;
 
                         for (int i = 0; i < length; i++)
@@ -68,7 +68,7 @@ namespace WindLDR.DialogManager
                         }
                         break;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         length = tagRangeList.Output.Length;
 
                         for (int i = 0; i < length; i++)
@@ -328,7 +328,7 @@ namespace WindLDR.DialogManager
                 int length = 0;
                 switch (selectedOperandType)
                 {
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         length = tagRangeList.Input.Length;
                         for (int i = 0; i < length; i++)
                         {
@@ -356,7 +356,7 @@ namespace WindLDR.DialogManager
                         }
                         break;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         length = tagRangeList.Output.Length;
                         for (int i = 0; i < length; i++)
                         {

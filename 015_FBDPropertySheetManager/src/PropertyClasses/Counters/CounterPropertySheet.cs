@@ -387,7 +387,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
       {
         // Input operands must lie within the input address range allowed for the block's current
         // data type.
-        case EnumOperandTypes.INPUT:
+        case EnumOperandTypes.InputRelay:
           if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, this.functionBlock.DataType))
           {
             flag = true;

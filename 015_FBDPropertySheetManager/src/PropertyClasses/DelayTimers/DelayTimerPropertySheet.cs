@@ -441,7 +441,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                 EnumOperandTypes operandType = GlobalFunctions.GetOperandType(inputValue);
                 // The input is rejected if it fails validation or its operand type is X. The
                 // caller then sees false and the value is not stored.
-                if (!UpdatedAndValidatedInputOutput(e) || operandType == EnumOperandTypes.X) 
+                if (!UpdatedAndValidatedInputOutput(e) || operandType == EnumOperandTypes.InputRelay) 
                 {
                     HelperFunctions.ShowError(1, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;

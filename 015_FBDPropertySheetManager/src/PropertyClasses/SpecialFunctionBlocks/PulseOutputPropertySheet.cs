@@ -464,7 +464,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 switch (operandType)
                 {
-                    case EnumOperandTypes.INPUT:
+                    case EnumOperandTypes.InputRelay:
                     case EnumOperandTypes.M_RELAY:
                     case EnumOperandTypes.CURRENTCYCLESTATE:
                         return true;

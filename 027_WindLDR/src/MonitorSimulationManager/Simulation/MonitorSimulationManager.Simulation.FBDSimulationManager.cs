@@ -119,33 +119,33 @@ namespace MonitorSimulationManager.Simulation
                                 // Each timer's preset sits in operand 0 and fills one timer table
                                 // slot at the block's number.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.TIMOUBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                    FBType.TIMOUBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
                                 break;
                             case FBType.TIMODBLOCK:
                                 simInstruction = new SimTIMODFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                   FBType.TIMODBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                   FBType.TIMODBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
 
                                 break;
                             case FBType.TIMBLOCK:
                                 simInstruction = new SimTIMUFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                   FBType.TIMBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                   FBType.TIMBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
 
                                 break;
                             case FBType.TIMDBLOCK:
                                 simInstruction = new SimTIMDFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                  FBType.TIMDBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                  FBType.TIMDBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
                                 break;
                             case FBType.TIMCBLOCK:
                                 simInstruction = new SimTIMCUFunctionBlock(param, functionBlock);
                                 // Operands 0 and 1 fill two consecutive timer slots, for example
                                 // block 5 fills slots 5 and 6.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                 FBType.TIMCBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 2);
+                                 FBType.TIMCBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 2);
                                 break;
                             case FBType.ARAMPBLOCK:
                                 simInstruction = new SimARAMPFunctionBlock(param, functionBlock);
@@ -193,19 +193,19 @@ namespace MonitorSimulationManager.Simulation
                                 // The counter's data type picks 16-bit or 32-bit table writes; any
                                 // other type leaves nothing written.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.CNTBLOCK, EnumOperandTypes.C, ((SimCNTFunctionBlock)simInstruction).GetDataType(), 0, 1);
+                                    FBType.CNTBLOCK, EnumOperandTypes.Counter, ((SimCNTFunctionBlock)simInstruction).GetDataType(), 0, 1);
                                 break;
                             case FBType.CUDBLOCK:
                                 simInstruction = new SimCUDFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.CUDBLOCK, EnumOperandTypes.C, ((SimCUDFunctionBlock)simInstruction).GetDataType(), 0, 3);
+                                    FBType.CUDBLOCK, EnumOperandTypes.Counter, ((SimCUDFunctionBlock)simInstruction).GetDataType(), 0, 3);
                                 break;
                             case FBType.HOURCBLOCK:
                                 simInstruction = new SimHOURFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction, 
-                                  FBType.HOURCBLOCK, EnumOperandTypes.C, EnumDataTypes.AsciiDecimal, 1, 3);
+                                  FBType.HOURCBLOCK, EnumOperandTypes.Counter, EnumDataTypes.AsciiDecimal, 1, 3);
                                 break;
                             case FBType.SCRPTBLOCK:
                                 simInstruction = new SimSCRPTFunctionBlock(param, functionBlock, cirucitDiagram);
@@ -245,20 +245,20 @@ namespace MonitorSimulationManager.Simulation
                             case FBType.SPULSBLOCK:
                                 simInstruction = new SimSPULSFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.SPULSBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, 0, operandNum: 1);
+                                    FBType.SPULSBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 1);
                                 break;
 
                             case FBType.RPULSBLOCK:
                                 simInstruction = new SimRPULSFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.RPULSBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                    FBType.RPULSBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
                                 break;
 
                              case FBType.ONDBLOCK:
                                 simInstruction = new SimDTIMFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.ONDBLOCK, EnumOperandTypes.T, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                    FBType.ONDBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
                                 break;
                             // A block type not listed here leaves simInstruction null, so it is
                             // not added and is not simulated.

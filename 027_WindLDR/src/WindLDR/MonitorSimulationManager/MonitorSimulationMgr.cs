@@ -312,7 +312,7 @@ namespace WindLDR.MonitorSimulationManager
             {
                 // Indirection devices are never merged, because the address they read is only
                 // known at run time.
-                if (monitorOperand.OperandType != EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+                if (monitorOperand.OperandType != EnumOperandTypes.IndirectionDevice)
                 {
                     string currentOperand = itemToUpdate.Operand.OperandString;
                     // This is the last allocation the new item touches. An item is merged into an
@@ -623,23 +623,23 @@ namespace WindLDR.MonitorSimulationManager
                     // Current-value forms are mapped back to the base timer or counter device. The
                     // first two characters of the allocation are dropped and the device prefix is
                     // put in front: lower case for a single word, upper case for a double word.
-                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_TIMER).ToLowerInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + allocationNumber.Substring(2));
                 }
                 if (operandType == EnumOperandTypes.OPERAND_TYPE_COUNTER_CURRENT_VALUE)
                 {
-                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_COUNTER).ToLowerInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + allocationNumber.Substring(2));
                 }
                 if (operandType == EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER_CURRENT_VALUE)
                 {
-                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_TIMER).ToUpperInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + allocationNumber.Substring(2));
                 }
                 if (operandType == EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER_CURRENT_VALUE)
                 {
-                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_COUNTER).ToUpperInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + allocationNumber.Substring(2));
                 }
                 // Lower-case spelling of a timer or counter is kept when the tag itself starts in
                 // lower case, so the caller's form is not turned into the other device form.
-                if ((operandType == EnumOperandTypes.OPERAND_TYPE_TIMER || operandType == EnumOperandTypes.OPERAND_TYPE_COUNTER) &&
+                if ((operandType == EnumOperandTypes.Timer || operandType == EnumOperandTypes.Counter) &&
                     Char.IsLower(a_sTagName[0]))
                 {
                     return new MonitorOperand(allocationNumber.ToLowerInvariant());
@@ -659,13 +659,13 @@ namespace WindLDR.MonitorSimulationManager
                 switch (operandType)
                 {
                     case EnumOperandTypes.OPERAND_TYPE_TIMER_CURRENT_VALUE:
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_TIMER).ToLowerInvariant() + allocationNumber.Substring(2));
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + allocationNumber.Substring(2));
                     case EnumOperandTypes.OPERAND_TYPE_COUNTER_CURRENT_VALUE:
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_COUNTER).ToLowerInvariant() + allocationNumber.Substring(2));
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + allocationNumber.Substring(2));
                     case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER_CURRENT_VALUE:
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_TIMER).ToUpperInvariant() + allocationNumber.Substring(2));
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + allocationNumber.Substring(2));
                     case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER_CURRENT_VALUE:
-                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OPERAND_TYPE_COUNTER).ToUpperInvariant() + allocationNumber.Substring(2));
+                        return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + allocationNumber.Substring(2));
                     default:
                         return new MonitorOperand(allocationNumber);
                 }
@@ -807,7 +807,7 @@ namespace WindLDR.MonitorSimulationManager
         {
             int allocNumber = monitorOperand.AllocationNumber;
             int type;
-            if (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+            if (monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice)
             {
                 string indirectionDevice;
                 string operand;
@@ -982,7 +982,7 @@ namespace WindLDR.MonitorSimulationManager
             List<IItemToUpdate> itemsToUpdate = operandToMonitor.ItemsToUpdate;
             MonitorOperand operandToRead = null;
 
-            if (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+            if (monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice)
             {
                 string strAllocationNumber;
                 string indirectionAllocationNumber;
@@ -992,18 +992,18 @@ namespace WindLDR.MonitorSimulationManager
 
             // Timers and counters, including an indirection that points at one, are read through a
             // separate per-element layout. This happens whatever monitor type the item has.
-            if (operandType == EnumOperandTypes.OPERAND_TYPE_TIMER ||
-                operandType == EnumOperandTypes.OPERAND_TYPE_COUNTER ||
-                (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE &&
-                        (operandToRead.OperandType == EnumOperandTypes.OPERAND_TYPE_TIMER ||
-                         operandToRead.OperandType == EnumOperandTypes.OPERAND_TYPE_COUNTER)
+            if (operandType == EnumOperandTypes.Timer ||
+                operandType == EnumOperandTypes.Counter ||
+                (monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice &&
+                        (operandToRead.OperandType == EnumOperandTypes.Timer ||
+                         operandToRead.OperandType == EnumOperandTypes.Counter)
                 )
               )
             {
                 //process single timer/counter operand separately. Since this is not TC instructions specific.	
                 return UpdateTimerCounterValues(operandToMonitor, monitorOperand, itemsToUpdate, monitorType);
             }
-            else if (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE &&
+            else if (monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice &&
                 itemsToUpdate[0].Operand.MonitorType == MonitorDataType.M_DATA_TYPE_BIT)
             {
                 return UpdateMonitorOperandValueForIndirectionBit(operandToMonitor);
@@ -1014,7 +1014,7 @@ namespace WindLDR.MonitorSimulationManager
             if (!(monitorOperand.IsReadSucceeded = m_MonitorSimulationHandler.ReadNByteData((MonitorOperand)
                                                                           (monitorOperand), operandToMonitor.NumberOfBytes, arrByte)))
             {
-                if (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+                if (monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice)
                 {
                     return false;
                 }
@@ -1046,7 +1046,7 @@ namespace WindLDR.MonitorSimulationManager
             bool isInTalviniaOctalFormat = GlobalFunctions.ShouldBeInTalviniaOctalFormat(monitorOperand.OperandType);
 
             int itemsToRead = operandToMonitor.ItemsToUpdate.Count;
-            if (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+            if (monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice)
             {
                 fourBitForBitTypeOperand = operandToRead.IsBitTypeOperand();
                 isInTalviniaOctalFormat = GlobalFunctions.ShouldBeInTalviniaOctalFormat(operandToRead.OperandType);
@@ -1061,7 +1061,7 @@ namespace WindLDR.MonitorSimulationManager
                 }
                 IMonitorOperand ioperand = itemsToUpdate[i].Operand;
                 int operandAllocNumber = ioperand.AllocationNumber;
-                if (ioperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+                if (ioperand.OperandType == EnumOperandTypes.IndirectionDevice)
                 {
                     string strOperand;
                     string strIndirectionDevice;
@@ -1101,7 +1101,7 @@ namespace WindLDR.MonitorSimulationManager
                     // For decimal bit devices, the byte index is the bit distance divided by 8.
                     bitOffset = (operandAllocNumber - allocationNumber) / 8;
                 }
-                else if (ioperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+                else if (ioperand.OperandType == EnumOperandTypes.IndirectionDevice)
                 {
                     // An indirection item is always at the start of its own reply, so both the
                     // offset and the start allocation are zero.
@@ -1277,7 +1277,7 @@ namespace WindLDR.MonitorSimulationManager
                                     {
                                         if (monitorItem.RungElement != null)
                                         {
-                                            if ((operand.OperandType == EnumOperandTypes.OPERAND_TYPE_INPUT) ||
+                                            if ((operand.OperandType == EnumOperandTypes.InputRelay) ||
                                                                 (operand.OperandType == EnumOperandTypes.OPERAND_TYPE_OUTPUT))
                                             {
                                                 // Force state is only shown for coil types in these
@@ -1862,8 +1862,8 @@ namespace WindLDR.MonitorSimulationManager
         private static bool IsLongOperand(MonitorOperand a_monitorOperand, int a_iDataType)
         {
             // A timer or counter is never treated as long, whatever data type is asked for.
-            if ((a_monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_TIMER)
-                    || (a_monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_COUNTER))
+            if ((a_monitorOperand.OperandType == EnumOperandTypes.Timer)
+                    || (a_monitorOperand.OperandType == EnumOperandTypes.Counter))
             {
                 return false;
             }
@@ -2216,7 +2216,7 @@ namespace WindLDR.MonitorSimulationManager
 
             string indirectionAllocationNumber;
             string operand;
-            if ((monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+            if ((monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice)
                 && GlobalFunctions.GetAllocationNumberSplitIndirectionDevice(monitorOperand.OperandString,
                 out operand, out indirectionAllocationNumber))
             {
@@ -2294,7 +2294,7 @@ namespace WindLDR.MonitorSimulationManager
                 return retValue;
             }
 
-            if (operandToMonitor.OperandType == EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE)
+            if (operandToMonitor.OperandType == EnumOperandTypes.IndirectionDevice)
             {
                 string operand2;
                 string indirectionAllocationNumber;
@@ -2467,8 +2467,8 @@ namespace WindLDR.MonitorSimulationManager
         public int[] GetDataTypeTable(EnumOperandTypes operandType)
         {
             int[] retrunValue = null;
-            if (operandType == EnumOperandTypes.OPERAND_TYPE_COUNTER ||
-                                                              operandType == EnumOperandTypes.OPERAND_TYPE_TIMER)
+            if (operandType == EnumOperandTypes.Counter ||
+                                                              operandType == EnumOperandTypes.Timer)
             {
                 // Timers and counters only offer word views.
                 retrunValue = new int[5] { (int)EnumMonitorDataType.WORD_BIN_UNSIGNED,
@@ -2517,8 +2517,8 @@ namespace WindLDR.MonitorSimulationManager
             }
             switch (opToMon.OperandType)
             {
-                case EnumOperandTypes.OPERAND_TYPE_TIMER:
-                case EnumOperandTypes.OPERAND_TYPE_COUNTER:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                 case EnumOperandTypes.OPERAND_TYPE_DATA:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER:
                 case EnumOperandTypes.OPERAND_TYPE_WORD_DATA:
@@ -2527,7 +2527,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumOperandTypes.OPERAND_TYPE_LINK_REGISTER:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_DATA:
                     return true;
-                case EnumOperandTypes.OPERAND_TYPE_INDIRECTION_DEVICE:
+                case EnumOperandTypes.IndirectionDevice:
                     // An indirection device needs a controller that supports indirection, a valid
                     // split into its parts, and a word-capable target.
                     if (!GlobalFunctions.IsEnableIndirectionDevice(GlobalFunctions.PLCType)) { return false; }
@@ -2543,14 +2543,14 @@ namespace WindLDR.MonitorSimulationManager
                         return false;
                     }
                     return IsWordAccess(operandStr);
-                case EnumOperandTypes.OPERAND_TYPE_INPUT:
+                case EnumOperandTypes.InputRelay:
                 case EnumOperandTypes.OPERAND_TYPE_OUTPUT:
                 case EnumOperandTypes.OPERAND_TYPE_INTERNAL_RELAY:
                 case EnumOperandTypes.OPERAND_TYPE_SHIFT_REGISTER:
                     MonitorOperand nextOp = new MonitorOperand(operandString);
                     nextOp.IncrementOperand(15);
                     // An input or output at allocation 0 is always accepted as a word.
-                    if ((opToMon.OperandType == EnumOperandTypes.OPERAND_TYPE_INPUT ||
+                    if ((opToMon.OperandType == EnumOperandTypes.InputRelay ||
                         opToMon.OperandType == EnumOperandTypes.OPERAND_TYPE_OUTPUT) && opToMon.AllocationNumber == 0)
                     {
                         return true;
@@ -2596,7 +2596,7 @@ namespace WindLDR.MonitorSimulationManager
             for (int index = 0; index < range; index++)
             {
                 if (GlobalFunctions.IsBitTypeOperand(opToMonitor.OperandType)
-                && (opToMonitor.OperandType != EnumOperandTypes.OPERAND_TYPE_INPUT)
+                && (opToMonitor.OperandType != EnumOperandTypes.InputRelay)
                 && (opToMonitor.OperandType != EnumOperandTypes.OPERAND_TYPE_OUTPUT))
                 {
                     opToMonitor.IncrementOperand(wordSizeOffset);
@@ -3085,7 +3085,7 @@ namespace WindLDR.MonitorSimulationManager
 
             ForceData.Clear();
 
-            OperandInfo operandInfo = ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.OPERAND_TYPE_INPUT);
+            OperandInfo operandInfo = ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.InputRelay);
 
             // If the controller has no inputs, the force table stays empty and outputs are not
             // read either.
@@ -3114,7 +3114,7 @@ namespace WindLDR.MonitorSimulationManager
             MonitorOperand operand = new MonitorOperand(allocationNumber);
             MonitorOperand opStat, opSet;
             string allocNumber = operand.AllocationNumber.ToString("0000");
-            if (operand.OperandType == EnumOperandTypes.OPERAND_TYPE_INPUT)
+            if (operand.OperandType == EnumOperandTypes.InputRelay)
             {
                 opStat = new MonitorOperand("f" + allocNumber);
                 opSet = new MonitorOperand("g" + allocNumber);
@@ -3157,7 +3157,7 @@ namespace WindLDR.MonitorSimulationManager
             MonitorOperand operand = new MonitorOperand(allocationNumber);
             MonitorOperand opStat, opSet;
             string allocNumber = operand.AllocationNumber.ToString("0000");
-            if (operand.OperandType == EnumOperandTypes.OPERAND_TYPE_INPUT)
+            if (operand.OperandType == EnumOperandTypes.InputRelay)
             {
                 opStat = new MonitorOperand("f" + allocNumber);
                 opSet = new MonitorOperand("g" + allocNumber);
@@ -3198,7 +3198,7 @@ namespace WindLDR.MonitorSimulationManager
             MonitorOperand operand = new MonitorOperand(allocationNumber);
             MonitorOperand opSet;
             string allocNumber = operand.AllocationNumber.ToString("0000");
-            if (operand.OperandType == EnumOperandTypes.OPERAND_TYPE_INPUT)
+            if (operand.OperandType == EnumOperandTypes.InputRelay)
             {
                 opSet = new MonitorOperand("g" + allocNumber);
             }

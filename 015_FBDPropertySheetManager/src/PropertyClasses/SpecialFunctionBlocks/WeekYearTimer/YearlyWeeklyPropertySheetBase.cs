@@ -659,7 +659,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             {
                 switch (enumOperandType)
                 {
-                    case WindLDR.Globals.Enums.EnumOperandTypes.Input:
+                    case WindLDR.Globals.Enums.EnumOperandTypes.InputRelay:
                     case WindLDR.Globals.Enums.EnumOperandTypes.Scan:
                     case WindLDR.Globals.Enums.EnumOperandTypes.Relay:
                         {

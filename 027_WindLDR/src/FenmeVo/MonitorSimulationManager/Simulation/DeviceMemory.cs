@@ -54,14 +54,14 @@ namespace FenmeVo.MonitorSimulationManager.Simulation
             // Override default with Tag max number
             ReadDeviceMaxNumberFromTagXml(m_DeviceMaxNumber);
             // initialize with mat number
-            m_Input = new Device(EnumOperandTypes.Input, (int)m_DeviceMaxNumber[EnumOperandTypes.Input]);
+            m_Input = new Device(EnumOperandTypes.InputRelay, (int)m_DeviceMaxNumber[EnumOperandTypes.InputRelay]);
             // Real input points are sized from the Input count; the configuration step raises both
             // together, so the two stay the same length.
             m_RealInput = new Device(EnumOperandTypes.RealInputPoint, (int)m_DeviceMaxNumber[EnumOperandTypes.RealInputPoint]);
-            m_Output = new Device(EnumOperandTypes.Output, (int)m_DeviceMaxNumber[EnumOperandTypes.Output]);
+            m_Output = new Device(EnumOperandTypes.OutputRelay, (int)m_DeviceMaxNumber[EnumOperandTypes.OutputRelay]);
             // Real outputs take the Output count, not the RealOutputPoint entry. Both entries only
             // ever rise together, so the sizes match the Output device.
-            m_RealOutput = new Device(EnumOperandTypes.RealOutputPoint, (int)m_DeviceMaxNumber[EnumOperandTypes.Output]);
+            m_RealOutput = new Device(EnumOperandTypes.RealOutputPoint, (int)m_DeviceMaxNumber[EnumOperandTypes.OutputRelay]);
             m_InternalRelay = new Device(EnumOperandTypes.InternalRelay, (int)m_DeviceMaxNumber[EnumOperandTypes.InternalRelay]);
             // The special relay block is the only device that gets the controller reference, so it
             // can read controller state.
@@ -134,9 +134,9 @@ namespace FenmeVo.MonitorSimulationManager.Simulation
                     return m_RealInput;
                 case EnumOperandTypes.RealOutputPoint:
                     return m_RealOutput;
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     return m_Input;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     return m_Output;
                 case EnumOperandTypes.InputStatus:
                     return inputStatus;
@@ -572,7 +572,7 @@ namespace FenmeVo.MonitorSimulationManager.Simulation
         {
             int a = 0;
             Device realInput = GetDevice(EnumOperandTypes.RealInputPoint, ref a);
-            Device input = GetDevice(EnumOperandTypes.Input, ref a);
+            Device input = GetDevice(EnumOperandTypes.InputRelay, ref a);
             Device inputSetting = GetDevice(EnumOperandTypes.InputSetting, ref a);
             Device inputStatus = GetDevice(EnumOperandTypes.InputStatus, ref a);
 
@@ -603,7 +603,7 @@ namespace FenmeVo.MonitorSimulationManager.Simulation
         {
             int a = 0;
             Device realOutput = GetDevice(EnumOperandTypes.RealOutputPoint, ref a);
-            Device output = GetDevice(EnumOperandTypes.Output, ref a);
+            Device output = GetDevice(EnumOperandTypes.OutputRelay, ref a);
             Device outputSetting = GetDevice(EnumOperandTypes.OutputSetting, ref a);
             Device outputStatus = GetDevice(EnumOperandTypes.OutputStatus, ref a);
 
@@ -629,8 +629,8 @@ namespace FenmeVo.MonitorSimulationManager.Simulation
         public void ClearAllOperandData()
         {
             Int32 a = 0;
-            GetDevice(EnumOperandTypes.Input, ref a).ClearData();
-            GetDevice(EnumOperandTypes.Output, ref a).ClearData();
+            GetDevice(EnumOperandTypes.InputRelay, ref a).ClearData();
+            GetDevice(EnumOperandTypes.OutputRelay, ref a).ClearData();
             GetDevice(EnumOperandTypes.InternalRelay, ref a).ClearData();
             GetDevice(EnumOperandTypes.ShiftRegister, ref a).ClearData();
             GetDevice(EnumOperandTypes.Timer, ref a).ClearData();
@@ -651,9 +651,9 @@ namespace FenmeVo.MonitorSimulationManager.Simulation
         /// <param name="aDeviceMaxNumber"></param>
         private void InitilizeDeviceMaxNumberWithDefault(Dictionary<EnumOperandTypes, uint> aDeviceMaxNumber)
         {
-            aDeviceMaxNumber[EnumOperandTypes.Input] = InputRelays;
+            aDeviceMaxNumber[EnumOperandTypes.InputRelay] = InputRelays;
             aDeviceMaxNumber[EnumOperandTypes.RealInputPoint] = InputRelayReal;
-            aDeviceMaxNumber[EnumOperandTypes.Output] = OutputRelays;
+            aDeviceMaxNumber[EnumOperandTypes.OutputRelay] = OutputRelays;
             aDeviceMaxNumber[EnumOperandTypes.RealOutputPoint] = OutputRelayReal;
             aDeviceMaxNumber[EnumOperandTypes.InternalRelay] = InternalRelay;
             aDeviceMaxNumber[EnumOperandTypes.SpecialInternalRelay] = SpecialInternalRelay;
@@ -690,16 +690,16 @@ namespace FenmeVo.MonitorSimulationManager.Simulation
                 switch (tag.Name)
                 {
                     case "Input":
-                        if (aDeviceMaxNumber[EnumOperandTypes.Input] < deviceSize)
+                        if (aDeviceMaxNumber[EnumOperandTypes.InputRelay] < deviceSize)
                         {
-                            aDeviceMaxNumber[EnumOperandTypes.Input] = deviceSize;
+                            aDeviceMaxNumber[EnumOperandTypes.InputRelay] = deviceSize;
                             aDeviceMaxNumber[EnumOperandTypes.RealInputPoint] = deviceSize;
                         }
                         break;
                     case "Output":
-                        if (aDeviceMaxNumber[EnumOperandTypes.Output] < deviceSize)
+                        if (aDeviceMaxNumber[EnumOperandTypes.OutputRelay] < deviceSize)
                         {
-                            aDeviceMaxNumber[EnumOperandTypes.Output] = deviceSize;
+                            aDeviceMaxNumber[EnumOperandTypes.OutputRelay] = deviceSize;
                             aDeviceMaxNumber[EnumOperandTypes.RealOutputPoint] = deviceSize;
                         }
                         break;

@@ -39,7 +39,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand counterOperand = m_Parameter.GetOperand(0);
             MonitorOperand labelOperand = m_Parameter.GetOperand(1);
 
-            ushort counterValue = Get16BitValue(counterOperand, EnumDataTypes.Integer, simulatorPLC, EnumOperandTypes.IndirectAddress);
+            ushort counterValue = Get16BitValue(counterOperand, EnumDataTypes.Integer, simulatorPLC, EnumOperandTypes.IndirectionDevice);
             ushort labelNo = Get16BitValue(labelOperand, EnumDataTypes.Integer, 
                                 simulatorPLC, EnumOperandTypes.IndirectValue);
             // A result of -1 means no matching label. Then error 14 is raised, the counter is left
@@ -53,7 +53,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     counterValue--;
                 }
-                Set16BitValue(counterOperand, counterValue, simulatorPLC, EnumOperandTypes.IndirectAddress);
+                Set16BitValue(counterOperand, counterValue, simulatorPLC, EnumOperandTypes.IndirectionDevice);
                 if (counterValue == 0)
                 {
                     mnemonicIndex++;

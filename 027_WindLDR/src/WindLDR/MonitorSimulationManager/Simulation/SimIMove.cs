@@ -104,7 +104,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             value16bit = (ushort)(~value16bit);
                         }
-                        Set16BitValue(oprnd3, value16bit, simulatorPLC, EnumOperandTypes.IndirectAddress);
+                        Set16BitValue(oprnd3, value16bit, simulatorPLC, EnumOperandTypes.IndirectionDevice);
                         break;
 
                     case EnumDataTypes._32BitSingedBin:
@@ -114,7 +114,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             value32bit = ~value32bit;
                         }
-                        Set32BitValue(oprnd3, value32bit, simulatorPLC, EnumOperandTypes.IndirectAddress);
+                        Set32BitValue(oprnd3, value32bit, simulatorPLC, EnumOperandTypes.IndirectionDevice);
                         break;
 
                     case EnumDataTypes._SinglePrecisionReal:
@@ -128,7 +128,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         else
                         {
-                            Set32BitValue(oprnd3, value32bit, simulatorPLC, EnumOperandTypes.IndirectAddress);
+                            Set32BitValue(oprnd3, value32bit, simulatorPLC, EnumOperandTypes.IndirectionDevice);
                         }
                         break;
                 }

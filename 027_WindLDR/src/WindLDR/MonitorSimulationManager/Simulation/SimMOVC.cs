@@ -73,7 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // The first byte goes in the high byte: 'A','B' (0x41, 0x42) become 0x4142.
                     value16bit = System.Convert.ToUInt16((srcBytes1[intCount + 1] + (numByte1 << 8)));
                 }
-                Set16BitValue(operand3, value16bit, simulatorPLC, EnumOperandTypes.IndirectAddress);
+                Set16BitValue(operand3, value16bit, simulatorPLC, EnumOperandTypes.IndirectionDevice);
                 operand3.IncrementWordAddress(dataSize);
                 intCount = intCount + 2;
             }

@@ -52,7 +52,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             MonitorOperand input = m_Parameter.GetOperand(i);
                             ushort value = Get16BitValue(input, m_Parameter.DataType, simulaterPLC, EnumOperandTypes.IndirectValue);
-                            Set16BitValue(output, value, simulaterPLC, EnumOperandTypes.IndirectAddress);
+                            Set16BitValue(output, value, simulaterPLC, EnumOperandTypes.IndirectionDevice);
                             // 16-bit values fill one word each. For 3 sources starting at the
                             // destination, the writes go to the destination, destination+1 and
                             // destination+2.
@@ -74,7 +74,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             MonitorOperand input = m_Parameter.GetOperand(i);
                             uint value = Get32BitValue(input, m_Parameter.DataType, simulaterPLC, EnumOperandTypes.IndirectValue);
-                            Set32BitValue(output, value, simulaterPLC, EnumOperandTypes.IndirectAddress);
+                            Set32BitValue(output, value, simulaterPLC, EnumOperandTypes.IndirectionDevice);
                             output.IncrementWordAddress(2);
                         }
                         break;
@@ -100,7 +100,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 return;
                             }
 
-                            Set32BitValue(output, value, simulaterPLC, EnumOperandTypes.IndirectAddress);
+                            Set32BitValue(output, value, simulaterPLC, EnumOperandTypes.IndirectionDevice);
                             output.IncrementWordAddress(2);
                         }
                         break;

@@ -95,9 +95,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // OutputRefresh, so the physical outputs go off in this same scan.
                 if (ReadBitOperand(EnumOperandTypes.Special, 8002) == true)
                 {
-                    ushort usAddress = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.Output);
+                    ushort usAddress = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OutputRelay);
 
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.Output, 0, usAddress);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay, 0, usAddress);
                 }
 
                 lock (syncObjectIO)
@@ -489,7 +489,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 bool bOldState = m_bInterruptInputs[i];
                 // Interrupt group i is tied to input I(i+2), so group 0 is input 2.
-                bool bNewState = m_DeviceMemory.ReadBit(EnumOperandTypes.Input, i + 2);
+                bool bNewState = m_DeviceMemory.ReadBit(EnumOperandTypes.InputRelay, i + 2);
                 // The previous state is updated even when the interrupt is disabled, so enabling
                 // it later cannot fire on a stale edge.
                 m_bInterruptInputs[i] = bNewState;
@@ -592,9 +592,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     && m_DeviceMemory.ReadBit(EnumOperandTypes.Special, 8025) == false)
                 || (m_IPLC.IsFc3a() && m_DeviceMemory.ReadBit(EnumOperandTypes.Special, 8011) == false))
             {
-                ushort usAddress = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.Output);
+                ushort usAddress = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.OutputRelay);
 
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.Output, 0, usAddress);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay, 0, usAddress);
             }
 
             // Both I/O images still refresh while stopped, so monitoring and the cleared outputs
@@ -787,7 +787,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     case FBType.FBTYPE_ALARM:
                         eFBOperandType = EnumOperandTypes.AlarmFBTemporary;
-                        eDeviceOperandType = EnumOperandTypes.Output;
+                        eDeviceOperandType = EnumOperandTypes.OutputRelay;
                         break;
                     case FBType.FBTYPE_READ_TIME:
                         eFBOperandType = EnumOperandTypes.ReadTimeFBTemporary;

@@ -1404,7 +1404,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         //because if ladder does not need external inputs,
                         //you need to set external input contact from HMI and associate this with corresponding
                         //internal input contact.
-                        m_DeviceMemory.WriteBit(EnumOperandTypes.Input, a_iAllocationNumber, a_bData);
+                        m_DeviceMemory.WriteBit(EnumOperandTypes.InputRelay, a_iAllocationNumber, a_bData);
                         m_DeviceMemory.WriteBit(a_eOperandType, a_iAllocationNumber, a_bData);
                         return true;
                     }
@@ -1465,7 +1465,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     //you need to set external input contact from HMI
                     //and associate this with corresponding
                     //internal input contact.
-                    m_DeviceMemory.WriteWord(EnumOperandTypes.Input, a_iAllocationNumber, a_nData);
+                    m_DeviceMemory.WriteWord(EnumOperandTypes.InputRelay, a_iAllocationNumber, a_nData);
                 }
                 else if (a_eOperandType == EnumOperandTypes.InputRelay)
                 {

@@ -30,7 +30,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     // DOR is stored in device memory as DDO, for the same reason as DIR above.
                     m_DeviceMemory.WriteDouble(Enums.EnumOperandTypes.DDO, a_iAllocationNumber, a_nData);
                 }
-                else if (a_eOperandType == Enums.EnumOperandTypes.R)
+                else if (a_eOperandType == Enums.EnumOperandTypes.ShiftRegister)
                 {
                     // On Fc4a, R writes at allocation 8080 and above are dropped without error.
                     // Lower R numbers fall through to the normal write below.
@@ -113,7 +113,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     // The operand name passed to GetWordValue is built as "D" plus the number,
                     // e.g. 8107 gives "D8107".
                     string aOperand = "D" + i.ToString();
-                    ushort data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, i), aOperand);
+                    ushort data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, i), aOperand);
                     networkConnectionSettingData.ClientServerMixedCommunicationMode.Add(data);
                     // A mode counts as using an IP address only if it lies in 1..SERVER_MODE. Zero
                     // and values above SERVER_MODE give false. One flag is added per mode, so both
@@ -135,7 +135,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 // ポート1のチャンネル1～4のiplndrクロスリファレンス
                 networkConnectionSettingData.NetIPAddressSettings.Clear();
                 // 通信機器種別
-                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8303), "D8303");
+                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8303), "D8303");
 
                 // PLCプログラム通信のチャンネル設定のIPアドレスのiplndrクロスリファレンス
                 GetIPAddressFromRangeOfDR(8324, 8329, networkConnectionSettingData.NetIPAddressSettings);
@@ -155,7 +155,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     // ポート2のチャンネル1～4のiplndrクロスリファレンス
                     networkConnectionSettingData.NetIPAddressSettingsPort2.Clear();
                     // 通信機器種別
-                    networkConnectionSettingData.NetworkSettingTypePort2 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8630), "D8630");
+                    networkConnectionSettingData.NetworkSettingTypePort2 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8630), "D8630");
 
                     // PLCプログラム通信のチャンネル設定のIPアドレスのiplndrクロスリファレンス
                     GetIPAddressFromRangeOfDR(8651, 8656, networkConnectionSettingData.NetIPAddressSettingsPort2);
@@ -403,7 +403,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 int startAddress = 0;
                 networkConnectionSettingData.NetIPAddressSettings.Clear();
                 // 通信機器種別
-                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8303), "D8303");
+                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8303), "D8303");
                 // PLCプログラム通信のチャンネル設定のIPアドレスのiplndrクロスリファレンス
                 GetIPAddressFromRangeOfDR(8324, 8329, networkConnectionSettingData.NetIPAddressSettings);
                 // 通信機器のチャンネル設定のIPアドレスのiplndrクロスリファレンス
@@ -421,7 +421,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Clear();
                 // Three enable bits, R8212..R8214, one per maintenance server address below.
                 for (int i = 8212; i <= 8214; i++) {
-                    networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.R, i));
+                    networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, i));
                 }
                 // メンテナンス用サーバ接続用IPアドレスのクロスリファレンス
                 startAddress = 8350;
@@ -434,28 +434,28 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
 
 
                 // サーバー通信設定のクロスリファレンス
-                networkConnectionSettingData.ServerCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8279), "D8279");
+                networkConnectionSettingData.ServerCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8279), "D8279");
                 networkConnectionSettingData.IsIPAddressUsedForServerConnection.Clear();
                 // Eight enable bits, R8220..R8227, one per server address.
                 for (int i = 8220; i <= 8227; i++) {
-                    networkConnectionSettingData.IsIPAddressUsedForServerConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.R, i));
+                    networkConnectionSettingData.IsIPAddressUsedForServerConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, i));
                 }
                 // サーバー接続用IPアドレスのクロスリファレンス
                 startAddress = 8362;
                 networkConnectionSettingData.ServerConnectionIPAddressSettigns.Clear();
 
                 // クライアン通信設定のクロスリファレンス
-                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8278), "D8278");
+                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8278), "D8278");
                 for (int i = 1; i <= 8; i++) {
                     GetIPAddressFromRangeOfDR(startAddress, startAddress + 3, networkConnectionSettingData.ServerConnectionIPAddressSettigns);
                     startAddress += 4;
                 }
                 // クライアン通信設定のクロスリファレンス
-                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8278), "D8278");
+                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8278), "D8278");
                 networkConnectionSettingData.IsIPAddressUsedForClientConnection.Clear();
                 // Three enable bits, R8215..R8217, one per client address.
                 for (int i = 8215; i <= 8217; i++) {
-                    networkConnectionSettingData.IsIPAddressUsedForClientConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.R, i));
+                    networkConnectionSettingData.IsIPAddressUsedForClientConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, i));
                 }
                 // サーバー接続用IPアドレスのクロスリファレンス
                 startAddress = 8394;
@@ -478,7 +478,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
             string aOperand = string.Empty;
             for (int i = startAddress; i <= endAddress; i++) {
                 aOperand = "D" + i.ToString();
-                word = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, i), aOperand);
+                word = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, i), aOperand);
                 ipAddressList.Add(word);
             }
         }
@@ -516,7 +516,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 return rtn;
             }
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) {
-                ushort batteryVoltage = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8056), 8056.ToString());
+                ushort batteryVoltage = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8056), 8056.ToString());
                 plcStatusData.BatteryVoltage = batteryVoltage;
             }
 
@@ -567,7 +567,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 try {
                     Enums.EnumOperandTypes presetOperand;
                     Enums.EnumOperandTypes currentOperand;
-                    if (operandType == Enums.EnumOperandTypes.T) {
+                    if (operandType == Enums.EnumOperandTypes.Timer) {
                         presetOperand = Enums.EnumOperandTypes.TS;
                         currentOperand = Enums.EnumOperandTypes.TC;
                     } else {
@@ -595,7 +595,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         private bool IsTimCntChanged() {
             lock (syncObjectExecution) {
                 // The timer/counter change flag is kept in R8124.
-                return m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.R, 8124);
+                return m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, 8124);
             }
         }
 
@@ -638,7 +638,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     m_GeneralError.Initialize();
                     userError = 0;
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType)) {
-                        m_DeviceMemory.WriteWord(Enums.EnumOperandTypes.DR, 8006, userError);
+                        m_DeviceMemory.WriteWord(Enums.EnumOperandTypes.DataRegister, 8006, userError);
                     }
                 } catch {
                     result = false;
@@ -714,8 +714,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
             lock (syncObjectExecution) {
                 bool result = true;
                 try {
-                    a_current = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8023), "D8023");
-                    a_max = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DR, 8024), "D8024");
+                    a_current = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8023), "D8023");
+                    a_max = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8024), "D8024");
                 } catch {
                     result = false;
                 }

@@ -948,7 +948,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
                 // Both the current value and the counter contact are cleared over the same span.
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrentValue, (int)clearCNTFrom, (int)clearCNTTo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent, (int)clearCNTFrom, (int)clearCNTTo);
                 m_DeviceMemory.ClearOperandData(EnumOperandTypes.Counter, (int)clearCNTFrom, (int)clearCNTTo);
             }
         }
@@ -1116,7 +1116,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer, 0, (int)operandNumber);
 
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrentValue, 0, (int)operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent, 0, (int)operandNumber);
             m_DeviceMemory.ClearOperandData(EnumOperandTypes.Counter, 0, (int)operandNumber);
         }
 
