@@ -386,16 +386,64 @@ namespace WindLDR.Globals.Functions
         }
 
         /// <summary>
-        /// Moves a word address on by a number of words (the increment counterpart of
-        /// DecrementWordAddress).
+        /// Moves a word address on by a number of words, the counterpart of DecrementWordAddress:
+        /// relays step 20 per word, shift registers 16, timers, counters, data and index
+        /// registers 1; link registers carry their octal units digit (and below 1000 a tens digit
+        /// that wraps at 3) into the next digit. Other operand types come back unchanged.
         /// </summary>
         public static int IncrementWordAddress(EnumOperandTypes operandType, int allocationNumber, int numberOfWord)
         {
-            if (ShouldBeInTalviniaOctalFormat(operandType))
+            switch (operandType)
             {
-                return (int)IntegerToTalviniaOctal(TalviniaOctalToInteger((uint)allocationNumber) + (uint)(numberOfWord * 16));
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
+                case EnumOperandTypes.InternalRelay:
+                    allocationNumber += 20 * numberOfWord;
+                    break;
+
+                case EnumOperandTypes.ShiftRegister:
+                    allocationNumber += 16 * numberOfWord;
+                    break;
+
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
+                case EnumOperandTypes.DataRegister:
+                case EnumOperandTypes.IndexRegister:
+                    allocationNumber += numberOfWord;
+                    break;
+
+                case EnumOperandTypes.LinkRegister:
+                    if (allocationNumber < 1000)
+                    {
+                        int hundreds = allocationNumber / 100 + (numberOfWord / 8) / 10;
+                        int tens = (allocationNumber % 100) / 10 + (numberOfWord / 8) % 10;
+                        int units = allocationNumber % 10 + numberOfWord % 8;
+                        if (units > 7)
+                        {
+                            tens += 1;
+                            units -= 8;
+                        }
+                        if (tens > 2)
+                        {
+                            hundreds += tens / 3;
+                            tens %= 3;
+                        }
+                        allocationNumber = (hundreds * 100) + (tens * 10) + units;
+                    }
+                    else
+                    {
+                        int tens = allocationNumber / 10 + numberOfWord / 8;
+                        int units = allocationNumber % 10 + numberOfWord % 8;
+                        if (units > 7)
+                        {
+                            tens += 1;
+                            units -= 8;
+                        }
+                        allocationNumber = tens * 10 + units;
+                    }
+                    break;
             }
-            return allocationNumber + numberOfWord;
+            return allocationNumber;
         }
 
         #endregion
@@ -838,10 +886,10 @@ namespace WindLDR.Globals.Functions
         }
 
         /// <summary>
-        /// A value as the BCD digits of its hexadecimal notation, over the given number of digits
-        /// (4 or 8): 1234 gives 0x1234. Digits above the count are dropped.
+        /// A value as BCD digits (4 or 8): 1234 gives 0x1234. -1 when the value has more decimal
+        /// digits than that.
         /// </summary>
-        public static uint HexToBCD(uint value, int digits)
+        public static int HexToBCD(uint value, int digits)
         {
             uint result = 0;
             for (int digit = 0; digit < digits; digit++)
@@ -849,22 +897,29 @@ namespace WindLDR.Globals.Functions
                 result |= (value % 10) << (digit * 4);
                 value /= 10;
             }
-            return result;
+            return value == 0 ? unchecked((int)result) : -1;
         }
 
         /// <summary>
-        /// BCD digits back to their value: 0x1234 gives 1234. A nibble above 9 counts as 9.
+        /// BCD digits (4 or 8) back to their value: 0x1234 gives 1234. -1 when a digit is above 9
+        /// or the value has more digits.
         /// </summary>
-        public static uint BCDToHex(uint value, int digits)
+        public static int BCDToHex(uint value, int digits)
         {
             uint result = 0;
             uint weight = 1;
             for (int digit = 0; digit < digits; digit++)
             {
-                result += Math.Min((value >> (digit * 4)) & 0xF, 9u) * weight;
+                uint nibble = value & 0xF;
+                if (nibble > 9)
+                {
+                    return -1;
+                }
+                result += nibble * weight;
                 weight *= 10;
+                value >>= 4;
             }
-            return result;
+            return value == 0 ? (int)result : -1;
         }
 
         /// <summary>
@@ -900,20 +955,6 @@ namespace WindLDR.Globals.Functions
         public static string GetStringPattern(char character, int count)
         {
             return new string(character, count);
-        }
-
-        /// <summary>
-        /// The number of bytes the data items take: a word two, the others four.
-        /// </summary>
-        public static int GetNumberOfBytes(EnumOperandSettingDataType[] dataTypes)
-        {
-            int bytes = 0;
-            foreach (EnumOperandSettingDataType dataType in dataTypes)
-            {
-                bytes += (dataType == EnumOperandSettingDataType.DECW || dataType == EnumOperandSettingDataType.DECI
-                    || dataType == EnumOperandSettingDataType.HEXW || dataType == EnumOperandSettingDataType.BINB) ? 2 : 4;
-            }
-            return bytes;
         }
 
         /// <summary>
