@@ -1281,7 +1281,7 @@ namespace WindLDR.Globals.Functions
         /// Opens the topic of a help file (Help\&lt;file type&gt;.chm of the application folder);
         /// nothing happens when the file is not installed.
         /// </summary>
-        public static void ShowHelp(Control parent, HelpFileType helpFileType, int topicId)
+        public static void ShowHelp(Control parent, HelpFileType helpFileType, long topicId)
         {
             string helpFile = Path.Combine(Path.Combine(Application.StartupPath, "Help"), helpFileType + ".chm");
             if (File.Exists(helpFile))
