@@ -648,7 +648,7 @@ namespace WindLDR.ConfigurationManagement
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
-                case EnumOperandTypes.FunctionBlockRelay:
+                case EnumOperandTypes.BlockRelay:
                     tagListCount = list.FunctionBlock.Length;
                     for (int tagIndex = 0; tagIndex < tagListCount; tagIndex++)
                     {
@@ -1076,8 +1076,8 @@ namespace WindLDR.ConfigurationManagement
 
             // Offline, or with no connected PLC, the project's tag range file is used.
             string tagRangeFileName = GlobalFunctions.PLCTagRangeFileName;
-            if ((GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.None)
-                && (EnumEditorMode.Online == GlobalFunctions.EditorMode))
+            if ((GlobalFunctions.CurrentConnectedPLC != EnumPLCTypes.Undefined)
+                && (EnumEditorMode.Monitor == GlobalFunctions.EditorMode))
             {
                 tagRangeFileName = GlobalFunctions.GetTagRangeFileNameForPLC(GlobalFunctions.CurrentConnectedPLC);
             }
@@ -1705,7 +1705,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Unknown.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Unknown;
+                        plcRange.OperandType = EnumOperandTypes.Undefined;
                         list.Add(plcRange);
                     }
 
@@ -1878,7 +1878,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.Unknown.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Unknown;
+                        plcRange.OperandType = EnumOperandTypes.Undefined;
                         list.Add(plcRange);
                     }
 
@@ -1888,7 +1888,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.FunctionBlock.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.FunctionBlockRelay;
+                        plcRange.OperandType = EnumOperandTypes.BlockRelay;
                         list.Add(plcRange);
                     }
 
@@ -1904,7 +1904,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.UmacroArgument.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.Argument;
+                        plcRange.OperandType = EnumOperandTypes.UmacroArgument;
                         list.Add(plcRange);
                     }
 
@@ -1912,7 +1912,7 @@ namespace WindLDR.ConfigurationManagement
                     {
                         DataRow rowPLcInstruction = dsTagRangeList.UmacroLocalDevice.Rows[iterator];
                         PLCRange plcRange = GetPLCRangeForSingleOperand(rowPLcInstruction);
-                        plcRange.OperandType = EnumOperandTypes.LocalDevice;
+                        plcRange.OperandType = EnumOperandTypes.UmacroLocalDevice;
                         list.Add(plcRange);
                     }
 
@@ -2851,7 +2851,7 @@ namespace WindLDR.ConfigurationManagement
 
                         if (!allocationRow.IsTimerCurrentNull() && allocationRow.TimerCurrent.Equals("Yes"))
                         {
-                            return EnumOperandTypes.TimerCurrentValue;
+                            return EnumOperandTypes.TimerCurrent;
                         }
                         if (!allocationRow.IsTimerPresetNull() && allocationRow.TimerPreset.Equals("Yes"))
                         {
@@ -2957,7 +2957,7 @@ namespace WindLDR.ConfigurationManagement
                 {
                     // In an FBD program the loop stops at the FunctionBlock table. That table and
                     // every table after it in dataset order add no device properties.
-                    if (dsTagRange.Tables[tableCount].TableName == "FunctionBlock" && GlobalFunctions.ProgramType == FT1AProgramType.FBD)
+                    if (dsTagRange.Tables[tableCount].TableName == "FunctionBlock" && GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
                     {
                         break;
                     }
@@ -2965,7 +2965,7 @@ namespace WindLDR.ConfigurationManagement
                     // option, AnalogInput always gives exactly two entries, built from rows 0 and
                     // 1 with fixed limits. The table must hold at least two rows, whatever they
                     // contain.
-                    if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType) && dsTagRange.Tables[tableCount].TableName == "AnalogInput" && GlobalFunctions.ProgramType == FT1AProgramType.Ladder
+                    if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType) && dsTagRange.Tables[tableCount].TableName == "AnalogInput" && GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram
                         && !GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected)
                     {
                         #region AnalogInputForFT1A
