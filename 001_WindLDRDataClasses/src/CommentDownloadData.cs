@@ -1746,7 +1746,7 @@ namespace WindLDR.DataClasses
                     if (symbol.GetSymbolType() == EnumOperandFieldType.NORMAL)
                     {
                         EnumOperandTypes opType = GlobalFunctions.GetOperandTypeFromAllocationNumber(symbol.GetAllocationNumber());
-                        if ((opType == EnumOperandTypes.D)||(opType == EnumOperandTypes.R))
+                        if ((opType == EnumOperandTypes.DataRegister)||(opType == EnumOperandTypes.ShiftRegister))
                         {
                             this.isUploaded[(int)CommentSettings.WriteVariableAsRegisterTable] = true;
                             break;
@@ -1987,7 +1987,7 @@ namespace WindLDR.DataClasses
                         {
                             switch (GlobalFunctions.GetOperandType(operand2))
                             {
-                                case EnumOperandTypes.T:
+                                case EnumOperandTypes.Timer:
                                     {
                                         string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("0000");
                                         symbolTable.ChangeTagName(tagName, operand2);
@@ -2019,7 +2019,7 @@ namespace WindLDR.DataClasses
                                         }
                                         break;
                                     }
-                                case EnumOperandTypes.C:
+                                case EnumOperandTypes.Counter:
                                     {
                                         string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("000");
                                         symbolTable.ChangeTagName(tagName, operand2);
@@ -2082,7 +2082,7 @@ namespace WindLDR.DataClasses
                         string comment = GlobalObjects.FileEncoding.GetString(tmpByte);
 
                         EnumOperandTypes opType = isBorlandCommentData ? GlobalFunctions.GetOperandType(operand2) : EnumOperandTypes.I;
-                        if (isBorlandCommentData && opType == EnumOperandTypes.T)
+                        if (isBorlandCommentData && opType == EnumOperandTypes.Timer)
                         {
                             string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("0000");
                             symbolTable.SetComment(symbolTable.GetTagName(operand2), comment);
@@ -2091,7 +2091,7 @@ namespace WindLDR.DataClasses
                             subAllocationNumber = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TP) + number;
                             symbolTable.SetComment(symbolTable.GetTagName(subAllocationNumber), comment);
                         }
-                        else if (isBorlandCommentData && opType == EnumOperandTypes.C)
+                        else if (isBorlandCommentData && opType == EnumOperandTypes.Counter)
                         {
                             string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("000");
                             symbolTable.SetComment(symbolTable.GetTagName(operand2), comment);
@@ -2914,7 +2914,7 @@ namespace WindLDR.DataClasses
 
                 byte[] deviceAddess = new byte[BinaryCodeGeneratorBase.MAX_DEVICEADD_SIZE];
                 int outputChannel = 4;
-                EnumDataTypes dataType = EnumDataTypes.BOOL;
+                EnumDataTypes dataType = EnumDataTypes.Bit;
 
                 if (allocNo.Contains("TP") || allocNo.Contains("CP"))
                 {
@@ -2924,7 +2924,7 @@ namespace WindLDR.DataClasses
                 {
                     outputChannel = 4;
                 }
-                else if ((GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.C) || (GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.T))
+                else if ((GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Counter) || (GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Timer))
                 {
                     outputChannel = 6;
                     dataType = EnumDataTypes.ALL;

@@ -57,7 +57,7 @@ namespace WindLDR.DataClasses.PLCs
             int N = 0;
 
             N = helper.GetOperandMacCode(ref tempCodes,
-                                   EnumDataTypes.INVALID,
+                                   EnumDataTypes.NoDataType,
                                    255, //unsigned binary.
                                    GlobalFunctions.GetOperandType(strOperand),
                                    strOperand);
@@ -914,7 +914,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumOperandSettingDataType.NumberHexaDecimal: dataType = 5; break;//Hex
                     case EnumOperandSettingDataType.ASCII2Digit: dataType = 6; break;//ASCII
                     case EnumOperandSettingDataType.ASCII4Digit: dataType = 7; break;//ASCII2
-                    case EnumOperandSettingDataType.String :dataType = 8; break;//String
+                    case EnumOperandSettingDataType.STRING :dataType = 8; break;//String
                 }
                 mnemonicList.GetMnemonic(mnemonicIndex).MachineCodeBytes = (short)0;
 
@@ -1173,7 +1173,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 // Only the first operand is allocated as unsigned binary. The second and third
                 // take the invalid data type.
-                dataType = (index == 0) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.INVALID;
+                dataType = (index == 0) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.NoDataType;
                 // set as direct access if second and third operand is -
                 if (helper.ProcessAllocationNumber(mnemonicList, jump_size, index, 4, (int)dataType) == 0)
                 {
@@ -2543,7 +2543,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic.SetMachineCode(0, temp[0]);
             mnemonic.SetMachineCode(1, temp[1]);
             // Double-word and long types keep four bytes, and all other types keep two.
-            if (dataType == EnumDataTypes.DOUBLE_WORD || dataType == EnumDataTypes.LONG)
+            if (dataType == EnumDataTypes.DOUBLE_WORD || dataType == EnumDataTypes.Long)
             {
                 mnemonic.SetMachineCode(2, temp[2]);
                 mnemonic.SetMachineCode(3, temp[3]);
@@ -2711,7 +2711,7 @@ namespace WindLDR.DataClasses.PLCs
             int width = GetWidthFromCoodinate(coordinates_mnemonic);
             startIndex = startIndex + 1;
 
-            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, 4, (int)EnumDataTypes.INVALID);
+            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, 4, (int)EnumDataTypes.NoDataType);
             startIndex = startIndex + 1;
 
             //fill
@@ -2794,11 +2794,11 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "DEC(L)")
             {
-                enumDataType = EnumDataTypes.LONG;
+                enumDataType = EnumDataTypes.Long;
             }
             else if (dataType == "DEC(F)")
             {
-                enumDataType = EnumDataTypes.FLOAT;
+                enumDataType = EnumDataTypes.Float;
             }
             else if (dataType == "HEX(W)")
             {
@@ -3531,7 +3531,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumDataTypes dataType = 0;
             for (int j = 1; j <= 3; j++)
             {
-                dataType = (j == 1) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.INVALID;
+                dataType = (j == 1) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.NoDataType;
                 // set as direct access if second and third operand is -
                 if (helper.ProcessAllocationNumber(mnemonicList, jumpSize, j, 4, (int)dataType) == 0)
                 {

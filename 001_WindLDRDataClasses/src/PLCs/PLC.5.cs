@@ -69,7 +69,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // A data type the model does not allow for this instruction is reported. NOT_DEFINED
             // skips the check.
-            if (dataType != EnumDataTypes.NOT_DEFINED && !configurationManager.ValidateDataType(GlobalFunctions.CurrentPLC, nCoilType, dataType))
+            if (dataType != EnumDataTypes.NoDataType && !configurationManager.ValidateDataType(GlobalFunctions.CurrentPLC, nCoilType, dataType))
             {
                 string strMessage = resourceManager.GetMLString("CONVERSION_ERROR_021");
                 AddErrorToErrorMessageHandler(strMessage, programID, programName, startAddress, rungElement);
@@ -184,13 +184,13 @@ namespace WindLDR.DataClasses.PLCs
                         string operand = operandStruct.AllocationNumber;
                         string errorMessage;
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PULSInstructionType &&
-                            EnumPULSDialogBoxStyleTypes.FT1A_STYLE
+                            EnumPULSDialogBoxStyleTypes.FT1AStyle
                         == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPULSInstruction()
                         || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_RAMPInstructionType &&
-                          EnumRAMPDialogBoxStyleTypes.FT1A_STYLE
+                          EnumRAMPDialogBoxStyleTypes.FT1AStyle
                         == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForRAMPInstruction()
                         || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PWMInstructionType &&
-                          EnumPWMDialogBoxStyleTypes.FT1A_STYLE
+                          EnumPWMDialogBoxStyleTypes.FT1AStyle
                        == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPWMInstruction())
                         {
                             if (operandCounter == 0)
@@ -236,7 +236,7 @@ namespace WindLDR.DataClasses.PLCs
                             }
                         }
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType &&
-                           EnumZRNDialogBoxStyleTypes.FT1A_STYLE
+                           EnumZRNDialogBoxStyleTypes.FT1AStyle
                              == PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForZRNInstruction())
                         {
                             if (operandCounter == 0)
@@ -339,15 +339,15 @@ namespace WindLDR.DataClasses.PLCs
                         }
 
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PULSInstructionType &&
-                              EnumPULSDialogBoxStyleTypes.FC6A_STYLE
+                              EnumPULSDialogBoxStyleTypes.FC6AStyle
                               ==
                               PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPULSInstruction()
                               || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_RAMPInstructionType &&
-                              EnumRAMPDialogBoxStyleTypes.FC6A_STYLE
+                              EnumRAMPDialogBoxStyleTypes.FC6AStyle
                               ==
                               PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForRAMPInstruction()
                               || nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PWMInstructionType &&
-                              EnumPWMDialogBoxStyleTypes.FC6A_STYLE
+                              EnumPWMDialogBoxStyleTypes.FC6AStyle
                               ==
                               PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForPWMInstruction()
                             )
@@ -383,7 +383,7 @@ namespace WindLDR.DataClasses.PLCs
                             }
                         }
                         if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType &&
-                            EnumZRNDialogBoxStyleTypes.FC6A_STYLE
+                            EnumZRNDialogBoxStyleTypes.FC6AStyle
                             ==
                             PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForZRNInstruction())
                         {
@@ -887,7 +887,7 @@ namespace WindLDR.DataClasses.PLCs
                                     case (int)MnemonicList.eMnemonic.MNEMONIC_IOREF:
                                         if (tagValidator.ValidateOperandOfIOREF(
                                             GlobalFunctions.GetCursorIDFromCoilType(nCoilType).ToString(),
-                                            EnumDataTypes.NOT_DEFINED, operand
+                                            EnumDataTypes.NoDataType, operand
                                             ) != 0)
                                         {
                                             errorMessage = resourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER");
@@ -914,7 +914,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 string bitsOperand = rungElement.GetOperand(4).AllocationNumber;
                                                 EnumOperandTypes bitsType = GlobalFunctions.GetOperandType(nOperand);
                                                 EnumOperandTypes nOperandType = GlobalFunctions.GetOperandType(bitsOperand);
-                                                if (EnumOperandTypes.CONSTANT == nOperandType && EnumOperandTypes.CONSTANT == bitsType)
+                                                if (EnumOperandTypes.Constant == nOperandType && EnumOperandTypes.Constant == bitsType)
                                                 {
                                                     int bits = Convert.ToInt32(rungElement.GetOperand(3).AllocationNumber);
                                                     int nVal = Convert.ToInt32(rungElement.GetOperand(4).AllocationNumber);
@@ -1112,7 +1112,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // The constant 10000 is accepted as is for CWWT tag
                                                     // operands 2 and 3 and is neither range-checked nor
                                                     // added to the tag list.
-                                                    if (operandType == EnumOperandTypes.CONSTANT && value == 10000)
+                                                    if (operandType == EnumOperandTypes.Constant && value == 10000)
                                                     {
                                                         continue;
                                                     }
@@ -1244,7 +1244,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // registers, and all of them must exist from the given
                                             // D address.
                                             uint tagFieldWidth = (uint)(byteCntInWord + setCnt * 6);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 // Every range failure in this chain uses
                                                 // INVALID_OUTPUT_RANGE_FOR_TAG, which the switch
@@ -1262,7 +1262,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = (uint)(Convert.ToInt32(rungElement.GetCommunicationData(4)) == 0
                                                 ? 1
                                                 : 2);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1291,7 +1291,7 @@ namespace WindLDR.DataClasses.PLCs
                                             {
                                                 tagFieldWidth = (uint)(2 + (6 * stepCount));
                                             }
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1304,7 +1304,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // set. Communication data 3 gives the set count, so 5
                                             // sets need 32 registers.
                                             uint tagFieldWidth = (uint)(2 + 6 * setCnt);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1316,7 +1316,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // operand 1 and a 16-bit internal relay block at tag
                                             // operand 3.
                                             uint tagFieldWidth = (uint)(40);
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1325,7 +1325,7 @@ namespace WindLDR.DataClasses.PLCs
                                                  && tagOperandIndex == 3 && operand.StartsWith("M"))
                                         {
                                             uint tagFieldWidth = 16;
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1345,7 +1345,7 @@ namespace WindLDR.DataClasses.PLCs
                                             {
                                                 case EnumDataTypes.UNSIGNED_BINARY32:
                                                 case EnumDataTypes.SIGNED_BINARY32:
-                                                case EnumDataTypes.FLOATING_POINT:
+                                                case EnumDataTypes.Float:
                                                     tagFieldWidth = (uint)(2 * parameterNumber);
                                                     break;
                                                 default:
@@ -1355,7 +1355,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     }
                                                     break;
                                             }
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1370,7 +1370,7 @@ namespace WindLDR.DataClasses.PLCs
                                             int noOfAttachments = Convert.ToInt32(
                                                 rungElement.GetOperand(0).AllocationNumber.Substring(
                                                 rungElement.GetOperand(0).AllocationNumber.Length - 1)) + byteCnt;
-                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, (uint)noOfAttachments))
+                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, (uint)noOfAttachments))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1383,7 +1383,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // digit ending operand 0.
                                             int byteCnt = tagOperandIndex == 1 ? 4 : tagOperandIndex == 2 ? Convert.ToInt32(rungElement.GetOperand(0).AllocationNumber.Substring(rungElement.GetOperand(0).AllocationNumber.Length - 1)) : 0;
                                             tagFieldWidth = (uint)byteCnt;
-                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1396,7 +1396,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint byteCnt = (uint)(tagOperandIndex == 3 ? (Convert.ToInt32(rungElement.GetOperand(1).AllocationNumber) * Convert.ToInt32(rungElement.GetOperand(1).AllocationNumber)) + 2 : 0);
 
                                             tagFieldWidth = (uint)byteCnt;
-                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, tagFieldWidth))
+                                            if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1408,7 +1408,7 @@ namespace WindLDR.DataClasses.PLCs
                                             const int ZRN_STEP_AS_DATAREGISTER_SIZE = 4;
                                             if (((rungElement.GetCommunicationData(0) == "0" && tagOperandIndex == 4) ||
                                                 (rungElement.GetCommunicationData(0) == "1" && tagOperandIndex == 5))
-                                                && !tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, ZRN_STEP_AS_DATAREGISTER_SIZE))
+                                                && !tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_STEP_AS_DATAREGISTER_SIZE))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1419,7 +1419,7 @@ namespace WindLDR.DataClasses.PLCs
                                                  && rungElement.GetCommunicationData(10) == "1") || !zrnInstruction.Contains(EnumSupportedModesForZRN.DATAREGISTER)))
                                         {
                                             const int ZRN_WRD_SIZE = 2;
-                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NOT_DEFINED, ZRN_WRD_SIZE))
+                                            if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_WRD_SIZE))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
@@ -1479,7 +1479,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // Timer and counter addresses are narrowed to their
                                                     // specific timer or counter type, so they can be
                                                     // compared with the argument's declared device type.
-                                                    if (operandType == EnumOperandTypes.T || operandType == EnumOperandTypes.C)
+                                                    if (operandType == EnumOperandTypes.Timer || operandType == EnumOperandTypes.Counter)
                                                     {
                                                         operandType = GlobalFunctions.GetTimerCounterType(rungElement.GetOperand(tagOperandIndex).AllocationNumber);
                                                     }
@@ -1523,9 +1523,9 @@ namespace WindLDR.DataClasses.PLCs
                                                         // whatever data type the rung element carries.
                                                         if (operandType == EnumOperandTypes.INDUSTRIAL)
                                                         {
-                                                            lDataType = EnumDataTypes.BIT;
+                                                            lDataType = EnumDataTypes.Bit;
                                                         }
-                                                        else if (operandType == EnumOperandTypes.CONSTANT)
+                                                        else if (operandType == EnumOperandTypes.Constant)
                                                         {
                                                             switch (argumentDeviceType)
                                                             {
@@ -1542,7 +1542,7 @@ namespace WindLDR.DataClasses.PLCs
                                                                     lDataType = EnumDataTypes.SIGNED_BINARY32;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._fp32:
-                                                                    lDataType = EnumDataTypes.FLOATING_POINT;
+                                                                    lDataType = EnumDataTypes.Float;
                                                                     break;
                                                                 default:
                                                                     errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;

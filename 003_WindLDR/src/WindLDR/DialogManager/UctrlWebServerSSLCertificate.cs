@@ -159,7 +159,7 @@ namespace WindLDR.DialogManager
                             bool result = false;
                             switch (type)
                             {
-                                case EnumSendNotificateType.ASK_PROCESS_ID:
+                                case EnumSendNotificateType.ServerHealthCheck:
                                     // The answer is true only when the message text equals this
                                     // process's id as a decimal string.
                                     if (System.Diagnostics.Process.GetCurrentProcess().Id.ToString() == message)
@@ -167,7 +167,7 @@ namespace WindLDR.DialogManager
                                         result = true;
                                     }
                                     break;
-                                case EnumSendNotificateType.REQUEST_ACTIVE_WINDOW:
+                                case EnumSendNotificateType.CloseClientWindow:
                                     // Invoke is synchronous, so true is returned only after the
                                     // parent form has been activated on the UI thread.
                                     this.Invoke(new MethodInvoker(() =>
@@ -259,7 +259,7 @@ namespace WindLDR.DialogManager
                             {
                                 // The log entry is added on the UI thread, after this callback has
                                 // already returned.
-                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, Globals.Enums.ErrorType.BATCH_SETTING_WIZARD_ERROR)); // 紀錄例外訊息
+                                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(message, stackTrace, Globals.Enums.ErrorType.Error)); // 紀錄例外訊息
                             }));
                         })
                     }
@@ -269,7 +269,7 @@ namespace WindLDR.DialogManager
             {
                 // Any exception from setting up or starting the wizard is logged here and not
                 // shown to the user.
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e111.Message, e111.StackTrace, Globals.Enums.ErrorType.BATCH_SETTING_WIZARD_ERROR)); // 紀錄例外訊息
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(e111.Message, e111.StackTrace, Globals.Enums.ErrorType.Error)); // 紀錄例外訊息
             }
         }
 

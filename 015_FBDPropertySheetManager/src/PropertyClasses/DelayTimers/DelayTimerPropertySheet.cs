@@ -441,7 +441,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                 EnumOperandTypes operandType = GlobalFunctions.GetOperandType(inputValue);
                 // The input is rejected if it fails validation or its operand type is X. The
                 // caller then sees false and the value is not stored.
-                if (!UpdatedAndValidatedInputOutput(e) || operandType == EnumOperandTypes.X) 
+                if (!UpdatedAndValidatedInputOutput(e) || operandType == EnumOperandTypes.InputRelay) 
                 {
                     HelperFunctions.ShowError(1, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;
@@ -596,16 +596,16 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                         string downCount = string.Empty;
                         switch ((TimeUnitEnum)timeEnum)
                         {
-                            case TimeUnitEnum.Second:
+                            case TimeUnitEnum._1sec:
                                 downCount = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                 break;
-                            case TimeUnitEnum.Hundred:
+                            case TimeUnitEnum._100ms:
                                 downCount = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
-                            case TimeUnitEnum.Ten:
+                            case TimeUnitEnum._10ms:
                                 downCount = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
-                            case TimeUnitEnum.One:
+                            case TimeUnitEnum._1ms:
                                 downCount = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                 break;
                             // Any enum value without its own case produces the seconds text. That

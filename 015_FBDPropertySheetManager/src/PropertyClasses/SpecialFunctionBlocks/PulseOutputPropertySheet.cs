@@ -409,7 +409,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 if (rowIndex == 0)
                 {
                     EnumOperandTypes operandType = allocationNumber.GetOperandType();
-                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.CONSTANT)
+                    if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.Constant)
                     {
                         this.mapPropertyValue[e.Property.Name] = allocationNumber;
                         result = true;
@@ -464,7 +464,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 switch (operandType)
                 {
-                    case EnumOperandTypes.INPUT:
+                    case EnumOperandTypes.InputRelay:
                     case EnumOperandTypes.M_RELAY:
                     case EnumOperandTypes.CURRENTCYCLESTATE:
                         return true;
