@@ -1,5 +1,5 @@
-using WindLDR.Globals.Enums;
 using WindLDR.Globals.PLCCommunication;
+using WindLDR.Globals.Enums;
 
 namespace WindLDR.CommonInterfaces
 {
