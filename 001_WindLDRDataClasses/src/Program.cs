@@ -19,7 +19,6 @@ namespace WindLDR.DataClasses
     using DataClasses.Instructions;
     using MessageHandler;
     using CommonExceptions;
-    using UtilityFunctions;
 
     public abstract class Program : global::CommonClasses.DataClasses.ProgramEditor, IProgram, global::CommonInterfaces.IProgramEditor
     {

@@ -8,7 +8,6 @@ using WindLDR.WCFForBatchSettingWizard;
 using WindLDR.Globals.WindLDROptions;
 
 
-using WindCertificateBase;
 using System.ServiceModel;
 
 

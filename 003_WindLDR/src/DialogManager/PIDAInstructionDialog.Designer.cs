@@ -9,10 +9,6 @@ using WLRNV4CommonDialog.Controls;
 using System.Collections.Generic;
 using Common;
 using Common.FBDCommunication;
-using WLRNV4CommonDialog.AlarmInputDialog;
-using WLRNV4CommonDialog.AddressInputDialog;
-using WLRNV4CommonDialog.ApplyDeviceSetting;
-using WLRNV4CommonDialog.DeviceDataAllocation;
 using TagManager.DeviceBaseTagClass;
 
 namespace DialogManager

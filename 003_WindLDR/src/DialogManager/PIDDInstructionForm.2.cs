@@ -14,7 +14,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.MemoryManagement;
 using WindLDR.Globals.Structures;
 using Settings = WindLDR.Globals.Functions.Settings;
-using WLRNV4CommonDialog.SideEffectAnalyzer;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 using WindLDR.Globals.Controls.TagControlLib;
 

@@ -11,7 +11,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WLRNV4CommonDialog.MQTT.Dialog;
 using WLRNV4CommonDialog.MQTT.Interface;
-using WLRNV4CommonDialog.MQTT.OPCUA;
 using WLRNV4CommonDialog.Functions;
 using CommonClasses.DataClasses.FileHandler;
 

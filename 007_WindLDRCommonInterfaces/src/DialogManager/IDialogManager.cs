@@ -1,4 +1,3 @@
-using ScriptSeparator;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -13,7 +13,6 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 using WindLDR.LadderCompiler;
-using CommonResources.Images;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {

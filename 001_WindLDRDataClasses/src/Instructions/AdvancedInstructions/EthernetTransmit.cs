@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using CommonResources.Images;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;

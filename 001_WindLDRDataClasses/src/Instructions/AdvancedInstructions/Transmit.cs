@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using CommonResources.Images;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;

@@ -8,7 +8,6 @@ using global::CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.ResourceManagement;
-using TCfgIO;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings 

@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using XMLStandardNew;
 using System.Text;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings

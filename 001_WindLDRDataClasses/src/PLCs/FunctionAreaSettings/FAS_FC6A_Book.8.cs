@@ -6,8 +6,6 @@ using CommonClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WLRNV4.CommonDialog.HMIErrorLogDialog.DataClasses;
-using WLRNV4.CommonDialog.HMIErrorLogDialog.Classes;
 using WLRNV4CommonDialog.BACNet.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WLRNV4CommonDialog.MQTT.DataClasses;

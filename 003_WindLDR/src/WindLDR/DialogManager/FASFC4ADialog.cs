@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using WLRNV4CommonDialog;
 using WLRNV4CommonDialog.Controls;
-using WLRNV4CommonDialog.Controls.DataGridLib;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 using WindLDR.Serializer;
 using WindLDR.TagManager;

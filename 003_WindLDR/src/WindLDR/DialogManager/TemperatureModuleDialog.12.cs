@@ -21,11 +21,8 @@ using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Common.FormattingClasses;
 
 using WLRNV4CommonDialog;
-using WLRNV4CommonDialog.Enums;
 using WLRNV4CommonDialog.Functions;
-using WLRNV4CommonDialog.Controls.ComboBoxLib;
 using WLRNV4CommonDialog.Controls.TagControlLib;
-using WLRNV4CommonDialog.Functions.HelperResourceClasses;
 
 using FBDScreen;
 using FBDDataClasses;

@@ -2,7 +2,6 @@ using System.Resources;
 using System.Windows.Forms;
 using WindLDR.ConfigurationManagement;
 using WLRNV4CommonDialog;
-using WLRNV4CommonDialog.Properties;
 
 namespace WindLDR.DialogManager
 {

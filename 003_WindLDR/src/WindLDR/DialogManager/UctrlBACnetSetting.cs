@@ -10,7 +10,6 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
 using WLRNV4CommonDialog.BACNet.DataClasses;
-using WLRNV4CommonDialog.BACNet.DirectDataClasses;
 using WLRNV4CommonDialog.BACNet.Interface;
 using WLRNV4CommonDialog.BACNet.Dialog;
 using WLRNV4CommonDialog.BACNet.CommDelegate;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using WLRNV4CommonDialog.Base;
-using WLRNV4CommonDialog.Enumerators;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ProjectDataClasses;
 
