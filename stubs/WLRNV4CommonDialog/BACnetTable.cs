@@ -9,7 +9,7 @@ namespace WLRNV4CommonDialog.BACNet.Interface
     /// <summary>
     /// The BACnet/IP settings of a project.
     /// </summary>
-    public interface IBACnetIPDataTable
+    public partial interface IBACnetIPDataTable
     {
         /// <summary>
         /// Download data made by GenerateBinaryCodes.
@@ -113,7 +113,7 @@ namespace WLRNV4CommonDialog.BACNet.DataClasses
     /// The BACnet/IP settings of a project: base settings, device and network port objects, and the
     /// lists of analog, binary and multi-state objects.
     /// </summary>
-    public class BACnetIPDataTable : IBACnetIPDataTable
+    public partial class BACnetIPDataTable : IBACnetIPDataTable
     {
         private const int HeaderSize = 24;
 

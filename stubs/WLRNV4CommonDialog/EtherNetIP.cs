@@ -9,7 +9,7 @@ namespace WLRNV4CommonDialog.EIP.Interface
     /// <summary>
     /// The EtherNet/IP settings of a project.
     /// </summary>
-    public interface IEtherNetIPDataTable
+    public partial interface IEtherNetIPDataTable
     {
         List<byte> EtherNetIPDataTableBinaryData { get; }
 
@@ -218,7 +218,7 @@ namespace WLRNV4CommonDialog.EIP.DataClasses
     /// <summary>
     /// The EtherNet/IP settings of a project.
     /// </summary>
-    public class EtherNetIPDataTable : IEtherNetIPDataTable
+    public partial class EtherNetIPDataTable : IEtherNetIPDataTable
     {
         private const int HeaderSize = 8;
 

@@ -11,7 +11,7 @@ namespace WLRNV4CommonDialog.MQTT.Interface
     /// <summary>
     /// The MQTT settings of a project.
     /// </summary>
-    public interface IMQTTTable
+    public partial interface IMQTTTable
     {
         List<byte> MQTTTableBinaryData { get; }
 
@@ -502,7 +502,7 @@ namespace WLRNV4CommonDialog.MQTT.DataClasses
     /// <summary>
     /// The MQTT settings of a project.
     /// </summary>
-    public class MQTTTable : IMQTTTable
+    public partial class MQTTTable : IMQTTTable
     {
         private const int HeaderSize = 16;
 
