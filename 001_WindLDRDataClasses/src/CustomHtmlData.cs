@@ -14,6 +14,7 @@ namespace WindLDR.DataClasses {
   using System.Runtime;
   using System.Text;
   using System.Text.RegularExpressions;
+  using SystemHtml;
 
   /// <summary>
   /// Size class for maintaining custom html(usually referred as web page) compiled .bin file size
