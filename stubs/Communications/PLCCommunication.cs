@@ -76,11 +76,11 @@ namespace Communications
     public class PLCCommunication
     {
         private ConnectionType connectionType;
-        private int deviceNo;
+        private long deviceNo;
         private PLCType plcType;
         private string ipAddress = string.Empty;
         private ushort port;
-        private int timeout;
+        private long timeout;
         private string portName = string.Empty;
         private int baudRate;
         private DataBits dataBits;
@@ -90,7 +90,7 @@ namespace Communications
         /// <summary>
         /// Chooses the transport, the device number and the controller family.
         /// </summary>
-        public ResultCode InitializeConnection(ConnectionType type, int deviceNumber, PLCType plc)
+        public ResultCode InitializeConnection(ConnectionType type, long deviceNumber, PLCType plc)
         {
             this.connectionType = type;
             this.deviceNo = deviceNumber;
@@ -101,7 +101,7 @@ namespace Communications
         /// <summary>
         /// TCP settings: address, port, timeout (ms), packet size and delay between packets.
         /// </summary>
-        public ResultCode SetEthernetSetting(string ip, ushort tcpPort, int timeOut, int packetSize, int packetDelay)
+        public ResultCode SetEthernetSetting(string ip, ushort tcpPort, long timeOut, long packetSize, long packetDelay)
         {
             if (string.IsNullOrEmpty(ip) || tcpPort == 0)
             {
@@ -117,7 +117,7 @@ namespace Communications
         /// <summary>
         /// USB CDC settings: the name the port reports, timeout, packet size and delay.
         /// </summary>
-        public ResultCode SetUSBSetting(string deviceName, int timeOut, int packetSize, int packetDelay)
+        public ResultCode SetUSBSetting(string deviceName, long timeOut, long packetSize, long packetDelay)
         {
             this.portName = deviceName;
             this.timeout = timeOut;
@@ -127,7 +127,7 @@ namespace Communications
         /// <summary>
         /// Serial settings.
         /// </summary>
-        public ResultCode SetSerialSetting(string comPort, BaudRate rate, DataBits bits, Parity parityBit, StopBits stop, int timeOut, int packetSize, int packetDelay, bool useFlowControl)
+        public ResultCode SetSerialSetting(string comPort, BaudRate rate, DataBits bits, Parity parityBit, StopBits stop, long timeOut, long packetSize, long packetDelay, bool useFlowControl)
         {
             if (string.IsNullOrEmpty(comPort))
             {
@@ -146,7 +146,7 @@ namespace Communications
         /// <summary>
         /// Sends the web pages of a folder (less the excluded files) to the controller.
         /// </summary>
-        public ResultCode DownloadCustomHTML(string folder, int timeOut, ProgressCallback progress, int targetDrive, bool testMode, string[] excludeFilesRelPath)
+        public ResultCode DownloadCustomHTML(string folder, long timeOut, ProgressCallback progress, int targetDrive, bool testMode, string[] excludeFilesRelPath)
         {
             if (!Directory.Exists(folder))
             {
@@ -181,7 +181,7 @@ namespace Communications
                     using (TcpClient client = new TcpClient())
                     {
                         IAsyncResult result = client.BeginConnect(this.ipAddress, this.port, null, null);
-                        bool connected = result.AsyncWaitHandle.WaitOne(Math.Max(this.timeout, 1000)) && client.Connected;
+                        bool connected = result.AsyncWaitHandle.WaitOne((int)Math.Min(int.MaxValue, Math.Max(this.timeout, 1000))) && client.Connected;
                         return connected;
                     }
                 }
