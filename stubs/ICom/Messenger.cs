@@ -123,8 +123,8 @@ namespace ICom
             using (TcpClient client = new TcpClient())
             {
                 client.Connect(IPAddress.Loopback, port);
-                client.ReceiveTimeout = timeout;
-                client.SendTimeout = timeout;
+                client.ReceiveTimeout = timeout == Timeout.Infinite ? 0 : timeout;
+                client.SendTimeout = timeout == Timeout.Infinite ? 0 : timeout;
                 using (NetworkStream stream = client.GetStream())
                 using (BinaryWriter writer = new BinaryWriter(stream, Encoding.UTF8))
                 using (BinaryReader reader = new BinaryReader(stream, Encoding.UTF8))
