@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
@@ -93,6 +94,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoObjectsOnOneFileKeepEachOthersEntries()
+        {
+            // GlobalFunctions.WindLDRIni and INICollection each hold an object on WINDLDR.ini.
+            string iniPath = Path.Combine(folder, "WINDLDR.ini");
+            INIFile first = new INIFile(iniPath);
+            INIFile second = new INIFile(iniPath);
+            first.WriteValue("ErrorLog", "LogFileName", "log1.txt");
+            Assert.Equal("log1.txt", second.ReadValue("ErrorLog", "LogFileName", string.Empty));
+
+            first.WriteValue("ErrorLog", "MaxLogFileSize", "2048KB");
+            second.WriteValue("WindLDROptions", "ThemeColor", "Blue");
+
+            INIFile reread = new INIFile(iniPath);
+            reread.ReadSections();
+            Assert.Equal("2048KB", reread.ReadValue("ErrorLog", "MaxLogFileSize", string.Empty));
+            Assert.Equal("Blue", reread.ReadValue("WindLDROptions", "ThemeColor", string.Empty));
+        }
+
+        [Fact]
         public void ReadingWithCheckRejectsALineThatIsNoKey()
         {
             string iniPath = Path.Combine(folder, "autoexec.ini");
@@ -112,6 +132,26 @@ namespace Tests
             Assert.Equal("Address", resources.GetMLString("ADDRESS_0"));
             Assert.Equal("Fallback text", resources.GetMLString("NO_SUCH_KEY_IN_RESOURCES", "Fallback text"));
             Assert.Equal("NO_SUCH_KEY_IN_RESOURCES", resources.GetMLString("NO_SUCH_KEY_IN_RESOURCES"));
+        }
+
+        [Fact]
+        public void AFormsTaggedTextsAreTranslatedAndUnknownKeysKeepTheDesignerText()
+        {
+            using (Form form = new Form { Tag = "TXT=ADDRESS_0;", Text = "title" })
+            {
+                Panel panel = new Panel();
+                Label known = new Label { Tag = "TXT=ALL_0;DATA=5;", Text = "designer" };
+                Label unknown = new Label { Tag = "TXT=NO_SUCH_KEY_IN_RESOURCES;", Text = "Keep me" };
+                panel.Controls.Add(known);
+                panel.Controls.Add(unknown);
+                form.Controls.Add(panel);
+
+                MultiLanguage.Default.UpdateStrings(form);
+
+                Assert.Equal("Address", form.Text);
+                Assert.Equal("All", known.Text);
+                Assert.Equal("Keep me", unknown.Text);
+            }
         }
     }
 }
