@@ -265,6 +265,7 @@ namespace DevComponents.DotNetBar
     public class TabControl : Control, ISupportInitialize
     {
         private readonly TabStrip strip = new TabStrip();
+        private bool tabsVisible = true;
 
         public TabControl()
         {
@@ -272,7 +273,6 @@ namespace DevComponents.DotNetBar
             strip.SelectedTabChanging += (s, e) => SelectedTabChanging?.Invoke(this, e);
             strip.SelectedTabChanged += (s, e) => SelectedTabChanged?.Invoke(this, e);
             Controls.Add(strip);
-            Padding = new Padding(0, strip.Height, 0, 0);
         }
 
         public event TabStrip.SelectedTabChangingEventHandler SelectedTabChanging;
@@ -295,17 +295,35 @@ namespace DevComponents.DotNetBar
 
         public bool TabsVisible
         {
-            get => strip.Visible;
-            set { strip.Visible = value; Padding = new Padding(0, value ? strip.Height : 0, 0, 0); }
+            get => tabsVisible;
+            set { tabsVisible = strip.Visible = value; PerformLayout(); }
         }
 
         public void BeginInit() { }
         public void EndInit() { strip.TabsChanged(); }
 
+        /// <summary>The area below the strip, where the pages are docked.</summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                int h = tabsVisible ? strip.Height : 0;
+                return new Rectangle(0, h, ClientSize.Width, Math.Max(0, ClientSize.Height - h));
+            }
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
-            strip.Bounds = new Rectangle(0, 0, Width, strip.Height);
+            strip.Bounds = new Rectangle(0, 0, ClientSize.Width, strip.Height);
+            strip.BringToFront();
             base.OnLayout(levent);
+            // The pages fill the area below the strip (placed here, as docking ignores the strip).
+            foreach (Control c in Controls)
+            {
+                if (c == strip || (c.Dock != DockStyle.Fill && !(c is TabControlPanel))) continue;
+                c.Dock = DockStyle.None;
+                c.Bounds = DisplayRectangle;
+            }
         }
 
         protected override void OnControlAdded(ControlEventArgs e)
