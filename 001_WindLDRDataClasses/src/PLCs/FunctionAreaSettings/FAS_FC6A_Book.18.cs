@@ -1,11 +1,6 @@
-using CommonExceptions.Exceptions;
-using CommonExceptions.Resources;
 using CommonInterfaces;
-using CommonInterfaces.FBDInterfaces;
-using CommonInterfaces.HMIInterfaces;
-using CommonInterfaces.RungManagement;
-using CommonInterfaces.Tables;
-using MessageHandler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.MessageHandler;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -13,29 +8,16 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using Timer = CommonInterfaces.TimerHandler.Timer;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.RungManagement;
-using WindLDR.DataClasses.Tables;
-using WindLDR.DataClasses.HMI;
-using WindLDR.DataClasses.PLCs.StatusManagement;
-using WindLDR.Globals.Properties;
-using Windows = WindLDR.Globals.ResourceManagement.XMLResourceManager.XMLResources.Windows;
-using ExceptionHandler = CommonExceptions.Handler.ExceptionHandler;
-using Message = MessageHandler.Message;
-using PLCManagement = WindLDR.DataClasses.PLCs.PLCManagement;
 using System.Data.Common;
 using System.Linq;
 using System.Net.Security;
 using System.Security.Authentication;
-using cf = WindLDR.Globals.Functions.ConvertFunctions;
 using gf = WindLDR.Globals.Functions.GlobalFunctions;
 using lsm = WindLDR.Globals.ResourceManagement.XMLResourceManager;
 using sf = System.String;
-using WindLDR.DataClasses.FBD;
-using WindLDR.DataClasses.HMIConnection;
 using WLRNV4CommonDialog.MQTT.DataClasses;
 using WLRNV4CommonDialog.GoogleCloud.DataClasses;
 using WLRNV4CommonDialog.NodeRed.DataClasses;
@@ -78,15 +60,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (brokerType)
             {
-                case MQTTBasicSettings.BrokerTypes.BrokersGeneralPurpose:
+                case MQTTBasicSettings.BrokerTypes.GenericMQTT:
                     return lsm.Default.GetMLString("MQTT_GENERAL_PURPOSE_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersAWSIoTCore:
+                case MQTTBasicSettings.BrokerTypes.AWSIoTCore:
                     return lsm.Default.GetMLString("MQTT_AWS_IOT_CORE_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHub:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHub:
                 case MQTTBasicSettings.BrokerTypes.BrokersSeparatDeviceManagementPort:
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHubDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return lsm.Default.GetMLString("MQTT_AZURE_IOT_HUB_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersSparkPlugB:
+                case MQTTBasicSettings.BrokerTypes.SparkplugB:
                     return lsm.Default.GetMLString("MQTT_SPARKPLUGB_0");
                 default:
                     throw new Exception("Invalid Broker Type.");
@@ -101,15 +83,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (brokerType)
             {
-                case MQTTBasicSettings.BrokerTypes.BrokersGeneralPurpose:
-                case MQTTBasicSettings.BrokerTypes.BrokersSparkPlugB:
-                case MQTTBasicSettings.BrokerTypes.BrokersAWSIoTCore:
+                case MQTTBasicSettings.BrokerTypes.GenericMQTT:
+                case MQTTBasicSettings.BrokerTypes.SparkplugB:
+                case MQTTBasicSettings.BrokerTypes.AWSIoTCore:
                     return String.Empty;
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHub:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHub:
                     return lsm.Default.GetMLString("MQTT_USE_X509_0");
                 case MQTTBasicSettings.BrokerTypes.BrokersSeparatDeviceManagementPort:
                     return lsm.Default.GetMLString("MQTT_USE_SAS_0");
-                case MQTTBasicSettings.BrokerTypes.BrokersAzureIoTHubDPS:
+                case MQTTBasicSettings.BrokerTypes.AzureIoTHubDPS:
                     return lsm.Default.GetMLString("MQTT_CONNECT_TO_IOT_HUB_VIA_DPS_0");
                 default:
                     throw new Exception("Invalid Broker Type.");

@@ -64,17 +64,17 @@ namespace WindLDR.DialogManager
 		private ButtonX btnSource2TagNameEditor;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtSource2Comment;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtSource2AllocationNo;
-		private WindLDR.WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSource2TagName;
+		private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSource2TagName;
 		private LabelX lblS2;
 		private ButtonX btnSource3TagNameEditor;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtSource3Comment;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtSource3AllocationNo;
-		private WindLDR.WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSource3TagName;
+		private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSource3TagName;
 		private LabelX lblS3;
 		private ButtonX btnSource1TagNameEditor;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtSource1Comment;
 		private DevComponents.DotNetBar.Controls.TextBoxX txtSource1AllocationNo;
-		private WindLDR.WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSource1TagName;
+		private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSource1TagName;
 		private LabelX lblS1;
 		private LabelX m_labelComment;
 		private LabelX m_labelAllocationNumber;
@@ -137,7 +137,7 @@ namespace WindLDR.DialogManager
 		private LabelX labelSetPoint;
 		private LabelX labelKd;
 		private ButtonX btnSourceTagNameEditorForPV;
-		private WindLDR.WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSourcePVDataRegister;
+		private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtSourcePVDataRegister;
 		private LabelX labelCascadeMV;
 		private DevComponents.DotNetBar.Controls.ComboBoxEx cmbNode;
 		public GroupPanel groupOutput;
@@ -276,7 +276,7 @@ namespace WindLDR.DialogManager
 				this.Tag = string.Empty;
 			// The command ID is stored in the Index part of Tag. The help button reads it back
 			// from there to choose the help topic.
-			this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), commandID.ToString(), TextPart.Index);
+			this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), commandID.ToString(), TextPart.DATA_TEXT);
 
 			// Localized strings are applied last so they also cover text set by the loaders above.
 			MultiLanguage.Default.UpdateStrings(this);
@@ -345,7 +345,7 @@ namespace WindLDR.DialogManager
 		{
 			// This reads back the command ID stored in Tag by the constructor. Convert.ToInt32
 			// throws if that part is not numeric.
-			HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.Index)));
+			HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
 		}
 
         private void btnTagNameEditor_Click(object sender, System.EventArgs e)

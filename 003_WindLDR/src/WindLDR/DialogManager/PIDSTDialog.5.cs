@@ -53,7 +53,7 @@ namespace WindLDR.DialogManager
             }
 
             //For IME not allow enter the character.
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
             {
                 // Restores the IME mode saved in CellBeginEdit. This uses the current cell, not e,
                 // so both handlers must test the same columns.
@@ -312,7 +312,7 @@ namespace WindLDR.DialogManager
         {
             // Tag must hold a string whose element number part parses as Int32; otherwise
             // Convert.ToInt32 throws.
-            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.ElementNumber)));
+            HelperFunctions.ShowHelpOnRungElement(Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)));
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace WindLDR.DialogManager
         /// <param name="e"></param>
         private void grdViewOperandSetup_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsIMEDisabled)
             {
                 if (grdViewOperandSetup.CurrentCell.ColumnIndex == 1 || grdViewOperandSetup.CurrentCell.ColumnIndex == 2)
                 {

@@ -18,11 +18,9 @@ using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using MiscSettings = global::Globals.Globals.WindLDROptions.FBDPreferences;
-using FunctionalBlockDialog.DisplaySettings;
 using FBD.CommonEnumerations;
 using Globals;
 using DevComponents.DotNetBar.Command;
-using RPN.Communication.DeviceBrowser;
 using System.Runtime.CompilerServices;
 
 namespace WindLDR.DialogManager
@@ -699,7 +697,7 @@ namespace WindLDR.DialogManager
             fbdPreference.GridColor = colorPickerButtonGridColor.SelectedColor;
             // The checks run in order None, Dot, Line; if several boxes are checked, None wins and
             // Line is the fallback when none is.
-            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.None : checkBoxDot.Checked ? GridStyle.Dot : GridStyle.Line;
+            fbdPreference.GridStyle = checkBoxNone.Checked ? GridStyle.Plane : checkBoxDot.Checked ? GridStyle.Dot : GridStyle.Line;
             fbdPreference.GridSize = new Size(integerInputHorizontal.Value, integerInputVerticle.Value);
         }
         /// <summary>
