@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -392,22 +394,77 @@ namespace DevComponents.DotNetBar.Controls
         public new void SelectAll() { if (DropDownStyle != ComboBoxStyle.DropDownList) base.SelectAll(); }
     }
 
-    /// <summary>A group panel: a panel that shows its title at the top.</summary>
+    /// <summary>A group panel: a panel with its title above the client area (the children sit below it).</summary>
     public class GroupPanel : PanelControl
     {
+        private const int WM_NCCALCSIZE = 0x83, WM_NCPAINT = 0x85;
+
         public bool DrawTitleBox { get; set; } = true;
         public ElementStyle TitleStyle { get; } = new ElementStyle();
 
         [Browsable(true)]
-        public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                bool had = TitleHeight > 0;
+                base.Text = value;
+                if (IsHandleCreated && had != TitleHeight > 0) RecreateHandle(); else Invalidate();
+            }
+        }
+
+        private int TitleHeight => string.IsNullOrEmpty(base.Text) ? 0 : Font.Height + 4;
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == WM_NCCALCSIZE && TitleHeight > 0)
+            {
+                var r = (NativeRect)Marshal.PtrToStructure(m.LParam, typeof(NativeRect));
+                r.Top += TitleHeight;
+                Marshal.StructureToPtr(r, m.LParam, false);
+            }
+            else if (m.Msg == WM_NCPAINT && TitleHeight > 0) PaintTitle(ref m);
+        }
+
+        /// <summary>Draws the title in the non-client strip (through Mono's paint calls, or the window DC).</summary>
+        private void PaintTitle(ref Message m)
+        {
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            const BindingFlags any = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            MethodInfo start = xplat?.GetMethod("PaintEventStart", any), end = xplat?.GetMethod("PaintEventEnd", any);
+            if (start != null && end != null)
+            {
+                object[] args = { m, Handle, false };
+                var e = (PaintEventArgs)start.Invoke(null, args);
+                DrawTitle(e.Graphics);
+                end.Invoke(null, new object[] { m, Handle, false, e });
+                return;
+            }
+            IntPtr dc = GetWindowDC(Handle);
+            using (Graphics g = Graphics.FromHdc(dc)) DrawTitle(g);
+            ReleaseDC(Handle, dc);
+        }
+
+        private void DrawTitle(Graphics g)
+        {
+            var title = new Rectangle(0, 0, Width, TitleHeight);
+            using (var brush = new SolidBrush(BackColor)) g.FillRectangle(brush, title);
+            TextRenderer.DrawText(g, Text, Style.Font ?? Font, new Rectangle(4, 0, Width - 8, TitleHeight), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+        }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
-            if (!string.IsNullOrEmpty(Text))
-                TextRenderer.DrawText(e.Graphics, Text, Font, new Point(4, 1), ForeColor);
         }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct NativeRect { public int Left, Top, Right, Bottom; }
+
+        [DllImport("user32.dll")] private static extern IntPtr GetWindowDC(IntPtr hWnd);
+        [DllImport("user32.dll")] private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
     }
 
     /// <summary>A progress bar.</summary>
