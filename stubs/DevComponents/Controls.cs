@@ -392,6 +392,17 @@ namespace DevComponents.DotNetBar.Controls
 
         /// <summary>Marks the whole text as chosen.</summary>
         public new void SelectAll() { if (DropDownStyle != ComboBoxStyle.DropDownList) base.SelectAll(); }
+
+        /// <summary>Draws the item's text when the list is owner-drawn (the library draws its items itself).</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count)
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font ?? Font, e.Bounds,
+                    (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
     }
 
     /// <summary>A group panel: a panel with its title above the client area (the children sit below it).</summary>

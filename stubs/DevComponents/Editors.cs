@@ -50,6 +50,7 @@ namespace DevComponents.Editors
         {
             Minimum = decimal.MinValue;
             Maximum = decimal.MaxValue;
+            ShowUpDown = false;
         }
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
@@ -78,7 +79,7 @@ namespace DevComponents.Editors
         public bool ShowUpDown
         {
             get => showUpDown;
-            set { showUpDown = value; if (Controls.Count > 0) Controls[0].Visible = value; }
+            set { showUpDown = value; foreach (Control c in Controls) if (!(c is TextBoxBase)) c.Visible = value; }
         }
 
         /// <summary>The value as a number of the input's kind.</summary>
