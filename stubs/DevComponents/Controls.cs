@@ -305,9 +305,15 @@ namespace DevComponents.DotNetBar.Controls
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
-        public object CheckValue { get; set; }
-        public object CheckValueChecked { get; set; }
-        public object CheckValueUnchecked { get; set; }
+        public object CheckValueChecked { get; set; } = "Y";
+        public object CheckValueUnchecked { get; set; } = "N";
+
+        /// <summary>The check state as a value: <see cref="CheckValueChecked"/> or <see cref="CheckValueUnchecked"/>.</summary>
+        public object CheckValue
+        {
+            get => Checked ? CheckValueChecked : CheckValueUnchecked;
+            set => Checked = Equals(Convert.ToString(value), Convert.ToString(CheckValueChecked));
+        }
         public bool EnableMnemonicWithAltKeyOnly { get; set; }
         public bool FocusCuesEnabled { get; set; }
 

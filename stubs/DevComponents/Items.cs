@@ -164,13 +164,29 @@ namespace DevComponents.DotNetBar
                         view.Enabled = enabled;
                         if (tooltip != null) ToolTips.Set(view, tooltip);
                         view.Click += (s, e) => ViewClicked();
-                        view.DoubleClick += (s, e) => FindHost()?.RaiseItemDoubleClick(this, Control.MousePosition);
-                        view.MouseDoubleClick += (s, e) => FindHost()?.RaiseItemDoubleClick(this, Control.MousePosition);
+                        view.MouseUp += (s, e) => ViewMouseUp();
                         UpdateView(view);
                     }
                 }
                 return view;
             }
+        }
+
+        private static BaseItem lastClicked;
+        private static DateTime lastClickTime;
+
+        /// <summary>Two clicks on one item within the double-click time make an item double-click of its host.</summary>
+        private void ViewMouseUp()
+        {
+            DateTime now = DateTime.Now;
+            if (lastClicked == this && (now - lastClickTime).TotalMilliseconds <= SystemInformation.DoubleClickTime)
+            {
+                lastClicked = null;
+                FindHost()?.RaiseItemDoubleClick(this, Control.MousePosition);
+                return;
+            }
+            lastClicked = this;
+            lastClickTime = now;
         }
 
         internal bool HasView => view != null;
@@ -602,10 +618,11 @@ namespace DevComponents.DotNetBar
         /// <summary>Scrolls the item into view.</summary>
         public void EnsureVisible(BaseItem item) { if (item.HasView && item.View.Parent == this) ScrollControlIntoView(item.View); }
 
+        /// <summary>Raises ItemDoubleClick with the item as sender; the point is in screen coordinates, which the
+        /// handlers compare with RectangleToScreen(item.DisplayRectangle).</summary>
         internal void RaiseItemDoubleClick(BaseItem item, Point screen)
         {
-            Point p = PointToClient(screen);
-            ItemDoubleClick?.Invoke(item, new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
+            ItemDoubleClick?.Invoke(item, new MouseEventArgs(MouseButtons.Left, 2, screen.X, screen.Y, 0));
         }
 
         internal void Attach(BaseItem item)
