@@ -182,14 +182,9 @@ namespace DevComponents.DotNetBar
         public ExpandablePanel() { TitleHeight = 26; }
         public event EventHandler ExpandedChanged;
         public ItemStyle TitleStyle { get; } = new ItemStyle();
-        public ItemStyle TitleStyleMouseOver { get; } = new ItemStyle();
         public string TitleText { get; set; }
         public int TitleHeight { get; set; }
         public bool ExpandButtonVisible { get; set; } = true;
-        public bool ExpandOnTitleClick { get; set; }
-        public eCollapseDirection CollapseDirection { get; set; }
-        public bool HideControlsWhenCollapsed { get; set; }
-        public bool AnimationTime { get; set; }
 
         public bool Expanded
         {
@@ -216,11 +211,9 @@ namespace DevComponents.DotNetBar
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            if (e.Y < TitleHeight && (ExpandButtonVisible || ExpandOnTitleClick)) Expanded = !Expanded;
+            if (e.Y < TitleHeight && ExpandButtonVisible) Expanded = !Expanded;
         }
     }
-
-    public enum eCollapseDirection { BottomToTop = 0, TopToBottom = 1, LeftToRight = 2, RightToLeft = 3 }
 
     /// <summary>A splitter that folds away the control it is bound to when double-clicked.</summary>
     public class ExpandableSplitter : Splitter
@@ -228,7 +221,6 @@ namespace DevComponents.DotNetBar
         public event EventHandler ExpandedChanged;
         public Control ExpandableControl { get; set; }
         public bool ExpandActionDoubleClick { get; set; }
-        public bool ExpandActionClick { get; set; }
         public eSplitterStyle Style { get; set; }
         public Color BackColor2 { get; set; }
         public eColorSchemePart BackColorSchemePart { get; set; }
@@ -270,24 +262,11 @@ namespace DevComponents.DotNetBar
             base.OnDoubleClick(e);
             if (ExpandActionDoubleClick) Expanded = !Expanded;
         }
-
-        protected override void OnClick(EventArgs e)
-        {
-            base.OnClick(e);
-            if (ExpandActionClick) Expanded = !Expanded;
-        }
     }
 
     /// <summary>Rounded button outline (look only).</summary>
     public class RoundRectangleShapeDescriptor
     {
-        public RoundRectangleShapeDescriptor() { }
-        public RoundRectangleShapeDescriptor(int cornerSize) { TopLeft = TopRight = BottomLeft = BottomRight = cornerSize; }
-        public RoundRectangleShapeDescriptor(int topLeft, int topRight, int bottomLeft, int bottomRight) { TopLeft = topLeft; TopRight = topRight; BottomLeft = bottomLeft; BottomRight = bottomRight; }
-        public int TopLeft { get; set; }
-        public int TopRight { get; set; }
-        public int BottomLeft { get; set; }
-        public int BottomRight { get; set; }
     }
 
     /// <summary>Elliptical button outline (look only).</summary>
@@ -361,10 +340,7 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle Border { get; } = new ElementStyle();
         public eWatermarkBehavior WatermarkBehavior { get; set; }
         public Color WatermarkColor { get; set; } = SystemColors.GrayText;
-        public Font WatermarkFont { get; set; }
-        public bool WatermarkEnabled { get; set; } = true;
         public Color FocusHighlightColor { get; set; }
-        public bool FocusHighlightEnabled { get; set; }
 
         public string WatermarkText
         {
@@ -376,11 +352,11 @@ namespace DevComponents.DotNetBar.Controls
         {
             base.WndProc(ref m);
             const int WM_PAINT = 0x000F;
-            if (m.Msg == WM_PAINT && WatermarkEnabled && !string.IsNullOrEmpty(watermarkText) && TextLength == 0
+            if (m.Msg == WM_PAINT && !string.IsNullOrEmpty(watermarkText) && TextLength == 0
                 && (WatermarkBehavior == eWatermarkBehavior.HideNonEmpty || !Focused))
             {
                 using (Graphics g = CreateGraphics())
-                    TextRenderer.DrawText(g, watermarkText, WatermarkFont ?? Font, ClientRectangle, WatermarkColor, TextFormatFlags.Left | TextFormatFlags.Top);
+                    TextRenderer.DrawText(g, watermarkText, Font, ClientRectangle, WatermarkColor, TextFormatFlags.Left | TextFormatFlags.Top);
             }
         }
     }
@@ -392,8 +368,6 @@ namespace DevComponents.DotNetBar.Controls
         public string WatermarkText { get; set; }
         public bool FocusCuesEnabled { get; set; }
         public Color FocusHighlightColor { get; set; }
-        public bool FocusHighlightEnabled { get; set; }
-        public bool RenderBorder { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         /// <summary>Marks the whole text as chosen.</summary>

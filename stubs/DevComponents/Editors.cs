@@ -29,8 +29,6 @@ namespace DevComponents.Editors
     public class ComboItem
     {
         public ComboItem() { }
-        public ComboItem(string text) { Text = text; }
-        public ComboItem(string text, Color foreColor) { Text = text; ForeColor = foreColor; }
         public string Text { get; set; } = "";
         public object Value { get; set; }
         public object Tag { get; set; }
@@ -55,13 +53,9 @@ namespace DevComponents.Editors
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
-        public InputButtonSettings ButtonClear { get; } = new InputButtonSettings();
-        public InputButtonSettings ButtonCalculator { get; } = new InputButtonSettings();
         public bool AllowEmptyState { get; set; }
         public bool AutoOverwrite { get; set; }
-        public bool AutoSelectAll { get; set; }
         public Color FocusHighlightColor { get; set; }
-        public bool FocusHighlightEnabled { get; set; }
         public string WatermarkText { get; set; }
         public eHorizontalAlignment InputHorizontalAlignment
         {
@@ -82,9 +76,6 @@ namespace DevComponents.Editors
             set { showUpDown = value; foreach (Control c in Controls) if (!(c is TextBoxBase)) c.Visible = value; }
         }
 
-        /// <summary>The value as a number of the input's kind.</summary>
-        public object ValueObject => Value;
-
         internal static decimal ToDecimal(double value)
         {
             if (double.IsNaN(value)) return 0m;
@@ -101,11 +92,6 @@ namespace DevComponents.Editors
         }
 
         protected virtual string FormatValue(decimal value, string format) { return value.ToString(format, CultureInfo.CurrentCulture); }
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-        }
     }
 
     /// <summary>A whole-number input.</summary>
@@ -150,7 +136,6 @@ namespace DevComponents.Editors.DateTimeAdv
         public DateTime DisplayMonth { get; set; }
         public bool ClearButtonVisible { get; set; }
         public bool TodayButtonVisible { get; set; }
-        public Size DaySize { get; set; }
         public Size CalendarDimensions { get; set; }
     }
 
@@ -162,17 +147,13 @@ namespace DevComponents.Editors.DateTimeAdv
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public MonthCalendarItem MonthCalendar { get; } = new MonthCalendarItem();
         public InputButtonSettings ButtonDropDown { get; } = new InputButtonSettings();
-        public InputButtonSettings ButtonClear { get; } = new InputButtonSettings();
-        public eDateTimeSelectorVisibility TimeSelectorVisibility { get; set; }
         public eDateTimeSelectorVisibility DateTimeSelectorVisibility { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public bool IsPopupCalendarOpen { get; set; }
         public bool IsInputReadOnly { get; set; }
         public bool AllowEmptyState { get; set; }
         public bool AutoOverwrite { get; set; }
-        public int DefaultInputValues { get; set; }
         public Color FocusHighlightColor { get; set; }
-        public bool FocusHighlightEnabled { get; set; }
 
         public new eDateTimePickerFormat Format
         {

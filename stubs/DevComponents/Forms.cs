@@ -11,15 +11,11 @@ namespace DevComponents.DotNetBar
     /// <summary>A form (the Office 2007 look is not drawn).</summary>
     public class Office2007Form : Form
     {
-        public bool EnableGlass { get; set; }
-        public string TitleText { get => Text; set => Text = value; }
     }
 
     /// <summary>A message box.</summary>
     public static class MessageBoxEx
     {
-        public static bool EnableGlass { get; set; }
-        public static bool UseSystemLocalizedString { get; set; }
         public static DialogResult Show(string text) { return MessageBox.Show(text); }
         public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
@@ -38,7 +34,6 @@ namespace DevComponents.DotNetBar
         public StyleManager() { }
         public StyleManager(IContainer container) { container?.Add(this); }
         public eStyle ManagerStyle { get; set; }
-        public Color ManagerColorTint { get; set; }
         public Metro.ColorTables.MetroColorGeneratorParameters MetroColorParameters { get; set; }
     }
 
@@ -74,9 +69,7 @@ namespace DevComponents.DotNetBar
 
         public string PageTitle { get; set; } = "";
         public string PageDescription { get; set; } = "";
-        public Image PageHeaderImage { get; set; }
         public bool AntiAlias { get; set; }
-        public bool InteriorPage { get; set; } = true;
         public eWizardButtonState BackButtonEnabled { get => back; set { back = value; Owner?.UpdateButtons(); } }
         public eWizardButtonState NextButtonEnabled { get => next; set { next = value; Owner?.UpdateButtons(); } }
         public eWizardButtonState FinishButtonEnabled { get => finish; set { finish = value; Owner?.UpdateButtons(); } }
@@ -153,12 +146,10 @@ namespace DevComponents.DotNetBar
         public int FooterHeight { get => footer.Height; set => footer.Height = value; }
         public Size HeaderImageSize { get; set; }
         public bool HeaderImageVisible { get; set; }
-        public Image HeaderImage { get; set; }
         public bool BackButtonAutoSize { get; set; }
         public bool NextButtonAutoSize { get; set; }
         public bool FinishButtonAutoSize { get; set; }
         public bool CancelButtonAutoSize { get; set; }
-        public bool HelpButtonAutoSize { get; set; }
         public int FinishButtonTabIndex { get => finish.TabIndex; set => finish.TabIndex = value; }
         public int ButtonSpacingMajor { get; set; } = 8;
         public int ButtonSpacingMinor { get; set; } = 1;
@@ -168,10 +159,6 @@ namespace DevComponents.DotNetBar
         public string CancelButtonText { get => cancel.Text; set => cancel.Text = value; }
         public string HelpButtonText { get => help.Text; set => help.Text = value; }
         public bool HelpButtonVisible { get => help.Visible; set { help.Visible = value; ArrangeButtons(); } }
-        public Button BackButton => back;
-        public Button NextButton => next;
-        public Button FinishButton => finish;
-        public Button CancelButton => cancel;
 
         public WizardPage SelectedPage
         {
@@ -184,12 +171,6 @@ namespace DevComponents.DotNetBar
             get => selectedIndex;
             set => ChangePage(value, eWizardPageChangeSource.Code);
         }
-
-        /// <summary>Goes to the page before the current one.</summary>
-        public void NavigateBack() { GoBack(); }
-
-        /// <summary>Goes to the page after the current one.</summary>
-        public void NavigateNext() { GoNext(); }
 
         private bool Raise(CancelEventHandler handler)
         {

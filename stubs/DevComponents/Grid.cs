@@ -15,8 +15,6 @@ namespace DevComponents.DotNetBar.Controls
     {
         public bool HighlightSelectedColumnHeaders { get; set; }
         public bool SelectAllSignVisible { get; set; }
-        public bool PaintEnhancedSelection { get; set; }
-        public bool UseCustomBackgroundColor { get; set; }
         public eScrollBarAppearance ScrollBarAppearance { get; set; }
     }
 

@@ -241,8 +241,6 @@ namespace DevComponents.DotNetBar
         public bool ResizeItemsToFit { get; set; }
         public bool AllowItemResize { get; set; }
         public object Control { get; set; }
-        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
-        public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
 
         internal override Size Arrange(Point origin, int width)
         {
@@ -277,9 +275,6 @@ namespace DevComponents.DotNetBar
             return new Size(Math.Max(size.Width, MinimumSize.Width), Math.Max(size.Height, MinimumSize.Height));
         }
     }
-
-    public enum eHorizontalItemsAlignment { Left = 0, Center = 1, Right = 2 }
-    public enum eVerticalItemsAlignment { Top = 0, Middle = 1, Bottom = 2 }
 
     /// <summary>A container of gallery items; lays out like an item container.</summary>
     public class GalleryContainer : ItemContainer
@@ -347,7 +342,6 @@ namespace DevComponents.DotNetBar
         public eButtonStyle ButtonStyle { get; set; }
         public string OptionGroup { get; set; }
         public int ImagePaddingHorizontal { get; set; }
-        public int ImagePaddingVertical { get; set; }
         public eImagePosition ImagePosition { get; set; }
         public eShortcut Shortcut { get; set; }
         public bool AutoCheckOnClick { get; set; }
@@ -415,7 +409,6 @@ namespace DevComponents.DotNetBar
         public event CheckBoxChangeEventHandler CheckedChanging;
         public event CheckBoxChangeEventHandler CheckedChanged;
         public eCheckBoxStyle CheckBoxStyle { get; set; }
-        public eCheckBoxPosition CheckBoxPosition { get; set; }
         public bool TextVisible { get; set; } = true;
         public object CheckValue { get; set; }
 
@@ -469,8 +462,6 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public enum eCheckBoxPosition { Left = 0, Right = 1, Top = 2, Bottom = 3 }
-
     /// <summary>Hosts any control among the items.</summary>
     public class ControlContainerItem : BaseItem
     {
@@ -511,14 +502,11 @@ namespace DevComponents.DotNetBar
     /// <summary>A text box item.</summary>
     public class TextBoxItem : BaseItem
     {
-        public TextBoxItem() { TextBox = new TextBox(); TextBox.KeyDown += (s, e) => KeyDown?.Invoke(this, e); TextBox.TextChanged += (s, e) => InputTextChanged?.Invoke(this); }
+        public TextBoxItem() { TextBox = new TextBox(); TextBox.KeyDown += (s, e) => KeyDown?.Invoke(this, e); }
         public TextBoxItem(string name) : this() { Name = name; }
 
         public event KeyEventHandler KeyDown;
-        public event TextBoxItem.TextChangedEventHandler InputTextChanged;
-        public delegate void TextChangedEventHandler(object sender);
         public TextBox TextBox { get; }
-        public int TextBoxWidth { get => TextBox.Width; set => TextBox.Width = value; }
         public string Caption { get; set; }
         public override string Text { get => TextBox.Text; set => TextBox.Text = value; }
         public int SelectionStart { get => TextBox.SelectionStart; set => TextBox.SelectionStart = value; }
@@ -589,7 +577,6 @@ namespace DevComponents.DotNetBar
         public bool ThemeAware { get; set; }
         public bool ContainerControlProcessDialogKey { get; set; }
         public bool AlwaysDisplayKeyAccelerators { get; set; }
-        public bool FadeEffect { get; set; }
         internal ItemContainer Root => root;
 
         /// <summary>The checked button items, the panel's selection.</summary>
@@ -673,10 +660,7 @@ namespace DevComponents.DotNetBar
     public class RibbonBar : BaseItemControl
     {
         public RibbonBar() { Padding = new Padding(0, 0, 0, 16); }
-        public bool AutoOverflowEnabled { get; set; }
         public ElementStyle TitleStyle { get; } = new ElementStyle();
-        public ElementStyle TitleStyleMouseOver { get; } = new ElementStyle();
-        public bool TitleVisible { get; set; } = true;
         public bool ResizeItemsToFit { get; set; }
 
         [Browsable(true)]
@@ -685,7 +669,7 @@ namespace DevComponents.DotNetBar
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (TitleVisible && !string.IsNullOrEmpty(Text))
+            if (!string.IsNullOrEmpty(Text))
                 TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, Height - 16, Width, 16), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }

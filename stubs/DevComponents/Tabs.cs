@@ -56,7 +56,6 @@ namespace DevComponents.DotNetBar
         public Icon Icon { get; set; }
         public string Tooltip { get; set; }
         public bool CloseButtonVisible { get; set; }
-        public eTabItemColor PredefinedColor { get; set; }
         public TabStrip Parent { get; internal set; }
         internal Rectangle Bounds;
 
@@ -66,8 +65,6 @@ namespace DevComponents.DotNetBar
         public Rectangle DisplayRectangle => Bounds;
         internal void RaiseClick() { Click?.Invoke(this, EventArgs.Empty); }
     }
-
-    public enum eTabItemColor { Default = 0, Blue = 1, Yellow = 2, Green = 3, Orange = 4, Red = 5 }
 
     /// <summary>The tabs of a strip.</summary>
     public class TabsCollection : Collection<TabItem>
@@ -127,7 +124,6 @@ namespace DevComponents.DotNetBar
         public TabColorScheme ColorScheme { get; set; } = new TabColorScheme();
         public eTabStripStyle Style { get; set; }
         public eTabLayoutType TabLayoutType { get; set; }
-        public eTabStripAlignment TabAlignment { get; set; }
         public bool CanReorderTabs { get; set; }
         public bool CloseButtonVisible { get; set; }
         public bool AutoSelectAttachedControl { get; set; } = true;
@@ -259,8 +255,6 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public enum eTabStripAlignment { Top = 0, Bottom = 1, Left = 2, Right = 3 }
-
     /// <summary>A tab control: a strip of tabs over the pages (tab control panels) of its tabs.</summary>
     public class TabControl : Control, ISupportInitialize
     {
@@ -286,7 +280,6 @@ namespace DevComponents.DotNetBar
         public Font SelectedTabFont { get => strip.SelectedTabFont; set => strip.SelectedTabFont = value; }
         public eTabLayoutType TabLayoutType { get => strip.TabLayoutType; set => strip.TabLayoutType = value; }
         public eTabStripStyle Style { get => strip.Style; set => strip.Style = value; }
-        public eTabStripAlignment TabAlignment { get => strip.TabAlignment; set => strip.TabAlignment = value; }
         public bool CloseButtonVisible { get => strip.CloseButtonVisible; set => strip.CloseButtonVisible = value; }
         public bool ThemeAware { get; set; }
         public bool ShowFocusRectangle { get; set; }
