@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar
     /// <summary>A form (the Office 2007 look is not drawn).</summary>
     public class Office2007Form : Form
     {
+        public string TitleText { get => Text; set => Text = value; }
     }
 
     /// <summary>A message box.</summary>
