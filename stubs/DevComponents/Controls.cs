@@ -173,31 +173,13 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>A panel with a title bar whose button folds the panel to its title.</summary>
+    /// <summary>A panel with a title bar (the code shows it without a title and without its fold button).</summary>
     public class ExpandablePanel : PanelEx
     {
-        private bool expanded = true;
-        private int fullHeight;
-
-        public ExpandablePanel() { TitleHeight = 26; }
-        public event EventHandler ExpandedChanged;
         public ItemStyle TitleStyle { get; } = new ItemStyle();
         public string TitleText { get; set; }
-        public int TitleHeight { get; set; }
+        public int TitleHeight { get; set; } = 26;
         public bool ExpandButtonVisible { get; set; } = true;
-
-        public bool Expanded
-        {
-            get => expanded;
-            set
-            {
-                if (expanded == value) return;
-                expanded = value;
-                if (!value) { fullHeight = Height; Height = TitleHeight; }
-                else if (fullHeight > 0) Height = fullHeight;
-                ExpandedChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -205,20 +187,13 @@ namespace DevComponents.DotNetBar
             if (TitleHeight <= 0) return;
             var title = new Rectangle(0, 0, Width, TitleHeight);
             e.Graphics.FillRectangle(SystemBrushes.ControlLight, title);
-            TextRenderer.DrawText(e.Graphics, (TitleText ?? "") + (ExpandButtonVisible ? (expanded ? "  ▲" : "  ▼") : ""), Font, title, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            if (e.Y < TitleHeight && ExpandButtonVisible) Expanded = !Expanded;
+            TextRenderer.DrawText(e.Graphics, TitleText ?? "", Font, title, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
     }
 
     /// <summary>A splitter that folds away the control it is bound to when double-clicked.</summary>
     public class ExpandableSplitter : Splitter
     {
-        public event EventHandler ExpandedChanged;
         public Control ExpandableControl { get; set; }
         public bool ExpandActionDoubleClick { get; set; }
         public eSplitterStyle Style { get; set; }
@@ -246,21 +221,11 @@ namespace DevComponents.DotNetBar
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
 
-        public bool Expanded
-        {
-            get => ExpandableControl == null || ExpandableControl.Visible;
-            set
-            {
-                if (ExpandableControl == null || ExpandableControl.Visible == value) return;
-                ExpandableControl.Visible = value;
-                ExpandedChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
+        /// <summary>A double-click folds the bound control away or brings it back.</summary>
         protected override void OnDoubleClick(EventArgs e)
         {
             base.OnDoubleClick(e);
-            if (ExpandActionDoubleClick) Expanded = !Expanded;
+            if (ExpandActionDoubleClick && ExpandableControl != null) ExpandableControl.Visible = !ExpandableControl.Visible;
         }
     }
 

@@ -45,21 +45,12 @@ namespace DevComponents.DotNetBar
     }
 
     public delegate void WizardCancelPageChangeEventHandler(object sender, WizardCancelPageChangeEventArgs e);
-    public delegate void WizardPageChangeEventHandler(object sender, WizardPageChangeEventArgs e);
 
-    public enum eWizardPageChangeSource { BackButton = 0, NextButton = 1, Code = 2 }
-
-    public class WizardPageChangeEventArgs : EventArgs
+    /// <summary>A coming page change; the handler may cancel it or choose another page.</summary>
+    public class WizardCancelPageChangeEventArgs : EventArgs
     {
-        public WizardPageChangeEventArgs(WizardPage oldPage, WizardPage newPage, eWizardPageChangeSource source) { OldPage = oldPage; NewPage = newPage; PageChangeSource = source; }
-        public WizardPage OldPage { get; }
+        public WizardCancelPageChangeEventArgs(WizardPage newPage) { NewPage = newPage; }
         public WizardPage NewPage { get; set; }
-        public eWizardPageChangeSource PageChangeSource { get; }
-    }
-
-    public class WizardCancelPageChangeEventArgs : WizardPageChangeEventArgs
-    {
-        public WizardCancelPageChangeEventArgs(WizardPage oldPage, WizardPage newPage, eWizardPageChangeSource source) : base(oldPage, newPage, source) { }
         public bool Cancel { get; set; }
     }
 
@@ -117,7 +108,7 @@ namespace DevComponents.DotNetBar
                 footer.Controls.Add(b);
                 x++;
             }
-            BackButtonText = "< Back"; NextButtonText = "Next >"; FinishButtonText = "Finish"; CancelButtonText = "Cancel"; HelpButtonText = "Help";
+            BackButtonText = "< Back"; NextButtonText = "Next >"; FinishButtonText = "Finish"; CancelButtonText = "Cancel"; help.Text = "Help";
             back.Click += (s, e) => GoBack();
             next.Click += (s, e) => GoNext();
             finish.Click += (s, e) => Raise(FinishButtonClick);
@@ -134,7 +125,6 @@ namespace DevComponents.DotNetBar
         public event CancelEventHandler CancelButtonClick;
         public event CancelEventHandler HelpButtonClick;
         public event WizardCancelPageChangeEventHandler WizardPageChanging;
-        public event WizardPageChangeEventHandler WizardPageChanged;
 
         public WizardPageCollection WizardPages { get; }
         public string LicenseKey { get; set; }
@@ -152,25 +142,18 @@ namespace DevComponents.DotNetBar
         public bool FinishButtonAutoSize { get; set; }
         public bool CancelButtonAutoSize { get; set; }
         public int FinishButtonTabIndex { get => finish.TabIndex; set => finish.TabIndex = value; }
-        public int ButtonSpacingMajor { get; set; } = 8;
-        public int ButtonSpacingMinor { get; set; } = 1;
         public string BackButtonText { get => back.Text; set => back.Text = value; }
         public string NextButtonText { get => next.Text; set => next.Text = value; }
         public string FinishButtonText { get => finish.Text; set => finish.Text = value; }
         public string CancelButtonText { get => cancel.Text; set => cancel.Text = value; }
-        public string HelpButtonText { get => help.Text; set => help.Text = value; }
         public bool HelpButtonVisible { get => help.Visible; set { help.Visible = value; ArrangeButtons(); } }
 
-        public WizardPage SelectedPage
-        {
-            get => selectedIndex >= 0 && selectedIndex < WizardPages.Count ? WizardPages[selectedIndex] : null;
-            set => SelectedPageIndex = WizardPages.IndexOf(value);
-        }
+        private WizardPage SelectedPage => selectedIndex >= 0 && selectedIndex < WizardPages.Count ? WizardPages[selectedIndex] : null;
 
         public int SelectedPageIndex
         {
             get => selectedIndex;
-            set => ChangePage(value, eWizardPageChangeSource.Code);
+            set => ChangePage(value);
         }
 
         private bool Raise(CancelEventHandler handler)
@@ -182,26 +165,24 @@ namespace DevComponents.DotNetBar
 
         private void GoBack()
         {
-            if (Raise(BackButtonClick) && selectedIndex > 0) ChangePage(selectedIndex - 1, eWizardPageChangeSource.BackButton);
+            if (Raise(BackButtonClick) && selectedIndex > 0) ChangePage(selectedIndex - 1);
         }
 
         private void GoNext()
         {
-            if (Raise(NextButtonClick) && selectedIndex < WizardPages.Count - 1) ChangePage(selectedIndex + 1, eWizardPageChangeSource.NextButton);
+            if (Raise(NextButtonClick) && selectedIndex < WizardPages.Count - 1) ChangePage(selectedIndex + 1);
         }
 
-        private void ChangePage(int index, eWizardPageChangeSource source)
+        private void ChangePage(int index)
         {
             if (index < 0 || index >= WizardPages.Count || index == selectedIndex) return;
-            WizardPage old = SelectedPage;
-            var changing = new WizardCancelPageChangeEventArgs(old, WizardPages[index], source);
+            var changing = new WizardCancelPageChangeEventArgs(WizardPages[index]);
             WizardPageChanging?.Invoke(this, changing);
             if (changing.Cancel || changing.NewPage == null) return;
             int target = WizardPages.IndexOf(changing.NewPage);
             if (target < 0) return;
             selectedIndex = target;
             ShowSelected();
-            WizardPageChanged?.Invoke(this, new WizardPageChangeEventArgs(old, changing.NewPage, source));
         }
 
         private void ShowSelected()
@@ -256,7 +237,7 @@ namespace DevComponents.DotNetBar
                 if (b == help && !help.Visible) continue;
                 x -= b.Width;
                 b.Location = new Point(x, y);
-                x -= b == finish || b == cancel ? ButtonSpacingMajor : ButtonSpacingMinor;
+                x -= b == finish || b == cancel ? 8 : 1;
             }
         }
 

@@ -14,16 +14,9 @@ namespace DevComponents.DotNetBar
     public delegate void CheckBoxChangeEventHandler(object sender, CheckBoxChangeEventArgs e);
     public delegate void PopupOpenEventHandler(object sender, PopupOpenEventArgs e);
 
-    /// <summary>Says what changed a check box item.</summary>
-    public enum eEventSource { Code = 0, Mouse = 1, Keyboard = 2 }
-
+    /// <summary>A check box item's change.</summary>
     public class CheckBoxChangeEventArgs : EventArgs
     {
-        public CheckBoxChangeEventArgs(CheckBoxItem newChecked, CheckBoxItem oldChecked, eEventSource eventSource)
-        { NewChecked = newChecked; OldChecked = oldChecked; EventSource = eventSource; }
-        public CheckBoxItem NewChecked { get; }
-        public CheckBoxItem OldChecked { get; }
-        public eEventSource EventSource { get; }
     }
 
     public class PopupOpenEventArgs : EventArgs
@@ -147,7 +140,7 @@ namespace DevComponents.DotNetBar
 
         public void Focus() { view?.Focus(); }
         public override string ToString() { return Text; }
-        public void RaiseClick() { OnClick(EventArgs.Empty); }
+        internal void RaiseClick() { OnClick(EventArgs.Empty); }
         protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
         public virtual void Refresh() { if (view != null) { UpdateView(view); view.Refresh(); } Relayout(); }
 
@@ -421,19 +414,19 @@ namespace DevComponents.DotNetBar
         public bool Checked
         {
             get => isChecked;
-            set => SetChecked(value, eEventSource.Code);
+            set => SetChecked(value);
         }
 
-        private void SetChecked(bool value, eEventSource source)
+        private void SetChecked(bool value)
         {
             if (isChecked == value) return;
             CheckBoxItem old = null;
             if (value && CheckBoxStyle == eCheckBoxStyle.RadioButton && Parent != null)
                 foreach (BaseItem item in Parent.SubItems)
                     if (item != this && item is CheckBoxItem c && c.CheckBoxStyle == eCheckBoxStyle.RadioButton && c.isChecked) old = c;
-            var args = new CheckBoxChangeEventArgs(this, old, source);
+            var args = new CheckBoxChangeEventArgs();
             CheckedChanging?.Invoke(this, args);
-            if (old != null) old.SetChecked(false, source);
+            if (old != null) old.SetChecked(false);
             isChecked = value;
             if (HasView) UpdateView(View);
             CheckedChanged?.Invoke(this, args);
@@ -457,7 +450,7 @@ namespace DevComponents.DotNetBar
 
         protected override void ViewClicked()
         {
-            if (Enabled) SetChecked(CheckBoxStyle == eCheckBoxStyle.RadioButton || !isChecked, eEventSource.Mouse);
+            if (Enabled) SetChecked(CheckBoxStyle == eCheckBoxStyle.RadioButton || !isChecked);
             base.ViewClicked();
         }
     }

@@ -12,18 +12,14 @@ namespace DevComponents.DotNetBar
 
     public class TabStripTabChangingEventArgs : CancelEventArgs
     {
-        public TabStripTabChangingEventArgs(TabItem oldTab, TabItem newTab, eEventSource source) { OldTab = oldTab; NewTab = newTab; EventSource = source; }
-        public TabItem OldTab { get; }
+        public TabStripTabChangingEventArgs(TabItem newTab) { NewTab = newTab; }
         public TabItem NewTab { get; }
-        public eEventSource EventSource { get; }
     }
 
     public class TabStripTabChangedEventArgs : EventArgs
     {
-        public TabStripTabChangedEventArgs(TabItem oldTab, TabItem newTab, eEventSource source) { OldTab = oldTab; NewTab = newTab; EventSource = source; }
-        public TabItem OldTab { get; }
+        public TabStripTabChangedEventArgs(TabItem newTab) { NewTab = newTab; }
         public TabItem NewTab { get; }
-        public eEventSource EventSource { get; }
     }
 
     public class MeasureTabItemEventArgs : EventArgs
@@ -126,20 +122,19 @@ namespace DevComponents.DotNetBar
         public eTabLayoutType TabLayoutType { get; set; }
         public bool CanReorderTabs { get; set; }
         public bool CloseButtonVisible { get; set; }
-        public bool AutoSelectAttachedControl { get; set; } = true;
         public bool ThemeAware { get; set; }
         public Font SelectedTabFont { get; set; }
 
         public TabItem SelectedTab
         {
             get => selected;
-            set => Select(value, eEventSource.Code);
+            set => Select(value);
         }
 
         public int SelectedTabIndex
         {
             get => selected == null ? -1 : Tabs.IndexOf(selected);
-            set { pendingIndex = value >= Tabs.Count ? value : -1; Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null, eEventSource.Code); }
+            set { pendingIndex = value >= Tabs.Count ? value : -1; Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null); }
         }
 
         public Form MdiForm
@@ -157,25 +152,23 @@ namespace DevComponents.DotNetBar
         public void EndInit() { TabsChanged(); }
 
         /// <summary>Selects the tab; the change can be cancelled by the changing event.</summary>
-        internal void Select(TabItem tab, eEventSource source)
+        internal void Select(TabItem tab)
         {
             if (tab == selected) return;
-            TabItem old = selected;
-            var changing = new TabStripTabChangingEventArgs(old, tab, source);
+            var changing = new TabStripTabChangingEventArgs(tab);
             SelectedTabChanging?.Invoke(this, changing);
             if (changing.Cancel) return;
             selected = tab;
-            OnTabSelected(old, tab);
+            ShowPage(tab);
             Invalidate();
             tab?.RaiseClick();
-            SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, tab, source));
+            SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(tab));
         }
 
         /// <summary>Shows the page of the selected tab (or activates its MDI child).</summary>
-        protected virtual void OnTabSelected(TabItem old, TabItem tab)
+        private void ShowPage(TabItem tab)
         {
             if (tab?.AttachedControl is Form form && form.IsMdiChild) { form.Activate(); return; }
-            if (!AutoSelectAttachedControl) return;
             foreach (TabItem t in Tabs)
                 if (t.AttachedControl != null && !(t.AttachedControl is Form)) t.AttachedControl.Visible = t == tab;
             tab?.AttachedControl?.BringToFront();
@@ -184,17 +177,17 @@ namespace DevComponents.DotNetBar
         internal void TabsChanged()
         {
             if (selected != null && !Tabs.Contains(selected)) selected = null;
-            if (pendingIndex >= 0 && pendingIndex < Tabs.Count) { int i = pendingIndex; pendingIndex = -1; Select(Tabs[i], eEventSource.Code); }
+            if (pendingIndex >= 0 && pendingIndex < Tabs.Count) { int i = pendingIndex; pendingIndex = -1; Select(Tabs[i]); }
             if (selected == null)
-                foreach (TabItem t in Tabs) if (t.Visible) { Select(t, eEventSource.Code); break; }
-            if (selected != null) OnTabSelected(null, selected);
+                foreach (TabItem t in Tabs) if (t.Visible) { Select(t); break; }
+            if (selected != null) ShowPage(selected);
             Invalidate();
         }
 
         internal void TabVisibilityChanged(TabItem tab)
         {
             if (!tab.Visible && tab == selected)
-                foreach (TabItem t in Tabs) if (t.Visible) { Select(t, eEventSource.Code); break; }
+                foreach (TabItem t in Tabs) if (t.Visible) { Select(t); break; }
             Invalidate();
         }
 
@@ -211,7 +204,7 @@ namespace DevComponents.DotNetBar
                 child.FormClosed += (s, a) => Tabs.Remove(tab);
                 Tabs.Insert(Math.Max(0, Tabs.Count), tab);
             }
-            Select(tab, eEventSource.Code);
+            Select(tab);
         }
 
         private void Arrange(Graphics g)
@@ -251,7 +244,7 @@ namespace DevComponents.DotNetBar
             base.OnMouseDown(e);
             using (Graphics g = CreateGraphics()) Arrange(g);
             foreach (TabItem t in Tabs)
-                if (!t.Bounds.IsEmpty && t.Bounds.Contains(e.Location)) { Select(t, eEventSource.Mouse); break; }
+                if (!t.Bounds.IsEmpty && t.Bounds.Contains(e.Location)) { Select(t); break; }
         }
     }
 
@@ -263,7 +256,6 @@ namespace DevComponents.DotNetBar
 
         public TabControl()
         {
-            strip.AutoSelectAttachedControl = true;
             strip.SelectedTabChanging += (s, e) => SelectedTabChanging?.Invoke(this, e);
             strip.SelectedTabChanged += (s, e) => SelectedTabChanged?.Invoke(this, e);
             Controls.Add(strip);
