@@ -70,7 +70,7 @@ namespace WindLDR.DataClasses.PLCs
             string ld = mnemonic.Operand;
             byte[] bytes = new byte[] { (byte)0, (byte)0, (byte)0, (byte)0, (byte)0, (byte)0 };
 
-            int distance = helper.GetOperandMacCode(ref bytes, Enums.EnumDataTypes.WORD, 4,
+            int distance = helper.GetOperandMacCode(ref bytes, Enums.EnumDataTypes.Word, 4,
                 GlobalFunctions.GetOperandType(ld), ld);
             // Only the bytes reported by GetOperandMacCode are written from offset 8, but the size
             // always grows by the full 6-byte buffer.
@@ -231,7 +231,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
-            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.WORD;
+            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
             Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
@@ -273,7 +273,7 @@ namespace WindLDR.DataClasses.PLCs
             byte[] maxByteArray = BitConverter.GetBytes(Convert.ToInt64(mnemonic.Operand.Replace(item, string.Empty).Trim()));
             mnemonic.SetMachineCode(0, maxByteArray[0]);
             mnemonic.SetMachineCode(1, maxByteArray[1]);
-            if (dataType == Enums.EnumDataTypes.DWORD || dataType == Enums.EnumDataTypes.DoubleWORD)
+            if (dataType == Enums.EnumDataTypes.Double || dataType == Enums.EnumDataTypes.DoubleWORD)
             {
                 mnemonic.SetMachineCode(2, maxByteArray[2]);
                 mnemonic.SetMachineCode(3, maxByteArray[3]);
@@ -411,7 +411,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
-            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.WORD;
+            Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
             Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
@@ -513,11 +513,11 @@ namespace WindLDR.DataClasses.PLCs
             decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
             if (dataType == "DEC(I)")
             {
-                enumDataType = Enums.EnumDataTypes.INT;
+                enumDataType = Enums.EnumDataTypes.Integer;
             }
             else if (dataType == "DEC(D)")
             {
-                enumDataType = Enums.EnumDataTypes.DWORD;
+                enumDataType = Enums.EnumDataTypes.Double;
             }
             else if (dataType == "DEC(L)")
             {
@@ -529,15 +529,15 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "HEX(W)")
             {
-                enumDataType = Enums.EnumDataTypes.WORD;
+                enumDataType = Enums.EnumDataTypes.Word;
                 decimalType = Enums.ExpansionDataRegDataType.Hexadecimal;
             }
             else if (dataType == "HEX(D)")
             {
-                enumDataType = Enums.EnumDataTypes.DWORD;
+                enumDataType = Enums.EnumDataTypes.Double;
                 decimalType = Enums.ExpansionDataRegDataType.Hexadecimal;
             }
-            else enumDataType = Enums.EnumDataTypes.WORD;
+            else enumDataType = Enums.EnumDataTypes.Word;
         }
 
         private int GetWidthFromCoodinate(IMnemonic coordinatesMnemonic)

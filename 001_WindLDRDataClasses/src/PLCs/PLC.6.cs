@@ -291,7 +291,7 @@ namespace WindLDR.DataClasses.PLCs
                     // branch.
                     if (GlobalFunctions.IsNumericValue(operand))
                     {
-                        symbol.SetSymbolType(EnumOperandFieldType.CONSTANT);
+                        symbol.SetSymbolType(EnumOperandFieldType.ConstantType);
                     }
                     else
                     {
@@ -720,7 +720,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // When the start operand is a constant, there is no register range, so the method
             // returns empty.
-            if (EnumOperandTypes.CONSTANT == GlobalFunctions.GetOperandType(startRegister))
+            if (EnumOperandTypes.Constant == GlobalFunctions.GetOperandType(startRegister))
             {
                 return string.Empty;
             }

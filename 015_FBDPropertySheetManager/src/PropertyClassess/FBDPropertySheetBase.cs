@@ -1546,28 +1546,28 @@ namespace FBDPropertySheetManager.PropertyClassess
                     if (tagAddress.Length != 0 && operandType != EnumOperandTypes.COIL)
                     {
                         if (operandType == EnumOperandTypes.STATUS ||
-                            operandType == EnumOperandTypes.INPUT ||
+                            operandType == EnumOperandTypes.InputRelay ||
                             operandType == EnumOperandTypes.OUTPUT_BCD ||
-                            operandType == EnumOperandTypes.TIMER ||
-                            operandType == EnumOperandTypes.COUNTER ||
-                            operandType == EnumOperandTypes.OUTPUT)
+                            operandType == EnumOperandTypes.Timer ||
+                            operandType == EnumOperandTypes.Counter ||
+                            operandType == EnumOperandTypes.OutputRelay)
                         {
                             FBType tempFBType = FBType.SUBFUNCTION;
                             switch (operandType)
                             {
-                                case EnumOperandTypes.INPUT:
+                                case EnumOperandTypes.InputRelay:
                                     tempFBType = FBType.INPUT;
                                     break;
-                                case EnumOperandTypes.OUTPUT:
+                                case EnumOperandTypes.OutputRelay:
                                     tempFBType = FBType.OUTPUT;
                                     break;
                                 case EnumOperandTypes.OUTPUT_BCD:
                                     tempFBType = FBType.VARIABLE;
                                     break;
-                                case EnumOperandTypes.TIMER:
+                                case EnumOperandTypes.Timer:
                                     tempFBType = FBType.TIMER;
                                     break;
-                                case EnumOperandTypes.COUNTER:
+                                case EnumOperandTypes.Counter:
                                     tempFBType = FBType.COUNTER;
                                     break;
                                 case EnumOperandTypes.STATUS:
@@ -1586,7 +1586,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                             /* If device address is invalid,"Value is out of the operand range." message is displayed 
                         *  and cancel the selected property value updation due to the message box confirmation actions.
                         *  Eg: select tagname/BlockNumber property, input B device address and select yes.*/
-                            if (!HelperFunctions.ValidateOperands(tempFB.FunctionBlockName, ((int)tempFB.FunctionBlockType).ToString(), EnumDataTypes.INVALID_DATATYPE, false, tag))
+                            if (!HelperFunctions.ValidateOperands(tempFB.FunctionBlockName, ((int)tempFB.FunctionBlockType).ToString(), EnumDataTypes.NoDataType, false, tag))
                             {
                                 return false;
                             }
@@ -1615,7 +1615,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                 {
                     isValid = false;
                 }
-                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(tagAddress, EnumDataTypes.NO_DATATYPE))
+                else if (TagValidator.Instance.ValidatedInputDeviceAddressRange(tagAddress, EnumDataTypes.NoDataType))
                 {
                     mapPropertyValue[e.Property.Name] = e.Value;
                     isValid = true;

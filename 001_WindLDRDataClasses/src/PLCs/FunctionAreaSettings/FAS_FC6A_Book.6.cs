@@ -385,7 +385,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             devAddress = "M" + tempAddress.ToString();
 
-                            if (processDataType == EnumDataTypes.bit)
+                            if (processDataType == EnumDataTypes.Bit)
                             {
                                 // Bit data on internal relays is counted in words of 16 relays.
                                 // For example, 3 commands cover 48 relays.
@@ -418,7 +418,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             int deviceNum = (int)deviceNumber;
                             int bitAdd = 0;
-                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DR, ref deviceNum, ref bitAdd, index);
+                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DataRegister, ref deviceNum, ref bitAdd, index);
 
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, "D" + deviceNum.ToString() + "." + bitAdd.ToString(),
@@ -587,7 +587,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             devAddress = "M" + tempAddress.ToString();
 
-                            if (processDataType == EnumDataTypes.bit)
+                            if (processDataType == EnumDataTypes.Bit)
                             {
                                 commandNo *= 16;
                             }
@@ -614,7 +614,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             int deviceNum = (int)deviceNumber;
                             int bitAdd = 0;
-                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DR, ref deviceNum, ref bitAdd, index);
+                            GlobalFunctions.IncrementBitAddress(EnumOperandTypes.DataRegister, ref deviceNum, ref bitAdd, index);
 
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, "D" + deviceNum.ToString() + "." + bitAdd.ToString(),

@@ -607,7 +607,7 @@ namespace WindLDR.DialogManager
                 tagName = ((DataGridView)umacroGridView)[COLUMNS_DEVICE_TAGNAME, i].Value.ToString();
                 // An entry passes when it is a constant, a raw device address, or a tag found in
                 // the symbol table.
-                if (GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.CONSTANT
+                if (GlobalFunctions.GetOperandType(tagName) != EnumOperandTypes.Constant
                     && ! GlobalFunctions.IsValidAllocationNumber(tagName)
                     && symbols.Find(tagName) == null)
                 {
@@ -615,7 +615,7 @@ namespace WindLDR.DialogManager
                     message = string.Format(message, tagName);
                     break;
                 }
-                if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.CONSTANT)
+                if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.Constant)
                 {
                     tagName = HelperFunctions.SetTextBoxValue(tagName.Trim());
                 }
@@ -626,8 +626,8 @@ namespace WindLDR.DialogManager
                 string allocNo = ((DataGridView)umacroGridView)[COLUMNS_ALOC_NO, i].Value.ToString();
                 EnumOperandTypes enumArgDeviceType = GlobalFunctions.GetUserDefinedMacrArgumentEnumOperandTypes(this.argumentDeviceType[i]);
                 EnumOperandTypes enumEditDevceType = GlobalFunctions.GetOperandType(allocNo);
-                if ( enumEditDevceType == EnumOperandTypes.TIMER
-                    || enumEditDevceType == EnumOperandTypes.COUNTER)
+                if ( enumEditDevceType == EnumOperandTypes.Timer
+                    || enumEditDevceType == EnumOperandTypes.Counter)
                 {
                     enumEditDevceType = GlobalFunctions.GetTimerCounterType(allocNo);
                 }
@@ -668,13 +668,13 @@ namespace WindLDR.DialogManager
             if (this.GetSymbolRef != null)
             {
                 OperandStruct operandStruct = new OperandStruct();
-                operandStruct.EnumOperandFieldType = EnumOperandFieldType.CONSTANT;
+                operandStruct.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                 operandStruct.AllocationNumber = internalMacroNo.ToString();
                 structList.Add(operandStruct);
             }
 
             // Add new symbols
-            tagManager.AddNewSymbol(this.symbolTableID, externalMacroNo.ToString(), string.Empty, externalMacroNo.ToString(), true, (byte)EnumOperandFieldType.CONSTANT, EnumOperandFieldType.CONSTANT);
+            tagManager.AddNewSymbol(this.symbolTableID, externalMacroNo.ToString(), string.Empty, externalMacroNo.ToString(), true, (byte)EnumOperandFieldType.ConstantType, EnumOperandFieldType.ConstantType);
             for (i = 0; i < ((DataGridView)umacroGridView).Rows.Count; ++i)
             {
                 string operandTag     = GetTagNameCellValue(i);
@@ -690,7 +690,7 @@ namespace WindLDR.DialogManager
                 operandAddress = ((DataGridView)umacroGridView)[COLUMNS_ALOC_NO, i].Value.ToString();
                 operandComment = ((DataGridView)umacroGridView)[COLUMNS_COMMENT, i].Value.ToString();
 
-                if (GlobalFunctions.GetOperandType(operandTag) == EnumOperandTypes.CONSTANT)
+                if (GlobalFunctions.GetOperandType(operandTag) == EnumOperandTypes.Constant)
                 {
                     // A data type left at -1 means the argument's type does not take a constant,
                     // and no formatting is applied.
@@ -698,19 +698,19 @@ namespace WindLDR.DialogManager
                     switch (this.argumentDeviceType[i])
                     {
                     case 17:    //	BOOL,			automatic
-                        dataType = EnumDataTypes.BOOL;
+                        dataType = EnumDataTypes.Bit;
                         break;
                     case 18:    //	INT,			automatic
-                        dataType = EnumDataTypes.INT;
+                        dataType = EnumDataTypes.Integer;
                         break;
                     case 19:    //	DINT,			automatic
-                        dataType = EnumDataTypes.DINT;
+                        dataType = EnumDataTypes.Long;
                         break;
                     case 20:    //	DWORD,			automatic
-                        dataType = EnumDataTypes.DWORD;
+                        dataType = EnumDataTypes.Double;
                         break;
                     case 21:    //	REAL,			automatic
-                        dataType = EnumDataTypes.REAL;
+                        dataType = EnumDataTypes.Float;
                         break;
                     default:
                         break;
@@ -730,7 +730,7 @@ namespace WindLDR.DialogManager
                 // go through CheckAndAddNewSymbol and are marked as used.
                 if (!isTag)
                 {
-                    tagManager.AddNewSymbol(this.symbolTableID, operandAddress, string.Empty, operandAddress, true, (byte)EnumOperandFieldType.CONSTANT, EnumOperandFieldType.CONSTANT);
+                    tagManager.AddNewSymbol(this.symbolTableID, operandAddress, string.Empty, operandAddress, true, (byte)EnumOperandFieldType.ConstantType, EnumOperandFieldType.ConstantType);
                 }
                 else
                 {
@@ -748,7 +748,7 @@ namespace WindLDR.DialogManager
                     if(operandTag != String.Empty)
                     {
                         operand.AllocationNumber = symbols.GetAllocationNumber(operandTag.Trim());
-                        operand.EnumOperandFieldType = (isTag) ? EnumOperandFieldType.TAG : EnumOperandFieldType.CONSTANT;
+                        operand.EnumOperandFieldType = (isTag) ? EnumOperandFieldType.TAG : EnumOperandFieldType.ConstantType;
                     }
                     structList.Add(operand);
                 }
@@ -1350,7 +1350,7 @@ namespace WindLDR.DialogManager
                     // Constants are trimmed and reformatted before being written back to the cell.
                     tagName = HelperFunctions.ProcessTagName(tagManager.GetSymbolTable(this.symbolTableID), tagName);
 
-                    if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.CONSTANT)
+                    if (GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.Constant)
                     {
                         tagName = HelperFunctions.SetTextBoxValue(tagName.Trim());
                     }

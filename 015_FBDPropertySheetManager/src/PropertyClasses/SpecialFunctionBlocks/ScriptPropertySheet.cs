@@ -309,7 +309,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     // has no comment to edit.
                     if (!GlobalFunctions.GetOperandType(((FunctionBlock)fbScript).
                             GetOperandStruct(1).AllocationNumber)
-                            .Equals(EnumOperandTypes.CONSTANT) &&
+                            .Equals(EnumOperandTypes.Constant) &&
                             !string.IsNullOrEmpty(((FunctionBlock)fbScript).GetOperandStruct(1).AllocationNumber) &&
                         mapCols.Key == 2 && control.Name.Contains("Comment_"))
                     {
@@ -337,7 +337,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 indexNo = Convert.ToInt32(paraName[1]);
             }
-            EnumDataTypes dataType = EnumDataTypes.NONE;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> deviceRange = null;
 
             if (e.Property.Name.StartsWith("TagName_"))
