@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -171,36 +173,13 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>A panel with a title bar whose button folds the panel to its title.</summary>
+    /// <summary>A panel with a title bar (the code shows it without a title and without its fold button).</summary>
     public class ExpandablePanel : PanelEx
     {
-        private bool expanded = true;
-        private int fullHeight;
-
-        public ExpandablePanel() { TitleHeight = 26; }
-        public event EventHandler ExpandedChanged;
         public ItemStyle TitleStyle { get; } = new ItemStyle();
-        public ItemStyle TitleStyleMouseOver { get; } = new ItemStyle();
         public string TitleText { get; set; }
-        public int TitleHeight { get; set; }
+        public int TitleHeight { get; set; } = 26;
         public bool ExpandButtonVisible { get; set; } = true;
-        public bool ExpandOnTitleClick { get; set; }
-        public eCollapseDirection CollapseDirection { get; set; }
-        public bool HideControlsWhenCollapsed { get; set; }
-        public bool AnimationTime { get; set; }
-
-        public bool Expanded
-        {
-            get => expanded;
-            set
-            {
-                if (expanded == value) return;
-                expanded = value;
-                if (!value) { fullHeight = Height; Height = TitleHeight; }
-                else if (fullHeight > 0) Height = fullHeight;
-                ExpandedChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -208,25 +187,15 @@ namespace DevComponents.DotNetBar
             if (TitleHeight <= 0) return;
             var title = new Rectangle(0, 0, Width, TitleHeight);
             e.Graphics.FillRectangle(SystemBrushes.ControlLight, title);
-            TextRenderer.DrawText(e.Graphics, (TitleText ?? "") + (ExpandButtonVisible ? (expanded ? "  ▲" : "  ▼") : ""), Font, title, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            if (e.Y < TitleHeight && (ExpandButtonVisible || ExpandOnTitleClick)) Expanded = !Expanded;
+            TextRenderer.DrawText(e.Graphics, TitleText ?? "", Font, title, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
         }
     }
-
-    public enum eCollapseDirection { BottomToTop = 0, TopToBottom = 1, LeftToRight = 2, RightToLeft = 3 }
 
     /// <summary>A splitter that folds away the control it is bound to when double-clicked.</summary>
     public class ExpandableSplitter : Splitter
     {
-        public event EventHandler ExpandedChanged;
         public Control ExpandableControl { get; set; }
         public bool ExpandActionDoubleClick { get; set; }
-        public bool ExpandActionClick { get; set; }
         public eSplitterStyle Style { get; set; }
         public Color BackColor2 { get; set; }
         public eColorSchemePart BackColorSchemePart { get; set; }
@@ -252,40 +221,17 @@ namespace DevComponents.DotNetBar
         public Color HotGripLightColor { get; set; }
         public eColorSchemePart HotGripLightColorSchemePart { get; set; }
 
-        public bool Expanded
-        {
-            get => ExpandableControl == null || ExpandableControl.Visible;
-            set
-            {
-                if (ExpandableControl == null || ExpandableControl.Visible == value) return;
-                ExpandableControl.Visible = value;
-                ExpandedChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
+        /// <summary>A double-click folds the bound control away or brings it back.</summary>
         protected override void OnDoubleClick(EventArgs e)
         {
             base.OnDoubleClick(e);
-            if (ExpandActionDoubleClick) Expanded = !Expanded;
-        }
-
-        protected override void OnClick(EventArgs e)
-        {
-            base.OnClick(e);
-            if (ExpandActionClick) Expanded = !Expanded;
+            if (ExpandActionDoubleClick && ExpandableControl != null) ExpandableControl.Visible = !ExpandableControl.Visible;
         }
     }
 
     /// <summary>Rounded button outline (look only).</summary>
     public class RoundRectangleShapeDescriptor
     {
-        public RoundRectangleShapeDescriptor() { }
-        public RoundRectangleShapeDescriptor(int cornerSize) { TopLeft = TopRight = BottomLeft = BottomRight = cornerSize; }
-        public RoundRectangleShapeDescriptor(int topLeft, int topRight, int bottomLeft, int bottomRight) { TopLeft = topLeft; TopRight = topRight; BottomLeft = bottomLeft; BottomRight = bottomRight; }
-        public int TopLeft { get; set; }
-        public int TopRight { get; set; }
-        public int BottomLeft { get; set; }
-        public int BottomRight { get; set; }
     }
 
     /// <summary>Elliptical button outline (look only).</summary>
@@ -303,9 +249,15 @@ namespace DevComponents.DotNetBar.Controls
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
-        public object CheckValue { get; set; }
-        public object CheckValueChecked { get; set; }
-        public object CheckValueUnchecked { get; set; }
+        public object CheckValueChecked { get; set; } = "Y";
+        public object CheckValueUnchecked { get; set; } = "N";
+
+        /// <summary>The check state as a value: <see cref="CheckValueChecked"/> or <see cref="CheckValueUnchecked"/>.</summary>
+        public object CheckValue
+        {
+            get => Checked ? CheckValueChecked : CheckValueUnchecked;
+            set => Checked = Equals(Convert.ToString(value), Convert.ToString(CheckValueChecked));
+        }
         public bool EnableMnemonicWithAltKeyOnly { get; set; }
         public bool FocusCuesEnabled { get; set; }
 
@@ -353,10 +305,7 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle Border { get; } = new ElementStyle();
         public eWatermarkBehavior WatermarkBehavior { get; set; }
         public Color WatermarkColor { get; set; } = SystemColors.GrayText;
-        public Font WatermarkFont { get; set; }
-        public bool WatermarkEnabled { get; set; } = true;
         public Color FocusHighlightColor { get; set; }
-        public bool FocusHighlightEnabled { get; set; }
 
         public string WatermarkText
         {
@@ -368,11 +317,11 @@ namespace DevComponents.DotNetBar.Controls
         {
             base.WndProc(ref m);
             const int WM_PAINT = 0x000F;
-            if (m.Msg == WM_PAINT && WatermarkEnabled && !string.IsNullOrEmpty(watermarkText) && TextLength == 0
+            if (m.Msg == WM_PAINT && !string.IsNullOrEmpty(watermarkText) && TextLength == 0
                 && (WatermarkBehavior == eWatermarkBehavior.HideNonEmpty || !Focused))
             {
                 using (Graphics g = CreateGraphics())
-                    TextRenderer.DrawText(g, watermarkText, WatermarkFont ?? Font, ClientRectangle, WatermarkColor, TextFormatFlags.Left | TextFormatFlags.Top);
+                    TextRenderer.DrawText(g, watermarkText, Font, ClientRectangle, WatermarkColor, TextFormatFlags.Left | TextFormatFlags.Top);
             }
         }
     }
@@ -384,30 +333,94 @@ namespace DevComponents.DotNetBar.Controls
         public string WatermarkText { get; set; }
         public bool FocusCuesEnabled { get; set; }
         public Color FocusHighlightColor { get; set; }
-        public bool FocusHighlightEnabled { get; set; }
-        public bool RenderBorder { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         /// <summary>Marks the whole text as chosen.</summary>
         public new void SelectAll() { if (DropDownStyle != ComboBoxStyle.DropDownList) base.SelectAll(); }
+
+        /// <summary>Draws the item's text when the list is owner-drawn (the library draws its items itself).</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count)
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font ?? Font, e.Bounds,
+                    (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
     }
 
-    /// <summary>A group panel: a panel that shows its title at the top.</summary>
+    /// <summary>A group panel: a panel with its title above the client area (the children sit below it).</summary>
     public class GroupPanel : PanelControl
     {
+        private const int WM_NCCALCSIZE = 0x83, WM_NCPAINT = 0x85;
+
         public bool DrawTitleBox { get; set; } = true;
         public ElementStyle TitleStyle { get; } = new ElementStyle();
 
         [Browsable(true)]
-        public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                bool had = TitleHeight > 0;
+                base.Text = value;
+                if (IsHandleCreated && had != TitleHeight > 0) RecreateHandle(); else Invalidate();
+            }
+        }
+
+        private int TitleHeight => string.IsNullOrEmpty(base.Text) ? 0 : Font.Height + 4;
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            if (m.Msg == WM_NCCALCSIZE && TitleHeight > 0)
+            {
+                var r = (NativeRect)Marshal.PtrToStructure(m.LParam, typeof(NativeRect));
+                r.Top += TitleHeight;
+                Marshal.StructureToPtr(r, m.LParam, false);
+            }
+            else if (m.Msg == WM_NCPAINT && TitleHeight > 0) PaintTitle(ref m);
+        }
+
+        /// <summary>Draws the title in the non-client strip (through Mono's paint calls, or the window DC).</summary>
+        private void PaintTitle(ref Message m)
+        {
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            const BindingFlags any = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            MethodInfo start = xplat?.GetMethod("PaintEventStart", any), end = xplat?.GetMethod("PaintEventEnd", any);
+            if (start != null && end != null)
+            {
+                object[] args = { m, Handle, false };
+                var e = (PaintEventArgs)start.Invoke(null, args);
+                DrawTitle(e.Graphics);
+                end.Invoke(null, new object[] { m, Handle, false, e });
+                return;
+            }
+            IntPtr dc = GetWindowDC(Handle);
+            using (Graphics g = Graphics.FromHdc(dc)) DrawTitle(g);
+            ReleaseDC(Handle, dc);
+        }
+
+        private void DrawTitle(Graphics g)
+        {
+            var title = new Rectangle(0, 0, Width, TitleHeight);
+            using (var brush = new SolidBrush(BackColor)) g.FillRectangle(brush, title);
+            TextRenderer.DrawText(g, Text, Style.Font ?? Font, new Rectangle(4, 0, Width - 8, TitleHeight), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+        }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
-            if (!string.IsNullOrEmpty(Text))
-                TextRenderer.DrawText(e.Graphics, Text, Font, new Point(4, 1), ForeColor);
         }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct NativeRect { public int Left, Top, Right, Bottom; }
+
+        [DllImport("user32.dll")] private static extern IntPtr GetWindowDC(IntPtr hWnd);
+        [DllImport("user32.dll")] private static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
     }
 
     /// <summary>A progress bar.</summary>
