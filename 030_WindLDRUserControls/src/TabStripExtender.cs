@@ -138,7 +138,7 @@ namespace WindLDR.UserControls
             RemoveTagGenerator();
             // Removing and re-adding moves the "+" tab back to the end, after any newly added
             // tabs. It is kept only for the TYPE_FB program type.
-            if (GlobalFunctions.ProgramType == FT1AProgramType.TYPE_FB)
+            if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
             {
                 internalTabStrip.Tabs.Add(tabGeneratorItem);
             }

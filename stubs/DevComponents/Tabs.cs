@@ -26,7 +26,7 @@ namespace DevComponents.DotNetBar
     {
         public MeasureTabItemEventArgs(TabItem tab, Size size) { TabItem = tab; Size = size; }
         public TabItem TabItem { get; }
-        public Size Size { get; set; }
+        public Size Size;
     }
 
     /// <summary>One tab; its attached control is the page it shows.</summary>

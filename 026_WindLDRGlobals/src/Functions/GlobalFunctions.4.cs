@@ -624,7 +624,7 @@ namespace WindLDR.Globals.Functions
         /// <returns>
         /// Input string with '\' appended to it.
         /// </returns>
-        public static string AppendDirectorySeparator(string filePath)
+        public static string AppendDirectorySeparator(this string filePath)
         {
             string str = filePath;
 
@@ -851,7 +851,7 @@ namespace WindLDR.Globals.Functions
         /// </summary>
         /// <param name="fileData">Image data</param>
         /// <param name="path">Image to be created to and from data</param>
-        public static bool WriteDataToFile(byte[] fileData, string path)
+        public static bool WriteDataToFile(this byte[] fileData, string path)
         {
             bool result = false;
             try
