@@ -39,6 +39,7 @@ namespace DevComponents.DotNetBar
         public TabItem() { }
         public TabItem(IContainer container) { container?.Add(this); }
 
+        /// <summary>Raised by a mouse click on the tab, even when its selection is refused.</summary>
         public event EventHandler Click;
         public string Name { get; set; }
         public object Tag { get; set; }
@@ -161,7 +162,6 @@ namespace DevComponents.DotNetBar
             selected = tab;
             ShowPage(tab);
             Invalidate();
-            tab?.RaiseClick();
             SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(tab));
         }
 
@@ -244,7 +244,7 @@ namespace DevComponents.DotNetBar
             base.OnMouseDown(e);
             using (Graphics g = CreateGraphics()) Arrange(g);
             foreach (TabItem t in Tabs)
-                if (!t.Bounds.IsEmpty && t.Bounds.Contains(e.Location)) { Select(t); break; }
+                if (!t.Bounds.IsEmpty && t.Bounds.Contains(e.Location)) { Select(t); t.RaiseClick(); break; }
         }
     }
 
