@@ -1076,7 +1076,13 @@ namespace WindLDR.Globals.Enums
         UmacroLocalDevice = EnumOperandTypes.TemporaryDevice,
         UmacroArgument = 55,
         IndexRegister = 56,
-        IndirectionDevice = 57
+        IndirectionDevice = 57,
+        CONST_STRING_OPERAND_TYPE = 58,
+        CONST_STRING_PRINTF_OPERAND_TYPE = 59,
+        CONST_STRING_SCANF_OPERAND_TYPE = 60,
+        CONST_TEXT_OPERAND_TYPE = 61,
+        CONST_TEXT_PRINTF_OPERAND_TYPE = 62,
+        CONST_TEXT_SCANF_OPERAND_TYPE = 63
     }
 
     public enum EnumOperandFieldType
