@@ -29,6 +29,9 @@ namespace TCE
         private TCEManager()
         {
             docMgr.DocumentType = typeof(TCEDocument);
+            // The settings (among them the section size the device readers need) are read before
+            // any program file is added.
+            SetConfigPath(null);
             // The device definitions must be loaded (ConfigManager's handler) before a document of
             // an added program file opens (DocumentManager's handler), so ConfigManager subscribes first.
             Config.ConfigManager.Instance.PrgFiles = docMgr.PrgFiles;
