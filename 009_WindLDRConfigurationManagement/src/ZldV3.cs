@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using WindLDR.Globals;
-using TCE.ICore.Exceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.Models;
 using WindLDR.Globals.Functions;

@@ -5,7 +5,6 @@ using Common;
 using Common.Multilang;
 using TCE.ICore.Data;
 using TCE.ICore.EvtArgs;
-using TCE.ICore.Factories;
 using TCE.ICore.Interfaces;
 using Data.Core;
 using TCE.ICore;

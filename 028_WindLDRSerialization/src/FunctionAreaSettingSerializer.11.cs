@@ -22,8 +22,6 @@ using CommonInterfaces;
 using FBDCommonInterfaces;
 using CommonLibrary.CCL_XML;
 using ConfigurationManagement;
-using TCE.ConfigurationManagement;
-using TCE.ConfigurationManagement.Data.CPU;
 using WLRNV4CommonDialog.FT1A.DataClasses.DI.DIEventSettings.DIInputEquipmentSettings;
 using WLRNV4CommonDialog.FC6A.DataClasses.DI.DIEventSettings.DITriggerEquipmentSettings;
 

@@ -9,7 +9,6 @@ using System.Xml;
 using Data.Gradual;
 using TCE.ICore.Data;
 using TCE.ICore.Interfaces;
-using TCE.ICore.Utilities;
 
 using Multilang = Common.Multilang;
 

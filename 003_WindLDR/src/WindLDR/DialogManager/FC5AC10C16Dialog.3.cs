@@ -14,10 +14,6 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WLRNV4CommonDialog;
 using System.Data.OleDb;
 
-using TCE.Core.Common;
-using TCE.Core.Exceptions;
-using TCE.Core.TceMessageHandler;
-using TCE.Core.TceLogger;
 using EDS;
 
 namespace WindLDR.DialogManager

@@ -15,7 +15,6 @@ using Common;
 using CommonInterfaces;
 using CommonExceptions;
 using LadderCommand;
-using TCE.LogicEngine;
 using TagManager;
 using PLCCommunication;
 using ConfigurationManagement;

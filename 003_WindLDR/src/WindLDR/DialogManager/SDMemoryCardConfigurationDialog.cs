@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals;
 using WindLDR.TagManager.DataClasses;
-using TCE.ICore.Services;
 using WindLDR.Globals.Exceptions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using System.Text;
