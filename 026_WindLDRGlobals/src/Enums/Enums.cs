@@ -251,6 +251,11 @@ namespace WindLDR.Globals.Enums
         /// here and 0 there), so values must not be cast from one of these enums to another.
         /// </summary>
         NoDataType = -1,
+        /// <summary>
+        /// The data type of instruction tag range rows that apply to every data type; its name is
+        /// the key in the instruction tag range files.
+        /// </summary>
+        Default = -2,
         Word = 0,
         Integer = 16,
         Double = 32,
@@ -1077,12 +1082,16 @@ namespace WindLDR.Globals.Enums
         UmacroArgument = 55,
         IndexRegister = 56,
         IndirectionDevice = 57,
-        CONST_STRING_OPERAND_TYPE = 58,
-        CONST_STRING_PRINTF_OPERAND_TYPE = 59,
-        CONST_STRING_SCANF_OPERAND_TYPE = 60,
-        CONST_TEXT_OPERAND_TYPE = 61,
-        CONST_TEXT_PRINTF_OPERAND_TYPE = 62,
-        CONST_TEXT_SCANF_OPERAND_TYPE = 63
+        /// <summary>
+        /// No operand type (for example an operand that is neither timer nor counter).
+        /// </summary>
+        None = 58,
+        CONST_STRING_OPERAND_TYPE = 59,
+        CONST_STRING_PRINTF_OPERAND_TYPE = 60,
+        CONST_STRING_SCANF_OPERAND_TYPE = 61,
+        CONST_TEXT_OPERAND_TYPE = 62,
+        CONST_TEXT_PRINTF_OPERAND_TYPE = 63,
+        CONST_TEXT_SCANF_OPERAND_TYPE = 64
     }
 
     public enum EnumOperandFieldType
