@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Data;
+using Data.Core;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The tag/comment editor's documents: a tag file read and written back, and the cross
+    /// reference of a device used in two places.
+    /// </summary>
+    public class TceTests : IDisposable
+    {
+        private readonly string workingPath = Path.Combine(Path.GetTempPath(), "tce" + Guid.NewGuid().ToString("N"));
+
+        public TceTests()
+        {
+            Directory.CreateDirectory(workingPath);
+            // The program finds TCE.Config beside itself; the test host runs from elsewhere, so the
+            // shipped folder and its index entry are given here.
+            string configPath = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(configPath, "002_Config")))
+            {
+                configPath = Path.GetDirectoryName(configPath.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            configPath = Path.Combine(configPath, "002_Config", "data", "TCE.Config");
+            Common.Multilang.ResourceManager.Instance.ResourceLocation = Path.Combine(configPath, "TCE_EN.xml");
+            Common.Multilang.ResourceManager.Instance.LoadResources();
+            Config.ConfigManager.Instance.ConfigPath = configPath;
+            Config.ConfigManager.Instance.ReadINIConfig();
+            var index = (Dictionary<string, string>)typeof(Config.ConfigManager).GetField("ConfigFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Config.ConfigManager.Instance);
+            index["FC6A"] = "PLC_TagRange.xml";
+            CrossReferenceGloabal.CrossREFMaster.DevicesCrossREF_AllClear();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(workingPath, true);
+        }
+
+        private DocumentManager OpenProgram(Type documentType, ProgramFile programFile)
+        {
+            DocumentManager docMgr = new DocumentManager() { DocumentType = documentType, WorkingPath = workingPath };
+            Config.ConfigManager.Instance.PrgFiles = docMgr.PrgFiles;
+            docMgr.Initialize();
+            docMgr.PrgFiles.Add(programFile);
+            return docMgr;
+        }
+
+        [Fact]
+        public void TagFileIsReadAndWrittenBack()
+        {
+            File.WriteAllText(Path.Combine(workingPath, "Main.tag"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<TagInfo>\n<Device Name=\"D10\" Tag=\"Speed\" Com=\"motor &amp; fan\">\n<DeviceID>7</DeviceID>\n<DeviceAddress>10</DeviceAddress>\n<PortNo></PortNo>\n<Bit></Bit>\n</Device>\n</TagInfo>");
+            DocumentManager docMgr = OpenProgram(typeof(TCEDocument), new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", Type = 1 });
+
+            IDevice_CrossREF device = docMgr.Documents["Main"].Devices["D0010"];
+            Assert.Equal("Speed", device.Tag);
+            Assert.Equal("motor & fan", device.Comment);
+
+            device.Tag = "FanSpeed";
+            docMgr.Save();
+            docMgr.Documents["Main"].Open(true);
+
+            device = docMgr.Documents["Main"].Devices["D0010"];
+            Assert.Equal("FanSpeed", device.Tag);
+            Assert.Equal("motor & fan", device.Comment);
+        }
+
+        [Fact]
+        public void CrossReferenceListsBothUsesOfADevice()
+        {
+            DocumentManager docMgr = OpenProgram(typeof(CRefDocument), new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = 2 });
+            DeviceInfoV2 used = new DeviceInfoV2() { symbolName = "M0010", usedCount = 2 };
+            used.lstCrossReferenceData.Add(new CrossReferenceDataV2() { programID = 0, programName = "Main", rungNo = 1, lineNo = 1, instName = "LOD", operandValue = "M0010" });
+            used.lstCrossReferenceData.Add(new CrossReferenceDataV2() { programID = 0, programName = "Main", rungNo = 4, lineNo = 2, instName = "OUT", operandValue = "M0010" });
+            CrossReferenceGloabal.CrossREFMaster.DevicesCrossREF.Add("M0010", new Device_CrossREF("M0010") { Tag = "Start" });
+
+            CRefDocument document = (CRefDocument)docMgr.Documents["Main"];
+            document.RefreshCRW(new List<DeviceInfoV2>() { used });
+            document.DisplayCRWInformation(new Device_CrossREF("M0010"));
+
+            Assert.Equal(2, document.LDRCRefTable.Rows.Count);
+            Assert.Equal("1", document.LDRCRefTable.Rows[0][2]);
+            Assert.Equal("4", document.LDRCRefTable.Rows[1][2]);
+        }
+    }
+}
