@@ -4,16 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.TagManager.ClipBoard;
-using WindLDR.TagManager.LanguageSwitching;
 using WindLDR.Globals;
 using TCE.ICore.Interfaces;
-using WindLDR.DataManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.ConfigurationManagement;
-using WindLDR.Globals.DBCollections;
 
 namespace WindLDR.TagManager
 {

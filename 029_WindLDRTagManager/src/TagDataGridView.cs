@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using TCE.Core;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Globals.DynamicMemory;
 using DevComponents.DotNetBar.Controls;
 
 namespace WindLDR.TagManager

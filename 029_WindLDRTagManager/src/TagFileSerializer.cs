@@ -8,22 +8,15 @@ using System.Xml.XPath;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.XMLData;
-using WindLDR.Globals.ConnectionManager;
-using WindLDR.Globals.PLCDataTypes;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.Data.Property;
 
 
-using WindLDR.GenericFileOperations;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.DocumentManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using TCE.ICore.Interfaces;
 using TCE.ICore;
 using TCE.ICore.Data;
-using WindLDR.Globals.Hardware;
 using WindLDR.CommonInterfaces.Serialization;
 
 
@@ -258,7 +251,7 @@ namespace WindLDR.TagManager
         }
 
         #region/* Serialization of Cross reference data to binary file *
-        public void SerializeCRWLst(string filePath, List<DeviceInfo> dt)
+        public void SerializeCRWLst(string filePath, List<DeviceInfoV2> dt)
         {
             if (dt != null)
             {
