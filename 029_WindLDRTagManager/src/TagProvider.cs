@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;

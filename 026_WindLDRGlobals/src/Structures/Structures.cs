@@ -78,6 +78,14 @@ namespace WindLDR.Globals.Structures
         public T OldValue { get; set; }
 
         public T NewValue { get; set; }
+
+        /// <summary>
+        /// True when the new value differs from the old one.
+        /// </summary>
+        public bool IsValid
+        {
+            get { return !Equals(OldValue, NewValue); }
+        }
     }
 
     /// <summary>
