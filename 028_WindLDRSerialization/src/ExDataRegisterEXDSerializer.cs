@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using WindLDR.CommonInterfaces;
-using WindLDR.ExceptionHandling;
-using WindLDR.ApplicationDataHandling;
-using WindLDR.ApplicationDataHandling.Serialization;
 using WindLDR.DataClasses;
 
 namespace WindLDR.Serialization

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using WindLDR.ApplicationDataHandling;
-using WindLDR.ApplicationDataHandling.Serialization;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
@@ -11,7 +9,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.ExceptionHandling;
 using System.IO;
 
 namespace WindLDR.Serialization

@@ -1,8 +1,6 @@
 using System.IO;
 
-using WindLDR.ApplicationDataHandling.Serialization;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.ApplicationDataHandling;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 
 namespace WindLDR.Serialization

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.Specials;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CommonInterfaces.DataClasses;
 using WindLDR.CommonInterfaces.RungManagement;
 using WLRNV4CommonDialog;
 using WLRNV4CommonDialog.Constants;

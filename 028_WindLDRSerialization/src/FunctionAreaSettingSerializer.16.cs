@@ -9,7 +9,6 @@ using CommonInterfaces;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CommonInterfaces.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 
 namespace WindLDR.Serialization

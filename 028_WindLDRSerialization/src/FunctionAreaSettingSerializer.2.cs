@@ -5,16 +5,12 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using CommonInterfaces;
-using WindLDR.FBD.CommonClasses;
 using WLRNV4CommonDialog;
-using WindLDR.COMMONDLGS;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses;
 using VELRELIN.Shared;
 using VELRELIN.Shared.TreeControl;
-using WindLDR.Globals.Classes;
-using WindLDR.FBD.CommonInterfaces;
 
 
 

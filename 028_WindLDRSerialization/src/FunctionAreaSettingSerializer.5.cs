@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Instructions.Internal;
 using System.Globalization;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -10,7 +9,6 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.DataClasses;
 using WindLDR.DataClasses.PLCs;
 
 namespace WindLDR.Serialization

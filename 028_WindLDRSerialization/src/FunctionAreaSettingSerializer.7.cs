@@ -1,13 +1,11 @@
 using System;
 
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.XmlIoManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.BaseObjects;
 
 namespace WindLDR.Serialization
 {

@@ -1,14 +1,11 @@
 using System;
-using WindLDR.Constants;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.ChipRelated;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.Globals.PLCTypeDependentFunctionalities.ExpansionModulesConfigurationValidation;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 
 namespace WindLDR.Serialization

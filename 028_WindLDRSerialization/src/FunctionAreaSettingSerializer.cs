@@ -4,14 +4,11 @@ using System.IO;
 
 using CommonClasses;
 using WindLDR.Globals;
-using WindLDR.Globals.GlobalExceptions;
 
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.CommonData;
 
-using WindLDR.DataClasses.Variables;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 
 using WindLDR.CommonInterfaces.RungManagement;

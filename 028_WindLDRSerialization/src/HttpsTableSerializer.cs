@@ -1,7 +1,5 @@
 using System.IO;
 using System.Linq;
-using WindLDR.ApplicationDataHandling;
-using WindLDR.ApplicationDataHandling.Serialization;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 

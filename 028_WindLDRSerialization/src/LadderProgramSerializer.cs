@@ -15,7 +15,6 @@ using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WLRNV4CommonDialog;
-using WindLDR.CommonInterfaces.RungManagement.MLRBasedDataTable;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.ExpansionModules;
 namespace WindLDR.Serialization

@@ -12,7 +12,6 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals;
 using System.Drawing;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.Generics;
 using WindLDR.DataClasses;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.ResourceManagement;

@@ -12,7 +12,6 @@ using WindLDR.Serialization.Instructions;
 using WindLDR.Serialization.Instructions.TwoInputElements;
 using WindLDR.Serialization.Instructions.AdvancedInstructions;
 using WindLDR.Serialization.Instructions.MacroInstructions;
-using Serialization.Instructions.AdvancedInstructions.Logging;
 using Serialization.Instructions.AdvancedInstructions.Pulse;
 using Serialization.Instructions.AdvancedInstructions.TimerInstructions;
 using System.Drawing;

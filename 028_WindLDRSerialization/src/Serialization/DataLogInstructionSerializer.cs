@@ -4,12 +4,9 @@ using WindLDR.Globals;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.File;
 
-using WindLDR.CommonInterfaces.Controls.Forms;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.Profile;
 using WindLDR.Serialization.Instructions.AdvancedInstructions;
 using System.Text;
 

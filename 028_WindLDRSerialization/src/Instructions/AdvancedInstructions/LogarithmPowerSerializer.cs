@@ -1,5 +1,4 @@
 using System.IO;
-using FBDSerialization.FunctionBlocks;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;

@@ -2,7 +2,6 @@ using CommonInterfaces;
 using System;
 using System.IO;
 using System.Windows.Forms;
-using WindLDR.CommonInterfaces.PLCGroups.MicroSmart.FC6;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;

@@ -1,7 +1,5 @@
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Globals.DataTypes;
-using WindLDR.Serialization.RungSerializer.RungFactory;
 
 namespace WindLDR.Serialization.Instructions.AdvancedInstructions
 {
