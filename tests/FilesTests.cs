@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Text;
+using WindLDR.ConfigurationManagement;
+using WindLDR.Serialization;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Saving and opening: the settings files and the string fields of the ladder file. The tests
+    /// change the static folders of LadderSerialiser, so they live in one class and put them back.
+    /// </summary>
+    public class FilesTests : IDisposable
+    {
+        private readonly string folder;
+        private readonly string oldApplicationPath;
+
+        public FilesTests()
+        {
+            folder = Path.Combine(Path.GetTempPath(), "FilesTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            oldApplicationPath = ConfigurationManager.ApplicationPath;
+        }
+
+        public void Dispose()
+        {
+            ConfigurationManager.ApplicationPath = oldApplicationPath;
+            LadderSerialiser.TempFolderPath = null;
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ReadString_ReadsTheCountedUtf8BytesAndStopsAfterThem()
+        {
+            // A rung comment is stored as its UTF-8 byte count and the bytes; the next field follows.
+            string comment = "Pump é start";
+            MemoryStream stream = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(stream);
+            writer.Write(Encoding.UTF8.GetByteCount(comment));
+            writer.Write(Encoding.UTF8.GetBytes(comment));
+            writer.Write((ushort)1234);
+            stream.Position = 0;
+
+            BinaryReader reader = new BinaryReader(stream);
+            int length = reader.ReadInt32();
+
+            Assert.Equal(comment, LadderSerialiser.ReadString(reader, length));
+            Assert.Equal(1234, reader.ReadUInt16());
+        }
+
+        [Fact]
+        public void ReadString_ThrowsWhenTheFileEndsInsideTheString()
+        {
+            BinaryReader reader = new BinaryReader(new MemoryStream(Encoding.UTF8.GetBytes("abc")));
+
+            Assert.Throws<EndOfStreamException>(() => LadderSerialiser.ReadString(reader, 10));
+        }
+
+        [Fact]
+        public void INIFilePath_StartsAsCopyOfTheApplicationsFileAndKeepsTheUsersChanges()
+        {
+            string applicationFolder = Path.Combine(folder, "app");
+            Directory.CreateDirectory(applicationFolder);
+            File.WriteAllText(Path.Combine(applicationFolder, "WINDLDR.ini"), "[Serial]\r\nPassThroughBaudRate=9600\r\n");
+            ConfigurationManager.ApplicationPath = applicationFolder;
+            LadderSerialiser.TempFolderPath = Path.Combine(folder, "user");
+
+            string userFile = LadderSerialiser.INIFilePath;
+
+            Assert.Equal(Path.Combine(folder, "user", "WINDLDR.ini"), userFile);
+            Assert.Contains("PassThroughBaudRate=9600", File.ReadAllText(userFile));
+
+            File.WriteAllText(userFile, "[Serial]\r\nPassThroughBaudRate=19200\r\n");
+            Assert.Contains("19200", File.ReadAllText(LadderSerialiser.INIFilePath));
+            Assert.Equal(Path.Combine(applicationFolder, "WINDLDR.ini"), LadderSerialiser.GetINIFilePath(true));
+        }
+    }
+}
