@@ -11,7 +11,6 @@ using FBD.CommonEnumerations;
 using FBCommonInterfaces;
 using CommonInterfaces;
 using WindLDR.Globals.Constants;
-using global::Globals.Constants;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
@@ -84,7 +83,7 @@ namespace WindLDR.DataClasses
         private bool isCommentOverflow;
         private ILadder ladderProgram;
         private ICircuitDiagram circuitProgram;
-        private CrossReference xReference = null;
+        private Online.CrossReference xReference = null;
         private Dictionary<int, Rectangle> availableScreensInfo=new Dictionary<int, Rectangle>();
         private bool isCommentUpdatedforSDR_SIR;
         int CommentVersionNumber;
@@ -179,7 +178,7 @@ namespace WindLDR.DataClasses
             {
                 circuitProgram = (ICircuitDiagram)programEditor;
 
-                xReference = new CrossReference();
+                xReference = new Online.CrossReference();
                 int size = xReference.GetTagAndCommentSize(programEditor, symbolTable, isExcludeSDSI);
                 commentSize[(int)CommentSettings.VariableNameAndComment] = size;
 
@@ -215,7 +214,7 @@ namespace WindLDR.DataClasses
             {
                 ladderProgram = (ILadder)programEditor;
 
-                xReference = new CrossReference();
+                xReference = new Online.CrossReference();
                 int size = xReference.GetTagAndCommentSize(ladderProgram, symbolTable, isExcludeSDSI);
                 commentSize[(int)CommentSettings.VariableNameAndComment] = size;
 
@@ -577,7 +576,7 @@ namespace WindLDR.DataClasses
                 {
                     if (null == xReference)
                     {
-                        xReference = new CrossReference();
+                        xReference = new Online.CrossReference();
                     }
                     bool isBorland = GetCommentDownloadSetting((int)CommentSettings.WriteVariableAsRegisterTable);
                     xReference.GetBinaryDataForTagAndComment(programEditor, symbolTable, commentData, isBorland);
@@ -1747,7 +1746,7 @@ namespace WindLDR.DataClasses
                     if (symbol.GetSymbolType() == EnumOperandFieldType.NORMAL)
                     {
                         EnumOperandTypes opType = GlobalFunctions.GetOperandTypeFromAllocationNumber(symbol.GetAllocationNumber());
-                        if ((opType == EnumOperandTypes.D)||(opType == EnumOperandTypes.R))
+                        if ((opType == EnumOperandTypes.DataRegister)||(opType == EnumOperandTypes.ShiftRegister))
                         {
                             this.isUploaded[(int)CommentSettings.WriteVariableAsRegisterTable] = true;
                             break;
@@ -1988,7 +1987,7 @@ namespace WindLDR.DataClasses
                         {
                             switch (GlobalFunctions.GetOperandType(operand2))
                             {
-                                case EnumOperandTypes.T:
+                                case EnumOperandTypes.Timer:
                                     {
                                         string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("0000");
                                         symbolTable.ChangeTagName(tagName, operand2);
@@ -2020,7 +2019,7 @@ namespace WindLDR.DataClasses
                                         }
                                         break;
                                     }
-                                case EnumOperandTypes.C:
+                                case EnumOperandTypes.Counter:
                                     {
                                         string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("000");
                                         symbolTable.ChangeTagName(tagName, operand2);
@@ -2083,7 +2082,7 @@ namespace WindLDR.DataClasses
                         string comment = GlobalObjects.FileEncoding.GetString(tmpByte);
 
                         EnumOperandTypes opType = isBorlandCommentData ? GlobalFunctions.GetOperandType(operand2) : EnumOperandTypes.I;
-                        if (isBorlandCommentData && opType == EnumOperandTypes.T)
+                        if (isBorlandCommentData && opType == EnumOperandTypes.Timer)
                         {
                             string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("0000");
                             symbolTable.SetComment(symbolTable.GetTagName(operand2), comment);
@@ -2092,7 +2091,7 @@ namespace WindLDR.DataClasses
                             subAllocationNumber = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TP) + number;
                             symbolTable.SetComment(symbolTable.GetTagName(subAllocationNumber), comment);
                         }
-                        else if (isBorlandCommentData && opType == EnumOperandTypes.C)
+                        else if (isBorlandCommentData && opType == EnumOperandTypes.Counter)
                         {
                             string number = GlobalFunctions.GetAllocationNumberValue(operand2).ToString("000");
                             symbolTable.SetComment(symbolTable.GetTagName(operand2), comment);
@@ -2915,7 +2914,7 @@ namespace WindLDR.DataClasses
 
                 byte[] deviceAddess = new byte[BinaryCodeGeneratorBase.MAX_DEVICEADD_SIZE];
                 int outputChannel = 4;
-                EnumDataTypes dataType = EnumDataTypes.BOOL;
+                EnumDataTypes dataType = EnumDataTypes.Bit;
 
                 if (allocNo.Contains("TP") || allocNo.Contains("CP"))
                 {
@@ -2925,7 +2924,7 @@ namespace WindLDR.DataClasses
                 {
                     outputChannel = 4;
                 }
-                else if ((GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.C) || (GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.T))
+                else if ((GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Counter) || (GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Timer))
                 {
                     outputChannel = 6;
                     dataType = EnumDataTypes.ALL;

@@ -51,15 +51,15 @@ namespace WindLDR.LadderCompiler
             // Only an exact, case-sensitive match of the whole trailing text is accepted. Any
             // other suffix, or trailing characters after ")", gives NoDataType.
             if (strDataType.Equals("(W)"))
-                dataType = Globals.Enums.EnumDataTypes.WORD;
+                dataType = Globals.Enums.EnumDataTypes.Word;
             else if(strDataType.Equals("(I)"))
-                dataType = Globals.Enums.EnumDataTypes.INT;
+                dataType = Globals.Enums.EnumDataTypes.Integer;
             else if(strDataType.Equals("(D)"))
-                dataType = Globals.Enums.EnumDataTypes.DINT;
+                dataType = Globals.Enums.EnumDataTypes.Long;
             else if(strDataType.Equals("(L)"))
                 dataType = Globals.Enums.EnumDataTypes.LINT;
             else if(strDataType.Equals("(F)"))
-                dataType = Globals.Enums.EnumDataTypes.FLOAT;
+                dataType = Globals.Enums.EnumDataTypes.Float;
             else 
                 dataType = Globals.Enums.EnumDataTypes.NoDataType;	
 		

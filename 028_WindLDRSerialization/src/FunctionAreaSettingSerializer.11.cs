@@ -14,8 +14,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
 using TCE.ConfigurationManagement;
 using TCE.ConfigurationManagement.Data.CPU;
-using WLRNV4CommonDialog.FT1A.DataClasses.DI.DIEventSettings.DIInputEquipmentSettings;
-using WLRNV4CommonDialog.FC6A.DataClasses.DI.DIEventSettings.DITriggerEquipmentSettings;
 
 namespace WindLDR.Serialization
 {

@@ -380,7 +380,7 @@ namespace WindLDR.Serialization
             }
             else if (prefix == asiDataRegister)
             {
-                return EnumOperandTypes.ASIDataRegister;
+                return EnumOperandTypes.AsiDataRegister;
             }
             else if (prefix == extendedDataRegister)
             {
@@ -418,10 +418,10 @@ namespace WindLDR.Serialization
         {
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     return "I";
 
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     return "Q";
 
                 case EnumOperandTypes.Internal:
@@ -467,7 +467,7 @@ namespace WindLDR.Serialization
                 case EnumOperandTypes.DataRegisterBit:
                     return dataRegister;
 
-                case EnumOperandTypes.ASIDataRegister:
+                case EnumOperandTypes.AsiDataRegister:
                     return asiDataRegister;
 
                 case EnumOperandTypes.ExtendedDataRegister:
@@ -1486,7 +1486,7 @@ namespace WindLDR.Serialization
                     endAllocNo >= tagRange.AsiDataRegister[i].StartRange &&
                     endAllocNo <= tagRange.AsiDataRegister[i].EndRange)
                 {
-                    result = EnumOperandTypes.ASIDataRegister;
+                    result = EnumOperandTypes.AsiDataRegister;
 
                     break;
                 }

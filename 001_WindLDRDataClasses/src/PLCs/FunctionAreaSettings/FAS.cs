@@ -77,7 +77,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // The address is padded to four digits, so 12 becomes "D0012".
                         allocationNumber += dataRegAddressLocale.ToString("0000");
 
-                        if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.WORD, isDecinal))
+                        if (!TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.Word, isDecinal))
                         {
                            string strMsg = xmlResourceManager.GetMLString("IDS_EXTRA_DATAREGISTER_DISABLED");
 
@@ -163,7 +163,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                            case (int)CoilList.Coil_PIDRUN:
                               // PID instructions need version 3 only when they use the REAL data
                               // type.
-                              if (element.DataType == EnumDataTypes.REAL)
+                              if (element.DataType == EnumDataTypes.Float)
                               {
                                  UpgradeVersionNo(ref updated_version, 3);
                               }

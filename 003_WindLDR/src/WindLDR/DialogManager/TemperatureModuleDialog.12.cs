@@ -21,11 +21,8 @@ using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Common.FormattingClasses;
 
 using WLRNV4CommonDialog;
-using WLRNV4CommonDialog.Enums;
 using WLRNV4CommonDialog.Functions;
-using WLRNV4CommonDialog.Controls.ComboBoxLib;
 using WLRNV4CommonDialog.Controls.TagControlLib;
-using WLRNV4CommonDialog.Functions.HelperResourceClasses;
 
 using FBDScreen;
 using FBDDataClasses;
@@ -497,7 +494,7 @@ namespace WindLDR.DialogManager
         private void btnDownload_Click(object sender, EventArgs e)
         {
             // Transfers are refused when Ethernet maintenance communication runs over Modbus TCP.
-            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET
+            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet
                 && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("TEMP_MODULE_ERROR_MESSAGE_FOR_COMMUNICATION_0"),
@@ -513,7 +510,7 @@ namespace WindLDR.DialogManager
         }
         private void btnUpload_Click(object sender, EventArgs e)
         {
-            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ETHERNET
+            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet
                 && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("TEMP_MODULE_ERROR_MESSAGE_FOR_COMMUNICATION_0"),

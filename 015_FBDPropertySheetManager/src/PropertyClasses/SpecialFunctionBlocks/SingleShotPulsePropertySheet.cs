@@ -335,7 +335,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 EnumOperandTypes operand = GlobalFunctions.GetOperandType(e.Value.ToString());
                 // The input is rejected if either the update fails or the text is not a
                 // recognizable operand. In both cases the same wrong-input error is shown.
-                if (UpdatedAndValidatedInputOutput(e) == false || operand == EnumOperandTypes.INVALID)
+                if (UpdatedAndValidatedInputOutput(e) == false || operand == EnumOperandTypes.Invalid)
                 {
                     HelperFunctions.ShowError((int)ValidationErrorCode.ValidationErrorWrongInput, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;
@@ -371,7 +371,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 index = Convert.ToInt32(tokenStringArray[1]);
             }
-            EnumDataTypes dataType = EnumDataTypes.INVALID;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> ListOfUnsupportedOperands = null;
             switch (e.Property.Name)
             {
@@ -416,16 +416,16 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             string strValue = string.Empty;
                             switch((TimeUnitEnum) name)
                             {
-                                case TimeUnitEnum.UNIT_S_TIM1: 
+                                case TimeUnitEnum._1sec: 
                                      strValue = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                     break;
-                                case TimeUnitEnum.UNIT_MS_TIM100:
+                                case TimeUnitEnum._100ms:
                                      strValue = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.UNIT_MS_TIM10:
+                                case TimeUnitEnum._10ms:
                                      strValue = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.UNIT_MS_TIM1:
+                                case TimeUnitEnum._1ms:
                                      strValue = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
                                 default:

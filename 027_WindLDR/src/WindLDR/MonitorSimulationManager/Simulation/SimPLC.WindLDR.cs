@@ -349,42 +349,42 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         protected EnumDataTypes GetDataTypeFromMnemonic(string mnemonicCommand)
         {
-            EnumDataTypes dataType = EnumDataTypes.WORD;
+            EnumDataTypes dataType = EnumDataTypes.Word;
             // The checks run in the order W, I, D, L, F, and the first tag found wins. A mnemonic
             // with no tag is treated as WORD. GetDataTypeFromCharacter returns UNKNOWN for an
             // unmatched character instead.
             if (mnemonicCommand.IndexOf("(W)") >= 0)
-                dataType = EnumDataTypes.WORD;
+                dataType = EnumDataTypes.Word;
             else if (mnemonicCommand.IndexOf("(I)") >= 0)
-                dataType = EnumDataTypes.INT;
+                dataType = EnumDataTypes.Integer;
             else if (mnemonicCommand.IndexOf("(D)") >= 0)
-                dataType = EnumDataTypes.DINT;
+                dataType = EnumDataTypes.Long;
             else if (mnemonicCommand.IndexOf("(L)") >= 0)
-                dataType = EnumDataTypes.DWORD;
+                dataType = EnumDataTypes.Double;
             else if (mnemonicCommand.IndexOf("(F)") >= 0)
-                dataType = EnumDataTypes.FLOAT;
+                dataType = EnumDataTypes.Float;
             return dataType;
         }
 
         protected EnumDataTypes GetDataTypeFromCharacter(char character)
         {
-            EnumDataTypes enumDataType = WindLDR.Globals.Enums.EnumDataTypes.UNKNOWN;
+            EnumDataTypes enumDataType = WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
             switch (character)
             {
                 case 'W':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.WORD;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Word;
                     break;
                 case 'I':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.INT;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Integer;
                     break;
                 case 'D':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.DINT;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Long;
                     break;
                 case 'L':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.DWORD;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Double;
                     break;
                 case 'F':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.FLOAT;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Float;
                     break;
 
             }
