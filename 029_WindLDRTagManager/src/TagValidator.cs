@@ -443,7 +443,7 @@ namespace WindLDR.TagManager
                     // checks. A later check in the same pass can therefore replace a 1 with 2.
                     for (int i = 0; i < plcRange.LinkRegister.Length; i++)
                     {
-                        if (plcRange.LinkRegister[i].StartRange <= digitAllocatonNumber && plcRange.LinkRegister[i].EndRange >= digitAllocatonNumber)
+                        if ((decimal)plcRange.LinkRegister[i].StartRange <= digitAllocatonNumber && (decimal)plcRange.LinkRegister[i].EndRange >= digitAllocatonNumber)
                         {
                             returnValue = 1;
                         }
