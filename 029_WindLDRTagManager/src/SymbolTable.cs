@@ -1113,7 +1113,7 @@ namespace WindLDR.TagManager
         private string MakeLanguageSpecific(string allocationNo)
         {
             string result = allocationNo;
-            result = allocationNo.ConvertToLanguageSpecificAllocationNumber();
+            result = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(allocationNo);
             return result;
         }
         /// <summary>
@@ -1124,7 +1124,7 @@ namespace WindLDR.TagManager
         private string MakeLanguageIndependent(string allocationNo)
         {
             string result = allocationNo;
-            result = allocationNo.ConvertToLanguageInvariantAllocationNumber();
+            result = GlobalFunctions.ConvertToLanguageInvariantAllocationNumber(allocationNo);
             return result;
         }
 
