@@ -12,8 +12,6 @@ using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
-using TCE.ConfigurationManagement;
-using TCE.ConfigurationManagement.Data.CPU;
 
 namespace WindLDR.Serialization
 {
