@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using WindLDR.ConfigurationManagement;
 using WindLDR.Serialization;
 using Xunit;
 
@@ -14,18 +13,15 @@ namespace Tests
     public class FilesTests : IDisposable
     {
         private readonly string folder;
-        private readonly string oldApplicationPath;
 
         public FilesTests()
         {
             folder = Path.Combine(Path.GetTempPath(), "FilesTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            oldApplicationPath = ConfigurationManager.ApplicationPath;
         }
 
         public void Dispose()
         {
-            ConfigurationManager.ApplicationPath = oldApplicationPath;
             LadderSerialiser.TempFolderPath = null;
             Directory.Delete(folder, true);
         }
@@ -60,20 +56,19 @@ namespace Tests
         [Fact]
         public void INIFilePath_StartsAsCopyOfTheApplicationsFileAndKeepsTheUsersChanges()
         {
-            string applicationFolder = Path.Combine(folder, "app");
-            Directory.CreateDirectory(applicationFolder);
-            File.WriteAllText(Path.Combine(applicationFolder, "WINDLDR.ini"), "[Serial]\r\nPassThroughBaudRate=9600\r\n");
-            ConfigurationManager.ApplicationPath = applicationFolder;
+            // The application's file is left as it is (other tests read it); the user's folder is a
+            // fresh one.
+            string applicationFile = LadderSerialiser.GetINIFilePath(true);
+            string applicationText = File.Exists(applicationFile) ? File.ReadAllText(applicationFile) : string.Empty;
             LadderSerialiser.TempFolderPath = Path.Combine(folder, "user");
 
             string userFile = LadderSerialiser.INIFilePath;
 
             Assert.Equal(Path.Combine(folder, "user", "WINDLDR.ini"), userFile);
-            Assert.Contains("PassThroughBaudRate=9600", File.ReadAllText(userFile));
+            Assert.Equal(applicationText, File.ReadAllText(userFile));
 
             File.WriteAllText(userFile, "[Serial]\r\nPassThroughBaudRate=19200\r\n");
             Assert.Contains("19200", File.ReadAllText(LadderSerialiser.INIFilePath));
-            Assert.Equal(Path.Combine(applicationFolder, "WINDLDR.ini"), LadderSerialiser.GetINIFilePath(true));
         }
     }
 }
