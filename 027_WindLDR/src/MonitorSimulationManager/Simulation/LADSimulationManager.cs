@@ -935,7 +935,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand monitorOperand = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			Parameter parameter = new Parameter(coilType, operand);
 			BasicInstructionImpl basicInstructionImpl = null;
-			EnumOperandTypes operandType = EnumOperandTypes.Counter;
+			EnumOperandTypes operandType = EnumOperandTypes.CounterPreset;
 			switch (coilType)
 			{
 				case 1023:
@@ -959,13 +959,13 @@ namespace MonitorSimulationManager.Simulation
 				case 1323:
 				{
 					basicInstructionImpl = new SimOffDelayTimer(parameter);
-					operandType = EnumOperandTypes.Timer;
+					operandType = EnumOperandTypes.TimerPreset;
 					break;
 				}
 				default:
 				{
 					basicInstructionImpl = new SimTimer(parameter);
-					operandType = EnumOperandTypes.Timer;
+					operandType = EnumOperandTypes.TimerPreset;
 					break;
 				}
 			}
@@ -1016,11 +1016,11 @@ namespace MonitorSimulationManager.Simulation
 			basicInstructionImpl.AddPresetOperand(monitorOperand);
 			if (monitorOperand.OperandType == EnumOperandTypes.DataRegister)
 			{
-				this.simPLC.WriteTimCntTableData(EnumOperandTypes.Counter, (short)operand.AllocationNumber, (ushort)basicInstructionImpl.Preset[0].AllocationNumber, EnumTimerCounterType.ITERATIVE, coilType);
+				this.simPLC.WriteTimCntTableData(EnumOperandTypes.CounterPreset, (short)operand.AllocationNumber, (ushort)basicInstructionImpl.Preset[0].AllocationNumber, EnumTimerCounterType.ITERATIVE, coilType);
 			}
 			else
 			{
-				this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.Counter, (short)operand.AllocationNumber, monitorOperand.Get32bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.CONST, coilType);
+				this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.CounterPreset, (short)operand.AllocationNumber, monitorOperand.Get32bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.CONST, coilType);
 			}
 			this.simPLC.AddInstruction(basicInstructionImpl);
 			return 2;

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FenmeVo.ConfigurationManagement;
-using FenmeVo.Globals.Enums;
-using FenmeVo.Globals.Functions;
+using WindLDR.ConfigurationManagement;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 
-namespace FenmeVo.MonitorSimulationManager.Simulation
+namespace WindLDR.MonitorSimulationManager.Simulation
 {
     public class DeviceMemory
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using WindLDR.DataClasses.Online;
-using PLCInstructions;
 using WindLDR.Globals.Functions;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using Enums = WindLDR.Globals.Enums;

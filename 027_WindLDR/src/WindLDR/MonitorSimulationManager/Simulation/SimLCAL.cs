@@ -1,4 +1,3 @@
-using PLCInstructions;
 using WindLDR.DataClasses.Online;
 
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;

@@ -1,4 +1,3 @@
-using PLCInstructions;
 
 
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;

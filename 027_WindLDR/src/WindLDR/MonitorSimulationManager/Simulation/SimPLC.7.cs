@@ -7,6 +7,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.MonitorSimulationManager.Simulation {
     public partial class SimPLC : PLC {

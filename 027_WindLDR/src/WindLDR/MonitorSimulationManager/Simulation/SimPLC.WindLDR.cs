@@ -994,21 +994,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public Timer(int a_iPreset)
         {
             m_Preset = a_iPreset;
-            Globals.APIS.API.QueryPerformanceFrequency(out m_Freq);
+            m_Freq = System.Diagnostics.Stopwatch.Frequency;
             Reset();
             Enable();
         }
         public void Reset()
         {
-            Globals.APIS.API.QueryPerformanceCounter(out m_PerformanceCntBefore);
+            m_PerformanceCntBefore = System.Diagnostics.Stopwatch.GetTimestamp();
 
         }
         public bool IsTimeUp()
         {
             if (!m_Enabled)
                 return false;
-            long nCount2;
-            Globals.APIS.API.QueryPerformanceCounter(out nCount2);
+            long nCount2 = System.Diagnostics.Stopwatch.GetTimestamp();
             // The elapsed counts are divided by the ticks-per-second rate and multiplied by 1000
             // to get milliseconds. For example, 30,000 counts at 10,000,000 per second is 3 ms.
             double tmp = ((double)(nCount2 - m_PerformanceCntBefore) / (double)m_Freq * 1000.0);
