@@ -11,9 +11,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 
-using WindLDREliteV4;
 
-using PLC_MWMgr.DataClasses;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

@@ -1,23 +1,17 @@
 #region USINGDIRECTIVES
 
-using Classes.Global;
 using CommonClasses.DataClasses;
 using CommunicationManager;
-using Ctrls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Online;
-using WindLDR.DataClasses.Online.Helpers;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.MonitorSimulationManager.Simulation;
-using WindLDR.MonitorSimulationManager.Simulation.UserProgramSimulator;
-using WindLDR.MonitorSimulationManager.Simulation.UserProgramSimulator.CombinedEvaluators;
-using WindLDR.MonitorSimulationManager.Simulation.UserProgramSimulator.InstructionIterator.Instructions;
 using WindLDR.PLCCommunication;
 using WindLDR.TagManager;
 
