@@ -1,12 +1,11 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
-using WindLDR.Globals.Constants;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.WindLDROptions;
+using WindLDR.Serialization;
 
 namespace WindLDR
 {
@@ -23,13 +22,12 @@ namespace WindLDR
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // The options (language, save, ports, FBD preferences) must be loaded before any
-            // window or resource string is created.
-            string iniFilePath = Path.Combine(Application.StartupPath, Constant.WindLDRIniFileName);
-            WindLDROptionsData.Instance.ReadIniSettings(INICollection.Instance.GetINIFile(iniFilePath));
             // The configuration data is found beside the program; this must be set before the
             // configuration manager is first used.
             ConfigurationManager.ApplicationPath = Application.StartupPath;
+            // The options (language, save, ports, FBD preferences) must be loaded before any
+            // window or resource string is created, from the WINDLDR.ini the options dialog writes.
+            WindLDROptionsData.Instance.ReadIniSettings(INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath));
             // The program type comes first: the PLC type setter picks its files by it.
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
