@@ -10,13 +10,11 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.Instructions.Blocks;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.MessageHandler;
-using WindLDR.TagManager.SymbolTable;
 
 namespace WindLDR.LadderCompiler
 {

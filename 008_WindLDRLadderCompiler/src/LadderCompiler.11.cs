@@ -9,14 +9,7 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals;
-using WindLDR.Globals.DataTable;
-using WindLDR.Globals.Exceptions;
 
-using WindLDR.Globals.Models;
-using WindLDR.Globals.Models.LadderRung;
-using WindLDR.Globals.Models.DeviceMemoryModel;
-using WindLDR.Globals.GlobalData.UI;
-using WindLDR.Globals.GlobalData;
 
 namespace WindLDR.LadderCompiler
 {

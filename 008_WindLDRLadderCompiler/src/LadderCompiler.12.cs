@@ -7,32 +7,18 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
-using WindLDR.DataClasses.Instructions.TwoInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using ACos = WindLDR.DataClasses.Instructions.AdvancedInstructions.ACos;
-using ASin = WindLDR.DataClasses.Instructions.AdvancedInstructions.ASin;
-using Average = WindLDR.DataClasses.Instructions.AdvancedInstructions.Average;
-using ATan = WindLDR.DataClasses.Instructions.AdvancedInstructions.ATan;
-using BCDLeftShift = WindLDR.DataClasses.Instructions.AdvancedInstructions.BCDLeftShift;
-using BlockMove = WindLDR.DataClasses.Instructions.AdvancedInstructions.BlockMove;
-using CVDT = WindLDR.DataClasses.Instructions.AdvancedInstructions.CVDT;
-using Stop = WindLDR.DataClasses.Instructions.BoxElements.End;
 using Exchange = WindLDR.DataClasses.Instructions.AdvancedInstructions.Exchange;
 using Encode = WindLDR.DataClasses.Instructions.AdvancedInstructions.Encode;
-using FC5ASum = WindLDR.DataClasses.Instructions.AdvancedInstructions.FC5ASum;
 using Label = WindLDR.DataClasses.Instructions.AdvancedInstructions.Label;
 using LabelCall = WindLDR.DataClasses.Instructions.AdvancedInstructions.LabelCall;
-using LabelJump = WindLDR.DataClasses.Instructions.AdvancedInstructions.LabelJump;
-using LabelReturn = WindLDR.DataClasses.Instructions.BoxElements.LabelReturn;
 using LOG10 = WindLDR.DataClasses.Instructions.AdvancedInstructions.LOG10;
 using LOGE = WindLDR.DataClasses.Instructions.AdvancedInstructions.LOGE;
 using Logging = WindLDR.DataClasses.Instructions.AdvancedInstructions.Logging;
-using Macro = WindLDR.DataClasses.Instructions.MacroInstructions.Macro;
 namespace WindLDR.LadderCompiler
 {
     public partial class LadderCompiler : ILadderCompiler

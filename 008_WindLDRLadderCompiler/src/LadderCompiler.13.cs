@@ -5,32 +5,17 @@ using System.Drawing;
 
 using WindLDR.CommonInterfaces.TagManager;
 
-using WindLDR.Globals.Dialogs;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.Structures;
 
-using WindLDR.CommonExceptions.LadderCompiler;
 
 using WindLDR.CommonInterfaces.LadderCompiler;
 
 using Mnemonic = WindLDR.CommonInterfaces.LadderCompiler.Mnemonic;
-using ErrorResolver = WindLDR.CommonInterfaces.LadderCompiler.ErrorResolver;
-using FunCodeSearch = WindLDR.CommonInterfaces.LadderCompiler.FunCodeSearch;
 
-using Functions = WindLDR.CommonInterfaces.LadderCompiler.Functions;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using DataClasses = WindLDR.DataClasses;
-using WindLDR.DataClasses.Instructions.Contacts;
-using WindLDR.DataClasses.Instructions.Coils;
-using WindLDR.DataClasses.Instructions.LineElements;
-using WindLDR.DataClasses.Instructions.Addresses;
-using WindLDR.DataClasses.Instructions.Connectors;
-using WindLDR.DataClasses.Instructions.Databoxes;
-using WindLDR.DataClasses.Instructions.Drawing;
-using WindLDR.DataClasses.Instructions.Numberings;
-using WindLDR.DataClasses.Tags;
 
 
 namespace WindLDR.LadderCompiler

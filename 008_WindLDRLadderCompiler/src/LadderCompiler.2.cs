@@ -10,18 +10,13 @@ namespace WindLDR.LadderCompiler
     using WindLDR.CommonInterfaces.LadderCompiler;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.CommonInterfaces.Validation;
     using WindLDR.DataClasses;
     using WindLDR.DataClasses.Instructions;
     using WindLDR.DataClasses.Instructions.AdvancedInstructions;
     using WindLDR.DataClasses.Instructions.MacroInstructions;
-    using WindLDR.DataClasses.Rung;
-    using WindLDR.Globals.Commander;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Messages;
     using WindLDR.Globals.ResourceManagement;
-    using WindLDR.Globals.Singletons;
     using WindLDR.MessageHandler;
     using WindLDR.TagManager;
 

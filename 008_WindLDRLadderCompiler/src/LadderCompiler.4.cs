@@ -7,14 +7,12 @@ using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace WindLDR.LadderCompiler

@@ -10,23 +10,13 @@ using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.MessageHandler;
 
 using WindLDR.DataClasses.Instructions;
-using WindLDR.DataClasses.Instructions.Contacts;
-using WindLDR.DataClasses.Instructions.Countersandshifts;
-using WindLDR.DataClasses.Instructions.Timers;
-using WindLDR.DataClasses.Instructions.Outputs;
-using WindLDR.DataClasses.Instructions.Specials;
-using WindLDR.DataClasses.Instructions.BubbleInstructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.Instructions.AdvancedInstructions.Communications;
 
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.ProjectTree;
 using WindLDR.CommonInterfaces.RungManagement;
 
-using WindLDR.CommonClasses.DataClasses.CompilerDataClasses;
 
-using WindLDR.CommonDialog;
 
 namespace WindLDR.LadderCompiler {
     public partial class LadderCompiler : ILadderCompiler {

@@ -1,7 +1,6 @@
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.Interfaces;
 using WindLDR.MessageHandler;
 using WindLDR.DataClasses;
 using System.Linq;

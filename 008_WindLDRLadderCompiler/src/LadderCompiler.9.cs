@@ -1,27 +1,14 @@
 namespace WindLDR.LadderCompiler
 {
     using DataClasses;
-    using DataClasses.LadderCodeGeneration;
-    using DataClasses.Helpers;
     using DataClasses.Instructions;
     using DataClasses.Instructions.AdvancedInstructions;
-    using DataClasses.Instructions.BranchInstructions;
-    using DataClasses.Instructions.ContactInstructions;
-    using DataClasses.Instructions.DataInstructions;
-    using DataClasses.Instructions.LogicInstructions;
-    using DataClasses.Instructions.ObjectInstructions;
-    using DataClasses.Instructions.OutputInstructions;
-    using DataClasses.LadderCodeGeneration;
-    using DataClasses.ObjectStructures;
     using Globals.Functions;
     using Globals.Enums;
     using Globals.Structures;
     using Globals;
-    using Xml;
     using CommonInterfaces.LadderCompiler;
     using CommonInterfaces.RungManagement;
-    using CompilerExceptions;
-    using OmronInstructions;
     using System;
     using System.Drawing;
     using System.Linq;

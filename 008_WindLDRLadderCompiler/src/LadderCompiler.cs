@@ -1,9 +1,7 @@
 using System;
-using WindLDR.CommonClasses.DataClasses.ErrorLogHandler;
+using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.EditControl;
-using WindLDR.CommonInterfaces.FindReplaceResults;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.MessageHandler;
 using WindLDR.CommonInterfaces.RungManagement;
@@ -11,15 +9,13 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
-using WindLDR.Globals.Commands;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.UpdateInformation;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.MessageHandler;
-using ErrorLog = WindLDR.CommonClasses.DataClasses.ErrorLogHandler.ErrorLog;
+using ErrorLog = CommonClasses.DataClasses.ErrorLogHandler.ErrorLog;
 using IProgramEditor = CommonInterfaces.IProgramEditor;
 
 namespace WindLDR.LadderCompiler

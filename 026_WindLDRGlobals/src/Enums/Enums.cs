@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.ComponentModel;
 using WindLDR.Globals;
 
@@ -1364,7 +1364,10 @@ namespace WindLDR.Globals.Enums
         OR,
         BPS,
         BRD,
-        BPP
+        BPP,
+        OPENBRACS,
+        CLOSEBRACS,
+        AUANDXOR
     }
 
     public enum ModelessDialogs

@@ -1,13 +1,13 @@
 using System;
-using FenmeVo.CommonInterfaces.LadderCompiler;
-using FenmeVo.CommonInterfaces.RungManagement;
-using FenmeVo.DataClasses.Instructions.MacroInstructions;
-using FenmeVo.Globals.Enums;
-using FenmeVo.Globals.Functions;
-using FenmeVo.Globals.PLCTypeDependentFunctionalities;
-using FenmeVo.Globals.Structures;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.DataClasses.Instructions.MacroInstructions;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.PLCTypeDependentFunctionalities;
+using WindLDR.Globals.Structures;
 
-namespace FenmeVo.LadderCompiler
+namespace WindLDR.LadderCompiler
 {
     public partial class LadderCompiler : ILadderCompiler
     {

@@ -1,0 +1,20 @@
+using System;
+using System.Drawing;
+
+namespace WindLDR.DataClasses.Instructions.LineElements
+{
+    /// <summary>
+    /// A vertical connecting line of a rung (coil type 1035): it joins the node at its start to
+    /// the node the given number of ladder lines below, in the same column.
+    /// </summary>
+    [Serializable()]
+    public class VerticalLine : RungElement
+    {
+        public VerticalLine(Point startPosition, int length)
+            : base(startPosition)
+        {
+            coilType = 1035;
+            this.EndPosition = new Point(startPosition.X, startPosition.Y + length);
+        }
+    }
+}
