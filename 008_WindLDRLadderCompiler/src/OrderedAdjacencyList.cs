@@ -372,18 +372,19 @@ namespace WindLDR.LadderCompiler
             Size upper = Place(tree.GetLHS(), x, y);
             Size lower = Place(tree.GetRHS(), x, y + upper.Height);
             int totalWidth = System.Math.Max(upper.Width, lower.Width);
-            if (upper.Width < totalWidth)
-            {
-                placedElements.Add(new HorizontalLine(new Point(x + upper.Width, y), totalWidth - upper.Width));
-            }
-            if (lower.Width < totalWidth && !tree.GetRHS().AllOUTEquivalent())
-            {
-                placedElements.Add(new HorizontalLine(new Point(x + lower.Width, y + upper.Height), totalWidth - lower.Width));
-            }
             placedElements.Add(new VerticalLine(new Point(x, y), upper.Height));
-            // Outputs in parallel end at the right power rail and need no closing line.
-            if (!tree.AllOUTEquivalent())
+            // Branches that end in outputs end at the right power rail: they are neither filled up
+            // nor closed. Branches of an input condition close again at the wider one's end.
+            if (tree.AllLODEquivalent())
             {
+                if (upper.Width < totalWidth)
+                {
+                    placedElements.Add(new HorizontalLine(new Point(x + upper.Width, y), totalWidth - upper.Width));
+                }
+                if (lower.Width < totalWidth)
+                {
+                    placedElements.Add(new HorizontalLine(new Point(x + lower.Width, y + upper.Height), totalWidth - lower.Width));
+                }
                 placedElements.Add(new VerticalLine(new Point(x + totalWidth, y), upper.Height));
             }
             return new Size(totalWidth, upper.Height + lower.Height);
