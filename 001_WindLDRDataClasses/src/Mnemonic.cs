@@ -393,7 +393,7 @@ namespace WindLDR.DataClasses
             {
                 if (this.mnemonicCommand.Contains("(W)"))
                 {
-                    return EnumDataTypes.BOOL;
+                    return EnumDataTypes.Bit;
                 }
                 else if (this.mnemonicCommand.Contains("(I)"))
                 {
@@ -409,11 +409,11 @@ namespace WindLDR.DataClasses
                 }
                 else if (this.mnemonicCommand.Contains("(F)"))
                 {
-                    return EnumDataTypes.FLOAT;
+                    return EnumDataTypes.Float;
                 }
             }
 
-            return EnumDataTypes.BOOL;
+            return EnumDataTypes.Bit;
         }
        
         /// <summary>

@@ -14,16 +14,9 @@ namespace DevComponents.DotNetBar
     public delegate void CheckBoxChangeEventHandler(object sender, CheckBoxChangeEventArgs e);
     public delegate void PopupOpenEventHandler(object sender, PopupOpenEventArgs e);
 
-    /// <summary>Says what changed a check box item.</summary>
-    public enum eEventSource { Code = 0, Mouse = 1, Keyboard = 2 }
-
+    /// <summary>A check box item's change.</summary>
     public class CheckBoxChangeEventArgs : EventArgs
     {
-        public CheckBoxChangeEventArgs(CheckBoxItem newChecked, CheckBoxItem oldChecked, eEventSource eventSource)
-        { NewChecked = newChecked; OldChecked = oldChecked; EventSource = eventSource; }
-        public CheckBoxItem NewChecked { get; }
-        public CheckBoxItem OldChecked { get; }
-        public eEventSource EventSource { get; }
     }
 
     public class PopupOpenEventArgs : EventArgs
@@ -147,7 +140,7 @@ namespace DevComponents.DotNetBar
 
         public void Focus() { view?.Focus(); }
         public override string ToString() { return Text; }
-        public void RaiseClick() { OnClick(EventArgs.Empty); }
+        internal void RaiseClick() { OnClick(EventArgs.Empty); }
         protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
         public virtual void Refresh() { if (view != null) { UpdateView(view); view.Refresh(); } Relayout(); }
 
@@ -164,13 +157,29 @@ namespace DevComponents.DotNetBar
                         view.Enabled = enabled;
                         if (tooltip != null) ToolTips.Set(view, tooltip);
                         view.Click += (s, e) => ViewClicked();
-                        view.DoubleClick += (s, e) => FindHost()?.RaiseItemDoubleClick(this, Control.MousePosition);
-                        view.MouseDoubleClick += (s, e) => FindHost()?.RaiseItemDoubleClick(this, Control.MousePosition);
+                        view.MouseUp += (s, e) => ViewMouseUp();
                         UpdateView(view);
                     }
                 }
                 return view;
             }
+        }
+
+        private static BaseItem lastClicked;
+        private static DateTime lastClickTime;
+
+        /// <summary>Two clicks on one item within the double-click time make an item double-click of its host.</summary>
+        private void ViewMouseUp()
+        {
+            DateTime now = DateTime.Now;
+            if (lastClicked == this && (now - lastClickTime).TotalMilliseconds <= SystemInformation.DoubleClickTime)
+            {
+                lastClicked = null;
+                FindHost()?.RaiseItemDoubleClick(this, Control.MousePosition);
+                return;
+            }
+            lastClicked = this;
+            lastClickTime = now;
         }
 
         internal bool HasView => view != null;
@@ -225,8 +234,6 @@ namespace DevComponents.DotNetBar
         public bool ResizeItemsToFit { get; set; }
         public bool AllowItemResize { get; set; }
         public object Control { get; set; }
-        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
-        public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
 
         internal override Size Arrange(Point origin, int width)
         {
@@ -261,9 +268,6 @@ namespace DevComponents.DotNetBar
             return new Size(Math.Max(size.Width, MinimumSize.Width), Math.Max(size.Height, MinimumSize.Height));
         }
     }
-
-    public enum eHorizontalItemsAlignment { Left = 0, Center = 1, Right = 2 }
-    public enum eVerticalItemsAlignment { Top = 0, Middle = 1, Bottom = 2 }
 
     /// <summary>A container of gallery items; lays out like an item container.</summary>
     public class GalleryContainer : ItemContainer
@@ -331,7 +335,6 @@ namespace DevComponents.DotNetBar
         public eButtonStyle ButtonStyle { get; set; }
         public string OptionGroup { get; set; }
         public int ImagePaddingHorizontal { get; set; }
-        public int ImagePaddingVertical { get; set; }
         public eImagePosition ImagePosition { get; set; }
         public eShortcut Shortcut { get; set; }
         public bool AutoCheckOnClick { get; set; }
@@ -399,7 +402,6 @@ namespace DevComponents.DotNetBar
         public event CheckBoxChangeEventHandler CheckedChanging;
         public event CheckBoxChangeEventHandler CheckedChanged;
         public eCheckBoxStyle CheckBoxStyle { get; set; }
-        public eCheckBoxPosition CheckBoxPosition { get; set; }
         public bool TextVisible { get; set; } = true;
         public object CheckValue { get; set; }
 
@@ -412,19 +414,19 @@ namespace DevComponents.DotNetBar
         public bool Checked
         {
             get => isChecked;
-            set => SetChecked(value, eEventSource.Code);
+            set => SetChecked(value);
         }
 
-        private void SetChecked(bool value, eEventSource source)
+        private void SetChecked(bool value)
         {
             if (isChecked == value) return;
             CheckBoxItem old = null;
             if (value && CheckBoxStyle == eCheckBoxStyle.RadioButton && Parent != null)
                 foreach (BaseItem item in Parent.SubItems)
                     if (item != this && item is CheckBoxItem c && c.CheckBoxStyle == eCheckBoxStyle.RadioButton && c.isChecked) old = c;
-            var args = new CheckBoxChangeEventArgs(this, old, source);
+            var args = new CheckBoxChangeEventArgs();
             CheckedChanging?.Invoke(this, args);
-            if (old != null) old.SetChecked(false, source);
+            if (old != null) old.SetChecked(false);
             isChecked = value;
             if (HasView) UpdateView(View);
             CheckedChanged?.Invoke(this, args);
@@ -448,12 +450,10 @@ namespace DevComponents.DotNetBar
 
         protected override void ViewClicked()
         {
-            if (Enabled) SetChecked(CheckBoxStyle == eCheckBoxStyle.RadioButton || !isChecked, eEventSource.Mouse);
+            if (Enabled) SetChecked(CheckBoxStyle == eCheckBoxStyle.RadioButton || !isChecked);
             base.ViewClicked();
         }
     }
-
-    public enum eCheckBoxPosition { Left = 0, Right = 1, Top = 2, Bottom = 3 }
 
     /// <summary>Hosts any control among the items.</summary>
     public class ControlContainerItem : BaseItem
@@ -495,14 +495,11 @@ namespace DevComponents.DotNetBar
     /// <summary>A text box item.</summary>
     public class TextBoxItem : BaseItem
     {
-        public TextBoxItem() { TextBox = new TextBox(); TextBox.KeyDown += (s, e) => KeyDown?.Invoke(this, e); TextBox.TextChanged += (s, e) => InputTextChanged?.Invoke(this); }
+        public TextBoxItem() { TextBox = new TextBox(); TextBox.KeyDown += (s, e) => KeyDown?.Invoke(this, e); }
         public TextBoxItem(string name) : this() { Name = name; }
 
         public event KeyEventHandler KeyDown;
-        public event TextBoxItem.TextChangedEventHandler InputTextChanged;
-        public delegate void TextChangedEventHandler(object sender);
         public TextBox TextBox { get; }
-        public int TextBoxWidth { get => TextBox.Width; set => TextBox.Width = value; }
         public string Caption { get; set; }
         public override string Text { get => TextBox.Text; set => TextBox.Text = value; }
         public int SelectionStart { get => TextBox.SelectionStart; set => TextBox.SelectionStart = value; }
@@ -573,7 +570,6 @@ namespace DevComponents.DotNetBar
         public bool ThemeAware { get; set; }
         public bool ContainerControlProcessDialogKey { get; set; }
         public bool AlwaysDisplayKeyAccelerators { get; set; }
-        public bool FadeEffect { get; set; }
         internal ItemContainer Root => root;
 
         /// <summary>The checked button items, the panel's selection.</summary>
@@ -602,10 +598,11 @@ namespace DevComponents.DotNetBar
         /// <summary>Scrolls the item into view.</summary>
         public void EnsureVisible(BaseItem item) { if (item.HasView && item.View.Parent == this) ScrollControlIntoView(item.View); }
 
+        /// <summary>Raises ItemDoubleClick with the item as sender; the point is in screen coordinates, which the
+        /// handlers compare with RectangleToScreen(item.DisplayRectangle).</summary>
         internal void RaiseItemDoubleClick(BaseItem item, Point screen)
         {
-            Point p = PointToClient(screen);
-            ItemDoubleClick?.Invoke(item, new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
+            ItemDoubleClick?.Invoke(item, new MouseEventArgs(MouseButtons.Left, 2, screen.X, screen.Y, 0));
         }
 
         internal void Attach(BaseItem item)
@@ -656,10 +653,7 @@ namespace DevComponents.DotNetBar
     public class RibbonBar : BaseItemControl
     {
         public RibbonBar() { Padding = new Padding(0, 0, 0, 16); }
-        public bool AutoOverflowEnabled { get; set; }
         public ElementStyle TitleStyle { get; } = new ElementStyle();
-        public ElementStyle TitleStyleMouseOver { get; } = new ElementStyle();
-        public bool TitleVisible { get; set; } = true;
         public bool ResizeItemsToFit { get; set; }
 
         [Browsable(true)]
@@ -668,7 +662,7 @@ namespace DevComponents.DotNetBar
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (TitleVisible && !string.IsNullOrEmpty(Text))
+            if (!string.IsNullOrEmpty(Text))
                 TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, Height - 16, Width, 16), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }

@@ -12,18 +12,14 @@ namespace DevComponents.DotNetBar
 
     public class TabStripTabChangingEventArgs : CancelEventArgs
     {
-        public TabStripTabChangingEventArgs(TabItem oldTab, TabItem newTab, eEventSource source) { OldTab = oldTab; NewTab = newTab; EventSource = source; }
-        public TabItem OldTab { get; }
+        public TabStripTabChangingEventArgs(TabItem newTab) { NewTab = newTab; }
         public TabItem NewTab { get; }
-        public eEventSource EventSource { get; }
     }
 
     public class TabStripTabChangedEventArgs : EventArgs
     {
-        public TabStripTabChangedEventArgs(TabItem oldTab, TabItem newTab, eEventSource source) { OldTab = oldTab; NewTab = newTab; EventSource = source; }
-        public TabItem OldTab { get; }
+        public TabStripTabChangedEventArgs(TabItem newTab) { NewTab = newTab; }
         public TabItem NewTab { get; }
-        public eEventSource EventSource { get; }
     }
 
     public class MeasureTabItemEventArgs : EventArgs
@@ -56,7 +52,6 @@ namespace DevComponents.DotNetBar
         public Icon Icon { get; set; }
         public string Tooltip { get; set; }
         public bool CloseButtonVisible { get; set; }
-        public eTabItemColor PredefinedColor { get; set; }
         public TabStrip Parent { get; internal set; }
         internal Rectangle Bounds;
 
@@ -66,8 +61,6 @@ namespace DevComponents.DotNetBar
         public Rectangle DisplayRectangle => Bounds;
         internal void RaiseClick() { Click?.Invoke(this, EventArgs.Empty); }
     }
-
-    public enum eTabItemColor { Default = 0, Blue = 1, Yellow = 2, Green = 3, Orange = 4, Red = 5 }
 
     /// <summary>The tabs of a strip.</summary>
     public class TabsCollection : Collection<TabItem>
@@ -127,23 +120,21 @@ namespace DevComponents.DotNetBar
         public TabColorScheme ColorScheme { get; set; } = new TabColorScheme();
         public eTabStripStyle Style { get; set; }
         public eTabLayoutType TabLayoutType { get; set; }
-        public eTabStripAlignment TabAlignment { get; set; }
         public bool CanReorderTabs { get; set; }
         public bool CloseButtonVisible { get; set; }
-        public bool AutoSelectAttachedControl { get; set; } = true;
         public bool ThemeAware { get; set; }
         public Font SelectedTabFont { get; set; }
 
         public TabItem SelectedTab
         {
             get => selected;
-            set => Select(value, eEventSource.Code);
+            set => Select(value);
         }
 
         public int SelectedTabIndex
         {
             get => selected == null ? -1 : Tabs.IndexOf(selected);
-            set { pendingIndex = value >= Tabs.Count ? value : -1; Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null, eEventSource.Code); }
+            set { pendingIndex = value >= Tabs.Count ? value : -1; Select(value >= 0 && value < Tabs.Count ? Tabs[value] : null); }
         }
 
         public Form MdiForm
@@ -161,25 +152,23 @@ namespace DevComponents.DotNetBar
         public void EndInit() { TabsChanged(); }
 
         /// <summary>Selects the tab; the change can be cancelled by the changing event.</summary>
-        internal void Select(TabItem tab, eEventSource source)
+        internal void Select(TabItem tab)
         {
             if (tab == selected) return;
-            TabItem old = selected;
-            var changing = new TabStripTabChangingEventArgs(old, tab, source);
+            var changing = new TabStripTabChangingEventArgs(tab);
             SelectedTabChanging?.Invoke(this, changing);
             if (changing.Cancel) return;
             selected = tab;
-            OnTabSelected(old, tab);
+            ShowPage(tab);
             Invalidate();
             tab?.RaiseClick();
-            SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, tab, source));
+            SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(tab));
         }
 
         /// <summary>Shows the page of the selected tab (or activates its MDI child).</summary>
-        protected virtual void OnTabSelected(TabItem old, TabItem tab)
+        private void ShowPage(TabItem tab)
         {
             if (tab?.AttachedControl is Form form && form.IsMdiChild) { form.Activate(); return; }
-            if (!AutoSelectAttachedControl) return;
             foreach (TabItem t in Tabs)
                 if (t.AttachedControl != null && !(t.AttachedControl is Form)) t.AttachedControl.Visible = t == tab;
             tab?.AttachedControl?.BringToFront();
@@ -188,17 +177,17 @@ namespace DevComponents.DotNetBar
         internal void TabsChanged()
         {
             if (selected != null && !Tabs.Contains(selected)) selected = null;
-            if (pendingIndex >= 0 && pendingIndex < Tabs.Count) { int i = pendingIndex; pendingIndex = -1; Select(Tabs[i], eEventSource.Code); }
+            if (pendingIndex >= 0 && pendingIndex < Tabs.Count) { int i = pendingIndex; pendingIndex = -1; Select(Tabs[i]); }
             if (selected == null)
-                foreach (TabItem t in Tabs) if (t.Visible) { Select(t, eEventSource.Code); break; }
-            if (selected != null) OnTabSelected(null, selected);
+                foreach (TabItem t in Tabs) if (t.Visible) { Select(t); break; }
+            if (selected != null) ShowPage(selected);
             Invalidate();
         }
 
         internal void TabVisibilityChanged(TabItem tab)
         {
             if (!tab.Visible && tab == selected)
-                foreach (TabItem t in Tabs) if (t.Visible) { Select(t, eEventSource.Code); break; }
+                foreach (TabItem t in Tabs) if (t.Visible) { Select(t); break; }
             Invalidate();
         }
 
@@ -215,7 +204,7 @@ namespace DevComponents.DotNetBar
                 child.FormClosed += (s, a) => Tabs.Remove(tab);
                 Tabs.Insert(Math.Max(0, Tabs.Count), tab);
             }
-            Select(tab, eEventSource.Code);
+            Select(tab);
         }
 
         private void Arrange(Graphics g)
@@ -255,24 +244,21 @@ namespace DevComponents.DotNetBar
             base.OnMouseDown(e);
             using (Graphics g = CreateGraphics()) Arrange(g);
             foreach (TabItem t in Tabs)
-                if (!t.Bounds.IsEmpty && t.Bounds.Contains(e.Location)) { Select(t, eEventSource.Mouse); break; }
+                if (!t.Bounds.IsEmpty && t.Bounds.Contains(e.Location)) { Select(t); break; }
         }
     }
-
-    public enum eTabStripAlignment { Top = 0, Bottom = 1, Left = 2, Right = 3 }
 
     /// <summary>A tab control: a strip of tabs over the pages (tab control panels) of its tabs.</summary>
     public class TabControl : Control, ISupportInitialize
     {
         private readonly TabStrip strip = new TabStrip();
+        private bool tabsVisible = true;
 
         public TabControl()
         {
-            strip.AutoSelectAttachedControl = true;
             strip.SelectedTabChanging += (s, e) => SelectedTabChanging?.Invoke(this, e);
             strip.SelectedTabChanged += (s, e) => SelectedTabChanged?.Invoke(this, e);
             Controls.Add(strip);
-            Padding = new Padding(0, strip.Height, 0, 0);
         }
 
         public event TabStrip.SelectedTabChangingEventHandler SelectedTabChanging;
@@ -286,7 +272,6 @@ namespace DevComponents.DotNetBar
         public Font SelectedTabFont { get => strip.SelectedTabFont; set => strip.SelectedTabFont = value; }
         public eTabLayoutType TabLayoutType { get => strip.TabLayoutType; set => strip.TabLayoutType = value; }
         public eTabStripStyle Style { get => strip.Style; set => strip.Style = value; }
-        public eTabStripAlignment TabAlignment { get => strip.TabAlignment; set => strip.TabAlignment = value; }
         public bool CloseButtonVisible { get => strip.CloseButtonVisible; set => strip.CloseButtonVisible = value; }
         public bool ThemeAware { get; set; }
         public bool ShowFocusRectangle { get; set; }
@@ -295,17 +280,35 @@ namespace DevComponents.DotNetBar
 
         public bool TabsVisible
         {
-            get => strip.Visible;
-            set { strip.Visible = value; Padding = new Padding(0, value ? strip.Height : 0, 0, 0); }
+            get => tabsVisible;
+            set { tabsVisible = strip.Visible = value; PerformLayout(); }
         }
 
         public void BeginInit() { }
         public void EndInit() { strip.TabsChanged(); }
 
+        /// <summary>The area below the strip, where the pages are docked.</summary>
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                int h = tabsVisible ? strip.Height : 0;
+                return new Rectangle(0, h, ClientSize.Width, Math.Max(0, ClientSize.Height - h));
+            }
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
-            strip.Bounds = new Rectangle(0, 0, Width, strip.Height);
+            strip.Bounds = new Rectangle(0, 0, ClientSize.Width, strip.Height);
+            strip.BringToFront();
             base.OnLayout(levent);
+            // The pages fill the area below the strip (placed here, as docking ignores the strip).
+            foreach (Control c in Controls)
+            {
+                if (c == strip || (c.Dock != DockStyle.Fill && !(c is TabControlPanel))) continue;
+                c.Dock = DockStyle.None;
+                c.Bounds = DisplayRectangle;
+            }
         }
 
         protected override void OnControlAdded(ControlEventArgs e)

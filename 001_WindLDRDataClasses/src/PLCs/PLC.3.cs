@@ -489,7 +489,7 @@ namespace WindLDR.DataClasses.PLCs
 
                         // In monitor mode the user gets a message box instead of a list entry. The
                         // whole message list is cleared and false is returned.
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             MessageHandler.GetCurrentMessageList().Clear();
@@ -572,7 +572,7 @@ namespace WindLDR.DataClasses.PLCs
                             return false;
                         }
 
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
@@ -600,7 +600,7 @@ namespace WindLDR.DataClasses.PLCs
                     // reported too.
                     if (pidTouchSettings.PIDTouchInputSettings.HighAlarmValue <= pidTouchSettings.PIDTouchInputSettings.LowAlarmValue)
                     {
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
@@ -626,7 +626,7 @@ namespace WindLDR.DataClasses.PLCs
                         // resolved signal type with the localized PTC thermistor names.
                         if ((pidTouchSettings.PIDTouchInputSettings.SignalType == resourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_0")) || (pidTouchSettings.PIDTouchInputSettings.SignalType == resourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1")))
                         {
-                            if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                            if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                             {
                                 MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
@@ -761,7 +761,7 @@ namespace WindLDR.DataClasses.PLCs
                             return false;
                         }
 
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDD_MONITOR_MODE_ERROR", "PIDD instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             MessageHandler.GetCurrentMessageList().Clear();
@@ -888,7 +888,7 @@ namespace WindLDR.DataClasses.PLCs
                             return false;
                         }
 
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDD_MONITOR_MODE_ERROR", "PIDD instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             MessageHandler.GetCurrentMessageList().Clear();
@@ -906,7 +906,7 @@ namespace WindLDR.DataClasses.PLCs
                     // The PTC warning is added once, even when both input and output use PTC.
                     if (isPTCSelected)
                     {
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDD_MONITOR_MODE_ERROR", "PIDD instruction has invalid setting. Please check settings."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
@@ -1101,7 +1101,7 @@ namespace WindLDR.DataClasses.PLCs
                     // Unlike PIDA, this alarm check runs only when the coil itself is still valid.
                     if (isCoilValid && pidTouchSettings.PIDTouchInputSettings.HighAlarmValue <= pidTouchSettings.PIDTouchInputSettings.LowAlarmValue)
                     {
-                        if (EnumEditorMode.MONITOR == GlobalFunctions.EditorMode)
+                        if (EnumEditorMode.Monitor == GlobalFunctions.EditorMode)
                         {
                             MessageBox.Show(XMLResourceManager.Default.GetMLString("PIDA_MONITOR_MODE_ERROR", "PIDA instruction has invalid setting. Please check settings."), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using CommonResources.Images;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
@@ -71,10 +70,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					return EnumDataTypes.Decimal;
 
 				case 2:
-					return EnumDataTypes.Bool;
+					return EnumDataTypes.Bit;
 			}
 
-			return EnumDataTypes.Unknown;
+			return EnumDataTypes.NoDataType;
 		}
 
 		/// <summary>

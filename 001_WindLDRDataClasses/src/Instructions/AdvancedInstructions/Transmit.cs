@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using CommonResources.Images;
 
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
@@ -60,10 +59,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					return EnumDataTypes.Decimal;
 
 				case 2:
-					return EnumDataTypes.Bool;
+					return EnumDataTypes.Bit;
 			}
 
-			return EnumDataTypes.Unknown;
+			return EnumDataTypes.NoDataType;
 		}
 
 		public override int GetNumberOfOcupiedOperands(int operandIndex, ISymbolTable symbolTable)

@@ -1,4 +1,5 @@
 using CommonInterfaces;
+using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.MessageHandler;
 using System;
@@ -19,12 +20,7 @@ using gf = WindLDR.Globals.Functions.GlobalFunctions;
 using lsm = WindLDR.Globals.ResourceManagement.XMLResourceManager;
 using sf = System.String;
 using WLRNV4CommonDialog.MQTT.DataClasses;
-using WLRNV4CommonDialog.GoogleCloud.DataClasses;
-using WLRNV4CommonDialog.NodeRed.DataClasses;
-using WLRNV4CommonDialog.AzureIoTHub.DataClasses;
-using WLRNV4CommonDialog.AWSIoTCore.DataClasses;
 using WLRNV4CommonDialog.Functions;
-using WLRNV4CommonDialog.Views.Forms;
 using static WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A;
 using static WLRNV4CommonDialog.MQTT.DataClasses.MQTTPayloadItem;
 using static WLRNV4CommonDialog.MQTT.DataClasses.MQTTPayloadItem.PayloadFormat;

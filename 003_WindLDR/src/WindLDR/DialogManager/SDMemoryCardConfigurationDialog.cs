@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals;
 using WindLDR.TagManager.DataClasses;
-using TCE.ICore.Services;
 using WindLDR.Globals.Exceptions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using System.Text;
@@ -428,7 +427,7 @@ namespace WindLDR.DialogManager
             }
             catch (Exception ee)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.WARNING));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.Warning));
             }
         }
 
@@ -732,7 +731,7 @@ namespace WindLDR.DialogManager
                 }
                 catch (Exception ee)
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.WARNING));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ee.Message, ee.StackTrace, Globals.Enums.ErrorType.Warning));
                 }
             }
         }

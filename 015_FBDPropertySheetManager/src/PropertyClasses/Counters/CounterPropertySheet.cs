@@ -237,7 +237,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
           // When the old type was NONE, the consecutive-address check is run with the new type.
           // Clearing usage needs the old type set, because the span of addresses depends on the
           // data type.
-          if (dataType1 == EnumDataTypes.NONE)
+          if (dataType1 == EnumDataTypes.NoDataType)
           {
             this.functionBlock.DataType = dataType1;
             this.functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, false);
@@ -387,7 +387,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
       {
         // Input operands must lie within the input address range allowed for the block's current
         // data type.
-        case EnumOperandTypes.INPUT:
+        case EnumOperandTypes.InputRelay:
           if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, this.functionBlock.DataType))
           {
             flag = true;
