@@ -8,6 +8,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.Structures;
+using WindLDR.DataClasses.Instructions.LineElements;
 
 
 using WindLDR.CommonInterfaces.LadderCompiler;
@@ -54,7 +55,7 @@ namespace WindLDR.LadderCompiler
             {
                 sizes.Add(new Size(0, 0));
                 positions.Add(0);
-                rungs.Add(new DataClasses.Rung() as IRung);
+                rungs.Add(new DataClasses.Rung(currentRung.RungIndex) as IRung);
             }
 
             // Convert ParseTree into adjacency list

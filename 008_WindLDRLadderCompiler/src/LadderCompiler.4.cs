@@ -7,6 +7,7 @@ using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
