@@ -1,4 +1,5 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;

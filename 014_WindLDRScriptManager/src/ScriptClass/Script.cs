@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.ScriptManager.Functions;
 using WindLDR.ScriptManager.Interfaces;
 using WindLDR.ScriptManager.ScriptCompiler;
 

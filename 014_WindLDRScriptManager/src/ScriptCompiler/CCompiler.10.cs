@@ -1,4 +1,5 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -10,28 +11,11 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using TCE;
 
-using Data.Core;
-using Data.CommonData;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {
     public partial class CCompiler : CLexAnalyzer
     {
-        public CCode m_pCode;
-
-        private eDataType m_eDataType = eDataType.E_DT_WORD;
-        private int m_bSigned;
-
-        public DelValidateDevice delValidateDevice;
-        public DelValidateDeviceString delValidateDeviceString;
-        public DelGetNextDevice delGetNextDevice;
-        public DelGetDeviceStringFromTagName getDeviceStringFromTagName;
-
-        public static Dictionary<string, bool> IsDelValidateDeviceStringMap { get; set; }
-
-        private ScriptLauncher launcher;
-        private XMLResourceManager xmlResourceManager;
-
         #region Memory_Functions
 
         /*

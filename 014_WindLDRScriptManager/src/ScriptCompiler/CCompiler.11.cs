@@ -1,4 +1,5 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using WindLDR.ScriptManager.Enums;
 using WindLDR.ScriptManager.ScriptClasses;
@@ -7,8 +8,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 {
     public partial class CCompiler : CLexAnalyzer
     {
-        public DelGetDeviceStringFromTagName getDeviceStringFromTagName;
-
         #region CheckDevice
 
         /// <summary>

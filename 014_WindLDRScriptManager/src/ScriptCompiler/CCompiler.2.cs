@@ -1,11 +1,9 @@
-using ScriptManager.ScriptCompiler;
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.TCE;
-using WindLDR.TCE.Data.Common;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

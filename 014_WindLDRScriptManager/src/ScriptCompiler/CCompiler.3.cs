@@ -1,13 +1,10 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.ScriptManager.Code;
 using WindLDR.ScriptManager.ScriptClasses;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.ScriptManager.ScriptCompiler.LowLevelCode;
 
-using WindLDR.ScriptManager.ScriptFunctions;
-using ScriptManager.ScriptCompiler;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

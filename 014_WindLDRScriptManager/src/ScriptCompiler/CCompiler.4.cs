@@ -1,23 +1,12 @@
-using ScriptManager.ScriptCompiler;
 using System;
+using ScriptManager.CommonClasses;
 using System.Drawing;
 using Data;
 using ScriptManager;
 using WindLDR;
-using WindLDR.DeviceMonitor;
-using WindLDR.Enums;
-using WindLDR.EasyBuilder;
-using WindLDR.EasyBuilder.Frames;
-using WindLDR.EasyBuilder.StructureDef;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager;
-using WindLDR.ScriptManager.Commands;
-using WindLDR.Properties;
-using WindLDR.Utils;
-using WindLDR.ScriptManager.MathMath;
-using WindLDR.AuxiliaryClasses;
-using WindLDR.EasyBuilder.UI;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

@@ -1,5 +1,6 @@
 using WindLDR.ScriptManager.ScriptClasses;
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

@@ -1,16 +1,10 @@
 using System;
+using ScriptManager.CommonClasses;
 
 using WindLDR.ScriptManager.Enums;
-using WindLDR.Utility;
-using ManagedComms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Display.ViewModel;
-using ScriptManager.ScriptCompiler;
-using WindLDR.ScriptManager.ViewModel;
-using OpenLogic.Model;
-using WindLDR.Globals.ViewModel;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

@@ -1,8 +1,8 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Collections;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.ScriptManager.Properties;
 using System.Text.RegularExpressions;
 using TCE;
 using WindLDR.Globals.ResourceManagement;

@@ -1,4 +1,5 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -7,15 +8,12 @@ using DevComponents.DotNetBar;
 
 using WindLDR.Globals;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.ScriptManager.PLCScriptExportImport;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.ScriptManager.Models;
 
 using TCE.ICore.Interfaces;
 
 using TCE;
 using TCE.ICore.Data;
-using WindLDR.Globals.Logging;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

@@ -1,4 +1,5 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -342,7 +343,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // A fresh function descriptor is made for every compile, so nothing carries over from
             // an earlier script.
-            m_pScriptFunctionCDC = new global::ScriptManager.ScriptCompiler.CScriptFunctionCDC();
+            m_pScriptFunctionCDC = new CScriptFunctionCDC();
             try
             {
                 Parse();
@@ -404,7 +405,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// value, parameter counts, availability flags, format and allowed data types. Returns 1
         /// only when a row is found. Only the first matching row is used.
         /// </summary>
-        int ReadScriptFunctionData(ref global::ScriptManager.ScriptCompiler.CScriptFunctionCDC m_pScriptFunctionCDC)
+        int ReadScriptFunctionData(ref CScriptFunctionCDC m_pScriptFunctionCDC)
         {
             int retValue = 0;
 
@@ -495,7 +496,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// is usable on the current PLC. A function missing from the table returns false without
         /// throwing.
         /// </summary>
-        private bool ValidateFunction(global::ScriptManager.ScriptCompiler.CScriptFunctionCDC m_pScriptFunctionCDC)
+        private bool ValidateFunction(CScriptFunctionCDC m_pScriptFunctionCDC)
         {
             bool bRetValue = false;
             if (m_pScriptFunctionCDC != null)

@@ -5,20 +5,12 @@ using ScriptManager.CommonClasses;
 using System;
 using System.Data;
 using System.Data.OleDb;
-using Globals.ResourceManagement;
 using TCE.ICore;
 using System.Collections.Generic;
 
 using Enums = WindLDR.ScriptManager.Enums;
-using Constants = WindLDR.ScriptManager.Constants;
-using OperandParser = WindLDR.ScriptManager.ScriptCompiler.OperandParser;
-using Log = ScriptManager.CommonClasses.Log;
-using EventViewerLogger = ScriptManager.CommonClasses.EventViewerLogger;
-using RelogixOperandsCache = Common.RelogixOperandParser.OperandsCache;
-using DeviceInfo = ScriptManager.CommonClasses.DeviceInfo;
 using ConfigManager = WindLDR.ScriptManager.ConfigurationManager.ConfigManager;
 using System.Text.RegularExpressions;
-using ScriptFunctionCDC = ScriptManager.ScriptCompiler.CScriptFunctionCDC;
 
 using WindLDR.Globals.ResourceManagement;
 
@@ -35,7 +27,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private Enums.eDataType m_eDataType;
         private int m_nLabelCount;
         private int m_bSigned;
-        private ScriptFunctionCDC m_pScriptFunctionCDC;
+        private CScriptFunctionCDC m_pScriptFunctionCDC;
         private DelOnCompileError delCompile;
         private DataSet scriptInstructionDataSet;
         public DelValidateDevice delValidateDevice;

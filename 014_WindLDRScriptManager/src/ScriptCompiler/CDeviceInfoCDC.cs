@@ -1,7 +1,6 @@
 using TCE;
 using System.Collections.Generic;
 using WindLDR.ScriptManager.Enums;
-using ScriptManager.ScriptCompiler;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {
