@@ -62,19 +62,19 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                             switch (dataType)
                             {
                                 case eDataType.E_DT_WORD:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.WORD);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Word);
                                     break;
                                 case eDataType.E_DT_INTEGER:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.INT);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Integer);
                                     break;
                                 case eDataType.E_DT_DOUBLE:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.DOUB);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Double);
                                     break;
                                 case eDataType.E_DT_LONG:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.LON);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Long);
                                     break;
                                 case eDataType.E_DT_FLOAT:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.FLOAT);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Float);
                                     break;
                             }
                         }

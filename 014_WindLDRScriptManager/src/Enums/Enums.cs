@@ -158,3 +158,119 @@ namespace WindLDR.ScriptManager.Enums
         E_FT1A = 55
     }
 }
+
+namespace WindLDR.ScriptManager.Enums
+{
+    /// <summary>
+    /// Token codes the script lexer returns: CStringTokenizer gives 0 at the end, -2 to -6 for
+    /// numbers and words, and single characters as their own code; CLexAnalyzer gives the keywords
+    /// (-11 to -81, its constructor) and the compound operators (-50 to -63).
+    /// </summary>
+    public enum eTokenId
+    {
+        EOF = 0,
+        T_INTCONST = -2,
+        T_FLOATCONST = -3,
+        T_IDENT = -4,
+        T_HEXCONST = -5,
+        /// <summary>
+        /// An identifier followed by '[' or '@', or a number that does not fit a long.
+        /// </summary>
+        T_SYMBOL = -6,
+        T_FOR = -11,
+        T_DO = -12,
+        T_WHILE = -13,
+        T_SWITCH = -14,
+        T_CASE = -15,
+        T_DEFAULT = -16,
+        T_IF = -17,
+        T_ELSE = -18,
+        T_BREAK = -19,
+        T_CONTINUE = -20,
+        T_RETURN = -21,
+        T_SET = -22,
+        T_RST = -23,
+        T_REV = -24,
+        T_BIN2BCD = -25,
+        T_BCD2BIN = -26,
+        T_MIN = -27,
+        T_MAX = -28,
+        T_FLOAT2BIN = -29,
+        T_BIN2FLOAT = -30,
+        T_OFFSET = -31,
+        T_SIN = -32,
+        T_COS = -33,
+        T_TAN = -34,
+        T_ROOT = -35,
+        T_EXP = -36,
+        T_LOGE = -37,
+        T_LOG10 = -38,
+        T_POW = -39,
+        T_ACOS = -40,
+        T_ASIN = -41,
+        T_ATAN = -42,
+        T_RAD = -43,
+        T_DEG = -44,
+        T_MEMCMP = -45,
+        T_MEMCPY = -46,
+        T_STRCMP = -47,
+        T_DEC2ASCII = -48,
+        /// <summary>'{'</summary>
+        T_BEGIN = -50,
+        /// <summary>'}'</summary>
+        T_END = -51,
+        T_ASSIGN = -52,
+        T_NOT = -53,
+        T_GE = -54,
+        T_GT = -55,
+        T_LE = -56,
+        T_LT = -57,
+        T_EQ = -58,
+        T_NE = -59,
+        T_AND = -60,
+        T_OR = -61,
+        T_SHL = -62,
+        T_SHR = -63,
+        T_LINE = -66,
+        T_RECTANGLE = -67,
+        T_CIRCLE = -68,
+        T_ASCII2DEC = -69,
+        T_STRCUT = -70,
+        T_STRLEN = -71,
+        T_STRCAT = -72,
+        T_STRSTR = -73,
+        T_BITS2BITS = -74,
+        T_BITS2WORD = -75,
+        T_WORD2BITS = -76,
+        T_ASWORD = -77,
+        T_ASINTEGER = -78,
+        T_ASDOUBLE = -79,
+        T_ASLONG = -80,
+        T_ASFLOAT = -81
+    }
+
+    /// <summary>
+    /// Error types of a compile error (error.m_nType): -1 to -5 are the messages error.GetErrStr
+    /// and CCompiler.ThrowError build; the validation helpers return NO_ERROR or
+    /// INVALID_DEVICE_TYPE.
+    /// </summary>
+    public enum eErrorCode
+    {
+        INVALID_DEVICE_TYPE = 0,
+        NO_ERROR = 1,
+        /// <summary>"Syntax ERROR: {0}"</summary>
+        SYNTAX_ERROR = -1,
+        /// <summary>"Warning: {0}"</summary>
+        WARNING = -2,
+        /// <summary>"{0} expected"</summary>
+        EXPECTED = -3,
+        /// <summary>"Invalid operation between different types, {0}"</summary>
+        TYPE_ERROR = -4,
+        /// <summary>"Invalid operation"</summary>
+        LOGICAL_ERROR = -5,
+        COMPILATION_STARTED = -6,
+        COMPILATION_DONE = -7,
+        /// <summary>"ERROR: {0}"</summary>
+        ERROR = -9
+    }
+}

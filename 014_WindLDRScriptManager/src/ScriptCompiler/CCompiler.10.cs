@@ -279,7 +279,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     else
                     {
                         s_Error = xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error((int)eErrorCode.TYPE_ERROR, s_Error);
                     }
                 case (int)TypeTable_Entries.E_TT_FLOAT_VALUE:
                     if (eDataType.E_DT_FLOAT32 == m_pCode.m_eDataType
@@ -290,7 +290,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     else
                     {
                         s_Error = xmlResourceManager.GetMLString("DATA_TYPE_OF_VALUE_AND_SELECTE_0", "data type of value and selected data type are mismatch.");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error((int)eErrorCode.TYPE_ERROR, s_Error);
                     }
                 default:
                     break;
@@ -316,7 +316,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (-1 != tempDeviceStr.IndexOf('\t'))
             {
                 s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Errors.UserSyntaxError, s_Error);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
             }
 
             //Check to ensure the device falls in the READ/WRITE Boundary 
@@ -365,7 +365,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         valid = false;
                         s_Error = xmlResourceManager.GetMLString("BIT_DEVICE_EXPECTED", "Bit Device expected");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error((int)eErrorCode.TYPE_ERROR, s_Error);
                     }
                     else if (GlobalFunctions.CheckForReadWriteBitDevice(tempDeviceStr))
                     {
@@ -375,7 +375,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         valid = false;
                         s_Error = xmlResourceManager.GetMLString("BIT_DEVICE_EXPECTED", "Bit Device expected");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error((int)eErrorCode.TYPE_ERROR, s_Error);
                     }
                 }
             }
@@ -397,7 +397,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (RetreaveSymbol(ref s_Device, ref symbol) == false)
             {
                 s_Error = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:");
-                throw new error((int)Errors.UnDeclaredVariable, s_Error + s_Device);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error + s_Device);
             }
             else
             {
@@ -407,7 +407,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                    symbol.m_nClass != (byte)Symbol_Class.E_TYPE_VARIABLE_VOID &&
                    symbol.m_nClass != (byte)Symbol_Class.E_TYPE_DEVICE_SELECT)
                 {
-                    throw new error((int)Errors.UnDeclaredVariable, s_Error + s_Device);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error + s_Device);
                 }
                 else
                 {
@@ -444,7 +444,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (-1 != delMemoryDevice.IndexOf('\t'))
                             {
                                 s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                                throw new error((int)Errors.UserSyntaxError, s_Error);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
                             }
                             else
                             {
@@ -470,7 +470,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                                     if (isDelValidateDevice)
                                     {
-                                        if ((uint)Errors.NOErrors == CheckDeviceAgainstFilter(a_eDeviceFilter, delMemoryDevice))
+                                        if ((uint)(int)eErrorCode.NO_ERROR == CheckDeviceAgainstFilter(a_eDeviceFilter, delMemoryDevice))
                                         {
                                             // For SCR-1703 
                                             // AIO_, DIO_ device cannot pass the checking Data Type of these devices. 
@@ -483,12 +483,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                         }
                                         else
                                         {
-                                            return (int)Errors.InvalidDeviceType;
+                                            return (int)eErrorCode.INVALID_DEVICE_TYPE;
                                         }
                                     }
                                     else
                                     {
-                                        return (int)Errors.InvalidDeviceType;
+                                        return (int)eErrorCode.INVALID_DEVICE_TYPE;
                                     }
                                 }
 
@@ -498,7 +498,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (!bValidDevice)
                                 {
                                     s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                                    throw new error((int)Errors.UserSyntaxError, s_Error);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
                                 }
                             }
                         }
@@ -516,7 +516,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(delMemoryDevice))
                                 {
                                     s_Error = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Errors.UserSyntaxError, s_Error);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
                                 }
                                 else
                                 {
@@ -534,10 +534,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (m_pCode.GetCurrentStackSize() > 16)
                     {
                         s_Error = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0", "Stack Size Overflow");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error((int)eErrorCode.TYPE_ERROR, s_Error);
                     }
                 }
-                return (int)Errors.NOErrors;
+                return (int)eErrorCode.NO_ERROR;
             }
         }
 
@@ -558,7 +558,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// </summary>
         private int ValidatateArgumetnsMemoryFunction(ArgumentInfo a_Argument1, ArgumentInfo a_Argument2, Int32 a_iArgument3, Int32 a_bMemFuncType)
         {
-            int iReturn = (int)Errors.NOErrors;
+            int iReturn = (int)eErrorCode.NO_ERROR;
             string s_Error = string.Empty;
 
             // SCR-1713 Fix
@@ -580,17 +580,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     //fix SCR-1089 flush error when nop(dev[])
                     //fix GSCR-1062, GSCR-1089
                     //fix SCR-1699 temporary device is not validated by ValidateOffsetFunctionDevice
-                    if ((int)Errors.NOErrors != iReturn)
+                    if ((int)eErrorCode.NO_ERROR != iReturn)
                     {
                         iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_BIT_DEVICES);
                     }
                 }
-                if ((int)Errors.NOErrors == iReturn)
+                if ((int)eErrorCode.NO_ERROR == iReturn)
                 {
                     // The offset register (device2) must be a word device, either read/write or
                     // read-only.
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device2, ref exprInfo3, eDeviceFilter.E_READWRITE_WORD_DEVICES);
-                    if ((int)Errors.NOErrors != iReturn)
+                    if ((int)eErrorCode.NO_ERROR != iReturn)
                     {
                         iReturn = ValidateOffsetFunctionDevice(a_Argument1.device2, ref exprInfo3, eDeviceFilter.E_READ_WORD_DEVICES);
                     }
@@ -607,7 +607,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The bit filter is tried first and the word filter only when that fails, the
                     // reverse of the order used for offset arguments.
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_BIT_DEVICES);
-                    iReturn = ((int)Errors.NOErrors == iReturn) ? iReturn : ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_WORD_DEVICES);
+                    iReturn = ((int)eErrorCode.NO_ERROR == iReturn) ? iReturn : ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_WORD_DEVICES);
                 }
                 // special offsets need count checking
                 if (launcher.Equals(ScriptLauncher.WLR))
@@ -639,12 +639,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (enStartAddrType != enEndAddrType)
                         {
                             s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                            throw new error((int)Errors.UserSyntaxError, s_Error);
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
                         }
                     }
                 }
             }
-            if ((int)Errors.NOErrors == iReturn)
+            if ((int)eErrorCode.NO_ERROR == iReturn)
             {
                 //fix SCR:787
                 if (a_Argument2.isOffset == true)
@@ -652,10 +652,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     //fix GSCR-1062, GSCR-1089
                     //fix SCR-1699 temporary device is not validated by ValidateOffsetFunctionDevice
                     iReturn = ValidateOffsetFunctionDevice(a_Argument2.device1, ref exprInfo2, eDeviceFilter.E_ALL_DEVICES);
-                    if ((int)Errors.NOErrors == iReturn)
+                    if ((int)eErrorCode.NO_ERROR == iReturn)
                     {
                         iReturn = ValidateOffsetFunctionDevice(a_Argument2.device2, ref exprInfo3, eDeviceFilter.E_READWRITE_WORD_DEVICES);
-                        if ((int)Errors.NOErrors != iReturn)
+                        if ((int)eErrorCode.NO_ERROR != iReturn)
                         {
                             iReturn = ValidateOffsetFunctionDevice(a_Argument2.device2, ref exprInfo3, eDeviceFilter.E_READ_WORD_DEVICES);
                         }
@@ -696,13 +696,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (enStartAddrType != enEndAddrType)
                         {
                             s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                            throw new error((int)Errors.UserSyntaxError, s_Error);
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
                         }
                     }
                 }
             }
 
-            if ((int)Errors.NOErrors == iReturn)
+            if ((int)eErrorCode.NO_ERROR == iReturn)
             {
                 //fix SCR-1683
                 //fix SCR-1066, should check count(args3) for 2nd argument of BLK
@@ -725,7 +725,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                 }
 
-                if ((int)Errors.NOErrors == iReturn)
+                if ((int)eErrorCode.NO_ERROR == iReturn)
                 {
                     if (string.IsNullOrEmpty(a_Argument2.device1) != true)
                     {
@@ -747,11 +747,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // Every failure code from the checks above becomes the same user syntax error, so
             // callers only ever receive NOErrors back.
-            if ((int)Errors.NOErrors != iReturn)
+            if ((int)eErrorCode.NO_ERROR != iReturn)
             {
                 //fix SCR-1552
                 s_Error = xmlResourceManager.GetMLString("IDS_UserSyntaxError_051", "Invalid device");
-                throw new error((int)Errors.UserSyntaxError, s_Error);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
             }
 
             // The offset checks run only after every device and range check has passed, because
@@ -855,7 +855,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (a_sDeviceString.Contains("]"))
                     a_sDeviceString = a_sDeviceString.Remove(a_sDeviceString.LastIndexOf(']'), 1);
             }
-            int iRet = (int)Errors.NOErrors;
+            int iRet = (int)eErrorCode.NO_ERROR;
             // Tag names are resolved to device strings after the brackets are stripped, so
             // "[TagA]" is looked up as "TagA".
             a_sDeviceString = getDeviceStringFromTagName(a_sDeviceString);
@@ -873,7 +873,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (sCurrentDevice == sNextDevice)
                 {
-                    iRet = (int)Errors.InvalidDeviceType;
+                    iRet = (int)eErrorCode.INVALID_DEVICE_TYPE;
                     break;
                 }
 
@@ -894,7 +894,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (a_sDeviceString.Contains("]"))
                     a_sDeviceString = a_sDeviceString.Remove(a_sDeviceString.LastIndexOf(']'), 1);
             }
-            int iRet = (int)Errors.NOErrors;
+            int iRet = (int)eErrorCode.NO_ERROR;
             string sNextDevice = a_sDeviceString;
             string sCurrentDevice = a_sDeviceString;
 
@@ -905,7 +905,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ValidateTemporaryDevice(a_sDeviceString))
             {
                 s_Error = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                throw new error((int)Errors.UserSyntaxError, s_Error);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, s_Error);
             }
 
             // For SCR-1744,
@@ -916,7 +916,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (sCurrentDevice == sNextDevice)
                 {
-                    iRet = (int)Errors.InvalidDeviceType;
+                    iRet = (int)eErrorCode.INVALID_DEVICE_TYPE;
                     break;
                 }
 
@@ -938,7 +938,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (m_pCode.IsChangingDataType)//not supported for WNV
                 {
                     string err = xmlResourceManager.GetMLString("SCRIPT_ERROR_DATATYPEDESINGATION_USETEMPORARYDEVICE", "The processing inside the curly brackets \"{ }\" for the data type designation cannot use temporary devices.");
-                    throw new error((int)Errors.UnDeclaredVariable, err);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, err);
                 }
                 // Only the first '@' is removed, so "@@3" keeps a second '@' and then fails the
                 // integer check.

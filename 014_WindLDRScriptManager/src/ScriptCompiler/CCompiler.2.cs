@@ -21,7 +21,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             while (true)
@@ -41,7 +41,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // An OFFSET(...) argument is parsed by InstrOFFSETDEV in its LODI mode. That call
                 // already emits its own device code and marks exprinfo with ATT_LVAL_OFFSETFUNC,
                 // so no eDEV is emitted for it below.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -57,7 +57,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 // This takes the device text of the operand just parsed. It must be read before
                 // NextToken moves on to the separator.
@@ -71,7 +71,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -113,7 +113,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
                 // if not correct devices are used
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);// error no. of parameters
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);// error no. of parameters
             }
             // An argument-count entry goes onto the stack after the operands, so the runtime knows
             // how many device entries precede the instruction.
@@ -130,13 +130,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end of parsing function
             if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // The instruction carries m_wCode from the function record as its operand. That record
             // was set by ValidateFunction, and InstrOFFSETDEV works on its own record, so nested
@@ -154,7 +154,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             while (true)
@@ -171,7 +171,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments are compiled in LODI mode. They emit their own codes and are
                 // skipped by the eDEV step below.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -185,7 +185,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -196,7 +196,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -234,7 +234,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
             Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
@@ -251,13 +251,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eBCD2BIN, m_pScriptFunctionCDC.m_wCode);
         }
@@ -275,7 +275,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // The first token after '(' is handed over as already read. ProcessWordFunction starts
             // from it instead of calling NextToken itself.
@@ -290,7 +290,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -306,13 +306,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // eMIN is emitted last, after the operand and argument-count codes, and only once ')'
             // and ';' have been confirmed.
@@ -332,7 +332,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
 
@@ -346,7 +346,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -362,13 +362,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eMAX, m_pScriptFunctionCDC.m_wCode);
         }
@@ -383,7 +383,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             // The operand loop is the same as in BIN2BCD: peek for ')', parse an OFFSET or word
@@ -399,7 +399,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments in LODI mode generate eENDIS/eOFFSETDEV themselves.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -412,7 +412,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -422,7 +422,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -460,7 +460,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry(); // set arguments passed is correct way
             Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
@@ -473,13 +473,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eFLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
         }
@@ -494,7 +494,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             // The same parse loop is used as in the other conversion functions.
@@ -509,7 +509,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET operands are compiled in LODI mode and flagged with ATT_LVAL_OFFSETFUNC.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -522,7 +522,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -532,7 +532,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ")";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -569,7 +569,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -583,13 +583,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eBIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
         }
@@ -611,7 +611,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
             int iWhichDevice = 0;
@@ -643,12 +643,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // Storing parameter checking
             iWhichDevice = ParseOffsetFunctionDevice(ref exprinfo, eDeviceFilter.E_READWRITE_WORD_DEVICES);
@@ -664,14 +664,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 string strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
             // OFFSET takes exactly two arguments. Anything other than ')' after the second one is
             // an error.
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // An OFFSET reference counts as a single stack argument, even though two devices were
             // parsed.
@@ -758,7 +758,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
 
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
@@ -767,7 +767,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
             // The token is pushed back so the same device can be parsed again under the narrower
             // filter.
@@ -778,7 +778,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
 
             // When the caller asks for read-write internal word devices, the base device is parsed
@@ -789,7 +789,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES))
                 {
                     strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                    throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
                 }
             }
 
@@ -800,14 +800,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
 
             // Storing parameter checking
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
             // The token is pushed back so the internal-word filter re-reads the same device.
             PushBack();
@@ -815,7 +815,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
 
             string strOtherDevice = GetStrValue();
@@ -823,7 +823,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // The OFFSET reference counts as one stack argument.
             m_pCode.SetNoofArgumentsOnStack(1);
@@ -916,7 +916,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // As in MIN, the token after '(' is given to ProcessWordFunction already read.
             int iToken = NextToken();
@@ -929,7 +929,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             // set arguments passed is correct way
             StackEntry Arg = new StackEntry();
@@ -944,13 +944,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eSIN, m_pScriptFunctionCDC.m_wCode);
         }
@@ -965,7 +965,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
             // The operand count comes from the shared word-operand parser.
@@ -977,7 +977,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -991,14 +991,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
 
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eCOS, m_pScriptFunctionCDC.m_wCode);
         }
@@ -1013,7 +1013,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
             // The count is taken from ProcessWordFunction, starting at the token already read.
@@ -1025,7 +1025,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;   // arguments passed
@@ -1038,13 +1038,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end of parsing function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eTAN, m_pScriptFunctionCDC.m_wCode);
         }
@@ -1059,7 +1059,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
 
@@ -1073,7 +1073,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
 
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
@@ -1087,14 +1087,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
 
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             m_pCode.GenerateCode((byte)eInstruction.eROOT, m_pScriptFunctionCDC.m_wCode);
         }
@@ -1109,7 +1109,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
             // The count is checked next against the limits loaded for FUNCTION_EXP.
@@ -1121,7 +1121,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
 
             }
             StackEntry Arg = new StackEntry();
@@ -1136,13 +1136,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // eEXP is emitted only after ')' and ';' are confirmed, so a syntax error leaves no
             // EXP instruction.

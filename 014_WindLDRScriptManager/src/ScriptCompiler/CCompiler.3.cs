@@ -31,7 +31,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			// ProcessWordFunction starts from the token after '(' and returns how many arguments
@@ -45,7 +45,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			// The argument count is pushed as a table entry, after the arguments and before the
@@ -67,14 +67,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			// The opcode is emitted only after ')' and ';' are both confirmed, so a malformed call
 			// emits no function opcode.
@@ -91,7 +91,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -101,7 +101,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
@@ -116,14 +116,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.LOG10, m_pScriptFunctionCDC.m_wCode);
 
@@ -139,7 +139,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -149,7 +149,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -164,14 +164,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.POW, m_pScriptFunctionCDC.m_wCode);
 		}
@@ -186,7 +186,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -196,7 +196,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -211,14 +211,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.ACOS, m_pScriptFunctionCDC.m_wCode);
 		}
@@ -233,7 +233,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -243,7 +243,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -258,14 +258,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.ASIN, m_pScriptFunctionCDC.m_wCode);
 		}
@@ -280,7 +280,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -290,7 +290,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -305,14 +305,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.ATAN, m_pScriptFunctionCDC.m_wCode);
 		}
@@ -327,7 +327,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -337,7 +337,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
@@ -354,14 +354,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.RAD, m_pScriptFunctionCDC.m_wCode);
 		}
@@ -376,7 +376,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -386,7 +386,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
@@ -403,14 +403,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.DEG, m_pScriptFunctionCDC.m_wCode);
 		}
@@ -428,7 +428,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 			}
 
 			m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_MEMCMP";
@@ -438,7 +438,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			// Three stack entries are reported before the arguments are parsed.
 			m_pCode.SetNoofArgumentsOnStack((short)3);
@@ -472,7 +472,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				string tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			//Parse arguments
 			ArgumentInfo pFirstArg = new ArgumentInfo();
@@ -499,14 +499,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 			}
 
 			//Get parameters
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.SetNoofArgumentsOnStack((short)3);
 
@@ -536,7 +536,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			// eDevFilter and the opcode byte are chosen per argument from its position.
@@ -550,7 +550,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				switch (nInstrNum)
 				{
 					//String constant
-					case (int)Keywords.PATTERN:
+					case '"':
 						{
 							// A pattern argument is loaded through InstrOFFSETDEVForFilter, using
 							// the filter and opcode byte chosen for its position.
@@ -574,7 +574,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						}
 						break;
 					//Device
-					case (int)Keywords.DEVICE:
+					case (int)eTokenId.T_IDENT:
 						DeviceInfo pUserDevice = new DeviceInfo();
 						// Only the first device is marked with m_bReadWriteDevice 0; every later
 						// device is marked 1.
@@ -622,7 +622,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				}//end of switch
 
 				// A ',' must be followed by another argument token. Anything other than ',' or ')'
@@ -637,7 +637,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					if (nInstrNum != (int)')')
 					{
 						tempStr = ",";
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 					}
 					else
 					{
@@ -653,7 +653,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
 			}
 			// The argument count is pushed after all arguments and before the opcode.
 			StackEntry pEntry = new StackEntry();
@@ -672,14 +672,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
 			// Only DEC2ASCII and STRCUT in this file adjust the stack as having no return value
@@ -701,7 +701,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = 0;
@@ -718,17 +718,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				nInstrNum = NextToken();
 				switch (nInstrNum)
 				{
-					case (int)Keywords.PATTERN:
+					case '"':
 						// Pattern arguments use opcode byte 66 with the internal word filter.
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-                    case (int)Keywords.DEVICE:
+                    case (int)eTokenId.T_IDENT:
 						PushBack();
 						ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				}//end of switch
 				//Check for duplicates
                 string stringDev = GetStrValue();
@@ -740,7 +740,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intActiveProt != (int)')')
                     {
                         tempStr = ",";
-                        throw new error((int)errnum.EXPECTING_1A, tempStr);
+                        throw new error((int)eErrorCode.EXPECTED, tempStr);
                     }
                     PushBack();
                 }
@@ -769,7 +769,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -786,14 +786,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
 
@@ -812,7 +812,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nInstrNum = NextToken();
@@ -824,7 +824,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				switch (nInstrNum)
 				{
 					//String constant
-					case (int)Keywords.PATTERN:
+					case '"':
 					{
 						ExprInfo pfirstExpr = new ExprInfo(m_bSigned);
 						// Only the first argument may be a read-write device. Later pattern
@@ -852,7 +852,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					}
 					break;
 					//Device
-					case (int)Keywords.DEVICE:
+					case (int)eTokenId.T_IDENT:
 					{
 						DeviceInfo pUserDevice = new DeviceInfo();
 						PushBack();
@@ -902,8 +902,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					}
 					break;
 					//Literal
-					case (int)Keywords.KCONDITION:
-					case (int)Keywords.NUMBER:
+					case (int)eTokenId.T_INTCONST:
+					case (int)eTokenId.T_HEXCONST:
 					{
 						ValidateWordFunctionValueAgainstDataType(nInstrNum);
 						// Literals are rejected in the first two positions; only the later numeric
@@ -911,7 +911,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						if ((nNoofArgs == 0) || (nNoofArgs == 1))
 						{
 							tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-							throw new error((int)errnum.EXPECTING_1A, tempStr);
+							throw new error((int)eErrorCode.EXPECTED, tempStr);
 						}
 
                         // GetNumValue is cast to int, so any fractional part is dropped before the
@@ -923,7 +923,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (ValidateValueForDataType(m_pCode.m_eDataType, iBuffer) == 0)
 						{
 							tempStr = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-							throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+							throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 						}
 
                         // The 0..127 range is enforced only for the argument at index 2. A value
@@ -933,7 +933,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 2)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"START_DIGIT\"_I_0", "The value of \"Start digit\" is invalid.");
-								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+								throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 							}
 						}
 
@@ -944,7 +944,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 3)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"LENGTH_OF_STRIN_0", "The value of \"Length of string\" is invalid.");
-								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+								throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 							}
 						}
 
@@ -958,13 +958,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						break;
 					}
 					//Variable
-					case (int)Keywords.VARIABLE:
+					case (int)eTokenId.T_SYMBOL:
 						tempStr = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
-						throw new error((int)errnum.INVALID_VARIABLE, tempStr);
+						throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				} //end of switch
 
 				nInstrNum = NextToken();
@@ -977,7 +977,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					if (nInstrNum != (int)')')
 					{
 						tempStr = ",";
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 					}
 					else
 					{
@@ -990,7 +990,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Word Device");
-				throw new error((int)errnum.EXPECTING_1A, bufStr);
+				throw new error((int)eErrorCode.EXPECTED, bufStr);
 
 			}
 			StackEntry pEntry = new StackEntry();
@@ -1005,14 +1005,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.GenerateCode((byte)OpCode.STRCUT, m_pScriptFunctionCDC.m_wCode);
 			m_pCode.UpdateStackForFunctionReturningNothing();
@@ -1032,7 +1032,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = 0;
@@ -1051,16 +1051,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 				switch (nInstrNum)
 				{
-					case (int)Keywords.PATTERN:
+					case '"':
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-				case (int)Keywords.DEVICE:
+				case (int)eTokenId.T_IDENT:
 					PushBack();
 					ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				}//end of switch
 
 				//Check for duplicates
@@ -1071,7 +1071,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intActiveProt != (int)')')
                     {
                         tempStr = ",";
-                        throw new error((int)errnum.EXPECTING_1A, tempStr);
+                        throw new error((int)eErrorCode.EXPECTED, tempStr);
                     }
                     PushBack();
                 }
@@ -1100,7 +1100,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -1115,14 +1115,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			// STRLEN emits its opcode without the no-return stack adjustment made by DEC2ASCII and
 			// STRCUT.

@@ -1,4 +1,5 @@
 using System;
+using WindLDR.ScriptManager.Enums;
 using ScriptManager.CommonClasses;
 using System.Drawing;
 using Data;
@@ -25,7 +26,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 sZoomTrend = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
 
             // The loop reads comma-separated arguments until it reaches ')'. Each argument emits
@@ -79,7 +80,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 // After an argument, only ',' or ')' may follow. A ')' is pushed back so that the
@@ -96,7 +97,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 nParamCount++;
@@ -106,7 +107,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters)
             {
                 string errorMsg = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                throw new error(C_Error.ERROR_INVALIDFORMAT, errorMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, errorMsg);
             }
             // The argument count is pushed last so that the called function can find how many
             // operands lie below it. The stack therefore holds nParamCount + 1 entries. For
@@ -120,13 +121,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 sZoomTrend = ")";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
             // The call is emitted only after the closing ')' and ';' have both been seen.
             if (NextToken() != ';')
             {
                 sZoomTrend = ";";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
             m_pCode.GenerateCode((byte)VCwMath.CALL_FUNCTION, m_pScriptFunctionCDC.m_wCode);
             // STRCAT leaves no result on the stack.
@@ -145,7 +146,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 sZoomTrend = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
 
             int nIdx = NextToken();
@@ -189,7 +190,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 nIdx = NextToken();
@@ -204,7 +205,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 nParamCount++;
@@ -212,7 +213,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters)
             {
                 string errorMsg = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                throw new error(C_Error.ERROR_INVALIDFORMAT, errorMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, errorMsg);
             }
             
             StackEntry stack = new StackEntry();
@@ -224,12 +225,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 sZoomTrend = ")";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
             if (NextToken() != ';')
             {
                 sZoomTrend = ";";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
             // Unlike STRCAT, this ends with SWAP_STACK carrying the function code. It emits no
             // CALL_FUNCTION and makes no stack update for a function that returns nothing.
@@ -326,7 +327,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (this.NextToken() != (int)'(')
             {
                 sErr = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sErr);
+                throw new error((int)eErrorCode.EXPECTED, sErr);
             }
 
             int nIdx = this.NextToken();
@@ -399,7 +400,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if ((con.m_Info < 0) || (con.m_Info > (iWidth - 1)))
                                 {
                                     sErr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"END_POINT_X\"_I_0", "The value of \"End Point X\" is invalid.");
-                                    throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, sErr);
                                 }
                                 break;
                             case 3://end y
@@ -456,7 +457,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                     string str = string.Empty;
@@ -490,7 +491,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                 }
@@ -507,7 +508,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sErr = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sErr);
+                    throw new error((int)eErrorCode.EXPECTED, sErr);
                 }
 
                 nParamCount++;
@@ -521,7 +522,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error(C_Error.ERROR_INVALIDFORMAT, tmp);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, tmp);
             }
 
             StackEntry stack = new StackEntry();
@@ -625,7 +626,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (this.NextToken() != (int)'(')
             {
                 sErr = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sErr);
+                throw new error((int)eErrorCode.EXPECTED, sErr);
             }
 
             int nIdx = this.NextToken();
@@ -690,7 +691,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if ((con.m_Info < 0) || (con.m_Info > (iWidth - 1)))
                                 {
                                     sErr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"END_POINT_X\"_I_0", "The value of \"End Point X\" is invalid.");
-                                    throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, sErr);
                                 }
                                 break;
                             case 3://end y
@@ -780,7 +781,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                     string s = string.Empty;
@@ -810,7 +811,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                 }
@@ -827,7 +828,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sErr = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sErr);
+                    throw new error((int)eErrorCode.EXPECTED, sErr);
                 }
 
                 nParamCount++;
@@ -839,7 +840,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error(C_Error.ERROR_INVALIDFORMAT, tmp);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, tmp);
             }
 
             StackEntry stack = new StackEntry();

@@ -1,5 +1,6 @@
 using WindLDR.ScriptManager.ScriptClasses;
 using System;
+using WindLDR.ScriptManager.Enums;
 using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -84,7 +85,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 message = "(";
-                throw new error((int)Enums.eError.E_EXPECTED, message);
+                throw new error((int)eErrorCode.EXPECTED, message);
             }
 
             int nToken = NextToken();
@@ -115,7 +116,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if ((Enums.eDeviceType)exprInfoLODI.m_eDeviceType == Enums.eDeviceType.Fixed)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                throw new error((int)Enums.eError.E_EXPECTED, message);
+                                throw new error((int)eErrorCode.EXPECTED, message);
                             }
                             break;
                         }
@@ -256,7 +257,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if ((Enums.eDeviceType)exprInfo.m_eDeviceType == Enums.eDeviceType.Fixed)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                throw new error((int)Enums.eError.E_EXPECTED, message);
+                                throw new error((int)eErrorCode.EXPECTED, message);
                             }
 
                             if (string.Empty.CompareTo("Ethernet/IP(Logix Native Tag)") != 0)
@@ -294,7 +295,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (nToken != ')')
                     {
                         message = ",";
-                        throw new error((int)Enums.eError.E_EXPECTED, message);
+                        throw new error((int)eErrorCode.EXPECTED, message);
                     }
                     // The ')' is pushed back so that the while condition sees it and ends the
                     // loop.
@@ -318,7 +319,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 String messageArguments = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0");
                 messageArguments = string.Format(messageArguments, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Enums.eError.E_SIGNIFICANT, messageArguments);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, messageArguments);
             }
 
             var stackEntry2 = new StackEntry();
@@ -353,7 +354,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 Message = "(";
-                throw new error((int)Enums.eError.E_EXPECTED, Message);
+                throw new error((int)eErrorCode.EXPECTED, Message);
             }
 
             // The stack argument count is fixed at 3 for every conversion. It is set before the
@@ -391,38 +392,38 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 dataType = "asword";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_INTEGER) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsIntegerOfScript())
             {
                 dataType = "asinteger";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_DOUBLE) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsDoublewordOfScript())
             {
                 dataType = "asdoubleword";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_LONG) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsLongOfScript())
             {
                 dataType = "aslong";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_FLOAT) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsFloatOfScript())
             {
                 dataType = "asfloat";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
             }
 
             //for any invalid attempts to change data type (ex: asinteger already used once within {})
             if (m_pCode.IsChangingDataType)
             {
                 message = xmlResourceManager.GetMLString("SCRIPT_ERROR_DATATYPEDESINGATION_REPEATDATATYPEDESINGATION", "The processing inside the curly brackets \"{ }\" for the data type designation cannot use data type designations.");
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
             }
             else
             {
@@ -433,7 +434,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (nToken != (int)Enums.ReservedWordClass.RWCDATATYPE_RIGHT_PARENTHESIS)
                 {
                     String strMessage = xmlResourceManager.GetMLString("}_FOUND_WITHOUT_{_0", "} found without {");
-                    throw new error((int)Enums.eError.E_VARIABLE, strMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
                 }
                 else
                 {
@@ -494,7 +495,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     nToken = NextToken();
                     if (nToken != '(')
                     {
-                        throw new error((int)Enums.eError.E_EXPECTED, "(");
+                        throw new error((int)eErrorCode.EXPECTED, "(");
                     }
                     else
                     {
@@ -566,7 +567,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 // there are too many arguments.
                                 if (destinationDevice.isInitialized && sourceDevice.isInitialized)
                                 {
-                                    throw new error((int)Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
                                 }
                                 break;
                             }
@@ -579,7 +580,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             {
                                 continue;
                             }
-                            throw new error((int)Enums.eError.E_EXPECTED, ",");
+                            throw new error((int)eErrorCode.EXPECTED, ",");
                         }
                     }
 
@@ -633,7 +634,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         if (destinationDevice.isInitialized && sourceDevice.isInitialized)
                         {
-                            throw new error((int)Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
                         }
                     }
                 }
@@ -646,14 +647,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (!(sourceDevice.isInitialized && destinationDevice.isInitialized && -1 != nToken))
             {
                 String strMessage = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                throw new error((int)Enums.eError.E_SIGNIFICANT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
 
             // A bits conversion call must be followed directly by ';'.
             nToken = NextToken();
             if (nToken != ';')
             {
-                throw new error((int)Enums.eError.E_EXPECTED, ";");
+                throw new error((int)eErrorCode.EXPECTED, ";");
             }
         }
 
@@ -718,7 +719,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
                             }
                         }
 
@@ -773,7 +774,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
                                 }
                             }
                         }
@@ -821,7 +822,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
                             }
                         }
 
@@ -866,7 +867,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
                                 }
                             }
                         }
@@ -912,7 +913,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
                             }
                         }
 
@@ -967,7 +968,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
                                 }
                             }
                         }
@@ -989,7 +990,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 String strMessage = xmlResourceManager.GetMLString("IDS_UserSyntaxError_051", "Invalid device");
-                throw new error((int)Enums.eError.E_SIGNIFICANT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
         }
 

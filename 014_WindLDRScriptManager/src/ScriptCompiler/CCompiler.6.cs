@@ -33,13 +33,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ValidateWordFunctionValueAgainstDataType(token);
             switch (token)
             {
-                case TOK_HEXCONST:          // 16 bits hex Constant
+                case (int)eTokenId.T_HEXCONST:          // 16 bits hex Constant
                     // The range check runs before the data-type check, so an out-of-range hex
                     // value reports the range error even when hex is not allowed at all.
                     if (this.ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
                     // Hex constants are only allowed when the target data type is not Integer,
                     // Long or Float.
@@ -48,7 +48,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             || (eDataType.E_DT_FLOAT == m_pCode.m_eDataType))
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_HEXCONST;               //const
@@ -71,7 +71,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     GenerateCode(CT_STKPUSH, ref p);
                     return;
-                case TOK_NUMDEC:          //DEC const
+                case (int)eTokenId.T_INTCONST:          //DEC const
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;             //const
                     p.m_nType = E_CT_NUMDEC;
@@ -98,11 +98,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
                     GenerateCode(CT_STKPUSH, ref p);
                     return;
-                case TOK_NUMREAL:          //REAL const
+                case (int)eTokenId.T_FLOATCONST:          //REAL const
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMREAL;            //const
                     p.m_nType = E_CT_NUMREAL;
@@ -122,12 +122,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
                     GenerateCode(CT_STKPUSH, ref p);
 
                     return;
-                case TOK_NUMCHAR:          //Single characters array (for Send/ReceiveString)
+                case '"':          //Single characters array (for Send/ReceiveString)
                     // Character constants are accepted only under the WNV launcher; elsewhere they
                     // give the same "expected" error as an unknown token.
                     if (ScriptLauncher.WNV == this.launcher)
@@ -144,11 +144,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     else
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;"); ;
-                        throw new error(TOK_NOT_EXP, errorMessage);
+                        throw new error((int)eErrorCode.EXPECTED, errorMessage);
                     }
 
                     return;
-                case TOK_IDENT:           // 16 bit identifier or function
+                case (int)eTokenId.T_IDENT:           // 16 bit identifier or function
                     {
                         string sTmp = GetStrValue();
                         // A function name is pushed back without emitting anything here; the
@@ -164,7 +164,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         return;
                     }
                 //funkcii na ugakalasti predefinirani funkcii
-                case TOK_BIN2BCD:          //BIN2BCD
+                case (int)eTokenId.T_BIN2BCD:          //BIN2BCD
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     // Every built-in function case below follows the same pattern: mark the result
@@ -173,19 +173,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     this.InstrBIN2BCD();
                     PushBack();
                     return;
-                case TOK_BCD2BIN:          //BCD2BIN
+                case (int)eTokenId.T_BCD2BIN:          //BCD2BIN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrBCD2BIN();
                     PushBack();
                     return;
-                case TOK_STRLEN:          //STRLEN
+                case (int)eTokenId.T_STRLEN:          //STRLEN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrSTRLEN();
                     PushBack();
                     return;
-                case TOK_STRSTR:          //STRSTR
+                case (int)eTokenId.T_STRSTR:          //STRSTR
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrSTRSTR();
@@ -193,7 +193,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     return;
 
                 //convert string to dec
-                case TOK_ASCII2DEC:          //ASCII2DEC
+                case (int)eTokenId.T_ASCII2DEC:          //ASCII2DEC
                     {
                         type.m_nAtribLValue = LVALUE;
                         type.m_nAtribTip = E_CT_NUMDEC;         //word
@@ -202,14 +202,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         return;
                     }
 
-                case TOK_MIN_F:          //MIN
+                case (int)eTokenId.T_MIN:          //MIN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrMIN();
                     PushBack();
 
                     return;
-                case TOK_MAX_F:          //MAX
+                case (int)eTokenId.T_MAX:          //MAX
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrMAX();
@@ -219,56 +219,56 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     PushBack();
 
                     return;
-                case TOK_FLOAT2BIN:          // FLOAT2BIN
+                case (int)eTokenId.T_FLOAT2BIN:          // FLOAT2BIN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrFLOAT2BIN();
                     PushBack();
 
                     return;
-                case TOK_BIN2FLOAT:          // BIN2FLOAT
+                case (int)eTokenId.T_BIN2FLOAT:          // BIN2FLOAT
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrBIN2FLOAT();
                     PushBack();
 
                     return;
-                case TOK_OFFSET:
+                case (int)eTokenId.T_OFFSET:
                     // OFFSET is the only function marked REG_OR_CONST instead of LVALUE, and it
                     // does not push back a token afterwards.
                     type.m_nAtribLValue = REG_OR_CONST;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref type);
                     return;
-                case TOK_SIN_F:          //SIN
+                case (int)eTokenId.T_SIN:          //SIN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrSIN();
                     PushBack();
 
                     return;
-                case TOK_COS_F:          //COS
+                case (int)eTokenId.T_COS:          //COS
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrCOS();
                     PushBack();
 
                     return;
-                case TOK_TAN_F:          //TAN
+                case (int)eTokenId.T_TAN:          //TAN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrTAN();
                     PushBack();
 
                     return;
-                case TOK_ROOT_F:          //ROOT
+                case (int)eTokenId.T_ROOT:          //ROOT
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrROOT();
                     PushBack();
 
                     return;
-                case TOK_EXP_F:          //EXP
+                case (int)eTokenId.T_EXP:          //EXP
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrEXP();
@@ -276,63 +276,63 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     PushBack();
 
                     return;
-                case TOK_LOGE_F:          //LOGE
+                case (int)eTokenId.T_LOGE:          //LOGE
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrLOGE();
                     PushBack();
 
                     return;
-                case TOK_LOG10_F:          //LOG10
+                case (int)eTokenId.T_LOG10:          //LOG10
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrLOG10();
                     PushBack();
 
                     return;
-                case TOK_POW_F:          //POW
+                case (int)eTokenId.T_POW:          //POW
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrPOW();
                     PushBack();
 
                     return;
-                case TOK_ACOS_F:          //ACOS
+                case (int)eTokenId.T_ACOS:          //ACOS
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrACOS();
                     PushBack();
 
                     return;
-                case TOK_ASIN_F:          //ASIN
+                case (int)eTokenId.T_ASIN:          //ASIN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrASIN();
                     PushBack();
 
                     return;
-                case TOK_ATAN_F:          //ATAN
+                case (int)eTokenId.T_ATAN:          //ATAN
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrATAN();
                     PushBack();
 
                     return;
-                case TOK_RAD_F:          //RAD
+                case (int)eTokenId.T_RAD:          //RAD
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrRAD();
                     PushBack();
 
                     return;
-                case TOK_DEG_F:          //DEG
+                case (int)eTokenId.T_DEG:          //DEG
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrDEG();
                     PushBack();
 
                     return;
-                case TOK_MEMCMP:          //MEMCMP
+                case (int)eTokenId.T_MEMCMP:          //MEMCMP
                     // The memory-function flag is what Level3 checks to reject MEMCMP and MEMCPY
                     // as operands of + or -.
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
@@ -349,16 +349,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 case -66:
 
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_FORMAT_CANT_USE_THIS_F_0", "Invalid format Cant use this function as argument");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
 
 
                 case -72:
                 case -70:
                 case -48:
                     errorMessage = this.xmlResourceManager.GetMLString("CANT_USE_THIS_FUNCTION_AS_ARGU_0", "Can't use this function as argument");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
 
-                case TOK_MEMCPY:          //MEMCPY
+                case (int)eTokenId.T_MEMCPY:          //MEMCPY
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
                     type.m_nAtribLValue = LVALUE;
                     type.m_nAtribTip = E_CT_NUMDEC;         //word
@@ -368,7 +368,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 default:
                     errorMessage = this.xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;"); ;
-                    throw new error(TOK_NOT_EXP, errorMessage); 
+                    throw new error((int)eErrorCode.EXPECTED, errorMessage); 
             }
         }
 
@@ -384,31 +384,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string errorMessage = string.Empty;
             // An opening bracket lowers the bracket counter that Level8 consults before counting
             // comparisons.
-            if (NextToken() == TOK_L_BRACKET)
+            if (NextToken() == '[')
             {
                 type.m_nBracketCountInCond--;
                 Expr(ref type);
                 if (NextToken() != ')')
                 {
                     errorMessage = ")";
-                    throw new error(TOK_NOT_EXP, errorMessage);
+                    throw new error((int)eErrorCode.EXPECTED, errorMessage);
                 }
                 // Peek at the token after the closing bracket without consuming it; the closing
                 // bracket, ';' and '~' end the bracketed operand without further checks.
                 int tok_next = NextToken();
                 PushBack();
-                if ((tok_next == ')') || (tok_next == ';') || (tok_next == TOK_BITINVERT))
+                if ((tok_next == ')') || (tok_next == ';') || (tok_next == '~'))
                 {
                     return;
                 }
                 // After a closing bracket only an operator, or one of the listed raw token values,
                 // may follow; anything else, such as an identifier, is rejected as an invalid
                 // instruction.
-                if ((tok_next != TOK_MINUS) && (tok_next != TOK_INVERT) && (tok_next != TOK_MUL) && (tok_next != TOK_DIV)
-                    && (tok_next != TOK_REMAINDER) && (tok_next != TOK_ADD) && (tok_next != TOK_LEFT_SHIFT) && (tok_next != TOK_RIGHT_SHIFT)
-                    && (tok_next != TOK_GE) && (tok_next != TOK_LT) && (tok_next != TOK_LE) && (tok_next != TOK_GT)
-                    && (tok_next != -58) && (tok_next != -59) && (tok_next != TOK_BITAND) && (tok_next != TOK_XOR)
-                    && (tok_next != TOK_BITOR) && (tok_next != -60) && (tok_next != -61) && (tok_next != -52))
+                if ((tok_next != '-') && (tok_next != (int)eTokenId.T_NOT) && (tok_next != '*') && (tok_next != '/')
+                    && (tok_next != '%') && (tok_next != '+') && (tok_next != (int)eTokenId.T_SHL) && (tok_next != (int)eTokenId.T_SHR)
+                    && (tok_next != (int)eTokenId.T_GE) && (tok_next != (int)eTokenId.T_LT) && (tok_next != (int)eTokenId.T_LE) && (tok_next != (int)eTokenId.T_GT)
+                    && (tok_next != -58) && (tok_next != -59) && (tok_next != '&') && (tok_next != '^')
+                    && (tok_next != '|') && (tok_next != -60) && (tok_next != -61) && (tok_next != -52))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_INSTRUCTION_3", "invalid instruction");
                     throw new error(-1, errorMessage);
@@ -435,25 +435,25 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int oper = NextToken();
             // A leading minus is only accepted before a numeric constant; the value is negated and
             // pushed directly rather than emitting a negate instruction.
-            if (oper == TOK_MINUS)
+            if (oper == '-')
             {
                 e = NextToken();
-                if (e == TOK_NUMDEC)
+                if (e == (int)eTokenId.T_INTCONST)
                 {
                     type.m_nAtribTip = E_CT_NUMDEC;
                 }
-                else if (e == TOK_NUMREAL)
+                else if (e == (int)eTokenId.T_FLOATCONST)
                 {
                     type.m_nAtribTip = E_CT_NUMREAL;
                 }
                 else if (e == -6)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 // Doubled signs such as "--" or "-+" are rejected.
-                if ((e == TOK_ADD) || (e == TOK_MINUS))
+                if ((e == '+') || (e == '-'))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_UNARY_OPERATORS_0", "Invalid unary operators");
                     throw new error(-1, errorMessage);
@@ -466,17 +466,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 || eDataType.E_DT_DOUBLE == m_pCode.m_eDataType)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("NEGATIVE_VALUE_IS_NOT_AVAILABL_0", "negative value is not available for current data type.");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 // If the token after the minus is not a decimal or real constant, p keeps its
                 // default type but the value is still read and pushed.
                 StackEntry p = new StackEntry();
-                if (e == TOK_NUMDEC)
+                if (e == (int)eTokenId.T_INTCONST)
                 {
                     p.m_nType = E_CT_NUMDEC;
                 }
-                else if (e == TOK_NUMREAL)
+                else if (e == (int)eTokenId.T_FLOATCONST)
                 {
                     p.m_nType = E_CT_NUMREAL;
                 }
@@ -487,16 +487,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (this.ValidateValueForDataType(m_pCode.m_eDataType, p.m_Info) == DONT_OK)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
                 type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                 GenerateCode(CT_STKPUSH, ref p);
                 return;
             }
-            else if (oper == TOK_ADD)            //+var
+            else if (oper == '+')            //+var
             {
                 e = NextToken();
-                if ((e == TOK_ADD) || (e == TOK_MINUS))
+                if ((e == '+') || (e == '-'))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_UNARY_OPERATORS_0", "Invalid unary operators");
                     throw new error(-1, errorMessage);
@@ -505,7 +505,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level0(ref type);
                 return;
             }
-            else if (oper == TOK_INVERT)             //!var
+            else if (oper == (int)eTokenId.T_NOT)             //!var
             {
                     // Logical NOT requires an operand that already carries the logical flag, such
                     // as a comparison result; the flag stays set so "!!a" chains.
@@ -513,13 +513,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (type.m_bOperatorLogical == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
                     GenerateCode(CT_NOT);
                     type.m_bOperatorLogical = 1;
                     return;
             }
-            else if (oper == TOK_BITINVERT)          //~var
+            else if (oper == '~')          //~var
             {
 
                 // The check uses the flag as it stands before the operand is parsed; Level2 clears
@@ -528,7 +528,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (type.m_bCanUseNot == 0)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
                 Level1(ref type);
                 // Bit invert goes through function validation like the other bitwise operators
@@ -554,7 +554,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // Same loop pattern as Level8: _oper holds the left operand's info and starts empty,
             // so the first pass only records it.
             ExprInfo _oper = new ExprInfo(this.m_bSigned);
-            int op = TOK_MUL;
+            int op = '*';
             string errorMessage = string.Empty;
             while (true)
             {
@@ -577,15 +577,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         // Remainder emits CT_DIV while '/' emits CT_DIVF; the integer divide
                         // opcode is used for '%'.
-                        if (op == TOK_REMAINDER)                 // %
+                        if (op == '%')                 // %
                         {
                             GenerateCode(CT_DIV);
                         }
-                        if (op == TOK_DIV)                 // /
+                        if (op == '/')                 // /
                         {
                             GenerateCode(CT_DIVF);
                         }
-                        if (op == TOK_MUL)                 // *
+                        if (op == '*')                 // *
                         {
                             GenerateCode(CT_MULF);
                         }
@@ -604,15 +604,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == TOK_REMAINDER)                 // %
+                        if (op == '%')                 // %
                         {
                             GenerateCode(CT_DIV);
                         }
-                        if (op == TOK_DIV)                 // /
+                        if (op == '/')                 // /
                         {
                             GenerateCode(CT_DIVF);
                         }
-                        if (op == TOK_MUL)                 // *
+                        if (op == '*')                 // *
                         {
                             GenerateCode(CT_MULF);
                         }
@@ -630,11 +630,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // A following '~' or '(' clears the flag that lets a later bitwise invert be
                 // accepted.
-                if ((tok == TOK_BITINVERT) || (tok == TOK_L_BRACKET))
+                if ((tok == '~') || (tok == '['))
                 {
                     _oper.m_bCanUseNot = 0;
                 }
-                if ((tok != TOK_MUL) && (tok != TOK_DIV) && (tok != TOK_REMAINDER)) // end of analyzing 
+                if ((tok != '*') && (tok != '/') && (tok != '%')) // end of analyzing 
                 {
                     PushBack();
                     break;
@@ -643,11 +643,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '*', '/' or '%' the right operand must start with an identifier, bracket,
                 // number, hex constant, '~' or OFFSET; the operator token is already consumed.
-                if ((TOK_OFFSET != tok_next) && (TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
-                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_BITINVERT != tok_next) && (TOK_NUMREAL != tok_next))
+                if (((int)eTokenId.T_OFFSET != tok_next) && ((int)eTokenId.T_IDENT != tok_next) && ('[' != tok_next)
+                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_FLOATCONST != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 _oper.m_nAtribLValue = LVALUE;
@@ -667,7 +667,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void Level3(ref ExprInfo type)
         {
             ExprInfo _oper = new ExprInfo(this.m_bSigned);        
-            int op = TOK_ADD;
+            int op = '+';
             string errorMessage = string.Empty;
             while (true)
             {
@@ -693,7 +693,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == TOK_ADD)                                  // " + "
+                        if (op == '+')                                  // " + "
                         {
                             GenerateCode(CT_ADDF);
                         }
@@ -730,7 +730,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             _oper.m_nAtribTip = E_CT_NUMREAL;
                         }
 
-                        if (op == TOK_ADD)                                  // " + "
+                        if (op == '+')                                  // " + "
                         {
                             GenerateCode(CT_ADDF);
                         }
@@ -761,7 +761,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == TOK_ADD) // " + "
+                        if (op == '+') // " + "
                         {
                             GenerateCode(CT_ADDF);
                         }
@@ -776,7 +776,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
 
                 int tok = NextToken();
-                if ((tok != TOK_ADD) && (tok != TOK_MINUS))
+                if ((tok != '+') && (tok != '-'))
                 {
                     PushBack();
                     break;
@@ -785,10 +785,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // A doubled sign after + or - is rejected here; Level1 rejects it for the leading
                 // operand.
-                if ((TOK_ADD == tok_next) || (TOK_MINUS == tok_next))
+                if (('+' == tok_next) || ('-' == tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
                 _oper.m_nAtribLValue = LVALUE;
                 op = tok;
@@ -806,7 +806,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void Level4(ref ExprInfo type)
         {
             ExprInfo _oper = new ExprInfo(this.m_bSigned); 
-            int op = TOK_LEFT_SHIFT;
+            int op = (int)eTokenId.T_SHL;
             string errorMessage = string.Empty;
             while (true)
             {
@@ -831,11 +831,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        if (op == TOK_LEFT_SHIFT)                 // <<
+                        if (op == (int)eTokenId.T_SHL)                 // <<
                         {
                             GenerateCode(CT_SHL);
                         }
-                        if (op == TOK_RIGHT_SHIFT)               // >>
+                        if (op == (int)eTokenId.T_SHR)               // >>
                         {
                             GenerateCode(CT_SHR);
                         }
@@ -849,14 +849,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                 }
                 int tok = NextToken();
-                if ((tok != TOK_LEFT_SHIFT) && (tok != TOK_RIGHT_SHIFT))
+                if ((tok != (int)eTokenId.T_SHL) && (tok != (int)eTokenId.T_SHR))
                 {
                     PushBack();
                     break;
                 }
                 // The shift is validated as a function at the point the operator is read, before
                 // its right operand is parsed.
-                if(tok == TOK_LEFT_SHIFT)
+                if(tok == (int)eTokenId.T_SHL)
                 {
                     this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_LEFT_SHIFT";
                 }
@@ -916,7 +916,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                 }
                 int tok = NextToken();
-                if (tok != TOK_BITAND)
+                if (tok != '&')
                 {
                     PushBack();
                     break;
@@ -926,11 +926,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '&' the right operand must start with an identifier, bracket, number, hex
                 // constant, '~' or OFFSET.
-                if ((TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
-                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_BITINVERT != tok_next) && (TOK_OFFSET != tok_next))
+                if (((int)eTokenId.T_IDENT != tok_next) && ('[' != tok_next)
+                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_AND";
@@ -982,7 +982,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                 }
                 int tok = NextToken();
-                if (tok != TOK_XOR)
+                if (tok != '^')
                 {
                     PushBack();
                     break;
@@ -991,11 +991,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '^' a leading '~' is not accepted, unlike after '&'; a rejected token is
                 // reported as an invalid device.
-                if ((TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
-                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_OFFSET != tok_next))
+                if (((int)eTokenId.T_IDENT != tok_next) && ('[' != tok_next)
+                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_XOR";
@@ -1048,7 +1048,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                 }
                 int tok = NextToken();
-                if (tok != TOK_BITOR)
+                if (tok != '|')
                 {
                     PushBack();
                     break;
@@ -1077,7 +1077,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ExprInfo _oper = new ExprInfo(this.m_bSigned); 
             // The initial operator value is never acted on, because the first pass always takes
             // the default branch.
-            int oper_type = TOK_GE;
+            int oper_type = (int)eTokenId.T_GE;
             string errorMessage = string.Empty;
             while (true)
             {
@@ -1098,13 +1098,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (0 == _oper.m_bOperatorLogical)
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid operation");
-                            throw new error(TOK_ERROR, errorMessage);
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                         }
                         if ((eDeviceType.E_INVALID_DEVICETYPE == _oper.m_eDeviceType)
                             || (eDeviceType.E_INVALID_DEVICETYPE == type.m_eDeviceType))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("IN_CASE_OF_BIT_DEVICE_THESE_OP_0", "In case of Bit device <,<=,>,>=  these operators are invalid.");
-                            throw new error(TOK_GREAT_EQUAL, errorMessage);
+                            throw new error((int)eErrorCode.TYPE_ERROR, errorMessage);
                         }
 
                         string _pStr = string.Empty;
@@ -1114,7 +1114,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // Greater-or-equal is emitted as the greater-or-equal opcode followed
                             // by NOT, so its result is inverted before use. Keep the pair
                             // together; dropping the NOT flips the result.
-                            case TOK_GE:                 // >=
+                            case (int)eTokenId.T_GE:                 // >=
                                 if (1 == type.m_bSigned)
                                 {
                                     GenerateCode(CT_GES);
@@ -1133,10 +1133,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
-                            case TOK_LE:                 // <=
+                            case (int)eTokenId.T_LE:                 // <=
                                 if (1 == type.m_bSigned)
                                 {
                                     GenerateCode(CT_LES);
@@ -1149,13 +1149,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
                             // Greater-than emits the same greater-or-equal opcode as the >= case
                             // but without the trailing NOT; the difference between the two cases
                             // is only that NOT.
-                            case TOK_GT:                 // >
+                            case (int)eTokenId.T_GT:                 // >
                                 if (1 == type.m_bSigned)
                                 {
                                     GenerateCode(CT_GES);
@@ -1168,12 +1168,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
                             // Less-than mirrors the >= case: the less-or-equal opcode followed by
                             // NOT.
-                            case TOK_LT:                 // <
+                            case (int)eTokenId.T_LT:                 // <
                                 if (1 == type.m_bSigned)
                                 {
                                     GenerateCode(CT_LES);
@@ -1187,7 +1187,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
                         }
@@ -1197,7 +1197,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                 }
                 int tok = NextToken();
-                if ((tok != TOK_GE) && (tok != TOK_LE) && (tok != TOK_GT) && (tok != TOK_LT))
+                if ((tok != (int)eTokenId.T_GE) && (tok != (int)eTokenId.T_LE) && (tok != (int)eTokenId.T_GT) && (tok != (int)eTokenId.T_LT))
                 {
                     PushBack();
                     break;

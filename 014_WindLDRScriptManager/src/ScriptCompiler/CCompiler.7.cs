@@ -23,7 +23,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ExprInfo tmp = new ExprInfo(m_bSigned);
             // Starts as K_LOGICAL_AND so that, once tmp holds the first operand's type, the first
             // join is checked against that operator until the token actually read replaces it.
-            int op = Key.K_LOGICAL_AND;
+            int op = (int)eTokenId.T_AND;
             string strMsg = string.Empty;
             while (true)
             {
@@ -38,7 +38,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case ExprInfo.BYTE_TYPE:
                     case ExprInfo.BOOLEAN_TYPE:
 
-                        if (op == Key.K_LOGICAL_AND)
+                        if (op == (int)eTokenId.T_AND)
                         {
                             GenerateCode(ByteCodes.OP_LOGICAL_AND);
 
@@ -51,7 +51,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0",
                                     "Signed/Unsigned operation");
 
-                                throw new error(Error.E_EXPECTED_WORD, strMsg);
+                                throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                             }
 
                             /*Logical operations between two word devices and two bit devices is an error. 
@@ -67,7 +67,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     strMsg = xmlResourceManager.GetMLString("BIT_WORD_DEVICE_NOT_ALLOW",
                                         "Bit device and word device cannot be used at the same time.");
 
-                                    throw new error(Error.E_ETC, strMsg);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                                 }
                             }
                         }
@@ -75,14 +75,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // An OR join is accepted only after some operand or sub-expression has
                         // already set m_bOperatorLogical; otherwise it is reported as an invalid
                         // operation.
-                        if (op == Key.K_LOGICAL_OR)
+                        if (op == (int)eTokenId.T_OR)
                         {
                             if (type.m_bOperatorLogical == 0)
                             {
                                 strMsg = xmlResourceManager.GetMLString("INVALID_OPERATION_0",
                                     "Invalid operation");
 
-                                throw new error(Error.E_ETC, strMsg);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                             }
 
                             // For an OR join this emits OP_LOGICAL_AND followed by OP_NOT.
@@ -95,7 +95,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0",
                                     "Signed/Unsigned operation");
 
-                                throw new error(Error.E_EXPECTED_WORD, strMsg);
+                                throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                             }
 
                             /*Logical operations between two word devices is an error. */
@@ -107,7 +107,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     strMsg = xmlResourceManager.GetMLString("BIT_WORD_DEVICE_NOT_ALLOW",
                                         "Bit device and word device cannot be used at the same time.");
 
-                                    throw new error(Error.E_ETC, strMsg);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                                 }
                             }
                         }
@@ -123,7 +123,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // Peeks at the next token; anything other than the two logical operators is pushed
                 // back so the caller sees it.
                 int r = NextToken();
-                if (r != Key.K_LOGICAL_AND && r != Key.K_LOGICAL_OR)
+                if (r != (int)eTokenId.T_AND && r != (int)eTokenId.T_OR)
                 {
                     PushBack();
                     break;
@@ -182,7 +182,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
 
                 int r = NextToken();
-                if (r != Key.K_AND)
+                if (r != '&')
                 {
                     PushBack();
                     break;
@@ -231,7 +231,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break; // Type mismatch
                 }
                 int r = NextToken();
-                if (r != Key.K_EXCLUSIVE_OR)
+                if (r != '^')
                 {
                     PushBack();
                     break;
@@ -259,7 +259,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level11(ref type);
                 t = NextToken();
                 PushBack();
-            } while (t != Key.K_CLOSEPAR && t != Key.K_SEMICOLON);
+            } while (t != ')' && t != ';');
             // Raised once per parsed expression, even if the loop ran more than once; Level9 only
             // counts operators while this count is zero or less.
             ++type.m_nBracketCountInCond;
@@ -274,12 +274,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             String strMsg = string.Empty;
             Boolean exists = false;
 
-            if (NextToken() != Key.K_ID)
+            if (NextToken() != (int)eTokenId.T_IDENT)
             {
                 strMsg = xmlResourceManager.GetMLString("IDENTIFIER_0",
                     "identifier");
 
-                throw new error(Error.E_EXPECTED_IDENT, strMsg);
+                throw new error((int)eErrorCode.EXPECTED, strMsg);
             }
 
             string strV = GetStrValue();
@@ -291,7 +291,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 strMsg = strMsg + strV;
 
-                throw new error(Error.E_UNDEC_VAR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
             // SYM_MACRO is accepted as an assignment target in ParseLValue but not here, and
             // SYM_BITFIELD is accepted only here.
@@ -304,7 +304,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     "Invalid variable : ");
 
                 strMsg = strMsg + strV;
-                throw new error(Error.E_UNDEC_VAR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
             type.m_nAtribTip = p.m_nType;
 
@@ -359,7 +359,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error(Error.E_EXPECTED_WORD, strMsg);
+                    throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                 }
 
                 // Only a name that was written with both brackets goes through device address
@@ -488,7 +488,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                             "Invalid device");
 
-                        throw new error(Error.E_EXPECTED_WORD, strMsg);
+                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                     }
 
                 }
@@ -536,7 +536,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                     "Invalid Temporary Device");
 
-                                throw new error(Error.E_EXPECTED_WORD, strMsg);
+                                throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                             }
                         }
                     }
@@ -559,7 +559,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                 "Invalid Temporary Device");
 
-                            throw new error(Error.E_EXPECTED_WORD, strMsg);
+                            throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                         }
                     }
 
@@ -570,7 +570,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_IDENTIFIER_0",
                         "invalid identifier");
 
-                    throw new error(Error.E_ETC, strMsg);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                 }
 
 
@@ -594,7 +594,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strMsg = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0",
                     "Stack Size Overflow");
 
-                throw new error(Error.E_ETC, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
         }
@@ -691,7 +691,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int nOffset = NextToken();
 
             String strMsg = string.Empty;
-            if (nOffset == Key.K_OFFSETDEV)
+            if (nOffset == (int)eTokenId.T_OFFSET)
             {
                 InstrOFFSETDEV(eOffSetDevInstr.eUseSTRI, ref type);
                 return;
@@ -700,12 +700,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // it again.
             PushBack();
 
-            if (NextToken() != Key.K_ID)
+            if (NextToken() != (int)eTokenId.T_IDENT)
             {
                 strMsg = xmlResourceManager.GetMLString("IDENTIFIER_0",
                     "identifier");
 
-                throw new error(Error.E_EXPECTED_IDENT, strMsg);
+                throw new error((int)eErrorCode.EXPECTED, strMsg);
             }
 
             string strV = GetStrValue();
@@ -726,7 +726,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 strMsg = strMsg + strV;
 
-                throw new error(Error.E_UNDEC_VAR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
             if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
@@ -737,7 +737,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     "Invalid variable : ");
 
                 strMsg = strMsg + strV;
-                throw new error(Error.E_UNDEC_VAR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
 
@@ -771,7 +771,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error(Error.E_EXPECTED_WORD, strMsg);
+                    throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                 }
                 if (hasSquareBrackets && hasQuotes)
                 {
@@ -944,7 +944,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                                    "Invalid device");
 
-                        throw new error(Error.E_EXPECTED_WORD, strMsg);
+                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                     }
                 }
                 else if (strR.Contains("@"))
@@ -975,7 +975,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                 "Invalid Temporary Device");
 
-                            throw new error(Error.E_EXPECTED_WORD, strMsg);
+                            throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                         }
                     }
                 }
@@ -987,7 +987,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strMsg = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0",
                     "Stack Size Overflow");
 
-                throw new error(Error.E_ETC, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
         }
         /// <summary>
@@ -1004,13 +1004,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             String strMsg = string.Empty;
             String curHostName = string.Empty;
 
-            if (NextToken() != Key.K_ID)
+            if (NextToken() != (int)eTokenId.T_IDENT)
             {
                 strMsg = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0",
                     "Word Device");
 
 
-                throw new error(Error.E_EXPECTED_IDENT, strMsg);
+                throw new error((int)eErrorCode.EXPECTED, strMsg);
             }
 
             string strV = GetStrValue();
@@ -1023,7 +1023,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 strMsg = strMsg + strV;
 
-                throw new error(Error.E_UNDEC_VAR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
             if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
@@ -1035,7 +1035,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     "Invalid variable :");
 
                 strMsg = strMsg + strV;
-                throw new error(Error.E_UNDEC_VAR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
             type.m_nAtribLValue = ExprInfo.LTYPE_QUANTITY;
@@ -1070,7 +1070,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error(Error.E_EXPECTED_WORD, strMsg);
+                    throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                 }
 
                 if (hasSquareBrackets == true && hasQuotes == true)
@@ -1252,7 +1252,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0",
                                 "Word Device");
 
-                            throw new error(Error.E_EXPECTED_IDENT, strMsg);
+                            throw new error((int)eErrorCode.EXPECTED, strMsg);
                         }
                     }
                     // This error is reached only when the name is not a bit device and neither
@@ -1263,7 +1263,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                             "Invalid device");
 
-                        throw new error(Error.E_EXPECTED_WORD, strMsg);
+                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                     }
                 }
                 else if (strR.Contains("@"))
@@ -1289,7 +1289,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                             "Invalid Temporary Device");
 
-                        throw new error(Error.E_EXPECTED_WORD, strMsg);
+                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
                     }
                 }
             }
@@ -1300,7 +1300,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strMsg = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0",
                     "Stack Size Overflow");
 
-                throw new error(Error.E_ETC, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
         }
 

@@ -33,13 +33,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // An OFFSETDEV target is handled entirely by the OFFSETDEV parser, so the method
             // returns without the identifier, device or stack checks below.
-            if (iNextToken == (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV)
+            if (iNextToken == (int)eTokenId.T_OFFSET)
             {
                 switch (iKeyword)
                 {
-                    case (int)KeywordID.TOKEN_FUNCTION_STR_LEN:
-                    case (int)KeywordID.TOKEN_FUNCTION_STR2INT:
-                    case (int)KeywordID.TOKEN_FUNCTION_STR2DINT:
+                    case (int)eTokenId.T_STRLEN:
+                    case (int)eTokenId.T_ASCII2DEC:
+                    case (int)eTokenId.T_STRSTR:
                         // The string functions restrict an OFFSETDEV target to read/write internal
                         // word devices. Every other keyword accepts any OFFSETDEV target.
                         InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseSTRI, ref type, eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES, (int)InstructionsID.TOKEN_VARIABLE_DOUBLE);
@@ -57,7 +57,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             iNextToken = NextToken();
 
-            if (iNextToken != (int)KeywordID.TOKEN_IDENTIFIER)
+            if (iNextToken != (int)eTokenId.T_IDENT)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("IDENTIFIER_0", "identifier");
                 throw new error(-3, strErrorMsg);
@@ -155,9 +155,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     CDeviceInfoCDCInfo.m_sDeviceString = iIndex != -1 ? strDev.Substring(0, iIndex) : strDev;
                     switch (iKeyword)
                     {
-                        case (int)KeywordID.TOKEN_FUNCTION_STR_LEN:
-                        case (int)KeywordID.TOKEN_FUNCTION_STR2INT:
-                        case (int)KeywordID.TOKEN_FUNCTION_STR2DINT:
+                        case (int)eTokenId.T_STRLEN:
+                        case (int)eTokenId.T_ASCII2DEC:
+                        case (int)eTokenId.T_STRSTR:
                             CDeviceInfoCDCInfo.m_eDeviceFilter = eDeviceFilter.E_ALL_DEVICES;
                             if (this.launcher.Equals(ScriptLauncher.WLR))
                             {
@@ -349,7 +349,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             int iNextToken = NextToken();
 
-            if (iNextToken != (int)KeywordID.TOKEN_IDENTIFIER)
+            if (iNextToken != (int)eTokenId.T_IDENT)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("IDENTIFIER_0", "identifier");
                 throw new error(-3, strErrorMsg);
@@ -530,18 +530,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strErrorMsg = String.Empty;
             // The string-function keywords are only peeked, so the target parser for that keyword
             // consumes the identifier that follows.
-            if (IsKeywordPresent((int)KeywordID.TOKEN_FUNCTION_STR_LEN) != 0)
-                ParseLValueForKeyword(ref lvalue, (int)KeywordID.TOKEN_FUNCTION_STR_LEN);
-            else if (IsKeywordPresent((int)KeywordID.TOKEN_FUNCTION_STR2INT) != 0)
-                ParseLValueForKeyword(ref lvalue, (int)KeywordID.TOKEN_FUNCTION_STR2INT);
-            else if (IsKeywordPresent((int)KeywordID.TOKEN_FUNCTION_STR2DINT) != 0)
-                ParseLValueForKeyword(ref lvalue, (int)KeywordID.TOKEN_FUNCTION_STR2DINT);
+            if (IsKeywordPresent((int)eTokenId.T_STRLEN) != 0)
+                ParseLValueForKeyword(ref lvalue, (int)eTokenId.T_STRLEN);
+            else if (IsKeywordPresent((int)eTokenId.T_ASCII2DEC) != 0)
+                ParseLValueForKeyword(ref lvalue, (int)eTokenId.T_ASCII2DEC);
+            else if (IsKeywordPresent((int)eTokenId.T_STRSTR) != 0)
+                ParseLValueForKeyword(ref lvalue, (int)eTokenId.T_STRSTR);
             else
                 ParseLValue(ref lvalue);
             // This takes the text of the token last read by the target parser, meaning the target
             // name. It must be read before the '=' token is consumed.
             string lValue = GetStrValue();
-            if (NextToken() != (int)KeywordID.TOKEN_EQUALS)
+            if (NextToken() != (int)eTokenId.T_ASSIGN)
             {
                 strErrorMsg = "=";
                 throw new error(-3, strErrorMsg);
@@ -776,39 +776,39 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             switch (iToken)
             {
-                case (int)KeywordID.TOKEN_WHILE:
+                case (int)eTokenId.T_WHILE:
                     PushBack();
                     InstrWhile();
                     break;
-                case (int)KeywordID.TOKEN_DO:
+                case (int)eTokenId.T_DO:
                     PushBack();
                     InstrDo();
                     break;
-                case (int)KeywordID.TOKEN_FOR:
+                case (int)eTokenId.T_FOR:
                     PushBack();
                     InstrFor();
                     break;
-                case (int)KeywordID.TOKEN_SWITCH:
+                case (int)eTokenId.T_SWITCH:
                     PushBack();
                     InstrSwitch();
                     break;
-                case (int)KeywordID.TOKEN_BREAK:
+                case (int)eTokenId.T_BREAK:
                     PushBack();
                     InstrBreak();
                     break;
-                case (int)KeywordID.TOKEN_CONTINUE:
+                case (int)eTokenId.T_CONTINUE:
                     PushBack();
                     InstrContinue();
                     break;
-                case (int)KeywordID.TOKEN_RETURN:
+                case (int)eTokenId.T_RETURN:
                     PushBack();
                     InstrReturn();
                     break;
-                case (int)KeywordID.TOKEN_BEGIN:
+                case (int)eTokenId.T_BEGIN:
                     PushBack();
                     InstrBegin();
                     break;
-                case (int)KeywordID.TOKEN_END:
+                case (int)eTokenId.T_END:
                     // Inside a nested block the '}' is pushed back for InstrBegin to consume. At
                     // nesting level 1 or below there is no open block, so it is an error.
                     if (m_iVNivel > 1)
@@ -821,49 +821,34 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         throw new error(-1, strErrorMsg);
                     }
                     break;
-                case (int)KeywordID.TOKEN_IF:
+                case (int)eTokenId.T_IF:
                     PushBack();
                     InstrIf();
                     break;
-                case (int)KeywordID.TOKEN_SET:
+                case (int)eTokenId.T_SET:
                     PushBack();
                     InstrSET();
                     break;
-                case (int)KeywordID.TOKEN_RST:
+                case (int)eTokenId.T_RST:
                     PushBack();
                     InstrRST();
                     break;
-                case (int)KeywordID.TOKEN_REV:
+                case (int)eTokenId.T_REV:
                     PushBack();
                     InstrREV();
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV:
+                case (int)eTokenId.T_OFFSET:
                     PushBack();
                     Statement();
                     break;
                 // These functions only produce a value, so starting an instruction with one means
                 // the assignment was left out.
-                case (int)KeywordID.TOKEN_FUNCTION_BIT_OR:
-                    strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    throw new error(-8, strErrorMsg);
-                case (int)KeywordID.TOKEN_FUNCTION_BIT_AND:
-                    strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    throw new error(-8, strErrorMsg);
-                case (int)KeywordID.TOKEN_FUNCTION_BIT_XOR:
-                    strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    throw new error(-8, strErrorMsg);
-                case (int)KeywordID.TOKEN_FUNCTION_LTOR:
-                    strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    throw new error(-8, strErrorMsg);
-                case (int)KeywordID.TOKEN_FUNCTION_RTOL:
-                    strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
-                    throw new error(-8, strErrorMsg);
-                case (int)KeywordID.TOKEN_FUNCTION_RRTOL:
+                case (int)eTokenId.T_STRCMP:
                     strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
                     throw new error(-8, strErrorMsg);
                 // An identifier that names a procedure is a label and is left for the caller.
                 // Anything else is parsed as an assignment that must end with ';'.
-                case (int)KeywordID.TOKEN_IDENTIFIER:
+                case (int)eTokenId.T_IDENT:
                     //label or statement
                     aux = GetStrValue();
                     if (IsProc(ref aux))
@@ -876,7 +861,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         PushBack();
                         Statement();
 
-                        if (NextToken() != (int)KeywordID.TOKEN_SEMICOLON)
+                        if (NextToken() != ';')
                         {
                             strErrorMsg = ";";
                             throw new error(-3, strErrorMsg);
@@ -885,76 +870,76 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
                 // The typed OFFSETDEV variants share one handler, which receives the data type
                 // each keyword stands for.
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT:
+                case (int)eTokenId.T_ASWORD:
                     InstrAsChgType(eDataType.E_DT_WORD);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT2:
+                case (int)eTokenId.T_ASINTEGER:
                     InstrAsChgType(eDataType.E_DT_INTEGER);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_REAL:
+                case (int)eTokenId.T_ASDOUBLE:
                     InstrAsChgType(eDataType.E_DT_DOUBLE);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT4:
+                case (int)eTokenId.T_ASLONG:
                     InstrAsChgType(eDataType.E_DT_LONG);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_REAL4:
+                case (int)eTokenId.T_ASFLOAT:
                     InstrAsChgType(eDataType.E_DT_FLOAT);
                     break;
-                case (int)KeywordID.TOKEN_MEMCPY:
+                case (int)eTokenId.T_MEMCPY:
                     InstrMEMCPY();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_DEC2ASCII:
+                case (int)eTokenId.T_DEC2ASCII:
                     InstrDEC2ASCII();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_STR2LR:
+                case (int)eTokenId.T_STRCUT:
                     InstrSTRCUT();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_STR_LEN:
+                case (int)eTokenId.T_STRLEN:
                     InstrSTRLEN();
                     break;
                 // STR2INT and STR2DINT return values, while STR_LEN is also valid as an
                 // instruction of its own.
-                case (int)KeywordID.TOKEN_FUNCTION_STR2INT:
-                case (int)KeywordID.TOKEN_FUNCTION_STR2DINT:
+                case (int)eTokenId.T_ASCII2DEC:
+                case (int)eTokenId.T_STRSTR:
                     strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
                     throw new error(-8, strErrorMsg);
-                case (int)KeywordID.TOKEN_FUNCTION_STRDUP:
+                case (int)eTokenId.T_STRCAT:
                     InstrSTRCAT();
                     break;
-                case (int)KeywordID.TOKEN_LINE:
+                case (int)eTokenId.T_LINE:
                     InstrLINE();
                     break;
-                case (int)KeywordID.TOKEN_RECTANGLE:
+                case (int)eTokenId.T_RECTANGLE:
                     InstrRECTANGLE();
                     break;
-                case (int)KeywordID.TOKEN_CIRCLE:
+                case (int)eTokenId.T_CIRCLE:
                     InstrCIRCLE();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_BITS2BITS:
+                case (int)eTokenId.T_BITS2BITS:
                     {
                         InstrBITSConversion("FUNCTION_BITS2BITS");
                         break;
                     }
-                case (int)KeywordID.TOKEN_FUNCTION_BITS2WORD:
+                case (int)eTokenId.T_BITS2WORD:
                     {
                         InstrBITSConversion("FUNCTION_BITS2WORD");
                         break;
                     }
-                case (int)KeywordID.TOKEN_FUNCTION_WORD2BITS:
+                case (int)eTokenId.T_WORD2BITS:
                     {
                         InstrBITSConversion("FUNCTION_WORD2BITS");
                         break;
                     }
                 // EOF is pushed back so that the caller's loop also sees the end of input.
-                case (int)KeywordID.TOKEN_EOF:
+                case (int)eTokenId.EOF:
                     PushBack();
                     break;
                 // An empty statement, ';' by itself, is accepted and emits nothing.
-                case (int)KeywordID.TOKEN_SEMICOLON:
+                case ';':
                     break;
                 default:
                     //the remaining function keywords are only valid on the right side of an assignment
-                    if (iToken < (int)KeywordID.TOKEN_REV && iToken > (int)KeywordID.TOKEN_MEMCPY)
+                    if (iToken < (int)eTokenId.T_REV && iToken > (int)eTokenId.T_MEMCPY)
                     {
                         strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
                         throw new error(-8, strErrorMsg);
@@ -982,7 +967,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strErrorMsg;
             int iToken = NextToken();
 
-            if (iToken == (int)KeywordID.TOKEN_IDENTIFIER)
+            if (iToken == (int)eTokenId.T_IDENT)
             {
                 Symbol symbol = null;
                 string aux = GetStrValue();
@@ -1016,26 +1001,26 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                 }
             }
-            else if (iToken == (int)KeywordID.TOKEN_INT)
+            else if (iToken == (int)eTokenId.T_INTCONST)
             {
                 ct.m_nAttribValue = (int)GetNumValue();
                 ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_INT;
             }
-            else if (iToken == (int)KeywordID.TOKEN_REAL)
+            else if (iToken == (int)eTokenId.T_FLOATCONST)
             {
                 ct.m_dAttribValue = (double)GetNumValue();
                 ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_REAL;
             }
-            else if (iToken == (int)KeywordID.TOKEN_CHAR)
+            else if (iToken == '"')
             {
                 // A char literal uses only the first character of its text.
                 ct.m_cAttribValue = Convert.ToSByte(GetStrValue()[0]);
                 ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_CHAR;
             }
-            else if (iToken == (int)KeywordID.TOKEN_LEFT_PAREN)
+            else if (iToken == '(')
             {
                 ExprStatica(ref ct);
-                if (NextToken() != (int)KeywordID.TOKEN_RIGHT_PAREN)
+                if (NextToken() != ')')
                 {
                     strErrorMsg = ")";
                     throw new error(-3, strErrorMsg);
@@ -1084,10 +1069,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                             switch (lastOp)
                             {
-                                case (int)OperatorID.TOKEN_MULTIPLICATION:
+                                case '*':
                                     rez *= ct2.m_dAttribValue;
                                     break;
-                                case (int)OperatorID.TOKEN_DIVISION:
+                                case '/':
                                     rez /= ct2.m_dAttribValue;
                                     break;
 
@@ -1110,13 +1095,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // than a compiler error.
                             switch (lastOp)
                             {
-                                case (int)OperatorID.TOKEN_MULTIPLICATION:
+                                case '*':
                                     intAttribValue *= ct2.m_nAttribValue;
                                     break;
-                                case (int)OperatorID.TOKEN_DIVISION:
+                                case '/':
                                     intAttribValue /= ct2.m_nAttribValue;
                                     break;
-                                case (int)OperatorID.TOKEN_MODULO:
+                                case '%':
                                     intAttribValue %= ct2.m_nAttribValue;
                                     break;
                                 default:
@@ -1147,9 +1132,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 iToken = NextToken();
                 switch (iToken)
                 {
-                    case (int)OperatorID.TOKEN_MULTIPLICATION:
-                    case (int)OperatorID.TOKEN_DIVISION:
-                    case (int)OperatorID.TOKEN_MODULO:
+                    case '*':
+                    case '/':
+                    case '%':
                         lastOp = iToken;
                         break;
                     // Any token other than '*', '/' or '%' ends the term and is pushed back for

@@ -3,6 +3,7 @@
 using ScriptManager.ScriptInterfaces;
 using ScriptManager.CommonClasses;
 using System;
+using WindLDR.ScriptManager.Enums;
 using System.Data;
 using System.Data.OleDb;
 using TCE.ICore;
@@ -238,7 +239,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_CONTINUE)
             {
                 string strCont = xmlResourceManager.GetMLString("CONTINUE_1", "continue");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strCont);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strCont);
             }
             if (m_ContinueLabelArr.Count > 0)
             {
@@ -256,13 +257,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // A continue outside any loop is a logical error, because the continue stack is
                 // empty; switch does not push a continue label.
                 string strInvalidContinue = xmlResourceManager.GetMLString("INVALID_CONTINUE_0", "invalid continue");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, strInvalidContinue);
+                throw new error((int)eErrorCode.LOGICAL_ERROR, strInvalidContinue);
             }
 
             if (NextToken() != ';')
             {
                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
             }
 
         }
@@ -277,7 +278,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_RETURN)
             {
                 string strRet = xmlResourceManager.GetMLString("RETURN_0", "return");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strRet);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strRet);
             }
             // The return label is allocated on the first return and shared by every later return
             // in the script, so all of them jump to the same place.
@@ -290,7 +291,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ';')
             {
                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
             }
         }
 
@@ -303,7 +304,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_BREAK)
             {
                 string strBrk = xmlResourceManager.GetMLString("BREAK_0", "break");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strBrk);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strBrk);
             }
             // The innermost loop or switch owns the top of the break stack; an empty stack means
             // the break is outside any of them.
@@ -315,12 +316,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 string strInvalidBreak = xmlResourceManager.GetMLString("INVALID_BREAK_0", "invalid break");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, strInvalidBreak);
+                throw new error((int)eErrorCode.LOGICAL_ERROR, strInvalidBreak);
             }
             if (NextToken() != ';')
             {
                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
             }
         }
         #endregion
@@ -333,7 +334,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
                 str = "{";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             IncreaseLevel();
@@ -354,7 +355,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (NextToken() == (int)Enums.eTokenId.EOF)
                     {
                         str = "}";
-                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, str);
                     }
                     else
                     {
@@ -377,7 +378,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_SWITCH)
             {
                 str = xmlResourceManager.GetMLString("SWITCH_3", "switch");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             // Setting the function name before ValidateFunction makes switch usable only when
@@ -391,7 +392,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             CCode oldCode = null;
@@ -418,13 +419,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
                 str = "{";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             string BreakLabelStr = string.Empty;
@@ -482,7 +483,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     if (Enums.eDataType.E_DT_BIN16_PLUS == this.m_pCode.m_eDataType || Enums.eDataType.E_DT_BIN32_PLUS == this.m_pCode.m_eDataType || Enums.eDataType.E_DT_WORD == this.m_pCode.m_eDataType || Enums.eDataType.E_DT_DOUBLE == this.m_pCode.m_eDataType)
                                     {
                                         string strNegativeDataTypeError = xmlResourceManager.GetMLString("NEGATIVE_VALUE_IS_NOT_AVAILABL_0", "negative value is not available for current data type.");
-                                        throw new error((int)Enums.eErrorCode.TYPE_ERROR, strNegativeDataTypeError);
+                                        throw new error((int)eErrorCode.TYPE_ERROR, strNegativeDataTypeError);
                                     }
                                 }
                                 else
@@ -494,7 +495,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 {
                                     PushBack();
                                     string strInvalidCaseLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
-                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
                                 }
                                 GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
                             }
@@ -510,14 +511,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (Enums.eDataType.E_DT_BIN16_PLUS != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_BIN32_PLUS != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_WORD != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_DOUBLE != this.m_pCode.m_eDataType)
                                 {
                                     string strHexDataTypeError = xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
-                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, strHexDataTypeError);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, strHexDataTypeError);
                                 }
 
                                 if (0 == ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()))
                                 {
                                     PushBack();
                                     string strInvalidCaseLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
-                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
                                 }
                                 GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
                                 break;
@@ -533,14 +534,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 {
                                     PushBack();
                                     FLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
-                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, FLimit);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, FLimit);
                                 }
                                 // A float literal is allowed only when the data type is FLOAT32 or
                                 // FLOAT; the range check above still runs first for every type.
                                 if (Enums.eDataType.E_DT_FLOAT32 != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_FLOAT != this.m_pCode.m_eDataType)
                                 {
                                     FLimit = xmlResourceManager.GetMLString("DATA_TYPE_OF_CASE_VALUE_AND_SE_0", "data type of case value and selected data type are mismatch.");
-                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, FLimit);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, FLimit);
                                 }
                                 GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
 
@@ -559,14 +560,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             else
                             {
                                 str = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
                             }
                             break;
                         default:
                             {
                                 PushBack();
                                 str = xmlResourceManager.GetMLString("CONSTANT_1", "Constant:");
-                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
                             }
                     }
 
@@ -574,7 +575,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         PushBack();
                         str = ":";
-                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
+                        throw new error((int)eErrorCode.LOGICAL_ERROR, str);
                     }
 
                     // The call compares the pasted expression with the pushed case constant; the
@@ -599,7 +600,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         PushBack();
 
                         str = xmlResourceManager.GetMLString(":_0", ":");
-                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
+                        throw new error((int)eErrorCode.LOGICAL_ERROR, str);
                     }
 
                     // Only one default is allowed; defCode stays null until the first default is
@@ -607,7 +608,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (defCode != null)
                     {
                         str = xmlResourceManager.GetMLString("DEFAULT:_ALREADY_USED_IN_THE_S_0", "default: already used in the switch");
-                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
+                        throw new error((int)eErrorCode.LOGICAL_ERROR, str);
                     }
 
                     IScriptCode defcode;
@@ -647,7 +648,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (NextToken() != ';')
                             {
                                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
                             }
                         }
                         else
@@ -661,7 +662,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (!hBreak)
                     {
                         str = xmlResourceManager.GetMLString("BREAK_0", "break");
-                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, str);
                     }
 
                     StopRecord(defChk);//default case code
@@ -681,7 +682,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     str = xmlResourceManager.GetMLString("MISSING_SWITCH_OR_CASE_0", "missing switch or case");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, str);
                 }
 
                 // A case body runs until the next case, default, closing brace or end of file;
@@ -712,7 +713,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (!hBreak)
                 {
                     str = xmlResourceManager.GetMLString("BREAK_0", "break");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, str);
                 }
                 // After a case body an unconditional jump is emitted to a new label that the next
                 // case places after its comparison; without one, the body would fall into the next
@@ -741,7 +742,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_END)
             {
                 string str1 = "}";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
             }
 
             // The recorded expression and default code are released only after the closing brace
@@ -765,13 +766,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_FOR)
             {
                 string strFor = xmlResourceManager.GetMLString("FOR_0", "for");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strFor);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strFor);
             }
 
             if (NextToken() != '(')
             {
                 string str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             ExprInfo expr = new ExprInfo(m_bSigned);
@@ -797,18 +798,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (expr.m_nAtribLValue != (int)Enums.eAttribute.IS_VARIABLE)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_EXPECTED_0", "Variable expected");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
+                throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
             }
             if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_OF_INTEGER_TYPE_EXPEC_0", "Variable of integer type expected");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
+                throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_ASSIGN)
             {
                 str1 = "=";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
             }
 
             Expr(ref expr);//evaluate the parameter
@@ -819,13 +820,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
             {
                 str1 = xmlResourceManager.GetMLString("THE_FOR_VALUE_MUST_BE_OF_INTEG_0", "The For value must be of integer type");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
+                throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
             }
 
             if (NextToken() != ';')
             {
                 str1 = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
             }
 
             string clabelStr = string.Empty;
@@ -847,7 +848,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ';')
             {
                 str1 = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
             }
 
             IScriptCode code = new ScriptCode();
@@ -862,7 +863,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str1 = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
             }
             Redirect(oldcode);
             // The jump position is saved here and patched below once the end of the loop is known.
@@ -901,26 +902,26 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn != (int)Enums.eTokenId.T_IF)
             {
                 str = xmlResourceManager.GetMLString("IF_0", "if");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
             Conditie();
 
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
                 str = "{";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             // The brace is pushed back so Instr parses the body as a block; an if body must
@@ -955,7 +956,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (NextToken() == (int)Enums.eTokenId.EOF)
                 {
                     string strmslstcrd = xmlResourceManager.GetMLString(";");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
                 }
 
                 InsertLabel(ref label1);
@@ -970,7 +971,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn == ';')
             {
                 string strNonExpected = xmlResourceManager.GetMLString(";_NOT_EXPECTED_0");
-                throw new error((int)Enums.eErrorCode.TYPE_ERROR, strNonExpected);
+                throw new error((int)eErrorCode.TYPE_ERROR, strNonExpected);
             }
         }
         #endregion
@@ -1005,7 +1006,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 default:
                     // Error - ')' or ';' expected
                     string mslstlgch = xmlResourceManager.GetMLString(") OR ;_0", ") or ;");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, mslstlgch);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, mslstlgch);
             } // end switch(tkn)
         }
 
@@ -1028,7 +1029,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_WHILE)
             {
                 str = xmlResourceManager.GetMLString("while", "");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             // The position is taken before the label is inserted and becomes the explicit address
@@ -1040,7 +1041,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             Conditie();
@@ -1048,7 +1049,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
             int tkn = NextToken();
             PushBack();
@@ -1056,7 +1057,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn == (int)Enums.eTokenId.EOF)
             {
                 str = xmlResourceManager.GetMLString(";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the while false
 
@@ -1079,7 +1080,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn == ';')
             {
                 string strNonExpected = xmlResourceManager.GetMLString(";_NOT_EXPECTED_0", "; Not Expected");
-                throw new error((int)Enums.eErrorCode.TYPE_ERROR, strNonExpected);
+                throw new error((int)eErrorCode.TYPE_ERROR, strNonExpected);
             }
         }
 
@@ -1101,7 +1102,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_DO)
             {
                 str = xmlResourceManager.GetMLString("DO_0", "do");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             int Conaddr = m_pCode.GetCurCodePos(); // save the address where the ni starts
@@ -1115,12 +1116,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_WHILE)
             {
                 str = xmlResourceManager.GetMLString("WHILE_0", "while");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             Conditie();
@@ -1128,7 +1129,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             // do loops jump back on a true condition, unlike while and for, which jump out on
@@ -1140,7 +1141,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             m_BreakLabelArr.RemoveAt(m_BreakLabelArr.Count - 1);
@@ -1158,13 +1159,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_SET)
             {
                 str = xmlResourceManager.GetMLString("SET_0", "Set");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
             ExprInfo expr = new ExprInfo(m_bSigned);
 
@@ -1193,7 +1194,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
@@ -1209,7 +1210,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
         }
         #endregion
@@ -1223,12 +1224,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_RST)
             {
                 str = "RST";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
             ExprInfo expr = new ExprInfo(m_bSigned);
             ParseLValue(ref expr);
@@ -1251,7 +1252,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
@@ -1264,7 +1265,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
         }
 
@@ -1279,13 +1280,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_REV)
             {
                 str = "REV";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             ExprInfo expr = new ExprInfo(m_bSigned);
@@ -1309,7 +1310,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
@@ -1322,7 +1323,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
             }
         }
         #endregion
