@@ -18,8 +18,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         public delegate bool DelIsHostBitDevice(byte DeviceId);
         public delegate bool DelIsHostWordDevice(byte DeviceId);
 
-        private const byte OP_LOD = 0, OP_STR = 1, OP_NOT = 2, OP_CMP_LAST = 20, OP_BF = 21, OP_BT = 22, OP_JMP = 23, OP_LABEL = 24, OP_END = 25,
-            OP_LODI = 35, OP_STRI = 36, OP_LODS = 64, OP_STRS = 65, OP_LODSI = 66, OP_STRSI = 67, OP_TYPESTART = 69, OP_TYPEEND = 70;
+        private const byte OP_LOD = (byte)eOpcodes.E_LOD, OP_STR = (byte)eOpcodes.E_STR, OP_NOT = (byte)eOpcodes.E_NOT, OP_CMP_LAST = (byte)eOpcodes.E_CMP_EZ, OP_BF = (byte)eOpcodes.E_BF, OP_BT = (byte)eOpcodes.E_BT, OP_JMP = (byte)eOpcodes.E_JMP, OP_LABEL = (byte)eOpcodes.E_LABEL, OP_END = (byte)eOpcodes.E_END,
+            OP_LODI = (byte)eOpcodes.E_LODI, OP_STRI = (byte)eOpcodes.E_STRI, OP_LODS = (byte)eOpcodes.E_LODS, OP_STRS = (byte)eOpcodes.E_STRS, OP_LODSI = (byte)eOpcodes.E_LODSI, OP_STRSI = (byte)eOpcodes.E_STRSI, OP_TYPESTART = (byte)eOpcodes.E_TYPESTART, OP_TYPEEND = (byte)eOpcodes.E_TYPEEND;
 
         /// <summary>
         /// Byte code of the last WNV script compiled.

@@ -58,16 +58,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // Offset form: SCRN_OFFSET for the base device, then RVIN for the offset
                     // register (count 1), then SCNT with the count; the script engine relies on
                     // this order.
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN_OFFSET, 0, deviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0, deviceInfo);
                     deviceInfo.m_sDevice = a_Argument2.device2;
                     deviceInfo.m_bReadWriteDevice = 1;
                     deviceInfo.m_uiDeviceCount = 1;
                     fillDeviceInfo(a_Argument2.device2, 1);
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.RVIN, 0, deviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
                     entry.m_nType = (byte)STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
                 }
                 else if (string.IsNullOrEmpty(a_Argument2.device1) != true)
                 {
@@ -86,11 +86,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo.m_bReadWriteDevice = 1;
                     deviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
                     fillDeviceInfo(a_Argument2.device1, 1);
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN, 0, deviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
                     entry.m_nType = (byte)STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
                 }
             }
 
@@ -122,12 +122,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (a_bMemFuncType == 0)
                     {
                         deviceInfo.m_bReadWriteDevice = 0;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SBLK_OFFSET, 0, deviceInfo);
+                        m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0, deviceInfo);
                     }
                     else
                     {
                         deviceInfo.m_bReadWriteDevice = 1;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN_OFFSET, 0, deviceInfo);
+                        m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0, deviceInfo);
                     }
                     fillDeviceInfo(a_Argument1.device1, deviceInfo.m_bReadWriteDevice);
                     deviceInfo.m_sDevice = a_Argument1.device2;
@@ -136,11 +136,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The RVIN setup is filled from a_Argument2.device2 while m_sDevice holds
                     // a_Argument1.device2, so the two may describe different devices.
                     fillDeviceInfo(a_Argument2.device2, 1);
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.RVIN, 0, deviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
                     entry.m_nType = (byte)STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
 
                     // For mem type 1 an extra SCRN carrying the count follows the SCNT for the
                     // first argument.
@@ -149,7 +149,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         StackEntry entry1 = new StackEntry();
                         entry1.m_nType = (byte)STACK.E_TYPE_INT32;
                         entry1.m_Info = a_iArgument3;
-                        GenerateCode((byte)TPL_OPCODES.SCRN, ref entry1); //to provide count to script engine 
+                        GenerateCode((byte)eOpcodes.E_LOD, ref entry1); //to provide count to script engine 
                     }
 
                 }
@@ -170,26 +170,26 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (a_bMemFuncType == 0)
                     {
                         deviceInfo.m_bReadWriteDevice = 0;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SBLK, 0, deviceInfo);
+                        m_pCode.GenerateCode((byte)eOpcodes.E_STR, 0, deviceInfo);
                     }
                     else
                     {
                         deviceInfo.m_bReadWriteDevice = 1;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN, 0, deviceInfo);
+                        m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                     }
                     fillDeviceInfo(a_Argument1.device1, deviceInfo.m_bReadWriteDevice);
                     StackEntry entry = new StackEntry();
                     entry.m_nType = (byte)STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
 
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
 
                     if (a_bMemFuncType == 1)
                     {
                         StackEntry entry1 = new StackEntry();
                         entry1.m_nType = (byte)STACK.E_TYPE_INT32;
                         entry1.m_Info = a_iArgument3;
-                        GenerateCode((byte)TPL_OPCODES.SCRN, ref entry1);
+                        GenerateCode((byte)eOpcodes.E_LOD, ref entry1);
                     }
                 }
             }

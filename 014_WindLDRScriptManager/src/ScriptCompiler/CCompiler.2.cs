@@ -99,7 +99,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is registered before its eDEV code is generated, so the script's
                     // device list matches every operand that was emitted.
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);    // code for device
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);    // code for device
                 }
                 i_count_param++;
             }
@@ -141,7 +141,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // The instruction carries m_wCode from the function record as its operand. That record
             // was set by ValidateFunction, and InstrOFFSETDEV works on its own record, so nested
             // OFFSET calls do not change it.
-            m_pCode.GenerateCode((byte)eInstruction.eBIN2BCD, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BIN2BCD, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2BCD Instruction> **********/
 
@@ -221,7 +221,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -259,7 +259,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eBCD2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BCD2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BCD2BIN Instruction> **********/
 
@@ -316,7 +316,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             // eMIN is emitted last, after the operand and argument-count codes, and only once ')'
             // and ';' have been confirmed.
-            m_pCode.GenerateCode((byte)eInstruction.eMIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_MIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MIN Instruction> **********/
 
@@ -370,7 +370,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eMAX, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_MAX, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MAX Instruction> **********/
 
@@ -447,7 +447,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -481,7 +481,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eFLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_FLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End FLOAT2BIN Instruction> **********/
 
@@ -557,7 +557,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -591,7 +591,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eBIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2FLOAT Instruction> **********/
 
@@ -735,11 +735,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // emitted as read access.
                 stDeviceInfo.m_sDevice = strFirstDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
-                m_pCode.GenerateCode((byte)eInstruction.eENDIS, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
+                m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // eOFFSETDEV carries the offset device and follows the base device entry.
-                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEV Instruction> **********/
@@ -902,7 +902,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // The offset device is always read access and always follows the base instruction.
-                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEVForFilter Instruction> **********/
@@ -952,7 +952,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eSIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_SIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End SIN Instruction> **********/
 
@@ -1000,7 +1000,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eCOS, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_COS, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End COS Instruction> **********/
 
@@ -1046,7 +1046,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eTAN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_TAN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End TAN Instruction> **********/
 
@@ -1096,7 +1096,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strerror = ";";
                 throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eROOT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_ROOT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End ROOT Instruction> **********/
 
@@ -1146,7 +1146,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             // eEXP is emitted only after ')' and ';' are confirmed, so a syntax error leaves no
             // EXP instruction.
-            m_pCode.GenerateCode((byte)eInstruction.eEXP, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_EXP, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End EXP Instruction> **********/
     }

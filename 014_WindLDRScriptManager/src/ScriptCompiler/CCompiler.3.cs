@@ -53,7 +53,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry, matching the
 			// nNoofArgs + 1 rule used by the string functions.
@@ -78,7 +78,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			}
 			// The opcode is emitted only after ')' and ';' are both confirmed, so a malformed call
 			// emits no function opcode.
-			m_pCode.GenerateCode((byte)OpCode.LOGE, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_LOGE, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrLOG10()
@@ -107,7 +107,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -125,7 +125,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.LOG10, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_LOG10, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -154,7 +154,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Three stack entries are reported for POW: two arguments plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)3);
 			PushBack();
@@ -173,7 +173,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.POW, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_POW, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrACOS()
@@ -201,7 +201,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -220,7 +220,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ACOS, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ACOS, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrASIN()
@@ -248,7 +248,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -267,7 +267,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ASIN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ASIN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrATAN()
@@ -295,7 +295,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -314,7 +314,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ATAN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ATAN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrRAD()
@@ -343,7 +343,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
@@ -363,7 +363,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.RAD, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_RAD, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrDEG()
@@ -392,7 +392,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
@@ -412,7 +412,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.DEG, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_DEG, m_pScriptFunctionCDC.m_wCode);
 		}
 		#endregion
 
@@ -455,7 +455,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				// Code and the MEMCMP opcode are generated only when validation returns nonzero. A
 				// zero result emits nothing and raises no error here.
 				GenerateCodeForMemoryFunctions(pFirstArg, pSecondArg, iSizeArg, 1);
-				m_pCode.GenerateCode((byte)OpCode.MEMCMP, m_pScriptFunctionCDC.m_wCode);
+				m_pCode.GenerateCode((byte)eOpcodes.E_MEMCMP, m_pScriptFunctionCDC.m_wCode);
 			}
 
 		}
@@ -659,7 +659,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// The stack holds every parsed argument plus the count entry pushed just above, so a
 			// two-argument call reports 3.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
@@ -681,7 +681,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
 			// Only DEC2ASCII and STRCUT in this file adjust the stack as having no return value
 			// after emitting their opcode.
 			m_pCode.UpdateStackForFunctionReturningNothing();
@@ -762,7 +762,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
+					m_pCode.GenerateCode((byte)eOpcodes.E_LODI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
@@ -774,7 +774,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// As in DEC2ASCII, the stack holds the arguments plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			// The ')' that ended the loop is pushed back so the closing-bracket check below
@@ -795,7 +795,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -953,7 +953,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						StackEntry pValueEntry = new StackEntry();
 						pValueEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 						pValueEntry.m_Info = iBuffer;
-						GenerateCode((byte)OpCode.TERMINATE, ref pValueEntry);
+						GenerateCode((byte)eOpcodes.E_LOD, ref pValueEntry);
 
 						break;
 					}
@@ -996,7 +996,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
 
@@ -1014,7 +1014,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				tempStr = ";";
 				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.STRCUT, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_STRCUT, m_pScriptFunctionCDC.m_wCode);
 			m_pCode.UpdateStackForFunctionReturningNothing();
 
 		}
@@ -1093,7 +1093,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
+					m_pCode.GenerateCode((byte)eOpcodes.E_LODI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
@@ -1105,7 +1105,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// The argument count is reported with one more entry for the count itself.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
@@ -1126,7 +1126,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			}
 			// STRLEN emits its opcode without the no-return stack adjustment made by DEC2ASCII and
 			// STRCUT.
-			m_pCode.GenerateCode((byte)OpCode.STRLEN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_STRLEN, m_pScriptFunctionCDC.m_wCode);
 
 		}
 		#endregion

@@ -75,7 +75,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is recorded in the script's device list before its fetch code is
                     // emitted.
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LODS, 0, di);
                 }
                 else
                 {
@@ -115,7 +115,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
@@ -129,7 +129,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 sZoomTrend = ";";
                 throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
-            m_pCode.GenerateCode((byte)VCwMath.CALL_FUNCTION, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_STRCAT, m_pScriptFunctionCDC.m_wCode);
             // STRCAT leaves no result on the stack.
             m_pCode.UpdateStackForFunctionReturningNothing();
         }
@@ -185,7 +185,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     di.m_sDevice = _devString;
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LODS, 0, di);
                 }
                 else
                 {
@@ -219,7 +219,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
@@ -234,7 +234,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             // Unlike STRCAT, this ends with SWAP_STACK carrying the function code. It emits no
             // CALL_FUNCTION and makes no stack update for a function that returns nothing.
-            m_pCode.GenerateCode((byte)VCwMath.SWAP_STACK, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_STRSTR, m_pScriptFunctionCDC.m_wCode);
         
 
         }
@@ -440,7 +440,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         // Every literal is pushed, whatever the range checks found.
-                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
+                        GenerateCode((byte)eOpcodes.E_LOD, ref con);
                     }
 
                 }
@@ -528,14 +528,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // LINE is emitted as opcode 56 with the function code, and it leaves no result on the
             // stack.
-            m_pCode.GenerateCode((byte)56, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_LINE, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
             
@@ -763,7 +763,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                         }
 
-                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
+                        GenerateCode((byte)eOpcodes.E_LOD, ref con);
 
                     }
 
@@ -846,14 +846,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // RECTANGLE is emitted as opcode 57 with the function code, and it leaves no result on
             // the stack.
-            m_pCode.GenerateCode((byte)57, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_RECTANGLE, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
            

@@ -237,7 +237,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     }
                                     break;
                             }
-                            GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, ref stackEntry);
+                            GenerateCode((byte)eOpcodes.E_LOD, ref stackEntry);
                             break;
                         }
 
@@ -280,7 +280,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             AddScriptDevices(deviceInfo);
                             // The device is loaded as an immediate operand with value 0. The
                             // device info tells the code generator which device to read.
-                            m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, 0, deviceInfo);
+                            m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                             break;
                         }
 
@@ -327,7 +327,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             stackEntry2.m_Info = parameterIndex;
             // The argument count is loaded after all the arguments, so it sits on top of the stack
             // when the service is called.
-            GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, ref stackEntry2);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stackEntry2);
             // The argument count pushed just above is itself one more stack entry, so the service
             // is told parameterIndex + 1 values. For example, nine circle arguments leave ten
             // entries.
@@ -336,7 +336,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // the call is emitted.
             PushBack();
             nToken = NextToken();
-            m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_CALLSERVICE, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_CIRCLE, m_pScriptFunctionCDC.m_wCode);
             // CIRCLE returns no value, so the stack is adjusted for a call that pushes nothing.
             m_pCode.UpdateStackForFunctionReturningNothing();
         }
@@ -371,7 +371,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (ValidateArgumentsBitsConversionFunction(DestinationDevice, SourceDevice, functionType) == 1)
             {
                 GenerateCodeForBitsConversionFunctions(DestinationDevice, SourceDevice);
-                m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_BITSCONVERSION, m_pScriptFunctionCDC.m_wCode);
+                m_pCode.GenerateCode((byte)eOpcodes.E_BITS2BITS, m_pScriptFunctionCDC.m_wCode);
             }
             // Conversion functions return nothing, so this adjustment runs even though the code
             // above depends on the validation result.
@@ -452,7 +452,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // instruction.
                         deviceInfo.m_sDevice = ScriptDataTypeFunction.ConvertDataTypeToStringFromEDataType(argEDataType);
                         deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
-                        m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_DATATYPEDESIGNATION, 0, deviceInfo);
+                        m_pCode.GenerateCode((byte)eOpcodes.E_TYPESTART, 0, deviceInfo);
                     }
 
                     // Compiles the statement that forms the block body.
@@ -468,7 +468,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         // The end marker always carries E_DT_WORD as its operand, whatever type
                         // the block used.
-                        m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_ENDDATATYPEDESIGNATION), (ushort)Enums.eDataType.E_DT_WORD);
+                        m_pCode.GenerateCode(((byte)eOpcodes.E_TYPEEND), (ushort)Enums.eDataType.E_DT_WORD);
                     }
                 }
             }
@@ -1047,7 +1047,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     AddScriptDevices(deviceInfo1);
                     // The base device is emitted first as the indexed device, and the offset
                     // device follows it with an integer data type.
-                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_GETIDXDEVICE), 0, deviceInfo);
+                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = sourceDevice.device2;
                     deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
@@ -1057,7 +1057,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo2.m_sDevice = sourceDevice.device2;
                     deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo2);
-                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITH_INTEGER_DATATYPE), 0, deviceInfo);
+                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var SrcStackEntry = new StackEntry();
@@ -1065,7 +1065,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     SrcStackEntry.m_Info = 1;
                     // The 1 marks the address type, so that the service adds the offset device or
                     // constant to the base device.
-                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref SrcStackEntry);
+                    GenerateCode(((byte)eOpcodes.E_LOD), ref SrcStackEntry);
                 }
                 else
                 {
@@ -1096,13 +1096,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         AddScriptDevices(deviceInfo2);
                         // A plain source device is emitted without an integer data type. It has no
                         // offset to apply.
-                        m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITHOUT_INTEGER_DATATYPE), 0, deviceInfo);
+                        m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                         //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                         var SrcStackEntry = new StackEntry();
                         SrcStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                         SrcStackEntry.m_Info = 1;
-                        GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref SrcStackEntry);
+                        GenerateCode(((byte)eOpcodes.E_LOD), ref SrcStackEntry);
                     }
                 }
             }
@@ -1148,7 +1148,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo1.m_sDevice = destinationDevice.device1;
                     deviceInfo1.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
                     AddScriptDevices(deviceInfo1);
-                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_GETIDXDEVICE), 0, deviceInfo);
+                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = destinationDevice.device2;
                     deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
@@ -1158,19 +1158,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo2.m_sDevice = destinationDevice.device2;
                     deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo2);
-                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITH_INTEGER_DATATYPE), 0, deviceInfo);
+                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     var destinationStackEntry = new StackEntry();
                     destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
-                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref destinationStackEntry);
+                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
                     destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // The destination also gets an immediate 1 after its service device. The
                     // source does not.
-                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_LOADIMM), ref destinationStackEntry);
+                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
                 }
 
                 else
@@ -1203,20 +1203,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     AddScriptDevices(deviceInfo2);
                     // A plain destination is registered as written and emitted without an integer
                     // data type.
-                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITHOUT_INTEGER_DATATYPE), 0, deviceInfo);
+                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var destinationStackEntry = new StackEntry();
                     destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
-                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref destinationStackEntry);
+                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
                     destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // This matches the offset branch: an immediate 1 follows the destination
                     // service device.
-                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_LOADIMM), ref destinationStackEntry);
+                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
                 }
             }
         }

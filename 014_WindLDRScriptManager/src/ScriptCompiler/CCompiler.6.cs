@@ -69,7 +69,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD; //to identify type of command call   
                     }
-                    GenerateCode(CT_STKPUSH, ref p);
+                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
                     return;
                 case (int)eTokenId.T_INTCONST:          //DEC const
                     type.m_nAtribLValue = LVALUE;
@@ -100,7 +100,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
                         throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    GenerateCode(CT_STKPUSH, ref p);
+                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
                     return;
                 case (int)eTokenId.T_FLOATCONST:          //REAL const
                     type.m_nAtribLValue = LVALUE;
@@ -124,7 +124,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
                         throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    GenerateCode(CT_STKPUSH, ref p);
+                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
 
                     return;
                 case '"':          //Single characters array (for Send/ReceiveString)
@@ -138,7 +138,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // Only the first character of the string is pushed, cast to sbyte, so
                         // character codes above 127 become negative.
                         p.m_Info = (sbyte)GetStrValue()[0];
-                        GenerateCode(CT_STKPUSH, ref p);
+                        GenerateCode((byte)eOpcodes.E_LOD, ref p);
                         
                     }
                     else
@@ -490,7 +490,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
                 type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
-                GenerateCode(CT_STKPUSH, ref p);
+                GenerateCode((byte)eOpcodes.E_LOD, ref p);
                 return;
             }
             else if (oper == '+')            //+var
@@ -515,7 +515,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
                         throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    GenerateCode(CT_NOT);
+                    GenerateCode((byte)eOpcodes.E_NOT);
                     type.m_bOperatorLogical = 1;
                     return;
             }
@@ -532,10 +532,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 Level1(ref type);
                 // Bit invert goes through function validation like the other bitwise operators
-                // before CT_NEG is emitted.
+                // before (byte)eOpcodes.E_NOT is emitted.
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_INVERT";
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                GenerateCode(CT_NEG);
+                GenerateCode((byte)eOpcodes.E_NOT);
                 return;
             }
             PushBack();
@@ -575,19 +575,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        // Remainder emits CT_DIV while '/' emits CT_DIVF; the integer divide
+                        // Remainder emits (byte)eOpcodes.E_DIVMP while '/' emits (byte)eOpcodes.E_DIVP; the integer divide
                         // opcode is used for '%'.
                         if (op == '%')                 // %
                         {
-                            GenerateCode(CT_DIV);
+                            GenerateCode((byte)eOpcodes.E_DIVMP);
                         }
                         if (op == '/')                 // /
                         {
-                            GenerateCode(CT_DIVF);
+                            GenerateCode((byte)eOpcodes.E_DIVP);
                         }
                         if (op == '*')                 // *
                         {
-                            GenerateCode(CT_MULF);
+                            GenerateCode((byte)eOpcodes.E_MULP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
@@ -606,15 +606,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         if (op == '%')                 // %
                         {
-                            GenerateCode(CT_DIV);
+                            GenerateCode((byte)eOpcodes.E_DIVMP);
                         }
                         if (op == '/')                 // /
                         {
-                            GenerateCode(CT_DIVF);
+                            GenerateCode((byte)eOpcodes.E_DIVP);
                         }
                         if (op == '*')                 // *
                         {
-                            GenerateCode(CT_MULF);
+                            GenerateCode((byte)eOpcodes.E_MULP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
@@ -695,11 +695,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         if (op == '+')                                  // " + "
                         {
-                            GenerateCode(CT_ADDF);
+                            GenerateCode((byte)eOpcodes.E_ADDP);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode(CT_SUBF);
+                            GenerateCode((byte)eOpcodes.E_SUBP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
@@ -732,11 +732,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         if (op == '+')                                  // " + "
                         {
-                            GenerateCode(CT_ADDF);
+                            GenerateCode((byte)eOpcodes.E_ADDP);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode(CT_SUBF);
+                            GenerateCode((byte)eOpcodes.E_SUBP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
@@ -763,11 +763,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         if (op == '+') // " + "
                         {
-                            GenerateCode(CT_ADDF);
+                            GenerateCode((byte)eOpcodes.E_ADDP);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode(CT_SUBF);
+                            GenerateCode((byte)eOpcodes.E_SUBP);
                         }
                         break;
                     default:
@@ -833,11 +833,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         if (op == (int)eTokenId.T_SHL)                 // <<
                         {
-                            GenerateCode(CT_SHL);
+                            GenerateCode((byte)eOpcodes.E_SHALP);
                         }
                         if (op == (int)eTokenId.T_SHR)               // >>
                         {
-                            GenerateCode(CT_SHR);
+                            GenerateCode((byte)eOpcodes.E_SHARP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
@@ -908,7 +908,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode(CT_AND);
+                        GenerateCode((byte)eOpcodes.E_ANDP);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
@@ -974,7 +974,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode(CT_XOR);
+                        GenerateCode((byte)eOpcodes.E_XORP);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
@@ -1040,7 +1040,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode(CT_OR);
+                        GenerateCode((byte)eOpcodes.E_ORP);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
@@ -1117,15 +1117,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             case (int)eTokenId.T_GE:                 // >=
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_GES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GT);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_GE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HI);
                                 }
                                 //Set the logical flag for next NOT operator!!! For 
                                 // a<b == TRUE
-                                GenerateCode(CT_NOT);
+                                GenerateCode((byte)eOpcodes.E_NOT);
                                 type.m_bOperatorLogical = 1;
                                 // The signed/unsigned mismatch is checked only after the code is
                                 // emitted, so a failing comparison has already appended its
@@ -1139,11 +1139,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             case (int)eTokenId.T_LE:                 // <=
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_LES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GE);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_LE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HS);
                                 }
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
@@ -1158,11 +1158,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             case (int)eTokenId.T_GT:                 // >
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_GES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GT);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_GE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HI);
                                 }
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
@@ -1176,13 +1176,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             case (int)eTokenId.T_LT:                 // <
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_LES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GE);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_LE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HS);
                                 }
-                                GenerateCode(CT_NOT);
+                                GenerateCode((byte)eOpcodes.E_NOT);
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {

@@ -40,7 +40,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         if (op == (int)eTokenId.T_AND)
                         {
-                            GenerateCode(ByteCodes.OP_LOGICAL_AND);
+                            GenerateCode((byte)eOpcodes.E_ANDP);
 
                             type.m_bOperatorLogical = 1;
 
@@ -86,8 +86,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
 
                             // For an OR join this emits OP_LOGICAL_AND followed by OP_NOT.
-                            GenerateCode(ByteCodes.OP_LOGICAL_AND);
-                            GenerateCode(ByteCodes.OP_NOT);
+                            GenerateCode((byte)eOpcodes.E_ANDP);
+                            GenerateCode((byte)eOpcodes.E_NOT);
                             type.m_bOperatorLogical = 1;
 
                             if (tmp.m_bSigned != type.m_bSigned)
@@ -168,9 +168,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case ExprInfo.BYTE_TYPE:
                     case ExprInfo.BOOLEAN_TYPE:
 
-                        GenerateCode(ByteCodes.OP_NOT);
-                        GenerateCode(ByteCodes.OP_NOT);
-                        GenerateCode(ByteCodes.OP_OR);
+                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode((byte)eOpcodes.E_ORP);
 
                         type.m_bOperatorLogical = 1;
 
@@ -190,8 +190,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // Emitted right after K_AND is consumed, so they apply to the left operand before
                 // the right one is parsed.
-                GenerateCode(ByteCodes.OP_NOT);
-                GenerateCode(ByteCodes.OP_NOT);
+                GenerateCode((byte)eOpcodes.E_NOT);
+                GenerateCode((byte)eOpcodes.E_NOT);
 
                 tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
             }
@@ -217,9 +217,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case ExprInfo.SHORT_TYPE:
                     case ExprInfo.BYTE_TYPE:
 
-                        GenerateCode(ByteCodes.OP_NOT);
-                        GenerateCode(ByteCodes.OP_NOT);
-                        GenerateCode(ByteCodes.OP_XOR);
+                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode((byte)eOpcodes.E_XORP);
 
                         type.m_bOperatorLogical = 1;
 
@@ -238,8 +238,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
 
                 // Applies to the left operand, as in Level10.
-                GenerateCode(ByteCodes.OP_NOT);
-                GenerateCode(ByteCodes.OP_NOT);
+                GenerateCode((byte)eOpcodes.E_NOT);
+                GenerateCode((byte)eOpcodes.E_NOT);
 
 
                 tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
@@ -322,7 +322,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 se.m_nType = System.Convert.ToByte(p.m_nType);
                 se.m_Info = System.Convert.ToByte(p.m_Val);
 
-                GenerateCode(ByteCodes.OP_PUSH_DEVICE, ref se);
+                GenerateCode((byte)eOpcodes.E_LOD, ref se);
             }
 
             // This assignment runs for every symbol class, including the bit field handled above.
@@ -476,7 +476,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // Set after AddScriptDevices has received the object, so whatever
                         // AddScriptDevices reads during that call does not yet see this flag.
                         se.m_bReadWriteDevice = 1;
-                        m_pCode.GenerateCode(ByteCodes.OP_PUSH_DEVICE,
+                        m_pCode.GenerateCode((byte)eOpcodes.E_LOD,
                                 0,
                                 se
                                 );
@@ -511,7 +511,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // bracket-stripped string.
                             se.m_sDevice = strV;
                             AddScriptDevices(se);
-                            m_pCode.GenerateCode(ByteCodes.OP_PUSH_DEVICE,
+                            m_pCode.GenerateCode((byte)eOpcodes.E_LOD,
                                     0,
                                     se);
                         }
@@ -527,7 +527,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 se.m_sDevice = strV;
                                 AddScriptDevices(se);
 
-                                m_pCode.GenerateCode(ByteCodes.OP_PUSH_DEVICE,
+                                m_pCode.GenerateCode((byte)eOpcodes.E_LOD,
                                         0,
                                         se);
                             }

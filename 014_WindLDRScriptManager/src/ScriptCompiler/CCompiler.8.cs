@@ -644,12 +644,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 oDev1.m_sDevice = lvalue.m_OffsetDevFuncDevices[0];
                 oDev1.m_bReadWriteDevice = 0;
 
-                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSETDEVVIR, 0, oDev1);
+                m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, oDev1);
 
                 oDev1.m_sDevice = lvalue.m_OffsetDevFuncDevices[1];
                 oDev1.m_bReadWriteDevice = 1;
                 AddScriptDevices(oDev1);
-                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSETDEVALM, 0, oDev1);
+                m_pCode.GenerateCode((byte)eOpcodes.E_STRI, 0, oDev1);
                 return;
             }
             else
@@ -660,7 +660,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 oDev1.m_sDevice = strDev;
                 oDev1.m_bReadWriteDevice = 0;
                 AddScriptDevices(oDev1);
-                m_pCode.GenerateCode((byte)eOpcodes.E_ST, 0, oDev1);
+                m_pCode.GenerateCode((byte)eOpcodes.E_STR, 0, oDev1);
             }
         }
 

@@ -247,7 +247,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strContinueLabel = m_ContinueLabelArr[m_ContinueLabelArr.Count - 1];
                 // To Add a fake unconditional jump to point on the next instruction and
                 // founds the following instructions
-                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strContinueLabel);
+                m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref strContinueLabel);
                 // The label is passed by reference and may be rewritten by GenerateCode, so the
                 // possibly updated value is stored back in the stack slot.
                 m_ContinueLabelArr[m_ContinueLabelArr.Count - 1] = strContinueLabel;
@@ -286,7 +286,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 m_iReturnLabel = m_nLabelCount++;
 
             strLabel = String.Format("{0}", m_iReturnLabel);
-            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strLabel);
+            m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref strLabel);
 
             if (NextToken() != ';')
             {
@@ -311,7 +311,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (m_BreakLabelArr.Count > 0)
             {
                 string strBreakLabel = m_BreakLabelArr[m_BreakLabelArr.Count - 1];
-                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strBreakLabel);
+                m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref strBreakLabel);
             }
             else
             {
@@ -497,7 +497,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     string strInvalidCaseLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
                                     throw new error((int)eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
                                 }
-                                GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
+                                GenerateCode((byte)eOpcodes.E_LOD, ref stk);
                             }
                             break;
                         case (int)Enums.eTokenId.T_HEXCONST:
@@ -520,7 +520,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     string strInvalidCaseLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
                                     throw new error((int)eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
                                 }
-                                GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
+                                GenerateCode((byte)eOpcodes.E_LOD, ref stk);
                                 break;
                             }
                         case (int)Enums.eTokenId.T_FLOATCONST:
@@ -543,7 +543,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     FLimit = xmlResourceManager.GetMLString("DATA_TYPE_OF_CASE_VALUE_AND_SE_0", "data type of case value and selected data type are mismatch.");
                                     throw new error((int)eErrorCode.TYPE_ERROR, FLimit);
                                 }
-                                GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
+                                GenerateCode((byte)eOpcodes.E_LOD, ref stk);
 
                             }
                             break;
@@ -555,7 +555,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 StackEntry cstk = new StackEntry();
                                 cstk.m_nType = (int)Enums.eOperandType.OP_TYPE_CHAR;
                                 cstk.m_Info = (sbyte)GetNumValue();
-                                GenerateCode(Constants.GENERATE_OP_PUSH, ref cstk);
+                                GenerateCode((byte)eOpcodes.E_LOD, ref cstk);
                             }
                             else
                             {
@@ -580,12 +580,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // The call compares the pasted expression with the pushed case constant; the
                     // false jump that follows skips this case body when they differ.
-                    GenerateCode(Constants.GENERATE_OP_CALL);
+                    GenerateCode((byte)eOpcodes.E_CMP_EQ);
 
                     // A fresh label is taken for every case, so the counter grows by one per case
                     // in addition to the labels taken elsewhere.
                     ClabelStr = String.Format("{0}", m_nLabelCount++);
-                    m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref ClabelStr);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref ClabelStr);
 
                     // The end label of the previous case body is placed after the new comparison,
                     // so a body that falls through lands on the following body and skips the
@@ -721,7 +721,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (tkn == (int)Enums.eTokenId.T_CASE)
                 {
                     XClabelStr = String.Format("{0}", m_nLabelCount++);
-                    m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref XClabelStr);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref XClabelStr);
                 }
             } // end while(true)
 
@@ -815,7 +815,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             Expr(ref expr);//evaluate the parameter
             // The initial value is stored before its type is checked, so a non-integer initialiser
             // is reported after its code has been emitted.
-            m_pCode.GenerateCode(Constants.GENERATE_OP_SET_VARIABLE, 0, ref forParseLValueOperandAddress);//and set the value in the variable
+            m_pCode.GenerateCode((byte)eOpcodes.E_STR, 0, ref forParseLValueOperandAddress);//and set the value in the variable
 
             if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
             {
@@ -868,7 +868,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             Redirect(oldcode);
             // The jump position is saved here and patched below once the end of the loop is known.
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the for false
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref xclabelStr);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref xclabelStr);
 
             Instr();//for body
 
@@ -877,7 +877,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             PasteRecord(forStmtStartPos);//for_stmt
 
 
-            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)contAddr, ref clabelStr);
+            m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)contAddr, ref clabelStr);
 
             m_pCode.SetAddress(addr, m_pCode.GetCurCodePos()); // set the destination of the conditional jump
 
@@ -931,7 +931,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // the if compares to false 
             string label = m_nLabelCount.ToString();
             m_nLabelCount++;
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref label);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref label);
 
             Instr();
 
@@ -945,7 +945,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // The else label is taken after the if label, so the then branch jumps over the
                 // else body to this later label.
                 string label1 = string.Format("{0}", m_nLabelCount++);
-                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref label1);
+                m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref label1);
 
                 InsertLabel(ref label);
 
@@ -997,10 +997,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (expr.m_bOperatorLogical == (int)Enums.eLogicalOperator.UNARY_NOT)
                     {
                         //Generate Push/Convert/NOT instuctions to make the result, either 0 or 1.
-                        GenerateCode(Constants.GENERATE_OP_NOT);
+                        GenerateCode((byte)eOpcodes.E_NOT);
                         // The double NOT turns any nonzero value into 1 and zero into 0, so a
                         // conditional jump sees a clean boolean.
-                        GenerateCode(Constants.GENERATE_OP_NOT);
+                        GenerateCode((byte)eOpcodes.E_NOT);
                     }
                     break;
                 default:
@@ -1061,9 +1061,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the while false
 
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref clabelStr);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref clabelStr);
             Instr();
-            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)Conaddr, ref xclabelStr);
+            m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)Conaddr, ref xclabelStr);
 
             InsertLabel(ref clabelStr);
 
@@ -1134,7 +1134,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // do loops jump back on a true condition, unlike while and for, which jump out on
             // false.
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_JUMP, (uint)0, ref clabelStr);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BT, (uint)0, ref clabelStr);
 
             InsertLabel(ref xclabelStr);
 
@@ -1205,7 +1205,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // Device registration precedes code generation, so the device is listed even if the
             // closing ';' then fails.
-            m_pCode.GenerateCode(Constants.GENERATE_OP_SET, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode((byte)eOpcodes.E_SET, (uint)0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
@@ -1260,7 +1260,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
-            m_pCode.GenerateCode(Constants.GENERATE_OP_RST, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode((byte)eOpcodes.E_RST, (uint)0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
@@ -1318,7 +1318,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
-            m_pCode.GenerateCode(Constants.GENERATE_OP_REV, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode((byte)eOpcodes.E_REV, (uint)0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
