@@ -356,3 +356,60 @@ namespace WindLDR.ScriptManager.Enums
         E_TYPEEND = 70
     }
 }
+
+namespace WindLDR.ScriptManager.Enums
+{
+    /// <summary>
+    /// Kind of value of an expression or stack entry (ExprInfo.m_nAtribTip, StackEntry.m_nType):
+    /// decimal, real, character/string and hex constants, and the argument-count entry pushed
+    /// before a function call.
+    /// </summary>
+    public enum eStackEntryType
+    {
+        E_INTEGER = 1,
+        E_REAL = 2,
+        E_CHAR = 3,
+        E_HEXCONST = 4,
+        E_LONG = 5,
+        E_TABLEENTRY = 6
+    }
+
+    /// <summary>
+    /// What an expression can be (ExprInfo.m_nAtribLValue): 1 an assignable variable or device,
+    /// 2 a value only, 3 an OFFSET device.
+    /// </summary>
+    public enum AttributeLValue
+    {
+        ATT_LVAL_VARIABLE = 1,
+        ATT_LVAL_VALUE = 2,
+        ATT_LVAL_OFFSETFUNC = 3
+    }
+
+    /// <summary>
+    /// Class of a script symbol (Symbol.m_nClass).
+    /// </summary>
+    public enum Symbol_Class
+    {
+        E_TYPE_VARIABLE = 1,
+        E_TYPE_LABEL,
+        E_TYPE_DEVICE,
+        E_TYPE_VARIABLE_VOID,
+        /// <summary>
+        /// A device written in brackets, a temporary '@' device or TRUEFLAG.
+        /// </summary>
+        E_TYPE_DEVICE_SELECT,
+        E_TYPE_CONSTANT,
+        E_TYPE_BITFIELD,
+        E_TYPE_MACRO,
+        E_TYPE_PROC
+    }
+
+    /// <summary>
+    /// How a script uses a device (DeviceInfo.m_bReadWriteDevice): 0 read, 1 written.
+    /// </summary>
+    public enum eOperationsOnDevice
+    {
+        eRead = 0,
+        eReadWrite = 1
+    }
+}

@@ -50,7 +50,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument2.device2);
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument2.device1);
-                    exprInfo.m_nAtribLValue = (int)Atrib_Lvalue.E_TYPE_OFFSET_DEVICE;
+                    exprInfo.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
                     deviceInfo.m_sDevice = a_Argument2.device1;
                     deviceInfo.m_bReadWriteDevice = 1;
                     deviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
@@ -65,7 +65,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     fillDeviceInfo(a_Argument2.device2, 1);
                     m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = (int)eStackEntryType.E_INTEGER;
                     entry.m_Info = a_iArgument3;
                     GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
                 }
@@ -88,7 +88,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     fillDeviceInfo(a_Argument2.device1, 1);
                     m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = (int)eStackEntryType.E_INTEGER;
                     entry.m_Info = a_iArgument3;
                     GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
                 }
@@ -116,7 +116,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument1.device2);
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument1.device1);
-                    exprInfo.m_nAtribLValue = (int)Atrib_Lvalue.E_TYPE_OFFSET_DEVICE;
+                    exprInfo.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
                     deviceInfo.m_sDevice = a_Argument1.device1;
                     deviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
                     if (a_bMemFuncType == 0)
@@ -138,7 +138,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     fillDeviceInfo(a_Argument2.device2, 1);
                     m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = (int)eStackEntryType.E_INTEGER;
                     entry.m_Info = a_iArgument3;
                     GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
 
@@ -147,7 +147,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (a_bMemFuncType == 1)
                     {
                         StackEntry entry1 = new StackEntry();
-                        entry1.m_nType = (byte)STACK.E_TYPE_INT32;
+                        entry1.m_nType = (int)eStackEntryType.E_INTEGER;
                         entry1.m_Info = a_iArgument3;
                         GenerateCode((byte)eOpcodes.E_LOD, ref entry1); //to provide count to script engine 
                     }
@@ -179,7 +179,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     fillDeviceInfo(a_Argument1.device1, deviceInfo.m_bReadWriteDevice);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = (int)eStackEntryType.E_INTEGER;
                     entry.m_Info = a_iArgument3;
 
                     GenerateCode((byte)eOpcodes.E_CNT, ref entry); //to provide count to script engine 
@@ -187,7 +187,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (a_bMemFuncType == 1)
                     {
                         StackEntry entry1 = new StackEntry();
-                        entry1.m_nType = (byte)STACK.E_TYPE_INT32;
+                        entry1.m_nType = (int)eStackEntryType.E_INTEGER;
                         entry1.m_Info = a_iArgument3;
                         GenerateCode((byte)eOpcodes.E_LOD, ref entry1);
                     }
@@ -265,11 +265,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string s_Error = string.Empty;
             switch (a_iValType)
             {
-                case (int)TypeTable_Entries.E_TT_HEX_VALUE:
+                case (int)eStackEntryType.E_HEXCONST:
                     // Hex constants are allowed only for none, Word, unsigned 32-bit and Double
                     // data types; float constants require a float type; any other value type
                     // passes unchecked.
-                    if (m_pCode.m_eDataType == eDataType.E_DT_NONE
+                    if (m_pCode.m_eDataType == eDataType.E_DT_BIN16_PLUS
                        || eDataType.E_DT_WORD == m_pCode.m_eDataType
                        || eDataType.E_DT_BIN32_PLUS == m_pCode.m_eDataType
                        || eDataType.E_DT_DOUBLE == m_pCode.m_eDataType)
@@ -281,7 +281,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         s_Error = xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
                         throw new error((int)eErrorCode.TYPE_ERROR, s_Error);
                     }
-                case (int)TypeTable_Entries.E_TT_FLOAT_VALUE:
+                case (int)eStackEntryType.E_REAL:
                     if (eDataType.E_DT_FLOAT32 == m_pCode.m_eDataType
                        || eDataType.E_DT_FLOAT == m_pCode.m_eDataType)
                     {
@@ -548,7 +548,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private int ValidatateArgumetnsMemoryFunction(ArgumentInfo a_Argument1, ArgumentInfo a_Argument2, Int32 a_iArgument3)
         {
             // Without an explicit type the function is validated as a block clear.
-            return ValidatateArgumetnsMemoryFunction(a_Argument1, a_Argument2, a_iArgument3, (int)MEMORY_FUNCTION.E_BLOCKCLEAR_FUNC);
+            return ValidatateArgumetnsMemoryFunction(a_Argument1, a_Argument2, a_iArgument3, 0);
         }
 
         /// <summary>
@@ -570,7 +570,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 // Block fill accepts any device as its first argument, while other memory
                 // functions require a read/write bit or word device.
-                if ((int)MEMORY_FUNCTION.E_BLOCKFILL_FUNC == a_bMemFuncType)
+                if (0 == a_bMemFuncType)
                 {
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_ALL_DEVICES);
                 }
@@ -598,7 +598,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             else
             {
-                if ((int)MEMORY_FUNCTION.E_BLOCKFILL_FUNC == a_bMemFuncType)
+                if (0 == a_bMemFuncType)
                 {
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_ALL_DEVICES);
                 }
@@ -622,7 +622,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     s_Temp = getDeviceStringFromTagName(s_Temp);
                     EnumOperandTypes en_OpType = GlobalFunctions.GetOperandTypeFromAllocationNumber(s_Temp);
 
-                    if ((EnumOperandTypes.I_OPERAND == en_OpType) || (EnumOperandTypes.O_OPERAND == en_OpType))
+                    if ((EnumOperandTypes.InputRelay == en_OpType) || (EnumOperandTypes.OutputRelay == en_OpType))
                     {
                         uint devAddr = GlobalFunctions.GetAllocationNumberValue(s_Temp);
 
@@ -681,7 +681,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // GetOperandTypeFromAllocationNumber for the same test.
                     EnumOperandTypes en_OpType = GlobalFunctions.GetOperandType(s_Temp);
 
-                    if ((EnumOperandTypes.I_OPERAND == en_OpType) || (EnumOperandTypes.O_OPERAND == en_OpType))
+                    if ((EnumOperandTypes.InputRelay == en_OpType) || (EnumOperandTypes.OutputRelay == en_OpType))
                     {
                         uint devAddr = GlobalFunctions.GetAllocationNumberValue(s_Temp);
 

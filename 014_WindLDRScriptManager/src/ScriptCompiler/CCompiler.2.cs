@@ -54,7 +54,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 // Bit devices are rejected even if the filter let one through. The conversion
                 // works on word operands only.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                     throw new error((int)eErrorCode.EXPECTED, strerror);
@@ -118,7 +118,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // An argument-count entry goes onto the stack after the operands, so the runtime knows
             // how many device entries precede the instruction.
             StackEntry Arg = new StackEntry();
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;   // arguments passed
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;   // arguments passed
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The stack-argument setting is fixed at 2 for this instruction whatever the parameter
@@ -182,7 +182,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 // Only word operands are accepted. A bit device stops compilation here before any
                 // device code for it is emitted.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                     throw new error((int)eErrorCode.EXPECTED, strerror);
@@ -237,7 +237,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             // The argument-count entry must follow the operand codes and come before eBCD2BIN in
             // the emitted sequence.
@@ -294,7 +294,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // Unlike the one-operand functions, this setting grows with the operand count. It is
@@ -350,7 +350,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is operands plus one for the argument-count entry. For example,
@@ -409,7 +409,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     ParseLValue(ref exprinfo, eDeviceFilter.E_READ_WORD_DEVICES);
                 }
                 // Float conversion operands must be word devices. A bit device is an error here.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                     throw new error((int)eErrorCode.EXPECTED, strerror);
@@ -463,7 +463,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry(); // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is fixed at 2, as for the other conversion functions.
@@ -519,7 +519,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     ParseLValue(ref exprinfo, eDeviceFilter.E_READ_WORD_DEVICES);
                 }
                 // Only word devices are allowed as BIN2FLOAT operands.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                     throw new error((int)eErrorCode.EXPECTED, strerror);
@@ -573,7 +573,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.
@@ -704,7 +704,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_OffsetDevFuncDevices.Add(strOtherDevice);
             // This attribute tells callers that the operand came from OFFSET, so they do not emit
             // their own eDEV entry for it.
-            type.m_nAtribLValue = (int)WindLDR.ScriptManager.Enums.AttributeLValue.ATT_LVAL_OFFSETFUNC;
+            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
             DeviceInfo stDeviceInfo = new DeviceInfo();
             // Code is emitted only in LODI mode. In the other mode the caller gets only the device
             // list and the attribute.
@@ -858,7 +858,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_OffsetDevFuncDevices.Add(strFirstDevice);
             type.m_OffsetDevFuncDevices.Add(strOtherDevice);
             // This marks the operand as OFFSET-built so callers skip their own device code for it.
-            type.m_nAtribLValue = (int)WindLDR.ScriptManager.Enums.AttributeLValue.ATT_LVAL_OFFSETFUNC;
+            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
             DeviceInfo stDeviceInfo = new DeviceInfo();
 
             if (eDevInstr == eOffSetDevInstr.eUseLODI)
@@ -933,7 +933,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             // set arguments passed is correct way
             StackEntry Arg = new StackEntry();
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is fixed at 2, unlike MIN and MAX, which add one to the operand count.
@@ -981,7 +981,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.
@@ -1028,7 +1028,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;   // arguments passed
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;   // arguments passed
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is fixed at 2, whatever operand count was accepted.
@@ -1077,7 +1077,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.
@@ -1126,7 +1126,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.

@@ -38,12 +38,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // An internal word token goes through the offset-device path, restricted to
                 // internal word devices.
-                if (nIdx == device_token.INTERNAL_WORD)
+                if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEVForFilter(ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx, ScriptManager.Enums.eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                 }
-                else if (nIdx == device_token.DEVICE_ADDRESS)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -113,7 +113,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // operands lie below it. The stack therefore holds nParamCount + 1 entries. For
             // example, three devices give 4.
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
             GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
@@ -154,12 +154,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             while (nIdx != ')')
             {
 
-                if (nIdx == device_token.INTERNAL_WORD)
+                if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEVForFilter(ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx, ScriptManager.Enums.eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                 }
-                else if (nIdx == device_token.DEVICE_ADDRESS)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -217,7 +217,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
             GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
@@ -356,15 +356,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (-2 == nIdx)
                     {
-                        con.m_nType = C_Token.INTEGER;
+                        con.m_nType = (int)eStackEntryType.E_INTEGER;
                     }
                     else if (-5 == nIdx)
                     {
-                        con.m_nType = C_Token.REAL;
+                        con.m_nType = (int)eStackEntryType.E_REAL;
                     }
                     else if (-3 == nIdx)
                     {
-                        con.m_nType = C_Token.CHAR;
+                        con.m_nType = (int)eStackEntryType.E_CHAR;
                     }
                     if (bMinus != 0)
                     {
@@ -444,7 +444,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
 
                 }
-                else if (nIdx == device_token.READ_WRITE_WORD)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -482,7 +482,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     m_pCode.GenerateCode((byte)0, 0, di);
 
                 }
-                else if (nIdx == device_token.INTERNAL_WORD)
+                else if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEV(WindLDR.ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx);
@@ -526,7 +526,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
             GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
@@ -648,15 +648,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (-2 == nIdx)
                     {
-                        con.m_nType = C_Token.INTEGER;
+                        con.m_nType = (int)eStackEntryType.E_INTEGER;
                     }
                     else if (-5 == nIdx)
                     {
-                        con.m_nType = C_Token.REAL;
+                        con.m_nType = (int)eStackEntryType.E_REAL;
                     }
                     else if (-3 == nIdx)
                     {
-                        con.m_nType = C_Token.CHAR;
+                        con.m_nType = (int)eStackEntryType.E_CHAR;
                     }
                     if (bMinus != 0)
                     {
@@ -768,7 +768,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
 
                 }
-                else if (nIdx == device_token.READ_WRITE_WORD)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -802,7 +802,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     m_pCode.GenerateCode((byte)0, 0, di);
 
                 }
-                else if (nIdx == device_token.INTERNAL_WORD)
+                else if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEV(WindLDR.ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx);
@@ -844,7 +844,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
             GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));

@@ -107,13 +107,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (nToken)
                 {
-                    case (int)Enums.eConstants.E_OFFSETDEV:
+                    case (int)eTokenId.T_OFFSET:
                         {
                             ExprInfo exprInfoLODI = new ExprInfo(m_bSigned);
                             InstrOFFSETDEV(Enums.eOffSetDevInstr.eUseLODI, ref exprInfoLODI);
                             // An OFFSETDEV argument that resolves to a fixed value is rejected,
                             // because the circle service expects a word device.
-                            if ((Enums.eDeviceType)exprInfoLODI.m_eDeviceType == Enums.eDeviceType.Fixed)
+                            if ((Enums.eDeviceType)exprInfoLODI.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                                 throw new error((int)eErrorCode.EXPECTED, message);
@@ -121,24 +121,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             break;
                         }
 
-                    case (int)Enums.eConstants.E_INTEGER:
-                    case (int)Enums.eConstants.E_REAL:
-                    case (int)Enums.eConstants.E_LONGINT:
+                    case (int)eTokenId.T_INTCONST:
+                    case (int)eTokenId.T_FLOATCONST:
+                    case (int)eTokenId.T_HEXCONST:
                         {
                             var stackEntry = new StackEntry();
-                            if ((int)Enums.eConstants.E_INTEGER == nToken)
+                            if ((int)eTokenId.T_INTCONST == nToken)
                             {
-                                stackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                                stackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
                             }
 
-                            else if ((int)Enums.eConstants.E_LONGINT == nToken)
+                            else if ((int)eTokenId.T_HEXCONST == nToken)
                             {
-                                stackEntry.m_nType = (int)Enums.eStackType.STACK_LONG_INTEGER;
+                                stackEntry.m_nType = (int)eStackEntryType.E_LONG;
                             }
 
-                            else if ((int)Enums.eConstants.E_REAL == nToken)
+                            else if ((int)eTokenId.T_FLOATCONST == nToken)
                             {
-                                stackEntry.m_nType = (int)Enums.eStackType.STACK_REAL;
+                                stackEntry.m_nType = (int)eStackEntryType.E_REAL;
                             }
 
                             // The leading minus consumed above is applied only to numeric
@@ -241,10 +241,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             break;
                         }
 
-                    case (int)Enums.ReservedWordClass.RWCGENERIC:
+                    case (int)eTokenId.T_IDENT:
                         {
                             var deviceInfo = new DeviceInfo();
-                            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                             // The identifier is pushed back so that ParseLValue starts on it and
                             // applies the read-word-device filter itself.
                             PushBack();
@@ -254,7 +254,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                             // Constants reached through ParseLValue are rejected in the same way
                             // as in the OFFSETDEV case.
-                            if ((Enums.eDeviceType)exprInfo.m_eDeviceType == Enums.eDeviceType.Fixed)
+                            if ((Enums.eDeviceType)exprInfo.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                                 throw new error((int)eErrorCode.EXPECTED, message);
@@ -323,7 +323,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             var stackEntry2 = new StackEntry();
-            stackEntry2.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+            stackEntry2.m_nType = (int)eStackEntryType.E_INTEGER;
             stackEntry2.m_Info = parameterIndex;
             // The argument count is loaded after all the arguments, so it sits on top of the stack
             // when the service is called.
@@ -431,7 +431,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // the block from its opening token.
                 int nToken = NextToken();
                 PushBack();
-                if (nToken != (int)Enums.ReservedWordClass.RWCDATATYPE_RIGHT_PARENTHESIS)
+                if (nToken != ')')
                 {
                     String strMessage = xmlResourceManager.GetMLString("}_FOUND_WITHOUT_{_0", "} found without {");
                     throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
@@ -451,7 +451,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // The target type travels as its name string in the device field of the
                         // instruction.
                         deviceInfo.m_sDevice = ScriptDataTypeFunction.ConvertDataTypeToStringFromEDataType(argEDataType);
-                        deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                        deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                         m_pCode.GenerateCode((byte)eOpcodes.E_TYPESTART, 0, deviceInfo);
                     }
 
@@ -488,9 +488,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             int noOfIdentifiersAvailable = 1;
 
-            while (nToken != ')' && nToken != (int)Enums.eConstants.E_EOF)
+            while (nToken != ')' && nToken != (int)eTokenId.EOF)
             {
-                if (nToken == (int)Enums.ReservedWordClass.RWCDATATYPE_OFFSETDEV)
+                if (nToken == (int)eTokenId.T_OFFSET)
                 {
                     nToken = NextToken();
                     if (nToken != '(')
@@ -517,7 +517,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         nToken = NextToken();
 
-                        if (nToken == (int)Enums.eConstants.E_DEVICE)
+                        if (nToken == (int)eTokenId.T_IDENT)
                         {
                             strValue = GetStrValue();
                             if (1 == noOfIdentifiersAvailable)
@@ -589,7 +589,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                     }
                 }
-                else if (nToken == (int)Enums.eConstants.E_DEVICE)
+                else if (nToken == (int)eTokenId.T_IDENT)
                 {
                     if (destinationDevice.isInitialized == false)
                     {
@@ -604,7 +604,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // This condition is always true inside this branch. device1 is filled only
                     // when it is still empty.
-                    if (nToken == (int)Enums.eConstants.E_DEVICE)
+                    if (nToken == (int)eTokenId.T_IDENT)
                     {
                         strValue = GetStrValue();
                         if (1 == noOfIdentifiersAvailable)
@@ -1038,30 +1038,30 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The same deviceInfo is filled again for the second instruction below. Each
                     // AddScriptDevices call gets its own instance instead.
                     deviceInfo.m_sDevice = sourceDevice.device1;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo1 = new DeviceInfo();
                     deviceInfo1.m_sDevice = sourceDevice.device1;
-                    deviceInfo1.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo1.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                     AddScriptDevices(deviceInfo1);
                     // The base device is emitted first as the indexed device, and the offset
                     // device follows it with an integer data type.
                     m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = sourceDevice.device2;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = sourceDevice.device2;
-                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                     AddScriptDevices(deviceInfo2);
                     m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var SrcStackEntry = new StackEntry();
-                    SrcStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    SrcStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
                     SrcStackEntry.m_Info = 1;
                     // The 1 marks the address type, so that the service adds the offset device or
                     // constant to the base device.
@@ -1087,12 +1087,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         deviceInfo.m_sDevice = sourceDevice.device1;
-                        deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                        deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                         deviceInfo.m_uiDeviceCount = 1;
 
                         var deviceInfo2 = new DeviceInfo();
                         deviceInfo2.m_sDevice = sourceDevice.device1;
-                        deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                        deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                         AddScriptDevices(deviceInfo2);
                         // A plain source device is emitted without an integer data type. It has no
                         // offset to apply.
@@ -1100,7 +1100,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                         var SrcStackEntry = new StackEntry();
-                        SrcStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                        SrcStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
                         SrcStackEntry.m_Info = 1;
                         GenerateCode(((byte)eOpcodes.E_LOD), ref SrcStackEntry);
                     }
@@ -1141,32 +1141,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo.m_sDevice = destinationDevice.device1;
                     // The destination base device is registered as written, while its offset
                     // device is only read.
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo1 = new DeviceInfo();
                     deviceInfo1.m_sDevice = destinationDevice.device1;
-                    deviceInfo1.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo1.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
                     AddScriptDevices(deviceInfo1);
                     m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = destinationDevice.device2;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = destinationDevice.device2;
-                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
                     AddScriptDevices(deviceInfo2);
                     m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
 
                     var destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // The destination also gets an immediate 1 after its service device. The
                     // source does not.
@@ -1195,11 +1195,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     deviceInfo.m_sDevice = destinationDevice.device1;
                     deviceInfo.m_uiDeviceCount = 1;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = destinationDevice.device1;
-                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
                     AddScriptDevices(deviceInfo2);
                     // A plain destination is registered as written and emitted without an integer
                     // data type.
@@ -1207,12 +1207,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // This matches the offset branch: an immediate 1 follows the destination
                     // service device.

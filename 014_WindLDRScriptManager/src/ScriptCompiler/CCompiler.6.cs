@@ -20,7 +20,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// <summary>
         /// Get the instruction for a scalar
         /// </summary>
-        /// <param name="type">current LVALUE</param>
+        /// <param name="type">current (int)AttributeLValue.ATT_LVAL_VARIABLE</param>
         private void Factor(ref ExprInfo type)
         {
             // Parses one operand: a constant, a variable, or a built-in function call, and pushes
@@ -36,7 +36,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 case (int)eTokenId.T_HEXCONST:          // 16 bits hex Constant
                     // The range check runs before the data-type check, so an out-of-range hex
                     // value reports the range error even when hex is not allowed at all.
-                    if (this.ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
+                    if (this.ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
                         throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
@@ -50,9 +50,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         errorMessage = this.xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
                         throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_HEXCONST;               //const
-                    p.m_nType = E_CT_HEXCONST;
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_HEXCONST;               //const
+                    p.m_nType = (int)eStackEntryType.E_HEXCONST;
                     p.m_Info = GetNumValue();
                     // A value of 0 or 1 is marked as a bit value and keeps any device kind already
                     // set; only when none is set yet is it treated as a word. Any other value
@@ -72,9 +72,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     GenerateCode((byte)eOpcodes.E_LOD, ref p);
                     return;
                 case (int)eTokenId.T_INTCONST:          //DEC const
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;             //const
-                    p.m_nType = E_CT_NUMDEC;
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;             //const
+                    p.m_nType = (int)eStackEntryType.E_INTEGER;
                     p.m_Info = GetNumValue();
                     if ((0 == GetNumValue()) || (1 == GetNumValue()))
                     {
@@ -95,7 +95,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // For decimals the range check runs after the attributes are set, but an error
                     // still stops code generation because the push comes afterwards.
-                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
+                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
                         throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
@@ -103,9 +103,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     GenerateCode((byte)eOpcodes.E_LOD, ref p);
                     return;
                 case (int)eTokenId.T_FLOATCONST:          //REAL const
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMREAL;            //const
-                    p.m_nType = E_CT_NUMREAL;
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_REAL;            //const
+                    p.m_nType = (int)eStackEntryType.E_REAL;
                     p.m_Info = GetNumValue();
                     if ((0 == GetNumValue()) || (1 == GetNumValue()))
                     {
@@ -119,7 +119,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD; //to identify type of command call   
                     }
-                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
+                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
                         throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
@@ -132,9 +132,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // give the same "expected" error as an unknown token.
                     if (ScriptLauncher.WNV == this.launcher)
                     {
-                        type.m_nAtribLValue = LVALUE;
-                        type.m_nAtribTip = E_CT_NUMCHAR;        //word 
-                        p.m_nType = E_CT_NUMCHAR;
+                        type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                        type.m_nAtribTip = (int)eStackEntryType.E_CHAR;        //word 
+                        p.m_nType = (int)eStackEntryType.E_CHAR;
                         // Only the first character of the string is pushed, cast to sbyte, so
                         // character codes above 127 become negative.
                         p.m_Info = (sbyte)GetStrValue()[0];
@@ -165,8 +165,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                 //funkcii na ugakalasti predefinirani funkcii
                 case (int)eTokenId.T_BIN2BCD:          //BIN2BCD
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     // Every built-in function case below follows the same pattern: mark the result
                     // as a word-sized value, emit the function, then push back the last token read
                     // so the enclosing level can see the following operator.
@@ -174,20 +174,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     PushBack();
                     return;
                 case (int)eTokenId.T_BCD2BIN:          //BCD2BIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrBCD2BIN();
                     PushBack();
                     return;
                 case (int)eTokenId.T_STRLEN:          //STRLEN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrSTRLEN();
                     PushBack();
                     return;
                 case (int)eTokenId.T_STRSTR:          //STRSTR
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrSTRSTR();
                     PushBack();
                     return;
@@ -195,23 +195,23 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 //convert string to dec
                 case (int)eTokenId.T_ASCII2DEC:          //ASCII2DEC
                     {
-                        type.m_nAtribLValue = LVALUE;
-                        type.m_nAtribTip = E_CT_NUMDEC;         //word
+                        type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                        type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                         this.InstrASCII2DEC();
                         PushBack();
                         return;
                     }
 
                 case (int)eTokenId.T_MIN:          //MIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrMIN();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_MAX:          //MAX
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrMAX();
                     // MAX and EXP also force the device kind to word; the other functions leave
                     // the kind that was set before.
@@ -220,114 +220,114 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     return;
                 case (int)eTokenId.T_FLOAT2BIN:          // FLOAT2BIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrFLOAT2BIN();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_BIN2FLOAT:          // BIN2FLOAT
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrBIN2FLOAT();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_OFFSET:
-                    // OFFSET is the only function marked REG_OR_CONST instead of LVALUE, and it
+                    // OFFSET is the only function marked (int)AttributeLValue.ATT_LVAL_OFFSETFUNC instead of (int)AttributeLValue.ATT_LVAL_VARIABLE, and it
                     // does not push back a token afterwards.
-                    type.m_nAtribLValue = REG_OR_CONST;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref type);
                     return;
                 case (int)eTokenId.T_SIN:          //SIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrSIN();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_COS:          //COS
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrCOS();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_TAN:          //TAN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrTAN();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_ROOT:          //ROOT
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrROOT();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_EXP:          //EXP
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrEXP();
                     type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_LOGE:          //LOGE
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrLOGE();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_LOG10:          //LOG10
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrLOG10();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_POW:          //POW
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrPOW();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_ACOS:          //ACOS
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrACOS();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_ASIN:          //ASIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrASIN();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_ATAN:          //ATAN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrATAN();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_RAD:          //RAD
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrRAD();
                     PushBack();
 
                     return;
                 case (int)eTokenId.T_DEG:          //DEG
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrDEG();
                     PushBack();
 
@@ -336,8 +336,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The memory-function flag is what Level3 checks to reject MEMCMP and MEMCPY
                     // as operands of + or -.
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     // MEMCMP receives the device kind known before this operand was parsed.
                     this.InstrMEMCMP(type.m_eDeviceType);
                     PushBack();
@@ -360,8 +360,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 case (int)eTokenId.T_MEMCPY:          //MEMCPY
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrMEMCPY();
                     PushBack();
                     return;
@@ -440,11 +440,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 e = NextToken();
                 if (e == (int)eTokenId.T_INTCONST)
                 {
-                    type.m_nAtribTip = E_CT_NUMDEC;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;
                 }
                 else if (e == (int)eTokenId.T_FLOATCONST)
                 {
-                    type.m_nAtribTip = E_CT_NUMREAL;
+                    type.m_nAtribTip = (int)eStackEntryType.E_REAL;
                 }
                 else if (e == -6)
                 {
@@ -460,7 +460,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
 
                 // Unsigned data types (bit, word, double, BIN32+) cannot take a negative constant.
-                if (eDataType.E_DT_BIT == m_pCode.m_eDataType
+                if (eDataType.E_DT_BIN16_PLUS == m_pCode.m_eDataType
                 || eDataType.E_DT_BIN32_PLUS == m_pCode.m_eDataType
                 || eDataType.E_DT_WORD == m_pCode.m_eDataType
                 || eDataType.E_DT_DOUBLE == m_pCode.m_eDataType)
@@ -474,17 +474,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 StackEntry p = new StackEntry();
                 if (e == (int)eTokenId.T_INTCONST)
                 {
-                    p.m_nType = E_CT_NUMDEC;
+                    p.m_nType = (int)eStackEntryType.E_INTEGER;
                 }
                 else if (e == (int)eTokenId.T_FLOATCONST)
                 {
-                    p.m_nType = E_CT_NUMREAL;
+                    p.m_nType = (int)eStackEntryType.E_REAL;
                 }
 
                 // Example: "-5" pushes -5, which must then pass the range check for the current
                 // data type.
                 p.m_Info = -1 * GetNumValue();
-                if (this.ValidateValueForDataType(m_pCode.m_eDataType, p.m_Info) == DONT_OK)
+                if (this.ValidateValueForDataType(m_pCode.m_eDataType, p.m_Info) == 0)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
                     throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
@@ -561,8 +561,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level1(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC))
+                    case (int)eStackEntryType.E_REAL:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -591,9 +591,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC) && (type.m_nAtribTip != E_CT_HEXCONST))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER) && (type.m_nAtribTip != (int)eStackEntryType.E_HEXCONST))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -619,11 +619,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bOperatorLogical = 0;
                         break;
                     // Strings cannot take part in *, / or %.
-                    case E_CT_NUMCHAR:               // String
+                    case (int)eStackEntryType.E_CHAR:               // String
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_STRINGS_0", "Invalid operation with Strings");
                         throw new error(-1, errorMessage);
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
@@ -650,7 +650,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 op = tok;
             }
             // The result reports the left operand's type, not a merged type.
@@ -674,8 +674,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level2(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC))
+                    case (int)eStackEntryType.E_REAL:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -703,9 +703,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC) && (type.m_nAtribTip != E_CT_HEXCONST))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER) && (type.m_nAtribTip != (int)eStackEntryType.E_HEXCONST))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -725,9 +725,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         // Mixing an integer or hex left side with a real right side promotes the
                         // result kind to real.
-                        if (E_CT_NUMREAL == type.m_nAtribTip)    //to be possible operation between hex const and real value
+                        if ((int)eStackEntryType.E_REAL == type.m_nAtribTip)    //to be possible operation between hex const and real value
                         {
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                         }
 
                         if (op == '+')                                  // " + "
@@ -742,8 +742,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                     // Strings may only be added to or subtracted from other strings; both use the
                     // same float add/subtract opcodes as numbers.
-                    case E_CT_NUMCHAR:               // Strings
-                        if (type.m_nAtribTip != E_CT_NUMCHAR)
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if (type.m_nAtribTip != (int)eStackEntryType.E_CHAR)
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -771,7 +771,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
 
@@ -790,7 +790,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
                     throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 op = tok;
             }
             type.CopyFrom(_oper);
@@ -815,11 +815,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // Shifts reject real operands on either side, and both sides must have the
                     // same device kind.
-                    case E_CT_NUMREAL:			// Error-unacceptable operands			
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands			
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                             throw new error(-1, errorMessage);
@@ -841,11 +841,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case E_CT_NUMCHAR:               // Strings
+                    case (int)eStackEntryType.E_CHAR:               // Strings
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_STRINGS_0", "Invalid operation with Strings");
                         throw new error(-1, errorMessage);
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
@@ -865,7 +865,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_RIGHT_SHIFT";
                 }
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 op = tok;
             }
             type.CopyFrom(_oper);
@@ -889,18 +889,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // AND, XOR and OR share these rules: no reals, both sides the same device
                     // kind.
-                    case E_CT_NUMREAL:			// Error-unacceptable operands		
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // Strings
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                             // The attribute is changed just before throwing, so the assignment has
                             // no lasting effect on the caller's info.
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -912,7 +912,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
@@ -936,7 +936,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_AND";
                 ValidateFunction(this.m_pScriptFunctionCDC);
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             }
             type.CopyFrom(_oper);
         }
@@ -957,16 +957,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level5(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:			// Error-unacceptable operands		
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // Strings
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -978,7 +978,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
@@ -1001,7 +1001,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_XOR";
                 ValidateFunction(this.m_pScriptFunctionCDC);
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             }
             type.CopyFrom(_oper);
         }
@@ -1023,16 +1023,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level6(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:			// Error-unacceptable operands		
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // Strings
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -1044,7 +1044,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
@@ -1057,7 +1057,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // bad operand.
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_OR";
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             }
             type.CopyFrom(_oper);
         }
@@ -1088,10 +1088,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // Comparison operands share one rule set whatever their kind; only the logical
                     // flag and device kinds are checked here, and the emitted opcode depends on
                     // the right operand's signedness.
-                    case E_CT_NUMREAL:			
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // strings comparison
+                    case (int)eStackEntryType.E_REAL:			
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // strings comparison
                         // The left side must already carry the logical flag; a left operand that
                         // came through an arithmetic or bitwise level has it cleared to 0, so such
                         // a comparison is rejected.
@@ -1193,7 +1193,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                     break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
@@ -1209,7 +1209,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     type.m_nOperatorCountInCond++;
                 }
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 oper_type = tok;
             }
 

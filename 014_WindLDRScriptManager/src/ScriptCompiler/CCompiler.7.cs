@@ -33,10 +33,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // operand just parsed, which is in type.
                 switch (tmp.m_nAtribTip)
                 {
-                    case ExprInfo.INT_TYPE:
-                    case ExprInfo.SHORT_TYPE:
-                    case ExprInfo.BYTE_TYPE:
-                    case ExprInfo.BOOLEAN_TYPE:
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:
+                    case (int)eStackEntryType.E_LONG:
 
                         if (op == (int)eTokenId.T_AND)
                         {
@@ -136,7 +136,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 // Once an operator has been read, the combined result can no longer be an
                 // assignment target.
-                tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
+                tmp.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
                 op = r;
             }
             // Carries the operator count over to tmp, because the CopyFrom below would otherwise
@@ -163,10 +163,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // type.
                 switch (tmp.m_nAtribTip)
                 {
-                    case ExprInfo.INT_TYPE:
-                    case ExprInfo.SHORT_TYPE:
-                    case ExprInfo.BYTE_TYPE:
-                    case ExprInfo.BOOLEAN_TYPE:
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:
+                    case (int)eStackEntryType.E_LONG:
 
                         GenerateCode((byte)eOpcodes.E_NOT);
                         GenerateCode((byte)eOpcodes.E_NOT);
@@ -193,7 +193,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 GenerateCode((byte)eOpcodes.E_NOT);
                 GenerateCode((byte)eOpcodes.E_NOT);
 
-                tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
+                tmp.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
             }
             type.CopyFrom(tmp);
         }
@@ -213,9 +213,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level10(ref type);
                 switch (tmp.m_nAtribTip)
                 {
-                    case ExprInfo.INT_TYPE:
-                    case ExprInfo.SHORT_TYPE:
-                    case ExprInfo.BYTE_TYPE:
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:
 
                         GenerateCode((byte)eOpcodes.E_NOT);
                         GenerateCode((byte)eOpcodes.E_NOT);
@@ -242,7 +242,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 GenerateCode((byte)eOpcodes.E_NOT);
 
 
-                tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
+                tmp.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
             }
             type.CopyFrom(tmp);
         }
@@ -295,9 +295,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             // SYM_MACRO is accepted as an assignment target in ParseLValue but not here, and
             // SYM_BITFIELD is accepted only here.
-            if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
-                p.m_nClass != Key.SYM_INT && p.m_nClass != Key.SYM_WFUNCTION &&
-                p.m_nClass != Key.SYM_BITFIELD
+            if (p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_CONSTANT &&
+                p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT &&
+                p.m_nClass != (int)Symbol_Class.E_TYPE_BITFIELD
                 )
             {
                 strMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0",
@@ -314,9 +314,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // A bit field pushes its device directly; its type and value are narrowed to bytes, so
             // values above 255 make Convert.ToByte throw.
-            if (p.m_nClass == Key.SYM_BITFIELD)
+            if (p.m_nClass == (int)Symbol_Class.E_TYPE_BITFIELD)
             {
-                type.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
+                type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
 
                 StackEntry se = new StackEntry();
                 se.m_nType = System.Convert.ToByte(p.m_nType);
@@ -326,10 +326,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
             // This assignment runs for every symbol class, including the bit field handled above.
-            type.m_nAtribLValue = ExprInfo.LTYPE_QUANTITY;
+            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
 
             //Check for of a tag
-            if (p.m_nClass == Key.SYM_WFUNCTION)
+            if (p.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 hasSquareBrackets = false;
                 hasQuotes = false;
@@ -729,9 +729,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
-            if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
-                p.m_nClass != Key.SYM_INT && p.m_nClass != Key.SYM_MACRO &&
-                p.m_nClass != Key.SYM_WFUNCTION)
+            if (p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_CONSTANT &&
+                p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_MACRO &&
+                p.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 strMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0",
                     "Invalid variable : ");
@@ -741,9 +741,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
 
 
-            type.m_nAtribLValue = ExprInfo.LTYPE_QUANTITY;
+            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             type.m_nAtribTip = p.m_nType;
-            if (p.m_nClass == Key.SYM_WFUNCTION)
+            if (p.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 String strR = strV;
 
@@ -1026,9 +1026,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
-            if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
-                p.m_nClass != Key.SYM_INT && p.m_nClass != Key.SYM_MACRO &&
-                p.m_nClass != Key.SYM_WFUNCTION)
+            if (p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_CONSTANT &&
+                p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_MACRO &&
+                p.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
 
                 strMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0",
@@ -1038,9 +1038,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
 
-            type.m_nAtribLValue = ExprInfo.LTYPE_QUANTITY;
+            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             type.m_nAtribTip = p.m_nType;
-            if (p.m_nClass == Key.SYM_WFUNCTION)
+            if (p.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 String strR = strV;
 

@@ -42,7 +42,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case (int)eTokenId.T_STRSTR:
                         // The string functions restrict an OFFSETDEV target to read/write internal
                         // word devices. Every other keyword accepts any OFFSETDEV target.
-                        InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseSTRI, ref type, eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES, (int)InstructionsID.TOKEN_VARIABLE_DOUBLE);
+                        InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseSTRI, ref type, eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES, (int)eOpcodes.E_STRSI);
                         break;
                     default:
                         InstrOFFSETDEV(eOffSetDevInstr.eUseSTRI, ref type);
@@ -84,11 +84,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // Only variables, inputs, outputs, parameters and script devices can be assigned.
             // Constants and any other symbol class are rejected.
-            if (symbol.m_nClass != (int)SymbolID.TOKEN_VARIABLE &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_OUTPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_INPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_PARAMETER &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + lValue;
                 throw new error(-1, strErrorMsg);
@@ -99,7 +99,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_nAtribLValue = 1;
             type.m_nAtribTip = symbol.m_nType;
 
-            if (symbol.m_nClass == (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 //validation for a device
                 String strDev = lValue;
@@ -365,11 +365,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error(-1, strErrorMsg);
             }
 
-            if (symbol.m_nClass != (int)SymbolID.TOKEN_VARIABLE &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_OUTPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_INPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_PARAMETER &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE &&
+                symbol.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + lValue;
                 throw new error(-1, strErrorMsg);
@@ -378,7 +378,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_nAtribLValue = 1;
             type.m_nAtribTip = symbol.m_nType;
 
-            if (symbol.m_nClass == (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 //validation for a device
                 String strDev = lValue;
@@ -598,9 +598,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     //WORD to BIT Conversion
                     //Need to allow some odd conventional data types
-                    if ((int)DataType.TOKEN_VARIABLE_INT != expr.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != expr.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_REAL != expr.m_nAtribTip)
+                    if ((int)eStackEntryType.E_INTEGER != expr.m_nAtribTip &&
+                        (int)eStackEntryType.E_LONG != expr.m_nAtribTip &&
+                        (int)eStackEntryType.E_REAL != expr.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -616,8 +616,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     //BIT to WORD
                     //Need to allow some odd conventional data types
                     //But Throw error for Composite data types like structures or UDT
-                    if ((int)DataType.TOKEN_VARIABLE_INT != expr.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != expr.m_nAtribTip)
+                    if ((int)eStackEntryType.E_INTEGER != expr.m_nAtribTip &&
+                        (int)eStackEntryType.E_LONG != expr.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -684,9 +684,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         throw new error(-8, strErrorMsg);
                     }
-                    if ((int)DataType.TOKEN_VARIABLE_INT != t2.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != t2.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_REAL != t2.m_nAtribTip)
+                    if ((int)eStackEntryType.E_INTEGER != t2.m_nAtribTip &&
+                        (int)eStackEntryType.E_LONG != t2.m_nAtribTip &&
+                        (int)eStackEntryType.E_REAL != t2.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -703,9 +703,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         throw new error(-8, strErrorMsg);
                     }
-                    if ((int)DataType.TOKEN_VARIABLE_INT != t1.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != t1.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_REAL != t1.m_nAtribTip)
+                    if ((int)eStackEntryType.E_INTEGER != t1.m_nAtribTip &&
+                        (int)eStackEntryType.E_LONG != t1.m_nAtribTip &&
+                        (int)eStackEntryType.E_REAL != t1.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -725,9 +725,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // device type.
             if ((3 == t1.m_nAtribLValue) && (t1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
             {
-                if (((int)DataType.TOKEN_VARIABLE_INT == t2.m_nAtribTip) ||
-                    ((int)DataType.TOKEN_VARIABLE_INT4 == t2.m_nAtribTip) ||
-                    ((int)DataType.TOKEN_VARIABLE_REAL == t2.m_nAtribTip))
+                if (((int)eStackEntryType.E_INTEGER == t2.m_nAtribTip) ||
+                    ((int)eStackEntryType.E_LONG == t2.m_nAtribTip) ||
+                    ((int)eStackEntryType.E_REAL == t2.m_nAtribTip))
                 {
                     if (t2.m_bIsBitValue == 0 && t2.m_nAtribLValue == 2)
                     {
@@ -745,9 +745,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // Handles the mirror case, where the OFFSETDEV bit device is on the expression side.
             if ((3 == t2.m_nAtribLValue) && (t2.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
             {
-                if (((int)DataType.TOKEN_VARIABLE_INT == t1.m_nAtribTip) &&
-                    ((int)DataType.TOKEN_VARIABLE_INT4 == t1.m_nAtribTip) &&
-                    ((int)DataType.TOKEN_VARIABLE_REAL == t1.m_nAtribTip))
+                if (((int)eStackEntryType.E_INTEGER == t1.m_nAtribTip) &&
+                    ((int)eStackEntryType.E_LONG == t1.m_nAtribTip) &&
+                    ((int)eStackEntryType.E_REAL == t1.m_nAtribTip))
                 {
                     if (t1.m_bIsBitValue == 0)
                     {
@@ -979,7 +979,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     throw new error(-1, strErrorMsg);
                 }
 
-                if (symbol.m_nClass != (int)SymbolID.TOKEN_CONSTANT)
+                if (symbol.m_nClass != (int)Symbol_Class.E_TYPE_CONSTANT)
                 {
                     strErrorMsg = xmlResourceManager.GetMLString("CONSTANT_EXPECTED_0", "Constant expected");
                     throw new error(-1, strErrorMsg);
@@ -990,13 +990,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // they held before.
                 switch (symbol.m_nType)
                 {
-                    case (int)DataType.TOKEN_VARIABLE_INT:
+                    case (int)eStackEntryType.E_INTEGER:
                         ct.m_nAttribValue = (int)symbol.m_Val;
                         break;
-                    case (int)DataType.TOKEN_VARIABLE_REAL:
+                    case (int)eStackEntryType.E_REAL:
                         ct.m_dAttribValue = symbol.m_Val;
                         break;
-                    case (int)DataType.TOKEN_VARIABLE_CHAR:
+                    case (int)eStackEntryType.E_CHAR:
                         ct.m_cAttribValue = Convert.ToSByte(symbol.m_Val);
                         break;
                 }
@@ -1004,18 +1004,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else if (iToken == (int)eTokenId.T_INTCONST)
             {
                 ct.m_nAttribValue = (int)GetNumValue();
-                ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_INT;
+                ct.m_nAtribTip = (int)eStackEntryType.E_INTEGER;
             }
             else if (iToken == (int)eTokenId.T_FLOATCONST)
             {
                 ct.m_dAttribValue = (double)GetNumValue();
-                ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_REAL;
+                ct.m_nAtribTip = (int)eStackEntryType.E_REAL;
             }
             else if (iToken == '"')
             {
                 // A char literal uses only the first character of its text.
                 ct.m_cAttribValue = Convert.ToSByte(GetStrValue()[0]);
-                ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_CHAR;
+                ct.m_nAtribTip = (int)eStackEntryType.E_CHAR;
             }
             else if (iToken == '(')
             {
@@ -1059,9 +1059,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // Real terms allow '*' and '/', and '%' is rejected. Dividing by 0.0 gives
                     // infinity instead of an error.
-                    case (int)DataType.TOKEN_VARIABLE_REAL:
+                    case (int)eStackEntryType.E_REAL:
                         {
-                            if (ct2.m_nAtribTip != (int)DataType.TOKEN_VARIABLE_REAL)
+                            if (ct2.m_nAtribTip != (int)eStackEntryType.E_REAL)
                             {
                                 strErrorMsg = xmlResourceManager.GetMLString("REAL_TYPE_EXPECTED_0", "real type expected");
                                 throw new error(-4, strErrorMsg);
@@ -1082,9 +1082,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
                             break;
                         }
-                    case (int)DataType.TOKEN_VARIABLE_INT:
+                    case (int)eStackEntryType.E_INTEGER:
                         {
-                            if (ct2.m_nAtribTip != (int)DataType.TOKEN_VARIABLE_INT)
+                            if (ct2.m_nAtribTip != (int)eStackEntryType.E_INTEGER)
                             {
                                 strErrorMsg = xmlResourceManager.GetMLString("INTEGER_TYPE_EXPECTED_0", "integer type expected");
                                 throw new error(-4, strErrorMsg);
@@ -1111,7 +1111,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             break;
                         }
                     // A char can only stand alone. A second factor after a char always fails.
-                    case (int)DataType.TOKEN_VARIABLE_CHAR:
+                    case (int)eStackEntryType.E_CHAR:
                         {
                             strErrorMsg = xmlResourceManager.GetMLString("YOU_CANT_DO_THAT_WITH_CHARS_0", "You can't do that with chars");
                             throw new error(-5, strErrorMsg);

@@ -38,8 +38,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (tipC)
                 {
-                    case (int)eDataType.E_TYPE_REAL:
-                        if (c1.m_nAtribTip != (int)eDataType.E_TYPE_REAL)
+                    case (int)eDataType.E_DT_FLOAT32:
+                        if (c1.m_nAtribTip != (int)eDataType.E_DT_FLOAT32)
                         {
                             str = xmlResourceManager.GetMLString("REAL_TYPE_EXPECTED_0", "real type expected");
                             throw new error(-4, str);
@@ -55,8 +55,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         break;
 
-                    case (int)eDataType.E_TYPE_INTEGER:
-                        if (c1.m_nAtribTip != (int)eDataType.E_TYPE_INTEGER)
+                    case (int)eDataType.E_DT_INTEGER:
+                        if (c1.m_nAtribTip != (int)eDataType.E_DT_INTEGER)
                         {
                             str = xmlResourceManager.GetMLString("INTEGER_TYPE_EXPECTED_0", "integer type expected");
                             throw new error(-4, str);
@@ -72,7 +72,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         break;
 
-                    case (int)eDataType.E_TYPE_CHAR:
+                    case (int)eDataType.E_DT_WORD:
                         if (c1.m_nAtribTip != tipC)
                         {
                             str = xmlResourceManager.GetMLString("CHAR_TYPE_EXPECTED_0", "char type expected");
@@ -175,7 +175,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // An OFFSETDEV argument must resolve to a device. If its device type is still
                     // NONE, a word device was expected.
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref ei1);
-                    if (ei1.m_eDeviceType == eDeviceType.E_DEVICETYPE_NONE)
+                    if (ei1.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                     {
                         sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
                         throw new error((int)eErrorCode.EXPECTED, sMessage);
@@ -202,15 +202,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 StackEntry se = new StackEntry();
                                 if ((int)eTokenId.T_INTCONST == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                                    se.m_nType = (int)eDataType.E_DT_INTEGER;
                                 }
                                 else if ('"' == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_TYPE_CHAR;
+                                    se.m_nType = (int)eDataType.E_DT_WORD;
                                 }
                                 else if ((int)eTokenId.T_HEXCONST == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_TYPE_LONG;
+                                    se.m_nType = (int)eDataType.E_DT_LONG;
                                 }
                                 if (bParam != 0)
                                 {
@@ -245,7 +245,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 ParseLValue(ref exp, eDeviceFilter.E_READ_WORD_DEVICES);
 
                                 str = GetStrValue();
-                                if (exp.m_eDeviceType == eDeviceType.E_DEVICETYPE_NONE)
+                                if (exp.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                                 {
                                     sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device ");
                                     throw new error((int)eErrorCode.EXPECTED, sMessage);
@@ -457,31 +457,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     switch (st)
                     {
                         case "Word (W)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_WORD);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_WORD);
                             break;
 
                         case "Integer (I)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_INTEGER);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_INTEGER);
                             break;
 
                         case "Double (D)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_DOUBLE);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_DOUBLE);
                             break;
 
                         case "Long (L)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_LONG);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_LONG);
                             break;
 
                         case "Float (F)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_FLOAT);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_FLOAT);
                             break;
 
                         case "BCD4":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_BCD4);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_BCD4);
                             break;
 
                         case "BCD8":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_BCD8);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_BCD8);
                             break;
                     }
                 }
@@ -563,14 +563,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
             }
             // Only these symbol classes may be used as offset devices.
-            if (simb.m_nClass != (int)Keyword.SDTYP_VAR && simb.m_nClass != (int)Keyword.SDTYP_TEMPDEV &&
-                simb.m_nClass != (int)Keyword.SDTYP_SYSDEV && simb.m_nClass != (int)Keyword.SDTYP_FUNC_VOID && simb.m_nClass != (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE)
+            if (simb.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && simb.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE &&
+                simb.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE && simb.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE_VOID && simb.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 sMessage = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + sDev;
                 throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
             }
             type.m_nAtribTip = simb.m_nType;
-            if (simb.m_nClass == (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE)
+            if (simb.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 // remove the brackets from string if not nv native tag
                 string tempString = string.Empty;
@@ -634,7 +634,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             fillDeviceInfo(tempDev, 0);
                             // The device type becomes BIT only when IsBitDevice returns -1. Any
                             // other result leaves it as NONE.
-                            type.m_eDeviceType = IsBitDevice(tempDev) == -1 ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_NONE;
+                            type.m_eDeviceType = IsBitDevice(tempDev) == -1 ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_INVALID_DEVICETYPE;
                         }
                         else
                         {
@@ -728,24 +728,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 name.Substring(1, name.Length - 2);
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;
+                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_DT_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             //add symbol for TD
             else if (name[0] == '@')
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;//Temp device class
+                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_DT_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             //add support for truflag device
             else if (name == "TRUEFLAG")
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;//Temp device class
+                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_DT_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
 
@@ -765,7 +765,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 retValue = 0;
             }
-            if (simb != null && simb.m_nClass == (int)Keyword.SDTYP_FUNC_VOID)
+            if (simb != null && simb.m_nClass == (int)Symbol_Class.E_TYPE_VARIABLE_VOID)
             {
                 retValue = 1;
             }
@@ -780,7 +780,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 retValue = false;
             }
-            else if (simb.m_nClass == (int)Keyword.SDTYP_PROC)
+            else if (simb.m_nClass == (int)Symbol_Class.E_TYPE_PROC)
             {
                 retValue = true;
             }

@@ -468,7 +468,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)Enums.eTokenId.T_INTCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_INT;
+                                stk.m_nType = (int)eStackEntryType.E_INTEGER;
 
                                 // Case should accept negative number also
                                 if (sign != 0)
@@ -503,7 +503,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)Enums.eTokenId.T_HEXCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_INT;
+                                stk.m_nType = (int)eStackEntryType.E_INTEGER;
                                 stk.m_Info = GetNumValue();
 
                                 // Hexadecimal case values are accepted only for the unsigned
@@ -526,7 +526,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)Enums.eTokenId.T_FLOATCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_FLOAT;
+                                stk.m_nType = (int)eStackEntryType.E_REAL;
                                 stk.m_Info = (double)GetNumValue();
                                 string FLimit = string.Empty;
 
@@ -553,7 +553,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (this.launcher == Enums.ScriptLauncher.WNV)
                             {
                                 StackEntry cstk = new StackEntry();
-                                cstk.m_nType = (int)Enums.eOperandType.OP_TYPE_CHAR;
+                                cstk.m_nType = (int)eStackEntryType.E_CHAR;
                                 cstk.m_Info = (sbyte)GetNumValue();
                                 GenerateCode((byte)eOpcodes.E_LOD, ref cstk);
                             }
@@ -673,7 +673,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     continue;
 
                 }
-                else if ((tkn == (int)Enums.eTokenId.T_END) || (tkn == (int)Enums.eTokenId.T_SCRIPT))
+                else if ((tkn == (int)Enums.eTokenId.T_END) || (tkn == (int)eTokenId.EOF))
                 {
                     // The closing brace is pushed back so the check after the loop can consume it.
                     PushBack();
@@ -795,12 +795,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // The loop counter must be a variable of integer type; constants or float variables
             // are rejected before the initial value is compiled.
-            if (expr.m_nAtribLValue != (int)Enums.eAttribute.IS_VARIABLE)
+            if (expr.m_nAtribLValue != (int)AttributeLValue.ATT_LVAL_VARIABLE)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_EXPECTED_0", "Variable expected");
                 throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
             }
-            if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
+            if (expr.m_nAtribTip != (int)eStackEntryType.E_INTEGER)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_OF_INTEGER_TYPE_EXPEC_0", "Variable of integer type expected");
                 throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
@@ -817,7 +817,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // is reported after its code has been emitted.
             m_pCode.GenerateCode((byte)eOpcodes.E_STR, 0, ref forParseLValueOperandAddress);//and set the value in the variable
 
-            if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
+            if (expr.m_nAtribTip != (int)eStackEntryType.E_INTEGER)
             {
                 str1 = xmlResourceManager.GetMLString("THE_FOR_VALUE_MUST_BE_OF_INTEG_0", "The For value must be of integer type");
                 throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
@@ -994,7 +994,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 case ')':
                 case ';':
-                    if (expr.m_bOperatorLogical == (int)Enums.eLogicalOperator.UNARY_NOT)
+                    if (expr.m_bOperatorLogical == 1)
                     {
                         //Generate Push/Convert/NOT instuctions to make the result, either 0 or 1.
                         GenerateCode((byte)eOpcodes.E_NOT);
@@ -1200,7 +1200,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
             // SET only writes its device, while RST and REV register it as read-write.
-            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.WRITE_DEVICE;
+            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
             AddScriptDevices(deviceInfo);
 
             // Device registration precedes code generation, so the device is listed even if the
@@ -1257,7 +1257,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
-            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
+            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
             AddScriptDevices(deviceInfo);
 
             m_pCode.GenerateCode((byte)eOpcodes.E_RST, (uint)0, deviceInfo);//final code generation
@@ -1315,7 +1315,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
-            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
+            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
             AddScriptDevices(deviceInfo);
 
             m_pCode.GenerateCode((byte)eOpcodes.E_REV, (uint)0, deviceInfo);//final code generation
