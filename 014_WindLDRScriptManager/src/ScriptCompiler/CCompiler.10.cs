@@ -10,6 +10,7 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using TCE;
+using Data.Core;
 
 
 namespace WindLDR.ScriptManager.ScriptCompiler
@@ -624,13 +625,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if ((EnumOperandTypes.InputRelay == en_OpType) || (EnumOperandTypes.OutputRelay == en_OpType))
                     {
-                        uint devAddr = GlobalFunctions.GetAllocationNumberValue(s_Temp);
+                        uint devAddr = (uint)GlobalFunctions.GetAllocationNumberValue(s_Temp);
 
                         // devAddr and endDevAddr are computed but not used; only the operand types
                         // of the start and end devices are compared.
                         string increment = GlobalFunctions.IncrementOperand(s_Temp, (uint)a_iArgument3);
 
-                        uint endDevAddr = GlobalFunctions.GetAllocationNumberValue(increment);
+                        uint endDevAddr = (uint)GlobalFunctions.GetAllocationNumberValue(increment);
 
                         EnumOperandTypes enStartAddrType = GlobalFunctions.GetOperandTypeFromAllocationNumber(s_Temp);
                         EnumOperandTypes enEndAddrType = GlobalFunctions.GetOperandTypeFromAllocationNumber(increment);
@@ -683,10 +684,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if ((EnumOperandTypes.InputRelay == en_OpType) || (EnumOperandTypes.OutputRelay == en_OpType))
                     {
-                        uint devAddr = GlobalFunctions.GetAllocationNumberValue(s_Temp);
+                        uint devAddr = (uint)GlobalFunctions.GetAllocationNumberValue(s_Temp);
 
                         string increment = GlobalFunctions.IncrementOperand(s_Temp, (uint)a_iArgument3);
-                        uint endDevAddr = GlobalFunctions.GetAllocationNumberValue(increment);
+                        uint endDevAddr = (uint)GlobalFunctions.GetAllocationNumberValue(increment);
 
 
                         EnumOperandTypes enStartAddrType = GlobalFunctions.GetOperandTypeFromAllocationNumber(s_Temp);

@@ -185,7 +185,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     switch (iVal)
                     {
-                        case (int)eErrorCode.WARNING:
+                        case (int)eTokenId.T_FLOATCONST:
                             {
                                 sMessage = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
                                 throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
