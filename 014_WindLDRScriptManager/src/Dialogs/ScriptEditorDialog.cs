@@ -945,21 +945,21 @@ namespace WindLDR.ScriptManager.Dialogs
         /// <param name="e">The <see cref="CancelEventArgs" /> instance containing the event data.</param>
         private void ScriptEditorDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            if (GlobalFunctions.PLCType == EnumPLCTypes.WNV3)
+            if (GlobalFunctions.IsWNV3)
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.WNVCHM, 204605);
+                GlobalFunctions.ShowHelp(this, HelpFileType.NV4, 204605);
             }
             else if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FC6A, 888);
+                GlobalFunctions.ShowHelp(this, HelpFileType.FC6AMicroSmart, 888);
             }
             else if (GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) || GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FT1J, 211301); // ScriptEditor Dialog
+                GlobalFunctions.ShowHelp(this, HelpFileType.FTxJHardware, 211301); // ScriptEditor Dialog
             }
             else
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.WLR, 888);
+                GlobalFunctions.ShowHelp(this, HelpFileType.WindLDR, 888);
             }
         }
 
