@@ -51,7 +51,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0",
                                     "Signed/Unsigned operation");
 
-                                throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                             }
 
                             /*Logical operations between two word devices and two bit devices is an error. 
@@ -95,7 +95,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0",
                                     "Signed/Unsigned operation");
 
-                                throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                             }
 
                             /*Logical operations between two word devices is an error. */
@@ -359,7 +359,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                 }
 
                 // Only a name that was written with both brackets goes through device address
@@ -488,7 +488,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                             "Invalid device");
 
-                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                     }
 
                 }
@@ -536,7 +536,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                     "Invalid Temporary Device");
 
-                                throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                             }
                         }
                     }
@@ -559,7 +559,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                 "Invalid Temporary Device");
 
-                            throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                         }
                     }
 
@@ -771,7 +771,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                 }
                 if (hasSquareBrackets && hasQuotes)
                 {
@@ -944,7 +944,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                                    "Invalid device");
 
-                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                     }
                 }
                 else if (strR.Contains("@"))
@@ -975,7 +975,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                 "Invalid Temporary Device");
 
-                            throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                         }
                     }
                 }
@@ -1070,7 +1070,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                 }
 
                 if (hasSquareBrackets == true && hasQuotes == true)
@@ -1263,7 +1263,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                             "Invalid device");
 
-                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                     }
                 }
                 else if (strR.Contains("@"))
@@ -1289,7 +1289,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                             "Invalid Temporary Device");
 
-                        throw new error((int)eErrorCode.TYPE_ERROR, strMsg);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
                     }
                 }
             }

@@ -38,8 +38,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (tipC)
                 {
-                    case (int)eDataType.E_DT_FLOAT32:
-                        if (c1.m_nAtribTip != (int)eDataType.E_DT_FLOAT32)
+                    case (int)eStackEntryType.E_REAL:
+                        if (c1.m_nAtribTip != (int)eStackEntryType.E_REAL)
                         {
                             str = xmlResourceManager.GetMLString("REAL_TYPE_EXPECTED_0", "real type expected");
                             throw new error(-4, str);
@@ -55,8 +55,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         break;
 
-                    case (int)eDataType.E_DT_INTEGER:
-                        if (c1.m_nAtribTip != (int)eDataType.E_DT_INTEGER)
+                    case (int)eStackEntryType.E_INTEGER:
+                        if (c1.m_nAtribTip != (int)eStackEntryType.E_INTEGER)
                         {
                             str = xmlResourceManager.GetMLString("INTEGER_TYPE_EXPECTED_0", "integer type expected");
                             throw new error(-4, str);
@@ -72,7 +72,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         break;
 
-                    case (int)eDataType.E_DT_WORD:
+                    case (int)eStackEntryType.E_CHAR:
                         if (c1.m_nAtribTip != tipC)
                         {
                             str = xmlResourceManager.GetMLString("CHAR_TYPE_EXPECTED_0", "char type expected");
@@ -202,15 +202,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 StackEntry se = new StackEntry();
                                 if ((int)eTokenId.T_INTCONST == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_DT_INTEGER;
+                                    se.m_nType = (int)eStackEntryType.E_INTEGER;
                                 }
                                 else if ('"' == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_DT_WORD;
+                                    se.m_nType = (int)eStackEntryType.E_CHAR;
                                 }
                                 else if ((int)eTokenId.T_HEXCONST == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_DT_LONG;
+                                    se.m_nType = (int)eStackEntryType.E_LONG;
                                 }
                                 if (bParam != 0)
                                 {
@@ -729,7 +729,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 name.Substring(1, name.Length - 2);
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
                 RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_DT_INTEGER;
+                RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             //add symbol for TD
@@ -737,7 +737,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
                 RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;//Temp device class
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_DT_INTEGER;
+                RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             //add support for truflag device
@@ -745,7 +745,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
                 RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;//Temp device class
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_DT_INTEGER;
+                RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
 
