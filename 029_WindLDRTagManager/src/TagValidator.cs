@@ -780,7 +780,7 @@ namespace WindLDR.TagManager
 
                     // With no configured type, or for an address operand, the general start and
                     // end of the range apply.
-                    case EnumDataTypes.NotConfigured:
+                    case EnumDataTypes.NoDataType:
                     case EnumDataTypes.Address:
                         if (numericAllocationNumber >= tagRangeList[i].StartRange &&
                             numericAllocationNumber <= tagRangeList[i].EndRange)
@@ -839,7 +839,7 @@ namespace WindLDR.TagManager
                 // Device operands, and constants without a configured type, take their data type
                 // from the table row. The listed instruction IDs do this even for typed constants.
                 if (operandType != EnumOperandTypes.Constant ||
-                    (operandType == EnumOperandTypes.Constant && dataType == EnumDataTypes.NotConfigured) ||
+                    (operandType == EnumOperandTypes.Constant && dataType == EnumDataTypes.NoDataType) ||
                     instructionid == 1237 || instructionid == 1236 || instructionid == 1120 || instructionid == 1175 || instructionid == 1193)
                 {
                     // For a typed constant on other instructions the number stays 0. It is
@@ -876,7 +876,7 @@ namespace WindLDR.TagManager
                                 dataType = EnumDataTypes.Address;
                                 break;
                             default:
-                                dataType = EnumDataTypes.NotConfigured;
+                                dataType = EnumDataTypes.NoDataType;
                                 break;
                         }
                     }
@@ -923,10 +923,10 @@ namespace WindLDR.TagManager
                         }
                         break;
 
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         if (!alloRow.IsInputNull() && alloRow.Input.Equals("Yes"))
                         {
-                            if (SearchInPLCTagRange(EnumOperandTypes.Input, numericAllocationNumber, tagRangeList, dataType))
+                            if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, numericAllocationNumber, tagRangeList, dataType))
                             {
                                 returnValue = (int)EnumValidationResult.Success;
                             }
@@ -941,10 +941,10 @@ namespace WindLDR.TagManager
                         }
                         break;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         if (!alloRow.IsOutputNull() && alloRow.Output.Equals("Yes"))
                         {
-                            if (SearchInPLCTagRange(EnumOperandTypes.Output, numericAllocationNumber, tagRangeList, dataType))
+                            if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, numericAllocationNumber, tagRangeList, dataType))
                             {
                                 returnValue = (int)EnumValidationResult.Success;
                             }
@@ -1600,7 +1600,7 @@ namespace WindLDR.TagManager
                             lastStep = isBitOperand ? (repeat - 1) * 16 : (repeat - 1) / 2;
                             break;
                         }
-                    case EnumDataTypes.NotConfigured:
+                    case EnumDataTypes.NoDataType:
                         {
                             lastStep = repeat - 1;
                             break;
@@ -1635,8 +1635,8 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.InputRelay:
+                case EnumOperandTypes.OutputRelay:
                     // Inputs and outputs are checked at every step, because their numbering can
                     // skip addresses inside a span.
                     return OperandRangeCheckSubForInputOrOutput(allocationNumber, lastStep, operandType);
@@ -1941,7 +1941,7 @@ namespace WindLDR.TagManager
                         lastStep = isBitOperand ? (repeat - 1) * 16 / 2 : (repeat - 1) / 2;
                         break;
                     }
-                case EnumDataTypes.NotConfigured:
+                case EnumDataTypes.NoDataType:
                     {
                         lastStep = repeat - 1;
                         break;
@@ -1968,19 +1968,19 @@ namespace WindLDR.TagManager
 
             switch (operandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     // Unlike the other overload, inputs and outputs are checked only at the first
                     // and the last address.
-                    if (SearchInPLCTagRange(EnumOperandTypes.Input, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Input, firstNumericAllocationNumber, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.InputRelay, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.InputRelay, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
                     return false;
 
-                case EnumOperandTypes.Output:
-                    if (SearchInPLCTagRange(EnumOperandTypes.Output, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.Output, firstNumericAllocationNumber, tagRangeList, dataType))
+                case EnumOperandTypes.OutputRelay:
+                    if (SearchInPLCTagRange(EnumOperandTypes.OutputRelay, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.OutputRelay, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
@@ -2327,7 +2327,7 @@ namespace WindLDR.TagManager
                 {
                     switch (dataType)
                     {
-                        case EnumDataTypes.NotConfigured:
+                        case EnumDataTypes.NoDataType:
                         case EnumDataTypes.Word:
                             instMin = 0;
                             instMax = UInt16.MaxValue;
@@ -2813,7 +2813,7 @@ namespace WindLDR.TagManager
                 case EnumOperandTypes.Constant:
                     // Constants are not accepted as IOREF operands.
                     return (int)EnumValidationResult.AllocationNumberInvalid;
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     {
                         int operand = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                         int maxInputRange = Enumerable.Max(PLCTypeDependentFunctionality.Instance.GetInputDeviceRangesForIOREFable());
@@ -2827,7 +2827,7 @@ namespace WindLDR.TagManager
                         }
                         return invalid;
                     }
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     {
                         int operand = GlobalFunctions.GetAllocationNumberValue(allocationNumber);
                         int maxOutputRange = Enumerable.Max(PLCTypeDependentFunctionality.Instance.GetOutputDeviceRangesForIOREFable());
@@ -2881,7 +2881,7 @@ namespace WindLDR.TagManager
             bool returnValue = false;
             switch (exactOperandType)
             {
-                case EnumOperandTypes.Input:
+                case EnumOperandTypes.InputRelay:
                     if (tagRangeList.Input.Length != 0)
                     {
                         for (int i = 0; i < tagRangeList.Input.Length; i++)
@@ -2899,7 +2899,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.Output:
+                case EnumOperandTypes.OutputRelay:
                     if (tagRangeList.Output.Length != 0)
                     {
                         for (int j = 0; j < tagRangeList.Output.Length; j++)
@@ -3156,7 +3156,7 @@ namespace WindLDR.TagManager
                 // Uses the same data type override rules as IsOperandValidForInstruction, so both
                 // methods agree on the bit type rules.
                 if (operandType != EnumOperandTypes.Constant ||
-                    (operandType == EnumOperandTypes.Constant && instructionDataType == EnumDataTypes.NotConfigured) ||
+                    (operandType == EnumOperandTypes.Constant && instructionDataType == EnumDataTypes.NoDataType) ||
                     instructionid == 1237 || instructionid == 1236 || instructionid == 1120 || instructionid == 1175 || instructionid == 1193)
                 {
                     if (!alloRow.IsDataTypeNull())
@@ -3187,7 +3187,7 @@ namespace WindLDR.TagManager
                                 instructionDataType = EnumDataTypes.Address;
                                 break;
                             default:
-                                instructionDataType = EnumDataTypes.NotConfigured;
+                                instructionDataType = EnumDataTypes.NoDataType;
                                 break;
                         }
                     }
@@ -3203,11 +3203,11 @@ namespace WindLDR.TagManager
                         return (!alloRow.IsAnalogInputNull() && alloRow.AnalogInput.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 
-                    case EnumOperandTypes.Input:
+                    case EnumOperandTypes.InputRelay:
                         return (!alloRow.IsInputNull() && alloRow.Input.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 
-                    case EnumOperandTypes.Output:
+                    case EnumOperandTypes.OutputRelay:
                         return (!alloRow.IsOutputNull() && alloRow.Output.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 

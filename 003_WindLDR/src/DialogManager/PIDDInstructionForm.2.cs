@@ -14,7 +14,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.MemoryManagement;
 using WindLDR.Globals.Structures;
 using Settings = WindLDR.Globals.Functions.Settings;
-using WLRNV4CommonDialog.SideEffectAnalyzer;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 using WindLDR.Globals.Controls.TagControlLib;
 
@@ -108,7 +107,7 @@ namespace DialogManager
             // with S1's control block.
             if (rdbDataRegisterInput.Checked)
             {
-                if (GlobalFunctions.GetOperandType(txtPVDevice.Text) != EnumOperandTypes.DataRegisters)
+                if (GlobalFunctions.GetOperandType(txtPVDevice.Text) != EnumOperandTypes.DataRegister)
                 {
                     string strMessage = xmlResourceManager.GetMLString("DEVICE_SETTING_ERROR_FOR_PV_DR_DATATYPE_0", "Only data register can be specified as PV (Process Variable).");
                     string strTitle = GlobalFunctions.GetMessageBoxTitle();

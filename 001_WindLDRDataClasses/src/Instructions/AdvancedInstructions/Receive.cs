@@ -13,7 +13,6 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 using WindLDR.LadderCompiler;
-using CommonResources.Images;
 
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
@@ -49,10 +48,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 					return EnumDataTypes.Decimal;
 
 				case 2:
-					return EnumDataTypes.Bool;
+					return EnumDataTypes.Bit;
 			}
 
-			return EnumDataTypes.Unknown;
+			return EnumDataTypes.NoDataType;
 		}
 
 		/// <summary>

@@ -6,8 +6,6 @@ using CommonClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WLRNV4.CommonDialog.HMIErrorLogDialog.DataClasses;
-using WLRNV4.CommonDialog.HMIErrorLogDialog.Classes;
 using WLRNV4CommonDialog.BACNet.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WLRNV4CommonDialog.MQTT.DataClasses;
@@ -615,7 +613,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 if (EmailTextCharSetCPU == EmailCharacterSet.ASCII ||
                    EmailTextCharSetCPU == EmailCharacterSet.JapanesePlcTilde ||
                    EmailTextCharSetCPU == EmailCharacterSet.Unicode_BEBom ||
-                   EmailTextCharSetCPU == EmailCharacterSet.Utf8)
+                   EmailTextCharSetCPU == EmailCharacterSet.UTF8)
                 {
                     return 0;
                 }

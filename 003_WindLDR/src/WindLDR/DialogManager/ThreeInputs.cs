@@ -448,7 +448,7 @@ namespace WindLDR.DialogManager
                          break;
 
                     case "XOR":
-                         DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.WORD);
+                         DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.Word);
                          break;
                }
 
@@ -654,14 +654,14 @@ namespace WindLDR.DialogManager
                          // combo selection.
                          case 1193: //SUM
                               if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A)
-                                   eDataType = EnumDataTypes.WORD;
+                                   eDataType = EnumDataTypes.Word;
                               else
                                    eDataType = DataTypeHelperFunctions.GetDataType(m_cmbDataType);
                               break;
                          // For DIS the data-type combo lists outputs, so no data type is read from
                          // it.
                          case 1244: //DIS
-                              eDataType = EnumDataTypes.INVALID;
+                              eDataType = EnumDataTypes.NoDataType;
                               break;
                          default:
                               eDataType = DataTypeHelperFunctions.GetDataType(m_cmbDataType);
@@ -688,7 +688,7 @@ namespace WindLDR.DialogManager
                     //Read32 instruction as source 1,is treated as word.
                     EnumDataTypes eDataTypeSource1P = eDataType;
                     if ((int)cursorID == 1175) //1175:Read32                   
-                         eDataTypeSource1P = EnumDataTypes.WORD;
+                         eDataTypeSource1P = EnumDataTypes.Word;
                     // Constants are formatted before the allocation boxes are read into the
                     // operands, so any change made to those boxes is what gets validated.
                     HelperFunctions.FormatConstantValue(source1IsSymbol, txtSource1TagName, txtSource1AllocationNo, eDataTypeSource1P);
@@ -1306,7 +1306,7 @@ namespace WindLDR.DialogManager
 
                // Sum already selected its data type together with the operation type. INVALID, as
                // passed back for DIS, leaves the selection unchanged.
-               if (a_eDataType != EnumDataTypes.INVALID)
+               if (a_eDataType != EnumDataTypes.NoDataType)
                {
                     if (Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT)) != 1193)
                     {

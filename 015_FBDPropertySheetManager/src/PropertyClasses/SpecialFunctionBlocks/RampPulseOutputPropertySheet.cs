@@ -296,7 +296,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 i++;
             }
-            WindLDR.Globals.Enums.EnumDataTypes operandType = WindLDR.Globals.Enums.EnumDataTypes.Undefined;
+            WindLDR.Globals.Enums.EnumDataTypes operandType = WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
             var Flag = true;
             if (e.Property.Name.StartsWith("DataSettings") || e.Property.Name.StartsWith("TagName_"))
             {
@@ -424,7 +424,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     // A constant symbol keeps its own comment when its tag changes. Any other tag
                     // change clears the comment, and only a comment edit keeps the text that was
                     // typed.
-                    if ((symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Constant) && currentPropertyName.StartsWith("TagName_"))
+                    if ((symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.ConstantType) && currentPropertyName.StartsWith("TagName_"))
                     {
                         comment = symbol.GetComment();
                     }
@@ -631,7 +631,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             // Only input 1 is limited, to DR, X or BIT operands. Every other property passes.
             if (name.StartsWith(Input) && i == 1)
             {
-                if (operandType == EnumOperandTypes.DR || operandType == EnumOperandTypes.X || operandType == EnumOperandTypes.BIT)
+                if (operandType == EnumOperandTypes.DataRegister || operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.BIT)
                 {
                     return true;
                 }

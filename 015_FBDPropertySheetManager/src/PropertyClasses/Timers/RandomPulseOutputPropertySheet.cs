@@ -391,13 +391,13 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
                                 case TimeUnitEnum.TimeUnitUseTime:
                                     reference = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                     break;
-                                case TimeUnitEnum.TimeUnitMS100:
+                                case TimeUnitEnum._100ms:
                                     reference = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.TimeUnitMS10:
+                                case TimeUnitEnum._10ms:
                                     reference = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnitEnum.TimeUnitMS:
+                                case TimeUnitEnum._1ms:
                                     reference = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
                                 default:
@@ -430,7 +430,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
                                 case OperationModeEnumForRPULS.Pulse:
                                     reference = XMLResourceManager.Default.GetMLString("RPULS_PULSE");
                                     break;
-                                case OperationModeEnumForRPULS.Continuous:
+                                case OperationModeEnumForRPULS._Continuous:
                                     reference = XMLResourceManager.Default.GetMLString("RPULS_CONTINUOUS");
                                     break;
                                 default:
