@@ -384,7 +384,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string errorMessage = string.Empty;
             // An opening bracket lowers the bracket counter that Level8 consults before counting
             // comparisons.
-            if (NextToken() == '[')
+            if (NextToken() == '(')
             {
                 type.m_nBracketCountInCond--;
                 Expr(ref type);
@@ -630,7 +630,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // A following '~' or '(' clears the flag that lets a later bitwise invert be
                 // accepted.
-                if ((tok == '~') || (tok == '['))
+                if ((tok == '~') || (tok == '('))
                 {
                     _oper.m_bCanUseNot = 0;
                 }
@@ -643,7 +643,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '*', '/' or '%' the right operand must start with an identifier, bracket,
                 // number, hex constant, '~' or OFFSET; the operator token is already consumed.
-                if (((int)eTokenId.T_OFFSET != tok_next) && ((int)eTokenId.T_IDENT != tok_next) && ('[' != tok_next)
+                if (((int)eTokenId.T_OFFSET != tok_next) && ((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
                     && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_FLOATCONST != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
@@ -926,7 +926,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '&' the right operand must start with an identifier, bracket, number, hex
                 // constant, '~' or OFFSET.
-                if (((int)eTokenId.T_IDENT != tok_next) && ('[' != tok_next)
+                if (((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
                     && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid operation");
@@ -991,7 +991,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '^' a leading '~' is not accepted, unlike after '&'; a rejected token is
                 // reported as an invalid device.
-                if (((int)eTokenId.T_IDENT != tok_next) && ('[' != tok_next)
+                if (((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
                     && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
