@@ -22,8 +22,6 @@ using CommonInterfaces;
 using FBDCommonInterfaces;
 using CommonLibrary.CCL_XML;
 using ConfigurationManagement;
-using TCE.ConfigurationManagement;
-using TCE.ConfigurationManagement.Data.CPU;
 
 namespace WindLDR.Serialization
 {
