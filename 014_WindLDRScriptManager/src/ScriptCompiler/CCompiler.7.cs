@@ -23,7 +23,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ExprInfo tmp = new ExprInfo(m_bSigned);
             // Starts as K_LOGICAL_AND so that, once tmp holds the first operand's type, the first
             // join is checked against that operator until the token actually read replaces it.
-            int op = (int)eTokenId.T_AND;
+            int op = (int)eTokenId.T_EQ;
             string strMsg = string.Empty;
             while (true)
             {
@@ -38,9 +38,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case (int)eStackEntryType.E_CHAR:
                     case (int)eStackEntryType.E_LONG:
 
-                        if (op == (int)eTokenId.T_AND)
+                        if (op == (int)eTokenId.T_EQ)
                         {
-                            GenerateCode((byte)eOpcodes.E_ANDP);
+                            GenerateCode((byte)eOpcodes.E_CMP_EQ);
 
                             type.m_bOperatorLogical = 1;
 
@@ -75,7 +75,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // An OR join is accepted only after some operand or sub-expression has
                         // already set m_bOperatorLogical; otherwise it is reported as an invalid
                         // operation.
-                        if (op == (int)eTokenId.T_OR)
+                        if (op == (int)eTokenId.T_NE)
                         {
                             if (type.m_bOperatorLogical == 0)
                             {
@@ -86,7 +86,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
 
                             // For an OR join this emits OP_LOGICAL_AND followed by OP_NOT.
-                            GenerateCode((byte)eOpcodes.E_ANDP);
+                            GenerateCode((byte)eOpcodes.E_CMP_EQ);
                             GenerateCode((byte)eOpcodes.E_NOT);
                             type.m_bOperatorLogical = 1;
 
@@ -123,7 +123,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // Peeks at the next token; anything other than the two logical operators is pushed
                 // back so the caller sees it.
                 int r = NextToken();
-                if (r != (int)eTokenId.T_AND && r != (int)eTokenId.T_OR)
+                if (r != (int)eTokenId.T_EQ && r != (int)eTokenId.T_NE)
                 {
                     PushBack();
                     break;
@@ -170,7 +170,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         GenerateCode((byte)eOpcodes.E_NOT);
                         GenerateCode((byte)eOpcodes.E_NOT);
-                        GenerateCode((byte)eOpcodes.E_ORP);
+                        GenerateCode((byte)eOpcodes.E_ANDP);
 
                         type.m_bOperatorLogical = 1;
 
@@ -182,7 +182,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
 
                 int r = NextToken();
-                if (r != '&')
+                if (r != (int)eTokenId.T_AND)
                 {
                     PushBack();
                     break;
@@ -219,7 +219,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         GenerateCode((byte)eOpcodes.E_NOT);
                         GenerateCode((byte)eOpcodes.E_NOT);
-                        GenerateCode((byte)eOpcodes.E_XORP);
+                        GenerateCode((byte)eOpcodes.E_ORP);
 
                         type.m_bOperatorLogical = 1;
 
@@ -231,7 +231,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break; // Type mismatch
                 }
                 int r = NextToken();
-                if (r != '^')
+                if (r != (int)eTokenId.T_OR)
                 {
                     PushBack();
                     break;
