@@ -1114,7 +1114,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // Greater-or-equal is emitted as the greater-or-equal opcode followed
                             // by NOT, so its result is inverted before use. Keep the pair
                             // together; dropping the NOT flips the result.
-                            case (int)eTokenId.T_GE:                 // >=
+                            case (int)eTokenId.T_LE:                 // <= : not (a > b)
                                 if (1 == type.m_bSigned)
                                 {
                                     GenerateCode((byte)eOpcodes.E_CMP_GT);
@@ -1136,7 +1136,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
-                            case (int)eTokenId.T_LE:                 // <=
+                            case (int)eTokenId.T_GE:                 // >=
                                 if (1 == type.m_bSigned)
                                 {
                                     GenerateCode((byte)eOpcodes.E_CMP_GE);
