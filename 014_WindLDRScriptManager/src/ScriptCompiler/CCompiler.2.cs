@@ -1,11 +1,9 @@
-using ScriptManager.ScriptCompiler;
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.TCE;
-using WindLDR.TCE.Data.Common;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {
@@ -23,7 +21,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             while (true)
@@ -43,7 +41,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // An OFFSET(...) argument is parsed by InstrOFFSETDEV in its LODI mode. That call
                 // already emits its own device code and marks exprinfo with ATT_LVAL_OFFSETFUNC,
                 // so no eDEV is emitted for it below.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -56,10 +54,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 // Bit devices are rejected even if the filter let one through. The conversion
                 // works on word operands only.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 // This takes the device text of the operand just parsed. It must be read before
                 // NextToken moves on to the separator.
@@ -73,7 +71,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -101,7 +99,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is registered before its eDEV code is generated, so the script's
                     // device list matches every operand that was emitted.
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);    // code for device
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);    // code for device
                 }
                 i_count_param++;
             }
@@ -115,12 +113,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
                 // if not correct devices are used
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);// error no. of parameters
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);// error no. of parameters
             }
             // An argument-count entry goes onto the stack after the operands, so the runtime knows
             // how many device entries precede the instruction.
             StackEntry Arg = new StackEntry();
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;   // arguments passed
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;   // arguments passed
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The stack-argument setting is fixed at 2 for this instruction whatever the parameter
@@ -132,18 +130,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end of parsing function
             if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // The instruction carries m_wCode from the function record as its operand. That record
             // was set by ValidateFunction, and InstrOFFSETDEV works on its own record, so nested
             // OFFSET calls do not change it.
-            m_pCode.GenerateCode((byte)eInstruction.eBIN2BCD, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BIN2BCD, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2BCD Instruction> **********/
 
@@ -156,7 +154,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             while (true)
@@ -173,7 +171,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments are compiled in LODI mode. They emit their own codes and are
                 // skipped by the eDEV step below.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -184,10 +182,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 // Only word operands are accepted. A bit device stops compilation here before any
                 // device code for it is emitted.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -198,7 +196,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -223,7 +221,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -236,10 +234,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             // The argument-count entry must follow the operand codes and come before eBCD2BIN in
             // the emitted sequence.
@@ -253,15 +251,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eBCD2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BCD2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BCD2BIN Instruction> **********/
 
@@ -277,7 +275,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // The first token after '(' is handed over as already read. ProcessWordFunction starts
             // from it instead of calling NextToken itself.
@@ -292,11 +290,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // Unlike the one-operand functions, this setting grows with the operand count. It is
@@ -308,17 +306,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // eMIN is emitted last, after the operand and argument-count codes, and only once ')'
             // and ';' have been confirmed.
-            m_pCode.GenerateCode((byte)eInstruction.eMIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_MIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MIN Instruction> **********/
 
@@ -334,7 +332,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
 
@@ -348,11 +346,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is operands plus one for the argument-count entry. For example,
@@ -364,15 +362,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eMAX, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_MAX, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MAX Instruction> **********/
 
@@ -385,7 +383,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             // The operand loop is the same as in BIN2BCD: peek for ')', parse an OFFSET or word
@@ -401,7 +399,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments in LODI mode generate eENDIS/eOFFSETDEV themselves.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -411,10 +409,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     ParseLValue(ref exprinfo, eDeviceFilter.E_READ_WORD_DEVICES);
                 }
                 // Float conversion operands must be word devices. A bit device is an error here.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -424,7 +422,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -449,7 +447,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -462,10 +460,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry(); // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is fixed at 2, as for the other conversion functions.
@@ -475,15 +473,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eFLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_FLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End FLOAT2BIN Instruction> **********/
 
@@ -496,7 +494,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int i_count_param = 0;
             // The same parse loop is used as in the other conversion functions.
@@ -511,7 +509,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET operands are compiled in LODI mode and flagged with ATT_LVAL_OFFSETFUNC.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if ((int)eTokenId.T_OFFSET == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -521,10 +519,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     ParseLValue(ref exprinfo, eDeviceFilter.E_READ_WORD_DEVICES);
                 }
                 // Only word devices are allowed as BIN2FLOAT operands.
-                if ((int)eDeviceType.DT_BITDEVICE == (int)exprinfo.m_eDeviceType)
+                if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error((int)eErrorCode.EXPECTED, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -534,7 +532,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ")";
-                        throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error((int)eErrorCode.EXPECTED, strerror);
                     }
                     PushBack();
                 }
@@ -559,7 +557,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -571,11 +569,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.
@@ -585,15 +583,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eBIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_BIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2FLOAT Instruction> **********/
 
@@ -613,7 +611,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
             int iWhichDevice = 0;
@@ -645,12 +643,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // Storing parameter checking
             iWhichDevice = ParseOffsetFunctionDevice(ref exprinfo, eDeviceFilter.E_READWRITE_WORD_DEVICES);
@@ -666,14 +664,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 string strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
             }
             // OFFSET takes exactly two arguments. Anything other than ')' after the second one is
             // an error.
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // An OFFSET reference counts as a single stack argument, even though two devices were
             // parsed.
@@ -706,7 +704,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_OffsetDevFuncDevices.Add(strOtherDevice);
             // This attribute tells callers that the operand came from OFFSET, so they do not emit
             // their own eDEV entry for it.
-            type.m_nAtribLValue = (int)WindLDR.ScriptManager.Enums.AttributeLValue.ATT_LVAL_OFFSETFUNC;
+            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
             DeviceInfo stDeviceInfo = new DeviceInfo();
             // Code is emitted only in LODI mode. In the other mode the caller gets only the device
             // list and the attribute.
@@ -737,11 +735,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // emitted as read access.
                 stDeviceInfo.m_sDevice = strFirstDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
-                m_pCode.GenerateCode((byte)eInstruction.eENDIS, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
+                m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // eOFFSETDEV carries the offset device and follows the base device entry.
-                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEV Instruction> **********/
@@ -760,7 +758,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
 
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
@@ -769,7 +767,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
             // The token is pushed back so the same device can be parsed again under the narrower
             // filter.
@@ -780,7 +778,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
 
             // When the caller asks for read-write internal word devices, the base device is parsed
@@ -791,7 +789,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES))
                 {
                     strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                    throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
                 }
             }
 
@@ -802,14 +800,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
 
             // Storing parameter checking
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
             // The token is pushed back so the internal-word filter re-reads the same device.
             PushBack();
@@ -817,7 +815,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
             }
 
             string strOtherDevice = GetStrValue();
@@ -825,7 +823,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // The OFFSET reference counts as one stack argument.
             m_pCode.SetNoofArgumentsOnStack(1);
@@ -860,7 +858,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_OffsetDevFuncDevices.Add(strFirstDevice);
             type.m_OffsetDevFuncDevices.Add(strOtherDevice);
             // This marks the operand as OFFSET-built so callers skip their own device code for it.
-            type.m_nAtribLValue = (int)WindLDR.ScriptManager.Enums.AttributeLValue.ATT_LVAL_OFFSETFUNC;
+            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
             DeviceInfo stDeviceInfo = new DeviceInfo();
 
             if (eDevInstr == eOffSetDevInstr.eUseLODI)
@@ -904,7 +902,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // The offset device is always read access and always follows the base instruction.
-                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEVForFilter Instruction> **********/
@@ -918,7 +916,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // As in MIN, the token after '(' is given to ProcessWordFunction already read.
             int iToken = NextToken();
@@ -931,11 +929,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             // set arguments passed is correct way
             StackEntry Arg = new StackEntry();
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is fixed at 2, unlike MIN and MAX, which add one to the operand count.
@@ -946,15 +944,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eSIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_SIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End SIN Instruction> **********/
 
@@ -967,7 +965,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
             // The operand count comes from the shared word-operand parser.
@@ -979,11 +977,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.
@@ -993,16 +991,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
 
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eCOS, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_COS, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End COS Instruction> **********/
 
@@ -1015,7 +1013,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
             // The count is taken from ProcessWordFunction, starting at the token already read.
@@ -1027,10 +1025,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
             StackEntry Arg = new StackEntry();
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;   // arguments passed
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;   // arguments passed
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The setting is fixed at 2, whatever operand count was accepted.
@@ -1040,15 +1038,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end of parsing function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eTAN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_TAN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End TAN Instruction> **********/
 
@@ -1061,7 +1059,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
 
@@ -1075,11 +1073,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
             }
 
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.
@@ -1089,16 +1087,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
 
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eROOT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_ROOT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End ROOT Instruction> **********/
 
@@ -1111,7 +1109,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             int iToken = NextToken();
             // The count is checked next against the limits loaded for FUNCTION_EXP.
@@ -1123,12 +1121,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new WindLDR.TCE.error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
 
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
-            Arg.m_nType = (int)eDeviceType.DT_ARGUMENT;
+            Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             GenerateCode((byte)0, ref Arg);
             // The argument setting is fixed at 2.
@@ -1138,17 +1136,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new WindLDR.TCE.error((int)Error_Code.OTHERERROR, strerror);
+                throw new error((int)eErrorCode.EXPECTED, strerror);
             }
             // eEXP is emitted only after ')' and ';' are confirmed, so a syntax error leaves no
             // EXP instruction.
-            m_pCode.GenerateCode((byte)eInstruction.eEXP, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_EXP, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End EXP Instruction> **********/
     }
