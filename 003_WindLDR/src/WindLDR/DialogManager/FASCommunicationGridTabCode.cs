@@ -1024,7 +1024,7 @@ namespace WindLDR.DialogManager
                 setWhichProtocol = string.Empty;
                 // Bluetooth settings are indexed from port 1, so port 1 reads element 0. Only
                 // ports 1 and 2 reach this line.
-                if (tmpBluetoothSettings[portNo - 1].Protocol == FAS_FC6A.BluetoothSettingsProtocol.USER)
+                if (tmpBluetoothSettings[portNo - 1].Protocol == FAS_FC6A.BluetoothSettingsProtocol.UserProtocol)
                 {
                     setWhichProtocol = XMLResourceManager.Default.GetMLString("IDS_USER_PROTOCOL");
                 }

@@ -1,0 +1,653 @@
+namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using global::CommonInterfaces;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.Globals.Enums;
+
+    public partial class FAS_FC6A : FAS, IFASforExpansionModule
+    {
+        #region Nested types
+
+        /// <summary>
+        /// The relay/register numbers one slave station of the COM port data link occupies: the
+        /// transmit data from startDevice, the receive data from endDevice and the completion relay.
+        /// </summary>
+        protected class DataLinkSlaveStationDevice
+        {
+            public DataLinkSlaveStationDevice(string startDevice, string endDevice, string controlRelay)
+            {
+                TransmitData = startDevice;
+                ReceiveData = endDevice;
+                CommunicationCompletionRelay = controlRelay;
+            }
+
+            public string TransmitData { get; private set; }
+            public string ReceiveData { get; private set; }
+            public string CommunicationCompletionRelay { get; private set; }
+        }
+
+        /// <summary>Protocol a Bluetooth cartridge port runs.</summary>
+        public enum BluetoothSettingsProtocol { MaintenanceProtocol, UserProtocol }
+
+        /// <summary>Pairing method of a Bluetooth cartridge.</summary>
+        public enum BluetoothSettingsParing { Open, PinCode, SSPJustWorks, SSPKeyboard }
+
+        /// <summary>How the remote device of a Bluetooth cartridge is given.</summary>
+        public enum BluetoothSettingsSpecifyingMethod { MACAddress, DataRegister }
+
+        /// <summary>
+        /// The settings of one Bluetooth communication cartridge.
+        /// </summary>
+        public class BluetoothSettings
+        {
+            public string DeviceName { get; set; } = string.Empty;
+            public BluetoothSettingsProtocol Protocol { get; set; }
+            public bool ConnectionModeSwitch { get; set; }
+            public BluetoothSettingsParing Paring { get; set; }
+            public string PINCode { get; set; } = string.Empty;
+            public byte IsBluetoothSettingCompleted { get; set; }
+            public uint Status { get; set; }
+            public uint OwnMACAddress { get; set; }
+            public uint ConnectedDeviceMasAddress { get; set; }
+            public uint ConnectRemoteMACAddress { get; set; }
+            public uint ConnectionStatus { get; set; }
+            public uint ConnectionTrigger { get; set; }
+            public uint DisconnectionTrigger { get; set; }
+            public bool MakeConnectionFromPLC { get; set; }
+            public BluetoothSettingsSpecifyingMethod SpecifyingMethod { get; set; }
+            public string RemoteMACAddress { get; set; } = string.Empty;
+        }
+
+        #endregion
+
+        #region Expansion module data
+
+        /// <summary>Size of one expansion module record in the FAS array.</summary>
+        protected const int ExpansionModuleSettingSize = 128;
+
+        /// <summary>Module names per record (0 = HMI module), kept for the terminal type.</summary>
+        private string[] expansionModuleNames = new string[16];
+
+        private string boosterModuleName = string.Empty;
+
+        private byte[] minForAI2 = new byte[2];
+        private byte[] minForAI3 = new byte[2];
+        private byte[] minForAI4 = new byte[2];
+        private byte[] minForAI5 = new byte[2];
+        private byte[] minForAI6 = new byte[2];
+        private byte[] minForAI7 = new byte[2];
+        private byte[] maxForAI2 = new byte[2];
+        private byte[] maxForAI3 = new byte[2];
+        private byte[] maxForAI4 = new byte[2];
+        private byte[] maxForAI5 = new byte[2];
+        private byte[] maxForAI6 = new byte[2];
+        private byte[] maxForAI7 = new byte[2];
+
+        /// <summary>
+        /// Start of the record of moduleIndex: 0 is the HMI module, 1 to MaxExpansionModule the
+        /// expansion modules.
+        /// </summary>
+        protected int GetExpansionModuleAddress(int moduleIndex)
+        {
+            return (moduleIndex == 0) ? startAddressOfHMISettings
+                : startAddressOfExpansionModuleSettings + ((moduleIndex - 1) * ExpansionModuleSettingSize);
+        }
+
+        /// <summary>
+        /// 拡張モジュール情報をセットする
+        /// </summary>
+        public void SetExpansionModuleDataToFAS(int moduleIndex, byte[] settingArray, int slotNo, int lineIndex = 0, string moduleName = "")
+        {
+            int address = GetExpansionModuleAddress(moduleIndex);
+            Array.Copy(settingArray, 0, arrFunctionAreaSettings, address, Math.Min(settingArray.Length, ExpansionModuleSettingSize));
+            if (moduleIndex < expansionModuleNames.Length)
+            {
+                expansionModuleNames[moduleIndex] = moduleName;
+            }
+        }
+
+        /// <summary>
+        /// 拡張モジュール情報を取得する (a copy of the record)
+        /// </summary>
+        public byte[] GetExpansionModuleDataFromFAS(int moduleIndex)
+        {
+            byte[] data = new byte[ExpansionModuleSettingSize];
+            Array.Copy(arrFunctionAreaSettings, GetExpansionModuleAddress(moduleIndex), data, 0, data.Length);
+            return data;
+        }
+
+        /// <summary>
+        /// FASの拡張モジュール情報をInsertする: the records from moduleIndex move one place up
+        /// (the last one drops out) and the new record is written at moduleIndex.
+        /// </summary>
+        public void InsertExpansionModuleSlotData(int moduleIndex, byte[] settingArray, int slotNo, int lineIndex = 0, string moduleName = "")
+        {
+            for (int i = maxExpansionModule; i > moduleIndex; i--)
+            {
+                Array.Copy(arrFunctionAreaSettings, GetExpansionModuleAddress(i - 1), arrFunctionAreaSettings, GetExpansionModuleAddress(i), ExpansionModuleSettingSize);
+                expansionModuleNames[i] = expansionModuleNames[i - 1];
+            }
+            SetExpansionModuleDataToFAS(moduleIndex, settingArray, slotNo, lineIndex, moduleName);
+        }
+
+        /// <summary>
+        /// FASの拡張モジュール情報をクリアする: the later records move one place down and the last
+        /// record is cleared to 0xFF (no module).
+        /// </summary>
+        public void RemoveExpansionModuleSlotData(int moduleIndex, bool isDragDrop = false)
+        {
+            for (int i = moduleIndex; i < maxExpansionModule; i++)
+            {
+                Array.Copy(arrFunctionAreaSettings, GetExpansionModuleAddress(i + 1), arrFunctionAreaSettings, GetExpansionModuleAddress(i), ExpansionModuleSettingSize);
+                expansionModuleNames[i] = expansionModuleNames[i + 1];
+            }
+            int last = GetExpansionModuleAddress(maxExpansionModule);
+            for (int i = 0; i < ExpansionModuleSettingSize; i++)
+            {
+                arrFunctionAreaSettings[last + i] = 0xFF;
+            }
+            expansionModuleNames[maxExpansionModule] = string.Empty;
+        }
+
+        public FC6AExpansionModuleTerminalType GetExpansionModuleTerminalType(FC6AExpansionModuleType moduleType, int slotNumber)
+        {
+            string name = (slotNumber >= 0 && slotNumber < expansionModuleNames.Length) ? expansionModuleNames[slotNumber] : null;
+            if (string.IsNullOrEmpty(name))
+            {
+                return FC6AExpansionModuleTerminalType.RemovableScrew;
+            }
+            if (ExpansionModules.FC6AExpansionModulesInfo.IsCommunicationModule(moduleType))
+            {
+                return ExpansionModules.FC6AExpansionModulesInfo.GetTerminalTypeForCommunicationModule(name);
+            }
+            if (ExpansionModules.FC6AExpansionModulesInfo.IsDigitalIOModule(moduleType))
+            {
+                return ExpansionModules.FC6AExpansionModulesInfo.GetTerminalTypeForDigitalModule(name);
+            }
+            return ExpansionModules.FC6AExpansionModulesInfo.GetTerminalTypeForAnalogPIDModule(name);
+        }
+
+        public FC6AExpansionModuleTerminalType GetExpansionModuleTerminalType(FC6ADigitalIOModuleType digitalIOModuleType, int slotNumber)
+        {
+            string name = (slotNumber >= 0 && slotNumber < expansionModuleNames.Length) ? expansionModuleNames[slotNumber] : null;
+            return string.IsNullOrEmpty(name) ? FC6AExpansionModuleTerminalType.RemovableScrew
+                : ExpansionModules.FC6AExpansionModulesInfo.GetTerminalTypeForDigitalModule(name);
+        }
+
+        public int MaxExpansionModule
+        {
+            get { return maxExpansionModule; }
+        }
+
+        public bool IsPendingReflectionToFAS
+        {
+            get { return isPendingReflectionToFAS; }
+            set { isPendingReflectionToFAS = value; }
+        }
+
+        public void WriteCPUModuleType(int type)
+        {
+            arrFunctionAreaSettings[startAddressOfCPUModuleTypeInfo] = (byte)type;
+        }
+
+        public int ReadCPUModuleType()
+        {
+            return arrFunctionAreaSettings[startAddressOfCPUModuleTypeInfo];
+        }
+
+        public void WriteUsedInfoOfHMIModule(bool isUsed)
+        {
+            arrFunctionAreaSettings[startAddressOfHMIInfo] = (byte)(isUsed ? 1 : 0);
+        }
+
+        public bool ReadUsedInfoOfHMIModule()
+        {
+            return arrFunctionAreaSettings[startAddressOfHMIInfo] == 1;
+        }
+
+        /// <summary>
+        /// The booster byte holds the used flag in bit 7 and the location in bits 0-6.
+        /// </summary>
+        public void WriteUsedInfoOfBooster(bool isUsed, int location, string moduleName)
+        {
+            arrFunctionAreaSettings[startAddressOfBoosterInfo] = (byte)((isUsed ? 0x80 : 0) | (location & 0x7F));
+            boosterModuleName = isUsed ? moduleName : string.Empty;
+        }
+
+        public bool ReadUsedInfoOfBooster(out int location, out string moduleName)
+        {
+            byte info = arrFunctionAreaSettings[startAddressOfBoosterInfo];
+            location = info & 0x7F;
+            moduleName = boosterModuleName;
+            return (info & 0x80) != 0;
+        }
+
+        public EnumConfigurationValidationOfExpansionModulesTypes ReadConfigurationValidationOfExpansionModules()
+        {
+            return (EnumConfigurationValidationOfExpansionModulesTypes)arrFunctionAreaSettings[StartAddressOfConfigurationValidationOfExpansionModules];
+        }
+
+        public void WriteConfigurationValidationOfExpansionModules(EnumConfigurationValidationOfExpansionModulesTypes type)
+        {
+            arrFunctionAreaSettings[StartAddressOfConfigurationValidationOfExpansionModules] = (byte)type;
+        }
+
+        #endregion
+
+        #region Communication modules
+
+        /// <summary>Start of the 8-byte settings of a communication port (1-based).</summary>
+        private int GetCommunicationPortAddress(int portNo)
+        {
+            return _addrCommParamPort1 + ((portNo - 1) * CommunicationSettingsSize);
+        }
+
+        /// <summary>
+        /// 通信モジュールの情報をFASにセットする: the work area goes to the FAS array and the
+        /// Modbus information of the work area to modbusInfo.
+        /// </summary>
+        public void CommunicationModuleSetToFAS(Hashtable modbusInfo)
+        {
+            if (communicationSettingsWorkArea != null)
+            {
+                Array.Copy(communicationSettingsWorkArea, 0, arrFunctionAreaSettings, _addrCommParamPort1, communicationSettingsWorkArea.Length);
+            }
+            modbusInfo.Clear();
+            foreach (DictionaryEntry entry in modbusInfoWorkArea)
+            {
+                modbusInfo[entry.Key] = entry.Value;
+            }
+        }
+
+        /// <summary>
+        /// FASから通信モジュールの情報を取得する into the work area.
+        /// </summary>
+        public void CommunicationModuleGetFromFAS(Hashtable modbusInfo)
+        {
+            communicationSettingsWorkArea = new byte[_addrCommParamUsedUnsedFlag - _addrCommParamPort1];
+            Array.Copy(arrFunctionAreaSettings, _addrCommParamPort1, communicationSettingsWorkArea, 0, communicationSettingsWorkArea.Length);
+            modbusInfoWorkArea = new Hashtable();
+            foreach (DictionaryEntry entry in modbusInfo)
+            {
+                modbusInfoWorkArea[entry.Key] = new List<ushort>((List<ushort>)entry.Value);
+            }
+        }
+
+        /// <summary>
+        /// 通信モジュールの情報としてworkでReadする
+        /// </summary>
+        public void CommunicationModuleSetData(byte[] srcCommunicationSettingArray, int dstPortNo, List<ushort>[] modbusInfoArrayList)
+        {
+            EnsureCommunicationWorkArea();
+            Array.Copy(srcCommunicationSettingArray, 0, communicationSettingsWorkArea, (dstPortNo - 1) * CommunicationSettingsSize,
+                Math.Min(srcCommunicationSettingArray.Length, CommunicationSettingsSize));
+            modbusInfoWorkArea.Remove(dstPortNo);
+            if (modbusInfoArrayList != null && modbusInfoArrayList.Length > 0 && modbusInfoArrayList[0] != null)
+            {
+                modbusInfoWorkArea[dstPortNo] = new List<ushort>(modbusInfoArrayList[0]);
+            }
+        }
+
+        /// <summary>
+        /// 通信モジュールの情報としてdefault値をセットする
+        /// </summary>
+        public void CommunicationModuleSetDefaultValue(int portNo)
+        {
+            EnsureCommunicationWorkArea();
+            int offset = (portNo - 1) * CommunicationSettingsSize;
+            for (int i = 0; i < CommunicationSettingsSize; i++)
+            {
+                communicationSettingsWorkArea[offset + i] = 0;
+            }
+            modbusInfoWorkArea.Remove(portNo);
+        }
+
+        /// <summary>
+        /// 通信ポート Nディレクション のModbus情報を削除する; the later ports move one place down.
+        /// </summary>
+        public bool CommunicationModuleDelete(int portNo)
+        {
+            EnsureCommunicationWorkArea();
+            int ports = communicationSettingsWorkArea.Length / CommunicationSettingsSize;
+            if (portNo < 1 || portNo > ports)
+            {
+                return false;
+            }
+            for (int p = portNo; p < ports; p++)
+            {
+                CommunicationModuleDataCopy(p + 1, p);
+            }
+            CommunicationModuleSetDefaultValue(ports);
+            return true;
+        }
+
+        /// <summary>
+        /// 通信ポート Nディレクション のModbus情報をインサートする; the ports from portNo move up.
+        /// </summary>
+        public void CommunicationModuleInsert(int portNo)
+        {
+            EnsureCommunicationWorkArea();
+            int ports = communicationSettingsWorkArea.Length / CommunicationSettingsSize;
+            for (int p = ports; p > portNo; p--)
+            {
+                CommunicationModuleDataCopy(p - 1, p);
+            }
+            CommunicationModuleSetDefaultValue(portNo);
+        }
+
+        public byte[] CommunicationModuleGetData(int srcPortNo)
+        {
+            EnsureCommunicationWorkArea();
+            byte[] data = new byte[CommunicationSettingsSize];
+            Array.Copy(communicationSettingsWorkArea, (srcPortNo - 1) * CommunicationSettingsSize, data, 0, data.Length);
+            return data;
+        }
+
+        public void CommunicationModuleDataCopy(int srcPortNo, int dstPortNo)
+        {
+            List<ushort> modbus = modbusInfoWorkArea[srcPortNo] as List<ushort>;
+            CommunicationModuleSetData(CommunicationModuleGetData(srcPortNo), dstPortNo,
+                new List<ushort>[] { modbus });
+        }
+
+        /// <summary>
+        /// 通信モジュールinfoをInsert Copyする: inserts at dstPortNo and copies the source there;
+        /// srcPortNo follows the source when the insert moved it.
+        /// </summary>
+        public void CommunicationModuleInsertCopy(ref int srcPortNo, int dstPortNo)
+        {
+            CommunicationModuleInsert(dstPortNo);
+            if (srcPortNo >= dstPortNo)
+            {
+                srcPortNo++;
+            }
+            CommunicationModuleDataCopy(srcPortNo, dstPortNo);
+        }
+
+        private void EnsureCommunicationWorkArea()
+        {
+            if (communicationSettingsWorkArea == null)
+            {
+                CommunicationModuleGetFromFAS(new Hashtable());
+            }
+        }
+
+        public byte GetCommSlaveNumber(int no)
+        {
+            return _communicationSlavePort[no - 1];
+        }
+
+        public byte CommunicationSlaveNoPort1
+        {
+            get { return _communicationSlavePort[0]; }
+            set { _communicationSlavePort[0] = value; }
+        }
+
+        public byte CommunicationSlaveNoPort2
+        {
+            get { return _communicationSlavePort[1]; }
+            set { _communicationSlavePort[1] = value; }
+        }
+
+        public byte CommunicationSlaveNoPort3
+        {
+            get { return _communicationSlavePort[2]; }
+            set { _communicationSlavePort[2] = value; }
+        }
+
+        #endregion
+
+        #region Analog inputs and cartridges
+
+        public byte FilterForAI0 { get { return filterForAI0; } set { filterForAI0 = value; } }
+        public byte FilterForAI1 { get { return filterForAI1; } set { filterForAI1 = value; } }
+        public byte TypeForAI0 { get { return typeForAI0; } set { typeForAI0 = value; } }
+        public byte TypeForAI1 { get { return typeForAI1; } set { typeForAI1 = value; } }
+        public byte[] MinForAI0 { get { return minForAI0; } set { minForAI0 = value; } }
+        public byte[] MinForAI1 { get { return minForAI1; } set { minForAI1 = value; } }
+        public byte[] MinForAI2 { get { return minForAI2; } set { minForAI2 = value; } }
+        public byte[] MinForAI3 { get { return minForAI3; } set { minForAI3 = value; } }
+        public byte[] MinForAI4 { get { return minForAI4; } set { minForAI4 = value; } }
+        public byte[] MinForAI5 { get { return minForAI5; } set { minForAI5 = value; } }
+        public byte[] MinForAI6 { get { return minForAI6; } set { minForAI6 = value; } }
+        public byte[] MinForAI7 { get { return minForAI7; } set { minForAI7 = value; } }
+        public byte[] MaxForAI0 { get { return maxForAI0; } set { maxForAI0 = value; } }
+        public byte[] MaxForAI1 { get { return maxForAI1; } set { maxForAI1 = value; } }
+        public byte[] MaxForAI2 { get { return maxForAI2; } set { maxForAI2 = value; } }
+        public byte[] MaxForAI3 { get { return maxForAI3; } set { maxForAI3 = value; } }
+        public byte[] MaxForAI4 { get { return maxForAI4; } set { maxForAI4 = value; } }
+        public byte[] MaxForAI5 { get { return maxForAI5; } set { maxForAI5 = value; } }
+        public byte[] MaxForAI6 { get { return maxForAI6; } set { maxForAI6 = value; } }
+        public byte[] MaxForAI7 { get { return maxForAI7; } set { maxForAI7 = value; } }
+
+        /// <summary>
+        /// The 16-byte default setting of a cartridge slot: the type byte first, the rest unused
+        /// (0xFF) when the cartridge is unused, else 0.
+        /// </summary>
+        public byte[] InitialiseDefaultCartridgeValues(string selectedCartridgeType)
+        {
+            byte[] data = new byte[16];
+            bool unused = selectedCartridgeType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused");
+            for (int i = 0; i < data.Length; i++)
+            {
+                data[i] = unused ? (byte)0xFF : (byte)0;
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Copies the three cartridge arrays into their 16-byte slots.
+        /// </summary>
+        public virtual void WriteFC6AAnalogCartridgeToFASData()
+        {
+            Array.Copy(AnalogCartridgesSettings1, 0, arrFunctionAreaSettings, _addrCartridgeSettings, AnalogCartridgesSettings1.Length);
+            Array.Copy(AnalogCartridgesSettings2, 0, arrFunctionAreaSettings, _addrCartridgeSettings + 16, AnalogCartridgesSettings2.Length);
+            Array.Copy(AnalogCartridgesSettings3, 0, arrFunctionAreaSettings, _addrCartridgeSettings + 32, AnalogCartridgesSettings3.Length);
+        }
+
+        /// <summary>
+        /// The cartridge base module is fitted when either cartridge slot is not empty (0xFF).
+        /// </summary>
+        public virtual void GetCartridgeBaseModule(ref string moduleType)
+        {
+            bool fitted = arrFunctionAreaSettings[_addrCartridgeSettings] != 0xFF || arrFunctionAreaSettings[_addrCartridgeSettings + 16] != 0xFF;
+            moduleType = fitted ? "FC6A-HPH1" : string.Empty;
+        }
+
+        #endregion
+
+        #region HMI module network
+
+        public byte NetworkDhcpIpForHMIModule { get { return networkDhcpIpHMIModule; } set { networkDhcpIpHMIModule = value; } }
+        public byte[] NetworkIpAddressForHMIModule { get { return networkIpAddressForHMIModule; } set { networkIpAddressForHMIModule = value; } }
+        public byte[] NetworkSubnetMaskForHMIModule { get { return networkSubnetMaskForHMIModule; } set { networkSubnetMaskForHMIModule = value; } }
+        public byte[] NetworkDefaultGatewayForHMIModule { get { return networkDefaultGatewayForHMIModule; } set { networkDefaultGatewayForHMIModule = value; } }
+        public byte[] NetworkPrimaryDnsForHMIModule { get { return networkPrimaryDnsForHMIModule; } set { networkPrimaryDnsForHMIModule = value; } }
+        public byte[] NetworkSecondaryDnsForHMIModule { get { return networkSecondaryDnsForHMIModule; } set { networkSecondaryDnsForHMIModule = value; } }
+
+        #endregion
+
+        #region Bluetooth
+
+        /// <summary>Size of the settings of one Bluetooth cartridge in the FAS array.</summary>
+        protected const int BluetoothSettingsSize = 0x30;
+
+        public BluetoothSettings GetBluetoothSettings(int index)
+        {
+            return bluetoothSettings[index];
+        }
+
+        public void SetBluetoothSettings(int index, BluetoothSettings settings)
+        {
+            bluetoothSettings[index] = settings;
+        }
+
+        public virtual void FASToDataMemberBluetoothSettings(int index)
+        {
+            FASToDataMemberBluetoothSettings(index, _addrBluetoothSettings);
+        }
+
+        public virtual void DataMemberToFASBluetoothSettings(int index)
+        {
+            DataMemberToFASBluetoothSettings(index, _addrBluetoothSettings);
+        }
+
+        /// <summary>
+        /// Reads cartridge index from the block at startAddress + index * BluetoothSettingsSize:
+        /// 0 completed flag, 1 protocol, 2 paring, 3 flags (bit 0 mode switch, bit 1 connection
+        /// from PLC, bit 2 data register method), 4-11 PIN, 12-27 device name, 28-33 MAC address,
+        /// then eight 2-byte device numbers (status, own MAC, connected MAC, remote MAC, relay,
+        /// connection trigger, disconnection trigger).
+        /// </summary>
+        protected void FASToDataMemberBluetoothSettings(int index, int startAddress)
+        {
+            int a = startAddress + (index * BluetoothSettingsSize);
+            byte[] f = arrFunctionAreaSettings;
+            BluetoothSettings bt = new BluetoothSettings();
+            bt.IsBluetoothSettingCompleted = f[a];
+            bt.Protocol = (BluetoothSettingsProtocol)f[a + 1];
+            bt.Paring = (BluetoothSettingsParing)f[a + 2];
+            bt.ConnectionModeSwitch = (f[a + 3] & 0x01) != 0;
+            bt.MakeConnectionFromPLC = (f[a + 3] & 0x02) != 0;
+            bt.SpecifyingMethod = ((f[a + 3] & 0x04) != 0) ? BluetoothSettingsSpecifyingMethod.DataRegister : BluetoothSettingsSpecifyingMethod.MACAddress;
+            bt.PINCode = System.Text.Encoding.ASCII.GetString(f, a + 4, 8).TrimEnd('\0');
+            bt.DeviceName = System.Text.Encoding.ASCII.GetString(f, a + 12, 16).TrimEnd('\0');
+            bt.RemoteMACAddress = (f[a + 28] == 0) ? string.Empty : BitConverter.ToString(f, a + 28, 6).Replace("-", string.Empty);
+            bt.Status = BitConverter.ToUInt16(f, a + 34);
+            bt.OwnMACAddress = BitConverter.ToUInt16(f, a + 36);
+            bt.ConnectedDeviceMasAddress = BitConverter.ToUInt16(f, a + 38);
+            bt.ConnectRemoteMACAddress = BitConverter.ToUInt16(f, a + 40);
+            bt.ConnectionStatus = BitConverter.ToUInt16(f, a + 42);
+            bt.ConnectionTrigger = BitConverter.ToUInt16(f, a + 44);
+            bt.DisconnectionTrigger = BitConverter.ToUInt16(f, a + 46);
+            bluetoothSettings[index] = bt;
+        }
+
+        /// <summary>
+        /// Writes cartridge index to the FAS array in the layout FASToDataMemberBluetoothSettings reads.
+        /// </summary>
+        protected void DataMemberToFASBluetoothSettings(int index, int startAddress)
+        {
+            BluetoothSettings bt = bluetoothSettings[index] ?? new BluetoothSettings();
+            int a = startAddress + (index * BluetoothSettingsSize);
+            byte[] f = arrFunctionAreaSettings;
+            Array.Clear(f, a, BluetoothSettingsSize);
+            f[a] = bt.IsBluetoothSettingCompleted;
+            f[a + 1] = (byte)bt.Protocol;
+            f[a + 2] = (byte)bt.Paring;
+            f[a + 3] = (byte)((bt.ConnectionModeSwitch ? 1 : 0) | (bt.MakeConnectionFromPLC ? 2 : 0)
+                | (bt.SpecifyingMethod == BluetoothSettingsSpecifyingMethod.DataRegister ? 4 : 0));
+            byte[] pin = System.Text.Encoding.ASCII.GetBytes(bt.PINCode ?? string.Empty);
+            Array.Copy(pin, 0, f, a + 4, Math.Min(pin.Length, 8));
+            byte[] name = System.Text.Encoding.ASCII.GetBytes(bt.DeviceName ?? string.Empty);
+            Array.Copy(name, 0, f, a + 12, Math.Min(name.Length, 16));
+            string mac = (bt.RemoteMACAddress ?? string.Empty).Replace(":", string.Empty).Replace("-", string.Empty);
+            for (int i = 0; i < 6 && (i * 2) + 1 < mac.Length; i++)
+            {
+                f[a + 28 + i] = Convert.ToByte(mac.Substring(i * 2, 2), 16);
+            }
+            uint[] devices = { bt.Status, bt.OwnMACAddress, bt.ConnectedDeviceMasAddress, bt.ConnectRemoteMACAddress,
+                bt.ConnectionStatus, bt.ConnectionTrigger, bt.DisconnectionTrigger };
+            for (int i = 0; i < devices.Length; i++)
+            {
+                f[a + 34 + (i * 2)] = (byte)devices[i];
+                f[a + 35 + (i * 2)] = (byte)(devices[i] >> 8);
+            }
+        }
+
+        #endregion
+
+        #region Virtuals the Book model overrides
+
+        /// <summary>
+        /// Resets the 12 detailed bytes of HSC group i.
+        /// </summary>
+        protected virtual void SetDefaultHSCSettings(int i)
+        {
+            Array.Clear(arrFunctionAreaSettings, _addrHSCDetailedSettingGroup1 + (i * 12), 12);
+        }
+
+        /// <summary>The 20-byte auto-ping block.</summary>
+        public virtual byte[] PreserveAutoPingData()
+        {
+            byte[] autoPingData = new byte[20];
+            Array.Copy(arrFunctionAreaSettings, startAddressOfAutoPing, autoPingData, 0, autoPingData.Length);
+            return autoPingData;
+        }
+
+        public virtual void RestoreAutoPingData(byte[] autoPingData)
+        {
+            Array.Copy(autoPingData, 0, arrFunctionAreaSettings, startAddressOfAutoPing, 20);
+        }
+
+        /// <summary>
+        /// The output relay of the online status, a 2-byte number.
+        /// </summary>
+        public virtual string GetDeviceAddressForOnlineStatus()
+        {
+            return Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(Globals.Functions.GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OutputRelay) +
+                BitConverter.ToUInt16(arrFunctionAreaSettings, _addrAutoPingOnlineDeviceAddr).ToString());
+        }
+
+        /// <summary>
+        /// The output relay of the operation status, a 2-byte number.
+        /// </summary>
+        public virtual string GetDeviceAddressForOperationStatus()
+        {
+            return Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(Globals.Functions.GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.OutputRelay) +
+                BitConverter.ToUInt16(arrFunctionAreaSettings, _addrAutoPingOperationDeviceAddr).ToString());
+        }
+
+        /// <summary>
+        /// Reads a 2-byte register number, at least four digits.
+        /// </summary>
+        protected virtual string GetDataRegister(byte[] data, int start)
+        {
+            return "D" + BitConverter.ToUInt16(data, start).ToString("0000");
+        }
+
+        public virtual EnumEmailDecimalSymbol DecimalSymbol
+        {
+            get { return decimalSymbol; }
+            set { decimalSymbol = value; }
+        }
+
+        public virtual EnumEmailSeperator Seperator
+        {
+            get { return seperator; }
+            set { seperator = value; }
+        }
+
+        public override void CompareExpansionModuleSettings(IProgramEditor currentProgram, IProgramEditor plcProgram, IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
+        {
+            CompareExpansionModule(currentProgram, uploadedFAS, compareResult, plcProgram);
+        }
+
+        /// <summary>
+        /// Adds one row per expansion module record whose bytes differ from the uploaded ones.
+        /// </summary>
+        public virtual void CompareExpansionModule(IProgramEditor currentProgram, IFunctionAreaSettings uploadedFAS, ICompareResult compareResult, IProgramEditor PLCcurrentProgram)
+        {
+            FAS_FC6A uploaded = uploadedFAS as FAS_FC6A;
+            if (uploaded == null)
+            {
+                return;
+            }
+            for (int i = 1; i <= maxExpansionModule; i++)
+            {
+                string left = BitConverter.ToString(GetExpansionModuleDataFromFAS(i));
+                string right = BitConverter.ToString(uploaded.GetExpansionModuleDataFromFAS(i));
+                if (left != right)
+                {
+                    compareResult.CompareExpansionModuleSettingResult.AddChildNode(new CompareResultRow(i.ToString(), expansionModuleNames[i] ?? string.Empty, uploaded.expansionModuleNames[i] ?? string.Empty));
+                }
+            }
+        }
+
+        #endregion
+    }
+}
