@@ -136,7 +136,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         /// <summary>
         /// FASの拡張モジュール情報をクリアする: the later records move one place down and the last
-        /// record is cleared to 0xFF (no module).
+        /// record is cleared (first byte 0xFF: no module).
         /// </summary>
         public void RemoveExpansionModuleSlotData(int moduleIndex, bool isDragDrop = false)
         {
@@ -146,10 +146,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 expansionModuleNames[i] = expansionModuleNames[i + 1];
             }
             int last = GetExpansionModuleAddress(maxExpansionModule);
-            for (int i = 0; i < ExpansionModuleSettingSize; i++)
-            {
-                arrFunctionAreaSettings[last + i] = 0xFF;
-            }
+            Array.Clear(arrFunctionAreaSettings, last, ExpansionModuleSettingSize);
+            arrFunctionAreaSettings[last] = 0xFF;
             expansionModuleNames[maxExpansionModule] = string.Empty;
         }
 
@@ -557,6 +555,113 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 f[a + 34 + (i * 2)] = (byte)devices[i];
                 f[a + 35 + (i * 2)] = (byte)(devices[i] >> 8);
             }
+        }
+
+        #endregion
+
+
+        #region Settings held in fields
+
+        /// <summary>
+        /// The typed values of the FAS bytes, read by FASToDataMembers and written back by
+        /// DataMembersToFAS.
+        /// </summary>
+        public uint CommunicationOptionsPort1 { get { return _communicationOptionsPort[0]; } set { _communicationOptionsPort[0] = value; } }
+        public uint CommunicationOptionsPort2 { get { return _communicationOptionsPort[1]; } set { _communicationOptionsPort[1] = value; } }
+        public uint CommunicationOptionsPort3 { get { return _communicationOptionsPort[2]; } set { _communicationOptionsPort[2] = value; } }
+        public uint CommunicationOptionsPort4 { get { return _communicationOptionsPort[3]; } set { _communicationOptionsPort[3] = value; } }
+        public uint CommunicationOptionsPort5 { get { return _communicationOptionsPort[4]; } set { _communicationOptionsPort[4] = value; } }
+        public uint CommunicationOptionsPort6 { get { return _communicationOptionsPort[5]; } set { _communicationOptionsPort[5] = value; } }
+        public uint CommunicationOptionsPort7 { get { return _communicationOptionsPort[6]; } set { _communicationOptionsPort[6] = value; } }
+        public uint CommunicationOptionsPort8 { get { return _communicationOptionsPort[7]; } set { _communicationOptionsPort[7] = value; } }
+        public uint CommunicationOptionsPort9 { get { return _communicationOptionsPort[8]; } set { _communicationOptionsPort[8] = value; } }
+        public byte CommunicationSlaveNoPort4 { get { return _communicationSlavePort[3]; } set { _communicationSlavePort[3] = value; } }
+        public byte CommunicationSlaveNoPort5 { get { return _communicationSlavePort[4]; } set { _communicationSlavePort[4] = value; } }
+        public byte CommunicationSlaveNoPort6 { get { return _communicationSlavePort[5]; } set { _communicationSlavePort[5] = value; } }
+        public byte CommunicationSlaveNoPort7 { get { return _communicationSlavePort[6]; } set { _communicationSlavePort[6] = value; } }
+        public byte CommunicationSlaveNoPort8 { get { return _communicationSlavePort[7]; } set { _communicationSlavePort[7] = value; } }
+        public byte CommunicationSlaveNoPort9 { get { return _communicationSlavePort[8]; } set { _communicationSlavePort[8] = value; } }
+        public byte EnableWSOptions { get { return enableWSOptions; } set { enableWSOptions = value; } }
+        public byte Endian { get { return _endian; } set { _endian = value; } }
+        public byte IsUseDRToConfigureEmailSettingChecked { get { return isUseDRToConfigureEmailSettingChecked; } set { isUseDRToConfigureEmailSettingChecked = value; } }
+        public byte NetworkOption { get { return networkOption; } set { networkOption = value; } }
+        public byte NetworkDhcpDnsForHMIModule { get { return networkDhcpDnsForHMIModule; } set { networkDhcpDnsForHMIModule = value; } }
+        public byte[] NetworkHostNameForHMIModule { get { return networkHostNameForHMIModule; } set { networkHostNameForHMIModule = value; } }
+        public byte NetworkOptionForHMIModule { get { return networkOptionForHMIModule; } set { networkOptionForHMIModule = value; } }
+        public byte[] PingTimeout { get { return pingTimeout; } set { pingTimeout = value; } }
+        public byte[] SenderEmailAddress { get { return senderEmailAddress; } set { senderEmailAddress = value; } }
+        public byte[] SenderName { get { return senderName; } set { senderName = value; } }
+        public byte[] SmtpAccountName { get { return smtpAccountName; } set { smtpAccountName = value; } }
+        public byte[] SmtpAccountPassword { get { return smtpAccountPassword; } set { smtpAccountPassword = value; } }
+        public byte SmtpAuthSetting { get { return smtpAuthSetting; } set { smtpAuthSetting = value; } }
+        public byte[] SmtpServerAddress { get { return smtpServerAddress; } set { smtpServerAddress = value; } }
+        public ushort SmtpServerPort { get { return smtpServerPort; } set { smtpServerPort = value; } }
+        public byte SmtpServerSetting { get { return smtpServerSetting; } set { smtpServerSetting = value; } }
+        public byte SntpAutoAcqui { get { return sntpAutoAcqui; } set { sntpAutoAcqui = value; } }
+        public byte[] SntpServerAddress { get { return sntpServerAddress; } set { sntpServerAddress = value; } }
+        public ushort SntpServerPort { get { return sntpServerPort; } set { sntpServerPort = value; } }
+        public byte SntpServerSetting { get { return sntpServerSetting; } set { sntpServerSetting = value; } }
+        public byte SntpSetting { get { return sntpSetting; } set { sntpSetting = value; } }
+        public byte SntpTimeZone { get { return sntpTimeZone; } set { sntpTimeZone = value; } }
+        public byte[] WebServerPortNumber { get { return webServerPortNumber; } set { webServerPortNumber = value; } }
+        public byte[] InputFilters { get { return _inputFilters; } set { _inputFilters = value; } }
+        public bool IsOpenedFromHMIModule { get { return isOpenedFromHMIModule; } set { isOpenedFromHMIModule = value; } }
+
+        #endregion
+
+        #region Defaults
+
+        /// <summary>
+        /// An expansion module record without module data (slot and line 0).
+        /// </summary>
+        public void SetExpansionModuleDataToFAS(int moduleIndex, byte[] settingArray)
+        {
+            SetExpansionModuleDataToFAS(moduleIndex, settingArray, 0);
+        }
+
+        /// <summary>
+        /// Default communication parameters of the port block at address: baud rate 0, timeout
+        /// 50, request wait time 23.
+        /// </summary>
+        private void SetDefaultValueForCommunicationPort(int address)
+        {
+            arrFunctionAreaSettings[address] = 0x00;
+            arrFunctionAreaSettings[address + 1] = 50;
+            arrFunctionAreaSettings[address + 2] = 23;
+            arrFunctionAreaSettings[address + 3] = 0x00;
+        }
+
+        protected void SetDefaultValueForCommunicationPort1() { SetDefaultValueForCommunicationPort(_addrCommParamPort1); }
+        protected void SetDefaultValueForCommunicationPort2() { SetDefaultValueForCommunicationPort(_addrCommParamPort2); }
+        protected void SetDefaultValueForCommunicationPort3() { SetDefaultValueForCommunicationPort(_addrCommParamPort3); }
+        protected void SetDefaultValueForCommunicationPort4() { SetDefaultValueForCommunicationPort(_addrCommParamPort4); }
+        protected void SetDefaultValueForCommunicationPort5() { SetDefaultValueForCommunicationPort(_addrCommParamPort5); }
+        protected void SetDefaultValueForCommunicationPort6() { SetDefaultValueForCommunicationPort(_addrCommParamPort6); }
+        protected void SetDefaultValueForCommunicationPort7() { SetDefaultValueForCommunicationPort(_addrCommParamPort7); }
+        protected void SetDefaultValueForCommunicationPort8() { SetDefaultValueForCommunicationPort(_addrCommParamPort8); }
+        protected void SetDefaultValueForCommunicationPort9() { SetDefaultValueForCommunicationPort(_addrCommParamPort9); }
+
+        /// <summary>
+        /// Writes the default network addresses (IP, subnet mask 255.255.255.0, gateway and DNS
+        /// 0.0.0.0) at the given addresses.
+        /// </summary>
+        private void SetDefaultNetworkAddresses(byte lastIpByte, int ip, int mask, int gateway, int primaryDns, int secondaryDns)
+        {
+            WriteToArray(arrFunctionAreaSettings, ip, new byte[] { 192, 168, 1, lastIpByte }, 4);
+            WriteToArray(arrFunctionAreaSettings, mask, new byte[] { 255, 255, 255, 0 }, 4);
+            WriteToArray(arrFunctionAreaSettings, gateway, new byte[4], 4);
+            WriteToArray(arrFunctionAreaSettings, primaryDns, new byte[4], 4);
+            WriteToArray(arrFunctionAreaSettings, secondaryDns, new byte[4], 4);
+        }
+
+        protected void SetDefaultValueForIPAddressExceptHMIModule()
+        {
+            SetDefaultNetworkAddresses(5, _addrNWSettingIPAddress, _addrNWSettingSubnetMask, _addrNWSettingDefaultGW, _addrNWSettingPrimaryDNS, _addrNWSettingSecondryDNS);
+        }
+
+        protected void SetDefaultValueForIPAddressForHMIModule()
+        {
+            SetDefaultNetworkAddresses(6, _addrNWSettingIPAddressHMIModule, _addrNWSettingSubnetMaskHMIModule, _addrNWSettingDefaultGWHMIModule, _addrNWSettingPrimaryDNSHMIModule, _addrNWSettingSecondryDNSHMIModule);
         }
 
         #endregion
