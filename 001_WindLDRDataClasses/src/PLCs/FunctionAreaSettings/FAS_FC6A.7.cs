@@ -607,6 +607,90 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public byte[] InputFilters { get { return _inputFilters; } set { _inputFilters = value; } }
         public bool IsOpenedFromHMIModule { get { return isOpenedFromHMIModule; } set { isOpenedFromHMIModule = value; } }
 
+        public byte NetworkDhcpIp { get { return networkDhcpIp; } set { networkDhcpIp = value; } }
+        public byte NetworkDhcpDns { get { return networkDhcpDns; } set { networkDhcpDns = value; } }
+        public byte[] NetworkIpAddress { get { return networkIpAddress; } set { networkIpAddress = value; } }
+        public byte[] NetworkSubnetMask { get { return networkSubnetMask; } set { networkSubnetMask = value; } }
+        public byte[] NetworkDefaultGateway { get { return networkDefaultGateway; } set { networkDefaultGateway = value; } }
+        public byte[] NetworkPrimaryDns { get { return networkPrimaryDns; } set { networkPrimaryDns = value; } }
+        public byte[] NetworkSecondaryDns { get { return networkSecondaryDns; } set { networkSecondaryDns = value; } }
+        public byte[] TimerInterruptIntervals { get { return timerInterruptInterval; } set { timerInterruptInterval = value; } }
+
+        /// <summary>
+        /// Keep/clear ranges of the device settings, as read from the FAS array.
+        /// </summary>
+        protected uint internalRelayFirstOperand;
+        protected uint internalRelayLastOperand;
+        protected uint shiftRegisterFirstOperand;
+        protected uint shiftRegisterLastOperand;
+        protected uint counterFirstOperand;
+        protected uint counterLastOperand;
+        protected uint dataRegisterFirstOperand;
+        protected uint dataRegisterLastOperand;
+        protected uint internalRelayFirstOperandM10000;
+        protected uint internalRelayLastOperandM17497;
+        protected uint dataRegisterFirstOperandD10000;
+        protected uint dataRegisterLastOperandD55999;
+
+        /// <summary>
+        /// A local copy of the settings whose module ranges are restored over the defaults; null
+        /// when there is none.
+        /// </summary>
+        protected byte[] arrFunctionAreaSettingsLocal;
+
+        /// <summary>
+        /// Byte 0 of the communication parameters of port portNo (1-based): the option bits.
+        /// </summary>
+        public byte GetCommParametersOption(int portNo)
+        {
+            return BitConverter.GetBytes(communicationParametersPort[portNo - 1])[0];
+        }
+
+        public void SetCommParametersOption(int portNo, byte option)
+        {
+            communicationParametersPort[portNo - 1] = (communicationParametersPort[portNo - 1] & 0xFFFFFF00u) | option;
+        }
+
+        /// <summary>
+        /// Byte _commFormatOffset of the communication parameters of port portNo (1-based).
+        /// </summary>
+        public byte GetCommFormat(int portNo)
+        {
+            return BitConverter.GetBytes(communicationParametersPort[portNo - 1])[_commFormatOffset];
+        }
+
+        /// <summary>
+        /// Whether access control is enabled in the FAS array.
+        /// </summary>
+        protected bool ReadAccessControlSettings()
+        {
+            return arrFunctionAreaSettings[_addrAccessControlSettings] == 1;
+        }
+
+        /// <summary>
+        /// The number of communication ports (the 3 of the CPU and 2 per communication module,
+        /// at most the ports held) and the number of expansion modules fitted.
+        /// </summary>
+        public void CommunicationModuleGetCommonData(out int numberOfPorts, out int numberOfModules)
+        {
+            numberOfPorts = 3;
+            numberOfModules = 0;
+            for (int i = 1; i <= maxExpansionModule; i++)
+            {
+                byte type = arrFunctionAreaSettings[GetExpansionModuleAddress(i)];
+                if (type == 0xFF)
+                {
+                    continue;
+                }
+                numberOfModules++;
+                if (ExpansionModules.FC6AExpansionModulesInfo.IsCommunicationModule((FC6AExpansionModuleType)type))
+                {
+                    numberOfPorts += OCCUPIED_PORTNUM_PER_MODULE;
+                }
+            }
+            numberOfPorts = Math.Min(numberOfPorts, communicationParametersPort.Length);
+        }
+
         #endregion
 
         #region Defaults
