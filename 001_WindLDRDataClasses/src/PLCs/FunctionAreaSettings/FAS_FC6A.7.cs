@@ -691,6 +691,39 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             numberOfPorts = Math.Min(numberOfPorts, communicationParametersPort.Length);
         }
 
+        /// <summary>
+        /// Writes the display-module network settings back to the settings block; the reverse
+        /// of FASToDataMembersForHMIModule.
+        /// </summary>
+        protected void DataMemberToFASForHMIModule()
+        {
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingDHCPIPAddressHMIModule, networkDhcpIpHMIModule, 1);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingDHCPDSNHMIModule, networkDhcpDnsForHMIModule, 1);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingOptionHMIModule, networkOptionForHMIModule, 1);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingIPAddressHMIModule, networkIpAddressForHMIModule, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingSubnetMaskHMIModule, networkSubnetMaskForHMIModule, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingDefaultGWHMIModule, networkDefaultGatewayForHMIModule, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingPrimaryDNSHMIModule, networkPrimaryDnsForHMIModule, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingSecondryDNSHMIModule, networkSecondaryDnsForHMIModule, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingHostNameHMIModule, networkHostNameForHMIModule, networkHostNameForHMIModule.Length);
+        }
+
+        /// <summary>
+        /// Writes the CPU module network settings to the settings block.
+        /// </summary>
+        protected void DataMemberToFASExceptHMIModule()
+        {
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingDHCPIPAddress, networkDhcpIp, 1);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingDHCPDSN, networkDhcpDns, 1);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingOption, networkOption, 1);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingIPAddress, networkIpAddress, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingSubnetMask, networkSubnetMask, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingDefaultGW, networkDefaultGateway, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingPrimaryDNS, networkPrimaryDns, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingSecondryDNS, networkSecondaryDns, 4);
+            WriteToArray(arrFunctionAreaSettings, _addrNWSettingHostName, networkHostName, networkHostName.Length);
+        }
+
         #endregion
 
         #region Defaults
