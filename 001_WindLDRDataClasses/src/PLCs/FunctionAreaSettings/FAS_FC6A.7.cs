@@ -7,6 +7,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Structures;
 
     public partial class FAS_FC6A : FAS, IFASforExpansionModule
     {
@@ -722,6 +723,26 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             WriteToArray(arrFunctionAreaSettings, _addrNWSettingPrimaryDNS, networkPrimaryDns, 4);
             WriteToArray(arrFunctionAreaSettings, _addrNWSettingSecondryDNS, networkSecondaryDns, 4);
             WriteToArray(arrFunctionAreaSettings, _addrNWSettingHostName, networkHostName, networkHostName.Length);
+        }
+
+        /// <summary>
+        /// The control data register of each analog or PID expansion module fitted, read with
+        /// GetDataRegister at OffsetOfAnalogModuleSettingsControlRegister of its record.
+        /// </summary>
+        protected List<UsedDeviceAddress> GetUsedDeviceAddressModule()
+        {
+            List<UsedDeviceAddress> list = new List<UsedDeviceAddress>();
+            for (int i = 1; i <= maxExpansionModule; i++)
+            {
+                byte[] data = GetExpansionModuleDataFromFAS(i);
+                FC6AExpansionModuleType type = (FC6AExpansionModuleType)data[0];
+                if (data[0] != 0xFF && (ExpansionModules.FC6AExpansionModulesInfo.IsAnalogIOModule(type) || ExpansionModules.FC6AExpansionModulesInfo.IsPIDModule(type)))
+                {
+                    list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("MODULE_CONFIGURATION_0", "Module Configuration"),
+                        GetDataRegister(data, OffsetOfAnalogModuleSettingsControlRegister), EnumDataTypes.NoDataType, i.ToString()));
+                }
+            }
+            return list;
         }
 
         #endregion
