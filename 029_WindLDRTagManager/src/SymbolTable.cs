@@ -4,16 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.TagManager.ClipBoard;
-using WindLDR.TagManager.LanguageSwitching;
 using WindLDR.Globals;
 using TCE.ICore.Interfaces;
-using WindLDR.DataManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.ConfigurationManagement;
-using WindLDR.Globals.DBCollections;
 
 namespace WindLDR.TagManager
 {
@@ -1117,7 +1113,7 @@ namespace WindLDR.TagManager
         private string MakeLanguageSpecific(string allocationNo)
         {
             string result = allocationNo;
-            result = allocationNo.ConvertToLanguageSpecificAllocationNumber();
+            result = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(allocationNo);
             return result;
         }
         /// <summary>
@@ -1128,7 +1124,7 @@ namespace WindLDR.TagManager
         private string MakeLanguageIndependent(string allocationNo)
         {
             string result = allocationNo;
-            result = allocationNo.ConvertToLanguageInvariantAllocationNumber();
+            result = GlobalFunctions.ConvertToLanguageInvariantAllocationNumber(allocationNo);
             return result;
         }
 
