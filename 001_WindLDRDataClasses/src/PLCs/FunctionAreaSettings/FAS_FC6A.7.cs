@@ -745,6 +745,44 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return list;
         }
 
+        /// <summary>
+        /// Whether the analog expansion module moduleNo (1 to MaxExpansionModule) runs in an FC4A
+        /// compatible mode.
+        /// </summary>
+        public bool IsFC4ACompatibleMode(int moduleNo)
+        {
+            if (moduleNo < 1 || moduleNo > maxExpansionModule)
+            {
+                return false;
+            }
+            byte[] data = GetExpansionModuleDataFromFAS(moduleNo);
+            Globals.Constants.Constant.FC4ACompatibleModuleType type;
+            return data[0] != 0xFF && ExpansionModules.FC6AExpansionModulesInfo.IsAnalogIOModule((FC6AExpansionModuleType)data[0])
+                && GetFC4ACompatibleModuleType(data, out type);
+        }
+
+        /// <summary>
+        /// The FC4A compatible module of analog module settings: byte 5 holds its code in bits
+        /// 0-6 (bit 7 is the query flag); false when the module is not in a compatible mode.
+        /// </summary>
+        public static bool GetFC4ACompatibleModuleType(byte[] settings, out Globals.Constants.Constant.FC4ACompatibleModuleType type)
+        {
+            type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_J2A1;
+            switch (settings[5] & 0x7F)
+            {
+                case 0x01: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_J2A1; return true;
+                case 0x03: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_J4CN1; return true;
+                case 0x05: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_J8C1; return true;
+                case 0x07: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_J8AT1; return true;
+                case 0x09: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_K1A1; return true;
+                case 0x0B: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_K2C1; return true;
+                case 0x0D: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_K4A1; return true;
+                case 0x0F: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_L03A1; return true;
+                case 0x11: type = Globals.Constants.Constant.FC4ACompatibleModuleType.FC4A_L03AP1; return true;
+                default: return false;
+            }
+        }
+
         #endregion
 
         #region Defaults
