@@ -14,7 +14,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.TagManager;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace WindLDR.LadderCompiler

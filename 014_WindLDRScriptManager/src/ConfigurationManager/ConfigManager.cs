@@ -68,10 +68,10 @@ namespace WindLDR.ScriptManager.ConfigurationManager
                                     sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Integer);
                                     break;
                                 case eDataType.E_DT_DOUBLE:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.DOUB);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Double);
                                     break;
                                 case eDataType.E_DT_LONG:
-                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.LON);
+                                    sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Long);
                                     break;
                                 case eDataType.E_DT_FLOAT:
                                     sDataType = WindLDR.Globals.Functions.DataTypeHelperFunctions.SelectDataType(WindLDR.Globals.Enums.EnumDataTypes.Float);

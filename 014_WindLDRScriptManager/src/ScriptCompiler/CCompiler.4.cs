@@ -1,23 +1,13 @@
-using ScriptManager.ScriptCompiler;
 using System;
+using WindLDR.ScriptManager.Enums;
+using ScriptManager.CommonClasses;
 using System.Drawing;
 using Data;
 using ScriptManager;
 using WindLDR;
-using WindLDR.DeviceMonitor;
-using WindLDR.Enums;
-using WindLDR.EasyBuilder;
-using WindLDR.EasyBuilder.Frames;
-using WindLDR.EasyBuilder.StructureDef;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager;
-using WindLDR.ScriptManager.Commands;
-using WindLDR.Properties;
-using WindLDR.Utils;
-using WindLDR.ScriptManager.MathMath;
-using WindLDR.AuxiliaryClasses;
-using WindLDR.EasyBuilder.UI;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {
@@ -36,7 +26,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 sZoomTrend = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
 
             // The loop reads comma-separated arguments until it reaches ')'. Each argument emits
@@ -48,12 +38,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // An internal word token goes through the offset-device path, restricted to
                 // internal word devices.
-                if (nIdx == device_token.INTERNAL_WORD)
+                if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEVForFilter(ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx, ScriptManager.Enums.eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                 }
-                else if (nIdx == device_token.DEVICE_ADDRESS)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -85,12 +75,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is recorded in the script's device list before its fetch code is
                     // emitted.
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LODS, 0, di);
                 }
                 else
                 {
                     sZoomTrend = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 // After an argument, only ',' or ')' may follow. A ')' is pushed back so that the
@@ -107,7 +97,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 nParamCount++;
@@ -117,29 +107,29 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters)
             {
                 string errorMsg = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                throw new error(C_Error.ERROR_INVALIDFORMAT, errorMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, errorMsg);
             }
             // The argument count is pushed last so that the called function can find how many
             // operands lie below it. The stack therefore holds nParamCount + 1 entries. For
             // example, three devices give 4.
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
             {
                 sZoomTrend = ")";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
             // The call is emitted only after the closing ')' and ';' have both been seen.
             if (NextToken() != ';')
             {
                 sZoomTrend = ";";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
-            m_pCode.GenerateCode((byte)VCwMath.CALL_FUNCTION, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_STRCAT, m_pScriptFunctionCDC.m_wCode);
             // STRCAT leaves no result on the stack.
             m_pCode.UpdateStackForFunctionReturningNothing();
         }
@@ -156,7 +146,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 sZoomTrend = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
 
             int nIdx = NextToken();
@@ -164,12 +154,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             while (nIdx != ')')
             {
 
-                if (nIdx == device_token.INTERNAL_WORD)
+                if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEVForFilter(ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx, ScriptManager.Enums.eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                 }
-                else if (nIdx == device_token.DEVICE_ADDRESS)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -195,12 +185,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     di.m_sDevice = _devString;
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
+                    m_pCode.GenerateCode((byte)eOpcodes.E_LODS, 0, di);
                 }
                 else
                 {
                     sZoomTrend = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 nIdx = NextToken();
@@ -215,7 +205,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
                 }
 
                 nParamCount++;
@@ -223,28 +213,28 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters)
             {
                 string errorMsg = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                throw new error(C_Error.ERROR_INVALIDFORMAT, errorMsg);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, errorMsg);
             }
             
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
             {
                 sZoomTrend = ")";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
             if (NextToken() != ';')
             {
                 sZoomTrend = ";";
-                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
+                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
             }
             // Unlike STRCAT, this ends with SWAP_STACK carrying the function code. It emits no
             // CALL_FUNCTION and makes no stack update for a function that returns nothing.
-            m_pCode.GenerateCode((byte)VCwMath.SWAP_STACK, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_STRSTR, m_pScriptFunctionCDC.m_wCode);
         
 
         }
@@ -337,7 +327,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (this.NextToken() != (int)'(')
             {
                 sErr = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sErr);
+                throw new error((int)eErrorCode.EXPECTED, sErr);
             }
 
             int nIdx = this.NextToken();
@@ -366,15 +356,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (-2 == nIdx)
                     {
-                        con.m_nType = C_Token.INTEGER;
+                        con.m_nType = (int)eStackEntryType.E_INTEGER;
                     }
                     else if (-5 == nIdx)
                     {
-                        con.m_nType = C_Token.REAL;
+                        con.m_nType = (int)eStackEntryType.E_REAL;
                     }
                     else if (-3 == nIdx)
                     {
-                        con.m_nType = C_Token.CHAR;
+                        con.m_nType = (int)eStackEntryType.E_CHAR;
                     }
                     if (bMinus != 0)
                     {
@@ -410,7 +400,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if ((con.m_Info < 0) || (con.m_Info > (iWidth - 1)))
                                 {
                                     sErr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"END_POINT_X\"_I_0", "The value of \"End Point X\" is invalid.");
-                                    throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, sErr);
                                 }
                                 break;
                             case 3://end y
@@ -450,11 +440,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         // Every literal is pushed, whatever the range checks found.
-                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
+                        GenerateCode((byte)eOpcodes.E_LOD, ref con);
                     }
 
                 }
-                else if (nIdx == device_token.READ_WRITE_WORD)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -467,7 +457,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                     string str = string.Empty;
@@ -492,7 +482,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     m_pCode.GenerateCode((byte)0, 0, di);
 
                 }
-                else if (nIdx == device_token.INTERNAL_WORD)
+                else if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEV(WindLDR.ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx);
@@ -501,7 +491,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                 }
@@ -518,7 +508,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sErr = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sErr);
+                    throw new error((int)eErrorCode.EXPECTED, sErr);
                 }
 
                 nParamCount++;
@@ -532,20 +522,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error(C_Error.ERROR_INVALIDFORMAT, tmp);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, tmp);
             }
 
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // LINE is emitted as opcode 56 with the function code, and it leaves no result on the
             // stack.
-            m_pCode.GenerateCode((byte)56, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_LINE, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
             
@@ -636,7 +626,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (this.NextToken() != (int)'(')
             {
                 sErr = "(";
-                throw new error(C_Error.ERROR_EXPECTED, sErr);
+                throw new error((int)eErrorCode.EXPECTED, sErr);
             }
 
             int nIdx = this.NextToken();
@@ -658,15 +648,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (-2 == nIdx)
                     {
-                        con.m_nType = C_Token.INTEGER;
+                        con.m_nType = (int)eStackEntryType.E_INTEGER;
                     }
                     else if (-5 == nIdx)
                     {
-                        con.m_nType = C_Token.REAL;
+                        con.m_nType = (int)eStackEntryType.E_REAL;
                     }
                     else if (-3 == nIdx)
                     {
-                        con.m_nType = C_Token.CHAR;
+                        con.m_nType = (int)eStackEntryType.E_CHAR;
                     }
                     if (bMinus != 0)
                     {
@@ -701,7 +691,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if ((con.m_Info < 0) || (con.m_Info > (iWidth - 1)))
                                 {
                                     sErr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"END_POINT_X\"_I_0", "The value of \"End Point X\" is invalid.");
-                                    throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, sErr);
                                 }
                                 break;
                             case 3://end y
@@ -773,12 +763,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                         }
 
-                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
+                        GenerateCode((byte)eOpcodes.E_LOD, ref con);
 
                     }
 
                 }
-                else if (nIdx == device_token.READ_WRITE_WORD)
+                else if (nIdx == (int)eTokenId.T_IDENT)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -791,7 +781,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                     string s = string.Empty;
@@ -812,7 +802,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     m_pCode.GenerateCode((byte)0, 0, di);
 
                 }
-                else if (nIdx == device_token.INTERNAL_WORD)
+                else if (nIdx == (int)eTokenId.T_OFFSET)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEV(WindLDR.ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx);
@@ -821,7 +811,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error(C_Error.ERROR_EXPECTED, sErr);
+                            throw new error((int)eErrorCode.EXPECTED, sErr);
                         }
                     }
                 }
@@ -838,7 +828,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sErr = ",";
-                    throw new error(C_Error.ERROR_EXPECTED, sErr);
+                    throw new error((int)eErrorCode.EXPECTED, sErr);
                 }
 
                 nParamCount++;
@@ -850,20 +840,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error(C_Error.ERROR_INVALIDFORMAT, tmp);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, tmp);
             }
 
             StackEntry stack = new StackEntry();
-            stack.m_nType = C_Token.INTEGER;
+            stack.m_nType = (int)eStackEntryType.E_INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // RECTANGLE is emitted as opcode 57 with the function code, and it leaves no result on
             // the stack.
-            m_pCode.GenerateCode((byte)57, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eOpcodes.E_RECTANGLE, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
            

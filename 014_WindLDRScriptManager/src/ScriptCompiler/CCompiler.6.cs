@@ -1,16 +1,10 @@
 using System;
+using ScriptManager.CommonClasses;
 
 using WindLDR.ScriptManager.Enums;
-using WindLDR.Utility;
-using ManagedComms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Display.ViewModel;
-using ScriptManager.ScriptCompiler;
-using WindLDR.ScriptManager.ViewModel;
-using OpenLogic.Model;
-using WindLDR.Globals.ViewModel;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {
@@ -26,7 +20,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// <summary>
         /// Get the instruction for a scalar
         /// </summary>
-        /// <param name="type">current LVALUE</param>
+        /// <param name="type">current (int)AttributeLValue.ATT_LVAL_VARIABLE</param>
         private void Factor(ref ExprInfo type)
         {
             // Parses one operand: a constant, a variable, or a built-in function call, and pushes
@@ -39,13 +33,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ValidateWordFunctionValueAgainstDataType(token);
             switch (token)
             {
-                case TOK_HEXCONST:          // 16 bits hex Constant
+                case (int)eTokenId.T_HEXCONST:          // 16 bits hex Constant
                     // The range check runs before the data-type check, so an out-of-range hex
                     // value reports the range error even when hex is not allowed at all.
-                    if (this.ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
+                    if (this.ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
                     // Hex constants are only allowed when the target data type is not Integer,
                     // Long or Float.
@@ -54,11 +48,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             || (eDataType.E_DT_FLOAT == m_pCode.m_eDataType))
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_HEXCONST;               //const
-                    p.m_nType = E_CT_HEXCONST;
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_HEXCONST;               //const
+                    p.m_nType = (int)eStackEntryType.E_HEXCONST;
                     p.m_Info = GetNumValue();
                     // A value of 0 or 1 is marked as a bit value and keeps any device kind already
                     // set; only when none is set yet is it treated as a word. Any other value
@@ -75,12 +69,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD; //to identify type of command call   
                     }
-                    GenerateCode(CT_STKPUSH, ref p);
+                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
                     return;
-                case TOK_NUMDEC:          //DEC const
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;             //const
-                    p.m_nType = E_CT_NUMDEC;
+                case (int)eTokenId.T_INTCONST:          //DEC const
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;             //const
+                    p.m_nType = (int)eStackEntryType.E_INTEGER;
                     p.m_Info = GetNumValue();
                     if ((0 == GetNumValue()) || (1 == GetNumValue()))
                     {
@@ -101,17 +95,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // For decimals the range check runs after the attributes are set, but an error
                     // still stops code generation because the push comes afterwards.
-                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
+                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    GenerateCode(CT_STKPUSH, ref p);
+                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
                     return;
-                case TOK_NUMREAL:          //REAL const
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMREAL;            //const
-                    p.m_nType = E_CT_NUMREAL;
+                case (int)eTokenId.T_FLOATCONST:          //REAL const
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_REAL;            //const
+                    p.m_nType = (int)eStackEntryType.E_REAL;
                     p.m_Info = GetNumValue();
                     if ((0 == GetNumValue()) || (1 == GetNumValue()))
                     {
@@ -125,36 +119,36 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD; //to identify type of command call   
                     }
-                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
+                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    GenerateCode(CT_STKPUSH, ref p);
+                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
 
                     return;
-                case TOK_NUMCHAR:          //Single characters array (for Send/ReceiveString)
+                case '"':          //Single characters array (for Send/ReceiveString)
                     // Character constants are accepted only under the WNV launcher; elsewhere they
                     // give the same "expected" error as an unknown token.
                     if (ScriptLauncher.WNV == this.launcher)
                     {
-                        type.m_nAtribLValue = LVALUE;
-                        type.m_nAtribTip = E_CT_NUMCHAR;        //word 
-                        p.m_nType = E_CT_NUMCHAR;
+                        type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                        type.m_nAtribTip = (int)eStackEntryType.E_CHAR;        //word 
+                        p.m_nType = (int)eStackEntryType.E_CHAR;
                         // Only the first character of the string is pushed, cast to sbyte, so
                         // character codes above 127 become negative.
                         p.m_Info = (sbyte)GetStrValue()[0];
-                        GenerateCode(CT_STKPUSH, ref p);
+                        GenerateCode((byte)eOpcodes.E_LOD, ref p);
                         
                     }
                     else
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;"); ;
-                        throw new error(TOK_NOT_EXP, errorMessage);
+                        throw new error((int)eErrorCode.EXPECTED, errorMessage);
                     }
 
                     return;
-                case TOK_IDENT:           // 16 bit identifier or function
+                case (int)eTokenId.T_IDENT:           // 16 bit identifier or function
                     {
                         string sTmp = GetStrValue();
                         // A function name is pushed back without emitting anything here; the
@@ -170,54 +164,54 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         return;
                     }
                 //funkcii na ugakalasti predefinirani funkcii
-                case TOK_BIN2BCD:          //BIN2BCD
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_BIN2BCD:          //BIN2BCD
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     // Every built-in function case below follows the same pattern: mark the result
                     // as a word-sized value, emit the function, then push back the last token read
                     // so the enclosing level can see the following operator.
                     this.InstrBIN2BCD();
                     PushBack();
                     return;
-                case TOK_BCD2BIN:          //BCD2BIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_BCD2BIN:          //BCD2BIN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrBCD2BIN();
                     PushBack();
                     return;
-                case TOK_STRLEN:          //STRLEN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_STRLEN:          //STRLEN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrSTRLEN();
                     PushBack();
                     return;
-                case TOK_STRSTR:          //STRSTR
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_STRSTR:          //STRSTR
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrSTRSTR();
                     PushBack();
                     return;
 
                 //convert string to dec
-                case TOK_ASCII2DEC:          //ASCII2DEC
+                case (int)eTokenId.T_ASCII2DEC:          //ASCII2DEC
                     {
-                        type.m_nAtribLValue = LVALUE;
-                        type.m_nAtribTip = E_CT_NUMDEC;         //word
+                        type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                        type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                         this.InstrASCII2DEC();
                         PushBack();
                         return;
                     }
 
-                case TOK_MIN_F:          //MIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_MIN:          //MIN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrMIN();
                     PushBack();
 
                     return;
-                case TOK_MAX_F:          //MAX
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_MAX:          //MAX
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrMAX();
                     // MAX and EXP also force the device kind to word; the other functions leave
                     // the kind that was set before.
@@ -225,125 +219,125 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     PushBack();
 
                     return;
-                case TOK_FLOAT2BIN:          // FLOAT2BIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_FLOAT2BIN:          // FLOAT2BIN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrFLOAT2BIN();
                     PushBack();
 
                     return;
-                case TOK_BIN2FLOAT:          // BIN2FLOAT
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_BIN2FLOAT:          // BIN2FLOAT
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrBIN2FLOAT();
                     PushBack();
 
                     return;
-                case TOK_OFFSET:
-                    // OFFSET is the only function marked REG_OR_CONST instead of LVALUE, and it
+                case (int)eTokenId.T_OFFSET:
+                    // OFFSET is the only function marked (int)AttributeLValue.ATT_LVAL_OFFSETFUNC instead of (int)AttributeLValue.ATT_LVAL_VARIABLE, and it
                     // does not push back a token afterwards.
-                    type.m_nAtribLValue = REG_OR_CONST;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref type);
                     return;
-                case TOK_SIN_F:          //SIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_SIN:          //SIN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrSIN();
                     PushBack();
 
                     return;
-                case TOK_COS_F:          //COS
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_COS:          //COS
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrCOS();
                     PushBack();
 
                     return;
-                case TOK_TAN_F:          //TAN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_TAN:          //TAN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrTAN();
                     PushBack();
 
                     return;
-                case TOK_ROOT_F:          //ROOT
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_ROOT:          //ROOT
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrROOT();
                     PushBack();
 
                     return;
-                case TOK_EXP_F:          //EXP
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_EXP:          //EXP
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrEXP();
                     type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     PushBack();
 
                     return;
-                case TOK_LOGE_F:          //LOGE
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_LOGE:          //LOGE
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrLOGE();
                     PushBack();
 
                     return;
-                case TOK_LOG10_F:          //LOG10
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_LOG10:          //LOG10
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrLOG10();
                     PushBack();
 
                     return;
-                case TOK_POW_F:          //POW
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_POW:          //POW
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrPOW();
                     PushBack();
 
                     return;
-                case TOK_ACOS_F:          //ACOS
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_ACOS:          //ACOS
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrACOS();
                     PushBack();
 
                     return;
-                case TOK_ASIN_F:          //ASIN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_ASIN:          //ASIN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrASIN();
                     PushBack();
 
                     return;
-                case TOK_ATAN_F:          //ATAN
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_ATAN:          //ATAN
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrATAN();
                     PushBack();
 
                     return;
-                case TOK_RAD_F:          //RAD
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_RAD:          //RAD
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrRAD();
                     PushBack();
 
                     return;
-                case TOK_DEG_F:          //DEG
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                case (int)eTokenId.T_DEG:          //DEG
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrDEG();
                     PushBack();
 
                     return;
-                case TOK_MEMCMP:          //MEMCMP
+                case (int)eTokenId.T_MEMCMP:          //MEMCMP
                     // The memory-function flag is what Level3 checks to reject MEMCMP and MEMCPY
                     // as operands of + or -.
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     // MEMCMP receives the device kind known before this operand was parsed.
                     this.InstrMEMCMP(type.m_eDeviceType);
                     PushBack();
@@ -355,26 +349,26 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 case -66:
 
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_FORMAT_CANT_USE_THIS_F_0", "Invalid format Cant use this function as argument");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
 
 
                 case -72:
                 case -70:
                 case -48:
                     errorMessage = this.xmlResourceManager.GetMLString("CANT_USE_THIS_FUNCTION_AS_ARGU_0", "Can't use this function as argument");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
 
-                case TOK_MEMCPY:          //MEMCPY
+                case (int)eTokenId.T_MEMCPY:          //MEMCPY
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
-                    type.m_nAtribLValue = LVALUE;
-                    type.m_nAtribTip = E_CT_NUMDEC;         //word
+                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
                     this.InstrMEMCPY();
                     PushBack();
                     return;
 
                 default:
                     errorMessage = this.xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;"); ;
-                    throw new error(TOK_NOT_EXP, errorMessage); 
+                    throw new error((int)eErrorCode.EXPECTED, errorMessage); 
             }
         }
 
@@ -390,31 +384,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string errorMessage = string.Empty;
             // An opening bracket lowers the bracket counter that Level8 consults before counting
             // comparisons.
-            if (NextToken() == TOK_L_BRACKET)
+            if (NextToken() == '(')
             {
                 type.m_nBracketCountInCond--;
                 Expr(ref type);
                 if (NextToken() != ')')
                 {
                     errorMessage = ")";
-                    throw new error(TOK_NOT_EXP, errorMessage);
+                    throw new error((int)eErrorCode.EXPECTED, errorMessage);
                 }
                 // Peek at the token after the closing bracket without consuming it; the closing
                 // bracket, ';' and '~' end the bracketed operand without further checks.
                 int tok_next = NextToken();
                 PushBack();
-                if ((tok_next == ')') || (tok_next == ';') || (tok_next == TOK_BITINVERT))
+                if ((tok_next == ')') || (tok_next == ';') || (tok_next == '~'))
                 {
                     return;
                 }
                 // After a closing bracket only an operator, or one of the listed raw token values,
                 // may follow; anything else, such as an identifier, is rejected as an invalid
                 // instruction.
-                if ((tok_next != TOK_MINUS) && (tok_next != TOK_INVERT) && (tok_next != TOK_MUL) && (tok_next != TOK_DIV)
-                    && (tok_next != TOK_REMAINDER) && (tok_next != TOK_ADD) && (tok_next != TOK_LEFT_SHIFT) && (tok_next != TOK_RIGHT_SHIFT)
-                    && (tok_next != TOK_GE) && (tok_next != TOK_LT) && (tok_next != TOK_LE) && (tok_next != TOK_GT)
-                    && (tok_next != -58) && (tok_next != -59) && (tok_next != TOK_BITAND) && (tok_next != TOK_XOR)
-                    && (tok_next != TOK_BITOR) && (tok_next != -60) && (tok_next != -61) && (tok_next != -52))
+                if ((tok_next != '-') && (tok_next != (int)eTokenId.T_NOT) && (tok_next != '*') && (tok_next != '/')
+                    && (tok_next != '%') && (tok_next != '+') && (tok_next != (int)eTokenId.T_SHL) && (tok_next != (int)eTokenId.T_SHR)
+                    && (tok_next != (int)eTokenId.T_GE) && (tok_next != (int)eTokenId.T_LT) && (tok_next != (int)eTokenId.T_LE) && (tok_next != (int)eTokenId.T_GT)
+                    && (tok_next != -58) && (tok_next != -59) && (tok_next != '&') && (tok_next != '^')
+                    && (tok_next != '|') && (tok_next != -60) && (tok_next != -61) && (tok_next != -52))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_INSTRUCTION_3", "invalid instruction");
                     throw new error(-1, errorMessage);
@@ -441,68 +435,68 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int oper = NextToken();
             // A leading minus is only accepted before a numeric constant; the value is negated and
             // pushed directly rather than emitting a negate instruction.
-            if (oper == TOK_MINUS)
+            if (oper == '-')
             {
                 e = NextToken();
-                if (e == TOK_NUMDEC)
+                if (e == (int)eTokenId.T_INTCONST)
                 {
-                    type.m_nAtribTip = E_CT_NUMDEC;
+                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;
                 }
-                else if (e == TOK_NUMREAL)
+                else if (e == (int)eTokenId.T_FLOATCONST)
                 {
-                    type.m_nAtribTip = E_CT_NUMREAL;
+                    type.m_nAtribTip = (int)eStackEntryType.E_REAL;
                 }
                 else if (e == -6)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 // Doubled signs such as "--" or "-+" are rejected.
-                if ((e == TOK_ADD) || (e == TOK_MINUS))
+                if ((e == '+') || (e == '-'))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_UNARY_OPERATORS_0", "Invalid unary operators");
                     throw new error(-1, errorMessage);
                 }
 
                 // Unsigned data types (bit, word, double, BIN32+) cannot take a negative constant.
-                if (eDataType.E_DT_BIT == m_pCode.m_eDataType
+                if (eDataType.E_DT_BIN16_PLUS == m_pCode.m_eDataType
                 || eDataType.E_DT_BIN32_PLUS == m_pCode.m_eDataType
                 || eDataType.E_DT_WORD == m_pCode.m_eDataType
                 || eDataType.E_DT_DOUBLE == m_pCode.m_eDataType)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("NEGATIVE_VALUE_IS_NOT_AVAILABL_0", "negative value is not available for current data type.");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 // If the token after the minus is not a decimal or real constant, p keeps its
                 // default type but the value is still read and pushed.
                 StackEntry p = new StackEntry();
-                if (e == TOK_NUMDEC)
+                if (e == (int)eTokenId.T_INTCONST)
                 {
-                    p.m_nType = E_CT_NUMDEC;
+                    p.m_nType = (int)eStackEntryType.E_INTEGER;
                 }
-                else if (e == TOK_NUMREAL)
+                else if (e == (int)eTokenId.T_FLOATCONST)
                 {
-                    p.m_nType = E_CT_NUMREAL;
+                    p.m_nType = (int)eStackEntryType.E_REAL;
                 }
 
                 // Example: "-5" pushes -5, which must then pass the range check for the current
                 // data type.
                 p.m_Info = -1 * GetNumValue();
-                if (this.ValidateValueForDataType(m_pCode.m_eDataType, p.m_Info) == DONT_OK)
+                if (this.ValidateValueForDataType(m_pCode.m_eDataType, p.m_Info) == 0)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
                 type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
-                GenerateCode(CT_STKPUSH, ref p);
+                GenerateCode((byte)eOpcodes.E_LOD, ref p);
                 return;
             }
-            else if (oper == TOK_ADD)            //+var
+            else if (oper == '+')            //+var
             {
                 e = NextToken();
-                if ((e == TOK_ADD) || (e == TOK_MINUS))
+                if ((e == '+') || (e == '-'))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_UNARY_OPERATORS_0", "Invalid unary operators");
                     throw new error(-1, errorMessage);
@@ -511,7 +505,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level0(ref type);
                 return;
             }
-            else if (oper == TOK_INVERT)             //!var
+            else if (oper == (int)eTokenId.T_NOT)             //!var
             {
                     // Logical NOT requires an operand that already carries the logical flag, such
                     // as a comparison result; the flag stays set so "!!a" chains.
@@ -519,13 +513,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (type.m_bOperatorLogical == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                        throw new error(TOK_ERROR, errorMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                     }
-                    GenerateCode(CT_NOT);
+                    GenerateCode((byte)eOpcodes.E_NOT);
                     type.m_bOperatorLogical = 1;
                     return;
             }
-            else if (oper == TOK_BITINVERT)          //~var
+            else if (oper == '~')          //~var
             {
 
                 // The check uses the flag as it stands before the operand is parsed; Level2 clears
@@ -534,14 +528,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (type.m_bCanUseNot == 0)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
                 Level1(ref type);
                 // Bit invert goes through function validation like the other bitwise operators
-                // before CT_NEG is emitted.
+                // before (byte)eOpcodes.E_NOT is emitted.
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_INVERT";
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                GenerateCode(CT_NEG);
+                GenerateCode((byte)eOpcodes.E_NOT);
                 return;
             }
             PushBack();
@@ -560,15 +554,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // Same loop pattern as Level8: _oper holds the left operand's info and starts empty,
             // so the first pass only records it.
             ExprInfo _oper = new ExprInfo(this.m_bSigned);
-            int op = TOK_MUL;
+            int op = '*';
             string errorMessage = string.Empty;
             while (true)
             {
                 Level1(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC))
+                    case (int)eStackEntryType.E_REAL:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -581,25 +575,25 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        // Remainder emits CT_DIV while '/' emits CT_DIVF; the integer divide
+                        // Remainder emits (byte)eOpcodes.E_DIVMP while '/' emits (byte)eOpcodes.E_DIVP; the integer divide
                         // opcode is used for '%'.
-                        if (op == TOK_REMAINDER)                 // %
+                        if (op == '%')                 // %
                         {
-                            GenerateCode(CT_DIV);
+                            GenerateCode((byte)eOpcodes.E_DIVMP);
                         }
-                        if (op == TOK_DIV)                 // /
+                        if (op == '/')                 // /
                         {
-                            GenerateCode(CT_DIVF);
+                            GenerateCode((byte)eOpcodes.E_DIVP);
                         }
-                        if (op == TOK_MUL)                 // *
+                        if (op == '*')                 // *
                         {
-                            GenerateCode(CT_MULF);
+                            GenerateCode((byte)eOpcodes.E_MULP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC) && (type.m_nAtribTip != E_CT_HEXCONST))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER) && (type.m_nAtribTip != (int)eStackEntryType.E_HEXCONST))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -610,37 +604,37 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == TOK_REMAINDER)                 // %
+                        if (op == '%')                 // %
                         {
-                            GenerateCode(CT_DIV);
+                            GenerateCode((byte)eOpcodes.E_DIVMP);
                         }
-                        if (op == TOK_DIV)                 // /
+                        if (op == '/')                 // /
                         {
-                            GenerateCode(CT_DIVF);
+                            GenerateCode((byte)eOpcodes.E_DIVP);
                         }
-                        if (op == TOK_MUL)                 // *
+                        if (op == '*')                 // *
                         {
-                            GenerateCode(CT_MULF);
+                            GenerateCode((byte)eOpcodes.E_MULP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
                     // Strings cannot take part in *, / or %.
-                    case E_CT_NUMCHAR:               // String
+                    case (int)eStackEntryType.E_CHAR:               // String
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_STRINGS_0", "Invalid operation with Strings");
                         throw new error(-1, errorMessage);
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
 
                 // A following '~' or '(' clears the flag that lets a later bitwise invert be
                 // accepted.
-                if ((tok == TOK_BITINVERT) || (tok == TOK_L_BRACKET))
+                if ((tok == '~') || (tok == '('))
                 {
                     _oper.m_bCanUseNot = 0;
                 }
-                if ((tok != TOK_MUL) && (tok != TOK_DIV) && (tok != TOK_REMAINDER)) // end of analyzing 
+                if ((tok != '*') && (tok != '/') && (tok != '%')) // end of analyzing 
                 {
                     PushBack();
                     break;
@@ -649,14 +643,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '*', '/' or '%' the right operand must start with an identifier, bracket,
                 // number, hex constant, '~' or OFFSET; the operator token is already consumed.
-                if ((TOK_OFFSET != tok_next) && (TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
-                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_BITINVERT != tok_next) && (TOK_NUMREAL != tok_next))
+                if (((int)eTokenId.T_OFFSET != tok_next) && ((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
+                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_FLOATCONST != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 op = tok;
             }
             // The result reports the left operand's type, not a merged type.
@@ -673,15 +667,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void Level3(ref ExprInfo type)
         {
             ExprInfo _oper = new ExprInfo(this.m_bSigned);        
-            int op = TOK_ADD;
+            int op = '+';
             string errorMessage = string.Empty;
             while (true)
             {
                 Level2(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC))
+                    case (int)eStackEntryType.E_REAL:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -699,19 +693,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == TOK_ADD)                                  // " + "
+                        if (op == '+')                                  // " + "
                         {
-                            GenerateCode(CT_ADDF);
+                            GenerateCode((byte)eOpcodes.E_ADDP);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode(CT_SUBF);
+                            GenerateCode((byte)eOpcodes.E_SUBP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC) && (type.m_nAtribTip != E_CT_HEXCONST))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER) && (type.m_nAtribTip != (int)eStackEntryType.E_HEXCONST))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -731,25 +725,25 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         // Mixing an integer or hex left side with a real right side promotes the
                         // result kind to real.
-                        if (E_CT_NUMREAL == type.m_nAtribTip)    //to be possible operation between hex const and real value
+                        if ((int)eStackEntryType.E_REAL == type.m_nAtribTip)    //to be possible operation between hex const and real value
                         {
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                         }
 
-                        if (op == TOK_ADD)                                  // " + "
+                        if (op == '+')                                  // " + "
                         {
-                            GenerateCode(CT_ADDF);
+                            GenerateCode((byte)eOpcodes.E_ADDP);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode(CT_SUBF);
+                            GenerateCode((byte)eOpcodes.E_SUBP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
                     // Strings may only be added to or subtracted from other strings; both use the
                     // same float add/subtract opcodes as numbers.
-                    case E_CT_NUMCHAR:               // Strings
-                        if (type.m_nAtribTip != E_CT_NUMCHAR)
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if (type.m_nAtribTip != (int)eStackEntryType.E_CHAR)
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -767,22 +761,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == TOK_ADD) // " + "
+                        if (op == '+') // " + "
                         {
-                            GenerateCode(CT_ADDF);
+                            GenerateCode((byte)eOpcodes.E_ADDP);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode(CT_SUBF);
+                            GenerateCode((byte)eOpcodes.E_SUBP);
                         }
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
 
                 int tok = NextToken();
-                if ((tok != TOK_ADD) && (tok != TOK_MINUS))
+                if ((tok != '+') && (tok != '-'))
                 {
                     PushBack();
                     break;
@@ -791,12 +785,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // A doubled sign after + or - is rejected here; Level1 rejects it for the leading
                 // operand.
-                if ((TOK_ADD == tok_next) || (TOK_MINUS == tok_next))
+                if (('+' == tok_next) || ('-' == tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 op = tok;
             }
             type.CopyFrom(_oper);
@@ -812,7 +806,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void Level4(ref ExprInfo type)
         {
             ExprInfo _oper = new ExprInfo(this.m_bSigned); 
-            int op = TOK_LEFT_SHIFT;
+            int op = (int)eTokenId.T_SHL;
             string errorMessage = string.Empty;
             while (true)
             {
@@ -821,11 +815,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // Shifts reject real operands on either side, and both sides must have the
                     // same device kind.
-                    case E_CT_NUMREAL:			// Error-unacceptable operands			
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands			
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                             throw new error(-1, errorMessage);
@@ -837,32 +831,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        if (op == TOK_LEFT_SHIFT)                 // <<
+                        if (op == (int)eTokenId.T_SHL)                 // <<
                         {
-                            GenerateCode(CT_SHL);
+                            GenerateCode((byte)eOpcodes.E_SHALP);
                         }
-                        if (op == TOK_RIGHT_SHIFT)               // >>
+                        if (op == (int)eTokenId.T_SHR)               // >>
                         {
-                            GenerateCode(CT_SHR);
+                            GenerateCode((byte)eOpcodes.E_SHARP);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case E_CT_NUMCHAR:               // Strings
+                    case (int)eStackEntryType.E_CHAR:               // Strings
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_STRINGS_0", "Invalid operation with Strings");
                         throw new error(-1, errorMessage);
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
-                if ((tok != TOK_LEFT_SHIFT) && (tok != TOK_RIGHT_SHIFT))
+                if ((tok != (int)eTokenId.T_SHL) && (tok != (int)eTokenId.T_SHR))
                 {
                     PushBack();
                     break;
                 }
                 // The shift is validated as a function at the point the operator is read, before
                 // its right operand is parsed.
-                if(tok == TOK_LEFT_SHIFT)
+                if(tok == (int)eTokenId.T_SHL)
                 {
                     this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_LEFT_SHIFT";
                 }
@@ -871,7 +865,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_RIGHT_SHIFT";
                 }
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 op = tok;
             }
             type.CopyFrom(_oper);
@@ -895,18 +889,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // AND, XOR and OR share these rules: no reals, both sides the same device
                     // kind.
-                    case E_CT_NUMREAL:			// Error-unacceptable operands		
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // Strings
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                             // The attribute is changed just before throwing, so the assignment has
                             // no lasting effect on the caller's info.
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -914,15 +908,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode(CT_AND);
+                        GenerateCode((byte)eOpcodes.E_ANDP);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
-                if (tok != TOK_BITAND)
+                if (tok != '&')
                 {
                     PushBack();
                     break;
@@ -932,17 +926,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '&' the right operand must start with an identifier, bracket, number, hex
                 // constant, '~' or OFFSET.
-                if ((TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
-                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_BITINVERT != tok_next) && (TOK_OFFSET != tok_next))
+                if (((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
+                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid operation");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_AND";
                 ValidateFunction(this.m_pScriptFunctionCDC);
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             }
             type.CopyFrom(_oper);
         }
@@ -963,16 +957,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level5(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:			// Error-unacceptable operands		
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // Strings
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -980,15 +974,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode(CT_XOR);
+                        GenerateCode((byte)eOpcodes.E_XORP);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
-                if (tok != TOK_XOR)
+                if (tok != '^')
                 {
                     PushBack();
                     break;
@@ -997,17 +991,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '^' a leading '~' is not accepted, unlike after '&'; a rejected token is
                 // reported as an invalid device.
-                if ((TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
-                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_OFFSET != tok_next))
+                if (((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
+                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                    throw new error(TOK_ERROR, errorMessage);
+                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                 }
 
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_XOR";
                 ValidateFunction(this.m_pScriptFunctionCDC);
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             }
             type.CopyFrom(_oper);
         }
@@ -1029,16 +1023,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level6(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case E_CT_NUMREAL:			// Error-unacceptable operands		
+                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // Strings
-                        if ((type.m_nAtribTip == E_CT_NUMREAL))
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // Strings
+                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
-                            _oper.m_nAtribTip = E_CT_NUMREAL;
+                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -1046,15 +1040,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode(CT_OR);
+                        GenerateCode((byte)eOpcodes.E_ORP);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
-                if (tok != TOK_BITOR)
+                if (tok != '|')
                 {
                     PushBack();
                     break;
@@ -1063,7 +1057,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // bad operand.
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_OR";
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
             }
             type.CopyFrom(_oper);
         }
@@ -1083,7 +1077,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ExprInfo _oper = new ExprInfo(this.m_bSigned); 
             // The initial operator value is never acted on, because the first pass always takes
             // the default branch.
-            int oper_type = TOK_GE;
+            int oper_type = (int)eTokenId.T_GE;
             string errorMessage = string.Empty;
             while (true)
             {
@@ -1094,23 +1088,23 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // Comparison operands share one rule set whatever their kind; only the logical
                     // flag and device kinds are checked here, and the emitted opcode depends on
                     // the right operand's signedness.
-                    case E_CT_NUMREAL:			
-                    case E_CT_NUMDEC:
-                    case E_CT_HEXCONST:
-                    case E_CT_NUMCHAR:               // strings comparison
+                    case (int)eStackEntryType.E_REAL:			
+                    case (int)eStackEntryType.E_INTEGER:
+                    case (int)eStackEntryType.E_HEXCONST:
+                    case (int)eStackEntryType.E_CHAR:               // strings comparison
                         // The left side must already carry the logical flag; a left operand that
                         // came through an arithmetic or bitwise level has it cleared to 0, so such
                         // a comparison is rejected.
                         if (0 == _oper.m_bOperatorLogical)
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid operation");
-                            throw new error(TOK_ERROR, errorMessage);
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
                         }
                         if ((eDeviceType.E_INVALID_DEVICETYPE == _oper.m_eDeviceType)
                             || (eDeviceType.E_INVALID_DEVICETYPE == type.m_eDeviceType))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("IN_CASE_OF_BIT_DEVICE_THESE_OP_0", "In case of Bit device <,<=,>,>=  these operators are invalid.");
-                            throw new error(TOK_GREAT_EQUAL, errorMessage);
+                            throw new error((int)eErrorCode.TYPE_ERROR, errorMessage);
                         }
 
                         string _pStr = string.Empty;
@@ -1120,18 +1114,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // Greater-or-equal is emitted as the greater-or-equal opcode followed
                             // by NOT, so its result is inverted before use. Keep the pair
                             // together; dropping the NOT flips the result.
-                            case TOK_GE:                 // >=
+                            case (int)eTokenId.T_LE:                 // <= : not (a > b)
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_GES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GT);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_GE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HI);
                                 }
                                 //Set the logical flag for next NOT operator!!! For 
                                 // a<b == TRUE
-                                GenerateCode(CT_NOT);
+                                GenerateCode((byte)eOpcodes.E_NOT);
                                 type.m_bOperatorLogical = 1;
                                 // The signed/unsigned mismatch is checked only after the code is
                                 // emitted, so a failing comparison has already appended its
@@ -1139,71 +1133,71 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
-                            case TOK_LE:                 // <=
+                            case (int)eTokenId.T_GE:                 // >=
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_LES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GE);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_LE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HS);
                                 }
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
                             // Greater-than emits the same greater-or-equal opcode as the >= case
                             // but without the trailing NOT; the difference between the two cases
                             // is only that NOT.
-                            case TOK_GT:                 // >
+                            case (int)eTokenId.T_GT:                 // >
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_GES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GT);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_GE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HI);
                                 }
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
                             // Less-than mirrors the >= case: the less-or-equal opcode followed by
                             // NOT.
-                            case TOK_LT:                 // <
+                            case (int)eTokenId.T_LT:                 // <
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode(CT_LES);
+                                    GenerateCode((byte)eOpcodes.E_CMP_GE);
                                 }
                                 else
                                 {
-                                    GenerateCode(CT_LE);
+                                    GenerateCode((byte)eOpcodes.E_CMP_HS);
                                 }
-                                GenerateCode(CT_NOT);
+                                GenerateCode((byte)eOpcodes.E_NOT);
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
                                     _pStr = this.xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0", "Signed/Unsigned operation");
-                                    throw new error(TOK_GREAT_EQUAL, _pStr);
+                                    throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
                         }
                     break;
                     default:
-                        _oper.CopyFrom(type);                  // Update LVALUE info
+                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
                         break;
                 }
                 int tok = NextToken();
-                if ((tok != TOK_GE) && (tok != TOK_LE) && (tok != TOK_GT) && (tok != TOK_LT))
+                if ((tok != (int)eTokenId.T_GE) && (tok != (int)eTokenId.T_LE) && (tok != (int)eTokenId.T_GT) && (tok != (int)eTokenId.T_LT))
                 {
                     PushBack();
                     break;
@@ -1215,7 +1209,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     type.m_nOperatorCountInCond++;
                 }
 
-                _oper.m_nAtribLValue = LVALUE;
+                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
                 oper_type = tok;
             }
 
