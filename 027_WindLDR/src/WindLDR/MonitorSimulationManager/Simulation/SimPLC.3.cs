@@ -6,7 +6,6 @@ using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.MonitorSimulationManager.MonitorSimulationMgr;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
