@@ -1202,7 +1202,7 @@ namespace WindLDR.DataClasses
         /// <summary>
         /// Inserts continuation lines for the rungs based on the given number of columns in the ladder preferences.
         /// </summary>
-        public void AddContinuationLines(LadderEditorOperations op = LadderEditorOperations.PASTE | LadderEditorOperations.INSERT)
+        public void AddContinuationLines(LadderEditorOperations op = LadderEditorOperations.PASTE | LadderEditorOperations.InsertOperation)
         {
             // Continuation lines apply only when the right power rail is at a fixed column count.
             if(!WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)

@@ -480,6 +480,10 @@ namespace WindLDR.Globals.Enums
     {
         Host = 0,
         Sub = 1,
+        CPU = 2,
+        PLC = 3,
+        CURRENT = 4,
+        ECT = 5
     }
 
     public enum EnumModuleType
