@@ -2927,7 +2927,7 @@ namespace WindLDR.DataClasses
                 else if ((GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Counter) || (GlobalFunctions.GetOperandType(allocNo) == EnumOperandTypes.Timer))
                 {
                     outputChannel = 6;
-                    dataType = EnumDataTypes.ALL;
+                    dataType = EnumDataTypes.AllDataTypes;
                 }
                 binaryCodeGeneratorHelper.GetOperandMacCode(ref deviceAddess, dataType, outputChannel, GlobalFunctions.GetOperandType(allocNo), allocNo);
 

@@ -397,11 +397,11 @@ namespace WindLDR.DataClasses
                 }
                 else if (this.mnemonicCommand.Contains("(I)"))
                 {
-                    return EnumDataTypes.INT16;
+                    return EnumDataTypes.Integer;
                 }
                 else if (this.mnemonicCommand.Contains("(D)"))
                 {
-                    return EnumDataTypes.INT32;
+                    return EnumDataTypes.Long;
                 }
                 else if (this.mnemonicCommand.Contains("(L)"))
                 {

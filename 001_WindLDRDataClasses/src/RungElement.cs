@@ -200,7 +200,7 @@ namespace WindLDR.DataClasses
             endPosition.X = 1;
             endPosition.Y = 0;
 
-            this.dataType = EnumDataTypes.NoDataTypeSelected;
+            this.dataType = EnumDataTypes.NoDataType;
             counterPush = false;
 
             coilType = 0;
@@ -959,7 +959,7 @@ namespace WindLDR.DataClasses
         /// <returns></returns>
         public virtual EnumDataTypes GetOperandFieldDataType(int operandIndex)
         {
-            return EnumDataTypes.NoDataTypeSelected;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -1547,7 +1547,7 @@ namespace WindLDR.DataClasses
         {
             // NoDataTypeSelected is reported as UnSignedBinary, so callers of this base version
             // never see "no type".
-            if (this.dataType == EnumDataTypes.NoDataTypeSelected)
+            if (this.dataType == EnumDataTypes.NoDataType)
                 return EnumDataTypes.UnSignedBinary;
             else
                 return this.dataType;
@@ -1555,7 +1555,7 @@ namespace WindLDR.DataClasses
 
         public virtual EnumDataTypes GetDataTypeOfEachOperand(int operandIndex, string[] communicationData)
         {
-            if (this.dataType == EnumDataTypes.NoDataTypeSelected)
+            if (this.dataType == EnumDataTypes.NoDataType)
             {
                 return EnumDataTypes.UnSignedBinary;
             }
@@ -1830,7 +1830,7 @@ namespace WindLDR.DataClasses
             {
                 // The base GetDataTypeOfEachOperand never returns NoDataTypeSelected, so this is
                 // true only when a subclass override returns it.
-                bDataTypeNone = (this.GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NoDataTypeSelected);
+                bDataTypeNone = (this.GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NoDataType);
                 crossReferenceData.RepeatCount = repeatCount < 0 ? "-" : Convert.ToString(repeatCount + 1);
             }
             if (bDataTypeNone)

@@ -306,7 +306,7 @@ namespace WindLDR.DataClasses.Online
             }
             switch (a_eDataType)
             {
-                case EnumDataTypes.Real:
+                case EnumDataTypes.Float:
                     // A real cannot be given as a 16-bit value, so 0 is returned.
                     return 0;
                 case EnumDataTypes.Word:
@@ -348,7 +348,7 @@ namespace WindLDR.DataClasses.Online
                     // Conversion errors here are not caught.
                     return (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.Constant) ?
                         (uint)Convert.ToInt32(m_sOperand) : (uint)m_iAllocationNumber;
-                case EnumDataTypes.Real:
+                case EnumDataTypes.Float:
                     if (GlobalFunctions.GetOperandType(m_sOperand) == EnumOperandTypes.Constant)
                     {
                         // Parsed with the current culture. The float's raw bits are returned, so
@@ -856,7 +856,7 @@ namespace WindLDR.DataClasses.Online
                     op.IncrementWordAddress(offset); break;
                 case EnumDataTypes.Double:
                 case EnumDataTypes.Long:
-                case EnumDataTypes.Real:
+                case EnumDataTypes.Float:
                     op.IncrementWordAddress(offset * 2); break;
                 case EnumDataTypes.Byte:
                     op.IncrementWordAddress(offset / 2); break;
@@ -946,7 +946,7 @@ namespace WindLDR.DataClasses.Online
                     break;
                 case EnumDataTypes.Double:
                 case EnumDataTypes.Long:
-                case EnumDataTypes.Real:
+                case EnumDataTypes.Float:
                     op.IncrementWordAddress(offset * 2); 
                    break;
                 default:

@@ -1524,13 +1524,13 @@ namespace WindLDR.DataClasses.PLCs
                 switch (tempdatatype)
                 {
 
-                    case EnumDataTypes.DATATYPE_32BIT_UNSIGNED:
+                    case EnumDataTypes.Double:
                         finalValue = (GlobalFunctions.MakeLong(
                             GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]),
                             GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]))
                             ).ToString();
                         break;
-                    case EnumDataTypes.DATATYPE_32BIT_SIGNED:
+                    case EnumDataTypes.Long:
                         {
                             uint mValue = GlobalFunctions.MakeLong(
                             GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]),
@@ -1542,7 +1542,7 @@ namespace WindLDR.DataClasses.PLCs
 
                             break;
                         }
-                    case EnumDataTypes.DATATYPE_FLOAT:
+                    case EnumDataTypes.Float:
                         {
                             uint MakeLongtempLong = GlobalFunctions.MakeLong(
                                 GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]),

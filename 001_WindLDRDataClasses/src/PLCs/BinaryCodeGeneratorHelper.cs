@@ -403,7 +403,7 @@ namespace WindLDR.DataClasses.PLCs
 						// must be encoded as a 6-byte INT32.
 						if (OperatorID >= 1324 && OperatorID <= 1326)
 						{
-							dataType = EnumDataTypes.INT32;
+							dataType = EnumDataTypes.Long;
 						}
 
 						length = this.GetOperandMacCode(ref code, dataType, this.Timcnt, monitorOperand2.OperandType, monitorOperand2.OperandString);
@@ -612,7 +612,7 @@ namespace WindLDR.DataClasses.PLCs
 						mCode[3] = printMonitorNumber[1];
 						iCodeLength = 4;
 					}
-					else if (eDataType == EnumDataTypes.UINT16)
+					else if (eDataType == EnumDataTypes.Word)
 					{
 						mCode[0] = 0;
 						mCode[1] = 0xc0;
@@ -622,7 +622,7 @@ namespace WindLDR.DataClasses.PLCs
 						mCode[3] = printMonitorNumber[1];
 						iCodeLength = 4;
 					}
-					else if (eDataType == EnumDataTypes.INT32)
+					else if (eDataType == EnumDataTypes.Long)
 					{
 						mCode[0] = 1;
 						mCode[1] = 0xc0;
@@ -634,7 +634,7 @@ namespace WindLDR.DataClasses.PLCs
 						mCode[5] = printMonitorNumber[3];
 						iCodeLength = 6;
 					}
-					else if (eDataType == EnumDataTypes.UINT32)
+					else if (eDataType == EnumDataTypes.Double)
 					{
 						mCode[0] = 1;
 						mCode[1] = 0xc0;

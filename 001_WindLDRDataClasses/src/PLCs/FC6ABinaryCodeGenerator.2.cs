@@ -273,7 +273,7 @@ namespace WindLDR.DataClasses.PLCs
             byte[] maxByteArray = BitConverter.GetBytes(Convert.ToInt64(mnemonic.Operand.Replace(item, string.Empty).Trim()));
             mnemonic.SetMachineCode(0, maxByteArray[0]);
             mnemonic.SetMachineCode(1, maxByteArray[1]);
-            if (dataType == Enums.EnumDataTypes.Double || dataType == Enums.EnumDataTypes.DoubleWORD)
+            if (dataType == Enums.EnumDataTypes.Double || dataType == Enums.EnumDataTypes.Double)
             {
                 mnemonic.SetMachineCode(2, maxByteArray[2]);
                 mnemonic.SetMachineCode(3, maxByteArray[3]);
@@ -521,7 +521,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "DEC(L)")
             {
-                enumDataType = Enums.EnumDataTypes.DoubleWORD;
+                enumDataType = Enums.EnumDataTypes.Double;
             }
             else if (dataType == "DEC(F)")
             {

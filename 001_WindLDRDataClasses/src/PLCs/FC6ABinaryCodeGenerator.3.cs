@@ -39,7 +39,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
                 else
                 {
-                    objJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, commandCount, (int)EnumDataTypes.DWORDTYPE
+                    objJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, commandCount, (int)EnumDataTypes.Double
                         , extendBits);
                     // The 2 trailing bytes go to the mnemonic before the current one, not to the
                     // current operand.
@@ -90,7 +90,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 byte[] arrOperand1 = new byte[MAX_DEVICEADD_SIZE];
                 int iOperandSize = helper.GetOperandMacCode(ref arrOperand1,
-                     EnumDataTypes.BYTETYPE,
+                     EnumDataTypes.Byte,
                      255,
                      objOperand1,
                      stringDataOperandName1);
@@ -155,7 +155,7 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         byte[] arrOperand2 = new byte[MAX_DEVICEADD_SIZE];
                         int iOperandSize = helper.GetOperandMacCode(ref arrOperand2,
-                            EnumDataTypes.BYTETYPE,
+                            EnumDataTypes.Byte,
                             255,
                             objOperand2,
                             stringDataOperandName2);
@@ -197,7 +197,7 @@ namespace WindLDR.DataClasses.PLCs
             if (EnumOperandTypes.DEVICE_ADDRESS == GlobalFunctions.GetOperandType(stringFirstDataOperandName))
             {
                 iOperandSize = helper.GetOperandMacCode(ref arrOperand,
-                    EnumDataTypes.BYTETYPE,
+                    EnumDataTypes.Byte,
                     255,
                     EnumOperandTypes.DEVICE_ADDRESS,
                     stringFirstDataOperandName);
@@ -264,7 +264,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.DEVICE_ADDRESS:
                     {
                         iSecondOperandSize = helper.GetOperandMacCode(ref arrOperand,
-                            EnumDataTypes.BYTETYPE,
+                            EnumDataTypes.Byte,
                             255,
                             EnumOperandTypes.DEVICE_ADDRESS,
                             stringSecondDataOperandName);
@@ -301,7 +301,7 @@ namespace WindLDR.DataClasses.PLCs
             byte bExtendBits = (byte)(mnemonicList.GetMnemonic(ithCommand).GetMachineCode(5) & 0x70);
 
             iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.Word, bExtendBits);
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.DWORDTYPE, bExtendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.Double, bExtendBits);
 
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes += 2;
             iJumpSize += 2;
@@ -345,7 +345,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, (int)EnumDataTypes.Word, byte1);
             jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.Word, byte2);
-            jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, (int)EnumDataTypes.DWORDTYPE, extendBits);
+            jumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, (int)EnumDataTypes.Double, extendBits);
 
             mnemonicList.GetMnemonic(ithCommand + 3).MachineCodeBytes += 2;
             jumpSize += 2;
@@ -448,7 +448,7 @@ namespace WindLDR.DataClasses.PLCs
                 bNeedNewCmd = true;
             }
 
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, (int)EnumDataTypes.DWORDTYPE, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, (int)EnumDataTypes.Double, extendBits);
 
             if (mnemonicList.GetMnemonic(ithCommand + 3).RepeatChar != '-')
             {
@@ -720,7 +720,7 @@ namespace WindLDR.DataClasses.PLCs
             // Masked with 0x70 so the repeat flag just set in bit 0 is not passed as an extension
             // bit.
             extendBits = (byte)(tmpInstruction.GetMachineCode(7) & 0x70);
-            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.DWORDTYPE, extendBits);
+            iJumpSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, (int)EnumDataTypes.Double, extendBits);
 
 
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != '-')
@@ -922,7 +922,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             else
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.DWORDTYPE, extendBits);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, (int)EnumDataTypes.Double, extendBits);
             }
 
             mnemonicList.GetMnemonic(commandIndex + 1).MachineCodeBytes += 2;
@@ -980,7 +980,7 @@ namespace WindLDR.DataClasses.PLCs
 
             for (int i = 3; i < 5; i++)
             {
-                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i, (int)EnumDataTypes.DWORDTYPE, extendBits);
+                iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i, (int)EnumDataTypes.Double, extendBits);
             }
 
             mnemonicList.GetMnemonic(commandIndex + 4).MachineCodeBytes += 2;

@@ -1167,13 +1167,13 @@ namespace WindLDR.DataClasses.PLCs
             jump_size++;
             return_size += 2;
 
-            EnumDataTypes dataType = EnumDataTypes.UNSIGNED_BINARY;
+            EnumDataTypes dataType = EnumDataTypes.UnSignedBinary;
 
             for (int index = 0; index < 3; index++)
             {
                 // Only the first operand is allocated as unsigned binary. The second and third
                 // take the invalid data type.
-                dataType = (index == 0) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.NoDataType;
+                dataType = (index == 0) ? EnumDataTypes.UnSignedBinary : EnumDataTypes.NoDataType;
                 // set as direct access if second and third operand is -
                 if (helper.ProcessAllocationNumber(mnemonicList, jump_size, index, 4, (int)dataType) == 0)
                 {
@@ -2265,7 +2265,7 @@ namespace WindLDR.DataClasses.PLCs
             byte[] byteData = new byte[6];
             // S1, S2 and S3 are encoded as type-4 unsigned word operands, and only the first two
             // bytes are kept.
-            helper.GetOperandMacCode(ref byteData, EnumDataTypes.UNSIGNED_BINARY, 4, GlobalFunctions.GetOperandType(operandString), operandString);
+            helper.GetOperandMacCode(ref byteData, EnumDataTypes.UnSignedBinary, 4, GlobalFunctions.GetOperandType(operandString), operandString);
 
             mnemonic.SetMachineCode(0, byteData[0]);
             mnemonic.SetMachineCode(1, byteData[1]);
@@ -2278,7 +2278,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic = mnemonicList.GetMnemonic(total_size);
             operandString = mnemonic.Operand.Replace("S2", "").Trim();
             byteData = new byte[6];
-            helper.GetOperandMacCode(ref byteData, EnumDataTypes.UNSIGNED_BINARY, 4, GlobalFunctions.GetOperandType(operandString), operandString);
+            helper.GetOperandMacCode(ref byteData, EnumDataTypes.UnSignedBinary, 4, GlobalFunctions.GetOperandType(operandString), operandString);
 
             mnemonic.SetMachineCode(0, byteData[0]);
             mnemonic.SetMachineCode(1, byteData[1]);
@@ -2291,7 +2291,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic = mnemonicList.GetMnemonic(total_size);
             operandString = mnemonic.Operand.Replace("S3", "").Trim();
             byteData = new byte[6];
-            helper.GetOperandMacCode(ref byteData, EnumDataTypes.UNSIGNED_BINARY, 4, GlobalFunctions.GetOperandType(operandString), operandString);
+            helper.GetOperandMacCode(ref byteData, EnumDataTypes.UnSignedBinary, 4, GlobalFunctions.GetOperandType(operandString), operandString);
 
             mnemonic.SetMachineCode(0, byteData[0]);
             mnemonic.SetMachineCode(1, byteData[1]);
@@ -2326,7 +2326,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             string operand = mnemonic.Operand;
             byte[] bytes = new byte[6];
-            int value = helper.GetOperandMacCode(ref bytes, EnumDataTypes.UNSIGNED_BINARY, 4, GlobalFunctions.GetOperandType(operand), operand);
+            int value = helper.GetOperandMacCode(ref bytes, EnumDataTypes.UnSignedBinary, 4, GlobalFunctions.GetOperandType(operand), operand);
             for (int i = 0; i < value; i++)
             {
                 ////start from 7th index.
@@ -2485,7 +2485,7 @@ namespace WindLDR.DataClasses.PLCs
             int operandType = mnemonicList.GetMnemonic(startIndex).Operand.Contains("TP") ? 5 :
                         mnemonicList.GetMnemonic(startIndex).Operand.Contains("CP") ? 5 : 4;
 
-            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, operandType, (int)EnumDataTypes.UNSIGNED_BINARY);
+            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, operandType, (int)EnumDataTypes.UnSignedBinary);
             startIndex = startIndex + 1;
 
             IMnemonic mnemonic_blink = mnemonicList.GetMnemonic(startIndex);
@@ -2502,7 +2502,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic declaration_mnemonic = mnemonicList.GetMnemonic(startIndex);
             string datatypestring = declaration_mnemonic.Operand;
-            EnumDataTypes dataType = EnumDataTypes.UNSIGNED_BINARY;
+            EnumDataTypes dataType = EnumDataTypes.UnSignedBinary;
             ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.DecimalDisplay;
             this.GetDataType(datatypestring, ref dataType, ref decimalType);
             declaration_mnemonic.SetMachineCode(0, (byte)dataType);
@@ -2543,7 +2543,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic.SetMachineCode(0, temp[0]);
             mnemonic.SetMachineCode(1, temp[1]);
             // Double-word and long types keep four bytes, and all other types keep two.
-            if (dataType == EnumDataTypes.DOUBLE_WORD || dataType == EnumDataTypes.Long)
+            if (dataType == EnumDataTypes.Double || dataType == EnumDataTypes.Long)
             {
                 mnemonic.SetMachineCode(2, temp[2]);
                 mnemonic.SetMachineCode(3, temp[3]);
@@ -2656,7 +2656,7 @@ namespace WindLDR.DataClasses.PLCs
             int operandType = mnemonicList.GetMnemonic(startIndex).Operand.Contains("TP") ? 5 :
                         mnemonicList.GetMnemonic(startIndex).Operand.Contains("CP") ? 5 : 4;
 
-            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, operandType, (int)EnumDataTypes.UNSIGNED_BINARY);
+            helper.ProcessAllocationNumber(mnemonicList, startIndex, 0, operandType, (int)EnumDataTypes.UnSignedBinary);
 
             startIndex = startIndex + 1;
 
@@ -2684,7 +2684,7 @@ namespace WindLDR.DataClasses.PLCs
             ////processing data type value.  DEC(W),DEC(D) ,  DEC(L),  DEC(F),  HEX(W),  HEX(D)
             IMnemonic declaration_mnemonic = mnemonicList.GetMnemonic(startIndex);
             string datatypestring = declaration_mnemonic.Operand;
-            EnumDataTypes dataType = EnumDataTypes.UNSIGNED_BINARY;
+            EnumDataTypes dataType = EnumDataTypes.UnSignedBinary;
             ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.DecimalDisplay;
 
             this.GetDataType(datatypestring, ref dataType, ref decimalType);
@@ -2786,11 +2786,11 @@ namespace WindLDR.DataClasses.PLCs
 
             if (dataType == "DEC(I)")
             {
-                enumDataType = EnumDataTypes.SIGNED_BINARY;
+                enumDataType = EnumDataTypes.SignedBinary;
             }
             else if (dataType == "DEC(D)")
             {
-                enumDataType = EnumDataTypes.DOUBLE_WORD;
+                enumDataType = EnumDataTypes.Double;
             }
             else if (dataType == "DEC(L)")
             {
@@ -2802,17 +2802,17 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if (dataType == "HEX(W)")
             {
-                enumDataType = EnumDataTypes.UNSIGNED_BINARY;
+                enumDataType = EnumDataTypes.UnSignedBinary;
                 decimalType = ExpansionDataRegDataType.HexDisplay;
             }
             else if (dataType == "HEX(D)")
             {
-                enumDataType = EnumDataTypes.DOUBLE_WORD;
+                enumDataType = EnumDataTypes.Double;
                 decimalType = ExpansionDataRegDataType.HexDisplay;
             }
             else
             {
-                enumDataType = EnumDataTypes.UNSIGNED_BINARY;
+                enumDataType = EnumDataTypes.UnSignedBinary;
             }
         }
 
@@ -3531,7 +3531,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumDataTypes dataType = 0;
             for (int j = 1; j <= 3; j++)
             {
-                dataType = (j == 1) ? EnumDataTypes.UNSIGNED_BINARY : EnumDataTypes.NoDataType;
+                dataType = (j == 1) ? EnumDataTypes.UnSignedBinary : EnumDataTypes.NoDataType;
                 // set as direct access if second and third operand is -
                 if (helper.ProcessAllocationNumber(mnemonicList, jumpSize, j, 4, (int)dataType) == 0)
                 {

@@ -784,7 +784,7 @@ namespace WindLDR.DataClasses.PLCs
                     return EnumOperandSettingDataType.BIT_Y;
                 case EnumDataTypes.R:
                     return EnumOperandSettingDataType.BIT_R;
-                case EnumDataTypes.L:
+                case EnumDataTypes.Long:
                     return EnumOperandSettingDataType.BIT_L;
                 case EnumDataTypes.TD:
                     return EnumOperandSettingDataType.DEC_TD;

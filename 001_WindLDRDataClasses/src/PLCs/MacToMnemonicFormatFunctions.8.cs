@@ -484,23 +484,23 @@ namespace WindLDR.DataClasses.PLCs
                                 {
                                     case 0:
                                         // INT
-                                        dataType = EnumDataTypes.DT_BIT;
+                                        dataType = EnumDataTypes.Bit;
                                         break;
                                     case 1:
                                         // UINT
-                                        dataType = EnumDataTypes.DT_WORD;
+                                        dataType = EnumDataTypes.Word;
                                         break;
                                     case 2:
                                         // DINT
-                                        dataType = EnumDataTypes.DT_DWORD;
+                                        dataType = EnumDataTypes.Double;
                                         break;
                                     case 3:
                                         // UDINT
-                                        dataType = EnumDataTypes.DT_UDWORD;
+                                        dataType = EnumDataTypes.Double;
                                         break;
                                     case 4:
                                         // REAL
-                                        dataType = EnumDataTypes.DT_REAL;
+                                        dataType = EnumDataTypes.Float;
                                         break;
                                 }
 
@@ -511,7 +511,7 @@ namespace WindLDR.DataClasses.PLCs
                                 // element.
                                 for (int k = 0; k < ((RecipeBlock)recipe).ChannelContents[jsonIndex].QuantityOfData; k++)
                                 {
-                                    if ((dataType == EnumDataTypes.DT_WORD) || (dataType == EnumDataTypes.DT_BIT))
+                                    if ((dataType == EnumDataTypes.Word) || (dataType == EnumDataTypes.Bit))
                                     {
                                         quantity = new byte[4];
                                         quantity[2] = 0;
@@ -523,7 +523,7 @@ namespace WindLDR.DataClasses.PLCs
                                         // example, FF FF gives 65535 as DT_BIT and -1 as DT_WORD.
                                         int data = BitConverter.ToInt32(quantity, 0);
 
-                                        if (dataType == EnumDataTypes.DT_BIT)
+                                        if (dataType == EnumDataTypes.Bit)
                                         {
                                             data = BitConverter.ToInt32(quantity, 0);
                                         }
@@ -573,7 +573,7 @@ namespace WindLDR.DataClasses.PLCs
                                         quantity[1] = machineCode[instSize];
                                         instSize++;
 
-                                        if ((dataType == EnumDataTypes.DT_DWORD) || (dataType == EnumDataTypes.DT_UDWORD))
+                                        if ((dataType == EnumDataTypes.Double) || (dataType == EnumDataTypes.Double))
                                         {
                                             UInt32 doubleWord = GlobalFunctions.MakeLong(GlobalFunctions.MakeWord(quantity[2], quantity[3]), GlobalFunctions.MakeWord(quantity[0], quantity[1]));
 
@@ -608,7 +608,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 }
                                             }
                                         }
-                                        else if (dataType == EnumDataTypes.DT_REAL)
+                                        else if (dataType == EnumDataTypes.Float)
                                         {
                                             Single realVal = BitConverter.ToSingle(BitConverter.GetBytes(GlobalFunctions.MakeLong(GlobalFunctions.MakeWord(quantity[2], quantity[3]), GlobalFunctions.MakeWord(quantity[0], quantity[1]))), 0);
 

@@ -32,7 +32,7 @@ namespace WindLDR.DataClasses.PLCs
             int startAddrOfOperand = 0;
             for (int i = 0; i < noOfOperand; i++)
             {
-                EnumDataTypes tagDataType = EnumDataTypes.ANY;
+                EnumDataTypes tagDataType = EnumDataTypes.AllDataTypes;
                 // Argument types come from the macro definition in the ladder. If the macro is not
                 // defined, or there are more operands than defined types, the operand is decoded
                 // as ANY.

@@ -563,7 +563,7 @@ namespace WindLDR.DataClasses.PLCs
                                     enumDataType = EnumDataTypes.Word;
                                     break;
                                 case 3:
-                                    enumDataType = EnumDataTypes.DOUBLEWORD;
+                                    enumDataType = EnumDataTypes.Double;
                                     break;
                                 case 4:
                                     enumDataType = EnumDataTypes.FLOAT_BIT;
@@ -574,7 +574,7 @@ namespace WindLDR.DataClasses.PLCs
                             {
                                 case EnumDataTypes.Word:
                                 case EnumDataTypes.FLOAT_BIT:
-                                case EnumDataTypes.DOUBLEWORD:
+                                case EnumDataTypes.Double:
                                     // Word, float and double-word data take two channels per item,
                                     // and bit and ASCII data take one. For example, a
                                     // QuantityOfData of 5 WORDs needs 10 channels from the start

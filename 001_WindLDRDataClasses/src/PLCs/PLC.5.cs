@@ -1100,7 +1100,7 @@ namespace WindLDR.DataClasses.PLCs
                                             case (int)MnemonicList.eMnemonic.MNEMONIC_ScriptExecution:
                                                 if (tagOperandIndex == 3)
                                                 {
-                                                    lDataType = EnumDataTypes.UNSIGNED_BINARY;
+                                                    lDataType = EnumDataTypes.UnSignedBinary;
                                                 }
                                                 break;
                                             case (int)MnemonicList.eMnemonic.MNEMONIC_CWWT:
@@ -1343,13 +1343,13 @@ namespace WindLDR.DataClasses.PLCs
                                             // not used for this.
                                             switch (dataType)
                                             {
-                                                case EnumDataTypes.UNSIGNED_BINARY32:
-                                                case EnumDataTypes.SIGNED_BINARY32:
+                                                case EnumDataTypes.Double:
+                                                case EnumDataTypes.Long:
                                                 case EnumDataTypes.Float:
                                                     tagFieldWidth = (uint)(2 * parameterNumber);
                                                     break;
                                                 default:
-                                                    if (dataType == EnumDataTypes.UNSIGNED_BINARY || dataType == EnumDataTypes.SIGNED_BINARY)
+                                                    if (dataType == EnumDataTypes.UnSignedBinary || dataType == EnumDataTypes.SignedBinary)
                                                     {
                                                         tagFieldWidth = ((uint)(parameterNumber));
                                                     }
@@ -1530,16 +1530,16 @@ namespace WindLDR.DataClasses.PLCs
                                                             switch (argumentDeviceType)
                                                             {
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint16:
-                                                                    lDataType = EnumDataTypes.UNSIGNED_BINARY;
+                                                                    lDataType = EnumDataTypes.UnSignedBinary;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint16:
-                                                                    lDataType = EnumDataTypes.SIGNED_BINARY;
+                                                                    lDataType = EnumDataTypes.SignedBinary;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint32:
-                                                                    lDataType = EnumDataTypes.UNSIGNED_BINARY32;
+                                                                    lDataType = EnumDataTypes.Double;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint32:
-                                                                    lDataType = EnumDataTypes.SIGNED_BINARY32;
+                                                                    lDataType = EnumDataTypes.Long;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._fp32:
                                                                     lDataType = EnumDataTypes.Float;

@@ -2511,7 +2511,7 @@ namespace WindLDR.DataClasses.PLCs
                     case (int)EnumInstructionJumpCode.ATOB:             // 1115
                     case (int)EnumInstructionJumpCode.BTOA:             // 1116
                         {
-                            if (type == EnumDataTypes.EnumDWORD)
+                            if (type == EnumDataTypes.Double)
                             {
                                 validFlag = CheckSystemVerInstwithDatatype(rungElement,
                                                    symbolTable, systemVer, ref errorMessage, (int)EnumSystemVersion.SYSTEM_SUPPORT_EXPANSION_MODULE, type);
@@ -2524,7 +2524,7 @@ namespace WindLDR.DataClasses.PLCs
                     case (int)EnumInstructionJumpCode.MOV:              // 1052
                     case (int)EnumInstructionJumpCode.IMOV:             // 1054
                         {
-                            if (type == EnumDataTypes.EnumFLOAT)
+                            if (type == EnumDataTypes.Float)
                             {
                                 validFlag = CheckSystemVerInstwithDatatype(rungElement,
                                                    symbolTable, systemVer, ref errorMessage, (int)EnumSystemVersion.SYSTEM_SUPPORT_EXPANSION_MODULE, type);
@@ -2617,19 +2617,19 @@ namespace WindLDR.DataClasses.PLCs
 
                 switch (data_type)
                 {
-                    case EnumDataTypes.EnumWORD:
+                    case EnumDataTypes.Word:
                         strDataType = "(W)";
                         break;
-                    case EnumDataTypes.EnumINT:
+                    case EnumDataTypes.Integer:
                         strDataType = "(I)";
                         break;
-                    case EnumDataTypes.EnumDWORD:
+                    case EnumDataTypes.Double:
                         strDataType = "(D)";
                         break;
-                    case EnumDataTypes.EnumLONG:
+                    case EnumDataTypes.Long:
                         strDataType = "(L)";
                         break;
-                    case EnumDataTypes.EnumFLOAT:
+                    case EnumDataTypes.Float:
                         strDataType = "(F)";
                         break;
                     default:
@@ -2667,19 +2667,19 @@ namespace WindLDR.DataClasses.PLCs
 
                 switch (data_type)
                 {
-                    case EnumDataTypes.EnumWORD:
+                    case EnumDataTypes.Word:
                         strDataType = "(W)";
                         break;
-                    case EnumDataTypes.EnumINT:
+                    case EnumDataTypes.Integer:
                         strDataType = "(I)";
                         break;
-                    case EnumDataTypes.EnumDWORD:
+                    case EnumDataTypes.Double:
                         strDataType = "(D)";
                         break;
-                    case EnumDataTypes.EnumLONG:
+                    case EnumDataTypes.Long:
                         strDataType = "(L)";
                         break;
-                    case EnumDataTypes.EnumFLOAT:
+                    case EnumDataTypes.Float:
                         strDataType = "(F)";
                         break;
                     default:
@@ -3004,11 +3004,11 @@ namespace WindLDR.DataClasses.PLCs
                         l_NewElement = Rung.NewRungElementFromCoilType(l_NewCoilType, rungElement.GetStartPosition(0), symbolTable);
                         l_NewElement.SetOperand(1, rungElement.GetOperand(1));
                         l_NewElement.SetOperand(2, Rung.GetNewConstantOperand(0, symbolTable));
-                        if (rungElement.DataType == EnumDataTypes.EnumDWORD)
+                        if (rungElement.DataType == EnumDataTypes.Double)
                         {
                             l_NewElement.SetOperand(3, Rung.GetNewConstantOperand(32, symbolTable));
                         }
-                        else if (rungElement.DataType == EnumDataTypes.EnumWORD)
+                        else if (rungElement.DataType == EnumDataTypes.Word)
                         {
                             l_NewElement.SetOperand(3, Rung.GetNewConstantOperand(16, symbolTable));
                         }
@@ -3068,7 +3068,7 @@ namespace WindLDR.DataClasses.PLCs
                         }
                         l_NewElement = Rung.NewRungElementFromCoilType((int)EnumInstructionJumpCode.PIDST, rungElement.GetStartPosition(0), symbolTable);
                         l_NewElement.SetOperand(0, Rung.GetNewOperand("0-4095", symbolTable, EnumOperandFieldType.Range));
-                        l_NewElement.DataType = EnumDataTypes.EnumINT;
+                        l_NewElement.DataType = EnumDataTypes.Integer;
                         for (int i = 0; i < 5; i++)
                         {
                             l_NewElement.SetOperand(i + 1, rungElement.GetOperand(i + 1));

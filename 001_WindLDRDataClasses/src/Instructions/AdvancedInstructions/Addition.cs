@@ -43,10 +43,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     case 3:
                         switch (this.GetDataType())
                         {
-                            case EnumDataTypes.DataTypeWord: return 27;
-                            case EnumDataTypes.DataTypeInt: return 28;
+                            case EnumDataTypes.Word: return 27;
+                            case EnumDataTypes.Integer: return 28;
                             case EnumDataTypes.DataTypeShort: return 29;
-                            case EnumDataTypes.DataTypeFloat: return 30;
+                            case EnumDataTypes.Float: return 30;
                             default: return 0;
                         }
                 }
@@ -58,11 +58,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 3://operand is entered by user
                     switch (this.GetDataType())
                     {
-                        case EnumDataTypes.DataTypeWord: return 14;
-                        case EnumDataTypes.DataTypeInt: return 15;
+                        case EnumDataTypes.Word: return 14;
+                        case EnumDataTypes.Integer: return 15;
                         case EnumDataTypes.DataTypeShort: return 16;
-                        case EnumDataTypes.DataTypeFloat: return 17;
-                        case EnumDataTypes.DataTypeDoubleWord: return 20;
+                        case EnumDataTypes.Float: return 17;
+                        case EnumDataTypes.Double: return 20;
                         default: return 0;
                     }
             }

@@ -140,9 +140,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 1:
                     return EnumDataTypes.Array;
                 case 2:
-                    return EnumDataTypes.Double_word;
+                    return EnumDataTypes.Double;
                 case 3:
-                    return EnumDataTypes.Double_word;
+                    return EnumDataTypes.Double;
                 case 4:
                     return EnumDataTypes.Word;
                 case 5:

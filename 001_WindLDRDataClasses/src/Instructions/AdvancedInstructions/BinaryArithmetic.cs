@@ -27,7 +27,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
 
-            this.dataType = EnumDataTypes.DataTypeWord;
+            this.dataType = EnumDataTypes.Word;
 
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
         }
@@ -102,11 +102,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2://operand is entered by user
                     switch (this.GetDataType())
                     {
-                        case EnumDataTypes.DataTypeWord: return 14;
-                        case EnumDataTypes.DataTypeInt: return 15;
+                        case EnumDataTypes.Word: return 14;
+                        case EnumDataTypes.Integer: return 15;
                         case EnumDataTypes.DataTypeShort: return 16;
-                        case EnumDataTypes.DataTypeFloat: return 17;
-                        case EnumDataTypes.DataTypeDoubleWord: return 20;
+                        case EnumDataTypes.Float: return 17;
+                        case EnumDataTypes.Double: return 20;
                         default: return 0;
                     }
                 case 3: return 1;

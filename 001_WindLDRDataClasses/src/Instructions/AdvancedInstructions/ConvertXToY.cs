@@ -33,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             // Data type is set before the coil type and the name lookup. It also selects D1's type
             // and monitor format.
-            dataType = EnumDataTypes.DATA_TYPE_INT;
+            dataType = EnumDataTypes.Integer;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
@@ -77,10 +77,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         switch (GetDataType())
                         {
                             case EnumDataTypes.Bit:             // DATA_TYPE_BIT
-                            case EnumDataTypes.DATA_TYPE_INT:             // DATA_TYPE_INT
+                            case EnumDataTypes.Integer:             // DATA_TYPE_INT
                                 return 23;	//Offline rung monitor: T/C10000 = (normal contact open / 100 msec. count)T100 7.5
 
-                            case EnumDataTypes.DATA_TYPE_DINT:            // DATA_TYPE_DINT
+                            case EnumDataTypes.Long:            // DATA_TYPE_DINT
                             case EnumDataTypes.DATA_TYPE_LINT:            // DATA_TYPE_LINT
                                 return 25;	//Offline rung monitor: T/C10000 = (normal contact open / 100 msec. count)
 
@@ -97,10 +97,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             case EnumDataTypes.Bit:             // DATA_TYPE_BIT
                                 return 27;	//Offline rung monitor: T/C10000 = (normal contact open / 0.01 sec. count)T100 7.5
 
-                            case EnumDataTypes.DATA_TYPE_INT:             // DATA_TYPE_INT
+                            case EnumDataTypes.Integer:             // DATA_TYPE_INT
                                 return 28;	//Offline rung monitor: T/C10000 = (normal contact open / 10 ms count)
 
-                            case EnumDataTypes.DATA_TYPE_DINT:            // DATA_TYPE_DINT
+                            case EnumDataTypes.Long:            // DATA_TYPE_DINT
                                 return 29;	//Offline rung monitor: T/C10000 = (normal contact open / 100 ms count)
 
                             case EnumDataTypes.DATA_TYPE_LINT:            // DATA_TYPE_LINT
@@ -126,16 +126,16 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case EnumDataTypes.Bit:             // DATA_TYPE_BIT
                             return 14;	//Offline rung monitor: D1000 = -1200.5
 
-                        case EnumDataTypes.DATA_TYPE_INT:             // DATA_TYPE_INT
+                        case EnumDataTypes.Integer:             // DATA_TYPE_INT
                             return 15;	//Offline rung monitor: D1000 = -5
 
-                        case EnumDataTypes.DATA_TYPE_DINT:            // DATA_TYPE_DINT
+                        case EnumDataTypes.Long:            // DATA_TYPE_DINT
                             return 16;	//Offline rung monitor: D1000 = 27
 
                         case EnumDataTypes.DATA_TYPE_LINT:            // DATA_TYPE_LINT
                             return 17;	//Offline rung monitor: D1000 = -3276.7
 
-                        case EnumDataTypes.DATA_TYPE_SINGLE_WORD:     // DATA_TYPE_SINGLE_WORD
+                        case EnumDataTypes.Word:     // DATA_TYPE_SINGLE_WORD
                             return 20;	//Offline rung monitor:  9036
                     }
 

@@ -97,7 +97,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
                 case 1:
                 case 2:
-                    return EnumDataTypes.Any;
+                    return EnumDataTypes.AllDataTypes;
                 case 3:
                     return EnumDataTypes.Word;
             }

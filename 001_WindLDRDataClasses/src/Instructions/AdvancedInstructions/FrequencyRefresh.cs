@@ -54,7 +54,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // Negative indexes are special slots: -2 holds the DINT registers and -1 is bit-typed.
             switch (operandIndex)
             {
-                case -2:return EnumDataTypes.DATA_TYPE_DINT;
+                case -2:return EnumDataTypes.Long;
                 case -1:return EnumDataTypes.Bit;
                 case 0:return EnumDataTypes.DATA_TYPE_MAX;
             }

@@ -107,7 +107,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 0:return EnumDataTypes.DATA_TYPE_MAX;
                 case 1:return EnumDataTypes.Bit;
                 // The data types are also swapped from STOH, with a BIT source and a DINT result.
-                case 2:return EnumDataTypes.DATA_TYPE_DINT;			    // DATA_TYPE_DINT
+                case 2:return EnumDataTypes.Long;			    // DATA_TYPE_DINT
             }
 
             return EnumDataTypes.DATA_TYPE_MAX;

@@ -20,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Clear();
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            dataType = EnumDataTypes.W;
+            dataType = EnumDataTypes.Word;
             endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width,
                 this.GetEndPosition(0).Y);
         }

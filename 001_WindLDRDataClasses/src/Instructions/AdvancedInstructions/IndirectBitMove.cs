@@ -101,7 +101,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case -2:
                 case -1:
-                    return EnumDataTypes.Any;
+                    return EnumDataTypes.AllDataTypes;
                 case 1:
                 case 3:
                     return EnumDataTypes.Bit;
@@ -170,7 +170,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         numberOfRegisters = regDistance - regOffset + 1;
                     }
                     address.IncrementOperand((uint)bitOffsetOrRegOffset);
-                    ProcessOperand(-1, 1, numberOfRegisters, EnumDataTypes.Any, address.OperandString, symbolTable);
+                    ProcessOperand(-1, 1, numberOfRegisters, EnumDataTypes.AllDataTypes, address.OperandString, symbolTable);
                     // S1 is listed separately only if it differs from the computed start.
                     if(source != address.OperandString)
                         ProcessOperand(-1, 1, 1, EnumDataTypes.Bit, dest, symbolTable);

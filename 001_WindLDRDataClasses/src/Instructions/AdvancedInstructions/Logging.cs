@@ -162,7 +162,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case (int)OperandNumber.Symbol:
                 case (int)OperandNumber.S1:
-                    return EnumDataTypes.ANY;
+                    return EnumDataTypes.AllDataTypes;
                 case (int)OperandNumber.D1:
                     return EnumDataTypes.WordByteBit;
                 case (int)OperandNumber.D2:
@@ -172,12 +172,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case OperandNumber.OptionBit:
                     return EnumDataTypes.WordByteBit;                    
             }
-            return EnumDataTypes.ANY;
+            return EnumDataTypes.AllDataTypes;
         }
 
         public override EnumDataTypes GetOperandFieldDataType(int operandIndex)
         {
-            EnumDataTypes enumDataTypes = EnumDataTypes.ANY;
+            EnumDataTypes enumDataTypes = EnumDataTypes.AllDataTypes;
 
             // Assumes the operand at this index is an OperandSetting; a plain OperandStruct here
             // would make the cast throw.
@@ -249,12 +249,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 operandAllocationNumber = tempOperand.AllocationNumber;
                 if (tempOperand.RepeatFlag == false)
                 {
-                    ProcessOperand(index, GetNumberOfOcupiedOperands(index, symbolTable), 1, EnumDataTypes.ANY, operandAllocationNumber, symbolTable);
+                    ProcessOperand(index, GetNumberOfOcupiedOperands(index, symbolTable), 1, EnumDataTypes.AllDataTypes, operandAllocationNumber, symbolTable);
                 }
                 else
                 {
                     int repeatCount = GetRepeatCount(index);
-                    ProcessOperand(index, GetNumberOfOcupiedOperands(index, symbolTable), repeatCount, EnumDataTypes.ANY, operandAllocationNumber, symbolTable);
+                    ProcessOperand(index, GetNumberOfOcupiedOperands(index, symbolTable), repeatCount, EnumDataTypes.AllDataTypes, operandAllocationNumber, symbolTable);
                 }
             }
 
@@ -286,19 +286,19 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         // Option word operands occupy fixed counts: 40 words for item 7, 2 for
                         // item 8, and 19 for item 8 in basic mode.
                         ProcessOperand(OperandNumber.OptionWord, 1, 40,
-                            EnumDataTypes.ANY, GetCommunicationData(7), symbolTable);
+                            EnumDataTypes.AllDataTypes, GetCommunicationData(7), symbolTable);
                     }
 
                     if (GetCommunicationData(8) != "-")
                     {
                         ProcessOperand(OperandNumber.OptionWord, 1, 2,
-                         EnumDataTypes.ANY, GetCommunicationData(8), symbolTable);
+                         EnumDataTypes.AllDataTypes, GetCommunicationData(8), symbolTable);
                     }
 
                     if (GetCommunicationData(10) != "-")
                     {
                         ProcessOperand(OperandNumber.OptionBit, 1, 1,
-                            EnumDataTypes.ANY, GetCommunicationData(10), symbolTable);
+                            EnumDataTypes.AllDataTypes, GetCommunicationData(10), symbolTable);
                     }
 
                     if (GetCommunicationData(16) != "-")
@@ -350,7 +350,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         int operandSize = (series / 2) + (series % 2 != 0 ? 1 : 0);
                         //Process the operand.
                         ProcessOperand(OperandNumber.OptionWord, 1, operandSize,
-                            EnumDataTypes.ANY, GetCommunicationData(16), symbolTable);
+                            EnumDataTypes.AllDataTypes, GetCommunicationData(16), symbolTable);
                     }
                 }
                 else if (GetCommunicationData(2) == "Basic")
@@ -358,7 +358,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     if (GetCommunicationData(8) != "-")
                     {
                         ProcessOperand(OperandNumber.OptionWord, 1, 19,
-                            EnumDataTypes.ANY, GetCommunicationData(8), symbolTable);
+                            EnumDataTypes.AllDataTypes, GetCommunicationData(8), symbolTable);
                     }
                 }
             }

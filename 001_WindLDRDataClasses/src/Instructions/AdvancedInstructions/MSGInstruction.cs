@@ -915,7 +915,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                         break;
 
-                    case EnumDataTypes.UWORD:
+                    case EnumDataTypes.Word:
                     case EnumDataTypes.DECW:
                         {
                             datype = "DEC(W)";
@@ -952,7 +952,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                     case EnumDataTypes.DECW:
                     case EnumDataTypes.HEXW:
-                    case EnumDataTypes.UWORD:
+                    case EnumDataTypes.Word:
                         {
                             datype = "HEX(W)";
                         }

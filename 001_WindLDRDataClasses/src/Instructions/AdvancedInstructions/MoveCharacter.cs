@@ -156,7 +156,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
         {
             if (2 == operandIndex)
-                return EnumDataTypes.TWO_BYTE_INTEGER;
+                return EnumDataTypes.Integer;
 
             return EnumDataTypes.NoDataType;
         }

@@ -470,13 +470,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 5:
                 case 6:
                 case 7:
-                    return EnumDataTypes.Real;
+                    return EnumDataTypes.Float;
                 case 2:
                 case 3:
                     return EnumDataTypes.DBit;
 
                 default:
-                    return EnumDataTypes.InValidData;
+                    return EnumDataTypes.INVALID_DATA_TYPE;
             }
         }
 

@@ -169,7 +169,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         case (int)DataType.INTEGER_DATA:
                             {
-                                dataType = EnumDataTypes.S16BIT;
+                                dataType = EnumDataTypes.Integer;
                                 break;
                             }
                         case (int)DataType.WORK_DATA:

@@ -146,9 +146,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     // size above.
                     break;
                 case 2:
-                    return EnumDataTypes.Double_word;
+                    return EnumDataTypes.Double;
                 case 3:
-                    return EnumDataTypes.Double_word;
+                    return EnumDataTypes.Double;
                 case 4:
                     return EnumDataTypes.Array;
                 case 5:

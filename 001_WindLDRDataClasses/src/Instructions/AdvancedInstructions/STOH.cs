@@ -203,7 +203,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case -1:return EnumDataTypes.NoDataType;
                 case 0:return EnumDataTypes.DATA_TYPE_MAX;
                 // The source is DINT and the destination is BIT; HTOS swaps these types.
-                case 1:return EnumDataTypes.DATA_TYPE_DINT;			   // DATA_TYPE_DINT
+                case 1:return EnumDataTypes.Long;			   // DATA_TYPE_DINT
                 case 2:return EnumDataTypes.Bit;	            // DATA_TYPE_BIT
             }
             return EnumDataTypes.DATA_TYPE_MAX;

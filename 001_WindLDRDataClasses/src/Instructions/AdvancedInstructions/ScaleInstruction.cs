@@ -147,11 +147,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 2:
                     return EnumDataTypes.Word;
                 case 3:
-                    return EnumDataTypes.Double_word;
+                    return EnumDataTypes.Double;
                 case 4:
                     return EnumDataTypes.Array;
                 case 5:
-                    return EnumDataTypes.Double_word;
+                    return EnumDataTypes.Double;
             }
             return EnumDataTypes.NoDataType;
         }

@@ -256,7 +256,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             switch (operandIndex)
             {
-                case 1: return EnumDataTypes.DataTypeWord;
+                case 1: return EnumDataTypes.Word;
                 case 2: return EnumDataTypes.AllDataTypes;
                 case 4: return EnumDataTypes.AllDataTypes;
             }

@@ -30,9 +30,9 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
         {
             if (nthOperand == 0)
             {
-                return EnumDataTypes.ANY;
+                return EnumDataTypes.AllDataTypes;
             }
-            return EnumDataTypes.UNKNOWN_DATATYPE;           
+            return EnumDataTypes.DataTypeUnknown;           
         }
 
         /// <summary>

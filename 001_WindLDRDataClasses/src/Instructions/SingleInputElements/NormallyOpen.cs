@@ -69,9 +69,9 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
         {
             if (ithOperand == 0)
             {
-                return EnumDataTypes.ANY;
+                return EnumDataTypes.AllDataTypes;
             }
-            return EnumDataTypes.UNKNOWN_DATATYPE;
+            return EnumDataTypes.DataTypeUnknown;
         }
 
         public override int GetNumberOfOcupiedOperands( int ithOperand, CommonInterfaces.TagManager.ISymbolTable symbolTable)

@@ -331,7 +331,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             string deviceName = "D" + GetEnableSettingDeviseNumber(portNo).ToString();
                             var operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceName);
-                            if (EnumOperandTypes.DWord != operandType || (TagValidator.Instance.OperandRangeCheck(deviceName, EnumDataTypes.Any, 8) == false))
+                            if (EnumOperandTypes.DWord != operandType || (TagValidator.Instance.OperandRangeCheck(deviceName, EnumDataTypes.AllDataTypes, 8) == false))
                             {
                                 return false;
                             }

@@ -505,10 +505,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             if (numberOfHost == 0) {
                 // リモート装置名をクリアした場合、オンラインステータスとデバイス有効は使用状況から削除するためのデータ設定
                 if (!string.IsNullOrEmpty(enableDeviceAddress)) {
-                    usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), enableDeviceAddress, EnumDataTypes.UNKNOWN_DATATYPE, "-"));
+                    usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), enableDeviceAddress, EnumDataTypes.DataTypeUnknown, "-"));
                 }
                 if (!string.IsNullOrEmpty(statusDeviceAddress)) {
-                    usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), statusDeviceAddress, EnumDataTypes.UNKNOWN_DATATYPE, "-"));
+                    usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), statusDeviceAddress, EnumDataTypes.DataTypeUnknown, "-"));
                 }
             } else {
                 for (int index = 0; index < numberOfHost; index++) {
@@ -517,16 +517,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         for (uint i = 0; i < (RemoteHostList.HOST_NAME_DATAREGISTER_SIZE); i++) {
                             // A host given as a device reserves HOST_NAME_DATAREGISTER_SIZE
                             // consecutive registers.
-                            usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("REMOTE_HOST"), GlobalFunctions.IncrementOperand(host.Host, i), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
+                            usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("REMOTE_HOST"), GlobalFunctions.IncrementOperand(host.Host, i), EnumDataTypes.DataTypeUnknown, "-"));
                         }
                     }
                     if (!string.IsNullOrEmpty(enableDeviceAddress)) {
                         // Each host uses one auto ping status address, offset from the base by the
                         // host index.
-                        usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), GlobalFunctions.IncrementOperand(enableDeviceAddress, (uint)index), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
+                        usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), GlobalFunctions.IncrementOperand(enableDeviceAddress, (uint)index), EnumDataTypes.DataTypeUnknown, "-"));
                     }
                     if (!string.IsNullOrEmpty(statusDeviceAddress)) {
-                        usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), GlobalFunctions.IncrementOperand(statusDeviceAddress, (uint)index), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
+                        usedDeviceAddresList.Add(new UsedDeviceAddress(XMLResourceManager.Default.GetMLString("AUTO_PING_SETTINGS_0"), GlobalFunctions.IncrementOperand(statusDeviceAddress, (uint)index), EnumDataTypes.DataTypeUnknown, "-"));
                     }
                 }
             }

@@ -223,7 +223,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
                 case 1: return Enums.EnumDataTypes.Bit;
                 case 2:
                 case 3:
-                    return Enums.EnumDataTypes.All;
+                    return Enums.EnumDataTypes.AllDataTypes;
                 default: return Enums.EnumDataTypes.NoData;
             }
         }

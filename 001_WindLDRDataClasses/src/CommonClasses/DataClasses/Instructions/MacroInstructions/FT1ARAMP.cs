@@ -398,7 +398,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
                     }
                     else
                     {
-                        return EnumDataTypes.EnumAllDataTypes;
+                        return EnumDataTypes.AllDataTypes;
                     }
                 }
 

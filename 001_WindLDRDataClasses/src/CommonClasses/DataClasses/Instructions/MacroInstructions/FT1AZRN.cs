@@ -371,7 +371,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                         case 0:
                             return (EnumDataTypes)(-1);
                         case 1:
-                            return EnumDataTypes.HexDigit16Bit;
+                            return EnumDataTypes.HEXW;
                         case 2:
                         case 3:
                         case 4:
@@ -385,7 +385,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                         case 0:
                             return (EnumDataTypes)(-1);
                         case 1:
-                            return EnumDataTypes.Decimal16Bit;
+                            return EnumDataTypes.DECW;
                         case 2:
                         case 3:
                         case 4:
@@ -400,7 +400,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                     case 0:
                         return (EnumDataTypes)(-1);
                     case 1:
-                        return EnumDataTypes.Decimal16Bit;
+                        return EnumDataTypes.DECW;
                     case 2:
                     case 3:
                     case 4:
@@ -410,7 +410,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
 
             // Indices not listed in a branch, including those past the last operand, fall through
             // to decimal.
-            return EnumDataTypes.Decimal16Bit;
+            return EnumDataTypes.DECW;
         }
 
         /// <summary>

@@ -222,7 +222,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                         byte[] readOperand = new byte[6];
                         if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.I_FPG || GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.Q_FPG)
                         {
-                            readOperandCode = helper.GetOperandMacCode(ref readOperand, EnumDataTypes.INT16, 4, GlobalFunctions.GetOperandType(operand), operand);
+                            readOperandCode = helper.GetOperandMacCode(ref readOperand, EnumDataTypes.Integer, 4, GlobalFunctions.GetOperandType(operand), operand);
                         }
                         else 
                         {
@@ -258,7 +258,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
 
                         if(GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.I_FPG || GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.Q_FPG)
                         {
-                            writeOperandCode = helper.GetOperandMacCode(ref writeOperand, EnumDataTypes.INT16, 4, GlobalFunctions.GetOperandType(operand), operand);
+                            writeOperandCode = helper.GetOperandMacCode(ref writeOperand, EnumDataTypes.Integer, 4, GlobalFunctions.GetOperandType(operand), operand);
                         }
                         else
                         {
@@ -465,16 +465,16 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                                 dataTypeRecipe = EnumDataTypes.Word;
                                                 break;
                                                 case 1:
-                                                dataTypeRecipe = EnumDataTypes.I;
+                                                dataTypeRecipe = EnumDataTypes.Integer;
                                                 break;
                                                 case 2:
                                                 dataTypeRecipe = EnumDataTypes.D;
                                                 break;
                                                 case 3:
-                                                dataTypeRecipe = EnumDataTypes.L;
+                                                dataTypeRecipe = EnumDataTypes.Long;
                                                 break;
                                                 case 4:
-                                                dataTypeRecipe = EnumDataTypes.F;
+                                                dataTypeRecipe = EnumDataTypes.Float;
                                                 break;
                                         }
 
@@ -488,7 +488,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                             {
                                                 byte[] dataCode = null;
 
-                                                if (dataTypeRecipe == EnumDataTypes.Word || dataTypeRecipe == EnumDataTypes.I)
+                                                if (dataTypeRecipe == EnumDataTypes.Word || dataTypeRecipe == EnumDataTypes.Integer)
                                                 {
                                                     if (channel.DisplayFormat == 1)
                                                     {
@@ -507,11 +507,11 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                                 {
                                                     if (channel.DisplayFormat == 0)
                                                     {
-                                                        if (dataTypeRecipe == EnumDataTypes.L || dataTypeRecipe == EnumDataTypes.D)
+                                                        if (dataTypeRecipe == EnumDataTypes.Long || dataTypeRecipe == EnumDataTypes.D)
                                                         {
                                                             dataCode = BitConverter.GetBytes((int)(GlobalFunctions.GetMonitorNumber(channel.DataList[j])));
                                                         }
-                                                        else if (dataTypeRecipe == EnumDataTypes.F)
+                                                        else if (dataTypeRecipe == EnumDataTypes.Float)
                                                         {
                                                             float t;
                                                             float.TryParse(channel.DataList[j].ToString(), NumberStyles.Float, NumberFormatInfo.CurrentInfo, out t);
@@ -532,8 +532,8 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                                 switch (dataTypeRecipe)
                                                 {
                                                     case EnumDataTypes.D:
-                                                    case EnumDataTypes.L:
-                                                    case EnumDataTypes.F:
+                                                    case EnumDataTypes.Long:
+                                                    case EnumDataTypes.Float:
                                                         chanData.Add(dataCode[2]);
                                                         chanData.Add(dataCode[3]);
                                                         data += 2;
@@ -732,13 +732,13 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                 case 0:
                     return EnumDataTypes.Word;
                 case 1:
-                    return EnumDataTypes.I;
+                    return EnumDataTypes.Integer;
                 case 2:
                     return EnumDataTypes.D;
                 case 3:
-                    return EnumDataTypes.L;
+                    return EnumDataTypes.Long;
                 case 4:
-                    return EnumDataTypes.F;
+                    return EnumDataTypes.Float;
                 default:
                     return EnumDataTypes.NoDataType;
             }
