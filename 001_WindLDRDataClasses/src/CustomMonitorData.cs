@@ -221,15 +221,15 @@ namespace WindLDR.DataClasses
                 // together.
                 switch (monitorOperand.OperandType)
                 {
-                    case EnumOperandTypes.eInputRelay:
+                    case EnumOperandTypes.InputRelay:
                         iByteOfMonitorType = (byte)0x00;
                         break;
-                    case EnumOperandTypes.eOutputRelay:
+                    case EnumOperandTypes.OutputRelay:
                         iByteOfMonitorType = (byte)0x01;
                         break;
-                    case EnumOperandTypes.eInternalRelay:
+                    case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.eInternalRelayAuto:
-                    case EnumOperandTypes.eSpecialInternalRelay:
+                    case EnumOperandTypes.SpecialInternalRelay:
                         iByteOfMonitorType = (byte)0x02;
                         break;
                     case EnumOperandTypes.eSpecialInternalRelaySteadyTime:

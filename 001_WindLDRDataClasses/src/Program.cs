@@ -294,8 +294,8 @@ namespace WindLDR.DataClasses
                             string operandString = comment.Substring(1, dataTypeIndicatorStart - 1);
                             EnumOperandTypes operandType =
                                 GlobalFunctions.GetOperandType(operandString);
-                            if ((operandType == EnumOperandTypes.OT_COUNTER) ||
-                                (operandType == EnumOperandTypes.OT_TIMER))
+                            if ((operandType == EnumOperandTypes.Counter) ||
+                                (operandType == EnumOperandTypes.Timer))
                             {
                                 OperandStruct operand = new OperandStruct();
                                 operand.AllocationNumber = operandString;
@@ -345,7 +345,7 @@ namespace WindLDR.DataClasses
             {
                 OperandStruct currentOperand = rungElement.GetOperand(operandIndex);
                 EnumOperandTypes currentOperandType = GlobalFunctions.GetOperandType(currentOperand.AllocationNumber);
-                if ((currentOperandType == EnumOperandTypes.OT_COUNTER) || (currentOperandType == EnumOperandTypes.OT_TIMER))
+                if ((currentOperandType == EnumOperandTypes.Counter) || (currentOperandType == EnumOperandTypes.Timer))
                 {
                     int tagIndex = GlobalFunctions.GetTagIndexFromOperandIndex(cursorIDType,
                         currentOperand.Index, numberOfOperands);
@@ -417,12 +417,12 @@ namespace WindLDR.DataClasses
             string tagSuffix = string.Empty;
             switch (timerCounterType)
             {
-                case EnumOperandTypes.OT_COUNTER_CURRENT:
-                case EnumOperandTypes.OT_TIMER_CURRENT:
+                case EnumOperandTypes.CounterCurrent:
+                case EnumOperandTypes.TimerCurrent:
                     tagSuffix = "_C";
                     break;
-                case EnumOperandTypes.OT_COUNTER_PRESET:
-                case EnumOperandTypes.OT_TIMER_PRESET:
+                case EnumOperandTypes.CounterPreset:
+                case EnumOperandTypes.TimerPreset:
                     tagSuffix = "_P";
                     break;
                 default:

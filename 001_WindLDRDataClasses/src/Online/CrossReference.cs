@@ -35,7 +35,7 @@ namespace WindLDR.DataClasses.Online
         private List<ICrossReferenceInformation> crossReferenceInfo;
 
         private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
-        EnumOperandTypes opeType = EnumOperandTypes.BIT;
+        EnumOperandTypes opeType = EnumOperandTypes.Bit;
         const int MAX_SIZE_FILENAME = 255;       //External File Name
         const int MAX_SIZE_TAGNAME = 255;        //TagName
         const int MAX_SIZE_COMMENT = 255;        //Comment
@@ -1187,7 +1187,7 @@ namespace WindLDR.DataClasses.Online
             int totalSize = 0;
             byte nOpeTypes = 0;
 
-            opeType = EnumOperandTypes.BIT;
+            opeType = EnumOperandTypes.Bit;
 
             if (GlobalFunctions.IsFBDProgram())
             {
@@ -1221,7 +1221,7 @@ namespace WindLDR.DataClasses.Online
             {
                 byte nOpeTypes = 0;
                 int nOperands = 0;
-                opeType = EnumOperandTypes.BIT;
+                opeType = EnumOperandTypes.Bit;
 
                 List<byte> data = new List<byte>();
                 List<string> processedDevices = new List<string>();

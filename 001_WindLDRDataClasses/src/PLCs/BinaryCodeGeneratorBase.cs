@@ -474,7 +474,7 @@ namespace WindLDR.DataClasses.PLCs
             // an operand, with a flag: bit 3 for the source index, bit 4 for the destination
             // index.
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes = 0;
-            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 2).Operand) != EnumOperandTypes.CONSTANT_VALUE)
+            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 2).Operand) != EnumOperandTypes.Constant)
             {
                 mnemonic.SetMachineCode(7, (byte)((byte)mnemonic.GetMachineCode(7) & 0xF7 | 0x08));
                 mCodeBytes = mCodeBytes + helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 0);
@@ -488,7 +488,7 @@ namespace WindLDR.DataClasses.PLCs
             }
 
             mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = 0;
-            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 4).Operand) != EnumOperandTypes.CONSTANT_VALUE)
+            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 4).Operand) != EnumOperandTypes.Constant)
             {
                 mnemonic.SetMachineCode(7, (byte)((byte)mnemonic.GetMachineCode(7) & 0xEF | 0x10));
                 mCodeBytes = mCodeBytes + helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);

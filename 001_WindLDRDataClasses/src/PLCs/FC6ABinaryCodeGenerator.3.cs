@@ -119,7 +119,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumOperandTypes objOperand2 = GlobalFunctions.GetOperandType(stringDataOperandName2);
             switch (objOperand2)
             {
-                case EnumOperandTypes.CONSTANTS:
+                case EnumOperandTypes.Constant:
                     {
                         uint iDataValue = (uint)GlobalFunctions.GetMonitorNumber(stringDataOperandName2);
                         dataCopyCommand.SetMachineCode(0, GlobalFunctions.LOWBYTE(Convert.ToUInt16(iDataValue)));
@@ -227,7 +227,7 @@ namespace WindLDR.DataClasses.PLCs
             int iSecondOperandSize = 0;
             switch (GlobalFunctions.GetOperandType(stringSecondDataOperandName))
             {
-                case EnumOperandTypes.CONSTANTS:
+                case EnumOperandTypes.Constant:
                     {
                         // The constant is cast to ushort, so values above 65535 keep only their
                         // low 16 bits.
@@ -790,7 +790,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             IMnemonic label = mnemonicList.GetMnemonic(ithCommand);
             string stringDataOperandName = label.Operand;
-            if (EnumOperandTypes.CONSTANTS == GlobalFunctions.GetOperandType(stringDataOperandName))
+            if (EnumOperandTypes.Constant == GlobalFunctions.GetOperandType(stringDataOperandName))
             {
                 long tmpLong = GlobalFunctions.GetAllocationNumberValue(stringDataOperandName);
                 label.SetMachineCode(7, (byte)tmpLong);

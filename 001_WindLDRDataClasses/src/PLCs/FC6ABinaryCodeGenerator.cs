@@ -354,7 +354,7 @@ namespace WindLDR.DataClasses.PLCs
             // (source) or bit 4 (destination) of byte 7 is set and they are encoded as addresses.
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes = 0;
             if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 2).Operand) !=
-                EnumOperandTypes.CONST)
+                EnumOperandTypes.Constant)
             {
                 mm.SetMachineCode(7, (byte)((mm.GetMachineCode(7) & 0xf7) | 8));
                 mnemonicSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 0);
@@ -372,7 +372,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = 0;
             if (
                 GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 4).Operand) !=
-                EnumOperandTypes.CONST)
+                EnumOperandTypes.Constant)
             {
                 mm.SetMachineCode(7, (byte)((mm.GetMachineCode(7) & 0xef) | 0x10));
                 mnemonicSize += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);

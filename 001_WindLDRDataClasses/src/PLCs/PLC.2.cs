@@ -234,7 +234,7 @@ namespace WindLDR.DataClasses.PLCs
                 // trigger still gets the channel-count and range checks below. type is reset to
                 // CONSTANT for each block, so when no read trigger is needed this leaves the flag
                 // as it was.
-                readTriggerErr = type == EnumOperandTypes.BIT ? false : readTriggerErr;
+                readTriggerErr = type == EnumOperandTypes.Bit ? false : readTriggerErr;
 
                 //then checking if having enough channel after doing single-word-allocation
                 if (!readTriggerErr && IsRequiredRecipeReadTrigger(item.AccessTarget, item.Action))
@@ -282,7 +282,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
                 // A BIT read trigger has its error cleared again, so an error from the stepping
                 // check does not stop the range check that follows.
-                readTriggerErr = type == EnumOperandTypes.BIT ? false : readTriggerErr;
+                readTriggerErr = type == EnumOperandTypes.Bit ? false : readTriggerErr;
 
                 // then checking if the channel number is within the supported range(using full word allocation),
                 if (!readTriggerErr && IsRequiredRecipeReadTrigger(item.AccessTarget, item.Action))
@@ -335,7 +335,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
                 // This is the last point where a BIT read trigger clears its error flag. From here
                 // on only the write trigger is checked.
-                readTriggerErr = type == EnumOperandTypes.BIT ? false : readTriggerErr;
+                readTriggerErr = type == EnumOperandTypes.Bit ? false : readTriggerErr;
 
                 // write trigger
                 if (!writeTriggerErr && IsRequiredRecipeWriteTrigger(item.AccessTarget, item.Action))
@@ -371,7 +371,7 @@ namespace WindLDR.DataClasses.PLCs
                 // type holds the write trigger's type only when a write trigger is required.
                 // Otherwise it still holds the read trigger's value, and that value decides
                 // whether this flag is cleared.
-                writeTriggerErr = type == EnumOperandTypes.BIT ? false : writeTriggerErr;
+                writeTriggerErr = type == EnumOperandTypes.Bit ? false : writeTriggerErr;
 
                 //then checking if having enough channel after doing single-word-allocation
                 if (!writeTriggerErr && IsRequiredRecipeWriteTrigger(item.AccessTarget, item.Action))
@@ -416,7 +416,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 // A BIT write trigger has its error cleared, so it still reaches the full-word
                 // range check.
-                writeTriggerErr = type == EnumOperandTypes.BIT ? false : writeTriggerErr;
+                writeTriggerErr = type == EnumOperandTypes.Bit ? false : writeTriggerErr;
 
                 // then checking if the channel number is within the supported range(using full word allocation),
                 if (!writeTriggerErr && IsRequiredRecipeWriteTrigger(item.AccessTarget, item.Action))
@@ -493,7 +493,7 @@ namespace WindLDR.DataClasses.PLCs
                             // BIT channels always pass. Other channels must be a shift register,
                             // data, special data, extended word or link register, and must not be
                             // indirect.
-                            if (type != EnumOperandTypes.BIT &&
+                            if (type != EnumOperandTypes.Bit &&
                                 (type != EnumOperandTypes.ShiftRegister && type != EnumOperandTypes.DATA &&
                                  type != EnumOperandTypes.SPECIAL_DATA && type != EnumOperandTypes.EXTWORD &&
                                  type != EnumOperandTypes.LinkRegister ||
@@ -523,7 +523,7 @@ namespace WindLDR.DataClasses.PLCs
 
                         // A BIT channel clears tagErr, so it still goes through the registration
                         // and range checks.
-                        tagErr = type == EnumOperandTypes.BIT ? false : tagErr;
+                        tagErr = type == EnumOperandTypes.Bit ? false : tagErr;
                         string strTagDescription = resourceManager.GetMLString("TAG_NAME_0", "Tag Name");
                         if (!tagErr && string.IsNullOrEmpty(channel.StartDeviceAddr) == false)
                         {

@@ -45,37 +45,37 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ushort FirstOperand = fasFC5ABrickOld.InternalRelayFirstOperand;
             ushort LastOperand = fasFC5ABrickOld.InternalRelayLastOperand;
             //Internal Relays
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.InternalRelay);
             // ConvertKeepClearAddress works on 16-bit operands in place, so the range must be
             // adjusted before ConvertAddress16to32 widens it. Calling these in the other order
             // would widen an address that has not yet been fitted to the new PLC.
-            fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
-            fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
+            fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Shift Registers
             FirstOperand = fasFC5ABrickOld.ShiftRegisterFirstOperand;
             LastOperand = fasFC5ABrickOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumShiftRegisterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.ShiftRegister);
             // Shift registers, data registers and counters are all widened with the internal relay
             // operand type rather than their own. Any change to how ConvertAddress16to32 treats
             // its type argument changes every range in this method.
-            fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
             fasFC6ABookNew.ShiftRegisterLastOperand 
-                        = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+                        = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Data Registers
             FirstOperand = fasFC5ABrickOld.DataRegisterFirstOperand;
             LastOperand = fasFC5ABrickOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumDataRegisterOperand);
-            fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
-            fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.DataRegister);
+            fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
+            fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Counters
             FirstOperand = fasFC5ABrickOld.CounterFirstOperand;
             LastOperand = fasFC5ABrickOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumCounterOperand);
-            fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
-            fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.Counter);
+            fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
+            fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Special Inputs
             if (!(fasFC6ABookNew.IsEnabledTwoPhaseHSCx6Mode()))
@@ -550,31 +550,31 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ushort FirstOperand = fasFC4AOld.InternalRelayFirstOperand;
             ushort LastOperand = fasFC4AOld.InternalRelayLastOperand;
             //Internal Relays
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
-            fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
-            fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.InternalRelay);
+            fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
+            fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Shift Registers
             FirstOperand = fasFC4AOld.ShiftRegisterFirstOperand;
             LastOperand = fasFC4AOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumShiftRegisterOperand);
-            fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.ShiftRegister);
+            fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
             fasFC6ABookNew.ShiftRegisterLastOperand 
-                        = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+                        = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Data Registers
             FirstOperand = fasFC4AOld.DataRegisterFirstOperand;
             LastOperand = fasFC4AOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumDataRegisterOperand);
-            fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
-            fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.DataRegister);
+            fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
+            fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Counters
             FirstOperand = fasFC4AOld.CounterFirstOperand;
             LastOperand = fasFC4AOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.EnumCounterOperand);
-            fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
-            fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.EnumInternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref FirstOperand, ref LastOperand, Globals.Enums.EnumOperandTypes.Counter);
+            fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(FirstOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
+            fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(LastOperand, "", Globals.Enums.EnumOperandTypes.InternalRelay);
 
             //Special Inputs
             if (!(fasFC6ABookNew.IsEnabledTwoPhaseHSCx6Mode()))

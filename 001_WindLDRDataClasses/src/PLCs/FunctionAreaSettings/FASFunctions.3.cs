@@ -28,22 +28,22 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // target receives the converted range, not the source's. The same two locals are
             // reused for each operand type, so each pair must be reloaded from the source before
             // its call.
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.InternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.InternalRelay);
             fasFC5ABrickNew.InternalRelayFirstOperand = firstAddress;
             fasFC5ABrickNew.InternalRelayLastOperand = lastAddress;
             firstAddress = fasFC4AOld.ShiftRegisterFirstOperand;
             lastAddress = fasFC4AOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.ShiftRegisterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.ShiftRegister);
             fasFC5ABrickNew.ShiftRegisterFirstOperand = firstAddress;
             fasFC5ABrickNew.ShiftRegisterLastOperand = lastAddress;
             firstAddress = fasFC4AOld.CounterFirstOperand;
             lastAddress = fasFC4AOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.CounterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.Counter);
             fasFC5ABrickNew.CounterFirstOperand = firstAddress;
             fasFC5ABrickNew.CounterLastOperand = lastAddress;
             firstAddress = fasFC4AOld.DataRegisterFirstOperand;
             lastAddress = fasFC4AOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.DataRegisterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.DataRegister);
             fasFC5ABrickNew.DataRegisterFirstOperand = firstAddress;
             fasFC5ABrickNew.DataRegisterLastOperand = lastAddress;
 
@@ -152,22 +152,22 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ModifyCommonEntities(ref fasFC5ABrickNew, fasFC5ABrickOld);
             ushort firstAddress = fasFC5ABrickOld.InternalRelayFirstOperand;
             ushort lastAddress = fasFC5ABrickOld.InternalRelayLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.InternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.InternalRelay);
             fasFC5ABrickNew.InternalRelayFirstOperand = firstAddress;
             fasFC5ABrickNew.InternalRelayLastOperand = lastAddress;
             firstAddress = fasFC5ABrickOld.ShiftRegisterFirstOperand;
             lastAddress = fasFC5ABrickOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.ShiftRegisterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.ShiftRegister);
             fasFC5ABrickNew.ShiftRegisterFirstOperand = firstAddress;
             fasFC5ABrickNew.ShiftRegisterLastOperand = lastAddress;
             firstAddress = fasFC5ABrickOld.CounterFirstOperand;
             lastAddress = fasFC5ABrickOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.CounterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.Counter);
             fasFC5ABrickNew.CounterFirstOperand = firstAddress;
             fasFC5ABrickNew.CounterLastOperand = lastAddress;
             firstAddress = fasFC5ABrickOld.DataRegisterFirstOperand;
             lastAddress = fasFC5ABrickOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.DataRegisterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.DataRegister);
             fasFC5ABrickNew.DataRegisterFirstOperand = firstAddress;
             fasFC5ABrickNew.DataRegisterLastOperand = lastAddress;
 
@@ -379,22 +379,22 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ModifyCommonEntities(ref fasFC5ABrickNew, fasFC5ABookOld);
             ushort firstAddress = fasFC5ABookOld.InternalRelayFirstOperand;
             ushort lastAddress = fasFC5ABookOld.InternalRelayLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.InternalRelayOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.InternalRelay);
             fasFC5ABrickNew.InternalRelayFirstOperand = firstAddress;
             fasFC5ABrickNew.InternalRelayLastOperand = lastAddress;
             firstAddress = fasFC5ABookOld.ShiftRegisterFirstOperand;
             lastAddress = fasFC5ABookOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.ShiftRegisterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.ShiftRegister);
             fasFC5ABrickNew.ShiftRegisterFirstOperand = firstAddress;
             fasFC5ABrickNew.ShiftRegisterLastOperand = lastAddress;
             firstAddress = fasFC5ABookOld.CounterFirstOperand;
             lastAddress = fasFC5ABookOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.CounterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.Counter);
             fasFC5ABrickNew.CounterFirstOperand = firstAddress;
             fasFC5ABrickNew.CounterLastOperand = lastAddress;
             firstAddress = fasFC5ABookOld.DataRegisterFirstOperand;
             lastAddress = fasFC5ABookOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.DataRegisterOperand);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstAddress, ref lastAddress, EnumOperandTypes.DataRegister);
             fasFC5ABrickNew.DataRegisterFirstOperand = firstAddress;
             fasFC5ABrickNew.DataRegisterLastOperand = lastAddress;
 

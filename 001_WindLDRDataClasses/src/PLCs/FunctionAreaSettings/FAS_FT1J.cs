@@ -73,7 +73,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             arrFunctionAreaSettings[31] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((uint)(ushort)drDefaultAddresses.Item2));
 
             //Set Counter operand range
-            PLCRange counterRange = ConfigurationManager.Instance.GetOperandTagRange(GlobalFunctions.PLCType, EnumOperandTypes.OPERAND_COUNTER, 0);
+            PLCRange counterRange = ConfigurationManager.Instance.GetOperandTagRange(GlobalFunctions.PLCType, EnumOperandTypes.Counter, 0);
             // The same 16-bit truncation applies to the counter range, so bytes 34-35 and 38-39
             // are always 0.
             arrFunctionAreaSettings[32] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)(ushort)counterRange.StartRange));
