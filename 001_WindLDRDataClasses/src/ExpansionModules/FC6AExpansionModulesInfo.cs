@@ -119,8 +119,8 @@ namespace WindLDR.DataClasses.ExpansionModules
                 case EnumPLCTypes.FC6B:
                     modulesCount = 7;
                     break;
-                case EnumPLCTypes.FC6A_D16:
-                case EnumPLCTypes.FC6A_D32:
+                case EnumPLCTypes.FC6A_D16XXCEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     // On D16 and D32 models, line 0 drops from 7 to 5 expansion modules once an
                     // expansion master is configured on it. Other lines keep 7. This calls
                     // GetExpansionMasterModuleIndex, which reads the configured modules, so on
@@ -134,8 +134,8 @@ namespace WindLDR.DataClasses.ExpansionModules
                         modulesCount = 7;
                     }
                     break;
-                case EnumPLCTypes.FC6B_D16:
-                case EnumPLCTypes.FC6B_D32:
+                case EnumPLCTypes.FC6B_D16XXC:
+                case EnumPLCTypes.FC6B_D32XXC:
                     modulesCount = 4;
                     break;
                 case EnumPLCTypes.FC6A_SHRINK_TYPE1:
@@ -164,15 +164,15 @@ namespace WindLDR.DataClasses.ExpansionModules
                 case EnumPLCTypes.FC6A_C24_STANDARD:
                 case EnumPLCTypes.FC6A_C40_STANDARD:
                 case EnumPLCTypes.FC6B:
-                case EnumPLCTypes.FC6A_D16:
-                case EnumPLCTypes.FC6A_D32:
+                case EnumPLCTypes.FC6A_D16XXCEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     isHMIModuleSupportedForCurrentPLC = true;
                     break;
                 case EnumPLCTypes.FC6A_C16_CUTDOWN:
                 case EnumPLCTypes.FC6A_C24_CUTDOWN:
                 case EnumPLCTypes.FC6A_C40_CUTDOWN:
-                case EnumPLCTypes.FC6B_D16:
-                case EnumPLCTypes.FC6B_D32:
+                case EnumPLCTypes.FC6B_D16XXC:
+                case EnumPLCTypes.FC6B_D32XXC:
                     isHMIModuleSupportedForCurrentPLC = false;
                     break;
             }
@@ -193,15 +193,15 @@ namespace WindLDR.DataClasses.ExpansionModules
                 case EnumPLCTypes.FC6A_C24_STANDARD:
                 case EnumPLCTypes.FC6A_C40_STANDARD:
                 case EnumPLCTypes.FC6B:
-                case EnumPLCTypes.FC6A_D16:
-                case EnumPLCTypes.FC6A_D32:
+                case EnumPLCTypes.FC6A_D16XXCEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     isBoosterModuleSupported = true;
                     break;
                 case EnumPLCTypes.FC6A_C16_CUTDOWN:
                 case EnumPLCTypes.FC6A_C24_CUTDOWN:
                 case EnumPLCTypes.FC6A_C40_CUTDOWN:
-                case EnumPLCTypes.FC6B_D16:
-                case EnumPLCTypes.FC6B_D32:
+                case EnumPLCTypes.FC6B_D16XXC:
+                case EnumPLCTypes.FC6B_D32XXC:
                     isBoosterModuleSupported = false;
                     break;
             }
@@ -219,16 +219,16 @@ namespace WindLDR.DataClasses.ExpansionModules
             {
                 case EnumPLCTypes.FC6A_C24_CUTDOWN:
                 case EnumPLCTypes.FC6A_C40_CUTDOWN:
-                case EnumPLCTypes.FC6B_D16:
-                case EnumPLCTypes.FC6B_D32:
+                case EnumPLCTypes.FC6B_D16XXC:
+                case EnumPLCTypes.FC6B_D32XXC:
                     return 2;
                 case EnumPLCTypes.FC6A_C16_STANDARD:
                 case EnumPLCTypes.FC6A_C24_STANDARD:
                 case EnumPLCTypes.FC6A_C40_STANDARD:
                 case EnumPLCTypes.FC6B:
                     return 3;
-                case EnumPLCTypes.FC6A_D16:
-                case EnumPLCTypes.FC6A_D32:
+                case EnumPLCTypes.FC6A_D16XXCEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     return 15;
                 default:
                     return 0;
@@ -266,10 +266,10 @@ namespace WindLDR.DataClasses.ExpansionModules
             EnumPLCTypes type = GlobalFunctions.PLCType;
             switch (type)
             {
-                case EnumPLCTypes.FC6A_D16:
-                case EnumPLCTypes.FC6A_D32:
-                case EnumPLCTypes.FC6B_D16:
-                case EnumPLCTypes.FC6B_D32:
+                case EnumPLCTypes.FC6A_D16XXCEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
+                case EnumPLCTypes.FC6B_D16XXC:
+                case EnumPLCTypes.FC6B_D32XXC:
                     isCartridgeBaseModuleSupported = true;
                     break;
             }

@@ -190,9 +190,9 @@ namespace WindLDR.DataClasses.PLCs
             // Only these three types load the instruction list and create the FC5A code generator.
             // For any other type, m_lstInstructionsInfo and codeGeneratorFC5A stay as the base
             // class leaves them, so decoding and encoding depend on that state.
-            if ((a_PLCType == EnumPLCTypes.EnumFC5A_D16_R)
-                || (a_PLCType == EnumPLCTypes.EnumFC5A_D32)
-                || (a_PLCType == EnumPLCTypes.EnumFC5A_D12))
+            if ((a_PLCType == EnumPLCTypes.FC5A_D16R)
+                || (a_PLCType == EnumPLCTypes.FC5A_D32)
+                || (a_PLCType == EnumPLCTypes.FC5A_D12))
             {
                 ConfigurationManager l_ConfigurationManager = ConfigurationManager.Instance;
 
@@ -1759,15 +1759,15 @@ namespace WindLDR.DataClasses.PLCs
         {
             // The hardware code is written only for the three book types. Any other type keeps
             // whatever byte 0 already holds.
-            if (m_PLCType == EnumPLCTypes.EnumFC5A_D16_R)
+            if (m_PLCType == EnumPLCTypes.FC5A_D16R)
             {
                 codeFile[CODE_ADR_HARDWARE_CODE] = HW_FC5A_D16R;
             }
-            else if (m_PLCType == EnumPLCTypes.EnumFC5A_D32)
+            else if (m_PLCType == EnumPLCTypes.FC5A_D32)
             {
                 codeFile[CODE_ADR_HARDWARE_CODE] = HW_FC5A_D32;
             }
-            else if (m_PLCType == EnumPLCTypes.EnumFC5A_D12)
+            else if (m_PLCType == EnumPLCTypes.FC5A_D12)
             {
                 codeFile[CODE_ADR_HARDWARE_CODE] = HW_FC5A_D12;
             }
@@ -1806,7 +1806,7 @@ namespace WindLDR.DataClasses.PLCs
         public override int GetFunctionAreaSettingsSize()
         {
             int l_Size;
-            if (m_PLCType == EnumPLCTypes.EnumFC5A_D12)
+            if (m_PLCType == EnumPLCTypes.FC5A_D12)
             {
                 // D12 has a larger function area, and this size shifts every offset computed
                 // above.
@@ -1879,7 +1879,7 @@ namespace WindLDR.DataClasses.PLCs
             long l_MaximumSize = l_HeaderSize;
             // The 127800-byte program limit applies only to D12 with the 128 KB option. All other
             // cases allow 62400 bytes, on top of the fixed areas.
-            if (m_PLCType == EnumPLCTypes.EnumFC5A_D12 && l_FunctionAreaSettings.Is128kbEnabled)
+            if (m_PLCType == EnumPLCTypes.FC5A_D12 && l_FunctionAreaSettings.Is128kbEnabled)
             {
                 l_MaximumSize += 127800L;
             }
@@ -2427,7 +2427,7 @@ namespace WindLDR.DataClasses.PLCs
             bool validFlag = true;
             EnumDataTypes type = rungElement.DataType;
             // For D12 only PWSET is checked. A communication value above 10000 needs V1.31.
-            if (m_PLCType == EnumPLCTypes.EnumFC5A_D12)
+            if (m_PLCType == EnumPLCTypes.FC5A_D12)
             {
                 if (rungElement.GetCoilType() == (int)EnumInstructionJumpCode.PWSET)
                 {
@@ -3278,7 +3278,7 @@ namespace WindLDR.DataClasses.PLCs
                             {
                                 // Server and client connection strings are reported as invalid on
                                 // every type except D12.
-                                if (GlobalFunctions.PLCType != EnumPLCTypes.EnumFC5A_D12)
+                                if (GlobalFunctions.PLCType != EnumPLCTypes.FC5A_D12)
                                 {
                                     string l_Instruction = rungElement.GetMnemonicSymbol() + " " + l_Connection;
                                     strMessage = string.Format(resourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_1"), l_Instruction);
@@ -3579,7 +3579,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             // Online edit is refused for D12 with the 128 KB program option, and for other models
             // with D10000 enabled.
-            if (m_PLCType == EnumPLCTypes.EnumFC5A_D12)
+            if (m_PLCType == EnumPLCTypes.FC5A_D12)
             {
                 if (GetFunctionAreaSettings().Is128kbEnabled)
                 {
@@ -3668,17 +3668,17 @@ namespace WindLDR.DataClasses.PLCs
                 case 0x04: return (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_HIGH_REGISTER;
                 case 0x05: return (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_MORE_THAN_256;
                 case 0x06: return
-                        EnumPLCTypes.EnumFC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_FIRST_VERSOIN : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_HIGH_SPEED_COUNTER;
+                        EnumPLCTypes.FC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_FIRST_VERSOIN : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_HIGH_SPEED_COUNTER;
                 case 0x07: return
-                        EnumPLCTypes.EnumFC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_17 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V17;
+                        EnumPLCTypes.FC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_17 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V17;
                 case 0x08: return
-                        EnumPLCTypes.EnumFC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_20 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V20;
+                        EnumPLCTypes.FC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_20 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V20;
                 case 0x09: return
-                        EnumPLCTypes.EnumFC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_23 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V23;
+                        EnumPLCTypes.FC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_23 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V23;
                 // The highest supported code, 0x0B, maps to V1.31 on D12 and to the Modbus version
                 // on the other models.
                 case FC5A_BOOK_SUPPORTED_FW_VER_CODE: return
-                         EnumPLCTypes.EnumFC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_31 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_MODBUS;
+                         EnumPLCTypes.FC5A_D12 == GlobalFunctions.PLCType ? (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_V1_31 : (int)EnumSystemVersion.SYSTEM_SUPPORT_WITH_MODBUS;
                 default: return (int)EnumSystemVersion.SYSTEM_FIRST_VERSOIN;
             }
         }

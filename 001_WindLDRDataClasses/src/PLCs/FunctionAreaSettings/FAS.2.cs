@@ -228,7 +228,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // NONE falls back to the global PLC type, so a settings object whose extension code is
             // not recognised is checked against the open project's model.
-            if (plc == EnumPLCTypes.NONE)
+            if (plc == EnumPLCTypes.Undefined)
             {
                 plc = GlobalFunctions.PLCType;
             }
@@ -256,48 +256,48 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (plcExtensionType)
             {
                 case 0x10:
-                    return EnumPLCTypes.FC4A_C10R2X;
+                    return EnumPLCTypes.FC4A_C10R2;
                 case 0x11:
-                    return EnumPLCTypes.FC4A_C16R2X;
+                    return EnumPLCTypes.FC4A_C16R2;
                 case 0x13:
-                    return EnumPLCTypes.FC4A_C24R2X;
+                    return EnumPLCTypes.FC4A_C24R2;
                 case 0x12:
-                    return EnumPLCTypes.FC4A_D20X3;
+                    return EnumPLCTypes.FC4A_D20;
                 case 0x16:
-                    return EnumPLCTypes.FC4A_D20RX1;
+                    return EnumPLCTypes.FC4A_D20R;
                 case 0x14:
-                    return EnumPLCTypes.FC4A_D40X3;
+                    return EnumPLCTypes.FC4A_D40;
                 case 0x08:
-                    return EnumPLCTypes.FC5A_C10R2X;
+                    return EnumPLCTypes.FC5A_C10R2;
                 case 0x09:
-                    return EnumPLCTypes.FC5A_C16R2X;
+                    return EnumPLCTypes.FC5A_C16R2;
                 case 0x0B:
-                    return EnumPLCTypes.FC5A_C24R2X;
+                    return EnumPLCTypes.FC5A_C24R2;
                 case 0x0E:
-                    return EnumPLCTypes.FC5A_D16RX1;
+                    return EnumPLCTypes.FC5A_D16R;
                 case 0x0C:
-                    return EnumPLCTypes.FC5A_D32X3;
+                    return EnumPLCTypes.FC5A_D32;
                 case 0x0A:
-                    return EnumPLCTypes.FC5A_D12X1E;
+                    return EnumPLCTypes.FC5A_D12;
                 case 0x20:
-                    return EnumPLCTypes.FT1A_12;
+                    return EnumPLCTypes.FT1A_X12;
                 case 0x21:
-                    return EnumPLCTypes.FT1A_24;
+                    return EnumPLCTypes.FT1A_X24;
                 case 0x22:
-                    return EnumPLCTypes.FT1A_40;
+                    return EnumPLCTypes.FT1A_X40;
                 case 0x23:
-                    return EnumPLCTypes.FT1A_48;
+                    return EnumPLCTypes.FT1A_X48;
                 case 0x24:
                     return EnumPLCTypes.FT1A_TOUCH;
 
                 case 0xA0:
-                    return EnumPLCTypes.FC6A_C16XXE;
+                    return EnumPLCTypes.FC6A_C16XXXE;
 
                 case 0xA1:
-                    return EnumPLCTypes.FC6A_C24XXE;
+                    return EnumPLCTypes.FC6A_C24XXXE;
 
                 case 0xA2:
-                    return EnumPLCTypes.FC6A_C40XXE;
+                    return EnumPLCTypes.FC6A_C40XXXE;
 
                 case 0xA3:
                     return EnumPLCTypes.FC6B_C16XXX;
@@ -309,7 +309,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     return EnumPLCTypes.FC6B_C40XXX;
 
                 case 0xA6:
-                    return EnumPLCTypes.FC6A_C40XXEJ;
+                    return EnumPLCTypes.FC6A_C40XXXEJ;
 
                 case 0xA7:
                     return EnumPLCTypes.FC6A_D16XXCEE;
@@ -326,7 +326,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     return GlobalFunctions.PLCTypeOfNV4;
 
                 default:
-                    return EnumPLCTypes.NONE;
+                    return EnumPLCTypes.Undefined;
             }
         }
 
@@ -541,49 +541,49 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 case EnumPLCTypes.OpenNet:
                     return "OpenNet";
-                case EnumPLCTypes.FC4A_C10R2X:
+                case EnumPLCTypes.FC4A_C10R2:
                     return "FC4A-C10R2X";
-                case EnumPLCTypes.FC4A_C16R2X:
+                case EnumPLCTypes.FC4A_C16R2:
                     return "FC4A-C16R2X";
-                case EnumPLCTypes.FC4A_C24R2X:
+                case EnumPLCTypes.FC4A_C24R2:
                     return "FC4A-C24R2X";
-                case EnumPLCTypes.FC4A_D20X3:
+                case EnumPLCTypes.FC4A_D20:
                     return "FC4A-D20X3";
-                case EnumPLCTypes.FC4A_D20RX1:
+                case EnumPLCTypes.FC4A_D20R:
                     return "FC4A-D20RX1";
-                case EnumPLCTypes.FC4A_D40X3:
+                case EnumPLCTypes.FC4A_D40:
                     return "FC4A-D40X3";
-                case EnumPLCTypes.FC5A_C10R2X:
+                case EnumPLCTypes.FC5A_C10R2:
                     return "FC5A-C10R2X";
-                case EnumPLCTypes.FC5A_C16R2X:
+                case EnumPLCTypes.FC5A_C16R2:
                     return "FC5A-C16R2X";
-                case EnumPLCTypes.FC5A_C24R2X:
+                case EnumPLCTypes.FC5A_C24R2:
                     return "FC5A-C24R2X";
-                case EnumPLCTypes.FC5A_D16RX1:
+                case EnumPLCTypes.FC5A_D16R:
                     return "FC5A-D16RX1";
-                case EnumPLCTypes.FC5A_D32X3:
+                case EnumPLCTypes.FC5A_D32:
                     return "FC5A-D32X3";
-                case EnumPLCTypes.FC5A_D12X1E:
+                case EnumPLCTypes.FC5A_D12:
                     return "FC5A-D12X1E";
-                case EnumPLCTypes.FT1A_12:
+                case EnumPLCTypes.FT1A_X12:
                     return "FT1A-12";
-                case EnumPLCTypes.FT1A_24:
+                case EnumPLCTypes.FT1A_X24:
                     return "FT1A-24";
-                case EnumPLCTypes.FT1A_40:
+                case EnumPLCTypes.FT1A_X40:
                     return "FT1A-40";
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X48:
                     return "FT1A-48";
 
                 case EnumPLCTypes.FT1A_TOUCH:
                     return "FT1A Touch";
 
-                case EnumPLCTypes.FC6A_C16XXE:
+                case EnumPLCTypes.FC6A_C16XXXE:
                     return "FC6A-C16XXXE";
-                case EnumPLCTypes.FC6A_C24XXE:
+                case EnumPLCTypes.FC6A_C24XXXE:
                     return "FC6A-C24XXXE";
-                case EnumPLCTypes.FC6A_C40XXE:
+                case EnumPLCTypes.FC6A_C40XXXE:
                     return "FC6A-C40XXXE";
-                case EnumPLCTypes.FC6A_C40XXEJ:
+                case EnumPLCTypes.FC6A_C40XXXEJ:
                     return "FC6A-C40XXXEJ";
                 case EnumPLCTypes.FC6B_C16XXX:
                     return "FC6B-C16XXX";

@@ -442,7 +442,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.IsClearDRsForSlaveAddresses = false;
 				// The warning text differs for FC5AD12X1E_PLC, but the same flag is cleared in
 				// both cases.
-				if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5AD12X1E_PLC))
+				if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12))
 				{
 					warning = xmlResourceManager.GetMLString(@"CLEAR_DR_FOR_SLAVE_ADDRESS_WARNING_FC5AD12X1E_PLC", "The setting of 'Clear slave numbers and IP address' has been lost.");
 				}
@@ -462,7 +462,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 			// Moving from FC5AD12X1E_PLC always warns that the Ethernet settings are lost. A
 			// watchdog value other than 4 is reset to 0.
-			if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5AD12X1E_PLC))
+			if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12))
 			{
 				warning = xmlResourceManager.GetMLString(@"IDS_FC5A_ALL_ETHERNET_SETTINGS_CONV");
 				this.AddFASWarningToInfoWindow(warning);
@@ -658,7 +658,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     break;
                 case EnumPLCTypes.FC6A_T14XM:
                 case EnumPLCTypes.FC6A_TR14XM:
-                case EnumPLCTypes.FC5AD12X1E_PLC:
+                case EnumPLCTypes.FC5A_D12:
                     maxModules = 7;
                     break;
             }
@@ -703,7 +703,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     htModbusInfo.Clear();
                 }
-                else if (newPLC.GetPLCType() != EnumPLCTypes.FC5AD12X1E_PLC && !GlobalFunctions.IsFC6A(newPLC.GetPLCType()))
+                else if (newPLC.GetPLCType() != EnumPLCTypes.FC5A_D12 && !GlobalFunctions.IsFC6A(newPLC.GetPLCType()))
                 {
                     if (htModbusInfo.ContainsKey((int)ModbusMasterComDriveTableNumbers.MODBUS_MASTER6_TABLE))
                     {
@@ -814,7 +814,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 htModbusInfo.Clear();
             }
             // FC6A TO FC5A(ETHERNET TYPE)
-            else if (newPLC.GetPLCType() == EnumPLCTypes.FC5AD12X1E_PLC && oldPLC.IsFc6a())
+            else if (newPLC.GetPLCType() == EnumPLCTypes.FC5A_D12 && oldPLC.IsFc6a())
             {
                 htModbusInfo.Clear();
             }

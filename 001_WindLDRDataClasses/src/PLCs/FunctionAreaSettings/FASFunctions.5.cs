@@ -66,7 +66,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFT1ANew.IsMemoryCartridgeDownloadEnable = fasFT1AOld.IsMemoryCartridgeDownloadEnable;
             // The data log and trace settings carry over only to FT1A_40 and FT1A_48KE. Port 3
             // below follows the same rule.
-            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_40 ||
+            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X40 ||
                 newPLC.GetPLCType() == EnumPLCTypes.FT1A_48KE)
             {
                 fasFT1ANew.DataLogAndTraceSettings = fasFT1AOld.DataLogAndTraceSettings;
@@ -102,14 +102,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // copies 30. Array.Copy throws if either array is shorter than this count.
             int inputFiltersLength = WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24SA ? 8
                                     : WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_30 ? 16
-                                    : WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40 ? 24 : 30;
+                                    : WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40 ? 24 : 30;
             Array.Copy(fasFT1AOld.InputFilters, fasFT1ANew.InputFilters, inputFiltersLength);
 
             // The same global type picks the A/D entry count: FT1A_24SA 2, FT1A_30 4, FT1A_40 6,
             // FT1A_48KE 8, and any other type 2.
             int adSettingLength = WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24SA ? 2
                                     : WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_30 ? 4
-                                    : WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40 ? 6
+                                    : WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40 ? 6
                                     : WindLDR.Globals.Functions.GlobalFunctions.PLCType == EnumPLCTypes.FT1A_48KE ? 8 : 2;
             Array.Copy(fasFT1AOld.AnalogDigitalSetting, fasFT1ANew.AnalogDigitalSetting, adSettingLength);
 
@@ -117,7 +117,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFT1ANew.CommunicationOptionsPort2 = fasFT1AOld.CommunicationOptionsPort2;
             fasFT1ANew.CommunicationSlaveNoPort2 = fasFT1AOld.CommunicationSlaveNoPort2;
             fasFT1ANew.CommunicationParametersPort2 = fasFT1AOld.CommunicationParametersPort2;
-            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_40 ||
+            if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X40 ||
                 newPLC.GetPLCType() == EnumPLCTypes.FT1A_48KE)
             {
                 fasFT1ANew.CommunicationOptionsPort3 = fasFT1AOld.CommunicationOptionsPort3;
@@ -219,7 +219,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // model's list.
                     AddFASWarningToInfoWindow(string.Format(ADSetting, addressList[2], addressList[addressList.Length - 1]));
                 }
-                else if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40)
+                else if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40)
                 {
                     string fXStart = inputChar + "0010";
                     string fXend = inputChar + "0027";
@@ -236,7 +236,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     AddFASWarningToInfoWindow(string.Format(ADSetting, addressList[2], addressList[addressList.Length - 1]));
                 }
                 if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_30
-                    || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40
+                    || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40
                     || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_48KE)
                 {
                     // FT1A_24RM does not get the input group, network or connection warnings,
@@ -252,7 +252,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // The data log warning is raised only for FT1A_24SA, and only when the old model
                 // is FT1A_40 or FT1A_48KE.
                 if (newPLC.GetPLCType() != EnumPLCTypes.FT1A_24RM
-                    && (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40
+                    && (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40
                     || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_48KE))
                 {
                     AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_DATA_LOG_AND_TRACE_SETTINGS_CONV"));
@@ -260,7 +260,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             else if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_30)
             {
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40)
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40)
                 {
                     string fXStart = inputChar + "0020";
                     string fXend = inputChar + "0027";
@@ -281,13 +281,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     AddFASWarningToInfoWindow(string.Format(ADSetting, addressList[4], addressList[addressList.Length - 1]));
                     AddFASWarningToInfoWindow(string.Format(communicationError, "3"));
                 }
-                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_40
+                if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_X40
                     || oldPLC.GetPLCType() == EnumPLCTypes.FT1A_48KE)
                 {
                     AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("IDS_DATA_LOG_AND_TRACE_SETTINGS_CONV"));
                 }
             }
-            else if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_40)
+            else if (newPLC.GetPLCType() == EnumPLCTypes.FT1A_X40)
             {
                 if (oldPLC.GetPLCType() == EnumPLCTypes.FT1A_48KE)
                 {
