@@ -172,7 +172,7 @@ namespace WindLDR.DataClasses.PLCs
                         if (!(operand.Length > 0 && operand.Substring(0, 1) == "U"))
                         {
                             operand = CalculateMacroD2(rungElement);
-                            OperandStruct operandStructD = new OperandStruct(EnumOperandFieldType.OPERAND,
+                            OperandStruct operandStructD = new OperandStruct(EnumOperandFieldType.Operand,
                                         false, operand);
                             rungElement.SetOperand(3, operandStructD);
                             operandStruct = rungElement.GetOperand(3);
@@ -945,7 +945,7 @@ namespace WindLDR.DataClasses.PLCs
 
                                 // Operand 0 with field type NONE skips the group-specific skip
                                 // rules and tag validation.
-                                if (operandCounter != 0 || operandStruct.EnumOperandFieldType != EnumOperandFieldType.NONE)
+                                if (operandCounter != 0 || operandStruct.EnumOperandFieldType != EnumOperandFieldType.None)
                                 {
                                     switch (nCoilType)
                                     {
@@ -1006,7 +1006,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // Operand 2 of CWRD is forced into tag validation through
                                     // bIsRepeatÇhecked, even when its field type is neither
                                     // OPERAND nor INDIRECT_ADDRESS.
-                                    if ((operandStruct.EnumOperandFieldType == EnumOperandFieldType.OPERAND ||
+                                    if ((operandStruct.EnumOperandFieldType == EnumOperandFieldType.Operand ||
                                          operandStruct.EnumOperandFieldType == EnumOperandFieldType.INDIRECT_ADDRESS) ||
                                         bIsRepeatÇhecked)
                                     {

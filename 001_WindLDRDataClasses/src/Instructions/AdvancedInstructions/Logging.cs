@@ -214,7 +214,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             if (operandIndex == OperandNumber.Symbol)
             {
-                return EnumOperandFieldType.TEXT;
+                return EnumOperandFieldType.Text;
             }
             else if (operandIndex <= OperandNumber.SettingCount)
             {
