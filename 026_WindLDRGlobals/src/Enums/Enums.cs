@@ -1384,6 +1384,12 @@ namespace WindLDR.Globals.Enums
         /// No operand type (for example an operand that is neither timer nor counter).
         /// </summary>
         None = 58,
+        CONST_STRING_OPERAND_TYPE = 59,
+        CONST_STRING_PRINTF_OPERAND_TYPE = 60,
+        CONST_STRING_SCANF_OPERAND_TYPE = 61,
+        CONST_TEXT_OPERAND_TYPE = 62,
+        CONST_TEXT_PRINTF_OPERAND_TYPE = 63,
+        CONST_TEXT_SCANF_OPERAND_TYPE = 64,
         Address = 100,
         AddressRegister = 101,
         AdvancedAccessDataRegister = 102,
