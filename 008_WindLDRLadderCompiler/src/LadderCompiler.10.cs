@@ -245,19 +245,19 @@ namespace WindLDR.LadderCompiler
             switch (dataType)
             {
                 case "DEC(D)":
-                    return EnumDataTypes.EnumDataTypeDWord;
+                    return EnumDataTypes.Double;
                 case "DEC(F)":
-                    return EnumDataTypes.EnumDataTypeFloat;
+                    return EnumDataTypes.Float;
                 case "DEC(I)":
-                    return EnumDataTypes.EnumDataTypeInt;
+                    return EnumDataTypes.Integer;
                 case "DEC(L)":
-                    return EnumDataTypes.EnumDataTypeLong;
+                    return EnumDataTypes.Long;
                 case "DEC(W)":
-                    return EnumDataTypes.EnumDataTypeWord;
+                    return EnumDataTypes.Word;
                 case "HEX(D)":
-                    return EnumDataTypes.EnumDataTypeDWord;
+                    return EnumDataTypes.Double;
                 default:
-                    return EnumDataTypes.EnumDataTypeWord;
+                    return EnumDataTypes.Word;
             }
         }
         #endregion

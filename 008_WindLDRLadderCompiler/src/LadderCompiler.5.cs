@@ -273,7 +273,7 @@ namespace WindLDR.LadderCompiler
                     case "0 - 4095":
                     case "0 - 50000":
                     case "L03AP1":
-                        fieldType = EnumOperandFieldType.OPERAND;
+                        fieldType = EnumOperandFieldType.Operand;
                         break;
                     case "":
                         fieldType = EnumOperandFieldType.EMPTY;
@@ -394,7 +394,7 @@ namespace WindLDR.LadderCompiler
                             case "0 - 4095":
                             case "0 - 50000":
                             case "L03AP1":
-                                newSymbol.SetSymbolType(EnumOperandFieldType.OPERAND);
+                                newSymbol.SetSymbolType(EnumOperandFieldType.Operand);
                                 break;
                             case "":
                                 newSymbol.SetSymbolType(EnumOperandFieldType.EMPTY);

@@ -150,7 +150,7 @@ namespace WindLDR.PLCCommunication
 			{
 				// Runs even when closing throws, so the global connected-PLC marker is always
 				// cleared.
-				GlobalFunctions.CurrentConnectedPLC = EnumPLCTypes.PLC_NONE;
+				GlobalFunctions.CurrentConnectedPLC = EnumPLCTypes.Undefined;
             }
         }
 

@@ -1274,7 +1274,7 @@ namespace WindLDR.PLCCommunication
 
                 // Only the HMI module needs a full reconnect and a ready wait. The other module
                 // types are verified by reading back their version.
-                if (exModuleType == EnumModuleType.HMIModule)
+                if (exModuleType == EnumModuleType.HMI)
                 {
                     // Check to see if system download was successful
                     if (!ReconnectToPLC(1000, 60))
@@ -1292,7 +1292,7 @@ namespace WindLDR.PLCCommunication
                         return false;
                     }
                 }
-                else if (exModuleType == EnumModuleType.BluetoothModule)
+                else if (exModuleType == EnumModuleType.BluetoothCartridge)
                 {
                     // A Bluetooth cartridge is checked against the cartridge table, not the
                     // expansion-slot table.
@@ -1306,7 +1306,7 @@ namespace WindLDR.PLCCommunication
                         return false;
                     }
                 }
-                else if (exModuleType == EnumModuleType.ExpansionInterfaceMaster)
+                else if (exModuleType == EnumModuleType.ExpansionMaster)
                 {
                     if (!IsExpansionInterfaceMasterVersionSame(systemVersion))
                     {
@@ -1318,7 +1318,7 @@ namespace WindLDR.PLCCommunication
                         return false;
                     }
                 }
-                else if (exModuleType == EnumModuleType.ExpansionInterfaceSlave)
+                else if (exModuleType == EnumModuleType.ExpansionSlave)
                 {
                     // For an expansion interface slave the node is the slot number divided by 16.
                     // For example, slot 0x35 gives node 3.
@@ -1627,26 +1627,26 @@ namespace WindLDR.PLCCommunication
                 byte[] slotNoAsHexaBytes = Encoding.Default.GetBytes(slotNo.ToString("X2"));
                 switch (exModuleType)
                 {
-                    case EnumModuleType.CommunicationModule:
+                    case EnumModuleType.Communication:
                         systemDownloadRequestCommand[8] = slotNoAsHexaBytes[0];
                         systemDownloadRequestCommand[9] = slotNoAsHexaBytes[1];
                         systemDownloadRequestCommand[10] = 0x32;
                         systemDownloadRequestCommand[11] = 0x35;
                         break;
 
-                    case EnumModuleType.DigitalExpansionModule:
+                    case EnumModuleType.Digital:
                         systemDownloadRequestCommand[8] = slotNoAsHexaBytes[0];
                         systemDownloadRequestCommand[9] = slotNoAsHexaBytes[1];
                         systemDownloadRequestCommand[10] = 0x32;
                         systemDownloadRequestCommand[11] = 0x30;
                         break;
-                    case EnumModuleType.AnalogModule:
+                    case EnumModuleType.Analog:
                         systemDownloadRequestCommand[8] = slotNoAsHexaBytes[0];
                         systemDownloadRequestCommand[9] = slotNoAsHexaBytes[1];
                         systemDownloadRequestCommand[10] = 0x32;
                         systemDownloadRequestCommand[11] = 0x31;
                         break;
-                    case EnumModuleType.HMIModule:
+                    case EnumModuleType.HMI:
                         systemDownloadRequestCommand[8] = 0x46;
                         systemDownloadRequestCommand[9] = 0x46;
                         systemDownloadRequestCommand[10] = 0x31;
@@ -1658,19 +1658,19 @@ namespace WindLDR.PLCCommunication
                         systemDownloadRequestCommand[10] = 0x32;
                         systemDownloadRequestCommand[11] = 0x32;
                         break;
-                    case EnumModuleType.ExpansionInterfaceMaster:
+                    case EnumModuleType.ExpansionMaster:
                         systemDownloadRequestCommand[8] = slotNoAsHexaBytes[0];
                         systemDownloadRequestCommand[9] = slotNoAsHexaBytes[1];
                         systemDownloadRequestCommand[10] = 0x32;
                         systemDownloadRequestCommand[11] = 0x33;
                         break;
-                    case EnumModuleType.ExpansionInterfaceSlave:
+                    case EnumModuleType.ExpansionSlave:
                         systemDownloadRequestCommand[8] = slotNoAsHexaBytes[0];
                         systemDownloadRequestCommand[9] = slotNoAsHexaBytes[1];
                         systemDownloadRequestCommand[10] = 0x32;
                         systemDownloadRequestCommand[11] = 0x34;
                         break;
-                    case EnumModuleType.BluetoothModule:
+                    case EnumModuleType.BluetoothCartridge:
                         systemDownloadRequestCommand[8] = slotNoAsHexaBytes[0];
                         systemDownloadRequestCommand[9] = slotNoAsHexaBytes[1];
                         systemDownloadRequestCommand[10] = 0x33;
@@ -3389,7 +3389,7 @@ namespace WindLDR.PLCCommunication
             bytesSent.Add(readWrite); //Read Write: 'W' Updating, 'R' Downloading
 
             bytesSent.Add(transferMode); // Transfer Mode
-            EnumPLCTypes plcType = EnumPLCTypes.None;
+            EnumPLCTypes plcType = EnumPLCTypes.Undefined;
             byte[] cpuInfoArray = new byte[50];
             // The model code comes from the connected PLC, not from the settings. If the status
             // read fails, plcType stays None and no model code byte is added.

@@ -44,7 +44,7 @@ namespace WindLDR.PLCCommunication
             {
                 try
                 {
-                    EnumPLCTypes plcType = EnumPLCTypes.NoPLCTypes;
+                    EnumPLCTypes plcType = EnumPLCTypes.Undefined;
                     // A zero return means the status read failed. The protection check and the PLC
                     // type both come from this same status reply.
                     if (ReadPLCOperatingStatus(ref result) != 0) // if reading operating status is successful
@@ -280,7 +280,7 @@ namespace WindLDR.PLCCommunication
                 {
                     if (!MakeConnectionWithPLC(false, true))
                     {
-                        return EnumPLCTypes.NoPLCTypes;
+                        return EnumPLCTypes.Undefined;
                     }
                 }
 
@@ -288,7 +288,7 @@ namespace WindLDR.PLCCommunication
                 int len = 0;
                 if (ReadPLCOperatingStatusWrapper(ref ret) == 0) // if reading operating status is successful
                 {
-                    return EnumPLCTypes.NoPLCTypes;
+                    return EnumPLCTypes.Undefined;
                 }
                 List<byte> ls = new List<byte>(ret);
                 // The model is told apart by where the first zero byte falls in the status reply.
@@ -302,7 +302,7 @@ namespace WindLDR.PLCCommunication
             }
             catch
             {
-                return EnumPLCTypes.NoPLCTypes;
+                return EnumPLCTypes.Undefined;
             }
         }
         public virtual bool DownloadSystemProgram(EnumPLCTypes plcType,

@@ -287,9 +287,9 @@ namespace WindLDR.PLCCommunication
                 case 0x38:
                     return EnumPLCTypes.FT1A;
                 case 0x39:
-                    return EnumPLCTypes.FT1A_12;
+                    return EnumPLCTypes.FT1A_X12;
                 case 0x41:
-                    return EnumPLCTypes.FT1A_24;
+                    return EnumPLCTypes.FT1A_X24;
                 case 0x42:
                     return EnumPLCTypes.FC5A;
                 case 0x43:
@@ -327,7 +327,7 @@ namespace WindLDR.PLCCommunication
                 case 0x71:
                     return EnumPLCTypes.FT1A_DCWithoutVol;
                 default:
-                    return EnumPLCTypes.None;
+                    return EnumPLCTypes.Undefined;
             }
         }
 

@@ -1180,7 +1180,7 @@ namespace WindLDR.PLCCommunication
             byte localTransferMode = CanOriginalProtocolUse() ? transferMode : (byte)'>';
             command.Add(localTransferMode);//OpAll
 
-            EnumPLCTypes plcType = EnumPLCTypes.NOPLC;
+            EnumPLCTypes plcType = EnumPLCTypes.Undefined;
             byte[] readStatus = new byte[50];
             // The model character in the request comes from byte 3 of the live operating status.
             // If the read fails or the type is unknown, the FC5A_BRICK code is sent.
@@ -1266,7 +1266,7 @@ namespace WindLDR.PLCCommunication
         /// <returns></returns>
         private bool CanOriginalProtocolUse()
         {
-            EnumPLCTypes plcType = EnumPLCTypes.NOPLC;
+            EnumPLCTypes plcType = EnumPLCTypes.Undefined;
             int fwVersion = 0;
             byte[] readStatus = new byte[50];
             if (ReadPLCOperatingStatus(ref readStatus) > 0)
