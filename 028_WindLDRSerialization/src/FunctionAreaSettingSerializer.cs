@@ -336,7 +336,7 @@ namespace WindLDR.Serialization
       {
         // FBD programs on OpenNet and FC4A/FC5A produce no rows, and a PLC type not matched here
         // also lists nothing; the out lists still come from the shared fields.
-        if (GlobalFunctions.PLCType == EnumPLCTypes.PLCTYPE_OPEN_NET)
+        if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
         {
           if (!GlobalFunctions.IsFBDProgram())
           {

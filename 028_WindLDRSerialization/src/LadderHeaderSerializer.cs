@@ -890,39 +890,39 @@ namespace WindLDR.Serialization
 					return "FC5A-D16R";
 				case EnumPLCTypes.FC5A_D32:
 					return "FC5A-D32";
-				case EnumPLCTypes.FC5AD12X1E:
+				case EnumPLCTypes.FC5A_D12:
 					return "FC5A-D12X1E";
-                case EnumPLCTypes.FT1A_12:
+                case EnumPLCTypes.FT1A_X12:
                     return "FT1A-12";
-                case EnumPLCTypes.FT1A_24:
+                case EnumPLCTypes.FT1A_X24:
                     return "FT1A-24";
-                case EnumPLCTypes.FT1A_40:
+                case EnumPLCTypes.FT1A_X40:
                     return "FT1A-40";
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X48:
                     return "FT1A-48";
                 case EnumPLCTypes.FT1A_TOUCH:
                     return "FT1A Touch";
-                case EnumPLCTypes.FC6A_C16P1CE:
+                case EnumPLCTypes.FC6A_C16XXXE:
                     return "FC6A-C16XXXE";
-                case EnumPLCTypes.FC6A_C24P1CE:
+                case EnumPLCTypes.FC6A_C24XXXE:
                     return "FC6A-C24XXXE";
-                case EnumPLCTypes.FC6A_C40P1CE:
+                case EnumPLCTypes.FC6A_C40XXXE:
                     return "FC6A-C40XXXE";
-                case EnumPLCTypes.FC6B_C16P1C:
+                case EnumPLCTypes.FC6B_C16XXX:
                     return "FC6B-C16XXX";
-                case EnumPLCTypes.FC6B_C24P1C:
+                case EnumPLCTypes.FC6B_C24XXX:
                     return "FC6B-C24XXX";
-                case EnumPLCTypes.FC6B_C40P1C:
+                case EnumPLCTypes.FC6B_C40XXX:
                     return "FC6B-C40XXX";
-                case EnumPLCTypes.FC6A_C40P1CEJ:
+                case EnumPLCTypes.FC6A_C40XXXEJ:
                     return "FC6A-C40XXXEJ";
-                case EnumPLCTypes.FC6A_D16P1CEE:
+                case EnumPLCTypes.FC6A_D16XXCEE:
                     return "FC6A-D16XXCEE";
-                case EnumPLCTypes.FC6A_D32P1CEE:
+                case EnumPLCTypes.FC6A_D32XXCEE:
                     return "FC6A-D32XXCEE";
-                case EnumPLCTypes.FC6B_D16P1C:
+                case EnumPLCTypes.FC6B_D16XXC:
                     return "FC6B-D16XXC";
-                case EnumPLCTypes.FC6B_D32P1C:
+                case EnumPLCTypes.FC6B_D32XXC:
                     return "FC6B-D32XXC";
                  
                 case EnumPLCTypes.HGxG_V:

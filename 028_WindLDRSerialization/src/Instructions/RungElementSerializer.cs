@@ -85,7 +85,7 @@ namespace WindLDR.Serialization.Instructions
                 case 1:
                     return EnumDataTypes.Byte;
                 case 2:
-                    return EnumDataTypes.Int;
+                    return EnumDataTypes.Integer;
                 case 3:
                     return EnumDataTypes.Long;
                 case 4:
@@ -195,7 +195,7 @@ namespace WindLDR.Serialization.Instructions
                     return (byte)0;
                 case EnumDataTypes.Byte:
                     return (byte)1;
-                case EnumDataTypes.Int:
+                case EnumDataTypes.Integer:
                     return (byte)2;
                 case EnumDataTypes.Long:
                     return (byte)3;

@@ -168,7 +168,7 @@ namespace Serialization
                                 break;
                             }
                             else if (count > 4 &&
-								(operand.EnumOperandFieldType != EnumOperandFieldType.TEXT &&
+								(operand.EnumOperandFieldType != EnumOperandFieldType.Text &&
 								operand.EnumOperandFieldType != EnumOperandFieldType.CHKSMTEXT))
                             {
                                 // An empty allocation writes nothing at all, not even a length,
@@ -353,7 +353,7 @@ namespace Serialization
                                 rungElement.SetOperand(opIndex, operand);
                                 break;
                             }
-                            else if (opIndex > 4 && operand.EnumOperandFieldType != EnumOperandFieldType.TEXT && operand.EnumOperandFieldType != EnumOperandFieldType.CHKSMTEXT)
+                            else if (opIndex > 4 && operand.EnumOperandFieldType != EnumOperandFieldType.Text && operand.EnumOperandFieldType != EnumOperandFieldType.CHKSMTEXT)
                             {
                                 length = binaryReader.ReadInt32();
                                 dataType = length == 0 ? string.Empty : ReadString(binaryReader, length);

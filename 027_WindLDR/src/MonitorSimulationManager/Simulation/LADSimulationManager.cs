@@ -698,7 +698,7 @@ namespace MonitorSimulationManager.Simulation
 			byte num;
 			// The BCC settings byte is machine-code byte 3 of the command mnemonic on an OpenNet
 			// controller. On other controllers it is byte 0 of the next mnemonic.
-			if (GlobalFunctions.PLCType == EnumPLCTypes.OPENNETCONTROLLER)
+			if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
 			{
 				mnemonic = mnemonicList.GetMnemonic(commandIndex);
 				num = mnemonic.GetMachineCode(3);
@@ -727,7 +727,7 @@ namespace MonitorSimulationManager.Simulation
 			string operand3 = mnemonic.Operand;
 			parameter.Add(new MonitorOperand(operand3));
 			int num2;
-			if (GlobalFunctions.PLCType == EnumPLCTypes.OPENNETCONTROLLER)
+			if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
 			{
 				mnemonic = mnemonicList.GetMnemonic(commandIndex + 1);
 				num2 = mnemonic.GetMachineCode(1);
@@ -770,7 +770,7 @@ namespace MonitorSimulationManager.Simulation
 				if ((mnemonic.GetMachineCode(0) & 128) == 128)
 				{
 					num3 = SimReceive.GetDataBlockSizeDataRegister();
-					if (GlobalFunctions.PLCType == EnumPLCTypes.OPENNETCONTROLLER)
+					if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
 					{
 						// On OpenNet, bytes 2 and 3 are swapped into the order the simulator
 						// expects.

@@ -315,7 +315,7 @@ namespace MonitorSimulationManager.Simulation
                         , (ushort)value
                                     , EnumTimerCounterType.Data, (int)fbType);
                     }
-                    else if (dataType == EnumDataTypes.SignedDoubleWord)
+                    else if (dataType == EnumDataTypes.Long)
                     {
                         uint value = (uint)instructionImpl.GetOperandValue(simPLC, iOperStruct, dataType);
                         // A 32-bit value takes two slots, so operand k is written at block + 2k,

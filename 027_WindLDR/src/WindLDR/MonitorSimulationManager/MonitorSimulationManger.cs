@@ -118,7 +118,7 @@ namespace WindLDR.MonitorSimulationManager
             //for FT1A bit Operands are not supported
             if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
             {
-                if (item.Operand.OperandType == EnumOperandTypes.BITINPUT || item.Operand.OperandType == EnumOperandTypes.BIT)
+                if (item.Operand.OperandType == EnumOperandTypes.BITINPUT || item.Operand.OperandType == EnumOperandTypes.Bit)
                 {
                     return false;
                 }

@@ -882,7 +882,7 @@ namespace WindLDR.MonitorSimulationManager
                     // For this one internal relay allocation, a single byte is read instead of a
                     // 16-bit word. The write path in WriteOperandNewValue treats the same
                     // allocation the same way.
-                    if (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INTERNAL_RELAY && allocNumber == 21240)
+                    if (monitorOperand.OperandType == EnumOperandTypes.InternalRelay && allocNumber == 21240)
                         bitVal = currentValues[offsetPos];
                     else
                         bitVal = BitConverter.ToUInt16(currentValues, offsetPos);
@@ -1934,7 +1934,7 @@ namespace WindLDR.MonitorSimulationManager
                         dataTypeChecked = true;
                     }
                     else if (byte.TryParse(newValue, out byte value)
-                                && opToBeWritten.OperandType == EnumOperandTypes.OPERAND_TYPE_INTERNAL_RELAY
+                                && opToBeWritten.OperandType == EnumOperandTypes.InternalRelay
                                 && opToBeWritten.AllocationNumber == 21240)
                     {
                         opToBeWritten.OperandCurrentValue = (uint)value;
@@ -2524,7 +2524,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumOperandTypes.OPERAND_TYPE_WORD_DATA:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER:
                 case EnumOperandTypes.OPERAND_TYPE_BIT_DATA:
-                case EnumOperandTypes.OPERAND_TYPE_LINK_REGISTER:
+                case EnumOperandTypes.LinkRegister:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_DATA:
                     return true;
                 case EnumOperandTypes.IndirectionDevice:
@@ -2545,8 +2545,8 @@ namespace WindLDR.MonitorSimulationManager
                     return IsWordAccess(operandStr);
                 case EnumOperandTypes.InputRelay:
                 case EnumOperandTypes.OPERAND_TYPE_OUTPUT:
-                case EnumOperandTypes.OPERAND_TYPE_INTERNAL_RELAY:
-                case EnumOperandTypes.OPERAND_TYPE_SHIFT_REGISTER:
+                case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.ShiftRegister:
                     MonitorOperand nextOp = new MonitorOperand(operandString);
                     nextOp.IncrementOperand(15);
                     // An input or output at allocation 0 is always accepted as a word.

@@ -26,7 +26,7 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                 WriteAllOperands( buffer, rungElement );
                 // The data type comes from communication item 0: "0" gives Word and anything else
                 // FloatingPoint. The element's own DataType is not written.
-                EnumDataTypes dataType = EnumDataTypes.FloatingPoint;
+                EnumDataTypes dataType = EnumDataTypes.Float;
                 if( rungElement.GetCommunicationData( 0 ) == "0" )
                     dataType = EnumDataTypes.Word;
                 buffer.Add( GetDataTypeSerializableValue( dataType ) );

@@ -729,7 +729,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 value = Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, operandType);
                 value = BitConverter.ToUInt16(BitConverter.GetBytes(value), 0);
             }
-            else if (EnumDataTypes.I == dataType)
+            else if (EnumDataTypes.Integer == dataType)
             {
                 value = Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, operandType);
                 value = BitConverter.ToInt16(BitConverter.GetBytes(value), 0);
@@ -758,7 +758,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     dataType = EnumDataTypes.D;
                     break;
                 case 1:
-                    dataType = EnumDataTypes.I;
+                    dataType = EnumDataTypes.Integer;
                     break;
                 case 2:
                     dataType = EnumDataTypes.DD;
@@ -767,7 +767,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     dataType = EnumDataTypes.DI;
                     break;
                 default:
-                    dataType = EnumDataTypes.I;
+                    dataType = EnumDataTypes.Integer;
                     break;
             }
 
@@ -776,7 +776,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         protected void SetOperandValue(SimPLC simPLC, long value, EnumDataTypes dataType, string operand)
         {
-            if ((EnumDataTypes.D == dataType) || (EnumDataTypes.I == dataType))
+            if ((EnumDataTypes.D == dataType) || (EnumDataTypes.Integer == dataType))
             {
                 Set16BitValue(new MonitorOperand(operand), (ushort)value, simPLC, EnumOperandTypes.scrp_call);
             }

@@ -59,7 +59,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 EnumDataTypes eDataType = (EnumDataTypes)m_Parameter.DataType;
                 switch (eDataType)
                 {
-                    case EnumDataTypes.Decimal16:
+                    case EnumDataTypes.Word:
                         {
                             // Number of word locations to inc. for each coil repetition.
                             nSourceWordInc = nSource2WordInc = nDestWordInc = 1;
@@ -101,7 +101,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         }
 
-                    case EnumDataTypes.Signed16:
+                    case EnumDataTypes.Integer:
                         {
                             // Number of word locations to inc. for each coil repetition.
                             nSourceWordInc = nSource2WordInc = nDestWordInc = 1;
@@ -188,7 +188,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         }
 
-                    case EnumDataTypes.Signed32:
+                    case EnumDataTypes.Long:
                         {
                             // Number of word locations to inc. for each coil repetition.
                             // Special data registers advance one word, others two.

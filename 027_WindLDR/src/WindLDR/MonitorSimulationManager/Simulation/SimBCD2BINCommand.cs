@@ -41,7 +41,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (DataType)
             {
                 case EnumDataTypes.Double:
-                case EnumDataTypes.DoubleInteger:
+                case EnumDataTypes.Long:
                     // Every nibble must be a decimal digit. For example, 0x1234 gives 1234, while
                     // 0x12A4 raises an error.
                     if (IsValidData(DataType, value))
@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     break;
                 case EnumDataTypes.Word:
-                case EnumDataTypes.Integer16:
+                case EnumDataTypes.Integer:
                     if (IsValidData(DataType, value))
                     {
                         result = GlobalFunctions.BCDToHex((uint)value, 4);
@@ -84,7 +84,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (dataType)
             {
                 case EnumDataTypes.Word:
-                case EnumDataTypes.Integer16:
+                case EnumDataTypes.Integer:
                     for (int i = 0; i < 4; i++)
                     {
                         if ((ushort)(value & 0xF) > 9)
@@ -95,7 +95,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     break;
                 case EnumDataTypes.Double:
-                case EnumDataTypes.DoubleInteger:
+                case EnumDataTypes.Long:
                     for (int i = 0; i < 8; i++)
                     {
                         if ((uint)((value & 0xF) & 0xF) > 9)

@@ -48,7 +48,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (DataType)
             {
                 case EnumDataTypes.Word:
-                case EnumDataTypes.Integer16:
+                case EnumDataTypes.Integer:
                     // Negative values and values above the type's digit limit raise an error. For
                     // example, 1234 gives 0x1234, while 10000 fails for a word.
                     if (IsValidData(DataType, value))
@@ -61,7 +61,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     break;
                 case EnumDataTypes.Double:
-                case EnumDataTypes.DoubleInteger:
+                case EnumDataTypes.Long:
                     if (IsValidData(DataType, value))
                     {
                         result = GlobalFunctions.HexToBCD((uint)value, 8);
@@ -89,7 +89,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (dataType)
             {
                 case EnumDataTypes.Word:
-                case EnumDataTypes.Integer16:
+                case EnumDataTypes.Integer:
                     if (0 <= value && value <= UpperBCDLimitForWord)
                     {
                         isValid = true;
@@ -100,7 +100,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     break;
                 case EnumDataTypes.Double:
-                case EnumDataTypes.DoubleInteger:
+                case EnumDataTypes.Long:
                     if (0 <= value && value <= UpperBCDLimitForDoubleWord)
                     {
                         isValid = true;

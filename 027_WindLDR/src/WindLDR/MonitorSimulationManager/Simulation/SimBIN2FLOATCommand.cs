@@ -29,7 +29,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public override int Execute(SimPLC simulatorPLC, int indexOfCommandList)
         {
             // A 32-bit float pattern fits only the 32-bit integer types.
-            if (DataType == EnumDataTypes.Word || DataType == EnumDataTypes.Integer16 || DataType == EnumDataTypes.Double)
+            if (DataType == EnumDataTypes.Word || DataType == EnumDataTypes.Integer || DataType == EnumDataTypes.Double)
             {
                 ThrowCalcError();
             }

@@ -91,7 +91,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             Set16BitValue(operand3, returnValue, simulatorPLC, EnumOperandTypes.Internal);
                             break;
                         }
-                    case EnumDataTypes.DecDW:
+                    case EnumDataTypes.DECD:
                         {
                             //
                             // Get value from operand

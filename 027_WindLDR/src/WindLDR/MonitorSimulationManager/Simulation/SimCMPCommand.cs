@@ -44,7 +44,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             // For real data the result is pushed as a double, so later float-style pops read it as
             // 1.0 or 0.0.
-            if (DataType == EnumDataTypes._SinglePrecisionReal)
+            if (DataType == EnumDataTypes.Float)
             {
                 PushToScriptStackAsDouble(simulatorPLC, result);
             }

@@ -74,7 +74,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 break;
 
                             // S1 - Decimal Unsigned Word, D1 - Decimal Signed Word
-                            case EnumDataTypes.DecimalSignedWord:
+                            case EnumDataTypes.Integer:
                                 // Saturates at 32767, so values above the signed maximum do not
                                 // wrap negative.
                                 if (sourceParameter1 > 32767)
@@ -87,7 +87,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 break;
 
                             // S1 - Decimal Unsigned Word, D1 - Decimal Unsigned Dword
-                            case EnumDataTypes.DecimalUnsignedDword:
+                            case EnumDataTypes.Double:
                                 d1_offset = 2;
                                 // Widening zero-extends; every source value fits, so no clamp is
                                 // applied.
@@ -96,7 +96,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 break;
 
                             // S1 - Decimal Unsigned Word, D1 - Decimal Signed Dword
-                            case EnumDataTypes.DecimalSignedDword:
+                            case EnumDataTypes.Long:
                                 d1_offset = 2;
                                 this.Set32BitValue(operand2, sourceParameter1, simulatorPLC,
                                     EnumOperandTypes.Indirect_Minus);
@@ -136,7 +136,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         break;
 
                     // S1 - Decimal Signed Word, D1 - ?
-                    case EnumDataTypes.DecimalSignedWord:
+                    case EnumDataTypes.Integer:
                         {
                             s1_offset = 1;
                             short sSourceParameter1 = (short)this.Get16BitValue(operand1,
@@ -157,7 +157,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Signed Word, D1 - Decimal Signed Word
-                                case EnumDataTypes.DecimalSignedWord:
+                                case EnumDataTypes.Integer:
                                     d1_offset = 1;
                                     // Same width and sign, so the bits pass through unchanged.
                                     this.Set16BitValue(operand2, (ushort)sSourceParameter1,
@@ -165,7 +165,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Signed Word, D1 - Decimal Unsigned Dword
-                                case EnumDataTypes.DecimalUnsignedDword:
+                                case EnumDataTypes.Double:
                                     if (sSourceParameter1 < 0)
                                     {
                                         sSourceParameter1 = 0;
@@ -176,7 +176,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Signed Word, D1 - Decimal Signed Dword
-                                case EnumDataTypes.DecimalSignedDword:
+                                case EnumDataTypes.Long:
                                     d1_offset = 2;
                                     // Casting a negative short to uint sign-extends: -1 becomes
                                     // 0xFFFFFFFF, which is -1 as a signed dword.
@@ -215,7 +215,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         break;
 
                     // S1 - Decimal Unsigned Dword, D1 - ?
-                    case EnumDataTypes.DecimalUnsignedDword:
+                    case EnumDataTypes.Double:
                         {
                             s1_offset = 2;
                             uint sourceParameter1 = this.Get32BitValue(operand1,
@@ -236,7 +236,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Unsigned Dword, D1 - Decimal Signed Word
-                                case EnumDataTypes.DecimalSignedWord:
+                                case EnumDataTypes.Integer:
                                     // Saturates at 32767 for a signed word target.
                                     if (sourceParameter1 > 32767)
                                     {
@@ -248,14 +248,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Unsigned Dword, D1 - Decimal Unsigned Dword
-                                case EnumDataTypes.DecimalUnsignedDword:
+                                case EnumDataTypes.Double:
                                     d1_offset = 2;
                                     this.Set32BitValue(operand2, sourceParameter1, 
                                         simulatorPLC, EnumOperandTypes.Indirect_Minus);
                                     break;
 
                                 // S1 - Decimal Unsigned Dword, D1 - Decimal Signed Dword
-                                case EnumDataTypes.DecimalSignedDword:
+                                case EnumDataTypes.Long:
                                     // Values above Int32.MaxValue saturate; without the clamp
                                     // Convert.ToInt32 would throw OverflowException.
                                     if (sourceParameter1 > (uint)Int32.MaxValue)
@@ -299,7 +299,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         break;
 
                     // S1 - Decimal Signed Dword, D1 - ?
-                    case EnumDataTypes.DecimalSignedDword:
+                    case EnumDataTypes.Long:
                         {
                             s1_offset = 2;
                             // The raw 32 bits are reinterpreted as int.
@@ -325,7 +325,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Signed Dword, D1 - Decimal Signed Word
-                                case EnumDataTypes.DecimalSignedWord:
+                                case EnumDataTypes.Integer:
                                     // Clamped into -32768 to 32767, so Convert.ToInt16 below
                                     // cannot throw.
                                     if (sDwordSource < -32768)
@@ -342,7 +342,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Signed Dword, D1 - Decimal Unsigned Dword
-                                case EnumDataTypes.DecimalUnsignedDword:
+                                case EnumDataTypes.Double:
                                     if (sDwordSource < 0)
                                     {
                                         sDwordSource = 0;
@@ -353,7 +353,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     break;
 
                                 // S1 - Decimal Signed Dword, D1 - Decimal Signed Dword
-                                case EnumDataTypes.DecimalSignedDword:
+                                case EnumDataTypes.Long:
                                     d1_offset = 2;
                                     // Same width, so the bits pass through unchanged.
                                     this.Set32BitValue(operand2, (uint)sDwordSource,
@@ -435,7 +435,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         break;
 
                                     // S1 - Floating point, D1 - Decimal Signed Word
-                                    case EnumDataTypes.DecimalSignedWord:
+                                    case EnumDataTypes.Integer:
                                         {
                                             short source;
                                             // Saturating conversion; truncation toward zero makes
@@ -459,7 +459,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         break;
 
                                     // S1 - Floating point, D1 - Decimal Unsigned Dword
-                                    case EnumDataTypes.DecimalUnsignedDword:
+                                    case EnumDataTypes.Double:
                                         {
                                             uint source;
                                             // Values above the uint maximum saturate to
@@ -479,7 +479,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         break;
 
                                     // S1 - Floating point, D1 - Decimal Signed Dword
-                                    case EnumDataTypes.DecimalSignedDword:
+                                    case EnumDataTypes.Long:
                                         {
                                             int source;
                                             // Clamped into the int range before the cast; in-range

@@ -48,11 +48,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 result = BitConverter.ToUInt16(value, 0).ToString();
             }
-            else if (DataType == EnumDataTypes.Integer16)
+            else if (DataType == EnumDataTypes.Integer)
             {
                 result = ((short)BitConverter.ToUInt16(value, 0)).ToString();
             }
-            else if (DataType == EnumDataTypes.DoubleInteger)
+            else if (DataType == EnumDataTypes.Long)
             {
                 result = ((int)BitConverter.ToUInt32(value, 0)).ToString();
             }

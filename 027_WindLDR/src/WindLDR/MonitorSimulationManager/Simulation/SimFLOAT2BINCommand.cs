@@ -30,7 +30,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public override int Execute(SimPLC simulatorPLC, int indexOfCommandList)
         {
             // Only 32-bit integer types are accepted, since a float pattern is 32 bits wide.
-            if (DataType == EnumDataTypes.Word || DataType == EnumDataTypes.Integer16 || DataType == EnumDataTypes.Double)
+            if (DataType == EnumDataTypes.Word || DataType == EnumDataTypes.Integer || DataType == EnumDataTypes.Double)
             {
                 ThrowCalcError();
             }

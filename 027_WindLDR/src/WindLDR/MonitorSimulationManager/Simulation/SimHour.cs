@@ -84,9 +84,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (simulatorPLC.GetCalcRegister().Top())
             {
                 // Get Tset.H and Tset.M
-                ushort usTsetH = Get16BitValue(S3H, EnumDataTypes.Decimal16, simulatorPLC,
+                ushort usTsetH = Get16BitValue(S3H, EnumDataTypes.Word, simulatorPLC,
                                         EnumOperandTypes.VolatileS);
-                ushort usTsetM = Get16BitValue(S3M, EnumDataTypes.Decimal16, simulatorPLC,
+                ushort usTsetM = Get16BitValue(S3M, EnumDataTypes.Word, simulatorPLC,
                                         EnumOperandTypes.VolatileS);
 
                 /*
@@ -110,13 +110,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (((usTsetM & (1 << 15)) == 0) || ((usIntervalMilliSec >= 1000)))
                 {
                     // Get S
-                    ushort usDataS1 = Get16BitValue(S0, EnumDataTypes.Decimal16, simulatorPLC,
+                    ushort usDataS1 = Get16BitValue(S0, EnumDataTypes.Word, simulatorPLC,
                                         EnumOperandTypes.VolatileS);
                     // Get S+1
-                    ushort usDataS2 = Get16BitValue(S1, EnumDataTypes.Decimal16, simulatorPLC,
+                    ushort usDataS2 = Get16BitValue(S1, EnumDataTypes.Word, simulatorPLC,
                                         EnumOperandTypes.VolatileS);
                     // Get S+2
-                    ushort usDataS3 = Get16BitValue(S2, EnumDataTypes.Decimal16, simulatorPLC,
+                    ushort usDataS3 = Get16BitValue(S2, EnumDataTypes.Word, simulatorPLC,
                                         EnumOperandTypes.VolatileS);
 
                     // Add Seconds
@@ -139,7 +139,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     ushort usDataD2, usDataD3, usDataD4;
                     if (D0.OperandType == EnumOperandTypes.I)
                     {
-                        usDataD2 = Get16BitValue(D0, EnumDataTypes.Decimal16, simulatorPLC, EnumOperandTypes.VolatileS);
+                        usDataD2 = Get16BitValue(D0, EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.VolatileS);
 
                         int value = 0;
 
@@ -147,11 +147,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     else
                     {
-                        usDataD2 = Get16BitValue(D0, EnumDataTypes.Decimal16, simulatorPLC,
+                        usDataD2 = Get16BitValue(D0, EnumDataTypes.Word, simulatorPLC,
                                             EnumOperandTypes.VolatileS);
-                        usDataD3 = Get16BitValue(D1, EnumDataTypes.Decimal16, simulatorPLC,
+                        usDataD3 = Get16BitValue(D1, EnumDataTypes.Word, simulatorPLC,
                                             EnumOperandTypes.VolatileS);
-                        usDataD4 = Get16BitValue(D2, EnumDataTypes.Decimal16, simulatorPLC,
+                        usDataD4 = Get16BitValue(D2, EnumDataTypes.Word, simulatorPLC,
                                             EnumOperandTypes.VolatileS);
                     }
 

@@ -34,18 +34,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (m_Parameter.CoilType == 1349)
             {     // HTOS
                 // Get hours
-                uint usH = Get16BitValue(S, EnumDataTypes.Decimal16, simulatorPLC,
+                uint usH = Get16BitValue(S, EnumDataTypes.Word, simulatorPLC,
                                     EnumOperandTypes.VolatileS);
                 // increment word address
                 S.IncrementWordAddress(1);
                 // Get minutes
-                uint usM = Get16BitValue(S, EnumDataTypes.Decimal16, simulatorPLC,
+                uint usM = Get16BitValue(S, EnumDataTypes.Word, simulatorPLC,
                                     EnumOperandTypes.VolatileS);
 
                 // increment word address
                 S.IncrementWordAddress(1);
                 // Get secs
-                uint usS = Get16BitValue(S, EnumDataTypes.Decimal16, simulatorPLC,
+                uint usS = Get16BitValue(S, EnumDataTypes.Word, simulatorPLC,
                                     EnumOperandTypes.VolatileS);
 
 

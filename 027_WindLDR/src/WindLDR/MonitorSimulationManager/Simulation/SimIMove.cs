@@ -107,7 +107,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(oprnd3, value16bit, simulatorPLC, EnumOperandTypes.IndirectionDevice);
                         break;
 
-                    case EnumDataTypes._32BitSingedBin:
+                    case EnumDataTypes.Long:
                         noOfWords = 2;
                         value32bit = Get32BitValue(oprnd1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.IndirectValue);
                         if (m_Parameter.CoilType == (int)OnlineOfflineOperationsConstants.InvertedMove)
@@ -117,7 +117,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(oprnd3, value32bit, simulatorPLC, EnumOperandTypes.IndirectionDevice);
                         break;
 
-                    case EnumDataTypes._SinglePrecisionReal:
+                    case EnumDataTypes.Float:
                         noOfWords = 2;
                         value32bit = Get32BitValue(oprnd1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.IndirectValue);
                         // A real value that fails the float check raises error 28 and is not

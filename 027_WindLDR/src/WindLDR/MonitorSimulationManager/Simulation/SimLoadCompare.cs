@@ -41,7 +41,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (m_Parameter.DataType)
             {
                 case EnumDataTypes.Word:
-                case EnumDataTypes.DecimalSignedWord:
+                case EnumDataTypes.Integer:
 
 
                     // The raw 16 bits are read once; the signed case reinterprets the same bits as
@@ -61,15 +61,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             m_Parameter.CoilType, simPLC);
                     }
                     break;
-                case EnumDataTypes.DecimalUnsignedDword:
-                case EnumDataTypes.DecimalSignedDword:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                     // The raw 32 bits are read once; the signed case reinterprets them as int, so
                     // 0xFFFFFFFF compares as -1.
                     uint parameter1long = this.Get32BitValue(operand1,
                         m_Parameter.DataType, simPLC, EnumOperandTypes.Indirect_Normal);
                     uint parameter2long = this.Get32BitValue(operand2, m_Parameter.DataType,
                         simPLC, EnumOperandTypes.Indirect_Normal);
-                    if (m_Parameter.DataType == EnumDataTypes.DecimalUnsignedDword)
+                    if (m_Parameter.DataType == EnumDataTypes.Double)
                     {
                         compareStatus = Compare(parameter1long, parameter2long,
                             m_Parameter.CoilType, simPLC);

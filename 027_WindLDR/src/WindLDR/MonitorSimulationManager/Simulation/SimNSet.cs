@@ -37,13 +37,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand output = m_Parameter.GetOperand(dataSize);
             switch (m_Parameter.DataType)
             {
-                case EnumDataTypes._16BitUnSignedBin:
+                case EnumDataTypes.Word:
                 case EnumDataTypes.Integer:
                     {
                         // Before anything is written, the whole run from the first to the last
                         // destination element is checked. An out-of-range run writes nothing and
                         // raises error 1.
-                        if (!(output.IsValidOperandRange(EnumDataTypes._16BitUnSignedBin, dataSize - 1)))
+                        if (!(output.IsValidOperandRange(EnumDataTypes.Word, dataSize - 1)))
                         {
                             simulaterPLC.UserProgramExecutionEror(1);
                             return;
@@ -60,12 +60,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         break;
                     }
-                case EnumDataTypes._32BitUnSingedBin:
-                case EnumDataTypes._32BitSingedBin:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                     {
                         // 32-bit elements take two words each, so the destination advances by 2
                         // per source below.
-                        if (!(output.IsValidOperandRange(EnumDataTypes._32BitUnSingedBin, dataSize - 1)))
+                        if (!(output.IsValidOperandRange(EnumDataTypes.Double, dataSize - 1)))
                         {
                             simulaterPLC.UserProgramExecutionEror(1);
                             return;
@@ -79,9 +79,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                         break;
                     }
-                case EnumDataTypes._SinglePrecisionReal:
+                case EnumDataTypes.Float:
                     {
-                        if (!(output.IsValidOperandRange(EnumDataTypes._32BitUnSingedBin, dataSize - 1)))
+                        if (!(output.IsValidOperandRange(EnumDataTypes.Double, dataSize - 1)))
                         {
                             simulaterPLC.UserProgramExecutionEror(1);
                             return;

@@ -82,7 +82,6 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         case EnumPLCTypes.FP_SIGMA_ADV_HIGH_SPEED_POSITION_CTRL_C30:
                             firmwareVersion = Convert.ToUInt16("100", 16);
                             break;
-                        case EnumPLCTypes.NONE_OR_UNDEFINED:
                         case EnumPLCTypes.Undefined:
                         case EnumPLCTypes.FPWEB2:
                         default:
@@ -847,7 +846,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 // model is being simulated. The last address character acts as a
                                 // bit index, so for x, y, m and o an octal digit is required and
                                 // '8' or '9' is rejected.
-                                if (!monitorOperand.IsValidOperandRange(EnumDataTypes.ANYDATATYPE, 0, EnumPLCTypes.FPWEB2)
+                                if (!monitorOperand.IsValidOperandRange(EnumDataTypes.AllDataTypes, 0, EnumPLCTypes.FPWEB2)
                                     || (rangeCheckType.Equals('x') && operandTypeBit >= '8')
                                     || (rangeCheckType.Equals('y') && operandTypeBit >= '8')
                                     || (rangeCheckType.Equals('m') && operandTypeBit >= '8')
@@ -948,7 +947,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     var bitNum = Convert.ToUInt32(GlobalFunctions.ByteArrayToString(tmpTargetBit), 16);
                                     MonitorOperand monitorOperand = new MonitorOperand(String.Format("D{0:d5}.{1}", firstNum, bitNum));
 
-                                    if (!monitorOperand.IsValidOperandRange(EnumDataTypes.ANYDATATYPE, 0, EnumPLCTypes.FPWEB2))
+                                    if (!monitorOperand.IsValidOperandRange(EnumDataTypes.AllDataTypes, 0, EnumPLCTypes.FPWEB2))
                                     {
                                         // 割り当て先がオペランド最大値を超えた場合、デバイスレンジ外エラー(E1)を返す。
                                         txBuff = SetOperandVailedError(revDevNo);

@@ -389,7 +389,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     {
                       sndBuff = this.SetOperandVailedError(revDevNo);
                     }
-                    else if (!operand.IsValidOperandRange(EnumDataTypes.Int32,
+                    else if (!operand.IsValidOperandRange(EnumDataTypes.Long,
                         (int32CountSize - 1) / 4, EnumPLCTypes.FC6A))
                     {
                       sndBuff = this.SetOperandVailedError(revDevNo);

@@ -342,7 +342,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     Array.Copy(rcvBuff, 6 + this.operandSize, numBytes, 0, 2);
                                     int numberOfBytes = GlobalFunctions.HexToInt(GlobalFunctions.ByteArrayToString(numBytes));
                                     if (numberOfBytes < 0 || numByteDataSizeMax < numberOfBytes) { sendData = SetOperandVailedError(revDevNo); }
-                                    else if (!DataReg.IsValidOperandRange(EnumDataTypes.DOUBLEWORD, (numberOfBytes - 1) / 4, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
+                                    else if (!DataReg.IsValidOperandRange(EnumDataTypes.Double, (numberOfBytes - 1) / 4, EnumPLCTypes.FC6A_D20R4)) { sendData = SetOperandVailedError(revDevNo); }
 
                                     if (sendData == null)
                                     {

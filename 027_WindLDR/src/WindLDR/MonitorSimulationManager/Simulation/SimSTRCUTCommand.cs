@@ -45,7 +45,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             List<byte> values = new List<byte>();
             if (indexOfChar % 2 == 0)
             {
-                ushort value16 = Get16BitValue(source, EnumDataTypes._16BitUnSignedBin, simulatorPLC, source.OperandType);
+                ushort value16 = Get16BitValue(source, EnumDataTypes.Word, simulatorPLC, source.OperandType);
                 byte byteA = (byte)(value16 >> 8 & 0x00FF);
                 byte byteB = (byte)(value16 & 0x00FF);
                 values.Add(byteA);
@@ -55,7 +55,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else
             {
-                byte byte16 = (byte)(Get16BitValue(source, EnumDataTypes._16BitUnSignedBin, simulatorPLC, source.OperandType) & 0x00FF);
+                byte byte16 = (byte)(Get16BitValue(source, EnumDataTypes.Word, simulatorPLC, source.OperandType) & 0x00FF);
                 values.Add(byte16);
                 
                 intCount++;
@@ -67,7 +67,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // right after the last requested byte.
             while (intCount < lengthOfString)
             {
-                ushort value16 = Get16BitValue(source, EnumDataTypes._16BitUnSignedBin, simulatorPLC, source.OperandType);
+                ushort value16 = Get16BitValue(source, EnumDataTypes.Word, simulatorPLC, source.OperandType);
 
                 byte byteA = (byte)(value16 >> 8 & 0x00FF);
                 byte byteB = (byte)(value16 & 0x00FF);

@@ -36,7 +36,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (nextCommand == (int)SpecialOperandsAndInstructions.Help.Operand)
             {
                 itemCount = GetOperandValue(simulatorPLC, nextOperand, DataType);
-                if (DataType == EnumDataTypes._SinglePrecisionReal)
+                if (DataType == EnumDataTypes.Float)
                 {
                     // For real data the index value holds float bits, which are converted to a
                     // number before the address is shifted.

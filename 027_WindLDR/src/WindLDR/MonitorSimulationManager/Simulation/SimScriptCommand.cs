@@ -115,7 +115,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 //DEC OR ASCII MODE Calculation
                 value = Get16BitValue(new MonitorOperand(strOperand), dataType, simulatorPLC, lowestDeviceType);
             }
-            else if (dataType == EnumDataTypes.DecDW || dataType == EnumDataTypes.HexDW)
+            else if (dataType == EnumDataTypes.DECD || dataType == EnumDataTypes.HEXD)
             {
                 // DWORD
                 value = Get32BitValue(new MonitorOperand(strOperand), dataType, simulatorPLC, lowestDeviceType);
@@ -198,10 +198,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumDataTypes.ASCII:
                     value = BitConverter.ToInt16(BitConverter.GetBytes(PopFromScriptStack(simulatorPLC)), 0);
                     break;
-                case EnumDataTypes.HexDW:
+                case EnumDataTypes.HEXD:
                     value = BitConverter.ToInt32(BitConverter.GetBytes(PopFromScriptStack(simulatorPLC)), 0);
                     break;
-                case EnumDataTypes.DecDW:
+                case EnumDataTypes.DECD:
                     value = BitConverter.ToUInt32(BitConverter.GetBytes(PopFromScriptStack(simulatorPLC)), 0);
                     break;
                 case EnumDataTypes.Float:
@@ -256,7 +256,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     retVal = GlobalFunctions.IncrementOperand(operand, 1);
                 }
-                else if (dataType == EnumDataTypes.DecDW || dataType == EnumDataTypes.HexDW || dataType == EnumDataTypes.Float)
+                else if (dataType == EnumDataTypes.DECD || dataType == EnumDataTypes.HEXD || dataType == EnumDataTypes.Float)
                 {
                     retVal = GlobalFunctions.IncrementOperand(operand, 2);
                 }
@@ -300,7 +300,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             try
             {
                 ret = BitConverter.ToInt32(BitConverter.GetBytes((float)value), 0);
-                if (DataType == EnumDataTypes.DecDW)
+                if (DataType == EnumDataTypes.DECD)
                 {
                     ret = BitConverter.ToUInt32(BitConverter.GetBytes((float)value), 0);
                 }

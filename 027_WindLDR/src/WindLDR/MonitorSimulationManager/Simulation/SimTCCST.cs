@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(oprnd2, copiedValue, simulatorPLC, EnumOperandTypes.IndirectValue);
                         break;
 
-                    case EnumDataTypes._32BitSingedBin:
+                    case EnumDataTypes.Long:
                         noOfWords = 2;
                         uint data = Get32BitValue(oprnd1, m_Parameter.DataType, simulatorPLC, EnumOperandTypes.IndirectValue);
                         Set32BitValue(oprnd2, data, simulatorPLC, EnumOperandTypes.IndirectValue);

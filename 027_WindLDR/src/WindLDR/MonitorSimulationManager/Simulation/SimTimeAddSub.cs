@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             */
             MonitorOperand ControlWord = m_Parameter.GetOperand(0);
             // Operand 0 selects the mode; any nonzero value runs mode 1.
-            if (Get16BitValue(ControlWord, EnumDataTypes.Decimal16, simulatorPLC,
+            if (Get16BitValue(ControlWord, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS) == 0)
             {
                 Mode0Execute(simulatorPLC);
@@ -98,13 +98,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand S1hSf = m_Parameter.GetOperand(2);
             MonitorOperand D = m_Parameter.GetOperand(3);
 
-            int operand1H = Get16BitValue(S0hSf, EnumDataTypes.Decimal16, simulatorPLC,
+            int operand1H = Get16BitValue(S0hSf, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S0hSf.IncrementWordAddress(1);
-            int operand1M = Get16BitValue(S0hSf, EnumDataTypes.Decimal16, simulatorPLC,
+            int operand1M = Get16BitValue(S0hSf, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S0hSf.IncrementWordAddress(1);
-            int operand1S = Get16BitValue(S0hSf, EnumDataTypes.Decimal16, simulatorPLC,
+            int operand1S = Get16BitValue(S0hSf, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             // Each time must lie in 0..23 h and 0..59 min/s; otherwise error 32 is raised and D is
             // not written.
@@ -116,13 +116,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             // Operand S 2
-            int operand2H = Get16BitValue(S1hSf, EnumDataTypes.Decimal16, simulatorPLC,
+            int operand2H = Get16BitValue(S1hSf, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S1hSf.IncrementWordAddress(1);
-            int operand2M = Get16BitValue(S1hSf, EnumDataTypes.Decimal16, simulatorPLC,
+            int operand2M = Get16BitValue(S1hSf, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S1hSf.IncrementWordAddress(1);
-            int operand2S = Get16BitValue(S1hSf, EnumDataTypes.Decimal16, simulatorPLC,
+            int operand2S = Get16BitValue(S1hSf, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
 
             if (operand2H < 0 || operand2S < 0 || operand2M < 0 ||
@@ -251,25 +251,25 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             MonitorOperand S2YrMtDay = m_Parameter.GetOperand(2);
             MonitorOperand D = m_Parameter.GetOperand(3);
 
-            int year1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int year1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S1YrMtDay.IncrementWordAddress(1);
-            int month1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int month1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S1YrMtDay.IncrementWordAddress(1);
-            int day1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int day1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
 
             // Skip the day factor.  It is not used in calculations.
             S1YrMtDay.IncrementWordAddress(2);
 
-            int hour1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int hour1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S1YrMtDay.IncrementWordAddress(1);
-            int minute1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int minute1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S1YrMtDay.IncrementWordAddress(1);
-            int second1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int second1 = Get16BitValue(S1YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             // The year must be 0..99 and the month 1..12; the day is checked against the month
             // length below.
@@ -314,13 +314,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
             }
 
-            int hour2 = Get16BitValue(S2YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int hour2 = Get16BitValue(S2YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S2YrMtDay.IncrementWordAddress(1);
-            int minute2 = Get16BitValue(S2YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int minute2 = Get16BitValue(S2YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             S2YrMtDay.IncrementWordAddress(1);
-            int second2 = Get16BitValue(S2YrMtDay, EnumDataTypes.Decimal16, simulatorPLC,
+            int second2 = Get16BitValue(S2YrMtDay, EnumDataTypes.Word, simulatorPLC,
                                 EnumOperandTypes.VolatileS);
             // S2 minutes and seconds are checked, but hours are not bounded, so whole days can be
             // added or removed.

@@ -197,7 +197,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 byte[] resultBytes = new byte[5];
 
                 // Read the data from the operand
-                ushort data = Get16BitValue(operand, EnumDataTypes.DT_WORD, simPLC);
+                ushort data = Get16BitValue(operand, EnumDataTypes.Word, simPLC);
 
                 switch (dataBytes[index + 1] & USER_PROTOCOL_QUEUE_STATUS)
                 {

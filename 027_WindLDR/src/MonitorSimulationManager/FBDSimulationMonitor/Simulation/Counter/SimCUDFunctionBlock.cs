@@ -60,7 +60,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                         }
                         else
                         {
-                            if ((dataType == EnumDataTypes.Word && presentValue < 65535) || (dataType == EnumDataTypes.DataType_DOUBLE_WORD && presentValue < 4294967295))
+                            if ((dataType == EnumDataTypes.Word && presentValue < 65535) || (dataType == EnumDataTypes.Double && presentValue < 4294967295))
                             {
                                 presentValue++;
                                 SetOperandValue(simPLC, presentValue, dataType, presentValueOperand);

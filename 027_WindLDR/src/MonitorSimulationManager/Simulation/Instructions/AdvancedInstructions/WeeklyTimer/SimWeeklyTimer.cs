@@ -138,7 +138,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                 if (!m_Parameter.GetOperand(1).OperandString.Equals("-"))
                 {
                     bool blnCltStatus = GetOneBitValue(new MonitorOperand(operandS2.OperandString), simulatorPLC);               // This is used to get input coil status
-                    ushort OnOFFValue = Get16BitValue(new MonitorOperand(SOperand.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
+                    ushort OnOFFValue = Get16BitValue(new MonitorOperand(SOperand.OperandString), EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.DataRegister);
                     // The first scan with both the initialize input and the rung input on latches
                     // IsInputSame. From then on the validation block below is skipped.
                     if (blnCltStatus && simulatorPLC.GetCalcRegister().Top() && !IsInputSame)
@@ -242,7 +242,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                                 SetOneBitValue(Condition, true, simulatorPLC);
                                 // lODValue keeps the word that holds the output bit after it is
                                 // set.
-                                lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
+                                lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.DataRegister);
                             }
                         }
                     }
@@ -279,7 +279,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                         }
 
                         SetOneBitValue(Condition, false, simulatorPLC);
-                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
+                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.DataRegister);
                         return;
                     }
                     else if (blnIsApplyPulseOutput)
@@ -297,7 +297,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                     if (!simulatorPLC.GetCalcRegister().Top())
                     {
                         SetOneBitValue(Condition, false, simulatorPLC);
-                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.UNSIGNEDDECIMAL16, simulatorPLC, EnumOperandTypes.DataRegister);
+                        lODValue = Get16BitValue(new MonitorOperand(Condition.OperandString), EnumDataTypes.Word, simulatorPLC, EnumOperandTypes.DataRegister);
                         return;
                     }
                 }
