@@ -267,8 +267,8 @@ namespace FBDSerialization
         {
             switch (dataType)
             {
-                case EnumDataTypes.INT16: return 1;
-                case EnumDataTypes.INT32: return 2;
+                case EnumDataTypes.Integer: return 1;
+                case EnumDataTypes.Long: return 2;
                 case EnumDataTypes.Float: return 3;
                 case EnumDataTypes.Bit: return 4;
                 case EnumDataTypes.String: return 5;
@@ -297,8 +297,8 @@ namespace FBDSerialization
         {
             switch (dataType)
             {
-                case 1: return EnumDataTypes.INT16;
-                case 2: return EnumDataTypes.INT32;
+                case 1: return EnumDataTypes.Integer;
+                case 2: return EnumDataTypes.Long;
                 case 3: return EnumDataTypes.Float;
                 case 4: return EnumDataTypes.Bit;
                 case 5: return EnumDataTypes.String;

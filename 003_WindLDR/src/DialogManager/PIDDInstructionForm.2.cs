@@ -442,7 +442,7 @@ namespace DialogManager
                     }
                 }
                 symbolRefSource.Add(operand);
-                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.All);
+                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.AllDataTypes);
             }
             // DialogResult is set to OK before Close so that the closing handler skips the discard
             // prompt.

@@ -155,7 +155,7 @@ namespace DialogManager
                                 return;
                             }
 
-                            string hostname2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + hostname);
+                            string hostname2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + hostname);
 
                             if (MQTTBasicSettings.ValidateHostName(BrokerTypes.OPCUAPublisher, hostname2) != ResultCode.Success)
                             {
@@ -238,7 +238,7 @@ namespace DialogManager
                                     return;
                                 }
 
-                                string clientID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + clientID);
+                                string clientID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + clientID);
 
                                 if (ValidateClientID(ClientIDTypes.DataRegister, clientID2) != ResultCode.Success)
                                 {
@@ -451,7 +451,7 @@ namespace DialogManager
                                     return;
                                 }
 
-                                string groupID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + groupID);
+                                string groupID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + groupID);
 
                                 // A failed register check returns without a message, unlike the
                                 // string branch below.
@@ -522,7 +522,7 @@ namespace DialogManager
                                     return;
                                 }
 
-                                string edgeNodeID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + edgeNodeID);
+                                string edgeNodeID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + edgeNodeID);
 
                                 if (!MQTTBasicSettings.ValidateGroupOrEdgeNode(ClientIDTypes.DataRegister, edgeNodeID2, ref errorCode))
                                     return;

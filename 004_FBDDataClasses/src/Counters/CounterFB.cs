@@ -67,7 +67,7 @@ namespace FBDDataClasses.Counters
             {
                 firstByte |= 0x00;
             }
-            else if (this.DataType == EnumDataTypes.Int32)
+            else if (this.DataType == EnumDataTypes.Long)
             {
                 firstByte |= 0x01;
             }
@@ -114,7 +114,7 @@ namespace FBDDataClasses.Counters
             Dictionary<int, byte[]> indexOperands = null;
             Dictionary<string, Dictionary<int, byte[]>> listOfSecondaryOperands = null;//dictionary which will hold instructionOpStr and indexOfinstruction
             byte[] twoBytes = null;
-            EnumOperandTypes operandstruct = EnumOperandTypes.NONE;
+            EnumOperandTypes operandstruct = EnumOperandTypes.None;
             string allocationNumber = string.Empty;
             if (parameters.Count() > 0)
                 listOfSecondaryOperands = parameters[0] as Dictionary<string, Dictionary<int, byte[]>>;
@@ -138,7 +138,7 @@ namespace FBDDataClasses.Counters
                 twoBytes = new byte[2];
 
                 //Assigning Numbers values for each Secondry Operand 
-                if (operandstruct == EnumOperandTypes.CONSTANT_VALUE)
+                if (operandstruct == EnumOperandTypes.Constant)
                 {
                     ProcessAllocationNumber(this.GetOperandStruct(i), (int)TimerCounterType.CONSTANT, (int)this.DataType, ref twoBytes);
                     mCode[k] = twoBytes[0];
@@ -224,7 +224,7 @@ namespace FBDDataClasses.Counters
             }
             else
             {
-                this.DataType = EnumDataTypes.Int32;               
+                this.DataType = EnumDataTypes.Long;               
             }
             this.BlockNumber = codeFileData[1];
         }
@@ -350,7 +350,7 @@ namespace FBDDataClasses.Counters
                 {
                     operandCount = 1;
                 }
-                else if (this.DataType == EnumDataTypes.Int32)
+                else if (this.DataType == EnumDataTypes.Long)
                 {
                     operandCount = 2;
                 }
@@ -361,7 +361,7 @@ namespace FBDDataClasses.Counters
                 {
                     operandCount = 3;
                 }
-                else if (this.DataType == EnumDataTypes.Int32)
+                else if (this.DataType == EnumDataTypes.Long)
                 {
                     operandCount = 6;
                 }

@@ -391,7 +391,7 @@ namespace PropertySheetManager.PropertyClassess
                     if (deviceAddressControl.Text.Equals(string.Empty))
                     {
                         operandStruct.AllocationNumber = this.symbolTable.GetAllocationNumber(tagNameControl.Text);
-                        operandStruct.EnumOperandFieldType = EnumOperandFieldType.SYMBOL;
+                        operandStruct.EnumOperandFieldType = EnumOperandFieldType.Symbol;
                     }
                     else
                     {
@@ -477,7 +477,7 @@ namespace PropertySheetManager.PropertyClassess
             }
             else
             {
-                OperandStruct.EnumOperandFieldType = EnumOperandFieldType.SYMBOL;
+                OperandStruct.EnumOperandFieldType = EnumOperandFieldType.Symbol;
             }
 
             return OperandStruct;

@@ -891,9 +891,9 @@ namespace PropertySheetManager.PropertyClassess
 
                     operand = new OperandStruct();
 
-                    tagManager.AddNewSymbol(-1, repeatControl, string.Empty, repeatControl, true, Constants.PRIMARY_LEVEL, EnumOperandFieldType.TEXT);
+                    tagManager.AddNewSymbol(-1, repeatControl, string.Empty, repeatControl, true, Constants.PRIMARY_LEVEL, EnumOperandFieldType.Text);
 
-                    operand.EnumOperandFieldType = EnumOperandFieldType.TEXT;
+                    operand.EnumOperandFieldType = EnumOperandFieldType.Text;
                     operand.AllocationNumber = repeatControl;
                     symbolRefSource.Add(operand);
                 }

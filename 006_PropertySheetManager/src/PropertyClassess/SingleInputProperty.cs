@@ -958,7 +958,7 @@ namespace PropertySheetManager.PropertyClassess
         {
             if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24_AC
                 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24_DC
-                || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24_RA)
+                || GlobalFunctions.PLCType == EnumPLCTypes.FT1A24RA)
                 return true;
             return false;
         }

@@ -1223,7 +1223,7 @@ namespace PropertySheetManager.PropertyClassess
                         // or looked up, then marked as used and given the row's comment.
                         if (!isTagSymbol)
                         {
-                            tagManager.AddNewSymbol(-1, txtTagName.Text, String.Empty, devName, true, 2, EnumOperandFieldType.Numeric);
+                            tagManager.AddNewSymbol(-1, txtTagName.Text, String.Empty, devName, true, 2, EnumOperandFieldType.NUMERIC);
                         }
                         else
                         {
@@ -1239,13 +1239,13 @@ namespace PropertySheetManager.PropertyClassess
                         if (GetSymbolRef != null)
                         {
                             operandStruct = FillOperand(!isTagSymbol, false);
-                            operandStruct.EnumOperandFieldType = isTagSymbol ? EnumOperandFieldType.TAG : EnumOperandFieldType.Numeric;
+                            operandStruct.EnumOperandFieldType = isTagSymbol ? EnumOperandFieldType.Tag : EnumOperandFieldType.NUMERIC;
                             // Addresses starting with "U" and longer than one character are stored
                             // as TAG even when entered numerically, which matches the blanking of
                             // such addresses on load.
                             if (devName.Length > 1 && devName.Substring(0, 1) == "U")
                             {
-                                operandStruct.EnumOperandFieldType = EnumOperandFieldType.TAG;
+                                operandStruct.EnumOperandFieldType = EnumOperandFieldType.Tag;
                             }
                             operandStruct.AllocationNumber = devName;
                             symbolRefSource.Add(operandStruct);
@@ -1301,7 +1301,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 opStruct = currentOperandList[currentOperandList.Count - 1];
                 ISymbol symbol = symbolTable.Find(opStruct.AllocationNumber);
-                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.TAG)
+                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Tag)
                 {
                     symbol.SetIsUsed(false);
                 }
@@ -1310,7 +1310,7 @@ namespace PropertySheetManager.PropertyClassess
                 // being removed by reference.
                 opStruct = currentOperandList[4];
                 symbol = symbolTable.Find(opStruct.AllocationNumber);
-                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.TAG)
+                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Tag)
                 {
                     symbol.SetIsUsed(false);
                 }
@@ -1382,7 +1382,7 @@ namespace PropertySheetManager.PropertyClassess
             {
                 operandStruct.RepeatFlag = true;
             }
-            operandStruct.EnumOperandFieldType = isNumeric ? EnumOperandFieldType.Numeric : EnumOperandFieldType.TAG;
+            operandStruct.EnumOperandFieldType = isNumeric ? EnumOperandFieldType.NUMERIC : EnumOperandFieldType.Tag;
             return operandStruct;
         }
 

@@ -623,7 +623,7 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         else
                         {
-                            dataType = EnumDataTypes.UNSIGNED_BIN_16;
+                            dataType = EnumDataTypes.Word;
                         }
                         break;
                     case 1199:
@@ -647,7 +647,7 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         else
                         {
-                            dataType = EnumDataTypes.UNSIGNED_BIN_16;
+                            dataType = EnumDataTypes.Word;
                         }
 
                         AddAndSelectDataTypeItem();
@@ -660,10 +660,10 @@ namespace PropertySheetManager.PropertyClassess
                         {
                             //Get dataType from selection
                             propertyInfo.ListOfDataTypes.Clear();
-                            string comboBoxdataType = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.UNSIGNED_BIN_16);
+                            string comboBoxdataType = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Word);
                             propertyInfo.ListOfDataTypes.Add(comboBoxdataType);
                             mapPropertyValue["DataType"] = comboBoxdataType;
-                            dataType = EnumDataTypes.UNSIGNED_BIN_16;
+                            dataType = EnumDataTypes.Word;
                         }
                         else
                         {
@@ -902,9 +902,9 @@ namespace PropertySheetManager.PropertyClassess
                     if (commandID == 1175 && nUpdator == 0)
                     {
                         //fixing this as the first operand is always unsigned 16 BIN
-                        HelperFunctions.FormatConstantValue(isTagSymbol, currentControl, DeviceAddress, EnumDataTypes.UNSIGNED_BIN_16);
+                        HelperFunctions.FormatConstantValue(isTagSymbol, currentControl, DeviceAddress, EnumDataTypes.Word);
                     }
-                    else if (commandID != 1193 || dataType != EnumDataTypes.FLOAT_32)
+                    else if (commandID != 1193 || dataType != EnumDataTypes.Float)
                     {
                         HelperFunctions.FormatConstantValue(isTagSymbol, currentControl, DeviceAddress, dataType);
                     }

@@ -2062,7 +2062,7 @@ namespace PropertySheetManager.PropertyClassess
                     break;
 
                 case 'I':
-                    type = Enums.EnumDataTypes.Int;
+                    type = Enums.EnumDataTypes.Integer;
                     break;
 
                 case 'D':

@@ -353,7 +353,7 @@ namespace PropertySheetManager.PropertyClassess
                                     dataType = EnumDataTypes.BCD;       	/* BCD */
                                     break;
                                 case GlobalConstants.UMACRO_SET_ADR_0:
-                                    dataType = EnumDataTypes.ALL;       /* ADR */
+                                    dataType = EnumDataTypes.AllDataTypes;       /* ADR */
                                     break;
                                 default:
                                     break;

@@ -809,7 +809,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
                     switch (mainFunctionBlock.DataType)
                     {
-                        case EnumDataTypes.Short:
+                        case EnumDataTypes.Integer:
                             dataType1 = BitConverter.ToInt16(tempval, 0);
                             mainFunctionBlock.SetOperandStructValue(inputConnector.ConnectorNumber, dataType1.ToString());
                             break;
@@ -821,7 +821,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                             dataType4 = GlobalFunctions.MakeLong(GlobalFunctions.MakeWord(tempval[0x00], tempval[0x01]), GlobalFunctions.MakeWord(tempval[0x02], tempval[0x03]));
                             mainFunctionBlock.SetOperandStructValue(inputConnector.ConnectorNumber, dataType4.ToString());
                             break;
-                        case EnumDataTypes.DWord:
+                        case EnumDataTypes.Double:
                             dataType2 = BitConverter.ToInt32(tempval, 0);
                             mainFunctionBlock.SetOperandStructValue(inputConnector.ConnectorNumber, dataType2.ToString());
                             break;

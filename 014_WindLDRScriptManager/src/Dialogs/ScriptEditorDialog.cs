@@ -951,7 +951,7 @@ namespace WindLDR.ScriptManager.Dialogs
             }
             else if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FC6A, 888);
+                GlobalFunctions.ShowHelp(this, HelpFileType.FC6AMicroSmart, 888);
             }
             else if (GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) || GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
             {

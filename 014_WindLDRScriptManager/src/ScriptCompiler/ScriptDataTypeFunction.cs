@@ -18,15 +18,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             switch (strDataType)
             {
                 case "word":
-                    return EnumDataTypes.E_DT_WORD;
+                    return EnumDataTypes.Word;
                 case "integer":
-                    return EnumDataTypes.E_DT_INTEGER;
+                    return EnumDataTypes.Integer;
                 case "double":
-                    return EnumDataTypes.E_DT_DOUBLE;
+                    return EnumDataTypes.Double;
                 case "long":
-                    return EnumDataTypes.E_DT_LONG;
+                    return EnumDataTypes.Long;
                 case "float":
-                    return EnumDataTypes.E_DT_FLOAT;
+                    return EnumDataTypes.Float;
                 default:
                     throw new System.NotImplementedException(string.Format("Data type error : {0}", strDataType));
             }

@@ -846,7 +846,7 @@ namespace WindLDR.DialogManager
                     SymbolName = SymbolName.Substring(5);
                     stGlobal.CheckAndAdd(SymbolName);
                     OperandStruct operandStruct = new OperandStruct();
-                    operandStruct.EnumOperandFieldType = EnumOperandFieldType.SYMBOL;
+                    operandStruct.EnumOperandFieldType = EnumOperandFieldType.Symbol;
                     operandStruct.AllocationNumber = SymbolName;
                     symbolRefSource.Add(operandStruct);
                 }

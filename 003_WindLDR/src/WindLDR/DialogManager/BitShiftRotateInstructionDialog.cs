@@ -394,7 +394,7 @@ namespace WindLDR.DialogManager
                 else
                     symbolSourceId = tagManager.AddNewSymbol(symbolTableId, txtSourceAllocationNo.Text,
                                                              string.Empty, txtSourceAllocationNo.Text, true,
-                                                             (byte)EnumDataTypes.Dec, EnumOperandFieldType.Value);
+                                                             (byte)EnumDataTypes.DEC, EnumOperandFieldType.Value);
 
                 // Event Handler 
                 if (GetSymbolRef != null)
@@ -434,7 +434,7 @@ namespace WindLDR.DialogManager
                         // bitShifts.
                         tagManager.AddNewSymbol(symbolTableId, txtBits.Text.Trim().ToString(),
                                                 string.Empty, txtBits.Text.Trim().ToString(),
-                                                true, (byte)EnumDataTypes.Dec, EnumOperandFieldType.Value);
+                                                true, (byte)EnumDataTypes.DEC, EnumOperandFieldType.Value);
                         operStruct.AllocationNumber = txtBits.Text.Trim();
                         symbolRefSource.Add(operStruct);
                     }

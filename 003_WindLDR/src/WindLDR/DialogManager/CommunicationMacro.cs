@@ -142,14 +142,14 @@ namespace WindLDR.DialogManager
                 // '/' and '(' throws here.
                 string tagType = (rdbWordRead.Checked ? Text.Substring(0, Text.IndexOf('/')) : Text.Substring(Text.IndexOf('/') + 1, (Text.IndexOf('(') - Text.IndexOf('/') - 2))) + "(" + (rdbLevel.Checked ? rdbLevel.Text.Substring(0, 3) : rdbSot.Text) + ")";
 
-                TagOperand sOperand = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NOTAPPLICABLE, symbolTable, 1, txtAllocationS1.Text, false, -1, txtTagNameS1);
-                TagOperand sOpnd = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NOTAPPLICABLE, symbolTable, 2, txtAllocationS2.Text, false, -1, txtTagNameS2);
+                TagOperand sOperand = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NotApplicable, symbolTable, 1, txtAllocationS1.Text, false, -1, txtTagNameS1);
+                TagOperand sOpnd = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NotApplicable, symbolTable, 2, txtAllocationS2.Text, false, -1, txtTagNameS2);
                 // The output register is checked as operand position 3 under SOT and 7 under
                 // LEVEL, so the trigger choice changes how it is validated.
-                TagOperand sOpnd2 = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NOTAPPLICABLE, symbolTable, rdbSot.Checked ? 3 : 7, txtAllocationS3.Text, false, -1, txtTagNameS3);
-                TagOperand sOpnd3 = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NOTAPPLICABLE, symbolTable, 4, txtAllocationS4.Text, false, -1, txtTagNameS4);
+                TagOperand sOpnd2 = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NotApplicable, symbolTable, rdbSot.Checked ? 3 : 7, txtAllocationS3.Text, false, -1, txtTagNameS3);
+                TagOperand sOpnd3 = HelperFunctions.GetTagOperand(instNumber, EnumDataTypes.NotApplicable, symbolTable, 4, txtAllocationS4.Text, false, -1, txtTagNameS4);
 
-                if (!HelperFunctions.ValidateOperands(tagType.ToString(), instNumber.ToString(), EnumDataTypes.NOTAPPLICABLE, sOperand, sOpnd, sOpnd2, sOpnd3))
+                if (!HelperFunctions.ValidateOperands(tagType.ToString(), instNumber.ToString(), EnumDataTypes.NotApplicable, sOperand, sOpnd, sOpnd2, sOpnd3))
                 {
                     return;
                 }
@@ -362,7 +362,7 @@ namespace WindLDR.DialogManager
                 // closes.
                 if (GetSymbolRef != null)
                 {
-                    GetSymbolRef(symbolRefSource, instNumber, EnumDataTypes.NOTAPPLICABLE);
+                    GetSymbolRef(symbolRefSource, instNumber, EnumDataTypes.NotApplicable);
                 }
 
                 // DialogResult is not set, so a caller using ShowDialog sees Cancel here as well.

@@ -483,7 +483,7 @@ namespace WindLDR.DialogManager
 
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                file = HelpFileType.FC6A;
+                file = HelpFileType.FC6AMicroSmart;
             }
             else if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
             {

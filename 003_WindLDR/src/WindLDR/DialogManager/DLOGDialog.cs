@@ -290,7 +290,7 @@ namespace WindLDR.DialogManager
                                 {
                                     strPopUpEditBox = "C" + GlobalFunctions.GetAllocationNumberValue(strPopUpEditBox).ToString("000");
                                 }
-                                tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DT_UNKNOWN,
+                                tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DataTypeUnknown,
                                     symb_table, operandNumber, strPopUpEditBox, true, operandValue);
                                 #endregion
 
@@ -773,13 +773,13 @@ namespace WindLDR.DialogManager
                         }
                         else
                         {
-                            GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DT_UNKNOWN);
+                            GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DataTypeUnknown);
                         }
                     }
                     else
                     {
                         // 更新
-                        GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DT_UNKNOWN);
+                        GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DataTypeUnknown);
                     }
                     #endregion
 
@@ -883,8 +883,8 @@ namespace WindLDR.DialogManager
 
             }
 
-            tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DT_UNKNOWN, symbolTable, operandNumber, textboxvalue, false, 0, textbox);
-            if (!HelperFunctions.ValidateOperands(sInstructionName, commandID.ToString(), EnumDataTypes.DT_UNKNOWN, tempOperand))
+            tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DataTypeUnknown, symbolTable, operandNumber, textboxvalue, false, 0, textbox);
+            if (!HelperFunctions.ValidateOperands(sInstructionName, commandID.ToString(), EnumDataTypes.DataTypeUnknown, tempOperand))
             {
                 tcDialog.SelectedTab = tabPage3;
                 textbox.Focus();

@@ -563,20 +563,20 @@ namespace WindLDR.DialogManager
                 // returns true without downloading.
                 if (!FuncDownloadSystemProgramForSub(selectWindLDRVersion))
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.PLC, selectedVersionCPU, stPlcVersion);
+                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.CPU, selectedVersionCPU, stPlcVersion);
                 }
                 else if (FuncDownloadSystemProgramForHost(selectWindLDRVersion))
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.PLC, selectedVersionCPU, stPlcVersion);
+                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.CPU, selectedVersionCPU, stPlcVersion);
                 }
                 else
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.PLC, selectedVersionCPU, stPlcVersion);
+                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.CPU, selectedVersionCPU, stPlcVersion);
                 }
             }
             else
             {
-                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.PLC, selectedVersionCPU, stPlcVersion, 0, 0, 0, GetSkipReasonByVersion(compareResultVer));
+                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.CPU, selectedVersionCPU, stPlcVersion, 0, 0, 0, GetSkipReasonByVersion(compareResultVer));
             }
 
             return resultStr;
@@ -620,16 +620,16 @@ namespace WindLDR.DialogManager
                 {
                     if (!FuncDownloadSystemProgram(selectWindLDRVersion))
                     {
-                        resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.DigitalIO, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
+                        resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.Digital, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
                     }
                     else
                     {
-                        resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.DigitalIO, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
+                        resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.Digital, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
                     }
                 }
                 else
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.DigitalIO, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, cancelReasonContent);
+                    resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.Digital, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, cancelReasonContent);
                 }
             }
             else
@@ -646,7 +646,7 @@ namespace WindLDR.DialogManager
                     cancelReason = GetSkipReasonByVersion(compareResultVer);
                 }
 
-                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.DigitalIO, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, cancelReason);
+                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.Digital, selectedVersionDigitalIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, cancelReason);
             }
 
             return resultStr;
@@ -686,15 +686,15 @@ namespace WindLDR.DialogManager
             {
                 if (IsSkipUpdateAnalogFW101(selectWindLDRVersion))
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.AnalogIO, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, EnumCancelReason.SkipMessagesInOtherCases);
+                    resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.Analog, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, EnumCancelReason.SkipMessagesInOtherCases);
                 }
                 else if (FuncDownloadSystemProgam(selectWindLDRVersion))
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.AnalogIO, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
+                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.Analog, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
                 }
                 else
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.AnalogIO, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
+                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.Analog, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo);
                 }
             }
             else
@@ -709,7 +709,7 @@ namespace WindLDR.DialogManager
                     cancelReason = GetSkipReasonByVersion(compareResultVer);
                 }
 
-                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.AnalogIO, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, cancelReason);
+                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.Analog, selectedVersionAnalogIO, stModuleVersion, moduleID, moduleSlotNo, moduleNodeNo, cancelReason);
             }
 
             return resultStr;
@@ -893,18 +893,18 @@ namespace WindLDR.DialogManager
             {
                 if (!FuncDownloadSystemProgram(selectWindLDRVersion))
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.ExpansionInterfaceModuleMaster, selectedExpansionMasterVersion, stModuleVersion, expansionMasterModuleID);
+                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.ExpansionMaster, selectedExpansionMasterVersion, stModuleVersion, expansionMasterModuleID);
                 }
                 else
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.ExpansionInterfaceModuleMaster, selectedExpansionMasterVersion, stModuleVersion, expansionMasterModuleID);
+                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.ExpansionMaster, selectedExpansionMasterVersion, stModuleVersion, expansionMasterModuleID);
                 }
             }
             else
             {
                 EnumCancelReason cancelReason = GetSkipReasonByVersion(compareResultVer);
 
-                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.ExpansionInterfaceModuleMaster, selectedExpansionMasterVersion, stModuleVersion, expansionMasterModuleID, 0, 0, cancelReason);
+                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.ExpansionMaster, selectedExpansionMasterVersion, stModuleVersion, expansionMasterModuleID, 0, 0, cancelReason);
             }
 
             return resultStr;
@@ -941,11 +941,11 @@ namespace WindLDR.DialogManager
             {
                 if (!FuncDownloadSystemProgram(selectWindLDRVersion))
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.ExpansionInterfaceModuleSlave, selectedVersionExpansionSlave, stModuleVersion, expansionSlaveModuleID, 0, expansionSlaveNodeNo);
+                    resultStr = GetResultMessage((int)DownloadResult.Fail, EnumModuleType.ExpansionSlave, selectedVersionExpansionSlave, stModuleVersion, expansionSlaveModuleID, 0, expansionSlaveNodeNo);
                 }
                 else
                 {
-                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.ExpansionInterfaceModuleSlave, selectedVersionExpansionSlave, stModuleVersion, expansionSlaveModuleID, 0, expansionSlaveNodeNo);
+                    resultStr = GetResultMessage((int)DownloadResult.Success, EnumModuleType.ExpansionSlave, selectedVersionExpansionSlave, stModuleVersion, expansionSlaveModuleID, 0, expansionSlaveNodeNo);
                 }
             }
             else
@@ -960,7 +960,7 @@ namespace WindLDR.DialogManager
                     cancelReason = GetSkipReasonByVersion(compareResultVer);
                 }
 
-                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.ExpansionInterfaceModuleSlave, selectedVersionExpansionSlave, stModuleVersion, expansionSlaveModuleID, 0, expansionSlaveNodeNo, cancelReason);
+                resultStr = GetResultMessage((int)DownloadResult.Cancel, EnumModuleType.ExpansionSlave, selectedVersionExpansionSlave, stModuleVersion, expansionSlaveModuleID, 0, expansionSlaveNodeNo, cancelReason);
             }
 
             return resultStr;
@@ -1082,17 +1082,17 @@ namespace WindLDR.DialogManager
                         // cut-down model.
                         switch (GetModuleType(this.ModuleName))
                         {
-                            case EnumModuleType.PLC:
+                            case EnumModuleType.CPU:
                                 {
                                     cmbSystemPrograms.SelectedIndex = cmbSystemPrograms.Items.IndexOf(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_TARGERT_CPU_0", "CPU module"));
                                     break;
                                 }
-                            case EnumModuleType.DigitalIO:
+                            case EnumModuleType.Digital:
                                 {
                                     cmbSystemPrograms.SelectedIndex = cmbSystemPrograms.Items.IndexOf(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_TARGERT_DIO_0", "Digital I/O module"));
                                     break;
                                 }
-                            case EnumModuleType.AnalogIO:
+                            case EnumModuleType.Analog:
                                 {
                                     cmbSystemPrograms.SelectedIndex = cmbSystemPrograms.Items.IndexOf(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_TARGERT_AIO_0", "Analog I/O module"));
                                     break;
@@ -1112,12 +1112,12 @@ namespace WindLDR.DialogManager
                                     cmbSystemPrograms.SelectedIndex = cmbSystemPrograms.Items.IndexOf(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_TARGERT_SIF_0", "Communication Module"));
                                     break;
                                 }
-                            case EnumModuleType.ExpansionInterfaceModuleMaster:
+                            case EnumModuleType.ExpansionMaster:
                                 {
                                     cmbSystemPrograms.SelectedIndex = cmbSystemPrograms.Items.IndexOf(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_TARGERT_EXPANSION_MASTER_0", "Expansion Interface Module (Master)"));
                                     break;
                                 }
-                            case EnumModuleType.ExpansionInterfaceModuleSlave:
+                            case EnumModuleType.ExpansionSlave:
                                 {
                                     cmbSystemPrograms.SelectedIndex = cmbSystemPrograms.Items.IndexOf(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_TARGERT_EXPANSION_SLAVE_0", "Expansion Interface Module (Slave)"));
                                     break;
@@ -1456,15 +1456,15 @@ namespace WindLDR.DialogManager
         {
             if (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FC5AHelp, 848);
+                GlobalFunctions.ShowHelp(this, HelpFileType.FC5A, 848);
             }
             else if(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FC6AHelp, 882);
+                GlobalFunctions.ShowHelp(this, HelpFileType.FC6AMicroSmart, 882);
             }
             else
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FT1AHelp, 882);
+                GlobalFunctions.ShowHelp(this, HelpFileType.FT1A, 882);
             }
         }
 
@@ -1716,12 +1716,12 @@ namespace WindLDR.DialogManager
         {
             if (GlobalFunctions.IsFC6A(GlobalFunctions.GetEnumPLCTypeFromPLCName(moduleName)))
             {
-                return EnumModuleType.PLC;
+                return EnumModuleType.CPU;
             }
             //Digital I/O
             else if (FC6AExpansionModulesInfo.IsDigitalIOModule(moduleName))
             {
-                return EnumModuleType.DigitalIO;
+                return EnumModuleType.Digital;
             }
             //Analog I/O
             else if (FC6AExpansionModulesInfo.IsAnalogIOModule(moduleName))
@@ -1730,7 +1730,7 @@ namespace WindLDR.DialogManager
                 {
                     return EnumModuleType.PID;
                 }
-                return EnumModuleType.AnalogIO;
+                return EnumModuleType.Analog;
             }
             //HMI
             else if (FC6AExpansionModulesInfo.IsHMIModule(moduleName))
@@ -1744,12 +1744,12 @@ namespace WindLDR.DialogManager
             // ExpansionInterfaceModuleMaster
             else if (FC6AExpansionModulesInfo.IsExpansionMasterModule(moduleName))
             {
-                return EnumModuleType.ExpansionInterfaceModuleMaster;
+                return EnumModuleType.ExpansionMaster;
             }
             // ExpansionInterfaceModuleSlave
             else if (FC6AExpansionModulesInfo.IsExpansionSlaveModule(moduleName))
             {
-                return EnumModuleType.ExpansionInterfaceModuleSlave;
+                return EnumModuleType.ExpansionSlave;
             }
             // BluetoothCartridge
             else if (FC6AExpansionModulesInfo.IsBluetoothCartridge(moduleName))
@@ -1891,40 +1891,40 @@ namespace WindLDR.DialogManager
             //LatestVersion
             if (selectedChoice == xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_UPGRADE_ALL_0", "Latest version"))
             {
-                stCPU = GetLatestVersion(selectPLC, EnumModuleType.PLC);
-                stDigitalIO = GetLatestVersion(selectPLC, EnumModuleType.DigitalIO);
-                stAnalogIO = GetLatestVersion(selectPLC, EnumModuleType.AnalogIO);
+                stCPU = GetLatestVersion(selectPLC, EnumModuleType.CPU);
+                stDigitalIO = GetLatestVersion(selectPLC, EnumModuleType.Digital);
+                stAnalogIO = GetLatestVersion(selectPLC, EnumModuleType.Analog);
                 stPID = GetLatestVersion(selectPLC, EnumModuleType.PID);
                 stHMI = GetLatestVersion(selectPLC, EnumModuleType.HMI);
                 stCommunication = GetLatestVersion(selectPLC, EnumModuleType.Communication);
-                stExpansionMaster = GetLatestVersion(selectPLC, EnumModuleType.ExpansionInterfaceModuleMaster);
-                stExpansionSlave = GetLatestVersion(selectPLC, EnumModuleType.ExpansionInterfaceModuleSlave);
+                stExpansionMaster = GetLatestVersion(selectPLC, EnumModuleType.ExpansionMaster);
+                stExpansionSlave = GetLatestVersion(selectPLC, EnumModuleType.ExpansionSlave);
                 stBluetoothCartridge = GetLatestVersion(selectPLC, EnumModuleType.BluetoothCartridge);
             }
             //Custom
             else
             {
-                stCPU = GetCustomVersion(selectPLC, EnumModuleType.PLC);
-                stDigitalIO = GetCustomVersion(selectPLC, EnumModuleType.DigitalIO);
-                stAnalogIO = GetCustomVersion(selectPLC, EnumModuleType.AnalogIO);
+                stCPU = GetCustomVersion(selectPLC, EnumModuleType.CPU);
+                stDigitalIO = GetCustomVersion(selectPLC, EnumModuleType.Digital);
+                stAnalogIO = GetCustomVersion(selectPLC, EnumModuleType.Analog);
                 stPID = GetCustomVersion(selectPLC, EnumModuleType.PID);
                 stHMI = GetCustomVersion(selectPLC, EnumModuleType.HMI);
                 stCommunication = GetCustomVersion(selectPLC, EnumModuleType.Communication);
-                stExpansionMaster = GetCustomVersion(selectPLC, EnumModuleType.ExpansionInterfaceModuleMaster);
-                stExpansionSlave = GetCustomVersion(selectPLC, EnumModuleType.ExpansionInterfaceModuleSlave);
+                stExpansionMaster = GetCustomVersion(selectPLC, EnumModuleType.ExpansionMaster);
+                stExpansionSlave = GetCustomVersion(selectPLC, EnumModuleType.ExpansionSlave);
                 stBluetoothCartridge = GetCustomVersion(selectPLC, EnumModuleType.BluetoothCartridge);
             }
             if (bCPU && !string.IsNullOrEmpty(stCPU))
             {
-                description += systemProgramInfo.GetSystemDescription(selectPLC, stCPU, EnumModuleType.PLC) + Environment.NewLine + Environment.NewLine;
+                description += systemProgramInfo.GetSystemDescription(selectPLC, stCPU, EnumModuleType.CPU) + Environment.NewLine + Environment.NewLine;
             }
             if (bDigitalIO && !string.IsNullOrEmpty(stDigitalIO))
             {
-                description += systemProgramInfo.GetSystemDescription(selectPLC, stDigitalIO, EnumModuleType.DigitalIO) + Environment.NewLine + Environment.NewLine;
+                description += systemProgramInfo.GetSystemDescription(selectPLC, stDigitalIO, EnumModuleType.Digital) + Environment.NewLine + Environment.NewLine;
             }
             if (bAnalogIO && !string.IsNullOrEmpty(stAnalogIO))
             {
-                description += systemProgramInfo.GetSystemDescription(selectPLC, stAnalogIO, EnumModuleType.AnalogIO) + Environment.NewLine + Environment.NewLine;
+                description += systemProgramInfo.GetSystemDescription(selectPLC, stAnalogIO, EnumModuleType.Analog) + Environment.NewLine + Environment.NewLine;
             }
             if (bPID && !string.IsNullOrEmpty(stPID))
             {
@@ -1940,11 +1940,11 @@ namespace WindLDR.DialogManager
             }
             if (bExpansionMaster && !string.IsNullOrEmpty(stExpansionMaster))
             {
-                description += systemProgramInfo.GetSystemDescription(selectPLC, stExpansionMaster, EnumModuleType.ExpansionInterfaceModuleMaster) + Environment.NewLine + Environment.NewLine;
+                description += systemProgramInfo.GetSystemDescription(selectPLC, stExpansionMaster, EnumModuleType.ExpansionMaster) + Environment.NewLine + Environment.NewLine;
             }
             if (bExpansionSlave && !string.IsNullOrEmpty(stExpansionSlave))
             {
-                description += systemProgramInfo.GetSystemDescription(selectPLC, stExpansionSlave, EnumModuleType.ExpansionInterfaceModuleSlave) + Environment.NewLine + Environment.NewLine;
+                description += systemProgramInfo.GetSystemDescription(selectPLC, stExpansionSlave, EnumModuleType.ExpansionSlave) + Environment.NewLine + Environment.NewLine;
             }
             if (bBluetoothCartridge && !string.IsNullOrEmpty(stBluetoothCartridge))
             {
@@ -2125,7 +2125,7 @@ namespace WindLDR.DialogManager
         private string GetLatestVersion(EnumPLCTypes plcType, EnumModuleType moduleType)
         {
             List<string> systemProgramList = null;
-            if (moduleType == EnumModuleType.PLC)
+            if (moduleType == EnumModuleType.CPU)
             {
                 systemProgramList = systemProgramInfo.GetSystemProgramsList(plcType);
             }
@@ -2150,15 +2150,15 @@ namespace WindLDR.DialogManager
         private string GetCustomVersion(EnumPLCTypes plcType, EnumModuleType moduleType)
         {
             string version = string.Empty;
-            if (moduleType == EnumModuleType.PLC)
+            if (moduleType == EnumModuleType.CPU)
             {
                 version = windLDRIniFile.ReadValue("System Version Selection", "CPU Module Version", GetLatestVersion(plcType, moduleType));
             }
-            else if (moduleType == EnumModuleType.DigitalIO)
+            else if (moduleType == EnumModuleType.Digital)
             {
                 version = windLDRIniFile.ReadValue("System Version Selection", "Digital I/O Module Version", GetLatestVersion(plcType, moduleType));
             }
-            else if (moduleType == EnumModuleType.AnalogIO)
+            else if (moduleType == EnumModuleType.Analog)
             {
                 version = windLDRIniFile.ReadValue("System Version Selection", "Analog I/O Module Version", GetLatestVersion(plcType, moduleType));
             }
@@ -2174,11 +2174,11 @@ namespace WindLDR.DialogManager
             {
                 version = windLDRIniFile.ReadValue("System Version Selection", "Communication Module Version", GetLatestVersion(plcType, moduleType));
             }
-            else if (moduleType == EnumModuleType.ExpansionInterfaceModuleMaster)
+            else if (moduleType == EnumModuleType.ExpansionMaster)
             {
                 version = windLDRIniFile.ReadValue("System Version Selection", "Expansion Interface Module Master Version", GetLatestVersion(plcType, moduleType));
             }
-            else if (moduleType == EnumModuleType.ExpansionInterfaceModuleSlave)
+            else if (moduleType == EnumModuleType.ExpansionSlave)
             {
                 version = windLDRIniFile.ReadValue("System Version Selection", "Expansion Interface Module Slave Version", GetLatestVersion(plcType, moduleType));
             }
@@ -2283,7 +2283,7 @@ namespace WindLDR.DialogManager
             string message = string.Empty;
             if (result == (int)DownloadResult.Success)
             {
-                if (moduleType == EnumModuleType.PLC)
+                if (moduleType == EnumModuleType.CPU)
                 {
                     message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_SUCCESS_CPU_0", "CPU Module: Succeeded to upgrade ({0})"), selectedVersion);
                 }
@@ -2291,7 +2291,7 @@ namespace WindLDR.DialogManager
                 {
                     message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_SUCCESS_HMI_0", "HMI Module: Succeeded to upgrade ({0})"), selectedVersion);
                 }
-                else if (moduleType == EnumModuleType.AnalogIO || moduleType == EnumModuleType.PID || moduleType == EnumModuleType.Communication || moduleType == EnumModuleType.DigitalIO)
+                else if (moduleType == EnumModuleType.Analog || moduleType == EnumModuleType.PID || moduleType == EnumModuleType.Communication || moduleType == EnumModuleType.Digital)
                 {
                     if (slaveNo == 0)
                     {
@@ -2302,7 +2302,7 @@ namespace WindLDR.DialogManager
                         message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_SUCCESS_1", "Node {0} - Slot {1} ({2}): Succeeded  to upgrade ({3})"), slaveNo, slot, convertModule(moduleID), selectedVersion);
                     }
                 }
-                else if (moduleType == EnumModuleType.ExpansionInterfaceModuleMaster || moduleType == EnumModuleType.ExpansionInterfaceModuleSlave)
+                else if (moduleType == EnumModuleType.ExpansionMaster || moduleType == EnumModuleType.ExpansionSlave)
                 {
                     message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_SUCCESS_3", "Node {0} ({1}): Succeeded to upgrade ({2})"), slaveNo, convertModule(moduleID), selectedVersion);
                 }
@@ -2317,7 +2317,7 @@ namespace WindLDR.DialogManager
             }
             else if (result == (int)DownloadResult.Fail)
             {
-                if (moduleType == EnumModuleType.PLC)
+                if (moduleType == EnumModuleType.CPU)
                 {
                     message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_FAILED_CPU_0", "CPU Module: Failed to upgrade ({0})"), selectedVersion);
                 }
@@ -2325,7 +2325,7 @@ namespace WindLDR.DialogManager
                 {
                     message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_FAILED_HMI_0", "HMI Module: Failed to upgrade ({0})"), selectedVersion);
                 }
-                else if (moduleType == EnumModuleType.AnalogIO || moduleType == EnumModuleType.PID || moduleType == EnumModuleType.Communication || moduleType == EnumModuleType.DigitalIO)
+                else if (moduleType == EnumModuleType.Analog || moduleType == EnumModuleType.PID || moduleType == EnumModuleType.Communication || moduleType == EnumModuleType.Digital)
                 {
                     if (slaveNo == 0)
                     {
@@ -2336,7 +2336,7 @@ namespace WindLDR.DialogManager
                         message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_FAILED_1", "Node {0} -  Slot {1} ({2}): Failed  to upgrade ({3})"), slaveNo, slot, convertModule(moduleID), selectedVersion);
                     }
                 }
-                else if (moduleType == EnumModuleType.ExpansionInterfaceModuleMaster || moduleType == EnumModuleType.ExpansionInterfaceModuleSlave)
+                else if (moduleType == EnumModuleType.ExpansionMaster || moduleType == EnumModuleType.ExpansionSlave)
                 {
                     message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_FAILED_3", "Node {0} ({1}): Failed  to upgrade ({2})"), slaveNo, convertModule(moduleID), selectedVersion);
                 }
@@ -2356,7 +2356,7 @@ namespace WindLDR.DialogManager
                 string selectedVersionNumber = systemProgramInfo.GetSystemVersionNumber(selectedVersion);
                 string currentVersionNumber = systemProgramInfo.GetSystemVersionNumber(currentVersion);
 
-                if (moduleType == EnumModuleType.PLC)
+                if (moduleType == EnumModuleType.CPU)
                 {
                     if (cancelReason == EnumCancelReason.TargetFWVersionAlreadyDownloaded)
                     {
@@ -2386,7 +2386,7 @@ namespace WindLDR.DialogManager
                         message = xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_SKIPPED_2", "HMI Module: Skipped");
                     }
                 }
-                else if (moduleType == EnumModuleType.ExpansionInterfaceModuleMaster || moduleType == EnumModuleType.ExpansionInterfaceModuleSlave)
+                else if (moduleType == EnumModuleType.ExpansionMaster || moduleType == EnumModuleType.ExpansionSlave)
                 {
                     if (cancelReason == EnumCancelReason.TargetFWVersionAlreadyDownloaded)
                     {
@@ -2416,13 +2416,13 @@ namespace WindLDR.DialogManager
                         message = string.Format(xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_SKIPPED_3", "Cartridge Slot {0} ({1}): Skipped"), slot, convertModule(moduleID));
                     }
                 }
-                else if (moduleType == EnumModuleType.AnalogIO || moduleType == EnumModuleType.PID || moduleType == EnumModuleType.Communication || moduleType == EnumModuleType.DigitalIO)
+                else if (moduleType == EnumModuleType.Analog || moduleType == EnumModuleType.PID || moduleType == EnumModuleType.Communication || moduleType == EnumModuleType.Digital)
                 {
 
                     // The two Digital I/O reasons come from CanSystemSoftwareDownloadForDIO and
                     // return at once. Other reasons fall through to the common slot and node
                     // messages.
-                    if (moduleType == EnumModuleType.DigitalIO)
+                    if (moduleType == EnumModuleType.Digital)
                     {
                         if (cancelReason == EnumCancelReason.UnsupportedFWVerOfCPUorDIONode0)
                         {
@@ -2600,27 +2600,27 @@ namespace WindLDR.DialogManager
             //Latest
             if (cmbBaudRate.SelectedItem.ToString() == xmlResourceManager.GetMLString("SYSTEM_DOWNLOAD_UPGRADE_ALL_0", "Latest version"))
             {
-                versionCPU = GetLatestVersion(plcType, EnumModuleType.PLC);
-                versionDigitalIO = GetLatestVersion(plcType, EnumModuleType.DigitalIO);
-                versionAnalogIO = GetLatestVersion(plcType, EnumModuleType.AnalogIO);
+                versionCPU = GetLatestVersion(plcType, EnumModuleType.CPU);
+                versionDigitalIO = GetLatestVersion(plcType, EnumModuleType.Digital);
+                versionAnalogIO = GetLatestVersion(plcType, EnumModuleType.Analog);
                 versionPID = GetLatestVersion(plcType, EnumModuleType.PID);
                 versionHMI = GetLatestVersion(plcType, EnumModuleType.HMI);
                 versionCommunication = GetLatestVersion(plcType, EnumModuleType.Communication);
-                versionExpansionMaster = GetLatestVersion(plcType, EnumModuleType.ExpansionInterfaceModuleMaster);
-                versionExpansionSlave = GetLatestVersion(plcType, EnumModuleType.ExpansionInterfaceModuleSlave);
+                versionExpansionMaster = GetLatestVersion(plcType, EnumModuleType.ExpansionMaster);
+                versionExpansionSlave = GetLatestVersion(plcType, EnumModuleType.ExpansionSlave);
                 versionBluetoothCartridge = GetLatestVersion(plcType, EnumModuleType.BluetoothCartridge);
             }
             //Custom
             else
             {
-                versionCPU = GetCustomVersion(plcType, EnumModuleType.PLC);
-                versionDigitalIO = GetCustomVersion(plcType, EnumModuleType.DigitalIO);
-                versionAnalogIO = GetCustomVersion(plcType, EnumModuleType.AnalogIO);
+                versionCPU = GetCustomVersion(plcType, EnumModuleType.CPU);
+                versionDigitalIO = GetCustomVersion(plcType, EnumModuleType.Digital);
+                versionAnalogIO = GetCustomVersion(plcType, EnumModuleType.Analog);
                 versionPID = GetCustomVersion(plcType, EnumModuleType.PID);
                 versionHMI = GetCustomVersion(plcType, EnumModuleType.HMI);
                 versionCommunication = GetCustomVersion(plcType, EnumModuleType.Communication);
-                versionExpansionMaster = GetCustomVersion(plcType, EnumModuleType.ExpansionInterfaceModuleMaster);
-                versionExpansionSlave = GetCustomVersion(plcType, EnumModuleType.ExpansionInterfaceModuleSlave);
+                versionExpansionMaster = GetCustomVersion(plcType, EnumModuleType.ExpansionMaster);
+                versionExpansionSlave = GetCustomVersion(plcType, EnumModuleType.ExpansionSlave);
                 versionBluetoothCartridge = GetCustomVersion(plcType, EnumModuleType.BluetoothCartridge);
             }
             // An empty version means there is no file for that module type, so the type is dropped
@@ -2670,7 +2670,7 @@ namespace WindLDR.DialogManager
             int retPLC = getExModuleInfo(out exModuleInfo);
             if ((int)DownloadResult.Success != retPLC)
             {
-                AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.PLC, versionCPU, string.Empty);
+                AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.CPU, versionCPU, string.Empty);
                 isDownloadCompleted = true;
                 this.IsDownloadSuccessful = false;
                 this.downloadCompletionWatcher.Start();
@@ -2684,7 +2684,7 @@ namespace WindLDR.DialogManager
             // line, like the other information reads.
             if (!protocol.GetExpansionModuleInformation(0, ref hmiModuleID, ref generationNo, ref hmiVersion))
             {
-                AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.PLC, versionCPU, string.Empty);
+                AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.CPU, versionCPU, string.Empty);
                 isDownloadCompleted = true;
                 this.IsDownloadSuccessful = false;
                 this.downloadCompletionWatcher.Start();
@@ -2703,7 +2703,7 @@ namespace WindLDR.DialogManager
                 retPLC = protocol.ReadNBytesWrapper(new MonitorOperand("D8596"), 4, data);
                 if ((int)DownloadResult.Success != retPLC)
                 {
-                    AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.PLC, versionCPU, string.Empty);
+                    AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.CPU, versionCPU, string.Empty);
                     isDownloadCompleted = true;
                     this.IsDownloadSuccessful = false;
                     this.downloadCompletionWatcher.Start();
@@ -2728,7 +2728,7 @@ namespace WindLDR.DialogManager
                     retPLC = protocol.ReadNBytesWrapper(new MonitorOperand("D8598"), 40, data);
                     if ((int)DownloadResult.Success != retPLC)
                     {
-                        AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.PLC, versionCPU, string.Empty);
+                        AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.CPU, versionCPU, string.Empty);
                         isDownloadCompleted = true;
                         this.IsDownloadSuccessful = false;
                         this.downloadCompletionWatcher.Start();
@@ -2755,7 +2755,7 @@ namespace WindLDR.DialogManager
                 retPLC = protocol.ReadNBytesWrapper(new MonitorOperand("D8122"), 4 * bluetoothCartridgeModuleID.Length, data);
                 if ((int)DownloadResult.Success != retPLC)
                 {
-                    AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.PLC, versionCPU, string.Empty);
+                    AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.CPU, versionCPU, string.Empty);
                     isDownloadCompleted = true;
                     this.IsDownloadSuccessful = false;
                     this.downloadCompletionWatcher.Start();
@@ -2802,7 +2802,7 @@ namespace WindLDR.DialogManager
                     intCurrFirmware = protocol.ReadPlcFirmwareVersionWrapper();
                     if (intCurrFirmware < 0)
                     {
-                        AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.PLC, versionCPU);
+                        AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.CPU, versionCPU);
                         downloadSuccessful = false;
                     }
                     else
@@ -2843,7 +2843,7 @@ namespace WindLDR.DialogManager
                         //Host Firmware
                         Func<int, bool> FuncDownloadSystemProgramForHost = (_selectingCPUVersion) =>
                         {
-                            string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionCPU, EnumModuleType.PLC);
+                            string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionCPU, EnumModuleType.CPU);
 
                             if (protocol.DownloadSystemProgram(plcType, _selectingCPUVersion, _systemFileName, pbEachPacketProgress, pbPacketsProgress, 0, forceDL, revision, EnumCpuModuleTypes.Host))
                             {
@@ -2957,7 +2957,7 @@ namespace WindLDR.DialogManager
                                 }
                                 if (!canAccessToDIO)
                                 {
-                                    AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.DigitalIO, versionDigitalIO, string.Empty, moduleID, slotNumber, nodeNumber);
+                                    AddResultToProgressText((int)DownloadResult.Fail, EnumModuleType.Digital, versionDigitalIO, string.Empty, moduleID, slotNumber, nodeNumber);
                                     downloadSuccessful = false;
                                     break;
                                 }
@@ -2969,9 +2969,9 @@ namespace WindLDR.DialogManager
                                 // loop.
                                 Func<int, bool> FuncDownloadSystemProgram = (_selectingDigitalIOVersion) =>
                                 {
-                                    string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionDigitalIO, EnumModuleType.DigitalIO);
+                                    string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionDigitalIO, EnumModuleType.Digital);
 
-                                    if (protocol.DownloadSystemProgramExpansionModulle(plcType, protocolSlotNumber, EnumModuleType.DigitalIO,
+                                    if (protocol.DownloadSystemProgramExpansionModulle(plcType, protocolSlotNumber, EnumModuleType.Digital,
                                         _selectingDigitalIOVersion, _systemFileName, pbEachPacketProgress, pbPacketsProgress))
                                     {
                                         return true;
@@ -3031,9 +3031,9 @@ namespace WindLDR.DialogManager
 
                                 Func<int, bool> FuncDownloadSystemProgam = (_selectingAnalogVersion) =>
                                 {
-                                    string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionAnalogIO, EnumModuleType.AnalogIO);
+                                    string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionAnalogIO, EnumModuleType.Analog);
 
-                                    if (protocol.DownloadSystemProgramExpansionModulle(plcType, protocolSlotNumber, EnumModuleType.AnalogIO,
+                                    if (protocol.DownloadSystemProgramExpansionModulle(plcType, protocolSlotNumber, EnumModuleType.Analog,
                                         _selectingAnalogVersion, _systemFileName, pbEachPacketProgress, pbPacketsProgress))
                                     {
                                         return true;
@@ -3154,7 +3154,7 @@ namespace WindLDR.DialogManager
                 }
                 if (isExpansionMaster)
                 {
-                    if (string.IsNullOrEmpty(ModuleName) || GetModuleType(this.ModuleName) == EnumModuleType.ExpansionInterfaceModuleMaster || GetModuleType(this.ModuleName) == EnumModuleType.Unknown)
+                    if (string.IsNullOrEmpty(ModuleName) || GetModuleType(this.ModuleName) == EnumModuleType.ExpansionMaster || GetModuleType(this.ModuleName) == EnumModuleType.Unknown)
                     {
                         // Stays ID_NONE on every model except book standard, where the D8596 read
                         // fills it. Other models therefore log nothing here.
@@ -3162,9 +3162,9 @@ namespace WindLDR.DialogManager
                         {
                             Func<int, bool> FuncDownloadSystemProgram = (_selectingExpansionMasterVersion) =>
                             {
-                                string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionExpansionMaster, EnumModuleType.ExpansionInterfaceModuleMaster);
+                                string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionExpansionMaster, EnumModuleType.ExpansionMaster);
 
-                                if (protocol.DownloadSystemProgramExpansionModulle(plcType, 0, EnumModuleType.ExpansionInterfaceModuleMaster,
+                                if (protocol.DownloadSystemProgramExpansionModulle(plcType, 0, EnumModuleType.ExpansionMaster,
                                     _selectingExpansionMasterVersion, _systemFileName, pbEachPacketProgress, pbPacketsProgress))
                                 {
                                     return true;
@@ -3180,12 +3180,12 @@ namespace WindLDR.DialogManager
                     }
                     else
                     {
-                        AddResultToProgressText((int)DownloadResult.Cancel, EnumModuleType.ExpansionInterfaceModuleMaster, versionExpansionMaster, string.Empty, (int)FC6AExpansionModulesInfo.ID_EXPANSION_MASTER, 0, 0, EnumCancelReason.SkipMessagesInOtherCases);
+                        AddResultToProgressText((int)DownloadResult.Cancel, EnumModuleType.ExpansionMaster, versionExpansionMaster, string.Empty, (int)FC6AExpansionModulesInfo.ID_EXPANSION_MASTER, 0, 0, EnumCancelReason.SkipMessagesInOtherCases);
                     }
                 }
                 if (isExpansionSlave)
                 {
-                    if (string.IsNullOrEmpty(ModuleName) || GetModuleType(this.ModuleName) == EnumModuleType.ExpansionInterfaceModuleSlave || GetModuleType(this.ModuleName) == EnumModuleType.Unknown)
+                    if (string.IsNullOrEmpty(ModuleName) || GetModuleType(this.ModuleName) == EnumModuleType.ExpansionSlave || GetModuleType(this.ModuleName) == EnumModuleType.Unknown)
                     {
                         for (int i = 0; i < expansionSlaveCnt; i++)
                         {
@@ -3196,8 +3196,8 @@ namespace WindLDR.DialogManager
                                 // i is the for-loop variable shared by all passes, so the value is
                                 // right only because the delegate runs before the loop advances.
                                 int protocolSlotNum = (i + 1) * 16;
-                                string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionExpansionSlave, EnumModuleType.ExpansionInterfaceModuleSlave);
-                                if (protocol.DownloadSystemProgramExpansionModulle(plcType, protocolSlotNum, EnumModuleType.ExpansionInterfaceModuleSlave,
+                                string _systemFileName = systemFileFolderPath + systemProgramInfo.GetSystemFilename(plcType, versionExpansionSlave, EnumModuleType.ExpansionSlave);
+                                if (protocol.DownloadSystemProgramExpansionModulle(plcType, protocolSlotNum, EnumModuleType.ExpansionSlave,
                                     _selectingExpansionSlaveVersion, _systemFileName, pbEachPacketProgress, pbPacketsProgress))
                                 {
                                     return true;
@@ -3215,7 +3215,7 @@ namespace WindLDR.DialogManager
                     else
                     {
                         // Node 1 is passed only so the message has a node to show.
-                        AddResultToProgressText((int)DownloadResult.Cancel, EnumModuleType.ExpansionInterfaceModuleSlave, versionExpansionSlave, string.Empty, (int)FC6AExpansionModulesInfo.ID_EXPANSION_SLAVE, 0, 1, EnumCancelReason.SkipMessagesInOtherCases);
+                        AddResultToProgressText((int)DownloadResult.Cancel, EnumModuleType.ExpansionSlave, versionExpansionSlave, string.Empty, (int)FC6AExpansionModulesInfo.ID_EXPANSION_SLAVE, 0, 1, EnumCancelReason.SkipMessagesInOtherCases);
                     }
                 }
                 if (isBluetoothCartridge)

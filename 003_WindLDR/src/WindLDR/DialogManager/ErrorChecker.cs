@@ -181,7 +181,7 @@ namespace WindLDR.DialogManager
             {
                 switch (GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.DATA:
+                    case EnumOperandTypes.Data:
                         {
                             if (msg_num > 0)
                             {
@@ -238,7 +238,7 @@ namespace WindLDR.DialogManager
             {
                 switch (GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.DATA:
+                    case EnumOperandTypes.Data:
                         {
                             if (msg_num > 0)
                             {
@@ -293,7 +293,7 @@ namespace WindLDR.DialogManager
             {
                 switch (GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.DATA:
+                    case EnumOperandTypes.Data:
                         {
                             if (msg_num > 0)
                             {
@@ -348,7 +348,7 @@ namespace WindLDR.DialogManager
             {
                 switch (GlobalFunctions.GetOperandTypeFromAllocationNumber(sTagName))
                 {
-                    case EnumOperandTypes.DATA:
+                    case EnumOperandTypes.Data:
                         {
                             if (msg_num > 0)
                             {

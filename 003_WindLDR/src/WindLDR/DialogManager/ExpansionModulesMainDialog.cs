@@ -1103,7 +1103,7 @@ namespace WindLDR.DialogManager
 
                 if (cloneExpansionModulesInfo != null)
                 {
-                    OperandStruct operand = new OperandStruct(EnumOperandFieldType.DECIMAL, false, txtStartDr.Text);
+                    OperandStruct operand = new OperandStruct(EnumOperandFieldType.Decimal, false, txtStartDr.Text);
                     cloneExpansionModulesInfo.SetStartDataRegister(currentSlot, operand);
                     UpdateModuleDiagramAndSettings();
                 }
@@ -1135,7 +1135,7 @@ namespace WindLDR.DialogManager
 
                 if (cloneExpansionModulesInfo != null)
                 {
-                    OperandStruct operand = new OperandStruct(EnumOperandFieldType.DECIMAL, false, txtStartIr.Text);
+                    OperandStruct operand = new OperandStruct(EnumOperandFieldType.Decimal, false, txtStartIr.Text);
                     cloneExpansionModulesInfo.SetStartInternalRelay(currentSlot, operand);
                     UpdateModuleDiagramAndSettings();
                 }

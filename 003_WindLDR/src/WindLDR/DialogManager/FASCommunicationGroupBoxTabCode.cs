@@ -278,7 +278,7 @@ namespace WindLDR.DialogManager
                     bool isVisible = true;
                     // The status checkbox is hidden only for Modbus TCP master (9) on models that
                     // are not FT1A.
-                    if (GlobalFunctions.PLCType == EnumPLCTypes.FT1a || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ||
+                    if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ||
                         fasDialog.CmbPort2.SelectedIndex != 9)
                         isVisible = true;
                     else

@@ -108,7 +108,7 @@ namespace WindLDR.DialogManager
                 ShowExtraDataRegisterControls(true);
                 ShowProgramCapacitySelectionControls(false);
             }
-            else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1a ||
+            else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A ||
                 GlobalFunctions.IsFC6ABrick(GlobalFunctions.PLCType))
             {
                 ShowExtraDataRegisterControls(false);

@@ -147,7 +147,7 @@ namespace WindLDR.DialogManager
 
             MonitorOperand monitorOperand = new MonitorOperand(strOperand);
 
-            if (!monitorOperand.IsValidOperandRange(EnumDataTypes.ALL, 0))
+            if (!monitorOperand.IsValidOperandRange(EnumDataTypes.AllDataTypes, 0))
             {
                 SelectTab(btnMemoryBackupKeep, tbpKeep);
                 txtBoxNo.Focus();

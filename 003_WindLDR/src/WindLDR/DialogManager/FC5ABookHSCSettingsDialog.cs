@@ -551,7 +551,7 @@ namespace WindLDR.DialogManager
         /// <param name="e"></param>
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            GlobalFunctions.ShowHelp(this, HelpFileType.FC5AHelpFile, 111);        
+            GlobalFunctions.ShowHelp(this, HelpFileType.FC5A, 111);        
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace WindLDR.DialogManager
                 if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FT1A, 854);
                 else if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
-                    GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FC6A, 854);
+                    GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FC6AMicroSmart, 854);
                 else
                     GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FC5A, 854);
             }
@@ -35,7 +35,7 @@ namespace WindLDR.DialogManager
                 if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
                     GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FT1A, 880);
                 else if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
-                    GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FC6A, 880);
+                    GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FC6AMicroSmart, 880);
                 else
                     GlobalFunctions.ShowHelp(this, Enums.HelpFileType.FC4A, IDH_MODBUS_MASTER_DLG);
             }

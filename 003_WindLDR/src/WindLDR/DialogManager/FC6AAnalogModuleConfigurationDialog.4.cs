@@ -138,7 +138,7 @@ namespace WindLDR.DialogManager
             EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(tbx.Text);
             // Timer and counter preset values are refused as the data register, even though they
             // are word operands.
-            if (operandType == EnumOperandTypes.TIMERPRESENT || operandType == EnumOperandTypes.COUNTERPRESENT)
+            if (operandType == EnumOperandTypes.TimerPresent || operandType == EnumOperandTypes.CounterPresent)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER").Replace("%s", label1.Text.Replace(":", "")), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtDRAllocation.Focus();

@@ -420,7 +420,7 @@ namespace WindLDR.DialogManager
             {
                 EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(strDeviceAllocation);
 
-                if (operandType == EnumOperandTypes.Input_status || operandType == EnumOperandTypes.Output_status)
+                if (operandType == EnumOperandTypes.InputStatus || operandType == EnumOperandTypes.OutputStatus)
                 {
                     isValidRange = false;
                 }

@@ -2072,7 +2072,7 @@ namespace WindLDR.DialogManager
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.INTEGER_STATIC);
                     break;
 
-                case EnumDataTypes.DOUBLE_WORD:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.DOUBLE_INDEX_MODIFIED:
                 case EnumDataTypes.DOUBLE_WORD_STATIC:
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.DOUBLE_WORD_STATIC);
@@ -3048,7 +3048,7 @@ namespace WindLDR.DialogManager
                 {
                     ret = false;
                 }
-                else if (addrTypeOrg == EnumOperandTypes.DataRegister || addrTypeOrg == EnumOperandTypes.LinkRegister || addrTypeOrg == EnumOperandTypes.FILE_REGISTER || addrTypeOrg == EnumOperandTypes.ExtraDataRegister)
+                else if (addrTypeOrg == EnumOperandTypes.DataRegister || addrTypeOrg == EnumOperandTypes.LinkRegister || addrTypeOrg == EnumOperandTypes.FileRegister || addrTypeOrg == EnumOperandTypes.ExtraDataRegister)
                 {
                     if (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref addr) == 1 &&
                         tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref newAddr) == 1)
@@ -3062,7 +3062,7 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    if (addrTypeOrg == EnumOperandTypes.SpecialDataRegister || addrTypeOrg == EnumOperandTypes.SPECIAL_LINK_REGISTER)
+                    if (addrTypeOrg == EnumOperandTypes.SpecialDataRegister || addrTypeOrg == EnumOperandTypes.SpecialLinkRegister)
                     {
                         ret = false;
                     }

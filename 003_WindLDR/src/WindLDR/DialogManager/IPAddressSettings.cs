@@ -497,7 +497,7 @@ namespace WindLDR.DialogManager
         private void IPAddressSettings_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             // Show the Help File for the dialog
-            GlobalFunctions.ShowHelp(this, HelpFileType.WindLDR_Help, 837);
+            GlobalFunctions.ShowHelp(this, HelpFileType.WindLDR, 837);
         }
 
         private void IPAddressSettings_Shown(object sender, EventArgs e)

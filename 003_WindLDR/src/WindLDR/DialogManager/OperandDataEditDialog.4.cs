@@ -65,7 +65,7 @@ namespace WindLDR.DialogManager
                         deviceType = EnumDeviceType.eBIT8;
                         endianType = EnumEndianType.ENDIAN_BIG;
                         break;
-                    case EnumOperandTypes.LINK_RELAY:
+                    case EnumOperandTypes.LinkRelay:
                         deviceType = EnumDeviceType.eLINKREG;
                         endianType = EnumEndianType.ENDIAN_LOWWORD;
                         // This is multiplied before numberOfPoints is stored, so the bounds check
@@ -145,7 +145,7 @@ namespace WindLDR.DialogManager
             public int GetBitAddressFromOperandAddress(int allocationNumber)
             {
                 int nAllocationnumber;
-                if (operandType == EnumOperandTypes.LINK_RELAY)     // (/10 -> *8)
+                if (operandType == EnumOperandTypes.LinkRelay)     // (/10 -> *8)
                     nAllocationnumber = ((allocationNumber / 10) * 8) + (allocationNumber % 10);
                 else
                     nAllocationnumber = allocationNumber;
@@ -190,7 +190,7 @@ namespace WindLDR.DialogManager
                         break;
 
                     case EnumOperandTypes.DATA_REGISTER_1:
-                    case EnumOperandTypes.LINK_RELAY:
+                    case EnumOperandTypes.LinkRelay:
                     case EnumOperandTypes.COUPLER_DATA_EDLR:
                     case EnumOperandTypes.TimerCurrent:
                     case EnumOperandTypes.TimerPreset:
@@ -592,7 +592,7 @@ namespace WindLDR.DialogManager
                 counter = new OperandBackupDevice(EnumOperandTypes.Counter, 300);
                 counterCurrent = new OperandBackupDevice(EnumOperandTypes.CounterCurrent, 300);
                 counterPreset = new OperandBackupDevice(EnumOperandTypes.CounterPreset, 300);
-                linkRegister = new OperandBackupDevice(EnumOperandTypes.LINK_RELAY, 1500);
+                linkRegister = new OperandBackupDevice(EnumOperandTypes.LinkRelay, 1500);
                 dataRegister = new OperandBackupDevice(EnumOperandTypes.DataRegister, 50000);
                 timerCounterDevice = new TimerCounterDevice((int)noDWI, (int)noDWO);
 
@@ -648,7 +648,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.COUPLER_DATA_EDDR:
                         return dataRegister;
 
-                    case EnumOperandTypes.LINK_RELAY:
+                    case EnumOperandTypes.LinkRelay:
                     case EnumOperandTypes.COUPLER_DATA_EDLR:
                         return linkRegister;
 
@@ -727,7 +727,7 @@ namespace WindLDR.DialogManager
                     EnumOperandTypes.DataRegister == operandType || EnumOperandTypes.COUPLER_DATA_EDDR == operandType ||
                     EnumOperandTypes.DATA_REGISTER_4 == operandType || EnumOperandTypes.DATA_REGISTER_3 == operandType ||
                     EnumOperandTypes.DATA_REGISTER_5 == operandType ||
-                    EnumOperandTypes.LINK_RELAY == operandType || EnumOperandTypes.COUPLER_DATA_EDLR == operandType)
+                    EnumOperandTypes.LinkRelay == operandType || EnumOperandTypes.COUPLER_DATA_EDLR == operandType)
                 {
                     int wordOffset = offset / 16;
                     int bitOffset = offset % 16;
@@ -844,7 +844,7 @@ namespace WindLDR.DialogManager
                     (operandType == EnumOperandTypes.DATA_REGISTER_2) ||
                     (operandType == EnumOperandTypes.DATA_REGISTER_5) ||
                     (operandType == EnumOperandTypes.DATA_REGISTER_4) ||
-                    (operandType == EnumOperandTypes.LINK_RELAY) ||
+                    (operandType == EnumOperandTypes.LinkRelay) ||
                     (operandType == EnumOperandTypes.COUPLER_DATA_EDLR))
                 {
                     int wordOffset = offset / 16;

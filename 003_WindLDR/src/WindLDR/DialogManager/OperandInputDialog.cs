@@ -534,7 +534,7 @@ namespace WindLDR.DialogManager
         uint rangeSize = 8;
         // A repeat number of 0 is checked as BOOL and any other value as UINT16; the range size is
         // 8 either way.
-        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.Bit : EnumDataTypes.UINT16;
+        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.Bit : EnumDataTypes.Word;
 
         if (!tv.OperandRangeCheck(TagArgs[1].AllocationNumber, dataType, rangeSize))
         {
@@ -569,7 +569,7 @@ namespace WindLDR.DialogManager
         // The range size equals the repeat number, and 0 switches the check to BOOL.
         // Convert.ToInt32 throws on non-numeric communication data.
         uint rangeSize = (uint)repeatNumber;
-        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.Bit : EnumDataTypes.UINT32;
+        EnumDataTypes dataType = repeatNumber == 0 ? EnumDataTypes.Bit : EnumDataTypes.Double;
 
         if (!tv.OperandRangeCheck(TagArgs[0].AllocationNumber, dataType, rangeSize))
         {
@@ -625,13 +625,13 @@ namespace WindLDR.DialogManager
 
         switch (DataType)
         {
-          case EnumDataTypes.UINT32:
-          case EnumDataTypes.FLOAT32:
-          case EnumDataTypes.INT32:
+          case EnumDataTypes.Double:
+          case EnumDataTypes.Float:
+          case EnumDataTypes.Long:
             rangeSize = (uint)(2 * noOfBits);
             break;
           case EnumDataTypes.Bit:
-          case EnumDataTypes.UINT16:
+          case EnumDataTypes.Word:
             rangeSize = (uint)(noOfBits);
             break;
         }
@@ -640,13 +640,13 @@ namespace WindLDR.DialogManager
         {
           switch (DataType)
           {
-            case EnumDataTypes.UINT32:
-            case EnumDataTypes.FLOAT32:
-            case EnumDataTypes.INT32:
+            case EnumDataTypes.Double:
+            case EnumDataTypes.Float:
+            case EnumDataTypes.Long:
               rangeSize = (uint)(32 * noOfBits);
               break;
             case EnumDataTypes.Bit:
-            case EnumDataTypes.UINT16:
+            case EnumDataTypes.Word:
               rangeSize = (uint)(16 * noOfBits);
               break;
           }
@@ -827,10 +827,10 @@ namespace WindLDR.DialogManager
           int sequential = newOperand.Index - 2;
 
           EnumDataTypes eachDataType = (argDeviceTypes[sequential] == 17) ? EnumDataTypes.Bit :
-                                       (argDeviceTypes[sequential] == 18) ? EnumDataTypes.UINT16 :
-                                       (argDeviceTypes[sequential] == 19) ? EnumDataTypes.UINT32 :
-                                       (argDeviceTypes[sequential] == 20) ? EnumDataTypes.INT32 : 
-                                       (argDeviceTypes[sequential] == 21) ? EnumDataTypes.FLOAT32 :
+                                       (argDeviceTypes[sequential] == 18) ? EnumDataTypes.Word :
+                                       (argDeviceTypes[sequential] == 19) ? EnumDataTypes.Double :
+                                       (argDeviceTypes[sequential] == 20) ? EnumDataTypes.Long : 
+                                       (argDeviceTypes[sequential] == 21) ? EnumDataTypes.Float :
                                        (argDeviceTypes[sequential] == 16) ? EnumDataTypes.ERROR :
                                        DataType;
 

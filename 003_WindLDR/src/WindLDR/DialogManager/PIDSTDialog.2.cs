@@ -499,7 +499,7 @@ namespace WindLDR.DialogManager
             // index 0, ignoring the stored DataType.
             if (cmbModuleType.SelectedIndex == 0)
             {
-                DataTypeHelperFunctions.FillDataTypes((ComboBox) cmbDataType, true, EnumDataTypes.DECIMAL);
+                DataTypeHelperFunctions.FillDataTypes((ComboBox) cmbDataType, true, EnumDataTypes.Decimal);
                 cmbDataType.SelectedIndex = 0;
             }
 

@@ -1051,7 +1051,7 @@ namespace WindLDR.DialogManager
 
 
                 // NONE is treated as an error, and the upload does not start.
-                if (connectedPlcType == EnumPLCTypes.NONE)
+                if (connectedPlcType == EnumPLCTypes.Undefined)
                 {
                     MessageBox.Show(xmlResourceManager.GetMLString("IDS_MONITOR_NO_DESC"), xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;

@@ -112,7 +112,7 @@ namespace WindLDR.DialogManager
         private int[] _InputSettgingFilter = new[] { 10, 10, 10, 10, 10, 10, 10, 10 };
         private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
 
-        private EnumPLCTypes defaultPLCForRemoteIO = EnumPLCTypes.FT1A_24;
+        private EnumPLCTypes defaultPLCForRemoteIO = EnumPLCTypes.FT1A_X24;
 
         private string uploadFileName = string.Empty;
 
@@ -242,15 +242,15 @@ namespace WindLDR.DialogManager
             var localFasObject = (FAS_FT1A)((IProgramEditor)ladderRemoteIOSlave).GetPlc().GetFunctionAreaSettings();
             switch (localFasObject.GetPLCTypeAsEnum())
             {
-                case EnumPLCTypes.FT1A_24:
+                case EnumPLCTypes.FT1A_X24:
                     cbxPlcType.SelectedIndex = 0;
                     break;
 
-                case EnumPLCTypes.FT1A_40:
+                case EnumPLCTypes.FT1A_X40:
                     cbxPlcType.SelectedIndex = 1;
                     break;
 
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X48:
                     cbxPlcType.SelectedIndex = 2;
                     break;
             }
@@ -788,15 +788,15 @@ namespace WindLDR.DialogManager
             switch (cbxPlcType.SelectedIndex)
             {
                 case 0:
-                    LoadGridSetting(EnumPLCTypes.FT1A_24);
+                    LoadGridSetting(EnumPLCTypes.FT1A_X24);
                     break;
 
                 case 1:
-                    LoadGridSetting(EnumPLCTypes.FT1A_40);
+                    LoadGridSetting(EnumPLCTypes.FT1A_X40);
                     break;
 
                 case 2:
-                    LoadGridSetting(EnumPLCTypes.FT1A_48);
+                    LoadGridSetting(EnumPLCTypes.FT1A_X48);
                     break;
             }
         }
@@ -903,17 +903,17 @@ namespace WindLDR.DialogManager
         {
             switch (currentPLC)
             {
-                case EnumPLCTypes.FT1A_24:
+                case EnumPLCTypes.FT1A_X24:
                     var ft1a24 = new FT1AInputConfigADaddressX24();
                     addressLabel = new[] { "I0014", "I0015", "I0016", "I0017" };
                     break;
 
-                case EnumPLCTypes.FT1A_40:
+                case EnumPLCTypes.FT1A_X40:
                     var ft1a40 = new FT1AInputConfigADaddressX40();
                     addressLabel = new[] { "I0022", "I0023", "I0024", "I0025", "I0026", "I0027" };
                     break;
 
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X48:
                     var ft1a48 = new FT1AInputConfigADaddressX48();
                     addressLabel = new[] { "I0026", "I0027", "I0030", "I0031", "I0032", "I0033", "I0034", "I0035" };
                     break;
@@ -1050,13 +1050,13 @@ namespace WindLDR.DialogManager
                     // only chooses the protocol used to ask.
                     plcConnected = conMgr.GetProtocol(GlobalFunctions.PLCType).GetPlcType();
 
-                    if (EnumPLCTypes.PLC_NONE == plcConnected)
+                    if (EnumPLCTypes.Undefined == plcConnected)
                     {
                         return;
                     }
 
                     // Only the three FT1A models offered in the combo box can be uploaded.
-                    if (EnumPLCTypes.FT1A_24 != plcConnected && EnumPLCTypes.FT1A_40 != plcConnected && EnumPLCTypes.FT1A_48 != plcConnected)
+                    if (EnumPLCTypes.FT1A_X24 != plcConnected && EnumPLCTypes.FT1A_X40 != plcConnected && EnumPLCTypes.FT1A_X48 != plcConnected)
                     {
                         var InvalidPlcMessage = string.Format(xmlResourceManager.GetMLString("UPLOAD_REMOTE_IO_ERROR_MESSAGE_01"));
                         var MessageBoxTitle = xmlResourceManager.GetMLString("IDS_Error");
@@ -1187,15 +1187,15 @@ namespace WindLDR.DialogManager
         {
             switch (uploadedFASObject.GetPLCTypeAsEnum())
             {
-                case EnumPLCTypes.FT1A_24:
+                case EnumPLCTypes.FT1A_X24:
                     cbxPlcType.SelectedIndex = 0;
                     break;
 
-                case EnumPLCTypes.FT1A_40:
+                case EnumPLCTypes.FT1A_X40:
                     cbxPlcType.SelectedIndex = 1;
                     break;
 
-                case EnumPLCTypes.FT1A_48:
+                case EnumPLCTypes.FT1A_X48:
                     cbxPlcType.SelectedIndex = 2;
                     break;
             }
@@ -1289,18 +1289,18 @@ namespace WindLDR.DialogManager
             // FT1A_48.
             if (cbxPlcType.SelectedIndex == 0)
             {
-                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_24);
-                pLCType = EnumPLCTypes.FT1A_24;
+                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_X24);
+                pLCType = EnumPLCTypes.FT1A_X24;
             }
             else if (cbxPlcType.SelectedIndex == 1)
             {
-                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_40);
-                pLCType = EnumPLCTypes.FT1A_40;
+                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_X40);
+                pLCType = EnumPLCTypes.FT1A_X40;
             }
             else
             {
-                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_48);
-                pLCType = EnumPLCTypes.FT1A_48;
+                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_X48);
+                pLCType = EnumPLCTypes.FT1A_X48;
             }
             return pLCType;
         }
@@ -1374,7 +1374,7 @@ namespace WindLDR.DialogManager
                         }
 
                         int selectedPlcTypeCode = 0;
-                        var selectedPLCType = EnumPLCTypes.FT1A_12;
+                        var selectedPLCType = EnumPLCTypes.FT1A_X12;
                         if (GlobalFunctions.IsFT1AController(localEnumType))
                         {
                             //Get PlcTypeChar

@@ -376,7 +376,7 @@ namespace WindLDR.DialogManager
 
         private void RestFC5ADialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            GlobalFunctions.ShowHelp(this, HelpFileType.WINDLDRHelp, 111);
+            GlobalFunctions.ShowHelp(this, HelpFileType.WindLDR, 111);
         }
 
         private void RestFC5ADialog_FormClosing(object sender, FormClosingEventArgs e)

@@ -130,11 +130,11 @@ namespace WindLDR.DialogManager
                 case Keys.F1:
                     if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                     {
-                        GlobalFunctions.ShowHelp(this, HelpFileType.FC6AHelp, 883);
+                        GlobalFunctions.ShowHelp(this, HelpFileType.FC6AMicroSmart, 883);
                     }
                     else
                     {
-                        GlobalFunctions.ShowHelp(this, HelpFileType.FT1AHelp, 883);
+                        GlobalFunctions.ShowHelp(this, HelpFileType.FT1A, 883);
                     }
                     return true;
                 case Keys.Down:
@@ -434,11 +434,11 @@ namespace WindLDR.DialogManager
         {
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FC6AHelp, 883);
+                GlobalFunctions.ShowHelp(this, HelpFileType.FC6AMicroSmart, 883);
             }
             else
             {
-                GlobalFunctions.ShowHelp(this, HelpFileType.FT1AHelp, 883);
+                GlobalFunctions.ShowHelp(this, HelpFileType.FT1A, 883);
             }
         }
 

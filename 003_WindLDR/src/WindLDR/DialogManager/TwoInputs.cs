@@ -544,22 +544,22 @@ namespace WindLDR.DialogManager
 					}
 					OperandStruct item2 = new OperandStruct();
 					item2.RepeatFlag = (chkSourceRepeat.Checked ? true : false);
-					item2.EnumOperandFieldType = (isSourceSymbol ? EnumOperandFieldType.SYMBOL : EnumOperandFieldType.ConstantType);
+					item2.EnumOperandFieldType = (isSourceSymbol ? EnumOperandFieldType.Symbol : EnumOperandFieldType.ConstantType);
 					// An allocation number longer than one character that starts with "U" is
 					// always recorded as a symbol, whatever the tag box held. LoadSymbol hides
 					// such numbers again.
 					if (allocationNo.Length > 1 && allocationNo.Substring(0, 1) == "U")
 					{
-						item2.EnumOperandFieldType = EnumOperandFieldType.SYMBOL;
+						item2.EnumOperandFieldType = EnumOperandFieldType.Symbol;
 					}
 					item2.AllocationNumber = allocationNo;
 					a_SymbolRefSource.Add(item2);
 					item2 = new OperandStruct();
 					item2.RepeatFlag = (chkDestinationRepeat.Checked ? true : false);
-					item2.EnumOperandFieldType = (isDestinationSymbol ? EnumOperandFieldType.SYMBOL : EnumOperandFieldType.ConstantType);
+					item2.EnumOperandFieldType = (isDestinationSymbol ? EnumOperandFieldType.Symbol : EnumOperandFieldType.ConstantType);
 					if (allocationNo2.Length > 1 && allocationNo2.Substring(0, 1) == "U")
 					{
-						item2.EnumOperandFieldType = EnumOperandFieldType.SYMBOL;
+						item2.EnumOperandFieldType = EnumOperandFieldType.Symbol;
 					}
 					item2.AllocationNumber = allocationNo2;
 					a_SymbolRefSource.Add(item2);

@@ -1930,7 +1930,7 @@ namespace WindLDR.DialogManager
                 if (this.BluetoothSettings[port].IsBluetoothSettingCompleted == 1)
                 {
                     dlgBTConfig.ControlRegister = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + this.BluetoothSettings[port].Status.ToString("D4");
-                    dlgBTConfig.ControlRelay = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.RELAY) + this.BluetoothSettings[port].ConnectionStatus.ToString("D4");
+                    dlgBTConfig.ControlRelay = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Relay) + this.BluetoothSettings[port].ConnectionStatus.ToString("D4");
                 }
                 dlgBTConfig.StartingConnectionFromPLC = this.BluetoothSettings[port].MakeConnectionFromPLC;
                 if (this.BluetoothSettings[port].SpecifyingMethod == FAS_FC6A.BluetoothSettingsSpecifyingMethod.MACAddress)

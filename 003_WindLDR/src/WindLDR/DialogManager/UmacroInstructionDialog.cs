@@ -664,7 +664,7 @@ namespace WindLDR.DialogManager
             List<OperandStruct> structList = new List<OperandStruct>();
             HelperFunctions.RemoveSymbolReferences(symbols, structList);
 
-            structList.Add(new OperandStruct(EnumOperandFieldType.NONE, false, string.Empty));
+            structList.Add(new OperandStruct(EnumOperandFieldType.None, false, string.Empty));
             if (this.GetSymbolRef != null)
             {
                 OperandStruct operandStruct = new OperandStruct();
@@ -748,7 +748,7 @@ namespace WindLDR.DialogManager
                     if(operandTag != String.Empty)
                     {
                         operand.AllocationNumber = symbols.GetAllocationNumber(operandTag.Trim());
-                        operand.EnumOperandFieldType = (isTag) ? EnumOperandFieldType.TAG : EnumOperandFieldType.ConstantType;
+                        operand.EnumOperandFieldType = (isTag) ? EnumOperandFieldType.Tag : EnumOperandFieldType.ConstantType;
                     }
                     structList.Add(operand);
                 }

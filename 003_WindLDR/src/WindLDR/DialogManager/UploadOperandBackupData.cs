@@ -413,12 +413,12 @@ namespace WindLDR.DialogManager
 			else
 			{
 				// Anything unmatched, including "No Setting", disables and deselects the row.
-				operandData.OperandType = EnumOperandTypes.UNKNOWN;
+				operandData.OperandType = EnumOperandTypes.UnKnown;
 				operandData.Enabled = false;
 				operandData.Selected = false;
 			}
 
-			if (operandData.OperandType != EnumOperandTypes.UNKNOWN)
+			if (operandData.OperandType != EnumOperandTypes.UnKnown)
 			{
 				operandData.Enabled = true;
 				operandData.Selected = true;

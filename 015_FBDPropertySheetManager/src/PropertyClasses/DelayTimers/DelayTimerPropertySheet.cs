@@ -549,7 +549,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                     }
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, allocationNo, string.Empty, allocationNo, true, 2, EnumOperandFieldType.DEVICE);
+                        tagManager.AddNewSymbol(-1, allocationNo, string.Empty, allocationNo, true, 2, EnumOperandFieldType.Device);
                     }
                     //Get Comments from Symbol Table
                     ISymbol sym = symbolTable.GetSymbolFromTagName(allocationNo);

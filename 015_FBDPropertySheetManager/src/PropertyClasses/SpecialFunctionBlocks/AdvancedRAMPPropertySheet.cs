@@ -608,7 +608,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         {
                             //Group 1 [EXECUTION_INPUT] allow only b,nothing else
                             if ((tempOperandType == EnumOperandTypes.INPUTBIT) ||
-                                (tempOperandType == EnumOperandTypes.BIT) ||
+                                (tempOperandType == EnumOperandTypes.Bit) ||
                                 (tempOperandType == EnumOperandTypes.STEPSTATUS))
                             {
                                 return true;
@@ -623,7 +623,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         {
                             // Input 2 accepts input bits or internal bits only.
                             if ((tempOperandType == EnumOperandTypes.INPUTBIT) ||
-                                (tempOperandType == EnumOperandTypes.BIT))
+                                (tempOperandType == EnumOperandTypes.Bit))
                             {
                                 return true;
                             }

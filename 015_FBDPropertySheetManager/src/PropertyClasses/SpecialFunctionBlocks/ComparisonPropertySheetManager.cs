@@ -515,7 +515,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     if (!isTagSymbol)
                     {
                         tagManager.AddNewSymbol(-1, PinString, string.Empty, PinString, true, (byte)SYMBOL_GROUP.USER,
-                              EnumOperandFieldType.NONE);
+                              EnumOperandFieldType.None);
                     }
 
                     commentValue = mapPropertyValue["Comment_" + index.ToString()].ToString();
@@ -581,7 +581,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             }
             // Timer and counter current values and done bits are refused as wiring sources.
             EnumOperandTypes timerCounterTypes = GlobalFunctions.GetTimerCounterType(((object)e.Value).ToString());
-            if (timerCounterTypes == EnumOperandTypes.TIMER_CURRENTVALUE ||
+            if (timerCounterTypes == EnumOperandTypes.TimerCurrentValue ||
                 timerCounterTypes == EnumOperandTypes.TIMER_DONE ||
                 timerCounterTypes == EnumOperandTypes.COUNTER_CURRENTVALUE ||
                 timerCounterTypes == EnumOperandTypes.COUNTER_DONE)
@@ -608,7 +608,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 case EnumOperandTypes.USERTIMER:
                 case EnumOperandTypes.USERCOUNTER:
                     EnumOperandTypes timerCounterTypes = GlobalFunctions.GetTimerCounterType(allocationNumber);
-                    if (timerCounterTypes == EnumOperandTypes.TIMER_CURRENTVALUE ||
+                    if (timerCounterTypes == EnumOperandTypes.TimerCurrentValue ||
                         timerCounterTypes == EnumOperandTypes.TIMER_DONE ||
                         timerCounterTypes == EnumOperandTypes.COUNTER_CURRENTVALUE ||
                         timerCounterTypes == EnumOperandTypes.COUNTER_DONE)

@@ -631,7 +631,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             // Only input 1 is limited, to DR, X or BIT operands. Every other property passes.
             if (name.StartsWith(Input) && i == 1)
             {
-                if (operandType == EnumOperandTypes.DataRegister || operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.BIT)
+                if (operandType == EnumOperandTypes.DataRegister || operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.Bit)
                 {
                     return true;
                 }

@@ -277,7 +277,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     EnumOperandTypes outputOperandInData = GlobalFunctions.GetOperandType(tempOutPutData);
                     // The value is accepted only when the shared input/output validation passes
                     // and the text parses to some operand type.
-                    if (UpdatedAndValidatedInputOutput(e) && (outputOperandInData != EnumOperandTypes.OPERAND_INVALID)) //Device Validation
+                    if (UpdatedAndValidatedInputOutput(e) && (outputOperandInData != EnumOperandTypes.Invalid)) //Device Validation
                     {
                         mapPropertyValue[e.Property.Name] = tempOutPutData;
                         status = true;

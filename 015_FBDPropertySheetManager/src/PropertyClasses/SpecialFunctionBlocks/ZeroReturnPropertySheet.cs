@@ -429,7 +429,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     if (!isTagSymbol)
                     {
                         tagManager.AddNewSymbol(NumericConstants.MINUSONE, strDevAddress, string.Empty, strDevAddress, true,
-                                                (byte)2, EnumOperandFieldType.DEVICE);
+                                                (byte)2, EnumOperandFieldType.Device);
 
                     }
 
@@ -679,7 +679,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     // Input_1 accepts input relays, relays or counters. Input_2 accepts input
                     // relays and relays only. Other indexes are not restricted here.
                     case NumericConstants.ONE:
-                        if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.RELAY ||
+                        if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.Relay ||
                                    operandType == EnumOperandTypes.Counter)
                         {
                             return true;
@@ -690,7 +690,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             return false;
                         }
                     case NumericConstants.TWO:
-                        if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.RELAY)
+                        if (operandType == EnumOperandTypes.InputRelay || operandType == EnumOperandTypes.Relay)
                         {
                             return true;
                         }

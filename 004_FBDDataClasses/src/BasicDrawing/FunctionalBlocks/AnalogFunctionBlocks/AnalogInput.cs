@@ -48,7 +48,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks
             if (GlobalFunctions.IsFT1AController(GlobalFunctions.PLCType))
                 this.dataType = EnumDataTypes.HEXADECIMAL;
             else
-                this.dataType = EnumDataTypes.DECIMAL;
+                this.dataType = EnumDataTypes.Decimal;
         }
         #endregion
 
