@@ -1424,7 +1424,7 @@ namespace WindLDR.DataClasses
             {
                 return 6; // unsigned DEC default for all word operands
             }
-            if (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.SIGNEDDECIMAL)
+            if (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.SignedDecimal)
             {
                 return 3;
             }
@@ -1757,7 +1757,7 @@ namespace WindLDR.DataClasses
                     // Real constants, and operands whose allocation number value is not above -1,
                     // are never stepped. Every further pass therefore sees the same text and adds
                     // nothing.
-                    if (monitorOperand.OperandType != EnumOperandTypes.REALCONSTANT && GlobalFunctions.GetAllocationNumberValue(monitorOperand.OperandString) > -1)
+                    if (monitorOperand.OperandType != EnumOperandTypes.RealConstant && GlobalFunctions.GetAllocationNumberValue(monitorOperand.OperandString) > -1)
                     {
                         // Index-modifier operands step through MonitorOperand itself and leave
                         // currentMonitorOperandValue as it was.
@@ -1864,7 +1864,7 @@ namespace WindLDR.DataClasses
             crossReferenceData.Symbol = this.GetMnemonicSymbol();
             crossReferenceData.Commented = "-";
             // Real constants are recorded with an empty symbol name.
-            if (operand.GetOperandType() == EnumOperandTypes.REALCONSTANT)
+            if (operand.GetOperandType() == EnumOperandTypes.RealConstant)
             {
                 crossReferenceData.SymbolName = string.Empty;
             }

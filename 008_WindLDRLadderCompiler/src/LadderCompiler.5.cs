@@ -343,11 +343,11 @@ namespace WindLDR.LadderCompiler
                     // that passes both checks becomes a constant.
                     if (operandValue.IsNumericValue() || operandValue.IsWindLDRHexString())
                     {
-                        newSymbol.SetSymbolType(EnumOperandFieldType.CONSTANT_FIELD);
+                        newSymbol.SetSymbolType(EnumOperandFieldType.ConstantField);
                     }
                     else if (operandValue.IsValidAllocationNumber())
                     {
-                        newSymbol.SetSymbolType(EnumOperandFieldType.OPERAND_FIELD);
+                        newSymbol.SetSymbolType(EnumOperandFieldType.OperandField);
                     }
                     else
                     {

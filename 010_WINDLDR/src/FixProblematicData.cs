@@ -419,7 +419,6 @@ namespace WINDLDR
                         }
                     }
                 case EnumPLCTypes.FC6A_MIDI_DIXX_RXX:
-                case EnumPLCTypes.FC6A_MIDI_DIXX_RXX_:
                     {
                         switch (portNo)
                         {

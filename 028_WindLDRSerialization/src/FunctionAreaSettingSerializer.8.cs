@@ -31,7 +31,7 @@ namespace WindLDR.Serialization
             // FT1A24 gives 3, FT1A14 gives 4. Any other model falls back to 1 row. Each row holds
             // up to 8 filters.
             int i = GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40 ? 1 :
-                GlobalFunctions.PLCType == EnumPLCTypes.FT1A30 ? 2 :
+                GlobalFunctions.PLCType == EnumPLCTypes.FT1A_30 ? 2 :
                 GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24 ? 3 :
                 GlobalFunctions.PLCType == EnumPLCTypes.FT1A14 ? 4 : 1;
             FT1AInputConfigFilterDevice devices = new FT1AInputConfigFilterDevice();
@@ -131,7 +131,7 @@ namespace WindLDR.Serialization
 
             // The data log separator and decimal symbol rows are skipped for FT1A40, FT1A30 and
             // FT1AH16.
-            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X40 && GlobalFunctions.PLCType != EnumPLCTypes.FT1A30 &&
+            if (GlobalFunctions.PLCType != EnumPLCTypes.FT1A_X40 && GlobalFunctions.PLCType != EnumPLCTypes.FT1A_30 &&
                 GlobalFunctions.PLCType != EnumPLCTypes.FT1AH16)
             {
                 strTitle = strTab + xmlResourceManager.GetMLString("DATALOG_AND_TRACE", "Data Log and Trace");

@@ -1434,7 +1434,7 @@ namespace WindLDR.DataClasses.Online
                                     }
                                     break;
 
-                                case EnumOperandTypes.COUNTER_CURRENT_VALUE:
+                                case EnumOperandTypes.COUNTER_CURRENTVALUE:
                                     {
                                         binaryData.Add((byte)12);
                                     }
@@ -1455,7 +1455,7 @@ namespace WindLDR.DataClasses.Online
                         }
                         break;
 
-                    case EnumOperandTypes.SYSTEM:
+                    case EnumOperandTypes.System:
                         {
                             binaryData.Add((byte)6);
                         }

@@ -1164,7 +1164,7 @@ namespace WindLDR.DataClasses.Online
                     break;
                 case EnumOperandTypes.SpecialInternalRelay:
                     break;
-                case EnumOperandTypes.Digit:
+                case EnumOperandTypes.DIGIT:
                     break;
             }
             return sign;

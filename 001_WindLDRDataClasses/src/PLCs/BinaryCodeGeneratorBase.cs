@@ -54,7 +54,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(ithCommand);
             string operand = prevMnemonic.Operand;
             #region Find Out input and output number in function block
-            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.FUNCTION_BLOCK)
+            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.FunctionBlock)
             {
                 int addSize = ProcessDRBitAccessInstructionOperand(mnemonicList, ithCommand, operatorID);
                 // These four operator IDs get a short eight-byte form with length word 2. All
@@ -1941,7 +1941,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.NET_WORK_RELAY:
                 case EnumOperandTypes.EXPANSION_RELAY:
                 case EnumOperandTypes.Timer:
-                case EnumOperandTypes.SPECIAL_RELAY:
+                case EnumOperandTypes.SpecialRelay:
                 case EnumOperandTypes.FCT_INPUT_VAR:
                     sumCode = helper.GetOperandMacCode(ref mCode, EnumDataTypes.DONT_SPECIFY,
                             255, operandType, operandSt);

@@ -1042,7 +1042,7 @@ namespace WindLDR.DataClasses.PLCs
 				case EnumOperandTypes.TR:
 					return 17;
 
-				case EnumOperandTypes.CN:
+				case EnumOperandTypes.Cn:
 					return 18;
 
 				case EnumOperandTypes.EV:

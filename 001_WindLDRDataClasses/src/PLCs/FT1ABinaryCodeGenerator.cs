@@ -257,7 +257,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 mnemonic.MachineCodeBytes = (Convert.ToInt16(N));
             }
-            else if (enumOperandType == EnumOperandTypes.DATA)
+            else if (enumOperandType == EnumOperandTypes.Data)
             {
                 // A constant preset is stored as two little-endian bytes. Values above 65535 make
                 // Convert.ToUInt16 throw.
@@ -326,7 +326,7 @@ namespace WindLDR.DataClasses.PLCs
                     mnemonic.SetMachineCode(index, tempCodes[index]);
                 }
             }
-            else if (enumOperandType == EnumOperandTypes.DATA)
+            else if (enumOperandType == EnumOperandTypes.Data)
             {
                 ushort operandValue = (ushort)GlobalFunctions.GetMonitorNumber(operand2);
                 mnemonic.SetMachineCode(0, GlobalFunctions.LOWBYTE(operandValue));

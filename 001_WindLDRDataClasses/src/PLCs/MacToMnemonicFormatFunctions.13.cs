@@ -167,7 +167,7 @@ namespace WindLDR.DataClasses.PLCs
             // whatever GetMnemonicOperand reported.
             if(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                mnemonicLength = opType == EnumOperandTypes.N ? 6 : 4;
+                mnemonicLength = opType == EnumOperandTypes.n ? 6 : 4;
             }
 
             for (int k = 0; k < mnemonicLength; k++)
@@ -182,7 +182,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // The spare after the operand is 4 bytes on FC6A for types other than N, and 2 bytes
             // otherwise. Operand plus spare is therefore 8 bytes on FC6A.
-            if(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && opType != EnumOperandTypes.N)
+            if(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && opType != EnumOperandTypes.n)
             {
                 codeIndex += 4;
                 addSize += 4;
@@ -393,7 +393,7 @@ namespace WindLDR.DataClasses.PLCs
 			EnumOperandTypes opType = GlobalFunctions.GetOperandTypeFromAllocationNumber(mnemonic.Operand);
 			if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
 			{
-				mnemonicLength = opType == EnumOperandTypes.N ? 6 : 4;
+				mnemonicLength = opType == EnumOperandTypes.n ? 6 : 4;
 			}
 
 			for (int k = 0; k < mnemonicLength; k++)
@@ -406,7 +406,7 @@ namespace WindLDR.DataClasses.PLCs
             codeIndex += mnemonicLength;
             addSize += mnemonicLength;
 
-			if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && opType != EnumOperandTypes.N)
+			if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && opType != EnumOperandTypes.n)
 			{
 				codeIndex += 4;
 				addSize += 4;

@@ -469,11 +469,11 @@ namespace WindLDR.DataClasses.PLCs
             // label appears more than once.
             if (instruction.OperatorID == 1267)
             {
-                ISymbol symbol = plc.SymbolTable.Find(registerData, EnumOperandFieldType.Label, false);
+                ISymbol symbol = plc.SymbolTable.Find(registerData, EnumOperandFieldType.LABEL, false);
                 if (symbol == null)
                 {
                     symbol = new Symbol(registerData, string.Empty, registerData, true, -1);
-                    symbol.SetSymbolType(EnumOperandFieldType.Label);
+                    symbol.SetSymbolType(EnumOperandFieldType.LABEL);
                     plc.SymbolTable.Add(symbol);
                 }
             }

@@ -213,7 +213,7 @@ namespace WindLDR.DataClasses.PLCs
                         type != EnumOperandTypes.SpecialInternalRelay && type != EnumOperandTypes.Timer &&
                         type != EnumOperandTypes.Counter &&
                         type != EnumOperandTypes.ShiftRegister &&
-                        type != EnumOperandTypes.LINK_RELAY ||
+                        type != EnumOperandTypes.LinkRelay ||
                         Globals.Functions.GlobalFunctions.IsValidIndirectionAllocationNumber(item.ReadTriggerDevice))
                     {
                         readTriggerErr = true;
@@ -351,7 +351,7 @@ namespace WindLDR.DataClasses.PLCs
                         type != EnumOperandTypes.InternalRelay && type != EnumOperandTypes.SpecialInternalRelay &&
                         type != EnumOperandTypes.Timer && type != EnumOperandTypes.Counter &&
                         type != EnumOperandTypes.ShiftRegister &&
-                        type != EnumOperandTypes.LINK_RELAY ||
+                        type != EnumOperandTypes.LinkRelay ||
                         Globals.Functions.GlobalFunctions.IsValidIndirectionAllocationNumber(item.WriteTriggerDevice))
                     {
                         writeTriggerErr = true;
@@ -494,7 +494,7 @@ namespace WindLDR.DataClasses.PLCs
                             // data, special data, extended word or link register, and must not be
                             // indirect.
                             if (type != EnumOperandTypes.Bit &&
-                                (type != EnumOperandTypes.ShiftRegister && type != EnumOperandTypes.DATA &&
+                                (type != EnumOperandTypes.ShiftRegister && type != EnumOperandTypes.Data &&
                                  type != EnumOperandTypes.SPECIAL_DATA && type != EnumOperandTypes.EXTWORD &&
                                  type != EnumOperandTypes.LinkRegister ||
                                  Globals.Functions.GlobalFunctions.IsValidIndirectionAllocationNumber(channel.StartDeviceAddr)))

@@ -297,7 +297,7 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         if (GlobalFunctions.IsValidAllocationNumber(operand))
                         {
-                            symbol.SetSymbolType(EnumOperandFieldType.ADDRESS);
+                            symbol.SetSymbolType(EnumOperandFieldType.Address);
                         }
                         else
                         {

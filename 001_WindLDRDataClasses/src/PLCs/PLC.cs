@@ -786,7 +786,7 @@ namespace WindLDR.DataClasses.PLCs
                     else
                         opInt = 1999;
                     break;
-                case EnumOperandTypes.LINK_RELAY:
+                case EnumOperandTypes.LinkRelay:
                     // Only FC3A has a link relay limit. Every other family gets 0.
                     if (IsFc3a())
                         opInt = 1317;

@@ -564,15 +564,15 @@ namespace WindLDR.DataClasses.PLCs
                                 // set on the new element.
                                 OperandStruct op = rungElement.GetOperand(2);
                                 op.AllocationNumber = Convert.ToString(operand2.AllocationNumber - operand1.AllocationNumber + 1);
-                                op.EnumOperandFieldType = EnumOperandFieldType.Numeric;
+                                op.EnumOperandFieldType = EnumOperandFieldType.NUMERIC;
                                 ISymbol symbol;
                                 // A numeric symbol for the count is added to the table if it is
                                 // missing, so the new operand resolves.
-                                symbol = symbolTable.Find(op.AllocationNumber, EnumOperandFieldType.Numeric);
+                                symbol = symbolTable.Find(op.AllocationNumber, EnumOperandFieldType.NUMERIC);
                                 if (symbol == null)
                                 {
                                     symbol = new Symbol(op.AllocationNumber, string.Empty, op.AllocationNumber);
-                                    symbol.SetSymbolType(EnumOperandFieldType.Numeric);
+                                    symbol.SetSymbolType(EnumOperandFieldType.NUMERIC);
                                     symbolTable.Add(symbol);
                                 }
                                 newRungElement.SetOperand(0, rungElement.GetOperand(0));

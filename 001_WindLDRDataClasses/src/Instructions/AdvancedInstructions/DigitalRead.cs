@@ -55,7 +55,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.Numeric;
+            return EnumOperandFieldType.NUMERIC;
         }
         
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)

@@ -679,7 +679,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                break;
 
             case EnumPLCTypes.FT1A24RA:
-            case EnumPLCTypes.FT1A24SA:
+            case EnumPLCTypes.FT1A_24SA:
             case EnumPLCTypes.FT1A24AT:
             case EnumPLCTypes.FT1A24TA:
             case EnumPLCTypes.FT1A30KA:

@@ -77,7 +77,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ushort firstOperand, lastOperand;
             firstOperand = fasFC6ABrickOld.InternalRelayFirstOperand;
             lastOperand = fasFC6ABrickOld.InternalRelayLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.Mr);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.MR);
             fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab -Internal Relay
             fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab -Internal Relay
 

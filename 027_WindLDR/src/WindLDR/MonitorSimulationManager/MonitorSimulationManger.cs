@@ -278,7 +278,7 @@ namespace WindLDR.MonitorSimulationManager
                     return false;
             }
 
-            if (operand.OperandType == EnumOperandTypes.DATA)   // Data can only be joined if it's in the same pack
+            if (operand.OperandType == EnumOperandTypes.Data)   // Data can only be joined if it's in the same pack
             {
                 int operandAlloc = operandToJoin.AllocationNumber;
                 int currentOperand = operand.AllocationNumber;

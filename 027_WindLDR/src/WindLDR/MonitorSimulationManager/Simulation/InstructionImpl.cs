@@ -676,7 +676,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     AllocationStr = "C" + timerCounterNumber.ToString();
                 }
 
-                operandType = EnumOperandTypes.timer_counter;   // Target is updated if timer or counter.
+                operandType = EnumOperandTypes.TimerCounter;   // Target is updated if timer or counter.
             }
 
             if (EnumDataTypes.D == dataType)

@@ -780,8 +780,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 if (bEnableBitConnected == false) continue;
 
-                EnumOperandTypes eFBOperandType = EnumOperandTypes.Unknown;
-                EnumOperandTypes eDeviceOperandType = EnumOperandTypes.Unknown;
+                EnumOperandTypes eFBOperandType = EnumOperandTypes.UnKnown;
+                EnumOperandTypes eDeviceOperandType = EnumOperandTypes.UnKnown;
 
                 switch (instruction.FunctionBlock.FunctionBlockType)
                 {

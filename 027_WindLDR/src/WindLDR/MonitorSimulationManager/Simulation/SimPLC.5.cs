@@ -152,7 +152,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         // Only 'T' and 'C' read the timer or counter value word;
                                         // every other area reads plain word memory.
                                         EnumOperandTypes operandType = (memoryType.Equals((char)'T') || memoryType.Equals((char)'C'))
-                                            ? EnumOperandTypes.TIM_CNTWORD : EnumOperandTypes.WORD;
+                                            ? EnumOperandTypes.TIM_CNTWORD : EnumOperandTypes.Word;
 
                                         for (int j = 0; j < numberOfBytes; j += 2)
                                         {
@@ -274,7 +274,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                                         for (int j = 0; j < numberOfBytes; j += 2)
                                         {
-                                            ushort w = GlobalFunctions.GetWordValue((uint)ReadWordOperand(DataReg.GetTimCntType(EnumOperandTypes.WORD), DataReg.AllocationNumber), DataReg.OperandString);
+                                            ushort w = GlobalFunctions.GetWordValue((uint)ReadWordOperand(DataReg.GetTimCntType(EnumOperandTypes.Word), DataReg.AllocationNumber), DataReg.OperandString);
 
                                             byte[] data = GlobalFunctions.StrToByteArray(string.Format("{0:X4}", w));
 
@@ -361,7 +361,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         {
                                             uint doubleWordValue = GlobalFunctions.GetDoubleWordValue(
                                                 ReadDoubleWordOperand(
-                                                    DataReg.GetTimCntType(EnumOperandTypes.WORD),
+                                                    DataReg.GetTimCntType(EnumOperandTypes.Word),
                                                     DataReg.AllocationNumber),
                                                 DataReg.OperandString);
 
@@ -998,22 +998,22 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer);
                     break;
                 case 't':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMERCONTACT);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerContact);
                     break;
                 case 'C':
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.Counter);
                     break;
                 case 'c':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTERCONTACT);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterContact);
                     break;
                 case 'D':
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.Data);
                     break;
                 case 'L':
                     // Clearing link relays is accepted only on FC3A models.
                     if (this.IsFc3a())
                     {
-                        m_DeviceMemory.ClearOperandData(EnumOperandTypes.LINKRELAY);
+                        m_DeviceMemory.ClearOperandData(EnumOperandTypes.LinkRelay);
                     }
                     else
                     {
@@ -1033,10 +1033,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.OutputRelay);
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay);
                     m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TIMERCONTACT);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.COUNTERCONTACT);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.DATA);
-                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.LINKRELAY);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerContact);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterContact);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.Data);
+                    m_DeviceMemory.ClearOperandData(EnumOperandTypes.LinkRelay);
                     break;
                 default:
                     return SetCommandError(revDevNo);

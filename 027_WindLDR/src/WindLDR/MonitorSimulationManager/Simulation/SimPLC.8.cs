@@ -242,7 +242,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             retOperand = null;
 
             //Check if the device passed is an indirection device
-            if (operand.OperandType != EnumOperandTypes.INDIRECTION)
+            if (operand.OperandType != EnumOperandTypes.Indirection)
             {
                 //return the operand passed as-is 
                 retOperand = operand;

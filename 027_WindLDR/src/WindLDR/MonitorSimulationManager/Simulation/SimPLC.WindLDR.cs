@@ -713,13 +713,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // first character leaves the type unchanged. OperandString must not be empty.
                 case EnumOperandTypes.n:
                     if (operandString[0] == 't')
-                        operandType = EnumOperandTypes.tn;
+                        operandType = EnumOperandTypes.Tn;
                     else if (operandString[0] == 'T')
                         operandType = EnumOperandTypes.Tn;
                     break;
                 case EnumOperandTypes.hn:
                     if (operandString[0] == 'c')
-                        operandType = EnumOperandTypes.cn;
+                        operandType = EnumOperandTypes.Cn;
                     else if (operandString[0] == 'C')
                         operandType = EnumOperandTypes.Cn;
                     break;
@@ -741,14 +741,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 case EnumOperandTypes.n:
                     if (operandString[0] == 't')
-                        operandType = EnumOperandTypes.tn;
+                        operandType = EnumOperandTypes.Tn;
                     else if (operandString[0] == 'T')
                         operandType = EnumOperandTypes.Tn;
 
                     break;
                 case EnumOperandTypes.hn:
                     if (operandString[0] == 'c')
-                        operandType = EnumOperandTypes.cn;
+                        operandType = EnumOperandTypes.Cn;
                     else if (operandString[0] == 'C')
                         operandType = EnumOperandTypes.Cn;
                     break;
@@ -805,7 +805,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 switch (operandType)
                 {
                     case EnumOperandTypes.n:
-                        operandType = EnumOperandTypes.tn;
+                        operandType = EnumOperandTypes.Tn;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
                         operandType = EnumOperandTypes.Tn;
@@ -818,7 +818,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         registeredData.Add(value);
                         break;
                     case EnumOperandTypes.hn:
-                        operandType = EnumOperandTypes.cn;
+                        operandType = EnumOperandTypes.Cn;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
                         operandType = EnumOperandTypes.Cn;
@@ -912,13 +912,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 case EnumOperandTypes.n:
                     if (operandString[0] == 't')
-                        a_MonitorOperand.OperandType = EnumOperandTypes.tn;
+                        a_MonitorOperand.OperandType = EnumOperandTypes.Tn;
                     else if (operandString[0] == 'T')
                         a_MonitorOperand.OperandType = EnumOperandTypes.Tn;
                     break;
                 case EnumOperandTypes.hn:
                     if (operandString[0] == 'c')
-                        a_MonitorOperand.OperandType = EnumOperandTypes.cn;
+                        a_MonitorOperand.OperandType = EnumOperandTypes.Cn;
                     else if (operandString[0] == 'C')
                         a_MonitorOperand.OperandType = EnumOperandTypes.Cn;
                     break;
@@ -942,13 +942,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 case EnumOperandTypes.n:
                     if (operandString[0] == 't')
-                        monitorOperand.OperandType = EnumOperandTypes.tn;
+                        monitorOperand.OperandType = EnumOperandTypes.Tn;
                     else if (operandString[0] == 'T')
                         monitorOperand.OperandType = EnumOperandTypes.Tn;
                     break;
                 case EnumOperandTypes.hn:
                     if (operandString[0] == 'c')
-                        monitorOperand.OperandType = EnumOperandTypes.cn;
+                        monitorOperand.OperandType = EnumOperandTypes.Cn;
                     else if (operandString[0] == 'C')
                         monitorOperand.OperandType = EnumOperandTypes.Cn;
                     break;

@@ -47,7 +47,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // Repetition is read only from a decimal constant operand; any other operand type
             // leaves it at one pass.
             int repeatNumber = 1;
-            if ((sourceOperand2 != null) && (sourceOperand2.OperandType == EnumOperandTypes.DECIMAL_CONSTANT))
+            if ((sourceOperand2 != null) && (sourceOperand2.OperandType == EnumOperandTypes.DECIMALCONSTANT))
             {
                 repeatNumber = System.Convert.ToInt32(sourceOperand2.OperandString);
             }
