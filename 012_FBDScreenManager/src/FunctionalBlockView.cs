@@ -162,7 +162,7 @@ namespace FBDScreenManager
 			}
 
 			this.DrawMonitoredValue(gs);
-			if (gs.EditMode == EnumEditorMode.Editor)
+			if (gs.EditMode == EnumEditorMode.Edit)
 			{
 				this.DrawHoverRectangle(gs.Graphics, currentPosition);
 			}

@@ -598,7 +598,7 @@ namespace WindLDR.Serialization
 
             // A data register bit operand can be read only in bit format.
             if ((monitorOperand.OperandType == EnumOperandTypes.DataRegisterBit) 
-                && monitorDataType != EnumMonitorDataType.BIT_FORMAT)
+                && monitorDataType != EnumMonitorDataType.BIN1)
             {
                 return formattedValue;
             }
@@ -606,32 +606,32 @@ namespace WindLDR.Serialization
             EnumMonitorDataType dataType = monitorDataType;
             switch (dataType)
             {
-                case EnumMonitorDataType.ASCII_DOUBLE_WORD_FORMAT:
+                case EnumMonitorDataType.ASCD:
                     {
                         formattedValue = ConvertToASCIIprintableCharacters(BitConverter.GetBytes(monitorValue));
                         formattedValue = AddEscapeDoubleQuotation(formattedValue);
                         formattedValue = AddEnclosingInDoubleQuotation(formattedValue);
                         break;
                     }
-                case EnumMonitorDataType.ASCII_WORD_FORMAT:
+                case EnumMonitorDataType.ASCW:
                     {
                         formattedValue = ConvertToASCIIprintableCharacters(BitConverter.GetBytes((ushort)monitorValue));
                         formattedValue = AddEscapeDoubleQuotation(formattedValue);
                         formattedValue = AddEnclosingInDoubleQuotation(formattedValue);
                         break;
                     }
-                case EnumMonitorDataType.BIN_WORD_FORMAT:
+                case EnumMonitorDataType.BINW:
                     {
                         // This is unpadded binary, so 5 exports as "101". The width is not kept.
                         formattedValue = Convert.ToString((long)monitorValue, 2);
                         break;
                     }
-                case EnumMonitorDataType.DECIMAL_DOUBLE_WORD_FORMAT:
+                case EnumMonitorDataType.DECD:
                     {
                         formattedValue = monitorValue.ToString();
                         break;
                     }
-                case EnumMonitorDataType.DECIMAL_FLOAT_FORMAT:
+                case EnumMonitorDataType.DECF:
                     {
                         // The raw 32 bits are reinterpreted as an IEEE single, not converted
                         // numerically. The result is quoted when needed, because the formatted
@@ -641,34 +641,34 @@ namespace WindLDR.Serialization
                         formattedValue = AddEnclosingInDoubleQuotation(formattedValue);
                         break;
                     }
-                case EnumMonitorDataType.DECIMAL_INTEGER_FORMAT:
+                case EnumMonitorDataType.DECI:
                     {
                         // The value is reinterpreted as a signed 16-bit number, so 0xFFFF prints
                         // as -1. A signed 32-bit cast is used for long values.
                         formattedValue = ((short)monitorValue).ToString();
                         break;
                     }
-                case EnumMonitorDataType.DECIMAL_LONG_FORMAT:
+                case EnumMonitorDataType.DECL:
                     {
                         formattedValue = ((int)monitorValue).ToString();
                         break;
                     }
-                case EnumMonitorDataType.DECIMAL_WORD_FORMAT:
+                case EnumMonitorDataType.DECW:
                     {
                         formattedValue = monitorValue.ToString();
                         break;
                     }
-                case EnumMonitorDataType.HEX_DOUBLE_WORD_FORMAT:
+                case EnumMonitorDataType.HEXD:
                     {
                         formattedValue = monitorValue.ToString("X");
                         break;
                     }
-                case EnumMonitorDataType.HEX_WORD_FORMAT:
+                case EnumMonitorDataType.HEXW:
                     {
                         formattedValue = monitorValue.ToString("X");
                         break;
                     }
-                case EnumMonitorDataType.BIT_FORMAT:
+                case EnumMonitorDataType.BIN1:
                     {
                         ushort monitorData = (ushort)monitorValue;
                         // Since a data register bit contains a bit number to read, it must be shifted first.
@@ -808,7 +808,7 @@ namespace WindLDR.Serialization
                 // BitConverter reads. For example, "AB" gives 42 41, which is 0x4142.
                 dataArray.Reverse();
                 
-                if (dataType == EnumMonitorDataType.ASCII_WORD_FORMAT)
+                if (dataType == EnumMonitorDataType.ASCW)
                 {
                     if (dataArray.Count < 1 || dataArray.Count > 2)
                     {
@@ -820,7 +820,7 @@ namespace WindLDR.Serialization
                     // the exception goes to the caller.
                     result = BitConverter.ToUInt16(dataArray.ToArray(), 0);
                 }
-                else if (dataType == EnumMonitorDataType.ASCII_DOUBLE_WORD_FORMAT)
+                else if (dataType == EnumMonitorDataType.ASCD)
                 {
                     if (dataArray.Count < 1 || dataArray.Count > 4)
                     {
@@ -1014,7 +1014,7 @@ namespace WindLDR.Serialization
                 string monitorValue = splitedCsv[i];
 
                 // Register bit-related need processing.
-                if (operandType == EnumOperandTypes.DataRegister && dataType == EnumMonitorDataType.BIT_FORMAT)
+                if (operandType == EnumOperandTypes.DataRegister && dataType == EnumMonitorDataType.BIN1)
                 {
                     if (monitorValue == @"1")
                     {
@@ -1035,8 +1035,8 @@ namespace WindLDR.Serialization
                 {
                     switch (dataType)
                     {
-                        case EnumMonitorDataType.ASCII_WORD_FORMAT:
-                        case EnumMonitorDataType.ASCII_DOUBLE_WORD_FORMAT:
+                        case EnumMonitorDataType.ASCW:
+                        case EnumMonitorDataType.ASCD:
                             {
                                 // ASCII Printable Characters convert.
                                 // ASCII_WORL_FORMAT    : UNIT16, 1 - 2 characters out of ASCII printable characters
@@ -1046,14 +1046,14 @@ namespace WindLDR.Serialization
                                 value = ConvertFromASCIIPrintableCharacters(dataType, convertInput);
                                 break;
                             }
-                        case EnumMonitorDataType.BIN_WORD_FORMAT:
-                        case EnumMonitorDataType.HEX_WORD_FORMAT:
-                        case EnumMonitorDataType.HEX_DOUBLE_WORD_FORMAT:
+                        case EnumMonitorDataType.BINW:
+                        case EnumMonitorDataType.HEXW:
+                        case EnumMonitorDataType.HEXD:
                             {
                                 value = GlobalFunctions.ConvertToUINT32(monitorValue, dataType);
                                 break;
                             }
-                        case EnumMonitorDataType.DECIMAL_FLOAT_FORMAT:
+                        case EnumMonitorDataType.DECF:
                             {
                                 value = GlobalFunctions.ConvertToUINT32(
                                     RemoveEscapeDoubleQuotation(RemoveEnclosingInDoubleQuotation(monitorValue)), dataType);
@@ -1072,7 +1072,7 @@ namespace WindLDR.Serialization
             }
 
             // In the case of register bit, put the last remaining values
-            if (operandType == EnumOperandTypes.DataRegister && dataType == EnumMonitorDataType.BIT_FORMAT)
+            if (operandType == EnumOperandTypes.DataRegister && dataType == EnumMonitorDataType.BIN1)
             {
                 // In data register bit mode nothing is added inside the loop. The single packed
                 // word for the row is added here, so each CSV row yields exactly one value.
@@ -1091,37 +1091,37 @@ namespace WindLDR.Serialization
 
             switch (monitorDataType)
             {
-                case EnumMonitorDataType.ASCII_DOUBLE_WORD_FORMAT:
+                case EnumMonitorDataType.ASCD:
                     monitorDataTypeString = "ASCII (D)";
                     break;
-                case EnumMonitorDataType.ASCII_WORD_FORMAT:
+                case EnumMonitorDataType.ASCW:
                     monitorDataTypeString = "ASCII (W)";
                     break;
-                case EnumMonitorDataType.BIN_WORD_FORMAT:
+                case EnumMonitorDataType.BINW:
                     monitorDataTypeString = "BIN (W)";
                     break;
-                case EnumMonitorDataType.DECIMAL_DOUBLE_WORD_FORMAT:
+                case EnumMonitorDataType.DECD:
                     monitorDataTypeString = "DEC (D)";
                     break;
-                case EnumMonitorDataType.DECIMAL_FLOAT_FORMAT:
+                case EnumMonitorDataType.DECF:
                     monitorDataTypeString = "DEC (F)";
                     break;
-                case EnumMonitorDataType.DECIMAL_INTEGER_FORMAT:
+                case EnumMonitorDataType.DECI:
                     monitorDataTypeString = "DEC (I)";
                     break;
-                case EnumMonitorDataType.DECIMAL_LONG_FORMAT:
+                case EnumMonitorDataType.DECL:
                     monitorDataTypeString = "DEC (L)";
                     break;
-                case EnumMonitorDataType.DECIMAL_WORD_FORMAT:
+                case EnumMonitorDataType.DECW:
                     monitorDataTypeString = "DEC (W)";
                     break;
-                case EnumMonitorDataType.HEX_DOUBLE_WORD_FORMAT:
+                case EnumMonitorDataType.HEXD:
                     monitorDataTypeString = "HEX (D)";
                     break;
-                case EnumMonitorDataType.HEX_WORD_FORMAT:
+                case EnumMonitorDataType.HEXW:
                     monitorDataTypeString = "HEX (W)";
                     break;
-                case EnumMonitorDataType.BIT_FORMAT:
+                case EnumMonitorDataType.BIN1:
                     monitorDataTypeString = "BIN (B)";
                     break;
             }
@@ -1138,42 +1138,42 @@ namespace WindLDR.Serialization
         public static bool GetMonitorDataTypeFromString(string monitorDataTypeString, out EnumMonitorDataType dataType)
         {
             bool result = true;
-            dataType = EnumMonitorDataType.DECIMAL_WORD_FORMAT;
+            dataType = EnumMonitorDataType.DECW;
 
             switch (monitorDataTypeString)
             {
                 case "ASCII (D)":
-                    dataType = EnumMonitorDataType.ASCII_DOUBLE_WORD_FORMAT;
+                    dataType = EnumMonitorDataType.ASCD;
                     break;
                 case "ASCII (W)":
-                    dataType = EnumMonitorDataType.ASCII_WORD_FORMAT;
+                    dataType = EnumMonitorDataType.ASCW;
                     break;
                 case "BIN (W)":
-                    dataType = EnumMonitorDataType.BIN_WORD_FORMAT;
+                    dataType = EnumMonitorDataType.BINW;
                     break;
                 case "DEC (D)":
-                    dataType = EnumMonitorDataType.DECIMAL_DOUBLE_WORD_FORMAT;
+                    dataType = EnumMonitorDataType.DECD;
                     break;
                 case "DEC (F)":
-                    dataType = EnumMonitorDataType.DECIMAL_FLOAT_FORMAT;
+                    dataType = EnumMonitorDataType.DECF;
                     break;
                 case "DEC (I)":
-                    dataType = EnumMonitorDataType.DECIMAL_INTEGER_FORMAT;
+                    dataType = EnumMonitorDataType.DECI;
                     break;
                 case "DEC (L)":
-                    dataType = EnumMonitorDataType.DECIMAL_LONG_FORMAT;
+                    dataType = EnumMonitorDataType.DECL;
                     break;
                 case "DEC (W)":
-                    dataType = EnumMonitorDataType.DECIMAL_WORD_FORMAT;
+                    dataType = EnumMonitorDataType.DECW;
                     break;
                 case "HEX (D)":
-                    dataType = EnumMonitorDataType.HEX_DOUBLE_WORD_FORMAT;
+                    dataType = EnumMonitorDataType.HEXD;
                     break;
                 case "HEX (W)":
-                    dataType = EnumMonitorDataType.HEX_WORD_FORMAT;
+                    dataType = EnumMonitorDataType.HEXW;
                     break;
                 case "BIN (B)":
-                    dataType = EnumMonitorDataType.BIT_FORMAT;
+                    dataType = EnumMonitorDataType.BIN1;
                     break;
                 default:
                     result = false;
@@ -1200,9 +1200,9 @@ namespace WindLDR.Serialization
             }
 
             // Show a warning message if the data type is bit string, decimal (ASCII).
-            if (operandDataBackup.DataType == EnumMonitorDataType.ASCII_DOUBLE_WORD_FORMAT
-                || operandDataBackup.DataType == EnumMonitorDataType.ASCII_WORD_FORMAT
-                || operandDataBackup.DataType == EnumMonitorDataType.BIN_WORD_FORMAT)
+            if (operandDataBackup.DataType == EnumMonitorDataType.ASCD
+                || operandDataBackup.DataType == EnumMonitorDataType.ASCW
+                || operandDataBackup.DataType == EnumMonitorDataType.BINW)
             {
                 string message = xmlResourceManager.GetMLString("DEVICE_DATA_LIST_WARNING_EXPORT_TO_TEXT_FILE_0", "If you open the exported csv file in the Excel, values may not be displayed correctly due to Excel's specifications. Please edit with an text editor other than Excel. Do you continue?");
                 string caption = xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR");
@@ -1279,7 +1279,7 @@ namespace WindLDR.Serialization
 
                     // Register bits are displayed in the forms as 16 hex items.
                     // However, the exported data should use 16 bits.
-                    if (operandDataBackup.DataType == EnumMonitorDataType.BIT_FORMAT)
+                    if (operandDataBackup.DataType == EnumMonitorDataType.BIN1)
                     {
                         if (operandDataBackup.OperandType == EnumOperandTypes.ShiftRegister || operandDataBackup.OperandType == EnumOperandTypes.DataRegister)
                         {
@@ -1309,7 +1309,7 @@ namespace WindLDR.Serialization
                         sbCSVString.Append(lineString);
 
                         // Register bit requires output intermediate
-                        if (operandDataBackup.OperandType == EnumOperandTypes.DataRegister && operandDataBackup.DataType == EnumMonitorDataType.BIT_FORMAT)
+                        if (operandDataBackup.OperandType == EnumOperandTypes.DataRegister && operandDataBackup.DataType == EnumMonitorDataType.BIN1)
                         {
                             // Each row holds one word, written as 16 bit cells with the most
                             // significant bit first. Import reverses this with 2^(16-i).
@@ -1805,7 +1805,7 @@ namespace WindLDR.Serialization
             Size rowAndColumn = operandDataBackup.GetRowAndColumnCount(false);
             int colsPlusCsvHeader = rowAndColumn.Width + 1;
 
-            if (monitorDataType == EnumMonitorDataType.BIT_FORMAT)
+            if (monitorDataType == EnumMonitorDataType.BIN1)
             {
                 // only for bit data data read pointer move
                 colsPlusCsvHeader--;

@@ -521,7 +521,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // In monitoring mode the overlap stops validation with a
                                     // dialog and clears the message list. In other modes it is
                                     // recorded like any other error.
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING)
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDD_MONITOR_MODE_ERROR",
@@ -1875,7 +1875,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // In monitoring mode an invalid PIDA shows a dialog, clears
                                     // the collected messages and returns at once. The remaining
                                     // operands and the dependency pass are skipped.
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING && (!IsOperandValid))
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor && (!IsOperandValid))
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDA_MONITOR_MODE_ERROR",
@@ -1899,7 +1899,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // Monitoring mode reports through a dialog instead of the
                                     // message list, clears the list and returns false before the
                                     // other operands are checked.
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING)
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDD_MONITOR_MODE_ERROR",
@@ -1925,7 +1925,7 @@ namespace WindLDR.DataClasses.PLCs
                                 {
                                     IsOperandValid = ValidateEmptyTag(programName, programID, rungElement, startAddress,
                                                                    IsOperandValid, nCoilType, numberOfOperands, operandStruct);
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING && (!IsOperandValid))
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor && (!IsOperandValid))
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDD_MONITOR_MODE_ERROR",

@@ -261,12 +261,12 @@ namespace DialogManager
                     case PIDD_GRID_ROW.KI_HIGH:
                     case PIDD_GRID_ROW.CONTROL_PERIOD:
                     case PIDD_GRID_ROW.MV_ANALOG_VALUE:
-                        monitorDataType = (int)EnumMonitorDataType.REAL;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                         break;
 
                     case PIDD_GRID_ROW.ST_UPDATE_CYCLE:
                     case PIDD_GRID_ROW.ST_CYCLE:
-                        monitorDataType = (int)EnumMonitorDataType.REAL;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                         break;
 
                     case PIDD_GRID_ROW.ERROR_STATUS:
@@ -295,7 +295,7 @@ namespace DialogManager
                         break;
 
                     default:
-                        monitorDataType = (int)EnumMonitorDataType.REAL;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                         break;
                 }
             }
@@ -314,22 +314,22 @@ namespace DialogManager
                         // passed in.
                         if (pvdataType == "Interger")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.INT;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                         }
                         else if (pvdataType == "Word")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.WORD;
+                            monitorDataType = (int)EnumMonitorDataType.DECW;
                         }
                         break;
 
                     case 19:
                         if (mvDataType == "Interger")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.INT;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                         }
                         else if (mvDataType == "Word")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.WORD;
+                            monitorDataType = (int)EnumMonitorDataType.DECW;
                         }
                         break;
 
@@ -351,7 +351,7 @@ namespace DialogManager
 
                     case 18:
                     case 20:
-                        monitorDataType = (int)EnumMonitorDataType.INT;
+                        monitorDataType = (int)EnumMonitorDataType.DECI;
                         break;
 
                     case 23:
@@ -376,36 +376,36 @@ namespace DialogManager
                             case 2:
                             case 7:
                             case 8:
-                                monitorDataType = (int)EnumMonitorDataType.INT;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                                 break;
                             case 3:
                             case 4:
                             case 9:
                                 ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                                monitorDataType = (int)EnumMonitorDataType.WORD;
+                                monitorDataType = (int)EnumMonitorDataType.DECW;
                                 break;
                             case 0:
                                 ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                                monitorDataType = (int)EnumMonitorDataType.WORD;
+                                monitorDataType = (int)EnumMonitorDataType.DECW;
                                 break;
                             case 5:
                             case 6:
                                 if (pvdataType == "Interger")
                                 {
-                                    monitorDataType = (int)EnumMonitorDataType.INT;
+                                    monitorDataType = (int)EnumMonitorDataType.DECI;
                                 }
                                 else if (pvdataType == "Word")
                                 {
-                                    monitorDataType = (int)EnumMonitorDataType.WORD;
+                                    monitorDataType = (int)EnumMonitorDataType.DECW;
                                 }
                                 break;
                             default:
-                                monitorDataType = (int)EnumMonitorDataType.WORD;
+                                monitorDataType = (int)EnumMonitorDataType.DECW;
                                 break;
                         }
                         break;
                     default:
-                        monitorDataType = (int)EnumMonitorDataType.WORD;
+                        monitorDataType = (int)EnumMonitorDataType.DECW;
                         break;
                 }
             }

@@ -61,7 +61,7 @@ namespace DialogManager
                     // signal type, and RTD is read as a signed integer.
                     if (pvdataType == EnumAnalogCartridgeDataType.SV_W || pvdataType == EnumAnalogCartridgeDataType.V || pvdataType == EnumAnalogCartridgeDataType.SV || pvdataType == EnumAnalogCartridgeDataType.TV)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.REALData;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                     }
                     else if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                     {
@@ -72,22 +72,22 @@ namespace DialogManager
                         {
                             if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                             }
                             else
                             {
-                                monitorDataType = (int)EnumMonitorDataType.REALData;
+                                monitorDataType = (int)EnumMonitorDataType.DECF;
                             }
                         }
                         else
                         {
-                            monitorDataType = (int)EnumMonitorDataType.REALData;
+                            monitorDataType = (int)EnumMonitorDataType.DECF;
                         }
 
                     }
                     else if (pvdataType == EnumAnalogCartridgeDataType.RTD)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                        monitorDataType = (int)EnumMonitorDataType.DECI;
                     }
                     break;
                 case 19: //MV
@@ -95,7 +95,7 @@ namespace DialogManager
                     // cartridge type and the MV signal type.
                     if (mvDataType == EnumAnalogCartridgeDataType.SV_W || mvDataType == EnumAnalogCartridgeDataType.V || mvDataType == EnumAnalogCartridgeDataType.SV || mvDataType == EnumAnalogCartridgeDataType.TV)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.REALData;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                     }
                     else if (mvDataType == EnumAnalogCartridgeDataType.P_20MV)
                     {
@@ -103,21 +103,21 @@ namespace DialogManager
                         {
                             if (mvDataType == EnumAnalogCartridgeDataType.P_20MV)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                             }
                             else
                             {
-                                monitorDataType = (int)EnumMonitorDataType.REALData;
+                                monitorDataType = (int)EnumMonitorDataType.DECF;
                             }
                         }
                         else
                         {
-                            monitorDataType = (int)EnumMonitorDataType.REALData;
+                            monitorDataType = (int)EnumMonitorDataType.DECF;
                         }
                     }
                     else if (mvDataType == EnumAnalogCartridgeDataType.RTD)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                        monitorDataType = (int)EnumMonitorDataType.DECI;
                     }
                     break;
                 // These rows are the PID parameter block and use the dedicated PIDParameters type,
@@ -139,7 +139,7 @@ namespace DialogManager
 
                 case 18: //PID_SP_ACTUAL
                 case 20:  //PID_MV
-                    monitorDataType = (int)EnumMonitorDataType.REALData;
+                    monitorDataType = (int)EnumMonitorDataType.DECF;
                     break;
                 // These rows take their type from the algorithm chosen in the row just above them
                 // (index - 1). That row holds the algorithm combo in column 2 and its numeric
@@ -164,23 +164,23 @@ namespace DialogManager
                         case 2:
                         case 7: //Advanced PID
                         case 8: //Advanced PID with dead band
-                            monitorDataType = (int)EnumMonitorDataType.REALData;
+                            monitorDataType = (int)EnumMonitorDataType.DECF;
                             break;
                         case 3: //Ramp-Soak PID
                         case 4: //Ramp-Soak PID with Dead band
                         case 9: //Incremental PID with Dead band
                             ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                            monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                             break;
                         case 0: // Standard PID
                             ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                            monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                             break;
                         case 5:
                         case 6:
                             if (pvdataType == EnumAnalogCartridgeDataType.SV_W || pvdataType == EnumAnalogCartridgeDataType.V || pvdataType == EnumAnalogCartridgeDataType.SV || pvdataType == EnumAnalogCartridgeDataType.TV)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.REALData;
+                                monitorDataType = (int)EnumMonitorDataType.DECF;
                             }
                             else if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                             {
@@ -188,30 +188,30 @@ namespace DialogManager
                                 {
                                     if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                                     {
-                                        monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                        monitorDataType = (int)EnumMonitorDataType.DECI;
                                     }
                                     else
                                     {
-                                        monitorDataType = (int)EnumMonitorDataType.REALData;
+                                        monitorDataType = (int)EnumMonitorDataType.DECF;
                                     }
                                 }
                                 else
                                 {
-                                    monitorDataType = (int)EnumMonitorDataType.REALData;
+                                    monitorDataType = (int)EnumMonitorDataType.DECF;
                                 }
                             }
                             else if (pvdataType == EnumAnalogCartridgeDataType.RTD)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                             }
                             break;
                         default:
-                            monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                             break;
                     }
                     break;
                 default:
-                    monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                    monitorDataType = (int)EnumMonitorDataType.DECI;
                     break;
             }
             return monitorDataType;

@@ -404,7 +404,7 @@ namespace FBDDataClasses.Counters
             {
                 validate = false;
                 // In case of simulation the error count should not be incremented to next value
-                if (this.errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.SIMULATION_MODE)
+                if (this.errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Simulation)
                 { this.errorCount = tempErrorCount; }
             }
 

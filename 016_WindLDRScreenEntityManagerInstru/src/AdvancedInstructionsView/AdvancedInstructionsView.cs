@@ -31,7 +31,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
 
             // In simulation mode, elements without simulation support draw no values at all, not
             // even the background boxes.
-            if (editorMode == EnumEditorMode.SimulationMode && rungElement.SimulationSupported == false)
+            if (editorMode == EnumEditorMode.Simulation && rungElement.SimulationSupported == false)
             {
                 return;
             }
@@ -352,7 +352,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 {
                     if (rungElement.IsModified)
                     {
-                        if (editorMode == EnumEditorMode.SimulationMode || editorMode == EnumEditorMode.DebugMode ||
+                        if (editorMode == EnumEditorMode.Simulation || editorMode == EnumEditorMode.DebugMode ||
                             editorMode == EnumEditorMode.WatchTableMode)
                         {
                             // The values are shifted below the comment lines so they land in the
@@ -478,7 +478,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
 
             if (isRungCommented == false)
             {
-                if (editorMode == EnumEditorMode.SimulationMode || editorMode == EnumEditorMode.DebugMode || editorMode == EnumEditorMode.WatchTableMode)
+                if (editorMode == EnumEditorMode.Simulation || editorMode == EnumEditorMode.DebugMode || editorMode == EnumEditorMode.WatchTableMode)
                 {
                     MonitorSimulateCoil(RungElement, graphicsObject, upperLeft, true);
                 }
@@ -709,7 +709,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
 
             if (isRungCommented == false)
             {
-                if (editorMode == EnumEditorMode.SimulationMode || editorMode == EnumEditorMode.DebugMode || editorMode == EnumEditorMode.WatchTableMode)
+                if (editorMode == EnumEditorMode.Simulation || editorMode == EnumEditorMode.DebugMode || editorMode == EnumEditorMode.WatchTableMode)
                 {
                     MonitorSimulateCoil(RungElement, graphicsObject, upperLeft, true);
                 }
@@ -735,7 +735,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 {
                     if (rungElement.IsModified)
                     {
-                        if (editorMode == EnumEditorMode.SimulationMode || editorMode == EnumEditorMode.DebugMode ||
+                        if (editorMode == EnumEditorMode.Simulation || editorMode == EnumEditorMode.DebugMode ||
                             editorMode == EnumEditorMode.WatchTableMode)
                         {
                             upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));

@@ -119,7 +119,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 {
                     //Monitor/Simulate coils.
                     case Globals.Enums.EnumEditorMode.Monitor:
-                    case Globals.Enums.EnumEditorMode.Simulate:
+                    case Globals.Enums.EnumEditorMode.Simulation:
                     case Globals.Enums.EnumEditorMode.MonitorWri:
                         MonitorSimulateCoil(
                                 RungElement,
@@ -154,7 +154,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                     switch (editorMode)
                     {
                         case Globals.Enums.EnumEditorMode.Monitor:
-                        case Globals.Enums.EnumEditorMode.Simulate:
+                        case Globals.Enums.EnumEditorMode.Simulation:
                         case Globals.Enums.EnumEditorMode.MonitorWri:
                             // The live value is placed below the comment area, at the same spot
                             // Draw uses for the coil.

@@ -85,7 +85,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
                     graphicsObject.DrawRectangle(linePen, boxRect);
                     // Instructions that cannot be simulated are shaded while simulating; the fill
                     // is drawn after the outline so it covers the interior.
-                    if (EditorMode == EnumEditorMode.SimulationMode && !rungElement.SimulationSupported)
+                    if (EditorMode == EnumEditorMode.Simulation && !rungElement.SimulationSupported)
                     {
                         using (Brush simulationBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.SimulationUnsupported))
                         {

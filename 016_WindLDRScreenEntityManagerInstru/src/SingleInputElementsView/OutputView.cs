@@ -77,7 +77,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             switch (editorMode)
             {
                 case EnumEditorMode.Edit:
-                case EnumEditorMode.Simulate:
+                case EnumEditorMode.Simulation:
                 case EnumEditorMode.Monitor:
                     // Commented-out rungs show no live state or force mark, only the plain coil.
                     if (!isRungCommented)

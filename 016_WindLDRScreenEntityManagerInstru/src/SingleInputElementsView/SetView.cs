@@ -77,7 +77,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             switch (editorMode)
             {
                 case EnumEditorMode.Edit:
-                case EnumEditorMode.Simulate:
+                case EnumEditorMode.Simulation:
                 case EnumEditorMode.Monitor:
                     // The live fill and force mark are not drawn for commented-out rungs.
                     if (!isRungCommented)

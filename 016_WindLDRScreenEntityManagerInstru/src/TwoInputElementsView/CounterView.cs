@@ -279,7 +279,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     {
                         switch (this.editorMode)
                         {
-                            case EnumEditorMode.MONITORING_ONLINE:
+                            case EnumEditorMode.Monitor:
                             case EnumEditorMode.MONITORING_OFFLINE:
                             case EnumEditorMode.Simulation:
                                 // The coil is moved down by the comment lines so it matches the
@@ -376,7 +376,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     switch (this.editorMode)
                     {
-                        case EnumEditorMode.MONITORING_ONLINE:
+                        case EnumEditorMode.Monitor:
                         case EnumEditorMode.MONITORING_OFFLINE:
                         case EnumEditorMode.Simulation:
                             this.MonitorSimulateCoil(this.RungElement, graphicsObject, upperLeft);

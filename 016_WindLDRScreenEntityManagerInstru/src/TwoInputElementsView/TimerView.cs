@@ -398,7 +398,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     {
                         case EnumEditorMode.MonitorPlus:
                         case EnumEditorMode.Monitor:
-                        case EnumEditorMode.Simulate:
+                        case EnumEditorMode.Simulation:
 
                             // Get the point where the first line is on the Coil
                             upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + (WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
@@ -509,7 +509,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     {
                         case EnumEditorMode.MonitorPlus:
                         case EnumEditorMode.Monitor:
-                        case EnumEditorMode.Simulate:
+                        case EnumEditorMode.Simulation:
                             // Draw the monitor / simulation state of the coil
                             MonitorSimulateCoil(RungElement, graphicsObject, l_ptUpperLeft);
                             break;

@@ -193,7 +193,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            if(monitorType == EnumMonitorDataType.HexDWord || monitorType == EnumMonitorDataType.HexWord)
+            if(monitorType == EnumMonitorDataType.HEXD || monitorType == EnumMonitorDataType.HEXW)
             {
                 // A missing '$' is added, so "1F" becomes "$1F". Empty text is left unchanged.
                 if(!string.IsNullOrEmpty(value) && value[0] != '$') 

@@ -670,7 +670,7 @@ namespace WindLDR.DialogManager
                         gtRequired = GridType.SixteenBit;
                         break;
                     case EnumOperandTypes.Counter:
-                        if (monitorType == EnumMonitorDataType.DecimalDouble || monitorType == EnumMonitorDataType.HexDouble)
+                        if (monitorType == EnumMonitorDataType.DECD || monitorType == EnumMonitorDataType.HEXD)
                             gtRequired = GridType.ThirtyTwoBit;
                         else
                             gtRequired = GridType.SixteenBit;
@@ -681,20 +681,20 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.AsiDataRegister:
                     case EnumOperandTypes.ExtraDataRegister:
                     case EnumOperandTypes.NonRetentiveDataRegister:
-                        if (monitorType == EnumMonitorDataType.DecimalWord || monitorType == EnumMonitorDataType.DecimalInteger
-                            || monitorType == EnumMonitorDataType.HexWord || monitorType == EnumMonitorDataType.Ascii)
+                        if (monitorType == EnumMonitorDataType.DECW || monitorType == EnumMonitorDataType.DECI
+                            || monitorType == EnumMonitorDataType.HEXW || monitorType == EnumMonitorDataType.Ascii)
                         {
                             gtRequired = GridType.SixteenBit;
                         }
-                        else if (monitorType == EnumMonitorDataType.BinaryBit)
+                        else if (monitorType == EnumMonitorDataType.BIN1)
                         {
                             gtRequired = GridType.DataORLinkRegisterBit;
                         }
-                        else if (monitorType == EnumMonitorDataType.DecimalDouble
-                            || monitorType == EnumMonitorDataType.DecimalLong
-                            || monitorType == EnumMonitorDataType.Float
-                            || monitorType == EnumMonitorDataType.HexDouble
-                            || monitorType == EnumMonitorDataType.AsciiDouble)
+                        else if (monitorType == EnumMonitorDataType.DECD
+                            || monitorType == EnumMonitorDataType.DECL
+                            || monitorType == EnumMonitorDataType.DECF
+                            || monitorType == EnumMonitorDataType.HEXD
+                            || monitorType == EnumMonitorDataType.ASCD)
                         {
                             gtRequired = GridType.ThirtyTwoBit;
                         }
@@ -706,21 +706,21 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.LinkRelay:
                         // Link registers in one-word formats use eight columns, +0 to +7, matching
                         // last digits 0 to 7.
-                        if (monitorType == EnumMonitorDataType.DecimalWord || monitorType == EnumMonitorDataType.DecimalInteger
-                            || monitorType == EnumMonitorDataType.HexWord || monitorType == EnumMonitorDataType.Ascii)
+                        if (monitorType == EnumMonitorDataType.DECW || monitorType == EnumMonitorDataType.DECI
+                            || monitorType == EnumMonitorDataType.HEXW || monitorType == EnumMonitorDataType.Ascii)
                         {
                             gtRequired = GridType.EightWord;
                         }
-                        else if (monitorType == EnumMonitorDataType.BinaryBit)
+                        else if (monitorType == EnumMonitorDataType.BIN1)
                         {
                             gtRequired = GridType.DataORLinkRegisterBit;
                         }
-                        else if (monitorType == EnumMonitorDataType.DecimalDouble
-                            || monitorType == EnumMonitorDataType.DecimalLong
-                            || monitorType == EnumMonitorDataType.Float
-                            || monitorType == EnumMonitorDataType.HexDouble
-                            || monitorType == EnumMonitorDataType.AsciiDouble
-                            || monitorType == EnumMonitorDataType.BinaryWord)
+                        else if (monitorType == EnumMonitorDataType.DECD
+                            || monitorType == EnumMonitorDataType.DECL
+                            || monitorType == EnumMonitorDataType.DECF
+                            || monitorType == EnumMonitorDataType.HEXD
+                            || monitorType == EnumMonitorDataType.ASCD
+                            || monitorType == EnumMonitorDataType.BINW)
                         {
                             // Link registers in two-word or binary word formats use the
                             // four-column grid.
@@ -795,25 +795,25 @@ namespace WindLDR.DialogManager
                     // apart.
                     switch (monitorType)
                     {
-                        case EnumMonitorDataType.DecimalWord:
-                        case EnumMonitorDataType.DecimalInteger:
-                        case EnumMonitorDataType.HexWord:
-                        case EnumMonitorDataType.BinaryWord:
+                        case EnumMonitorDataType.DECW:
+                        case EnumMonitorDataType.DECI:
+                        case EnumMonitorDataType.HEXW:
+                        case EnumMonitorDataType.BINW:
                         case EnumMonitorDataType.Ascii:
-                        case EnumMonitorDataType.BinaryBit:
+                        case EnumMonitorDataType.BIN1:
                             return 1;
 
-                        case EnumMonitorDataType.DecimalDouble:
-                        case EnumMonitorDataType.DecimalLong:
-                        case EnumMonitorDataType.Float:
-                        case EnumMonitorDataType.HexDouble:
-                        case EnumMonitorDataType.AsciiDouble:
+                        case EnumMonitorDataType.DECD:
+                        case EnumMonitorDataType.DECL:
+                        case EnumMonitorDataType.DECF:
+                        case EnumMonitorDataType.HEXD:
+                        case EnumMonitorDataType.ASCD:
                             return 2;
                     }
                     return 1;
 
                 case GridType.BinaryWord:
-                    if (monitorType == EnumMonitorDataType.BinaryWord)
+                    if (monitorType == EnumMonitorDataType.BINW)
                     {
                         return 1;
                     }
@@ -1664,7 +1664,7 @@ namespace WindLDR.DialogManager
 
                     case GridType.BinaryWord:
                         #region BinaryWord
-                        if (monitorType == EnumMonitorDataType.BinaryWord)
+                        if (monitorType == EnumMonitorDataType.BINW)
                         {
                             useText = string.Format("+{0}", colCount - 1);
                         }
@@ -2260,7 +2260,7 @@ namespace WindLDR.DialogManager
         private void EnableCell(int colNo, int rowNo, EnumMonitorDataType monitorType)
         {
             // ASCII values are shown but cannot be edited.
-            if (monitorType == EnumMonitorDataType.Ascii || monitorType == EnumMonitorDataType.AsciiDouble)
+            if (monitorType == EnumMonitorDataType.Ascii || monitorType == EnumMonitorDataType.ASCD)
             {
                 dgOperands[colNo, rowNo].Style.SelectionBackColor =
                     dgOperands[colNo, rowNo].Style.BackColor = System.Drawing.SystemColors.Control;
@@ -2322,11 +2322,11 @@ namespace WindLDR.DialogManager
                 // others as DecimalWord.
                 if (HelperFunctions.IsLongMonitorDataType(monitorType))
                 {
-                    _monitorTypeTemp = EnumMonitorDataType.DecimalDouble;
+                    _monitorTypeTemp = EnumMonitorDataType.DECD;
                 }
                 else
                 {
-                    _monitorTypeTemp = EnumMonitorDataType.DecimalWord;
+                    _monitorTypeTemp = EnumMonitorDataType.DECW;
                 }
                 long operandValue = 0;
                 long actualOperandValue;
@@ -2563,9 +2563,9 @@ namespace WindLDR.DialogManager
                                                 EnableCell(column, rowCount, monitorType);
                                             }
                                         }
-                                        else if (_monitorTypeTemp != EnumMonitorDataType.DecimalWord)
+                                        else if (_monitorTypeTemp != EnumMonitorDataType.DECW)
                                         {
-                                            if (_monitorTypeTemp == EnumMonitorDataType.DecimalDouble)
+                                            if (_monitorTypeTemp == EnumMonitorDataType.DECD)
                                             {
                                                 // A two-word cell also needs the following word, so
                                                 // the last allocation number cannot start one.
@@ -2602,7 +2602,7 @@ namespace WindLDR.DialogManager
                                         {
                                             // Timer and counter values in Binary Bit form are
                                             // shown but never edited.
-                                            if (monitorType == EnumMonitorDataType.BinaryBit)
+                                            if (monitorType == EnumMonitorDataType.BIN1)
                                             {
                                                 dgOperands[column, rowCount].ReadOnly = true;
                                                 dgOperands[column, rowCount].Style.SelectionBackColor
@@ -2669,7 +2669,7 @@ namespace WindLDR.DialogManager
                             {
                                 if (resetGridReadWrite)
                                 {
-                                    if (monitorType == EnumMonitorDataType.BinaryBit)
+                                    if (monitorType == EnumMonitorDataType.BIN1)
                                     {
                                         dgOperands[0, rowCount].ReadOnly = (true);
                                         dgOperands[0, rowCount].Style.SelectionBackColor =
@@ -2682,7 +2682,7 @@ namespace WindLDR.DialogManager
                                             dgOperands[0, rowCount].Style.BackColor = System.Drawing.Color.White;
                                     }
                                 }
-                                if (monitorType == EnumMonitorDataType.BinaryBit)
+                                if (monitorType == EnumMonitorDataType.BIN1)
                                 {
                                     commentToDisplay = operandValue.ToString();
                                 }
@@ -3860,7 +3860,7 @@ namespace WindLDR.DialogManager
                             monitorDataType = (int)UnitsType.HexadecimalReadWrite;
                         }
                     }
-                    else if (monitorType == EnumMonitorDataType.BinaryWord)
+                    else if (monitorType == EnumMonitorDataType.BINW)
                     {
                         try
                         {
@@ -3874,7 +3874,7 @@ namespace WindLDR.DialogManager
                         }
                     }
 
-                    if ((monitorType == EnumMonitorDataType.HexWord) || (monitorType == EnumMonitorDataType.HexDouble))
+                    if ((monitorType == EnumMonitorDataType.HEXW) || (monitorType == EnumMonitorDataType.HEXD))
                     {
                         // Hex values are written with a "$" prefix. An empty entry throws here,
                         // and nothing is written.

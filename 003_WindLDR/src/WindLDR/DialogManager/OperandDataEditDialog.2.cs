@@ -274,35 +274,35 @@ namespace WindLDR.DialogManager
                         
                     }
                     break;
-                case EnumMonitorDataType.BIN16bit:
+                case EnumMonitorDataType.BINW:
                     // The result is padded to 16 binary digits and split into two bytes with a
                     // space, for example 0x00A5 becomes "00000000 10100101".
                     monitorResult = Convert.ToString((int)GlobalFunctions.GetWordValue(monitorValue, monitorOp.OperandString), 2).PadLeft(16, '0');
                     //insert a space here
                     monitorResult = monitorResult.Insert(8, " ");
                     break;
-                case EnumMonitorDataType.DoubleWordDecimal:
+                case EnumMonitorDataType.DECD:
                     monitorResult = GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOp.OperandString).ToString();
                     break;
-                case EnumMonitorDataType.FloatNumber:
+                case EnumMonitorDataType.DECF:
                     // The double-word bits are reinterpreted as an IEEE single-precision value,
                     // not numerically converted.
                     monitorResult = GlobalFunctions.FormatValue(BitConverter.ToSingle(BitConverter.GetBytes(GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOp.OperandString)), 0));
                     break;
-                case EnumMonitorDataType.INT16bit:
+                case EnumMonitorDataType.DECI:
                     // This cast reinterprets the word as signed. For example, 0xFFFF shows as -1.
                     monitorResult = ((short)GlobalFunctions.GetWordValue(monitorValue, monitorOp.OperandString)).ToString();
                     break;
-                case EnumMonitorDataType.INT32bit:
+                case EnumMonitorDataType.DECL:
                     monitorResult = ((int)GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOp.OperandString)).ToString();
                     break;
                 case EnumMonitorDataType.WORDBCDDec:
                     monitorResult = GlobalFunctions.GetWordValue(monitorValue, monitorOp.OperandString).ToString();
                     break;
-                case EnumMonitorDataType.DoubleWordHex:
+                case EnumMonitorDataType.HEXD:
                     monitorResult = GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOp.OperandString).ToString("X").PadLeft(8, '0');
                     break;
-                case EnumMonitorDataType.WordHex:
+                case EnumMonitorDataType.HEXW:
                     monitorResult = GlobalFunctions.GetWordValue(monitorValue, monitorOp.OperandString).ToString("X").PadLeft(4, '0');
                     break;
                 case EnumMonitorDataType.BIN:
@@ -350,7 +350,7 @@ namespace WindLDR.DialogManager
             uint newValue = 0;
         
             MonitorOperand monitorOperand = new MonitorOperand(dgvOperands.Rows[row].HeaderCell.Value.ToString());
-            newValue = GlobalFunctions.GetWordValue(GetValueOfOperand(monitorOperand, operandType, EnumMonitorDataType.WordHex, false), monitorOperand.OperandString);
+            newValue = GlobalFunctions.GetWordValue(GetValueOfOperand(monitorOperand, operandType, EnumMonitorDataType.HEXW, false), monitorOperand.OperandString);
 
             // The total column always reads one 16-bit word and formats it as either X4 or D, as
             // chosen by isBinFinalColHex.
@@ -743,7 +743,7 @@ namespace WindLDR.DialogManager
         }
         private bool isHex(EnumMonitorDataType dataType)
         {
-            if (dataType == EnumMonitorDataType.WordHex || dataType == EnumMonitorDataType.DoubleWordHex)
+            if (dataType == EnumMonitorDataType.HEXW || dataType == EnumMonitorDataType.HEXD)
                 return true;
             return false;
         }

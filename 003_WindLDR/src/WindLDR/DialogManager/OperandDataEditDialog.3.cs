@@ -29,7 +29,7 @@ namespace WindLDR.DialogManager
                 uint value = 0;
                 switch (dataType)
                 {
-                    case EnumMonitorDataType.DiscreteBit:
+                    case EnumMonitorDataType.BIN1:
                         value = Convert.ToUInt16(currentValue);
                         // OR-ing in bit 0 leaves a result above 1 for anything other than 0 or 1.
                         // For example 2 | 1 = 3, which is rejected.
@@ -39,36 +39,36 @@ namespace WindLDR.DialogManager
                         }
                         break;
 
-                    case EnumMonitorDataType.UnsignedDecimalInteger:
+                    case EnumMonitorDataType.DECW:
                         value = Convert.ToUInt16(currentValue);
                         break;
 
-                    case EnumMonitorDataType.SignedDecimalInteger:
+                    case EnumMonitorDataType.DECI:
                         // Reinterprets the signed 16-bit value as its unsigned bit pattern, so
                         // "-1" is stored as 0xFFFF (65535). Text outside -32768..32767 throws.
                         value = (UInt16)(Convert.ToInt16(currentValue));
                         break;
 
-                    case EnumMonitorDataType.UnsignedLongDecimalInteger:
+                    case EnumMonitorDataType.DECD:
                         value = Convert.ToUInt32(currentValue);
                         break;
 
-                    case EnumMonitorDataType.SignedLongDecimalInteger:
+                    case EnumMonitorDataType.DECL:
                         // Same reinterpretation at 32 bits: "-1" becomes 0xFFFFFFFF.
                         value = (UInt32)(Convert.ToInt32(currentValue));
                         break;
 
-                    case EnumMonitorDataType.RealFloatingPointNumber:
+                    case EnumMonitorDataType.DECF:
                         // Stores the IEEE-754 bit pattern of the single-precision value, not a
                         // rounded integer. For example "1.0" becomes 0x3F800000.
                         value = BitConverter.ToUInt32(BitConverter.GetBytes(float.Parse(currentValue, System.Globalization.NumberStyles.Float)), 0);
                         break;
 
-                    case EnumMonitorDataType.HexWord:
+                    case EnumMonitorDataType.HEXW:
                         value = Convert.ToUInt16(currentValue, 16);
                         break;
 
-                    case EnumMonitorDataType.HexDoubleWord:
+                    case EnumMonitorDataType.HEXD:
                         value = Convert.ToUInt32(currentValue, 16);
                         break;
 
@@ -131,7 +131,7 @@ namespace WindLDR.DialogManager
             #region Ladder Comment column
             // In bit mode column 16 is the ladder comment column. It is edited as text and never
             // parsed as a value.
-            if ((col == 16) && (dataType == EnumMonitorDataType.DiscreteBit))
+            if ((col == 16) && (dataType == EnumMonitorDataType.BIN1))
             {
                 if (!CommitCol16Editing(operandType, row, cellValue))
                 {
@@ -156,7 +156,7 @@ namespace WindLDR.DialogManager
             {
                 bOK = false;
             }
-            if ((dataType == EnumMonitorDataType.DiscreteBit) && ((nValue | 0x1) > 1))
+            if ((dataType == EnumMonitorDataType.BIN1) && ((nValue | 0x1) > 1))
             {
                 bOK = false;
             }
@@ -180,7 +180,7 @@ namespace WindLDR.DialogManager
 
             #region Bit Types
             // Bits without comments only need the summary cell in the last column refreshed.
-            if (dataType == EnumMonitorDataType.DiscreteBit && !chkComment.Checked)
+            if (dataType == EnumMonitorDataType.BIN1 && !chkComment.Checked)
             {
                 this.UpdateLastColumnCell(row, operandType);
                 return;

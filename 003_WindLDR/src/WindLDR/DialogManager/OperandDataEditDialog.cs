@@ -466,31 +466,31 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.OutputSignals:
                 case EnumOperandTypes.InternalRelays:
                 case EnumOperandTypes.ShiftRegisters:
-                    dataTypeList.Add(EnumMonitorDataType.Bit);
+                    dataTypeList.Add(EnumMonitorDataType.BIN1);
                     break;
                 case EnumOperandTypes.TimerCurrent:
                 case EnumOperandTypes.TimerPreset:
                 case EnumOperandTypes.Timers:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
                     break;
                 case EnumOperandTypes.CounterCurrent:
                 case EnumOperandTypes.CounterPreset:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
                     dataTypeList.Add(EnumMonitorDataType.DWORD);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
-                    dataTypeList.Add(EnumMonitorDataType.HEX8);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
+                    dataTypeList.Add(EnumMonitorDataType.HEXD);
                     break;
                 case EnumOperandTypes.Links:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
                     dataTypeList.Add(EnumMonitorDataType.DWORD);
-                    dataTypeList.Add(EnumMonitorDataType.DEC16Signed);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
-                    dataTypeList.Add(EnumMonitorDataType.HEX8);
-                    dataTypeList.Add(EnumMonitorDataType.Bit);
+                    dataTypeList.Add(EnumMonitorDataType.DECI);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
+                    dataTypeList.Add(EnumMonitorDataType.HEXD);
+                    dataTypeList.Add(EnumMonitorDataType.BIN1);
                     dataTypeList.Add(EnumMonitorDataType.BinDigit);
                     dataTypeList.Add(EnumMonitorDataType.ASCII);
                     dataTypeList.Add(EnumMonitorDataType.STEP);
@@ -502,15 +502,15 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.NonRetentiveRegister:
                 case EnumOperandTypes.DataRegister:
                 default:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
                     dataTypeList.Add(EnumMonitorDataType.DWORD);
-                    dataTypeList.Add(EnumMonitorDataType.DEC16Signed);
+                    dataTypeList.Add(EnumMonitorDataType.DECI);
                     if (PLCTypeDependentFunctionality.Instance.SupportsDEC_FofDataTypeForDeviceDataList())
-                        dataTypeList.Add(EnumMonitorDataType.SINGLE_PRECISION_FLOAT);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
-                    dataTypeList.Add(EnumMonitorDataType.HEX8);
-                    dataTypeList.Add(EnumMonitorDataType.Bit);
+                        dataTypeList.Add(EnumMonitorDataType.DECF);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
+                    dataTypeList.Add(EnumMonitorDataType.HEXD);
+                    dataTypeList.Add(EnumMonitorDataType.BIN1);
                     dataTypeList.Add(EnumMonitorDataType.BinDigit);
                     dataTypeList.Add(EnumMonitorDataType.ASCII);
                     dataTypeList.Add(EnumMonitorDataType.STEP);
@@ -630,7 +630,7 @@ namespace WindLDR.DialogManager
             }
 
             if (GlobalFunctions.IsDataRegister(operandType) &&
-                dataType == EnumMonitorDataType.Bit)
+                dataType == EnumMonitorDataType.BIN1)
             {
                 // Bit monitoring of a data register starts from bit 00
                 operandString += ".00";
@@ -671,15 +671,15 @@ namespace WindLDR.DialogManager
             for (int i = 1; i <= rowCount; i++)
             {
                 if ((GlobalFunctions.IsDataRegister(operandType) || EnumOperandTypes.Links == operandType) &&
-                    dataType == EnumMonitorDataType.Bit)
+                    dataType == EnumMonitorDataType.BIN1)
                 {
                     // Bit view of a data or link register shows one register per row. Example:
                     // start 105 gives 0105, 0106, 0107.
                     j = (operandStartAddress + (i - 1));
                 }
-                else if (EnumOperandTypes.InternalRelays == operandType && dataType == EnumMonitorDataType.Bit)
+                else if (EnumOperandTypes.InternalRelays == operandType && dataType == EnumMonitorDataType.BIN1)
                     j = (operandStartAddress / 10) * 10 + (i - 1) * 20;
-                else if (EnumOperandTypes.ShiftRegisters == operandType && dataType == EnumMonitorDataType.Bit)
+                else if (EnumOperandTypes.ShiftRegisters == operandType && dataType == EnumMonitorDataType.BIN1)
                     j = (operandStartAddress / 16) * 16 + (i - 1) * 16;
                 else if (GlobalFunctions.IsDataRegister(operandType) && dataType == EnumMonitorDataType.BinDigit)
                     j = (operandStartAddress / 10) * 10 + ((i - 1) * 5);

@@ -137,7 +137,7 @@ namespace WindLDR.DialogManager
 
             // The caution dialog and IP selection appear only for Ethernet connections outside the
             // offline editor.
-            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && GlobalFunctions.EditorMode != EnumEditorMode.OFFLINE_EDITOR)
+            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && GlobalFunctions.EditorMode != EnumEditorMode.Edit)
             {
                 downloadCautionDialog = new DownloadCautionDialog(this);
                 downloadCautionDialog.Show(this);

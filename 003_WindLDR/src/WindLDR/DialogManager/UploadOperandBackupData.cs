@@ -383,7 +383,7 @@ namespace WindLDR.DialogManager
 
 			// Every type stays bit data except the shift register, which switches to 16-bit binary
 			// below.
-			operandData.DataType = EnumMonitorDataType.DATA_TYPE_BIT;
+			operandData.DataType = EnumMonitorDataType.BIN1;
 
 			if (opeType.Equals(strTimerCurrent))
 			{
@@ -404,7 +404,7 @@ namespace WindLDR.DialogManager
 			else if (opeType.Equals(strShiftRegister))
 			{
 				operandData.OperandType = EnumOperandTypes.RSHIFTREG;
-				operandData.DataType = EnumMonitorDataType.DATA_TYPE_BIN_16;
+				operandData.DataType = EnumMonitorDataType.BINW;
 			}
 			else if (opeType.Equals(strDataRegister))
 			{

@@ -559,7 +559,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                     return ((currentValue[1] == 1) || (currentValue[0] == 1));
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.ProgramMode)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Edit)
                 {
                     if (currentValue.Count <= 0)
                         return result;

@@ -137,7 +137,7 @@ namespace WindLDR.MonitorSimulationManager
             // StartMonitorSimulation returns false for such modes.
             switch (m_EditorMode)
             {
-                case EnumEditorMode.monitor_online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.monitor_offline:
                     m_MonitorSimulationHandler = new MonitorManager(protocol);
                     break;
@@ -166,7 +166,7 @@ namespace WindLDR.MonitorSimulationManager
             bool success = true;
             switch (m_EditorMode)
             {
-                case EnumEditorMode.monitor_online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.monitor_offline:
                     success = StartMonitoring();
                     break;
@@ -206,7 +206,7 @@ namespace WindLDR.MonitorSimulationManager
             Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.Normal;
             switch (m_EditorMode)
             {
-                case EnumEditorMode.monitor_online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.monitor_offline:
                     StopMonitoring();
                     break;
@@ -740,7 +740,7 @@ namespace WindLDR.MonitorSimulationManager
                         opToUpdate.OperandCurrentValue = counterCurrent;
                         break;
                     case 35: //bit state of T or C
-                        bool physicalDevice = ((m_EditorMode == EnumEditorMode.monitor_online) || (m_EditorMode == EnumEditorMode.monitor_offline));
+                        bool physicalDevice = ((m_EditorMode == EnumEditorMode.Monitor) || (m_EditorMode == EnumEditorMode.monitor_offline));
                         // A physical controller reports the T/C bit in bit 0 of the status word.
                         // The simulator reports it in bit 8 (0x0100), so the mask depends on the
                         // editor mode.
@@ -2204,7 +2204,7 @@ namespace WindLDR.MonitorSimulationManager
             // and for the simulator.
             if (monitorOperand.MonitorType == MonitorDataType.M_DATA_TYPE_BIT)
             {
-                if ((m_EditorMode == EnumEditorMode.monitor_offline) || (m_EditorMode == EnumEditorMode.monitor_online))
+                if ((m_EditorMode == EnumEditorMode.monitor_offline) || (m_EditorMode == EnumEditorMode.Monitor))
                 {
                     return ((int)MonitorReadBit.READ_DEVICE_BIT_COUNT_PHYSICAL);
                 }
@@ -2265,7 +2265,7 @@ namespace WindLDR.MonitorSimulationManager
 
             // Bit-data devices only have a bit view. Any other type gives an empty string.
             if ((operandToMonitor.OperandType == EnumOperandTypes.OPERAND_TYPE_BIT_DATA) &&
-                (monitorDataType != (int)EnumMonitorDataType.BIT))
+                (monitorDataType != (int)EnumMonitorDataType.BIN1))
             {
                 return retValue;
             }
@@ -2400,7 +2400,7 @@ namespace WindLDR.MonitorSimulationManager
                     retValue = GlobalFunctions.FormatValue(System.BitConverter.ToSingle(System.BitConverter.GetBytes
                                                                (GlobalFunctions.GetDoubleWordValue(monitorValue, operandToMonitor.OperandString)), 0));
                     break;
-                case EnumMonitorDataType.WORD_BIN_SIGNED:
+                case EnumMonitorDataType.DECI:
                     if (!IsWordAccess(operandToMonitor.OperandString) || !ValidateRange(operandToMonitor.OperandString, 1))
                     {
                         return retValue;
@@ -2414,7 +2414,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                     retValue = ((int)(GlobalFunctions.GetDoubleWordValue(monitorValue, operandToMonitor.OperandString))).ToString();
                     break;
-                case EnumMonitorDataType.WORD_BIN_UNSIGNED:
+                case EnumMonitorDataType.DECW:
                     if (!IsWordAccess(operandToMonitor.OperandString) || !ValidateRange(operandToMonitor.OperandString, 1))
                     {
                         return retValue;
@@ -2429,7 +2429,7 @@ namespace WindLDR.MonitorSimulationManager
                     retValue = (GlobalFunctions.GetDoubleWordValue(monitorValue, operandToMonitor.OperandString)).
                                                                                             ToString("X").PadLeft(8, '0');
                     break;
-                case EnumMonitorDataType.WORD_BIN_HEX:
+                case EnumMonitorDataType.HEXW:
                     if (!IsWordAccess(operandToMonitor.OperandString) || !ValidateRange(operandToMonitor.OperandString, 1))
                     {
                         return retValue;
@@ -2437,7 +2437,7 @@ namespace WindLDR.MonitorSimulationManager
                     retValue = (GlobalFunctions.GetWordValue(monitorValue, operandToMonitor.OperandString)).
                                                                                             ToString("X").PadLeft(4, '0');
                     break;
-                case EnumMonitorDataType.BIT:
+                case EnumMonitorDataType.BIN1:
                     TagValidator validator = TagValidator.Instance;
                     string tempOp = operandToMonitor.OperandString;
                     if (validator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC,
@@ -2471,20 +2471,20 @@ namespace WindLDR.MonitorSimulationManager
                                                               operandType == EnumOperandTypes.Timer)
             {
                 // Timers and counters only offer word views.
-                retrunValue = new int[5] { (int)EnumMonitorDataType.WORD_BIN_UNSIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_SIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_HEX,
+                retrunValue = new int[5] { (int)EnumMonitorDataType.DECW,
+                                               (int)EnumMonitorDataType.DECI,
+                                               (int)EnumMonitorDataType.HEXW,
                                                (int)EnumMonitorDataType.WORD_BIN_BIT,
                                                (int)EnumMonitorDataType.SINGLE_BYTE};
             }
             else if (currentPLC.IsFc5a() || currentPLC.IsFT1A()) // FT1A 3G only now
             {
-                retrunValue = new int[10] {(int)EnumMonitorDataType.WORD_BIN_UNSIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_SIGNED,
+                retrunValue = new int[10] {(int)EnumMonitorDataType.DECW,
+                                               (int)EnumMonitorDataType.DECI,
                                                (int)EnumMonitorDataType.LD_BIN_UNSIGNED,
                                                (int)EnumMonitorDataType.LD_BIN_SIGNED,
                                                (int)EnumMonitorDataType.FLOAT_POSITIVE,
-                                               (int)EnumMonitorDataType.WORD_BIN_HEX,
+                                               (int)EnumMonitorDataType.HEXW,
                                                (int)EnumMonitorDataType.LD_BIN_HEX,
                                                (int)EnumMonitorDataType.WORD_BIN_BIT,
                                                (int)EnumMonitorDataType.SINGLE_BYTE,
@@ -2492,11 +2492,11 @@ namespace WindLDR.MonitorSimulationManager
             }
             else
             {
-                retrunValue = new int[9] {(int)EnumMonitorDataType.WORD_BIN_UNSIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_SIGNED,
+                retrunValue = new int[9] {(int)EnumMonitorDataType.DECW,
+                                               (int)EnumMonitorDataType.DECI,
                                                (int)EnumMonitorDataType.LD_BIN_UNSIGNED,
                                                (int)EnumMonitorDataType.LD_BIN_SIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_HEX,
+                                               (int)EnumMonitorDataType.HEXW,
                                                (int)EnumMonitorDataType.LD_BIN_HEX,
                                                (int)EnumMonitorDataType.WORD_BIN_BIT,
                                                (int)EnumMonitorDataType.SINGLE_BYTE,

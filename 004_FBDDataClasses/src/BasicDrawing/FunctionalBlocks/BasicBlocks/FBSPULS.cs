@@ -450,7 +450,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                     isFunctionBlockTurnOn = (this.CurrentValue.Count != 0) && CurrentValue[0] == 0x01;
 
                 }
-                else if (GlobalFunctions.EditorMode == EnumEditorMode.Monitoring)
+                else if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                 {
                     if (this.CurrentValue[0] == 0x01)
                     {
