@@ -317,7 +317,7 @@ namespace WindLDR.Serialization
                     // other than None forces the mnemonic visible, whatever its stored flag.
                     mnemonic.OperandSettingDataType = GlobalFunctions.GetOperandDataTypeForMnemonics(OperandSettingString);
 
-                    if (!mnemonic.OperandSettingDataType.Equals(EnumOperandSettingDataType.None))
+                    if (!mnemonic.OperandSettingDataType.Equals(EnumOperandSettingDataType.EmptyField))
                     {
                         mnemonic.IsMnemonicVisible = true;
                     }

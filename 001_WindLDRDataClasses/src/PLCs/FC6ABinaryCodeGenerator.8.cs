@@ -628,10 +628,10 @@ namespace WindLDR.DataClasses.PLCs
                     EnumDataTypes dataType = EnumDataTypes.NoDataType;
                     switch (allocationMenm.OperandSettingDataType)
                     {
-                        case EnumOperandSettingDataType.UINT16: dataType = EnumDataTypes.Word; break;
-                        case EnumOperandSettingDataType.UINT32: dataType = EnumDataTypes.Double; break;
-                        case EnumOperandSettingDataType.INT16: dataType = EnumDataTypes.Integer; break;
-                        case EnumOperandSettingDataType.INT32: dataType = EnumDataTypes.Long; break;
+                        case EnumOperandSettingDataType.DECW: dataType = EnumDataTypes.Word; break;
+                        case EnumOperandSettingDataType.DECD: dataType = EnumDataTypes.Double; break;
+                        case EnumOperandSettingDataType.DECI: dataType = EnumDataTypes.Integer; break;
+                        case EnumOperandSettingDataType.DECL: dataType = EnumDataTypes.Long; break;
                         case EnumOperandSettingDataType.FLOAT: dataType = EnumDataTypes.Float; break;
                         default: break;
                     }

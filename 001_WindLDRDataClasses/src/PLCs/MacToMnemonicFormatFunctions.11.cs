@@ -267,7 +267,7 @@ namespace WindLDR.DataClasses.PLCs
             strConcat = string.Empty;
             IFunctionAreaSettings functionAreaSettings = plc.GetFunctionAreaSettings();
             string inputType = string.Empty;
-            EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.NONE;
+            EnumAnalogCartridgeDataType dataType = EnumAnalogCartridgeDataType.Empty;
             // The signal type and data type found here decide, together with a register input of
             // type Word, how the alarm 1, alarm 2 and SP values are read.
             GetSignalTypeAndDataType(PVRangeType, ref inputType, ref dataType, functionAreaSettings, 288);

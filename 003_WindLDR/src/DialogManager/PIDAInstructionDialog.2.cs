@@ -217,7 +217,7 @@ namespace DialogManager
 
                             // Only temperature types typed in directly get decimal hysteresis.
                             // Every other combination uses the integer setup.
-                            if (dataType == EnumAnalogCartridgeDataType.Temperature || dataType == EnumAnalogCartridgeDataType.FahrenheitTemperature)
+                            if (dataType == EnumAnalogCartridgeDataType.Temperature || dataType == EnumAnalogCartridgeDataType.Fahrenheit)
                             {
                                 ((GridRow)this.alarmTableGrid.Rows[counter]).Cells[3].EditorType = typeof(GridNumericUpDownEditControl);
 
@@ -263,7 +263,7 @@ namespace DialogManager
                     // Data register input overrides the data type and always uses the plain
                     // constant range format. Otherwise the unit-specific format is chosen. Data
                     // types not listed leave the header unchanged.
-                    if (dataType == EnumAnalogCartridgeDataType.Int ||
+                    if (dataType == EnumAnalogCartridgeDataType.Integer ||
                         dataType == EnumAnalogCartridgeDataType.Long ||
                         dataType == EnumAnalogCartridgeDataType.UInt)
                     {
@@ -275,12 +275,12 @@ namespace DialogManager
                         string headerText = this.xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_SUKIMA", "Hysteresis") + " " + this.xmlResourceManager.GetMLString("TEMP_MODULE_RANGE_C_UNIT");
                         this.alarmTableGrid.Columns[3].HeaderText = string.Format(headerText, this.hysteriesValueControl.Minimum, this.hysteriesValueControl.Maximum);
                     }
-                    else if (dataType == EnumAnalogCartridgeDataType.FahrenheitTemperature)
+                    else if (dataType == EnumAnalogCartridgeDataType.Fahrenheit)
                     {
                         string headerText = this.xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_SUKIMA", "Hysteresis") + " " + this.xmlResourceManager.GetMLString("TEMP_MODULE_RANGE_F_UNIT");
                         this.alarmTableGrid.Columns[3].HeaderText = string.Format(headerText, this.hysteriesValueControl.Minimum, this.hysteriesValueControl.Maximum);
                     }
-                    else if (dataType == EnumAnalogCartridgeDataType.OhmRange)
+                    else if (dataType == EnumAnalogCartridgeDataType.Resistance)
                     {
                         string headerText = this.xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_SUKIMA", "Hysteresis") + " " + this.xmlResourceManager.GetMLString("ANALOG_MODULE_RANGE_OHM_UNIT_0");
                         this.alarmTableGrid.Columns[3].HeaderText = string.Format(headerText, this.hysteriesValueControl.Minimum, this.hysteriesValueControl.Maximum);

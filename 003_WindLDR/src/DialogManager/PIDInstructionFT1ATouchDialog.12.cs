@@ -517,7 +517,7 @@ namespace DialogManager
             {
                 // Only these two signal types, combined with unsigned binary data, switch the
                 // process variable to the word type.
-                if (dataType == EnumAnalogCartridgeDataType.UnsignedBinary)
+                if (dataType == EnumAnalogCartridgeDataType.Binary)
                 {
                     this.pidInputConfiguration.DataTypeForPV = this.DataTypeWord;
                 }
@@ -553,7 +553,7 @@ namespace DialogManager
                                                                                         out this.fc6aAiMax);
                 
                 if (this.fc6aAiDataType == EnumAnalogCartridgeDataType.TwosComplementSignedBinary
-                    || this.fc6aAiDataType == EnumAnalogCartridgeDataType.UnsignedBinary)
+                    || this.fc6aAiDataType == EnumAnalogCartridgeDataType.Binary)
                 {
                     // Value has occurred at accuracy of 0.1
                     this.fc6aAiMin = Convert.ToInt32(Convert.ToDouble(this.fc6aAiMin) * 0.1);
@@ -577,7 +577,7 @@ namespace DialogManager
         /// </summary>
         private void AssignAnalogInputMinMaxValuesForFC6A()
         {
-            if (EnumAnalogCartridgeDataType.UnsignedBinary == this.fc6aAiDataType || EnumAnalogCartridgeDataType.TwosComplementSignedBinary == this.fc6aAiDataType)
+            if (EnumAnalogCartridgeDataType.Binary == this.fc6aAiDataType || EnumAnalogCartridgeDataType.TwosComplementSignedBinary == this.fc6aAiDataType)
             {
                 // This multiplies the 0.1-scaled limits back by ten. A raw 12345 therefore comes
                 // back as 12340, because the last digit was lost in the earlier rounding.

@@ -85,7 +85,7 @@ namespace DialogManager
                 // the data type is.
                 alarmTableGrid.Columns[3].HeaderText = string.Format(format, this.hysteriesValueControl.Minimum, this.hysteriesValueControl.Maximum);
             }
-            else if (dataType == Enums.EnumAnalogCartridgeDataType.Int || dataType == Enums.EnumAnalogCartridgeDataType.FloatingPoint || dataType == Enums.EnumAnalogCartridgeDataType.Temp1Wire)
+            else if (dataType == Enums.EnumAnalogCartridgeDataType.Integer || dataType == Enums.EnumAnalogCartridgeDataType.FloatingPoint || dataType == Enums.EnumAnalogCartridgeDataType.Temp1Wire)
             {
                 string format = xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_SUKIMA", "Hysteresis") + " " + xmlResourceManager.GetMLString("IDS_CONSTANT_RANGE_FORMAT");
                 alarmTableGrid.Columns[3].HeaderText = string.Format(format, this.hysteriesValueControl.Minimum, this.hysteriesValueControl.Maximum);

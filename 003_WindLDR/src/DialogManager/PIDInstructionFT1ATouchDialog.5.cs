@@ -48,7 +48,7 @@ namespace DialogManager
                 gridNumericUpDownEditControl = (GridNumericUpDownEditControl)((GridRow)alarmTableGrid.Rows[rowIndex]).Cells[2].EditControl;
                 if (selectedAlarmType == xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_UPPER", "Upper Limit Alarm") || selectedAlarmType == xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_LOWER", "Lower Limit Alarm") || selectedAlarmType == xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_UPPER_WAIT", "Upper Limit Alarm with Standby") || selectedAlarmType == xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_LOWER_WAIT", "Lower Limit Alarm with Standby"))
                 {
-                    if ((dataType == EnumAnalogCartridgeDataType.TYPE_TEMP_F || dataType == EnumAnalogCartridgeDataType.TYPE_TEMP_C) && rdbInputTextDirectly.Checked)
+                    if ((dataType == EnumAnalogCartridgeDataType.Fahrenheit || dataType == EnumAnalogCartridgeDataType.Celsius) && rdbInputTextDirectly.Checked)
                     {
                         // These limits are the signed 16-bit range divided by ten, -32768/10 to
                         // 32767/10, shown with one decimal place in steps of 0.1.
@@ -78,7 +78,7 @@ namespace DialogManager
                 }
                 else if (selectedAlarmType == xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_UPPER_LOWER", "Upper/Lower Limits Alarm") || selectedAlarmType == xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_UPPER_LOWER_RANGE", "Upper/Lower Limits Range Alarm") || selectedAlarmType == xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_UPPER_LOWER_WAIT", "Upper/Lower Limits Alarm with Standby"))
                 {
-                    if ((dataType == EnumAnalogCartridgeDataType.TYPE_TEMP_F || dataType == EnumAnalogCartridgeDataType.TYPE_TEMP_C) && rdbInputTextDirectly.Checked)
+                    if ((dataType == EnumAnalogCartridgeDataType.Fahrenheit || dataType == EnumAnalogCartridgeDataType.Celsius) && rdbInputTextDirectly.Checked)
                     {
                         gridNumericUpDownEditControl.Minimum = Convert.ToDecimal(0.0);
                         // This is the unsigned 16-bit range 0..65535 divided by ten. The
@@ -115,7 +115,7 @@ namespace DialogManager
                             SetMinMaxRangeForAlarmValue();
                         }
 
-                        if (dataType == EnumAnalogCartridgeDataType.TYPE_TEMP_F || dataType == EnumAnalogCartridgeDataType.TYPE_TEMP_C)
+                        if (dataType == EnumAnalogCartridgeDataType.Fahrenheit || dataType == EnumAnalogCartridgeDataType.Celsius)
                         {
                             gridNumericUpDownEditControl.DecimalPlaces = 1;
                             gridNumericUpDownEditControl.Increment = Convert.ToDecimal(0.1);
@@ -250,7 +250,7 @@ namespace DialogManager
                     break;
             }
 
-            if (pvdataType == EnumAnalogCartridgeDataType.TYPE_TEMP_F || pvdataType == EnumAnalogCartridgeDataType.TYPE_TEMP_C)
+            if (pvdataType == EnumAnalogCartridgeDataType.Fahrenheit || pvdataType == EnumAnalogCartridgeDataType.Celsius)
             {
                 // Temperature limits are stored in tenths of a degree, so they are scaled down
                 // here and Convert.ToInt32 rounds to the nearest whole number. For example, 1000

@@ -54,7 +54,7 @@ namespace DialogManager
                         }
                         else
                         {
-                            if (enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_F || enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_C)
+                            if (enumPVDatatype == EnumAnalogCartridgeDataType.Fahrenheit || enumPVDatatype == EnumAnalogCartridgeDataType.Celsius)
                                 txtPV.Text = Math.Round(Convert.ToDecimal(stPV), 3).ToString("0.0");
                             else
                                 txtPV.Text = Math.Round(Convert.ToDecimal(stPV), 3).ToString("0.00");
@@ -503,7 +503,7 @@ namespace DialogManager
                         int temp2 = rowIndex - 1;
                         int Min = 0;
                         int Max = 0;
-                        bool isTemperature = enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_C || enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_F;
+                        bool isTemperature = enumPVDatatype == EnumAnalogCartridgeDataType.Celsius || enumPVDatatype == EnumAnalogCartridgeDataType.Fahrenheit;
                         int alarmType = ((CustomComboBox)FunctionTableCell(2, temp2).EditControl).SelectedIndex;
                         // A raw alarm type outside 0 to 9 has no combo entry. It is forced to 10,
                         // which falls into the default branch and gets the generic range handling.
@@ -583,13 +583,13 @@ namespace DialogManager
                     {
                         // Temperature hysteresis is stored in tenths, so a raw value of 15 shows
                         // as 1.5 degrees. Other input types show whole units.
-                        if (enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_F)
+                        if (enumPVDatatype == EnumAnalogCartridgeDataType.Fahrenheit)
                         {
                             ((GridNumericUpDownEditControl)FunctionTableCell(2, rowIndex).EditControl).Increment = new decimal(1, 0, 0, false, 1);
                             ((GridNumericUpDownEditControl)FunctionTableCell(2, rowIndex).EditControl).DecimalPlaces = 1;
                             ((GridDoubleInputEditControl)FunctionTableCell(2, rowIndex).RenderControl).DisplayFormat = "0.0 '℉";
                         }
-                        else if (enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_C)
+                        else if (enumPVDatatype == EnumAnalogCartridgeDataType.Celsius)
                         {
                             ((GridNumericUpDownEditControl)FunctionTableCell(2, rowIndex).EditControl).Increment = new decimal(1, 0, 0, false, 1);
                             ((GridNumericUpDownEditControl)FunctionTableCell(2, rowIndex).EditControl).DecimalPlaces = 1;
@@ -606,7 +606,7 @@ namespace DialogManager
                         // 0.1 or 1, so that it starts at one step.
                         if (temp1 != 0)
                         {
-                            if (enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_F || enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_C)
+                            if (enumPVDatatype == EnumAnalogCartridgeDataType.Fahrenheit || enumPVDatatype == EnumAnalogCartridgeDataType.Celsius)
                             {
                                 temp1 = Convert.ToDecimal(monitorValue) / 10;
                             }
@@ -615,7 +615,7 @@ namespace DialogManager
                         }
                         else
                         {
-                            if (enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_F || enumPVDatatype == EnumAnalogCartridgeDataType.Temperature_C)
+                            if (enumPVDatatype == EnumAnalogCartridgeDataType.Fahrenheit || enumPVDatatype == EnumAnalogCartridgeDataType.Celsius)
                             {
                                 ((GridNumericUpDownEditControl)FunctionTableCell(2, rowIndex).EditControl).Value = Convert.ToDecimal(0.1);
                             }

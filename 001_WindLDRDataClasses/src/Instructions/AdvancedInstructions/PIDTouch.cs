@@ -1304,7 +1304,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
             }
 
-            aioDataType = EnumAnalogCartridgeDataType.None;
+            aioDataType = EnumAnalogCartridgeDataType.Empty;
             aioSignalType = string.Empty;
             if (GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType))
             {
@@ -1825,7 +1825,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // Init
             signalType = string.Empty;
-            dataType = EnumAnalogCartridgeDataType.None;
+            dataType = EnumAnalogCartridgeDataType.Empty;
             aiValueDataType = 0;
             min = max = 0;
 
@@ -1876,7 +1876,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             if (!isSignalTypeAvailable)
             {
                 signalType = string.Empty;
-                dataType = EnumAnalogCartridgeDataType.None;
+                dataType = EnumAnalogCartridgeDataType.Empty;
                 aiValueDataType = 0;
                 min = max = 0;
             }
@@ -1893,7 +1893,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             // Init
             signalType = string.Empty;
-            dataType = EnumAnalogCartridgeDataType.None;
+            dataType = EnumAnalogCartridgeDataType.Empty;
             aqValueDataType = 0;
             min = max = 0;
 
@@ -1946,7 +1946,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             if (!isSignalTypeAvailable)
             {
                 signalType = string.Empty;
-                dataType = EnumAnalogCartridgeDataType.None;
+                dataType = EnumAnalogCartridgeDataType.Empty;
                 aqValueDataType = 0;
                 min = max = 0;
 

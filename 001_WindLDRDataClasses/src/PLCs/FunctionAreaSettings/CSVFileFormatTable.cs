@@ -606,10 +606,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     uint index = 0;
                     switch (settings[i].DisplayType)
                     {
-                        case EnumOperandSettingDataType.DecimalSignedInt:
-                        case EnumOperandSettingDataType.DecimalUnsignedInt:
+                        case EnumOperandSettingDataType.DECI:
+                        case EnumOperandSettingDataType.DECW:
                         case EnumOperandSettingDataType.HexadecimalNumber:
-                        case EnumOperandSettingDataType.FloatingPoint:
+                        case EnumOperandSettingDataType.DECF:
                             // These types take two words per value, so the device address steps by
                             // 2 for each repeat.
                             index = (uint)(j * 2);

@@ -704,7 +704,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Data type</returns>
         public virtual EnumAnalogCartridgeDataType SetDataType(int portNumber)
         {
-            return EnumAnalogCartridgeDataType.None;
+            return EnumAnalogCartridgeDataType.Empty;
         }
 
         /// <summary>
@@ -870,7 +870,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Analog Cartridge Data Type</returns>
         public virtual EnumAnalogCartridgeDataType GetAnalogCartridgeDataTypeAsEnum(int index)
         {
-            return EnumAnalogCartridgeDataType.None;
+            return EnumAnalogCartridgeDataType.Empty;
         }
 
         /// <summary>

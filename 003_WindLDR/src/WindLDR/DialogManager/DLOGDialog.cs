@@ -315,7 +315,7 @@ namespace WindLDR.DialogManager
                                 // Any string row sets flg_string. In the Basic layout this forces
                                 // option flag "0", even when every other setting is at its
                                 // default.
-                                if (lPopUpStructPopUpEditBox.OperandDataType == EnumOperandSettingDataType.eString)
+                                if (lPopUpStructPopUpEditBox.OperandDataType == EnumOperandSettingDataType.STRING)
                                 {
                                     flg_string = true;
                                 }

@@ -42,7 +42,7 @@ namespace WindLDR.DialogManager
             }
             if (rdbInputTextDirectly.Checked)
             {
-                if (dataType == EnumAnalogCartridgeDataType.eC || dataType == EnumAnalogCartridgeDataType.eF)
+                if (dataType == EnumAnalogCartridgeDataType.Celsius || dataType == EnumAnalogCartridgeDataType.Fahrenheit)
                 {
                     // For temperature input the bias is shown in tenths, so 6553.5 is the 16-bit
                     // maximum of 65535 divided by 10.
@@ -51,7 +51,7 @@ namespace WindLDR.DialogManager
                     ipATBais.MaxValue = 6553.5;
                     ipATBais.Increment = 0.1;
                     ipATBais.Value = 20.0;
-                    if (dataType == EnumAnalogCartridgeDataType.eC)
+                    if (dataType == EnumAnalogCartridgeDataType.Celsius)
                         ((Control)lblATBaisRange).Text = string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_RANGE_C_UNIT", "({0:0.0} to {1:0.0}) °C"), (object)0.0, (object)6553.5);
                     else
                         ((Control)lblATBaisRange).Text = string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_RANGE_F_UNIT", "({0:0.0} to {1:0.0}) °F"), (object)0.0, (object)6553.5);
@@ -85,7 +85,7 @@ namespace WindLDR.DialogManager
                 return;
             if (rdbInputTextDirectly.Checked)
             {
-                if (dataType == EnumAnalogCartridgeDataType.eC || dataType == EnumAnalogCartridgeDataType.eF)
+                if (dataType == EnumAnalogCartridgeDataType.Celsius || dataType == EnumAnalogCartridgeDataType.Fahrenheit)
                     SetSPDisplayFormatWithDecimalPoint(dataType, (double)this.minAnalogCartridgeValue, (double)this.maxAnalogCartridgeValue);
                 else
                     SetSPDisplayFormatWithoutDecimalPoint(this.minAnalogCartridgeValue, this.maxAnalogCartridgeValue);
@@ -120,7 +120,7 @@ namespace WindLDR.DialogManager
             ipSetPointControl.MaxValue = max;
             ipSetPointControl.Increment = 0.1;
             ipSetPointControl.Value = 40.0;
-            if (dataType == EnumAnalogCartridgeDataType.eC)
+            if (dataType == EnumAnalogCartridgeDataType.Celsius)
                 ((Control)lblPidSetPointRange).Text = string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_RANGE_C_UNIT", "({0:0.0} to {1:0.0}) °C"), (object)min, (object)max);
             else
                 ((Control)lblPidSetPointRange).Text = string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_RANGE_F_UNIT", "({0:0.0} to {1:0.0}) °F"), (object)min, (object)max);
@@ -152,7 +152,7 @@ namespace WindLDR.DialogManager
                         // happens on every row, and only the data type decides the scale.
                         signalType = fc6aAiSignalType;
                         analogCartridgeDataType = fc6aAiDataType;
-                        if (EnumAnalogCartridgeDataType.eF == analogCartridgeDataType ||EnumAnalogCartridgeDataType.eC == analogCartridgeDataType)
+                        if (EnumAnalogCartridgeDataType.Fahrenheit == analogCartridgeDataType ||EnumAnalogCartridgeDataType.Celsius == analogCartridgeDataType)
                         {
                             // Temperature values are stored in tenths of a degree, so a stored 255
                             // shows as 25.5. Decimal division keeps the tenth exact.
@@ -173,7 +173,7 @@ namespace WindLDR.DialogManager
                     EnumAnalogCartridgeDataType analogCartridgeDataType = EnumAnalogCartridgeDataType.NA;
                     signalType = fc6aAiSignalType;
                     analogCartridgeDataType = fc6aAiDataType;
-                    if (EnumAnalogCartridgeDataType.eF == analogCartridgeDataType ||EnumAnalogCartridgeDataType.eC == analogCartridgeDataType)
+                    if (EnumAnalogCartridgeDataType.Fahrenheit == analogCartridgeDataType ||EnumAnalogCartridgeDataType.Celsius == analogCartridgeDataType)
                     {
                         // The hysteresis also uses tenths for °C and °F, so a stored 15 shows as
                         // 1.5. The IsHysteresisDecimal flag records which scale the grid now
@@ -208,7 +208,7 @@ namespace WindLDR.DialogManager
                 EnumAnalogCartridgeDataType analogCartridgeDataType = EnumAnalogCartridgeDataType.NA;
                 signalType = fc6aAiSignalType;
                 analogCartridgeDataType = fc6aAiDataType;
-                if (rdbInputTextDirectly.Checked && (EnumAnalogCartridgeDataType.eF == analogCartridgeDataType ||EnumAnalogCartridgeDataType.eC == analogCartridgeDataType))
+                if (rdbInputTextDirectly.Checked && (EnumAnalogCartridgeDataType.Fahrenheit == analogCartridgeDataType ||EnumAnalogCartridgeDataType.Celsius == analogCartridgeDataType))
                 {
                     // The high and low alarms use the same tenths scale as the other temperature
                     // values. Here the result is stored as a double, while rows 2 to 5 store a

@@ -1640,28 +1640,28 @@ namespace WindLDR.ScreenEntityManager
 
             switch (((Mnemonic)mnemonic).OperandSettingDataType)
             {
-                case EnumOperandSettingDataType.DEC_WORD_SIGNED:
+                case EnumOperandSettingDataType.DECI:
                     settingType = "DEC(W)";
                     break;
-                case EnumOperandSettingDataType.DEC_WORD_UNSIGNED:
+                case EnumOperandSettingDataType.DECW:
                     settingType = "DEC(I)";
                     break;
-                case EnumOperandSettingDataType.DEC_DWORD_SIGNED:
+                case EnumOperandSettingDataType.DECL:
                     settingType = "DEC(D)";
                     break;
-                case EnumOperandSettingDataType.DEC_DWORD_UNSIGNED:
+                case EnumOperandSettingDataType.DECD:
                     settingType = "DEC(L)";
                     break;
-                case EnumOperandSettingDataType.DEC_FLOAT:
+                case EnumOperandSettingDataType.DECF:
                     settingType = "DEC(F)";
                     break;
-                case EnumOperandSettingDataType.HEX_WORD:
+                case EnumOperandSettingDataType.HEXW:
                     settingType = "HEX(W)";
                     break;
-                case EnumOperandSettingDataType.HEX_DWORD:
+                case EnumOperandSettingDataType.HEXD:
                     settingType = "HEX(D)";
                     break;
-                case EnumOperandSettingDataType.BIN_BIT:
+                case EnumOperandSettingDataType.BINB:
                     settingType = "BIN(B)";
                     break;
                 case EnumOperandSettingDataType.STRING:
