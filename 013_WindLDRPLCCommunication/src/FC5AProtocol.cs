@@ -1030,8 +1030,8 @@ namespace WindLDR.PLCCommunication
                     switch ((WindLDR.Globals.Enums.ProtectProgramMode)(sPLCResponse[2] - 48))
                     {
                         case WindLDR.Globals.Enums.ProtectProgramMode.COMPLETE_PROTECTION:
-                        case WindLDR.Globals.Enums.ProtectProgramMode.READ_PROTECTION:
-                        case WindLDR.Globals.Enums.ProtectProgramMode.WRITE_PROTECTION:
+                        case WindLDR.Globals.Enums.ProtectProgramMode.ReadProtected:
+                        case WindLDR.Globals.Enums.ProtectProgramMode.WriteProtected:
                             {
                                 return true;
                             }

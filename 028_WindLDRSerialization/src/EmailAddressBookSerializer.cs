@@ -55,7 +55,7 @@ namespace WindLDR.Serialization
                         }
                     }
 
-                    else if (category == EmailRecipientCategory.DirectAddress)
+                    else if (category == EmailRecipientCategory.Direct)
                         emailRecipientObject = new EmailAddressDirect(name, comment);
 
                     else

@@ -560,7 +560,7 @@ namespace WindLDR.TagManager
 					if (SymbolDataUpdated != null)
 					{
 						PropertyChangedEventArgs args = new PropertyChangedEventArgs(
-								SymbolProperty.eComment,
+								SymbolProperty.Comment,
 								new Change<string>());
 						// Updates from the PLC are marked as coming from eSupplier, so listeners
 						// can tell them apart from user edits.

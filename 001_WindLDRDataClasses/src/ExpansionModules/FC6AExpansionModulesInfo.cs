@@ -441,10 +441,10 @@ namespace WindLDR.DataClasses.ExpansionModules
             switch (moduleType)
             {
                 case MicroSmartExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH:
-                    moduleString = (FC6AExpansionModuleTerminalType.SCREW == terminalType ? "FC6A-F2MR1" : "FC6A-F2MR4");
+                    moduleString = (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType ? "FC6A-F2MR1" : "FC6A-F2MR4");
                     break;
                 case MicroSmartExpansionModuleType.ISOLATED_ANALOG_IO_2_CH:
-                    moduleString = (FC6AExpansionModuleTerminalType.SCREW == terminalType ? "FC6A-F2M1" : "FC6A-F2M4");
+                    moduleString = (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType ? "FC6A-F2M1" : "FC6A-F2M4");
                     break;
             }
             return moduleString;
@@ -514,30 +514,30 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print module type</returns>
         public static FC6ADigitalIOModuleType GetDigitalModuleTypeData(string moduleTypeString)
         {
-            var FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.NONE;
+            var FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.NO_MODULE;
 
             switch (moduleTypeString)
             {
                 case "FC6A-N08B1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08B;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08Bx;
                     break;
                 case "FC6A-N16B1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N16B;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N16Bx;
                     break;
                 case "FC6A-N16B3":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N16B3;
                     break;
                 case "FC6A-R161":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R16;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R16x;
                     break;
                 case "FC6A-T16K1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16K;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Kx;
                     break;
                 case "FC6A-T16K3":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16KN;
                     break;
                 case "FC6A-T16P1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16P;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Px;
                     break;
                 case "FC6A-T16P3":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16PN;
@@ -552,55 +552,55 @@ namespace WindLDR.DataClasses.ExpansionModules
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T32KN;
                     break;
                 case "FC6A-N08A11":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08A11;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08A1x;
                     break;
                 case "FC6A-T08P1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08P;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08Px;
                     break;
                 case "FC6A-T08K1":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08KN;
                     break;
                 case "FC6A-R081":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R08;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R08x;
                     break;
                 case "FC6A-M08BR1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M08;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M08BRx;
                     break;
                 case "FC6A-M24BR1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M24;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M24BRx;
                     break;
                 case "FC6A-N08B4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08B;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08Bx;
                     break;
                 case "FC6A-N16B4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N16B;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N16Bx;
                     break;
                 case "FC6A-N08A14":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08A11;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08A1x;
                     break;
                 case "FC6A-R084":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R08;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R08x;
                     break;
                 case "FC6A-R164":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R16;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R16x;
                     break;
                 case "FC6A-T08P4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08P;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08Px;
                     break;
                 case "FC6A-T16P4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16P;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Px;
                     break;
                 case "FC6A-T08K4":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08KN;
                     break;
                 case "FC6A-T16K4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16K;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Kx;
                     break;
                 case "FC6A-M08BR4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M08;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M08BRx;
                     break;
                 case "FC6A-M24BR4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M24;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_M24BRx;
                     break;
             }
             return FC6ADigitalIOModuleTypeData;
@@ -656,30 +656,30 @@ namespace WindLDR.DataClasses.ExpansionModules
             }
             tblAnalogModuleType = new Dictionary<Tuple<FC6AExpansionModuleType, FC6AExpansionModuleTerminalType>, string>();
 
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-J2C1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-J2C4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-J4A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-J4A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-J8A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-J8A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-K2A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-K2A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-K4A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-K4A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_6_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-L06A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_6_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-L06A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_3_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-L03CN1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_3_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-L03CN4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_4_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-J4CN1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_4_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-J4CN4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_8_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-J8CU1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_8_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-J8CU4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-F2M1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-F2M4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH, FC6AExpansionModuleTerminalType.SCREW), "FC6A-F2MR1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH, FC6AExpansionModuleTerminalType.SPRING), "FC6A-F2MR4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE, FC6AExpansionModuleTerminalType.SCREW), "FC6A-J4CH1Y");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE, FC6AExpansionModuleTerminalType.SPRING), "FC6A-J4CH4Y");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J2C1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J2C4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J8A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J8A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-K2A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-K2A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-K4A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-K4A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_6_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-L06A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_6_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-L06A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_3_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-L03CN1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_3_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-L03CN4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_4_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4CN1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_4_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4CN4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_8_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J8CU1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_8_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J8CU4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-F2M1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-F2M4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-F2MR1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-F2MR4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4CH1Y");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4CH4Y");
         }
         #endregion
 
@@ -697,34 +697,34 @@ namespace WindLDR.DataClasses.ExpansionModules
             // The 3-series parts such as N16B3, N32B3, T16P3, T32P3, T16K3 and T32K3 have only a
             // SCREW entry. Looking them up with SPRING gives an empty string.
             tblDigitalModuleType = new Dictionary<Tuple<FC6ADigitalIOModuleType, FC6AExpansionModuleTerminalType>, string>();
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08B, FC6AExpansionModuleTerminalType.SCREW), "FC6A-N08B1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08B, FC6AExpansionModuleTerminalType.SPRING), "FC6A-N08B4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N16B, FC6AExpansionModuleTerminalType.SCREW), "FC6A-N16B1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N16B, FC6AExpansionModuleTerminalType.SPRING), "FC6A-N16B4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N16B3, FC6AExpansionModuleTerminalType.SCREW), "FC6A-N16B3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N32B3, FC6AExpansionModuleTerminalType.SCREW), "FC6A-N32B3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R08, FC6AExpansionModuleTerminalType.SCREW), "FC6A-R081");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R08, FC6AExpansionModuleTerminalType.SPRING), "FC6A-R084");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R16, FC6AExpansionModuleTerminalType.SCREW), "FC6A-R161");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R16, FC6AExpansionModuleTerminalType.SPRING), "FC6A-R164");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08P, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T08P1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08P, FC6AExpansionModuleTerminalType.SPRING), "FC6A-T08P4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16P, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T16P1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16P, FC6AExpansionModuleTerminalType.SPRING), "FC6A-T16P4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16PN, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T16P3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32PN, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T32P3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M08, FC6AExpansionModuleTerminalType.SCREW), "FC6A-M08BR1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M08, FC6AExpansionModuleTerminalType.SPRING), "FC6A-M08BR4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M24, FC6AExpansionModuleTerminalType.SCREW), "FC6A-M24BR1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M24, FC6AExpansionModuleTerminalType.SPRING), "FC6A-M24BR4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08KN, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T08K1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08KN, FC6AExpansionModuleTerminalType.SPRING), "FC6A-T08K4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16K, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T16K1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16K, FC6AExpansionModuleTerminalType.SPRING), "FC6A-T16K4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16KN, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T16K3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32KN, FC6AExpansionModuleTerminalType.SCREW), "FC6A-T32K3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08A11, FC6AExpansionModuleTerminalType.SCREW), "FC6A-N08A11");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08A11, FC6AExpansionModuleTerminalType.SPRING), "FC6A-N08A14");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08Bx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-N08B1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08Bx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-N08B4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N16Bx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-N16B1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N16Bx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-N16B4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N16B3, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-N16B3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N32B3, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-N32B3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R08x, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-R081");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R08x, FC6AExpansionModuleTerminalType.PushIn), "FC6A-R084");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R16x, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-R161");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_R16x, FC6AExpansionModuleTerminalType.PushIn), "FC6A-R164");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08Px, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T08P1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08Px, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T08P4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Px, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16P1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Px, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T16P4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16PN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16P3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32PN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T32P3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M08BRx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-M08BR1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M08BRx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-M08BR4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M24BRx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-M24BR1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M24BRx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-M24BR4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08KN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T08K1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08KN, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T08K4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Kx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16K1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Kx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T16K4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16KN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16K3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32KN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T32K3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08A1x, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-N08A11");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08A1x, FC6AExpansionModuleTerminalType.PushIn), "FC6A-N08A14");
         }
         #endregion
         /// <summary>
@@ -774,11 +774,11 @@ namespace WindLDR.DataClasses.ExpansionModules
             switch (moduleType)
             {
                 case FC6AExpansionModuleType.COM_EIGHT_POS_TERM_BLOCK:
-                    if (FC6AExpansionModuleTerminalType.SCREW == terminalType)
+                    if (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType)
                     {
                         moduleString = "FC6A-SIF52";
                     }
-                    else if (FC6AExpansionModuleTerminalType.SPRING == terminalType)
+                    else if (FC6AExpansionModuleTerminalType.PushIn == terminalType)
                     {
                         moduleString = "FC6A-SIF524";
                     }
@@ -799,11 +799,11 @@ namespace WindLDR.DataClasses.ExpansionModules
             switch (moduleType)
             {
                 case FC6AExpansionModuleType.SLAVE:
-                    if (FC6AExpansionModuleTerminalType.SCREW == terminalType)
+                    if (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType)
                     {
                         moduleString = "FC6A-EXM1S";
                     }
-                    else if (FC6AExpansionModuleTerminalType.SPRING == terminalType)
+                    else if (FC6AExpansionModuleTerminalType.PushIn == terminalType)
                     {
                         moduleString = "FC6A-EXM1S4";
                     }
@@ -823,11 +823,11 @@ namespace WindLDR.DataClasses.ExpansionModules
             switch (moduleType)
             {
                 case FC6AExpansionModuleType.BOOSTER:
-                    if (FC6AExpansionModuleTerminalType.SCREW == terminalType)
+                    if (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType)
                     {
                         moduleString = "FC6A-EXM2";
                     }
-                    else if (FC6AExpansionModuleTerminalType.SPRING == terminalType)
+                    else if (FC6AExpansionModuleTerminalType.PushIn == terminalType)
                     {
                         moduleString = "FC6A-EXM24";
                     }
@@ -861,7 +861,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         public static FC6AExpansionModuleTerminalType GetTerminalTypeForAnalogPIDModule(string moduleName)
         {
             InitializeTblAnalogModuleType();
-            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.SCREW;
+            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
             if(tblAnalogModuleType.ContainsValue(moduleName))
             {
                 // The First call cannot throw here, because ContainsValue has already confirmed
@@ -878,7 +878,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         public static FC6AExpansionModuleTerminalType GetTerminalTypeForDigitalModule(string moduleName)
         {
             InitializeTblDigitalModuleType();
-            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.SCREW;
+            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
             if(tblDigitalModuleType.ContainsValue(moduleName))
             {
                 moduleType = tblDigitalModuleType.First(item => item.Value == moduleName).Key.Item2;
@@ -892,15 +892,15 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print communication module terminal type</returns>
         public static FC6AExpansionModuleTerminalType GetTerminalTypeForCommunicationModule(string moduleName)
         {
-            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.SCREW;
+            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
 
             switch (moduleName)
             {
                 case "FC6A-SIF52":
-                    moduleType = FC6AExpansionModuleTerminalType.SCREW;
+                    moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
                     break;
                 case "FC6A-SIF524":
-                    moduleType = FC6AExpansionModuleTerminalType.SPRING;
+                    moduleType = FC6AExpansionModuleTerminalType.PushIn;
                     break;
             }
             return moduleType;
@@ -913,15 +913,15 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print Slave module terminal type</returns>
         public static FC6AExpansionModuleTerminalType GetTerminalTypeForSlaveModule(string moduleName)
         {
-            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.SCREW;
+            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
 
             switch (moduleName)
             {
                 case "FC6A-EXM1S":
-                    moduleType = FC6AExpansionModuleTerminalType.SCREW;
+                    moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
                     break;
                 case "FC6A-EXM1S4":
-                    moduleType = FC6AExpansionModuleTerminalType.SPRING;
+                    moduleType = FC6AExpansionModuleTerminalType.PushIn;
                     break;
             }
             return moduleType;
@@ -933,15 +933,15 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print Booster module terminal type</returns>
         public static FC6AExpansionModuleTerminalType GetTerminalTypeForBoosterModule(string moduleName)
         {
-            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.SCREW;
+            FC6AExpansionModuleTerminalType moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
 
             switch (moduleName)
             {
                 case "FC6A-EXM2":
-                    moduleType = FC6AExpansionModuleTerminalType.SCREW;
+                    moduleType = FC6AExpansionModuleTerminalType.RemovableScrew;
                     break;
                 case "FC6A-EXM24":
-                    moduleType = FC6AExpansionModuleTerminalType.SPRING;
+                    moduleType = FC6AExpansionModuleTerminalType.PushIn;
                     break;
             }
             return moduleType;
@@ -953,7 +953,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print Safety relay module terminal type</returns>
         public static FC6AExpansionModuleTerminalType GetTerminalTypeForSafetyRelayModule(string moduleName)
         {
-            return FC6AExpansionModuleTerminalType.SPRING;
+            return FC6AExpansionModuleTerminalType.PushIn;
         }
         /// <summary>
         /// To Set Cartridge Type
@@ -2093,15 +2093,15 @@ namespace WindLDR.DataClasses.ExpansionModules
             cartridgeType1 = (FC6ACartridgeType)Convert.ToInt32(objFAS.AnalogCartridgesSettings1[0]);
             cartridgeType2 = (FC6ACartridgeType)Convert.ToInt32(objFAS.AnalogCartridgesSettings2[0]);
             cartridgeType3 = (FC6ACartridgeType)Convert.ToInt32(objFAS.AnalogCartridgesSettings3[0]);
-            if (FC6ACartridgeType.NONE != cartridgeType1)
+            if (FC6ACartridgeType.NOT_USED != cartridgeType1)
             {
                 expansionModulesInfo.FC6AAnalogCartridgeList[0] = new FC6AAnalogCartridgeModule(SetCartridgeType(cartridgeType1, objFAS.AnalogCartridgesSettings1[2]));
             }
-            if (FC6ACartridgeType.NONE != cartridgeType2)
+            if (FC6ACartridgeType.NOT_USED != cartridgeType2)
             {
                 expansionModulesInfo.FC6AAnalogCartridgeList[1] = new FC6AAnalogCartridgeModule(SetCartridgeType(cartridgeType2, objFAS.AnalogCartridgesSettings2[2]));
             }
-            if (FC6ACartridgeType.NONE != cartridgeType3)
+            if (FC6ACartridgeType.NOT_USED != cartridgeType3)
             {
                 expansionModulesInfo.FC6AAnalogCartridgeList[2] = new FC6AAnalogCartridgeModule(SetCartridgeType(cartridgeType3, objFAS.AnalogCartridgesSettings3[2]));
             }
@@ -2444,7 +2444,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             {
                 return actualModuleName;
             }
-            return SetExpansionModuleTypeForAnalogPIDModule(GetExpansionModuleTypeForAnalogModule(actualModuleName), FC6AExpansionModuleTerminalType.SCREW);
+            return SetExpansionModuleTypeForAnalogPIDModule(GetExpansionModuleTypeForAnalogModule(actualModuleName), FC6AExpansionModuleTerminalType.RemovableScrew);
         }
 
         /// <summary>
@@ -2478,7 +2478,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                 default:
                     return string.Empty;
             }
-            if (EnumAnalogType.OUTPUT == type)
+            if (EnumAnalogType.AnalogOutput == type)
             {
                 // This uses the current PLC's functionality instance, not a type passed in by the
                 // caller.
@@ -2488,7 +2488,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                     address = string.Format("AQ{0}", outputAddressRange[index]);
                 }
             }
-            else if (EnumAnalogType.INPUT == type)
+            else if (EnumAnalogType.AnalogInput == type)
             {
                 List<int> inputAddressRange = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(location);
                 if (0 <= index && index < inputAddressRange.Count)

@@ -155,7 +155,7 @@ namespace WindLDR.DataClasses.PLCs
                         this.ProcessDateTimeParameter(mnemonicList, ref startIndex, Enums.MSGInstructionParametersType.CurrentTime);
                         break;
                     case "Activated Date":
-                        this.ProcessDateTimeParameter(mnemonicList, ref startIndex, Enums.MSGInstructionParametersType.ActivatedDate);
+                        this.ProcessDateTimeParameter(mnemonicList, ref startIndex, Enums.MSGInstructionParametersType.ActivitedDate);
                         break;
                     case "Activated Time":
                         this.ProcessDateTimeParameter(mnemonicList, ref startIndex, Enums.MSGInstructionParametersType.ActivatedTime);

@@ -2431,7 +2431,7 @@ namespace WindLDR.DataClasses.PLCs
                         }
                     case "Activated Date":
                         {
-                            this.ProcessDateTimeParameter(mnemonicList, ref startIndex, MSGInstructionParametersType.ActivatedDate);
+                            this.ProcessDateTimeParameter(mnemonicList, ref startIndex, MSGInstructionParametersType.ActivitedDate);
                             break;
                         }
                     case "Activated Time":

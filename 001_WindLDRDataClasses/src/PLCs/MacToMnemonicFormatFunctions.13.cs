@@ -105,7 +105,7 @@ namespace WindLDR.DataClasses.PLCs
                     case MSGInstructionParametersType.ActivatedTime:
                         DateTimeParameter(mnemonicList, ref codeIndex, ref mnemonicAddSize, machineCode, programAddress, "Activated Time");
                         break;
-                    case MSGInstructionParametersType.ActivatedDate:
+                    case MSGInstructionParametersType.ActivitedDate:
                         DateTimeParameter(mnemonicList, ref codeIndex, ref mnemonicAddSize, machineCode, programAddress, "Activated Date");
                         break;
                     case MSGInstructionParametersType.BarGraph:

@@ -88,8 +88,8 @@ namespace WindLDR.DataClasses.PLCs
 
 
                 // origin and to items
-                if (recipient.Category == EmailRecipientCategory.EmailOriginOrRecipientDirect ||
-                    recipient.Category == EmailRecipientCategory.EmailOriginOrRecipientGroup)
+                if (recipient.Category == EmailRecipientCategory.Direct ||
+                    recipient.Category == EmailRecipientCategory.Group)
                 {
                     bytes.Clear();
                     int bytesCount = 0;
@@ -130,7 +130,7 @@ namespace WindLDR.DataClasses.PLCs
                 IEmailRecipient recipient = mailBook.GetEmailRecipient(i);
 
                 // if it is a group
-                if (recipient.Category == EmailRecipientCategory.EmailOriginOrRecipientGroup)
+                if (recipient.Category == EmailRecipientCategory.Group)
                 {
                     for (int j = 0; j < recipient.GetNumberOfRecipients(); j++)
                     {

@@ -560,11 +560,11 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, "Japanese (Shift-JIS)");
                     }
-                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.utf8WithBytesOrderMask)
+                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.UTF8withBOM)
                     {
                         mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, "Unicode (UTF-8) with BOM");
                     }
-                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.utf8)
+                    else if(CSVFileFormatInfo.CharacterSet == CSVFileFormatCharacterSet.UTF8withoutBOM)
                     {
                         mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, "Unicode (UTF-8) without BOM");
                     }

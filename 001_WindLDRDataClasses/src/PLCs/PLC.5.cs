@@ -635,7 +635,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 Boolean emailBookEntryValid = true;
                                                 IEmailRecipient emailBookEntry = m_ladder.EmailAddressBook.GetEmailRecipient(emailIndex);
 
-                                                if (emailBookEntry.Category == EmailRecipientCategory.Individual)
+                                                if (emailBookEntry.Category == EmailRecipientCategory.Direct)
                                                 {
                                                     if (!GlobalFunctions.IsValidEmailString(emailBookEntry.Name))
                                                     {
@@ -649,7 +649,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // data register.
                                                     emailBookEntryValid = ((FunctionAreaSettings.EmailGroup)emailBookEntry).ValidateGroupEmailAddresses();
                                                 }
-                                                else if (emailBookEntry.Category == EmailRecipientCategory.DRValue)
+                                                else if (emailBookEntry.Category == EmailRecipientCategory.DataRegister)
                                                 {
                                                     emailBookEntryValid = GlobalFunctions.IsStringOfTypeDataRegister(emailBookEntry.Name);
                                                 }

@@ -5,5 +5,6 @@ namespace WindLDR.Globals.Enums
         EmailAddressBook,
         ModbusTcpIP,
         CustomMonitor,
+        EMAIL_ADDRESS = 256
     }
 }

@@ -7,6 +7,11 @@ namespace WindLDR.Globals.Enums
     {
         Direct,
         Group,
-        DataRegister
+        DataRegister,
+        ADDRESS_BOOK = 256,
+        E_MAIL_ADDRESS = 258,
+        HostName = 260,
+        TAG_ADDRESS = 261,
+        ToEmail = 262
     }
 }

@@ -240,7 +240,22 @@ namespace WindLDR.Globals.Enums
         Double = 'D',
         Long = 'L',
         Float = 'F',
-        String = 'S'
+        String = 'S',
+        DR = 256,
+        DataTypeDouble = 257,
+        DataTypeFloat = 258,
+        DataTypeInteger = 259,
+        DataTypeLong = 260,
+        DataTypeString = 261,
+        DataTypeWord = 262,
+        Decimal = 263,
+        IEEE32 = 264,
+        IEEE64 = 265,
+        IntegerBinary = 266,
+        SingleFloat = 267,
+        StringASCII = 268,
+        Unsigned16Bit = 269,
+        W = 270
     }
 
     [Serializable]
@@ -346,7 +361,7 @@ namespace WindLDR.Globals.Enums
         BIN16 = 326,
         BIN32 = 327,
         Boolean = 328,
-        DEC = 329,
+        DEC = 225,
         DI = 330,
         DWMW = 331,
         Decimal32 = 332,
@@ -377,7 +392,7 @@ namespace WindLDR.Globals.Enums
         BIN = 359,
         BIN_DEC = 360,
         Binary = 361,
-        SYMBOLID = 362,
+        SYMBOLID = 224,
         T_DWORD_2ND_WORD = 363,
         UNREGISTERED = 364,
         UnUsed = 365,
@@ -394,7 +409,10 @@ namespace WindLDR.Globals.Enums
         OctalBit = 0,
         DecimalBit = 1,
         Word = 2,
-        Byte4 = 3
+        Byte4 = 3,
+        eBIT16 = 256,
+        eBIT8 = 257,
+        eLINKREG = 258
     }
 
     public enum EnumMacroDataType
@@ -419,7 +437,10 @@ namespace WindLDR.Globals.Enums
     {
         Little = 0,
         Big = 1,
-        LinkRegister = 2
+        LinkRegister = 2,
+        ENDIAN_BIG = 256,
+        ENDIAN_LITTLE = 257,
+        ENDIAN_LOWWORD = 258
     }
 
     public enum EnumEmailDecimalSymbol
@@ -437,7 +458,12 @@ namespace WindLDR.Globals.Enums
     public enum EnumEmailTextDRConversionType
     {
         HEXADECIMAL = 0,
-        DECIMAL = 1
+        DECIMAL = 1,
+        BIN = 256,
+        DecimalToHexadecimalConversion = 257,
+        IDSDECIMAL = 258,
+        Signed = 259,
+        Unsigned = 260
     }
 
     /// <summary>
@@ -450,7 +476,12 @@ namespace WindLDR.Globals.Enums
         /// </summary>
         Run = 1,
         Off = 2,
-        Stop = 0
+        Stop = 0,
+        NOT_CONNECTED = 256,
+        PLC_RUN = 257,
+        PLC_RUNNING = 258,
+        PLC_RUN_SUSPENDED = 259,
+        PLC_STOP = 260
     }
 
     /// <summary>
@@ -480,7 +511,18 @@ namespace WindLDR.Globals.Enums
 
         DisableProtect,
 
-        EnableProtect
+        EnableProtect,
+        ALL_DATA_CLEAR = 256,
+        CLEAR_TC_HOLD_RESET = 257,
+        CONFIRM_TC_HOLD_RESET = 258,
+        CancelProtectPassword = 259,
+        DATALINK_INITIALIZE = 260,
+        PLC_RUN = 261,
+        PLC_STOP = 262,
+        ProtectPassword = 263,
+        RELEASE_USER_PROGRAM_PROTECT = 264,
+        SET_USER_PROGRAM_PROTECT_QUESTION = 265,
+        WRITE_CALENDAR = 266
     }
 
 
@@ -892,7 +934,8 @@ namespace WindLDR.Globals.Enums
         SuspendedNoOpe = 0x00,
         EnabledNoOpe = 0x01,
         Suspended = 0x02,
-        Enabled = 0x03
+        Enabled = 0x03,
+        Normal_Processing = 256
     }
 
     public enum FT1APLCOperatingStatusReplyOffset
@@ -1005,7 +1048,9 @@ namespace WindLDR.Globals.Enums
         DirectMonitor = 0,
         PointWrite = 1,
         DirectSetReset = 2,
-        BatchMonitor = 3
+        BatchMonitor = 3,
+        MAIN_MONITOR = 256,
+        SET_RESET = 257
     }
 
     public enum EnumResultInitializePLC
@@ -1014,6 +1059,9 @@ namespace WindLDR.Globals.Enums
         NotSupported = 1,
         ReplyTimeout = 2,
         Failure = 3,
+        NOT_CONNECTED = 256,
+        OTHER_ERROR = 257,
+        PREVIOUS_CODE_TYPE = 258
     }
 
     public enum EnumAddressCheckAndChangeResult
@@ -1023,7 +1071,14 @@ namespace WindLDR.Globals.Enums
         NotDeviceAddress,
         InvalidDeviceAddress,
         InvalidOperandType,
-        AddressOutOfRange
+        AddressOutOfRange,
+        DifferentDeviceType = 256,
+        InvalidModel = 257,
+        NoExistAddress = 258,
+        NotAssigned = 259,
+        NotRegistered = 260,
+        NotRegisteredTagName = 261,
+        OutOfRange = 262
     }
 
     public enum EnumPLCTypes
@@ -1660,6 +1715,11 @@ namespace WindLDR.Globals.Enums
         NO_MODULE = 0x00,
         OTHER_MODULES = 0x01,
         TEMPERATURE_MODULE = 0x02,
+        C4A = 256,
+        C6A = 257,
+        DigitalExpansionModule = 258,
+        MA4A = 259,
+        Unknown = 260
     }
 
     public enum ImportProgramTypes
@@ -1699,19 +1759,25 @@ namespace WindLDR.Globals.Enums
         VerifyPassword = 2,
         Subroutine = 3,
         SubroutineChangeProtection = 4,
-        UserDefineMacro = 5
+        UserDefineMacro = 5,
+        NORMAL = 256,
+        SubroutineRemove = 257,
+        UMacro = 258
     }
 
     public enum SymbolCategory
     {
         DeviceAddress,
-        Constant
+        Constant,
+        DataTypeInstance = 256,
+        Variable = 257
     }
 
     public enum SymbolFileType
     {
         SymFile = 0,
-        TagFile = 1
+        TagFile = 1,
+        OldSymbolFile = 256
     }
 
     /// <summary>
@@ -1727,7 +1793,9 @@ namespace WindLDR.Globals.Enums
         Information,
         Critical,
         ApplicationError,
-        ApplicationLog
+        ApplicationLog,
+        NOT_USED_IN_INSTRUCTION = 256,
+        Operand_Range_Error = 257
     }
 
     public enum ExcelColumnNum
@@ -2817,7 +2885,9 @@ namespace WindLDR.Globals.Enums
 
         [Description("Search by Operand")]
         SearchByOperand = 0x1000,
-
+        FIND_DOWN = 8192,
+        FIND_FIRST = 16384,
+        LADDER_WINDOW_SEARCH = 32768
     }
 
     /******************************** Online Edit ***************************/
@@ -2841,6 +2911,8 @@ namespace WindLDR.Globals.Enums
         PLCNotResponding = 1,
         UserProgramIsDifferent = 2,
         UnknownError = 3,
+        CRC_SUM_CHECK_NOT_MATCHED = 256,
+        PROGRAM_COMPLETELY_DIFFERENT = 257
     }
 
     /// <summary>
@@ -2890,6 +2962,24 @@ namespace WindLDR.Globals.Enums
         AccessCtrlSetting = 18,
         EthernetPort1 = 19,
         EthernetPort2 = 20,
+        CommGridTab = 256,
+        Communication = 257,
+        CommunicationSettings = 258,
+        HMI_MODURICA_CONNECTION_SETTINGS_TAB = 259,
+        HMI_MODURICA_EMAIL_SETTINGS_TAB = 260,
+        HMI_MODURICA_LCD_SETTINGS_TAB = 261,
+        HMI_MODURICA_NETWORK_SETTINGS_TAB = 262,
+        Input = 263,
+        MemoryBackupKeepSettings = 264,
+        Output = 265,
+        ProgramProtection = 266,
+        RunStop = 267,
+        SocketServer = 268,
+        SpecialInputConfiguration = 269,
+        WEBSERV_ACS_REFRESH_TAB = 270,
+        WEBSERV_FILE_SYS_TAB = 271,
+        WEBSERV_SETTINGS_TAB = 272,
+        axisOption = 273
     }
 
     public enum RunTimeDownloadResult
@@ -2967,7 +3057,10 @@ namespace WindLDR.Globals.Enums
         /// </summary>
         On = 0x00,
         Off = 0x01,
-        NoSetting = 0x02
+        NoSetting = 0x02,
+        NoStopInput = 256,
+        NotStopped = 257,
+        Stopped = 258
     }
 
     public enum EnumResetInput
@@ -2977,7 +3070,10 @@ namespace WindLDR.Globals.Enums
         /// </summary>
         On = 0x00,
         Off = 0x01,
-        NoSetting = 0x02
+        NoSetting = 0x02,
+        NoReset = 256,
+        NoResetInput = 257,
+        Reseted = 258
     }
 
 
@@ -3025,6 +3121,7 @@ namespace WindLDR.Globals.Enums
     {
         FitToRungWidth = 0,
         AdjustTo = 1,
+        FIT_TO_RUNDWIGTH_WIDTH = 256
     }
 
     public enum ZoomSetting
@@ -3039,7 +3136,9 @@ namespace WindLDR.Globals.Enums
         Zoom50 = 3,
         Zoom25 = 4,
         Custome = 5,
-        FitToRungWidth = 6
+        FitToRungWidth = 6,
+        Custom = 256,
+        FitToRung = 257
     }
 
     public enum ZoomPrintSettings
@@ -3073,14 +3172,27 @@ namespace WindLDR.Globals.Enums
     public enum ScriptTableResult
     {
         OK,
-        OverflowScriptSize
+        OverflowScriptSize,
+        ScriptExceedsMaximumSize = 256,
+        Success = 257
     }
 
     public enum EnumMonitorSimulationCoilState
     {
         On,
         Off,
-        NotSupported
+        NotSupported,
+        Activated = 256,
+        ENERGIZED = 257,
+        L = 258,
+        LR = 259,
+        MONITOR_INPUT_OFF = 260,
+        NOT_ENERGIZED = 261,
+        NotActive = 262,
+        ON_CONNECTOR_ONLY = 263,
+        PowerFlowInvalidCondition = 264,
+        PowerFlowValidCondition = 265,
+        SimulationUnsupported = 266
     }
 
     public enum EnumLadderFileFormat
@@ -3225,7 +3337,8 @@ namespace WindLDR.Globals.Enums
         CommandAccepted,
         FormatingIsInProgress,
         FormatSucess,
-        FormatFailed
+        FormatFailed,
+        Success = 256
     }
 
     /// <summary>
@@ -3241,7 +3354,12 @@ namespace WindLDR.Globals.Enums
         ReadWrite = 0x01,
         ReadOnly = 0x02,
         ReadWrite_toPLCfromAPP = 0x04,
-        ReadOnly_toPLCfromAPP = 0x08
+        ReadOnly_toPLCfromAPP = 0x08,
+        ALLOW_ACCESS_FTP_READ_ONLY = 256,
+        ALLOW_ACCESS_FTP_READ_WRITE = 257,
+        ALLOW_ACCESS_PLCAPP_READ_ONLY = 258,
+        ALLOW_ACCESS_PLCAPP_READ_WRITE = 259,
+        NO_ACCESS = 260
     }
 
     /// <summary>
@@ -3255,6 +3373,19 @@ namespace WindLDR.Globals.Enums
         FilesUpdatedWithin24hours,
         FilesUpdatedWithin7days,
         FileName,
+        ALL_FILE = 256,
+        All = 257,
+        Eternal_All_File = 258,
+        Eternal_Only_Latest_File = 259,
+        FILE_UPDATED_WITHIN_A_DAY = 260,
+        FILE_UPDATED_WITHIN_A_WEEK = 261,
+        FileUpdateWithin24H = 262,
+        FileUpdateWithin7D = 263,
+        File_Updated_Within_24Hour = 264,
+        File_Updated_Within_7Day = 265,
+        LATEST_FILE = 266,
+        Latest = 267,
+        SPECIFIED = 268
     }
 
     public enum TALVINIAApplications
@@ -3294,7 +3425,8 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         AnalogOutput,
         AnalogInput,
-        Unknown
+        Unknown,
+        None = 256
     }
 
     public enum EnumAnalogIOLocation
@@ -3308,6 +3440,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         CartridgeSlot1 = 2,
         CartridgeSlot2 = 3,
         CartridgeSlot3 = 4,
+        BuiltIn = 256,
+        OnlyLocal = 257,
+        Unit = 258
     }
 }
 
@@ -3323,12 +3458,19 @@ namespace WindLDR.Globals.Enums
         /// </summary>
         Clock1S = 1,
         Clock100Msec = 2,
-        Clock10Msec = 3
+        Clock10Msec = 3,
+        Clock1 = 256,
+        Clock1min = 257,
+        Clock1sec = 258,
+        Clock2 = 259,
+        Clock3 = 260,
+        ClockPls80ms = 261
     }
     public enum EnumConfigurationValidationOfExpansionModulesTypes
     {
         Simple = 0,
-        Strict = 1
+        Strict = 1,
+        Disabled = 256
     }
     public enum EnumApplicationFrameWork
     {

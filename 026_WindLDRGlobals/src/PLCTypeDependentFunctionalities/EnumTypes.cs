@@ -59,7 +59,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     public enum EnumCartridgeSlotType
     {
         OnHMI, 
-        OnCPU
+        OnCPU,
+        LeftSlot1 = 256,
+        LeftSlot2 = 257
     }
 
     /// <summary>
@@ -132,7 +134,10 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         NotSupportedInstructions,
         Any,
-        MustBe0
+        MustBe0,
+        Invalid = 256,
+        Valid = 257,
+        Zero = 259
     }
 
     public enum EnumNameAndCtrlSaveAsButton
@@ -150,14 +155,20 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         Disabled, 
         SinglePulseOutput,
-        DualPulseOutput
+        DualPulseOutput,
+        Ignore_Backward = 256,
+        Ignore_Forward = 257,
+        Use = 258
     }
 
     public enum EnumReversibleControlEnableTypeForZRN
     {
         Disabled, 
         SinglePulseOutput,
-        DualPulseOutput
+        DualPulseOutput,
+        NotSupported = 256,
+        TA_ReversibleControlEnable = 257,
+        TB_ReverseControlEnable = 258
     }
 
     /// <summary>
@@ -182,7 +193,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         Alignment2n,
         Alignment4n,
-        NotApplicable
+        NotApplicable,
+        MultipleOfFour = 256,
+        MultipleOfTwo = 257
     }
 
     /// <summary>
@@ -195,7 +208,29 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         FC5ACompatibleModeForD16andD32,
         FC5ACompatibleModeForD12,
         FC4ACompatibleMode,
-        FT1AMode
+        FT1AMode,
+        CircularMode = 256,
+        ContinousOutputWithAccelerationOrDecelerationFrequency = 257,
+        ContinuousOutputWithAccelerationDecelerationFrequencyForGPWM = 258,
+        Default_15 = 259,
+        Device_Type_700_Polaris = 260,
+        FC4A_MODE_WITH_PRESETVALUEES = 261,
+        FC5A_MODE = 262,
+        FC6A_MODE = 263,
+        Fc5ACompatibleMode = 264,
+        Fc5AIncludingFc5AD12X1ECompatibleMode = 265,
+        MeasurementTimeSpecified = 266,
+        Mode1 = 267,
+        Mode2 = 268,
+        Mode3 = 269,
+        Mode4 = 270,
+        MultiMode = 271,
+        RAMP = 272,
+        SingleDutyFineMode = 273,
+        SingleMode = 274,
+        StandardMode = 275,
+        TargetValuePerCycleSpecified = 276,
+        ZONE = 277
     }
 
     public enum EnumSupportedModesForRAMP
@@ -206,7 +241,16 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// </summary>
         FC5ACompatibleMode, 
         FC6AStandardMode, 
-        FT1AMode
+        FT1AMode,
+        Device_Type_169_SmartAxis_AI_Plus = 256,
+        Device_Type_174_SmartAxis_AI_Lite = 257,
+        Mode0 = 258,
+        Mode2 = 259,
+        OneCycleOfContinousOutputOducation = 260,
+        OneMode = 261,
+        Simplified = 262,
+        Standard = 263,
+        TwoMode = 264
     }
     
     
@@ -215,14 +259,28 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         FC5ACompatibleMode, 
         FC6AStandardMode, 
-        FT1AMode
+        FT1AMode,
+        CompatibilityMode = 256,
+        DATAREGISTER = 257,
+        Device_Type_169_SmartPLC = 258,
+        Device_Type_174_SmartAxis_AI_Lite = 259,
+        MechanicalHomePositionReturnAndSpeedControl = 260,
+        Mode0 = 261,
+        Mode2 = 262,
+        OneMode = 263,
+        StandardMode = 264,
+        TwoMode = 265
     }
 
     public enum EnumFASMemoryBackUpRangeType
     {
         Range1,
         Range2,
-        Range3
+        Range3,
+        DataRegister1st = 256,
+        DataRegister2nd = 257,
+        EnumDataRegister = 258,
+        FT_1J_1H = 259
     }
 
 
@@ -230,14 +288,27 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         FC6AStandardMode, 
         FC5ACompatibleMode, 
-        FT1AMode
+        FT1AMode,
+        AccelerationAndDeceleration = 256,
+        ContinousOutputWithAccelerationOrDecelerationFrequency = 257,
+        Default_7 = 258,
+        Device_Type_167_SmartAxis_AI_Pro = 259,
+        MECHATRONICS = 260,
+        MODE_PULSE = 261,
+        Mode1 = 262,
+        Mode2 = 263,
+        MultipleMode = 264,
+        STANDARD = 265,
+        TwoMode = 266
     }
 
     public enum EnumSupportsTagSymbol
     {
         NotSupported, 
         AllSupported, 
-        SuportedUnallocatedTagsOnly
+        SuportedUnallocatedTagsOnly,
+        NanoAce2 = 256,
+        UnallocatedSymbolic = 257
     }
 
     /// <summary>
@@ -264,7 +335,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         NotSupported = 0, 
         FC4AStyle, 
         FC6AStyle, 
-        FT1AStyle
+        FT1AStyle,
+        A9RankedPulseDialog = 256,
+        FC5A_COMPATIBLE_STYLE = 257,
+        FC5A_PULS = 258,
+        FC6A_PULS_INSTRUCTION = 259,
+        FT1A_PULS_INSTRUCTION = 260,
+        NONE = 261,
+        Style3 = 262,
+        ZenTellusPulseDialog = 263
     }
 
     public enum EnumPWMDialogBoxStyleTypes
@@ -272,7 +351,16 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         NotSupported = 0, 
         FC4AStyle, 
         FC6AStyle, 
-        FT1AStyle
+        FT1AStyle,
+        A9RankedPWMDialog = 256,
+        EnhancedPulseOutput = 257,
+        FC5A_COMPATIBLE_STYLE = 258,
+        FC5A_PWM = 259,
+        FC6A_PWM_INSTRUCTION = 260,
+        FT1A_PWM_INSTRUCTION = 261,
+        NONE = 262,
+        Style3 = 263,
+        ZenTellusPWMDialog = 264
     }
 
     public enum EnumRAMPDialogBoxStyleTypes
@@ -280,7 +368,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         NotSupported = 0, 
         FC4AStyle, 
         FC6AStyle, 
-        FT1AStyle
+        FT1AStyle,
+        A9RankedRAMPDialog = 256,
+        FC5A_COMPATIBLE_STYLE = 257,
+        FC5A_RAMP = 258,
+        FC6A_RAMP_INSTRUCTION = 259,
+        FT1A_RAMP_INSTRUCTION = 260,
+        NONE = 261,
+        Style3 = 262,
+        ZenTellusRAMPDialog = 263
     }
 
     public enum EnumZRNDialogBoxStyleTypes
@@ -288,7 +384,14 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         NotSupported = 0, 
         FC4AStyle, 
         FC6AStyle, 
-        FT1AStyle
+        FT1AStyle,
+        A9RankedZRNDialog = 256,
+        FC5A_COMPATIBLE_STYLE = 257,
+        FC5A_ZRN = 258,
+        FC6A_ZRN_INSTRUCTION = 259,
+        FT1A_ZRN_INSTRUCTION = 260,
+        NONE = 261,
+        ZenTellusZRNDialog = 262
     }
 
     /// <summary>
@@ -325,7 +428,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         AbsolutePositionMode,
         PresetValue,
         CurrentValue,
-        ErrorStatus
+        ErrorStatus,
+        AbsolutePositionModeSetting = 256,
+        AccelerationTime = 257,
+        FrequencyCurveSelection = 258,
+        PulseCurrentValue = 259,
+        PulseFrequencyS1 = 260,
+        PulseFrequencyS2 = 261,
+        ReversibleControl = 262,
+        TargetPulseCounter = 263
     }
 
     public enum EnumFunctionItemsForZRN
@@ -341,7 +452,12 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         DecelerationTime,
         TriggerToStartMonitoringOriginInput,
         ReversibleControlEnable,
-        ControlDirection
+        ControlDirection,
+        InitialPulseFrequency = 256,
+        Mode = 257,
+        ReversibleOperation = 258,
+        SlowPulseFrequency = 259,
+        TriggerInput = 260
     }
 
     /// <summary>
@@ -361,7 +477,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         PresetValueLowWord,
         CurrentValueHighWord,
         CurrentValueLowWord,
-        ErrorStatus
+        ErrorStatus,
+        DHOM = 256,
+        DKEEP = 257,
+        DMODE = 258,
+        DOSNO = 259,
+        DPG = 260,
+        DPL = 261,
+        DPOT = 262,
+        DSEL = 263,
+        MODE = 264,
+        PULSE_COUNT_USE = 265
     }
 
     /// <summary>
@@ -387,7 +513,21 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         CurrentValue_HighWrod,
         CurrentValue_LowWord,
         ErrorStatus,
-        Reserved
+        Reserved,
+        AccelerationTime = 256,
+        Empty = 257,
+        PulseCurrentValue = 258,
+        PulseCurrentValueLowerWord = 259,
+        PulseFrequencyS1 = 260,
+        PulseFrequencyS1LowerWord = 261,
+        PulseFrequencyS2 = 262,
+        PulseFrequencyS2LowerWord = 263,
+        PulseOutputSettingBits = 264,
+        Reserved1 = 265,
+        Reserved2 = 266,
+        Reserved3 = 267,
+        TargetPulseCounter = 268,
+        TargetPulseCounterLowerWord = 269
     }
 
     public enum EnumSettingNameForZRNControlRegister
@@ -407,7 +547,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         DecelerationTime,
         ControlDirection,
         ErrorStatus,
-        Reserved
+        Reserved,
+        CreepPulseFrequencyLower = 256,
+        CreepPulseFrequencyUpper = 257,
+        InitialPulseFrequencyLower = 258,
+        InitialPulseFrequencyUpper = 259,
+        NO_SETTING = 260,
+        NowAreaAddress = 261,
+        SlowPulseFrequencyLower = 262,
+        SlowPulseFrequencyUpper = 263
     }
 
     /// <summary>
@@ -429,7 +577,8 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         Bytes,
         Words,
-        Undefined
+        Undefined,
+        Word = 257
     }
 
     /// <summary>
@@ -443,6 +592,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// </summary>
         per100,
         per1000,
+        RATIO_PERCENT = 256
     }
 
     /// <summary>
@@ -458,7 +608,10 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         I5,
         I6,
         I7,
-        Timer
+        Timer,
+        CPUErrorInterruptMask = 256,
+        MasterInterrupt = 257,
+        TimerInterrupt = 258
     }
 
     /// <summary>
@@ -525,7 +678,10 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         INTERBUSMasterAccessError,                      //INTERBUS Master Access Error
         SDMemoryCardAccessError,                        //SD Memory Card Access Error
         UserOrLadderProgramExecutionError,              //User or ladder program execution error
-        NotSupported
+        NotSupported,
+        NO_GENERAL_ERROR = 256,
+        USER_EXEC_ERR = 257,
+        USER_PROGRAM_EXECUTION_ERROR = 258
     }
 
     /// <summary>
@@ -674,7 +830,8 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         NotSupported,
         PID, 
-        PIDA
+        PIDA,
+        TPID_C108 = 256
     }
 
     public enum EnumWhereToExecuteAlarmValidationForPIDA
@@ -717,14 +874,19 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         FC3AFormat,
         FC5ABookFormat,
         FC6ABookFormat,
-        NotSupported
+        NotSupported,
+        DeviceAddressFormat_01 = 256,
+        DeviceAddressFormat_02 = 257
     }
 
     public enum EnumUserAccountSettingsFunctions
     {
         WebServer,
         FTPServer,
-        AccessFromApp
+        AccessFromApp,
+        ACCESSABLE_PATH_CONFIGURATION = 256,
+        AccessKeyField = 257,
+        FTP_SERVER_ACCESS_MANAGEMENT = 258
     }
 
     public enum EnumCommunicationInterface
@@ -742,7 +904,8 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         Required,       //FT2A
         Optional,       //FC6A
-        UnNecessary     //FT1A
+        UnNecessary,     //FT1A,
+        DOWNLOAD_COMMENT_BY_DEFAULT = 256
     }
 
 

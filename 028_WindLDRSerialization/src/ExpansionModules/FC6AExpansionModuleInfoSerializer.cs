@@ -487,7 +487,7 @@ namespace WindLDR.Serialization.ExpansionModules
             {
                 FC6ACartridgeType moduleType = (FC6ACartridgeType)Convert.ToInt32(fAS_ExpansionModules.AnalogCartridgesSettings1[0]);
 
-                if (moduleType != FC6ACartridgeType.Empty)
+                if (moduleType != FC6ACartridgeType.NOT_USED)
                 {
                     // Byte 0 of each settings array is the cartridge type and byte 2 is passed
                     // with it. Settings 1..3 fill cartridge slots 0..2.
@@ -499,7 +499,7 @@ namespace WindLDR.Serialization.ExpansionModules
             {
                 FC6ACartridgeType moduleType = (FC6ACartridgeType)Convert.ToInt32(fAS_ExpansionModules.AnalogCartridgesSettings2[0]);
 
-                if (moduleType != FC6ACartridgeType.Empty)
+                if (moduleType != FC6ACartridgeType.NOT_USED)
                 {
                     expansionModulesInfo.FC6AAnalogCartridgeList[1] = new FC6AAnalogCartridgeModule(FC6AExpansionModulesInfo.SetCartridgeType(moduleType, fAS_ExpansionModules.AnalogCartridgesSettings2[2]));
                 }
@@ -509,7 +509,7 @@ namespace WindLDR.Serialization.ExpansionModules
             {
                 FC6ACartridgeType moduleType = (FC6ACartridgeType)Convert.ToInt32(fAS_ExpansionModules.AnalogCartridgesSettings3[0]);
 
-                if (moduleType != FC6ACartridgeType.Empty)
+                if (moduleType != FC6ACartridgeType.NOT_USED)
                 {
                     expansionModulesInfo.FC6AAnalogCartridgeList[2] = new FC6AAnalogCartridgeModule(FC6AExpansionModulesInfo.SetCartridgeType(moduleType, fAS_ExpansionModules.AnalogCartridgesSettings3[2]));
                 }

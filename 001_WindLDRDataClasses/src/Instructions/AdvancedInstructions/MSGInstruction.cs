@@ -201,7 +201,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // 0.
             switch (type)
             {
-                case MSGInstructionParametersType.RTCTime:
+                case MSGInstructionParametersType.CurrentTime:
                 case MSGInstructionParametersType.PITime:
                     {
                         // Time fields take 5 columns, so a field placed at column 19 ends at
@@ -209,7 +209,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         width = 5;
                     }
                     break;
-                case MSGInstructionParametersType.RTCDate:
+                case MSGInstructionParametersType.CurrentDate:
                 case MSGInstructionParametersType.PIDate:
                     {
                         // Date fields take 10 columns, so a field placed at column 0 ends at
@@ -246,7 +246,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             MSGParameter paraBarGraph = new MSGParameter();
             // length is the number of columns the bar uses, so a length of 8 starting at column 1
             // ends at column 8.
-            AddBasicParameters(ref paraBarGraph, MSGInstructionParametersType.BarChart, topleft, new Point(topleft.X + length - 1, topleft.Y));
+            AddBasicParameters(ref paraBarGraph, MSGInstructionParametersType.BarGraph, topleft, new Point(topleft.X + length - 1, topleft.Y));
 
             BarGraphParameter paraData = new BarGraphParameter();
             paraData.AlarmSettingEnabled = blink;
@@ -455,8 +455,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                 case 2:
                     {
-                        AddDateTime(ref parameters, new Point(19, 0), MSGInstructionParametersType.RTCTime);
-                        AddDateTime(ref parameters, new Point(0, 1), MSGInstructionParametersType.RTCDate);
+                        AddDateTime(ref parameters, new Point(19, 0), MSGInstructionParametersType.CurrentTime);
+                        AddDateTime(ref parameters, new Point(0, 1), MSGInstructionParametersType.CurrentDate);
                         AddDateTime(ref parameters, new Point(6, 2), MSGInstructionParametersType.PITime);
                         AddDateTime(ref parameters, new Point(12, 3), MSGInstructionParametersType.PIDate);
                     }
@@ -478,7 +478,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         AddBarGraph(ref parameters, new Point(0, 0), 24, "D0020", EnumDataTypes.DECI, true, 30000, -30000, 5000, 3000, -3000);
                         AddWordDevice(ref parameters, new Point(14, 1), "D0040", EnumDataTypes.DECD, false, true, false);
                         AddTextWithEffect(ref parameters, new Point(5, 2), 10, true, "abcdefghij", 0, false, false, false);
-                        AddDateTime(ref parameters, new Point(19, 3), MSGInstructionParametersType.RTCTime);
+                        AddDateTime(ref parameters, new Point(19, 3), MSGInstructionParametersType.CurrentTime);
                     }
 
                     break;
@@ -499,7 +499,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                 case 7:
                     {
-                        AddDateTime(ref parameters, new Point(8, 1), MSGInstructionParametersType.RTCTime);
+                        AddDateTime(ref parameters, new Point(8, 1), MSGInstructionParametersType.CurrentTime);
                     }
 
                     break;
@@ -573,21 +573,21 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                         break;
 
-                    case MSGInstructionParametersType.RTCDate:
+                    case MSGInstructionParametersType.CurrentDate:
                         {
                             AppendMnemonicsForDateTime(mnemonicList, paramter, "Current Date");
                         }
 
                         break;
 
-                    case MSGInstructionParametersType.RTCTime:
+                    case MSGInstructionParametersType.CurrentTime:
                         {
                             AppendMnemonicsForDateTime(mnemonicList, paramter, "Current Time");
                         }
 
                         break;
 
-                    case MSGInstructionParametersType.BarChart:
+                    case MSGInstructionParametersType.BarGraph:
                         {
                             AppendMnemonicsForBarGraph(mnemonicList, paramter);
                         }

@@ -1073,11 +1073,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 case "FC6A-PJ2A":
                 case "FC6A-PJ2CP":
-                    return EnumAnalogType.Input;
+                    return EnumAnalogType.AnalogInput;
 
                 case "FC6A-PK2AV":
                 case "FC6A-PK2AW":
-                    return EnumAnalogType.Output;
+                    return EnumAnalogType.AnalogOutput;
             }
 
             return EnumAnalogType.None;
@@ -1099,7 +1099,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
                 else if (analogLocation2.Contains((int)aioIndex))
                 {
-                    isAIAvailable = (GetAnalogTypeForCartridge(GetFC6AAnalogCartridgeTypeString(EnumAnalogType.Input, ladder, aioIndex)) == EnumAnalogType.Input);
+                    isAIAvailable = (GetAnalogTypeForCartridge(GetFC6AAnalogCartridgeTypeString(EnumAnalogType.AnalogInput, ladder, aioIndex)) == EnumAnalogType.AnalogInput);
                 }
                 else
                 {
@@ -1136,7 +1136,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 }
                 else if (analogLocation2.Contains((int)aioIndex))
                 {
-                    isAQAvailable = (GetAnalogTypeForCartridge(GetFC6AAnalogCartridgeTypeString(EnumAnalogType.Output, ladder, aioIndex)) == EnumAnalogType.Output);
+                    isAQAvailable = (GetAnalogTypeForCartridge(GetFC6AAnalogCartridgeTypeString(EnumAnalogType.AnalogOutput, ladder, aioIndex)) == EnumAnalogType.AnalogOutput);
                 }
                 else
                 {
@@ -1172,11 +1172,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             if (GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) || GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
             {
                 List<int> analogIO = new List<int>();
-                if (type == EnumAnalogType.Input)
+                if (type == EnumAnalogType.AnalogInput)
                 {
                     analogIO = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumAnalogIOLocation.BuiltIn);
                 }
-                else if (type == EnumAnalogType.Output)
+                else if (type == EnumAnalogType.AnalogOutput)
                 {
                     analogIO = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumAnalogIOLocation.BuiltIn);
                 }
@@ -1240,11 +1240,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             if (GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) || GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
             {
                 List<int> analogIO = new List<int>();
-                if (analogType == EnumAnalogType.Input)
+                if (analogType == EnumAnalogType.AnalogInput)
                 {
                     analogIO = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumAnalogIOLocation.BuiltIn);
                 }
-                else if (analogType == EnumAnalogType.Output)
+                else if (analogType == EnumAnalogType.AnalogOutput)
                 {
                     analogIO = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumAnalogIOLocation.BuiltIn);
                 }
@@ -1308,7 +1308,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             aioSignalType = string.Empty;
             if (GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType))
             {
-                if (analogType == EnumAnalogType.Input)
+                if (analogType == EnumAnalogType.AnalogInput)
                 {
                     switch (aioIndex)
                     {
@@ -1421,7 +1421,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             }
             else if (GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
             {
-                if (analogType == EnumAnalogType.Input)
+                if (analogType == EnumAnalogType.AnalogInput)
                 {
                     switch (aioIndex)
                     {
@@ -1854,7 +1854,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 if (!isParamtersAvailable)
                 {
-                    GetFC6AAnalogCartridgeParameters(EnumAnalogType.Input, functionAreaSettings, (AIO_INDEX)selectedInput, out signalType, out dataType, out aiValueDataType, out min, out max);
+                    GetFC6AAnalogCartridgeParameters(EnumAnalogType.AnalogInput, functionAreaSettings, (AIO_INDEX)selectedInput, out signalType, out dataType, out aiValueDataType, out min, out max);
                 }
                 else
                 {
@@ -1918,7 +1918,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 if (!isParamtersAvailable)
                 {
-                    GetFC6AAnalogCartridgeParameters(EnumAnalogType.Output, functionAreaSettings, (AIO_INDEX)selectedOutout, out signalType, out dataType, out aqValueDataType, out min, out max);
+                    GetFC6AAnalogCartridgeParameters(EnumAnalogType.AnalogOutput, functionAreaSettings, (AIO_INDEX)selectedOutout, out signalType, out dataType, out aqValueDataType, out min, out max);
                 }
                 else
                 {

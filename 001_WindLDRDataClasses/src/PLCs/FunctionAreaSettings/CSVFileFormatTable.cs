@@ -91,15 +91,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return Encoding.GetEncoding("utf-8").GetBytes(str);
             }
-            else if (characterset == CSVFileFormatCharacterSet.Japanese_ShiftJIS)
+            else if (characterset == CSVFileFormatCharacterSet.ShiftJIS)
             {
                 return Encoding.GetEncoding("shift-jis").GetBytes(str);
             }
-            else if (characterset == CSVFileFormatCharacterSet.Chinese_Simpified_GB2312)
+            else if (characterset == CSVFileFormatCharacterSet.GB2312)
             {
                 return Encoding.GetEncoding("gb2312").GetBytes(str);
             }
-            else if (characterset == CSVFileFormatCharacterSet.European_ISO88591_Latin1)
+            else if (characterset == CSVFileFormatCharacterSet.ISO88591)
             {
                 return Encoding.GetEncoding("iso-8859-1").GetBytes(str);
             }
@@ -129,15 +129,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     data = Encoding.GetEncoding("utf-8", new EncoderExceptionFallback(), new DecoderExceptionFallback()).GetBytes(str);
                 }
-                else if (characterset == CSVFileFormatCharacterSet.Japanese_ShiftJIS)
+                else if (characterset == CSVFileFormatCharacterSet.ShiftJIS)
                 {
                     data = Encoding.GetEncoding("shift-jis", new EncoderExceptionFallback(), new DecoderExceptionFallback()).GetBytes(str);
                 }
-                else if (characterset == CSVFileFormatCharacterSet.Chinese_Simpified_GB2312)
+                else if (characterset == CSVFileFormatCharacterSet.GB2312)
                 {
                     data = Encoding.GetEncoding("gb2312", new EncoderExceptionFallback(), new DecoderExceptionFallback()).GetBytes(str);
                 }
-                else if (characterset == CSVFileFormatCharacterSet.European_ISO88591_Latin1)
+                else if (characterset == CSVFileFormatCharacterSet.ISO88591)
                 {
                     data = Encoding.GetEncoding("iso-8859-1", new EncoderExceptionFallback(), new DecoderExceptionFallback()).GetBytes(str);
                 }
@@ -170,15 +170,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return Encoding.GetEncoding("utf-8").GetString(data);
             }
-            else if (characterset == CSVFileFormatCharacterSet.Japanese_ShiftJIS)
+            else if (characterset == CSVFileFormatCharacterSet.ShiftJIS)
             {
                 return Encoding.GetEncoding("shift-jis").GetString(data);
             }
-            else if (characterset == CSVFileFormatCharacterSet.Chinese_Simpified_GB2312)
+            else if (characterset == CSVFileFormatCharacterSet.GB2312)
             {
                 return Encoding.GetEncoding("gb2312").GetString(data);
             }
-            else if (characterset == CSVFileFormatCharacterSet.European_ISO88591_Latin1)
+            else if (characterset == CSVFileFormatCharacterSet.ISO88591)
             {
                 return Encoding.GetEncoding("iso-8859-1").GetString(data);
             }
@@ -263,15 +263,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     {
                         charset |= 0x02;
                     }
-                    else if (info.CharacterSet == CSVFileFormatCharacterSet.Japanese_ShiftJIS)
+                    else if (info.CharacterSet == CSVFileFormatCharacterSet.ShiftJIS)
                     {
                         charset |= 0x03;
                     }
-                    else if (info.CharacterSet == CSVFileFormatCharacterSet.Chinese_Simpified_GB2312)
+                    else if (info.CharacterSet == CSVFileFormatCharacterSet.GB2312)
                     {
                         charset |= 0x04;
                     }
-                    else if (info.CharacterSet == CSVFileFormatCharacterSet.European_ISO88591_Latin1)
+                    else if (info.CharacterSet == CSVFileFormatCharacterSet.ISO88591)
                     {
                         charset |= 0x05;
                     }
@@ -380,15 +380,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             break;
 
                         case 0x03:
-                            info.CharacterSet = CSVFileFormatCharacterSet.Japanese_ShiftJIS;
+                            info.CharacterSet = CSVFileFormatCharacterSet.ShiftJIS;
                             break;
 
                         case 0x04:
-                            info.CharacterSet = CSVFileFormatCharacterSet.Chinese_Simpified_GB2312;
+                            info.CharacterSet = CSVFileFormatCharacterSet.GB2312;
                             break;
 
                         case 0x05:
-                            info.CharacterSet = CSVFileFormatCharacterSet.European_ISO88591_Latin1;
+                            info.CharacterSet = CSVFileFormatCharacterSet.ISO88591;
                             break;
 
                         default:
@@ -544,15 +544,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // テーブル登録
             if (csvFileFormat == "Chinese (GB2312)")
             {
-                return Add(str, CSVFileFormatCharacterSet.Chinese_Simpified_GB2312);
+                return Add(str, CSVFileFormatCharacterSet.GB2312);
             }
             else if (csvFileFormat == "European (ISO 8859-1 (Latin 1))")
             {
-                return Add(str, CSVFileFormatCharacterSet.European_ISO88591_Latin1);
+                return Add(str, CSVFileFormatCharacterSet.ISO88591);
             }
             else if (csvFileFormat == "Japanese (Shift-JIS)")
             {
-                return Add(str, CSVFileFormatCharacterSet.Japanese_ShiftJIS);
+                return Add(str, CSVFileFormatCharacterSet.ShiftJIS);
             }
             else if (csvFileFormat == "Unicode (UTF-8) with BOM")
             {

@@ -33,7 +33,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             IEmailAddressBook clonedEmailAddressBook = new EmailAddressBook();
             foreach(IEmailRecipient recipient in this.emailRecipientList)
             {
-                if (recipient.Category == EmailRecipientCategory.EmailGroup)
+                if (recipient.Category == EmailRecipientCategory.Group)
                 {
                     IEmailRecipient clonedRecipient = new EmailGroup(recipient.Name, recipient.Comment);
                     int numberOfRecipients = recipient.GetNumberOfRecipients();
@@ -213,7 +213,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             List<UsedDeviceAddress> usedDeviceAddress = new List<UsedDeviceAddress>();
             foreach (IEmailRecipient recipient in this.emailRecipientList)
             {
-                if (recipient.Category == EmailRecipientCategory.EmailAddressDataRegister)
+                if (recipient.Category == EmailRecipientCategory.DataRegister)
                 {
                     for (uint i = 0; i < 30; i++)
                     {

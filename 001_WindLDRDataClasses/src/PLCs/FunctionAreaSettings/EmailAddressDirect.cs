@@ -44,7 +44,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             get
             {
-                return EmailRecipientCategory.EmailAddressDirect;
+                return EmailRecipientCategory.Direct;
             }
         }
 

@@ -59,7 +59,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             get
             {
-                return EmailRecipientCategory.EmailGroup;
+                return EmailRecipientCategory.Group;
             }
         }
         

@@ -139,7 +139,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     case EmailCharacterSet.ISO88591: //Latin-1
                         result = "iso-8859-1";
                         break;
-                    case EmailCharacterSet.Unicode_UTF8: //Code Page 65001
+                    case EmailCharacterSet.UTF8: //Code Page 65001
                     default:
                         result = "utf-8";
                         break;

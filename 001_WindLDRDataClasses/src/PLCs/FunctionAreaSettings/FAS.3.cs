@@ -78,8 +78,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             CompareModBusSlaveProtocol(uploadedFAS, port, portNumber, true);
                         }
                         break;
-                    case Communication.RTU_MASTER:
-                    case Communication.ASCII_MASTER:
+                    case Communication.ModbusRTUMaster:
+                    case Communication.ModbusASCIIMaster:
                         // Ladder Modbus info is used only when both programs have an entry for
                         // this port; otherwise both lists stay empty so the two sides are still
                         // listed on equal terms.
@@ -90,7 +90,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         }
                         CompareModBusMasterProtocol(currentLadderModbusInfo, uploadedLadderModbusInfo, uploadedFAS, port, portNumber, currentProgram);
                         break;
-                    case Communication.TCP_MASTER:
+                    case Communication.ModbusTCPMaster:
                         if (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
                         {
                             if (currentProgram.GetModbusInfo().ContainsKey(portNumber) && plcProgram.GetModbusInfo().ContainsKey(portNumber))
@@ -395,13 +395,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case Communication.ModbusASCIISlave:
                     return (LoadString("IDS_MODBUS_ASCII_SLAVE"));
 
-                case Communication.RTU_MASTER:
+                case Communication.ModbusRTUMaster:
                     return (LoadString("IDS_MODBUS_RTU_MASTER"));
-                case Communication.ASCII_MASTER:
+                case Communication.ModbusASCIIMaster:
 
                     return (LoadString("IDS_MODBUS_ASCII_MASTER"));
 
-                case Communication.TCP_MASTER:
+                case Communication.ModbusTCPMaster:
                     return (LoadString("IDS_MODBUS_TCP_MASTER"));
 
                 case Communication.ModbusTCPSlave:

@@ -378,13 +378,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetProtectProgram())
             {
-                case ProtectProgramMode.NO_PROTECTION:
+                case ProtectProgramMode.Unprotected:
                     return LoadString("IDS_UNPROTECTED");
-                case ProtectProgramMode.WRITE_PROTECTION:
+                case ProtectProgramMode.WriteProtected:
                     return LoadString("IDS_WRITE_PROTECTED");
-                case ProtectProgramMode.READ_PROTECTION:
+                case ProtectProgramMode.ReadProtected:
                     return LoadString("IDS_READ_PROTECTED");
-                case ProtectProgramMode.READ_WRITE_PROTECTION:
+                case ProtectProgramMode.ReadWriteProtected:
                     return LoadString("IDS_READ_WRITE_PROTECTED");
                 default:
                     return LoadString("IDS_UNPROTECTED");
@@ -398,7 +398,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetReadProtectProgram())
             {
-                case ProtectProgramMode.NO_PROTECTION:
+                case ProtectProgramMode.Unprotected:
                     return xmlResourceManager.GetMLString("UNPROTECTED");
                 case ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD:
                     return xmlResourceManager.GetMLString("PASSOWRD_PROTECTED");
@@ -413,7 +413,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             switch (GetWriteProtectProgram())
             {
-                case ProtectProgramMode.NO_PROTECTION:
+                case ProtectProgramMode.Unprotected:
                     return xmlResourceManager.GetMLString("UNPROTECTED");
                 case ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD:
                     return xmlResourceManager.GetMLString("PASSOWRD_PROTECTED");
@@ -451,15 +451,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (protectProgramBytes)
             {
                 case 1:
-                    return ProtectProgramMode.WRITE_PROTECTION;
+                    return ProtectProgramMode.WriteProtected;
                 case 2:
-                    return ProtectProgramMode.READ_PROTECTION;
+                    return ProtectProgramMode.ReadProtected;
                 case 3:
-                    return ProtectProgramMode.READ_WRITE_PROTECTION;
+                    return ProtectProgramMode.ReadWriteProtected;
                 case 4:
                 case 5:
                 default:
-                    return ProtectProgramMode.NO_PROTECTION;
+                    return ProtectProgramMode.Unprotected;
                 case 6:
                     return ProtectProgramMode.PROHIBIT;
                 case 7:
@@ -469,7 +469,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public virtual ProtectProgramMode GetReadProtectProgram()
         {
-            ProtectProgramMode readProtectMode = ProtectProgramMode.NO_PROTECTION;
+            ProtectProgramMode readProtectMode = ProtectProgramMode.Unprotected;
             // Bit 2 takes priority over bit 1. For example, 0x06 gives PROHIBIT, 0x02 gives
             // password protection, and 0x01 gives no read protection.
             byte readProtectBytes = (byte)(UserProgramProtectionMode & 0x07);
@@ -488,7 +488,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public virtual ProtectProgramMode GetWriteProtectProgram()
         {
-            ProtectProgramMode writeProtectMode = ProtectProgramMode.NO_PROTECTION;
+            ProtectProgramMode writeProtectMode = ProtectProgramMode.Unprotected;
             // Only bit 0 matters for write protection. For example, 0x05 gives password protection
             // and 0x04 gives none.
             byte writeProtectBytes = (byte)(UserProgramProtectionMode & 0x07);

@@ -847,7 +847,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 // Only recipients in the register number category need version 9, and the first
                 // one found ends the search.
-                if (ladder.EmailAddressBook.GetEmailRecipient(i).Category == EmailRecipientCategory.RegisterNumber)
+                if (ladder.EmailAddressBook.GetEmailRecipient(i).Category == EmailRecipientCategory.DataRegister)
                 {
                     UpgradeVersionNo(ref firmwareVersion, 9);
                     break;

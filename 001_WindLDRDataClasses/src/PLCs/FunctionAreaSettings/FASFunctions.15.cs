@@ -240,7 +240,7 @@ public partial class FASFunctions
                     IFC6AExpansionModule module = new FC6APIDModule(
                         FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule(
                             pidFC6AExpansionModuleType,
-                            FC6AExpansionModuleTerminalType.REMOVABLE_SCREW_TERMINAL));
+                            FC6AExpansionModuleTerminalType.RemovableScrew));
                     ((FC6APIDModule)module).PIDModuleBlock =
                         fc5aExpansionModulesInfo.GetModuleSettings(i);
 
@@ -281,7 +281,7 @@ public partial class FASFunctions
                         IFC6AExpansionModule tempModule = new FC6ADigitalModule(
                             FC6AExpansionModulesInfo.SetExpansionModuleTypeForDigitalModule(
                                 FC6ADigitalIOModuleType.DI4_PNP_DO4_NPN,
-                                FC6AExpansionModuleTerminalType.REMOVABLE_SCREW_TERMINAL));
+                                FC6AExpansionModuleTerminalType.RemovableScrew));
 
                         var data = new byte[128];
                         data[0] = (byte)FC6AExpansionModuleType.DIGITAL_IO_4IN_4OUT;
@@ -344,7 +344,7 @@ public partial class FASFunctions
                     data[0] = (byte)moduleTypeByte;
                     module = new FC6AAnalogIOModule(
                         FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule(moduleTypeByte,
-                            FC6AExpansionModuleTerminalType.REMOVABLE_SCREW_TERMINAL));
+                            FC6AExpansionModuleTerminalType.RemovableScrew));
                     ((FC6AAnalogIOModule)module).IsAnalogModuleConfigured = true;
 
                     #region Set HardwareInput Type
@@ -577,7 +577,7 @@ public partial class FASFunctions
                     module = new FC6ADigitalModule(
                         FC6AExpansionModulesInfo.SetExpansionModuleTypeForDigitalModule(
                             FC6ADigitalIOModuleType.DI4_PNP_DO4_NPN,
-                            FC6AExpansionModuleTerminalType.REMOVABLE_SCREW_TERMINAL));
+                            FC6AExpansionModuleTerminalType.RemovableScrew));
 
                     data[0] = (byte)FC6AExpansionModuleType.DIGITAL_IO_4IN_4OUT;
 

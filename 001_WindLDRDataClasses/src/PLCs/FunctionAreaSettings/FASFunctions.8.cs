@@ -1572,7 +1572,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         string.IsNullOrEmpty(fasFC5ABookOld.UseDRToConfigureEmailSetting) &&
                         fasFC5ABookOld.EmailTextCharSet == EmailCharacterSet.UTF8 &&
                         fasFC5ABookOld.EmailTextEncoding == EmailTextEncodingType.Base64 &&
-                        fasFC5ABookOld.DecimalSymbol == EnumEmailDecimalSymbol.Dot && fasFC5ABookOld.SmtpServerPort == 25 &&
+                        fasFC5ABookOld.DecimalSymbol == EnumEmailDecimalSymbol.Period && fasFC5ABookOld.SmtpServerPort == 25 &&
                         fasFC5ABookOld.SmtpAuthSetting == 0x00 && (fasFC5ABookOld.SmtpServerAddress.All(singleByte => singleByte == 0x00)) &&
                         (fasFC5ABookOld.SenderEmailAddress.All(singleByte => singleByte == 0x00)) &&
                         (fasFC5ABookOld.SenderName.All(singleByte => singleByte == 0x00)) &&
@@ -1591,7 +1591,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         fasFC6ABrickNew.UseDRToConfigureEmailSetting = string.Empty;
                         fasFC6ABrickNew.EmailTextCharSet = EmailCharacterSet.UTF8;
                         fasFC6ABrickNew.EmailTextEncoding = EmailTextEncodingType.Base64;
-                        fasFC6ABrickNew.DecimalSymbol = EnumEmailDecimalSymbol.Dot;
+                        fasFC6ABrickNew.DecimalSymbol = EnumEmailDecimalSymbol.Period;
                         fasFC6ABrickNew.SmtpServerPort = 25;
                         fasFC6ABrickNew.SmtpAuthSetting = 0x00;
                         goto NextPort16;
@@ -1738,7 +1738,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             bit2 = 0x00;
             switch (fasFC6ABrickNew.decimalSymbol)
             {
-                case EnumEmailDecimalSymbol.Dot:
+                case EnumEmailDecimalSymbol.Period:
                     bit2 = 0x00;
                     break;
                 case EnumEmailDecimalSymbol.Comma:

@@ -325,16 +325,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     EmailTextCharSetCPU = EmailCharacterSet.CS_Shift_JIS;
                     break;
                 case 0x03:
-                    EmailTextCharSetCPU = EmailCharacterSet.CS_ISO_8859_1;
+                    EmailTextCharSetCPU = EmailCharacterSet.ISO88591;
                     break;
                 case 0x04:
                     EmailTextCharSetCPU = EmailCharacterSet.CS_ISO_8859_16;
                     break;
                 case 0x05:
-                    EmailTextCharSetCPU = EmailCharacterSet.CS_UTF_8;
+                    EmailTextCharSetCPU = EmailCharacterSet.UTF8;
                     break;
                 default:
-                    EmailTextCharSetCPU = EmailCharacterSet.CS_ASCII;
+                    EmailTextCharSetCPU = EmailCharacterSet.ASCII;
                     break;
             }
 
@@ -358,13 +358,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (decimalSettingValue)
             {
                 case 0x00:
-                    DecimalSymbolCPU = EnumEmailDecimalSymbol.DecimalPoint;
+                    DecimalSymbolCPU = EnumEmailDecimalSymbol.Period;
                     break;
                 case 0x01:
                     DecimalSymbolCPU = EnumEmailDecimalSymbol.Waveline;
                     break;
                 default:
-                    DecimalSymbolCPU = EnumEmailDecimalSymbol.DecimalPoint;
+                    DecimalSymbolCPU = EnumEmailDecimalSymbol.Period;
                     break;
             }
 
@@ -419,16 +419,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     EmailTextCharSet = EmailCharacterSet.CS_Shift_JIS;
                     break;
                 case 0x03:
-                    EmailTextCharSet = EmailCharacterSet.CS_ISO_8859_1;
+                    EmailTextCharSet = EmailCharacterSet.ISO88591;
                     break;
                 case 0x04:
                     EmailTextCharSet = EmailCharacterSet.CS_ISO_8859_16;
                     break;
                 case 0x05:
-                    EmailTextCharSet = EmailCharacterSet.CS_UTF_8;
+                    EmailTextCharSet = EmailCharacterSet.UTF8;
                     break;
                 default:
-                    EmailTextCharSet = EmailCharacterSet.CS_ASCII;
+                    EmailTextCharSet = EmailCharacterSet.ASCII;
                     break;
             }
             EmailTextBitLength = Convert.ToByte((settingState & 0x08) >> 3);
@@ -448,13 +448,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (decimalSettingValue)
             {
                 case 0x00:
-                    DecimalSymbol = EnumEmailDecimalSymbol.DecimalPoint;
+                    DecimalSymbol = EnumEmailDecimalSymbol.Period;
                     break;
                 case 0x01:
                     DecimalSymbol = EnumEmailDecimalSymbol.Waveline;
                     break;
                 default:
-                    DecimalSymbol = EnumEmailDecimalSymbol.DecimalPoint; ;
+                    DecimalSymbol = EnumEmailDecimalSymbol.Period; ;
                     break;
             }
             // This must run after both blocks are read. It replaces the CPU character set,
@@ -567,19 +567,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             int tmpValue1 = 0;
             switch (EmailTextCharSet)
             {
-                case EmailCharacterSet.CS_ASCII:
+                case EmailCharacterSet.ASCII:
                     tmpValue1 = 0x10;
                     break;
                 case EmailCharacterSet.CS_Shift_JIS:
                     tmpValue1 = 0x20;
                     break;
-                case EmailCharacterSet.CS_ISO_8859_1:
+                case EmailCharacterSet.ISO88591:
                     tmpValue1 = 0x30;
                     break;
                 case EmailCharacterSet.CS_ISO_8859_16:
                     tmpValue1 = 0x40;
                     break;
-                case EmailCharacterSet.CS_UTF_8:
+                case EmailCharacterSet.UTF8:
                     tmpValue1 = 0x50;
                     break;
                 default:
@@ -599,7 +599,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             int tmpValue3 = 0;
             switch (decimalSymbol)
             {
-                case EnumEmailDecimalSymbol.DecimalPoint:
+                case EnumEmailDecimalSymbol.Period:
                     tmpValue3 = 0x0;
                     break;
                 case EnumEmailDecimalSymbol.Waveline:

@@ -44,7 +44,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private Globals.Enums.EmailCharacterSet emailTextCharSetCPU = Globals.Enums.EmailCharacterSet.ASCII;
         private EmailTextEncodingType emailTextEncodingCPU;
 
-        private Globals.Enums.EnumEmailDecimalSymbol decimalSymbolCPU = Globals.Enums.EnumEmailDecimalSymbol.Dot;
+        private Globals.Enums.EnumEmailDecimalSymbol decimalSymbolCPU = Globals.Enums.EnumEmailDecimalSymbol.Period;
         private EnumEmailSeperator seperatorCPU = Globals.Enums.EnumEmailSeperator.TabChar;
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             SmtpAuthSettingCPU = 0;
             SmtpServerSettingCPU = 1;
             SmtpServerPortCPU = 25;
-            DecimalSymbolCPU = EnumEmailDecimalSymbol.Dot;
+            DecimalSymbolCPU = EnumEmailDecimalSymbol.Period;
             SeperatorCPU = EnumEmailSeperator.TabChar;
             IsUseDRToConfigureEmailSettingCheckedCPU = 0;
             UseDRToConfigureEmailSettingCPU = string.Empty;

@@ -175,7 +175,7 @@ namespace WindLDR.DialogManager
                     registeredEmailAddressList.Add(0);
                     lengthOfTotalAddress += 1;
                 }
-                else if (recipientDetails.Category == EmailRecipientCategory.GroupEmail)
+                else if (recipientDetails.Category == EmailRecipientCategory.Group)
                 {
                     registeredEmailAddressList.Add(1);
                     lengthOfTotalAddress += 1;
@@ -202,7 +202,7 @@ namespace WindLDR.DialogManager
                 }
 
                 if (recipientDetails.Category == EmailRecipientCategory.ToEmail ||
-                    recipientDetails.Category == EmailRecipientCategory.GroupEmail)
+                    recipientDetails.Category == EmailRecipientCategory.Group)
                 {
                     // The name is written as UTF-8 with a 0x00 terminator, and the terminator is
                     // included in the count. At most 255 name bytes are counted toward the limits.

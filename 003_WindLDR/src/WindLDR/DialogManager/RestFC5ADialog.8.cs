@@ -778,7 +778,7 @@ namespace WindLDR.DialogManager
                 }
                 ((FAS_FC5A_Book)objFAS).EmailTextEncoding = emailTextEncodingType;
 
-                EnumEmailDecimalSymbol decimalsymbol = EnumEmailDecimalSymbol.Dot;
+                EnumEmailDecimalSymbol decimalsymbol = EnumEmailDecimalSymbol.Period;
                 if (cmbDecimalSymbol.SelectedItem.ToString() == xmlResourceManager.GetMLString("DECIMAL_SYMBOL_COMMA"))
                 {
                     decimalsymbol = EnumEmailDecimalSymbol.Comma;

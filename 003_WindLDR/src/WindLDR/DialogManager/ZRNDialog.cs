@@ -1336,7 +1336,7 @@ namespace WindLDR.DialogManager
 
             // Check If first digit of D1 Is 0
 
-            if (EnumLastDigit.ZERO == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForZRN())
+            if (EnumLastDigit.Zero == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForZRN())
             {
                 if (false == GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
                 {

@@ -1394,7 +1394,7 @@ namespace WindLDR.ScreenEntityManager
                         }
 
                         //Mnemonics address unit depends on the PLC type (16 bit or 8 bit).
-                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.WORD)
+                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.Word)
                         {
                             // With word addressing, addresses count 16-bit units, so a 6-byte
                             // mnemonic advances the address by 3.
@@ -1613,7 +1613,7 @@ namespace WindLDR.ScreenEntityManager
 
         private int CalculateMnemonicsAddress()
         {
-            if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.WORD)
+            if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.Word)
             {
                 // The start address is converted in the same way as the per-mnemonic steps. For
                 // example, start byte 200 becomes word address 100.
@@ -2446,7 +2446,7 @@ namespace WindLDR.ScreenEntityManager
                                 mnemonicDisplay.Append(string.Empty.PadRight(6, ' ') + mnemonicsString.PadRight(14, ' '));
                             }
                         }
-                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.WORD)
+                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.Word)
                         {
                             address += mnemonic.MachineCodeBytes / 2;
                         }

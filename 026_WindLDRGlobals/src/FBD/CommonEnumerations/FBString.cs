@@ -28,7 +28,13 @@ namespace FBD.CommonEnumerations
         SelectAll,
         SelectForPropertyUpdation,
         CrossReferenceSelection,
-        JumpToFunctionBlock
+        JumpToFunctionBlock,
+        AnyPoint = 256,
+        Corner = 257,
+        EnsureSelect = 258,
+        SelectAll_CandAltA_ = 259,
+        SelectMultiple = 260,
+        unselectAll = 261
     }
 
     /// <summary>
@@ -129,7 +135,10 @@ namespace FBD.CommonEnumerations
     {
         All = 0,
         Location,
-        Text
+        Text,
+        CompareEqual = 256,
+        CompareForModify = 257,
+        CompareForMove = 258
     };
     /// <summary>
     /// The values run from coarsest to finest (0 is 1 s, 3 is 1 ms).

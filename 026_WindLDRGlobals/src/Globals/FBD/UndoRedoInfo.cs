@@ -38,7 +38,13 @@ namespace Globals.FBD
         NewlyCreatedEntity = 0,
         PastedEntity,
         RedoneEntity,
-        ReadFromCodeFile
+        ReadFromCodeFile,
+        Add = 256,
+        FromCodeFile = 257,
+        Insert = 258,
+        Move = 259,
+        Paste = 260,
+        none = 261
     };
 
 }

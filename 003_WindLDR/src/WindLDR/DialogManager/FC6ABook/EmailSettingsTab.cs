@@ -103,7 +103,7 @@ namespace WindLDR.DialogManager.FC6ABook
             string strEmailDecimalSymbol;
             switch (emailDecimalSymbol)
             {
-                case EnumEmailDecimalSymbol.EMAIL_DECIMAL_SYMBOL_COMMA: strEmailDecimalSymbol = XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_COMMA"); break;
+                case EnumEmailDecimalSymbol.Comma: strEmailDecimalSymbol = XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_COMMA"); break;
                 default: strEmailDecimalSymbol = XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_PERIOD"); break;
             }
             cmbEmailDecimalSymbol.SelectedItem = strEmailDecimalSymbol;
@@ -115,7 +115,7 @@ namespace WindLDR.DialogManager.FC6ABook
             string strSeperator;
             switch (emailseperator)
             {
-                case EnumEmailDecimalSymbol.EMAIL_DECIMAL_SYMBOL_COMMA: strSeperator = XMLResourceManager.Default.GetMLString("SEPARATING_CHARACTER_SEMICOLON"); break;
+                case EnumEmailDecimalSymbol.Comma: strSeperator = XMLResourceManager.Default.GetMLString("SEPARATING_CHARACTER_SEMICOLON"); break;
                 default: strSeperator = XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_COMMA"); break;
             }
 
@@ -248,10 +248,10 @@ namespace WindLDR.DialogManager.FC6ABook
             }
             objFAS.EmailTextEncodingCPU = emailTextEncoding;
 
-            EnumEmailDecimalSymbol emailDecimalSymbol = EnumEmailDecimalSymbol.EMAIL_DECIMAL_SYMBOL_PERIOD;//0 - Period ( . )
+            EnumEmailDecimalSymbol emailDecimalSymbol = EnumEmailDecimalSymbol.Period;//0 - Period ( . )
             if (cmbEmailDecimalSymbol.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_COMMA"))//1 - Comma ( , )
             {
-                emailDecimalSymbol = EnumEmailDecimalSymbol.EMAIL_DECIMAL_SYMBOL_COMMA;
+                emailDecimalSymbol = EnumEmailDecimalSymbol.Comma;
             }
             objFAS.DecimalSymbolCPU = emailDecimalSymbol;
 
