@@ -1,4 +1,5 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -37,8 +38,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (tipC)
                 {
-                    case (int)eDataType.E_TYPE_REAL:
-                        if (c1.m_nAtribTip != (int)eDataType.E_TYPE_REAL)
+                    case (int)eStackEntryType.E_REAL:
+                        if (c1.m_nAtribTip != (int)eStackEntryType.E_REAL)
                         {
                             str = xmlResourceManager.GetMLString("REAL_TYPE_EXPECTED_0", "real type expected");
                             throw new error(-4, str);
@@ -54,8 +55,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         break;
 
-                    case (int)eDataType.E_TYPE_INTEGER:
-                        if (c1.m_nAtribTip != (int)eDataType.E_TYPE_INTEGER)
+                    case (int)eStackEntryType.E_INTEGER:
+                        if (c1.m_nAtribTip != (int)eStackEntryType.E_INTEGER)
                         {
                             str = xmlResourceManager.GetMLString("INTEGER_TYPE_EXPECTED_0", "integer type expected");
                             throw new error(-4, str);
@@ -71,7 +72,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         break;
 
-                    case (int)eDataType.E_TYPE_CHAR:
+                    case (int)eStackEntryType.E_CHAR:
                         if (c1.m_nAtribTip != tipC)
                         {
                             str = xmlResourceManager.GetMLString("CHAR_TYPE_EXPECTED_0", "char type expected");
@@ -167,49 +168,49 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     bParam = 1;
                     iVal = NextToken();
                 }
-                if (iVal == (int)Keyword.SDTYP_FUNC_OFFSET)
+                if (iVal == (int)eTokenId.T_OFFSET)
                 {
                     //validate for OFFSETDEV
                     ExprInfo ei1 = new ExprInfo(m_bSigned);
                     // An OFFSETDEV argument must resolve to a device. If its device type is still
                     // NONE, a word device was expected.
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref ei1);
-                    if (ei1.m_eDeviceType == eDeviceType.E_DEVICETYPE_NONE)
+                    if (ei1.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                     {
                         sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                        throw new error((int)Keyword.SDTYP_ERR_NOWDEV, sMessage);
+                        throw new error((int)eErrorCode.EXPECTED, sMessage);
                     }
                 }
                 else
                 {
                     switch (iVal)
                     {
-                        case (int)Keyword.SDTYP_WARNING_VALUE_OUTOFRANGE:
+                        case (int)eTokenId.T_FLOATCONST:
                             {
                                 sMessage = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                                throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                                throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
                             }
 
-                        case (int)Keyword.SDTYP_CONST_CHAR:
-                        case (int)Keyword.SDTYP_CONST_LONG:
-                        case (int)Keyword.SDTYP_CONST_INTEGER:
+                        case '"':
+                        case (int)eTokenId.T_HEXCONST:
+                        case (int)eTokenId.T_INTCONST:
                             {
                                 // The sign is applied before the range check below. A negated
                                 // literal is therefore checked as a negative number against the
                                 // current data type.
                                 ValidateWordFunctionValueAgainstDataType(iVal);
                                 StackEntry se = new StackEntry();
-                                if ((int)Keyword.SDTYP_CONST_INTEGER == iVal)
+                                if ((int)eTokenId.T_INTCONST == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                                    se.m_nType = (int)eStackEntryType.E_INTEGER;
                                 }
-                                else if ((int)Keyword.SDTYP_CONST_CHAR == iVal)
+                                else if ('"' == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_TYPE_CHAR;
+                                    se.m_nType = (int)eStackEntryType.E_CHAR;
                                 }
-                                else if ((int)Keyword.SDTYP_CONST_LONG == iVal)
+                                else if ((int)eTokenId.T_HEXCONST == iVal)
                                 {
-                                    se.m_nType = (int)eDataType.E_TYPE_LONG;
+                                    se.m_nType = (int)eStackEntryType.E_LONG;
                                 }
                                 if (bParam != 0)
                                 {
@@ -225,13 +226,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (ValidateValueForDataType(m_pCode.m_eDataType, se.m_Info) == 0)
                                 {
                                     sMessage = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                                    throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                                    throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
                                 }
                                 GenerateCode(0, ref se);
                             }
                             break;
 
-                        case (int)Keyword.SDTYP_IDEN:
+                        case (int)eTokenId.T_IDENT:
                             {
                                 DeviceInfo dif1 = new DeviceInfo();
                                 // Devices read as function arguments are recorded with the
@@ -244,10 +245,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 ParseLValue(ref exp, eDeviceFilter.E_READ_WORD_DEVICES);
 
                                 str = GetStrValue();
-                                if (exp.m_eDeviceType == eDeviceType.E_DEVICETYPE_NONE)
+                                if (exp.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                                 {
                                     sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device ");
-                                    throw new error((int)Keyword.SDTYP_ERR_NOWDEV, sMessage);
+                                    throw new error((int)eErrorCode.EXPECTED, sMessage);
                                 }
                                 else
                                 {
@@ -281,7 +282,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (IsKeyWord(iVal)) // if any identifier - key word or user variable or user created function
                                 {
                                     sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                    throw new error((int)Keyword.SDTYP_ERR_NOWDEV, sMessage);
+                                    throw new error((int)eErrorCode.EXPECTED, sMessage);
                                 }
                             }
                             break;
@@ -294,7 +295,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (iVal != ',')
                 {
                     if (iVal != ')')
-                        throw new error((int)Keyword.SDTYP_ERR_NOLP, ",");
+                        throw new error((int)eErrorCode.EXPECTED, ",");
                     else
                         PushBack();
                 }
@@ -342,7 +343,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // A fresh function descriptor is made for every compile, so nothing carries over from
             // an earlier script.
-            m_pScriptFunctionCDC = new global::ScriptManager.ScriptCompiler.CScriptFunctionCDC();
+            m_pScriptFunctionCDC = new CScriptFunctionCDC();
             try
             {
                 Parse();
@@ -404,7 +405,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// value, parameter counts, availability flags, format and allowed data types. Returns 1
         /// only when a row is found. Only the first matching row is used.
         /// </summary>
-        int ReadScriptFunctionData(ref global::ScriptManager.ScriptCompiler.CScriptFunctionCDC m_pScriptFunctionCDC)
+        int ReadScriptFunctionData(ref CScriptFunctionCDC m_pScriptFunctionCDC)
         {
             int retValue = 0;
 
@@ -456,31 +457,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     switch (st)
                     {
                         case "Word (W)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_WORD);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_WORD);
                             break;
 
                         case "Integer (I)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_INTEGER);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_INTEGER);
                             break;
 
                         case "Double (D)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_DOUBLE);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_DOUBLE);
                             break;
 
                         case "Long (L)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_LONG);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_LONG);
                             break;
 
                         case "Float (F)":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_FLOAT);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_FLOAT);
                             break;
 
                         case "BCD4":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_BCD4);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_BCD4);
                             break;
 
                         case "BCD8":
-                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_TYPE_BCD8);
+                            m_pScriptFunctionCDC.m_iarrDataTypeList.Add((int)eDataType.E_DT_BCD8);
                             break;
                     }
                 }
@@ -495,7 +496,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// is usable on the current PLC. A function missing from the table returns false without
         /// throwing.
         /// </summary>
-        private bool ValidateFunction(global::ScriptManager.ScriptCompiler.CScriptFunctionCDC m_pScriptFunctionCDC)
+        private bool ValidateFunction(CScriptFunctionCDC m_pScriptFunctionCDC)
         {
             bool bRetValue = false;
             if (m_pScriptFunctionCDC != null)
@@ -522,14 +523,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         bRetValue = false;
                         string strsdt = xmlResourceManager.GetMLString("FUNCTION_IS_NOT_AVAILABLE_FOR__0");
                         strsdt = string.Format("'{0}' " + strsdt, m_pScriptFunctionCDC.m_sarrFormat[0]);
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, strsdt);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strsdt);
 
                     }
                     else if (!bIsFT1A)
                     {
                         bRetValue = false;
                         string strsdt = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + m_pScriptFunctionCDC.m_sarrFormat[0];
-                        throw new error((int)Keyword.SDTYP_ERR_UNDEC, strsdt);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strsdt);
                     }
                     else
                     {
@@ -548,10 +549,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
             string sMessage = string.Empty;
 
-            if (NextToken() != (int)Keyword.SDTYP_IDEN)
+            if (NextToken() != (int)eTokenId.T_IDENT)
             {
                 sMessage = xmlResourceManager.GetMLString("IDENTIFIER_0", "identifier");
-                throw new error((int)Keyword.SDTYP_ERR_INVALIDTOKEN, sMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
             }
             string sDev = GetStrValue();
             // check to see if id has previously been defined
@@ -559,17 +560,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (!RetreaveSymbol(ref sDev, ref simb))
             {
                 sMessage = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + sDev;
-                throw new error((int)Keyword.SDTYP_ERR_UNDEC, sMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
             }
             // Only these symbol classes may be used as offset devices.
-            if (simb.m_nClass != (int)Keyword.SDTYP_VAR && simb.m_nClass != (int)Keyword.SDTYP_TEMPDEV &&
-                simb.m_nClass != (int)Keyword.SDTYP_SYSDEV && simb.m_nClass != (int)Keyword.SDTYP_FUNC_VOID && simb.m_nClass != (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE)
+            if (simb.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && simb.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE &&
+                simb.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE && simb.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE_VOID && simb.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 sMessage = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + sDev;
-                throw new error((int)Keyword.SDTYP_ERR_INVALIDVAR, sMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
             }
             type.m_nAtribTip = simb.m_nType;
-            if (simb.m_nClass == (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE)
+            if (simb.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
             {
                 // remove the brackets from string if not nv native tag
                 string tempString = string.Empty;
@@ -594,7 +595,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (-1 != tempDev.IndexOf('\t'))
                     {
                         sMessage = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                        throw new error((int)Keyword.SDTYP_ERR_INVDEVICE, sMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
                     }
 
                     CDeviceInfoCDC deviceInfo = new CDeviceInfoCDC();
@@ -633,7 +634,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             fillDeviceInfo(tempDev, 0);
                             // The device type becomes BIT only when IsBitDevice returns -1. Any
                             // other result leaves it as NONE.
-                            type.m_eDeviceType = IsBitDevice(tempDev) == -1 ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_DEVICETYPE_NONE;
+                            type.m_eDeviceType = IsBitDevice(tempDev) == -1 ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_INVALID_DEVICETYPE;
                         }
                         else
                         {
@@ -654,7 +655,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (0 == ValidateTemporaryDevice(tempDev))
                         {
                             sMessage = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_1", " Invalid Temporary Device");
-                            throw new error((int)Keyword.SDTYP_ERR_INVDEVICE, sMessage);
+                            throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
                         }
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         fillDeviceInfo(tempDev, 0);
@@ -666,7 +667,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (m_pCode.GetCurrentStackSize() > 16)
             {
                 sMessage = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0", "Stack Size Overflow");
-                throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
             }
             return 1;
         }
@@ -727,24 +728,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 name.Substring(1, name.Length - 2);
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;
+                RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             //add symbol for TD
             else if (name[0] == '@')
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;//Temp device class
+                RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
             //add support for truflag device
             else if (name == "TRUEFLAG")
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
-                RetreaveSymbol_IIDSim.m_nType = (int)eDataType.E_TYPE_INTEGER;
+                RetreaveSymbol_IIDSim.m_nClass = (int)Symbol_Class.E_TYPE_DEVICE_SELECT;//Temp device class
+                RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
 
@@ -764,7 +765,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 retValue = 0;
             }
-            if (simb != null && simb.m_nClass == (int)Keyword.SDTYP_FUNC_VOID)
+            if (simb != null && simb.m_nClass == (int)Symbol_Class.E_TYPE_VARIABLE_VOID)
             {
                 retValue = 1;
             }
@@ -779,7 +780,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 retValue = false;
             }
-            else if (simb.m_nClass == (int)Keyword.SDTYP_PROC)
+            else if (simb.m_nClass == (int)Symbol_Class.E_TYPE_PROC)
             {
                 retValue = true;
             }
@@ -800,53 +801,53 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ScriptCompilationError err = new ScriptCompilationError(LineNo(), 0, eErrorMsgType.eMsgSyntaxErr);
             switch (a_iType)
             {
-                case (int)Keyword.SDTYP_ERR_UNDEC:
+                case (int)eErrorCode.SYNTAX_ERROR:
                     {
                         str = xmlResourceManager.GetMLString("SYNTAX_ERROR:_{0}_0", "Syntax ERROR: {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
-                case (int)Keyword.SDTYP_ERR_DEVICES:
+                case (int)eErrorCode.WARNING:
                     {
                         str = xmlResourceManager.GetMLString("WARNING:_{0}_0", "Warning: {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
-                case (int)Keyword.SDTYP_ERR_NOLP:
+                case (int)eErrorCode.EXPECTED:
                     {
                         str = xmlResourceManager.GetMLString("{0}_EXPECTED_0", "{0} expected");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
-                case (int)Keyword.SDTYP_ERR_INVALIDMIX:
+                case (int)eErrorCode.TYPE_ERROR:
                     {
                         str = xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_DIFF_0", "Invalid operation between different types, {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
 
-                case (int)Keyword.SDTYP_ERR_INVALID:
+                case (int)eErrorCode.LOGICAL_ERROR:
                     {
                         str = xmlResourceManager.GetMLString("INVALID_OPERATION_,_{0}_0", "Invalid operation , {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
 
-                case (int)Keyword.SDTYP_START_COMPILATION:
+                case (int)eErrorCode.COMPILATION_STARTED:
                     {
                         str = xmlResourceManager.GetMLString("COMPILING_0", "Compiling");
                         err.errorMsgType = eErrorMsgType.eMsgCompilatationStarted;
                     }
                     break;
 
-                case (int)Keyword.SDTYP_END_COMPILATION:
+                case (int)eErrorCode.COMPILATION_DONE:
                     {
                         str = xmlResourceManager.GetMLString("COMPILATION_DONE_0", "Compilation Done.....");
                         err.errorMsgType = eErrorMsgType.eMsgCompilatationStarted;
                     }
                     break;
 
-                case (int)Keyword.SDTYP_ERR_SINGE:
+                case (int)eErrorCode.ERROR:
                     {
                         str = xmlResourceManager.GetMLString("ERROR_0", "ERROR") + ":";
                         err.message = string.Format(str + " {0}", a_sAddInfo);
@@ -884,12 +885,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             while (intVal != ')' && intVal != 0)
             {
                 //OFFSETDEV Instruction
-                if (intVal == (int)Keyword.SDTYP_FUNC_OFFSET)
+                if (intVal == (int)eTokenId.T_OFFSET)
                 {
                     intVal = NextToken();
                     if (intVal != '(')
                     {
-                        throw new error((int)Keyword.SDTYP_ERR_NOLP, "(");
+                        throw new error((int)eErrorCode.EXPECTED, "(");
                     }
 
                     // Whichever operand slot is still uninitialized takes this operand. A third
@@ -908,7 +909,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     while (true)
                     {
                         intVal = NextToken();
-                        if (intVal == (int)Keyword.SDTYP_IDEN)// or a var / device
+                        if (intVal == (int)eTokenId.T_IDENT)// or a var / device
                         {
                             str = GetStrValue();
                             if (bDataTypeCheck == 1)
@@ -949,11 +950,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else if (intVal != ',')
                         {
-                            throw new error((int)Keyword.SDTYP_ERR_NOLP, " , ");
+                            throw new error((int)eErrorCode.EXPECTED, " , ");
                         }
                     }
                 }
-                else if ((int)Keyword.SDTYP_IDEN == intVal) // either flag or device or var
+                else if ((int)eTokenId.T_IDENT == intVal) // either flag or device or var
                 {
                     if (!a_Argument1.isInitialized)
                     {
@@ -966,7 +967,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         a_Argument2.isOffset = false;
                     }
 
-                    if (intVal == (int)Keyword.SDTYP_IDEN)// or a var / device
+                    if (intVal == (int)eTokenId.T_IDENT)// or a var / device
                     {
                         str = GetStrValue();
                         if (bDataTypeCheck == 1)
@@ -991,7 +992,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     intVal = NextToken();
                 }
 
-                else if (intVal == (int)Keyword.SDTYP_CONST_INTEGER || intVal == (int)Keyword.SDTYP_CONST_CHAR)
+                else if (intVal == (int)eTokenId.T_INTCONST || intVal == '"')
                 {
                     ValidateWordFunctionValueAgainstDataType(intVal);
                     int tempVal;
@@ -1001,7 +1002,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (1 == isNegNum)
                     {
                         sMessage = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
-                        throw new error((int)Keyword.SDTYP_ERR_INVALIDVAR, sMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
                     }
 
                     tempVal = (int)GetNumValue();
@@ -1011,14 +1012,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (tempVal < 1 || tempVal > 64)
                     {
                         strTemp = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, strTemp);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strTemp);
                     }
                     a_iArgument3 = tempVal;
                     bDataTypeCheck &= ValidateValueForDataType(m_pCode.m_eDataType, a_iArgument3);
                     if (0 == bDataTypeCheck)
                     {
                         sMessage = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, sMessage);
                     }
 
                     bParam = 1;
@@ -1027,7 +1028,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intVal != ')')
                     {
                         string strsdt = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, strsdt);
+                        throw new error((int)eErrorCode.SYNTAX_ERROR, strsdt);
                     }
                     else
                     {
@@ -1038,7 +1039,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // Every operand except the count must be followed by a ','.
                 if (intVal != ',')
                 {
-                    throw new error((int)Keyword.SDTYP_ERR_NOLP, ",");
+                    throw new error((int)eErrorCode.EXPECTED, ",");
                 }
                 intVal = NextToken();
                 if (intVal == '-')
@@ -1052,7 +1053,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (bParam == 0 || !a_Argument2.isInitialized || !a_Argument1.isInitialized || (-1 == intVal))
             {
                 string sdt = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sdt);
+                throw new error((int)eErrorCode.SYNTAX_ERROR, sdt);
             }
             //check for ';'
 
@@ -1060,7 +1061,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // The statement must end with ';' right after the closing ')'.
             if (intVal != ';')
             {
-                throw new error((int)Keyword.SDTYP_ERR_NOLP, ";");
+                throw new error((int)eErrorCode.EXPECTED, ";");
             }
         }
 
