@@ -199,9 +199,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             string location = XMLResourceManager.Default.GetMLString("FTP_CLIENT", "FTP Client");
             foreach (IFTPClientSettingInfo info in settingList)
             {
-                list.Add(new UsedDeviceAddress(location, "D" + info.DeviceAddressForErrorInfomation.ToString("0000"), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
-                list.Add(new UsedDeviceAddress(location, "D" + info.DeviceAddressForReport.ToString("0000"), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
-                list.Add(new UsedDeviceAddress(location, "D" + info.TriggerDeviceAddress.ToString("0000"), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
+                list.Add(new UsedDeviceAddress(location, "D" + info.DeviceAddressForErrorInfomation.ToString("0000"), EnumDataTypes.DataTypeUnknown, "-"));
+                list.Add(new UsedDeviceAddress(location, "D" + info.DeviceAddressForReport.ToString("0000"), EnumDataTypes.DataTypeUnknown, "-"));
+                list.Add(new UsedDeviceAddress(location, "D" + info.TriggerDeviceAddress.ToString("0000"), EnumDataTypes.DataTypeUnknown, "-"));
             }
             return list;
         }

@@ -158,8 +158,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             string location = XMLResourceManager.Default.GetMLString("FTP_SERVER_LIST", "FTP Server List");
             foreach (IFTPServerInfo info in serverList)
             {
-                list.Add(new UsedDeviceAddress(location, "D" + info.SpecifyFTPServerDeviceAddress.ToString("0000"), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
-                list.Add(new UsedDeviceAddress(location, "D" + info.CopySettingToDataRegisterDeviceAddress.ToString("0000"), EnumDataTypes.UNKNOWN_DATATYPE, "-"));
+                list.Add(new UsedDeviceAddress(location, "D" + info.SpecifyFTPServerDeviceAddress.ToString("0000"), EnumDataTypes.DataTypeUnknown, "-"));
+                list.Add(new UsedDeviceAddress(location, "D" + info.CopySettingToDataRegisterDeviceAddress.ToString("0000"), EnumDataTypes.DataTypeUnknown, "-"));
             }
             return list;
         }
