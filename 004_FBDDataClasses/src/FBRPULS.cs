@@ -122,10 +122,10 @@ namespace FBDDataClasses
            
             switch (om)
             {
-                case OperationModeEnumForRPULS.Pulse:
+                case OperationModeEnumForRPULS._OnePulse:
                     modeOption = (byte)(modeOption | 0x00);
                     break;
-                case OperationModeEnumForRPULS.Continous:
+                case OperationModeEnumForRPULS._Continuous:
                     modeOption = (byte)(modeOption | 0x80);
                     break;
                 default:
@@ -252,7 +252,7 @@ namespace FBDDataClasses
                 // In pulse mode, only current timer or counter operands and constants are kept;
                 // any other operand is read as empty. The two bytes are still consumed below, so
                 // later operands stay aligned.
-                if (operationMode == (int)OperationModeEnumForRPULS.Pulse &&
+                if (operationMode == (int)OperationModeEnumForRPULS._OnePulse &&
                     !opType.Equals(EnumOperandTypes.CurrentTimerCounter) &&
                     !opType.Equals(EnumOperandTypes.ConstantData))
                 {
@@ -442,7 +442,7 @@ namespace FBDDataClasses
                 paramCount = parameterInfo.OpenrandIndex;
                 propertyName = parameterInfo.ParameterDisplayName;
 
-                if (OperationMode.Equals((int) OperationModeEnumForRPULS.Pulse))
+                if (OperationMode.Equals((int) OperationModeEnumForRPULS._OnePulse))
                 {
                     // In pulse mode the cycle operand is not validated. It is matched by the start
                     // of its localized display name, so that name must match the one used in
@@ -588,10 +588,10 @@ namespace FBDDataClasses
             compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("PULSST_OPEMODE"));
             switch ((OperationModeEnumForRPULS)selectedFurbnction.operationMode)
             {
-                case OperationModeEnumForRPULS.Pulse:
+                case OperationModeEnumForRPULS._OnePulse:
                     timeUnit = XMLResourceManager.Default.GetMLString("RPULS_PULSE");
                     break;
-                case OperationModeEnumForRPULS.Continous:
+                case OperationModeEnumForRPULS._Continuous:
                     timeUnit = XMLResourceManager.Default.GetMLString("RPULS_CONTINUOUS");
                     break;
                 default:

@@ -1489,7 +1489,7 @@ namespace FBDScreenManager
 
             if (view.CircuitDiagram.UndoRedoObject.IsUndoPossible())
             {
-                view.CircuitDiagram.CompleteUndoRedo(ActionType.Undo);
+                view.CircuitDiagram.CompleteUndoRedo(ActionType.UndoAction);
                 view.CreateDrawingViews();
 
                 /* code for changing the selection area */
@@ -1516,7 +1516,7 @@ namespace FBDScreenManager
 
             if (view.CircuitDiagram.UndoRedoObject.IsRedoPossible())
             {
-                view.CircuitDiagram.CompleteUndoRedo(ActionType.Redo);
+                view.CircuitDiagram.CompleteUndoRedo(ActionType.RedoAction);
                 view.CreateDrawingViews();
 
                 /* code for changing the selection area */

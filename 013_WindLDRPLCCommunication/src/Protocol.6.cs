@@ -1220,7 +1220,7 @@ namespace WindLDR.PLCCommunication
         // This is only used for sending circuit level commands to the FT1AD
         public virtual Globals.Enums.FT1AProgramType GetProgrammingMethod()
         {
-            return Globals.Enums.FT1AProgramType.FBD;
+            return Globals.Enums.FT1AProgramType.FunctionBlockDiagram;
         }
 
         // Use in MICROSMART COMward. MCP-3787

@@ -465,7 +465,7 @@ namespace WindLDR.Serialization
 
         switch (enModuleType)
         {
-          case ModuleType.DIGITAL_IO_MODULE:
+          case ModuleType.DigitalIO:
             string strDigitalIOType = fas.GetDigitalIOTypeAsString(i);
             string strDigitalIOSpec = fas.GetDigitalIOSpecAsString(i);
             string strDigitalIOPoint = fas.GetDigitalIOPointAsString(i);
@@ -490,7 +490,7 @@ namespace WindLDR.Serialization
             ProcessValues(l_strItem, l_strValue, streamWriter);
             continue;
 
-          case ModuleType.NO_MODULE:
+          case ModuleType.NotSet:
             break;
         }
 

@@ -2503,7 +2503,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic declaration_mnemonic = mnemonicList.GetMnemonic(startIndex);
             string datatypestring = declaration_mnemonic.Operand;
             EnumDataTypes dataType = EnumDataTypes.UnSignedBinary;
-            ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.DecimalDisplay;
+            ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.Decimal;
             this.GetDataType(datatypestring, ref dataType, ref decimalType);
             declaration_mnemonic.SetMachineCode(0, (byte)dataType);
             declaration_mnemonic.MachineCodeBytes = 3;
@@ -2685,7 +2685,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic declaration_mnemonic = mnemonicList.GetMnemonic(startIndex);
             string datatypestring = declaration_mnemonic.Operand;
             EnumDataTypes dataType = EnumDataTypes.UnSignedBinary;
-            ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.DecimalDisplay;
+            ExpansionDataRegDataType decimalType = ExpansionDataRegDataType.Decimal;
 
             this.GetDataType(datatypestring, ref dataType, ref decimalType);
             declaration_mnemonic.SetMachineCode(0, (byte)dataType);
@@ -2803,12 +2803,12 @@ namespace WindLDR.DataClasses.PLCs
             else if (dataType == "HEX(W)")
             {
                 enumDataType = EnumDataTypes.UnSignedBinary;
-                decimalType = ExpansionDataRegDataType.HexDisplay;
+                decimalType = ExpansionDataRegDataType.Hexadecimal;
             }
             else if (dataType == "HEX(D)")
             {
                 enumDataType = EnumDataTypes.Double;
-                decimalType = ExpansionDataRegDataType.HexDisplay;
+                decimalType = ExpansionDataRegDataType.Hexadecimal;
             }
             else
             {

@@ -7,6 +7,7 @@ namespace WindLDR.Globals.Enums
     {
         UserAction,
         UndoAction,
-        RedoAction
+        RedoAction,
+        TextWhenConnectorSelected = 256
     }
 }

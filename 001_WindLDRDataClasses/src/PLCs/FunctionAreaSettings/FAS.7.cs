@@ -1309,7 +1309,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Module Type</returns>
         public virtual ModuleType GetModuleType(int moduleNumber)
         {
-            return (ModuleType)ModuleType.NoModule;
+            return (ModuleType)ModuleType.NotSet;
         }
 
         /// <summary>

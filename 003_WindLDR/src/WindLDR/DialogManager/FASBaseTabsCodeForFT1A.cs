@@ -1796,7 +1796,7 @@ namespace WindLDR.DialogManager
                     case FT1ADialogParameters.SpecialInputGroupNo.Group4:
                     case FT1ADialogParameters.SpecialInputGroupNo.Group5:
                     default:
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                         {
                             specialInputList = new string[4];
                             specialInputList[0] = xmlResourceManager.GetMLString("IDS_NORMAL_INPUT");
@@ -1821,7 +1821,7 @@ namespace WindLDR.DialogManager
                 // Non-display models: groups 1 and 3 offer a dual single-phase counter and groups
                 // 2, 4, 5 and 6 a single-phase one. The array size follows the program type so
                 // that no null entries are left.
-                specialInputList = GlobalFunctions.ProgramType == FT1AProgramType.Ladder ? new string[4] : new string[5];
+                specialInputList = GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram ? new string[4] : new string[5];
                 switch (group)
                 {
                     case FT1ADialogParameters.SpecialInputGroupNo.Group1:
@@ -1830,7 +1830,7 @@ namespace WindLDR.DialogManager
                         specialInputList[0] = xmlResourceManager.GetMLString("IDS_NORMAL_INPUT");
                         specialInputList[1] = xmlResourceManager.GetMLString("IDS_TWO_SINGLE_PHASE_HIGH_SPEED_COUNTER");
                         specialInputList[2] = xmlResourceManager.GetMLString("IDS_CATCH_INPUT");
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                         {
                             specialInputList[3] = xmlResourceManager.GetMLString("IDS_FREQUENCY_MEASUREMENT");
                         }
@@ -1848,7 +1848,7 @@ namespace WindLDR.DialogManager
                         specialInputList[0] = xmlResourceManager.GetMLString("IDS_NORMAL_INPUT");
                         specialInputList[1] = xmlResourceManager.GetMLString("IDS_SINGLE_PHASE_HIGH_SPEED_COUNTER");
                         specialInputList[2] = xmlResourceManager.GetMLString("IDS_CATCH_INPUT");
-                        if (GlobalFunctions.ProgramType == FT1AProgramType.Ladder)
+                        if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                         {
                             specialInputList[3] = xmlResourceManager.GetMLString("IDS_FREQUENCY_MEASUREMENT");
                         }

@@ -2994,7 +2994,7 @@ namespace WindLDR.DialogManager
                 }
                 else if (prevProgramType != newProgramType)
                 {
-                    if (newProgramType == FT1AProgramType.LADDER)
+                    if (newProgramType == FT1AProgramType.LadderDiagram)
                     {
                         return strLADChangeMessage;
                     }
@@ -3006,7 +3006,7 @@ namespace WindLDR.DialogManager
             }
             else if (GlobalFunctions.IsFT1A(prevPLC) && !GlobalFunctions.IsFT1A(newPLC))
             {
-                if (prevProgramType == FT1AProgramType.FBD)
+                if (prevProgramType == FT1AProgramType.FunctionBlockDiagram)
                 {
                     return strFBDChangeMsg;
                 }
@@ -3017,7 +3017,7 @@ namespace WindLDR.DialogManager
             }
             else if (!GlobalFunctions.IsFT1A(prevPLC) && GlobalFunctions.IsFT1A(newPLC))
             {
-                if (newProgramType == FT1AProgramType.FBD)
+                if (newProgramType == FT1AProgramType.FunctionBlockDiagram)
                 {
                     return strFBDMessage1;
                 }

@@ -169,11 +169,11 @@ namespace WindLDR.DialogManager
             this.cmbRedirectTarget.SelectedIndex = 1;
 
             //set the language items
-            this.cmbLanguage.Items.Add(Languages.LANG_JAPANESE.ToString());
-            this.cmbLanguage.Items.Add(Languages.LANG_ENGLISH.ToString());
+            this.cmbLanguage.Items.Add(Languages.Japanese.ToString());
+            this.cmbLanguage.Items.Add(Languages.English.ToString());
             this.cmbLanguage.Items.Add(Languages.LANG_GREEK.ToString());
             this.cmbLanguage.Items.Add(Languages.LANG_RUSSIAN.ToString());
-            this.cmbLanguage.Items.Add(Languages.LANG_SPANISH.ToString());
+            this.cmbLanguage.Items.Add(Languages.Spanish.ToString());
             //we load startup Language from the options
             if (!string.IsNullOrEmpty(WindLDROptionsData.Instance.StartupLanguage))
             {
@@ -186,7 +186,7 @@ namespace WindLDR.DialogManager
             {
                 if (this.cmbLanguage.Items.Count > 0)
                 {
-                    this.cmbLanguage.SelectedIndex = this.cmbLanguage.FindStringExact(Languages.LANG_JAPANESE.ToString());
+                    this.cmbLanguage.SelectedIndex = this.cmbLanguage.FindStringExact(Languages.Japanese.ToString());
                 }
             }
         }

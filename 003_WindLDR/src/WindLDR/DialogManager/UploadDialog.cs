@@ -534,12 +534,12 @@ namespace WindLDR.DialogManager
 
             switch (programmingMethod)
             {
-                case FT1AProgramType.Ladder:
+                case FT1AProgramType.LadderDiagram:
                     if (GlobalFunctions.IsFBDProgram())
                         verify = false;
                     break;
 
-                case FT1AProgramType.FunctionBlock:
+                case FT1AProgramType.FunctionBlockDiagram:
                     if (!GlobalFunctions.IsFBDProgram())
                         verify = false;                    
                     break;

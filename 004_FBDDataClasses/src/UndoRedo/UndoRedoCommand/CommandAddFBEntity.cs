@@ -34,7 +34,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                 RaiseExcuteCommandEvent(
                     UndoRedoCommandActionType.Delete,
                     fbEntity.DeepClone(),
-                    ActionType.Undo);
+                    ActionType.UndoAction);
             }
         }
 
@@ -52,14 +52,14 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Redo);
+                        ActionType.RedoAction);
                 }
                 else
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Redo);
+                        ActionType.RedoAction);
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
         {
             // Undo raises Delete for the whole ActionData in one event, so the blocks and text
             // objects recorded together are removed together.
-            RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, ActionType.Normal, UndoRedoData);
+            RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, ActionType.UserAction, UndoRedoData);
         }
 
         /// <summary>
@@ -34,9 +34,9 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
         /// </summary>
         public override void ExecuteRedoAction()
         {
-            // Redo raises Add with ActionType.Normal and the same ActionData, so undo and redo
+            // Redo raises Add with ActionType.UserAction and the same ActionData, so undo and redo
             // both work on the stored snapshot.
-            RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, ActionType.Normal, UndoRedoData);
+            RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, ActionType.UserAction, UndoRedoData);
         }
 
     }

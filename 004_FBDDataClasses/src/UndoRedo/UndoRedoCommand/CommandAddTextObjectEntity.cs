@@ -27,7 +27,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {            
                 // Each text object is deleted in its own event; an empty TextObjectEntityList
                 // raises nothing.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, item, ActionType.Normal);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, item, ActionType.UserAction);
             }
         }
 

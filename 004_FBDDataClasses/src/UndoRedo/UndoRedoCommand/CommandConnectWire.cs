@@ -35,11 +35,11 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     // starting from a VerticalFeedBackRetreat, and deletes all other wires.
                     if ((((IWire)item).EndConnector).FunctionBlockType.Equals(FBType.VerticalFeedBackPoint) || (((IWire)item).SourceConnector).FunctionBlockType.Equals(FBType.VerticalFeedBackRetreat))
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, item.DeepClone(), ActionType.Normal);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, item.DeepClone(), ActionType.UserAction);
                     }
                     else
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, item.DeepClone(), ActionType.Normal);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, item.DeepClone(), ActionType.UserAction);
                     }
                 }
                 else
@@ -59,7 +59,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     ((PlugSocketEntity)((PlugSocketEntity)addClonedEntity).PartnerFB).PartnerFB = (IFunctionBlock)addClonedEntity;
 
                     // Raise command
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, addClonedEntity, ActionType.Normal);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, addClonedEntity, ActionType.UserAction);
                 }               
             }
         }

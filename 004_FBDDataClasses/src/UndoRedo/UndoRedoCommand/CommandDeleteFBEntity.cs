@@ -38,14 +38,14 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Undo);
+                        ActionType.UndoAction);
                 }
                 else
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Undo);
+                        ActionType.UndoAction);
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Delete,
                         fbEntity.DeepClone(),
-                        ActionType.Redo);
+                        ActionType.RedoAction);
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
         {
             // Undo brings the deleted blocks and text objects back by raising Add for the stored
             // ActionData as one event.
-            RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, ActionType.Normal, UndoRedoData);
+            RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, ActionType.UserAction, UndoRedoData);
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
         public override void ExecuteRedoAction()
         {
             // Redo deletes with ActionType.TextWhenConnectorSelected, while undo adds with
-            // ActionType.Normal.
+            // ActionType.UserAction.
             RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, ActionType.TextWhenConnectorSelected, UndoRedoData);
         }
 

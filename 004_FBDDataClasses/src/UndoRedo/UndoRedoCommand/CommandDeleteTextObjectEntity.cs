@@ -28,7 +28,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // The object re-added on undo is a deep clone, so the stored entity is never
                 // handed to the diagram and later undo or redo runs see it unchanged.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity.DeepClone(), ActionType.Normal);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, entity.DeepClone(), ActionType.UserAction);
                 
             }
         }

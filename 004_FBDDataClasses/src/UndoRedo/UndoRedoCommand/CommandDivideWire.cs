@@ -35,7 +35,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     // VerticalFeedBackRetreat are skipped on undo; redo re-adds these same wires.
                     if ((!(((IWire)item).EndConnector).FunctionBlockType.Equals(FBType.VerticalFeedBackPoint)) && !(((IWire)item).SourceConnector).FunctionBlockType.Equals(FBType.VerticalFeedBackRetreat))
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, item.DeepClone(), ActionType.Normal);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, item.DeepClone(), ActionType.UserAction);
                     }                    
                 }
                 else
@@ -59,7 +59,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     // The pair is rebuilt as a self-contained copy: each side gets its own clones
                     // of the source and destination blocks, and the partners point back to each
                     // other, so nothing links to the stored objects.
-                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, clonedEntity, ActionType.Normal);
+                    RaiseExcuteCommandEvent(UndoRedoCommandActionType.Delete, clonedEntity, ActionType.UserAction);
                 }                
             }
         }
@@ -77,7 +77,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     // and all other wires are deleted.
                     if ((((IWire)item).EndConnector).FunctionBlockType.Equals(FBType.VerticalFeedBackPoint) || (((IWire)item).SourceConnector).FunctionBlockType.Equals(FBType.VerticalFeedBackRetreat))
                     {
-                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, ((Wire.Wire)item).DeepClone(), ActionType.Normal);
+                        RaiseExcuteCommandEvent(UndoRedoCommandActionType.Add, ((Wire.Wire)item).DeepClone(), ActionType.UserAction);
                     }
                     else
                     {

@@ -38,7 +38,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                 // Each pair is sent as its own one-item ActionData, so one Modify event is raised
                 // per entity.
                 ActionData data = new ActionData(fbEntits, modifedObj);
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, ActionType.Normal, data);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, ActionType.UserAction, data);
             }
         }
 

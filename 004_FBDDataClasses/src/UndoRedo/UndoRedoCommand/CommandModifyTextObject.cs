@@ -37,7 +37,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // Undo passes the stored text object itself, without a clone, while redo clones;
                 // whatever the handler does to it changes the snapshot.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, item, ActionType.Normal);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, item, ActionType.UserAction);
             }
         }
 

@@ -448,10 +448,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                 string strMLOperationMode = string.Empty;
                                 switch((OperationModeEnum) name)
                                 {
-                                      case OperationModeEnum.INPUT_PRECEDENCE: 
+                                      case OperationModeEnum._Input: 
                                                 strMLOperationMode = XMLResourceManager.Default.GetMLString("RPULS_INPUT_PRECEDENCE");
                                                 break;
-                                      case OperationModeEnum.TIME_PRECEDENCE:
+                                      case OperationModeEnum._Time:
                                                 strMLOperationMode = XMLResourceManager.Default.GetMLString("RPULS_TIME_PRECEDENCE");
                                                 break;
                                       default:

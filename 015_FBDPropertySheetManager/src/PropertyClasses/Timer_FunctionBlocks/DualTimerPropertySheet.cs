@@ -393,16 +393,16 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                             string timeUnitString = string.Empty;
                             switch (timeUnit)
                             {
-                                case TimeUnit1.S_1:
+                                case TimeUnit1._1sec:
                                     timeUnitString = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                     break;
-                                case TimeUnit1.MS_100:
+                                case TimeUnit1._100msec:
                                     timeUnitString = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnit1.MS_10:
+                                case TimeUnit1._10msec:
                                     timeUnitString = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
-                                case TimeUnit1.MS_1:
+                                case TimeUnit1._1msec:
                                     timeUnitString = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                                     break;
                                 default:

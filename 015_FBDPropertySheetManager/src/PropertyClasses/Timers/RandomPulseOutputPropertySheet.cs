@@ -427,7 +427,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
 
                             switch ((OperationModeEnumForRPULS)item)
                             {
-                                case OperationModeEnumForRPULS.Pulse:
+                                case OperationModeEnumForRPULS._OnePulse:
                                     reference = XMLResourceManager.Default.GetMLString("RPULS_PULSE");
                                     break;
                                 case OperationModeEnumForRPULS._Continuous:

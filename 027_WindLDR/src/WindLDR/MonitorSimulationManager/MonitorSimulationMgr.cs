@@ -2957,7 +2957,7 @@ namespace WindLDR.MonitorSimulationManager
             {
                 return forceStatus;
             }
-            return ForceStatus.No_Forced;
+            return ForceStatus.NoForce;
         }
 
         public bool ForceDataContains(string operand)
@@ -3016,8 +3016,8 @@ namespace WindLDR.MonitorSimulationManager
                 {
                     ForceStatus forceStatus =
                                         (((arrByteOperandStatus[index] >> offset) & 0x01) != 0) ?
-                                                            ForceStatus.Forced_ON :
-                                                            ForceStatus.Forced_OFF;
+                                                            ForceStatus.ForceON :
+                                                            ForceStatus.ForceOFF;
                     MonitorOperand operand =
                                         new MonitorOperand(GlobalFunctions.ConvertToLanguageSpecificAllocationNumber
                                         (operandChar + (operandStatus.AllocationNumber + ((index * 10) + offset)).ToString("0000")));
@@ -3141,11 +3141,11 @@ namespace WindLDR.MonitorSimulationManager
 
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = ForceStatus.Forced_ON;
+                forceData[allocationNumber] = ForceStatus.ForceON;
             }
             else
             {
-                forceData.Add(allocationNumber, ForceStatus.Forced_ON);
+                forceData.Add(allocationNumber, ForceStatus.ForceON);
             }
             if (updateForceIOData != null)
             {
@@ -3182,11 +3182,11 @@ namespace WindLDR.MonitorSimulationManager
 
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = ForceStatus.Forced_OFF;
+                forceData[allocationNumber] = ForceStatus.ForceOFF;
             }
             else
             {
-                forceData.Add(allocationNumber, ForceStatus.Forced_OFF);
+                forceData.Add(allocationNumber, ForceStatus.ForceOFF);
             }
             if (updateForceIOData != null)
             {
@@ -3220,11 +3220,11 @@ namespace WindLDR.MonitorSimulationManager
             // The key is the text the caller passed in, not the one built from the allocation.
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = ForceStatus.No_Forced;
+                forceData[allocationNumber] = ForceStatus.NoForce;
             }
             else
             {
-                forceData.Add(allocationNumber, ForceStatus.No_Forced);
+                forceData.Add(allocationNumber, ForceStatus.NoForce);
             }
             if (updateForceIOData != null)
             {

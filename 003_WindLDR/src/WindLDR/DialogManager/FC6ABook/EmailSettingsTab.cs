@@ -92,8 +92,8 @@ namespace WindLDR.DialogManager.FC6ABook
             string strEncodingType;
             switch (eCharacterCodeType)
             {
-                case EmailTextEncodingType.EMAIL_ENCODING_BASE64: strEncodingType = XMLResourceManager.Default.GetMLString("EMAIL_ENCODING_BASE64"); break;
-                case EmailTextEncodingType.EMAIL_ENCODING_NONE: strEncodingType = XMLResourceManager.Default.GetMLString("EMAIL_ENCODING_NONE"); break;
+                case EmailTextEncodingType.Base64: strEncodingType = XMLResourceManager.Default.GetMLString("EMAIL_ENCODING_BASE64"); break;
+                case EmailTextEncodingType.None: strEncodingType = XMLResourceManager.Default.GetMLString("EMAIL_ENCODING_NONE"); break;
                 // Any unknown encoding value shows as Base64.
                 default: strEncodingType = XMLResourceManager.Default.GetMLString("EMAIL_ENCODING_BASE64"); break;
             }
@@ -241,10 +241,10 @@ namespace WindLDR.DialogManager.FC6ABook
 
 
             // Anything other than the Base64 entry is stored as no encoding.
-            EmailTextEncodingType emailTextEncoding = EmailTextEncodingType.EMAIL_ENCODING_NONE;
+            EmailTextEncodingType emailTextEncoding = EmailTextEncodingType.None;
             if (cmbEncodingType.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("EMAIL_ENCODING_BASE64"))
             {
-                emailTextEncoding = EmailTextEncodingType.EMAIL_ENCODING_BASE64;
+                emailTextEncoding = EmailTextEncodingType.Base64;
             }
             objFAS.EmailTextEncodingCPU = emailTextEncoding;
 
@@ -255,13 +255,13 @@ namespace WindLDR.DialogManager.FC6ABook
             }
             objFAS.DecimalSymbolCPU = emailDecimalSymbol;
 
-            EnumEmailSeperator emailSeparatingChar = EnumEmailSeperator.EMAIL_SEPERATING_CHARACTER_COMMA;
+            EnumEmailSeperator emailSeparatingChar = EnumEmailSeperator.Comma;
             // The separator follows the decimal symbol combo, not the separator combo, so a comma
             // decimal symbol always stores a semicolon separator and the two values cannot
             // disagree.
             if (cmbEmailDecimalSymbol.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_COMMA"))//1 - Comma ( , )
             {
-                emailSeparatingChar = EnumEmailSeperator.EMAIL_SEPERATING_CHARACTER_SEMICOLON;
+                emailSeparatingChar = EnumEmailSeperator.Semicolon;
             }
             objFAS.SeperatorCPU = emailSeparatingChar;
 

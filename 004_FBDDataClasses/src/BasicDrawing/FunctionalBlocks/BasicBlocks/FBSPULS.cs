@@ -137,10 +137,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             switch ((OperationModeEnum)this.operationMode)
             {
-                case OperationModeEnum.InputPrecedence:
+                case OperationModeEnum._Input:
                     option |= 0x00;
                     break;
-                case OperationModeEnum.TimePrecedence:
+                case OperationModeEnum._Time:
                     // Bit 3 selects time precedence; input precedence and any unknown mode leave
                     // it at zero.
                     option |= 0x08;
@@ -275,11 +275,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             }
             if ((option & 0x08).Equals(0x08))
             {
-                operationMode = (int)FBD.CommonEnumerations.OperationModeEnum.TimePrecedence;
+                operationMode = (int)FBD.CommonEnumerations.OperationModeEnum._Time;
             }
             else
             {
-                operationMode = (int)FBD.CommonEnumerations.OperationModeEnum.InputPrecedence;
+                operationMode = (int)FBD.CommonEnumerations.OperationModeEnum._Input;
             }
 
             // Masking with 0x07 rather than 0x03 keeps bit 2, so the decoded unit is taken as
@@ -514,11 +514,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("PULSST_OPEMODE"));
             switch ((OperationModeEnum)compareBlock.operationMode)
             {
-                case OperationModeEnum.InputPrecedence:
+                case OperationModeEnum._Input:
                     // The local timeUnit variable is reused here to hold the operation-mode text.
                     timeUnit = XMLResourceManager.Default.GetMLString("RPULS_INPUT_PRECEDENCE");
                     break;
-                case OperationModeEnum.TimePrecedence:
+                case OperationModeEnum._Time:
                     timeUnit = XMLResourceManager.Default.GetMLString("RPULS_TIME_PRECEDENCE");
                     break;
                 default:
