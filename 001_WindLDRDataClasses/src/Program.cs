@@ -816,7 +816,7 @@ namespace WindLDR.DataClasses
                 undoRungList.Add(rung);
                 rungArray.RemoveAt(index);
             }
-            IActionDataItem actionDataItem = new ActionDataItem(UndoRedoActionType.DELETE_RUNG, this.selectedStartRungIndex, this.GetCurrentStartPostion(), undoRungList);
+            IActionDataItem actionDataItem = new ActionDataItem(UndoRedoActionType.RungDelete, this.selectedStartRungIndex, this.GetCurrentStartPostion(), undoRungList);
 
             currentUndoStack.PushItem(actionDataItem);
 

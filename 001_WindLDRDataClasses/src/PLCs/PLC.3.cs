@@ -471,14 +471,14 @@ namespace WindLDR.DataClasses.PLCs
 
                         // The address range comes from the built-in module when the PLC has no
                         // expansion modules, or when no node and no module are selected.
-                        var targetModule = EnumModuleTypesOfAnalogInputForPIDs.ExpansionModule;
+                        var targetModule = EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule;
                         if (!PLCTypeDependentFunctionality.Instance.SupportsExpansionModules())
                         {
-                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn;
                         }
                         else if ((nodeNumberForInput2 <= 0) && (moduleTypeForInput2 <= 0))
                         {
-                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn;
                         }
 
                         if (!PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(targetModule).Contains(analogInputAddress2))
@@ -556,14 +556,14 @@ namespace WindLDR.DataClasses.PLCs
                             }
                         }
 
-                        var targetModule = EnumModuleTypesOfAnalogOutputForPIDs.ExpansionModule;
+                        var targetModule = EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule;
                         if (!PLCTypeDependentFunctionality.Instance.SupportsExpansionModules())
                         {
-                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn;
                         }
                         else if ((nodeNumberForOutput2 <= 0) && (moduleTypeForOutput2 <= 0))
                         {
-                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn;
                         }
 
                         if (!PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(targetModule).Contains(analogOutputAddress2))
@@ -745,14 +745,14 @@ namespace WindLDR.DataClasses.PLCs
                             }
                         }
 
-                        var targetModule = EnumModuleTypesOfAnalogInputForPIDs.ExpansionModule;
+                        var targetModule = EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule;
                         if (!PLCTypeDependentFunctionality.Instance.SupportsExpansionModules())
                         {
-                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn;
                         }
                         else if ((channel <= 0) && (builtinOrExpansion <= 0))
                         {
-                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn;
                         }
 
                         if (!PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(targetModule).Contains(analogInputAddress))
@@ -872,14 +872,14 @@ namespace WindLDR.DataClasses.PLCs
                             }
                         }
 
-                        var targetModule = EnumModuleTypesOfAnalogOutputForPIDs.ExpansionModule;
+                        var targetModule = EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule;
                         if (!PLCTypeDependentFunctionality.Instance.SupportsExpansionModules())
                         {
-                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn;
                         }
                         else if ((channel <= 0) && (builtinOrExpansion <= 0))
                         {
-                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.BuiltIn;
+                            targetModule = EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn;
                         }
 
                         if (!PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(targetModule).Contains(analogInputAddress))
@@ -1057,7 +1057,7 @@ namespace WindLDR.DataClasses.PLCs
                         var AIaddress = pidTouchSettings.PIDTouchInputSettings.CmbAnalogInput;
                         // An address outside the built-in range is shown as "not selected". An
                         // address inside the range is shown as not configured.
-                        if (!PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.BuiltIn).Contains(AIaddress))
+                        if (!PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn).Contains(AIaddress))
                         {
                             errMsg = resourceManager.GetMLString("ERROR_MSG_ANALOG_INPUT_IS_NOT_SELECTED_0", "Analog Input is not selected.");
                         }
@@ -1076,7 +1076,7 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         string errMsg = string.Empty;
                         var AQaddress = pidTouchSettings.PIDTouchOutputSettingss.CmbAnalogOutput;
-                        if (!PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.BuiltIn).Contains(AQaddress))
+                        if (!PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn).Contains(AQaddress))
                         {
                             errMsg = resourceManager.GetMLString("ERROR_MSG_ANALOG_OUTPUT_IS_NOT_SELECTED_0", "Analog Output is not selected.");
                         }

@@ -61,7 +61,7 @@ namespace DialogManager
                 if (((PIDTouchSettings)rungElementConfigurationData).PIDTouchInputSettings.AnalogInput)// analog Input
                 {
                     int cmbInputConfiguration = ((PIDTouchSettings)rungElementConfigurationData).PIDTouchInputSettings.CmbAnalogInput;
-                    SetAnalogInputCombobox(cmbAnalogInput, EnumModuleTypesOfAnalogInputForPIDs.BuiltInAnalogInput, cmbInputConfiguration);
+                    SetAnalogInputCombobox(cmbAnalogInput, EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn, cmbInputConfiguration);
 
                     // Only these cartridge types change the limits. PJ2A and PJ2CP first refresh
                     // the channel settings and then take the limits from min and max, and the PK2
@@ -138,13 +138,13 @@ namespace DialogManager
                         dminValue = minAnalogCartridgeValue;
                         dmaxValue = maxAnalogCartridgeValue;
                     }
-                    else if (PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.ExpansionCartridgeAnalogInput).Contains(analogInputDeviceAddress))
+                    else if (PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.Cartridge).Contains(analogInputDeviceAddress))
                     {
                         // The offset from the start of the expansion-cartridge range selects the
                         // cartridge and its channel. Offsets 0 and 1 use cartridge 0 on channels 2
                         // and 3, and offsets 2 and 3 use cartridge 1 on channels 2 and 3. Other
                         // offsets leave selectedModule unchanged.
-                        int analogInputAddressStart = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.ExpansionCartridgeAnalogInput)[0];
+                        int analogInputAddressStart = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.Cartridge)[0];
                         int address = analogInputDeviceAddress - analogInputAddressStart;
 
                         switch (address)
@@ -209,7 +209,7 @@ namespace DialogManager
                     // The output offset is measured from the start of the built-in output range.
                     // It then picks cartridge 0 or 1 and channel 2 or 3, in the same way as the
                     // input.
-                    int analogOutputAddressStart = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.BuiltInAnalogOutput)[0];
+                    int analogOutputAddressStart = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn)[0];
                     int outputaddress = analogOutputDeviceAddress - analogOutputAddressStart;
 
                     // Only the PK2AV and PK2AW types have output channel settings applied. Other

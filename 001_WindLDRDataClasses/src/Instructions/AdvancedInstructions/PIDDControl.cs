@@ -596,12 +596,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             SelectedAnalogOutputModule = 0;
             // The channel defaults to the first address in the CPU range, or 0 when the range is
             // empty.
-            List<int> rangeAnalogOutput = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CpuModule);
+            List<int> rangeAnalogOutput = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule);
             SelectedAnalogOutput = 0 < rangeAnalogOutput.Count ? rangeAnalogOutput[0] : 0;
             SelectedAnalogInputModule = 0;
             // The input channel follows the same rule: the first CPU address, or 0 when the range
             // is empty.
-            List<int> rangeAnalogInput = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CpuModule);
+            List<int> rangeAnalogInput = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule);
             SelectedAnalogInput = 0 < rangeAnalogInput.Count ? rangeAnalogInput[0] : 0;
             SelectedAnalogOutputNodeNumber = 0;
             DataRegisterOutputMaximumValue = 0d;

@@ -487,7 +487,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                modType = EnumModuleTypesOfAnalogInputForPIDs.ExpansionAnalogIOModule;
+                modType = EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule;
             }
             return modType;
         }
@@ -552,7 +552,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                modType = EnumModuleTypesOfAnalogOutputForPIDs.ExpansionAnalogIOModule;
+                modType = EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule;
             }
             return modType;
         }

@@ -216,7 +216,7 @@ namespace WindLDR.ScreenEntityManager
                 // the position.
                 if (currentUndoStack != null && originalElement != null)
                 {
-                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.ACTION_DLT_RUNGELEMENT, rungObject.RungIndex, currentStartPosition, originalElement, originalElement.GetCoilType(), 0);
+                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.RungElementDelete, rungObject.RungIndex, currentStartPosition, originalElement, originalElement.GetCoilType(), 0);
                     currentUndoStack.PushItem(newAction);
                 }
 
@@ -309,7 +309,7 @@ namespace WindLDR.ScreenEntityManager
                     currentUndoStack.PushItem(newAction);
 
                     noOfUndoOperation++;
-                    newAction = new ActionDataItem(UndoRedoActionType.ACTION_ADD_RUNGELEMENT, rungObject.RungIndex, newRungElement.StartPosition, originalRungElement, newRungElement.GetCoilType(), originalLines);
+                    newAction = new ActionDataItem(UndoRedoActionType.RungElementAdd, rungObject.RungIndex, newRungElement.StartPosition, originalRungElement, newRungElement.GetCoilType(), originalLines);
                     newAction.NumberOfUndo = 2;
                     currentUndoStack.PushItem(newAction);
                 }
@@ -323,13 +323,13 @@ namespace WindLDR.ScreenEntityManager
                     if (originalRungElement != null)
                     {
                         noOfUndoOperation++;
-                        newAction = new ActionDataItem(UndoRedoActionType.ACTION_ADD_RUNGELEMENT, rungObject.RungIndex, currentSelectedPosition, originalRungElement, originalRungElement.GetCoilType(), 0);
+                        newAction = new ActionDataItem(UndoRedoActionType.RungElementAdd, rungObject.RungIndex, currentSelectedPosition, originalRungElement, originalRungElement.GetCoilType(), 0);
                         currentUndoStack.PushItem(newAction);
                     }
                     else
                     {
                         noOfUndoOperation++;
-                        newAction = new ActionDataItem(UndoRedoActionType.ACTION_ADD_RUNGELEMENT, rungObject.RungIndex, startPosition, originalRungElement, newRungElement.GetCoilType(), 0);
+                        newAction = new ActionDataItem(UndoRedoActionType.RungElementAdd, rungObject.RungIndex, startPosition, originalRungElement, newRungElement.GetCoilType(), 0);
                         currentUndoStack.PushItem(newAction);
                     }
                 }
@@ -368,7 +368,7 @@ namespace WindLDR.ScreenEntityManager
                     if (currentUndoStack != null)
                     {
                         noOfUndoOperation++;
-                        currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.ACTION_RESIZE_RUNG_WIDTH, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
+                        currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
                     }
 
                     int yStartPositionForContinousLineNext = yStartPosition;
@@ -475,7 +475,7 @@ namespace WindLDR.ScreenEntityManager
                         noOfUndoOperation++;
                         if (currentUndoStack != null)
                         {
-                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.ACTION_RESIZE_RUNG_WIDTH, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
+                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
                         }
 
                         int yStartPositionForContinousLineNext = yStartPosition;
@@ -564,7 +564,7 @@ namespace WindLDR.ScreenEntityManager
                         if (currentUndoStack != null)
                         {
                             noOfUndoOperation++;
-                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.ACTION_RESIZE_RUNG_WIDTH, rungObject.RungIndex, currentSelectedPosition, copyOfOriginalRung, noOfUndoOperation));
+                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, copyOfOriginalRung, noOfUndoOperation));
                         }
                     }
                 }
