@@ -172,7 +172,7 @@ namespace WindLDR.DataClasses.PLCs
                         if (!(operand.Length > 0 && operand.Substring(0, 1) == "U"))
                         {
                             operand = CalculateMacroD2(rungElement);
-                            OperandStruct operandStructD = new OperandStruct(EnumOperandFieldType.OPERAND,
+                            OperandStruct operandStructD = new OperandStruct(EnumOperandFieldType.Operand,
                                         false, operand);
                             rungElement.SetOperand(3, operandStructD);
                             operandStruct = rungElement.GetOperand(3);
@@ -521,7 +521,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // In monitoring mode the overlap stops validation with a
                                     // dialog and clears the message list. In other modes it is
                                     // recorded like any other error.
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING)
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDD_MONITOR_MODE_ERROR",
@@ -635,7 +635,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 Boolean emailBookEntryValid = true;
                                                 IEmailRecipient emailBookEntry = m_ladder.EmailAddressBook.GetEmailRecipient(emailIndex);
 
-                                                if (emailBookEntry.Category == EmailRecipientCategory.Individual)
+                                                if (emailBookEntry.Category == EmailRecipientCategory.Direct)
                                                 {
                                                     if (!GlobalFunctions.IsValidEmailString(emailBookEntry.Name))
                                                     {
@@ -649,7 +649,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // data register.
                                                     emailBookEntryValid = ((FunctionAreaSettings.EmailGroup)emailBookEntry).ValidateGroupEmailAddresses();
                                                 }
-                                                else if (emailBookEntry.Category == EmailRecipientCategory.DRValue)
+                                                else if (emailBookEntry.Category == EmailRecipientCategory.DataRegister)
                                                 {
                                                     emailBookEntryValid = GlobalFunctions.IsStringOfTypeDataRegister(emailBookEntry.Name);
                                                 }
@@ -945,7 +945,7 @@ namespace WindLDR.DataClasses.PLCs
 
                                 // Operand 0 with field type NONE skips the group-specific skip
                                 // rules and tag validation.
-                                if (operandCounter != 0 || operandStruct.EnumOperandFieldType != EnumOperandFieldType.NONE)
+                                if (operandCounter != 0 || operandStruct.EnumOperandFieldType != EnumOperandFieldType.None)
                                 {
                                     switch (nCoilType)
                                     {
@@ -1006,7 +1006,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // Operand 2 of CWRD is forced into tag validation through
                                     // bIsRepeatÇhecked, even when its field type is neither
                                     // OPERAND nor INDIRECT_ADDRESS.
-                                    if ((operandStruct.EnumOperandFieldType == EnumOperandFieldType.OPERAND ||
+                                    if ((operandStruct.EnumOperandFieldType == EnumOperandFieldType.Operand ||
                                          operandStruct.EnumOperandFieldType == EnumOperandFieldType.INDIRECT_ADDRESS) ||
                                         bIsRepeatÇhecked)
                                     {
@@ -1100,7 +1100,7 @@ namespace WindLDR.DataClasses.PLCs
                                             case (int)MnemonicList.eMnemonic.MNEMONIC_ScriptExecution:
                                                 if (tagOperandIndex == 3)
                                                 {
-                                                    lDataType = EnumDataTypes.UNSIGNED_BINARY;
+                                                    lDataType = EnumDataTypes.UnSignedBinary;
                                                 }
                                                 break;
                                             case (int)MnemonicList.eMnemonic.MNEMONIC_CWWT:
@@ -1343,13 +1343,13 @@ namespace WindLDR.DataClasses.PLCs
                                             // not used for this.
                                             switch (dataType)
                                             {
-                                                case EnumDataTypes.UNSIGNED_BINARY32:
-                                                case EnumDataTypes.SIGNED_BINARY32:
+                                                case EnumDataTypes.Double:
+                                                case EnumDataTypes.Long:
                                                 case EnumDataTypes.Float:
                                                     tagFieldWidth = (uint)(2 * parameterNumber);
                                                     break;
                                                 default:
-                                                    if (dataType == EnumDataTypes.UNSIGNED_BINARY || dataType == EnumDataTypes.SIGNED_BINARY)
+                                                    if (dataType == EnumDataTypes.UnSignedBinary || dataType == EnumDataTypes.SignedBinary)
                                                     {
                                                         tagFieldWidth = ((uint)(parameterNumber));
                                                     }
@@ -1530,16 +1530,16 @@ namespace WindLDR.DataClasses.PLCs
                                                             switch (argumentDeviceType)
                                                             {
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint16:
-                                                                    lDataType = EnumDataTypes.UNSIGNED_BINARY;
+                                                                    lDataType = EnumDataTypes.UnSignedBinary;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint16:
-                                                                    lDataType = EnumDataTypes.SIGNED_BINARY;
+                                                                    lDataType = EnumDataTypes.SignedBinary;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint32:
-                                                                    lDataType = EnumDataTypes.UNSIGNED_BINARY32;
+                                                                    lDataType = EnumDataTypes.Double;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint32:
-                                                                    lDataType = EnumDataTypes.SIGNED_BINARY32;
+                                                                    lDataType = EnumDataTypes.Long;
                                                                     break;
                                                                 case (int)EnumUserDefinedMacroArgumentDeviceTypes._fp32:
                                                                     lDataType = EnumDataTypes.Float;
@@ -1875,7 +1875,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // In monitoring mode an invalid PIDA shows a dialog, clears
                                     // the collected messages and returns at once. The remaining
                                     // operands and the dependency pass are skipped.
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING && (!IsOperandValid))
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor && (!IsOperandValid))
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDA_MONITOR_MODE_ERROR",
@@ -1899,7 +1899,7 @@ namespace WindLDR.DataClasses.PLCs
                                     // Monitoring mode reports through a dialog instead of the
                                     // message list, clears the list and returns false before the
                                     // other operands are checked.
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING)
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor)
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDD_MONITOR_MODE_ERROR",
@@ -1925,7 +1925,7 @@ namespace WindLDR.DataClasses.PLCs
                                 {
                                     IsOperandValid = ValidateEmptyTag(programName, programID, rungElement, startAddress,
                                                                    IsOperandValid, nCoilType, numberOfOperands, operandStruct);
-                                    if (GlobalFunctions.EditorMode == EnumEditorMode.MONITORING && (!IsOperandValid))
+                                    if (GlobalFunctions.EditorMode == EnumEditorMode.Monitor && (!IsOperandValid))
                                     {
                                         MessageBox.Show(XMLResourceManager.Default.
                                                        GetMLString("PIDD_MONITOR_MODE_ERROR",
