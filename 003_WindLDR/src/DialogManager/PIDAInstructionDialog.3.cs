@@ -8,19 +8,12 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Editors;
 using DevComponents.Tree;
-using FBDDataClasses.DataStructures;
-using FBDDataClasses.DataStructures.PID;
-using FBDScreenManager.Controls;
-using MonitorSimulationManager.Managers;
-using UserControls.Compiler.ConfigurationManager;
 using WindLDR;
-using WindLDR.Globals.Resources;
 using WindLDR.Globals.ResourceManagement;
-using Common.Utilities;
 
 #endregion using directives
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     /// <summary>
     /// Summary description for PIDAInstructionDialog.

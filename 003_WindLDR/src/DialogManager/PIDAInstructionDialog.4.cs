@@ -1,22 +1,13 @@
-using Analog_cartridges_Library.Models.FC6_ANALogCartridge.Alarm;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
-using FBDCommonControls;
-using MessageHandlerr;
 using System;
 using System.Windows.Forms;
-using Utilities.HelperClass;
-using WindLDR.Common.Exceptions;
-using WindLDR.Common.HardwareInformationManagement.Models;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Enums.Product;
-using WindLDR.Globals.Enums.Security;
-using WindLDR.Globals.Models;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.UserControls;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAInstructionDialog : Form
     {

@@ -7,9 +7,7 @@ using System.Text.RegularExpressions;
 using System.Collections.Generic;
 
 using WindLDR.Globals;
-using WindLDR.LadderEditor;
 using WindLDR.TagManager;
-using WindLDR.DesignTime;
 using WindLDR.DialogManager;
 using WindLDR.CommonClasses;
 using WindLDR.CommonInterfaces;
@@ -21,10 +19,8 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 
-using GlobalConstants = WindLDR.Globals.Constants.GlobalConstants;
 using GlobalEnums = WindLDR.Globals.Enums;
 using GlobalStructures = WindLDR.Globals.Structures;
-using TagConstants = WindLDR.TagManager.TagConstants;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using MonitorSimulationManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
@@ -34,7 +30,7 @@ using WindLDR.CommonExceptions;
 using WindLDR.Globals.ResourceManagement;
 #endregion
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     /// <summary>
     /// This Class Contains the code for PID-A Instruction Data Entry Dialog

@@ -8,10 +8,8 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 using WLRNV4CommonDialog.Controls;
 using System.Collections.Generic;
 using Common;
-using Common.FBDCommunication;
-using TagManager.DeviceBaseTagClass;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     /// <summary>
     /// PID (PIDA)：

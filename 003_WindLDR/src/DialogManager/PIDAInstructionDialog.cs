@@ -12,7 +12,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Resources;
 using WindLDR.TagManager;
 using System.Resources;
 using System.Globalization;
@@ -20,10 +19,9 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Globals.GlobalClasses;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAInstructionDialog : System.Windows.Forms.Form
     {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using CommonInterfaces;
-using WindLDR.CommonInterfaces.CommonControls;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.DialogManager;
@@ -12,21 +11,14 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
-using WindLDR.Globals.Settings;
-using WindLDR.Globals.DataTableHelper;
-using WindLDR.UtilityManagement;
-using WindLDR.CommonInterfaces.CommonDataClasses;
 using WindLDR.DataClasses.ExpansionModules;
 
-using WindLDR.Globals.Enums.InstructionsEnums;
-using WindLDR.Globals.Enums.PIDEnums;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.Enums;
 
 using WindLDR.DialogManager;
-using WindLDR.Resources;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : System.Windows.Forms.Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
     {

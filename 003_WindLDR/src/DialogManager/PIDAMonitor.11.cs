@@ -4,7 +4,7 @@ using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals;
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor:Form,WindLDR.CommonInterfaces.DialogManager.IModelessDialog
     {

@@ -9,7 +9,7 @@ using WindLDR.Globals.ResourceManagement;
 
 #endregion Using directives
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
     {

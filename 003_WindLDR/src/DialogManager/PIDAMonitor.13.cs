@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Global.PIDDMonitorSettingsPreferences;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
     {

@@ -6,22 +6,13 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.Globals.MessageHandling.Interfaces;
-using WindLDR.Globals.MessageHandling.Factories;
 using WindLDR.Globals.ResourceManagement;
-using Serialization = WindLDR.Global.Serialization;
 using System.Net.NetworkInformation;
-using WindLDR.CommonInterfaces.Communication;
-using WindLDR.PLC.Communication;
-using WLR.Products.Product;
-using WindLDR.CommonInterfaces.MonitorSimulation;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Linq;
-using WindLDR.Global.PIDDMonitorSettingsPreferences;
 using SuperGridRow = DevComponents.DotNetBar.SuperGrid.GridRow;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

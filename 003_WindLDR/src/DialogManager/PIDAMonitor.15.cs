@@ -14,18 +14,15 @@ using WindLDR.Globals;
 using WindLDR.Globals.Structures;
 using WindLDR.DataClasses.Online;
 using MonitorSimulationManager;
-using TagManager;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
-using WindLDR.Global.PIDDMonitorSettingsPreferences;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using CommonInterfaces;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

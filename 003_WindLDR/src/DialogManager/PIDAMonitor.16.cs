@@ -7,22 +7,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonClasses;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.DataClasses;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.CommonInterfaces.EventHandlerCommonData;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
-using WindLDR.CommonInterfaces.ProjectManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
-using WindLDR.Globals.Base;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.ModeSetters;
-using WindLDR.Globals.PLC;
-using WindLDR.Globals.Storage;
-using WindLDR.SymbolManager.Backend.DataClasses;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
 	public partial class PIDAMonitor : Form, IModelessDialog
 	{

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.DataManagement;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
@@ -13,10 +12,8 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals.Enums;
-using WindLDR.Global.PIDDMonitorSettingsPreferences;
-using WindLDR.Globals.MsgWindow;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

@@ -1,12 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Common.ClassExtensions;
-using Common.Resource;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using WindLDR.CommonInterfaces.CommonImplementation;
-using WindLDR.CommonInterfaces.EventManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
@@ -15,7 +11,7 @@ using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.ResourceManagement;
 using WLRNV4CommonDialog;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
     {

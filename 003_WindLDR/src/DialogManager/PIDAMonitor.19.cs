@@ -1,24 +1,16 @@
-using CommonExceptions;
-using ConfigurationManagement;
-using ConfigurationManagement.VerificationReviewManager;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.DialogManager;
-using WindLDR.DialogManager.Preference;
-using WindLDR.Global;
-using WindLDR.Global.PIDDMonitorSettingsPreferences;
-using WindLDR.TCI.Logger;
-using WindOWS.Tag.TagManagement;
 using WLRNV4CommonDialog;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using DevComponents.DotNetBar;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

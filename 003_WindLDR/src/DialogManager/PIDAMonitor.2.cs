@@ -11,13 +11,12 @@ using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 
 #endregion
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
 	/// <summary>
 	/// PIDA Monitor dialog class.

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     /// <summary>
     /// Summary description for PIDAMonitor.

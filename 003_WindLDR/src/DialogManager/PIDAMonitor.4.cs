@@ -2,32 +2,19 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using WindLDR.DataClasses;
-using WindLDR.DataManagement;
 using WindLDR.Globals;
-using WindLDR.ProjectManagement;
 using DevComponents.DotNetBar;
-using WindLDR.Global;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.PLCCommunication;
 using WindLDR.DialogManager;
-using System.Windows.Controls;
 using DevComponents.DotNetBar.SuperGrid;
-using CommonClasses.OLLadder.CommonInterfaces;
-using Instruction = WindLDR.Compiler.Instruction;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Compiler;
-using WindLDR.Base.LadderGraph;
-using CommonClasses.OLLadder.PLCCommunication;
 using DevComponents.Editors;
-using WindLDR.CommonUtils;
 using System.Drawing;
-using WindLDR.CommonDataClasses;
-using WindLDR.CommonDataClasses.PLCCommunication;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

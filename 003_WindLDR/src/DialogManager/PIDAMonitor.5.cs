@@ -6,13 +6,12 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.ClassManagement;
 using CommonClasses.DataClasses;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using CommonInterfaces;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

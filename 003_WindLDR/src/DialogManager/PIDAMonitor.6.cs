@@ -1,21 +1,16 @@
 using CommonInterfaces;
-using CommonInterfaces.DialogManager;
-using CommonInterfaces.FC6AProject;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.Globals.GeneralEnums;
 using WindLDR.Globals.ResourceManagement;
 using System;
 using System.Windows.Forms;
-using WindLDR.DataClasses.Instructions.BasicInstructions;
 using WindLDR.Globals.Enums;
 using CommonClasses.DataClasses.ErrorLogHandler;
-using Altevio.LadderUserControls.UserControls;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

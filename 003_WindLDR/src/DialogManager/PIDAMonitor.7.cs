@@ -14,12 +14,10 @@ using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.MessageHandling;
 using WindLDR.Globals.ResourceManagement;
-using CommonExceptions.Exceptions;
 
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

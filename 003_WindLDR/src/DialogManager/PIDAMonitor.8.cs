@@ -1,4 +1,4 @@
-namespace DialogManager {
+namespace WindLDR.DialogManager {
     public partial class PIDAMonitor : System.Windows.Forms.Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog {
         private void UpdateSPValueToPLC(WindLDR.CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, decimal selectedValue, int rowIndex, string device, int monitorType) {
             string writeValue = string.Empty;

@@ -1,4 +1,4 @@
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     using System;
     using System.Collections.Generic;
@@ -6,7 +6,6 @@ namespace DialogManager
     using System.Windows.Forms;
     using DevComponents.DotNetBar.Controls;
     using DevComponents.DotNetBar.SuperGrid;
-    using Ladder.Utility.Text;
     using WindLDR.CommonInterfaces.DialogManager;
     using WindLDR.CommonInterfaces.MonitorSimulationManager;
     using WindLDR.CommonInterfaces.RungManagement;

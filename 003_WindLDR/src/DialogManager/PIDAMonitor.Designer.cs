@@ -1,23 +1,14 @@
 #pragma warning disable CS0168
 using System;
-using System.ArrayExtensions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using Globals.ResourceManagement;
 using Common;
-using WindLDR.Globals.ListExtensions;
 using WindLDR.CommonInterfaces;
-using DialogManager.MonitorDataTables;
-using WindLDR.Common;
-using WindLDR.Globals.ApplicationSettings;
-using WindLDR.GeneratedXMLClasses;
 using WindLDR.ConfigurationManagement;
 using WindLDR.MonitorSimulationManager;
-using WindLDR.CommonExceptionHandling;
-using WindLDR.Old2New;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
 	public partial class PIDAMonitor : System.Windows.Forms.Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
 	{

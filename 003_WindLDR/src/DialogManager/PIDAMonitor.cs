@@ -2,38 +2,26 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WindLDR.Global.Constants;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses.Online;
-using WindLDR.Globals.Constraints;
-using WindLDR.Globals.Enumerations;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Globals.CommonExceptions;
-using WindLDR.Globals.Messages;
 using WindLDR.DialogManager;
 using WindLDR.Globals;
 using System.Windows.Forms.DataVisualization.Charting;
 using WindLDR.UserControls;
 using WindLDR.CommonInterfaces.TagManager;
 using DevComponents.DotNetBar;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors.Interop;
-using WindLDR.Common.BitOperationTable;
 using WindLDR.Globals.Functions;
-using WindLDR.RungElements;
-using WindLDR.ProjectManager;
-using WindLDR.CommonInterfaces.Common.Devices;
 using WindLDR.CommonInterfaces;
-using WindLDR.Common;
-using WindLDR.Global.PIDDMonitorSettingsPreferences;
 using System.Threading;
 using System.Runtime.InteropServices;
 using CommonInterfaces;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {

@@ -7,17 +7,12 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
-using WindLDR.DialogManager.Configurations;
-using WindLDR.Globals.Compiler.LanguageManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.MemoryManagement;
 using WindLDR.Globals.Structures;
-using Settings = WindLDR.Globals.Functions.Settings;
 using WLRNV4CommonDialog.Controls.TagControlLib;
-using WindLDR.Globals.Controls.TagControlLib;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDDInstructionForm : Form
     {

@@ -6,7 +6,7 @@ using WLRNV4CommonDialog.Controls.TagControlLib;
 using System;
 using System.Windows.Forms;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
 	public partial class PIDDInstructionForm : Form
 	{

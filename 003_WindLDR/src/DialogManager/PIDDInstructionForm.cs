@@ -13,7 +13,7 @@ using WindLDR.TagManager;
 using WindLDR.Globals.Functions;
 using WindLDR.PLCCommunication;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDDInstructionForm : Form
     {

@@ -13,27 +13,20 @@ using Common;
 
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Properties;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonClasses;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.DataCommunications;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.TagManager;
 
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.ViliPLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.General.TapTap;
 using WindLDR.PLCCommunication;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using CommonInterfaces.RungManagement;
-using CommonInterfaces.EWebPage;
-using WindLDR.DialogManager.PIDInstruction;
 #endregion using directives
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {

@@ -10,7 +10,6 @@ using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
-using WindLDR.Globals.Classes;
 using DevComponents.DotNetBar.SuperGrid.Primitives;
 using WindLDR.Globals.Functions;
 using System.Linq;
@@ -19,7 +18,7 @@ using WLRNV4CommonDialog.Controls.TagControlLib;
 using DevComponents.Editors;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {

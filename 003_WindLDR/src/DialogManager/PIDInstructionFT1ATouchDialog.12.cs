@@ -1,4 +1,4 @@
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     using System;
     using System.Collections;
@@ -8,12 +8,9 @@ namespace DialogManager
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.DialogManager;
     using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.Core;
     using WindLDR.DataClasses.Instructions.AdvancedInstructions;
     using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
     using WindLDR.Globals;
-    using WindLDR.Globals.Classes;
-    using WindLDR.Globals.Delegates;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.MonitorSimulationManager;

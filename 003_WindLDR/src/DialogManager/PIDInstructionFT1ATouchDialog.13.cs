@@ -4,24 +4,13 @@ using System.Globalization;
 using System.Windows.Forms;
 using CommonInterfaces;
 using DevComponents.DotNetBar.Controls;
-using WindLDR.DataClasses.Devices;
-using WindLDR.DataClasses.FBDRungClasses;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.Globals.BuildingBlocks;
-using WindLDR.Globals.Communication;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.RungManagement;
-using WindLDR.Globals.Exceptions;
-using LadderCompiler.ApplicationClasses.Compiling;
-using LadderCompiler.ApplicationClasses.Parsing;
-using LadderCompiler.InputInterfaces.DataFileInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
-using TagManage = WindLDR.Globals.Constants.TagManage;
-using SC = WindLDR.Globals.SystemDBConsts;
 using PLCTypeDependentFunctionalities = WindLDR.Globals.PLCTypeDependentFunctionalities;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {

@@ -8,11 +8,8 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Editors;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.Instructions.AnalogInstruction;
-using WindLDR.DataClasses.PLCDevices;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Excpetions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;
@@ -20,7 +17,7 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using WindLDR.DialogManager;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : System.Windows.Forms.Form
     {

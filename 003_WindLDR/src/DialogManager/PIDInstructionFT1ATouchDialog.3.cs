@@ -1,8 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
-using GlobalPropertySheetManager;
-using LadderCompiler;
 using System;
 using System.Windows.Forms;
 using WindLDR.DialogManager;
@@ -11,7 +9,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using Enums = WindLDR.Globals.Enums;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {

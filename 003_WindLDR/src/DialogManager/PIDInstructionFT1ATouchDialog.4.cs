@@ -4,16 +4,14 @@ using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.FBDScreenManager;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using WindLDR.CommonDialog;
 using WindLDR.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using System.Drawing;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {

@@ -1,4 +1,4 @@
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     #region Using Directives
 

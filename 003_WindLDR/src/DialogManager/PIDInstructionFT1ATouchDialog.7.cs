@@ -5,15 +5,13 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {
         XMLResourceManager xmlResourceManager = new XMLResourceManager();
         #region Private Member Variables
         PIDTouchOutputSetting pidOutputConfiguration;
-        private int minAnalogCartridgeValue;
-        private int maxAnalogCartridgeValue;
         private bool isAnalogInputConfigured = false;
         private IFunctionAreaSettings functionAreaSettings = null;
         #endregion // Private Member Variables
@@ -27,8 +25,6 @@ namespace DialogManager
         private DevComponents.DotNetBar.Controls.ComboBoxEx cmbAnalogOutput;
         private DevComponents.DotNetBar.LabelX lblMVSettings;
         private DevComponents.DotNetBar.LabelX lblPVSettings;
-        private string signalType;
-        private string dataType;
         #endregion // Designer Handlers
 
         #region FT1A Dependency

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using WindLDR.DialogManager;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
 
     /// <summary>

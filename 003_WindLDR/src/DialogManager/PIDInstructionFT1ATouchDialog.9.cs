@@ -2,24 +2,16 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CommonClasses;
-using CommonClasses.Modbus;
-using CommonClasses.PLCAddress;
-using ConfigurationManagement;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using EDSFile;
 using Globals;
-using MessageHandler;
-using TagManager;
-using UserProgram;
-using WebPageEditor;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
 	public partial class PIDInstructionFT1ATouchDialog : Form
 	{

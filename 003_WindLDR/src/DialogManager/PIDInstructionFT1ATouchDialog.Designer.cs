@@ -1,4 +1,4 @@
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     using System;
     using System.Windows.Forms;

@@ -23,15 +23,11 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 using WindLDR.UserControls;
 using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.PLCCommunication;
-using WindLDR.DialogManager.CommandListView;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals;
-using WindLDR.FunctionBlock.Screen.DataRepresentation;
 using WindLDR.CommonExceptions;
-using WindLDR.Configuration;
 using WindLDR.Globals.Enums;
 
 using WindLDR.CommonInterfaces.TagManager;
@@ -43,7 +39,7 @@ using WindLDR.Globals.ResourceManagement;
 #endregion
 
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : System.Windows.Forms.Form
     {
@@ -127,7 +123,6 @@ namespace DialogManager
         private int DataTypeInteger = 0;        
         private int DataTypeWord = 1;
 
-        private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
 
         public IProgram currentProgram = null;
         
@@ -138,7 +133,6 @@ namespace DialogManager
 
         private PIDTouchInputSetting pidInputConfiguration;
         private PIDTouchControlSetting pidControlConfiguration;        
-        private PIDTouchOutputSetting pidOutputConfiguration;
 
 
         private int symbolIdS1 = 0;
@@ -174,7 +168,6 @@ namespace DialogManager
 
         private bool isInEditMode;
 
-        private bool isAnalogInputConfigured;
         private bool isAnalogOutputConfigured;
 
         private int fc6aAiMax;
@@ -208,7 +201,6 @@ namespace DialogManager
         private const int X_CONTROL_LEFT = 465; //X loc of checkbox, labels and combo boxes on control tab
         private const int X_CONTROL_RIGHT = 675; //X loc of NumericupDown boxes on control tab
 
-        private WindLDR.CommonInterfaces.RungManagement.IFunctionAreaSettings functionAreaSettings;
         #endregion
 
         #region Controls
@@ -243,8 +235,6 @@ namespace DialogManager
         private DevComponents.DotNetBar.LabelX m_lblTagName;
         private DevComponents.DotNetBar.LabelX lblProcessVariable;
         public DevComponents.DotNetBar.Controls.GroupPanel grpDataRegisterInput;
-        private DevComponents.DotNetBar.Controls.CheckBoxX rdbInputTextDirectly;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbAnalogInput;
         private DevComponents.DotNetBar.Controls.ComboBoxEx cmbModuleType;
         private DevComponents.DotNetBar.Controls.ComboBoxEx cmbModuleTypeOutput;
         private DevComponents.Editors.ComboItem comboItem1;
@@ -254,10 +244,6 @@ namespace DialogManager
         private DevComponents.Editors.ComboItem comboItem5;
         private DevComponents.Editors.ComboItem comboItem6;
         private DevComponents.DotNetBar.ButtonX btnInputConfigure;
-        private DevComponents.DotNetBar.Controls.CheckBoxX chkDataRegisterInput;
-        private System.Windows.Forms.NumericUpDown diMinimum;
-        private System.Windows.Forms.NumericUpDown diMaximum;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbDataType;
         private DevComponents.DotNetBar.Controls.ComboBoxEx cmbDataTypeForOutputTab;
         private DevComponents.DotNetBar.Controls.TextBoxX txtTagName;
         private DevComponents.DotNetBar.LabelX lblMinimum;
@@ -302,7 +288,6 @@ namespace DialogManager
         private DevComponents.DotNetBar.TabItem tabItemOutput;
         private DevComponents.DotNetBar.LabelX lblManipulateVariable;
         private DevComponents.DotNetBar.Controls.CheckBoxX chkAnalogOutput;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbAnalogOutput;
         private DevComponents.Editors.ComboItem cmbAQ0;
         private DevComponents.Editors.ComboItem cmbAQ1;
         private DevComponents.Editors.ComboItem cmbAQ2;
@@ -346,12 +331,10 @@ namespace DialogManager
         private DevComponents.DotNetBar.LabelX lblOutputMVRateOfChangeRange;
         private DevComponents.DotNetBar.LabelX lblOutputControlPeriodRange;
         private System.Windows.Forms.Panel panelPIDControl;
-        private DevComponents.DotNetBar.LabelX lblMVSettings;
         private DevComponents.DotNetBar.LabelX lblSetPoint;
         private DevComponents.DotNetBar.LabelX lblSetPointSetting;
         private DevComponents.DotNetBar.LabelX lblControlMode;
         private DevComponents.DotNetBar.LabelX lblmodesetting;
-        private DevComponents.DotNetBar.LabelX lblPVSettings;
         private DevComponents.DotNetBar.ButtonX btnOutput;
         private DevComponents.DotNetBar.ButtonX btnControl;
         private DevComponents.DotNetBar.ButtonX btnInput;

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
-using WindLDR.Global;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using System.Windows.Forms.DataVisualization.Charting;
 using DevComponents.Editors;
-using DialogManager.PIDMonitorCommon;
-using WindLDR.Global.PIDMonitorSettings;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using System.Linq;
 
 namespace DialogManager

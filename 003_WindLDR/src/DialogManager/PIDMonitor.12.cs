@@ -1,12 +1,7 @@
-using global::DialogManager.TagDatabaseDragNDrop;
 using global::DialogManager.Properties;
 using WindLDR.TagManager;
-using global::Globals.Constants;
-using global::Globals.ErrorManagement;
 using WindLDR.Globals.Structures;
 using System;
-using WindLDR.Common;
-using WindLDR.Ladder;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,32 +10,21 @@ using System.Windows.Forms;
 using WindLDR.CommonClasses;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.CommonInterfaces.ErrorManager;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
-using WindLDR.CommonInterfaces.PlcCommunicationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Online;
-using WindLDR.Devices;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.DataStructures;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Utilities.Logger;
-using global::DialogManager.PLCMemoryMap;
 using WindLDR.DialogManager;
 using System.Windows.Forms.DataVisualization.Charting;
-using MessageBox = WindLDR.CommonDialogManager.MessageBox;
-using XMLReader.xieXmlReader;
 using DevComponents.DotNetBar.SuperGrid;
 
 namespace DialogManager
 {
     public partial class PIDMonitor : Form, IModelessDialog
     {
-        public IMonitorSimulationManager MonitorSimulationManager { get; set; }
         /// <summary>
         /// Picks the monitor data type for the value in the parameter-table row at index. The
         /// incoming monitorDataType is only returned unchanged when a branch assigns nothing, such
@@ -326,13 +310,11 @@ namespace DialogManager
         /// This counts elapsed seconds for the chart's X values. It is reset whenever the chart is
         /// reinitialized.
         /// </summary>
-        private ulong timeInSec; 
         private WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager;
       
         private WindLDR.CommonInterfaces.TagManager.ITagProvider tagManager;
         private IProgramEditor ladder;
 
-        private bool formClosed;
         private Panel pnlPIDTable;
 
         private System.Windows.Forms.DataVisualization.Charting.Chart PIDChart;
@@ -345,22 +327,13 @@ namespace DialogManager
         private DevComponents.Editors.DoubleInput intInputSP;
         private DevComponents.DotNetBar.ButtonX btnSendCommand;
         private DevComponents.DotNetBar.SuperGrid.SuperGridControl functionTableGridViewList;
-        EnumAnalogCartridgeDataType mvDataType;
-        EnumAnalogCartridgeDataType pvdataType;
-        string signalType;
-        string mvSignalType;
 
-        private System.Windows.Forms.Timer updateTimer;
         /// <summary>
         /// These are the operands registered for reading with the monitor manager. The keys are
         /// removed from the read list when the form closes.
         /// </summary>
-        private Dictionary<IMonitorOperand, bool> readDeviceList;
 
-        private Dictionary<string, IRungElement> tempPidInstructions;
 
-        private XMLResourceManager xmlResourceManager;
-        private string selectedInstruction;
 
         private void btnReferPID_Click(object sender, EventArgs e)
         {

@@ -12,15 +12,10 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
-using WindLDR.EDS;
 using WindLDR.DataClasses;
 using WindLDR.Globals;
-using WindLDR.Globals.ADM;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.Language;
-using WindLDR.Globals.Legacy;
 using WindLDR.Globals.Enums;
-using WindLDR.Utilities;
 using WindLDR.Globals.Functions;
 
 namespace DialogManager

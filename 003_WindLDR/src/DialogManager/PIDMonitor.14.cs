@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using UserControls;
 using CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;

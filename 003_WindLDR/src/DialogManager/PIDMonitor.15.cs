@@ -4,7 +4,6 @@ namespace DialogManager
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.SuperGrid;
     using DevComponents.DotNetBar.SuperGrid.Style;
-    using FBDCommonInterfaces;
     using WindLDR.CommonInterfaces.DialogManager;
 
 

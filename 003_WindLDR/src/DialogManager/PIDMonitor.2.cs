@@ -1,7 +1,6 @@
 #region Namespaces
 
 using System;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using WindLDR.Globals;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
@@ -10,40 +9,18 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
-using WindLDR.Controls;
 using WindLDR.DialogManager;
 
 using System.Security.Permissions;
 
-using WindLDR.Globals.Repositories.Tags.Generic;
-using WindLDR.Globals.ErrorHandling;
 using DevComponents.DotNetBar;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using CommonInterfaces;
-using WindLDR.CommonInterfaces.Resources;
 
-using WindLDR.EthernetIP.Enums;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.PLCStore.Tags.Monitor;
-using WindLDR.CommonInterfaces.Tags;
-using WindLDR.CommonInterfaces.Constants;
-using WindLDR.CommonInterfaces.Tags.PLC;
-using WindLDR.Controls.Events;
-using WindLDR.Globals.MSR;
 using System.Drawing.Drawing2D;
-using WindLDR.CommonInterfaces.RungManagement.Conversions;
-using WindLDR.Base.ApplicationServices;
-using WindLDR.Base.ApplicationComponents.ResourceManagement;
-using WildLDR.Data.Application.Repositories.FileSystem.SaveDataFiles.SavedDataFiles.LadderLogic.LadderDiagram.Rung;
-using WindLDR.Portable.Data.Repositories.Common;
-using WindLDR.Dialogs;
-using WindLDR.Data.Repositories.Common;
-using WindLDR.Interfaces.Tags;
-using WindLDR.PLC.Interfaces;
-using WindLDR.Repositories.Tags.Monitor;
-using WindLDR.Portable.Data.Repositories.InstructionService;
 
 #endregion
 namespace DialogManager {

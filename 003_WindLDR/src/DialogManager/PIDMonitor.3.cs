@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using WindLDR.CommonInterfaces.DialogManager;
 using DevComponents.DotNetBar.SuperGrid;
-using WindLDR.Controls;
-using WindLDR.Common;
 
 using DevComponents.DotNetBar;
 using WindLDR.CommonInterfaces;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.DialogManager;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 

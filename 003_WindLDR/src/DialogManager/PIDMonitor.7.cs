@@ -14,12 +14,9 @@ using CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using CommonClasses.DataClasses.DialogDataClasses;
 using CommonClasses.DataClasses.ErrorLogHandler;
-using ICore.FBDFunctions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
-using WindLDR.DialogManager.PIDInstruction;
 
 #endregion
 

@@ -6,7 +6,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using CommonClasses;
 using CommonClasses.DataClasses.ErrorLogHandler;
-using CommonExceptions.LadderException;
 using CommonInterfaces;
 using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.CommonInterfaces;
@@ -15,7 +14,6 @@ using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 

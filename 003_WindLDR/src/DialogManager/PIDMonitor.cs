@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using WindLDR.Globals;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 
 using TableThread = System.Threading.Thread;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
 using DevComponents.DotNetBar.SuperGrid;
 
 namespace DialogManager
@@ -32,7 +32,7 @@ namespace DialogManager
         /// <summary>
         /// Represents the enumeration value of the datatype of PV (Process Variable)
         /// </summary>
-        private Enums.EnumAnalogCartridgeDataType enumPVDatatype = Enums.EnumAnalogCartridgeDataType.SIGNED;
+        private EnumAnalogCartridgeDataType enumPVDatatype = EnumAnalogCartridgeDataType.SIGNED;
         /// <summary>
         /// Maximum value of analog bias
         /// </summary>
@@ -84,12 +84,12 @@ namespace DialogManager
         /// <summary>
         /// Holds the DataType of Manipulated variable
         /// </summary>
-        private Enums.EnumAnalogCartridgeDataType mvDataType = Enums.EnumAnalogCartridgeDataType.SIGNED;
+        private EnumAnalogCartridgeDataType mvDataType = EnumAnalogCartridgeDataType.SIGNED;
         /// <summary>
         /// Holds PV period.
         /// </summary>
         private ulong timeInSec = 0;
-        private Enums.EnumAnalogCartridgeDataType pvdataType = Enums.EnumAnalogCartridgeDataType.SIGNED;
+        private EnumAnalogCartridgeDataType pvdataType = EnumAnalogCartridgeDataType.SIGNED;
         private string signalType = string.Empty;
         private string mvSignalType = string.Empty;
         /// <summary>
@@ -104,11 +104,9 @@ namespace DialogManager
         /// The height of rows in function table grid
         /// </summary>
         private const int dataGridViewRowHeight = 21;
-        private DevComponents.DotNetBar.SuperGrid.GridPanel functionTableGrid;
         /// <summary>
         /// Monitor simulation manager
         /// </summary>
-        private WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager;
         /// <summary>
         /// Holds the device wise detail
         /// </summary>
@@ -120,7 +118,6 @@ namespace DialogManager
         /// <summary>
         /// Tag interface value. Will be null if tags are not assismed.
         /// </summary>
-        private WindLDR.CommonInterfaces.TagManager.ITagProvider tagManager;
         /// <summary>
         /// Maps each target name shown in the combo to its rung element. selectedInstruction must
         /// be a key here before registers are read.
@@ -130,7 +127,6 @@ namespace DialogManager
         /// Holds the selected instruction
         /// </summary>
         private string selectedInstruction = string.Empty;
-        private CommonInterfaces.IProgramEditor ladder;
 
         /// <summary>
         /// minimum and Maxmum value of the Analog ctridge.
@@ -158,14 +154,10 @@ namespace DialogManager
         bool isZoomableSet = false;
         private System.Windows.Forms.Panel pnlTargetPID;
         private System.Windows.Forms.Panel pnlPIDChart;
-        private System.Windows.Forms.Panel pnlPIDTable;
         private System.Windows.Forms.Panel pnlSettingButton;
         private System.Windows.Forms.Panel pnlPercentageOfMV;
         private System.Windows.Forms.Panel pnlPIDPanel;
-        private System.Windows.Forms.DataVisualization.Charting.Chart PIDChart;
-        private DevComponents.DotNetBar.ButtonX btnApplyValues;
         private DevComponents.DotNetBar.LabelX lblTarget;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbTargets;
         private DevComponents.DotNetBar.ButtonX btnReferPID;
         private DevComponents.DotNetBar.ButtonX btnJumpToPID;
         private DevComponents.DotNetBar.ButtonX btnShowHideMonitoringTable;
@@ -173,12 +165,10 @@ namespace DialogManager
         private DevComponents.DotNetBar.LabelX lblPV;
         private DevComponents.DotNetBar.LabelX lblSP;
         private DevComponents.DotNetBar.LabelX lblMV;
-        private DevComponents.Editors.DoubleInput intInputSP;
         private DevComponents.DotNetBar.LabelX lblOUT;
         private DevComponents.DotNetBar.LabelX labelX2;
         private DevComponents.DotNetBar.LabelX labelX3;
         private DevComponents.DotNetBar.LabelX labelX4;
-        private DevComponents.DotNetBar.ButtonX btnSendCommand;
         private DevComponents.DotNetBar.Controls.ProgressBarX pbManipulatedVariable;
         private DevComponents.DotNetBar.LabelX lbl50;
         private DevComponents.DotNetBar.LabelX lbl100;
@@ -189,7 +179,6 @@ namespace DialogManager
         private DevComponents.DotNetBar.LabelX lbl0;
         private DevComponents.DotNetBar.LabelX txtPV;
         private DevComponents.DotNetBar.LabelX txtMV;
-        private DevComponents.DotNetBar.SuperGrid.SuperGridControl functionTableGridViewList;
         private DevComponents.Editors.DoubleInput ipProportionalBand;
         private DevComponents.Editors.DoubleInput ipIntegralTime;
         private DevComponents.Editors.DoubleInput ipDerivativeTime;

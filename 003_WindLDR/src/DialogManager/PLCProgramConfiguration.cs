@@ -14,7 +14,6 @@ using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.DialogManager;
 using DevComponents.DotNetBar;
-using WindLDR.Globals.SystemUpdateInfo;
 using WindLDR.Serialization;
 
 namespace DialogManager

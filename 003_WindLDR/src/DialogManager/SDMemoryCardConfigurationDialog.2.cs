@@ -21,7 +21,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
 using CommonClasses.DataClasses.PLCs.FunctionAreaSettings;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class SDMemoryCardConfigurationDialog : System.Windows.Forms.Form
     {

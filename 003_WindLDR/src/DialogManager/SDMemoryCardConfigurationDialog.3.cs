@@ -2,35 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonClasses;
-using CommonClasses.Controls;
-using CommonClasses.DataClasses.CardConfigurations.CardConfigurationDataClasses;
-using CommonClasses.DataClasses.PLCDataClasses;
-using CommonClasses.DataClasses.SettingData.FirmwareSettingData.MQSettingData.MQTT;
-using Common.DataClasses;
-using CommonDialog;
-using GlobalPropertySheetManager;
-using UnitPropertySheetManager;
-using WebPageEditor.DataClasses;
 using WLRNV4CommonDialog.MQTT.DataClasses;
 using CommonInterfaces;
-using CommonInterfaces.FWDMS;
-using CommonInterfaces.SDCard;
 using DevComponents.DotNetBar;
-using ErrorHandler;
 using Globals;
 using MonitorSimulationManager;
 using System.Net.NetworkInformation;
-using CommonClasses.Controls.EditableListView;
-using TagManager;
-using ConfigurationManagement;
-using EDS;
-using CommonClasses.DataClasses.SettingData.FirmwareSettingData.ModBusSettingData;
 using PLCCommunication;
 using MessageBox = System.Windows.Forms.MessageBox;
-using CommonClasses.DataClasses.SettingData.FirmwareSettingData.MQSettingData.MQTT.DataClasses;
-using CommonClasses.DataClasses.LadderCommandData.CommandProperty;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class SDMemoryCardConfigurationDialog : Form
     {

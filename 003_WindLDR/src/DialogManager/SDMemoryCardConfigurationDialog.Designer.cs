@@ -1,4 +1,4 @@
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     using System.ComponentModel;
     using System.Runtime.CompilerServices;

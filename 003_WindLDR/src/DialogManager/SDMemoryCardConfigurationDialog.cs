@@ -12,7 +12,6 @@ using CommonClasses.DataClasses.ErrorLogHandler;
 using WLRNV4CommonDialog.MQTT.Dialog;
 using WLRNV4CommonDialog.MQTT.Interface;
 using WLRNV4CommonDialog.Functions;
-using CommonClasses.DataClasses.FileHandler;
 
 using static WLRNV4CommonDialog.MQTT.DataClasses.MQTTBasicSettings;
 using static WLRNV4CommonDialog.Functions.CommonGlobalFunctions;
@@ -25,7 +24,7 @@ using WLRNV4CommonDialog.MQTT.DataClasses;
 using DevComponents.DotNetBar;
 using WindLDR.CommonInterfaces;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class SDMemoryCardConfigurationDialog : Form
     {

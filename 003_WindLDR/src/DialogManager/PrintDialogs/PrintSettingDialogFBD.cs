@@ -7,10 +7,6 @@ using WindLDR.CommonInterfaces;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.INIFileHandler;
 using System.Security.AccessControl;
-using WindLDR.CommonInterfaces.View;
-using WindLDR.CommonInterfaces.View.NetworkInterfaces;
-using WindLDR.CommonInterfaces.View.PackageInterfaces;
-using WindLDR.CommonInterfaces.View.ScreenInterfaces;
 
 
 namespace DialogManager.PrintDialogs

@@ -1,5 +1,4 @@
 using System;
-using WindLDR.Common.Enums;
 namespace DialogManager.UserControls
 {
     /// <summary>

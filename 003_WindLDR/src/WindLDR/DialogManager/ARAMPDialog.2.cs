@@ -1,4 +1,3 @@
-using CommonClasses.Instruction.Configuration;
 using CommonInterfaces;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;

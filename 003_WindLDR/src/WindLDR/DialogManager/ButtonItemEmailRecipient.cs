@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using WindLDR.BasicInstruction.Output;
 using WindLDR.PLCCommunication;
 using DevComponents.DotNetBar;
-using WindLDR.Globals.Classes;
-using WindLDR.Object;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Functions;

@@ -5,8 +5,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Exception;
-using WindLDR.Globals.Exception.ExceptionHandling;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;

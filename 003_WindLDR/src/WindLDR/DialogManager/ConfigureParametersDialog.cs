@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.Globals;
-using WindLDR.Globals.MessageHandler;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.MonitorMemory.MonitorResources;
 #endregion
 
 namespace WindLDR.DialogManager

@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DialogManager.MessageHandler;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Structures;
 
 namespace WindLDR.DialogManager

@@ -2,13 +2,9 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Globals.Classes;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.EventArguments;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Structures;
-using WindLDR.PLCCommunication.Structures.Communication;
 
 namespace WindLDR.DialogManager
 {

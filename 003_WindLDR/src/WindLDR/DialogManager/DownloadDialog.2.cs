@@ -5,16 +5,9 @@ using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
 
-using WindLDR.CommonExceptions.PLCComm;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.FBDManagement;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.Watch;
-using WindLDR.CommunicationServices.PLCDownload;
-using WindLDR.CommunicationServices.PLCUpload;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.DataConversion.Base;
-using WindLDR.DataClasses.FBDConversion;
 using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
@@ -24,13 +17,8 @@ using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.UserControls;
 using WindLDR.Serialization;
-using WindLDR.TCE.ICore.Core;
-using WindLDR.CommonExceptions.PLCComm.Connection;
-using WindLDR.FBDScreenManager;
 using System.Security.Principal;
-using WindLDR.Globals.PLCCommunication.CommOpenNet;
 
 namespace WindLDR.DialogManager
 {

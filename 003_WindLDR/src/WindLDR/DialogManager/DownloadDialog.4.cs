@@ -11,7 +11,6 @@ using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.SystemUpdateInfo;
 using WindLDR.LadderCompiler;
 using WindLDR.Serialization;
 using CommonInterfaces;

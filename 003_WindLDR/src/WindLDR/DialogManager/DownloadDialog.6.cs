@@ -7,16 +7,9 @@ using System.ComponentModel;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
-using WindLDR.PLCComm;
 using WindLDR;
-using WindLDR.CommonDialog;
-using WindLDR.TagMgr;
-using WindLDR.MsgBox;
 using WindLDR.UserControls;
 using WindLDR.CommonInterfaces;
-using WindLDR.DBConfigurationManagement;
-using WindLDR.FBDCommonInterfaces;
-using WindLDR.LadderDataClasses;
 using WindLDR.WebPageEditor;
 
 namespace WindLDR.DialogManager

@@ -16,7 +16,6 @@ using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.SystemUpdateInfo;
 using WindLDR.PLCCommunication;
 
 namespace WindLDR.DialogManager

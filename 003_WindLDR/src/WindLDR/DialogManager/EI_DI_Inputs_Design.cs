@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.GlobalConstants;
+using static WindLDR.Globals.GlobalConstants;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.Structures;

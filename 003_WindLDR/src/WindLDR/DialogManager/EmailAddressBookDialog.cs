@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using CommonClasses;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DialogManager.Properties;
-using Globals.CSVFileHandler;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;

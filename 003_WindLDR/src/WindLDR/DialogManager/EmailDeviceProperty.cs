@@ -2,16 +2,12 @@ using DevComponents.DotNetBar;
 using System;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
-using WindLDR.Globals.Classes;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Validator;
 using WindLDR.TagManager;
 using System.Collections.Generic;
-using WindLDR.BasicInstruction.Output;
 using WindLDR.PLCCommunication;
-using WindLDR.Object;
 using WindLDR.DataClasses;
 
 namespace WindLDR.DialogManager

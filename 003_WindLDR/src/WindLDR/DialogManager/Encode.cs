@@ -12,7 +12,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.DialogManager.HelperClasses;
 
 using WindLDR.CommonInterfaces.TagManager;
 

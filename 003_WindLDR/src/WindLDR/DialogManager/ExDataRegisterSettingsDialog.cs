@@ -11,8 +11,6 @@ using WindLDR.DataClasses;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Wrappers;
-using WindLDR.OptionObjects;
 using WindLDR.Serialization;
 using WindLDR.Globals.Enums;
 

@@ -2,7 +2,6 @@ namespace WindLDR.DialogManager
 {
     using CommonInterfaces.RungManagement;
     using CommonInterfaces.TagManager;
-    using CompilerHelper;
     using DataClasses;
     using DataClasses.PLCs;
     using DevComponents.DotNetBar;
@@ -11,7 +10,6 @@ namespace WindLDR.DialogManager
     using Globals.Enums;
     using Globals.Functions;
     using Globals.ResourceManagement;
-    using PLCSettings;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;

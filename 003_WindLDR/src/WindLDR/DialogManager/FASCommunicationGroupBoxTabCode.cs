@@ -7,8 +7,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 
-using WindLDR.DataClasses.Tags;
-using WindLDR.CommonInterfaces.BitAllocation;
 using WindLDR.TagManager;
 
 using DevComponents.DotNetBar;

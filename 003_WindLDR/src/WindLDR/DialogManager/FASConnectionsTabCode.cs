@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using static WindLDR.Globals.Enums;
+using WindLDR.Globals.Enums;
 
 namespace WindLDR.DialogManager
 {

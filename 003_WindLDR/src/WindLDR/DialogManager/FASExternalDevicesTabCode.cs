@@ -6,11 +6,9 @@ using WindLDR.CommonInterfaces.TagManager;
 using DevComponents.DotNetBar;
 using WindLDR.TagManager;
 using WindLDR.UserControls;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.GlobalDataStore;
 using WindLDR.Globals.Constants;
 namespace WindLDR.DialogManager
 {

@@ -5,7 +5,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.UserControls.Base;
 
 namespace WindLDR.DialogManager
 {

@@ -4,16 +4,10 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.ClassLib;
-using WindLDR.Globals.ClassLib.EditorMessage;
-using WindLDR.BasePLCDataConvertors;
-using WindLDR.MessageDisplayWin;
 
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.Organizer;
 
-using MessageHandler;
 
 namespace WindLDR.DialogManager
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WindLDR.DataClasses.Collections.HighSpeedCounter;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -11,18 +10,8 @@ using DevComponents.Editors.DateTimeAdv;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
-using CommonClasses.Global;
-using ConfigurationManagement.MultiLanguageSupport;
-using WindLDR.DataClasses.Serialization;
-using WindLDR.MonitorSimulationManager.LogicMonitorComponents.HighSpeedCounter;
-using WindLDR.DataClasses.General;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.HighSpeedCounters;
-using WindLDR.DataClasses.PLCs.ExternalDevices;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.ExternalDevices;
-using GlobalPropertySheetManager;
-using KEYWORD = ConfigurationManagement.MultiLanguageSupport.KEYWORD;
 
 namespace WindLDR.DialogManager
 {

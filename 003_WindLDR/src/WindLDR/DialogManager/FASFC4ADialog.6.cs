@@ -4,17 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Common;
-using Common.Comment.Data;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using FBDCommonInterfaces;
 using PLCCommunication;
-using TagManager;
-using UserControls;
 using WindLDR;
-using WindLDR.ApplicationHelpers;
-using WindLDR.Properties;
-using WindLDR.Utilities;
 using Clipboard = System.Windows.Forms.Clipboard;
 
 namespace WindLDR.DialogManager

@@ -6,7 +6,6 @@ namespace WindLDR.DialogManager
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using Com.Bravilio.WLRN.UserControls;
     using CommonClasses;
     using CommonInterfaces;
     using ConfigurationManagement;
@@ -14,17 +13,11 @@ namespace WindLDR.DialogManager
     using DevComponents.DotNetBar.Controls;
     using DevComponents.DotNetBar.SuperGrid;
     using DevComponents.DotNetBar.SuperGrid.Style;
-    using EDS;
-    using FBD.CommonInterfaces;
-    using FBD.DataClasses;
-    using FBD.ScreenManager;
     using GlobalPropertySheetManager;
     using LadderCompiler;
     using MessageHandler;
-    using Serializer;
     using TagManager;
     using global::DialogManager.Properties;
-    using WindLDR.ErrorMessage;
     using DevComponents.Editors;
 
     public partial class FASFC4ADialog : Form, IFASBaseTabs, IFASCommunicationGroupBoxTab, IFASExternalDevicesTab, IFASProtectionTab

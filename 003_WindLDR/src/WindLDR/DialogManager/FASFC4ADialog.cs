@@ -5,19 +5,13 @@ using System.Windows.Forms;
 using WLRNV4CommonDialog;
 using WLRNV4CommonDialog.Controls;
 using WLRNV4CommonDialog.Controls.TagControlLib;
-using WindLDR.Serializer;
 using WindLDR.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.CommonExceptions;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.FBDDataClasses;
 using WindLDR.Globals;
-using WindLDR.Globals.Addressing;
-using WindLDR.Globals.ContainerData;
-using WindLDR.Globals.Enums.OnlineMode;
-using WindLDR.Globals.Enums.PLC;
-using WindLDR.Globals.Functions.GlobalFunctions;
+using static WindLDR.Globals.Functions.GlobalFunctions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.PLCCommunication;
 using DevComponents.Editors;
@@ -27,12 +21,10 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.UserControls;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Functions.MathFunctions;
 using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonClasses.SharedObjects;
 
 namespace WindLDR.DialogManager
 {
@@ -129,7 +121,6 @@ namespace WindLDR.DialogManager
         #endregion Data Members
 
         #region Controls
-        private IContainer components;
         private ButtonX btnDialogCancel;
         private ButtonX btnDialogOK;
         private ButtonX btnDefault;

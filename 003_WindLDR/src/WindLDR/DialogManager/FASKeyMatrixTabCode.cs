@@ -8,8 +8,6 @@ using WindLDR.Globals.Functions;
 using FBDScreenManager;
 using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CommonInterfaces.Gateway.Tags;
-using WindLDR.Globals.Events;
 
 namespace WindLDR.DialogManager
 {

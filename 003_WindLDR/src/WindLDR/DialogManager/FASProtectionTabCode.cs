@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.FAS.TabInterfaces;
 namespace WindLDR.DialogManager
 {
     public class FASProtectionTabCode

@@ -1,15 +1,8 @@
 using DevComponents.AdvTree;
-using WindLDR.Common;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.CommonData;
-using WindLDR.CommonInterfaces.CommonExceptions;
-using WindLDR.CompilerInterface;
-using WindLDR.CompilerInterface.CommonData;
-using WindLDR.Components;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.IO.SubMasterIO.CommonData;
 
 namespace WindLDR.DialogManager
 {

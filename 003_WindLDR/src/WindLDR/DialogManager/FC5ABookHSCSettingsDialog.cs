@@ -10,7 +10,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.TagManager;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
-using WindLDR.DataClasses.Allocations;
 using WindLDR.DataClasses;
 namespace WindLDR.DialogManager
 {

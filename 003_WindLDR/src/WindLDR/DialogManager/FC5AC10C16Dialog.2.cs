@@ -4,11 +4,7 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.IEC1131.Functions;
-using WindLDR.DataClasses.Interfaces;
-using WindLDR.DialogManager.FC5ACommon;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.Common.Functions;
 using Enums = WindLDR.Globals.Enums;
 
 #endregion

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.CommonClasses;
-using WindLDR.FBD.DataClasses;
-using WindLDR.FBD.Enum;
 using WindLDR.TagManager;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
@@ -14,11 +11,6 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WLRNV4CommonDialog;
 using System.Data.OleDb;
 
-using TCE.Core.Common;
-using TCE.Core.Exceptions;
-using TCE.Core.TceMessageHandler;
-using TCE.Core.TceLogger;
-using EDS;
 
 namespace WindLDR.DialogManager
 {

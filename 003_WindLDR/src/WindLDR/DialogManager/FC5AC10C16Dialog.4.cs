@@ -3,27 +3,18 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using MonitorSimulationManager;
 using PLCCommunication;
-using PLCCommunication.Classes;
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using WindLDR.CommonInterfaces.DataGridView.Interface;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
-using WindLDR.DataClasses.Backup;
-using WindLDR.DataClasses.DirectoryManager;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.User;
 using WindLDR.DialogManager;
 using WindLDR.Globals;
-using WindLDR.Globals.Backup;
-using WindLDR.Globals.DataInitializer;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Logger;
-using WindLDR.WLMessageBox.Controls;
 
 namespace WindLDR.DialogManager
 {

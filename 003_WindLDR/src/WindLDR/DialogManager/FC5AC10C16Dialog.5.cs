@@ -3,32 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using WindLDR;
 using Microsoft.Win32;
-using CommonClasses.CommConstants;
-using CommonClasses.CommDeviceProperty;
 using System.ComponentModel;
 using DevComponents.DotNetBar;
-using MonitorSimulationManager.MonitorSimulation;
-using CommonClasses.CommFunction;
-using CommonClasses.CommSerialComm;
-using CommonClasses.CommDataDictionary;
-using MessageHandler;
 using System.Drawing;
-using MonitorSimulationManager.Parsing.Expression.Net.Lib;
 using MonitorSimulationManager;
-using WindLDR.UtilityForms;
 using DevComponents.DotNetBar.SuperGrid;
-using WindLDR.ProjectManager;
-using WindLDR.Utility;
-using ConfigurationManagement;
-using WindLDR.TemporaryHandler;
-using WindLDR.UtilityForms.CommunicationForms.PortType;
-using WindLDR.ProjectManager.WindLDR;
-using WindLDR.MessageManager;
-using WindLDR.UtilityForms.CommunicationForms;
-using WindLDR.ProjectManager.CartridgeProgram.MemoryCartridge;
-using WindLDR.UserControlsEx.Controls;
-using Settings = WindLDR.Properties.Settings;
-using Resources = WindLDR.Resources;
 
 namespace WindLDR.DialogManager
 {

@@ -7,35 +7,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using WindLDR.LadderSim;
-using WindLDR.EthernetDeviceConfiguration;
-using WindLDR.LadderPSTN;
-using WindLDR.OperandAddressList;
 using WindLDR.TagManager;
 
-using Automation.CommonExceptions;
-using Automation.CommonClasses;
-using Automation.CommonInterfaces;
-using Automation.ApplicationExceptions;
-using Automation.ConfigurationManagement;
-using Automation.PLCCommunication;
-using Automation.UserControls;
-using Automation;
-using Automation.TCE.ICore;
-using Automation.TCE.Serialization;
-using Automation.MessageHandler;
-using Automation.Compiler;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using Automation.TCE.Globals;
 using System.Drawing.Drawing2D;
-using Automation.EDS;
 using PanelEx = DevComponents.DotNetBar.PanelEx;
 using System.Resources;
-using Automation.TCE.FBD.CommonInterfaces;
-using Automation.TCE.FBD.DataClasses;
-using Automation.TCE.FBD.ScreenManager;
 
 namespace WindLDR.DialogManager
 {

@@ -4,12 +4,7 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using EDSConstants;
-using EDSGlobals;
 using MonitorSimulationManager;
-using Registers;
-using WindLDR.Common;
-using WindLDR.Utilities;
 using WLRNV4CommonDialog;
 using Padding = System.Windows.Forms.Padding;
 

@@ -13,27 +13,15 @@ using DevComponents.DotNetBar.SuperGrid;
 
 using Common;
 using CommonInterfaces;
-using CommonExceptions;
-using LadderCommand;
-using TCE.LogicEngine;
-using TagManager;
 using PLCCommunication;
-using ConfigurationManagement;
-using CommonDialog;
-using UserControls;
-using ExcelManager;
-using LDStudio;
 using MonitorSimulationManager;
 using Serialization;
 using WindLDR.GlobalPropertySheetManager;
-using GlobalFunctions;
 using FBDScreenManager;
 
 using DevComponents.DotNetBar.Rendering;
 
-using CommonDialog.TimerDialog;
 #endregion
-using PLCSecurity;
 
 namespace WindLDR.DialogManager
 {

@@ -17,20 +17,15 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Globals;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DialogManager.Dummy;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.GlobalClasses;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.TagManager;
-using WindLDR.Utilities;
 
 using WLRNV4CommonDialog;
 using WLRNV4CommonDialog.Controls.TagControlLib;
-using WindLDR.CommonInterfaces.Device;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DialogManager

@@ -7,19 +7,13 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.DataClasses.Common;
-using WindLDR.DataClasses.FC5AEthernetOptions;
 using WindLDR.CommonInterfaces;
-using WindLDR.Common;
 using WindLDR.UserControls;
 using WindLDR.MessageHandler;
 using WindLDR.PLCCommunication;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using WindLDR.DataClasses.Online;
-using WindLDR.Ladder;
-using WindLDR.CommonClasses.Exceptions;
-using WindLDR.Common.Classes;
 
 namespace WindLDR.DialogManager
 {

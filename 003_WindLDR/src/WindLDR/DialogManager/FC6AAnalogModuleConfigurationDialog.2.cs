@@ -9,12 +9,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.Globals.Configuration;
-using WindLDR.Globals.EncryptData;
-using WindLDR.Globals.ProjectManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Utils;
-using WindLDR.GlobalUserControls;
-using WindLDR.GlobalUserControls.FunctionTableProject;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using System;
-using WindLDR.DialogManager.CustomeControl;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -15,7 +14,6 @@ using WLRNV4CommonDialog.Controls.TagControlLib;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.SymbolTable;
 using System.Linq;
 using CommonClasses.DataClasses.ErrorLogHandler;
 

@@ -7,7 +7,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.UserControls;
-using WindLDR.MessageHandling;
 using WindLDR.PLCCommunication;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;

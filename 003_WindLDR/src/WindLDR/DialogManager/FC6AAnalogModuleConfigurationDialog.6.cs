@@ -5,14 +5,9 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar.SuperGrid;
 using Globals;
-using CommonInterfaces.IAnalogParamConfig;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.Common;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Compiler.Common;
-using WindLDR.Compiler.LogicalRules.Exceptions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.ExpandedMemoryManager;
 
 namespace WindLDR.DialogManager
 {

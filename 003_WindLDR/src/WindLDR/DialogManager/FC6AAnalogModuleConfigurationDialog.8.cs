@@ -12,18 +12,10 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Logger;
 using WindLDR.CommonExceptions;
-using WindLDR.Serialization.Writers;
-using WindLDR.TagManagement;
-using WindLDR.TagManagement.TagClasses;
 using WindLDR.UserControls;
 
-using FlatBuffers;
-using WindLDR.FBDCommonClasses;
-using WindLDR.FBDCommonInterfaces;
 using WindLDR.MessageHandler;
-using WindLDR.CommonClasses.Controls;
 
 namespace WindLDR.DialogManager
 {

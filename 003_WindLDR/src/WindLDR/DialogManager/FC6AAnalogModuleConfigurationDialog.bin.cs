@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses;
-using WindLDR.DialogManager.CustomTabDialog;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.DialogManager

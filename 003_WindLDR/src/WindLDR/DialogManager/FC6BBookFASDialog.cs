@@ -10,32 +10,17 @@ using WindLDR.Globals;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.ViewMagager;
-using WindLDR.Globals.Classes;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.Classes.DocumentManagers;
 using WindLDR.ConfigurationManagement;
-using WindLDR.ConfigurationManagement.FunctionAreaSettings;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.CommunicationManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.FunctionAreaSettings;
-using WindLDR.CommonInterfaces.TagManager.SimulationStateTags;
 using WindLDR.CommunicationManager;
-using WindLDR.RungManagement.AddressHandler;
-using WindLDR.ConfigurationManagement.CommmunicationSettings;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager.FC6BBook;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.TCE;
-using WindLDR.Validation;
 using CommonInterfaces;
-using WindLDR.CommonInterfaces.HMIViewManager;
-using WindLDR.DeviceManagement.CommunicationManager;
-using WindLDR.HardwareEditor.Hardware.ModuleInfo;
-using WindLDR.DeviceManagement.Hardware;
-using WindLDR.HardwareEditor.Hardware.ModuleManagement;
 
 namespace WindLDR.DialogManager
 {

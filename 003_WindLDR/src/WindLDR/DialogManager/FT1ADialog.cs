@@ -7,23 +7,11 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.Spreadsheet;
-using MFPFR = WindLDR.ExceptionHandling.ManagedFileProcessingFailedReasons;
-using WLRCrashReport;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
-using WindLDR.Common.CommunicationUtilityClasses;
-using WinEasyLadder;
+using static WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
 using WindLDR.CommonExceptions;
-using WindLDR.CommonExceptions.LogicaExceptions;
-using MessageHandler;
-using TagManager;
-using ConfigurationManagement;
-using ConfigurationManagementExceptions.FunctionAreaSettings;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.DiagnosticsSettings;
-using WindLDR.FTALCDSettings.Editor;
 
 #endregion USINGS
 

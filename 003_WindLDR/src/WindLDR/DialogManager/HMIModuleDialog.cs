@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals;

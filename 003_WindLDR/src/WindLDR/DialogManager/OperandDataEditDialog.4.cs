@@ -8,7 +8,6 @@ namespace WindLDR.DialogManager
     using WindLDR.CommonClasses;
     using WindLDR.ConfigurationManagement;
     using WindLDR.Globals;
-    using WindLDR.Globals.Entity;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.MonitorSimulationManager;

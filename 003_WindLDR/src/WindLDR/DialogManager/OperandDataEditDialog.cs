@@ -3,25 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.DataClasses;
 using WindLDR.Globals.Enums;
 using System.ComponentModel;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Online;
-using WindLDR.Clipboard;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
-using WindLDR.CommonDialog.Validation;
-using WindLDR.DataClasses.PLCMemory;
 using FBCommonInterfaces;
 using CommonInterfaces;
 using TCE.ICore;
-using WindLDR.Instructions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.TagManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Resource;
 
 namespace WindLDR.DialogManager
 {
@@ -71,33 +65,6 @@ namespace WindLDR.DialogManager
         String ExtraDataRegister = String.Empty;
         String NonRetentiveDataRegister = String.Empty;
 
-        private System.ComponentModel.IContainer components;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbPLC;
-        private DevComponents.DotNetBar.ButtonX btnWriteToPLC;
-        private DevComponents.DotNetBar.ButtonX btnReadFromPLC;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbTextFile;
-        private DevComponents.DotNetBar.ButtonX btnImportCSV;
-        private DevComponents.DotNetBar.ButtonX btnExportCSV;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbOperand;
-        private DevComponents.DotNetBar.Controls.GroupPanel grpOperandRange;
-        private DevComponents.DotNetBar.LabelX labelX1;
-        private DevComponents.DotNetBar.Controls.TextBoxX txtEndNo;
-        private DevComponents.DotNetBar.Controls.TextBoxX txtStartNo;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbOperandType;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbMonitorType;
-        private DevComponents.DotNetBar.Controls.CheckBoxX chkComment;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbMonitorType;
-        private DevComponents.DotNetBar.ButtonX btnCancel;
-        private DevComponents.DotNetBar.ButtonX btnSave;
-        private DevComponents.DotNetBar.Controls.DataGridViewX dgvOperands;
-        private System.Windows.Forms.ComboBox cmbMonitorTypeForBitOperand;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
-        private System.Windows.Forms.ContextMenuStrip cmnuOperandDataEdit;
-        private System.Windows.Forms.ToolStripMenuItem cmnuItemCut;
-        private System.Windows.Forms.ToolStripMenuItem cmnuItemCopy;
-        private System.Windows.Forms.ToolStripMenuItem cmnuMRTPaste;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 
         protected bool IsPLCHavingMultipleRanges
         {

@@ -1,5 +1,4 @@
 using Common;
-using Common.Util;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System;

@@ -3,17 +3,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.DialogManager.UserClasses;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.PLCCommunication.MonitorGlobals;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.PLCTypeDependentFunctionalities.PIDProperties;
 using DevComponents.DotNetBar.SuperGrid;
 using System.Globalization;
 

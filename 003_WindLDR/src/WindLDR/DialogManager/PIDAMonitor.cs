@@ -6,32 +6,13 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.XMLRWr;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.Globals.MaintainLanguage;
-using WindLDR.Utils;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Primitives;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using WindLDR.PLCCommunication;
-using WindLDR.UtilityConfigManager;
-using WindLDR.DataClasses.Instructions.ChartInstructions;
-using WindLDR.DataClasses.VSInstructions;
-using WindLDR.MemoryMapping;
-using WindLDR.VSDataStructures;
-using WindLDR.UserMacros;
-using WindLDR.VSDataStructures.WLR;
-using WindLDR.DocumentManager;
-using WindLDR.DataClasses.Instructions.TimeInstructions;
-using WindLDR.DataClasses.Instructions.PLCInstruction;
-using WindLDR.DataClasses.AddressClasses;
-using WindLDR.DataClasses.Instructions.ClockInstructions;
-using WindLDR.DataClasses.Instructions.HistoryInstructions;
-using WindLDR.DataClasses.Instructions.MathInstructions;
-using WindLDR.DataClasses.Instructions.RotateShiftInstructions;
-using WindLDR.DataClasses.Instructions.StringInstructions;
 
 namespace WindLDR.DialogManager
 {

@@ -2,24 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CommonExceptions;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommunicationManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.Globals.Delegates;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.ProgramManagement;
-using WindLDR.Globals.Properties;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.SerializationData;
-using WindLDR.SystemConfiguration;
 using WindLDR.TagManager;
 
 namespace WindLDR.DialogManager

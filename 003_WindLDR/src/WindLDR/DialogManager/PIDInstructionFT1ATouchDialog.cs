@@ -15,8 +15,6 @@ using DevComponents.DotNetBar;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals;
 using WindLDR.Globals.Functions;
-using WindLDR.CommonInterfaces.UserControls;
-using WindLDR.DialogManager.Enums;
 using WindLDR.CommonInterfaces;
 using WindLDR.UserControls;
 

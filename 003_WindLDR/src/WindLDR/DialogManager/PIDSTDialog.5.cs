@@ -12,14 +12,10 @@ namespace WindLDR.DialogManager
     using DevComponents.DotNetBar.SuperGrid.Style;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.Globals;
-    using WindLDR.Globals.BuiltInFunction;
     using WindLDR.Globals.Constants;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
-    using WindLDR.Globals.GlobalDataManager;
     using WindLDR.Globals.ResourceManagement;
-    using WindLDR.Globals.UXFrame.Declarations;
-    using WindLDR.Globals.UXFrame.Tag;
     using WindLDR.Globals.WindLDROptions;
 
     public partial class PIDSTDialog : Form

@@ -13,7 +13,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonExceptions;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals.ResourceManagement;
-using MessageHandler;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;

@@ -15,7 +15,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.ErrorHandling;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.MessageHandler;
 using WindLDR.ConfigurationManagement;
@@ -23,12 +22,10 @@ using WindLDR.ConfigurationManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.TagManager.Interfaces;
 using DevComponents.DotNetBar;
 
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Serialization;
-using WindLDR.Common;
 
 #endregion Using directives
 

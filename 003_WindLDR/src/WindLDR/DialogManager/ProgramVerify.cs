@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 
-using WindLDR.Globals.DialogManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
@@ -14,7 +13,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.Devices;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Serialization;
 using WindLDR.Globals;

@@ -13,13 +13,11 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.MessageBox;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.TagManager;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using Common.TagControlLib;
 namespace WindLDR.DialogManager
 {
     public partial class RestFC5ADialog : Form,

@@ -1,17 +1,14 @@
 using System;
 using System.Windows.Forms;
 using WindLDR.DialogManager;
-using WindLDR.Globals.Classes;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Properties;
 using DevComponents.DotNetBar;
 using System.Collections.Generic;
 using WindLDR.ConfigurationManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using DevComponents.DotNetBar.SuperGrid;
-using WindLDR.CommonDialogs;
 using System.Drawing.Imaging;
 
 namespace WindLDR.DialogManager

@@ -7,11 +7,9 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DialogManager.DataClass;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Shared;
 using WindLDR.MessageHandler;
 
 namespace WindLDR.DialogManager

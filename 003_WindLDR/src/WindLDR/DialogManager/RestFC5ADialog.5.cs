@@ -1,29 +1,14 @@
 using System;
 using System.Windows.Forms;
-using WindLDR.Globals.Classes;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DialogManager.Tabs.FASBaseTabsManager;
-using WindLDR.DialogManager.Tabs.FASCommunicationGridTabManager;
-using WindLDR.DialogManager.Tabs.FASKeyMatrixTabManager;
-using WindLDR.DialogManager.Tabs.FASExternalDevicesTabManager;
-using WindLDR.DialogManager.Tabs.FASProtectionTabManager;
-using WindLDR.DialogManager.Tabs.FASDeviceSettingsTabManager;
-using WindLDR.DialogManager.Tabs.FASSelfDiagnosisTabManager;
-using UserControlsManager;
-using WindLDR.DialogManager.Tabs.FASNetworkShareTabManager;
-using WindLDR.DialogManager.Tabs.FASEmailTabManager;
-using WindLDR.DialogManager.Tabs.FASNetworkManagementManager;
-using WindLDR.DialogManager.Tabs.FASConnectionsTabManager;
 using System.Threading;
 using WindLDR.Globals.Functions;
-using WindLDR.Language;
 using System.Text;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 // FC5A Tab 5 Start
-using WindLDR.DialogManager.Tabs.FASWebServerTabManager;
 // FC5A Tab 5 End
 namespace WindLDR.DialogManager
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
-using System.Windows.Controls;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
@@ -17,47 +15,20 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.PLCs.SystemAreaSettings;
 using WindLDR.MessageHandler;
 using WindLDR.PLCCommunication;
-using WindLDR.HouseKeeping;
-using WindLDR.CoreCommunication;
-using WindLDR.FBDScreenManager;
 using WindLDR.WebPageEditor;
-using WindLDR.AISE_Lib;
-using WindLDR.AISE_Lib.HW_Devices;
-using WindLDR.AISE_Lib.Tags;
-using WindLDR.AISE_Lib.HW_Devices.DataModels;
-using WindLDR.AISE_Lib.Enums;
-using WindLDR.AISE_Lib.ModbusCommunication;
-using WindLDR.AISE_Lib.ModbusCommunication.Services;
-using WindLDR.AISE_Lib.ModbusCommunication.Services.AISEModbus;
-using WindLDR.AISE_Lib.ModbusCommunication.Services.ExtensionCartridges;
-using WindLDR.AISE_Lib.ModbusCommunication.Services.FAS;
-using WindLDR.AISE_Lib.ModbusCommunication.Interfaces;
-using WindLDR.ModbusMonitorSimulatorManager;
 
 using WindLDR.Globals;
-using WindLDR.Globals.Forms;
-using WindLDR.Globals.Classes;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Interfaces;
 
 using WindLDR.TagManager;
 
-using WindLDR.WLRCommonDialog;
 using WindLDR.ConfigurationManagement;
 
-using WindLDR.WLRCommonDialog.Enums;
-using WindLDR.WLRCommonDialog.UserControls;
-using WindLDR.WLRCommonDialog.UserControls.FASUserControls;
 
 
-using WindBuilder;
-using WindLDRCore = WindBuilder.Core;
-using AISoftwareEnv;
-using WindLDRManager;
 
 namespace WindLDR.DialogManager
 {

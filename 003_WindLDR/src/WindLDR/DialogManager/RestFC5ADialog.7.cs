@@ -9,24 +9,10 @@ using WindLDR.Globals.Functions;
 using WindLDR.DataClasses;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 using System.IO.Ports;
-using CommonExceptions;
 using System.Security.Cryptography;
-using WindLDR.Customizations;
-using VELRELIN.Private.Utilities.Controls;
-using WindLDR.MessageHandling;
-using VELRELIN.Private.UserControlDealingDevices.CoreControl;
-using VELRELIN.Private.Utilities.Controls.GridView.Collections;
-using VELRELIN.Private.Utilities.Core;
-using VELRELIN.Private.Utilities.Core.Delegates;
-using VELRELIN.Controls.TechnicalKeyboard;
-using VELRELIN.Core.Private.Utilities.ControlHelpers;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.Tagdata;
 using System.Linq;
-using VELRELIN.Private.UserControlDealingDevices.Controls;
-using WindLDR.DataClasses.CommonClasses.NetworkAddress;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
-using WindLDR.DataClasses.PLCs.OperandAddress;
+using static WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
 
 #endregion
 

@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
-using ErrorMessage = Talvinia.FormsErrorHandling.ErrorMessage;
-using ErrorStack = Talvinia.FormsErrorHandling.ErrorStack;
-using ErrorMessageData = Talvinia.FormsErrorHandling.ErrorMessageData;
 using System.Text.RegularExpressions;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.FormatTextData;
 using WindLDR.DataClasses.Online;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
+using static WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.MonitorSimulationManager;
-using WindLDR.Properties;
 using WindLDR.TagManager;
 using CommonInterfaces;
 

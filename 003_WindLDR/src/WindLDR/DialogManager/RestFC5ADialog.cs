@@ -4,15 +4,9 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using DevComponents.DotNetBar;
 
-using WindLDR.Utilities;
-using WindLDR.GlobalProperty;
-using WindLDR.DeviceCommunication;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.CommonInterfaces.UIInterfaces;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonException;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.HelpManager;
 
 namespace WindLDR.DialogManager
 {

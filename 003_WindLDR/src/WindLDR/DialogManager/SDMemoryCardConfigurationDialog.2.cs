@@ -12,26 +12,14 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using DevComponents.DotNetBar;
 using DevComponents.Editors.DateTimeAdv;
-using WindLDR.TraceManager;
 using System.IO;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.CommonClasses;
 using WindLDR.DataClasses;
-using WindLDR.DialogManager.WarningCommentDlg;
-using WindLDR.DialogManager.EasyBuilder8000ConvertProject;
-using WLR.LadderConverter.EB8000;
-using WLR.LadderConverter;
-using WLR.ItemConverter;
-using WLR.CommentConverter;
-using WLR.CommentClasses;
-using TceEvent;
-using FSLib.Data.XMLSerializer;
 using WindLDR.Globals;
-using WindLDR.Globals.Dialogs;
 using WLRNV4CommonDialog.MQTT.DataClasses;
 using WLRNV4CommonDialog.MQTT.Dialog;
 using System.IO.Ports;
-using WindLDR.ZLD;
 
 namespace WindLDR.DialogManager
 {

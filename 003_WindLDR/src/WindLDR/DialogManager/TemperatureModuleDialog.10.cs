@@ -12,17 +12,9 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Instrumentation;
 
-using MessageHandler;
-using ConfigurationManagement.CfgObjects;
-using ConfigurationManagement;
-using WindLDR.DialogManager.TemperatureModule;
-using WindLDR.UserControls.TemperatureModule;
 using MonitorSimulationManager;
-using WindLDR.Connectors.PLC;
 using WindLDR.PLCCommunication;
 using WindLDR.TagManager;
-using WindLDR.UserControls.Functions;
-using CommonClasses.CommonMethods;
 #endregion
 
 namespace WindLDR.DialogManager

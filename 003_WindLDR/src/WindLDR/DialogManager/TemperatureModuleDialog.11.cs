@@ -11,15 +11,10 @@ using DevComponents.Editors;
 using WindLDR.Globals.Functions;
 using WindLDR.Serialization;
 using WindLDR.Globals.Enums;
-using WindLDR.DataClasses.Projects;
-using WindLDR.DataClasses.Extension;
 using WindLDR.Globals.Objects;
 using WindLDR.CommonInterfaces;
-using WindLDR.DataClasses.Project.Systems;
-using WindLDR.DataClasses.Serializable.Key_Assignments;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Projects.Systems;
 
 namespace WindLDR.DialogManager
 {

@@ -18,15 +18,12 @@ using WindLDR.CommonClasses;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.ExpansionModules;
-using WindLDR.Common.FormattingClasses;
 
 using WLRNV4CommonDialog;
 using WLRNV4CommonDialog.Functions;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 
-using FBDScreen;
 using FBDDataClasses;
-using FBDScreen.Objects;
 
 #endregion
 

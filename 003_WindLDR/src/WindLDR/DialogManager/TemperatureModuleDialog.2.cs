@@ -23,20 +23,16 @@ namespace WindLDR.DialogManager
         /// Ceiling of the proportional band when the input is analog or has a decimal point. It is
         /// also the ceiling of the reset setting for analog input.
         /// </summary>
-        private const double ProgramWaitTimeAnalogMax = 1000;
         /// <summary>
         /// Ceiling of the proportional band when the input is an integer temperature.
         /// </summary>
-        private const double IntegralDerivativeMax = 10000;
         /// <summary>
         /// Besides being a ceiling, this value is used as the factor 10 between the one-decimal
         /// on-screen values and the integer words stored in the blocks.
         /// </summary>
-        private const double CoolingProportionalBandMax = 10;
         /// <summary>
         /// Auto-tuning bias ceiling for Celsius input. Fahrenheit input uses 100 instead.
         /// </summary>
-        private const double HeaterAlarmMax = 50;
 
         #endregion Constants
 
@@ -77,7 +73,6 @@ namespace WindLDR.DialogManager
         private DevComponents.DotNetBar.Controls.ComboBoxEx cmbInputTypeCH1ExSP;
         private DevComponents.Editors.DoubleInput fudLinearConvMinCH1Cascade;
         private DevComponents.Editors.DoubleInput fudLinearConvMaxCH1Cascade;
-        private XMLResourceManager xmlResourceManager;
         #region External SP Input
 
         /// <summary>

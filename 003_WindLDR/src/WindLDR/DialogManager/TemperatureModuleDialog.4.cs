@@ -7,13 +7,10 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.ScreenDesigner;
 using DevComponents.DotNetBar.Controls;
-using CommonOperations;
-using WinLdrSystem;
 using TabItem = DevComponents.DotNetBar.TabItem;
 using DevComponents.Editors;
 using WindLDR;
 using WindLDR.CommonInterfaces;
-using WindLDR.Controls;
 using WindLDR.DialogManager;
 using WindLDR.MonitorSimulationManager;
 using MessageHandler = WindLDR.MessageHandler;
@@ -25,7 +22,6 @@ using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
 using WindLDR.PLCCommunication;
 using WindLDR.TagManager;
-using EDS;
 using WindLDR.CommonClasses;
 using WindLDR.UserControls;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -37,12 +33,8 @@ using WLRNV4CommonDialog;
 using System.Diagnostics.Eventing.Reader;
 using System.Security.Cryptography;
 using System.Runtime.ExceptionServices;
-using WindLDR.Common;
-using TempModPropertyType = WindLDR.GlobalPropertySheetManager.TempModPropertyType;
-using TempModFC6ASlotPropertyType = WindLDR.GlobalPropertySheetManager.TempModFC6ASlotPropertyType;
 using System.Security.Principal;
 using System.Reflection.Emit;
-using System.Windows.Media.Animation;
 
 namespace WindLDR.DialogManager
 {

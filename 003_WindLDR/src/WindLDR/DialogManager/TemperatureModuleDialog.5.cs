@@ -41,12 +41,8 @@ namespace WindLDR.DialogManager
         private LabelX lblSetPointCH1Unit;
         #endregion
 
-        private XMLResourceManager xmlResourceManager;
-        private ITemperatureModuleBlocks defaultSettings;
 
         // stores heater alarm inputs while the heater alarm row is removed
-        double[] heaterAlarmCH0;
-        double[] heaterAlarmCH1;
 
         private void HeaterAlarmInProgramGridToBlockCH1(int col, short[] values)
         {

@@ -7,8 +7,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using WindLDR.Globals.Forms;
-using WindLDR.Globals.Enumerations;
 
 namespace WindLDR.DialogManager
 {
@@ -16,9 +14,6 @@ namespace WindLDR.DialogManager
     {
         #region Constants
 
-        private const double ProgramWaitTimeAnalogMax = 1000;
-        private const double IntegralDerivativeMax = 10000;
-        private const double CoolingProportionalBandMax = 10;
 
         #endregion
 
@@ -44,22 +39,10 @@ namespace WindLDR.DialogManager
         private DevComponents.DotNetBar.LabelX lblControlDescCH1;
         private DevComponents.DotNetBar.LabelX lblOutDescCH0;
         private DevComponents.DotNetBar.Controls.DataGridViewX grdWarningsCH1;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbHeatCoolCtrlCH0;
         private DoubleInput fudLinearConvMinCH0;
         private DoubleInput fudLinearConvMaxCH0;
-        private DoubleInput fudLinearConvMinCH1;
-        private DoubleInput fudLinearConvMaxCH1;
         #endregion
 
-        private XMLResourceManager xmlResourceManager;
-        private ITemperatureModuleBlocks defaultSettings;
-        private double inputRangeMaxCH0;
-        private double inputRangeMinCH0;
-        private double inputRangeMaxCH1;
-        private double inputRangeMinCH1;
-        private bool ch0Relay;
-        private bool ch1Relay;
-        private string startDataRegister;
 
         #region AlarmGrid
 

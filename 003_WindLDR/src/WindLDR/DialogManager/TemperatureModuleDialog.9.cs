@@ -1,27 +1,18 @@
-using FBDCommonInterfaces;
 using FBDDataClasses;
 using FBDScreenManager;
 using System;
 using System.Windows.Forms;
 using WindLDR.CommonClasses;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.Actions;
-using WindLDR.CommonInterfaces.Project;
-using WindLDR.CommonInterfaces.WindLDRGeneric;
-using WindLDR.Communication;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.MemorySimulationManager;
 using WindLDR.MessageHandler;
-using WindLDR.SerializationManager;
 using WindLDR.TagManager;
 using WindLDR.UserControls;
-using WindLDR.WindLDRGeneric.ApplicationForm;
-using WindLDR.WindLDRGeneric.SpecialExtendedControl;
 using WLRNV4CommonDialog;
 namespace WindLDR.DialogManager
 {

@@ -5,12 +5,9 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals;
-using WindLDR.Globals.LadderInstructLibrary;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.DataClasses;
 using WindLDR.Globals.Enums;
 using System.Collections.Generic;
-using WindLDR.Globals.UserControls.ExpressionEditor;
 using WindLDR.TagManager;
 using WindLDR.CommonInterfaces.TagManager;
 

@@ -8,12 +8,9 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.PLCs.HardwareSettings;
-using WindLDR.Globals.General;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.ProjectDataClasses;
 
 namespace WindLDR.DialogManager
 {

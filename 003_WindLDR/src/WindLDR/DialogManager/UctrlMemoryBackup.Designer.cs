@@ -7,7 +7,6 @@ namespace WindLDR.DialogManager
     using System.Windows.Forms;
     using Common;
     using LadderCompiler;
-    using FBD.Screen.Manager;
     using WebPageEditor;
     using MonitorSimulationManager;
     using WLRNV4CommonDialog.Controls.TagControlLib;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Core.Configuration;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;

@@ -14,7 +14,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces;
-using WindLDR.CommonInterfaces.ConfigurationManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
 #endregion

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using WindLDR.Resources;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces;

@@ -13,7 +13,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;

@@ -5,7 +5,6 @@ using System.Drawing;
 using WindLDR.Globals.Functions;
 using WindLDR.TagManager;
 using WindLDR.MonitorSimulationManager;
-using WindLDR.Globals.GlobalData;
 using DevComponents.DotNetBar;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;

@@ -7,7 +7,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
-using WindLDR.UserControl;
 using WindLDR.Globals.Enums;
 using System.Collections;
 using System.Text;

@@ -10,7 +10,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CommonClasses;
-using DialogManager.ResourceFilesManager;
 
 namespace WindLDR.DialogManager
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using WindLDR.Globals;
-using WindLDR.Globals.ECPConcrete;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.DataClasses.DataObjectUtilities;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 

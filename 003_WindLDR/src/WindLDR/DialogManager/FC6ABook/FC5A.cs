@@ -5,10 +5,8 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.Interfaces;
 using WindLDR.TagManager;
 using WindLDR.DataClasses.Online;
-using WindLDR.Globals.Settings;
 
 namespace WindLDR.DialogManager.FC6ABook
 {

@@ -8,7 +8,6 @@ using WindLDR.Globals.Objects;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.UserControls.WLRNano;
 namespace WindLDR.DialogManager.FC6ABook
 {
     /// <summary>

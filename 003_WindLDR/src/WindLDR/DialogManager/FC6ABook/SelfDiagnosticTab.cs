@@ -1,6 +1,5 @@
 using System;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.UserControls.WLRNano;
 
 namespace WindLDR.DialogManager.FC6ABook
 {

@@ -12,7 +12,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.TagManager;
-using WindLDR.DataClasses.XMLTags;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.DialogManager.FT2ATouch

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
+using static WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 
 namespace WindLDR.DialogManager.HMI
