@@ -39,14 +39,14 @@ namespace WindLDR.DialogManager
 
         private GridPanel alarmTableGrid;
         private int commandID;
-        private CommonInterfaces.IProgramEditor Program;
+        private global::CommonInterfaces.IProgramEditor Program;
         private int symbolTableID;
         private List<OperandStruct> symbolRefSource;
         private PIDTouchSettings aPIDTouchConfig;
         private PIDTouchInputSetting pidInputConfiguration;
         private PIDTouchControlSetting pidControlConfiguration;
         private PIDTouchOutputSetting pidOutputConfiguration;
-        private CommonInterfaces.IRungElementConfiguration rungElementConfiguration;
+        private global::CommonInterfaces.IRungElementConfiguration rungElementConfiguration;
         private int minAnalogCartridgeValue;
         private int maxAnalogCartridgeValue;
         private bool isValidRangeDataRegister;
@@ -293,7 +293,7 @@ namespace WindLDR.DialogManager
 		/// <summary>
 		/// Initializes a new instance of PIDAInstructionDialog class
 		/// </summary>
-		public PIDAInstructionDialog(int commandID, ITagProvider tagManager, int symbolTableID,CommonInterfaces.IProgramEditor program, bool isInEditMode)
+		public PIDAInstructionDialog(int commandID, ITagProvider tagManager, int symbolTableID,global::CommonInterfaces.IProgramEditor program, bool isInEditMode)
         {
             // InitializeComponent must run first, because every statement below reads or moves
             // designer-created controls.

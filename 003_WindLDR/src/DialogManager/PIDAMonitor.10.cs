@@ -29,7 +29,7 @@ namespace WindLDR.DialogManager
         #region SetAnalogInputConfigurationSetting(WindLDR.CommonInterfaces.RungManagement.IFunctionAreaSettings functionAreaSettings)
         protected virtual void SetAnalogInputConfigurationSetting(WindLDR.CommonInterfaces.RungManagement.IFunctionAreaSettings functionAreaSettings)
         {
-            CommonInterfaces.IRungElementConfiguration selectedRungElemConfiguration = tempPidInstructions[selectedInstruction].RungElementConfiguration;
+            global::CommonInterfaces.IRungElementConfiguration selectedRungElemConfiguration = tempPidInstructions[selectedInstruction].RungElementConfiguration;
             ///0 for internal Analog.
             int moduleType = 0;
 

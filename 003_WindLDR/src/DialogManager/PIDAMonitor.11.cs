@@ -12,7 +12,7 @@ namespace WindLDR.DialogManager
         /// Selects the analog output module type from the PID touch settings and fills the output
         /// combo box. Throws InvalidCastException if the configuration is not PIDTouchSettings.
         /// </summary>
-        protected void FillAnalogOutput(CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
+        protected void FillAnalogOutput(global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
         {
             WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs modeuleType;
             // 0 selects FC4A_T04CN1MAC and any other value selects FC4A_4C2AT.

@@ -15,7 +15,7 @@ namespace WindLDR.DialogManager
     {
         #region Plc parameter setting
 
-        private void AssignPVMinMaxValue(string pvdataType, string signalType, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
+        private void AssignPVMinMaxValue(string pvdataType, string signalType, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
         {
             // Fills dminValue, dmaxValue and pvSPsymbol, the range and unit used for the process
             // value, then shows or hides the three unit labels to match. Data-type checks read the

@@ -376,7 +376,7 @@ namespace WindLDR.DialogManager
             // The jump is raised only when a handler is attached.
             if (delSelectCoil != null)
             {
-                delSelectCoil(((CommonInterfaces.IProgramEditor)selectedProgram).ID, rungNumber, coordinates);
+                delSelectCoil(((global::CommonInterfaces.IProgramEditor)selectedProgram).ID, rungNumber, coordinates);
             }
         }
 

@@ -11,6 +11,8 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Linq;
 using SuperGridRow = DevComponents.DotNetBar.SuperGrid.GridRow;
+using GridRow = WindLDR.DialogManager.PIDAMonitorGrid.GridRow;
+using GridColumn = WindLDR.DialogManager.PIDAMonitorGrid.GridColumn;
 
 namespace WindLDR.DialogManager
 {

@@ -40,7 +40,7 @@ namespace WindLDR.DialogManager
 
             // The configuration of the selected instruction is passed to the formatters, which use
             // it for the PV range and units.
-            CommonInterfaces.IRungElementConfiguration rungElementConfigurationData = tempPidInstructions[selectedInstruction].RungElementConfiguration;
+            global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData = tempPidInstructions[selectedInstruction].RungElementConfiguration;
             PIDMonitorSettingsPreferences pIDMonitorSettingsPreferences = PIDMonitorSettingsPreferences.Instance;
             switch (rowIndex)
             {

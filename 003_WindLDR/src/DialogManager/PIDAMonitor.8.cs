@@ -1,6 +1,6 @@
 namespace WindLDR.DialogManager {
     public partial class PIDAMonitor : System.Windows.Forms.Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog {
-        private void UpdateSPValueToPLC(WindLDR.CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, decimal selectedValue, int rowIndex, string device, int monitorType) {
+        private void UpdateSPValueToPLC(global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, decimal selectedValue, int rowIndex, string device, int monitorType) {
             string writeValue = string.Empty;
             WindLDR.DataClasses.Instructions.AdvancedInstructions.PIDTouchSettings pidTouchSettings = (WindLDR.DataClasses.Instructions.AdvancedInstructions.PIDTouchSettings)rungElementConfigurationData;
             if (pidTouchSettings.PIDTouchInputSettings.AnalogInput) {

@@ -12,7 +12,7 @@ namespace WindLDR.DialogManager
 {
 	public partial class PIDAMonitor : System.Windows.Forms.Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
 	{
-		protected virtual void AssignPVMinMaxValueSubCPUBuiltInAnalogInput(string pvdataType, string signalType, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { 
+		protected virtual void AssignPVMinMaxValueSubCPUBuiltInAnalogInput(string pvdataType, string signalType, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { 
 			if(((PIDTouchSettings) rungElementConfigurationData).PIDTouchInputSettings.CmbAnalogInput == 1 && strPVDatatype == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data"))
 			{
 				pvSPsymbol = "V";
@@ -26,8 +26,8 @@ namespace WindLDR.DialogManager
 				dmaxValue = Convert.ToDecimal(maxAnalogCartridgeValue);
 			}
 		}
-		protected virtual void FormatProcessVariableValueSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, ref string valueToBedisplayed) { }
-		protected virtual void FormatProcessVariableValueForATBiasSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { }
-		protected virtual void UpdateSPValueToPLCSubCPUBuiltInAnalogInput(CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, decimal selectedValue, int rowIndex, string device, int monitorType, ref string valueToBedisplayed) { }
+		protected virtual void FormatProcessVariableValueSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, ref string valueToBedisplayed) { }
+		protected virtual void FormatProcessVariableValueForATBiasSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { }
+		protected virtual void UpdateSPValueToPLCSubCPUBuiltInAnalogInput(global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, decimal selectedValue, int rowIndex, string device, int monitorType, ref string valueToBedisplayed) { }
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using CommonInterfaces;
+using WindLDR.DialogManager;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
@@ -21,7 +23,7 @@ namespace DialogManager
             IMonitorSimulationManager monitorSimulationMgr,
             Dictionary<string[], IRungElement> pidInstructions,
             ITagProvider tagManager,
-            WindLDR.CommonInterfaces.IProgramEditor ladder)
+            CommonInterfaces.IProgramEditor ladder)
             : base(monitorSimulationMgr, pidInstructions, tagManager, ladder)
         {
         }

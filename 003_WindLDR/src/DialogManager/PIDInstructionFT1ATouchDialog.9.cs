@@ -16,7 +16,7 @@ namespace WindLDR.DialogManager
 	public partial class PIDInstructionFT1ATouchDialog : Form
 	{
 		#region Public Properties
-		public CommonInterfaces.IRungElementConfiguration PIDTouchConfigurationData => rungElementConfiguration;
+		public global::CommonInterfaces.IRungElementConfiguration PIDTouchConfigurationData => rungElementConfiguration;
 		public string[] CommunicationData { get { return communicationData; } set { communicationData = value; } }
 		#endregion Public Properties
 

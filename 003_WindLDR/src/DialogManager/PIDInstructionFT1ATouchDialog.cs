@@ -128,7 +128,7 @@ namespace WindLDR.DialogManager
         
         private int symbolTableID;
         private List<WindLDR.Globals.Structures.OperandStruct> symbolRefSource = null;
-        private CommonInterfaces.IProgramEditor Program = null;
+        private global::CommonInterfaces.IProgramEditor Program = null;
         private PIDTouchSettings aPIDTouchConfig;
 
         private PIDTouchInputSetting pidInputConfiguration;
@@ -150,7 +150,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private byte[] analogModuleSettings = new byte[128];
 
-        CommonInterfaces.IRungElementConfiguration rungElementConfiguration = null;
+        global::CommonInterfaces.IRungElementConfiguration rungElementConfiguration = null;
 
         int minAnalogCartridgeValue = 0;
         int maxAnalogCartridgeValue = 0;
@@ -349,7 +349,7 @@ namespace WindLDR.DialogManager
         public PIDInstructionFT1ATouchDialog(int commandID,
                                        ITagProvider tagManager,
                                        int symbolTableID,
-                                       CommonInterfaces.IProgramEditor program, bool isInEditMode)
+                                       global::CommonInterfaces.IProgramEditor program, bool isInEditMode)
         {
             // Every later statement reads or moves designer-created controls, so this call has to
             // stay first.

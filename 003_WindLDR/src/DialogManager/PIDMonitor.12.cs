@@ -2,6 +2,7 @@ using global::DialogManager.Properties;
 using WindLDR.TagManager;
 using WindLDR.Globals.Structures;
 using System;
+using CommonInterfaces;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;

@@ -22,7 +22,7 @@ namespace WindLDR.DialogManager
 	{
 		public getSymbolReferences GetSymbolRef;
 		private int commandID;
-		private CommonInterfaces.IProgramEditor Program;
+		private global::CommonInterfaces.IProgramEditor Program;
 		private CommonInterfaces.TagManager.ITagProvider tagManager = new TagManager.TagProvider();
 		private int symbolTableID;
 		private CommonInterfaces.RungManagement.ILadder ladder;
@@ -225,7 +225,7 @@ namespace WindLDR.DialogManager
 		private LabelX labelKpHighLimit;
 		private LabelX labelKpLowLimit;
 
-		public PIDDInstructionForm(int commandID, CommonInterfaces.TagManager.ITagProvider tagManager, int symbolTableID, CommonInterfaces.IProgramEditor program, bool isInEditMode)
+		public PIDDInstructionForm(int commandID, CommonInterfaces.TagManager.ITagProvider tagManager, int symbolTableID, global::CommonInterfaces.IProgramEditor program, bool isInEditMode)
 		{
 			// Node selection is supported if either the analog input side or the analog output
 			// side allows it. The flag is set before InitializeComponent, so it is already known
@@ -280,7 +280,7 @@ namespace WindLDR.DialogManager
 		/// <summary>
 		/// Loads the Symbol
 		/// </summary>
-		public void LoadSymbol(List<OperandStruct> operandStructList, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
+		public void LoadSymbol(List<OperandStruct> operandStructList, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
 		{
 			
 			// With no existing configuration the dialog starts from default settings. Otherwise it

@@ -1,4 +1,5 @@
 using System;
+using CommonInterfaces;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindLDR.Globals.INIFileHandler;

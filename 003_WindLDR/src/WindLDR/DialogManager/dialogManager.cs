@@ -1,0 +1,442 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using CommonInterfaces;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.CommunicationManager;
+using WindLDR.CommonInterfaces.DialogManager;
+using WindLDR.CommonInterfaces.MonitorSimulationManager;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+
+namespace WindLDR.DialogManager
+{
+    /// <summary>
+    /// The program's way to its dialogs: each method opens the dialog named for it with the arguments
+    /// it is given and hands the dialog's result back. The main window sets the callback properties,
+    /// which the dialogs call back through.
+    /// </summary>
+    public class dialogManager : IDialogManager
+    {
+        /// <summary>
+        /// Number of comment kinds a program keeps sizes for; the last slot is the overall
+        /// "download comments" flag and holds no size.
+        /// </summary>
+        private const int CommentKindCount = 14;
+
+        /// <summary>
+        /// Pages of the options dialog, as its tab index chooses them.
+        /// </summary>
+        private const int GeneralTab = 1;
+        private const int CustomizeTab = 2;
+        private const int LadderPreferencesTab = 4;
+        private const int FBDPreferencesTab = 5;
+
+        private int bookMarkIndex;
+        private string bookMarkComment = string.Empty;
+
+        #region Callbacks set by the main window
+
+        public delUpdateScreen UpdateScreen { get; set; }
+        public UpdateCustomMonitoringData OnUpdateCustomMonitorDialog { get; set; }
+        public delGetCrossreferenceOperand DelGetCrossreferenceOperand { get; set; }
+        public DelSelectCoil DelSelectCoil { get; set; }
+        public DelShowTabPage DelShowTabPage { get; set; }
+        public DelSetModifiedFlag DelSetModifiedFlag { get; set; }
+        public DelGetNextProgram DelGetNextProgram { get; set; }
+        public DelSearchData DelegateSearchData { get; set; }
+        public DelSetSearchData DelegateSetSearchData { get; set; }
+        public DelShowCrossReferenceThruForceIO DelegateShowCrossReferenceThruForceIO { get; set; }
+        public DelShowScriptManagerDialog DelegateShowScriptManagerDialog { get; set; }
+        public DelegateEditUserDefinedMacroArgument DelegateEditUserDefinedMacroArgument { get; set; }
+        public DelInsertAutoTerminal DelegateAutoFBInsertion { get; set; }
+        public DelSearchInstructionName DelegateSerachInstructionData { get; set; }
+        public DelSearchInstructionName DelegateCloseSerachInstructionDialog { get; set; }
+        public DelLadderToMnemonics DelConvertLadderToMnemonics { get; set; }
+        public DelCompareCustomHTML CompareCustomHTMLDel { get; set; }
+        public DelExtractMPFS2BinFile ExtractMPFS2BinFileDel { get; set; }
+        public delUpdateQATDetails UpdateQATDetails { get; set; }
+        public DelCircuitToCodeFile DelConvertCircuitToCodeFile { get; set; }
+        public DelSpecifiedCircuitToCodeFile DelConvertSpecifiedCircuitToCodeFile { get; set; }
+        public DelConvertScriptsToMnemonics DelConvertScriptsToMnemonics { get; set; }
+        public Action<ushort, byte, byte, ulong> SelectCoilFromAddress { get; set; }
+        public DelMakeConnectionWithPLC MainControllerMakeConnectionWithPLC { get; set; }
+        public Func<bool> MainControllerCloseConnectionWithPLC { get; set; }
+
+        /// <summary>
+        /// Index of the bookmark chosen in the last bookmark dialog.
+        /// </summary>
+        public int BookMarkIndex
+        {
+            get { return bookMarkIndex; }
+        }
+
+        /// <summary>
+        /// Comment of the bookmark chosen in the last bookmark dialog.
+        /// </summary>
+        public string BookMarkComment
+        {
+            get { return bookMarkComment; }
+        }
+
+        #endregion
+
+        #region Comment sizes (download dialog)
+
+        /// <summary>
+        /// Total size in bytes of the comments the ladder program downloads: the sizes of the comment
+        /// kinds whose download setting is on.
+        /// </summary>
+        public int GetTotalCommentSizeForLadder(ILadder ladder, ISymbolTable symbolTable)
+        {
+            return GetTotalCommentSize(ladder);
+        }
+
+        /// <summary>
+        /// Total size in bytes of the comments the FBD program downloads: the sizes of the comment
+        /// kinds whose download setting is on.
+        /// </summary>
+        public int GetTotalCommentSizeForFBD(IProgramEditor circuitDiagram, ISymbolTable symbolTable)
+        {
+            return GetTotalCommentSize(circuitDiagram);
+        }
+
+        private static int GetTotalCommentSize(IProgramEditor program)
+        {
+            int total = 0;
+            for (int kind = 0; kind < CommentKindCount; kind++)
+            {
+                if (program.GetCommentDownloadSetting(kind))
+                {
+                    total += program.GetDataSizeForCommentDownload(kind);
+                }
+            }
+            return total;
+        }
+
+        #endregion
+
+        #region Dialogs of this part
+
+        public void ShowExDataRegisterSettingsDialog(IProgramEditor ladder)
+        {
+            using (ExDataRegisterSettingsDialog dialog = new ExDataRegisterSettingsDialog(ladder))
+            {
+                dialog.ShowDialog();
+            }
+        }
+
+        public void ShowLadderPreferences(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
+        {
+            ShowOptions(selectCustomizeTab ? CustomizeTab : LadderPreferencesTab, ladder, invoker);
+        }
+
+        public void ShowFBDPreferences(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
+        {
+            ShowOptions(selectCustomizeTab ? CustomizeTab : FBDPreferencesTab, ladder, invoker);
+        }
+
+        public void ShowWindLDROptionsDialog(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
+        {
+            ShowOptions(selectCustomizeTab ? CustomizeTab : GeneralTab, ladder, invoker);
+        }
+
+        public void ShowLadderFont(ILadder ladder)
+        {
+            // The ladder font is set on the ladder preferences page of the options dialog.
+            ShowOptions(LadderPreferencesTab, ladder, TALVINIAApplications.WindLDR);
+        }
+
+        /// <summary>
+        /// Opens the options dialog on the given page; it writes the choices to WINDLDR.ini.
+        /// </summary>
+        private static void ShowOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker)
+        {
+            using (WindLDROptions dialog = new WindLDROptions(tabIndex, ladder, invoker))
+            {
+                dialog.ShowDialog();
+            }
+        }
+
+        public void ShowCommunicationSettingsDialog()
+        {
+            using (CommunicationSettingsDialog dialog = new CommunicationSettingsDialog())
+            {
+                dialog.ShowDialog();
+            }
+        }
+
+        public void ShowRemoteIOSlaveConfiguration(string filename)
+        {
+            using (RemoteIOSlaveConfiguration dialog = new RemoteIOSlaveConfiguration(filename))
+            {
+                dialog.ShowDialog();
+            }
+        }
+
+        public void ShowBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
+        {
+            AdvancedBatchMonitor monitor = new AdvancedBatchMonitor(monitorSimulationManager);
+            monitor.Show(ownerWindow as IWin32Window);
+        }
+
+        public void ShowPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder)
+        {
+            // The PID monitor is modeless: it stays open beside the ladder while monitoring runs.
+            PIDAMonitor monitor = new PIDAMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder);
+            monitor.Show(ownerWindow as IWin32Window);
+        }
+
+        public bool ShowFormDownLoadProgram(IConnection connection, IProtocol protocol,
+            GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
+            ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload)
+        {
+            using (DownloadDialog dialog = new DownloadDialog(informationWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType))
+            {
+                dialog.Connection = connection;
+                dialog.Protocol = protocol;
+                dialog.isAutoDownload = isAutoDownload;
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                return dialog.IsDownloadSuccessful;
+            }
+        }
+
+        public void ShowFormDownLoadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone)
+        {
+            using (DownloadSystemProgramDialog dialog = new DownloadSystemProgramDialog(programEditor, isStandAlone))
+            {
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+            }
+        }
+
+        public DialogResult ShowOperandDataEditDialog(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
+        {
+            using (OperandDataEditDialog dialog = new OperandDataEditDialog(string.Empty, index, ladder, fromDownload, symbolTable, true))
+            {
+                return dialog.ShowDialog();
+            }
+        }
+
+        public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
+        {
+            ProgramVerify dialog = new ProgramVerify();
+            dialog.DelConvertLadderToMnemonics = DelConvertLadderToMnemonics;
+            dialog.DelConvertCircuitToCodeFile = DelConvertCircuitToCodeFile;
+            dialog.DelConvertSpecifiedCircuitToCodeFile = DelConvertSpecifiedCircuitToCodeFile;
+            dialog.DelConvertScriptsToMnemonics = DelConvertScriptsToMnemonics;
+            dialog.CompareCustomHTMLDelegate = CompareCustomHTMLDel;
+            dialog.ExtractMPFS2BinFileDelegate = ExtractMPFS2BinFileDel;
+            if (userProgramEditor is FBCommonInterfaces.ICircuitDiagram)
+            {
+                dialog.WindLDRCircuit = (FBCommonInterfaces.ICircuitDiagram)userProgramEditor;
+            }
+            else
+            {
+                dialog.UserProgramLadder = userProgramEditor as ILadder;
+            }
+            dialog.Show(ownerWindow as IWin32Window);
+        }
+
+        public RunTimeDownloadResult ShowProgramPartWriteDialog(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
+            ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
+            GlobalFunctions.InformationWindow refreshInformation)
+        {
+            using (ProgramPartWrite dialog = new ProgramPartWrite(connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation))
+            {
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                return dialog.IsDownloadSuccessful ? RunTimeDownloadResult.PartialWriteCompleted : RunTimeDownloadResult.PartialWriteCancel;
+            }
+        }
+
+        public bool ShowCancelTestDialog(object ownerWindow, IProtocol protocol)
+        {
+            using (TestCancelDialog dialog = new TestCancelDialog(protocol))
+            {
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                return dialog.CancelSuccessful;
+            }
+        }
+
+        public DialogResult ShowOperandInputDialog(ILadder ladder, IRungElement rungElement, OperandStruct operand,
+            Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack)
+        {
+            using (OperandInputDialog dialog = new OperandInputDialog(rungElement, operand, tagManager, symbolTableID, ladder))
+            {
+                dialog.StartPosition = FormStartPosition.Manual;
+                dialog.Location = dialogLocation;
+                dialog.KeyEntered = key;
+                return dialog.ShowDialog();
+            }
+        }
+
+        public bool ShowPrintSettingsDialog(ILadder ladder)
+        {
+            using (PrintSettingsDialog dialog = new PrintSettingsDialog(ladder))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
+        {
+            using (PrintSettingDialogFBD dialog = new PrintSettingDialogFBD(circuitDiagram))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        public ZoomSetting ShowZoomDialog(IProgramEditor editorProgram, object ownerForm, Rectangle editorTabPageRectangle, bool isZoomModConfEditor)
+        {
+            ZoomDialog.ZOOM_KIND kind = isZoomModConfEditor ? ZoomDialog.ZOOM_KIND.MODULE_CONFIGURATION_EDITOR : ZoomDialog.ZOOM_KIND.OTHER;
+            using (ZoomDialog dialog = new ZoomDialog(editorProgram, editorTabPageRectangle, kind))
+            {
+                dialog.ShowDialog(ownerForm as IWin32Window);
+                return dialog.ZoomSetting;
+            }
+        }
+
+        public void ShowPropertySettingsDialog(IProgramEditor programEditor)
+        {
+            using (PropertySettingsDialog dialog = new PropertySettingsDialog(programEditor))
+            {
+                dialog.ShowDialog();
+            }
+        }
+
+        public void ShowPartProtectDialog(ILadder ladder)
+        {
+            using (PartProtectDialog dialog = new PartProtectDialog(ladder))
+            {
+                dialog.ShowDialog();
+            }
+        }
+
+        public bool ShowEditSubroutineInfoDialog(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password)
+        {
+            // A new subroutine gets its number chosen in the dialog; a rename keeps the number.
+            using (EditSubroutineName dialog = new EditSubroutineName(ladder, subroutineNo, name, !isDialogForRename, isDialogForRename, isProtected, password))
+            {
+                if (dialog.ShowDialog(mainForm) != DialogResult.OK)
+                {
+                    return false;
+                }
+                subroutineNo = dialog.Number;
+                name = dialog.SubroutineName;
+                isProtected = dialog.IsPasswordProtected;
+                password = dialog.NewPassword;
+                return true;
+            }
+        }
+
+        public bool ShowPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable)
+        {
+            using (PLCProgramConfiguration dialog = new PLCProgramConfiguration(iProgramEditor, iSymbolTable))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        public bool ShowSDMemoryCardConfigurationDialog(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify = null)
+        {
+            using (SDMemoryCardConfigurationDialog dialog = new SDMemoryCardConfigurationDialog(iProgramEditor, iSymbolTable, tagManager,
+                Application.StartupPath, SDMemoryCardConfigurationDialog.OperatingMode.Program, verify))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        #endregion
+
+        #region Dialogs not in the project yet
+
+        public string ShowPLCList(bool isPartProtected) { throw NotInProject("PLC list"); }
+
+        public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+                ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
+        { throw NotInProject("instruction (command to dialog map)"); }
+
+        public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
+
+        public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref EnumDataTypes dataType, IProgram currentProgram, ILadder ladder, params int[] settingTab)
+        { throw NotInProject("instruction (command to dialog map)"); }
+
+        public int ShowScriptManagerDialog(int ShowInstructionDialog)
+        {
+            return DelegateShowScriptManagerDialog(ShowInstructionDialog);
+        }
+
+        public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref EnumDataTypes dataType, ref string[] communicationData, IProgramEditor currentProgram, params int[] settingTab)
+        { throw NotInProject("instruction (command to dialog map)"); }
+
+        public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
+
+        public IFunctionAreaSettings ShowFASDialog(IFunctionAreaSettings functionAreaSettings, FASTab selectedTab, string pLCType, Hashtable modbusInfo,
+            ref IRemoteHostList remoteHostList, bool isEmailEditorModified, ITagProvider tagManager, IProgramEditor program)
+        { throw NotInProject("function area settings host for this PLC family"); }
+
+        public void ShowMonitorInstructionDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr,
+                IRungElement rungElement, ISymbolTable symbolTable)
+        { throw NotInProject("monitor instruction"); }
+
+        public void ShowCommunicationErrorDialog(object ownerWindow) { throw NotInProject("communication error"); }
+        public DialogResult ShowTextObjectDialog(Point location, ref string text, object mainForm) { throw NotInProject("text object"); }
+        public void ShowPLCStatusDialog(object mainForm, EnumEditorMode enumEditorMode, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("PLC status"); }
+        public void ShowUserProgramExecutionErrorHistoryDialog(object ownerWindow, IPlc plc, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("execution error history"); }
+        public void ShowOnlineCustomMonitorDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName, ITagProvider tagManager) { throw NotInProject("custom monitor"); }
+        public void ShowForceIODialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, DelShowCrossReferenceThruForceIO delShowCrossReferenceThruForceIO, ITagProvider tagmanager) { throw NotInProject("force I/O"); }
+        public string ShowProjectRecoveryDialog(object ownerWindow, System.Collections.ArrayList fileList) { throw NotInProject("project recovery"); }
+        public void ShowSimulationSettingsDialog(int noOfComPorts, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("simulation settings"); }
+        public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup) { throw NotInProject("upload (operand backup hand-back)"); }
+        public bool ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable) { throw NotInProject("operand data list"); }
+        public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr) { throw NotInProject("serial port monitor"); }
+        public int SelectCoilFromDialog(char keyChar) { throw NotInProject("select coil"); }
+        public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName) { throw NotInProject("rename custom monitor"); }
+        public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable) { throw NotInProject("comment download"); }
+        public bool ShowEditBookmarkDialog(object mainForm, IProgram program) { throw NotInProject("bookmark"); }
+        public bool ShowEditBookmarkDialog(object mainForm, IProgram program, ref int bookmarkIndex, ref string comment, bool isSet, bool isEdit) { throw NotInProject("bookmark"); }
+        public void SetSelectedRungElementOperands(IProgram ladder) { throw NotInProject("find/replace"); }
+        public void ShowFindStringDialog(object ownerWindow, Search parameterSetting, string[] searchData, string selectedProgram, ISymbolTable symbolTable) { throw NotInProject("find"); }
+        public int ShowRungLineJumpDialog(object ownerWindow, Dictionary<string, ITabInformation> tabInfoList, ref bool jumpLadderLine, ref string activeTabName) { throw NotInProject("rung jump"); }
+        public bool SendInstructionSearchParameter(string selectedProgram, Search parameterSetting, string searchInstructionName,
+                string allocationNumber, bool matchWholeInstrcutionName)
+        { throw NotInProject("find instruction"); }
+        public void ShowFindInstructionDialog(object OwnerWindow, ITagProvider tagManager, Search parameterSetting, string searchInstructionName,
+                string tagName, bool matchWholeInstruction, int symbolTableId, string selectedProgram)
+        { throw NotInProject("find instruction"); }
+        public bool ShowReplaceDialog(object ownerWindow, IProgram currentLadder, ITagProvider tagManager, bool showReplaceTab, int symbolTableID, IStack currentUndoStack) { throw NotInProject("replace"); }
+        public bool ShowConfigureASInterfaceMasterDialog(IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("AS-Interface master"); }
+        public bool ShowMonitorASInterfaceSlavesDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("AS-Interface slaves"); }
+        public void ShowDialUpDialog(object owner) { throw NotInProject("dial-up"); }
+        public DialogResult ShowOnlineEditCautionDialog(object ownerWindow, int cautionCode, ref bool isOptionChecked) { throw NotInProject("online edit caution"); }
+        public OnlineEditConfirmationReply ShowOnlineEditConfirmationDialog(object ownerWindow, OnlineEditModificationType dialogType) { throw NotInProject("online edit confirmation"); }
+        public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode) { throw NotInProject("protect error"); }
+        public bool ShowProtectErrorDialog(object ownerWindow, ProtectionRemovalMode mode, string password, int number) { throw NotInProject("protect error"); }
+        public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue) { throw NotInProject("incremental paste"); }
+        public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol, ILadder ladder, bool checkProgram) { throw NotInProject("communication monitor"); }
+        public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
+        public bool ShowTagNamePrintSettingsDialog(IProgramEditor program) { throw NotInProject("tag name print settings"); }
+        public bool ShowRungCommentDialog(IProgram program, object ownerForm, int rungIndex) { throw NotInProject("rung comment"); }
+        public void ShowMemoryCartridgeUploadDialog(IProgramEditor programEditor, ISymbolTable symbolTable) { throw NotInProject("memory cartridge upload"); }
+        public List<string> ShowImportSubroutineDialog(List<string> listOfSubroutine, ILadder ladder) { throw NotInProject("import subroutine"); }
+        public bool ShowCreateFolderInCustomHTMLDailog(Form mainForm, string dirPath, ref string name, bool isDialogForRename) { throw NotInProject("custom HTML folder"); }
+        public List<string> ShowImportUserDefineMacroDialog(List<string> listOfUserDefineMacro, ILadder ladder) { throw NotInProject("import user defined macro"); }
+        public void ShowPLCFactoryResetDialog() { throw NotInProject("PLC factory reset"); }
+
+        /// <summary>
+        /// The error for a dialog whose class is not in the project yet.
+        /// </summary>
+        private static NotImplementedException NotInProject(string dialog)
+        {
+            return new NotImplementedException("The " + dialog + " dialog is not in the project yet.");
+        }
+
+        #endregion
+    }
+}
