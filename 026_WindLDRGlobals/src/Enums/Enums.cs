@@ -1095,7 +1095,13 @@ namespace WindLDR.Globals.Enums
         /// <summary>
         /// No operand type (for example an operand that is neither timer nor counter).
         /// </summary>
-        None = 58
+        None = 58,
+        CONST_STRING_OPERAND_TYPE = 59,
+        CONST_STRING_PRINTF_OPERAND_TYPE = 60,
+        CONST_STRING_SCANF_OPERAND_TYPE = 61,
+        CONST_TEXT_OPERAND_TYPE = 62,
+        CONST_TEXT_PRINTF_OPERAND_TYPE = 63,
+        CONST_TEXT_SCANF_OPERAND_TYPE = 64
     }
 
     public enum EnumOperandFieldType

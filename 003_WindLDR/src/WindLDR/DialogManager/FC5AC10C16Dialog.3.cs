@@ -11,6 +11,7 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WLRNV4CommonDialog;
 using System.Data.OleDb;
 
+using EDS;
 
 namespace WindLDR.DialogManager
 {

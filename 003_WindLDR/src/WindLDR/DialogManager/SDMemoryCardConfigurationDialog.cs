@@ -11,6 +11,8 @@ using System.Text.RegularExpressions;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals;
 using TCE.ICore.Services;
+using WindLDR.TagManager.DataClasses;
+using WindLDR.Globals.Exceptions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using System.Text;
 using WindLDR.DataClasses;
