@@ -11,7 +11,6 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WLRNV4CommonDialog;
 using System.Data.OleDb;
 
-using EDS;
 
 namespace WindLDR.DialogManager
 {

@@ -13,9 +13,6 @@ using DevComponents.DotNetBar.SuperGrid;
 
 using Common;
 using CommonInterfaces;
-using CommonExceptions;
-using LadderCommand;
-using TagManager;
 using PLCCommunication;
 using MonitorSimulationManager;
 using Serialization;
