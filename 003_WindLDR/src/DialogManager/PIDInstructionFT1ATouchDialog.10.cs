@@ -30,6 +30,14 @@ namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {
+        /// <summary>
+        /// Channel whose signal path the control diagram draws; the dialog has one.
+        /// </summary>
+        private enum Channel
+        {
+            CH0
+        }
+
         private void panelPIDControl_Paint(object sender, PaintEventArgs e)
         {
             // Width 2 with a 4 by 4 arrow cap draws a filled head at the end point of each line.

@@ -972,5 +972,55 @@ namespace WindLDR.DialogManager
 
         }
 
+
+        #region Windows Form Designer generated fields
+
+        private System.Windows.Forms.TabControl tcARAMP;
+        private System.Windows.Forms.TabPage tabDevice;
+        private DevComponents.DotNetBar.LabelX labelX5;
+        private DevComponents.DotNetBar.ButtonX buttonX10;
+        private DevComponents.DotNetBar.LabelX labelX4;
+        private DevComponents.DotNetBar.ButtonX buttonX8;
+        private DevComponents.DotNetBar.LabelX labelX3;
+        private DevComponents.DotNetBar.ButtonX buttonX6;
+        private DevComponents.DotNetBar.ButtonX buttonX9;
+        private DevComponents.DotNetBar.LabelX labelX2;
+        private DevComponents.DotNetBar.ButtonX buttonX7;
+        private DevComponents.DotNetBar.ButtonX buttonX2;
+        private DevComponents.DotNetBar.ButtonX buttonX3;
+        private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtD2TagName;
+        private DevComponents.DotNetBar.LabelX labelX1;
+        private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtD1TagName;
+        private DevComponents.DotNetBar.ButtonX buttonX1;
+        private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtS3TagName;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtD2SourceAllocationNo;
+        private DevComponents.DotNetBar.ButtonX buttonX5;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtD1SourceAllocationNo;
+        private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtS2TagName;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtS3SourceAllocationNo;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtD2Comment;
+        private DevComponents.DotNetBar.ButtonX buttonX4;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtD1Comment;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtS2SourceAllocationNo;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtS3Comment;
+        private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtS1TagName;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtS2Comment;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtS1SourceAllocationNo;
+        private DevComponents.DotNetBar.Controls.TextBoxX txtS1Comment;
+        private DevComponents.DotNetBar.LabelX lblComment;
+        private DevComponents.DotNetBar.LabelX lblDeviceAddress;
+        private DevComponents.DotNetBar.LabelX lblTagName;
+        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbInstructionType;
+        private System.Windows.Forms.TabPage tabSetting;
+        private DevComponents.DotNetBar.SuperGrid.SuperGridControl settingTabGrid;
+        private System.Windows.Forms.TabPage tabRampTable;
+        private DevComponents.DotNetBar.ItemPanel itemPanel1;
+        private DevComponents.DotNetBar.SuperGrid.SuperGridControl RAMPTableGrid;
+        private DevComponents.DotNetBar.ButtonX btnOK;
+        private DevComponents.DotNetBar.ButtonX btnCancel;
+        private System.Windows.Forms.Panel panelPreview;
+        private System.Windows.Forms.Panel panel1;
+
+        #endregion
     }
 }

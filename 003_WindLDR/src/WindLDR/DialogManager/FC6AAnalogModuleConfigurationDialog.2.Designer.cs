@@ -957,5 +957,34 @@ namespace WindLDR.DialogManager
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #region Windows Form Designer generated fields
+
+        private System.Windows.Forms.Label lblAnalogCartridgeType;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
+        private DevComponents.DotNetBar.SuperGrid.SuperGridControl dgvConfigureParameterAnalogCartridges;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblRelayForWriteParameter;
+        private System.Windows.Forms.Label lblWriteParamInAnalogModuleToDR;
+        private System.Windows.Forms.Label lblStoreInitialParamInDR;
+        private System.Windows.Forms.Label lblWriteParamInDRToAnalogModule;
+        private DevComponents.DotNetBar.ButtonX btnTagNameEditorData;
+        private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtRelayForWriteParameter;
+        private System.Windows.Forms.Label lblIROfWriteParamInAnalogModuleToDR;
+        private System.Windows.Forms.Label lblIRStoreInitialParamInDR;
+        private System.Windows.Forms.Label lblIRWriteParamInDRToAnalogModule;
+        private System.Windows.Forms.Button btnDeviceAllocation;
+        private DevComponents.DotNetBar.ButtonX btnTagNameEditorDR;
+        private WLRNV4CommonDialog.Controls.TagControlLib.TagTextBox txtDRAllocation;
+        private System.Windows.Forms.Label lblRangeOfDRAllocation;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chkInvertWithQuery;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chkFC4ACompatibleMode;
+        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbFC4ACompatibleMode;
+
+        #endregion
     }
 }

@@ -26,6 +26,17 @@ namespace WindLDR.DialogManager
 {
     public partial class SDMemoryCardConfigurationDialog : Form
     {
+        /// <summary>
+        /// What the dialog configures on the SD memory card: the PLC program, the MQTT settings or
+        /// the server function.
+        /// </summary>
+        public enum OperatingMode
+        {
+            Program,
+            MQTT,
+            ServerFunction
+        }
+
         public string EdgeNodeStr { get; set; }
         private INICollection iniCollection;
         private INIFile windLDRIniFile;
