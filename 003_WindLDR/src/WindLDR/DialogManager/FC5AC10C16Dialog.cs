@@ -32,10 +32,6 @@ namespace WindLDR.DialogManager
 {
     #region Delegate
 
-    /// <summary>
-    /// Raised with the edited settings object so the owner can take the result of the dialog.
-    /// </summary>
-    public delegate void GetFC5AC10C16FASDelegate(FAS fas);
 
     #endregion
 

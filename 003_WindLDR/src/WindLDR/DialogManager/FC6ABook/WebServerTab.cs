@@ -10,7 +10,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 
 namespace WindLDR.DialogManager.FC6ABook
 {
-	public class WebServerTab : WindLDR.DialogManager.FC6ABook.UctrlWebServer
+	public class WebServerTab : WindLDR.DialogManager.UctrlWebServer
 	{
 
 		public WebServerTab()
