@@ -6,22 +6,12 @@ using WindLDR.Globals;
 using Common = WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.ProjectManagement;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.FC6;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.EthernetModuleSettings;
-using WindLDR.CommonInterfaces.Coding;
-using WindLDR.CommonInterfaces.Coding.ModbusUtilities.PLCComm;
-using WindLDR.CommonInterfaces.Coding.ProjectEditor;
-using WindLDR.CommonInterfaces.Coding.ModbusUtilities;
 using WindLDR.CommonInterfaces.RungManagement;
 using CommonInterfaces;
-using FBDCommonInterfaces;
-using CommonLibrary.CCL_XML;
-using ConfigurationManagement;
 
 namespace WindLDR.Serialization
 {

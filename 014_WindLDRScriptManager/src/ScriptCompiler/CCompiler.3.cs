@@ -1,13 +1,10 @@
 using System;
+using ScriptManager.CommonClasses;
 using System.Collections.Generic;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.ScriptManager.Code;
 using WindLDR.ScriptManager.ScriptClasses;
 using WindLDR.ScriptManager.Enums;
-using WindLDR.ScriptManager.ScriptCompiler.LowLevelCode;
 
-using WindLDR.ScriptManager.ScriptFunctions;
-using ScriptManager.ScriptCompiler;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {
@@ -34,7 +31,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			// ProcessWordFunction starts from the token after '(' and returns how many arguments
@@ -48,7 +45,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			// The argument count is pushed as a table entry, after the arguments and before the
@@ -56,7 +53,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry, matching the
 			// nNoofArgs + 1 rule used by the string functions.
@@ -70,18 +67,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			// The opcode is emitted only after ')' and ';' are both confirmed, so a malformed call
 			// emits no function opcode.
-			m_pCode.GenerateCode((byte)OpCode.LOGE, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_LOGE, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrLOG10()
@@ -94,7 +91,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -104,13 +101,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -119,16 +116,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.LOG10, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_LOG10, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -142,7 +139,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -152,12 +149,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Three stack entries are reported for POW: two arguments plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)3);
 			PushBack();
@@ -167,16 +164,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.POW, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_POW, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrACOS()
@@ -189,7 +186,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -199,12 +196,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -214,16 +211,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ACOS, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ACOS, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrASIN()
@@ -236,7 +233,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -246,12 +243,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -261,16 +258,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ASIN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ASIN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrATAN()
@@ -283,7 +280,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -293,12 +290,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -308,16 +305,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ATAN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ATAN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrRAD()
@@ -330,7 +327,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -340,13 +337,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
@@ -357,16 +354,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.RAD, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_RAD, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrDEG()
@@ -379,7 +376,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -389,13 +386,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
@@ -406,16 +403,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.DEG, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_DEG, m_pScriptFunctionCDC.m_wCode);
 		}
 		#endregion
 
@@ -431,7 +428,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 			}
 
 			m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_MEMCMP";
@@ -441,7 +438,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			// Three stack entries are reported before the arguments are parsed.
 			m_pCode.SetNoofArgumentsOnStack((short)3);
@@ -458,7 +455,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				// Code and the MEMCMP opcode are generated only when validation returns nonzero. A
 				// zero result emits nothing and raises no error here.
 				GenerateCodeForMemoryFunctions(pFirstArg, pSecondArg, iSizeArg, 1);
-				m_pCode.GenerateCode((byte)OpCode.MEMCMP, m_pScriptFunctionCDC.m_wCode);
+				m_pCode.GenerateCode((byte)eOpcodes.E_MEMCMP, m_pScriptFunctionCDC.m_wCode);
 			}
 
 		}
@@ -475,7 +472,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				string tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			//Parse arguments
 			ArgumentInfo pFirstArg = new ArgumentInfo();
@@ -502,14 +499,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 			}
 
 			//Get parameters
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			m_pCode.SetNoofArgumentsOnStack((short)3);
 
@@ -539,7 +536,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			// eDevFilter and the opcode byte are chosen per argument from its position.
@@ -553,7 +550,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				switch (nInstrNum)
 				{
 					//String constant
-					case (int)Keywords.PATTERN:
+					case '"':
 						{
 							// A pattern argument is loaded through InstrOFFSETDEVForFilter, using
 							// the filter and opcode byte chosen for its position.
@@ -577,7 +574,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						}
 						break;
 					//Device
-					case (int)Keywords.DEVICE:
+					case (int)eTokenId.T_IDENT:
 						DeviceInfo pUserDevice = new DeviceInfo();
 						// Only the first device is marked with m_bReadWriteDevice 0; every later
 						// device is marked 1.
@@ -625,7 +622,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				}//end of switch
 
 				// A ',' must be followed by another argument token. Anything other than ',' or ')'
@@ -640,7 +637,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					if (nInstrNum != (int)')')
 					{
 						tempStr = ",";
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 					}
 					else
 					{
@@ -656,13 +653,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
 			}
 			// The argument count is pushed after all arguments and before the opcode.
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// The stack holds every parsed argument plus the count entry pushed just above, so a
 			// two-argument call reports 3.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
@@ -675,16 +672,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
 			// Only DEC2ASCII and STRCUT in this file adjust the stack as having no return value
 			// after emitting their opcode.
 			m_pCode.UpdateStackForFunctionReturningNothing();
@@ -704,7 +701,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = 0;
@@ -721,17 +718,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				nInstrNum = NextToken();
 				switch (nInstrNum)
 				{
-					case (int)Keywords.PATTERN:
+					case '"':
 						// Pattern arguments use opcode byte 66 with the internal word filter.
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-                    case (int)Keywords.DEVICE:
+                    case (int)eTokenId.T_IDENT:
 						PushBack();
 						ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				}//end of switch
 				//Check for duplicates
                 string stringDev = GetStrValue();
@@ -743,7 +740,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intActiveProt != (int)')')
                     {
                         tempStr = ",";
-                        throw new error((int)errnum.EXPECTING_1A, tempStr);
+                        throw new error((int)eErrorCode.EXPECTED, tempStr);
                     }
                     PushBack();
                 }
@@ -765,19 +762,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
+					m_pCode.GenerateCode((byte)eOpcodes.E_LODI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// As in DEC2ASCII, the stack holds the arguments plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			// The ')' that ended the loop is pushed back so the closing-bracket check below
@@ -789,16 +786,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -815,7 +812,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nInstrNum = NextToken();
@@ -827,7 +824,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				switch (nInstrNum)
 				{
 					//String constant
-					case (int)Keywords.PATTERN:
+					case '"':
 					{
 						ExprInfo pfirstExpr = new ExprInfo(m_bSigned);
 						// Only the first argument may be a read-write device. Later pattern
@@ -855,7 +852,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					}
 					break;
 					//Device
-					case (int)Keywords.DEVICE:
+					case (int)eTokenId.T_IDENT:
 					{
 						DeviceInfo pUserDevice = new DeviceInfo();
 						PushBack();
@@ -905,8 +902,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					}
 					break;
 					//Literal
-					case (int)Keywords.KCONDITION:
-					case (int)Keywords.NUMBER:
+					case (int)eTokenId.T_INTCONST:
+					case (int)eTokenId.T_HEXCONST:
 					{
 						ValidateWordFunctionValueAgainstDataType(nInstrNum);
 						// Literals are rejected in the first two positions; only the later numeric
@@ -914,7 +911,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						if ((nNoofArgs == 0) || (nNoofArgs == 1))
 						{
 							tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-							throw new error((int)errnum.EXPECTING_1A, tempStr);
+							throw new error((int)eErrorCode.EXPECTED, tempStr);
 						}
 
                         // GetNumValue is cast to int, so any fractional part is dropped before the
@@ -926,7 +923,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (ValidateValueForDataType(m_pCode.m_eDataType, iBuffer) == 0)
 						{
 							tempStr = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-							throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+							throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 						}
 
                         // The 0..127 range is enforced only for the argument at index 2. A value
@@ -936,7 +933,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 2)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"START_DIGIT\"_I_0", "The value of \"Start digit\" is invalid.");
-								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+								throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 							}
 						}
 
@@ -947,7 +944,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 3)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"LENGTH_OF_STRIN_0", "The value of \"Length of string\" is invalid.");
-								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+								throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 							}
 						}
 
@@ -956,18 +953,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						StackEntry pValueEntry = new StackEntry();
 						pValueEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 						pValueEntry.m_Info = iBuffer;
-						GenerateCode((byte)OpCode.TERMINATE, ref pValueEntry);
+						GenerateCode((byte)eOpcodes.E_LOD, ref pValueEntry);
 
 						break;
 					}
 					//Variable
-					case (int)Keywords.VARIABLE:
+					case (int)eTokenId.T_SYMBOL:
 						tempStr = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
-						throw new error((int)errnum.INVALID_VARIABLE, tempStr);
+						throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				} //end of switch
 
 				nInstrNum = NextToken();
@@ -980,7 +977,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					if (nInstrNum != (int)')')
 					{
 						tempStr = ",";
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 					}
 					else
 					{
@@ -993,13 +990,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Word Device");
-				throw new error((int)errnum.EXPECTING_1A, bufStr);
+				throw new error((int)eErrorCode.EXPECTED, bufStr);
 
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
 
@@ -1008,16 +1005,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.STRCUT, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_STRCUT, m_pScriptFunctionCDC.m_wCode);
 			m_pCode.UpdateStackForFunctionReturningNothing();
 
 		}
@@ -1035,7 +1032,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			int nNoofArgs = 0;
@@ -1054,16 +1051,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 				switch (nInstrNum)
 				{
-					case (int)Keywords.PATTERN:
+					case '"':
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-				case (int)Keywords.DEVICE:
+				case (int)eTokenId.T_IDENT:
 					PushBack();
 					ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error((int)eErrorCode.EXPECTED, tempStr);
 				}//end of switch
 
 				//Check for duplicates
@@ -1074,7 +1071,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intActiveProt != (int)')')
                     {
                         tempStr = ",";
-                        throw new error((int)errnum.EXPECTING_1A, tempStr);
+                        throw new error((int)eErrorCode.EXPECTED, tempStr);
                     }
                     PushBack();
                 }
@@ -1096,19 +1093,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
+					m_pCode.GenerateCode((byte)eOpcodes.E_LODI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
 			// The argument count is reported with one more entry for the count itself.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
@@ -1118,18 +1115,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error((int)eErrorCode.EXPECTED, tempStr);
 			}
 			// STRLEN emits its opcode without the no-return stack adjustment made by DEC2ASCII and
 			// STRCUT.
-			m_pCode.GenerateCode((byte)OpCode.STRLEN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)eOpcodes.E_STRLEN, m_pScriptFunctionCDC.m_wCode);
 
 		}
 		#endregion
