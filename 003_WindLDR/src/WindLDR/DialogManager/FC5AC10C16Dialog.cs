@@ -17,30 +17,21 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Globals;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DialogManager.Dummy;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.GlobalClasses;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.TagManager;
-using WindLDR.Utilities;
 
 using WLRNV4CommonDialog;
 using WLRNV4CommonDialog.Controls.TagControlLib;
-using WindLDR.CommonInterfaces.Device;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DialogManager
 {
     #region Delegate
 
-    /// <summary>
-    /// Raised with the edited settings object so the owner can take the result of the dialog.
-    /// </summary>
-    public delegate void GetFC5AC10C16FASDelegate(FAS fas);
 
     #endregion
 

@@ -1,17 +1,15 @@
 using System;
+using CommonInterfaces;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Serialization;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Globals.Controls.ProgressBarDialog;
 using WindLDR.Globals.Functions;
 using System.IO;
 using System.Text.RegularExpressions;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals;
-using WindLDR.TagManager.DataClasses;
-using WindLDR.Globals.Exceptions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using System.Text;
 using WindLDR.DataClasses;
@@ -28,6 +26,17 @@ namespace WindLDR.DialogManager
 {
     public partial class SDMemoryCardConfigurationDialog : Form
     {
+        /// <summary>
+        /// What the dialog configures on the SD memory card: the PLC program, the MQTT settings or
+        /// the server function.
+        /// </summary>
+        public enum OperatingMode
+        {
+            Program,
+            MQTT,
+            ServerFunction
+        }
+
         public string EdgeNodeStr { get; set; }
         private INICollection iniCollection;
         private INIFile windLDRIniFile;
