@@ -7,7 +7,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.PointsModel;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using static WindLDR.Globals.WindLDROptions.WindLDROptionsData;

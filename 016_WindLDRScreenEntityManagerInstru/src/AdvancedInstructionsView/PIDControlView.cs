@@ -1,7 +1,6 @@
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals;
-using WindLDR.ScreenEntityManager.UserControls;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
 {

@@ -1,6 +1,5 @@
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.ScreenEntityManager.UserControls;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
 {

@@ -5,7 +5,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.Globals;
-using static WindLDR.Globals.Enums;
+using WindLDR.Globals.Enums;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
 {

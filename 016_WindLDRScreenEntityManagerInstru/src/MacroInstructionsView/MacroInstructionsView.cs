@@ -12,7 +12,6 @@ using WindLDR.Globals.WindLDROptions;
 
 using WindLDR.DataClasses;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.ProjectManagment;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
 {

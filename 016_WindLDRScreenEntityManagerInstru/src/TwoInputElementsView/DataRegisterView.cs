@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Globals = WindLDR.Globals;
 using System.Drawing.Imaging;
-using UserControls.LadderPreferences;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;

@@ -3,12 +3,10 @@ using System.Linq;
 using System.Drawing;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.Screens;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.ScreenEntityManager.InstructionsView.Execution;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 {

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.TagManagement;
 using WindLDR.Globals;
-using WindLDR.Globals.BusinessLayerCommon;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.WindLDROptions;
