@@ -8,7 +8,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.Structures;
-using WindLDR.Globals.WindLDROptions;
 using static WindLDR.Globals.WindLDROptions.WindLDROptionsData;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView

@@ -5,7 +5,6 @@ using WindLDR.DataClasses.TwoInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.WindLDROptions;
 using WindLDR.ScreenEntityManager.InstructionsView;
 using static WindLDR.Globals.WindLDROptions.WindLDROptionsData;
 namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
