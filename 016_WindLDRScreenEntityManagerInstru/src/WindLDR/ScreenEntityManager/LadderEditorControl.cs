@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
+using WindLDR.Globals.Constants;
 
 namespace WindLDR.ScreenEntityManager
 {
@@ -186,13 +187,13 @@ namespace WindLDR.ScreenEntityManager
                     if (e.Control) screenManager.RedoLastUndoAction(diagramID); else handled = false;
                     break;
                 case Keys.X:
-                    if (e.Control) screenManager.PerformCutCopyPaste(diagramID, WindLDR.Globals.Constants.MenuButtonOptions.EditCut, false, 0); else handled = false;
+                    if (e.Control) screenManager.PerformCutCopyPaste(diagramID, MenuButtonOptions.EditCut, false, 0); else handled = false;
                     break;
                 case Keys.C:
-                    if (e.Control) screenManager.PerformCutCopyPaste(diagramID, WindLDR.Globals.Constants.MenuButtonOptions.EditCopy, false, 0); else handled = false;
+                    if (e.Control) screenManager.PerformCutCopyPaste(diagramID, MenuButtonOptions.EditCopy, false, 0); else handled = false;
                     break;
                 case Keys.V:
-                    if (e.Control) screenManager.PerformCutCopyPaste(diagramID, WindLDR.Globals.Constants.MenuButtonOptions.EditPaste, false, 0); else handled = false;
+                    if (e.Control) screenManager.PerformCutCopyPaste(diagramID, MenuButtonOptions.EditPaste, false, 0); else handled = false;
                     break;
                 default:
                     handled = false;

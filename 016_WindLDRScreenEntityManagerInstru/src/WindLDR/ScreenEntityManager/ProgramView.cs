@@ -7,7 +7,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Instructions;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.Structures;
@@ -31,7 +31,7 @@ namespace WindLDR.ScreenEntityManager
         private int diagramID;
         private bool isModified;
         private Rectangle clientRectangle;
-        private EnumEditorMode editorMode = EnumEditorMode.NORMAL;
+        private EnumEditorMode editorMode = EnumEditorMode.Edit;
         private int pivotRungIndex = -1;
         private Point pivotPosition;
 
@@ -377,13 +377,14 @@ namespace WindLDR.ScreenEntityManager
             IRung rung = program.GetRung(CurrentRungIndex);
             IRungElement element = rung.GetNonVerticalLineCovering(CurrentPosition);
             IRungElement switched = null;
-            if (element is NormallyOpen)
-            {
-                switched = new NormallyClosed(element.StartPosition);
-            }
-            else if (element is NormallyClosed)
+            // NormallyClosed derives from NormallyOpen, so it is tested first.
+            if (element is NormallyClosed)
             {
                 switched = new NormallyOpen(element.StartPosition);
+            }
+            else if (element is NormallyOpen)
+            {
+                switched = new NormallyClosed(element.StartPosition);
             }
             if (switched == null)
             {

@@ -3,7 +3,10 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
+using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.DataClasses.Instructions.LineElements;
+using WindLDR.DataClasses.Instructions.MacroInstructions;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.ScreenEntityManager.InstructionsView;
 using WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView;
 using WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView;
@@ -49,37 +52,36 @@ namespace WindLDR.ScreenEntityManager
         /// <param name="rungElement">the element to draw</param>
         private static RungElementView CreateRungElementView(IRungElement rungElement)
         {
-            switch (rungElement)
-            {
-                case null: return null;
-                case Bookmark bookmark: return new BookmarkView(bookmark);
-                case LeftPowerRail leftPowerRail: return new LeftPowerRailView(leftPowerRail);
-                case RightPowerRail rightPowerRail: return new RightPowerRailView(rightPowerRail);
-                case ContinuationLineNext lineNext: return new ContinuationLineNextView(lineNext);
-                case ContinuationLinePrev linePrev: return new ContinuationLinePrevView(linePrev);
-                case HorizontalLine horizontalLine: return new HorizontalLineView(horizontalLine);
-                case VerticalLine verticalLine: return new VerticalLineView(verticalLine);
-                case NormallyOpen normallyOpen: return new NormallyOpenView(normallyOpen);
-                case NormallyClosed normallyClosed: return new NormallyClosedView(normallyClosed);
-                case OutputNot outputNot: return new OutputNotView(outputNot);
-                case Set set: return new SetView(set);
-                case Reset reset: return new ResetView(reset);
-                case Output output: return new OutputView(output);
-                case LabelReturn labelReturn: return new LabelReturnView(labelReturn);
-                case LabelJump labelJump: return new LabelJumpView(labelJump);
-                case LabelCall labelCall: return new LabelCallView(labelCall);
-                case IORefresh ioRefresh: return new IORefreshView(ioRefresh);
-                case AsciiToBCD asciiToBCD: return new AsciiToBCDView(asciiToBCD);
-                case CVDT cvdt: return new CVDTView(cvdt);
-                case Encode encode: return new EncodeView(encode);
-                case CharacterDisplay characterDisplay: return new CharacterDisplayView(characterDisplay);
-                case PIDControlEx pidControlEx: return new PIDControlExView(pidControlEx);
-                case PIDControl pidControl: return new PIDControlView(pidControl);
-                case WeekTable weekTable: return new WeekTableView(weekTable);
-                case ANST anst: return new ANSTView(anst);
-                case PIDST pidst: return new PIDSTView(pidst);
-                case CommunicationMacro communicationMacro: return new CommunicationMacroView(communicationMacro);
-            }
+            // Subclasses are tested before their bases (NormallyClosed derives from NormallyOpen;
+            // coils are tested before the plain output they may derive from).
+            if (rungElement == null) return null;
+            if (rungElement is Bookmark bookmark) return new BookmarkView(bookmark);
+            if (rungElement is LeftPowerRail leftPowerRail) return new LeftPowerRailView(leftPowerRail);
+            if (rungElement is RightPowerRail rightPowerRail) return new RightPowerRailView(rightPowerRail);
+            if (rungElement is ContinuationLineNext lineNext) return new ContinuationLineNextView(lineNext);
+            if (rungElement is ContinuationLinePrev linePrev) return new ContinuationLinePrevView(linePrev);
+            if (rungElement is HorizontalLine horizontalLine) return new HorizontalLineView(horizontalLine);
+            if (rungElement is VerticalLine verticalLine) return new VerticalLineView(verticalLine);
+            if (rungElement is NormallyClosed normallyClosed) return new NormallyClosedView(normallyClosed);
+            if (rungElement is NormallyOpen normallyOpen) return new NormallyOpenView(normallyOpen);
+            if (rungElement is OutputNot outputNot) return new OutputNotView(outputNot);
+            if (rungElement is Reset reset) return new ResetView(reset);
+            if (rungElement is Set set) return new SetView(set);
+            if (rungElement is Output output) return new OutputView(output);
+            if (rungElement is LabelReturn labelReturn) return new LabelReturnView(labelReturn);
+            if (rungElement is LabelJump labelJump) return new LabelJumpView(labelJump);
+            if (rungElement is LabelCall labelCall) return new LabelCallView(labelCall);
+            if (rungElement is IORefresh ioRefresh) return new IORefreshView(ioRefresh);
+            if (rungElement is AsciiToBCD asciiToBCD) return new AsciiToBCDView(asciiToBCD);
+            if (rungElement is WindLDR.DataClasses.Instructions.AdvancedInstructions.CVDT cvdt) return new CVDTView(cvdt);
+            if (rungElement is Encode encode) return new EncodeView(encode);
+            if (rungElement is CharacterDisplay characterDisplay) return new CharacterDisplayView(characterDisplay);
+            if (rungElement is PIDControlEx pidControlEx) return new PIDControlExView(pidControlEx);
+            if (rungElement is PIDControl pidControl) return new PIDControlView(pidControl);
+            if (rungElement is WeekTable weekTable) return new WeekTableView(weekTable);
+            if (rungElement is ANST anst) return new ANSTView(anst);
+            if (rungElement is PIDST pidst) return new PIDSTView(pidst);
+            if (rungElement is CommunicationMacro communicationMacro) return new CommunicationMacroView(communicationMacro);
 
             RungElement element = rungElement as RungElement;
             if (element == null)

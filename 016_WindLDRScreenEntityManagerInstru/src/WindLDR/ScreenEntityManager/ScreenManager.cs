@@ -790,7 +790,7 @@ namespace WindLDR.ScreenEntityManager
                 program.DeleteRung(item.RungId);
                 program.AddNewRungAt(item.RungId, copy);
             }
-            else if (item.UndoRedoActionType == UndoRedoActionType.ACTION_ADD_RUNGELEMENT)
+            else if (item.UndoRedoActionType == UndoRedoActionType.RungElementAdd)
             {
                 // The added element goes, the element it replaced comes back.
                 IRungElement added = currentRung.GetNonVerticalLineCovering(item.LogicalPosition);
