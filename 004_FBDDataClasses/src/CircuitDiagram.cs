@@ -7,7 +7,7 @@ namespace FBDDataClasses
     using CommonClasses.DataClasses;
     using FBCommonInterfaces;
     using FBCommonInterfaces.EventClasses;
-    using FBConfigurationManagement;
+    using FBDConfigurationManagement;
     using FBD.CommonEnumerations;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks;
     using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
@@ -162,7 +162,7 @@ namespace FBDDataClasses
 
                             // Plug and socket blocks carry composite names rather than controller
                             // devices, so they are never marked as using a device address.
-                            if (currentBlock.FunctionBlockType != FBType.PlugBlock && currentBlock.FunctionBlockType != FBType.SocketBlock)
+                            if (currentBlock.FunctionBlockType != FBType.PLUG && currentBlock.FunctionBlockType != FBType.SOCKET)
                             {
                                 currentBlock.UpdateDeviceAddressUsedInformation(currentBlock.OperandStructure.AllocationNumber, true);
                             }
@@ -185,7 +185,7 @@ namespace FBDDataClasses
                             if (fbEntity is IFunctionBlock)
                             {
                                 IFunctionBlock currentBlock = fbEntity as IFunctionBlock;
-                                if (currentBlock.FunctionBlockType != FBType.PlugBlock && currentBlock.FunctionBlockType != FBType.SocketBlock)
+                                if (currentBlock.FunctionBlockType != FBType.PLUG && currentBlock.FunctionBlockType != FBType.SOCKET)
                                 {
                                     currentBlock.UpdateDeviceAddressUsedInformation(currentBlock.OperandStructure.AllocationNumber, true);
                                 }
@@ -213,7 +213,7 @@ namespace FBDDataClasses
                 if (!fbEntities.Contains(fbEntity))
                 {
 
-                    if (fbEntity.FunctionBlockType.Equals(FBType.PlugBlock) || fbEntity.FunctionBlockType.Equals(FBType.SocketBlock))
+                    if (fbEntity.FunctionBlockType.Equals(FBType.PLUG) || fbEntity.FunctionBlockType.Equals(FBType.SOCKET))
                     {
                         IFunctionBlock primaryBlock = this.GetFunctionBlockForDeviceAddress((fbEntity as FunctionBlock).OperandStructure.AllocationNumber);
                         if (primaryBlock != null)
@@ -247,7 +247,7 @@ namespace FBDDataClasses
             //if entity is socket/plug, return true
             if (fbEntity is IFunctionBlock)
             {
-                if ((fbEntity as IFunctionBlock).FunctionBlockType == FBType.SocketBlock || (fbEntity as IFunctionBlock).FunctionBlockType == FBType.PlugBlock)
+                if ((fbEntity as IFunctionBlock).FunctionBlockType == FBType.SOCKET || (fbEntity as IFunctionBlock).FunctionBlockType == FBType.PLUG)
                 {
                     return true;
                 }
@@ -365,7 +365,7 @@ namespace FBDDataClasses
                         maxAllowedInCurrentPLC = 0;
                     }
                     break;
-                case FBType.MSGBlock:
+                case FBType.MSG:
                     // FT1_40_MR2C is matched first with 4. Other FT1A controllers get 6, displays
                     // get 5, and any other model keeps 0.
                     if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FT1_40_MR2C))
@@ -416,7 +416,7 @@ namespace FBDDataClasses
                 default:
                     {
                         // Plug and socket blocks never reach a limit.
-                        if (FBType.PlugBlock == fbEntity.FunctionBlockType || fbEntity.FunctionBlockType == FBType.SocketBlock)
+                        if (FBType.PLUG == fbEntity.FunctionBlockType || fbEntity.FunctionBlockType == FBType.SOCKET)
                         {
                             return false;
                         }
@@ -917,7 +917,7 @@ namespace FBDDataClasses
             if (action == EnumEntityAddAction.Add)
             {
                 DeviceAddress = block.OperandStructure.AllocationNumber;
-                if (FBType.PlugBlock == block.FunctionBlockType || FBType.SocketBlock == block.FunctionBlockType)
+                if (FBType.PLUG == block.FunctionBlockType || FBType.SOCKET == block.FunctionBlockType)
                 {
                     // Plug and socket numbers are one more than the highest existing number of the
                     // same kind. For example, existing numbers 1, 2 and 5 give 6, and the first
@@ -1147,7 +1147,7 @@ namespace FBDDataClasses
                 {
                     // Plug and socket references are replaced by clones so the history entry
                     // shares no source, destination or partner block with the live circuit.
-                    if (item.FunctionBlockType == FBType.SocketBlock || item.FunctionBlockType == FBType.PlugBlock)
+                    if (item.FunctionBlockType == FBType.SOCKET || item.FunctionBlockType == FBType.PLUG)
                     {
                         IFunctionBlock sourceRef = (item as PlugSocketEntity).SourceFB;
                         IFunctionBlock destinationRef = (item as PlugSocketEntity).DestinationFB;
@@ -1166,7 +1166,7 @@ namespace FBDDataClasses
                 IFBEntity item = actionDataObj.ModifiedDrawingEntityObj[cntr];
                 if (item is IFunctionBlock)
                 {
-                    if (item.FunctionBlockType == FBType.SocketBlock || item.FunctionBlockType == FBType.PlugBlock)
+                    if (item.FunctionBlockType == FBType.SOCKET || item.FunctionBlockType == FBType.PLUG)
                     {
                         IFunctionBlock sourceRef = (item as PlugSocketEntity).SourceFB;
                         IFunctionBlock destinationRef = (item as PlugSocketEntity).DestinationFB;
@@ -1604,13 +1604,13 @@ namespace FBDDataClasses
 
                         // Plug and socket partner and endpoint links are pointed back at the live
                         // blocks.
-                        if (sourceFB.FunctionBlockType.Equals(FBType.PlugBlock))
+                        if (sourceFB.FunctionBlockType.Equals(FBType.PLUG))
                         {
                             (((sourceFB as PlugSocketEntity).PartnerFB) as PlugSocketEntity).PartnerFB = sourceFB;
                             (sourceFB as PlugSocketEntity).DestinationFB.OperandStructure = endFB.OperandStructure;
                         }
 
-                        if (endFB.FunctionBlockType.Equals(FBType.SocketBlock))
+                        if (endFB.FunctionBlockType.Equals(FBType.SOCKET))
                         {
                             (((endFB as PlugSocketEntity).PartnerFB) as PlugSocketEntity).PartnerFB = endFB;
                             (endFB as PlugSocketEntity).SourceFB = sourceFB;
@@ -1785,7 +1785,7 @@ namespace FBDDataClasses
                                     {
                                         if ((canBlockDeletion.Length == 0) || (!canBlockDeletion[0]))
                                         {
-                                            IFunctionBlock destblock = wire.EndConnector.FunctionBlockType == FBType.SocketBlock ? (this.GetFunctionBlockForDeviceAddress(wire.EndConnector.ParentFBAllocationNum) as PlugSocketEntity).DestinationFB : this.GetFunctionBlockForDeviceAddress(wire.EndConnector.ParentFBAllocationNum);
+                                            IFunctionBlock destblock = wire.EndConnector.FunctionBlockType == FBType.SOCKET ? (this.GetFunctionBlockForDeviceAddress(wire.EndConnector.ParentFBAllocationNum) as PlugSocketEntity).DestinationFB : this.GetFunctionBlockForDeviceAddress(wire.EndConnector.ParentFBAllocationNum);
 
                                             if (((destblock.FunctionBlockType == FBType.Store) ||
                                                (destblock.FunctionBlockType == FBType.Server) ||
@@ -1797,7 +1797,7 @@ namespace FBDDataClasses
 
                                                 int destinationInputOprIndex = -1;//Initialized with -1, since there may be the case where Input Operand may not be avalaible for the Destination FB
 
-                                                if (wire.EndConnector.FunctionBlockType == FBType.SocketBlock)
+                                                if (wire.EndConnector.FunctionBlockType == FBType.SOCKET)
                                                 {
                                                     var plugBlock = this.GetFunctionBlockForDeviceAddress(wire.EndConnector.ParentFBAllocationNum);
                                                     var partnerPlugBlock = (this.GetFunctionBlockForDeviceAddress((plugBlock as PlugSocketEntity).PartnerFB.OperandStructure.AllocationNumber));//the connection between the destination block and the Socket will be availabe only if the partner plug block is connected to the source block
@@ -1841,7 +1841,7 @@ namespace FBDDataClasses
                 }
 
                 // The address is released before removal so it can be reused.
-                if (block.FunctionBlockType != FBType.PlugBlock && block.FunctionBlockType != FBType.SocketBlock)
+                if (block.FunctionBlockType != FBType.PLUG && block.FunctionBlockType != FBType.SOCKET)
                 {
                     block.UpdateDeviceAddressUsedInformation(string.Empty, false);
                 }
@@ -1894,7 +1894,7 @@ namespace FBDDataClasses
                         IFunctionBlock srcFB = GetFunctionBlockForDeviceAddress(wire.Key);
                         IWire ew = GetWireFromBlockAndConnectorNumber(srcFB.FunctionBlockType, srcFB.BlockNumber, wire.Value, block.FunctionBlockType, block.BlockNumber, ic.ConnectorNumber);
 
-                        if (GetFunctionBlockForDeviceAddress(ew.SourceConnector.ParentFBAllocationNum).FunctionBlockType.Equals(FBType.PlugBlock))
+                        if (GetFunctionBlockForDeviceAddress(ew.SourceConnector.ParentFBAllocationNum).FunctionBlockType.Equals(FBType.PLUG))
                         {
                             IFunctionBlock nextblock = GetFunctionBlockForDeviceAddress(ew.SourceConnector.ParentFBAllocationNum);
 
@@ -1962,7 +1962,7 @@ namespace FBDDataClasses
                         IFunctionBlock srcFB = GetFunctionBlockForDeviceAddress(wire.Key);
                         IWire ew = GetWireFromBlockAndConnectorNumber(block.FunctionBlockType, block.BlockNumber, oc.ConnectorNumber, srcFB.FunctionBlockType, srcFB.BlockNumber, wire.Value);
 
-                        if (GetFunctionBlockForDeviceAddress(ew.EndConnector.ParentFBAllocationNum).FunctionBlockType.Equals(FBType.SocketBlock))
+                        if (GetFunctionBlockForDeviceAddress(ew.EndConnector.ParentFBAllocationNum).FunctionBlockType.Equals(FBType.SOCKET))
                         {
                             IFunctionBlock nextblock = GetFunctionBlockForDeviceAddress(ew.EndConnector.ParentFBAllocationNum);
 

@@ -80,8 +80,8 @@ namespace FBDScreenManager
                     Point absoluteMousePosition = currentPosition;
                     IFunctionBlock ifb = (view.AsFunctionBlock as IFunctionBlock);
                     FBType fbt = ((IFBEntity)ifb).FunctionBlockType;
-                    if (fbt == FBType.FBInput || fbt == FBType.FBOutput || fbt == FBType.FBOneShotInput ||
-                         fbt == FBType.FBAnalogInput || fbt == FBType.FBShiftRegisterOutputTerminal || fbt == FBType.FBShiftRegisterInputTerminal)
+                    if (fbt == FBType.INPUT || fbt == FBType.OUTPUT || fbt == FBType.FBOneShotInput ||
+                         fbt == FBType.ANALOGINPUT || fbt == FBType.SFRT || fbt == FBType.SFRT)
                     {
                         Rectangle blockRect = new Rectangle(currentPosition.X - 6, currentPosition.Y + 17, view.AsFunctionBlock.BlockRectangle.Width - 11, view.AsFunctionBlock.BlockRectangle.Height - 11);
                         if (view.AsFunctionBlock.BlockRectangle.IntersectsWith(blockRect))
@@ -126,7 +126,7 @@ namespace FBDScreenManager
             {
                 if (!drawingView.IsWire)
                 {
-                    if ((drawingView.AsFunctionBlock).FunctionBlockType != FBType.FBPlugBlock && (drawingView.AsFunctionBlock).FunctionBlockType != FBType.FBSocketBlock)
+                    if ((drawingView.AsFunctionBlock).FunctionBlockType != FBType.PLUG && (drawingView.AsFunctionBlock).FunctionBlockType != FBType.SOCKET)
                         drawingView.DrawFunctionBlockSpecificIformationData(FBDGraphicsSettings.Settings);
                 }
                 else
@@ -601,9 +601,9 @@ namespace FBDScreenManager
                 FunctionalBlockView blockview = view as FunctionalBlockView;
                 {
                     IFunctionBlock block = blockview.FunctionBlock;
-                    if (block.FunctionBlockType == FBType.FBInput || block.FunctionBlockType == FBType.FBOneShotInput ||
-                        block.FunctionBlockType == FBType.FBOutput ||
-                        block.FunctionBlockType == FBType.FBShiftRegisterInputTerminal || block.FunctionBlockType == FBType.FBShiftRegisterOutputTerminal)
+                    if (block.FunctionBlockType == FBType.INPUT || block.FunctionBlockType == FBType.FBOneShotInput ||
+                        block.FunctionBlockType == FBType.OUTPUT ||
+                        block.FunctionBlockType == FBType.SFRT || block.FunctionBlockType == FBType.SFRT)
                     {
                         var arg = new FunctionBlockStateEventArg(block, !block.IsFunctionBlockBitOn);
                         if (OnFunctionBlockStateChanged != null)
@@ -627,7 +627,7 @@ namespace FBDScreenManager
                 {
                     Rectangle blockRectangle = elementView.AsFunctionBlock.BlockRectangle;
                     FBType fBType = (elementView.AsFunctionBlock as IFunctionBlock).FunctionBlockType;
-                    if (fBType == FBType.FBInput || fBType == FBType.FBOneShotInput || fBType == FBType.FBOutput || fBType == FBType.FBAnalogInput || fBType == FBType.FBShiftRegisterInputTerminal || fBType == FBType.FBShiftRegisterOutputTerminal)
+                    if (fBType == FBType.INPUT || fBType == FBType.FBOneShotInput || fBType == FBType.OUTPUT || fBType == FBType.ANALOGINPUT || fBType == FBType.SFRT || fBType == FBType.SFRT)
                     {
                         // For input, output and terminal blocks, only the top third of the
                         // rectangle must be inside. This keeps the part below the block body out
@@ -844,21 +844,21 @@ namespace FBDScreenManager
                             // A plug or socket is deleted together with its partner and the wires
                             // of both. When the partner lookup fails, nothing is added for this
                             // element beyond the block itself.
-                            if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBPlugBlock || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBSocketBlock)
+                            if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
                             {
                                 IFunctionBlock socketBlock = circuitDiagram.GetFunctionBlockForDeviceAddress((selectedElement.DrawEntity as PlugSocketEntity).PartnerFB.OperandStructure.AllocationNumber);
                                 if (socketBlock != null)
                                 {
-                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBPlugBlock || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBSocketBlock)
+                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
                                     {
                                         selectedBlockList.Add(socketBlock);
                                     }
                                     UpdateDeletedEntityList(ref selectedBlockList, selectedElement.AsFunctionBlock);
-                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBPlugBlock || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBSocketBlock)
+                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
                                     {
                                         UpdateDeletedEntityList(ref selectedBlockList, socketBlock);
                                     }
-                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBPlugBlock || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.FBSocketBlock)
+                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
                                     {
                                         circuitDiagram.DeleteSelectedEntity(socketBlock);
                                     }
@@ -880,7 +880,7 @@ namespace FBDScreenManager
                                         // and the catch then returns false.
                                         IWire wireTobeDeleted = circuitDiagram.GetWireFromBlockAndConnectorNumber(inputFunctionBlock.FunctionBlockType, inputFunctionBlock.BlockNumber, wiredata.Value, (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType, (selectedElement.AsFunctionBlock as IFunctionBlock).BlockNumber, inputConn.ConnectorNumber);
                                         FBType sourceFBType = wireTobeDeleted.SourceConnector.FunctionBlockType;
-                                        if (sourceFBType.Equals(FBType.FBPlugBlock))
+                                        if (sourceFBType.Equals(FBType.PLUG))
                                         {
                                             IFunctionBlock plugBlock = circuitDiagram.GetFunctionBlockForDeviceAddress(wireTobeDeleted.SourceConnector.ParentFBAllocationNum);
                                             if (plugBlock != null)
@@ -904,7 +904,7 @@ namespace FBDScreenManager
                                         if (outputFunctionBlock != null)
                                         {
                                             FBType destFBType = outputFunctionBlock.FunctionBlockType;
-                                            if (destFBType.Equals(FBType.FBSocketBlock))
+                                            if (destFBType.Equals(FBType.SOCKET))
                                             {
                                                 selectedBlockList.Add(outputFunctionBlock as PlugSocketEntity);
                                                 UpdateDeletedEntityList(ref selectedBlockList, outputFunctionBlock);
@@ -921,11 +921,11 @@ namespace FBDScreenManager
                         {
                             // Deleting a wire that runs from a plug or into a socket removes the
                             // whole plug and socket pair. Their wires go with them.
-                            bool isSourceFBPlugBlock = (selectedElement.DrawEntity as IWire).SourceConnector.FunctionBlockType == FBType.FBPlugBlock ? true : false;
+                            bool isSourceFBPlugBlock = (selectedElement.DrawEntity as IWire).SourceConnector.FunctionBlockType == FBType.PLUG ? true : false;
                             IFunctionBlock plugBlock = null;
                             IFunctionBlock partnerFB = null;
                             IFunctionBlock socketBlock = null;
-                            bool isDestFBSocketBlock = (selectedElement.DrawEntity as IWire).EndConnector.FunctionBlockType == FBType.FBSocketBlock ? true : false;
+                            bool isDestFBSocketBlock = (selectedElement.DrawEntity as IWire).EndConnector.FunctionBlockType == FBType.SOCKET ? true : false;
                             if (isSourceFBPlugBlock || isDestFBSocketBlock)
                             {
                                 IFunctionBlock cableBlock = null;
@@ -1831,7 +1831,7 @@ namespace FBDScreenManager
                                 block.BlockNumber, inpConnector.ConnectorNumber);
                             if (deleteWire != null)
                             {
-                                if (!deleteWire.SourceConnector.FunctionBlockType.Equals(FBType.FBPlugBlock))
+                                if (!deleteWire.SourceConnector.FunctionBlockType.Equals(FBType.PLUG))
                                 {
                                     lstDeletedElements.Add(deleteWire);
                                 }
@@ -1854,7 +1854,7 @@ namespace FBDScreenManager
                                 (block1 as IFBEntity).FunctionBlockType, block1.BlockNumber, wiredata.Value);
                             if (deleteWire != null)
                             {
-                                if (!deleteWire.EndConnector.FunctionBlockType.Equals(FBType.FBSocketBlock))
+                                if (!deleteWire.EndConnector.FunctionBlockType.Equals(FBType.SOCKET))
                                 {
                                     lstDeletedElements.Add(deleteWire);
                                 }
@@ -2304,7 +2304,7 @@ namespace FBDScreenManager
 
                     if (item.IsFunctionBlock)
                     {
-                        if ((item.AsFunctionBlock as IFunctionBlock).FunctionBlockType != FBType.FBPlugBlock && (item.AsFunctionBlock as IFunctionBlock).FunctionBlockType != FBType.FBSocketBlock && !listOfFunctionBlocks.Contains(item.AsFunctionBlock) && item.AsFunctionBlock.IsValidParameterInSimulation)
+                        if ((item.AsFunctionBlock as IFunctionBlock).FunctionBlockType != FBType.PLUG && (item.AsFunctionBlock as IFunctionBlock).FunctionBlockType != FBType.SOCKET && !listOfFunctionBlocks.Contains(item.AsFunctionBlock) && item.AsFunctionBlock.IsValidParameterInSimulation)
                         {
                             listOfFunctionBlocks.Add(item.AsFunctionBlock);
                         }
@@ -2313,7 +2313,7 @@ namespace FBDScreenManager
                     else if (item.IsWire)
                     {
                         IFunctionBlock sourceFunctionBlock = (IFunctionBlock)circuitDiagram.GetFunctionBlockForDeviceAddress(item.AsWire.SourceConnector.ParentFBAllocationNum);
-                        if (((IFBEntity)sourceFunctionBlock).FunctionBlockType == FBType.FBPlugBlock || ((IFBEntity)sourceFunctionBlock).FunctionBlockType == FBType.FBSocketBlock)
+                        if (((IFBEntity)sourceFunctionBlock).FunctionBlockType == FBType.PLUG || ((IFBEntity)sourceFunctionBlock).FunctionBlockType == FBType.SOCKET)
                         {
                             sourceFunctionBlock = ((PlugSocketEntity)circuitDiagram.GetFunctionBlockForDeviceAddress(item.AsWire.SourceConnector.ParentFBAllocationNum)).SourceFB;
                         }
@@ -2372,7 +2372,7 @@ namespace FBDScreenManager
                     isConnectingFunctionBlock = false;
                     return isConnectingFunctionBlock;
                 }
-                if (destinationEntity.FunctionBlockType != FBType.FBInternalRelay && destinationEntity.FunctionBlockType != FBType.FBSetOutput && destinationEntity.FunctionBlockType != FBType.FBResetOutput)
+                if (destinationEntity.FunctionBlockType != FBType.InternalRelay && destinationEntity.FunctionBlockType != FBType.FBSetOutput && destinationEntity.FunctionBlockType != FBType.FBResetOutput)
                 {
                     isConnectingFunctionBlock = false;
                     return isConnectingFunctionBlock;
@@ -2408,7 +2408,7 @@ namespace FBDScreenManager
             }
             // Any destination other than an internal relay, set output or reset output is allowed.
             // Connector 0 of those three is also allowed.
-            if (tempDestEntity.FunctionBlockType != FBType.FBInternalRelay && tempDestEntity.FunctionBlockType != FBType.FBSetOutput && tempDestEntity.FunctionBlockType != FBType.FBResetOutput)
+            if (tempDestEntity.FunctionBlockType != FBType.InternalRelay && tempDestEntity.FunctionBlockType != FBType.FBSetOutput && tempDestEntity.FunctionBlockType != FBType.FBResetOutput)
             {
                 return true;
             }
@@ -2420,9 +2420,9 @@ namespace FBDScreenManager
             // On connectors above 0 of those three blocks, only an analog input source is
             // accepted. It also needs a SINT or Unknown type and an empty operand allocation,
             // unless a wire is being rerouted.
-            if (tempSourceEntity.FunctionBlockType == FBType.FBAnalogInput)
+            if (tempSourceEntity.FunctionBlockType == FBType.ANALOGINPUT)
             {
-                if (tempDestEntity.FunctionBlockType == FBType.FBInternalRelay || tempDestEntity.FunctionBlockType == FBType.FBSetOutput || tempDestEntity.FunctionBlockType == FBType.FBResetOutput)
+                if (tempDestEntity.FunctionBlockType == FBType.InternalRelay || tempDestEntity.FunctionBlockType == FBType.FBSetOutput || tempDestEntity.FunctionBlockType == FBType.FBResetOutput)
                 {
                     if (tempDestEntity.DataType != EnumDataTypes.SINT && tempDestEntity.DataType != EnumDataTypes.NoDataType
                               || inputConnector.ConnectorNumber == 0)
@@ -2463,7 +2463,7 @@ namespace FBDScreenManager
             {
                 case FBType.FBAddressOffsetBlock:
                 case FBType.FBActuatorBlinkBlock:
-                    if (tempSourceEntity.FunctionBlockType == FBType.FBInput || tempSourceEntity.FunctionBlockType == FBType.FBOneShotInput || tempSourceEntity.FunctionBlockType == FBType.FBShiftRegisterOutputTerminal)
+                    if (tempSourceEntity.FunctionBlockType == FBType.INPUT || tempSourceEntity.FunctionBlockType == FBType.FBOneShotInput || tempSourceEntity.FunctionBlockType == FBType.SFRT)
                     {
                         return true;
                     }
@@ -2481,7 +2481,7 @@ namespace FBDScreenManager
                 case FBType.FBFlashMessageBlock:
                 case FBType.FBSensorBlinkBlock:
                 case FBType.FBMotionPulseBlock:
-                    if (tempSourceEntity.FunctionBlockType == FBType.FBInput || tempSourceEntity.FunctionBlockType == FBType.FBOneShotInput || tempSourceEntity.FunctionBlockType == FBType.FBShiftRegisterOutputTerminal)
+                    if (tempSourceEntity.FunctionBlockType == FBType.INPUT || tempSourceEntity.FunctionBlockType == FBType.FBOneShotInput || tempSourceEntity.FunctionBlockType == FBType.SFRT)
                     {
                         return true;
                     }
@@ -2514,7 +2514,7 @@ namespace FBDScreenManager
             IFunctionBlock tempSourceEntity = circuitDiagram.GetFunctionBlockForDeviceAddress(outputConnector.ParentFBAllocationNum);
             IFunctionBlock tempDestEntity = circuitDiagram.GetFunctionBlockForDeviceAddress(inputConnector.ParentFBAllocationNum);
             IFBConnector newOutputConnector = tempDestEntity.OutputConnectors[0];
-            if (tempSourceEntity.FunctionBlockType == FBType.FBOutput || tempSourceEntity.FunctionBlockType == FBType.FBOneShotInput)
+            if (tempSourceEntity.FunctionBlockType == FBType.OUTPUT || tempSourceEntity.FunctionBlockType == FBType.FBOneShotInput)
             {
                 return false;
             }

@@ -5,10 +5,9 @@ using System.Windows.Forms;
 using WindLDR.Globals.Enums;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBD.FBDGlobal;
+using Globals.FBD;
 using WindLDR.Globals;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-using FBD.FBDCommonClasses;
 using WindLDR.Globals.WindLDROptions;
 
 namespace FBDScreenManager
@@ -207,16 +206,16 @@ namespace FBDScreenManager
         public Pen GetDrawingPen(IFunctionBlock functionBlock)
         {
             Pen currentPen = new Pen(Brushes.Black);
-            if (functionBlock.FunctionBlockType == FBType.ANALOG)
+            if (functionBlock.FunctionBlockType == FBType.ANALOGINPUT)
             {
                 // Returns the shared pen itself, so the cap, dash and width changes below also
                 // alter the stored pen for every later caller.
                 currentPen = normalPen;
             }
-            else if (functionBlock.FunctionBlockType == FBType.PLUGBLOCK || functionBlock.FunctionBlockType == FBType.SOCKETBLOCK)
+            else if (functionBlock.FunctionBlockType == FBType.PLUG || functionBlock.FunctionBlockType == FBType.SOCKET)
             {
                 // Throws InvalidCastException if a plug or socket block is not a PlugSocketEntity.
-                if (((PlugSocketEntity)functionBlock).SourceFB.FunctionBlockType == FBType.ANALOG)
+                if (((PlugSocketEntity)functionBlock).SourceFB.FunctionBlockType == FBType.ANALOGINPUT)
                 {
                     currentPen = normalPen;
                 }
@@ -256,7 +255,7 @@ namespace FBDScreenManager
             currentPen.EndCap = LineCap.Round;
             // Width is set from the block's own type, so a plug or socket block fed by an analog
             // source still gets the digital width.
-            currentPen.Width = functionBlock.FunctionBlockType == FBType.ANALOG ? AnalogLineWidth : LineWidth;
+            currentPen.Width = functionBlock.FunctionBlockType == FBType.ANALOGINPUT ? AnalogLineWidth : LineWidth;
             return currentPen;
         }
 
@@ -274,15 +273,15 @@ namespace FBDScreenManager
         public Brush GetBrushes(IFBConnector connector)
         {
             Brush connectorBrush = Brushes.Black;
-            if (connector.FunctionBlockType == FBType.ANALOG)
+            if (connector.FunctionBlockType == FBType.ANALOGINPUT)
             {
                 connectorBrush = normalPen.Brush;
             }
-            else if (connector.FunctionBlockType == FBType.PLUGBLOCK || connector.FunctionBlockType == FBType.SOCKETBLOCK)
+            else if (connector.FunctionBlockType == FBType.PLUG || connector.FunctionBlockType == FBType.SOCKET)
             {
                 // Throws InvalidCastException if the block found at the parent address is not a
                 // PlugSocketEntity.
-                if (((PlugSocketEntity)circuit.GetFunctionBlockForDeviceAddress(connector.ParentFBAllocationNum)).SourceFB.FunctionBlockType == FBType.ANALOG)
+                if (((PlugSocketEntity)circuit.GetFunctionBlockForDeviceAddress(connector.ParentFBAllocationNum)).SourceFB.FunctionBlockType == FBType.ANALOGINPUT)
                 {
                     connectorBrush = normalPen.Brush;
                 }

@@ -5,13 +5,12 @@ using System.Windows.Forms;
 
 using FBD.CommonEnumerations;
 using FBCommonInterfaces;
-using FBD.FBDGlobal;
+using Globals.FBD;
 using FBDDataClasses;
 using FBDDataClasses.BasicDrawing;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDScreenManager.Wire;
 using FBDDataClasses.Wire;
-using FBD.OperatorLibrary;
 using FBDConfigurationManagement;
 
 using WindLDR.Globals;
@@ -121,9 +120,9 @@ namespace FBDScreenManager
 			switch (fbType)
 			{
 				case FBType._TYPE_FB_POINT_CTRL:
-				case FBType._TYPE_FB_NO:
+				case FBType.INPUT:
 				case FBType._TYPE_FB_NC:
-				case FBType._TYPE_FB_ANALOG_INPUT:
+				case FBType.ANALOGINPUT:
 				case FBType._TYPE_FB_ANALOG_INPUT_2:
 					// Terminal - Input Block (Box shape)
 					rectBlock = this.DrawInputBlock(gs, clientRectangle, currentPosition);
@@ -133,7 +132,7 @@ namespace FBDScreenManager
 					// bounds rather than the stored layout rectangle.
 					FunctionBlock.BlockRectangle = new Rectangle(rectBlock.X, rectBlock.Y, rectBlock.Width, rectBlock.Height);
 					break;
-				case FBType._TYPE_FB_OUTPUT:
+				case FBType.OUTPUT:
 				case FBType._TYPE_FB_ANALOG_OUTPUT_2:
 				case FBType._TYPE_FB_DINT_CONSTANT:
 					// Terminal - Output Block (Right arrow shape)
@@ -575,10 +574,10 @@ namespace FBDScreenManager
 		private bool IsFBTypeTerminal()
 		{
 			bool isTerminal = false;
-			if (FunctionBlock.FunctionBlockType == FBType._TYPE_FB_NO ||
-				FunctionBlock.FunctionBlockType == FBType._TYPE_FB_OUTPUT ||
+			if (FunctionBlock.FunctionBlockType == FBType.INPUT ||
+				FunctionBlock.FunctionBlockType == FBType.OUTPUT ||
 				FunctionBlock.FunctionBlockType == FBType._TYPE_FB_POINT_CTRL ||
-				FunctionBlock.FunctionBlockType == FBType._TYPE_FB_ANALOG_INPUT ||
+				FunctionBlock.FunctionBlockType == FBType.ANALOGINPUT ||
 				FunctionBlock.FunctionBlockType == FBType._TYPE_FB_ANALOG_INPUT_2 ||
 				FunctionBlock.FunctionBlockType == FBType._TYPE_FB_DINT_CONSTANT)
 			{

@@ -118,9 +118,9 @@ namespace FBDDataClasses.Counters
             string allocationNumber = string.Empty;
             if (parameters.Count() > 0)
                 listOfSecondaryOperands = parameters[0] as Dictionary<string, Dictionary<int, byte[]>>;
-            if (FunctionBlockType == FBType.ADD_CNT)
+            if (FunctionBlockType == FBType.CNT)
                 mCode = new byte[2];
-            else if (FunctionBlockType == FBType.TDIRUPF)
+            else if (FunctionBlockType == FBType.CUD)
                 mCode = new byte[6];
             // Each operand writes exactly 2 bytes at k. More operands than the array allows would
             // overflow it.
@@ -171,13 +171,13 @@ namespace FBDDataClasses.Counters
             int consecutiveTimers = 0;
             switch (this.FunctionBlockType)
             {
-                case FBType.TDIRUPF:
+                case FBType.CUD:
                     consecutiveTimers = (this.DataType == EnumDataTypes.Integer) ? 3 : 6;
                     break;
                 case FBType.CYC_CNT:
                     consecutiveTimers = 3;
                     break;
-                case FBType.ADD_CNT:
+                case FBType.CNT:
                     consecutiveTimers = (this.DataType == EnumDataTypes.Integer) ? 1 : 2;
                     break;
 
@@ -344,7 +344,7 @@ namespace FBDDataClasses.Counters
         {
             int operandCount = 0;
 
-            if (FunctionBlockType == FBType.ADD_CNT)
+            if (FunctionBlockType == FBType.CNT)
             {
                 if (this.DataType == EnumDataTypes.Integer)
                 {
@@ -355,7 +355,7 @@ namespace FBDDataClasses.Counters
                     operandCount = 2;
                 }
             }
-            else if (FunctionBlockType == FBType.TDIRUPF)
+            else if (FunctionBlockType == FBType.CUD)
             {
                 if (this.DataType == EnumDataTypes.Integer)
                 {
@@ -385,14 +385,14 @@ namespace FBDDataClasses.Counters
             switch (this.FunctionBlockType)
             {
 
-                case FBType.TDIRUPF:
+                case FBType.CUD:
                     // Parameter order follows the operand index: initial value, then ON threshold,
                     // then OFF threshold.
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.PresetValue, INITIAL, base.GetOperand(0)));
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.OnThreshold, ON_THRESHOLD, base.GetOperand(1)));
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.OffThreshold, OFF_THRESHOLD, base.GetOperand(2)));
                     break;
-                case FBType.ADD_CNT:
+                case FBType.CNT:
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.PresetValue, PRESET, base.GetOperand(0)));
                     break;
 

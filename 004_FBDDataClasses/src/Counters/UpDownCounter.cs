@@ -99,7 +99,7 @@ namespace FBDDataClasses.Counters
             string variableName = OperandStructure.AllocationNumber;
             int returnValue = GetBlockMonitorType(0, variableName);
             // TDIRUPF is always monitored as analog, whatever the operand suggests.
-            if (this.FunctionBlockType == FBType.TDIRUPF)
+            if (this.FunctionBlockType == FBType.CUD)
                 returnValue = (int)EnumOperandDataType.ANALOG;
 
             return returnValue;

@@ -97,7 +97,7 @@ namespace FBDDataClasses.Wire
         
         public IFBConnector EndConnector { get { return this.destinationConnector; } set { this.destinationConnector = value; } }
 
-        public FBType FunctionBlockType { get { return FBType.WIRE; } }
+        public FBType FunctionBlockType { get { return FBType.LINE; } }
 
         public void MoveTo(Point movePoint,Point currentMousePointer)
         {

@@ -14,29 +14,19 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.DataClasses.PLCs.FunctionAreaSettings.LCDSettings;
 using WindLDR.CommonInterfaces.TagManager;
 using FBCommonInterfaces;
-using FBDCommonInterfaces;
 using FBDDataClasses;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.LedDrawings;
 using FBDDataClasses.Timers;
 using FBDDataClasses.Timers.DelayTimers;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.RTCBlocks;
-using FBDDataClasses.SpecialFunctionBlocks;
+using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDDataClasses.Wire;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
-using FBDDataClasses.Miscellaneous;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Graph;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.BitShift;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.ShiftRegister;
-using WindLDR.CommonInterfaces.Message;
 using WindLDR.ConfigurationManagement;
 using TCE.ICore.Interfaces;
-using WindLDR.DataClasses.PLCs.DataSettings.EtherNetSettings;
 
 namespace FBDCompilationDeCompilation.CodeFile
 {
@@ -729,7 +719,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                 // The block operand is normalised the same way as on writing, so lookups by
                 // operand match.
                 operand = GlobalFunctions.IncrementOperand(operand, 0);
-                mainFunctionBlock.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, operand);
+                mainFunctionBlock.OperandStructure = FBDSerialization.SerializationUtility.AddNewDeviceAddressToSymbolTable(symbolTable, operand);
 
                 if (mainFunctionBlock is ComparisonFB)
                 {
@@ -2044,7 +2034,7 @@ namespace FBDCompilationDeCompilation.CodeFile
             bool status = true;
             int fbtype= (int)block.FunctionBlockType;
             
-            status = FBConfigurationManagement.FBConfigurationDataHandler.Instance.ReadFunctionBlocksSupportedByPLC().Tables["FunctionBlock"].Select().Where(a => (a as PLCFunctionBlock.FunctionBlockRow).ID.Equals(fbtype.ToString())).Count() > 0 ? true : false;
+            status = FBDConfigurationManagement.FBConfigurationDataHandler.Instance.ReadFunctionBlocksSupportedByPLC().Tables["FunctionBlock"].Select().Where(a => (a as FBDConfigurationManagement.PLCFunctionBlock.FunctionBlockRow).ID.Equals(fbtype.ToString())).Count() > 0 ? true : false;
             if (!status)
             {
                 IError retVal = new WindLDR.MessageHandler.Error();
@@ -2350,7 +2340,7 @@ namespace FBDCompilationDeCompilation.CodeFile
             { 
                 FBD.CommonEnumerations.FBType terminalType = GetFBTerminalTypeFromOperand(type);
                 sourceBlock = FBDDataClasses.FBProvider.Instance.GetFBFunctionBlock(terminalType, new Point(0, 0));
-                sourceBlock.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, operand);
+                sourceBlock.OperandStructure = FBDSerialization.SerializationUtility.AddNewDeviceAddressToSymbolTable(symbolTable, operand);
                 sourceBlock.BlockNumber = GlobalFunctions.GetAllocationNumberValue(operand);
 
                 // Added for FT1A AI
@@ -2390,7 +2380,7 @@ namespace FBDCompilationDeCompilation.CodeFile
             string operand = outputBlock.OperandSymBol + index.ToString("0000");
             operand = GlobalFunctions.IncrementOperand(operand, 0);
 
-            outputBlock.OperandStructure = FBDCodeFileReader.AddNewDeviceAddressToSymbolTable(symbolTable, operand);
+            outputBlock.OperandStructure = FBDSerialization.SerializationUtility.AddNewDeviceAddressToSymbolTable(symbolTable, operand);
             outputBlock.BlockNumber = index;
             AddEntityToCircuitDiagram(outputBlock);
             return outputBlock;

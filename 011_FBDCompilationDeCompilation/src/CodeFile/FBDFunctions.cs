@@ -79,7 +79,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 					// Only the first wire on each input is followed.
 					IFunctionBlock fb = diagram.GetFunctionBlockForDeviceAddress(fbHeadNode.InputConnectors[inputCount].ConnectedWireList[0].Key);
 					//If the connected functiona block is a plug in this case we will get the source from plug in property and that will be used as input
-					if (fb.FunctionBlockType.Equals(FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks.PlugSocketEntity.FBType.FBTYPE_PLUG))
+					if (fb.FunctionBlockType.Equals(FBType.PLUG))
 					{
 						// A plug is replaced by the block that feeds its socket, so the plug
 						// itself is never listed.
@@ -107,7 +107,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		public bool IsInputTypeTerminal(FBType type)
 		{
 			bool returnValue = false;
-			if (FBType.FBTYPE_INTERPAGE == type || FBType.FBTYPE_MODBUS_CLIENT == type)
+			if (FBType.SOCKET == type)
 			{
 				returnValue = true;
 			}
@@ -117,7 +117,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 		public bool IsOutputTypeTerminal(FBType type)
 		{
 			bool returnValue = false;
-			if (FBType.FBTYPE_OUTPUT == type || FBType.FBTYPE_INTERPAGE_OUTPUT == type)
+			if (FBType.OUTPUT == type || FBType.PLUG == type)
 			{
 				returnValue = true;
 			}

@@ -1,5 +1,5 @@
 using FBCommonInterfaces;
-using FBD.FBDGlobal;
+using Globals.FBD;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

@@ -1,5 +1,5 @@
 using FBCommonInterfaces;
-using FBD.FBDGlobal;
+using Globals.FBD;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -27,11 +27,10 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.MessageHandler;
-using FBD.FBDGlobal;
+using Globals.FBD;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
-using FBDDataClasses.SpecialFunctionBlocks;
 #endregion
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
@@ -281,13 +280,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             int offset = 16;
             // Output terminals and plugs draw their connector 16 pixels higher than ordinary
             // blocks. Plugs are also nudged 4 pixels to the right.
-            if ((IsOutputTypeTerminal(this.FunctionBlockType)) || this.FunctionBlockType == FBType.PlugEntity)
+            if ((IsOutputTypeTerminal(this.FunctionBlockType)) || this.FunctionBlockType == FBType.PLUG)
             {
                 connectorposition = new Rectangle(
                 new Point(containerRectangle.Left - ScreenConstants.BlockOffset,
                 containerRectangle.Top + (((containerRectangle.Height / (2 * this.Inputs)) * ((2 * index) + 1)) - offset)),
                 new Size(ScreenConstants.BlockOffset, ScreenConstants.BlockOffset));
-                if (this.FunctionBlockType == FBType.PlugEntity)
+                if (this.FunctionBlockType == FBType.PLUG)
                 {
                     connectorposition = new Rectangle(connectorposition.X + 4, connectorposition.Y, connectorposition.Width, connectorposition.Height);
                 }
@@ -313,9 +312,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             Rectangle containerRectangle = this.GetBlockRectangle();            
             int ofset = 0;
             int offset = 16;
-            if ((this.IsInputTypeTerminal(this.FunctionBlockType)) || (this.IsOutputTypeTerminal(this.FunctionBlockType)) || FunctionBlockType == FBType.SocketEntity)
+            if ((this.IsInputTypeTerminal(this.FunctionBlockType)) || (this.IsOutputTypeTerminal(this.FunctionBlockType)) || FunctionBlockType == FBType.SOCKET)
             {
-                if (FunctionBlockType == FBType.SocketEntity)
+                if (FunctionBlockType == FBType.SOCKET)
                 {
                     offset = 16;                    
                     ofset = 5;
@@ -365,7 +364,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             get
             {
 
-                if (this.FunctionBlockType == FBType.PlugEntity || this.FunctionBlockType == FBType.SocketEntity)
+                if (this.FunctionBlockType == FBType.PLUG || this.FunctionBlockType == FBType.SOCKET)
                 {
                     return blockNumber;
                 }
@@ -732,9 +731,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // use the block name.
             switch (this.FunctionBlockType)
             {
-                case FBType.OutputRelay:
+                case FBType.OUTPUT:
                 case FBType.ANALOGINPUT:
-                case FBType.InitialInputOn1013:
+                case FBType.InternalRelay:
                     result = new CompareResultRow(GetDeviceAddress(),
                     this.displayString.ToString(),
                     uplodedBlock.FunctionBlockDisplayText.ToString());
@@ -784,9 +783,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             // full parameters come after the outputs, at the switch further down. The timer,
             // alarm, counter and hour-meter group is skipped here and handled after the outputs
             // too. Everything else gets its parameters before the connector rows.
-            if (FunctionBlockType == FBType.SetPulseOutput || FunctionBlockType == FBType.AdvancedRampInstructionEntity ||
-                FunctionBlockType == FBType.PWMInstructionEntity || FunctionBlockType == FBType.RampInstructionEntity ||
-                 FunctionBlockType == FBType.ZRNInstructionEntity)
+            if (FunctionBlockType == FBType.PULS || FunctionBlockType == FBType.ARAMP ||
+                FunctionBlockType == FBType.PWM || FunctionBlockType == FBType.RAMP ||
+                 FunctionBlockType == FBType.ZRN)
             {
                 GetParameterDataForProgramComparison(uplodedBlock, result, false, currentCircuit, uploadedCircuit);
             }
@@ -846,9 +845,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     // added for them.
                     switch (FunctionBlockType)
                     {
-                        case FBType.OutputRelay:
+                        case FBType.OUTPUT:
                         case FBType.Multiplication:
-                        case FBType.InitialInputOn1013:
+                        case FBType.InternalRelay:
                             break;
                         default:
                             inputValue.AddChildNode(
@@ -886,13 +885,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                                 );
                             break;
                         }
-                    case FBType.AlternateSwitch:
+                    case FBType.ALT:
                     case FBType.Numeric:
-                    case FBType.SetPulseOutput:
-                    case FBType.PWMInstructionEntity:
-                    case FBType.RampInstructionEntity:
-                    case FBType.ZRNInstructionEntity:
-                    case FBType.AdvancedRampInstructionEntity:
+                    case FBType.PULS:
+                    case FBType.PWM:
+                    case FBType.RAMP:
+                    case FBType.ZRN:
+                    case FBType.ARAMP:
                         {
                             string val = uplodedBlock.GetOutputConnectortDisplayString(item.ConnectorNumber);
                             isCircuitValue = isCircuitNull == true ? (this.outputConnector[0].IsInverted ? enabled : disabled) : string.Empty;
@@ -970,11 +969,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                                 );
                     }
                     break;
-                case FBType.SetPulseOutput:
-                case FBType.PWMInstructionEntity:
-                case FBType.RampInstructionEntity:
-                case FBType.ZRNInstructionEntity:
-                case FBType.AdvancedRampInstructionEntity:
+                case FBType.PULS:
+                case FBType.PWM:
+                case FBType.RAMP:
+                case FBType.ZRN:
+                case FBType.ARAMP:
                     // Indexes the device block's operand list with the editor list's count, so
                     // both lists must be at least that long.
                     for (int j = 0; j < secondryOperandList.Count; j++)
@@ -998,7 +997,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         // These three types show their parameters elsewhere, so they are skipped
                         // in the generic operand loop.
                         if (this.FunctionBlockType != FBType.Numeric && this.FunctionBlockType != FBType.DiffCheckDate2CTic
-                            && this.FunctionBlockType != FBType.AlternateSwitch)
+                            && this.FunctionBlockType != FBType.ALT)
                         {
                             ICompareResultRow outputRow =
                                 new CompareResultRow
@@ -1146,11 +1145,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     GetParameterDataSpecificToFB(this, ref anotherSecondryOperandCompareColumnsNames, ref anotherOperandCompareColumnsNames);
                     row = GetCompareResultRowDataWeekYear(parentRow, row, secondryOperandCompareColumnsNames, operandCompareColumnsNames, anotherSecondryOperandCompareColumnsNames, anotherOperandCompareColumnsNames);
                     break;
-                case FBType.SetPulseOutput:
-                case FBType.PWMInstructionEntity:
-                case FBType.RampInstructionEntity:
-                case FBType.ZRNInstructionEntity:
-                case FBType.AdvancedRampInstructionEntity:
+                case FBType.PULS:
+                case FBType.PWM:
+                case FBType.RAMP:
+                case FBType.ZRN:
+                case FBType.ARAMP:
                     // With isParameters false only the 1-based output number row is added. With it
                     // true the full parameter table is grouped.
                     if (isParameters)
@@ -1236,7 +1235,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     row = new CompareResultRow(XMLResourceManager.Default.GetMLString("PRESET_VALUE_1").ToString(), isCircuitNull == true ? strPresetValue : "", isPLCNull == true ? strUploadedPresetValue : "");
                     parentRow.AddChildNode(row);
                     break;
-                case FBType.AlternateSwitch:
+                case FBType.ALT:
                     AlternateSwitch altBlockInEditor = (AlternateSwitch)this;
 
                     AlternateSwitch altBlockInPLC = (AlternateSwitch)uplodedBlock;
@@ -1264,7 +1263,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// </summary>
         private ICompareResultRow GetPulseOutputNumber(IFunctionBlock uplodedBlock, ICompareResultRow inputRow)
         {
-            if (this.FunctionBlockType == FBType.SetPulseOutput)
+            if (this.FunctionBlockType == FBType.PULS)
             {
                 FBPulseOutput currentioFB = (FBPulseOutput)(this);
                 FBPulseOutput uploadedFB = (FBPulseOutput)(uplodedBlock);
@@ -1277,7 +1276,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                               );
             }
 
-            if (this.FunctionBlockType == FBType.PWMInstructionEntity)
+            if (this.FunctionBlockType == FBType.PWM)
             {
                 FBPWM currentioFB = (FBPWM)(this);
                 FBPWM uploadedFB = (FBPWM)(uplodedBlock);
@@ -1290,7 +1289,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                               );
             }
 
-            if (this.FunctionBlockType == FBType.RampInstructionEntity)
+            if (this.FunctionBlockType == FBType.RAMP)
             {
                 FBRAMP currentioFB = (FBRAMP)(this);
                 FBRAMP uploadedFB = (FBRAMP)(uplodedBlock);
@@ -1303,7 +1302,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                               );
             }
 
-            if (this.FunctionBlockType == FBType.ZRNInstructionEntity)
+            if (this.FunctionBlockType == FBType.ZRN)
             {
                 FBZRN currentioFB = (FBZRN)(this);
                 FBZRN uploadedFB = (FBZRN)(uplodedBlock);
@@ -1316,7 +1315,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                               );
             }
 
-            if (this.FunctionBlockType == FBType.AdvancedRampInstructionEntity)
+            if (this.FunctionBlockType == FBType.ARAMP)
             {
                 FBARAMP currentioFB = (FBARAMP)(this);
                 FBARAMP uploadedFB = (FBARAMP)(uplodedBlock);
@@ -1805,7 +1804,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 }
                 // For the advanced ramp type, the open group is not flushed at this point; it is
                 // flushed after the padding loop instead.
-                if (fbType != FBType.AdvancedRampInstructionEntity)
+                if (fbType != FBType.ARAMP)
                 {
                     parentRow.AddChildNode(coordinateRow);
                 }
@@ -1876,11 +1875,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 compStr = XMLResourceManager.Default.GetMLString("SET_COORDINATE_1");
             }
             else if (
-                  fbType == FBType.SetPulseOutput
-               || fbType == FBType.PWMInstructionEntity
-               || fbType == FBType.RampInstructionEntity
-               || fbType == FBType.ZRNInstructionEntity
-               || fbType == FBType.AdvancedRampInstructionEntity)
+                  fbType == FBType.PULS
+               || fbType == FBType.PWM
+               || fbType == FBType.RAMP
+               || fbType == FBType.ZRN
+               || fbType == FBType.ARAMP)
             {
                 compStr = XMLResourceManager.Default.GetMLString("DATA_SETTINGS_01");
             }
@@ -2789,7 +2788,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 KeyValuePair<string, int> connectedWireData = connector.ConnectedWireList[0];
                 IFunctionBlock tmpFB = circuitDiagram.GetFunctionBlockForDeviceAddress(connectedWireData.Key);
-                if (tmpFB.FunctionBlockType.Equals (FBType.SocketEntity))
+                if (tmpFB.FunctionBlockType.Equals (FBType.SOCKET))
                 {
                     tmpFB = circuitDiagram.GetFunctionBlockForDeviceAddress(((PlugSocketEntity)tmpFB).SourceFB.OperandStructure.AllocationNumber);
                 }
@@ -2880,7 +2879,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             foreach (KeyValuePair<string, int> connectedWireData in conenctor.ConnectedWireList)
             {
                 IFunctionBlock fb = circuitDiagram.GetFunctionBlockForDeviceAddress(connectedWireData.Key);
-                if (fb.FunctionBlockType.Equals(FBType.PlugEntity))
+                if (fb.FunctionBlockType.Equals(FBType.PLUG))
                 {
                     fb = ((PlugSocketEntity)circuitDiagram.GetFunctionBlockForDeviceAddress(connectedWireData.Key)).DestinationFB;
                 }
@@ -2946,7 +2945,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 data.BlockType = block.FunctionBlockName;
                 // When the wire enters through a plug, the parameter name uses the plug's
                 // connector number rather than the plug's own input.
-                if (circuitDiagram.GetFunctionBlockForDeviceAddress(fbKeyPairValue.Value.ParentFBAllocationNum).FunctionBlockType.Equals(FBType.PlugEntity))
+                if (circuitDiagram.GetFunctionBlockForDeviceAddress(fbKeyPairValue.Value.ParentFBAllocationNum).FunctionBlockType.Equals(FBType.PLUG))
                 {
                     data.Parameter = block.GetParameterNameForInputConnector((circuitDiagram.GetFunctionBlockForDeviceAddress(fbKeyPairValue.Value.ParentFBAllocationNum) as PlugSocketEntity).ConnectorNumber + 1);
                 }
@@ -3717,9 +3716,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 
                         IFunctionBlock tmpFB = circuitDiagram.GetFunctionBlockForDeviceAddress(connectedWireData.Key);
 
-                        FBType type = tmpFB.FunctionBlockType == FBType.PlugEntity ? (tmpFB as PlugSocketEntity).DestinationFB.FunctionBlockType : tmpFB.FunctionBlockType;
+                        FBType type = tmpFB.FunctionBlockType == FBType.PLUG ? (tmpFB as PlugSocketEntity).DestinationFB.FunctionBlockType : tmpFB.FunctionBlockType;
 
-                        if (tmpFB.FunctionBlockType == FBType.PlugEntity)
+                        if (tmpFB.FunctionBlockType == FBType.PLUG)
                         {
                             tmpFB = circuitDiagram.GetFunctionBlockForDeviceAddress((tmpFB as PlugSocketEntity).DestinationFB.OperandStructure.AllocationNumber);
                         }
@@ -3845,7 +3844,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// <returns></returns>
         public virtual bool ValidateFBParameters(ICircuitDiagram circuitDiagram)
         {
-            if (FBType.InitialInputOn != this.FunctionBlockType && FBType.InitialInputOn1013 != this.FunctionBlockType && FBType.OutputRelay != this.FunctionBlockType && FBType.ANALOGINPUT != this.FunctionBlockType
+            if (FBType.INPUT != this.FunctionBlockType && FBType.InternalRelay != this.FunctionBlockType && FBType.OUTPUT != this.FunctionBlockType && FBType.ANALOGINPUT != this.FunctionBlockType
                 && FBType.IL != this.FunctionBlockType && FBType.IL1F != this.FunctionBlockType)
             {
                 IsValidParameterInSimulation = ValidateFBConnectorsIfNotConnected();
@@ -4410,7 +4409,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             bool result = false;
             switch (type)
             {
-                case FBType.InitialInputOn:
+                case FBType.INPUT:
                 case FBType.ANALOGINPUT:
                 case FBType.IL:
                 case FBType.IL1F:
@@ -4428,7 +4427,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             bool result = false;
 
-            if (type == FBType.OutputRelay || type == FBType.InitialInputOn1013)
+            if (type == FBType.OUTPUT || type == FBType.InternalRelay)
                 result = true;
 
             return result;

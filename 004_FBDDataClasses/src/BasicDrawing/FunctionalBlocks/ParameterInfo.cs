@@ -6,7 +6,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using FBDConfigurationManagement;
 using WindLDR.Globals.Enums;
-using WindLDR.CommonInterfaces.ScriptManager;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
 {

@@ -1,22 +1,16 @@
 #region Using Directives
-using EventLogHandler;
 using FBCommonInterfaces;
-using FBDCommonInterfaces;
 using FBDConfigurationManagement;
 using FBDDataClasses.BasicDrawing;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.DelayTimers;
-using FBDDataClasses.DeviceModel;
+using FBDDataClasses.Timers.DelayTimers;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
-using WindLDR.CommonInterfaces.CommonDataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.Structures;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using FBDTagManager;
 using WindLDR.Globals; 
 #endregion
 

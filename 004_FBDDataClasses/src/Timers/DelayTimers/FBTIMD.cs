@@ -4,15 +4,12 @@ using System.Drawing;
 using System.Linq; // For Linq syntax
 
 using FBCommonInterfaces;
-using FBDCommonInterfaces;
 
 using FBD.CommonEnumerations;
 
 using WindLDR.Globals;
-using WindLDR.Globals.DataStructures;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.MessageHandler;
 
 namespace FBDDataClasses.Timers.DelayTimers
 {

@@ -47,7 +47,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // Both branches raise the same Add event, so wires and blocks are re-added in the
                 // order they appear in the list.
-                if (fbEntity.FunctionBlockType == FBD.CommonEnumerations.FBType.Wire)
+                if (fbEntity.FunctionBlockType == FBD.CommonEnumerations.FBType.LINE)
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,

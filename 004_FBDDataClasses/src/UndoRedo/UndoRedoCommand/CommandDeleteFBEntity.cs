@@ -33,7 +33,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             // the same event with a deep clone.
             foreach (IFBEntity fbEntity in UndoRedoData.FbEntities)
             {
-                if (fbEntity.FunctionBlockType == FBType.Wire)
+                if (fbEntity.FunctionBlockType == FBType.LINE)
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,

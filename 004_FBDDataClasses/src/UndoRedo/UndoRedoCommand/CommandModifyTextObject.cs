@@ -1,6 +1,5 @@
 using FBCommonInterfaces;
 using FBCommonInterfaces.EventClasses;
-using FBDDataClasses.StorageEntities;
 using WindLDR.Globals.Enums;
 
 

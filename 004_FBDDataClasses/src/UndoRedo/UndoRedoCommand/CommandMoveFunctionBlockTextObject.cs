@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using FBCommonInterfaces;
 using FBCommonInterfaces.EventClasses;
-using FBDDataClasses.DrawingEntities;
 using WindLDR.Globals.Enums;
 
 

@@ -66,7 +66,7 @@ namespace MonitorSimulationManager.Simulation
                 string strOperand = string.Empty;
                 strOperand = functionBlock.OperandStructure.AllocationNumber;
                 // Connector blocks only link parts of the diagram and get no instruction.
-                if ((functionBlock.FunctionBlockType != FBType.OUTPUTCONNECTORBLOCK) && (functionBlock.FunctionBlockType != FBType.INPUTCONNECTORBLOCK))
+                if ((functionBlock.FunctionBlockType != FBType.PLUG) && (functionBlock.FunctionBlockType != FBType.SOCKET))
                 {
                     MonitorOperand monitorOperand = new MonitorOperand(strOperand);
                     Parameter param = new Parameter(0, monitorOperand);
@@ -82,183 +82,183 @@ namespace MonitorSimulationManager.Simulation
                         {
                             // Analog input blocks go in a separate list; continue skips the
                             // FBDCircuit assignment and AddInstruction below.
-                            case FBType.ANALOGINPUTBLOCK:
+                            case FBType.ANALOGINPUT:
                                 simInstruction = new SimAnalogInputFunctionBlock(param, functionBlock);
                                 simPLC.AddAnalogInputFB(simInstruction);
                                 continue;
-                            case FBType.INPUTBLOCK:
+                            case FBType.INPUT:
                                 simInstruction = new SimInputFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.OUTPUTBLOCK:
+                            case FBType.OUTPUT:
                                 simInstruction = new SimOutputFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.INTERNALRELAYBLOCK:
+                            case FBType.InternalRelay:
                                 simInstruction = new SimInternalRelayFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.ANDBLOCK:
+                            case FBType.AND:
                                 simInstruction = new SimANDFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.NANDBLOCK:
+                            case FBType.NAND:
                                 simInstruction = new SimNANDFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.ORBLOCK:
+                            case FBType.OR:
                                 simInstruction = new SimORFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.NORBLOCK:
+                            case FBType.NOR:
                                 simInstruction = new SimNORFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.XORBLOCK:
+                            case FBType.XOR:
                                 simInstruction = new SimXORFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.XNORBLOCK:
+                            case FBType.XNOR:
                                 simInstruction = new SimXNORFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.TIMOUBLOCK:
+                            case FBType.TIMOU:
                                 simInstruction = new SimTIMOUFunctionBlock(param, functionBlock);
 
                                 // Each timer's preset sits in operand 0 and fills one timer table
                                 // slot at the block's number.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.TIMOUBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                    FBType.TIMOU, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
                                 break;
-                            case FBType.TIMODBLOCK:
+                            case FBType.TIMOD:
                                 simInstruction = new SimTIMODFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                   FBType.TIMODBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                   FBType.TIMOD, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
 
                                 break;
-                            case FBType.TIMBLOCK:
+                            case FBType.TIMU:
                                 simInstruction = new SimTIMUFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                   FBType.TIMBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                   FBType.TIMU, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
 
                                 break;
-                            case FBType.TIMDBLOCK:
+                            case FBType.TIMD:
                                 simInstruction = new SimTIMDFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                  FBType.TIMDBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                  FBType.TIMD, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
                                 break;
-                            case FBType.TIMCBLOCK:
+                            case FBType.TIMCU:
                                 simInstruction = new SimTIMCUFunctionBlock(param, functionBlock);
                                 // Operands 0 and 1 fill two consecutive timer slots, for example
                                 // block 5 fills slots 5 and 6.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                 FBType.TIMCBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 2);
+                                 FBType.TIMCU, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 2);
                                 break;
-                            case FBType.ARAMPBLOCK:
+                            case FBType.ARAMP:
                                 simInstruction = new SimARAMPFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.PULSBLOCK:
+                            case FBType.PULS:
                                 simInstruction = new SimPULSFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.PWMBLOCK:
+                            case FBType.PWM:
                                 simInstruction = new SimPWMFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.STGTBLOCK:
+                            case FBType.STTG:
                                 simInstruction = new SimSTTGFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.RCMPBLOCK:
+                            case FBType.RCMP:
                                 simInstruction = new SimRCMPFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.CMPBLOCK:
+                            case FBType.CMP:
                                 simInstruction = new SimCMPFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.NOTBLOCK:
+                            case FBType.NOT:
                                 simInstruction = new SimNOTFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.TRUTHBLOCK:
+                            case FBType.TRUTHTABLE:
                                 simInstruction = new SimTRUTHFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.SOTDBLOCK:
+                            case FBType.SOTD:
                                 simInstruction = new SimSOTDFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.SOTUBLOCK:
+                            case FBType.SOTU:
                                 simInstruction = new SimSOTUFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.CHGBLOCK:
+                            case FBType.ALT:
                                 simInstruction = new SimALTFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.CNTBLOCK:
+                            case FBType.CNT:
                                 simInstruction = new SimCNTFunctionBlock(param, functionBlock);
 
                                 // The counter's data type picks 16-bit or 32-bit table writes; any
                                 // other type leaves nothing written.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.CNTBLOCK, EnumOperandTypes.Counter, ((SimCNTFunctionBlock)simInstruction).GetDataType(), 0, 1);
+                                    FBType.CNT, EnumOperandTypes.Counter, ((SimCNTFunctionBlock)simInstruction).GetDataType(), 0, 1);
                                 break;
-                            case FBType.CUDBLOCK:
+                            case FBType.CUD:
                                 simInstruction = new SimCUDFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.CUDBLOCK, EnumOperandTypes.Counter, ((SimCUDFunctionBlock)simInstruction).GetDataType(), 0, 3);
+                                    FBType.CUD, EnumOperandTypes.Counter, ((SimCUDFunctionBlock)simInstruction).GetDataType(), 0, 3);
                                 break;
-                            case FBType.HOURCBLOCK:
+                            case FBType.HOURMETER:
                                 simInstruction = new SimHOURFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction, 
-                                  FBType.HOURCBLOCK, EnumOperandTypes.Counter, EnumDataTypes.AsciiDecimal, 1, 3);
+                                  FBType.HOURMETER, EnumOperandTypes.Counter, EnumDataTypes.AsciiDecimal, 1, 3);
                                 break;
-                            case FBType.SCRPTBLOCK:
+                            case FBType.SCRPT:
                                 simInstruction = new SimSCRPTFunctionBlock(param, functionBlock, cirucitDiagram);
                                 break;
-                            case FBType.RSFFBLOCK:
+                            case FBType.RSFF:
                                 simInstruction = new SimRSFFFunctionBlock(param, functionBlock);
                                 break;
 
-                            case FBType.SFRBLOCK:
+                            case FBType.SFR:
                                 simInstruction = new SimSFRFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.MSGBLOCK:
+                            case FBType.MSG:
                                 simInstruction = new SimMSGFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.RAMPBLOCK:
+                            case FBType.RAMP:
                                 simInstruction = new SimRAMPFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.ZRNBLOCK:
+                            case FBType.ZRN:
                                 simInstruction = new SimZRNFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.DLOGBLOCK:
+                            case FBType.DLOG:
                                 simInstruction = new SimDLOGFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.TRACEBLOCK:
+                            case FBType.DTrace:
                                 simInstruction = new SimTRACEFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.HSCBLOCK:
+                            case FBType.HSC:
                                 simInstruction = new SimHSCFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.YEARBLOCK:
+                            case FBType.YEARTIMER:
                                 simInstruction = new SimYEARFunctionBlock(param, functionBlock);
                                 break;
-                            case FBType.WEEKBLOCK:
+                            case FBType.WEEKTIMER:
                                 simInstruction = new SimWEEKFunctionBlock(param, functionBlock, cirucitDiagram);
                                 break;                                   
 
-                            case FBType.SPULSBLOCK:
+                            case FBType.SPULS:
                                 simInstruction = new SimSPULSFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.SPULSBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 1);
+                                    FBType.SPULS, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 1);
                                 break;
 
-                            case FBType.RPULSBLOCK:
+                            case FBType.RPULS:
                                 simInstruction = new SimRPULSFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.RPULSBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                    FBType.RPULS, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
                                 break;
 
-                             case FBType.ONDBLOCK:
+                             case FBType.DTIM:
                                 simInstruction = new SimDTIMFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.ONDBLOCK, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                    FBType.DTIM, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
                                 break;
                             // A block type not listed here leaves simInstruction null, so it is
                             // not added and is not simulated.

@@ -1,23 +1,17 @@
 #region Using Directives
 using System;
 using System.Drawing;
-using EventLogHandler;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBDCommonInterfaces;
 using FBDConfigurationManagement;
 using FBDDataClasses.BasicDrawing;
-using FBDDataClasses.DeviceModel;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
-using WindLDR.CommonInterfaces.CommonDataClasses;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.Structures;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using FBDTagManager;
 #endregion
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 {

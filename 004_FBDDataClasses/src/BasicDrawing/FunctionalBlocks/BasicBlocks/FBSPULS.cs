@@ -3,25 +3,19 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using EventLogHandler;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBDCommonInterfaces;
 using FBDConfigurationManagement;
 using FBDDataClasses.BasicDrawing;
-using FBDDataClasses.DeviceModel;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
-using WindLDR.CommonInterfaces.CommonDataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.Structures;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using FBDTagManager; 
 #endregion
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks

@@ -1,24 +1,17 @@
 #region Using Directives
 using System.Windows.Forms;
-using EventLogHandler;
 using FBCommonInterfaces;
-using FBConfigurationManagement;
-using FBDCommonInterfaces;
 using FBDConfigurationManagement;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.DelayTimers;
-using FBDDataClasses.DeviceModel;
+using FBDDataClasses.Timers.DelayTimers;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
-using WindLDR.CommonInterfaces.CommonDataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.Structures;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using FBDTagManager;
 #endregion
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks

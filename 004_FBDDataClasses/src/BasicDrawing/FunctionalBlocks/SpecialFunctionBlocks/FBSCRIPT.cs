@@ -2,18 +2,15 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using WindLDR.DataClasses.PLCs.YR;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using System.Drawing.Drawing2D;
-using FT1ACommonUtility;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using FT1AGlobalUserData;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks 

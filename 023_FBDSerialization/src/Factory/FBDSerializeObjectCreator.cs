@@ -1,0 +1,36 @@
+using System;
+
+using FBD.CommonEnumerations;
+using WindLDR.CommonInterfaces.TagManager;
+
+namespace FBDSerialization.Factory
+{
+    /// <summary>
+    /// Hands out the serializer that writes and reads the project file record of a function block.
+    /// </summary>
+    public class FBDSerializeObjectCreator
+    {
+        private static FBDSerializeObjectCreator instance;
+
+        /// <summary>
+        /// The single factory of the program.
+        /// </summary>
+        public static FBDSerializeObjectCreator Instance => instance ?? (instance = new FBDSerializeObjectCreator());
+
+        /// <summary>
+        /// Returns a serializer for a block type of the FBType set, working against the given
+        /// symbol table and project file version; null for an unknown type, for NONE and for
+        /// LINE (wires have their own serializer).
+        /// </summary>
+        /// <param name="type">block type</param>
+        /// <param name="symbolTable">symbol table the block operands belong to</param>
+        /// <param name="fileVersion">version of the project file read or written</param>
+        public FunctionBlockSerializer GetSerializer(FBType type, ISymbolTable symbolTable, int fileVersion)
+        {
+            if (!Enum.IsDefined(typeof(FBType), type) || type == FBType.NONE || type == FBType.LINE)
+                return null;
+
+            return new FunctionBlockSerializer(symbolTable) { FileVersion = fileVersion };
+        }
+    }
+}
