@@ -734,14 +734,14 @@ namespace FBDCompilationDeCompilation.CodeFile
 
                 switch (mainFunctionBlock.FunctionBlockType)
                 {
-                    case FBD.CommonEnumerations.FBType.Timer:
-                    case FBD.CommonEnumerations.FBType.DelaySY:
-                    case FBD.CommonEnumerations.FBType.DelayYS:
-                    case FBD.CommonEnumerations.FBType.DelaySYY:
-                    case FBD.CommonEnumerations.FBType.DelayYSY:
-                    case FBD.CommonEnumerations.FBType.DelayYYS:
-                    case FBD.CommonEnumerations.FBType.OneShot:
-                    case FBD.CommonEnumerations.FBType.FlickerOne:
+                    case FBD.CommonEnumerations.FBType.DTIM:
+                    case FBD.CommonEnumerations.FBType.TIMU:
+                    case FBD.CommonEnumerations.FBType.TIMD:
+                    case FBD.CommonEnumerations.FBType.TIMOU:
+                    case FBD.CommonEnumerations.FBType.TIMOD:
+                    case FBD.CommonEnumerations.FBType.TIMCU:
+                    case FBD.CommonEnumerations.FBType.SPULS:
+                    case FBD.CommonEnumerations.FBType.RPULS:
                         // Timers and counters get their preset data from the saved timer or
                         // counter table bytes. If none were read, nothing is passed and no data is
                         // consumed here.
@@ -750,15 +750,15 @@ namespace FBDCompilationDeCompilation.CodeFile
                             mainFunctionBlock.ReadBinaryDataForFunctionBlockSpecificDataFromCodFile(codeFile, mapOperandSymbolWithByteArray);
                         }
                         break;
-                    case FBD.CommonEnumerations.FBType.UpDownCounter:
-                    case FBD.CommonEnumerations.FBType.NormalUpDownCounter:
-                    case FBD.CommonEnumerations.FBType.HourCounter:
+                    case FBD.CommonEnumerations.FBType.CUD:
+                    case FBD.CommonEnumerations.FBType.CNT:
+                    case FBD.CommonEnumerations.FBType.HOURMETER:
                         if (mapOperandSymbolWithByteArrayForCounter.Count > 0)
                         {
                             mainFunctionBlock.ReadBinaryDataForFunctionBlockSpecificDataFromCodFile(codeFile, mapOperandSymbolWithByteArrayForCounter);
                         }
                         break;
-                    case FBD.CommonEnumerations.FBType.CharacterLCD:
+                    case FBD.CommonEnumerations.FBType.MSG:
                         mainFunctionBlock.ReadFunctionBlockSpecificBinaryData(codeFile, ref mainFunctionBlock, symbolTable, circuitDiagram);
                         break;
                     default:
@@ -1401,7 +1401,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     FBD.CommonEnumerations.FBType type = block.FunctionBlockType;
                     switch (type)
                     {
-                        case FBD.CommonEnumerations.FBType.Timer:
+                        case FBD.CommonEnumerations.FBType.DTIM:
                             FBDTIM timer = (FBDTIM)block;
                             int adrresForTimerDeviceAddress = GetStartAdrresForTimerDeviceAddress(operand);
                             for (int secOperIndex = 0; secOperIndex < timer.ListOfSecondryOperands.Count; secOperIndex++)
@@ -1426,7 +1426,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                             }
                             mapAllDeviceAddressInfo.Add(operand, mapDeviceAddressTableInformation);
                             continue;
-                        case FBD.CommonEnumerations.FBType.OneShot:                           
+                        case FBD.CommonEnumerations.FBType.SPULS:                           
                             FBSPULS spuls = (FBSPULS)block;
                             int startAdrres = GetStartAdrresForTimerDeviceAddress(operand);
                             for (int i = 0; i < spuls.ListOfSecondryOperands.Count; i++)
@@ -1451,7 +1451,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                             }
                             mapAllDeviceAddressInfo.Add(operand, mapDeviceAddressTableInformation);
                             continue;
-                        case FBD.CommonEnumerations.FBType.FlickerOne:
+                        case FBD.CommonEnumerations.FBType.RPULS:
 
                             FBRPULS rPuls = (FBRPULS)block;
                             int adrres = GetStartAdrresForTimerDeviceAddress(operand);
@@ -1478,11 +1478,11 @@ namespace FBDCompilationDeCompilation.CodeFile
                             }
                             mapAllDeviceAddressInfo.Add(operand, mapDeviceAddressTableInformation);
                             continue;
-                        case FBD.CommonEnumerations.FBType.DelaySY:
-                        case FBD.CommonEnumerations.FBType.DelayYS:
-                        case FBD.CommonEnumerations.FBType.DelaySYY:
-                        case FBD.CommonEnumerations.FBType.DelayYSY:
-                        case FBD.CommonEnumerations.FBType.DelayYYS:
+                        case FBD.CommonEnumerations.FBType.TIMU:
+                        case FBD.CommonEnumerations.FBType.TIMD:
+                        case FBD.CommonEnumerations.FBType.TIMOU:
+                        case FBD.CommonEnumerations.FBType.TIMOD:
+                        case FBD.CommonEnumerations.FBType.TIMCU:
                             // Delay timers fall through to the shared code below. Other timer
                             // types are skipped.
                             break;
@@ -1557,9 +1557,9 @@ namespace FBDCompilationDeCompilation.CodeFile
 
                     switch(block.FunctionBlockType)
                     {
-                        case FBD.CommonEnumerations.FBType.UpDownCounter:
+                        case FBD.CommonEnumerations.FBType.CUD:
 
-                        case FBD.CommonEnumerations.FBType.NormalUpDownCounter:
+                        case FBD.CommonEnumerations.FBType.CNT:
                             // The data address starts at the counter index and moves by the
                             // operand width, 1 for Word and 2 for Long, so consecutive operands
                             // map to consecutive words.
@@ -1638,7 +1638,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                             }
                             mapAllDeviceAddressInfo.Add(operand, mapDeviceAddressTableInformation);
                             break;
-                        case FBD.CommonEnumerations.FBType.HourCounter:
+                        case FBD.CommonEnumerations.FBType.HOURMETER:
                             // Hour counters without the data register setting store operands from
                             // index 1 on. Only the first is entered in the device map.
                             if (!(block as HourMeterCounter).DataRegisterSetting)
@@ -1792,7 +1792,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     IFunctionBlock srcBlock = GetFunctionBlockForInputConnector(fBlock.InputConnectors[0]);
                     if (srcBlock != null)
                     {
-                        if (srcBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PlugSocket))
+                        if (srcBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET))
                         {
                             // Add throws if two output blocks share an allocation number.
                             outputFunctionBlocks.Add(fBlock.OperandStructure.AllocationNumber, (srcBlock as PlugSocketEntity).SourceFB.OperandStructure);
@@ -1836,7 +1836,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     IFunctionBlock srcBlock = GetFunctionBlockForInputConnector(fBlock.InputConnectors[0]);
                     if (srcBlock != null)
                     {
-                        if (srcBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PlugSocket))
+                        if (srcBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET))
                         {
                             internalReyFunctionBlocks.Add(fBlock.OperandStructure.AllocationNumber, (srcBlock as PlugSocketEntity).SourceFB.OperandStructure);
                         }
@@ -1934,7 +1934,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
                 foreach (IFunctionBlock fbs in fbExecutionOrderList)
                 {
-                    if (fbs.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PlugSocket) == false)
+                    if ((fbs.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PLUG) || fbs.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET)) == false)
                     {
                         if (fbs.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.MultipageInformation) == false)
                         {
@@ -1987,7 +1987,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                         // The character LCD block gets the character set, and every other block
                         // gets the timer and counter device maps built earlier. The timer and
                         // counter tables must therefore be written first.
-                        if ((int)fBlock.FunctionBlockType == (int)FBD.CommonEnumerations.FBType.CharacterLCD)
+                        if ((int)fBlock.FunctionBlockType == (int)FBD.CommonEnumerations.FBType.MSG)
                         {
                             bytes = fBlock.GetFunctionBlockSpecificBinaryData((object)(currentCharSet));
                             foreach (byte by in bytes)
@@ -2073,10 +2073,11 @@ namespace FBDCompilationDeCompilation.CodeFile
                 case FBD.CommonEnumerations.FBType.INPUT:
                 case FBD.CommonEnumerations.FBType.OUTPUT:
                 case FBD.CommonEnumerations.FBType.ANALOGINPUT:
-                case FBD.CommonEnumerations.FBType.PlugSocket:
+                case FBD.CommonEnumerations.FBType.PLUG:
+                case FBD.CommonEnumerations.FBType.SOCKET:
                 case FBD.CommonEnumerations.FBType.InternalRelay:
                 case FBD.CommonEnumerations.FBType.KeyInput:
-                case FBD.CommonEnumerations.FBType.ShiftRegisterBit:
+                case FBD.CommonEnumerations.FBType.SFRT:
                 case FBD.CommonEnumerations.FBType.MultipageInformation:
                     retVal = false;
                     break;
@@ -2245,7 +2246,7 @@ namespace FBDCompilationDeCompilation.CodeFile
             IFunctionBlock srcBlock = GetFunctionBlockForInputConnector(inputConnector);
             if (srcBlock != null)
             {
-                if (srcBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.PlugSocket))
+                if (srcBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.SOCKET))
                 {
                     return (srcBlock as PlugSocketEntity).SourceFB.OperandStructure;
                 }
@@ -2309,7 +2310,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     type = FBD.CommonEnumerations.FBType.InternalRelay;
                     break;
                 case EnumOperandTypes.ShiftRegister:
-                    type = FBD.CommonEnumerations.FBType.ShiftRegisterBit;
+                    type = FBD.CommonEnumerations.FBType.SFRT;
                     break;
                 case EnumOperandTypes.KeyInput:
                     type = FBD.CommonEnumerations.FBType.KeyInput;

@@ -220,6 +220,8 @@ namespace FBD.CommonEnumerations
         _TYPE_FB_TASK_DEACTIVATION = 2128,
         _TYPE_FB_TASK_RESUME = 2129,
         _TYPE_FB_TASK_SUSPEND = 2130,
+        KeyInput = 2131,
+        MultipageInformation = 2132,
     };
     public enum GridStyle
     {
