@@ -56,6 +56,9 @@ namespace FBDDataClasses
                 { FBType.TIMOU, (p, i) => new FBTIMOU(p, i) },
                 { FBType.TIMU, (p, i) => new FBTIMU(p, i) },
                 { FBType.TIMCU, (p, i) => new FBTIMCU(p, i) },
+                { FBType.InternalRelay, (p, i) => new FBInternalRelay(p, i) },
+                { FBType.SFRT, (p, i) => new FBShiftRegisterTerminal(p, i) },
+                { FBType.SPIR, (p, i) => new FBSpecialInternalRelayInputTerminal(p, i) },
                 { FBType.PLUG, (p, i) => new PlugSocketEntity(p, i) },
                 { FBType.SOCKET, (p, i) => new PlugSocketEntity(p, i) },
             };
