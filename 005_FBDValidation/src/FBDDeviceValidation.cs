@@ -110,16 +110,16 @@ namespace FBDValidation
                 switch (key)
                 {
                     case Input:
-                        operandType = EnumOperandTypes.InputPort;
+                        operandType = EnumOperandTypes.InputRelay;
                         break;
                     case Output:
-                        operandType = EnumOperandTypes.OutputPort;
+                        operandType = EnumOperandTypes.OutputRelay;
                         break;
                     case InternalRelay:
-                        operandType = EnumOperandTypes.IntermediateRelay;
+                        operandType = EnumOperandTypes.InternalRelay;
                         break;
                     case SpecialInternalRelay:
-                        operandType = EnumOperandTypes.SpecialIntermediateRelay;
+                        operandType = EnumOperandTypes.SpecialInternalRelay;
                         break;
                     case ShiftRegister:
                         operandType = EnumOperandTypes.ShiftRegister;
@@ -137,7 +137,7 @@ namespace FBDValidation
                         operandType = EnumOperandTypes.Timer;
                         break;
                     case TimerCounter:
-                        operandType = EnumOperandTypes.TimerCurrentValue;
+                        operandType = EnumOperandTypes.TimerCurrent;
                         break;
                     case TimerPreset:
                         operandType = EnumOperandTypes.TimerPreset;
@@ -155,7 +155,7 @@ namespace FBDValidation
                         operandType = EnumOperandTypes.FunctionBlockOutput;
                         break;
                     case AnalogInput:
-                        operandType = EnumOperandTypes.AIn;
+                        operandType = EnumOperandTypes.AnalogInput;
                         break;
                     default:
                         break;
@@ -371,9 +371,9 @@ namespace FBDValidation
         {
             // Special internal relays are recognised through GetOperandTypeFromAllocationNumber.
             // Every other address gets its type from GlobalFunctions.GetOperandType.
-            if (GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceAddress) == EnumOperandTypes.SpecialIntermediateRelay)
+            if (GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceAddress) == EnumOperandTypes.SpecialInternalRelay)
             {
-                return EnumOperandTypes.SpecialIntermediateRelay;
+                return EnumOperandTypes.SpecialInternalRelay;
             }
             else
             {
