@@ -1,0 +1,26 @@
+using FBCommonInterfaces;
+using WindLDR.MonitorSimulationManager.Simulation;
+
+namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.LogicalOperators
+{
+    /// <summary>
+    /// Single output down block: the output is on for one scan when the input turns off.
+    /// Each block keeps its own last input, which starts off, as the ladder SOTU/SOTD does.
+    /// </summary>
+    public class SimSOTDFunctionBlock : InstructionImpl
+    {
+        private bool lastInput;
+
+        public SimSOTDFunctionBlock(Parameter parameter, IFunctionBlock block) : base(parameter)
+        {
+            functionBlock = block;
+        }
+
+        public override void Execute(SimPLC simPLC)
+        {
+            bool input = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
+            SetOneBitValue(!input && lastInput, simPLC, functionBlock);
+            lastInput = input;
+        }
+    }
+}
