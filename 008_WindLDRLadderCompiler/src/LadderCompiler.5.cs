@@ -268,7 +268,7 @@ namespace WindLDR.LadderCompiler
                     case "0 - 4095":
                     case "0 - 50000":
                     case "L03AP1":
-                        fieldType = EnumOperandFieldType.OPERAND;
+                        fieldType = EnumOperandFieldType.Operand;
                         break;
                     case "":
                         fieldType = EnumOperandFieldType.EMPTY;
@@ -338,11 +338,11 @@ namespace WindLDR.LadderCompiler
                     // that passes both checks becomes a constant.
                     if (operandValue.IsNumericValue() || operandValue.IsWindLDRHexString())
                     {
-                        newSymbol.SetSymbolType(EnumOperandFieldType.CONSTANT_FIELD);
+                        newSymbol.SetSymbolType(EnumOperandFieldType.ConstantField);
                     }
                     else if (operandValue.IsValidAllocationNumber())
                     {
-                        newSymbol.SetSymbolType(EnumOperandFieldType.OPERAND_FIELD);
+                        newSymbol.SetSymbolType(EnumOperandFieldType.OperandField);
                     }
                     else
                     {
@@ -389,7 +389,7 @@ namespace WindLDR.LadderCompiler
                             case "0 - 4095":
                             case "0 - 50000":
                             case "L03AP1":
-                                newSymbol.SetSymbolType(EnumOperandFieldType.OPERAND);
+                                newSymbol.SetSymbolType(EnumOperandFieldType.Operand);
                                 break;
                             case "":
                                 newSymbol.SetSymbolType(EnumOperandFieldType.EMPTY);

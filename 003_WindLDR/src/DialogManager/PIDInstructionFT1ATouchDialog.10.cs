@@ -13,30 +13,31 @@ using Common;
 
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Properties;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.CommonClasses;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.DataCommunications;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.TagManager;
 
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.PLCs.ViliPLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.General.TapTap;
 using WindLDR.PLCCommunication;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using CommonInterfaces.RungManagement;
-using CommonInterfaces.EWebPage;
-using WindLDR.DialogManager.PIDInstruction;
 #endregion using directives
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {
+        /// <summary>
+        /// Channel whose signal path the control diagram draws; the dialog has one.
+        /// </summary>
+        private enum Channel
+        {
+            CH0
+        }
+
         private void panelPIDControl_Paint(object sender, PaintEventArgs e)
         {
             // Width 2 with a 4 by 4 arrow cap draws a filled head at the end point of each line.

@@ -1,4 +1,4 @@
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     using System;
     using System.Collections;
@@ -8,12 +8,9 @@ namespace DialogManager
     using WindLDR.CommonInterfaces;
     using WindLDR.CommonInterfaces.DialogManager;
     using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.Core;
     using WindLDR.DataClasses.Instructions.AdvancedInstructions;
     using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
     using WindLDR.Globals;
-    using WindLDR.Globals.Classes;
-    using WindLDR.Globals.Delegates;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.MonitorSimulationManager;
@@ -517,7 +514,7 @@ namespace DialogManager
             {
                 // Only these two signal types, combined with unsigned binary data, switch the
                 // process variable to the word type.
-                if (dataType == EnumAnalogCartridgeDataType.UnsignedBinary)
+                if (dataType == EnumAnalogCartridgeDataType.Binary)
                 {
                     this.pidInputConfiguration.DataTypeForPV = this.DataTypeWord;
                 }
@@ -553,7 +550,7 @@ namespace DialogManager
                                                                                         out this.fc6aAiMax);
                 
                 if (this.fc6aAiDataType == EnumAnalogCartridgeDataType.TwosComplementSignedBinary
-                    || this.fc6aAiDataType == EnumAnalogCartridgeDataType.UnsignedBinary)
+                    || this.fc6aAiDataType == EnumAnalogCartridgeDataType.Binary)
                 {
                     // Value has occurred at accuracy of 0.1
                     this.fc6aAiMin = Convert.ToInt32(Convert.ToDouble(this.fc6aAiMin) * 0.1);
@@ -577,7 +574,7 @@ namespace DialogManager
         /// </summary>
         private void AssignAnalogInputMinMaxValuesForFC6A()
         {
-            if (EnumAnalogCartridgeDataType.UnsignedBinary == this.fc6aAiDataType || EnumAnalogCartridgeDataType.TwosComplementSignedBinary == this.fc6aAiDataType)
+            if (EnumAnalogCartridgeDataType.Binary == this.fc6aAiDataType || EnumAnalogCartridgeDataType.TwosComplementSignedBinary == this.fc6aAiDataType)
             {
                 // This multiplies the 0.1-scaled limits back by ten. A raw 12345 therefore comes
                 // back as 12340, because the last digit was lost in the earlier rounding.

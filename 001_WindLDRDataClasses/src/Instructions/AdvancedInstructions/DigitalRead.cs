@@ -55,7 +55,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         
         public override EnumOperandFieldType GetOperandFieldType(int operandIndex)
         {
-            return EnumOperandFieldType.Numeric;
+            return EnumOperandFieldType.NUMERIC;
         }
         
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
@@ -97,7 +97,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     break;
                 case 1:
                 case 2:
-                    return EnumDataTypes.Any;
+                    return EnumDataTypes.AllDataTypes;
                 case 3:
                     return EnumDataTypes.Word;
             }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 
-using WindLDR.Globals.DialogManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
@@ -14,7 +13,6 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.Devices;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Serialization;
 using WindLDR.Globals;
@@ -1051,7 +1049,7 @@ namespace WindLDR.DialogManager
 
 
                 // NONE is treated as an error, and the upload does not start.
-                if (connectedPlcType == EnumPLCTypes.NONE)
+                if (connectedPlcType == EnumPLCTypes.Undefined)
                 {
                     MessageBox.Show(xmlResourceManager.GetMLString("IDS_MONITOR_NO_DESC"), xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;

@@ -118,7 +118,7 @@ namespace WindLDR.MonitorSimulationManager
             //for FT1A bit Operands are not supported
             if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
             {
-                if (item.Operand.OperandType == EnumOperandTypes.BITINPUT || item.Operand.OperandType == EnumOperandTypes.BIT)
+                if (item.Operand.OperandType == EnumOperandTypes.BITINPUT || item.Operand.OperandType == EnumOperandTypes.Bit)
                 {
                     return false;
                 }
@@ -278,7 +278,7 @@ namespace WindLDR.MonitorSimulationManager
                     return false;
             }
 
-            if (operand.OperandType == EnumOperandTypes.DATA)   // Data can only be joined if it's in the same pack
+            if (operand.OperandType == EnumOperandTypes.Data)   // Data can only be joined if it's in the same pack
             {
                 int operandAlloc = operandToJoin.AllocationNumber;
                 int currentOperand = operand.AllocationNumber;
