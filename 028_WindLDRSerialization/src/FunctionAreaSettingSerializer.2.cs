@@ -9,8 +9,6 @@ using WLRNV4CommonDialog;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DataClasses;
-using VELRELIN.Shared;
-using VELRELIN.Shared.TreeControl;
 
 
 
