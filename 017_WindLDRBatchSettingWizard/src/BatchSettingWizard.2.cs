@@ -413,14 +413,5 @@ namespace WindLDR.BatchSettingWizard
             // above.
             TLSSSLHelperFunctions.FileExportPrivateKey(this.rootCAPrivateKey.ExportToPrivateKeyByteArray(), Constant.SSLTLS.FileNameOfPrivatekyRootCA);
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Security.Cryptography.X509Certificates;
-using WindLDR.Common;
 
 using WindLDR.WCFForBatchSettingWizard;
 
@@ -16,10 +15,8 @@ using System.Resources;
 
 using WindLDR.Globals;
 
-using WindLDR.BackupManager;
 
 using WLRNV4CommonDialog;
-using WindLDR.OfflineManager;
 
 
 

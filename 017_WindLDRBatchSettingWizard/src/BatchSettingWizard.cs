@@ -21,7 +21,6 @@ namespace WindLDR.BatchSettingWizard
         private X509Certificate2 plcCertificate;
         private RSACryptoServiceProvider rootCAPrivateKey;
         private RSACryptoServiceProvider plcPrivateKey;
-        private System.ComponentModel.IContainer components;
         private Wizard wizardControl;
         private WizardPage wp1WelcomToBatchSettingsWizard;
         private LinkLabel lblWelcomDescription;
@@ -176,16 +175,16 @@ namespace WindLDR.BatchSettingWizard
             wizardControl.WizardPages[(int)EnumWPIndex.wp1WelcomToBatchSettingsWizard].PageTitle = xmlResourceManager.GetMLString("PAGE_WELCOME_TITLE_0", @"Welcome to batch setting of certificate and private key wizard");
             wizardControl.WizardPages[(int)EnumWPIndex.wp2Notes].PageTitle = xmlResourceManager.GetMLString("PAGE_NOTES_TITLE_0", @"Notes");
             wizardControl.WizardPages[(int)EnumWPIndex.wp3CertificationAuthoritysRootCertificate].PageTitle = xmlResourceManager.GetMLString("PAGE_ROOT_CERT_TITLE_0", @"Set the Certification Authority's root certificate");
-            wizardControl.WizardPages[(int)EnumWPIndex.wp4PlcsPrivateKey].PageTitle = xmlResourceManager.GetMLString("PAGE_PLC_PRIVATEKEY_TITLE_0", @"Set the PLC's private key");
-            wizardControl.WizardPages[(int)EnumWPIndex.wp5PlcsCertificate].PageTitle = xmlResourceManager.GetMLString("PAGE_PLC_CERT_TITLE_0", @"Set the PLC's certificate");
+            wizardControl.WizardPages[(int)EnumWPIndex.wp4PLCsPrivateKey].PageTitle = xmlResourceManager.GetMLString("PAGE_PLC_PRIVATEKEY_TITLE_0", @"Set the PLC's private key");
+            wizardControl.WizardPages[(int)EnumWPIndex.wp5PLCsCertificate].PageTitle = xmlResourceManager.GetMLString("PAGE_PLC_CERT_TITLE_0", @"Set the PLC's certificate");
             wizardControl.WizardPages[(int)EnumWPIndex.wp6ConfirmSettingItems].PageTitle = xmlResourceManager.GetMLString("PAGE_CONFIRM_TITLE_0", @"Confirm setting items");
             wizardControl.WizardPages[(int)EnumWPIndex.wp7Finished].PageTitle = xmlResourceManager.GetMLString("IDS_COMPLETED_1", "Completed");
 
             wizardControl.WizardPages[(int)EnumWPIndex.wp1WelcomToBatchSettingsWizard].PageDescription = string.Empty;
             wizardControl.WizardPages[(int)EnumWPIndex.wp2Notes].PageDescription = xmlResourceManager.GetMLString("PAGE_NOTES_PLEASE_READ_0", @"Please read the following notes.");
             wizardControl.WizardPages[(int)EnumWPIndex.wp3CertificationAuthoritysRootCertificate].PageDescription = xmlResourceManager.GetMLString("PAGE_ROOT_CERT_DESCRIPTION_0", @"Create a Certification Authority's root certificate, or reuse previously created one.");
-            wizardControl.WizardPages[(int)EnumWPIndex.wp4PlcsPrivateKey].PageDescription = xmlResourceManager.GetMLString("PAGE_PLC_PRIVATEKEY_DESCRIPTION_0", @"Create a PLC's private key with the following settings.");
-            wizardControl.WizardPages[(int)EnumWPIndex.wp5PlcsCertificate].PageDescription = xmlResourceManager.GetMLString("PAGE_PLC_CERT_DESCRIPTION_0", @"The Certification Authority issues a PLC's certificate with the following settings.");
+            wizardControl.WizardPages[(int)EnumWPIndex.wp4PLCsPrivateKey].PageDescription = xmlResourceManager.GetMLString("PAGE_PLC_PRIVATEKEY_DESCRIPTION_0", @"Create a PLC's private key with the following settings.");
+            wizardControl.WizardPages[(int)EnumWPIndex.wp5PLCsCertificate].PageDescription = xmlResourceManager.GetMLString("PAGE_PLC_CERT_DESCRIPTION_0", @"The Certification Authority issues a PLC's certificate with the following settings.");
             wizardControl.WizardPages[(int)EnumWPIndex.wp6ConfirmSettingItems].PageDescription = xmlResourceManager.GetMLString("PAGE_CONFIRM_DESCRIPTION_0", "If you are satisfied with the following information, please click \"Next\".\r\nIf a security warning appeared then, click \"Yes\".");
             wizardControl.WizardPages[(int)EnumWPIndex.wp7Finished].PageDescription = string.Empty;
 

@@ -459,7 +459,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         /// <param name="dt">date</param>
         /// <returns>date string</returns>
-        public static string GetDateAccordingToMultilingualSetting(DateTime dt)
+        public static string GetDateAccordingToMultilingualSetting(this DateTime dt)
         {
             WindLDROptionsData data = WindLDROptionsData.Instance;
 
