@@ -57,8 +57,14 @@ namespace WindLDR.WCFForBatchSettingWizard
         /// </summary>
         public Point SendRequestCenterPosOfParentWindow()
         {
+            Point? center = this.Call<Point?>(server => server.SendRequestCenterPosOfParentWindow(), null);
+            if (center.HasValue)
+            {
+                return center.Value;
+            }
+
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
-            return this.Call(server => server.SendRequestCenterPosOfParentWindow(), new Point(area.X + area.Width / 2, area.Y + area.Height / 2));
+            return new Point(area.X + area.Width / 2, area.Y + area.Height / 2);
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace WindLDR.WCFForBatchSettingWizard
         /// <returns>service address</returns>
         public static string GetServiceAddress(int processId)
         {
-            return "net.pipe://localhost/WindLDRWCFServerForBatchSettingWizard/" + processId;
+            return "net.pipe://localhost/WindLDRWCFServerForBatchSettingWizard" + processId;
         }
 
         /// <summary>
