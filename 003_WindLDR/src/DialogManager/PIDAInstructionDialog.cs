@@ -12,7 +12,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Resources;
 using WindLDR.TagManager;
 using System.Resources;
 using System.Globalization;
@@ -20,10 +19,9 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Globals.GlobalClasses;
 using WLRNV4CommonDialog.Controls.TagControlLib;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAInstructionDialog : System.Windows.Forms.Form
     {
@@ -41,14 +39,14 @@ namespace DialogManager
 
         private GridPanel alarmTableGrid;
         private int commandID;
-        private CommonInterfaces.IProgramEditor Program;
+        private global::CommonInterfaces.IProgramEditor Program;
         private int symbolTableID;
         private List<OperandStruct> symbolRefSource;
         private PIDTouchSettings aPIDTouchConfig;
         private PIDTouchInputSetting pidInputConfiguration;
         private PIDTouchControlSetting pidControlConfiguration;
         private PIDTouchOutputSetting pidOutputConfiguration;
-        private CommonInterfaces.IRungElementConfiguration rungElementConfiguration;
+        private global::CommonInterfaces.IRungElementConfiguration rungElementConfiguration;
         private int minAnalogCartridgeValue;
         private int maxAnalogCartridgeValue;
         private bool isValidRangeDataRegister;
@@ -295,7 +293,7 @@ namespace DialogManager
 		/// <summary>
 		/// Initializes a new instance of PIDAInstructionDialog class
 		/// </summary>
-		public PIDAInstructionDialog(int commandID, ITagProvider tagManager, int symbolTableID,CommonInterfaces.IProgramEditor program, bool isInEditMode)
+		public PIDAInstructionDialog(int commandID, ITagProvider tagManager, int symbolTableID,global::CommonInterfaces.IProgramEditor program, bool isInEditMode)
         {
             // InitializeComponent must run first, because every statement below reads or moves
             // designer-created controls.

@@ -1,27 +1,18 @@
 #pragma warning disable CS0168
 using System;
-using System.ArrayExtensions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using Globals.ResourceManagement;
 using Common;
-using WindLDR.Globals.ListExtensions;
 using WindLDR.CommonInterfaces;
-using DialogManager.MonitorDataTables;
-using WindLDR.Common;
-using WindLDR.Globals.ApplicationSettings;
-using WindLDR.GeneratedXMLClasses;
 using WindLDR.ConfigurationManagement;
 using WindLDR.MonitorSimulationManager;
-using WindLDR.CommonExceptionHandling;
-using WindLDR.Old2New;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
 	public partial class PIDAMonitor : System.Windows.Forms.Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
 	{
-		protected virtual void AssignPVMinMaxValueSubCPUBuiltInAnalogInput(string pvdataType, string signalType, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { 
+		protected virtual void AssignPVMinMaxValueSubCPUBuiltInAnalogInput(string pvdataType, string signalType, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { 
 			if(((PIDTouchSettings) rungElementConfigurationData).PIDTouchInputSettings.CmbAnalogInput == 1 && strPVDatatype == WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data"))
 			{
 				pvSPsymbol = "V";
@@ -35,8 +26,8 @@ namespace DialogManager
 				dmaxValue = Convert.ToDecimal(maxAnalogCartridgeValue);
 			}
 		}
-		protected virtual void FormatProcessVariableValueSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, ref string valueToBedisplayed) { }
-		protected virtual void FormatProcessVariableValueForATBiasSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { }
-		protected virtual void UpdateSPValueToPLCSubCPUBuiltInAnalogInput(CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, decimal selectedValue, int rowIndex, string device, int monitorType, ref string valueToBedisplayed) { }
+		protected virtual void FormatProcessVariableValueSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, ref string valueToBedisplayed) { }
+		protected virtual void FormatProcessVariableValueForATBiasSubCPUBuiltInAnalogInput(int rowIndex, string monitorValue, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData) { }
+		protected virtual void UpdateSPValueToPLCSubCPUBuiltInAnalogInput(global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, decimal selectedValue, int rowIndex, string device, int monitorType, ref string valueToBedisplayed) { }
 	}
 }

@@ -1,8 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
-using GlobalPropertySheetManager;
-using LadderCompiler;
 using System;
 using System.Windows.Forms;
 using WindLDR.DialogManager;
@@ -11,7 +9,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using Enums = WindLDR.Globals.Enums;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {
@@ -85,7 +83,7 @@ namespace DialogManager
                 // the data type is.
                 alarmTableGrid.Columns[3].HeaderText = string.Format(format, this.hysteriesValueControl.Minimum, this.hysteriesValueControl.Maximum);
             }
-            else if (dataType == Enums.EnumAnalogCartridgeDataType.Int || dataType == Enums.EnumAnalogCartridgeDataType.FloatingPoint || dataType == Enums.EnumAnalogCartridgeDataType.Temp1Wire)
+            else if (dataType == Enums.EnumAnalogCartridgeDataType.Integer || dataType == Enums.EnumAnalogCartridgeDataType.FloatingPoint || dataType == Enums.EnumAnalogCartridgeDataType.Temp1Wire)
             {
                 string format = xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_SUKIMA", "Hysteresis") + " " + xmlResourceManager.GetMLString("IDS_CONSTANT_RANGE_FORMAT");
                 alarmTableGrid.Columns[3].HeaderText = string.Format(format, this.hysteriesValueControl.Minimum, this.hysteriesValueControl.Maximum);

@@ -12,7 +12,6 @@ using CommonClasses.DataClasses.ErrorLogHandler;
 using WLRNV4CommonDialog.MQTT.Dialog;
 using WLRNV4CommonDialog.MQTT.Interface;
 using WLRNV4CommonDialog.Functions;
-using CommonClasses.DataClasses.FileHandler;
 
 using static WLRNV4CommonDialog.MQTT.DataClasses.MQTTBasicSettings;
 using static WLRNV4CommonDialog.Functions.CommonGlobalFunctions;
@@ -25,7 +24,7 @@ using WLRNV4CommonDialog.MQTT.DataClasses;
 using DevComponents.DotNetBar;
 using WindLDR.CommonInterfaces;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class SDMemoryCardConfigurationDialog : Form
     {
@@ -155,7 +154,7 @@ namespace DialogManager
                                 return;
                             }
 
-                            string hostname2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + hostname);
+                            string hostname2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + hostname);
 
                             if (MQTTBasicSettings.ValidateHostName(BrokerTypes.OPCUAPublisher, hostname2) != ResultCode.Success)
                             {
@@ -238,7 +237,7 @@ namespace DialogManager
                                     return;
                                 }
 
-                                string clientID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + clientID);
+                                string clientID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + clientID);
 
                                 if (ValidateClientID(ClientIDTypes.DataRegister, clientID2) != ResultCode.Success)
                                 {
@@ -451,7 +450,7 @@ namespace DialogManager
                                     return;
                                 }
 
-                                string groupID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + groupID);
+                                string groupID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + groupID);
 
                                 // A failed register check returns without a message, unlike the
                                 // string branch below.
@@ -522,7 +521,7 @@ namespace DialogManager
                                     return;
                                 }
 
-                                string edgeNodeID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Register) + edgeNodeID);
+                                string edgeNodeID2 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.REGISTER) + edgeNodeID);
 
                                 if (!MQTTBasicSettings.ValidateGroupOrEdgeNode(ClientIDTypes.DataRegister, edgeNodeID2, ref errorCode))
                                     return;

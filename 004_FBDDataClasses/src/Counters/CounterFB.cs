@@ -67,7 +67,7 @@ namespace FBDDataClasses.Counters
             {
                 firstByte |= 0x00;
             }
-            else if (this.DataType == EnumDataTypes.Int32)
+            else if (this.DataType == EnumDataTypes.Long)
             {
                 firstByte |= 0x01;
             }
@@ -114,13 +114,13 @@ namespace FBDDataClasses.Counters
             Dictionary<int, byte[]> indexOperands = null;
             Dictionary<string, Dictionary<int, byte[]>> listOfSecondaryOperands = null;//dictionary which will hold instructionOpStr and indexOfinstruction
             byte[] twoBytes = null;
-            EnumOperandTypes operandstruct = EnumOperandTypes.NONE;
+            EnumOperandTypes operandstruct = EnumOperandTypes.None;
             string allocationNumber = string.Empty;
             if (parameters.Count() > 0)
                 listOfSecondaryOperands = parameters[0] as Dictionary<string, Dictionary<int, byte[]>>;
-            if (FunctionBlockType == FBType.ADD_CNT)
+            if (FunctionBlockType == FBType.CNT)
                 mCode = new byte[2];
-            else if (FunctionBlockType == FBType.TDIRUPF)
+            else if (FunctionBlockType == FBType.CUD)
                 mCode = new byte[6];
             // Each operand writes exactly 2 bytes at k. More operands than the array allows would
             // overflow it.
@@ -138,7 +138,7 @@ namespace FBDDataClasses.Counters
                 twoBytes = new byte[2];
 
                 //Assigning Numbers values for each Secondry Operand 
-                if (operandstruct == EnumOperandTypes.CONSTANT_VALUE)
+                if (operandstruct == EnumOperandTypes.Constant)
                 {
                     ProcessAllocationNumber(this.GetOperandStruct(i), (int)TimerCounterType.CONSTANT, (int)this.DataType, ref twoBytes);
                     mCode[k] = twoBytes[0];
@@ -171,13 +171,13 @@ namespace FBDDataClasses.Counters
             int consecutiveTimers = 0;
             switch (this.FunctionBlockType)
             {
-                case FBType.TDIRUPF:
+                case FBType.CUD:
                     consecutiveTimers = (this.DataType == EnumDataTypes.Integer) ? 3 : 6;
                     break;
                 case FBType.CYC_CNT:
                     consecutiveTimers = 3;
                     break;
-                case FBType.ADD_CNT:
+                case FBType.CNT:
                     consecutiveTimers = (this.DataType == EnumDataTypes.Integer) ? 1 : 2;
                     break;
 
@@ -224,7 +224,7 @@ namespace FBDDataClasses.Counters
             }
             else
             {
-                this.DataType = EnumDataTypes.Int32;               
+                this.DataType = EnumDataTypes.Long;               
             }
             this.BlockNumber = codeFileData[1];
         }
@@ -344,24 +344,24 @@ namespace FBDDataClasses.Counters
         {
             int operandCount = 0;
 
-            if (FunctionBlockType == FBType.ADD_CNT)
+            if (FunctionBlockType == FBType.CNT)
             {
                 if (this.DataType == EnumDataTypes.Integer)
                 {
                     operandCount = 1;
                 }
-                else if (this.DataType == EnumDataTypes.Int32)
+                else if (this.DataType == EnumDataTypes.Long)
                 {
                     operandCount = 2;
                 }
             }
-            else if (FunctionBlockType == FBType.TDIRUPF)
+            else if (FunctionBlockType == FBType.CUD)
             {
                 if (this.DataType == EnumDataTypes.Integer)
                 {
                     operandCount = 3;
                 }
-                else if (this.DataType == EnumDataTypes.Int32)
+                else if (this.DataType == EnumDataTypes.Long)
                 {
                     operandCount = 6;
                 }
@@ -385,14 +385,14 @@ namespace FBDDataClasses.Counters
             switch (this.FunctionBlockType)
             {
 
-                case FBType.TDIRUPF:
+                case FBType.CUD:
                     // Parameter order follows the operand index: initial value, then ON threshold,
                     // then OFF threshold.
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.PresetValue, INITIAL, base.GetOperand(0)));
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.OnThreshold, ON_THRESHOLD, base.GetOperand(1)));
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.OffThreshold, OFF_THRESHOLD, base.GetOperand(2)));
                     break;
-                case FBType.ADD_CNT:
+                case FBType.CNT:
                     parameterInfoList.Add(CreateParameterInfo((int)EnumPropertyType.PresetValue, PRESET, base.GetOperand(0)));
                     break;
 
@@ -404,7 +404,7 @@ namespace FBDDataClasses.Counters
             {
                 validate = false;
                 // In case of simulation the error count should not be incremented to next value
-                if (this.errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.SIMULATION_MODE)
+                if (this.errorCount > 0 && GlobalFunctions.EditorMode == EnumEditorMode.Simulation)
                 { this.errorCount = tempErrorCount; }
             }
 

@@ -704,7 +704,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Data type</returns>
         public virtual EnumAnalogCartridgeDataType SetDataType(int portNumber)
         {
-            return EnumAnalogCartridgeDataType.None;
+            return EnumAnalogCartridgeDataType.Empty;
         }
 
         /// <summary>
@@ -870,7 +870,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Analog Cartridge Data Type</returns>
         public virtual EnumAnalogCartridgeDataType GetAnalogCartridgeDataTypeAsEnum(int index)
         {
-            return EnumAnalogCartridgeDataType.None;
+            return EnumAnalogCartridgeDataType.Empty;
         }
 
         /// <summary>
@@ -1309,7 +1309,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Module Type</returns>
         public virtual ModuleType GetModuleType(int moduleNumber)
         {
-            return (ModuleType)ModuleType.NoModule;
+            return (ModuleType)ModuleType.NotSet;
         }
 
         /// <summary>

@@ -7,8 +7,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 
-using WindLDR.DataClasses.Tags;
-using WindLDR.CommonInterfaces.BitAllocation;
 using WindLDR.TagManager;
 
 using DevComponents.DotNetBar;
@@ -278,7 +276,7 @@ namespace WindLDR.DialogManager
                     bool isVisible = true;
                     // The status checkbox is hidden only for Modbus TCP master (9) on models that
                     // are not FT1A.
-                    if (GlobalFunctions.PLCType == EnumPLCTypes.FT1a || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ||
+                    if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A || GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) ||
                         fasDialog.CmbPort2.SelectedIndex != 9)
                         isVisible = true;
                     else

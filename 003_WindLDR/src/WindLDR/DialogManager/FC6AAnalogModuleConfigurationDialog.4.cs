@@ -1,5 +1,4 @@
 using System;
-using WindLDR.DialogManager.CustomeControl;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -15,7 +14,6 @@ using WLRNV4CommonDialog.Controls.TagControlLib;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Controls;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
-using WindLDR.DataClasses.SymbolTable;
 using System.Linq;
 using CommonClasses.DataClasses.ErrorLogHandler;
 
@@ -138,7 +136,7 @@ namespace WindLDR.DialogManager
             EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(tbx.Text);
             // Timer and counter preset values are refused as the data register, even though they
             // are word operands.
-            if (operandType == EnumOperandTypes.TIMERPRESENT || operandType == EnumOperandTypes.COUNTERPRESENT)
+            if (operandType == EnumOperandTypes.TimerPresent || operandType == EnumOperandTypes.CounterPresent)
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER").Replace("%s", label1.Text.Replace(":", "")), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.txtDRAllocation.Focus();

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
-using WindLDR.DialogManager.Properties;
-using WindLDR.Globals.Common_Classes;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
@@ -499,7 +496,7 @@ namespace WindLDR.DialogManager
             // index 0, ignoring the stored DataType.
             if (cmbModuleType.SelectedIndex == 0)
             {
-                DataTypeHelperFunctions.FillDataTypes((ComboBox) cmbDataType, true, EnumDataTypes.DECIMAL);
+                DataTypeHelperFunctions.FillDataTypes((ComboBox) cmbDataType, true, EnumDataTypes.Decimal);
                 cmbDataType.SelectedIndex = 0;
             }
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using WindLDR.Resources;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces;
@@ -383,7 +382,7 @@ namespace WindLDR.DialogManager
 
 			// Every type stays bit data except the shift register, which switches to 16-bit binary
 			// below.
-			operandData.DataType = EnumMonitorDataType.DATA_TYPE_BIT;
+			operandData.DataType = EnumMonitorDataType.BIN1;
 
 			if (opeType.Equals(strTimerCurrent))
 			{
@@ -404,7 +403,7 @@ namespace WindLDR.DialogManager
 			else if (opeType.Equals(strShiftRegister))
 			{
 				operandData.OperandType = EnumOperandTypes.RSHIFTREG;
-				operandData.DataType = EnumMonitorDataType.DATA_TYPE_BIN_16;
+				operandData.DataType = EnumMonitorDataType.BINW;
 			}
 			else if (opeType.Equals(strDataRegister))
 			{
@@ -413,12 +412,12 @@ namespace WindLDR.DialogManager
 			else
 			{
 				// Anything unmatched, including "No Setting", disables and deselects the row.
-				operandData.OperandType = EnumOperandTypes.UNKNOWN;
+				operandData.OperandType = EnumOperandTypes.UnKnown;
 				operandData.Enabled = false;
 				operandData.Selected = false;
 			}
 
-			if (operandData.OperandType != EnumOperandTypes.UNKNOWN)
+			if (operandData.OperandType != EnumOperandTypes.UnKnown)
 			{
 				operandData.Enabled = true;
 				operandData.Selected = true;

@@ -34,7 +34,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                 RaiseExcuteCommandEvent(
                     UndoRedoCommandActionType.Delete,
                     fbEntity.DeepClone(),
-                    ActionType.Undo);
+                    ActionType.UndoAction);
             }
         }
 
@@ -47,19 +47,19 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // Both branches raise the same Add event, so wires and blocks are re-added in the
                 // order they appear in the list.
-                if (fbEntity.FunctionBlockType == FBD.CommonEnumerations.FBType.Wire)
+                if (fbEntity.FunctionBlockType == FBD.CommonEnumerations.FBType.LINE)
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Redo);
+                        ActionType.RedoAction);
                 }
                 else
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Redo);
+                        ActionType.RedoAction);
                 }
             }
         }

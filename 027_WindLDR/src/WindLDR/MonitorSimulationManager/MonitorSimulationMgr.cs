@@ -137,7 +137,7 @@ namespace WindLDR.MonitorSimulationManager
             // StartMonitorSimulation returns false for such modes.
             switch (m_EditorMode)
             {
-                case EnumEditorMode.monitor_online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.monitor_offline:
                     m_MonitorSimulationHandler = new MonitorManager(protocol);
                     break;
@@ -166,7 +166,7 @@ namespace WindLDR.MonitorSimulationManager
             bool success = true;
             switch (m_EditorMode)
             {
-                case EnumEditorMode.monitor_online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.monitor_offline:
                     success = StartMonitoring();
                     break;
@@ -206,7 +206,7 @@ namespace WindLDR.MonitorSimulationManager
             Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.Normal;
             switch (m_EditorMode)
             {
-                case EnumEditorMode.monitor_online:
+                case EnumEditorMode.Monitor:
                 case EnumEditorMode.monitor_offline:
                     StopMonitoring();
                     break;
@@ -740,7 +740,7 @@ namespace WindLDR.MonitorSimulationManager
                         opToUpdate.OperandCurrentValue = counterCurrent;
                         break;
                     case 35: //bit state of T or C
-                        bool physicalDevice = ((m_EditorMode == EnumEditorMode.monitor_online) || (m_EditorMode == EnumEditorMode.monitor_offline));
+                        bool physicalDevice = ((m_EditorMode == EnumEditorMode.Monitor) || (m_EditorMode == EnumEditorMode.monitor_offline));
                         // A physical controller reports the T/C bit in bit 0 of the status word.
                         // The simulator reports it in bit 8 (0x0100), so the mask depends on the
                         // editor mode.
@@ -882,7 +882,7 @@ namespace WindLDR.MonitorSimulationManager
                     // For this one internal relay allocation, a single byte is read instead of a
                     // 16-bit word. The write path in WriteOperandNewValue treats the same
                     // allocation the same way.
-                    if (monitorOperand.OperandType == EnumOperandTypes.OPERAND_TYPE_INTERNAL_RELAY && allocNumber == 21240)
+                    if (monitorOperand.OperandType == EnumOperandTypes.InternalRelay && allocNumber == 21240)
                         bitVal = currentValues[offsetPos];
                     else
                         bitVal = BitConverter.ToUInt16(currentValues, offsetPos);
@@ -1934,7 +1934,7 @@ namespace WindLDR.MonitorSimulationManager
                         dataTypeChecked = true;
                     }
                     else if (byte.TryParse(newValue, out byte value)
-                                && opToBeWritten.OperandType == EnumOperandTypes.OPERAND_TYPE_INTERNAL_RELAY
+                                && opToBeWritten.OperandType == EnumOperandTypes.InternalRelay
                                 && opToBeWritten.AllocationNumber == 21240)
                     {
                         opToBeWritten.OperandCurrentValue = (uint)value;
@@ -2204,7 +2204,7 @@ namespace WindLDR.MonitorSimulationManager
             // and for the simulator.
             if (monitorOperand.MonitorType == MonitorDataType.M_DATA_TYPE_BIT)
             {
-                if ((m_EditorMode == EnumEditorMode.monitor_offline) || (m_EditorMode == EnumEditorMode.monitor_online))
+                if ((m_EditorMode == EnumEditorMode.monitor_offline) || (m_EditorMode == EnumEditorMode.Monitor))
                 {
                     return ((int)MonitorReadBit.READ_DEVICE_BIT_COUNT_PHYSICAL);
                 }
@@ -2265,7 +2265,7 @@ namespace WindLDR.MonitorSimulationManager
 
             // Bit-data devices only have a bit view. Any other type gives an empty string.
             if ((operandToMonitor.OperandType == EnumOperandTypes.OPERAND_TYPE_BIT_DATA) &&
-                (monitorDataType != (int)EnumMonitorDataType.BIT))
+                (monitorDataType != (int)EnumMonitorDataType.BIN1))
             {
                 return retValue;
             }
@@ -2400,7 +2400,7 @@ namespace WindLDR.MonitorSimulationManager
                     retValue = GlobalFunctions.FormatValue(System.BitConverter.ToSingle(System.BitConverter.GetBytes
                                                                (GlobalFunctions.GetDoubleWordValue(monitorValue, operandToMonitor.OperandString)), 0));
                     break;
-                case EnumMonitorDataType.WORD_BIN_SIGNED:
+                case EnumMonitorDataType.DECI:
                     if (!IsWordAccess(operandToMonitor.OperandString) || !ValidateRange(operandToMonitor.OperandString, 1))
                     {
                         return retValue;
@@ -2414,7 +2414,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                     retValue = ((int)(GlobalFunctions.GetDoubleWordValue(monitorValue, operandToMonitor.OperandString))).ToString();
                     break;
-                case EnumMonitorDataType.WORD_BIN_UNSIGNED:
+                case EnumMonitorDataType.DECW:
                     if (!IsWordAccess(operandToMonitor.OperandString) || !ValidateRange(operandToMonitor.OperandString, 1))
                     {
                         return retValue;
@@ -2429,7 +2429,7 @@ namespace WindLDR.MonitorSimulationManager
                     retValue = (GlobalFunctions.GetDoubleWordValue(monitorValue, operandToMonitor.OperandString)).
                                                                                             ToString("X").PadLeft(8, '0');
                     break;
-                case EnumMonitorDataType.WORD_BIN_HEX:
+                case EnumMonitorDataType.HEXW:
                     if (!IsWordAccess(operandToMonitor.OperandString) || !ValidateRange(operandToMonitor.OperandString, 1))
                     {
                         return retValue;
@@ -2437,7 +2437,7 @@ namespace WindLDR.MonitorSimulationManager
                     retValue = (GlobalFunctions.GetWordValue(monitorValue, operandToMonitor.OperandString)).
                                                                                             ToString("X").PadLeft(4, '0');
                     break;
-                case EnumMonitorDataType.BIT:
+                case EnumMonitorDataType.BIN1:
                     TagValidator validator = TagValidator.Instance;
                     string tempOp = operandToMonitor.OperandString;
                     if (validator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC,
@@ -2471,20 +2471,20 @@ namespace WindLDR.MonitorSimulationManager
                                                               operandType == EnumOperandTypes.Timer)
             {
                 // Timers and counters only offer word views.
-                retrunValue = new int[5] { (int)EnumMonitorDataType.WORD_BIN_UNSIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_SIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_HEX,
+                retrunValue = new int[5] { (int)EnumMonitorDataType.DECW,
+                                               (int)EnumMonitorDataType.DECI,
+                                               (int)EnumMonitorDataType.HEXW,
                                                (int)EnumMonitorDataType.WORD_BIN_BIT,
                                                (int)EnumMonitorDataType.SINGLE_BYTE};
             }
             else if (currentPLC.IsFc5a() || currentPLC.IsFT1A()) // FT1A 3G only now
             {
-                retrunValue = new int[10] {(int)EnumMonitorDataType.WORD_BIN_UNSIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_SIGNED,
+                retrunValue = new int[10] {(int)EnumMonitorDataType.DECW,
+                                               (int)EnumMonitorDataType.DECI,
                                                (int)EnumMonitorDataType.LD_BIN_UNSIGNED,
                                                (int)EnumMonitorDataType.LD_BIN_SIGNED,
                                                (int)EnumMonitorDataType.FLOAT_POSITIVE,
-                                               (int)EnumMonitorDataType.WORD_BIN_HEX,
+                                               (int)EnumMonitorDataType.HEXW,
                                                (int)EnumMonitorDataType.LD_BIN_HEX,
                                                (int)EnumMonitorDataType.WORD_BIN_BIT,
                                                (int)EnumMonitorDataType.SINGLE_BYTE,
@@ -2492,11 +2492,11 @@ namespace WindLDR.MonitorSimulationManager
             }
             else
             {
-                retrunValue = new int[9] {(int)EnumMonitorDataType.WORD_BIN_UNSIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_SIGNED,
+                retrunValue = new int[9] {(int)EnumMonitorDataType.DECW,
+                                               (int)EnumMonitorDataType.DECI,
                                                (int)EnumMonitorDataType.LD_BIN_UNSIGNED,
                                                (int)EnumMonitorDataType.LD_BIN_SIGNED,
-                                               (int)EnumMonitorDataType.WORD_BIN_HEX,
+                                               (int)EnumMonitorDataType.HEXW,
                                                (int)EnumMonitorDataType.LD_BIN_HEX,
                                                (int)EnumMonitorDataType.WORD_BIN_BIT,
                                                (int)EnumMonitorDataType.SINGLE_BYTE,
@@ -2524,7 +2524,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumOperandTypes.OPERAND_TYPE_WORD_DATA:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER:
                 case EnumOperandTypes.OPERAND_TYPE_BIT_DATA:
-                case EnumOperandTypes.OPERAND_TYPE_LINK_REGISTER:
+                case EnumOperandTypes.LinkRegister:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_DATA:
                     return true;
                 case EnumOperandTypes.IndirectionDevice:
@@ -2545,8 +2545,8 @@ namespace WindLDR.MonitorSimulationManager
                     return IsWordAccess(operandStr);
                 case EnumOperandTypes.InputRelay:
                 case EnumOperandTypes.OPERAND_TYPE_OUTPUT:
-                case EnumOperandTypes.OPERAND_TYPE_INTERNAL_RELAY:
-                case EnumOperandTypes.OPERAND_TYPE_SHIFT_REGISTER:
+                case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.ShiftRegister:
                     MonitorOperand nextOp = new MonitorOperand(operandString);
                     nextOp.IncrementOperand(15);
                     // An input or output at allocation 0 is always accepted as a word.
@@ -2957,7 +2957,7 @@ namespace WindLDR.MonitorSimulationManager
             {
                 return forceStatus;
             }
-            return ForceStatus.No_Forced;
+            return ForceStatus.NoForce;
         }
 
         public bool ForceDataContains(string operand)
@@ -3016,8 +3016,8 @@ namespace WindLDR.MonitorSimulationManager
                 {
                     ForceStatus forceStatus =
                                         (((arrByteOperandStatus[index] >> offset) & 0x01) != 0) ?
-                                                            ForceStatus.Forced_ON :
-                                                            ForceStatus.Forced_OFF;
+                                                            ForceStatus.ForceON :
+                                                            ForceStatus.ForceOFF;
                     MonitorOperand operand =
                                         new MonitorOperand(GlobalFunctions.ConvertToLanguageSpecificAllocationNumber
                                         (operandChar + (operandStatus.AllocationNumber + ((index * 10) + offset)).ToString("0000")));
@@ -3141,11 +3141,11 @@ namespace WindLDR.MonitorSimulationManager
 
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = ForceStatus.Forced_ON;
+                forceData[allocationNumber] = ForceStatus.ForceON;
             }
             else
             {
-                forceData.Add(allocationNumber, ForceStatus.Forced_ON);
+                forceData.Add(allocationNumber, ForceStatus.ForceON);
             }
             if (updateForceIOData != null)
             {
@@ -3182,11 +3182,11 @@ namespace WindLDR.MonitorSimulationManager
 
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = ForceStatus.Forced_OFF;
+                forceData[allocationNumber] = ForceStatus.ForceOFF;
             }
             else
             {
-                forceData.Add(allocationNumber, ForceStatus.Forced_OFF);
+                forceData.Add(allocationNumber, ForceStatus.ForceOFF);
             }
             if (updateForceIOData != null)
             {
@@ -3220,11 +3220,11 @@ namespace WindLDR.MonitorSimulationManager
             // The key is the text the caller passed in, not the one built from the allocation.
             if (forceData.ContainsKey(allocationNumber))
             {
-                forceData[allocationNumber] = ForceStatus.No_Forced;
+                forceData[allocationNumber] = ForceStatus.NoForce;
             }
             else
             {
-                forceData.Add(allocationNumber, ForceStatus.No_Forced);
+                forceData.Add(allocationNumber, ForceStatus.NoForce);
             }
             if (updateForceIOData != null)
             {
