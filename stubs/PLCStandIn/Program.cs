@@ -1,0 +1,490 @@
+// Stand-in for the controller (a device, not rebuilt) that 013_WindLDRPLCCommunication's Protocol talks to over
+// EthernetConnection. Run as
+//   PLCStandIn.exe <port> [<PLC type code, hex, status byte 3; default 50>] [<firmware version, hex; default 0100>]
+// It listens on 127.0.0.1:<port> and answers the maintenance frames that Protocol builds
+// (ENQ, two station digits, continuation digit, command, data, two BCC digits = XOR of all bytes before them, CR)
+// from its own memory: operating status "0RS", scan time "0RK", firmware version "0RN", bit read/write
+// ("0R"/"0W" + lowercase operand letter + 4 digits [+ '0'/'1']), N-byte read/write ("0R"/"0W" + letter + 4 digits
+// + 2 hex count [+ data]), timer/counter values "0R_"/"0R`", data clear "0C", and the program transfer
+// "1W"/"1R" with its data frames. Start/stop is the bit M8000. A downloaded program is kept and uploaded again.
+// Compiled only by PLCStandIn.csproj (PLCSTANDIN), never into the main program.
+#if PLCSTANDIN
+namespace PLCStandIn
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Linq;
+    using System.Net;
+    using System.Net.Sockets;
+    using System.Text;
+    using System.Threading;
+
+    /// <summary>
+    /// The controller's memory and its answers to one frame at a time.
+    /// </summary>
+    public class Controller
+    {
+        private const byte ENQ = 0x05, ACK = 0x06, NAK = 0x15, CR = 0x0D;
+
+        /// <summary>
+        /// Operand letters addressed as bits (device number: tens are bytes, units bits 0-7; 'R' counts bits).
+        /// </summary>
+        private const string BitSpaces = "XYLOMR";
+
+        /// <summary>
+        /// Bit memory per operand letter, by bit index.
+        /// </summary>
+        private readonly Dictionary<char, Dictionary<int, bool>> bits = new Dictionary<char, Dictionary<int, bool>>();
+
+        /// <summary>
+        /// Word memory per operand letter, by word number.
+        /// </summary>
+        private readonly Dictionary<char, Dictionary<int, ushort>> words = new Dictionary<char, Dictionary<int, ushort>>();
+
+        private readonly byte plcTypeCode;
+        private readonly int firmwareVersion;
+
+        /// <summary>
+        /// The program last downloaded, as the bytes the host packed.
+        /// </summary>
+        private byte[] program = new byte[0];
+
+        // Download in progress: announced size and payload gathered so far.
+        private int downloadSize = -1;
+        private List<byte> downloadData;
+        private int packetSize;
+
+        // Upload in progress: bytes already sent.
+        private int uploadSent = -1;
+
+        public Controller(byte plcTypeCode, int firmwareVersion)
+        {
+            this.plcTypeCode = plcTypeCode;
+            this.firmwareVersion = firmwareVersion;
+        }
+
+        /// <summary>
+        /// The run state: special relay M8000 (bit 800*8+0 of M).
+        /// </summary>
+        public bool Running
+        {
+            get { return GetBit('M', 8000 / 10 * 8); }
+        }
+
+        public static byte Bcc(IList<byte> data, int length)
+        {
+            byte bcc = 0;
+            for (int i = 0; i < length; i++)
+            {
+                bcc ^= data[i];
+            }
+            return bcc;
+        }
+
+        /// <summary>
+        /// True when frame ends in CR and its two digits before CR are the BCC of the rest.
+        /// </summary>
+        public static bool IsComplete(List<byte> frame)
+        {
+            int n = frame.Count;
+            if (n < 4 || frame[n - 1] != CR)
+            {
+                return false;
+            }
+            return Encoding.ASCII.GetString(new[] { frame[n - 3], frame[n - 2] }) == Bcc(frame, n - 3).ToString("X2");
+        }
+
+        /// <summary>
+        /// Answers one complete frame; null when no answer is sent.
+        /// </summary>
+        public byte[] Answer(byte[] f)
+        {
+            int n = f.Length;
+            if (n < 6 || f[0] != ENQ)
+            {
+                return Nak(f, 1);
+            }
+            string body = Encoding.ASCII.GetString(f, 3, n - 6); // continuation digit .. last data byte
+            char cont = body[0];
+
+            if (downloadSize >= 0)
+            {
+                return DownloadPacket(f, cont);
+            }
+            if (body.Length == 2 && body[1] == 'R' && uploadSent >= 0)
+            {
+                return UploadPacket(f);
+            }
+            char cmd = body[1];
+            if (cont == '1')
+            {
+                return TransferRequest(f, cmd, body.Substring(2));
+            }
+            string arg = body.Substring(2);
+            switch (cmd)
+            {
+                case 'R':
+                    return Read(f, arg);
+                case 'W':
+                    return Write(f, arg);
+                case 'C':
+                    Clear(arg.Length > 0 ? arg[0] : 'Z');
+                    return Ack(f, "0");
+            }
+            return Nak(f, 2);
+        }
+
+        private byte[] Read(byte[] f, string arg)
+        {
+            if (arg == "S")
+            {
+                // Status: [0] '0' running / '1' stopped, [2] protection '0' none, [3] PLC type code, 25 bytes.
+                var status = Enumerable.Repeat((byte)'0', 25).ToArray();
+                status[0] = (byte)(Running ? '0' : '1');
+                status[3] = plcTypeCode;
+                return Ack(f, "0", status);
+            }
+            if (arg == "K")
+            {
+                return Ack(f, "0" + GetWord('K', 0).ToString("X4") + GetWord('K', 1).ToString("X4"));
+            }
+            if (arg == "N")
+            {
+                return Ack(f, "0" + firmwareVersion.ToString("X4"));
+            }
+            char type = arg[0];
+            int address = Address(type, arg.Substring(1, 4));
+            if (arg.Length == 5)
+            {
+                // One bit.
+                char space = BitSpace(type);
+                return Ack(f, "0" + (GetBit(space, BitIndex(space, address)) ? "1" : "0"));
+            }
+            int count = int.Parse(arg.Substring(5, 2), NumberStyles.HexNumber);
+            var data = new StringBuilder("0");
+            if (type == '_' || type == '`')
+            {
+                // Timers/counters: preset, current value (4 hex each) and status (2 hex) per operand.
+                char preset = type == '_' ? 'T' : 'C';
+                for (int i = 0; i < count; i++)
+                {
+                    ushort current = GetWord(char.ToLowerInvariant(preset), address + i);
+                    data.Append(GetWord(preset, address + i).ToString("X4")).Append(current.ToString("X4"))
+                        .Append(GetBit(preset, address + i) ? "01" : "00");
+                }
+                return Ack(f, data.ToString());
+            }
+            foreach (byte b in ReadBytes(type, address, count))
+            {
+                data.Append(type == 'W' ? b.ToString("D2") : b.ToString("X2"));
+            }
+            return Ack(f, data.ToString());
+        }
+
+        private byte[] Write(byte[] f, string arg)
+        {
+            char type = arg[0];
+            int address = Address(type, arg.Substring(1, 4));
+            if (arg.Length == 6)
+            {
+                char space = BitSpace(type);
+                SetBit(space, BitIndex(space, address), arg[5] == '1');
+                return Ack(f, "0");
+            }
+            int count = int.Parse(arg.Substring(5, 2), NumberStyles.HexNumber);
+            var values = new byte[count];
+            for (int i = 0; i < count; i++)
+            {
+                string digits = arg.Substring(7 + 2 * i, 2);
+                values[i] = type == 'W' ? byte.Parse(digits) : byte.Parse(digits, NumberStyles.HexNumber);
+            }
+            WriteBytes(type, address, values);
+            return Ack(f, "0");
+        }
+
+        private byte[] TransferRequest(byte[] f, char readWrite, string arg)
+        {
+            // Mode letter, an optional model byte, then the size as 8 hex digits.
+            string size = arg.Substring(arg.Length - 8);
+            if (readWrite == 'W')
+            {
+                downloadSize = int.Parse(size, NumberStyles.HexNumber);
+                downloadData = new List<byte>();
+                packetSize = 0;
+                return Ack(f, "0");
+            }
+            if (readWrite == 'R')
+            {
+                uploadSent = 0;
+                return Ack(f, "1" + arg[0] + program.Length.ToString("X8"));
+            }
+            return Nak(f, 2);
+        }
+
+        private byte[] DownloadPacket(byte[] f, char cont)
+        {
+            int payload = f.Length - 7;
+            packetSize = Math.Max(packetSize, payload);
+            downloadData.AddRange(f.Skip(4).Take(payload));
+            if (cont == '0')
+            {
+                byte[] data = downloadData.ToArray();
+                if (data.Length == 2 * downloadSize)
+                {
+                    // Maintenance mode sends each byte as two hex digits.
+                    data = Enumerable.Range(0, downloadSize)
+                        .Select(i => byte.Parse(Encoding.ASCII.GetString(data, 2 * i, 2), NumberStyles.HexNumber)).ToArray();
+                }
+                program = data;
+                downloadSize = -1;
+                downloadData = null;
+            }
+            return Ack(f, "0");
+        }
+
+        private byte[] UploadPacket(byte[] f)
+        {
+            int chunk = program.Length - uploadSent;
+            if (packetSize > 0 && chunk > packetSize)
+            {
+                chunk = packetSize;
+            }
+            var data = program.Skip(uploadSent).Take(chunk).ToArray();
+            uploadSent += chunk;
+            bool last = uploadSent >= program.Length;
+            if (last)
+            {
+                uploadSent = -1;
+            }
+            return Ack(f, last ? "0" : "1", data);
+        }
+
+        private void Clear(char type)
+        {
+            if (type == 'Z')
+            {
+                bool running = Running;
+                bits.Clear();
+                words.Clear();
+                SetBit('M', 8000 / 10 * 8, running);
+            }
+            else
+            {
+                words.Remove(type);
+                bits.Remove(type);
+            }
+        }
+
+        private static char BitSpace(char type)
+        {
+            switch (type)
+            {
+                case '<': return 'X';
+                case '=': return 'Y';
+                case 'a': return 'M';
+                default: return char.ToUpperInvariant(type);
+            }
+        }
+
+        private static int Address(char type, string digits)
+        {
+            // The long forms '<', '=', 'a' carry the device number in hex.
+            int value;
+            if ("<=a".IndexOf(type) < 0 && int.TryParse(digits, out value))
+            {
+                return value;
+            }
+            return int.Parse(digits, NumberStyles.HexNumber);
+        }
+
+        private static int BitIndex(char space, int deviceNumber)
+        {
+            return space == 'R' ? deviceNumber : deviceNumber / 10 * 8 + deviceNumber % 10;
+        }
+
+        private IEnumerable<byte> ReadBytes(char type, int address, int count)
+        {
+            if (BitSpaces.IndexOf(type) >= 0)
+            {
+                int first = BitIndex(type, address);
+                for (int k = 0; k < count; k++)
+                {
+                    int value = 0;
+                    for (int j = 0; j < 8; j++)
+                    {
+                        value |= GetBit(type, first + k * 8 + j) ? 1 << j : 0;
+                    }
+                    yield return (byte)value;
+                }
+                yield break;
+            }
+            for (int k = 0; k < count; k++)
+            {
+                ushort word = GetWord(type, address + k / 2);
+                yield return (byte)(k % 2 == 0 ? word >> 8 : word & 0xFF);
+            }
+        }
+
+        private void WriteBytes(char type, int address, byte[] values)
+        {
+            if (BitSpaces.IndexOf(type) >= 0)
+            {
+                int first = BitIndex(type, address);
+                for (int k = 0; k < values.Length; k++)
+                {
+                    for (int j = 0; j < 8; j++)
+                    {
+                        SetBit(type, first + k * 8 + j, (values[k] & (1 << j)) != 0);
+                    }
+                }
+                return;
+            }
+            for (int k = 0; k < values.Length; k++)
+            {
+                int number = address + k / 2;
+                ushort word = GetWord(type, number);
+                word = k % 2 == 0 ? (ushort)((values[k] << 8) | (word & 0xFF)) : (ushort)((word & 0xFF00) | values[k]);
+                SetWord(type, number, word);
+            }
+        }
+
+        private bool GetBit(char space, int index)
+        {
+            Dictionary<int, bool> memory;
+            bool value;
+            return bits.TryGetValue(space, out memory) && memory.TryGetValue(index, out value) && value;
+        }
+
+        private void SetBit(char space, int index, bool value)
+        {
+            if (!bits.ContainsKey(space))
+            {
+                bits[space] = new Dictionary<int, bool>();
+            }
+            bits[space][index] = value;
+        }
+
+        private ushort GetWord(char space, int number)
+        {
+            Dictionary<int, ushort> memory;
+            ushort value;
+            return words.TryGetValue(space, out memory) && memory.TryGetValue(number, out value) ? value : (ushort)0;
+        }
+
+        private void SetWord(char space, int number, ushort value)
+        {
+            if (!words.ContainsKey(space))
+            {
+                words[space] = new Dictionary<int, ushort>();
+            }
+            words[space][number] = value;
+        }
+
+        /// <summary>
+        /// ACK, the request's station digits, text, raw data, BCC, CR.
+        /// </summary>
+        private static byte[] Ack(byte[] request, string text, byte[] data = null)
+        {
+            var reply = new List<byte> { ACK, request[1], request[2] };
+            reply.AddRange(Encoding.ASCII.GetBytes(text));
+            if (data != null)
+            {
+                reply.AddRange(data);
+            }
+            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
+            reply.Add(CR);
+            return reply.ToArray();
+        }
+
+        /// <summary>
+        /// NAK with the one-digit error code at index 5.
+        /// </summary>
+        private static byte[] Nak(byte[] request, int code)
+        {
+            var reply = new List<byte> { NAK, request.Length > 2 ? request[1] : (byte)'0', request.Length > 2 ? request[2] : (byte)'0', (byte)'0', (byte)'0', (byte)('0' + code) };
+            reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
+            reply.Add(CR);
+            return reply.ToArray();
+        }
+    }
+
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            int port;
+            if (args.Length < 1 || !int.TryParse(args[0], out port))
+            {
+                Console.Error.WriteLine("usage: PLCStandIn <port> [<PLC type code hex>] [<firmware version hex>]");
+                return 1;
+            }
+            byte typeCode = args.Length > 1 ? byte.Parse(args[1], NumberStyles.HexNumber) : (byte)0x50;
+            int version = args.Length > 2 ? int.Parse(args[2], NumberStyles.HexNumber) : 0x0100;
+            var controller = new Controller(typeCode, version);
+            TcpListener listener;
+            try
+            {
+                listener = new TcpListener(IPAddress.Loopback, port);
+                listener.Start();
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine(e.Message);
+                return 2;
+            }
+            Console.WriteLine("listening on 127.0.0.1:" + port);
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                new Thread(() => Serve(client, controller)) { IsBackground = true }.Start();
+            }
+        }
+
+        /// <summary>
+        /// Reads frames (up to a CR whose BCC matches) and writes the answers, one client at a time per controller lock.
+        /// </summary>
+        private static void Serve(TcpClient client, Controller controller)
+        {
+            using (client)
+            using (NetworkStream stream = client.GetStream())
+            {
+                var frame = new List<byte>();
+                var buffer = new byte[65536];
+                int read;
+                try
+                {
+                    while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        for (int i = 0; i < read; i++)
+                        {
+                            if (frame.Count == 0 && buffer[i] != 0x05)
+                            {
+                                continue;
+                            }
+                            frame.Add(buffer[i]);
+                            if (!Controller.IsComplete(frame))
+                            {
+                                continue;
+                            }
+                            byte[] reply;
+                            lock (controller)
+                            {
+                                reply = controller.Answer(frame.ToArray());
+                            }
+                            frame.Clear();
+                            if (reply != null)
+                            {
+                                stream.Write(reply, 0, reply.Length);
+                            }
+                        }
+                    }
+                }
+                catch (System.IO.IOException)
+                {
+                }
+            }
+        }
+    }
+}
+#endif
