@@ -110,7 +110,7 @@ namespace WindLDR.PLCCommunication
                 if (showMessage)
                 {
                     m_commError.IncrementErrorCount(CommErrorType.CommErrorUnableToOpenComPort);
-                    m_commError.ShowErrorMesage(PlcCommunicationResourceId.IDS_IPConnectionFailed, ethenetSettings.SelectedIPAddress);
+                    m_commError.ShowErrorMessage(PlcCommunicationResourceId.IDS_IPConnectionFailed, ethenetSettings.SelectedIPAddress);
                 }
                 return false;
             }

@@ -14,7 +14,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
-using WindLDR.Globals.PLCTypes;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Serialization;
 

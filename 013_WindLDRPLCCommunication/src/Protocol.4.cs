@@ -9,8 +9,6 @@ using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonExceptions;
-using Serialization.Support;
-using WindLDR.Globals.Migration;
 using WindLDR.CommonClasses;
 using System.Threading;
 using System.Linq;

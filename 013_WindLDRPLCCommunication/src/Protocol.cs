@@ -18,7 +18,6 @@ using WindLDR.Serialization;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.INIFileHandler;
 using Communications;
-using WindLDR.Globals.General;
 using WindLDR.Globals.Exceptions;
 using WindLDR.Globals;
 using CommonClasses.DataClasses.ErrorLogHandler;

@@ -12,8 +12,6 @@ using System.Threading;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CommonClasses.Functions;
-using WindLDR.CommonClasses.DataClasses.ErrorLogHandler;
 
 namespace WindLDR.PLCCommunication
 {

@@ -18,6 +18,20 @@ namespace WindLDR.UserControls
         }
 
         /// <summary>
+        /// A progress dialog with a line of text above the bar.
+        /// </summary>
+        public ProgressDialog(string title, string message)
+            : this(title)
+        {
+            Label lblMessage = new Label();
+            lblMessage.AutoSize = true;
+            lblMessage.Text = message;
+            lblMessage.Location = new System.Drawing.Point(0, 0);
+            pbDataTransfer.Top = lblMessage.PreferredHeight + 4;
+            this.Controls.Add(lblMessage);
+        }
+
+        /// <summary>
         /// The percentage completed for the dialog
         /// </summary>
         public int PercentCompleted

@@ -19,10 +19,34 @@ namespace WindLDR.Globals.PLCCommunication
         }
 
         /// <summary>
+        /// Parity of a serial connection.
+        /// </summary>
+        public enum Parity
+        {
+            None,
+            Odd,
+            Even
+        }
+
+        /// <summary>
         /// Settings of a serial or USB connection.
         /// </summary>
         public class Serial
         {
+            public string COMPort { get; set; } = "COM1";
+
+            public int BaudRate { get; set; } = 9600;
+
+            public int DataBits { get; set; } = 7;
+
+            public int StopBits { get; set; } = 1;
+
+            public Parity ParitySelected { get; set; } = Parity.Even;
+
+            /// <summary>
+            /// Reply time-out in milliseconds.
+            /// </summary>
+            public decimal TimeOut { get; set; } = 1200;
         }
 
         /// <summary>
@@ -36,6 +60,26 @@ namespace WindLDR.Globals.PLCCommunication
             }
 
             public EnumPLCTypes PLCType { get; private set; }
+
+            /// <summary>
+            /// Address of the controller (a setting; nothing fixed is called).
+            /// </summary>
+            public string SelectedIPAddress { get; set; }
+
+            /// <summary>
+            /// Maintenance port of the controller.
+            /// </summary>
+            public int Port { get; set; } = 2101;
+
+            /// <summary>
+            /// Send and receive time-out in milliseconds.
+            /// </summary>
+            public int TimeOut { get; set; } = 1000;
+
+            /// <summary>
+            /// The controller is reached through another one.
+            /// </summary>
+            public bool IsPassthrough { get; set; }
 
             /// <summary>
             /// Maintenance commands go over Modbus TCP instead of the maintenance port.
