@@ -6,14 +6,11 @@ using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.MonitorSimulationManager.MonitorSimulationMgr;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
 
-using WindLDREliteV4;
 
-using PLC_MWMgr.DataClasses;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
