@@ -46,9 +46,12 @@ namespace PLCStandIn
         private readonly int firmwareVersion;
 
         /// <summary>
-        /// The program last downloaded, as the bytes the host packed.
+        /// The data last downloaded, as the bytes the host packed, by kind: 'P' user program, ';' comments.
         /// </summary>
-        private byte[] program = new byte[0];
+        private readonly Dictionary<char, byte[]> stored = new Dictionary<char, byte[]>();
+
+        // Kind of the transfer in progress.
+        private char transferKind;
 
         // Download in progress: announced size and payload gathered so far.
         private int downloadSize = -1;
@@ -153,6 +156,11 @@ namespace PLCStandIn
             {
                 return Ack(f, "0" + firmwareVersion.ToString("X4"));
             }
+            if (arg == "u")
+            {
+                // Ready status: '1' when no download is in progress.
+                return Ack(f, "0" + (downloadSize < 0 ? "1" : "0"));
+            }
             char type = arg[0];
             int address = Address(type, arg.Substring(1, 4));
             if (arg.Length == 5)
@@ -207,6 +215,7 @@ namespace PLCStandIn
         {
             // Mode letter, an optional model byte, then the size as 8 hex digits.
             string size = arg.Substring(arg.Length - 8);
+            transferKind = arg[0] == '+' || arg[0] == ';' ? ';' : 'P';
             if (readWrite == 'W')
             {
                 downloadSize = int.Parse(size, NumberStyles.HexNumber);
@@ -217,7 +226,7 @@ namespace PLCStandIn
             if (readWrite == 'R')
             {
                 uploadSent = 0;
-                return Ack(f, "1" + arg[0] + program.Length.ToString("X8"));
+                return Ack(f, "1" + arg[0] + Stored().Length.ToString("X8"));
             }
             return Nak(f, 2);
         }
@@ -236,15 +245,22 @@ namespace PLCStandIn
                     data = Enumerable.Range(0, downloadSize)
                         .Select(i => byte.Parse(Encoding.ASCII.GetString(data, 2 * i, 2), NumberStyles.HexNumber)).ToArray();
                 }
-                program = data;
+                stored[transferKind] = data;
                 downloadSize = -1;
                 downloadData = null;
             }
             return Ack(f, "0");
         }
 
+        private byte[] Stored()
+        {
+            byte[] data;
+            return stored.TryGetValue(transferKind, out data) ? data : new byte[0];
+        }
+
         private byte[] UploadPacket(byte[] f)
         {
+            byte[] program = Stored();
             int chunk = program.Length - uploadSent;
             if (packetSize > 0 && chunk > packetSize)
             {
@@ -400,7 +416,7 @@ namespace PLCStandIn
         /// <summary>
         /// NAK with the one-digit error code at index 5.
         /// </summary>
-        private static byte[] Nak(byte[] request, int code)
+        public static byte[] Nak(byte[] request, int code)
         {
             var reply = new List<byte> { NAK, request.Length > 2 ? request[1] : (byte)'0', request.Length > 2 ? request[2] : (byte)'0', (byte)'0', (byte)'0', (byte)('0' + code) };
             reply.AddRange(Encoding.ASCII.GetBytes(Bcc(reply, reply.Count).ToString("X2")));
@@ -470,7 +486,15 @@ namespace PLCStandIn
                             byte[] reply;
                             lock (controller)
                             {
-                                reply = controller.Answer(frame.ToArray());
+                                try
+                                {
+                                    reply = controller.Answer(frame.ToArray());
+                                }
+                                catch (Exception)
+                                {
+                                    // A frame this controller does not know: NAK.
+                                    reply = Controller.Nak(frame.ToArray(), 2);
+                                }
                             }
                             frame.Clear();
                             if (reply != null)
