@@ -10,8 +10,10 @@ using System.Diagnostics;
 using System.Threading;
 
 using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using CommonClasses.DataClasses.ErrorLogHandler;
 
 namespace WindLDR.PLCCommunication
 {
@@ -296,13 +298,13 @@ namespace WindLDR.PLCCommunication
                         iPAddressSearchingInfo.TypeNumber.StartsWith(this.nameofFT1J))
                     {
                         if (iPAddressSearchingInfo.TypeNumber.StartsWith(this.nameofFT2J) &&
-                           GlobalFunctions.PLCType != PLCType.FT2A_TOUCH)
+                           GlobalFunctions.PLCType != EnumPLCTypes.FT2A_TOUCH)
                         {
                             continue;
                         }
 
                         if (iPAddressSearchingInfo.TypeNumber.StartsWith(this.nameofFT1J) &&
-                           GlobalFunctions.PLCType != PLCType.FT1J)
+                           GlobalFunctions.PLCType != EnumPLCTypes.FT1J)
                         {
                             continue;
                         }
@@ -648,13 +650,13 @@ namespace WindLDR.PLCCommunication
                 }
 
                 if (ipAddressSearchingInfo.TypeNumber.StartsWith(this.nameofFT2J) &&
-                    GlobalFunctions.PLCType != PLCType.FT2A_TOUCH)
+                    GlobalFunctions.PLCType != EnumPLCTypes.FT2A_TOUCH)
                 {
                     return null;
                 }
 
                 if (ipAddressSearchingInfo.TypeNumber.StartsWith(this.nameofFT1J) &&
-                    GlobalFunctions.PLCType != PLCType.FT1J)
+                    GlobalFunctions.PLCType != EnumPLCTypes.FT1J)
                 {
                     return null;
                 }
@@ -714,13 +716,13 @@ namespace WindLDR.PLCCommunication
                     }
 
                     if (ipAddressSearchingInfo.TypeNumber.StartsWith(this.nameofFT2J) &&
-                        GlobalFunctions.PLCType != PLCType.FT2A_TOUCH)
+                        GlobalFunctions.PLCType != EnumPLCTypes.FT2A_TOUCH)
                     {
                         continue;
                     }
 
                     if (ipAddressSearchingInfo.TypeNumber.StartsWith(this.nameofFT1J) &&
-                        GlobalFunctions.PLCType != PLCType.FT1J)
+                        GlobalFunctions.PLCType != EnumPLCTypes.FT1J)
                     {
                         continue;
                     }

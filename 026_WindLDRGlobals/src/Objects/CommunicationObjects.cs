@@ -47,6 +47,46 @@ namespace WindLDR.Globals.PLCCommunication
             /// Reply time-out in milliseconds.
             /// </summary>
             public decimal TimeOut { get; set; } = 1200;
+
+            public decimal Retry { get; set; } = 2;
+
+            public decimal DeviceNumber { get; set; }
+
+            /// <summary>
+            /// The controller is on USB (its CDC serial port).
+            /// </summary>
+            public bool IsUSBCdcUsed { get; set; }
+
+            /// <summary>
+            /// Bytes of one user program packet (a multiple of 64).
+            /// </summary>
+            public int PacketSizeNormal { get; set; } = 512;
+
+            /// <summary>
+            /// Pause between user program packets, milliseconds.
+            /// </summary>
+            public int TimeDelayBetweenPackets_Normal { get; set; }
+
+            /// <summary>
+            /// Pause between two exchanges, milliseconds.
+            /// </summary>
+            public int DelayBetweenCommunication { get; set; }
+
+            /// <summary>
+            /// Bytes of one user program packet for the controller.
+            /// </summary>
+            public int UserProgramSendingSize(EnumPLCTypes plcType)
+            {
+                return PacketSizeNormal;
+            }
+
+            /// <summary>
+            /// The packet size as the controller's request carries it: the number of 64-byte blocks.
+            /// </summary>
+            public int PacketSizeValue(EnumPLCTypes plcType)
+            {
+                return UserProgramSendingSize(plcType) / 64;
+            }
         }
 
         /// <summary>
@@ -81,6 +121,30 @@ namespace WindLDR.Globals.PLCCommunication
             /// </summary>
             public bool IsPassthrough { get; set; }
 
+            public decimal Retry { get; set; } = 2;
+
+            public decimal DeviceNumber { get; set; }
+
+            /// <summary>
+            /// Pause between two exchanges, milliseconds.
+            /// </summary>
+            public int DelayBetweenCommunication { get; set; }
+
+            /// <summary>
+            /// Bytes of one packet.
+            /// </summary>
+            public int PacketSizeInBytes { get; set; } = 1024;
+
+            /// <summary>
+            /// Pause between packets, milliseconds.
+            /// </summary>
+            public int PacketDelay { get; set; }
+
+            /// <summary>
+            /// Bytes of one packet through another controller.
+            /// </summary>
+            public int PacketSizePassthru { get; set; } = 128;
+
             /// <summary>
             /// Maintenance commands go over Modbus TCP instead of the maintenance port.
             /// </summary>
@@ -97,6 +161,58 @@ namespace WindLDR.Globals.PLCCommunication
         public Serial SerialComm { get; set; } = new Serial();
 
         public Ethernet EthernetComm { get; set; }
+
+        private bool IsEthernet
+        {
+            get { return SelectedConnectionType == ConnectionType.Ethernet && EthernetComm != null; }
+        }
+
+        /// <summary>
+        /// Retries of the selected connection.
+        /// </summary>
+        public int Retry
+        {
+            get { return (int)(IsEthernet ? EthernetComm.Retry : SerialComm.Retry); }
+        }
+
+        /// <summary>
+        /// Reply time-out of the selected connection, milliseconds.
+        /// </summary>
+        public int GetTimeout()
+        {
+            return IsEthernet ? EthernetComm.TimeOut : (int)SerialComm.TimeOut;
+        }
+
+        /// <summary>
+        /// Station number of the controller on the selected connection.
+        /// </summary>
+        public int GetDeviceNumber()
+        {
+            return (int)(IsEthernet ? EthernetComm.DeviceNumber : SerialComm.DeviceNumber);
+        }
+
+        public int GetDataBits()
+        {
+            return SerialComm.DataBits;
+        }
+
+        /// <summary>
+        /// Bytes of one packet through another controller.
+        /// </summary>
+        public uint GetPassthroughPacketSize()
+        {
+            return (uint)(IsEthernet ? EthernetComm.PacketSizePassthru : SerialComm.PacketSizeNormal);
+        }
+
+        /// <summary>
+        /// Pause between packets through another controller: the milliseconds one packet takes at the rate
+        /// (10 bits a byte), unless the INI file's [Serial] PassThroughPause sets it.
+        /// </summary>
+        public uint GetPauseBetweenPacketsForPassthru(uint baudRate, string iniFilePath)
+        {
+            uint transferTime = baudRate == 0 ? 0 : GetPassthroughPacketSize() * 10 * 1000 / baudRate;
+            return INIFileHandler.INICollection.Instance.GetINIFile(iniFilePath).ReadValue("Serial", "PassThroughPause", transferTime);
+        }
     }
 }
 
