@@ -1088,5 +1088,48 @@ namespace WindLDR.PLCCommunication
 
             return result;
         }
+
+        /// <summary>
+        /// Last byte of every maintenance frame (CR).
+        /// </summary>
+        protected const byte EndOfText = 0x0D;
+
+        /// <summary>
+        /// Firmware version of the PIC file to download, read from its INI file by the caller.
+        /// </summary>
+        public int IniPicVersionValue { get; set; }
+
+        /// <summary>
+        /// The CPU of the connected controller is an M16C/65 (other system program transfer).
+        /// </summary>
+        public bool IsM16C65CPU { get; set; }
+
+        /// <summary>
+        /// Path of the PIC file to download.
+        /// </summary>
+        public string IniPicFileName { get; set; }
+
+        /// <summary>
+        /// Set by the main program: checks the selected IP address is reachable from a network adapter and adds it.
+        /// </summary>
+        public DelCheckAndAddIPAddress MainControllerCheckAndAddIPAddress { get; set; }
+
+        /// <summary>
+        /// Set by the main program: the name of the network adapter used.
+        /// </summary>
+        public DelGetNetworkAdapterName MainControllerGetNetworkAdapterName { get; set; }
+
+        /// <summary>
+        /// Set by the main program: gets the monitor port ready before monitoring starts.
+        /// </summary>
+        public DelPreparationForMonitorStart MainControllerPreparationForMonitorStart { get; set; }
+
+        /// <summary>
+        /// The communication library's controller family for a PLC type; the library serves the FC6A family only.
+        /// </summary>
+        protected Communications.PLCType ConvertToCommunicationPLCType(EnumPLCTypes plcType)
+        {
+            return Communications.PLCType.FC6A;
+        }
     }
 }
