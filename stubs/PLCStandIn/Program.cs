@@ -6,7 +6,7 @@
 // from its own memory: operating status "0RS", scan time "0RK", firmware version "0RN", bit read/write
 // ("0R"/"0W" + lowercase operand letter + 4 digits [+ '0'/'1']), N-byte read/write ("0R"/"0W" + letter + 4 digits
 // + 2 hex count [+ data]), timer/counter values "0R_"/"0R`", data clear "0C", and the program transfer
-// "1W"/"1R" with its data frames. Start/stop is the bit M8000. A downloaded program is kept and uploaded again.
+// "1W"/"1R" with its data frames, ready status "0Ru". Start/stop is the bit M8000 (as M or R 8000). A downloaded program is kept and uploaded again.
 // Compiled only by PLCStandIn.csproj (PLCSTANDIN), never into the main program.
 #if PLCSTANDIN
 namespace PLCStandIn
@@ -68,11 +68,11 @@ namespace PLCStandIn
         }
 
         /// <summary>
-        /// The run state: special relay M8000 (bit 800*8+0 of M).
+        /// The run state: M8000, written as an internal relay (bit 800*8+0 of M) or as a special relay (R 8000).
         /// </summary>
         public bool Running
         {
-            get { return GetBit('M', 8000 / 10 * 8); }
+            get { return GetBit('M', BitIndex('M', 8000)) || GetBit('R', BitIndex('R', 8000)); }
         }
 
         public static byte Bcc(IList<byte> data, int length)
@@ -280,10 +280,11 @@ namespace PLCStandIn
         {
             if (type == 'Z')
             {
-                bool running = Running;
+                bool internalRelay = GetBit('M', BitIndex('M', 8000)), specialRelay = GetBit('R', BitIndex('R', 8000));
                 bits.Clear();
                 words.Clear();
-                SetBit('M', 8000 / 10 * 8, running);
+                SetBit('M', BitIndex('M', 8000), internalRelay);
+                SetBit('R', BitIndex('R', 8000), specialRelay);
             }
             else
             {
