@@ -45,7 +45,7 @@ namespace WindLDR.PLCCommunication
 			// TimeOut.
 			sendTimeout = 12 * 1000;
 			recieveTimeout = 12 * 1000;
-			connectionStatus = ConnectionStatus.USB_PORT_CLOSED;
+			connectionStatus = ConnectionStatus.Closed;
 			TimeOut = ethenetSettings.TimeOut;
         }
 
@@ -99,14 +99,14 @@ namespace WindLDR.PLCCommunication
                     Thread.Sleep(100);
                     networkStream = new NetworkStream(server);
                 }
-                connectionStatus = ConnectionStatus.COMMUNICATION_PORT_OPENED;
+                connectionStatus = ConnectionStatus.Connected;
                 return true;
             }
             catch (Exception)
             {
                 // Any failure, including an unparsable IP address, ends up here and returns false
                 // rather than throwing.
-                connectionStatus = ConnectionStatus.USB_PORT_CLOSED;
+                connectionStatus = ConnectionStatus.Closed;
                 if (showMessage)
                 {
                     m_commError.IncrementErrorCount(CommErrorType.CommErrorUnableToOpenComPort);
@@ -139,7 +139,7 @@ namespace WindLDR.PLCCommunication
 					Thread.Sleep(10);
 				}
 
-				connectionStatus = ConnectionStatus.COMMUNICATION_PORT_CLOSED;
+				connectionStatus = ConnectionStatus.Closed;
 				return true;
 			}
 			catch (Exception ex)
@@ -390,7 +390,7 @@ namespace WindLDR.PLCCommunication
 		{
 			// Draining is skipped when the port is marked closed, since the stream may no longer
 			// be usable.
-			if (networkStream != null && connectionStatus != ConnectionStatus.COMMUNICATION_PORT_CLOSED && connectionStatus != ConnectionStatus.USB_PORT_CLOSED)
+			if (networkStream != null && connectionStatus != ConnectionStatus.Closed)
 			{
 				while (networkStream.DataAvailable)
 				{
