@@ -20,6 +20,7 @@ using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using Communications;
 using WindLDR.Globals.ObfuscatedFile;
+using WindLDR.UserControls;
 
 namespace WindLDR.PLCCommunication
 {
