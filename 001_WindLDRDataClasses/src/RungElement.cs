@@ -200,7 +200,7 @@ namespace WindLDR.DataClasses
             endPosition.X = 1;
             endPosition.Y = 0;
 
-            this.dataType = EnumDataTypes.NoDataTypeSelected;
+            this.dataType = EnumDataTypes.NoDataType;
             counterPush = false;
 
             coilType = 0;
@@ -959,7 +959,7 @@ namespace WindLDR.DataClasses
         /// <returns></returns>
         public virtual EnumDataTypes GetOperandFieldDataType(int operandIndex)
         {
-            return EnumDataTypes.NoDataTypeSelected;
+            return EnumDataTypes.NoDataType;
         }
 
         /// <summary>
@@ -1424,7 +1424,7 @@ namespace WindLDR.DataClasses
             {
                 return 6; // unsigned DEC default for all word operands
             }
-            if (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.SIGNEDDECIMAL)
+            if (GlobalFunctions.GetOperandType(allocationNumber) == EnumOperandTypes.SignedDecimal)
             {
                 return 3;
             }
@@ -1547,7 +1547,7 @@ namespace WindLDR.DataClasses
         {
             // NoDataTypeSelected is reported as UnSignedBinary, so callers of this base version
             // never see "no type".
-            if (this.dataType == EnumDataTypes.NoDataTypeSelected)
+            if (this.dataType == EnumDataTypes.NoDataType)
                 return EnumDataTypes.UnSignedBinary;
             else
                 return this.dataType;
@@ -1555,7 +1555,7 @@ namespace WindLDR.DataClasses
 
         public virtual EnumDataTypes GetDataTypeOfEachOperand(int operandIndex, string[] communicationData)
         {
-            if (this.dataType == EnumDataTypes.NoDataTypeSelected)
+            if (this.dataType == EnumDataTypes.NoDataType)
             {
                 return EnumDataTypes.UnSignedBinary;
             }
@@ -1757,7 +1757,7 @@ namespace WindLDR.DataClasses
                     // Real constants, and operands whose allocation number value is not above -1,
                     // are never stepped. Every further pass therefore sees the same text and adds
                     // nothing.
-                    if (monitorOperand.OperandType != EnumOperandTypes.REALCONSTANT && GlobalFunctions.GetAllocationNumberValue(monitorOperand.OperandString) > -1)
+                    if (monitorOperand.OperandType != EnumOperandTypes.RealConstant && GlobalFunctions.GetAllocationNumberValue(monitorOperand.OperandString) > -1)
                     {
                         // Index-modifier operands step through MonitorOperand itself and leave
                         // currentMonitorOperandValue as it was.
@@ -1830,7 +1830,7 @@ namespace WindLDR.DataClasses
             {
                 // The base GetDataTypeOfEachOperand never returns NoDataTypeSelected, so this is
                 // true only when a subclass override returns it.
-                bDataTypeNone = (this.GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NoDataTypeSelected);
+                bDataTypeNone = (this.GetDataTypeOfEachOperand(operandNumber) == EnumDataTypes.NoDataType);
                 crossReferenceData.RepeatCount = repeatCount < 0 ? "-" : Convert.ToString(repeatCount + 1);
             }
             if (bDataTypeNone)
@@ -1864,7 +1864,7 @@ namespace WindLDR.DataClasses
             crossReferenceData.Symbol = this.GetMnemonicSymbol();
             crossReferenceData.Commented = "-";
             // Real constants are recorded with an empty symbol name.
-            if (operand.GetOperandType() == EnumOperandTypes.REALCONSTANT)
+            if (operand.GetOperandType() == EnumOperandTypes.RealConstant)
             {
                 crossReferenceData.SymbolName = string.Empty;
             }

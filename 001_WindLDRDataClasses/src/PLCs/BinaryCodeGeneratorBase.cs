@@ -54,7 +54,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(ithCommand);
             string operand = prevMnemonic.Operand;
             #region Find Out input and output number in function block
-            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.FUNCTION_BLOCK)
+            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.FunctionBlock)
             {
                 int addSize = ProcessDRBitAccessInstructionOperand(mnemonicList, ithCommand, operatorID);
                 // These four operator IDs get a short eight-byte form with length word 2. All
@@ -474,7 +474,7 @@ namespace WindLDR.DataClasses.PLCs
             // an operand, with a flag: bit 3 for the source index, bit 4 for the destination
             // index.
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes = 0;
-            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 2).Operand) != EnumOperandTypes.CONSTANT_VALUE)
+            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 2).Operand) != EnumOperandTypes.Constant)
             {
                 mnemonic.SetMachineCode(7, (byte)((byte)mnemonic.GetMachineCode(7) & 0xF7 | 0x08));
                 mCodeBytes = mCodeBytes + helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 0);
@@ -488,7 +488,7 @@ namespace WindLDR.DataClasses.PLCs
             }
 
             mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = 0;
-            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 4).Operand) != EnumOperandTypes.CONSTANT_VALUE)
+            if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 4).Operand) != EnumOperandTypes.Constant)
             {
                 mnemonic.SetMachineCode(7, (byte)((byte)mnemonic.GetMachineCode(7) & 0xEF | 0x10));
                 mCodeBytes = mCodeBytes + helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);
@@ -1524,13 +1524,13 @@ namespace WindLDR.DataClasses.PLCs
                 switch (tempdatatype)
                 {
 
-                    case EnumDataTypes.DATATYPE_32BIT_UNSIGNED:
+                    case EnumDataTypes.Double:
                         finalValue = (GlobalFunctions.MakeLong(
                             GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]),
                             GlobalFunctions.MakeWord(machineCode[index + addSize + 4], machineCode[index + addSize + 5]))
                             ).ToString();
                         break;
-                    case EnumDataTypes.DATATYPE_32BIT_SIGNED:
+                    case EnumDataTypes.Long:
                         {
                             uint mValue = GlobalFunctions.MakeLong(
                             GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]),
@@ -1542,7 +1542,7 @@ namespace WindLDR.DataClasses.PLCs
 
                             break;
                         }
-                    case EnumDataTypes.DATATYPE_FLOAT:
+                    case EnumDataTypes.Float:
                         {
                             uint MakeLongtempLong = GlobalFunctions.MakeLong(
                                 GlobalFunctions.MakeWord(machineCode[index + addSize + 2], machineCode[index + addSize + 3]),
@@ -1941,7 +1941,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.NET_WORK_RELAY:
                 case EnumOperandTypes.EXPANSION_RELAY:
                 case EnumOperandTypes.Timer:
-                case EnumOperandTypes.SPECIAL_RELAY:
+                case EnumOperandTypes.SpecialRelay:
                 case EnumOperandTypes.FCT_INPUT_VAR:
                     sumCode = helper.GetOperandMacCode(ref mCode, EnumDataTypes.DONT_SPECIFY,
                             255, operandType, operandSt);

@@ -4,7 +4,7 @@ using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Instructions;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals;
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor:Form,WindLDR.CommonInterfaces.DialogManager.IModelessDialog
     {
@@ -12,7 +12,7 @@ namespace DialogManager
         /// Selects the analog output module type from the PID touch settings and fills the output
         /// combo box. Throws InvalidCastException if the configuration is not PIDTouchSettings.
         /// </summary>
-        protected void FillAnalogOutput(CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
+        protected void FillAnalogOutput(global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
         {
             WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs modeuleType;
             // 0 selects FC4A_T04CN1MAC and any other value selects FC4A_4C2AT.

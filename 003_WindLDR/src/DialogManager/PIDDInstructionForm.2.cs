@@ -7,17 +7,12 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
-using WindLDR.DialogManager.Configurations;
-using WindLDR.Globals.Compiler.LanguageManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.MemoryManagement;
 using WindLDR.Globals.Structures;
-using Settings = WindLDR.Globals.Functions.Settings;
 using WLRNV4CommonDialog.Controls.TagControlLib;
-using WindLDR.Globals.Controls.TagControlLib;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDDInstructionForm : Form
     {
@@ -442,7 +437,7 @@ namespace DialogManager
                     }
                 }
                 symbolRefSource.Add(operand);
-                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.All);
+                GetSymbolRef(symbolRefSource, commandID, EnumDataTypes.AllDataTypes);
             }
             // DialogResult is set to OK before Close so that the closing handler skips the discard
             // prompt.

@@ -1,12 +1,8 @@
-using global::DialogManager.TagDatabaseDragNDrop;
 using global::DialogManager.Properties;
 using WindLDR.TagManager;
-using global::Globals.Constants;
-using global::Globals.ErrorManagement;
 using WindLDR.Globals.Structures;
 using System;
-using WindLDR.Common;
-using WindLDR.Ladder;
+using CommonInterfaces;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,32 +11,21 @@ using System.Windows.Forms;
 using WindLDR.CommonClasses;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
-using WindLDR.CommonInterfaces.ErrorManager;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
-using WindLDR.CommonInterfaces.PlcCommunicationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Online;
-using WindLDR.Devices;
 using WindLDR.Globals.Constants;
-using WindLDR.Globals.DataStructures;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Utilities.Logger;
-using global::DialogManager.PLCMemoryMap;
 using WindLDR.DialogManager;
 using System.Windows.Forms.DataVisualization.Charting;
-using MessageBox = WindLDR.CommonDialogManager.MessageBox;
-using XMLReader.xieXmlReader;
 using DevComponents.DotNetBar.SuperGrid;
 
 namespace DialogManager
 {
     public partial class PIDMonitor : Form, IModelessDialog
     {
-        public IMonitorSimulationManager MonitorSimulationManager { get; set; }
         /// <summary>
         /// Picks the monitor data type for the value in the parameter-table row at index. The
         /// incoming monitorDataType is only returned unchanged when a branch assigns nothing, such
@@ -61,7 +46,7 @@ namespace DialogManager
                     // signal type, and RTD is read as a signed integer.
                     if (pvdataType == EnumAnalogCartridgeDataType.SV_W || pvdataType == EnumAnalogCartridgeDataType.V || pvdataType == EnumAnalogCartridgeDataType.SV || pvdataType == EnumAnalogCartridgeDataType.TV)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.REALData;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                     }
                     else if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                     {
@@ -72,22 +57,22 @@ namespace DialogManager
                         {
                             if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                             }
                             else
                             {
-                                monitorDataType = (int)EnumMonitorDataType.REALData;
+                                monitorDataType = (int)EnumMonitorDataType.DECF;
                             }
                         }
                         else
                         {
-                            monitorDataType = (int)EnumMonitorDataType.REALData;
+                            monitorDataType = (int)EnumMonitorDataType.DECF;
                         }
 
                     }
                     else if (pvdataType == EnumAnalogCartridgeDataType.RTD)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                        monitorDataType = (int)EnumMonitorDataType.DECI;
                     }
                     break;
                 case 19: //MV
@@ -95,7 +80,7 @@ namespace DialogManager
                     // cartridge type and the MV signal type.
                     if (mvDataType == EnumAnalogCartridgeDataType.SV_W || mvDataType == EnumAnalogCartridgeDataType.V || mvDataType == EnumAnalogCartridgeDataType.SV || mvDataType == EnumAnalogCartridgeDataType.TV)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.REALData;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                     }
                     else if (mvDataType == EnumAnalogCartridgeDataType.P_20MV)
                     {
@@ -103,21 +88,21 @@ namespace DialogManager
                         {
                             if (mvDataType == EnumAnalogCartridgeDataType.P_20MV)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                             }
                             else
                             {
-                                monitorDataType = (int)EnumMonitorDataType.REALData;
+                                monitorDataType = (int)EnumMonitorDataType.DECF;
                             }
                         }
                         else
                         {
-                            monitorDataType = (int)EnumMonitorDataType.REALData;
+                            monitorDataType = (int)EnumMonitorDataType.DECF;
                         }
                     }
                     else if (mvDataType == EnumAnalogCartridgeDataType.RTD)
                     {
-                        monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                        monitorDataType = (int)EnumMonitorDataType.DECI;
                     }
                     break;
                 // These rows are the PID parameter block and use the dedicated PIDParameters type,
@@ -139,7 +124,7 @@ namespace DialogManager
 
                 case 18: //PID_SP_ACTUAL
                 case 20:  //PID_MV
-                    monitorDataType = (int)EnumMonitorDataType.REALData;
+                    monitorDataType = (int)EnumMonitorDataType.DECF;
                     break;
                 // These rows take their type from the algorithm chosen in the row just above them
                 // (index - 1). That row holds the algorithm combo in column 2 and its numeric
@@ -164,23 +149,23 @@ namespace DialogManager
                         case 2:
                         case 7: //Advanced PID
                         case 8: //Advanced PID with dead band
-                            monitorDataType = (int)EnumMonitorDataType.REALData;
+                            monitorDataType = (int)EnumMonitorDataType.DECF;
                             break;
                         case 3: //Ramp-Soak PID
                         case 4: //Ramp-Soak PID with Dead band
                         case 9: //Incremental PID with Dead band
                             ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                            monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                             break;
                         case 0: // Standard PID
                             ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                            monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                             break;
                         case 5:
                         case 6:
                             if (pvdataType == EnumAnalogCartridgeDataType.SV_W || pvdataType == EnumAnalogCartridgeDataType.V || pvdataType == EnumAnalogCartridgeDataType.SV || pvdataType == EnumAnalogCartridgeDataType.TV)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.REALData;
+                                monitorDataType = (int)EnumMonitorDataType.DECF;
                             }
                             else if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                             {
@@ -188,30 +173,30 @@ namespace DialogManager
                                 {
                                     if (pvdataType == EnumAnalogCartridgeDataType.P_20MV)
                                     {
-                                        monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                        monitorDataType = (int)EnumMonitorDataType.DECI;
                                     }
                                     else
                                     {
-                                        monitorDataType = (int)EnumMonitorDataType.REALData;
+                                        monitorDataType = (int)EnumMonitorDataType.DECF;
                                     }
                                 }
                                 else
                                 {
-                                    monitorDataType = (int)EnumMonitorDataType.REALData;
+                                    monitorDataType = (int)EnumMonitorDataType.DECF;
                                 }
                             }
                             else if (pvdataType == EnumAnalogCartridgeDataType.RTD)
                             {
-                                monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                             }
                             break;
                         default:
-                            monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                             break;
                     }
                     break;
                 default:
-                    monitorDataType = (int)EnumMonitorDataType.SignedIntegerData;
+                    monitorDataType = (int)EnumMonitorDataType.DECI;
                     break;
             }
             return monitorDataType;
@@ -326,13 +311,11 @@ namespace DialogManager
         /// This counts elapsed seconds for the chart's X values. It is reset whenever the chart is
         /// reinitialized.
         /// </summary>
-        private ulong timeInSec; 
         private WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager monitorSimulationManager;
       
         private WindLDR.CommonInterfaces.TagManager.ITagProvider tagManager;
         private IProgramEditor ladder;
 
-        private bool formClosed;
         private Panel pnlPIDTable;
 
         private System.Windows.Forms.DataVisualization.Charting.Chart PIDChart;
@@ -345,22 +328,13 @@ namespace DialogManager
         private DevComponents.Editors.DoubleInput intInputSP;
         private DevComponents.DotNetBar.ButtonX btnSendCommand;
         private DevComponents.DotNetBar.SuperGrid.SuperGridControl functionTableGridViewList;
-        EnumAnalogCartridgeDataType mvDataType;
-        EnumAnalogCartridgeDataType pvdataType;
-        string signalType;
-        string mvSignalType;
 
-        private System.Windows.Forms.Timer updateTimer;
         /// <summary>
         /// These are the operands registered for reading with the monitor manager. The keys are
         /// removed from the read list when the form closes.
         /// </summary>
-        private Dictionary<IMonitorOperand, bool> readDeviceList;
 
-        private Dictionary<string, IRungElement> tempPidInstructions;
 
-        private XMLResourceManager xmlResourceManager;
-        private string selectedInstruction;
 
         private void btnReferPID_Click(object sender, EventArgs e)
         {

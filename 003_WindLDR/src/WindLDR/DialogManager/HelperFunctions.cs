@@ -10,13 +10,11 @@ using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.Globals.Definitions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.Ladder;
 using WindLDR.TagManager;
 using WLRNV4CommonDialog.Functions;
 using EnumMonitorDataType = WindLDR.Globals.Enums.EnumMonitorDataType;
@@ -2072,7 +2070,7 @@ namespace WindLDR.DialogManager
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.INTEGER_STATIC);
                     break;
 
-                case EnumDataTypes.DOUBLE_WORD:
+                case EnumDataTypes.Double:
                 case EnumDataTypes.DOUBLE_INDEX_MODIFIED:
                 case EnumDataTypes.DOUBLE_WORD_STATIC:
                     aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.DOUBLE_WORD_STATIC);
@@ -2994,7 +2992,7 @@ namespace WindLDR.DialogManager
                 }
                 else if (prevProgramType != newProgramType)
                 {
-                    if (newProgramType == FT1AProgramType.LADDER)
+                    if (newProgramType == FT1AProgramType.LadderDiagram)
                     {
                         return strLADChangeMessage;
                     }
@@ -3006,7 +3004,7 @@ namespace WindLDR.DialogManager
             }
             else if (GlobalFunctions.IsFT1A(prevPLC) && !GlobalFunctions.IsFT1A(newPLC))
             {
-                if (prevProgramType == FT1AProgramType.FBD)
+                if (prevProgramType == FT1AProgramType.FunctionBlockDiagram)
                 {
                     return strFBDChangeMsg;
                 }
@@ -3017,7 +3015,7 @@ namespace WindLDR.DialogManager
             }
             else if (!GlobalFunctions.IsFT1A(prevPLC) && GlobalFunctions.IsFT1A(newPLC))
             {
-                if (newProgramType == FT1AProgramType.FBD)
+                if (newProgramType == FT1AProgramType.FunctionBlockDiagram)
                 {
                     return strFBDMessage1;
                 }
@@ -3048,7 +3046,7 @@ namespace WindLDR.DialogManager
                 {
                     ret = false;
                 }
-                else if (addrTypeOrg == EnumOperandTypes.DataRegister || addrTypeOrg == EnumOperandTypes.LinkRegister || addrTypeOrg == EnumOperandTypes.FILE_REGISTER || addrTypeOrg == EnumOperandTypes.ExtraDataRegister)
+                else if (addrTypeOrg == EnumOperandTypes.DataRegister || addrTypeOrg == EnumOperandTypes.LinkRegister || addrTypeOrg == EnumOperandTypes.FileRegister || addrTypeOrg == EnumOperandTypes.ExtraDataRegister)
                 {
                     if (tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref addr) == 1 &&
                         tagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref newAddr) == 1)
@@ -3062,7 +3060,7 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    if (addrTypeOrg == EnumOperandTypes.SpecialDataRegister || addrTypeOrg == EnumOperandTypes.SPECIAL_LINK_REGISTER)
+                    if (addrTypeOrg == EnumOperandTypes.SpecialDataRegister || addrTypeOrg == EnumOperandTypes.SpecialLinkRegister)
                     {
                         ret = false;
                     }

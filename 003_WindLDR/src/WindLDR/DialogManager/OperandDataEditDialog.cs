@@ -3,25 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.DataClasses;
 using WindLDR.Globals.Enums;
 using System.ComponentModel;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses.Online;
-using WindLDR.Clipboard;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
-using WindLDR.CommonDialog.Validation;
-using WindLDR.DataClasses.PLCMemory;
 using FBCommonInterfaces;
 using CommonInterfaces;
 using TCE.ICore;
-using WindLDR.Instructions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.TagManager;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Resource;
 
 namespace WindLDR.DialogManager
 {
@@ -71,33 +65,6 @@ namespace WindLDR.DialogManager
         String ExtraDataRegister = String.Empty;
         String NonRetentiveDataRegister = String.Empty;
 
-        private System.ComponentModel.IContainer components;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbPLC;
-        private DevComponents.DotNetBar.ButtonX btnWriteToPLC;
-        private DevComponents.DotNetBar.ButtonX btnReadFromPLC;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbTextFile;
-        private DevComponents.DotNetBar.ButtonX btnImportCSV;
-        private DevComponents.DotNetBar.ButtonX btnExportCSV;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbOperand;
-        private DevComponents.DotNetBar.Controls.GroupPanel grpOperandRange;
-        private DevComponents.DotNetBar.LabelX labelX1;
-        private DevComponents.DotNetBar.Controls.TextBoxX txtEndNo;
-        private DevComponents.DotNetBar.Controls.TextBoxX txtStartNo;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbOperandType;
-        private DevComponents.DotNetBar.Controls.GroupPanel gpbMonitorType;
-        private DevComponents.DotNetBar.Controls.CheckBoxX chkComment;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cmbMonitorType;
-        private DevComponents.DotNetBar.ButtonX btnCancel;
-        private DevComponents.DotNetBar.ButtonX btnSave;
-        private DevComponents.DotNetBar.Controls.DataGridViewX dgvOperands;
-        private System.Windows.Forms.ComboBox cmbMonitorTypeForBitOperand;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
-        private System.Windows.Forms.ContextMenuStrip cmnuOperandDataEdit;
-        private System.Windows.Forms.ToolStripMenuItem cmnuItemCut;
-        private System.Windows.Forms.ToolStripMenuItem cmnuItemCopy;
-        private System.Windows.Forms.ToolStripMenuItem cmnuMRTPaste;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 
         protected bool IsPLCHavingMultipleRanges
         {
@@ -466,31 +433,31 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.OutputSignals:
                 case EnumOperandTypes.InternalRelays:
                 case EnumOperandTypes.ShiftRegisters:
-                    dataTypeList.Add(EnumMonitorDataType.Bit);
+                    dataTypeList.Add(EnumMonitorDataType.BIN1);
                     break;
                 case EnumOperandTypes.TimerCurrent:
                 case EnumOperandTypes.TimerPreset:
                 case EnumOperandTypes.Timers:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
                     break;
                 case EnumOperandTypes.CounterCurrent:
                 case EnumOperandTypes.CounterPreset:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
                     dataTypeList.Add(EnumMonitorDataType.DWORD);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
-                    dataTypeList.Add(EnumMonitorDataType.HEX8);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
+                    dataTypeList.Add(EnumMonitorDataType.HEXD);
                     break;
                 case EnumOperandTypes.Links:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
                     dataTypeList.Add(EnumMonitorDataType.DWORD);
-                    dataTypeList.Add(EnumMonitorDataType.DEC16Signed);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
-                    dataTypeList.Add(EnumMonitorDataType.HEX8);
-                    dataTypeList.Add(EnumMonitorDataType.Bit);
+                    dataTypeList.Add(EnumMonitorDataType.DECI);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
+                    dataTypeList.Add(EnumMonitorDataType.HEXD);
+                    dataTypeList.Add(EnumMonitorDataType.BIN1);
                     dataTypeList.Add(EnumMonitorDataType.BinDigit);
                     dataTypeList.Add(EnumMonitorDataType.ASCII);
                     dataTypeList.Add(EnumMonitorDataType.STEP);
@@ -502,15 +469,15 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.NonRetentiveRegister:
                 case EnumOperandTypes.DataRegister:
                 default:
-                    dataTypeList.Add(EnumMonitorDataType.WORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECW);
                     dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
                     dataTypeList.Add(EnumMonitorDataType.DWORD);
-                    dataTypeList.Add(EnumMonitorDataType.DEC16Signed);
+                    dataTypeList.Add(EnumMonitorDataType.DECI);
                     if (PLCTypeDependentFunctionality.Instance.SupportsDEC_FofDataTypeForDeviceDataList())
-                        dataTypeList.Add(EnumMonitorDataType.SINGLE_PRECISION_FLOAT);
-                    dataTypeList.Add(EnumMonitorDataType.HEX4);
-                    dataTypeList.Add(EnumMonitorDataType.HEX8);
-                    dataTypeList.Add(EnumMonitorDataType.Bit);
+                        dataTypeList.Add(EnumMonitorDataType.DECF);
+                    dataTypeList.Add(EnumMonitorDataType.HEXW);
+                    dataTypeList.Add(EnumMonitorDataType.HEXD);
+                    dataTypeList.Add(EnumMonitorDataType.BIN1);
                     dataTypeList.Add(EnumMonitorDataType.BinDigit);
                     dataTypeList.Add(EnumMonitorDataType.ASCII);
                     dataTypeList.Add(EnumMonitorDataType.STEP);
@@ -630,7 +597,7 @@ namespace WindLDR.DialogManager
             }
 
             if (GlobalFunctions.IsDataRegister(operandType) &&
-                dataType == EnumMonitorDataType.Bit)
+                dataType == EnumMonitorDataType.BIN1)
             {
                 // Bit monitoring of a data register starts from bit 00
                 operandString += ".00";
@@ -671,15 +638,15 @@ namespace WindLDR.DialogManager
             for (int i = 1; i <= rowCount; i++)
             {
                 if ((GlobalFunctions.IsDataRegister(operandType) || EnumOperandTypes.Links == operandType) &&
-                    dataType == EnumMonitorDataType.Bit)
+                    dataType == EnumMonitorDataType.BIN1)
                 {
                     // Bit view of a data or link register shows one register per row. Example:
                     // start 105 gives 0105, 0106, 0107.
                     j = (operandStartAddress + (i - 1));
                 }
-                else if (EnumOperandTypes.InternalRelays == operandType && dataType == EnumMonitorDataType.Bit)
+                else if (EnumOperandTypes.InternalRelays == operandType && dataType == EnumMonitorDataType.BIN1)
                     j = (operandStartAddress / 10) * 10 + (i - 1) * 20;
-                else if (EnumOperandTypes.ShiftRegisters == operandType && dataType == EnumMonitorDataType.Bit)
+                else if (EnumOperandTypes.ShiftRegisters == operandType && dataType == EnumMonitorDataType.BIN1)
                     j = (operandStartAddress / 16) * 16 + (i - 1) * 16;
                 else if (GlobalFunctions.IsDataRegister(operandType) && dataType == EnumMonitorDataType.BinDigit)
                     j = (operandStartAddress / 10) * 10 + ((i - 1) * 5);
