@@ -279,7 +279,7 @@ namespace WindLDR.PLCCommunication
                         lProgramSize = lProgramSize + 3;
                         int index = 0;
                         int iPacketSize = 1;
-                        if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.TCPIP)
+                        if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet)
                         {
                             if (WasPassThrough)
                             {
@@ -519,7 +519,7 @@ namespace WindLDR.PLCCommunication
                     }
 
                     byte[] ResponseToReq = new byte[80];
-                    if (SendMaintenanceReqestData(MaintReqType, (Int32)iBytestoRead, ref ResponseToReq, 80) == -1)
+                    if (SendMaintenanceReqestData(MaintReqType, (Int32)iBytestoRead, ref ResponseToReq, 80, 500) == -1)
                     {
                         m_connection.Close();
                         return false;
@@ -589,7 +589,7 @@ namespace WindLDR.PLCCommunication
                         return false;
                     }
 
-                    long bytesReceived = 0;
+                    int bytesReceived = 0;
                     byte[] chunk = null;
                     var totalReceived = 0;
                     int progressStep = 10;
@@ -647,7 +647,7 @@ namespace WindLDR.PLCCommunication
                             }
                             chunk = new byte[iChunkSize + 1];
                             int bytesReceivedPerChunk = 0;
-                            if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.TCPIP && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP == true)
+                            if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP == true)
                             {
                                 modbusTCP.Recv(m_connection, ref chunk);
                                 bytesReceivedPerChunk = chunk.Length;
@@ -784,7 +784,7 @@ namespace WindLDR.PLCCommunication
                 // Pass-through over a plain serial port is the one setup where web pages are not
                 // sent.
                 if (isPassThrough == false
-                    || WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType != Globals.PLCCommunication.CommunicationSettings.ConnectionType.RS232C
+                    || WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType != Globals.PLCCommunication.CommunicationSettings.ConnectionType.Serial
                     || WindLDR.Globals.Objects.GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed)
                 {
                     var customHTMLOutputFilePath = WindLDR.Globals.Functions.GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(downloadSettings.DownloadFileName)) + "MPFSImg2.bin";
@@ -854,7 +854,7 @@ namespace WindLDR.PLCCommunication
             // false for any other setup.
             if (WindLDR.Globals.Functions.GlobalFunctions.PLCType != Globals.Enums.EnumPLCTypes.FC5A_D12
                 || WindLDR.Globals.Objects.GlobalObjects.CommSettings.IsPassthrough
-                || (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.RS232C
+                || (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.Serial
                     && !WindLDR.Globals.Objects.GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed))
             {
                 return result;
@@ -878,7 +878,7 @@ namespace WindLDR.PLCCommunication
 
                 lock (sync)
                 {
-                    if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.TCPIP)
+                    if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet)
                     {
                         delayInMSec = WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.PacketDelay;
                         // Over Ethernet the delay between chunks is never below 15 ms.
@@ -1097,7 +1097,7 @@ namespace WindLDR.PLCCommunication
                 bytesReceived = SendMaintenanceData(cmd, NoOfBytesProgramTransferRequest, ref response, 80, timeout, 0, null, null, null, -1, false);
                 // Over pass-through or Modbus TCP a missing reply drops to verifying an empty
                 // response, which fails.
-                if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.IsPassthrough || (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.TCPIP && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP == true))
+                if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.IsPassthrough || (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP == true))
                 {
                     if (bytesReceived == -1)
                     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.Objects;
-using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using System;

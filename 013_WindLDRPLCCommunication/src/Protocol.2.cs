@@ -276,7 +276,7 @@ namespace WindLDR.PLCCommunication
         {
             try
             {
-                if (m_connection.GetConnectionStatus != ConnectionStatus.Open) // if already open, don't open again.
+                if (m_connection.GetConnectionStatus != ConnectionStatus.Connected) // if already open, don't open again.
                 {
                     if (!MakeConnectionWithPLC(false, true))
                     {

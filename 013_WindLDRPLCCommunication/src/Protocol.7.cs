@@ -668,7 +668,7 @@ namespace WindLDR.PLCCommunication
             bool connected = false;
             // The port is opened only when it is not already connected. The PLC handshake runs in
             // both cases, and the port is closed if the handshake fails.
-            if (m_connection.GetConnectionStatus != ConnectionStatus.ConnectedToTarget)
+            if (m_connection.GetConnectionStatus != ConnectionStatus.Connected)
             {
                 lock (sync)
                 {

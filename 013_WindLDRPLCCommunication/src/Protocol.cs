@@ -136,7 +136,7 @@ namespace WindLDR.PLCCommunication
                 // Link mode.
                 if (m_connection.InitializeCommunicationWithHGxG())
                 {
-                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Link)
+                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Serial)
                     {
                         HGxG_Pass_Through.ProtocolConversionModule protocolConversionModule =
                             new HGxG_Pass_Through.ProtocolConversionModule(m_connection);
@@ -175,7 +175,7 @@ namespace WindLDR.PLCCommunication
             // An online connection is closed before reopening, so Open always starts from a fresh
             // port state.
             if (m_connection.IsPortOpen &&
-                m_connection.GetConnectionStatus == ConnectionStatus.ONLINE)
+                m_connection.GetConnectionStatus == ConnectionStatus.Connected)
                 m_connection.Close();
 
             return m_connection.Open(false);
@@ -194,13 +194,13 @@ namespace WindLDR.PLCCommunication
             // An online connection is closed first, so Open does not reuse a port in an unknown
             // state.
             if (m_connection.IsPortOpen &&
-                m_connection.GetConnectionStatus == ConnectionStatus.ONLINE)
+                m_connection.GetConnectionStatus == ConnectionStatus.Connected)
                 m_connection.Close();
 
 
             if (m_connection.Open(showMessage))
             {
-                if (GlobalObjects.CommSettings.IsPassthrough && GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Link)
+                if (GlobalObjects.CommSettings.IsPassthrough && GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Serial)
                 {
                     if (!InitializeCommunicationForPassthru())
                     {
@@ -588,7 +588,7 @@ namespace WindLDR.PLCCommunication
             {
                 string codFileName = Path.ChangeExtension(uploadSettings.UploadFileName, ".cod");
                 EnumPLCTypes plcType = default(EnumPLCTypes);
-                if (!DataClasses.ObfuscatedUserProgram.ObfuscatedUserProgram.NeedsUnObfuscatedUploadFiles(LadderSerialiser.ReadFile(codFileName), ref plcType))
+                if (!DataClasses.ObfuscatedUserProgram.ObfuscatedUserProgram.NeedsUnObfuscatedUploadFiles(LadderSerialiser.ReadFile(codFileName), out plcType))
                 {
                     return true;
                 }

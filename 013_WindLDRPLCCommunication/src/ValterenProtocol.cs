@@ -193,7 +193,7 @@ namespace WindLDR.PLCCommunication
                 reply = new byte[80];
                 result = SendMaintenanceData(command.ToArray(), command.Count, ref reply, 80, 1000, 200);
                 if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.IsPassthrough ||
-                    (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
+                    (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
                 {
                     // On pass-through or Modbus TCP maintenance links, a missing reply (-1) is
                     // turned into 0. VerifyReply then judges the zero-length reply instead of the
@@ -292,7 +292,7 @@ namespace WindLDR.PLCCommunication
                 reply = new byte[20];
                 result = SendMaintenanceData(command.ToArray(), command.Count, ref reply, 20, 1000, 200);
                 if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.IsPassthrough ||
-                    (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
+                    (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
                 {
                     // This is the same pass-through and Modbus TCP handling as in
                     // ReadOneBitOperand.
@@ -764,7 +764,7 @@ namespace WindLDR.PLCCommunication
             uint length = (uint)GlobalObjects.CommSettings.GetTimeout();
             byte[] setupMessage = ProgramTransferRequestCommand(requestType, TransferMode, programSize);
             if (!(GlobalObjects.CommSettings.IsPassthrough ||
-                    GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
+                    GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
                 if (requestType == (byte)Characters.Read)
                 {
                     ProtocolConversionModule ModBusRegisters = null;
@@ -1035,7 +1035,7 @@ namespace WindLDR.PLCCommunication
 
                     //Packet size differs depending on the device to be connected
                     int packetSize = 1;
-                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus)
+                    if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
                     {
                         // Depending on the specifications of PLC used to connect, Max size of communication packet is 1024.
                         packetSize = Math.Min(GlobalObjects.CommSettings.EthernetComm.PacketSizeInBytes, length / 20);
@@ -1076,7 +1076,7 @@ namespace WindLDR.PLCCommunication
                         if (!SendMaintenanceData(sendMessage, packetSize, ref ModBusRegisters))
                         {//Error in sending
                             if ((isPassThru) ||
-                                (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
+                                (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP))
                             {
                                 break;
                             }
@@ -1108,7 +1108,7 @@ namespace WindLDR.PLCCommunication
                     // Direct serial links wait twice as long (6000) for the final reply as
                     // pass-through or Modbus TCP maintenance links (3000).
                     if (!(isPassThru ||
-                    (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)))
+                    (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)))
                     {
                         length2 *= 2;
                     }
@@ -1425,7 +1425,7 @@ namespace WindLDR.PLCCommunication
 
                         //Packet size differs depending on the device to be connected
                         int packetSize = 1;
-                        if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus)
+                        if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
                         {
                             // Depending on the specifications of PLC used to connect, Max size of communication packet is 1024.
                             packetSize = (int)Math.Min(GlobalObjects.CommSettings.EthernetComm.PacketSizeInBytes, programSize / 20);
@@ -1798,7 +1798,7 @@ namespace WindLDR.PLCCommunication
                             }
                             tempReply = new byte[undestroyedSize + 1];
                             long count;
-                            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Modbus && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
+                            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet && GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP)
                             {
                                 modbusTCP.Recv(m_connection, ref tempReply);
                                 count = tempReply.Length;

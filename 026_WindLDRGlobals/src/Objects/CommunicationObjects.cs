@@ -46,7 +46,7 @@ namespace WindLDR.Globals.PLCCommunication
             /// <summary>
             /// Reply time-out in milliseconds.
             /// </summary>
-            public decimal TimeOut { get; set; } = 1200;
+            public int TimeOut { get; set; } = 1200;
 
             public decimal Retry { get; set; } = 2;
 
@@ -199,18 +199,18 @@ namespace WindLDR.Globals.PLCCommunication
         /// <summary>
         /// Bytes of one packet through another controller.
         /// </summary>
-        public uint GetPassthroughPacketSize()
+        public ushort GetPassthroughPacketSize()
         {
-            return (uint)(IsEthernet ? EthernetComm.PacketSizePassthru : SerialComm.PacketSizeNormal);
+            return (ushort)(IsEthernet ? EthernetComm.PacketSizePassthru : SerialComm.PacketSizeNormal);
         }
 
         /// <summary>
         /// Pause between packets through another controller: the milliseconds one packet takes at the rate
         /// (10 bits a byte), unless the INI file's [Serial] PassThroughPause sets it.
         /// </summary>
-        public uint GetPauseBetweenPacketsForPassthru(uint baudRate, string iniFilePath)
+        public int GetPauseBetweenPacketsForPassthru(uint baudRate, string iniFilePath)
         {
-            uint transferTime = baudRate == 0 ? 0 : GetPassthroughPacketSize() * 10 * 1000 / baudRate;
+            int transferTime = baudRate == 0 ? 0 : (int)(GetPassthroughPacketSize() * 10 * 1000 / baudRate);
             return INIFileHandler.INICollection.Instance.GetINIFile(iniFilePath).ReadValue("Serial", "PassThroughPause", transferTime);
         }
     }

@@ -2,9 +2,10 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindLDR.DataClasses.Online;
+using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.ResourceManagement;
 
-namespace WindLDR.Globals.PLCCommunication
+namespace WindLDR.PLCCommunication
 {
     /// <summary>
     /// Communication faults counted by the protocol; the value is the index of the count.
@@ -17,25 +18,6 @@ namespace WindLDR.Globals.PLCCommunication
         CommErrorPLCReturnedNG,
         CommErrorTransactionIDMismatch,
         CommErrorTimeoutWaitingForReply
-    }
-
-    /// <summary>
-    /// Kind of message shown (the numbers the callers pass: 2 error, 3 information).
-    /// </summary>
-    public enum MessageType
-    {
-        Error = 2,
-        Information = 3
-    }
-
-    /// <summary>
-    /// Icon of a shown message (the numbers the callers pass: 17 error, 120 information, 129 warning).
-    /// </summary>
-    public enum ErrorMessage
-    {
-        ShowError = 17,
-        ShowInformation = 120,
-        ShowWarning = 129
     }
 
     /// <summary>
@@ -80,29 +62,6 @@ namespace WindLDR.Globals.PLCCommunication
         IDS_DownloadUserWebPagesFailed,
         IDS_DownloadSucceededMessage,
         ADDITIONAL_MSG_FOR_MONITOR_NO_RESPONSE_FT1A
-    }
-
-    /// <summary>
-    /// A failed exchange with the controller; Caption and Title are PlcCommunicationResourceId values of the message.
-    /// </summary>
-    public class PLCCommunicationError : Exception
-    {
-        public PLCCommunicationError(int caption, int title, int errorCode, int messageType)
-            : base(((PlcCommunicationResourceId)title).ToString())
-        {
-            Caption = caption;
-            Title = title;
-            ErrorCode = errorCode;
-            MessageType = messageType;
-        }
-
-        public int Caption { get; private set; }
-
-        public int Title { get; private set; }
-
-        public int ErrorCode { get; private set; }
-
-        public int MessageType { get; private set; }
     }
 
     /// <summary>
@@ -187,6 +146,11 @@ namespace WindLDR.Globals.PLCCommunication
         public void ShowMessage(PlcCommunicationResourceId caption, PlcCommunicationResourceId title, PlcCommunicationResourceId message, MessageType messageType, bool autoDetection, ErrorMessage icon)
         {
             ShowMessage(caption, title, message, (int)messageType, autoDetection, (int)icon);
+        }
+
+        public void ShowMessage(PlcCommunicationResourceId caption, PlcCommunicationResourceId title, PlcCommunicationResourceId message, eTaskDialogButton buttons, bool autoDetection, eTaskDialogIcon icon)
+        {
+            Show(caption, Text(title) + Environment.NewLine + Text(message), icon == eTaskDialogIcon.Information ? MessageBoxIcon.Information : MessageBoxIcon.Exclamation);
         }
 
         private static string Text(PlcCommunicationResourceId id)
