@@ -58,8 +58,9 @@ namespace PLCStandIn
         private List<byte> downloadData;
         private int packetSize;
 
-        // Upload in progress: bytes already sent.
+        // Upload in progress: bytes already sent, and the bytes sent (as two hex digits each in ASCII mode 'P' / ';').
         private int uploadSent = -1;
+        private byte[] uploadStream;
 
         public Controller(byte plcTypeCode, int firmwareVersion)
         {
@@ -226,6 +227,11 @@ namespace PLCStandIn
             if (readWrite == 'R')
             {
                 uploadSent = 0;
+                uploadStream = Stored();
+                if (arg[0] == 'P' || arg[0] == ';')
+                {
+                    uploadStream = Encoding.ASCII.GetBytes(string.Concat(uploadStream.Select(b => b.ToString("X2"))));
+                }
                 return Ack(f, "1" + arg[0] + Stored().Length.ToString("X8"));
             }
             return Nak(f, 2);
@@ -260,7 +266,7 @@ namespace PLCStandIn
 
         private byte[] UploadPacket(byte[] f)
         {
-            byte[] program = Stored();
+            byte[] program = uploadStream;
             int chunk = program.Length - uploadSent;
             if (packetSize > 0 && chunk > packetSize)
             {
