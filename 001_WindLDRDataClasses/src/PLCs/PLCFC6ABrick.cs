@@ -1,0 +1,45 @@
+namespace WindLDR.DataClasses.PLCs
+{
+    using WindLDR.Globals.Enums;
+
+    /// <summary>
+    /// PLC class of the FC6A/FC6B brick models, and base of the book models. Operands are decoded
+    /// with the FC6A code generator.
+    /// </summary>
+    public class PLCFC6ABrick : PLC
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public PLCFC6ABrick(EnumPLCTypes a_PLCType)
+            : base(a_PLCType)
+        {
+            codeGeneratorFC6A = CreateCodeGenerator();
+        }
+
+        /// <summary>
+        /// Creates the code generator of the family.
+        /// </summary>
+        protected virtual BinaryCodeGenerator CreateCodeGenerator()
+        {
+            return new BinaryCodeGenerator(new FC6ABinaryCodeGenerator());
+        }
+
+        /// <summary>
+        /// Gets the mnemonic operand from the machine code.
+        /// </summary>
+        public override string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype)
+        {
+            return codeGeneratorFC6A.GetMnemonicOperand(machineCode, index, ref addSize, datatype);
+        }
+
+        /// <summary>
+        /// System version the current program needs, from the firmware version code its function
+        /// area settings hold.
+        /// </summary>
+        public int GetSystemVersion()
+        {
+            return GetSystemVersionFromCODVersionCode(this.GetFunctionAreaSettings().FWVersionCode);
+        }
+    }
+}
