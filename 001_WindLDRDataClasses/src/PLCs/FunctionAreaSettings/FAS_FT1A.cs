@@ -1,0 +1,187 @@
+namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
+{
+    using System;
+    using WindLDR.CommonInterfaces.RungManagement;
+
+    /// <summary>
+    /// Selection and filter of one analog/digital input of an FT1A controller. selection is 0x00
+    /// for analog, 0x40 for the second analog range and 0x80 for digital; filter is the analog
+    /// filter value.
+    /// </summary>
+    public struct AnalogDigitalSettingData
+    {
+        public byte selection;
+        public byte filter;
+    }
+
+    /// <summary>
+    /// Function area settings of the FT1A controllers and the FT1A touch model (the FBD
+    /// controller). The configuration dialog writes the members, the listing serializer and the
+    /// simulator read them; the byte image is the 320-byte block of the code file.
+    /// </summary>
+    public class FAS_FT1A : FAS
+    {
+        #region Class Constants
+
+        /// <summary>
+        /// Offset within the settings image of the number of programmed function blocks: the code
+        /// file writes it at 308, and the settings start at 48 of the code file.
+        /// </summary>
+        private const int NumberofFunctionBlocksProgrammedOffset = 308 - 48;
+
+        /// <summary>
+        /// Offsets of the two cartridge slots within the settings image.
+        /// </summary>
+        private const int CartridgeSlot1Offset = 288;
+        private const int CartridgeSlot2Offset = 304;
+
+        /// <summary>
+        /// First input filter byte of a digital I/O cartridge's settings, one byte per input.
+        /// </summary>
+        private const int DIOCartridgeInputFilterOffset = 3;
+
+        #endregion
+
+        #region Class Data Members
+
+        private LCDSettings _lcdSetting = new LCDSettings();
+        private DSTSettings _dstSetting = new DSTSettings();
+        private byte[] _inputFilters = new byte[30];
+        private AnalogDigitalSettingData[] _analogDigitalSetting = new AnalogDigitalSettingData[8];
+        private byte[] _analogOutputSettingTouchOnly = new byte[2];
+        private byte[] _specialInputGroup = new byte[6];
+        private byte[][] _listHscParameters = { new byte[12], new byte[12], new byte[12], new byte[12], new byte[12], new byte[12] };
+        private ConnectionSettings[] _connectionSetting = new ConnectionSettings[3];
+        private uint _communicationParametersPort3;
+        private byte[] _communicationSlavePort = new byte[3];
+        private ushort[] _communicationOptionsPort = new ushort[3];
+        private byte[] networkIpAddress = new byte[4];
+        private byte[] networkSubnetMask = new byte[4];
+        private byte[] networkDefaultGateway = new byte[4];
+        private byte[] networkPrimaryDns = new byte[4];
+        private byte[] networkSecondaryDns = new byte[4];
+
+        #endregion
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="plcType">PLC type setting value</param>
+        public FAS_FT1A(int plcType) : base(plcType)
+        {
+            for (int i = 0; i < _connectionSetting.Length; i++)
+            {
+                _connectionSetting[i] = new ConnectionSettings(i, ConnectionSettings.HostType.ClientServerMix);
+            }
+        }
+
+        /// <summary>
+        /// Creates the zeroed settings image of functionAreaSize bytes.
+        /// </summary>
+        public override void InitializeFunctionAreaSetting()
+        {
+            arrFunctionAreaSettings = new byte[functionAreaSize];
+        }
+
+        public override ILCDSettings LCDSetting
+        {
+            get { return _lcdSetting; }
+            // Setting this property with an ILCDSettings that is not an LCDSettings throws an
+            // InvalidCastException.
+            set { _lcdSetting = (LCDSettings)value; }
+        }
+
+        public DSTSettings DSTSetting { get { return _dstSetting; } set { _dstSetting = value; } }
+        public byte[] InputFilters { get { return _inputFilters; } set { _inputFilters = value; } }
+        public AnalogDigitalSettingData[] AnalogDigitalSetting { get { return _analogDigitalSetting; } set { _analogDigitalSetting = value; } }
+
+        /// <summary>
+        /// Analog output selection of the touch model, one byte per output: 0x00, 0x40 or 0x80.
+        /// </summary>
+        public byte[] IsAnalogOutputSettingTouchOnly { get { return _analogOutputSettingTouchOnly; } set { _analogOutputSettingTouchOnly = value; } }
+
+        public byte SpecialInputGroup1 { get { return _specialInputGroup[0]; } set { _specialInputGroup[0] = value; } }
+        public byte SpecialInputGroup2 { get { return _specialInputGroup[1]; } set { _specialInputGroup[1] = value; } }
+        public byte SpecialInputGroup3 { get { return _specialInputGroup[2]; } set { _specialInputGroup[2] = value; } }
+        public byte SpecialInputGroup4 { get { return _specialInputGroup[3]; } set { _specialInputGroup[3] = value; } }
+        public byte SpecialInputGroup5 { get { return _specialInputGroup[4]; } set { _specialInputGroup[4] = value; } }
+        public byte SpecialInputGroup6 { get { return _specialInputGroup[5]; } set { _specialInputGroup[5] = value; } }
+
+        public byte[] ListHSCParametersGroup1 { get { return _listHscParameters[0]; } set { _listHscParameters[0] = value; } }
+        public byte[] ListHSCParametersGroup2 { get { return _listHscParameters[1]; } set { _listHscParameters[1] = value; } }
+        public byte[] ListHSCParametersGroup3 { get { return _listHscParameters[2]; } set { _listHscParameters[2] = value; } }
+        public byte[] ListHSCParametersGroup4 { get { return _listHscParameters[3]; } set { _listHscParameters[3] = value; } }
+        public byte[] ListHSCParametersGroup5 { get { return _listHscParameters[4]; } set { _listHscParameters[4] = value; } }
+        public byte[] ListHSCParametersGroup6 { get { return _listHscParameters[5]; } set { _listHscParameters[5] = value; } }
+
+        public ConnectionSettings[] ConnectionSetting { get { return _connectionSetting; } set { _connectionSetting = value; } }
+
+        public uint CommunicationParametersPort3 { get { return _communicationParametersPort3; } set { _communicationParametersPort3 = value; } }
+        public byte CommunicationSlaveNoPort1 { get { return _communicationSlavePort[0]; } set { _communicationSlavePort[0] = value; } }
+        public byte CommunicationSlaveNoPort2 { get { return _communicationSlavePort[1]; } set { _communicationSlavePort[1] = value; } }
+        public byte CommunicationSlaveNoPort3 { get { return _communicationSlavePort[2]; } set { _communicationSlavePort[2] = value; } }
+        public ushort CommunicationOptionsPort2 { get { return _communicationOptionsPort[1]; } set { _communicationOptionsPort[1] = value; } }
+        public ushort CommunicationOptionsPort3 { get { return _communicationOptionsPort[2]; } set { _communicationOptionsPort[2] = value; } }
+
+        public byte NetworkDhcpIp { get; set; }
+        public byte NetworkDhcpDns { get; set; }
+        public byte[] NetworkIpAddress { get { return networkIpAddress; } set { networkIpAddress = value; } }
+        public byte[] NetworkSubnetMask { get { return networkSubnetMask; } set { networkSubnetMask = value; } }
+        public byte[] NetworkDefaultGateway { get { return networkDefaultGateway; } set { networkDefaultGateway = value; } }
+        public byte[] NetworkPrimaryDns { get { return networkPrimaryDns; } set { networkPrimaryDns = value; } }
+        public byte[] NetworkSecondaryDns { get { return networkSecondaryDns; } set { networkSecondaryDns = value; } }
+
+        /// <summary>
+        /// Bit 0x10 set: lower word first.
+        /// </summary>
+        public byte Endian { get; set; }
+
+        /// <summary>
+        /// Bit 0x80 set: download from the memory cartridge is enabled.
+        /// </summary>
+        public byte IsMemoryCartridgeDownloadEnable { get; set; }
+
+        /// <summary>
+        /// The two little-endian bytes of the programmed function block count, as the FBD code
+        /// file stores them in the settings image.
+        /// </summary>
+        public byte[] NumberofFunctionBlocksProgrammed
+        {
+            get
+            {
+                return new byte[] { arrFunctionAreaSettings[NumberofFunctionBlocksProgrammedOffset], arrFunctionAreaSettings[NumberofFunctionBlocksProgrammedOffset + 1] };
+            }
+        }
+
+        /// <summary>
+        /// Type name of the digital I/O cartridge in the slot at the given offset (288 slot 1, 304
+        /// slot 2), or the unused text when the slot holds none.
+        /// </summary>
+        public string GetDigitalCartridgeType(int index)
+        {
+            string cartridgeType = index == CartridgeSlot1Offset ? SelectedAnalogCatridgeType1
+                : index == CartridgeSlot2Offset ? SelectedAnalogCatridgeType2 : null;
+            switch (cartridgeType)
+            {
+                case "FC6A-PN4":
+                case "FC6A-PTK4":
+                case "FC6A-PTS4":
+                case "FC6A-PMK4":
+                case "FC6A-PMS4":
+                    return cartridgeType;
+                default:
+                    return LoadString("CARTRIDGE_UNUSE_0");
+            }
+        }
+
+        /// <summary>
+        /// Input filter time of one input of the digital I/O cartridge in slot 1 or 2, as the
+        /// cartridge dialog shows it (for example "3 ms").
+        /// </summary>
+        public string GetDIOCartridgeInputFilterAsString(int slotNo, int inputIndex)
+        {
+            byte[] settings = slotNo == 1 ? AnalogCartridgesSettings1 : AnalogCartridgesSettings2;
+            return LoadString("IDS_" + settings[DIOCartridgeInputFilterOffset + inputIndex] + "_MS");
+        }
+    }
+}
