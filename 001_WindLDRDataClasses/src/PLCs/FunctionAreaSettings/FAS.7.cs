@@ -139,6 +139,79 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private IKeyMatrixSettings keyMatrix;
 
         /// <summary>
+        /// The settings byte array and the values read from it; each backs the property of the same name.
+        /// </summary>
+        protected byte[] arrFunctionAreaSettings;
+        protected byte[] userProgramSize;
+        protected byte[] datalinkCommunicationSettings;
+        protected byte[] analogCartridgesSettings1;
+        protected byte[] analogCartridgesSettings2;
+        protected byte[] analogCartridgesSettings3;
+        protected string selectedAnalogCatridgeType1;
+        protected string selectedAnalogCatridgeType2;
+        protected string selectedAnalogCatridgeType3;
+        protected UInt16 crcCode;
+        protected byte plcCode;
+        protected int plcExtensionType;
+        protected byte fwVersionCode;
+        protected byte watchdogTimerSetting;
+        protected byte userProgramProtectionMode;
+        protected ulong userProgramProtectionPassword;
+        protected byte obfuscation;
+        protected byte securityMode;
+        protected byte clockCartridgeAccuracy;
+        protected ushort addressExpansionDataRegisterAreaStart;
+        protected byte asInterfaceMaster;
+        protected EmailCharacterSet emailTextCharSet;
+        protected EmailTextEncodingType emailTextEncoding;
+        protected byte operationSwitchRunStop;
+        protected byte operationSwitchEnableDisable;
+        protected byte runStopSelectionAtError;
+        protected byte runStopSelectionAtPowerUp;
+        protected byte inputFilterGroup1;
+        protected byte inputFilterGroup2;
+        protected byte inputFilterGroup3;
+        protected byte inputFilterGroup4;
+        protected byte timerInterruptInterval;
+        protected byte dataLogAndTraceSettings;
+        protected UInt32 communicationParametersPort1;
+        protected UInt32 communicationParametersPort2;
+        protected byte communicationDeviceNoPort1;
+        protected byte communicationDeviceNoPort2;
+        protected bool isRefreshIn10msSelected;
+        protected bool isClearDRsForSlaveAddresses;
+        protected bool is128kbEnabled;
+
+        /// <summary>
+        /// Values saved before the settings are replaced, put back on restore.
+        /// </summary>
+        private IKeyMatrixSettings keyMatrixClone;
+        private byte obfuscationForRestore;
+        private byte securityModeForRestore;
+
+        /// <summary>
+        /// Keep/clear ranges of the device settings, as read from the FAS array.
+        /// </summary>
+        protected uint internalRelayFirstOperand;
+        protected uint internalRelayLastOperand;
+        protected uint shiftRegisterFirstOperand;
+        protected uint shiftRegisterLastOperand;
+        protected uint counterFirstOperand;
+        protected uint counterLastOperand;
+        protected uint dataRegisterFirstOperand;
+        protected uint dataRegisterLastOperand;
+        protected uint internalRelayFirstOperandM10000;
+        protected uint internalRelayLastOperandM17497;
+        protected uint dataRegisterFirstOperandD10000;
+        protected uint dataRegisterLastOperandD55999;
+
+        /// <summary>
+        /// A local copy of the settings whose module ranges are restored over the defaults; null
+        /// when there is none.
+        /// </summary>
+        protected byte[] arrFunctionAreaSettingsLocal;
+
+        /// <summary>
         /// FunctionAreaSetting constructor
         /// </summary>
         public FAS()

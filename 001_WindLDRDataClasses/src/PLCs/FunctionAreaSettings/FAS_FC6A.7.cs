@@ -618,28 +618,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public byte[] TimerInterruptIntervals { get { return timerInterruptInterval; } set { timerInterruptInterval = value; } }
 
         /// <summary>
-        /// Keep/clear ranges of the device settings, as read from the FAS array.
-        /// </summary>
-        protected uint internalRelayFirstOperand;
-        protected uint internalRelayLastOperand;
-        protected uint shiftRegisterFirstOperand;
-        protected uint shiftRegisterLastOperand;
-        protected uint counterFirstOperand;
-        protected uint counterLastOperand;
-        protected uint dataRegisterFirstOperand;
-        protected uint dataRegisterLastOperand;
-        protected uint internalRelayFirstOperandM10000;
-        protected uint internalRelayLastOperandM17497;
-        protected uint dataRegisterFirstOperandD10000;
-        protected uint dataRegisterLastOperandD55999;
-
-        /// <summary>
-        /// A local copy of the settings whose module ranges are restored over the defaults; null
-        /// when there is none.
-        /// </summary>
-        protected byte[] arrFunctionAreaSettingsLocal;
-
-        /// <summary>
         /// Byte 0 of the communication parameters of port portNo (1-based): the option bits.
         /// </summary>
         public byte GetCommParametersOption(int portNo)
