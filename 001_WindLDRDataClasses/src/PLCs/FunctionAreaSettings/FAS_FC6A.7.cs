@@ -1,6 +1,8 @@
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
     using System;
+    using System.Linq;
+    using System.Text;
     using System.Collections;
     using System.Collections.Generic;
     using global::CommonInterfaces;
@@ -609,6 +611,43 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public bool IsOpenedFromHMIModule { get { return isOpenedFromHMIModule; } set { isOpenedFromHMIModule = value; } }
 
         public byte NetworkDhcpIp { get { return networkDhcpIp; } set { networkDhcpIp = value; } }
+
+        /// <summary>
+        /// Settings of the CPU read from and written to the FAS array (FAS_FC6A_Book keeps the CPU copies with the suffix CPU).
+        /// </summary>
+        public DSTSettings DSTSetting { get; set; } = new DSTSettings();
+        public bool EnableBACnet { get; set; }
+        public byte EnableEtherNetIP { get; set; }
+        public byte EmailTextBitLength { get; set; }
+        public byte IsMemoryCartridgeDownloadEnable { get; set; }
+        public bool SntpUseTheSettingInCalendarAndClock { get; set; }
+        public string UseDRToConfigureEmailSetting { get; set; } = string.Empty;
+        public string WebServerSelectedLanguage { get; set; } = "";
+        public byte[] WebServerUserName { get; set; } = null;
+        public byte[] WebServerPassword { get; set; } = null;
+        public int MonitoringInterval { get; set; } = 0;
+        public int TrendMonitorInterval { get; set; } = 0;
+        public bool IsHtmlUploaded { get; set; }
+        public bool ISACCESSCTRLSETTING { get; set; }
+
+        /// <summary>
+        /// Bytes as single-byte characters up to the first zero byte or the end of the array.
+        /// </summary>
+        protected string GetStringFromByteArray(byte[] byteArray)
+        {
+            StringBuilder outputString = new StringBuilder();
+            for (int i = 0; byteArray != null && i < byteArray.Length && byteArray[i] != 0; i++)
+                outputString.Append((char)byteArray[i]);
+            return outputString.ToString();
+        }
+
+        /// <summary>
+        /// Dotted decimal form of the address bytes, e.g. {192, 168, 1, 5} gives "192.168.1.5".
+        /// </summary>
+        protected string GetIpAddressStringFromByteArray(byte[] byteArray)
+        {
+            return byteArray == null ? string.Empty : string.Join(".", byteArray.Select(b => b.ToString()));
+        }
         public byte NetworkDhcpDns { get { return networkDhcpDns; } set { networkDhcpDns = value; } }
         public byte[] NetworkIpAddress { get { return networkIpAddress; } set { networkIpAddress = value; } }
         public byte[] NetworkSubnetMask { get { return networkSubnetMask; } set { networkSubnetMask = value; } }
