@@ -207,7 +207,7 @@ namespace WindLDR.DataClasses
                         error.ModuleType = Facility.FAC_WINDLDR;
                         error.ErrorMessage = errorMessage;
                         error.RungElementID = newRungElement.ID;
-                        MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                        MessageHandler.GetCurrentMessageList().AddMessage(error);
                     }
                     else if (!newPLC.CheckForUnsupportedInstructions(rungElement.GetCoilType()))
                     {
@@ -222,7 +222,7 @@ namespace WindLDR.DataClasses
                         error.RungElementID = rungElement.ID;
                         error.ErrorMessage = string.Format(xmlResourceManager.GetMLString("CONVERSION_ERROR_020"),
                             rungElement.GetSymbolName());
-                        MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                        MessageHandler.GetCurrentMessageList().AddMessage(error);
                     }
                     // Timer and counter operands are converted on the original element, including
                     // when it was replaced above.
@@ -239,7 +239,7 @@ namespace WindLDR.DataClasses
             if (convertOperands && operandsConverted > 0)
             {
                 string title = xmlResourceManager.GetMLString("IDS_WINDLDR");
-                MessageHandler.MessageHandler.AddMessageBoxItem(
+                MessageHandler.AddMessageBoxItem(
                     string.Format(
                         xmlResourceManager.GetMLString("OPERAND_CONVERSION_COMPLETION",
                             "The conversion completed successfully. {0} devices were converted."),
@@ -328,7 +328,7 @@ namespace WindLDR.DataClasses
                                     error.ErrorMessage = string.Format(xmlResourceManager.GetMLString("OPERAND_CONVERSION"),
                                         coilData, rungElement.GetOperandPrompt(1), operandString,
                                         operand.AllocationNumber);
-                                    MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                                    MessageHandler.GetCurrentMessageList().AddMessage(error);
 
                                     operandsConverted++;
                                 }
@@ -399,7 +399,7 @@ namespace WindLDR.DataClasses
                             error.ErrorMessage = string.Format(xmlResourceManager.GetMLString("OPERAND_CONVERSION"),
                                 coilData, rungElement.GetOperandPrompt(operandIndex), currentAllocationNumber,
                                 currentOperand.AllocationNumber);
-                            MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                            MessageHandler.GetCurrentMessageList().AddMessage(error);
 
                             operandsConverted++;
                         }

@@ -25,6 +25,8 @@ namespace WindLDR.TagManager
         /// <summary>The right operand is not greater than the left operand.</summary>
         RightOperandNotGreaterThanLeftOperand = 8,
         /// <summary>The check could not be made.</summary>
-        UnexpectedError = 12
+        UnexpectedError = 12,
+        /// <summary>The user-defined macro named by the operand is not registered.</summary>
+        MacroIdNotFound = 13
     }
 }

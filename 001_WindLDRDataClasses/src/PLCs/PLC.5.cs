@@ -864,14 +864,14 @@ namespace WindLDR.DataClasses.PLCs
                                             string message;
                                             switch (operandCheck)
                                             {
-                                                case (int)EnumTagValidatorErrors.OPEN_NET_INVALID_OPERANDS:
+                                                case (int)EnumValidationResult.OperandError:
                                                     message = xmlResourceManager.GetMLString(
                                                         "IDS_DEVICE_TYPE_MUST_BE_SAME");
 
                                                     AddErrorToErrorMessageHandler(message, programID, programName, startAddress, rungElement);
                                                     IsOperandValid = false;
                                                     break;
-                                                case (int)EnumTagValidatorErrors.OPEN_NET_S2_LESSTHAN_S1:
+                                                case (int)EnumValidationResult.RightOperandNotGreaterThanLeftOperand:
                                                     message = xmlResourceManager.GetMLString(
                                                         "IDS_OPERAND_S2_MUST_BE_GREATER_THAN_S1");
 
@@ -1250,7 +1250,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 // INVALID_OUTPUT_RANGE_FOR_TAG, which the switch
                                                 // below reports with the operand text. These
                                                 // branches replace ValidateOperand for that operand.
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_MFGI
@@ -1264,7 +1264,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 : 2);
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                             else
                                             {
@@ -1293,7 +1293,7 @@ namespace WindLDR.DataClasses.PLCs
                                             }
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_SNRA
@@ -1306,7 +1306,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = (uint)(2 + 6 * setCnt);
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ARMPA
@@ -1318,7 +1318,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = (uint)(40);
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ARMPA
@@ -1327,7 +1327,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = 16;
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if ((nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_NETS_M) && (tagOperandIndex == 2))
@@ -1357,7 +1357,7 @@ namespace WindLDR.DataClasses.PLCs
                                             }
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_FAIOD && tagOperandIndex == 2)
@@ -1372,7 +1372,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 rungElement.GetOperand(0).AllocationNumber.Length - 1)) + byteCnt;
                                             if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, (uint)noOfAttachments))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if ((nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_FAIOV) && (tagOperandIndex == 1 || tagOperandIndex == 2))
@@ -1385,7 +1385,7 @@ namespace WindLDR.DataClasses.PLCs
                                             tagFieldWidth = (uint)byteCnt;
                                             if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if ((nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PNCQ) && (tagOperandIndex == 3))
@@ -1398,7 +1398,7 @@ namespace WindLDR.DataClasses.PLCs
                                             tagFieldWidth = (uint)byteCnt;
                                             if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType
@@ -1410,7 +1410,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 (rungElement.GetCommunicationData(0) == "1" && tagOperandIndex == 5))
                                                 && !tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_STEP_AS_DATAREGISTER_SIZE))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType
@@ -1421,7 +1421,7 @@ namespace WindLDR.DataClasses.PLCs
                                             const int ZRN_WRD_SIZE = 2;
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_WRD_SIZE))
                                             {
-                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
+                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_MACROUDF)
@@ -1436,12 +1436,12 @@ namespace WindLDR.DataClasses.PLCs
                                             // message.
                                             if (!int.TryParse(rungElement.GetOperand(1).AllocationNumber, out macroID))
                                             {
-                                                macroStatus = (int)EnumTagValidatorErrors.MACRO_ID_NOT_FOUND;
+                                                macroStatus = (int)EnumValidationResult.MacroIdNotFound;
                                             }
 
                                             if (userDefineMacroList == null)
                                             {
-                                                macroStatus = (int)EnumTagValidatorErrors.MACRO_ID_NOT_FOUND;
+                                                macroStatus = (int)EnumValidationResult.MacroIdNotFound;
                                                 // nMacro keeps the external macro number so the
                                                 // MACRO_ID_NOT_FOUND message further down can name
                                                 // it. It is only set on the not-found paths, so the
@@ -1451,7 +1451,7 @@ namespace WindLDR.DataClasses.PLCs
                                             }
                                             else if (!userDefineMacroList.ContainsKey(macroID))
                                             {
-                                                macroStatus = (int)EnumTagValidatorErrors.MACRO_ID_NOT_FOUND;
+                                                macroStatus = (int)EnumValidationResult.MacroIdNotFound;
                                                 nMacro = UserDefineMacro.ConvertToExternalNo(macroID);
                                             }
 
@@ -1503,14 +1503,14 @@ namespace WindLDR.DataClasses.PLCs
 
                                                         if ((argWrapper < 0) || (argWrapper >= userDefineMacro.ArgumentNum) || (argWrapper >= 256))
                                                         {
-                                                            errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;
+                                                            errorCode = (int)EnumValidationResult.AllocationNumberInvalid;
                                                         }
                                                         else
                                                         {
                                                             argumentDeviceType = userDefineMacro.ArgumentDeviceType[argWrapper];
                                                             if (GlobalFunctions.GetUserDefinedMacrArgumentEnumOperandTypes(argumentDeviceType) != operandType)
                                                             {
-                                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;
+                                                                errorCode = (int)EnumValidationResult.AllocationNumberInvalid;
                                                             }
                                                         }
 
@@ -1545,7 +1545,7 @@ namespace WindLDR.DataClasses.PLCs
                                                                     lDataType = EnumDataTypes.Float;
                                                                     break;
                                                                 default:
-                                                                    errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;
+                                                                    errorCode = (int)EnumValidationResult.AllocationNumberInvalid;
                                                                     break;
                                                             }
                                                         }
@@ -1575,9 +1575,9 @@ namespace WindLDR.DataClasses.PLCs
                                                          tagOperand.IsRepeatChecked, tagOperand.RepeatCount);
                                         }
                                         string outputErrorMessage;
-                                        switch ((EnumTagValidatorErrors)errorCode)
+                                        switch ((EnumValidationResult)errorCode)
                                         {
-                                            case EnumTagValidatorErrors.OPERAND_SELECTION:
+                                            case EnumValidationResult.AllocationNumberTypeCharacterInvalid:
                                                 outputErrorMessage = resourceManager.GetMLString("CONVERSION_ERROR_024");
                                                 // The message names the device letter, which is the
                                                 // first character of the operand.
@@ -1585,32 +1585,32 @@ namespace WindLDR.DataClasses.PLCs
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumTagValidatorErrors.MACRO_ID_NOT_FOUND:
+                                            case EnumValidationResult.MacroIdNotFound:
                                                 // This message uses nMacro, which is set only when
                                                 // the macro was not found.
                                                 outputStrObj = string.Format(resourceManager.GetMLString("UMACRO_USER_DEFINED_MACRO_NOT_REGISTERED_0", "User-defined Macro '{0}' is not registered."), nMacro);
                                                 AddErrorToErrorMessageHandler(outputStrObj, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumTagValidatorErrors.INVALID_OPERAND:
+                                            case EnumValidationResult.AllocationNumberInvalid:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER");
                                                 outputErrorMessage = outputErrorMessage.Replace("%s", rungElement.GetMnemonicSymbol());
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumTagValidatorErrors.CONSTANT_RANGE_FOR_TAG:
+                                            case EnumValidationResult.OperandInvalidInInstructionStep:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_CONSTANT_OUTOF_RANGE");
                                                 outputErrorMessage = outputErrorMessage.Replace("%s", rungElement.GetMnemonicSymbol());
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG:
+                                            case EnumValidationResult.AllocationNumberRange:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC");
                                                 outputErrorMessage = outputErrorMessage.Replace("%s", operand);
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumTagValidatorErrors.DR_SETTING_ERROR:
+                                            case EnumValidationResult.ExtraDataRegistersFC5ADataType:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_EXTRA_DATAREGISTER_DISABLED");
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;

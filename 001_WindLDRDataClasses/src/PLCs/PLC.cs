@@ -24,7 +24,7 @@ namespace WindLDR.DataClasses.PLCs
     {
         #region "Fields"
 
-        XMLResourceManager resourceManager = WLRNGetResMgrInstance.Default;
+        protected XMLResourceManager resourceManager = WLRNGetResMgrInstance.Default;
         protected ILadder m_ladder = default(ILadder);
 
         IProgramEditor m_program = default(IProgramEditor);

@@ -42,9 +42,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return (array != null && address + 1 <= array.Length) ? array[address] : current;
         }
 
-        protected static ushort ReadUInt16FromArray(byte[] array, int address, ushort current)
+        protected static ushort ReadUInt16FromArray(byte[] array, int address, uint current)
         {
-            return (array != null && address + 2 <= array.Length) ? BitConverter.ToUInt16(array, address) : current;
+            return (array != null && address + 2 <= array.Length) ? BitConverter.ToUInt16(array, address) : (ushort)current;
         }
 
         protected static uint ReadUInt32FromArray(byte[] array, int address, uint current)
