@@ -92,13 +92,13 @@ namespace WindLDR.DataClasses
                 int rPRPosition = rung.GetRightPowerRailPosition().X;
                 int coilColumnWidth =
                     (int)
-                        (WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth
-                         + WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);
+                        (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth
+                         + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);
                 // Rung width in pixels is the reference area plus one coil column per
                 // right-power-rail position. For example, a reference area of 40, a rail at column
                 // 10 and a coil column of 60 give 40 + 600 = 640.
                 int rungReferenceWidth =
-                    WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X
+                    WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X
                     + (rPRPosition*coilColumnWidth);
 
                 if (largestRung < rungReferenceWidth)
@@ -108,8 +108,8 @@ namespace WindLDR.DataClasses
                 // Each rung is followed by a separator gap of RungSeperatorHeight character
                 // heights, so the next rung starts below both the rung and the gap.
                 nextStep += (long) (rung.GetRungSizeInPixels(ID)
-                            + WindLDROptions.WindLDROptionsData.LadderPreferences.RungSeperatorHeight*
-                                       WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight);
+                            + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungSeperatorHeight*
+                                       WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight);
 
                 // A commented-out rung gets line number 0 and does not advance the numbering of
                 // the rungs after it.
@@ -153,7 +153,7 @@ namespace WindLDR.DataClasses
             string errorMessage = string.Empty;
             // With a fixed right power rail, continuation lines are stripped before conversion and
             // added back at the end, so replacement instructions are placed on unwrapped rungs.
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
             {
                 RemoveContinuationLines();
             }
@@ -246,7 +246,7 @@ namespace WindLDR.DataClasses
                         operandsConverted), title, Severity.Information);
             }
 
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
             {
                 AddContinuationLines(LadderEditorOperations.LEOP_AUTO);
             }

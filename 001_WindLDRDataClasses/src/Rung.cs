@@ -307,7 +307,7 @@ namespace WindLDR.DataClasses
         public long GetRungSizeInPixels(int programID)
         {
             long characterHeight = (long)WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
-            long lineHeight = (long)WindLDROptionsData.LadderPreferences.GetRungElementHeight();
+            long lineHeight = (long)WindLDROptionsData.LadderPreferences.GetRungElementHeight(programID);
             return (this.GetNumberOfRungCommentLinesToDisplay() + this.GetNumberOfMnemonicLinesToDisplay()) * characterHeight
                 + this.GetNumberOfLadderLinesToDisplay() * lineHeight;
         }

@@ -222,6 +222,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
+        /// FunctionAreaSetting constructor of one model: plcType is the PLC type setting value
+        /// that GetPlcType returns.
+        /// </summary>
+        public FAS(int plcType) : this()
+        {
+            this.plcType = (char)plcType;
+        }
+
+        /// <summary>
         /// Get or set FunctionAreaSetting size
         /// </summary>
         public virtual int FunctionAreaSettingsSize

@@ -1206,7 +1206,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
          }
          get
          {
-            return this.stopInput;
+            return (byte)this.stopInput;
          }
       }
 
@@ -1218,7 +1218,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
          }
          get
          {
-            return this.resetInput;
+            return (byte)this.resetInput;
          }
       }
 

@@ -615,19 +615,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <summary>
         /// Settings of the CPU read from and written to the FAS array (FAS_FC6A_Book keeps the CPU copies with the suffix CPU).
         /// </summary>
-        public DSTSettings DSTSetting { get; set; } = new DSTSettings();
+        public DSTSettings DSTSetting { get { return _dstSetting; } set { _dstSetting = value; } }
         public bool EnableBACnet { get; set; }
         public byte EnableEtherNetIP { get; set; }
         public byte EmailTextBitLength { get; set; }
         public byte IsMemoryCartridgeDownloadEnable { get; set; }
         public bool SntpUseTheSettingInCalendarAndClock { get; set; }
         public string UseDRToConfigureEmailSetting { get; set; } = string.Empty;
-        public string WebServerSelectedLanguage { get; set; } = "";
-        public byte[] WebServerUserName { get; set; } = null;
-        public byte[] WebServerPassword { get; set; } = null;
-        public int MonitoringInterval { get; set; } = 0;
-        public int TrendMonitorInterval { get; set; } = 0;
-        public bool IsHtmlUploaded { get; set; }
+        public string WebServerSelectedLanguage { get { return webServerSelectedLanguage; } set { webServerSelectedLanguage = value; } }
+        public byte[] WebServerUserName { get { return webServerUserName; } set { webServerUserName = value; } }
+        public byte[] WebServerPassword { get { return webServerPassword; } set { webServerPassword = value; } }
+        public int MonitoringInterval { get { return monitoringInterval; } set { monitoringInterval = value; } }
+        public int TrendMonitorInterval { get { return trendMonitorInterval; } set { trendMonitorInterval = value; } }
+        public bool IsHtmlUploaded { get { return isHtmlUploaded; } set { isHtmlUploaded = value; } }
         public bool ISACCESSCTRLSETTING { get; set; }
 
         /// <summary>
