@@ -30,7 +30,7 @@ namespace WindLDR.DataClasses
             }
         }
 
-        string IMnemonic.MnemonicCommand
+        public string MnemonicCommand
         {
             get
             {
@@ -78,7 +78,7 @@ namespace WindLDR.DataClasses
             }
         }
 
-        short IMnemonic.MachineCodeBytes
+        public short MachineCodeBytes
         {
             get
             {
