@@ -9,30 +9,15 @@ using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
-using CommonClasses.CommonFunctions.Messages;
-using MessageHandler.MessageUtilities;
 using FBCommonInterfaces;
-using WindLDR.CommonInterfaces.CodingForm;
-using WindLDR.CommonInterfaces.CommonForm;
-using WindLDR.CommonInterfaces.CommonTypes;
 using FBDDataClasses.BasicDrawing;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
-using WindLDR.Globals.Utilities;
 using FBD.CommonEnumerations;
-using WindLDR.CommonInterfaces.CommonSettings;
-using FBD.Structures;
-using ConfigurationManagement.DataClasses;
 using System.Linq;
 using System.Windows.Forms;
-using ConfigurationManagement.DataClasses.Enums;
-using FBDDataClasses.BasicDrawing.FunctionalBlocks.Structures;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.CommonInterfaces.ScriptManager.CommonTypes;
-using FBD.FBManager;
 using WindLDR.CommonInterfaces.BinaryCodeGenerator;
-using WindLDR.CommonInterfaces.TagManager.CommonTypes;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.CommonInterfaces.BinaryCodeGenerator.CommonTypes;
 using System.Drawing;
 
 
@@ -122,10 +107,10 @@ namespace FBDDataClasses
            
             switch (om)
             {
-                case OperationModeEnumForRPULS.Pulse:
+                case OperationModeEnumForRPULS._OnePulse:
                     modeOption = (byte)(modeOption | 0x00);
                     break;
-                case OperationModeEnumForRPULS.Continous:
+                case OperationModeEnumForRPULS._Continuous:
                     modeOption = (byte)(modeOption | 0x80);
                     break;
                 default:
@@ -252,7 +237,7 @@ namespace FBDDataClasses
                 // In pulse mode, only current timer or counter operands and constants are kept;
                 // any other operand is read as empty. The two bytes are still consumed below, so
                 // later operands stay aligned.
-                if (operationMode == (int)OperationModeEnumForRPULS.Pulse &&
+                if (operationMode == (int)OperationModeEnumForRPULS._OnePulse &&
                     !opType.Equals(EnumOperandTypes.CurrentTimerCounter) &&
                     !opType.Equals(EnumOperandTypes.ConstantData))
                 {
@@ -442,7 +427,7 @@ namespace FBDDataClasses
                 paramCount = parameterInfo.OpenrandIndex;
                 propertyName = parameterInfo.ParameterDisplayName;
 
-                if (OperationMode.Equals((int) OperationModeEnumForRPULS.Pulse))
+                if (OperationMode.Equals((int) OperationModeEnumForRPULS._OnePulse))
                 {
                     // In pulse mode the cycle operand is not validated. It is matched by the start
                     // of its localized display name, so that name must match the one used in
@@ -588,10 +573,10 @@ namespace FBDDataClasses
             compareColumnsNames.Add(XMLResourceManager.Default.GetMLString("PULSST_OPEMODE"));
             switch ((OperationModeEnumForRPULS)selectedFurbnction.operationMode)
             {
-                case OperationModeEnumForRPULS.Pulse:
+                case OperationModeEnumForRPULS._OnePulse:
                     timeUnit = XMLResourceManager.Default.GetMLString("RPULS_PULSE");
                     break;
-                case OperationModeEnumForRPULS.Continous:
+                case OperationModeEnumForRPULS._Continuous:
                     timeUnit = XMLResourceManager.Default.GetMLString("RPULS_CONTINUOUS");
                     break;
                 default:

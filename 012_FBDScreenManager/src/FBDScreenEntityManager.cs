@@ -9,14 +9,13 @@ using FBDDataClasses;
 using WindLDR.Globals.ResourceManagement;
 using System.ComponentModel;
 using WindLDR.Globals.Enums;
-using FBD.FBDGlobal;
 using System.Linq;
 using FBDDataClasses.ClipBoard;
 using FBDConfigurationManagement;
 using System.Windows.Forms;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDDataClasses.Wire;
-using FBDDataClasses.BasicDrawing.TextObject;
+using FBDDataClasses.TextObject;
 using WindLDR.Globals;
 using FBDDataClasses.UndoRedo.UndoRedoCommand;
 using WindLDR.Globals.WindLDROptions;
@@ -1489,7 +1488,7 @@ namespace FBDScreenManager
 
             if (view.CircuitDiagram.UndoRedoObject.IsUndoPossible())
             {
-                view.CircuitDiagram.CompleteUndoRedo(ActionType.Undo);
+                view.CircuitDiagram.CompleteUndoRedo(ActionType.UndoAction);
                 view.CreateDrawingViews();
 
                 /* code for changing the selection area */
@@ -1516,7 +1515,7 @@ namespace FBDScreenManager
 
             if (view.CircuitDiagram.UndoRedoObject.IsRedoPossible())
             {
-                view.CircuitDiagram.CompleteUndoRedo(ActionType.Redo);
+                view.CircuitDiagram.CompleteUndoRedo(ActionType.RedoAction);
                 view.CreateDrawingViews();
 
                 /* code for changing the selection area */

@@ -333,7 +333,7 @@ namespace WindLDR.Serialization
       {
         // FBD programs on OpenNet and FC4A/FC5A produce no rows, and a PLC type not matched here
         // also lists nothing; the out lists still come from the shared fields.
-        if (GlobalFunctions.PLCType == EnumPLCTypes.PLCTYPE_OPEN_NET)
+        if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
         {
           if (!GlobalFunctions.IsFBDProgram())
           {
@@ -465,7 +465,7 @@ namespace WindLDR.Serialization
 
         switch (enModuleType)
         {
-          case ModuleType.DIGITAL_IO_MODULE:
+          case ModuleType.DigitalIO:
             string strDigitalIOType = fas.GetDigitalIOTypeAsString(i);
             string strDigitalIOSpec = fas.GetDigitalIOSpecAsString(i);
             string strDigitalIOPoint = fas.GetDigitalIOPointAsString(i);
@@ -490,7 +490,7 @@ namespace WindLDR.Serialization
             ProcessValues(l_strItem, l_strValue, streamWriter);
             continue;
 
-          case ModuleType.NO_MODULE:
+          case ModuleType.NotSet:
             break;
         }
 

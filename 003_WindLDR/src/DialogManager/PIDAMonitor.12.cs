@@ -9,13 +9,13 @@ using WindLDR.Globals.ResourceManagement;
 
 #endregion Using directives
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, WindLDR.CommonInterfaces.DialogManager.IModelessDialog
     {
         #region Plc parameter setting
 
-        private void AssignPVMinMaxValue(string pvdataType, string signalType, CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
+        private void AssignPVMinMaxValue(string pvdataType, string signalType, global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData)
         {
             // Fills dminValue, dmaxValue and pvSPsymbol, the range and unit used for the process
             // value, then shows or hides the three unit labels to match. Data-type checks read the

@@ -14,18 +14,15 @@ using WindLDR.Globals;
 using WindLDR.Globals.Structures;
 using WindLDR.DataClasses.Online;
 using MonitorSimulationManager;
-using TagManager;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.Global.PIDMonitorSettingsPreferences;
-using WindLDR.Global.PIDDMonitorSettingsPreferences;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using CommonInterfaces;
 
-namespace DialogManager
+namespace WindLDR.DialogManager
 {
     public partial class PIDAMonitor : Form, IModelessDialog
     {
@@ -261,12 +258,12 @@ namespace DialogManager
                     case PIDD_GRID_ROW.KI_HIGH:
                     case PIDD_GRID_ROW.CONTROL_PERIOD:
                     case PIDD_GRID_ROW.MV_ANALOG_VALUE:
-                        monitorDataType = (int)EnumMonitorDataType.REAL;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                         break;
 
                     case PIDD_GRID_ROW.ST_UPDATE_CYCLE:
                     case PIDD_GRID_ROW.ST_CYCLE:
-                        monitorDataType = (int)EnumMonitorDataType.REAL;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                         break;
 
                     case PIDD_GRID_ROW.ERROR_STATUS:
@@ -295,7 +292,7 @@ namespace DialogManager
                         break;
 
                     default:
-                        monitorDataType = (int)EnumMonitorDataType.REAL;
+                        monitorDataType = (int)EnumMonitorDataType.DECF;
                         break;
                 }
             }
@@ -314,22 +311,22 @@ namespace DialogManager
                         // passed in.
                         if (pvdataType == "Interger")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.INT;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                         }
                         else if (pvdataType == "Word")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.WORD;
+                            monitorDataType = (int)EnumMonitorDataType.DECW;
                         }
                         break;
 
                     case 19:
                         if (mvDataType == "Interger")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.INT;
+                            monitorDataType = (int)EnumMonitorDataType.DECI;
                         }
                         else if (mvDataType == "Word")
                         {
-                            monitorDataType = (int)EnumMonitorDataType.WORD;
+                            monitorDataType = (int)EnumMonitorDataType.DECW;
                         }
                         break;
 
@@ -351,7 +348,7 @@ namespace DialogManager
 
                     case 18:
                     case 20:
-                        monitorDataType = (int)EnumMonitorDataType.INT;
+                        monitorDataType = (int)EnumMonitorDataType.DECI;
                         break;
 
                     case 23:
@@ -376,36 +373,36 @@ namespace DialogManager
                             case 2:
                             case 7:
                             case 8:
-                                monitorDataType = (int)EnumMonitorDataType.INT;
+                                monitorDataType = (int)EnumMonitorDataType.DECI;
                                 break;
                             case 3:
                             case 4:
                             case 9:
                                 ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                                monitorDataType = (int)EnumMonitorDataType.WORD;
+                                monitorDataType = (int)EnumMonitorDataType.DECW;
                                 break;
                             case 0:
                                 ((GridRow)functionTableGrid.Rows[index]).Cells[4].Value.ToString();
-                                monitorDataType = (int)EnumMonitorDataType.WORD;
+                                monitorDataType = (int)EnumMonitorDataType.DECW;
                                 break;
                             case 5:
                             case 6:
                                 if (pvdataType == "Interger")
                                 {
-                                    monitorDataType = (int)EnumMonitorDataType.INT;
+                                    monitorDataType = (int)EnumMonitorDataType.DECI;
                                 }
                                 else if (pvdataType == "Word")
                                 {
-                                    monitorDataType = (int)EnumMonitorDataType.WORD;
+                                    monitorDataType = (int)EnumMonitorDataType.DECW;
                                 }
                                 break;
                             default:
-                                monitorDataType = (int)EnumMonitorDataType.WORD;
+                                monitorDataType = (int)EnumMonitorDataType.DECW;
                                 break;
                         }
                         break;
                     default:
-                        monitorDataType = (int)EnumMonitorDataType.WORD;
+                        monitorDataType = (int)EnumMonitorDataType.DECW;
                         break;
                 }
             }

@@ -3,12 +3,10 @@ using System.Linq;
 using System.Drawing;
 
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.Screens;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.ScreenEntityManager.InstructionsView.Execution;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 {
@@ -398,7 +396,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     {
                         case EnumEditorMode.MonitorPlus:
                         case EnumEditorMode.Monitor:
-                        case EnumEditorMode.Simulate:
+                        case EnumEditorMode.Simulation:
 
                             // Get the point where the first line is on the Coil
                             upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + (WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
@@ -509,7 +507,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                     {
                         case EnumEditorMode.MonitorPlus:
                         case EnumEditorMode.Monitor:
-                        case EnumEditorMode.Simulate:
+                        case EnumEditorMode.Simulation:
                             // Draw the monitor / simulation state of the coil
                             MonitorSimulateCoil(RungElement, graphicsObject, l_ptUpperLeft);
                             break;

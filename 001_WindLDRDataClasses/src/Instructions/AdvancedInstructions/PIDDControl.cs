@@ -470,13 +470,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 case 5:
                 case 6:
                 case 7:
-                    return EnumDataTypes.Real;
+                    return EnumDataTypes.Float;
                 case 2:
                 case 3:
                     return EnumDataTypes.DBit;
 
                 default:
-                    return EnumDataTypes.InValidData;
+                    return EnumDataTypes.INVALID_DATA_TYPE;
             }
         }
 
@@ -596,12 +596,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             SelectedAnalogOutputModule = 0;
             // The channel defaults to the first address in the CPU range, or 0 when the range is
             // empty.
-            List<int> rangeAnalogOutput = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CpuModule);
+            List<int> rangeAnalogOutput = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule);
             SelectedAnalogOutput = 0 < rangeAnalogOutput.Count ? rangeAnalogOutput[0] : 0;
             SelectedAnalogInputModule = 0;
             // The input channel follows the same rule: the first CPU address, or 0 when the range
             // is empty.
-            List<int> rangeAnalogInput = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CpuModule);
+            List<int> rangeAnalogInput = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule);
             SelectedAnalogInput = 0 < rangeAnalogInput.Count ? rangeAnalogInput[0] : 0;
             SelectedAnalogOutputNodeNumber = 0;
             DataRegisterOutputMaximumValue = 0d;

@@ -786,7 +786,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Data type</returns>
         public virtual EnumAnalogCartridgeDataType SetDataType(int portNumber)
         {
-            return EnumAnalogCartridgeDataType.None;
+            return EnumAnalogCartridgeDataType.Empty;
         }
 
         /// <summary>
@@ -952,7 +952,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Analog Cartridge Data Type</returns>
         public virtual EnumAnalogCartridgeDataType GetAnalogCartridgeDataTypeAsEnum(int index)
         {
-            return EnumAnalogCartridgeDataType.None;
+            return EnumAnalogCartridgeDataType.Empty;
         }
 
         /// <summary>
@@ -1391,7 +1391,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Module Type</returns>
         public virtual ModuleType GetModuleType(int moduleNumber)
         {
-            return (ModuleType)ModuleType.NoModule;
+            return (ModuleType)ModuleType.NotSet;
         }
 
         /// <summary>

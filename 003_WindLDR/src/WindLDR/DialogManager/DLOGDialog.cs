@@ -2,13 +2,9 @@ using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Globals.Classes;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.EventArguments;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.Interfaces;
 using WindLDR.Globals.Structures;
-using WindLDR.PLCCommunication.Structures.Communication;
 
 namespace WindLDR.DialogManager
 {
@@ -290,7 +286,7 @@ namespace WindLDR.DialogManager
                                 {
                                     strPopUpEditBox = "C" + GlobalFunctions.GetAllocationNumberValue(strPopUpEditBox).ToString("000");
                                 }
-                                tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DT_UNKNOWN,
+                                tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DataTypeUnknown,
                                     symb_table, operandNumber, strPopUpEditBox, true, operandValue);
                                 #endregion
 
@@ -315,7 +311,7 @@ namespace WindLDR.DialogManager
                                 // Any string row sets flg_string. In the Basic layout this forces
                                 // option flag "0", even when every other setting is at its
                                 // default.
-                                if (lPopUpStructPopUpEditBox.OperandDataType == EnumOperandSettingDataType.eString)
+                                if (lPopUpStructPopUpEditBox.OperandDataType == EnumOperandSettingDataType.STRING)
                                 {
                                     flg_string = true;
                                 }
@@ -773,13 +769,13 @@ namespace WindLDR.DialogManager
                         }
                         else
                         {
-                            GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DT_UNKNOWN);
+                            GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DataTypeUnknown);
                         }
                     }
                     else
                     {
                         // 更新
-                        GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DT_UNKNOWN);
+                        GetSymbolRef?.Invoke(a_SymbolRefSource, iInstructionID, EnumDataTypes.DataTypeUnknown);
                     }
                     #endregion
 
@@ -883,8 +879,8 @@ namespace WindLDR.DialogManager
 
             }
 
-            tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DT_UNKNOWN, symbolTable, operandNumber, textboxvalue, false, 0, textbox);
-            if (!HelperFunctions.ValidateOperands(sInstructionName, commandID.ToString(), EnumDataTypes.DT_UNKNOWN, tempOperand))
+            tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DataTypeUnknown, symbolTable, operandNumber, textboxvalue, false, 0, textbox);
+            if (!HelperFunctions.ValidateOperands(sInstructionName, commandID.ToString(), EnumDataTypes.DataTypeUnknown, tempOperand))
             {
                 tcDialog.SelectedTab = tabPage3;
                 textbox.Focus();

@@ -10,7 +10,6 @@ using WindLDR.Globals.Enums;
 using WindLDR.TagManager;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals;
-using WindLDR.DataClasses.Allocations;
 using WindLDR.DataClasses;
 namespace WindLDR.DialogManager
 {
@@ -551,7 +550,7 @@ namespace WindLDR.DialogManager
         /// <param name="e"></param>
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            GlobalFunctions.ShowHelp(this, HelpFileType.FC5AHelpFile, 111);        
+            GlobalFunctions.ShowHelp(this, HelpFileType.FC5A, 111);        
         }
 
         /// <summary>

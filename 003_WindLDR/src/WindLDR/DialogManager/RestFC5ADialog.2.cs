@@ -13,13 +13,11 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.MessageBox;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.TagManager;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using Common.TagControlLib;
 namespace WindLDR.DialogManager
 {
     public partial class RestFC5ADialog : Form,
@@ -376,7 +374,7 @@ namespace WindLDR.DialogManager
 
         private void RestFC5ADialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            GlobalFunctions.ShowHelp(this, HelpFileType.WINDLDRHelp, 111);
+            GlobalFunctions.ShowHelp(this, HelpFileType.WindLDR, 111);
         }
 
         private void RestFC5ADialog_FormClosing(object sender, FormClosingEventArgs e)

@@ -33,19 +33,19 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             // the same event with a deep clone.
             foreach (IFBEntity fbEntity in UndoRedoData.FbEntities)
             {
-                if (fbEntity.FunctionBlockType == FBType.Wire)
+                if (fbEntity.FunctionBlockType == FBType.LINE)
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Undo);
+                        ActionType.UndoAction);
                 }
                 else
                 {
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Add,
                         fbEntity.DeepClone(),
-                        ActionType.Undo);
+                        ActionType.UndoAction);
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     RaiseExcuteCommandEvent(
                         UndoRedoCommandActionType.Delete,
                         fbEntity.DeepClone(),
-                        ActionType.Redo);
+                        ActionType.RedoAction);
                 }
             }
         }

@@ -216,7 +216,7 @@ namespace WindLDR.ScreenEntityManager
                 // the position.
                 if (currentUndoStack != null && originalElement != null)
                 {
-                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.ACTION_DLT_RUNGELEMENT, rungObject.RungIndex, currentStartPosition, originalElement, originalElement.GetCoilType(), 0);
+                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.RungElementDelete, rungObject.RungIndex, currentStartPosition, originalElement, originalElement.GetCoilType(), 0);
                     currentUndoStack.PushItem(newAction);
                 }
 
@@ -309,7 +309,7 @@ namespace WindLDR.ScreenEntityManager
                     currentUndoStack.PushItem(newAction);
 
                     noOfUndoOperation++;
-                    newAction = new ActionDataItem(UndoRedoActionType.ACTION_ADD_RUNGELEMENT, rungObject.RungIndex, newRungElement.StartPosition, originalRungElement, newRungElement.GetCoilType(), originalLines);
+                    newAction = new ActionDataItem(UndoRedoActionType.RungElementAdd, rungObject.RungIndex, newRungElement.StartPosition, originalRungElement, newRungElement.GetCoilType(), originalLines);
                     newAction.NumberOfUndo = 2;
                     currentUndoStack.PushItem(newAction);
                 }
@@ -323,13 +323,13 @@ namespace WindLDR.ScreenEntityManager
                     if (originalRungElement != null)
                     {
                         noOfUndoOperation++;
-                        newAction = new ActionDataItem(UndoRedoActionType.ACTION_ADD_RUNGELEMENT, rungObject.RungIndex, currentSelectedPosition, originalRungElement, originalRungElement.GetCoilType(), 0);
+                        newAction = new ActionDataItem(UndoRedoActionType.RungElementAdd, rungObject.RungIndex, currentSelectedPosition, originalRungElement, originalRungElement.GetCoilType(), 0);
                         currentUndoStack.PushItem(newAction);
                     }
                     else
                     {
                         noOfUndoOperation++;
-                        newAction = new ActionDataItem(UndoRedoActionType.ACTION_ADD_RUNGELEMENT, rungObject.RungIndex, startPosition, originalRungElement, newRungElement.GetCoilType(), 0);
+                        newAction = new ActionDataItem(UndoRedoActionType.RungElementAdd, rungObject.RungIndex, startPosition, originalRungElement, newRungElement.GetCoilType(), 0);
                         currentUndoStack.PushItem(newAction);
                     }
                 }
@@ -368,7 +368,7 @@ namespace WindLDR.ScreenEntityManager
                     if (currentUndoStack != null)
                     {
                         noOfUndoOperation++;
-                        currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.ACTION_RESIZE_RUNG_WIDTH, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
+                        currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
                     }
 
                     int yStartPositionForContinousLineNext = yStartPosition;
@@ -475,7 +475,7 @@ namespace WindLDR.ScreenEntityManager
                         noOfUndoOperation++;
                         if (currentUndoStack != null)
                         {
-                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.ACTION_RESIZE_RUNG_WIDTH, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
+                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, rungObject.CreateDeepCopy(), noOfUndoOperation));
                         }
 
                         int yStartPositionForContinousLineNext = yStartPosition;
@@ -564,7 +564,7 @@ namespace WindLDR.ScreenEntityManager
                         if (currentUndoStack != null)
                         {
                             noOfUndoOperation++;
-                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.ACTION_RESIZE_RUNG_WIDTH, rungObject.RungIndex, currentSelectedPosition, copyOfOriginalRung, noOfUndoOperation));
+                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, copyOfOriginalRung, noOfUndoOperation));
                         }
                     }
                 }
@@ -1394,7 +1394,7 @@ namespace WindLDR.ScreenEntityManager
                         }
 
                         //Mnemonics address unit depends on the PLC type (16 bit or 8 bit).
-                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.WORD)
+                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.Word)
                         {
                             // With word addressing, addresses count 16-bit units, so a 6-byte
                             // mnemonic advances the address by 3.
@@ -1613,7 +1613,7 @@ namespace WindLDR.ScreenEntityManager
 
         private int CalculateMnemonicsAddress()
         {
-            if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.WORD)
+            if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.Word)
             {
                 // The start address is converted in the same way as the per-mnemonic steps. For
                 // example, start byte 200 becomes word address 100.
@@ -1640,28 +1640,28 @@ namespace WindLDR.ScreenEntityManager
 
             switch (((Mnemonic)mnemonic).OperandSettingDataType)
             {
-                case EnumOperandSettingDataType.DEC_WORD_SIGNED:
+                case EnumOperandSettingDataType.DECI:
                     settingType = "DEC(W)";
                     break;
-                case EnumOperandSettingDataType.DEC_WORD_UNSIGNED:
+                case EnumOperandSettingDataType.DECW:
                     settingType = "DEC(I)";
                     break;
-                case EnumOperandSettingDataType.DEC_DWORD_SIGNED:
+                case EnumOperandSettingDataType.DECL:
                     settingType = "DEC(D)";
                     break;
-                case EnumOperandSettingDataType.DEC_DWORD_UNSIGNED:
+                case EnumOperandSettingDataType.DECD:
                     settingType = "DEC(L)";
                     break;
-                case EnumOperandSettingDataType.DEC_FLOAT:
+                case EnumOperandSettingDataType.DECF:
                     settingType = "DEC(F)";
                     break;
-                case EnumOperandSettingDataType.HEX_WORD:
+                case EnumOperandSettingDataType.HEXW:
                     settingType = "HEX(W)";
                     break;
-                case EnumOperandSettingDataType.HEX_DWORD:
+                case EnumOperandSettingDataType.HEXD:
                     settingType = "HEX(D)";
                     break;
-                case EnumOperandSettingDataType.BIN_BIT:
+                case EnumOperandSettingDataType.BINB:
                     settingType = "BIN(B)";
                     break;
                 case EnumOperandSettingDataType.STRING:
@@ -2446,7 +2446,7 @@ namespace WindLDR.ScreenEntityManager
                                 mnemonicDisplay.Append(string.Empty.PadRight(6, ' ') + mnemonicsString.PadRight(14, ' '));
                             }
                         }
-                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.WORD)
+                        if ((int)PLCTypeDependentFunctionality.Instance.GetMnemonicsAddressUnit() == (int)EnumMnemonicsAddressUnit.Word)
                         {
                             address += mnemonic.MachineCodeBytes / 2;
                         }
