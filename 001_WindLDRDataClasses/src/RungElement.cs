@@ -1621,7 +1621,7 @@ namespace WindLDR.DataClasses
 
             // The converted form is the text that gets parsed, stepped and recorded in every
             // entry.
-            operand = operand.ConvertToLanguageSpecificAllocationNumber();
+            operand = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(operand);
 
             MonitorOperand monitorOperand = new MonitorOperand(operand);
             // Any operand whose trimmed text starts with "U" is treated as unit memory, whatever
@@ -1864,7 +1864,7 @@ namespace WindLDR.DataClasses
             crossReferenceData.Symbol = this.GetMnemonicSymbol();
             crossReferenceData.Commented = "-";
             // Real constants are recorded with an empty symbol name.
-            if (operand.GetOperandType() == EnumOperandTypes.RealConstant)
+            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.RealConstant)
             {
                 crossReferenceData.SymbolName = string.Empty;
             }
