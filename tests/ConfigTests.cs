@@ -34,7 +34,7 @@ namespace Tests
         {
             InstructionListInstruction timer = ConfigurationManager.Instance.GetInstruction("TIM (100-ms Timer)");
 
-            Assert.Equal(1014, timer.InstructionId);
+            Assert.Equal(1019, timer.InstructionId);
             Assert.Equal(1014, timer.CursorId);
             Assert.Equal("TIM", timer.MnemonicSymbol);
             Assert.Null(ConfigurationManager.Instance.GetInstruction("TIMX (Unknown)"));

@@ -1,12 +1,12 @@
 namespace WindLDR.LadderCompiler
 {
     /// <summary>
-    /// Coil types (instruction ids) the compiler names. The ids stand in the order in which the
-    /// compiler's case lists give them among the numbered coil types; where the lists leave only one
-    /// free id between two numbered neighbours it is that id (NDATASET, XYFS, SD_READ, DCMP to
-    /// WIFM, ZRN to PIDST with STPA after RUNA), USER_MACRO is the instruction the compiler asks the
-    /// PLC about before it checks user-defined macros (1500), and the others take the next free ids
-    /// in that order. RUNG_TABLE_NO_MATCH is what GetSpecialCoilTypeCode returns for an
+    /// Coil types (instruction ids) the compiler names, in the one numbering of
+    /// GlobalFunctions.GetCoilTypeFromCursorID (MACRO 1050, CMACRO 1261, TXD 1090, ETXD 1355, DLOG 1359,
+    /// MOVC 1382, the PID touch instruction 1459, user macros 1500, RAMPL 1600 ...). Ids that mapping does
+    /// not give follow the order of the compiler's ascending case list between its numbered neighbours
+    /// (RENEW/RESTART, SD_WRITE, SD_READ, DCAT to DCANI, DCMP to WIFM); APP_CHANGE and CHECK_STATUS take
+    /// the next free ids after MOVC. RUNG_TABLE_NO_MATCH is what GetSpecialCoilTypeCode returns for an
     /// instruction that is not a basic one.
     /// </summary>
     public static class EnumRungConstants
@@ -15,8 +15,8 @@ namespace WindLDR.LadderCompiler
 
         public const int COIL_TYPE_RENEW = 1073;
         public const int COIL_TYPE_RESTART = 1074;
-        public const int COIL_TYPE_TXD = 1075;
-        public const int COIL_TYPE_RXD = 1076;
+        public const int COIL_TYPE_TXD = 1090;
+        public const int COIL_TYPE_RXD = 1091;
         public const int COIL_TYPE_NDATASET = 1097;
         public const int COIL_TYPE_WKTBL = 1120;
         public const int COIL_TYPE_CCDISP = 1121;
@@ -51,28 +51,28 @@ namespace WindLDR.LadderCompiler
         public const int COIL_TYPE_WIFF = 1340;
         public const int COIL_TYPE_WIFD = 1341;
         public const int COIL_TYPE_WIFM = 1342;
-        public const int COIL_TYPE_eTXD = 1353;
-        public const int COIL_TYPE_eRXD = 1354;
-        public const int COIL_LOG_T = 1363;
-        public const int COIL_LOG_E = 1364;
-        public const int COIL_TYPE_YEARLYTIMER = 1365;
-        public const int COIL_TYPE_WEEKLYTIMER = 1366;
-        public const int COIL_TYPE_ARAMP = 1367;
-        public const int COIL_MSG = 1368;
-        public const int COIL_TYPE_SCALE = 1369;
-        public const int COIL_TYPE_PULSE_FLOW = 1370;
-        public const int COIL_TYPE_FLOW_IN = 1371;
-        public const int COIL_TYPE_DJOG = 1372;
-        public const int COIL_TYPE_JOGCTRL = 1373;
-        public const int COIL_TYPE_NEW_PIDA = 1374;
-        public const int COIL_TYPE_NEW_PIDD = 1376;
-        public const int COIL_TYPE_MOVC = 1377;
-        public const int COIL_NEW_PID = 1378;
-        public const int COIL_TYPE_RAMPL = 1379;
+        public const int COIL_TYPE_eTXD = 1355;
+        public const int COIL_TYPE_eRXD = 1356;
+        public const int COIL_LOG_T = 1359;
+        public const int COIL_LOG_E = 1360;
+        public const int COIL_TYPE_YEARLYTIMER = 1361;
+        public const int COIL_TYPE_WEEKLYTIMER = 1362;
+        public const int COIL_TYPE_ARAMP = 1363;
+        public const int COIL_MSG = 1366;
+        public const int COIL_TYPE_SCALE = 1368;
+        public const int COIL_TYPE_PULSE_FLOW = 1369;
+        public const int COIL_TYPE_FLOW_IN = 1370;
+        public const int COIL_TYPE_DJOG = 1371;
+        public const int COIL_TYPE_JOGCTRL = 1372;
+        public const int COIL_TYPE_NEW_PIDA = 1375;
+        public const int COIL_TYPE_NEW_PIDD = 1378;
+        public const int COIL_TYPE_MOVC = 1382;
+        public const int COIL_NEW_PID = 1459;
+        public const int COIL_TYPE_RAMPL = 1600;
         public const int COIL_TYPE_USER_MACRO = 1500;
-        public const int COIL_TYPE_MACRO = 1380;
-        public const int COIL_TYPE_CMACRO = 1381;
-        public const int COIL_TYPE_APP_CHANGE = 1382;
-        public const int COIL_TYPE_CHECK_STATUS = 1383;
+        public const int COIL_TYPE_MACRO = 1050;
+        public const int COIL_TYPE_CMACRO = 1261;
+        public const int COIL_TYPE_APP_CHANGE = 1383;
+        public const int COIL_TYPE_CHECK_STATUS = 1384;
     }
 }
