@@ -21,20 +21,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         { }
 
         /// <summary>
-        /// Milliseconds in one count of the timer, by instruction ID (the off-delay timers follow
-        /// the same order as the on-delay ones).
+        /// Milliseconds in one count of the timer, by instruction ID (GetCoilTypeFromCursorID: TIM 1019,
+        /// TMH 1020, TMS 1021, TML 1022; the off-delay timers TMLO 1320, TIMO 1321, TMHO 1322, TMSO 1323).
         /// </summary>
         protected int GetTimeBase()
         {
             switch (m_Parameter.CoilType)
             {
-                case 1019:
+                case 1022:
                 case 1320:
                     return 1000;
-                case 1021:
+                case 1020:
                 case 1322:
                     return 10;
-                case 1022:
+                case 1021:
                 case 1323:
                     return 1;
                 default:
