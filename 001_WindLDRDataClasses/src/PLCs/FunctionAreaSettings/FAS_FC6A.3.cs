@@ -5,6 +5,7 @@ using System.Collections;
 using CommonInterfaces;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.LadderCompiler;
