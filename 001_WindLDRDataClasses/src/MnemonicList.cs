@@ -14,7 +14,7 @@ namespace WindLDR.DataClasses
     /// An ordered list of mnemonic instructions for the ladder compiler.
     /// </summary>
     [Serializable]
-    public class MnemonicList : IMnemonicList
+    public partial class MnemonicList : IMnemonicList
     {
         public MnemonicList()
         {
