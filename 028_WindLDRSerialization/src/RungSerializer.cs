@@ -83,7 +83,7 @@ namespace WindLDR.Serialization
                 for (i = 0; i < nElements; i++)
                 {
                     IRungElement ele = rung.GetRungElement(i);
-                    if (ele.GetCoilType() != ((int)EnumInstructions.BOOKMARK))
+                    if (ele.GetCoilType() != ((int)EnumInstructionSetElements.BOOKMARK))
                     {
                         RungElementSerializer eleS = GetRungElementSerializer(ele.GetCoilType(), symbolTable);
                         // An element with no matching serializer is skipped without a record, yet
