@@ -15,7 +15,7 @@ namespace WindLDR.DataClasses
 	/// A function block in a rung is called a mnemonic in WindLDR.
 	/// </summary>
     [Serializable]
-    public class Mnemonic : IMnemonic, ICloneable, IDisposable
+    public partial class Mnemonic : IMnemonic, ICloneable, IDisposable
 	{
         #region IMnemonic Members
         Point IMnemonic.Location
