@@ -1182,25 +1182,25 @@ namespace FBDDataClasses
 
             switch (dataActionType)
             {
-                case FBDUndoRedoActionType.AddFBEntity:
-                case FBDUndoRedoActionType.CutAndPasteFBEntities:
+                case FBDUndoRedoActionType.FBEntityAdd:
+                case FBDUndoRedoActionType.FBEntityArrayAdd:
                     undoRedoActionObj = new CommandAddFBEntity(actionDataObj);
                     break;
-                case FBDUndoRedoActionType.DeleteFBEntity:
-                case FBDUndoRedoActionType.CutFBEntities:
+                case FBDUndoRedoActionType.FBEntityDelete:
+                case FBDUndoRedoActionType.FBEntityArrayDelete:
                     undoRedoActionObj = new CommandDeleteFBEntity(actionDataObj);
                     break;
-                case FBDUndoRedoActionType.DragMoveEntity:
-                case FBDUndoRedoActionType.ArrowMoveEntity:
+                case FBDUndoRedoActionType.FBMoved:
+                case FBDUndoRedoActionType.FBArrayMoved:
                     undoRedoActionObj = new CommandMoveFunctionBlocks(actionDataObj, this);
                     break;
-                case FBDUndoRedoActionType.ModifyEntityProperty:
+                case FBDUndoRedoActionType.FBEntityModified:
                     undoRedoActionObj = new CommandModifyProperties(actionDataObj);
                     break;
-                case FBDUndoRedoActionType.DivideWire:
+                case FBDUndoRedoActionType.WireEntityDivide:
                     undoRedoActionObj = new CommandDivideWire(actionDataObj);
                     break;
-                case FBDUndoRedoActionType.ConnectWire:
+                case FBDUndoRedoActionType.WireEntityConnect:
                     undoRedoActionObj = new CommandConnectWire(actionDataObj);
                     break;
 
@@ -1253,18 +1253,18 @@ namespace FBDDataClasses
 
             switch (dataActionType)
             {
-                case FBDUndoRedoActionType.AddTextObjEntity:
-                case FBDUndoRedoActionType.CutAndPasteTextObjEntity:
+                case FBDUndoRedoActionType.TextObjectEntityAdd:
+                case FBDUndoRedoActionType.TextObjectEntityArrayAdd:
                     undoRedoActionObj = new CommandAddTextObjectEntity(actionDataObj);
                     break;
-                case FBDUndoRedoActionType.DeleteTextObjEntity:
-                case FBDUndoRedoActionType.CutAndDeleteTextObjEntity:
+                case FBDUndoRedoActionType.TextObjectEntityDelete:
+                case FBDUndoRedoActionType.TextObjectEntityArrayDelete:
                     undoRedoActionObj = new CommandDeleteTextObjectEntity(actionDataObj);
                     break;
-                case FBDUndoRedoActionType.ModifyTextObjEntityForMovedObj:
+                case FBDUndoRedoActionType.TextObjectMoved:
                     undoRedoActionObj = new CommandModifyTextObject(actionDataObj, true);
                     break;
-                case FBDUndoRedoActionType.ModifyTextObjEntityForStayingObj:
+                case FBDUndoRedoActionType.TextObjectEntityModified:
                     undoRedoActionObj = new CommandModifyTextObject(actionDataObj, false);
                     break;
                 default:
@@ -1297,13 +1297,13 @@ namespace FBDDataClasses
 
             switch (dataActionType)
             {
-                case FBDUndoRedoActionType.MoveFunctionBlockWithTextObj:
+                case FBDUndoRedoActionType.FBTextObjectMoved:
                     undoRedoActionObj = new CommandMoveFunctionBlockTextObject(actionDataObj, this, true);
                     break;
-                case FBDUndoRedoActionType.AddTextObjEntityWithFB:
+                case FBDUndoRedoActionType.FBTextObjectAdd:
                     undoRedoActionObj = new CommandAddTextObjectAndFunctionBlock(actionDataObj);
                     break;
-                case FBDUndoRedoActionType.DeleteTextObjEntityWithFB:
+                case FBDUndoRedoActionType.FbTextObjectDelete:
                     undoRedoActionObj = new CommandDeleteTextObjectAndFunctionBlock(actionDataObj);
                     break;
                 default:
@@ -1347,7 +1347,7 @@ namespace FBDDataClasses
             switch (e.UndoRedoExecuteCommandAction)
             {
                 //For Add Action
-                case UndoRedoCommandActionType.AddFBEntityFromPastAction:
+                case UndoRedoCommandActionType.Add:
 
                     if (e.FBEntity != null)
                     {
@@ -1370,12 +1370,12 @@ namespace FBDDataClasses
                     if (e.TextObjEntity != null)
                     {
                         ITextObject tobj = e.TextObjEntity;
-                        this.UpdateTextObjectInfo(UndoRedoCommandActionType.AddFBEntityFromPastAction, tobj);
+                        this.UpdateTextObjectInfo(UndoRedoCommandActionType.Add, tobj);
                     }
                     break;
 
                 //For Delete Action
-                case UndoRedoCommandActionType.DeleteFBEntity:
+                case UndoRedoCommandActionType.Delete:
 
                     if (e.FBEntity != null)
                     {
@@ -1422,19 +1422,19 @@ namespace FBDDataClasses
                     if (e.TextObjEntity != null)
                     {
                         ITextObject tobj = e.TextObjEntity;
-                        this.UpdateTextObjectInfo(UndoRedoCommandActionType.DeleteFBEntity, tobj);
+                        this.UpdateTextObjectInfo(UndoRedoCommandActionType.Delete, tobj);
                     }
 
                     break;
 
-                case UndoRedoCommandActionType.EntityPropertyChanged:
+                case UndoRedoCommandActionType.Update:
 
                     this.ModifyDrawingEntityProperty(e);
 
                     if (e.TextObjEntity != null)
                     {
                         ITextObject tobj = e.TextObjEntity;
-                        this.UpdateTextObjectInfo(UndoRedoCommandActionType.EntityPropertyChanged, tobj, ((CommandModifyTextObject)sender).Transformable);
+                        this.UpdateTextObjectInfo(UndoRedoCommandActionType.Update, tobj, ((CommandModifyTextObject)sender).Transformable);
                     }
 
                     break;
@@ -1454,7 +1454,7 @@ namespace FBDDataClasses
             switch (undoRedoCommandActionType)
             {
                 //For add
-                case UndoRedoCommandActionType.AddFBEntityFromPastAction:
+                case UndoRedoCommandActionType.Add:
                     {
                         //inserting the ext obj at the begining of the list
                         if (textObjectEntities.Count() > 0)
@@ -1470,7 +1470,7 @@ namespace FBDDataClasses
                         break;
                     }
                 //For delete
-                case UndoRedoCommandActionType.DeleteFBEntity:
+                case UndoRedoCommandActionType.Delete:
                     {
                         //finding the text object from the list
                         txtObj = FindTextObject(txtObj, TextObjectCompareCondition.CompareEqual);
@@ -1482,7 +1482,7 @@ namespace FBDDataClasses
                         break;
                     }
                 //For Modify-Move
-                case UndoRedoCommandActionType.EntityPropertyChanged:
+                case UndoRedoCommandActionType.Update:
                     {
                         //finding and replacing the text obj in the list
                         if (canMove.Count() > 0 && canMove[0])

@@ -1019,7 +1019,7 @@ namespace FBDScreenManager
             if (selectedBlockList.Count > count && selectedTextObjectList.Count > count)
             {
                 IActionData circuitEntity = new ActionData(selectedBlockList, selectedTextObjectList);
-                circuitDiagram.AddTextObjectAndFBItemForUndoRedoAction(FBDUndoRedoActionType.Delete_Operation_for_Text_and_FunctionBlock, circuitEntity);
+                circuitDiagram.AddTextObjectAndFBItemForUndoRedoAction(FBDUndoRedoActionType.FbTextObjectDelete, circuitEntity);
             }
             else
             {
@@ -1033,12 +1033,12 @@ namespace FBDScreenManager
                     }
 
                     IActionData circuitEntity = new ActionData(blkWireList);
-                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.Delete_Operation, circuitEntity);
+                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityDelete, circuitEntity);
                 }
                 if (selectedTextObjectList.Count > count)
                 {
                     IActionData circuitEntity = new ActionData(selectedTextObjectList);
-                    circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.DeleteText_Operation, circuitEntity);
+                    circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectEntityDelete, circuitEntity);
                 }
             }
             return true;
@@ -1741,7 +1741,7 @@ namespace FBDScreenManager
                 {
                     undoMessage = new ActionData(tempEntityList, listFunctionBlocks, listOfOldFunctionBlocks, CircuitDiagram.DeepCloneTextObject(dummytempTextObjList), CircuitDiagram.DeepCloneTextObject(newDummytempTextObjList));
 
-                    CircuitDiagram.AddTextObjectAndFBItemForUndoRedoAction(FBDUndoRedoActionType.AlignTextAndFunctionBlock, undoMessage);
+                    CircuitDiagram.AddTextObjectAndFBItemForUndoRedoAction(FBDUndoRedoActionType.FBTextObjectMoved, undoMessage);
                 }
                 else
                 {
@@ -1749,13 +1749,13 @@ namespace FBDScreenManager
                     {
                         undoMessage = new ActionData(tempEntityList, listFunctionBlocks, listOfOldFunctionBlocks);
 
-                        circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.AlignSelectedEntity, undoMessage);
+                        circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBMoved, undoMessage);
                     }
                     if (dummytempTextObjList.Count > 0 && newDummytempTextObjList.Count > 0)
                     {
                         ActionData undoMessage1 = new ActionData(circuitDiagram.DeepCloneTextObject(dummytempTextObjList), circuitDiagram.DeepCloneTextObject(newDummytempTextObjList));
 
-                        circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.MoveText_Operation, undoMessage1);
+                        circuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectMoved, undoMessage1);
                     }
                 }
                 return true;
@@ -1876,7 +1876,7 @@ namespace FBDScreenManager
             {
                 if (circuitDiagram.AddEntity(dd, EnumEntityAddAction.none))
                 {
-                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.Add_Operation, dd);
+                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityAdd, dd);
 
                     CreateDrawingViews();
                     OnDiagramRefresh(this, null);
@@ -2019,7 +2019,7 @@ namespace FBDScreenManager
                     // as a wire add.
                     IActionData circuitEntity = new ActionData(absoleteBlockList, absoleteBlockCopyList);
 
-                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.Connect, circuitEntity);
+                    circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.WireEntityConnect, circuitEntity);
                 }
                 else
                 {
@@ -2031,7 +2031,7 @@ namespace FBDScreenManager
                         IWire newEntity = new FBDDataClasses.Wire.Wire(tempSourceConnector, tempEndConnector);
                         circuitDiagram.AddEntity(newEntity, EnumEntityAddAction.none);
 
-                        circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.Add_Operation, newEntity);
+                        circuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityAdd, newEntity);
                     }
                 }
                 ClearHoveredSelection();

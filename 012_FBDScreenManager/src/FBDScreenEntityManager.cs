@@ -1018,14 +1018,14 @@ namespace FBDScreenManager
                     {
                         listofpastedFBlock.Add(pasteddata.DeepClone());
                     }
-                    view.CircuitDiagram.AddTextObjectAndFBItemForUndoRedoAction(FBDUndoRedoActionType.PasteFuctionBlockAndTexBox, data1);
+                    view.CircuitDiagram.AddTextObjectAndFBItemForUndoRedoAction(FBDUndoRedoActionType.FBTextObjectAdd, data1);
 
                     SetIsTextSelectedPropertyTrue(view, tPastedItem, lstClonedTextObjData);
                 }
                 else if (tPastedItem.Count > 0)
                 {
                     IActionData data1 = new ActionData(circuitDiagram.DeepCloneTextObject(tPastedItem));
-                    view.CircuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.PasteTexBox, data1);
+                    view.CircuitDiagram.AddTextObjectItemForUndoRedoAction(FBDUndoRedoActionType.TextObjectEntityArrayAdd, data1);
 
                     SetIsTextSelectedPropertyTrue(view, tPastedItem, lstClonedTextObjData);
                 }
@@ -1060,7 +1060,7 @@ namespace FBDScreenManager
                             
                         }
                         IActionData data = new ActionData(listofpastedFBlock);
-                         view.CircuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.Paste, data);
+                         view.CircuitDiagram.AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityArrayAdd, data);
                        
                     }
                 }
@@ -1533,10 +1533,10 @@ namespace FBDScreenManager
         {
             switch (view.CircuitDiagram.UndoRedoActionCommand)
             {
-                case UndoRedoCommandActionType.Cut:
+                case UndoRedoCommandActionType.Delete:
                     view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.Corner);
                     break;
-                case UndoRedoCommandActionType.Paste:
+                case UndoRedoCommandActionType.Add:
                     view.ChangeSelectionArea(view.CircuitDiagram.SelectionArea, EnumEntitySelectionCriteria.AnyPoint);
                     break;
                 default:

@@ -38,7 +38,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                 // Each pair is sent as its own one-item ActionData, so one Modify event is raised
                 // per entity.
                 ActionData data = new ActionData(fbEntits, modifedObj);
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, ActionType.UserAction, data);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, ActionType.UserAction, data);
             }
         }
 
@@ -55,7 +55,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                 // In redo the two lists swap places: ModifiedDrawingEntityObj goes first and
                 // FbEntities goes second, which is the reverse of the ActionData built in undo.
                 ActionData data = new ActionData(new List<IFBEntity>() {UndoRedoData.ModifiedDrawingEntityObj[ind].DeepClone()}, modifedObj);
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, ActionType.TextWhenConnectorSelected, data);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, ActionType.TextWhenConnectorSelected, data);
             }
         }
 

@@ -36,7 +36,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             {
                 // Undo passes the stored text object itself, without a clone, while redo clones;
                 // whatever the handler does to it changes the snapshot.
-                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, item, ActionType.UserAction);
+                RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, item, ActionType.UserAction);
             }
         }
 
@@ -49,7 +49,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
             // the two lists hold the state after and before the edit.
             foreach (ITextObject item in UndoRedoData.ModifiedTextObjectEntityList)
             {
-				RaiseExcuteCommandEvent(UndoRedoCommandActionType.Modify, item.DeepClone(), ActionType.TextWhenConnectorSelected);
+				RaiseExcuteCommandEvent(UndoRedoCommandActionType.Update, item.DeepClone(), ActionType.TextWhenConnectorSelected);
             }
         }
 

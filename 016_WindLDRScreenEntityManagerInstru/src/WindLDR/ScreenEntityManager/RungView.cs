@@ -265,7 +265,7 @@ namespace WindLDR.ScreenEntityManager
                     // Bookmarks are removed from the snapshot so that undoing does not restore
                     // them.
                     copyOfOriginalRung.DeleteAllBookmarks();
-                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.ACTION_AFTREAI_PUSH_COPYOFORIGINALRUNG, copyOfOriginalRung.RungIndex, currentSelectedPosition, copyOfOriginalRung, 0);
+                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.RungReplace, copyOfOriginalRung.RungIndex, currentSelectedPosition, copyOfOriginalRung, 0);
                     currentUndoStack.PushItem(newAction);
                     shouldPushCopyOfOrginalRung = true;
                 }
@@ -305,7 +305,7 @@ namespace WindLDR.ScreenEntityManager
                 if (currentUndoStack != null)
                 {
                     noOfUndoOperation++;
-                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.ACTION_RESIZE_2, rungObject.RungIndex, currentSelectedPosition, copyOfOriginalRung1, 0);
+                    IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, copyOfOriginalRung1, 0);
                     currentUndoStack.PushItem(newAction);
 
                     noOfUndoOperation++;
@@ -2055,7 +2055,7 @@ namespace WindLDR.ScreenEntityManager
                 //Undo
                 IRung copyOfOriginalRung = rungObject.CreateDeepCopy();
                 copyOfOriginalRung.DeleteAllBookmarks();
-                IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.INCREMENT_RUNGELEMENTS, rungObject.RungIndex, rungObject.UpperLeft, copyOfOriginalRung, 0);
+                IActionDataItem newAction = new ActionDataItem(UndoRedoActionType.RungReplace, rungObject.RungIndex, rungObject.UpperLeft, copyOfOriginalRung, 0);
                 // The snapshot is pushed before any operand changes, so a single undo restores
                 // them all. A stack must be supplied when part of the rung is selected.
                 currentUndoStack.PushItem(newAction);
