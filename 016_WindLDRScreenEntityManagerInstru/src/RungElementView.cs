@@ -33,7 +33,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
         {
             // New views start in NORMAL mode, so the macro real-device lines and the highlight
             // brushes stay off until the mode is set.
-            this.editorMode = EnumEditorMode.NORMAL;
+            this.editorMode = EnumEditorMode.Edit;
         }
 
         #endregion
@@ -255,7 +255,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                     displayTagName(tagName, 0, brush);
                     // The check reads this view's own element, not the rungElement parameter, so
                     // the two need to refer to the same element.
-                    if (this.EditorMode != EnumEditorMode.NORMAL && this.rungElement.GetOperand(0).ArgNoOfUserDefinedMacro != -1)
+                    if (this.EditorMode != EnumEditorMode.Edit && this.rungElement.GetOperand(0).ArgNoOfUserDefinedMacro != -1)
                     {
                         // For user-defined Macro, displays the real device tag name for Axxx device
                         var realDevice = this.rungElement.GetOperand(0).ArgNoOfUmacroRealDevice;
@@ -459,7 +459,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
         /// </summary>
         protected bool IsConvertFromAxxxToRealDeviceForUserDefinedMacro(OperandStruct operand)
         {
-            return this.EditorMode != EnumEditorMode.NORMAL &&
+            return this.EditorMode != EnumEditorMode.Edit &&
                    operand.ArgNoOfUserDefinedMacro != -1; // -1 Not a UMAC device
         }
     }

@@ -2839,7 +2839,14 @@ namespace WindLDR.Globals.Enums
         Japanese = 1,
         Spanish = 2,
         German = 3,
-        Chinese = 4
+        Chinese = 4,
+        Korean = 5,
+        TraditionalChinese = 6,
+        SimplifiedChinese = 7,
+        French = 8,
+        Italian = 9,
+        Greek = 10,
+        Russian = 11
     }
 
     [Flags]
@@ -3014,7 +3021,6 @@ namespace WindLDR.Globals.Enums
         MONITOR_REQUEST = 267,
         MonitorPlus = 268,
         MonitorWri = 269,
-        NORMAL = 270,
         Offline = 271,
         Online_Mode = 272,
         PROG = 273,

@@ -171,8 +171,8 @@ namespace WindLDR.DialogManager
             //set the language items
             this.cmbLanguage.Items.Add(Languages.Japanese.ToString());
             this.cmbLanguage.Items.Add(Languages.English.ToString());
-            this.cmbLanguage.Items.Add(Languages.LANG_GREEK.ToString());
-            this.cmbLanguage.Items.Add(Languages.LANG_RUSSIAN.ToString());
+            this.cmbLanguage.Items.Add(Languages.Greek.ToString());
+            this.cmbLanguage.Items.Add(Languages.Russian.ToString());
             this.cmbLanguage.Items.Add(Languages.Spanish.ToString());
             //we load startup Language from the options
             if (!string.IsNullOrEmpty(WindLDROptionsData.Instance.StartupLanguage))

@@ -432,10 +432,10 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
                                 case OperationMode1._Continuous:
                                     operationModeString = XMLResourceManager.Default.GetMLString("DUAL_TIMER_CONTINUOUS_01");
                                     break;
-                                case OperationMode1.ONE_SHOT:
+                                case OperationMode1._Quantity:
                                     operationModeString = XMLResourceManager.Default.GetMLString("DUAL_TIMER_QUANTITY");
                                     break;
-                                case OperationMode1.PWM:
+                                case OperationMode1._Time:
                                     operationModeString = XMLResourceManager.Default.GetMLString("DUAL_TIMER_OUTPUT_TIME_01");
                                     break;
                                 default:

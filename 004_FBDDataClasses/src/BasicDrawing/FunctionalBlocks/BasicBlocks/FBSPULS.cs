@@ -82,13 +82,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             {
                 // The enum names do not match the units shown: the values are mapped by position
                 // to 1sec, 100ms, 10ms and 1ms, and the same order is used in the binary encoding.
-                case (int)TimeUnitEnum.TimeUnitMilliSecond:
+                case (int)TimeUnitEnum._1sec:
                     return "1sec";
-                case (int)TimeUnitEnum.TimeUnitMilliSecond2:
+                case (int)TimeUnitEnum._100ms:
                     return "100ms";
-                case (int)TimeUnitEnum.TimeUnitTenMilliSecond:
+                case (int)TimeUnitEnum._10ms:
                     return "10ms";
-                case (int)TimeUnitEnum.TimeUnitTenMilliSecond2:
+                case (int)TimeUnitEnum._1ms:
                     return "1ms";
             }
 
@@ -146,18 +146,18 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
 
             switch ((TimeUnitEnum)this.timeUnit)
             {
-                case TimeUnitEnum.TimeUnitMilliSecond:
+                case TimeUnitEnum._1sec:
                     option |= 0x00;
                     break;
-                case TimeUnitEnum.TimeUnitMilliSecond2:
+                case TimeUnitEnum._100ms:
                     // The low bits hold the time-unit code 0 to 3; for example, 10ms with time
                     // precedence and an inverted output gives 0x80|0x08|0x02 = 0x8A.
                     option |= 0x01;
                     break;
-                case TimeUnitEnum.TimeUnitTenMilliSecond:
+                case TimeUnitEnum._10ms:
                     option |= 0x02;
                     break;
-                case TimeUnitEnum.TimeUnitTenMilliSecond2:
+                case TimeUnitEnum._1ms:
                     option |= 0x03;
                     break;
             }
@@ -486,16 +486,16 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             FBSPULS compareBlock = (FBSPULS)functionBlock;
             switch ((TimeUnitEnum)compareBlock.TimeUnit)
             {
-                case TimeUnitEnum.TimeUnitMilliSecond:
+                case TimeUnitEnum._1sec:
                     timeUnit = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                     break;
-                case TimeUnitEnum.TimeUnitMilliSecond2:
+                case TimeUnitEnum._100ms:
                     timeUnit = "100 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
-                case TimeUnitEnum.TimeUnitTenMilliSecond:
+                case TimeUnitEnum._10ms:
                     timeUnit = "10 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
-                case TimeUnitEnum.TimeUnitTenMilliSecond2:
+                case TimeUnitEnum._1ms:
                     timeUnit = "1 " + XMLResourceManager.Default.GetMLString("MS_0");
                     break;
                 default:

@@ -131,7 +131,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
 
                     switch (intervalMode)
                     {
-                        case OperationMode1.CountMode:
+                        case OperationMode1._Quantity:
                             // Two counted phase ends make one pulse. For example, PulsCount 7
                             // gives 3 pulses, which stops the block when count is 3.
                             if ((ushort)(PulsCount / 2) >= count)
@@ -140,7 +140,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                             }
                             simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoZAIS, (ushort)(PulsCount / 2));
                             break;
-                        case OperationMode1.IntervalMode:
+                        case OperationMode1._Time:
                             // Elapsed time is measured from the rising edge in the block's time
                             // unit and is truncated to 16 bits when stored.
                             ulong elapseTime = intervalTimer.GetElapsedTime(timeUnitEnum);
