@@ -94,7 +94,7 @@ namespace WindLDR.Serialization
             // The first matching test wins, so FC5A_K10S1 gets 5 ports even if PLC.IsFc5aBook
             // would also accept it. Models matching no test get 2 ports, and FC4A gets 1.
             int numberOfPorts = 1;
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A)
+            if (GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
             {
                 numberOfPorts = 1;
             }
@@ -329,7 +329,7 @@ namespace WindLDR.Serialization
             ListSpecialInputGroupData(fas, groupNumber);
 
             // The timer interrupt line is left out for FC4A and the C10R2, C16R2 and C24R2 models.
-            if ((GlobalFunctions.PLCType != EnumPLCTypes.FC4A) &&
+            if ((!GlobalFunctions.IsFC4A(GlobalFunctions.PLCType)) &&
                 (GlobalFunctions.PLCType != EnumPLCTypes.FC4A_C10R2) &&
                 (GlobalFunctions.PLCType != EnumPLCTypes.FC4A_C16R2) &&
                 (GlobalFunctions.PLCType != EnumPLCTypes.FC4A_C24R2))

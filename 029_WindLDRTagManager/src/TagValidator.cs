@@ -3095,7 +3095,7 @@ namespace WindLDR.TagManager
                             if (tagRangeList.LinkRegister[i].StartRange <= allocationNumber && tagRangeList.LinkRegister[i].EndRange >= allocationNumber)
                             {
                                 // Link register bit operands are accepted only on the FC5A model.
-                                if (originalOperandType == EnumOperandTypes.LinkRegisterBit && GlobalFunctions.PLCType != EnumPLCTypes.FC5A)
+                                if (originalOperandType == EnumOperandTypes.LinkRegisterBit && !GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
                                 {
                                     returnValue = false;
                                 }

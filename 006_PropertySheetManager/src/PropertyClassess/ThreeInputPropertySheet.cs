@@ -605,7 +605,7 @@ namespace PropertySheetManager.PropertyClassess
                         // uses the selected type. Any other operation resets the type to the first
                         // list entry and marks the operand as data-driven, which later adds a
                         // digit offset of 3 on FC5A, FT1A and FC6A.
-                        if (GlobalFunctions.PLCType != EnumPLCTypes.FC4A)
+                        if (!GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
                         {
                             if (mapPropertyValue["OperationType"].ToString().Equals("ADD"))
                             {

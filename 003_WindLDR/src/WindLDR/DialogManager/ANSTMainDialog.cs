@@ -154,8 +154,8 @@ namespace WindLDR.DialogManager
             int slotNo;
 
             // The added equality tests restrict this limit to the exact FC4A and FC5A types.
-            if (PLC.IsFc4a(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FC4A
-                || PLC.IsFc5aBrick(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FC5A)
+            if (PLC.IsFc4a(GlobalFunctions.PLCType) && GlobalFunctions.IsFC4A(GlobalFunctions.PLCType)
+                || PLC.IsFc5aBrick(GlobalFunctions.PLCType) && GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
             {
                 // The exact FC4A and FC5A types get four slots for a new instruction. An existing
                 // instruction keeps its slot count when any of slots 5 to 7 is enabled, so stored
@@ -852,7 +852,7 @@ namespace WindLDR.DialogManager
                 }
             }
             // Uses the same exact-type restriction as UpdateSlotAccordingToPLC.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A || GlobalFunctions.PLCType == EnumPLCTypes.FC5A)
+            if (GlobalFunctions.IsFC4A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
             {
                 int nusedSlot = 0;
 

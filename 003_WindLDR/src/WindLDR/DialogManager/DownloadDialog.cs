@@ -208,7 +208,7 @@ namespace WindLDR.DialogManager
 
             // FC4A sizes are shown in words rather than bytes, so the unit labels are retargeted
             // before UpdateStrings applies translations.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A)
+            if (GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
             {
                 lblProgramSizeBytes.Tag = lblCommentSizeBytes.Tag = lblTotalBytes.Tag = "TXT=WORDS_0;";
             }

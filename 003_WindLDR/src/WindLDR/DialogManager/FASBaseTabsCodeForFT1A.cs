@@ -832,7 +832,7 @@ namespace WindLDR.DialogManager
         {
             bool isSelected;
             isSelected = false;
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A)
+            if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
                 List<Int32> listSelectedIndex = new List<Int32>();
                 listSelectedIndex.Add(fasDialog.CmbGroup1.SelectedIndex);
@@ -1341,7 +1341,7 @@ namespace WindLDR.DialogManager
 
             // The filter row count follows the model: 12ESXT and FC6A use 1 row, 24ESXT 2 rows,
             // 40ESXT 3 rows, 48ESXT 4 rows, and any other type 1 row.
-            int noOfRowsFilter = GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12ESXT || GlobalFunctions.PLCType == EnumPLCTypes.FC6A ? 1 : GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24ESXT ? 2 : GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40ESXT ? 3 : GlobalFunctions.PLCType == EnumPLCTypes.FT1A_48ESXT ? 4 : 1;
+            int noOfRowsFilter = GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12ESXT || GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) ? 1 : GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24ESXT ? 2 : GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40ESXT ? 3 : GlobalFunctions.PLCType == EnumPLCTypes.FT1A_48ESXT ? 4 : 1;
 
             for (int i = 0; i < noOfRowsFilter; i++)
             {

@@ -69,13 +69,13 @@ namespace WindLDR.DialogManager
             {
                 rBtnInternalRelayClear.Checked = true;
             }
-            else if ((GlobalFunctions.PLCType == EnumPLCTypes.FC5A || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_MICRO) &&
+            else if ((GlobalFunctions.IsFC5A(GlobalFunctions.PLCType) || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_MICRO) &&
                      uiStartingOperandNumber == 0 &&
                      uiEndingOperandNumber >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.MR, 0))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
-            else if (!(GlobalFunctions.PLCType == EnumPLCTypes.FC5A || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_MICRO) &&
+            else if (!(GlobalFunctions.IsFC5A(GlobalFunctions.PLCType) || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_MICRO) &&
                      uiStartingOperandNumber == 0 && 
                      uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.MR, 0))
             {

@@ -297,7 +297,7 @@ namespace WindLDR.DialogManager
                         // 9088 for every other type. For example, a 12000-byte file on FC5A gives
                         // 9104. The file was just rewritten by the call above, so the size
                         // reflects the regenerated code.
-                        int mpfsBinFileSize = fileBytes2.Count() - (GlobalFunctions.PLCType == EnumPLCTypes.FC5A ? 2896 : 9088);
+                        int mpfsBinFileSize = fileBytes2.Count() - (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType) ? 2896 : 9088);
                         this.windLDRCircuit.ProgramSize = mpfsBinFileSize;
 
                         // Added the flag to indicate that the circuit diagram is
@@ -396,7 +396,7 @@ namespace WindLDR.DialogManager
 
                     // Same size rule as the editor side. For example, a 20000-byte file on a
                     // non-FC5A type gives 10912.
-                    int mpfsBinFileSize = fileBytes.Count() - (GlobalFunctions.PLCType == EnumPLCTypes.FC5A ? 2896 : 9088);
+                    int mpfsBinFileSize = fileBytes.Count() - (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType) ? 2896 : 9088);
 
                     this.plcCircuit.ProgramSize = mpfsBinFileSize;
 

@@ -116,14 +116,14 @@ namespace WindLDR.DialogManager
             {
                 rBtnInternalRelayClear.Checked = true;
             }
-            else if (((GlobalFunctions.PLCType == EnumPLCTypes.FC6A) ||
-                      (GlobalFunctions.PLCType == EnumPLCTypes.FC6B)) &&
+            else if (((GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) ||
+                      (GlobalFunctions.IsFC6ABrickCutDown(GlobalFunctions.PLCType))) &&
                      nInternalRelayStart == 0 &&
                      nInternalRelayEnd >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
-            else if (!(GlobalFunctions.PLCType == EnumPLCTypes.FC6A || GlobalFunctions.PLCType == EnumPLCTypes.FC6B) &&
+            else if (!(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABrickCutDown(GlobalFunctions.PLCType)) &&
                      (nInternalRelayStart == 0) &&
                      (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay)))
             {
@@ -325,7 +325,7 @@ namespace WindLDR.DialogManager
 
             // Row 0 is shown as a USB port on FC5A only. On other models it uses the same display
             // as the other rows. Rows 0 to 6 match ports 1 to 7.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A)
+            if (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
             {
                 fasCommunicationGridTabCode.DisplayPortSettingUSB(0);
             }
@@ -543,7 +543,7 @@ namespace WindLDR.DialogManager
 
             // Program capacity and the watchdog timer are only loaded for FC5A. On other models
             // those controls keep their current values.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A)
+            if (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
             {
                 #region For Program Capacity
 
@@ -605,7 +605,7 @@ namespace WindLDR.DialogManager
             #region For FC5A
             // Network, e-mail, time sync, connection and web server settings are only loaded for
             // FC5A.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A)
+            if (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
             {
                 #region For Network Settings
                 txtNetworkHostName.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).NetworkHostName);

@@ -265,7 +265,7 @@ namespace WindLDR.DialogManager
 
                     // FC4A offers no data-type choice for Sum. On every PLC the operation box
                     // moves into the repeat-result slot.
-                    if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A)
+                    if (GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
                     {
                          m_cmbDataType.Visible = false;
                          m_groupBoxDataType.Visible = false;
@@ -653,7 +653,7 @@ namespace WindLDR.DialogManager
                          // FC4A hides the data-type box for Sum, so WORD is used instead of the
                          // combo selection.
                          case 1193: //SUM
-                              if (GlobalFunctions.PLCType == EnumPLCTypes.FC4A)
+                              if (GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
                                    eDataType = EnumDataTypes.Word;
                               else
                                    eDataType = DataTypeHelperFunctions.GetDataType(m_cmbDataType);
@@ -749,7 +749,7 @@ namespace WindLDR.DialogManager
                     // For Sum on FC4A, the two source addresses are checked together. The check
                     // runs only when both allocation numbers are present, and a non-zero result is
                     // the error code that is shown.
-                    if ((int)cursorID == 1193 && GlobalFunctions.PLCType == EnumPLCTypes.FC4A)
+                    if ((int)cursorID == 1193 && GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
                     {
                          int validateSum = 0;
                          TagValidator tagValidator = TagValidator.Instance;
@@ -1515,7 +1515,7 @@ namespace WindLDR.DialogManager
           /// </summary>
           private void m_cmbOperationType_SelectedIndexChanged(object sender, EventArgs e)
           {
-               if (GlobalFunctions.PLCType != EnumPLCTypes.FC4A)
+               if (!GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
                {
                     FillDataTypesForSum();
                }

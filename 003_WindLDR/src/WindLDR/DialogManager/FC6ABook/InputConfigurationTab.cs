@@ -163,7 +163,7 @@ namespace WindLDR.DialogManager.FC6ABook
             var groupThreeItems = new string[]
             {
                XMLResourceManager.Default.GetMLString("IDS_NORMAL_INPUT"),
-               (GlobalFunctions.PLCType == EnumPLCTypes.FC6AWHA || GlobalFunctions.PLCType == EnumPLCTypes.FC6A) ? XMLResourceManager.Default.GetMLString("IDS_TWO_SINGLE_PHASE_HIGH_SPEED_COUNTER") : XMLResourceManager.Default.GetMLString("IDS_SINGLE_PHASE_HIGH_SPEED_COUNTER"),
+               (GlobalFunctions.PLCType == EnumPLCTypes.FC6AWHA || GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) ? XMLResourceManager.Default.GetMLString("IDS_TWO_SINGLE_PHASE_HIGH_SPEED_COUNTER") : XMLResourceManager.Default.GetMLString("IDS_SINGLE_PHASE_HIGH_SPEED_COUNTER"),
                XMLResourceManager.Default.GetMLString("IDS_CATCH_INPUT"),
                XMLResourceManager.Default.GetMLString("IDS_INTERRUPT_INPUT"),
                XMLResourceManager.Default.GetMLString("IDS_FREQUENCY_MEASUREMENT")
