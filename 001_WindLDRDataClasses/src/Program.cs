@@ -92,13 +92,13 @@ namespace WindLDR.DataClasses
                 int rPRPosition = rung.GetRightPowerRailPosition().X;
                 int coilColumnWidth =
                     (int)
-                        (WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth
-                         + WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);
+                        (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth
+                         + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);
                 // Rung width in pixels is the reference area plus one coil column per
                 // right-power-rail position. For example, a reference area of 40, a rail at column
                 // 10 and a coil column of 60 give 40 + 600 = 640.
                 int rungReferenceWidth =
-                    WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X
+                    WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X
                     + (rPRPosition*coilColumnWidth);
 
                 if (largestRung < rungReferenceWidth)
@@ -108,8 +108,8 @@ namespace WindLDR.DataClasses
                 // Each rung is followed by a separator gap of RungSeperatorHeight character
                 // heights, so the next rung starts below both the rung and the gap.
                 nextStep += (long) (rung.GetRungSizeInPixels(ID)
-                            + WindLDROptions.WindLDROptionsData.LadderPreferences.RungSeperatorHeight*
-                                       WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight);
+                            + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungSeperatorHeight*
+                                       WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight);
 
                 // A commented-out rung gets line number 0 and does not advance the numbering of
                 // the rungs after it.
@@ -153,7 +153,7 @@ namespace WindLDR.DataClasses
             string errorMessage = string.Empty;
             // With a fixed right power rail, continuation lines are stripped before conversion and
             // added back at the end, so replacement instructions are placed on unwrapped rungs.
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
             {
                 RemoveContinuationLines();
             }
@@ -207,7 +207,7 @@ namespace WindLDR.DataClasses
                         error.ModuleType = Facility.FAC_WINDLDR;
                         error.ErrorMessage = errorMessage;
                         error.RungElementID = newRungElement.ID;
-                        MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                        MessageHandler.GetCurrentMessageList().AddMessage(error);
                     }
                     else if (!newPLC.CheckForUnsupportedInstructions(rungElement.GetCoilType()))
                     {
@@ -222,7 +222,7 @@ namespace WindLDR.DataClasses
                         error.RungElementID = rungElement.ID;
                         error.ErrorMessage = string.Format(xmlResourceManager.GetMLString("CONVERSION_ERROR_020"),
                             rungElement.GetSymbolName());
-                        MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                        MessageHandler.GetCurrentMessageList().AddMessage(error);
                     }
                     // Timer and counter operands are converted on the original element, including
                     // when it was replaced above.
@@ -239,14 +239,14 @@ namespace WindLDR.DataClasses
             if (convertOperands && operandsConverted > 0)
             {
                 string title = xmlResourceManager.GetMLString("IDS_WINDLDR");
-                MessageHandler.MessageHandler.AddMessageBoxItem(
+                MessageHandler.AddMessageBoxItem(
                     string.Format(
                         xmlResourceManager.GetMLString("OPERAND_CONVERSION_COMPLETION",
                             "The conversion completed successfully. {0} devices were converted."),
                         operandsConverted), title, Severity.Information);
             }
 
-            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
+            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
             {
                 AddContinuationLines(LadderEditorOperations.LEOP_AUTO);
             }
@@ -328,7 +328,7 @@ namespace WindLDR.DataClasses
                                     error.ErrorMessage = string.Format(xmlResourceManager.GetMLString("OPERAND_CONVERSION"),
                                         coilData, rungElement.GetOperandPrompt(1), operandString,
                                         operand.AllocationNumber);
-                                    MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                                    MessageHandler.GetCurrentMessageList().AddMessage(error);
 
                                     operandsConverted++;
                                 }
@@ -399,7 +399,7 @@ namespace WindLDR.DataClasses
                             error.ErrorMessage = string.Format(xmlResourceManager.GetMLString("OPERAND_CONVERSION"),
                                 coilData, rungElement.GetOperandPrompt(operandIndex), currentAllocationNumber,
                                 currentOperand.AllocationNumber);
-                            MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                            MessageHandler.GetCurrentMessageList().AddMessage(error);
 
                             operandsConverted++;
                         }

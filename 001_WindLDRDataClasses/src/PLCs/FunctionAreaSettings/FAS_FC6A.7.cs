@@ -1,6 +1,8 @@
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
     using System;
+    using System.Linq;
+    using System.Text;
     using System.Collections;
     using System.Collections.Generic;
     using global::CommonInterfaces;
@@ -609,6 +611,43 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public bool IsOpenedFromHMIModule { get { return isOpenedFromHMIModule; } set { isOpenedFromHMIModule = value; } }
 
         public byte NetworkDhcpIp { get { return networkDhcpIp; } set { networkDhcpIp = value; } }
+
+        /// <summary>
+        /// Settings of the CPU read from and written to the FAS array (FAS_FC6A_Book keeps the CPU copies with the suffix CPU).
+        /// </summary>
+        public DSTSettings DSTSetting { get { return _dstSetting; } set { _dstSetting = value; } }
+        public bool EnableBACnet { get; set; }
+        public byte EnableEtherNetIP { get; set; }
+        public byte EmailTextBitLength { get; set; }
+        public byte IsMemoryCartridgeDownloadEnable { get; set; }
+        public bool SntpUseTheSettingInCalendarAndClock { get; set; }
+        public string UseDRToConfigureEmailSetting { get; set; } = string.Empty;
+        public string WebServerSelectedLanguage { get { return webServerSelectedLanguage; } set { webServerSelectedLanguage = value; } }
+        public byte[] WebServerUserName { get { return webServerUserName; } set { webServerUserName = value; } }
+        public byte[] WebServerPassword { get { return webServerPassword; } set { webServerPassword = value; } }
+        public int MonitoringInterval { get { return monitoringInterval; } set { monitoringInterval = value; } }
+        public int TrendMonitorInterval { get { return trendMonitorInterval; } set { trendMonitorInterval = value; } }
+        public bool IsHtmlUploaded { get { return isHtmlUploaded; } set { isHtmlUploaded = value; } }
+        public bool ISACCESSCTRLSETTING { get; set; }
+
+        /// <summary>
+        /// Bytes as single-byte characters up to the first zero byte or the end of the array.
+        /// </summary>
+        protected string GetStringFromByteArray(byte[] byteArray)
+        {
+            StringBuilder outputString = new StringBuilder();
+            for (int i = 0; byteArray != null && i < byteArray.Length && byteArray[i] != 0; i++)
+                outputString.Append((char)byteArray[i]);
+            return outputString.ToString();
+        }
+
+        /// <summary>
+        /// Dotted decimal form of the address bytes, e.g. {192, 168, 1, 5} gives "192.168.1.5".
+        /// </summary>
+        protected string GetIpAddressStringFromByteArray(byte[] byteArray)
+        {
+            return byteArray == null ? string.Empty : string.Join(".", byteArray.Select(b => b.ToString()));
+        }
         public byte NetworkDhcpDns { get { return networkDhcpDns; } set { networkDhcpDns = value; } }
         public byte[] NetworkIpAddress { get { return networkIpAddress; } set { networkIpAddress = value; } }
         public byte[] NetworkSubnetMask { get { return networkSubnetMask; } set { networkSubnetMask = value; } }
@@ -616,28 +655,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public byte[] NetworkPrimaryDns { get { return networkPrimaryDns; } set { networkPrimaryDns = value; } }
         public byte[] NetworkSecondaryDns { get { return networkSecondaryDns; } set { networkSecondaryDns = value; } }
         public byte[] TimerInterruptIntervals { get { return timerInterruptInterval; } set { timerInterruptInterval = value; } }
-
-        /// <summary>
-        /// Keep/clear ranges of the device settings, as read from the FAS array.
-        /// </summary>
-        protected uint internalRelayFirstOperand;
-        protected uint internalRelayLastOperand;
-        protected uint shiftRegisterFirstOperand;
-        protected uint shiftRegisterLastOperand;
-        protected uint counterFirstOperand;
-        protected uint counterLastOperand;
-        protected uint dataRegisterFirstOperand;
-        protected uint dataRegisterLastOperand;
-        protected uint internalRelayFirstOperandM10000;
-        protected uint internalRelayLastOperandM17497;
-        protected uint dataRegisterFirstOperandD10000;
-        protected uint dataRegisterLastOperandD55999;
-
-        /// <summary>
-        /// A local copy of the settings whose module ranges are restored over the defaults; null
-        /// when there is none.
-        /// </summary>
-        protected byte[] arrFunctionAreaSettingsLocal;
 
         /// <summary>
         /// Byte 0 of the communication parameters of port portNo (1-based): the option bits.
