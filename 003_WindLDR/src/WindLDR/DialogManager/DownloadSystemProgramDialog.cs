@@ -1991,7 +1991,7 @@ namespace WindLDR.DialogManager
                 IConnectionManager connManager = new WindLDR.PLCCommunication.ConnectionManager();
                 this.connection = connManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
                 if (null != this.connection && this.connection.IsPortOpen &&
-                    this.connection.GetConnectionStatus == ConnectionStatus.Online)
+                    this.connection.GetConnectionStatus == ConnectionStatus.Connected)
                 {
                     if (!this.connection.Open(true))
                     {

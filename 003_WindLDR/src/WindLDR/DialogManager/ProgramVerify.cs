@@ -792,7 +792,7 @@ namespace WindLDR.DialogManager
                 {
                     // An existing connection is reopened only when its port is open and
                     // transacting. A failed reopen returns null.
-                    if (connection.IsPortOpen && connection.GetConnectionStatus == ConnectionStatus.Transacting)
+                    if (connection.IsPortOpen && connection.GetConnectionStatus == ConnectionStatus.Connected)
                     {
                         if (!connection.Open(true))
                         {

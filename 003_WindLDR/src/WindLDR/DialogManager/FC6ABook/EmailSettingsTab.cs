@@ -69,16 +69,16 @@ namespace WindLDR.DialogManager.FC6ABook
             // Values not listed here, including ASCII, show as ASCII.
             switch (eCharacterSet)
             {
-                case EmailCharacterSet.EMAIL_CHAR_SET_JAPANESE:
+                case EmailCharacterSet.ISO2022JP:
                     strCharacterSetName = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_JAPANESE");
                     break;
-                case EmailCharacterSet.EMAIL_CHAR_SET_CHINESE:
+                case EmailCharacterSet.GB2312:
                     strCharacterSetName = XMLResourceManager.Default.GetMLString("CHAR_SET_CHINESE");
                     break;
-                case EmailCharacterSet.EMAIL_CHAR_SET_EUROPEAN:
+                case EmailCharacterSet.ISO88591:
                     strCharacterSetName = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_EUROPEAN");
                     break;
-                case EmailCharacterSet.EMAIL_CHAR_SET_UNICODE_UTF8:
+                case EmailCharacterSet.UTF8:
                     strCharacterSetName = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_UNICODE");
                     break;
                 default:
@@ -217,24 +217,24 @@ namespace WindLDR.DialogManager.FC6ABook
 
             // Text that matches none of the entries below is stored as UTF-8, while on load an
             // unknown value shows as ASCII.
-            EmailCharacterSet CharacterSet = EmailCharacterSet.EMAIL_CHAR_SET_UNICODE_UTF8;
+            EmailCharacterSet CharacterSet = EmailCharacterSet.UTF8;
             if (cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_ASCII"))//0:ASCII
             {
-                CharacterSet = EmailCharacterSet.EMAIL_CHAR_SET_ASCII;
+                CharacterSet = EmailCharacterSet.ASCII;
             }
             else if (cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_JAPANESE"))//1:JAPAN
             {
-                CharacterSet = EmailCharacterSet.EMAIL_CHAR_SET_JAPANESE;
+                CharacterSet = EmailCharacterSet.ISO2022JP;
 
             }
             else if (cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("CHAR_SET_CHINESE"))//2:CHINA
             {
-                CharacterSet = EmailCharacterSet.EMAIL_CHAR_SET_CHINESE;
+                CharacterSet = EmailCharacterSet.GB2312;
 
             }
             else if (cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_EUROPEAN"))//3:EUROPE
             {
-                CharacterSet = EmailCharacterSet.EMAIL_CHAR_SET_EUROPEAN;
+                CharacterSet = EmailCharacterSet.ISO88591;
             }
             objFAS.EmailTextCharSetCPU = CharacterSet;
 
