@@ -82,7 +82,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             {
                 // NPAO is the "empty or other module" default. It is not a temperature control
                 // module, so no blocks are created for it.
-                this.moduleTypes[index] = MicroSmartExpansionModuleType.NPAO;
+                this.moduleTypes[index] = MicroSmartExpansionModuleType.OTHER_MODULES;
                 this.temperatureModuleBlocks[index] = null;
             }
 		}
@@ -253,7 +253,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         public MicroSmartExpansionModuleType GetModuleType(int slot)
         {
             // An out-of-range slot reports NPAO, the same value as an empty slot.
-            MicroSmartExpansionModuleType moduleType = MicroSmartExpansionModuleType.NPAO;
+            MicroSmartExpansionModuleType moduleType = MicroSmartExpansionModuleType.OTHER_MODULES;
             if (slot < this.quantityOfModules)
             {
                 moduleType = this.moduleTypes[slot];
@@ -317,45 +317,45 @@ namespace WindLDR.DataClasses.ExpansionModules
             string moduleName = string.Empty;
             switch (moduleType)
             {
-                case MicroSmartExpansionModuleType.NPAO:
+                case MicroSmartExpansionModuleType.OTHER_MODULES:
                     moduleName = xmlResourceManager.GetMLString("OTHER_MODULES_0");
                     break;
-                case MicroSmartExpansionModuleType.NPID:
+                case MicroSmartExpansionModuleType.IO_MODULES:
                     moduleName = xmlResourceManager.GetMLString("IO_MODULES_0");
                     break;
-                case MicroSmartExpansionModuleType.L03A1:
+                case MicroSmartExpansionModuleType.ANALOG_L03A1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_L03A1");
                     break;
-                case MicroSmartExpansionModuleType.L03AP1:
+                case MicroSmartExpansionModuleType.ANALOG_L03AP1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_L03AP1");
                     break;
-                case MicroSmartExpansionModuleType.J2A1:
+                case MicroSmartExpansionModuleType.ANALOG_J2A1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_J2A1");
                     break;
-                case MicroSmartExpansionModuleType.J4CN1:
+                case MicroSmartExpansionModuleType.ANALOG_J4CN1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_J4CN1");
                     break;
-                case MicroSmartExpansionModuleType.J8C1:
+                case MicroSmartExpansionModuleType.ANALOG_J8C1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_J8C1");
                     break;
-                case MicroSmartExpansionModuleType.J8AT1:
+                case MicroSmartExpansionModuleType.ANALOG_J8AT1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_J8AT1");
                     break;
-                case MicroSmartExpansionModuleType.K1A1:
+                case MicroSmartExpansionModuleType.ANALOG_K1A1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_K1A1");
                     break;
-                case MicroSmartExpansionModuleType.K2C1:
+                case MicroSmartExpansionModuleType.ANALOG_K2C1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_K2C1");
                     break;
-                case MicroSmartExpansionModuleType.K4A1:
+                case MicroSmartExpansionModuleType.ANALOG_K4A1:
                     moduleName = xmlResourceManager.GetMLString("IDS_ANALOG_K4A1");
                     break;
-                case MicroSmartExpansionModuleType.F2MR2:
+                case MicroSmartExpansionModuleType.FC5A_F2MR2:
                     // Temperature modules use fixed model names instead of resource strings, so
                     // the display text is the same in every language.
                     moduleName = "FC5A-F2MR2";
                     break;
-                case MicroSmartExpansionModuleType.F2M2:
+                case MicroSmartExpansionModuleType.FC5A_F2M2:
                     moduleName = "FC5A-F2M2";
                     break;
                 case MicroSmartExpansionModuleType.ICL_13A_RR_MM:
@@ -447,8 +447,8 @@ namespace WindLDR.DataClasses.ExpansionModules
             bool isTempControlModule = false;
             switch (moduleType)
             {
-                case MicroSmartExpansionModuleType.F2MR2:
-                case MicroSmartExpansionModuleType.F2M2:
+                case MicroSmartExpansionModuleType.FC5A_F2MR2:
+                case MicroSmartExpansionModuleType.FC5A_F2M2:
                 case MicroSmartExpansionModuleType.ICL_13A_RR_MM:
                 case MicroSmartExpansionModuleType.ICL_13A_AA_MM:
                 case MicroSmartExpansionModuleType.ICL_13A_RR_MM_W:
@@ -503,10 +503,10 @@ namespace WindLDR.DataClasses.ExpansionModules
             string moduleString = string.Empty;
             // The F2 variants use the "TEMP_MODULE" text. Every other type, including types that
             // are not temperature modules, falls through to the alternative text.
-            if ((type == MicroSmartExpansionModuleType.F2MR2) ||
-                (type == MicroSmartExpansionModuleType.F2M2) ||
-                (type == MicroSmartExpansionModuleType.FC6AF2MR2) ||
-                (type == MicroSmartExpansionModuleType.FC6AF2M2))
+            if ((type == MicroSmartExpansionModuleType.FC5A_F2MR2) ||
+                (type == MicroSmartExpansionModuleType.FC5A_F2M2) ||
+                (type == MicroSmartExpansionModuleType.FC6A_F2MRx) ||
+                (type == MicroSmartExpansionModuleType.FC6A_F2Mx))
             {
                 moduleString = xmlResourceManager.GetMLString("TEMP_MODULE");
             }

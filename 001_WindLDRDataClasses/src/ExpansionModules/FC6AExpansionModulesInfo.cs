@@ -350,58 +350,58 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print module type</returns>
         public static FC6AExpansionModuleType GetExpansionModuleTypeForAnalogModule(string moduleTypeString)
         {
-            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NONE;
+            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NO_MODULE;
             // Every case label must stay in upper case, because the input is upper-cased before
             // the switch. A label with a lower-case letter would never match.
             switch (moduleTypeString.ToUpperInvariant())
             {
                 case "FC6A-J2C1":
                 case "FC6A-J2C4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AJ2Cx;
                     break;
                 case "FC6A-J4A1":
                 case "FC6A-J4A4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AJ4Ax;
                     break;
                 case "FC6A-J8A1":
                 case "FC6A-J8A4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AJ8Ax;
                     break;
                 case "FC6A-J4CN1":
                 case "FC6A-J4CN4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_CURRENT_4_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AJ4CNx;
                     break;
                 case "FC6A-J8CU1":
                 case "FC6A-J8CU4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_CURRENT_8_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AJ8CUx;
                     break;
                 case "FC6A-K2A1":
                 case "FC6A-K2A4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AK2Ax;
                     break;
                 case "FC6A-K4A1":
                 case "FC6A-K4A4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AK4Ax;
                     break;
                 case "FC6A-L06A1":
                 case "FC6A-L06A4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_INPUT_6_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AL06Ax;
                     break;
                 case "FC6A-L03CN1":
                 case "FC6A-L03CN4":
-                    moduleType = FC6AExpansionModuleType.ANALOG_INPUT_3_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AL03CNx;
                     break;
                 case "FC6A-F2M1":
                 case "FC6A-F2M4":
-                    moduleType = FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AF2Mx;
                     break;
                 case "FC6A-F2MR1":
                 case "FC6A-F2MR4":
-                    moduleType = FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AF2MRx;
                     break;
                 case "FC6A-J4CH1Y":
                 case "FC6A-J4CH4Y":
-                    moduleType = FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE;
+                    moduleType = FC6AExpansionModuleType.ANALOG_FC6AJ4CHxY;
                     break;
             }
             return moduleType;
@@ -414,16 +414,16 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print module type</returns>
         public static MicroSmartExpansionModuleType GetMicroSmartExpansionModuleTypeForPIDModule(string moduleTypeString)
         {
-            MicroSmartExpansionModuleType moduleType = MicroSmartExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH;
+            MicroSmartExpansionModuleType moduleType = MicroSmartExpansionModuleType.FC6A_F2MRx;
             switch (moduleTypeString)
             {
                 case "FC6A-F2M1":
                 case "FC6A-F2M4":
-                    moduleType = MicroSmartExpansionModuleType.ISOLATED_ANALOG_IO_2_CH;
+                    moduleType = MicroSmartExpansionModuleType.FC6A_F2Mx;
                     break;
                 case "FC6A-F2MR1":
                 case "FC6A-F2MR4":
-                    moduleType = MicroSmartExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH;
+                    moduleType = MicroSmartExpansionModuleType.FC6A_F2MRx;
                     break;
             }
 
@@ -440,10 +440,10 @@ namespace WindLDR.DataClasses.ExpansionModules
             string moduleString = string.Empty;
             switch (moduleType)
             {
-                case MicroSmartExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH:
+                case MicroSmartExpansionModuleType.FC6A_F2MRx:
                     moduleString = (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType ? "FC6A-F2MR1" : "FC6A-F2MR4");
                     break;
-                case MicroSmartExpansionModuleType.ISOLATED_ANALOG_IO_2_CH:
+                case MicroSmartExpansionModuleType.FC6A_F2Mx:
                     moduleString = (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType ? "FC6A-F2M1" : "FC6A-F2M4");
                     break;
             }
@@ -456,13 +456,13 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print module type</returns>
         public static FC6AExpansionModuleType GetExpansionModuleTypeForDigitalModule(string moduleTypeString)
         {
-            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NONE;
+            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NO_MODULE;
             switch (moduleTypeString.ToUpperInvariant())
             {
                 case "FC6A-N16B1":
                 case "FC6A-N16B3":
                 case "FC6A-N16B4":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_4POINT_INPUT_COMMON;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_16INPUT;
                     break;
                 case "FC6A-R161":
                 case "FC6A-R164":
@@ -472,20 +472,20 @@ namespace WindLDR.DataClasses.ExpansionModules
                 case "FC6A-T16P1":
                 case "FC6A-T16P3":
                 case "FC6A-T16P4":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_2POINT_OUTPUT_COMMON;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_16OUTPUT;
                     break;
                 case "FC6A-N32B3":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_2POINT_INPUT_COMMON;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_32INPUT;
                     break;
                 case "FC6A-T32P3":
                 case "FC6A-T32K3":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_1POINT_OUTPUT_COMMON;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_32OUTPUT;
                     break;
                 case "FC6A-N08B1":
                 case "FC6A-N08B4":
                 case "FC6A-N08A11":
                 case "FC6A-N08A14":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_4POINT_INPUT_100V_COMMON;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_8INPUT;
                     break;
                 case "FC6A-T08K1":
                 case "FC6A-T08K4":
@@ -493,15 +493,15 @@ namespace WindLDR.DataClasses.ExpansionModules
                 case "FC6A-T08P4":
                 case "FC6A-R081":
                 case "FC6A-R084":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_2POINT_OUTPUT_COMMON_MOSFET;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_8OUTPUT;
                     break;
                 case "FC6A-M08BR1":
                 case "FC6A-M08BR4":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_2POINT_IO_COMMON;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_4INPUT4OUTPUT;
                     break;
                 case "FC6A-M24BR1":
                 case "FC6A-M24BR4":
-                    moduleType = FC6AExpansionModuleType.DIGITAL_2POINT_IO_X6_COMMON;
+                    moduleType = FC6AExpansionModuleType.DIGITAL_16INPUT8OUTPUT;
                     break;
             }
 
@@ -534,22 +534,22 @@ namespace WindLDR.DataClasses.ExpansionModules
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Kx;
                     break;
                 case "FC6A-T16K3":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16KN;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16K3;
                     break;
                 case "FC6A-T16P1":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Px;
                     break;
                 case "FC6A-T16P3":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16PN;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16P3;
                     break;
                 case "FC6A-N32B3":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N32B3;
                     break;
                 case "FC6A-T32P3":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T32PN;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T32P3;
                     break;
                 case "FC6A-T32K3":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T32KN;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T32K3;
                     break;
                 case "FC6A-N08A11":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_N08A1x;
@@ -558,7 +558,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08Px;
                     break;
                 case "FC6A-T08K1":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08KN;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08Kx;
                     break;
                 case "FC6A-R081":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_R08x;
@@ -591,7 +591,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Px;
                     break;
                 case "FC6A-T08K4":
-                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08KN;
+                    FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T08Kx;
                     break;
                 case "FC6A-T16K4":
                     FC6ADigitalIOModuleTypeData = FC6ADigitalIOModuleType.FC6A_T16Kx;
@@ -612,12 +612,12 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print module type</returns>
         public static FC6AExpansionModuleType GetExpansionModuleTypeForCommunicationModule(string moduleTypeString)
         {
-            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NONE;
+            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NO_MODULE;
             switch (moduleTypeString.ToUpperInvariant())
             {
                 case "FC6A-SIF52":
                 case "FC6A-SIF524":
-                    moduleType = FC6AExpansionModuleType.COM_EIGHT_POS_TERM_BLOCK;
+                    moduleType = FC6AExpansionModuleType.COMM_FC6ASIF52x;
                     break;
             }
             
@@ -630,11 +630,11 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>print module type</returns>
         public static FC6AExpansionModuleType GetExpansionModuleTypeForSafetyRelayModule(string moduleTypeString)
         {
-            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NONE;
+            FC6AExpansionModuleType moduleType = FC6AExpansionModuleType.NO_MODULE;
             switch (moduleTypeString.ToUpperInvariant())
             {
                 case "FC6A-SAK64":
-                    moduleType = FC6AExpansionModuleType.SAFETY_RELAY;
+                    moduleType = FC6AExpansionModuleType.SAFETY_RELAY_MODULE_FC6ASAK6x;
                     break;
             }
 
@@ -656,30 +656,30 @@ namespace WindLDR.DataClasses.ExpansionModules
             }
             tblAnalogModuleType = new Dictionary<Tuple<FC6AExpansionModuleType, FC6AExpansionModuleTerminalType>, string>();
 
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J2C1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J2C4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J8A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J8A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-K2A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-K2A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-K4A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-K4A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_6_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-L06A1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_6_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-L06A4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_3_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-L03CN1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_INPUT_3_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-L03CN4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_4_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4CN1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_4_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4CN4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_8_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J8CU1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_8_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J8CU4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-F2M1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-F2M4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-F2MR1");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH, FC6AExpansionModuleTerminalType.PushIn), "FC6A-F2MR4");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4CH1Y");
-            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4CH4Y");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ2Cx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J2C1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ2Cx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J2C4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ4Ax, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ4Ax, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ8Ax, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J8A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ8Ax, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J8A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AK2Ax, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-K2A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AK2Ax, FC6AExpansionModuleTerminalType.PushIn), "FC6A-K2A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AK4Ax, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-K4A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AK4Ax, FC6AExpansionModuleTerminalType.PushIn), "FC6A-K4A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AL06Ax, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-L06A1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AL06Ax, FC6AExpansionModuleTerminalType.PushIn), "FC6A-L06A4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AL03CNx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-L03CN1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AL03CNx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-L03CN4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ4CNx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4CN1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ4CNx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4CN4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ8CUx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J8CU1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ8CUx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J8CU4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AF2Mx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-F2M1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AF2Mx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-F2M4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AF2MRx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-F2MR1");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AF2MRx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-F2MR4");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ4CHxY, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-J4CH1Y");
+            tblAnalogModuleType.Add(Tuple.Create(FC6AExpansionModuleType.ANALOG_FC6AJ4CHxY, FC6AExpansionModuleTerminalType.PushIn), "FC6A-J4CH4Y");
         }
         #endregion
 
@@ -711,18 +711,18 @@ namespace WindLDR.DataClasses.ExpansionModules
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08Px, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T08P4");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Px, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16P1");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Px, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T16P4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16PN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16P3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32PN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T32P3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16P3, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16P3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32P3, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T32P3");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M08BRx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-M08BR1");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M08BRx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-M08BR4");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M24BRx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-M24BR1");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_M24BRx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-M24BR4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08KN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T08K1");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08KN, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T08K4");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08Kx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T08K1");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T08Kx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T08K4");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Kx, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16K1");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16Kx, FC6AExpansionModuleTerminalType.PushIn), "FC6A-T16K4");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16KN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16K3");
-            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32KN, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T32K3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T16K3, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T16K3");
+            tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_T32K3, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-T32K3");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08A1x, FC6AExpansionModuleTerminalType.RemovableScrew), "FC6A-N08A11");
             tblDigitalModuleType.Add(Tuple.Create(FC6ADigitalIOModuleType.FC6A_N08A1x, FC6AExpansionModuleTerminalType.PushIn), "FC6A-N08A14");
         }
@@ -773,7 +773,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             string moduleString = string.Empty;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.COM_EIGHT_POS_TERM_BLOCK:
+                case FC6AExpansionModuleType.COMM_FC6ASIF52x:
                     if (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType)
                     {
                         moduleString = "FC6A-SIF52";
@@ -798,7 +798,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             string moduleString = string.Empty;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.SLAVE:
+                case FC6AExpansionModuleType.INTERFACE_FC6AEXM1Sx:
                     if (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType)
                     {
                         moduleString = "FC6A-EXM1S";
@@ -822,7 +822,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             string moduleString = string.Empty;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.BOOSTER:
+                case FC6AExpansionModuleType.INTERFACE_FC6AEXM2x:
                     if (FC6AExpansionModuleTerminalType.RemovableScrew == terminalType)
                     {
                         moduleString = "FC6A-EXM2";
@@ -846,7 +846,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             string moduleString = string.Empty;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.SAFETY_RELAY:
+                case FC6AExpansionModuleType.SAFETY_RELAY_MODULE_FC6ASAK6x:
                         moduleString = "FC6A-SAK64";
                     break;
             }
@@ -1186,18 +1186,18 @@ namespace WindLDR.DataClasses.ExpansionModules
             bool value = false;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_2_CH:
-                case FC6AExpansionModuleType.ANALOG_VOLTAGE_4_CH:
-                case FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH:
-                case FC6AExpansionModuleType.ANALOG_OUTPUT_2_CH:
-                case FC6AExpansionModuleType.ANALOG_OUTPUT_4_CH:
-                case FC6AExpansionModuleType.ANALOG_INPUT_6_CH:
-                case FC6AExpansionModuleType.ANALOG_INPUT_3_CH:
-                case FC6AExpansionModuleType.ANALOG_CURRENT_4_CH:
-                case FC6AExpansionModuleType.ANALOG_CURRENT_8_CH:
-                case FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH:
-                case FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH:
-                case FC6AExpansionModuleType.ANALOG_CURRENT_VOLTAGE_4_CH_THERMOCOUPLE:
+                case FC6AExpansionModuleType.ANALOG_FC6AJ2Cx:
+                case FC6AExpansionModuleType.ANALOG_FC6AJ4Ax:
+                case FC6AExpansionModuleType.ANALOG_FC6AJ8Ax:
+                case FC6AExpansionModuleType.ANALOG_FC6AK2Ax:
+                case FC6AExpansionModuleType.ANALOG_FC6AK4Ax:
+                case FC6AExpansionModuleType.ANALOG_FC6AL06Ax:
+                case FC6AExpansionModuleType.ANALOG_FC6AL03CNx:
+                case FC6AExpansionModuleType.ANALOG_FC6AJ4CNx:
+                case FC6AExpansionModuleType.ANALOG_FC6AJ8CUx:
+                case FC6AExpansionModuleType.ANALOG_FC6AF2Mx:
+                case FC6AExpansionModuleType.ANALOG_FC6AF2MRx:
+                case FC6AExpansionModuleType.ANALOG_FC6AJ4CHxY:
                     value = true;
                     break;
                 default:
@@ -1214,7 +1214,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>whether analog module or not</returns>
         public static bool IsAnalogIOModule(string moduleName)
         {
-            return (FC6AExpansionModuleType.NONE != GetExpansionModuleTypeForAnalogModule(moduleName)) ? true : false;
+            return (FC6AExpansionModuleType.NO_MODULE != GetExpansionModuleTypeForAnalogModule(moduleName)) ? true : false;
         }
 
         /// <summary>
@@ -1227,14 +1227,14 @@ namespace WindLDR.DataClasses.ExpansionModules
             bool value = false;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.DIGITAL_4POINT_INPUT_COMMON:
-                case FC6AExpansionModuleType.DIGITAL_2POINT_OUTPUT_COMMON:
-                case FC6AExpansionModuleType.DIGITAL_2POINT_INPUT_COMMON:
-                case FC6AExpansionModuleType.DIGITAL_1POINT_OUTPUT_COMMON:
-                case FC6AExpansionModuleType.DIGITAL_4POINT_INPUT_100V_COMMON:
-                case FC6AExpansionModuleType.DIGITAL_2POINT_OUTPUT_COMMON_MOSFET:
-                case FC6AExpansionModuleType.DIGITAL_2POINT_IO_COMMON:
-                case FC6AExpansionModuleType.DIGITAL_2POINT_IO_X6_COMMON:
+                case FC6AExpansionModuleType.DIGITAL_16INPUT:
+                case FC6AExpansionModuleType.DIGITAL_16OUTPUT:
+                case FC6AExpansionModuleType.DIGITAL_32INPUT:
+                case FC6AExpansionModuleType.DIGITAL_32OUTPUT:
+                case FC6AExpansionModuleType.DIGITAL_8INPUT:
+                case FC6AExpansionModuleType.DIGITAL_8OUTPUT:
+                case FC6AExpansionModuleType.DIGITAL_4INPUT4OUTPUT:
+                case FC6AExpansionModuleType.DIGITAL_16INPUT8OUTPUT:
                     value = true;
                     break;
                 default:
@@ -1251,7 +1251,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>whether digital module or not</returns>
         public static bool IsDigitalIOModule(string moduleName)
         {
-            return (FC6AExpansionModuleType.NONE != GetExpansionModuleTypeForDigitalModule(moduleName)) ? true : false;
+            return (FC6AExpansionModuleType.NO_MODULE != GetExpansionModuleTypeForDigitalModule(moduleName)) ? true : false;
         }
 
         /// <summary>
@@ -1264,8 +1264,8 @@ namespace WindLDR.DataClasses.ExpansionModules
             bool value;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_CH:
-                case FC6AExpansionModuleType.ISOLATED_ANALOG_IO_2_RTD_CH:
+                case FC6AExpansionModuleType.ANALOG_FC6AF2Mx:
+                case FC6AExpansionModuleType.ANALOG_FC6AF2MRx:
                     value = true;
                     break;
                 default:
@@ -1307,7 +1307,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             bool value = false;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.COM_EIGHT_POS_TERM_BLOCK:
+                case FC6AExpansionModuleType.COMM_FC6ASIF52x:
                     value = true;
                     break;
                 default:
@@ -1553,7 +1553,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             bool value = false;
             switch (moduleType)
             {
-                case FC6AExpansionModuleType.SAFETY_RELAY:
+                case FC6AExpansionModuleType.SAFETY_RELAY_MODULE_FC6ASAK6x:
                     value = true;
                     break;
             }
@@ -1566,7 +1566,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>whether safety relay module or not</returns>
         public static bool IsSafetyRelayModule(string moduleName)
         {
-            return (FC6AExpansionModuleType.NONE != GetExpansionModuleTypeForSafetyRelayModule(moduleName)) ? true : false;
+            return (FC6AExpansionModuleType.NO_MODULE != GetExpansionModuleTypeForSafetyRelayModule(moduleName)) ? true : false;
         }
         
         /// <summary>
@@ -1973,7 +1973,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                 // This requires the current configuration to have the same layout as the stored
                 // settings.
                 int moduleIndex = ConvertSlotNoToModuleIndex(lineIndex, slotNo);
-                if (FC6AExpansionModuleType.NONE != moduleType)
+                if (FC6AExpansionModuleType.NO_MODULE != moduleType)
                 {
                     // Models that are not the standard book type cannot use slave lines. A module
                     // stored for a line other than 0 is erased from the settings, with its kind
@@ -2381,7 +2381,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             switch (value)
             {
                 case 0:
-                    if (FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH == moduleType)
+                    if (FC6AExpansionModuleType.ANALOG_FC6AJ8Ax == moduleType)
                     {
                         dataType = resourceManager.GetMLString("IDS_ANST_12BIT_1", "Binary data (12bit)");
                     }
@@ -2391,7 +2391,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                     }
                     break;
                 case 1:
-                    if (FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH == moduleType)
+                    if (FC6AExpansionModuleType.ANALOG_FC6AJ8Ax == moduleType)
                     {
                         dataType = resourceManager.GetMLString("IDS_ANST_OPTIONAL_RANGE_1", "Optional range (12bit)");
                     }
@@ -2404,13 +2404,13 @@ namespace WindLDR.DataClasses.ExpansionModules
                     // The signal type is compared with localised text, so it must come from the
                     // same resource strings in the same language. Otherwise this branch never
                     // matches.
-                    if (FC6AExpansionModuleType.ANALOG_CURRENT_8_CH == moduleType
+                    if (FC6AExpansionModuleType.ANALOG_FC6AJ8CUx == moduleType
                         && (signalType == resourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_0", "PTC Thermistor")
                             || signalType == resourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0", "Ohm meter")))
                     {
                         dataType = resourceManager.GetMLString("ANALOG_PARAM_CONFIG_R_UNIT_0", "Resistance (Ω)");
                     }
-                    else if (FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH == moduleType)
+                    else if (FC6AExpansionModuleType.ANALOG_FC6AJ8Ax == moduleType)
                     {
                         dataType = resourceManager.GetMLString("IDS_ANST_16BIT", "Binary data (16bit)");
                     }
@@ -2420,7 +2420,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                     }
                     break;
                 case 3:
-                    if (FC6AExpansionModuleType.ANALOG_VOLTAGE_8_CH == moduleType)
+                    if (FC6AExpansionModuleType.ANALOG_FC6AJ8Ax == moduleType)
                     {
                         dataType = resourceManager.GetMLString("IDS_ANST_OPTIONAL_RANGE_16BIT", "Optional range (16bit)");
                     }

@@ -877,6 +877,13 @@ namespace WindLDR.Globals.Enums
         INTERFACE_FC6AEXM1Sx = 0x1A,
         SAFETY_RELAY_MODULE_FC6ASAK6x = 0x40,
         NO_MODULE = 0xFF,
+        /// <summary>
+        /// Kinds that no module name maps to (outside the byte range of a slot's type byte).
+        /// </summary>
+        EXPANSION_MODULE_ANALOG_PID_1CH = 256,
+        EXPANSION_MODULE_ANALOG_PID_2CH = 257,
+        aFC6A_F8AM2 = 258,
+        iFC6A_PIDA_W8AM4 = 259,
     }
 
     public enum FC6ADigitalIOModuleType
@@ -1707,7 +1714,23 @@ namespace WindLDR.Globals.Enums
         ICL_13A_RR_MM_W,
         ICL_13A_AA_MM_W,
         FC6A_F2MRx,
-        FC6A_F2Mx
+        FC6A_F2Mx,
+        /// <summary>
+        /// Block layouts of the temperature modules (TemperatureModuleBlocks) and the FC5A
+        /// temperature control kinds that the FC6A conversion sorts into one- and two-channel PID.
+        /// </summary>
+        FC4A_L02T2AndFC4A_J02RTD2Type = 256,
+        FC4A_L06CContentsType = 257,
+        FC4A_L06C2Type = 258,
+        FC4A_L08T2AndFC4A_J08RTD2Type = 259,
+        FC4A_L16CContentsType = 260,
+        FC4A_L16C2Type = 261,
+        FC6A_L08T2Type = 262,
+        FC6A_K08RTD2Type = 263,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_RELAY_AN_CURRENT_OUT = 264,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_RELAY_AN_VOLTAGE_OUT = 265,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_SSR_AN_CURRENT_OUT = 266,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_2CH_RELAY_AN_CURRENT_OUT = 267
     }
 
     public enum MicroSmartExpansionModuleID

@@ -43,7 +43,7 @@ public partial class FASFunctions
         // Warnings are raised in a separate pass before anything is removed, so the slot numbers
         // in the messages are the original slot positions.
         for (var i = 0; i < fas.MaxExpansionModule; i++)
-            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] == (byte)FC6AExpansionModuleType.COMMUNICATION)
+            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] == (byte)FC6AExpansionModuleType.COMM_FC6ASIF52x)
             {
                 curCommCnt++;
                 if (curCommCnt > maxSupportNoOfCommunicationModule)
@@ -57,7 +57,7 @@ public partial class FASFunctions
         // Removing a slot shifts the later slots down by one, so the index is stepped back to read
         // the same position again.
         for (var i = 0; i < fas.MaxExpansionModule; i++)
-            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] == (byte)FC6AExpansionModuleType.COMMUNICATION)
+            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] == (byte)FC6AExpansionModuleType.COMM_FC6ASIF52x)
             {
                 curCommCnt++;
                 if (curCommCnt > maxSupportNoOfCommunicationModule)
@@ -91,7 +91,7 @@ public partial class FASFunctions
             }
 
         for (var i = 0; i < fas.MaxExpansionModule; i++)
-            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] == (byte)FC6AExpansionModuleType.SAFETY_RELAY)
+            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] == (byte)FC6AExpansionModuleType.SAFETY_RELAY_MODULE_FC6ASAK6x)
             {
                 fas.RemoveExpansionModuleSlotData(i + 1, false);
                 i--;
@@ -111,7 +111,7 @@ public partial class FASFunctions
         // Every slot that is not UNUSED is cleared. Because removal shifts the later slots down,
         // the same index is read again.
         for (var i = 0; i < fas.MaxExpansionModule; i++)
-            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] != (byte)FC6AExpansionModuleType.UNUSED)
+            if (fas.GetExpansionModuleDataFromFAS(i + 1)[0] != (byte)FC6AExpansionModuleType.NO_MODULE)
             {
                 fas.RemoveExpansionModuleSlotData(i + 1, false);
                 i--;
@@ -280,11 +280,11 @@ public partial class FASFunctions
                     {
                         IFC6AExpansionModule tempModule = new FC6ADigitalModule(
                             FC6AExpansionModulesInfo.SetExpansionModuleTypeForDigitalModule(
-                                FC6ADigitalIOModuleType.DI4_PNP_DO4_NPN,
+                                FC6ADigitalIOModuleType.FC6A_M08BRx,
                                 FC6AExpansionModuleTerminalType.RemovableScrew));
 
                         var data = new byte[128];
-                        data[0] = (byte)FC6AExpansionModuleType.DIGITAL_IO_4IN_4OUT;
+                        data[0] = (byte)FC6AExpansionModuleType.DIGITAL_4INPUT4OUTPUT;
                         AddExpansionModule(tempModule, data, fasFC6ABrickNew, ladder);
 
                         AddFASWarningToInfoWindow(
@@ -302,7 +302,7 @@ public partial class FASFunctions
                 if (ExpansionModulesInfo.IsTemperatureControlModule(
                         fc5aExpansionModulesInfo.GetModuleType(i)))
                     fc5aExpansionModulesInfo.SetModuleType(i,
-                        MicroSmartExpansionModuleType.EXPANSION_MODULE_NONE);
+                        MicroSmartExpansionModuleType.OTHER_MODULES);
         }
     }
 
@@ -576,10 +576,10 @@ public partial class FASFunctions
                     // modules keep their slot numbers.
                     module = new FC6ADigitalModule(
                         FC6AExpansionModulesInfo.SetExpansionModuleTypeForDigitalModule(
-                            FC6ADigitalIOModuleType.DI4_PNP_DO4_NPN,
+                            FC6ADigitalIOModuleType.FC6A_M08BRx,
                             FC6AExpansionModuleTerminalType.RemovableScrew));
 
-                    data[0] = (byte)FC6AExpansionModuleType.DIGITAL_IO_4IN_4OUT;
+                    data[0] = (byte)FC6AExpansionModuleType.DIGITAL_4INPUT4OUTPUT;
 
                     AddFASWarningToInfoWindow(
                         string.Format(

@@ -672,7 +672,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // slot as 1-based.
                     if (ExpansionModulesInfo.IsTemperatureControlModule(expansionModulesInfo.GetModuleType(moduleNumber)))
                     {
-                        expansionModulesInfo.SetModuleType(moduleNumber, MicroSmartExpansionModuleType.DC_IN_RELAY_OUT_8_8);
+                        expansionModulesInfo.SetModuleType(moduleNumber, MicroSmartExpansionModuleType.IO_MODULES);
                         this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString(@"TEMP_MODULE_SETTINGS_CLEARED"), (moduleNumber + 1).ToString()));
                     }
                 }

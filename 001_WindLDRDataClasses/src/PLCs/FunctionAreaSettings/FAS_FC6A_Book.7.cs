@@ -269,7 +269,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             if (boosterDetected != 0)
             {
-                moduleType = ExpansionModules.FC6AExpansionModulesInfo.SetExpansionModuleTypeForBoosterModule(Globals.Enums.FC6AExpansionModuleType.BOOSTER, terminalType);
+                moduleType = ExpansionModules.FC6AExpansionModulesInfo.SetExpansionModuleTypeForBoosterModule(Globals.Enums.FC6AExpansionModuleType.INTERFACE_FC6AEXM2x, terminalType);
             }
 
             location = (arrFunctionAreaSettings[_addrExternalMasterSettings] & 0xF) + 1;
@@ -410,7 +410,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             if (boosterDetected != 0)
             {
-                moduleName = ExpansionModules.FC6AExpansionModulesInfo.SetExpansionModuleTypeForBoosterModule(Globals.Enums.FC6AExpansionModuleType.BOOSTER, terminalType);
+                moduleName = ExpansionModules.FC6AExpansionModulesInfo.SetExpansionModuleTypeForBoosterModule(Globals.Enums.FC6AExpansionModuleType.INTERFACE_FC6AEXM2x, terminalType);
             }
 
             location = (arrFunctionAreaSettings[index] & 0xF) + 1;
@@ -438,7 +438,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             if (externalSlaveDetected != 0)
             {
-                moduleName = ExpansionModules.FC6AExpansionModulesInfo.SetExpansionModuleTypeForSlaveModule(Globals.Enums.FC6AExpansionModuleType.SLAVE, terminalType);
+                moduleName = ExpansionModules.FC6AExpansionModulesInfo.SetExpansionModuleTypeForSlaveModule(Globals.Enums.FC6AExpansionModuleType.INTERFACE_FC6AEXM1Sx, terminalType);
             }
 
             return true;
