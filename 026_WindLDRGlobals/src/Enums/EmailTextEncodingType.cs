@@ -6,6 +6,10 @@ namespace WindLDR.Globals.Enums
     public enum EmailTextEncodingType
     {
         None,
-        Base64
+        Base64,
+        /// <summary>
+        /// UTF-16 text (bit 1 of the controller's e-mail text setting byte).
+        /// </summary>
+        UTF_16 = 256
     }
 }

@@ -446,13 +446,22 @@ namespace WindLDR.Globals.Enums
     public enum EnumEmailDecimalSymbol
     {
         Period = 0,
-        Comma = 1
+        Comma = 1,
+        /// <summary>
+        /// Wave line in place of the decimal point (bit 0 of the e-mail text setting byte).
+        /// </summary>
+        Waveline = 256
     }
 
     public enum EnumEmailSeperator
     {
         Comma = 0,
-        Semicolon = 1
+        Semicolon = 1,
+        /// <summary>
+        /// Tab and line feed separators.
+        /// </summary>
+        TabChar = 256,
+        LF = 257
     }
 
     public enum EnumEmailTextDRConversionType

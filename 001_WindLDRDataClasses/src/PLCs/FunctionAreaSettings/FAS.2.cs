@@ -127,7 +127,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 string result = string.Empty;
                 switch (this.EmailTextCharSet)
                 {
-                    case EmailCharacterSet.IBM437: //IBM437
+                    case EmailCharacterSet.ASCII: //IBM437
                         result = "IBM437";
                         break;
                     case EmailCharacterSet.ISO2022JP: //JIS
@@ -152,8 +152,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public bool IsEncodingEmailSubjectRequired()
         {
             bool result = true;
-            if (this.emailTextEncoding == EmailTextEncodingType.SevenBitsEncoding &&
-                this.emailTextCharSet == EmailCharacterSet.IBM437)
+            if (this.emailTextEncoding == EmailTextEncodingType.None &&
+                this.emailTextCharSet == EmailCharacterSet.ASCII)
             {
                 result = false;
             }

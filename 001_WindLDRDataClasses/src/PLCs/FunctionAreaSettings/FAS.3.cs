@@ -410,7 +410,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case Communication.USB:
                     return (LoadString("USB_0"));
 
-                case Communication.NON:
+                case Communication.Unused:
                     return (LoadString("IDS_UNUSED_1"));
             }
             // Protocols with no case here produce an empty name.

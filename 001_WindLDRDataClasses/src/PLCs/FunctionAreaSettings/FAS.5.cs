@@ -652,7 +652,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public virtual WindLDR.Globals.Enums.EnumEmailDecimalSymbol GetEmailDecimalSymbol()
         {
             // Device classes that do not override this report a dot as the email decimal symbol.
-            return WindLDR.Globals.Enums.EnumEmailDecimalSymbol.DotDecimalSymboll;
+            return WindLDR.Globals.Enums.EnumEmailDecimalSymbol.Period;
         }
 
         /// <summary>

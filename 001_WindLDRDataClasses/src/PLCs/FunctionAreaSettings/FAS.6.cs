@@ -604,7 +604,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // the default retry cycle. A change to any one of them makes the port count as
                 // configured. Parity and retry cycle are compared with localized resource strings,
                 // so those strings must match the text the getters return.
-                if (!(GetCommunicationPrt(i) == Communication.NotUsed &&
+                if (!(GetCommunicationPrt(i) == Communication.Unused &&
                         GetPortBaudRate(i).Equals("9600") &&
                         GetPortDataBits(i).Equals("7") &&
                         GetPortParity(i).Equals(xmlResourceManager.GetMLString("IDS_EVEN")) &&
@@ -712,7 +712,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // A port that is not used, or set to Ethernet, still needs version 5 if its
                     // baud rate is 57600 or 115200. The baud rate is compared as a string, so the
                     // exact text matters.
-                    case Communication.NotUsed:
+                    case Communication.Unused:
                     case Communication.Ethernet:
                         if (GetPortBaudRate(i).Equals("57600") || GetPortBaudRate(i).Equals("115200"))
                         {

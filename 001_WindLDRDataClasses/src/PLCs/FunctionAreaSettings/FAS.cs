@@ -380,7 +380,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         UpgradeVersionNo(ref updated_version, 5);
                         break;
                      case Communication.Serial:
-                     case Communication.UserProtocol:
+                     case Communication.User:
                         // A Serial or user protocol port above 38400 bps, meaning 57600 or 115200,
                         // needs version 5.
                         if (GetPortBaudRate(port).Equals("57600") ||

@@ -1700,7 +1700,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // UTF-8. Unknown values fall back to 0x10.
             switch (fasFC6ABrickNew.EmailTextCharSet)
             {
-                case EmailCharacterSet.ANSI:
+                case EmailCharacterSet.ASCII:
                     bit7 = 0x10;
                     break;
                 case EmailCharacterSet.HankakuKana:
@@ -1725,7 +1725,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Only ASCII encoding gives 0. Every other encoding, Base64 included, sets 0x02.
             switch (fasFC6ABrickNew.EmailTextEncoding)
             {
-                case EmailTextEncodingType.ASCII:
+                case EmailTextEncodingType.None:
                     bit5 = 0x00;
                     break;
                 default:

@@ -285,7 +285,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
 
                     var lineProtocol = GetCommunicationPrt(i2 + 1);
-                    if (lineProtocol == Communication.Prog || lineProtocol == Communication.MEWTOCOLSlave)
+                    if (lineProtocol == Communication.Maintenance || lineProtocol == Communication.MEWTOCOLSlave)
                     {
                         // Seven data bits with no parity is rejected for maintenance and MEWTOCOL
                         // slave protocols.
@@ -689,7 +689,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             if(GlobalFunctions.IsFC6ABookCutDown(GlobalFunctions.PLCType) && !GetUsedUnusedPort(port -1))
                 return Communication.NoPort;
             if (port > GetPlcComPortCount())
-                return Communication.None;
+                return Communication.InvalidPort;
 
             byte mode = GetCommModePort(port);
             // Any nonzero low nibble means Port, whatever the high nibble holds.
@@ -700,7 +700,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (mode & 0xF0)
             {
                 case 0x00:
-                    return Communication.Prog;
+                    return Communication.Maintenance;
                 case 0x10:
                     return Communication.MEWTOCOLSlave;
                 case 0x20:
@@ -723,7 +723,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     break;
             }
             // Unknown high nibbles fall back to the maintenance protocol.
-            return Communication.Prog;
+            return Communication.Maintenance;
         }
 		#endregion
 	}

@@ -338,7 +338,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             byte tempByte = 0;
             switch (this.EmailTextCharSetCPU)
             {
-                case EmailCharacterSet.LowASCII:
+                case EmailCharacterSet.ASCII:
                     tempByte = 16;
                     break;
                 case EmailCharacterSet.Table1:
@@ -471,7 +471,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 tempByte = 0;
                 switch (this.EmailTextCharSet)
                 {
-                    case EmailCharacterSet.LowASCII:
+                    case EmailCharacterSet.ASCII:
                         tempByte = 16;
                         break;
                     case EmailCharacterSet.Table1:

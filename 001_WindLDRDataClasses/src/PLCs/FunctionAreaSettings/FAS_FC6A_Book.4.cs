@@ -322,7 +322,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (tmpCharSetting)
             {
                 case 0x02:
-                    EmailTextCharSetCPU = EmailCharacterSet.CS_Shift_JIS;
+                    EmailTextCharSetCPU = EmailCharacterSet.ISO2022JP;
                     break;
                 case 0x03:
                     EmailTextCharSetCPU = EmailCharacterSet.ISO88591;
@@ -349,7 +349,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             else
             {
-                EmailTextEncodingCPU = EmailTextEncodingType.ASCII;
+                EmailTextEncodingCPU = EmailTextEncodingType.None;
             }
 
             int decimalSettingValue = settingState & 0x01;
@@ -416,7 +416,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (tmpCharSetting)
             {
                 case 0x02:
-                    EmailTextCharSet = EmailCharacterSet.CS_Shift_JIS;
+                    EmailTextCharSet = EmailCharacterSet.ISO2022JP;
                     break;
                 case 0x03:
                     EmailTextCharSet = EmailCharacterSet.ISO88591;
@@ -440,7 +440,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             else
             {
-                EmailTextEncoding = EmailTextEncodingType.ASCII;
+                EmailTextEncoding = EmailTextEncodingType.None;
             }
 
             decimalSettingValue = settingState & 0x01;
@@ -570,7 +570,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EmailCharacterSet.ASCII:
                     tmpValue1 = 0x10;
                     break;
-                case EmailCharacterSet.CS_Shift_JIS:
+                case EmailCharacterSet.ISO2022JP:
                     tmpValue1 = 0x20;
                     break;
                 case EmailCharacterSet.ISO88591:
@@ -587,7 +587,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     break;
             }
             int tmpValue2 = 0;
-            if (EmailTextEncoding != EmailTextEncodingType.ASCII)
+            if (EmailTextEncoding != EmailTextEncodingType.None)
             {
                 tmpValue2 = 0x02;
             }

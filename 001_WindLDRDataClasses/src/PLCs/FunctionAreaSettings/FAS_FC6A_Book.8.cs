@@ -490,16 +490,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EmailCharacterSet.ASCII:
                     strToReturn = LoadString("EMAIL_CHAR_SET_ASCII");
                     break;
-                case EmailCharacterSet.JapanesePlcTilde:
+                case EmailCharacterSet.ISO2022JP:
                     strToReturn = LoadString("EMAIL_CHAR_SET_JAPANESE");
                     break;
-                case EmailCharacterSet.SimplifiedChinese_GB2312:
+                case EmailCharacterSet.GB2312:
                     strToReturn = LoadString("CHAR_SET_CHINESE");
                     break;
-                case EmailCharacterSet.EuropeanWindows1252:
+                case EmailCharacterSet.ISO88591:
                     strToReturn = LoadString("CHAR_SET_EUROPEAN");
                     break;
-                case EmailCharacterSet.Unicode:
+                case EmailCharacterSet.UTF8:
                     strToReturn = LoadString("EMAIL_CHAR_SET_UNICODE");
                     break;
             }
@@ -611,15 +611,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // gives 8, so the two must not be merged. The empty setter discards any assigned
                 // value.
                 if (EmailTextCharSetCPU == EmailCharacterSet.ASCII ||
-                   EmailTextCharSetCPU == EmailCharacterSet.JapanesePlcTilde ||
+                   EmailTextCharSetCPU == EmailCharacterSet.ISO2022JP ||
                    EmailTextCharSetCPU == EmailCharacterSet.Unicode_BEBom ||
                    EmailTextCharSetCPU == EmailCharacterSet.UTF8)
                 {
                     return 0;
                 }
-                else if (EmailTextCharSetCPU == EmailCharacterSet.SimplifiedChinese_GB2312
-                     || EmailTextCharSetCPU == EmailCharacterSet.EuropeanWindows1252
-                     || EmailTextCharSetCPU == EmailCharacterSet.Unicode)
+                else if (EmailTextCharSetCPU == EmailCharacterSet.GB2312
+                     || EmailTextCharSetCPU == EmailCharacterSet.ISO88591
+                     || EmailTextCharSetCPU == EmailCharacterSet.UTF8)
                 {
                     return 8;
                 }
