@@ -536,7 +536,7 @@ namespace WindLDR.DataClasses
                 GlobalFunctions.AdjustJumpSize ( commentData, commentData.Count );
             }
 
-            if (TALVINIAApplications.WLD_RN_V4 != GlobalFunctions.ApplicationInvoker && false == GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && !GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) && false == GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
+            if (TALVINIAApplications.WindOINV4 != GlobalFunctions.ApplicationInvoker && false == GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && !GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) && false == GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
             {
                 if (program.GetPlc().GetMaximumSizeForCommentDownload() < commentData.Count)
                 {
@@ -553,7 +553,7 @@ namespace WindLDR.DataClasses
                 }
             }
 
-            if (TALVINIAApplications.WLD_RN_V4 != GlobalFunctions.ApplicationInvoker
+            if (TALVINIAApplications.WindOINV4 != GlobalFunctions.ApplicationInvoker
                 && false == GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)
                 && false == GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType)
                 && false == GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))

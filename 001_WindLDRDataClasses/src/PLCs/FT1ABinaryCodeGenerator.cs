@@ -2554,7 +2554,7 @@ namespace WindLDR.DataClasses.PLCs
         private int ProcessTextWithEffectParameter(IMnemonicList mnemonicList, ref int startIndex, Encoding encoding)
         {
             IMnemonic mnemonic = mnemonicList.GetMnemonic(startIndex);
-            byte[] bytes = BitConverter.GetBytes((int)MSGInstructionParametersType.TextWithEffect);
+            byte[] bytes = BitConverter.GetBytes((int)MSGInstructionParametersType.FormattedText);
             mnemonic.SetMachineCode(0, bytes[0]);
             mnemonic.MachineCodeBytes = 4;
 

@@ -254,7 +254,7 @@ namespace WindLDR.DataClasses.PLCs
                         isValid = this.ValidateAllocationNumForMSG(parameterList[j].ParaType.ParameterTypeID, parameterList[j].ParameterData, ref msgError);
                         if (isValid)
                         {
-                            if (parameterList[j].ParaType.ParameterTypeID == MSGInstructionParametersType.VS)
+                            if (parameterList[j].ParaType.ParameterTypeID == MSGInstructionParametersType.FormattedText)
                             {
                                 FormattedTextParameter parameterData = (FormattedTextParameter)parameterList[j].ParameterData;
                                 // Formatted text is kept by ID in the editor's text list. An ID

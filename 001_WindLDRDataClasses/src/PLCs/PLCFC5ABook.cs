@@ -2762,7 +2762,7 @@ namespace WindLDR.DataClasses.PLCs
                 ProtectionPassword = l_FunctionAreaSettings.GetUserProgramProtectCodeAsString();
                 l_Mode = 1;
             }
-            if (l_FunctionAreaSettings.GetReadProtectProgram() == ProtectProgramMode.Prohibited)
+            if (l_FunctionAreaSettings.GetReadProtectProgram() == ProtectProgramMode.ReadProhibited)
             {
                 l_Mode = 2;
             }

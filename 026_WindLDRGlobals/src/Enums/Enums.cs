@@ -936,7 +936,11 @@ namespace WindLDR.Globals.Enums
         FormattedText = 7,
         PlainText = 8,
         SpecialCharacter = 9,
-        None = 10
+        None = 10,
+        /// <summary>
+        /// Text of a menu item; written like plain text.
+        /// </summary>
+        MenuItemText = 256
     }
 
     public enum PLCOperatingStatusReplyOffset
@@ -1781,7 +1785,14 @@ namespace WindLDR.Globals.Enums
         ReadWriteProtected = 3,
         ReadProhibited = 4,
         WriteProtectedReadProhibited = 5,
-        PasswordProtected = 6
+        PasswordProtected = 6,
+        /// <summary>
+        /// Protection modes whose password must hold at least one digit and one letter.
+        /// </summary>
+        OutputBlocked = 256,
+        PerformTasksBlocked = 257,
+        AllBlocked = 258,
+        AccessRcBlocked = 259
     }
 
     public enum ProtectionRemovalMode
@@ -3263,7 +3274,17 @@ namespace WindLDR.Globals.Enums
         InterruptInput = 0x04,
         FrequencyInput = 0x05,
         HscResetInput = 0x06,
-        Undefined = 0x07
+        Undefined = 0x07,
+        /// <summary>
+        /// Special input kinds of the other controller families' settings.
+        /// </summary>
+        HighSpeedCounterInput = 256,
+        Comparison = 257,
+        HighSpeed_counter_valid = 258,
+        HighSpeed_counter_valid_Z05 = 259,
+        Input009B = 260,
+        Input009C = 261,
+        Input009D = 262
     }
 
     public enum WSOptions

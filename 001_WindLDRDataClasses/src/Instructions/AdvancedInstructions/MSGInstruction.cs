@@ -202,7 +202,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             switch (type)
             {
                 case MSGInstructionParametersType.CurrentTime:
-                case MSGInstructionParametersType.PITime:
+                case MSGInstructionParametersType.ActivatedTime:
                     {
                         // Time fields take 5 columns, so a field placed at column 19 ends at
                         // column 23.
@@ -210,7 +210,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     }
                     break;
                 case MSGInstructionParametersType.CurrentDate:
-                case MSGInstructionParametersType.PIDate:
+                case MSGInstructionParametersType.ActivitedDate:
                     {
                         // Date fields take 10 columns, so a field placed at column 0 ends at
                         // column 9.
@@ -457,8 +457,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     {
                         AddDateTime(ref parameters, new Point(19, 0), MSGInstructionParametersType.CurrentTime);
                         AddDateTime(ref parameters, new Point(0, 1), MSGInstructionParametersType.CurrentDate);
-                        AddDateTime(ref parameters, new Point(6, 2), MSGInstructionParametersType.PITime);
-                        AddDateTime(ref parameters, new Point(12, 3), MSGInstructionParametersType.PIDate);
+                        AddDateTime(ref parameters, new Point(6, 2), MSGInstructionParametersType.ActivatedTime);
+                        AddDateTime(ref parameters, new Point(12, 3), MSGInstructionParametersType.ActivitedDate);
                     }
 
                     break;
@@ -551,7 +551,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 // Parameter types not listed here are counted but emit no block of lines.
                 switch (paramter.ParaType.ParameterTypeID)
                 {
-                    case MSGInstructionParametersType.Text:
+                    case MSGInstructionParametersType.PlainText:
                     case MSGInstructionParametersType.MenuItemText:
                         {
                             AppendMnemonicsForPlainText(mnemonicList, paramter);
@@ -559,14 +559,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                         break;
 
-                    case MSGInstructionParametersType.PITime:
+                    case MSGInstructionParametersType.ActivatedTime:
                         {
                             AppendMnemonicsForDateTime(mnemonicList, paramter, "Activated Time");
                         }
 
                         break;
 
-                    case MSGInstructionParametersType.PIDate:
+                    case MSGInstructionParametersType.ActivitedDate:
                         {
                             AppendMnemonicsForDateTime(mnemonicList, paramter, "Activated Date");
                         }
@@ -761,7 +761,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (paraOnMnemonic.ParaType.ParameterTypeID)
                 {
-                    case MSGInstructionParametersType.Text:
+                    case MSGInstructionParametersType.PlainText:
                     case MSGInstructionParametersType.MenuItemText:
                         {
                             mnemonicList.AddMnemonic(CreateTextMnemonicParam(paraOnMnemonic.ParameterData));
@@ -783,7 +783,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 switch (parameterMnemonic.ParaType.ParameterTypeID)
                 {
-                    case MSGInstructionParametersType.Text:
+                    case MSGInstructionParametersType.PlainText:
                     case MSGInstructionParametersType.MenuItemText:
                         {
                             mnemonicList.AddMnemonic(CreateTextMnemonicParam(parameterMnemonic.ParameterData));
@@ -1028,7 +1028,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (paraDirectMnemonic.ParaType.ParameterTypeID)
                     {
-                        case MSGInstructionParametersType.Text:
+                        case MSGInstructionParametersType.PlainText:
                         case MSGInstructionParametersType.MenuItemText:
                             {
                                 mnemonicList.AddMnemonic(CreateTextMnemonicParam(paraDirectMnemonic.ParameterData));

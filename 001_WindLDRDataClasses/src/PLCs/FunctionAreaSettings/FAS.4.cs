@@ -141,8 +141,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ProtectProgramMode currentWriteProtectMode = GetWriteProtectProgram();
             ProtectProgramMode uploadedReadProtectMode = uploadedFAS.GetReadProtectProgram();
             ProtectProgramMode uploadedWriteProtectMode = uploadedFAS.GetWriteProtectProgram();
-            if ((currentReadProtectMode.Equals(ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD) && currentReadProtectMode.Equals(uploadedReadProtectMode)) ||
-               (currentWriteProtectMode.Equals(ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD) && currentWriteProtectMode.Equals(uploadedWriteProtectMode)))
+            if ((currentReadProtectMode.Equals(ProtectProgramMode.PasswordProtected) && currentReadProtectMode.Equals(uploadedReadProtectMode)) ||
+               (currentWriteProtectMode.Equals(ProtectProgramMode.PasswordProtected) && currentWriteProtectMode.Equals(uploadedWriteProtectMode)))
             {
                 // The password itself is never compared or shown. Both columns always hold the
                 // same mask, so this row can never show a difference.
@@ -400,9 +400,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 case ProtectProgramMode.Unprotected:
                     return xmlResourceManager.GetMLString("UNPROTECTED");
-                case ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD:
+                case ProtectProgramMode.PasswordProtected:
                     return xmlResourceManager.GetMLString("PASSOWRD_PROTECTED");
-                case ProtectProgramMode.PROHIBIT:
+                case ProtectProgramMode.ReadProhibited:
                     return xmlResourceManager.GetMLString("PROHIBITED");
                 default:
                     return xmlResourceManager.GetMLString("UNPROTECTED");
@@ -415,7 +415,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 case ProtectProgramMode.Unprotected:
                     return xmlResourceManager.GetMLString("UNPROTECTED");
-                case ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD:
+                case ProtectProgramMode.PasswordProtected:
                     return xmlResourceManager.GetMLString("PASSOWRD_PROTECTED");
                 default:
                     return xmlResourceManager.GetMLString("UNPROTECTED");
@@ -461,9 +461,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 default:
                     return ProtectProgramMode.Unprotected;
                 case 6:
-                    return ProtectProgramMode.PROHIBIT;
+                    return ProtectProgramMode.ReadProhibited;
                 case 7:
-                    return ProtectProgramMode.READ_WRITE_PROHIBIT;
+                    return ProtectProgramMode.WriteProtectedReadProhibited;
             }
         }
 
@@ -476,11 +476,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             if ((readProtectBytes & 0x04) == 0x04)
             {
-                readProtectMode = ProtectProgramMode.PROHIBIT;
+                readProtectMode = ProtectProgramMode.ReadProhibited;
             }
             else if ((readProtectBytes & 0x02) == 0x02)
             {
-                readProtectMode = ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD;
+                readProtectMode = ProtectProgramMode.PasswordProtected;
             }
 
             return readProtectMode;
@@ -495,7 +495,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             if ((writeProtectBytes & 0x01) == 0x01)
             {
-                writeProtectMode = ProtectProgramMode.READ_WRITE_PROTECTION_WITH_PASSWORD;
+                writeProtectMode = ProtectProgramMode.PasswordProtected;
             }
 
             return writeProtectMode;

@@ -1920,7 +1920,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>returns Special input Group</returns>
         public SpecialInput GetSpecialInputGroup(int groupNumber)
         {
-            return SpecialInput.Unused;
+            return SpecialInput.NormalInput;
         }
 
         #region SIO Port

@@ -125,7 +125,7 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
             description = GlobalFunctions.GetAssemblyDescription;
             // When the invoking application is not the IDE, its name is appended to the
             // description so the log shows which application raised the error.
-            if (GlobalFunctions.ApplicationInvoker != TALVINIAApplications.IDE)
+            if (GlobalFunctions.ApplicationInvoker != TALVINIAApplications.WindLDR)
             {
                 description += " Invoke from " + GlobalFunctions.ApplicationInvoker.ToString();
             }
@@ -146,7 +146,7 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
         {
             windLDR_Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             description = GlobalFunctions.GetAssemblyDescription;
-            if (GlobalFunctions.ApplicationInvoker != TALVINIAApplications.IDE)
+            if (GlobalFunctions.ApplicationInvoker != TALVINIAApplications.WindLDR)
             {
                 description += " Invoke from " + GlobalFunctions.ApplicationInvoker.ToString();
             }
