@@ -2899,7 +2899,7 @@ namespace WindLDR.DataClasses
             List<IFunctionBlock> fbList = new List<IFunctionBlock>();
             foreach (IFBEntity entity in circuitProgram.FBPElements)
             {
-                if ((!(entity is IWire)) && (entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.TEXTOBJECT) && entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.FBCOMMENT)
+                if ((!(entity is IWire)) && (entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.TEXTOBJECT) && entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.Comment)
                 {
                     fbList.Add((IFunctionBlock)entity);
                 }

@@ -988,7 +988,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                 case FC6ACartridgeType.FC6A_PC4:
                     typeString = "FC6A-PC4";
                     break;
-                case FC6ACartridgeType.FC6A_DIO:
+                case FC6ACartridgeType.FC6A_PT4:
                     {
                         if (1 == dioType)
                             typeString = "FC6A-PTK4";
@@ -998,7 +998,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                             typeString = string.Empty;
                         break;
                     }
-                case FC6ACartridgeType.FC6A_DI:
+                case FC6ACartridgeType.FC6A_PN4:
                     {
                         if (0 == dioType)
                             typeString = "FC6A-PN4";
@@ -1006,7 +1006,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                             typeString = string.Empty;
                         break;
                     }
-                case FC6ACartridgeType.FC6A_DIO_SR:
+                case FC6ACartridgeType.FC6A_PM4:
                     {
                         if (3 == dioType)
                             typeString = "FC6A-PMK4";

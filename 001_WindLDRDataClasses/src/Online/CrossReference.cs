@@ -111,8 +111,8 @@ namespace WindLDR.DataClasses.Online
 
                 // Comment rectangles and key-in blocks are skipped.
                 var filterData = data
-                                .Where(element => element.FunctionBlockType != FBType.COMMENTRECTANGLE)
-                                .Where(a => a.FunctionBlockType != FBType.KEY_IN_BLOCK);
+                                .Where(element => element.FunctionBlockType != FBType.Comment)
+                                .Where(a => a.FunctionBlockType != FBType.KeyInput);
                 int i = 0;
                 int count = filterData.Count();
 

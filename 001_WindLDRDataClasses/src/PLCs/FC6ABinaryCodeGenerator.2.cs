@@ -232,7 +232,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
             Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
-            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
+            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.Decimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
             dataTypeMnemonic.MachineCodeBytes = 3;
@@ -412,7 +412,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
             Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
-            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
+            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.Decimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
             dataTypeMnemonic.SetMachineCode(1, (byte)decimalType);
@@ -510,7 +510,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             // Each call resets this to decimal, and only the HEX formats change it. An unknown
             // format falls back to WORD decimal.
-            decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
+            decimalType = Enums.ExpansionDataRegDataType.Decimal;
             if (dataType == "DEC(I)")
             {
                 enumDataType = Enums.EnumDataTypes.Integer;

@@ -115,6 +115,18 @@ namespace WindLDR.Globals.Constants
             FC4A_K4A1,
             FC4A_L03A1,
             FC4A_L03AP1,
+            /// <summary>
+            /// CPU modules whose devices the FC4A compatible mode maps (FC4ACompatibleModeDeviceOffset).
+            /// </summary>
+            FC4A_C16 = 256,
+            FC4A_C16S = 257,
+            FC4A_2PHR4 = 258,
+            FC4A_T24CDR = 259,
+            FC4A_T32CDR = 260,
+            FC4A_D16CDR = 261,
+            FC4A_D24CDT = 262,
+            FC4A_D40CDR = 263,
+            FC4A_S16CDR = 264,
         }
 
         //Brick type

@@ -53,7 +53,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         if (inputSetting.DataRregister)
                         {
                             //new module is at the default position.
-                            inputSetting.ModuleTypeForInputTab = (int)EnumModuleTypesOfAnalogInputForPIDs.ModuleTypeForInput0;
+                            inputSetting.ModuleTypeForInputTab = (int)EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
                             inputSetting.CmbAnalogInput = 0;
                         }
                         else // Not Data Register
@@ -68,10 +68,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             else
                             {
                                 // the default module is all there is.
-                                inputSetting.ModuleTypeForInputTab = (int)EnumModuleTypesOfAnalogInputForPIDs.ModuleTypeForInput0;
+                                inputSetting.ModuleTypeForInputTab = (int)EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
                             }
 
-                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.ModuleTypeForInput0);
+                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule);
                             // The analog input index is kept only if it is valid for the default
                             // module. Otherwise it becomes -1.
                             if (validIndexRange.Contains(inputSetting.CmbAnalogInput) == false)
@@ -83,7 +83,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         if (outputSetting.DataRregisterOutput)
                         {
                             //new module is at the default position
-                            outputSetting.ModuleTypeForOutput = (int)EnumModuleTypesOfAnalogOutputForPIDs.ModuleTypeForOutput0;
+                            outputSetting.ModuleTypeForOutput = (int)EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule;
                             outputSetting.CmbAnalogOutput = 0;
                         }
                         else // Not Data Register
@@ -98,10 +98,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                             else
                             {
                                 // the default module is all there is.
-                                outputSetting.ModuleTypeForOutput = (int)EnumModuleTypesOfAnalogOutputForPIDs.ModuleTypeForOutput0;
+                                outputSetting.ModuleTypeForOutput = (int)EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule;
                             }
 
-                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.ModuleTypeForOutput0);
+                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule);
                             // The analog output index is kept only if it is valid for the default
                             // module. Otherwise it becomes -1.
                             if (validIndexRange.Contains(outputSetting.CmbAnalogOutput) == false)
@@ -137,8 +137,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
                         // In this direction the modules are always reset to the defaults, whether
                         // or not expansion modules are supported.
-                        inputSetting.ModuleTypeForInputTab = (int)EnumModuleTypesOfAnalogInputForPIDs.ModuleTypeForInput0;
-                        outputSetting.ModuleTypeForOutput = (int)EnumModuleTypesOfAnalogOutputForPIDs.ModuleTypeForOutput0;
+                        inputSetting.ModuleTypeForInputTab = (int)EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
+                        outputSetting.ModuleTypeForOutput = (int)EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule;
 
                         if (inputSetting.DataRregister)
                         {
@@ -149,7 +149,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             // A non-register input keeps its index only when it is within the
                             // default module's range. Otherwise it becomes -1.
-                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.ModuleTypeForInput0);
+                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule);
                             if (validIndexRange.Contains(inputSetting.CmbAnalogInput) == false)
                             {
                                 inputSetting.CmbAnalogInput = InvalidValue;
@@ -165,7 +165,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         {
                             // A non-register output keeps its index only when it is within the
                             // default module's range. Otherwise it becomes -1.
-                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.ModuleTypeForOutput0);
+                            var validIndexRange = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule);
                             if (validIndexRange.Contains(outputSetting.CmbAnalogOutput) == false)
                             {
                                 outputSetting.CmbAnalogOutput = InvalidValue;

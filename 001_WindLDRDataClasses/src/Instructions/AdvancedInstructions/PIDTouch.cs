@@ -1090,8 +1090,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // range is available only if the cartridge at that position is an input type.
             if (slotNumber == 0)
             {
-                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.PIDaTouch);
-                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.PIDa_V2_Touch);
+                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
+                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.Cartridge);
 
                 if (analogLocation1.Contains((int)aioIndex))
                 {
@@ -1127,8 +1127,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // output cartridges.
             if (slotNumber == 0)
             {
-                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.PIDaTouch);
-                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.PIDa);
+                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
+                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.Cartridge);
 
                 if (analogLocation1.Contains((int)aioIndex))
                 {

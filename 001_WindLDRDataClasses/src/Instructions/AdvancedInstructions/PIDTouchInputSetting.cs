@@ -63,7 +63,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             samplingPeriod = 0.12;
             // Uses the first address of the PAI input module as the default source, or 0 when no
             // address is available.
-            List<int> analogModuleSourceRange = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.PAI);
+            List<int> analogModuleSourceRange = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule);
             cmbAnalogInput = 0 < analogModuleSourceRange.Count ? analogModuleSourceRange[0] : 0;
             dataTypeForPV = 0;
             moduleTypeForInputTab = 0;

@@ -153,7 +153,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             dataRregisterOutput = false;
 
             // Get the default value for the instruction
-            var supportedAnalogOutputAddressRange = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.ModuleType_Spl);
+            var supportedAnalogOutputAddressRange = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule);
             // Takes the first supported address for ModuleType_Spl; an empty range gives 0.
             cmbAnalogOutput = (supportedAnalogOutputAddressRange.Count > 0) ? supportedAnalogOutputAddressRange[0] : 0;
             // Full signed 16-bit span, -32768 to 32767.

@@ -408,9 +408,9 @@ public partial class FASFunctions
 
                     #region select ADC data
 
-                    var dataTypeByte = FC6AExpansionModuleDataType.SCALING;
-                    var samplingTimeByte = FC6AExpansionModuleSamplingTime.AN_TIME_3_0_MS; // 3ms
-                    var signalDataTypeByte = FC6AExpansionModuleSignalDataType.RAW_DATA;
+                    var dataTypeByte = FC6AExpansionModuleDataType.INTEGER;
+                    var samplingTimeByte = FC6AExpansionModuleSamplingTime.STANDARD; // 3ms
+                    var signalDataTypeByte = FC6AExpansionModuleSignalDataType.BINARY_DATA;
                     // These defaults cover the full short range. They are passed by ref into
                     // GetParametersForChannel and carry over from one channel to the next unless
                     // that call overwrites them.
@@ -444,7 +444,7 @@ public partial class FASFunctions
                             if (eachModule.GetThermistorType(j / 4) ==
                                 ValterenAnalogModule.Thermistor_Type.TYPE_A)
                             {
-                                signalTypeByte = FC6AExpansionModuleSignalType.THERMISTOR1; // thermistor1
+                                signalTypeByte = FC6AExpansionModuleSignalType.NTC_THERMISTER; // thermistor1
                                 r0 = (ushort)eachModule.GetThermistorR0Value(j / 4);
                                 bVal = (short)eachModule.GetThermistorBValue(j / 4);
                                 // A negative B value is clamped to 0 before it is stored.
@@ -458,44 +458,44 @@ public partial class FASFunctions
 
                             else
                             {
-                                signalTypeByte = FC6AExpansionModuleSignalType.THERMISTOR2; // thermistor2
+                                signalTypeByte = FC6AExpansionModuleSignalType.PTC_THERMISTER; // thermistor2
                             }
 
                             switch (eachModule.GetDataType(j))
                             {
                                 case ValterenAnalogModule.Data_Type.BINARY_DATA:
                                 default:
-                                    signalDataTypeByte = FC6AExpansionModuleSignalDataType.RAW_DATA;
+                                    signalDataTypeByte = FC6AExpansionModuleSignalDataType.BINARY_DATA;
                                     // Binary data stores the ADC type with min 0 and max -1 as a
                                     // short.
                                     minADRange = 0;
                                     maxADRange = -1;
                                     dataTypeByte =
                                         FC6AExpansionModuleDataType
-                                            .ADC;
+                                            .WORD;
                                     break;
                                 case ValterenAnalogModule.Data_Type.OPTIONAL_RANGE:
                                     signalDataTypeByte = FC6AExpansionModuleSignalDataType
-                                        .ENGINEERING; // Engineering unit data
+                                        .OPTIONAL_RANGE; // Engineering unit data
                                     minADRange = (short)eachModule.GetMinimumValue(j);
                                     maxADRange = (short)eachModule.GetMaximumValue(j);
-                                    dataTypeByte = FC6AExpansionModuleDataType.SCALING; // Scaling
+                                    dataTypeByte = FC6AExpansionModuleDataType.INTEGER; // Scaling
                                     break;
                                 case ValterenAnalogModule.Data_Type.CELSIUS:
                                     signalDataTypeByte = FC6AExpansionModuleSignalDataType
-                                        .TEMPERATURE_C; // Temperature (Centigrade)
+                                        .CELSIUS_OHM; // Temperature (Centigrade)
                                     minADRange = -900; // -90.0℃
                                     // Temperature ranges are held in tenths of a degree, so -900
                                     // to 1500 is -90.0 to 150.0 degrees Celsius.
                                     maxADRange = 1500; // 150.0℃
-                                    dataTypeByte = FC6AExpansionModuleDataType.SCALING; // Scaling
+                                    dataTypeByte = FC6AExpansionModuleDataType.INTEGER; // Scaling
                                     break;
                                 case ValterenAnalogModule.Data_Type.FAHRENHEIT:
                                     signalDataTypeByte = FC6AExpansionModuleSignalDataType
-                                        .TEMPERATURE_F; // Temperature (Fahrenheit)
+                                        .FAHRENHEIT; // Temperature (Fahrenheit)
                                     minADRange = -1300; // -130.0℉
                                     maxADRange = 3020; // 302.0℉
-                                    dataTypeByte = FC6AExpansionModuleDataType.SCALING; // Scaling
+                                    dataTypeByte = FC6AExpansionModuleDataType.INTEGER; // Scaling
                                     break;
                                 case ValterenAnalogModule.Data_Type.RESISTANCE:
                                     if (eachModule.GetThermistorType(j / 4) ==
@@ -503,9 +503,9 @@ public partial class FASFunctions
                                     {
                                         //set as resistance100 command, we should keep all precision, for eg: 3325.5 , we should not change as 3326
                                         signalTypeByte =
-                                            FC6AExpansionModuleSignalType.RESISTANCE100; // Resistance100
+                                            FC6AExpansionModuleSignalType.OHM_METER; // Resistance100
                                         signalDataTypeByte = FC6AExpansionModuleSignalDataType
-                                            .TEMPERATURE_C;
+                                            .CELSIUS_OHM;
                                         // Resistance limits are held in tenths of an ohm, so 100
                                         // is 10.0 ohms and 32000 is 320.0 ohms.
                                         minADRange = 100; //10.0Ω
@@ -514,14 +514,14 @@ public partial class FASFunctions
                                     else
                                     {
                                         signalDataTypeByte = FC6AExpansionModuleSignalDataType
-                                            .TEMPERATURE_C;
+                                            .CELSIUS_OHM;
                                         // For the second thermistor type, resistance runs from
                                         // 10.0 to 1000.0 ohms.
                                         minADRange = 100; //10.0Ω
                                         maxADRange = 10000; //1000.0Ω
                                     }
 
-                                    dataTypeByte = FC6AExpansionModuleDataType.SCALING; // Scaling
+                                    dataTypeByte = FC6AExpansionModuleDataType.INTEGER; // Scaling
                                     break;
                                 case ValterenAnalogModule.Data_Type.NOT_SETTING:
                                     // An unset channel writes zero for every field, including the

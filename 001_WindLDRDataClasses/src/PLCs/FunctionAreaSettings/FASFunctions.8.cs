@@ -1465,7 +1465,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC6ABrickNew.ConnectionSetting[rowcount] = new ConnectionSettings(rowcount, ConnectionSettings.HostType.ClientServerMix);
                 // MEWTOCOL slave and user server connections keep a receive timeout divided by 10.
                 // Every other mode gets a timeout of 0.
-                if (port4Status == ConnectionSettings.CommunicationMode.MEWTOCOLSlave || port4Status == ConnectionSettings.CommunicationMode.UserServer)
+                if (port4Status == ConnectionSettings.CommunicationMode.Maintenance || port4Status == ConnectionSettings.CommunicationMode.UserServer)
                 {
                     serverConnection[rowcount].Timeout = (byte)(Convert.ToInt32(serverConnection[rowcount].Timeout) / 10);
 

@@ -383,9 +383,9 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
             case 3: cartridgesSetting = (FC6ACartridgeType)AnalogCartridgesSettings3[0]; break;
             default: return false;
         }
-        if (cartridgesSetting == FC6ACartridgeType.DIGITAL_IN
-            || cartridgesSetting == FC6ACartridgeType.DIGITAL_OUT_PNP
-            || cartridgesSetting == FC6ACartridgeType.DIGITAL_OUT_PRELOAD_PNP
+        if (cartridgesSetting == FC6ACartridgeType.FC6A_PN4
+            || cartridgesSetting == FC6ACartridgeType.FC6A_PT4
+            || cartridgesSetting == FC6ACartridgeType.FC6A_PM4
             )
         {
             return true;

@@ -228,6 +228,7 @@ namespace FBD.CommonEnumerations
         _TYPE_FB_TASK_SUSPEND = 2130,
         KeyInput = 2131,
         MultipageInformation = 2132,
+        TEXTOBJECT = 2133,
     };
     public enum GridStyle
     {
