@@ -1,3 +1,4 @@
+using WindLDR.Globals.Enums;
 namespace WindLDR.DataClasses.PLCs
 {
     using System;
