@@ -3407,7 +3407,20 @@ namespace WindLDR.Globals.Enums
         WindOINV4ForFT2ATouch,
         WindOINV4ForFT1J,
         WindLDR,
-        Simulator
+        Simulator,
+        IDE,
+        MONITOR,
+        WLD_RN_V4,
+        NV_WindLDR,
+        NV_EDIT,
+        NV_MAP,
+        NV_MONITOR,
+        eProject,
+        eNXProject,
+        eSupplier,
+        eMemoryInterface,
+        GXTouchConfigurator,
+        VisualTouch
     }
 
     public enum OperandState
