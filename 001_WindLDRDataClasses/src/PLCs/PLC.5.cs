@@ -1488,7 +1488,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // found". A constant then falls into the default
                                                     // branch of the type switch below and becomes
                                                     // INVALID_OPERAND.
-                                                    int argumentDeviceType = (int)EnumUserDefinedMacroArgumentDeviceTypes._countMax;
+                                                    int argumentDeviceType = WindLDR.Globals.Constants.UmacroDeviceType.Error;
 
                                                     if (macroStatus == 0)
                                                     {
@@ -1529,19 +1529,19 @@ namespace WindLDR.DataClasses.PLCs
                                                         {
                                                             switch (argumentDeviceType)
                                                             {
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint16:
+                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantWord:
                                                                     lDataType = EnumDataTypes.UnSignedBinary;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint16:
+                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantInteger:
                                                                     lDataType = EnumDataTypes.SignedBinary;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint32:
+                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantDoubleW:
                                                                     lDataType = EnumDataTypes.Double;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint32:
+                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantLong:
                                                                     lDataType = EnumDataTypes.Long;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._fp32:
+                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantFloat:
                                                                     lDataType = EnumDataTypes.Float;
                                                                     break;
                                                                 default:
