@@ -73,8 +73,8 @@ namespace WindLDR.Globals.Enums
     /// <summary>
     /// Coil types by which the FT1A code generator numbers and handles instructions, in the numbering
     /// of GlobalFunctions.GetCoilTypeFromCursorID: PULS/PWM/RAMP 1268-1270, ZRN 1287, DLOG 1359,
-    /// TRACE 1360, YTIM 1361, WTIM 1362. The TXD forms and the PID touch instruction have no number
-    /// there (from 9561). The Modbus master request codes are written as one byte each; no code gives
+    /// TRACE 1360, YTIM 1361, WTIM 1362, the PID touch instruction (cursor 1403) 1459. The TXD forms
+    /// have no number there (from 9561). The Modbus master request codes are written as one byte each; no code gives
     /// their values, so they take the unused bytes 0xF1..0xF5.
     /// </summary>
     public enum EnumProgramInstruction
@@ -89,7 +89,7 @@ namespace WindLDR.Globals.Enums
         WEEKLY_TIMER_INSTRUCTION = 1362,
         TXD_BY_CHANNEL = 9561,
         TXD_BY_DEVICE_NUMBER = 9562,
-        PID_TOUCH_INSTUCTION = 9563,
+        PID_TOUCH_INSTUCTION = 1459,
         MODBUS_MASTER_PORT2_REQUEST_VIA_NEXT_PORT_2_3_TAG_ITEM = 0xF1,
         MODBUS_MASTER_PORT3_REQUEST_VIA_NEXT_PORT3_REQUEST_TAG_ITEM = 0xF2,
         MODBUS_MASTER_PORT8_REQUEST_VIA_NEXT_PORT8_REQUEST_TAG_ITEM = 0xF3,

@@ -42,4 +42,32 @@ namespace WindLDR.Globals.Enums
         ARAMP = 1363,
         JOGCONTOL = 1372
     }
+
+    /// <summary>
+    /// Coil types under which the FC6A code generator looks up an instruction's number
+    /// (GlobalFunctions.GetNumberOfInstructionIndex): AVRG (cursor 1240) 1137, the yearly timer 1361
+    /// and the weekly timer 1362.
+    /// </summary>
+    public enum EnumFC6AInstructions
+    {
+        AvrgPd = 1137,
+        YearlyOperation = 1361,
+        WeeklyTimer = 1362
+    }
+
+    /// <summary>
+    /// Coil type of the PID approximation instruction (PIDA, cursor 1409): 1375.
+    /// </summary>
+    public enum EnumLadderInstructions
+    {
+        PIDA = 1375
+    }
+
+    /// <summary>
+    /// Coil type of the data link read instruction DGRD: 1079.
+    /// </summary>
+    public enum CPUInstructions
+    {
+        DGRD = 1079
+    }
 }

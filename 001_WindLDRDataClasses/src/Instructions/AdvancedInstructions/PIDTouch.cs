@@ -703,7 +703,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 string moduleTypeInput = string.Empty;
                 // "CPU / HMI Module" is written only for that module type on node 0. Every other
                 // case is written as an expansion module number.
-                if (inputSetting.ModuleTypeForInputTab == (int)EnumNodeFC6A.CPU_OR_HMI && inputSetting.NodeNumberForInput == 0)
+                if (inputSetting.ModuleTypeForInputTab == (int)EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule && inputSetting.NodeNumberForInput == 0)
                 {
                     moduleTypeInput =  "CPU / HMI Module";
                 }
@@ -811,7 +811,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 mnemonicList.AddMnemonic(mnemonicNodeNoOut);
 
                 string moduleTypeInputOut = string.Empty;
-                if (outputSetting.ModuleTypeForOutput == (int)EnumNodeFC6A.CPU_OR_HMI && outputSetting.NodeNumberForOutput == 0)
+                if (outputSetting.ModuleTypeForOutput == (int)EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule && outputSetting.NodeNumberForOutput == 0)
                 {
                     moduleTypeInputOut = "CPU / HMI Module";
                 }

@@ -502,15 +502,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // Bluetooth settings follow a cartridge slot only when that slot holds the
             // internal-antenna Bluetooth cartridge. The slot index passed is zero-based.
-            if (fasFC6ABookNew.AnalogCartridgesSettings1[0] == (int)FC6AAnalogCartridgeTypes.BluetoothUsingInternalAnntenaGAT510)
+            if (fasFC6ABookNew.AnalogCartridgesSettings1[0] == (int)FC6ACartridgeType.FC6A_PC4)
             {
                 fasFC6ABookNew.SetBluetoothSettings(0, fasFC6ABrickOld.GetBluetoothSettings(0));
             }
-            if (fasFC6ABookNew.AnalogCartridgesSettings2[0] == (int)FC6AAnalogCartridgeTypes.BluetoothUsingInternalAnntenaGAT510)
+            if (fasFC6ABookNew.AnalogCartridgesSettings2[0] == (int)FC6ACartridgeType.FC6A_PC4)
             {
                 fasFC6ABookNew.SetBluetoothSettings(1, fasFC6ABrickOld.GetBluetoothSettings(1));
             }
-            if (fasFC6ABookNew.AnalogCartridgesSettings3[0] == (int)FC6AAnalogCartridgeTypes.BluetoothUsingInternalAnntenaGAT510)
+            if (fasFC6ABookNew.AnalogCartridgesSettings3[0] == (int)FC6ACartridgeType.FC6A_PC4)
             {
                 fasFC6ABookNew.SetBluetoothSettings(2, fasFC6ABrickOld.GetBluetoothSettings(2));
             }

@@ -1,0 +1,30 @@
+namespace WindLDR.Globals.Enums
+{
+    /// <summary>
+    /// Mnemonic commands that the compiler writes around an expanded user macro; the member names
+    /// are the command texts.
+    /// </summary>
+    public enum EnumMnemonicCommand
+    {
+        UMSTART,
+        UMEND
+    }
+
+    /// <summary>
+    /// Value data type of an analog expansion module channel (bit 6 of the channel's first byte):
+    /// 1 is work data, read unsigned.
+    /// </summary>
+    public enum EnumWorkDataTypeForAnalogExpansionModule
+    {
+        Work = 1
+    }
+
+    /// <summary>
+    /// Results of the protocol's read calls (IProtocol.ReadNBytesWrapper returns 1 when the read
+    /// succeeded and -1 on an error). Constants, because the callers compare them with int results.
+    /// </summary>
+    public static class TRESULT
+    {
+        public const int OK = 1;
+    }
+}
