@@ -510,7 +510,7 @@ namespace WindLDR.DataClasses.PLCs
                                 }
                                 break;
                             default:
-                                rungElement.SetCommunicationData(countIndex, FC5A_BRICK_SYSTEM_VER_200.ToString());
+                                rungElement.SetCommunicationData(countIndex, WindLDR.Globals.Constants.SystemVersion.FC5A_BRICK_SYSTEM_VER_200.ToString());
                                 break;
                         }
                     }

@@ -70,4 +70,20 @@ namespace WindLDR.Globals.Enums
     {
         DGRD = 1079
     }
+
+    /// <summary>
+    /// Coil type of the analog setting instruction ANST (cursor 1274): 1290.
+    /// </summary>
+    public enum EnumElementType
+    {
+        ET_SPECIALFUNCTION_ANSTINSTRUCTION = 1290
+    }
+
+    /// <summary>
+    /// Coil type of the message instruction MSG (cursor 1307): 1366.
+    /// </summary>
+    public enum EnumLDTypes
+    {
+        MSGInstruction = 1366
+    }
 }
