@@ -9,7 +9,7 @@ namespace WindLDR.DataClasses.Instructions
         public Bookmark(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)Resources.CoilType.BOOKMARK_COIL;
+            coilType = WindLDR.Globals.Enums.EnumInstructionSetElements.BOOKMARK;
         }
 
         private uint bookmarkIndex;

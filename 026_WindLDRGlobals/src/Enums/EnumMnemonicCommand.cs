@@ -27,4 +27,14 @@ namespace WindLDR.Globals.Enums
     {
         public const int OK = 1;
     }
+
+    /// <summary>
+    /// Instruction mode of the expansion module access (RUNA) instruction: 0 reads from the module,
+    /// 1 writes to it. Constants, because the mode is passed as an int.
+    /// </summary>
+    public static class BlockInstruction
+    {
+        public const int ACCESS_READ = 0;
+        public const int ACCESS_WRITE = 1;
+    }
 }

@@ -14,7 +14,7 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
             : base(startPosition)
         {
 
-            coilType = (int)Resources.CoilType.NORMALLY_CLOSED_COIL;
+            coilType = CoilType.NORMALLY_CLOSED_COIL;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -14,14 +14,14 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
         public NormallyOpen(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)Resources.CoilType.NORMALLY_OPEN_COIL;
+            coilType = CoilType.NORMALLY_OPEN_COIL;
             RetrieveMnemonicSymbolNameInfo();  
         }
 
         public NormallyOpen(Point startPosition, OperandStruct firstOperand)
             : base(startPosition, firstOperand)
         {
-            coilType = (int)Resources.CoilType.NORMALLY_OPEN_COIL;
+            coilType = CoilType.NORMALLY_OPEN_COIL;
             RetrieveMnemonicSymbolNameInfo();
         }
 

@@ -1,0 +1,13 @@
+namespace WindLDR.Globals.Enums
+{
+    /// <summary>
+    /// Coil types of the contact elements, in the numbering of GlobalFunctions.GetCoilTypeFromCursorID:
+    /// LOD (cursor 1005) 1001 and LODN (cursor 1006) 1002. Constants, because callers compare them
+    /// with int coil types directly.
+    /// </summary>
+    public static class CoilType
+    {
+        public const int NORMALLY_OPEN_COIL = 1001;
+        public const int NORMALLY_CLOSED_COIL = 1002;
+    }
+}
