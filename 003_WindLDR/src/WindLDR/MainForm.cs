@@ -1,7 +1,17 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using Common.Defines;
+using TCE;
+using TCE.Controls;
+using TCE.ICore.Data;
+using WindLDR.Globals;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.TagManager;
 
 namespace WindLDR
 {
@@ -11,6 +21,15 @@ namespace WindLDR
     public partial class MainForm : Form
     {
         /// <summary>
+        /// The name of the program file of the project in the tag editor.
+        /// </summary>
+        private const string ProgramFileName = "Main";
+
+        private readonly SymbolTable symbolTable = new SymbolTable(-1);
+        private readonly TagProvider tagProvider = new TagProvider();
+        private WebPageEditor.WebPageEditor webPageEditor;
+
+        /// <summary>
         /// Initializes a new instance of the MainForm class.
         /// </summary>
         public MainForm()
@@ -18,7 +37,112 @@ namespace WindLDR
             Name = "MainForm";
             ClientSize = new Size(1024, 700);
             IsMdiContainer = true;
+            tagProvider.AddSymbolTable(symbolTable);
+            // The project's tag files, custom web pages and password file live in its working folder.
+            GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(
+                new ArchiveManager().CreateWorkingDirectory(Path.GetTempPath()));
+            GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.TagEditor));
+            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.WebPageEditor));
+            MainMenuStrip = menu;
+            Controls.Add(menu);
+            FormClosed += (s, e) => webPageEditor?.ExitHttpIoServer();
             MultiLanguage.Default.UpdateStrings(this);
+        }
+
+        /// <summary>
+        /// A top menu whose items carry the command codes of MenuButtonOptions.
+        /// </summary>
+        private ToolStripMenuItem CreateMenu(string key, string text, params int[] commands)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(XMLResourceManager.Default.GetMLString(key, text));
+            foreach (int command in commands)
+            {
+                ToolStripMenuItem commandItem = new ToolStripMenuItem(XMLResourceManager.Default.GetMLString("IDS_COMMAND_" + command, CommandText(command)));
+                commandItem.Tag = command;
+                commandItem.Click += (s, e) => ExecuteCommand((int)((ToolStripItem)s).Tag);
+                item.DropDownItems.Add(commandItem);
+            }
+            return item;
+        }
+
+        private static string CommandText(int command)
+        {
+            switch (command)
+            {
+                case MenuButtonOptions.TagEditor: return "Tag Editor";
+                case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
+                default: return command.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Runs the command of a menu item or button.
+        /// </summary>
+        public void ExecuteCommand(int command)
+        {
+            switch (command)
+            {
+                case MenuButtonOptions.TagEditor:
+                case MenuButtonOptions.EditShowTagEditor:
+                    ShowTagEditor();
+                    break;
+                case MenuButtonOptions.WebPageEditor:
+                    ShowWebPageEditor();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Opens the tag/comment editor on the project's tags: the tag table is written to the
+        /// project's tag file, which the editor opens and saves; the saved file is read back into
+        /// the tag table.
+        /// </summary>
+        private void ShowTagEditor()
+        {
+            TCEManager tce = TCEManager.Instance;
+            if (!tce.DocMgr.Documents.ContainsKey(ProgramFileName))
+            {
+                new TagFileSerializer().Write(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable);
+                tce.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
+                tce.SetConfigPath(Path.Combine(Application.StartupPath, "TCE.Config"));
+                tce.SetWorkingPath(GlobalFunctions.ProjectTemporaryFolderPath);
+                tce.AddProgramFile(new ProgramFile(ProgramFileName)
+                {
+                    HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4),
+                    Section = "PLCDEVICE",
+                    TagFileName = ProgramFileName + ".tag",
+                    XRefFileName = ProgramFileName + ".xref",
+                    Type = (uint)CommentType.TAG
+                });
+            }
+            using (Form form = new Form() { Name = "TagEditor", Text = CommandText(MenuButtonOptions.TagEditor), ClientSize = new Size(800, 500) })
+            {
+                form.Controls.Add(new TCEContainer() { Dock = DockStyle.Fill });
+                form.ShowDialog(this);
+            }
+            tce.Save();
+            new TagFileSerializer().Read(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable);
+        }
+
+        /// <summary>
+        /// Starts the web server on the ports of the options and opens the web page editor of the
+        /// project's custom web pages; the server is stopped when the program closes.
+        /// </summary>
+        private void ShowWebPageEditor()
+        {
+            if (webPageEditor == null)
+            {
+                webPageEditor = new WebPageEditor.WebPageEditor(GlobalFunctions.ProjectTemporaryFolderPath);
+            }
+            if (!webPageEditor.IsLaunchedServer &&
+                webPageEditor.LaunchHttpIoServer(WindLDROptionsData.Instance.EditPortNumber, WindLDROptionsData.Instance.SimulationPortNumber) != WebPageEditor.ResultCode.Success)
+            {
+                MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_WEBPAGEEDITOR_SERVER_FAILED", "The web server could not be started."));
+                return;
+            }
+            webPageEditor.LaunchWebPageEditor(string.Empty);
         }
     }
 }
