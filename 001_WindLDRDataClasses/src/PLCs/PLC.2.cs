@@ -667,5 +667,106 @@ namespace WindLDR.DataClasses.PLCs
             
             return;
         }
+
+        /// <summary>
+        /// True when the trigger is usable: an allocation number written in the invariant culture,
+        /// a constant, or a tag name registered in the symbol table.
+        /// </summary>
+        private static bool CheckforUnregisteredTags(ISymbolTable symbolTable, string tagName)
+        {
+            string input = Globals.Functions.GlobalFunctions.ConvertToCultureInvariantString(tagName);
+            bool isAllocationNumberDevice = Globals.Functions.GlobalFunctions.IsValidAllocationNumber(input);
+            if (isAllocationNumberDevice && !input.Equals(tagName))
+            {
+                return false;
+            }
+
+            // In cultures whose decimal separator differs from ".", a constant written with "." is
+            // rejected.
+            if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator != System.Globalization.NumberFormatInfo.InvariantInfo.NumberDecimalSeparator
+                && tagName.Contains(System.Globalization.NumberFormatInfo.InvariantInfo.NumberDecimalSeparator)
+                && Globals.Functions.GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.Constant)
+            {
+                return false;
+            }
+
+            return isAllocationNumberDevice || Globals.Functions.GlobalFunctions.GetOperandType(tagName) == EnumOperandTypes.Constant
+                || symbolTable.Find(input) != null;
+        }
+
+        /// <summary>
+        /// False when more than one recipe block of the ladder uses the internal range;
+        /// blockNumber is then the number of the second block that uses it (-1 otherwise).
+        /// </summary>
+        private bool CheckForMultipleUsedOfInternalMemRang1or2(RecipeBlock.EnumAccessTarget accessTarget, out int blockNumber)
+        {
+            blockNumber = -1;
+            bool isUsed = false;
+            foreach (IRecipeBlock item in m_ladder.Recipies)
+            {
+                if (item.AccessTarget != (int)accessTarget)
+                {
+                    continue;
+                }
+
+                if (isUsed)
+                {
+                    blockNumber = item.BlockNumber;
+                    return false;
+                }
+                isUsed = true;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The name of an internal memory range as the recipe editor shows it.
+        /// </summary>
+        private string GetstringAccessTarget(RecipeBlock.EnumAccessTarget accessTarget)
+        {
+            return accessTarget == RecipeBlock.EnumAccessTarget.internalRange2
+                ? resourceManager.GetMLString("RECIPE_INTERNAL_ROM_RANGE2", "Internal Memory (ROM-Range 2)")
+                : resourceManager.GetMLString("RECIPE_INTERNAL_ROM_RANGE1", "Internal Memory (ROM-Range 1)");
+        }
+
+        /// <summary>
+        /// Reports each channel of a block stored in the internal range whose last device
+        /// (start device plus the quantity of data, two words for double word, long and float
+        /// data) lies beyond the device range of the current PLC.
+        /// </summary>
+        private void CheckForMaxDeviceNumOfInternalMemRang1or2(RecipeBlock.EnumAccessTarget accessTarget)
+        {
+            string errMsgFormat = resourceManager.GetMLString("INFO_WINDOW_ERR_MSG_RECIPE_EDITOR_0");
+            foreach (IRecipeBlock item in m_ladder.Recipies)
+            {
+                if (item.AccessTarget != (int)accessTarget)
+                {
+                    continue;
+                }
+
+                List<RecipeChannel> channels = ((RecipeBlock)item).ChannelContents;
+                for (int i = 0; i < channels.Count; i++)
+                {
+                    if (string.IsNullOrEmpty(channels[i].StartDeviceAddr) || channels[i].QuantityOfData <= 0)
+                    {
+                        continue;
+                    }
+
+                    int words = channels[i].DataType >= (int)RecipeChannel.EnumDataTypes.Double ? 2 : 1;
+                    string lastDevice = TagManager.TagValidator.Instance.GetNewAllocNumberForIncrementDecrement(channels[i].StartDeviceAddr, channels[i].QuantityOfData * words - 1);
+                    if (string.IsNullOrEmpty(lastDevice)
+                        || TagManager.TagValidator.Instance.ValidateAllocationNumberByPLCRange(Globals.Functions.GlobalFunctions.CurrentPLC, ref lastDevice) == 0)
+                    {
+                        string strError = resourceManager.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC").Replace("%s", channels[i].StartDeviceAddr);
+                        IError error = new WindLDR.MessageHandler.Error();
+                        error.ErrorMessage = string.Format(errMsgFormat, item.BlockNumber, item.BlockName, GetstringAccessTarget(accessTarget), strError);
+                        error.ProgramName = "Recipe Editor";
+                        error.ProgramID = item.BlockNumber;
+                        error.ModuleType = CommonExceptions.Facility.RecipeEditor;
+                        MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+                    }
+                }
+            }
+        }
     }
 }

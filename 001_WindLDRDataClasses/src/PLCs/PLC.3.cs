@@ -96,7 +96,7 @@ namespace WindLDR.DataClasses.PLCs
                     // Convert.ToInt32 throw.
                     portNumber = Convert.ToInt32(symbolTable.Find(GlobalFunctions.GetAllocationNumberFromOperand(rungElement.GetOperand(0))).GetTagName(false));
                     int noOfCommPorts = ConfigurationManager.Instance.GetNoOfCommPorts(coilType);
-                    int firstPortNumber = this.Get1stPortNumber(GlobalFunctions.PLCType);
+                    int firstPortNumber = Get1stPortNumber(GlobalFunctions.PLCType);
                     // Valid ports run from the first port number for this PLC type up to the
                     // number of comm ports for this coil type, both ends included.
                     if ((portNumber < firstPortNumber) || (portNumber > noOfCommPorts))
@@ -1188,6 +1188,17 @@ namespace WindLDR.DataClasses.PLCs
             // This is false when any element reported a problem, apart from the MSG loop, where
             // the last parameter checked decides the result.
             return isValid;
+        }
+
+        /// <summary>
+        /// The lowest communication port number that the PLC type offers (the ports are numbered
+        /// from 1; a model without port 1, such as the FC5A-D12, starts at 2). 1 when the type
+        /// lists no ports.
+        /// </summary>
+        public static int Get1stPortNumber(EnumPLCTypes plcType)
+        {
+            List<int> ports = PLCTypeDependentFunctionality.GetInstance(plcType).GetPLCCommunicationPortsForUseInSimulation();
+            return (ports != null && ports.Count > 0) ? ports.Min() : 1;
         }
     }
 }

@@ -199,7 +199,7 @@ namespace WindLDR.DataClasses.PLCs
         private bool ValidateANST(string programName, int programID, IRungElement rungElement, int operandIndex, int startAddress)
         {
             // Only ANST instructions are checked. Any other element returns false.
-            if (rungElement.GetCoilType() != (int)EnumElementType.ET_SPECIALFUNCTION_ANSTINSTRUCTION)
+            if (rungElement.GetCoilType() != WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_ANST)
                 return false;
 
             int slotIndex = 0;

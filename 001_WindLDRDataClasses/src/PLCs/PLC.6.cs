@@ -39,7 +39,7 @@ namespace WindLDR.DataClasses.PLCs
             string szErrorBuffer;
             int cursorId = GlobalFunctions.GetCursorIDFromCoilType(coilType);
             int operandIndexToValidate = GlobalFunctions.GetTagIndexFromOperandIndex(cursorId, operandStruct.Index, operandCount);
-            EnumOperandFieldType dataType = rungElement.DataType;
+            EnumDataTypes dataType = rungElement.DataType;
 
             // The error is reported only when the operand maps to a tag index and can be edited
             // inline. Otherwise the incoming result is returned unchanged.
