@@ -1449,7 +1449,7 @@ namespace WindLDR.DataClasses
                                 if (!rungCommentsWithFormatting)
                                 {
                                     txtBox.Text=comment;
-                                    comment=txtBox.GetHTML (true, false);
+                                    comment=txtBox.GetHTML();
                                 }
 
                                 if ( !string.IsNullOrEmpty(comment) )
@@ -1460,7 +1460,7 @@ namespace WindLDR.DataClasses
                                         txtBox.Text = string.Empty;
                                         string tmp = aComment + "\r\n" + comment;
                                         txtBox.AddHTML(tmp);
-                                        comment = txtBox.GetHTML(true, false);
+                                        comment = txtBox.GetHTML();
                                     }
                                     ladderProgram.AddRungComment(rungAddr, comment, macro.ID);
                                 }
@@ -1818,7 +1818,7 @@ namespace WindLDR.DataClasses
                     if (!withFormatting)
                     {
                         txtBox.Text = comment;
-                        comment = txtBox.GetHTML(true, false);
+                        comment = txtBox.GetHTML();
                     }
                     else
                     {
@@ -1834,7 +1834,7 @@ namespace WindLDR.DataClasses
                             txtBox.Text = string.Empty;
                             string tmp = aComment + "\r\n" + comment;
                             txtBox.AddHTML(tmp);
-                            comment = txtBox.GetHTML(true, false);
+                            comment = txtBox.GetHTML();
                         }
                         this.ladderProgram.AddRungComment(startAddress, comment, int.MinValue);
                     }

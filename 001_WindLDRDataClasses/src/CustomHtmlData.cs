@@ -162,7 +162,7 @@ namespace WindLDR.DataClasses {
       try { 
         // Only a named page target is checked. The target may sit under user or under
         // viewer\setting, and a missing file is reported as fatal before anything is generated.
-        if (redirectLocation!= ENUM_REDIRECTION_LOCATION.DISABLE_REDIRECT.ToString() && redirectLocation!=ENUM_REDIRECTION_LOCATION.SYSTEM_WEB_TOP_PAGE.ToString()) {
+        if (redirectLocation!= Globals.Constants.Constant.DisableRedirect && redirectLocation!=Globals.Constants.Constant.SystemWebTopPage) {
           if (!File.Exists(userHtmlDirPath + redirectLocation) && !File.Exists(viewerHtmlDirPath + redirectLocation)) {
             string szErrorMessage = xmlResourceManager.GetMLString("REDIRECT_LOCATION_NOT_FOUND", "Redirect target file configured in Function Area Settings dialog box does not exist in user web page.");          
             WindLDR.CommonInterfaces.IError error = new Error();
@@ -286,7 +286,7 @@ namespace WindLDR.DataClasses {
               }
               // With redirect disabled and no user files, the remaining difference is overhead
               // only, so it is reported as zero.
-              if (redirectLocation==ENUM_REDIRECTION_LOCATION.DISABLE_REDIRECT.ToString() && countUserFiles==0) {
+              if (redirectLocation==Globals.Constants.Constant.DisableRedirect && countUserFiles==0) {
                 // When user html is disabled and redirection is off then html size is made zero.
                 customHtmlFileSize = 0;
               }
@@ -562,9 +562,9 @@ namespace WindLDR.DataClasses {
       // The redirect target is written into the root index page. The system top page goes to
       // ./system/. A disabled redirect deletes the root index page. Any other value is a user or
       // viewer page path.
-      if (redirectLocation == ENUM_REDIRECTION_LOCATION.SYSTEM_WEB_TOP_PAGE.ToString()) {
+      if (redirectLocation == Globals.Constants.Constant.SystemWebTopPage) {
         redirectionLocation = RedirectToSystem;
-      } else if (redirectLocation == ENUM_REDIRECTION_LOCATION.DISABLE_REDIRECT.ToString()) {
+      } else if (redirectLocation == Globals.Constants.Constant.DisableRedirect) {
         // With no root index page, the reads that follow are skipped through indexFileExist.
         File.Delete(rootIndexFile);
         indexFileExist = false;
@@ -1455,7 +1455,7 @@ namespace WindLDR.DataClasses {
               }else {
                 // Any other link is taken to mean the system top page. A missing index.html means
                 // the redirect is disabled.
-                redirectLocation = ENUM_REDIRECTION_LOCATION.SYSTEM_WEB_TOP_PAGE.ToString();
+                redirectLocation = Globals.Constants.Constant.SystemWebTopPage;
                 break;
               }
             }
@@ -1464,7 +1464,7 @@ namespace WindLDR.DataClasses {
       } else {
         // A missing root index page is read as a disabled redirect. This matches UpdateIndexHtml,
         // which deletes the page in that case.
-        redirectLocation = ENUM_REDIRECTION_LOCATION.DISABLE_REDIRECT.ToString();
+        redirectLocation = Globals.Constants.Constant.DisableRedirect;
       }
       return redirectLocation;
     }

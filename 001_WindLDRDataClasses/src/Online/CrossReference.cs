@@ -191,7 +191,7 @@ namespace WindLDR.DataClasses.Online
                                 //  crInfo_item
                                 CrossReference_CrossREF cr_crf = new CrossReference_CrossREF();
 
-                                cr_crf.Type = (uint)DeviceType.OUT;
+                                cr_crf.Type = (uint)global::Common.Defines.DeviceType.OutBit;
                                 cr_crf.ProgramID = itemData.ProgramID;
                                 cr_crf.ProgramName = itemData.ProgramName;
                                 cr_crf.Rung = CrossReferenceGlobalFunctions.UnsetValueInt;
@@ -423,7 +423,7 @@ namespace WindLDR.DataClasses.Online
                                             //  crInfo_item
                                             CrossReference_CrossREF cr_crf = new CrossReference_CrossREF();
 
-                                            cr_crf.Type = (uint)DeviceType.OUT;
+                                            cr_crf.Type = (uint)global::Common.Defines.DeviceType.OutBit;
                                             cr_crf.ProgramID = crForRungElement.ProgramID;
                                             cr_crf.ProgramName = crForRungElement.ProgramName;
                                             cr_crf.Rung = crForRungElement.RungIndex == -1 ? CrossReferenceGlobalFunctions.UnsetValueInt : crForRungElement.RungIndex;
@@ -599,7 +599,7 @@ namespace WindLDR.DataClasses.Online
                             //  crInfo_item
                             CrossReference_CrossREF cr_crf = new CrossReference_CrossREF();
 
-                            cr_crf.Type = (uint)DeviceType.OUT;
+                            cr_crf.Type = (uint)global::Common.Defines.DeviceType.OutBit;
                             cr_crf.ProgramID = crossRefData.ProgramID;
                             cr_crf.ProgramName = crossRefData.ProgramName;
                             cr_crf.Rung = CrossReferenceGlobalFunctions.UnsetValueInt;

@@ -202,7 +202,7 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     m_lstInstructionsInfo = l_ConfigurationManager.GetInstructionInfoList();
                 }
-                catch (XmlLoadException expn)
+                catch (WindLDR.CommonExceptions.XmlLoadException expn)
                 {
                     //Handle the XmlLoadException here.
                     IMessageHandler msgHandler = new WindLDR.MessageHandler.MessageHandler();
@@ -210,8 +210,8 @@ namespace WindLDR.DataClasses.PLCs
                 }
 
                 // Every encode path in ProcessOperand and GetMnemonicOperand goes through this
-                // generator.
-                codeGeneratorFC5A = new BinaryCodeGenerator(new FC5ABookBinaryCodeGenerator());
+                // generator; the FC5A book models use the base encoding.
+                codeGeneratorFC5A = new BinaryCodeGenerator(new BinaryCodeGeneratorBase());
             }
         }
 
