@@ -24,6 +24,17 @@ namespace WindLDR.DataClasses.PLCs
         protected XMLResourceManager resourceManager = XMLResourceManager.Default;
 
         private const int ID_INSTRUCTION_OPERATORID_FIEXW = 1341;
+        // Serial-bus master blocks of ports 2 to 10, one code a port from 0xF1 (as the FT1A's
+        // MODBUS_MASTER_PORT2 request code).
+        private const int ID_INSTRUCTION_OPERATORID_MODCK1 = 0xF1;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK2 = 0xF2;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK3 = 0xF3;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK4 = 0xF4;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK5 = 0xF5;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK6 = 0xF6;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK7 = 0xF7;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK8 = 0xF8;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK9 = 0xF9;
         private const int ID_INSTRUCTION_OPERATORID_MOVW = 1333;
         private const int ID_INSTRUCTION_OPERATORID_HTOAS = 1098;
         private const int ID_CONTROL_INSTRUCTION_OPERATORID_TCHAS = 1115;
@@ -1590,8 +1601,7 @@ namespace WindLDR.DataClasses.PLCs
                 // uses the other address format, they are mapped back. Stored 0 to 511 becomes
                 // 8000 to 8511, and 512 to 8511 becomes 0 to 7999. For example, 600 is shown as
                 // D0088.
-                if (DeviceAddresses.DataRegisterAddressType
-                    != PLCTypeDependentFunctionality.Instance.GetDeviceAddressFormat())
+                if (!IsNewDeviceAddressFormat())
                 {
                     // Convert address from new to old format
                     if (lowValue >= 0 && lowValue <= 511)
@@ -1704,32 +1714,32 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         switch ((int)keyList[i])
                         {
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT2:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK1);
+                            case 2:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK1);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT3:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK2);
+                            case 3:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK2);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT4:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK3);
+                            case 4:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK3);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT5:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK4);
+                            case 5:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK4);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT6:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK5);
+                            case 6:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK5);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT7:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK6);
+                            case 7:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK6);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT8:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK7);
+                            case 8:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK7);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT9:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK8);
+                            case 9:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK8);
                                 break;
-                            case (int)ComPortTypeForFPxSeries.PortTypeKT.KT10:
-                                code.Add((byte)DataClassInstructions.ID_INSTRUCTION_OPERATORID_MODCK9);
+                            case 10:
+                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK9);
                                 break;
                         }
                         code.Add(0x00);
@@ -1902,7 +1912,7 @@ namespace WindLDR.DataClasses.PLCs
 
             uint registerMonitorNo = (uint)GlobalFunctions.GetMonitorNumber(operand.Substring(0, nSubStrIndex));
             uint nBitNo = (uint)GlobalFunctions.GetMonitorNumber(operand.Substring(nSubStrIndex + 1));
-            if (DeviceAddresses.DataRegisterAddressType == PLCTypeDependentFunctionality.Instance.GetDeviceAddressFormat())
+            if (IsNewDeviceAddressFormat())
             {
                 prevMnemonic.SetMachineCode(5, (byte)nBitNo);
                 byte[] macCode = BitConverter.GetBytes(registerMonitorNo);
@@ -1955,5 +1965,14 @@ namespace WindLDR.DataClasses.PLCs
             return sumCode;
         }
 
+        /// <summary>
+        /// True when the PLC numbers its data registers in the new device address format, the one
+        /// the machine code stores (special registers D8000 on at codes 0 to 511).
+        /// </summary>
+        private static bool IsNewDeviceAddressFormat()
+        {
+            EnumDeviceAddressFormat format = PLCTypeDependentFunctionality.Instance.GetDeviceAddressFormat();
+            return format == EnumDeviceAddressFormat.DeviceAddressFormat_01 || format == EnumDeviceAddressFormat.DeviceAddressFormat_02;
+        }
     }
 }

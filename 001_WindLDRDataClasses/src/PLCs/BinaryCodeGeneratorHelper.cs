@@ -598,7 +598,7 @@ namespace WindLDR.DataClasses.PLCs
 			switch (enumOperandTypes)
 			{
 				case EnumOperandTypes.Constant:
-					int MonitorNumber;
+					long MonitorNumber;
 					if (eDataType == EnumDataTypes.INVALID_DATA_TYPE || eDataType == EnumDataTypes.Bit)
 					{
 						// Byte 0 distinguishes 16-bit (0) from 32-bit (1) immediates. 0xC0 in byte
@@ -833,7 +833,7 @@ namespace WindLDR.DataClasses.PLCs
 		/// <param name="timcnt_type">Timer Counter Type</param>
 		/// <param name="dataType">Data Type for operand.</param>
 		/// <returns>length of allocation number</returns>
-		public int ProcessAllocationNumber(IMnemonicList mnemonicList, int ithCommand, int ithOperand, int timcnt_type, int dataType)
+		public int ProcessAllocationNumber(IMnemonicList mnemonicList, int ithCommand, int ithOperand, int timcnt_type, int dataType = 0)
 		{
 			IMnemonic mnemonic_command = mnemonicList.GetMnemonic(ithCommand + ithOperand);
 			string operand = mnemonic_command.Operand;

@@ -776,7 +776,7 @@ namespace WindLDR.DataClasses.PLCs
             // DGRD takes its register number from the instruction index, not from the mnemonic's
             // register data.
             registerString = GlobalFunctions.GetNumberOfInstructionIndex((int)
-                                                    Enums.CPUInstructions.DGRD);
+                                                    WindLDR.Globals.Enums.EnumInstructionJumpCode.DGRD);
 
             mnemonic.SetMachineCode(5, (byte)(registerBinCode |
                     (Convert.ToInt16(registerString) << 4) & 0xf0));

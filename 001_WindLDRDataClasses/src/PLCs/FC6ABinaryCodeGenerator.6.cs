@@ -177,7 +177,7 @@ namespace WindLDR.DataClasses.PLCs
                 byte[] macCode = new byte[MAX_DEVICEADD_SIZE];
                 // Each of the four device operands is encoded as a bit-type data register address,
                 // and the number of bytes returned is also that mnemonic's byte count.
-                allocationCount = helper.GetOperandMacCode(ref macCode, EnumDataTypes.Bit, (int)EnumBlockType.DataRegister, GlobalFunctions.GetOperandType(sAddress), sAddress);
+                allocationCount = helper.GetOperandMacCode(ref macCode, EnumDataTypes.Bit, helper.Timcnt, GlobalFunctions.GetOperandType(sAddress), sAddress);
 
                 mnemonicList.GetMnemonic(currentCommandIndex).MachineCodeBytes = (short)allocationCount;
                 for (int ai = 0; ai < allocationCount; ai++)
@@ -218,7 +218,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 EnumDataTypes dataType = (i == 0) ? EnumDataTypes.Bit : EnumDataTypes.Float;
 
-                int allocationCount = helper.ProcessAllocationNumber(mnemonicList, returnCount, i, (int)EnumBlockType.DataRegister, (int)dataType);
+                int allocationCount = helper.ProcessAllocationNumber(mnemonicList, returnCount, i, helper.Timcnt, (int)dataType);
                 // When an allocation operand produces no bytes it is written as FF FF, which keeps
                 // the two-byte slot that the layout expects.
                 if (allocationCount == 0)
@@ -265,7 +265,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic mnemonic14 = mnemonicList.GetMnemonic(commandIndex);
             byte head1 = mnemonic14.GetMachineCode(5);
-            int iInstIdx = int.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)EnumFC6AInstructions.YearlyOperation));
+            int iInstIdx = int.Parse(GlobalFunctions.GetNumberOfInstructionIndex(global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_YEARLYTIMER));
             // The instruction index is placed in the high nibble of header byte 5 and ORed in, so
             // the low nibble already there is kept.
             iInstIdx = iInstIdx << 4;
@@ -527,7 +527,7 @@ namespace WindLDR.DataClasses.PLCs
             byte head1 = (byte)(mnemonic.GetMachineCode(5) & 0x70);
             string sOperand = string.Empty;
             
-            sOperand = GlobalFunctions.GetNumberOfInstructionIndex((int)EnumFC6AInstructions.AvrgPd);
+            sOperand = GlobalFunctions.GetNumberOfInstructionIndex((int)EnumInstructionJumpCode.AVRG);
             mnemonic.SetMachineCode(4, Convert.ToByte(sOperand));
 
             for (int i = 0; i < 5; i++)
@@ -559,7 +559,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 dataType = (i == 1) ? EnumDataTypes.Bit : EnumDataTypes.Float;
 
-                int allocationCount = helper.ProcessAllocationNumber(mnemonicList, currentCommandID, i, (int)EnumBlockType.DataRegister, (int)dataType);
+                int allocationCount = helper.ProcessAllocationNumber(mnemonicList, currentCommandID, i, helper.Timcnt, (int)dataType);
                 if (allocationCount == 0)
                 {
                     IMnemonic allocMnemonic = mnemonicList.GetMnemonic(currentCommandID + i);
@@ -687,7 +687,7 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic mnemonic24 = mnemonicList.GetMnemonic(commandID);
             byte head1 = mnemonic24.GetMachineCode(5);
-            int iInstIdx = int.Parse(GlobalFunctions.GetNumberOfInstructionIndex((int)EnumFC6AInstructions.WeeklyTimer));
+            int iInstIdx = int.Parse(GlobalFunctions.GetNumberOfInstructionIndex(global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_WEEKLYTIMER));
             iInstIdx = iInstIdx << 4;
             mnemonic24.SetMachineCode(5, (byte)(head1 | iInstIdx));
 

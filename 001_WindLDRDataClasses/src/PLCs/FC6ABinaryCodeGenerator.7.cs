@@ -32,7 +32,7 @@ namespace WindLDR.DataClasses.PLCs
             int pointer;
             int currentSizeSOp = 0;
             mnemonic = mnemonicList.GetMnemonic(commandIndex);
-            instructionText = GlobalFunctions.GetNumberOfInstructionIndex((int)EnumLadderInstructions.PIDA).ToString();
+            instructionText = GlobalFunctions.GetNumberOfInstructionIndex(global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_NEW_PIDA).ToString();
             // The instruction number goes at machine-code index 5 of the first line, and the same
             // number replaces that line's operand text.
             mnemonic.SetMachineCode(5, System.Convert.ToByte(instructionText));

@@ -589,7 +589,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
             // UMSTART layout: bytes 4–5 and 6–7 hold the start relay and busy relay numbers, low
             // byte first, and bytes 8–9 hold the operand count.
-            if (mnemonic.MnemonicCommand == EnumMnemonicCommand.UMSTART.ToString())
+            if (mnemonic.MnemonicCommand == "UMSTART")
             {
                 // The operand must contain at least two space-separated allocations. temp[1]
                 // throws if there is only one.
@@ -698,7 +698,7 @@ namespace WindLDR.DataClasses.PLCs
                 processCommandBytes--;
                 return processCommandBytes;
             }
-            else if (mnemonic.MnemonicCommand == EnumMnemonicCommand.UMEND.ToString())
+            else if (mnemonic.MnemonicCommand == "UMEND")
             {
                 // UMEND uses the same relay layout as UMSTART, with bytes 8–11 set to zero. It
                 // consumes no extra mnemonics, so it returns 0.

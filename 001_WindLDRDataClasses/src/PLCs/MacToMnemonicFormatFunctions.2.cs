@@ -805,7 +805,7 @@ namespace WindLDR.DataClasses.PLCs
                 pbiList = Convert.ToString(modes & 0x3F);
 
                 // Add symbol for PIDxx function
-                var symbol = plc.SymbolTable.Find(destinationString, EnumOperandFieldType.DATA_AND_PROGRAM_SEGMENTS);
+                var symbol = plc.SymbolTable.Find(destinationString, EnumOperandFieldType.DATA_AND_PROGRAM_SEGMENTS, false);
                 // The range text is added to the symbol table once and reused if it is already
                 // there.
                 if (symbol == null)

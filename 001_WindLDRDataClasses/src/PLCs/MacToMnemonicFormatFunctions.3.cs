@@ -538,7 +538,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // For this operator, an extra operand comes first in the stream. Its type comes from
             // the high nibble of header byte 1.
-            if (instruction.OperatorID == (int)EnumPredefinedOpID.eqtblOpID)
+            if (instruction.OperatorID == (int)EnumInstructionJumpCode.WKTD)
             {
                 int lastAddress = 0;
 
@@ -565,7 +565,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 // Table entries for this operator use the same high-nibble type as the extra
                 // operand. Other table instructions let the operand decoder use type 0.
-                if (instruction.OperatorID == (int)EnumPredefinedOpID.eqtblOpID)
+                if (instruction.OperatorID == (int)EnumInstructionJumpCode.WKTD)
                 {
                     byte tempOpTypeCode = machineCode[programAddress + offsetToInstCode + 1];
                     strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, tempOpTypeCode & 0xF0);
@@ -603,7 +603,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // The extra operand was read first, but it is added only after the table entries, so
             // it appears last in the listing.
-            if (instruction.OperatorID == (int)EnumPredefinedOpID.eqtblOpID)
+            if (instruction.OperatorID == (int)EnumInstructionJumpCode.WKTD)
                 mnemonicList.AddMnemonic(mnemonic2);
 
             programAddress += instCodeIndex;

@@ -28,7 +28,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int i, j;
             int byteCount = 0;
-            IXmlResourceManager rsrcManager = XMLResourceManager.Default;
+            XMLResourceManager rsrcManager = XMLResourceManager.Default;
 
             Mnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName);
 
@@ -888,7 +888,7 @@ namespace WindLDR.DataClasses.PLCs
                 // A bracketed indirect operand carries a four-byte index register after the
                 // instruction. It is consumed and copied as raw bytes, but MachineCodeBytes still
                 // reports only the base size.
-                if (GlobalFunctions.GetOperandType(mnemonic.Operand) == EnumOperandTypes.DefIXOX) // [ (xX) ] ; Indirect 
+                if (GlobalFunctions.GetOperandType(((IMnemonic)mnemonic).Operand) == EnumOperandTypes.DefIXOX) // [ (xX) ] ; Indirect 
                     numberOfBytes += (4);                                                         // Index register (only if its with-in bracket)
             }
             for (int i = 0; i < numberOfBytes; i++)
@@ -938,7 +938,7 @@ namespace WindLDR.DataClasses.PLCs
                                       byte[] machineCode, PLC plc)
         {
             int value = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
-            IXmlResourceManager rsrcManager = XMLResourceManager.Default;
+            XMLResourceManager rsrcManager = XMLResourceManager.Default;
             string mnemonicOperand = string.Format("{0}{1:d3}", rsrcManager.GetMLString("IDS_SHIFT_REGISTER_CHAR_R"), (uint)value);
             mnemonicOperand = m_SymbolTable.CheckAndAdd(mnemonicOperand);
             Mnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName, mnemonicOperand);

@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.PLCs
             int[] argTypes = null;
             if (ladder.UserDefineMacroInfoList.ContainsKey(userMacroNo))
             {
-                userDefineMacro = ladder.GetUserDefineMacro(userMacroNo);
+                userDefineMacro = (WindLDR.DataClasses.UserDefineMacro)ladder.GetUserDefineMacro(userMacroNo);
                 argTypes = userDefineMacro.ArgumentDeviceType;
             }
             

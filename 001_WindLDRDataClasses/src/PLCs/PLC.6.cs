@@ -328,7 +328,7 @@ namespace WindLDR.DataClasses.PLCs
         /// <param name="npAdd"></param>
         /// <param name="wOpeCode2"></param>
         /// <returns></returns>
-        public virtual string GetMnemonicOperand(byte[] operand, int index, ref int npAdd, int wOpeCode2)
+        public virtual string GetMnemonicOperand(byte[] operand, int index, ref int npAdd, int wOpeCode2 = 0)
         {
             return string.Empty;
         }

@@ -2786,7 +2786,7 @@ namespace WindLDR.DataClasses.PLCs
         /// <param name="addSize"></param>
         /// <param name="datatype"></param>
         /// <returns></returns>
-        public override string GetMnemonicOperand(Byte[] machineCode, int index, ref int addSize, int datatype)
+        public override string GetMnemonicOperand(Byte[] machineCode, int index, ref int addSize, int datatype = 0)
         {
             return codeGeneratorFC5A.GetMnemonicOperand(machineCode, index, ref addSize, datatype);
         }

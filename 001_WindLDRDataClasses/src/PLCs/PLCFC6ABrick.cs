@@ -28,7 +28,7 @@ namespace WindLDR.DataClasses.PLCs
         /// <summary>
         /// Gets the mnemonic operand from the machine code.
         /// </summary>
-        public override string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype)
+        public override string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype = 0)
         {
             return codeGeneratorFC6A.GetMnemonicOperand(machineCode, index, ref addSize, datatype);
         }
