@@ -28,7 +28,7 @@ namespace WindLDR.DataClasses.PLCs
         public override int ProcessPulsTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex, int OperatorID)
         {
             int skip_count = 0;
-            if (OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_PWM)
+            if (OperatorID == (int)OperatorIdentifier.ID_PWM)
             {
                 //1 for command code and length
                 int JMPsize = 2;
@@ -77,7 +77,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 // Only standard mode has the PWM settings block: 10 bytes added to JMPsize for 4
                 // mnemonic slots.
-                if (OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_PWM && result.Trim() == "FC6A Standard Mode")
+                if (OperatorID == (int)OperatorIdentifier.ID_PWM && result.Trim() == "FC6A Standard Mode")
                 {
                     ProcessPWMSetting(mnemonicList, commandIndex);
                     JMPsize += 10;
@@ -99,7 +99,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 // Only PWM reaches this method branch, so this check always holds here; each of
                 // the dcounter operands adds its own allocation size to JMPsize.
-                if (OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_PWM)
+                if (OperatorID == (int)OperatorIdentifier.ID_PWM)
                 {
                     for (int i = 0; i < dcounter; i++)
                     {
@@ -119,7 +119,7 @@ namespace WindLDR.DataClasses.PLCs
                 // that is 1 + 4 + 3 = 8.
                 return numCurrentJumpSize;
             }
-            else if (OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_ZRN)
+            else if (OperatorID == (int)OperatorIdentifier.ID_ZRN)
             {
 
                 // JMPsize starts at 4 here, not 2 as in PWM; a compatible-mode ZRN resets it to 2
@@ -158,7 +158,7 @@ namespace WindLDR.DataClasses.PLCs
                 jumpCurrenPosition2 += 2;
 
                 bool D2IsUsed = false;
-                if (OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_ZRN && result.Trim() == "FC6A Standard Mode")
+                if (OperatorID == (int)OperatorIdentifier.ID_ZRN && result.Trim() == "FC6A Standard Mode")
                 {
                     // D2 is detected by reading the mnemonic 16 slots past the channel mnemonic;
                     // an operand of "-" means D2 is unused. This offset depends on the fixed ZRN
@@ -202,7 +202,7 @@ namespace WindLDR.DataClasses.PLCs
                     
                 }
 
-                if (OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_ZRN)
+                if (OperatorID == (int)OperatorIdentifier.ID_ZRN)
                 {
                     for (int i = 0; i < dcounter; i++)
                     {
@@ -541,7 +541,7 @@ namespace WindLDR.DataClasses.PLCs
             // Process For PSL and RAMP
             switch (OperatorID)
             {
-                case global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_PULS:
+                case (int)OperatorIdentifier.ID_PLS:
                     // The settings block is skipped only for "FC5A Compatible Mode"; any unmatched
                     // mode text is treated as standard here.
                     if (result.Trim() != "FC5A Compatible Mode")
@@ -552,7 +552,7 @@ namespace WindLDR.DataClasses.PLCs
                         numCurrentJumpSize += 3;
                     }
                     break;
-                case global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_RAMP:
+                case (int)OperatorIdentifier.ID_RAMP:
                     if (result.Trim() != "FC5A Compatible Mode")
                     {
                         // RAMP settings span 8 mnemonic slots and add 18 bytes to JMPsize.
@@ -574,7 +574,7 @@ namespace WindLDR.DataClasses.PLCs
                 dcounter = 3;
             }
 
-            if (OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_PULS || OperatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_RAMP)
+            if (OperatorID == (int)OperatorIdentifier.ID_PLS || OperatorID == (int)OperatorIdentifier.ID_RAMP)
             {
                 for (int i = 0; i < dcounter; i++)
                 {
@@ -600,7 +600,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int output = 0;
 
-            if (operatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_ZRN)
+            if (operatorID == (int)OperatorIdentifier.ID_ZRN)
             {
                 switch (index)
                 {
@@ -619,7 +619,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
             }
 
-            if (operatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_PULS)
+            if (operatorID == (int)OperatorIdentifier.ID_PLS)
             {
                 switch (index)
                 {
@@ -638,7 +638,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
             }
 
-            if (operatorID == global::WindLDR.LadderCompiler.EnumRungConstants.COIL_TYPE_PWM)
+            if (operatorID == (int)OperatorIdentifier.ID_PWM)
             {
                 switch (index)
                 {
