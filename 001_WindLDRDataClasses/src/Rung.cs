@@ -62,29 +62,6 @@ namespace WindLDR.DataClasses
             return rungElement;
         }
 
-        /// <summary>
-        /// An operand of the given field type for the text, which is a tag name, an allocation
-        /// number, a constant or a keyword; a text the symbol table does not hold yet is added to it.
-        /// </summary>
-        public static OperandStruct GetNewOperand(string operand, ISymbolTable symbolTable, EnumOperandFieldType fieldType)
-        {
-            ISymbol symbol = symbolTable.Find(operand);
-            if (symbol == null)
-            {
-                symbolTable.CheckAndAdd(operand);
-                return new OperandStruct(fieldType, false, operand);
-            }
-            return new OperandStruct(fieldType, false, symbol.GetAllocationNumber());
-        }
-
-        /// <summary>
-        /// A constant operand of the value.
-        /// </summary>
-        public static OperandStruct GetNewConstantOperand(int value, ISymbolTable symbolTable)
-        {
-            return GetNewOperand(value.ToString(), symbolTable, EnumOperandFieldType.ConstantType);
-        }
-
         #endregion
 
         #region Rung info
