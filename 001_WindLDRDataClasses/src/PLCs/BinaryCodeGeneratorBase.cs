@@ -24,17 +24,17 @@ namespace WindLDR.DataClasses.PLCs
         protected XMLResourceManager resourceManager = XMLResourceManager.Default;
 
         private const int ID_INSTRUCTION_OPERATORID_FIEXW = 1341;
-        // Serial-bus master blocks of ports 2 to 10, one code a port from 0xF1 (as the FT1A's
-        // MODBUS_MASTER_PORT2 request code).
-        private const int ID_INSTRUCTION_OPERATORID_MODCK1 = 0xF1;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK2 = 0xF2;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK3 = 0xF3;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK4 = 0xF4;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK5 = 0xF5;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK6 = 0xF6;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK7 = 0xF7;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK8 = 0xF8;
-        private const int ID_INSTRUCTION_OPERATORID_MODCK9 = 0xF9;
+        // Serial-bus master blocks of ports 2 to 10: the block type bytes that PLCFC5ABook reads
+        // back as the port of each block.
+        private const int ID_INSTRUCTION_OPERATORID_MODCK1 = 117;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK2 = 136;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK3 = 137;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK4 = 138;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK5 = 139;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK6 = 140;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK7 = 145;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK8 = 146;
+        private const int ID_INSTRUCTION_OPERATORID_MODCK9 = 147;
         private const int ID_INSTRUCTION_OPERATORID_MOVW = 1333;
         private const int ID_INSTRUCTION_OPERATORID_HTOAS = 1098;
         private const int ID_CONTROL_INSTRUCTION_OPERATORID_TCHAS = 1115;
