@@ -20,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions
             set
             {
                 // An index above MAX_BOOKMARKS is stored as 0 rather than rejected.
-                if (value <= (uint)Globals.Enums.EnumPLCConstantsSpecifications.MAX_BOOKMARKS)
+                if (value <= (uint)Globals.Constants.Constant.NumberOfBookmarks)
                 {
                     bookmarkIndex = value;
                 }
