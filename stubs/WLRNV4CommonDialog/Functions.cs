@@ -72,6 +72,19 @@ namespace WLRNV4CommonDialog.Functions
 
             return true;
         }
+
+        /// <summary>
+        /// The MQTT payload text of a timestamp: seconds or milliseconds since 1970-01-01 of
+        /// datetime, the controller clock in the zone timeZone hours from UTC. UTC takes the zone
+        /// off; LocalTime counts the clock reading as it is.
+        /// </summary>
+        public static string PayloadFormatTimestamp(int timeZone, MQTT.DataClasses.MQTTPayloadData.Timestamp.Format format,
+            MQTT.DataClasses.MQTTPayloadData.Timestamp.Unit unit, DateTime datetime)
+        {
+            DateTime stamp = (format == MQTT.DataClasses.MQTTPayloadData.Timestamp.Format.UTC) ? datetime.AddHours(-timeZone) : datetime;
+            TimeSpan span = stamp - new DateTime(1970, 1, 1);
+            return ((long)((unit == MQTT.DataClasses.MQTTPayloadData.Timestamp.Unit.Millisecond) ? span.TotalMilliseconds : span.TotalSeconds)).ToString(CultureInfo.InvariantCulture);
+        }
     }
 
     /// <summary>

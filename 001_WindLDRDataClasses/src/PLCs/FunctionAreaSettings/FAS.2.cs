@@ -224,7 +224,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>ushort</returns>
         protected ushort GetLastOperandNumberForKeepClear(EnumPLCTypes plc, EnumOperandTypes operandType, int startRange)
         {
-            ConfigurationManagement.OperandTagRange operandTagRange = null;
+            PLCRange operandTagRange = null;
 
             // NONE falls back to the global PLC type, so a settings object whose extension code is
             // not recognised is checked against the open project's model.

@@ -359,7 +359,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     // The cast assumes the uploaded settings are FAS_FC6A whenever the current PLC
                     // type is FC6A brick standard.
-                    port.AddChildNode(new CompareResultRow(LoadString("COMM_PORT_INTERFACE"), GetInterface(portNumber), ((FAS_FC6A)uploadedFAS).GetInterface(portNumber)));
+                    port.AddChildNode(new CompareResultRow(LoadString("COMM_PORT_INTERFACE"), ((FAS_FC6A)this).GetInterface(portNumber), ((FAS_FC6A)uploadedFAS).GetInterface(portNumber)));
                 }
                 else
                 {

@@ -1552,5 +1552,76 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return this.is128kbEnabled;
          }
       }
+
+      /// <summary>
+      /// Checks that each enabled key matrix set lies within the input, output and internal relay
+      /// ranges of the controller: its inputs and outputs from the first one on, and one internal
+      /// relay per key (inputs times outputs). Each set out of range adds one error to the
+      /// message list; returns false when any set is out of range.
+      /// </summary>
+      protected bool IsKeyMatrixSettingValid()
+      {
+         bool isValid = true;
+         for (int i = 0; i < keyMatrix.KeySetEnabled.Length; i++)
+         {
+            if (!keyMatrix.KeySetEnabled[i])
+            {
+               continue;
+            }
+            uint keys = (uint)(keyMatrix.NumberOfInputs[i] * keyMatrix.NumberOfOutputs[i]);
+            if (!TagValidator.Instance.OperandRangeCheck(keyMatrix.GetInputRelayOperandString(i), EnumDataTypes.Bit, (uint)keyMatrix.NumberOfInputs[i])
+               || !TagValidator.Instance.OperandRangeCheck(keyMatrix.GetOutputRelayOperandString(i), EnumDataTypes.Bit, (uint)keyMatrix.NumberOfOutputs[i])
+               || !TagValidator.Instance.OperandRangeCheck(keyMatrix.GetInternalRelayOperandString(i), EnumDataTypes.Bit, keys))
+            {
+               IError er = new WindLDR.MessageHandler.Error();
+               er.ErrorMessage = xmlResourceManager.GetMLString("IDS_UserSyntaxError_051") + " (" + xmlResourceManager.GetMLString("IDS_KEYMATRIX_1ST_INPUT") + " " + keyMatrix.GetInputRelayOperandString(i) + ")";
+               er.ModuleType = WindLDR.CommonExceptions.Facility.GeneralModule;
+               WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(er);
+               isValid = false;
+            }
+         }
+         return isValid;
+      }
+
+      /// <summary>
+      /// Compares the analog input settings; controllers without built-in analog inputs add no
+      /// rows, models that have them override this.
+      /// </summary>
+      public virtual void CompareAnalogInputSettings(IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
+      {
+      }
+
+      /// <summary>
+      /// Compares the communication options (cartridges and options of the ports); controllers
+      /// without such options add no rows, models that have them override this.
+      /// </summary>
+      public virtual void CompareCommunicationOptions(IFunctionAreaSettings uploadedFAS, ICompareResult compareResult)
+      {
+      }
+
+      /// <summary>
+      /// Adds the remote host list group: one row per host number up to the longer list, host,
+      /// port and Ethernet port of each side, marked different where the hosts differ.
+      /// </summary>
+      public void CompareRemoteHostList(IRemoteHostList currentList, IRemoteHostList plcList, ICompareResult compareResult)
+      {
+         int currentCount = (currentList == null) ? 0 : currentList.GetNumberOfRemoteHosts();
+         int plcCount = (plcList == null) ? 0 : plcList.GetNumberOfRemoteHosts();
+         ICompareResultRow hostListRow = new CompareResultRow(LoadString("REMOTE_HOST"), string.Empty, string.Empty);
+         for (int i = 0; i < Math.Max(currentCount, plcCount); i++)
+         {
+            IRemoteHost currentHost = (i < currentCount) ? currentList.GetRemoteHost(i) : null;
+            IRemoteHost plcHost = (i < plcCount) ? plcList.GetRemoteHost(i) : null;
+            bool isMatch = currentHost != null && plcHost != null && currentHost.CompareTo(plcHost);
+            ICompareResultRow hostRow = new CompareResultRow((i + 1).ToString(),
+               (currentHost == null) ? string.Empty : currentHost.Host, (plcHost == null) ? string.Empty : plcHost.Host, isMatch);
+            hostRow.AddChildNode(new CompareResultRow(LoadString("PORT_NUMBER_1"),
+               (currentHost == null) ? string.Empty : currentHost.Port.ToString(), (plcHost == null) ? string.Empty : plcHost.Port.ToString()));
+            hostRow.AddChildNode(new CompareResultRow(LoadString("ETHERNET_PORT_0"),
+               (currentHost == null) ? string.Empty : currentHost.EthernetPortNumber.ToString(), (plcHost == null) ? string.Empty : plcHost.EthernetPortNumber.ToString()));
+            hostListRow.AddChildNode(hostRow);
+         }
+         compareResult.CompareFASResult.AddChildNode(hostListRow);
+      }
    }
 }

@@ -26,7 +26,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             arrFunctionAreaSettings = new Byte[functionAreaSize];
 
             // clear the function area settings
-            for(i=0; i<FAS.functionAreaSize; i++)
+            for(i=0; i<functionAreaSize; i++)
             {
                 arrFunctionAreaSettings[i] = 0;
             }

@@ -188,7 +188,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // brick types.
             if (ver < 7 && GlobalFunctions.IsFC6ABrick(GlobalFunctions.PLCType))
             {
-                if (IsDigitalIOCartridgeUsed(DigitalIO.sixteenPointI_eightPointO_extraIO))
+                if (IsDigitalIOCartridgeUsed())
                 {
                     ver = 7;
                 }

@@ -246,11 +246,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					start = 0;
 					// start is a ref cursor into the byte array, so it is reset to 0 before each
 					// decode. Otherwise the next operand would be read from the wrong offset.
-					string operand = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.BaudRateRegister), 0, ref start);
+					string operand = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.BaudRateRegister), 0, ref start, 0);
 					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0", "J1939 Communication Settings"), operand, EnumDataTypes.NoDataType, "-"));
 				}
 				start = 0;
-				string operand2 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAAddress), 0, ref start);
+				string operand2 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAAddress), 0, ref start, 0);
 				// The CA block holds five words for the header and five for each CA entry. Two
 				// entries, for example, take 15 consecutive words.
 				for (int num7 = 0; num7 < CanPort.CAList.Count * 5 + 5; num7++)
@@ -260,15 +260,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				for (int num8 = 0; num8 < CanPort.CAList.Count; num8++)
 				{
 					start = 0;
-					string text4 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendControlRegister), 0, ref start);
+					string text4 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendControlRegister), 0, ref start, 0);
 					start = 0;
-					string text5 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendTrigger), 0, ref start);
+					string text5 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendTrigger), 0, ref start, 0);
 					start = 0;
-					string text6 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendFlag), 0, ref start);
+					string text6 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendFlag), 0, ref start, 0);
 					for (int num9 = 0; num9 < CanPort.CAList[num8].SendMsgList.Count; num9++)
 					{
 						start = 0;
-						string operand3 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendMsgList[num9].DataStorage), 0, ref start);
+						string operand3 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].SendMsgList[num9].DataStorage), 0, ref start, 0);
 						// MaxLength is in bytes and storage is in words, so it is rounded up. A
 						// length of 5 bytes takes 3 words; a length of 0 takes none.
 						int num10 = CanPort.CAList[num8].SendMsgList[num9].MaxLength / 2 + ((CanPort.CAList[num8].SendMsgList[num9].MaxLength % 2 != 0) ? 1 : 0);
@@ -287,15 +287,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 						list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text6, (uint)num9), EnumDataTypes.NoDataType, "-"));
 					}
 					start = 0;
-					text4 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvControlRegister), 0, ref start);
+					text4 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvControlRegister), 0, ref start, 0);
 					start = 0;
-					text5 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvReqTrigger), 0, ref start);
+					text5 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvReqTrigger), 0, ref start, 0);
 					start = 0;
-					text6 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvAlartFlag), 0, ref start);
+					text6 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvAlartFlag), 0, ref start, 0);
 					for (int num13 = 0; num13 < CanPort.CAList[num8].RecvMsgList.Count; num13++)
 					{
 						start = 0;
-						string operand4 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvMsgList[num13].DataStorage), 0, ref start);
+						string operand4 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.CAList[num8].RecvMsgList[num13].DataStorage), 0, ref start, 0);
 						int num14 = CanPort.CAList[num8].RecvMsgList[num13].MaxLength / 2 + ((CanPort.CAList[num8].RecvMsgList[num13].MaxLength % 2 != 0) ? 1 : 0);
 						for (int num15 = 0; num15 < num14; num15++)
 						{
@@ -312,15 +312,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				start = 0;
 				// The undesignated CA follows the same send and receive layout as each listed CA,
 				// but it adds no five-word header block.
-				string text7 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendControlRegister), 0, ref start);
+				string text7 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendControlRegister), 0, ref start, 0);
 				start = 0;
-				string text8 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendTrigger), 0, ref start);
+				string text8 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendTrigger), 0, ref start, 0);
 				start = 0;
-				string text9 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendFlag), 0, ref start);
+				string text9 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendFlag), 0, ref start, 0);
 				for (int num17 = 0; num17 < CanPort.UndesignatedCA.SendMsgList.Count; num17++)
 				{
 					start = 0;
-					string operand5 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendMsgList[num17].DataStorage), 0, ref start);
+					string operand5 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.SendMsgList[num17].DataStorage), 0, ref start, 0);
 					int num18 = CanPort.UndesignatedCA.SendMsgList[num17].MaxLength / 2 + ((CanPort.UndesignatedCA.SendMsgList[num17].MaxLength % 2 != 0) ? 1 : 0);
 					for (int num19 = 0; num19 < num18; num19++)
 					{
@@ -334,15 +334,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					list.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("J1939_COMMUNICATION_SETTINGS_0"), GlobalFunctions.IncrementOperand(text9, (uint)num17), EnumDataTypes.NoDataType, "-"));
 				}
 				start = 0;
-				text7 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvControlRegister), 0, ref start);
+				text7 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvControlRegister), 0, ref start, 0);
 				start = 0;
-				text8 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvReqTrigger), 0, ref start);
+				text8 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvReqTrigger), 0, ref start, 0);
 				start = 0;
-				text9 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvAlartFlag), 0, ref start);
+				text9 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvAlartFlag), 0, ref start, 0);
 				for (int num21 = 0; num21 < CanPort.UndesignatedCA.RecvMsgList.Count; num21++)
 				{
 					start = 0;
-					string operand6 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvMsgList[num21].DataStorage), 0, ref start);
+					string operand6 = ((PLCFC6ABrick)program.GetPlc()).GetMnemonicOperand(BitConverter.GetBytes(CanPort.UndesignatedCA.RecvMsgList[num21].DataStorage), 0, ref start, 0);
 					int num22 = CanPort.UndesignatedCA.RecvMsgList[num21].MaxLength / 2 + ((CanPort.UndesignatedCA.RecvMsgList[num21].MaxLength % 2 != 0) ? 1 : 0);
 					for (int num23 = 0; num23 < num22; num23++)
 					{

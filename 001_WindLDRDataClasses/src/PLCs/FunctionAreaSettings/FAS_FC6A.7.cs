@@ -633,7 +633,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <summary>
         /// Bytes as single-byte characters up to the first zero byte or the end of the array.
         /// </summary>
-        protected string GetStringFromByteArray(byte[] byteArray)
+        public string GetStringFromByteArray(byte[] byteArray)
         {
             StringBuilder outputString = new StringBuilder();
             for (int i = 0; byteArray != null && i < byteArray.Length && byteArray[i] != 0; i++)
@@ -943,6 +943,239 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     compareResult.CompareExpansionModuleSettingResult.AddChildNode(new CompareResultRow(i.ToString(), expansionModuleNames[i] ?? string.Empty, uploaded.expansionModuleNames[i] ?? string.Empty));
                 }
+            }
+        }
+
+        #endregion
+        #region Settings read by the listing, compare and version checks
+
+        /// <summary>
+        /// Whether the operation (function) switch runs and stops the controller, as the listing
+        /// and the compare show it.
+        /// </summary>
+        public string RunStopPLCbyFunctionSwitch()
+        {
+            return (OperationSwitchEnableDisable == 1) ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED");
+        }
+
+        /// <summary>
+        /// Whether M8000 turns on when the operation switch runs the controller (any nonzero
+        /// setting, as the run/stop tab reads it).
+        /// </summary>
+        public string TurnonM8000WhenFunctionWwitch()
+        {
+            return (OperationSwitchRunStop != 0) ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED");
+        }
+
+        /// <summary>
+        /// The interface of port index + 1 (zero-based index), from bits 5-6 of the port's option
+        /// byte: RS232C, RS485 (two-wire), Bluetooth or RS485 four-wire, named as the
+        /// communication ports grid names them.
+        /// </summary>
+        public string GetInterface(int index)
+        {
+            switch ((GetCommParametersOption(index + 1) >> 5) & 0x03)
+            {
+                case 1:
+                    return xmlResourceManager.GetMLString("RS485_TWO_WIRE_0");
+                case 2:
+                    return "Bluetooth";
+                case 3:
+                    return xmlResourceManager.GetMLString("RS485_FOUR_WIRE_0");
+                default:
+                    return "RS232C";
+            }
+        }
+
+        /// <summary>
+        /// Whether auto ping is used: its settings byte is nonzero.
+        /// </summary>
+        public bool IsAutoPingSettings()
+        {
+            return arrFunctionAreaSettings[_addrAutoPingAutoPingSettings] != 0;
+        }
+
+        /// <summary>
+        /// The CPU module type code a new project of plcType starts with: the code of the relay
+        /// output, DC powered CPU of that size (the first one the module list names); 0 for a
+        /// type that has none.
+        /// </summary>
+        protected byte GetInitializeCPUModuleTypeFromPLCType(EnumPLCTypes plcType)
+        {
+            string name;
+            switch (plcType)
+            {
+                case EnumPLCTypes.FC6A_C16XXXE: name = "FC6A-C16R1CE"; break;
+                case EnumPLCTypes.FC6A_C24XXXE: name = "FC6A-C24R1CE"; break;
+                case EnumPLCTypes.FC6A_C40XXXE: name = "FC6A-C40R1CE"; break;
+                case EnumPLCTypes.FC6A_C40XXXEJ: name = "FC6A-C40R1CEJ"; break;
+                case EnumPLCTypes.FC6B_C16XXX: name = "FC6B-C16R1C"; break;
+                case EnumPLCTypes.FC6B_C24XXX: name = "FC6B-C24R1C"; break;
+                case EnumPLCTypes.FC6B_C40XXX: name = "FC6B-C40R1C"; break;
+                default: return 0;
+            }
+            return (byte)ExpansionModules.FC6AExpansionModulesInfo.GetCPUModuleTypeFromString(name);
+        }
+
+        /// <summary>
+        /// The comparison action of high-speed counter group groupNumber (1 to 6): bits 0-1 of
+        /// the options byte of its parameters (HscCompartionAction.NoAction when none, as the
+        /// defaults leave it).
+        /// </summary>
+        public int GetHSCCompartionAction(int groupNumber)
+        {
+            return _listHscParameters[groupNumber - 1][1] & 0x03;
+        }
+
+        /// <summary>
+        /// Whether analog expansion module moduleNo uses a PTC thermistor with threshold signal,
+        /// or a PTC thermistor in the optional range, on any of its channels. Each channel has two
+        /// setting bytes from offset 6; the second holds the signal type (bits 0-4, 20 threshold,
+        /// 19 PTC) and the data type (bits 5-6, 1 optional range).
+        /// </summary>
+        public bool IsPTCthermistorThresholdandOptionalRange(int moduleNo)
+        {
+            if (moduleNo < 1 || moduleNo > maxExpansionModule)
+            {
+                return false;
+            }
+            byte[] data = GetExpansionModuleDataFromFAS(moduleNo);
+            if (data[0] == 0xFF || !ExpansionModules.FC6AExpansionModulesInfo.IsAnalogIOModule((FC6AExpansionModuleType)data[0]))
+            {
+                return false;
+            }
+            for (int ch = 0; ch < 8; ch++)
+            {
+                int setting = data[6 + (ch * 2) + 1];
+                int signalType = setting & 0x1F;
+                if (signalType == 20 || (signalType == 19 && ((setting & 0x60) >> 5) == 1))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The data registers a Bluetooth cartridge reserves: the 19-word status block from the
+        /// status register of each slot that holds a set-up Bluetooth cartridge.
+        /// </summary>
+        protected List<UsedDeviceAddress> GetUsedDeviceAddressCartridge()
+        {
+            List<UsedDeviceAddress> list = new List<UsedDeviceAddress>();
+            byte[][] slots = { AnalogCartridgesSettings1, AnalogCartridgesSettings2, AnalogCartridgesSettings3 };
+            for (int i = 0; i < slots.Length && i < bluetoothSettings.Length; i++)
+            {
+                BluetoothSettings bt = bluetoothSettings[i];
+                if (slots[i] == null || slots[i][0] != 0x0C || bt == null || bt.IsBluetoothSettingCompleted == 0)
+                {
+                    continue;
+                }
+                string status = Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + bt.Status.ToString());
+                for (uint j = 0; j < 19; j++)
+                {
+                    list.Add(new UsedDeviceAddress(string.Format(xmlResourceManager.GetMLString("BLUETOOTH_COMMUNICATION_CARTRIDGE_SLOTSTATUS", "Bluetooth Cartridge (Slot {0}) Status"), i + 1),
+                        Globals.Functions.GlobalFunctions.IncrementOperand(status, j), EnumDataTypes.NoDataType, "-"));
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The name of the expansion module in record slotIndex (1-based) of fas: the name it was
+        /// placed with, else the name of its module type.
+        /// </summary>
+        protected static string ConvertToModuleName(FAS_FC6A fas, int slotIndex)
+        {
+            string name = (slotIndex >= 0 && slotIndex < fas.expansionModuleNames.Length) ? fas.expansionModuleNames[slotIndex] : null;
+            return string.IsNullOrEmpty(name) ? ((FC6AExpansionModuleType)fas.GetExpansionModuleDataFromFAS(slotIndex)[0]).ToString() : name;
+        }
+
+        /// <summary>
+        /// Keeps the interface of the port a Bluetooth cartridge serves (port index + 1, whose
+        /// parameters start at addrCommParamPort1 plus one port size per index) at Bluetooth
+        /// (0x40 in bits 5-6 of its option byte) while slot index holds a Bluetooth cartridge.
+        /// </summary>
+        protected void DataMemberToFASCommunicationParameterForBTcartridge(int index, int addrCommParamPort1)
+        {
+            byte[][] slots = { AnalogCartridgesSettings1, AnalogCartridgesSettings2, AnalogCartridgesSettings3 };
+            if (index < 0 || index >= slots.Length || slots[index] == null || slots[index][0] != 0x0C)
+            {
+                return;
+            }
+            int address = addrCommParamPort1 + (index * (_addrCommParamPort2 - _addrCommParamPort1));
+            byte option = (byte)((arrFunctionAreaSettings[address] & 0x9F) | 0x40);
+            arrFunctionAreaSettings[address] = option;
+            SetCommParametersOption(index + 1, option);
+        }
+
+        /// <summary>
+        /// Reads the CPU module network settings from the settings block, in the layout
+        /// DataMemberToFASExceptHMIModule writes.
+        /// </summary>
+        protected void FASToDataMembersExceptHMIModule()
+        {
+            networkDhcpIp = ReadByteFromArray(arrFunctionAreaSettings, _addrNWSettingDHCPIPAddress, networkDhcpIp);
+            networkDhcpDns = ReadByteFromArray(arrFunctionAreaSettings, _addrNWSettingDHCPDSN, networkDhcpDns);
+            networkOption = ReadByteFromArray(arrFunctionAreaSettings, _addrNWSettingOption, networkOption);
+            networkIpAddress = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingIPAddress, networkIpAddress);
+            networkSubnetMask = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingSubnetMask, networkSubnetMask);
+            networkDefaultGateway = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingDefaultGW, networkDefaultGateway);
+            networkPrimaryDns = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingPrimaryDNS, networkPrimaryDns);
+            networkSecondaryDns = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingSecondryDNS, networkSecondaryDns);
+            networkHostName = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingHostName, networkHostName);
+        }
+
+        /// <summary>
+        /// Writes whether access control is enabled (1) or not (0), as ReadAccessControlSettings
+        /// reads it.
+        /// </summary>
+        protected void WriteAccessControlSettings(bool isEnabled)
+        {
+            arrFunctionAreaSettings[_addrAccessControlSettings] = (byte)(isEnabled ? 1 : 0);
+        }
+
+        /// <summary>
+        /// The SNTP server host name, when the server is given by name (server setting 1).
+        /// </summary>
+        public string GetSntpHostNameAsString()
+        {
+            return (SntpServerSetting == 0x01) ? GetStringFromByteArray(SntpServerAddress) : string.Empty;
+        }
+
+        /// <summary>
+        /// The automatic acquisition cycle: bits 2-4 of the auto acquisition byte index the five
+        /// cycles of the network management tab.
+        /// </summary>
+        public string GetCycleInfo()
+        {
+            string[] cycles = { "EVERY_TEN_MINUTES_0", "EVERY_HOUR_0", "EVERY_DAY_0", "EVERY_WEEK_0", "EVERY_30_DAYS_0" };
+            int index = (SntpAutoAcqui & 0x1C) >> 2;
+            return (index < cycles.Length) ? LoadString(cycles[index]) : string.Empty;
+        }
+
+        /// <summary>
+        /// Whether D8303 switches the IP and DNS settings (bit 0 of the network option byte).
+        /// </summary>
+        public string GetNetworkOptionForD8303()
+        {
+            return ((NetworkOption & 0x01) == 1) ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        /// <summary>
+        /// The authentication method of an SMTP authentication setting byte: bits 1-3 give
+        /// CRAM-MD5 (2), DIGEST-MD5 (4), LOGIN (6) or PLAIN (8), as the e-mail settings tab writes
+        /// them; empty for no method.
+        /// </summary>
+        protected string GetSmtpAuthenticationMethodAsString(byte setting)
+        {
+            switch (setting & 0x0E)
+            {
+                case 0x02: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_CRAM_MD5_0");
+                case 0x04: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_DIGEST_MD5_0");
+                case 0x06: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_LOGIN_0");
+                case 0x08: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_PLAIN_0");
+                default: return string.Empty;
             }
         }
 

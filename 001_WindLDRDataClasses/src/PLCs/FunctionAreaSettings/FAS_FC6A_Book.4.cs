@@ -679,7 +679,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             for (int j = 0; j < rung.GetRungElementCount(); j++)
             {
-                if (rung.GetRungElement(j) is EMAIL)
+                if (rung.GetRungElement(j).GetCoilType() == CoilTypes.SEND_EMAIL)
                 {
                     // Only the first operand of an EMAIL element decides the port. Allocation
                     // numbers other than "CPU" and "HMI" are ignored.

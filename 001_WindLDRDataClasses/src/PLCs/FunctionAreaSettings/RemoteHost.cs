@@ -110,13 +110,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             else if (RemoteHostList.IsValidDataRegisterForRemoteHost(this.Host))
             {
-                ret = RemoteHostType.DataRegister;
+                ret = RemoteHostType.DeviceAddress;
             }
             else
             {
                 // Anything that is neither an IP address nor a valid data register is treated as a
                 // URI.
-                ret = RemoteHostType.Uri;
+                ret = RemoteHostType.HostName;
             }
 
             return ret;

@@ -770,7 +770,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
+                ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
             }
             return usedDeviceAddressList;
         }
