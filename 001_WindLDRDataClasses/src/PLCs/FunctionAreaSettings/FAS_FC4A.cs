@@ -44,5 +44,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// devices (MemoryCartridgeSetting.dataMemoryDevice).
         /// </summary>
         public byte MemoryCatridgeDownload { get; set; }
+
+        /// <summary>
+        /// Whether this model can download from a memory cartridge, and whether it can prohibit
+        /// the upload of the cartridge, as its controller type states.
+        /// </summary>
+        public bool IsMemoryCartridgeDownloadSupported()
+        {
+            return WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(GetPLCTypeAsEnum()).SupportsMemoryCartridge();
+        }
+
+        public bool IsProhibitingUploadSupported()
+        {
+            return WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(GetPLCTypeAsEnum()).SupportsMemoryCartridgeOfUpload();
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private uint[] _specialInputGroup = new uint[4];
         private ulong[] _overflowUnderflowComparisonOutputGroup = new ulong[4];
         private byte[][] _communicationOptions = { new byte[2], new byte[2], new byte[2], new byte[2], new byte[2] };
-        private byte[][] _communicationSettingsPort = { new byte[5], new byte[5], new byte[5], new byte[5], new byte[5] };
+        private byte[][] _communicationSettingsPort = { new byte[5], new byte[5], new byte[5], new byte[5], new byte[5], new byte[5], new byte[5] };
         private ConnectionSettings[] _serverConnections = new ConnectionSettings[8];
         private ConnectionSettings[] _clientConnections = new ConnectionSettings[3];
         private MaintenanceServerSettings _maintenanceCommunicationServer = new MaintenanceServerSettings();
@@ -95,6 +95,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public byte[] CommunicationSettingsPort5 { get { return _communicationSettingsPort[2]; } set { _communicationSettingsPort[2] = value; } }
         public byte[] CommunicationSettingsPort6 { get { return _communicationSettingsPort[3]; } set { _communicationSettingsPort[3] = value; } }
         public byte[] CommunicationSettingsPort7 { get { return _communicationSettingsPort[4]; } set { _communicationSettingsPort[4] = value; } }
+        public byte[] CommunicationSettingsPort8 { get { return _communicationSettingsPort[5]; } set { _communicationSettingsPort[5] = value; } }
+        public byte[] CommunicationSettingsPort9 { get { return _communicationSettingsPort[6]; } set { _communicationSettingsPort[6] = value; } }
+
+        /// <summary>
+        /// The 14 reserved bytes and the reserved interrupt/catch/HSC word of the settings
+        /// (all bits set when unused).
+        /// </summary>
+        public byte[] Reserved14 { get; set; } = new byte[14];
+        public ulong ReservedInterruptCatchHSC { get; set; } = ulong.MaxValue;
 
         public ConnectionSettings[] ServerConnections { get { return _serverConnections; } set { _serverConnections = value; } }
         public ConnectionSettings[] ClientConnections { get { return _clientConnections; } set { _clientConnections = value; } }
@@ -123,6 +132,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public byte[] SmtpServerAddress { get { return smtpServerAddress; } set { smtpServerAddress = value; } }
         public ushort SmtpServerPort { get; set; }
+
+        /// <summary>
+        /// How the SMTP and SNTP servers are given: 0 by IP address, 1 by host name.
+        /// </summary>
+        public byte SmtpServerSetting { get; set; }
+        public byte SntpServerSetting { get; set; }
         public byte SmtpAuthSetting { get; set; }
         public byte[] SmtpAccountName { get { return smtpAccountName; } set { smtpAccountName = value; } }
         public byte[] SmtpAccountPassword { get { return smtpAccountPassword; } set { smtpAccountPassword = value; } }

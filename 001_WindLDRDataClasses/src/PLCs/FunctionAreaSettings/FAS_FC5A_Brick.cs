@@ -11,7 +11,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte[] _specialInputGroup = new byte[4];
         private byte[] _hscComparisonOutputGroup = new byte[4];
         private byte[][] _communicationOptions = { new byte[2], new byte[2], new byte[2] };
-        private byte[][] _communicationSettingsPort = { new byte[5], new byte[5], new byte[5] };
+        private byte[][] _communicationSettingsPort = { new byte[5], new byte[5], new byte[5], new byte[5] };
 
         #endregion
 
@@ -55,6 +55,26 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public byte[] CommunicationSettingsPort3 { get { return _communicationSettingsPort[0]; } set { _communicationSettingsPort[0] = value; } }
         public byte[] CommunicationSettingsPort4 { get { return _communicationSettingsPort[1]; } set { _communicationSettingsPort[1] = value; } }
         public byte[] CommunicationSettingsPort5 { get { return _communicationSettingsPort[2]; } set { _communicationSettingsPort[2] = value; } }
+        public byte[] CommunicationSettingsPort6 { get { return _communicationSettingsPort[3]; } set { _communicationSettingsPort[3] = value; } }
+
+        /// <summary>
+        /// The 11 reserved bytes of the settings (kept zero).
+        /// </summary>
+        public byte[] Reserved11 { get; set; } = new byte[11];
+
+        /// <summary>
+        /// Whether this model can download from a memory cartridge, and whether it can prohibit
+        /// the upload of the cartridge, as its controller type states.
+        /// </summary>
+        public bool IsMemoryCartridgeDownloadSupported()
+        {
+            return WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(GetPLCTypeAsEnum()).SupportsMemoryCartridge();
+        }
+
+        public bool IsProhibitingUploadSupported()
+        {
+            return WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(GetPLCTypeAsEnum()).SupportsMemoryCartridgeOfUpload();
+        }
 
         /// <summary>
         /// System version the program needs (1 for the first version, 5 with the newer

@@ -1180,5 +1180,123 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         #endregion
+        #region Members the dialogs, the serializers and the conversions use
+
+        public byte SpecialInputGroup1 { get { return _specialInputGroup1; } set { _specialInputGroup1 = value; } }
+        public byte SpecialInputGroup2 { get { return _specialInputGroup2; } set { _specialInputGroup2 = value; } }
+        public byte SpecialInputGroup3 { get { return _specialInputGroup3; } set { _specialInputGroup3 = value; } }
+        public byte SpecialInputGroup4 { get { return _specialInputGroup4; } set { _specialInputGroup4 = value; } }
+        public byte SpecialInputGroup5 { get { return _specialInputGroup5; } set { _specialInputGroup5 = value; } }
+        public byte SpecialInputGroup6 { get { return _specialInputGroup6; } set { _specialInputGroup6 = value; } }
+
+        public byte[] ListHSCParametersGroup6 { get { return _listHscParameters[5]; } set { _listHscParameters[5] = value; } }
+
+        public byte[] NetworkHostName { get { return networkHostName; } set { networkHostName = value; } }
+
+        /// <summary>
+        /// Web server: whether the data register monitor page is enabled, and the page the top page
+        /// redirects to (a resource key such as SYSTEM_WEB_TOP_PAGE).
+        /// </summary>
+        public bool EnableDataRegisterMonitoring { get { return enableDataRegisterMonitoring; } set { enableDataRegisterMonitoring = value; } }
+        public string RedirectLocation { get { return redirectLocation; } set { redirectLocation = value; } }
+
+        public override bool GetEnableDataRegisterMonitoring() { return enableDataRegisterMonitoring; }
+        public override void SetEnableDataRegisterMonitoring(bool value) { enableDataRegisterMonitoring = value; }
+        public override string GetMonitoringInterval() { return monitoringInterval.ToString(); }
+        public override void SetMonitoringInterval(int value) { monitoringInterval = value; }
+        public override string GetTrendMonitorInterval() { return trendMonitorInterval.ToString(); }
+        public override void SetTrendMonitorInterval(int value) { trendMonitorInterval = value; }
+        public override string GetRedirectLocation() { return redirectLocation; }
+        public override string GetWebServerSelectedLanguage() { return webServerSelectedLanguage; }
+        public override void SetWebServerSelectedLanguage(string value) { webServerSelectedLanguage = value; }
+
+        /// <summary>
+        /// One byte of the communication parameters of port portNo (1-based): 0 option,
+        /// _commTimeoutOffset time over (10 ms), _commFormatOffset format, _commModeOffset mode.
+        /// </summary>
+        private void SetCommParameterByte(int portNo, int offset, byte value)
+        {
+            int shift = offset * 8;
+            communicationParametersPort[portNo - 1] = (communicationParametersPort[portNo - 1] & ~(0xFFu << shift)) | ((uint)value << shift);
+        }
+
+        public byte GetCommParametersTimeout(int portNo)
+        {
+            return BitConverter.GetBytes(communicationParametersPort[portNo - 1])[_commTimeoutOffset];
+        }
+
+        public void SetCommParametersTimeout(int portNo, byte value) { SetCommParameterByte(portNo, _commTimeoutOffset, value); }
+        public void SetCommFormat(int portNo, byte value) { SetCommParameterByte(portNo, _commFormatOffset, value); }
+        public void SetCommModePort(int portNo, byte value) { SetCommParameterByte(portNo, _commModeOffset, value); }
+
+        public void SetCommSlaveNumber(int no, byte value)
+        {
+            _communicationSlavePort[no - 1] = value;
+        }
+
+        /// <summary>
+        /// The four option bytes of port portNo (1-based), lowest first.
+        /// </summary>
+        public void GetCommOptions(int portNo, ref byte[] options)
+        {
+            options = BitConverter.GetBytes(_communicationOptionsPort[portNo - 1]);
+        }
+
+        public void SetCommOptions(int portNo, byte[] options)
+        {
+            byte[] value = new byte[4];
+            Array.Copy(options, value, Math.Min(options.Length, 4));
+            _communicationOptionsPort[portNo - 1] = BitConverter.ToUInt32(value, 0);
+        }
+
+        /// <summary>
+        /// The data register number that sets port no (1-based) when bit 0x80 of its option byte
+        /// is on.
+        /// </summary>
+        public override uint GetEnableSettingDeviseNumber(int no)
+        {
+            return (no >= 1 && no <= enableSettingDeviseNumbers.Length) ? enableSettingDeviseNumbers[no - 1] : 0;
+        }
+
+        public void SetEnableSettingDeviseNumber(int no, int value)
+        {
+            if (no >= 1 && no <= enableSettingDeviseNumbers.Length)
+            {
+                enableSettingDeviseNumbers[no - 1] = (uint)value;
+            }
+        }
+
+        private uint[] enableSettingDeviseNumbers = new uint[33];
+
+        /// <summary>
+        /// Empties every expansion module record (first byte 0xFF, the rest 0) and forgets the
+        /// module names.
+        /// </summary>
+        public void InitializeExpansionModuleSettings()
+        {
+            for (int i = 1; i <= maxExpansionModule; i++)
+            {
+                byte[] data = new byte[128];
+                data[0] = 0xFF;
+                SetExpansionModuleDataToFAS(i, data, 0);
+            }
+        }
+
+        /// <summary>
+        /// A copy of all expansion module records, 128 bytes each.
+        /// </summary>
+        public byte[] PreserveAllExpansionModules()
+        {
+            byte[] buffer = new byte[maxExpansionModule * 128];
+            Array.Copy(arrFunctionAreaSettings, startAddressOfExpansionModuleSettings, buffer, 0, buffer.Length);
+            return buffer;
+        }
+
+        public void RestoreAllExpansionModules(byte[] buffer)
+        {
+            Array.Copy(buffer, 0, arrFunctionAreaSettings, startAddressOfExpansionModuleSettings, Math.Min(buffer.Length, maxExpansionModule * 128));
+        }
+
+        #endregion
     }
 }

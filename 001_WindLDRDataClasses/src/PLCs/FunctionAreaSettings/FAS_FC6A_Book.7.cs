@@ -1063,6 +1063,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
         #endregion
 
+        /// <summary>
+        /// The communication parameter word a port starts with: option 0, time over 50 (500 ms),
+        /// format 23 and mode 0 (maintenance), as the port defaults write them.
+        /// </summary>
+        public uint GetDefaultSettingCommunicationParametersPort()
+        {
+            return (uint)((23 << (_commFormatOffset * 8)) | (50 << (_commTimeoutOffset * 8)));
+        }
+
         #endregion
     }
 }

@@ -83,6 +83,29 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             arrFunctionAreaSettings = new byte[functionAreaSize];
         }
 
+        /// <summary>
+        /// Starts the settings of a remote I/O slave from defaults: a zeroed image, the connections
+        /// back to client/server mix, no DHCP, the network addresses cleared and every
+        /// analog/digital input analog with no filter. The remote I/O dialog then writes its own
+        /// values.
+        /// </summary>
+        public void InitializeFunctionAreaSettingForRemoteIOSlave()
+        {
+            InitializeFunctionAreaSetting();
+            for (int i = 0; i < _connectionSetting.Length; i++)
+            {
+                _connectionSetting[i] = new ConnectionSettings(i, ConnectionSettings.HostType.ClientServerMix);
+            }
+            NetworkDhcpIp = 0;
+            NetworkDhcpDns = 0;
+            networkIpAddress = new byte[4];
+            networkSubnetMask = new byte[4];
+            networkDefaultGateway = new byte[4];
+            networkPrimaryDns = new byte[4];
+            networkSecondaryDns = new byte[4];
+            _analogDigitalSetting = new AnalogDigitalSettingData[8];
+        }
+
         public override ILCDSettings LCDSetting
         {
             get { return _lcdSetting; }
