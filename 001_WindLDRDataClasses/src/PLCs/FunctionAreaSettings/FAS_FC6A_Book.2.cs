@@ -118,7 +118,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     {
                         UpgradeVersionNo(ref currPlcVer, 3);				// FC6A, Sinusoidal waveform
                     }
-                    if (rungelement.GetCoilType() == LdCoilType.DataLog)
+                    if (rungelement.GetCoilType() == (int)Globals.Enums.EnumProgramInstruction.LOGGING_INSTRUCTION)
                     {
                         //FC6A, Data Log: Logging, Group
                         UpgradeVersionNo(ref currPlcVer, GetRequiredSystemVersionForDLOG(rungelement));
@@ -372,7 +372,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public static bool IsSelectedSshapedCurveOnRAMP(IRungElement rungElement)
         {
-            if (rungElement.GetCoilType() == LdCoilType.Profile)
+            if (rungElement.GetCoilType() == (int)Globals.Enums.EnumProgramInstruction.RAMP_INSTRUCTION)
             {
                 // Communication data item 10 set to "1" marks the S-shaped curve selection on a
                 // Profile coil.
