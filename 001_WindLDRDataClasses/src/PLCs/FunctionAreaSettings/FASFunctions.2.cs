@@ -34,7 +34,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 fasFC4ANew.RunStopSelectionAtPowerUp = 0;
                 warning = xmlResourceManager.GetMLString(@"RUN/STOP_SELECTION_AT_POWERUP_WARNING", "Run/Stop Selection at Power Up setting has been lost.");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             #endregion
@@ -89,7 +89,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.HSCComparisonOutputGroup1 = 0xFF;
                 warning = xmlResourceManager.GetMLString(@"HSC_WARNING");
                 warning = string.Format(warning, "1");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
             else
             {
@@ -106,7 +106,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.HSCComparisonOutputGroup2 = 0xFF;
                 warning = xmlResourceManager.GetMLString(@"HSC_WARNING");
                 warning = string.Format(warning, "2");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
             else
             {
@@ -123,7 +123,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.HSCComparisonOutputGroup3 = 0xFF;
                 warning = xmlResourceManager.GetMLString(@"HSC_WARNING");
                 warning = string.Format(warning, "3");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
             else
             {
@@ -140,7 +140,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.HSCComparisonOutputGroup4 = 0xFF;
                 warning = xmlResourceManager.GetMLString(@"HSC_WARNING");
                 warning = string.Format(warning, "4");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
             else
             {
@@ -161,7 +161,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     fasFC4ANew.TimerInterruptInterval = 0;
                     warning = xmlResourceManager.GetMLString(@"TIMER_INTERRUPT_SETTING_WARNING");
-                    this.AddFASWarningToInfoWindow(warning);
+                    AddFASWarningToInfoWindow(warning);
                 }
             }
 
@@ -179,7 +179,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     arrCommunicationParametersPort1[2] = (byte)((arrCommunicationParametersPort1[2] & 0xf8) |0x3);
                     warning = xmlResourceManager.GetMLString(@"BAUD_RATE_WARNING");
                     warning = string.Format(warning, "1");
-                    this.AddFASWarningToInfoWindow(warning);
+                    AddFASWarningToInfoWindow(warning);
                 }
             }
             else
@@ -215,7 +215,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     warning = xmlResourceManager.GetMLString(@"COMMUNICATION_SETTING_WARNING");
                     warning = string.Format(warning, "2");
-                    this.AddFASWarningToInfoWindow(warning);
+                    AddFASWarningToInfoWindow(warning);
                 }
             }
             // The Modbus checks run after the TN11 reset, which has already set byte 3 to 0. So on
@@ -230,7 +230,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.CommunicationDeviceNoPort2 = 0;
                 warning = xmlResourceManager.GetMLString(@"IDS_MODBUS_SLAVE_TO_MAINTENANCE_PROTOCOL");
                 warning = string.Format(warning, "2");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             if (arrCommunicationParametersPort2[3] == (int)EnumCommunicationProtocol.MODBUS_MASTER_RTU ||
@@ -243,7 +243,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC4ANew.CommunicationDeviceNoPort2 = 0;
                 warning = xmlResourceManager.GetMLString(@"IDS_MODBUS_MASTER_TO_MAINTENANCE_PROTOCOL");
                 warning = string.Format(warning, "2");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             // The baud-rate limit depends on the protocol byte. Maintenance and plain RS232 are
@@ -256,7 +256,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     arrCommunicationParametersPort2[2] = (byte)((arrCommunicationParametersPort2[2] & 0xf8) |0x3);
                     warning = xmlResourceManager.GetMLString(@"BAUD_RATE_WARNING");
                     warning = string.Format(warning, "2");
-                    this.AddFASWarningToInfoWindow(warning);
+                    AddFASWarningToInfoWindow(warning);
                 }
             }
             // Handling conversion from 2 wire RS422 to 2 wire RS485
@@ -309,7 +309,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 warning = xmlResourceManager.GetMLString(@"COMMUNICATION_SETTING_WARNING");
                 warning = string.Format(warning, "3");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             isCommunicationSettingLost = false;
@@ -338,7 +338,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 warning = xmlResourceManager.GetMLString(@"COMMUNICATION_SETTING_WARNING");
                 warning = string.Format(warning, "4");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             isCommunicationSettingLost = false;
@@ -367,7 +367,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 warning = xmlResourceManager.GetMLString(@"COMMUNICATION_SETTING_WARNING");
                 warning = string.Format(warning, "5");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             isCommunicationSettingLost = false;
@@ -396,7 +396,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 warning = xmlResourceManager.GetMLString(@"COMMUNICATION_SETTING_WARNING");
                 warning = string.Format(warning, "6");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             isCommunicationSettingLost = false;
@@ -425,14 +425,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 warning = xmlResourceManager.GetMLString(@"COMMUNICATION_SETTING_WARNING");
                 warning = string.Format(warning, "7");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             if (fasFC5ABookOld.IsRefreshIn10msSelected)
             {
                 fasFC4ANew.IsRefreshIn10msSelected = false;
                 warning = xmlResourceManager.GetMLString(@"COMMUNICATION_REFRESH_WARNING", "The setting for Communication Refresh for Port 3 through 7 has been lost.");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             #endregion
@@ -450,14 +450,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				{
 					warning = xmlResourceManager.GetMLString(@"CLEAR_DR_FOR_SLAVE_ADDRESS_WARNING", "The setting of 'Clear slave numbers in D8100 and D8040 to D8044' has been lost.");
 				}
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             if (fasFC5ABookOld.Is128kbEnabled)
             {
                 fasFC4ANew.Is128kbEnabled = false;
                 warning = xmlResourceManager.GetMLString(@"IDS_FC5A_FAS_128KB_CONV");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
 			// Moving from FC5AD12X1E_PLC always warns that the Ethernet settings are lost. A
@@ -465,13 +465,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			if (oldPLC.GetPLCType().Equals(EnumPLCTypes.FC5A_D12))
 			{
 				warning = xmlResourceManager.GetMLString(@"IDS_FC5A_ALL_ETHERNET_SETTINGS_CONV");
-				this.AddFASWarningToInfoWindow(warning);
+				AddFASWarningToInfoWindow(warning);
 
 				if (fasFC5ABookOld.WatchdogTimerSetting != 0x4)
 				{
 					fasFC4ANew.WatchdogTimerSetting = 0;
 					warning = xmlResourceManager.GetMLString(@"FC5A_FAS_WDT_CONV");
-					this.AddFASWarningToInfoWindow(warning);
+					AddFASWarningToInfoWindow(warning);
 				}
 
 				// Only the first 8 server connections are checked. The loop stops at the first
@@ -481,7 +481,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					if (fasFC5ABookOld.ServerConnections[nIndex].PTOverModbusRTUEnabled)
 					{
 						warning = xmlResourceManager.GetMLString(@"IDS_FC5A_PT_OVER_MODBUS_RTU_CONV");
-						this.AddFASWarningToInfoWindow(warning);
+						AddFASWarningToInfoWindow(warning);
 						break;
 					}
 				}
@@ -493,7 +493,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 fasFC4ANew.ASInterfaceMaster &= 0x7F;
                 warning = xmlResourceManager.GetMLString(@"EXTRA_REGISTER_WARNING");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             // Setting the clock cartridge setting to '0'.
@@ -501,7 +501,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 fasFC4ANew.ASInterfaceMaster &= 0xBF;
                 warning = xmlResourceManager.GetMLString(@"CLOCK_CARTRIDGE_SETTING_WARNING");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             // Setting the ASIM endian to '0'.
@@ -509,7 +509,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 fasFC4ANew.ASInterfaceMaster &= 0xEF;
                 warning = xmlResourceManager.GetMLString(@"ENDIAN_SETTING_WARNING");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             // Setting the ASIM flashing mode to '0'.
@@ -517,7 +517,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 fasFC4ANew.ASInterfaceMaster &= 0xF7;
                 warning = xmlResourceManager.GetMLString(@"FLASHING_MODE_SETTING_WARNING");
-                this.AddFASWarningToInfoWindow(warning);
+                AddFASWarningToInfoWindow(warning);
             }
 
             this.TransferKeyMatrixSettings(newPLC, oldPLC);
@@ -538,7 +538,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 if (false == fasFC4ANew.IsMemoryCartridgeDownloadSupported())
                 {
                     warning = xmlResourceManager.GetMLString(@"MEMORY_CARTRIDGE_DOWNLOAD_SETTING_INFORMATION_HAS_BEEN_LOST");
-                    this.AddFASWarningToInfoWindow(warning);
+                    AddFASWarningToInfoWindow(warning);
                 }
                 else
                 {
@@ -563,7 +563,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     fasFC4ANew.UserProgramProtectionPassword = BitConverter.ToUInt64(password, 0);
 
                     warning = xmlResourceManager.GetMLString(@"PROHIBITING_UPLOAD_SETTING_INFORMATION_HAS_BEEN_LOST");
-                    this.AddFASWarningToInfoWindow(warning);
+                    AddFASWarningToInfoWindow(warning);
                 }
                 else
                 {
@@ -594,7 +594,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // FC6A projects are not carried over field by field. The new FC4A FAS is reset to its
             // defaults, and only the HMI loss warning is shown.
             fasFC6ABrickOld.InitializeHMISettings();
-            this.AddFASWarningToInfoHMIModule(xmlResourceManager.GetMLString(@"WARNING_MSG_HMI_MODULE_LOST_0"));
+            AddFASWarningToInfoHMIModule(xmlResourceManager.GetMLString(@"WARNING_MSG_HMI_MODULE_LOST_0"));
 
             fasFC4ANew.InitializeFunctionAreaSetting();
             fasFC4ANew.DataMembersToFAS();
@@ -610,7 +610,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public IFunctionAreaSettings ModifyFAS(FAS_FC4A fasFC4ANew, IPlc newPLC, FAS_FC6A_Book fasFC6ABookOld, IPlc oldPLC)
         {
             fasFC6ABookOld.InitializeHMISettings();
-            this.AddFASWarningToInfoHMIModule(xmlResourceManager.GetMLString(@"WARNING_MSG_HMI_MODULE_LOST_0"));
+            AddFASWarningToInfoHMIModule(xmlResourceManager.GetMLString(@"WARNING_MSG_HMI_MODULE_LOST_0"));
 
             fasFC4ANew.InitializeFunctionAreaSetting();
             fasFC4ANew.DataMembersToFAS();
@@ -673,7 +673,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     if (ExpansionModulesInfo.IsTemperatureControlModule(expansionModulesInfo.GetModuleType(moduleNumber)))
                     {
                         expansionModulesInfo.SetModuleType(moduleNumber, MicroSmartExpansionModuleType.DC_IN_RELAY_OUT_8_8);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString(@"TEMP_MODULE_SETTINGS_CLEARED"), (moduleNumber + 1).ToString()));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString(@"TEMP_MODULE_SETTINGS_CLEARED"), (moduleNumber + 1).ToString()));
                     }
                 }
             }

@@ -102,7 +102,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 else if ((fc4aItem & 0x40) != 0)
                 {
                     fc6aItem = 1; // as normal input
-                    this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "1"));
+                    AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "1"));
                 }
                 else if ((fc4aItem & 0x04) != 0) // if HSC enabled, then map according to the FC4A settings
 
@@ -140,7 +140,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 else if ((fc4aItem & 0x40) != 0)
                 {
                     fc6aItem = 1; // as normal input
-                    this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "2"));
+                    AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "2"));
                 }
                 else if ((fc4aItem & 0x04) != 0) // if HSC enabled, then map according to the FC4A settings
 
@@ -174,7 +174,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 else if ((fc4aItem & 0x40) != 0)
                 {
                     fc6aItem = 1; // as normal input
-                    this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "3"));
+                    AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "3"));
                 }
                 else if ((fc4aItem & 0x04) != 0) // if HSC enabled, then map according to the FC4A settings
 
@@ -208,7 +208,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 else if ((fc4aItem & 0x40) != 0)
                 {
                     fc6aItem = 1; // as normal input
-                    this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "4"));
+                    AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("HSC_WARNING"), "4"));
                 }
                 else if ((fc4aItem & 0x04) != 0) // if HSC enabled, then map according to the FC4A settings
 
@@ -277,7 +277,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         commArray[3] = 0x00;
                         commArray[0] = 0x00;
                         fasFC6ABrickNew.CommunicationParametersPort1 = BitConverter.ToUInt32(commArray, 0);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
                     }
                     else
                     {
@@ -287,7 +287,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // the array in place through ref.
                         if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
                         {
-                            this.AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
+                            AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                             commArray[0] = 0x00;
                         }
                         else
@@ -307,13 +307,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         commArray[3] = 0x00;
                         commArray[0] = 0x00;
                         fasFC6ABrickNew.CommunicationParametersPort2 = BitConverter.ToUInt32(commArray, 0);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
                     }
                     else
                     {
                         if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
                         {
-                            this.AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
+                            AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                             commArray[0] = 0x00;
                         }
                         else
@@ -341,7 +341,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         commArray[3] = 0x00;
                         commArray[0] = 0x00;
                         fasFC6ABrickNew.CommunicationParametersPort1 = BitConverter.ToUInt32(commArray, 0);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
                     }
                     commArray = BitConverter.GetBytes(fasFC4AOld.CommunicationParametersPort2);
                     if ((commArray[3] & 0x0f) > 0 ||
@@ -352,7 +352,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         commArray[3] = 0x00;
                         commArray[0] = 0x00;
                         fasFC6ABrickNew.CommunicationParametersPort2 = BitConverter.ToUInt32(commArray, 0);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
                     }
                     else
                     {
@@ -362,7 +362,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
                             {
-                                this.AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
+                                AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                                 commArray[0] = 0x00;
                             }
                             else
@@ -390,7 +390,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         commArray[3] = 0x00;
                         commArray[0] = 0x00;
                         fasFC6ABrickNew.CommunicationParametersPort2 = BitConverter.ToUInt32(commArray, 0);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
                     }
                     else
                     {
@@ -398,7 +398,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
                             {
-                                this.AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
+                                AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                                 commArray[0] = 0x00;
                             }
                             else
@@ -416,7 +416,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     // On these models this warning for port 1 is always added, whatever the old
                     // port 1 held.
-                    this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
+                    AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
                     break;
                 case EnumPLCTypes.FC6A_R16C16B16:
                 case EnumPLCTypes.FC6A_T16C16B16:
@@ -429,13 +429,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         (commArray[3] & 0xf0) == 0x50 || (commArray[3] & 0xf0) == 0x70 ||
                          (commArray[3] & 0xf0) == 0x80 || (commArray[3] & 0xf0) == 0x90)
                     {
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 1));
                     }
                     else
                     {
                         if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
                         {
-                            this.AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
+                            AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                             commArray[0] = 0x00;
                         }
                         else
@@ -455,13 +455,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             (commArray[3] & 0xf0) == 0x50 || (commArray[3] & 0xf0) == 0x70 ||
                              (commArray[3] & 0xf0) == 0x80 || (commArray[3] & 0xf0) == 0x90)
                         {
-                            this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
+                            AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("COMMUNICATION_SETTING_WARNING", "The communication settings of port {0} have been lost."), 2));
                         }
                         else
                         {
                             if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
                             {
-                                this.AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
+                                AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                                 commArray[0] = 0x00;
                             }
                             else
