@@ -7,6 +7,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
@@ -135,6 +136,36 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFC6ABookNew.FASToDataMembers();
 
             return fasFC6ABookNew;
+        }
+
+        /// <summary>
+        /// Modify the function area settings between two models of the same layout (FC6A brick or
+        /// FC6B book to FC6A brick or FC6B book): the old settings are taken over, the new model
+        /// keeps its CPU module type, and expansion modules the new model cannot hold are removed.
+        /// </summary>
+        public IFunctionAreaSettings ModifyFAS(FAS_FC6A fasFC6ABrickNew, IPlc newPLC, FAS_FC6A fasFC6ABrickOld, IPlc oldPLC, ILadder ladder)
+        {
+            fasFC6ABrickNew.InitializeFunctionAreaSetting();
+            int mPLCInfo = fasFC6ABrickNew.ReadCPUModuleType();
+
+            Array.Copy(fasFC6ABrickOld.FunctionAreaSettings, fasFC6ABrickNew.FunctionAreaSettings,
+                       Math.Min(fasFC6ABrickOld.FunctionAreaSettings.Length, fasFC6ABrickNew.FunctionAreaSettings.Length));
+            fasFC6ABrickNew.WriteCPUModuleType(mPLCInfo);
+
+            if (newPLC.GetPLCType() == EnumPLCTypes.FC6A_Brick_CAN_E)
+            {
+                RemoveAllExpansionModule(ladder, fasFC6ABrickNew);
+            }
+            if (PLCTypeDependentFunctionality.GetInstance(newPLC.GetPLCType()).SupportsSafetyRelayModule() == false)
+            {
+                RemoveSafetyRelayModule(ladder, fasFC6ABrickNew);
+            }
+
+            fasFC6ABrickNew.Obfuscation = fasFC6ABrickOld.Obfuscation;
+            fasFC6ABrickNew.SecurityMode = fasFC6ABrickOld.SecurityMode;
+            fasFC6ABrickNew.FASToDataMembers();
+
+            return fasFC6ABrickNew;
         }
 
         /// <summary>
