@@ -29,15 +29,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     {
                         if (2 == channelIndex)
                         {
-                            signalDataType = FC6AExpansionModuleSignalDataType.VALUE; 
-                            dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                            signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA; 
+                            dataType = FC6AExpansionModuleDataType.INTEGER;
                             min = 0;
                             max = 4095;
                         }
                         else
                         {
-                            signalDataType = FC6AExpansionModuleSignalDataType.VALUE;
-                            dataType = FC6AExpansionModuleDataType.SIGN_BIT_ADDED;
+                            signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA;
+                            dataType = FC6AExpansionModuleDataType.WORD;
                             min = 0;
                             // With min 0 and max -1, the range words stored later are 0x0000 and
                             // 0xFFFF.
@@ -47,8 +47,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     else if (valterenAnalogModule.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1 ||
                              valterenAnalogModule.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_K4A1)
                     {
-                        signalDataType = FC6AExpansionModuleSignalDataType.VALUE;
-                        dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                        signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA;
+                        dataType = FC6AExpansionModuleDataType.INTEGER;
                         min = 0;
                         max = 4095;
                     }
@@ -58,38 +58,38 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // signed, -2048..2047, and anything else is 0..4095.
                         if (valterenAnalogModule.GetSignalType(channelIndex) == ValterenAnalogModule.Signal_Type.VOLTAGE_INPUT)
                         {
-                            signalDataType = FC6AExpansionModuleSignalDataType.VALUE;
-                            dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                            signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA;
+                            dataType = FC6AExpansionModuleDataType.INTEGER;
                             min = -2048;
                             max = 2047;
                         }
                         else
                         {
-                            signalDataType = FC6AExpansionModuleSignalDataType.VALUE;
-                            dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                            signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA;
+                            dataType = FC6AExpansionModuleDataType.INTEGER;
                             min = 0;
                             max = 4095;
                         }
                     }
                     else if (valterenAnalogModule.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1)
                     {
-                        signalDataType = FC6AExpansionModuleSignalDataType.VALUE;
-                        dataType = FC6AExpansionModuleDataType.SIGN_BIT_ADDED;
+                        signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA;
+                        dataType = FC6AExpansionModuleDataType.WORD;
                         min = 0;
                         max = -1;
                     }
                     else
                     {
-                        signalDataType = FC6AExpansionModuleSignalDataType.VALUE;
-                        dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                        signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA;
+                        dataType = FC6AExpansionModuleDataType.INTEGER;
                         min = 0;
                         max = 4095;
                     }
                     break;
 
                 case ValterenAnalogModule.Data_Type.OPTIONAL_RANGE:
-                    signalDataType = FC6AExpansionModuleSignalDataType.CUSTOM_ANALOG_VALUE_AND_THERMISTER;
-                    dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                    signalDataType = FC6AExpansionModuleSignalDataType.OPTIONAL_RANGE;
+                    dataType = FC6AExpansionModuleDataType.INTEGER;
                     // The module's int limits are truncated to 16 bits here, so values outside
                     // -32768..32767 wrap around.
                     min = (Int16)valterenAnalogModule.GetMinimumValue(channelIndex);
@@ -99,8 +99,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // The temperature limits appear to be in tenths of a degree. For example, Type K
                 // is -2000..13000, which reads as -200.0 to 1300.0 °C.
                 case ValterenAnalogModule.Data_Type.CELSIUS:
-                    signalDataType = FC6AExpansionModuleSignalDataType.TEMP_DEGREE_CELCIUS;
-                    dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                    signalDataType = FC6AExpansionModuleSignalDataType.CELSIUS_OHM;
+                    dataType = FC6AExpansionModuleDataType.INTEGER;
                     // A signal type with no case here leaves min and max at whatever the caller
                     // passed in, because the parameters are ref.
                     switch (valterenAnalogModule.GetSignalType(channelIndex))
@@ -141,8 +141,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // These limits are the Celsius ones converted at the same scale. For example, -200
                 // °C gives -328 °F, stored as -3280, and 1300 °C gives 2372 °F, stored as 23720.
                 case ValterenAnalogModule.Data_Type.FAHRENHEIT:
-                    signalDataType = FC6AExpansionModuleSignalDataType.TEMP_DEGREE_FARENHEIT;
-                    dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                    signalDataType = FC6AExpansionModuleSignalDataType.FAHRENHEIT;
+                    dataType = FC6AExpansionModuleDataType.INTEGER;
                     switch (valterenAnalogModule.GetSignalType(channelIndex))
                     {
                         case ValterenAnalogModule.Signal_Type.TYPE_K:
@@ -180,8 +180,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                 case ValterenAnalogModule.Data_Type.NOT_SETTING:
                 default:
-                    signalDataType = FC6AExpansionModuleSignalDataType.VALUE;
-                    dataType = FC6AExpansionModuleDataType.NOT_SPECIFIED;
+                    signalDataType = FC6AExpansionModuleSignalDataType.BINARY_DATA;
+                    dataType = FC6AExpansionModuleDataType.INTEGER;
                     min = 0;
                     max = 0;
                     break;
@@ -201,13 +201,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             //first byte): big or little endian and sampling setting
             byte firstByte = 0;
-            if (FC6AExpansionModuleDataType.SIGN_BIT_ADDED == dataType)
+            if (FC6AExpansionModuleDataType.WORD == dataType)
             {
-                firstByte |= (byte)FC6AExpansionModuleDataType.SIGN_BIT_ADDED;
+                firstByte |= (byte)FC6AExpansionModuleDataType.WORD;
             }
-            if (FC6AExpansionModuleSamplingTime._7_5_ms == samplingTime)
+            if (FC6AExpansionModuleSamplingTime.NON_STANDARD == samplingTime)
             {
-                firstByte |= (byte)FC6AExpansionModuleSamplingTime._7_5_ms;
+                firstByte |= (byte)FC6AExpansionModuleSamplingTime.NON_STANDARD;
             }
 
             expansionModuleCodes[ValterenAnalogModule.P_ANALOG_MODULE_PARAMETER_04_OFFSET + channelIndex * ValterenAnalogModule.ANALOG_MODULE_CHANNEL_PARAM_04_BYTES] = firstByte;
@@ -251,29 +251,29 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {                
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_L03A1:
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_L03AP1:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_L03A1;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AL03CNx;
                     break;
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_J2A1:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_J2A1;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AJ2Cx;
                     break;
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_J4CN1;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AJ4CNx;
                     break;
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_J8C1;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AJ8Ax;
                     break;
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_J8AT1;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AJ8CUx;
                     break;
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1:
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_K2C1:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_K_Analog_IO_Module;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AK2Ax;
                     break;
                 case ValterenAnalogModule.Analog_Module_Type.FC4A_K4A1:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_K4A1;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AK4Ax;
                     break;
                 default:
-                    fc6AExpansionModuleType = FC6AExpansionModuleType.FC4A_L03A1;
+                    fc6AExpansionModuleType = FC6AExpansionModuleType.ANALOG_FC6AL03CNx;
                     break;
             }
 
@@ -286,46 +286,46 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             switch (signalType)
             {
                 case ValterenAnalogModule.Signal_Type.NOT_USED:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.NOT_USED;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.UNUSED;
                     break;
                 case ValterenAnalogModule.Signal_Type.VOLTAGE_INPUT:
                     // On the K2C1, voltage input uses its own signal code.
                     if (moduleType == ValterenAnalogModule.Analog_Module_Type.FC4A_K2C1)
                     {
-                        fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.VOLTAGE_K_Series_CN_Type;
+                        fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.VOLTAGE_10_10V;
                     }
                     else
                     {
-                        fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.VOLTAGE;
+                        fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.VOLTAGE_0_10V;
                     }
                     
                     break;
                 case ValterenAnalogModule.Signal_Type.CURRENT_INPUT:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.CURRENT;                    
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.CURRENT_4_20MA;                    
                     break;
                 case ValterenAnalogModule.Signal_Type.TYPE_K:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.TEMP_CONVERSION_DATA_AND_RATE_TYPE_K;                    
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.K_TYPE_TC;                    
                     break;
                 case ValterenAnalogModule.Signal_Type.TYPE_J:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.TEMP_CONVERSION_DATA_AND_RATE_TYPE_J;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.J_TYPE_TC;
                     break;
                 case ValterenAnalogModule.Signal_Type.TYPE_T:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.TEMP_CONVERSION_DATA_AND_RATE_TYPE_T;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.T_TYPE_TC;
                     break;
                 case ValterenAnalogModule.Signal_Type.PT_100:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.TEMP_CONVERSION_DATA_PT_100;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.PT100_RTD;
                     break;
                 case ValterenAnalogModule.Signal_Type.PT_1000:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.TEMP_CONVERSION_DATA_PT_1000;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.PT1000_RTD;
                     break;
                 case ValterenAnalogModule.Signal_Type.NI_100:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.TEMP_CONVERSION_DATA_NI_100;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.NI100_RTD;
                     break;
                 case ValterenAnalogModule.Signal_Type.NI_1000:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.TEMP_CONVERSION_DATA_NI_1000;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.NI1000_RTD;
                     break;
                 default:
-                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.NOT_USED;
+                    fc6AExpansionModuleSignalType = FC6AExpansionModuleSignalType.UNUSED;
                     break;
             }
 
