@@ -25,5 +25,21 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             this.AppendMnemonics(mnemonicList, LODInstruction, symbolTable, this.GetStartPosition(0));
             return true;
         }
+
+        /// <summary>
+        /// Returns the setting stored at index of the communication data, or -1 when the index
+        /// cannot be read or the value does not convert.
+        /// </summary>
+        public int GetFunctionSetting(int index)
+        {
+            try
+            {
+                return System.Convert.ToInt32(communicationData[index]);
+            }
+            catch
+            {
+                return -1;
+            }
+        }
     }
 }

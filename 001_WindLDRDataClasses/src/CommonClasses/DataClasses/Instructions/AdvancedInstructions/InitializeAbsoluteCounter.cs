@@ -4,6 +4,7 @@ using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using System.Drawing;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Functions;

@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.Globals.Enums;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Structures;
