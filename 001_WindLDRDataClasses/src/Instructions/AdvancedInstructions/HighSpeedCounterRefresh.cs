@@ -77,7 +77,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             crossReferenceInfo.Clear();
 
-            ApplicationResourceManager appResourceManager = XMLResourceManager.Default;
+            XMLResourceManager appResourceManager = XMLResourceManager.Default;
 
             Int32 operandValue;
             // A non-numeric operand parses as 0, which is still passed on to the lookup.

@@ -1,0 +1,36 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Structures;
+
+namespace WindLDR.DataClasses.Instructions.CoilElements
+{
+    /// <summary>
+    /// The SET coil. Sets the bit operand on when the input is on; it stays on until reset.
+    /// </summary>
+    [Serializable()]
+    public class Set : Instruction
+    {
+        public Set(Point startPosition)
+            : base(startPosition, new OperandStruct())
+        {
+            coilType = EnumCoilTypes.DIFF_SETCOIL;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        /// <summary>
+        /// Appends the coil's own mnemonic with its operand; the LOD instruction is not used by a coil.
+        /// </summary>
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol(), GetOperand(0).AllocationNumber));
+            return true;
+        }
+
+        public override bool IsStandAloneCoil()
+        {
+            return true;
+        }
+    }
+}
