@@ -62,6 +62,32 @@ namespace WindLDR.DataClasses
             return rungElement;
         }
 
+        /// <summary>
+        /// Builds an operand of the given field type for the given text (a constant, a device or a
+        /// fixed word), adding a symbol of that type to the table when it has none yet.
+        /// </summary>
+        public static OperandStruct GetNewOperand(string operandString, ISymbolTable symbolTable, EnumOperandFieldType operandFieldType)
+        {
+            OperandStruct operand = new OperandStruct();
+            operand.AllocationNumber = operandString;
+            operand.EnumOperandFieldType = operandFieldType;
+            if (symbolTable.Find(operandString, operandFieldType, false) == null)
+            {
+                ISymbol symbol = new WindLDR.TagManager.Symbol(operandString, string.Empty, operandString, true);
+                symbol.SetSymbolType(operandFieldType);
+                symbolTable.Add(symbol);
+            }
+            return operand;
+        }
+
+        /// <summary>
+        /// Builds a numeric constant operand of the given value.
+        /// </summary>
+        public static OperandStruct GetNewConstantOperand(int value, ISymbolTable symbolTable)
+        {
+            return GetNewOperand(value.ToString(), symbolTable, EnumOperandFieldType.NUMERIC);
+        }
+
         #endregion
 
         #region Rung info

@@ -510,7 +510,7 @@ namespace WindLDR.DataClasses.PLCs
                                 }
                                 break;
                             default:
-                                rungElement.SetCommunicationData(countIndex, FC5A_BRICK_SYSTEM_VER_200.ToString());
+                                rungElement.SetCommunicationData(countIndex, WindLDR.Globals.Constants.SystemVersion.FC5A_BRICK_SYSTEM_VER_200.ToString());
                                 break;
                         }
                     }
@@ -568,10 +568,10 @@ namespace WindLDR.DataClasses.PLCs
                                 ISymbol symbol;
                                 // A numeric symbol for the count is added to the table if it is
                                 // missing, so the new operand resolves.
-                                symbol = symbolTable.Find(op.AllocationNumber, EnumOperandFieldType.NUMERIC);
+                                symbol = symbolTable.Find(op.AllocationNumber, EnumOperandFieldType.NUMERIC, false);
                                 if (symbol == null)
                                 {
-                                    symbol = new Symbol(op.AllocationNumber, string.Empty, op.AllocationNumber);
+                                    symbol = new Symbol(op.AllocationNumber, string.Empty, op.AllocationNumber, true);
                                     symbol.SetSymbolType(EnumOperandFieldType.NUMERIC);
                                     symbolTable.Add(symbol);
                                 }

@@ -17,6 +17,36 @@ public partial class PLCValteren : PLC
     }
 
     /// <summary>
+    /// Most bytes of an instruction's default code that ProcessOperand copies from its table entry.
+    /// </summary>
+    private const ushort KCODE_TABLE_SIZE = 16;
+
+    /// <summary>
+    /// The generic code generator: encodes the instruction kinds this class has no handler of its
+    /// own for, grouped by operator ID as on the other families.
+    /// </summary>
+    private readonly BinaryCodeGeneratorBase codeGenerator = new BinaryCodeGeneratorBase();
+
+    private readonly BinaryCodeGeneratorHelper helper = new BinaryCodeGeneratorHelper();
+
+    /// <summary>
+    /// Encodes operand line ithOperand of the instruction at commandIndex into that line. The
+    /// operand takes the data-type bits (4 to 6) of the instruction's byte 5.
+    /// </summary>
+    private int ProcessAllocationNumber(IMnemonicList mnemonicList, int commandIndex, int ithOperand)
+    {
+        return ProcessAllocationNumber(mnemonicList, commandIndex, ithOperand, mnemonicList.GetMnemonic(commandIndex).GetMachineCode(5) & 0x70);
+    }
+
+    /// <summary>
+    /// Encodes operand line ithOperand with the given data-type bits (0 for none).
+    /// </summary>
+    private int ProcessAllocationNumber(IMnemonicList mnemonicList, int commandIndex, int ithOperand, int dataType)
+    {
+        return helper.ProcessAllocationNumber(mnemonicList, commandIndex, ithOperand, helper.Timcnt, dataType);
+    }
+
+    /// <summary>
     /// Fills one instruction's machine code from its operator's table entry, then patches in its
     /// operands. Returns how many following mnemonic lines the instruction consumed as operands, or
     /// -1 when the operator is unknown or has no name.
@@ -46,7 +76,7 @@ public partial class PLCValteren : PLC
             {
                 case 1038:
                 case 1039:
-                    result = ProcessLODTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
+                    result = codeGenerator.ProcessLODTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
                     break;
                 case 1014:
                 case 1044:
@@ -65,41 +95,41 @@ public partial class PLCValteren : PLC
                 case 1041:
                 case 1042:
                 case 1043:
-                    result = ProcessANDTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
+                    result = codeGenerator.ProcessLODTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
                     break;
                 case 1003:
                 case 1004:
                 case 1007:
                 case 1008:
-                    result = ProcessOUTTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
+                    result = codeGenerator.ProcessLODTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
                     break;
                 case 1005:
                 case 1006:
                 case 1009:
                 case 1010:
-                    result = ProcessMCSTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = 0; // these take no operand lines, as on the other families
                     break;
                 case 1012:
                 case 1013:
-                    result = ProcessSOTTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessSOTTypeInstructionOperand(mnemonicList, commandIndex, ref nextSotNumber);
                     break;
                 case 1024:
                 case 1025:
-                    result = ProcessSFRTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessCCTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1026:
                 case 1027:
-                    result = ProcessCCTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessCCTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1092:
                 case 1093:
-                    result = ProcessDCTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessDCTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1052:
                 case 1053:
                 case 1319:
                 case 1333:
-                    result = ProcessMOVTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessMOVTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
                     break;
                 case 1054:
                 case 1055:
@@ -107,10 +137,10 @@ public partial class PLCValteren : PLC
                 case 1100:
                 case 1273:
                 case 1274:
-                    result = ProcessIMOVTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessIMOVTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1097:
-                    result = ProcessNDataSetTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessNDataSetTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1056:
                 case 1057:
@@ -131,23 +161,23 @@ public partial class PLCValteren : PLC
                 case 1337:
                 case 1338:
                 case 1339:
-                    result = ProcessCMPTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessCMPTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1312:
                 case 1313:
-                    result = ProcessFc5aTypeSFTLInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessSFTLTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1069:
                 case 1070:
                 case 1071:
                 case 1072:
-                    result = ProcessSFTLTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessSFTLTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1120:
-                    result = ProcessWeekTableTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessWKTBLTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1267:
-                    result = ProcessWKTIMTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessWKTIMTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1101:
                 case 1105:
@@ -175,7 +205,7 @@ public partial class PLCValteren : PLC
                 case 1331:
                 case 1332:
                 case 1349:
-                    result = ProcessHexToBCDTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessHexToBCDTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1096:
                 case 1098:
@@ -189,23 +219,23 @@ public partial class PLCValteren : PLC
                 case 1277:
                 case 1308:
                 case 1343:
-                    result = ProcessHexToASCIITypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessHexToASCIITypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
                     break;
                 case 1296:
-                    result = ProcessCVDTTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessCVDTTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1102:
                 case 1279:
                 case 1280:
                 case 1281:
                 case 1282:
-                    result = ProcessIBMVTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessDTIMTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1078:
-                    result = ProcessDISPTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessDISPTypeInstructionOperand(mnemonicList, commandIndex, m_SymbolTable);
                     break;
                 case 1079:
-                    result = ProcessDGRDTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessDGRDTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1090:
                 case 1091:
@@ -279,7 +309,7 @@ public partial class PLCValteren : PLC
                 case 1321:
                 case 1322:
                 case 1323:
-                    result = ProcessTIMTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
+                    result = codeGenerator.ProcessTIMTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID, ref timerInformationData, ref counterInformationData, GetFunctionAreaSettings().IsEndianUpperWord);
                     break;
                 case 1023:
                 case 1033:
@@ -287,7 +317,7 @@ public partial class PLCValteren : PLC
                 case 1324:
                 case 1325:
                 case 1326:
-                    result = ProcessCNTTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID);
+                    result = codeGenerator.ProcessTIMTypeInstructionOperand(mnemonicList, commandIndex, instructionInfo.OperatorID, ref timerInformationData, ref counterInformationData, GetFunctionAreaSettings().IsEndianUpperWord);
                     break;
                 case 1340:
                     result = ProcessFIFOFTypeInstructionOperand(mnemonicList, commandIndex);
@@ -301,7 +331,7 @@ public partial class PLCValteren : PLC
                     result = ProcessIncrementTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1348:
-                    result = ProcessSumTypeInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessSumTypeInstructionOprand(mnemonicList, commandIndex);
                     break;
                 case 1344:
                     result = ProcessNDSRCTypeInstructionOperand(mnemonicList, commandIndex);
@@ -317,10 +347,10 @@ public partial class PLCValteren : PLC
                     result = ProcessTADDTypeInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1229:
-                    result = ProcessKYMTXInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessKYMTXInstructionOperand(mnemonicList, commandIndex);
                     break;
                 case 1357:
-                    result = ProcessTemparetureControlModuleInstructionOperand(mnemonicList, commandIndex);
+                    result = codeGenerator.ProcessTemparetureControlModuleInstructionOperand(mnemonicList, commandIndex);
                     break;
                 // Any operator not listed here is reported as -1 to the caller.
                 default:
@@ -451,8 +481,8 @@ public partial class PLCValteren : PLC
                     {
                         monitorNumber = 0;
                     }
-                    mnemonic.SetMachineCode(9, LOWBYTE(monitorNumber));
-                    mnemonic.SetMachineCode(10, HIBYTE(monitorNumber));
+                    mnemonic.SetMachineCode(9, GlobalFunctions.LOWBYTE(monitorNumber));
+                    mnemonic.SetMachineCode(10, GlobalFunctions.HIBYTE(monitorNumber));
                     // Only on FC5A_D1C is a second number, from register data 1, appended in bytes
                     // 11 and 12. Byte 1 is then set to 12 and the length to 13.
                     if (m_PLCType == EnumPLCTypes.FC5A_D1C)
@@ -466,8 +496,8 @@ public partial class PLCValteren : PLC
                             monitorNumber = 0;
                         }
                         mnemonic.SetMachineCode(1, 12);
-                        mnemonic.SetMachineCode(11, LOWBYTE(monitorNumber));
-                        mnemonic.SetMachineCode(12, HIBYTE(monitorNumber));
+                        mnemonic.SetMachineCode(11, GlobalFunctions.LOWBYTE(monitorNumber));
+                        mnemonic.SetMachineCode(12, GlobalFunctions.HIBYTE(monitorNumber));
                         mnemonic.MachineCodeBytes = 13;
                     }
                     else
@@ -646,7 +676,7 @@ public partial class PLCValteren : PLC
     /// </summary>
     private int ProcessHourTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
     {
-        int result = ProcessIBMVTypeInstructionOperand(mnemonicList, commandIndex);
+        int result = codeGenerator.ProcessDTIMTypeInstructionOperand(mnemonicList, commandIndex);
         if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(commandIndex + 1).Operand) != EnumOperandTypes.Constant)
         {
             mnemonicList.GetMnemonic(commandIndex).SetMachineCode(7, (byte)(mnemonicList.GetMnemonic(commandIndex).GetMachineCode(7) | 1));
@@ -698,7 +728,7 @@ public partial class PLCValteren : PLC
     /// </summary>
     private int ProcessXYFSTypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
     {
-        int operandCount = ProcessWeekTableTypeInstructionOperand(mnemonicList, commandIndex);
+        int operandCount = codeGenerator.ProcessWKTBLTypeInstructionOperand(mnemonicList, commandIndex);
         mnemonicList.GetMnemonic(commandIndex).SetMachineCode(7, (byte)((operandCount - 1) / 2));
         return operandCount;
     }
@@ -893,8 +923,8 @@ public partial class PLCValteren : PLC
                 {
                     registerText = registerText.Substring(2);
                 }
-                mnemonicList.GetMnemonic(commandIndex + offset).SetMachineCode(2, LOWBYTE(Convert.ToUInt16(registerText)));
-                mnemonicList.GetMnemonic(commandIndex + offset).SetMachineCode(3, HIBYTE(Convert.ToUInt16(registerText)));
+                mnemonicList.GetMnemonic(commandIndex + offset).SetMachineCode(2, GlobalFunctions.LOWBYTE(Convert.ToUInt16(registerText)));
+                mnemonicList.GetMnemonic(commandIndex + offset).SetMachineCode(3, GlobalFunctions.HIBYTE(Convert.ToUInt16(registerText)));
                 byte conversionType = 0;
                 if (line[0] == 'A')
                 {
@@ -1014,8 +1044,8 @@ public partial class PLCValteren : PLC
         mnemonicList.GetMnemonic(commandIndex + 1).SetMachineCode(2, dataBlockCount);
         // For example, two data lines of 4 and 6 bytes give a total of 26, so byte 3 is 26 and
         // byte 4 is 0.
-        mnemonic.SetMachineCode(3, LOWBYTE((ushort)totalBytes));
-        mnemonic.SetMachineCode(4, HIBYTE((ushort)totalBytes));
+        mnemonic.SetMachineCode(3, GlobalFunctions.LOWBYTE((ushort)totalBytes));
+        mnemonic.SetMachineCode(4, GlobalFunctions.HIBYTE((ushort)totalBytes));
         return offset;
     }
 }
