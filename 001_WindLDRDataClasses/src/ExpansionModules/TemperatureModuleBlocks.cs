@@ -1562,7 +1562,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
                 List<Byte> buffer = new List<Byte>();
-                if (TRESULT.OK != protocol.ReadNBytesWrapper(new MonitorOperand("D8470"), 60, buffer))
+                if (1 != protocol.ReadNBytesWrapper(new MonitorOperand("D8470"), 60, buffer)) // 1: read without error
                 {
                     result = false;
                 }

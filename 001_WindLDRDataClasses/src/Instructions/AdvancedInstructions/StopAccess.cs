@@ -1,0 +1,19 @@
+using System;
+using System.Drawing;
+
+namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// STPA: accesses an expansion module's data block while the PLC is stopped (operator 1289).
+    /// </summary>
+    [Serializable]
+    public class StopAccess : BlockInstruction
+    {
+        public StopAccess(Point startPosition)
+            : base(startPosition)
+        {
+            coilType = 1289;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+    }
+}
