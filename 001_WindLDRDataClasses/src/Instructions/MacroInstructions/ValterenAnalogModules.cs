@@ -1,0 +1,136 @@
+using System;
+using WindLDR.CommonInterfaces.RungManagement;
+
+namespace WindLDR.DataClasses.Instructions.MacroInstructions
+{
+    /// <summary>
+    /// The slots of the analog module setting instruction (ANST): up to seven analog modules,
+    /// read from the instruction's communication data.
+    /// </summary>
+    [Serializable]
+    public class ValterenAnalogModules
+    {
+        /// <summary>
+        /// Slots of a book type CPU; brick types use four of them.
+        /// </summary>
+        public const int MAX_MODULE = 7;
+
+        private int numModule = MAX_MODULE;
+
+        /// <summary>
+        /// The slots, indexed from 0.
+        /// </summary>
+        public ValterenAnalogModule[] Module { get; } = new ValterenAnalogModule[MAX_MODULE];
+
+        /// <summary>
+        /// Seven enabled slots with default settings.
+        /// </summary>
+        public ValterenAnalogModules()
+        {
+            for (int i = 0; i < MAX_MODULE; i++)
+            {
+                this.Module[i] = new ValterenAnalogModule();
+            }
+        }
+
+        /// <summary>
+        /// Reads the slots from an ANST instruction's communication data. Each slot starts with its
+        /// module type, -1 for an unused slot. An analog I/O module then has three channels of
+        /// signal type, data type, minimum and maximum; any other module has its data register
+        /// allocation, its enabled flag ("1") and eight channels of filter, signal type, data type,
+        /// magnification, minimum and maximum, and the thermistor module two thermistor settings of
+        /// type, R0, T0, B and table. At most as many modules are taken as the instruction has
+        /// operands after the first; the slots after the data end are disabled.
+        /// </summary>
+        public ValterenAnalogModules(IRungElement rungElement)
+            : this()
+        {
+            int count = rungElement.GetCommunicationDataItemsInContainer();
+            int maxModules = rungElement.GetOperandList().Count - 1;
+            int index = 0;
+            int taken = 0;
+            for (int nModule = 0; nModule < this.numModule; nModule++)
+            {
+                ValterenAnalogModule module = this.Module[nModule];
+                if (index >= count)
+                {
+                    module.SetEnabled(false);
+                    continue;
+                }
+                string data = rungElement.GetCommunicationData(index++);
+                int type = string.IsNullOrEmpty(data) ? 0 : Convert.ToInt32(data);
+                if (type == -1 || taken >= maxModules)
+                {
+                    module.SetEnabled(false);
+                    continue;
+                }
+                module.SetModuleType((ValterenAnalogModule.Analog_Module_Type)type);
+                taken++;
+                if (module.IsModuleGroup() == ValterenAnalogModule.Module_Group.Analog_I_O_module)
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        module.SetSignalType(i, (ValterenAnalogModule.Signal_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetDataType(i, (ValterenAnalogModule.Data_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetMinimumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetMaximumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    }
+                    continue;
+                }
+                module.SetDRallocation(rungElement.GetCommunicationData(index++));
+                module.SetEnabled(rungElement.GetCommunicationData(index++).Equals("1"));
+                for (int i = 0; i < ValterenAnalogModule.MAX_CHANNEL; i++)
+                {
+                    // A filter value is stored for every channel; it counts only where the module
+                    // has a filter.
+                    data = rungElement.GetCommunicationData(index++);
+                    module.SetFilterValue(i, module.IsEnableFilter() ? Convert.ToInt32(data) : 0);
+                    module.SetSignalType(i, (ValterenAnalogModule.Signal_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    module.SetDataType(i, (ValterenAnalogModule.Data_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    index++; // magnification
+                    module.SetMinimumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    module.SetMaximumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                }
+                if (module.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1)
+                {
+                    for (int i = 0; i < ValterenAnalogModule.MAX_THERMISTOR; i++)
+                    {
+                        module.SetThermistorType(i, (ValterenAnalogModule.Thermistor_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorR0Value(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorT0Value(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorBValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorTable(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Number of slots in use (7, or 4 on brick types).
+        /// </summary>
+        public int GetNumModule()
+        {
+            return this.numModule;
+        }
+
+        public void SetNumModule(int number)
+        {
+            this.numModule = Math.Max(0, Math.Min(number, MAX_MODULE));
+        }
+
+        public bool GetEnabled(int nModuleID)
+        {
+            return this.Module[nModuleID].GetEnabled();
+        }
+
+        public void SetEnabled(int nModuleID, bool isEnabled)
+        {
+            this.Module[nModuleID].SetEnabled(isEnabled);
+        }
+
+        public ValterenAnalogModule GetModule(int nModuleID)
+        {
+            return this.Module[nModuleID];
+        }
+    }
+}
