@@ -536,7 +536,7 @@ namespace WindLDR.DataClasses
                 GlobalFunctions.AdjustJumpSize ( commentData, commentData.Count );
             }
 
-            if (TALVINIAApplications.WLD_RN_V4 != GlobalFunctions.ApplicationInvoker && false == GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && !GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) && false == GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
+            if (TALVINIAApplications.WindOINV4 != GlobalFunctions.ApplicationInvoker && false == GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && !GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType) && false == GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
             {
                 if (program.GetPlc().GetMaximumSizeForCommentDownload() < commentData.Count)
                 {
@@ -553,7 +553,7 @@ namespace WindLDR.DataClasses
                 }
             }
 
-            if (TALVINIAApplications.WLD_RN_V4 != GlobalFunctions.ApplicationInvoker
+            if (TALVINIAApplications.WindOINV4 != GlobalFunctions.ApplicationInvoker
                 && false == GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)
                 && false == GlobalFunctions.IsFT2ATouch(GlobalFunctions.PLCType)
                 && false == GlobalFunctions.IsFT1J(GlobalFunctions.PLCType))
@@ -1449,7 +1449,7 @@ namespace WindLDR.DataClasses
                                 if (!rungCommentsWithFormatting)
                                 {
                                     txtBox.Text=comment;
-                                    comment=txtBox.GetHTML (true, false);
+                                    comment=txtBox.GetHTML();
                                 }
 
                                 if ( !string.IsNullOrEmpty(comment) )
@@ -1460,7 +1460,7 @@ namespace WindLDR.DataClasses
                                         txtBox.Text = string.Empty;
                                         string tmp = aComment + "\r\n" + comment;
                                         txtBox.AddHTML(tmp);
-                                        comment = txtBox.GetHTML(true, false);
+                                        comment = txtBox.GetHTML();
                                     }
                                     ladderProgram.AddRungComment(rungAddr, comment, macro.ID);
                                 }
@@ -1818,7 +1818,7 @@ namespace WindLDR.DataClasses
                     if (!withFormatting)
                     {
                         txtBox.Text = comment;
-                        comment = txtBox.GetHTML(true, false);
+                        comment = txtBox.GetHTML();
                     }
                     else
                     {
@@ -1834,7 +1834,7 @@ namespace WindLDR.DataClasses
                             txtBox.Text = string.Empty;
                             string tmp = aComment + "\r\n" + comment;
                             txtBox.AddHTML(tmp);
-                            comment = txtBox.GetHTML(true, false);
+                            comment = txtBox.GetHTML();
                         }
                         this.ladderProgram.AddRungComment(startAddress, comment, int.MinValue);
                     }
@@ -2899,7 +2899,7 @@ namespace WindLDR.DataClasses
             List<IFunctionBlock> fbList = new List<IFunctionBlock>();
             foreach (IFBEntity entity in circuitProgram.FBPElements)
             {
-                if ((!(entity is IWire)) && (entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.TEXTOBJECT) && entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.FBCOMMENT)
+                if ((!(entity is IWire)) && (entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.TEXTOBJECT) && entity.FunctionBlockType != global::FBD.CommonEnumerations.FBType.Comment)
                 {
                     fbList.Add((IFunctionBlock)entity);
                 }

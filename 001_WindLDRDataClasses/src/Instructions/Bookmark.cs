@@ -9,7 +9,7 @@ namespace WindLDR.DataClasses.Instructions
         public Bookmark(Point startPosition)
             : base(startPosition)
         {
-            coilType = (int)Resources.CoilType.BOOKMARK_COIL;
+            coilType = WindLDR.Globals.Enums.EnumInstructionSetElements.BOOKMARK;
         }
 
         private uint bookmarkIndex;
@@ -20,7 +20,7 @@ namespace WindLDR.DataClasses.Instructions
             set
             {
                 // An index above MAX_BOOKMARKS is stored as 0 rather than rejected.
-                if (value <= (uint)Globals.Enums.EnumPLCConstantsSpecifications.MAX_BOOKMARKS)
+                if (value <= (uint)Globals.Constants.Constant.NumberOfBookmarks)
                 {
                     bookmarkIndex = value;
                 }

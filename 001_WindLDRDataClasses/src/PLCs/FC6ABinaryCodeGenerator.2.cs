@@ -232,7 +232,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
             Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
-            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
+            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.Decimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
             dataTypeMnemonic.MachineCodeBytes = 3;
@@ -412,7 +412,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic dataTypeMnemonic = mnemonicList.GetMnemonic(startIndex);
             string dataType = dataTypeMnemonic.Operand;
             Enums.EnumDataTypes enumDataType = Enums.EnumDataTypes.Word;
-            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
+            Enums.ExpansionDataRegDataType decimalType = Enums.ExpansionDataRegDataType.Decimal;
             this.GetDataType(dataType, ref enumDataType, ref decimalType);
             dataTypeMnemonic.SetMachineCode(0, (byte)enumDataType);
             dataTypeMnemonic.SetMachineCode(1, (byte)decimalType);
@@ -510,7 +510,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             // Each call resets this to decimal, and only the HEX formats change it. An unknown
             // format falls back to WORD decimal.
-            decimalType = Enums.ExpansionDataRegDataType.WORDDecimal;
+            decimalType = Enums.ExpansionDataRegDataType.Decimal;
             if (dataType == "DEC(I)")
             {
                 enumDataType = Enums.EnumDataTypes.Integer;
@@ -776,7 +776,7 @@ namespace WindLDR.DataClasses.PLCs
             // DGRD takes its register number from the instruction index, not from the mnemonic's
             // register data.
             registerString = GlobalFunctions.GetNumberOfInstructionIndex((int)
-                                                    Enums.CPUInstructions.DGRD);
+                                                    WindLDR.Globals.Enums.EnumInstructionJumpCode.DGRD);
 
             mnemonic.SetMachineCode(5, (byte)(registerBinCode |
                     (Convert.ToInt16(registerString) << 4) & 0xf0));

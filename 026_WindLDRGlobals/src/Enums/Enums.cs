@@ -446,13 +446,22 @@ namespace WindLDR.Globals.Enums
     public enum EnumEmailDecimalSymbol
     {
         Period = 0,
-        Comma = 1
+        Comma = 1,
+        /// <summary>
+        /// Wave line in place of the decimal point (bit 0 of the e-mail text setting byte).
+        /// </summary>
+        Waveline = 256
     }
 
     public enum EnumEmailSeperator
     {
         Comma = 0,
-        Semicolon = 1
+        Semicolon = 1,
+        /// <summary>
+        /// Tab and line feed separators.
+        /// </summary>
+        TabChar = 256,
+        LF = 257
     }
 
     public enum EnumEmailTextDRConversionType
@@ -877,6 +886,13 @@ namespace WindLDR.Globals.Enums
         INTERFACE_FC6AEXM1Sx = 0x1A,
         SAFETY_RELAY_MODULE_FC6ASAK6x = 0x40,
         NO_MODULE = 0xFF,
+        /// <summary>
+        /// Kinds that no module name maps to (outside the byte range of a slot's type byte).
+        /// </summary>
+        EXPANSION_MODULE_ANALOG_PID_1CH = 256,
+        EXPANSION_MODULE_ANALOG_PID_2CH = 257,
+        aFC6A_F8AM2 = 258,
+        iFC6A_PIDA_W8AM4 = 259,
     }
 
     public enum FC6ADigitalIOModuleType
@@ -920,7 +936,11 @@ namespace WindLDR.Globals.Enums
         FormattedText = 7,
         PlainText = 8,
         SpecialCharacter = 9,
-        None = 10
+        None = 10,
+        /// <summary>
+        /// Text of a menu item; written like plain text.
+        /// </summary>
+        MenuItemText = 256
     }
 
     public enum PLCOperatingStatusReplyOffset
@@ -1707,7 +1727,23 @@ namespace WindLDR.Globals.Enums
         ICL_13A_RR_MM_W,
         ICL_13A_AA_MM_W,
         FC6A_F2MRx,
-        FC6A_F2Mx
+        FC6A_F2Mx,
+        /// <summary>
+        /// Block layouts of the temperature modules (TemperatureModuleBlocks) and the FC5A
+        /// temperature control kinds that the FC6A conversion sorts into one- and two-channel PID.
+        /// </summary>
+        FC4A_L02T2AndFC4A_J02RTD2Type = 256,
+        FC4A_L06CContentsType = 257,
+        FC4A_L06C2Type = 258,
+        FC4A_L08T2AndFC4A_J08RTD2Type = 259,
+        FC4A_L16CContentsType = 260,
+        FC4A_L16C2Type = 261,
+        FC6A_L08T2Type = 262,
+        FC6A_K08RTD2Type = 263,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_RELAY_AN_CURRENT_OUT = 264,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_RELAY_AN_VOLTAGE_OUT = 265,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_SSR_AN_CURRENT_OUT = 266,
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_2CH_RELAY_AN_CURRENT_OUT = 267
     }
 
     public enum MicroSmartExpansionModuleID
@@ -1749,7 +1785,14 @@ namespace WindLDR.Globals.Enums
         ReadWriteProtected = 3,
         ReadProhibited = 4,
         WriteProtectedReadProhibited = 5,
-        PasswordProtected = 6
+        PasswordProtected = 6,
+        /// <summary>
+        /// Protection modes whose password must hold at least one digit and one letter.
+        /// </summary>
+        OutputBlocked = 256,
+        PerformTasksBlocked = 257,
+        AllBlocked = 258,
+        AccessRcBlocked = 259
     }
 
     public enum ProtectionRemovalMode
@@ -3231,7 +3274,17 @@ namespace WindLDR.Globals.Enums
         InterruptInput = 0x04,
         FrequencyInput = 0x05,
         HscResetInput = 0x06,
-        Undefined = 0x07
+        Undefined = 0x07,
+        /// <summary>
+        /// Special input kinds of the other controller families' settings.
+        /// </summary>
+        HighSpeedCounterInput = 256,
+        Comparison = 257,
+        HighSpeed_counter_valid = 258,
+        HighSpeed_counter_valid_Z05 = 259,
+        Input009B = 260,
+        Input009C = 261,
+        Input009D = 262
     }
 
     public enum WSOptions
@@ -3407,7 +3460,20 @@ namespace WindLDR.Globals.Enums
         WindOINV4ForFT2ATouch,
         WindOINV4ForFT1J,
         WindLDR,
-        Simulator
+        Simulator,
+        IDE,
+        MONITOR,
+        WLD_RN_V4,
+        NV_WindLDR,
+        NV_EDIT,
+        NV_MAP,
+        NV_MONITOR,
+        eProject,
+        eNXProject,
+        eSupplier,
+        eMemoryInterface,
+        GXTouchConfigurator,
+        VisualTouch
     }
 
     public enum OperandState

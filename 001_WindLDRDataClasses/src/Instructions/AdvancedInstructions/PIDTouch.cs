@@ -703,7 +703,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 string moduleTypeInput = string.Empty;
                 // "CPU / HMI Module" is written only for that module type on node 0. Every other
                 // case is written as an expansion module number.
-                if (inputSetting.ModuleTypeForInputTab == (int)EnumNodeFC6A.CPU_OR_HMI && inputSetting.NodeNumberForInput == 0)
+                if (inputSetting.ModuleTypeForInputTab == (int)EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule && inputSetting.NodeNumberForInput == 0)
                 {
                     moduleTypeInput =  "CPU / HMI Module";
                 }
@@ -811,7 +811,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 mnemonicList.AddMnemonic(mnemonicNodeNoOut);
 
                 string moduleTypeInputOut = string.Empty;
-                if (outputSetting.ModuleTypeForOutput == (int)EnumNodeFC6A.CPU_OR_HMI && outputSetting.NodeNumberForOutput == 0)
+                if (outputSetting.ModuleTypeForOutput == (int)EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule && outputSetting.NodeNumberForOutput == 0)
                 {
                     moduleTypeInputOut = "CPU / HMI Module";
                 }
@@ -1090,8 +1090,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // range is available only if the cartridge at that position is an input type.
             if (slotNumber == 0)
             {
-                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.PIDaTouch);
-                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.PIDa_V2_Touch);
+                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
+                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.Cartridge);
 
                 if (analogLocation1.Contains((int)aioIndex))
                 {
@@ -1127,8 +1127,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // output cartridges.
             if (slotNumber == 0)
             {
-                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.PIDaTouch);
-                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.PIDa);
+                List<int> analogLocation1 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
+                List<int> analogLocation2 = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.Cartridge);
 
                 if (analogLocation1.Contains((int)aioIndex))
                 {

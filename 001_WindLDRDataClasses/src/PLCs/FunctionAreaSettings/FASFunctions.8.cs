@@ -1465,7 +1465,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 fasFC6ABrickNew.ConnectionSetting[rowcount] = new ConnectionSettings(rowcount, ConnectionSettings.HostType.ClientServerMix);
                 // MEWTOCOL slave and user server connections keep a receive timeout divided by 10.
                 // Every other mode gets a timeout of 0.
-                if (port4Status == ConnectionSettings.CommunicationMode.MEWTOCOLSlave || port4Status == ConnectionSettings.CommunicationMode.UserServer)
+                if (port4Status == ConnectionSettings.CommunicationMode.Maintenance || port4Status == ConnectionSettings.CommunicationMode.UserServer)
                 {
                     serverConnection[rowcount].Timeout = (byte)(Convert.ToInt32(serverConnection[rowcount].Timeout) / 10);
 
@@ -1700,7 +1700,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // UTF-8. Unknown values fall back to 0x10.
             switch (fasFC6ABrickNew.EmailTextCharSet)
             {
-                case EmailCharacterSet.ANSI:
+                case EmailCharacterSet.ASCII:
                     bit7 = 0x10;
                     break;
                 case EmailCharacterSet.HankakuKana:
@@ -1725,7 +1725,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Only ASCII encoding gives 0. Every other encoding, Base64 included, sets 0x02.
             switch (fasFC6ABrickNew.EmailTextEncoding)
             {
-                case EmailTextEncodingType.ASCII:
+                case EmailTextEncodingType.None:
                     bit5 = 0x00;
                     break;
                 default:
