@@ -7,7 +7,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
     /// RUNA: accesses an expansion module's data block while the PLC runs (operator 1288).
     /// </summary>
     [Serializable]
-    public class RunAccess : BlockInstruction
+    public class RunAccess : AdvancedInstruction
     {
         public RunAccess(Point startPosition)
             : base(startPosition)

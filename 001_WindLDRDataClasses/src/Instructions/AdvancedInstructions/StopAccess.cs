@@ -7,7 +7,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
     /// STPA: accesses an expansion module's data block while the PLC is stopped (operator 1289).
     /// </summary>
     [Serializable]
-    public class StopAccess : BlockInstruction
+    public class StopAccess : AdvancedInstruction
     {
         public StopAccess(Point startPosition)
             : base(startPosition)

@@ -1,6 +1,5 @@
 using System;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
