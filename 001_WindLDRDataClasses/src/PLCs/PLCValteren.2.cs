@@ -568,10 +568,10 @@ namespace WindLDR.DataClasses.PLCs
                                 ISymbol symbol;
                                 // A numeric symbol for the count is added to the table if it is
                                 // missing, so the new operand resolves.
-                                symbol = symbolTable.Find(op.AllocationNumber, EnumOperandFieldType.NUMERIC);
+                                symbol = symbolTable.Find(op.AllocationNumber, EnumOperandFieldType.NUMERIC, false);
                                 if (symbol == null)
                                 {
-                                    symbol = new Symbol(op.AllocationNumber, string.Empty, op.AllocationNumber);
+                                    symbol = new Symbol(op.AllocationNumber, string.Empty, op.AllocationNumber, true);
                                     symbol.SetSymbolType(EnumOperandFieldType.NUMERIC);
                                     symbolTable.Add(symbol);
                                 }

@@ -4,122 +4,133 @@ using WindLDR.CommonInterfaces.RungManagement;
 namespace WindLDR.DataClasses.Instructions.MacroInstructions
 {
     /// <summary>
-    /// The analog module slots of one analog module setting instruction (ANST), read from the
-    /// instruction's communication data in the order the ANST dialog writes them: per slot one
-    /// module type entry (-1 for an unused slot), then for a group 0 module 3 channels of signal
-    /// type, data type, minimum and maximum; for any other module its data register, an enabled
-    /// flag and 8 channels of filter, signal type, data type, magnification, minimum and maximum,
-    /// plus 2 thermistor blocks (type, R0, T0, B, table) for TC_D2 and 2 error setting entries for
-    /// AD_V2_i/AD_V2_v. At most one module per operand after the first is taken.
+    /// The slots of the analog module setting instruction (ANST): up to seven analog modules,
+    /// read from the instruction's communication data.
     /// </summary>
+    [Serializable]
     public class ValterenAnalogModules
     {
-        private const int DEFAULT_NUM_MODULES = 7;
+        /// <summary>
+        /// Slots of a book type CPU; brick types use four of them.
+        /// </summary>
+        public const int MAX_MODULE = 7;
 
-        private ValterenAnalogModule[] modules;
+        private int numModule = MAX_MODULE;
 
-        public ValterenAnalogModules(IRungElement rungElement)
+        /// <summary>
+        /// The slots, indexed from 0.
+        /// </summary>
+        public ValterenAnalogModule[] Module { get; } = new ValterenAnalogModule[MAX_MODULE];
+
+        /// <summary>
+        /// Seven enabled slots with default settings.
+        /// </summary>
+        public ValterenAnalogModules()
         {
-            modules = new ValterenAnalogModule[DEFAULT_NUM_MODULES];
-            for (int i = 0; i < modules.Length; i++)
+            for (int i = 0; i < MAX_MODULE; i++)
             {
-                modules[i] = new ValterenAnalogModule();
+                this.Module[i] = new ValterenAnalogModule();
             }
+        }
 
-            int itemCount = rungElement.GetCommunicationDataItemsInContainer();
-            int maxModules = rungElement.GetNoOfOperands() - 1;
-            int takenModules = 0;
-            int comIndex = 0;
-
-            for (int nModule = 0; nModule < modules.Length; nModule++)
+        /// <summary>
+        /// Reads the slots from an ANST instruction's communication data. Each slot starts with its
+        /// module type, -1 for an unused slot. An analog I/O module then has three channels of
+        /// signal type, data type, minimum and maximum; any other module has its data register
+        /// allocation, its enabled flag ("1") and eight channels of filter, signal type, data type,
+        /// magnification, minimum and maximum, and the thermistor module two thermistor settings of
+        /// type, R0, T0, B and table. At most as many modules are taken as the instruction has
+        /// operands after the first; the slots after the data end are disabled.
+        /// </summary>
+        public ValterenAnalogModules(IRungElement rungElement)
+            : this()
+        {
+            int count = rungElement.GetCommunicationDataItemsInContainer();
+            int maxModules = rungElement.GetOperandList().Count - 1;
+            int index = 0;
+            int taken = 0;
+            for (int nModule = 0; nModule < this.numModule; nModule++)
             {
-                ValterenAnalogModule module = modules[nModule];
-                if (itemCount <= comIndex)
+                ValterenAnalogModule module = this.Module[nModule];
+                if (index >= count)
                 {
                     module.SetEnabled(false);
                     continue;
                 }
-
-                string data = rungElement.GetCommunicationData(comIndex++);
-                int typeData = string.IsNullOrEmpty(data) ? 0 : Convert.ToInt32(data);
-                if (typeData == -1 || takenModules >= maxModules)
+                string data = rungElement.GetCommunicationData(index++);
+                int type = string.IsNullOrEmpty(data) ? 0 : Convert.ToInt32(data);
+                if (type == -1 || taken >= maxModules)
                 {
                     module.SetEnabled(false);
                     continue;
                 }
-                module.SetModuleFileType((ValterenAnalogModule.Analog_Module_Type_for_File)typeData);
-                takenModules++;
-
-                if (module.IsModuleGroup() == ValterenAnalogModule.Module_Group.GROUP_AL_AD_TC)
+                module.SetModuleType((ValterenAnalogModule.Analog_Module_Type)type);
+                taken++;
+                if (module.IsModuleGroup() == ValterenAnalogModule.Module_Group.Analog_I_O_module)
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        module.SetSignalType(i, (ValterenAnalogModule.Signal_Type)ReadInt(rungElement, ref comIndex));
-                        module.SetDataType(i, (ValterenAnalogModule.Data_Type)ReadInt(rungElement, ref comIndex));
-                        module.SetMinimumValue(i, ReadInt(rungElement, ref comIndex));
-                        module.SetMaximumValue(i, ReadInt(rungElement, ref comIndex));
+                        module.SetSignalType(i, (ValterenAnalogModule.Signal_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetDataType(i, (ValterenAnalogModule.Data_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetMinimumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetMaximumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                     }
+                    continue;
                 }
-                else
+                module.SetDRallocation(rungElement.GetCommunicationData(index++));
+                module.SetEnabled(rungElement.GetCommunicationData(index++).Equals("1"));
+                for (int i = 0; i < ValterenAnalogModule.MAX_CHANNEL; i++)
                 {
-                    module.SetDRallocation(rungElement.GetCommunicationData(comIndex++));
-                    module.SetEnabled(rungElement.GetCommunicationData(comIndex++).Equals("1"));
-                    for (int i = 0; i < 8; i++)
+                    // A filter value is stored for every channel; it counts only where the module
+                    // has a filter.
+                    data = rungElement.GetCommunicationData(index++);
+                    module.SetFilterValue(i, module.IsEnableFilter() ? Convert.ToInt32(data) : 0);
+                    module.SetSignalType(i, (ValterenAnalogModule.Signal_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    module.SetDataType(i, (ValterenAnalogModule.Data_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    index++; // magnification
+                    module.SetMinimumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    module.SetMaximumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                }
+                if (module.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1)
+                {
+                    for (int i = 0; i < ValterenAnalogModule.MAX_THERMISTOR; i++)
                     {
-                        comIndex++;     // filter value
-                        module.SetSignalType(i, (ValterenAnalogModule.Signal_Type)ReadInt(rungElement, ref comIndex));
-                        module.SetDataType(i, (ValterenAnalogModule.Data_Type)ReadInt(rungElement, ref comIndex));
-                        comIndex++;     // magnification
-                        module.SetMinimumValue(i, ReadInt(rungElement, ref comIndex));
-                        module.SetMaximumValue(i, ReadInt(rungElement, ref comIndex));
+                        module.SetThermistorType(i, (ValterenAnalogModule.Thermistor_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorR0Value(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorT0Value(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorBValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                        module.SetThermistorTable(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                     }
-                }
-
-                if (module.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.TC_D2)
-                {
-                    for (int i = 0; i < 2; i++)
-                    {
-                        module.SetThermistorType(i, (ValterenAnalogModule.Thermistor_Type)ReadInt(rungElement, ref comIndex));
-                        module.SetThermistorR0Value(i, ReadInt(rungElement, ref comIndex));
-                        module.SetThermistorT0Value(i, ReadInt(rungElement, ref comIndex));
-                        module.SetThermistorBValue(i, ReadInt(rungElement, ref comIndex));
-                        comIndex++;     // thermistor table
-                    }
-                }
-                if (module.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.AD_V2_i ||
-                    module.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.AD_V2_v)
-                {
-                    comIndex += 2;      // error setting check and tolerances
                 }
             }
         }
 
         /// <summary>
-        /// The module slots, indexed by slot number from 0.
+        /// Number of slots in use (7, or 4 on brick types).
         /// </summary>
-        public ValterenAnalogModule[] Module
-        {
-            get { return modules; }
-        }
-
         public int GetNumModule()
         {
-            return modules.Length;
+            return this.numModule;
         }
 
-        public bool GetEnabled(int moduleIndex)
+        public void SetNumModule(int number)
         {
-            return modules[moduleIndex].GetEnabled();
+            this.numModule = Math.Max(0, Math.Min(number, MAX_MODULE));
         }
 
-        public ValterenAnalogModule GetModule(int moduleIndex)
+        public bool GetEnabled(int nModuleID)
         {
-            return modules[moduleIndex];
+            return this.Module[nModuleID].GetEnabled();
         }
 
-        private static int ReadInt(IRungElement rungElement, ref int comIndex)
+        public void SetEnabled(int nModuleID, bool isEnabled)
         {
-            return Convert.ToInt32(rungElement.GetCommunicationData(comIndex++));
+            this.Module[nModuleID].SetEnabled(isEnabled);
+        }
+
+        public ValterenAnalogModule GetModule(int nModuleID)
+        {
+            return this.Module[nModuleID];
         }
     }
 }
