@@ -4,7 +4,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.Globals.Structures;
-using GlobalPropertySheetManager.GirdProperties;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Enums;
 using DevComponents.DotNetBar.Controls;
@@ -1142,14 +1141,14 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                 gp = new GridProperty(propertyName, obj.GetType(),
                                                                                 catetgoryDeviceSetting, String.Empty,
                                                                                 obj, "",
-                                                                                typeof(global::GlobalPropertySheetManager.Control.HelperClassess.LDRExpandedPropertyConverter));
+                                                                                typeof(WindLDR.GlobalPropertySheetManager.Control.HelperClassess.LDRExpandedPropertyConverter));
             }
             else
             {
                 gp = new GridProperty(propertyName, obj.GetType(),
                                                                                  catetgoryDeviceSetting, String.Empty,
                                                                                  obj, "",
-                                                                                 typeof(global::GlobalPropertySheetManager.Control.HelperClassess.FBDExpandedPropertyConverter));
+                                                                                 typeof(WindLDR.GlobalPropertySheetManager.Control.HelperClassess.FBDExpandedPropertyConverter));
             }
             gp.Attributes = attributes;
 
