@@ -5,7 +5,6 @@ using WindLDR.DialogManager;
 using System.ComponentModel;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.ProgramEnum;
 using WindLDR.CommonInterfaces.TagManager;
 using PropertySheetManager.PropertyClassess;
 using PropertySheetManager.GirdProperties;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.CommonInterfaces.RungManagement;
-using GlobalPropertySheetManager.GridProperties;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using WindLDR.GlobalPropertySheetManager.PropertyClassess;
@@ -9,11 +8,9 @@ using WindLDR.TagManager;
 using System.ComponentModel;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.ProgramEnum;
 using WindLDR.DialogManager;
 using CommonInterfaces;
 using System.Windows.Forms;
-using WindLDR.Globals.Structures.InputOutput;
 
 namespace PropertySheetManager.GirdProperties
 {

@@ -8,7 +8,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using PropertySheetManager.Control;
 using DevComponents.DotNetBar.Controls;
 using System.Windows.Forms;
-using WindLDR.GlobalPropertySheetManager.Setting;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.GlobalPropertySheetManager.Controls;

@@ -11,7 +11,6 @@ using WindLDR.GlobalPropertySheetManager.Control.HelperClassess;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.GlobalPropertySheetManager.PropertyClassess;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.Globals.Constants.ToolBarConstants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 using WindLDR.TagManager;
@@ -21,7 +20,6 @@ using PropertySheetManager.GirdProperties;
 using PropertySheetManager.Control;
 using WindLDR.CommonInterfaces.RungManagement;
 using DevComponents.DotNetBar.Controls;
-using WindLDR.TagManager.ConsoleReader;
 
 namespace PropertySheetManager.PropertyClassess
 {

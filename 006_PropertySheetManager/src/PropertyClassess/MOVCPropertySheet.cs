@@ -11,7 +11,6 @@ using DevComponents.DotNetBar.Controls;
 using System.Windows.Forms;
 using WindLDR.GlobalPropertySheetManager.Interfaces;
 using System.ComponentModel.Design;
-using WindLDR.GlobalPropertySheetManager.Setting;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;

@@ -7,7 +7,6 @@ using DevComponents.DotNetBar.Controls;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;

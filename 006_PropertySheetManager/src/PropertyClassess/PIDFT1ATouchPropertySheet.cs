@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.TagManager;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;

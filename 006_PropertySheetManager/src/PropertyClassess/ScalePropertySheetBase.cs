@@ -6,15 +6,13 @@ using System.Collections.Generic;
 
 #region Components
 using WindLDR.Globals;
-using WindLDR.Globals.Base;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.CommonClasses.Symbols;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
-using WindLDR.GlobalPropertySheetManager.PropertyClasses;
+using WindLDR.GlobalPropertySheetManager.PropertyClassess;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.GlobalPropertySheetManager.Interfaces;
 

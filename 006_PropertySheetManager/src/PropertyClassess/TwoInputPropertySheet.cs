@@ -11,6 +11,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
+using Enums = WindLDR.Globals.Enums;
 using DevComponents.DotNetBar.Controls;
 using System;
 using System.Collections;

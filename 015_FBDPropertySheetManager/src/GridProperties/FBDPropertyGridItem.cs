@@ -2,13 +2,11 @@ using System.ComponentModel;
 
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 
-using GlobalPropertySheetManager.GridProperties;
 
 using FBCommonInterfaces;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using FBDConfigurationManagement;
-using WindLDR.GlobalPropertySheetManager.GirdProperties.Properties;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;

@@ -23,7 +23,7 @@ using WindLDR.DialogManager;
 using WindLDR.TagManager;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces;
-using FBConfigurationManagement;
+using FBDConfigurationManagement;
 using DevComponents.DotNetBar.Controls;
 using FBDValidation;
 using WindLDR.Globals.ResourceManagement;

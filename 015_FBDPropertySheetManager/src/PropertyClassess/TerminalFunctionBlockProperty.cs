@@ -16,7 +16,6 @@ using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using CommonInterfaces = WindLDR.CommonInterfaces;
 
 namespace FBDPropertySheetManager.PropertyClassess
 {
@@ -26,7 +25,7 @@ namespace FBDPropertySheetManager.PropertyClassess
     /// </summary>
     public class TerminalFunctionBlockProperty:FBDPropertySheetBase
     {
-        public TerminalFunctionBlockProperty(IFunctionBlock element, CommonInterfaces.TagManager.ITagProvider tagManagerProvider, CommonInterfaces.TagManager.ISymbolTable symbolTable) : base(element, tagManagerProvider, symbolTable)
+        public TerminalFunctionBlockProperty(IFunctionBlock element, ITagProvider tagManagerProvider, ISymbolTable symbolTable) : base(element, tagManagerProvider, symbolTable)
         {
             noOfEditableOperands=1;
         }

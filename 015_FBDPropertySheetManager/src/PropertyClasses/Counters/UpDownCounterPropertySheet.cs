@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using WindLDR.Globals.Structures;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.Globals.ResourceManagement;
-using FBDCommonInterfaces.Enums;
 
 using CounterProptertySheet = FBDPropertySheetManager.PropertyClasses.Counters.CounterPropertySheet;
 

@@ -1,16 +1,12 @@
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
-using FBDConfigurationManagement.Classes;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyTypeConverters;
-using FunctionBlockConnector.FunctionBlockConnection.Classes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.TagManager;
-using WindLDR.DeviceList.Classes.OperandAddress;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;

@@ -1,10 +1,8 @@
 using FBD.CommonEnumerations;
-using FBDConfigurationManagement.Classes;
 using FBDDataClasses.FunctionaBlocks;
 using FBDDataClasses.FunctionaBlocks.BasicBlocks;
 using FBDPropertySheetManager.Control;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDPropertySheetManager.PropertyTypeConverters;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
-using FBDDataClasses.BasicDrawing.Interfaces;
 using FBDPropertySheetManager.Control;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DialogManager;

@@ -20,19 +20,15 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
     #region User defined Namespaces
 
     using FBD.CommonEnumerations;
-    using FBDDataClasses.SpecialFunctionBlocks;
     using FBCommonInterfaces;
     using WindLDR.DialogManager;
     using WindLDR.GlobalPropertySheetManager;
-    using WindLDR.GlobalPropertySheetManager.PropertyClass;
-    using WindLDR.GlobalPropertySheetManager.UITypeEditors;
     using WindLDR.Globals;
     using WindLDR.Globals.Constants;
     using WindLDR.Globals.Enums;
     using WindLDR.Globals.Functions;
     using WindLDR.Globals.ResourceManagement;
     using WindLDR.Globals.Structures;
-    using WindLDR.GlobalPropertySheetManager.OutPutUserControls;
     using WindLDR.CommonInterfaces.TagManager;
     using WindLDR.TagManager;
 

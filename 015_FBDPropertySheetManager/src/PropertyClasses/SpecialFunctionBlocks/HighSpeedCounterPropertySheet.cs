@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using FBCommonInterfaces;
-using FBDDataClasses.BasicDrawing.Interfaces;
 using FBDPropertySheetManager.Control;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DialogManager;
@@ -12,7 +11,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using WindLDR.GlobalPropertySheetManager.PropertyClasses;
+using WindLDR.GlobalPropertySheetManager.PropertyClassess;
 
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 {

@@ -14,7 +14,6 @@ using WindLDR.DialogManager;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using WindLDR.Globals.Enums;
 using FBDDataClasses.BasicDrawing;
-using WindLDR.DataClasses.Utilities;
 using WindLDR.ConfigurationManagement;
 using CommonInterfaces;
 using CommonClasses;
@@ -25,10 +24,6 @@ using DevComponents.Editors.DateTimeAdv;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
-using WindLDR.ConfigurationManagement.Instructions.AdvancedInstructions;
-using WindLDR.CommonClasses.UndoFramework.Interface;
-using WindLDR.ConfigurationManagement.ConfigurationClasses;
-using WindLDR.DataClasses.BasicDrawing;
 using System.Windows.Forms.VisualStyles;
 
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks

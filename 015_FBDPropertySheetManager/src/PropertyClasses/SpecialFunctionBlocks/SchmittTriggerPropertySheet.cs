@@ -1,4 +1,4 @@
-using WindLDR.GlobalPropertySheetManager.PropertyClasses;
+using WindLDR.GlobalPropertySheetManager.PropertyClassess;
 using WindLDR.Globals.ResourceManagement;
 using FBCommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;

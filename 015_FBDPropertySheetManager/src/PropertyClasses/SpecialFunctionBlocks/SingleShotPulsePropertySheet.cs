@@ -4,28 +4,20 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
-using FBDDataClasses.BasicDrawing.AsscessHelper;
 using WindLDR.GlobalPropertySheetManager;
-using WindLDR.PropertySheetManager;
 using WindLDR.Globals;
-using WindLDR.DataDisplay.FBDInterface;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
-using WindLDR.ErrorValidation;
-using WindLDR.ConfigurationManager;
 using WindLDR.DialogManager;
-using WindLDR.PropertySheetManager.Controls;
 using WindLDR.Globals.Functions;
-using WindLDR.Controls;
 using WindLDR.GlobalPropertySheetManager.Controls;
 
 using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks;
 using FBD.CommonEnumerations;
-using PropertySheetManager.Controls;
 
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using FBDConfigurationManagement.SymbolTable;
 using FBDDataClasses.BasicDrawing;
 using WindLDR.GlobalPropertySheetManager.PropertyClassess;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
@@ -15,12 +14,8 @@ using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
 using System.Windows.Forms;
-using WindLDR.TagManager.FormControls;
 using WindLDR.Globals.Structures;
-using WindLDR.DataAccessLayer;
 using FBCommonInterfaces;
-using WindLDR.Globals.Interfaces;
-using FBDConfigurationManagement.InformationBar;
 
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 {

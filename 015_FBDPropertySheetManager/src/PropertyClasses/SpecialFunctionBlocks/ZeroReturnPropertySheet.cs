@@ -2,23 +2,19 @@ using FBCommonInterfaces;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDPropertySheetManager.Control;
 using FBDPropertySheetManager.PropertyClassess;
-using FBDValidation.Validation;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using WindLDR.CommonInterfaces.Instructions;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.EventArguments;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.GlobalPropertySheetManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
-using WindLDR.GlobalPropertySheetManager.Converter;
 
 
 namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks

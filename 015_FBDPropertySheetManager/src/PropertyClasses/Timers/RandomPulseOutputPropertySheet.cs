@@ -11,7 +11,6 @@ using FBD.CommonEnumerations;
 using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.ResourceManagement;
-using WindLDR.Resources;
 using WindLDR.Globals.Functions;
 using FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks;
 namespace FBDPropertySheetManager.PropertyClasses.Timers
