@@ -4,6 +4,7 @@ using DevComponents.Editors;
 using MonitorSimulationManager;
 using PLCCommunication;
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -11,6 +12,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
@@ -940,6 +942,334 @@ namespace WindLDR.DialogManager
         public LabelItem LblModeInputDataPort2
         {
             get { return this.lblModeInputDataPort2; }
+        }
+
+        public byte[] ArrFunctionAreaSettings
+        {
+            get { return this.arrFunctionAreaSettings; }
+        }
+
+        public byte[] ArrInputFunction
+        {
+            get { return this.arrInputFunction; }
+        }
+
+        public byte[] ArrHscOutput
+        {
+            get { return this.arrHscOutput; }
+        }
+
+        public List<byte[]> ListHscParameters
+        {
+            get { return this.listHscParameters; }
+        }
+
+        public int IndexOfGroup1Combo
+        {
+            get { return this.indexOfGroup1Combo; }
+            set { this.indexOfGroup1Combo = value; }
+        }
+
+        public int IndexOfGroup2Combo
+        {
+            get { return this.indexOfGroup2Combo; }
+            set { this.indexOfGroup2Combo = value; }
+        }
+
+        public int IndexOfGroup3Combo
+        {
+            get { return this.indexOfGroup3Combo; }
+            set { this.indexOfGroup3Combo = value; }
+        }
+
+        public int IndexOfGroup4Combo
+        {
+            get { return this.indexOfGroup4Combo; }
+            set { this.indexOfGroup4Combo = value; }
+        }
+
+        public LabelItem LblDeviceNoDataPort2
+        {
+            get { return this.lblDeviceNoDataPort2; }
+        }
+
+        public ItemContainer Port1Container1
+        {
+            get { return this.port1Container1; }
+        }
+
+        public ItemContainer Port1Container2
+        {
+            get { return this.port1Container2; }
+        }
+
+        public ItemContainer Port1Container3
+        {
+            get { return this.port1Container3; }
+        }
+
+        public ItemContainer Port1Container4
+        {
+            get { return this.port1Container4; }
+        }
+
+        public ItemContainer Port2Container1
+        {
+            get { return this.port2Container1; }
+        }
+
+        public ItemContainer Port2Container2
+        {
+            get { return this.port2Container2; }
+        }
+
+        public ItemContainer Port2Container3
+        {
+            get { return this.port2Container3; }
+        }
+
+        public ItemContainer Port2Container4
+        {
+            get { return this.port2Container4; }
+        }
+
+        public CheckBoxX ChkEnableDataRegisters
+        {
+            get { return this.chkEnableDataRegisters; }
+        }
+
+        public FAS ObjFAS
+        {
+            get { return this.objFAS; }
+        }
+
+        public int IndexOfCommPort1Combo
+        {
+            get { return this.indexOfCommPort1Combo; }
+            set { this.indexOfCommPort1Combo = value; }
+        }
+
+        public int IndexOfCommPort2Combo
+        {
+            get { return this.indexOfCommPort2Combo; }
+            set { this.indexOfCommPort2Combo = value; }
+        }
+
+        public byte[] ArrCommSelectInput
+        {
+            get { return this.arrCommSelectInput; }
+        }
+
+        public byte[] ArrCommTimeOver
+        {
+            get { return this.arrCommTimeOver; }
+        }
+
+        public byte[] ArrCommFormat
+        {
+            get { return this.arrCommFormat; }
+        }
+
+        public byte[] ArrCommMode
+        {
+            get { return this.arrCommMode; }
+        }
+
+        public byte[] ArrCommDevice
+        {
+            get { return this.arrCommDevice; }
+        }
+
+        public byte[] ArrSlaves
+        {
+            get { return this.arrSlaves; }
+        }
+
+        public List<ushort> ModbusInfo
+        {
+            get { return this.modbusInfo; }
+            set { this.modbusInfo = value; }
+        }
+
+        public LabelItem LblClockCatridgeHeader
+        {
+            get { return this.lblClockCatridgeHeader; }
+        }
+
+        public ItemContainer UseClockCartridgeContainer
+        {
+            get { return this.useClockCartridgeContainer; }
+        }
+
+        public CheckBoxX ChkUseClockCartridge
+        {
+            get { return this.chkUseClockCartridge; }
+        }
+
+        public CheckBoxX ChkEnableClock
+        {
+            get { return this.chkEnableClock; }
+        }
+
+        public LabelItem LblAdjustmentValue
+        {
+            get { return this.lblAdjustmentValue; }
+        }
+
+        public IntegerInput NudClockAdjustment
+        {
+            get { return this.nudClockAdjustment; }
+        }
+
+        public LabelItem LblMemoryCartridgeHeader
+        {
+            get { return this.lblMemoryCartridgeHeader; }
+        }
+
+        public ItemContainer ChkDownloadContainerMain
+        {
+            get { return this.chkDownloadContainerMain; }
+        }
+
+        public ControlContainerItem ChkDownloadContainer
+        {
+            get { return this.chkDownloadContainer; }
+        }
+
+        public CheckBoxX ChkDownload
+        {
+            get { return this.chkDownload; }
+        }
+
+        public LabelItem LblDownloadPadding
+        {
+            get { return this.lblDownloadPadding; }
+        }
+
+        public LabelItem LblASInterfaceHeader
+        {
+            get { return this.lblASInterfaceHeader; }
+        }
+
+        public CheckBoxX ChkASInterfaceMaster
+        {
+            get { return this.chkASInterfaceMaster; }
+        }
+
+        public ItemContainer ItemContainerASInterfaceMaster
+        {
+            get { return this.itemContainer38; }
+        }
+
+        public ComboBoxEx CmbProtectReadProgram
+        {
+            get { return this.cmbProtectReadProgram; }
+        }
+
+        public ComboBoxEx CmbProtectWriteProgram
+        {
+            get { return this.cmbProtectWriteProgram; }
+        }
+
+        public TextBoxX TxtNewPassword
+        {
+            get { return this.txtNewPassword; }
+        }
+
+        public TextBoxX TxtConfirmPassword
+        {
+            get { return this.txtConfirmPassword; }
+        }
+
+        public ControlContainerItem TxtNewPasswordContainer
+        {
+            get { return this.txtNewPasswordContainer; }
+        }
+
+        public ControlContainerItem TxtConfirmPasswordContainer
+        {
+            get { return this.txtConfirmPasswordContainer; }
+        }
+
+        /// <summary>
+        /// This dialog has no such control: null, which the callers check for.
+        /// </summary>
+        public ComboBoxEx CmbSecurityLevel
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// This dialog has no such control: null, which the callers check for.
+        /// </summary>
+        public LabelX LblEnhancedProtectionMode
+        {
+            get { return null; }
+        }
+
+        public ComboBoxEx CmbDataStorage
+        {
+            get { return this.cmbDataStorage; }
+        }
+
+        public LabelItem LblUpperWord
+        {
+            get { return this.lblUpperWord; }
+        }
+
+        public LabelItem LblExtraDataRegistersHeader
+        {
+            get { return this.lblExtraDataRegistersHeader; }
+        }
+
+        public ItemContainer ICChkEnableDataRegisters
+        {
+            get { return this.itemContainerChkEnableDataRegisters; }
+        }
+
+        public LabelItem LblProgramCapacityGroup
+        {
+            get { return this.lblProgramCapacityGroup; }
+        }
+
+        public ItemContainer ItemContainerProgramCapacity
+        {
+            get { return this.itemContainerProgramCapacity; }
+        }
+
+        public ComboBoxEx CmbProgramCapacity
+        {
+            get { return this.cmbProgramCapacity; }
+        }
+
+        public CheckBoxX ChkEnableRunLED
+        {
+            get { return this.chkEnableRunLED; }
+        }
+
+        public ItemContainer ItemContainerEnableRunLED
+        {
+            get { return this.itemContainer53; }
+        }
+
+        public LabelItem LblEnableRunLEDGroup
+        {
+            get { return this.labelItem48; }
+        }
+
+        public LabelItem LblWatchDogTimerGroup
+        {
+            get { return this.lblWatchDogTimerGroup; }
+        }
+
+        public ItemContainer ItemContainerWDT
+        {
+            get { return this.itemContainerWDT; }
+        }
+
+        public ComboBoxEx CmbWatchdogTimerPreset
+        {
+            get { return this.cmbWatchdogTimerPreset; }
         }
 
         #endregion
