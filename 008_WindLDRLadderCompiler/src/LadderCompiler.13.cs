@@ -13,7 +13,7 @@ using WindLDR.DataClasses.Instructions.LineElements;
 
 using WindLDR.CommonInterfaces.LadderCompiler;
 
-using Mnemonic = WindLDR.CommonInterfaces.LadderCompiler.Mnemonic;
+using Mnemonic = WindLDR.DataClasses.Mnemonic;
 
 
 using WindLDR.CommonInterfaces.RungManagement;

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.MultipleTagNames;
-using WindLDR.DataClasses.OperandSpecificClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Objects;

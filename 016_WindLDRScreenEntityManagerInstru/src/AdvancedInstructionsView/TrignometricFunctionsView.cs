@@ -1,6 +1,4 @@
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.MultipleTagNames;
-using WindLDR.DataClasses.OperandSpecificClasses;
 using WindLDR.Globals;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView

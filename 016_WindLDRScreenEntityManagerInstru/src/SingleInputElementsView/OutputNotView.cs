@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using WindLDR.DataClasses.Instructions.SingleInputElements;
-using WindLDR.DataClasses.Interfaces;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.WindLDROptions;

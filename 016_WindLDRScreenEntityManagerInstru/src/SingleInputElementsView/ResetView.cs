@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
-using WindLDR.DataClasses.Instructions.SingleInputElements.Abstract;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.TwoInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;

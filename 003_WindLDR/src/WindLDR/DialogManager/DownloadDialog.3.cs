@@ -15,7 +15,6 @@ using WindLDR.Globals;
 using WindLDR.MessageHandler;
 using WLRNV4CommonDialog.MQTT.DataClasses;
 using WLRNV4CommonDialog.MQTT;
-using mode=WindLDR.SerialCommunication.PLCMode;
 
 namespace WindLDR.DialogManager
 {

@@ -12,7 +12,6 @@ using WindLDR.MonitorSimulationManager;
 using WindLDR.Serialization;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses;
-using ACIP.CommonEnumerations;
 using FBD.CommonEnumerations;
 
 namespace MonitorSimulationManager.MonitorSimulationManager

@@ -4,18 +4,13 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.SimulationManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.Online;
-using WindLDR.Globals.Data;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.TagManager;
-using MessageFactory = WindLDR.MessageHandler.MessageFactory;
-using MessageFactoryData = WindLDR.MessageHandler.MessageFactoryData;
 
 namespace WindLDR.MonitorSimulationManager
 {

@@ -4,7 +4,6 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.ScreenManager.Program;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

@@ -2,7 +2,6 @@ using System;
 
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.CommonInterfaces.ProgramEditor;
 using WindLDR.DataClasses.Online;
 
 namespace WindLDR.MonitorSimulationManager.Simulation

@@ -5,7 +5,6 @@ using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using Enums = WindLDR.Globals.Enums;
-using WindLDR.Globals.PLCComponents;
 
 
 namespace WindLDR.MonitorSimulationManager.Simulation

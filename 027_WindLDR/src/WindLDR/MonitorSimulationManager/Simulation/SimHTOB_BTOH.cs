@@ -4,7 +4,6 @@ using WindLDR.DataClasses.Online;
 using Enums = WindLDR.Globals.Enums;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 
-using WindLDR.Globals.PLCComponents;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

@@ -1,7 +1,6 @@
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using WindLDR.ScreenManager.Program;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

@@ -4,7 +4,6 @@ using WindLDR.DataClasses.Online;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using Enums = WindLDR.Globals.Enums;
 
-using WindLDR.Globals.PLCComponents;
 
 
 namespace WindLDR.MonitorSimulationManager.Simulation

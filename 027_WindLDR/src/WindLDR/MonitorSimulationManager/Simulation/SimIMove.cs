@@ -1,5 +1,4 @@
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Offline;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.DataClasses.Online;

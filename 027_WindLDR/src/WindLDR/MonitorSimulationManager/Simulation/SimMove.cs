@@ -7,7 +7,6 @@ using WindLDR.DataClasses.Online;
 using GlobalFunctions = WindLDR.Globals.Functions.GlobalFunctions;
 using Enums = WindLDR.Globals.Enums;
 
-using WindLDR.Globals.PLCComponents;
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Offline;
 using WindLDR.Globals.Enums;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Functions;

@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using WindLDR.CommunicationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.AddressTree;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals;
 using WindLDR.Globals.APIS;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.MonitorSimulationManager.Simulation.DataTypes;
-using WindLDR.MonitorSimulationManager.Simulation.InstructionDefinition;
 using WindLDR.Serialization;
 
 namespace WindLDR.MonitorSimulationManager.Simulation

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using WindLDR.CommonExceptions.Exceptions;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;

@@ -2,23 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
-using WindLDR.DataClasses.Zigbee;
-using WindLDR.DataClasses.Device;
-using WindLDR.DataClasses.Modbus;
 using WindLDR.CommonClasses;
-using WindLDR.ConfigurationManagement.PLCInfo;
-using WindLDR.CommunicationManager.SerialPortCommunication;
 using WindLDR.CommonExceptions;
 using WindLDR.MonitorSimulationManager;
 using WindLDR.DataClasses.PLCs;
-using WindLDR.DataClasses.RungEditor;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.PLCCommunication;
-using WindLDR.FBDScreenManager;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

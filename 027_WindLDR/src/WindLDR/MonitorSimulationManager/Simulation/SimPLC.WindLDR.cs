@@ -1,10 +1,7 @@
 using System;
 
-using WindLDR.Globals.Structures.Online;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.ExceptionHandling;
 using System.Collections.Generic;
-using WindLDR.OutOfLadderControls;
 using WindLDR.MessageHandler;
 using WindLDR.Globals.Functions;
 using CommonInterfaces;

@@ -5,26 +5,19 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using vDataClasses;
-using WindLDR.Globals.TagManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.ExceptionHandling;
 using WindLDR.Globals;
-using WindLDR.Messages;
 using WindLDR.CommonClasses;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
-using WindLDR.Globals.DataTypes.Enums;
 using System.Windows.Forms;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
 using System.Security.AccessControl;
-using WindLDR.Globals.DataTypes;
-using WindLDR.Globals.Logging;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

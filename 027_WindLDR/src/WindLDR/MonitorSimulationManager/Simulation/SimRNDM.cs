@@ -1,7 +1,6 @@
 using System;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
-using WindLDR.ScreenManager.Program;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {

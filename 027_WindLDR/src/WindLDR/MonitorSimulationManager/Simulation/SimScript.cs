@@ -7,7 +7,6 @@ using System.Diagnostics;
 using WindLDR.ScriptManager.Interfaces;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.RungManagement;
-using WindLDR.CommonInterfaces.ProgramEditor;
 using WindLDR.DataClasses.Online;
 using CommonClasses.DataClasses.PLCs;
 

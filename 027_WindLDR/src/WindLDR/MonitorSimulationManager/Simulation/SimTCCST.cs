@@ -6,7 +6,6 @@ using WindLDR.Globals.Enums;
 using static WindLDR.Globals.Functions.GlobalFunctions;
 using WindLDR.DataClasses.Online;
 using ScriptManager.ScriptInterfaces;
-using WindLDR.Globals.HardwareProperties;
 using WindLDR.TagManager;
 
 namespace WindLDR.MonitorSimulationManager.Simulation

@@ -1,6 +1,5 @@
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
-using WindLDR.ScreenManager.Program;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
