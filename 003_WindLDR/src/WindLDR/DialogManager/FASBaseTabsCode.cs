@@ -9,6 +9,10 @@ using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DialogManager
 {
+    public delegate void OnBtnChangeGroup1ClickDelegate(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup2ClickDelegate(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup3ClickDelegate(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup4ClickDelegate(object sender, EventArgs e);
     /// <summary>
     /// Holds the control logic for the function area settings dialog and works only through the
     /// IFASBaseTabs view passed to the constructor. The view's controls and lists must exist before

@@ -16,6 +16,14 @@ namespace WindLDR.DialogManager
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
+    using FunctionAreaSettings = DataClasses.PLCs.FunctionAreaSettings;
+
+    public delegate void OnBtnChangeGroup1ClickDelegateFC6A(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup2ClickDelegateFC6A(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup3ClickDelegateFC6A(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup4ClickDelegateFC6A(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup5ClickDelegateFC6A(object sender, EventArgs e);
+    public delegate void OnBtnChangeGroup6ClickDelegateFC6A(object sender, EventArgs e);
 
     ///  <summary>
     ///  Code for the FASBase and FASBaseTabs dialogs

@@ -12,6 +12,8 @@ using WindLDR.CommonInterfaces;
 
 namespace WindLDR.DialogManager
 {
+    public delegate void OnGridComboSelectedIndexChangedDelegate(object sender, EventArgs e);
+    public delegate void OnGridConfigureButtonClickDelegate(object sender, EventArgs e);
     public class FASCommunicationGridTabCode
     {
         private IFASCommunicationGridTab fasDialog;

@@ -8,6 +8,9 @@ using WindLDR.Globals.Enums;
 
 namespace WindLDR.DialogManager
 {
+    public delegate void OnConnectionGridComboSelectedIndexChangedDelegate(object sender, EventArgs e);
+    public delegate void OnConnectionGridConfigureButtonClickDelegate(object sender, EventArgs e);
+    public delegate void OnCommunicationModeChangedDelegate(object sender, EventArgs e);
     public class FASConnectionsTabCode
     {
         #region Private Members

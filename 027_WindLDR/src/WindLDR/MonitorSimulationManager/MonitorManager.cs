@@ -373,7 +373,7 @@ namespace WindLDR.MonitorSimulationManager
         /// <summary>
         /// To read the network connection setting data
         /// </summary>
-        private bool ReadNetworkConnectionSettingData(CommonInterfaces.INetworkConnectionSettingData networkConnectionSettingData)
+        private bool ReadNetworkConnectionSettingData(global::CommonInterfaces.INetworkConnectionSettingData networkConnectionSettingData)
         {
             // The protocol result is ignored, so this always reports true.
             m_Protocol.ReadNetworkConnectionSettingDataWrapper(networkConnectionSettingData);
@@ -389,7 +389,7 @@ namespace WindLDR.MonitorSimulationManager
         /// 
         public Action DelegateForcedMonitorShutdown { protected get; set; }
 
-        public bool ReadPLCStatusData(IPLCStatusData plcStatusData, bool forceSupported, CommonInterfaces.INetworkConnectionSettingData networkConnectionSettingData)
+        public bool ReadPLCStatusData(IPLCStatusData plcStatusData, bool forceSupported, global::CommonInterfaces.INetworkConnectionSettingData networkConnectionSettingData)
         {
             // RUN/STOP data is from the first byte so byte
             // Timer/counter change data is from the second byte.

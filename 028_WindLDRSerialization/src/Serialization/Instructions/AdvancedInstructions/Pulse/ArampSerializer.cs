@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using System.IO;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals;
+using CommonInterfaces;
 
 namespace Serialization.Instructions.AdvancedInstructions.Pulse
 {
