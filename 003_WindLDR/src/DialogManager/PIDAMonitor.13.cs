@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
+using WindLDR.Global.PIDDMonitorSettingsPreferences;
 
 namespace WindLDR.DialogManager
 {

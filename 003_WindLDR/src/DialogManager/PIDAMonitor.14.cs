@@ -13,6 +13,8 @@ using System.Linq;
 using SuperGridRow = DevComponents.DotNetBar.SuperGrid.GridRow;
 using GridRow = WindLDR.DialogManager.PIDAMonitorGrid.GridRow;
 using GridColumn = WindLDR.DialogManager.PIDAMonitorGrid.GridColumn;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
+using WindLDR.Global.PIDDMonitorSettingsPreferences;
 
 namespace WindLDR.DialogManager
 {

@@ -21,6 +21,8 @@ using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using CommonInterfaces;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
+using WindLDR.Global.PIDDMonitorSettingsPreferences;
 
 namespace WindLDR.DialogManager
 {

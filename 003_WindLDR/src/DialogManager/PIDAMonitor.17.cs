@@ -12,6 +12,7 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.Globals.Enums;
+using WindLDR.Global.PIDDMonitorSettingsPreferences;
 
 namespace WindLDR.DialogManager
 {

@@ -9,6 +9,7 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using DevComponents.DotNetBar;
+using WindLDR.Global.PIDDMonitorSettingsPreferences;
 
 namespace WindLDR.DialogManager
 {

@@ -13,6 +13,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
 
 #endregion
 

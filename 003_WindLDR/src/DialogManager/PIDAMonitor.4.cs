@@ -13,6 +13,7 @@ using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.Globals.ResourceManagement;
 using DevComponents.Editors;
 using System.Drawing;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
 
 namespace WindLDR.DialogManager
 {

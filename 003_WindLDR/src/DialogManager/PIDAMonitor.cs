@@ -20,6 +20,8 @@ using WindLDR.CommonInterfaces;
 using System.Threading;
 using System.Runtime.InteropServices;
 using CommonInterfaces;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
+using WindLDR.Global.PIDDMonitorSettingsPreferences;
 
 namespace WindLDR.DialogManager
 {

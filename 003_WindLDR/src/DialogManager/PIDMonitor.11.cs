@@ -10,6 +10,7 @@ using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using System.Windows.Forms.DataVisualization.Charting;
 using DevComponents.Editors;
 using System.Linq;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
 
 namespace DialogManager
 {

@@ -21,6 +21,7 @@ using CommonInterfaces;
 
 using WindLDR.CommonInterfaces.RungManagement;
 using System.Drawing.Drawing2D;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
 
 #endregion
 namespace DialogManager {

@@ -6,6 +6,7 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
 
 namespace DialogManager
 {

@@ -16,6 +16,7 @@ using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
 
 namespace DialogManager
 {

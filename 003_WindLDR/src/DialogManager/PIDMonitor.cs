@@ -9,6 +9,7 @@ using WindLDR.Globals.ResourceManagement;
 
 using TableThread = System.Threading.Thread;
 using DevComponents.DotNetBar.SuperGrid;
+using WindLDR.Global.PIDMonitorSettingsPreferences;
 
 namespace DialogManager
 {

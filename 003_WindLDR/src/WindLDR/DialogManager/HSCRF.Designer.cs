@@ -17,7 +17,7 @@ namespace WindLDR.DialogManager
 
         private void InitializeComponent()
         {
-            this.dsErorrList1 = new WindLDR.MessageHandler.DSErorrList();
+            this.dsErorrList1 = new WindLDR.ConfigurationManagement.DSErorrList();
             this.gbxType = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.rdbtnOne = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.rdbtnTwo = new DevComponents.DotNetBar.Controls.CheckBoxX();
@@ -271,7 +271,7 @@ namespace WindLDR.DialogManager
 
         #endregion
 
-        private WindLDR.MessageHandler.DSErorrList dsErorrList1;
+        private WindLDR.ConfigurationManagement.DSErorrList dsErorrList1;
         private DevComponents.DotNetBar.Controls.GroupPanel gbxType;
         public DevComponents.DotNetBar.Controls.CheckBoxX rdbtnOne;
         public DevComponents.DotNetBar.Controls.CheckBoxX rdbtnTwo;
