@@ -18,6 +18,10 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WLRNV4CommonDialog.Controls.TagControlLib;
+using WindLDR.TagManager;
+using WindLDR.CommonInterfaces.RungManagement;
+using WLRNV4CommonDialog.Controls.IPAddressControlLib;
+using DevComponents.Editors;
 
 namespace WindLDR.DialogManager {
     public partial class FT1ADialog : Form, IFASBaseTabsForFT1A, IFASCommunicationGridTab, IFASProtectionTab,
@@ -409,5 +413,938 @@ namespace WindLDR.DialogManager {
         }
 
         #endregion
+    
+        #region Fields of the tabs
+
+        private Utility utility = new Utility();
+        private TagValidator tagValidator = TagValidator.Instance;
+        /// <summary>
+        /// Set to false by a tab whose input fails its check; OK then keeps the dialog open.
+        /// </summary>
+        private bool canCloseBaseForm = true;
+        private CheckBoxX chkAlwaysOn;
+        private IntegerInput intTurnOffIn;
+        private CheckBoxX chkDownload;
+        private byte[] arrFunctionAreaSettings = null;
+        private byte[] arrHscOutput = new byte[6];
+        private byte[] arrInputFunction = new byte[6];
+        private ButtonX btnChangeGroup1;
+        private ButtonX btnChangeGroup2;
+        private ButtonX btnChangeGroup3;
+        private ButtonX btnChangeGroup4;
+        private ButtonX btnChangeGroup5;
+        private ButtonX btnChangeGroup6;
+        private ButtonX btnCounterEndRange;
+        private ButtonX btnCounterStartRange;
+        private ButtonX btnDataRegEndRange;
+        private ButtonX btnDataRegStartRange;
+        private ButtonX btnRelayEndRange;
+        private ButtonX btnRelayStartRange;
+        private ButtonX btnResetInput;
+        private ButtonX btnShiftRegEndRange;
+        private ButtonX btnShiftRegStartRange;
+        private ButtonX btnStopInput;
+        private CheckBoxX chkBoxUseResetInput;
+        private CheckBoxX chkBoxUseStopInput;
+        private CheckBoxX chkUserTimerInterrupt;
+        private ComboBoxEx cmbGroup1;
+        private ComboBoxEx cmbGroup2;
+        private ComboBoxEx cmbGroup3;
+        private ComboBoxEx cmbGroup4;
+        private ComboBoxEx cmbGroup5;
+        private ComboBoxEx cmbGroup6;
+        private ItemContainer contrMemoryBackupError;
+        private ItemContainer contrUseResetInput;
+        private ItemContainer contrUseStopInput;
+        private DataGridView gridViewACartridges;
+        private DataGridView gridViewADInput;
+        private DataGridView gridViewAOutput;
+        private LabelItem grpBoxGroup1;
+        private LabelItem grpBoxGroup2;
+        private LabelItem grpBoxGroup3;
+        private LabelItem grpBoxGroup4;
+        private int indexOfGroup1Combo;
+        private int indexOfGroup2Combo;
+        private int indexOfGroup3Combo;
+        private int indexOfGroup4Combo;
+        private int indexOfGroup5Combo;
+        private int indexOfGroup6Combo;
+        private DataGridView inputFilters;
+        private LabelItem lblInterval;
+        private LabelX lblThroughCounter;
+        private LabelX lblThroughDataReg;
+        private LabelX lblThroughRelay;
+        private LabelX lblThroughShiftReg;
+        private LabelItem lblTimerInterruptHeader;
+        private List<byte[]> listHscParameters = new List<byte[]>(6);
+        private IntegerInput nudTimerInterval;
+        private ControlContainerItem nudTimerIntervalContainer;
+        private CheckBoxX rBtnCounterClear;
+        private CheckBoxX rBtnCounterClearRange;
+        private CheckBoxX rBtnCounterKeep;
+        private CheckBoxX rBtnDataRegisterClear;
+        private CheckBoxX rBtnDataRegisterClearRange;
+        private CheckBoxX rBtnDataRegisterKeep;
+        private CheckBoxX rBtnInternalRelayClear;
+        private CheckBoxX rBtnInternalRelayKeep;
+        private CheckBoxX rBtnInternalRelayKeepRange;
+        private CheckBoxX rBtnRun;
+        private CheckBoxX rBtnShiftRegisterClear;
+        private CheckBoxX rBtnShiftRegisterKeep;
+        private CheckBoxX rBtnShiftRegisterKeepRange;
+        private CheckBoxX rBtnStop;
+        private DataGridViewX selectedGrid = new DataGridViewX();
+        private TagTextBox txtCounterEndRange;
+        private TagTextBox txtCounterStartRange;
+        private TagTextBox txtDataRegEndRange;
+        private TagTextBox txtDataRegStartRange;
+        private TagTextBox txtRelayEndRange;
+        private TagTextBox txtRelayStartRange;
+        private TagTextBox txtResetInput;
+        private TagTextBox txtShiftRegEndRange;
+        private TagTextBox txtShiftRegStartRange;
+        private TagTextBox txtStopInput;
+        private ControlContainerItem useTimerInterruptContainer;
+        private byte[] arrCommDevice = new byte[9];
+        private byte[] arrCommFormat = new byte[9];
+        private byte[] arrCommMode = new byte[9];
+        private byte[,] arrCommOptions = new byte[8, 2];
+        private byte[] arrCommSelectInput = new byte[9];
+        private byte[] arrCommTimeOver = new byte[9];
+        private byte[] arrSlaves = new byte[31];
+        private byte canSetting;
+        private DataGridView dgvPortCommunicationMode;
+        private int indexOfCommPort1Combo;
+        private int indexOfCommPort2Combo;
+        private ILadder ladder;
+        private List<ushort> modbusInfo = new List<ushort>();
+        private FAS objFAS;
+        private bool repeatFlag = true;
+        private ComboBoxEx cmbProtectReadProgram;
+        private ComboBoxEx cmbProtectWriteProgram;
+        private TextBoxX txtConfirmPassword;
+        private ControlContainerItem txtConfirmPasswordContainer;
+        private TextBoxX txtNewPassword;
+        private ControlContainerItem txtNewPasswordContainer;
+        private CheckBoxX chkEnableDataRegisters;
+        private ComboBoxEx cmbDataStorage;
+        private ComboBoxEx cmbProgramCapacity;
+        private ItemContainer iCChkEnableDataRegisters;
+        private ItemContainer itemContainerProgramCapacity;
+        private LabelItem lblExtraDataRegistersHeader;
+        private LabelItem lblProgramCapacityGroup;
+        private LabelItem lblUpperWord;
+        private CheckBoxItem chkDnsAuto;
+        private CheckBoxItem chkDnsDR;
+        private CheckBoxItem chkDnsManual;
+        private CheckBoxItem chkIpAddressAuto;
+        private CheckBoxItem chkIpAddressDR;
+        private CheckBoxItem chkIpAddressManual;
+        private LabelX lblDefaultGateway;
+        private LabelX lblIpAddress;
+        private LabelX lblPrimaryDns;
+        private LabelX lblSecondaryDns;
+        private LabelX lblSubnetMask;
+        private IPAddressControl txtDefaultGateway;
+        private IPAddressControl txtIPAddress;
+        private IPAddressControl txtPrimaryDns;
+        private IPAddressControl txtSecondaryDns;
+        private IPAddressControl txtSubnetMask;
+        private ButtonX btnEditMaintenanceServer;
+        private CheckBoxX chkMaintenanceServer;
+        private int colConnectionCommunicationType;
+        private int colConnectionConfiguration;
+        private int colConnectionNumber;
+        private int colConnectionTcpType;
+        private DataGridViewX dgvClientConnections;
+        private DataGridViewX dgvServerConnections;
+        private bool repeatFlagConnection = true;
+        private CheckBoxX chkEnableDaylightSavingTime;
+        private ComboBoxEx cmbRegion;
+        private int colDayOfTheWeek;
+        private int colMonth;
+        private int colStartEndTime;
+        private int colTime;
+        private int colWeek;
+        private DataGridViewX dgvDaylightSavingTime;
+        private LabelX lblRegion;
+        private ComboBoxEx cmbDecimalSymbol;
+        private ComboBoxEx cmbSeparatingCharacter;
+        private CheckBoxX chkEnableRunLED;
+        private ComboBoxEx cmbWatchdogTimerPreset;
+        private ItemContainer itemContainerEnableRunLED;
+        private ItemContainer itemContainerWDT;
+        private LabelItem lblEnableRunLEDGroup;
+        private LabelItem lblWatchDogTimerGroup;
+        private CheckBoxX chkEnableLadderProgramEditingMonitoring;
+        private ComboBoxEx cmbLCDTabOptions;
+        private ComboBoxEx cmbMSGBlinkSpeed;
+        private ComboBoxEx cmbMSGCharacterSet;
+        private ComboBoxEx cmbMSGScrollSpeed;
+        private ComboBoxEx cmbMSGScrollUnit;
+        private LabelItem ladderProgramEditingMonitoring;
+        private ItemContainer ladderProgramEditingMonitoringContainer;
+
+        #endregion
+
+        #region PUBLIC PROPERTIES
+
+        #region IFASBaseTabsForFT1A
+
+        public Form This {
+            get { return this; }
+        }
+
+        public CheckBoxX ChkBoxUseStopInput {
+            get { return this.chkBoxUseStopInput; }
+        }
+
+        public TextBoxX TxtStopInput {
+            get { return this.txtStopInput; }
+        }
+
+        public ButtonX BtnStopInput {
+            get { return this.btnStopInput; }
+        }
+
+        public CheckBoxX ChkBoxUseResetInput {
+            get { return this.chkBoxUseResetInput; }
+        }
+
+        public TextBoxX TxtResetInput {
+            get { return this.txtResetInput; }
+        }
+
+        public ButtonX BtnResetInput {
+            get { return this.btnResetInput; }
+        }
+
+        public CheckBoxX RBtnRun {
+            get { return this.rBtnRun; }
+        }
+
+        public CheckBoxX RBtnStop {
+            get { return this.rBtnStop; }
+        }
+
+        public ItemContainer ContrUseStopInput {
+            get { return this.contrUseStopInput; }
+        }
+
+        public ItemContainer ContrUseResetInput {
+            get { return this.contrUseResetInput; }
+        }
+
+        public ItemContainer ContrMemoryBackupError {
+            get { return this.contrMemoryBackupError; }
+        }
+
+        public CheckBoxX RBtnInternalRelayClear {
+            get { return this.rBtnInternalRelayClear; }
+        }
+
+        public CheckBoxX RBtnInternalRelayKeep {
+            get { return this.rBtnInternalRelayKeep; }
+        }
+
+        public CheckBoxX RBtnInternalRelayKeepRange {
+            get { return this.rBtnInternalRelayKeepRange; }
+        }
+
+        public TextBoxX TxtRelayStartRange {
+            get { return this.txtRelayStartRange; }
+        }
+
+        public ButtonX BtnRelayStartRange {
+            get { return this.btnRelayStartRange; }
+        }
+
+        public LabelX LblThroughRelay {
+            get { return this.lblThroughRelay; }
+        }
+
+        public TextBoxX TxtRelayEndRange {
+            get { return this.txtRelayEndRange; }
+        }
+
+        public ButtonX BtnRelayEndRange {
+            get { return this.btnRelayEndRange; }
+        }
+
+        public CheckBoxX RBtnShiftRegisterClear {
+            get { return this.rBtnShiftRegisterClear; }
+        }
+
+        public CheckBoxX RBtnShiftRegisterKeep {
+            get { return this.rBtnShiftRegisterKeep; }
+        }
+
+        public CheckBoxX RBtnShiftRegisterKeepRange {
+            get { return this.rBtnShiftRegisterKeepRange; }
+        }
+
+        public TextBoxX TxtShiftRegStartRange {
+            get { return this.txtShiftRegStartRange; }
+        }
+
+        public ButtonX BtnShiftRegStartRange {
+            get { return this.btnShiftRegStartRange; }
+        }
+
+        public LabelX LblThroughShiftReg {
+            get { return this.lblThroughShiftReg; }
+        }
+
+        public TextBoxX TxtShiftRegEndRange {
+            get { return this.txtShiftRegEndRange; }
+        }
+
+        public ButtonX BtnShiftRegEndRange {
+            get { return this.btnShiftRegEndRange; }
+        }
+
+        public CheckBoxX RBtnCounterClear {
+            get { return this.rBtnCounterClear; }
+        }
+
+        public CheckBoxX RBtnCounterKeep {
+            get { return this.rBtnCounterKeep; }
+        }
+
+        public CheckBoxX RBtnCounterClearRange {
+            get { return this.rBtnCounterClearRange; }
+        }
+
+        public TextBoxX TxtCounterStartRange {
+            get { return this.txtCounterStartRange; }
+        }
+
+        public ButtonX BtnCounterStartRange {
+            get { return this.btnCounterStartRange; }
+        }
+
+        public LabelX LblThroughCounter {
+            get { return this.lblThroughCounter; }
+        }
+
+        public TextBoxX TxtCounterEndRange {
+            get { return this.txtCounterEndRange; }
+        }
+
+        public ButtonX BtnCounterEndRange {
+            get { return this.btnCounterEndRange; }
+        }
+
+        public CheckBoxX RBtnDataRegisterClear {
+            get { return this.rBtnDataRegisterClear; }
+        }
+
+        public CheckBoxX RBtnDataRegisterKeep {
+            get { return this.rBtnDataRegisterKeep; }
+        }
+
+        public CheckBoxX RBtnDataRegisterClearRange {
+            get { return this.rBtnDataRegisterClearRange; }
+        }
+
+        public TextBoxX TxtDataRegStartRange {
+            get { return this.txtDataRegStartRange; }
+        }
+
+        public ButtonX BtnDataRegStartRange {
+            get { return this.btnDataRegStartRange; }
+        }
+
+        public LabelX LblThroughDataReg {
+            get { return this.lblThroughDataReg; }
+        }
+
+        public TextBoxX TxtDataRegEndRange {
+            get { return this.txtDataRegEndRange; }
+        }
+
+        public ButtonX BtnDataRegEndRange {
+            get { return this.btnDataRegEndRange; }
+        }
+
+        public LabelItem GrpBoxGroup1 {
+            get { return this.grpBoxGroup1; }
+        }
+
+        public LabelItem GrpBoxGroup2 {
+            get { return this.grpBoxGroup2; }
+        }
+
+        public LabelItem GrpBoxGroup3 {
+            get { return this.grpBoxGroup3; }
+        }
+
+        public LabelItem GrpBoxGroup4 {
+            get { return this.grpBoxGroup4; }
+        }
+
+        public ComboBoxEx CmbGroup1 {
+            get { return this.cmbGroup1; }
+        }
+
+        public ComboBoxEx CmbGroup2 {
+            get { return this.cmbGroup2; }
+        }
+
+        public ComboBoxEx CmbGroup3 {
+            get { return this.cmbGroup3; }
+        }
+
+        public ComboBoxEx CmbGroup4 {
+            get { return this.cmbGroup4; }
+        }
+
+        public ComboBoxEx CmbGroup5 {
+            get { return this.cmbGroup5; }
+        }
+
+        public ComboBoxEx CmbGroup6 {
+            get { return this.cmbGroup6; }
+        }
+
+        public ButtonX BtnChangeGroup1 {
+            get { return this.btnChangeGroup1; }
+        }
+
+        public ButtonX BtnChangeGroup2 {
+            get { return this.btnChangeGroup2; }
+        }
+
+        public ButtonX BtnChangeGroup3 {
+            get { return this.btnChangeGroup3; }
+        }
+
+        public ButtonX BtnChangeGroup4 {
+            get { return this.btnChangeGroup4; }
+        }
+
+        public ButtonX BtnChangeGroup5 {
+            get { return this.btnChangeGroup5; }
+        }
+
+        public ButtonX BtnChangeGroup6 {
+            get { return this.btnChangeGroup6; }
+        }
+
+        public ControlContainerItem UseTimerInterruptContainer {
+            get { return this.useTimerInterruptContainer; }
+        }
+
+        public CheckBoxX ChkUserTimerInterrupt {
+            get { return this.chkUserTimerInterrupt; }
+        }
+
+        public LabelItem LblTimerInterruptHeader {
+            get { return this.lblTimerInterruptHeader; }
+        }
+
+        public LabelItem LblInterval {
+            get { return this.lblInterval; }
+        }
+
+        public IntegerInput NudTimerInterval {
+            get { return this.nudTimerInterval; }
+        }
+
+        public ControlContainerItem NudTimerIntervalContainer {
+            get { return this.nudTimerIntervalContainer; }
+        }
+
+        public DataGridView InputFilters {
+            get { return this.inputFilters; }
+        }
+
+        public DataGridView GridViewADInput {
+            get { return this.gridViewADInput; }
+        }
+
+        public DataGridView GridViewAOuput {
+            get { return this.gridViewAOutput; }
+        }
+
+        public DataGridViewX SelectedGrid {
+            get { return this.selectedGrid; }
+            set { this.selectedGrid = value; }
+        }
+
+        public DataGridView GridViewACartridges {
+            get { return this.gridViewACartridges; }
+        }
+
+        public byte[] ArrFunctionAreaSettings {
+            get { return this.arrFunctionAreaSettings; }
+        }
+
+        public byte[] ArrInputFunction {
+            get { return this.arrInputFunction; }
+        }
+
+        public byte[] ArrHscOutput {
+            get { return this.arrHscOutput; }
+        }
+
+        public List<byte[]> ListHscParameters {
+            get { return this.listHscParameters; }
+        }
+
+        public int IndexOfGroup1Combo {
+            get { return this.indexOfGroup1Combo; }
+            set { this.indexOfGroup1Combo = value; }
+        }
+
+        public int IndexOfGroup2Combo {
+            get { return this.indexOfGroup2Combo; }
+            set { this.indexOfGroup2Combo = value; }
+        }
+
+        public int IndexOfGroup3Combo {
+            get { return this.indexOfGroup3Combo; }
+            set { this.indexOfGroup3Combo = value; }
+        }
+
+        public int IndexOfGroup4Combo {
+            get { return this.indexOfGroup4Combo; }
+            set { this.indexOfGroup4Combo = value; }
+        }
+
+        public int IndexOfGroup5Combo {
+            get { return this.indexOfGroup5Combo; }
+            set { this.indexOfGroup5Combo = value; }
+        }
+
+        public int IndexOfGroup6Combo {
+            get { return this.indexOfGroup6Combo; }
+            set { this.indexOfGroup6Combo = value; }
+        }
+
+        #endregion
+
+        #region IFASCommunicationGridTab
+
+        public DataGridView DgvPortCommunicationMode {
+            get { return this.dgvPortCommunicationMode; }
+        }
+
+        /// <summary>
+        /// Only FC6A controllers have this; the tab code reaches it only for them, so null here.
+        /// </summary>
+        public DataGridView DgvPortCanMode {
+            get { return null; }
+        }
+
+        public FAS ObjFAS {
+            get { return this.objFAS; }
+        }
+
+        public ILadder Ladder {
+            get { return this.ladder; }
+        }
+
+        public int IndexOfCommPort1Combo {
+            get { return this.indexOfCommPort1Combo; }
+            set { this.indexOfCommPort1Combo = value; }
+        }
+
+        public int IndexOfCommPort2Combo {
+            get { return this.indexOfCommPort2Combo; }
+            set { this.indexOfCommPort2Combo = value; }
+        }
+
+        public byte[] ArrCommSelectInput {
+            get { return this.arrCommSelectInput; }
+        }
+
+        public byte[] ArrCommTimeOver {
+            get { return this.arrCommTimeOver; }
+        }
+
+        public byte[] ArrCommFormat {
+            get { return this.arrCommFormat; }
+        }
+
+        public byte[] ArrCommMode {
+            get { return this.arrCommMode; }
+        }
+
+        public byte[] ArrCommDevice {
+            get { return this.arrCommDevice; }
+        }
+
+        public byte[] ArrSlaves {
+            get { return this.arrSlaves; }
+        }
+
+        /// <summary>
+        /// Only FC6A controllers have this; the tab code reaches it only for them, so null here.
+        /// </summary>
+        public string[] ArrCommSlot {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Only FC6A controllers have this; the tab code reaches it only for them, so null here.
+        /// </summary>
+        public string[] ArrEnableSettingDevise {
+            get { return null; }
+        }
+
+        public byte CanSetting {
+            get { return this.canSetting; }
+            set { this.canSetting = value; }
+        }
+
+        public byte[,] ArrCommOptions {
+            get { return this.arrCommOptions; }
+        }
+
+        public List<ushort> ModbusInfo {
+            get { return this.modbusInfo; }
+            set { this.modbusInfo = value; }
+        }
+
+        public bool RepeatFlag {
+            get { return this.repeatFlag; }
+            set { this.repeatFlag = value; }
+        }
+
+        #endregion
+
+        #region IFASProtectionTab
+
+        public ComboBoxEx CmbProtectReadProgram {
+            get { return this.cmbProtectReadProgram; }
+        }
+
+        public ComboBoxEx CmbProtectWriteProgram {
+            get { return this.cmbProtectWriteProgram; }
+        }
+
+        public TextBoxX TxtNewPassword {
+            get { return this.txtNewPassword; }
+        }
+
+        public TextBoxX TxtConfirmPassword {
+            get { return this.txtConfirmPassword; }
+        }
+
+        public ControlContainerItem TxtNewPasswordContainer {
+            get { return this.txtNewPasswordContainer; }
+        }
+
+        public ControlContainerItem TxtConfirmPasswordContainer {
+            get { return this.txtConfirmPasswordContainer; }
+        }
+
+        /// <summary>
+        /// This dialog has no such control: null, which the callers check for.
+        /// </summary>
+        public ComboBoxEx CmbSecurityLevel {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// This dialog has no such control: null, which the callers check for.
+        /// </summary>
+        public LabelX LblEnhancedProtectionMode {
+            get { return null; }
+        }
+
+        #endregion
+
+        #region IFASDeviceSettingsTab
+
+        public ComboBoxEx CmbDataStorage {
+            get { return this.cmbDataStorage; }
+        }
+
+        public LabelItem LblUpperWord {
+            get { return this.lblUpperWord; }
+        }
+
+        public LabelItem LblExtraDataRegistersHeader {
+            get { return this.lblExtraDataRegistersHeader; }
+        }
+
+        public CheckBoxX ChkEnableDataRegisters {
+            get { return this.chkEnableDataRegisters; }
+        }
+
+        public ItemContainer ICChkEnableDataRegisters {
+            get { return this.iCChkEnableDataRegisters; }
+        }
+
+        public LabelItem LblProgramCapacityGroup {
+            get { return this.lblProgramCapacityGroup; }
+        }
+
+        public ItemContainer ItemContainerProgramCapacity {
+            get { return this.itemContainerProgramCapacity; }
+        }
+
+        public ComboBoxEx CmbProgramCapacity {
+            get { return this.cmbProgramCapacity; }
+        }
+
+        #endregion
+
+        #region IFASNetworkSettingsTab
+
+        public CheckBoxItem ChkIpAddressAuto {
+            get { return this.chkIpAddressAuto; }
+        }
+
+        public CheckBoxItem ChkIpAddressDR {
+            get { return this.chkIpAddressDR; }
+        }
+
+        public CheckBoxItem ChkIpAddressManual {
+            get { return this.chkIpAddressManual; }
+        }
+
+        public LabelX LblIpAddress {
+            get { return this.lblIpAddress; }
+        }
+
+        public IPAddressControl TxtIPAddress {
+            get { return this.txtIPAddress; }
+        }
+
+        public LabelX LblSubnetMask {
+            get { return this.lblSubnetMask; }
+        }
+
+        public IPAddressControl TxtSubnetMask {
+            get { return this.txtSubnetMask; }
+        }
+
+        public LabelX LblDefaultGateway {
+            get { return this.lblDefaultGateway; }
+        }
+
+        public IPAddressControl TxtDefaultGateway {
+            get { return this.txtDefaultGateway; }
+        }
+
+        public CheckBoxItem ChkDnsAuto {
+            get { return this.chkDnsAuto; }
+        }
+
+        public CheckBoxItem ChkDnsDR {
+            get { return this.chkDnsDR; }
+        }
+
+        public CheckBoxItem ChkDnsManual {
+            get { return this.chkDnsManual; }
+        }
+
+        public LabelX LblPrimaryDns {
+            get { return this.lblPrimaryDns; }
+        }
+
+        public IPAddressControl TxtPrimaryDns {
+            get { return this.txtPrimaryDns; }
+        }
+
+        public LabelX LblSecondaryDns {
+            get { return this.lblSecondaryDns; }
+        }
+
+        public IPAddressControl TxtSecondaryDns {
+            get { return this.txtSecondaryDns; }
+        }
+
+        #endregion
+
+        #region IFASConnectionsTab
+
+        public DataGridViewX DgvServerConnections {
+            get { return this.dgvServerConnections; }
+        }
+
+        public DataGridViewX DgvClientConnections {
+            get { return this.dgvClientConnections; }
+        }
+
+        public bool RepeatFlagConnection {
+            get { return this.repeatFlagConnection; }
+            set { this.repeatFlagConnection = value; }
+        }
+
+        public CheckBoxX ChkMaintenanceServer {
+            get { return this.chkMaintenanceServer; }
+        }
+
+        public ButtonX BtnEditMaintenanceServer {
+            get { return this.btnEditMaintenanceServer; }
+        }
+
+        public int ColConnectionNumber {
+            get { return this.colConnectionNumber; }
+        }
+
+        public int ColConnectionCommunicationType {
+            get { return this.colConnectionCommunicationType; }
+        }
+
+        public int ColConnectionTcpType {
+            get { return this.colConnectionTcpType; }
+        }
+
+        public int ColConnectionConfiguration {
+            get { return this.colConnectionConfiguration; }
+        }
+
+        #endregion
+
+        #region IFASCalendarClockTab
+
+        public LabelX LblRegion {
+            get { return this.lblRegion; }
+        }
+
+        public ComboBoxEx CmbRegion {
+            get { return this.cmbRegion; }
+        }
+
+        public DataGridViewX DgvDaylightSavingTime {
+            get { return this.dgvDaylightSavingTime; }
+        }
+
+        public CheckBoxX ChkEnableDaylightSavingTime {
+            get { return this.chkEnableDaylightSavingTime; }
+        }
+
+        public int ColStartEndTime {
+            get { return this.colStartEndTime; }
+        }
+
+        public int ColWeek {
+            get { return this.colWeek; }
+        }
+
+        public int ColDayOfTheWeek {
+            get { return this.colDayOfTheWeek; }
+        }
+
+        public int ColMonth {
+            get { return this.colMonth; }
+        }
+
+        public int ColTime {
+            get { return this.colTime; }
+        }
+
+        #endregion
+
+        #region IFASExternalDevicesTabForFT1A
+
+        public ComboBoxEx CmbSeparatingCharacter {
+            get { return this.cmbSeparatingCharacter; }
+        }
+
+        public ComboBoxEx CmbDecimalSymbol {
+            get { return this.cmbDecimalSymbol; }
+        }
+
+        #endregion
+
+        #region IFASSelfDiagnosticTab
+
+        public CheckBoxX ChkEnableRunLED {
+            get { return this.chkEnableRunLED; }
+        }
+
+        public ItemContainer ItemContainerEnableRunLED {
+            get { return this.itemContainerEnableRunLED; }
+        }
+
+        public LabelItem LblEnableRunLEDGroup {
+            get { return this.lblEnableRunLEDGroup; }
+        }
+
+        public LabelItem LblWatchDogTimerGroup {
+            get { return this.lblWatchDogTimerGroup; }
+        }
+
+        public ItemContainer ItemContainerWDT {
+            get { return this.itemContainerWDT; }
+        }
+
+        public ComboBoxEx CmbWatchdogTimerPreset {
+            get { return this.cmbWatchdogTimerPreset; }
+        }
+
+        #endregion
+
+        #region IFASLCDSettingsTab
+
+        public ComboBoxEx CmbMSGCharacterSet {
+            get { return this.cmbMSGCharacterSet; }
+        }
+
+        public ComboBoxEx CmbMSGScrollUnit {
+            get { return this.cmbMSGScrollUnit; }
+        }
+
+        public ComboBoxEx CmbMSGScrollSpeed {
+            get { return this.cmbMSGScrollSpeed; }
+        }
+
+        public ComboBoxEx CmbMSGBlinkSpeed {
+            get { return this.cmbMSGBlinkSpeed; }
+        }
+
+        public ComboBoxEx CmbLCDTabOptions {
+            get { return this.cmbLCDTabOptions; }
+        }
+
+        public CheckBoxX CheckBoxEnableLadMonitorMode {
+            get { return this.chkEnableLadderProgramEditingMonitoring; }
+        }
+
+        public LabelItem LadderProgramEditingMonitoring {
+            get { return this.ladderProgramEditingMonitoring; }
+        }
+
+        public ItemContainer LadderProgramEditingMonitoringContainer {
+            get { return this.ladderProgramEditingMonitoringContainer; }
+        }
+
+        #endregion
+
+        #endregion
+
+
+        /// <summary>
+        /// OK button: the tabs write their controls into the settings in turn. A keep/clear range
+        /// that fails its check leaves the dialog open; otherwise the settings are marked modified
+        /// and the dialog closes with OK.
+        /// </summary>
+        public void btnDialogOK_Click(object sender, EventArgs e) {
+            MemoryBackupToFunctionAreaSettingsData();
+            if (!canCloseBaseForm) {
+                // The next OK starts with a clean check.
+                canCloseBaseForm = true;
+                return;
+            }
+            InputConfigrationToFunctionAreaSettingsData();
+            CommPortsToFunctionAreaSettingsData();
+            CartridgeModuleToFunctionAreaSettingsData();
+            DeviceSettingToFunctionAreaSettingsData();
+            ProgramProtectionToFunctionAreaSettingsData();
+            SelfDiagnosisToFunctionAreaSettingsData();
+            NetworkSettingToFunctionAreaSettingsData();
+            ConnectionSettingToFunctionAreaSettingsData();
+            CalendarClockToFunctionAreaSettingsData();
+            LCDSettingsToFunctionAreaSettingsData();
+            objFAS.IsModified = true;
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
     }
 }
