@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using System.Windows.Shapes;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.ResourceManagement;
 

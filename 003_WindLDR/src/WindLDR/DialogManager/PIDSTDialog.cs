@@ -16,6 +16,7 @@ using WindLDR.UserControls;
 using WindLDR.ConfigurationManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.GlobalPropertySheetManager;
+using WindLDR.LadderCompiler;
 
 namespace WindLDR.DialogManager
 {

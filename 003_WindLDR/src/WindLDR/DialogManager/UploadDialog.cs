@@ -592,7 +592,7 @@ namespace WindLDR.DialogManager
 
         #region Class members
         delegate void SetProgressBar(int percentage, int bytesTransfered);
-        delegate bool DelUploadProgram(WindLDR.PLCCommunication.UploadSettings uploadSetting);
+        delegate bool DelUploadProgram(WindLDR.DataClasses.UploadSettings uploadSetting);
         #endregion
     }
 }
