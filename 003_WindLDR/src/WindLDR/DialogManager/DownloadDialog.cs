@@ -128,7 +128,7 @@ namespace WindLDR.DialogManager
 
         bool autoStopBeforeDownload = true;
 
-        public compileLadder compile;
+        public LadderCompiler.LadderCompiler compile;
         ISymbolTable symbolTable = null;
         INICollection iniCollection;
         INIFile windLDRIniFile;
