@@ -554,14 +554,14 @@ namespace WindLDR.DialogManager
             // 27000 in the longer step modes. Any unknown mode falls back to 600.
             switch (monitorSettings.StepsToMonitor)
             {
-                case TemperatureControlModuleMonitorSettings.MonitorSteps.Normal:
+                case TemperatureControlModuleMonitorSettings.MonitorSteps.X600:
                 default:
                     chartMonitor.ChartAreas[0].AxisX.Maximum = 600;
                     break;
-                case TemperatureControlModuleMonitorSettings.MonitorSteps.Steps_15_60:
+                case TemperatureControlModuleMonitorSettings.MonitorSteps.X9000:
                     chartMonitor.ChartAreas[0].AxisX.Maximum = 9000;
                     break;
-                case TemperatureControlModuleMonitorSettings.MonitorSteps.Steps_15_60_240:
+                case TemperatureControlModuleMonitorSettings.MonitorSteps.X27000:
                     chartMonitor.ChartAreas[0].AxisX.Maximum = 27000;
                     break;
             }
@@ -666,7 +666,7 @@ namespace WindLDR.DialogManager
             // In Normal mode the trend scrolls: once the series fills the X axis (600 points), the
             // oldest half is dropped so new samples keep arriving. In the longer step modes
             // nothing is removed, so the series stops growing at the axis maximum.
-            if (monitorSettings.StepsToMonitor == TemperatureControlModuleMonitorSettings.MonitorSteps.Normal && chartMonitor.Series["PVCH0"].Points.Count >= (int)(chartMonitor.ChartAreas[0].AxisX.Maximum))
+            if (monitorSettings.StepsToMonitor == TemperatureControlModuleMonitorSettings.MonitorSteps.X600 && chartMonitor.Series["PVCH0"].Points.Count >= (int)(chartMonitor.ChartAreas[0].AxisX.Maximum))
             {
                 // PV, SP and MV are trimmed together so the three series keep the same length and
                 // their indexes stay aligned on the X axis.
