@@ -16,6 +16,7 @@ using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
+using WindLDR.Globals.SystemUpdateInfo;
 using WindLDR.PLCCommunication;
 
 namespace WindLDR.DialogManager
