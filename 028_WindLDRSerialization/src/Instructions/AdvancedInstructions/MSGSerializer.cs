@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
@@ -313,5 +314,264 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
         }
 
         #endregion
+    }
+    /// <summary>
+    /// Writes and reads the data of one MSG parameter after its six-Int32 header (type id, size,
+    /// top-left X and Y, bottom-right X and Y). Texts are an Int32 byte count and UTF-8 bytes, flags
+    /// are Int32 0 or 1 and values are doubles. The device of a bar graph, bit device or word device
+    /// comes first, so that MSGSerializer reads it before handing the object on. A bit device's ON
+    /// and OFF texts and the texts of a formatted text are whole parameters, each with its header.
+    /// </summary>
+    internal class MSGParameterSeralizer
+    {
+        public void WritePlainTextParameter(DataBuffer buffer, MSGParameter msgParameter)
+        {
+            PlainTextParameter plainText = (PlainTextParameter)msgParameter.ParameterData;
+            WriteHeader(buffer, msgParameter);
+            WriteText(buffer, plainText.PlainText);
+            WriteFlag(buffer, plainText.IsSpecialCharacter);
+            buffer.Add(plainText.SpecialCharacter);
+        }
+
+        public void WriteDateTimeParameter(DataBuffer buffer, MSGParameter msgParameter)
+        {
+            // A date or time has no data of its own: the header says which one it is.
+            WriteHeader(buffer, msgParameter);
+        }
+
+        public void WriteBarGraphParameter(DataBuffer buffer, MSGParameter msgParameter)
+        {
+            BarGraphParameter barGraph = (BarGraphParameter)msgParameter.ParameterData;
+            WriteHeader(buffer, msgParameter);
+            WriteText(buffer, barGraph.Device);
+            WriteFlag(buffer, barGraph.AlarmSettingEnabled);
+            buffer.Add((int)barGraph.DataType);
+            buffer.Add(BitConverter.GetBytes(barGraph.MaxValue));
+            buffer.Add(BitConverter.GetBytes(barGraph.MinValue));
+            buffer.Add(BitConverter.GetBytes(barGraph.OriginValue));
+            buffer.Add(BitConverter.GetBytes(barGraph.UpperLimitValue));
+            buffer.Add(BitConverter.GetBytes(barGraph.LowerLimitValue));
+            WriteText(buffer, barGraph.DisplayString);
+        }
+
+        public void WriteBitDeviceParameter(DataBuffer buffer, MSGParameter msgParameter)
+        {
+            BitDeviceParameter bitDevice = (BitDeviceParameter)msgParameter.ParameterData;
+            WriteHeader(buffer, msgParameter);
+            WriteText(buffer, bitDevice.Device);
+            WriteFlag(buffer, bitDevice.IsBlinkOptionSelected);
+            WriteFlag(buffer, bitDevice.IsInvertOptionSelected);
+            buffer.Add(bitDevice.SizeOfONText);
+            WriteParameterList(buffer, bitDevice.OnTextParameterList);
+            WriteParameterList(buffer, bitDevice.OffTextParameterList);
+        }
+
+        public void WriteFormattedTextParameter(DataBuffer buffer, MSGParameter msgParameter)
+        {
+            FormattedTextParameter formattedText = (FormattedTextParameter)msgParameter.ParameterData;
+            WriteHeader(buffer, msgParameter);
+            WriteFlag(buffer, formattedText.IsBlinkOptionSelected);
+            WriteFlag(buffer, formattedText.IsInvertOptionSelected);
+            WriteFlag(buffer, formattedText.IsScrollSelected);
+            WriteFlag(buffer, formattedText.IsDirectText);
+            buffer.Add(formattedText.FormattedTextID);
+            WriteParameterList(buffer, formattedText.FormattedTextList);
+        }
+
+        public void WriteWordDeviceParameter(DataBuffer buffer, MSGParameter msgParameter)
+        {
+            WordDeviceParameter wordDevice = (WordDeviceParameter)msgParameter.ParameterData;
+            WriteHeader(buffer, msgParameter);
+            WriteText(buffer, wordDevice.Device);
+            WriteFlag(buffer, wordDevice.BlinkSelected);
+            WriteFlag(buffer, wordDevice.InvertSelected);
+            WriteFlag(buffer, wordDevice.DisableEditingValueSelected);
+            buffer.Add((int)wordDevice.DataType);
+            buffer.Add(wordDevice.ConversionType);
+        }
+
+        public IMSGInstructionParaData ReadPlainTextParameter(BinaryReader binaryReader, int parameterSize)
+        {
+            PlainTextParameter plainText = new PlainTextParameter();
+            plainText.PlainText = ReadText(binaryReader);
+            bool isSpecialCharacter = ReadFlag(binaryReader);
+            // The setter of SpecialCharacter marks the text as special, so the flag is set after it.
+            plainText.SpecialCharacter = binaryReader.ReadBytes(PlainTextParameter.LengthOfSpecialCharacter);
+            plainText.IsSpecialCharacter = isSpecialCharacter;
+            return plainText;
+        }
+
+        public IMSGInstructionParaData ReadDateTimeParameter(BinaryReader binaryReader, int parameterSize)
+        {
+            return new TextParameter();
+        }
+
+        public IMSGInstructionParaData ReadBarGraphParameter(BinaryReader binaryReader, int parameterSize, ref IMSGInstructionParaData msgPara)
+        {
+            BarGraphParameter barGraph = (BarGraphParameter)msgPara;
+            barGraph.AlarmSettingEnabled = ReadFlag(binaryReader);
+            barGraph.DataType = (EnumDataTypes)binaryReader.ReadInt32();
+            barGraph.MaxValue = binaryReader.ReadDouble();
+            barGraph.MinValue = binaryReader.ReadDouble();
+            barGraph.OriginValue = binaryReader.ReadDouble();
+            barGraph.UpperLimitValue = binaryReader.ReadDouble();
+            barGraph.LowerLimitValue = binaryReader.ReadDouble();
+            barGraph.DisplayString = ReadText(binaryReader);
+            return barGraph;
+        }
+
+        public IMSGInstructionParaData ReadBitDeviceParameter(BinaryReader binaryReader, int parameterSize, ref IMSGInstructionParaData msgPara)
+        {
+            BitDeviceParameter bitDevice = (BitDeviceParameter)msgPara;
+            bitDevice.IsBlinkOptionSelected = ReadFlag(binaryReader);
+            bitDevice.IsInvertOptionSelected = ReadFlag(binaryReader);
+            bitDevice.SizeOfONText = binaryReader.ReadInt32();
+            bitDevice.OnTextParameterList = ReadParameterList(binaryReader);
+            bitDevice.OffTextParameterList = ReadParameterList(binaryReader);
+            return bitDevice;
+        }
+
+        public IMSGInstructionParaData ReadFormattedTextParameter(BinaryReader binaryReader, int parameterSize)
+        {
+            FormattedTextParameter formattedText = new FormattedTextParameter();
+            formattedText.IsBlinkOptionSelected = ReadFlag(binaryReader);
+            formattedText.IsInvertOptionSelected = ReadFlag(binaryReader);
+            formattedText.IsScrollSelected = ReadFlag(binaryReader);
+            formattedText.IsDirectText = ReadFlag(binaryReader);
+            formattedText.FormattedTextID = binaryReader.ReadInt32();
+            formattedText.FormattedTextList = ReadParameterList(binaryReader);
+            return formattedText;
+        }
+
+        public void ReadWordDeviceParameter(BinaryReader binaryReader, int parameterSize, ref IMSGInstructionParaData msgPara)
+        {
+            WordDeviceParameter wordDevice = (WordDeviceParameter)msgPara;
+            wordDevice.BlinkSelected = ReadFlag(binaryReader);
+            wordDevice.InvertSelected = ReadFlag(binaryReader);
+            wordDevice.DisableEditingValueSelected = ReadFlag(binaryReader);
+            wordDevice.DataType = (EnumDataTypes)binaryReader.ReadInt32();
+            wordDevice.ConversionType = binaryReader.ReadInt32();
+        }
+
+        private static void WriteHeader(DataBuffer buffer, MSGParameter msgParameter)
+        {
+            ParameterType paraType = msgParameter.ParaType;
+            buffer.Add((int)paraType.ParameterTypeID);
+            buffer.Add(paraType.ParameterSize);
+            buffer.Add(paraType.TopLeftX);
+            buffer.Add(paraType.TopLeftY);
+            buffer.Add(paraType.BottomRightX);
+            buffer.Add(paraType.BottomRightY);
+        }
+
+        private void WriteParameterList(DataBuffer buffer, List<MSGParameter> parameterList)
+        {
+            buffer.Add(parameterList.Count);
+            foreach (MSGParameter msgParameter in parameterList)
+            {
+                switch (msgParameter.ParaType.ParameterTypeID)
+                {
+                    case MSGInstructionParametersType.PlainText:
+                    case MSGInstructionParametersType.UnicodeText:
+                        WritePlainTextParameter(buffer, msgParameter);
+                        break;
+                    case MSGInstructionParametersType.FixedTime:
+                    case MSGInstructionParametersType.TimeOnly:
+                    case MSGInstructionParametersType.DateOnly:
+                    case MSGInstructionParametersType.WeekDayAndTime:
+                        WriteDateTimeParameter(buffer, msgParameter);
+                        break;
+                    case MSGInstructionParametersType.BarGraph:
+                        WriteBarGraphParameter(buffer, msgParameter);
+                        break;
+                    case MSGInstructionParametersType.BitDevice:
+                        WriteBitDeviceParameter(buffer, msgParameter);
+                        break;
+                    case MSGInstructionParametersType.FormattedText:
+                        WriteFormattedTextParameter(buffer, msgParameter);
+                        break;
+                    case MSGInstructionParametersType.WordDevice:
+                        WriteWordDeviceParameter(buffer, msgParameter);
+                        break;
+                    default:
+                        // A kind without data of its own keeps its header, so the count still
+                        // matches what is read back.
+                        WriteHeader(buffer, msgParameter);
+                        break;
+                }
+            }
+        }
+
+        private List<MSGParameter> ReadParameterList(BinaryReader binaryReader)
+        {
+            int count = binaryReader.ReadInt32();
+            List<MSGParameter> parameterList = new List<MSGParameter>(count);
+            for (int index = 0; index < count; index++)
+            {
+                MSGInstructionParametersType parameterTypeId = (MSGInstructionParametersType)binaryReader.ReadInt32();
+                ParameterType paraType = new ParameterType(parameterTypeId);
+                paraType.ParameterSize = binaryReader.ReadInt32();
+                paraType.TopLeftX = binaryReader.ReadInt32();
+                paraType.TopLeftY = binaryReader.ReadInt32();
+                paraType.BottomRightX = binaryReader.ReadInt32();
+                paraType.BottomRightY = binaryReader.ReadInt32();
+                MSGParameter msgParameter = new MSGParameter();
+                msgParameter.ParaType = paraType;
+                IMSGInstructionParaData msgPara;
+                switch (parameterTypeId)
+                {
+                    case MSGInstructionParametersType.PlainText:
+                    case MSGInstructionParametersType.UnicodeText:
+                        msgParameter.ParameterData = ReadPlainTextParameter(binaryReader, paraType.ParameterSize);
+                        break;
+                    case MSGInstructionParametersType.FixedTime:
+                    case MSGInstructionParametersType.TimeOnly:
+                    case MSGInstructionParametersType.DateOnly:
+                    case MSGInstructionParametersType.WeekDayAndTime:
+                        msgParameter.ParameterData = ReadDateTimeParameter(binaryReader, paraType.ParameterSize);
+                        break;
+                    case MSGInstructionParametersType.BarGraph:
+                        msgPara = new BarGraphParameter { Device = ReadText(binaryReader) };
+                        msgParameter.ParameterData = ReadBarGraphParameter(binaryReader, paraType.ParameterSize, ref msgPara);
+                        break;
+                    case MSGInstructionParametersType.BitDevice:
+                        msgPara = new BitDeviceParameter { Device = ReadText(binaryReader) };
+                        msgParameter.ParameterData = ReadBitDeviceParameter(binaryReader, paraType.ParameterSize, ref msgPara);
+                        break;
+                    case MSGInstructionParametersType.FormattedText:
+                        msgParameter.ParameterData = ReadFormattedTextParameter(binaryReader, paraType.ParameterSize);
+                        break;
+                    case MSGInstructionParametersType.WordDevice:
+                        msgPara = new WordDeviceParameter { Device = ReadText(binaryReader) };
+                        ReadWordDeviceParameter(binaryReader, paraType.ParameterSize, ref msgPara);
+                        msgParameter.ParameterData = msgPara;
+                        break;
+                }
+                parameterList.Add(msgParameter);
+            }
+            return parameterList;
+        }
+
+        private static void WriteText(DataBuffer buffer, string text)
+        {
+            text = text ?? string.Empty;
+            buffer.Add(Encoding.UTF8.GetByteCount(text));
+            buffer.Add(Encoding.UTF8.GetBytes(text));
+        }
+
+        private static string ReadText(BinaryReader binaryReader)
+        {
+            return LadderSerialiser.ReadString(binaryReader, binaryReader.ReadInt32());
+        }
+
+        private static void WriteFlag(DataBuffer buffer, bool flag)
+        {
+            buffer.Add(flag ? 1 : 0);
+        }
+
+        private static bool ReadFlag(BinaryReader binaryReader)
+        {
+            return binaryReader.ReadInt32() != 0;
+        }
     }
 }
