@@ -9,6 +9,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;

@@ -18,6 +18,7 @@ using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Constants;
+using Analog_Module_Type = WindLDR.DataClasses.Instructions.MacroInstructions.ValterenAnalogModule.Analog_Module_Type;
 
 #endregion
 
@@ -124,29 +125,29 @@ namespace WindLDR.LadderCompiler
         /// <returns>Analog Module type</returns>
         private Analog_Module_Type GetModuleType(string operandString)
         {
-            // Unknown operand strings fall back to FC6ADM3D, so an unrecognised module is read
+            // Unknown operand strings fall back to FC4A_L03A1, so an unrecognised module is read
             // with the three-channel layout.
             switch (operandString)
             {
                 case "J2A1":
-                    return Analog_Module_Type.F3A21;
+                    return Analog_Module_Type.FC4A_J2A1;
                 case "J4CN1":
-                    return Analog_Module_Type.F3RTD4;
+                    return Analog_Module_Type.FC4A_J4CN1;
                 case "J8AT1":
-                    return Analog_Module_Type.F3TC8;
+                    return Analog_Module_Type.FC4A_J8AT1;
                 case "J8C1":
-                    return Analog_Module_Type.F3RTD8;
+                    return Analog_Module_Type.FC4A_J8C1;
                 case "K1A1":
-                    return Analog_Module_Type.F4AD1DA;
+                    return Analog_Module_Type.FC4A_K1A1;
                 case "K2C1":
-                    return Analog_Module_Type.F4RTD2;
+                    return Analog_Module_Type.FC4A_K2C1;
                 case "L03A1":
-                    return Analog_Module_Type.FC6ADM3D;
+                    return Analog_Module_Type.FC4A_L03A1;
                 case "L03AP1":
-                    return Analog_Module_Type.FC6ADPIDM3DP;
+                    return Analog_Module_Type.FC4A_L03AP1;
                 case "K4A1":
-                    return Analog_Module_Type.F4AD4DA;
-                default: return Analog_Module_Type.FC6ADM3D;
+                    return Analog_Module_Type.FC4A_K4A1;
+                default: return Analog_Module_Type.FC4A_L03A1;
             }
         }
         /// <summary>
@@ -213,49 +214,49 @@ namespace WindLDR.LadderCompiler
 
                     switch (moduleType)
                     {
-                        case Analog_Module_Type.F3A21:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.F3A21;
+                        case Analog_Module_Type.FC4A_J2A1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_J2A1;
                             // repeat is the number of channel entries read for this module type.
                             repeat = 3;
                             break;
 
-                        case Analog_Module_Type.F3RTD4:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.F3RTD4;
+                        case Analog_Module_Type.FC4A_J4CN1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_J4CN1;
                             repeat = 4;
                             break;
 
-                        case Analog_Module_Type.F3TC8:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.F3TC8;
+                        case Analog_Module_Type.FC4A_J8AT1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_J8AT1;
                             repeat = 8;
                             break;
 
-                        case Analog_Module_Type.F3RTD8:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.F3RTD8;
+                        case Analog_Module_Type.FC4A_J8C1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_J8C1;
                             repeat = 8;
                             break;
 
-                        case Analog_Module_Type.F4AD1DA:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.F4AD1DA;
+                        case Analog_Module_Type.FC4A_K1A1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_K1A1;
                             repeat = 3;
                             break;
 
-                        case Analog_Module_Type.F4RTD2:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.F4RTD2;
+                        case Analog_Module_Type.FC4A_K2C1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_K2C1;
                             repeat = 2;
                             break;
 
-                        case Analog_Module_Type.FC6ADM3D:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.FC6ADM3D;
+                        case Analog_Module_Type.FC4A_L03A1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_L03A1;
                             repeat = 3;
                             break;
 
-                        case Analog_Module_Type.FC6ADPIDM3DP:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.FC6ADPIDM3DP;
+                        case Analog_Module_Type.FC4A_L03AP1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_L03AP1;
                             repeat = 2;
                             break;
 
-                        case Analog_Module_Type.F4AD4DA:
-                            valterenAnalogModuleType = (int)Analog_Module_Type.F4AD4DA;
+                        case Analog_Module_Type.FC4A_K4A1:
+                            valterenAnalogModuleType = (int)Analog_Module_Type.FC4A_K4A1;
                             repeat = 4;
                             break;
                     }
@@ -290,7 +291,7 @@ namespace WindLDR.LadderCompiler
                         // mnemonics; the else branch fills fixed values instead.
                         if (FilterValue != 255)
                         {
-                            if (moduleType == Analog_Module_Type.F4AD1DA)
+                            if (moduleType == Analog_Module_Type.FC4A_K1A1)
                             {
                                 FilterValue = 0;
                             }
@@ -301,12 +302,12 @@ namespace WindLDR.LadderCompiler
                                 mnemonicStep += 3;
                             }
 
-                            if (moduleType == Analog_Module_Type.F3A21 ||
-                                moduleType == Analog_Module_Type.F3RTD4 ||
-                                moduleType == Analog_Module_Type.F3TC8 ||
-                                moduleType == Analog_Module_Type.F3RTD8 ||
-                                moduleType == Analog_Module_Type.F4AD1DA ||
-                                moduleType == Analog_Module_Type.F4RTD2)
+                            if (moduleType == Analog_Module_Type.FC4A_J2A1 ||
+                                moduleType == Analog_Module_Type.FC4A_J4CN1 ||
+                                moduleType == Analog_Module_Type.FC4A_J8AT1 ||
+                                moduleType == Analog_Module_Type.FC4A_J8C1 ||
+                                moduleType == Analog_Module_Type.FC4A_K1A1 ||
+                                moduleType == Analog_Module_Type.FC4A_K2C1)
                             {
                                 int extractMagnification = 0;
                                 // The signal word packs three fields: bits 12-15 magnification,
@@ -337,12 +338,12 @@ namespace WindLDR.LadderCompiler
                                     mnemonicStep += 3;
                                 }
                             }
-                            if (moduleType == Analog_Module_Type.F3A21 ||
-                                moduleType == Analog_Module_Type.F3RTD4 ||
-                                moduleType == Analog_Module_Type.F3TC8 ||
-                                moduleType == Analog_Module_Type.F3RTD8 ||
-                                moduleType == Analog_Module_Type.F4AD1DA ||
-                                moduleType == Analog_Module_Type.F4RTD2)
+                            if (moduleType == Analog_Module_Type.FC4A_J2A1 ||
+                                moduleType == Analog_Module_Type.FC4A_J4CN1 ||
+                                moduleType == Analog_Module_Type.FC4A_J8AT1 ||
+                                moduleType == Analog_Module_Type.FC4A_J8C1 ||
+                                moduleType == Analog_Module_Type.FC4A_K1A1 ||
+                                moduleType == Analog_Module_Type.FC4A_K2C1)
                             {
                                 // For these module types a further MOV value overwrites any
                                 // minimum read above.
@@ -356,7 +357,7 @@ namespace WindLDR.LadderCompiler
                         }
                         else
                         {
-                            if (moduleType == Analog_Module_Type.F4AD1DA)
+                            if (moduleType == Analog_Module_Type.FC4A_K1A1)
                             {
                                 DataType = 5;
                             }
@@ -365,7 +366,7 @@ namespace WindLDR.LadderCompiler
                                 smin = 9;
                             }
                         }
-                        if (moduleType == Analog_Module_Type.FC6ADPIDM3DP)
+                        if (moduleType == Analog_Module_Type.FC4A_L03AP1)
                         {
                             // This module type has a single entry stored at channel 2; setting the
                             // loop counter also ends the loop after this pass.
@@ -379,7 +380,7 @@ namespace WindLDR.LadderCompiler
                         configuration.SetMinimumValue(currentModuleIndex, channel, smin);
                         configuration.SetMaximumValue(currentModuleIndex, channel, smax);
                     }
-                    if (moduleType == Analog_Module_Type.F4AD1DA)
+                    if (moduleType == Analog_Module_Type.FC4A_K1A1)
                     {
                         // Two thermistor entries, each read from up to three MOVs whose
                         // destinations must be base register + 40..42 for the first and + 43..45
@@ -434,7 +435,7 @@ namespace WindLDR.LadderCompiler
                             configuration.SetThermistorTable(currentModuleIndex, i, thermistorTable);
                         }
                     }
-                    if (moduleType == Analog_Module_Type.F3A21 || moduleType == Analog_Module_Type.F4AD1DA)
+                    if (moduleType == Analog_Module_Type.FC4A_J2A1 || moduleType == Analog_Module_Type.FC4A_K1A1)
                     {
                         //error settings
                         var mnemonic = mnemonicList.GetMnemonic(address + mnemonicStep);
@@ -455,12 +456,12 @@ namespace WindLDR.LadderCompiler
                             mnemonicStep += 6;//4 for RUNA, 1 for operand and 1 for 0
                         }
                     }
-                    if (moduleType == Analog_Module_Type.F3RTD4 ||
-                        moduleType == Analog_Module_Type.F3TC8 ||
-                        moduleType == Analog_Module_Type.F3RTD8 ||
-                        moduleType == Analog_Module_Type.F4AD1DA ||
-                        moduleType == Analog_Module_Type.F4RTD2 ||
-                        moduleType == Analog_Module_Type.F4AD4DA)
+                    if (moduleType == Analog_Module_Type.FC4A_J4CN1 ||
+                        moduleType == Analog_Module_Type.FC4A_J8AT1 ||
+                        moduleType == Analog_Module_Type.FC4A_J8C1 ||
+                        moduleType == Analog_Module_Type.FC4A_K1A1 ||
+                        moduleType == Analog_Module_Type.FC4A_K2C1 ||
+                        moduleType == Analog_Module_Type.FC4A_K4A1)
                     {
                         // status
                         var mnemonic = mnemonicList.GetMnemonic(address + mnemonicStep);
@@ -483,11 +484,11 @@ namespace WindLDR.LadderCompiler
                     // type-specific amount before being stored as its allocation.
                     if (configuration.IsModuleGroup(currentModuleIndex) == 0)
                     {
-                        if (moduleType == Analog_Module_Type.FC6ADPIDM3DP)
+                        if (moduleType == Analog_Module_Type.FC4A_L03AP1)
                         {
                             operand.DecrementOperand(14);
                         }
-                        else if (moduleType == Analog_Module_Type.F4AD4DA)
+                        else if (moduleType == Analog_Module_Type.FC4A_K4A1)
                         {
                             operand.DecrementOperand(0);
                         }
@@ -505,21 +506,21 @@ namespace WindLDR.LadderCompiler
             for (int currentModuleIndex = 0; currentModuleIndex < totalSelectedModules; currentModuleIndex++)
             {
                 Analog_Module_Type moduleType = GetModuleType(mnemonicList.GetMnemonic(address + (1 + currentModuleIndex)).Operand);
-                if (moduleType == Analog_Module_Type.F3A21 ||
-                    moduleType == Analog_Module_Type.F3RTD4 ||
-                    moduleType == Analog_Module_Type.F3TC8 ||
-                    moduleType == Analog_Module_Type.F3RTD8 ||
-                    moduleType == Analog_Module_Type.F4AD1DA ||
-                    moduleType == Analog_Module_Type.F4RTD2 ||
-                    moduleType == Analog_Module_Type.F4AD4DA)
+                if (moduleType == Analog_Module_Type.FC4A_J2A1 ||
+                    moduleType == Analog_Module_Type.FC4A_J4CN1 ||
+                    moduleType == Analog_Module_Type.FC4A_J8AT1 ||
+                    moduleType == Analog_Module_Type.FC4A_J8C1 ||
+                    moduleType == Analog_Module_Type.FC4A_K1A1 ||
+                    moduleType == Analog_Module_Type.FC4A_K2C1 ||
+                    moduleType == Analog_Module_Type.FC4A_K4A1)
                 {
                     var mnemonic = mnemonicList.GetMnemonic(address + mnemonicStep);
                     if (mnemonic.MnemonicCommand.Equals("LODN"))
                     {
                         mnemonicStep++;
                     }
-                    if (moduleType == Analog_Module_Type.F4RTD2 ||
-                            moduleType == Analog_Module_Type.F4AD4DA)
+                    if (moduleType == Analog_Module_Type.FC4A_K2C1 ||
+                            moduleType == Analog_Module_Type.FC4A_K4A1)
                     {
                         // status
                         mnemonic = mnemonicList.GetMnemonic(address + mnemonicStep);

@@ -8,7 +8,6 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.DataClasses.Instructions.BoxElements;
-using WindLDR.DataClasses.Instructions.CoilElements;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;

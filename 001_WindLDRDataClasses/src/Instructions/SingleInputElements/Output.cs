@@ -2,20 +2,19 @@ using System;
 using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Structures;
 
-namespace WindLDR.DataClasses.Instructions.CoilElements
+namespace WindLDR.DataClasses.Instructions.SingleInputElements
 {
     /// <summary>
-    /// The SET coil. Sets the bit operand on when the input is on; it stays on until reset.
+    /// The OUT coil. Puts out the state of its input to the bit operand.
     /// </summary>
     [Serializable()]
-    public class Set : Instruction
+    public class Output : SingleInputElement
     {
-        public Set(Point startPosition)
-            : base(startPosition, new OperandStruct())
+        public Output(Point startPosition)
+            : base(startPosition)
         {
-            coilType = EnumCoilTypes.DIFF_SETCOIL;
+            coilType = EnumCoilTypes.DIFF_PLAINCOIL;
             RetrieveMnemonicSymbolNameInfo();
         }
 
@@ -31,6 +30,13 @@ namespace WindLDR.DataClasses.Instructions.CoilElements
         public override bool IsStandAloneCoil()
         {
             return true;
+        }
+
+        public override RungElement GetReverseRungElement()
+        {
+            OutputNot outputNot = new OutputNot(this.StartPosition);
+            outputNot.SetOperand(0, this.GetOperand(0));
+            return outputNot;
         }
     }
 }

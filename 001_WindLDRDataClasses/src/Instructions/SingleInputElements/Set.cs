@@ -4,18 +4,18 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 
-namespace WindLDR.DataClasses.Instructions.CoilElements
+namespace WindLDR.DataClasses.Instructions.SingleInputElements
 {
     /// <summary>
-    /// The RST coil. Resets the bit operand off when the input is on.
+    /// The SET coil. Sets the bit operand on when the input is on; it stays on until reset.
     /// </summary>
     [Serializable()]
-    public class Reset : Instruction
+    public class Set : Instruction
     {
-        public Reset(Point startPosition)
+        public Set(Point startPosition)
             : base(startPosition, new OperandStruct())
         {
-            coilType = EnumCoilTypes.DIFF_RESETCOIL;
+            coilType = EnumCoilTypes.DIFF_SETCOIL;
             RetrieveMnemonicSymbolNameInfo();
         }
 

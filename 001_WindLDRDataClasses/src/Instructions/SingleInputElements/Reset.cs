@@ -1,0 +1,36 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Structures;
+
+namespace WindLDR.DataClasses.Instructions.SingleInputElements
+{
+    /// <summary>
+    /// The RST coil. Resets the bit operand off when the input is on.
+    /// </summary>
+    [Serializable()]
+    public class Reset : Instruction
+    {
+        public Reset(Point startPosition)
+            : base(startPosition, new OperandStruct())
+        {
+            coilType = EnumCoilTypes.DIFF_RESETCOIL;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        /// <summary>
+        /// Appends the coil's own mnemonic with its operand; the LOD instruction is not used by a coil.
+        /// </summary>
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol(), GetOperand(0).AllocationNumber));
+            return true;
+        }
+
+        public override bool IsStandAloneCoil()
+        {
+            return true;
+        }
+    }
+}
