@@ -57,6 +57,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
+        /// Creates the zeroed settings image of functionAreaSize bytes.
+        /// </summary>
+        public override void InitializeFunctionAreaSetting()
+        {
+            arrFunctionAreaSettings = new byte[functionAreaSize];
+        }
+
+        /// <summary>
         /// System version the program needs (1 for the first version, 5 with the newer
         /// functions).
         /// </summary>

@@ -23,6 +23,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
         }
 
+        /// <summary>
+        /// Creates the zeroed settings image of functionAreaSize bytes.
+        /// </summary>
+        public override void InitializeFunctionAreaSetting()
+        {
+            arrFunctionAreaSettings = new byte[functionAreaSize];
+        }
+
         public override bool IsFC5ABrick
         {
             get
