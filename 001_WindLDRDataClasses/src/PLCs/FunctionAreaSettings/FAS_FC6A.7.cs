@@ -1145,6 +1145,52 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
+        /// SNTP clock adjustment, as the network management tab stores it: setting 1 enabled, the
+        /// server by IP address (server setting 0) or host name, the zone in signed quarter hours
+        /// (shown in whole hours) or the calendar and clock zone, automatic acquisition bit 0x01,
+        /// at power-on bit 0x20.
+        /// </summary>
+        public override bool GetSntpClockAdjustmentEnabled()
+        {
+            return SntpSetting == 0x01;
+        }
+
+        public override string GetSntpClockAdjustmentEnabledAsString()
+        {
+            return GetSntpClockAdjustmentEnabled() ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        public override string GetSntpServerAsString()
+        {
+            return (SntpServerSetting == 0x00) ? string.Join(".", SntpServerAddress.Take(4)) : string.Empty;
+        }
+
+        public override string GetSntpServerPortAsString()
+        {
+            return SntpServerPort.ToString();
+        }
+
+        public override string GetSntpTimezoneAsString()
+        {
+            if (SntpUseTheSettingInCalendarAndClock)
+            {
+                return LoadString("TIME_ZONE_IN_CALENDAR_AND_CLOCK_0");
+            }
+            int timeZone = ((sbyte)SntpTimeZone) / 4;
+            return string.Format(LoadString("UTC_0"), (timeZone < 0) ? timeZone.ToString() : "+" + timeZone.ToString());
+        }
+
+        public override string GetAutoAcqusition()
+        {
+            return ((SntpAutoAcqui & 0x01) == 0x01) ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        public override string GetPowerOn()
+        {
+            return ((SntpAutoAcqui & 0x20) == 0x20) ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        /// <summary>
         /// The automatic acquisition cycle: bits 2-4 of the auto acquisition byte index the five
         /// cycles of the network management tab.
         /// </summary>
