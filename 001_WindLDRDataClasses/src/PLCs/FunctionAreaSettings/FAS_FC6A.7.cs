@@ -1145,6 +1145,68 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
+        /// Port parameters of port (1-based), as the communication ports grid reads them: the
+        /// format byte gives the baud rate (bits 0-2, 1200 to 115200), 8 data bits (bit 5), the
+        /// parity (bits 3-4: 0 none, 8 odd, 16 even) and 2 stop bits (bit 6); the time over is in
+        /// 10 ms, the retry cycle is bits 0-3 of the option byte, the device is the slave number.
+        /// </summary>
+        public override string GetPortBaudRate(int port)
+        {
+            int[] baudRates = { 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
+            return baudRates[GetCommFormat(port) & 0x07].ToString();
+        }
+
+        public override string GetPortDataBits(int port)
+        {
+            return ((GetCommFormat(port) & 0x20) != 0) ? "8" : "7";
+        }
+
+        public override string GetPortParity(int port)
+        {
+            switch (GetCommFormat(port) & 0x18)
+            {
+                case 0x08: return LoadString("IDS_ODD");
+                case 0x10: return LoadString("IDS_EVEN");
+                default: return LoadString("IDS_FAS_NONE");
+            }
+        }
+
+        public override string GetPortStopBit(int port)
+        {
+            return ((GetCommFormat(port) & 0x40) != 0) ? "2" : "1";
+        }
+
+        public override string GetPortTimeout(int port)
+        {
+            return GetPortTimeoutWith10ms(port).ToString();
+        }
+
+        public override int GetPortTimeoutWith10ms(int port)
+        {
+            return GetCommParametersTimeout(port) * 10;
+        }
+
+        public override string GetPortCommunicationDevice(int port)
+        {
+            return GetCommSlaveNumber(port).ToString();
+        }
+
+        public override string GetPortRetryCycle(int port)
+        {
+            return (GetCommParametersOption(port) & 0x0F).ToString();
+        }
+
+        /// <summary>
+        /// Network settings of the CPU as the listing and the compare show them.
+        /// </summary>
+        public override string GetHostNameAsString() { return GetStringFromByteArray(NetworkHostName); }
+        public override string GetIpAddressAsString() { return string.Join(".", NetworkIpAddress); }
+        public override string GetSubnetMaskAsString() { return string.Join(".", NetworkSubnetMask); }
+        public override string GetDefaultGatewayAsString() { return string.Join(".", NetworkDefaultGateway); }
+        public override string GetPrimaryDnsServerAsString() { return string.Join(".", NetworkPrimaryDns); }
+        public override string GetSecondaryDnsServerAsString() { return string.Join(".", NetworkSecondaryDns); }
+
+        /// <summary>
         /// SNTP clock adjustment, as the network management tab stores it: setting 1 enabled, the
         /// server by IP address (server setting 0) or host name, the zone in signed quarter hours
         /// (shown in whole hours) or the calendar and clock zone, automatic acquisition bit 0x01,
