@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
+using WindLDR.Globals.Structures;
 using Xunit;
 
 namespace Tests
@@ -30,7 +32,7 @@ namespace Tests
                 object result = null;
                 switch (call.MethodName)
                 {
-                    case "GetNoOfOperands": result = operands; break;
+                    case "GetOperandList": result = Enumerable.Range(0, operands).Select(i => new OperandStruct()).ToList(); break;
                     case "GetCommunicationDataItemsInContainer": result = data.Count; break;
                     case "GetCommunicationData": result = data[(int)call.Args[0]]; break;
                 }
@@ -51,8 +53,9 @@ namespace Tests
         public void AnstModulesAreReadSlotBySlotFromTheCommunicationData()
         {
             var data = new List<string> { "-1", ((int)ValterenAnalogModule.Analog_Module_Type.FC4A_L03A1).ToString() };
-            data.AddRange(new[] { "1", "0", "0", "4000", "2", "1", "-100", "100", "0", "0", "0", "4095" });
-            data.Add(((int)ValterenAnalogModule.Analog_Module_Type.TC_D2).ToString());
+            var current = ((int)ValterenAnalogModule.Signal_Type.CURRENT_INPUT).ToString();
+            data.AddRange(new[] { "0", "0", "0", "4000", current, "1", "-100", "100", "0", "0", "0", "4095" });
+            data.Add(((int)ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1).ToString());
             data.AddRange(new[] { "D1000", "1" });
             data.AddRange(Channels(8, "0", "3", "2", "0", "-2000", "13000"));
             data.AddRange(new[] { "0", "10000", "250", "3435", "0", "0", "5000", "250", "3000", "0" });
@@ -62,7 +65,7 @@ namespace Tests
             Assert.False(modules.GetEnabled(0));
             var l03 = modules.GetModule(1);
             Assert.True(l03.GetEnabled());
-            Assert.Equal(ValterenAnalogModule.Module_Group.GROUP_AL_AD_TC, l03.IsModuleGroup());
+            Assert.Equal(ValterenAnalogModule.Module_Group.Analog_I_O_module, l03.IsModuleGroup());
             Assert.Equal(ValterenAnalogModule.Signal_Type.CURRENT_INPUT, l03.GetSignalType(1));
             Assert.Equal(-100, l03.GetMinimumValue(1));
             Assert.Equal(4095, l03.GetMaximumValue(2));

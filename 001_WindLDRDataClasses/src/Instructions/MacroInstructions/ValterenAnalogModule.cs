@@ -100,6 +100,17 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         /// </summary>
         public const int MAX_THERMISTOR = 2;
 
+        /// <summary>
+        /// Byte offset of parameter 04/05 (data format and signal) of channel 0 in the 128-byte
+        /// expansion module setting block an imported module gets; each channel takes
+        /// ANALOG_MODULE_CHANNEL_PARAM_04_BYTES. Parameter 07 (range) follows for 8 channels of
+        /// ANALOG_MODULE_CHANNEL_PARAM_07_BYTES, up to the thermistor block at byte 70.
+        /// </summary>
+        public const int P_ANALOG_MODULE_PARAMETER_04_OFFSET = 6;
+        public const int ANALOG_MODULE_CHANNEL_PARAM_04_BYTES = 2;
+        public const int P_ANALOG_MODULE_PARAMETER_07_OFFSET = 22;
+        public const int ANALOG_MODULE_CHANNEL_PARAM_07_BYTES = 6;
+
         private const string STR_READ_ACCESS = "READ";
         private const string STR_WRITE_ACCESS = "WRITE";
 

@@ -673,7 +673,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     if (ExpansionModulesInfo.IsTemperatureControlModule(expansionModulesInfo.GetModuleType(moduleNumber)))
                     {
                         expansionModulesInfo.SetModuleType(moduleNumber, MicroSmartExpansionModuleType.IO_MODULES);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString(@"TEMP_MODULE_SETTINGS_CLEARED"), (moduleNumber + 1).ToString()));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString(@"TEMP_MODULE_SETTINGS_CLEARED"), (moduleNumber + 1).ToString()));
                     }
                 }
             }
