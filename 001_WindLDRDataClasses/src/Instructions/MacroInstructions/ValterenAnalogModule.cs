@@ -10,7 +10,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
     /// Helpers of the analog expansion modules that build the operands of the instructions their
     /// macros expand into (the run access RUNA, moves of settings).
     /// </summary>
-    public class ValterenAnalogModule
+    public partial class ValterenAnalogModule
     {
         private const string STR_READ_ACCESS = "READ";
         private const string STR_WRITE_ACCESS = "WRITE";
