@@ -100,6 +100,16 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         /// </summary>
         public const int MAX_THERMISTOR = 2;
 
+        /// <summary>
+        /// Expansion module settings: parameter 04 (sampling and signal, 2 bytes per channel)
+        /// starts at byte 6, parameter 07 (minimum and maximum, 6 bytes per channel) follows the
+        /// eight channels of parameter 04 at byte 22.
+        /// </summary>
+        public const int P_ANALOG_MODULE_PARAMETER_04_OFFSET = 6;
+        public const int ANALOG_MODULE_CHANNEL_PARAM_04_BYTES = 2;
+        public const int P_ANALOG_MODULE_PARAMETER_07_OFFSET = P_ANALOG_MODULE_PARAMETER_04_OFFSET + MAX_CHANNEL * ANALOG_MODULE_CHANNEL_PARAM_04_BYTES;
+        public const int ANALOG_MODULE_CHANNEL_PARAM_07_BYTES = 6;
+
         private const string STR_READ_ACCESS = "READ";
         private const string STR_WRITE_ACCESS = "WRITE";
 
