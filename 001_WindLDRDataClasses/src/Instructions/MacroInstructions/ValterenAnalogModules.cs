@@ -52,14 +52,16 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             for (int nModule = 0; nModule < this.numModule; nModule++)
             {
                 ValterenAnalogModule module = this.Module[nModule];
-                if (index >= count)
+                // Once the instruction's modules are all taken, the entries after them are not
+                // read: a disabled slot stores only its type entry, so they are out of step.
+                if (index >= count || taken >= maxModules)
                 {
                     module.SetEnabled(false);
                     continue;
                 }
                 string data = rungElement.GetCommunicationData(index++);
                 int type = string.IsNullOrEmpty(data) ? 0 : Convert.ToInt32(data);
-                if (type == -1 || taken >= maxModules)
+                if (type == -1)
                 {
                     module.SetEnabled(false);
                     continue;
