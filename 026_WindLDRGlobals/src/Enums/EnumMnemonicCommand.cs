@@ -11,11 +11,12 @@ namespace WindLDR.Globals.Enums
     }
 
     /// <summary>
-    /// Value data type of an analog expansion module channel (bit 6 of the channel's first byte):
-    /// 1 is work data, read unsigned.
+    /// Value data type of an analog input (bit 6 of an expansion module channel's first byte, and
+    /// the PID instruction's PV data type): 0 is integer data, 1 is work data, read unsigned.
     /// </summary>
     public enum EnumWorkDataTypeForAnalogExpansionModule
     {
+        Integer = 0,
         Work = 1
     }
 

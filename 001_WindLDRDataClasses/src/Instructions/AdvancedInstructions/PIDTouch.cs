@@ -167,12 +167,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (tempPIDInputSetting.DataTypeForPV)
                     {
-                        case (int)DataType.INTEGER_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Integer:
                             {
                                 dataType = EnumDataTypes.Integer;
                                 break;
                             }
-                        case (int)DataType.WORK_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Work:
                             {
                                 dataType = EnumDataTypes.Word;
                                 break;
@@ -305,12 +305,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (inputSetting.DataType)
                     {
-                        case (int)DataType.INTEGER_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Integer:
                             {
                                 dataType = "Integer";
                                 break;
                             }
-                        case (int)DataType.WORK_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Work:
                             {
                                 dataType = "Word";
                                 break;
@@ -321,12 +321,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (inputSetting.DataTypeForPV)
                     {
-                        case (int)DataType.INTEGER_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Integer:
                             {
                                 dataType = "Integer";
                                 break;
                             }
-                        case (int)DataType.WORK_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Work:
                             {
                                 dataType = "Word";
                                 break;
@@ -652,12 +652,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (inputSetting.DataType)
                     {
-                        case (int)DataType.INTEGER_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Integer:
                             {
                                 dataType = "Integer";
                                 break;
                             }
-                        case (int)DataType.WORK_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Work:
                             {
                                 dataType = "Word";
                                 break;
@@ -668,12 +668,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (inputSetting.DataTypeForPV)
                     {
-                        case (int)DataType.INTEGER_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Integer:
                             {
                                 dataType = "Integer";
                                 break;
                             }
-                        case (int)DataType.WORK_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Work:
                             {
                                 dataType = "Word";
                                 break;
@@ -737,12 +737,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (outputSetting.DataTypeForOutput)
                     {
-                        case (int)DataType.INTEGER_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Integer:
                             {
                                 dataTypeOut = "Integer";
                                 break;
                             }
-                        case (int)DataType.WORK_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Work:
                             {
                                 dataTypeOut = "Word";
                                 break;
@@ -753,12 +753,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     switch (outputSetting.DataTypeForOutput)
                     {
-                        case (int)DataType.INTEGER_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Integer:
                             {
                                 dataTypeOut = "Integer";
                                 break;
                             }
-                        case (int)DataType.WORK_DATA:
+                        case (int)EnumWorkDataTypeForAnalogExpansionModule.Work:
                             {
                                 dataTypeOut = "Word";
                                 break;

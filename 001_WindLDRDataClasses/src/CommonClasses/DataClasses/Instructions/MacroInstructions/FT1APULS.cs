@@ -25,7 +25,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
         public FT1APULS(Point startPosition)
             : base(startPosition)
         {
-            coilType =(int) Coil.WindLRInstructionType.MC_PULSEGENERATOR;
+            coilType =(int) Enums.EnumProgramInstruction.PULS_INSTRUCTION;
             operandList.Clear();
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());

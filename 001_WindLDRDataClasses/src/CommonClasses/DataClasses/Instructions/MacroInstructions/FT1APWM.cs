@@ -44,7 +44,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
         {
             // The operand list is rebuilt here, so the slot count depends only on the modes the
             // current controller type reports for PWM.
-            coilType = (int)CoilExtensionIdsIntegers.PWM;
+            coilType = (int)EnumProgramInstruction.PWM_INSTRUCTION;
             operandList.Clear();
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
