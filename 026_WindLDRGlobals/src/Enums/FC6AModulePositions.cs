@@ -36,4 +36,22 @@ namespace WindLDR.Globals.Enums
         Node2Sub = 1,
         Node2Front = 2
     }
+
+    /// <summary>
+    /// FC4A compatible module code in bits 0-6 of byte 5 of an analog module's settings, as the
+    /// analog module configuration dialog writes it: J2A1 0x01, J4CN1 0x03, J8C1 0x05, J8AT1 0x07,
+    /// K1A1 0x09, K2C1 0x0B, K4A1 0x0D, L03A1 0x0F, L03AP1 0x11.
+    /// </summary>
+    public enum FC6AExpansionModuleSynchronizationFilterSettings
+    {
+        HARDWAREINPUT_1 = 0x01,
+        HARDWAREINPUT_2 = 0x03,
+        HARDWAREINPUT_3 = 0x05,
+        HARDWAREINPUT_4 = 0x07,
+        HARDWAREINPUT_5 = 0x09,
+        HARDWAREINPUT_6 = 0x0B,
+        HARDWAREINPUT_7 = 0x0D,
+        HARDWAREINPUT_8 = 0x0F,
+        HARDWAREINPUT_9 = 0x11
+    }
 }
