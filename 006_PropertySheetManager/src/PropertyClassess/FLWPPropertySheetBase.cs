@@ -23,6 +23,8 @@ using WLRNV4CommonDialog.Functions;
 
 namespace PropertySheetManager.PropertyClassess
 {
+    using Control = System.Windows.Forms.Control;
+
     class FLWPPropertySheetBase : LDRPropertySheetBase, IPropertySheet
     {
         #region Member Variables

@@ -13,6 +13,7 @@ namespace PropertySheetManager.PropertyClassess
     /// Property-grid helper that resolves the operand text shown in expanded fields for ladder rung
     /// elements.
     /// </summary>
+    [System.ComponentModel.TypeConverter(typeof(WindLDR.GlobalPropertySheetManager.Control.HelperClassess.LDRExpandedPropertyConverter))]
     class LDRExpandedProperty : ExpandedProperty
     {
         public LDRExpandedProperty(PropertyGridItem propertyInfo) : base(propertyInfo) { }

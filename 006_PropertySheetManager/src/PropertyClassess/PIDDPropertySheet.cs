@@ -13,7 +13,7 @@ using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using PropertySheetManager.Control;
-using GirdProperties = WindLDR.GlobalPropertySheetManager.GirdProperties;
+using WindLDR.GlobalPropertySheetManager.GirdProperties;
 
 namespace PropertySheetManager.PropertyClassess
 {
@@ -79,7 +79,7 @@ namespace PropertySheetManager.PropertyClassess
                     LDRExpandedProperty propGroup = new LDRExpandedProperty(propertyInfo);
 
                     string _strproName = "TagName_" + i.ToString();
-                    GirdProperties.GridProperty gridProp = new GirdProperties.GridProperty();
+                    GridProperty gridProp = new GridProperty();
                     gridProp = AddTagNameAsParentProperty(_strproName, dataName, propGroup, typeof(LDRTextBoxWithButton), catetgoryDeviceSetting);
                     {
                         propGroup.AddParentProperty(gridProp);

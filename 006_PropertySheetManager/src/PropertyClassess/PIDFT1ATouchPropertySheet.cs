@@ -13,7 +13,7 @@ using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using PropertySheetManager.Control;
-using GirdProperties = WindLDR.GlobalPropertySheetManager.GirdProperties;
+using WindLDR.GlobalPropertySheetManager.GirdProperties;
 
 namespace PropertySheetManager.PropertyClassess
 {
@@ -77,7 +77,7 @@ namespace PropertySheetManager.PropertyClassess
 
                     #region Tag Name
                     string _strproName = "TagName_" + i.ToString();
-                    GirdProperties.GridProperty gridProp = new GirdProperties.GridProperty();
+                    GridProperty gridProp = new GridProperty();
                     gridProp = AddTagNameAsParentProperty(_strproName, dataName, propGroup, typeof(LDRTextBoxWithButton), catetgoryDeviceSetting);
                     // Row 3 shows only a read-only tag name. No DeviceAddress_3 or Comment_3
                     // property is added, though SetPropertyDefValuesAndControls still creates its

@@ -21,6 +21,8 @@ using WindLDR.Globals.ResourceManagement;
 
 namespace PropertySheetManager.PropertyClassess
 {
+    using Control = System.Windows.Forms.Control;
+
     internal class RunaStpaPropertySheet : LDRPropertySheetBase
     {
         /// <summary>

@@ -11,6 +11,7 @@ using WindLDR.GlobalPropertySheetManager.PropertyClassess;
 namespace FBDPropertySheetManager.PropertyClasses
 {
     //Property class that provides the current allocation number of a device.
+    [System.ComponentModel.TypeConverter(typeof(WindLDR.GlobalPropertySheetManager.Control.HelperClassess.FBDExpandedPropertyConverter))]
     public class FBDExpandedProperty : ExpandedProperty
     {
         public FBDExpandedProperty(PropertyGridItem propertyInfo) : base(propertyInfo)

@@ -13,6 +13,8 @@ using System.Windows.Forms;
 
 namespace FBDPropertySheetManager.PropertyClasses.Logging
 {
+    using Control = System.Windows.Forms.Control;
+
     public class FBDTracePropertySheet : FBDLoggingPropertySheet
     {
         #region ConstructorRegion
