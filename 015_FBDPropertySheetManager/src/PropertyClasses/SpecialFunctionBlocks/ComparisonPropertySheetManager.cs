@@ -144,7 +144,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
 
                     FBDExpandedProperty property = new FBDExpandedProperty(this.propertyInfo);
-                    blockTagName = base.Input + inputCount;
+                    blockTagName = Input + inputCount;
 
 
                     property.AddParentProperty(AddTagNameAsParentProperty(blockTagName, category, property, typeof(FBDPropertySheetManager.Control.FBDTextBoxWithButton), this.catetgoryDeviceSetting));
@@ -155,14 +155,14 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     property.AddChildProperty(this.AddDeviceAddressProperty(blockTagName, category));
                     blockTagName = "Comment_" + this.FunctionBlock.Inputs.ToString();
                     property.AddChildProperty(this.AddCommentProperty(blockTagName, category, true));
-                    blockTagName = base.InputInverted + inputCount;
+                    blockTagName = InputInverted + inputCount;
                     property.AddChildProperty(this.AddInputInvertProperty(blockTagName, category));
 
                 }
                 else
                 {
                     FBDExpandedProperty property = new FBDExpandedProperty(this.propertyInfo);
-                    blockTagName = base.Input + inputCount;
+                    blockTagName = Input + inputCount;
 
                     property.AddParentProperty(AddTagNameAsParentProperty(blockTagName, category, property, typeof(FBDPropertySheetManager.Control.FBDTextBoxWithButton), this.catetgoryDeviceSetting));
                     // Inputs 1 and up use their own index in the key, and
@@ -227,7 +227,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     controlName = "Comment_" + this.FunctionBlock.Inputs.ToString();
                     this.mapPropertyValue[controlName] = commentName;
                     this.CreateTextBoxControlAndSetPropertyValue(controlName, commentName, controlList);
-                    controlName = base.InputInverted + inputCount;
+                    controlName = InputInverted + inputCount;
                     // Only the execution input has an invert property.
                     this.mapPropertyValue[controlName] = this.FunctionBlock.InputConnectors[inputCount].IsInverted ? true : false;
                 }
@@ -335,7 +335,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                 }
             }
-            else if (str.StartsWith(base.InputInverted))
+            else if (str.StartsWith(InputInverted))
             {
                 this.SetInputInvertForBlock(index, (bool)e.Value);
             }
@@ -349,7 +349,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 {
                     this.SetOutPutInvertForBlock(index, (bool)e.Value);
                 }
-                else if (str.StartsWith(base.Input))
+                else if (str.StartsWith(Input))
                 {
                     string allocationNumber = e.Value.ToString();
 
@@ -460,7 +460,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         string dav = Tagname == string.Empty ? sysID : Tagname;
                         // This branch returns before the shared assignment at the end, so str can
                         // be reused here for the other keys.
-                        str = base.Input + index.ToString();
+                        str = Input + index.ToString();
                         this.mapPropertyValue[str] = allocationNumber;
                         str = "DeviceAddress_" + index.ToString();
                         mapPropertyValue[str] = dav;
@@ -695,7 +695,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 // never shown.
                 DevComponents.DotNetBar.Controls.TextBoxX tb = new DevComponents.DotNetBar.Controls.TextBoxX();
 
-                string controlName = base.Input + inputCounter.ToString();
+                string controlName = Input + inputCounter.ToString();
                 string allocationNumber = this.mapPropertyValue[controlName].ToString();
                 tb.Text = allocationNumber;
                 string Tagname = GetAllocationNumber(allocationNumber);

@@ -110,7 +110,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 mapCategory.TryGetValue(index, out strCategoryName);
                 FBDExpandedProperty expandedProp = new FBDExpandedProperty(propertyInfo);
 
-                propName = base.Input + index.ToString();
+                propName = Input + index.ToString();
                 expandedProp.AddParentProperty(AddTagNameAsParentProperty(propName, strCategoryName, expandedProp,
                                                                           typeof(FBDTextBoxWithButton),
                                                                            catetgoryDeviceSetting));
