@@ -18,6 +18,7 @@ using CommonClasses.DataClasses.Instructions.AdvancedInstructions.WeekProgrammer
 using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Constants;
+using Analog_Module_Type = WindLDR.DataClasses.Instructions.MacroInstructions.ValterenAnalogModule.Analog_Module_Type;
 
 #endregion
 
