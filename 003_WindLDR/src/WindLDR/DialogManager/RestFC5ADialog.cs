@@ -1570,9 +1570,13 @@ namespace WindLDR.DialogManager
             get { return this.chkUseAuthentication; }
         }
 
+        /// <summary>
+        /// The e-mail settings of this dialog have no SSL choice (chkEnableSSL is the web server's):
+        /// null, and the SSL handler of the e-mail tab code is not hooked up here.
+        /// </summary>
         public CheckBoxItem ChkSSL
         {
-            get { return this.chkEnableSSL; }
+            get { return null; }
         }
 
         public LabelX LblAccountName
