@@ -52,6 +52,12 @@ namespace WindLDR.Globals.Enums
         RS232CandRS485 = 282,
         ELCOM3_MASTER = 283,
         ELCOM3_MASTER_ROM = 284,
-        MBUSSLV = 285
+        MBUSSLV = 285,
+        /// <summary>
+        /// PLC protocol over Ethernet, and the remote I/O master/slave ports.
+        /// </summary>
+        PLC_PROTOCOL_ETHER = 286,
+        RemoteMaster = 287,
+        RemoteSlave = 288
     }
 }
