@@ -380,22 +380,22 @@ namespace WindLDR.Serialization
             // no protection rows.
             switch (fas.GetProtectProgram())
             {
-                case ProtectProgramMode.NONE:
+                case ProtectProgramMode.Unprotected:
                     ListReadWriteProtectProgramValues(strProtectRead, strProtectRead);
                     break;
-                case ProtectProgramMode.WRITE_PROTECT:
+                case ProtectProgramMode.WriteProtected:
                     ListReadWriteProtectProgramValues(strProtectWrite, strProtectRead);
                     break;
-                case ProtectProgramMode.READ_PROTECT:
+                case ProtectProgramMode.ReadProtected:
                     ListReadWriteProtectProgramValues(strProtectRead, strProtectWrite);
                     break;
-                case ProtectProgramMode.READ_WRITE_PROTECT:
+                case ProtectProgramMode.ReadWriteProtected:
                     ListReadWriteProtectProgramValues(strProtectWrite, strProtectWrite);
                     break;
-                case ProtectProgramMode.WRITE_PROHIBITED:
+                case ProtectProgramMode.ReadProhibited:
                     ListReadWriteProtectProgramValues(strProtectProhibited, strProtectRead);
                     break;
-                case ProtectProgramMode.READ_WRITE_PROHIBITED:
+                case ProtectProgramMode.WriteProtectedReadProhibited:
                     ListReadWriteProtectProgramValues(strProtectProhibited, strProtectWrite);
                     break;
             }

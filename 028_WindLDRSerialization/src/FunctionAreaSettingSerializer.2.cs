@@ -126,7 +126,7 @@ namespace WindLDR.Serialization
                 // ModbusSlave and Ethernet add detail lines only on FC5A models.
                 switch (fas.GetCommunicationPrt(portNumber))
                 {
-                    case Communication.Monitor:
+                    case Communication.Maintenance:
                         ListMaintenanceProtocol(fas, portNumber);
                         break;
                     case Communication.User:
@@ -141,8 +141,8 @@ namespace WindLDR.Serialization
                     case Communication.DataLinkSlave:
                         ListDataLinkSlaveProtocol(fas, portNumber);
                         break;
-                    case Communication.ModbusTCP:
-                    case Communication.ModbusRTU:
+                    case Communication.ModbusTCPSlave:
+                    case Communication.ModbusRTUSlave:
                         // ModbusTCP and ModbusRTU pass false, while ModbusSlave below passes true,
                         // so the two paths can produce different slave listings.
                         ListModbusSlaveProtocol(fas, portNumber, false);
@@ -351,18 +351,18 @@ namespace WindLDR.Serialization
 
             switch (specialInput)
             {
-                case SpecialInput.PulseCatch:
+                case SpecialInput.CatchInput:
                     strConstant = str2Tabs + fas.GetCatchInputAsString(groupNumber);
                     strVariable = string.Empty;
                     ProcessValues(strConstant, strVariable, streamWriter);
                     break;
-                case SpecialInput.Interupt:
+                case SpecialInput.InterruptInput:
                     strConstant = str2Tabs + fas.GetInterruptInputAsString(groupNumber);
                     strVariable = string.Empty;
                     ProcessValues(strConstant, strVariable, streamWriter);
                     break;
-                case SpecialInput.UpDownCounter:
-                case SpecialInput.ReversibleCounter:
+                case SpecialInput.SinglePhaseHighSpeedCounter:
+                case SpecialInput.TwoPhaseHighSpeedCounter:
                     // The family tests run in this order, and the first match picks the listing.
                     // Any model that matches none of them falls through to the Valteren listing.
                     if (PLC.IsFc5aBook(GlobalFunctions.PLCType))
@@ -390,7 +390,7 @@ namespace WindLDR.Serialization
                         ListHighSpeedCounterForValteren(fas, groupNumber);
                     }
                     break;
-                case SpecialInput.None:
+                case SpecialInput.NormalInput:
                     break;
             }
         }

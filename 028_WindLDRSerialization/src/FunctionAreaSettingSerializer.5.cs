@@ -425,10 +425,10 @@ namespace WindLDR.Serialization
                         case Communication.User:
                             ListUserProtocol(fas, j);
                             break;
-                        case Communication.Slave:
+                        case Communication.ModbusSlave:
                             ListModbusSlaveProtocol(fas, j, false);
                             break;
-                        case Communication.Master:
+                        case Communication.ModbusMaster:
                             ListModBusMasterProtocol(fas, j, program);
                             break;
                     }

@@ -75,22 +75,22 @@ namespace WindLDR.Serialization
                 // slot. Any flag combination not listed here writes no protection rows at all.
                 switch (fas.GetProtectProgram())
                 {
-                    case ProtectProgramMode.None:
+                    case ProtectProgramMode.Unprotected:
                         ListReadWriteProtectProgramValues(unprotect, unprotect);
                         break;
-                    case ProtectProgramMode.Write:
+                    case ProtectProgramMode.WriteProtected:
                         ListReadWriteProtectProgramValues(passwordProtected, unprotect);
                         break;
-                    case ProtectProgramMode.Read:
+                    case ProtectProgramMode.ReadProtected:
                         ListReadWriteProtectProgramValues(unprotect, passwordProtected);
                         break;
-                    case ProtectProgramMode.Read | ProtectProgramMode.Write:
+                    case ProtectProgramMode.ReadWriteProtected:
                         ListReadWriteProtectProgramValues(passwordProtected, passwordProtected);
                         break;
-                    case ProtectProgramMode.Prohibit:
+                    case ProtectProgramMode.ReadProhibited:
                         ListReadWriteProtectProgramValues(prohibited, unprotect);
                         break;
-                    case ProtectProgramMode.Prohibit | ProtectProgramMode.Read:
+                    case ProtectProgramMode.WriteProtectedReadProhibited:
                         ListReadWriteProtectProgramValues(prohibited, passwordProtected);
                         break;
                 }

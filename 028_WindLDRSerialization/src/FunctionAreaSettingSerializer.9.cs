@@ -333,11 +333,11 @@ namespace WindLDR.Serialization
                     if (sRS232Interface != "Bluetooth")//not listing bluetooth - NTPT-3670
                         switch (fas.GetCommunicationPrt(iPort))
                         {
-                            case Communication.MaintenanceProtocol:
+                            case Communication.Maintenance:
                                 this.ListMaintenanceProtocolForFC6A(fas, iPort);
                                 break;
 
-                            case Communication.UserProtocol:
+                            case Communication.User:
                                 this.ListUserProtocol(fas, iPort);
                                 break;
 
@@ -370,7 +370,7 @@ namespace WindLDR.Serialization
                                     this.ListModbusSlaveProtocol(fas, iPort, false);
                                 }
                                 break;
-                            case Communication.ModBusMaster:
+                            case Communication.ModbusMaster:
                                 this.ListModBusMasterProtocol(fas, iPort, ladder);
                                 break;
                             case Communication.DataLinkMaster:
@@ -395,7 +395,7 @@ namespace WindLDR.Serialization
                 strType = strTab + xmlResourceManager.GetMLString("LISTING_CAN_01", "CAN Port 1");
 
                 //Same as CAN's content.
-                strValue = fas.GetConnectionCanSetting(EnumPrintMode.Java);
+                strValue = fas.GetConnectionCanSetting(EnumPrintMode.Listing);
                 ProcessValues(strType, strValue, streamWriter);
 
                 //When the “Communication CAN Setting” is J1939, additional setting “Baud Rate” is listed.
