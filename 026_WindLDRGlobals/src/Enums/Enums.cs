@@ -1743,7 +1743,13 @@ namespace WindLDR.Globals.Enums
         EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_RELAY_AN_CURRENT_OUT = 264,
         EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_RELAY_AN_VOLTAGE_OUT = 265,
         EXPANSION_MODULE_TEMPERATURE_CONTROL_1CH_SSR_AN_CURRENT_OUT = 266,
-        EXPANSION_MODULE_TEMPERATURE_CONTROL_2CH_RELAY_AN_CURRENT_OUT = 267
+        EXPANSION_MODULE_TEMPERATURE_CONTROL_2CH_RELAY_AN_CURRENT_OUT = 267,
+        /// <summary>
+        /// Temperature control modules whose blocks 4 and 5 keep byte 46 at zero (010 repair).
+        /// </summary>
+        THM2W_14 = 268,
+        THM2E_14 = 269,
+        THM4W_14 = 270
     }
 
     public enum MicroSmartExpansionModuleID
