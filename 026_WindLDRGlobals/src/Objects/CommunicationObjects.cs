@@ -29,6 +29,24 @@ namespace WindLDR.Globals.PLCCommunication
         }
 
         /// <summary>
+        /// One controller on the line (1:1) or several addressed by station number (1:N).
+        /// </summary>
+        public enum NetWork
+        {
+            OneToOne,
+            OneToN
+        }
+
+        /// <summary>
+        /// An Ethernet connection straight to the controller or through another one.
+        /// </summary>
+        public enum EthernetType
+        {
+            Normal,
+            Passthrough
+        }
+
+        /// <summary>
         /// Settings of a serial or USB connection.
         /// </summary>
         public class Serial
@@ -56,6 +74,28 @@ namespace WindLDR.Globals.PLCCommunication
             /// The controller is on USB (its CDC serial port).
             /// </summary>
             public bool IsUSBCdcUsed { get; set; }
+
+            public NetWork NetworkSelected { get; set; }
+
+            /// <summary>
+            /// The serial port is a Bluetooth link.
+            /// </summary>
+            public bool IsBluetooth { get; set; }
+
+            /// <summary>
+            /// The controller is reached through another one.
+            /// </summary>
+            public bool IsPassthrough { get; set; }
+
+            /// <summary>
+            /// Bytes of one packet through another controller.
+            /// </summary>
+            public int PacketSize { get; set; } = 128;
+
+            /// <summary>
+            /// Pause between packets through another controller, milliseconds.
+            /// </summary>
+            public uint TimeDelayBetweenPackets { get; set; }
 
             /// <summary>
             /// Bytes of one user program packet (a multiple of 64).
@@ -100,6 +140,28 @@ namespace WindLDR.Globals.PLCCommunication
             }
 
             public EnumPLCTypes PLCType { get; private set; }
+
+            public EthernetType EthernetType { get; set; }
+
+            public NetWork NetworkSelected { get; set; }
+
+            public int BaudRate { get; set; } = 9600;
+
+            public int DataBits { get; set; } = 7;
+
+            public Parity ParitySelected { get; set; } = Parity.Even;
+
+            public int StopBits { get; set; } = 1;
+
+            /// <summary>
+            /// Packet size setting as the INI file holds it.
+            /// </summary>
+            public int PacketSize { get; set; } = 8;
+
+            /// <summary>
+            /// Pause between packets through another controller, milliseconds.
+            /// </summary>
+            public int PacketDelayPassthru { get; set; }
 
             /// <summary>
             /// Address of the controller (a setting; nothing fixed is called).
