@@ -201,6 +201,11 @@ namespace WindLDR.CommonInterfaces
         bool IsEmailHasAttachmentTRACE { get; set; }
 
         /// <summary>
+        /// The e-mail carries its data as a CSV attachment.
+        /// </summary>
+        bool IsCsvEnabled { get; set; }
+
+        /// <summary>
         /// Dlog folder name of Trace file.
         /// </summary>
         string TraceFolderName { get; set; }

@@ -478,7 +478,7 @@ namespace WINDLDR
                 return false;
             }
 
-            return acSettings == (byte)FC6ACartridgeType.Bluetooth;
+            return acSettings == (byte)FC6ACartridgeType.FC6A_PC4;
         }
 
         public static EnumModbusMasterErrorUpdateOption GetModbusMasterErrorUpdateOption(byte option)

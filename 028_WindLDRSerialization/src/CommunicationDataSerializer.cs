@@ -389,7 +389,7 @@ namespace WindLDR.Serialization
                 CommunicationSettings.NetWork.OneToN;
             communicationSettings.EthernetComm.DeviceNumber = windLDRIniFile.ReadValue("Ethernet", "Device Number", 0);
             GlobalObjects.CommSettings.EthernetComm.DelayBetweenCommunication =
-                windLDRIniFile.ReadValue("Ethernet", "TimeDelayBetweenCommunication", (uint)0);
+                windLDRIniFile.ReadValue("Ethernet", "TimeDelayBetweenCommunication", 0);
 
             #region MaintenanceCommunicationsByModbusTCP
             // Passthrough takes precedence. When passthrough is on, maintenance over Modbus TCP is
@@ -454,9 +454,9 @@ namespace WindLDR.Serialization
             GlobalObjects.CommSettings.SerialComm.PacketSizeNormal = windLDRIniFile.ReadValue("Serial", "PacketSize_Normal", 512);
 
             GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets = windLDRIniFile.ReadValue("Serial", "TimeDelayBetweenPackets", (uint)0);
-            GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal = windLDRIniFile.ReadValue("Serial", "TimeDelayBetweenPackets_Normal", (uint)0);
+            GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal = windLDRIniFile.ReadValue("Serial", "TimeDelayBetweenPackets_Normal", 0);
 
-            GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication = windLDRIniFile.ReadValue("Serial", "TimeDelayBetweenCommunication", (uint)0);
+            GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication = windLDRIniFile.ReadValue("Serial", "TimeDelayBetweenCommunication", 0);
 
             communicationSettings.SerialComm.IsUSBCdcUsed = isUSBCDCUsed;
         }
@@ -488,9 +488,9 @@ namespace WindLDR.Serialization
             GlobalObjects.CommSettings.SerialComm.PacketSizeNormal = windLDRIniFile.ReadValue("USB", "PacketSize_Normal", 128);
 
             GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets = windLDRIniFile.ReadValue("USB", "TimeDelayBetweenPackets", (uint)0);
-            GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal = windLDRIniFile.ReadValue("USB", "TimeDelayBetweenPackets_Normal", (uint)0);
+            GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal = windLDRIniFile.ReadValue("USB", "TimeDelayBetweenPackets_Normal", 0);
 
-            GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication = windLDRIniFile.ReadValue("USB", "TimeDelayBetweenCommunication", (uint)0);
+            GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication = windLDRIniFile.ReadValue("USB", "TimeDelayBetweenCommunication", 0);
 
             // The default for IsUsbCdcUsed depends on the PLC type and applies only when the key
             // is absent.

@@ -53,7 +53,7 @@ namespace WindLDR.Serialization
                 // the result.
                 lstModusInfo = (List<ushort>)htModbusInfo[iIndex + ModbusIndex];
 
-                if (((FAS_FC6A)fas).ConnectionSetting[iIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.MODBUS_TCP_CLIENT)
+                if (((FAS_FC6A)fas).ConnectionSetting[iIndex].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient)
                 {
                     // GetRange over the whole list gives a new list with the same items, so the
                     // ModbusComSettingInfo built next does not hold the list stored in
@@ -64,7 +64,7 @@ namespace WindLDR.Serialization
                     // Fills the parallel lists lstCMDReqPrameters and lstCMDReqUsedValued. Item i
                     // of one list pairs with item i of the other, and the error status row is
                     // found below by its position.
-                    modbusComIntro.ListCommandRequestData(ref lstCMDReqPrameters, ref lstCMDReqUsedValued, ((FAS_FC6A)fas).ConnectionSetting[iIndex].CommonDrEnabled);
+                    modbusComIntro.ListCommandRequestData(out lstCMDReqPrameters, out lstCMDReqUsedValued, ((FAS_FC6A)fas).ConnectionSetting[iIndex].CommonDrEnabled);
 
                     strName = str2Tabs + XMLResourceManager.Default.GetMLString("ERROR_STATUS_UPDATE_1", "Error Status Update");
                     // FindIndex returns -1 when no entry matches the error status label, and
@@ -102,7 +102,7 @@ namespace WindLDR.Serialization
                         // The receive timeout written here is the per-model increment times the
                         // stored Timeout. For example, an increment of 10 and a Timeout of 5 are
                         // written as 50.
-                        if (((FAS_FC6A)fas).ConnectionSetting[iIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.SERIAL)
+                        if (((FAS_FC6A)fas).ConnectionSetting[iIndex].GetCommunicationMode() != ConnectionSettings.CommunicationMode.UserUDP)
                         {
                             strName = str2Tabs + xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3");
                             int iTotalTimeout = ((FAS_FC6A)fas).ConnectionSetting[iIndex].GetIncrementValueOfTimeout(GlobalFunctions.PLCType);
@@ -211,7 +211,7 @@ namespace WindLDR.Serialization
                                 lstCMDReqPrameters = new List<string>();
                                 lstCMDReqUsedValued = new List<string>();
 
-                                modbusComIntro.ListCommandRequestData(ref lstCMDReqPrameters, ref lstCMDReqUsedValued, ((FAS_FC6A)fas).ConnectionSetting[iIndex].CommonDrEnabled);
+                                modbusComIntro.ListCommandRequestData(out lstCMDReqPrameters, out lstCMDReqUsedValued, ((FAS_FC6A)fas).ConnectionSetting[iIndex].CommonDrEnabled);
 
                                 int iCommandNumber = modbusComIntro.GetNumberofCommands();
                                 strName = str2Tabs + xmlResourceManager.GetMLString("IDS_NUMBER_OF_COMMAND", "Command Number");

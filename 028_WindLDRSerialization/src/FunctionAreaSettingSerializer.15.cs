@@ -345,7 +345,7 @@ namespace WindLDR.Serialization
 				// The current cycle register is written only when the current monitor cycle is in
 				// use. Otherwise just the disabled flag appears.
 				if (deviceTagSetting.MetricsData.UseCurrMonitorCycle)
-					ProcessValues(str6Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_CURRENT_CYCLE_2"), deviceTagSetting.MetricsData.CurrMonitorCycle, streamWriter);
+					ProcessValues(str6Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_CURRENT_CYCLE_2"), deviceTagSetting.MetricsData.CurrMonitorCycle.ToString(), streamWriter);
 				ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_TRANS_DELAY_CYCLE_1"), deviceTagSetting.MetricsData.TransDelayCycle.ToString(), streamWriter);
 				ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_ONLINE_CONTROL_0"), deviceTagSetting.OnlineControl, streamWriter);
 				ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SPARKPLUGB_AUTO_ON_0"), deviceTagSetting.AutoOn ? boolStr1Ml : boolStr0Ml, streamWriter);

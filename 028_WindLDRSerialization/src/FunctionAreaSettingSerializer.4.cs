@@ -237,7 +237,7 @@ namespace WindLDR.Serialization
             ModbusComSettingInfo modbusObj = new ModbusComSettingInfo(1, 1, 1, fas, preTranslationSPs, programEditor);
             List<string> listForAdditionalInfo = new List<string>();
             List<string> listForAdditionalInfoData = new List<string>();
-            modbusObj.ListCommandRequestData(ref listForAdditionalInfo, ref listForAdditionalInfoData, fas.GetPortSingleDrRequest(portNumber));
+            modbusObj.ListCommandRequestData(out listForAdditionalInfo, out listForAdditionalInfoData, fas.GetPortSingleDrRequest(portNumber));
 
             // Remove online switch options from the data.
             while (listForAdditionalInfo.Contains(xmlResourceManager.GetMLString("ONLINE_STATUS_0")))

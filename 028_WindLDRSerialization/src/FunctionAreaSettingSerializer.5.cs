@@ -99,7 +99,7 @@ namespace WindLDR.Serialization
 
                     // UDP server connections print no receive timeout line; every other used mode
                     // does.
-                    if ((fas as FAS_FC5A_Book).ServerConnections[i].GetCommunicationMode() != ConnectionSettings.CommunicationMode.UDP)
+                    if ((fas as FAS_FC5A_Book).ServerConnections[i].GetCommunicationMode() != ConnectionSettings.CommunicationMode.UserUDP)
                     {
                         strSetting = str2Tabs + xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3");
 
@@ -123,7 +123,7 @@ namespace WindLDR.Serialization
 
                     // The Modbus RTU pass-through line is printed only for Serial server
                     // connections.
-                    if ((fas as FAS_FC5A_Book).ServerConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Serial)
+                    if ((fas as FAS_FC5A_Book).ServerConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Modbus)
                     {
                         strSetting = str2Tabs + xmlResourceManager.GetMLString("ENABLE_PT_OVER_MODBUS_RTU_1");
 
@@ -159,7 +159,7 @@ namespace WindLDR.Serialization
                 // key throws, and a value that is not a List<ushort> becomes null.
                 List<ushort> rangeMemory = htModbusInfo[(byte)(i + 8)] as List<ushort>;
 
-                if ((fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.Master || (fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.UDP)
+                if ((fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient || (fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.UserUDP)
                 {
                     // GetRange over the full count gives a shallow copy of the range list to pass
                     // to ModbusComSettingInfo, so the list held in htModbusInfo is not the one
@@ -169,7 +169,7 @@ namespace WindLDR.Serialization
                     ModbusComSettingInfo comSetInfoClient = new ModbusComSettingInfo(1, 1, 1, fas, listRangeMemory, true, programEditor);
                     // Because listRequestA is not cleared first, FindIndex below can match an
                     // entry left by an earlier client.
-                    comSetInfoClient.ListCommandRequestData(ref listRequestA, ref listRequestAValue, (fas as FAS_FC5A_Book).ClientConnections[i].CommonDrEnabled);
+                    comSetInfoClient.ListCommandRequestData(out listRequestA, out listRequestAValue, (fas as FAS_FC5A_Book).ClientConnections[i].CommonDrEnabled);
 
                     strSetting = str2Tabs + GlobalFunctions.StrRM("ERROR_STATUS_UPDATE_1", "Error Status Update");
                     // FindIndex returns -1 when no Error Status entry exists, and indexing with -1
@@ -245,7 +245,7 @@ namespace WindLDR.Serialization
                             listRequestA = new List<string>();
                             listRequestAValue = new List<string>();
 
-                            comSetInfoClient.ListCommandRequestData(ref listRequestA, ref listRequestAValue, (fas as FAS_FC5A_Book).ClientConnections[i].CommonDrEnabled);
+                            comSetInfoClient.ListCommandRequestData(out listRequestA, out listRequestAValue, (fas as FAS_FC5A_Book).ClientConnections[i].CommonDrEnabled);
 
                             int commandNumber = comSetInfoClient.GetNumberofCommands();
 

@@ -99,13 +99,13 @@ namespace WindLDR.Serialization
                 // GetRange below would throw for a Modbus RTU master connection.
                 List<ushort> modbusInfo = (List<ushort>)htModbusInfo[iIndex + 8];
 
-                if (cs.GetCommunicationMode() == ConnectionSettings.CommunicationMode.Modbus_RTU_Master)
+                if (cs.GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient)
                 {
                     // GetRange over the full count copies the list, so ModbusComSettingInfo works
                     // on its own list rather than the one stored in htModbusInfo.
                     message = modbusInfo.GetRange(0, modbusInfo.Count);
                     ModbusComSettingInfo modInfo = new ModbusComSettingInfo(1, 1, 1, fas, message, true, programEditor);
-                    modInfo.ListCommandRequestData(ref reqNum, ref reqContent, cs.CommonDrEnabled);
+                    modInfo.ListCommandRequestData(out reqNum, out reqContent, cs.CommonDrEnabled);
                     strSectionInfo = String.Concat(str2Tabs, XMLResourceManager.Default.GetMLString("ERROR_STATUS_UPDATE_1", "Error Status Update"));
                     // FindIndex returns -1 when no request is labelled as the error status, and
                     // reqContent[-1] would then throw, so the request list built just above must
@@ -132,7 +132,7 @@ namespace WindLDR.Serialization
                         // This branch is entered only for server modes, so this check is always
                         // true unless a Modbus TCP client mode also produces one of the three
                         // server mode strings above.
-                        if (cs.GetCommunicationMode() != ConnectionSettings.CommunicationMode.Modbus_TCP_Client)
+                        if (cs.GetCommunicationMode() != ConnectionSettings.CommunicationMode.ModbusClient)
                         {
                             strSectionInfo = String.Concat(str2Tabs, xmlResourceManager.GetMLString("RECEIVE_TIMEOUT_3"));
                             // The timeout is stored as a count of increments, and the increment
@@ -199,7 +199,7 @@ namespace WindLDR.Serialization
                         // would otherwise append to stale entries.
                         reqNum = new List<string>();
                         reqContent = new List<string>();
-                        modInfo.ListCommandRequestData(ref reqNum, ref reqContent, cs.CommonDrEnabled);
+                        modInfo.ListCommandRequestData(out reqNum, out reqContent, cs.CommonDrEnabled);
 
                         int commandCount = modInfo.GetNumberofCommands();
                         strSectionInfo = String.Concat(str2Tabs, xmlResourceManager.GetMLString("IDS_NUMBER_OF_COMMAND", "Command Number"));

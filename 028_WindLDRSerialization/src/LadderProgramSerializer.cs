@@ -108,7 +108,7 @@ namespace WindLDR.Serialization
                         _rung.StartAddress = _mnemonicAddress / 2;
                         _rung.StartAdressByte = _mnemonicAddress;
 
-                        _mnemonicAddress += _mnemonics.GetTotalBytesOfMachineCode();
+                        _mnemonicAddress += (int)_mnemonics.GetTotalBytesOfMachineCode();
                     }
                     ladder.AddNewRung(_rung);
                 }
@@ -330,7 +330,7 @@ namespace WindLDR.Serialization
                 if (GlobalFunctions.IsFC6ABrickCAN(_plc.GetPLCType()) & hasCAN)
                 {
                     ICanPort _canPort = _plc.GetFunctionAreaSettings().CanPort;
-                    _canPortBinaryCodeStartLocation = _canPort.Length;
+                    _canPortBinaryCodeStartLocation = (int)_canPort.Length;
                     codeFileBuffer.Add(_canPort.GetBinaryCodes());
                 }
 
@@ -463,7 +463,7 @@ namespace WindLDR.Serialization
                 // MC Protocol Table
                 foreach (IPLCProtocolTable plcProtocol in ladder.PLCProtocolTableList)
                 {
-                    if (((PLCProtocolTable)plcProtocol).protocol == PLCProtocolTable.Protocol.MCProtocol && GlobalFunctions.IsEnableMCProtocol(_plc.GetPLCType()))
+                    if ((((PLCProtocolTable)plcProtocol).protocol == PLCProtocolTable.Protocol.MCProtocol_TCP || ((PLCProtocolTable)plcProtocol).protocol == PLCProtocolTable.Protocol.MCProtocol_UDP) && GlobalFunctions.IsEnableMCProtocol(_plc.GetPLCType()))
                     {
                         plcProtocol.GenerateBinaryCodes();
                         for (int i = 0; i < plcProtocol.BinaryData.Count; i++)

@@ -25,7 +25,7 @@ namespace WindLDR.Serialization
                 BinaryReader reader = new BinaryReader(fileStream);
                 // The RS-connected flag is always true here, and the writer passes true as well,
                 // so both directions use the same layout.
-                remoteBluetoothDeviceListTable.ReadFromBinaryCodes(reader, IsRSConnectedPLC: true);
+                remoteBluetoothDeviceListTable.ReadFromBinaryCodes(reader, includeComment: true);
             }
             catch (Exception)
             {

@@ -122,7 +122,7 @@ namespace WindLDR.Serialization
             IRung rung = null;
             try
             {
-                rung = new WindLDR.DataClasses.Rung();
+                rung = new WindLDR.DataClasses.Rung(0);
                 int commentLength = binaryReader.ReadInt32();
                 rung.RungComment = LadderSerialiser.ReadString(binaryReader, commentLength);
                 rung.StartAddress = (int)binaryReader.ReadUInt16();
@@ -567,7 +567,7 @@ namespace WindLDR.Serialization
                     break;
                 case 1359:
                 case 1360:
-                    eleS = new DataLogInstructionSerializer(symbolTable, ladderFileVersion);
+                    eleS = new global::Serialization.Instructions.AdvancedInstructions.Logging.DataLogInstructionSerializer(symbolTable, ladderFileVersion);
                     break;
                 case 1363:
                     eleS = new ArampSerializer(symbolTable, ladderFileVersion);

@@ -48,7 +48,7 @@ namespace WindLDR.Serialization
         /// </summary>
         public SubroutineHeaderSerializer()
         {
-            ResourceManager resourceManager = XMLResourceManager.Default;
+            XMLResourceManager resourceManager = XMLResourceManager.Default;
             windLDRVersion = "WindLDR 9.5.0";
             subroutineVersion = 2;
             plcType = GlobalFunctions.CurrentPLC;

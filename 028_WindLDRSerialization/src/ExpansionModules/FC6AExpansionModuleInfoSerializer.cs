@@ -329,7 +329,7 @@ namespace WindLDR.Serialization.ExpansionModules
                 // as the base. This index must already exist from the slave loop above.
                 int moduleSlot = (expansionModuleData[1] == 0) ? expansionModuleData[1] : expansionModuleData[1] - 16;
                 
-                if (moduleType == FC6AExpansionModuleType.Empty)
+                if (moduleType == FC6AExpansionModuleType.NO_MODULE)
                     continue;
 
                 if (FC6AExpansionModulesInfo.IsDigitalIOModule(moduleType)) // Digital Module
@@ -348,13 +348,12 @@ namespace WindLDR.Serialization.ExpansionModules
 
                     if (FC6AExpansionModulesInfo.IsPIDModule(moduleType)) // Temperature Module
                     { 
-                        // The family defaults to T_Type, and the RTD-named type also resolves to
-                        // T_Type. Only the TC type changes the value.
-                        MicroSmartExpansionModuleType moduleFamily = MicroSmartExpansionModuleType.T_Type;
-                        if (moduleType == FC6AExpansionModuleType.FC6A_P2_34_TEMP_RTD_4PT)
-                            moduleFamily = MicroSmartExpansionModuleType.T_Type;
-                        else if (moduleType == FC6AExpansionModuleType.FC6A_P2_33_TC_16PT)
-                            moduleFamily = MicroSmartExpansionModuleType.RTD_Type;
+                        // The block layout follows the module: F2MR (relay) or F2M.
+                        MicroSmartExpansionModuleType moduleFamily = MicroSmartExpansionModuleType.FC6A_F2MRx;
+                        if (moduleType == FC6AExpansionModuleType.ANALOG_FC6AF2MRx)
+                            moduleFamily = MicroSmartExpansionModuleType.FC6A_F2MRx;
+                        else if (moduleType == FC6AExpansionModuleType.ANALOG_FC6AF2Mx)
+                            moduleFamily = MicroSmartExpansionModuleType.FC6A_F2Mx;
 
                         WindLDR.DataClasses.ExpansionModules.FC6APIDModule pidModule = new WindLDR.DataClasses.ExpansionModules.FC6APIDModule(expansionModuleInfoString);
                         pidModule.PIDModuleBlock = new TemperatureModuleBlocks(moduleFamily);
@@ -467,7 +466,7 @@ namespace WindLDR.Serialization.ExpansionModules
                 #region Booster For MSTW, MSHW, only 1-2 slot and IO2 cover the slot 1 & 2
                 int slot = 1;
                 string boosterModuleInfo = string.Empty;
-                if (fAS_ExpansionModules.ReadUsedInfoOfBooster(ref slot, ref boosterModuleInfo))
+                if (fAS_ExpansionModules.ReadUsedInfoOfBooster(out slot, out boosterModuleInfo))
                 {
                     // The booster is inserted at slot + 2. For example, slot 1 gives index 3.
                     expansionModulesInfo.FC6AExpansionModuleList[0].Insert(slot + 2, new WindLDR.DataClasses.ExpansionModules.FC6ABoosterModule(boosterModuleInfo));
@@ -536,7 +535,7 @@ namespace WindLDR.Serialization.ExpansionModules
 
                 FC6AExpansionModuleType moduleType = (FC6AExpansionModuleType)Convert.ToInt32(expansionModuleData[0]);
 
-                if (moduleType == FC6AExpansionModuleType.Empty ||
+                if (moduleType == FC6AExpansionModuleType.NO_MODULE ||
                     FC6AExpansionModulesInfo.IsCommunicationModule(moduleType)) // HGxG & HGxGV & not support communcation module
                     continue;
 

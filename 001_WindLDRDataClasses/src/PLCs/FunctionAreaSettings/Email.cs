@@ -382,6 +382,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
+        /// Indicate whether the email carries its data as a CSV attachment
+        /// </summary>
+        public bool IsCsvEnabled
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
         /// DLOG folder name
         /// </summary>
         public string DlogFolderName
@@ -631,6 +640,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             clonedObject.DlogFileToTransfer = this.DlogFileToTransfer;
 
             clonedObject.IsEmailHasAttachmentTRACE = this.IsEmailHasAttachmentTRACE;
+            clonedObject.IsCsvEnabled = this.IsCsvEnabled;
             clonedObject.TraceFolderName = this.TraceFolderName;
             clonedObject.TraceFileToTransfer = this.TraceFileToTransfer;
 

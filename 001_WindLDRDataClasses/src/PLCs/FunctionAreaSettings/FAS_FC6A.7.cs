@@ -670,6 +670,38 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
+        /// Puts the option byte of port index portIndex (0-based) into its communication
+        /// parameters and into the settings array (port records lie one port size apart).
+        /// </summary>
+        public void SetOptionOfCommunicationParameterToFASArray(int portIndex, byte option)
+        {
+            SetCommParametersOption(portIndex + 1, option);
+            arrFunctionAreaSettings[_addrCommParamPort1 + (portIndex * (_addrCommParamPort2 - _addrCommParamPort1))] = option;
+        }
+
+        #region Protection Mode
+
+        public void DataMemberToProtectionMode()
+        {
+            byte u8_Data = 0;
+
+            // The protection mode byte is the OR of the two flag members, so their bits must not
+            // overlap.
+            u8_Data = (byte)(UserProgramProtectionMode | IsMemoryCartridgeDownloadEnable);
+            WriteToArray(arrFunctionAreaSettings, _addrProtectionMode, u8_Data, 1);
+        }
+        #endregion
+
+        #region Password
+        public void DataMemberToFASPassword()
+        {
+            // The password field is 9 bytes.
+            WriteToArray(arrFunctionAreaSettings, _addrUserProgProtectPassword, UserProgramProtectionPassword, 9);
+        }
+        #endregion
+
+
+        /// <summary>
         /// Byte _commFormatOffset of the communication parameters of port portNo (1-based).
         /// </summary>
         public byte GetCommFormat(int portNo)

@@ -138,27 +138,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         #endregion
 
-        #region Protection Mode
-
-        public void DataMemberToProtectionMode()
-        {
-            byte u8_Data = 0;
-
-            // The protection mode byte is the OR of the two flag members, so their bits must not
-            // overlap.
-            u8_Data = (byte)(UserProgramProtectionMode | IsMemoryCartridgeDownloadEnable);
-            WriteToArray(arrFunctionAreaSettings, _addrProtectionMode, u8_Data, 1);
-        }
-        #endregion
-
-        #region Password
-        public void DataMemberToFASPassword()
-        {
-            // The password field is 9 bytes.
-            WriteToArray(arrFunctionAreaSettings, _addrUserProgProtectPassword, UserProgramProtectionPassword, 9);
-        }
-        #endregion
-
         #region Communication Settings
 
         protected override void FASToDataMembersForCommunicationModule()

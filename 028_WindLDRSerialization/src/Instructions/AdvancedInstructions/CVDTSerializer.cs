@@ -40,7 +40,7 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                         symbol = SymbolTable.Find( operandString, EnumOperandFieldType.MacroProgram, false );
                         if( symbol == null )
                         {
-                            symbol = new Symbol( operandString, string.Empty, operandString );
+                            symbol = new Symbol( operandString, string.Empty, operandString, true );
                             symbol.SetSymbolType( EnumOperandFieldType.MacroProgram );
                             SymbolTable.Add( symbol );
                         }

@@ -38,7 +38,7 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                         symbol = SymbolTable.Find( operandString, fieldtype, false );
                         if( symbol == null )
                         {
-                            symbol = new TagManager.Symbol( operandString, string.Empty, operandString );
+                            symbol = new TagManager.Symbol( operandString, string.Empty, operandString, true );
                             symbol.SetSymbolType( fieldtype );
                             SymbolTable.Add( symbol );
                         }

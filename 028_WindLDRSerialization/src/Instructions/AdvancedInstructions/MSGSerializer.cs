@@ -99,16 +99,16 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                     switch (msgParameter.ParaType.ParameterTypeID)
                     {
                         case MSGInstructionParametersType.PlainText:
-                        case MSGInstructionParametersType.UnicodeText:
+                        case MSGInstructionParametersType.MenuItemText:
                             {
                                 msgParameterSeralizer.WritePlainTextParameter(buffer, msgParameter);
                                 break;
                             }
 
-                        case MSGInstructionParametersType.FixedTime:
-                        case MSGInstructionParametersType.TimeOnly:
-                        case MSGInstructionParametersType.DateOnly:
-                        case MSGInstructionParametersType.WeekDayAndTime:
+                        case MSGInstructionParametersType.CurrentTime:
+                        case MSGInstructionParametersType.CurrentDate:
+                        case MSGInstructionParametersType.ActivatedTime:
+                        case MSGInstructionParametersType.ActivitedDate:
                             {
                                 msgParameterSeralizer.WriteDateTimeParameter(buffer, msgParameter);
                                 break;
@@ -211,16 +211,16 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                 switch ((MSGInstructionParametersType)parameterTypeId)
                 {
                     case MSGInstructionParametersType.PlainText:
-                    case MSGInstructionParametersType.UnicodeText:
+                    case MSGInstructionParametersType.MenuItemText:
                         {
                             msgParameter.ParameterData = this.msgParameterSeralizer.ReadPlainTextParameter(binaryReader, paraType.ParameterSize);
                             break;
                         }
 
-                    case MSGInstructionParametersType.FixedTime:
-                    case MSGInstructionParametersType.TimeOnly:
-                    case MSGInstructionParametersType.DateOnly:
-                    case MSGInstructionParametersType.WeekDayAndTime:
+                    case MSGInstructionParametersType.CurrentTime:
+                    case MSGInstructionParametersType.CurrentDate:
+                    case MSGInstructionParametersType.ActivatedTime:
+                    case MSGInstructionParametersType.ActivitedDate:
                         {
                             msgParameter.ParameterData = this.msgParameterSeralizer.ReadDateTimeParameter(binaryReader, paraType.ParameterSize);
                             break;
@@ -472,13 +472,13 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                 switch (msgParameter.ParaType.ParameterTypeID)
                 {
                     case MSGInstructionParametersType.PlainText:
-                    case MSGInstructionParametersType.UnicodeText:
+                    case MSGInstructionParametersType.MenuItemText:
                         WritePlainTextParameter(buffer, msgParameter);
                         break;
-                    case MSGInstructionParametersType.FixedTime:
-                    case MSGInstructionParametersType.TimeOnly:
-                    case MSGInstructionParametersType.DateOnly:
-                    case MSGInstructionParametersType.WeekDayAndTime:
+                    case MSGInstructionParametersType.CurrentTime:
+                    case MSGInstructionParametersType.CurrentDate:
+                    case MSGInstructionParametersType.ActivatedTime:
+                    case MSGInstructionParametersType.ActivitedDate:
                         WriteDateTimeParameter(buffer, msgParameter);
                         break;
                     case MSGInstructionParametersType.BarGraph:
@@ -521,13 +521,13 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                 switch (parameterTypeId)
                 {
                     case MSGInstructionParametersType.PlainText:
-                    case MSGInstructionParametersType.UnicodeText:
+                    case MSGInstructionParametersType.MenuItemText:
                         msgParameter.ParameterData = ReadPlainTextParameter(binaryReader, paraType.ParameterSize);
                         break;
-                    case MSGInstructionParametersType.FixedTime:
-                    case MSGInstructionParametersType.TimeOnly:
-                    case MSGInstructionParametersType.DateOnly:
-                    case MSGInstructionParametersType.WeekDayAndTime:
+                    case MSGInstructionParametersType.CurrentTime:
+                    case MSGInstructionParametersType.CurrentDate:
+                    case MSGInstructionParametersType.ActivatedTime:
+                    case MSGInstructionParametersType.ActivitedDate:
                         msgParameter.ParameterData = ReadDateTimeParameter(binaryReader, paraType.ParameterSize);
                         break;
                     case MSGInstructionParametersType.BarGraph:

@@ -42,7 +42,7 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                         symbol = SymbolTable.Find( operandString, fieldtype, false );
                         if( symbol == null )
                         {
-                            symbol = new Symbol( operandString, string.Empty, operandString );
+                            symbol = new Symbol( operandString, string.Empty, operandString, true );
                             symbol.SetSymbolType( fieldtype );
                             SymbolTable.Add( symbol );
                         }

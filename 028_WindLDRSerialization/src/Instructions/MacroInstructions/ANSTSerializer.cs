@@ -51,7 +51,7 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
                 symbol = SymbolTable.Find( operandString, EnumOperandFieldType.AnalogModule, false );
                 if( symbol == null )
                 {
-                    symbol = new Symbol( operandString, string.Empty, operandString );
+                    symbol = new Symbol( operandString, string.Empty, operandString, true );
                     symbol.SetSymbolType( EnumOperandFieldType.AnalogModule );
                     SymbolTable.Add( symbol );
                 }

@@ -86,7 +86,7 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
                     ISymbol symbol = SymbolTable.Find( operandString, EnumOperandFieldType.MacroProgram, false );
                     if( symbol == null )
                     {
-                        symbol = new Symbol( operandString, string.Empty, operandString );
+                        symbol = new Symbol( operandString, string.Empty, operandString, true );
                         symbol.SetSymbolType( EnumOperandFieldType.MacroProgram );
                         SymbolTable.Add( symbol );
                     }
