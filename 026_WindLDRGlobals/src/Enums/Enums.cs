@@ -3141,7 +3141,12 @@ namespace WindLDR.Globals.Enums
     public enum ListingType
     {
         Printing,
-        Listing
+        Listing,
+        /// <summary>
+        /// Tag name listings as a text file (ASCII) and with each comment on one line (RL).
+        /// </summary>
+        ASCII,
+        RL
     }
 
     public enum EnumOperation
