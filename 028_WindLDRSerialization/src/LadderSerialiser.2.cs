@@ -174,7 +174,7 @@ namespace WindLDR.Serialization
             SaveScriptFiles(ladderProgram, workingDirectory);
             if (ladderProgram.PrintSettings != null)
             {
-                WritePrintSettings(ladderFilePath, ladderProgram.PrintSettings);
+                WritePrintSettingsFile(Path.ChangeExtension(ladderFilePath, PrintSettingsFileExtension), ladderProgram.PrintSettings);
             }
 
             if (!WriteProjectSideFilesAndPack(projectName, saveDirectory, workingDirectory, symbolTable, customMonitorData))
@@ -265,7 +265,7 @@ namespace WindLDR.Serialization
                 ladderProgram.CustomMonitorList = customMonitorList;
             }
 
-            ladderProgram.PrintSettings = ReadPrintSettings(ladderFilePath);
+            ladderProgram.PrintSettings = ReadPrintSettingsFile(Path.ChangeExtension(ladderFilePath, PrintSettingsFileExtension));
             ReadScriptFiles(ladderProgram, workingDirectory);
             ladderProgram.FileName = projectName;
             ladderProgram.SetIsModifiedForAllPrograms(false);
@@ -324,13 +324,19 @@ namespace WindLDR.Serialization
 
         /// <summary>
         /// Writes every script of the program as a script text file (Script&lt;id&gt;.txt) into the
-        /// working folder.
+        /// working folder, in place of the script files there.
         /// </summary>
         public void SaveScriptFiles(IProgramEditor programEditor, string workingDirectory)
         {
             if (programEditor.ScriptTable == null)
             {
                 return;
+            }
+
+            // Files of scripts deleted since the last save must not come back on open.
+            foreach (string fileName in Directory.GetFiles(workingDirectory, ScriptFilePattern))
+            {
+                File.Delete(fileName);
             }
 
             foreach (IScript script in programEditor.ScriptTable.GetScriptList.Values)
@@ -537,13 +543,36 @@ namespace WindLDR.Serialization
         #region Print settings
 
         /// <summary>
-        /// Reads the print settings kept beside the ladder file (one "Section.Property=value" line
-        /// a setting); settings not in the file keep their defaults.
+        /// Reads the print settings of the project: they are kept in the project's working folder
+        /// (GlobalFunctions.ProjectTemporaryFolderPath, else the folder of the file), so that they
+        /// are packed with the project.
         /// </summary>
         public IPrintSettings ReadPrintSettings(string ladderFileName)
         {
+            return ReadPrintSettingsFile(GetPrintSettingsFilePath(ladderFileName));
+        }
+
+        /// <summary>
+        /// Writes the print settings into the project's working folder.
+        /// </summary>
+        public bool WritePrintSettings(string ladderFileName, IPrintSettings printSettings)
+        {
+            return WritePrintSettingsFile(GetPrintSettingsFilePath(ladderFileName), printSettings);
+        }
+
+        private static string GetPrintSettingsFilePath(string ladderFileName)
+        {
+            string folder = string.IsNullOrEmpty(GlobalFunctions.ProjectTemporaryFolderPath) ? Path.GetDirectoryName(ladderFileName) : GlobalFunctions.ProjectTemporaryFolderPath;
+            return Path.Combine(folder, Path.GetFileNameWithoutExtension(ladderFileName) + PrintSettingsFileExtension);
+        }
+
+        /// <summary>
+        /// Reads a print settings file (one "Section.Property=value" line a setting); settings not
+        /// in the file keep their defaults.
+        /// </summary>
+        private static IPrintSettings ReadPrintSettingsFile(string path)
+        {
             IPrintSettings printSettings = new PrintSettings();
-            string path = Path.ChangeExtension(ladderFileName, PrintSettingsFileExtension);
             if (!File.Exists(path))
             {
                 return printSettings;
@@ -570,17 +599,14 @@ namespace WindLDR.Serialization
             return printSettings;
         }
 
-        /// <summary>
-        /// Writes the print settings beside the ladder file.
-        /// </summary>
-        public bool WritePrintSettings(string ladderFileName, IPrintSettings printSettings)
+        private static bool WritePrintSettingsFile(string path, IPrintSettings printSettings)
         {
             List<string> lines = new List<string>();
             VisitSettings(printSettings, string.Empty, 0, (key, property, owner) =>
             {
                 lines.Add(key + "=" + TypeDescriptor.GetConverter(property.PropertyType).ConvertToInvariantString(property.GetValue(owner, null)));
             });
-            File.WriteAllLines(Path.ChangeExtension(ladderFileName, PrintSettingsFileExtension), lines.ToArray(), Encoding.UTF8);
+            File.WriteAllLines(path, lines.ToArray(), Encoding.UTF8);
             return true;
         }
 
