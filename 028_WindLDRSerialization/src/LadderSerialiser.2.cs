@@ -78,7 +78,10 @@ namespace WindLDR.Serialization
         {
             using (FileStream stream = new FileStream(a_sFilePath, FileMode.Open, FileAccess.Read))
             {
+                // The section readers (and the repair after opening) ask the current controller
+                // type, so it becomes the file's before they run.
                 EnumPLCTypes plcType = ReadHeaderStart(stream, out _);
+                GlobalFunctions.PLCType = plcType;
                 ladder.SetPlc(plcType);
 
                 int ladderFileVersion = 0;
