@@ -1440,27 +1440,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         #endregion
 
-        #region Protection Mode
-
-        public void DataMemberToProtectionMode()
-        {
-            byte u8_Data = 0;
-
-            // The protection mode byte is the OR of the two flag members, so their bits must not
-            // overlap.
-            u8_Data = (byte)(UserProgramProtectionMode | IsMemoryCartridgeDownloadEnable);
-            WriteToArray(arrFunctionAreaSettings, _addrProtectionMode, u8_Data, 1);
-        }
-        #endregion
-
-        #region Password
-        public void DataMemberToFASPassword()
-        {
-            // The password field is 9 bytes.
-            WriteToArray(arrFunctionAreaSettings, _addrUserProgProtectPassword, UserProgramProtectionPassword, 9);
-        }
-        #endregion
-
         /// <summary>
         /// The four bytes of the communication parameters of port no (1-based): option, time
         /// over, format and mode.
@@ -1468,16 +1447,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public override void GetCommParametersPort(int no, ref byte[] options)
         {
             options = BitConverter.GetBytes(communicationParametersPort[no - 1]);
-        }
-
-        /// <summary>
-        /// Writes the option byte of the port at portIndex (0-based) to its parameters and to the
-        /// settings image, one port block further per index.
-        /// </summary>
-        public void SetOptionOfCommunicationParameterToFASArray(int portIndex, byte option)
-        {
-            SetCommParametersOption(portIndex + 1, option);
-            arrFunctionAreaSettings[_addrCommParamPort1 + (portIndex * (_addrCommParamPort2 - _addrCommParamPort1))] = option;
         }
 
     }
