@@ -1,17 +1,18 @@
 namespace WindLDR.Globals.Enums
 {
     /// <summary>
-    /// Instruction ids (coil types) whose MaxQuantity in the controller's instruction file gives
-    /// the number of PID loops of each kind (ConfigurationManager.GetMaxQuantity). None of the
-    /// instruction files of configurationData has these PID loop instructions; the ids lie above
-    /// every instruction id there, so their quantity is read as 0, as for any unknown coil.
+    /// Coil types of the PID instructions whose maximum quantities (ConfigurationManager.GetMaxQuantity)
+    /// make up the PID loop totals, in the numbering of GlobalFunctions.GetCoilTypeFromCursorID:
+    /// the PID touch instruction 1459, PIDA 1375, PID 1260 (the families other than FC5A and FC6A,
+    /// so it is left out on FC6A), PID of FC5A and FC6A 1310, and PIDD 1378 (the instruction view
+    /// asks for the PIDD total on coil type 1378).
     /// </summary>
     public enum EnumOperandsType
     {
-        RLYPIDPIDLOOP = 30001,
-        NLYPIDPIDLOOP,
-        FCPIDGENERALPURPOSEPIDLOOP,
-        FC4APIDDPIDAPIDDLOOP,
-        ET1ATOUCHPIDLOOP
+        ET1ATOUCHPIDLOOP = 1459,
+        RLYPIDPIDLOOP = 1375,
+        NLYPIDPIDLOOP = 1260,
+        FCPIDGENERALPURPOSEPIDLOOP = 1310,
+        FC4APIDDPIDAPIDDLOOP = 1378
     }
 }
