@@ -80,7 +80,7 @@ namespace WindLDR.DataClasses.ExpansionModules
             this.quantityOfModules = GetMaximumQuantityOfModules();
             for (int index = 0; index < quantityOfModules; index++)
             {
-                // NPAO is the "empty or other module" default. It is not a temperature control
+                // OTHER_MODULES is the "empty or other module" default. It is not a temperature control
                 // module, so no blocks are created for it.
                 this.moduleTypes[index] = MicroSmartExpansionModuleType.OTHER_MODULES;
                 this.temperatureModuleBlocks[index] = null;
@@ -252,7 +252,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>The expansion module type.</returns>
         public MicroSmartExpansionModuleType GetModuleType(int slot)
         {
-            // An out-of-range slot reports NPAO, the same value as an empty slot.
+            // An out-of-range slot reports OTHER_MODULES, the same value as an empty slot.
             MicroSmartExpansionModuleType moduleType = MicroSmartExpansionModuleType.OTHER_MODULES;
             if (slot < this.quantityOfModules)
             {
@@ -442,7 +442,7 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// <returns>True if temperature control module, otherwise false.</returns>
         public static bool IsTemperatureControlModule(MicroSmartExpansionModuleType moduleType)
         {
-            // Only these six types count as temperature control modules. FC6AF2MR2 and FC6AF2M2
+            // Only these six types count as temperature control modules. FC6A_F2MRx and FC6A_F2Mx
             // are not included, although GetModuleString recognises them.
             bool isTempControlModule = false;
             switch (moduleType)

@@ -21,6 +21,7 @@ namespace WindLDR.Globals.Enums
         Table1 = 261,
         Table2 = 262,
         LatinAlphabetNumbers = 263,
-        CyrillicAlphabetNumbers = 264
+        CyrillicAlphabetNumbers = 264,
+        Unicode = 265
     }
 }

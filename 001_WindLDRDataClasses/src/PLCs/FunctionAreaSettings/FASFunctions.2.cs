@@ -667,7 +667,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 for (int moduleNumber = firstModuleNumber; moduleNumber <= lastModuleNumber; moduleNumber++)
                 {
-                    // A temperature control module is replaced with a DC_IN_RELAY_OUT_8_8 type
+                    // A temperature control module is replaced with an IO_MODULES type
                     // rather than removed, so the slot count stays the same. The warning gives the
                     // slot as 1-based.
                     if (ExpansionModulesInfo.IsTemperatureControlModule(expansionModulesInfo.GetModuleType(moduleNumber)))

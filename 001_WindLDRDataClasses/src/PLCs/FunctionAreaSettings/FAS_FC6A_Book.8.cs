@@ -499,7 +499,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EmailCharacterSet.ISO88591:
                     strToReturn = LoadString("CHAR_SET_EUROPEAN");
                     break;
-                case EmailCharacterSet.UTF8:
+                case EmailCharacterSet.Unicode:
                     strToReturn = LoadString("EMAIL_CHAR_SET_UNICODE");
                     break;
             }
@@ -619,7 +619,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 }
                 else if (EmailTextCharSetCPU == EmailCharacterSet.GB2312
                      || EmailTextCharSetCPU == EmailCharacterSet.ISO88591
-                     || EmailTextCharSetCPU == EmailCharacterSet.UTF8)
+                     || EmailTextCharSetCPU == EmailCharacterSet.Unicode)
                 {
                     return 8;
                 }
