@@ -1175,12 +1175,47 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 
         /// <summary>
+        /// The first and last operand of the keep (internal relays, shift registers) or clear
+        /// (counters, data registers) range of operandType; 0xFFFF when the range is unset.
+        /// </summary>
+        protected virtual void GetKeepClearRange(EnumOperandTypes operandType, out uint first, out uint last)
+        {
+            switch (operandType)
+            {
+                case EnumOperandTypes.InternalRelay: first = InternalRelayFirstOperand; last = InternalRelayLastOperand; break;
+                case EnumOperandTypes.ShiftRegister: first = ShiftRegisterFirstOperand; last = ShiftRegisterLastOperand; break;
+                case EnumOperandTypes.Counter: first = CounterFirstOperand; last = CounterLastOperand; break;
+                default: first = DataRegisterFirstOperand; last = DataRegisterLastOperand; break;
+            }
+        }
+
+        /// <summary>
+        /// The keep or clear designation of a range from operand 0, as the M10000 and D10000
+        /// ranges show theirs: an unset range is all clear for keep ranges and all keep for clear
+        /// ranges, the whole range the opposite, anything else first-----last.
+        /// </summary>
+        private string GetKeepClearDesignation(EnumOperandTypes operandType, string operandCharKey, bool isClearRange)
+        {
+            uint first, last;
+            GetKeepClearRange(operandType, out first, out last);
+            if (first == 0xffff || last == 0xffff || first == uint.MaxValue || last == uint.MaxValue)
+            {
+                return LoadString(isClearRange ? "ALL_KEEP_0" : "ALL_CLEAR_0");
+            }
+            if (first == 0 && last == GetLastOperandNumberForKeepClear(this.GetPLCTypeAsEnum(), operandType, 0))
+            {
+                return LoadString(isClearRange ? "ALL_CLEAR_0" : "ALL_KEEP_0");
+            }
+            return RangeFormat(LoadString(operandCharKey), (ushort)first, (ushort)last);
+        }
+
+        /// <summary>
         /// To Get IR keep designation
         /// </summary>
         /// <returns>value of IR keep designation</returns>
         public virtual string GetIRKeepDesignationAsString()
         {
-            return string.Empty;
+            return GetKeepClearDesignation(EnumOperandTypes.InternalRelay, "IDS_INTERNAL_RELAY_CHAR_M", false);
         }
 
 
@@ -1201,7 +1236,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>value of SR keep designation</returns>
         public virtual string GetSRKeepDesignationAsString()
         {
-            return string.Empty;
+            return GetKeepClearDesignation(EnumOperandTypes.ShiftRegister, "IDS_SHIFT_REGISTER_CHAR_R", false);
         }
 
         /// <summary>
@@ -1210,7 +1245,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>value of CNT Clear Designation</returns>
         public virtual string GetCNTClearDesignationAsString()
         {
-            return string.Empty;
+            return GetKeepClearDesignation(EnumOperandTypes.Counter, "IDS_COUNTER_CHAR_C", true);
         }
 
         /// <summary>
@@ -1219,7 +1254,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>value of DR clear designation</returns>
         public virtual string GetDRClearDesignationAsString()
         {
-            return string.Empty;
+            return GetKeepClearDesignation(EnumOperandTypes.DataRegister, "IDS_DATA_REGISTER_CHAR_D", true);
         }
 
 

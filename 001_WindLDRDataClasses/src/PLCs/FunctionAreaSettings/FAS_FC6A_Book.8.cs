@@ -781,6 +781,20 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return strReturn;
         }
 
+        /// <summary>
+        /// The keep/clear ranges are held here as 4-byte numbers.
+        /// </summary>
+        protected override void GetKeepClearRange(EnumOperandTypes operandType, out uint first, out uint last)
+        {
+            switch (operandType)
+            {
+                case EnumOperandTypes.InternalRelay: first = InternalRelayFirstOperand; last = InternalRelayLastOperand; break;
+                case EnumOperandTypes.ShiftRegister: first = ShiftRegisterFirstOperand; last = ShiftRegisterLastOperand; break;
+                case EnumOperandTypes.Counter: first = CounterFirstOperand; last = CounterLastOperand; break;
+                default: first = DataRegisterFirstOperand; last = DataRegisterLastOperand; break;
+            }
+        }
+
         public uint InternalRelayFirstOperand
         {
             get { return this.internalRelayFirstOperand; }

@@ -99,6 +99,20 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             _listHscParameters.AddRange(new byte[][] { _group1parameter, _group2parameter, _group3parameter, _group4parameter, _group5parameter, _group6parameter });
         }
 
+        /// <summary>
+        /// The keep/clear ranges are held here as 4-byte numbers.
+        /// </summary>
+        protected override void GetKeepClearRange(EnumOperandTypes operandType, out uint first, out uint last)
+        {
+            switch (operandType)
+            {
+                case EnumOperandTypes.InternalRelay: first = InternalRelayFirstOperand; last = InternalRelayLastOperand; break;
+                case EnumOperandTypes.ShiftRegister: first = ShiftRegisterFirstOperand; last = ShiftRegisterLastOperand; break;
+                case EnumOperandTypes.Counter: first = CounterFirstOperand; last = CounterLastOperand; break;
+                default: first = DataRegisterFirstOperand; last = DataRegisterLastOperand; break;
+            }
+        }
+
         #region Properties
 
         public byte FilterForAI2 { get { return filterForAI2; } set { filterForAI2 = value; } }
