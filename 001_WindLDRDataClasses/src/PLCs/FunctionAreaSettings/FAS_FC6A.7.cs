@@ -1207,6 +1207,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public override string GetSecondaryDnsServerAsString() { return string.Join(".", NetworkSecondaryDns); }
 
         /// <summary>
+        /// Whether the controller type of these settings obfuscates (encrypts) the user program
+        /// it receives; the current project's type when these settings name none.
+        /// </summary>
+        public override bool IsSupportedObfuscationOfUserPrograms()
+        {
+            EnumPLCTypes type = GetPLCTypeAsEnum();
+            return ((type == EnumPLCTypes.Undefined)
+                ? Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance
+                : Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(type)).SupportsCODfileEncryption();
+        }
+
+        /// <summary>
         /// SNTP clock adjustment, as the network management tab stores it: setting 1 enabled, the
         /// server by IP address (server setting 0) or host name, the zone in signed quarter hours
         /// (shown in whole hours) or the calendar and clock zone, automatic acquisition bit 0x01,

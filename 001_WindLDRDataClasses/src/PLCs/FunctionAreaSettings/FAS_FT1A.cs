@@ -106,6 +106,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             _analogDigitalSetting = new AnalogDigitalSettingData[8];
         }
 
+        /// <summary>
+        /// Whether the controller type of these settings obfuscates (encrypts) the user program
+        /// it receives; the current project's type when these settings name none.
+        /// </summary>
+        public override bool IsSupportedObfuscationOfUserPrograms()
+        {
+            WindLDR.Globals.Enums.EnumPLCTypes type = GetPLCTypeAsEnum();
+            return ((type == WindLDR.Globals.Enums.EnumPLCTypes.Undefined)
+                ? Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance
+                : Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(type)).SupportsCODfileEncryption();
+        }
+
         public override ILCDSettings LCDSetting
         {
             get { return _lcdSetting; }
