@@ -1219,6 +1219,20 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
+        /// Cartridge name of slot index + 1 (zero-based index).
+        /// </summary>
+        public override string GetAnalogCartridgeType(int index)
+        {
+            switch (index)
+            {
+                case 0: return SelectedAnalogCatridgeType1;
+                case 1: return SelectedAnalogCatridgeType2;
+                case 2: return SelectedAnalogCatridgeType3;
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
         /// SNTP clock adjustment, as the network management tab stores it: setting 1 enabled, the
         /// server by IP address (server setting 0) or host name, the zone in signed quarter hours
         /// (shown in whole hours) or the calendar and clock zone, automatic acquisition bit 0x01,

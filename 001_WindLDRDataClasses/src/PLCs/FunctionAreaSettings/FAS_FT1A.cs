@@ -2,6 +2,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
     using System;
     using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.Globals.Enums;
 
     /// <summary>
     /// Selection and filter of one analog/digital input of an FT1A controller. selection is 0x00
@@ -186,6 +187,91 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 return new byte[] { arrFunctionAreaSettings[NumberofFunctionBlocksProgrammedOffset], arrFunctionAreaSettings[NumberofFunctionBlocksProgrammedOffset + 1] };
             }
+        }
+
+        /// <summary>
+        /// Cartridge name of the slot at the given offset (288 slot 1, 304 slot 2).
+        /// </summary>
+        public override string GetAnalogCartridgeType(int index)
+        {
+            return (index == CartridgeSlot1Offset) ? SelectedAnalogCatridgeType1 : (index == CartridgeSlot2Offset) ? SelectedAnalogCatridgeType2 : string.Empty;
+        }
+
+        /// <summary>
+        /// The byte at an offset of the settings image within the two 16-byte cartridge slots,
+        /// taken from the cartridge settings the dialog writes; 0 outside them.
+        /// </summary>
+        private byte GetCartridgeByte(int index, out byte[] slot)
+        {
+            slot = (index >= CartridgeSlot1Offset && index < CartridgeSlot2Offset) ? AnalogCartridgesSettings1
+                : (index >= CartridgeSlot2Offset && index < CartridgeSlot2Offset + 16) ? AnalogCartridgesSettings2 : null;
+            int offset = index - ((index < CartridgeSlot2Offset) ? CartridgeSlot1Offset : CartridgeSlot2Offset);
+            return (slot != null && offset < slot.Length) ? slot[offset] : (byte)0;
+        }
+
+        /// <summary>
+        /// Signal type of the cartridge channel whose setting byte is at index (slot offset + 2 or
+        /// + 3): the low nibble gives 0-10 V, 0-20 mA, 4-20 mA, thermocouples K, J, R, S, B, E, T,
+        /// N, C and Pt100, Pt1000, Ni100, Ni1000; unused when the slot is empty (first byte 0xFF)
+        /// or bit 7 is set with code 0.
+        /// </summary>
+        public override string GetAnalogCartridgeSignalTypeAsString(int index)
+        {
+            byte[] slot;
+            byte setting = GetCartridgeByte(index, out slot);
+            string[,] signalTypes =
+            {
+                { "SIGNAL_TYPE_ITEM_1", "0 to 10V DC" }, { "SIGNAL_TYPE_ITEM_2", "0 to 20mA DC" }, { "SIGNAL_TYPE_ITEM_3", "4 to 20mA DC" },
+                { "SIGNAL_TYPE_ITEM_4", "Type K" }, { "SIGNAL_TYPE_ITEM_5", "Type J" }, { "SIGNAL_TYPE_ITEM_6", "Type R" },
+                { "SIGNAL_TYPE_ITEM_7", "Type S" }, { "SIGNAL_TYPE_ITEM_8", "Type B" }, { "SIGNAL_TYPE_ITEM_9", "Type E" },
+                { "SIGNAL_TYPE_ITEM_10", "Type T" }, { "SIGNAL_TYPE_ITEM_11", "Type N" }, { "SIGNAL_TYPE_ITEM_12", "Type C" },
+                { "SIGNAL_TYPE_ITEM_13", "Pt 100" }, { "SIGNAL_TYPE_ITEM_14", "Pt 1000" }, { "SIGNAL_TYPE_ITEM_15", "Ni 100" },
+                { "SIGNAL_TYPE_ITEM_16", "Ni 1000" }
+            };
+            int code = setting & 0x0F;
+            if (slot == null || slot[0] == 0xFF || (code == 0 && (setting & 0x80) == 0x80))
+            {
+                return xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused");
+            }
+            return xmlResourceManager.GetMLString(signalTypes[code, 0], signalTypes[code, 1]);
+        }
+
+        /// <summary>
+        /// Data type of the cartridge channel whose setting byte is at index: bits 4-5 give
+        /// signed, unsigned, signed with decimal or work data.
+        /// </summary>
+        public override EnumAnalogCartridgeDataType GetAnalogCartridgeDataTypeAsEnum(int index)
+        {
+            byte[] slot;
+            switch (GetCartridgeByte(index, out slot) & 0x30)
+            {
+                case 0x10: return EnumAnalogCartridgeDataType.Unsigned;
+                case 0x20: return EnumAnalogCartridgeDataType.SignedWithDecimal;
+                case 0x30: return EnumAnalogCartridgeDataType.WorkData;
+                default: return EnumAnalogCartridgeDataType.Signed;
+            }
+        }
+
+        /// <summary>
+        /// The 2-byte minimum or maximum at index (channel 1 at slot offset + 4/+ 6, channel 2 at
+        /// + 10/+ 12), signed; unsigned for work data of a type B or C thermocouple.
+        /// </summary>
+        public override string GetAnalogCartridgefilterMinMaxValueAsString(int index, EnumAnalogCartridgeDataType dataType, string signalType)
+        {
+            byte[] slot;
+            byte[] value = { GetCartridgeByte(index, out slot), GetCartridgeByte(index + 1, out slot) };
+            bool isTypeBorC = signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B") || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C");
+            return (dataType == EnumAnalogCartridgeDataType.WorkData && isTypeBorC) ? BitConverter.ToUInt16(value, 0).ToString() : BitConverter.ToInt16(value, 0).ToString();
+        }
+
+        /// <summary>
+        /// The filter value of the cartridge channel whose filter byte is at index (channel 1 at
+        /// slot offset + 8, channel 2 at + 14).
+        /// </summary>
+        public override string GetAnalogCartridgeFilterAsString(int index, string signalType, string dataType)
+        {
+            byte[] slot;
+            return GetCartridgeByte(index, out slot).ToString();
         }
 
         /// <summary>
