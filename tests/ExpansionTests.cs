@@ -115,5 +115,37 @@ namespace Tests
             Assert.Equal(10, modules.GetModule(0).GetFilterValue(0));
             Assert.False(modules.GetEnabled(1));
         }
+
+        [Fact]
+        public void AnstSettingsWrittenToTheInstructionReadBackTheSame()
+        {
+            ISymbolTable symbolTable = new SymbolTable(0);
+            ValterenAnalogModules modules = new ValterenAnalogModules();
+            modules.SetEnabled(0, false);
+            modules.SetModuleType(1, ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1);
+            modules.SetMaximumValue(1, 2, 4095);
+            modules.SetModuleType(2, ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1);
+            modules.SetDRallocation(2, "D300");
+            modules.SetDataType(2, 5, ValterenAnalogModule.Data_Type.FAHRENHEIT);
+            modules.SetThermistorBValue(2, 1, 3950);
+            for (int slot = 3; slot < modules.GetNumModule(); slot++)
+            {
+                modules.SetEnabled(slot, false);
+            }
+            RungElement anst = NewAnst(2, new string[0]);
+
+            modules.SetMemmberVariableToRungElementData(anst, symbolTable);
+            ValterenAnalogModules read = new ValterenAnalogModules(anst);
+
+            Assert.Equal("-1", anst.GetCommunicationData(0));
+            Assert.NotNull(symbolTable.Find("K1A1"));
+            Assert.False(read.GetEnabled(0));
+            Assert.Equal(ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1, read.GetModuleType(1));
+            Assert.Equal(4095, read.GetModule(1).GetMaximumValue(2));
+            Assert.Equal("D300", read.GetDRallocation(2, 0));
+            Assert.Equal(ValterenAnalogModule.Data_Type.FAHRENHEIT, read.GetDataType(2, 5));
+            Assert.Equal(3950, read.GetThermistorBValue(2, 1));
+            Assert.False(read.GetEnabled(3));
+        }
     }
 }

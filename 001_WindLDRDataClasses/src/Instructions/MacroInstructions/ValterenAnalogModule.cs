@@ -86,6 +86,13 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             TYPE_A = 0
         }
 
+        /// <summary>
+        /// Magnification code of a channel's data, stored as a number (1 to 15).
+        /// </summary>
+        public enum Magnification
+        {
+        }
+
         #endregion Enumerations
 
         #region Constants and member variables
@@ -116,20 +123,44 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         private bool enabled = true;
         private Analog_Module_Type moduleType = Analog_Module_Type.FC4A_L03A1;
         private string drAllocation = string.Empty;
-        private readonly Signal_Type[] signalType = new Signal_Type[MAX_CHANNEL];
-        private readonly Data_Type[] dataType = new Data_Type[MAX_CHANNEL];
-        private readonly int[] minimumValue = new int[MAX_CHANNEL];
-        private readonly int[] maximumValue = new int[MAX_CHANNEL];
-        private readonly int[] filterValue = new int[MAX_CHANNEL];
-        private readonly Thermistor_Type[] thermistorType = new Thermistor_Type[MAX_THERMISTOR];
-        private readonly int[] thermistorR0Value = new int[MAX_THERMISTOR];
-        private readonly int[] thermistorT0Value = new int[MAX_THERMISTOR];
-        private readonly int[] thermistorBValue = new int[MAX_THERMISTOR];
-        private readonly int[] thermistorTable = new int[MAX_THERMISTOR];
+        private Signal_Type[] signalType = new Signal_Type[MAX_CHANNEL];
+        private Data_Type[] dataType = new Data_Type[MAX_CHANNEL];
+        private Magnification[] dataMag = new Magnification[MAX_CHANNEL];
+        private int[] minimumValue = new int[MAX_CHANNEL];
+        private int[] maximumValue = new int[MAX_CHANNEL];
+        private int[] filterValue = new int[MAX_CHANNEL];
+        private Thermistor_Type[] thermistorType = new Thermistor_Type[MAX_THERMISTOR];
+        private int[] thermistorR0Value = new int[MAX_THERMISTOR];
+        private int[] thermistorT0Value = new int[MAX_THERMISTOR];
+        private int[] thermistorBValue = new int[MAX_THERMISTOR];
+        private int[] thermistorTable = new int[MAX_THERMISTOR];
+        private int analogInputErrorSettingsCheck;
+        private int minimumValueTolerance;
+        private int maximumValueTolerance;
 
         #endregion Constants and member variables
 
         #region Module
+
+        /// <summary>
+        /// A copy of this slot that shares none of its settings.
+        /// </summary>
+        internal ValterenAnalogModule Copy()
+        {
+            ValterenAnalogModule copy = (ValterenAnalogModule)this.MemberwiseClone();
+            copy.signalType = (Signal_Type[])this.signalType.Clone();
+            copy.dataType = (Data_Type[])this.dataType.Clone();
+            copy.dataMag = (Magnification[])this.dataMag.Clone();
+            copy.minimumValue = (int[])this.minimumValue.Clone();
+            copy.maximumValue = (int[])this.maximumValue.Clone();
+            copy.filterValue = (int[])this.filterValue.Clone();
+            copy.thermistorType = (Thermistor_Type[])this.thermistorType.Clone();
+            copy.thermistorR0Value = (int[])this.thermistorR0Value.Clone();
+            copy.thermistorT0Value = (int[])this.thermistorT0Value.Clone();
+            copy.thermistorBValue = (int[])this.thermistorBValue.Clone();
+            copy.thermistorTable = (int[])this.thermistorTable.Clone();
+            return copy;
+        }
 
         public bool GetEnabled()
         {
@@ -149,6 +180,15 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         public void SetModuleType(Analog_Module_Type type)
         {
             this.moduleType = type;
+        }
+
+        /// <summary>
+        /// Model name of the module, e.g. "FC4A-L03A1"; without its first five characters it is the
+        /// module's operand symbol.
+        /// </summary>
+        public string GetModuleTypeStr()
+        {
+            return this.moduleType.ToString().Replace('_', '-');
         }
 
         /// <summary>
@@ -273,6 +313,16 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             this.maximumValue[channel] = value;
         }
 
+        public Magnification GetDataMag(int channel)
+        {
+            return this.dataMag[channel];
+        }
+
+        public void SetDataMag(int channel, Magnification magnification)
+        {
+            this.dataMag[channel] = magnification;
+        }
+
         public int GetFilterValue(int channel)
         {
             return this.filterValue[channel];
@@ -327,12 +377,54 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             this.thermistorBValue[thermistor] = value;
         }
 
+        public int GetThermistorTable(int thermistor)
+        {
+            return this.thermistorTable[thermistor];
+        }
+
         public void SetThermistorTable(int thermistor, int value)
         {
             this.thermistorTable[thermistor] = value;
         }
 
         #endregion Thermistor
+
+        #region Input error settings
+
+        /// <summary>
+        /// 1 when the analog input error check is set.
+        /// </summary>
+        public int GetAnalogInputErrorSettingsCheck()
+        {
+            return this.analogInputErrorSettingsCheck;
+        }
+
+        public void SetAnalogInputErrorSettingsCheck(int value)
+        {
+            this.analogInputErrorSettingsCheck = value;
+        }
+
+        public int GetMinimumValueTolerance()
+        {
+            return this.minimumValueTolerance;
+        }
+
+        public void SetMinimumValueTolerance(int value)
+        {
+            this.minimumValueTolerance = value;
+        }
+
+        public int GetMaximumValueTolerance()
+        {
+            return this.maximumValueTolerance;
+        }
+
+        public void SetMaximumValueTolerance(int value)
+        {
+            this.maximumValueTolerance = value;
+        }
+
+        #endregion Input error settings
 
         #region RUNA operands
 

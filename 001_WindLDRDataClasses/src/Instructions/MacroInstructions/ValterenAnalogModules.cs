@@ -1,5 +1,6 @@
 using System;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR.DataClasses.Instructions.MacroInstructions
 {
@@ -89,7 +90,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                     module.SetFilterValue(i, module.IsEnableFilter() ? Convert.ToInt32(data) : 0);
                     module.SetSignalType(i, (ValterenAnalogModule.Signal_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                     module.SetDataType(i, (ValterenAnalogModule.Data_Type)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
-                    index++; // magnification
+                    module.SetDataMag(i, (ValterenAnalogModule.Magnification)Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                     module.SetMinimumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                     module.SetMaximumValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                 }
@@ -102,6 +103,73 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                         module.SetThermistorT0Value(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                         module.SetThermistorBValue(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                         module.SetThermistorTable(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// A copy of the given slots, to go back to when an edit is cancelled.
+        /// </summary>
+        public ValterenAnalogModules(ValterenAnalogModules other)
+        {
+            this.numModule = other.numModule;
+            for (int i = 0; i < MAX_MODULE; i++)
+            {
+                this.Module[i] = other.Module[i].Copy();
+            }
+        }
+
+        /// <summary>
+        /// Writes the slots into the instruction's communication data in the layout the
+        /// constructor reads (an unused slot stores only -1) and registers the operand symbol of
+        /// each module in use.
+        /// </summary>
+        public void SetMemmberVariableToRungElementData(IRungElement rungElement, ISymbolTable symbolTable)
+        {
+            rungElement.SetCommunicationDataSize(0);
+            int index = 0;
+            for (int nModule = 0; nModule < this.numModule; nModule++)
+            {
+                ValterenAnalogModule module = this.Module[nModule];
+                if (!module.GetEnabled())
+                {
+                    rungElement.SetCommunicationData(index++, "-1");
+                    continue;
+                }
+                symbolTable.CheckAndAdd(module.GetModuleTypeStr().Substring(5));
+                rungElement.SetCommunicationData(index++, ((int)module.GetModuleType()).ToString());
+                if (module.IsModuleGroup() == ValterenAnalogModule.Module_Group.Analog_I_O_module)
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        rungElement.SetCommunicationData(index++, ((int)module.GetSignalType(i)).ToString());
+                        rungElement.SetCommunicationData(index++, ((int)module.GetDataType(i)).ToString());
+                        rungElement.SetCommunicationData(index++, module.GetMinimumValue(i).ToString());
+                        rungElement.SetCommunicationData(index++, module.GetMaximumValue(i).ToString());
+                    }
+                    continue;
+                }
+                rungElement.SetCommunicationData(index++, module.GetDRallocation(0));
+                rungElement.SetCommunicationData(index++, "1");
+                for (int i = 0; i < ValterenAnalogModule.MAX_CHANNEL; i++)
+                {
+                    rungElement.SetCommunicationData(index++, module.GetFilterValue(i).ToString());
+                    rungElement.SetCommunicationData(index++, ((int)module.GetSignalType(i)).ToString());
+                    rungElement.SetCommunicationData(index++, ((int)module.GetDataType(i)).ToString());
+                    rungElement.SetCommunicationData(index++, ((int)module.GetDataMag(i)).ToString());
+                    rungElement.SetCommunicationData(index++, module.GetMinimumValue(i).ToString());
+                    rungElement.SetCommunicationData(index++, module.GetMaximumValue(i).ToString());
+                }
+                if (module.GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1)
+                {
+                    for (int i = 0; i < ValterenAnalogModule.MAX_THERMISTOR; i++)
+                    {
+                        rungElement.SetCommunicationData(index++, ((int)module.GetThermistorType(i)).ToString());
+                        rungElement.SetCommunicationData(index++, module.GetThermistorR0Value(i).ToString());
+                        rungElement.SetCommunicationData(index++, module.GetThermistorT0Value(i).ToString());
+                        rungElement.SetCommunicationData(index++, module.GetThermistorBValue(i).ToString());
+                        rungElement.SetCommunicationData(index++, module.GetThermistorTable(i).ToString());
                     }
                 }
             }
@@ -134,5 +202,122 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         {
             return this.Module[nModuleID];
         }
+
+        #region Settings of one slot
+
+        public ValterenAnalogModule.Analog_Module_Type GetModuleType(int nModuleID)
+        {
+            return this.Module[nModuleID].GetModuleType();
+        }
+
+        public void SetModuleType(int nModuleID, ValterenAnalogModule.Analog_Module_Type type)
+        {
+            this.Module[nModuleID].SetModuleType(type);
+        }
+
+        public string GetModuleTypeStr(int nModuleID)
+        {
+            return this.Module[nModuleID].GetModuleTypeStr();
+        }
+
+        public ValterenAnalogModule.Module_Group IsModuleGroup(int nModuleID)
+        {
+            return this.Module[nModuleID].IsModuleGroup();
+        }
+
+        public string GetDRallocation(int nModuleID, uint offset)
+        {
+            return this.Module[nModuleID].GetDRallocation(offset);
+        }
+
+        public void SetDRallocation(int nModuleID, string allocation)
+        {
+            this.Module[nModuleID].SetDRallocation(allocation);
+        }
+
+        public ValterenAnalogModule.Signal_Type GetSignalType(int nModuleID, int channel)
+        {
+            return this.Module[nModuleID].GetSignalType(channel);
+        }
+
+        public void SetSignalType(int nModuleID, int channel, ValterenAnalogModule.Signal_Type type)
+        {
+            this.Module[nModuleID].SetSignalType(channel, type);
+        }
+
+        public ValterenAnalogModule.Data_Type GetDataType(int nModuleID, int channel)
+        {
+            return this.Module[nModuleID].GetDataType(channel);
+        }
+
+        public void SetDataType(int nModuleID, int channel, ValterenAnalogModule.Data_Type type)
+        {
+            this.Module[nModuleID].SetDataType(channel, type);
+        }
+
+        public void SetDataMag(int nModuleID, int channel, ValterenAnalogModule.Magnification magnification)
+        {
+            this.Module[nModuleID].SetDataMag(channel, magnification);
+        }
+
+        public void SetFilterValue(int nModuleID, int channel, int value)
+        {
+            this.Module[nModuleID].SetFilterValue(channel, value);
+        }
+
+        public void SetMinimumValue(int nModuleID, int channel, int value)
+        {
+            this.Module[nModuleID].SetMinimumValue(channel, value);
+        }
+
+        public void SetMaximumValue(int nModuleID, int channel, int value)
+        {
+            this.Module[nModuleID].SetMaximumValue(channel, value);
+        }
+
+        /// <summary>
+        /// Thermistor setting a channel uses: the first for channels 0 to 3, the second for 4 to 7.
+        /// </summary>
+        public int GetThermistorID(int nModuleID, int channel)
+        {
+            return channel / 4;
+        }
+
+        public ValterenAnalogModule.Thermistor_Type GetThermistorType(int nModuleID, int thermistor)
+        {
+            return this.Module[nModuleID].GetThermistorType(thermistor);
+        }
+
+        public void SetThermistorType(int nModuleID, int thermistor, ValterenAnalogModule.Thermistor_Type type)
+        {
+            this.Module[nModuleID].SetThermistorType(thermistor, type);
+        }
+
+        public void SetThermistorR0Value(int nModuleID, int thermistor, int value)
+        {
+            this.Module[nModuleID].SetThermistorR0Value(thermistor, value);
+        }
+
+        public void SetThermistorT0Value(int nModuleID, int thermistor, int value)
+        {
+            this.Module[nModuleID].SetThermistorT0Value(thermistor, value);
+        }
+
+        public int GetThermistorBValue(int nModuleID, int thermistor)
+        {
+            return this.Module[nModuleID].GetThermistorBValue(thermistor);
+        }
+
+        public void SetThermistorBValue(int nModuleID, int thermistor, int value)
+        {
+            this.Module[nModuleID].SetThermistorBValue(thermistor, value);
+        }
+
+        public void SetThermistorTable(int nModuleID, int thermistor, int value)
+        {
+            this.Module[nModuleID].SetThermistorTable(thermistor, value);
+        }
+
+        #endregion Settings of one slot
     }
 }
