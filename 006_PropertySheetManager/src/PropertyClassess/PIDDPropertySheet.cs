@@ -7,14 +7,13 @@ using DevComponents.DotNetBar.Controls;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
-using WindLDR.Globals.Events;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using PropertySheetManager.Control;
-using GirdProperties = WindLDR.GlobalPropertySheetManager.GirdProperties;
+using WindLDR.GlobalPropertySheetManager.GirdProperties;
 
 namespace PropertySheetManager.PropertyClassess
 {
@@ -80,7 +79,7 @@ namespace PropertySheetManager.PropertyClassess
                     LDRExpandedProperty propGroup = new LDRExpandedProperty(propertyInfo);
 
                     string _strproName = "TagName_" + i.ToString();
-                    GirdProperties.GridProperty gridProp = new GirdProperties.GridProperty();
+                    GridProperty gridProp = new GridProperty();
                     gridProp = AddTagNameAsParentProperty(_strproName, dataName, propGroup, typeof(LDRTextBoxWithButton), catetgoryDeviceSetting);
                     {
                         propGroup.AddParentProperty(gridProp);

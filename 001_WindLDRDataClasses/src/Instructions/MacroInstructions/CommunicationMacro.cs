@@ -7,6 +7,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;

@@ -633,7 +633,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <summary>
         /// Bytes as single-byte characters up to the first zero byte or the end of the array.
         /// </summary>
-        protected string GetStringFromByteArray(byte[] byteArray)
+        public string GetStringFromByteArray(byte[] byteArray)
         {
             StringBuilder outputString = new StringBuilder();
             for (int i = 0; byteArray != null && i < byteArray.Length && byteArray[i] != 0; i++)
@@ -668,6 +668,38 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             communicationParametersPort[portNo - 1] = (communicationParametersPort[portNo - 1] & 0xFFFFFF00u) | option;
         }
+
+        /// <summary>
+        /// Puts the option byte of port index portIndex (0-based) into its communication
+        /// parameters and into the settings array (port records lie one port size apart).
+        /// </summary>
+        public void SetOptionOfCommunicationParameterToFASArray(int portIndex, byte option)
+        {
+            SetCommParametersOption(portIndex + 1, option);
+            arrFunctionAreaSettings[_addrCommParamPort1 + (portIndex * (_addrCommParamPort2 - _addrCommParamPort1))] = option;
+        }
+
+        #region Protection Mode
+
+        public void DataMemberToProtectionMode()
+        {
+            byte u8_Data = 0;
+
+            // The protection mode byte is the OR of the two flag members, so their bits must not
+            // overlap.
+            u8_Data = (byte)(UserProgramProtectionMode | IsMemoryCartridgeDownloadEnable);
+            WriteToArray(arrFunctionAreaSettings, _addrProtectionMode, u8_Data, 1);
+        }
+        #endregion
+
+        #region Password
+        public void DataMemberToFASPassword()
+        {
+            // The password field is 9 bytes.
+            WriteToArray(arrFunctionAreaSettings, _addrUserProgProtectPassword, UserProgramProtectionPassword, 9);
+        }
+        #endregion
+
 
         /// <summary>
         /// Byte _commFormatOffset of the communication parameters of port portNo (1-based).
@@ -947,5 +979,506 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         #endregion
+
+        #region Settings read by the listing, compare and version checks
+
+        /// <summary>
+        /// Whether the operation (function) switch runs and stops the controller, as the listing
+        /// and the compare show it.
+        /// </summary>
+        public string RunStopPLCbyFunctionSwitch()
+        {
+            return (OperationSwitchEnableDisable == 1) ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED");
+        }
+
+        /// <summary>
+        /// Whether M8000 turns on when the operation switch runs the controller (any nonzero
+        /// setting, as the run/stop tab reads it).
+        /// </summary>
+        public string TurnonM8000WhenFunctionWwitch()
+        {
+            return (OperationSwitchRunStop != 0) ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED");
+        }
+
+        /// <summary>
+        /// The interface of port index + 1 (zero-based index), from bits 5-6 of the port's option
+        /// byte: RS232C, RS485 (two-wire), Bluetooth or RS485 four-wire, named as the
+        /// communication ports grid names them.
+        /// </summary>
+        public string GetInterface(int index)
+        {
+            switch ((GetCommParametersOption(index + 1) >> 5) & 0x03)
+            {
+                case 1:
+                    return xmlResourceManager.GetMLString("RS485_TWO_WIRE_0");
+                case 2:
+                    return "Bluetooth";
+                case 3:
+                    return xmlResourceManager.GetMLString("RS485_FOUR_WIRE_0");
+                default:
+                    return "RS232C";
+            }
+        }
+
+        /// <summary>
+        /// Whether auto ping is used: its settings byte is nonzero.
+        /// </summary>
+        public bool IsAutoPingSettings()
+        {
+            return arrFunctionAreaSettings[_addrAutoPingAutoPingSettings] != 0;
+        }
+
+        /// <summary>
+        /// The CPU module type code a new project of plcType starts with: the code of the relay
+        /// output, DC powered CPU of that size (the first one the module list names); 0 for a
+        /// type that has none.
+        /// </summary>
+        protected byte GetInitializeCPUModuleTypeFromPLCType(EnumPLCTypes plcType)
+        {
+            string name;
+            switch (plcType)
+            {
+                case EnumPLCTypes.FC6A_C16XXXE: name = "FC6A-C16R1CE"; break;
+                case EnumPLCTypes.FC6A_C24XXXE: name = "FC6A-C24R1CE"; break;
+                case EnumPLCTypes.FC6A_C40XXXE: name = "FC6A-C40R1CE"; break;
+                case EnumPLCTypes.FC6A_C40XXXEJ: name = "FC6A-C40R1CEJ"; break;
+                case EnumPLCTypes.FC6B_C16XXX: name = "FC6B-C16R1C"; break;
+                case EnumPLCTypes.FC6B_C24XXX: name = "FC6B-C24R1C"; break;
+                case EnumPLCTypes.FC6B_C40XXX: name = "FC6B-C40R1C"; break;
+                default: return 0;
+            }
+            return (byte)ExpansionModules.FC6AExpansionModulesInfo.GetCPUModuleTypeFromString(name);
+        }
+
+        /// <summary>
+        /// The comparison action of high-speed counter group groupNumber (1 to 6): bits 0-1 of
+        /// the options byte of its parameters (HscCompartionAction.NoAction when none, as the
+        /// defaults leave it).
+        /// </summary>
+        public int GetHSCCompartionAction(int groupNumber)
+        {
+            return _listHscParameters[groupNumber - 1][1] & 0x03;
+        }
+
+        /// <summary>
+        /// Whether analog expansion module moduleNo uses a PTC thermistor with threshold signal,
+        /// or a PTC thermistor in the optional range, on any of its channels. Each channel has two
+        /// setting bytes from offset 6; the second holds the signal type (bits 0-4, 20 threshold,
+        /// 19 PTC) and the data type (bits 5-6, 1 optional range).
+        /// </summary>
+        public bool IsPTCthermistorThresholdandOptionalRange(int moduleNo)
+        {
+            if (moduleNo < 1 || moduleNo > maxExpansionModule)
+            {
+                return false;
+            }
+            byte[] data = GetExpansionModuleDataFromFAS(moduleNo);
+            if (data[0] == 0xFF || !ExpansionModules.FC6AExpansionModulesInfo.IsAnalogIOModule((FC6AExpansionModuleType)data[0]))
+            {
+                return false;
+            }
+            for (int ch = 0; ch < 8; ch++)
+            {
+                int setting = data[6 + (ch * 2) + 1];
+                int signalType = setting & 0x1F;
+                if (signalType == 20 || (signalType == 19 && ((setting & 0x60) >> 5) == 1))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The data registers a Bluetooth cartridge reserves: the 19-word status block from the
+        /// status register of each slot that holds a set-up Bluetooth cartridge.
+        /// </summary>
+        protected List<UsedDeviceAddress> GetUsedDeviceAddressCartridge()
+        {
+            List<UsedDeviceAddress> list = new List<UsedDeviceAddress>();
+            byte[][] slots = { AnalogCartridgesSettings1, AnalogCartridgesSettings2, AnalogCartridgesSettings3 };
+            for (int i = 0; i < slots.Length && i < bluetoothSettings.Length; i++)
+            {
+                BluetoothSettings bt = bluetoothSettings[i];
+                if (slots[i] == null || slots[i][0] != 0x0C || bt == null || bt.IsBluetoothSettingCompleted == 0)
+                {
+                    continue;
+                }
+                string status = Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + bt.Status.ToString());
+                for (uint j = 0; j < 19; j++)
+                {
+                    list.Add(new UsedDeviceAddress(string.Format(xmlResourceManager.GetMLString("BLUETOOTH_COMMUNICATION_CARTRIDGE_SLOTSTATUS", "Bluetooth Cartridge (Slot {0}) Status"), i + 1),
+                        Globals.Functions.GlobalFunctions.IncrementOperand(status, j), EnumDataTypes.NoDataType, "-"));
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The name of the expansion module in record slotIndex (1-based) of fas: the name it was
+        /// placed with, else the name of its module type.
+        /// </summary>
+        protected static string ConvertToModuleName(FAS_FC6A fas, int slotIndex)
+        {
+            string name = (slotIndex >= 0 && slotIndex < fas.expansionModuleNames.Length) ? fas.expansionModuleNames[slotIndex] : null;
+            return string.IsNullOrEmpty(name) ? ((FC6AExpansionModuleType)fas.GetExpansionModuleDataFromFAS(slotIndex)[0]).ToString() : name;
+        }
+
+        /// <summary>
+        /// Keeps the interface of the port a Bluetooth cartridge serves (port index + 1, whose
+        /// parameters start at addrCommParamPort1 plus one port size per index) at Bluetooth
+        /// (0x40 in bits 5-6 of its option byte) while slot index holds a Bluetooth cartridge.
+        /// </summary>
+        protected void DataMemberToFASCommunicationParameterForBTcartridge(int index, int addrCommParamPort1)
+        {
+            byte[][] slots = { AnalogCartridgesSettings1, AnalogCartridgesSettings2, AnalogCartridgesSettings3 };
+            if (index < 0 || index >= slots.Length || slots[index] == null || slots[index][0] != 0x0C)
+            {
+                return;
+            }
+            int address = addrCommParamPort1 + (index * (_addrCommParamPort2 - _addrCommParamPort1));
+            byte option = (byte)((arrFunctionAreaSettings[address] & 0x9F) | 0x40);
+            arrFunctionAreaSettings[address] = option;
+            SetCommParametersOption(index + 1, option);
+        }
+
+        /// <summary>
+        /// Reads the CPU module network settings from the settings block, in the layout
+        /// DataMemberToFASExceptHMIModule writes.
+        /// </summary>
+        protected void FASToDataMembersExceptHMIModule()
+        {
+            networkDhcpIp = ReadByteFromArray(arrFunctionAreaSettings, _addrNWSettingDHCPIPAddress, networkDhcpIp);
+            networkDhcpDns = ReadByteFromArray(arrFunctionAreaSettings, _addrNWSettingDHCPDSN, networkDhcpDns);
+            networkOption = ReadByteFromArray(arrFunctionAreaSettings, _addrNWSettingOption, networkOption);
+            networkIpAddress = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingIPAddress, networkIpAddress);
+            networkSubnetMask = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingSubnetMask, networkSubnetMask);
+            networkDefaultGateway = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingDefaultGW, networkDefaultGateway);
+            networkPrimaryDns = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingPrimaryDNS, networkPrimaryDns);
+            networkSecondaryDns = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingSecondryDNS, networkSecondaryDns);
+            networkHostName = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrNWSettingHostName, networkHostName);
+        }
+
+        /// <summary>
+        /// Writes whether access control is enabled (1) or not (0), as ReadAccessControlSettings
+        /// reads it.
+        /// </summary>
+        protected void WriteAccessControlSettings(bool isEnabled)
+        {
+            arrFunctionAreaSettings[_addrAccessControlSettings] = (byte)(isEnabled ? 1 : 0);
+        }
+
+        /// <summary>
+        /// The SNTP server host name, when the server is given by name (server setting 1).
+        /// </summary>
+        public string GetSntpHostNameAsString()
+        {
+            return (SntpServerSetting == 0x01) ? GetStringFromByteArray(SntpServerAddress) : string.Empty;
+        }
+
+        /// <summary>
+        /// Port parameters of port (1-based), as the communication ports grid reads them: the
+        /// format byte gives the baud rate (bits 0-2, 1200 to 115200), 8 data bits (bit 5), the
+        /// parity (bits 3-4: 0 none, 8 odd, 16 even) and 2 stop bits (bit 6); the time over is in
+        /// 10 ms, the retry cycle is bits 0-3 of the option byte, the device is the slave number.
+        /// </summary>
+        public override string GetPortBaudRate(int port)
+        {
+            int[] baudRates = { 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
+            return baudRates[GetCommFormat(port) & 0x07].ToString();
+        }
+
+        public override string GetPortDataBits(int port)
+        {
+            return ((GetCommFormat(port) & 0x20) != 0) ? "8" : "7";
+        }
+
+        public override string GetPortParity(int port)
+        {
+            switch (GetCommFormat(port) & 0x18)
+            {
+                case 0x08: return LoadString("IDS_ODD");
+                case 0x10: return LoadString("IDS_EVEN");
+                default: return LoadString("IDS_FAS_NONE");
+            }
+        }
+
+        public override string GetPortStopBit(int port)
+        {
+            return ((GetCommFormat(port) & 0x40) != 0) ? "2" : "1";
+        }
+
+        public override string GetPortTimeout(int port)
+        {
+            return GetPortTimeoutWith10ms(port).ToString();
+        }
+
+        public override int GetPortTimeoutWith10ms(int port)
+        {
+            return GetCommParametersTimeout(port) * 10;
+        }
+
+        public override string GetPortCommunicationDevice(int port)
+        {
+            return GetCommSlaveNumber(port).ToString();
+        }
+
+        public override string GetPortRetryCycle(int port)
+        {
+            return (GetCommParametersOption(port) & 0x0F).ToString();
+        }
+
+        /// <summary>
+        /// Network settings of the CPU as the listing and the compare show them.
+        /// </summary>
+        public override string GetHostNameAsString() { return GetStringFromByteArray(NetworkHostName); }
+        public override string GetIpAddressAsString() { return string.Join(".", NetworkIpAddress); }
+        public override string GetSubnetMaskAsString() { return string.Join(".", NetworkSubnetMask); }
+        public override string GetDefaultGatewayAsString() { return string.Join(".", NetworkDefaultGateway); }
+        public override string GetPrimaryDnsServerAsString() { return string.Join(".", NetworkPrimaryDns); }
+        public override string GetSecondaryDnsServerAsString() { return string.Join(".", NetworkSecondaryDns); }
+
+        /// <summary>
+        /// SNTP clock adjustment, as the network management tab stores it: setting 1 enabled, the
+        /// server by IP address (server setting 0) or host name, the zone in signed quarter hours
+        /// (shown in whole hours) or the calendar and clock zone, automatic acquisition bit 0x01,
+        /// at power-on bit 0x20.
+        /// </summary>
+        public override bool GetSntpClockAdjustmentEnabled()
+        {
+            return SntpSetting == 0x01;
+        }
+
+        public override string GetSntpClockAdjustmentEnabledAsString()
+        {
+            return GetSntpClockAdjustmentEnabled() ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        public override string GetSntpServerAsString()
+        {
+            return (SntpServerSetting == 0x00) ? string.Join(".", SntpServerAddress.Take(4)) : string.Empty;
+        }
+
+        public override string GetSntpServerPortAsString()
+        {
+            return SntpServerPort.ToString();
+        }
+
+        public override string GetSntpTimezoneAsString()
+        {
+            if (SntpUseTheSettingInCalendarAndClock)
+            {
+                return LoadString("TIME_ZONE_IN_CALENDAR_AND_CLOCK_0");
+            }
+            int timeZone = ((sbyte)SntpTimeZone) / 4;
+            return string.Format(LoadString("UTC_0"), (timeZone < 0) ? timeZone.ToString() : "+" + timeZone.ToString());
+        }
+
+        public override string GetAutoAcqusition()
+        {
+            return ((SntpAutoAcqui & 0x01) == 0x01) ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        public override string GetPowerOn()
+        {
+            return ((SntpAutoAcqui & 0x20) == 0x20) ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        /// <summary>
+        /// The automatic acquisition cycle: bits 2-4 of the auto acquisition byte index the five
+        /// cycles of the network management tab.
+        /// </summary>
+        public string GetCycleInfo()
+        {
+            string[] cycles = { "EVERY_TEN_MINUTES_0", "EVERY_HOUR_0", "EVERY_DAY_0", "EVERY_WEEK_0", "EVERY_30_DAYS_0" };
+            int index = (SntpAutoAcqui & 0x1C) >> 2;
+            return (index < cycles.Length) ? LoadString(cycles[index]) : string.Empty;
+        }
+
+        /// <summary>
+        /// Whether D8303 switches the IP and DNS settings (bit 0 of the network option byte).
+        /// </summary>
+        public string GetNetworkOptionForD8303()
+        {
+            return ((NetworkOption & 0x01) == 1) ? LoadString("IDS_ENABLE") : LoadString("IDS_DISABLE");
+        }
+
+        /// <summary>
+        /// The authentication method of an SMTP authentication setting byte: bits 1-3 give
+        /// CRAM-MD5 (2), DIGEST-MD5 (4), LOGIN (6) or PLAIN (8), as the e-mail settings tab writes
+        /// them; empty for no method.
+        /// </summary>
+        protected string GetSmtpAuthenticationMethodAsString(byte setting)
+        {
+            switch (setting & 0x0E)
+            {
+                case 0x02: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_CRAM_MD5_0");
+                case 0x04: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_DIGEST_MD5_0");
+                case 0x06: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_LOGIN_0");
+                case 0x08: return xmlResourceManager.GetMLString("EMAIL_SMTP_AUTH_PLAIN_0");
+                default: return string.Empty;
+            }
+        }
+
+        #endregion
+        #region Members the dialogs, the serializers and the conversions use
+
+        public byte SpecialInputGroup1 { get { return _specialInputGroup1; } set { _specialInputGroup1 = value; } }
+        public byte SpecialInputGroup2 { get { return _specialInputGroup2; } set { _specialInputGroup2 = value; } }
+        public byte SpecialInputGroup3 { get { return _specialInputGroup3; } set { _specialInputGroup3 = value; } }
+        public byte SpecialInputGroup4 { get { return _specialInputGroup4; } set { _specialInputGroup4 = value; } }
+        public byte SpecialInputGroup5 { get { return _specialInputGroup5; } set { _specialInputGroup5 = value; } }
+        public byte SpecialInputGroup6 { get { return _specialInputGroup6; } set { _specialInputGroup6 = value; } }
+
+        public byte[] ListHSCParametersGroup6 { get { return _listHscParameters[5]; } set { _listHscParameters[5] = value; } }
+
+        public byte[] NetworkHostName { get { return networkHostName; } set { networkHostName = value; } }
+
+        /// <summary>
+        /// Web server: whether the data register monitor page is enabled, and the page the top page
+        /// redirects to (a resource key such as SYSTEM_WEB_TOP_PAGE).
+        /// </summary>
+        public bool EnableDataRegisterMonitoring { get { return enableDataRegisterMonitoring; } set { enableDataRegisterMonitoring = value; } }
+        public string RedirectLocation { get { return redirectLocation; } set { redirectLocation = value; } }
+
+        public override bool GetEnableDataRegisterMonitoring() { return enableDataRegisterMonitoring; }
+        public override void SetEnableDataRegisterMonitoring(bool value) { enableDataRegisterMonitoring = value; }
+        public override string GetMonitoringInterval() { return monitoringInterval.ToString(); }
+        public override void SetMonitoringInterval(int value) { monitoringInterval = value; }
+        public override string GetTrendMonitorInterval() { return trendMonitorInterval.ToString(); }
+        public override void SetTrendMonitorInterval(int value) { trendMonitorInterval = value; }
+        public override string GetRedirectLocation() { return redirectLocation; }
+        public override string GetWebServerSelectedLanguage() { return webServerSelectedLanguage; }
+        public override void SetWebServerSelectedLanguage(string value) { webServerSelectedLanguage = value; }
+
+        /// <summary>
+        /// One byte of the communication parameters of port portNo (1-based): 0 option,
+        /// _commTimeoutOffset time over (10 ms), _commFormatOffset format, _commModeOffset mode.
+        /// </summary>
+        private void SetCommParameterByte(int portNo, int offset, byte value)
+        {
+            int shift = offset * 8;
+            communicationParametersPort[portNo - 1] = (communicationParametersPort[portNo - 1] & ~(0xFFu << shift)) | ((uint)value << shift);
+        }
+
+        public byte GetCommParametersTimeout(int portNo)
+        {
+            return BitConverter.GetBytes(communicationParametersPort[portNo - 1])[_commTimeoutOffset];
+        }
+
+        public void SetCommParametersTimeout(int portNo, byte value) { SetCommParameterByte(portNo, _commTimeoutOffset, value); }
+        public void SetCommFormat(int portNo, byte value) { SetCommParameterByte(portNo, _commFormatOffset, value); }
+        public void SetCommModePort(int portNo, byte value) { SetCommParameterByte(portNo, _commModeOffset, value); }
+
+        public void SetCommSlaveNumber(int no, byte value)
+        {
+            _communicationSlavePort[no - 1] = value;
+        }
+
+        /// <summary>
+        /// The four option bytes of port portNo (1-based), lowest first.
+        /// </summary>
+        public void GetCommOptions(int portNo, ref byte[] options)
+        {
+            options = BitConverter.GetBytes(_communicationOptionsPort[portNo - 1]);
+        }
+
+        public void SetCommOptions(int portNo, byte[] options)
+        {
+            byte[] value = new byte[4];
+            Array.Copy(options, value, Math.Min(options.Length, 4));
+            _communicationOptionsPort[portNo - 1] = BitConverter.ToUInt32(value, 0);
+        }
+
+        /// <summary>
+        /// The data register number that sets port no (1-based) when bit 0x80 of its option byte
+        /// is on.
+        /// </summary>
+        public override uint GetEnableSettingDeviseNumber(int no)
+        {
+            return (no >= 1 && no <= enableSettingDeviseNumbers.Length) ? enableSettingDeviseNumbers[no - 1] : 0;
+        }
+
+        public void SetEnableSettingDeviseNumber(int no, int value)
+        {
+            if (no >= 1 && no <= enableSettingDeviseNumbers.Length)
+            {
+                enableSettingDeviseNumbers[no - 1] = (uint)value;
+            }
+        }
+
+        private uint[] enableSettingDeviseNumbers = new uint[33];
+
+        /// <summary>
+        /// Empties every expansion module record (first byte 0xFF, the rest 0) and forgets the
+        /// module names.
+        /// </summary>
+        public void InitializeExpansionModuleSettings()
+        {
+            for (int i = 1; i <= maxExpansionModule; i++)
+            {
+                byte[] data = new byte[128];
+                data[0] = 0xFF;
+                SetExpansionModuleDataToFAS(i, data, 0);
+            }
+        }
+
+        /// <summary>
+        /// A copy of all expansion module records, 128 bytes each.
+        /// </summary>
+        public byte[] PreserveAllExpansionModules()
+        {
+            byte[] buffer = new byte[maxExpansionModule * 128];
+            Array.Copy(arrFunctionAreaSettings, startAddressOfExpansionModuleSettings, buffer, 0, buffer.Length);
+            return buffer;
+        }
+
+        public void RestoreAllExpansionModules(byte[] buffer)
+        {
+            Array.Copy(buffer, 0, arrFunctionAreaSettings, startAddressOfExpansionModuleSettings, Math.Min(buffer.Length, maxExpansionModule * 128));
+        }
+
+        #endregion
+
+        #region Protection Mode
+
+        public void DataMemberToProtectionMode()
+        {
+            byte u8_Data = 0;
+
+            // The protection mode byte is the OR of the two flag members, so their bits must not
+            // overlap.
+            u8_Data = (byte)(UserProgramProtectionMode | IsMemoryCartridgeDownloadEnable);
+            WriteToArray(arrFunctionAreaSettings, _addrProtectionMode, u8_Data, 1);
+        }
+        #endregion
+
+        #region Password
+        public void DataMemberToFASPassword()
+        {
+            // The password field is 9 bytes.
+            WriteToArray(arrFunctionAreaSettings, _addrUserProgProtectPassword, UserProgramProtectionPassword, 9);
+        }
+        #endregion
+
+        /// <summary>
+        /// The four bytes of the communication parameters of port no (1-based): option, time
+        /// over, format and mode.
+        /// </summary>
+        public override void GetCommParametersPort(int no, ref byte[] options)
+        {
+            options = BitConverter.GetBytes(communicationParametersPort[no - 1]);
+        }
+
+        /// <summary>
+        /// Writes the option byte of the port at portIndex (0-based) to its parameters and to the
+        /// settings image, one port block further per index.
+        /// </summary>
+        public void SetOptionOfCommunicationParameterToFASArray(int portIndex, byte option)
+        {
+            SetCommParametersOption(portIndex + 1, option);
+            arrFunctionAreaSettings[_addrCommParamPort1 + (portIndex * (_addrCommParamPort2 - _addrCommParamPort1))] = option;
+        }
+
     }
 }
