@@ -36,6 +36,14 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         }
 
         /// <summary>
+        /// Module type as stored in the instruction's data; it keeps the numbers of
+        /// Analog_Module_Type.
+        /// </summary>
+        public enum Analog_Module_Type_for_File
+        {
+        }
+
+        /// <summary>
         /// Layout of a module's settings: the analog I/O modules (two inputs and one output, or
         /// part of that frame) keep three channels and a fixed data register area; the other
         /// modules keep eight channels and a data register allocation of their own.
@@ -181,6 +189,16 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         public void SetModuleType(Analog_Module_Type type)
         {
             this.moduleType = type;
+        }
+
+        public Analog_Module_Type_for_File GetModuleFileType()
+        {
+            return (Analog_Module_Type_for_File)(int)this.moduleType;
+        }
+
+        public void SetModuleFileType(Analog_Module_Type_for_File type)
+        {
+            this.moduleType = (Analog_Module_Type)(int)type;
         }
 
         /// <summary>
@@ -391,6 +409,14 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         #endregion Thermistor
 
         #region Input error settings
+
+        /// <summary>
+        /// The current input modules (J4CN1, J8C1) keep an input error check with tolerances.
+        /// </summary>
+        public bool HasAnalogInputErrorSettings()
+        {
+            return this.moduleType == Analog_Module_Type.FC4A_J4CN1 || this.moduleType == Analog_Module_Type.FC4A_J8C1;
+        }
 
         /// <summary>
         /// 1 when the analog input error check is set.

@@ -39,8 +39,9 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         /// module type, -1 for an unused slot. An analog I/O module then has three channels of
         /// signal type, data type, minimum and maximum; any other module has its data register
         /// allocation, its enabled flag ("1") and eight channels of filter, signal type, data type,
-        /// magnification, minimum and maximum, and the thermistor module two thermistor settings of
-        /// type, R0, T0, B and table. At most as many modules are taken as the instruction has
+        /// magnification, minimum and maximum, the thermistor module two thermistor settings of
+        /// type, R0, T0, B and table, and the current input modules their input error check and
+        /// tolerances. At most as many modules are taken as the instruction has
         /// operands after the first; the slots after the data end are disabled.
         /// </summary>
         public ValterenAnalogModules(IRungElement rungElement)
@@ -67,7 +68,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                     module.SetEnabled(false);
                     continue;
                 }
-                module.SetModuleType((ValterenAnalogModule.Analog_Module_Type)type);
+                module.SetModuleFileType((ValterenAnalogModule.Analog_Module_Type_for_File)type);
                 taken++;
                 if (module.IsModuleGroup() == ValterenAnalogModule.Module_Group.Analog_I_O_module)
                 {
@@ -105,6 +106,14 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                         module.SetThermistorTable(i, Convert.ToInt32(rungElement.GetCommunicationData(index++)));
                     }
                 }
+                if (module.HasAnalogInputErrorSettings())
+                {
+                    module.SetAnalogInputErrorSettingsCheck(Convert.ToInt32(rungElement.GetCommunicationData(index++)));
+                    // Minimum tolerance in the upper bits, maximum in the low four.
+                    int tolerance = Convert.ToInt32(rungElement.GetCommunicationData(index++));
+                    module.SetMinimumValueTolerance(tolerance >> 4);
+                    module.SetMaximumValueTolerance(tolerance ^ ((tolerance >> 4) << 4));
+                }
             }
         }
 
@@ -138,7 +147,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                     continue;
                 }
                 symbolTable.CheckAndAdd(module.GetModuleTypeStr().Substring(5));
-                rungElement.SetCommunicationData(index++, ((int)module.GetModuleType()).ToString());
+                rungElement.SetCommunicationData(index++, ((int)module.GetModuleFileType()).ToString());
                 if (module.IsModuleGroup() == ValterenAnalogModule.Module_Group.Analog_I_O_module)
                 {
                     for (int i = 0; i < 3; i++)
@@ -171,6 +180,11 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
                         rungElement.SetCommunicationData(index++, module.GetThermistorBValue(i).ToString());
                         rungElement.SetCommunicationData(index++, module.GetThermistorTable(i).ToString());
                     }
+                }
+                if (module.HasAnalogInputErrorSettings())
+                {
+                    rungElement.SetCommunicationData(index++, module.GetAnalogInputErrorSettingsCheck().ToString());
+                    rungElement.SetCommunicationData(index++, ((module.GetMinimumValueTolerance() << 4) | module.GetMaximumValueTolerance()).ToString());
                 }
             }
         }
