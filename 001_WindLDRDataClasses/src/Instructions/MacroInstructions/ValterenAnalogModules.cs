@@ -307,6 +307,16 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             this.Module[nModuleID].SetThermistorType(thermistor, type);
         }
 
+        public int GetThermistorR0Value(int nModuleID, int thermistor)
+        {
+            return this.Module[nModuleID].GetThermistorR0Value(thermistor);
+        }
+
+        public int GetThermistorT0Value(int nModuleID, int thermistor)
+        {
+            return this.Module[nModuleID].GetThermistorT0Value(thermistor);
+        }
+
         public void SetThermistorR0Value(int nModuleID, int thermistor, int value)
         {
             this.Module[nModuleID].SetThermistorR0Value(thermistor, value);

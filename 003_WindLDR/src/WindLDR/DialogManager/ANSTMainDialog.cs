@@ -274,7 +274,7 @@ namespace WindLDR.DialogManager
                         // Group-0 modules store no DR allocation. It is recomputed from how many
                         // group-0 modules come before this one, so disabling or reordering slots
                         // moves these allocations.
-                        anstModules.Module[nModule].SetDRallocation(ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.GROUP_AL_AD_TC, inputGroup++));
+                        anstModules.Module[nModule].SetDRallocation(ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.Analog_I_O_module, inputGroup++));
                     }
                     else
                     {
@@ -313,7 +313,7 @@ namespace WindLDR.DialogManager
                             data = CommunicationData[comIndex++];
                             anstModules.Module[nModule].SetMaximumValue(i, System.Convert.ToInt32(data));
                         }
-                        if (anstModules.Module[nModule].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.TC_D2)
+                        if (anstModules.Module[nModule].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1)
                         {
                             for (int i = 0; i < 2; i++)
                             {
@@ -329,7 +329,7 @@ namespace WindLDR.DialogManager
                                 anstModules.Module[nModule].SetThermistorTable(i, System.Convert.ToInt32(data));
                             }
                         }
-                        if (anstModules.Module[nModule].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.AD_V2_i || anstModules.Module[nModule].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.AD_V2_v)
+                        if (anstModules.Module[nModule].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1 || anstModules.Module[nModule].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1)
                         {
                             data = CommunicationData[comIndex++];
                             anstModules.Module[nModule].SetAnalogInputErrorSettingsCheck(System.Convert.ToInt32(data));
@@ -514,7 +514,7 @@ namespace WindLDR.DialogManager
                     // Group-0 modules in checked slots take consecutive group top operands in slot
                     // order. Unchecking an earlier slot therefore shifts every later group-0
                     // module to a lower group. Unchecked slots keep whatever allocation they had.
-                    anstModules.SetDRallocation(nModuleID, ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.GROUP_AL_AD_TC, tmpInputGroup++));
+                    anstModules.SetDRallocation(nModuleID, ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.Analog_I_O_module, tmpInputGroup++));
                 }
                 UpdateDialog(nModuleID);
             }
@@ -526,24 +526,24 @@ namespace WindLDR.DialogManager
             MonitorOperand operandString = new MonitorOperand(dr);
             switch (anstModules.GetModuleType(nModuleID))
             {
-                case ValterenAnalogModule.Analog_Module_Type.CV:
-                case ValterenAnalogModule.Analog_Module_Type.CV_v:
-                case ValterenAnalogModule.Analog_Module_Type.AD_V3:
-                case ValterenAnalogModule.Analog_Module_Type.VVS1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_L03A1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_L03AP1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J2A1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1:
                     // The end shown is the start advanced by the module's allocation size. These
                     // sizes must stay equal to those in SetModuleSelectionAccordingToPLC. A type
                     // not listed here shows the same operand at both ends.
                     operandString.IncrementOperand(19u);
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AD_V2_i:
-                case ValterenAnalogModule.Analog_Module_Type.AD_V2_v:
-                case ValterenAnalogModule.Analog_Module_Type.TC_D2:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1:
                     operandString.IncrementOperand(64u);
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AMN2:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K2C1:
                     operandString.IncrementOperand(14u);
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.PTM1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K4A1:
                     operandString.IncrementOperand(26u);
                     break;
             }
@@ -562,28 +562,28 @@ namespace WindLDR.DialogManager
 
             switch (anstModules.GetModuleType(nModuleID))
             {
-                case ValterenAnalogModule.Analog_Module_Type.CV:
-                case ValterenAnalogModule.Analog_Module_Type.CV_v:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_L03A1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_L03AP1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT01"), anstModules.GetDataOperand(nModuleID, 0), anstModules.GetDataOperand(nModuleID, 1), anstModules.GetDataOperand(nModuleID, 2));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AD_V2_i:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT02"), anstModules.GetDataOperand(nModuleID, 0), anstModules.GetDataOperand(nModuleID, 1), anstModules.GetDataOperand(nModuleID, 2), anstModules.GetDataOperand(nModuleID, 3));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AD_V2_v:
-                case ValterenAnalogModule.Analog_Module_Type.TC_D2:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT03"), anstModules.GetDataOperand(nModuleID, 0), anstModules.GetDataOperand(nModuleID, 1), anstModules.GetDataOperand(nModuleID, 2), anstModules.GetDataOperand(nModuleID, 3)
                         , anstModules.GetDataOperand(nModuleID, 4), anstModules.GetDataOperand(nModuleID, 5), anstModules.GetDataOperand(nModuleID, 6), anstModules.GetDataOperand(nModuleID, 7));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AMN2:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K2C1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT04"), anstModules.GetDataOperand(nModuleID, 0), anstModules.GetDataOperand(nModuleID, 1));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AD_V3:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J2A1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT05"), anstModules.GetDataOperand(nModuleID, 0), anstModules.GetDataOperand(nModuleID, 1));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.VVS1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT06"), anstModules.GetDataOperand(nModuleID, 2));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.PTM1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K4A1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT07"), anstModules.GetDataOperand(nModuleID, 0), anstModules.GetDataOperand(nModuleID, 1), anstModules.GetDataOperand(nModuleID, 2), anstModules.GetDataOperand(nModuleID, 3));
                     break;
             }
@@ -596,28 +596,28 @@ namespace WindLDR.DialogManager
 
             switch (anstModules.GetModuleType(nModuleID))
             {
-                case ValterenAnalogModule.Analog_Module_Type.CV:
-                case ValterenAnalogModule.Analog_Module_Type.CV_v:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_L03A1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_L03AP1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT01"), anstModules.GetStatusOperand(nModuleID, 0), anstModules.GetStatusOperand(nModuleID, 1), anstModules.GetStatusOperand(nModuleID, 2));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AD_V2_i:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT02"), anstModules.GetStatusOperand(nModuleID, 0), anstModules.GetStatusOperand(nModuleID, 1), anstModules.GetStatusOperand(nModuleID, 2), anstModules.GetStatusOperand(nModuleID, 3));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AD_V2_v:
-                case ValterenAnalogModule.Analog_Module_Type.TC_D2:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT03"), anstModules.GetStatusOperand(nModuleID, 0), anstModules.GetStatusOperand(nModuleID, 1), anstModules.GetStatusOperand(nModuleID, 2), anstModules.GetStatusOperand(nModuleID, 3)
                         , anstModules.GetStatusOperand(nModuleID, 4), anstModules.GetStatusOperand(nModuleID, 5), anstModules.GetStatusOperand(nModuleID, 6), anstModules.GetStatusOperand(nModuleID, 7));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AMN2:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K2C1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT04"), anstModules.GetStatusOperand(nModuleID, 0), anstModules.GetStatusOperand(nModuleID, 1));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.AD_V3:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J2A1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT05"), anstModules.GetStatusOperand(nModuleID, 0), anstModules.GetStatusOperand(nModuleID, 1));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.VVS1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT06"), anstModules.GetStatusOperand(nModuleID, 2));
                     break;
-                case ValterenAnalogModule.Analog_Module_Type.PTM1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K4A1:
                     operands = string.Format(xmlResourceManager.GetMLString("IDS_ANST_OP_FMT07"), anstModules.GetStatusOperand(nModuleID, 0), anstModules.GetStatusOperand(nModuleID, 1), anstModules.GetStatusOperand(nModuleID, 2), anstModules.GetStatusOperand(nModuleID, 3));
                     break;
             }
@@ -679,7 +679,7 @@ namespace WindLDR.DialogManager
                     // the settings that decide IsModuleGroup for a module.
                     if (isChecked[nModuleID] && anstModules.IsModuleGroup(nModuleID) == 0)
                     {
-                        anstModules.SetDRallocation(nModuleID, ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.GROUP_AL_AD_TC, tmpInputGroup++));
+                        anstModules.SetDRallocation(nModuleID, ValterenAnalogModules.GetGroupTopOperand(ValterenAnalogModule.Module_Group.Analog_I_O_module, tmpInputGroup++));
                     }
 
                     UpdateDialog(nModuleID);
@@ -744,24 +744,24 @@ namespace WindLDR.DialogManager
                 {
                     switch (anstModules.GetModuleType(i))
                     {
-                        case ValterenAnalogModule.Analog_Module_Type.CV:
-                        case ValterenAnalogModule.Analog_Module_Type.CV_v:
-                        case ValterenAnalogModule.Analog_Module_Type.AD_V3:
-                        case ValterenAnalogModule.Analog_Module_Type.VVS1:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_L03A1:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_L03AP1:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_J2A1:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_K1A1:
                             // These sizes must equal the increments in GetOperandList. Otherwise
                             // the range shown to the user differs from the range checked for
                             // overlap.
                             allocSizeTemp = 19;
                             break;
-                        case ValterenAnalogModule.Analog_Module_Type.AD_V2_i:
-                        case ValterenAnalogModule.Analog_Module_Type.AD_V2_v:
-                        case ValterenAnalogModule.Analog_Module_Type.TC_D2:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1:
                             allocSizeTemp = 64;
                             break;
-                        case ValterenAnalogModule.Analog_Module_Type.AMN2:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_K2C1:
                             allocSizeTemp = 14;
                             break;
-                        case ValterenAnalogModule.Analog_Module_Type.PTM1:
+                        case ValterenAnalogModule.Analog_Module_Type.FC4A_K4A1:
                             allocSizeTemp = 26;
                             break;
                     }
@@ -924,7 +924,7 @@ namespace WindLDR.DialogManager
 
                     }
                 }
-                if (anstModules.Module[index].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.TC_D2)
+                if (anstModules.Module[index].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1)
                 {
                     for (j = 0; j < 2; j++)
                     {
@@ -935,7 +935,7 @@ namespace WindLDR.DialogManager
                         rungElement.SetCommunicationData(comIndex++, anstModules.Module[index].GetThermistorTable(j).ToString());
                     }
                 }
-                if (anstModules.Module[index].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.AD_V2_i || anstModules.Module[index].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.AD_V2_v)
+                if (anstModules.Module[index].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1 || anstModules.Module[index].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1)
                 {
                     rungElement.SetCommunicationData(comIndex++, anstModules.Module[index].GetAnalogInputErrorSettingsCheck().ToString());
                     // Packs both tolerances into one value: the minimum in the upper bits and the

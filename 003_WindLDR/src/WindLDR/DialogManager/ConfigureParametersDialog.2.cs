@@ -99,7 +99,7 @@ public partial class ConfigureParametersDialog : Form
 			ValterenAnalogModule.Data_Type dataType = anstModules.GetDataType(moduleID, rowNumber);
 			// Scale only applies to temperature data types. A 12-bit or optional-range channel
 			// opens no drop-down at all.
-			if (dataType == ValterenAnalogModule.Data_Type.DATA_TYPE_12BIT || dataType == ValterenAnalogModule.Data_Type.DATA_TYPE_OPTIONAL_RANGE)
+			if (dataType == ValterenAnalogModule.Data_Type.BINARY_DATA || dataType == ValterenAnalogModule.Data_Type.OPTIONAL_RANGE)
 			{
 				break;
 			}
@@ -111,7 +111,7 @@ public partial class ConfigureParametersDialog : Form
 			};
 			// Resistance sensors (Pt and Ni) can use x100. Thermocouples stop at x10, so the list
 			// has two items for them.
-			if (signalType == ValterenAnalogModule.Signal_Type.SIGNAL_TYPE_PT100 || signalType == ValterenAnalogModule.Signal_Type.SIGNAL_TYPE_PT1000 || signalType == ValterenAnalogModule.Signal_Type.SIGNAL_TYPE_NI100 || signalType == ValterenAnalogModule.Signal_Type.SIGNAL_TYPE_NI1000)
+			if (signalType == ValterenAnalogModule.Signal_Type.PT_100 || signalType == ValterenAnalogModule.Signal_Type.PT_1000 || signalType == ValterenAnalogModule.Signal_Type.NI_100 || signalType == ValterenAnalogModule.Signal_Type.NI_1000)
 			{
 				AddItemsInComboBox(cmbSettings, items);
 			}
@@ -138,11 +138,11 @@ public partial class ConfigureParametersDialog : Form
 				// These values are in x100 units, so -10000 is -100.0 degrees Celsius and -14800
 				// is -148.0 degrees Fahrenheit, the same temperature. 0 is offered as the other
 				// choice.
-				if (dataType2 == ValterenAnalogModule.Data_Type.DATA_TYPE_CELSIUS)
+				if (dataType2 == ValterenAnalogModule.Data_Type.CELSIUS)
 				{
 					AddItemsInComboBox(cmbSettings, new string[2] { "-10000", "0" });
 				}
-				else if (dataType2 == ValterenAnalogModule.Data_Type.DATA_TYPE_FAHRENHEIT)
+				else if (dataType2 == ValterenAnalogModule.Data_Type.FAHRENHEIT)
 				{
 					AddItemsInComboBox(cmbSettings, new string[2] { "-14800", "0" });
 				}
@@ -246,7 +246,7 @@ public partial class ConfigureParametersDialog : Form
 			// The row is first mapped to a thermistor ID, and that thermistor's type is looked up.
 			// Only NTC allows the Celsius and Fahrenheit formats. Any other type gets resistance
 			// and the raw formats only.
-			string[] items = ((anstModules.GetThermistorType(moduleID, anstModules.GetThermistorID(moduleID, rowNumber)) != ValterenAnalogModule.Thermistor_Type.NTC) ? new string[4]
+			string[] items = ((anstModules.GetThermistorType(moduleID, anstModules.GetThermistorID(moduleID, rowNumber)) != ValterenAnalogModule.Thermistor_Type.TYPE_A) ? new string[4]
 			{
 				xmlResourceManager.GetMLString("IDS_ANST_12BIT"),
 				xmlResourceManager.GetMLString("IDS_ANST_OPTIONAL_RANGE"),
@@ -273,7 +273,7 @@ public partial class ConfigureParametersDialog : Form
 			ValterenAnalogModule.Data_Type dataType = anstModules.GetDataType(moduleID, rowNumber);
 			// Scale can be chosen only when the data type is a temperature. For J8AT1 the highest
 			// scale is x10.
-			if (dataType == ValterenAnalogModule.Data_Type.DATA_TYPE_CELSIUS || dataType == ValterenAnalogModule.Data_Type.DATA_TYPE_FAHRENHEIT)
+			if (dataType == ValterenAnalogModule.Data_Type.CELSIUS || dataType == ValterenAnalogModule.Data_Type.FAHRENHEIT)
 			{
 				string[] items2 = new string[2]
 				{
@@ -301,7 +301,7 @@ public partial class ConfigureParametersDialog : Form
 		{
 			rowNumber = e.RowIndex;
 			columnNumber = e.ColumnIndex;
-			string[] items = ((anstModules.GetThermistorType(moduleID, anstModules.GetThermistorID(moduleID, rowNumber)) != ValterenAnalogModule.Thermistor_Type.NTC) ? new string[4]
+			string[] items = ((anstModules.GetThermistorType(moduleID, anstModules.GetThermistorID(moduleID, rowNumber)) != ValterenAnalogModule.Thermistor_Type.TYPE_A) ? new string[4]
 			{
 				xmlResourceManager.GetMLString("IDS_ANST_12BIT"),
 				xmlResourceManager.GetMLString("IDS_ANST_OPTIONAL_RANGE"),
@@ -326,7 +326,7 @@ public partial class ConfigureParametersDialog : Form
 			rowNumber = e.RowIndex;
 			columnNumber = e.ColumnIndex;
 			ValterenAnalogModule.Data_Type dataType = anstModules.GetDataType(moduleID, rowNumber);
-			if (dataType == ValterenAnalogModule.Data_Type.DATA_TYPE_CELSIUS || dataType == ValterenAnalogModule.Data_Type.DATA_TYPE_FAHRENHEIT)
+			if (dataType == ValterenAnalogModule.Data_Type.CELSIUS || dataType == ValterenAnalogModule.Data_Type.FAHRENHEIT)
 			{
 				string[] items2 = new string[2]
 				{

@@ -216,8 +216,8 @@ namespace WindLDR.DialogManager
             }
 
             // Any thermistor type other than NTC is shown as "PTC".
-            thermInNTCOrPTCCH0Or3 = anstModules.GetThermistorType(moduleID, 0) == ValterenAnalogModule.Thermistor_Type.NTC ? "NTC" : "PTC";
-            thermInNTCOrPTCCH4Or7 = anstModules.GetThermistorType(moduleID, 1) == ValterenAnalogModule.Thermistor_Type.NTC ? "NTC" : "PTC";
+            thermInNTCOrPTCCH0Or3 = anstModules.GetThermistorType(moduleID, 0) == ValterenAnalogModule.Thermistor_Type.TYPE_A ? "NTC" : "PTC";
+            thermInNTCOrPTCCH4Or7 = anstModules.GetThermistorType(moduleID, 1) == ValterenAnalogModule.Thermistor_Type.TYPE_A ? "NTC" : "PTC";
             thermInR0CH0Or3 = anstModules.GetThermistorR0Value(moduleID, 0).ToString();
             thermInR0CH4Or7 = anstModules.GetThermistorR0Value(moduleID, 1).ToString();
             thermInT0CH0Or3 = anstModules.GetThermistorT0Value(moduleID, 0).ToString();
@@ -730,7 +730,7 @@ namespace WindLDR.DialogManager
                             // This relies on the enum order: every signal type from TypeK upward
                             // is a temperature sensor and may use Celsius or Fahrenheit. Types
                             // below TypeK (voltage and current) get only the first two entries.
-                            if (signalType >= ValterenAnalogModule.Signal_Type.TypeK)
+                            if (signalType >= ValterenAnalogModule.Signal_Type.TYPE_K)
                             {
                                 // Setting the parameter options according to signal type
                                 AddItemsInComboBox(cmbSettings, concreteDataTypes);
@@ -763,7 +763,7 @@ namespace WindLDR.DialogManager
                             ValterenAnalogModule.Data_Type dataType = anstModules.GetDataType(moduleID, rowNumber);
 
                             // If data type is 12 bit or optional range, return
-                            if (dataType == ValterenAnalogModule.Data_Type.Bit12 || dataType == ValterenAnalogModule.Data_Type.OptionalRange)
+                            if (dataType == ValterenAnalogModule.Data_Type.BINARY_DATA || dataType == ValterenAnalogModule.Data_Type.OPTIONAL_RANGE)
                                 break;
 
                             // The magnification list is ordered x1, x10, x100, and the else branch
@@ -771,7 +771,7 @@ namespace WindLDR.DialogManager
                             string[] magnificationValues = new string[] { xmlResourceManager.GetMLString("IDS_ANST_MAG_x1"), xmlResourceManager.GetMLString("IDS_ANST_MAG_x10"), xmlResourceManager.GetMLString("IDS_ANST_MAG_x100") };
 
                             // Setting the scale options according to signal type
-                            if (signalType >= ValterenAnalogModule.Signal_Type.PT100 && signalType <= ValterenAnalogModule.Signal_Type.NI1000nS)
+                            if (signalType >= ValterenAnalogModule.Signal_Type.PT_100 && signalType <= ValterenAnalogModule.Signal_Type.NI_1000)
                             {
                                 // Signal types from PT100 to NI1000nS, by enum order, also allow
                                 // x100. Thermocouple types stop at x10.
@@ -802,13 +802,13 @@ namespace WindLDR.DialogManager
 
                             ValterenAnalogModule.Data_Type dataType = anstModules.GetDataType(moduleID, rowNumber);
 
-                            if (dataType == ValterenAnalogModule.Data_Type.Celsius)
+                            if (dataType == ValterenAnalogModule.Data_Type.CELSIUS)
                             {
                                 // With x100 magnification the Celsius minimum is offered as -10000
                                 // or 0.
                                 AddItemsInComboBox(cmbSettings, "-10000", "0");
                             }
-                            else if (dataType == ValterenAnalogModule.Data_Type.Fahrenheit)
+                            else if (dataType == ValterenAnalogModule.Data_Type.FAHRENHEIT)
                             {
                                 // The Fahrenheit counterpart of the Celsius choice is -14800 or 0.
                                 AddItemsInComboBox(cmbSettings, "-14800", "0");

@@ -190,7 +190,7 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
 
                     // Counting the type, two slot entries and 8 × 6 channel entries, a module has
                     // used 51 entries so far. J4HA1 adds 2 × 5 more, for 61 in all.
-                    if( valterenAnalogModuleArray[ i ].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.J4HA1 )
+                    if( valterenAnalogModuleArray[ i ].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1 )
                     {
                         for( int l = 0; l < 2; l++ )
                         {
@@ -204,8 +204,8 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
 
                     // The two zeros go right after this module's existing entries, so every later
                     // module's entries shift by two in the copy.
-                    if( valterenAnalogModuleArray[ i ].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.J4HCT1 ||
-                        valterenAnalogModuleArray[ i ].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.J4PT1 )
+                    if( valterenAnalogModuleArray[ i ].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1 ||
+                        valterenAnalogModuleArray[ i ].GetModuleType() == ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1 )
                     {
                         // List.Insert throws ArgumentOutOfRangeException if the index is past the
                         // end of the copy, which happens when the old data is shorter than these
