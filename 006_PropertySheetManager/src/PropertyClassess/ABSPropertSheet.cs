@@ -10,6 +10,7 @@ using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
+using WindLDR.GlobalPropertySheetManager.Setting;
 using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.Globals.Functions;
 using WindLDR.CommonClasses;

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
 using WindLDR.GlobalPropertySheetManager.Controls;
+using WindLDR.GlobalPropertySheetManager.Setting;
 
 namespace PropertySheetManager.PropertyClassess
 {

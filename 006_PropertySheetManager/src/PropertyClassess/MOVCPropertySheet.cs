@@ -14,6 +14,7 @@ using System.ComponentModel.Design;
 using WindLDR.DialogManager;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.GlobalPropertySheetManager.GirdProperties;
+using WindLDR.GlobalPropertySheetManager.Setting;
 
 namespace PropertySheetManager.PropertyClassess
 {

@@ -133,7 +133,7 @@ namespace PropertySheetManager.PropertyClassess
 				List<System.Windows.Forms.Control> colControls = new List<System.Windows.Forms.Control>();
 
 				//For Device Address property.
-				controlName = DeviceAddressPropertyName + operandIndex.ToString();
+				controlName = DeviceAddress + operandIndex.ToString();
 				propertyValue = RungElement.GetOperand(operandIndex + 1).AllocationNumber;
 
 				// An allocation number that starts with "U" and has more than one character is
@@ -151,7 +151,7 @@ namespace PropertySheetManager.PropertyClassess
 
 				//For Tag Name property.
 				string tagName = SymbolTable.GetTagName(RungElement.GetOperand(operandIndex + 1).AllocationNumber);
-				controlName = TagNamePropertyName + operandIndex.ToString();
+				controlName = TagName + operandIndex.ToString();
 				// When the symbol table has no tag name, the tag name box falls back to the device
 				// address shown above. An allocation number starting with "U" therefore yields an
 				// empty tag name too.
@@ -160,7 +160,7 @@ namespace PropertySheetManager.PropertyClassess
 
 				//For Comment property.
 				string commentValue = symbolTable.GetComment(mapPropertyValue[controlName].ToString());
-				controlName = CommentPropertyName + operandIndex.ToString();
+				controlName = Comment + operandIndex.ToString();
 				CreateTextBoxControlAndSetPropertyValue(controlName, commentValue, colControls);
 
 				mapColControls.Add(operandIndex, colControls);
@@ -228,11 +228,11 @@ namespace PropertySheetManager.PropertyClassess
 
 				//Getting comments index from propertyname
 				int commentsRowIndex = 0;
-				if (currentPropertyName.Contains(CommentPropertyName))
+				if (currentPropertyName.Contains(Comment))
 				{
-					// The row index is the numeric suffix that follows CommentPropertyName in the
+					// The row index is the numeric suffix that follows Comment in the
 					// current property name. Parse throws if that suffix is not a number.
-					commentsRowIndex = Int32.Parse(currentPropertyName.Substring(CommentPropertyName.Length));
+					commentsRowIndex = Int32.Parse(currentPropertyName.Substring(Comment.Length));
 				}
 
 				//For each rung operands tag name and device 
@@ -242,16 +242,16 @@ namespace PropertySheetManager.PropertyClassess
 					TextBoxX myOperandTextPropertyEntryControl = null;
 
 					myTagNameTextPropertyEntryControl = (TextBoxX)this.GetControlForName(oprIndex,
-						TagNamePropertyName + oprIndex.ToString());
+						TagName + oprIndex.ToString());
 					myOperandTextPropertyEntryControl = (TextBoxX)this.GetControlForName(oprIndex,
-						DeviceAddressPropertyName + oprIndex.ToString());
+						DeviceAddress + oprIndex.ToString());
 
 					#region To override comment changes due to property refresh using currentPropertyName
 					//Since property sheet refreshes on based on tag name or device address we have 
 					//to take care of comment changes explicitly.
 					TextBoxX myTempCommentTextPropertyEntryControl
 						= (TextBoxX)this.GetControlForName(oprIndex,
-						CommentPropertyName + oprIndex.ToString());
+						Comment + oprIndex.ToString());
 
 					// The comment text is captured before txtTagNameTextChanged, which rewrites
 					// the comment box, so the user's entry can be restored and stored with the
