@@ -1474,14 +1474,5 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         #endregion
 
-        /// <summary>
-        /// The four bytes of the communication parameters of port no (1-based): option, time
-        /// over, format and mode.
-        /// </summary>
-        public override void GetCommParametersPort(int no, ref byte[] options)
-        {
-            options = BitConverter.GetBytes(communicationParametersPort[no - 1]);
-        }
-
     }
 }
