@@ -1,4 +1,9 @@
 using System.Collections.Generic;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.MacroInstructions;
+using WindLDR.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Enums;
 using Xunit;
@@ -43,6 +48,20 @@ namespace Tests
             Assert.True(copied.IsBlinkOptionSelected);
             Assert.Equal("RUN", ((PlainTextParameter)copied.OnTextParameterList[0].ParameterData).PlainText);
             Assert.Equal("STOP", ((PlainTextParameter)copied.OffTextParameterList[0].ParameterData).PlainText);
+        }
+
+        [Fact]
+        public void PulseSettingIsMovedIntoAnUntaggedRegisterThatJoinsTheTagTable()
+        {
+            SymbolTable table = new SymbolTable(-1);
+            MnemonicList mnemonics = new MnemonicList();
+
+            new PulseMacro(new Point(0, 0)).AppendMnemonic("D0100", 3, mnemonics, "LOD", table, new Point(0, 0));
+
+            Assert.NotNull(table.Find("D0100"));
+            Assert.Equal(3, mnemonics.GetMnemonicCount());
+            Assert.Equal("3", mnemonics.GetMnemonic(1).Operand);
+            Assert.Equal("D0100", mnemonics.GetMnemonic(2).Operand);
         }
     }
 }
