@@ -4,10 +4,11 @@ using System.Drawing;
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
-    /// RUNA: accesses an expansion module's data block while the PLC runs (operator 1288).
+    /// RUNA: accesses an expansion module's data block while the PLC runs (operator 1288); operands and
+    /// mnemonics as every intelligent module access instruction.
     /// </summary>
     [Serializable]
-    public class RunAccess : AdvancedInstruction
+    public class RunAccess : IntelligentModule
     {
         public RunAccess(Point startPosition)
             : base(startPosition)
