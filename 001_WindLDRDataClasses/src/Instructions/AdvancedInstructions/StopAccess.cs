@@ -4,8 +4,9 @@ using System.Drawing;
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
-    /// STPA: accesses an expansion module's data block while the PLC is stopped (operator 1289); operands and
-    /// mnemonics as every intelligent module access instruction.
+    /// STPA: accesses an expansion module's data block while the PLC is stopped (operator
+    /// 1289); operands and mnemonics as every intelligent
+    /// module access instruction.
     /// </summary>
     [Serializable]
     public class StopAccess : IntelligentModule
