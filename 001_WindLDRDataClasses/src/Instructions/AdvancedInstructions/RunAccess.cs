@@ -4,8 +4,8 @@ using System.Drawing;
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
-    /// RUNA: accesses an expansion module's data block while the PLC runs (operator 1288); operands and mnemonics as every intelligent
-    /// module access instruction.
+    /// RUNA: accesses an expansion module's data block while the PLC runs (operator 1288);
+    /// operands and mnemonics as every intelligent module access instruction.
     /// </summary>
     [Serializable]
     public class RunAccess : IntelligentModule
