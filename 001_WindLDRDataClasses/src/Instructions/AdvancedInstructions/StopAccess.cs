@@ -5,8 +5,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
     /// STPA: accesses an expansion module's data block while the PLC is stopped (operator
-    /// 1289); operands and mnemonics as every intelligent
-    /// module access instruction.
+    /// 1289); operands and mnemonics as every intelligent module access instruction.
     /// </summary>
     [Serializable]
     public class StopAccess : IntelligentModule
