@@ -257,12 +257,14 @@ namespace WindLDR.Serialization
                 return false;
             }
 
-            foreach (BookmarkData bookmark in new BookmarkSerializer().Read(ladderFilePath, true))
+            // The side files of a project are written in UTF-8 (not in the encoding of an old
+            // ladder file), so they are read as such.
+            foreach (BookmarkData bookmark in new BookmarkSerializer().Read(ladderFilePath, false))
             {
                 ladderProgram.SetBookmarkData(bookmark.BookmarkIndex, bookmark.Comment, bookmark.RungNumber, bookmark.LineNumber);
             }
 
-            ICustomMonitorDataList customMonitorList = ReadCustomMonitorData(ladderFilePath, true);
+            ICustomMonitorDataList customMonitorList = ReadCustomMonitorData(ladderFilePath, false);
             if (customMonitorList != null)
             {
                 ladderProgram.CustomMonitorList = customMonitorList;
@@ -410,24 +412,37 @@ namespace WindLDR.Serialization
 
             DataBuffer codeFileBuffer = new DataBuffer();
             codeFileBuffer.Add(ReadFile(fileName));
-            return ReadCodeFile(codeFileBuffer, symbolTable, ladder, Path.GetDirectoryName(fileName));
+            return ReadCodeFile(codeFileBuffer, symbolTable, ladder, fileName);
         }
 
         /// <summary>
         /// Reads a code file held in memory: controller header, function area settings, then the
-        /// machine code turned back into mnemonics. The first path, when given, is the folder
-        /// where the side files read with the code are put.
+        /// machine code turned back into mnemonics (a ladder) or the circuit's download data (a
+        /// function block diagram). A program without a controller yet gets the current one. The
+        /// first path, when given, is the code file or the folder where the side files read with
+        /// the code are put.
         /// </summary>
         public bool ReadCodeFile(DataBuffer codeFileBuffer, ISymbolTable symbolTable, IProgramEditor programEditor, params string[] filePath)
         {
-            ILadder ladder = (ILadder)programEditor;
+            if (programEditor.GetPlc() == null)
+            {
+                programEditor.SetPlc(GlobalFunctions.PLCType);
+            }
+
             if (filePath.Length > 0 && !string.IsNullOrEmpty(filePath[0]))
             {
-                ladder.FileName = Path.Combine(filePath[0], Path.GetFileName(ladder.FileName ?? string.Empty));
+                programEditor.FileName = Directory.Exists(filePath[0]) ? Path.Combine(filePath[0], Path.GetFileName(programEditor.FileName ?? string.Empty)) : filePath[0];
             }
 
             new LadderHeaderSerializer().ReadHeaderFromCodeFile(codeFileBuffer, programEditor.GetPlc());
             new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(codeFileBuffer, programEditor);
+            ILadder ladder = programEditor as ILadder;
+            if (ladder == null)
+            {
+                programEditor.RetriveDataFromCommendDownloadData(symbolTable);
+                return true;
+            }
+
             return new LadderProgramSerializer(CurrentLadderFileVersion).ReadCodeFileData(codeFileBuffer, ladder, symbolTable);
         }
 
