@@ -667,13 +667,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 for (int moduleNumber = firstModuleNumber; moduleNumber <= lastModuleNumber; moduleNumber++)
                 {
-                    // A temperature control module is replaced with a DC_IN_RELAY_OUT_8_8 type
+                    // A temperature control module is replaced with an IO_MODULES type
                     // rather than removed, so the slot count stays the same. The warning gives the
                     // slot as 1-based.
                     if (ExpansionModulesInfo.IsTemperatureControlModule(expansionModulesInfo.GetModuleType(moduleNumber)))
                     {
                         expansionModulesInfo.SetModuleType(moduleNumber, MicroSmartExpansionModuleType.IO_MODULES);
-                        this.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString(@"TEMP_MODULE_SETTINGS_CLEARED"), (moduleNumber + 1).ToString()));
+                        AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString(@"TEMP_MODULE_SETTINGS_CLEARED"), (moduleNumber + 1).ToString()));
                     }
                 }
             }

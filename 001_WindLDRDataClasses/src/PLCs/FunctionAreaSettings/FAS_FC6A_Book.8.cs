@@ -499,7 +499,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case EmailCharacterSet.ISO88591:
                     strToReturn = LoadString("CHAR_SET_EUROPEAN");
                     break;
-                case EmailCharacterSet.UTF8:
+                case EmailCharacterSet.Unicode:
                     strToReturn = LoadString("EMAIL_CHAR_SET_UNICODE");
                     break;
             }
@@ -619,7 +619,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 }
                 else if (EmailTextCharSetCPU == EmailCharacterSet.GB2312
                      || EmailTextCharSetCPU == EmailCharacterSet.ISO88591
-                     || EmailTextCharSetCPU == EmailCharacterSet.UTF8)
+                     || EmailTextCharSetCPU == EmailCharacterSet.Unicode)
                 {
                     return 8;
                 }
@@ -779,6 +779,20 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
 
             return strReturn;
+        }
+
+        /// <summary>
+        /// The keep/clear ranges are held here as 4-byte numbers.
+        /// </summary>
+        protected override void GetKeepClearRange(EnumOperandTypes operandType, out uint first, out uint last)
+        {
+            switch (operandType)
+            {
+                case EnumOperandTypes.InternalRelay: first = InternalRelayFirstOperand; last = InternalRelayLastOperand; break;
+                case EnumOperandTypes.ShiftRegister: first = ShiftRegisterFirstOperand; last = ShiftRegisterLastOperand; break;
+                case EnumOperandTypes.Counter: first = CounterFirstOperand; last = CounterLastOperand; break;
+                default: first = DataRegisterFirstOperand; last = DataRegisterLastOperand; break;
+            }
         }
 
         public uint InternalRelayFirstOperand
