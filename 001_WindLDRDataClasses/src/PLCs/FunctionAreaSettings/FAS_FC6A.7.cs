@@ -664,14 +664,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return BitConverter.GetBytes(communicationParametersPort[portNo - 1])[0];
         }
 
-        /// <summary>
-        /// The four bytes of the communication parameters of port no (1-based), option byte first.
-        /// </summary>
-        public override void GetCommParametersPort(int no, ref byte[] options)
-        {
-            options = BitConverter.GetBytes(communicationParametersPort[no - 1]);
-        }
-
         public void SetCommParametersOption(int portNo, byte option)
         {
             communicationParametersPort[portNo - 1] = (communicationParametersPort[portNo - 1] & 0xFFFFFF00u) | option;
