@@ -34,7 +34,7 @@ namespace WindLDR.Serialization
         #region Constants
 
         /// <summary>
-        /// Version written into new ladder files: "WindLDR 9.5.0" of the header as
+        /// Version written into new ladder files: the header's version text (9.5.0) as
         /// major * 10000 + minor * 100 + patch (the readers test 81200, 82000, 90000, 90201).
         /// </summary>
         private const int CurrentLadderFileVersion = 90500;
