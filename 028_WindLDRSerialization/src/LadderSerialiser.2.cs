@@ -450,46 +450,73 @@ namespace WindLDR.Serialization
 
         #region Side files
 
+        /// <summary>
+        /// Reads an old symbol file (.sym) into the symbol table.
+        /// </summary>
         public void ReadSymbolFile(string sFilePath, ISymbolTable symbolTable)
         {
             new SymbolSerializerMain(SymbolFileType.SymFile).Read(sFilePath, symbolTable);
         }
 
+        /// <summary>
+        /// Writes the symbol table as a tag file.
+        /// </summary>
         public void WriteSymbolFile(string sFilePath, ISymbolTable SymbolTable)
         {
             new SymbolSerializerMain(SymbolFileType.TagFile).Write(sFilePath, SymbolTable);
         }
 
+        /// <summary>
+        /// Reads the custom monitors (.cus) kept beside the file; null when there are none.
+        /// </summary>
         public ICustomMonitorDataList ReadCustomMonitorData(string customFileName, bool isLadderFile)
         {
             return new CustomMonitorSerializer().ReadCustomMonitorData(customFileName, isLadderFile);
         }
 
+        /// <summary>
+        /// Writes the custom monitors (.cus) beside the ladder file.
+        /// </summary>
         public void WriteCustomMonitorData(string ladderfilename, ICustomMonitorDataList customMonitorList)
         {
             new CustomMonitorSerializer().WriteCustomerMonitorList(Path.ChangeExtension(ladderfilename, CustomMonitorFileExtension), customMonitorList);
         }
 
+        /// <summary>
+        /// Exports one custom monitor as CSV.
+        /// </summary>
         public void ExportCustomMonitor(string csvFilename, ICustomMonitorData customMonitorData)
         {
             new CustomMonitorSerializer().ExportCustomMonitor(csvFilename, customMonitorData);
         }
 
+        /// <summary>
+        /// Exports all custom monitors as CSV.
+        /// </summary>
         public void ExportAllCustomMonitorData(string csvFilename, ICustomMonitorDataList customMonitorList)
         {
             new CustomMonitorSerializer().ExportAllCustomMonitorData(csvFilename, customMonitorList);
         }
 
+        /// <summary>
+        /// Imports custom monitors from a CSV file.
+        /// </summary>
         public ICustomMonitorDataList ImportCustomMonitorData(string csvFileName)
         {
             return new CustomMonitorSerializer().ImportCustomMonitorData(csvFileName);
         }
 
+        /// <summary>
+        /// Exports the cross reference as text.
+        /// </summary>
         public bool ExportCrossReferenceData(ISymbolTable symbolTable, string filename, List<ICrossReferenceInformation> crossReferenceInfoList)
         {
             return new CrossReferenceSerializer().ExportCrossReference(symbolTable, filename, crossReferenceInfoList);
         }
 
+        /// <summary>
+        /// Writes the cross reference file of the tag table.
+        /// </summary>
         public List<TCE.ICore.Data.DeviceInfoV2> WriteCrossReferenceFile(string filePath, ISymbolTable symbolTable, List<ICrossReferenceInformation> crossReferenceDataInfoList)
         {
             return new SymbolSerializerMain(SymbolFileType.TagFile).WriteCrossReferenceFile(filePath, symbolTable, crossReferenceDataInfoList);
@@ -503,6 +530,9 @@ namespace WindLDR.Serialization
             new RungParameterSerializer().ReadRungParamters(INIFilePath);
         }
 
+        /// <summary>
+        /// Writes the display colours of the ladder into the user's INI file.
+        /// </summary>
         public void WriteRungParamters()
         {
             new RungParameterSerializer().WriteRungParamters(INIFilePath);
@@ -531,6 +561,9 @@ namespace WindLDR.Serialization
             return Path.Combine(TempFolderPath, "DialNumberEntry.ini");
         }
 
+        /// <summary>
+        /// Name of the .pcv file that belongs to the ladder file.
+        /// </summary>
         public string GetPCVFilename(string ladderFilename)
         {
             return Path.ChangeExtension(ladderFilename, ".pcv");
@@ -540,16 +573,25 @@ namespace WindLDR.Serialization
 
         #region Listings
 
+        /// <summary>
+        /// Lists the function area settings (items and values, and into the file when named).
+        /// </summary>
         public void ListingFAS(IProgramEditor program, IFunctionAreaSettings fas, Hashtable modbusInfo, out List<string> stringItems, out List<string> stringValues, string fileName)
         {
             new FunctionAreaSettingSerializer().ListFASData(program, fas, modbusInfo, out stringItems, out stringValues, fileName);
         }
 
+        /// <summary>
+        /// Lists the expansion data register settings.
+        /// </summary>
         public bool ListingExpansionDataRegisterSettings(IExpansionDataRegisterSettings exd, out List<string> stringEXDItems, out List<string> stringEXDValues, string fileName)
         {
             return new ExDataRegisterSerializer().ListEXDData(exd, out stringEXDItems, out stringEXDValues, fileName);
         }
 
+        /// <summary>
+        /// Lists the tag names of the symbol table as the print settings choose.
+        /// </summary>
         public bool ListingTagNames(IProgramEditor program, ISymbolTable symbolTable, IPrintSettings printSettings, out List<string> stringTagNameItems, string fileName,
             ListingType listingType, ITagProvider tagManager)
         {
