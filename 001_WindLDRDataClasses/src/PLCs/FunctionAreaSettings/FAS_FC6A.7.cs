@@ -664,6 +664,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             return BitConverter.GetBytes(communicationParametersPort[portNo - 1])[0];
         }
 
+        /// <summary>
+        /// The four bytes of the communication parameters of port no (1-based), option byte first.
+        /// </summary>
+        public override void GetCommParametersPort(int no, ref byte[] options)
+        {
+            options = BitConverter.GetBytes(communicationParametersPort[no - 1]);
+        }
+
         public void SetCommParametersOption(int portNo, byte option)
         {
             communicationParametersPort[portNo - 1] = (communicationParametersPort[portNo - 1] & 0xFFFFFF00u) | option;
@@ -1239,6 +1247,32 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public override string GetSecondaryDnsServerAsString() { return string.Join(".", NetworkSecondaryDns); }
 
         /// <summary>
+        /// Whether the controller type of these settings obfuscates (encrypts) the user program
+        /// it receives; the current project's type when these settings name none.
+        /// </summary>
+        public override bool IsSupportedObfuscationOfUserPrograms()
+        {
+            EnumPLCTypes type = GetPLCTypeAsEnum();
+            return ((type == EnumPLCTypes.Undefined)
+                ? Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance
+                : Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(type)).SupportsCODfileEncryption();
+        }
+
+        /// <summary>
+        /// Cartridge name of slot index + 1 (zero-based index).
+        /// </summary>
+        public override string GetAnalogCartridgeType(int index)
+        {
+            switch (index)
+            {
+                case 0: return SelectedAnalogCatridgeType1;
+                case 1: return SelectedAnalogCatridgeType2;
+                case 2: return SelectedAnalogCatridgeType3;
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
         /// SNTP clock adjustment, as the network management tab stores it: setting 1 enabled, the
         /// server by IP address (server setting 0) or host name, the zone in signed quarter hours
         /// (shown in whole hours) or the calendar and clock zone, automatic acquisition bit 0x01,
@@ -1439,15 +1473,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         #endregion
-
-        /// <summary>
-        /// The four bytes of the communication parameters of port no (1-based): option, time
-        /// over, format and mode.
-        /// </summary>
-        public override void GetCommParametersPort(int no, ref byte[] options)
-        {
-            options = BitConverter.GetBytes(communicationParametersPort[no - 1]);
-        }
 
     }
 }
