@@ -35,6 +35,17 @@ namespace WindLDR.Globals.Structures
         /// Position of the operand in its instruction.
         /// </summary>
         public int Index { get; set; }
+
+        /// <summary>
+        /// In a user-defined macro program: the number of the macro argument this operand is bound
+        /// to, or -1 when it is bound to none (as on a mnemonic).
+        /// </summary>
+        public int ArgNoOfUserDefinedMacro { get; set; } = -1;
+
+        /// <summary>
+        /// The real device the bound macro argument stands for (shown and monitored instead).
+        /// </summary>
+        public string ArgNoOfUmacroRealDevice { get; set; } = string.Empty;
     }
 
     /// <summary>

@@ -2715,7 +2715,7 @@ namespace WindLDR.ScreenEntityManager
 
         public RungView()
 		{
-			rungObject=new WindLDR.DataClasses.Rung();
+			rungObject=new WindLDR.DataClasses.Rung(0);
 			rungElementViews=new List<RungElementView>();
 		}
 
