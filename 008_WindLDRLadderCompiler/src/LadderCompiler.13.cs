@@ -179,7 +179,7 @@ namespace WindLDR.LadderCompiler
                 List<IRung> tempRungs = new List<IRung>(rerungCount);// Temporary array for rungs for re-rung
                 for (int index = 0; index < rerungCount; index++)
                 {
-                    tempRungs.Add(new DataClasses.Rung() as IRung);
+                    tempRungs.Add(new DataClasses.Rung(index) as IRung);
                 }
 
                 // Copy tempRungs in reverse order.

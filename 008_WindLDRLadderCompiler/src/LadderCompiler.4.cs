@@ -348,7 +348,7 @@ namespace WindLDR.LadderCompiler
 							byte[] encodedData = null;
 							// A successful encode continues to the next element, so the warning
 							// below is raised only when encoding fails.
-							if (ladderProgram.CSVFileFormatTable.TryEncode(cSVFileFormatInfo.HeaderData, cSVFileFormatInfo.CharacterSet, ref encodedData))
+							if (ladderProgram.CSVFileFormatTable.TryEncode(cSVFileFormatInfo.HeaderData, cSVFileFormatInfo.CharacterSet, out encodedData))
 							{
 								continue;
 							}

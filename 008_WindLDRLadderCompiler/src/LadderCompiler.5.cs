@@ -319,12 +319,12 @@ namespace WindLDR.LadderCompiler
                             break;
                     }
                     symbol.SetSymbolType(fieldType);
-                    return new OperandSetting(theFieldTypeUsed, m8000toFF, mnemonic.Operand.ConvertToLanguageSpecificAllocationNumber(), settingMnemonic.OperandSettingDataType);
+                    return new OperandSetting(theFieldTypeUsed, m8000toFF, GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(mnemonic.Operand), settingMnemonic.OperandSettingDataType);
                 }
                 else
                 {
                     symbol.SetSymbolType(fieldType);
-                    operand = new OperandStruct(theFieldTypeUsed, m8000toFF, mnemonic.Operand.ConvertToLanguageSpecificAllocationNumber());
+                    operand = new OperandStruct(theFieldTypeUsed, m8000toFF, GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(mnemonic.Operand));
                     return operand;
                 }
             }
@@ -336,11 +336,11 @@ namespace WindLDR.LadderCompiler
                     ISymbol newSymbol = new Symbol(operandValue, string.Empty, operandValue, true);
                     // Numbers and hex strings are checked before allocation numbers, so an operand
                     // that passes both checks becomes a constant.
-                    if (operandValue.IsNumericValue() || operandValue.IsWindLDRHexString())
+                    if (GlobalFunctions.IsNumericValue(operandValue) || GlobalFunctions.IsWindLDRHexString(operandValue))
                     {
                         newSymbol.SetSymbolType(EnumOperandFieldType.ConstantField);
                     }
-                    else if (operandValue.IsValidAllocationNumber())
+                    else if (GlobalFunctions.IsValidAllocationNumber(operandValue))
                     {
                         newSymbol.SetSymbolType(EnumOperandFieldType.OperandField);
                     }
@@ -406,7 +406,7 @@ namespace WindLDR.LadderCompiler
                         newSymbol.SetSymbolType(operandFieldType[0]);
                     }
                     symbolTable.Add(newSymbol);
-                    operand = new OperandStruct(newSymbol.GetSymbolType(), m8000toFF, operandValue.ConvertToLanguageSpecificAllocationNumber());
+                    operand = new OperandStruct(newSymbol.GetSymbolType(), m8000toFF, GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(operandValue));
                 }
                 else
                 {

@@ -53,7 +53,7 @@ namespace WindLDR.LadderCompiler
         IMnemonic outputString12 = new Mnemonic();
         outputString12.Operand = outputS1Add7;
         rungElement.SetOperand(4, GetNewOperand(outputString12));
-        IOperandList operandList = rungElement.GetOperandList();
+        var operandList = rungElement.GetOperandList();
         if (((PIDTouchSettings)rungElement.RungElementConfiguration) != null)
         {
             PIDTouchSettings settings = (PIDTouchSettings)rungElement.RungElementConfiguration;

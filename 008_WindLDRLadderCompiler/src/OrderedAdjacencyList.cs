@@ -5,6 +5,7 @@ using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
