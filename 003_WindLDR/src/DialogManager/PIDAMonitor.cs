@@ -19,7 +19,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.CommonInterfaces;
 using System.Threading;
 using System.Runtime.InteropServices;
-using CommonInterfaces;
+using global::CommonInterfaces;
 using WindLDR.Global.PIDMonitorSettingsPreferences;
 using WindLDR.Global.PIDDMonitorSettingsPreferences;
 
@@ -515,4 +515,37 @@ namespace WindLDR.DialogManager
         private DevComponents.DotNetBar.LabelX labelX1;
     }
 
+}
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using global::CommonInterfaces;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.CommunicationManager;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the PID monitor dialog; built once that dialog compiles.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder, ref bool shown)
+        {
+            shown = true;
+            // The PID monitor is modeless: it stays open beside the ladder while monitoring runs.
+            PIDAMonitor monitor = new PIDAMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder);
+            monitor.Show(ownerWindow as IWin32Window);
+        }
+    }
 }

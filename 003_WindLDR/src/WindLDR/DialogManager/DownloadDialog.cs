@@ -708,3 +708,43 @@ namespace WindLDR.DialogManager
         #endregion
     }
 }
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using global::CommonInterfaces;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.CommunicationManager;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the download dialog; built once that dialog compiles.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenDownload(IConnection connection, IProtocol protocol,
+            GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
+            ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload, ref bool shown, ref bool result)
+        {
+            shown = true;
+            using (DownloadDialog dialog = new DownloadDialog(informationWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType))
+            {
+                dialog.Connection = connection;
+                dialog.Protocol = protocol;
+                dialog.isAutoDownload = isAutoDownload;
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                result = dialog.IsDownloadSuccessful;
+            }
+        }
+    }
+}

@@ -454,3 +454,47 @@ namespace WindLDR.DialogManager
 
         }
 }
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using global::CommonInterfaces;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.CommunicationManager;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the subroutine name dialog; built once that dialog compiles.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenEditSubroutine(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password, ref bool shown, ref bool result)
+        {
+            shown = true;
+            // A new subroutine gets its number chosen in the dialog; a rename keeps the number.
+            using (EditSubroutineName dialog = new EditSubroutineName(ladder, subroutineNo, name, !isDialogForRename, isDialogForRename, isProtected, password))
+            {
+                if (dialog.ShowDialog(mainForm) != DialogResult.OK)
+                {
+                    result = false;
+                    return;
+                }
+                subroutineNo = dialog.Number;
+                name = dialog.SubroutineName;
+                isProtected = dialog.IsPasswordProtected;
+                password = dialog.NewPassword;
+                result = true;
+            }
+        }
+    }
+}

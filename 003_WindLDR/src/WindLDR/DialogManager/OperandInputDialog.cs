@@ -1306,3 +1306,41 @@ namespace WindLDR.DialogManager
     #endregion
   }
 }
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using global::CommonInterfaces;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.CommunicationManager;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the operand input dialog; built once that dialog compiles.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenOperandInput(ILadder ladder, IRungElement rungElement, OperandStruct operand,
+            Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack, ref bool shown, ref DialogResult result)
+        {
+            shown = true;
+            using (OperandInputDialog dialog = new OperandInputDialog(rungElement, operand, tagManager, symbolTableID, ladder))
+            {
+                dialog.StartPosition = FormStartPosition.Manual;
+                dialog.Location = dialogLocation;
+                dialog.KeyEntered = key;
+                result = dialog.ShowDialog();
+            }
+        }
+    }
+}

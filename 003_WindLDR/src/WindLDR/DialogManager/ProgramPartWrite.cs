@@ -660,3 +660,40 @@ namespace WindLDR.DialogManager
         #endregion Windows Form Designer generated code
     }
 }
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using global::CommonInterfaces;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.CommunicationManager;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the program part write dialog; built once that dialog compiles.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenPartWrite(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
+            ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
+            GlobalFunctions.InformationWindow refreshInformation, ref bool shown, ref RunTimeDownloadResult result)
+        {
+            shown = true;
+            using (ProgramPartWrite dialog = new ProgramPartWrite(connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation))
+            {
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                result = dialog.IsDownloadSuccessful ? RunTimeDownloadResult.PartialWriteCompleted : RunTimeDownloadResult.PartialWriteCancel;
+            }
+        }
+    }
+}

@@ -1352,3 +1352,49 @@ namespace WindLDR.DialogManager
     }
 
 }
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using global::CommonInterfaces;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.CommunicationManager;
+    using WindLDR.CommonInterfaces.DialogManager;
+    using WindLDR.CommonInterfaces.MonitorSimulationManager;
+    using WindLDR.CommonInterfaces.RungManagement;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the verify dialog; built once that dialog compiles.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenVerify(object ownerWindow, IProgramEditor userProgramEditor, ref bool shown)
+        {
+            shown = true;
+            ProgramVerify dialog = new ProgramVerify();
+            dialog.DelConvertLadderToMnemonics = DelConvertLadderToMnemonics;
+            dialog.DelConvertCircuitToCodeFile = DelConvertCircuitToCodeFile;
+            dialog.DelConvertSpecifiedCircuitToCodeFile = DelConvertSpecifiedCircuitToCodeFile;
+            dialog.DelConvertScriptsToMnemonics = DelConvertScriptsToMnemonics;
+            dialog.CompareCustomHTMLDelegate = CompareCustomHTMLDel;
+            dialog.ExtractMPFS2BinFileDelegate = ExtractMPFS2BinFileDel;
+            if (userProgramEditor is FBCommonInterfaces.ICircuitDiagram)
+            {
+                dialog.WindLDRCircuit = (FBCommonInterfaces.ICircuitDiagram)userProgramEditor;
+            }
+            else
+            {
+                dialog.UserProgramLadder = userProgramEditor as ILadder;
+            }
+            dialog.Show(ownerWindow as IWin32Window);
+        }
+    }
+}

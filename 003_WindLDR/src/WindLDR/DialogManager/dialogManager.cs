@@ -21,7 +21,7 @@ namespace WindLDR.DialogManager
     /// it is given and hands the dialog's result back. The main window sets the callback properties,
     /// which the dialogs call back through.
     /// </summary>
-    public class dialogManager : IDialogManager
+    public partial class dialogManager : IDialogManager
     {
         /// <summary>
         /// Number of comment kinds a program keeps sizes for; the last slot is the overall
@@ -36,6 +36,14 @@ namespace WindLDR.DialogManager
         private const int CustomizeTab = 2;
         private const int LadderPreferencesTab = 4;
         private const int FBDPreferencesTab = 5;
+
+        /// <summary>
+        /// The program's configuration manager (PLC data, tag ranges) for the dialogs that need it.
+        /// </summary>
+        public static WindLDR.ConfigurationManagement.ConfigurationManager GlobalConfigurationManager
+        {
+            get { return WindLDR.ConfigurationManagement.ConfigurationManager.Instance; }
+        }
 
         private int bookMarkIndex;
         private string bookMarkComment = string.Empty;
@@ -125,11 +133,15 @@ namespace WindLDR.DialogManager
 
         public void ShowExDataRegisterSettingsDialog(IProgramEditor ladder)
         {
-            using (ExDataRegisterSettingsDialog dialog = new ExDataRegisterSettingsDialog(ladder))
+            bool shown = false;
+            OpenExDataRegisterSettings(ladder, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("expansion data register settings");
             }
         }
+
+        partial void OpenExDataRegisterSettings(IProgramEditor ladder, ref bool shown);
 
         public void ShowLadderPreferences(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
         {
@@ -155,140 +167,197 @@ namespace WindLDR.DialogManager
         /// <summary>
         /// Opens the options dialog on the given page; it writes the choices to WINDLDR.ini.
         /// </summary>
-        private static void ShowOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker)
+        private void ShowOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker)
         {
-            using (WindLDROptions dialog = new WindLDROptions(tabIndex, ladder, invoker))
+            bool shown = false;
+            OpenOptions(tabIndex, ladder, invoker, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("options");
             }
         }
+
+        partial void OpenOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker, ref bool shown);
 
         public void ShowCommunicationSettingsDialog()
         {
-            using (CommunicationSettingsDialog dialog = new CommunicationSettingsDialog())
+            bool shown = false;
+            OpenCommunicationSettings(ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("communication settings");
             }
         }
+
+        partial void OpenCommunicationSettings(ref bool shown);
 
         public void ShowRemoteIOSlaveConfiguration(string filename)
         {
-            using (RemoteIOSlaveConfiguration dialog = new RemoteIOSlaveConfiguration(filename))
+            bool shown = false;
+            OpenRemoteIOSlave(filename, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("remote I/O slave configuration");
             }
         }
 
+        partial void OpenRemoteIOSlave(string filename, ref bool shown);
+
         public void ShowBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
         {
-            AdvancedBatchMonitor monitor = new AdvancedBatchMonitor(monitorSimulationManager);
-            monitor.Show(ownerWindow as IWin32Window);
+            bool shown = false;
+            OpenBatchMonitor(ownerWindow, monitorSimulationManager, ref shown);
+            if (!shown)
+            {
+                throw NotInProject("batch monitor");
+            }
         }
+
+        partial void OpenBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, ref bool shown);
 
         public void ShowPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder)
         {
-            // The PID monitor is modeless: it stays open beside the ladder while monitoring runs.
-            PIDAMonitor monitor = new PIDAMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder);
-            monitor.Show(ownerWindow as IWin32Window);
+            bool shown = false;
+            OpenPIDMonitor(ownerWindow, monitorSimulationManager, pidInstructions, tagManager, ladder, ref shown);
+            if (!shown)
+            {
+                throw NotInProject("PID monitor");
+            }
         }
+
+        partial void OpenPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder, ref bool shown);
 
         public bool ShowFormDownLoadProgram(IConnection connection, IProtocol protocol,
             GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
             ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload)
         {
-            using (DownloadDialog dialog = new DownloadDialog(informationWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType))
+            bool shown = false;
+            bool result = default(bool);
+            OpenDownload(connection, protocol, informationWindow, ownerWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType, isAutoDownload, ref shown, ref result);
+            if (!shown)
             {
-                dialog.Connection = connection;
-                dialog.Protocol = protocol;
-                dialog.isAutoDownload = isAutoDownload;
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-                return dialog.IsDownloadSuccessful;
+                throw NotInProject("download");
             }
+            return result;
         }
+
+        partial void OpenDownload(IConnection connection, IProtocol protocol,
+            GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
+            ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload, ref bool shown, ref bool result);
 
         public void ShowFormDownLoadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone)
         {
-            using (DownloadSystemProgramDialog dialog = new DownloadSystemProgramDialog(programEditor, isStandAlone))
+            bool shown = false;
+            OpenDownloadSystemProgram(ownerWindow, programEditor, isStandAlone, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
+                throw NotInProject("system program download");
             }
         }
+
+        partial void OpenDownloadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone, ref bool shown);
 
         public DialogResult ShowOperandDataEditDialog(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
         {
-            using (OperandDataEditDialog dialog = new OperandDataEditDialog(string.Empty, index, ladder, fromDownload, symbolTable, true))
+            bool shown = false;
+            DialogResult result = default(DialogResult);
+            OpenOperandDataEdit(index, ladder, fromDownload, symbolTable, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog();
+                throw NotInProject("operand data edit");
             }
+            return result;
         }
+
+        partial void OpenOperandDataEdit(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable, ref bool shown, ref DialogResult result);
 
         public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
         {
-            ProgramVerify dialog = new ProgramVerify();
-            dialog.DelConvertLadderToMnemonics = DelConvertLadderToMnemonics;
-            dialog.DelConvertCircuitToCodeFile = DelConvertCircuitToCodeFile;
-            dialog.DelConvertSpecifiedCircuitToCodeFile = DelConvertSpecifiedCircuitToCodeFile;
-            dialog.DelConvertScriptsToMnemonics = DelConvertScriptsToMnemonics;
-            dialog.CompareCustomHTMLDelegate = CompareCustomHTMLDel;
-            dialog.ExtractMPFS2BinFileDelegate = ExtractMPFS2BinFileDel;
-            if (userProgramEditor is FBCommonInterfaces.ICircuitDiagram)
+            bool shown = false;
+            OpenVerify(ownerWindow, userProgramEditor, ref shown);
+            if (!shown)
             {
-                dialog.WindLDRCircuit = (FBCommonInterfaces.ICircuitDiagram)userProgramEditor;
+                throw NotInProject("verify");
             }
-            else
-            {
-                dialog.UserProgramLadder = userProgramEditor as ILadder;
-            }
-            dialog.Show(ownerWindow as IWin32Window);
         }
+
+        partial void OpenVerify(object ownerWindow, IProgramEditor userProgramEditor, ref bool shown);
 
         public RunTimeDownloadResult ShowProgramPartWriteDialog(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
             ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
             GlobalFunctions.InformationWindow refreshInformation)
         {
-            using (ProgramPartWrite dialog = new ProgramPartWrite(connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation))
+            bool shown = false;
+            RunTimeDownloadResult result = default(RunTimeDownloadResult);
+            OpenPartWrite(ownerWindow, connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation, ref shown, ref result);
+            if (!shown)
             {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-                return dialog.IsDownloadSuccessful ? RunTimeDownloadResult.PartialWriteCompleted : RunTimeDownloadResult.PartialWriteCancel;
+                throw NotInProject("program part write");
             }
+            return result;
         }
+
+        partial void OpenPartWrite(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
+            ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
+            GlobalFunctions.InformationWindow refreshInformation, ref bool shown, ref RunTimeDownloadResult result);
 
         public bool ShowCancelTestDialog(object ownerWindow, IProtocol protocol)
         {
-            using (TestCancelDialog dialog = new TestCancelDialog(protocol))
+            bool shown = false;
+            bool result = default(bool);
+            OpenTestCancel(ownerWindow, protocol, ref shown, ref result);
+            if (!shown)
             {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-                return dialog.CancelSuccessful;
+                throw NotInProject("test cancel");
             }
+            return result;
         }
+
+        partial void OpenTestCancel(object ownerWindow, IProtocol protocol, ref bool shown, ref bool result);
 
         public DialogResult ShowOperandInputDialog(ILadder ladder, IRungElement rungElement, OperandStruct operand,
             Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack)
         {
-            using (OperandInputDialog dialog = new OperandInputDialog(rungElement, operand, tagManager, symbolTableID, ladder))
+            bool shown = false;
+            DialogResult result = default(DialogResult);
+            OpenOperandInput(ladder, rungElement, operand, dialogLocation, tagManager, symbolTableID, key, currentUndoStack, ref shown, ref result);
+            if (!shown)
             {
-                dialog.StartPosition = FormStartPosition.Manual;
-                dialog.Location = dialogLocation;
-                dialog.KeyEntered = key;
-                return dialog.ShowDialog();
+                throw NotInProject("operand input");
             }
+            return result;
         }
+
+        partial void OpenOperandInput(ILadder ladder, IRungElement rungElement, OperandStruct operand,
+            Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack, ref bool shown, ref DialogResult result);
 
         public bool ShowPrintSettingsDialog(ILadder ladder)
         {
-            using (PrintSettingsDialog dialog = new PrintSettingsDialog(ladder))
+            bool shown = false;
+            bool result = default(bool);
+            OpenPrintSettings(ladder, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("print settings");
             }
+            return result;
         }
+
+        partial void OpenPrintSettings(ILadder ladder, ref bool shown, ref bool result);
 
         public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
         {
-            using (PrintSettingDialogFBD dialog = new PrintSettingDialogFBD(circuitDiagram))
+            bool shown = false;
+            bool result = default(bool);
+            OpenPrintSettingsFBD(circuitDiagram, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("FBD print settings");
             }
+            return result;
         }
+
+        partial void OpenPrintSettingsFBD(IProgramEditor circuitDiagram, ref bool shown, ref bool result);
 
         public ZoomSetting ShowZoomDialog(IProgramEditor editorProgram, object ownerForm, Rectangle editorTabPageRectangle, bool isZoomModConfEditor)
         {
@@ -318,37 +387,45 @@ namespace WindLDR.DialogManager
 
         public bool ShowEditSubroutineInfoDialog(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password)
         {
-            // A new subroutine gets its number chosen in the dialog; a rename keeps the number.
-            using (EditSubroutineName dialog = new EditSubroutineName(ladder, subroutineNo, name, !isDialogForRename, isDialogForRename, isProtected, password))
+            bool shown = false;
+            bool result = default(bool);
+            OpenEditSubroutine(mainForm, ladder, ref subroutineNo, ref name, isDialogForRename, ref isProtected, ref password, ref shown, ref result);
+            if (!shown)
             {
-                if (dialog.ShowDialog(mainForm) != DialogResult.OK)
-                {
-                    return false;
-                }
-                subroutineNo = dialog.Number;
-                name = dialog.SubroutineName;
-                isProtected = dialog.IsPasswordProtected;
-                password = dialog.NewPassword;
-                return true;
+                throw NotInProject("subroutine name");
             }
+            return result;
         }
+
+        partial void OpenEditSubroutine(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password, ref bool shown, ref bool result);
 
         public bool ShowPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable)
         {
-            using (PLCProgramConfiguration dialog = new PLCProgramConfiguration(iProgramEditor, iSymbolTable))
+            bool shown = false;
+            bool result = default(bool);
+            OpenPLCProgramConfiguration(iProgramEditor, iSymbolTable, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("PLC program configuration");
             }
+            return result;
         }
+
+        partial void OpenPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ref bool shown, ref bool result);
 
         public bool ShowSDMemoryCardConfigurationDialog(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify = null)
         {
-            using (SDMemoryCardConfigurationDialog dialog = new SDMemoryCardConfigurationDialog(iProgramEditor, iSymbolTable, tagManager,
-                Application.StartupPath, SDMemoryCardConfigurationDialog.OperatingMode.Program, verify))
+            bool shown = false;
+            bool result = default(bool);
+            OpenSDMemoryCard(iProgramEditor, iSymbolTable, tagManager, verify, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("SD memory card configuration");
             }
+            return result;
         }
+
+        partial void OpenSDMemoryCard(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify, ref bool shown, ref bool result);
 
         #endregion
 
