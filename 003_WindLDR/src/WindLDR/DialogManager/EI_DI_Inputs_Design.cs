@@ -317,3 +317,44 @@ namespace WindLDR.DialogManager
 
     }
 }
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Constants;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the interrupt enable/disable dialog for an instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenEIDI(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown)
+        {
+            shown = true;
+            using (EI_DI_Inputs dialog = new EI_DI_Inputs(tagManager, symbolTableId))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 2, CursorTypes.EI, CursorTypes.DI))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource);
+                }
+                List<OperandStruct> operands = null;
+                int code = command;
+                dialog.GetSymbolRef = (list, id) => { operands = new List<OperandStruct>(list); code = id; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                }
+            }
+        }
+    }
+}

@@ -319,7 +319,7 @@ namespace WindLDR.DialogManager
                     return;
                 }
 
-                if (iEnumInstructionCode == Convert.ToInt32(EnumInstructionCode.ENCO))
+                if (iEnumInstructionCode == Convert.ToInt32(WindLDR.Globals.Constants.CursorTypes.ENCO))
                 {
                     TextBox objTextBox = new TextBox();
                     objTextBox.Text = (this.numericUpDown.Value).ToString();
@@ -358,7 +358,7 @@ namespace WindLDR.DialogManager
 				if (!this.isSourceSymbol)
 				{
 					this.symbolSourceId = this.tagManager.AddNewSymbol(this.symbolTableId, this.txtSourceTagName.Text.ToString(),
-						String.Empty, this.txtSourceTagName.Text.ToString(), true, (byte)SymbolInfo.USED, EnumOperandFieldType.HWIO);
+						String.Empty, this.txtSourceTagName.Text.ToString(), true, 2, EnumOperandFieldType.HWIO);
 				}
 				else
 				{
@@ -374,7 +374,7 @@ namespace WindLDR.DialogManager
 				if (!this.isDestinationSymbol)
 				{
 					this.symbolDestinationId = this.tagManager.AddNewSymbol(this.symbolTableId, this.txtDestinationTagName.Text.ToString(),
-						String.Empty, this.txtDestinationTagName.Text.ToString(), true, (byte)SymbolInfo.USED, EnumOperandFieldType.HWIO);
+						String.Empty, this.txtDestinationTagName.Text.ToString(), true, 2, EnumOperandFieldType.HWIO);
 				}
 				else
 				{
@@ -397,7 +397,7 @@ namespace WindLDR.DialogManager
 				if (this.gbxBits.Visible)
 				{
 					this.tagManager.AddNewSymbol(this.symbolTableId, this.numericUpDown.Value.ToString(), 
-                        String.Empty, this.numericUpDown.Value.ToString(), false, (byte)SymbolInfo.BIT, EnumOperandFieldType.HWIO);
+                        String.Empty, this.numericUpDown.Value.ToString(), false, 2, EnumOperandFieldType.HWIO);
 					objOperandStruct.EnumOperandFieldType = EnumOperandFieldType.HWIO;
 					objOperandStruct.AllocationNumber = this.numericUpDown.Value.ToString();
 				}
@@ -460,11 +460,11 @@ namespace WindLDR.DialogManager
 			ISymbolTable symbolTable = this.tagManager.GetSymbolTable(this.symbolTableId);
 			if (sender == this.txtSourceTagName)
 			{
-				this.isSourceSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable,this.txtSourceTagName, this.txtSourceAllocationNo, this.txtSourceComment);
+				this.isSourceSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable,this.txtSourceTagName, this.txtSourceAllocationNo, this.txtSourceComment, null);
 			}
 			else if (sender == this.txtDestinationTagName)
 			{
-				this.isDestinationSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable, this.txtDestinationTagName, this.txtDestinationAllocationNo, this.txtDestinationComment);
+				this.isDestinationSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable, this.txtDestinationTagName, this.txtDestinationAllocationNo, this.txtDestinationComment, null);
 			}
 			this.operandModified = true;
 		}
@@ -512,10 +512,10 @@ namespace WindLDR.DialogManager
 				// Only ENCO shows the bit panel; any other code leaves its visibility unchanged.
 				switch (iEnumInstructionCode)
 				{
-                    case (int)EnumInstructionCode.ENCO:
+                    case (int)WindLDR.Globals.Constants.CursorTypes.ENCO:
 						gbxBits.Visible = true;
 						break;
-                    case (int)EnumInstructionCode.DECO:
+                    case (int)WindLDR.Globals.Constants.CursorTypes.DECO:
 						gbxBits.Visible = false;
 						break;
 				}
@@ -540,7 +540,7 @@ namespace WindLDR.DialogManager
 			// command it is read back through the symbol registered under that address; when no
 			// such symbol exists it falls back to 1. Convert.ToInt32 throws if the text is not a
 			// number.
-			if (this.iCommand == (int)EnumInstructionCode.ENCO)
+			if (this.iCommand == (int)WindLDR.Globals.Constants.CursorTypes.ENCO)
 			{
 				this.numericUpDown.Value = Convert.ToInt32(a_OperandStructList[0].AllocationNumber);
 			}
@@ -1239,4 +1239,47 @@ namespace WindLDR.DialogManager
 		}
 		#endregion
 	}
+}
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Constants;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the encode/decode dialog for an instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenEncode(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown)
+        {
+            shown = true;
+            using (Encode dialog = new Encode(command, symbolTableId, tagManager))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 2, CursorTypes.ENCO, CursorTypes.DECO))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                List<OperandStruct> operands = null;
+                int code = command;
+                EnumDataTypes type = dataType;
+                dialog.GetSymbolRef = (list, id, dt) => { operands = new List<OperandStruct>(list); code = id; type = dt; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    dataType = type;
+                }
+            }
+        }
+    }
 }

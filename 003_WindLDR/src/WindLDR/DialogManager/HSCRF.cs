@@ -252,3 +252,44 @@ namespace WindLDR.DialogManager
         }
     }
 }
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Constants;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the refresh dialog for an instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenHSCRF(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown)
+        {
+            shown = true;
+            using (HSCRF dialog = new HSCRF(tagManager, symbolTableId))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 2, CursorTypes.HSCRF, CursorTypes.FRQRF))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource);
+                }
+                List<OperandStruct> operands = null;
+                int code = command;
+                dialog.GetSymbolRef = (list, id) => { operands = new List<OperandStruct>(list); code = id; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                }
+            }
+        }
+    }
+}

@@ -3162,7 +3162,7 @@ namespace WindLDR.DialogManager
                     default:
                         return CommonErrorCodes.NONE;
                 }
-                ITagValidator tagValidator = TagValidator.Instance;
+                TagValidator tagValidator = TagValidator.Instance;
                 // operandNumber + 1 is passed as the operand index into instruction 1500's tag
                 // layout.
                 int tagIndex = GlobalFunctions.GetTagIndexFromOperandIndex(1500, operandNumber + 1, 0);

@@ -627,7 +627,7 @@ namespace WindLDR.DialogManager
                     // The cursor id is the OperandBitDescription part of the form Tag, put there
                     // by the checked type radio. A Tag without a numeric part makes the conversion
                     // throw into the catch.
-                    CursorShapes cursorID = (CursorShapes)Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
+                    int cursorID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
                     if (!HelperFunctions.IsInstructionValidForPLC((int)cursorID))
                     {
                          string errorMessage = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");

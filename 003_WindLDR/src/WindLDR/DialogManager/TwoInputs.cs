@@ -315,7 +315,7 @@ namespace WindLDR.DialogManager
 				txtSourceComment.Text = symbol.GetComment();
 				txtSourceComment.Enabled = true;
 				txtSourceAllocationNo.Text = symbol.GetAllocationNumber();
-				txtSourceTagName.Text = symbol.GetTagName(showReadOnly: false);
+				txtSourceTagName.Text = symbol.GetTagName(false);
 				manageComments(symbol);
 			}
 		}
@@ -328,7 +328,7 @@ namespace WindLDR.DialogManager
 				txtDestinationComment.Text = symbol.GetComment();
 				txtDestinationComment.Enabled = true;
 				txtDestinationAllocationNo.Text = symbol.GetAllocationNumber();
-				txtDestinationTagName.Text = symbol.GetTagName(showReadOnly: false);
+				txtDestinationTagName.Text = symbol.GetTagName(false);
 				manageComments(symbol);
 			}
 		}
@@ -341,7 +341,7 @@ namespace WindLDR.DialogManager
 				{ txtSourceTagName, txtSourceComment },
 				{ txtDestinationTagName, txtDestinationComment }
 			};
-			GlobalFunctions.ManageComments(symbol.GetTagName(showReadOnly: false), symbol.GetComment(), textComnponent);
+			GlobalFunctions.ManageComments(symbol.GetTagName(false), symbol.GetComment(), textComnponent);
 		}
 
 		private void chkSourceRepeat_CheckedChanged(object sender, EventArgs e)
@@ -506,7 +506,7 @@ namespace WindLDR.DialogManager
 					if (symbol != null)
 					{
 						m_symbolSourceId = symbol.GetSymbolId();
-						symbol.SetIsUsed(isUsed: true);
+						symbol.SetIsUsed(true);
 						symbol.SetComment(txtSourceComment.Text);
 					}
 				}
@@ -520,7 +520,7 @@ namespace WindLDR.DialogManager
 					if (symbol2 != null)
 					{
 						m_symbolDestinationId = symbol2.GetSymbolId();
-						symbol2.SetIsUsed(isUsed: true);
+						symbol2.SetIsUsed(true);
 						symbol2.SetComment(txtDestinationComment.Text);
 					}
 				}
@@ -1737,4 +1737,47 @@ namespace WindLDR.DialogManager
 
 		}
 	}
+}
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Constants;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the two inputs dialog for an instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenTwoInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ref bool shown)
+        {
+            shown = true;
+            using (TwoInputs dialog = new TwoInputs(command, symbolTableId, tagManager, currentProgram))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 6, command))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                List<OperandStruct> operands = null;
+                int code = command;
+                EnumDataTypes type = dataType;
+                dialog.GetSymbolRef = (list, id, dt) => { operands = new List<OperandStruct>(list); code = id; type = dt; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    dataType = type;
+                }
+            }
+        }
+    }
 }

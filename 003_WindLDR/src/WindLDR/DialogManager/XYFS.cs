@@ -993,3 +993,46 @@ namespace WindLDR.DialogManager
 
     }//class ends
 }//namespace ends
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Constants;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the XY format set dialog for an instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenXYFS(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown)
+        {
+            shown = true;
+            using (XYFS dialog = new XYFS(command, symbolTableId, tagManager))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 1, CursorTypes.XYFS))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                List<OperandStruct> operands = null;
+                int code = command;
+                EnumDataTypes type = dataType;
+                dialog.GetSymbolRef = (list, id, dt) => { operands = new List<OperandStruct>(list); code = id; type = dt; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    dataType = type;
+                }
+            }
+        }
+    }
+}

@@ -10,6 +10,7 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
@@ -441,7 +442,117 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref EnumDataTypes dataType, IProgram currentProgram, ILadder ladder, params int[] settingTab)
-        { throw NotInProject("instruction (command to dialog map)"); }
+        {
+            // Each opener sets shown when its dialog is in the build; the operands, the instruction
+            // chosen in the dialog and its data type come back through the ref arguments on OK.
+            bool shown = false;
+            switch (command)
+            {
+                case CursorTypes.ENCO:
+                case CursorTypes.DECO:
+                    OpenEncode(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    break;
+                case CursorTypes.SFTL:
+                case CursorTypes.SFTR:
+                case CursorTypes.ROTL:
+                case CursorTypes.ROTR:
+                case CursorTypes.ROTLC:
+                case CursorTypes.ROTRC:
+                case CursorTypes.BCDLS:
+                    OpenBitShiftRotate(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    break;
+                case CursorTypes.XYFS:
+                    OpenXYFS(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    break;
+                case CursorTypes.HSCRF:
+                case CursorTypes.FRQRF:
+                    OpenHSCRF(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
+                    break;
+                case CursorTypes.EI:
+                case CursorTypes.DI:
+                    OpenEIDI(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
+                    break;
+                case CursorTypes.MOV:
+                case CursorTypes.MOVN:
+                case CursorTypes.HTOB:
+                case CursorTypes.BTOH:
+                case CursorTypes.DTDV:
+                case CursorTypes.DTCB:
+                case CursorTypes.ROOT:
+                case CursorTypes.XCHG:
+                case CursorTypes.RAD:
+                case CursorTypes.DEG:
+                case CursorTypes.SIN:
+                case CursorTypes.COS:
+                case CursorTypes.TAN:
+                case CursorTypes.ASIN:
+                case CursorTypes.ACOS:
+                case CursorTypes.ATAN:
+                case CursorTypes.LOG10:
+                case CursorTypes.LOGE:
+                case CursorTypes.EXP:
+                case CursorTypes.PULS:
+                case CursorTypes.PWM:
+                case CursorTypes.RAMP:
+                case CursorTypes.DJNZ:
+                case CursorTypes.SWAP:
+                case CursorTypes.TCCST:
+                case CursorTypes.HTOS:
+                case CursorTypes.STOH:
+                    OpenTwoInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ref shown);
+                    break;
+            }
+            if (!shown)
+            {
+                throw NotInProject("instruction " + command);
+            }
+        }
+
+        partial void OpenEncode(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
+        partial void OpenBitShiftRotate(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
+        partial void OpenXYFS(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
+        partial void OpenHSCRF(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
+        partial void OpenEIDI(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
+        partial void OpenTwoInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ref bool shown);
+
+        /// <summary>
+        /// The instruction type buttons an instruction dialog offers, numbered from 1 as its
+        /// SetInstructionType expects: one per instruction of the group, titled with the
+        /// instruction's name and tagged with its code, the one being edited checked; the
+        /// dialog's remaining buttons are hidden.
+        /// </summary>
+        private static RadioButton[] InstructionTypeButtons(int command, int buttonCount, params int[] group)
+        {
+            RadioButton[] buttons = new RadioButton[buttonCount];
+            for (int i = 0; i < buttonCount; i++)
+            {
+                int code = i < group.Length ? group[i] : 0;
+                buttons[i] = new RadioButton
+                {
+                    Name = (i + 1).ToString(),
+                    Text = InstructionName(code),
+                    Tag = i < group.Length ? code.ToString() : string.Empty,
+                    Visible = i < group.Length,
+                    Checked = i < group.Length && code == command
+                };
+            }
+            return buttons;
+        }
+
+        /// <summary>
+        /// The instruction's name as CursorTypes declares it for its code.
+        /// </summary>
+        private static string InstructionName(int code)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(CursorTypes).GetFields())
+            {
+                if (field.IsLiteral && (int)field.GetRawConstantValue() == code)
+                {
+                    return field.Name;
+                }
+            }
+            return string.Empty;
+        }
 
         public int ShowScriptManagerDialog(int ShowInstructionDialog)
         {
