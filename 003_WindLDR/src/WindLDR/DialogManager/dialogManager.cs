@@ -10,6 +10,7 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
@@ -21,7 +22,7 @@ namespace WindLDR.DialogManager
     /// it is given and hands the dialog's result back. The main window sets the callback properties,
     /// which the dialogs call back through.
     /// </summary>
-    public class dialogManager : IDialogManager
+    public partial class dialogManager : IDialogManager
     {
         /// <summary>
         /// Number of comment kinds a program keeps sizes for; the last slot is the overall
@@ -36,6 +37,14 @@ namespace WindLDR.DialogManager
         private const int CustomizeTab = 2;
         private const int LadderPreferencesTab = 4;
         private const int FBDPreferencesTab = 5;
+
+        /// <summary>
+        /// The program's configuration manager (PLC data, tag ranges) for the dialogs that need it.
+        /// </summary>
+        public static WindLDR.ConfigurationManagement.ConfigurationManager GlobalConfigurationManager
+        {
+            get { return WindLDR.ConfigurationManagement.ConfigurationManager.Instance; }
+        }
 
         private int bookMarkIndex;
         private string bookMarkComment = string.Empty;
@@ -125,11 +134,15 @@ namespace WindLDR.DialogManager
 
         public void ShowExDataRegisterSettingsDialog(IProgramEditor ladder)
         {
-            using (ExDataRegisterSettingsDialog dialog = new ExDataRegisterSettingsDialog(ladder))
+            bool shown = false;
+            OpenExDataRegisterSettings(ladder, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("expansion data register settings");
             }
         }
+
+        partial void OpenExDataRegisterSettings(IProgramEditor ladder, ref bool shown);
 
         public void ShowLadderPreferences(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
         {
@@ -155,140 +168,197 @@ namespace WindLDR.DialogManager
         /// <summary>
         /// Opens the options dialog on the given page; it writes the choices to WINDLDR.ini.
         /// </summary>
-        private static void ShowOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker)
+        private void ShowOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker)
         {
-            using (WindLDROptions dialog = new WindLDROptions(tabIndex, ladder, invoker))
+            bool shown = false;
+            OpenOptions(tabIndex, ladder, invoker, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("options");
             }
         }
+
+        partial void OpenOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker, ref bool shown);
 
         public void ShowCommunicationSettingsDialog()
         {
-            using (CommunicationSettingsDialog dialog = new CommunicationSettingsDialog())
+            bool shown = false;
+            OpenCommunicationSettings(ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("communication settings");
             }
         }
+
+        partial void OpenCommunicationSettings(ref bool shown);
 
         public void ShowRemoteIOSlaveConfiguration(string filename)
         {
-            using (RemoteIOSlaveConfiguration dialog = new RemoteIOSlaveConfiguration(filename))
+            bool shown = false;
+            OpenRemoteIOSlave(filename, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog();
+                throw NotInProject("remote I/O slave configuration");
             }
         }
 
+        partial void OpenRemoteIOSlave(string filename, ref bool shown);
+
         public void ShowBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
         {
-            AdvancedBatchMonitor monitor = new AdvancedBatchMonitor(monitorSimulationManager);
-            monitor.Show(ownerWindow as IWin32Window);
+            bool shown = false;
+            OpenBatchMonitor(ownerWindow, monitorSimulationManager, ref shown);
+            if (!shown)
+            {
+                throw NotInProject("batch monitor");
+            }
         }
+
+        partial void OpenBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, ref bool shown);
 
         public void ShowPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder)
         {
-            // The PID monitor is modeless: it stays open beside the ladder while monitoring runs.
-            PIDAMonitor monitor = new PIDAMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder);
-            monitor.Show(ownerWindow as IWin32Window);
+            bool shown = false;
+            OpenPIDMonitor(ownerWindow, monitorSimulationManager, pidInstructions, tagManager, ladder, ref shown);
+            if (!shown)
+            {
+                throw NotInProject("PID monitor");
+            }
         }
+
+        partial void OpenPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder, ref bool shown);
 
         public bool ShowFormDownLoadProgram(IConnection connection, IProtocol protocol,
             GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
             ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload)
         {
-            using (DownloadDialog dialog = new DownloadDialog(informationWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType))
+            bool shown = false;
+            bool result = default(bool);
+            OpenDownload(connection, protocol, informationWindow, ownerWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType, isAutoDownload, ref shown, ref result);
+            if (!shown)
             {
-                dialog.Connection = connection;
-                dialog.Protocol = protocol;
-                dialog.isAutoDownload = isAutoDownload;
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-                return dialog.IsDownloadSuccessful;
+                throw NotInProject("download");
             }
+            return result;
         }
+
+        partial void OpenDownload(IConnection connection, IProtocol protocol,
+            GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
+            ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload, ref bool shown, ref bool result);
 
         public void ShowFormDownLoadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone)
         {
-            using (DownloadSystemProgramDialog dialog = new DownloadSystemProgramDialog(programEditor, isStandAlone))
+            bool shown = false;
+            OpenDownloadSystemProgram(ownerWindow, programEditor, isStandAlone, ref shown);
+            if (!shown)
             {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
+                throw NotInProject("system program download");
             }
         }
+
+        partial void OpenDownloadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone, ref bool shown);
 
         public DialogResult ShowOperandDataEditDialog(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
         {
-            using (OperandDataEditDialog dialog = new OperandDataEditDialog(string.Empty, index, ladder, fromDownload, symbolTable, true))
+            bool shown = false;
+            DialogResult result = default(DialogResult);
+            OpenOperandDataEdit(index, ladder, fromDownload, symbolTable, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog();
+                throw NotInProject("operand data edit");
             }
+            return result;
         }
+
+        partial void OpenOperandDataEdit(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable, ref bool shown, ref DialogResult result);
 
         public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
         {
-            ProgramVerify dialog = new ProgramVerify();
-            dialog.DelConvertLadderToMnemonics = DelConvertLadderToMnemonics;
-            dialog.DelConvertCircuitToCodeFile = DelConvertCircuitToCodeFile;
-            dialog.DelConvertSpecifiedCircuitToCodeFile = DelConvertSpecifiedCircuitToCodeFile;
-            dialog.DelConvertScriptsToMnemonics = DelConvertScriptsToMnemonics;
-            dialog.CompareCustomHTMLDelegate = CompareCustomHTMLDel;
-            dialog.ExtractMPFS2BinFileDelegate = ExtractMPFS2BinFileDel;
-            if (userProgramEditor is FBCommonInterfaces.ICircuitDiagram)
+            bool shown = false;
+            OpenVerify(ownerWindow, userProgramEditor, ref shown);
+            if (!shown)
             {
-                dialog.WindLDRCircuit = (FBCommonInterfaces.ICircuitDiagram)userProgramEditor;
+                throw NotInProject("verify");
             }
-            else
-            {
-                dialog.UserProgramLadder = userProgramEditor as ILadder;
-            }
-            dialog.Show(ownerWindow as IWin32Window);
         }
+
+        partial void OpenVerify(object ownerWindow, IProgramEditor userProgramEditor, ref bool shown);
 
         public RunTimeDownloadResult ShowProgramPartWriteDialog(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
             ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
             GlobalFunctions.InformationWindow refreshInformation)
         {
-            using (ProgramPartWrite dialog = new ProgramPartWrite(connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation))
+            bool shown = false;
+            RunTimeDownloadResult result = default(RunTimeDownloadResult);
+            OpenPartWrite(ownerWindow, connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation, ref shown, ref result);
+            if (!shown)
             {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-                return dialog.IsDownloadSuccessful ? RunTimeDownloadResult.PartialWriteCompleted : RunTimeDownloadResult.PartialWriteCancel;
+                throw NotInProject("program part write");
             }
+            return result;
         }
+
+        partial void OpenPartWrite(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
+            ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
+            GlobalFunctions.InformationWindow refreshInformation, ref bool shown, ref RunTimeDownloadResult result);
 
         public bool ShowCancelTestDialog(object ownerWindow, IProtocol protocol)
         {
-            using (TestCancelDialog dialog = new TestCancelDialog(protocol))
+            bool shown = false;
+            bool result = default(bool);
+            OpenTestCancel(ownerWindow, protocol, ref shown, ref result);
+            if (!shown)
             {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-                return dialog.CancelSuccessful;
+                throw NotInProject("test cancel");
             }
+            return result;
         }
+
+        partial void OpenTestCancel(object ownerWindow, IProtocol protocol, ref bool shown, ref bool result);
 
         public DialogResult ShowOperandInputDialog(ILadder ladder, IRungElement rungElement, OperandStruct operand,
             Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack)
         {
-            using (OperandInputDialog dialog = new OperandInputDialog(rungElement, operand, tagManager, symbolTableID, ladder))
+            bool shown = false;
+            DialogResult result = default(DialogResult);
+            OpenOperandInput(ladder, rungElement, operand, dialogLocation, tagManager, symbolTableID, key, currentUndoStack, ref shown, ref result);
+            if (!shown)
             {
-                dialog.StartPosition = FormStartPosition.Manual;
-                dialog.Location = dialogLocation;
-                dialog.KeyEntered = key;
-                return dialog.ShowDialog();
+                throw NotInProject("operand input");
             }
+            return result;
         }
+
+        partial void OpenOperandInput(ILadder ladder, IRungElement rungElement, OperandStruct operand,
+            Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack, ref bool shown, ref DialogResult result);
 
         public bool ShowPrintSettingsDialog(ILadder ladder)
         {
-            using (PrintSettingsDialog dialog = new PrintSettingsDialog(ladder))
+            bool shown = false;
+            bool result = default(bool);
+            OpenPrintSettings(ladder, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("print settings");
             }
+            return result;
         }
+
+        partial void OpenPrintSettings(ILadder ladder, ref bool shown, ref bool result);
 
         public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
         {
-            using (PrintSettingDialogFBD dialog = new PrintSettingDialogFBD(circuitDiagram))
+            bool shown = false;
+            bool result = default(bool);
+            OpenPrintSettingsFBD(circuitDiagram, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("FBD print settings");
             }
+            return result;
         }
+
+        partial void OpenPrintSettingsFBD(IProgramEditor circuitDiagram, ref bool shown, ref bool result);
 
         public ZoomSetting ShowZoomDialog(IProgramEditor editorProgram, object ownerForm, Rectangle editorTabPageRectangle, bool isZoomModConfEditor)
         {
@@ -318,37 +388,45 @@ namespace WindLDR.DialogManager
 
         public bool ShowEditSubroutineInfoDialog(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password)
         {
-            // A new subroutine gets its number chosen in the dialog; a rename keeps the number.
-            using (EditSubroutineName dialog = new EditSubroutineName(ladder, subroutineNo, name, !isDialogForRename, isDialogForRename, isProtected, password))
+            bool shown = false;
+            bool result = default(bool);
+            OpenEditSubroutine(mainForm, ladder, ref subroutineNo, ref name, isDialogForRename, ref isProtected, ref password, ref shown, ref result);
+            if (!shown)
             {
-                if (dialog.ShowDialog(mainForm) != DialogResult.OK)
-                {
-                    return false;
-                }
-                subroutineNo = dialog.Number;
-                name = dialog.SubroutineName;
-                isProtected = dialog.IsPasswordProtected;
-                password = dialog.NewPassword;
-                return true;
+                throw NotInProject("subroutine name");
             }
+            return result;
         }
+
+        partial void OpenEditSubroutine(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password, ref bool shown, ref bool result);
 
         public bool ShowPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable)
         {
-            using (PLCProgramConfiguration dialog = new PLCProgramConfiguration(iProgramEditor, iSymbolTable))
+            bool shown = false;
+            bool result = default(bool);
+            OpenPLCProgramConfiguration(iProgramEditor, iSymbolTable, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("PLC program configuration");
             }
+            return result;
         }
+
+        partial void OpenPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ref bool shown, ref bool result);
 
         public bool ShowSDMemoryCardConfigurationDialog(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify = null)
         {
-            using (SDMemoryCardConfigurationDialog dialog = new SDMemoryCardConfigurationDialog(iProgramEditor, iSymbolTable, tagManager,
-                Application.StartupPath, SDMemoryCardConfigurationDialog.OperatingMode.Program, verify))
+            bool shown = false;
+            bool result = default(bool);
+            OpenSDMemoryCard(iProgramEditor, iSymbolTable, tagManager, verify, ref shown, ref result);
+            if (!shown)
             {
-                return dialog.ShowDialog() == DialogResult.OK;
+                throw NotInProject("SD memory card configuration");
             }
+            return result;
         }
+
+        partial void OpenSDMemoryCard(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify, ref bool shown, ref bool result);
 
         #endregion
 
@@ -364,7 +442,117 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref EnumDataTypes dataType, IProgram currentProgram, ILadder ladder, params int[] settingTab)
-        { throw NotInProject("instruction (command to dialog map)"); }
+        {
+            // Each opener sets shown when its dialog is in the build; the operands, the instruction
+            // chosen in the dialog and its data type come back through the ref arguments on OK.
+            bool shown = false;
+            switch (command)
+            {
+                case CursorTypes.ENCO:
+                case CursorTypes.DECO:
+                    OpenEncode(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    break;
+                case CursorTypes.SFTL:
+                case CursorTypes.SFTR:
+                case CursorTypes.ROTL:
+                case CursorTypes.ROTR:
+                case CursorTypes.ROTLC:
+                case CursorTypes.ROTRC:
+                case CursorTypes.BCDLS:
+                    OpenBitShiftRotate(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    break;
+                case CursorTypes.XYFS:
+                    OpenXYFS(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    break;
+                case CursorTypes.HSCRF:
+                case CursorTypes.FRQRF:
+                    OpenHSCRF(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
+                    break;
+                case CursorTypes.EI:
+                case CursorTypes.DI:
+                    OpenEIDI(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
+                    break;
+                case CursorTypes.MOV:
+                case CursorTypes.MOVN:
+                case CursorTypes.HTOB:
+                case CursorTypes.BTOH:
+                case CursorTypes.DTDV:
+                case CursorTypes.DTCB:
+                case CursorTypes.ROOT:
+                case CursorTypes.XCHG:
+                case CursorTypes.RAD:
+                case CursorTypes.DEG:
+                case CursorTypes.SIN:
+                case CursorTypes.COS:
+                case CursorTypes.TAN:
+                case CursorTypes.ASIN:
+                case CursorTypes.ACOS:
+                case CursorTypes.ATAN:
+                case CursorTypes.LOG10:
+                case CursorTypes.LOGE:
+                case CursorTypes.EXP:
+                case CursorTypes.PULS:
+                case CursorTypes.PWM:
+                case CursorTypes.RAMP:
+                case CursorTypes.DJNZ:
+                case CursorTypes.SWAP:
+                case CursorTypes.TCCST:
+                case CursorTypes.HTOS:
+                case CursorTypes.STOH:
+                    OpenTwoInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ref shown);
+                    break;
+            }
+            if (!shown)
+            {
+                throw NotInProject("instruction " + command);
+            }
+        }
+
+        partial void OpenEncode(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
+        partial void OpenBitShiftRotate(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
+        partial void OpenXYFS(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
+        partial void OpenHSCRF(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
+        partial void OpenEIDI(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
+        partial void OpenTwoInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ref bool shown);
+
+        /// <summary>
+        /// The instruction type buttons an instruction dialog offers, numbered from 1 as its
+        /// SetInstructionType expects: one per instruction of the group, titled with the
+        /// instruction's name and tagged with its code, the one being edited checked; the
+        /// dialog's remaining buttons are hidden.
+        /// </summary>
+        private static RadioButton[] InstructionTypeButtons(int command, int buttonCount, params int[] group)
+        {
+            RadioButton[] buttons = new RadioButton[buttonCount];
+            for (int i = 0; i < buttonCount; i++)
+            {
+                int code = i < group.Length ? group[i] : 0;
+                buttons[i] = new RadioButton
+                {
+                    Name = (i + 1).ToString(),
+                    Text = InstructionName(code),
+                    Tag = i < group.Length ? code.ToString() : string.Empty,
+                    Visible = i < group.Length,
+                    Checked = i < group.Length && code == command
+                };
+            }
+            return buttons;
+        }
+
+        /// <summary>
+        /// The instruction's name as CursorTypes declares it for its code.
+        /// </summary>
+        private static string InstructionName(int code)
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(CursorTypes).GetFields())
+            {
+                if (field.IsLiteral && (int)field.GetRawConstantValue() == code)
+                {
+                    return field.Name;
+                }
+            }
+            return string.Empty;
+        }
 
         public int ShowScriptManagerDialog(int ShowInstructionDialog)
         {
