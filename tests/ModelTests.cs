@@ -3,6 +3,9 @@ using System.Drawing;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.PLCs;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.MessageHandler;
 using Xunit;
@@ -73,6 +76,19 @@ namespace Tests
             List<string> columns = backup.GetColumnHeaders(grid.Width);
             Assert.Equal(new[] { "D0100", "D0110", "D0120" }, rows);
             Assert.Equal("D0113", backup.GetOperandAtCell(3, 1, columns, rows));
+        }
+
+        [Fact]
+        public void ANewProjectHasOneRungAndThePlcAndSettingsOfItsControllerType()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+
+            Assert.IsType<PLCFC6ABrick>(ladder.GetPlc());
+            Assert.IsType<FAS_FC6A>(ladder.GetPlc().GetFunctionAreaSettings());
+            Assert.Equal(1, ladder.GetRungCount());
         }
     }
 }

@@ -136,7 +136,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <summary>
         /// Store the KeyMatrix
         /// </summary>
-        private IKeyMatrixSettings keyMatrix;
+        private IKeyMatrixSettings keyMatrix = new WindLDR.CommonClasses.DataClasses.PLCs.FunctionAreaSettings.KeyMatrixSettings();
 
         /// <summary>
         /// The settings byte array and the values read from it; each backs the property of the same name.
@@ -217,8 +217,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public FAS()
         {
             // The configuration manager singleton is taken once here and used by
-            // GetLastOperandNumberForKeepClear.
+            // GetLastOperandNumberForKeepClear; the resource manager gives the settings' texts.
             this.configurationManager = ConfigurationManager.Instance;
+            this.xmlResourceManager = XMLResourceManager.Default;
         }
 
         /// <summary>
