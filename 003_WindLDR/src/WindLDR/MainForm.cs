@@ -6,11 +6,16 @@ using Common.Defines;
 using TCE;
 using TCE.Controls;
 using TCE.ICore.Data;
+using WindLDR.DataClasses;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
+using WindLDR.ScriptManager;
+using WindLDR.ScriptManager.Dialogs;
+using WindLDR.ScriptManager.Enums;
 using WindLDR.TagManager;
 
 namespace WindLDR
@@ -27,6 +32,7 @@ namespace WindLDR
 
         private readonly SymbolTable symbolTable = new SymbolTable(-1);
         private readonly TagProvider tagProvider = new TagProvider();
+        private Ladder ladder;
         private WebPageEditor.WebPageEditor webPageEditor;
 
         /// <summary>
@@ -38,13 +44,20 @@ namespace WindLDR
             ClientSize = new Size(1024, 700);
             IsMdiContainer = true;
             tagProvider.AddSymbolTable(symbolTable);
+            NewProject();
+            // The script compiler checks the devices of a script against the project's tags and
+            // the controller's device ranges.
+            ScriptHandler.Instance.delValidateDevice = (device, dataType) => IsValidScriptDevice(device, dataType);
+            ScriptHandler.Instance.delValidateDeviceString = device => IsValidScriptDevice(device, eDataType.E_DT_WORD);
+            ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
+            ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             // The project's tag files, custom web pages and password file live in its working folder.
             GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(
                 new ArchiveManager().CreateWorkingDirectory(Path.GetTempPath()));
             GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.TagEditor));
-            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.WebPageEditor));
+            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor));
             MainMenuStrip = menu;
             Controls.Add(menu);
             FormClosed += (s, e) => webPageEditor?.ExitHttpIoServer();
@@ -72,6 +85,7 @@ namespace WindLDR
             switch (command)
             {
                 case MenuButtonOptions.TagEditor: return "Tag Editor";
+                case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 default: return command.ToString();
             }
@@ -88,10 +102,45 @@ namespace WindLDR
                 case MenuButtonOptions.EditShowTagEditor:
                     ShowTagEditor();
                     break;
+                case MenuButtonOptions.ScriptManager:
+                    using (ScriptManagerDialog dialog = new ScriptManagerDialog(ladder.ScriptTable, 0))
+                    {
+                        dialog.ShowDialog(this);
+                    }
+                    break;
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();
                     break;
             }
+        }
+
+        /// <summary>
+        /// A new project: a ladder program of the current controller type with one empty rung.
+        /// </summary>
+        private void NewProject()
+        {
+            ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+        }
+
+        /// <summary>
+        /// A script device is a tag of the project or a device address in the controller's range
+        /// for the script's data type.
+        /// </summary>
+        private bool IsValidScriptDevice(string device, eDataType dataType)
+        {
+            string tagAddress = symbolTable.GetAllocationNumber(device);
+            string address = string.IsNullOrEmpty(tagAddress) ? device : tagAddress;
+            EnumDataTypes type;
+            switch (dataType)
+            {
+                case eDataType.E_DT_INTEGER: type = EnumDataTypes.Integer; break;
+                case eDataType.E_DT_DOUBLE: type = EnumDataTypes.Double; break;
+                case eDataType.E_DT_LONG: type = EnumDataTypes.Long; break;
+                case eDataType.E_DT_FLOAT: type = EnumDataTypes.Float; break;
+                default: type = EnumDataTypes.Word; break;
+            }
+            return GlobalFunctions.IsValidAllocationNumber(address) && TagValidator.Instance.OperandRangeCheck(address, type, 1);
         }
 
         /// <summary>

@@ -31,6 +31,8 @@ namespace WindLDR
             // The program type comes first: the PLC type setter picks its files by it.
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            // The script compiler knows the script functions of the instruction data.
+            ScriptManager.ConfigurationManager.ConfigManager.Instance.WLRScriptInstructions = ConfigurationManager.Instance.GetWLRScriptInstructions();
             Application.Run(new MainForm());
         }
     }
