@@ -6,6 +6,11 @@ using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses.Instructions;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
+using WindLDR.DataClasses.Instructions.BoxElements;
+using WindLDR.DataClasses.Instructions.LineElements;
+using WindLDR.DataClasses.Instructions.MacroInstructions;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
@@ -57,6 +62,71 @@ namespace WindLDR.DataClasses
         /// </summary>
         public static IRungElement NewRungElementFromCoilType(int coilType, Point startPosition, ISymbolTable symbolTable)
         {
+            switch (coilType)
+            {
+                case 1001: return new NormallyOpen(startPosition);
+                case 1002: return new NormallyClosed(startPosition);
+                case 1003: return new Output(startPosition);
+                case 1004: return new OutputNot(startPosition);
+                case 1007: return new Set(startPosition);
+                case 1008: return new Reset(startPosition);
+                case 1012: return new SingleOutputUp(startPosition);
+                case 1016: return new HorizontalLine(startPosition);
+                case 1017: return new ContinuationLineNext(startPosition);
+                case 1018: return new ContinuationLinePrev(startPosition);
+                case 1035: return new VerticalLine(startPosition, 1);
+                case 1036: return new LeftPowerRail(startPosition, 1);
+                case 1037: return new RightPowerRail(startPosition, 1);
+                case 1052: return new Move(startPosition);
+                case 1062: return new Addition(startPosition);
+                case 1066: return new ANDWord(startPosition);
+                case 1067: return new ORWord(startPosition);
+                case 1068: return new XORWord(startPosition);
+                case 1079: return new DigitalRead(startPosition);
+                case 1090: return new Transmit(startPosition);
+                case 1091: return new Receive(startPosition);
+                case 1099: return new IndirectBitMove(startPosition);
+                case 1101: return new Exchange(startPosition);
+                case 1107: return new Negate(startPosition);
+                case 1116: return new AsciiToBCD(startPosition);
+                case 1119: return new WeekCompare(startPosition);
+                case 1120: return new WeekTable(startPosition);
+                case 1121: return new CharacterDisplay(startPosition);
+                case 1129: return new LabelJump(startPosition);
+                case 1130: return new LabelCall(startPosition);
+                case 1131: return new DecrementJumpNonzero(startPosition);
+                case 1132: return new Label(startPosition);
+                case 1133: return new LabelReturn(startPosition);
+                case 1260: return new PIDControl(startPosition);
+                case 1261: return new CommunicationMacro(startPosition);
+                case 1267: return new WeekTimer(startPosition);
+                case 1275: return new Encode(startPosition);
+                case 1283: return new EI(startPosition);
+                case 1284: return new DI(startPosition);
+                case 1288: return new RunAccess(startPosition);
+                case 1289: return new StopAccess(startPosition);
+                case 1290: return new ANST(startPosition);
+                case 1305: return new LOG10(startPosition);
+                case 1306: return new Exponent(startPosition);
+                case 1308: return new Power(startPosition);
+                case 1309: return new HighSpeedCounterRefresh(startPosition);
+                case 1310: return new PIDControlEx(startPosition);
+                case 1348: return new Sum(startPosition);
+                case 1356: return new EthernetReceive(startPosition);
+                case 1358: return new ScriptInstruction(startPosition);
+                case 1361: return new YearlyTimer(startPosition);
+                case 1362: return new WeeklyTimer(startPosition);
+                case 1363: return new ARAMP(startPosition);
+                case 1368: return new ScaleInstruction(startPosition);
+                case 1369: return new AnalogFlowTotalizerInstruction(startPosition);
+                case 1370: return new PluseFlowTotalizerInstruction(startPosition);
+                case 1372: return new JOGControl(startPosition);
+                case 1378: return new PIDDControl(startPosition);
+                case 1500: return new Umacro(startPosition);
+                case 1600: return new RampPulseOutputWithLinerInterpolation(startPosition);
+            }
+
+            // A coil type with no element class of its own yet: a plain element of that type.
             RungElement rungElement = new RungElement(startPosition);
             rungElement.SetCoilType(coilType);
             return rungElement;

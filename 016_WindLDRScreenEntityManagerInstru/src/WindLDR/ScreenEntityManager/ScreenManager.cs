@@ -765,6 +765,8 @@ namespace WindLDR.ScreenEntityManager
                     copy.RungIndex = program.GetRungCount();
                     program.AddNewRung(copy);
                 }
+                // Deleting the last rung left the current rung index at -1.
+                program.CurrentRungIndex = Math.Max(0, Math.Min(program.CurrentRungIndex, program.GetRungCount() - 1));
                 program.SetCurrentStartPostion(item.LogicalPosition);
                 return;
             }
