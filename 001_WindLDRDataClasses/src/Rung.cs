@@ -106,8 +106,17 @@ namespace WindLDR.DataClasses
                 case 1288: return new RunAccess(startPosition);
                 case 1289: return new StopAccess(startPosition);
                 case 1290: return new ANST(startPosition);
+                case 1297: return new Radian(startPosition);
+                case 1298: return new Degree(startPosition);
+                case 1299: return new Sin(startPosition);
+                case 1300: return new Cos(startPosition);
+                case 1301: return new Tan(startPosition);
+                case 1302: return new ASin(startPosition);
+                case 1303: return new ACos(startPosition);
+                case 1304: return new ATan(startPosition);
                 case 1305: return new LOG10(startPosition);
                 case 1306: return new Exponent(startPosition);
+                case 1307: return new LOGE(startPosition);
                 case 1308: return new Power(startPosition);
                 case 1309: return new HighSpeedCounterRefresh(startPosition);
                 case 1310: return new PIDControlEx(startPosition);
