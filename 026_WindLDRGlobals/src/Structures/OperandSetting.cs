@@ -19,5 +19,13 @@ namespace WindLDR.Globals.Structures
         }
 
         public EnumOperandSettingDataType OperandDataType { get; set; }
+
+        /// <summary>
+        /// A copy of the given operand setting, data type included.
+        /// </summary>
+        public OperandSetting CloneOperandSetting(OperandSetting setting)
+        {
+            return new OperandSetting(setting.EnumOperandFieldType, setting.RepeatFlag, setting.AllocationNumber, setting.OperandDataType) { Index = setting.Index };
+        }
     }
 }

@@ -35,6 +35,14 @@ namespace WindLDR.Globals.Structures
         /// Position of the operand in its instruction.
         /// </summary>
         public int Index { get; set; }
+
+        /// <summary>
+        /// A copy of this operand, to be edited without touching the original.
+        /// </summary>
+        public OperandStruct Clone()
+        {
+            return new OperandStruct(EnumOperandFieldType, RepeatFlag, AllocationNumber) { Index = Index };
+        }
     }
 
     /// <summary>
