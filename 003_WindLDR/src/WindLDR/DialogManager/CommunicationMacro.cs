@@ -161,7 +161,7 @@ namespace WindLDR.DialogManager
                     // here. Text that is not a number fails the conversion and lands in the catch.
                     if (Convert.ToInt32(txtRepeat.Text) < 0 || Convert.ToInt32(txtRepeat.Text) > repeatCountMax)
                     {
-                        HelperFunctions.ShowError((int)ErrorBoxType.MAXIMUM_DIGITS);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDREPEATSETTING, txtRepeat.Text, string.Empty);
                         txtRepeat.Focus();
                         txtRepeat.SelectAll();
                         return;
@@ -958,5 +958,47 @@ namespace WindLDR.DialogManager
             }
         }
         #endregion
+    }
+}
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the communication macro dialog for an instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenCommunicationMacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown)
+        {
+            shown = true;
+            using (CommunicationMacro dialog = new CommunicationMacro(command, symbolTableId, tagManager))
+            {
+                // The dialog reads the instruction code from its Tag and shows its name as title.
+                dialog.Tag = GlobalFunctions.SetTextPart(string.Empty, command.ToString(), TextPart.DATA_TEXT);
+                dialog.Text = InstructionName(command);
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                List<OperandStruct> operands = null;
+                int code = command;
+                EnumDataTypes type = dataType;
+                dialog.GetSymbolRef = (list, id, dt) => { operands = new List<OperandStruct>(list); code = id; type = dt; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    dataType = type;
+                }
+            }
+        }
     }
 }

@@ -422,7 +422,7 @@ namespace WindLDR.DialogManager
 
                 // Valid tagname
                 if (HelperFunctions.HandleTagNameTextChangeEvent(symbolTable,
-                        ref tagName, ref allocNo, ref comment))
+                        ref tagName, ref allocNo, ref comment, null))
                 {
                     this.SetTagNameCellValue(i, tagName);
                     ((DataGridView)umacroGridView)[COLUMNS_ALOC_NO, i].Value = allocNo;
@@ -684,7 +684,7 @@ namespace WindLDR.DialogManager
                 // The call is used only for isTag. Tag, address and comment are re-read from the
                 // grid right after, so the grid contents are what get saved.
                 bool isTag = HelperFunctions.HandleTagNameTextChangeEvent(symbols,
-                    ref operandTag, ref operandAddress, ref operandComment);
+                    ref operandTag, ref operandAddress, ref operandComment, null);
 
                 operandTag = GetTagNameCellValue(i);
                 operandAddress = ((DataGridView)umacroGridView)[COLUMNS_ALOC_NO, i].Value.ToString();
@@ -1161,7 +1161,7 @@ namespace WindLDR.DialogManager
                 string comment = string.Empty;
                 int    dataType = this.argumentDeviceType[X];
                 this.isTagSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable,
-                    ref tagName, ref allocNo, ref comment);
+                    ref tagName, ref allocNo, ref comment, null);
 
                 dataGridViewTextBox.Text = tagName;
                 ((DataGridView)umacroGridView)[COLUMNS_ALOC_NO, X].Value = allocNo;
@@ -1521,6 +1521,46 @@ namespace WindLDR.DialogManager
         private void UmacroInstructionDialog_Resize(object sender, EventArgs e)
         {
             SetPositionAndWidthCmbMacroNo();
+        }
+    }
+}
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the user defined macro dialog for an instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenUmacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ILadder ladder, ref bool shown)
+        {
+            shown = true;
+            using (UmacroInstructionDialog dialog = new UmacroInstructionDialog(tagManager, symbolTableId, ladder))
+            {
+                // The dialog reads the instruction code from its Tag and shows its name as title.
+                dialog.Tag = GlobalFunctions.SetTextPart(string.Empty, command.ToString(), TextPart.DATA_TEXT);
+                dialog.Text = InstructionName(command);
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                List<OperandStruct> operands = null;
+                int code = command;
+                dialog.GetSymbolRef = (list, id) => { operands = new List<OperandStruct>(list); code = id; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                }
+            }
         }
     }
 }

@@ -1591,7 +1591,7 @@ namespace WindLDR.DialogManager
                 {
                     TagProvider.ValidateTag(this.tagManager, newTagName, argNumString);
                 }
-                catch (UserDefinedMacroDuplicateTagException exception) // 引数とべつのUmacroの引数と重複するエラー
+                catch (WindLDR.Globals.Exceptions.UserDefinedMacroDuplicateTagException exception) // 引数とべつのUmacroの引数と重複するエラー
                 {
                     // A duplicate reported for the macro being edited is ignored. Its tags are
                     // being replaced by this grid, and duplicates inside the grid were already

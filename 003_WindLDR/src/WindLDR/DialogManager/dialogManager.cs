@@ -472,6 +472,12 @@ namespace WindLDR.DialogManager
                 case CursorTypes.DI:
                     OpenEIDI(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
                     break;
+                case CursorTypes.CMACRO:
+                    OpenCommunicationMacro(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    break;
+                case CursorTypes.UMACRO:
+                    OpenUmacro(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ladder, ref shown);
+                    break;
                 case CursorTypes.MOV:
                 case CursorTypes.MOVN:
                 case CursorTypes.HTOB:
@@ -513,6 +519,8 @@ namespace WindLDR.DialogManager
         partial void OpenXYFS(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
         partial void OpenHSCRF(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
         partial void OpenEIDI(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
+        partial void OpenCommunicationMacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
+        partial void OpenUmacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ILadder ladder, ref bool shown);
         partial void OpenTwoInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ref bool shown);
 
         /// <summary>
