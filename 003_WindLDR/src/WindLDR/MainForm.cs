@@ -56,10 +56,13 @@ namespace WindLDR
                 new ArchiveManager().CreateWorkingDirectory(Path.GetTempPath()));
             GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);
             MenuStrip menu = new MenuStrip();
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.TagEditor));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor));
             MainMenuStrip = menu;
+            Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
+            Load += (s, e) => ShowLadderEditor();
             FormClosed += (s, e) => webPageEditor?.ExitHttpIoServer();
             MultiLanguage.Default.UpdateStrings(this);
         }
@@ -84,6 +87,7 @@ namespace WindLDR
         {
             switch (command)
             {
+                case MenuButtonOptions.FileNew: return "New";
                 case MenuButtonOptions.TagEditor: return "Tag Editor";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
@@ -98,6 +102,10 @@ namespace WindLDR
         {
             switch (command)
             {
+                case MenuButtonOptions.FileNew:
+                    NewProject();
+                    ShowLadderEditor();
+                    break;
                 case MenuButtonOptions.TagEditor:
                 case MenuButtonOptions.EditShowTagEditor:
                     ShowTagEditor();
@@ -121,6 +129,15 @@ namespace WindLDR
         {
             ladder = new Ladder();
             ladder.SetPlc(GlobalFunctions.PLCType);
+            Text = ProjectTitle;
+        }
+
+        /// <summary>
+        /// The project's name, shown in the title.
+        /// </summary>
+        private string ProjectTitle
+        {
+            get { return string.IsNullOrEmpty(ladder.FileName) ? XMLResourceManager.Default.GetMLString("IDS_UNTITLED", "Untitled") : Path.GetFileNameWithoutExtension(ladder.FileName); }
         }
 
         /// <summary>

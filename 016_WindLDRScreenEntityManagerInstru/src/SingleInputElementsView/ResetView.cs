@@ -76,7 +76,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 
             switch (editorMode)
             {
-                case EnumEditorMode.Edit:
+                case EnumEditorMode.OnlineEdit:
                 case EnumEditorMode.Simulation:
                 case EnumEditorMode.Monitor:
                     // Commented-out rungs skip the force mark and live fill.

@@ -75,7 +75,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
             l_ptUpperLeft = new Point(l_ptUpperLeft.X, (int)(l_ptUpperLeft.Y + WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
             switch (editorMode)
             {
-                case EnumEditorMode.Edit:
+                case EnumEditorMode.OnlineEdit:
                 case EnumEditorMode.Simulation:
                 case EnumEditorMode.Monitor:
                     // The live fill and force mark are not drawn for commented-out rungs.

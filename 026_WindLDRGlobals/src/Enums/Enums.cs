@@ -3247,8 +3247,11 @@ namespace WindLDR.Globals.Enums
         NotSupported,
         Activated = 256,
         ENERGIZED = 257,
-        L = 258,
-        LR = 259,
+        /// <summary>
+        /// The coil views' names for a coil whose value is 0 (L) and one that is set (LR).
+        /// </summary>
+        L = Off,
+        LR = On,
         MONITOR_INPUT_OFF = 260,
         NOT_ENERGIZED = 261,
         NotActive = 262,

@@ -1339,6 +1339,7 @@ namespace WindLDR.DialogManager
                 dialog.StartPosition = FormStartPosition.Manual;
                 dialog.Location = dialogLocation;
                 dialog.KeyEntered = key;
+                dialog.SetUpDialog();
                 result = dialog.ShowDialog();
             }
         }
