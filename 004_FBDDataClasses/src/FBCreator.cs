@@ -13,6 +13,7 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
 using FBDDataClasses.Counters;
 using FBDDataClasses.FunctionaBlocks.BasicBlocks;
+using FBDDataClasses.SpecialFunctionBlocks;
 using FBDDataClasses.Timers.DelayTimers;
 
 namespace FBDDataClasses
@@ -59,8 +60,16 @@ namespace FBDDataClasses
                 { FBType.InternalRelay, (p, i) => new FBInternalRelay(p, i) },
                 { FBType.SFRT, (p, i) => new FBShiftRegisterTerminal(p, i) },
                 { FBType.SPIR, (p, i) => new FBSpecialInternalRelayInputTerminal(p, i) },
-                { FBType.PLUG, (p, i) => new PlugSocketEntity(p, i) },
-                { FBType.SOCKET, (p, i) => new PlugSocketEntity(p, i) },
+                { FBType.PLUG, (p, i) => new Plug(p, i) },
+                { FBType.SOCKET, (p, i) => new Socket(p, i) },
+                { FBType.ALT, (p, i) => new AlternateSwitch(p, i) },
+                { FBType.DTIM, (p, i) => new FBDTIM(p, i) },
+                { FBType.PULS, (p, i) => new FBPulseOutput(p, i) },
+                { FBType.PWM, (p, i) => new FBPWM(p, i) },
+                { FBType.RAMP, (p, i) => new FBRAMP(p, i) },
+                { FBType.ZRN, (p, i) => new FBZRN(p, i) },
+                { FBType.ARAMP, (p, i) => new FBARAMP(p, i) },
+                { FBType.CMP, (p, i) => new FBCMP(p, i) },
             };
 
         /// <summary>

@@ -59,9 +59,19 @@ namespace FBDScreenManager
 
         public IFunctionBlock AsFunctionBlock => DrawEntity as IFunctionBlock;
 
-        public bool IsAnyConnectorHovered { get; set; }
+        /// <summary>
+        /// Set while the cursor is over one of the view's connectors.
+        /// </summary>
+        protected bool isAnyConnectorHovered;
 
-        public bool IsWireEndRectConnectorHovered { get; set; }
+        /// <summary>
+        /// Set while the cursor is over the end mark of a selected wire.
+        /// </summary>
+        protected bool isWireEndRectConnectorHovered;
+
+        public bool IsAnyConnectorHovered { get => isAnyConnectorHovered; set => isAnyConnectorHovered = value; }
+
+        public bool IsWireEndRectConnectorHovered { get => isWireEndRectConnectorHovered; set => isWireEndRectConnectorHovered = value; }
 
         public Rectangle HoveredRectEndWireConnector { get; set; }
 

@@ -398,7 +398,7 @@ namespace FBDScreenManager
                     combineConnectors.TryGetValue(shallowendConnecter, out deepEndConnecter);
                     if(deepSourceConnector!=null &&  deepEndConnecter!=null)
                     {
-                        IWire deepwire = new Wire(deepSourceConnector, deepEndConnecter);
+                        IWire deepwire = new FBDDataClasses.Wire.Wire(deepSourceConnector, deepEndConnecter);
 
                         deepwire.Displacement = shallowWire.Displacement;
                         deepwire.DisplacementPoints = shallowWire.DisplacementPoints;
@@ -1397,7 +1397,7 @@ namespace FBDScreenManager
             if (sourceFunctionBlock == null) return null;
             OutputConnector outputConnector = sourceFunctionBlock.OutputConnectors[0] as OutputConnector;
             InputConnector inputConnector = destFunctionBlock.InputConnectors[propertyNumber] as InputConnector;
-            return new Wire(outputConnector, inputConnector);
+            return new FBDDataClasses.Wire.Wire(outputConnector, inputConnector);
         }
 
         private static void UpdateFBInfoForMultilingual(IFunctionBlock fb)

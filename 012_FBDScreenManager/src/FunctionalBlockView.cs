@@ -701,7 +701,7 @@ namespace FBDScreenManager
 			StringFormat strFormatCenter = FBDGraphicsSettings.Settings.GetStringFormat();
 
 			gs.Graphics.DrawString(FunctionBlock.BlockSymbol, fnt, gs.NormalTextColorBrush, blockRectangle, strFormatCenter);
-			if (FunctionBlock.DataType != FunctionBlockDataType.EnumDataType.Unknown)
+			if (FunctionBlock.DataType != EnumDataTypes.NoDataType)
 			{
 				blockRectangle.Offset(0, 10);
 				gs.Graphics.DrawString(FunctionBlock.GetDataTypeSymbol(), fnt, gs.NormalTextColorBrush, blockRectangle, strFormatCenter);

@@ -210,7 +210,7 @@ namespace FBDSerialization
 
         public void SaveScriptFilesForFBD(CommonInterfaces.IProgramEditor programEditor, string workingDirectory)
         {
-            IScriptCollection scripts = programEditor.ScriptTable.GetScriptList;
+            SortedList<int, IScript> scripts = programEditor.ScriptTable.GetScriptList;
 
             programEditor.GetPlc();
             foreach (KeyValuePair<int, IScript> item in programEditor.ScriptTable.GetScriptList)

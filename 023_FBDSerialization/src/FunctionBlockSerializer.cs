@@ -152,7 +152,7 @@ namespace FBDSerialization
             Point startPosition = ReadPoint(reader);
             // The block is created from the provider with default connectors; the connector counts
             // it gives must equal those at save time for the inversion flags to line up.
-            IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock(blockType, startPosition);
+            IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock((FBType)blockType, startPosition);
             
             // If the provider returns null, the remaining bytes of this record are not read, so
             // the following records are misaligned.

@@ -140,7 +140,7 @@ namespace FBDDataClasses.Counters
                 //Assigning Numbers values for each Secondry Operand 
                 if (operandstruct == EnumOperandTypes.Constant)
                 {
-                    ProcessAllocationNumber(this.GetOperandStruct(i), (int)TimerCounterType.CONSTANT, (int)this.DataType, ref twoBytes);
+                    ProcessAllocationNumber(this.GetOperandStruct(i), 0, (int)this.DataType, ref twoBytes);
                     mCode[k] = twoBytes[0];
                     k++;
                     mCode[k] = twoBytes[1];
@@ -256,7 +256,7 @@ namespace FBDDataClasses.Counters
                 string operand = this.GetOperandFromBinaryData(byteArray, ref addSize);
 
                 EnumOperandTypes operandStruct = GlobalFunctions.GetOperandTypeFromPrefix(operand.ToString());
-                UInt32 operandvalue = GlobalFunctions.GetAllocationNumberValue(operand.ToString());
+                UInt32 operandvalue = (UInt32)GlobalFunctions.GetAllocationNumberValue(operand.ToString());
 
                 dictionaryOfSectionBytes.TryGetValue("CP", out listByte);
 

@@ -100,7 +100,7 @@ namespace FBDDataClasses.Counters
             int returnValue = GetBlockMonitorType(0, variableName);
             // TDIRUPF is always monitored as analog, whatever the operand suggests.
             if (this.FunctionBlockType == FBType.CUD)
-                returnValue = (int)EnumOperandDataType.ANALOG;
+                returnValue = WindLDR.Globals.Constants.MonitorTypes.SNDec2Byte;
 
             return returnValue;
         }

@@ -103,7 +103,7 @@ namespace FBDDataClasses.UndoRedo
         /// Raises the command event for the entities and text objects held in the action data.
         /// </summary>
         /// <param name="undoRedoAction"></param>
-        protected void RaiseExcuteCommandEvent(FBCommonInterfaces.EventClasses.UndoRedoCommandActionType actionType, WindLDR.Globals.Enums.ActionType undoRedoAction, UndoRedoCommand.ActionData actionData)
+        protected void RaiseExcuteCommandEvent(FBCommonInterfaces.EventClasses.UndoRedoCommandActionType actionType, WindLDR.Globals.Enums.ActionType undoRedoAction, IActionData actionData)
         {
             // Paste raises a single event carrying the whole action data. Every other type raises
             // one event per entity and one per text object.

@@ -23,6 +23,7 @@ using FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters;
 using FBDDataClasses.Timers;
 using FBDDataClasses.Timers.DelayTimers;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks;
+using FBDDataClasses.SpecialFunctionBlocks;
 using FBDDataClasses.Wire;
 using FBDDataClasses.BasicDrawing.FunctionalBlocks;
 using WindLDR.ConfigurationManagement;
@@ -1771,7 +1772,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                 // in compile order.
                 if (CanWriteUnderFunctionBlockArea(fBlock.FunctionBlockType))
                 {
-                    codeGeneratorFT1A.ProcessFunctionBlockOperand(fBlock.OperandStructure, ref value);
+                    codeGeneratorFT1A.ProcessFunctionBlockOperand(fBlock.OperandStructure, out value);
                     buffer[startTableAddress] = value[0];
                     buffer[startTableAddress + 1] = value[1];
                     startTableAddress += 2;
@@ -1816,7 +1817,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     OperandStruct operandStruct = null;
                     outputFunctionBlocks.TryGetValue(outputOperand, out operandStruct);
 
-                    codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStruct, ref value);
+                    codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStruct, out value);
                     buffer[outPutTableStartAddress] = value[0];
                     buffer[outPutTableStartAddress + 1] = value[1];
                     outputFunctionBlocks.Remove(outputOperand);
@@ -1857,7 +1858,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                     OperandStruct operandStruct = null;
                     internalReyFunctionBlocks.TryGetValue(outputOperand, out operandStruct);
 
-                    codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStruct, ref value);
+                    codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStruct, out value);
                     buffer[startAddressForInternalRelaySize] = value[0];
                     buffer[startAddressForInternalRelaySize + 1] = value[1];
                     internalReyFunctionBlocks.Remove(outputOperand);
@@ -1965,7 +1966,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                             if (inputConnector.IsConnectedToBlock)
                             {
                                 OperandStruct operandStruct = GetOperandStructForInputConnector(inputConnector);
-                                codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStruct, ref operandDevceAddress);
+                                codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStruct, out operandDevceAddress);
                                 bytes = fBlock.GetBinarydataForInputConnector((int)inputConnector.ConnectorNumber, inputConnector.IsInverted, operandDevceAddress);
 
                                 foreach (byte by in bytes)

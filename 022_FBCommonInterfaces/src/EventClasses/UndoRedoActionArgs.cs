@@ -80,6 +80,8 @@ namespace FBCommonInterfaces.EventClasses
     {
 		Add,
 		Delete,
-		Update
+		Update,
+		PasteCommand,
+		CopyCommand
     }
 }

@@ -46,6 +46,14 @@ namespace WindLDR.Globals.Structures
         /// The real device the bound macro argument stands for (shown and monitored instead).
         /// </summary>
         public string ArgNoOfUmacroRealDevice { get; set; } = string.Empty;
+
+        /// <summary>
+        /// A copy of the operand with the same field values.
+        /// </summary>
+        public OperandStruct Clone()
+        {
+            return (OperandStruct)MemberwiseClone();
+        }
     }
 
     /// <summary>

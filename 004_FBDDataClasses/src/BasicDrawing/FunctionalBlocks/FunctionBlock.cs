@@ -2863,7 +2863,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// </summary>
         protected virtual string GetOperandFromBinaryData(byte[] bytArray, ref int addSize)
         {
-            IBinaryCodeGenerator binaryCodeGenerator = new WindLDR.DataClasses.PLCs.BinaryCodeGenerator(new WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator());
+            WindLDR.DataClasses.PLCs.BinaryCodeGenerator binaryCodeGenerator = new WindLDR.DataClasses.PLCs.BinaryCodeGenerator(new WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator());
             string str = binaryCodeGenerator.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
             return str;
         }

@@ -103,7 +103,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                         // MoveTo with a zero offset is called after StartPosition is restored,
                         // apparently so the block recomputes its geometry from the new position
                         // without shifting it.
-                        actualFuncBlock.MoveTo(new Point(0, 0));
+                        actualFuncBlock.MoveTo(new Point(0, 0), new Point());
                     }
                 }
             }
@@ -185,7 +185,7 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     if (oldfunctionBlock != null)
                     {
                         actualFuncBlock.StartPosition = ((IFunctionBlock)((IFunctionBlock)oldfunctionBlock).DeepClone()).StartPosition;
-                        actualFuncBlock.MoveTo(new Point(0, 0));
+                        actualFuncBlock.MoveTo(new Point(0, 0), new Point());
                     }
                 }
             }

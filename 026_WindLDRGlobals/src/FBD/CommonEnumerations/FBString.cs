@@ -289,12 +289,22 @@ namespace FBD.CommonEnumerations
     /// <summary>
     /// _1min is appended as 4, so the numeric order is not the order of duration.
     /// </summary>
+    /// <summary>
+    /// 1-based input connector numbers of the pulse blocks.
+    /// </summary>
+    public enum FBInputConnectors
+    {
+        TriggerPulse = 1,
+        ResetPulse = 2
+    }
+
     public enum TimeUnitEnum
     {
         _1sec = 0,
         _100ms,
         _10ms,
         _1ms,
-        _1min
+        _1min,
+        Micro
     };
 }

@@ -429,7 +429,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
             this.GetBlockMonitorType(0, operand);
             // Monitoring always reports BCD_BIN; the call above only records the monitor type for
             // the operand and its result is not used here.
-            return (int)EnumPLCConnectionPorts.BCD_BIN;
+            return WindLDR.Globals.Constants.MonitorTypes.TimCntCurrentUSDEC2Byte;
         }
         public override bool IsFunctionBlockBitOn
         {

@@ -1,0 +1,24 @@
+using System;
+using System.Drawing;
+
+using FBCommonInterfaces;
+
+namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
+{
+    /// <summary>
+    /// Ramp table pulse output (FBType.ARAMP) on one of the pulse outputs.
+    /// </summary>
+    [Serializable]
+    public class FBARAMP : FunctionBlock
+    {
+        public FBARAMP(Point startPos, IFunctionBlockInfo fbInfo)
+            : base(startPos, fbInfo)
+        {
+        }
+
+        /// <summary>
+        /// Pulse output the block drives, counted from 0 (see OutputNumberEnum).
+        /// </summary>
+        public int OutputNumber { get; set; }
+    }
+}
