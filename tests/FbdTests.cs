@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
+using FBDCompilationDeCompilation.CodeFile;
 using FBDDataClasses;
 using FBDSerialization;
 using Globals.FBD;
@@ -62,6 +63,27 @@ namespace Tests
             Assert.Same(blocks[2].InputConnectors[1], wires[1].EndConnector);
             Assert.Same(blocks[1].OutputConnectors[0], wires[1].SourceConnector);
             Assert.Same(blocks[3].InputConnectors[0], wires[2].EndConnector);
+        }
+
+        [Fact]
+        public void CompileOrderListsEachSourceOnceBeforeItsBlockAndOutputsByNumber()
+        {
+            CircuitDiagram circuit = new CircuitDiagram(new SymbolTable(-1));
+            IFunctionBlock in0 = AddBlock(circuit, FBType.INPUT, "I0", 10);
+            IFunctionBlock in1 = AddBlock(circuit, FBType.INPUT, "I1", 10);
+            IFunctionBlock and = AddBlock(circuit, FBType.AND, "M0", 100);
+            IFunctionBlock not = AddBlock(circuit, FBType.NOT, "M1", 150);
+            IFunctionBlock q1 = AddBlock(circuit, FBType.OUTPUT, "Q1", 200);
+            IFunctionBlock q0 = AddBlock(circuit, FBType.OUTPUT, "Q0", 200);
+            Connect(circuit, in0, and, 0);
+            Connect(circuit, in1, and, 1);
+            Connect(circuit, and, not, 0);
+            Connect(circuit, not, q1, 0);
+            Connect(circuit, and, q0, 0);
+
+            List<IFunctionBlock> order = new FBDCompiler(circuit).Compile();
+
+            Assert.Equal(new[] { in0, in1, and, q0, not, q1 }, order.ToArray());
         }
     }
 }
