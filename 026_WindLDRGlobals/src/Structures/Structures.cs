@@ -48,11 +48,11 @@ namespace WindLDR.Globals.Structures
         public string ArgNoOfUmacroRealDevice { get; set; } = string.Empty;
 
         /// <summary>
-        /// A copy of the operand with the same field values.
+        /// A copy of this operand, to be edited without touching the original.
         /// </summary>
         public OperandStruct Clone()
         {
-            return (OperandStruct)MemberwiseClone();
+            return new OperandStruct(EnumOperandFieldType, RepeatFlag, AllocationNumber) { Index = Index, ArgNoOfUserDefinedMacro = ArgNoOfUserDefinedMacro, ArgNoOfUmacroRealDevice = ArgNoOfUmacroRealDevice };
         }
     }
 
