@@ -79,6 +79,9 @@ namespace WindLDR.DataClasses
                 case 1037: return new RightPowerRail(startPosition, 1);
                 case 1052: return new Move(startPosition);
                 case 1062: return new Addition(startPosition);
+                case 1063: return new Subtraction(startPosition);
+                case 1064: return new Multiplication(startPosition);
+                case 1065: return new Division(startPosition);
                 case 1066: return new ANDWord(startPosition);
                 case 1067: return new ORWord(startPosition);
                 case 1068: return new XORWord(startPosition);
@@ -87,6 +90,8 @@ namespace WindLDR.DataClasses
                 case 1091: return new Receive(startPosition);
                 case 1099: return new IndirectBitMove(startPosition);
                 case 1101: return new Exchange(startPosition);
+                case 1103: return new Increment(startPosition);
+                case 1104: return new Decrement(startPosition);
                 case 1107: return new Negate(startPosition);
                 case 1116: return new AsciiToBCD(startPosition);
                 case 1119: return new WeekCompare(startPosition);
