@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+
+namespace WindLDR.DataClasses.Instructions.BoxElements
+{
+    /// <summary>
+    /// The jump end box (JEND, coil type 1010): it has no operand, like the label return.
+    /// </summary>
+    [Serializable()]
+    public class JumpEnd : Instruction
+    {
+        public JumpEnd(Point startPosition)
+            : base(startPosition)
+        {
+            this.coilType = 1010;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol()));
+            return true;
+        }
+
+        public override bool IsStandAloneCoil()
+        {
+            return true;
+        }
+    }
+}

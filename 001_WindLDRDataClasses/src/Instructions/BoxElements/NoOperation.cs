@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+
+namespace WindLDR.DataClasses.Instructions.BoxElements
+{
+    /// <summary>
+    /// The no operation box (NOP, coil type 1051): it has no operand, like the label return.
+    /// </summary>
+    [Serializable()]
+    public class NoOperation : Instruction
+    {
+        public NoOperation(Point startPosition)
+            : base(startPosition)
+        {
+            this.coilType = 1051;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol()));
+            return true;
+        }
+
+        public override bool IsStandAloneCoil()
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+
+namespace WindLDR.DataClasses.Instructions.BoxElements
+{
+    /// <summary>
+    /// The end box (END, coil type 1014): it has no operand, like the label return.
+    /// </summary>
+    [Serializable()]
+    public class Stop : Instruction
+    {
+        public Stop(Point startPosition)
+            : base(startPosition)
+        {
+            this.coilType = 1014;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol()));
+            return true;
+        }
+
+        public override bool IsStandAloneCoil()
+        {
+            return true;
+        }
+    }
+}
