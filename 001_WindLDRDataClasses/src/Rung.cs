@@ -104,6 +104,7 @@ namespace WindLDR.DataClasses
                 case 1099: return new IndirectBitMove(startPosition);
                 case 1100: return new IndirectBitMoveNot(startPosition);
                 case 1101: return new Exchange(startPosition);
+                case 1102: return new IntervalCompareGreaterThanOrEqual(startPosition);
                 case 1103: return new Increment(startPosition);
                 case 1104: return new Decrement(startPosition);
                 case 1105: return new Root(startPosition);
@@ -126,6 +127,8 @@ namespace WindLDR.DataClasses
                 case 1131: return new DecrementJumpNonzero(startPosition);
                 case 1132: return new Label(startPosition);
                 case 1133: return new LabelReturn(startPosition);
+                case 1135: return new ConvertXToY(startPosition);
+                case 1136: return new ConvertYToX(startPosition);
                 case 1260: return new PIDControl(startPosition);
                 case 1261: return new CommunicationMacro(startPosition);
                 case 1267: return new WeekTimer(startPosition);
@@ -133,8 +136,14 @@ namespace WindLDR.DataClasses
                 case 1275: return new Encode(startPosition);
                 case 1276: return new Decode(startPosition);
                 case 1277: return new BitCount(startPosition);
+                case 1278: return new AlternateOutput(startPosition);
+                case 1279: return new DualTimer100MSec(startPosition);
+                case 1280: return new DualTimer10MSec(startPosition);
+                case 1281: return new DualTimer1MSec(startPosition);
+                case 1282: return new DualTimer1Sec(startPosition);
                 case 1283: return new EI(startPosition);
                 case 1284: return new DI(startPosition);
+                case 1285: return new TeachingTimer(startPosition);
                 case 1286: return new BCDLeftShift(startPosition);
                 case 1288: return new RunAccess(startPosition);
                 case 1289: return new StopAccess(startPosition);
