@@ -10,6 +10,7 @@ using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.DataClasses.Instructions.BoxElements;
+using WindLDR.DataClasses.Instructions.TwoInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCTypeDependentFunctionalities;

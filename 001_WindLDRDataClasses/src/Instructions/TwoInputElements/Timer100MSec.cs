@@ -1,0 +1,42 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Structures;
+
+namespace WindLDR.DataClasses.Instructions.TwoInputElements
+{
+    /// <summary>
+    /// The 100 ms timer (TIM, coil type 1019): operand 0 is the timer number, written on the
+    /// command line, and operand 1 the preset, the next line (as the simulator and the code
+    /// generator read a timer). The other timers differ only in coilType.
+    /// </summary>
+    [Serializable()]
+    public class Timer100MSec : Instruction
+    {
+        public Timer100MSec(Point startPosition)
+            : base(startPosition)
+        {
+            operandList.Clear();
+            operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
+
+            this.coilType = 1019;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol(), GetOperand(0).AllocationNumber));
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), string.Empty, GetOperand(1).AllocationNumber));
+            return true;
+        }
+
+        /// <summary>
+        /// A timer may stand at the right power rail or pass its output on to further elements.
+        /// </summary>
+        public override bool IsTimerEquivalent()
+        {
+            return true;
+        }
+    }
+}
