@@ -85,6 +85,8 @@ namespace WindLDR.DataClasses
                 case 1020: return new Timer10MSec(startPosition);
                 case 1021: return new Timer1MSec(startPosition);
                 case 1022: return new Timer1Sec(startPosition);
+                case 1026: return new CounterEqual(startPosition);
+                case 1027: return new CounterGreaterThan(startPosition);
                 case 1035: return new VerticalLine(startPosition, 1);
                 case 1036: return new LeftPowerRail(startPosition, 1);
                 case 1037: return new RightPowerRail(startPosition, 1);
@@ -105,6 +107,10 @@ namespace WindLDR.DataClasses
                 case 1079: return new DigitalRead(startPosition);
                 case 1090: return new Transmit(startPosition);
                 case 1091: return new Receive(startPosition);
+                case 1092: return new DataRegisterEqual(startPosition);
+                case 1093: return new DataRegisterGreaterThan(startPosition);
+                case 1094: return new TimerEqual(startPosition);
+                case 1095: return new TimerGreaterThan(startPosition);
                 case 1096: return new BlockMove(startPosition);
                 case 1099: return new IndirectBitMove(startPosition);
                 case 1100: return new IndirectBitMoveNot(startPosition);
