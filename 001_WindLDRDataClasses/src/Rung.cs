@@ -93,6 +93,12 @@ namespace WindLDR.DataClasses
                 case 1051: return new NoOperation(startPosition);
                 case 1052: return new Move(startPosition);
                 case 1053: return new MoveNot(startPosition);
+                case 1056: return new CompareEqual(startPosition);
+                case 1057: return new CompareEqualNot(startPosition);
+                case 1058: return new CompareLessThan(startPosition);
+                case 1059: return new CompareGreaterThan(startPosition);
+                case 1060: return new CompareLessThanOrEqual(startPosition);
+                case 1061: return new CompareGreaterThanOrEqual(startPosition);
                 case 1062: return new Addition(startPosition);
                 case 1063: return new Subtraction(startPosition);
                 case 1064: return new Multiplication(startPosition);
@@ -179,6 +185,12 @@ namespace WindLDR.DataClasses
                 case 1322: return new Timer10MSecOffDelay(startPosition);
                 case 1323: return new Timer1MSecOffDelay(startPosition);
                 case 1333: return new TCCST(startPosition);
+                case 1334: return new FC5ACompareEqual(startPosition);
+                case 1335: return new FC5ACompareEqualNot(startPosition);
+                case 1336: return new FC5ACompareLessThan(startPosition);
+                case 1337: return new FC5ACompareGreaterThan(startPosition);
+                case 1338: return new FC5ACompareLessThanOrEqual(startPosition);
+                case 1339: return new FC5ACompareGreaterThanOrEqual(startPosition);
                 case 1343: return new RNDM(startPosition);
                 case 1348: return new Sum(startPosition);
                 case 1356: return new EthernetReceive(startPosition);
