@@ -110,6 +110,7 @@ namespace WindLDR.DataClasses
                 case 1070: return new ShiftRight(startPosition);
                 case 1071: return new RotateLeft(startPosition);
                 case 1072: return new RotateRight(startPosition);
+                case 1078: return new Display(startPosition);
                 case 1079: return new DigitalRead(startPosition);
                 case 1090: return new Transmit(startPosition);
                 case 1091: return new Receive(startPosition);
@@ -118,6 +119,7 @@ namespace WindLDR.DataClasses
                 case 1094: return new TimerEqual(startPosition);
                 case 1095: return new TimerGreaterThan(startPosition);
                 case 1096: return new BlockMove(startPosition);
+                case 1098: return new NDataRepeatSet(startPosition);
                 case 1099: return new IndirectBitMove(startPosition);
                 case 1100: return new IndirectBitMoveNot(startPosition);
                 case 1101: return new Exchange(startPosition);
@@ -125,6 +127,7 @@ namespace WindLDR.DataClasses
                 case 1103: return new Increment(startPosition);
                 case 1104: return new Decrement(startPosition);
                 case 1105: return new Root(startPosition);
+                case 1106: return new FC5ASum(startPosition);
                 case 1107: return new Negate(startPosition);
                 case 1108: return new RotateLeftWithCarry(startPosition);
                 case 1109: return new RotateRightWithCarry(startPosition);
@@ -179,6 +182,7 @@ namespace WindLDR.DataClasses
                 case 1308: return new Power(startPosition);
                 case 1309: return new HighSpeedCounterRefresh(startPosition);
                 case 1310: return new PIDControlEx(startPosition);
+                case 1315: return new CommunicationRefresh(startPosition);
                 case 1319: return new Swap(startPosition);
                 case 1320: return new Timer1SecOffDelay(startPosition);
                 case 1321: return new Timer100MSecOffDelay(startPosition);
@@ -191,6 +195,9 @@ namespace WindLDR.DataClasses
                 case 1337: return new FC5ACompareGreaterThan(startPosition);
                 case 1338: return new FC5ACompareLessThanOrEqual(startPosition);
                 case 1339: return new FC5ACompareGreaterThanOrEqual(startPosition);
+                case 1340: return new FC5AFirstInFirstOutFormat(startPosition);
+                case 1341: return new FC5AFirstInExecution(startPosition);
+                case 1342: return new FC5AFirstOutExecution(startPosition);
                 case 1343: return new RNDM(startPosition);
                 case 1348: return new Sum(startPosition);
                 case 1356: return new EthernetReceive(startPosition);

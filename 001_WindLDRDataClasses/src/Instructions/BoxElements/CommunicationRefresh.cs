@@ -1,0 +1,31 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+
+namespace WindLDR.DataClasses.Instructions.BoxElements
+{
+    /// <summary>
+    /// The communication refresh box (COMRF, coil type 1315): it has no operand, like the label return.
+    /// </summary>
+    [Serializable()]
+    public class CommunicationRefresh : Instruction
+    {
+        public CommunicationRefresh(Point startPosition)
+            : base(startPosition)
+        {
+            this.coilType = 1315;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol()));
+            return true;
+        }
+
+        public override bool IsStandAloneCoil()
+        {
+            return true;
+        }
+    }
+}
