@@ -19,6 +19,10 @@ using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Constants;
 using Analog_Module_Type = WindLDR.DataClasses.Instructions.MacroInstructions.ValterenAnalogModule.Analog_Module_Type;
+using Signal_Type = WindLDR.DataClasses.Instructions.MacroInstructions.ValterenAnalogModule.Signal_Type;
+using Data_Type = WindLDR.DataClasses.Instructions.MacroInstructions.ValterenAnalogModule.Data_Type;
+using Magnification = WindLDR.DataClasses.Instructions.MacroInstructions.ValterenAnalogModule.Magnification;
+using Thermistor_Type = WindLDR.DataClasses.Instructions.MacroInstructions.ValterenAnalogModule.Thermistor_Type;
 
 #endregion
 
