@@ -136,7 +136,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <summary>
         /// Store the KeyMatrix
         /// </summary>
-        private IKeyMatrixSettings keyMatrix;
+        private IKeyMatrixSettings keyMatrix = WindLDR.CommonClasses.DataClasses.PLCs.FunctionAreaSettings.KeyMatrixSettings.Default();
 
         /// <summary>
         /// The settings byte array and the values read from it; each backs the property of the same name.
