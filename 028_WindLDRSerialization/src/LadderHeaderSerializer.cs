@@ -147,8 +147,8 @@ namespace WindLDR.Serialization
                 bufferToWrite.AddRange(ConvertStringToByteArray(m_sPLCTypePrompt));
                 // An unknown PLC type produces an empty name, written as a zero length with no
                 // bytes after it.
-                bufferToWrite.AddRange(BitConverter.GetBytes(GetPLCType().Length));
-				bufferToWrite.AddRange(ConvertStringToByteArray(GetPLCType()));
+                bufferToWrite.AddRange(BitConverter.GetBytes(GetPLCType(GlobalFunctions.PLCType).Length));
+				bufferToWrite.AddRange(ConvertStringToByteArray(GetPLCType(GlobalFunctions.PLCType)));
                 // The program-type byte is present only for FT1A models. The reader decides
                 // whether to expect it from the PLC name stored in the file, so that name must map
                 // back to an FT1A type for this byte to be read.
@@ -868,9 +868,8 @@ namespace WindLDR.Serialization
 		/// Maps the current global PLC type to the name stored in the file. Several FC4A models
 		/// share "MicroSmart", so the exact model cannot be recovered from the name.
 		/// </summary>
-		private string GetPLCType()
+		internal static string GetPLCType(EnumPLCTypes plcType)
 		{
-			EnumPLCTypes plcType = GlobalFunctions.PLCType;
 			switch(plcType)
 			{
 				case EnumPLCTypes.FC4A_S10RK  :

@@ -90,7 +90,21 @@ namespace WindLDR.Serialization
                     return false;
                 }
 
-                ReadFunctionAreaSettings(stream, ladderFileVersion, ladder);
+                byte obfuscation;
+                byte securityMode;
+                byte[] functionArea = new FunctionAreaSettingSerializer().ReadFunctionAreaSettingFromLDRFile(stream, ladderFileVersion, out obfuscation, out securityMode);
+                SetFunctionAreaSettings(ladder, functionArea, obfuscation, securityMode);
+
+                // The header names a family of controllers ("MicroSmart" …); the settings name
+                // the model, which then takes the settings.
+                EnumPLCTypes model = ((FAS)ladder.GetPlc().GetFunctionAreaSettings()).GetPLCTypeAsEnum();
+                if (model != plcType && model != EnumPLCTypes.Undefined && LadderHeaderSerializer.GetPLCType(model) == LadderHeaderSerializer.GetPLCType(plcType))
+                {
+                    plcType = model;
+                    GlobalFunctions.PLCType = plcType;
+                    ladder.SetPlc(plcType);
+                    SetFunctionAreaSettings(ladder, functionArea, obfuscation, securityMode);
+                }
 
                 if (!new LadderProgramSerializer(ladderFileVersion).ReadLadderProgram(stream, ref ladder, ref a_symbolTable, true, plcType))
                 {
@@ -113,6 +127,15 @@ namespace WindLDR.Serialization
             byte obfuscation;
             byte securityMode;
             byte[] functionArea = new FunctionAreaSettingSerializer().ReadFunctionAreaSettingFromLDRFile(stream, ladderFileVersion, out obfuscation, out securityMode);
+            SetFunctionAreaSettings(program, functionArea, obfuscation, securityMode);
+        }
+
+        /// <summary>
+        /// Puts the settings bytes (and the obfuscation and security mode where the controller
+        /// supports them) into the program's function area settings.
+        /// </summary>
+        private static void SetFunctionAreaSettings(IProgramEditor program, byte[] functionArea, byte obfuscation, byte securityMode)
+        {
             IFunctionAreaSettings fas = program.GetPlc().GetFunctionAreaSettings();
             fas.SetFunctionAreaByteArray(functionArea);
             if (fas.IsSupportedObfuscationOfUserPrograms())
@@ -137,10 +160,33 @@ namespace WindLDR.Serialization
             ReadString(reader, reader.ReadInt32());
             reader.ReadInt32();
             ReadString(reader, reader.ReadInt32());
-            EnumPLCTypes plcType = GlobalFunctions.GetEnumPLCTypeFromPLCName(ReadString(reader, reader.ReadInt32()));
+            EnumPLCTypes plcType = GetPLCTypeFromHeaderName(ReadString(reader, reader.ReadInt32()));
             programType = GlobalFunctions.IsFT1A(plcType) ? (FT1AProgramType)reader.ReadByte() : FT1AProgramType.LadderDiagram;
             stream.Position = start;
             return plcType;
+        }
+
+        /// <summary>
+        /// The controller type of the name in a header: the current type when it is written under
+        /// the same name (a name such as "MicroSmart" stands for a family of controllers), else
+        /// the first type written under it, else the type of that controller name.
+        /// </summary>
+        private static EnumPLCTypes GetPLCTypeFromHeaderName(string plcName)
+        {
+            if (LadderHeaderSerializer.GetPLCType(GlobalFunctions.PLCType) == plcName)
+            {
+                return GlobalFunctions.PLCType;
+            }
+
+            foreach (EnumPLCTypes plcType in Enum.GetValues(typeof(EnumPLCTypes)))
+            {
+                if (plcName.Length > 0 && LadderHeaderSerializer.GetPLCType(plcType) == plcName)
+                {
+                    return plcType;
+                }
+            }
+
+            return GlobalFunctions.GetEnumPLCTypeFromPLCName(plcName);
         }
 
         /// <summary>
@@ -171,6 +217,8 @@ namespace WindLDR.Serialization
         public bool SaveProject(string projectName, string saveDirectory, string workingDirectory, ILadder ladderProgram, ISymbolTable symbolTable,
             ICustomMonitorDataList customMonitorData, bool isAutoBackup, bool isWNV3, ITagProvider tagManager)
         {
+            // The footer keeps the project's certificate folder in the working folder.
+            GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(workingDirectory);
             string ladderFilePath = Path.Combine(workingDirectory, projectName + LadderFileExtension);
             WriteLadderFile(ladderFilePath, ladderProgram, symbolTable);
             new BookmarkSerializer().Write(ladderFilePath, ladderProgram);
@@ -244,6 +292,7 @@ namespace WindLDR.Serialization
         public bool OpenProject(string projectName, TALVINIAApplications talviniaApplication, string workingDirectory, ref ISymbolTable symbolTable,
             IProgramEditor ladder, bool isWNV3, ITagProvider tagManager)
         {
+            GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(workingDirectory);
             string ladderFilePath = UnpackProject(projectName, workingDirectory);
             string tagFilePath = Path.ChangeExtension(ladderFilePath, TagFileExtension);
             if (File.Exists(tagFilePath))
