@@ -343,5 +343,27 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         }
 
         #endregion Settings of one slot
+
+        /// <summary>
+        /// Data register of the first analog I/O module group and the registers each group takes
+        /// (its first to its 20th). The code gives the 20-register step; the first register is a
+        /// chosen value, not one the code gives.
+        /// </summary>
+        private const int AnalogIOGroupTopRegister = 760;
+        private const int AnalogIOGroupRegisters = 20;
+
+        /// <summary>
+        /// The first data register of the group-th module of a group: analog I/O modules take
+        /// consecutive 20-register groups in slot order; the other modules keep their own
+        /// allocation and get none here.
+        /// </summary>
+        public static string GetGroupTopOperand(ValterenAnalogModule.Module_Group moduleGroup, int group)
+        {
+            if (moduleGroup != ValterenAnalogModule.Module_Group.Analog_I_O_module)
+            {
+                return string.Empty;
+            }
+            return "D" + (AnalogIOGroupTopRegister + group * AnalogIOGroupRegisters).ToString("0000");
+        }
     }
 }
