@@ -326,7 +326,7 @@ namespace WindLDR.DialogManager
 			{
 				if (ladder != null)
 				{
-					((Program)(object)ladder).IsFixNoOfColsCheckChanged = true;
+					((WindLDR.DataClasses.Program)(object)ladder).IsFixNoOfColsCheckChanged = true;
 				}
 				WindLDROptionsData.LadderPreferences.IsRPRFixed = chkFixNoColumns.Checked;
 			}
@@ -539,7 +539,7 @@ namespace WindLDR.DialogManager
 		{
 			// isInitializing is false here, so the toolbar is rebuilt from its defaults rather
 			// than from the saved selection.
-			PopulateQATDetails(isInitializing: false);
+			PopulateQATDetails(false);
 			string key = GetFormattedCommandKeyValue();
 			PopulateCommandDetails(key);
 		}
@@ -637,12 +637,12 @@ namespace WindLDR.DialogManager
 
 		private void btnCheckForUpdates_Click(object sender, EventArgs e)
 		{
-			GlobalFunctions.LaunchUpgradeCheck(isResourceUpdateAvailable: true, isSystemUpdateAvailable: false);
+			GlobalFunctions.LaunchUpgradeCheck(true);
 		}
 
 		private void WindLDROptions_HelpButtonClicked(object sender, global::System.ComponentModel.CancelEventArgs e)
 		{
-			GlobalFunctions.ShowHelp(this, Enums.HelpFileType.HtmlHelp, 108);
+			GlobalFunctions.ShowHelp(this, Globals.Enums.HelpFileType.HtmlHelp, 108);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -666,7 +666,7 @@ namespace WindLDR.DialogManager
 				cboCommands.Items.Add(xmlResourceManager.GetMLString("IDS_Ribbon", "Ribbon") + " - " + command + " " + xmlResourceManager.GetMLString("IDS_Tab", "Tab"));
 			}
 			cboCommands.SelectedIndex = cboCommands.ComboBoxEx.FindStringExact(xmlResourceManager.GetMLString("IDS_AllCommands", "All Commands"));
-			PopulateQATDetails(isInitializing: true);
+			PopulateQATDetails(true);
 			chkPlaceQATBelowRibbon.Checked = windLDROptionsData.PlaceQATBelowRibbon;
 		}
 

@@ -676,7 +676,7 @@ namespace WindLDR.DialogManager
             UpdateColorSettings(fbdPreference);
             UpdateGridSettings(fbdPreference);
             WindLDROptionsData.FbdPreferences.WriteIniSettings(windLDRIniFile);
-            FBDScreenManager.FBDGraphicsSettings.Settings.UpateAllProperties();
+            global::FBDScreenManager.FBDGraphicsSettings.Settings.UpateAllProperties();
         }
         private void UpdateDisplayText(MiscSettings fbdPreference)
         {
