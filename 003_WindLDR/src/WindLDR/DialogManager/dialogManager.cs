@@ -548,15 +548,26 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// The instruction's name as CursorTypes declares it for its code.
+        /// The instruction's caption "MNEMONIC (name)" from the PLC's instruction list; an
+        /// instruction the list lacks is named by its CursorTypes name. Code 0 (no instruction)
+        /// has no caption.
         /// </summary>
         private static string InstructionName(int code)
         {
+            if (code == 0)
+            {
+                return string.Empty;
+            }
+            ArrayList names = GlobalConfigurationManager.GetInstructionName(code);
+            if (names != null && names.Count > 0)
+            {
+                return names[0].ToString();
+            }
             foreach (System.Reflection.FieldInfo field in typeof(CursorTypes).GetFields())
             {
                 if (field.IsLiteral && (int)field.GetRawConstantValue() == code)
                 {
-                    return field.Name;
+                    return field.Name + " (" + field.Name + ")";
                 }
             }
             return string.Empty;
