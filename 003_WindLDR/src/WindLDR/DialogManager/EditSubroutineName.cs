@@ -241,7 +241,7 @@ namespace WindLDR.DialogManager
 
             // Compares the length of the byte array from StringToByteArray with the limit computed
             // in SetDialog.
-            if (txtName.Text.StringToByteArray().Length > maxLengthForSubroutineName)
+            if (GlobalFunctions.StringToByteArray(txtName.Text).Length > maxLengthForSubroutineName)
             {
                 string message = resourceManager.GetMLString("IDS_ERROR");
                 MessageBox.Show(String.Format(

@@ -119,7 +119,7 @@ namespace WindLDR.DialogManager
         {
             // Only rbtnAll selects All. Any other state, including no button checked, falls back
             // to UsedInLadderProgramOnly.
-            printSettings.CrossReferenceSettings.CrossReferenceOptionSelected = (rbtnAll.Checked) ? Enums.CrossReferenceOptions.All : Enums.CrossReferenceOptions.UsedInLadderProgramOnly;
+            printSettings.CrossReferenceSettings.CrossReferenceOptionSelected = (rbtnAll.Checked) ? WindLDR.Globals.Enums.CrossReferenceOptions.ShowAll : WindLDR.Globals.Enums.CrossReferenceOptions.ShowLineAndSymbol;
 
             printSettings.CrossReferenceSettings.PrintLabelForEachItem = chkPrintLabelForEachItem.Checked;
         }

@@ -753,8 +753,8 @@ namespace WindLDR.DialogManager
         {
             // Both options are derived from the stored enum. Any other value leaves neither one
             // checked.
-            rbtnAll.Checked = printSettings.CrossReferenceSettings.CrossReferenceOptionSelected == CrossReferenceOptions.ALL;
-            rbtnLineAndSymbolOnly.Checked = printSettings.CrossReferenceSettings.CrossReferenceOptionSelected == CrossReferenceOptions.LINE_AND_SYMBOL_ONLY;
+            rbtnAll.Checked = printSettings.CrossReferenceSettings.CrossReferenceOptionSelected == CrossReferenceOptions.ShowAll;
+            rbtnLineAndSymbolOnly.Checked = printSettings.CrossReferenceSettings.CrossReferenceOptionSelected == CrossReferenceOptions.ShowLineAndSymbol;
 
             chkPrintLabelForEachItem.Checked = printSettings.CrossReferenceSettings.PrintLabelForEachItem;
 

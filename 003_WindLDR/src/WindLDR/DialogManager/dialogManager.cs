@@ -346,6 +346,27 @@ namespace WindLDR.DialogManager
 
         partial void OpenPrintSettings(ILadder ladder, ref bool shown, ref bool result);
 
+        public bool ShowTagNamePrintSettingsDialog(IProgramEditor program)
+        {
+            if (program.PrintSettings == null)
+            {
+                program.PrintSettings = new WindLDR.DataClasses.PrintManagement.PrintSettings();
+            }
+            using (TagNamePrintSettingsDialog dialog = new TagNamePrintSettingsDialog(program.PrintSettings, false))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        public bool ShowProtectErrorDialog(object ownerWindow, ProtectionRemovalMode mode, string password, int number)
+        {
+            using (ProtectErrorDialog dialog = new ProtectErrorDialog(mode, password, number))
+            {
+                dialog.Owner = ownerWindow as Form;
+                return dialog.InvokeDialog() == DialogResult.OK;
+            }
+        }
+
         public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
         {
             bool shown = false;
@@ -624,11 +645,9 @@ namespace WindLDR.DialogManager
         public DialogResult ShowOnlineEditCautionDialog(object ownerWindow, int cautionCode, ref bool isOptionChecked) { throw NotInProject("online edit caution"); }
         public OnlineEditConfirmationReply ShowOnlineEditConfirmationDialog(object ownerWindow, OnlineEditModificationType dialogType) { throw NotInProject("online edit confirmation"); }
         public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode) { throw NotInProject("protect error"); }
-        public bool ShowProtectErrorDialog(object ownerWindow, ProtectionRemovalMode mode, string password, int number) { throw NotInProject("protect error"); }
         public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue) { throw NotInProject("incremental paste"); }
         public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol, ILadder ladder, bool checkProgram) { throw NotInProject("communication monitor"); }
         public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
-        public bool ShowTagNamePrintSettingsDialog(IProgramEditor program) { throw NotInProject("tag name print settings"); }
         public bool ShowRungCommentDialog(IProgram program, object ownerForm, int rungIndex) { throw NotInProject("rung comment"); }
         public void ShowMemoryCartridgeUploadDialog(IProgramEditor programEditor, ISymbolTable symbolTable) { throw NotInProject("memory cartridge upload"); }
         public List<string> ShowImportSubroutineDialog(List<string> listOfSubroutine, ILadder ladder) { throw NotInProject("import subroutine"); }
