@@ -367,6 +367,14 @@ namespace WindLDR.DialogManager
             }
         }
 
+        public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable)
+        {
+            using (CommentDownloadDialog dialog = new CommentDownloadDialog(ladder, iSymbolTable))
+            {
+                dialog.ShowDialog();
+            }
+        }
+
         public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
         {
             bool shown = false;
@@ -626,7 +634,6 @@ namespace WindLDR.DialogManager
         public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr) { throw NotInProject("serial port monitor"); }
         public int SelectCoilFromDialog(char keyChar) { throw NotInProject("select coil"); }
         public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName) { throw NotInProject("rename custom monitor"); }
-        public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable) { throw NotInProject("comment download"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program) { throw NotInProject("bookmark"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program, ref int bookmarkIndex, ref string comment, bool isSet, bool isEdit) { throw NotInProject("bookmark"); }
         public void SetSelectedRungElementOperands(IProgram ladder) { throw NotInProject("find/replace"); }
