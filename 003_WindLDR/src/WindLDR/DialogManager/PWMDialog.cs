@@ -105,7 +105,7 @@ namespace WindLDR.DialogManager
             this.tagManager = tagManager;
             this.symbolTableID = symbolTableID;
             GetSymbolRef = null;
-            this.Text = ConfigurationManager.Instance.GetInstructionName((int)SymbolReference.PWM_Reference)[0].ToString();
+            this.Text = ConfigurationManager.Instance.GetInstructionName(Globals.Constants.CursorTypes.PWM)[0].ToString();
 
             // Order matters. GenerateInstructionType fills itemPWM3 and itemPWM4. Setting
             // SelectedIndex in GenerateCompatibleMode then raises
@@ -229,7 +229,7 @@ namespace WindLDR.DialogManager
             }
             catch (Exception ex)
             {
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
             }
             finally
             {
@@ -462,7 +462,7 @@ namespace WindLDR.DialogManager
         #region Private void txtS1TagName_TextChanged(object sender, EventArgs e)
         private void txtS1TagName_TextChanged(object sender, EventArgs e)
         {
-            isSymbolS1 = HelperFunctions.HandleTagNameTextChangeEvent(tagManager.GetSymbolTable(symbolTableID), txtS1TagName, txtS1DeviceAddress, txtS1Comment);
+            isSymbolS1 = HelperFunctions.HandleTagNameTextChangeEvent(tagManager.GetSymbolTable(symbolTableID), txtS1TagName, txtS1DeviceAddress, txtS1Comment, null);
             // Only S1 affects the DR column, because every register shown there is an offset from
             // S1.
             UpdateDRColumn();
@@ -472,21 +472,21 @@ namespace WindLDR.DialogManager
         #region Private void txtS2TagName_TextChanged(object sender, EventArgs e)
         private void txtS2TagName_TextChanged(object sender, EventArgs e)
         {
-            isSymbolS2 = HelperFunctions.HandleTagNameTextChangeEvent(tagManager.GetSymbolTable(symbolTableID), txtS2TagName, txtS2DeviceAddress, txtS2Comment);
+            isSymbolS2 = HelperFunctions.HandleTagNameTextChangeEvent(tagManager.GetSymbolTable(symbolTableID), txtS2TagName, txtS2DeviceAddress, txtS2Comment, null);
         }
         #endregion
 
         #region Private void txtD1TagName_TextChanged(object sender, EventArgs e)
         private void txtD1TagName_TextChanged(object sender, EventArgs e)
         {
-            isSymbolD1 = HelperFunctions.HandleTagNameTextChangeEvent(tagManager.GetSymbolTable(symbolTableID), txtD1TagName, txtD1DeviceAddress, txtD1Comment);
+            isSymbolD1 = HelperFunctions.HandleTagNameTextChangeEvent(tagManager.GetSymbolTable(symbolTableID), txtD1TagName, txtD1DeviceAddress, txtD1Comment, null);
         }
         #endregion
 
         #region Private void PWMDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         private void PWMDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement((int)SymbolReference.PWM_Reference);
+            HelperFunctions.ShowHelpOnRungElement(Globals.Constants.CursorTypes.PWM);
         }
         #endregion
 
@@ -497,7 +497,7 @@ namespace WindLDR.DialogManager
             // does.
             if (e.KeyCode == Keys.F1)
             {
-                HelperFunctions.ShowHelpOnRungElement((int)SymbolReference.PWM_Reference);
+                HelperFunctions.ShowHelpOnRungElement(Globals.Constants.CursorTypes.PWM);
             }
         }
         #endregion
@@ -754,7 +754,7 @@ namespace WindLDR.DialogManager
                 // reads the grid.
                 CommunicationData = new string[] { "100", "50", "0", "100000000", "-1", "-1", "0" };
 
-                HelperFunctions.AddEmptyOperandStruct(ref operandsList, (int)SymbolReference.PWM_Reference);
+                HelperFunctions.AddEmptyOperandStruct(ref operandsList, Globals.Constants.CursorTypes.PWM);
 
                 if ((string)cmbCompatibleMode.SelectedItem == XMLResourceManager.Default.GetMLString("FC6A_STANDARD_MODE"))
                 {
@@ -845,7 +845,7 @@ namespace WindLDR.DialogManager
                     }
                 }
 
-                GetSymbolRef(operandsList, (int)SymbolReference.PWM_Reference, CommunicationData);
+                GetSymbolRef(operandsList, Globals.Constants.CursorTypes.PWM, CommunicationData);
             }
         }
         #endregion
@@ -1275,7 +1275,7 @@ namespace WindLDR.DialogManager
             // and 3 for D1. Each failure switches to the device tab and focuses the box concerned.
             if (!HelperFunctions.CheckForBlankOperand(txtS1TagName)
                 || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtS1TagName)
-                || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
+                || !HelperFunctions.ValidateOperands("PWM", (Globals.Constants.CursorTypes.PWM).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 txtS1TagName.Focus();
@@ -1286,7 +1286,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(txtS2TagName)
                     || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtS2TagName)
-                    || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
+                    || !HelperFunctions.ValidateOperands("PWM", (Globals.Constants.CursorTypes.PWM).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
                 {
                     tabPulse.SelectedTab = pageDevice;
                     txtS2TagName.Focus();
@@ -1296,7 +1296,7 @@ namespace WindLDR.DialogManager
 
             if (!HelperFunctions.CheckForBlankOperand(txtD1TagName)
                 || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtD1TagName)
-                || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
+                || !HelperFunctions.ValidateOperands("PWM", (Globals.Constants.CursorTypes.PWM).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 txtD1TagName.Focus();
@@ -1305,9 +1305,9 @@ namespace WindLDR.DialogManager
 
             // This extra D1 check applies only when the platform reports EnumLastDigit.Zero.
             if (EnumLastDigit.Zero == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForPWM() &&
-                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
+                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
             {
-                HelperFunctions.ShowError((int)IDS.IDS_INVALID_TAG_NAME_SETTING_VALUE);
+                HelperFunctions.ShowError(16, string.Empty, string.Empty);
                 txtD1TagName.Focus();
                 return false;
             }
@@ -1567,5 +1567,41 @@ namespace WindLDR.DialogManager
             }
         }
         #endregion
+    }
+}
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the pulse width modulation dialog for its instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
+        {
+            shown = true;
+            using (PWMDialog dialog = new PWMDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                List<OperandStruct> operands = null;
+                string[] settings = communicationData;
+                int code = command;
+                dialog.GetSymbolRef = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    communicationData = settings;
+                }
+            }
+        }
     }
 }

@@ -136,7 +136,7 @@ namespace WindLDR.DialogManager
             this.symbolTableID = symbolTableID;
             GetSymbolRef = null;
 
-            this.Text = ConfigurationManager.Instance.GetInstructionName((int)RungInstruction.INSTNAME.ZRN)[0].ToString();
+            this.Text = ConfigurationManager.Instance.GetInstructionName(Globals.Constants.CursorTypes.ZRN)[0].ToString();
 
             // Instruction numbers must exist before the settings rows are built. Building them
             // asks GetReversibleControlEnableTypeList for the selected instruction, and writing
@@ -553,7 +553,7 @@ namespace WindLDR.DialogManager
 
         private void ZRNDialog_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement((int)RungInstruction.INSTNAME.ZRN);
+            HelperFunctions.ShowHelpOnRungElement(Globals.Constants.CursorTypes.ZRN);
         }
 
         /// <summary>
@@ -563,7 +563,7 @@ namespace WindLDR.DialogManager
         {
             if (e.KeyCode == Keys.F1)
             {
-                HelperFunctions.ShowHelpOnRungElement((int)RungInstruction.INSTNAME.ZRN);
+                HelperFunctions.ShowHelpOnRungElement(Globals.Constants.CursorTypes.ZRN);
             }
         }
         #endregion Event Handler(s)
@@ -803,7 +803,7 @@ namespace WindLDR.DialogManager
                 // stored as item positions and numbers as typed. Slots not written below keep
                 // these defaults, and compatibility mode writes nothing but slot 10.
                 CommunicationData = new string[11] { "0", "100", "100", "-1", "100", "100", "100", "0", "0", "0", "0" };
-                HelperFunctions.AddEmptyOperandStruct(ref operandStructList, (int)RungInstruction.INSTNAME.ZRN);
+                HelperFunctions.AddEmptyOperandStruct(ref operandStructList, Globals.Constants.CursorTypes.ZRN);
 
                 if (cmbCompatibleMode.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_ZRN1"))
                 {
@@ -836,7 +836,7 @@ namespace WindLDR.DialogManager
 
                 // The instruction number is registered as a symbol whose tag name and address are
                 // both the number, then added as the constant operand.
-                tagManager.AddNewSymbol(symbolTableID, allocationNumber, string.Empty, allocationNumber, true, (byte)SymbolProperties.DEVICE, EnumOperandFieldType.NotUsed);
+                tagManager.AddNewSymbol(symbolTableID, allocationNumber, string.Empty, allocationNumber, true, 2, EnumOperandFieldType.NotUsed);
                 operandStructList.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, allocationNumber));
                 operandStructList.Add(new OperandStruct(EnumOperandFieldType.Operand1, false, txtS1DeviceAddress.Text));
 
@@ -888,7 +888,7 @@ namespace WindLDR.DialogManager
                     }
                 }
 
-                GetSymbolRef(operandStructList, (int)RungInstruction.INSTNAME.ZRN, CommunicationData);
+                GetSymbolRef(operandStructList, Globals.Constants.CursorTypes.ZRN, CommunicationData);
             }
         }
 
@@ -1265,7 +1265,7 @@ namespace WindLDR.DialogManager
             ISymbolTable symbolTable = tagManager.GetSymbolTable(symbolTableID);
             if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS1TagName }) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS1TagName}) ||
-                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
+                !HelperFunctions.ValidateOperands("ZRN", (Globals.Constants.CursorTypes.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.ZRN, EnumDataTypes.NoDataType, symbolTable, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 this.txtS1TagName.Focus();
@@ -1277,7 +1277,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS2TagName }) ||
                     !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS2TagName }) ||
-                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
+                    !HelperFunctions.ValidateOperands("ZRN", (Globals.Constants.CursorTypes.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.ZRN, EnumDataTypes.NoDataType, symbolTable, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
                 {
 
                     tabPulse.SelectedTab = pageDevice;
@@ -1289,7 +1289,7 @@ namespace WindLDR.DialogManager
             //Validate S3
             if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS3TagName }) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS3TagName }) ||
-                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 3, txtS3DeviceAddress.Text, false, -1, txtS3TagName) }))
+                !HelperFunctions.ValidateOperands("ZRN", (Globals.Constants.CursorTypes.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.ZRN, EnumDataTypes.NoDataType, symbolTable, 3, txtS3DeviceAddress.Text, false, -1, txtS3TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 this.txtS3TagName.Focus();
@@ -1302,7 +1302,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtS4TagName }) ||
                     !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtS4TagName }) ||
-                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 4, txtS4DeviceAddress.Text, false, -1, txtS4TagName) }))
+                    !HelperFunctions.ValidateOperands("ZRN", (Globals.Constants.CursorTypes.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.ZRN, EnumDataTypes.NoDataType, symbolTable, 4, txtS4DeviceAddress.Text, false, -1, txtS4TagName) }))
                 {
                     tabPulse.SelectedTab = pageDevice;
                     this.txtS4TagName.Focus();
@@ -1313,7 +1313,7 @@ namespace WindLDR.DialogManager
             //Validate D1
             if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtD1TagName }) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtD1TagName }) ||
-                !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 5, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
+                !HelperFunctions.ValidateOperands("ZRN", (Globals.Constants.CursorTypes.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.ZRN, EnumDataTypes.NoDataType, symbolTable, 5, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 this.txtD1TagName.Focus();
@@ -1326,7 +1326,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(new TextBox[] { txtD2TagName }) ||
                     !HelperFunctions.CheckforUnregisteredTags(symbolTable, new TextBox[] { txtD2TagName }) ||
-                    !HelperFunctions.ValidateOperands("ZRN", ((int)RungInstruction.INSTNAME.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 6, txtD2DeviceAddress.Text, false, -1, txtD2TagName) }))
+                    !HelperFunctions.ValidateOperands("ZRN", (Globals.Constants.CursorTypes.ZRN).ToString(), EnumDataTypes.NoDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.ZRN, EnumDataTypes.NoDataType, symbolTable, 6, txtD2DeviceAddress.Text, false, -1, txtD2TagName) }))
                 {
                     tabPulse.SelectedTab = pageDevice;
                     this.txtD2TagName.Focus();
@@ -1338,7 +1338,7 @@ namespace WindLDR.DialogManager
 
             if (EnumLastDigit.Zero == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForZRN())
             {
-                if (false == GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand((int)RungInstruction.INSTNAME.ZRN, EnumDataTypes.NoDataType, symbolTable, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
+                if (false == GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.ZRN, EnumDataTypes.NoDataType, symbolTable, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
                 {
                     HelperFunctions.ShowError(16, string.Empty, string.Empty);
                     this.txtD1TagName.Focus();
@@ -1502,7 +1502,7 @@ namespace WindLDR.DialogManager
         {
             if (!isSymbol)
             {
-                tagManager.AddNewSymbol(sybmolTblID, tagName, comment, allocationNo, true, (byte)SymbolProperties.DEVICE, EnumOperandFieldType.Operand1);
+                tagManager.AddNewSymbol(sybmolTblID, tagName, comment, allocationNo, true, 2, EnumOperandFieldType.Operand1);
             }
             else
             {
@@ -2493,5 +2493,41 @@ namespace WindLDR.DialogManager
 
         }
         #endregion InitializeComponent
+    }
+}
+
+namespace WindLDR.DialogManager
+{
+    using System.Collections.Generic;
+    using WindLDR.CommonInterfaces.TagManager;
+    using WindLDR.Globals.Structures;
+
+    /// <summary>
+    /// Opens the zero return dialog for its instruction; built with that dialog.
+    /// </summary>
+    public partial class dialogManager
+    {
+        partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
+        {
+            shown = true;
+            using (ZRNDialog dialog = new ZRNDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                List<OperandStruct> operands = null;
+                string[] settings = communicationData;
+                int code = command;
+                dialog.GetSymbolRef = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    communicationData = settings;
+                }
+            }
+        }
     }
 }

@@ -609,7 +609,26 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref EnumDataTypes dataType, ref string[] communicationData, IProgramEditor currentProgram, params int[] settingTab)
-        { throw NotInProject("instruction (command to dialog map)"); }
+        {
+            // Instructions whose settings travel as communication data besides their operands.
+            bool shown = false;
+            switch (command)
+            {
+                case CursorTypes.ZRN:
+                    OpenZRN(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
+                case CursorTypes.PWM:
+                    OpenPWM(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
+            }
+            if (!shown)
+            {
+                throw NotInProject("instruction " + command);
+            }
+        }
+
+        partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
