@@ -346,6 +346,35 @@ namespace WindLDR.DialogManager
 
         partial void OpenPrintSettings(ILadder ladder, ref bool shown, ref bool result);
 
+        public bool ShowTagNamePrintSettingsDialog(IProgramEditor program)
+        {
+            if (program.PrintSettings == null)
+            {
+                program.PrintSettings = new WindLDR.DataClasses.PrintManagement.PrintSettings();
+            }
+            using (TagNamePrintSettingsDialog dialog = new TagNamePrintSettingsDialog(program.PrintSettings, false))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        public bool ShowProtectErrorDialog(object ownerWindow, ProtectionRemovalMode mode, string password, int number)
+        {
+            using (ProtectErrorDialog dialog = new ProtectErrorDialog(mode, password, number))
+            {
+                dialog.Owner = ownerWindow as Form;
+                return dialog.InvokeDialog() == DialogResult.OK;
+            }
+        }
+
+        public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable)
+        {
+            using (CommentDownloadDialog dialog = new CommentDownloadDialog(ladder, iSymbolTable))
+            {
+                dialog.ShowDialog();
+            }
+        }
+
         public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
         {
             bool shown = false;
@@ -548,15 +577,26 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// The instruction's name as CursorTypes declares it for its code.
+        /// The instruction's caption "MNEMONIC (name)" from the PLC's instruction list; an
+        /// instruction the list lacks is named by its CursorTypes name. Code 0 (no instruction)
+        /// has no caption.
         /// </summary>
         private static string InstructionName(int code)
         {
+            if (code == 0)
+            {
+                return string.Empty;
+            }
+            ArrayList names = GlobalConfigurationManager.GetInstructionName(code);
+            if (names != null && names.Count > 0)
+            {
+                return names[0].ToString();
+            }
             foreach (System.Reflection.FieldInfo field in typeof(CursorTypes).GetFields())
             {
                 if (field.IsLiteral && (int)field.GetRawConstantValue() == code)
                 {
-                    return field.Name;
+                    return field.Name + " (" + field.Name + ")";
                 }
             }
             return string.Empty;
@@ -569,7 +609,26 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref EnumDataTypes dataType, ref string[] communicationData, IProgramEditor currentProgram, params int[] settingTab)
-        { throw NotInProject("instruction (command to dialog map)"); }
+        {
+            // Instructions whose settings travel as communication data besides their operands.
+            bool shown = false;
+            switch (command)
+            {
+                case CursorTypes.ZRN:
+                    OpenZRN(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
+                case CursorTypes.PWM:
+                    OpenPWM(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
+            }
+            if (!shown)
+            {
+                throw NotInProject("instruction " + command);
+            }
+        }
+
+        partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
@@ -594,7 +653,6 @@ namespace WindLDR.DialogManager
         public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr) { throw NotInProject("serial port monitor"); }
         public int SelectCoilFromDialog(char keyChar) { throw NotInProject("select coil"); }
         public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName) { throw NotInProject("rename custom monitor"); }
-        public void ShowCommentDownloadDialog(ILadder ladder, ISymbolTable iSymbolTable) { throw NotInProject("comment download"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program) { throw NotInProject("bookmark"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program, ref int bookmarkIndex, ref string comment, bool isSet, bool isEdit) { throw NotInProject("bookmark"); }
         public void SetSelectedRungElementOperands(IProgram ladder) { throw NotInProject("find/replace"); }
@@ -613,11 +671,9 @@ namespace WindLDR.DialogManager
         public DialogResult ShowOnlineEditCautionDialog(object ownerWindow, int cautionCode, ref bool isOptionChecked) { throw NotInProject("online edit caution"); }
         public OnlineEditConfirmationReply ShowOnlineEditConfirmationDialog(object ownerWindow, OnlineEditModificationType dialogType) { throw NotInProject("online edit confirmation"); }
         public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode) { throw NotInProject("protect error"); }
-        public bool ShowProtectErrorDialog(object ownerWindow, ProtectionRemovalMode mode, string password, int number) { throw NotInProject("protect error"); }
         public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue) { throw NotInProject("incremental paste"); }
         public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol, ILadder ladder, bool checkProgram) { throw NotInProject("communication monitor"); }
         public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
-        public bool ShowTagNamePrintSettingsDialog(IProgramEditor program) { throw NotInProject("tag name print settings"); }
         public bool ShowRungCommentDialog(IProgram program, object ownerForm, int rungIndex) { throw NotInProject("rung comment"); }
         public void ShowMemoryCartridgeUploadDialog(IProgramEditor programEditor, ISymbolTable symbolTable) { throw NotInProject("memory cartridge upload"); }
         public List<string> ShowImportSubroutineDialog(List<string> listOfSubroutine, ILadder ladder) { throw NotInProject("import subroutine"); }
