@@ -51,7 +51,7 @@ namespace PropertySheetManager.PropertyClassess
         #endregion
 
         public ABSPropertSheet(IRungElement element, ITagProvider tagManagerProvider, ISymbolTable symbolTable, IProgram currentProgram)
-            : base(element, tagManagerProvider, symbolTable,ExternalApplicationsId.Default, currentProgram)
+            : base(element, tagManagerProvider, symbolTable, 0, currentProgram)
         {
             int operandCount = RungElement.GetNoOfOperands();
             // Operand 0 is the output register, edited through the drop-down rather than as a tag.

@@ -568,7 +568,7 @@ namespace PropertySheetManager.PropertyClassess
                     // Tags are registered through the symbol table with the entered comment;
                     // otherwise a derived variable is added to the tag manager.
                     if (!isTagSymbol)
-                        tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, op.AllocationNumber, true, (byte)EnumTreeViewNodeType.DERIVED_VARIABLE, EnumOperandFieldType.BASIC);
+                        tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, op.AllocationNumber, true, (byte)2, EnumOperandFieldType.BASIC);
                     else
                     {
                         listOfAddedSymbols.Add(txtTagName.Text);

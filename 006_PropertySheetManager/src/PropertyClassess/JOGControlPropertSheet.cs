@@ -44,7 +44,7 @@ namespace PropertySheetManager.PropertyClassess
 
         public override void InitPropertySheetGroupDisplayData()
         {
-            if (commandID == (int)(WindLDR.Globals.Enums.EnumInstructionDecimalValue.INST_JOGCONT))
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.JOG)
             {
                 // The keys are row indexes. CreateProperties only builds a row for an index that
                 // has an entry here, so any other command gets no operand rows.
@@ -60,9 +60,9 @@ namespace PropertySheetManager.PropertyClassess
         /// </summary>
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID == (int)(WindLDR.Globals.Enums.EnumInstructionDecimalValue.INST_JOGCONT))
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.JOG)
             {
-                SetDropDownInstructionItems(new int[] {(int)(EnumInstructionDecimalValue.INST_JOGCONT)});
+                SetDropDownInstructionItems(new int[] {WindLDR.Globals.Constants.CursorTypes.JOG});
             }
         }
 
@@ -71,7 +71,7 @@ namespace PropertySheetManager.PropertyClassess
         /// </summary>
         public override void SetPropertyCount()
         {
-            if (commandID == (int)(WindLDR.Globals.Enums.EnumInstructionDecimalValue.INST_JOGCONT))
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.JOG)
             {
                 // This count only takes effect for the jog-control command.
                 totalProperties = 5;
@@ -129,7 +129,7 @@ namespace PropertySheetManager.PropertyClassess
                 mapPropertyValue[EnumPropertySheet.OperationType.ToString()] = string.Empty;
             }
 
-            if (commandID == (int)(WindLDR.Globals.Enums.EnumInstructionDecimalValue.INST_JOGCONT))
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.JOG)
             {
 
                 int commDataCount = rungElement.GetCommunicationDataItemsInContainer();
@@ -427,7 +427,7 @@ namespace PropertySheetManager.PropertyClassess
         /// <param name="operandStruct">The operand struct.</param>
         private void MapOperandProperty(OperandStruct operandStruct)
         {
-            if (commandID == (int)(WindLDR.Globals.Enums.EnumInstructionDecimalValue.INST_JOGCONT))
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.JOG)
             {
 
                 OperandStruct Opdstruct = new OperandStruct();

@@ -158,7 +158,7 @@ namespace PropertySheetManager.PropertyClassess
             // MOVZB with XOR offers only BIT, and a 0-to-4095 module type offers only FLOAT; every
             // other case uses the list for the command. This branch expects mapPropertyValue to
             // hold "OperationType".
-            if (commandID == (int)CommandID.MOVZB && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
+            if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MOVZB && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
                 DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Bit);
             else if (Convert.ToString(mapPropertyValue["ModuleType"]) == Constant.ZeroTo4095)
                 DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Float);
@@ -334,8 +334,8 @@ namespace PropertySheetManager.PropertyClassess
             // clears its text; any other change to either field unlocks it.
             switch (commandID)
             {
-                case (int)CommandID.MACRO1176:
-                case (int)CommandID.MACRO1177:
+                case WindLDR.Globals.Constants.CursorTypes.IBMV:
+                case WindLDR.Globals.Constants.CursorTypes.IBMVN:
                     item = this.propertyInfo.Properties.GetPropertyForName("TagName_1");
                     if (propertyName.Contains("TagName_0") && GlobalFunctions.GetOperandType(propertyValue) == EnumOperandTypes.IntegerConstant)
                     {
@@ -427,12 +427,12 @@ namespace PropertySheetManager.PropertyClassess
                     switch (commandID)
                     {
                         //For NSET
-                        case (int)CommandID.NSET:
+                        case WindLDR.Globals.Constants.CursorTypes.NSET:
                             max = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetMaxNumberOfSourceForNSET();
                             break;
 
                         //For UNIT
-                        case (int)CommandID.UNIT:
+                        case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.UNIT:
                             if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D1RS)
                             {
                                 max = 50;
@@ -444,7 +444,7 @@ namespace PropertySheetManager.PropertyClassess
                             break;
 
                         //For READH
-                        case (int)CommandID.READH:
+                        case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.READH:
                             // READH needs at least 2 sources, whereas the other commands here need
                             // at least 1.
                             min = 2;
@@ -466,11 +466,11 @@ namespace PropertySheetManager.PropertyClassess
                 case "IntegerInput":
                     switch (commandID)
                     {
-                        case (int)CommandID.MACRO1217:
+                        case WindLDR.Globals.Constants.CursorTypes.ENCO:
                             min = 1;
                             max = 256;
                             break;
-                        case (int)CommandID.ETHERNET:
+                        case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.ETHERNET:
                             min = 0;
                             max = 8999;
                             break;
@@ -550,7 +550,7 @@ namespace PropertySheetManager.PropertyClassess
                         {
                             // For MACRO1267, column 1's controls are never unlocked here, so a
                             // read-only state set elsewhere stays in place.
-                            if (commandID == (int)CommandID.MACRO1267)
+                            if (commandID == WindLDR.Globals.Constants.CursorTypes.MACRO)
                             {
                                 if (colControls.Key.Equals(1))
                                     continue;
@@ -630,7 +630,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                 }
 
-                if (commandID == (int)CommandID.GP_MODBUS_WRITE || commandID == (int)CommandID.GP_MODBUS_READ)
+                if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.GP_MODBUS_WRITE || commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.GP_MODBUS_READ)
                 {
                     if (ethernetPortMemoryType[0] == 'S')
                     {
@@ -682,7 +682,7 @@ namespace PropertySheetManager.PropertyClassess
 
                     // For ETHERNET the tag prefix decides the label; a memory type without a
                     // prefix must be a whole integer, because Int32.Parse throws otherwise.
-                    if (commandID == (int)CommandID.ETHERNET)
+                    if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.ETHERNET)
                     {
                         if (ethernetPortMemoryType[0] == 'S')
                         {
@@ -706,7 +706,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                     else if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
                     {
-                        if (commandID == (int)CommandID.MODBUS_READ || commandID == (int)CommandID.MODBUS_WRITE)
+                        if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MODBUS_READ || commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MODBUS_WRITE)
                         {
                             index = Convert.ToInt32((listOfResult[0]).Substring(portTye.Length + 1));
                         }
@@ -932,7 +932,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 // MACRO1217 takes its dependent value from IntegerInput instead of the grid
                 // controls and validates it as operand 2.
-                if (commandID == (int)CommandID.MACRO1217)
+                if (commandID == WindLDR.Globals.Constants.CursorTypes.ENCO)
                 {
                     tempTagName = tempDeviceAddress = new TextBoxX();
                     tempTagName.Text = tempDeviceAddress.Text = mapPropertyValue["IntegerInput"].ToString();
@@ -960,7 +960,7 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     if (HelperFunctions.DoesInstructionSupportPreset(commandID.ToString()))
                     {
-                        iError = (int)TagManagerErrorStringID.InvalidPresetAddress;
+                        iError = WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALID_PRESET_VALUE;
                     }
                 }
 

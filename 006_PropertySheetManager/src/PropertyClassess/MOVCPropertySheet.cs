@@ -68,9 +68,9 @@ namespace PropertySheetManager.PropertyClassess
         /// </summary>
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID.Equals((int)WindLDR.Globals.Enums.EnumInstructionDecimalValue.INST_MOVC))
+            if (commandID.Equals(WindLDR.Globals.Constants.CursorTypes.MOVC))
             {
-                SetDropDownInstructionItems(new int[] { (int)WindLDR.Globals.Enums.EnumInstructionDecimalValue.INST_MOVC });
+                SetDropDownInstructionItems(new int[] { WindLDR.Globals.Constants.CursorTypes.MOVC });
             }
         }
 
@@ -477,7 +477,7 @@ namespace PropertySheetManager.PropertyClassess
         public override bool CanAddDataTypeProperty()
         {
             // The character-set property replaces the generic data-type property for this command.
-            if (commandID == (int)EnumInstructionDecimalValue.INST_MOVC)
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.MOVC)
             {
                 return false;
             }

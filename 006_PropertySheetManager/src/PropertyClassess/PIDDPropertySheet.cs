@@ -51,7 +51,7 @@ namespace PropertySheetManager.PropertyClassess
         }
         public override void CreateListOfInstructionDropDownItems()
         {
-            base.SetDropDownInstructionItems(new int[] { (int)EnumCommandIDs.PIDD_DrumControl});
+            base.SetDropDownInstructionItems(new int[] { WindLDR.Globals.Constants.CursorTypes.PIDD});
         }
 
         public override void SetPropertyCount()
@@ -223,7 +223,7 @@ namespace PropertySheetManager.PropertyClassess
                         // bit-only-in-word-instruction error is shown and the update stops.
                         if (tagOp.OperandNumber.Equals(3) && !GlobalFunctions.IsZeroFirstDigit(tagOp))
                         {
-                            HelperFunctions.ShowError((int)EnumErrorNumbers.CANNOT_USE_ONLY_BIT_IN_WORD_INSTRUCTION, string.Empty, string.Empty);
+                            HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.LEAST_ALLOCATION_NUMBER_ZERO, string.Empty, string.Empty);
                             return false;
                         }
                         // With no address typed, the address comes from the symbol table by the

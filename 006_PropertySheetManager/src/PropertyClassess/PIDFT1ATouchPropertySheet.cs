@@ -50,7 +50,7 @@ namespace PropertySheetManager.PropertyClassess
         }
         public override void CreateListOfInstructionDropDownItems()
         {
-            base.SetDropDownInstructionItems(new int[] { (int)EnumCommandIDs.PIDF_T1A_Touch});
+            base.SetDropDownInstructionItems(new int[] { WindLDR.Globals.Constants.CursorTypes.PIDTOUCH});
         }
 
         public override void SetPropertyCount()
@@ -231,7 +231,7 @@ namespace PropertySheetManager.PropertyClassess
                         // This SM exception does not exist in the PIDD sheet.
                         if (tagOp.OperandNumber.Equals(3) && GlobalFunctions.GetOperandType(tagOp.AllocationNumber) != EnumOperandTypes.SM_coil && !GlobalFunctions.IsZeroFirstDigit(tagOp))
                         {
-                            HelperFunctions.ShowError((int)EnumErrorNumbers.CANNOT_USE_ONLY_BIT_IN_WORD_INSTRUCTION, string.Empty, string.Empty);
+                            HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.LEAST_ALLOCATION_NUMBER_ZERO, string.Empty, string.Empty);
                             return false;
                         }
                         // When no address is typed, it is taken from the symbol table by the

@@ -379,7 +379,7 @@ namespace PropertySheetManager.PropertyClassess
                 _bnum = ConvertTextBoxToNumbericUpDownControl((TextBoxX)GetControlForName(i, "BlockNumer"), 0, Constants.MAX_RANGE_63);
                 if (_bnum.Value < 0)
                 {
-                    HelperFunctions.ShowError(9);
+                    HelperFunctions.ShowError(9, string.Empty, string.Empty);
                     _bnum.Focus();
                     return false;
                 }
@@ -393,7 +393,7 @@ namespace PropertySheetManager.PropertyClassess
             if (Convert.ToInt32(_slotNumberText.Text) == 0)
             {
 
-                HelperFunctions.ShowError(9);
+                HelperFunctions.ShowError(9, string.Empty, string.Empty);
 
                 _slotNumberText.Focus();
                 return false;
@@ -408,7 +408,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 if (_slotNumber.Value == 0)
                 {
-                    HelperFunctions.ShowError(9);
+                    HelperFunctions.ShowError(9, string.Empty, string.Empty);
 
                     _slotNumber.Focus();
                     return false;
@@ -421,7 +421,7 @@ namespace PropertySheetManager.PropertyClassess
             NumericUpDown _byte = ConvertTextBoxToNumbericUpDownControl((TextBoxX)GetControlForName(i, "DataSize"), Constants.MIN_RANGE_0, Constants.MAX_RANGE_127);
             if (_byte.Value == 0)
             {
-                HelperFunctions.ShowError(9);
+                HelperFunctions.ShowError(9, string.Empty, string.Empty);
                 _byte.Focus();
                 return false;
             }
@@ -452,20 +452,20 @@ namespace PropertySheetManager.PropertyClassess
             {
                 if (_slotNumber.Value < 1 || _slotNumber.Value > MAX_ALLOWED_SLOT_NUMBER)
                 {
-                    HelperFunctions.ShowError(2);
+                    HelperFunctions.ShowError(2, string.Empty, string.Empty);
                     _slotNumber.Focus();
                     return false;
                 }
             }
             if (_dAddr.Value < (int)RANGE || _dAddr.Value > (Constants.MAX_RANGE_127))
             {
-                HelperFunctions.ShowError(2);
+                HelperFunctions.ShowError(2, string.Empty, string.Empty);
                 _dAddr.Focus();
                 return false;
             }
             if (_byte.Value < 1 || _byte.Value > (Constants.MAX_RANGE_127))
             {
-                HelperFunctions.ShowError(2);
+                HelperFunctions.ShowError(2, string.Empty, string.Empty);
                 _byte.Focus();
                 return false;
             }
@@ -486,7 +486,7 @@ namespace PropertySheetManager.PropertyClassess
             else
             {
                 this.tagManager.AddNewSymbol(this.symbolTableId, (tagTextBox.Text), string.Empty, (tagTextBox.Text), true,
-                                      (byte)(EnumSymbolUsageTypes.USAGE_D_READ), EnumOperandFieldType.EnumOperandFieldType_DDD);
+                                      (byte)2, EnumOperandFieldType.EnumOperandFieldType_DDD);
             }
 
             int currentCommentRow = -1;

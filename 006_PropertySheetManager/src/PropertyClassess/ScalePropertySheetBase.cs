@@ -323,7 +323,7 @@ namespace PropertySheetManager.PropertyClassess
 								string.Empty,
 								myOperand.AllocationNumber,
 								true,
-								EnumMemoryType.BYTE,
+								(byte)2,
 								EnumOperandFieldType.NUMERIC);
 						}
 						else

@@ -1078,7 +1078,7 @@ namespace PropertySheetManager.PropertyClassess
                                 {
                                     if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                     {
-                                        HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
+                                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, devName, string.Empty);
                                         return false;
                                     }
                                     if (ctr == 5)
@@ -1086,7 +1086,7 @@ namespace PropertySheetManager.PropertyClassess
                                         maxLimit = 4;
                                         if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                         {
-                                            HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
+                                            HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, devName, string.Empty);
                                             return false;
                                         }
                                     }
@@ -1096,7 +1096,7 @@ namespace PropertySheetManager.PropertyClassess
                                     maxLimit = 5;
                                     if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                     {
-                                        HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
+                                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, devName, string.Empty);
                                         return false;
                                     }
                                     if (ctr == 5)
@@ -1104,7 +1104,7 @@ namespace PropertySheetManager.PropertyClassess
                                         maxLimit = 2;
                                         if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                         {
-                                            HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
+                                            HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, devName, string.Empty);
                                             return false;
                                         }
                                     }
@@ -1115,7 +1115,7 @@ namespace PropertySheetManager.PropertyClassess
                                 uint maxLimit = 14;
                                 if (ctr == 0 && !tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                 {
-                                    HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
+                                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, devName, string.Empty);
                                     return false;
                                 }
                                 if (ctr == 4)
@@ -1123,7 +1123,7 @@ namespace PropertySheetManager.PropertyClassess
                                     maxLimit = 4;
                                     if (!tagValidate.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxLimit))
                                     {
-                                        HelperFunctions.ShowError(ErrorType.Operand_Range_Error, devName, string.Empty);
+                                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, devName, string.Empty);
                                         return false;
                                     }
                                 }
@@ -1176,7 +1176,7 @@ namespace PropertySheetManager.PropertyClassess
                                 uint maxCheck = (uint)(RungElement.GetCommunicationData(0) == "1" ? 11 : 12);
                                 if (!TagValidator.Instance.OperandRangeCheck(devName, EnumDataTypes.NoDataType, maxCheck))
                                 {
-                                    HelperFunctions.ShowError(ErrorType.Operand_Range_Error, txtTagName.Text, String.Empty);
+                                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, txtTagName.Text, String.Empty);
                                     return false;
                                 }
                             }
@@ -1196,7 +1196,7 @@ namespace PropertySheetManager.PropertyClassess
                                 commandID == 1241 && PLCTypeDependentFunctionality.Instance.GetLastDigitOfD0DevicceMustBe0ForPULS() == EnumLastDigit.Invalid) &&
                                 GlobalFunctions.IsValidAllocationNumber(txtTagName.Text) && !GlobalFunctions.IsZeroFirstDigit(validatingOperand))
                             {
-                                HelperFunctions.ShowError(ErrorType.NOT_USED_IN_INSTRUCTION, String.Empty, String.Empty);
+                                HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.LEAST_ALLOCATION_NUMBER_ZERO, String.Empty, String.Empty);
                                 txtTagName.Focus();
                                 txtTagName.SelectAll();
                                 return false;
@@ -1207,7 +1207,7 @@ namespace PropertySheetManager.PropertyClassess
                             if (operand.OperandNumber.Equals(4) && PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForZRN() == EnumLastDigit.Invalid &&
                                 GlobalFunctions.IsValidAllocationNumber(txtTagName.Text) && !GlobalFunctions.IsZeroFirstDigit(validatingOperand))
                             {
-                                HelperFunctions.ShowError(ErrorType.NOT_USED_IN_INSTRUCTION, String.Empty, String.Empty);
+                                HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.LEAST_ALLOCATION_NUMBER_ZERO, String.Empty, String.Empty);
                                 txtTagName.Focus();
                                 txtTagName.SelectAll();
                                 return false;

@@ -47,7 +47,7 @@ namespace PropertySheetManager.PropertyClassess
         }
         public override void InitPropertySheetGroupDisplayData()
         {
-            if (commandID == (int)Commands.ID_UMACRO)
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.UMACRO)
             {
                 this.mapCategory.Add(0, "S1");
 
@@ -62,7 +62,7 @@ namespace PropertySheetManager.PropertyClassess
 
         public override void SetPropertyCount()
         {
-            if (commandID == (int)Commands.ID_UMACRO)
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.UMACRO)
             {
                 // This gives three properties for the macro number and three for each argument;
                 // operand list entries 0 and 1 carry no arguments. An operand list of 5 gives 3 +
@@ -73,9 +73,9 @@ namespace PropertySheetManager.PropertyClassess
 
         public override void CreateListOfInstructionDropDownItems()
         {
-            if (commandID == (int)Commands.ID_UMACRO)
+            if (commandID == WindLDR.Globals.Constants.CursorTypes.UMACRO)
             {
-                this.SetDropDownInstructionItems(new int[] { (int)Commands.ID_UMACRO });
+                this.SetDropDownInstructionItems(new int[] { WindLDR.Globals.Constants.CursorTypes.UMACRO });
             }
         }
 
@@ -366,7 +366,7 @@ namespace PropertySheetManager.PropertyClassess
                             // The operand number is remapped into the UMACRO tag index space
                             // before validation.
                             tagOperand.OperandNumber = GlobalFunctions.GetTagIndexFromOperandIndex(
-                                (int)Commands.ID_UMACRO, tagOperand.OperandNumber, 0);
+                                WindLDR.Globals.Constants.CursorTypes.UMACRO, tagOperand.OperandNumber, 0);
                            
                             if (!HelperFunctions.ValidateOperands((string)this.instructionName, this.commandID.ToString(), dataType, new TagOperand[] { tagOperand }))
                             {
@@ -377,7 +377,7 @@ namespace PropertySheetManager.PropertyClassess
                                 return false;
 
                             int errVal = HelperFunctions.ValidateArgDeviceTypeForUMACRO(ladder, userDefineMacroNo, alloc, ctr);
-                            if (errVal != (int)MacroErrorType.SUCCESS)
+                            if (errVal != WLRNV4CommonDialog.Functions.CommonErrorCodes.NONE)
                             {
                                 HelperFunctions.ShowError(errVal, alloc, string.Empty);
                                 if (isPropertyTagNamerElement == false)
@@ -398,7 +398,7 @@ namespace PropertySheetManager.PropertyClassess
                             if (!this.isTagSymbol)
                             {
                                 this.tagManager.AddNewSymbol((int)EnumDataTypes.NotSet, tagNameCtrl.Text, string.Empty, 
-                                    tagOperand.AllocationNumber, true, (byte)EnumOperandUsage.SYSTEM, EnumOperandFieldType.Address);
+                                    tagOperand.AllocationNumber, true, (byte)2, EnumOperandFieldType.Address);
                             }
                             else
                             {

@@ -36,7 +36,7 @@ namespace PropertySheetManager.PropertyClassess
 
         // constructor
         public XYFSIstruction(IRungElement element, ITagProvider tagManagerProvider, ISymbolTable symbolTable, IProgram currentProgram)
-            : base(element, tagManagerProvider, symbolTable, (int)EnumEditors.EDITOR_XYFSISTRUCTION, currentProgram)
+            : base(element, tagManagerProvider, symbolTable, 0, currentProgram)
         {
         }
 
@@ -67,7 +67,7 @@ namespace PropertySheetManager.PropertyClassess
 
         public override void CreateListOfInstructionDropDownItems()
         {
-            this.SetDropDownInstructionItems(new int[] { (int)Commands.ID_XYFS_INST_ETHER });
+            this.SetDropDownInstructionItems(new int[] { WindLDR.Globals.Constants.CursorTypes.XYFS });
         }
 
         public override void CreateProperties()
@@ -291,7 +291,7 @@ namespace PropertySheetManager.PropertyClassess
                     // Format value
                     HelperFunctions.FormatConstantValue(false, (TextBox)tCtrl, deviceTextCtrl, type);
                     //Validate operands value with Inst XYFS arg type
-                    TagOperand operandValues = HelperFunctions.GetTagOperand((int)this.commandID, type, this.symbolTable, argIndex, deviceTextCtrl.Text, false, -1);
+                    TagOperand operandValues = HelperFunctions.GetTagOperand((int)this.commandID, type, this.symbolTable, argIndex, deviceTextCtrl.Text, false, -1, null);
 
                     if (string.IsNullOrEmpty(operandValues.AllocationNumber))
                     {
@@ -443,7 +443,7 @@ namespace PropertySheetManager.PropertyClassess
 
             // For that command one more source is allowed than the point limit, and both cases are
             // capped by the operand count minus one.
-            if (this.commandID == (int)Commands.ID_MCD_INST_ETHER)
+            if (this.commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MCD)
                 limit = Math.Min(this.rungElement.GetOperandList().Count - 1, this.sourceLimit.maxLimit + 1);
             else
                 limit = Math.Min(this.rungElement.GetOperandList().Count - 1, this.sourceLimit.maxLimit);

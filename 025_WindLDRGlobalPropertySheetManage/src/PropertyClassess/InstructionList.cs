@@ -46,6 +46,27 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         DOUT,
         DOUTH,
         SPDO,
-        SPD
+        SPD,
+        // Cursor IDs the LDR sheets compare with (communication, Modbus and later instructions)
+        // that the instruction set of configurationData has no cursor for either.
+        MOVZB,
+        UNIT,
+        READH,
+        ETHERNET,
+        GP_MODBUS_READ,
+        GP_MODBUS_WRITE,
+        MODBUS_READ,
+        MODBUS_WRITE,
+        MCD,
+        CMPR_ADD,
+        CMPR_ADDC,
+        CMPRF_ADD,
+        CMPRF_ADDC,
+        SHA256,
+        SHA512,
+        SRCALL,
+        SRCREM,
+        SRCWR,
+        SRCWRP
     }
 }
