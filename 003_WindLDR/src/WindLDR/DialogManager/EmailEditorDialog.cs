@@ -45,6 +45,41 @@ namespace WindLDR.DialogManager
         private EmbededDataRegisterEditor embededDREditor;
         private ITagProvider tagManager;
 
+        /// <summary>
+        /// Opens the e-mails and the address book of the ladder for editing. Both are edited as
+        /// copies; OK hands them to the ladder. The e-mail list gets one button per e-mail (its Tag
+        /// is its index) and the given e-mail is selected.
+        /// </summary>
+        /// <param name="ladder">ladder whose e-mails are edited</param>
+        /// <param name="selectedEmailIndex">index of the e-mail selected at first</param>
+        /// <param name="tagManager">tag provider of the project</param>
+        public EmailEditorDialog(ILadder ladder, int selectedEmailIndex, ITagProvider tagManager)
+        {
+            InitializeComponent();
+            this.ladder = ladder;
+            this.tagManager = tagManager;
+            this.xmlResourceManager = XMLResourceManager.Default;
+            this.emailAddressBook = ladder.EmailAddressBook.Clone();
+            this.emails = (IEmails)ladder.Emails.Clone();
+            this.embededDREditor = new EmbededDataRegisterEditor { Dock = DockStyle.Fill };
+            this.panelDREditor.Controls.Add(this.embededDREditor);
+            InitializeEmailEditorTooltip();
+
+            string emailText = xmlResourceManager.GetMLString("EMAIL_0", "E-mail");
+            for (int index = 0; index < emails.GetNumberOfEmails(); index++)
+            {
+                DevComponents.DotNetBar.ButtonItem emailButton = new DevComponents.DotNetBar.ButtonItem();
+                emailButton.Name = "Email" + index;
+                emailButton.Text = emailText + " " + (index + 1);
+                emailButton.Tag = index;
+                emailButton.Click += new EventHandler(buttonEmail_Click);
+                itemPanelEmails.Items.Add(emailButton);
+            }
+            currentSelectedEmailIndex = selectedEmailIndex;
+            ((DevComponents.DotNetBar.ButtonItem)itemPanelEmails.Items[selectedEmailIndex]).Checked = true;
+            UpdateDialogDisplay(0);
+        }
+
         private void InitializeEmailEditorTooltip()
         {
             btnAddTo.Tooltip = xmlResourceManager.GetMLString("ADD_TO_TO_LIST_0", "Add to To list");
@@ -305,7 +340,7 @@ namespace WindLDR.DialogManager
                     // not reached.
                     if (!currentEmailSettings.IsEmailHasAttachment)
                     {
-                        currentEmailSettings.EmailAttachment = new CommonClasses.DataClasses.PLCs.FunctionAreaSettings.EmailAttachments();
+                        currentEmailSettings.EmailAttachment = new global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.EmailAttachments();
                     }
 
                     // An email with no recipients, subject or body is blank and is skipped. It
