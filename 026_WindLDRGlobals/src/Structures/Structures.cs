@@ -46,6 +46,14 @@ namespace WindLDR.Globals.Structures
         /// The real device the bound macro argument stands for (shown and monitored instead).
         /// </summary>
         public string ArgNoOfUmacroRealDevice { get; set; } = string.Empty;
+
+        /// <summary>
+        /// A copy of this operand, to be edited without touching the original.
+        /// </summary>
+        public OperandStruct Clone()
+        {
+            return new OperandStruct(EnumOperandFieldType, RepeatFlag, AllocationNumber) { Index = Index, ArgNoOfUserDefinedMacro = ArgNoOfUserDefinedMacro, ArgNoOfUmacroRealDevice = ArgNoOfUmacroRealDevice };
+        }
     }
 
     /// <summary>
