@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using PropertySheetManager;
+using PropertySheetManager.GirdProperties;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The ladder property sheet of a selected instruction, built by LDRPropertySheetHandler and
+    /// edited through its grid item as the PropertyGrid edits it.
+    /// </summary>
+    public class LdrsheetsTests
+    {
+        [Fact]
+        public void AnEditOfTheTagNameInTheSheetOfAnOutputHandsItsNewOperandToTheEditor()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            TagProvider tags = new TagProvider();
+            SymbolTable symbols = new SymbolTable(-1);
+            tags.AddSymbolTable(symbols);
+            Output output = new Output(new Point(0, 0));
+            output.SetOperand(0, new OperandStruct(EnumOperandFieldType.Device, false, "Q0000"));
+            symbols.CheckAndAdd("Q0000");
+
+            // The editor's part: the operands the sheet hands back replace those of the selected
+            // instruction.
+            List<OperandStruct> handedBack = null;
+            LDRPropertySheetHandler handler = new LDRPropertySheetHandler();
+            handler.GetSymbolReference = (operands, instructionId, dataType) => handedBack = new List<OperandStruct>(operands);
+            handler.AfterPropertyUpdationCompleted += (sender, e) => { };
+            handler.UpdateRungElementForPropertySheet += (sender, e) => { };
+
+            LDRPropertyGridItem item = handler.GetPropertiesOfSelectedInstruction(output, tags, symbols, ladder, ladder);
+            PropertyDescriptor tagName = TypeDescriptor.GetProperties(item)["TagName_0"];
+            tagName.SetValue(item, "M0010");
+
+            Assert.NotNull(handedBack);
+            Assert.Contains(handedBack, operand => operand.AllocationNumber == "M0010");
+            Assert.DoesNotContain(handedBack, operand => operand.AllocationNumber == "Q0000");
+        }
+    }
+}
