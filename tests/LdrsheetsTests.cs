@@ -7,6 +7,7 @@ using PropertySheetManager.GirdProperties;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
@@ -51,6 +52,27 @@ namespace Tests
             Assert.NotNull(handedBack);
             Assert.Contains(handedBack, operand => operand.AllocationNumber == "M0010");
             Assert.DoesNotContain(handedBack, operand => operand.AllocationNumber == "Q0000");
+        }
+
+        [Fact]
+        public void TheEmailEditorOfTheSheetsOpensOnCopiesOfTheLadderEmailsWithTheGivenEmailSelected()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            TagProvider tags = new TagProvider();
+            tags.AddSymbolTable(new SymbolTable(-1));
+            ladder.Emails.EmailList[2].Subject = "Pump stopped";
+
+            using (EmailEditorDialog editor = new EmailEditorDialog(ladder, 2, tags))
+            {
+                Assert.Equal(3, editor.SelectedEmailEditorNumber);
+                Assert.Equal("Pump stopped", editor.GetCurrentSelectedEmail().Subject);
+                editor.GetCurrentSelectedEmail().Subject = "Edited";
+            }
+            Assert.Equal("Pump stopped", ladder.Emails.EmailList[2].Subject);
         }
     }
 }
