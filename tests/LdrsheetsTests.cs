@@ -37,8 +37,8 @@ namespace Tests
             output.SetOperand(0, new OperandStruct(EnumOperandFieldType.Device, false, "Q0000"));
             symbols.CheckAndAdd("Q0000");
 
-            // The editor's part: the operands the sheet hands back replace those of the selected
-            // instruction.
+            // The editor's part: the operands the sheet hands back (one entry a rung element
+            // operand) replace those of the selected instruction.
             List<OperandStruct> handedBack = null;
             LDRPropertySheetHandler handler = new LDRPropertySheetHandler();
             handler.GetSymbolReference = (operands, instructionId, dataType) => handedBack = new List<OperandStruct>(operands);
@@ -49,9 +49,9 @@ namespace Tests
             PropertyDescriptor tagName = TypeDescriptor.GetProperties(item)["TagName_0"];
             tagName.SetValue(item, "M0010");
 
+            // One entry a rung element operand: the output's only operand is now M0010.
             Assert.NotNull(handedBack);
-            Assert.Contains(handedBack, operand => operand.AllocationNumber == "M0010");
-            Assert.DoesNotContain(handedBack, operand => operand.AllocationNumber == "Q0000");
+            Assert.Equal("M0010", Assert.Single(handedBack).AllocationNumber);
         }
 
         [Fact]
