@@ -9,5 +9,11 @@ namespace WindLDR.Globals.Enums
     {
         public const int NORMALLY_OPEN_COIL = 1001;
         public const int NORMALLY_CLOSED_COIL = 1002;
+        /// <summary>
+        /// The word boolean instructions ANDW, ORW and XORW (instruction IDs 1066 to 1068).
+        /// </summary>
+        public const int WAND = 1066;
+        public const int WOR = 1067;
+        public const int WXOR = 1068;
     }
 }

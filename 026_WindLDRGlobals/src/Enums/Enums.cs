@@ -977,7 +977,11 @@ namespace WindLDR.Globals.Enums
     {
         UnSupportedType = 0x00,
         LadderDiagram = 0x01,
-        FunctionBlockDiagram = 0x02
+        FunctionBlockDiagram = 0x02,
+        /// <summary>
+        /// A function block program whose analog blocks the scan runs after the special registers are refreshed.
+        /// </summary>
+        Analog = 0x03
     }
 
     public enum ForceStatus
@@ -3135,7 +3139,11 @@ namespace WindLDR.Globals.Enums
     public enum EnumTimerCounterType
     {
         Direct,
-        Indirect
+        Indirect,
+        /// <summary>
+        /// A 32-bit (double word) preset, which a 16-bit preset write may not change.
+        /// </summary>
+        eDoubleWordValue
     }
 
     public enum ListingType

@@ -92,6 +92,18 @@ namespace WindLDR.Globals.PulseMonitorInfo {
 			NO_ERROR = 0,
 			NG_REPLY = 1,
 			BUFFER_FULL = 2,
+			/// <summary>The controller has not finished acquiring the pulse samples yet.</summary>
+			SAMPLING_WARNING = 3,
+		}
+
+		/// <summary>
+		/// Status digit (byte 4) of the controller's reply to a sampling read: normal, a warning, or
+		/// the warning that the pulse samples are not complete; any other digit is an error.
+		/// </summary>
+		public enum NORMAL_ERROR_WARNING_STATUS {
+			normal = 0,
+			warning = 1,
+			pulseSamplingWarning = 2,
 		}
 		#endregion
 		#region Delegates

@@ -229,6 +229,9 @@ namespace FBD.CommonEnumerations
         KeyInput = 2131,
         MultipageInformation = 2132,
         TEXTOBJECT = 2133,
+        FBTYPE_ALARM = 2201,
+        FBTYPE_READ_TIME = 2202,
+        PULSE_OUTPUT_COIL = 2203,
     };
     public enum GridStyle
     {

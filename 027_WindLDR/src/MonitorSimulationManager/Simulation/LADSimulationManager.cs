@@ -974,11 +974,11 @@ namespace MonitorSimulationManager.Simulation
 			// run time. A constant preset is stored as a 16-bit unsigned value marked CONST.
 			if (monitorOperand.OperandType == EnumOperandTypes.DataRegister)
 			{
-				this.simPLC.WriteTimCntTableData(operandType, (short)operand.AllocationNumber, (ushort)basicInstructionImpl.Preset[0].AllocationNumber, EnumTimerCounterType.ITERATIVE, coilType);
+				this.simPLC.WriteTimCntTableData(operandType, (short)operand.AllocationNumber, (ushort)basicInstructionImpl.Preset[0].AllocationNumber, EnumTimerCounterType.Indirect, coilType);
 			}
 			else
 			{
-				this.simPLC.WriteTimCntTableData(operandType, (short)operand.AllocationNumber, monitorOperand.Get16bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.CONST, coilType);
+				this.simPLC.WriteTimCntTableData(operandType, (short)operand.AllocationNumber, monitorOperand.Get16bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.Direct, coilType);
 			}
 			this.simPLC.AddInstruction(basicInstructionImpl);
 			return 2;
@@ -1016,11 +1016,11 @@ namespace MonitorSimulationManager.Simulation
 			basicInstructionImpl.AddPresetOperand(monitorOperand);
 			if (monitorOperand.OperandType == EnumOperandTypes.DataRegister)
 			{
-				this.simPLC.WriteTimCntTableData(EnumOperandTypes.CounterPreset, (short)operand.AllocationNumber, (ushort)basicInstructionImpl.Preset[0].AllocationNumber, EnumTimerCounterType.ITERATIVE, coilType);
+				this.simPLC.WriteTimCntTableData(EnumOperandTypes.CounterPreset, (short)operand.AllocationNumber, (ushort)basicInstructionImpl.Preset[0].AllocationNumber, EnumTimerCounterType.Indirect, coilType);
 			}
 			else
 			{
-				this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.CounterPreset, (short)operand.AllocationNumber, monitorOperand.Get32bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.CONST, coilType);
+				this.simPLC.WriteTimCntTable32BitData(EnumOperandTypes.CounterPreset, (short)operand.AllocationNumber, monitorOperand.Get32bitBinaryConstantData(EnumDataTypes.Word), EnumTimerCounterType.Direct, coilType);
 			}
 			this.simPLC.AddInstruction(basicInstructionImpl);
 			return 2;

@@ -196,7 +196,7 @@ namespace WindLDR.MonitorSimulationManager
             List<UInt16> lstOperandValues = new List<UInt16>();
             // Save relay operands are always sent low word first, for example 0x12345678 gives
             // 0x5678 then 0x1234, whatever the endian setting or display type.
-            if (monitorOperand.OperandType == Enums.EnumOperandTypes.SaveRelayOperand)
+            if (monitorOperand.OperandType == Globals.Enums.EnumOperandTypes.SaveRelayOperand)
             {
                 lstOperandValues.Add(Convert.ToUInt16(data & 0x0000FFFF));
                 lstOperandValues.Add(Convert.ToUInt16((data & 0XFFFF0000) >> 16));
@@ -247,9 +247,9 @@ namespace WindLDR.MonitorSimulationManager
 
             // The force execute command on the special save relay allocation carries one byte, the
             // low byte of the first value; other writes take two bytes per word.
-            if (monitorOperand.MonitorType == (int)Enums.EnumMonitorDataType.SpecialMonitorDataType &&
-                monitorOperand.OperandType == Enums.EnumOperandTypes.SaveRelayOperand &&
-                monitorOperand.AllocationNumber == (int)Enums.EnumAllocationNumber.ExecuteForForceOperation)
+            if (monitorOperand.MonitorType == (int)Globals.Enums.EnumMonitorDataType.SpecialMonitorDataType &&
+                monitorOperand.OperandType == Globals.Enums.EnumOperandTypes.SaveRelayOperand &&
+                monitorOperand.AllocationNumber == (int)Globals.Enums.EnumAllocationNumber.ExecuteForForceOperation)
             {
                 lstByteData.Add((byte)listData[0]);
             }
@@ -295,8 +295,8 @@ namespace WindLDR.MonitorSimulationManager
         public bool ReadErrorStatus(List<ushort> a_errorData, byte[] status)
         {
             bool result = true;
-            if(PLCTypeDependentFunctionalities.MaintenanceCommandsForAcquiringErrorCodes.CpuThenXThenSelectedThenPLCThenRun ==
-                 PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetMaintenanceCommandUsedForReadingErrorCodes())
+            if(Globals.PLCTypeDependentFunctionalities.MaintenanceCommandsForAcquiringErrorCodes.ReadPLCOperatingStatus ==
+                 Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetMaintenanceCommandUsedForReadingErrorCodes())
             {
                 // Needs at least 18 bytes, yet the copy below reads bytes 17 and 18, so a 18-byte
                 // buffer would throw; the buffer passed from ReadPLCStatusData is 50 bytes.
@@ -404,8 +404,8 @@ namespace WindLDR.MonitorSimulationManager
            // When the status read fails over pass-through on port 2540 and a shutdown delegate is
            // set, monitoring and simulation are stopped through that delegate before the failure
            // is returned.
-           if (!result && PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.UsePassThroughForEthernetCommunicationSettingVisibleAndDefault().Item2 &&
-                PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetPortNumberForPassThrough() == 2540 &&
+           if (!result && Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.UsePassThroughForEthernetCommunicationSettingVisibleAndDefault().Item2 &&
+                Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetPortNumberForPassThrough() == 2540 &&
                 DelegateForcedMonitorShutdown != null)
             {
                 DelegateForcedMonitorShutdown();
@@ -442,7 +442,7 @@ namespace WindLDR.MonitorSimulationManager
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.CurrentConnectedPLC) || GlobalFunctions.IsFC6A(GlobalFunctions.CurrentConnectedPLC) || GlobalFunctions.IsFT2ATouch(GlobalFunctions.CurrentConnectedPLC) || GlobalFunctions.IsFT1J(GlobalFunctions.CurrentConnectedPLC))
                     {
                         int loc = 3;
-                        Enums.EnumPLCTypes current = GlobalFunctions.GetEnumPLCFromPLCTypeCharacter(status[loc]);
+                        Globals.Enums.EnumPLCTypes current = GlobalFunctions.GetEnumPLCFromPLCTypeCharacter(status[loc]);
                         plcStatusData.PreviousPlcType = ((uint)GlobalFunctions.GetPLCExtensionTypeCode(current));
                     }
                     else if (uint.TryParse(System.Text.Encoding.ASCII.GetString(status, 3, 1), NumberStyles.HexNumber, null, out parseValue))
@@ -530,7 +530,7 @@ namespace WindLDR.MonitorSimulationManager
                         // and a negative firmware version does not count as a failure.
                         return result;
                     }
-                    if (GlobalFunctions.CurrentConnectedPLC.Equals(Enums.EnumPLCTypes.FC5A) || GlobalFunctions.IsFT1AController(GlobalFunctions.CurrentConnectedPLC) ||
+                    if (GlobalFunctions.CurrentConnectedPLC.Equals(Globals.Enums.EnumPLCTypes.FC5A) || GlobalFunctions.IsFT1AController(GlobalFunctions.CurrentConnectedPLC) ||
                       GlobalFunctions.IsFC6ABrickCAN(GlobalFunctions.CurrentConnectedPLC) || GlobalFunctions.IsFC6ABrickStandard(GlobalFunctions.CurrentConnectedPLC) ||
                       GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.CurrentConnectedPLC))
                     {
@@ -544,7 +544,7 @@ namespace WindLDR.MonitorSimulationManager
                         List<ushort> li = new List<ushort>();
                         // Battery voltage is read from the D register at the PlcBatteryVoltage
                         // allocation; the value is in units of 10 mV, so 330 means 3.30 V.
-                        m_Protocol.ReadNWordOperandWrapper(new MonitorOperand(string.Concat("D", ((int)Enums.EnumAllocationNumber.PlcBatteryVoltage).ToString())), 1, li);
+                        m_Protocol.ReadNWordOperandWrapper(new MonitorOperand(string.Concat("D", ((int)Globals.Enums.EnumAllocationNumber.PlcBatteryVoltage).ToString())), 1, li);
                         if(li!=null && li.Count > 0)
                             plcStatusData.BatteryVoltage = li[0];
                     }

@@ -1307,7 +1307,7 @@ namespace WindLDR.MonitorSimulationManager
                                         else if (monitorItem.FunctionBlock != null)
                                         {
                                             FBType fbType = monitorItem.FunctionBlock.FunctionBlockType;
-                                            if ((fbType == FBType.PULSE_OUTPUT_COIL) || (fbType == FBType.OUTPUT_COIL))
+                                            if ((fbType == FBType.PULSE_OUTPUT_COIL) || (fbType == FBType.OUTPUT))
                                             {
                                                 uint status = (uint)GetForceStatus(operand.OperandString);
                                                 char forceStatus = GlobalObjects.ForceStatus;
@@ -1367,14 +1367,14 @@ namespace WindLDR.MonitorSimulationManager
                                     break;
                                 case 35:
                                     {
-                                        uint tempOpVal = (uint)(((operand.OperandCurrentValue & 0x0001) >= 1) ? 1 : 0);
+                                        uint bitOpVal = (uint)(((operand.OperandCurrentValue & 0x0001) >= 1) ? 1 : 0);
                                         if (isFBType)
                                         {
-                                            monitorItem.FunctionBlock.CurrentValue[monitorItem.OperandIndex] = tempOpVal;
+                                            monitorItem.FunctionBlock.CurrentValue[monitorItem.OperandIndex] = bitOpVal;
                                         }
                                         else
                                         {
-                                            monitorItem.RungElement.SetCurrentValue(monitorItem.OperandIndex, tempOpVal);
+                                            monitorItem.RungElement.SetCurrentValue(monitorItem.OperandIndex, bitOpVal);
                                         }
                                         break;
                                     }
@@ -1644,11 +1644,11 @@ namespace WindLDR.MonitorSimulationManager
 
                             if (!isOKReceived)
                             {
-                                PulseMonitorInfo.ERROR_STATUS pulseSamplingError = PulseMonitorInfo.ERROR_STATUS.error;
+                                PulseMonitorInfo.ERROR_STATUS pulseSamplingError = PulseMonitorInfo.ERROR_STATUS.NG_REPLY;
                                 if (isPulseSamplingWarning)
                                 {
                                     //The data acquisition for pulse monitoring by the PLC is not completed.
-                                    pulseSamplingError = PulseMonitorInfo.ERROR_STATUS.warning;
+                                    pulseSamplingError = PulseMonitorInfo.ERROR_STATUS.SAMPLING_WARNING;
                                 }
                                 pulseMonitorInfo.eventErrorNotifyMethond(pulseSamplingError);
 
@@ -3276,7 +3276,7 @@ namespace WindLDR.MonitorSimulationManager
 
         public bool GetForceSuspend()
         {
-            PLCForceStatus forceStatus = plcStatusData.ForceStatus;
+            PLCForceStatus forceStatus = (PLCForceStatus)plcStatusData.ForceStatus;
             // Both the Suspended state and Normal_Processing count as suspended here.
             return ((forceStatus == PLCForceStatus.Suspended) || (forceStatus == PLCForceStatus.Normal_Processing));
         }

@@ -71,7 +71,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             simPLC.ClearErrorDataWithLadder();
         }
 
-        public ushort Get16BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType)
+        public ushort Get16BitValue(MonitorOperand monitorOperand, EnumDataTypes dataType, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
         {
             ushort data;
 
@@ -89,7 +89,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             return data;
         }
 
-        public void Set16BitValue(MonitorOperand monitorOperand, ushort data, SimPLC simPLC, EnumOperandTypes operandType)
+        public void Set16BitValue(MonitorOperand monitorOperand, ushort data, SimPLC simPLC, EnumOperandTypes operandType = EnumOperandTypes.Undefined)
         {
             MonitorOperand tcOperand = ConvertToMonitorOperandForTimerCounter(monitorOperand.OperandString);
             simPLC.WriteWordOperand(tcOperand.GetOperandTypesForIndirectionDevice(tcOperand.GetTimCntType(operandType)), simPLC.GetReferenceDeviceForIndirectionDevice(monitorOperand), data);
@@ -110,7 +110,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // value reads true.
             if (EnumOperandTypes.int_data == m_Parameter.GetOperand(0).OperandType)
             {
-                bValue = (1 <= m_Parameter.GetOperand(0).Get16bitBinaryConstantData());
+                bValue = (1 <= m_Parameter.GetOperand(0).Get16bitBinaryConstantData(EnumDataTypes.Word));
             }
             else if (EnumOperandTypes.bit_data == m_Parameter.GetOperand(0).OperandType)
             {
@@ -145,7 +145,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (EnumOperandTypes.int_data == operand.OperandType)
             {
-                value = (1 <= operand.Get16bitBinaryConstantData());
+                value = (1 <= operand.Get16bitBinaryConstantData(EnumDataTypes.Word));
             }
             else if ((EnumOperandTypes.bit_data == operand.OperandType) || (EnumOperandTypes.hbit_data == operand.OperandType))
             {
@@ -272,16 +272,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public static MonitorOperand ConvertToMonitorOperandForTimerCounter(string allocationNumber)
         {
-            switch(allocationNumber.GetBaseOperand().GetTimerCounterType())
+            switch(GlobalFunctions.GetTimerCounterType(GlobalFunctions.GetBaseOperand(allocationNumber)))
             {
                 case EnumOperandTypes.TimerPreset:
-                    return new MonitorOperand(EnumOperandTypes.Timer.GetPrefix().ToLowerInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + allocationNumber.Substring(2));
                 case EnumOperandTypes.CounterPreset:
-                    return new MonitorOperand(EnumOperandTypes.Counter.GetPrefix().ToLowerInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + allocationNumber.Substring(2));
                 case EnumOperandTypes.TimerCurrent:
-                    return new MonitorOperand(EnumOperandTypes.Timer.GetPrefix().ToUpperInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + allocationNumber.Substring(2));
                 case EnumOperandTypes.CounterCurrent:
-                    return new MonitorOperand(EnumOperandTypes.Counter.GetPrefix().ToUpperInvariant() + allocationNumber.Substring(2));
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + allocationNumber.Substring(2));
                 default:
                     return new MonitorOperand(allocationNumber);
             }
@@ -368,7 +368,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // A non-numeric allocation is a device that holds the script ID, and the ID is read as
             // a 16-bit word. A numeric allocation is the ID itself.
-            if (!allocationNumber.IsInteger())
+            if (!GlobalFunctions.IsInteger(allocationNumber))
             {
                 scriptID = this.Get16BitValue(new MonitorOperand(allocationNumber),
                                               EnumDataTypes.D, simulatorPLC,
@@ -393,7 +393,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             long elapsedTime = stopWatch.ElapsedMilliseconds * 1000;
 
             // Next register of operand0 contain the value of time-elipsed.
-            string operand1 = dataRegisterForResult.IncrementOperand(1);
+            string operand1 = GlobalFunctions.IncrementOperand(dataRegisterForResult, 1);
 
             long elapsedTimeInHundredMicroSec = elapsedTime / 100;
             // The value is clamped to 65535 so it fits in one word; that is about 6.5 seconds.
@@ -420,7 +420,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 if (scriptMnemonicList[i].MnemonicCommand == "TYPESTART")
                 {
-                    dataType = scriptMnemonicList[i].Operand.ConvertDataTypeToEnumFromString();
+                    dataType = ScriptDataTypeFunction.ConvertDataTypeToEnumFromString(scriptMnemonicList[i].Operand);
                     continue;
                 }
 
@@ -431,7 +431,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
 
-                int functionCode = CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i].MnemonicCommand);
+                int functionCode = global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i].MnemonicCommand);
                 // LADDER_END stops translation; any mnemonics after it are ignored.
                 if (functionCode == (int)EnumScriptFunctionTypes.LADDER_END)
                 {
@@ -446,7 +446,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // is empty.
                 if (i + 1 < scriptMnemonicList.Count)
                 {
-                    nextMnemonicCode = CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i + 1].MnemonicCommand);
+                    nextMnemonicCode = global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[i + 1].MnemonicCommand);
                     nextOperand = scriptMnemonicList[i + 1].Operand;
                 }
 
@@ -601,8 +601,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             string AllocationStr = sourceFuctionBlock.OperandStructure.AllocationNumber;
 
-            EnumOperandTypes operandType = AllocationStr.GetOperandType();
-            int operandValue = AllocationStr.GetAllocationNumberValue();
+            EnumOperandTypes operandType = GlobalFunctions.GetOperandType(AllocationStr);
+            int operandValue = GlobalFunctions.GetAllocationNumberValue(AllocationStr);
 
             if (simPLC.ReadOneBitOperand(operandType, operandValue))
             {
@@ -630,8 +630,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 FBCommonInterfaces.IFunctionBlock fb = null;
                 fb = circuit.GetFunctionBlockForDeviceAddress(connector.ConnectedWireList[0].Key);
-                if(fb.FunctionBlockType == FBType.PlugsocketConnector ||
-                    fb.FunctionBlockType == FBType.SocketConnector)
+                if(fb.FunctionBlockType == FBType.PLUG ||
+                    fb.FunctionBlockType == FBType.SOCKET)
                 {
                     fb = circuit.GetFunctionBlockForDeviceAddress((fb as PlugSocketEntity).SourceFB.OperandStructure.AllocationNumber);
                 }
@@ -664,10 +664,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             long value = 0;
             String AllocationStr = operandStruct.AllocationNumber;
 
-            EnumOperandTypes operandType = AllocationStr.GetOperandType();
+            EnumOperandTypes operandType = GlobalFunctions.GetOperandType(AllocationStr);
             if (EnumOperandTypes.int_data == operandType)
             {
-                if (functionBlock.GetDeviceAddress().GetOperandTypeFromAllocationNumber() == EnumOperandTypes.Timer)
+                if (GlobalFunctions.GetOperandTypeFromAllocationNumber(functionBlock.GetDeviceAddress()) == EnumOperandTypes.Timer)
                 {
                     AllocationStr = "T" + timerCounterNumber.ToString();
                 }
@@ -704,7 +704,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return 0;
             }
             // Constants are parsed as decimal text; devices are read according to the data type.
-            if (AllocationStr.GetOperandType() == EnumOperandTypes.int_data)
+            if (GlobalFunctions.GetOperandType(AllocationStr) == EnumOperandTypes.int_data)
             {
                 value = long.Parse(operandStruct.AllocationNumber);
             }
@@ -722,7 +722,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         protected long GetValue(SimPLC simPLC, EnumDataTypes dataType, String allocationNumber)
         {
-            EnumOperandTypes operandType = allocationNumber.GetOperandType();
+            EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
             long value = 0;
             if (EnumDataTypes.D == dataType)
             {
@@ -802,8 +802,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     if (functionBlock.InputConnectors[number].IsConnectedToBlock)
                     {
                         FBCommonInterfaces.IFunctionBlock fb = circuit.GetFunctionBlockForDeviceAddress(functionBlock.InputConnectors[number].ConnectedWireList[0].Key);
-                        if (fb.FunctionBlockType == FBType.PlugsocketConnector ||
-                            fb.FunctionBlockType == FBType.SocketConnector)
+                        if (fb.FunctionBlockType == FBType.PLUG ||
+                            fb.FunctionBlockType == FBType.SOCKET)
                         {                            
                             operandStruct = (fb as PlugSocketEntity).SourceFB.OperandStructure;
                         }

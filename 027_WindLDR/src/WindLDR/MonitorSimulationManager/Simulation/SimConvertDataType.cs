@@ -60,6 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 {
                     // S1 - Decimal Unsigned Word, D1 - ?
                     case EnumDataTypes.Word:
+                        {
                         s1_offset = 1;
                         ushort sourceParameter1 = this.Get16BitValue(operand1,
                             m_Parameter.DataType, simulatorPLC, EnumOperandTypes.Indirect_Plus);
@@ -134,6 +135,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 break;
                         }
                         break;
+                        }
 
                     // S1 - Decimal Signed Word, D1 - ?
                     case EnumDataTypes.Integer:

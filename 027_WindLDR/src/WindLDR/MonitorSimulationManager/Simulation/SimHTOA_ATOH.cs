@@ -225,7 +225,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     simulatorPLC, EnumOperandTypes.Indirect_Plus);
                                 // A non-digit character raises error 8 and leaves the destination
                                 // unchanged.
-                                if (!GlobalFunctions.IsNumericValue(sourceAscii))
+                                if (!GlobalFunctions.IsNumericValue(((char)sourceAscii).ToString()))
                                 {
                                     simulatorPLC.UserProgramExecutionEror(8);
                                     return;

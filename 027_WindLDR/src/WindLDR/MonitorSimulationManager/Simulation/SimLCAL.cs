@@ -42,11 +42,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (a_SimPLC.GetCalcRegister().Top())
             {
                 MonitorOperand mopSource1 =  m_Parameter.GetOperand(0);
-                int iLabel = Get16BitValue(mopSource1, Enums.EnumDataTypes.Word, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                int iLabel = Get16BitValue(mopSource1, Globals.Enums.EnumDataTypes.Word, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
                 int iIndex = a_SimPLC.GetLabelAddress(iLabel);
                 if (iIndex == -1)
                 {
-                    a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
+                    a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
                     a_iMnemonicIndex++;
                 }
                 else
@@ -60,7 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // reached the limit, the call is refused and execution continues.
                     if (iNestCount <= a_SimPLC.GetSubRoutineNestedCount())
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.EXCEED_MAX_NESTING);
+                        a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.EXCEED_MAX_NESTING);
                         a_iMnemonicIndex++;
                     }
                     else

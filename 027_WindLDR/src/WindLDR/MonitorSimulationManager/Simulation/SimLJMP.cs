@@ -36,13 +36,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (a_SimPLC.GetCalcRegister().Top())
             {
                 MonitorOperand mopSource1 =  m_Parameter.GetOperand(0);
-                int iLabel = Get16BitValue(mopSource1, Enums.EnumDataTypes.Word, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                int iLabel = Get16BitValue(mopSource1, Globals.Enums.EnumDataTypes.Word, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
                 int iIndex = a_SimPLC.GetLabelAddress(iLabel);
                 // When the label is missing, the error is raised and execution falls through to
                 // the next instruction.
                 if (iIndex == -1)
                 {
-                    a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
+                    a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
                     a_iMnemonicIndex++;
                 }
                 else

@@ -204,7 +204,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             bool bM8020 = false;
             // -1 means this PLC type has no calendar write flag.
-            int nWriteFlag = PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetSpecialInternalRelayOfCalendarClockDataWriteFlag();
+            int nWriteFlag = Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetSpecialInternalRelayOfCalendarClockDataWriteFlag();
             if (nWriteFlag != -1)
             {
                 bM8020 = m_DeviceMemory.ReadBit(EnumOperandTypes.Special, nWriteFlag);

@@ -17,21 +17,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// Maps the DIR and DOR aliases onto DDI and DDO before the write. Any exception during the
         /// write is swallowed, so a failed write gives the caller no signal.
         /// </summary>
-        public void WriteDoubleWordOperand(Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, uint a_nData) {
+        public void WriteDoubleWordOperand(Globals.Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, uint a_nData) {
             try
             {
                 // DIR is stored in device memory as DDI, so the write must go to DDI to be read
                 // back under that operand.
-                if (a_eOperandType == Enums.EnumOperandTypes.DIR)
+                if (a_eOperandType == Globals.Enums.EnumOperandTypes.DIR)
                 {
-                    m_DeviceMemory.WriteDouble(Enums.EnumOperandTypes.DDI, a_iAllocationNumber, a_nData);
+                    m_DeviceMemory.WriteDouble(Globals.Enums.EnumOperandTypes.DDI, a_iAllocationNumber, a_nData);
                 }
-                else if (a_eOperandType == Enums.EnumOperandTypes.DOR)
+                else if (a_eOperandType == Globals.Enums.EnumOperandTypes.DOR)
                 {
                     // DOR is stored in device memory as DDO, for the same reason as DIR above.
-                    m_DeviceMemory.WriteDouble(Enums.EnumOperandTypes.DDO, a_iAllocationNumber, a_nData);
+                    m_DeviceMemory.WriteDouble(Globals.Enums.EnumOperandTypes.DDO, a_iAllocationNumber, a_nData);
                 }
-                else if (a_eOperandType == Enums.EnumOperandTypes.ShiftRegister)
+                else if (a_eOperandType == Globals.Enums.EnumOperandTypes.ShiftRegister)
                 {
                     // On Fc4a, R writes at allocation 8080 and above are dropped without error.
                     // Lower R numbers fall through to the normal write below.
@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// the memory stay in step.
         /// </summary>
         public void WriteNByteData(MonitorOperand a_MonitorOperand, int a_iDataSize, List<byte> a_lstData) {
-            if (Enums.EnumPLCState.Run == m_ePLCState) {
+            if (Globals.Enums.EnumPLCState.Run == m_ePLCState) {
                 return;
             }
 
@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 // A DT write is pushed on to the RTC, its DR mirror values are refreshed, and
                 // IsClockChanged is raised. Without these steps the clock would keep running from
                 // its old value.
-                if (a_MonitorOperand.OperandType == Enums.EnumOperandTypes.DT) {
+                if (a_MonitorOperand.OperandType == Globals.Enums.EnumOperandTypes.DT) {
                     // The RTC takes an array, so the list is copied in full, including any bytes
                     // beyond a_iDataSize.
                     byte[] data = new byte[ a_lstData.Count ];
@@ -75,7 +75,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
             }
         }
 
-        public void WriteTimCntTableData(Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, ushort a_nData, Enums.EnumTimerCounterType a_iPresetType, int coilType) {
+        public void WriteTimCntTableData(Globals.Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, ushort a_nData, Globals.Enums.EnumTimerCounterType a_iPresetType, int coilType) {
             m_DeviceMemory.WriteTimCntTableData(a_eOperandType, a_iAllocationNumber, a_nData, a_iPresetType, coilType);
         }
 
@@ -83,7 +83,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
             m_DeviceMemory.ClearTimCntTableData();
         }
 
-        public void WriteTimCntTable32BitData(Enums.EnumOperandTypes operandType, int allocationNumber, uint data, Enums.EnumTimerCounterType timerCounterType, int coilType) {
+        public void WriteTimCntTable32BitData(Globals.Enums.EnumOperandTypes operandType, int allocationNumber, uint data, Globals.Enums.EnumTimerCounterType timerCounterType, int coilType) {
             m_DeviceMemory.WriteTimCntTable32BitData(operandType, allocationNumber, data, timerCounterType, coilType);
         }
 
@@ -114,12 +114,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     // The operand name passed to GetWordValue is built as "D" plus the number,
                     // e.g. 8107 gives "D8107".
                     string aOperand = "D" + i.ToString();
-                    ushort data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, i), aOperand);
+                    ushort data = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, i), aOperand);
                     networkConnectionSettingData.ClientServerMixedCommunicationMode.Add(data);
                     // A mode counts as using an IP address only if it lies in 1..SERVER_MODE. Zero
                     // and values above SERVER_MODE give false. One flag is added per mode, so both
                     // lists always have equal length.
-                    if (data < 1 || (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE < data) {
+                    if (data < 1 || (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE < data) {
                         networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(false);
                     } else {
                         networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(true);
@@ -136,7 +136,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 // ポート1のチャンネル1～4のiplndrクロスリファレンス
                 networkConnectionSettingData.NetIPAddressSettings.Clear();
                 // 通信機器種別
-                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8303), "D8303");
+                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8303), "D8303");
 
                 // PLCプログラム通信のチャンネル設定のIPアドレスのiplndrクロスリファレンス
                 GetIPAddressFromRangeOfDR(8324, 8329, networkConnectionSettingData.NetIPAddressSettings);
@@ -156,7 +156,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     // ポート2のチャンネル1～4のiplndrクロスリファレンス
                     networkConnectionSettingData.NetIPAddressSettingsPort2.Clear();
                     // 通信機器種別
-                    networkConnectionSettingData.NetworkSettingTypePort2 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8630), "D8630");
+                    networkConnectionSettingData.NetworkSettingTypePort2 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8630), "D8630");
 
                     // PLCプログラム通信のチャンネル設定のIPアドレスのiplndrクロスリファレンス
                     GetIPAddressFromRangeOfDR(8651, 8656, networkConnectionSettingData.NetIPAddressSettingsPort2);
@@ -240,13 +240,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                             continue;
                         }
 
-                        if (setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE3
+                        if (setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE3
                             ) {
                             networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(true);
                         } else {
@@ -363,13 +363,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                             continue;
                         }
 
-                        if (setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
-                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE3
+                        if (setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
+                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE3
                             ) {
                             networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(true);
                         } else {
@@ -404,7 +404,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 int startAddress = 0;
                 networkConnectionSettingData.NetIPAddressSettings.Clear();
                 // 通信機器種別
-                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8303), "D8303");
+                networkConnectionSettingData.NetworkSettingType = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8303), "D8303");
                 // PLCプログラム通信のチャンネル設定のIPアドレスのiplndrクロスリファレンス
                 GetIPAddressFromRangeOfDR(8324, 8329, networkConnectionSettingData.NetIPAddressSettings);
                 // 通信機器のチャンネル設定のIPアドレスのiplndrクロスリファレンス
@@ -422,7 +422,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Clear();
                 // Three enable bits, R8212..R8214, one per maintenance server address below.
                 for (int i = 8212; i <= 8214; i++) {
-                    networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, i));
+                    networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Add(m_DeviceMemory.ReadBit(Globals.Enums.EnumOperandTypes.ShiftRegister, i));
                 }
                 // メンテナンス用サーバ接続用IPアドレスのクロスリファレンス
                 startAddress = 8350;
@@ -435,28 +435,28 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
 
 
                 // サーバー通信設定のクロスリファレンス
-                networkConnectionSettingData.ServerCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8279), "D8279");
+                networkConnectionSettingData.ServerCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8279), "D8279");
                 networkConnectionSettingData.IsIPAddressUsedForServerConnection.Clear();
                 // Eight enable bits, R8220..R8227, one per server address.
                 for (int i = 8220; i <= 8227; i++) {
-                    networkConnectionSettingData.IsIPAddressUsedForServerConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, i));
+                    networkConnectionSettingData.IsIPAddressUsedForServerConnection.Add(m_DeviceMemory.ReadBit(Globals.Enums.EnumOperandTypes.ShiftRegister, i));
                 }
                 // サーバー接続用IPアドレスのクロスリファレンス
                 startAddress = 8362;
                 networkConnectionSettingData.ServerConnectionIPAddressSettigns.Clear();
 
                 // クライアン通信設定のクロスリファレンス
-                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8278), "D8278");
+                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8278), "D8278");
                 for (int i = 1; i <= 8; i++) {
                     GetIPAddressFromRangeOfDR(startAddress, startAddress + 3, networkConnectionSettingData.ServerConnectionIPAddressSettigns);
                     startAddress += 4;
                 }
                 // クライアン通信設定のクロスリファレンス
-                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8278), "D8278");
+                networkConnectionSettingData.ClientCommunicationMode = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8278), "D8278");
                 networkConnectionSettingData.IsIPAddressUsedForClientConnection.Clear();
                 // Three enable bits, R8215..R8217, one per client address.
                 for (int i = 8215; i <= 8217; i++) {
-                    networkConnectionSettingData.IsIPAddressUsedForClientConnection.Add(m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, i));
+                    networkConnectionSettingData.IsIPAddressUsedForClientConnection.Add(m_DeviceMemory.ReadBit(Globals.Enums.EnumOperandTypes.ShiftRegister, i));
                 }
                 // サーバー接続用IPアドレスのクロスリファレンス
                 startAddress = 8394;
@@ -479,7 +479,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
             string aOperand = string.Empty;
             for (int i = startAddress; i <= endAddress; i++) {
                 aOperand = "D" + i.ToString();
-                word = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, i), aOperand);
+                word = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, i), aOperand);
                 ipAddressList.Add(word);
             }
         }
@@ -517,7 +517,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 return rtn;
             }
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) {
-                ushort batteryVoltage = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8056), 8056.ToString());
+                ushort batteryVoltage = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8056), 8056.ToString());
                 plcStatusData.BatteryVoltage = batteryVoltage;
             }
 
@@ -559,33 +559,33 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// CC. The ref outputs are only partly set if an exception occurs. The method returns false
         /// in RUN.
         /// </summary>
-        private bool ReadTimCntInfo(Enums.EnumOperandTypes operandType, int allocNum, ref bool isEnabled, ref bool isCountUp, ref ushort current, ref ushort preset, ref bool isConst, ref int instCode) {
-            if (Enums.EnumPLCState.Run == GetSimulatorState()) {
+        private bool ReadTimCntInfo(Globals.Enums.EnumOperandTypes operandType, int allocNum, ref bool isEnabled, ref bool isCountUp, ref ushort current, ref ushort preset, ref bool isConst, ref int instCode) {
+            if (Globals.Enums.EnumPLCState.Run == GetSimulatorState()) {
                 return false;
             }
             lock (syncObjectExecution) {
                 bool result = true;
                 try {
-                    Enums.EnumOperandTypes presetOperand;
-                    Enums.EnumOperandTypes currentOperand;
-                    if (operandType == Enums.EnumOperandTypes.Timer) {
-                        presetOperand = Enums.EnumOperandTypes.TS;
-                        currentOperand = Enums.EnumOperandTypes.TC;
+                    Globals.Enums.EnumOperandTypes presetOperand;
+                    Globals.Enums.EnumOperandTypes currentOperand;
+                    if (operandType == Globals.Enums.EnumOperandTypes.Timer) {
+                        presetOperand = Globals.Enums.EnumOperandTypes.TS;
+                        currentOperand = Globals.Enums.EnumOperandTypes.TC;
                     } else {
-                        presetOperand = Enums.EnumOperandTypes.CS;
-                        currentOperand = Enums.EnumOperandTypes.CC;
+                        presetOperand = Globals.Enums.EnumOperandTypes.CS;
+                        currentOperand = Globals.Enums.EnumOperandTypes.CC;
                     }
                     isCountUp = m_DeviceMemory.ReadBit(operandType, allocNum);
                     current = m_DeviceMemory.ReadWord(currentOperand, allocNum);
                     preset = m_DeviceMemory.ReadWord(presetOperand, allocNum);
 
                     ushort presetValue = 0;
-                    Enums.EnumTimerCounterType constType = Enums.EnumTimerCounterType.NONCONST;
+                    Globals.Enums.EnumTimerCounterType constType = Globals.Enums.EnumTimerCounterType.Indirect;
                     m_DeviceMemory.ReadTimCntTableData(presetOperand, allocNum, ref presetValue, ref constType, ref instCode);
                     // A timer or counter counts as enabled when its table entry has a nonzero
                     // instruction code.
                     isEnabled = instCode != 0;
-                    isConst = constType == Enums.EnumTimerCounterType.CONST;
+                    isConst = constType == Globals.Enums.EnumTimerCounterType.Direct;
                 } catch {
                     result = false;
                 }
@@ -596,7 +596,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         private bool IsTimCntChanged() {
             lock (syncObjectExecution) {
                 // The timer/counter change flag is kept in R8124.
-                return m_DeviceMemory.ReadBit(Enums.EnumOperandTypes.ShiftRegister, 8124);
+                return m_DeviceMemory.ReadBit(Globals.Enums.EnumOperandTypes.ShiftRegister, 8124);
             }
         }
 
@@ -639,7 +639,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     m_GeneralError.Initialize();
                     userError = 0;
                     if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType)) {
-                        m_DeviceMemory.WriteWord(Enums.EnumOperandTypes.DataRegister, 8006, userError);
+                        m_DeviceMemory.WriteWord(Globals.Enums.EnumOperandTypes.DataRegister, 8006, userError);
                     }
                 } catch {
                     result = false;
@@ -654,8 +654,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// USER_COM_ERR_15 of LD8005 is on. The result of ClearErrorData is dropped.
         /// </summary>
         public void ClearErrorDataWithLadder() {
-            if (Enums.EnumPLCTypes.FT1A_12_AC != GlobalFunctions.PLCType && !GlobalFunctions.IsFC4A(GlobalFunctions.PLCType)) {
-                bool libEnable = ReadOneBitOperand(Enums.EnumOperandTypes.LD, 8005, USER_COM_ERR_15);
+            if (Globals.Enums.EnumPLCTypes.FT1A_12_AC != GlobalFunctions.PLCType && !GlobalFunctions.IsFC4A(GlobalFunctions.PLCType)) {
+                bool libEnable = ReadOneBitOperand(Globals.Enums.EnumOperandTypes.LD, 8005, USER_COM_ERR_15);
                 if (libEnable) {
                     ClearErrorData();
                 }
@@ -669,7 +669,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         private bool ReadCalendarClock(out string dateTime) {
             List<byte> dtList = new List<byte>();
             dateTime = string.Empty;
-            if (m_DeviceMemory.ReadNWord(Enums.EnumOperandTypes.DT, 0, 7, dtList)) {
+            if (m_DeviceMemory.ReadNWord(Globals.Enums.EnumOperandTypes.DT, 0, 7, dtList)) {
                 // 補正された年月日と時刻を取得
                 string dateTimeString;
                 // The century is not stored. For example, a year byte of 24 can mean 1924 or 2024.
@@ -708,15 +708,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         private bool ReadScanTime(out ushort a_current, out ushort a_max) {
             a_current = 0;
             a_max = 0;
-            if (Enums.EnumPLCState.Run == PLCState) {
+            if (Globals.Enums.EnumPLCState.Run == PLCState) {
 
                 return false;
             }
             lock (syncObjectExecution) {
                 bool result = true;
                 try {
-                    a_current = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8023), "D8023");
-                    a_max = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Enums.EnumOperandTypes.DataRegister, 8024), "D8024");
+                    a_current = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8023), "D8023");
+                    a_max = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(Globals.Enums.EnumOperandTypes.DataRegister, 8024), "D8024");
                 } catch {
                     result = false;
                 }
@@ -728,13 +728,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// Returns 48 in RUN or when the type lookup throws.
         /// </summary>
         private uint GetPlcTypeCode() {
-            if (Enums.EnumPLCState.Run == PLCState) {
+            if (Globals.Enums.EnumPLCState.Run == PLCState) {
                 return 48u;
             }
             lock (syncObjectExecution) {
                 uint typeCode;
                 try {
-                    typeCode = GlobalFunctions.GetPLCExtensionTypeCode(m_IPLC.GetPLCType());
+                    typeCode = (uint)GlobalFunctions.GetPLCExtensionTypeCode(m_IPLC.GetPLCType());
                 } catch {
                     typeCode = 48u;
                 }
@@ -747,7 +747,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// returns false in RUN or when the conversion or clear throws.
         /// </summary>
         public bool ClearOperandData(char type) {
-            if (Enums.EnumPLCState.Run == PLCState) {
+            if (Globals.Enums.EnumPLCState.Run == PLCState) {
                 return false;
             }
             lock (syncObjectExecution) {

@@ -311,8 +311,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             if(GlobalFunctions.IsAssociationSimulation)
             {
-                namedPipePLCSendServerName = Constants.AssociationSimulation.NAMEDPIPE_PLC_SENDSERVER_NAME;
-                namedPipePLCReceiveServerName = Constants.AssociationSimulation.NAMEDPIPE_PLC_RECEIVE_SENDSERVER_NAME;
+                namedPipePLCSendServerName = Globals.Constants.AssociationSimulation.NAMEDPIPE_PLC_SENDSERVER_NAME;
+                namedPipePLCReceiveServerName = Globals.Constants.AssociationSimulation.NAMEDPIPE_PLC_RECEIVE_SENDSERVER_NAME;
 
                 // A new queue and new cancellation sources are created before the tasks start,
                 // because both loops read these fields right away.
@@ -365,7 +365,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             catch (Exception ex)
             {
                 //Log exception
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
             }
         }
         #endregion
@@ -399,7 +399,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     if (!(ex is OperationCanceledException) || (runPLCService && ex is OperationCanceledException))
                     {
                         Interlocked.Add(ref errorCount, 1);
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
                     }
                 }
             }
@@ -430,7 +430,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     if (!(ex is OperationCanceledException) || (runPLCService && ex is OperationCanceledException))
                     {
                         Interlocked.Add(ref errorCount, 1);
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
                     }
                 }
             }
@@ -544,7 +544,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         List<byte> results = new(dataSize);
                         ReadNByte(argOperand, dataSize, results);                        
                         readProcessed = true;
-                        commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.ACK));
+                        commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.ACK));
                         commandResponse.AddRange(GetCommunicationDeviceNumber(byteCommand));
                         commandResponse.Add(Convert.ToByte('0'));
                         // Each byte read is sent as two uppercase hex ASCII characters, so a value
@@ -558,7 +558,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // the CR. Appending anything after this point would leave the checksum
                         // stale.
                         commandResponse.AddRange(CalculateBCC(commandResponse, commandResponse.Count));
-                        commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.CR));
+                        commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.CR));
                     }
                 }
             }
@@ -572,7 +572,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (ex is ArgumentOutOfRangeException)
                 {
                     readProcessed = true;
-                    commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.ACK));
+                    commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.ACK));
                     commandResponse.AddRange(GetCommunicationDeviceNumber(byteCommand));
                     commandResponse.Add(Convert.ToByte('0'));
                     if (isBit)
@@ -587,13 +587,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         commandResponse.AddRange(Enumerable.Range(0, dataSize * 2).Select(m => Convert.ToByte('0')));
                     }
                     commandResponse.AddRange(CalculateBCC(commandResponse, commandResponse.Count));
-                    commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.CR));
+                    commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.CR));
                     DeviceOutOfRangeErrorFromWindLDR(argOperand);
                 }
                 else
                 {
                     //Log all exceptions 
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
                 }
             }
             // Any other failure, including a parse error, an unrecognised device code, or a null
@@ -663,11 +663,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 WriteOneBitOperand(argOperand, commandData);
 
                                 writeProcessed = true;
-                                commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.ACK));
+                                commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.ACK));
                                 commandResponse.AddRange(GetCommunicationDeviceNumber(byteCommand));
                                 commandResponse.Add(Convert.ToByte('0'));
                                 commandResponse.AddRange(CalculateBCC(commandResponse, commandResponse.Count));
-                                commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.CR));
+                                commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.CR));
                             }
                         }
                         else
@@ -713,11 +713,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 // write the data to the device
                                 WriteNByte(operandType, argOperand.AllocationNumber, argData);
                                 writeProcessed = true;
-                                commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.ACK));
+                                commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.ACK));
                                 commandResponse.AddRange(GetCommunicationDeviceNumber(byteCommand));
                                 commandResponse.Add(Convert.ToByte('0'));
                                 commandResponse.AddRange(CalculateBCC(commandResponse, commandResponse.Count));
-                                commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.CR));
+                                commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.CR));
                             }
                         }
                         break;
@@ -730,16 +730,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (ex is ArgumentOutOfRangeException)
                 {
                     writeProcessed = true;
-                    commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.ACK));
+                    commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.ACK));
                     commandResponse.AddRange(GetCommunicationDeviceNumber(byteCommand));
                     commandResponse.Add(Convert.ToByte('0'));
                     commandResponse.AddRange(CalculateBCC(commandResponse, commandResponse.Count));
-                    commandResponse.Add(Convert.ToByte(Constants.EndofTransmissionCommand.CR));
+                    commandResponse.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.CR));
                     DeviceOutOfRangeErrorFromWindLDR(argOperand);
                 }
                 else
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
                 }
             }
 
@@ -845,14 +845,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         private void WriteErrorResponse(List<byte> byteCommand, List<byte> commandReply, byte[] errors)
         {           
-            commandReply.Add(Convert.ToByte(Constants.EndofTransmissionCommand.ACK));
+            commandReply.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.ACK));
             commandReply.AddRange(GetCommunicationDeviceNumber(byteCommand));
             // '2' marks an error reply, and '0' marks success in the other replies. The
             // two-character error code comes before the checksum.
             commandReply.Add(Convert.ToByte('2'));
             commandReply.AddRange(errors);
             commandReply.AddRange(CalculateBCC(commandReply, commandReply.Count));
-            commandReply.Add(Convert.ToByte(Constants.EndofTransmissionCommand.CR));
+            commandReply.Add(Convert.ToByte(Globals.Constants.EndofTransmissionCommand.CR));
         }
 
         #region ReadOneBitOperand

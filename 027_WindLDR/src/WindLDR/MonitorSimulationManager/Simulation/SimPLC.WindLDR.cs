@@ -37,12 +37,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return false;
 
 
-                connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.CONNECTION_STARTED;
+                connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.Connecting;
                 COMHandle = SimulationGlobals.GetComHandle(comPortSettings.ComPortName);
 
                 if (COMHandle == (IntPtr)(-1))//INVALID_HANDLE_VALUE
                 {
-                    connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.CONNECTION_ERROR;
+                    connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.Error;
                     // The Win32 error code has to be read immediately after the failed open,
                     // before any other API call can overwrite it. Codes 5 and 2 get their own
                     // messages, and every other code is reported by its number. All of these
@@ -60,7 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // bounded once the line settings take effect.
                 SimulationGlobals.SetCommunicationTimeOuts(COMHandle, comPortSettings.Timeout);
 
-                connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.CONNECTION_SUCCESSFUL;
+                connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.Connected;
 
                 SimulationGlobals.DCB dcb = new SimulationGlobals.DCB();
                 // The current DCB is read first so that any fields not set below keep the port's
@@ -105,7 +105,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         }
         public bool Close()
         {
-            connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.CONNECTION_ENDED;
+            connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.Closing;
             // The status is set to CONNECTION_ENDED before this wait, so that ReadCommPort does
             // not start a new read while the handle is being closed.
             while (inCriticalRegion)
@@ -117,7 +117,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // After a successful close the status is CONNECTION_ERROR rather than
             // CONNECTION_ENDED. ReadCommPort only waits on CONNECTION_ENDED, so later reads are
             // not held back.
-            connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.CONNECTION_ERROR;
+            connectionStatus = WindLDR.Globals.Enums.ConnectionStatus.Error;
             return true;
         }
         public int ReadCommPort(ref byte[] dataReceive, int dataLength)
@@ -125,7 +125,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // This waits while the status is CONNECTION_ENDED, which Close sets before it waits
             // for inCriticalRegion to clear. The second condition is always true whenever the
             // first one is.
-            while (connectionStatus == WindLDR.Globals.Enums.ConnectionStatus.CONNECTION_ENDED && connectionStatus != WindLDR.Globals.Enums.ConnectionStatus.CONNECTION_ERROR)
+            while (connectionStatus == WindLDR.Globals.Enums.ConnectionStatus.Closing && connectionStatus != WindLDR.Globals.Enums.ConnectionStatus.Error)
                 ;
             // Close polls this flag and does not close the handle while a read is in progress.
             inCriticalRegion = true;

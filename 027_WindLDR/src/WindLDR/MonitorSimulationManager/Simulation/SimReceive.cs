@@ -484,7 +484,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     rxdBccBuffer[1] = (byte)(readBcc & 0xFF);
                 }
 
-                int[] portSettings     = simPLC.GetCommunicationSetting(simPLC.SimulatedPortNo);
+                byte[] portSettings     = simPLC.GetCommunicationSetting(simPLC.SimulatedPortNo);
                 // Unless bit 0x20 of the third port setting word is set, both binary BCC bytes are
                 // masked to 7 bits.
                 bool bUpperBccCutOff = (portSettings[2] & 0x20) != 0x20;

@@ -389,7 +389,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             if (indexOfMnemonicList < scriptMnemonicList.Count)
             {
-                command = FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[indexOfMnemonicList].MnemonicCommand);
+                command = global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.ScriptTable.GetBinaryCodeForCommand(scriptMnemonicList[indexOfMnemonicList].MnemonicCommand);
                 operand = scriptMnemonicList[indexOfMnemonicList].Operand;
             }
             else

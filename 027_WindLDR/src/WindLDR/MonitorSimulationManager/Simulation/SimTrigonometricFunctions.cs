@@ -29,10 +29,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 			MonitorOperand opOperand1 = m_Parameter.GetOperand(0);
 			MonitorOperand opOperand2 = m_Parameter.GetOperand(1);
-			uint uiValue = Get32BitValue(opOperand1, Enums.EnumDataTypes.Float, simulatorPLC, Enums.EnumOperandTypes.I_Reference);
+			uint uiValue = Get32BitValue(opOperand1, Globals.Enums.EnumDataTypes.Float, simulatorPLC, Globals.Enums.EnumOperandTypes.I_Reference);
 			float fValue = BitConverter.ToSingle(BitConverter.GetBytes(uiValue), 0);
 
-			if (!Functions.GlobalFunctions.IsValidFloatValue(fValue))
+			if (!Globals.Functions.GlobalFunctions.IsValidFloatValue(fValue))
 			{
 				simulatorPLC.UserProgramExecutionEror(28);
 				return;
@@ -49,7 +49,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					if (fValue < -1 || fValue > 1)
 					{
 						simulatorPLC.UserProgramExecutionEror(28);
-						Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Enums.EnumOperandTypes.O_Reference);
+						Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Globals.Enums.EnumOperandTypes.O_Reference);
 						return;
 					}
 					break;
@@ -91,7 +91,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				MessageBox.Show(e.Source + ": " + e.Message);
 				simulatorPLC.UserProgramExecutionEror(29);
-				Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Enums.EnumOperandTypes.O_Reference);
+				Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Globals.Enums.EnumOperandTypes.O_Reference);
 				return;
 			}
 
@@ -107,7 +107,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				v = 0;
 			}
-			Set32BitValue(opOperand2, v, simulatorPLC, Enums.EnumOperandTypes.O_Reference);
+			Set32BitValue(opOperand2, v, simulatorPLC, Globals.Enums.EnumOperandTypes.O_Reference);
 		}
 	}
 }

@@ -77,6 +77,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         public int StartDelimiterLength { get; set; }
 
+        /// <summary>
+        /// True when the receive format begins with a start delimiter.
+        /// </summary>
+        public bool StartDelimiterEnabled
+        {
+            get { return StartDelimiterLength > 0; }
+        }
+
         public byte[] StartDelimiter
         {
             get { return startDelimiter; }

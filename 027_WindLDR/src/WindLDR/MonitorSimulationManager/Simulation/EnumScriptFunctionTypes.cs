@@ -1,0 +1,68 @@
+namespace WindLDR.MonitorSimulationManager.Simulation
+{
+    /// <summary>
+    /// Function codes of the script mnemonics, as ScriptTable.GetBinaryCodeForCommand gives them;
+    /// the script simulator picks its command class by these codes. Kinds the table has no command
+    /// for are numbered from 100 so that they never match a table code.
+    /// </summary>
+    public enum EnumScriptFunctionTypes
+    {
+        LOAD = 1,
+        STORE = 2,
+        LOAD_INDIRECT = 3,
+        STORE_INDIRECT = 4,
+        LOAD_SINGLE_BIT = 7,
+        LOAD_SINGLE_BIT_INDIRECT = 9,
+        NOT_OPERATION = 11,
+        DOUBLE_AND = 14,
+        DOUBLE_OR = 15,
+        AND = 16,
+        OR = 17,
+        XOR = 18,
+        ADD = 19,
+        SUBTRACT = 20,
+        MULTIPLY = 21,
+        DIVIDE = 22,
+        MODULO = 23,
+        EQUAL_TO = 24,
+        GREATER_THAN_EQUAL = 25,
+        LESS_THAN_EQUAL = 26,
+        GREATER_THAN = 27,
+        LESS_THAN = 28,
+        NOT_EQUAL = 29,
+        JUMP_IF = 30,
+        JUMP = 31,
+        LABEL = 32,
+        LADDER_END = 33,
+        AND_BIT = 34,
+        OR_BIT = 35,
+        XOR_BIT = 36,
+        ADD_BIN = 37,
+        SUBTRACT_BIN = 38,
+        MULTIPLY_BIN = 39,
+        DIVIDE_BIN = 40,
+        MODULO_BIN = 41,
+        ADD_BCD = 42,
+        SUBTRACT_BCD = 43,
+        MULTIPLY_BCD = 44,
+        DIVIDE_BCD = 45,
+        MODULO_BCD = 46,
+        ABSOLUTE = 47,
+        BCD_TO_BIN = 48,
+        BIN_TO_BCD = 49,
+        MAX = 50,
+        MIN = 51,
+        FLOAT_TO_BIN = 52,
+        BIN_TO_FLOAT = 53,
+        SQRT_32BIT = 54,
+        SQRT_64BIT = 55,
+        MEMORY_COMPARE = 56,
+        DEC_TO_ASCII = 57,
+        ASCII_TO_DEC = 58,
+        BITS_TO_BITS = 100,
+        STRING_CONCATENATION = 101,
+        STRING_CUT = 102,
+        STRING_LENGTH = 103,
+        STRING_SLICE = 104
+    }
+}
