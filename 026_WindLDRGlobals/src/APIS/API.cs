@@ -14,12 +14,20 @@ namespace WindLDR.Globals.APIS
         /// <summary>
         /// The counter is only meaningful when divided by the frequency. For example, 3,000,000
         /// ticks at a frequency of 10,000,000 is 0.3 seconds.
+        /// Read through Stopwatch, which uses the same Kernel32 counter on Windows and also runs
+        /// under Mono, where Kernel32 is missing (the simulator times every scan with it).
         /// </summary>
-        [DllImport("Kernel32.dll")]
-        public static extern bool QueryPerformanceCounter(out long lpPerformanceCount);
+        public static bool QueryPerformanceCounter(out long lpPerformanceCount)
+        {
+            lpPerformanceCount = System.Diagnostics.Stopwatch.GetTimestamp();
+            return true;
+        }
 
-        [DllImport("Kernel32.dll")]
-        public static extern bool QueryPerformanceFrequency(out long lpFrequency);
+        public static bool QueryPerformanceFrequency(out long lpFrequency)
+        {
+            lpFrequency = System.Diagnostics.Stopwatch.Frequency;
+            return true;
+        }
 
         /// <summary>
         /// The returned Pidl is memory allocated by the shell, and the caller owns it and must free

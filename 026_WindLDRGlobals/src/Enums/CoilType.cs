@@ -15,5 +15,9 @@ namespace WindLDR.Globals.Enums
         public const int WAND = 1066;
         public const int WOR = 1067;
         public const int WXOR = 1068;
+        /// <summary>
+        /// The bit shift instruction that shifts left through the carry (instruction ID 1312; 1313 shifts right).
+        /// </summary>
+        public const int LeftShiftRegisterWithExt = 1312;
     }
 }

@@ -40,6 +40,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         private Device outputStatus;
         private Device outputSetting;
 
+        /// <summary>Pulse output points, cleared with the keep data on initialization.</summary>
+        private Device pulseOutput;
+
         private TimerCounterDevice m_TimerCounterDevice;
 
         private SimPLC simPLC;
@@ -91,6 +94,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             inputSetting = new Device(EnumOperandTypes.InputSetting, InputRelays);
             outputStatus = new Device(EnumOperandTypes.OutputStatus, OutputRelays);
             outputSetting = new Device(EnumOperandTypes.OutputSetting, OutputRelays);
+            pulseOutput = new Device(EnumOperandTypes.PulseOutput, OutputRelays);
 
             // simPLC is stored only after all devices are built. Nothing above reads the field;
             // the special relay gets the constructor argument instead.
@@ -131,6 +135,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (a_eOperandType)
             {
                 case EnumOperandTypes.RealInputPoint:
+                case EnumOperandTypes.ExternalInput:
+                case EnumOperandTypes.ExternalInputRelay:
                     return m_RealInput;
                 case EnumOperandTypes.RealOutputPoint:
                     return m_RealOutput;
@@ -146,7 +152,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return outputStatus;
                 case EnumOperandTypes.OutputSetting:
                     return outputSetting;
+                case EnumOperandTypes.PulseOutput:
+                    return pulseOutput;
                 case EnumOperandTypes.InternalRelay:
+                case EnumOperandTypes.Special:
+                case EnumOperandTypes.SpecialU:
+                case EnumOperandTypes.SystemBit:
+                case EnumOperandTypes.SystemRelay:
                     {
                         // Internal relay numbers from 8000 up live in the special relay block. For
                         // example, 8124 becomes index 124 there. The caller's number is changed
@@ -189,6 +201,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return m_DataRegister;
                 case EnumOperandTypes.ShiftRegister:
                     return m_ShiftRegister;
+                case EnumOperandTypes.BlockRelay:
                 case EnumOperandTypes.FunctionBlock:
                     return functionBlock;
 

@@ -835,7 +835,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 //This is for querying the settings of timers and counters.
                 uint value = (uint)ReadWordOperand(EnumOperandTypes.TimerPreset, i);
-                m_DeviceMemory.WriteWord(EnumOperandTypes.TimerCurrentValue, i, Globals.Functions.GlobalFunctions.GetWordValue(value, "T000"));
+                m_DeviceMemory.WriteWord(EnumOperandTypes.TimerCurrent, i, Globals.Functions.GlobalFunctions.GetWordValue(value, "T000"));
                 // Clears every timer contact each pass, so the 300 passes repeat the same clear.
                 m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer);
             }
@@ -1102,7 +1102,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.Timer);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerCurrentValue, 0, (int)operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerCurrent, 0, (int)operandNumber);
             m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer, 0, (int)operandNumber);
 
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter);

@@ -158,3 +158,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public const byte ACK = 0x06;
     }
 }
+
+namespace WindLDR.MonitorSimulationManager.Simulation
+{
+    /// <summary>
+    /// Execution error codes of the bit shift instructions.
+    /// </summary>
+    public enum ErrorCode
+    {
+        /// <summary>The bit count or shift count is outside its range (invalid data).</summary>
+        ShiftRegOperandOutOfRangeError = ScreenCommon.ERROR_CODE_INVALID_OPERAND_STATUS
+    }
+}
