@@ -170,3 +170,37 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         ShiftRegOperandOutOfRangeError = ScreenCommon.ERROR_CODE_INVALID_OPERAND_STATUS
     }
 }
+
+namespace WindLDR.Globals.Enums
+{
+    /// <summary>
+    /// Monitor types of a rung element's operands, in the numbering of MonitorTypes.
+    /// </summary>
+    public enum EnumMonitorOperandTypes
+    {
+        NONE = Constants.MonitorTypes.UnknownUnit,
+        BIT = Constants.MonitorTypes.Bit,
+        NORMAL_16_BIT = Constants.MonitorTypes.Word,
+        NORMAL_16_BIT_INT = Constants.MonitorTypes.SNDec2Byte,
+        NORMAL_32_BIT = Constants.MonitorTypes.Long,
+        TIMER_8_BIT = Constants.MonitorTypes.TimCntOutput,
+        TIMER_16_BIT = Constants.MonitorTypes.CurrentValue,
+        TIMER_16_BIT_INT = Constants.MonitorTypes.TimCntCurrentSNDEC2Byte,
+        TIMER_32_BIT = Constants.MonitorTypes.CurrentValue32Bit,
+        TIMER_32_BIT_INT = Constants.MonitorTypes.TimCntCurrentSNDEC4Byte,
+        IDU_CONTINUITY = Constants.MonitorTypes.TimCnt,
+        EXPR_32_BIT = Constants.MonitorTypes.USDec4Byte,
+        EXPR_32_BIT_FLOAT = Constants.MonitorTypes.Float4Byte
+    }
+
+    /// <summary>
+    /// Operand slots of a timer element: the timer itself (its contact and current value) and the
+    /// preset.
+    /// </summary>
+    public enum ExpandedTimerOperandEnum
+    {
+        Bit_16Bit = 0,
+        Acc_16Bit = 0,
+        Preset_16Bit = 1
+    }
+}
