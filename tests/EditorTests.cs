@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Ladder editing through the screen manager (pending until the ladder model builds: rename to .cs).
+    /// Ladder editing through the screen manager.
     /// </summary>
     public class EditorTests
     {
@@ -65,9 +65,10 @@ namespace Tests
             screenManager.SelectNextRung(diagramID);
 
             screenManager.PerformCutCopyPaste(diagramID, MenuButtonOptions.EditCopy, false, 0);
+            int rungCount = ladder.GetRungCount();
             screenManager.PerformCutCopyPaste(diagramID, MenuButtonOptions.EditPaste, false, 0);
 
-            Assert.Equal(2, ladder.GetRungCount());
+            Assert.Equal(rungCount + 1, ladder.GetRungCount());
             string[] Describe(IRung rung) => rung.RungElementList.Select(e => e.GetCoilType() + "@" + e.StartPosition).OrderBy(s => s).ToArray();
             Assert.Equal(Describe(ladder.GetRung(1)), Describe(ladder.GetRung(0)));
         }
