@@ -156,6 +156,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return pulseOutput;
                 case EnumOperandTypes.InternalRelay:
                 case EnumOperandTypes.Special:
+                case EnumOperandTypes.SpecialInternalRelay:
                 case EnumOperandTypes.SpecialU:
                 case EnumOperandTypes.SystemBit:
                 case EnumOperandTypes.SystemRelay:
@@ -171,8 +172,6 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             return m_SpecialInternalRelay;
                         }
                     }
-                case EnumOperandTypes.SpecialInternalRelay:
-                    return m_SpecialInternalRelay;
                 case EnumOperandTypes.TimerCurrent:
                     return m_TimerCurrent;
                 case EnumOperandTypes.TimerPreset:
