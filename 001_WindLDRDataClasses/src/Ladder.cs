@@ -73,6 +73,8 @@ namespace WindLDR.DataClasses
             this.RemoteBluetoothDeviceList = new RemoteBluetoothDeviceListTable();
             this.CSVFileFormatTable = new CSVFileFormatTable();
             this.HttpsTableData = new HttpsTable();
+            this.ExpansionModulesInfo = new ExpansionModules.ExpansionModulesInfo();
+            this.FC6AExpansionModulesInfo = new ExpansionModules.FC6AExpansionModulesInfo();
             this.CircuitTableList = new global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.CircuitTableList();
             this.PLCProtocolTableList = new List<IPLCProtocolTable>();
         }

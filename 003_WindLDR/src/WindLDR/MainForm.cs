@@ -16,7 +16,9 @@ using WindLDR.Globals.WindLDROptions;
 using WindLDR.ScriptManager;
 using WindLDR.ScriptManager.Dialogs;
 using WindLDR.ScriptManager.Enums;
+using WindLDR.Serialization;
 using WindLDR.TagManager;
+using WindLDR.CommonInterfaces.TagManager;
 
 namespace WindLDR
 {
@@ -30,8 +32,8 @@ namespace WindLDR
         /// </summary>
         private const string ProgramFileName = "Main";
 
-        private readonly SymbolTable symbolTable = new SymbolTable(-1);
-        private readonly TagProvider tagProvider = new TagProvider();
+        private SymbolTable symbolTable;
+        private TagProvider tagProvider;
         private Ladder ladder;
         private WebPageEditor.WebPageEditor webPageEditor;
 
@@ -43,7 +45,6 @@ namespace WindLDR
             Name = "MainForm";
             ClientSize = new Size(1024, 700);
             IsMdiContainer = true;
-            tagProvider.AddSymbolTable(symbolTable);
             NewProject();
             // The script compiler checks the devices of a script against the project's tags and
             // the controller's device ranges.
@@ -51,12 +52,8 @@ namespace WindLDR
             ScriptHandler.Instance.delValidateDeviceString = device => IsValidScriptDevice(device, eDataType.E_DT_WORD);
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
-            // The project's tag files, custom web pages and password file live in its working folder.
-            GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(
-                new ArchiveManager().CreateWorkingDirectory(Path.GetTempPath()));
-            GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.TagEditor));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor));
             MainMenuStrip = menu;
@@ -88,6 +85,8 @@ namespace WindLDR
             switch (command)
             {
                 case MenuButtonOptions.FileNew: return "New";
+                case MenuButtonOptions.FileOpen: return "Open...";
+                case MenuButtonOptions.FileSave: return "Save";
                 case MenuButtonOptions.TagEditor: return "Tag Editor";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
@@ -105,6 +104,12 @@ namespace WindLDR
                 case MenuButtonOptions.FileNew:
                     NewProject();
                     ShowLadderEditor();
+                    break;
+                case MenuButtonOptions.FileOpen:
+                    OpenProject();
+                    break;
+                case MenuButtonOptions.FileSave:
+                    SaveProject();
                     break;
                 case MenuButtonOptions.TagEditor:
                 case MenuButtonOptions.EditShowTagEditor:
@@ -127,9 +132,82 @@ namespace WindLDR
         /// </summary>
         private void NewProject()
         {
-            ladder = new Ladder();
+            StartProject(new Ladder(), new SymbolTable(-1));
             ladder.SetPlc(GlobalFunctions.PLCType);
+        }
+
+        /// <summary>
+        /// Makes the ladder and tag table the open project's, with a working folder of its own
+        /// for its tag files, custom web pages and password file.
+        /// </summary>
+        private void StartProject(Ladder projectLadder, SymbolTable projectTable)
+        {
+            ladder = projectLadder;
+            symbolTable = projectTable;
+            tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(symbolTable);
+            GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(
+                new ArchiveManager().CreateWorkingDirectory(Path.GetTempPath()));
+            GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);
+            webPageEditor = null;
             Text = ProjectTitle;
+        }
+
+        /// <summary>
+        /// Opens a project file (.pjw): its ladder, tags and settings become the open project.
+        /// </summary>
+        private void OpenProject()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog() { Filter = XMLResourceManager.Default.GetMLString("IDS_PROJECT_FILTER", "Project (*.pjw)|*.pjw") })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                Ladder openedLadder = new Ladder();
+                StartProject(openedLadder, new SymbolTable(-1));
+                ISymbolTable table = symbolTable;
+                if (!new LadderSerialiser().OpenProject(dialog.FileName, GlobalFunctions.ApplicationInvoker, GlobalFunctions.ProjectTemporaryFolderPath, ref table, openedLadder, false, tagProvider))
+                {
+                    MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_PROJECT_OPEN_FAILED", "The project could not be opened."));
+                    NewProject();
+                }
+                Text = ProjectTitle;
+                ShowLadderEditor();
+            }
+        }
+
+        /// <summary>
+        /// Saves the project into its project file; a new project asks for the file first.
+        /// </summary>
+        private void SaveProject()
+        {
+            string filePath = ladder.FileName;
+            if (string.IsNullOrEmpty(filePath))
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog() { Filter = XMLResourceManager.Default.GetMLString("IDS_PROJECT_FILTER", "Project (*.pjw)|*.pjw") })
+                {
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    filePath = dialog.FileName;
+                }
+            }
+            if (new LadderSerialiser().SaveProject(Path.GetFileNameWithoutExtension(filePath), Path.GetDirectoryName(filePath), GlobalFunctions.ProjectTemporaryFolderPath,
+                ladder, symbolTable, ladder.CustomMonitorList, false, false, tagProvider))
+            {
+                ladder.FileName = filePath;
+                Text = ProjectTitle;
+                if (editorWindow != null)
+                {
+                    editorWindow.Text = ProjectTitle;
+                }
+            }
+            else
+            {
+                MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_PROJECT_SAVE_FAILED", "The project could not be saved."));
+            }
         }
 
         /// <summary>
@@ -162,27 +240,29 @@ namespace WindLDR
 
         /// <summary>
         /// Opens the tag/comment editor on the project's tags: the tag table is written to the
-        /// project's tag file, which the editor opens and saves; the saved file is read back into
-        /// the tag table.
+        /// project's tag file, which the editor opens anew and saves; the saved file is read back
+        /// into the tag table.
         /// </summary>
         private void ShowTagEditor()
         {
             TCEManager tce = TCEManager.Instance;
-            if (!tce.DocMgr.Documents.ContainsKey(ProgramFileName))
+            ProgramFile programFile = new ProgramFile(ProgramFileName)
             {
-                new TagFileSerializer().Write(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable);
-                tce.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
-                tce.SetConfigPath(Path.Combine(Application.StartupPath, "TCE.Config"));
-                tce.SetWorkingPath(GlobalFunctions.ProjectTemporaryFolderPath);
-                tce.AddProgramFile(new ProgramFile(ProgramFileName)
-                {
-                    HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4),
-                    Section = "PLCDEVICE",
-                    TagFileName = ProgramFileName + ".tag",
-                    XRefFileName = ProgramFileName + ".xref",
-                    Type = (uint)CommentType.TAG
-                });
+                HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4),
+                Section = "PLCDEVICE",
+                TagFileName = ProgramFileName + ".tag",
+                XRefFileName = ProgramFileName + ".xref",
+                Type = (uint)CommentType.TAG
+            };
+            if (tce.DocMgr.Documents.ContainsKey(ProgramFileName))
+            {
+                tce.RemoveProgramFile(programFile);
             }
+            new TagFileSerializer().Write(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable);
+            tce.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
+            tce.SetConfigPath(Path.Combine(Application.StartupPath, "TCE.Config"));
+            tce.SetWorkingPath(GlobalFunctions.ProjectTemporaryFolderPath);
+            tce.AddProgramFile(programFile);
             using (Form form = new Form() { Name = "TagEditor", Text = CommandText(MenuButtonOptions.TagEditor), ClientSize = new Size(800, 500) })
             {
                 form.Controls.Add(new TCEContainer() { Dock = DockStyle.Fill });
