@@ -68,6 +68,18 @@ namespace WindLDR.Globals.Constants
             Group6
         }
 
+        /// <summary>
+        /// Functions of a special input group, in the order of the items of its combo box.
+        /// </summary>
+        public enum FunctionSelection
+        {
+            NormalInput,
+            SinglePhaseHSC,
+            CatchInput,
+            InterruptInput,
+            FrequencyMeasurement
+        }
+
         public enum SpecialInputGroupNo
         {
 

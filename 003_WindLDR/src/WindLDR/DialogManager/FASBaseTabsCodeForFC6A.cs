@@ -278,7 +278,7 @@ namespace WindLDR.DialogManager
         {
             // When a second group picks frequency measurement, the combo is reverted and nothing
             // else runs for this change.
-            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput1))
+            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.Group1))
             {
                 switch (this.fasDialog.CmbGroup1.SelectedIndex)
                 {
@@ -348,7 +348,7 @@ namespace WindLDR.DialogManager
         {
             // When a second group picks frequency measurement, the combo is reverted and nothing
             // else runs for this change.
-            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput2))
+            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.Group2))
             {
                 switch (this.fasDialog.CmbGroup2.SelectedIndex)
                 {
@@ -449,22 +449,22 @@ namespace WindLDR.DialogManager
                     // group holds index 4, so that call goes on with the restored index.
                     switch (groupNo)
                     {
-                        case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput1:
+                        case FC6ADialogParameters.SpecialInputGroupNo.Group1:
                             this.fasDialog.CmbGroup1.SelectedIndex = cmb1BeforeIndex;
                             break;
-                        case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput2:
+                        case FC6ADialogParameters.SpecialInputGroupNo.Group2:
                             this.fasDialog.CmbGroup2.SelectedIndex = cmb2BeforeIndex;
                             break;
-                        case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput3:
+                        case FC6ADialogParameters.SpecialInputGroupNo.Group3:
                             this.fasDialog.CmbGroup3.SelectedIndex = cmb3BeforeIndex;
                             break;
-                        case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput4:
+                        case FC6ADialogParameters.SpecialInputGroupNo.Group4:
                             this.fasDialog.CmbGroup4.SelectedIndex = cmb4BeforeIndex;
                             break;
-                        case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput5:
+                        case FC6ADialogParameters.SpecialInputGroupNo.Group5:
                             this.fasDialog.CmbGroup5.SelectedIndex = cmb5BeforeIndex;
                             break;
-                        case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput6:
+                        case FC6ADialogParameters.SpecialInputGroupNo.Group6:
                             this.fasDialog.CmbGroup6.SelectedIndex = cmb6BeforeIndex;
                             break;
                     }
@@ -486,7 +486,7 @@ namespace WindLDR.DialogManager
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "Reviewed. Suppression is OK here.")]
         public virtual void OnCmbGroup3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput3))
+            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.Group3))
             {
 
                 // Blank line kept; the switch below follows the same pattern as group 1.
@@ -551,7 +551,7 @@ namespace WindLDR.DialogManager
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "Reviewed. Suppression is OK here.")]
         public virtual void OnCmbGroup4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput4))
+            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.Group4))
             {
 
                 switch (this.fasDialog.CmbGroup4.SelectedIndex)
@@ -614,7 +614,7 @@ namespace WindLDR.DialogManager
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "Reviewed. Suppression is OK here.")]
         public virtual void OnCmbGroup5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput5))
+            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.Group5))
             {
                 switch (this.fasDialog.CmbGroup5.SelectedIndex)
                 {
@@ -675,7 +675,7 @@ namespace WindLDR.DialogManager
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification = "Reviewed. Suppression is OK here.")]
         public virtual void OnCmbGroup6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput6))
+            if (!IsFrequencyMeasurementSelected(FC6ADialogParameters.SpecialInputGroupNo.Group6))
             {
 
                 switch (this.fasDialog.CmbGroup6.SelectedIndex)
@@ -917,12 +917,12 @@ namespace WindLDR.DialogManager
         {
             // Item order must match FunctionSelection values, because the handlers compare
             // SelectedIndex against them.
-            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup1, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput1));
-            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup2, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput2));
-            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup3, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput3));
-            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup4, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput4));
-            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup5, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput5));
-            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup6, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput6));
+            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup1, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group1));
+            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup2, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group2));
+            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup3, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group3));
+            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup4, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group4));
+            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup5, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group5));
+            Utility.AddItemsToComboBox(this.fasDialog.CmbGroup6, CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group6));
         }
 
         /// <summary>
@@ -940,18 +940,18 @@ namespace WindLDR.DialogManager
             {
                 // Groups 1 and 5 differ only in the HSC label, since they can drive two
                 // single-phase counters.
-                case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput1:
-                case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput5:
+                case FC6ADialogParameters.SpecialInputGroupNo.Group1:
+                case FC6ADialogParameters.SpecialInputGroupNo.Group5:
                     arrSPInput[0] = xmlResourceManager.GetMLString("IDS_NORMAL_INPUT");
                     arrSPInput[1] = xmlResourceManager.GetMLString("IDS_TWO_SINGLE_PHASE_HIGH_SPEED_COUNTER");
                     arrSPInput[2] = xmlResourceManager.GetMLString("IDS_CATCH_INPUT");
                     arrSPInput[3] = xmlResourceManager.GetMLString("IDS_INTERRUPT_INPUT");
                     arrSPInput[4] = xmlResourceManager.GetMLString("IDS_FREQUENCY_MEASUREMENT");
                     break;
-                case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput2:
-                case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput3:
-                case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput4:
-                case FC6ADialogParameters.SpecialInputGroupNo.SpecialInput6:
+                case FC6ADialogParameters.SpecialInputGroupNo.Group2:
+                case FC6ADialogParameters.SpecialInputGroupNo.Group3:
+                case FC6ADialogParameters.SpecialInputGroupNo.Group4:
+                case FC6ADialogParameters.SpecialInputGroupNo.Group6:
                 default:
                     arrSPInput[0] = xmlResourceManager.GetMLString("IDS_NORMAL_INPUT");
                     arrSPInput[1] = xmlResourceManager.GetMLString("IDS_SINGLE_PHASE_HIGH_SPEED_COUNTER");
@@ -996,7 +996,7 @@ namespace WindLDR.DialogManager
                     {
                         case 0:
                         default:
-                            string[] arrSpecialInput = (groupID == 0) ? this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput2) : this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput6);
+                            string[] arrSpecialInput = (groupID == 0) ? this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group2) : this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group6);
                             // The index is saved before Clear resets it to -1, so the user's
                             // choice survives the refill.
                             int selecedIndex = cmbGroupSPInput.SelectedIndex;
@@ -1037,7 +1037,7 @@ namespace WindLDR.DialogManager
                 {
                     // In any other mode the next group is free again. Its full list comes back,
                     // with the previous index kept.
-                    string[] arrSpecialInput = (groupID == 0) ? this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput2) : this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.SpecialInput6);
+                    string[] arrSpecialInput = (groupID == 0) ? this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group2) : this.CreateSpecialInputCombo(FC6ADialogParameters.SpecialInputGroupNo.Group6);
                     int selecedIndex = cmbGroupSPInput.SelectedIndex;
                     cmbGroupSPInput.Items.Clear();
                     Utility.AddItemsToComboBox(cmbGroupSPInput, arrSpecialInput);

@@ -306,7 +306,7 @@ namespace WindLDR.DialogManager
             // more than once subscribes them again.
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                SetCommModeGridColumns(ConnectionSettings.HostType.HostAll, isHMIConnectionSetting);
+                SetCommModeGridColumns(ConnectionSettings.HostType.ClientServerMix, isHMIConnectionSetting);
                 fasConnectionsTab.DgvClientConnections.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(DgvConnections_EditingControlShowing);
             }
             else

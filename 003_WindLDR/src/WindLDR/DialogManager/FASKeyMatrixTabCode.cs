@@ -5,7 +5,6 @@ using WindLDR.TagManager;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.CommonInterfaces;
 using WindLDR.Globals.Functions;
-using FBDScreenManager;
 using System.Drawing;
 using WindLDR.Globals.ResourceManagement;
 

@@ -17,7 +17,6 @@ using PLCCommunication;
 using MonitorSimulationManager;
 using Serialization;
 using WindLDR.GlobalPropertySheetManager;
-using FBDScreenManager;
 
 using DevComponents.DotNetBar.Rendering;
 

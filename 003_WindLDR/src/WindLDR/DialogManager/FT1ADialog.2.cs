@@ -5,7 +5,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using FBDDataClasses;
-using FBDScreenManager;
 using MonitorSimulationManager;
 using PLCCommunication;
 using System;

@@ -1,5 +1,4 @@
 using FBDDataClasses;
-using FBDScreenManager;
 using System;
 using System.Windows.Forms;
 using WindLDR.CommonClasses;
