@@ -1,0 +1,83 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The FC6A configuration (function area settings) dialog, opened on the settings of a new FC6A
+    /// project; its special input page is driven by FASBaseTabsCodeForFC6A.
+    /// </summary>
+    public class DlgconfigTests
+    {
+        private static FAS_FC6A NewFC6AProjectSettings(out Ladder ladder)
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            return (FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings();
+        }
+
+        private static FC6ADialog OpenDialog(FAS_FC6A fas, Ladder ladder)
+        {
+            IRemoteHostList remoteHosts = new RemoteHostList();
+            FC6ADialog dialog = new FC6ADialog(fas, FASTab.SpecialInputConfiguration, new Hashtable(), ref remoteHosts, new TagProvider(), ladder, false);
+            dialog.Show();
+            return dialog;
+        }
+
+        private static void Click(Form dialog, string buttonName)
+        {
+            ((Button)dialog.Controls.Find(buttonName, true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void SettingsChangedOnTheSpecialInputPageAreInTheProjectsSettingsAfterOK()
+        {
+            FAS_FC6A fas = NewFC6AProjectSettings(out Ladder ladder);
+            using (FC6ADialog dialog = OpenDialog(fas, ladder))
+            {
+                IFASBaseTabsForFC6A view = dialog;
+                view.CmbGroup1.SelectedIndex = (int)FC6ADialogParameters.FunctionSelection.FrequencyMeasurement;
+                view.ChkUserTimerInterrupt.Checked = true;
+                // The logic class enables the interval only while the interrupt is used.
+                Assert.True(view.NudTimerInterval.Enabled);
+                view.NudTimerInterval.Value = 50;
+
+                Click(dialog, "btnDialogOK");
+            }
+
+            Assert.Same(fas, ladder.GetPlc().GetFunctionAreaSettings());
+            Assert.Equal(6, fas.SpecialInputGroup1);
+            Assert.Equal(50, BitConverter.ToInt16(fas.TimerInterruptIntervals, 0));
+        }
+
+        [Fact]
+        public void CancelLeavesTheProjectsSettingsAsTheyWere()
+        {
+            FAS_FC6A fas = NewFC6AProjectSettings(out Ladder ladder);
+            byte group1 = fas.SpecialInputGroup1;
+            using (FC6ADialog dialog = OpenDialog(fas, ladder))
+            {
+                IFASBaseTabsForFC6A view = dialog;
+                view.CmbGroup1.SelectedIndex = (int)FC6ADialogParameters.FunctionSelection.FrequencyMeasurement;
+                view.ChkUserTimerInterrupt.Checked = true;
+
+                Click(dialog, "btnDialogCancel");
+            }
+
+            Assert.Equal(group1, fas.SpecialInputGroup1);
+            Assert.Equal(0, BitConverter.ToInt16(fas.TimerInterruptIntervals, 0));
+        }
+    }
+}
