@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
@@ -21,6 +22,7 @@ namespace Tests
     {
         private static FAS_FC6A NewFC6AProjectSettings(out Ladder ladder)
         {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             ladder = new Ladder();
@@ -31,7 +33,10 @@ namespace Tests
         private static FC6ADialog OpenDialog(FAS_FC6A fas, Ladder ladder)
         {
             IRemoteHostList remoteHosts = new RemoteHostList();
-            FC6ADialog dialog = new FC6ADialog(fas, FASTab.SpecialInputConfiguration, new Hashtable(), ref remoteHosts, new TagProvider(), ladder, false);
+            // The project's tag provider holds its global tag table (-1).
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            FC6ADialog dialog = new FC6ADialog(fas, FASTab.SpecialInputConfiguration, new Hashtable(), ref remoteHosts, tagProvider, ladder, false);
             dialog.Show();
             return dialog;
         }

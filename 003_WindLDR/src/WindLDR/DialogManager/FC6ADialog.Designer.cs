@@ -7,6 +7,18 @@ namespace WindLDR.DialogManager
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.tbpRunStop = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlPanelRunStop = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnRunStopControl = new DevComponents.DotNetBar.ButtonItem();
+            this.tbpProtection = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlpanelProtection = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnProtection = new DevComponents.DotNetBar.ButtonItem();
+            this.tbpSelfDiagnostic = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlPanelSelfDiagnostic = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnDiagnostic = new DevComponents.DotNetBar.ButtonItem();
+            this.tbpCalendarClock = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlPanelCalendarClock = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnCalendarClock = new DevComponents.DotNetBar.ButtonItem();
             this.tbpSpecialInput = new DevComponents.DotNetBar.TabItem(this.components);
             this.tbCtrlPanelSpecialInputs = new DevComponents.DotNetBar.TabControlPanel();
             this.btnSpecialInputConfiguration = new DevComponents.DotNetBar.ButtonItem();
@@ -53,8 +65,12 @@ namespace WindLDR.DialogManager
             // itemPanellFASTabs
             // 
             this.itemPanellFASTabs.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.btnRunStopControl,
             this.btnSpecialInputConfiguration,
             this.btnDeviceSetting,
+            this.btnProtection,
+            this.btnDiagnostic,
+            this.btnCalendarClock,
             this.btnAccessCtrlSetting});
             // 
             // btnDialogCancel
@@ -71,12 +87,122 @@ namespace WindLDR.DialogManager
             // 
             // tbcBaseDialog
             // 
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelRunStop);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlpanelProtection);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSelfDiagnostic);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelCalendarClock);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSpecialInputs);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelDeviceSettings);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelAccessCtrlSetting);
+            this.tbcBaseDialog.Tabs.Add(this.tbpRunStop);
+            this.tbcBaseDialog.Tabs.Add(this.tbpProtection);
+            this.tbcBaseDialog.Tabs.Add(this.tbpSelfDiagnostic);
+            this.tbcBaseDialog.Tabs.Add(this.tbpCalendarClock);
             this.tbcBaseDialog.Tabs.Add(this.tbpSpecialInput);
             this.tbcBaseDialog.Tabs.Add(this.tbpDeviceSettings);
             this.tbcBaseDialog.Tabs.Add(this.tbpAccessCtrlSetting);
+            // 
+            // tbpRunStop
+            // 
+            this.tbpRunStop.AttachedControl = this.tbCtrlPanelRunStop;
+            this.tbpRunStop.Name = "tbpRunStop";
+            this.tbpRunStop.Text = "Run/Stop Control";
+            // 
+            // tbCtrlPanelRunStop
+            // 
+            this.tbCtrlPanelRunStop.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlPanelRunStop.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlPanelRunStop.Name = "tbCtrlPanelRunStop";
+            this.tbCtrlPanelRunStop.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlPanelRunStop.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlPanelRunStop.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlPanelRunStop.TabIndex = 4;
+            this.tbCtrlPanelRunStop.TabItem = this.tbpRunStop;
+            // 
+            // btnRunStopControl
+            // 
+            this.btnRunStopControl.Name = "btnRunStopControl";
+            this.btnRunStopControl.Tag = "TXT=RUN_STOP_CONTROL_1;";
+            this.btnRunStopControl.Text = "Run/Stop Control";
+            this.btnRunStopControl.Click += new System.EventHandler(this.btnItem_Click);
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // 
+            // tbpProtection
+            // 
+            this.tbpProtection.AttachedControl = this.tbCtrlpanelProtection;
+            this.tbpProtection.Name = "tbpProtection";
+            this.tbpProtection.Text = "Program Protection";
+            // 
+            // tbCtrlpanelProtection
+            // 
+            this.tbCtrlpanelProtection.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlpanelProtection.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlpanelProtection.Name = "tbCtrlpanelProtection";
+            this.tbCtrlpanelProtection.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlpanelProtection.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlpanelProtection.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlpanelProtection.TabIndex = 6;
+            this.tbCtrlpanelProtection.TabItem = this.tbpProtection;
+            // 
+            // btnProtection
+            // 
+            this.btnProtection.Name = "btnProtection";
+            this.btnProtection.Tag = "TXT=PROGRAM_PROTECTION_0;";
+            this.btnProtection.Text = "Program Protection";
+            this.btnProtection.Click += new System.EventHandler(this.btnItem_Click);
+            // 
+            // tbpSelfDiagnostic
+            // 
+            this.tbpSelfDiagnostic.AttachedControl = this.tbCtrlPanelSelfDiagnostic;
+            this.tbpSelfDiagnostic.Name = "tbpSelfDiagnostic";
+            this.tbpSelfDiagnostic.Text = "Self Diagnostic";
+            // 
+            // tbCtrlPanelSelfDiagnostic
+            // 
+            this.tbCtrlPanelSelfDiagnostic.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlPanelSelfDiagnostic.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlPanelSelfDiagnostic.Name = "tbCtrlPanelSelfDiagnostic";
+            this.tbCtrlPanelSelfDiagnostic.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlPanelSelfDiagnostic.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlPanelSelfDiagnostic.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlPanelSelfDiagnostic.TabIndex = 7;
+            this.tbCtrlPanelSelfDiagnostic.TabItem = this.tbpSelfDiagnostic;
+            // 
+            // btnDiagnostic
+            // 
+            this.btnDiagnostic.Name = "btnDiagnostic";
+            this.btnDiagnostic.Tag = "TXT=SELF_DIAGNOSTIC_0;";
+            this.btnDiagnostic.Text = "Self Diagnostic";
+            this.btnDiagnostic.Click += new System.EventHandler(this.btnItem_Click);
+            // 
+            // tbpCalendarClock
+            // 
+            this.tbpCalendarClock.AttachedControl = this.tbCtrlPanelCalendarClock;
+            this.tbpCalendarClock.Name = "tbpCalendarClock";
+            this.tbpCalendarClock.Text = "Calendar && Clock";
+            // 
+            // tbCtrlPanelCalendarClock
+            // 
+            this.tbCtrlPanelCalendarClock.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlPanelCalendarClock.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlPanelCalendarClock.Name = "tbCtrlPanelCalendarClock";
+            this.tbCtrlPanelCalendarClock.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlPanelCalendarClock.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlPanelCalendarClock.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlPanelCalendarClock.TabIndex = 8;
+            this.tbCtrlPanelCalendarClock.TabItem = this.tbpCalendarClock;
+            // 
+            // btnCalendarClock
+            // 
+            this.btnCalendarClock.Name = "btnCalendarClock";
+            this.btnCalendarClock.Tag = "TXT=CALENDAR_CLOCK_0;";
+            this.btnCalendarClock.Text = "Calendar && Clock";
+            this.btnCalendarClock.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // tbpSpecialInput
             // 
@@ -417,6 +543,18 @@ namespace WindLDR.DialogManager
         #endregion
 
         private System.ComponentModel.IContainer components;
+        private DevComponents.DotNetBar.TabItem tbpRunStop;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelRunStop;
+        private DevComponents.DotNetBar.ButtonItem btnRunStopControl;
+        private DevComponents.DotNetBar.TabItem tbpProtection;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlpanelProtection;
+        private DevComponents.DotNetBar.ButtonItem btnProtection;
+        private DevComponents.DotNetBar.TabItem tbpSelfDiagnostic;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelSelfDiagnostic;
+        private DevComponents.DotNetBar.ButtonItem btnDiagnostic;
+        private DevComponents.DotNetBar.TabItem tbpCalendarClock;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelCalendarClock;
+        private DevComponents.DotNetBar.ButtonItem btnCalendarClock;
         private DevComponents.DotNetBar.TabItem tbpSpecialInput;
         private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelSpecialInputs;
         private DevComponents.DotNetBar.ButtonItem btnSpecialInputConfiguration;

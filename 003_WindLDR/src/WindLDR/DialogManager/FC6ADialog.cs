@@ -21,7 +21,8 @@ namespace WindLDR.DialogManager
     /// <summary>
     /// Function area settings of the FC6A: the special input page (special input groups, user
     /// timer interrupt, input filters and analog inputs), whose logic is FASBaseTabsCodeForFC6A
-    /// over IFASBaseTabsForFC6A, and the device settings and access control pages. The settings
+    /// over IFASBaseTabsForFC6A, and the run/stop, program protection, self
+    /// diagnostic, calendar, device settings and access control pages. The settings
     /// are written into the FAS_FC6A given to the constructor when OK is pressed.
     /// </summary>
     public partial class FC6ADialog : FASDialog, IFASBaseTabsForFC6A
@@ -30,6 +31,10 @@ namespace WindLDR.DialogManager
         protected FAS_FC6A objFAS;
         private ITagProvider tagManager;
         private FASBaseTabsCodeForFC6A fasBaseTabsCode;
+        private RunStopControlTab runStopCtrlTab = new RunStopControlTab();
+        private ProgramProtectionTab programProtectionTab = new ProgramProtectionTab();
+        private SelfDiagnosticTab selfDiagnosticTab = new SelfDiagnosticTab();
+        private CalendarClockTab calendarClockTab = new CalendarClockTab();
         private DeviceSettingsTab deviceSettingsTab = new DeviceSettingsTab();
         private UctrlAccessCtrlSettingsTab uctrlAccessCtrlSettingTab = new UctrlAccessCtrlSettingsTab();
         protected ILadder ladder;
@@ -72,7 +77,10 @@ namespace WindLDR.DialogManager
             remoteHostListLocal = remoteHostList.DeepClone();
 
             // Each tab control fills its page.
-            foreach (KeyValuePair<UserControl, TabControlPanel> page in new Dictionary<UserControl, TabControlPanel> { { deviceSettingsTab, tbCtrlPanelDeviceSettings }, { uctrlAccessCtrlSettingTab, tbCtrlPanelAccessCtrlSetting } })
+            foreach (KeyValuePair<UserControl, TabControlPanel> page in new Dictionary<UserControl, TabControlPanel> {
+                { runStopCtrlTab, tbCtrlPanelRunStop }, { programProtectionTab, tbCtrlpanelProtection },
+                { selfDiagnosticTab, tbCtrlPanelSelfDiagnostic }, { calendarClockTab, tbCtrlPanelCalendarClock },
+                { deviceSettingsTab, tbCtrlPanelDeviceSettings }, { uctrlAccessCtrlSettingTab, tbCtrlPanelAccessCtrlSetting } })
             {
                 page.Value.Controls.Add(page.Key);
                 page.Key.BackColor = System.Drawing.Color.White;
@@ -91,6 +99,7 @@ namespace WindLDR.DialogManager
             MultiLanguage.Default.UpdateStrings(this);
 
             deviceSettingsTab.Initialize();
+            runStopCtrlTab.Initialize(tagManagerProvider);
             uctrlAccessCtrlSettingTab.Initialize(tagManagerProvider, program, ref htModbusInfoLocal, ref remoteHostListLocal, objFAS);
             defaultTab = selectedTab;
         }
@@ -296,6 +305,10 @@ namespace WindLDR.DialogManager
             nudTimerInterval.Value = interval == 0 ? 10 : interval;
             lblInterval.Enabled = nudTimerInterval.Enabled = chkUserTimerInterrupt.Checked;
 
+            runStopCtrlTab.SetData(objFAS);
+            programProtectionTab.SetData(objFAS);
+            selfDiagnosticTab.SetData(objFAS);
+            calendarClockTab.SetData(objFAS);
             deviceSettingsTab.SetData(objFAS);
             uctrlAccessCtrlSettingTab.SetData(objFAS);
         }
@@ -347,17 +360,39 @@ namespace WindLDR.DialogManager
             else
                 objFAS.TimerInterruptIntervals[0] = objFAS.TimerInterruptIntervals[1] = 0;
 
+            runStopCtrlTab.GetData(objFAS);
+            programProtectionTab.GetData(objFAS);
+            selfDiagnosticTab.GetData(objFAS);
+            calendarClockTab.GetData(objFAS);
             deviceSettingsTab.GetData(objFAS);
             uctrlAccessCtrlSettingTab.GetData(objFAS);
             objFAS.DataMembersToFAS();
         }
 
         /// <summary>
-        /// Checks data validation: the minimum of an analog input must not exceed its maximum.
+        /// Checks data validation: the pages in order, the first failure shows its page; on the
+        /// special input page the minimum of an analog input must not exceed its maximum.
         /// </summary>
         /// <returns>Returns validation status(true/false)</returns>
         protected bool CheckDataValidation()
         {
+            if (!runStopCtrlTab.ValidateData())
+            {
+                SelectTab(this.btnRunStopControl, this.tbpRunStop);
+                runStopCtrlTab.FocusError();
+                return false;
+            }
+            if (!calendarClockTab.ValidateData())
+            {
+                SelectTab(this.btnCalendarClock, this.tbpCalendarClock);
+                return false;
+            }
+            if (!programProtectionTab.ValidateData())
+            {
+                SelectTab(this.btnProtection, this.tbpProtection);
+                programProtectionTab.FocusError();
+                return false;
+            }
             foreach (DataGridViewRow row in gridViewADInput.Rows)
             {
                 int min, max;
@@ -377,7 +412,7 @@ namespace WindLDR.DialogManager
         {
             if (!CheckDataValidation())
             {
-                MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_INPUT_DATA_NOT_CORRECT", "Input data not correct."), XMLResourceManager.Default.GetMLString("IDS_WINDLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.runStopCtrlTab.CheckTagNameAllTextBox();
                 return;
             }
 
@@ -432,12 +467,14 @@ namespace WindLDR.DialogManager
                 objFAS.StoreFASData();
             }
 
-            this.listFASTabButtons.Add(btnSpecialInputConfiguration);
-            this.listFASTabButtons.Add(btnDeviceSetting);
-            this.listFASTabButtons.Add(btnAccessCtrlSetting);
+            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting });
             SetControlData();
             switch (defaultTab)
             {
+                case FASTab.RunStopControl: btnItem_Click(btnRunStopControl, e); break;
+                case FASTab.ProgramProtection: btnItem_Click(btnProtection, e); break;
+                case FASTab.SelfDiagnostic: btnItem_Click(btnDiagnostic, e); break;
+                case FASTab.CalendarClock: btnItem_Click(btnCalendarClock, e); break;
                 case FASTab.DeviceSettings: btnItem_Click(btnDeviceSetting, e); break;
                 case FASTab.AccessCtrlSetting: btnItem_Click(btnAccessCtrlSetting, e); break;
                 default: btnItem_Click(btnSpecialInputConfiguration, e); break;
@@ -446,7 +483,15 @@ namespace WindLDR.DialogManager
 
         protected void btnItem_Click(object sender, EventArgs e)
         {
-            if (sender == btnSpecialInputConfiguration)
+            if (sender == btnRunStopControl)
+                SelectTab(btnRunStopControl, tbpRunStop);
+            else if (sender == btnProtection)
+                SelectTab(btnProtection, tbpProtection);
+            else if (sender == btnDiagnostic)
+                SelectTab(btnDiagnostic, tbpSelfDiagnostic);
+            else if (sender == btnCalendarClock)
+                SelectTab(btnCalendarClock, tbpCalendarClock);
+            else if (sender == btnSpecialInputConfiguration)
                 SelectTab(btnSpecialInputConfiguration, tbpSpecialInput);
             else if (sender == btnDeviceSetting)
                 SelectTab(btnDeviceSetting, tbpDeviceSettings);
@@ -465,7 +510,12 @@ namespace WindLDR.DialogManager
 
         private void FC6ADialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            int helpId = tbcBaseDialog.SelectedTab == tbpDeviceSettings ? 865 : tbcBaseDialog.SelectedTab == tbpSpecialInput ? 861 : 111;
+            Dictionary<TabItem, int> helpIds = new Dictionary<TabItem, int> { { tbpRunStop, 858 }, { tbpSpecialInput, 861 }, { tbpDeviceSettings, 865 }, { tbpProtection, 866 }, { tbpSelfDiagnostic, 867 }, { tbpCalendarClock, 868 } };
+            int helpId;
+            if (!helpIds.TryGetValue(tbcBaseDialog.SelectedTab, out helpId))
+            {
+                helpId = 111;
+            }
             GlobalFunctions.ShowHelp(this, HelpFileType.EcoStruxureHelpFiles, helpId);
         }
 

@@ -1346,7 +1346,6 @@ namespace WindLDR.DialogManager
             this.itemContainer90.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             this.labelItem100});
             // labelItem100
-            this.labelItem100.Image = ((System.Drawing.Image)(resources.GetObject("labelItem100.Image")));
             this.labelItem100.Name = "labelItem100";
             this.labelItem100.Tag = "TXT=IDS_CONFIGURE_KEEP_CLEAR;";
             this.labelItem100.Text = "Configure Keep/Clear settings.";

@@ -15,6 +15,16 @@ namespace WindLDR.DialogManager
     public partial class UctrlProgramProtection : UserControl
     {
         /// <summary>
+        /// Items of the read and write protection combos, in their order.
+        /// </summary>
+        protected enum ProtectLevel
+        {
+            UNPROTECTED,
+            PASSWORD_PROTECTED,
+            PROHIBITED
+        }
+
+        /// <summary>
         /// Each value is an item index in cmbSecurityLevel, so the item order filled in the
         /// constructor must match these numbers.
         /// </summary>

@@ -144,7 +144,6 @@ namespace WindLDR.DialogManager
 			// 
 			// labelItem46
 			// 
-			this.labelItem46.Image = ((System.Drawing.Image)(resources.GetObject("labelItem46.Image")));
 			this.labelItem46.Name = "labelItem46";
 			this.labelItem46.Tag = "TXT=IDS_CONFIGURE_SELF_DIAGNOSTIC;";
 			this.labelItem46.Text = "Configure self-diagnostic functions.";

@@ -142,15 +142,15 @@ namespace WindLDR.DialogManager.FC6BBook
 					string tagName = string.Empty;
 					// The start box must hold a valid M operand; on failure nothing is stored for
 					// this area.
-					WindLDR.TagManager.TagFieldValidationErrorCode tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayStartRange, "M");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					int tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayStartRange, "M");
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
 					// The allocation number is narrowed to ushort to fit the stored field.
 					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayEndRange, "M");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
@@ -179,14 +179,14 @@ namespace WindLDR.DialogManager.FC6BBook
 				else
 				{
 					string tagName = string.Empty;
-					WindLDR.TagManager.TagFieldValidationErrorCode tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayStartRange1, "M");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					int tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayStartRange1, "M");
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
 					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayEndRange1, "M");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
@@ -212,14 +212,14 @@ namespace WindLDR.DialogManager.FC6BBook
 				else
 				{
 					string tagName = string.Empty;
-					WindLDR.TagManager.TagFieldValidationErrorCode tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtShiftRegStartRange, "R");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					int tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtShiftRegStartRange, "R");
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
 					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtShiftRegEndRange, "R");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
@@ -247,14 +247,14 @@ namespace WindLDR.DialogManager.FC6BBook
 				else
 				{
 					string tagName = string.Empty;
-					WindLDR.TagManager.TagFieldValidationErrorCode tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtCounterStartRange, "C");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					int tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtCounterStartRange, "C");
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
 					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtCounterEndRange, "C");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
@@ -281,14 +281,14 @@ namespace WindLDR.DialogManager.FC6BBook
 				else
 				{
 					string tagName = string.Empty;
-					WindLDR.TagManager.TagFieldValidationErrorCode tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtDataReg1stStartRange, "D");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					int tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtDataReg1stStartRange, "D");
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
 					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtDataReg1stEndRange, "D");
-					if (WindLDR.TagManager.TagFieldValidationErrorCode.OK != tagFieldValidationErrorCode)
+					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}

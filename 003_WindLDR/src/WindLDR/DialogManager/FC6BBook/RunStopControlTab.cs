@@ -98,10 +98,10 @@ namespace WindLDR.DialogManager.FC6BBook
 
             if (this.chkBoxUseStopInput.Checked == true)
             {
-                WindLDR.TagManager.TagFieldValidationErrorCode errCode;
+                int errCode;
                 errCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtStopInput, "I");
 
-                if (TagFieldValidationErrorCode.OK != errCode)
+                if ((int)ValidationResult.Valid != errCode)
                 {
                     return false;
                 }
@@ -117,10 +117,10 @@ namespace WindLDR.DialogManager.FC6BBook
             if (this.chkBoxUseResetInput.Checked == true)
             {
                 tagName = string.Empty;
-                WindLDR.TagManager.TagFieldValidationErrorCode errCode;
+                int errCode;
                 errCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtResetInput, "I");
 
-                if (TagFieldValidationErrorCode.OK != errCode)
+                if ((int)ValidationResult.Valid != errCode)
                 {
                     return false;
                 }
