@@ -1,9 +1,9 @@
 namespace WindLDR.DialogManager
 {
     /// <summary>
-    /// Results of TagValidator.ValidateAllocationNumberByPLCRange: 0 no range of the controller holds
-    /// the number, 1 valid, 2 not a valid address (octal digit or bit part), 3 the controller has no
-    /// such device.
+    /// Results of TagValidator.ValidateAllocationNumberByPLCRange as the dialogs read them: 0 no
+    /// range of the controller holds the number, 1 it lies inside a range, 2 it is no valid
+    /// address (octal numbering or bit part), 3 the controller has no such device.
     /// </summary>
     public enum ValidationResult
     {

@@ -1,0 +1,66 @@
+using System;
+using System.Drawing;
+using System.IO;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.Serialization;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+using WindLDR.Serialization;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    public class SerialTests
+    {
+        [Fact]
+        public void SavedProjectOpensWithTheSameRungsTagsAndComments()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "SerialTests" + Guid.NewGuid().ToString("N"));
+            string working = Path.Combine(root, "work");
+            string saved = Path.Combine(root, "saved");
+            string opened = Path.Combine(root, "opened");
+            Directory.CreateDirectory(working);
+            Directory.CreateDirectory(saved);
+            Directory.CreateDirectory(opened);
+
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+            ISymbolTable symbolTable = new SymbolTable(0);
+            symbolTable.Add("START", "start button", "I0000").SetSymbolType(EnumOperandFieldType.Address);
+            symbolTable.Add("LAMP", "run lamp", "Q0000").SetSymbolType(EnumOperandFieldType.Address);
+
+            Rung rung = new Rung(0);
+            rung.RungComment = "first rung";
+            rung.AddRungElement(new NormallyOpen(new Point(0, 0), new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, "I0000")));
+            Output lamp = new Output(new Point(1, 0));
+            lamp.SetOperand(0, new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, "Q0000"));
+            rung.AddRungElement(lamp);
+            ladder.AddNewRung(rung);
+            Rung second = new Rung(1);
+            second.RungComment = "second rung";
+            ladder.AddNewRung(second);
+
+            ISerializer serializer = new LadderSerialiser();
+            Assert.True(serializer.SaveProject("demo", saved, working, ladder, symbolTable, null, false, false, null));
+
+            Ladder reopened = new Ladder();
+            ISymbolTable reopenedTable = new SymbolTable(0);
+            Assert.True(serializer.OpenProject(Path.Combine(saved, "demo.pjw"), default(TALVINIAApplications), opened, ref reopenedTable, reopened, false, null));
+
+            Assert.Equal(ladder.GetRungCount(), reopened.GetRungCount());
+            for (int index = 0; index < ladder.GetRungCount(); index++)
+            {
+                Assert.Equal(ladder.GetRung(index).RungComment, reopened.GetRung(index).RungComment);
+                Assert.Equal(ladder.GetRung(index).RungElementList.Count, reopened.GetRung(index).RungElementList.Count);
+            }
+            Assert.Equal("run lamp", reopenedTable.Find("Q0000").GetComment());
+            Assert.Equal("START", reopenedTable.Find("I0000").GetTagName());
+        }
+    }
+}
