@@ -823,10 +823,10 @@ namespace WindLDR.PLCCommunication
                             m_CommError.ShowMessage(PlcCommunicationResourceId.IDS_Download_ErrorMessage, PlcCommunicationResourceId.IDS_DownloadSucceeded, PlcCommunicationResourceId.IDS_DownloadUserWebPagesFailed, 3, false, 120);
                         }
                         break;
-                    case Globals.Enums.DownloadDialogType.ONLINE_TEST_WRITE_MENU:
+                    case Globals.Enums.DownloadDialogType.TestWriteProgram:
                         m_CommError.ShowMessage(PlcCommunicationResourceId.IDS_Download_ErrorMessage, PlcCommunicationResourceId.IDS_DownloadSucceeded, PlcCommunicationResourceId.IDS_OnlineTestWriteSuccessful, 3, false, 120);
                         break;
-                    case Globals.Enums.DownloadDialogType.TEST_RUN_WRITE_MENU:
+                    case Globals.Enums.DownloadDialogType.RunTimeProgramDownload:
                         // A write during run is confirmed by the controller before success is
                         // reported.
                         if (ConfirmTestProgram() == true)
@@ -1029,7 +1029,7 @@ namespace WindLDR.PLCCommunication
                     // protection mode number.
                     switch ((WindLDR.Globals.Enums.ProtectProgramMode)(sPLCResponse[2] - 48))
                     {
-                        case WindLDR.Globals.Enums.ProtectProgramMode.COMPLETE_PROTECTION:
+                        case WindLDR.Globals.Enums.ProtectProgramMode.ReadWriteProtected:
                         case WindLDR.Globals.Enums.ProtectProgramMode.ReadProtected:
                         case WindLDR.Globals.Enums.ProtectProgramMode.WriteProtected:
                             {

@@ -471,12 +471,12 @@ namespace WindLDR.PLCCommunication
             // Only the MA4A and MA4ARTD analog modules are supported. Any other module throws
             // before anything is sent.
             FC6AExpansionModuleType moduleType = FC6AExpansionModulesInfo.GetExpansionModuleTypeForAnalogModule(fc6aModule[0]);
-            if (moduleType == FC6AExpansionModuleType.MA4A)
+            if (moduleType == FC6AExpansionModuleType.ANALOG_FC6AF2Mx)
             {
                 bufferForSendingBytes.Add(0x32);
                 bufferForSendingBytes.Add(0x39);
             }
-            else if (moduleType == FC6AExpansionModuleType.MA4ARTD)
+            else if (moduleType == FC6AExpansionModuleType.ANALOG_FC6AF2MRx)
             {
                 bufferForSendingBytes.Add(0x32);
                 bufferForSendingBytes.Add(0x41);
@@ -561,12 +561,12 @@ namespace WindLDR.PLCCommunication
             bufferForSendingBytes.Add(requestType);
 
             FC6AExpansionModuleType moduleType = FC6AExpansionModulesInfo.GetExpansionModuleTypeForAnalogModule(fc6aModule[0]);
-            if (moduleType == FC6AExpansionModuleType.MA4A)
+            if (moduleType == FC6AExpansionModuleType.ANALOG_FC6AF2Mx)
             {
                 bufferForSendingBytes.Add(0x32);
                 bufferForSendingBytes.Add(0x39);
             }
-            else if (moduleType == FC6AExpansionModuleType.MA4ARTD)
+            else if (moduleType == FC6AExpansionModuleType.ANALOG_FC6AF2MRx)
             {
                 bufferForSendingBytes.Add(0x32);
                 bufferForSendingBytes.Add(0x41);
@@ -873,7 +873,7 @@ namespace WindLDR.PLCCommunication
             downloadSettings.AutoStartAfterDownload = false;
             downloadSettings.AutoStopBeforeDownload = false;
             downloadSettings.DownloadFileName = filePath;
-            downloadSettings.DownloadScenario = DownloadDialogType.Default;
+            downloadSettings.DownloadScenario = DownloadDialogType.StandardDownload;
             downloadSettings.DownLoadType = 0;
             downloadSettings.DownloadUserProgram = false;
             downloadSettings.DownloadUserWebPages = false;
@@ -888,7 +888,7 @@ namespace WindLDR.PLCCommunication
         public override bool DownloadProgram(IDownLoadSettings downloadSettings)
         {
             bool programDownloaded = true;
-            bool testMode = downloadSettings.DownloadScenario == DownloadDialogType.DownloadTestProgram;
+            bool testMode = downloadSettings.DownloadScenario == DownloadDialogType.RunTimeProgramDownload;
             try
             {
                 DisablePassThroughHostCommunication();
@@ -951,7 +951,7 @@ namespace WindLDR.PLCCommunication
                                 else // When download from menu with all files
                                 {
                                     List<string> newExcludeFilesRelPath = new List<string>(excludeFilesRelPath);
-                                    newExcludeFilesRelPath.AddRange(CustomHtmlData.GetNotRequiredJavaScript(webPageDownloadPath));
+                                    newExcludeFilesRelPath.AddRange(WindLDR.DataClasses.CustomHtmlData.GetNotRequiredJavaScript(webPageDownloadPath));
                                     excludeFilesRelPath = newExcludeFilesRelPath.ToArray();
                                 }
 
@@ -1012,7 +1012,7 @@ namespace WindLDR.PLCCommunication
                 {
                     // The test-program confirmation runs last and only for manual downloads, so
                     // its result decides the reported outcome.
-                    if (downloadSettings.DownloadScenario == DownloadDialogType.DownloadTestProgram)
+                    if (downloadSettings.DownloadScenario == DownloadDialogType.RunTimeProgramDownload)
                     {
                         programDownloaded = ConfirmTestProgram();
                     }

@@ -707,9 +707,9 @@ namespace WindLDR.PLCCommunication
                     // mode.
                     switch (bytes[2] - '0')
                     {
-                        case (int)ProtectProgramMode.Forbid_DatauploadAllowRootdownload:
-                        case (int)ProtectProgramMode.Forbid_DatauploadProhibitRootdownload:
-                        case (int)ProtectProgramMode.Forbid_DatauploadForbidRootdownload:
+                        case (int)ProtectProgramMode.ReadProtected:
+                        case (int)ProtectProgramMode.WriteProtected:
+                        case (int)ProtectProgramMode.ReadWriteProtected:
                             {
                                 return true;
                             }
@@ -1548,10 +1548,10 @@ namespace WindLDR.PLCCommunication
                     default:
                         m_CommError.ShowMessage(PlcCommunicationResourceId.IDS_Download_ErrorMessage, PlcCommunicationResourceId.IDS_DownloadSucceeded, PlcCommunicationResourceId.IDS_DownloadSucceededMessage, Globals.PLCCommunication.MessageType.Information, false, Globals.PLCCommunication.ErrorMessage.ShowInformation);
                         break;
-                    case DownloadDialogType.TestDownloadWithStop:
+                    case DownloadDialogType.TestWriteProgram:
                         m_CommError.ShowMessage(PlcCommunicationResourceId.IDS_Download_ErrorMessage, PlcCommunicationResourceId.IDS_DownloadSucceeded, PlcCommunicationResourceId.IDS_OnlineTestWriteSuccessful, Globals.PLCCommunication.MessageType.Information, false, Globals.PLCCommunication.ErrorMessage.ShowInformation);
                         break;
-                    case DownloadDialogType.TestDownloadIfRunning:
+                    case DownloadDialogType.RunTimeProgramDownload:
                         if (ConfirmTestProgram())
                         {
                             m_CommError.ShowMessage(PlcCommunicationResourceId.IDS_Download_ErrorMessage, PlcCommunicationResourceId.IDS_DownloadSucceeded, PlcCommunicationResourceId.IDS_DownloadDuringRunSuccessful, Globals.PLCCommunication.MessageType.Information, false, Globals.PLCCommunication.ErrorMessage.ShowInformation);

@@ -8,6 +8,14 @@ namespace WindLDR.Globals.Enums
         StandardDownload,
         PartialProgramDownload,
         RunTimeProgramDownload,
-        TestWriteProgram
+        TestWriteProgram,
+        /// <summary>
+        /// Download that stops the controller first, that stops it and runs it again afterwards,
+        /// that happens while it runs, and the write of the program to flash ROM only (no comments).
+        /// </summary>
+        DownloadWithStop,
+        DownloadWithStopAndRun,
+        DownloadIfRunning,
+        FlashROMWrite
     }
 }

@@ -821,7 +821,11 @@ namespace WindLDR.Globals.Functions
 
         #region CONVERSIONS
 
-        public static ushort MakeWord(byte high, byte low)
+        /// <summary>
+        /// One word of its low and its high byte, the low first (as MAKEWORD): the callers pass
+        /// a bit operand's bytes in the order received (low first) and swap a word operand's.
+        /// </summary>
+        public static ushort MakeWord(byte low, byte high)
         {
             return (ushort)((high << 8) | low);
         }

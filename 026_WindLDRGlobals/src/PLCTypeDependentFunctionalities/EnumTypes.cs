@@ -30,7 +30,11 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         CatchInput,
         InterruptInput,
         FrequencyMeasurement,
-        TwoPhaseHighSpeedCounter
+        TwoPhaseHighSpeedCounter,
+        /// <summary>
+        /// The input triggers the watchdog timer (off delay).
+        /// </summary>
+        WatchdogTimerTrigger_OffDelay
     }
 
     /// <summary>

@@ -398,6 +398,37 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             SetTypeForAIn(inputNumber, (byte)((GetTypeForAIn(inputNumber) & ~0x0F) | (value & 0x0F)));
         }
 
+        /// <summary>
+        /// Clears filter, type and range of analog input inputNumber (0 to 3): an input the controller does not have.
+        /// </summary>
+        public void ClearAnalogInput(int inputNumber)
+        {
+            SetAnalogInput(inputNumber, 0, 0, 0, 0);
+        }
+
+        /// <summary>
+        /// Gives analog input inputNumber (0 to 3) the settings of a new project: filter 10, type 2, the binary range of the controller.
+        /// </summary>
+        public void InitializeAnalogInputToDefault(int inputNumber)
+        {
+            int minRange, maxRange;
+            PLCTypeDependentFunctionality.Instance.GetConfigurableResolutionForAIBinaryData(inputNumber, out minRange, out maxRange);
+            SetAnalogInput(inputNumber, 10, 2, minRange, maxRange);
+        }
+
+        private void SetAnalogInput(int inputNumber, byte filter, byte type, int min, int max)
+        {
+            byte[] minBytes = BitConverter.GetBytes((ushort)min), maxBytes = BitConverter.GetBytes((ushort)max);
+            SetTypeForAIn(inputNumber, type);
+            switch (inputNumber)
+            {
+                case 0: FilterForAI0 = filter; MinForAI0 = minBytes; MaxForAI0 = maxBytes; break;
+                case 1: FilterForAI1 = filter; MinForAI1 = minBytes; MaxForAI1 = maxBytes; break;
+                case 2: FilterForAI2 = filter; MinForAI2 = minBytes; MaxForAI2 = maxBytes; break;
+                case 3: FilterForAI3 = filter; MinForAI3 = minBytes; MaxForAI3 = maxBytes; break;
+            }
+        }
+
         private byte GetTypeForAQn(int outputNumber)
         {
             return (outputNumber == 1) ? typeForAQ1 : typeForAQ0;

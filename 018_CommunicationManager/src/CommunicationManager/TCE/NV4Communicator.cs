@@ -615,7 +615,7 @@ namespace CommunicationManager.TCE
                 if (!PLCTypeDependentFunctionality.GetInstance(plcTypeEnum).GetAvailableFunctionListsOfSpecialInputs(5).Contains(EnumSpecialInputItems.WatchdogTimerTrigger_OffDelay)
                     && (targetFas.SpecialInputGroup5 == (int)EnumSpecialInputItems.WatchdogTimerTrigger_OffDelay))
                 {
-                    newFas.SpecialInputGroup5 = (byte)EnumSpecialInputItems.None;
+                    newFas.SpecialInputGroup5 = (byte)EnumSpecialInputItems.Off;
 
                 }
                 else

@@ -99,14 +99,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public ushort ReadWord(int a_iAllocationNumber)
         {
             int address = GetWordByteAddress(a_iAllocationNumber);
-            return GlobalFunctions.MakeWord(GetData(address + 1), GetData(address));
+            return GlobalFunctions.MakeWord(GetData(address), GetData(address + 1));
         }
 
         public uint ReadDouble(int a_iAllocationNumber)
         {
             int address = GetWordByteAddress(a_iAllocationNumber);
-            uint high = GlobalFunctions.MakeWord(GetData(address + 1), GetData(address));
-            uint low = GlobalFunctions.MakeWord(GetData(address + 3), GetData(address + 2));
+            uint high = GlobalFunctions.MakeWord(GetData(address), GetData(address + 1));
+            uint low = GlobalFunctions.MakeWord(GetData(address + 2), GetData(address + 3));
             return (high << 16) | low;
         }
 
