@@ -508,11 +508,11 @@ namespace WindLDR.PLCCommunication
 
             switch (monitorOperand.OperandType)
             {
-                case EnumOperandTypes.RelayInput:
+                case EnumOperandTypes.InputRelay:
                     internalOperandType = 'X';
                     break;
 
-                case EnumOperandTypes.RelayOutput:
+                case EnumOperandTypes.OutputRelay:
                     internalOperandType = 'Y';
                     break;
 
@@ -524,11 +524,11 @@ namespace WindLDR.PLCCommunication
                     internalOperandType = 'O';
                     break;
 
-                case EnumOperandTypes.RelayInternal:
+                case EnumOperandTypes.InternalRelay:
                     internalOperandType = 'M';
                     break;
 
-                case EnumOperandTypes.SpecialRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
                     internalOperandType = 'R';
                     break;
 
@@ -753,11 +753,11 @@ namespace WindLDR.PLCCommunication
 
             switch (monitorOperand.OperandType)
             {
-                case EnumOperandTypes.RelayInput:
+                case EnumOperandTypes.InputRelay:
                     internalOperandType = 'X';
                     break;
 
-                case EnumOperandTypes.RelayOutput:
+                case EnumOperandTypes.OutputRelay:
                     internalOperandType = 'Y';
                     break;
 
@@ -769,11 +769,11 @@ namespace WindLDR.PLCCommunication
                     internalOperandType = 'O';
                     break;
 
-                case EnumOperandTypes.RelayInternal:
+                case EnumOperandTypes.InternalRelay:
                     internalOperandType = 'M';
                     break;
 
-                case EnumOperandTypes.SpecialRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
                     internalOperandType = 'R';
                     break;
 
@@ -905,17 +905,17 @@ namespace WindLDR.PLCCommunication
 
                 switch (a_monitorOperand.OperandType)
                 {
-                    case EnumOperandTypes.RelayInput:
+                    case EnumOperandTypes.InputRelay:
                         internalOperandType = longDeviceNumber ? '<' : 'x';
                         break;
-                    case EnumOperandTypes.RelayOutput:
+                    case EnumOperandTypes.OutputRelay:
                         internalOperandType = longDeviceNumber ? '=' : 'y';
                         break;
 
-                    case EnumOperandTypes.RelayInternal:
+                    case EnumOperandTypes.InternalRelay:
                         internalOperandType = longDeviceNumber ? 'a' : 'm';
                         break;
-                    case EnumOperandTypes.SpecialRelay:
+                    case EnumOperandTypes.SpecialInternalRelay:
                         internalOperandType = 'r';
                         break;
                     case EnumOperandTypes.RelayOther:
@@ -1058,22 +1058,22 @@ namespace WindLDR.PLCCommunication
             // additional data 2
             switch (monitorOperandExternal.OperandType)
             {
-                case EnumOperandTypes.RelayInput:
+                case EnumOperandTypes.InputRelay:
                     packetData.Add((byte)(isHexadecimal ? '<' : 'x'));
                     break;
 
-                case EnumOperandTypes.RelayOutput:
+                case EnumOperandTypes.OutputRelay:
                     packetData.Add((byte)(isHexadecimal ? '=' : 'y'));
                     break;
 
-                case EnumOperandTypes.RelayInternal:
+                case EnumOperandTypes.InternalRelay:
                     // The internal relay's own type follows its allocation number, using the same
                     // threshold as the long-number rule. The input and output types follow
                     // isHexadecimal instead.
                     packetData.Add((byte)(monitorOperandExternal.AllocationNumber >= TimeoutMaintenanceLastDataInMilliSecond ? 'a' : 'm'));
                     break;
 
-                case EnumOperandTypes.SpecialRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
                     packetData.Add((byte)'r');
                     break;
 

@@ -120,10 +120,10 @@ namespace WindLDR.PLCCommunication
                     case EnumOperandTypes.InputRelay:
                         maintenanceCommand = bLongExtMaintenanceLastDataWrite ? '=' : 'y';
                         break;
-                    case EnumOperandTypes.InternalCoil:
+                    case EnumOperandTypes.InternalRelay:
                         maintenanceCommand = bLongExtMaintenanceLastDataWrite ? 'a' : 'm';
                         break;
-                    case EnumOperandTypes.SpecialRelay:
+                    case EnumOperandTypes.SpecialInternalRelay:
                         // Special relays, data registers and index-for-address have one letter
                         // only and ignore the long form.
                         maintenanceCommand = 'r';
@@ -311,13 +311,13 @@ namespace WindLDR.PLCCommunication
                     command = isHexadecimal ? '=' : 'y';
                     break;
 
-                case EnumOperandTypes.InternalCoil:
+                case EnumOperandTypes.InternalRelay:
                     // Internal coils pick their letter from the allocation threshold, not from the
                     // isHexadecimal flag.
                     command = (makeDeviceType.AllocationNumber >= TimeoutMaintenanceLastDataInMilliSecond) ? 'a' : 'm';
                     break;
 
-                case EnumOperandTypes.SpecialRelay:
+                case EnumOperandTypes.SpecialInternalRelay:
                     command = 'r';
                     break;
 

@@ -227,6 +227,8 @@ namespace PLCStandIn
             if (readWrite == 'R')
             {
                 uploadSent = 0;
+                // The byte after the mode letter is the packet size in 64-byte blocks.
+                packetSize = arg.Length > 9 ? arg[1] * 64 : packetSize;
                 uploadStream = Stored();
                 if (arg[0] == 'P' || arg[0] == ';')
                 {
