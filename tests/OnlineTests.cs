@@ -20,8 +20,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Maintenance frames of 013's Protocol, alone and against the controller stand-in
-    /// (pending until Protocol builds, that is until 004 CircuitDiagram builds: rename to .cs).
+    /// Maintenance frames of 013's Protocol, alone and against the controller stand-in.
     /// </summary>
     public class OnlineTests
     {
@@ -102,6 +101,14 @@ namespace Tests
                 root = root.Parent;
             }
             string standIn = Path.Combine(root.FullName, "bin", "Debug", "net48", "PLCStandIn", "PLCStandIn.exe");
+            if (!File.Exists(standIn))
+            {
+                // The stand-in is its own program, outside the solution: build it once.
+                using (Process build = Process.Start(new ProcessStartInfo("dotnet", "build \"" + Path.Combine(root.FullName, "stubs", "PLCStandIn", "PLCStandIn.csproj") + "\" -v q") { UseShellExecute = false }))
+                {
+                    build.WaitForExit();
+                }
+            }
             using (Process controller = Process.Start(new ProcessStartInfo(Type.GetType("Mono.Runtime") != null ? "mono" : standIn,
                 (Type.GetType("Mono.Runtime") != null ? "\"" + standIn + "\" " : string.Empty) + port) { UseShellExecute = false }))
             {
