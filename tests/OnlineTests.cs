@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using WindLDR.CommonInterfaces;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Online;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.PLCCommunication;
+using WindLDR.PLCCommunication;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Maintenance frames of 013's Protocol, alone and against the controller stand-in.
+    /// </summary>
+    public class OnlineTests
+    {
+        public OnlineTests()
+        {
+            GlobalObjects.CommSettings = new CommunicationSettings();
+        }
+
+        [Fact]
+        public void ReadCommandIsEnqStationReadTypeAddressCountBccCr()
+        {
+            byte[] frame = new Protocol(new SerialConnection()).ReadNBytesCommand('D', 10, 4, new MonitorOperand("D0010"), false);
+
+            Assert.Equal("\u0005000RD001004", Encoding.ASCII.GetString(frame, 0, 12));
+            byte bcc = 0;
+            foreach (byte value in frame.Take(12))
+            {
+                bcc ^= value;
+            }
+            Assert.Equal(bcc.ToString("X2"), Encoding.ASCII.GetString(frame, 12, 2));
+            Assert.Equal(0x0D, frame[14]);
+        }
+
+        [Fact]
+        public void WordsWrittenToTheControllerAreReadBackAndStartSetsRun()
+        {
+            WithController(protocol =>
+            {
+                Assert.Equal(1, protocol.WriteNWordOperand(new MonitorOperand("D0010"), new List<ushort> { 0x1234, 0xBEEF }));
+                List<ushort> words = new List<ushort>();
+                Assert.True(protocol.ReadNWordOperandWrapper(new MonitorOperand("D0010"), 2, words));
+                Assert.Equal(new ushort[] { 0x1234, 0xBEEF }, words);
+
+                Assert.True(protocol.StartPLC(CommunicationConstants.MaxStartTimeOut));
+                Assert.True(protocol.IsRunningWrapper());
+            });
+        }
+
+        [Fact]
+        public void ProgramDownloadedToTheControllerIsUploadedEqual()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "OnlineTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                byte[] program = Enumerable.Range(0, 700).Select(i => (byte)(i * 7)).ToArray();
+                byte[] comments = Encoding.ASCII.GetBytes("comment of D0010 and M0000");
+                string download = Path.Combine(folder, "Download.cod");
+                File.WriteAllBytes(download, program);
+                File.WriteAllBytes(Path.ChangeExtension(download, ".cmt"), comments);
+                string upload = Path.Combine(folder, "Upload.cod");
+
+                WithController(protocol =>
+                {
+                    Assert.True(protocol.DownloadProgram(new DownLoadSettings { DownloadFileName = download, AutoDownload = true, DownloadUserProgram = true, TransferMode = TransferModes.UploadAndDownloadMode }));
+                    Assert.True(protocol.UploadProgram(new UploadSettings { UploadFileName = upload, TransferMode = TransferModes.UploadAndDownloadMode }));
+                });
+
+                Assert.Equal(program, File.ReadAllBytes(upload));
+                Assert.Equal(comments, File.ReadAllBytes(Path.ChangeExtension(upload, ".cmt")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// Starts the controller stand-in on a free port of 127.0.0.1 and gives body the protocol of an FC6A project connected to it.
+        /// </summary>
+        private static void WithController(Action<IProtocol> body)
+        {
+            int port = FreePort();
+            // stubs/PLCStandIn/PLCStandIn.csproj builds into <repository>/bin/Debug/net48/PLCStandIn/.
+            DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
+            {
+                root = root.Parent;
+            }
+            string standIn = Path.Combine(root.FullName, "bin", "Debug", "net48", "PLCStandIn", "PLCStandIn.exe");
+            if (!File.Exists(standIn))
+            {
+                // The stand-in is its own program, outside the solution: build it once.
+                using (Process build = Process.Start(new ProcessStartInfo("dotnet", "build \"" + Path.Combine(root.FullName, "stubs", "PLCStandIn", "PLCStandIn.csproj") + "\" -v q") { UseShellExecute = false }))
+                {
+                    build.WaitForExit();
+                }
+            }
+            using (Process controller = Process.Start(new ProcessStartInfo(Type.GetType("Mono.Runtime") != null ? "mono" : standIn,
+                (Type.GetType("Mono.Runtime") != null ? "\"" + standIn + "\" " : string.Empty) + port) { UseShellExecute = false }))
+            {
+                try
+                {
+                    Thread.Sleep(1000);
+                    GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Ethernet;
+                    GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C16XXXE;
+                    GlobalObjects.CommSettings.EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) { SelectedIPAddress = "127.0.0.1", Port = port };
+                    body(new ConnectionManager().GetProtocol(GlobalFunctions.PLCType));
+                }
+                finally
+                {
+                    controller.Kill();
+                }
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
