@@ -54,7 +54,7 @@ namespace WindLDR
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
-            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.TagEditor));
+            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
@@ -87,6 +87,9 @@ namespace WindLDR
                 case MenuButtonOptions.FileNew: return "New";
                 case MenuButtonOptions.FileOpen: return "Open...";
                 case MenuButtonOptions.FileSave: return "Save";
+                case MenuButtonOptions.EditUndo: return "Undo";
+                case MenuButtonOptions.EditRedo: return "Redo";
+                case MenuButtonOptions.EditAppendRung: return "Append Rung";
                 case MenuButtonOptions.TagEditor: return "Tag Editor";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
@@ -110,6 +113,18 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.FileSave:
                     SaveProject();
+                    break;
+                case MenuButtonOptions.EditUndo:
+                    screenManager.UndoLastAction(Constant.MainProgramID);
+                    ladderEditor.RefreshDiagram();
+                    break;
+                case MenuButtonOptions.EditRedo:
+                    screenManager.RedoLastUndoAction(Constant.MainProgramID);
+                    ladderEditor.RefreshDiagram();
+                    break;
+                case MenuButtonOptions.EditAppendRung:
+                    screenManager.AppendRung(Constant.MainProgramID);
+                    ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.TagEditor:
                 case MenuButtonOptions.EditShowTagEditor:
