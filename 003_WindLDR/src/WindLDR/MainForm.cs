@@ -6,6 +6,11 @@ using Common.Defines;
 using TCE;
 using TCE.Controls;
 using TCE.ICore.Data;
+using System.Collections.Generic;
+using CrossReference;
+using CrossReference.Controls;
+using Data.Core;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals;
@@ -54,7 +59,7 @@ namespace WindLDR
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
-            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor));
+            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
@@ -91,6 +96,7 @@ namespace WindLDR
                 case MenuButtonOptions.EditRedo: return "Redo";
                 case MenuButtonOptions.EditAppendRung: return "Append Rung";
                 case MenuButtonOptions.TagEditor: return "Tag Editor";
+                case MenuButtonOptions.CrossReference: return "Cross Reference";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 default: return command.ToString();
@@ -129,6 +135,9 @@ namespace WindLDR
                 case MenuButtonOptions.TagEditor:
                 case MenuButtonOptions.EditShowTagEditor:
                     ShowTagEditor();
+                    break;
+                case MenuButtonOptions.CrossReference:
+                    ShowCrossReference();
                     break;
                 case MenuButtonOptions.ScriptManager:
                     using (ScriptManagerDialog dialog = new ScriptManagerDialog(ladder.ScriptTable, 0))
@@ -285,6 +294,37 @@ namespace WindLDR
             }
             tce.Save();
             new TagFileSerializer().Read(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable);
+        }
+
+        /// <summary>
+        /// Opens the cross-reference window on the project: the uses of its devices in the rungs,
+        /// with their tags.
+        /// </summary>
+        private void ShowCrossReference()
+        {
+            string tagFile = GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName;
+            new TagFileSerializer().Write(tagFile, symbolTable);
+            List<ICrossReferenceInformation> uses = new DataClasses.Online.CrossReference().ProcessSymbolAll(ladder, symbolTable);
+            List<DeviceInfoV2> devices = new TagFileSerializer().WriteCrossReferenceFile(tagFile, symbolTable, uses);
+            TCEManager.Instance.SetConfigPath(Path.Combine(Application.StartupPath, "TCE.Config"));
+            using (Form form = new Form() { Name = "CrossReference", Text = CommandText(MenuButtonOptions.CrossReference), ClientSize = new Size(800, 500) })
+            {
+                form.Controls.Add(new CRContainer() { Dock = DockStyle.Fill });
+                CrossRefManager manager = CrossRefManager.Instance;
+                manager.WorkingPath = GlobalFunctions.ProjectTemporaryFolderPath;
+                ProgramFiles programFiles = new ProgramFiles();
+                programFiles.Add(new ProgramFile(ProgramFileName)
+                {
+                    HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4),
+                    Section = "PLCDEVICE",
+                    TagFileName = ProgramFileName + ".tag",
+                    XRefFileName = ProgramFileName + ".xref",
+                    Type = (uint)CommentType.XREF
+                });
+                manager.AddProgramFiles(programFiles);
+                ((CRefDocument)manager.DocMgr.Documents[ProgramFileName]).RefreshCRW(devices);
+                form.ShowDialog(this);
+            }
         }
 
         /// <summary>
