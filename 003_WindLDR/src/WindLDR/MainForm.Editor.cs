@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.ScreenEntityManager;
@@ -21,6 +22,8 @@ namespace WindLDR
         private LadderEditorControl ladderEditor;
         private Form editorWindow;
         private int selectedCoilType;
+        private readonly PropertyGrid propertyGrid = new PropertyGrid() { Name = "PropertySheet", Dock = DockStyle.Right, Width = 280 };
+        private PropertySheetManager.LDRPropertySheetHandler propertySheetHandler;
         private readonly TextBox operandBox = new TextBox() { Name = "Operand", Dock = DockStyle.Left, Width = 100 };
 
         /// <summary>
@@ -70,8 +73,12 @@ namespace WindLDR
             ladderEditor = new LadderEditorControl(screenManager, Constant.MainProgramID) { Dock = DockStyle.Fill, BackColor = Color.White };
             screenManager.AddMainScreen(Constant.MainProgramID, null, ladderEditor.LadderClientRectangle, ladder);
             ladderEditor.MouseClick += (s, e) => PlaceInstruction(e.Location);
+            ladderEditor.MouseUp += (s, e) => ShowPropertySheet();
             editorWindow = new Form() { Name = "LadderEditor", Text = ProjectTitle, MdiParent = this, WindowState = FormWindowState.Maximized };
             editorWindow.Controls.Add(ladderEditor);
+            editorWindow.Controls.Add(propertyGrid);
+            ladderEditor.BringToFront();
+            propertyGrid.SelectedObject = null;
             editorWindow.Show();
             ladderEditor.RefreshDiagram();
         }
@@ -99,6 +106,42 @@ namespace WindLDR
             }
             List<OperandStruct> operands = new List<OperandStruct>() { new OperandStruct(EnumOperandFieldType.Variable, false, address) };
             screenManager.AddRungElement(Constant.MainProgramID, location, selectedCoilType, operands, EnumDataTypes.NOTINITIALIZED, false);
+            ladderEditor.RefreshDiagram();
+        }
+
+        /// <summary>
+        /// Shows the properties of the selected instruction in the property sheet beside the
+        /// editor; an edit there is put into the instruction.
+        /// </summary>
+        private void ShowPropertySheet()
+        {
+            if (propertySheetHandler == null)
+            {
+                propertySheetHandler = new PropertySheetManager.LDRPropertySheetHandler();
+                propertySheetHandler.AfterPropertyUpdationCompleted += (s, e) => ladderEditor.RefreshDiagram();
+                propertySheetHandler.UpdateRungElementForPropertySheet += (s, e) => ladderEditor.RefreshDiagram();
+                propertySheetHandler.GetSymbolReference = (operands, instructionId, dataType) => SetSelectedOperands(operands);
+                propertySheetHandler.GetSymbolRefMacroInstruction = (operands, instructionId, communicationData) => SetSelectedOperands(operands);
+                propertySheetHandler.GetSymbolRefConfigurationInstruction = (operands, instructionId, configuration) => SetSelectedOperands(operands);
+                propertySheetHandler.DelRefreshPropertySheet = ShowPropertySheet;
+                propertySheetHandler.DelUpdateSpecialInstructionRung = (cursorID, settingTab) => 0;
+            }
+            IRungElement element = screenManager.GetSelectedRungElement(Constant.MainProgramID);
+            propertyGrid.SelectedObject = element == null ? null
+                : propertySheetHandler.GetPropertiesOfSelectedInstruction(element, tagProvider, symbolTable, ladder, ladder);
+        }
+
+        /// <summary>
+        /// Puts the operands a property sheet hands back (one a rung element operand) into the
+        /// selected instruction.
+        /// </summary>
+        private void SetSelectedOperands(List<OperandStruct> operands)
+        {
+            IRungElement element = screenManager.GetSelectedRungElement(Constant.MainProgramID);
+            for (int i = 0; element != null && i < operands.Count && i < element.GetNoOfOperands(); i++)
+            {
+                element.SetOperand(i, operands[i]);
+            }
             ladderEditor.RefreshDiagram();
         }
     }
