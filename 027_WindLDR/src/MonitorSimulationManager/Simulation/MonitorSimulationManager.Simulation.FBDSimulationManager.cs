@@ -7,11 +7,18 @@ using WindLDR.MonitorSimulationManager.Simulation;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Enums;
 using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Terminals;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Pulse;
 using FBD.CommonEnumerations;
 using MonitorSimulationManager.FBDSimulationMonitor.Simulation.LogicalOperators;
 using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Compare;
 using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Script;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.SpecialFunctionBlock;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.ShiftRegister;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Interface;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.Logging;
 using MonitorSimulationManager.FBDSimulationMonitor.Simulation.ConvertData;
+using MonitorSimulationManager.FBDSimulationMonitor.Simulation.WeekProgrammer;
 using MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer;
 using FBCommonInterfaces;
 using FBDDataClasses;
@@ -112,33 +119,33 @@ namespace MonitorSimulationManager.Simulation
                                 // Each timer's preset sits in operand 0 and fills one timer table
                                 // slot at the block's number.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.TIMOU, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                    FBType.TIMOU, EnumOperandTypes.Timer, EnumDataTypes.D, baseOffset: 0, operandNum: 1);
                                 break;
                             case FBType.TIMOD:
                                 simInstruction = new SimTIMODFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                   FBType.TIMOD, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                   FBType.TIMOD, EnumOperandTypes.Timer, EnumDataTypes.D, baseOffset: 0, operandNum: 1);
 
                                 break;
                             case FBType.TIMU:
                                 simInstruction = new SimTIMUFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                   FBType.TIMU, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                   FBType.TIMU, EnumOperandTypes.Timer, EnumDataTypes.D, baseOffset: 0, operandNum: 1);
 
                                 break;
                             case FBType.TIMD:
                                 simInstruction = new SimTIMDFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                  FBType.TIMD, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 1);
+                                  FBType.TIMD, EnumOperandTypes.Timer, EnumDataTypes.D, baseOffset: 0, operandNum: 1);
                                 break;
                             case FBType.TIMCU:
                                 simInstruction = new SimTIMCUFunctionBlock(param, functionBlock);
                                 // Operands 0 and 1 fill two consecutive timer slots, for example
                                 // block 5 fills slots 5 and 6.
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                 FBType.TIMCU, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, baseOffset: 0, operandNum: 2);
+                                 FBType.TIMCU, EnumOperandTypes.Timer, EnumDataTypes.D, baseOffset: 0, operandNum: 2);
                                 break;
                             case FBType.ARAMP:
                                 simInstruction = new SimARAMPFunctionBlock(param, functionBlock);
@@ -198,7 +205,7 @@ namespace MonitorSimulationManager.Simulation
                                 simInstruction = new SimHOURFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction, 
-                                  FBType.HOURMETER, EnumOperandTypes.Counter, EnumDataTypes.AsciiDecimal, 1, 3);
+                                  FBType.HOURMETER, EnumOperandTypes.Counter, EnumDataTypes.D, 1, 3);
                                 break;
                             case FBType.SCRPT:
                                 simInstruction = new SimSCRPTFunctionBlock(param, functionBlock, cirucitDiagram);
@@ -238,20 +245,20 @@ namespace MonitorSimulationManager.Simulation
                             case FBType.SPULS:
                                 simInstruction = new SimSPULSFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.SPULS, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 1);
+                                    FBType.SPULS, EnumOperandTypes.Timer, EnumDataTypes.D, 0, operandNum: 1);
                                 break;
 
                             case FBType.RPULS:
                                 simInstruction = new SimRPULSFunctionBlock(param, functionBlock);
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.RPULS, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                    FBType.RPULS, EnumOperandTypes.Timer, EnumDataTypes.D, 0, operandNum: 3);
                                 break;
 
                              case FBType.DTIM:
                                 simInstruction = new SimDTIMFunctionBlock(param, functionBlock);
 
                                 WriteTimCntTableData(simPLC, functionBlock, simInstruction,
-                                    FBType.DTIM, EnumOperandTypes.Timer, EnumDataTypes.AsciiDecimal, 0, operandNum: 3);
+                                    FBType.DTIM, EnumOperandTypes.Timer, EnumDataTypes.D, 0, operandNum: 3);
                                 break;
                             // A block type not listed here leaves simInstruction null, so it is
                             // not added and is not simulated.
@@ -298,7 +305,7 @@ namespace MonitorSimulationManager.Simulation
                 if (iOperType != EnumOperandTypes.NotSet)
                 {
 
-                    if (dataType == EnumDataTypes.AsciiDecimal)
+                    if (dataType == EnumDataTypes.D)
                     {
                         int value = (int)instructionImpl.GetOperandValue(simPLC, iOperStruct, dataType);
                         // The slot is the block number plus the operand's place in the range, for
@@ -306,16 +313,16 @@ namespace MonitorSimulationManager.Simulation
                         // cut to 16 bits, so 70000 becomes 4464.
                         simPLC.WriteTimCntTableData(targetTable, (short)iBlockNumber + i - baseOffset
                         , (ushort)value
-                                    , EnumTimerCounterType.Data, (int)fbType);
+                                    , EnumTimerCounterType.Direct, (int)fbType);
                     }
-                    else if (dataType == EnumDataTypes.Long)
+                    else if (dataType == EnumDataTypes.DD)
                     {
                         uint value = (uint)instructionImpl.GetOperandValue(simPLC, iOperStruct, dataType);
                         // A 32-bit value takes two slots, so operand k is written at block + 2k,
                         // for example block 10, k=1 gives slot 12.
                         simPLC.WriteTimCntTable32BitData(targetTable, (short)iBlockNumber + (i - baseOffset) * 2
                                     , value
-                                    , EnumTimerCounterType.Data, (int)fbType);
+                                    , EnumTimerCounterType.Direct, (int)fbType);
                     }
 
                 }

@@ -97,7 +97,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
         protected ushort GetTimerCurrentValue(SimPLC simPLC, int timerNumber)
         {
             // As an operand is of type ushort, converting to ushort explicitly.
-            return (ushort)(GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand((EnumOperandTypes)EnumFBDOperandTypes.TIMER, timerNumber), "TC" + timerNumber.ToString()));
+            return (ushort)(GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, timerNumber), "TC" + timerNumber.ToString()));
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
                 this.BaseTime = 0;
             }
 
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.SYS1, (int)EnumSystem1Operands.SMBIT_HUNDREDMILLISEC))
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             {
                 this.SetPerformanceCounter();
                 timerValue = 0;
@@ -133,7 +133,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
             bool reset = false;
             if (trgInput)
             {
-                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.FB_TIMER_CONTACT, timerNumber) && type == FBType.TIMER_32BIT_OFF_DELAY)
+                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.Timer, timerNumber) && type == FBType.TIMER_32BIT_OFF_DELAY)
                 {
                     reset = true;
                     timerValue = (ushort)preset;
@@ -185,7 +185,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
                 this.Preset = (ushort)(preset);
             }
 
-            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.SYS1, (int)EnumSystem1Operands.SMBIT_HUNDREDMILLISEC))
+            if (a_SimPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             {
                 this.SetPerformanceCounter();
                 this.Preset = (ushort)(preset);
@@ -196,7 +196,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
             bool reset = false;
             if (trgInput)
             {
-                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.FB_TIMER_CONTACT, timerNumber) && type == FBType.TIMER_32BIT_ON_DELAY)
+                if (a_SimPLC.ReadBitOperand(EnumOperandTypes.Timer, timerNumber) && type == FBType.TIMER_32BIT_ON_DELAY)
                 {
                     reset = true;
                 }

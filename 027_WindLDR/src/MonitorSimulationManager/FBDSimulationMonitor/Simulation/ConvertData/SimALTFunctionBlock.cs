@@ -24,7 +24,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.ConvertData
 
         public override void Execute(SimPLC simPLC)
         {
-            if (simPLC.ReadOneBitOperand(WindLDR.Globals.Enums.EnumOperandTypes.OnlyRELAY, 8120))
+            if (simPLC.ReadOneBitOperand(WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay, 8120))
             {
                 prevInput = false;
             }

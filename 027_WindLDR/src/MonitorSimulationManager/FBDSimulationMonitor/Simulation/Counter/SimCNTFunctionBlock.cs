@@ -25,7 +25,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
         {
             // Relay 8120 sets the previous clock state to true, so a clock that is held on is not
             // counted at start.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.OnlyRELAY, 8120))
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             { upclockPrevState = true; }
             int number = functionBlock.BlockNumber;
             bool resetState = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
@@ -61,6 +61,14 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             }
 
             upclockPrevState = clockState;
+        }
+
+        /// <summary>
+        /// The counter's data type: 32-bit (DD) for a long counter, otherwise 16-bit (D).
+        /// </summary>
+        public EnumDataTypes GetDataType()
+        {
+            return functionBlock.DataType == EnumDataTypes.Long ? EnumDataTypes.DD : EnumDataTypes.D;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
 
         public override void Execute(SimPLC simPLC)
         {
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.OnlyRELAY, 8120))
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             { clockPrevState = true; }
 
             int number = functionBlock.BlockNumber;
@@ -30,9 +30,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             EnumDataTypes dataType = GetDataType();
             long startPresetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, dataType, number);
             //Word or DWord datatype
-            int secondOperandIndex = (dataType == EnumDataTypes.Word) ? functionBlock.BlockNumber + 1 : functionBlock.BlockNumber + 2;
+            int secondOperandIndex = (dataType == EnumDataTypes.D) ? functionBlock.BlockNumber + 1 : functionBlock.BlockNumber + 2;
             long offPresetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, dataType, secondOperandIndex);
-            int thirdOperandIndex = (dataType == EnumDataTypes.Word) ? functionBlock.BlockNumber + 2 : functionBlock.BlockNumber + 4;
+            int thirdOperandIndex = (dataType == EnumDataTypes.D) ? functionBlock.BlockNumber + 2 : functionBlock.BlockNumber + 4;
             long onPresetValue = GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, dataType, thirdOperandIndex);
             string presentValueOperand = "CC" + number.ToString();
 
@@ -60,7 +60,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                         }
                         else
                         {
-                            if ((dataType == EnumDataTypes.Word && presentValue < 65535) || (dataType == EnumDataTypes.Double && presentValue < 4294967295))
+                            if ((dataType == EnumDataTypes.D && presentValue < 65535) || (dataType == EnumDataTypes.DD && presentValue < 4294967295))
                             {
                                 presentValue++;
                                 SetOperandValue(simPLC, presentValue, dataType, presentValueOperand);
@@ -96,6 +96,14 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 else { result = false; }
             }
             return result;
+        }
+
+        /// <summary>
+        /// The counter's data type: 32-bit (DD) for a long counter, otherwise 16-bit (D).
+        /// </summary>
+        public EnumDataTypes GetDataType()
+        {
+            return functionBlock.DataType == EnumDataTypes.Long ? EnumDataTypes.DD : EnumDataTypes.D;
         }
     }
 }

@@ -37,15 +37,15 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 string firstDataRegister = ((HourMeterCounter)functionBlock).FirstDataRegister;
                 string secondDataRegister = GlobalFunctions.IncrementOperand(firstDataRegister, 1);
                 string thirdDataRegister = GlobalFunctions.IncrementOperand(firstDataRegister, 2);
-                hour = Get16BitValue(new MonitorOperand(firstDataRegister), EnumDataTypes.Word, simPLC, EnumOperandTypes.ConstantHalfWord);
-                minute = Get16BitValue(new MonitorOperand(secondDataRegister), EnumDataTypes.Word, simPLC, EnumOperandTypes.ConstantHalfWord);
-                second = Get16BitValue(new MonitorOperand(thirdDataRegister), EnumDataTypes.Word, simPLC, EnumOperandTypes.ConstantHalfWord);
+                hour = Get16BitValue(new MonitorOperand(firstDataRegister), EnumDataTypes.D, simPLC, EnumOperandTypes.ConstantHalfWord);
+                minute = Get16BitValue(new MonitorOperand(secondDataRegister), EnumDataTypes.D, simPLC, EnumOperandTypes.ConstantHalfWord);
+                second = Get16BitValue(new MonitorOperand(thirdDataRegister), EnumDataTypes.D, simPLC, EnumOperandTypes.ConstantHalfWord);
             }
             else
             {
-                hour = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.Word, number);
-                minute = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.Word, number + 1);
-                second = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 3), functionBlock, EnumDataTypes.Word, number + 2);
+                hour = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.D, number);
+                minute = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.D, number + 1);
+                second = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 3), functionBlock, EnumDataTypes.D, number + 2);
             }
 
             bool sValueValid = true;
@@ -64,7 +64,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
             // If the stored time no longer matches the last value written, because it was changed
             // externally or at start, counting restarts from the stored time, so that change is
             // kept.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.OnlyRELAY, 8120) || PreveTime != GetCurrentTime(simPLC, number, hourDevice, minuteDevice, secondDevice))
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120) || PreveTime != GetCurrentTime(simPLC, number, hourDevice, minuteDevice, secondDevice))
             {
                 SetPerformanceCounter();
                 BaseTime = GetCurrentTime(simPLC, number, hourDevice, minuteDevice, secondDevice);
@@ -76,9 +76,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                 SetPerformanceCounter();
                 BaseTime = GetCurrentTime(simPLC, number, hourDevice, minuteDevice, secondDevice);
                 state = false;
-                SetOperandValue(simPLC, 0, EnumDataTypes.Word, hourDevice);
-                SetOperandValue(simPLC, 0, EnumDataTypes.Word, minuteDevice);
-                SetOperandValue(simPLC, 0, EnumDataTypes.Word, secondDevice);
+                SetOperandValue(simPLC, 0, EnumDataTypes.D, hourDevice);
+                SetOperandValue(simPLC, 0, EnumDataTypes.D, minuteDevice);
+                SetOperandValue(simPLC, 0, EnumDataTypes.D, secondDevice);
             }
             else
             {
@@ -98,9 +98,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                     ushort hourElapseTime = (ushort)(elapseTime / 3600);
                     ushort minuteElapseTime = (ushort)((elapseTime % 3600) / 60);
                     ushort secondElapseTime = (ushort)((elapseTime % 3600) % 60);
-                    SetOperandValue(simPLC, hourElapseTime, EnumDataTypes.Word, hourDevice);
-                    SetOperandValue(simPLC, minuteElapseTime, EnumDataTypes.Word, minuteDevice);
-                    SetOperandValue(simPLC, secondElapseTime, EnumDataTypes.Word, secondDevice);
+                    SetOperandValue(simPLC, hourElapseTime, EnumDataTypes.D, hourDevice);
+                    SetOperandValue(simPLC, minuteElapseTime, EnumDataTypes.D, minuteDevice);
+                    SetOperandValue(simPLC, secondElapseTime, EnumDataTypes.D, secondDevice);
                     PreveTime = elapseTime;
                 }
                 else

@@ -43,22 +43,22 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             int deviceNoOFFT = functionBlock.BlockNumber;
             int deviceNoONT = deviceNoOFFT + 1;
             int deviceNoZAIS = deviceNoOFFT + 2;
-            ushort onTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.Word, deviceNoOFFT);
-            ushort offTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.Word, deviceNoONT);
-            ushort count = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.Word, deviceNoZAIS);
+            ushort onTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 0), functionBlock, EnumDataTypes.D, deviceNoOFFT);
+            ushort offTime = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 1), functionBlock, EnumDataTypes.D, deviceNoONT);
+            ushort count = (ushort)GetPresetValue(simPLC, GetOperandStruct(functionBlock, 2), functionBlock, EnumDataTypes.D, deviceNoZAIS);
             OperationMode1 intervalMode = (OperationMode1)((FBDTIM)functionBlock).OperationMode;
             int timeUnitEnum = ConvertTimeUnitEnumToInt((TimeUnitEnum)((FBDTIM)functionBlock).TimeUnit);
-            bool currState = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], inverted: false);
+            bool currState = GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false);
 
             // While relay 8120 reads on, the edge state is cleared and all three timer values are
             // zeroed, so that no stale rising edge is carried into the new run.
-            if (simPLC.ReadOneBitOperand(EnumOperandTypes.OnlyRELAY, 8120))
+            if (simPLC.ReadOneBitOperand(EnumOperandTypes.InternalRelay, 8120))
             {
                 PrevState = false;
                 InputEdge = Edge.Edge_Non;
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoOFFT, 0);
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoONT, 0);
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoZAIS, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoOFFT, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoONT, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoZAIS, 0);
                 // A zero on time means the first phase uses the off time, so the timer never
                 // starts with a zero preset.
                 PresetTime = (onTime == 0) ? offTime : onTime;
@@ -69,7 +69,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
             if (currState == false && PrevState == true)
             {
                 StopTimer(simPLC, deviceNoOFFT, deviceNoONT, ref TimerValue);
-                simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoZAIS, 0);
+                simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoZAIS, 0);
             }
             else if (currState == true && PrevState == false)
             {
@@ -95,8 +95,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                     // the interval base keeps restarting so no interval builds up.
                     if (onTime == 0 && offTime == 0)
                     {
-                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoOFFT, 0);
-                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoONT, 0);
+                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoOFFT, 0);
+                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoONT, 0);
                         SetOneBitValue(false, simPLC);
                         PrevState = currState;
                         intervalTimer.SetPerformanceCounter();
@@ -107,18 +107,18 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                     // on/off cycle.
                     if (onOffTimer.ExecuteUpTimer(simPLC, TimerNumber, PresetTime, timeUnitEnum, currState, PrevState, functionBlock.FunctionBlockType, ref TimerValue))
                     {
-                        bool state = simPLC.ReadBitOperand(EnumOperandTypes.FBSStatus, functionBlock.BlockNumber);
+                        bool state = GetOneBitValue(simPLC);
                         if ((state ? offTime : onTime) > 0)
                         { SetOneBitValue(!state, simPLC); }
                         else { PulsCount++; }
-                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, TimerNumber, 0);
+                        simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerNumber, 0);
                         onOffTimer.SetPerformanceCounter();
                         PulsCount++;
                     }
 
                     // The timer device and preset are chosen from the output just written, so the
                     // next scan times the phase that is now active.
-                    if (simPLC.ReadBitOperand(EnumOperandTypes.FBSStatus, functionBlock.BlockNumber))
+                    if (GetOneBitValue(simPLC))
                     {
                         TimerNumber = deviceNoOFFT;
                         PresetTime = onTime;
@@ -138,7 +138,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                             {
                                 StopTimer(simPLC, deviceNoOFFT, deviceNoONT, ref TimerValue);
                             }
-                            simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoZAIS, (ushort)(PulsCount / 2));
+                            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoZAIS, (ushort)(PulsCount / 2));
                             break;
                         case OperationMode1._Time:
                             // Elapsed time is measured from the rising edge in the block's time
@@ -148,10 +148,10 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
                             {
                                 StopTimer(simPLC, deviceNoOFFT, deviceNoONT, ref TimerValue);
                             }
-                            simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, deviceNoZAIS, (ushort)elapseTime);
+                            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, deviceNoZAIS, (ushort)elapseTime);
                             break;
                     }
-                    simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, TimerNumber, TimerValue);
+                    simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, TimerNumber, TimerValue);
                 }
             }
             else
@@ -169,8 +169,8 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.DelayTimer
         private void StopTimer(SimPLC simPLC, int onTimerNumber, int offTimerNumber, ref ushort timerValue)
         {
             SetOneBitValue(false, simPLC);
-            simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, onTimerNumber, 0);
-            simPLC.WriteWordOperand(EnumOperandTypes.TimerCouterValue, offTimerNumber, 0);
+            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, onTimerNumber, 0);
+            simPLC.WriteWordOperand(EnumOperandTypes.TimerCurrent, offTimerNumber, 0);
             CanExecute = false;
             timerValue = 0;
             InputEdge = Edge.Edge_Falling;

@@ -1,0 +1,23 @@
+using FBCommonInterfaces;
+using WindLDR.MonitorSimulationManager.Simulation;
+
+namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Logging
+{
+    /// <summary>
+    /// Data trace block: on the controller it records its devices to the memory card while its
+    /// input is on. The simulator has no memory card, so the block's output shows whether the
+    /// trace runs.
+    /// </summary>
+    public class SimTRACEFunctionBlock : InstructionImpl
+    {
+        public SimTRACEFunctionBlock(Parameter parameter, IFunctionBlock block) : base(parameter)
+        {
+            functionBlock = block;
+        }
+
+        public override void Execute(SimPLC simPLC)
+        {
+            SetOneBitValue(GetStateOfSourceConnector(simPLC, functionBlock.InputConnectors[0], false), simPLC, functionBlock);
+        }
+    }
+}
