@@ -1,6 +1,7 @@
 namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 {
     using System;
+    using System.Collections.Generic;
     using WindLDR.CommonInterfaces.RungManagement;
     using WindLDR.Globals.Enums;
 
@@ -74,6 +75,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 _connectionSetting[i] = new ConnectionSettings(i, ConnectionSettings.HostType.ClientServerMix);
             }
+        }
+
+        /// <summary>
+        /// The settings of a communication port (zero-based) as the simulator reads them: the four
+        /// parameter bytes, three zero bytes, the slave number, then the two option bytes. False
+        /// while no settings are loaded, leaving the caller's buffer untouched.
+        /// </summary>
+        public override bool GetCommunicationSetting(int portNo, ref byte[] setting)
+        {
+            if (arrFunctionAreaSettings == null)
+            {
+                return false;
+            }
+            uint[] parameters = { communicationParametersPort1, communicationParametersPort2, _communicationParametersPort3 };
+            List<byte> list = new List<byte>(BitConverter.GetBytes(parameters[portNo]));
+            list.AddRange(new byte[] { 0, 0, 0, _communicationSlavePort[portNo] });
+            list.AddRange(BitConverter.GetBytes(_communicationOptionsPort[portNo]));
+            setting = list.ToArray();
+            return true;
         }
 
         /// <summary>

@@ -1,0 +1,84 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Threading;
+using FBCommonInterfaces;
+using FBD.CommonEnumerations;
+using FBDCompilationDeCompilation.CodeFile;
+using FBDDataClasses;
+using FBDSerialization;
+using Globals.FBD;
+using MonitorSimulationManager.Simulation;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses.Online;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.MonitorSimulationManager.Simulation;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    public class SimFbdTests
+    {
+        private static IFunctionBlock AddBlock(CircuitDiagram circuit, FBType type, string address)
+        {
+            IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock(type, new Point(10, 40));
+            block.OperandStructure = SerializationUtility.AddNewDeviceAddressToSymbolTable(circuit.SymbolTable, GlobalFunctions.IncrementOperand(address, 0));
+            Assert.True(circuit.AddEntity(block, EnumEntityAddAction.Add, true));
+            return block;
+        }
+
+        private static void Connect(CircuitDiagram circuit, IFunctionBlock from, IFunctionBlock to, int input)
+        {
+            Assert.True(circuit.AddEntity(new FBDDataClasses.Wire.Wire(from.OutputConnectors[0], to.InputConnectors[input]), EnumEntityAddAction.Add));
+        }
+
+        private static bool Read(FBDSimulationManager manager, string operand)
+        {
+            bool value = false;
+            manager.ReadOneBitOperand(new MonitorOperand(operand), ref value);
+            return value;
+        }
+
+        /// <summary>
+        /// The diagram I0, I1 -> AND -> Q0 is compiled (its execution order) and downloaded into the
+        /// simulated controller: Q0 turns on only in the scan where both inputs are on.
+        /// </summary>
+        [Fact]
+        public void ASimulatedAndBlockTurnsItsOutputOnOnlyWhenBothInputsAreOn()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
+            CircuitDiagram circuit = new CircuitDiagram(new SymbolTable(-1));
+            circuit.SetPlc(EnumPLCTypes.FT1A_X24);
+            // As the function area settings dialogs do when their settings are taken.
+            circuit.GetPlc().GetFunctionAreaSettings().InitializeCOMSettingsForSimulator();
+            IFunctionBlock in0 = AddBlock(circuit, FBType.INPUT, "I0");
+            IFunctionBlock in1 = AddBlock(circuit, FBType.INPUT, "I1");
+            IFunctionBlock and = AddBlock(circuit, FBType.AND, "M0");
+            IFunctionBlock q0 = AddBlock(circuit, FBType.OUTPUT, "Q0");
+            Connect(circuit, in0, and, 0);
+            Connect(circuit, in1, and, 1);
+            Connect(circuit, and, q0, 0);
+            circuit.FunctionBlockExecutionOrder = new FBDCompiler(circuit).Compile();
+
+            FBDSimulationManager manager = new FBDSimulationManager(circuit, -1);
+            Assert.True(manager.DownloadProgram());
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = true;
+            SimPLC simPLC = SimPLC.GetInstance(circuit.GetPlc());
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
+            simPLC.StopRunProcess();
+
+            manager.WriteOneBitOperand(new MonitorOperand("I0"), true);
+            simPLC.RunProcess();
+            Assert.False(Read(manager, "Q0"));
+
+            manager.WriteOneBitOperand(new MonitorOperand("I1"), true);
+            simPLC.RunProcess();
+            Assert.True(Read(manager, "Q0"));
+        }
+    }
+}
