@@ -259,6 +259,74 @@ namespace WindLDR.LadderCompiler
             }
         }
         #endregion
+        #region ProcessMSG
+
+        /// <summary>
+        /// Restores an MSG instruction from its lines: S1 on the command line, then "ACK Yes" or
+        /// "ACK -", the number of parameters, and one block per parameter that starts with its type
+        /// line ("Text", "Current Time", "Bar Graph" ...) followed by its coordinates. The date and
+        /// time parameters (type and place only) are restored; the blocks of the other types are
+        /// passed over, as their texts and devices are not read back here.
+        /// </summary>
+        private void ProcessMSG(ref int address, ref int incrementaddressBy, IMnemonicList mnemonicList,
+                                IRungElement rungElement, ILadder ladder)
+        {
+            rungElement.SetOperand(MSGInstruction.OperandNumber.S1, GetNewOperand(mnemonicList.GetMnemonic(address)));
+            MSGParameters configuration = new MSGParameters();
+            configuration.Acknowledgement = mnemonicList.GetMnemonic(address + 1).Operand.Trim().EndsWith("Yes");
+            int count;
+            int.TryParse(mnemonicList.GetMnemonic(address + 2).Operand.Trim(), out count);
+
+            int index = address + 3;
+            for (int parameter = 0; parameter < count && index < mnemonicList.GetMnemonicCount(); parameter++)
+            {
+                MSGInstructionParametersType type;
+                if (!TryGetMSGParameterType(mnemonicList.GetMnemonic(index).Operand, out type))
+                {
+                    break;
+                }
+                MSGParameter msgParameter = new MSGParameter();
+                msgParameter.ParaType = new ParameterType(type);
+                ProcessBasicParamForMSG(mnemonicList, ref index, ref msgParameter);
+                if (type == MSGInstructionParametersType.CurrentTime || type == MSGInstructionParametersType.CurrentDate
+                    || type == MSGInstructionParametersType.ActivatedTime || type == MSGInstructionParametersType.ActivitedDate)
+                {
+                    configuration.ParameterList.Add(msgParameter);
+                }
+                // On to the next parameter's type line, or past the instruction's last line.
+                index++;
+                MSGInstructionParametersType nextType;
+                while (index < mnemonicList.GetMnemonicCount()
+                       && mnemonicList.GetMnemonic(index).MnemonicCommand.Trim().Length == 0
+                       && !TryGetMSGParameterType(mnemonicList.GetMnemonic(index).Operand, out nextType))
+                {
+                    index++;
+                }
+            }
+            rungElement.RungElementConfiguration = configuration;
+            incrementaddressBy = index - address - 1;
+        }
+
+        /// <summary> The MSG parameter type named by a block's first line. </summary>
+        private static bool TryGetMSGParameterType(string line, out MSGInstructionParametersType type)
+        {
+            switch (line.Trim())
+            {
+                case "Text": type = MSGInstructionParametersType.PlainText; return true;
+                case "Text with Effect": type = MSGInstructionParametersType.FormattedText; return true;
+                case "Bar Graph": type = MSGInstructionParametersType.BarGraph; return true;
+                case "Bit Device": type = MSGInstructionParametersType.BitDevice; return true;
+                case "Word Device": type = MSGInstructionParametersType.WordDevice; return true;
+                case "Current Time": type = MSGInstructionParametersType.CurrentTime; return true;
+                case "Current Date": type = MSGInstructionParametersType.CurrentDate; return true;
+                case "Activated Time": type = MSGInstructionParametersType.ActivatedTime; return true;
+                case "Activated Date": type = MSGInstructionParametersType.ActivitedDate; return true;
+            }
+            type = MSGInstructionParametersType.PlainText;
+            return false;
+        }
+        #endregion
+
         #region ProcessBasicParamForMSG
 
         /// <summary>

@@ -1,0 +1,53 @@
+using System;
+using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Structures;
+
+namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
+{
+    /// <summary>
+    /// N data set (NSET, coil type 1097): the constants or registers S1.. are set into D1 and the registers after it; the restorer sets further operands as it reads them.
+    /// </summary>
+    [Serializable]
+    public class NDataSet : AdvancedInstruction
+    {
+        public NDataSet(Point startPosition)
+            : base(startPosition)
+        {
+            operandList.Clear();
+            operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
+            dataType = EnumDataTypes.Word;
+            endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
+            coilType = 1097;
+            RetrieveMnemonicSymbolNameInfo();
+        }
+
+        public override string GetOperandPrompt(int operandIndex)
+        {
+            switch (operandIndex)
+            {
+                case 1: return "S1";
+                case 2: return "S2";
+                case 3: return "S3";
+                case 4: return "D1";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary> The command with its data type, then one line for each operand. </summary>
+        public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
+        {
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol() + GetDataTypeSymbol()));
+            for (int i = 1; i < GetNoOfOperands(); i++)
+            {
+                mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), string.Empty, GetOperand(i).AllocationNumber));
+            }
+            return true;
+        }
+    }
+}
