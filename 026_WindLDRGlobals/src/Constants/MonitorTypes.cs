@@ -62,5 +62,10 @@ namespace WindLDR.Globals.Constants
         /// The value 34 is not used. TimCntOutput is 35.
         /// </summary>
         public const int TimCntOutput = 35; //Timer/Counter
+        /// <summary>
+        /// Values read in this format are shown as raw numbers, without formatting. No other
+        /// format code means it, so it is numbered from 256.
+        /// </summary>
+        public const int ABPLCClass = 256;
     }
 }

@@ -65,7 +65,7 @@ namespace WindLDR.DialogManager
         private string[] readOperandStringArray = null;
         private string[] commentArray = null;
         private long[] operandCurrentValue;
-        private int unitsType = (int)UnitsType.CurrentValueBitReadWrite;
+        private int unitsType = WindLDR.Globals.Constants.MonitorTypes.Word;
         private List<string> monitorStartAllocationNo = new List<string>();
         private OperandInfo operandInfo;
         private bool isBitOperand = true;
@@ -2072,7 +2072,7 @@ namespace WindLDR.DialogManager
                 // type is chosen.
                 if (gtOperand == GridType.DataORLinkRegisterBit)
                 {
-                    unitsType = (int)UnitsType.DataRegister;
+                    unitsType = WindLDR.Globals.Constants.MonitorTypes.Word;
                 }
 
                 monitorOperand.MonitorType = unitsType;
@@ -2205,7 +2205,7 @@ namespace WindLDR.DialogManager
                 // Bit devices are always read as single bits, whatever monitor type is chosen.
                 if (GlobalFunctions.IsBitDevice(monitorOperand.OperandString))
                 {
-                    readMonitorOperand = HelperFunctions.GetOperandToMonitor(monitorOperand.OperandString, (int)UnitsType.CurrentValueBitReadWrite, symbolTable);
+                    readMonitorOperand = HelperFunctions.GetOperandToMonitor(monitorOperand.OperandString, WindLDR.Globals.Constants.MonitorTypes.Word, symbolTable);
                 }
                 else
                 {
@@ -2615,7 +2615,7 @@ namespace WindLDR.DialogManager
                                     string temp;
                                     // Values of the ABPLCClass unit type are shown as raw numbers,
                                     // without formatting.
-                                    if (readOperandList[rowIndex] != null && readOperandList[rowIndex].MonitorType == (int)UnitsType.ABPLCClass)
+                                    if (readOperandList[rowIndex] != null && readOperandList[rowIndex].MonitorType == WindLDR.Globals.Constants.MonitorTypes.ABPLCClass)
                                     {
                                         temp = operandValue.ToString();
                                     }
@@ -2814,7 +2814,7 @@ namespace WindLDR.DialogManager
                         value &= 0xFFFF - (int)Math.Pow(2, Convert.ToInt32(headerText));
                     }
                     string operandString = operand;
-                    monitorSimulationManager.WriteOperandNewValue(operandString, (int)UnitsType.CurrentValueBitReadWrite, value.ToString(), true);
+                    monitorSimulationManager.WriteOperandNewValue(operandString, WindLDR.Globals.Constants.MonitorTypes.Word, value.ToString(), true);
                 }
                 catch
                 {
@@ -3853,11 +3853,11 @@ namespace WindLDR.DialogManager
                         // decimal and 1 writes hex.
                         if (cmbMonitorTypeForBitOperand.SelectedIndex == 0)
                         {
-                            monitorDataType = (int)UnitsType.CurrentValueBitReadWrite;
+                            monitorDataType = WindLDR.Globals.Constants.MonitorTypes.Word;
                         }
                         else
                         {
-                            monitorDataType = (int)UnitsType.HexadecimalReadWrite;
+                            monitorDataType = WindLDR.Globals.Constants.MonitorTypes.USHex2Byte;
                         }
                     }
                     else if (monitorType == EnumMonitorDataType.BINW)

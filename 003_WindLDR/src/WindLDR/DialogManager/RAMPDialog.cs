@@ -704,7 +704,7 @@ namespace WindLDR.DialogManager
 
                 // The instruction number is registered as a symbol whose tag and allocation are
                 // both that number.
-                tagManager.AddNewSymbol(symbolTableID, instrID, string.Empty, instrID, true, (byte)SymbolType.Word, EnumOperandFieldType.Valve);
+                tagManager.AddNewSymbol(symbolTableID, instrID, string.Empty, instrID, true, (byte)EnumDataTypes.Word, EnumOperandFieldType.Valve);
                 // After the entry from AddEmptyOperandStruct come the instruction number, S1, S2
                 // (standard mode only) and D1, in this order.
                 result.Add(new OperandStruct(EnumOperandFieldType.LadderMonitoring, false, instrID));
@@ -1063,10 +1063,10 @@ namespace WindLDR.DialogManager
 
             if (!HelperFunctions.CheckForBlankOperand(txtS1TagName) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, txtS1TagName) ||
-                !HelperFunctions.ValidateOperands("RAMP", RAMPInstructionCode.ToString(), (EnumDataTypes)EnumFC6ADataTypes.Flag,
-                                                 HelperFunctions.GetTagOperand(RAMPInstructionCode, (EnumDataTypes)EnumFC6ADataTypes.Flag,
+                !HelperFunctions.ValidateOperands("RAMP", RAMPInstructionCode.ToString(), EnumDataTypes.NoDataType,
+                                                 HelperFunctions.GetTagOperand(RAMPInstructionCode, EnumDataTypes.NoDataType,
                                                                                symbolTable,
-                                                                               (int)EnumFC6ADeviceIndex.S1_ControlRegister,
+                                                                               1,
                                                                                txtS1DeviceAddress.Text, false, -1, txtS1TagName)))
             {
                 tabPulse.SelectedTab = pageDevice;
@@ -1078,10 +1078,10 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(txtS2TagName) ||
                     !HelperFunctions.CheckforUnregisteredTags(symbolTable, txtS2TagName) ||
-                    !HelperFunctions.ValidateOperands("RAMP", RAMPInstructionCode.ToString(), (EnumDataTypes)EnumFC6ADataTypes.Flag,
-                                                HelperFunctions.GetTagOperand(RAMPInstructionCode, (EnumDataTypes)EnumFC6ADataTypes.Flag,
+                    !HelperFunctions.ValidateOperands("RAMP", RAMPInstructionCode.ToString(), EnumDataTypes.NoDataType,
+                                                HelperFunctions.GetTagOperand(RAMPInstructionCode, EnumDataTypes.NoDataType,
                                                                               symbolTable,
-                                                                              (int)EnumFC6ADeviceIndex.S2_StartInput,
+                                                                              2,
                                                                               txtS2DeviceAddress.Text, false, -1, txtS2TagName)))
                 {
                     tabPulse.SelectedTab = pageDevice;
@@ -1092,10 +1092,10 @@ namespace WindLDR.DialogManager
 
             if (!HelperFunctions.CheckForBlankOperand(txtD1TagName) ||
                 !HelperFunctions.CheckforUnregisteredTags(symbolTable, txtD1TagName) ||
-                !HelperFunctions.ValidateOperands("RAMP", RAMPInstructionCode.ToString(), (EnumDataTypes)EnumFC6ADataTypes.Flag,
-                                            HelperFunctions.GetTagOperand(RAMPInstructionCode, (EnumDataTypes)EnumFC6ADataTypes.Flag,
+                !HelperFunctions.ValidateOperands("RAMP", RAMPInstructionCode.ToString(), EnumDataTypes.NoDataType,
+                                            HelperFunctions.GetTagOperand(RAMPInstructionCode, EnumDataTypes.NoDataType,
                                                                           symbolTable,
-                                                                          (int)EnumFC6ADeviceIndex.D1_OperationCondition,
+                                                                          3,
                                                                           txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
             {
                 tabPulse.SelectedTab = pageDevice;
@@ -1106,7 +1106,7 @@ namespace WindLDR.DialogManager
             // When the PLC's D1 rule is EnumLastDigit.Zero, D1's operand must also pass
             // IsZeroFirstDigit. Otherwise error 16 is shown.
             if (EnumLastDigit.Zero == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForRAMP() &&
-                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand(RAMPInstructionCode, (EnumDataTypes)EnumFC6ADataTypes.Flag, symbolTable, (int)EnumFC6ADeviceIndex.D1_OperationCondition,
+                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand(RAMPInstructionCode, EnumDataTypes.NoDataType, symbolTable, 3,
                                            txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
             {
                 HelperFunctions.ShowError(16, string.Empty, string.Empty);
@@ -1238,7 +1238,7 @@ namespace WindLDR.DialogManager
         {
             if (!isSymbol)
             {
-                tagManager.AddNewSymbol(sybmolTblID, tagName, comment, allocationNo, true, (byte)SymbolType.Word, EnumOperandFieldType.WX);
+                tagManager.AddNewSymbol(sybmolTblID, tagName, comment, allocationNo, true, (byte)EnumDataTypes.Word, EnumOperandFieldType.WX);
                 return;
             }
 
