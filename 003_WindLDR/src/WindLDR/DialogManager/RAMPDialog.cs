@@ -1960,4 +1960,30 @@ namespace WindLDR.DialogManager
 
         #endregion
     }
+
+    public partial class dialogManager
+    {
+        partial void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
+        {
+            shown = true;
+            using (RAMPDialog dialog = new RAMPDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                List<OperandStruct> operands = null;
+                string[] settings = communicationData;
+                int code = command;
+                dialog.GetSymbolRef = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    communicationData = settings;
+                }
+            }
+        }
+    }
 }
