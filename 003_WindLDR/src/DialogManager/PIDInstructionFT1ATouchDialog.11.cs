@@ -289,7 +289,7 @@ namespace WindLDR.DialogManager
             // symbols are looked up, or added if missing, and then marked as used.
             if (!s1IsSymbol)
             {
-                symbolIdS1 = this.tagManager.AddNewSymbol(symbolTableID, txtSource1TagName.Text, txtSource1Comment.Text, txtSource1AllocationNo.Text, true, GlobalConstants.SymbolTypes.BIT, EnumOperandFieldType.BIT);
+                symbolIdS1 = this.tagManager.AddNewSymbol(symbolTableID, txtSource1TagName.Text, txtSource1Comment.Text, txtSource1AllocationNo.Text, true, (byte)EnumDataTypes.Bit, EnumOperandFieldType.BIT);
             }
             else
             {
@@ -303,7 +303,7 @@ namespace WindLDR.DialogManager
 
             if (!s2IsSymbol)
             {
-                symbolIdS2 = this.tagManager.AddNewSymbol(symbolTableID, txtSource2TagName.Text, txtSource2Comment.Text, txtSource2AllocationNo.Text, true, GlobalConstants.SymbolTypes.BIT, EnumOperandFieldType.BIT);
+                symbolIdS2 = this.tagManager.AddNewSymbol(symbolTableID, txtSource2TagName.Text, txtSource2Comment.Text, txtSource2AllocationNo.Text, true, (byte)EnumDataTypes.Bit, EnumOperandFieldType.BIT);
             }
             else
             {
@@ -321,7 +321,7 @@ namespace WindLDR.DialogManager
             {
                 if (!s3IsSymbol)
                 {
-                    symbolIdS3 = this.tagManager.AddNewSymbol(symbolTableID, txtSource3TagName.Text, txtSource3Comment.Text, txtSource3AllocationNo.Text, true, GlobalConstants.SymbolTypes.BIT, EnumOperandFieldType.BIT);
+                    symbolIdS3 = this.tagManager.AddNewSymbol(symbolTableID, txtSource3TagName.Text, txtSource3Comment.Text, txtSource3AllocationNo.Text, true, (byte)EnumDataTypes.Bit, EnumOperandFieldType.BIT);
                 }
                 else
                 {
@@ -337,7 +337,7 @@ namespace WindLDR.DialogManager
             {
                 if (!s4IsSymbol)
                 {
-                    symbolIdS4 = this.tagManager.AddNewSymbol(symbolTableID, txtS4TagName.Text, txtS4Comment.Text, txtS4AllocationNo.Text, true, GlobalConstants.SymbolTypes.BIT, EnumOperandFieldType.BIT);
+                    symbolIdS4 = this.tagManager.AddNewSymbol(symbolTableID, txtS4TagName.Text, txtS4Comment.Text, txtS4AllocationNo.Text, true, (byte)EnumDataTypes.Bit, EnumOperandFieldType.BIT);
                 }
                 else
                 {
@@ -516,7 +516,7 @@ namespace WindLDR.DialogManager
                 uint dBitMax = 40u;
                 if (!t.OperandRangeCheck(txtSource1AllocationNo.Text, EnumDataTypes.NoDataType, dBitMax))
                 {
-                    HelperFunctions.ShowError((int)EnumInvalidErrorMessageIds.INVALID_BIT, txtSource1AllocationNo.Text, string.Empty);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, txtSource1AllocationNo.Text, string.Empty);
                     txtSource1TagName.Focus();
                     txtSource1TagName.SelectAll();
                     isValid = false;
@@ -530,7 +530,7 @@ namespace WindLDR.DialogManager
                 uint mBitMax = 16u;
                 if (!t.OperandRangeCheck(txtSource3AllocationNo.Text, EnumDataTypes.NoDataType, mBitMax))
                 {
-                    HelperFunctions.ShowError((int)EnumInvalidErrorMessageIds.INVALID_BIT, txtSource3AllocationNo.Text, string.Empty);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, txtSource3AllocationNo.Text, string.Empty);
                     txtSource3TagName.Focus();
                     txtSource3TagName.SelectAll();
                     isValid = false;
@@ -538,7 +538,7 @@ namespace WindLDR.DialogManager
                 }
                 if (!GlobalFunctions.IsZeroFirstDigit(rampControlTagOperand))
                 {
-                    HelperFunctions.ShowError((int)EnumInvalidErrorMessageIds.ZERO_OPERAND, string.Empty, string.Empty);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.LEAST_ALLOCATION_NUMBER_ZERO, string.Empty, string.Empty);
                     txtSource3TagName.Focus();
                     txtSource3TagName.SelectAll();
                     return false;

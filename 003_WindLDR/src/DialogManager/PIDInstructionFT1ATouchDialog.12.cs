@@ -155,11 +155,11 @@ namespace WindLDR.DialogManager
             // other index opens it on SocketServer.
             if (this.cmbAnalogInput.SelectedIndex == 1 || this.cmbAnalogInput.SelectedIndex == 0)
             {
-                functionAreaSettings = dialogManager.ShowFASDialog(functionAreaSettings, FASTab.axisOption, GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHostInfo, false, this.tagManager);
+                functionAreaSettings = dialogManager.ShowFASDialog(functionAreaSettings, FASTab.axisOption, GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHostInfo, false, this.tagManager, null);
             }
             else
             {
-                functionAreaSettings = dialogManager.ShowFASDialog(functionAreaSettings, FASTab.SocketServer, GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHostInfo, false, this.tagManager);
+                functionAreaSettings = dialogManager.ShowFASDialog(functionAreaSettings, FASTab.SocketServer, GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHostInfo, false, this.tagManager, null);
             }
 
             // Nothing is refreshed unless the dialog hands back settings.

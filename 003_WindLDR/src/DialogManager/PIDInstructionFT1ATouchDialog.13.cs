@@ -66,7 +66,7 @@ namespace WindLDR.DialogManager
                     // The double cast through object skips the compile-time conversion check, so
                     // this only fails at run time, with an InvalidCastException, when the cached
                     // settings object is not an FAS_FC6A.
-                    FunctionAreaSettings.FAS fas = (FunctionAreaSettings.FAS_FC6A)(object)functionAreaSettings;
+                    WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS fas = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A)(object)functionAreaSettings;
                     this.lblPVSettings.Text = xmlResourceManager.GetMLString("PROCESS_VARIABLE_0") + " " +
                         analogIpAddress + " " +
                         fc6aAiSignalType + " " +
@@ -113,7 +113,7 @@ namespace WindLDR.DialogManager
                         functionAreaSettings = plc.GetFunctionAreaSettings();
                     }
 
-                    FunctionAreaSettings.FAS fas = (FunctionAreaSettings.FAS_FC6A)(object)functionAreaSettings;
+                    WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS fas = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A)(object)functionAreaSettings;
                     this.lblMVSettings.Text = xmlResourceManager.GetMLString("MANIPULATED_VARIABLE_1") + " " + analogOpAddress + " " +
                         fc6aAqSignalType + " " +
                         fas.GetStringFormAnalogCartridgeDataType(fc6aAqDataType)[0].ToString() + " (" +
@@ -187,11 +187,11 @@ namespace WindLDR.DialogManager
             // at their first entry; any other combination counts as an expansion slave.
             if (cmbNodeNumberInput.SelectedIndex == 0 && cmbModuleType.SelectedIndex == 0)
             {
-                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.InputModulesOfLocalSlave;
+                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
             }
             else
             {
-                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.InputModulesOfExpansionSlave;
+                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule;
             }
 
             // An address outside the module's range clears the selection and returns false. An
@@ -245,11 +245,11 @@ namespace WindLDR.DialogManager
             // at their first entry.
             if (cmbNodeNumberOutput.SelectedIndex == 0 && cmbModuleTypeOutput.SelectedIndex == 0)
             {
-                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.OutputModuleOfLocalSlave;
+                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule;
             }
             else
             {
-                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.OutputModulesOfExpansionSlave;
+                moduleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule;
             }
 
             if (!PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(moduleType).Contains(address))

@@ -107,7 +107,7 @@ namespace WindLDR.DialogManager
                     int inputNumber = aPIDTouchInputSetting.CmbAnalogInput;
                     // A saved input number outside the built-in cartridge address range is turned
                     // into -1, so no item is selected instead of an invalid one.
-                    if (!WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.BuiltInAnalogCartridge).Contains(inputNumber))
+                    if (!WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule).Contains(inputNumber))
                     {
                         inputNumber = -1;
                     }

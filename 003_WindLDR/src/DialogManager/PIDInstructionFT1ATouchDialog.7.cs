@@ -9,7 +9,7 @@ namespace WindLDR.DialogManager
 {
     public partial class PIDInstructionFT1ATouchDialog : Form
     {
-        XMLResourceManager xmlResourceManager = new XMLResourceManager();
+        XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
         #region Private Member Variables
         PIDTouchOutputSetting pidOutputConfiguration;
         private bool isAnalogInputConfigured = false;

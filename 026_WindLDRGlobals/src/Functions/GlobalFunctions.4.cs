@@ -341,7 +341,7 @@ namespace WindLDR.Globals.Functions
         /// <param name="operand">Operand which needs to be Incremented</param>
         /// <param name="incrementValue">increment factor</param>
         /// <returns>Incremented value of the operand</returns>
-        public static string IncrementOperand(string operand, uint incrementValue)
+        public static string IncrementOperand(this string operand, uint incrementValue)
         {
             string result = string.Empty;
             long allocNumber;

@@ -281,7 +281,7 @@ namespace WindLDR.DialogManager {
 			}
 			// When the flag above is false, both tables are still null at this point and are
 			// passed on that way.
-			DataRegisterAllocation dataRegisterAllocation = new DataRegisterAllocation(commandID, symbolTable, dicDataAllocationRange, dicInterRelayDataAllocationRange);
+			global::DialogManager.DataRegisterAllocation dataRegisterAllocation = new global::DialogManager.DataRegisterAllocation(commandID, symbolTable, dicDataAllocationRange, dicInterRelayDataAllocationRange);
 			if (dataRegisterAllocation.ShowDialog() == DialogResult.OK) {
 				// The comment fields are filled only after OK. Each lookup expects the current
 				// text box value to be a key in its table, which holds when the address has not

@@ -465,7 +465,24 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
                 ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
-        { throw NotInProject("instruction (command to dialog map)"); }
+        {
+            // Instructions whose settings travel as a configuration object besides their operands.
+            bool shown = false;
+            switch (command)
+            {
+                case CursorTypes.PIDTOUCH:
+                case CursorTypes.PIDA:
+                    OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    break;
+            }
+            if (!shown)
+            {
+                throw NotInProject("instruction " + command);
+            }
+        }
+
+        partial void OpenPIDTouch(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
 
         public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
 
