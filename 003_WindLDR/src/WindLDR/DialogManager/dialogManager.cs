@@ -465,7 +465,24 @@ namespace WindLDR.DialogManager
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
                 ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
-        { throw NotInProject("instruction (command to dialog map)"); }
+        {
+            // Instructions whose settings travel as a configuration object besides their operands.
+            bool shown = false;
+            switch (command)
+            {
+                case CursorTypes.PIDTOUCH:
+                case CursorTypes.PIDA:
+                    OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    break;
+            }
+            if (!shown)
+            {
+                throw NotInProject("instruction " + command);
+            }
+        }
+
+        partial void OpenPIDTouch(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
 
         public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
 
@@ -620,6 +637,9 @@ namespace WindLDR.DialogManager
                 case CursorTypes.PWM:
                     OpenPWM(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
                     break;
+                case CursorTypes.RAMP:
+                    OpenRAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
             }
             if (!shown)
             {
@@ -629,6 +649,7 @@ namespace WindLDR.DialogManager
 
         partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        partial void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
