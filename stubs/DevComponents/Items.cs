@@ -535,7 +535,7 @@ namespace DevComponents.DotNetBar
     {
         private readonly ProgressBar bar = new ProgressBar();
 
-        public int ChunkGradientAngle { get; set; }
+        public float ChunkGradientAngle { get; set; }
         public ElementStyle BackStyle { get; } = new ElementStyle();
         public int Value { get => bar.Value; set => bar.Value = value; }
         public int Maximum { get => bar.Maximum; set => bar.Maximum = value; }

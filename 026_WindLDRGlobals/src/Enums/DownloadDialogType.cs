@@ -16,6 +16,23 @@ namespace WindLDR.Globals.Enums
         DownloadWithStop,
         DownloadWithStopAndRun,
         DownloadIfRunning,
-        FlashROMWrite
+        FlashROMWrite,
+        /// <summary>
+        /// Download that starts the controller even when it reported an error, the program recovered
+        /// from an SD card, and downloads made while connected for monitoring.
+        /// </summary>
+        DownloadThenStartEvenOnError,
+        RecoverFromSDCard,
+        DOWNLOAD_WITH_CONNECTED_MODE,
+        ALLMON_DOWNLOAD
+    }
+
+    /// <summary>
+    /// How the download dialog sends the program, as WINDLDR.ini's "Download To Plc" holds it.
+    /// </summary>
+    public enum ProgramTransferMode
+    {
+        Ascii = 0,
+        Binary = 1
     }
 }

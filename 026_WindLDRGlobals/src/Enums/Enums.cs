@@ -1753,7 +1753,11 @@ namespace WindLDR.Globals.Enums
         /// </summary>
         THM2W_14 = 268,
         THM2E_14 = 269,
-        THM4W_14 = 270
+        THM4W_14 = 270,
+        /// <summary>
+        /// The PID module of the FC6A expansion modules (its parameters are written after a download).
+        /// </summary>
+        PID_UNIT = 271
     }
 
     public enum MicroSmartExpansionModuleID
@@ -1802,7 +1806,20 @@ namespace WindLDR.Globals.Enums
         OutputBlocked = 256,
         PerformTasksBlocked = 257,
         AllBlocked = 258,
-        AccessRcBlocked = 259
+        AccessRcBlocked = 259,
+        /// <summary>
+        /// The FC4A read protection that older system versions do not know.
+        /// </summary>
+        ProtectMode1 = 260
+    }
+
+    /// <summary>
+    /// Bits of the FC4A memory cartridge setting (FAS_FC4A.MemoryCatridgeDownload): 0x80 downloads
+    /// the data memory device from the cartridge.
+    /// </summary>
+    public enum MemoryCartridgeSetting
+    {
+        dataMemoryDevice = 0x80
     }
 
     public enum ProtectionRemovalMode

@@ -66,9 +66,9 @@ namespace WindLDR.Globals.PLCCommunication
             /// </summary>
             public int TimeOut { get; set; } = 1200;
 
-            public decimal Retry { get; set; } = 2;
+            public int Retry { get; set; } = 2;
 
-            public decimal DeviceNumber { get; set; }
+            public int DeviceNumber { get; set; }
 
             /// <summary>
             /// The controller is on USB (its CDC serial port).
@@ -183,9 +183,9 @@ namespace WindLDR.Globals.PLCCommunication
             /// </summary>
             public bool IsPassthrough { get; set; }
 
-            public decimal Retry { get; set; } = 2;
+            public int Retry { get; set; } = 2;
 
-            public decimal DeviceNumber { get; set; }
+            public int DeviceNumber { get; set; }
 
             /// <summary>
             /// Pause between two exchanges, milliseconds.
@@ -211,6 +211,11 @@ namespace WindLDR.Globals.PLCCommunication
             /// Maintenance commands go over Modbus TCP instead of the maintenance port.
             /// </summary>
             public bool MaintenanceCommunicationOverModbusTCP { get; set; }
+
+            /// <summary>
+            /// The selected address is used without asking for it again (the IP address list's choice).
+            /// </summary>
+            public bool AlwaysUseSelectedIP { get; set; }
         }
 
         public ConnectionType SelectedConnectionType { get; set; } = ConnectionType.Serial;

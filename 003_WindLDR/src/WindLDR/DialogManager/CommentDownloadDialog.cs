@@ -24,7 +24,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private const int DownloadCommentsSlot = 14;
 
-        private readonly ILadder ladder;
+        private readonly global::CommonInterfaces.IProgramEditor ladder;
         private readonly List<int> kinds = new List<int>();
         private CheckBoxX chkDownloadComments;
         private DataGridView grdKinds;
@@ -36,7 +36,24 @@ namespace WindLDR.DialogManager
         /// Shows the comment download settings of the ladder program; the sizes are worked out
         /// from its symbol table.
         /// </summary>
-        public CommentDownloadDialog(ILadder ladder, ISymbolTable symbolTable)
+        public CommentDownloadDialog(ILadder ladder, ISymbolTable symbolTable) : this((global::CommonInterfaces.IProgramEditor)ladder, symbolTable)
+        {
+        }
+
+        /// <summary>
+        /// Shows the comment download settings of the function block diagram; the opener converts
+        /// the circuit into its code file through DelConvertCircuitToCodeFile when the sizes are needed.
+        /// </summary>
+        public CommentDownloadDialog(FBCommonInterfaces.ICircuitDiagram circuit, ISymbolTable symbolTable) : this((global::CommonInterfaces.IProgramEditor)circuit, symbolTable)
+        {
+        }
+
+        /// <summary>
+        /// Converts the function block diagram into its code file before OK keeps the settings.
+        /// </summary>
+        public event WindLDR.CommonInterfaces.DialogManager.DelCircuitToCodeFile DelConvertCircuitToCodeFile;
+
+        private CommentDownloadDialog(global::CommonInterfaces.IProgramEditor ladder, ISymbolTable symbolTable)
         {
             this.ladder = ladder;
             InitializeComponent();
@@ -96,6 +113,11 @@ namespace WindLDR.DialogManager
                 ladder.SetCommentDownloadSetting(kinds[i], (bool)grdKinds.Rows[i].Cells[0].Value);
             }
             ladder.SetCommentDownloadSetting(DownloadCommentsSlot, chkDownloadComments.Checked);
+            string codeFileName = string.Empty;
+            if (DelConvertCircuitToCodeFile != null && !DelConvertCircuitToCodeFile(ref codeFileName, chkDownloadComments.Checked, true, true))
+            {
+                return;
+            }
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -14,6 +14,7 @@ using System.Net.Sockets;
 using WindLDR.Serialization;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.PLCCommunication;
@@ -191,7 +192,7 @@ namespace WindLDR.DialogManager
 
         private void CommunicationSettingsDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            GlobalFunctions.ShowHelp(this, Enums.HelpFileType.LadderEditorHelp, Enums.HelpContextIDs.CommunicationSettingsDialog);
+            GlobalFunctions.ShowHelp(this, Enums.HelpFileType.LadderEditorHelp, (long)Enums.HelpContextIDs.CommunicationSettingsDialog);
         }
 
         private void btnBrowseIPAddress_Click(object sender, EventArgs e)
@@ -316,11 +317,11 @@ namespace WindLDR.DialogManager
             cmbDataBits.SelectedIndex = cmbDataBits.FindString(defaultSerialSettings.DataBits.ToString());
             cmbStopBits.SelectedIndex = cmbStopBits.FindString(defaultSerialSettings.StopBits.ToString());
 
-            if (defaultSerialSettings.ParitySelected == CommunicationSettings.Parity.EVEN)
+            if (defaultSerialSettings.ParitySelected == CommunicationSettings.Parity.Even)
             {
                 cmbParity.SelectedItem = parityEvenMultilingual;
             }
-            else if (defaultSerialSettings.ParitySelected == CommunicationSettings.Parity.NONE)
+            else if (defaultSerialSettings.ParitySelected == CommunicationSettings.Parity.None)
             {
                 cmbParity.SelectedItem = parityOddMultilingual;
             }
@@ -334,7 +335,7 @@ namespace WindLDR.DialogManager
             nudTimeDelayBetweenPackets.Value = (int)defaultSerialSettings.TimeDelayBetweenPackets_Normal;
             chkUseHG2GPathThroughSerial.Checked = defaultSerialSettings.IsPassthrough;
             chkUseBluetoothSerial.Checked = defaultSerialSettings.IsBluetooth;
-            radioOneToOne.Checked = defaultSerialSettings.NetworkSelected == CommunicationSettings.NetWork.ONE_TO_ONE;
+            radioOneToOne.Checked = defaultSerialSettings.NetworkSelected == CommunicationSettings.NetWork.OneToOne;
             nudDeviceNumber.Value = defaultSerialSettings.DeviceNumber;
             InitializeControlsForPassThroughAndBluetoothCommunication();
             // Packet sizes are stored in the settings object as a total and shown in units of
@@ -355,7 +356,7 @@ namespace WindLDR.DialogManager
 
             nudEthernetDeviceNumber.Value = defaultEthernetSettings.DeviceNumber;
             chkUseHG2GPathThroughEthernet.Checked = defaultEthernetSettings.IsPassthrough;
-            rdbEthernetOneToOne.Checked = defaultEthernetSettings.NetworkSelected == CommunicationSettings.NetWork.ONE_TO_ONE;
+            rdbEthernetOneToOne.Checked = defaultEthernetSettings.NetworkSelected == CommunicationSettings.NetWork.OneToOne;
             txtIPAddress.Text = defaultEthernetSettings.SelectedIPAddress;
             nudEthernetPortNumber.Value = defaultEthernetSettings.Port;
             nudEtherDelayBetweenCommunication.Value = 0;
@@ -370,7 +371,7 @@ namespace WindLDR.DialogManager
             nudUSBTimeOut.Value = minUSBTimeOut;
             nudUSBRetry.Value = defaultUSBSettings.Retry;
             nudUSBDeviceNumber.Value = defaultUSBSettings.DeviceNumber;
-            rdbUSBOneToOne.Checked = defaultUSBSettings.NetworkSelected == CommunicationSettings.NetWork.ONE_TO_ONE;
+            rdbUSBOneToOne.Checked = defaultUSBSettings.NetworkSelected == CommunicationSettings.NetWork.OneToOne;
             // The CheckedChanged handler is detached while the default is set. This stops it from
             // swapping packet values before the branch below picks the pair that matches the new
             // state.
@@ -497,11 +498,11 @@ namespace WindLDR.DialogManager
 
             switch (GlobalObjects.CommSettings.SerialComm.NetworkSelected)
             {
-                case CommunicationSettings.NetWork.ONE_TO_ONE:
+                case CommunicationSettings.NetWork.OneToOne:
                     rdbUSBOneToOne.Checked = true;
                     break;
 
-                case CommunicationSettings.NetWork.ONE_TO_N:
+                case CommunicationSettings.NetWork.OneToN:
                     rdbUSBOneToN.Checked = true;
                     break;
             }
@@ -513,7 +514,7 @@ namespace WindLDR.DialogManager
             priviousPacketSizeUSB = GlobalObjects.CommSettings.SerialComm.PacketSizeNormal / maxPacketDataSize;
             priviousPacketSizeUSBPassthru = GlobalObjects.CommSettings.SerialComm.PacketSize / maxPacketDataSize;
             priviousPacketDelayUSB = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
-            priviousPacketDelayUSBPassthru = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets;
+            priviousPacketDelayUSBPassthru = (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets;
             chkUseHG2GPathThroughUSB.Checked = GlobalObjects.CommSettings.SerialComm.IsPassthrough;
             UpdateControlsForUSB();
 
@@ -538,11 +539,11 @@ namespace WindLDR.DialogManager
             chkUseHG2GPathThroughEthernet.Checked = GlobalObjects.CommSettings.EthernetComm.IsPassthrough;
             switch (GlobalObjects.CommSettings.EthernetComm.NetworkSelected)
             {
-                case CommunicationSettings.NetWork.ONE_TO_ONE:
+                case CommunicationSettings.NetWork.OneToOne:
                     rdbEthernetOneToOne.Checked = true;
                     break;
 
-                case CommunicationSettings.NetWork.ONE_TO_N:
+                case CommunicationSettings.NetWork.OneToN:
                     rdbEthernetOneToN.Checked = true;
                     break;
             }
@@ -577,15 +578,15 @@ namespace WindLDR.DialogManager
 
             switch (GlobalObjects.CommSettings.SerialComm.ParitySelected)
             {
-                case CommunicationSettings.Parity.EVEN:
+                case CommunicationSettings.Parity.Even:
                     cmbParity.SelectedItem = parityEvenMultilingual;
                     break;
 
-                case CommunicationSettings.Parity.ODD:
+                case CommunicationSettings.Parity.Odd:
                     cmbParity.SelectedItem = parityOddMultilingual;
                     break;
 
-                case CommunicationSettings.Parity.NONE:
+                case CommunicationSettings.Parity.None:
                 default:
                     cmbParity.SelectedItem = parityNoneMultilingual;
                     break;
@@ -600,7 +601,7 @@ namespace WindLDR.DialogManager
             nudSerialTimeout.Text = GlobalObjects.CommSettings.SerialComm.TimeOut.ToString();
             nudSerialRetry.Text = GlobalObjects.CommSettings.SerialComm.Retry.ToString();
 
-            if (GlobalObjects.CommSettings.SerialComm.NetworkSelected == CommunicationSettings.NetWork.ONE_TO_ONE)
+            if (GlobalObjects.CommSettings.SerialComm.NetworkSelected == CommunicationSettings.NetWork.OneToOne)
             {
                 radioOneToOne.Checked = true;
             }
@@ -615,7 +616,7 @@ namespace WindLDR.DialogManager
             priviousPacketSizeSerial = GlobalObjects.CommSettings.SerialComm.PacketSizeNormal / maxPacketDataSize;
             priviousPacketSizeSerialPassthru = GlobalObjects.CommSettings.SerialComm.PacketSize / maxPacketDataSize;
             priviousPacketDelaySerial = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
-            priviousPacketDelaySerialPassthru = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets;
+            priviousPacketDelaySerialPassthru = (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets;
             chkUseHG2GPathThroughSerial.Checked = GlobalObjects.CommSettings.SerialComm.IsPassthrough;
             chkUseBluetoothSerial.Checked = GlobalObjects.CommSettings.SerialComm.IsBluetooth;
 

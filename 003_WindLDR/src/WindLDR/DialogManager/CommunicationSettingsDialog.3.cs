@@ -32,7 +32,7 @@ namespace WindLDR.DialogManager
             string stopBits = string.Empty;
 
             //Setting enum for connection type
-            GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.SerialCommunication;
+            GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Serial;
 
             //Setting IsUSBCdcUsed to false as the connection is via Serial cable.
             GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed = false;
@@ -87,7 +87,7 @@ namespace WindLDR.DialogManager
                 // Pass-through and normal sizes are kept apart, so switching mode loses neither.
                 GlobalObjects.CommSettings.SerialComm.PacketSize = nudMaxDataSize.Value * maxPacketDataSize;
 
-                ushort packetDelay = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets;
+                ushort packetDelay = (ushort)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets;
 
                 // The delay is stored only when the text parses as a whole number from 0 to 65535.
                 // Empty or out-of-range text leaves the stored delay as it was.
@@ -100,7 +100,7 @@ namespace WindLDR.DialogManager
             {
                 GlobalObjects.CommSettings.SerialComm.PacketSizeNormal = nudMaxDataSize.Value * maxPacketDataSize;
 
-                ushort packetDelay = GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
+                ushort packetDelay = (ushort)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal;
 
                 if (ushort.TryParse(nudTimeDelayBetweenPackets.Text, out packetDelay))
                 {
@@ -167,7 +167,7 @@ namespace WindLDR.DialogManager
 		{
 
             //Setting enum for connection type 
-            GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.SerialCommunication;
+            GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Serial;
 
             //Setting IsUSBCdcUSed to true as the connection is via USB
             GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed = true;

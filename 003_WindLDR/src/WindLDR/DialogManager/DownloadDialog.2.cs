@@ -242,7 +242,7 @@ namespace WindLDR.DialogManager
                 // saved ones. The checkbox handlers skip saving for DownloadThenStop and
                 // DownloadThenStartEvenOnError, so those forced values are not written to the
                 // settings file.
-                if (dialogType != DownloadDialogType.DownloadDialog)
+                if (dialogType != DownloadDialogType.StandardDownload)
                 {
                     cbxOperandClear.Checked = false;
                     cbxOperandClear.Visible = false;
@@ -253,7 +253,7 @@ namespace WindLDR.DialogManager
                     // Only DownloadThenStart keeps auto start visible and checked and stops the
                     // controller first. Every other variant leaves the controller as it is after
                     // download.
-                    bool startPLC = (dialogType == DownloadDialogType.DownloadThenStart);
+                    bool startPLC = (dialogType == DownloadDialogType.DownloadWithStopAndRun);
                     autoStopBeforeDownload = startPLC;
                     cbxAutoStart.Checked = startPLC;
                     cbxAutoStart.Visible = startPLC;
@@ -285,7 +285,7 @@ namespace WindLDR.DialogManager
 
                 // The comment options are shown for OpenNet, FC5A, FT1A and FC6A controllers, and
                 // for FC4A unless the dialog type is DownloadThenStart.
-                if (plcInfo.IsOpenNet() || (plcInfo.IsFc4a() && ((dialogType != DownloadDialogType.DownloadThenStart)) ||
+                if (plcInfo.IsOpenNet() || (plcInfo.IsFc4a() && ((dialogType != DownloadDialogType.DownloadWithStopAndRun)) ||
                     plcInfo.IsFc5a() || plcInfo.IsFT1A() || plcInfo.IsFc6a()))
                 {
                     btnCommentDnlSettings.Visible = true;
@@ -372,7 +372,7 @@ namespace WindLDR.DialogManager
 
         private void DownloadDialog_Activated(object sender, EventArgs e)
         {
-            if (dialogType == DownloadDialogType.DownloadDialog)
+            if (dialogType == DownloadDialogType.StandardDownload)
             {
                 // The binary option is re-evaluated on every activation, because communication
                 // settings may have changed while another dialog was open.
@@ -429,7 +429,7 @@ namespace WindLDR.DialogManager
         {
             // The two variants named here must not overwrite the user's saved preference with
             // their forced values.
-            if (dialogType != DownloadDialogType.DownloadThenStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
+            if (dialogType != DownloadDialogType.DownloadWithStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
             {
                 // Settings are stored as "1" or "0", matching what GetDownloadSettings reads back.
                 windLDRIniFile.WriteValue("Program Download Dialog", "Auto Start", ((DevComponents.DotNetBar.CheckBoxItem)sender).Checked ? 1.ToString() : 0.ToString());
@@ -438,7 +438,7 @@ namespace WindLDR.DialogManager
 
         private void cbxKeepOputDuringDownload_CheckedChanged(object sender, DevComponents.DotNetBar.CheckBoxChangeEventArgs e)
         {
-            if (dialogType != DownloadDialogType.DownloadThenStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
+            if (dialogType != DownloadDialogType.DownloadWithStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
             {
                 windLDRIniFile.WriteValue("Program Download Dialog", "Keep Output", ((DevComponents.DotNetBar.CheckBoxItem)sender).Checked ? 1.ToString() : 0.ToString());
             }
@@ -457,7 +457,7 @@ namespace WindLDR.DialogManager
 
         private void cbxOperandClear_CheckedChanged(object sender, DevComponents.DotNetBar.CheckBoxChangeEventArgs e)
         {
-            if (dialogType != DownloadDialogType.DownloadThenStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
+            if (dialogType != DownloadDialogType.DownloadWithStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
             {
                 windLDRIniFile.WriteValue("Program Download Dialog", "Operand Clear", ((DevComponents.DotNetBar.CheckBoxItem)sender).Checked ? 1.ToString() : 0.ToString());
             }
@@ -465,7 +465,7 @@ namespace WindLDR.DialogManager
 
         private void cbxOperandDataFileTransfer_CheckedChanged(object sender, DevComponents.DotNetBar.CheckBoxChangeEventArgs e)
         {
-            if (dialogType != DownloadDialogType.DownloadThenStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
+            if (dialogType != DownloadDialogType.DownloadWithStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
             {
                 // The operand data settings button is only usable while operand data transfer is
                 // checked.
@@ -476,7 +476,7 @@ namespace WindLDR.DialogManager
 
         private void chkSynchronizePlcClock_CheckedChanged(object sender, DevComponents.DotNetBar.CheckBoxChangeEventArgs e)
         {
-            if (dialogType != DownloadDialogType.DownloadThenStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
+            if (dialogType != DownloadDialogType.DownloadWithStop && dialogType != DownloadDialogType.DownloadThenStartEvenOnError)
             {
                 windLDRIniFile.WriteValue("Program Download Dialog", "Synchronize PLC Clock", ((DevComponents.DotNetBar.CheckBoxItem)sender).Checked ? 1.ToString() : 0.ToString());
             }

@@ -112,7 +112,7 @@ namespace WindLDR.DialogManager
                 // Looks for any weekly-programmer function block with a day option of 3 in either
                 // its on or off settings. The cast to YearlyTimerConfiguration assumes every such
                 // block's configuration is of that type.
-                if (((ICircuitDiagram)programEditor).FBPElements.Where(element => element is IFunctionBlock && element.FunctionBlockType == FunctionBlockType.FunctionBlockTypeEnum.WeeklyProgrammer).Where(s => ((YearlyTimerConfiguration)((IFunctionBlock)s).GetFBElementConfiguration()).GetParameterData().Where(p => p.OnSettingsDayOption == 3 || p.OffSettingsDayOption == 3).Count() > 0).Count() > 0)
+                if (((ICircuitDiagram)programEditor).FBPElements.Where(element => element is IFunctionBlock && element.FunctionBlockType == FBD.CommonEnumerations.FBType.WEEKTIMER).Where(s => ((YearlyTimerConfiguration)((IFunctionBlock)s).GetFBElementConfiguration()).GetParameterData().Where(p => p.OnSettingsDayOption == 3 || p.OffSettingsDayOption == 3).Count() > 0).Count() > 0)
                 {
                     // This check is only reachable when systemVer is 203 or higher, because lower
                     // versions already threw above. So it cannot fail as ordered; moving the 203
@@ -855,7 +855,7 @@ namespace WindLDR.DialogManager
                         if (defaultVersion < 9)
                         {
                             bool exist = false;
-                            foreach (IEmail email in programEditor.Emails.EmailList)
+                            foreach (IEmail email in ladderProgram.Emails.EmailList)
                             {
                                 if (email.IsEmailHasAttachment == true)
                                 {

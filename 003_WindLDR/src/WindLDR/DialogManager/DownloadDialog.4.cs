@@ -190,7 +190,7 @@ namespace WindLDR.DialogManager
                     btnSystemProgramDetail.Enabled = false;
                 }
             }
-            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.CONNECTION_TYPE_SERIAL
+            else if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Serial
                 && !GlobalObjects.CommSettings.IsPassthrough && systemProgramInfo.SystemInfoValid)
             {
                 cbxDownloadSystemProgram.Enabled = true;
@@ -373,7 +373,7 @@ namespace WindLDR.DialogManager
                 string sOutFile = string.Empty;
                 // The FBD branch performs its own conversion and size handling through the
                 // delegate, and the output file name is not used here.
-                if (!delConvertCircuitToCode(out sOutFile, convertWithComments, true, true))
+                if (!delConvertCircuitToCode(ref sOutFile, convertWithComments, true, true))
                     return false;
             }
             return true;
@@ -529,7 +529,7 @@ namespace WindLDR.DialogManager
             {
                 switch (GlobalObjects.CommSettings.SelectedConnectionType)
                 {
-                    case CommunicationSettings.ConnectionType.CONNECTION_TYPE_ETHERNET:
+                    case CommunicationSettings.ConnectionType.Ethernet:
                         {
                             // On Ethernet, binary transfer is allowed only for MICROSMART or FC6A,
                             // and only without passthrough.
@@ -539,7 +539,7 @@ namespace WindLDR.DialogManager
                             }
                             break;
                         }
-                    case CommunicationSettings.ConnectionType.CONNECTION_TYPE_SERIAL:
+                    case CommunicationSettings.ConnectionType.Serial:
                         {
                             // Over USB CDC, binary transfer requires MICROSMART or FC6A with no
                             // passthrough.
@@ -667,10 +667,10 @@ namespace WindLDR.DialogManager
                 protocol.StartPLC(10000L);
             }
 
-            if (dialogType == DownloadDialogType.DOWNLOAD_DIALOG)
+            if (dialogType == DownloadDialogType.StandardDownload)
             {
                 Cursor = Cursors.Arrow;
-                if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.CONNECTION_TYPE_ETHERNET &&
+                if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
                     GlobalFunctions.EditorMode != EnumEditorMode.Simulation)
                 {
                     // The caution dialog is closed only for the standalone download dialog over
@@ -761,5 +761,88 @@ namespace WindLDR.DialogManager
         }
         
         #endregion
+    }
+}
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Objects;
+    using WindLDR.Globals.PLCCommunication;
+    using WindLDR.PLCCommunication;
+
+    public partial class DownloadDialog
+    {
+        /// <summary>
+        /// The protocol's download, run on a worker thread; CallbackDownload takes its result.
+        /// </summary>
+        delegate bool DelDownloadProgram(IDownLoadSettings downloadSettings);
+
+        /// <summary>
+        /// Sets the progress bar from the protocol's thread.
+        /// </summary>
+        delegate void SetProgressBar(int percentage, int bytesTransfered);
+
+        /// <summary>
+        /// Converts the program into the download file, connects to the controller of the
+        /// communication settings and starts the download with the dialog's options on a worker
+        /// thread; the completion watcher finishes it. False when nothing was started.
+        /// </summary>
+        private bool DownloadProgram(bool autoDownload)
+        {
+            if ((chkDownloadUserProgram.Checked || cbxDownloadwithComments.Checked) && !ConvertLadder(cbxDownloadwithComments.Checked, true))
+            {
+                return false;
+            }
+            if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
+            {
+                // The caution stays up while the program goes over the network.
+                downloadCautionDialog = new DownloadCautionDialog(this);
+                downloadCautionDialog.Show(this);
+                Application.DoEvents();
+            }
+            protocol = GetProtocolWithSelectedConnectionType();
+            if (protocol == null)
+            {
+                return false;
+            }
+            protocol.ProgressControlEvent += protocol_ProgressControlEvent;
+
+            DownLoadSettings downloadSettings = new DownLoadSettings();
+            downloadSettings.DownloadFileName = m_sDownloadFileName;
+            downloadSettings.AutoDownload = autoDownload;
+            downloadSettings.TransferMode = rbtnBinary.Enabled && rbtnBinary.Checked ? (int)EnumTransferMode.BinaryCode : (int)EnumTransferMode.ASCII;
+            downloadSettings.AutoStopBeforeDownload = autoStopBeforeDownload;
+            // The controller is started by DownloadSucceeded after the operand data is written.
+            downloadSettings.AutoStartAfterDownload = false;
+            downloadSettings.KeepOutputDuringStop = cbxKeepOputDuringDownload.Checked;
+            downloadSettings.DownloadScenario = dialogType;
+            downloadSettings.DownloadUserProgram = chkDownloadUserProgram.Checked;
+            downloadSettings.DownloadUserWebPages = downloadUserWebPageItemContainer.Visible && chkDownloadUserWebPage.Checked;
+
+            Cursor = Cursors.WaitCursor;
+            isDownloadCompleted = false;
+            isDownloadInProgress = true;
+            DelDownloadProgram download = new DelDownloadProgram(protocol.DownloadProgram);
+            download.BeginInvoke(downloadSettings, new AsyncCallback(CallbackDownload), download);
+            downloadCompletionWatcher.Start();
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Items of the download dialog's web page target list, in their order there; WINDLDR.ini's
+    /// "Target to download web page" holds the index.
+    /// </summary>
+    public enum FC6ACmbSelectedIndex
+    {
+        HMI = 0,
+        CPU = 1,
+        CPU_HIGH_SPEED = 2,
+        CPU_SD_CARD = 3
     }
 }

@@ -143,7 +143,7 @@ namespace WindLDR.DialogManager
 				{
 					connection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
 				}
-				else if (connection.IsPortOpen && connection.GetConnectionStatus == ConnectionStatus.Connected && !connection.Open(bAllowKeepAliveTimer: true))
+				else if (connection.IsPortOpen && connection.GetConnectionStatus == ConnectionStatus.Connected && !connection.Open(true))
 				{
 					return null;
 				}

@@ -685,7 +685,7 @@ namespace WindLDR.DialogManager
                 {
                     if (!GlobalFunctions.IsFC5ABook(GlobalFunctions.PLCType))
                     {
-                        if (timerCounterDevice.GetPresetType(operandType, allocationNumber) == Convert.ToInt16(EnumTimerCounterType.TIMER_COUNTER_32BITS))
+                        if (timerCounterDevice.GetPresetType(operandType, allocationNumber) == Convert.ToInt16(EnumTimerCounterType.eDoubleWordValue))
                         {
                             return;
                         }
@@ -754,7 +754,7 @@ namespace WindLDR.DialogManager
             {
                 if ((operandType == EnumOperandTypes.TimerPreset) || (operandType == EnumOperandTypes.CounterPreset))
                 {
-                    if (timerCounterDevice.GetPresetType(operandType, allocationNumber) == Convert.ToInt16(EnumTimerCounterType.TIMER_COUNTER_32BITS))
+                    if (timerCounterDevice.GetPresetType(operandType, allocationNumber) == Convert.ToInt16(EnumTimerCounterType.eDoubleWordValue))
                     {
                         return;
                     }

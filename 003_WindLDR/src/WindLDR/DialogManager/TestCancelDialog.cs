@@ -3,6 +3,9 @@ using System.IO;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
+using Functions = WindLDR.Globals.Functions;
+using Objects = WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.CommonInterfaces;
 using WindLDR.PLCCommunication;
@@ -34,7 +37,7 @@ namespace WindLDR.DialogManager
         {
             // The close at the end of the download uses this same condition, so the two must stay
             // in step or the caution dialog is left open or Close runs on null.
-            if ((Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ENET) && (Functions.GlobalFunctions.EditorMode != Enums.EnumEditorMode.Runtime))
+            if ((Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet) && (Functions.GlobalFunctions.EditorMode != Enums.EnumEditorMode.Runtime))
             {
                 // If this is an Ethernet connection then we may need the user
                 // to indicate the IP address of the target device
@@ -47,7 +50,7 @@ namespace WindLDR.DialogManager
                 //show the IP Selection form
                 if (!Objects.GlobalObjects.CommSettings.EthernetComm.AlwaysUseSelectedIP)
                 {
-                    IPAddressSettings ipAddSettings = new IPAddressSettings(detectDevices: true);
+                    IPAddressSettings ipAddSettings = new IPAddressSettings(bSetAdapter: true);
                     ipAddSettings.StartPosition = FormStartPosition.CenterScreen;
                     if (ipAddSettings.ShowDialog(this) == DialogResult.Cancel)
                     {
@@ -90,7 +93,7 @@ namespace WindLDR.DialogManager
                 this.cancelSuccessful = this.protocol.DownloadProgram(download_settings);
                 this.Cursor = Cursors.Arrow;
 
-                if ((Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.ENET) && (Functions.GlobalFunctions.EditorMode != Enums.EnumEditorMode.Runtime))
+                if ((Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet) && (Functions.GlobalFunctions.EditorMode != Enums.EnumEditorMode.Runtime))
                 {
                     this.downloadCautionDialog.Close();
                 }

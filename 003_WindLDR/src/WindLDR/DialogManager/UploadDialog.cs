@@ -596,3 +596,65 @@ namespace WindLDR.DialogManager
         #endregion
     }
 }
+
+namespace WindLDR.DialogManager
+{
+    using System;
+    using System.IO;
+    using System.Windows.Forms;
+    using WindLDR.CommonInterfaces;
+    using WindLDR.DataClasses;
+    using WindLDR.Globals.Enums;
+    using WindLDR.Globals.Functions;
+    using WindLDR.Globals.Objects;
+    using WindLDR.PLCCommunication;
+    using WindLDR.TagManager;
+
+    public partial class UploadDialog
+    {
+        /// <summary>
+        /// Name of the code file the program is uploaded into, in the project's working folder.
+        /// </summary>
+        private const string UploadCodeFileName = "Upload.cod";
+
+        /// <summary>
+        /// Connects to the controller of the communication settings and uploads its program into a
+        /// code file of the working folder on a worker thread; the completion watcher finishes it.
+        /// The uploaded program goes into a new program of the project's kind (UploadedLadder or
+        /// UploadedCircuit), which the caller reads the code file into.
+        /// </summary>
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            IConnectionManager connectionManager = new ConnectionManager();
+            connection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
+            protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
+            protocol.ProgressControlEvent += protocol_ProgressControlEvent;
+
+            string folder = string.IsNullOrEmpty(GlobalFunctions.ProjectTemporaryFolderPath) ? Path.GetTempPath() : GlobalFunctions.ProjectTemporaryFolderPath;
+            uploadFileName = Path.Combine(folder, UploadCodeFileName);
+            if (GlobalFunctions.IsFBDProgram())
+            {
+                programEditor = new FBDDataClasses.CircuitDiagram(new SymbolTable(-1));
+            }
+            else
+            {
+                programEditor = new Ladder();
+            }
+            programEditor.SetPlc(GlobalFunctions.PLCType);
+
+            UploadSettings uploadSettings = new UploadSettings();
+            uploadSettings.UploadFileName = uploadFileName;
+            uploadSettings.TransferMode = rbtnModeBinary.Enabled && rbtnModeBinary.Checked ? (int)EnumTransferMode.BinaryCode : (int)EnumTransferMode.ASCII;
+            uploadSettings.UploadUserWebPages = uploadUserWebPageItemContainer.Visible && chkUploadUserWebPage.Checked;
+
+            EnableControls(false);
+            Cursor = Cursors.WaitCursor;
+            isUploadSuccessful = false;
+            isUploadCompleted = false;
+            isUploadInProgress = true;
+            DelUploadProgram upload = new DelUploadProgram(protocol.UploadProgram);
+            upload.BeginInvoke(uploadSettings, new AsyncCallback(CallbackUpload), upload);
+            uploadCompletionWatcher.Start();
+        }
+    }
+}

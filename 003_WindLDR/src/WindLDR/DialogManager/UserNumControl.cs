@@ -204,7 +204,7 @@ namespace WindLDR.DialogManager
 
                         for (int i = 0; i < length; i++)
                         {
-                            if ((value >= tagRangeList.ExtraDataRegister[i].StartRange) && (value <= tagRangeList.ExtraDataRegister[i].EndRange))
+                            if ((value >= (decimal)tagRangeList.ExtraDataRegister[i].StartRange) && (value <= (decimal)tagRangeList.ExtraDataRegister[i].EndRange))
                             {
                                 return true;
                             }
@@ -228,7 +228,7 @@ namespace WindLDR.DialogManager
 
                         for (int i = 0; i < length; i++)
                         {
-                            if ((value >= tagRangeList.LinkRegister[i].StartRange) && (value <= tagRangeList.LinkRegister[i].EndRange))
+                            if ((value >= (decimal)tagRangeList.LinkRegister[i].StartRange) && (value <= (decimal)tagRangeList.LinkRegister[i].EndRange))
                             {
                                 return true;
                             }

@@ -1,0 +1,27 @@
+namespace WindLDR.Globals.Enums
+{
+    /// <summary>
+    /// Help topics of the upload and verify dialogs (GlobalFunctions.ShowHelp topic numbers).
+    /// </summary>
+    public enum HelpFileTopicIDs
+    {
+        Upload,
+        Verify
+    }
+
+    /// <summary>
+    /// Help topic of the password dialog.
+    /// </summary>
+    public enum HELPID
+    {
+        IDH_X_DLG_PASSWORD
+    }
+
+    /// <summary>
+    /// Help topic of the communication settings dialog.
+    /// </summary>
+    public enum HelpContextIDs
+    {
+        CommunicationSettingsDialog
+    }
+}
