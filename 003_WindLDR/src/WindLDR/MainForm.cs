@@ -60,7 +60,7 @@ namespace WindLDR
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
-            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -99,6 +99,7 @@ namespace WindLDR
                 case MenuButtonOptions.CrossReference: return "Cross Reference";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
+                case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
                 default: return command.ToString();
             }
@@ -148,6 +149,9 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();
+                    break;
+                case MenuButtonOptions.ConfigureFAS:
+                    ShowFunctionAreaSettings();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

@@ -632,9 +632,23 @@ namespace WindLDR.DialogManager
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
+        /// <summary>
+        /// Opens the function area settings host of the settings' controller family on the given
+        /// page; on OK the host writes the pages into functionAreaSettings, which is returned.
+        /// </summary>
         public IFunctionAreaSettings ShowFASDialog(IFunctionAreaSettings functionAreaSettings, FASTab selectedTab, string pLCType, Hashtable modbusInfo,
             ref IRemoteHostList remoteHostList, bool isEmailEditorModified, ITagProvider tagManager, IProgramEditor program)
-        { throw NotInProject("function area settings host for this PLC family"); }
+        {
+            if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))
+            {
+                throw NotInProject("function area settings host for this PLC family");
+            }
+            using (FC6ADialog dialog = new FC6ADialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, tagManager, program, isEmailEditorModified))
+            {
+                dialog.ShowDialog();
+            }
+            return functionAreaSettings;
+        }
 
         public void ShowMonitorInstructionDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr,
                 IRungElement rungElement, ISymbolTable symbolTable)
