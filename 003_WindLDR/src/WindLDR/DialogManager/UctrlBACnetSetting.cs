@@ -190,11 +190,11 @@ namespace WindLDR.DialogManager
                 byte[] subnetMask = ((FAS_FC6A)fAS_FC6A_Book).NetworkSubnetMask;
                 byte[] defaultGateway = ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway;
                 byte[] primaryDns = ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns;
-                bool ip = ((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpIp;
-                bool dns = ((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpDns;
+                bool ip = ((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpIp == 1;
+                bool dns = ((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpDns == 1;
 
                 // Gives 1 when the IP address comes from DHCP and 0 when it is fixed.
-                bacnetipsettingdialog.FASIPType = Convert.ToUInt16(((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpIp ? true : false);
+                bacnetipsettingdialog.FASIPType = Convert.ToUInt16(((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpIp == 1 ? true : false);
                 bacnetipsettingdialog.FASIPAddress = ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[0].ToString() + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[1].ToString()
                     + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[2].ToString()
                     + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[3].ToString();
@@ -205,7 +205,7 @@ namespace WindLDR.DialogManager
                     + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway[2].ToString()
                     + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway[3].ToString();
                 // Gives 1 when DNS comes from DHCP and 0 otherwise.
-                bacnetipsettingdialog.FASDNSType = Convert.ToUInt16(((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpDns ? true : false);
+                bacnetipsettingdialog.FASDNSType = Convert.ToUInt16(((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpDns == 1 ? true : false);
                 bacnetipsettingdialog.FASDNSIPAddress = ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[0].ToString() + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[1].ToString()
                     + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[2].ToString()
                     + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[3].ToString();
