@@ -71,10 +71,10 @@ namespace WindLDR.DialogManager.HMI
             switch (eChrSet)
             {
                 case EmailCharacterSet.ASCII: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_ASCII"); break;
-                case EmailCharacterSet.Japanese: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_JAPANESE"); break;
-                case EmailCharacterSet.Chinese: strChrSet = XMLResourceManager.Default.GetMLString("CHAR_SET_CHINESE"); break;
-                case EmailCharacterSet.European: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_EUROPEAN"); break;
-                case EmailCharacterSet.Unicode: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_UNICODE"); break;
+                case EmailCharacterSet.ISO2022JP: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_JAPANESE"); break;
+                case EmailCharacterSet.GB2312: strChrSet = XMLResourceManager.Default.GetMLString("CHAR_SET_CHINESE"); break;
+                case EmailCharacterSet.ISO88591: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_EUROPEAN"); break;
+                case EmailCharacterSet.UTF8: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_UNICODE"); break;
                 // An unknown character set is shown as ASCII.
                 default: strChrSet = XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_ASCII"); break;
             }
@@ -205,7 +205,7 @@ namespace WindLDR.DialogManager.HMI
             }
             // Unicode is the fallback when no other character-set text matches, unlike SetData,
             // which falls back to ASCII.
-            EmailCharacterSet eChrSet = EmailCharacterSet.Unicode;
+            EmailCharacterSet eChrSet = EmailCharacterSet.UTF8;
             // Text is compared against the localized strings, so these keys must match the ones
             // SetData puts into the combo box.
             if (this.cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_ASCII"))
@@ -214,15 +214,15 @@ namespace WindLDR.DialogManager.HMI
             }
             else if (this.cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_JAPANESE"))
             {
-                eChrSet = EmailCharacterSet.Japanese;
+                eChrSet = EmailCharacterSet.ISO2022JP;
             }
             else if(this.cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("CHAR_SET_CHINESE"))
             {
-                eChrSet = EmailCharacterSet.Chinese;
+                eChrSet = EmailCharacterSet.GB2312;
             }
             else if(this.cmbCharacterSet.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("EMAIL_CHAR_SET_EUROPEAN"))
             {
-                eChrSet = EmailCharacterSet.European;
+                eChrSet = EmailCharacterSet.ISO88591;
             }
             objFAS.EmailTextCharSet = eChrSet;
 
