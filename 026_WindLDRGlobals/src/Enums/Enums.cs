@@ -1708,7 +1708,9 @@ namespace WindLDR.Globals.Enums
         wlAT1A3232E = 820,
         WNV3 = 821,
         FT1A_AH10SX_10DP_EXT_RET = 822,
-        FC4A_N16B2 = 823
+        FC4A_N16B2 = 823,
+        FC5A_D2SR2 = 824,
+        FC5A_D2SR2_2 = 825
     }
 
     public enum MicroSmartExpansionModuleType
