@@ -924,7 +924,7 @@ namespace WindLDR.DialogManager
                     {
                         // FC5A_D1S port 2 always gets the list that goes up to 115200 in Modbus
                         // slave modes.
-                        if (GlobalFunctions.PLCType == (EnumPLCTypes)EnumFC5AModel.FC5A_D1S && currentPortNo == 2)
+                        if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D1S && currentPortNo == 2)
                         {
                             isShow115200 = true;
                         }
@@ -973,12 +973,12 @@ namespace WindLDR.DialogManager
                         }
                         // FC5A_D1S port 2 gets the list up to 115200. Ports 1 and 2 and the D2SR2
                         // models get the list up to 57600.
-                        if (currentPortNo == 2 && GlobalFunctions.PLCType == (EnumPLCTypes)EnumFC5AModel.FC5A_D1S)
+                        if (currentPortNo == 2 && GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D1S)
                         {
                             Utility.AddItemsToComboBox(cmbBaudRate, baudRate7);
                         }
-                        else if (currentPortNo == 1 || currentPortNo == 2 || GlobalFunctions.PLCType == (EnumPLCTypes)EnumFC5AModel.FC5A_D2SR2 ||
-                            GlobalFunctions.PLCType == (EnumPLCTypes)EnumFC5AModel.FC5A_D2SR2_2)
+                        else if (currentPortNo == 1 || currentPortNo == 2 || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D2SR2 ||
+                            GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D2SR2_2)
                         {
                             Utility.AddItemsToComboBox(cmbBaudRate, baudRate5);
                         }
