@@ -16,7 +16,16 @@ namespace WindLDR.CommonInterfaces
         programData = 0,
         commentData,
         systemData,
-        subsystemData
+        subsystemData,
+        /// <summary>
+        /// No file; loads nothing.
+        /// </summary>
+        INVALID,
+        /// <summary>
+        /// The controller's system web pages and their English text file, chosen by web page version.
+        /// </summary>
+        Web_Page,
+        Web_English_Text_Cod
     };
 
     /// <summary>

@@ -212,7 +212,8 @@ namespace WindLDR.ConfigurationManagement
 
             switch (filetype)
             {
-                case fileType.DLD:
+                case fileType.programData:
+                case fileType.commentData:
                     {
                         FileStream fs = File.OpenRead(fileName);
                         int length = (int)fs.Length;
@@ -223,8 +224,8 @@ namespace WindLDR.ConfigurationManagement
                         fs.Close();
                     }  
                     break;
-                case fileType.BINARY_PLC:
-                case fileType.BINARY_MOBILE:
+                case fileType.systemData:
+                case fileType.subsystemData:
                     {
 
                         SystemProgramInfo info = new SystemProgramInfo();
@@ -328,7 +329,7 @@ namespace WindLDR.ConfigurationManagement
                                             // The PLC binary uses the generated "SystemContents"
                                             // name plus ".bin". The mobile binary uses the SubFile
                                             // name and SubVersion.
-                                            if (filetype == fileType.BINARY_PLC)
+                                            if (filetype == fileType.systemData)
                                             {
                                                 strFilePath = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar.ToString() +
                                                             "PLC" + Path.DirectorySeparatorChar.ToString() + info.Filename + ".bin";

@@ -117,7 +117,7 @@ namespace WindLDR.DialogManager
             // entry is still added to the package when downloadComments is 1.
             if (downloadComments == 1 && File.Exists(makeCmtFileName) == true)
             {
-                if (zld.GetFileData(ref commentFileImage, fileType.Cmt, makeCmtFileName, "", ref strCommentCodFileVersion) == false)
+                if (zld.GetFileData(ref commentFileImage, fileType.commentData, makeCmtFileName, "", ref strCommentCodFileVersion) == false)
                 {
                     MessageBox.Show(string.Format(xmlResourceManager.GetMLString("ZLD_FILE_NOTFOUND_ERROR_0")), GlobalFunctions.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     return;
