@@ -80,6 +80,11 @@ namespace WindLDR.CommonInterfaces
         FC6AEXM1S   = 0x201a, // CommunicationCartridge
         FC6ASIF52   = 0x202e, // FC6A-SIF52 CommunicationCartridge for PID Module and Booster Module
         FC6APC4     = 0x300c, // PowerSupplyModule
+        /// <summary>
+        /// System web pages of a controller other than the book standard ones (value chosen here,
+        /// below the first controller type; the code does not give it).
+        /// </summary>
+        SystemWebPageCod = 0x1011,
     };
 
     /// <summary>

@@ -61,7 +61,10 @@ namespace WLRNV4CommonDialog.MQTT.DataClasses
     {
         public bool Imported { get; set; }
 
-        public byte[] Certificate { get; set; } = new byte[0];
+        /// <summary>
+        /// The imported certificates (DER), one or more (a root certificate file may hold several).
+        /// </summary>
+        public List<byte[]> Certificate { get; set; } = new List<byte[]>();
     }
 
     /// <summary>
@@ -199,6 +202,60 @@ namespace WLRNV4CommonDialog.MQTT.DataClasses
         public EdgeNodeTypes EdgeNodeType { get; set; }
 
         public string EdgeNodeID { get; set; } = string.Empty;
+
+        /// <summary>
+        /// All settings back to those of new settings.
+        /// </summary>
+        public void Clear()
+        {
+            MQTTBasicSettings fresh = new MQTTBasicSettings();
+            foreach (System.Reflection.PropertyInfo property in typeof(MQTTBasicSettings).GetProperties())
+            {
+                if (property.CanWrite)
+                {
+                    property.SetValue(this, property.GetValue(fresh));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The broker details (end point, IDs, account, certificates) back to those of new settings,
+        /// for the given broker type.
+        /// </summary>
+        public void ClearBrokerDetails(BrokerTypes brokerType)
+        {
+            this.Clear();
+            this.BrokerType = brokerType;
+        }
+
+        /// <summary>
+        /// Takes host name, device ID and shared access key from an Azure IoT Hub device connection
+        /// string ("HostName=…;DeviceId=…;SharedAccessKey=…").
+        /// </summary>
+        public void SetConnectionString(string connectionString)
+        {
+            foreach (string part in connectionString.Split(';'))
+            {
+                int equals = part.IndexOf('=');
+                if (equals < 0)
+                {
+                    continue;
+                }
+                string value = part.Substring(equals + 1);
+                switch (part.Substring(0, equals).Trim())
+                {
+                    case "HostName":
+                        this.Hostname = value;
+                        break;
+                    case "DeviceId":
+                        this.ClientID = value;
+                        break;
+                    case "SharedAccessKey":
+                        this.Password = value;
+                        break;
+                }
+            }
+        }
 
         /// <summary>
         /// The Azure IoT Hub device connection string of these settings.
@@ -657,6 +714,11 @@ namespace WLRNV4CommonDialog.MQTT.Dialog
         /// Writes what the panel shows back into the table it was given.
         /// </summary>
         void GetDataFormUI();
+
+        /// <summary>
+        /// Shows the settings of the table it was given again.
+        /// </summary>
+        void SetDataToUI();
     }
 
     /// <summary>
@@ -710,6 +772,15 @@ namespace WLRNV4CommonDialog.MQTT.Dialog
                 this.table.BasicSettings = TableCodec.Copy(this.Settings);
             }
         }
+
+        public void SetDataToUI()
+        {
+            if (this.table != null)
+            {
+                this.Settings = TableCodec.Copy(this.table.BasicSettings);
+                this.grid.SelectedObject = this.Settings;
+            }
+        }
     }
 
     public class UctrlX509certificates : UctrlBasicSettings
@@ -722,6 +793,14 @@ namespace WLRNV4CommonDialog.MQTT.Dialog
 
     public class UctrlSharedAccessSignatures : UctrlBasicSettings
     {
+        /// <summary>
+        /// The device connection string of the settings shown.
+        /// </summary>
+        public string ConnectionString
+        {
+            get { return this.Settings.GetConnectionString(); }
+            set { this.Settings.SetConnectionString(value); }
+        }
     }
 
     public class UctrlAWSIoTCore : UctrlBasicSettings

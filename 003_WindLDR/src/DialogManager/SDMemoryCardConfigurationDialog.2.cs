@@ -36,7 +36,7 @@ namespace WindLDR.DialogManager
             System.Collections.ArrayList ZLDHeader = new ArrayList();
 
             EnumPLCTypes _plcType = GlobalFunctions.PLCType;
-            FunctionAreaTypeSettings _functionAreaTypeSetting = ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings();
+            IFunctionAreaSettings _functionAreaTypeSetting = ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings();
 
             #region const
 
@@ -148,7 +148,7 @@ namespace WindLDR.DialogManager
             if (WindLDR.DataClasses.ObfuscatedUserProgram.ObfuscatedUserProgram.NeedsObfuscatedDownloadFiles(makeCodFileImage, GlobalFunctions.PLCType))
             {
                 if(WindLDR.DataClasses.ObfuscatedUserProgram.ObfuscatedUserProgram.ConvertToObfuscatedDownloadFiles(GlobalFunctions.PLCType, ref makeCodFileImage, ref commentFileImage) == false){
-                    CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog("makeZLDFile", "An error occurred in ConvertToObfuscatedDownloadFiles", WindLDR.Globals.Enums.ErrorType.Error));
+                    global::CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new global::CommonClasses.DataClasses.ErrorLogHandler.ErrorLog("makeZLDFile", "An error occurred in ConvertToObfuscatedDownloadFiles", WindLDR.Globals.Enums.ErrorType.Error));
                     MessageBox.Show(string.Format(xmlResourceManager.GetMLString("UNKNOWN_ERROR_1")), GlobalFunctions.GetMessageBoxTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     return;
                 }
@@ -162,14 +162,14 @@ namespace WindLDR.DialogManager
 
                 ZLDFileInfo fileData = new ZLDFileInfo();
 
-                fileData.FiletypeID = ZLDFileTypeID.Cod68kProgram;
+                fileData.FiletypeID = ZLDFileTypeID.codfile;
                 fileData.FileVersion = "0.00";
                 fileData.FileBinaryData = makeCodFileImage;
                 codData.Add(fileData);
 
                 if (downloadComments == 1)
                 {
-                    fileData.FiletypeID = ZLDFileTypeID.CmtComment;
+                    fileData.FiletypeID = ZLDFileTypeID.cmtfile;
                     fileData.FileVersion = "0.00";
                     fileData.FileBinaryData = commentFileImage;
                     codData.Add(fileData);
@@ -179,11 +179,11 @@ namespace WindLDR.DialogManager
                 {
                     if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_TYPEH11KR_CPU_MODULE))
                     {
-                        fileData.FiletypeID = ZLDFileTypeID.BookStandardWebPageIncludedInCodFile;    //KR PLC use different TypeID than EG PLC. H1 - 4121 & EG - 4122
+                        fileData.FiletypeID = ZLDFileTypeID.FC6AD16XXCEE;    //KR PLC use different TypeID than EG PLC. H1 - 4121 & EG - 4122
                     }
                     else
                     {
-                        fileData.FiletypeID = ZLDFileTypeID.BookStandardWebPageCod;    //KR PLC use different TypeID than EG PLC. H1 - 4121 & EG - 4122
+                        fileData.FiletypeID = ZLDFileTypeID.FC6AD32XXCEE;    //KR PLC use different TypeID than EG PLC. H1 - 4121 & EG - 4122
                     }
                     fileData.FileVersion = strCommentCodFileVersion;
                     fileData.FileBinaryData = webPagesFileImage;
@@ -191,11 +191,11 @@ namespace WindLDR.DialogManager
 
                     if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_TYPEH11KR_CPU_MODULE))
                     {
-                        fileData.FiletypeID = ZLDFileTypeID.BookStandardWebEnglishTextIncludedInCodFile;    //KR PLC use different TypeID than EG PLC. H1 - 4377 & EG - 4378
+                        fileData.FiletypeID = ZLDFileTypeID.FC6AD16XXCEE_SUB;    //KR PLC use different TypeID than EG PLC. H1 - 4377 & EG - 4378
                     }
                     else
                     {
-                        fileData.FiletypeID = ZLDFileTypeID.BookStandardWebEnglishTextCod;    //KR PLC use different TypeID than EG PLC. H1 - 4377 & EG - 4378
+                        fileData.FiletypeID = ZLDFileTypeID.FC6AD32XXCEE_SUB;    //KR PLC use different TypeID than EG PLC. H1 - 4377 & EG - 4378
                     }
                     fileData.FileVersion = strWebPagesTextCodFileVersion;
                     fileData.FileBinaryData = webEnglishTextImage;
@@ -212,14 +212,14 @@ namespace WindLDR.DialogManager
 
                 ZLDFileInfo fileData = new ZLDFileInfo();
 
-                fileData.FiletypeID = ZLDFileTypeID.Cod68kProgram;
+                fileData.FiletypeID = ZLDFileTypeID.codfile;
                 fileData.FileVersion = "0.00";
                 fileData.FileBinaryData = makeCodFileImage;
                 codData.Add(fileData);
 
                 if (downloadComments == 1)
                 {
-                    fileData.FiletypeID = ZLDFileTypeID.CmtComment;
+                    fileData.FiletypeID = ZLDFileTypeID.cmtfile;
                     fileData.FileVersion = "0.00";
                     fileData.FileBinaryData = commentFileImage;
                     codData.Add(fileData);
@@ -505,8 +505,8 @@ namespace WindLDR.DialogManager
             }
             catch (Exception ex)
             {
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
-                    new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer));
+                global::CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(
+                    new global::CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ex.Message, ex.StackTrace, ErrorType.Developer));
             }
             finally
             {
@@ -601,19 +601,19 @@ namespace WindLDR.DialogManager
             if (
                 (argCertificateInfo != null) &&
                 (
-                    argCertificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_ROOTCERT) &&
-                    argCertificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_PRIVATEKEY)
+                    argCertificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootCertificate) &&
+                    argCertificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootPrivateKey)
                 )
            )
             {
                 certificateInfoForServerFunction.SetArray(
-                    CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_ROOTCERT,
-                    argCertificateInfo.GetArray(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_ROOTCERT)
+                    CertificateInfo.EnumCertificateType.RootCertificate,
+                    argCertificateInfo.GetArray(CertificateInfo.EnumCertificateType.RootCertificate)
                     );
 
                 certificateInfoForServerFunction.SetArray(
-                    CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_PRIVATEKEY,
-                    argCertificateInfo.GetArray(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_PRIVATEKEY)
+                    CertificateInfo.EnumCertificateType.RootPrivateKey,
+                    argCertificateInfo.GetArray(CertificateInfo.EnumCertificateType.RootPrivateKey)
                     );
             }
 
@@ -632,19 +632,19 @@ namespace WindLDR.DialogManager
             if (
                 (argCertificateInfo != null) &&
                 (
-                    certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_ROOTCERT) &&
-                    certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_PRIVATEKEY)
+                    certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootCertificate) &&
+                    certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootPrivateKey)
                 )
            )
             {
                 argCertificateInfo.SetArray(
-                    CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_ROOTCERT,
-                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_ROOTCERT)
+                    CertificateInfo.EnumCertificateType.RootCertificate,
+                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.RootCertificate)
                     );
 
                 argCertificateInfo.SetArray(
-                    CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_PRIVATEKEY,
-                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.WEBSERVER_SSLTLS_PRIVATEKEY)
+                    CertificateInfo.EnumCertificateType.RootPrivateKey,
+                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.RootPrivateKey)
                     );
             }
 

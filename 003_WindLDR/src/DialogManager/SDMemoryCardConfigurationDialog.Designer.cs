@@ -382,7 +382,6 @@ namespace WindLDR.DialogManager
             this.tabControlPanel5.TabItem = this.tabItemAzureDPS;
             // uctrlDPS
             this.uctrlDPS.BackColor = System.Drawing.Color.White;
-            this.uctrlDPS.FocusError = null;
             this.uctrlDPS.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.uctrlDPS.Location = new System.Drawing.Point(0, 0);
             this.uctrlDPS.Name = "uctrlDPS";
@@ -409,7 +408,6 @@ namespace WindLDR.DialogManager
             this.tabControlPanel4.TabItem = this.tabItemAzureX509;
             // uctrlX509certificates
             this.uctrlX509certificates.BackColor = System.Drawing.Color.White;
-            this.uctrlX509certificates.FocusError = null;
             this.uctrlX509certificates.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.uctrlX509certificates.Location = new System.Drawing.Point(0, 0);
             this.uctrlX509certificates.Name = "uctrlX509certificates";
@@ -436,7 +434,6 @@ namespace WindLDR.DialogManager
             this.tabControlPanel3.TabItem = this.tabItemAzureSAS;
             // uctrlSharedAccessSignatures
             this.uctrlSharedAccessSignatures.BackColor = System.Drawing.Color.White;
-            this.uctrlSharedAccessSignatures.FocusError = null;
             this.uctrlSharedAccessSignatures.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.uctrlSharedAccessSignatures.Location = new System.Drawing.Point(0, 0);
             this.uctrlSharedAccessSignatures.Name = "uctrlSharedAccessSignatures";
@@ -463,7 +460,6 @@ namespace WindLDR.DialogManager
             this.tabControlPanel2.TabItem = this.tabItemAWS;
             // uctrlAWSIoTCore
             this.uctrlAWSIoTCore.BackColor = System.Drawing.Color.White;
-            this.uctrlAWSIoTCore.FocusError = null;
             this.uctrlAWSIoTCore.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.uctrlAWSIoTCore.Location = new System.Drawing.Point(0, 0);
             this.uctrlAWSIoTCore.Name = "uctrlAWSIoTCore";
@@ -490,7 +486,6 @@ namespace WindLDR.DialogManager
             this.tabControlPanel1.TabItem = this.tabItemBasic;
             // uctrlBasicSettings
             this.uctrlBasicSettings.BackColor = System.Drawing.Color.White;
-            this.uctrlBasicSettings.FocusError = null;
             this.uctrlBasicSettings.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.uctrlBasicSettings.Location = new System.Drawing.Point(0, 0);
             this.uctrlBasicSettings.Name = "uctrlBasicSettings";
@@ -904,7 +899,6 @@ namespace WindLDR.DialogManager
             this.btnItemImportMQTTBasicSettingsIni.Click += new System.EventHandler(this.btnItemImportMQTTBasicSettingsIni_Click);
             // uctrlSparkPlugB
             this.uctrlSparkPlugB.BackColor = System.Drawing.Color.White;
-            this.uctrlSparkPlugB.FocusError = null;
             this.uctrlSparkPlugB.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.uctrlSparkPlugB.Location = new System.Drawing.Point(0, 0);
             this.uctrlSparkPlugB.Name = "uctrlSparkPlugB";

@@ -145,7 +145,7 @@ namespace WindLDR.DialogManager
 			}
 			// Only these two commands carry caller parameters, in words 2 and 3; others send the
 			// fixed row.
-			if (command == ASICommand.ChangeSlaveAdr || command == ASICommand.Experimental)
+			if (command == ASICommand.ChangeSlaveAdr || command == ASICommand.ChangeParameter)
 			{
 				cmdNumbers[2]	= parameter1;
 				cmdNumbers[3]	= parameter2;

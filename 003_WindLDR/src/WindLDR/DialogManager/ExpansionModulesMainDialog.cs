@@ -112,7 +112,7 @@ namespace WindLDR.DialogManager
                     if (nudModuleQuantity.Value <= i
                         || !ExpansionModulesInfo.IsTemperatureControlModule(cloneExpansionModulesInfo.GetModuleType(i)))
                     {
-                        cloneExpansionModulesInfo.SetModuleType(i, MicroSmartExpansionModuleType.NONE);
+                        cloneExpansionModulesInfo.SetModuleType(i, MicroSmartExpansionModuleType.OTHER_MODULES);
                     }
                 }
 
@@ -172,7 +172,7 @@ namespace WindLDR.DialogManager
                     }
                 default:
                     {
-                        return MicroSmartExpansionModuleType.NONE;
+                        return MicroSmartExpansionModuleType.OTHER_MODULES;
                     }
             }
         }

@@ -77,11 +77,11 @@ namespace WindLDR.DialogManager
                 string messageCertAndKeyMissing = string.Empty;
                 // Only the first missing item is named: the certificate check wins over the
                 // private-key check.
-                if(!certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.Certificate))
+                if(!certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.PLCCertificate))
                 {
                     messageCertAndKeyMissing = xmlResourceManager.GetMLString("ERROR_CERTIFICATE_IS_NOT_IMPORTED_0", "Certificate is not imported.");
                 }
-                else if (!certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.PrivateKey))
+                else if (!certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.PLCPrivateKey))
                 {
                     messageCertAndKeyMissing = xmlResourceManager.GetMLString("ERROR_PRIVATE_KEY_IS_NOT_IMPORTED_0", "Private key is not imported.");
                 }
@@ -621,15 +621,15 @@ namespace WindLDR.DialogManager
             // Each file is written only if its data exists, so a missing private key means no
             // server_private_key.der at all, not an empty file. The TLS folder must already exist,
             // because WriteAllBytes does not create it.
-            if(certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.Certificate))
+            if(certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.PLCCertificate))
             {
                 File.WriteAllBytes(Path.Combine(tlsFolder, "server_certificate.der"),
-                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.Certificate));
+                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.PLCCertificate));
             }
-            if (certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.PrivateKey))
+            if (certificateInfoForServerFunction.CheckForDataExisting(CertificateInfo.EnumCertificateType.PLCPrivateKey))
             {
                 File.WriteAllBytes(Path.Combine(tlsFolder, "server_private_key.der"),
-                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.PrivateKey));
+                    certificateInfoForServerFunction.GetArray(CertificateInfo.EnumCertificateType.PLCPrivateKey));
             }
         }
 

@@ -54,7 +54,7 @@ namespace WindLDR.DialogManager
         {
             bool enabled;
             // The client certificate's presence controls both Export and Details.
-            if (certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE))
+            if (certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.PLCCertificate))
             {
                 this.lblImportCertificate.Text = XMLResourceManager.Default.GetMLString("MQTT_IMPORTED_0", "Imported");
                 enabled = true;
@@ -74,7 +74,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void SetUIPrivateKey()
         {
-            if (certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE_PRIVATE_KEY))
+            if (certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.PLCPrivateKey))
             {
                 this.lblImportPrivateKey.Text = XMLResourceManager.Default.GetMLString("MQTT_IMPORTED_0", "Imported");
                 btnExportPrivateKey.Enabled = true;
@@ -93,7 +93,7 @@ namespace WindLDR.DialogManager
         {
             // Both root items need the certificate and the key. If only one of them exists, both
             // items are disabled.
-            var enabled = certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY) && certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY_PRIVATE_KEY);
+            var enabled = certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootCertificate) && certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootPrivateKey);
             if (enabled)
             {
                 this.buttonItem2.Enabled = true; // "Export Certification Authority's root certificate"
@@ -196,8 +196,8 @@ namespace WindLDR.DialogManager
                             // The receiver reads the result by position: index 0 is the root
                             // certificate and index 1 is its private key.
                             return new byte[][] {
-                                certificateInfo.GetArray(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY),
-                                certificateInfo.GetArray(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY_PRIVATE_KEY)
+                                certificateInfo.GetArray(CertificateInfo.EnumCertificateType.RootCertificate),
+                                certificateInfo.GetArray(CertificateInfo.EnumCertificateType.RootPrivateKey)
                             };
                         }),
 
@@ -218,10 +218,10 @@ namespace WindLDR.DialogManager
                             {
                                 // Each SetUI call reads certificateInfo, so the array must be
                                 // stored before its UI refresh.
-                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE, certificateArray);
+                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.PLCCertificate, certificateArray);
                                 SetUICertificate();
 
-                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE_PRIVATE_KEY, privateKeyArray);
+                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.PLCPrivateKey, privateKeyArray);
                                 SetUIPrivateKey();
                             }));
                             return true;
@@ -233,12 +233,12 @@ namespace WindLDR.DialogManager
                             byte[] privateKeyArray = GlobalFunctions.ByteArrayCopy(rootPrivateKey);
                             this.BeginInvoke(new MethodInvoker(() =>
                             {
-                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY, certificateArray);
-                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY_PRIVATE_KEY, privateKeyArray);
+                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.RootCertificate, certificateArray);
+                                certificateInfo.SetArray(CertificateInfo.EnumCertificateType.RootPrivateKey, privateKeyArray);
 
                                 // Both root export items are enabled together, and only when both
                                 // the root certificate and its private key are present.
-                                bool enabled = certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY) && certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY_PRIVATE_KEY);
+                                bool enabled = certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootCertificate) && certificateInfo.CheckForDataExisting(CertificateInfo.EnumCertificateType.RootPrivateKey);
                                 if (enabled)
                                 {
                                     this.buttonItem2.Enabled = true; // "Export Certification Authority's root certificate"
@@ -278,7 +278,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void buttonItem2_Click(object sender, EventArgs e)
         {
-            byte[] cert = certificateInfo.GetArray(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY);
+            byte[] cert = certificateInfo.GetArray(CertificateInfo.EnumCertificateType.RootCertificate);
             // If no root certificate is stored, nothing is exported and no message is shown.
             if (cert == null) return;
             TLSSSLHelperFunctions.FileExportCertificate(cert, Constant.SSLTLS.FileNameOfCertificateRootCA);
@@ -289,7 +289,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void buttonItem3_Click(object sender, EventArgs e)
         {
-            byte[] privateKey = certificateInfo.GetArray(CertificateInfo.EnumCertificateType.ROOT_CERTIFICATE_AUTHORITY_PRIVATE_KEY);
+            byte[] privateKey = certificateInfo.GetArray(CertificateInfo.EnumCertificateType.RootPrivateKey);
             // If no root private key is stored, nothing is exported and no message is shown.
             if (privateKey == null) return;
             TLSSSLHelperFunctions.FileExportPrivateKey(privateKey, Constant.SSLTLS.FileNameOfPrivatekyRootCA);
@@ -304,7 +304,7 @@ namespace WindLDR.DialogManager
         {
             TLSSSLHelperFunctions.FileImportCertificate((contentsData) =>
             {
-                this.certificateInfo.SetArray(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE, contentsData);
+                this.certificateInfo.SetArray(CertificateInfo.EnumCertificateType.PLCCertificate, contentsData);
                 this.SetUICertificate();
             });
         }
@@ -315,7 +315,7 @@ namespace WindLDR.DialogManager
         private void btnExportCertificate_Click(object sender, EventArgs e)
         {
             TLSSSLHelperFunctions.FileExportCertificate(
-                this.certificateInfo.GetArray(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE),
+                this.certificateInfo.GetArray(CertificateInfo.EnumCertificateType.PLCCertificate),
                 "Certificate.crt"
             );
         }
@@ -329,7 +329,7 @@ namespace WindLDR.DialogManager
             List<byte[]> certificateArrayList = new List<byte[]>();
             // The list holds exactly one entry, the client certificate. Details is enabled only
             // when that certificate exists.
-            certificateArrayList.Add(this.certificateInfo.GetArray(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE));
+            certificateArrayList.Add(this.certificateInfo.GetArray(CertificateInfo.EnumCertificateType.PLCCertificate));
 
             using (CertificateInformation certInfoDialog = new CertificateInformation(labelText, certificateArrayList))
             {
@@ -344,7 +344,7 @@ namespace WindLDR.DialogManager
         {
             TLSSSLHelperFunctions.FileImportPrivateKey((contentsData) =>
             {
-                this.certificateInfo.SetArray(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE_PRIVATE_KEY, contentsData);
+                this.certificateInfo.SetArray(CertificateInfo.EnumCertificateType.PLCPrivateKey, contentsData);
                 this.SetUIPrivateKey();
             }, TLSCryptographyHelper.defaultMaxPrivateKeySize);
         }
@@ -355,7 +355,7 @@ namespace WindLDR.DialogManager
         private void btnExportPrivateKey_Click(object sender, EventArgs e)
         {
             TLSSSLHelperFunctions.FileExportPrivateKey(
-                this.certificateInfo.GetArray(CertificateInfo.EnumCertificateType.CLIENT_CERTIFICATE_PRIVATE_KEY),
+                this.certificateInfo.GetArray(CertificateInfo.EnumCertificateType.PLCPrivateKey),
                 "PrivateKey.der"
             );
         }
