@@ -16,7 +16,16 @@ namespace WindLDR.CommonInterfaces
         programData = 0,
         commentData,
         systemData,
-        subsystemData
+        subsystemData,
+        /// <summary>
+        /// No file; loads nothing.
+        /// </summary>
+        INVALID,
+        /// <summary>
+        /// The controller's system web pages and their English text file, chosen by web page version.
+        /// </summary>
+        Web_Page,
+        Web_English_Text_Cod
     };
 
     /// <summary>
@@ -71,6 +80,11 @@ namespace WindLDR.CommonInterfaces
         FC6AEXM1S   = 0x201a, // CommunicationCartridge
         FC6ASIF52   = 0x202e, // FC6A-SIF52 CommunicationCartridge for PID Module and Booster Module
         FC6APC4     = 0x300c, // PowerSupplyModule
+        /// <summary>
+        /// System web pages of a controller other than the book standard ones (value chosen here,
+        /// below the first controller type; the code does not give it).
+        /// </summary>
+        SystemWebPageCod = 0x1011,
     };
 
     /// <summary>
