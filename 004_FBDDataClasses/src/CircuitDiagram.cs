@@ -142,6 +142,7 @@ namespace FBDDataClasses
                 {
                     case EnumEntityAddAction.Paste:
                     case EnumEntityAddAction.Add:
+                    case EnumEntityAddAction.none:
                         if (fbEntity is IFunctionBlock)
                         {
                             IFunctionBlock currentBlock = fbEntity as IFunctionBlock;
