@@ -762,16 +762,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 }
                 if (coilOperation == true)
                 {
-                    coilState = EnumMonitorSimulationCoilState.ENERGIZED;
+                    coilState = EnumMonitorSimulationCoilState.On;
                 }
                 else
                 {
-                    coilState = EnumMonitorSimulationCoilState.NOT_ENERGIZED;
+                    coilState = EnumMonitorSimulationCoilState.Off;
                 }
             }
             else
             {
-                coilState = EnumMonitorSimulationCoilState.ENERGIZED;
+                coilState = EnumMonitorSimulationCoilState.On;
             }
 
             using (Pen linePenRelayCoil = new Pen(WindLDROptionsData.LadderPreferences.LadderLineColor))

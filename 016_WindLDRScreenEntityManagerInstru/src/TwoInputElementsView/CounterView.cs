@@ -207,7 +207,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 
                     // The box is filled with the input-off monitor colour, not outlined, so the
                     // value drawn later stays readable on top of it.
-                    using (Brush symbolBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.MONITOR_INPUT_OFF))
+                    using (Brush symbolBrush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off))
                     {
                         graphicsObject.FillRectangle(symbolBrush, tPositionBorderRect);
                     }

@@ -72,13 +72,13 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 // inactive fill.
                 if (rungElement.GetCurrentValue(1) == 1)
                 {
-                    pen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Activated);
-                    brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Activated);
+                    pen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                    brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
                 else
                 {
-                    pen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.Activated);
-                    brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.NotActive);
+                    pen = GetMonitorSimulationPen(EnumMonitorSimulationCoilState.On);
+                    brush = GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                 }
 
                 // Draw the line before the coil

@@ -289,16 +289,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
 
                     if (isCondtionPassed)
                     {
-                        brush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.PowerFlowValidCondition);
+                        brush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                     }
                     else
                     {
-                        brush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.PowerFlowInvalidCondition);
+                        brush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.Off);
                     }
                 }
                 else
                 {
-                    brush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.PowerFlowValidCondition);
+                    brush = this.GetMonitorSimulationBrush(EnumMonitorSimulationCoilState.On);
                 }
 
                 // Unlike DrawCoil, the pen keeps its default width and caps. It only draws the

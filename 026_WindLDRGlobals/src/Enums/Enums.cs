@@ -3253,19 +3253,12 @@ namespace WindLDR.Globals.Enums
         On,
         Off,
         NotSupported,
-        Activated = 256,
-        ENERGIZED = 257,
         /// <summary>
         /// The coil views' names for a coil whose value is 0 (L) and one that is set (LR).
         /// </summary>
         L = Off,
         LR = On,
-        MONITOR_INPUT_OFF = 260,
-        NOT_ENERGIZED = 261,
-        NotActive = 262,
         ON_CONNECTOR_ONLY = 263,
-        PowerFlowInvalidCondition = 264,
-        PowerFlowValidCondition = 265,
         SimulationUnsupported = 266
     }
 
