@@ -105,6 +105,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
 
         }
+
+        /// <summary>
+        /// Reads the stop and reset inputs (0xFF: not used) from the settings bytes, as the book
+        /// models read them, so that the run/stop control and the simulator see the settings.
+        /// </summary>
+        public override void FASToDataMembers()
+        {
+            StopInput = ReadByteFromArray(arrFunctionAreaSettings, _addrStopInput, StopInput);
+            ResetInput = ReadByteFromArray(arrFunctionAreaSettings, _addrResetInput, ResetInput);
+        }
         #endregion
         #region CheckFWVersion
         public override byte CheckfirmwareVersion(ILadder ladder)
