@@ -513,7 +513,9 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// Node 0 is the local unit; the remote nodes are the further lines of the expansion
-        /// configuration, offered only where the PLC lets a PID take its input from them.
+        /// configuration, offered only where the PLC lets a PID take its input from them. The
+        /// node, module and input lists are filled without a selection: the tabs choose it once
+        /// the alarm grid is set up, because a selection recomputes the grid's columns.
         /// </summary>
         private void FillNodes()
         {
@@ -530,7 +532,6 @@ namespace WindLDR.DialogManager
                 {
                     comboBox.Items.Add(node == 0 ? xmlResourceManager.GetMLString("PID_NODE_LOCAL_0", "Local") : string.Format(xmlResourceManager.GetMLString("PID_NODE_0", "Node {0}"), node));
                 }
-                comboBox.SelectedIndex = 0;
             }
         }
 
@@ -567,7 +568,6 @@ namespace WindLDR.DialogManager
             {
                 comboBox.Items.Add(names[i]);
             }
-            comboBox.SelectedIndex = comboBox.Items.Count > 0 ? 0 : -1;
         }
 
         /// <summary>
@@ -601,10 +601,7 @@ namespace WindLDR.DialogManager
                 channels.Add("AI" + address.ToString("000"));
             }
             cmbAnalogInput.Items.Clear();
-            if (channels.Count > 0)
-            {
-                Utility.AddItemsToComboBox(cmbAnalogInput, channels.ToArray());
-            }
+            cmbAnalogInput.Items.AddRange(channels.ToArray());
         }
 
         private void cmbModuleType_SelectedIndexChanged(object sender, EventArgs e)
