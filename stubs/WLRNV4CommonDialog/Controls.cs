@@ -113,6 +113,12 @@ namespace WLRNV4CommonDialog.Controls.IPAddressControlLib
 
         private void LayoutFields()
         {
+            // The size set at the start of the constructor resizes before the fields exist.
+            if (this.fields[3] == null)
+            {
+                return;
+            }
+
             int dot = 6;
             int width = Math.Max(12, (this.ClientSize.Width - (3 * dot)) / 4);
             int top = Math.Max(0, (this.ClientSize.Height - this.fields[0].PreferredHeight) / 2);

@@ -38,6 +38,40 @@ namespace WindLDR.DataClasses.ExpansionModules
         ///</summary>
         public const int NoOfModulesAfterBooster = 8;
         public const int MaxNoOfCartridges = 3;
+
+        /// <summary>
+        /// Module IDs the controller reports for its modules (system program download), numbered
+        /// here in the order of the models (the controller's own numbers are not known); ID_NONE is
+        /// an empty slot. GNR_UNCONTROLLABLE: a module whose generation cannot be updated.
+        /// </summary>
+        public const byte ID_NONE = 0;
+        public const byte ID_DIGITAL_INPUT_16_POINTS = 1;
+        public const byte ID_RELAY_OUTPUT_16_POINTS = 2;
+        public const byte ID_DIGITAL_INPUT_32_POINTS = 3;
+        public const byte ID_TRANSISTOR_OUTPUT_32_POINTS = 4;
+        public const byte ID_INPUT_8AIV = 5;
+        public const byte ID_OUTPUT_4AOV = 6;
+        public const byte ID_MIX_4AIV_4ARTD_4AOV = 7;
+        public const byte ID_COMBO_8AIV_4AOV = 8;
+        public const byte ID_2CH_ENCODER_INPUT_2CH_PULSE_CATCH_2CH_HIGH_SPEED_OUTPUT_2CH_PWM_OUTPUT = 9;
+        public const byte ID_PID_4CH_ANALOG_INPUT_VOLTAGE = 10;
+        public const byte ID_PID_8CH_ANALOG_INPUT_VOLTAGE = 11;
+        public const byte ID_PID_4CH_ANALOG_OUTPUT_VOLTAGE = 12;
+        public const byte ID_PID_6CH_ANALOG_INPUT_VOLTAGE = 13;
+        public const byte ID_PID_3CH_ANALOG_INPUT_THERMOCOUPLE = 14;
+        public const byte ID_PID_4CH_ANALOG_INPUT_THERMOCOUPLE = 15;
+        public const byte ID_PID_8CH_ANALOG_INPUT_CURRENT = 16;
+        public const byte ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE = 17;
+        public const byte ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE_1CH_RELAY_OUTPUT = 18;
+        public const byte ID_PID_4CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_4CH_ANALOG_INPUT_THERMISTOR = 19;
+        public const byte ID_PID_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE = 20;
+        public const byte ID_HMI = 21;
+        public const byte ID_SERIAL_INTERFACE = 22;
+        public const byte ID_EXPANSION_MASTER = 23;
+        public const byte ID_EXPANSION_SLAVE = 24;
+        public const byte ID_BLUETOOTH_CARTRIDGE = 25;
+        public const byte ID_CUSTOM_MODULE = 26;
+        public const byte GNR_UNCONTROLLABLE = 0xFF;
         private List<DeviceInfoV2> crwData;
         ///<summary>
         /// ResourceManager for loading strings from respective language dll .

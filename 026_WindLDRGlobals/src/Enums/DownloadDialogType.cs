@@ -36,3 +36,18 @@ namespace WindLDR.Globals.Enums
         Binary = 1
     }
 }
+
+namespace WindLDR.Globals.Enums
+{
+    /// <summary>
+    /// How a system program download of one module, or a program part write, ended.
+    /// </summary>
+    public enum DownloadResult
+    {
+        Success,
+        Fail,
+        Cancel,
+        PartialWriteCompleted,
+        PartialWriteCancel
+    }
+}

@@ -9,13 +9,14 @@ namespace WindLDR.Globals.PLCCommunication
     public class CommunicationSettings
     {
         /// <summary>
-        /// The kinds of connection to a controller.
+        /// The kinds of connection to a controller. WINDLDR.ini's EtherType holds the number, read
+        /// back as 0 serial and 1 Ethernet.
         /// </summary>
         public enum ConnectionType
         {
             Serial,
-            USB,
-            Ethernet
+            Ethernet,
+            USB
         }
 
         /// <summary>
