@@ -46,6 +46,11 @@ namespace WindLDR.DialogManager
         private ITagProvider tagManager = new TagProvider();
 
         /// <summary>
+        /// The control whose value failed the last validation.
+        /// </summary>
+        private Control errorControl;
+
+        /// <summary>
         /// Set when the project sends e-mails; the SMTP server must then be given.
         /// </summary>
         public bool IsEmailConfigured { get; set; }
@@ -181,7 +186,8 @@ namespace WindLDR.DialogManager
             {
                 MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_ENTER_SMTP_SERVER", "Enter the SMTP server."), Application.ProductName,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.txtSMTPServer.Focus();
+                this.errorControl = this.txtSMTPServer;
+                FocusError();
                 return false;
             }
             if (this.chkUseDRForEMailSettings.Checked)
@@ -191,12 +197,32 @@ namespace WindLDR.DialogManager
                 {
                     MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_INVALID_DEVICE_ADDRESS", "Invalid device address."), Application.ProductName,
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    this.txtUseDRForEMailSettings.Focus();
+                    this.errorControl = this.txtUseDRForEMailSettings;
+                    FocusError();
                     return false;
                 }
                 this.txtUseDRForEMailSettings.Text = operand;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Puts the focus on the control that failed the last validation.
+        /// </summary>
+        public void FocusError()
+        {
+            if (this.errorControl != null)
+            {
+                this.errorControl.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Shows the data register that sets the e-mail settings by its tag name where it has one.
+        /// </summary>
+        public void CheckTagNameForTextBox()
+        {
+            this.txtUseDRForEMailSettings.Text = HelperFunctions.ConvertTagName(this.tagManager, this.txtUseDRForEMailSettings.Text);
         }
 
         /// <summary>
