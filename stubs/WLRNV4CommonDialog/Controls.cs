@@ -113,6 +113,11 @@ namespace WLRNV4CommonDialog.Controls.IPAddressControlLib
 
         private void LayoutFields()
         {
+            // Resizes while the constructor sets the size come before the fields exist.
+            if (this.fields[3] == null)
+            {
+                return;
+            }
             int dot = 6;
             int width = Math.Max(12, (this.ClientSize.Width - (3 * dot)) / 4);
             int top = Math.Max(0, (this.ClientSize.Height - this.fields[0].PreferredHeight) / 2);
