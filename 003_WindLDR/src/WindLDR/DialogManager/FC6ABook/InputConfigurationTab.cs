@@ -118,17 +118,17 @@ namespace WindLDR.DialogManager.FC6ABook
                 // The Tag holds the zero-based group index, matching the specialInputs and
                 // listHscParameters slots.
                 this.cmbGroup1.Tag = 0;
-                this.cmbGroup1.AddItemsToComboBox(dualPhaseItems);
+                Utility.AddItemsToComboBox(this.cmbGroup1, dualPhaseItems);
                 this.cmbGroup2.Tag = 1;
-                this.cmbGroup2.AddItemsToComboBox(dualPhaseItems);
+                Utility.AddItemsToComboBox(this.cmbGroup2, dualPhaseItems);
                 this.cmbGroup3.Tag = 2;
-                this.cmbGroup3.AddItemsToComboBox(dualPhaseItems);
+                Utility.AddItemsToComboBox(this.cmbGroup3, dualPhaseItems);
                 this.cmbGroup4.Tag = 3;
-                this.cmbGroup4.AddItemsToComboBox(dualPhaseItems);
+                Utility.AddItemsToComboBox(this.cmbGroup4, dualPhaseItems);
                 this.cmbGroup5.Tag = 4;
-                this.cmbGroup5.AddItemsToComboBox(dualPhaseItems);
+                Utility.AddItemsToComboBox(this.cmbGroup5, dualPhaseItems);
                 this.cmbGroup6.Tag = 5;
-                this.cmbGroup6.AddItemsToComboBox(dualPhaseItems);
+                Utility.AddItemsToComboBox(this.cmbGroup6, dualPhaseItems);
                 return;
             }
 
@@ -170,17 +170,17 @@ namespace WindLDR.DialogManager.FC6ABook
             };
             // Groups 2, 4 and 6 share the plain special-input list.
             this.cmbGroup1.Tag = 0;
-            this.cmbGroup1.AddItemsToComboBox(groupOneItems);
+            Utility.AddItemsToComboBox(this.cmbGroup1, groupOneItems);
             this.cmbGroup2.Tag = 1;
-            this.cmbGroup2.AddItemsToComboBox(specialInputsItems);
+            Utility.AddItemsToComboBox(this.cmbGroup2, specialInputsItems);
             this.cmbGroup3.Tag = 2;
-            this.cmbGroup3.AddItemsToComboBox(groupThreeItems);
+            Utility.AddItemsToComboBox(this.cmbGroup3, groupThreeItems);
             this.cmbGroup4.Tag = 3;
-            this.cmbGroup4.AddItemsToComboBox(specialInputsItems);
+            Utility.AddItemsToComboBox(this.cmbGroup4, specialInputsItems);
             this.cmbGroup5.Tag = 4;
-            this.cmbGroup5.AddItemsToComboBox(groupOneItems);
+            Utility.AddItemsToComboBox(this.cmbGroup5, groupOneItems);
             this.cmbGroup6.Tag = 5;
-            this.cmbGroup6.AddItemsToComboBox(specialInputsItems);
+            Utility.AddItemsToComboBox(this.cmbGroup6, specialInputsItems);
         }
 
         /// <summary>

@@ -309,7 +309,7 @@ namespace WindLDR.DialogManager.FT2ATouch
 			dgvAnalogOutputs.Columns["AOMax"].HeaderText = XMLResourceManager.Default.GetMLString("MAX_0", "Max.");
 			dgvAnalogOutputs.Columns["AOData"].HeaderText = XMLResourceManager.Default.GetMLString("ANALOG_INPUT_DATA", "Data");
 			dgvAnalogOutputs.Columns["AOStatus"].HeaderText = XMLResourceManager.Default.GetMLString("ANALOG_INPUT_STATUS", "Status");
-			int count = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(PLCTypeDependentFunctionalities.EnumAnalogIOLocation.OnlyLocal).Count;
+			int count = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumAnalogIOLocation.OnlyLocal).Count;
 			for (int i = 0; i < count; i++)
 			{
 				DataGridViewRow dataGridViewRow = new DataGridViewRow();
