@@ -79,7 +79,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             /// <summary>
             /// MC Protocol
             /// </summary>
-            MCProtocolClient
+            MCProtocolClient,
+
+            /// <summary>
+            /// PLC link; the remote I/O slave configuration puts the ports other than the slave's in it
+            /// </summary>
+            PLCLink
         }
 
         /// <summary>
