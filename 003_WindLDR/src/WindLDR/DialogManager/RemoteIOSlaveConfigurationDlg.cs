@@ -7,6 +7,7 @@ using System.IO;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
+using CommonInterfaces;
 using WindLDR;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
@@ -266,14 +267,14 @@ namespace WindLDR.DialogManager
         {
             var connectionSettings = localFasObject.ConnectionSetting[0];
 
-            if (connectionSettings.CommunicationModePLC == ConnectionSettings.CommunicationMode.RemoteIO_Slave)
+            if (connectionSettings.CommunicationModePLC == ConnectionSettings.CommunicationMode.RemoteIOSlave)
             {
                 txtMasterIPAddress.Text = GlobalFunctions.ConvertByteArrayToIPAddressFormat(connectionSettings.MasterIpAddress);
                 // Converts stored 100 ms units back to milliseconds for display, e.g. a stored 20
                 // shows as "2000".
                 masterCommunicationTimeout.Text = (connectionSettings.Timeout * timeoutDivisor).ToString();
                 localHostPortNo.Text = connectionSettings.LocalPortNumber.ToString();
-                connectionSettings.CommunicationModePLC = ConnectionSettings.CommunicationMode.RemoteIO_Slave;
+                connectionSettings.CommunicationModePLC = ConnectionSettings.CommunicationMode.RemoteIOSlave;
                 return true;
             }
             else
@@ -560,7 +561,7 @@ namespace WindLDR.DialogManager
                 // 100.
                 connectionSettings.Timeout = (byte)(masterCommunicationTimeout.Value / timeoutDivisor);
                 connectionSettings.MasterIpAddress = txtMasterIPAddress.GetAddressBytes();
-                connectionSettings.CommunicationModePLC = ConnectionSettings.CommunicationMode.RemoteIO_Slave;
+                connectionSettings.CommunicationModePLC = ConnectionSettings.CommunicationMode.RemoteIOSlave;
             }
 
             //Setting Ethernet local Port 1 value
@@ -1033,7 +1034,7 @@ namespace WindLDR.DialogManager
                     // Same refusal rule as for download: no pass-through, and no MicroSmart serial
                     // link without USB CDC.
                     if (GlobalObjects.CommSettings.IsPassthrough ||
-                        (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.MicroSmart && !GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed))
+                        (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Serial && !GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed))
                     {
                         MessageBox.Show(xmlResourceManager.GetMLString("UPLOAD_PASS_THROUGH_UNSUPPORTED_ERROR"), xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -1179,7 +1180,7 @@ namespace WindLDR.DialogManager
                 var masterIP = connectionSettings.MasterIpAddress[0] + "." + connectionSettings.MasterIpAddress[1] + "." +
                                connectionSettings.MasterIpAddress[2] + "." + connectionSettings.MasterIpAddress[3];
                 txtMasterIPAddress.Text = masterIP;
-                connectionSettings.CommunicationModePLC = ConnectionSettings.CommunicationMode.RemoteIO_Slave;
+                connectionSettings.CommunicationModePLC = ConnectionSettings.CommunicationMode.RemoteIOSlave;
             }
         }
 
@@ -1322,7 +1323,7 @@ namespace WindLDR.DialogManager
             // Downloads through pass-through, or over a MicroSmart serial link without USB CDC,
             // are refused before any connection is made.
             if (GlobalObjects.CommSettings.IsPassthrough ||
-                (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.MicroSmart && !GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed))
+                (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Serial && !GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed))
             {
                 MessageBox.Show(xmlResourceManager.GetMLString("DOWNLOAD_PASS_THROUGH_UNSUPPORTED_ERROR"), xmlResourceManager.GetMLString("IDS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
