@@ -107,7 +107,7 @@ namespace WindLDR.DialogManager
             #region ValidAllocationNumber
             // The box may hold a tag name or a raw allocation number. A tag is resolved through
             // the symbol table, and an empty result means it could not be resolved.
-            string allocationNumber = (this.txtControlRegister.Text.IsValidAllocationNumber()) ? this.txtControlRegister.Text : symbolTable.GetAllocationNumber(this.txtControlRegister.Text);
+            string allocationNumber = (GlobalFunctions.IsValidAllocationNumber(this.txtControlRegister.Text)) ? this.txtControlRegister.Text : symbolTable.GetAllocationNumber(this.txtControlRegister.Text);
             if (String.IsNullOrEmpty(allocationNumber))
             {
                 MessageBox.Show(
@@ -168,7 +168,7 @@ namespace WindLDR.DialogManager
             }
             #endregion
             #region ValidAllocationNumber
-            allocationNumber = (this.txtControlRelay.Text.IsValidAllocationNumber()) ? this.txtControlRelay.Text : symbolTable.GetAllocationNumber(this.txtControlRelay.Text);
+            allocationNumber = (GlobalFunctions.IsValidAllocationNumber(this.txtControlRelay.Text)) ? this.txtControlRelay.Text : symbolTable.GetAllocationNumber(this.txtControlRelay.Text);
             if (String.IsNullOrEmpty(allocationNumber))
             {
                 MessageBox.Show(
@@ -219,8 +219,8 @@ namespace WindLDR.DialogManager
             // numbers. The offset properties such as ControlRegisterOwnMACAddress and
             // ConnectionTrigger call IncrementOperand on the box text, so they depend on it
             // holding an address.
-            this.txtControlRegister.Text = (this.txtControlRegister.Text.IsValidAllocationNumber()) ? this.txtControlRegister.Text : symbolTable.GetAllocationNumber(this.txtControlRegister.Text);
-            this.txtControlRelay.Text = (this.txtControlRelay.Text.IsValidAllocationNumber()) ? this.txtControlRelay.Text : symbolTable.GetAllocationNumber(this.txtControlRelay.Text);
+            this.txtControlRegister.Text = (GlobalFunctions.IsValidAllocationNumber(this.txtControlRegister.Text)) ? this.txtControlRegister.Text : symbolTable.GetAllocationNumber(this.txtControlRegister.Text);
+            this.txtControlRelay.Text = (GlobalFunctions.IsValidAllocationNumber(this.txtControlRelay.Text)) ? this.txtControlRelay.Text : symbolTable.GetAllocationNumber(this.txtControlRelay.Text);
         }
         private void txtMACAddress_KeyDown(object sender, KeyEventArgs e)
         {
@@ -285,7 +285,7 @@ namespace WindLDR.DialogManager
         private void txtControlRegister_TextChanged(object sender, EventArgs e)
         {
             ISymbolTable symbolTable = this.tagManager.GetSymbolTable(symbolTableID);
-            string allocationNumber = (txtControlRegister.Text.IsValidAllocationNumber()) ? txtControlRegister.Text : symbolTable.GetAllocationNumber(txtControlRegister.Text);
+            string allocationNumber = (GlobalFunctions.IsValidAllocationNumber(txtControlRegister.Text)) ? txtControlRegister.Text : symbolTable.GetAllocationNumber(txtControlRegister.Text);
 
             // The range labels are recomputed on every edit, so they hide as soon as the text
             // stops resolving to a full block.
@@ -294,7 +294,7 @@ namespace WindLDR.DialogManager
         private void txtControlRelay_TextChanged(object sender, EventArgs e)
         {
             ISymbolTable symbolTable = this.tagManager.GetSymbolTable(symbolTableID);
-            string allocationNumber = (txtControlRelay.Text.IsValidAllocationNumber()) ? txtControlRelay.Text : symbolTable.GetAllocationNumber(txtControlRelay.Text);
+            string allocationNumber = (GlobalFunctions.IsValidAllocationNumber(txtControlRelay.Text)) ? txtControlRelay.Text : symbolTable.GetAllocationNumber(txtControlRelay.Text);
 
             // The relay labels are recomputed on every edit in the same way.
             SetAllControlRelayRange();
@@ -307,7 +307,7 @@ namespace WindLDR.DialogManager
             Dictionary<string, string> relayallocation = new Dictionary<string, string>();
 
             #region ControlRegister
-            string allocationNumber = (txtControlRegister.Text.IsValidAllocationNumber()) ? txtControlRegister.Text : symbolTable.GetAllocationNumber(txtControlRegister.Text);
+            string allocationNumber = (GlobalFunctions.IsValidAllocationNumber(txtControlRegister.Text)) ? txtControlRegister.Text : symbolTable.GetAllocationNumber(txtControlRegister.Text);
             if (!String.IsNullOrEmpty(allocationNumber) &&
                 TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, 19) == true &&
                 GlobalFunctions.IsValidAllocationNumber(allocationNumber) == true)
@@ -342,7 +342,7 @@ namespace WindLDR.DialogManager
             }
             #endregion
             #region ControlRelay
-            allocationNumber = (txtControlRelay.Text.IsValidAllocationNumber()) ? txtControlRelay.Text : symbolTable.GetAllocationNumber(txtControlRelay.Text);
+            allocationNumber = (GlobalFunctions.IsValidAllocationNumber(txtControlRelay.Text)) ? txtControlRelay.Text : symbolTable.GetAllocationNumber(txtControlRelay.Text);
             if (!String.IsNullOrEmpty(allocationNumber) &&
                 TagValidator.Instance.OperandRangeCheck(allocationNumber, EnumDataTypes.NoDataType, 3) == true &&
                 GlobalFunctions.IsValidAllocationNumber(allocationNumber) == true)
@@ -462,7 +462,7 @@ namespace WindLDR.DialogManager
             // which derive from TextBox.
             TextBox control = (TextBox)sender;
             control.TextChanged -= ASCIIOnly_TextChanged;
-            control.RemoveNonASCII();
+            HelperFunctions.RemoveNonASCII(control);
             control.TextChanged += ASCIIOnly_TextChanged;
         }
         #endregion
@@ -676,7 +676,7 @@ namespace WindLDR.DialogManager
             // exist from the start address. A tag name is first replaced by the address of its
             // symbol.
             if (!tagValidator.OperandRangeCheck(allocationNo, EnumDataTypes.NoDataType, range + 1) ||
-                !allocationNo.IsValidAllocationNumber())
+                !GlobalFunctions.IsValidAllocationNumber(allocationNo))
             {
                 // Only the first invalid address is kept. Later failures do not overwrite it until
                 // UpdateDeviceAddressLabel clears it.
@@ -715,7 +715,7 @@ namespace WindLDR.DialogManager
 			string tagName = HelperFunctions.ProcessTagName(tagManager.GetSymbolTable(symbolTableID), txtControlRegister.Text);
 			if (tagManager.GetSymbolTable(symbolTableID).Find(tagName) == null)
 			{
-                if (txtControlRegister.Text.IsValidAllocationNumber())
+                if (GlobalFunctions.IsValidAllocationNumber(txtControlRegister.Text))
                 {
                     txtControlRegister.Text = txtControlRegister.Text.ConvertStringIntoAllocationNumberFormat();
                 }
@@ -732,7 +732,7 @@ namespace WindLDR.DialogManager
 			string tagName = HelperFunctions.ProcessTagName(tagManager.GetSymbolTable(symbolTableID), txtControlRelay.Text);
 			if (tagManager.GetSymbolTable(symbolTableID).Find(tagName) == null)
 			{
-                if (txtControlRelay.Text.IsValidAllocationNumber())
+                if (GlobalFunctions.IsValidAllocationNumber(txtControlRelay.Text))
                 {
                     txtControlRelay.Text = txtControlRelay.Text.ConvertStringIntoAllocationNumberFormat();
                 }
