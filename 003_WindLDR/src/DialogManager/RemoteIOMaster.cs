@@ -303,7 +303,7 @@ namespace DialogManager
         {
             for (int i = 0; i < serverConnections.Length; i++)
             {
-                if (serverNumber != i && connectionSettings[i].CommunicationModePLC == ConnectionSettings.CommunicationMode.TcpIPModbusMaster)
+                if (serverNumber != i && connectionSettings[i].CommunicationModePLC == ConnectionSettings.CommunicationMode.ModbusClient)
                 {
                     // testIndex is 0-based and RemoteHostId is 1-based, hence the + 1.
                     if (connectionSettings[i].RemoteHostId == testIndex + 1)//as zero is save as deafult in plc temporarily adding +1 to check connection to IOMaster count.
