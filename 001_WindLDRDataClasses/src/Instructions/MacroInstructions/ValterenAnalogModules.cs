@@ -249,6 +249,47 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             this.Module[nModuleID].SetDRallocation(allocation);
         }
 
+        /// <summary>
+        /// Data register that holds the data of a channel (for the analog I/O modules channel 2 is
+        /// the output), in the module's data register area.
+        /// </summary>
+        public string GetDataOperand(int nModuleID, int channel)
+        {
+            return GetDRallocation(nModuleID, (uint)GetChannelRegisterOffset(nModuleID, channel, false));
+        }
+
+        /// <summary>
+        /// Data register that holds the status of a channel, in the module's data register area.
+        /// </summary>
+        public string GetStatusOperand(int nModuleID, int channel)
+        {
+            return GetDRallocation(nModuleID, (uint)GetChannelRegisterOffset(nModuleID, channel, true));
+        }
+
+        /// <summary>
+        /// Place of a channel's data or status register in the module's area, as the parameter
+        /// dialog lays the area out: the analog I/O modules take six registers a channel (data,
+        /// then status); the input modules keep eight data registers from the 46th and eight status
+        /// registers after them; the two- and four-channel output modules keep their data and then
+        /// their status registers from the 8th and the 16th.
+        /// </summary>
+        private int GetChannelRegisterOffset(int nModuleID, int channel, bool status)
+        {
+            switch (GetModuleType(nModuleID))
+            {
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8C1:
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_J8AT1:
+                    return (status ? 54 : 46) + channel;
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K2C1:
+                    return (status ? 10 : 8) + channel;
+                case ValterenAnalogModule.Analog_Module_Type.FC4A_K4A1:
+                    return (status ? 20 : 16) + channel;
+                default:
+                    return channel * 6 + (status ? 1 : 0);
+            }
+        }
+
         public ValterenAnalogModule.Signal_Type GetSignalType(int nModuleID, int channel)
         {
             return this.Module[nModuleID].GetSignalType(channel);
@@ -272,6 +313,14 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
         public void SetDataMag(int nModuleID, int channel, ValterenAnalogModule.Magnification magnification)
         {
             this.Module[nModuleID].SetDataMag(channel, magnification);
+        }
+
+        /// <summary>
+        /// The channel's data is scaled by 100 (magnification code 3: x1, x10 and x100 are 1 to 3).
+        /// </summary>
+        public bool IsMagnification100(int nModuleID, int channel)
+        {
+            return channel >= 0 && channel < ValterenAnalogModule.MAX_CHANNEL && (int)this.Module[nModuleID].GetDataMag(channel) == 3;
         }
 
         public void SetFilterValue(int nModuleID, int channel, int value)

@@ -614,6 +614,9 @@ namespace WindLDR.DialogManager
             bool shown = false;
             switch (command)
             {
+                case CursorTypes.ANST:
+                    OpenANST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
                 case CursorTypes.ZRN:
                     OpenZRN(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
                     break;
@@ -627,6 +630,7 @@ namespace WindLDR.DialogManager
             }
         }
 
+        partial void OpenANST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
 
