@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using WindLDR.CommonInterfaces;
 using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using Xunit;
@@ -58,6 +59,23 @@ namespace Tests
 
             List<ZLDFileInfo> files = new List<ZLDFileInfo>();
             Assert.Equal(ZLDResultCode.Failure, new Zld().GetInterface(path).DivideZLDFile(path, ref files));
+        }
+
+        [Fact]
+        public void AnalogModuleChannelRegistersFollowTheModuleLayoutFromItsAllocation()
+        {
+            ValterenAnalogModules modules = new ValterenAnalogModules();
+            modules.SetModuleType(0, ValterenAnalogModule.Analog_Module_Type.FC4A_J4CN1);
+            modules.SetDRallocation(0, "D0760");
+            modules.SetModuleType(1, ValterenAnalogModule.Analog_Module_Type.FC4A_L03AP1);
+            modules.SetDRallocation(1, "D0780");
+
+            // Input modules: eight data registers from the 46th, their status registers after them.
+            Assert.Equal("D0809", modules.GetDataOperand(0, 3));
+            Assert.Equal("D0817", modules.GetStatusOperand(0, 3));
+            // Analog I/O modules: six registers a channel, data then status; channel 2 is the output.
+            Assert.Equal("D0792", modules.GetDataOperand(1, 2));
+            Assert.Equal("D0793", modules.GetStatusOperand(1, 2));
         }
     }
 }
