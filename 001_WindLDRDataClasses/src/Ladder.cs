@@ -77,6 +77,7 @@ namespace WindLDR.DataClasses
             this.FC6AExpansionModulesInfo = new ExpansionModules.FC6AExpansionModulesInfo();
             this.CircuitTableList = new global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.CircuitTableList();
             this.PLCProtocolTableList = new List<IPLCProtocolTable>();
+            this.commentDownloadData = new CommentDownloadData(this);
         }
 
         #endregion
