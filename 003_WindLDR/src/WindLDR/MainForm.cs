@@ -58,7 +58,7 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.WindLDROptions));
             MainMenuStrip = menu;
@@ -100,6 +100,8 @@ namespace WindLDR
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
+                case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
+                case MenuButtonOptions.ConvertProgram: return "Convert";
                 default: return command.ToString();
             }
         }
@@ -112,6 +114,7 @@ namespace WindLDR
             switch (command)
             {
                 case MenuButtonOptions.FileNew:
+                    CloseFbdProgram();
                     NewProject();
                     ShowLadderEditor();
                     break;
@@ -119,6 +122,7 @@ namespace WindLDR
                     OpenProject();
                     break;
                 case MenuButtonOptions.FileSave:
+                    if (fbdEditor != null) { SaveFbdProject(); break; }
                     SaveProject();
                     break;
                 case MenuButtonOptions.EditUndo:
@@ -148,6 +152,12 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();
+                    break;
+                case MenuButtonOptions.FileNewFBDProgram:
+                    NewFbdProgram();
+                    break;
+                case MenuButtonOptions.ConvertProgram:
+                    ConvertFbdProgram();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
@@ -193,6 +203,11 @@ namespace WindLDR
                 {
                     return;
                 }
+                if (OpenFbdProject(dialog.FileName))
+                {
+                    return;
+                }
+                CloseFbdProgram();
                 Ladder openedLadder = new Ladder();
                 StartProject(openedLadder, new SymbolTable(-1));
                 ISymbolTable table = symbolTable;

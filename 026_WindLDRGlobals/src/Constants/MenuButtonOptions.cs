@@ -231,6 +231,8 @@ namespace WindLDR.Globals.Constants
 
         public const int ImportAllProgram = 10036;
         public const int ImportMainProgram = 10037;
+        public const int FileNewFBDProgram = 10038;
+        public const int ConvertProgram = 10039;
 
 	}
 }

@@ -1,0 +1,205 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FBCommonInterfaces;
+using FBDCompilationDeCompilation.CodeFile;
+using FBDDataClasses;
+using FBDScreenManager;
+using FBDSerialization;
+using FBDValidation;
+using WindLDR.DataClasses;
+using WindLDR.Globals;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.ResourceManagement;
+using WindLDR.Serialization;
+using WindLDR.TagManager;
+
+namespace WindLDR
+{
+    /// <summary>
+    /// The function block diagram program of the main window: a new FBD program of an FT1A
+    /// controller in the FBD editor window, saved into the project file and converted into the
+    /// controller's code file.
+    /// </summary>
+    public partial class MainForm
+    {
+        /// <summary>
+        /// The FBD section (blocks, wires, text objects) is kept beside the ladder file in the
+        /// project's working folder under this extension.
+        /// </summary>
+        private const string FbdFileExtension = ".fbd";
+
+        private FunctionalBlockDiagram fbdEditor;
+
+        /// <summary>
+        /// A new project whose program is a function block diagram of an FT1A controller, shown
+        /// in the FBD editor.
+        /// </summary>
+        private void NewFbdProgram()
+        {
+            SetFbdProgramType();
+            NewProject();
+            ShowFbdEditor(null);
+        }
+
+        /// <summary>
+        /// Opens a project whose program is a function block diagram (a project of another
+        /// program type is left to the ladder editor): its tags, function area settings and
+        /// scripts, then the blocks, wires and text objects of its FBD section.
+        /// </summary>
+        /// <returns>whether the project was an FBD project</returns>
+        private bool OpenFbdProject(string filePath)
+        {
+            LadderSerialiser serialiser = new LadderSerialiser();
+            string workingDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(workingDirectory);
+            if (serialiser.GetProgramTypeFromLadderFile(filePath, workingDirectory) != FT1AProgramType.FunctionBlockDiagram)
+            {
+                return false;
+            }
+            SetFbdProgramType();
+            StartProject(new Ladder(), new SymbolTable(-1));
+            string projectName = Path.GetFileNameWithoutExtension(filePath);
+            CircuitDiagram circuit = new CircuitDiagram(symbolTable);
+            circuit.SetPlc(GlobalFunctions.PLCType);
+            serialiser.ReadFT1AFASAndScriptWithoutFBD(filePath, GlobalFunctions.ApplicationInvoker, GlobalFunctions.ProjectTemporaryFolderPath, symbolTable, circuit);
+            new SymbolSerializerMain(SymbolFileType.TagFile).Read(GlobalFunctions.ProjectTemporaryFolderPath + projectName + ".tag", symbolTable);
+            int fileVersion = 0;
+            using (FileStream ladderFile = File.OpenRead(GlobalFunctions.ProjectTemporaryFolderPath + projectName + ".ldr"))
+            {
+                new LadderHeaderSerializer().ReadHeaderFromLDRFile(ladderFile, ref fileVersion);
+            }
+            using (FileStream file = File.OpenRead(GlobalFunctions.ProjectTemporaryFolderPath + projectName + FbdFileExtension))
+            {
+                circuit.FBPElements = FBPSerialization.Instance.ReadFunctionalBlockDiagram(file, symbolTable, fileVersion);
+                circuit.TextObjectElements = FBPSerialization.Instance.ReadTextObject(file, fileVersion);
+            }
+            circuit.UpdateResourceAllocationInformations();
+            circuit.FileName = filePath;
+            ShowFbdEditor(circuit);
+            fbdEditor.ScreenManager.SetModifiedFlagForAllPrograms(false);
+            Text = fbdEditor.Text = projectName;
+            return true;
+        }
+
+        /// <summary>
+        /// The program type and controller of an FBD program, and the device addresses its blocks
+        /// may take.
+        /// </summary>
+        private static void SetFbdProgramType()
+        {
+            // The program type comes first: the PLC type setter picks its files by it.
+            GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            FBDDeviceValidation.Instance.LoadListOfDeviceAddressSuportedForPLC();
+        }
+
+        /// <summary>
+        /// Shows the circuit diagram (a new one when null) in the FBD editor in place of the
+        /// program editor shown before.
+        /// </summary>
+        private void ShowFbdEditor(ICircuitDiagram circuit)
+        {
+            fbdEditor?.Close();
+            editorWindow?.Close();
+            editorWindow = null;
+            fbdEditor = new FunctionalBlockDiagram(tagProvider, circuit) { Text = ProjectTitle, MdiParent = this, WindowState = FormWindowState.Maximized };
+            fbdEditor.SelectedBlockChanged += (s, e) => ShowFbdPropertySheet();
+            fbdEditor.Show();
+        }
+
+        /// <summary>
+        /// Closes the FBD editor; the program type and controller go back to the ladder program's.
+        /// </summary>
+        private void CloseFbdProgram()
+        {
+            if (fbdEditor == null)
+            {
+                return;
+            }
+            fbdEditor.Close();
+            fbdEditor = null;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+        }
+
+        /// <summary>
+        /// Shows the selected block of the FBD editor in its property sheet.
+        /// </summary>
+        private void ShowFbdPropertySheet()
+        {
+            fbdEditor.PropertySheet.SelectedObject = fbdEditor.ScreenManager.GetSelectedFunctionBlock(-1);
+        }
+
+        /// <summary>
+        /// Saves the FBD program into the project file: the FBD section is written into the
+        /// working folder, then the project (header, function area settings, tags) is packed with it.
+        /// </summary>
+        private void SaveFbdProject()
+        {
+            ICircuitDiagram circuit = fbdEditor.ScreenManager.GetMainCircuitDaigram();
+            string filePath = circuit.FileName;
+            if (string.IsNullOrEmpty(filePath))
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog() { Filter = XMLResourceManager.Default.GetMLString("IDS_PROJECT_FILTER", "Project (*.pjw)|*.pjw") })
+                {
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    filePath = dialog.FileName;
+                }
+            }
+            string projectName = Path.GetFileNameWithoutExtension(filePath);
+            using (FileStream file = File.Open(GlobalFunctions.ProjectTemporaryFolderPath + projectName + FbdFileExtension, FileMode.Create))
+            {
+                FBPSerialization.Instance.SaveFunctionBlockDiagram(circuit, file, symbolTable);
+            }
+            if (new LadderSerialiser().SaveProject(projectName, Path.GetDirectoryName(filePath), GlobalFunctions.ProjectTemporaryFolderPath, symbolTable, null, false, circuit))
+            {
+                circuit.FileName = filePath;
+                fbdEditor.ScreenManager.SetModifiedFlagForAllPrograms(false);
+                Text = fbdEditor.Text = projectName;
+            }
+            else
+            {
+                MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_PROJECT_SAVE_FAILED", "The project could not be saved."));
+            }
+        }
+
+        /// <summary>
+        /// Converts the FBD program into the code file of its controller model and tells the
+        /// number of blocks and the program size.
+        /// </summary>
+        private void ConvertFbdProgram()
+        {
+            if (fbdEditor == null)
+            {
+                return;
+            }
+            ICircuitDiagram circuit = fbdEditor.ScreenManager.GetMainCircuitDaigram();
+            DataBuffer codeFile = new DataBuffer();
+            CreateFbdCodeFile(circuit).WriteCircuitDiagramToCodeFile(codeFile, false, true);
+            MessageBox.Show(this, string.Format(XMLResourceManager.Default.GetMLString("IDS_FBD_CONVERTED", "Converted: {0} function blocks, code file of {1} bytes."),
+                circuit.FunctionBlockExecutionOrder.Count, codeFile.Size));
+        }
+
+        /// <summary>
+        /// The code file of the controller model: the display, the 12-point controller or the
+        /// other controllers.
+        /// </summary>
+        private static FBDCodeFile CreateFbdCodeFile(ICircuitDiagram circuit)
+        {
+            if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
+            {
+                return new FBDFT1ATouchCodeFile(circuit, circuit.GetPlc());
+            }
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12)
+            {
+                return new FBDFT1AController12CodeFile(circuit, circuit.GetPlc());
+            }
+            return new FBDFT1AControllerOthersCodeFile(circuit, circuit.GetPlc());
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FBCommonInterfaces;
+using FBD.CommonEnumerations;
+using FBDCompilationDeCompilation.CodeFile;
+using FBDConfigurationManagement;
+using FBDScreenManager;
+using FBDSerialization;
+using FBDValidation;
+using WindLDR.ConfigurationManagement;
+using WindLDR.Globals;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// FBD programs made in the FBD editor through its screen manager.
+    /// </summary>
+    public class FbdEditTests : IDisposable
+    {
+        private readonly SymbolTable table = new SymbolTable(-1);
+        private readonly IFBDScreenManager screenManager;
+        private readonly ICircuitDiagramView view;
+        private readonly Bitmap canvas = new Bitmap(800, 600);
+
+        public FbdEditTests()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            FBDDeviceValidation.Instance.LoadListOfDeviceAddressSuportedForPLC();
+            TagProvider tags = new TagProvider();
+            tags.AddSymbolTable(table);
+            screenManager = new FBDScreenEntityManager(tags);
+            view = screenManager.CreateMainCircuitDiagramView(-1, null);
+            view.CircuitDiagram.SetPlc(GlobalFunctions.PLCType);
+            view.OnDiagramRefresh += (s, e) => { };
+            view.OnElementSelectionChange += (s, e) => { };
+            view.CreateDrawingViews();
+            FBDGraphicsSettings.Settings.SetGraphics(new Form(), Graphics.FromImage(canvas));
+        }
+
+        public void Dispose()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+        }
+
+        /// <summary>
+        /// Places a block of the toolbox (the PLC's function block catalogue) at the point.
+        /// </summary>
+        private IFunctionBlock Place(FBType type, int x)
+        {
+            screenManager.AddDrawEntity(-1, FBConfigurationDataHandler.Instance.GetInstructionInfo(type), new Point(x, 50));
+            return screenManager.GetSelectedFunctionBlock(-1);
+        }
+
+        /// <summary>
+        /// Drags a wire from the source connector onto the destination connector, which is hovered
+        /// when the diagram is drawn with the cursor on it.
+        /// </summary>
+        private void Wire(IFBConnector source, IFBConnector destination)
+        {
+            Rectangle target = destination.ConnectorRectangle;
+            view.Draw(new Rectangle(0, 0, 800, 600), new Point(target.X + target.Width / 2, target.Y + target.Height / 2));
+            Assert.True(view.CreateConnectionBetweenBlocks(source));
+        }
+
+        [Fact]
+        public void DiagramPlacedAndWiredInTheEditorConvertsInOrderAndIsSavedAndReadBackEqual()
+        {
+            IFunctionBlock input = Place(FBType.INPUT, 50);
+            IFunctionBlock and = Place(FBType.AND, 150);
+            IFunctionBlock output = Place(FBType.OUTPUT, 250);
+            Wire(input.OutputConnectors[0], and.InputConnectors[0]);
+            Wire(and.OutputConnectors[0], output.InputConnectors[0]);
+            ICircuitDiagram circuit = screenManager.GetMainCircuitDaigram();
+
+            DataBuffer codeFile = new DataBuffer();
+            new FBDFT1AControllerOthersCodeFile(circuit, circuit.GetPlc()).WriteCircuitDiagramToCodeFile(codeFile, false, false);
+            Assert.Equal(new[] { input, and, output }, circuit.FunctionBlockExecutionOrder.ToArray());
+
+            string path = Path.GetTempFileName();
+            List<IFBEntity> read;
+            using (FileStream file = File.Open(path, FileMode.Create))
+            {
+                FBPSerialization.Instance.SaveFunctionBlockDiagram(circuit, file, table);
+            }
+            using (FileStream file = File.OpenRead(path))
+            {
+                read = FBPSerialization.Instance.ReadFunctionalBlockDiagram(file, table, 90500);
+            }
+            File.Delete(path);
+            List<IFunctionBlock> blocks = read.OfType<IFunctionBlock>().ToList();
+            Assert.Equal(new[] { "I0000", "M0000", "Q0000" }, blocks.Select(b => b.OperandStructure.AllocationNumber).ToArray());
+            Assert.Equal(new[] { FBType.INPUT, FBType.AND, FBType.OUTPUT }, blocks.Select(b => b.FunctionBlockType).ToArray());
+            List<IWire> wires = read.OfType<IWire>().ToList();
+            Assert.Equal(2, wires.Count);
+            Assert.Same(blocks[0].OutputConnectors[0], wires[0].SourceConnector);
+            Assert.Same(blocks[1].InputConnectors[0], wires[0].EndConnector);
+            Assert.Same(blocks[2].InputConnectors[0], wires[1].EndConnector);
+        }
+    }
+}
