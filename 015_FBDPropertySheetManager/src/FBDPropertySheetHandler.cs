@@ -92,94 +92,94 @@ namespace FBDPropertySheetManager
             this.propertyCollection = null; 
             switch (functionBlock.FunctionBlockType)
             {
-                case FBType.AND:
-                case FBType.OR:
-                case FBType.INV_OR:
-                case FBType.INV_AND:
-                case FBType.MACRO:
+                case FBType.INPUT:
+                case FBType.OUTPUT:
+                case FBType.SPIR:
+                case FBType.SFRT:
+                case FBType.InternalRelay:
                     propertyCollection = new TerminalFunctionBlockProperty(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
                 // TerminalFunctionBlock is shown with AnalogInputProperty, while the AND, OR and
                 // MACRO family above uses TerminalFunctionBlockProperty; the mapping is by type
                 // value, not by the class names.
-                case FBType.TerminalFunctionBlock:
+                case FBType.ANALOGINPUT:
                     propertyCollection = new AnalogInputProperty(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.AND_BOOL:
-                case FBType.OR_BOOL:
-                case FBType.INV_OR_BOOL:
-                case FBType.XOR_BOOL:
-                case FBType.XNOR_BOOL:
-                case FBType.INV_AND_BOOL:
-                case FBType.MACRO_BOOL:
-                case FBType.SEL_BOOL:
-                case FBType.NEG_BOOL:
+                case FBType.AND:
+                case FBType.OR:
+                case FBType.NOR:
+                case FBType.XOR:
+                case FBType.XNOR:
+                case FBType.NAND:
+                case FBType.SOTU:
+                case FBType.SOTD:
+                case FBType.NOT:
                     propertyCollection = new LogicalOperatorPropetySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.COUNTER:
+                case FBType.CUD:
                     propertyCollection = new UpDownCounterPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.FBDLOG:
+                case FBType.DLOG:
                     propertyCollection = new FBDDlogPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.FBDTRACE:
+                case FBType.DTrace:
                     propertyCollection = new FBDTracePropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.TT:
+                case FBType.TRUTHTABLE:
                     propertyCollection = new TruthTableLogicalOperatorPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
                 case FBType.MSG:
                     propertyCollection = new MSGPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.DUAL_TIMER:
+                case FBType.DTIM:
                     propertyCollection = new DualTimerPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
                 // All five timer variants share one sheet class, which reads the block's own type
                 // to tell them apart.
-                case FBType.PIV_UP_TMR:
-                case FBType.PIV_DOWN_TMR:
-                case FBType.PUV_UP_TMR:
-                case FBType.PUV_DOWN_TMR:
-                case FBType.LEG_UP_DOWN_TMR:
+                case FBType.TIMOU:
+                case FBType.TIMOD:
+                case FBType.TIMU:
+                case FBType.TIMD:
+                case FBType.TIMCU:
                     propertyCollection = new PropertyClasses.DelayTimers.DelayTimerPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.ALT_SW:
+                case FBType.ALT:
                     propertyCollection = new AlternateSwitchPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.SCH_TRIG:
+                case FBType.STTG:
                     propertyCollection = new SchmittTriggerPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.SINGLE_SHOT:
+                case FBType.SPULS:
                     propertyCollection = new SingleShotPulsePropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.RAND:
+                case FBType.RPULS:
                     propertyCollection = new RandomPulseOutputPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.SHT_REG:
+                case FBType.SFR:
                     propertyCollection = new ShiftRegisterPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.RS:
+                case FBType.RSFF:
                     propertyCollection = new RSFlipFlopPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
                 case FBType.HSC:
                     propertyCollection = new HighSpeedCounterPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.RPD:
+                case FBType.RAMP:
                     propertyCollection = new RampPulseOutputPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.ZERORETURN:
+                case FBType.ZRN:
                     propertyCollection = new ZeroReturnPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.SCRIPT:
+                case FBType.SCRPT:
                     propertyCollection = new ScriptPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
                 case FBType.RCMP:
@@ -190,26 +190,26 @@ namespace FBDPropertySheetManager
                     propertyCollection = new CMPPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.PULSE_OUT_ONSHOT:
-                case FBType.PULSE_OUT_DELAY:
+                case FBType.PULS:
+                case FBType.PWM:
                     propertyCollection = new PulseOutputPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.ADCNTR:
+                case FBType.CNT:
                     propertyCollection = new AddingCounterPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
-                case FBType.HRMTR:
+                case FBType.HOURMETER:
                     propertyCollection = new HourMeterPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
 
                 // Yearly and weekly timers share one sheet, built directly from the base class in
                 // the WeekYearTimer namespace.
-                case FBType.YEAR_TMR:
-                case FBType.WEEK_TMR:
+                case FBType.YEARTIMER:
+                case FBType.WEEKTIMER:
                     propertyCollection = new PropertyClasses.SpecialFunctionBlocks.WeekYearTimer.YearlyWeeklyPropertySheetBase(functionBlock, tagManagerProvider, symbolTable);
                     break;
-                case FBType.RAMP:
+                case FBType.ARAMP:
                     propertyCollection = new AdvancedRAMPPropertySheet(functionBlock, tagManagerProvider, symbolTable);
                     break;
             }

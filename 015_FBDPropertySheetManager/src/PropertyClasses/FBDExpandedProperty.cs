@@ -85,7 +85,7 @@ namespace FBDPropertySheetManager.PropertyClasses
                     IFunctionBlock fb = circuit.GetFunctionBlockForDeviceAddress(output.Key);
                     if (fb != null)
                     {
-                        if ((fb as IFBEntity).FunctionBlockType == FBType.PLUG_SOCKET_BLOCK)
+                        if ((fb as IFBEntity).FunctionBlockType == FBType.SOCKET)
                         {
                             allocationNumber = (fb as PlugSocketEntity).SourceFB.OperandStructure.AllocationNumber;
                         }

@@ -1143,7 +1143,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                 {
                     // A socket on the input is followed back to its source block, so the number
                     // returned is that of the real driver.
-                    if (block.FunctionBlockType == FBType.PLUGSOCKET)
+                    if (block.FunctionBlockType == FBType.SOCKET)
                     {
                         connectedBlock = ((PlugSocketEntity)block).SourceFB;
                     }
@@ -1347,7 +1347,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                     // A socket feeding this input is renamed "S" + this block's number + the input
                     // connector number, e.g. block "F12" on connector 3 gives "S123", so its key
                     // follows the block it feeds.
-                    if (sourceFB.FunctionBlockType == FBType.PLUGSOCKET)
+                    if (sourceFB.FunctionBlockType == FBType.SOCKET)
                     {
                         //Update plugblock in FBBase class.
                         OperandStruct tempopStruct0 = sourceFB.OperandStructure.Clone();

@@ -48,8 +48,8 @@ namespace FBDPropertySheetManager.PropertyClassess
             // leave the list empty.
             switch ((FBType)commandID)
             {
-                case FBType.TI:
-                case FBType.TO:
+                case FBType.INPUT:
+                case FBType.OUTPUT:
                     {
                         propertyInfo.Instrutions.Add(FunctionBlock.FunctionBlockDisplayText, (int)FunctionBlock.FunctionBlockType);
                         break;
@@ -66,27 +66,27 @@ namespace FBDPropertySheetManager.PropertyClassess
             string text = string.Empty;
             switch (functionBlock.FunctionBlockType)
             {
-                case FBType.TI:
+                case FBType.INPUT:
                     {
                         text = XMLResourceManager.Default.GetMLString("INPUT_0");
                         break;
                     }
-                case FBType.TO:
+                case FBType.OUTPUT:
                     {
                         text = XMLResourceManager.Default.GetMLString("OUTPUT_0");
                         break;
                     }
-                case FBType.TI_PW:
+                case FBType.SPIR:
                     {
                         text = XMLResourceManager.Default.GetMLString("SPECIAL_INTERNAL_RELAY_INPUT_TERMINAL");
                         break;
                     }
-                case FBType.TI_SR:
+                case FBType.SFRT:
                     {
                         text = XMLResourceManager.Default.GetMLString("SHIFT_REGISTER_INPUT_TERMINAL");
                         break;
                     }
-                case FBType.TIO:
+                case FBType.InternalRelay:
                     {
                         text = XMLResourceManager.Default.GetMLString("DEVICE_TYPE_INTERNAL_RELAY");
                         break;

@@ -69,7 +69,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
       // USCTR parameters start at offset 2 and other counters at 4. The offset shifts the
       // DeviceAddress_ and Comment_ indices of the inputs, so input 0 of a USCTR uses
       // DeviceAddress_2.
-      if (((IFBEntity) this.FunctionBlock).FunctionBlockType == FBType.USCTR)
+      if (((IFBEntity) this.FunctionBlock).FunctionBlockType == FBType.CNT)
         parameterIndexOffset += 2;
       else
         parameterIndexOffset += 4;
@@ -318,8 +318,8 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         // device address shown for that row.
         switch (counterFB.FunctionBlockType)
         {
-          case FBType.UDCTR:
-          case FBType.USCTR:
+          case FBType.CUD:
+          case FBType.CNT:
             counterFB.SetOperandStructValue(blockIndNo - 1, e.Value.ToString());
             this.mapPropertyValue["TagName_" + blockIndNo.ToString()] = e.Value;
             this.mapPropertyValue["DeviceAddress_" + blockIndNo.ToString()] = e.Value;

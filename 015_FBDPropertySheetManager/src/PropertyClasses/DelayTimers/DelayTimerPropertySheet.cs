@@ -96,10 +96,10 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             string downCount = XMLResourceManager.Default.GetMLString("DOWN_COUNT_0", "Down Count");
             switch (fbType)
             {
-                case FBType.FBDelayDownRight:
-                case FBType.FBDelayDownDown:
-                case FBType.FBDelayUpRight:
-                case FBType.FBDelayUpDown:                    
+                case FBType.TIMD:
+                case FBType.TIMOD:
+                case FBType.TIMU:
+                case FBType.TIMOU:                    
                     // Both labels map to the same block type value, so the dictionary is keyed by
                     // label and the values cannot tell them apart. SetPropertyDefValuesAndControls
                     // relies on insertion order instead: First() is the on-delay label and Last()
@@ -111,13 +111,13 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                     // label. For example, the on-delay label plus "DOWN COUNT" resolves to
                     // FBDelayUpDown, so one pair of dropdown choices maps back to one of the four
                     // block types.
-                    propertyInfo.CombineValueForInstrutions.Add(supressMaxUp.ToUpperInvariant() + downCount.ToUpperInvariant(), (int)FBType.FBDelayUpDown);
-                    propertyInfo.CombineValueForInstrutions.Add(supressMaxUp.ToUpperInvariant() + upCount.ToUpperInvariant(), (int)FBType.FBDelayUpRight);
-                    propertyInfo.CombineValueForInstrutions.Add(supressMaxDown.ToUpperInvariant() + downCount.ToUpperInvariant(), (int)FBType.FBDelayDownDown);
-                    propertyInfo.CombineValueForInstrutions.Add(supressMaxDown.ToUpperInvariant() + upCount.ToUpperInvariant(), (int)FBType.FBDelayDownRight);
+                    propertyInfo.CombineValueForInstrutions.Add(supressMaxUp.ToUpperInvariant() + downCount.ToUpperInvariant(), (int)FBType.TIMOU);
+                    propertyInfo.CombineValueForInstrutions.Add(supressMaxUp.ToUpperInvariant() + upCount.ToUpperInvariant(), (int)FBType.TIMU);
+                    propertyInfo.CombineValueForInstrutions.Add(supressMaxDown.ToUpperInvariant() + downCount.ToUpperInvariant(), (int)FBType.TIMOD);
+                    propertyInfo.CombineValueForInstrutions.Add(supressMaxDown.ToUpperInvariant() + upCount.ToUpperInvariant(), (int)FBType.TIMD);
                     break;
 
-                case FBType.FBSwitchPulse:
+                case FBType.TIMCU:
                     // A switch pulse has a single instruction, keyed by its own block symbol.
                     propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol, (int)FunctionBlock.FunctionBlockType);
                     break;
@@ -139,7 +139,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             categoryBasicSetting = XMLResourceManager.Default.GetMLString("BASIC_SETTING_0", "Basic Setting");
             AddInstTypeProperty();
             propertyName = XMLResourceManager.Default.GetMLString("TIMER_NUMBER_0", "Timer Number");
-            if (!blockType.Equals(FBType.FBSwitchPulse))
+            if (!blockType.Equals(FBType.TIMCU))
             {
                 AddProperty("DataType", "COUNT_TYPE_0", "Count Type", typeof(DataTypeDropDownList));
             }
@@ -152,7 +152,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             // 2. Switch pulse has two presets, so inputs start at 3. For example, input 0 of a
             // delay timer becomes DeviceAddress_2.
             index++;
-            if (blockType.Equals(FBType.FBSwitchPulse))
+            if (blockType.Equals(FBType.TIMCU))
             {
                 index += 2;
             }
@@ -194,22 +194,22 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
 
             switch (blockType)
             {
-                case FBType.FBDelayUpRight:
-                case FBType.FBDelayUpDown:
+                case FBType.TIMU:
+                case FBType.TIMOU:
                     propertyName = presetValueString;
                     propertyLabel = "On-Delay Setting";
                     CreateCustomProperties(propertyName, "TagName_", index, categoryParameters);
 
                     break;
 
-                case FBType.FBDelayDownRight:
-                case FBType.FBDelayDownDown:
+                case FBType.TIMD:
+                case FBType.TIMOD:
                     propertyName = presetValueString;
                     propertyLabel = "Off-Delay Setting";
                     CreateCustomProperties(propertyName, "TagName_", index, categoryParameters);
                     break;
 
-                case FBType.FBSwitchPulse:
+                case FBType.TIMCU:
                     propertyName = proOnDelay;
                     propertyLabel = "On-Delay Setting";
                     CreateCustomProperties(propertyName, "TagName_", index, categoryParameters);
@@ -238,16 +238,16 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             string dataType, deviceAddress;
             FBDelayTimers timerBlock;
             FBType blockType = (FBType)commandID;
-            if (!blockType.Equals(FBType.FBSwitchPulse))
+            if (!blockType.Equals(FBType.TIMCU))
             {
                 propertyInfo.ListOfDataTypes.Clear();
                 ComboBox dataCmb = new ComboBox();
                 switch (blockType)
                 {
-                    case FBType.FBDelayDownRight:
-                    case FBType.FBDelayDownDown:
-                    case FBType.FBDelayUpRight:
-                    case FBType.FBDelayUpDown:
+                    case FBType.TIMD:
+                    case FBType.TIMOD:
+                    case FBType.TIMU:
+                    case FBType.TIMOU:
                         // The order matters: First() is read as up count and Last() as down count
                         // in the switch below.
                         dataCmb.Items.Add(XMLResourceManager.Default.GetMLString("UP_COUNT_0", "Up Count"));
@@ -261,7 +261,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             }
             switch (blockType)
             {
-                case FBType.FBDelayDownRight:
+                case FBType.TIMD:
                     // Down-right and up-right blocks count up, so they take the first data type.
                     // Down-down and up-down blocks take the last one.
                     mapPropertyValue["DataType"] = propertyInfo.ListOfDataTypes.First();
@@ -269,16 +269,16 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                     // CreateListOfInstructionDropDownItems.
                     mapPropertyValue["Type"] = propertyInfo.Instrutions.Where(p => p.Value == (int)blockType).Select(p => p.Key).Last();
                     break;
-                case FBType.FBDelayDownDown:
+                case FBType.TIMOD:
                     mapPropertyValue["DataType"] = propertyInfo.ListOfDataTypes.Last();
                     mapPropertyValue["Type"] = propertyInfo.Instrutions.Where(p => p.Value == (int)blockType).Select(p => p.Key).Last();
                     break;
-                case FBType.FBDelayUpRight:
+                case FBType.TIMU:
                      mapPropertyValue["DataType"] = propertyInfo.ListOfDataTypes.First();
                     // First() selects the on-delay label.
                     mapPropertyValue["Type"] = propertyInfo.Instrutions.Where(p => p.Value == (int)blockType).Select(p => p.Key).First(); ;
                     break;
-                case FBType.FBDelayUpDown:
+                case FBType.TIMOU:
                      mapPropertyValue["DataType"] = propertyInfo.ListOfDataTypes.Last();
                     mapPropertyValue["Type"] = propertyInfo.Instrutions.Where(p => p.Value == (int)blockType).Select(p => p.Key).First(); ;
                     break;
@@ -337,11 +337,11 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             List<Control> propControl;
             switch (timerBlock.FunctionBlockType)
             {
-                case FBType.FBDelayDownRight:
-                case FBType.FBDelayDownDown:
-                case FBType.FBDelayUpRight:
-                case FBType.FBDelayUpDown:
-                case FBType.FBSwitchPulse:
+                case FBType.TIMD:
+                case FBType.TIMOD:
+                case FBType.TIMU:
+                case FBType.TIMOU:
+                case FBType.TIMCU:
                     for (int index = 0; index < timerBlock.ListOfSecondryOperands.Count; index++)
                     {
                         int timerIndex = index;
@@ -497,8 +497,8 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                     }
                     switch (timerBlock.FunctionBlockType)
                     {
-                        case FBType.FBDelayDownRight:
-                        case FBType.FBDelayDownDown:
+                        case FBType.TIMD:
+                        case FBType.TIMOD:
                             // Rows start at 1 but operands start at 0, so row 1 is operand 0. Both
                             // the tag and the address entries take the new value.
                             timerBlock.SetOperandStructValue(instanceValue - 1, (e.Value.ToString()));
@@ -507,15 +507,15 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                             isTagSymbol = true;
                             UpdateTagNameChangeFlag(instanceValue, isTagSymbol);
                             break;
-                        case FBType.FBDelayUpRight:
-                        case FBType.FBDelayUpDown:
+                        case FBType.TIMU:
+                        case FBType.TIMOU:
                             timerBlock.SetOperandStructValue(instanceValue - 1, (e.Value.ToString()));
                             mapPropertyValue["TagName_" + instanceValue.ToString()] = (e.Value);
                             mapPropertyValue["DeviceAddress_" + instanceValue.ToString()] = (e.Value);
                             isTagSymbol = true;
                             UpdateTagNameChangeFlag(instanceValue, isTagSymbol);
                             break;
-                        case FBType.FBSwitchPulse:
+                        case FBType.TIMCU:
                             timerBlock.SetOperandStructValue(instanceValue - 1, (e.Value.ToString()));
                             mapPropertyValue["TagName_" + instanceValue.ToString()] = (e.Value);
                             mapPropertyValue["DeviceAddress_" + instanceValue.ToString()] = (e.Value);

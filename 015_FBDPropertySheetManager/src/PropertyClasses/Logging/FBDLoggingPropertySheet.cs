@@ -58,7 +58,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
         public override void CreateListOfInstructionDropDownItems()
         {
             FBType fbType = (FBType)this.commandID;
-            if (fbType == FBType.FB_LOGGING_DLOG || fbType == FBType.FB_LOGGING_DLOG_CIR)
+            if (fbType == FBType.DLOG || fbType == FBType.DTrace)
             {
                 this.propertyInfo.Instrutions.Add(this.FunctionBlock.FunctionBlockName, (int)this.FunctionBlock.FunctionBlockType);
             }
@@ -102,7 +102,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             catetgoryDeviceSetting = XMLResourceManager.Default.GetMLString("PARAMETERS_2", "Parameters");
             
 
-            if (this.FunctionBlock.FunctionBlockType == FBType.FB_LOGGING_DLOG || this.FunctionBlock.FunctionBlockType == FBType.FB_LOGGING_DLOG_CIR)
+            if (this.FunctionBlock.FunctionBlockType == FBType.DLOG || this.FunctionBlock.FunctionBlockType == FBType.DTrace)
             {
                 // Row 1 is a plain folder name text box, row 2 is built by CreateCustomProperties,
                 // and row 3 is the data settings parent property.

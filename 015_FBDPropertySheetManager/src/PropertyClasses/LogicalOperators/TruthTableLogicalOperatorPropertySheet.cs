@@ -45,7 +45,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
 
         public override void CreateListOfInstructionDropDownItems()
         {
-            this.SetDropDownFunctionBlockItems(new FBType[] { FBType.FB_LOGICAL_OP_TRUTH_TABLE });
+            this.SetDropDownFunctionBlockItems(new FBType[] { FBType.TRUTHTABLE });
         }
 
         public override void CreateProperties()

@@ -161,7 +161,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             // The three register rows exist only when the command is the advanced ramp block.
             // Their order fixes the keys: 1 is Control, 2 is Monitor and 3 is Operation Status.
-            if (controlAsType == FBType.ADVANCED_RAMP)
+            if (controlAsType == FBType.ARAMP)
             {
 
                 categoryHeader = CNTRLREG;

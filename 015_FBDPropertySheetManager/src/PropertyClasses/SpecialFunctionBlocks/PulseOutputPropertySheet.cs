@@ -97,8 +97,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             FBType type = (FBType)this.commandID;
             switch (type)
             {
-                case FBType.FB_ADF_PWM:
-                case FBType.FB_ADF_5PULS:
+                case FBType.PWM:
+                case FBType.PULS:
                     this.propertyInfo.Instrutions.Add(this.FunctionBlock.BlockSymbol, (int)this.FunctionBlock.FunctionBlockType);
                     break;
             }
@@ -162,7 +162,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             // The control register row and the operation status row use TagName_1 and TagName_2 in
             // this order. This pairs them with the first two secondary operands.
-            if (type == FBType.FB_ADF_PWM || type == FBType.FB_ADF_5PULS)
+            if (type == FBType.PWM || type == FBType.PULS)
             {
                 parentCategory = tagParentCategory;
                 this.CreateCustomProperties(parentCategory, "TagName_", catValue, this.categoryParameters);
@@ -199,7 +199,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             ComboBox tempComboBox = new ComboBox();
             switch (type)
             {
-                case FBType.FB_ADF_PWM:
+                case FBType.PWM:
                     instruction = resource.GetMLString("Cmb_InstType_PULS1");
                     // Each resource string is split on spaces, and words 1 and 2 are kept. A
                     // string with fewer than three words throws IndexOutOfRangeException.
@@ -212,7 +212,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     tempComboBox.Items.Add(addresmsg3.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg3.Split(new char[] { ' ', ' ' })[2]);
                     break;
 
-                case FBType.FB_ADF_5PULS:
+                case FBType.PULS:
                     // For FB_ADF_5PULS the PWM resource strings are read, and for FB_ADF_PWM the
                     // PULS strings are read. Both supply four port names.
                     instruction = resource.GetMLString("Cmb_InstType_PWM1");
@@ -259,8 +259,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             string operandStruct = string.Empty;
             switch (pulseBaseObject.FunctionBlockType)
             {
-                case FBType.FB_ADF_PWM:
-                case FBType.FB_ADF_5PULS:
+                case FBType.PWM:
+                case FBType.PULS:
                     // Secondary operands fill rows 1, 2 and so on. The input rows continue the
                     // numbering from there, so the row numbers must stay in line with catValue in
                     // CreateProperties.

@@ -49,7 +49,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
         {
             if (commandID == ScriptCommandId)
             {
-                SetDropDownFunctionBlockItems(new FBType[] { FBType.FB_SCRIPT });
+                SetDropDownFunctionBlockItems(new FBType[] { FBType.SCRPT });
             }
         }
 

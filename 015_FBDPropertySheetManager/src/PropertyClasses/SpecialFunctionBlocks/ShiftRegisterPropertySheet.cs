@@ -265,8 +265,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
         /// </summary>
         public override void CreateListOfInstructionDropDownItems()
         {
-            if ((FBType)commandID == FBType.SHIFT_REGISTER)
-                SetDropDownFunctionBlockItems(new FBType[] { FBType.SHIFT_REGISTER });
+            if ((FBType)commandID == FBType.SFR)
+                SetDropDownFunctionBlockItems(new FBType[] { FBType.SFR });
         }
 
         /// <summary>

@@ -110,8 +110,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             switch (type)
             {
 
-                case FBD.CommonEnumerations.FBType.Weekly_Timer:
-                case FBD.CommonEnumerations.FBType.Yearly_Timer:
+                case FBD.CommonEnumerations.FBType.WEEKTIMER:
+                case FBD.CommonEnumerations.FBType.YEARTIMER:
 
                     // Only the weekly and yearly timer types add an instruction entry; any other
                     // command leaves the list unchanged.
@@ -552,7 +552,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
             // 3.67) For output options if we refresh after eddiiinng TAG name to a selcted FB then new address is set for that TAG name in both para 4 and in the ladder.
             if (ReadOnly)
             {
-                if (functionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.Weekly_Timer)
+                if (functionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.WEEKTIMER)
                 {
                     FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks.FBWeeklyTimer element = (FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks.FBWeeklyTimer)this.FunctionBlock;
                     if (element.ListOfSecondryOperands.Count > 0)
