@@ -45,11 +45,12 @@ namespace WindLDR.GlobalPropertySheetManager
         }
 
         /// <summary>
-        /// Gets the value the property held before the change.
+        /// Gets or sets the value the property held before the change.
         /// </summary>
         public object OldValue
         {
             get { return oldValue; }
+            set { oldValue = value; }
         }
     }
 

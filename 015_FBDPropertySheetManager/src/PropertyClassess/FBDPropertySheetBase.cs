@@ -1264,7 +1264,7 @@ namespace FBDPropertySheetManager.PropertyClassess
             if (!isTagSymbol)
             {
                 tagManager.AddNewSymbol(-1, textBox.Text, string.Empty, allocNo, true,
-                (byte)SymbolType.ASSIGNED, (EnumOperandFieldType)EnumVarType.LOCAL);
+                (byte)2, EnumOperandFieldType.Local);
             }
             else
             {

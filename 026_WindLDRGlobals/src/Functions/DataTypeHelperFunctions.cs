@@ -57,7 +57,7 @@ namespace WindLDR.Globals.Functions
         /// Reads a label of SelectDataType, or a bracketed symbol such as "(W)", back into its data
         /// type. Any other text, null included, gives NoDataType.
         /// </summary>
-        public static EnumDataTypes GetDataType(string dataType)
+        public static EnumDataTypes GetDataType(this string dataType)
         {
             if (string.IsNullOrEmpty(dataType))
             {

@@ -125,7 +125,7 @@ namespace WindLDR.Globals.Functions
         /// gives 12, the base of "D10:P0" gives 10); a plain number gives itself. -1 when there is
         /// no number.
         /// </summary>
-        public static int GetAllocationNumberValue(string allocationNumber)
+        public static int GetAllocationNumberValue(this string allocationNumber)
         {
             if (string.IsNullOrEmpty(allocationNumber))
             {

@@ -276,7 +276,7 @@ namespace WindLDR.Globals.Functions
         /// numeric constants and indirection forms are checked before the prefix letter. That keeps
         /// a leading digit or '$' from being read as a device. A null operand throws.
         /// </summary>
-        public static EnumOperandTypes GetOperandType(string operand)
+        public static EnumOperandTypes GetOperandType(this string operand)
         {
             // An empty string is Undefined, so the operand[0] reads below are always in range.
             if (operand.Length < 1)

@@ -380,7 +380,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     }
                     else
                     {
-                        HelperFunctions.ShowError(InstalledKValidationMessage.INVALID_OPERAND, strTemp, functionBlock.FunctionBlockName);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALID_OPERAND, strTemp, functionBlock.FunctionBlockName);
                         bretVal = false;
                     }
                 }
@@ -492,7 +492,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
                 if (!isTagSymbol)
                 {
-                    tagManager.AddNewSymbol(-1, deviceAddress, string.Empty, deviceAddress, true, (Byte)EnumDBValues.IS_USED_BY_PROGRAM, EnumOperandFieldType.BIT);
+                    tagManager.AddNewSymbol(-1, deviceAddress, string.Empty, deviceAddress, true, (Byte)2, EnumOperandFieldType.BIT);
 
                 }
 
@@ -509,8 +509,8 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                     if (tagNameSymbol != null)
                     {
                         tagNameSymbol.GetSymbolId();
-                        (tagNameSymbol as IModifiableSymbol).SetIsUsed(true);
-                        (tagNameSymbol as IModifiableSymbol).SetComment(strCmtValue);
+                        tagNameSymbol.SetIsUsed(true);
+                        tagNameSymbol.SetComment(strCmtValue);
                     }
                     mapPropertyValue["Comment_" + propertyNumber.ToString()] = strCmtValue;
                 }

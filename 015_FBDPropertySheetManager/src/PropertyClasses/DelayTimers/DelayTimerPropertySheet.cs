@@ -558,7 +558,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                     // keeps the typed text. Any other edit clears the comment.
                     if (sym != null && currentPropertyName.StartsWith("TagName_"))
                     {                    
-                        comment = sym.Comment;
+                        comment = sym.GetComment();
                     }
                     else if(!currentPropertyName.StartsWith("Comment_"))
                     {
@@ -571,8 +571,8 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                         ISymbol symbol = HelperFunctions.CheckAndAddNewSymbol(symbolTable, allocationNo, allocationNo, comment, true);
                         if (symbol != null)
                         {
-                            symbol.IsUsed = true;
-                            symbol.Comment = comment;
+                            symbol.SetIsUsed(true);
+                            symbol.SetComment(comment);
                         }
                     }
                     mapPropertyValue["Comment_" + instanceValue.ToString()] = comment;

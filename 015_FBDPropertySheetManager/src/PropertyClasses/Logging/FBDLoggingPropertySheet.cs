@@ -160,7 +160,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
                     System.Text.RegularExpressions.Regex alphaNumSpecialChars = new System.Text.RegularExpressions.Regex(@"[/\\:*?""<>|#{}%&~]|\.{2,}|\.$|^\.");
                     if (alphaNumSpecialChars.IsMatch(folderName))
                     {
-                        HelperFunctions.ShowError((int)EnumShowError.FOLDER_NAME_IS_MISSING, string.Empty, string.Empty);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALID_FOLDER_NAME, string.Empty, string.Empty);
                         return false;
 
                     }

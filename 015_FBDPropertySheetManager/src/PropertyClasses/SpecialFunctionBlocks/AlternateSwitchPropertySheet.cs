@@ -242,7 +242,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 if (isTagSymbol == false)
                 {
                     tagManager.AddNewSymbol(-1, strAddress, string.Empty, strAddress,
-                        true, (Byte)WindLDR.Globals.Enums.EnumOperandFieldType.WORD_TYPE, WindLDR.Globals.Enums.EnumOperandFieldType.COILS);
+                        true, (Byte)2, WindLDR.Globals.Enums.EnumOperandFieldType.COILS);
                 }
                 ISymbol tempSymbol = symbolTable.GetSymbolFromTagName(strAddress);
 

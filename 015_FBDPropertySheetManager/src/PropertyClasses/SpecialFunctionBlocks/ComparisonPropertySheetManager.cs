@@ -21,6 +21,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
     using FBD.CommonEnumerations;
     using FBCommonInterfaces;
+    using FBDDataClasses.SpecialFunctionBlocks;
     using WindLDR.DialogManager;
     using WindLDR.GlobalPropertySheetManager;
     using WindLDR.Globals;
@@ -510,7 +511,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, PinString, string.Empty, PinString, true, (byte)SYMBOL_GROUP.USER,
+                        tagManager.AddNewSymbol(-1, PinString, string.Empty, PinString, true, (byte)2,
                               EnumOperandFieldType.None);
                     }
 

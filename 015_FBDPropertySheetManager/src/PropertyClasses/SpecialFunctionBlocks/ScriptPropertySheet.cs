@@ -270,7 +270,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     else
                     {
-                        HelperFunctions.ShowError((int)ErrorCode.OPERAND_INVALID_VALUE_0, tempOutPutData,
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALID_OPERAND, tempOutPutData,
                             functionBlock.FunctionBlockName);
                         status = false;
                     }
@@ -463,7 +463,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     if (!isTagSymbol)
                     {
                         tagManager.AddNewSymbol(-1, operandString, string.Empty, operandString,
-                            true, (byte)TagStatus.ALLOCATED_AND_USED, EnumOperandFieldType.Both);
+                            true, (byte)2, EnumOperandFieldType.Both);
                     }
                     // Registers the address in the symbol table before looking it up by tag name,
                     // so the lookup below can find it.

@@ -329,7 +329,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 // recognizable operand. In both cases the same wrong-input error is shown.
                 if (UpdatedAndValidatedInputOutput(e) == false || operand == EnumOperandTypes.Invalid)
                 {
-                    HelperFunctions.ShowError((int)ValidationErrorCode.ValidationErrorWrongInput, e.Value.ToString(), functionBlock.FunctionBlockName);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALID_OPERAND, e.Value.ToString(), functionBlock.FunctionBlockName);
                     return false;
                 }
             }
@@ -486,7 +486,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, alloactionNumber, string.Empty, alloactionNumber, true, Convert.ToByte(SymbolTableType.Unverified), EnumOperandFieldType.BLOCK_TAG);
+                        tagManager.AddNewSymbol(-1, alloactionNumber, string.Empty, alloactionNumber, true, (byte)2, EnumOperandFieldType.BLOCK_TAG);
                     }
                     ISymbol symbol = symbolTable.GetSymbolFromTagName(alloactionNumber);
                     // Which comment is kept: editing a tag whose symbol exists takes the symbol's

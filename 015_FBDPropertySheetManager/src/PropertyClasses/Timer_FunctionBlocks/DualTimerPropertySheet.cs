@@ -47,9 +47,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Timer_FunctionBlocks
 
         public override void CreateListOfInstructionDropDownItems()
         {
-            switch ((FBCommandType)(commandID))
+            switch ((FBType)(commandID))
             {
-                case FBCommandType.DUALTIMER:
+                case FBType.DTIM:
                     {
                         propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol, (int)FunctionBlock.FunctionBlockType);
                         break;

@@ -387,7 +387,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
 
                             switch ((TimeUnitEnum)item)
                             {
-                                case TimeUnitEnum.TimeUnitUseTime:
+                                case TimeUnitEnum._1sec:
                                     reference = "1 " + XMLResourceManager.Default.GetMLString("SEC_0");
                                     break;
                                 case TimeUnitEnum._100ms:
@@ -490,7 +490,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
                     if (!isTagSymbol)//user has modified the "Tag name" old tag name should be deleted and a new tag will be assigned
                     {
                         //Remove old Tag name it is not longer used by the tag 
-                        tagManager.AddNewSymbol(-1, tagNameValue, string.Empty, tagNameValue, true, (byte)RLLMultiLanguageStrings.USED_0, EnumOperandFieldType.Block);
+                        tagManager.AddNewSymbol(-1, tagNameValue, string.Empty, tagNameValue, true, (byte)2, EnumOperandFieldType.Block);
                     }
 
                     ISymbol tagSymbol = symbolTable.GetSymbolFromTagName(tagNameValue) as ISymbol;
