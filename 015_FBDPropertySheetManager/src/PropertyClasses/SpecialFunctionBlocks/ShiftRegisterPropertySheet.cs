@@ -317,7 +317,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     else
                     {
-                        HelperFunctions.ShowError((int)ENUM_INLINE_TAG_STATUS.WRONG_DEVICE_INPUT_FOR_MASTER_CONTROL, inputValue, functionBlock.FunctionBlockName);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALID_OPERAND, inputValue, functionBlock.FunctionBlockName);
                         retValue = false;
                     }
                 }
@@ -463,7 +463,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     if (!this.isTagSymbol)
                     {
-                        this.tagManager.AddNewSymbol(-1, devAddress, commentOnEntry, devAddress, true, (byte)FBD.CommonEnumerations.FieldType.Local, EnumOperandFieldType.LocalVariable);
+                        this.tagManager.AddNewSymbol(-1, devAddress, commentOnEntry, devAddress, true, (byte)2, EnumOperandFieldType.LocalVariable);
                     }
                     this.symbolTable.CheckAndAdd(devAddress);
 
