@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -8,6 +9,8 @@ using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using FBDCompilationDeCompilation.CodeFile;
 using FBDConfigurationManagement;
+using FBDPropertySheetManager;
+using FBDPropertySheetManager.GridProperties;
 using FBDScreenManager;
 using FBDSerialization;
 using FBDValidation;
@@ -106,6 +109,26 @@ namespace Tests
             Assert.Same(blocks[0].OutputConnectors[0], wires[0].SourceConnector);
             Assert.Same(blocks[1].InputConnectors[0], wires[0].EndConnector);
             Assert.Same(blocks[2].InputConnectors[0], wires[1].EndConnector);
+        }
+
+        [Fact]
+        public void AnEditOfTheAddressInThePropertySheetOfAPlacedInputIsPutIntoTheBlock()
+        {
+            IFunctionBlock input = Place(FBType.INPUT, 50);
+            bool refreshed = false;
+            FBDPropertySheetHandler handler = new FBDPropertySheetHandler();
+            handler.GetSymbolReference = (operands, instructionId, dataType) => { };
+            handler.DelUpdateSpecialFunctionBlock = (cursorID, settingTab) => 0;
+            handler.AfterPropertyUpdationCompleted += (s, e) => refreshed = true;
+            handler.OnDrawingEntityPropartyUpdation += (s, e) => { };
+
+            FBDPropertyGridItem item = handler.GetPropertiesOfSelectedInstruction(input, new TagProvider(), table, screenManager.GetMainCircuitDaigram());
+            PropertyDescriptor address = TypeDescriptor.GetProperties(item)["BlockNumber_0"];
+            Assert.Equal("I0000", address.GetValue(item).ToString());
+            address.SetValue(item, "I5");
+
+            Assert.Equal("I0005", input.OperandStructure.AllocationNumber);
+            Assert.True(refreshed);
         }
     }
 }

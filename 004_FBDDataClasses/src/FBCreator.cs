@@ -41,6 +41,7 @@ namespace FBDDataClasses
                 { FBType.AND, (p, i) => new FBAND(p, i) },
                 { FBType.OR, (p, i) => new FBOR(p, i) },
                 { FBType.NOR, (p, i) => new FBNOR(p, i) },
+                { FBType.NAND, (p, i) => new FBNAND(p, i) },
                 { FBType.XOR, (p, i) => new FBXOR(p, i) },
                 { FBType.NOT, (p, i) => new FBNOT(p, i) },
                 { FBType.INPUT, (p, i) => new Input(p, i) },

@@ -17,5 +17,10 @@ namespace WindLDR.GlobalPropertySheetManager
         /// Sort level passed to ITagProvider.AddNewSymbol for a symbol the sheet registers.
         /// </summary>
         public const byte PRIMARY_LEVEL = 1;
+
+        /// <summary>
+        /// Separates a property's name from its row index, as in "TagName_1".
+        /// </summary>
+        public const char cUnderscore = '_';
     }
 }

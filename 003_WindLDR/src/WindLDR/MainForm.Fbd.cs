@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using FBCommonInterfaces;
 using FBDCompilationDeCompilation.CodeFile;
 using FBDDataClasses;
+using FBDPropertySheetManager;
 using FBDScreenManager;
 using FBDSerialization;
 using FBDValidation;
@@ -31,6 +32,7 @@ namespace WindLDR
         private const string FbdFileExtension = ".fbd";
 
         private FunctionalBlockDiagram fbdEditor;
+        private FBDPropertySheetHandler fbdPropertySheetHandler;
 
         /// <summary>
         /// A new project whose program is a function block diagram of an FT1A controller, shown
@@ -129,7 +131,18 @@ namespace WindLDR
         /// </summary>
         private void ShowFbdPropertySheet()
         {
-            fbdEditor.PropertySheet.SelectedObject = fbdEditor.ScreenManager.GetSelectedFunctionBlock(-1);
+            if (fbdPropertySheetHandler == null)
+            {
+                fbdPropertySheetHandler = new FBDPropertySheetHandler();
+                fbdPropertySheetHandler.GetSymbolReference = (operands, instructionId, dataType) => fbdEditor.RefreshDiagram();
+                fbdPropertySheetHandler.DelUpdateSpecialFunctionBlock = (cursorID, settingTab) => 0;
+                fbdPropertySheetHandler.AfterPropertyUpdationCompleted += (s, e) => fbdEditor.RefreshDiagram();
+                fbdPropertySheetHandler.OnDrawingEntityPropartyUpdation += (s, e) => fbdEditor.RefreshDiagram();
+                fbdPropertySheetHandler.DelRefreshPropertySheet = ShowFbdPropertySheet;
+            }
+            IFunctionBlock block = fbdEditor.ScreenManager.GetSelectedFunctionBlock(-1);
+            fbdEditor.PropertySheet.SelectedObject = block == null ? null
+                : fbdPropertySheetHandler.GetPropertiesOfSelectedInstruction(block, tagProvider, symbolTable, fbdEditor.ScreenManager.GetMainCircuitDaigram());
         }
 
         /// <summary>

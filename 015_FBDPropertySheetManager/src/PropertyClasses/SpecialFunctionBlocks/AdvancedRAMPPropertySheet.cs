@@ -346,7 +346,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 List<int> repeatedOperandValueIndex = null;
                 // The position passed to validation is one more than the property suffix. Passing
                 // -1 makes the check search all operands for repeats.
-                if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), enumDataType, true, e.Value.ToString(), instanceCount + 1, false, operandValueIndex, out repeatedOperandValueIndex))
+                if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), enumDataType, true, e.Value.ToString(), instanceCount + 1, false, operandValueIndex, ref repeatedOperandValueIndex))
                 {
                     return false;
                 }

@@ -377,6 +377,34 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
         }
 
         /// <summary>
+        /// Puts an edit of the control register (TagName_1) or the operation status (TagName_2)
+        /// into the block's first or second parameter operand; the operation status must lie on
+        /// a multiple of ten. Other properties pass unchanged.
+        /// </summary>
+        private bool UpdatedParameterData(PropertySpecEventArgs e)
+        {
+            string propertyName = e.Property.Name;
+            if (propertyName != "TagName_1" && propertyName != "TagName_2")
+            {
+                return true;
+            }
+            int rowIndex = System.Convert.ToInt32(propertyName.Split('_')[1]);
+            List<int> repeatedOperands = null;
+            if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), EnumDataTypes.Word, true, e.Value.ToString(), rowIndex + 1, false, -1, ref repeatedOperands))
+            {
+                return false;
+            }
+            if (rowIndex == 2 && e.Value.ToString().Length > 0 && !CheckForPulsPwmLeastDigitAllocationForOperationStatus(e.Value.ToString()))
+            {
+                HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.LEAST_ALLOCATION_NUMBER_ZERO, string.Empty, string.Empty);
+                return false;
+            }
+            this.FunctionBlock.SetOperandStructValue(rowIndex - 1, e.Value.ToString());
+            this.mapPropertyValue["DeviceAddress_" + rowIndex.ToString()] = e.Value;
+            return true;
+        }
+
+        /// <summary>
         /// Check for least digit in allocation number while entering Operator status
         /// </summary>
         /// <param name="allocationNumber"></param>

@@ -365,7 +365,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                 // check.
                                 if (i > 1 && e.Value.ToString().Length > 0 && !CheckForPulsPwmLeastDigitAllocationForOperationStatus(e.Value.ToString()))
                                 {
-                                    WindLDR.DialogManager.HelperFunctions.ShowError((int)WindLDR.DialogManager.ErrorCodes.IncorrectOperandType, string.Empty, string.Empty);
+                                    WindLDR.DialogManager.HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDATALLOCATIONTYPE, string.Empty, string.Empty);
                                     return false;
                                 }
                                 ramp.SetOperandStructValue(i - 1, e.Value.ToString());
@@ -468,8 +468,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 ramp.ReversibleControlEnable = 0;
                 ramp.ControlDirection = false;
                 ramp.PresetValue = 100000000;
-                ramp.ControlRegister = 0;
-                ramp.OperationStatus = 0;
+                ramp.ControlRegister = string.Empty;
+                ramp.OperationStatus = string.Empty;
             }
             this.mapPropertyValue[name] = e.Value;
             // The secondary operands are appended to the shared reference list on every call,
@@ -586,7 +586,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     else
                     {
-                        WindLDR.DialogManager.HelperFunctions.ShowError((int)WindLDR.DialogManager.ErrorCodes.IncorrectOperandType,
+                        WindLDR.DialogManager.HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDATALLOCATIONTYPE,
                             allocNum, instructionName);
                         retVal = false;
                     }
@@ -637,7 +637,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 }
                 else
                 {
-                    WindLDR.DialogManager.HelperFunctions.ShowError((int)WindLDR.DialogManager.ErrorCodes.IncorrectOperandType,
+                    WindLDR.DialogManager.HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDATALLOCATIONTYPE,
                             allocationNumber, instructionName);
                     return false;
                 }

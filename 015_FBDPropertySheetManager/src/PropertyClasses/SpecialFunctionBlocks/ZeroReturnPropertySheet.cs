@@ -83,7 +83,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
         {
             // The block is listed in the instruction drop-down only when the sheet was opened for
             // the pulse/PWM command.
-            if (commandID == (int)InstructionType.PULSE_PWM)
+            if (commandID == (int)FBD.CommonEnumerations.FBType.ZRN)
             {
                 propertyInfo.Instrutions.Add(FunctionBlock.BlockSymbol, (int)FunctionBlock.FunctionBlockType);
             }
@@ -378,7 +378,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                 if (propertyIndex > NumericConstants.ONE && e.Value.ToString().Length > 0 &&
                                        !CheckForPulsPwmLeastDigitAllocationForOperationStatus(e.Value.ToString()))
                                 {
-                                    HelperFunctions.ShowError((int)EnumErrors.ERROR_IN_TWO_ALLOCATED_NUMBERS_DIFFERENCE, string.Empty, string.Empty);
+                                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.LEAST_ALLOCATION_NUMBER_ZERO, string.Empty, string.Empty);
                                     return false;
                                 }
                                 functionBlock.SetOperandStructValue(propertyIndex - NumericConstants.ONE, e.Value.ToString());
@@ -628,7 +628,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     else
                     {
-                        HelperFunctions.ShowError((int)EnumErrors.ERROR_CONNECTION_NOT_ALLOWED, allocationNumber, instructionName);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDATALLOCATIONTYPE, allocationNumber, instructionName);
                         output = false;
                     }
                 }
@@ -682,7 +682,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         }
                         else
                         {
-                            HelperFunctions.ShowError((int)EnumErrors.ERROR_CONNECTION_NOT_ALLOWED, allocationNumber, instructionName);
+                            HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDATALLOCATIONTYPE, allocationNumber, instructionName);
                             return false;
                         }
                     case NumericConstants.TWO:
@@ -690,7 +690,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         {
                             return true;
                         }
-                        HelperFunctions.ShowError((int)EnumErrors.ERROR_CONNECTION_NOT_ALLOWED, allocationNumber, instructionName);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDATALLOCATIONTYPE, allocationNumber, instructionName);
                         return false;
                 }
             }

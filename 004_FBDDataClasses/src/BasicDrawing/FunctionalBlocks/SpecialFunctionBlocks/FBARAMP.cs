@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using FBCommonInterfaces;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 
 namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
 {
@@ -9,7 +10,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
     /// Ramp table pulse output (FBType.ARAMP) on one of the pulse outputs.
     /// </summary>
     [Serializable]
-    public class FBARAMP : FunctionBlock
+    public class FBARAMP : FBPulseBase
     {
         public FBARAMP(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
@@ -17,8 +18,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         }
 
         /// <summary>
-        /// Pulse output the block drives, counted from 0 (see OutputNumberEnum).
+        /// The ramp table: number of steps and the settings of each step.
         /// </summary>
-        public int OutputNumber { get; set; }
+        public ARAMPConfiguration ARAMPConfigurationData { get; set; } = new ARAMPConfiguration();
     }
 }

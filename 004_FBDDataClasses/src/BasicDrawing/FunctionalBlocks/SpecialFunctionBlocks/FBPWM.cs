@@ -9,16 +9,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
     /// Pulse width modulation output (FBType.PWM) on one of the pulse outputs.
     /// </summary>
     [Serializable]
-    public class FBPWM : FunctionBlock
+    public class FBPWM : FBPulseBase
     {
         public FBPWM(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
         }
-
-        /// <summary>
-        /// Pulse output the block drives, counted from 0 (see OutputNumberEnum).
-        /// </summary>
-        public int OutputNumber { get; set; }
     }
 }

@@ -9,16 +9,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
     /// Pulse output (FBType.PULS): a pulse train on one of the pulse outputs.
     /// </summary>
     [Serializable]
-    public class FBPulseOutput : FunctionBlock
+    public class FBPulseOutput : FBPulseBase
     {
         public FBPulseOutput(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
         {
         }
-
-        /// <summary>
-        /// Pulse output the block drives, counted from 0 (see OutputNumberEnum).
-        /// </summary>
-        public int OutputNumber { get; set; }
     }
 }

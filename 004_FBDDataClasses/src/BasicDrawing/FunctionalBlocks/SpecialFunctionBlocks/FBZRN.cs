@@ -9,7 +9,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
     /// Zero return (FBType.ZRN) on one of the pulse outputs.
     /// </summary>
     [Serializable]
-    public class FBZRN : FunctionBlock
+    public class FBZRN : FBPulseBase
     {
         public FBZRN(Point startPos, IFunctionBlockInfo fbInfo)
             : base(startPos, fbInfo)
@@ -17,8 +17,25 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         }
 
         /// <summary>
-        /// Pulse output the block drives, counted from 0 (see OutputNumberEnum).
+        /// Device address of the control register.
         /// </summary>
-        public int OutputNumber { get; set; }
+        public string ControlRegister { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Device address of the operation status.
+        /// </summary>
+        public string OperationStatus { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Puts the zero return settings of CommunicationData into the parameter operands that
+        /// follow the control register and the operation status.
+        /// </summary>
+        public void SetCommunicationData()
+        {
+            for (int i = 0; i < CommunicationData.Count && i + 2 < ListOfSecondryOperands.Count; i++)
+            {
+                SetOperandStructValue(i + 2, CommunicationData[i]);
+            }
+        }
     }
 }

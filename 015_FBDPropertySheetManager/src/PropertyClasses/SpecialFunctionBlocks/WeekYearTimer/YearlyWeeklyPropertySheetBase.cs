@@ -410,7 +410,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                     // isTagSymbol was set true just above, so this branch never runs on this path.
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, address, string.Empty, address, true, (byte)2, EnumOperandFieldType.Local);
+                        tagManager.AddNewSymbol(-1, address, string.Empty, address, true, (byte)2, WindLDR.Globals.Enums.EnumOperandFieldType.Local);
                     }
 
 
