@@ -161,7 +161,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             // The three register rows exist only when the command is the advanced ramp block.
             // Their order fixes the keys: 1 is Control, 2 is Monitor and 3 is Operation Status.
-            if (controlAsType == FBType.ADVANCED_RAMP)
+            if (controlAsType == FBType.ARAMP)
             {
 
                 categoryHeader = CNTRLREG;
@@ -346,7 +346,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 List<int> repeatedOperandValueIndex = null;
                 // The position passed to validation is one more than the property suffix. Passing
                 // -1 makes the check search all operands for repeats.
-                if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), enumDataType, true, e.Value.ToString(), instanceCount + 1, false, operandValueIndex, out repeatedOperandValueIndex))
+                if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), enumDataType, true, e.Value.ToString(), instanceCount + 1, false, operandValueIndex, ref repeatedOperandValueIndex))
                 {
                     return false;
                 }
