@@ -61,6 +61,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -103,6 +104,10 @@ namespace WindLDR
                 case MenuButtonOptions.WindLDROptions: return "Options...";
                 case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
                 case MenuButtonOptions.ConvertProgram: return "Convert";
+                case MenuButtonOptions.ConfigureCommunicationSettings: return "Communication Settings...";
+                case MenuButtonOptions.OnlineDownloadProgram: return "Download...";
+                case MenuButtonOptions.OnlineUploadProgram: return "Upload...";
+                case MenuButtonOptions.OnlineMonitor: return "Monitor";
                 default: return command.ToString();
             }
         }
@@ -162,6 +167,18 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.ConvertProgram:
                     ConvertFbdProgram();
+                    break;
+                case MenuButtonOptions.ConfigureCommunicationSettings:
+                    ShowCommunicationSettings();
+                    break;
+                case MenuButtonOptions.OnlineDownloadProgram:
+                    DownloadProgram();
+                    break;
+                case MenuButtonOptions.OnlineUploadProgram:
+                    UploadProgram();
+                    break;
+                case MenuButtonOptions.OnlineMonitor:
+                    ToggleMonitor();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

@@ -4,6 +4,8 @@ using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.PLCCommunication;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 
@@ -31,6 +33,9 @@ namespace WindLDR
             // The program type comes first: the PLC type setter picks its files by it.
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            // The communication settings (connection type, the controller's address and port) from WINDLDR.ini.
+            GlobalObjects.CommSettings = new CommunicationSettings() { EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) };
+            new CommunicationDataSerializer("WINDLDR.ini", "Talvinia", GlobalFunctions.GetWindLDRFolderName()).Read(GlobalFunctions.PLCType, GlobalObjects.CommSettings);
             // The script compiler knows the script functions of the instruction data.
             ScriptManager.ConfigurationManager.ConfigManager.Instance.WLRScriptInstructions = ConfigurationManager.Instance.GetWLRScriptInstructions();
             Application.Run(new MainForm());

@@ -108,12 +108,18 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         /// <summary>
         /// Reads the stop and reset inputs (0xFF: not used) from the settings bytes, as the book
-        /// models read them, so that the run/stop control and the simulator see the settings.
+        /// models read them, so that the run/stop control and the simulator see the settings; also
+        /// the ports' communication parameters and the three cartridge slots (16 bytes each, as
+        /// WriteFC6AAnalogCartridgeToFASData writes them), which the program conversion checks.
         /// </summary>
         public override void FASToDataMembers()
         {
             StopInput = ReadByteFromArray(arrFunctionAreaSettings, _addrStopInput, StopInput);
             ResetInput = ReadByteFromArray(arrFunctionAreaSettings, _addrResetInput, ResetInput);
+            FASToDataMembersForCommunicationModule();
+            AnalogCartridgesSettings1 = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrCartridgeSettings, AnalogCartridgesSettings1 ?? new byte[16]);
+            AnalogCartridgesSettings2 = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrCartridgeSettings + 16, AnalogCartridgesSettings2 ?? new byte[16]);
+            AnalogCartridgesSettings3 = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrCartridgeSettings + 32, AnalogCartridgesSettings3 ?? new byte[16]);
         }
         #endregion
         #region CheckFWVersion

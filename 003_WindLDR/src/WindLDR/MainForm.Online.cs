@@ -1,0 +1,159 @@
+using System.IO;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Online;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.ResourceManagement;
+using WindLDR.MonitorSimulationManager;
+using WindLDR.PLCCommunication;
+using WindLDR.Serialization;
+using WindLDR.TagManager;
+
+namespace WindLDR
+{
+    /// <summary>
+    /// The Online commands of the main window: communication settings, download of the project's
+    /// program to the controller, upload of the controller's program as the open project, and
+    /// monitoring of the program's bit devices on the controller.
+    /// </summary>
+    public partial class MainForm
+    {
+        /// <summary>
+        /// Device letters of the contacts and coils whose state the monitor reads as one bit.
+        /// </summary>
+        private const string MonitoredBitDevices = "XYMRTC";
+
+        private Timer monitorTimer;
+        private MonitorManager monitorManager;
+
+        private void ShowCommunicationSettings()
+        {
+            new dialogManager().ShowCommunicationSettingsDialog();
+        }
+
+        /// <summary>
+        /// Converts the project's program into its code file and downloads it to the controller
+        /// through the download dialog; a new project is saved first.
+        /// </summary>
+        private void DownloadProgram()
+        {
+            StopMonitor();
+            // The download looks for the project's web pages beside its file: a new project is saved first.
+            if (string.IsNullOrEmpty(ladder.FileName))
+            {
+                SaveProject();
+                if (string.IsNullOrEmpty(ladder.FileName))
+                {
+                    return;
+                }
+            }
+            string codeFile = Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName);
+            new dialogManager().ShowFormDownLoadProgram(null, null, refresh => { }, this, codeFile, ladder, symbolTable, DownloadDialogType.StandardDownload, false);
+        }
+
+        /// <summary>
+        /// Uploads the controller's program through the upload dialog and opens it as the project:
+        /// its code file is read back into mnemonics and rungs.
+        /// </summary>
+        private void UploadProgram()
+        {
+            StopMonitor();
+            using (UploadDialog dialog = new UploadDialog())
+            {
+                if (!dialog.ShowUploadDialog())
+                {
+                    return;
+                }
+                Ladder uploaded = (Ladder)dialog.UploadedLadder;
+                SymbolTable table = new SymbolTable(-1);
+                if (!new LadderSerialiser().ReadCodeFile(dialog.UploadedCodeFileName, table, 0, uploaded, true, false))
+                {
+                    MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_UPLOAD_READ_FAILED", "The uploaded program could not be read."));
+                    return;
+                }
+                new LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table);
+                uploaded.FileName = null;
+                StartProject(uploaded, table);
+                ShowLadderEditor();
+            }
+        }
+
+        /// <summary>
+        /// Starts monitoring (the contacts and coils show their devices' states on the controller,
+        /// read every half second) or stops it when it runs.
+        /// </summary>
+        private void ToggleMonitor()
+        {
+            if (monitorTimer != null)
+            {
+                StopMonitor();
+                return;
+            }
+            IConnectionManager connectionManager = new ConnectionManager();
+            connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
+            IProtocol protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
+            if (!protocol.MakeConnectionWithPLC(false, true))
+            {
+                return;
+            }
+            monitorManager = new MonitorManager(protocol);
+            GlobalFunctions.EditorMode = EnumEditorMode.Monitor;
+            screenManager.SetEditorMode(Constant.MainProgramID, EnumEditorMode.Monitor);
+            monitorTimer = new Timer() { Interval = 500 };
+            monitorTimer.Tick += (s, e) => ReadMonitorValues();
+            monitorTimer.Start();
+            ReadMonitorValues();
+        }
+
+        private void StopMonitor()
+        {
+            if (monitorTimer == null)
+            {
+                return;
+            }
+            monitorTimer.Dispose();
+            monitorTimer = null;
+            monitorManager = null;
+            GlobalFunctions.EditorMode = EnumEditorMode.Edit;
+            screenManager.SetEditorMode(Constant.MainProgramID, EnumEditorMode.Edit);
+            ladderEditor.RefreshDiagram();
+        }
+
+        /// <summary>
+        /// Reads the state of each contact's and coil's bit device from the controller into the
+        /// instruction and redraws the editor; a failed read stops the monitor.
+        /// </summary>
+        private void ReadMonitorValues()
+        {
+            foreach (IRung rung in ladder.AllRungs)
+            {
+                foreach (IRungElement element in rung.RungElementList)
+                {
+                    if (element.GetNoOfOperands() != 1)
+                    {
+                        continue;
+                    }
+                    string address = element.GetOperand(0).AllocationNumber;
+                    if (string.IsNullOrEmpty(address) || MonitoredBitDevices.IndexOf(address[0]) < 0)
+                    {
+                        continue;
+                    }
+                    bool state = false;
+                    if (!monitorManager.ReadOneBitOperand(new MonitorOperand(address), ref state))
+                    {
+                        StopMonitor();
+                        return;
+                    }
+                    element.SetCurrentValue(0, state ? 1u : 0u);
+                }
+            }
+            ladderEditor.RefreshDiagram();
+        }
+    }
+}
