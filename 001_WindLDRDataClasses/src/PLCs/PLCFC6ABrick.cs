@@ -28,6 +28,33 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
+        /// The largest code file: the user program capacity the device setting gives (72,000 bytes;
+        /// 800,000 on the book standard models; with the 128 KB area 640,000 on the CAN and 384,000
+        /// on the standard brick models, as the download dialog shows them) with the timer, counter,
+        /// label, sum-check and settings sections.
+        /// </summary>
+        public override long GetMaximumCodeFileSizeInByte()
+        {
+            long capacity = 72000;
+            if (Globals.Functions.GlobalFunctions.IsFC6ABookStandard(m_PLCType))
+            {
+                capacity = 800000;
+            }
+            else if (GetFunctionAreaSettings() != null && GetFunctionAreaSettings().Is128kbEnabled)
+            {
+                if (Globals.Functions.GlobalFunctions.IsFC6ABrickCAN(m_PLCType))
+                {
+                    capacity = 640000;
+                }
+                else if (Globals.Functions.GlobalFunctions.IsFC6ABrickStandard(m_PLCType))
+                {
+                    capacity = 384000;
+                }
+            }
+            return GetTotalCodeSize(capacity);
+        }
+
+        /// <summary>
         /// Creates the code generator of the family.
         /// </summary>
         protected virtual BinaryCodeGenerator CreateCodeGenerator()
