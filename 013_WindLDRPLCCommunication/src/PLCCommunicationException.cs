@@ -171,8 +171,18 @@ namespace WindLDR.PLCCommunication
             }
         }
 
+        /// <summary>
+        /// Transfers run on worker threads: the message is shown on the thread of the program's
+        /// first window, which owns the windows.
+        /// </summary>
         private static void Show(PlcCommunicationResourceId caption, string text, MessageBoxIcon icon)
         {
+            Form owner = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (owner != null && owner.InvokeRequired)
+            {
+                owner.Invoke(new Action(() => MessageBox.Show(owner, text, Text(caption), MessageBoxButtons.OK, icon)));
+                return;
+            }
             MessageBox.Show(text, Text(caption), MessageBoxButtons.OK, icon);
         }
     }
