@@ -145,7 +145,7 @@ namespace WindLDR.DialogManager
 
                     // Grid row i belongs to entry i of GetFC6AStandardModeFunctionsListForRAMP.
                     // GenerateDataLoggingSettings adds exactly one row per entry, in that order.
-                    if (standardModeList[e.RowIndex] == EnumFunctionItemsForRAMP.ReversibleControl)
+                    if (standardModeList[e.RowIndex] == EnumFunctionItemsForRAMP.ReversibleControlEnable)
                     {
                         // The Control Direction and Absolute Position rows move their value
                         // between the cell Value and the cell Tag. While read-only, the chosen
@@ -163,7 +163,7 @@ namespace WindLDR.DialogManager
                                 SetRowData(directionRowIndex, null, gridDataLoggingSettings[(int)Columns.Setting, directionRowIndex].Tag.ToString(), string.Empty, null, false);
                             }
 
-                            directionRowIndex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionModeSetting);
+                            directionRowIndex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionMode);
                             if (directionRowIndex != -1 && gridDataLoggingSettings[(int)Columns.Setting, directionRowIndex].ReadOnly)
                             {
                                 SetRowData(directionRowIndex, null, gridDataLoggingSettings[(int)Columns.Setting, directionRowIndex].Tag.ToString(), string.Empty, null, false);
@@ -177,7 +177,7 @@ namespace WindLDR.DialogManager
                                 SetRowData(directionRowIndex, null, string.Empty, gridDataLoggingSettings[(int)Columns.Setting, directionRowIndex].Value.ToString(), null, true);
                             }
 
-                            directionRowIndex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionModeSetting);
+                            directionRowIndex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionMode);
                             if (directionRowIndex != -1 && !gridDataLoggingSettings[(int)Columns.Setting, directionRowIndex].ReadOnly)
                             {
                                 SetRowData(directionRowIndex, null, string.Empty, gridDataLoggingSettings[(int)Columns.Setting, directionRowIndex].Value.ToString(), null, true);
@@ -186,7 +186,7 @@ namespace WindLDR.DialogManager
 
                         UpdateDescription();
                     }
-                    else if (standardModeList[e.RowIndex] == EnumFunctionItemsForRAMP.AbsolutePositionModeSetting)
+                    else if (standardModeList[e.RowIndex] == EnumFunctionItemsForRAMP.AbsolutePositionMode)
                     {
                         UpdateDescription();
                     }
@@ -344,7 +344,7 @@ namespace WindLDR.DialogManager
         private void cmbInstructionType_SelectedIndexChanged(object sender, EventArgs e)
         {
             int minPulseFrequency, maxPulseFrequency, incrementPulseFrequency;
-            int rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.ReversibleControl);
+            int rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.ReversibleControlEnable);
             if (rowIndex != -1)
             {
                 string[] items = GetReversibleControlEnableTypeList();
@@ -355,7 +355,7 @@ namespace WindLDR.DialogManager
                 SetRowData(rowIndex, null, XMLResourceManager.Default.GetMLString("IDS_RAMPST_REVERSIBLE0"), string.Empty, null, items.Length <= 1, items);
             }
 
-            rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseFrequencyS1);
+            rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.SteadyPulseFrequency);
             if (rowIndex != -1)
             {
                 GetMaxAndMinPulsFrequency(out minPulseFrequency, out maxPulseFrequency, out incrementPulseFrequency);
@@ -372,7 +372,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseFrequencyS2);
+            rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.InitialPulseFrequency);
             if (rowIndex != -1)
             {
                 GetMaxAndMinPulsFrequency(out minPulseFrequency, out maxPulseFrequency, out incrementPulseFrequency);
@@ -483,11 +483,11 @@ namespace WindLDR.DialogManager
             {
                 switch (PLCTypeDependentFunctionality.Instance.GetSettingNameForControlRegisterS1RAMP(index))
                 {
-                    case EnumSettingNameForRAMPControlRegister.Empty:
+                    case EnumSettingNameForRAMPControlRegister.NotSupported:
                         return;
 
-                    case EnumSettingNameForRAMPControlRegister.PulseFrequencyS1:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseFrequencyS1);
+                    case EnumSettingNameForRAMPControlRegister.SteadyPulseFrequency_HighWord:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.SteadyPulseFrequency);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index);
@@ -498,39 +498,39 @@ namespace WindLDR.DialogManager
                     // case appends the next one. For offsets 0 and 1 the cell shows the offset-0
                     // address, a comma, then the offset-1 address. The upper-word entry must come
                     // earlier in the layout.
-                    case EnumSettingNameForRAMPControlRegister.PulseFrequencyS1LowerWord:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseFrequencyS1);
+                    case EnumSettingNameForRAMPControlRegister.SteadyPulseFrequency_LowWord:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.SteadyPulseFrequency);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = string.Format("{0}, {1}", gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value, GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index));
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.PulseFrequencyS2:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseFrequencyS2);
+                    case EnumSettingNameForRAMPControlRegister.InitialPulseFrequency_HighWord:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.InitialPulseFrequency);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index);
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.PulseFrequencyS2LowerWord:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseFrequencyS2);
+                    case EnumSettingNameForRAMPControlRegister.InitialPulseFrequency_LowWord:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.InitialPulseFrequency);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = string.Format("{0}, {1}", gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value, GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index));
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.AccelerationTime:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.AccelerationTime);
+                    case EnumSettingNameForRAMPControlRegister.FrequencyChangeTime:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.FrequencyChangeTime);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index);
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.PulseOutputSettingBits:
+                    case EnumSettingNameForRAMPControlRegister.ControleDirection:
                         itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.ControlDirection);
                         if (itemIndex != -1)
                         {
@@ -538,32 +538,32 @@ namespace WindLDR.DialogManager
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.TargetPulseCounter:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.TargetPulseCounter);
+                    case EnumSettingNameForRAMPControlRegister.PresetValue_HihgWord:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PresetValue);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index);
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.TargetPulseCounterLowerWord:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.TargetPulseCounter);
+                    case EnumSettingNameForRAMPControlRegister.PresetValue_LowWord:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PresetValue);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = string.Format("{0}, {1}", gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value, GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index));
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.PulseCurrentValue:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseCurrentValue);
+                    case EnumSettingNameForRAMPControlRegister.CurrentValue_HighWrod:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.CurrentValue);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index);
                         }
                         break;
 
-                    case EnumSettingNameForRAMPControlRegister.PulseCurrentValueLowerWord:
-                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseCurrentValue);
+                    case EnumSettingNameForRAMPControlRegister.CurrentValue_LowWord:
+                        itemIndex = GetRowIndex(EnumFunctionItemsForRAMP.CurrentValue);
                         if (itemIndex != -1)
                         {
                             gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value = string.Format("{0}, {1}", gridDataLoggingSettings[(int)Columns.DR, itemIndex].Value, GlobalFunctions.IncrementOperand(txtS1DeviceAddress.Text, (uint)index));
@@ -580,9 +580,7 @@ namespace WindLDR.DialogManager
 
                     // Reserved entries use up an offset but show nothing, so later addresses keep
                     // their positions.
-                    case EnumSettingNameForRAMPControlRegister.Reserved1:
-                    case EnumSettingNameForRAMPControlRegister.Reserved2:
-                    case EnumSettingNameForRAMPControlRegister.Reserved3:
+                    case EnumSettingNameForRAMPControlRegister.Reserved:
                         break;
 
                     // A layout entry not handled here throws, so a new register kind needs its own
@@ -643,23 +641,23 @@ namespace WindLDR.DialogManager
             // in place.
             if (CommunicationData.Length >= 11)
             {
-                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.PulseFrequencyS1, CommunicationData[1]);
-                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.PulseFrequencyS2, CommunicationData[2]);
-                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.AccelerationTime, CommunicationData[3]);
-                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.FrequencyCurveSelection, CommunicationData[10]);
+                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.SteadyPulseFrequency, CommunicationData[1]);
+                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.InitialPulseFrequency, CommunicationData[2]);
+                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.FrequencyChangeTime, CommunicationData[3]);
+                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.FrequencyChangeCurve, CommunicationData[10]);
                 // Reversible Control must be loaded before Control Direction and Absolute
                 // Position. Setting it raises CellValueChanged, which moves the parked Tag into
                 // those rows' Value. If they were loaded first, that move would overwrite the
                 // loaded values.
-                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.ReversibleControl, CommunicationData[4]);
+                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.ReversibleControlEnable, CommunicationData[4]);
                 // Direction and absolute position are loaded only when Reversible Control is not
                 // index 0. SaveSymbol writes them only in that case too.
                 if (communicationData[4] != "0")
                 {
                     SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.ControlDirection, CommunicationData[5]);
-                    SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.AbsolutePositionModeSetting, CommunicationData[9]);
+                    SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.AbsolutePositionMode, CommunicationData[9]);
                 }
-                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.TargetPulseCounter, CommunicationData[6]);
+                SetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.PresetValue, CommunicationData[6]);
             }
         }
 
@@ -719,19 +717,19 @@ namespace WindLDR.DialogManager
 
                 if (cmbCompatibleMode.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_PULSE1")) //standard mode
                 {
-                    CommunicationData[1] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.PulseFrequencyS1, "100");
-                    CommunicationData[2] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.PulseFrequencyS2, "100");
-                    CommunicationData[3] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.AccelerationTime, "100");
-                    CommunicationData[10] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.FrequencyCurveSelection, XMLResourceManager.Default.GetMLString("STRAIGHT_LINE"));
-                    CommunicationData[4] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.ReversibleControl, XMLResourceManager.Default.GetMLString("IDS_RAMPST_REVERSIBLE0"));
+                    CommunicationData[1] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.SteadyPulseFrequency, "100");
+                    CommunicationData[2] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.InitialPulseFrequency, "100");
+                    CommunicationData[3] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.FrequencyChangeTime, "100");
+                    CommunicationData[10] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.FrequencyChangeCurve, XMLResourceManager.Default.GetMLString("STRAIGHT_LINE"));
+                    CommunicationData[4] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.ReversibleControlEnable, XMLResourceManager.Default.GetMLString("IDS_RAMPST_REVERSIBLE0"));
                     // Direction and absolute position keep their default "0" unless Reversible
                     // Control holds an index other than 0.
                     if (CommunicationData[4] != "0")
                     {
                         CommunicationData[5] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.ControlDirection, XMLResourceManager.Default.GetMLString("IDS_RAMPST_DIRECTION_FORWARD"));
-                        CommunicationData[9] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.AbsolutePositionModeSetting, XMLResourceManager.Default.GetMLString("IDS_DISABLE"));
+                        CommunicationData[9] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.AbsolutePositionMode, XMLResourceManager.Default.GetMLString("IDS_DISABLE"));
                     }
-                    CommunicationData[6] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.TargetPulseCounter, "100000000");
+                    CommunicationData[6] = GetSettingValueForCommunicationData(EnumFunctionItemsForRAMP.PresetValue, "100000000");
                 }
 
                 GetSymbolRef.Invoke(result, RAMPInstructionCode, CommunicationData);
@@ -833,12 +831,12 @@ namespace WindLDR.DialogManager
             List<EnumSupportedModesForRAMP> modeList = PLCTypeDependentFunctionality.Instance.GetSupportedModeListForRAMP();
 
             // Standard is added first, so index 0 selects standard mode whenever it is supported.
-            if (modeList.Contains(EnumSupportedModesForRAMP.Standard))
+            if (modeList.Contains(EnumSupportedModesForRAMP.FC6AStandardMode))
             {
                 cmbCompatibleMode.Items.Add(XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_PULSE1"));
             }
 
-            if (modeList.Contains(EnumSupportedModesForRAMP.Simplified))
+            if (modeList.Contains(EnumSupportedModesForRAMP.FC5ACompatibleMode))
             {
                 cmbCompatibleMode.Items.Add(XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_PULSE2"));
             }
@@ -893,7 +891,7 @@ namespace WindLDR.DialogManager
                 int minPulseFrequency, maxPulseFrequency, incrementPulseFrequency;
                 switch (function)
                 {
-                    case EnumFunctionItemsForRAMP.PulseFrequencyS1:
+                    case EnumFunctionItemsForRAMP.SteadyPulseFrequency:
                         GetMaxAndMinPulsFrequency(out minPulseFrequency, out maxPulseFrequency, out incrementPulseFrequency);
                         if (maxPulseFrequency == 5000)
                             SetRowData(index, XMLResourceManager.Default.GetMLString("PULSST_STEADYFREQ"), "100", string.Empty, XMLResourceManager.Default.GetMLString("FC6A_RAMP_INITIAL_PULSE_FREQUENCY_02"), false);
@@ -901,7 +899,7 @@ namespace WindLDR.DialogManager
                             SetRowData(index, XMLResourceManager.Default.GetMLString("PULSST_STEADYFREQ"), "100", string.Empty, XMLResourceManager.Default.GetMLString("FC6A_RAMP_INITIAL_PULSE_FREQUENCY_01"), false);
                         break;
 
-                    case EnumFunctionItemsForRAMP.PulseFrequencyS2:
+                    case EnumFunctionItemsForRAMP.InitialPulseFrequency:
                         GetMaxAndMinPulsFrequency(out minPulseFrequency, out maxPulseFrequency, out incrementPulseFrequency);
                         if (maxPulseFrequency == 5000)
                             SetRowData(index, XMLResourceManager.Default.GetMLString("PULSST_INITIALFREQ"), "100", string.Empty, XMLResourceManager.Default.GetMLString("FC6A_RAMP_INITIAL_PULSE_FREQUENCY_02"), false);
@@ -909,15 +907,15 @@ namespace WindLDR.DialogManager
                             SetRowData(index, XMLResourceManager.Default.GetMLString("PULSST_INITIALFREQ"), "100", string.Empty, XMLResourceManager.Default.GetMLString("FC6A_RAMP_INITIAL_PULSE_FREQUENCY_01"), false);
                         break;
 
-                    case EnumFunctionItemsForRAMP.AccelerationTime:
+                    case EnumFunctionItemsForRAMP.FrequencyChangeTime:
                         SetRowData(index, XMLResourceManager.Default.GetMLString("FREQUENCY_TIME"), "100", string.Empty, XMLResourceManager.Default.GetMLString("PULSST_1MS"), false);
                         break;
 
-                    case EnumFunctionItemsForRAMP.FrequencyCurveSelection:
+                    case EnumFunctionItemsForRAMP.FrequencyChangeCurve:
                         SetRowData(index, XMLResourceManager.Default.GetMLString("FREQUENCY_CHANGE_CURVE"), XMLResourceManager.Default.GetMLString("STRAIGHT_LINE"), string.Empty, string.Empty, false, new string[] { XMLResourceManager.Default.GetMLString("STRAIGHT_LINE"), XMLResourceManager.Default.GetMLString("S_SHAPED_CURVE") });
                         break;
 
-                    case EnumFunctionItemsForRAMP.ReversibleControl:
+                    case EnumFunctionItemsForRAMP.ReversibleControlEnable:
                         SetRowData(index, XMLResourceManager.Default.GetMLString("PULSST_REVERSIBLE"), XMLResourceManager.Default.GetMLString("IDS_RAMPST_REVERSIBLE0"), string.Empty, string.Empty, false, GetReversibleControlEnableTypeList());
                         break;
 
@@ -928,17 +926,17 @@ namespace WindLDR.DialogManager
                         SetRowData(index, XMLResourceManager.Default.GetMLString("CONTROL_DIRECTION"), string.Empty, XMLResourceManager.Default.GetMLString("IDS_RAMPST_DIRECTION_FORWARD"), string.Empty, true, new string[] { XMLResourceManager.Default.GetMLString("IDS_RAMPST_DIRECTION_FORWARD"), XMLResourceManager.Default.GetMLString("IDS_RAMPST_DIRECTION_REVERSE") });
                         break;
 
-                    case EnumFunctionItemsForRAMP.AbsolutePositionModeSetting:
+                    case EnumFunctionItemsForRAMP.AbsolutePositionMode:
                         SetRowData(index, XMLResourceManager.Default.GetMLString("FC6A_ABSOLUTE_POSITION_MODE"), string.Empty, XMLResourceManager.Default.GetMLString("IDS_DISABLE"), string.Empty, true, new string[] { XMLResourceManager.Default.GetMLString("IDS_DISABLE"), XMLResourceManager.Default.GetMLString("IDS_ENABLED") });
                         break;
 
-                    case EnumFunctionItemsForRAMP.TargetPulseCounter:
+                    case EnumFunctionItemsForRAMP.PresetValue:
                         SetRowData(index, XMLResourceManager.Default.GetMLString("PULSST_PRESET"), "100000000", string.Empty, XMLResourceManager.Default.GetMLString("FC6A_ABSOLUTE_POSITION_MODE_DISABLE"), false);
                         break;
 
                     // Current value and error status are display-only rows and are never validated
                     // or saved.
-                    case EnumFunctionItemsForRAMP.PulseCurrentValue:
+                    case EnumFunctionItemsForRAMP.CurrentValue:
                         SetRowData(index, XMLResourceManager.Default.GetMLString("PULSST_CURRENT"), string.Empty, string.Empty, XMLResourceManager.Default.GetMLString("FC6A_ABSOLUTE_POSITION_MODE_DISABLE"), true);
                         break;
 
@@ -1132,16 +1130,16 @@ namespace WindLDR.DialogManager
                 {
                     switch (standardModeList[rowIndex])
                     {
-                        case EnumFunctionItemsForRAMP.FrequencyCurveSelection:
-                        case EnumFunctionItemsForRAMP.ReversibleControl:
+                        case EnumFunctionItemsForRAMP.FrequencyChangeCurve:
+                        case EnumFunctionItemsForRAMP.ReversibleControlEnable:
                         case EnumFunctionItemsForRAMP.ControlDirection:
-                        case EnumFunctionItemsForRAMP.AbsolutePositionModeSetting:
-                        case EnumFunctionItemsForRAMP.PulseCurrentValue:
+                        case EnumFunctionItemsForRAMP.AbsolutePositionMode:
+                        case EnumFunctionItemsForRAMP.CurrentValue:
                         case EnumFunctionItemsForRAMP.ErrorStatus:
                             continue;
 
-                        case EnumFunctionItemsForRAMP.PulseFrequencyS1:
-                        case EnumFunctionItemsForRAMP.PulseFrequencyS2:
+                        case EnumFunctionItemsForRAMP.SteadyPulseFrequency:
+                        case EnumFunctionItemsForRAMP.InitialPulseFrequency:
                             // Frequency limits come from the PLC and depend on the instruction
                             // type. Both frequency rows share them.
                             GetMaxAndMinPulsFrequency(out min, out max, out increment);
@@ -1152,7 +1150,7 @@ namespace WindLDR.DialogManager
                             }
                             break;
 
-                        case EnumFunctionItemsForRAMP.AccelerationTime:
+                        case EnumFunctionItemsForRAMP.FrequencyChangeTime:
                             long value = GetCellNumberValue((int)Columns.Setting, rowIndex);
                             // Acceleration time must be 10 to 10000 inclusive and a multiple of
                             // 10. For example, 15 is rejected and 20 is accepted.
@@ -1169,8 +1167,8 @@ namespace WindLDR.DialogManager
                             }
                             break;
 
-                        case EnumFunctionItemsForRAMP.TargetPulseCounter:
-                            int tempindex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionModeSetting);
+                        case EnumFunctionItemsForRAMP.PresetValue:
+                            int tempindex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionMode);
                             // Target pulses may be any 32-bit value when absolute position is
                             // IDS_ENABLED, and otherwise 1 to 100000000. Without an absolute
                             // position row, the target is not checked.
@@ -1379,17 +1377,17 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void UpdateDescription()
         {
-            int rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionModeSetting);
+            int rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.AbsolutePositionMode);
             if (rowIndex != -1)
             {
                 if (gridDataLoggingSettings[(int)Columns.Setting, rowIndex].Value.ToString() != XMLResourceManager.Default.GetMLString("IDS_ENABLED"))
                 {
-                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.TargetPulseCounter);
+                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.PresetValue);
                     if (rowIndex != -1)
                     {
                         gridDataLoggingSettings[(int)Columns.Description, rowIndex].Value = XMLResourceManager.Default.GetMLString("FC6A_ABSOLUTE_POSITION_MODE_DISABLE");
                     }
-                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseCurrentValue);
+                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.CurrentValue);
                     if (rowIndex != -1)
                     {
                         gridDataLoggingSettings[(int)Columns.Description, rowIndex].Value = XMLResourceManager.Default.GetMLString("FC6A_ABSOLUTE_POSITION_MODE_DISABLE");
@@ -1397,13 +1395,13 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.TargetPulseCounter);
+                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.PresetValue);
                     if (rowIndex != -1)
                     {
                         gridDataLoggingSettings[(int)Columns.Description, rowIndex].Value = XMLResourceManager.Default.GetMLString("FC6A_ABSOLUTE_POSITION_MODE_ENABLE");
                     }
 
-                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.PulseCurrentValue);
+                    rowIndex = GetRowIndex(EnumFunctionItemsForRAMP.CurrentValue);
                     if (rowIndex != -1)
                     {
                         gridDataLoggingSettings[(int)Columns.Description, rowIndex].Value = XMLResourceManager.Default.GetMLString("FC6A_ABSOLUTE_POSITION_MODE_ENABLE");
