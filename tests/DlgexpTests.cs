@@ -15,7 +15,7 @@ namespace Tests
         private static string WriteZld(List<ZLDFileInfo> files)
         {
             ArrayList data = new ArrayList();
-            new Zld().GetInterface(EnumPLCTypes.FC6A_D16XXCEE).makeZldFileData(files, 120, ref data);
+            new Zld().GetInterface(GlobalFunctions.PLCType).makeZldFileData(files, 120, ref data);
             byte[] bytes = new byte[data.Count];
             for (int i = 0; i < data.Count; i++)
             {
@@ -46,6 +46,25 @@ namespace Tests
             Assert.Equal(ZLDFileTypeID.codfile, files[0].FiletypeID);
             Assert.Equal(program, files[0].FileBinaryData);
             Assert.Equal(comments, files[1].FileBinaryData);
+        }
+
+        [Fact]
+        public void ZldFileOfABrickControllerKeepsItsProgramAndComments()
+        {
+            // The brick controllers write the version 2 layout (the SD memory card dialog's file).
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            byte[] program = { 1, 2, 3, 4, 5, 6, 7, 8 };
+            byte[] comments = { 9, 8, 7, 6 };
+            string path = WriteZld(new List<ZLDFileInfo>
+            {
+                new ZLDFileInfo(ZLDFileTypeID.codfile, "0.00", program, ""),
+                new ZLDFileInfo(ZLDFileTypeID.cmtfile, "0.00", comments, "")
+            });
+
+            List<ZLDFileInfo> files = new List<ZLDFileInfo>();
+            Assert.Equal(ZLDResultCode.Success, new Zld().GetInterface(path).DivideZLDFile(path, ref files));
+            Assert.Equal(program, files.Find(f => f.FiletypeID == ZLDFileTypeID.codfile).FileBinaryData);
+            Assert.Equal(comments, files.Find(f => f.FiletypeID == ZLDFileTypeID.cmtfile).FileBinaryData);
         }
 
         [Fact]
