@@ -112,19 +112,19 @@ namespace WindLDR.DialogManager
                 // that matches none of the branches above.
                 switch (selectedModuleType)
                 {
-                    case FC6AModuleNames.FC6A_J4CH1Y:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CH1Y:
                         signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
                         break;
-                    case FC6AModuleNames.FC6A_L06A1:
-                    case FC6AModuleNames.FC6A_J4A1:
-                    case FC6AModuleNames.FC6A_K4A1:
-                    case FC6AModuleNames.FC6A_J8A1:
-                    case FC6AModuleNames.FC6A_K2A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_L06A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_K4A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_K2A1:
                         signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
                         break;
-                    case FC6AModuleNames.FC6A_J2C1:
-                    case FC6AModuleNames.FC6A_J4CN1:
-                    case FC6AModuleNames.FC6A_L03CN1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J2C1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CN1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_L03CN1:
                         // Only the bipolar voltage range counts as Voltage on every row; the
                         // unipolar voltage and current ranges depend on whether the row is an
                         // input channel.
@@ -155,7 +155,7 @@ namespace WindLDR.DialogManager
                             signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
                         }
                         break;
-                    case FC6AModuleNames.FC6A_J8CU1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8CU1:
                         // For this model the meaning is inverted: the threshold thermistor mode is
                         // stored under the Voltage value and every other signal under Current.
                         if (signalType == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1", "PTC Thermistor (Threshold)"))
@@ -195,12 +195,12 @@ namespace WindLDR.DialogManager
                 int sampling = 0; ;
                 switch (selectedModuleType)
                 {
-                    case FC6AModuleNames.FC6A_J2C1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J2C1:
                         // This model has a single sampling setting, so the cell text is ignored.
                         sampling = (int)FC6AAnalogIOModuleConfig.InputSamplingValueIndex.Speed1ms;
                         break;
-                    case FC6AModuleNames.FC6A_J4A1:
-                    case FC6AModuleNames.FC6A_J8A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8A1:
                         if (((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value.ToString() == "1ms")
                         {
                             sampling = (int)FC6AAnalogIOModuleConfig.InputSamplingValueIndex.Speed1ms;
@@ -210,8 +210,8 @@ namespace WindLDR.DialogManager
                             sampling = (int)FC6AAnalogIOModuleConfig.InputSamplingValueIndex.Speed100ms;
                         }
                         break;
-                    case FC6AModuleNames.FC6A_J4CN1:
-                    case FC6AModuleNames.FC6A_L03CN1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CN1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_L03CN1:
                         // For these models the sampling labels differ by signal class: the voltage
                         // and current ranges compare against "100ms", all other signal types
                         // against "104ms". Any label other than the one compared gives 1.
@@ -243,7 +243,7 @@ namespace WindLDR.DialogManager
                             }
                         }
                         break;
-                    case FC6AModuleNames.FC6A_J8CU1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8CU1:
                         if (((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value.ToString() == "104ms")
                         {
                             sampling = 0;
@@ -253,7 +253,7 @@ namespace WindLDR.DialogManager
                             sampling = 1;
                         }
                         break;
-                    case FC6AModuleNames.FC6A_L06A1:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_L06A1:
                         // Either "104ms" or "1ms" counts as 0 here; any other label gives 1.
                         if (((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value.ToString() == "104ms" || ((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value.ToString() == "1ms")
                         {
@@ -265,7 +265,7 @@ namespace WindLDR.DialogManager
                         }
                         break;
                     // "120ms" is stored as 0, and every other label as 1.
-                    case FC6AModuleNames.FC6A_J4CH1Y:
+                    case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CH1Y:
                         if (((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value.ToString() == "120ms")
                         {
                             sampling = 0;
@@ -295,12 +295,12 @@ namespace WindLDR.DialogManager
 
             switch (selectedModuleType)
             {
-                case FC6AModuleNames.FC6A_J2C1:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J2C1:
                     ((CustomComboBox)(CustomComboBox)((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).EditControl).SelectedIndex = (int)FC6AAnalogIOModuleConfig.SamplingIndexInDropDown.Smpl1MsIndex;
                     ((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value = ((CustomComboBox)(CustomComboBox)((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).EditControl).SelectedItem;
                     break;
-                case FC6AModuleNames.FC6A_J4A1:
-                case FC6AModuleNames.FC6A_J8A1:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4A1:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8A1:
                     // Any stored value other than Speed1ms selects the 100ms entry.
                     if (samplingValue == (int)FC6AAnalogIOModuleConfig.InputSamplingValueIndex.Speed1ms)
                     {
@@ -312,8 +312,8 @@ namespace WindLDR.DialogManager
                     }
                     ((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value = ((CustomComboBox)(CustomComboBox)((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).EditControl).SelectedItem;
                     break;
-                case FC6AModuleNames.FC6A_J4CN1:
-                case FC6AModuleNames.FC6A_L03CN1:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CN1:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_L03CN1:
                     if (signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_1", "0 to 10V DC") || //Type A
                         signalType == xmlResourceManager.GetMLString("FC6A_SIGNALTYPE_0", "-10 to +10V DC") ||
                         signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_2", "0 to 20mA DC") ||
@@ -339,11 +339,11 @@ namespace WindLDR.DialogManager
                         break;
                 // This model always selects the first entry, so the stored sampling value is not
                 // restored.
-                case FC6AModuleNames.FC6A_J8CU1:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8CU1:
                      ((CustomComboBox)(CustomComboBox)((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).EditControl).SelectedIndex = 0;
                     ((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value = ((CustomComboBox)(CustomComboBox)((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).EditControl).SelectedItem;
                     break;
-                case FC6AModuleNames.FC6A_L06A1:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_L06A1:
                     // Stored 0 selects the first entry and any other value selects the second,
                     // matching the order of the labels that read back as 0 and 1.
                     if (samplingValue == 0)
@@ -356,7 +356,7 @@ namespace WindLDR.DialogManager
                     }
                     ((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).Value = ((CustomComboBox)(CustomComboBox)((GridCell)row.Cells[(int)ColumnNameIndexEnum.CoefStartTimeIndex]).EditControl).SelectedItem;
                     break;
-                case FC6AModuleNames.FC6A_J4CH1Y:
+                case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CH1Y:
                     // The order is reversed for this model: stored 0 selects the second entry and
                     // any other value selects the first.
                     if (samplingValue == 0)
