@@ -61,6 +61,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.OnlineSimulation));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -101,6 +102,7 @@ namespace WindLDR
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
+                case MenuButtonOptions.OnlineSimulation: return "Simulation";
                 default: return command.ToString();
             }
         }
@@ -152,6 +154,9 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.ConfigureFAS:
                     ShowFunctionAreaSettings();
+                    break;
+                case MenuButtonOptions.OnlineSimulation:
+                    ToggleSimulation();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
