@@ -61,6 +61,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.OnlineSimulation));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -101,6 +102,7 @@ namespace WindLDR
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
+                case MenuButtonOptions.OnlineSimulation: return "Simulation";
                 case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
                 case MenuButtonOptions.ConvertProgram: return "Convert";
                 default: return command.ToString();
@@ -156,6 +158,9 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.ConfigureFAS:
                     ShowFunctionAreaSettings();
+                    break;
+                case MenuButtonOptions.OnlineSimulation:
+                    ToggleSimulation();
                     break;
                 case MenuButtonOptions.FileNewFBDProgram:
                     NewFbdProgram();
