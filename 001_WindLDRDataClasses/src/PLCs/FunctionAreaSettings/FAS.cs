@@ -961,7 +961,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
       /// </summary>
       public void InitializeCOMSettingsForSimulator()
       {
-         // enablePort and comSetting must have at least GetPlcComPortCount entries.
+         // enablePort and comSetting must have at least GetPlcComPortCount entries; controllers
+         // with communication modules have more ports than the nine first allotted.
+         if (enablePort.Length < GetPlcComPortCount())
+         {
+            Array.Resize(ref enablePort, GetPlcComPortCount());
+            Array.Resize(ref comSetting, GetPlcComPortCount());
+         }
          for (int port = 0; port < GetPlcComPortCount(); port++)
          {
             if (IsEnablePort(port))

@@ -152,6 +152,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             _communicationSlaveNoPort3 = 91;
             _addrCommOptionPort3 = 92;
             datalinkCommunicationSettings = 588;
+            // The 31 data link bytes at that address (the byte array of FAS, hidden here by the address).
+            DatalinkCommunicationSettings = new byte[31];
             _addrInputFilters = 620;
             _addrWatchDogTimer = 644;
             _addrEndian = 645;
@@ -220,6 +222,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             _addrAutoPingOperationDeviceAddr = 1512;
 
             _addrCartridgeSettings = 1560;
+            // The three 16-byte cartridge slots read from there.
+            AnalogCartridgesSettings1 = new byte[16];
+            AnalogCartridgesSettings2 = new byte[16];
+            AnalogCartridgesSettings3 = new byte[16];
             // The HMI block begins here, and everything from this address to the end of the area
             // is carried over from a loaded configuration.
             _addrNWSettingDHCPIPAddressHMIModule = 11592;
