@@ -1,0 +1,52 @@
+using System;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.DialogManager.FC6ABook;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Function area settings pages of the FC6A book controllers: what a page shows of the
+    /// project's settings is what it writes back.
+    /// </summary>
+    public class DlgfasTests
+    {
+        private static FAS_FC6A_Book NewProjectSettings()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_D16XXCEE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
+            return (FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings();
+        }
+
+        [Fact]
+        public void TheEmailPageWritesBackTheSmtpServerAndTheAuthenticationMethodItShows()
+        {
+            FAS_FC6A_Book shown = NewProjectSettings();
+            shown.SmtpServerSettingCPU = 0x01;
+            shown.SmtpServerAddressCPU = GlobalFunctions.GetByteArrayFromString("smtp.example.net", shown.SmtpServerAddressCPU.Length);
+            // Authentication on (bit 0) with the LOGIN method (0x06).
+            shown.SmtpAuthSettingCPU = 0x07;
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+
+            FAS_FC6A_Book written = NewProjectSettings();
+            using (EmailSettingsTab page = new EmailSettingsTab())
+            {
+                page.Initialize(tagProvider);
+                Assert.True(page.SetData(shown, tagProvider));
+                Assert.True(page.GetData(written));
+            }
+
+            Assert.Equal(0x07, written.SmtpAuthSettingCPU);
+            Assert.Equal(0x01, written.SmtpServerSettingCPU & 0x01);
+            Assert.Equal("smtp.example.net", written.GetStringFromByteArray(written.SmtpServerAddressCPU));
+        }
+    }
+}
