@@ -63,12 +63,12 @@ namespace WindLDR.DialogManager
             connectionModeItemNames = new Dictionary<ConnectionSettings.CommunicationMode, string>()
             {
                 {ConnectionSettings.CommunicationMode.Unused, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_UNUSED_0")},
-                {ConnectionSettings.CommunicationMode.MaintenanceServer, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MAINTENANCE_SERVER_0")},
+                {ConnectionSettings.CommunicationMode.Maintenance, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MAINTENANCE_SERVER_0")},
                 {ConnectionSettings.CommunicationMode.UserServer, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_USER_SERVER_0")},
                 {ConnectionSettings.CommunicationMode.UserClient, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_USER_CLIENT_0")},
-                {ConnectionSettings.CommunicationMode.ModbusTcpServer, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MODBUS_SERVER_1")},
-                {ConnectionSettings.CommunicationMode.ModbusTcpClient, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MODBUS_CLIENT_1")},
-                {ConnectionSettings.CommunicationMode.UDP, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_USER_UDP_0")},
+                {ConnectionSettings.CommunicationMode.ModbusServer, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MODBUS_SERVER_1")},
+                {ConnectionSettings.CommunicationMode.ModbusClient, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MODBUS_CLIENT_1")},
+                {ConnectionSettings.CommunicationMode.UserUDP, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_USER_UDP_0")},
                 {ConnectionSettings.CommunicationMode.MCProtocolClient, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MC_PROTOCOL_CLIENT_0")},
             };
 
@@ -259,7 +259,7 @@ namespace WindLDR.DialogManager
             {
                 ConnectionSettings.CommunicationMode mode = Connections[i].GetCommunicationMode();
                 ((DataGridViewComboBoxCell)dgvConnections.Rows[i].Cells["colConnectionMode"]).Value = ((int)mode).ToString();
-                if (mode == ConnectionSettings.CommunicationMode.UDP)
+                if (mode == ConnectionSettings.CommunicationMode.UserUDP)
                 {
                     dgvConnections.Rows[i].Cells["colConnectionTcp"].Value = "UDP";
                 }
@@ -358,7 +358,7 @@ namespace WindLDR.DialogManager
                 if (ChangeCommunicationMode(dgvConnections.CurrentCell.RowIndex, mode))
                 {
                     UpdateConfigurationButton(dgvConnections.CurrentCell.RowIndex, mode);
-                    if (mode == ConnectionSettings.CommunicationMode.UDP)
+                    if (mode == ConnectionSettings.CommunicationMode.UserUDP)
                     {
                         dgvConnections.Rows[dgvConnections.CurrentCell.RowIndex].Cells["colConnectionTcp"].Value = "UDP";
                     }
@@ -402,13 +402,13 @@ namespace WindLDR.DialogManager
 
             switch (mode)
             {
-                case ConnectionSettings.CommunicationMode.MaintenanceServer:
+                case ConnectionSettings.CommunicationMode.Maintenance:
                     success = ShowMaintenanceCommunicationServer(no);
                     break;
-                case ConnectionSettings.CommunicationMode.ModbusTcpClient:
+                case ConnectionSettings.CommunicationMode.ModbusClient:
                     success = ShowModbusClientSettings(no);
                     break;
-                case ConnectionSettings.CommunicationMode.ModbusTcpServer:
+                case ConnectionSettings.CommunicationMode.ModbusServer:
                     success = ShowModbusServerSettings(no);
                     break;
                 case ConnectionSettings.CommunicationMode.UserClient:
@@ -417,7 +417,7 @@ namespace WindLDR.DialogManager
                 case ConnectionSettings.CommunicationMode.UserServer:
                     success = ShowUserServerSettings(no);
                     break;
-                case ConnectionSettings.CommunicationMode.UDP:
+                case ConnectionSettings.CommunicationMode.UserUDP:
                     success = ShowUserUDPSettings(no);
                     break;
                 case ConnectionSettings.CommunicationMode.MCProtocolClient:
@@ -430,7 +430,7 @@ namespace WindLDR.DialogManager
             }
 
             // A cancelled dialog returns false, and the register list is then kept.
-            if (success && mode != ConnectionSettings.CommunicationMode.ModbusTcpClient)
+            if (success && mode != ConnectionSettings.CommunicationMode.ModbusClient)
             {
                 // Register lists are keyed by row index plus ConnectionStartPortNumber, so row 0
                 // uses key 10 and row 3 uses key 13. Any accepted mode other than Modbus TCP
@@ -473,7 +473,7 @@ namespace WindLDR.DialogManager
 
         private bool ShowUserUDPSettings(int no)
         {
-            using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections[no], ConnectionSettings.CommunicationMode.UDP, remoteHostListLocal, Connections, no, tagManager))
+            using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections[no], ConnectionSettings.CommunicationMode.UserUDP, remoteHostListLocal, Connections, no, tagManager))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
@@ -518,9 +518,9 @@ namespace WindLDR.DialogManager
             var ifaceType = connectionSetting.EthernetPort;
             // Initialize resets the settings when switching into Modbus TCP client mode. The port
             // is saved beforehand and restored afterwards so the chosen interface survives.
-            if (ConnectionSettings.CommunicationMode.ModbusTcpClient != connectionSetting.GetCommunicationMode())
+            if (ConnectionSettings.CommunicationMode.ModbusClient != connectionSetting.GetCommunicationMode())
             {
-                connectionSetting.Initialize(ConnectionSettings.CommunicationMode.ModbusTcpClient);
+                connectionSetting.Initialize(ConnectionSettings.CommunicationMode.ModbusClient);
                 connectionSetting.EthernetPort = ifaceType;
             }
 
@@ -558,7 +558,7 @@ namespace WindLDR.DialogManager
         private bool ShowModbusServerSettings(int no)
         {
             using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections, no,
-                ConnectionSettings.CommunicationMode.ModbusTcpServer, (int)maintenanceServer.PortNumber, false,
+                ConnectionSettings.CommunicationMode.ModbusServer, (int)maintenanceServer.PortNumber, false,
                 (objFAS as FAS_FC6A).IsOpenedFromHMIModule, tagManager))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)
@@ -573,7 +573,7 @@ namespace WindLDR.DialogManager
         private bool ShowMaintenanceCommunicationServer(int no)
         {
             using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections, no,
-                ConnectionSettings.CommunicationMode.MaintenanceServer, (int)maintenanceServer.PortNumber, false,
+                ConnectionSettings.CommunicationMode.Maintenance, (int)maintenanceServer.PortNumber, false,
                 (objFAS as FAS_FC6A).IsOpenedFromHMIModule, tagManager))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)
