@@ -58,7 +58,7 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
             MainMenuStrip = menu;
@@ -101,6 +101,8 @@ namespace WindLDR
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
+                case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
+                case MenuButtonOptions.ConvertProgram: return "Convert";
                 default: return command.ToString();
             }
         }
@@ -113,6 +115,7 @@ namespace WindLDR
             switch (command)
             {
                 case MenuButtonOptions.FileNew:
+                    CloseFbdProgram();
                     NewProject();
                     ShowLadderEditor();
                     break;
@@ -120,6 +123,7 @@ namespace WindLDR
                     OpenProject();
                     break;
                 case MenuButtonOptions.FileSave:
+                    if (fbdEditor != null) { SaveFbdProject(); break; }
                     SaveProject();
                     break;
                 case MenuButtonOptions.EditUndo:
@@ -152,6 +156,12 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.ConfigureFAS:
                     ShowFunctionAreaSettings();
+                    break;
+                case MenuButtonOptions.FileNewFBDProgram:
+                    NewFbdProgram();
+                    break;
+                case MenuButtonOptions.ConvertProgram:
+                    ConvertFbdProgram();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
@@ -197,6 +207,11 @@ namespace WindLDR
                 {
                     return;
                 }
+                if (OpenFbdProject(dialog.FileName))
+                {
+                    return;
+                }
+                CloseFbdProgram();
                 Ladder openedLadder = new Ladder();
                 StartProject(openedLadder, new SymbolTable(-1));
                 ISymbolTable table = symbolTable;
