@@ -2,6 +2,7 @@ using System;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.DialogManager;
 using WindLDR.DialogManager.FC6ABook;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -18,9 +19,14 @@ namespace Tests
     {
         private static FAS_FC6A_Book NewProjectSettings()
         {
+            return NewProjectSettings(out _);
+        }
+
+        private static FAS_FC6A_Book NewProjectSettings(out Ladder ladder)
+        {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_D16XXCEE;
-            Ladder ladder = new Ladder();
+            ladder = new Ladder();
             ladder.SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
             return (FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings();
         }
@@ -47,6 +53,30 @@ namespace Tests
             Assert.Equal(0x07, written.SmtpAuthSettingCPU);
             Assert.Equal(0x01, written.SmtpServerSettingCPU & 0x01);
             Assert.Equal("smtp.example.net", written.GetStringFromByteArray(written.SmtpServerAddressCPU));
+        }
+
+        [Fact]
+        public void TheWebServerPageWritesBackItsSslTlsChoices()
+        {
+            FAS_FC6A_Book shown = NewProjectSettings(out Ladder ladder);
+            shown.WebServerSettingsSSLTLSForCPU = 0;
+            shown.WSSSSLTLS_EnableSSLTLS = true;
+            shown.WSSSSLTLS_SaveLocation = true;
+            shown.WSSSSLTLS_UseEmbeddedSelfSignedCertPrivateKey = true;
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+
+            FAS_FC6A_Book written = NewProjectSettings();
+            written.WebServerSettingsSSLTLSForCPU = 0;
+            using (WebServerTab page = new WebServerTab())
+            {
+                page.Initialize(tagProvider, ladder, UctrlWebServer.ModuleTypeUsed.CPU);
+                Assert.True(page.SetData(shown, ladder, ladder.HttpsTableData));
+                Assert.True(page.GetData(written, ladder));
+            }
+
+            // Bit 0 SSL/TLS allowed, bit 1 kept on the SD memory card, bit 2 embedded certificate.
+            Assert.Equal(0x07, written.WebServerSettingsSSLTLSForCPU & 0x07);
         }
     }
 }
