@@ -6,6 +6,7 @@ using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using FBDCompilationDeCompilation.CodeFile;
 using FBDDataClasses;
+using FBDDataClasses.Timers.DelayTimers;
 using FBDSerialization;
 using Globals.FBD;
 using MonitorSimulationManager.Simulation;
@@ -34,6 +35,38 @@ namespace Tests
             Assert.True(circuit.AddEntity(new FBDDataClasses.Wire.Wire(from.OutputConnectors[0], to.InputConnectors[input]), EnumEntityAddAction.Add));
         }
 
+        /// <summary>
+        /// A new FBD program on an FT1A-24 controller.
+        /// </summary>
+        private static CircuitDiagram NewCircuit()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
+            CircuitDiagram circuit = new CircuitDiagram(new SymbolTable(-1));
+            circuit.SetPlc(EnumPLCTypes.FT1A_X24);
+            // As the function area settings dialogs do when their settings are taken.
+            circuit.GetPlc().GetFunctionAreaSettings().InitializeCOMSettingsForSimulator();
+            return circuit;
+        }
+
+        /// <summary>
+        /// Compiles the diagram (its execution order, as the conversion does), downloads it into a
+        /// new simulated controller and switches that to run.
+        /// </summary>
+        private static (FBDSimulationManager manager, SimPLC simPLC) Download(CircuitDiagram circuit)
+        {
+            circuit.FunctionBlockExecutionOrder = new FBDCompiler(circuit).Compile();
+            FBDSimulationManager manager = new FBDSimulationManager(circuit, -1);
+            Assert.True(manager.DownloadProgram());
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = true;
+            SimPLC simPLC = SimPLC.GetInstance(circuit.GetPlc());
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
+            simPLC.StopRunProcess();
+            return (manager, simPLC);
+        }
+
         private static bool Read(FBDSimulationManager manager, string operand)
         {
             bool value = false;
@@ -48,14 +81,7 @@ namespace Tests
         [Fact]
         public void ASimulatedAndBlockTurnsItsOutputOnOnlyWhenBothInputsAreOn()
         {
-            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
-            GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
-            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
-            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
-            CircuitDiagram circuit = new CircuitDiagram(new SymbolTable(-1));
-            circuit.SetPlc(EnumPLCTypes.FT1A_X24);
-            // As the function area settings dialogs do when their settings are taken.
-            circuit.GetPlc().GetFunctionAreaSettings().InitializeCOMSettingsForSimulator();
+            CircuitDiagram circuit = NewCircuit();
             IFunctionBlock in0 = AddBlock(circuit, FBType.INPUT, "I0");
             IFunctionBlock in1 = AddBlock(circuit, FBType.INPUT, "I1");
             IFunctionBlock and = AddBlock(circuit, FBType.AND, "M0");
@@ -63,14 +89,7 @@ namespace Tests
             Connect(circuit, in0, and, 0);
             Connect(circuit, in1, and, 1);
             Connect(circuit, and, q0, 0);
-            circuit.FunctionBlockExecutionOrder = new FBDCompiler(circuit).Compile();
-
-            FBDSimulationManager manager = new FBDSimulationManager(circuit, -1);
-            Assert.True(manager.DownloadProgram());
-            GlobalFunctions.HasSimulationBeenRunForFirstTime = true;
-            SimPLC simPLC = SimPLC.GetInstance(circuit.GetPlc());
-            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
-            simPLC.StopRunProcess();
+            var (manager, simPLC) = Download(circuit);
 
             manager.WriteOneBitOperand(new MonitorOperand("I0"), true);
             simPLC.RunProcess();
@@ -79,6 +98,39 @@ namespace Tests
             manager.WriteOneBitOperand(new MonitorOperand("I1"), true);
             simPLC.RunProcess();
             Assert.True(Read(manager, "Q0"));
+        }
+
+        /// <summary>
+        /// I0 -> TIMU T0 (on-delay, 100 ms unit, preset in D10 = 3) -> Q1: Q1 stays off until I0 has
+        /// been on for 0.3 s, then turns on; the timer's current value has counted up to the preset.
+        /// </summary>
+        [Fact]
+        public void ASimulatedOnDelayTimerBlockTurnsItsOutputOnOnlyAfterItsPresetTime()
+        {
+            CircuitDiagram circuit = NewCircuit();
+            IFunctionBlock in0 = AddBlock(circuit, FBType.INPUT, "I0");
+            IFunctionBlock timer = AddBlock(circuit, FBType.TIMU, "T0");
+            IFunctionBlock q1 = AddBlock(circuit, FBType.OUTPUT, "Q1");
+            ((FBDelayTimers)timer).TimeUnit = (int)TimeUnitEnum._100ms;
+            timer.SetOperandStructValue(0, "D0010");
+            Connect(circuit, in0, timer, 0);
+            Connect(circuit, timer, q1, 0);
+            var (manager, simPLC) = Download(circuit);
+            simPLC.WriteWordOperand(EnumOperandTypes.DataRegister, 10, 3);
+
+            manager.WriteOneBitOperand(new MonitorOperand("I0"), true);
+            Stopwatch watch = Stopwatch.StartNew();
+            simPLC.RunProcess();
+            Assert.False(Read(manager, "Q1"));
+            while (!Read(manager, "Q1") && watch.ElapsedMilliseconds < 3000)
+            {
+                Thread.Sleep(10);
+                simPLC.RunProcess();
+            }
+
+            Assert.True(Read(manager, "Q1"));
+            Assert.InRange(watch.ElapsedMilliseconds, 300, 3000);
+            Assert.Equal(3, simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, 0));
         }
     }
 }

@@ -182,6 +182,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return m_CounterPreset;
                 case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.SpecialDataRegister:
+                case EnumOperandTypes.LinkDataRegisterPcToPlc:
                     // Data and special data registers share one array. Special registers are kept
                     // by their raw number inside it, so ClearAllOperandData must skip that range.
                     return m_DataRegister;
