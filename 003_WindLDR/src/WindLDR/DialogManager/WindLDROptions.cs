@@ -1962,7 +1962,7 @@ namespace WindLDR.DialogManager
             this.btnCancel.DialogResult = DialogResult.Cancel;
             Panel buttonPanel = new Panel();
             buttonPanel.Dock = DockStyle.Bottom;
-            buttonPanel.Height = 36;
+            buttonPanel.Size = new System.Drawing.Size(750, 36);
             this.btnOk.Location = new System.Drawing.Point(584, 6);
             this.btnCancel.Location = new System.Drawing.Point(667, 6);
             buttonPanel.Controls.Add(this.btnOk);

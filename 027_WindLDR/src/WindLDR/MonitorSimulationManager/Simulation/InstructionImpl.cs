@@ -44,7 +44,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             uint data;
 
-            if(EnumOperandTypes.int_data == monitorOperand.OperandType)
+            if(EnumOperandTypes.Constant == monitorOperand.OperandType)
             {
                 data = monitorOperand.Get32bitBinaryConstantData(dataType);
             }
@@ -75,7 +75,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             ushort data;
 
-            if (EnumOperandTypes.int_data == monitorOperand.OperandType)
+            if (EnumOperandTypes.Constant == monitorOperand.OperandType)
             {
                 data = monitorOperand.Get16bitBinaryConstantData(dataType);
             }
@@ -108,7 +108,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // A constant operand counts as on when its 16-bit value is 1 or more, so any non-zero
             // value reads true.
-            if (EnumOperandTypes.int_data == m_Parameter.GetOperand(0).OperandType)
+            if (EnumOperandTypes.Constant == m_Parameter.GetOperand(0).OperandType)
             {
                 bValue = (1 <= m_Parameter.GetOperand(0).Get16bitBinaryConstantData(EnumDataTypes.Word));
             }
@@ -143,7 +143,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             bool value = false;
 
-            if (EnumOperandTypes.int_data == operand.OperandType)
+            if (EnumOperandTypes.Constant == operand.OperandType)
             {
                 value = (1 <= operand.Get16bitBinaryConstantData(EnumDataTypes.Word));
             }
@@ -665,7 +665,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             String AllocationStr = operandStruct.AllocationNumber;
 
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(AllocationStr);
-            if (EnumOperandTypes.int_data == operandType)
+            if (EnumOperandTypes.Constant == operandType)
             {
                 if (GlobalFunctions.GetOperandTypeFromAllocationNumber(functionBlock.GetDeviceAddress()) == EnumOperandTypes.Timer)
                 {
@@ -704,7 +704,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 return 0;
             }
             // Constants are parsed as decimal text; devices are read according to the data type.
-            if (GlobalFunctions.GetOperandType(AllocationStr) == EnumOperandTypes.int_data)
+            if (GlobalFunctions.GetOperandType(AllocationStr) == EnumOperandTypes.Constant)
             {
                 value = long.Parse(operandStruct.AllocationNumber);
             }
