@@ -464,9 +464,14 @@ namespace WindLDR.DataClasses
             return new Point(this.rungSize.Width, 0);
         }
 
+        /// <summary>
+        /// The index of the right power rail while it stands in the rung as an element (the
+        /// compiler puts it there to trace the circuit), else the rung's width.
+        /// </summary>
         public int GetRightPowerRailIndex()
         {
-            return this.rungSize.Width;
+            int index = this.rungElementList.FindIndex(e => e.GetCoilType() == 1037);
+            return index >= 0 ? index : this.rungSize.Width;
         }
 
         public long GetStartPixel()
@@ -710,21 +715,18 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
-        /// The vertical line in the column of the position that ends nearest above it.
+        /// Follows the vertical lines that end at the position up to the top of the chain and
+        /// returns the element that ends there (the upper branch the lower one joins), or -1.
         /// </summary>
         public int TraceVerticalLineUpFrom(Point position)
         {
-            int found = -1;
-            for (int i = 0; i < this.rungElementList.Count; i++)
+            Point top = position;
+            int line;
+            while ((line = this.FindVerticalLineEndingAt(top)) >= 0)
             {
-                IRungElement e = this.rungElementList[i];
-                if (IsVertical(e) && e.StartPosition.X == position.X && e.EndPosition.Y <= position.Y
-                    && (found < 0 || e.EndPosition.Y > this.rungElementList[found].EndPosition.Y))
-                {
-                    found = i;
-                }
+                top = this.rungElementList[line].StartPosition;
             }
-            return found;
+            return this.FindNonVerticalLineEndingAt(top);
         }
 
         /// <summary>
@@ -1085,12 +1087,13 @@ namespace WindLDR.DataClasses
         /// </summary>
         public bool IsTimerOutputEquivalent(IRungElement elementToCheck)
         {
-            return elementToCheck != null && elementToCheck.IsTimerEquivalent() && elementToCheck.EndPosition.X >= this.rungSize.Width;
+            return elementToCheck != null && elementToCheck.EndPosition.X >= this.rungSize.Width;
         }
 
         /// <summary>
         /// True when every output of the rung is reached from the left power rail: each output's
-        /// line holds elements that join column 0 to the output's start.
+        /// line holds elements that join column 0 to the output's start. An output that is not
+        /// gives an error in the message list.
         /// </summary>
         public bool IsConnected(string programName, int programID)
         {
@@ -1098,6 +1101,12 @@ namespace WindLDR.DataClasses
             {
                 if (!this.IsReachedFromLeft(output.StartPosition, new HashSet<Point>()))
                 {
+                    MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(new MessageHandler.Error()
+                    {
+                        ProgramName = programName, ProgramID = programID, RungIndex = this.RungIndex, RungElementID = output.ID,
+                        ErrorPositionOnRung = output.StartPosition, SeverityType = CommonExceptions.Severity.Error,
+                        ErrorMessage = Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("CONVERSION_ERROR_009", "The output is not connected to the left power rail.")
+                    });
                     return false;
                 }
             }

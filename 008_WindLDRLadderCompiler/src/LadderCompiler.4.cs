@@ -414,31 +414,47 @@ namespace WindLDR.LadderCompiler
 			{
 				return false;
 			}
-			if (!CreateLadderAdjacencyList(a_Rung))
+			// The rung keeps its power rails as its size; while its circuit is traced they stand in
+			// it as elements, the left one first and the right one last.
+			int railLength = Math.Max(1, a_Rung.GetLadderLines() - 1);
+			IRungElement leftPowerRail = new LeftPowerRail(new Point(0, 0), railLength);
+			IRungElement rightPowerRail = new RightPowerRail(a_Rung.GetRightPowerRailPosition(), railLength);
+			a_Rung.RungElementList.Insert(0, leftPowerRail);
+			a_Rung.RungElementList.Add(rightPowerRail);
+			ParseTree parseTree;
+			try
 			{
-				// Failure to build the adjacency list is treated as fatal rather than as a
-				// reportable rung error.
-				throw new Exception();
+				if (!CreateLadderAdjacencyList(a_Rung))
+				{
+					// Failure to build the adjacency list is treated as fatal rather than as a
+					// reportable rung error.
+					throw new Exception();
+				}
+				OrderedAdjacencyList orderedAdjacencyList = new OrderedAdjacencyList(a_Rung, symbolTable);
+				if (orderedAdjacencyList.DoesLPRConnectsToRPR(programName, programID))
+				{
+					return false;
+				}
+				if (orderedAdjacencyList.IsAnyShortCircuit(programName, programID))
+				{
+					return false;
+				}
+				orderedAdjacencyList.AssignLSRSIndicators();
+				ArrayList arrayList = orderedAdjacencyList.CreateOrderedContactList();
+				if (arrayList == null)
+				{
+					return false;
+				}
+				parseTree = orderedAdjacencyList.CreateParseTreeFromContactList(programName, programID, arrayList);
+				if (parseTree == null)
+				{
+					return false;
+				}
 			}
-			OrderedAdjacencyList orderedAdjacencyList = new OrderedAdjacencyList(a_Rung, symbolTable);
-			if (orderedAdjacencyList.DoesLPRConnectsToRPR(programName, programID))
+			finally
 			{
-				return false;
-			}
-			if (orderedAdjacencyList.IsAnyShortCircuit(programName, programID))
-			{
-				return false;
-			}
-			orderedAdjacencyList.AssignLSRSIndicators();
-			ArrayList arrayList = orderedAdjacencyList.CreateOrderedContactList();
-			if (arrayList == null)
-			{
-				return false;
-			}
-			ParseTree parseTree = orderedAdjacencyList.CreateParseTreeFromContactList(programName, programID, arrayList);
-			if (parseTree == null)
-			{
-				return false;
+				a_Rung.RungElementList.Remove(leftPowerRail);
+				a_Rung.RungElementList.Remove(rightPowerRail);
 			}
 			if (!DoTimerCounterAdjustment(programName, programID, a_Rung))
 			{

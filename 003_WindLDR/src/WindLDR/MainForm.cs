@@ -61,6 +61,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_CONVERT_MENU", "Convert", MenuButtonOptions.ConvertProgram));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -100,6 +101,7 @@ namespace WindLDR
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
+                case MenuButtonOptions.ConvertProgram: return "Convert";
                 default: return command.ToString();
             }
         }
@@ -148,6 +150,9 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();
+                    break;
+                case MenuButtonOptions.ConvertProgram:
+                    ConvertProgram();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

@@ -232,5 +232,10 @@ namespace WindLDR.Globals.Constants
         public const int ImportAllProgram = 10036;
         public const int ImportMainProgram = 10037;
 
+        /// <summary>
+        /// Convert: the ladder program into its mnemonic list and machine code.
+        /// </summary>
+        public const int ConvertProgram = 10038;
+
 	}
 }

@@ -27,7 +27,8 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
             return true;
         }
 
-        public override bool IsStandAloneCoil()
+        /// <summary> A coil is an output: it stands at the right power rail. </summary>
+        public override bool IsOutputEquivalent()
         {
             return true;
         }

@@ -468,6 +468,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             System.Array.Copy(modulesetting2, 0, arrFunctionAreaSettings, totalsize, modulesetting2.Length);
             totalsize = totalsize + 16;
             System.Array.Copy(modulesetting3, 0, arrFunctionAreaSettings, totalsize, modulesetting3.Length);
+            AnalogCartridgesSettings1 = modulesetting;
+            AnalogCartridgesSettings2 = modulesetting2;
+            AnalogCartridgesSettings3 = modulesetting3;
 
             // The data members are refreshed from the byte area only after every default has been
             // written, so they match the final bytes.

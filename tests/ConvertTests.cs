@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonExceptions;
+using WindLDR.CommonInterfaces;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.LineElements;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.ScreenEntityManager;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Convert: a ladder made in the editor becomes its mnemonic list, and back.
+    /// </summary>
+    public class ConvertTests
+    {
+        private readonly ScreenManager screenManager;
+        private readonly Ladder ladder;
+        private readonly SymbolTable symbolTable = new SymbolTable(0);
+        private const int diagramID = Constant.MainProgramID;
+
+        public ConvertTests()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(symbolTable);
+            screenManager = new ScreenManager(symbolTable, tagProvider);
+            screenManager.AddMainScreen(diagramID, null, new Rectangle(0, 0, 800, 600), ladder);
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+        }
+
+        /// <summary> Places an instruction with its operand on a cell of the first rung, as the editor does. </summary>
+        private void Place(int column, int line, int coilType, string operand)
+        {
+            IRung rung = ladder.GetRung(0);
+            LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
+            Point point = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
+                (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(diagramID) * (line + 0.5)));
+            List<OperandStruct> operands = new List<OperandStruct>() { new OperandStruct(EnumOperandFieldType.Variable, false, operand) };
+            screenManager.AddRungElement(diagramID, point, coilType, operands, EnumDataTypes.NOTINITIALIZED, false);
+        }
+
+        private string[] Mnemonics()
+        {
+            IMnemonicList list = ladder.GetRung(0).GetMnemonicList();
+            return Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
+                .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
+        }
+
+        /// <summary> LOD X0 in parallel with LODN X2 (a second line joined by a vertical line), then X1 in series, and OUT Y0. </summary>
+        private void MakeSeriesParallelRung()
+        {
+            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "X0000");
+            Place(1, 0, CoilType.NORMALLY_OPEN_COIL, "X0001");
+            Place(2, 0, EnumCoilTypes.DIFF_PLAINCOIL, "Y0000");
+            IRung rung = ladder.GetRung(0);
+            NormallyClosed lower = new NormallyClosed(new Point(0, 1));
+            lower.SetOperand(0, new OperandStruct(EnumOperandFieldType.Variable, false, "X0002"));
+            rung.AddRungElement(lower);
+            rung.AddRungElement(new VerticalLine(new Point(1, 0), 1));
+            rung.SetLadderLines(2);
+        }
+
+        [Fact]
+        public void SeriesAndParallelContactsAndACoilConvertToMnemonicsInOrder()
+        {
+            MakeSeriesParallelRung();
+
+            bool converted = new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true);
+
+            Assert.True(converted);
+            Assert.Equal(new[] { "LOD X0000", "ORN X0002", "AND X0001", "OUT Y0000" }, Mnemonics());
+        }
+
+        [Fact]
+        public void AnOutputNotConnectedToTheLeftPowerRailGivesAnErrorAndNoMnemonics()
+        {
+            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "X0000");
+            Place(2, 0, EnumCoilTypes.DIFF_PLAINCOIL, "Y0000");
+
+            bool converted = new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true);
+
+            Assert.False(converted);
+            Assert.Empty(Mnemonics());
+            IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
+            Assert.Contains(Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i)),
+                e => e.SeverityType == Severity.Error && e.RungIndex == 0 && e.ErrorMessage.Contains("not connected"));
+        }
+    }
+}
