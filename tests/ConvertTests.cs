@@ -99,5 +99,26 @@ namespace Tests
             Assert.Contains(Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i)),
                 e => e.SeverityType == Severity.Error && e.RungIndex == 0 && e.ErrorMessage.Contains("not connected"));
         }
+
+        /// <summary> An uploaded mnemonic list becomes a rung (two lines, the branch below) that converts to the same list. </summary>
+        [Fact]
+        public void AMnemonicListConvertsBackToTheRungItCameFrom()
+        {
+            MnemonicList list = new MnemonicList();
+            string[] lines = { "LOD I0000", "ORN I0002", "AND I0001", "OUT Q0000" };
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] parts = lines[i].Split(' ');
+                list.AddMnemonic(new Mnemonic(new Point(i, 0), parts[0], parts[1]));
+            }
+            ladder.MainProgram.MnemonicList = list;
+
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbolTable));
+
+            bool again = new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true);
+            Assert.True(again);
+            Assert.Equal(2, ladder.GetRung(0).GetLadderLines());
+            Assert.Equal(lines, Mnemonics());
+        }
     }
 }

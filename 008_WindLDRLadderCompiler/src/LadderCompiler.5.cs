@@ -74,7 +74,7 @@ namespace WindLDR.LadderCompiler
                             int rungElementsCount = rung.GetRungElementCount();
                             for (int j = 0; j < rungElementsCount; j++)
                             {
-                                newRung.RungElementList.Add(rung.GetRungElement(j));
+                                newRung.AddElement(rung.GetRungElement(j));
                             }
                             // The rung is sized before CleanupRung so that the cleanup works on
                             // the real line and column counts.

@@ -16,5 +16,13 @@ namespace WindLDR.DataClasses.Instructions.LineElements
             coilType = 1035;
             this.EndPosition = new Point(startPosition.X, startPosition.Y + length);
         }
+
+        /// <summary>
+        /// A vertical line keeps its length down the column; it is not re-formed to a cell's width.
+        /// </summary>
+        public override bool ReformElement()
+        {
+            return false;
+        }
     }
 }
