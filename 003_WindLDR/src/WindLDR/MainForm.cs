@@ -58,10 +58,9 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
-            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.WindLDROptions));
-            menu.Items.Add(CreateMenu("IDS_CONVERT_MENU", "Convert", MenuButtonOptions.ConvertProgram));
+            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -100,7 +99,9 @@ namespace WindLDR
                 case MenuButtonOptions.CrossReference: return "Cross Reference";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
+                case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
+                case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
                 case MenuButtonOptions.ConvertProgram: return "Convert";
                 default: return command.ToString();
             }
@@ -114,6 +115,7 @@ namespace WindLDR
             switch (command)
             {
                 case MenuButtonOptions.FileNew:
+                    CloseFbdProgram();
                     NewProject();
                     ShowLadderEditor();
                     break;
@@ -121,6 +123,7 @@ namespace WindLDR
                     OpenProject();
                     break;
                 case MenuButtonOptions.FileSave:
+                    if (fbdEditor != null) { SaveFbdProject(); break; }
                     SaveProject();
                     break;
                 case MenuButtonOptions.EditUndo:
@@ -151,8 +154,21 @@ namespace WindLDR
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();
                     break;
+                case MenuButtonOptions.ConfigureFAS:
+                    ShowFunctionAreaSettings();
+                    break;
+                case MenuButtonOptions.FileNewFBDProgram:
+                    NewFbdProgram();
+                    break;
                 case MenuButtonOptions.ConvertProgram:
-                    ConvertProgram();
+                    if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
+                    {
+                        ConvertFbdProgram();
+                    }
+                    else
+                    {
+                        ConvertProgram();
+                    }
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
@@ -198,6 +214,11 @@ namespace WindLDR
                 {
                     return;
                 }
+                if (OpenFbdProject(dialog.FileName))
+                {
+                    return;
+                }
+                CloseFbdProgram();
                 Ladder openedLadder = new Ladder();
                 StartProject(openedLadder, new SymbolTable(-1));
                 ISymbolTable table = symbolTable;

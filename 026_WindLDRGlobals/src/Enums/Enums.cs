@@ -1708,7 +1708,9 @@ namespace WindLDR.Globals.Enums
         wlAT1A3232E = 820,
         WNV3 = 821,
         FT1A_AH10SX_10DP_EXT_RET = 822,
-        FC4A_N16B2 = 823
+        FC4A_N16B2 = 823,
+        FC5A_D2SR2 = 824,
+        FC5A_D2SR2_2 = 825
     }
 
     public enum MicroSmartExpansionModuleType
@@ -1753,7 +1755,11 @@ namespace WindLDR.Globals.Enums
         /// </summary>
         THM2W_14 = 268,
         THM2E_14 = 269,
-        THM4W_14 = 270
+        THM4W_14 = 270,
+        /// <summary>
+        /// The PID module of the FC6A expansion modules (its parameters are written after a download).
+        /// </summary>
+        PID_UNIT = 271
     }
 
     public enum MicroSmartExpansionModuleID
@@ -1802,7 +1808,20 @@ namespace WindLDR.Globals.Enums
         OutputBlocked = 256,
         PerformTasksBlocked = 257,
         AllBlocked = 258,
-        AccessRcBlocked = 259
+        AccessRcBlocked = 259,
+        /// <summary>
+        /// The FC4A read protection that older system versions do not know.
+        /// </summary>
+        ProtectMode1 = 260
+    }
+
+    /// <summary>
+    /// Bits of the FC4A memory cartridge setting (FAS_FC4A.MemoryCatridgeDownload): 0x80 downloads
+    /// the data memory device from the cartridge.
+    /// </summary>
+    public enum MemoryCartridgeSetting
+    {
+        dataMemoryDevice = 0x80
     }
 
     public enum ProtectionRemovalMode
@@ -3253,19 +3272,12 @@ namespace WindLDR.Globals.Enums
         On,
         Off,
         NotSupported,
-        Activated = 256,
-        ENERGIZED = 257,
         /// <summary>
         /// The coil views' names for a coil whose value is 0 (L) and one that is set (LR).
         /// </summary>
         L = Off,
         LR = On,
-        MONITOR_INPUT_OFF = 260,
-        NOT_ENERGIZED = 261,
-        NotActive = 262,
         ON_CONNECTOR_ONLY = 263,
-        PowerFlowInvalidCondition = 264,
-        PowerFlowValidCondition = 265,
         SimulationUnsupported = 266
     }
 
