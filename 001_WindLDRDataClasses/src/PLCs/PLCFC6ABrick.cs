@@ -36,6 +36,37 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
+        /// Gives each instruction of the list its machine code: the code bytes of its entry in the
+        /// instruction list, then its operands encoded by the FC6A code generator. The contacts and
+        /// coils (LOD ... ORN, OUT, OUTN, SET, RST) carry their device; ANDLOD, ORLOD, BPS, BRD and
+        /// BPP take no operand. An instruction the list does not hold keeps the bytes it has.
+        /// </summary>
+        public override void ConvertMnemonicToMachineCode(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList)
+        {
+            for (int index = 0; index < mnemonicList.GetMnemonicCount(); index++)
+            {
+                WindLDR.CommonInterfaces.LadderCompiler.IMnemonic mnemonic = mnemonicList.GetMnemonic(index);
+                InstructionInfo info = GetInstructionInfo(mnemonic);
+                if (info == null)
+                {
+                    continue;
+                }
+                for (int i = 0; i < info.MachineCodeSize; i++)
+                {
+                    mnemonic.SetMachineCode(i, info.MachineCode[i]);
+                }
+                mnemonic.MachineCodeBytes = info.MachineCodeSize;
+                switch (info.OperatorID)
+                {
+                    case 1038: case 1039: case 1040: case 1041: case 1042: case 1043:
+                    case 1003: case 1004: case 1007: case 1008:
+                        codeGeneratorFC6A.ProcessLODTypeInstructionOperand(mnemonicList, index, info.OperatorID);
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
         /// Gets the mnemonic operand from the machine code.
         /// </summary>
         public override string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype = 0)
