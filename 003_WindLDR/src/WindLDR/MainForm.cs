@@ -166,7 +166,14 @@ namespace WindLDR
                     NewFbdProgram();
                     break;
                 case MenuButtonOptions.ConvertProgram:
-                    ConvertFbdProgram();
+                    if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
+                    {
+                        ConvertFbdProgram();
+                    }
+                    else
+                    {
+                        ConvertProgram();
+                    }
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
