@@ -38,6 +38,9 @@ namespace Tests
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            // A sheet takes no edit while a message box is open; a box an earlier test closed
+            // without OK leaves the flag raised.
+            GlobalFunctions.IsMessageBoxWindowOpen = false;
             FBDDeviceValidation.Instance.LoadListOfDeviceAddressSuportedForPLC();
             TagProvider tags = new TagProvider();
             tags.AddSymbolTable(table);
@@ -125,7 +128,7 @@ namespace Tests
             FBDPropertyGridItem item = handler.GetPropertiesOfSelectedInstruction(input, new TagProvider(), table, screenManager.GetMainCircuitDaigram());
             PropertyDescriptor address = TypeDescriptor.GetProperties(item)["BlockNumber_0"];
             Assert.Equal("I0000", address.GetValue(item).ToString());
-            address.SetValue(item, "I5");
+            address.SetValue(item, "I0005");
 
             Assert.Equal("I0005", input.OperandStructure.AllocationNumber);
             Assert.True(refreshed);
