@@ -134,5 +134,34 @@ namespace Tests
             Assert.True(Read(manager, "Q0"));
             Assert.InRange(watch.ElapsedMilliseconds, 300, 3000);
         }
+
+        /// <summary>
+        /// The rung views read timers and counters through ReadTimerCounterValues: three words per
+        /// device, current value, preset and status. Under input I0 TIM T0 (preset 30) counts its
+        /// current value down from the preset; CNT C0 (preset 5) shows 2 after two pulses of I1.
+        /// </summary>
+        [Fact]
+        public void TimerAndCounterCurrentValuesAreReadThroughTheMonitorPath()
+        {
+            var (manager, simPLC) = Download(new[] { new[] { "LOD", "I0" }, new[] { "TIM", "T0" }, new[] { "", "30" },
+                                                     new[] { "LOD", "I2" }, new[] { "LOD", "I1" }, new[] { "CNT", "C0" }, new[] { "", "5" }, new[] { "END", "" } });
+
+            manager.WriteOneBitOperand(new MonitorOperand("I0"), true);
+            for (int pulse = 0; pulse < 2; pulse++)
+            {
+                manager.WriteOneBitOperand(new MonitorOperand("I1"), true);
+                simPLC.RunProcess();
+                manager.WriteOneBitOperand(new MonitorOperand("I1"), false);
+                simPLC.RunProcess();
+            }
+            Thread.Sleep(350);
+            simPLC.RunProcess();
+
+            var timer = manager.ReadTimerCounterValues(new MonitorOperand("t0"), 1);
+            var counter = manager.ReadTimerCounterValues(new MonitorOperand("c0"), 1);
+            Assert.InRange(timer[0], 1u, 27u);
+            Assert.Equal(30u, timer[1]);
+            Assert.Equal(new uint[] { 2, 5 }, new[] { counter[0], counter[1] });
+        }
     }
 }

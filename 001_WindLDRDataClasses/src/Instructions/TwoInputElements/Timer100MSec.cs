@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -37,6 +38,15 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         public override bool IsTimerEquivalent()
         {
             return true;
+        }
+
+        /// <summary>
+        /// Both slots report the 16-bit integer type that LADMonitorSimulationManager refines for a
+        /// timer-equivalent element: slot 0 to the current value, slot 1 to the output bit.
+        /// </summary>
+        public override int GetRawMonitorType(int operandIndex, string allocationNumber)
+        {
+            return (int)EnumMonitorOperandTypes.NORMAL_16_BIT_INT;
         }
     }
 }

@@ -705,20 +705,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumOperandTypes operandType = a_MonitorOperand.OperandType;
             switch (operandType)
             {
-                // A bare timer number is resolved by its first character: 't' selects tn and 'T'
-                // selects Tn. Counters ('c'/'C' under hn) are handled the same way. Any other
+                // A bare timer number is resolved by its first character: 't' selects its current value and
+                // 'T' its preset. Counters ('c'/'C') are handled the same way. Any other
                 // first character leaves the type unchanged. OperandString must not be empty.
-                case EnumOperandTypes.n:
+                case EnumOperandTypes.Timer:
                     if (operandString[0] == 't')
-                        operandType = EnumOperandTypes.Tn;
+                        operandType = EnumOperandTypes.TimerCurrent;
                     else if (operandString[0] == 'T')
-                        operandType = EnumOperandTypes.Tn;
+                        operandType = EnumOperandTypes.TimerPreset;
                     break;
-                case EnumOperandTypes.hn:
+                case EnumOperandTypes.Counter:
                     if (operandString[0] == 'c')
-                        operandType = EnumOperandTypes.Cn;
+                        operandType = EnumOperandTypes.CounterCurrent;
                     else if (operandString[0] == 'C')
-                        operandType = EnumOperandTypes.Cn;
+                        operandType = EnumOperandTypes.CounterPreset;
                     break;
             }
             return simPLC.ReadWordOperand(operandType, a_MonitorOperand.AllocationNumber);
@@ -736,18 +736,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumOperandTypes operandType = monitorOperand.OperandType;
             switch (operandType)
             {
-                case EnumOperandTypes.n:
+                case EnumOperandTypes.Timer:
                     if (operandString[0] == 't')
-                        operandType = EnumOperandTypes.Tn;
+                        operandType = EnumOperandTypes.TimerCurrent;
                     else if (operandString[0] == 'T')
-                        operandType = EnumOperandTypes.Tn;
+                        operandType = EnumOperandTypes.TimerPreset;
 
                     break;
-                case EnumOperandTypes.hn:
+                case EnumOperandTypes.Counter:
                     if (operandString[0] == 'c')
-                        operandType = EnumOperandTypes.Cn;
+                        operandType = EnumOperandTypes.CounterCurrent;
                     else if (operandString[0] == 'C')
-                        operandType = EnumOperandTypes.Cn;
+                        operandType = EnumOperandTypes.CounterPreset;
                     break;
             }
             return simPLC.ReadDoubleWordOperand(operandType, monitorOperand.AllocationNumber);
@@ -801,27 +801,27 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 switch (operandType)
                 {
-                    case EnumOperandTypes.n:
-                        operandType = EnumOperandTypes.Tn;
+                    case EnumOperandTypes.Timer:
+                        operandType = EnumOperandTypes.TimerCurrent;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
-                        operandType = EnumOperandTypes.Tn;
+                        operandType = EnumOperandTypes.TimerPreset;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
                         // operandType is restored at the end of each case so that the switch
                         // matches the same case on the next iteration.
-                        operandType = EnumOperandTypes.n;
+                        operandType = EnumOperandTypes.Timer;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
                         break;
-                    case EnumOperandTypes.hn:
-                        operandType = EnumOperandTypes.Cn;
+                    case EnumOperandTypes.Counter:
+                        operandType = EnumOperandTypes.CounterCurrent;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
-                        operandType = EnumOperandTypes.Cn;
+                        operandType = EnumOperandTypes.CounterPreset;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
-                        operandType = EnumOperandTypes.hn;
+                        operandType = EnumOperandTypes.Counter;
                         value = simPLC.ReadWordOperand(operandType, a_monitorOperand.AllocationNumber + i);
                         registeredData.Add(value);
                         break;
@@ -907,17 +907,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandString);
             switch (operandType)
             {
-                case EnumOperandTypes.n:
+                case EnumOperandTypes.Timer:
                     if (operandString[0] == 't')
-                        a_MonitorOperand.OperandType = EnumOperandTypes.Tn;
+                        a_MonitorOperand.OperandType = EnumOperandTypes.TimerCurrent;
                     else if (operandString[0] == 'T')
-                        a_MonitorOperand.OperandType = EnumOperandTypes.Tn;
+                        a_MonitorOperand.OperandType = EnumOperandTypes.TimerPreset;
                     break;
-                case EnumOperandTypes.hn:
+                case EnumOperandTypes.Counter:
                     if (operandString[0] == 'c')
-                        a_MonitorOperand.OperandType = EnumOperandTypes.Cn;
+                        a_MonitorOperand.OperandType = EnumOperandTypes.CounterCurrent;
                     else if (operandString[0] == 'C')
-                        a_MonitorOperand.OperandType = EnumOperandTypes.Cn;
+                        a_MonitorOperand.OperandType = EnumOperandTypes.CounterPreset;
                     break;
                 case EnumOperandTypes.Index:
                     a_MonitorOperand.OperandType = EnumOperandTypes.Index;
@@ -937,17 +937,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operandString);
             switch (operandType)
             {
-                case EnumOperandTypes.n:
+                case EnumOperandTypes.Timer:
                     if (operandString[0] == 't')
-                        monitorOperand.OperandType = EnumOperandTypes.Tn;
+                        monitorOperand.OperandType = EnumOperandTypes.TimerCurrent;
                     else if (operandString[0] == 'T')
-                        monitorOperand.OperandType = EnumOperandTypes.Tn;
+                        monitorOperand.OperandType = EnumOperandTypes.TimerPreset;
                     break;
-                case EnumOperandTypes.hn:
+                case EnumOperandTypes.Counter:
                     if (operandString[0] == 'c')
-                        monitorOperand.OperandType = EnumOperandTypes.Cn;
+                        monitorOperand.OperandType = EnumOperandTypes.CounterCurrent;
                     else if (operandString[0] == 'C')
-                        monitorOperand.OperandType = EnumOperandTypes.Cn;
+                        monitorOperand.OperandType = EnumOperandTypes.CounterPreset;
                     break;
             }
             simPLC.WriteDoubleWordOperand(monitorOperand.GetOperandTypesForIndirectionDevice(monitorOperand.OperandType), simPLC.GetReferenceDeviceForIndirectionDevice(monitorOperand), data);
