@@ -133,8 +133,24 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         [DllImport("kernel32.dll", SetLastError = true)]
         private static extern IntPtr CreateEvent(IntPtr lpEventAttributes, bool bManualReset, bool bInitialState, string lpName);
 
-        [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern bool CloseHandle(IntPtr hObject);
+        [DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
+        private static extern bool CloseWin32Handle(IntPtr hObject);
+
+        /// <summary>
+        /// Closes a port handle. Where kernel32 has no such call (Mono off Windows) no port was
+        /// opened through it either, so there is nothing to close: false, as for an invalid handle.
+        /// </summary>
+        public static bool CloseHandle(IntPtr hObject)
+        {
+            try
+            {
+                return CloseWin32Handle(hObject);
+            }
+            catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+            {
+                return false;
+            }
+        }
 
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern bool ReadFile(IntPtr hFile, [Out] byte[] lpBuffer, uint nNumberOfBytesToRead, out uint lpNumberOfBytesRead, IntPtr lpOverlapped);
