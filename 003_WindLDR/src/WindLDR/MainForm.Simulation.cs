@@ -1,4 +1,9 @@
 using System.Windows.Forms;
+using FBCommonInterfaces;
+using FBCommonInterfaces.EventClasses;
+using FBDCompilationDeCompilation.CodeFile;
+using FBDDataClasses;
+using FBDScreenManager;
 using MonitorSimulationManager.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces;
@@ -17,6 +22,7 @@ namespace WindLDR
     {
         private LADMonitorSimulationManager simulationManager;
         private Timer simulationViewTimer;
+        private FBDMonitorSimulationManager fbdSimulationManager;
 
         /// <summary>
         /// Starts the simulation of the open program, or ends the one running.
@@ -26,6 +32,11 @@ namespace WindLDR
             if (simulationManager != null)
             {
                 StopSimulation();
+                return;
+            }
+            if (fbdEditor != null)
+            {
+                ToggleFbdSimulation();
                 return;
             }
             // The simulator runs the mnemonics the compiler stores in each rung.
@@ -78,6 +89,49 @@ namespace WindLDR
             simulationManager = null;
             screenManager.SetEditorMode(Constant.MainProgramID, EnumEditorMode.PROG);
             ladderEditor.RefreshDiagram();
+        }
+
+        /// <summary>
+        /// Starts the simulation of the open FBD program (its blocks in execution order, as the
+        /// conversion orders them), or ends the one running; a click on an input or output block
+        /// turns its device on or off.
+        /// </summary>
+        private void ToggleFbdSimulation()
+        {
+            ICircuitDiagramView view = fbdEditor.ScreenManager.GetSelectedView(-1);
+            if (fbdSimulationManager != null)
+            {
+                simulationViewTimer.Dispose();
+                view.OnFunctionBlockStateChanged -= ToggleSimulatedBlock;
+                fbdSimulationManager.StopMonitorSimulation();
+                fbdSimulationManager = null;
+                FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.PROG);
+                fbdEditor.RefreshDiagram();
+                return;
+            }
+            CircuitDiagram circuit = (CircuitDiagram)fbdEditor.ScreenManager.GetMainCircuitDaigram();
+            circuit.FunctionBlockExecutionOrder = new FBDCompiler(circuit).Compile();
+            // The simulated controller's ports, as the function area settings dialogs set them.
+            circuit.GetPlc().GetFunctionAreaSettings().InitializeCOMSettingsForSimulator();
+            FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.Simulation);
+            fbdSimulationManager = new FBDMonitorSimulationManager(fbdEditor.ScreenManager, EnumEditorMode.Simulation, -1, circuit, symbolTable, null, false, fbdEditor);
+            if (!fbdSimulationManager.StartMonitorSimulation())
+            {
+                fbdSimulationManager = null;
+                FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.PROG);
+                return;
+            }
+            view.CanFBStateChanged = true;
+            view.OnFunctionBlockStateChanged += ToggleSimulatedBlock;
+            fbdSimulationManager.ScreenRectangleChanged = true;
+            simulationViewTimer = new Timer() { Interval = 100 };
+            simulationViewTimer.Tick += (s, e) => fbdEditor.RefreshDiagram();
+            simulationViewTimer.Start();
+        }
+
+        private void ToggleSimulatedBlock(object sender, FunctionBlockStateEventArg e)
+        {
+            fbdSimulationManager.WriteOperandNewValue(e.Block.OperandStructure.AllocationNumber, MonitorTypes.Bit, e.StateChanged ? "1" : "0", true);
         }
 
         private void MarkSimulatedViewChanged(object sender, System.EventArgs e)
