@@ -182,7 +182,7 @@ namespace WindLDR.DialogManager
             }
             // A negative index means no item is selected; the chart keeps its old mode and is not
             // redrawn then.
-            if (aRampConfig.OperationMode >= 0)
+            if (aRampConfig.OperationMode >= 0 && chart != null)
             {
                 chart.OperationMode = aRampConfig.OperationMode;
                 chart.UpdateHz();
@@ -302,7 +302,10 @@ namespace WindLDR.DialogManager
                     break;
                 case InterruptStepNo:
                     aRampConfig.InterruptStepNo = value;
-                    chart.InterruptedStepNumber = value;
+                    if (chart != null)
+                    {
+                        chart.InterruptedStepNumber = value;
+                    }
                     break;
             }
 
@@ -411,7 +414,7 @@ namespace WindLDR.DialogManager
                 this.txtD2Comment.Text = globalSymbolTable.GetComment(this.txtD2TagName.Text);
             }
             // In block programs the last operand carries the block number.
-            if (GlobalFunctions.ProgramType == FT1AProgramType.BlockProgram && operandStructList != null && operandStructList.Count > 0)
+            if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram && operandStructList != null && operandStructList.Count > 0)
             {
                 BlockNumber = operandStructList[operandStructList.Count - 1].AllocationNumber;
             }

@@ -474,6 +474,9 @@ namespace WindLDR.DialogManager
                 case CursorTypes.PIDA:
                     OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
                     break;
+                case CursorTypes.ARAMP:
+                    OpenARAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, selectedTabIndex, ref shown);
+                    break;
             }
             if (!shown)
             {
@@ -483,6 +486,8 @@ namespace WindLDR.DialogManager
 
         partial void OpenPIDTouch(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
+        partial void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, ref bool shown);
 
         public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
 
