@@ -240,12 +240,19 @@ namespace WindLDR.DialogManager
             GridRow modeRow = (GridRow)settingGrid.Rows[0];
             ((CustomComboBox)modeRow.Cells[2].EditControl).SelectedIndex = aRampConfig.OperationMode;
             modeRow.Cells[2].Value = operationModes[aRampConfig.OperationMode];
-            ((GridRow)settingGrid.Rows[3]).Cells[2].Value = aRampConfig.StartStepNo;
-            ((GridRow)settingGrid.Rows[4]).Cells[2].Value = aRampConfig.InterruptStepNo;
+            // The editors get the stored values too, so limits set on them later clamp these
+            // values and not the editors' empty ones.
+            int startStep = aRampConfig.StartStepNo;
+            int interruptStep = aRampConfig.InterruptStepNo;
+            ((GridRow)settingGrid.Rows[3]).Cells[2].Value = startStep;
+            ((GridIntegerInputEditControl)((GridRow)settingGrid.Rows[3]).Cells[2].EditControl).EditorValue = startStep;
+            ((GridRow)settingGrid.Rows[4]).Cells[2].Value = interruptStep;
+            ((GridIntegerInputEditControl)((GridRow)settingGrid.Rows[4]).Cells[2].EditControl).EditorValue = interruptStep;
             GridIntegerInputEditControl steps = (GridIntegerInputEditControl)((GridRow)settingGrid.Rows[2]).Cells[2].EditControl;
+            ((GridRow)settingGrid.Rows[2]).Cells[2].Value = aRampConfig.NoOfSteps;
+            steps.EditorValue = aRampConfig.NoOfSteps;
             steps.MinValue = 1;
             steps.MaxValue = aRampConfig.MaxNoOfSteps;
-            ((GridRow)settingGrid.Rows[2]).Cells[2].Value = aRampConfig.NoOfSteps;
             string stepRange = string.Format(xmlResourceManager.GetMLString("1_TO_STEPS", "1 to {0} (step)"), aRampConfig.NoOfSteps);
             ((GridRow)settingGrid.Rows[3]).Cells[3].Value = stepRange;
             ((GridRow)settingGrid.Rows[4]).Cells[3].Value = stepRange;
