@@ -46,11 +46,12 @@ namespace Tests
                     if (dialog == null) return;
                     timer.Stop();
                     fill(dialog);
-                    // A message box the check raises is answered so that OK returns.
+                    // A message box the check raises is answered with its OK button, as a user does, so
+                    // that OK returns and the box lowers GlobalFunctions.IsMessageBoxWindowOpen again.
                     Timer answer = new Timer { Interval = 300 };
                     answer.Tick += (s2, e2) =>
                     {
-                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList()) open.Close();
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList()) open.DialogResult = DialogResult.OK;
                     };
                     answer.Start();
                     Field<Control>(dialog, "btnOk").Focus();
