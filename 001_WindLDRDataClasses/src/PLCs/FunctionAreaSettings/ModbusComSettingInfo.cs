@@ -131,6 +131,30 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             modbusRequestSize = GetModbusRequestSize(isModbusTcp);
         }
 
+        /// <summary>
+        /// Settings for the Modbus master/client settings dialog: the serial values, the request
+        /// words and, for a Modbus TCP client, the remote host list and the connection it edits
+        /// (both null for a serial port).
+        /// </summary>
+        public ModbusComSettingInfo(
+            byte retryCycle,
+            byte recieveTimeOut,
+            int format,
+            IFunctionAreaSettings functionAreaSettings,
+            List<ushort> modbusInfo,
+            IRemoteHostList remoteHostList,
+            ConnectionSettings connectionSettings) : this(retryCycle, recieveTimeOut, format, functionAreaSettings, modbusInfo, connectionSettings != null, null)
+        {
+            RemoteHostList = remoteHostList;
+            ConnectionSettings = connectionSettings;
+        }
+
+        /// <summary>Remote hosts a Modbus TCP client's requests go to.</summary>
+        public IRemoteHostList RemoteHostList { get; set; }
+
+        /// <summary>Connection the Modbus TCP client settings belong to.</summary>
+        public ConnectionSettings ConnectionSettings { get; set; }
+
         public static int GetModbusRequestSize(bool isModbusTCP)
         {
             int value;

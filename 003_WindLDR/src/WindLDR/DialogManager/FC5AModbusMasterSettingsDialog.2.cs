@@ -14,6 +14,7 @@ using WindLDR.PLCCommunication;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using WindLDR.DataClasses.Online;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DialogManager
 {

@@ -5,6 +5,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.CommonInterfaces.RungManagement;
+using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.DialogManager
 {
