@@ -61,7 +61,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
-            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor));
+            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -102,6 +102,7 @@ namespace WindLDR
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
+                case MenuButtonOptions.OnlineSimulation: return "Simulation";
                 case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
                 case MenuButtonOptions.ConvertProgram: return "Convert";
                 case MenuButtonOptions.ConfigureCommunicationSettings: return "Communication Settings...";
@@ -162,11 +163,21 @@ namespace WindLDR
                 case MenuButtonOptions.ConfigureFAS:
                     ShowFunctionAreaSettings();
                     break;
+                case MenuButtonOptions.OnlineSimulation:
+                    ToggleSimulation();
+                    break;
                 case MenuButtonOptions.FileNewFBDProgram:
                     NewFbdProgram();
                     break;
                 case MenuButtonOptions.ConvertProgram:
-                    ConvertFbdProgram();
+                    if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
+                    {
+                        ConvertFbdProgram();
+                    }
+                    else
+                    {
+                        ConvertProgram();
+                    }
                     break;
                 case MenuButtonOptions.ConfigureCommunicationSettings:
                     ShowCommunicationSettings();
