@@ -443,6 +443,24 @@ namespace WindLDR.Serialization
             }
 
             WriteFile(a_Ladder.GetPlc().GetPLCType(), a_sCodeFileName, codeFileBuffer.GetDataBuffer());
+            // Controllers that keep the comments out of the code file get them beside it (.cmt),
+            // which the download sends after the program: the data's size (4 bytes, high first),
+            // then the data; without comments the 8-byte empty record, its size counting itself.
+            if (WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.IsCommentDataSavedAsCMTSeparately())
+            {
+                ArrayList commentData = a_Ladder.GenerateBinaryDataForCommentDownload(symbolTable, convertWithComment);
+                List<byte> commentFile = new List<byte>() { 0, 0, 0, 8, (byte)'I', (byte)'D', (byte)'E', (byte)'D' };
+                if (commentData != null)
+                {
+                    byte[] size = BitConverter.GetBytes(commentData.Count);
+                    commentFile = new List<byte>() { size[3], size[2], size[1], size[0] };
+                    foreach (object value in commentData)
+                    {
+                        commentFile.Add(Convert.ToByte(value));
+                    }
+                }
+                WriteFile(a_Ladder.GetPlc().GetPLCType(), Path.ChangeExtension(a_sCodeFileName, WindLDR.Globals.Constants.Extensions.CommentFile), commentFile.ToArray());
+            }
             return true;
         }
 
