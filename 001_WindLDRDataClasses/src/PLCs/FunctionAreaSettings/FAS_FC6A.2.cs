@@ -274,6 +274,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                 case (Globals.Enums.EnumPLCTypes.FC6A_CPU_M32R_DC_E_C):
                 case (Globals.Enums.EnumPLCTypes.FC6A_CPU_M32R_DC_E_T):
+                case (Globals.Enums.EnumPLCTypes.FC6A_C16XXXE):
+                case (Globals.Enums.EnumPLCTypes.FC6A_C24XXXE):
+                case (Globals.Enums.EnumPLCTypes.FC6A_C40XXXE):
+                case (Globals.Enums.EnumPLCTypes.FC6A_C40XXXEJ):
                     SetDefaultValueForCommunicationPort1();
                     SetDefaultValueForCommunicationPort2();
                     SetDefaultValueForCommunicationPort3();
