@@ -104,6 +104,8 @@ namespace WindLDR
                 MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_INVALID_OPERAND", "The operand is not a device of this controller."));
                 return;
             }
+            // The views draw an operand by its symbol, so the device is registered as the dialogs do.
+            address = symbolTable.CheckAndAdd(address);
             List<OperandStruct> operands = new List<OperandStruct>() { new OperandStruct(EnumOperandFieldType.Variable, false, address) };
             screenManager.AddRungElement(Constant.MainProgramID, location, selectedCoilType, operands, EnumDataTypes.NOTINITIALIZED, false);
             ladderEditor.RefreshDiagram();

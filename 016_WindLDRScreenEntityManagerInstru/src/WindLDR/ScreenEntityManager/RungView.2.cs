@@ -43,6 +43,10 @@ namespace WindLDR.ScreenEntityManager
                 }
                 rungElementViews.Add(view);
             }
+            // The rung keeps its power rails as its size, not as elements: their views stand at
+            // column 0 and after the last column, over all ladder lines.
+            rungElementViews.Add(new LeftPowerRailView(new LeftPowerRail(new System.Drawing.Point(0, 0), rungObject.GetLadderLines())));
+            rungElementViews.Add(new RightPowerRailView(new RightPowerRail(rungObject.GetRightPowerRailPosition(), rungObject.GetLadderLines())));
         }
 
         /// <summary>
