@@ -43,13 +43,13 @@ namespace Tests
         }
 
         /// <summary> Places an instruction with its operand on a cell of the first rung, as the editor does. </summary>
-        private void Place(int column, int line, int coilType, string operand)
+        private void Place(int column, int line, int coilType, params string[] operandTexts)
         {
             IRung rung = ladder.GetRung(0);
             LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
             Point point = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
                 (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(diagramID) * (line + 0.5)));
-            List<OperandStruct> operands = new List<OperandStruct>() { new OperandStruct(EnumOperandFieldType.Variable, false, operand) };
+            List<OperandStruct> operands = operandTexts.Select(operand => new OperandStruct(EnumOperandFieldType.Variable, false, operand)).ToList();
             screenManager.AddRungElement(diagramID, point, coilType, operands, EnumDataTypes.NOTINITIALIZED, false);
         }
 
@@ -58,6 +58,12 @@ namespace Tests
             IMnemonicList list = ladder.GetRung(0).GetMnemonicList();
             return Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
                 .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
+        }
+
+        private string Messages()
+        {
+            IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
+            return string.Join("; ", Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i).ErrorMessage + " @" + messages.GetMessage(i).ErrorPositionOnRung));
         }
 
         /// <summary> LOD X0 in parallel with LODN X2 (a second line joined by a vertical line), then X1 in series, and OUT Y0. </summary>
@@ -98,6 +104,28 @@ namespace Tests
             IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
             Assert.Contains(Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i)),
                 e => e.SeverityType == Severity.Error && e.RungIndex == 0 && e.ErrorMessage.Contains("not connected"));
+        }
+
+        /// <summary> A timer at the rung's end, placed from its coil id with its preset, converts with the preset on its second line. </summary>
+        [Fact]
+        public void ATimerAtTheRungsEndPlacedInTheEditorConvertsToItsMnemonics()
+        {
+            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "I0000");
+            Place(1, 0, new WindLDR.DataClasses.Instructions.TwoInputElements.Timer100MSec(Point.Empty).GetCoilType(), "T0000", "10");
+
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
+            Assert.Equal(new[] { "LOD I0000", "TIM T0000", "10" }, Mnemonics());
+        }
+
+        [Fact]
+        public void ACounterWithResetAndPulseInputsPlacedInTheEditorConvertsToItsMnemonics()
+        {
+            Place(1, 0, new WindLDR.DataClasses.Instructions.TwoInputElements.CounterAdding(Point.Empty).GetCoilType(), "C0000", "3");
+            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "I0002");
+            Place(0, 1, CoilType.NORMALLY_OPEN_COIL, "I0001");
+
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
+            Assert.Equal(new[] { "LOD I0002", "LOD I0001", "CNT C0000", "3" }, Mnemonics());
         }
 
         /// <summary> An uploaded mnemonic list becomes a rung (two lines, the branch below) that converts to the same list. </summary>

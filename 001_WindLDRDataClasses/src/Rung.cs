@@ -85,8 +85,13 @@ namespace WindLDR.DataClasses
                 case 1020: return new Timer10MSec(startPosition);
                 case 1021: return new Timer1MSec(startPosition);
                 case 1022: return new Timer1Sec(startPosition);
+                case 1023: return new CounterAdding(startPosition);
+                case 1024: return new ForwardShiftRegister(startPosition);
+                case 1025: return new ReverseShiftRegister(startPosition);
                 case 1026: return new CounterEqual(startPosition);
                 case 1027: return new CounterGreaterThan(startPosition);
+                case 1033: return new CounterDualPulse(startPosition);
+                case 1034: return new CounterUpDown(startPosition);
                 case 1035: return new VerticalLine(startPosition, 1);
                 case 1036: return new LeftPowerRail(startPosition, 1);
                 case 1037: return new RightPowerRail(startPosition, 1);
@@ -188,6 +193,9 @@ namespace WindLDR.DataClasses
                 case 1321: return new Timer100MSecOffDelay(startPosition);
                 case 1322: return new Timer10MSecOffDelay(startPosition);
                 case 1323: return new Timer1MSecOffDelay(startPosition);
+                case 1324: return new CounterAddingDoubleWord(startPosition);
+                case 1325: return new CounterDualPulseDoubleWord(startPosition);
+                case 1326: return new CounterUpDownDoubleWord(startPosition);
                 case 1333: return new TCCST(startPosition);
                 case 1334: return new FC5ACompareEqual(startPosition);
                 case 1335: return new FC5ACompareEqualNot(startPosition);
@@ -317,7 +325,7 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
-        /// Adds the element at the end of the list; the rung grows to hold it.
+        /// Adds the element at the end of the list; the rung grows to hold it (and the lines of its inputs).
         /// </summary>
         public bool AddElement(IRungElement rungElementToAdd)
         {
@@ -328,7 +336,8 @@ namespace WindLDR.DataClasses
             Point end = rungElementToAdd.EndPosition;
             Point start = rungElementToAdd.StartPosition;
             int columns = Math.Max(this.rungSize.Width, Math.Max(start.X, end.X));
-            int lines = Math.Max(this.rungSize.Height, Math.Max(start.Y, end.Y) + 1);
+            int lastInput = rungElementToAdd.GetStartPosition(Math.Max(0, rungElementToAdd.GetNoOfInputPositions() - 1)).Y;
+            int lines = Math.Max(this.rungSize.Height, Math.Max(lastInput, Math.Max(start.Y, end.Y)) + 1);
             this.rungSize = new Size(columns, lines);
             this.rungElementList.Add(rungElementToAdd);
             this.IsModified = true;

@@ -39,6 +39,9 @@ namespace WindLDR.LadderCompiler
             public int From;
             public int To;
             public ParseTree Tree;
+            /// <summary> The nodes of a multiple-input instruction's further inputs not yet folded in. </summary>
+            public List<int> Inputs = new List<int>();
+            public List<ParseTree> InputTrees = new List<ParseTree>();
         }
 
         private IRung rung;
@@ -46,6 +49,7 @@ namespace WindLDR.LadderCompiler
         private int[] parent;
         private Dictionary<IRungElement, int> inputNode = new Dictionary<IRungElement, int>();
         private Dictionary<IRungElement, int> outputNode = new Dictionary<IRungElement, int>();
+        private Dictionary<IRungElement, int[]> furtherInputNodes = new Dictionary<IRungElement, int[]>();
         private List<IRungElement> instructions = new List<IRungElement>();
         private List<IRungElement> placedElements = new List<IRungElement>();
         private Size placedSize = new Size(0, 0);
@@ -111,7 +115,12 @@ namespace WindLDR.LadderCompiler
             }
             int count = rung.GetRungElementCount();
             int rprIndex = rung.GetRightPowerRailIndex();
-            parent = new int[2 + 2 * count];
+            int further = 0;
+            for (int i = 1; i < count; i++)
+            {
+                further += System.Math.Max(0, rung.GetRungElement(i).GetNoOfInputPositions() - 1);
+            }
+            parent = new int[2 + 2 * count + further];
             for (int i = 0; i < parent.Length; i++)
             {
                 parent[i] = i;
@@ -141,6 +150,16 @@ namespace WindLDR.LadderCompiler
                 else if (!IsSkipped(coilType))
                 {
                     instructions.Add(element);
+                    if (element.GetNoOfInputPositions() > 1)
+                    {
+                        // Input k (k >= 1) of a multiple-input instruction is a node of its own.
+                        int[] nodes = new int[element.GetNoOfInputPositions() - 1];
+                        for (int k = 0; k < nodes.Length; k++)
+                        {
+                            nodes[k] = parent.Length - further--;
+                        }
+                        furtherInputNodes[element] = nodes;
+                    }
                 }
             }
             for (int i = 0; i < count; i++)
@@ -162,6 +181,25 @@ namespace WindLDR.LadderCompiler
                     {
                         Join(outputNode[element], inputNode[rung.GetRungElement(next)]);
                     }
+                }
+            }
+            // A further input is fed by the element ending nearest to its left on its line (the
+            // lines between them are gone from the rung by now), or by the left power rail.
+            foreach (KeyValuePair<IRungElement, int[]> entry in furtherInputNodes)
+            {
+                for (int k = 0; k < entry.Value.Length; k++)
+                {
+                    Point input = entry.Key.GetStartPosition(k + 1);
+                    IRungElement feeding = null;
+                    foreach (IRungElement element in instructions)
+                    {
+                        Point end = element.GetEndPosition(0);
+                        if (element != entry.Key && end.Y == input.Y && end.X <= input.X && (feeding == null || end.X > feeding.GetEndPosition(0).X))
+                        {
+                            feeding = element;
+                        }
+                    }
+                    Join(feeding != null ? outputNode[feeding] : SOURCE_NODE, entry.Value[k]);
                 }
             }
         }
@@ -276,18 +314,43 @@ namespace WindLDR.LadderCompiler
             foreach (Contact contact in contactList)
             {
                 IRungElement element = contact.GetParseTree().GetRungElement();
-                branches.Add(new Branch { From = Find(inputNode[element]), To = Find(outputNode[element]), Tree = contact.GetParseTree() });
+                Branch branch = new Branch { From = Find(inputNode[element]), To = Find(outputNode[element]), Tree = contact.GetParseTree() };
+                if (furtherInputNodes.ContainsKey(element))
+                {
+                    branch.Inputs.AddRange(System.Array.ConvertAll(furtherInputNodes[element], Find));
+                }
+                branches.Add(branch);
             }
             bool changed = true;
             while (changed && branches.Count > 1)
             {
                 changed = false;
+                // A further input of a multiple-input instruction takes the one condition that
+                // runs from the left power rail to it; with all its inputs the instruction is a
+                // branch like any other.
+                foreach (Branch multiple in branches.FindAll(b => b.Inputs.Count > 0))
+                {
+                    List<Branch> feeding = branches.FindAll(b => b.To == multiple.Inputs[0]);
+                    if (feeding.Count == 1 && feeding[0].From == SOURCE_NODE && feeding[0].Inputs.Count == 0 && !branches.Exists(b => b.From == multiple.Inputs[0]))
+                    {
+                        multiple.InputTrees.Add(feeding[0].Tree);
+                        multiple.Inputs.RemoveAt(0);
+                        multiple.Tree.SetInputConditions(multiple.InputTrees);
+                        branches.Remove(feeding[0]);
+                        changed = true;
+                        break;
+                    }
+                }
+                if (changed)
+                {
+                    continue;
+                }
                 // Parallel: branches between the same two nodes, the upper one first.
                 for (int i = 0; i < branches.Count && !changed; i++)
                 {
                     for (int j = i + 1; j < branches.Count; j++)
                     {
-                        if (branches[i].From == branches[j].From && branches[i].To == branches[j].To)
+                        if (branches[i].From == branches[j].From && branches[i].To == branches[j].To && branches[i].Inputs.Count == 0 && branches[j].Inputs.Count == 0)
                         {
                             branches[i].Tree = new ParseTree(EnumOperation.OR, branches[i].Tree, branches[j].Tree, rung.RungIndex);
                             branches.RemoveAt(j);
@@ -310,7 +373,7 @@ namespace WindLDR.LadderCompiler
                     }
                     List<Branch> into = branches.FindAll(b => b.To == node);
                     List<Branch> outOf = branches.FindAll(b => b.From == node);
-                    if (into.Count == 1 && outOf.Count == 1)
+                    if (into.Count == 1 && outOf.Count == 1 && into[0].Inputs.Count == 0 && outOf[0].Inputs.Count == 0)
                     {
                         into[0].Tree = new ParseTree(EnumOperation.AND, into[0].Tree, outOf[0].Tree, rung.RungIndex);
                         into[0].To = outOf[0].To;

@@ -24,6 +24,7 @@ namespace WindLDR.LadderCompiler
         private ParseTree rhs;
         private IRungElement rungElement;
         private int rungIndex;
+        private List<ParseTree> inputConditions;
 
         /// <summary> Leaf holding one rung element. </summary>
         public ParseTree(IRungElement rungElement, int rungIndex)
@@ -67,6 +68,15 @@ namespace WindLDR.LadderCompiler
         public IRungElement GetRungElement()
         {
             return rungElement;
+        }
+
+        /// <summary>
+        /// The conditions of the further inputs of a multiple-input leaf (counter, shift register),
+        /// one a line below its first input; each is loaded before the instruction.
+        /// </summary>
+        public void SetInputConditions(List<ParseTree> conditions)
+        {
+            inputConditions = conditions;
         }
 
         public bool IsLeaf()
@@ -174,6 +184,10 @@ namespace WindLDR.LadderCompiler
         {
             if (IsLeaf())
             {
+                foreach (ParseTree condition in inputConditions ?? new List<ParseTree>())
+                {
+                    condition.WriteCondition(mnemonicList, symbolTable, "LOD");
+                }
                 mnemonicList.AddMnemonic(rungElement, string.Empty, symbolTable, 0);
                 return;
             }

@@ -27,7 +27,8 @@ namespace WindLDR
         private readonly TextBox operandBox = new TextBox() { Name = "Operand", Dock = DockStyle.Left, Width = 100 };
 
         /// <summary>
-        /// The instruction bar: contacts and coils (by coil type) and the operand they take.
+        /// The instruction bar: contacts, coils, the timer and counter (by coil type), the vertical
+        /// line, and the operands they take.
         /// </summary>
         private Control CreateInstructionBar()
         {
@@ -38,6 +39,9 @@ namespace WindLDR
             AddInstructionButton(bar, "OUTN", EnumCoilTypes.DIFF_NEGATIVECOIL);
             AddInstructionButton(bar, "SET", EnumCoilTypes.DIFF_SETCOIL);
             AddInstructionButton(bar, "RST", EnumCoilTypes.DIFF_RESETCOIL);
+            AddInstructionButton(bar, "TIM", GlobalFunctions.GetCoilTypeFromCursorID(CursorTypes.TIM));
+            AddInstructionButton(bar, "CNT", GlobalFunctions.GetCoilTypeFromCursorID(CursorTypes.CNT));
+            AddInstructionButton(bar, "|", EnumCoilTypes.DIFF_VERTICALLINE);
             bar.Dock = DockStyle.Fill;
             Panel panel = new Panel() { Dock = DockStyle.Top, Height = 25 };
             panel.Controls.Add(bar);
@@ -93,18 +97,32 @@ namespace WindLDR
             {
                 return;
             }
-            string operand = operandBox.Text.Trim();
-            string address = symbolTable.GetAllocationNumber(operand);
-            if (string.IsNullOrEmpty(address))
+            // Operands one after the other (a timer or counter number, then its preset); a vertical line has none.
+            List<OperandStruct> operands = new List<OperandStruct>();
+            foreach (string operand in selectedCoilType == EnumCoilTypes.DIFF_VERTICALLINE ? new string[0] : operandBox.Text.Split(new[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
-                address = operand.ToUpperInvariant().ConvertStringIntoAllocationNumberFormat();
+                string address = symbolTable.GetAllocationNumber(operand);
+                if (string.IsNullOrEmpty(address))
+                {
+                    address = operand.ToUpperInvariant().ConvertStringIntoAllocationNumberFormat();
+                }
+                if (operands.Count > 0 && uint.TryParse(operand, out _))
+                {
+                    operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, operand));
+                    continue;
+                }
+                if (!GlobalFunctions.IsValidAllocationNumber(address))
+                {
+                    MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_INVALID_OPERAND", "The operand is not a device of this controller."));
+                    return;
+                }
+                operands.Add(new OperandStruct(EnumOperandFieldType.Variable, false, address));
             }
-            if (!GlobalFunctions.IsValidAllocationNumber(address))
+            if (operands.Count == 0 && selectedCoilType != EnumCoilTypes.DIFF_VERTICALLINE)
             {
                 MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_INVALID_OPERAND", "The operand is not a device of this controller."));
                 return;
             }
-            List<OperandStruct> operands = new List<OperandStruct>() { new OperandStruct(EnumOperandFieldType.Variable, false, address) };
             screenManager.AddRungElement(Constant.MainProgramID, location, selectedCoilType, operands, EnumDataTypes.NOTINITIALIZED, false);
             ladderEditor.RefreshDiagram();
         }

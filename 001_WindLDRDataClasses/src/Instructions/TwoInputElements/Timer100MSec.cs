@@ -32,6 +32,14 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         }
 
         /// <summary>
+        /// Like an instruction box, it may end the rung: its output need not lead on to the right power rail.
+        /// </summary>
+        public override bool OutputMustBeConnected()
+        {
+            return false;
+        }
+
+        /// <summary>
         /// A timer may stand at the right power rail or pass its output on to further elements.
         /// </summary>
         public override bool IsTimerEquivalent()
