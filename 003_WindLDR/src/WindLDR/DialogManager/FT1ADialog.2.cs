@@ -375,6 +375,8 @@ namespace WindLDR.DialogManager {
 
         #endregion
         #region CommunicationGridTab
+#if FT1A_COMMUNICATION_PAGES
+        // The communication port grid's logic (FASCommunicationGridTabCode) is not in the build yet.
 
         private void FunctionAreaSettingsDataToCommPorts() {
             // FT1A_12_C14 has only port 2 besides USB. The 24 and 40 point models below also have
@@ -411,6 +413,7 @@ namespace WindLDR.DialogManager {
             }
         }
 
+#endif
         #endregion
     
         #region Fields of the tabs
@@ -491,7 +494,7 @@ namespace WindLDR.DialogManager {
         private CheckBoxX rBtnShiftRegisterClear;
         private CheckBoxX rBtnShiftRegisterKeep;
         private CheckBoxX rBtnShiftRegisterKeepRange;
-        private CheckBoxX rBtnStop;
+        private CheckBoxX rbtnStop;
         private DataGridViewX selectedGrid = new DataGridViewX();
         private TagTextBox txtCounterEndRange;
         private TagTextBox txtCounterStartRange;
@@ -623,7 +626,7 @@ namespace WindLDR.DialogManager {
         }
 
         public CheckBoxX RBtnStop {
-            get { return this.rBtnStop; }
+            get { return this.rbtnStop; }
         }
 
         public ItemContainer ContrUseStopInput {
@@ -1320,27 +1323,13 @@ namespace WindLDR.DialogManager {
 
 
         /// <summary>
-        /// OK button: the tabs write their controls into the settings in turn. A keep/clear range
-        /// that fails its check leaves the dialog open; otherwise the settings are marked modified
-        /// and the dialog closes with OK.
+        /// OK button: the pages shown (run/stop control, special inputs) write their controls into
+        /// the settings; the settings are marked modified and the dialog closes with OK.
         /// </summary>
         public void btnDialogOK_Click(object sender, EventArgs e) {
-            MemoryBackupToFunctionAreaSettingsData();
-            if (!canCloseBaseForm) {
-                // The next OK starts with a clean check.
-                canCloseBaseForm = true;
-                return;
-            }
+            RunStopToFunctionAreaSettingsData();
             InputConfigrationToFunctionAreaSettingsData();
-            CommPortsToFunctionAreaSettingsData();
-            CartridgeModuleToFunctionAreaSettingsData();
-            DeviceSettingToFunctionAreaSettingsData();
-            ProgramProtectionToFunctionAreaSettingsData();
-            SelfDiagnosisToFunctionAreaSettingsData();
-            NetworkSettingToFunctionAreaSettingsData();
-            ConnectionSettingToFunctionAreaSettingsData();
-            CalendarClockToFunctionAreaSettingsData();
-            LCDSettingsToFunctionAreaSettingsData();
+            GetFT1AFASEvent?.Invoke(objFAS);
             objFAS.IsModified = true;
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -297,7 +297,7 @@ namespace WindLDR.DialogManager
 			// from zero, so 2.5 becomes 3. The byte cast wraps any value above 255.
 			if (chkUserTimerInterrupt.Checked)
 			{
-				((FAS_FT1A)(objFAS)).TimerInterruptInterval = (byte)(Math.Round(nudTimerInterval.Value, MidpointRounding.AwayFromZero));
+				((FAS_FT1A)(objFAS)).TimerInterruptInterval = (byte)(Math.Round((decimal)nudTimerInterval.Value, MidpointRounding.AwayFromZero));
 			}
 			else
 			{
@@ -337,6 +337,8 @@ namespace WindLDR.DialogManager
 
 		}
 
+#if FT1A_COMMUNICATION_PAGES
+		// The communication port grid's logic (FASCommunicationGridTabCode) is not in the build yet.
 		/// <summary>
 		/// Each port packs four settings into one UInt32. Only ports 2 and 3 get option words.
 		/// </summary>
@@ -356,6 +358,7 @@ namespace WindLDR.DialogManager
 			((FAS_FT1A)(objFAS)).CommunicationOptionsPort3 = (UInt16)(arrCommOptions[(int)EnumCommunicationOptionPortNumber.DSUB_PORT2, (int)EnumCommunicationOptionByteNumber.FIRST_BYTE] | arrCommOptions[(int)EnumCommunicationOptionPortNumber.DSUB_PORT2, (int)EnumCommunicationOptionByteNumber.SECOND_BYTE] << 8);
 		}
 
+#endif
 		/// <summary>
 		/// Bit 7 (0x80) enables download from the memory cartridge. The other bits stay clear.
 		/// </summary>
@@ -552,6 +555,8 @@ namespace WindLDR.DialogManager
             ((FAS_FT1A)(objFAS)).NetworkSecondaryDns = txtSecondaryDns.GetAddressBytes();
         }
 
+#if FT1A_COMMUNICATION_PAGES
+        // The connection page needs the Modbus and connection sub-dialogs, which are not in the build yet.
         /// <summary>
         /// Only the first three client connection rows are processed.
         /// </summary>
@@ -577,6 +582,7 @@ namespace WindLDR.DialogManager
             ((FAS_FT1A)(objFAS)).ConnectionSetting = Connections;
         }
 
+#endif
         /// <summary>
         /// When daylight saving time is off, the setting is reset rather than left with old values.
         /// </summary>

@@ -664,6 +664,14 @@ namespace WindLDR.DialogManager
         public IFunctionAreaSettings ShowFASDialog(IFunctionAreaSettings functionAreaSettings, FASTab selectedTab, string pLCType, Hashtable modbusInfo,
             ref IRemoteHostList remoteHostList, bool isEmailEditorModified, ITagProvider tagManager, IProgramEditor program)
         {
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)
+            {
+                using (FT1ADialog dialog = new FT1ADialog(functionAreaSettings, selectedTab, modbusInfo, tagManager, program))
+                {
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
             if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))
             {
                 throw NotInProject("function area settings host for this PLC family");
