@@ -13,8 +13,9 @@ using WindLDR.Globals.ResourceManagement;
 namespace WindLDR.DialogManager
 {
     /// <summary>
-    /// Function area settings of the FT1A: the run/stop control and special input pages, whose logic is FASBaseTabsCodeForFT1A over IFASBaseTabsForFT1A. The
-    /// pages are filled from the FAS_FT1A given to the constructor and written back into it on
+    /// Function area settings of the FT1A: the run/stop control and special input pages, whose
+    /// logic is FASBaseTabsCodeForFT1A over IFASBaseTabsForFT1A, and the device settings and self
+    /// diagnostic pages (FASDeviceSettingsTabCode, FASSelfDiagnosticTabCode). The pages are filled from the FAS_FT1A given to the constructor and written back into it on
     /// OK; Cancel leaves it unchanged.
     /// </summary>
     public partial class FT1ADialog
@@ -22,6 +23,8 @@ namespace WindLDR.DialogManager
         #region Declarations
         private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
         private FASBaseTabsCodeForFT1A fasBaseTabsCode;
+        private FASDeviceSettingsTabCode fasDeviceSettingsTabCode;
+        private FASSelfDiagnosticTabCode fasSelfDiagnosticTabCode;
         private ITagProvider tagManager;
         private FASTab defaultTab;
 
@@ -58,6 +61,10 @@ namespace WindLDR.DialogManager
 
             fasBaseTabsCode = new FASBaseTabsCodeForFT1A(this, functionAreaSettings);
             fasBaseTabsCode.InitialiseFormControls(this, EventArgs.Empty);
+            fasDeviceSettingsTabCode = new FASDeviceSettingsTabCode(this);
+            fasDeviceSettingsTabCode.SetDeviceSettingsTab();
+            fasSelfDiagnosticTabCode = new FASSelfDiagnosticTabCode(this);
+            fasSelfDiagnosticTabCode.SetSelfDiagnosticTab();
             SubscribeEvents();
             MultiLanguage.Default.UpdateStrings(this);
         }
@@ -103,6 +110,8 @@ namespace WindLDR.DialogManager
             fasBaseTabsCode.OnBtnChangeGroup5ClickEvent += (sender, e) => OnBtnChangeGroupClick(4, cmbGroup5, ref indexOfGroup5Combo);
             fasBaseTabsCode.OnBtnChangeGroup6ClickEvent += (sender, e) => OnBtnChangeGroupClick(5, cmbGroup6, ref indexOfGroup6Combo);
 
+            cmbDataStorage.SelectedIndexChanged += fasDeviceSettingsTabCode.cmbDataStorage_SelectedIndexChanged;
+            chkEnableDataRegisters.CheckedChanged += fasDeviceSettingsTabCode.chkEnableDataRegisters_CheckedChanged;
             gridViewADInput.CellClick += fasBaseTabsCode.DgvAnalogDigital_CellClick;
             fasBaseTabsCode.OnADGridTypeChangeEvent += OnADGridTypeChange;
             fasBaseTabsCode.OnADGridFilterChangeEvent += OnADGridFilterChange;
@@ -279,11 +288,33 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
+        /// Device settings page from the settings: 0x00 stores the upper word first (item 1), any
+        /// other value the lower word first (item 0), as DeviceSettingToFunctionAreaSettingsData
+        /// writes them.
+        /// </summary>
+        private void FunctionAreaSettingsDataToDeviceSetting()
+        {
+            cmbDataStorage.SelectedIndex = ((FAS_FT1A)objFAS).Endian == 0x00 ? 1 : 0;
+        }
+
+        /// <summary>
+        /// Self diagnostic page from the settings: the watchdog preset item is the stored value
+        /// divided by 2 (1 is item 0), as SelfDiagnosisToFunctionAreaSettingsData writes it.
+        /// </summary>
+        private void FunctionAreaSettingsDataToSelfDiagnosis()
+        {
+            int index = ((FAS_FT1A)objFAS).WatchdogTimerSetting / 2;
+            cmbWatchdogTimerPreset.SelectedIndex = index < cmbWatchdogTimerPreset.Items.Count ? index : 0;
+        }
+
+        /// <summary>
         /// Sets control data from data classes.
         /// </summary>
         private void SetControlData()
         {
             FunctionAreaSettingsDataToRunStopData();
+            FunctionAreaSettingsDataToDeviceSetting();
+            FunctionAreaSettingsDataToSelfDiagnosis();
             isSettingControlData = true;
             try
             {
@@ -307,6 +338,8 @@ namespace WindLDR.DialogManager
             switch (defaultTab)
             {
                 case FASTab.RunStopControl: tbcBaseDialog.SelectedTab = tbpRunStop; break;
+                case FASTab.DeviceSettings: tbcBaseDialog.SelectedTab = tbpDeviceSettings; break;
+                case FASTab.SelfDiagnostic: tbcBaseDialog.SelectedTab = tbpSelfDiagnostic; break;
                 default: tbcBaseDialog.SelectedTab = tbpSpecialInput; break;
             }
         }

@@ -21,6 +21,26 @@ namespace WindLDR.DialogManager
             this.tbCtrlPanelMemoryBackup = new TabControlPanel();
             this.tbpSpecialInput = new TabItem(this.components);
             this.tbCtrlPanelSpecialInputs = new TabControlPanel();
+            this.tbpDeviceSettings = new TabItem(this.components);
+            this.tbCtrlPanelDeviceSettings = new TabControlPanel();
+            this.tbpSelfDiagnostic = new TabItem(this.components);
+            this.tbCtrlPanelSelfDiagnostic = new TabControlPanel();
+            this.itemPanelDeviceSettings = new ItemPanel();
+            this.itemPanelSelfDiagnostic = new ItemPanel();
+            this.cmbDataStorage = new ComboBoxEx();
+            this.lblUpperWord = new LabelItem();
+            this.lblExtraDataRegistersHeader = new LabelItem();
+            this.chkEnableDataRegisters = new CheckBoxX();
+            this.iCChkEnableDataRegisters = new ItemContainer();
+            this.lblProgramCapacityGroup = new LabelItem();
+            this.itemContainerProgramCapacity = new ItemContainer();
+            this.cmbProgramCapacity = new ComboBoxEx();
+            this.lblWatchDogTimerGroup = new LabelItem();
+            this.itemContainerWDT = new ItemContainer();
+            this.cmbWatchdogTimerPreset = new ComboBoxEx();
+            this.lblEnableRunLEDGroup = new LabelItem();
+            this.itemContainerEnableRunLED = new ItemContainer();
+            this.chkEnableRunLED = new CheckBoxX();
             this.btnDialogOK = new ButtonX();
             this.btnDialogCancel = new ButtonX();
             this.pnlRunStopAtError = new Panel();
@@ -114,14 +134,20 @@ namespace WindLDR.DialogManager
             // 
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelRunStop);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSpecialInputs);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelDeviceSettings);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSelfDiagnostic);
             this.tbcBaseDialog.Tabs.Add(this.tbpRunStop);
             this.tbcBaseDialog.Tabs.Add(this.tbpSpecialInput);
+            this.tbcBaseDialog.Tabs.Add(this.tbpDeviceSettings);
+            this.tbcBaseDialog.Tabs.Add(this.tbpSelfDiagnostic);
             this.tbcBaseDialog.Location = new Point(0, 0);
             this.tbcBaseDialog.Name = "tbcBaseDialog";
             this.tbcBaseDialog.Size = new Size(780, 520);
             SetPage(this.tbpRunStop, this.tbCtrlPanelRunStop, "tbpRunStop", "Run/Stop Control", "TXT=RUN_STOP_CONTROL_1;");
             SetPage(this.tbpMemoryBackup, this.tbCtrlPanelMemoryBackup, "tbpMemoryBackup", "Memory Backup", "TXT=MEMORY_BACKUP_0;");
             SetPage(this.tbpSpecialInput, this.tbCtrlPanelSpecialInputs, "tbpSpecialInput", "Special Input", "TXT=SPECIAL_INPUT_CONFIGURATION_0;");
+            SetPage(this.tbpDeviceSettings, this.tbCtrlPanelDeviceSettings, "tbpDeviceSettings", "Device Settings", "TXT=DEVICE_SETTINGS_0;");
+            SetPage(this.tbpSelfDiagnostic, this.tbCtrlPanelSelfDiagnostic, "tbpSelfDiagnostic", "Self Diagnostic", "TXT=SELF_DIAGNOSTIC_0;");
             // 
             // Run/Stop page: stop and reset inputs, run or stop at an error, state at power-up.
             // 
@@ -254,6 +280,44 @@ namespace WindLDR.DialogManager
             this.tbCtrlPanelSpecialInputs.Controls.AddRange(new Control[] { this.itemPanelGroups, this.lblGroup5, this.lblGroup6, this.itemPanelTimerInterrupt,
                 this.inputFilters, this.gridViewADInput, this.gridViewAOutput, this.gridViewACartridges });
             // 
+            // Device settings page: storage order of double words, extra data registers, program capacity.
+            // 
+            SetItemPage(this.itemPanelDeviceSettings, "itemPanelDeviceSettings", this.tbCtrlPanelDeviceSettings, new BaseItem[] {
+                new LabelItem { Name = "lblDataStorageHeader", Text = "Double-word Devices Data Storage", Tag = "TXT=DEVICE_SETTINGS_DATA_STORAGE_0;" },
+                new ControlContainerItem { Name = "cmbDataStorageContainer", Control = this.cmbDataStorage },
+                this.lblUpperWord, this.lblExtraDataRegistersHeader, this.iCChkEnableDataRegisters, this.lblProgramCapacityGroup, this.itemContainerProgramCapacity });
+            this.cmbDataStorage.DropDownStyle = ComboBoxStyle.DropDownList;
+            SetControl(this.cmbDataStorage, "cmbDataStorage", 0, 0, 200, null, null);
+            this.lblUpperWord.Name = "lblUpperWord";
+            this.lblExtraDataRegistersHeader.Name = "lblExtraDataRegistersHeader";
+            this.lblExtraDataRegistersHeader.Text = "Extra Data Registers";
+            SetControl(this.chkEnableDataRegisters, "chkEnableDataRegisters", 0, 0, 300, "Enable Data Registers D10000-D49999", null);
+            this.iCChkEnableDataRegisters.Name = "iCChkEnableDataRegisters";
+            this.iCChkEnableDataRegisters.SubItems.Add(new ControlContainerItem { Name = "chkEnableDataRegistersContainer", Control = this.chkEnableDataRegisters });
+            this.lblProgramCapacityGroup.Name = "lblProgramCapacityGroup";
+            this.lblProgramCapacityGroup.Text = "Program Capacity";
+            this.cmbProgramCapacity.DropDownStyle = ComboBoxStyle.DropDownList;
+            SetControl(this.cmbProgramCapacity, "cmbProgramCapacity", 0, 0, 200, null, null);
+            this.itemContainerProgramCapacity.Name = "itemContainerProgramCapacity";
+            this.itemContainerProgramCapacity.SubItems.Add(new ControlContainerItem { Name = "cmbProgramCapacityContainer", Control = this.cmbProgramCapacity });
+            // 
+            // Self diagnostic page: watchdog timer preset, or the run LED on models without one.
+            // 
+            SetItemPage(this.itemPanelSelfDiagnostic, "itemPanelSelfDiagnostic", this.tbCtrlPanelSelfDiagnostic, new BaseItem[] {
+                this.lblWatchDogTimerGroup, this.itemContainerWDT, this.lblEnableRunLEDGroup, this.itemContainerEnableRunLED });
+            this.lblWatchDogTimerGroup.Name = "lblWatchDogTimerGroup";
+            this.lblWatchDogTimerGroup.Text = "Watchdog Timer Preset";
+            this.lblWatchDogTimerGroup.Tag = "TXT=WATCHDOG_TIMER_PRESET_0;";
+            this.cmbWatchdogTimerPreset.DropDownStyle = ComboBoxStyle.DropDownList;
+            SetControl(this.cmbWatchdogTimerPreset, "cmbWatchdogTimerPreset", 0, 0, 120, null, null);
+            this.itemContainerWDT.Name = "itemContainerWDT";
+            this.itemContainerWDT.SubItems.Add(new ControlContainerItem { Name = "cmbWatchdogTimerPresetContainer", Control = this.cmbWatchdogTimerPreset });
+            this.lblEnableRunLEDGroup.Name = "lblEnableRunLEDGroup";
+            this.lblEnableRunLEDGroup.Text = "Run LED";
+            SetControl(this.chkEnableRunLED, "chkEnableRunLED", 0, 0, 200, "Enable Run LED", null);
+            this.itemContainerEnableRunLED.Name = "itemContainerEnableRunLED";
+            this.itemContainerEnableRunLED.SubItems.Add(new ControlContainerItem { Name = "chkEnableRunLEDContainer", Control = this.chkEnableRunLED });
+            // 
             // btnDialogOK, btnDialogCancel
             // 
             SetControl(this.btnDialogOK, "btnDialogOK", 590, 530, 85, "OK", "TXT=IDS_OK;");
@@ -337,6 +401,18 @@ namespace WindLDR.DialogManager
             panel.Controls.AddRange(new Control[] { txtStart, btnStart, lblThrough, txtEnd, btnEnd });
         }
 
+        private static void SetItemPage(ItemPanel panel, string name, TabControlPanel page, BaseItem[] items)
+        {
+            panel.BackgroundStyle.BackColor = Color.White;
+            panel.LayoutOrientation = eOrientation.Vertical;
+            panel.ItemSpacing = 8;
+            panel.Location = new Point(10, 12);
+            panel.Name = name;
+            panel.Size = new Size(560, 300);
+            panel.Items.AddRange(items);
+            page.Controls.Add(panel);
+        }
+
         private static void SetGrid(DataGridView grid, string name, int y)
         {
             grid.AllowUserToAddRows = false;
@@ -359,6 +435,12 @@ namespace WindLDR.DialogManager
         private TabControlPanel tbCtrlPanelMemoryBackup;
         private TabItem tbpSpecialInput;
         private TabControlPanel tbCtrlPanelSpecialInputs;
+        private TabItem tbpDeviceSettings;
+        private TabControlPanel tbCtrlPanelDeviceSettings;
+        private TabItem tbpSelfDiagnostic;
+        private TabControlPanel tbCtrlPanelSelfDiagnostic;
+        private ItemPanel itemPanelDeviceSettings;
+        private ItemPanel itemPanelSelfDiagnostic;
         private ButtonX btnDialogOK;
         private ButtonX btnDialogCancel;
         private Panel pnlRunStopAtError;
