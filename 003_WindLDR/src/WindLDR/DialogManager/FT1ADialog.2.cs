@@ -1323,14 +1323,15 @@ namespace WindLDR.DialogManager {
 
 
         /// <summary>
-        /// OK button: the pages shown (run/stop control, special inputs, device settings, self
-        /// diagnostic) write their controls into
+        /// OK button: the pages shown (run/stop control, special inputs, device settings, program
+        /// protection, self diagnostic) write their controls into
         /// the settings; the settings are marked modified and the dialog closes with OK.
         /// </summary>
         public void btnDialogOK_Click(object sender, EventArgs e) {
             RunStopToFunctionAreaSettingsData();
             InputConfigrationToFunctionAreaSettingsData();
             DeviceSettingToFunctionAreaSettingsData();
+            ProgramProtectionToFunctionAreaSettingsData();
             SelfDiagnosisToFunctionAreaSettingsData();
             GetFT1AFASEvent?.Invoke(objFAS);
             objFAS.IsModified = true;

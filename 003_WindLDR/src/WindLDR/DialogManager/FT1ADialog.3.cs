@@ -14,8 +14,9 @@ namespace WindLDR.DialogManager
 {
     /// <summary>
     /// Function area settings of the FT1A: the run/stop control and special input pages, whose
-    /// logic is FASBaseTabsCodeForFT1A over IFASBaseTabsForFT1A, and the device settings and self
-    /// diagnostic pages (FASDeviceSettingsTabCode, FASSelfDiagnosticTabCode). The pages are filled from the FAS_FT1A given to the constructor and written back into it on
+    /// logic is FASBaseTabsCodeForFT1A over IFASBaseTabsForFT1A, and the device settings, program
+    /// protection and self diagnostic pages (FASDeviceSettingsTabCode, FASProtectionTabCode,
+    /// FASSelfDiagnosticTabCode). The pages are filled from the FAS_FT1A given to the constructor and written back into it on
     /// OK; Cancel leaves it unchanged.
     /// </summary>
     public partial class FT1ADialog
@@ -25,6 +26,7 @@ namespace WindLDR.DialogManager
         private FASBaseTabsCodeForFT1A fasBaseTabsCode;
         private FASDeviceSettingsTabCode fasDeviceSettingsTabCode;
         private FASSelfDiagnosticTabCode fasSelfDiagnosticTabCode;
+        private FASProtectionTabCode fasProtectionTabCode;
         private ITagProvider tagManager;
         private FASTab defaultTab;
 
@@ -65,6 +67,8 @@ namespace WindLDR.DialogManager
             fasDeviceSettingsTabCode.SetDeviceSettingsTab();
             fasSelfDiagnosticTabCode = new FASSelfDiagnosticTabCode(this);
             fasSelfDiagnosticTabCode.SetSelfDiagnosticTab();
+            fasProtectionTabCode = new FASProtectionTabCode(this);
+            fasProtectionTabCode.SetProtectionTab();
             SubscribeEvents();
             MultiLanguage.Default.UpdateStrings(this);
         }
@@ -111,6 +115,7 @@ namespace WindLDR.DialogManager
             fasBaseTabsCode.OnBtnChangeGroup6ClickEvent += (sender, e) => OnBtnChangeGroupClick(5, cmbGroup6, ref indexOfGroup6Combo);
 
             cmbDataStorage.SelectedIndexChanged += fasDeviceSettingsTabCode.cmbDataStorage_SelectedIndexChanged;
+            cmbProtectWriteProgram.SelectedIndexChanged += fasProtectionTabCode.cmbProtectUserProgram_SelectedIndexChanged;
             chkEnableDataRegisters.CheckedChanged += fasDeviceSettingsTabCode.chkEnableDataRegisters_CheckedChanged;
             gridViewADInput.CellClick += fasBaseTabsCode.DgvAnalogDigital_CellClick;
             fasBaseTabsCode.OnADGridTypeChangeEvent += OnADGridTypeChange;
@@ -298,6 +303,30 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
+        /// Program protection page from the settings, as ProgramProtectionToFunctionAreaSettingsData
+        /// writes it: bit 0 write protection with password; bits 1 and 2 read prohibited, bit 1
+        /// alone read protection with password; the password the low bytes of each character,
+        /// up to the first zero byte.
+        /// </summary>
+        private void FunctionAreaSettingsDataToProgramProtection()
+        {
+            byte mode = ((FAS_FT1A)objFAS).UserProgramProtectionMode;
+            cmbProtectWriteProgram.SelectedIndex = (mode & 0x01) != 0 ? 1 : 0;
+            cmbProtectReadProgram.SelectedIndex = (mode & 0x06) == 0x06 ? 2 : (mode & 0x02) != 0 ? 1 : 0;
+            string password = string.Empty;
+            foreach (byte b in BitConverter.GetBytes(((FAS_FT1A)objFAS).UserProgramProtectionPassword))
+            {
+                if (b == 0)
+                {
+                    break;
+                }
+                password += (char)b;
+            }
+            txtNewPassword.Text = txtConfirmPassword.Text = password;
+            fasProtectionTabCode.cmbProtectUserProgram_SelectedIndexChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Self diagnostic page from the settings: the watchdog preset item is the stored value
         /// divided by 2 (1 is item 0), as SelfDiagnosisToFunctionAreaSettingsData writes it.
         /// </summary>
@@ -315,6 +344,7 @@ namespace WindLDR.DialogManager
             FunctionAreaSettingsDataToRunStopData();
             FunctionAreaSettingsDataToDeviceSetting();
             FunctionAreaSettingsDataToSelfDiagnosis();
+            FunctionAreaSettingsDataToProgramProtection();
             isSettingControlData = true;
             try
             {
@@ -340,6 +370,7 @@ namespace WindLDR.DialogManager
                 case FASTab.RunStopControl: tbcBaseDialog.SelectedTab = tbpRunStop; break;
                 case FASTab.DeviceSettings: tbcBaseDialog.SelectedTab = tbpDeviceSettings; break;
                 case FASTab.SelfDiagnostic: tbcBaseDialog.SelectedTab = tbpSelfDiagnostic; break;
+                case FASTab.ProgramProtection: tbcBaseDialog.SelectedTab = tbpProtection; break;
                 default: tbcBaseDialog.SelectedTab = tbpSpecialInput; break;
             }
         }

@@ -41,6 +41,15 @@ namespace WindLDR.DialogManager
             this.lblEnableRunLEDGroup = new LabelItem();
             this.itemContainerEnableRunLED = new ItemContainer();
             this.chkEnableRunLED = new CheckBoxX();
+            this.tbpProtection = new TabItem(this.components);
+            this.tbCtrlPanelProtection = new TabControlPanel();
+            this.itemPanelProtection = new ItemPanel();
+            this.cmbProtectReadProgram = new ComboBoxEx();
+            this.cmbProtectWriteProgram = new ComboBoxEx();
+            this.txtNewPassword = new TextBoxX();
+            this.txtConfirmPassword = new TextBoxX();
+            this.txtNewPasswordContainer = new ControlContainerItem();
+            this.txtConfirmPasswordContainer = new ControlContainerItem();
             this.btnDialogOK = new ButtonX();
             this.btnDialogCancel = new ButtonX();
             this.pnlRunStopAtError = new Panel();
@@ -135,10 +144,12 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelRunStop);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSpecialInputs);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelDeviceSettings);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelProtection);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSelfDiagnostic);
             this.tbcBaseDialog.Tabs.Add(this.tbpRunStop);
             this.tbcBaseDialog.Tabs.Add(this.tbpSpecialInput);
             this.tbcBaseDialog.Tabs.Add(this.tbpDeviceSettings);
+            this.tbcBaseDialog.Tabs.Add(this.tbpProtection);
             this.tbcBaseDialog.Tabs.Add(this.tbpSelfDiagnostic);
             this.tbcBaseDialog.Location = new Point(0, 0);
             this.tbcBaseDialog.Name = "tbcBaseDialog";
@@ -147,6 +158,7 @@ namespace WindLDR.DialogManager
             SetPage(this.tbpMemoryBackup, this.tbCtrlPanelMemoryBackup, "tbpMemoryBackup", "Memory Backup", "TXT=MEMORY_BACKUP_0;");
             SetPage(this.tbpSpecialInput, this.tbCtrlPanelSpecialInputs, "tbpSpecialInput", "Special Input", "TXT=SPECIAL_INPUT_CONFIGURATION_0;");
             SetPage(this.tbpDeviceSettings, this.tbCtrlPanelDeviceSettings, "tbpDeviceSettings", "Device Settings", "TXT=DEVICE_SETTINGS_0;");
+            SetPage(this.tbpProtection, this.tbCtrlPanelProtection, "tbpProtection", "Program Protection", "TXT=PROGRAM_PROTECTION_0;");
             SetPage(this.tbpSelfDiagnostic, this.tbCtrlPanelSelfDiagnostic, "tbpSelfDiagnostic", "Self Diagnostic", "TXT=SELF_DIAGNOSTIC_0;");
             // 
             // Run/Stop page: stop and reset inputs, run or stop at an error, state at power-up.
@@ -301,6 +313,28 @@ namespace WindLDR.DialogManager
             this.itemContainerProgramCapacity.Name = "itemContainerProgramCapacity";
             this.itemContainerProgramCapacity.SubItems.Add(new ControlContainerItem { Name = "cmbProgramCapacityContainer", Control = this.cmbProgramCapacity });
             // 
+            // Program protection page: read and write protection of the user program, its password.
+            // 
+            SetItemPage(this.itemPanelProtection, "itemPanelProtection", this.tbCtrlPanelProtection, new BaseItem[] {
+                new LabelItem { Name = "lblProtectRead", Text = "Read Protection", Tag = "TXT=READ_PROTECT;" },
+                new ControlContainerItem { Name = "cmbProtectReadProgramContainer", Control = this.cmbProtectReadProgram },
+                new LabelItem { Name = "lblProtectWrite", Text = "Write Protection", Tag = "TXT=WRITE_PROTECT;" },
+                new ControlContainerItem { Name = "cmbProtectWriteProgramContainer", Control = this.cmbProtectWriteProgram },
+                new LabelItem { Name = "lblNewPassword", Text = "Password" },
+                this.txtNewPasswordContainer,
+                new LabelItem { Name = "lblConfirmPassword", Text = "Confirm Password" },
+                this.txtConfirmPasswordContainer });
+            this.cmbProtectReadProgram.DropDownStyle = this.cmbProtectWriteProgram.DropDownStyle = ComboBoxStyle.DropDownList;
+            SetControl(this.cmbProtectReadProgram, "cmbProtectReadProgram", 0, 0, 200, null, null);
+            SetControl(this.cmbProtectWriteProgram, "cmbProtectWriteProgram", 0, 0, 200, null, null);
+            SetControl(this.txtNewPassword, "txtNewPassword", 0, 0, 200, "", null);
+            SetControl(this.txtConfirmPassword, "txtConfirmPassword", 0, 0, 200, "", null);
+            this.txtNewPassword.MaxLength = this.txtConfirmPassword.MaxLength = 8;
+            this.txtNewPasswordContainer.Name = "txtNewPasswordContainer";
+            this.txtNewPasswordContainer.Control = this.txtNewPassword;
+            this.txtConfirmPasswordContainer.Name = "txtConfirmPasswordContainer";
+            this.txtConfirmPasswordContainer.Control = this.txtConfirmPassword;
+            // 
             // Self diagnostic page: watchdog timer preset, or the run LED on models without one.
             // 
             SetItemPage(this.itemPanelSelfDiagnostic, "itemPanelSelfDiagnostic", this.tbCtrlPanelSelfDiagnostic, new BaseItem[] {
@@ -438,6 +472,9 @@ namespace WindLDR.DialogManager
         private TabItem tbpDeviceSettings;
         private TabControlPanel tbCtrlPanelDeviceSettings;
         private TabItem tbpSelfDiagnostic;
+        private TabItem tbpProtection;
+        private TabControlPanel tbCtrlPanelProtection;
+        private ItemPanel itemPanelProtection;
         private TabControlPanel tbCtrlPanelSelfDiagnostic;
         private ItemPanel itemPanelDeviceSettings;
         private ItemPanel itemPanelSelfDiagnostic;
