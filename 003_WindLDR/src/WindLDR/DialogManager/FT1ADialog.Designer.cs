@@ -9,6 +9,15 @@ namespace WindLDR.DialogManager
 {
     partial class FT1ADialog
     {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Windows Form Designer generated code
 
         private void InitializeComponent()
