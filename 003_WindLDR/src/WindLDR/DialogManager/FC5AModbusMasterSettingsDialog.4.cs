@@ -536,6 +536,8 @@ namespace WindLDR.DialogManager
                 cell.ReadOnly = !editable || column == FunctionCode || column == RemoteHost;
                 cell.Style.BackColor = editable ? SystemColors.Window : SystemColors.Control;
             }
+            // The tag picker of the master address is offered on rows with a request.
+            dgMasterRequestTable[dgMasterRequestTable.ColumnCount - 1, row].Value = CanEdit(row, AllocationNumberReadWrite) != 0 ? "..." : string.Empty;
         }
 
         private void UpdateRequestNumberColumn()
@@ -777,8 +779,6 @@ namespace WindLDR.DialogManager
             this.dgMasterRequestTable.SelectionMode = DataGridViewSelectionMode.CellSelect;
             this.dgMasterRequestTable.ContextMenuStrip = this.cmnuMRT;
             this.dgMasterRequestTable.Rows.Add(maxRows);
-            for (int row = 0; row < maxRows; row++)
-                this.dgMasterRequestTable[this.dgMasterRequestTable.ColumnCount - 1, row].Value = "...";
 
             // Operand and option rows above the table, buttons below it.
             FlowLayoutPanel top = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, FlowDirection = FlowDirection.LeftToRight, WrapContents = true };

@@ -68,7 +68,7 @@ namespace WindLDR.DialogManager
         public void LoadSettings(byte format, int unused1, int unused2, byte retryCycle, byte receiveTimeout, int unused3,
             bool baudRate115200Visible, int portNo, bool enableSettingDataRegister, string enableSettingRegisterAddress)
         {
-            if (!baudRate115200Visible && cmbBaudRate.Items.Count > 7)
+            if (!baudRate115200Visible && (format & 0x07) != 7 && cmbBaudRate.Items.Count > 7)
                 cmbBaudRate.Items.RemoveAt(7);
             cmbBaudRate.SelectedIndex = Math.Min(format & 0x07, cmbBaudRate.Items.Count - 1);
             cmbDataBits.SelectedIndex = (format & 0x20) != 0 ? 1 : 0;
