@@ -6,6 +6,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 
 using WindLDR.TagManager;
 
