@@ -325,7 +325,7 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
-        /// Adds the element at the end of the list; the rung grows to hold it.
+        /// Adds the element at the end of the list; the rung grows to hold it (and the lines of its inputs).
         /// </summary>
         public bool AddElement(IRungElement rungElementToAdd)
         {
@@ -336,7 +336,8 @@ namespace WindLDR.DataClasses
             Point end = rungElementToAdd.EndPosition;
             Point start = rungElementToAdd.StartPosition;
             int columns = Math.Max(this.rungSize.Width, Math.Max(start.X, end.X));
-            int lines = Math.Max(this.rungSize.Height, Math.Max(start.Y, end.Y) + 1);
+            int lastInput = rungElementToAdd.GetStartPosition(Math.Max(0, rungElementToAdd.GetNoOfInputPositions() - 1)).Y;
+            int lines = Math.Max(this.rungSize.Height, Math.Max(lastInput, Math.Max(start.Y, end.Y)) + 1);
             this.rungSize = new Size(columns, lines);
             this.rungElementList.Add(rungElementToAdd);
             this.IsModified = true;
