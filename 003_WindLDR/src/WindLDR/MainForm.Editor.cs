@@ -72,6 +72,8 @@ namespace WindLDR
         /// </summary>
         private void ShowLadderEditor()
         {
+            // The property sheet is kept for the next editor window: closing the window would dispose it.
+            editorWindow?.Controls.Remove(propertyGrid);
             editorWindow?.Close();
             screenManager = new ScreenManager(symbolTable, tagProvider);
             ladderEditor = new LadderEditorControl(screenManager, Constant.MainProgramID) { Dock = DockStyle.Fill, BackColor = Color.White };
