@@ -60,6 +60,20 @@ namespace Tests
         }
 
         [Fact]
+        public void InputAndOutputBitsWrittenToTheControllerAreReadBackFromTheirOwnDevices()
+        {
+            WithController(protocol =>
+            {
+                Assert.Equal(1, protocol.WriteOneBitOperandWrapper(new MonitorOperand("I0003"), true));
+                bool input = false, output = true;
+                Assert.Equal(1, protocol.ReadOneBitOperandWrapper(new MonitorOperand("I0003"), ref input));
+                Assert.Equal(1, protocol.ReadOneBitOperandWrapper(new MonitorOperand("Q0003"), ref output));
+                Assert.True(input);
+                Assert.False(output);
+            });
+        }
+
+        [Fact]
         public void ProgramDownloadedToTheControllerIsUploadedEqual()
         {
             string folder = Path.Combine(Path.GetTempPath(), "OnlineTests" + Guid.NewGuid().ToString("N"));

@@ -111,13 +111,13 @@ namespace WindLDR.PLCCommunication
                 /// Handle operand code conversion.
                 switch (a_monitorOperand.OperandType)
                 {
-                    case EnumOperandTypes.OutputRelay:
+                    case EnumOperandTypes.InputRelay:
                         // The letter pairs below must stay in step with the long/short choice
                         // above. A hex allocation sent with a short-form letter would address a
                         // different operand.
                         maintenanceCommand = bLongExtMaintenanceLastDataWrite ? '<' : 'x';
                         break;
-                    case EnumOperandTypes.InputRelay:
+                    case EnumOperandTypes.OutputRelay:
                         maintenanceCommand = bLongExtMaintenanceLastDataWrite ? '=' : 'y';
                         break;
                     case EnumOperandTypes.InternalRelay:

@@ -27,7 +27,7 @@ namespace WindLDR
         /// <summary>
         /// Device letters of the contacts and coils whose state the monitor reads as one bit.
         /// </summary>
-        private const string MonitoredBitDevices = "XYMRTC";
+        private const string MonitoredBitDevices = "XYIQMRTC";
 
         private Timer monitorTimer;
         private MonitorManager monitorManager;
