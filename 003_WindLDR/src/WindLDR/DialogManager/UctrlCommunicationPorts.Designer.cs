@@ -363,7 +363,6 @@ namespace WindLDR.DialogManager
             // 
             // labelItem40
             // 
-            this.labelItem40.Image = ((System.Drawing.Image)(resources.GetObject("labelItem40.Image")));
             this.labelItem40.Name = "labelItem40";
             this.labelItem40.Tag = "TXT=IDS_CONFIGURE_COMM_PORTS;";
             this.labelItem40.Text = "Configure the communication ports.";
