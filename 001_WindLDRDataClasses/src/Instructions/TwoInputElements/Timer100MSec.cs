@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.Globals.Enums;
 using WindLDR.Globals.Structures;
 
 namespace WindLDR.DataClasses.Instructions.TwoInputElements
@@ -32,11 +33,28 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
         }
 
         /// <summary>
+        /// Like an instruction box, it may end the rung: its output need not lead on to the right power rail.
+        /// </summary>
+        public override bool OutputMustBeConnected()
+        {
+            return false;
+        }
+
+        /// <summary>
         /// A timer may stand at the right power rail or pass its output on to further elements.
         /// </summary>
         public override bool IsTimerEquivalent()
         {
             return true;
+        }
+
+        /// <summary>
+        /// Both slots report the 16-bit integer type that LADMonitorSimulationManager refines for a
+        /// timer-equivalent element: slot 0 to the current value, slot 1 to the output bit.
+        /// </summary>
+        public override int GetRawMonitorType(int operandIndex, string allocationNumber)
+        {
+            return (int)EnumMonitorOperandTypes.NORMAL_16_BIT_INT;
         }
     }
 }
