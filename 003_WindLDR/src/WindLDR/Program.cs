@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -30,6 +31,9 @@ namespace WindLDR
             // The options (language, save, ports, FBD preferences) must be loaded before any
             // window or resource string is created, from the WINDLDR.ini the options dialog writes.
             WindLDROptionsData.Instance.ReadIniSettings(INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath));
+            // Errors the program does not handle are written to its log file (name and size from WINDLDR.ini).
+            ErrorLogHandler.Instance.ReadValuesFromIniFile();
+            ErrorLogHandler.Instance.RegisterErrorLogDelegate();
             // The program type comes first: the PLC type setter picks its files by it.
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
