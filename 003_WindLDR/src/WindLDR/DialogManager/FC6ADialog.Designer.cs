@@ -523,9 +523,6 @@ namespace WindLDR.DialogManager
             // 
             // FC6ADialog
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(975, 585);
             this.HelpButton = true;
             this.Name = "FC6ADialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
