@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
@@ -24,6 +25,7 @@ namespace WindLDR
         private int selectedCoilType;
         private readonly PropertyGrid propertyGrid = new PropertyGrid() { Name = "PropertySheet", Dock = DockStyle.Right, Width = 280 };
         private PropertySheetManager.LDRPropertySheetHandler propertySheetHandler;
+        private Point editPoint;
         private readonly TextBox operandBox = new TextBox() { Name = "Operand", Dock = DockStyle.Left, Width = 100 };
 
         /// <summary>
@@ -79,7 +81,10 @@ namespace WindLDR
             ladderEditor = new LadderEditorControl(screenManager, Constant.MainProgramID) { Dock = DockStyle.Fill, BackColor = Color.White };
             screenManager.AddMainScreen(Constant.MainProgramID, null, ladderEditor.LadderClientRectangle, ladder);
             ladderEditor.MouseClick += (s, e) => PlaceInstruction(e.Location);
-            ladderEditor.MouseUp += (s, e) => ShowPropertySheet();
+            ladderEditor.MouseUp += (s, e) => { editPoint = e.Location; ShowPropertySheet(); };
+            // In programming a double click on an instruction edits it in its dialog; in simulation
+            // the double click turns a device on or off (MainForm.Simulation).
+            ladderEditor.MouseDoubleClick += (s, e) => { if (simulationManager == null) EditInstruction(); };
             editorWindow = new Form() { Name = "LadderEditor", Text = ProjectTitle, MdiParent = this, WindowState = FormWindowState.Maximized };
             editorWindow.Controls.Add(ladderEditor);
             editorWindow.Controls.Add(propertyGrid);
@@ -145,7 +150,7 @@ namespace WindLDR
                 propertySheetHandler.GetSymbolRefMacroInstruction = (operands, instructionId, communicationData) => SetSelectedOperands(operands);
                 propertySheetHandler.GetSymbolRefConfigurationInstruction = (operands, instructionId, configuration) => SetSelectedOperands(operands);
                 propertySheetHandler.DelRefreshPropertySheet = ShowPropertySheet;
-                propertySheetHandler.DelUpdateSpecialInstructionRung = (cursorID, settingTab) => 0;
+                propertySheetHandler.DelUpdateSpecialInstructionRung = (cursorID, settingTab) => cursorID == MenuButtonOptions.EditCoil ? EditInstruction(settingTab) : 0;
             }
             IRungElement element = screenManager.GetSelectedRungElement(Constant.MainProgramID);
             propertyGrid.SelectedObject = element == null ? null
@@ -164,6 +169,69 @@ namespace WindLDR
                 element.SetOperand(i, operands[i]);
             }
             ladderEditor.RefreshDiagram();
+        }
+
+        /// <summary>
+        /// The edit coil command: the selected instruction opens in its dialog (through
+        /// dialogManager) with its operands and settings on the tab asked for; on OK the
+        /// instruction the dialog hands back replaces it at its cell.
+        /// </summary>
+        private int EditInstruction(params int[] settingTab)
+        {
+            IRungElement element = screenManager.GetSelectedRungElement(Constant.MainProgramID);
+            if (element == null)
+            {
+                return 0;
+            }
+            // The instruction is put back from its first cell, whichever of its cells was clicked.
+            float cellWidth = Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth + Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth;
+            float left = ladderEditor.LadderClientRectangle.Left - Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X;
+            editPoint.X -= (int)((System.Math.Floor((editPoint.X + left) / cellWidth) - element.GetStartPosition(0).X) * cellWidth);
+            int command = element.GetCursorType();
+            List<OperandStruct> operands = element.GetOperandList();
+            List<OperandStruct> edited = operands;
+            IDialogManager dialogs = new DialogManager.dialogManager();
+            try
+            {
+                // The instruction's settings travel with it as a configuration, as communication
+                // data, or as the data type of its operands.
+                if (element.RungElementConfiguration != null)
+                {
+                    global::CommonInterfaces.IRungElementConfiguration configuration = element.RungElementConfiguration.DeepClone();
+                    dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref configuration, settingTab.Length > 0 ? settingTab[0] : 0, ladder);
+                    if (edited != operands)
+                    {
+                        screenManager.AddRungElement(Constant.MainProgramID, editPoint, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, configuration, true);
+                    }
+                }
+                else if (element.GetCommunicationDataItemsInContainer() > 0)
+                {
+                    EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
+                    string[] communicationData = (string[])element.GetCommunicationData().Clone();
+                    dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ref communicationData, ladder, settingTab);
+                    if (edited != operands)
+                    {
+                        screenManager.AddRungElement(Constant.MainProgramID, editPoint, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, communicationData, true);
+                    }
+                }
+                else
+                {
+                    EnumDataTypes dataType = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction advanced ? advanced.GetDataType() : EnumDataTypes.NOTINITIALIZED;
+                    dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ladder, ladder, settingTab);
+                    if (edited != operands)
+                    {
+                        screenManager.AddRungElement(Constant.MainProgramID, editPoint, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, dataType, true);
+                    }
+                }
+            }
+            catch (System.NotImplementedException ex)
+            {
+                // An instruction whose dialog is not in this build is edited in the property sheet.
+                MessageBox.Show(this, ex.Message);
+                return 0;
+            }
+            ladderEditor.RefreshDiagram();
+            return edited != operands ? 1 : 0;
         }
     }
 }
