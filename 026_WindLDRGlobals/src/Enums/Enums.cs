@@ -2266,7 +2266,6 @@ namespace WindLDR.Globals.Enums
         YX = 418,
         bit_data = 419,
         hbit_data = 421,
-        int_data = 423,
         n = 424,
         rBit = 425,
         scrp_call = 426,
