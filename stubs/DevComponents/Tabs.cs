@@ -267,7 +267,12 @@ namespace DevComponents.DotNetBar
         public TabColorScheme ColorScheme { get => strip.ColorScheme; set => strip.ColorScheme = value; }
         public TabItem SelectedTab { get => strip.SelectedTab; set => strip.SelectedTab = value; }
         public int SelectedTabIndex { get => strip.SelectedTabIndex; set => strip.SelectedTabIndex = value; }
-        public Control SelectedPanel { get => strip.SelectedTab?.AttachedControl; }
+        public Control SelectedPanel
+        {
+            get => strip.SelectedTab?.AttachedControl;
+            // Selecting a page selects the tab it is attached to.
+            set { foreach (TabItem t in strip.Tabs) if (t.AttachedControl == value) { strip.SelectedTab = t; break; } }
+        }
         public bool CanReorderTabs { get => strip.CanReorderTabs; set => strip.CanReorderTabs = value; }
         public Font SelectedTabFont { get => strip.SelectedTabFont; set => strip.SelectedTabFont = value; }
         public eTabLayoutType TabLayoutType { get => strip.TabLayoutType; set => strip.TabLayoutType = value; }

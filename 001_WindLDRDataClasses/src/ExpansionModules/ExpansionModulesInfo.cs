@@ -470,20 +470,16 @@ namespace WindLDR.DataClasses.ExpansionModules
         {
             int maxQuantityOfModules;
             // The result depends on the global PLC type at the moment of the call: 4 slots for
-            // FC6A and FC6A_T, 7 for the other listed models, and 0 for any other PLC, in which
+            // the all-in-one C24, 7 for the slim models, and 0 for any other PLC, in which
             // case no slots are used.
             switch (GlobalFunctions.PLCType)
             {
-                case EnumPLCTypes.FC6A:
-                case EnumPLCTypes.FC6A_T:
+                case EnumPLCTypes.FC5A_C24R2:
                     maxQuantityOfModules = 4;
                     break;
-                case EnumPLCTypes.FC6A_2:
-                case EnumPLCTypes.FC6A_N:
-                case EnumPLCTypes.FC6A_Q:
-                case EnumPLCTypes.FC6A_3:
-                case EnumPLCTypes.FC6A_R:
-                case EnumPLCTypes.FC6A_S:
+                case EnumPLCTypes.FC5A_D16R:
+                case EnumPLCTypes.FC5A_D32:
+                case EnumPLCTypes.FC5A_D12:
                     maxQuantityOfModules = 7;
                     break;
                 default:

@@ -60,7 +60,7 @@ namespace WindLDR
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
-            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
@@ -101,6 +101,7 @@ namespace WindLDR
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
+                case MenuButtonOptions.ExpansionModuleConfiguration: return "Expansion Modules...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
                 case MenuButtonOptions.OnlineSimulation: return "Simulation";
                 case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
@@ -190,6 +191,9 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.OnlineMonitor:
                     ToggleMonitor();
+                    break;
+                case MenuButtonOptions.ExpansionModuleConfiguration:
+                    ShowExpansionModuleConfiguration();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

@@ -800,6 +800,10 @@ namespace WindLDR.Globals.Enums
     {
         RemovableScrew = 0x00,
         PushIn = 0x01,
+        /// <summary>
+        /// No terminal type: a module of another family (the expansion module dialog's start value).
+        /// </summary>
+        NONE = 0xFF,
     }
 
     public enum FC6AExpansionModuleDataType

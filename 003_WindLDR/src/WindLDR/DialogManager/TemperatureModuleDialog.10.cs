@@ -672,7 +672,7 @@ namespace WindLDR.DialogManager
             int spAtStart = 0;
             // The profile starts at 0 unless the start mode is "SP at SV start". In that case it
             // starts at the start SV, truncated to an integer.
-            if (this.cmbPrgCtrlAtStartCH0.SelectedIndex == (int)ProgramControlAtStartType.SPAtSVStart)
+            if (this.cmbPrgCtrlAtStartCH0.SelectedIndex == (int)TemperatureControllerModule.eTemperatureProgramAtPrgStartAction.SPStart)
             {
                 spAtStart = (int)this.fudPrgSVatStartCH0.Value;
             }
@@ -683,7 +683,7 @@ namespace WindLDR.DialogManager
         private void tabPnlProgramModeDiagramCH1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
             int spAtStart = 0;
-            if (this.cmbPrgCtrlAtStartCH1.SelectedIndex == (int)ProgramControlAtStartType.SPAtSVStart)
+            if (this.cmbPrgCtrlAtStartCH1.SelectedIndex == (int)TemperatureControllerModule.eTemperatureProgramAtPrgStartAction.SPStart)
             {
                 spAtStart = (int)this.fudPrgSVatStartCH1.Value;
             }

@@ -166,29 +166,29 @@ namespace WindLDR.DialogManager
 
             switch (type)
             {
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RTD_M:
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC5A_F2MR2:
                     index = 0;
                     break;
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_2_AI_2_AI_TC_T:
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC5A_F2M2:
                     index = 1;
                     break;
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RELAY_2_AI_VI:
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_RR_MM:
                     index = 2;
                     break;
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RELAY_2_AI_VI_T:
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_AA_MM:
                     index = 3;
                     break;
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_TRANSISTOR_2_AI_VI:
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_RR_MM_W:
                     index = 4;
                     break;
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_TRANSISTOR_2_AI_VI_T:
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_AA_MM_W:
                     index = 5;
                     break;
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_M32_EXPANSION_MODULE_8_AI_4_AI_VI_2_DI:
-                    index = terminalType == FC6AExpansionModuleTerminalType.US ? 0 : 2;
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_F2MRx:
+                    index = terminalType == FC6AExpansionModuleTerminalType.RemovableScrew ? 0 : 2;
                     break;
-                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_M32_EXPANSION_MODULE_8_AI_4_AI_VI_2_DI_T:
-                    index = terminalType == FC6AExpansionModuleTerminalType.US ? 1 : 3;
+                case WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_F2Mx:
+                    index = terminalType == FC6AExpansionModuleTerminalType.RemovableScrew ? 1 : 3;
                     break;
             }
 
@@ -209,14 +209,14 @@ namespace WindLDR.DialogManager
                 {
                     case 0:
                     case 2:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_M32_EXPANSION_MODULE_8_AI_4_AI_VI_2_DI;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_F2MRx;
                         break;
                     case 1:
                     case 3:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_M32_EXPANSION_MODULE_8_AI_4_AI_VI_2_DI_T;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_F2Mx;
                         break;
                     default:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_M32_EXPANSION_MODULE_8_AI_4_AI_VI_2_DI;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_F2MRx;
                         break;
                 }
             }
@@ -225,25 +225,25 @@ namespace WindLDR.DialogManager
                 switch (this.cmbModuleType.SelectedIndex)
                 {
                     case 0:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RTD_M;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC5A_F2MR2;
                         break;
                     case 1:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_2_AI_2_AI_TC_T;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC5A_F2M2;
                         break;
                     case 2:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RELAY_2_AI_VI;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_RR_MM;
                         break;
                     case 3:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RELAY_2_AI_VI_T;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_AA_MM;
                         break;
                     case 4:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_TRANSISTOR_2_AI_VI;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_RR_MM_W;
                         break;
                     case 5:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_TRANSISTOR_2_AI_VI_T;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.ICL_13A_AA_MM_W;
                         break;
                     default:
-                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RTD_M;
+                        type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC5A_F2MR2;
                         break;
                 }
             }
@@ -256,18 +256,18 @@ namespace WindLDR.DialogManager
         /// </summary>
         private FC6AExpansionModuleTerminalType GetFC6AExpansionModuleTerminalType()
         {
-            FC6AExpansionModuleTerminalType type = FC6AExpansionModuleTerminalType.US;
+            FC6AExpansionModuleTerminalType type = FC6AExpansionModuleTerminalType.RemovableScrew;
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
                 switch (this.cmbModuleType.SelectedIndex)
                 {
                     case 0:
                     case 1:
-                        type = FC6AExpansionModuleTerminalType.US;
+                        type = FC6AExpansionModuleTerminalType.RemovableScrew;
                         break;
                     case 2:
                     case 3:
-                        type = FC6AExpansionModuleTerminalType.Terminal;
+                        type = FC6AExpansionModuleTerminalType.PushIn;
                         break;
                     default:
                         break;
@@ -456,12 +456,12 @@ namespace WindLDR.DialogManager
                 {
                     // The read reports the module type it finds through this ref value, and
                     // ChangeModuleType uses it only when the read returns true.
-                    WindLDR.Globals.Enums.MicroSmartExpansionModuleType type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC6A_EXPANSION_MODULE_4_AI_RTD_M;
+                    WindLDR.Globals.Enums.MicroSmartExpansionModuleType type = WindLDR.Globals.Enums.MicroSmartExpansionModuleType.FC5A_F2MR2;
                     if (blocks.ReadAllParameters(this.nodeNumber, this.slotNumber, this.protocol, moduleString, ref type, new string[] { fc6aModuleType }))
                     {
                         // Upload always passes Terminal, so an M32 module type read back selects
                         // index 2 or 3 and never the US entries 0 or 1.
-                        FC6AExpansionModuleTerminalType terminalType = FC6AExpansionModuleTerminalType.Terminal;
+                        FC6AExpansionModuleTerminalType terminalType = FC6AExpansionModuleTerminalType.PushIn;
 
                         this.ChangeModuleType(type, terminalType);
                         this.BinaryDataToDialog(blocks);

@@ -333,7 +333,7 @@ namespace WindLDR.DialogManager
             {
                 enabled = true;
             }
-            else if (GetControlType(channel) == TemperatureControllerModule.eTemperatureControlType.Heat)
+            else if (GetControlType(channel) == ControlType.OnOff)
             {
                 enabled = true;
             }
@@ -518,7 +518,7 @@ namespace WindLDR.DialogManager
             {
                 enabled = false;
             }
-            else if (GetControlType(Channel.CH0) == TemperatureControllerModule.eTemperatureControlType.Heat)
+            else if (GetControlType(Channel.CH0) == ControlType.OnOff)
             {
                 enabled = false;
             }
@@ -532,11 +532,11 @@ namespace WindLDR.DialogManager
         }
         private void CoolingOutputOnOffHysterisisBlockToDialog(WindLDR.CommonInterfaces.ITemperatureModuleBlocks blocks)
         {
-            this.fudCoolOutOnOffFilterCH0.Value = ProcessAnalogFloatValueForBlockToDialogConversion(Channel.CH0, blocks.Block4[Y_CH_MID_1]);
+            this.fudCoolOutOnOffFilterCH0.Value = ProcessAnalogFloatValueForBlockToDialogConversion(Channel.CH0, blocks.Block4[11]);
         }
         private void CoolingOutputOnOffHysterisisDialogToBlock(WindLDR.CommonInterfaces.ITemperatureModuleBlocks blocks)
         {
-            blocks.Block4[Y_CH_MID_1] = ProcessAnalogFloatValueForDialogToBlockConversion(Channel.CH0, fudCoolOutOnOffFilterCH0.Value);
+            blocks.Block4[11] = ProcessAnalogFloatValueForDialogToBlockConversion(Channel.CH0, fudCoolOutOnOffFilterCH0.Value);
         }
         /// <summary>
         /// The heat/cool check comes first, so Program Control mode cannot enable this input while
@@ -725,7 +725,7 @@ namespace WindLDR.DialogManager
                                                    };
             this.cmbPrgConnectionCH0.Items.AddRange(endActionString);
             this.cmbPrgConnectionCH1.Items.AddRange(endActionString);
-            this.cmbPrgConnectionCH0.SelectedIndex = this.cmbPrgConnectionCH1.SelectedIndex = (int)GlobalConstants.TemperatureControllerModule.Temp_End_Action.Termminate;
+            this.cmbPrgConnectionCH0.SelectedIndex = this.cmbPrgConnectionCH1.SelectedIndex = (int)TemperatureControllerModule.Temp_End_Action.Termminate;
         }
         private void ProgramEndActionBlockToDialog(WindLDR.CommonInterfaces.ITemperatureModuleBlocks blocks, Channel channel)
         {

@@ -422,7 +422,7 @@ namespace WindLDR.DialogManager
                     {
                         // Alarm rows whose type is unused are skipped, because their cells are
                         // locked and their values are not meaningful.
-                        if (GetAlarmType(GetAlarmGrid(channel), row - Row.PROGRAM_ALARM1) == Alarm.ALARM_UNUSED)
+                        if (GetAlarmType(GetAlarmGrid(channel), row - Row.PROGRAM_ALARM1) == Alarm.Unused)
                         {
                             continue;
                         }
@@ -550,7 +550,7 @@ namespace WindLDR.DialogManager
                     case Row.PROGRAM_ALARM6:
                     case Row.PROGRAM_ALARM7:
                     case Row.PROGRAM_ALARM8:
-                        if (GetAlarmType(alarmGrid, row - Row.PROGRAM_ALARM1) == Alarm.ALARM_UNUSED)
+                        if (GetAlarmType(alarmGrid, row - Row.PROGRAM_ALARM1) == Alarm.Unused)
                         {
                             canEdit = false;
                         }

@@ -360,8 +360,8 @@ namespace WindLDR.DialogManager
 			// The start setpoint is editable only when "setpoint at start" is chosen, and the
 			// repeat count only when "repeat cycle" is the connection. These settings do not
 			// depend on the program mode being enabled.
-			fudPrgSVatStartCH0.Enabled = (PrgControlAtProgramStart.SetPointAtStart == cmbPrgCtrlAtStartCH0.SelectedIndex);
-			nudPrgRepeatCycleCH0.Enabled = (PrgProgramConnection.RepeatCycle == cmbPrgConnectionCH0.SelectedIndex);
+			fudPrgSVatStartCH0.Enabled = ((int)TemperatureControllerModule.eTemperatureProgramAtPrgStartAction.SPStart == cmbPrgCtrlAtStartCH0.SelectedIndex);
+			nudPrgRepeatCycleCH0.Enabled = ((int)TemperatureControllerModule.Temp_End_Action.Continue == cmbPrgConnectionCH0.SelectedIndex);
 		}
 
 		private void UpdateProgramModeControlsCh1()
@@ -369,8 +369,8 @@ namespace WindLDR.DialogManager
 			bool enabled = IsProgramModeEnabled(Channel.CH1);
 			grpProgramModeCH1.Enabled = enabled;
 			tabParamsProgram1.Visible = enabled;
-			fudPrgSVatStartCH1.Enabled = (PrgControlAtProgramStart.SetPointAtStart == cmbPrgCtrlAtStartCH1.SelectedIndex);
-			nudPrgRepeatCycleCH1.Enabled = (PrgProgramConnection.RepeatCycle == cmbPrgConnectionCH1.SelectedIndex);
+			fudPrgSVatStartCH1.Enabled = ((int)TemperatureControllerModule.eTemperatureProgramAtPrgStartAction.SPStart == cmbPrgCtrlAtStartCH1.SelectedIndex);
+			nudPrgRepeatCycleCH1.Enabled = ((int)TemperatureControllerModule.Temp_End_Action.Continue == cmbPrgConnectionCH1.SelectedIndex);
 		}
 
 		#endregion

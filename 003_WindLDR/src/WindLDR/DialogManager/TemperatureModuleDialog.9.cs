@@ -372,7 +372,7 @@ namespace WindLDR.DialogManager
 				this.fudLinearConvMinCH1ExSP.Location = this.fudLinearConvMinCH1.Location;
 				this.lblLinearConvMaxCH1RangeExSP.Location = this.lblLinearConvMaxCH1Range.Location;
 				this.lblLinearConvMinCH1RangeExSP.Location = this.lblLinearConvMinCH1Range.Location;
-				this.lblInputCH1RangeExSP.Text = string.Format(this.xmlResourceManager.GetMLString("TEMP_MODULE_RANGE"), this.IN_CUR_VOL_MIN, 10000);
+				this.lblInputCH1RangeExSP.Text = string.Format(this.xmlResourceManager.GetMLString("TEMP_MODULE_RANGE"), IN_CUR_VOL_MIN, 10000);
 				this.lblInputCH1RangeExSP.Location = this.cmbInputTypeCelsiusCH1.Location;
 				this.cmbInputTypeCH1ExSP.Visible = (this.lblInputCH1RangeExSP.Visible = true);
 				this.fudLinearConvMaxCH1ExSP.Visible = (this.lblLinearConvMaxCH1RangeExSP.Visible = true);
@@ -425,9 +425,9 @@ namespace WindLDR.DialogManager
 			this.UpdateRangeForPV2Textbox(TemperatureModuleDialog.Channel.CH0);
 			// PV2 goes back to its default only when external PV index 1 is in use and the signal
 			// type actually changed; the first change is caught by the -1 sentinel.
-			if (this.cmbExternalPVCH0.SelectedIndex == 1 && (this.previousSelectedSignalTypeCH0 == -1 || this.previousSelectedSignalTypeCH0 != ((ComboBox)sender).SelectedIndex))
+			if (this.cmbExternalPVCH0.SelectedIndex == 1 && (previousSelectedSignalTypeCH0 == -1 || previousSelectedSignalTypeCH0 != ((ComboBox)sender).SelectedIndex))
 			{
-				this.previousSelectedSignalTypeCH0 = ((ComboBox)sender).SelectedIndex;
+				previousSelectedSignalTypeCH0 = ((ComboBox)sender).SelectedIndex;
 				this.SetPV2ValueToDefault(TemperatureModuleDialog.Channel.CH0);
 			}
 		}
@@ -455,9 +455,9 @@ namespace WindLDR.DialogManager
 			this.UpdateRangeOfAllParameters();
 			this.UpdateMinMaxRangeforMV(this.cmbInputTypeCH1.SelectedIndex, TemperatureModuleDialog.Channel.CH1);
 			this.UpdateRangeForPV2Textbox(TemperatureModuleDialog.Channel.CH1);
-			if (this.cmbExternalPVCH1.SelectedIndex == 1 && (this.previousSelectedSignalTypeCH1 == -1 || this.previousSelectedSignalTypeCH1 != ((ComboBox)sender).SelectedIndex))
+			if (this.cmbExternalPVCH1.SelectedIndex == 1 && (previousSelectedSignalTypeCH1 == -1 || previousSelectedSignalTypeCH1 != ((ComboBox)sender).SelectedIndex))
 			{
-				this.previousSelectedSignalTypeCH1 = ((ComboBox)sender).SelectedIndex;
+				previousSelectedSignalTypeCH1 = ((ComboBox)sender).SelectedIndex;
 				this.SetPV2ValueToDefault(TemperatureModuleDialog.Channel.CH1);
 			}
 		}
@@ -470,9 +470,9 @@ namespace WindLDR.DialogManager
 			this.UpdateRangeOfAllParameters();
 			this.UpdateMinMaxRangeforMV(this.cmbInputTypeCH0.SelectedIndex, TemperatureModuleDialog.Channel.CH0);
 			this.UpdateRangeForPV2Textbox(TemperatureModuleDialog.Channel.CH0);
-			if (this.cmbExternalPVCH0.SelectedIndex == 1 && (this.previousSelectedDataTypeCH0 == -1 || this.previousSelectedDataTypeCH0 != ((ComboBox)sender).SelectedIndex))
+			if (this.cmbExternalPVCH0.SelectedIndex == 1 && (previousSelectedDataTypeCH0 == -1 || previousSelectedDataTypeCH0 != ((ComboBox)sender).SelectedIndex))
 			{
-				this.previousSelectedDataTypeCH0 = ((ComboBox)sender).SelectedIndex;
+				previousSelectedDataTypeCH0 = ((ComboBox)sender).SelectedIndex;
 				this.SetPV2ValueToDefault(TemperatureModuleDialog.Channel.CH0);
 			}
 		}

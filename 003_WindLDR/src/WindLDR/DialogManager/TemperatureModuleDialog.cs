@@ -229,8 +229,8 @@ namespace WindLDR.DialogManager
             // the offset and addition options are left out.
             switch (comboType)
             {
-                case TemperatureModuleDialog.InputCombinationType.ICT_Two_SP_Curr_T_CH0_CH1:
-                case TemperatureModuleDialog.InputCombinationType.ICT_Two_SP_Curr_V_CH0_CH1:
+                case TemperatureModuleDialog.InputCombinationType.ExternalSP:
+                case TemperatureModuleDialog.InputCombinationType.Cascade:
                     cmbInputCH0.SelectedIndex = 0;
                     break;
                 default:
