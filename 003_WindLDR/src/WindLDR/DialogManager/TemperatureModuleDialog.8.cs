@@ -509,6 +509,8 @@ namespace WindLDR.DialogManager
 
         private void UpdateMonitorSettings()
         {
+            // Without the chart control (not implemented on every platform) there is no trend.
+            if (chartMonitor == null) return;
             chartMonitor.Series["PVCH0"].Enabled = monitorSettings.Ch0PVMonitorEnabled;
             chartMonitor.Series["SPCH0"].Enabled = monitorSettings.Ch0SPMonitorEnabled;
             chartMonitor.Series["MVCH0"].Enabled = monitorSettings.Ch0MVMonitorEnabled;
@@ -578,6 +580,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void ClearLoggedData()
         {
+            if (chartMonitor == null) return;
             chartMonitor.Series["PVCH0"].Points.Clear();
             chartMonitor.Series["SPCH0"].Points.Clear();
             chartMonitor.Series["MVCH0"].Points.Clear();
@@ -666,7 +669,7 @@ namespace WindLDR.DialogManager
             // In Normal mode the trend scrolls: once the series fills the X axis (600 points), the
             // oldest half is dropped so new samples keep arriving. In the longer step modes
             // nothing is removed, so the series stops growing at the axis maximum.
-            if (monitorSettings.StepsToMonitor == TemperatureControlModuleMonitorSettings.MonitorSteps.X600 && chartMonitor.Series["PVCH0"].Points.Count >= (int)(chartMonitor.ChartAreas[0].AxisX.Maximum))
+            if (chartMonitor != null && monitorSettings.StepsToMonitor == TemperatureControlModuleMonitorSettings.MonitorSteps.X600 && chartMonitor.Series["PVCH0"].Points.Count >= (int)(chartMonitor.ChartAreas[0].AxisX.Maximum))
             {
                 // PV, SP and MV are trimmed together so the three series keep the same length and
                 // their indexes stay aligned on the X axis.
@@ -680,7 +683,7 @@ namespace WindLDR.DialogManager
 
             // Points are added only below the axis maximum, so the series never extends past the
             // visible range.
-            if (chartMonitor.Series["PVCH0"].Points.Count < (int)(chartMonitor.ChartAreas[0].AxisX.Maximum))
+            if (chartMonitor != null && chartMonitor.Series["PVCH0"].Points.Count < (int)(chartMonitor.ChartAreas[0].AxisX.Maximum))
             {
                 chartMonitor.Series["PVCH0"].Points.Add(pvChannelValue);
                 chartMonitor.Series["SPCH0"].Points.Add(spChannelValue);

@@ -108,7 +108,7 @@ namespace WindLDR.DialogManager
 
             // In entire-program mode a full chart drops its oldest half and keeps scrolling; in
             // other modes the chart stops growing once it reaches AxisX.Maximum points.
-            if ((monitorSettings.StepsToMonitor == TemperatureControlModuleMonitorSettings.MonitorSteps.EntireProgram)
+            if (chartMonitor != null && (monitorSettings.StepsToMonitor == TemperatureControlModuleMonitorSettings.MonitorSteps.EntireProgram)
                 && (chartMonitor.Series["PVCH1"].Points.Count >= chartMonitor.ChartAreas[0].AxisX.Maximum))
             {
                 // Monitor entire program
@@ -125,7 +125,7 @@ namespace WindLDR.DialogManager
 
             // After the trim above this check passes again; without the trim, a full chart takes
             // no new points.
-            if (chartMonitor.Series["PVCH1"].Points.Count < chartMonitor.ChartAreas[0].AxisX.Maximum)
+            if (chartMonitor != null && chartMonitor.Series["PVCH1"].Points.Count < chartMonitor.ChartAreas[0].AxisX.Maximum)
             {
                 chartMonitor.Series["PVCH1"].Points.Add(pv);
                 chartMonitor.Series["SPCH1"].Points.Add(sp);

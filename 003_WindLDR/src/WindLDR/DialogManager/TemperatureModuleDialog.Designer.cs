@@ -1893,13 +1893,22 @@ namespace WindLDR.DialogManager
             this.tabPnlCombinationDiagram.Controls.Add(this.btnEditOutputCH0);
             this.btnEditOutputCH1.Bounds = new Rectangle(810, 85, 110, 30);
             this.tabPnlCombinationDiagram.Controls.Add(this.btnEditOutputCH1);
-            this.chartMonitor.Dock = DockStyle.Fill;
-            this.chartMonitor.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("Monitor"));
-            foreach (string series in new[] { "PVCH0", "SPCH0", "MVCH0", "PVCH1", "SPCH1", "MVCH1" })
+            // The trend stands on the framework's chart control; where the platform does not
+            // implement it the dialog works without the trend.
+            try
             {
-                this.chartMonitor.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series(series) { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line });
+                this.chartMonitor.Dock = DockStyle.Fill;
+                this.chartMonitor.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("Monitor"));
+                foreach (string series in new[] { "PVCH0", "SPCH0", "MVCH0", "PVCH1", "SPCH1", "MVCH1" })
+                {
+                    this.chartMonitor.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series(series) { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line });
+                }
+                this.tabControlPanelMonitor.Controls.Add(this.chartMonitor);
             }
-            this.tabControlPanelMonitor.Controls.Add(this.chartMonitor);
+            catch (System.NotImplementedException)
+            {
+                this.chartMonitor = null;
+            }
             this.tabParamsInput0.AttachedControl = this.tabPnlInput0;
             this.tabPnlInput0.TabItem = this.tabParamsInput0;
             this.tabPnlInput0.Dock = DockStyle.Fill;
@@ -2046,6 +2055,7 @@ namespace WindLDR.DialogManager
             this.btnDownload.Name = "btnDownload";
             this.btnDownload.Text = "Download";
             this.btnDownload.Width = 80;
+            this.btnOk.DialogResult = DialogResult.OK;
             this.btnCancel.DialogResult = DialogResult.Cancel;
             buttonRow.Controls.AddRange(new Control[] { this.btnCancel, this.btnOk, this.btnMonitorSettings, this.btnUpload, this.btnDownload });
             this.btnOk.Click += this.btnOk_Click;
@@ -2127,20 +2137,22 @@ namespace WindLDR.DialogManager
             this.cmbInputTypeCH0.SelectedIndexChanged += this.cmbInputTypeCH0_SelectedIndexChanged;
             this.cmbInputTypeCH1.SelectedIndexChanged += this.cmbInputTypeCH1_SelectedIndexChanged;
             this.cmbInputTypeCelsiusCH0.SelectedIndexChanged += this.cmbInputTypeCelsius_SelectedIndexChanged;
-            this.fudLinearConvMaxCH0.ValueChanged += this.linearConv_ValueChanged;
-            this.fudLinearConvMinCH0.ValueChanged += this.linearConv_ValueChanged;
-            this.fudLinearConvMaxCH1.ValueChanged += this.linearConv_ValueChanged;
-            this.fudLinearConvMinCH1.ValueChanged += this.linearConv_ValueChanged;
-            this.fudPTermCH0.ValueChanged += this.pidParameterValue_ValueChanged;
-            this.nudITimeCH0.ValueChanged += this.pidParameterValue_ValueChanged;
-            this.nudDTimeCH0.ValueChanged += this.pidParameterValue_ValueChanged;
-            this.fudPTermCH1.ValueChanged += this.pidParameterValueCH1_ValueChanged;
-            this.nudITimeCH1.ValueChanged += this.pidParameterValueCH1_ValueChanged;
-            this.nudDTimeCH1.ValueChanged += this.pidParameterValueCH1_ValueChanged;
-            this.nudOutHighLimitCH0.ValueChanged += this.outputLowHighLimit_ValueChanged;
-            this.nudOutLowLimitCH0.ValueChanged += this.outputLowHighLimit_ValueChanged;
-            this.nudOutHighLimitCH1.ValueChanged += this.outputLowHighLimit_ValueChanged;
-            this.nudOutLowLimitCH1.ValueChanged += this.outputLowHighLimit_ValueChanged;
+            // The ranges follow an edited value when the box is left: refreshing the ranges sets
+            // these boxes again, so a value-changed wiring would call itself.
+            this.fudLinearConvMaxCH0.Leave += this.linearConv_ValueChanged;
+            this.fudLinearConvMinCH0.Leave += this.linearConv_ValueChanged;
+            this.fudLinearConvMaxCH1.Leave += this.linearConv_ValueChanged;
+            this.fudLinearConvMinCH1.Leave += this.linearConv_ValueChanged;
+            this.fudPTermCH0.Leave += this.pidParameterValue_ValueChanged;
+            this.nudITimeCH0.Leave += this.pidParameterValue_ValueChanged;
+            this.nudDTimeCH0.Leave += this.pidParameterValue_ValueChanged;
+            this.fudPTermCH1.Leave += this.pidParameterValueCH1_ValueChanged;
+            this.nudITimeCH1.Leave += this.pidParameterValueCH1_ValueChanged;
+            this.nudDTimeCH1.Leave += this.pidParameterValueCH1_ValueChanged;
+            this.nudOutHighLimitCH0.Leave += this.outputLowHighLimit_ValueChanged;
+            this.nudOutLowLimitCH0.Leave += this.outputLowHighLimit_ValueChanged;
+            this.nudOutHighLimitCH1.Leave += this.outputLowHighLimit_ValueChanged;
+            this.nudOutLowLimitCH1.Leave += this.outputLowHighLimit_ValueChanged;
             this.txtStartIr.KeyDown += this.txtStartDr_KeyDown;
             // form
             this.AcceptButton = this.btnOk;
