@@ -50,7 +50,7 @@ namespace WindLDR.DialogManager
 			int allocationNumberValue = GlobalFunctions.GetAllocationNumberValue(this.txtStartDr.Text);
 			// The start register must be a generic data register outside numbers 8000 to 9999; any
 			// other operand type is rejected before the per-PLC range check runs.
-			if (operandType != EnumOperandTypes.DRGeneric || (allocationNumberValue >= 8000 && allocationNumberValue < 10000))
+			if (operandType != EnumOperandTypes.DataRegister || (allocationNumberValue >= 8000 && allocationNumberValue < 10000))
 			{
 				string text = string.Format(this.xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0004", "{0} has an invalid device address."), this.xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG", "PID Module Configuration"));
 				string mLString5 = this.xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR");
@@ -241,7 +241,7 @@ namespace WindLDR.DialogManager
 			{
 				this.offsetForDR = 189;
 			}
-			return result && monitorOperand.OperandType == EnumOperandTypes.DRGeneric && monitorOperand.IsValidOperandRange(EnumDataTypes.IntegerBinary, this.offsetForDR);
+			return result && monitorOperand.OperandType == EnumOperandTypes.DataRegister && monitorOperand.IsValidOperandRange(EnumDataTypes.Integer, this.offsetForDR);
 		}
 		/// <summary>
 		/// Also sets offsetForIR, which UpdateRangeLblInternalRelayRange reads.
