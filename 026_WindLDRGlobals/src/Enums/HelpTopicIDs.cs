@@ -24,4 +24,12 @@ namespace WindLDR.Globals.Enums
     {
         CommunicationSettingsDialog
     }
+
+    /// <summary>
+    /// Help topic of the FC4A function area settings dialog (the function area settings topic).
+    /// </summary>
+    public enum HelpPages
+    {
+        FASFC4A = 111
+    }
 }

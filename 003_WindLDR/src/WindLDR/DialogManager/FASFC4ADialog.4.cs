@@ -391,7 +391,7 @@ namespace WindLDR.DialogManager
             ((FAS_FC4A)objFAS).HSCComparisonOutputGroup4 = this.arrHscOutput[3];
 
             if (chkUserTimerInterrupt.Checked)
-                ((FAS_FC4A)objFAS).TimerInterruptInterval = (byte)(Math.Round(nudTimerInterval.Value, MidpointRounding.AwayFromZero));
+                ((FAS_FC4A)objFAS).TimerInterruptInterval = (byte)(Math.Round((decimal)nudTimerInterval.Value, MidpointRounding.AwayFromZero));
             else
                 ((FAS_FC4A)objFAS).TimerInterruptInterval = (byte)(0);
 
@@ -488,7 +488,7 @@ namespace WindLDR.DialogManager
             #region First Options Tag Page
 
             if (chkEnableClock.Checked)
-                ((FAS_FC4A)objFAS).ClockCartridgeAccuracy = (byte)(Math.Round(nudClockAdjustment.Value, MidpointRounding.AwayFromZero));
+                ((FAS_FC4A)objFAS).ClockCartridgeAccuracy = (byte)(Math.Round((decimal)nudClockAdjustment.Value, MidpointRounding.AwayFromZero));
             else
                 ((FAS_FC4A)objFAS).ClockCartridgeAccuracy = (byte)(255);
 

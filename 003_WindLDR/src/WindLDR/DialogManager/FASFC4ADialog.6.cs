@@ -504,7 +504,6 @@ namespace WindLDR.DialogManager
 			{
 				this.labelItem100
 			});
-			this.labelItem100.Image = (Image)resources.GetObject("labelItem100.Image");
 			((BaseItem)this.labelItem100).Name = "labelItem100";
 			((BaseItem)this.labelItem100).Tag = "TXT=IDS_CONFIGURE_KEEP_CLEAR;";
 			((BaseItem)this.labelItem100).Text = "Configure Keep/Clear settings.";

@@ -217,7 +217,6 @@ namespace WindLDR.DialogManager
             this.itemContainer84.BackgroundStyle.CornerType = eCornerType.Square;
             this.itemContainer84.Name = "itemContainer84";
             this.itemContainer84.SubItems.AddRange(new BaseItem[] { this.labelItem83 });
-            this.labelItem83.Image = (Image)resources.GetObject("labelItem83.Image");
             this.labelItem83.Name = "labelItem83";
             this.labelItem83.Tag = "TXT=IDS_CONFIGURE_SPECIAL_INPUTS;";
             this.labelItem83.Text = "Configure the special inputs, input filters, and timer interrupt.";

@@ -39,7 +39,6 @@ namespace WindLDR.DialogManager
                                                   {
                                                       labelItem36
                                                   });
-            labelItem36.Image = (Image) resources.GetObject("labelItem36.Image");
             labelItem36.Name = "labelItem36";
             labelItem36.Tag = "TXT=IDS_CONFIGURE_CARTRIDGES_MODULES;";
             labelItem36.Text = "Configure the cartridges and expansion modules.";
@@ -263,7 +262,6 @@ namespace WindLDR.DialogManager
                                                   {
                                                       labelItem40
                                                   });
-            labelItem40.Image = (Image) resources.GetObject("labelItem40.Image");
             labelItem40.Name = "labelItem40";
             labelItem40.Tag = "TXT=IDS_CONFIGURE_COMM_PORTS;";
             labelItem40.Text = "Configure the communication ports.";

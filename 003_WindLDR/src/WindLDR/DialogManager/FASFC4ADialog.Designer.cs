@@ -512,7 +512,6 @@ namespace WindLDR.DialogManager
             this.labelItem49});
             // labelItem49
             this.labelItem49.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.labelItem49.Image = ((System.Drawing.Image)(resources.GetObject("labelItem49.Image")));
             this.labelItem49.Name = "labelItem49";
             this.labelItem49.Tag = "TXT=IDS_CONFIGURE_RUN_STOP_CONTROL;";
             this.labelItem49.Text = "Configure Run/Stop control settings.";

@@ -98,9 +98,9 @@ namespace WindLDR.DialogManager
             if (usFirstOperand == 0xFFFF || usLastOperand == 0xFFFF)
                 rBtnInternalRelayClear.Checked = true;
             else if ((((GlobalFunctions.PLCType == Enums.EnumPLCTypes.FC5A_C20R2) || (GlobalFunctions.PLCType == Enums.EnumPLCTypes.FC5A_C24R2_2AD_2DA))
-                && ((usFirstOperand == 0) && (usLastOperand >= utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.InternalRelay))))
+                && ((usFirstOperand == 0) && (usLastOperand >= utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.InternalRelay, 0))))
                 || ((GlobalFunctions.PLCType != Enums.EnumPLCTypes.FC5A_C20R2) && (GlobalFunctions.PLCType != Enums.EnumPLCTypes.FC5A_C24R2_2AD_2DA)
-                && ((usFirstOperand == 0) && (usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.InternalRelay)))))
+                && ((usFirstOperand == 0) && (usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.InternalRelay, 0)))))
 
                 rBtnInternalRelayKeep.Checked = true;
             else
@@ -128,7 +128,7 @@ namespace WindLDR.DialogManager
             usLastOperand = ((FAS_FC5A_Brick)objFAS).ShiftRegisterLastOperand;
             if (usFirstOperand == 0xFFFF || usLastOperand == 0xFFFF)
                 rBtnShiftRegisterClear.Checked = true;
-            else if (usFirstOperand == 0 && usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.ShiftRegister))
+            else if (usFirstOperand == 0 && usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.ShiftRegister, 0))
                 rBtnShiftRegisterKeep.Checked = true;
             else
             {
@@ -155,7 +155,7 @@ namespace WindLDR.DialogManager
             // lists the operands to clear.
             if (usFirstOperand == 0xFFFF || usLastOperand == 0xFFFF)
                 rBtnCounterKeep.Checked = true;
-            else if (usFirstOperand == 0 && usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.Counter))
+            else if (usFirstOperand == 0 && usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.Counter, 0))
                 rBtnCounterClear.Checked = true;
             else
             {
@@ -183,7 +183,7 @@ namespace WindLDR.DialogManager
             // full range means Clear.
             if (usFirstOperand == 0xFFFF || usLastOperand == 0xFFFF)
                 rBtnDataRegisterKeep.Checked = true;
-            else if (usFirstOperand == 0 && usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.DataRegister))
+            else if (usFirstOperand == 0 && usLastOperand == utility.GetLastOperandNumberForKeepClear(Enums.EnumOperandTypes.DataRegister, 0))
                 rBtnDataRegisterClear.Checked = true;
             else
             {
@@ -313,7 +313,7 @@ namespace WindLDR.DialogManager
             // loading. An unknown nibble falls back to the maintenance protocol.
             switch ((arrCommMode[0] & 0xf0))
             {
-                case (byte)Enums.EnumCommunicationMode.UserProtocol:
+                case (byte)Enums.EnumCommunicationMode._016_UserCommunication:
                     // Matching is done by localized text, so these items must match the combo's
                     // item strings exactly.
                     cmbPort1.SelectedItem = xmlResourceManager.GetMLString("IDS_USER_PROTOCOL");
@@ -353,13 +353,13 @@ namespace WindLDR.DialogManager
                     case (byte)Enums.EnumCommunicationMode.NoProtocol:
                         cmbPort2.SelectedIndex = (int)Enums.EnumFAS_CommMode_Selection.EnumMaintenanceProtocol;
                         break;
-                    case (byte)Enums.EnumCommunicationMode.UserProtocol:
+                    case (byte)Enums.EnumCommunicationMode._016_UserCommunication:
                         cmbPort2.SelectedIndex = (int)Enums.EnumFAS_CommMode_Selection.EnumUserProtocol;
                         break;
                     case (byte)Enums.EnumCommunicationMode.DataLinkMaster:
                         cmbPort2.SelectedIndex = (int)Enums.EnumFAS_CommMode_Selection.EnumDataLinkMaster;
                         break;
-                    case (byte)Enums.EnumCommunicationMode.DataLinkGeneralSlave:
+                    case (byte)Enums.EnumCommunicationMode._048_DataLinkSlave_Loop_CPU:
                         cmbPort2.SelectedIndex = (int)Enums.EnumFAS_CommMode_Selection.EnumDataLinkSlave;
                         break;
                     case 0x40:

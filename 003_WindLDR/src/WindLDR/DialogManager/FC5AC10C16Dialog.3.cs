@@ -423,7 +423,7 @@ namespace WindLDR.DialogManager
 
             if (chkUserTimerInterrupt.Checked)
             {
-                ((FAS_FC5A_Brick)objFAS).TimerInterruptInterval = (Byte)Math.Round(nudTimerInterval.Value, System.MidpointRounding.AwayFromZero);
+                ((FAS_FC5A_Brick)objFAS).TimerInterruptInterval = (Byte)Math.Round((decimal)nudTimerInterval.Value, System.MidpointRounding.AwayFromZero);
             }
             else
             {
@@ -576,7 +576,7 @@ namespace WindLDR.DialogManager
 
             if (chkEnableClock.Checked)
             {
-                ((FAS_FC5A_Brick)objFAS).ClockCartridgeAccuracy = (Byte)Math.Round(nudClockAdjustment.Value, System.MidpointRounding.AwayFromZero);
+                ((FAS_FC5A_Brick)objFAS).ClockCartridgeAccuracy = (Byte)Math.Round((decimal)nudClockAdjustment.Value, System.MidpointRounding.AwayFromZero);
             }
             else
             {

@@ -452,7 +452,7 @@ namespace WindLDR.DialogManager
             // The box is normalized before the type and limit checks, so it keeps the normalized
             // text even when those checks reject it.
             txtBoxNo.Text = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operand.OperandString);
-            if (operand.OperandType != EnumOperandTypes.Inputs)
+            if (operand.OperandType != EnumOperandTypes.InputRelay)
             {
                 string messageBoxText = string.Empty;
                 if (txtBoxNo.Name.Equals("txtResetInput"))

@@ -546,7 +546,6 @@ namespace WindLDR.DialogManager
             // 
             // labelItem100
             // 
-            this.labelItem100.Image = ((System.Drawing.Image)(resources.GetObject("labelItem100.Image")));
             this.labelItem100.Name = "labelItem100";
             this.labelItem100.Tag = "TXT=IDS_CONFIGURE_KEEP_CLEAR;";
             this.labelItem100.Text = "Configure Keep/Clear settings.";
@@ -946,7 +945,6 @@ namespace WindLDR.DialogManager
             // 
             // labelItem49
             // 
-            this.labelItem49.Image = ((System.Drawing.Image)(resources.GetObject("labelItem49.Image")));
             this.labelItem49.Name = "labelItem49";
             this.labelItem49.Tag = "TXT=IDS_CONFIGURE_RUN_STOP_CONTROL;";
             this.labelItem49.Text = "Configure Run/Stop control settings.";

@@ -226,7 +226,6 @@ namespace WindLDR.DialogManager
       {
         (BaseItem) this.labelItem38
       });
-      this.labelItem38.Image = (Image) componentResourceManager.GetObject("labelItem38.Image");
       this.labelItem38.Name = "labelItem38";
       this.labelItem38.Tag = (object) "TXT=IDS_CONFIGURE_DEVICE_SETTINGS;";
       this.labelItem38.Text = "Configure the device settings.";
@@ -396,7 +395,6 @@ namespace WindLDR.DialogManager
       {
         (BaseItem) this.labelItem46
       });
-      this.labelItem46.Image = (Image) componentResourceManager.GetObject("labelItem46.Image");
       this.labelItem46.Name = "labelItem46";
       this.labelItem46.Tag = (object) "TXT=IDS_CONFIGURE_SELF_DIAGNOSTIC;";
       this.labelItem46.Text = "Configure self-diagnostic functions.";
@@ -546,7 +544,6 @@ namespace WindLDR.DialogManager
       {
         (BaseItem) this.labelItem2
       });
-      this.labelItem2.Image = (Image) componentResourceManager.GetObject("labelItem2.Image");
       this.labelItem2.Name = "labelItem2";
       this.labelItem2.Tag = (object) "TXT=IDS_CONFIGURE_PROGRAM_PROTECTION;";
       this.labelItem2.Text = "Configure the user program protection.";

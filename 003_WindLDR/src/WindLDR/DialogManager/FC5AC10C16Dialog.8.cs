@@ -63,7 +63,6 @@ namespace WindLDR.DialogManager
             // 
             // labelItem36
             // 
-            this.labelItem36.Image = ((System.Drawing.Image)(resources.GetObject("labelItem36.Image")));
             this.labelItem36.Name = "labelItem36";
             this.labelItem36.Tag = "TXT=IDS_CONFIGURE_CARTRIDGES_MODULES;";
             this.labelItem36.Text = "Configure the cartridges and expansion modules.";

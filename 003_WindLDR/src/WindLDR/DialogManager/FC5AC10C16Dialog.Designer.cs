@@ -297,7 +297,6 @@ namespace WindLDR.DialogManager
             // 
             // labelItem40
             // 
-            this.labelItem40.Image = (System.Drawing.Image)__ResourceManager__.GetObject("labelItem40.Image");
             this.labelItem40.Name = "labelItem40";
             this.labelItem40.Tag = "TXT=IDS_CONFIGURE_COMM_PORTS;";
             this.labelItem40.Text = "Configure the communication ports.";
@@ -834,7 +833,6 @@ namespace WindLDR.DialogManager
             // 
             // labelItem83
             // 
-            this.labelItem83.Image = (System.Drawing.Image)__ResourceManager__.GetObject("labelItem83.Image");
             this.labelItem83.Name = "labelItem83";
             this.labelItem83.Tag = "TXT=IDS_CONFIGURE_SPECIAL_INPUTS;";
             this.labelItem83.Text = "Configure the special inputs, input filters, and timer interrupt.";

@@ -677,6 +677,29 @@ namespace WindLDR.DialogManager
                 }
                 return functionAreaSettings;
             }
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC4A)
+            {
+                // The FC4A host edits the Modbus list of port 2 (key 2) in place.
+                if (!(modbusInfo[2] is List<ushort>))
+                {
+                    modbusInfo[2] = new List<ushort>();
+                }
+                using (FASFC4ADialog dialog = new FASFC4ADialog(functionAreaSettings, selectedTab, (List<ushort>)modbusInfo[2], tagManager))
+                {
+                    dialog.GetFC4AFASEvent += settings => functionAreaSettings = settings;
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Brick
+                && (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2 || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C16R2))
+            {
+                using (FC5AC10C16Dialog dialog = new FC5AC10C16Dialog(functionAreaSettings, selectedTab, modbusInfo, tagManager))
+                {
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
             if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))
             {
                 throw NotInProject("function area settings host for this PLC family");
