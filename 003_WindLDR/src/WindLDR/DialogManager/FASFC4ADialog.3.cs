@@ -71,13 +71,13 @@ namespace WindLDR.DialogManager
             }
             else if ((GlobalFunctions.IsFC5A(GlobalFunctions.PLCType) || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_MICRO) &&
                      uiStartingOperandNumber == 0 &&
-                     uiEndingOperandNumber >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.MR, 0))
+                     uiEndingOperandNumber >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
             else if (!(GlobalFunctions.IsFC5A(GlobalFunctions.PLCType) || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_MICRO) &&
                      uiStartingOperandNumber == 0 && 
-                     uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.MR, 0))
+                     uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
@@ -105,7 +105,7 @@ namespace WindLDR.DialogManager
             {
                 rBtnShiftRegisterClear.Checked = true;
             }
-            else if (uiStartingOperandNumber == 0 && uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.SR, 0))
+            else if (uiStartingOperandNumber == 0 && uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, 0))
             {
                 rBtnShiftRegisterKeep.Checked = true;
             }
@@ -131,7 +131,7 @@ namespace WindLDR.DialogManager
             {
                 rBtnCounterKeep.Checked = true;
             }
-            else if (uiStartingOperandNumber == 0 && uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.CT, 0))
+            else if (uiStartingOperandNumber == 0 && uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, 0))
             {
                 rBtnCounterClear.Checked = true;
             }
@@ -156,7 +156,7 @@ namespace WindLDR.DialogManager
             {
                 rBtnDataRegisterKeep.Checked = true;
             }
-            else if (uiStartingOperandNumber == 0 && uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DT, 0))
+            else if (uiStartingOperandNumber == 0 && uiEndingOperandNumber == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, 0))
             {
                 rBtnDataRegisterClear.Checked = true;
             }

@@ -131,7 +131,7 @@ namespace WindLDR.DialogManager
             else if (rBtnInternalRelayKeep.Checked)
             {
                 startOP = 0;
-                endOP = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Internal, 0);
+                endOP = utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0);
             }
             else
             {
