@@ -338,8 +338,12 @@ namespace WindLDR.WebPageEditor
                 openURL = string.Format(WebPageEditor.editURL, editPortNumber, "viewer", Path.GetFileName(pageFile));
             }
 
-            // Starting a URL opens it in the default browser.
-            System.Diagnostics.Process.Start(openURL);
+            // Starting a URL opens it in the default browser. Mono's shell start finds the desktop's
+            // opener (xdg-open) but does not run it, so under Mono the opener is started directly.
+            if (Type.GetType("Mono.Runtime") != null)
+                System.Diagnostics.Process.Start("xdg-open", openURL);
+            else
+                System.Diagnostics.Process.Start(openURL);
         }
 
         /// <summary>
