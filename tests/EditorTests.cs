@@ -1,9 +1,13 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Constants;
+using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.ScreenEntityManager;
 using WindLDR.TagManager;
@@ -39,6 +43,31 @@ namespace Tests
             LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
             return new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
                 (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(diagramID) * (line + 0.5)));
+        }
+
+        [Fact]
+        public void AtTheZoomTheZoomDialogSavedTheEditorHandsClicksOnInDiagramUnits()
+        {
+            string iniPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+            File.WriteAllText(iniPath, "[Zoom]\r\nZoomScale=200\r\n");
+            try
+            {
+                WindLDROptionsData.Instance.ReadIniSettings(new INIFile(iniPath));
+                Assert.Equal(2f, WindLDROptionsData.LadderPreferences.ZoomFactor);
+
+                Point cell = CellPoint(1, 0);
+                Point handedOn = Point.Empty;
+                LadderEditorControl editor = new LadderEditorControl(screenManager, diagramID);
+                editor.MouseClick += (s, e) => handedOn = e.Location;
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(editor, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X * 2, cell.Y * 2, 0) });
+                Assert.Equal(cell, handedOn);
+            }
+            finally
+            {
+                WindLDROptionsData.LadderPreferences.ZoomFactor = 1;
+                File.Delete(iniPath);
+            }
         }
 
         [Fact]

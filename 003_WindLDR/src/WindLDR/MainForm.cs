@@ -58,8 +58,9 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
+            menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation));
             MainMenuStrip = menu;
@@ -93,6 +94,8 @@ namespace WindLDR
                 case MenuButtonOptions.FileNew: return "New";
                 case MenuButtonOptions.FileOpen: return "Open...";
                 case MenuButtonOptions.FileSave: return "Save";
+                case MenuButtonOptions.FilePrint: return "Print Settings...";
+                case MenuButtonOptions.ViewZoom: return "Zoom...";
                 case MenuButtonOptions.EditUndo: return "Undo";
                 case MenuButtonOptions.EditRedo: return "Redo";
                 case MenuButtonOptions.EditAppendRung: return "Append Rung";
@@ -131,6 +134,18 @@ namespace WindLDR
                 case MenuButtonOptions.FileSave:
                     if (fbdEditor != null) { SaveFbdProject(); break; }
                     SaveProject();
+                    break;
+                case MenuButtonOptions.FilePrint:
+                    if (fbdEditor != null)
+                    {
+                        new DialogManager.dialogManager().ShowPrintSettingsDialogInFBD((global::CommonInterfaces.IProgramEditor)fbdEditor.ScreenManager.GetMainCircuitDaigram());
+                        break;
+                    }
+                    new DialogManager.dialogManager().ShowPrintSettingsDialog(ladder);
+                    break;
+                case MenuButtonOptions.ViewZoom:
+                    new DialogManager.dialogManager().ShowZoomDialog(ladder, this, ladderEditor.ClientRectangle, false);
+                    ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditUndo:
                     screenManager.UndoLastAction(Constant.MainProgramID);

@@ -165,7 +165,8 @@ namespace WindLDR.Globals.WindLDROptions
         }
 
         /// <summary>
-        /// RungFont enlarged by ZoomFactor, for drawing at the current zoom.
+        /// The font of the ladder texts on the editor, whose drawing is scaled by ZoomFactor (so the
+        /// texts grow with the diagram).
         /// </summary>
         public Font ZoomRungFont
         {
@@ -333,7 +334,7 @@ namespace WindLDR.Globals.WindLDROptions
         {
             if (rungFont != null)
             {
-                zoomRungFont = new Font(rungFont.FontFamily, rungFont.Size * zoomFactor, rungFont.Style, rungFont.Unit);
+                zoomRungFont = new Font(rungFont.FontFamily, rungFont.Size, rungFont.Style, rungFont.Unit);
             }
         }
 

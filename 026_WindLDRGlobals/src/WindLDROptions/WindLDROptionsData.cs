@@ -219,6 +219,8 @@ namespace WindLDR.Globals.WindLDROptions
             LadderPreferences.IsHostNameValidationChecked = iniFile.ReadValue(section, INIContants.ValidateHostName, LadderPreferences.IsHostNameValidationChecked);
             LadderPreferences.IsEmailValidationChecked = iniFile.ReadValue(section, INIContants.ValidateEmailAddress, LadderPreferences.IsEmailValidationChecked);
             LadderPreferences.IsTagNameAutoCompleteChecked = iniFile.ReadValue(section, INIContants.CompleteTagNames, LadderPreferences.IsTagNameAutoCompleteChecked);
+            // The zoom the zoom dialog writes, in percent.
+            LadderPreferences.ZoomFactor = iniFile.ReadValue("Zoom", INIContants.ZoomScale, 100) / 100f;
             FbdPreferences.ReadIniSettings(iniFile);
         }
 

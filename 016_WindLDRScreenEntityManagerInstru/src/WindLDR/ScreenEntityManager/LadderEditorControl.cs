@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.ScreenEntityManager;
 using WindLDR.Globals.Constants;
+using WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager
 {
@@ -10,7 +11,8 @@ namespace WindLDR.ScreenEntityManager
     /// The ladder editing surface of one diagram (main program, subroutine or user macro): a
     /// double-buffered, scrolling panel that paints through the screen manager and passes mouse
     /// and keyboard input to it. Clicking selects a cell, dragging selects an area, dragging with
-    /// the Shift key draws lines (with Ctrl, erases them).
+    /// the Shift key draws lines (with Ctrl, erases them). The diagram is drawn at the zoom of the
+    /// ladder preferences; mouse positions are handed on in diagram units.
     /// </summary>
     public class LadderEditorControl : Panel
     {
@@ -49,7 +51,17 @@ namespace WindLDR.ScreenEntityManager
         /// </summary>
         public Rectangle LadderClientRectangle
         {
-            get { return new Rectangle(-AutoScrollPosition.X, -AutoScrollPosition.Y, ClientSize.Width, ClientSize.Height); }
+            get { return new Rectangle((int)(-AutoScrollPosition.X / Zoom), (int)(-AutoScrollPosition.Y / Zoom), (int)(ClientSize.Width / Zoom), (int)(ClientSize.Height / Zoom)); }
+        }
+
+        private static float Zoom
+        {
+            get { return WindLDROptionsData.LadderPreferences.ZoomFactor; }
+        }
+
+        private static MouseEventArgs Unzoomed(MouseEventArgs e)
+        {
+            return new MouseEventArgs(e.Button, e.Clicks, (int)(e.X / Zoom), (int)(e.Y / Zoom), e.Delta);
         }
 
         /// <summary>
@@ -57,7 +69,7 @@ namespace WindLDR.ScreenEntityManager
         /// </summary>
         public void RefreshDiagram()
         {
-            Size size = screenManager.CalculateLadderDiagramSize(diagramID);
+            Size size = ZoomedDiagramSize();
             if (size != AutoScrollMinSize)
             {
                 AutoScrollMinSize = size;
@@ -65,14 +77,32 @@ namespace WindLDR.ScreenEntityManager
             Invalidate();
         }
 
+        private Size ZoomedDiagramSize()
+        {
+            Size size = screenManager.CalculateLadderDiagramSize(diagramID);
+            return new Size((int)(size.Width * Zoom), (int)(size.Height * Zoom));
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
+            // A scale transform rather than the page scale, which Mono's drawing library ignores.
+            e.Graphics.ScaleTransform(Zoom, Zoom);
             screenManager.RedrawScreen(diagramID, e.Graphics, LadderClientRectangle);
-            Size size = screenManager.CalculateLadderDiagramSize(diagramID);
+            Size size = ZoomedDiagramSize();
             if (size != AutoScrollMinSize)
             {
                 AutoScrollMinSize = size;
             }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(Unzoomed(e));
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(Unzoomed(e));
         }
 
         protected override void OnScroll(ScrollEventArgs se)
@@ -83,6 +113,7 @@ namespace WindLDR.ScreenEntityManager
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            e = Unzoomed(e);
             base.OnMouseDown(e);
             Focus();
             if (e.Button != MouseButtons.Left)
@@ -100,6 +131,7 @@ namespace WindLDR.ScreenEntityManager
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            e = Unzoomed(e);
             base.OnMouseMove(e);
             if (isMouseDown == false)
             {
@@ -111,6 +143,7 @@ namespace WindLDR.ScreenEntityManager
                 Refresh();
                 using (Graphics graphics = CreateGraphics())
                 {
+                    graphics.ScaleTransform(Zoom, Zoom);
                     if ((ModifierKeys & Keys.Control) == Keys.Control)
                     {
                         screenManager.DrawRedEraseExcursion(diagramID, graphics, mouseDownPoint, e.Location);
@@ -130,6 +163,7 @@ namespace WindLDR.ScreenEntityManager
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            e = Unzoomed(e);
             base.OnMouseUp(e);
             if (isMouseDown && (ModifierKeys & Keys.Shift) == Keys.Shift)
             {

@@ -208,12 +208,13 @@ namespace WindLDR.ScreenEntityManager
                 graphicsObject.FillRectangle(backBrush, 0, 0, clientRectangle.Width, clientRectangle.Height);
             }
 
-            // All cells of a rung are drawn; only rungs that reach into the client area are drawn.
-            Rectangle drawRectangle = new Rectangle(-1, -1, 100000, 100000);
+            // All cells of a rung (its columns, its ladder lines) are drawn; only rungs that reach
+            // into the client area are drawn.
             HashSet<IRung> rungsShown = new HashSet<IRung>();
             for (int index = 0; index < program.GetRungCount(); index++)
             {
                 IRung rung = program.GetRung(index);
+                Rectangle drawRectangle = new Rectangle(-1, 0, 100000, rung.GetLadderLines() - 1);
                 rungsShown.Add(rung);
                 long top = rung.GetStartPixel();
                 long bottom = top + rung.GetRungSizeInPixels(diagramID);
