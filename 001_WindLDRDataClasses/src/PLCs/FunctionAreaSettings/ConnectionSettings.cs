@@ -84,7 +84,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             /// <summary>
             /// PLC link; the remote I/O slave configuration puts the ports other than the slave's in it
             /// </summary>
-            PLCLink
+            PLCLink,
+
+            /// <summary>
+            /// USB (CDC) connection of the HMI module
+            /// </summary>
+            USBCDC,
+
+            /// <summary>
+            /// No connection
+            /// </summary>
+            None
         }
 
         /// <summary>

@@ -252,9 +252,6 @@ namespace WindLDR.DialogManager
             // 
             // HMIModuleDialog
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(975, 585);
             this.Name = "HMIModuleDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "HMIModuleDialog";

@@ -15,6 +15,12 @@ namespace WindLDR.DialogManager
     public class RemoteHostListDialog : Form
     {
         private readonly ListView listHosts = new ListView();
+
+        /// <summary>
+        /// Set by the connection settings page while the mode of a connection is changed: whether
+        /// another connection uses the auto ping of the remote hosts; null otherwise.
+        /// </summary>
+        public static Func<bool> IsUsedAutoPing { get; set; }
         private readonly IRemoteHostList remoteHostList;
 
         /// <summary>

@@ -70,6 +70,8 @@ namespace WindLDR.DialogManager
                 {ConnectionSettings.CommunicationMode.ModbusClient, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MODBUS_CLIENT_1")},
                 {ConnectionSettings.CommunicationMode.UserUDP, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_USER_UDP_0")},
                 {ConnectionSettings.CommunicationMode.MCProtocolClient, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_MC_PROTOCOL_CLIENT_0")},
+                {ConnectionSettings.CommunicationMode.USBCDC, XMLResourceManager.Default.GetMLString("NETWORK_CONNECTIONS_USB_CDC_0", "USB (CDC)")},
+                {ConnectionSettings.CommunicationMode.None, XMLResourceManager.Default.GetMLString("IDS_NONE", "None")},
             };
 
             interfaceItemNames = new Dictionary<ConnectionSettings.EthernetPortType, string>()
@@ -447,7 +449,7 @@ namespace WindLDR.DialogManager
         {
             // This builds a fresh Unused entry for the slot. The old settings object is replaced,
             // not modified.
-            ConnectionSettings settings = new ConnectionSettings(no);
+            ConnectionSettings settings = new ConnectionSettings(no, ConnectionSettings.HostType.ClientServerMix);
             settings.Initialize(ConnectionSettings.CommunicationMode.Unused);
             if (isNoChangeInterface)
             {

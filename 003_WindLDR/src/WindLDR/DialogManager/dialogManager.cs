@@ -704,6 +704,18 @@ namespace WindLDR.DialogManager
             {
                 throw NotInProject("function area settings host for this PLC family");
             }
+            // The settings of the FC6A's HMI module: its LCD, network, e-mail, connection and web
+            // server pages.
+            if (selectedTab == FASTab.HMIModuleConfiguration || selectedTab == FASTab.HMI_MODURICA_CONNECTION_SETTINGS_TAB || selectedTab == FASTab.HMI_MODURICA_EMAIL_SETTINGS_TAB
+                || selectedTab == FASTab.HMI_MODURICA_LCD_SETTINGS_TAB || selectedTab == FASTab.HMI_MODURICA_NETWORK_SETTINGS_TAB)
+            {
+                using (HMIModuleDialog dialog = new HMIModuleDialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, tagManager, program, isEmailEditorModified))
+                {
+                    dialog.GetFC6AFASEvent += settings => functionAreaSettings = settings;
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
             using (FC6ADialog dialog = new FC6ADialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, tagManager, program, isEmailEditorModified))
             {
                 dialog.ShowDialog();
