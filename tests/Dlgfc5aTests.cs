@@ -92,5 +92,24 @@ namespace Tests
                 Click(dialog, "btnDialogCancel");
             }
         }
+
+        [Fact]
+        public void MaintenanceServersShareTheirPortSoATimeoutChangedForOneIsKeptOnOK()
+        {
+            Ladder ladder = NewProject(EnumPLCTypes.FC6A_C24XXXE, out TagProvider tagProvider);
+            ConnectionSettings[] connections = ((FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()).ConnectionSettingForHMI;
+            Assert.Equal(connections[0].LocalPortNumber, connections[1].LocalPortNumber);
+
+            using (ConnectionSettingsDialog dialog = new ConnectionSettingsDialog(connections, 0, ConnectionSettings.CommunicationMode.Maintenance, 2101, false, true, tagProvider))
+            {
+                dialog.Show();
+                NumericUpDown timeout = (NumericUpDown)dialog.Controls[5];
+                timeout.Value = 30;
+                ((Button)dialog.AcceptButton).PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(30, dialog.CurrentConnectionSettings.Timeout);
+                Assert.Equal(ConnectionSettings.CommunicationMode.Maintenance, dialog.CurrentConnectionSettings.GetCommunicationMode());
+            }
+        }
     }
 }
