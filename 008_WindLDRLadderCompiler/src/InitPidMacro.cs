@@ -1,5 +1,6 @@
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.LadderCompiler
 {
@@ -21,7 +22,7 @@ namespace WindLDR.LadderCompiler
         public InitPidMacro(ISymbolTable symbolTable)
         {
             this.symbolTable = symbolTable;
-            this.Operand = new string[0];
+            this.Operand = new string[3];
         }
 
         /// <summary>
@@ -76,6 +77,37 @@ namespace WindLDR.LadderCompiler
         public int AutoManualMode { get { return Setting[26]; } set { Setting[26] = value; } }
         public int OutputLimitEnable { get { return Setting[27]; } set { Setting[27] = value; } }
         public int IntegralStartCoefficientDisable { get { return Setting[28]; } set { Setting[28] = value; } }
+        public int ManualModeValue { get { return Setting[15]; } set { Setting[15] = value; } }
+
+        /// <summary> The settings were made in the FC5A-style dialog (module and data type, band offset, derivative gain). </summary>
+        public bool Fc5a { get; set; }
+
+        /// <summary> The operation modes, numbered as the dialog's list (setting 0). </summary>
+        public enum OperationModes { NORMAL = 0, NORMAL_TUNE = 1, TUNE_NORMAL = 2, SET_POINT_ONLY = 3, TUNE = 4 }
+
+        /// <summary> The input module types (setting 20): 0 is the generic 0-4095 input. </summary>
+        public enum ModuleTypes { GENERIC = 0 }
+
+        /// <summary> The data types of the values (setting 21). </summary>
+        public enum DataTypes { WORD = 0, INTEGER = 1 }
+
+        /// <summary> The integral start coefficient choice; DISABLE is the disable bit 0, the coefficient then in use. </summary>
+        public enum IntegralMethod { DISABLE = 0, ENABLE = 1 }
+
+        /// <summary> The proportional term: a gain, or a band (the second one with the integral start coefficient + 10000). </summary>
+        public enum ProportionalBandStatus { DISABLE = 0, PV_DEVIATION = 1, PV_ENABLE = 2 }
+
+        /// <summary> The linear conversion choice of the dialog. </summary>
+        public enum LinearConversion { DISABLE = 0, ENABLE = 1 }
+
+        /// <summary> Setting 1: bit 0 linear conversion, bit 1 proportional band. </summary>
+        public enum LinearConversionValues { LC_DISABLE = 0, LC_ENABLE = 1, PV_ENABLE = 2, PVSV_ENABLE_LC = 3 }
+
+        /// <summary> The output limit choice (control bit S2+2; 2 keeps the upper limit + 10000 as a percentage). </summary>
+        public enum OutputLimitEnables { LIMIT_DISABLE = 0, LIMIT_ENABLE = 1, LIMIT_ENABLE_PERCENTAGE = 2 }
+
+        /// <summary> The auto/manual control bit (S2+1). </summary>
+        public enum AutoManualModes { AUTO = 0, MANUAL = 1 }
 
         /// <summary>
         /// The number of SET/RST lines at the end of the settings block: the four control bits, or
@@ -85,6 +117,89 @@ namespace WindLDR.LadderCompiler
         public int SetResetEndSequenceCount
         {
             get { return OperationMode != 0 ? 3 : 4; }
+        }
+
+        /// <summary>
+        /// The range of set point, alarm and AT set point values: the linear conversion range when
+        /// conversion is on, else 0-4095 for the generic module and 0-50000 for the other.
+        /// </summary>
+        private void GetProcessValueRange(out int minimum, out int maximum)
+        {
+            if ((LinearConversionValue & 1) != 0)
+            {
+                minimum = ConversionMinimumValue;
+                maximum = ConversionMaximumValue;
+            }
+            else
+            {
+                minimum = 0;
+                maximum = ModuleType == (int)ModuleTypes.GENERIC ? 4095 : 50000;
+            }
+        }
+
+        /// <summary> True when the value is in one of the ranges (pairs of minimum, maximum); else the message gives the first range. </summary>
+        private static bool IsInRange(int value, ref string message, params int[] ranges)
+        {
+            for (int i = 0; i + 1 < ranges.Length; i += 2)
+            {
+                if (value >= ranges[i] && value <= ranges[i + 1])
+                {
+                    return true;
+                }
+            }
+            message = string.Format(XMLResourceManager.Default.GetMLString("IDS_CONSTANT_RANGE_FORMAT", "({0} to {1})"), ranges[0], ranges[1]);
+            return false;
+        }
+
+        /// <summary> 1-100 %, kept + 10000 when the proportional band uses it. </summary>
+        public bool IsIntegralStartCoefficientValid(ref string message) { return IsInRange(IntegralStartCoefficientValue, ref message, 1, 100, 10001, 10100); }
+
+        /// <summary> The linear conversion limits are one word of the data type (signed for the generic module). </summary>
+        public bool IsLinearConversionMaxValid(ref string message)
+        {
+            return ModuleType == (int)ModuleTypes.GENERIC || DataType == (int)DataTypes.INTEGER
+                ? IsInRange(ConversionMaximumValue, ref message, short.MinValue, short.MaxValue) : IsInRange(ConversionMaximumValue, ref message, 0, ushort.MaxValue);
+        }
+
+        public bool IsLinearConversionMinValid(ref string message)
+        {
+            return ModuleType == (int)ModuleTypes.GENERIC || DataType == (int)DataTypes.INTEGER
+                ? IsInRange(ConversionMinimumValue, ref message, short.MinValue, short.MaxValue) : IsInRange(ConversionMinimumValue, ref message, 0, ushort.MaxValue);
+        }
+
+        public bool IsSetPointValid(ref string message) { int min, max; GetProcessValueRange(out min, out max); return IsInRange(SetPoint, ref message, min, max); }
+        public bool IsATSetPointValid(ref string message) { int min, max; GetProcessValueRange(out min, out max); return IsInRange(ATSetPoint, ref message, min, max); }
+        public bool IsHighAlarmValueValid(ref string message) { int min, max; GetProcessValueRange(out min, out max); return IsInRange(HighAlarmValue, ref message, min, max); }
+        public bool IsLowAlarmValueValid(ref string message) { int min, max; GetProcessValueRange(out min, out max); return IsInRange(LowAlarmValue, ref message, min, max); }
+
+        /// <summary> x 0.01 s. </summary>
+        public bool IsSamplingPeriodValid(ref string message) { return IsInRange(SamplingPeriod, ref message, 1, 10000); }
+        public bool IsATSamplingPeriodValid(ref string message) { return IsInRange(ATSamplingPeriod, ref message, 1, 10000); }
+
+        /// <summary> x 0.1 s. </summary>
+        public bool IsControlPeriodValid(ref string message) { return IsInRange(ControlPeriod, ref message, 1, 500); }
+        public bool IsATControlPeriodValid(ref string message) { return IsInRange(ATControlPeriod, ref message, 1, 500); }
+
+        /// <summary> x 0.01 % (gain or band). </summary>
+        public bool IsProportionalGainValid(ref string message) { return IsInRange(ProportionalGain, ref message, 1, 10000); }
+
+        /// <summary> x 0.1 s; 0 leaves the term out. </summary>
+        public bool IsIntegralTimeValid(ref string message) { return IsInRange(IntegralTime, ref message, 0, ushort.MaxValue); }
+        public bool IsDerivativeTimeValid(ref string message) { return IsInRange(DerivativeTime, ref message, 0, ushort.MaxValue); }
+
+        /// <summary> Percentages. </summary>
+        public bool IsDerivativeGainValid(ref string message) { return IsInRange(DerivativeGain, ref message, 0, 100); }
+        public bool IsATOutputVariableValid(ref string message) { return IsInRange(ATOutputVariable, ref message, 0, 100); }
+        public bool IsInputFilterCoefficientValid(ref string message) { return IsInRange(InputFilterCoefficient, ref message, 0, 99); }
+        public bool IsOutputLowerLimitValid(ref string message) { return IsInRange(OutputLowerLimit, ref message, 0, 100); }
+        public bool IsManualModeValueValid(ref string message) { return IsInRange(ManualModeValue, ref message, 0, 100); }
+        public bool IsProportionalBandOffsetValid(ref string message) { return IsInRange(ProportionalBandOffset, ref message, -100, 100); }
+
+        /// <summary> 0-100 %; in percentage mode it is kept + 10000. </summary>
+        public bool IsOutputUpperLimitValid(ref string message)
+        {
+            int offset = OutputLimitEnable == (int)OutputLimitEnables.LIMIT_ENABLE_PERCENTAGE ? 10000 : 0;
+            return IsInRange(OutputUpperLimit - offset, ref message, 0, 100);
         }
 
         /// <summary> Writes the 29 settings into the element's communication data. </summary>

@@ -496,7 +496,7 @@ namespace WindLDR.DialogManager
             // index 0, ignoring the stored DataType.
             if (cmbModuleType.SelectedIndex == 0)
             {
-                DataTypeHelperFunctions.FillDataTypes((ComboBox) cmbDataType, true, EnumDataTypes.Decimal);
+                DataTypeHelperFunctions.FillDataTypes((ComboBox) cmbDataType, true, EnumDataTypes.Integer);
                 cmbDataType.SelectedIndex = 0;
             }
 

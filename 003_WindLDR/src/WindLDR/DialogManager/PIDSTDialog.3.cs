@@ -7,6 +7,7 @@ using WindLDR.DataClasses;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Structures;
 using DevComponents.DotNetBar;
+using WindLDR.LadderCompiler;
 
 namespace WindLDR.DialogManager
 {
@@ -18,7 +19,7 @@ namespace WindLDR.DialogManager
             pidMacro.ModuleType = cmbModuleType.SelectedIndex;
             // A GENERIC module always stores WORD as its data type, whatever the data type combo
             // shows.
-            pidMacro.DataType = (cmbModuleType.SelectedIndex == (int)InitPidMacro.ModuleType.GENERIC) ? (int)InitPidMacro.DataType.WORD : cmbDataType.SelectedIndex;
+            pidMacro.DataType = (cmbModuleType.SelectedIndex == (int)InitPidMacro.ModuleTypes.GENERIC) ? (int)InitPidMacro.DataTypes.WORD : cmbDataType.SelectedIndex;
             pidMacro.ControlAction = cmbControlAction.SelectedIndex;
             pidMacro.OperationMode = cmbOperationMode.SelectedIndex;
 
@@ -53,15 +54,15 @@ namespace WindLDR.DialogManager
 
             // The set point is written only in modes that use it, so fields for other modes keep
             // their earlier values in the macro.
-            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL ||
-                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL_TUNE ||
-                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.SET_POINT_ONLY)
+            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL ||
+                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL_TUNE ||
+                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.SET_POINT_ONLY)
             {
                 pidMacro.SetPoint = Convert.ToInt32(txtPidSetPoint.Text);
             }
 
-            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL ||
-                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL_TUNE)
+            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL ||
+                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL_TUNE)
             {
                 pidMacro.SamplingPeriod = Convert.ToInt32(txtPidSamplingPeriod.Text);
                 pidMacro.ControlPeriod = Convert.ToInt32(txtPidControlPeriod.Text); ;
@@ -69,7 +70,7 @@ namespace WindLDR.DialogManager
 
             // The integral and derivative times are written only in NORMAL mode, and an unchecked
             // box stores 0 rather than the text.
-            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL)
+            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL)
             {
                 pidMacro.ProportionalGain = Convert.ToInt32(txtPidProportionalGain.Text);
                 if (chkPidIntegralTime.Checked)
@@ -95,15 +96,15 @@ namespace WindLDR.DialogManager
             // unconditionally.
             pidMacro.DerivativeGain = Convert.ToInt32(txtPidDerivativeGain.Text);
 
-            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.TUNE_NORMAL ||
-                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL_TUNE)
+            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.TUNE_NORMAL ||
+                cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL_TUNE)
             {
                 pidMacro.ATSetPoint = Convert.ToInt32(txtAtSetPoint.Text);
                 pidMacro.ATSamplingPeriod = Convert.ToInt32(txtAtSamplingPeriod.Text);
                 pidMacro.ATControlPeriod = Convert.ToInt32(txtAtControlPeriod.Text);
                 pidMacro.ATOutputVariable = Convert.ToInt32(txtAtOutputManipulatedVariable.Text);
             }
-            else if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.TUNE)
+            else if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.TUNE)
             {
                 pidMacro.ATSetPoint = Convert.ToInt32(this.txtAtSetPoint.Text);
 
@@ -116,13 +117,13 @@ namespace WindLDR.DialogManager
             if (cmbProportionalStatus.SelectedIndex == (int)InitPidMacro.ProportionalBandStatus.PV_ENABLE ||
                   cmbProportionalStatus.SelectedIndex == (int)InitPidMacro.ProportionalBandStatus.PV_DEVIATION)
             {
-                linearConvertValue = (cmbLinearConversion.SelectedIndex == (int)InitPidMacro.LinearConversion.ENABLE) ? (int)InitPidMacro.LinearConversionValue.PVSV_ENABLE_LC :
-                                       (int)InitPidMacro.LinearConversionValue.PV_ENABLE;
+                linearConvertValue = (cmbLinearConversion.SelectedIndex == (int)InitPidMacro.LinearConversion.ENABLE) ? (int)InitPidMacro.LinearConversionValues.PVSV_ENABLE_LC :
+                                       (int)InitPidMacro.LinearConversionValues.PV_ENABLE;
             }
             else
             {
-                linearConvertValue = (cmbLinearConversion.SelectedIndex == (int)InitPidMacro.LinearConversion.ENABLE) ? (int)InitPidMacro.LinearConversionValue.LC_ENABLE :
-                                        (int)InitPidMacro.LinearConversionValue.LC_DISABLE;
+                linearConvertValue = (cmbLinearConversion.SelectedIndex == (int)InitPidMacro.LinearConversion.ENABLE) ? (int)InitPidMacro.LinearConversionValues.LC_ENABLE :
+                                        (int)InitPidMacro.LinearConversionValues.LC_DISABLE;
             }
             pidMacro.LinearConversionValue = linearConvertValue;
 
@@ -147,19 +148,19 @@ namespace WindLDR.DialogManager
                 case OutputLimit.DISABLE: // Disable
                 default:
                 {
-                    pidMacro.OutputLimitEnable = (int)InitPidMacro.OutputLimitEnable.LIMIT_DISABLE;
+                    pidMacro.OutputLimitEnable = (int)InitPidMacro.OutputLimitEnables.LIMIT_DISABLE;
                     break;
                 }
                 case OutputLimit.ENABLE: // Enable
 				{
-					pidMacro.OutputLimitEnable = (int)InitPidMacro.OutputLimitEnable.LIMIT_ENABLE;
+					pidMacro.OutputLimitEnable = (int)InitPidMacro.OutputLimitEnables.LIMIT_ENABLE;
                     pidMacro.OutputUpperLimit = Convert.ToInt32(txtUpperLimit.Text);
 					pidMacro.OutputLowerLimit = Convert.ToInt32(txtLowerLimit.Text);
 					break;
 				}
 				case OutputLimit.ENABLE_PERCENTAGE:
                 { // Enable (percentage)
-                    pidMacro.OutputLimitEnable = (int)InitPidMacro.OutputLimitEnable.LIMIT_ENABLE_PERCENTAGE;
+                    pidMacro.OutputLimitEnable = (int)InitPidMacro.OutputLimitEnables.LIMIT_ENABLE_PERCENTAGE;
 					// In percentage mode the upper limit is stored with 10000 added, so 50 is
 					// written as 10050; the lower limit field is not written in this mode.
 					pidMacro.OutputUpperLimit = Convert.ToInt32(txtUpperLimit.Text) + 10000;
@@ -168,7 +169,7 @@ namespace WindLDR.DialogManager
             }
 			
 			pidMacro.AutoManualMode = cmbAutoMode.SelectedIndex;
-			if (cmbAutoMode.SelectedIndex == (int)InitPidMacro.AutoManualMode.MANUAL)
+			if (cmbAutoMode.SelectedIndex == (int)InitPidMacro.AutoManualModes.MANUAL)
 			{
 				pidMacro.ManualModeValue = Convert.ToInt32(txtManualOutput.Text);
 			}
@@ -360,17 +361,17 @@ namespace WindLDR.DialogManager
             {
                 return false;
             }
-            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL ||
-                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL_TUNE ||
-                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.TUNE_NORMAL ||
-                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.SET_POINT_ONLY)
+            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL ||
+                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL_TUNE ||
+                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.TUNE_NORMAL ||
+                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.SET_POINT_ONLY)
             {
                 if (!IsInputValueValid(txtPidSetPoint))
                 {
                     return false;
                 }
                 // SET_POINT_ONLY needs the set point but not the sampling or control periods.
-                if (!(cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.SET_POINT_ONLY))
+                if (!(cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.SET_POINT_ONLY))
                 {
                     if (!IsInputValueValid(txtPidSamplingPeriod))
                     {
@@ -381,7 +382,7 @@ namespace WindLDR.DialogManager
                         return false;
                     }
                 }
-                if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL)
+                if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL)
                 {
                     if (!IsInputValueValid(txtPidProportionalGain))
                     {
@@ -401,8 +402,8 @@ namespace WindLDR.DialogManager
             {
                 return false;
             }
-            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.TUNE_NORMAL ||
-                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.NORMAL_TUNE)
+            if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.TUNE_NORMAL ||
+                    cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.NORMAL_TUNE)
             {
                 if (!IsInputValueValid(txtAtSetPoint))
                 {
@@ -421,7 +422,7 @@ namespace WindLDR.DialogManager
                     return false;
                 }
             }
-            else if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationMode.TUNE)
+            else if (cmbOperationMode.SelectedIndex == (int)InitPidMacro.OperationModes.TUNE)
             {
                 if (!IsInputValueValid(txtAtSetPoint))
                 {
@@ -454,7 +455,7 @@ namespace WindLDR.DialogManager
             }
             // The limit combo index is compared with OutputLimitEnable values here but cast to
             // OutputLimit when writing, so both enums must keep the same ordering.
-            if (cmbManipulatedVariableLimit.SelectedIndex != (int)InitPidMacro.OutputLimitEnable.LIMIT_DISABLE)
+            if (cmbManipulatedVariableLimit.SelectedIndex != (int)InitPidMacro.OutputLimitEnables.LIMIT_DISABLE)
             {
                 if (!IsInputValueValid(txtUpperLimit))
                 {
@@ -463,14 +464,14 @@ namespace WindLDR.DialogManager
             }            
             // The lower limit is needed only for the absolute limit mode, because percentage mode
             // stores no lower limit.
-            if (cmbManipulatedVariableLimit.SelectedIndex == (int)InitPidMacro.OutputLimitEnable.LIMIT_ENABLE)
+            if (cmbManipulatedVariableLimit.SelectedIndex == (int)InitPidMacro.OutputLimitEnables.LIMIT_ENABLE)
             {
                 if (!IsInputValueValid(txtLowerLimit))
                 {
                     return false;
                 }
             }
-            if (cmbAutoMode.SelectedIndex == (int)InitPidMacro.AutoManualMode.MANUAL)
+            if (cmbAutoMode.SelectedIndex == (int)InitPidMacro.AutoManualModes.MANUAL)
             {
                 if (!IsInputValueValid(txtManualOutput))
                 {
@@ -501,7 +502,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                if (cmbModuleType.SelectedIndex == (int)InitPidMacro.ModuleType.GENERIC)
+                if (cmbModuleType.SelectedIndex == (int)InitPidMacro.ModuleTypes.GENERIC)
                 {
                     range = string.Format(this.xmlResourceManager.GetMLString("IDS_CONSTANT_RANGE_FORMAT"), 0, LINEAR_CONVERSION_DEFAULT_MAX);
                 }

@@ -274,7 +274,7 @@ namespace WindLDR.DialogManager
                 if ((grdViewOperandSetup[GRID_TAG, i].Value == null) || (grdViewOperandSetup[GRID_TAG, i].Value.ToString() == string.Empty))
                 {
                     grdViewOperandSetup[GRID_TAG, i].Selected = true;
-                    HelperFunctions.ShowError(MessageTypes.ERR_OPER_NONE, string.Empty, string.Empty);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.OPERANDNOTASSIGNED, string.Empty, string.Empty);
                     return false;
                 }
 
@@ -287,7 +287,7 @@ namespace WindLDR.DialogManager
                 {
                     if (!GlobalFunctions.IsValidAllocationNumber(allocationNumber))
                     {
-                        HelperFunctions.ShowError(MessageTypes.ERR_INVALID_TAGSTRING, grdViewOperandSetup[GRID_TAG, i].Value.ToString(), string.Empty);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDTAGNAME, grdViewOperandSetup[GRID_TAG, i].Value.ToString(), string.Empty);
                         grdViewOperandSetup[GRID_TAG, i].Selected = true;
                         return false;
                     }
@@ -340,5 +340,35 @@ namespace WindLDR.DialogManager
             return true;
         }
         #endregion Private Member Functions
+    }
+
+    public partial class dialogManager
+    {
+        /// <summary>
+        /// PIDST: the dialog shows the element's devices S1..S3 (operands 1 to 3) and its 29
+        /// settings; on OK they come back with the instruction code.
+        /// </summary>
+        partial void OpenPIDST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
+        {
+            shown = true;
+            using (PIDSTDialog dialog = new PIDSTDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 3)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                List<OperandStruct> operands = null;
+                string[] settings = communicationData;
+                int code = command;
+                dialog.GetSymbolRef = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    communicationData = settings;
+                }
+            }
+        }
     }
 }

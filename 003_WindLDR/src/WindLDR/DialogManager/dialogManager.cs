@@ -648,6 +648,9 @@ namespace WindLDR.DialogManager
                 case CursorTypes.RAMP:
                     OpenRAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
                     break;
+                case CursorTypes.PIDST:
+                    OpenPIDST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
             }
             if (!shown)
             {
@@ -659,6 +662,7 @@ namespace WindLDR.DialogManager
         partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        partial void OpenPIDST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
