@@ -477,6 +477,9 @@ namespace WindLDR.DialogManager
                 case CursorTypes.ARAMP:
                     OpenARAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, selectedTabIndex, ref shown);
                     break;
+                case CursorTypes.PIDD:
+                    OpenPIDD(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    break;
             }
             if (!shown)
             {
@@ -488,6 +491,8 @@ namespace WindLDR.DialogManager
             ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
         partial void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, ref bool shown);
+        partial void OpenPIDD(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
 
         public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
 
