@@ -136,5 +136,50 @@ namespace Tests
             Assert.Same(before, settings);
             Assert.Equal(50d, before.SetPoint);
         }
-    }
+    
+        [Fact]
+        public void ThePidaDevicesAndControlSettingsEnteredComeBackAndS4FollowsS1()
+        {
+            UseFC6A();
+            List<OperandStruct> operands = new List<OperandStruct>();
+            global::CommonInterfaces.IRungElementConfiguration settings = null;
+            Edit(CursorTypes.PIDA, dialog =>
+            {
+                Field<TextBox>(dialog, "txtSource1TagName").Text = "D0100";
+                Field<TextBox>(dialog, "txtSource2TagName").Text = "M0100";
+                Field<TextBox>(dialog, "txtSource3TagName").Text = "M0200";
+                Field<DevComponents.Editors.DoubleInput>(dialog, "ipSetPointControl").Value = 123;
+                Field<ComboBox>(dialog, "cmbControlAction").SelectedIndex = 1;
+                Field<ComboBox>(dialog, "cmbOperationMode").SelectedIndex = 2;
+            }, ref operands, ref settings);
+
+            Assert.Equal(new[] { "", "D0100", "M0100", "M0200", "D0107" }, operands.Select(o => o.AllocationNumber ?? "").ToArray());
+            PIDTouchSettings pid = Assert.IsType<PIDTouchSettings>(settings);
+            Assert.Equal(123, pid.PIDTouchControlSettingss.SetPoint);
+            Assert.Equal(1, pid.PIDTouchControlSettingss.ControlAction);
+            Assert.Equal(2, pid.PIDTouchControlSettingss.ControlMode);
+            Assert.True(pid.PIDTouchInputSettings.AnalogInput);
+        }
+
+        [Fact]
+        public void APidaDataRegisterRangeWithoutWidthIsRefused()
+        {
+            UseFC6A();
+            List<OperandStruct> operands = new List<OperandStruct>();
+            List<OperandStruct> original = operands;
+            global::CommonInterfaces.IRungElementConfiguration settings = null;
+            Edit(CursorTypes.PIDA, dialog =>
+            {
+                Field<TextBox>(dialog, "txtSource1TagName").Text = "D0100";
+                Field<TextBox>(dialog, "txtSource2TagName").Text = "M0100";
+                Field<TextBox>(dialog, "txtSource3TagName").Text = "M0200";
+                Field<CheckBox>(dialog, "chkDataRegisterInput").Checked = true;
+                NumericUpDown maximum = Field<NumericUpDown>(dialog, "diMaximum");
+                Field<NumericUpDown>(dialog, "diMinimum").Value = maximum.Value;
+            }, ref operands, ref settings);
+
+            Assert.Same(original, operands);
+            Assert.Null(settings);
+        }
+}
 }

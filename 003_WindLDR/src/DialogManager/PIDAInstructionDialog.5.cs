@@ -269,7 +269,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            DataRegisterAllocation dataRegisterAllocation = new DataRegisterAllocation(commandID, dataAllocationSymbolTable, dicDataAllocationRange, dicInterRelayDataAllocationRange);
+            global::DialogManager.DataRegisterAllocation dataRegisterAllocation = new global::DialogManager.DataRegisterAllocation(commandID, dataAllocationSymbolTable, dicDataAllocationRange, dicInterRelayDataAllocationRange);
 
             if (dataRegisterAllocation.ShowDialog() == DialogResult.OK)
             {

@@ -472,9 +472,9 @@ namespace WindLDR.DialogManager
             string[] outputItems;
             // Only the expansion analog output module type gets its own range. Every other
             // selection, including no selection, falls back to the analog cartridge range.
-            if (GetSelectedModuleTypeForAnalogOutput() == WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC6A_EXPANSION_ANALOG_OUTPUT)
+            if (GetSelectedModuleTypeForAnalogOutput() == WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule)
             {
-                List<int> availableAddresses = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC6A_EXPANSION_ANALOG_OUTPUT);
+                List<int> availableAddresses = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule);
                 // The array is sized exactly to the address list. An empty range leaves the combo
                 // with no items.
                 outputItems = new string[availableAddresses.Count];
@@ -488,7 +488,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                List<int> availableAddresses = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC6A_ANALOG_CARTRIDGE);
+                List<int> availableAddresses = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule);
                 outputItems = new string[availableAddresses.Count];
 
                 for (int i = 0; i < availableAddresses.Count; i++)

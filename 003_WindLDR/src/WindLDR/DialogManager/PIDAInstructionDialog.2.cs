@@ -480,7 +480,7 @@ namespace WindLDR.DialogManager
             if (!PLCTypeDependentFunctionality.Instance.SupportsExpansionModules() || 
                 (cmbNodeNumberInput.SelectedIndex == 0 && cmbModuleType.SelectedIndex == 0))
             {
-                modType = EnumModuleTypesOfAnalogInputForPIDs.BaseAnalogIO;
+                modType = EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
             }
             else
             {
@@ -545,7 +545,7 @@ namespace WindLDR.DialogManager
             if (!PLCTypeDependentFunctionality.Instance.SupportsExpansionModules() ||
                 (cmbNodeNumberOutput.SelectedIndex == 0 && cmbModuleTypeOutput.SelectedIndex == 0))
             {
-                modType = EnumModuleTypesOfAnalogOutputForPIDs.BaseAnalogIO;
+                modType = EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule;
             }
             else
             {

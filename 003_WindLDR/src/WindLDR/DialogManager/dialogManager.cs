@@ -471,8 +471,10 @@ namespace WindLDR.DialogManager
             switch (command)
             {
                 case CursorTypes.PIDTOUCH:
-                case CursorTypes.PIDA:
                     OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    break;
+                case CursorTypes.PIDA:
+                    OpenPIDA(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
                     break;
                 case CursorTypes.ARAMP:
                     OpenARAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, selectedTabIndex, ref shown);
@@ -491,6 +493,8 @@ namespace WindLDR.DialogManager
             ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
         partial void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, ref bool shown);
+        partial void OpenPIDA(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
         partial void OpenPIDD(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
 
