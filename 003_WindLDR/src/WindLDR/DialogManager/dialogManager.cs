@@ -471,11 +471,16 @@ namespace WindLDR.DialogManager
             switch (command)
             {
                 case CursorTypes.PIDTOUCH:
-                case CursorTypes.PIDA:
                     OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    break;
+                case CursorTypes.PIDA:
+                    OpenPIDA(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
                     break;
                 case CursorTypes.ARAMP:
                     OpenARAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, selectedTabIndex, ref shown);
+                    break;
+                case CursorTypes.PIDD:
+                    OpenPIDD(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
                     break;
             }
             if (!shown)
@@ -488,6 +493,10 @@ namespace WindLDR.DialogManager
             ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
         partial void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, ref bool shown);
+        partial void OpenPIDA(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
+        partial void OpenPIDD(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
 
         public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
 
