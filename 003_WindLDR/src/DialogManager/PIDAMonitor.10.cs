@@ -59,9 +59,9 @@ namespace WindLDR.DialogManager
                     EnumModuleTypesOfAnalogInputForPIDs modulesList;
 
                     if (((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchInputSettings.ModuleTypeForInputTab == 0)
-                        modulesList = EnumModuleTypesOfAnalogInputForPIDs.InternalAnalog;
+                        modulesList = EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
                     else
-                        modulesList = EnumModuleTypesOfAnalogInputForPIDs.Expansion;
+                        modulesList = EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule;
                     ///if is combobox of AnalogInput. add analogInput channels for the module.
                     int analogInputCHAnalogIndex = ((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchInputSettings.CmbAnalogInput;
                     SetAnalogInputCombobox(cmbAnalogInput, modulesList, analogInputCHAnalogIndex);
@@ -166,22 +166,22 @@ namespace WindLDR.DialogManager
 
 
                         ///now make the datatype of PV as either Integer or Word
-                        if (signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_8_id, IDS_str.SIGNAL_TYPE_ITEM_8) ||
-                            signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_12_id, IDS_str.SIGNAL_TYPE_ITEM_12))
+                        if (signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B") ||
+                            signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C"))
                         {
                             ///B has the same range as C for the below 1000
-                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
-                                pvdataType = EnumsUIInstruction.EnumDataType.Word.ToString();
+                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
+                                pvdataType = "Word";
                             else
                                 ///BUG# 4356 and in the set range dialog threshold for Type B should be still integer as per the new specs.
-                                pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                                pvdataType = "Interger";
                         }
-                        else if (!signalType.Equals(xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_17_id, IDS_str.SIGNAL_TYPE_ITEM_17)))
+                        else if (!signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                         {
                             ///if not unused the make the Datatype as Integer.
-                            pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                            pvdataType = "Interger";
                         }
-                        else if (signalType.Equals(xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_17_id, IDS_str.SIGNAL_TYPE_ITEM_17)))
+                        else if (signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                         {
                             // The "unused" signal type clears the data type and unit symbol
                             // together, so the dialog shows neither.
@@ -204,7 +204,7 @@ namespace WindLDR.DialogManager
                             analogModuleSettings = ((IFASforExpansionModule)functionAreaSettings).GetExpansionModuleDataFromFAS(moduleType);
 
                             ///Bug# 4512--PID_Ex/PID_HighSpeed instruction General Tab, Convert the wrong Module type string.
-                            string expModType = FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule((WindLDR.Globals.Enums.FC6AExpansionModuleType)Convert.ToInt32(analogModuleSettings[0]), WindLDR.Globals.Enums.FC6AExpansionModuleTerminalType.NoTerminal);
+                            string expModType = FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule((WindLDR.Globals.Enums.FC6AExpansionModuleType)Convert.ToInt32(analogModuleSettings[0]), WindLDR.Globals.Enums.FC6AExpansionModuleTerminalType.RemovableScrew);
                             selectedModuleType = expModType;
                             ///Check if the the selectedin channel number is valid based in the selected Expansion module
                             int channels = FC6AAnalogIOModule.GetNoOfInputChannelsForCurrentModule(expModType);
@@ -249,7 +249,7 @@ namespace WindLDR.DialogManager
                                             byteArr[3] = 0;
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 // Temperature limits are stored as tenths of a
                                                 // degree and are scaled to whole degrees here.
@@ -286,7 +286,7 @@ namespace WindLDR.DialogManager
 
 
                                             ///Bug #4620 - Says those data are degree*10. so have to dived by 10
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
                                                 maxAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(maxAnalogCartridgeValue) * 0.1);
@@ -318,7 +318,7 @@ namespace WindLDR.DialogManager
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
                                             ///Bug #4620 - Says those data are degree*10. so have to dived by 10
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
                                                 maxAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(maxAnalogCartridgeValue) * 0.1);
@@ -350,7 +350,7 @@ namespace WindLDR.DialogManager
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
                                             ///Bug #4620 - Says those data are degree*10. so have to dived by 10
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
                                                 maxAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(maxAnalogCartridgeValue) * 0.1);
@@ -382,7 +382,7 @@ namespace WindLDR.DialogManager
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
                                             ///Bug #4620 - Says those data are degree*10. so have to dived by 10
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
                                                 maxAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(maxAnalogCartridgeValue) * 0.1);
@@ -414,7 +414,7 @@ namespace WindLDR.DialogManager
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
                                             ///Bug #4620 - Says those data are degree*10. so have to dived by 10
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
                                                 maxAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(maxAnalogCartridgeValue) * 0.1);
@@ -445,7 +445,7 @@ namespace WindLDR.DialogManager
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
                                             ///Bug #4620 - Says those data are degree*10. so have to dived by 10
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
                                                 maxAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(maxAnalogCartridgeValue) * 0.1);
@@ -476,7 +476,7 @@ namespace WindLDR.DialogManager
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
                                             ///Bug #4620 - Says those data are degree*10. so have to dived by 10
-                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                            if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
                                                 maxAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(maxAnalogCartridgeValue) * 0.1);
@@ -499,14 +499,14 @@ namespace WindLDR.DialogManager
                             {
                                 ///Bug# 4419
                                 ///if -10 to 10 volt and PTC Thermostatit should update the data type and the SP and PV symbol
-                                if ((signalType.Equals(xmlResourceManager.GetMLString(IDS_str.FC6A_SIGNALTYPE_0_id, IDS_str.FC6A_SIGNALTYPE_0)) || signalType.Equals(xmlResourceManager.GetMLString(IDS_str.ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1_id, IDS_str.ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1)))
-                                    && strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.IDS_ANST_12BIT_id, IDS_str.IDS_ANST_12BIT))
+                                if ((signalType.Equals(xmlResourceManager.GetMLString("FC6A_SIGNALTYPE_0", "-10 to +10V DC")) || signalType.Equals(xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1", "PTC Thermistor (Threshold)")))
+                                    && strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data"))
                                 {
-                                    pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                                    pvdataType = "Interger";
                                 }
                                 ///Bug #4419
                                 ///If its 12Bit, then it should be interger.
-                                else if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.IDS_ANST_12BIT_id, IDS_str.IDS_ANST_12BIT) && !signalType.Equals(xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_17_id, IDS_str.SIGNAL_TYPE_ITEM_17)))
+                                else if (strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data") && !signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                                 {
                                     // A 12-bit range is Integer only on the listed modules and
                                     // Word on all others.
@@ -518,67 +518,67 @@ namespace WindLDR.DialogManager
                                         case "FC6A-K4A1":
                                         {
                                             ///Bug# 4419 
-                                            pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                                            pvdataType = "Interger";
                                             break;
                                         }
                                         default:
                                         {
-                                            pvdataType = EnumsUIInstruction.EnumDataType.Word.ToString();
+                                            pvdataType = "Word";
                                             break;
                                         }
                                     }
                                 }
                                 ///Bug #4419
                                 ///if optional range, then its should be interger.
-                                else if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.IDS_ANST_OPTIONAL_RANGE_id, IDS_str.IDS_ANST_OPTIONAL_RANGE) && !signalType.Equals(xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_17_id, IDS_str.SIGNAL_TYPE_ITEM_17)))
+                                else if (strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_OPTIONAL_RANGE", "Optional range") && !signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                                 {
-                                    pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                                    pvdataType = "Interger";
                                 }
-                                else if (signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_4_id, IDS_str.SIGNAL_TYPE_ITEM_4) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_5_id, IDS_str.SIGNAL_TYPE_ITEM_5) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_6_id, IDS_str.SIGNAL_TYPE_ITEM_6) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_7_id, IDS_str.SIGNAL_TYPE_ITEM_7) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_9_id, IDS_str.SIGNAL_TYPE_ITEM_9) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_10_id, IDS_str.SIGNAL_TYPE_ITEM_10) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_11_id, IDS_str.SIGNAL_TYPE_ITEM_11)
+                                else if (signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_4", "Type K") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_5", "Type J") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_6", "Type R") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_7", "Type S") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_9", "Type E") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_10", "Type T") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_11", "Type N")
                                     ///Bug# 4394 and 4356--Sp Slope settings does not reflect the settings entered in I/O configuration dialog
                                     ///so only the datatype is fixed - Temp module.
-                                    || signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_12_id, IDS_str.SIGNAL_TYPE_ITEM_12) || signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_8_id, IDS_str.SIGNAL_TYPE_ITEM_8)
-                                    || signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_13_id, IDS_str.SIGNAL_TYPE_ITEM_13) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_14_id, IDS_str.SIGNAL_TYPE_ITEM_14) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_15_id, IDS_str.SIGNAL_TYPE_ITEM_15) ||
-                                    signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_16_id, IDS_str.SIGNAL_TYPE_ITEM_16)
+                                    || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C") || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B")
+                                    || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_13", "Pt 100") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_14", "Pt 1000") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_15", "Ni 100") ||
+                                    signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_16", "Ni 1000")
                                 ) ///Bug# 4394 and 4356--Sp Slope settings does not reflect the settings entered in I/O configuration dialog
                                 ///so only the datatype is fixed - RTD module.
                                 {
                                     // For temperature signal types only the Celsius and Fahrenheit
                                     // units set the data type. Any other unit leaves pvdataType as
                                     // it was before.
-                                    if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_CELSIUS_id, IDS_str.TEMP_MODULE_CELSIUS) || strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT))
+                                    if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                     {
-                                        pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                                        pvdataType = "Interger";
                                         //Bug #4356--This is needed so that PID range dialog threshold settings value will update correctly
-                                        if (((signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_8_id, IDS_str.SIGNAL_TYPE_ITEM_8) ||
-                                            signalType == xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_12_id, IDS_str.SIGNAL_TYPE_ITEM_12)) &&
-                                            strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.TEMP_MODULE_FAHRENHEIT_id, IDS_str.TEMP_MODULE_FAHRENHEIT)))
+                                        if (((signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B") ||
+                                            signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C")) &&
+                                            strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit")))
                                         {
-                                            pvdataType = EnumsUIInstruction.EnumDataType.Word.ToString();
+                                            pvdataType = "Word";
                                         }
                                     }
                                 }
-                                else if (strPVDatatype == XMLResourceManager.Default.GetMLString(IDS_str.IDS_ANST_12BIT_id, IDS_str.IDS_ANST_12BIT) && signalType == xmlResourceManager.GetMLString(IDS_str.ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0_id, IDS_str.ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0))
+                                else if (strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data") && signalType == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0", "Ohm meter"))
                                 {
                                     //Bug #4596 - Handle for Resistance meter also for Analog Module temperature selection, Analog Input Multiplier (N/A) and Initial value (N/A) boxes should be greyed out. 
-                                    pvdataType = EnumsUIInstruction.EnumDataType.Word.ToString();
+                                    pvdataType = "Word";
                                 }
-                                else if (signalType == xmlResourceManager.GetMLString(IDS_str.ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0_id, IDS_str.ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0) &&
-                                    strPVDatatype == xmlResourceManager.GetMLString(IDS_str.ANALOG_PARAM_CONFIG_R_UNIT_0_id, IDS_str.ANALOG_PARAM_CONFIG_R_UNIT_0))
+                                else if (signalType == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0", "Ohm meter") &&
+                                    strPVDatatype == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_R_UNIT_0", "Resistance (Ω)"))
                                 {
                                     ///Bug #4596 - Handle for Resistance meter also for Analog Module temperature selection, Analog Input Multiplier (N/A) and Initial value (N/A) boxes should be greyed out. 
-                                    pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                                    pvdataType = "Interger";
                                 }
                                 ///Bug #4677--If signaltype is "Unused" the make the min and max value to 0 and to empty the Sp and PV symbol
-                                else if (signalType.Equals(xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_17_id, IDS_str.SIGNAL_TYPE_ITEM_17)))
+                                else if (signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                                 {
                                     pvdataType = pvSPsymbol = string.Empty;
                                 }
@@ -593,9 +593,9 @@ namespace WindLDR.DialogManager
                     // Word.
                     minAnalogCartridgeValue = 0;
                     if (((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchInputSettings.DataType == 0)
-                        strPVDatatype = pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                        strPVDatatype = pvdataType = "Interger";
                     else
-                        strPVDatatype = pvdataType = EnumsUIInstruction.EnumDataType.Word.ToString();
+                        strPVDatatype = pvdataType = "Word";
                     maxAnalogCartridgeValue = Convert.ToInt32(((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchInputSettings.MaxValue);
                     minAnalogCartridgeValue = Convert.ToInt32(((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchInputSettings.MinValue);
                 }
@@ -675,7 +675,7 @@ namespace WindLDR.DialogManager
                         analogModuleSettings = ((IFASforExpansionModule)functionAreaSettings).GetExpansionModuleDataFromFAS(moduleTypeOutput);
 
                         ///Bug# 4708
-                        string analogferedModule = FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule((WindLDR.Globals.Enums.FC6AExpansionModuleType)Convert.ToInt32(analogModuleSettings[0]), WindLDR.Globals.Enums.FC6AExpansionModuleTerminalType.NoTerminal);
+                        string analogferedModule = FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule((WindLDR.Globals.Enums.FC6AExpansionModuleType)Convert.ToInt32(analogModuleSettings[0]), WindLDR.Globals.Enums.FC6AExpansionModuleTerminalType.RemovableScrew);
                         selectedModuleType = analogferedModule;
                         ///Check if the the selectedin channel number is valid based in the selected Expansion module
                         int channels = FC6AAnalogIOModule.GetNoOfOutputChannelsForCurrentModule(analogferedModule);
@@ -829,23 +829,23 @@ namespace WindLDR.DialogManager
                         // The MV data type is normalised from the text that was read. Only the
                         // final fallback, which picks by module type, sets pvdataType rather than
                         // mvDataType, so in that case mvDataType keeps its FAS text.
-                        if (mvDataType == XMLResourceManager.Default.GetMLString(IDS_str.IDS_ANST_12BIT_id, IDS_str.IDS_ANST_12BIT) && mvSignalType.Equals(xmlResourceManager.GetMLString(IDS_str.FC6A_SIGNALTYPE_0_id, IDS_str.FC6A_SIGNALTYPE_0)))
+                        if (mvDataType == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data") && mvSignalType.Equals(xmlResourceManager.GetMLString("FC6A_SIGNALTYPE_0", "-10 to +10V DC")))
                         {
                             ///Bug# 4708--15th CheckBox -- Display as integer.
-                            mvDataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                            mvDataType = "Interger";
                         }
-                        else if (mvDataType == XMLResourceManager.Default.GetMLString(IDS_str.IDS_ANST_OPTIONAL_RANGE_id, IDS_str.IDS_ANST_OPTIONAL_RANGE))
+                        else if (mvDataType == XMLResourceManager.Default.GetMLString("IDS_ANST_OPTIONAL_RANGE", "Optional range"))
                         {
-                            mvDataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                            mvDataType = "Interger";
                         }
                         ///Bug #4677--If signaltype is "Unused" the make the min and max value to 0 and to empty the Sp and PV symbol
-                        else if (mvSignalType.Equals(xmlResourceManager.GetMLString(IDS_str.SIGNAL_TYPE_ITEM_17_id, IDS_str.SIGNAL_TYPE_ITEM_17)))
+                        else if (mvSignalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                         {
                             mvDataType = string.Empty;
                         }
                         else if (selectedModuleType == "FC6A-L03CN1" && cmbAnalogOutput.SelectedItem.ToString().Equals("AQ000"))
                         {
-                            mvDataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                            mvDataType = "Interger";
                         }
                         else
                         {
@@ -855,12 +855,12 @@ namespace WindLDR.DialogManager
                                 case "FC6A-K4A1":
                                 {
                                     ///Bug# 4419 .
-                                    pvdataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                                    pvdataType = "Interger";
                                     break;
                                 }
                                 default:
                                 {
-                                    pvdataType = EnumsUIInstruction.EnumDataType.Word.ToString();
+                                    pvdataType = "Word";
                                     break;
                                 }
                             }
@@ -873,7 +873,7 @@ namespace WindLDR.DialogManager
                     // output settings and the data type is always Integer.
                     analogOutputmaxValue = Convert.ToInt32(((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchOutputSettingss.MaxValueOutput);
                     analogOutputminValue = Convert.ToInt32(((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchOutputSettingss.MinValueOutput);
-                    mvDataType = EnumsUIInstruction.EnumDataType.Interger.ToString();
+                    mvDataType = "Interger";
                 }
             }
         }

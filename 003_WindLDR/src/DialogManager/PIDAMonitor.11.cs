@@ -17,9 +17,9 @@ namespace WindLDR.DialogManager
             WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs modeuleType;
             // 0 selects FC4A_T04CN1MAC and any other value selects FC4A_4C2AT.
             if (((PIDTouchSettings)rungElementConfigurationData).PIDTouchOutputSettingss.ModuleTypeForOutput == 0)
-                modeuleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC4A_T04CN1MAC;
+                modeuleType = WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule;
             else
-                modeuleType = PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC4A_4C2AT;
+                modeuleType = WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule;
 
             int analogOutput = ((PIDTouchSettings)rungElementConfigurationData).PIDTouchOutputSettingss.CmbAnalogOutput;
             SetAnalogOutputCombobox(this.cmbAnalogOutput, modeuleType, analogOutput);

@@ -325,8 +325,8 @@ namespace WindLDR.DialogManager
             }
             catch (Exception ex)
             {
-                var errorLog = new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog("PID Monitoring", ex.StackTrace, ErrorType.Error);
-                CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(errorLog);
+                var errorLog = new global::CommonClasses.DataClasses.ErrorLogHandler.ErrorLog("PID Monitoring", ex.StackTrace, ErrorType.Error);
+                global::CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(errorLog);
             }
             // The ohm check is done outside the try block again, so the ohm unit label is shown
             // even if the range code above threw.

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
+using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.Globals.ResourceManagement;
 using System.Net.NetworkInformation;
@@ -189,7 +190,7 @@ namespace WindLDR.DialogManager
                                         {
                                             finalValue = Convert.ToDouble(cellFinalValue.Value);
                                         }
-                                        GridCell cell3 = ((SuperGridRow)functionTableGridForPIDD.Rows[(int)PIDD_GRID_ROW.POSITIVE_NEGATIVE_DEVIATION]).Cells[(int)GridColumn.READ];
+                                        GridCell cell3 = ((SuperGridRow)functionTableGridForPIDD.Rows[(int)PIDD_GRID_ROW.DEAD_BAND]).Cells[(int)GridColumn.READ];
                                         if (cell3.Value != null)
                                         {
                                             rangeValue = Convert.ToDouble(cell3.Value);
@@ -209,7 +210,7 @@ namespace WindLDR.DialogManager
                                         // The band is shown only when cell 3 of the enable row
                                         // reads "1". Any other value hides it, whatever the
                                         // dead-band preference says.
-                                        if ((((SuperGridRow)functionTableGridForPIDD.Rows[(int)PIDD_GRID_ROW.ENABLE_DISABLE]).Cells[3].Value).ToString() == "1")
+                                        if ((((SuperGridRow)functionTableGridForPIDD.Rows[(int)PIDD_GRID_ROW.AUTO_TUNING]).Cells[3].Value).ToString() == "1")
                                         {
                                             PIDChart.Series[seriesName].Enabled = pidMonitorDSettingPreferences.PIDDMonitorDeadBandAreaChart;
                                         }

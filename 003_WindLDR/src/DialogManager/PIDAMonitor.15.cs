@@ -16,6 +16,7 @@ using WindLDR.DataClasses.Online;
 using MonitorSimulationManager;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces;
@@ -496,7 +497,7 @@ namespace WindLDR.DialogManager
                 selectedInstruction = cmbTargets.Items[cmbTargets.SelectedIndex].ToString();
                 // The PIDD flag must be set before the chart is reset and data fetched, because
                 // both depend on which variant is active.
-                isPIDDSelected = tempPidInstructions[selectedInstruction].GetCoilType() == (int)EnumRungInstructions.PIDD;
+                isPIDDSelected = tempPidInstructions[selectedInstruction].GetCoilType() == CoilTypes.PIDD;
 
                 updateTimer.Stop();
                 ReinitializeChart();
@@ -552,7 +553,7 @@ namespace WindLDR.DialogManager
             List<WindLDR.Globals.Structures.OperandStruct> operandStructList = tempPidInstructions[selectedInstruction].GetOperandList();
             // The coil id passed is always PIDA; only the dialog shown depends on the selected
             // variant.
-            int coilId = (int)EnumRungInstructions.PIDA;
+            int coilId = CursorTypes.PIDA;
             if (isPIDDSelected)
             {
                 dialogHandler.ShowPIDDDialog(ref coilId, -1, ref operandStructList,

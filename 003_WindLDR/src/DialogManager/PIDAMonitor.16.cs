@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using WindLDR.CommonClasses;
+using CommonInterfaces;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;

@@ -44,7 +44,7 @@ namespace WindLDR.DialogManager
             //manual output  MV
             InitializePiddRowForFloat(preferences.PIDDMonitorManualModeOutputVisible, (int)PIDD_GRID_ROW.MANUAL_OUTPUT_MV, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_MANUAL_OUTPUT_0"), GlobalFunctions.IncrementOperand(baseAddress, 14), 0, 100, 0.1, "0.0", true);
             //output mv
-            InitializePiddRowForFloat(preferences.PIDDMonitorOutputMVVisible, (int)PIDD_GRID_ROW.MV, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_OUTPUT_MANIPULATED_VARIABLE_0"), GlobalFunctions.IncrementOperand(baseAddress, 16), 0, 100, 0.1, "0.0", false);
+            InitializePiddRowForFloat(preferences.PIDDMonitorOutputMVVisible, (int)PIDD_GRID_ROW.OUTPUT_MV, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_OUTPUT_MANIPULATED_VARIABLE_0"), GlobalFunctions.IncrementOperand(baseAddress, 16), 0, 100, 0.1, "0.0", false);
             //pv lower range
             InitializePiddRowForFloat(preferences.PIDDMonitorPVLowerRangeVisible, (int)PIDD_GRID_ROW.PV_LOWER_RANGE_VALUE, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_PV_LOWER_RANGE_0"), GlobalFunctions.IncrementOperand(baseAddress, 22), -32768, 65535, 0.1, "0.0", true);
             //pv upper range
@@ -69,9 +69,9 @@ namespace WindLDR.DialogManager
             functionTableGridForPIDD.Rows[(int)PIDD_GRID_ROW.ERROR_STATUS].Cells[4].Value = GlobalFunctions.IncrementOperand(baseAddress, 34) + ", " + GlobalFunctions.IncrementOperand(baseAddress, 35);
             // The minimum and maximum setpoint rows are read-only (last argument false) because
             // they show values the instruction reports rather than settings the user enters.
-            InitializePiddRowForFloat(preferences.PIDDMonitorSPMinimumValueVisible, (int)PIDD_GRID_ROW.SP_LOW, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_SP_MIN_VALUE_0"), GlobalFunctions.IncrementOperand(baseAddress, 44), -32768, 65535, 0.1, "0.0", false);
+            InitializePiddRowForFloat(preferences.PIDDMonitorSPMinimumValueVisible, (int)PIDD_GRID_ROW.SP_LOWER_RANGE_VALUE, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_SP_MIN_VALUE_0"), GlobalFunctions.IncrementOperand(baseAddress, 44), -32768, 65535, 0.1, "0.0", false);
             //sp max val
-            InitializePiddRowForFloat(preferences.PIDDMonitorSPMaximumValueVisible, (int)PIDD_GRID_ROW.SP_HIGH, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_SP_MAX_VALUE_0"), GlobalFunctions.IncrementOperand(baseAddress, 46), -32768, 65535, 0.1, "0.0", false);
+            InitializePiddRowForFloat(preferences.PIDDMonitorSPMaximumValueVisible, (int)PIDD_GRID_ROW.SP_UPPER_RANGE_VALUE, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_SP_MAX_VALUE_0"), GlobalFunctions.IncrementOperand(baseAddress, 46), -32768, 65535, 0.1, "0.0", false);
             //inhibited output
             InitializePiddRowForFloat(preferences.PIDDMonitorPIDInihibitOutputVisible, (int)PIDD_GRID_ROW.INHIBITED_OUTPUT, xmlResourceManager.GetMLString("PIDD_MONITOR_SETTINGS_PID_INHIBIT_OUTPUT_0"), GlobalFunctions.IncrementOperand(baseAddress, 48), 0, 100, 0.1, "0.0", true);
 

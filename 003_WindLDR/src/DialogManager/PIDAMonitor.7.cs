@@ -13,6 +13,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 
@@ -142,7 +143,7 @@ namespace WindLDR.DialogManager
                 // restarted elsewhere.
                 updateTimer.Stop();
                 string datatypeInformation = ((functionTableGrid.Rows[selectedRow]).Cells[4].Value).ToString();
-                int uintType = (int)DefaultUnitType.DecimalType;
+                int uintType = MonitorTypes.USDec2Byte;
 
                 // Only these four rows are handled by the integer editor; for any other row
                 // nothing is written, and the timer is restarted.
@@ -175,7 +176,7 @@ namespace WindLDR.DialogManager
                 // written; if an exception is thrown it is logged and the timer is not restarted.
                 updateTimer.Stop();
                 string datatypeInformation = ((functionTableGrid.Rows[selectedRow]).Cells[4].Value).ToString();
-                int uintType = (int)DefaultUnitType.DecimalType;
+                int uintType = MonitorTypes.USDec2Byte;
                 string value = selectedReferenceValue.ToString();
                 // The unit type comes from the row's monitor type and the first character of the
                 // operand text in column 4; an empty operand string throws here and lands in the

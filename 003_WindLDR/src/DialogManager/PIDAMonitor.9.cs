@@ -250,7 +250,7 @@ namespace WindLDR.DialogManager
             // the requested module type is overridden.
             if (!WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsExpansionModules())
             {
-                moduleType = WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.BuiltInModule;
+                moduleType = WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
             }
             List<int> analogInputAddresses = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(moduleType);
             int selectedIndex = -1;
@@ -287,7 +287,7 @@ namespace WindLDR.DialogManager
             // outputs.
             if (!WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsExpansionModules())
             {
-                moduleType = WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.BuiltInModule;
+                moduleType = WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule;
             }
 
             List<int> analogOutputAddresses = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(moduleType);

@@ -99,7 +99,7 @@ namespace DialogManager
 
                     // For sub-CPU built-in inputs, the signal type, data type and raw limits come
                     // straight from the function area settings, indexed by input number 0 to 3.
-                    if (PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.SubCPUBuiltInAnalogInput).Contains(analogInputDeviceAddress))
+                    if (PLCTypeDependentFunctionality.Instance.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn).Contains(analogInputDeviceAddress))
                     {
                         signalType = functionAreaSettings.SetSignalType(analogInputDeviceAddress);
                         strPVDatatype = functionAreaSettings.GetStringFormAnalogCartridgeDataType(functionAreaSettings.SetDataType(analogInputDeviceAddress));

@@ -1,0 +1,81 @@
+namespace WindLDR.DialogManager
+{
+    /// <summary>
+    /// Rows of the PID monitor table (functionTableGrid) that the value editors write back, named by
+    /// the item they hold; each value is the zero-based row index InitializeFunctionTableGrid gives
+    /// the item: PV 0, MV 1, high/low alarm 3/4, sampling period 5, SP 7, P/I/D 8/9/10,
+    /// derivative gain 11, ARW 12, AT bias 13, 14, 15, MV rate of change 16, manual MV 17, MV 18,
+    /// proportional offset 20, control period 21, then alarms 3 to 6 with four rows each
+    /// (type, value, hysteresis, delay time) from row 22.
+    /// </summary>
+    public enum PIDInstructionMonitorItems
+    {
+        PV = 0,
+        MVTMP = 1,
+        PRIASETUP = 3,
+        PRIBSETUP = 4,
+        Transfupperlimitsetting = 5,
+        SCALINGSPEU = 7,
+        KPG = 8,
+        OUTMAXSETUP = 9,
+        OUTMINSETUP = 10,
+        ALARMEN = 11,
+        ALARMREF1ST = 12,
+        REFUPSETUP = 13,
+        REFLOSETUP = 14,
+        MANCTRLES = 15,
+        HYSTERESIS = 16,
+        KIG = 17,
+        DEADBAND = 18,
+        ALARMPMAX = 20,
+        TRANSF = 21,
+        ALARMTYPE_1 = 23,
+        ALARMHYSTERESIS_1 = 24,
+        ALARMPOS_1 = 25,
+        ALARMTYPE_2 = 27,
+        ALARMHYSTERESIS_2 = 28,
+        ALARMPOS_2 = 29,
+        ALARMTYPE_3 = 31,
+        ALARMHYSTERESIS_3 = 32,
+        ALARMPOS_3 = 33,
+        ALARMTYPE_4 = 35,
+        ALARMHYSTERESIS_4 = 36,
+        ALARMPOS_4 = 37
+    }
+
+    /// <summary>
+    /// Analog inputs (PIDTouchInputSettings.CmbAnalogInput) of the PID instruction whose process
+    /// variable the monitor scales: the two CPU inputs are 0 and 1, the cartridge and module
+    /// channels follow from 2.
+    /// </summary>
+    public static class ControllerNamesResource
+    {
+        public const int eCPU_ANALOGINPUT_12BITV = 0;
+        public const int eCPU_ANALOGINPUT_14BITV = 1;
+        public const int eCPU_ANALOGINPUT_4CHTCMODULE_A_TYPE = 2;
+        public const int eCPU_ANALOGINPUT_4CHTCMODULE_B_TYPE = 3;
+        public const int eCPU_ANALOGINPUT_4CHTEMPERATUREINMODULE_A_TYPE = 4;
+        public const int eCPU_ANALOGINPUT_4CHTCMODULE_D_TYPE = 5;
+        public const int eCPU_ANALOGINPUT_4CHTEMPERATUREINMODULE_B_TYPE = 6;
+        public const int eCPU_ANALOGINPUT_4CHTEMPERATUREINMODULE_C_TYPE = 7;
+    }
+}
+
+namespace WindLDR.Base.PIDInstructions
+{
+    /// <summary>
+    /// Alarm types of the PID monitor's alarm type combo (0 to 9) as the alarm value rows treat
+    /// them: 0 (none) has no value, 5 and 6 follow the process variable range, 1, 2, 7 and 8 are
+    /// signed values.
+    /// </summary>
+    public enum PIDSettings
+    {
+        SelectBinaryData = 0,
+        SelectPVCH3 = 1,
+        SelectPVCH4 = 2,
+        SelectPVCH1HB = 5,
+        SelectPVCH2HB = 6,
+        SelectPVREM1 = 7,
+        SelectPVREM2 = 8
+    }
+}
