@@ -536,15 +536,24 @@ namespace WindLDR.DialogManager
     using WindLDR.Globals.Structures;
 
     /// <summary>
-    /// Opens the PID monitor dialog; built once that dialog compiles.
+    /// Opens the PID monitor dialog: the PID touch instruction's own monitor (PIDMonitor) when every
+    /// instruction given is a PID touch instruction, otherwise the monitor of PIDA and PIDD
+    /// (PIDAMonitor), which also shows PID touch instructions.
     /// </summary>
     public partial class dialogManager
     {
         partial void OpenPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder, ref bool shown)
         {
             shown = true;
+            bool onlyPIDTouch = pidInstructions.Count > 0;
+            foreach (IRungElement instruction in pidInstructions.Values)
+            {
+                onlyPIDTouch &= instruction.GetCoilType() == (int)GENERIC_INSTRUCTION_PROPERTIES.PIDTouch;
+            }
             // The PID monitor is modeless: it stays open beside the ladder while monitoring runs.
-            PIDAMonitor monitor = new PIDAMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder);
+            Form monitor = onlyPIDTouch
+                ? (Form)new global::DialogManager.PIDMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder)
+                : new PIDAMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder);
             monitor.Show(ownerWindow as IWin32Window);
         }
     }

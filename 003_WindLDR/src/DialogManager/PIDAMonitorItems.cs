@@ -59,6 +59,67 @@ namespace WindLDR.DialogManager
         public const int eCPU_ANALOGINPUT_4CHTEMPERATUREINMODULE_B_TYPE = 6;
         public const int eCPU_ANALOGINPUT_4CHTEMPERATUREINMODULE_C_TYPE = 7;
     }
+    /// <summary>
+    /// Rows of the PID monitor table that Apply reads back into the instruction, at the same row
+    /// indexes PIDAMonitor's apply uses: 1, 2, 18 and 19 are read-only status rows, 40 the MV limit
+    /// setting.
+    /// </summary>
+    public enum PIDControlDataDisplayRows
+    {
+        PVAverage = 1,
+        ErrorReading = 2,
+        HighAlarm = 3,
+        LowAlarm = 4,
+        SamplePeriod = 5,
+        ControlMode = 6,
+        SetPoint = 7,
+        ProportionalBand = 8,
+        IntegralTime = 9,
+        DerivativeTime = 10,
+        DerivativeGain = 11,
+        AntiReset1 = 12,
+        ControlBias = 13,
+        OutputMVHigh = 14,
+        OutputMVLow = 15,
+        OutputMVRateOfChange = 16,
+        ManualModeOutputMV = 17,
+        PVAverageResult = 18,
+        ExternalDigitalBits = 19,
+        ProportionalBandOffset = 20,
+        ControlPeriod = 21,
+        InputManipulatedVariableLimiterEnable = 40
+    }
+
+    /// <summary>
+    /// Alarm types (the alarm type combo's index) that Apply treats apart: 0 turns the alarm off,
+    /// 3 and 9 need a hysteresis smaller than the alarm value.
+    /// </summary>
+    public enum AlarmTypeInString
+    {
+        Disable = 0,
+        ProcessValueLowAlarm = 3,
+        DeviationHighLowAlarm = 9
+    }
+
+    /// <summary>
+    /// Values Apply stores for an alarm turned off (hysteresis 1, delay 0) and the scale of the
+    /// proportional band register (hundredths).
+    /// </summary>
+    public enum DefaultValues
+    {
+        DefaultDelayValue = 0,
+        HysteresisDefaultValue = 1,
+        MultiplyValueBy100 = 100
+    }
+
+    /// <summary>
+    /// The MV limit setting of the PID instruction.
+    /// </summary>
+    public enum EnableSettings
+    {
+        Disable = 0,
+        Enable = 1
+    }
 }
 
 namespace WindLDR.Base.PIDInstructions

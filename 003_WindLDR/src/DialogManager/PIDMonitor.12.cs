@@ -343,7 +343,7 @@ namespace DialogManager
             // tempPidInstructions.
             IRungElementConfiguration config = tempPidInstructions[selectedInstruction].RungElementConfiguration;
             List<OperandStruct> operandList = tempPidInstructions[selectedInstruction].GetOperandList();
-            int instructionId = (int)InstructionID.InstructionIDEnum.PID;
+            int instructionId = CursorTypes.PIDTOUCH;
             dialogHandler.ShowPIDTouchDialogg(ref instructionId, -1, ref operandList, tagManager, ref config, ladder, false);
         }
 

@@ -52,7 +52,7 @@ namespace DialogManager
         {
             IRungElementConfiguration rungElementConfiguration = tempPidInstructions[selectedInstruction].RungElementConfiguration;
             int borderThickness = 3;
-            borderThickness = SetMonitorType((int)PIDCmpMonitorType.SP, borderThickness);
+            borderThickness = SetMonitorType((int)WindLDR.DialogManager.PIDControlDataDisplayRows.SetPoint, borderThickness);
             // Row 7 is the setpoint row; any nonzero decimal places in its cell show as two
             // decimals here.
             string operandName = ((DevComponents.DotNetBar.SuperGrid.GridRow)functionTableGrid.Rows[7]).Cells[4].Value.ToString();
@@ -60,7 +60,7 @@ namespace DialogManager
                 DevComponents.DotNetBar.SuperGrid.GridNumericUpDownEditControl).DecimalPlaces == 0 ? "0" : "0.00";
             if (!String.IsNullOrEmpty(intInputSP.Text))
             {
-                UpdateSPValueToPLC(rungElementConfiguration, Convert.ToDecimal((intInputSP.Value)), (int)PIDCmpMonitorType.SP, operandName, borderThickness);
+                UpdateSPValueToPLC(rungElementConfiguration, Convert.ToDecimal((intInputSP.Value)), (int)WindLDR.DialogManager.PIDControlDataDisplayRows.SetPoint, operandName, borderThickness);
             }
         }
 

@@ -856,11 +856,11 @@ namespace DialogManager {
 
         // Column headers are set after all rows are filled, and a fallback text is given when no
         // translation exists.
-        this.functionTableGrid.Columns[Constant.PIDMonitor.TAG_NO_COLUMN_0].HeaderText = this.xmlResourceManager.GetMLString("USER_SETTING_COLUMN_1", "No");
-        this.functionTableGrid.Columns[Constant.PIDMonitor.TAG_NAME_COLUMN_1].HeaderText = this.xmlResourceManager.GetMLString("FUNCTION_0", "Function");
-        this.functionTableGrid.Columns[Constant.PIDMonitor.TAG_SETTING_COLUMN_2].HeaderText = this.xmlResourceManager.GetMLString("INST_LOGGING_SETTINGTAP", "Setting");
-        this.functionTableGrid.Columns[Constant.PIDMonitor.TAG_CURRENT_VALUE_COLUMN_3].HeaderText = this.xmlResourceManager.GetMLString("CURRENT_VALUE_0", "Current Value");
-        this.functionTableGrid.Columns[Constant.PIDMonitor.TAG_DEVICE_ADDRESS_COLUMN_4].HeaderText = this.xmlResourceManager.GetMLString("FORCE_GRID_DEVICE", "Device Address");
+        this.functionTableGrid.Columns[(int)dataGridViewcolum.No].HeaderText = this.xmlResourceManager.GetMLString("USER_SETTING_COLUMN_1", "No");
+        this.functionTableGrid.Columns[(int)dataGridViewcolum.FunctionName].HeaderText = this.xmlResourceManager.GetMLString("FUNCTION_0", "Function");
+        this.functionTableGrid.Columns[(int)dataGridViewcolum.FunctionValue].HeaderText = this.xmlResourceManager.GetMLString("INST_LOGGING_SETTINGTAP", "Setting");
+        this.functionTableGrid.Columns[(int)dataGridViewcolum.Value].HeaderText = this.xmlResourceManager.GetMLString("CURRENT_VALUE_0", "Current Value");
+        this.functionTableGrid.Columns[(int)dataGridViewcolum.Device].HeaderText = this.xmlResourceManager.GetMLString("FORCE_GRID_DEVICE", "Device Address");
 
         // The table is resized once every row's visibility is known, so the size reflects the
         // final set of visible rows.

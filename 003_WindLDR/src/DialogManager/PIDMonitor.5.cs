@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.Globals;
+using Enums = WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 
 namespace DialogManager

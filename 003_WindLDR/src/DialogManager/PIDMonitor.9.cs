@@ -316,7 +316,7 @@ namespace DialogManager
         /// Set the integer input min and max range
         /// </summary>
         /// <param name="integerInputControl">The integerInputControl<see cref="GridIntegerInputEditControl"/></param>
-        private static void SetMinMaxRangeForCurrentValueColumn(GridIntegerInputEditControl integerInputControl)
+        private void SetMinMaxRangeForCurrentValueColumn(GridIntegerInputEditControl integerInputControl)
         {
             integerInputControl.MinValue = 0;
             // The current-value column accepts any unsigned 16-bit value, from 0 to 65535.
@@ -327,7 +327,7 @@ namespace DialogManager
         /// the SetMinMaxRange
         /// </summary>
         /// <param name="integerInputControl">The integerInputControl<see cref="GridIntegerInputEditControl"/></param>
-        private static void SetMinMaxRange(GridIntegerInputEditControl integerInputControl)
+        private void SetMinMaxRange(GridIntegerInputEditControl integerInputControl)
         {
             integerInputControl.MinValue = 0;
             // The column edited with this control accepts only 0 or 1.
