@@ -375,13 +375,11 @@ namespace WindLDR.DialogManager {
 
         #endregion
         #region CommunicationGridTab
-#if FT1A_COMMUNICATION_PAGES
-        // The communication port grid's logic (FASCommunicationGridTabCode) is not in the build yet.
 
         private void FunctionAreaSettingsDataToCommPorts() {
             // FT1A_12_C14 has only port 2 besides USB. The 24 and 40 point models below also have
             // port 3.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_12_C14) {
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12) {
                 // The packed parameter value is split into bytes in machine order before being
                 // decoded for the port number given.
                 byte[] commParams = BitConverter.GetBytes(((FAS_FT1A)objFAS).CommunicationParametersPort2);
@@ -395,7 +393,7 @@ namespace WindLDR.DialogManager {
                 ushort commOptions = ((FAS_FT1A)objFAS).CommunicationOptionsPort2;
                 ReadCommunicationOptionsForPort(commOptions, 2);
             }
-            else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_24_C24 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_40_C40) {
+            else if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X24 || GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X40) {
                 byte[] commParamsPort2 = BitConverter.GetBytes(((FAS_FT1A)objFAS).CommunicationParametersPort2);
                 byte[] commParamsPort3 = BitConverter.GetBytes(((FAS_FT1A)objFAS).CommunicationParametersPort3);
                 ReadCommunicationParametersForPort(commParamsPort2, 2);
@@ -413,7 +411,6 @@ namespace WindLDR.DialogManager {
             }
         }
 
-#endif
         #endregion
     
         #region Fields of the tabs
@@ -1333,6 +1330,8 @@ namespace WindLDR.DialogManager {
             DeviceSettingToFunctionAreaSettingsData();
             ProgramProtectionToFunctionAreaSettingsData();
             SelfDiagnosisToFunctionAreaSettingsData();
+            CommPortsToFunctionAreaSettingsData();
+            ModbusInfoToProject();
             GetFT1AFASEvent?.Invoke(objFAS);
             objFAS.IsModified = true;
             this.DialogResult = DialogResult.OK;

@@ -69,6 +69,7 @@ namespace WindLDR.DialogManager
             fasSelfDiagnosticTabCode.SetSelfDiagnosticTab();
             fasProtectionTabCode = new FASProtectionTabCode(this);
             fasProtectionTabCode.SetProtectionTab();
+            SetCommunicationPortsPage(modbusInfo);
             SubscribeEvents();
             MultiLanguage.Default.UpdateStrings(this);
         }
@@ -345,6 +346,7 @@ namespace WindLDR.DialogManager
             FunctionAreaSettingsDataToDeviceSetting();
             FunctionAreaSettingsDataToSelfDiagnosis();
             FunctionAreaSettingsDataToProgramProtection();
+            FunctionAreaSettingsDataToCommunicationPorts();
             isSettingControlData = true;
             try
             {
@@ -371,6 +373,7 @@ namespace WindLDR.DialogManager
                 case FASTab.DeviceSettings: tbcBaseDialog.SelectedTab = tbpDeviceSettings; break;
                 case FASTab.SelfDiagnostic: tbcBaseDialog.SelectedTab = tbpSelfDiagnostic; break;
                 case FASTab.ProgramProtection: tbcBaseDialog.SelectedTab = tbpProtection; break;
+                case FASTab.CommunicationPorts: tbcBaseDialog.SelectedTab = tbpCommunicationPorts; break;
                 default: tbcBaseDialog.SelectedTab = tbpSpecialInput; break;
             }
         }

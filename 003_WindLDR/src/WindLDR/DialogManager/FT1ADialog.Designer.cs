@@ -34,6 +34,9 @@ namespace WindLDR.DialogManager
             this.tbCtrlPanelDeviceSettings = new TabControlPanel();
             this.tbpSelfDiagnostic = new TabItem(this.components);
             this.tbCtrlPanelSelfDiagnostic = new TabControlPanel();
+            this.tbpCommunicationPorts = new TabItem(this.components);
+            this.tbCtrlPanelCommunicationPorts = new TabControlPanel();
+            this.dgvPortCommunicationMode = new DataGridView();
             this.itemPanelDeviceSettings = new ItemPanel();
             this.itemPanelSelfDiagnostic = new ItemPanel();
             this.cmbDataStorage = new ComboBoxEx();
@@ -155,11 +158,13 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelDeviceSettings);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelProtection);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSelfDiagnostic);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelCommunicationPorts);
             this.tbcBaseDialog.Tabs.Add(this.tbpRunStop);
             this.tbcBaseDialog.Tabs.Add(this.tbpSpecialInput);
             this.tbcBaseDialog.Tabs.Add(this.tbpDeviceSettings);
             this.tbcBaseDialog.Tabs.Add(this.tbpProtection);
             this.tbcBaseDialog.Tabs.Add(this.tbpSelfDiagnostic);
+            this.tbcBaseDialog.Tabs.Add(this.tbpCommunicationPorts);
             this.tbcBaseDialog.Location = new Point(0, 0);
             this.tbcBaseDialog.Name = "tbcBaseDialog";
             this.tbcBaseDialog.Size = new Size(780, 520);
@@ -169,6 +174,21 @@ namespace WindLDR.DialogManager
             SetPage(this.tbpDeviceSettings, this.tbCtrlPanelDeviceSettings, "tbpDeviceSettings", "Device Settings", "TXT=DEVICE_SETTINGS_0;");
             SetPage(this.tbpProtection, this.tbCtrlPanelProtection, "tbpProtection", "Program Protection", "TXT=PROGRAM_PROTECTION_0;");
             SetPage(this.tbpSelfDiagnostic, this.tbCtrlPanelSelfDiagnostic, "tbpSelfDiagnostic", "Self Diagnostic", "TXT=SELF_DIAGNOSTIC_0;");
+            SetPage(this.tbpCommunicationPorts, this.tbCtrlPanelCommunicationPorts, "tbpCommunicationPorts", "Communication Ports", null);
+            // 
+            // Communication ports page: one row a port (the USB port first), the columns the
+            // communication grid's logic (FASCommunicationGridTabCode) fills by name.
+            // 
+            SetGrid(this.dgvPortCommunicationMode, "dgvPortCommunicationMode", 12);
+            this.dgvPortCommunicationMode.Columns.AddRange(new DataGridViewColumn[] {
+                new DataGridViewTextBoxColumn { Name = "Col_Port", ReadOnly = true, Width = 50 },
+                new DataGridViewComboBoxColumn { Name = "Col_Mode", FlatStyle = FlatStyle.Flat },
+                new DataGridViewButtonColumn { Name = "Col_Edit", Width = 80 },
+                new DataGridViewTextBoxColumn { Name = "Col_Param", ReadOnly = true, Width = 160 },
+                new DataGridViewTextBoxColumn { Name = "Col_Input", ReadOnly = true, Width = 120 },
+                new DataGridViewTextBoxColumn { Name = "Col_Device_No", ReadOnly = true, Width = 120 } });
+            this.dgvPortCommunicationMode.EditMode = DataGridViewEditMode.EditOnEnter;
+            this.tbCtrlPanelCommunicationPorts.Controls.Add(this.dgvPortCommunicationMode);
             // 
             // Run/Stop page: stop and reset inputs, run or stop at an error, state at power-up.
             // 
@@ -485,6 +505,8 @@ namespace WindLDR.DialogManager
         private TabControlPanel tbCtrlPanelProtection;
         private ItemPanel itemPanelProtection;
         private TabControlPanel tbCtrlPanelSelfDiagnostic;
+        private TabItem tbpCommunicationPorts;
+        private TabControlPanel tbCtrlPanelCommunicationPorts;
         private ItemPanel itemPanelDeviceSettings;
         private ItemPanel itemPanelSelfDiagnostic;
         private ButtonX btnDialogOK;

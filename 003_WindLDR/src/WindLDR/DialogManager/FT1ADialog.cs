@@ -337,8 +337,6 @@ namespace WindLDR.DialogManager
 
 		}
 
-#if FT1A_COMMUNICATION_PAGES
-		// The communication port grid's logic (FASCommunicationGridTabCode) is not in the build yet.
 		/// <summary>
 		/// Each port packs four settings into one UInt32. Only ports 2 and 3 get option words.
 		/// </summary>
@@ -358,7 +356,6 @@ namespace WindLDR.DialogManager
 			((FAS_FT1A)(objFAS)).CommunicationOptionsPort3 = (UInt16)(arrCommOptions[(int)EnumCommunicationOptionPortNumber.DSUB_PORT2, (int)EnumCommunicationOptionByteNumber.FIRST_BYTE] | arrCommOptions[(int)EnumCommunicationOptionPortNumber.DSUB_PORT2, (int)EnumCommunicationOptionByteNumber.SECOND_BYTE] << 8);
 		}
 
-#endif
 		/// <summary>
 		/// Bit 7 (0x80) enables download from the memory cartridge. The other bits stay clear.
 		/// </summary>
