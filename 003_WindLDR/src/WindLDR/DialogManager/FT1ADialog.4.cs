@@ -143,7 +143,7 @@ namespace WindLDR.DialogManager
                 {
                     DoItComPortConfigure(((ComboBox)sender).SelectedItem.ToString());
                     repeatFlag = true;
-                    ((DataGridViewComboBoxEditingControl)sender).EditingControlFormattedValue = dgvPortCommunicationMode.CurrentCell.Value.ToString();
+                    ((ComboBox)sender).SelectedItem = dgvPortCommunicationMode.CurrentCell.Value;
                 }
             }
             catch (Exception ex)
@@ -154,8 +154,8 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// Sets up the port of the current row for the mode text given. On OK of the mode's
-        /// dialog the port's mode, select input, time over, format and device number are stored
-        /// and the row is shown again; Cancel changes nothing.
+        /// dialog the port's mode, select input, time over, format and device number are stored;
+        /// Cancel changes nothing. Either way the row is shown again from the port's settings.
         /// </summary>
         private void DoItComPortConfigure(string strSelMode)
         {
@@ -199,6 +199,7 @@ namespace WindLDR.DialogManager
                     settingInfo = modbusMasterSettings.GetModbusComSettingInfo();
                     if (settingInfo == null)
                     {
+                        fasCommunicationGridTabCode.DisplayPortSetting2(row);
                         return;
                     }
                     htModbusInfoLocal[row + 1] = devices;
@@ -233,6 +234,7 @@ namespace WindLDR.DialogManager
                 {
                     if (communicationParameterSettingsDialog.ShowDialog() != DialogResult.OK)
                     {
+                        fasCommunicationGridTabCode.DisplayPortSetting2(row);
                         return;
                     }
                     htModbusInfoLocal.Remove(row + 1);
