@@ -799,16 +799,40 @@ namespace WindLDR.DataClasses
         /// <summary>
         /// Adds the differences of the settings between this project and the uploaded one to the
         /// compare result: function area settings, expansion modules and, when an HMI module is
-        /// connected, its settings.
+        /// connected, its settings; the user programs are equal when their mnemonics are, line by
+        /// line. Comments are compared only when the uploaded program brought its comments back.
         /// </summary>
         public void CompareUploadedLadder(ILadder uploadedLadder, ICompareResult compareResult, bool isHMIConnected)
         {
+            compareResult.UserProgram = this;
+            compareResult.PLCProgram = uploadedLadder;
+            compareResult.IsUserProgramEqual = IsMnemonicListEqual(this.MnemonicList, uploadedLadder.MnemonicList);
+            compareResult.IsCommentsEnabled = uploadedLadder.IsCommentUploaded();
             this.CompareFunctionAreaSettings(uploadedLadder, compareResult);
             this.CompareExpansionModuleSettings(uploadedLadder, compareResult);
             if (isHMIConnected)
             {
                 this.CompareHMIModuleSettings(uploadedLadder, compareResult);
             }
+        }
+
+        private static bool IsMnemonicListEqual(IMnemonicList userList, IMnemonicList plcList)
+        {
+            int count = userList == null ? 0 : userList.GetMnemonicCount();
+            if (count != (plcList == null ? 0 : plcList.GetMnemonicCount()))
+            {
+                return false;
+            }
+            for (int i = 0; i < count; i++)
+            {
+                IMnemonic user = userList.GetMnemonic(i);
+                IMnemonic plc = plcList.GetMnemonic(i);
+                if (user.MnemonicCommand != plc.MnemonicCommand || user.Operand != plc.Operand)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         #endregion

@@ -61,7 +61,8 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
-            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation));
+            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
+                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.DeviceData));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -109,6 +110,10 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineDownloadProgram: return "Download...";
                 case MenuButtonOptions.OnlineUploadProgram: return "Upload...";
                 case MenuButtonOptions.OnlineMonitor: return "Monitor";
+                case MenuButtonOptions.OnlineVerifyProgram: return "Verify...";
+                case MenuButtonOptions.OnlineStartPLC: return "Start";
+                case MenuButtonOptions.OnlineStopPLC: return "Stop";
+                case MenuButtonOptions.DeviceData: return "Operand Data...";
                 default: return command.ToString();
             }
         }
@@ -190,6 +195,16 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.OnlineMonitor:
                     ToggleMonitor();
+                    break;
+                case MenuButtonOptions.OnlineVerifyProgram:
+                    VerifyProgram();
+                    break;
+                case MenuButtonOptions.OnlineStartPLC:
+                case MenuButtonOptions.OnlineStopPLC:
+                    StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
+                    break;
+                case MenuButtonOptions.DeviceData:
+                    ShowOperandData();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

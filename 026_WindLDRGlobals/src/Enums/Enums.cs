@@ -981,7 +981,11 @@ namespace WindLDR.Globals.Enums
         /// <summary>
         /// A function block program whose analog blocks the scan runs after the special registers are refreshed.
         /// </summary>
-        Analog = 0x03
+        Analog = 0x03,
+        /// <summary>
+        /// An FT1A program that keeps its comments in the controller.
+        /// </summary>
+        Advanced = 0x04
     }
 
     public enum ForceStatus
@@ -3253,7 +3257,11 @@ namespace WindLDR.Globals.Enums
         EditMode = (byte)'0',
         OverWriteMode = (byte)'1',
         DeleteMode = (byte)'2',
-        FASMode = (byte)'3'
+        FASMode = (byte)'3',
+        /// <summary>
+        /// No part chosen yet.
+        /// </summary>
+        None = 0
     }
 
     public enum ScriptTableResult

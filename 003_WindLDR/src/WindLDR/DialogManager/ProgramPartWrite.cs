@@ -4,7 +4,6 @@ using System;
 using DevComponents.DotNetBar.Controls;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Configuration;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
@@ -404,7 +403,7 @@ namespace WindLDR.DialogManager
                     IFunctionAreaSettings functionAreaSettings = ladder.GetPlc().GetFunctionAreaSettings();
                     if (functionAreaSettings != null)
                     {
-                        if (functionAreaSettings.GetCommunicationPrt(2) == Communication.MASTER_MODBUS || functionAreaSettings.GetCommunicationPrt(2) == Communication.MASTER_NOSIO_PICO)
+                        if (functionAreaSettings.GetCommunicationPrt(2) == Communication.ModbusRTUMaster || functionAreaSettings.GetCommunicationPrt(2) == Communication.ModbusASCIIMaster)
                         {
                             Hashtable modbusInfo = ladder.GetModbusInfo();
                             if (modbusInfo.ContainsKey(2))
@@ -448,7 +447,7 @@ namespace WindLDR.DialogManager
                         {
                             functionAreaSettings.GetPortParity(commPrt);
                             functionAreaSettings.GetPortRetryCycle(commPrt);
-                            if (functionAreaSettings.GetCommunicationPrt(commPrt) != Communication.NONE
+                            if (functionAreaSettings.GetCommunicationPrt(commPrt) != Communication.Maintenance
                                 || !functionAreaSettings.GetPortBaudRate(commPrt).Equals("9600")
                                 || !functionAreaSettings.GetPortDataBits(commPrt).Equals("7")
                                 || !functionAreaSettings.GetPortParity(commPrt).Equals(xmlResourceManager.GetMLString("IDS_EVEN"))

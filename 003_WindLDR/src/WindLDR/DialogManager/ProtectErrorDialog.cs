@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
 
@@ -11,12 +14,15 @@ namespace WindLDR.DialogManager
     /// <summary>
     /// Asks for the password of a protected subroutine or macro before its protection is removed
     /// or it is overwritten. InvokeDialog answers OK only when the password typed matches.
+    /// Online (with a protocol), it asks for the controller's password and releases the
+    /// controller's program protection with it: OK when the controller accepts it.
     /// </summary>
     public class ProtectErrorDialog : Form
     {
         private readonly ProtectionRemovalMode mode;
         private readonly string password;
         private readonly int number;
+        private readonly IProtocol protocol;
         private LabelX lblMessage;
         private TextBoxX txtPassword;
         private ButtonX btnOk;
@@ -34,6 +40,16 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
+        /// For the protected program in the controller that protocol talks to.
+        /// </summary>
+        public ProtectErrorDialog(IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode)
+            : this(mode, null, 0)
+        {
+            this.protocol = protocol;
+            lblMessage.Text = "The program in the PLC is protected. Enter its password:";
+        }
+
+        /// <summary>
         /// Shows the dialog modally; OK means the right password was given.
         /// </summary>
         public DialogResult InvokeDialog()
@@ -43,7 +59,21 @@ namespace WindLDR.DialogManager
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (txtPassword.Text != password)
+            if (protocol != null)
+            {
+                List<ushort> protectCode = new List<ushort>();
+                foreach (char character in txtPassword.Text)
+                {
+                    protectCode.Add(character);
+                }
+                if (!protocol.ReleaseUserProgramProtect(protectCode))
+                {
+                    MessageBox.Show(this, "The password is incorrect.", XMLResourceManager.Default.GetMLString("IDS_Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    txtPassword.SelectAll();
+                    return;
+                }
+            }
+            else if (txtPassword.Text != password)
             {
                 MessageBox.Show(this, "The password is incorrect.", XMLResourceManager.Default.GetMLString("IDS_Error", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 txtPassword.SelectAll();

@@ -701,7 +701,13 @@ namespace WindLDR.DialogManager
         public string ShowProjectRecoveryDialog(object ownerWindow, System.Collections.ArrayList fileList) { throw NotInProject("project recovery"); }
         public void ShowSimulationSettingsDialog(int noOfComPorts, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("simulation settings"); }
         public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup) { throw NotInProject("upload (operand backup hand-back)"); }
-        public bool ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable) { throw NotInProject("operand data list"); }
+        public bool ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
+        {
+            using (OperandDataListDialog dialog = new OperandDataListDialog(ladder, fromDownload, symbolTable) { Opener = this })
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
         public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr) { throw NotInProject("serial port monitor"); }
         public int SelectCoilFromDialog(char keyChar) { throw NotInProject("select coil"); }
         public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName) { throw NotInProject("rename custom monitor"); }
@@ -722,7 +728,14 @@ namespace WindLDR.DialogManager
         public void ShowDialUpDialog(object owner) { throw NotInProject("dial-up"); }
         public DialogResult ShowOnlineEditCautionDialog(object ownerWindow, int cautionCode, ref bool isOptionChecked) { throw NotInProject("online edit caution"); }
         public OnlineEditConfirmationReply ShowOnlineEditConfirmationDialog(object ownerWindow, OnlineEditModificationType dialogType) { throw NotInProject("online edit confirmation"); }
-        public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode) { throw NotInProject("protect error"); }
+        public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode)
+        {
+            using (ProtectErrorDialog dialog = new ProtectErrorDialog(connection, protocol, plc, mode))
+            {
+                dialog.Owner = ownerWindow as Form;
+                return dialog.InvokeDialog() == DialogResult.OK;
+            }
+        }
         public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue) { throw NotInProject("incremental paste"); }
         public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol, ILadder ladder, bool checkProgram) { throw NotInProject("communication monitor"); }
         public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
