@@ -13,7 +13,7 @@ namespace WindLDR
     /// <summary>
     /// The Online commands of the main window that talk to the controller through the code's own
     /// dialogs: verify (the project against the controller's program), start and stop of the
-    /// controller, and the operand data the controller's registers are read from and written to.
+    /// controller.
     /// </summary>
     public partial class MainForm
     {
@@ -22,19 +22,15 @@ namespace WindLDR
         /// </summary>
         private const string VerifyCodeFileName = "$$VERIFY$$.COD";
 
-        private IConnection operandDataConnection;
-
         /// <summary>
         /// The dialog manager of the online dialogs, with the main window's conversion of the
-        /// ladder and its connection to the controller.
+        /// ladder.
         /// </summary>
         private dialogManager CreateOnlineDialogManager()
         {
             return new dialogManager()
             {
                 DelConvertLadderToMnemonics = ConvertLadderToCodeFile,
-                MainControllerMakeConnectionWithPLC = MakeConnectionWithPLC,
-                MainControllerCloseConnectionWithPLC = CloseConnectionWithPLC,
             };
         }
 
@@ -53,6 +49,7 @@ namespace WindLDR
         /// </summary>
         private bool ConvertLadderToCodeFile(ILadder program, ref string codeFileName, bool convertWithComments, bool updateLadderWithCommentSize, bool checkCmtFileSize)
         {
+            MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
             if (!new LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(program, symbolTable, true))
             {
                 return false;
@@ -85,28 +82,6 @@ namespace WindLDR
             {
                 connection.Close();
             }
-        }
-
-        /// <summary>
-        /// The operand data of the project (its operand data backups), read from and written to
-        /// the controller.
-        /// </summary>
-        private void ShowOperandData()
-        {
-            CreateOnlineDialogManager().ShowOperandDataListDialog(ladder, false, symbolTable);
-        }
-
-        private bool MakeConnectionWithPLC(ref IProtocol protocol, bool showMessage)
-        {
-            IConnectionManager connectionManager = new ConnectionManager();
-            operandDataConnection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
-            protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
-            return protocol.MakeConnectionWithPLC(false, showMessage);
-        }
-
-        private bool CloseConnectionWithPLC()
-        {
-            return operandDataConnection == null || operandDataConnection.Close();
         }
     }
 }

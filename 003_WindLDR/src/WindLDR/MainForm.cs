@@ -62,7 +62,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
-                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.DeviceData));
+                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -113,7 +113,6 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineVerifyProgram: return "Verify...";
                 case MenuButtonOptions.OnlineStartPLC: return "Start";
                 case MenuButtonOptions.OnlineStopPLC: return "Stop";
-                case MenuButtonOptions.DeviceData: return "Operand Data...";
                 default: return command.ToString();
             }
         }
@@ -202,9 +201,6 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineStartPLC:
                 case MenuButtonOptions.OnlineStopPLC:
                     StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
-                    break;
-                case MenuButtonOptions.DeviceData:
-                    ShowOperandData();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

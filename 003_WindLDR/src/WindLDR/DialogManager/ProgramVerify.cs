@@ -1239,7 +1239,7 @@ namespace WindLDR.DialogManager
             this.btnFASDetails.Size = new System.Drawing.Size(78, 25);
             this.btnFASDetails.TabIndex = 13;
             this.btnFASDetails.Tag = "TXT=DETAIL_FUNCTIONAREASETTING_BUTTON;";
-            this.btnFASDetails.Text = "&amp;Detail";
+            this.btnFASDetails.Text = "&Detail";
             this.btnFASDetails.ThemeAware = true;
             this.btnFASDetails.Click += new System.EventHandler(this.btnDetails_Click);
             // 
@@ -1252,7 +1252,7 @@ namespace WindLDR.DialogManager
             this.btnUserProgramDetails.Size = new System.Drawing.Size(78, 25);
             this.btnUserProgramDetails.TabIndex = 14;
             this.btnUserProgramDetails.Tag = "TXT=DETAIL_USERPROGRAM_BUTTON;";
-            this.btnUserProgramDetails.Text = "D&amp;etail";
+            this.btnUserProgramDetails.Text = "D&etail";
             this.btnUserProgramDetails.ThemeAware = true;
             this.btnUserProgramDetails.Click += new System.EventHandler(this.btnDetails_Click);
             // 
@@ -1306,7 +1306,7 @@ namespace WindLDR.DialogManager
             this.btnHMIModuleSettingDetails.Size = new System.Drawing.Size(78, 25);
             this.btnHMIModuleSettingDetails.TabIndex = 15;
             this.btnHMIModuleSettingDetails.Tag = "TXT=DETAIL_EXPANSIONMODULE_BUTTON;";
-            this.btnHMIModuleSettingDetails.Text = "De&amp;tail";
+            this.btnHMIModuleSettingDetails.Text = "De&tail";
             this.btnHMIModuleSettingDetails.Click += new System.EventHandler(this.btnDetails_Click);
             // 
             // btnExpansionModuleSettingDetails
@@ -1317,7 +1317,7 @@ namespace WindLDR.DialogManager
             this.btnExpansionModuleSettingDetails.Size = new System.Drawing.Size(78, 25);
             this.btnExpansionModuleSettingDetails.TabIndex = 16;
             this.btnExpansionModuleSettingDetails.Tag = "TXT=DETAIL_HMIMODULE_BUTTON;";
-            this.btnExpansionModuleSettingDetails.Text = "Det&amp;ail";
+            this.btnExpansionModuleSettingDetails.Text = "Det&ail";
             this.btnExpansionModuleSettingDetails.Click += new System.EventHandler(this.btnDetails_Click);
             // 
             // ProgramVerify
