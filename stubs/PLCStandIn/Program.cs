@@ -227,8 +227,9 @@ namespace PLCStandIn
             if (readWrite == 'R')
             {
                 uploadSent = 0;
-                // The byte after the mode letter is the packet size in 64-byte blocks.
-                packetSize = arg.Length > 9 ? arg[1] * 64 : packetSize;
+                // Mode letter, the model byte when the controller's type is known, the packet size in
+                // 64-byte blocks, '0', then the 8 size digits.
+                packetSize = arg.Length > 10 ? arg[arg.Length - 10] * 64 : packetSize;
                 uploadStream = Stored();
                 if (arg[0] == 'P' || arg[0] == ';')
                 {

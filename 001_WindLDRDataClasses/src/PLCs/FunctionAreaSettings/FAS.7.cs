@@ -224,11 +224,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         /// <summary>
         /// FunctionAreaSetting constructor of one model: plcType is the PLC type setting value
-        /// that GetPlcType returns.
+        /// that GetPlcType returns, the model code GetPLCTypeAsEnum reads (PLCExtension).
         /// </summary>
         public FAS(int plcType) : this()
         {
             this.plcType = (char)plcType;
+            this.plcExtensionType = plcType;
         }
 
         /// <summary>
