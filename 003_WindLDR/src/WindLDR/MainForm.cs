@@ -62,7 +62,8 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
-            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation, MenuButtonOptions.OnlinePIDMonitor));
+            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
+                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -114,6 +115,9 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineUploadProgram: return "Upload...";
                 case MenuButtonOptions.OnlineMonitor: return "Monitor";
                 case MenuButtonOptions.OnlinePIDMonitor: return "PID Monitor...";
+                case MenuButtonOptions.OnlineVerifyProgram: return "Verify...";
+                case MenuButtonOptions.OnlineStartPLC: return "Start";
+                case MenuButtonOptions.OnlineStopPLC: return "Stop";
                 default: return command.ToString();
             }
         }
@@ -213,6 +217,13 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.ExpansionModuleConfiguration:
                     ShowExpansionModuleConfiguration();
+                    break;
+                case MenuButtonOptions.OnlineVerifyProgram:
+                    VerifyProgram();
+                    break;
+                case MenuButtonOptions.OnlineStartPLC:
+                case MenuButtonOptions.OnlineStopPLC:
+                    StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
