@@ -199,18 +199,18 @@ namespace WindLDR.BatchSettingWizard
             // 
             this.wp1WelcomToBatchSettingsWizard.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.wp1WelcomToBatchSettingsWizard.AntiAlias = false;
-            this.wp1WelcomToBatchSettingsWizard.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp1WelcomToBatchSettingsWizard.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp1WelcomToBatchSettingsWizard.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp1WelcomToBatchSettingsWizard.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp1WelcomToBatchSettingsWizard.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp1WelcomToBatchSettingsWizard.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp1WelcomToBatchSettingsWizard.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp1WelcomToBatchSettingsWizard.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp1WelcomToBatchSettingsWizard.Controls.Add(this.lblWelcomDescription);
-            this.wp1WelcomToBatchSettingsWizard.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp1WelcomToBatchSettingsWizard.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp1WelcomToBatchSettingsWizard.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp1WelcomToBatchSettingsWizard.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp1WelcomToBatchSettingsWizard.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp1WelcomToBatchSettingsWizard.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
             this.wp1WelcomToBatchSettingsWizard.Location = new System.Drawing.Point(7, 72);
             this.wp1WelcomToBatchSettingsWizard.Name = "wp1WelcomToBatchSettingsWizard";
-            this.wp1WelcomToBatchSettingsWizard.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp1WelcomToBatchSettingsWizard.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp1WelcomToBatchSettingsWizard.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp1WelcomToBatchSettingsWizard.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp1WelcomToBatchSettingsWizard.PageTitle = "Welcome to Batch Setting Wizard";
             this.wp1WelcomToBatchSettingsWizard.Size = new System.Drawing.Size(570, 427);
             // 
@@ -243,19 +243,19 @@ namespace WindLDR.BatchSettingWizard
             // 
             this.wp2Notes.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.wp2Notes.AntiAlias = false;
-            this.wp2Notes.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp2Notes.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp2Notes.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp2Notes.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp2Notes.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp2Notes.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp2Notes.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp2Notes.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp2Notes.Controls.Add(this.txtNotesDescription);
             this.wp2Notes.Controls.Add(this.panelNotesRadio);
-            this.wp2Notes.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp2Notes.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp2Notes.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp2Notes.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp2Notes.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp2Notes.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
             this.wp2Notes.Location = new System.Drawing.Point(7, 72);
             this.wp2Notes.Name = "wp2Notes";
-            this.wp2Notes.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp2Notes.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp2Notes.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp2Notes.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp2Notes.PageDescription = "Please read the following notes.";
             this.wp2Notes.PageTitle = "Notes";
             this.wp2Notes.Size = new System.Drawing.Size(570, 427);
@@ -341,21 +341,21 @@ namespace WindLDR.BatchSettingWizard
             // 
             this.wp3CertificationAuthoritysRootCertificate.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.wp3CertificationAuthoritysRootCertificate.AntiAlias = false;
-            this.wp3CertificationAuthoritysRootCertificate.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp3CertificationAuthoritysRootCertificate.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp3CertificationAuthoritysRootCertificate.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp3CertificationAuthoritysRootCertificate.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp3CertificationAuthoritysRootCertificate.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp3CertificationAuthoritysRootCertificate.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp3CertificationAuthoritysRootCertificate.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp3CertificationAuthoritysRootCertificate.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp3CertificationAuthoritysRootCertificate.Controls.Add(this.radioCreateCertificationAuhoritysRootCertificate);
             this.wp3CertificationAuthoritysRootCertificate.Controls.Add(this.btnDetails);
             this.wp3CertificationAuthoritysRootCertificate.Controls.Add(this.radioReuseCertificationAuthoritysRootCertificate);
             this.wp3CertificationAuthoritysRootCertificate.Controls.Add(this.panelCreateCertificationAuthoritysRootCertificate);
-            this.wp3CertificationAuthoritysRootCertificate.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp3CertificationAuthoritysRootCertificate.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp3CertificationAuthoritysRootCertificate.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp3CertificationAuthoritysRootCertificate.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp3CertificationAuthoritysRootCertificate.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp3CertificationAuthoritysRootCertificate.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
             this.wp3CertificationAuthoritysRootCertificate.Location = new System.Drawing.Point(7, 72);
             this.wp3CertificationAuthoritysRootCertificate.Name = "wp3CertificationAuthoritysRootCertificate";
-            this.wp3CertificationAuthoritysRootCertificate.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp3CertificationAuthoritysRootCertificate.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp3CertificationAuthoritysRootCertificate.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp3CertificationAuthoritysRootCertificate.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp3CertificationAuthoritysRootCertificate.PageDescription = "Create a Certification Authority\'s root certificate, or reuse previously created" +
     " one.";
             this.wp3CertificationAuthoritysRootCertificate.PageTitle = "Set the Certification Authority\'s root certificate";
@@ -776,20 +776,20 @@ namespace WindLDR.BatchSettingWizard
             // 
             this.wp4PLCsPrivateKey.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.wp4PLCsPrivateKey.AntiAlias = false;
-            this.wp4PLCsPrivateKey.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp4PLCsPrivateKey.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp4PLCsPrivateKey.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp4PLCsPrivateKey.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp4PLCsPrivateKey.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp4PLCsPrivateKey.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp4PLCsPrivateKey.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp4PLCsPrivateKey.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp4PLCsPrivateKey.Controls.Add(this.lblExplainingEachKeyLength);
             this.wp4PLCsPrivateKey.Controls.Add(this.panelKeyLengthForPrivateKey);
             this.wp4PLCsPrivateKey.Controls.Add(this.lblKeyLengthForPrivateKey);
-            this.wp4PLCsPrivateKey.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp4PLCsPrivateKey.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp4PLCsPrivateKey.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp4PLCsPrivateKey.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp4PLCsPrivateKey.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp4PLCsPrivateKey.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
             this.wp4PLCsPrivateKey.Location = new System.Drawing.Point(7, 72);
             this.wp4PLCsPrivateKey.Name = "wp4PLCsPrivateKey";
-            this.wp4PLCsPrivateKey.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp4PLCsPrivateKey.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp4PLCsPrivateKey.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp4PLCsPrivateKey.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp4PLCsPrivateKey.PageDescription = "Create a PLC\'s private key with the following settings.";
             this.wp4PLCsPrivateKey.PageTitle = "Set the PLC\'s private key";
             this.wp4PLCsPrivateKey.Size = new System.Drawing.Size(570, 427);
@@ -881,16 +881,16 @@ namespace WindLDR.BatchSettingWizard
             // 
             this.wp5PLCsCertificate.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.wp5PLCsCertificate.AntiAlias = false;
-            this.wp5PLCsCertificate.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp5PLCsCertificate.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp5PLCsCertificate.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp5PLCsCertificate.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp5PLCsCertificate.Controls.Add(this.panelPLCCertificate);
-            this.wp5PLCsCertificate.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp5PLCsCertificate.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp5PLCsCertificate.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp5PLCsCertificate.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp5PLCsCertificate.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp5PLCsCertificate.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
             this.wp5PLCsCertificate.Location = new System.Drawing.Point(7, 72);
             this.wp5PLCsCertificate.Name = "wp5PLCsCertificate";
-            this.wp5PLCsCertificate.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp5PLCsCertificate.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp5PLCsCertificate.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp5PLCsCertificate.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp5PLCsCertificate.PageDescription = "The Certification Authority issues a PLC\'s certificate with the following setting" +
     "s.";
             this.wp5PLCsCertificate.PageTitle = "Set the PLC\'s certificate";
@@ -1336,16 +1336,16 @@ namespace WindLDR.BatchSettingWizard
             // 
             this.wp6ConfirmSettingItems.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.wp6ConfirmSettingItems.AntiAlias = false;
-            this.wp6ConfirmSettingItems.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp6ConfirmSettingItems.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp6ConfirmSettingItems.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp6ConfirmSettingItems.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp6ConfirmSettingItems.Controls.Add(this.txtConfirmation);
-            this.wp6ConfirmSettingItems.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp6ConfirmSettingItems.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp6ConfirmSettingItems.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp6ConfirmSettingItems.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp6ConfirmSettingItems.HelpButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp6ConfirmSettingItems.HelpButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
             this.wp6ConfirmSettingItems.Location = new System.Drawing.Point(7, 72);
             this.wp6ConfirmSettingItems.Name = "wp6ConfirmSettingItems";
-            this.wp6ConfirmSettingItems.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp6ConfirmSettingItems.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp6ConfirmSettingItems.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp6ConfirmSettingItems.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp6ConfirmSettingItems.PageDescription = "If you are satisfied with the following information, please click \"Next\".If a sec" +
     "urity warning appeared then, click \"Yes\".";
             this.wp6ConfirmSettingItems.PageTitle = "Confirm setting items";
@@ -1384,16 +1384,16 @@ namespace WindLDR.BatchSettingWizard
             // 
             this.wp7Finished.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.wp7Finished.AntiAlias = false;
-            this.wp7Finished.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp7Finished.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
-            this.wp7Finished.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp7Finished.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp7Finished.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp7Finished.BackButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp7Finished.CancelButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp7Finished.CancelButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp7Finished.Controls.Add(this.flowLayoutPanel1);
-            this.wp7Finished.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp7Finished.FinishButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
             this.wp7Finished.Location = new System.Drawing.Point(7, 72);
             this.wp7Finished.Name = "wp7Finished";
-            this.wp7Finished.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.True;
-            this.wp7Finished.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.True;
+            this.wp7Finished.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.False;
+            this.wp7Finished.NextButtonVisible = DevComponents.DotNetBar.eWizardButtonState.False;
             this.wp7Finished.PageTitle = "Completed";
             this.wp7Finished.Size = new System.Drawing.Size(570, 427);
             // 
