@@ -58,7 +58,7 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation));
@@ -105,6 +105,7 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineSimulation: return "Simulation";
                 case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
                 case MenuButtonOptions.ConvertProgram: return "Convert";
+                case MenuButtonOptions.ImportMainProgram: return "Import Main Program...";
                 case MenuButtonOptions.ConfigureCommunicationSettings: return "Communication Settings...";
                 case MenuButtonOptions.OnlineDownloadProgram: return "Download...";
                 case MenuButtonOptions.OnlineUploadProgram: return "Upload...";
@@ -190,6 +191,9 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.OnlineMonitor:
                     ToggleMonitor();
+                    break;
+                case MenuButtonOptions.ImportMainProgram:
+                    ImportMainProgram();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

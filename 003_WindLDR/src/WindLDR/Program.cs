@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CommunicationManager.TCE;
 using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Enums;
@@ -42,7 +43,42 @@ namespace WindLDR
             new CommunicationDataSerializer("WINDLDR.ini", "Talvinia", GlobalFunctions.GetWindLDRFolderName()).Read(GlobalFunctions.PLCType, GlobalObjects.CommSettings);
             // The script compiler knows the script functions of the instruction data.
             ScriptManager.ConfigurationManager.ConfigManager.Instance.WLRScriptInstructions = ConfigurationManager.Instance.GetWLRScriptInstructions();
-            Application.Run(new MainForm());
+            MainForm mainForm = new MainForm();
+            JoinStartingProgram(args, mainForm);
+            Application.Run(mainForm);
+        }
+
+        /// <summary>
+        /// The program that started this one, by the command line: none (a normal start); /SUB (a
+        /// second instance that the first one drives); x:&lt;handle&gt; &lt;language&gt; &lt;project path or ""&gt;
+        /// &lt;PLC type&gt; (the HMI editor); the HMI simulator's handle (association simulation). Each
+        /// link tells its program when the main window has started.
+        /// </summary>
+        private static void JoinStartingProgram(string[] args, MainForm mainForm)
+        {
+            if (args.Length == 1 && args[0] == "/SUB")
+            {
+                if (WindLDRCommunicator.Instance.InitCommunicatorSub(mainForm))
+                {
+                    mainForm.Shown += (s, e) => WindLDRCommunicator.Instance.CompleteInitializeWindLDR();
+                }
+            }
+            else if (args.Length == 4)
+            {
+                // The HMI editor's arguments are read with the program path in front.
+                NV4Communicator.Instance.InitCommunicator(Environment.GetCommandLineArgs(), mainForm);
+                mainForm.Shown += (s, e) =>
+                {
+                    mainForm.StartFromHmiEditor();
+                    NV4Communicator.Instance.CompleteInitializeWindLDR(mainForm);
+                };
+            }
+            else if (args.Length == 1)
+            {
+                GlobalFunctions.IsAssociationSimulation = true;
+                bool initialized = SimulatorCommunicator.Instance.InitCommunicator(args[0], mainForm);
+                mainForm.Shown += (s, e) => SimulatorCommunicator.Instance.WindLDRSimulationStartupComplete(initialized);
+            }
         }
     }
 }
