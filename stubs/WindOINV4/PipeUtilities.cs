@@ -6,7 +6,11 @@
 namespace WindOINV4.WCFNetNamedPipeService
 {
     using System;
+    using System.Reflection;
+    using System.Runtime.Remoting.Messaging;
+    using System.Runtime.Remoting.Proxies;
     using System.ServiceModel;
+    using System.Threading;
 
     /// <summary>
     /// Maps the callers' pipe addresses to loopback HTTP addresses.
@@ -56,6 +60,7 @@ namespace WindOINV4.WCFNetNamedPipeService
     {
         private readonly ChannelFactory<T> factory;
         private T channel;
+        private T proxy;
 
         public ClientProxyUtility(string address)
         {
@@ -76,9 +81,10 @@ namespace WindOINV4.WCFNetNamedPipeService
                 }
 
                 this.channel = this.factory.CreateChannel();
+                this.proxy = (T)new CallWithoutSynchronizationContext(typeof(T), this.channel).GetTransparentProxy();
             }
 
-            return this.channel;
+            return this.proxy;
         }
 
         /// <summary>
@@ -103,6 +109,43 @@ namespace WindOINV4.WCFNetNamedPipeService
             catch (TimeoutException)
             {
                 this.factory.Abort();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Calls a channel with no synchronization context on the calling thread: Mono's HTTP client
+    /// continues its own awaits on the caller's context, so a call made from a window's thread
+    /// (which waits for the reply) would otherwise now and then never end.
+    /// </summary>
+    internal sealed class CallWithoutSynchronizationContext : RealProxy
+    {
+        private readonly object target;
+
+        internal CallWithoutSynchronizationContext(Type contract, object target)
+            : base(contract)
+        {
+            this.target = target;
+        }
+
+        public override IMessage Invoke(IMessage message)
+        {
+            IMethodCallMessage call = (IMethodCallMessage)message;
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                object[] arguments = call.Args;
+                object result = ((MethodInfo)call.MethodBase).Invoke(this.target, arguments);
+                return new ReturnMessage(result, arguments, arguments.Length, call.LogicalCallContext, call);
+            }
+            catch (TargetInvocationException e)
+            {
+                return new ReturnMessage(e.InnerException, call);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
     }
