@@ -297,12 +297,12 @@ namespace WindLDR.DialogManager
             if (sender == txtSourceTagName)
             {
                 isSourceSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable, txtSourceTagName,
-                    txtSourceAllocationNo, txtSourceComment);
+                    txtSourceAllocationNo, txtSourceComment, null);
             }
             else
             {
                 isDestinationSymbol = HelperFunctions.HandleTagNameTextChangeEvent(symbolTable, txtDestinationTagName,
-                    txtDestinationAllocationNo, txtDestinationComment);
+                    txtDestinationAllocationNo, txtDestinationComment, null);
             }
 
             isOperandModified = true;

@@ -287,7 +287,7 @@ namespace WindLDR.DialogManager
                                     strPopUpEditBox = "C" + GlobalFunctions.GetAllocationNumberValue(strPopUpEditBox).ToString("000");
                                 }
                                 tempOperand = HelperFunctions.GetTagOperand(m_iCommand, EnumDataTypes.DataTypeUnknown,
-                                    symb_table, operandNumber, strPopUpEditBox, true, operandValue);
+                                    symb_table, operandNumber, strPopUpEditBox, true, operandValue, null);
                                 #endregion
 
                                 #region 登録するシンボルのバリデーションチェック

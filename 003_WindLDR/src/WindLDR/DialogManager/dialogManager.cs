@@ -519,6 +519,10 @@ namespace WindLDR.DialogManager
                 case CursorTypes.FRQRF:
                     OpenHSCRF(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
                     break;
+                case CursorTypes.DLOG:
+                    string[] noOptions = null;
+                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref noOptions, ref shown);
+                    break;
                 case CursorTypes.EI:
                 case CursorTypes.DI:
                     OpenEIDI(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
@@ -651,6 +655,9 @@ namespace WindLDR.DialogManager
                 case CursorTypes.PIDST:
                     OpenPIDST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
                     break;
+                case CursorTypes.DLOG:
+                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
             }
             if (!shown)
             {
@@ -663,6 +670,7 @@ namespace WindLDR.DialogManager
         partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenPIDST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        partial void OpenDLOG(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
