@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Instruction dialogs whose settings travel as communication data (PIDST), opened through
+    /// Instruction dialogs whose settings travel as communication data or operands (PIDST, DLOG), opened through
     /// dialogManager.ShowInstructionDialog as a double click in the editor opens them: an edit comes
     /// back in the instruction's data, a value the dialog's check refuses does not.
     /// </summary>
@@ -30,7 +30,7 @@ namespace Tests
         /// Opens the instruction's dialog with its operands and data on an STA thread, lets fill
         /// edit it, presses OK and closes what is left open, answering each message box with OK.
         /// </summary>
-        private static void RunDialog(ref int command, ref List<OperandStruct> operands, ref string[] data, Action<Form> fill)
+        private static void RunDialog(ref int command, ref List<OperandStruct> operands, ref string[] data, Action<Form> fill, string okHandler = "btnOK_Click")
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
@@ -62,7 +62,7 @@ namespace Tests
                         foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList()) open.DialogResult = DialogResult.OK;
                     };
                     answer.Start();
-                    dialog.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                    dialog.GetType().GetMethod(okHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
                     // A refused dialog asks before it closes; that question is answered too.
                     foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Close();
                     answer.Stop();
@@ -70,8 +70,16 @@ namespace Tests
                 timer.Start();
                 try
                 {
+                    // An instruction without settings data opens as a double click opens it: by its operands.
                     EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
-                    new dialogManager().ShowInstructionDialog(ref code, -1, ref list, provider, ref dataType, ref settings, null);
+                    if (settings == null)
+                    {
+                        new dialogManager().ShowInstructionDialog(ref code, -1, ref list, provider, ref dataType, null, null);
+                    }
+                    else
+                    {
+                        new dialogManager().ShowInstructionDialog(ref code, -1, ref list, provider, ref dataType, ref settings, null);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -121,6 +129,45 @@ namespace Tests
 
             Assert.Same(original, operands);
             Assert.Equal("10", data[9]);
+        }
+    
+        /// <summary> A data log of D0100 (2 words, decimal) into folder LOG1, D1 M0010, D2 M0011, as the FC6A places it (no option data). </summary>
+        private static List<OperandStruct> DlogInstruction()
+        {
+            return new List<OperandStruct>
+            {
+                new OperandStruct(), new OperandStruct { AllocationNumber = "LOG1" }, new OperandStruct { AllocationNumber = "M0010" },
+                new OperandStruct { AllocationNumber = "M0011" }, new OperandStruct { AllocationNumber = "1" },
+                new OperandSetting { AllocationNumber = "D0100", OperandDataType = EnumOperandSettingDataType.DECW }, new OperandStruct { AllocationNumber = "2" }
+            };
+        }
+
+        [Fact]
+        public void DlogFolderNameEditedComesBackWithTheLoggedDevices()
+        {
+            List<OperandStruct> operands = DlogInstruction();
+            string[] data = null;
+            int command = CursorTypes.DLOG;
+
+            RunDialog(ref command, ref operands, ref data, dialog => Field<TextBox>(dialog, "txtFoldername").Text = "LOG2", "btnOk_Click");
+
+            Assert.Equal(CursorTypes.DLOG, command);
+            Assert.Equal(new[] { "LOG2", "M0010", "M0011", "1", "D0100", "2" }, operands.Skip(1).Select(o => o.AllocationNumber).ToArray());
+            Assert.Equal(EnumOperandSettingDataType.DECW, Assert.IsType<OperandSetting>(operands[5]).OperandDataType);
+        }
+
+        [Fact]
+        public void DlogFolderNameWithAPathCharacterIsRefusedAndNothingComesBack()
+        {
+            List<OperandStruct> operands = DlogInstruction();
+            List<OperandStruct> original = operands;
+            string[] data = null;
+            int command = CursorTypes.DLOG;
+
+            RunDialog(ref command, ref operands, ref data, dialog => Field<TextBox>(dialog, "txtFoldername").Text = "LOG:2", "btnOk_Click");
+
+            Assert.Same(original, operands);
+            Assert.Equal("LOG1", operands[1].AllocationNumber);
         }
     }
 }

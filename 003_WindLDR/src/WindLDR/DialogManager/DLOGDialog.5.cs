@@ -104,14 +104,16 @@ namespace WindLDR.DialogManager
             this.Text = command == 1302 ? "DLOG (Data Log)" : "TRACE (Data Trace)";
 
             // The grid's data type and comment columns (4 and 5).
-            DataGridViewComboBoxColumn dataType = new DataGridViewComboBoxColumn() { Name = "DataType", HeaderText = xmlResourceManager.GetMLString("IDS_DATA_TYPE", "Data Type"), FlatStyle = FlatStyle.Flat };
+            DataGridViewComboBoxColumn dataType = new DataGridViewComboBoxColumn() { Name = "DataType", HeaderText = xmlResourceManager.GetMLString("IDS_DATA_TYPE", "Data Type"), FlatStyle = FlatStyle.Flat, Width = 110 };
             foreach (EnumOperandSettingDataType type in new[] { EnumOperandSettingDataType.DECW, EnumOperandSettingDataType.DECI, EnumOperandSettingDataType.DECD, EnumOperandSettingDataType.DECL,
                 EnumOperandSettingDataType.DECF, EnumOperandSettingDataType.HEXW, EnumOperandSettingDataType.HEXD, EnumOperandSettingDataType.BINB, EnumOperandSettingDataType.STRING })
             {
                 dataType.Items.Add(GlobalFunctions.GetOperandDataTypeDisplay(type));
             }
             dataGridViewX1.Columns.Add(dataType);
-            dataGridViewX1.Columns.Add(new DataGridViewTextBoxColumn() { Name = "Comment", HeaderText = xmlResourceManager.GetMLString("IDS_COMMENT", "Comment"), AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            dataGridViewX1.Columns.Add(new DataGridViewTextBoxColumn() { Name = "Comment", HeaderText = xmlResourceManager.GetMLString("IDS_COMMENT", "Comment"), Width = 150 });
+            // The grid widens by the two columns (it scrolls only vertically).
+            dataGridViewX1.Width += 260;
 
             // The option lists, in the order of OptiontabComboMnemonic and the option enums.
             comboHeaderOutput.Items.AddRange(new object[] { "Output", "No output" });
@@ -409,13 +411,10 @@ namespace WindLDR.DialogManager
                 List<OperandStruct> operands = null;
                 string[] settings = communicationData;
                 int code = command;
-                // Without option settings (a controller without the second DLOG form) the result
-                // comes back as operands only.
-                if (communicationData == null)
-                {
-                    dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); code = id; };
-                }
-                else
+                // OK checks and hands back only when GetSymbolRef is set; with option settings the
+                // result comes through GetSymbolRefMacroInstruction instead.
+                dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); code = id; };
+                if (communicationData != null)
                 {
                     dialog.GetSymbolRefMacroInstruction = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
                 }
