@@ -58,10 +58,12 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ConvertProgram));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
-            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
-            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation));
+            menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
+            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
+                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -93,6 +95,8 @@ namespace WindLDR
                 case MenuButtonOptions.FileNew: return "New";
                 case MenuButtonOptions.FileOpen: return "Open...";
                 case MenuButtonOptions.FileSave: return "Save";
+                case MenuButtonOptions.FilePrint: return "Print Settings...";
+                case MenuButtonOptions.ViewZoom: return "Zoom...";
                 case MenuButtonOptions.EditUndo: return "Undo";
                 case MenuButtonOptions.EditRedo: return "Redo";
                 case MenuButtonOptions.EditAppendRung: return "Append Rung";
@@ -101,14 +105,20 @@ namespace WindLDR
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
+                case MenuButtonOptions.ExpansionModuleConfiguration: return "Expansion Modules...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
                 case MenuButtonOptions.OnlineSimulation: return "Simulation";
                 case MenuButtonOptions.FileNewFBDProgram: return "New FBD Program";
                 case MenuButtonOptions.ConvertProgram: return "Convert";
+                case MenuButtonOptions.ImportMainProgram: return "Import Main Program...";
                 case MenuButtonOptions.ConfigureCommunicationSettings: return "Communication Settings...";
                 case MenuButtonOptions.OnlineDownloadProgram: return "Download...";
                 case MenuButtonOptions.OnlineUploadProgram: return "Upload...";
                 case MenuButtonOptions.OnlineMonitor: return "Monitor";
+                case MenuButtonOptions.OnlinePIDMonitor: return "PID Monitor...";
+                case MenuButtonOptions.OnlineVerifyProgram: return "Verify...";
+                case MenuButtonOptions.OnlineStartPLC: return "Start";
+                case MenuButtonOptions.OnlineStopPLC: return "Stop";
                 default: return command.ToString();
             }
         }
@@ -131,6 +141,18 @@ namespace WindLDR
                 case MenuButtonOptions.FileSave:
                     if (fbdEditor != null) { SaveFbdProject(); break; }
                     SaveProject();
+                    break;
+                case MenuButtonOptions.FilePrint:
+                    if (fbdEditor != null)
+                    {
+                        new DialogManager.dialogManager().ShowPrintSettingsDialogInFBD((global::CommonInterfaces.IProgramEditor)fbdEditor.ScreenManager.GetMainCircuitDaigram());
+                        break;
+                    }
+                    new DialogManager.dialogManager().ShowPrintSettingsDialog(ladder);
+                    break;
+                case MenuButtonOptions.ViewZoom:
+                    new DialogManager.dialogManager().ShowZoomDialog(ladder, this, ladderEditor.ClientRectangle, false);
+                    ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditUndo:
                     screenManager.UndoLastAction(Constant.MainProgramID);
@@ -190,6 +212,22 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.OnlineMonitor:
                     ToggleMonitor();
+                    break;
+                case MenuButtonOptions.OnlinePIDMonitor:
+                    ShowPIDMonitor();
+                    break;
+                case MenuButtonOptions.ExpansionModuleConfiguration:
+                    ShowExpansionModuleConfiguration();
+                    break;
+                case MenuButtonOptions.OnlineVerifyProgram:
+                    VerifyProgram();
+                    break;
+                case MenuButtonOptions.OnlineStartPLC:
+                case MenuButtonOptions.OnlineStopPLC:
+                    StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
+                    break;
+                case MenuButtonOptions.ImportMainProgram:
+                    ImportMainProgram();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
