@@ -1,12 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
+using System.Threading;
+using CommunicationManager.TCE;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors.DateTimeAdv;
+using WindLDR.CommonInterfaces;
 using WindLDR.Globals;
+using WindLDR.Globals.Enums;
 using WindLDR.WCFForBatchSettingWizard;
 using WindOINV4.WCFNetNamedPipeService;
 using Xunit;
@@ -14,7 +20,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The certificate wizard (017): its certificate creation and its link with the main program.
+    /// The certificate wizard (017): its certificate creation and its link with the main program; the
+    /// link of the program with a second instance of itself (018).
     /// </summary>
     public class LinksTests
     {
@@ -76,6 +83,60 @@ namespace Tests
                 Assert.Equal(rootCert.Subject, plcCert.Issuer);
                 Assert.Equal(new DateTime(2030, 3, 1, 23, 59, 59), plcCert.NotAfter);
             }
+        }
+
+        [Fact]
+        public void ASecondInstanceStartedWithSubReportsItsStartAnswersTheFirstAndEndsWhenTold()
+        {
+            FirstInstance first = new FirstInstance();
+            ServiceHost host = new ServerHostUtility(WindLDRCommunicator.WCF_PIPE_SERVER_PREFIX_MAIN_TO_SUB, first).CreateServerHost<IWindLDRServerToWindLDR>();
+            host.Open();
+            WindLDRCommunicator.Instance.ClientProxy = new ClientProxyUtility<IWindLDRServerToWindLDR>(WindLDRCommunicator.WCF_PIPE_SERVER_PREFIX_SUB_TO_MAIN);
+            // The program as WindLDRCommunicator.StartWindLDR starts it: <repository>/bin/Debug/net48/Main.exe /SUB.
+            DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
+            {
+                root = root.Parent;
+            }
+            string program = Path.Combine(root.FullName, "bin", "Debug", "net48", "Main.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            using (Process sub = Process.Start(new ProcessStartInfo(mono ? "mono" : program, (mono ? "\"" + program + "\" " : string.Empty) + "/SUB") { UseShellExecute = false }))
+            {
+                try
+                {
+                    Assert.True(first.Started.WaitOne(120000));
+                    Assert.Equal(EnumPLCTypes.FC6A_C24XXXE, WindLDRCommunicator.Instance.GetPLCType());
+                    Assert.False(WindLDRCommunicator.Instance.IsFBD());
+                    WindLDRCommunicator.Instance.ExitWindLDR();
+                    Assert.True(sub.WaitForExit(30000));
+                }
+                finally
+                {
+                    if (!sub.HasExited)
+                    {
+                        sub.Kill();
+                    }
+                    host.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The first instance's end of the link: it only notes that the second one has started.
+        /// </summary>
+        [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, UseSynchronizationContext = false)]
+        private class FirstInstance : IWindLDRServerToWindLDR
+        {
+            public readonly ManualResetEvent Started = new ManualResetEvent(false);
+            public void CompleteInitializeWindLDR() { Started.Set(); }
+            public List<ProgramInfo> GetProgramInfo() { return null; }
+            public void ExitWindLDR() { }
+            public bool OpenProject(string filePath) { return false; }
+            public bool IsFBD() { return false; }
+            public EnumPLCTypes GetPLCType() { return default(EnumPLCTypes); }
+            public bool IsPartProtect() { return false; }
+            public string WriteMainProgram() { return null; }
+            public void PassFocus(IntPtr windowHandle) { }
         }
 
         private static T Field<T>(object owner, string name)
