@@ -157,8 +157,8 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// This must stay the inverse of GetMicroSmartExpansionModuleType and
-        /// GetFC6AExpansionModuleTerminalType. On FC6A the two M32 types share four indices: US
-        /// gives 0 or 1 and Terminal gives 2 or 3. Any type not listed selects index 0.
+        /// GetFC6AExpansionModuleTerminalType. On FC6A the two module types share four indices: RemovableScrew
+        /// gives 0 or 1 and PushIn gives 2 or 3. Any type not listed selects index 0.
         /// </summary>
         private void ChangeModuleType(WindLDR.Globals.Enums.MicroSmartExpansionModuleType type, FC6AExpansionModuleTerminalType terminalType)
         {
@@ -252,7 +252,7 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// This is always US unless the PLC is FC6A and index 2 or 3 is selected.
+        /// This is always RemovableScrew unless the PLC is FC6A and index 2 or 3 is selected.
         /// </summary>
         private FC6AExpansionModuleTerminalType GetFC6AExpansionModuleTerminalType()
         {
