@@ -883,8 +883,20 @@ namespace WindLDR.Serialization
 				case EnumPLCTypes.FC4A_C24TM1 :
 
 					return "MicroSmart";
+				case EnumPLCTypes.FC4A_D20:
+					return "FC4A-D20";
+				case EnumPLCTypes.FC4A_D20R:
+					return "FC4A-D20R";
+				case EnumPLCTypes.FC4A_D40:
+					return "FC4A-D40";
 				case EnumPLCTypes.OpenNet	  :
 					return "OpenNet";
+				case EnumPLCTypes.FC5A_C10R2:
+					return "FC5A-C10R2";
+				case EnumPLCTypes.FC5A_C16R2:
+					return "FC5A-C16R2";
+				case EnumPLCTypes.FC5A_C24R2:
+					return "FC5A-C24R2";
 				case EnumPLCTypes.FC5A_D16R:
 					return "FC5A-D16R";
 				case EnumPLCTypes.FC5A_D32:
