@@ -1029,18 +1029,18 @@ namespace WindLDR.TagManager
                         break;
 
                     //T0/C0
-                    case EnumOperandTypes.TimerEnable:
-                    case EnumOperandTypes.CounterEnable:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         // T and C alone do not tell contact, current value and preset apart. The
                         // full prefix is inspected to choose which table column applies.
                         EnumOperandTypes timerCounterType = GlobalFunctions.GetTimerCounterType(allocationNumber);
 
                         switch (timerCounterType)
                         {
-                            case EnumOperandTypes.TimerEnable:
+                            case EnumOperandTypes.Timer:
                                 if (!alloRow.IsTimerContactNull() && alloRow.TimerContact.Equals("Yes"))
                                 {
-                                    if (SearchInPLCTagRange(EnumOperandTypes.TimerEnable, numericAllocationNumber, tagRangeList, dataType))
+                                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, numericAllocationNumber, tagRangeList, dataType))
                                     {
                                         returnValue = (int)EnumValidationResult.Success;
                                     }
@@ -1059,8 +1059,8 @@ namespace WindLDR.TagManager
                                 if (!alloRow.IsTimerCurrentNull() && alloRow.TimerCurrent.Equals("Yes"))
                                 {
                                     // Current and preset values share the timer numbering, so they
-                                    // are range-checked against the TimerEnable ranges.
-                                    if (SearchInPLCTagRange(EnumOperandTypes.TimerEnable, numericAllocationNumber, tagRangeList, dataType))
+                                    // are range-checked against the Timer ranges.
+                                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, numericAllocationNumber, tagRangeList, dataType))
                                     {
                                         returnValue = (int)EnumValidationResult.Success;
                                     }
@@ -1078,7 +1078,7 @@ namespace WindLDR.TagManager
                             case EnumOperandTypes.TimerPreset:
                                 if (!alloRow.IsTimerPresetNull() && alloRow.TimerPreset.Equals("Yes"))
                                 {
-                                    if (SearchInPLCTagRange(EnumOperandTypes.TimerEnable, numericAllocationNumber, tagRangeList, dataType))
+                                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, numericAllocationNumber, tagRangeList, dataType))
                                     {
                                         returnValue = (int)EnumValidationResult.Success;
                                     }
@@ -1093,10 +1093,10 @@ namespace WindLDR.TagManager
                                 }
                                 break;
 
-                            case EnumOperandTypes.CounterEnable:
+                            case EnumOperandTypes.Counter:
                                 if (!alloRow.IsCounterContactNull() && alloRow.CounterContact.Equals("Yes"))
                                 {
-                                    if (SearchInPLCTagRange(EnumOperandTypes.CounterEnable, numericAllocationNumber, tagRangeList, dataType))
+                                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, numericAllocationNumber, tagRangeList, dataType))
                                     {
                                         returnValue = (int)EnumValidationResult.Success;
                                     }
@@ -1115,8 +1115,8 @@ namespace WindLDR.TagManager
                                 if (!alloRow.IsCounterCurrentNull() && alloRow.CounterCurrent.Equals("Yes"))
                                 {
                                     // Counter current and preset values likewise use the
-                                    // CounterEnable ranges.
-                                    if (SearchInPLCTagRange(EnumOperandTypes.CounterEnable, numericAllocationNumber, tagRangeList, dataType))
+                                    // Counter ranges.
+                                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, numericAllocationNumber, tagRangeList, dataType))
                                     {
                                         returnValue = (int)EnumValidationResult.Success;
                                     }
@@ -1134,7 +1134,7 @@ namespace WindLDR.TagManager
                             case EnumOperandTypes.CounterPreset:
                                 if (!alloRow.IsCounterPresetNull() && alloRow.CounterPreset.Equals("Yes"))
                                 {
-                                    if (SearchInPLCTagRange(EnumOperandTypes.CounterEnable, numericAllocationNumber, tagRangeList, dataType))
+                                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, numericAllocationNumber, tagRangeList, dataType))
                                     {
                                         returnValue = (int)EnumValidationResult.Success;
                                     }
@@ -1423,7 +1423,7 @@ namespace WindLDR.TagManager
                                 EnumOperandTypes indirectDeviceType = GlobalFunctions.GetOperandType(indirectDevice);
                                 // For T and C devices the exact sub-kind (contact, current,
                                 // preset) decides which table column is consulted.
-                                if (indirectDeviceType is EnumOperandTypes.TimerEnable or EnumOperandTypes.CounterEnable)
+                                if (indirectDeviceType is EnumOperandTypes.Timer or EnumOperandTypes.Counter)
                                 {
                                     indirectDeviceType = GlobalFunctions.GetTimerCounterType(indirectDevice);
                                 }
@@ -1666,18 +1666,18 @@ namespace WindLDR.TagManager
 
                     return false;
 
-                case EnumOperandTypes.TimerEnable:
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerEnable, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerEnable, firstNumericAllocationNumber, tagRangeList, dataType))
+                case EnumOperandTypes.Timer:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Timer, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
 
                     return false;
 
-                case EnumOperandTypes.CounterEnable:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterEnable, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterEnable, firstNumericAllocationNumber, tagRangeList, dataType))
+                case EnumOperandTypes.Counter:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Counter, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
@@ -1806,8 +1806,8 @@ namespace WindLDR.TagManager
                 //TP and TC
                 case EnumOperandTypes.TimerCurrent:
                 case EnumOperandTypes.TimerPreset:
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerEnable, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerEnable, firstNumericAllocationNumber, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Timer, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         retpos = true;
                     }
@@ -1817,8 +1817,8 @@ namespace WindLDR.TagManager
                 //CP and CC
                 case EnumOperandTypes.CounterCurrent:
                 case EnumOperandTypes.CounterPreset:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterEnable, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterEnable, firstNumericAllocationNumber, tagRangeList, dataType))
+                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Counter, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         retpos = true;
                     }
@@ -2011,18 +2011,18 @@ namespace WindLDR.TagManager
 
                     return false;
 
-                case EnumOperandTypes.TimerEnable:
-                    if (SearchInPLCTagRange(EnumOperandTypes.TimerEnable, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.TimerEnable, firstNumericAllocationNumber, tagRangeList, dataType))
+                case EnumOperandTypes.Timer:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Timer, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Timer, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
 
                     return false;
 
-                case EnumOperandTypes.CounterEnable:
-                    if (SearchInPLCTagRange(EnumOperandTypes.CounterEnable, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.CounterEnable, firstNumericAllocationNumber, tagRangeList, dataType))
+                case EnumOperandTypes.Counter:
+                    if (SearchInPLCTagRange(EnumOperandTypes.Counter, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.Counter, firstNumericAllocationNumber, tagRangeList, dataType))
                     {
                         return true;
                     }
@@ -2671,7 +2671,7 @@ namespace WindLDR.TagManager
 
             // T and C cover contacts, current values and presets, so their sub-kinds must match as
             // well.
-            if (type1 == EnumOperandTypes.TimerEnable || type1 == EnumOperandTypes.CounterEnable)
+            if (type1 == EnumOperandTypes.Timer || type1 == EnumOperandTypes.Counter)
             {
                 EnumOperandTypes operandType = GlobalFunctions.GetTimerCounterType(operandS1);
                 EnumOperandTypes operandType2 = GlobalFunctions.GetTimerCounterType(operandS2);
@@ -2690,7 +2690,7 @@ namespace WindLDR.TagManager
 
         /// <summary>
         /// Appends the start and end of each range for the type to the given lists. Counter and
-        /// timer current and preset values use the CounterEnable and TimerEnable ranges.
+        /// timer current and preset values use the Counter and Timer ranges.
         /// </summary>
         public void GetPLCTagRange(EnumOperandTypes operandType, ref List<int> min, ref List<int> max)
         {
@@ -2702,12 +2702,12 @@ namespace WindLDR.TagManager
                 {
                     GetMinAndMaxRangeValues(min, max, tagRangeList, i);
                 }
-                else if (tagRangeList[i].OperandType == EnumOperandTypes.CounterEnable &&
+                else if (tagRangeList[i].OperandType == EnumOperandTypes.Counter &&
                     (operandType == EnumOperandTypes.CounterCurrent || operandType == EnumOperandTypes.CounterPreset))
                 {
                     GetMinAndMaxRangeValues(min, max, tagRangeList, i);
                 }
-                else if (tagRangeList[i].OperandType == EnumOperandTypes.TimerEnable &&
+                else if (tagRangeList[i].OperandType == EnumOperandTypes.Timer &&
                     (operandType == EnumOperandTypes.TimerCurrent || operandType == EnumOperandTypes.TimerPreset))
                 {
                     GetMinAndMaxRangeValues(min, max, tagRangeList, i);
@@ -2987,7 +2987,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.TimerEnable:
+                case EnumOperandTypes.Timer:
                 case EnumOperandTypes.TimerCurrent:
                     if (tagRangeList.Timer.Length != 0)
                     {
@@ -3001,7 +3001,7 @@ namespace WindLDR.TagManager
                         }
                     }
                     break;
-                case EnumOperandTypes.CounterEnable:
+                case EnumOperandTypes.Counter:
                 case EnumOperandTypes.CounterCurrent:
                     if (tagRangeList.Counter.Length != 0)
                     {
@@ -3229,7 +3229,7 @@ namespace WindLDR.TagManager
                         }
                         return (int)EnumValidationResult.AllocationNumberInvalid;
 
-                    case EnumOperandTypes.TimerEnable:
+                    case EnumOperandTypes.Timer:
                         return (!alloRow.IsTimerContactNull() && alloRow.TimerContact.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 
@@ -3241,7 +3241,7 @@ namespace WindLDR.TagManager
                         return (!alloRow.IsTimerPresetNull() && alloRow.TimerPreset.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 
-                    case EnumOperandTypes.CounterEnable:
+                    case EnumOperandTypes.Counter:
                         return (!alloRow.IsCounterContactNull() && alloRow.CounterContact.Equals("Yes")) ?
                             (int)EnumValidationResult.Success : (int)EnumValidationResult.AllocationNumberInvalid;
 
