@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
 using WindLDR.DialogManager;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using Xunit;
 
 namespace Tests
@@ -34,6 +36,41 @@ namespace Tests
                 Assert.NotEqual(Color.Red, grid.Rows[1].DefaultCellStyle.ForeColor);
                 Assert.Equal(Color.Red, grid.Rows[0].DefaultCellStyle.ForeColor);
             }
+        }
+
+        /// <summary>
+        /// The verify's comparison of the project with the program read back finds them equal, and different once an
+        /// instruction of the read-back program differs.
+        /// </summary>
+        [Fact]
+        public void VerifyComparisonFindsTheProgramsEqualAndThenDifferentAfterAnInstructionChanged()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder project = WithMnemonics("LOD I0000", "OUT Q0000");
+
+            CompareResult same = new CompareResult();
+            project.CompareUploadedLadder(WithMnemonics("LOD I0000", "OUT Q0000"), same, false);
+            Assert.True(same.IsUserProgramEqual);
+            Assert.True(same.IsFASEqual);
+
+            CompareResult different = new CompareResult();
+            project.CompareUploadedLadder(WithMnemonics("LOD I0001", "OUT Q0000"), different, false);
+            Assert.False(different.IsUserProgramEqual);
+        }
+
+        private static Ladder WithMnemonics(params string[] lines)
+        {
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            MnemonicList list = new MnemonicList();
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] parts = lines[i].Split(' ');
+                list.AddMnemonic(new Mnemonic(new Point(i, 0), parts[0], parts[1]));
+            }
+            ladder.MnemonicList = list;
+            return ladder;
         }
     }
 }
