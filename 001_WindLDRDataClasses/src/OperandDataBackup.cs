@@ -165,14 +165,11 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
-        /// Whether the monitored operand (and, for long data, the next one too) lies in the range.
+        /// Whether the number of the monitored operand (and, for long data, the next one too) lies in
+        /// the range (the editor asks with the numbers of its range only).
         /// </summary>
         public bool IsInRange(IMonitorOperand monitorOperand, bool isLongDataType)
         {
-            if (monitorOperand.OperandType != this.OperandType)
-            {
-                return false;
-            }
             long number = monitorOperand.AllocationNumber;
             long last = isLongDataType ? number + 1 : number;
             return number >= this.StartNumber && last <= this.EndNumber;

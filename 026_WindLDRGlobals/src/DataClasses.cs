@@ -187,6 +187,14 @@ namespace WindLDR.Globals
             bool SupportsRunTimeProgram();
             List<EnumSupportedDeviceTypesForDeviceDataList> GetSupportedDeviceTypesForDeviceDataList();
             bool SupportsDEC_FofDataTypeForDeviceDataList();
+            /// <summary>
+            /// Whether the data registers come in two ranges (lower and upper).
+            /// </summary>
+            bool IsPLCHavingMultipleDataRegisterRange();
+            /// <summary>
+            /// Whether the data registers come in three ranges (lower, middle and upper).
+            /// </summary>
+            bool IsPLCHavingTripleRangeDataRegister();
             bool CanBeUpdatedTimerCounterPresetValueWhilePLCRunning();
             bool SupportsTimerCounterChangeStatusConfirm();
             bool SupportsWriteProtectionForPLCStatus();

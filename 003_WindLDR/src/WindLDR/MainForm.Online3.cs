@@ -13,10 +13,12 @@ namespace WindLDR
     /// <summary>
     /// The Online commands of the main window that talk to the controller through the code's own
     /// dialogs: verify (the project against the controller's program), start and stop of the
-    /// controller.
+    /// controller, and the operand data the controller's registers are read from and written to.
     /// </summary>
     public partial class MainForm
     {
+        private IConnection operandDataConnection;
+
         /// <summary>
         /// File name of the code file the verify converts the project's ladder into.
         /// </summary>
@@ -24,13 +26,15 @@ namespace WindLDR
 
         /// <summary>
         /// The dialog manager of the online dialogs, with the main window's conversion of the
-        /// ladder.
+        /// ladder and its connection to the controller.
         /// </summary>
         private dialogManager CreateOnlineDialogManager()
         {
             return new dialogManager()
             {
                 DelConvertLadderToMnemonics = ConvertLadderToCodeFile,
+                MainControllerMakeConnectionWithPLC = MakeConnectionWithPLC,
+                MainControllerCloseConnectionWithPLC = CloseConnectionWithPLC,
             };
         }
 
@@ -82,6 +86,28 @@ namespace WindLDR
             {
                 connection.Close();
             }
+        }
+
+        /// <summary>
+        /// The operand data of the project (its operand data backups), read from and written to
+        /// the controller.
+        /// </summary>
+        private void ShowOperandData()
+        {
+            CreateOnlineDialogManager().ShowOperandDataListDialog(ladder, false, symbolTable);
+        }
+
+        private bool MakeConnectionWithPLC(ref IProtocol protocol, bool showMessage)
+        {
+            IConnectionManager connectionManager = new ConnectionManager();
+            operandDataConnection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
+            protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
+            return protocol.MakeConnectionWithPLC(false, showMessage);
+        }
+
+        private bool CloseConnectionWithPLC()
+        {
+            return operandDataConnection == null || operandDataConnection.Close();
         }
     }
 }

@@ -63,7 +63,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
-                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC));
+                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.DeviceData));
             MainMenuStrip = menu;
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -116,6 +116,7 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineVerifyProgram: return "Verify...";
                 case MenuButtonOptions.OnlineStartPLC: return "Start";
                 case MenuButtonOptions.OnlineStopPLC: return "Stop";
+                case MenuButtonOptions.DeviceData: return "Operand Data...";
                 default: return command.ToString();
             }
         }
@@ -216,6 +217,9 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineStartPLC:
                 case MenuButtonOptions.OnlineStopPLC:
                     StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
+                    break;
+                case MenuButtonOptions.DeviceData:
+                    ShowOperandData();
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

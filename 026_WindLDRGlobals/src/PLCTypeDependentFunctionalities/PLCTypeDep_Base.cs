@@ -13,6 +13,31 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         protected PLCTypeDep_Base(EnumPLCTypes type) { PLCType = type; }
         protected EnumPLCTypes PLCType { get; private set; }
 
+        /// <summary>
+        /// Whether the data registers come in two ranges (lower and upper), as the controller's
+        /// device ranges list them.
+        /// </summary>
+        public bool IsPLCHavingMultipleDataRegisterRange()
+        {
+            return GetDataRegisterRangeCount() == 2;
+        }
+
+        /// <summary>
+        /// Whether the data registers come in three ranges (lower, middle and upper).
+        /// </summary>
+        public bool IsPLCHavingTripleRangeDataRegister()
+        {
+            return GetDataRegisterRangeCount() == 3;
+        }
+
+        private static int GetDataRegisterRangeCount()
+        {
+            List<int> starts = new List<int>();
+            List<int> ends = new List<int>();
+            WindLDR.TagManager.TagValidator.Instance.GetPLCTagRange(EnumOperandTypes.DataRegister, ref starts, ref ends);
+            return starts.Count;
+        }
+
         // Analog I/P
         public List<int> GetAnalogInputAddressRangeBase()
         {

@@ -296,6 +296,7 @@ namespace WindLDR.DialogManager
                 case EnumMonitorDataType.DECL:
                     monitorResult = ((int)GlobalFunctions.GetDoubleWordValue(monitorValue, monitorOp.OperandString)).ToString();
                     break;
+                case EnumMonitorDataType.DECW:
                 case EnumMonitorDataType.WORDBCDDec:
                     monitorResult = GlobalFunctions.GetWordValue(monitorValue, monitorOp.OperandString).ToString();
                     break;
@@ -587,6 +588,7 @@ namespace WindLDR.DialogManager
                         ap.IncrementOperand(1);
                     }
                     return;
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.CounterSetValues:
                 case EnumOperandTypes.HighSpeedCounterSetValues:
                 case EnumOperandTypes.Accumulator:

@@ -286,6 +286,7 @@ namespace WindLDR.DialogManager
                 #region Handle Register operand types
                 case EnumOperandTypes.UnitMemoryBit:
                 case EnumOperandTypes.Word_x_BitDataMemory:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.DataRegisterMemory:
                 case EnumOperandTypes.ChannelInputMemoryBit_x_Bit:
                 case EnumOperandTypes.HighSpeedCounterUnit:

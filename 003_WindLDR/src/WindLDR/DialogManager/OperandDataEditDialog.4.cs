@@ -296,7 +296,8 @@ namespace WindLDR.DialogManager
                     // reads bytes 10 and 11.
                     ReadNByte((allocationNumber << 1), 2, lstData);
 
-                    if (EndianType == EnumEndianType.ENDIAN_LITTLE)
+                    // WriteWord stores the high byte first unless the device is little endian.
+                    if (EndianType != EnumEndianType.ENDIAN_LITTLE)
                     {
                         aBytes[0] = lstData[1];
                         aBytes[1] = lstData[0];

@@ -439,28 +439,24 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.TimerPreset:
                 case EnumOperandTypes.Timers:
                     dataTypeList.Add(EnumMonitorDataType.DECW);
-                    dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
                     dataTypeList.Add(EnumMonitorDataType.HEXW);
                     break;
                 case EnumOperandTypes.CounterCurrent:
                 case EnumOperandTypes.CounterPreset:
                     dataTypeList.Add(EnumMonitorDataType.DECW);
-                    dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
-                    dataTypeList.Add(EnumMonitorDataType.DWORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECD);
                     dataTypeList.Add(EnumMonitorDataType.HEXW);
                     dataTypeList.Add(EnumMonitorDataType.HEXD);
                     break;
                 case EnumOperandTypes.Links:
                     dataTypeList.Add(EnumMonitorDataType.DECW);
-                    dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
-                    dataTypeList.Add(EnumMonitorDataType.DWORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECD);
                     dataTypeList.Add(EnumMonitorDataType.DECI);
                     dataTypeList.Add(EnumMonitorDataType.HEXW);
                     dataTypeList.Add(EnumMonitorDataType.HEXD);
                     dataTypeList.Add(EnumMonitorDataType.BIN1);
-                    dataTypeList.Add(EnumMonitorDataType.BinDigit);
-                    dataTypeList.Add(EnumMonitorDataType.ASCII);
-                    dataTypeList.Add(EnumMonitorDataType.STEP);
+                    dataTypeList.Add(EnumMonitorDataType.BINW);
+                    dataTypeList.Add(EnumMonitorDataType.ASCW);
                     break;
                 case EnumOperandTypes.DataRegistersSpecial:
                 case EnumOperandTypes.DataRegistersAsiDevice:
@@ -470,17 +466,15 @@ namespace WindLDR.DialogManager
                 case EnumOperandTypes.DataRegister:
                 default:
                     dataTypeList.Add(EnumMonitorDataType.DECW);
-                    dataTypeList.Add(EnumMonitorDataType.DEC8Signed);
-                    dataTypeList.Add(EnumMonitorDataType.DWORD);
+                    dataTypeList.Add(EnumMonitorDataType.DECD);
                     dataTypeList.Add(EnumMonitorDataType.DECI);
                     if (PLCTypeDependentFunctionality.Instance.SupportsDEC_FofDataTypeForDeviceDataList())
                         dataTypeList.Add(EnumMonitorDataType.DECF);
                     dataTypeList.Add(EnumMonitorDataType.HEXW);
                     dataTypeList.Add(EnumMonitorDataType.HEXD);
                     dataTypeList.Add(EnumMonitorDataType.BIN1);
-                    dataTypeList.Add(EnumMonitorDataType.BinDigit);
-                    dataTypeList.Add(EnumMonitorDataType.ASCII);
-                    dataTypeList.Add(EnumMonitorDataType.STEP);
+                    dataTypeList.Add(EnumMonitorDataType.BINW);
+                    dataTypeList.Add(EnumMonitorDataType.ASCW);
                     break;
             }
             return dataTypeList;
@@ -648,7 +642,7 @@ namespace WindLDR.DialogManager
                     j = (operandStartAddress / 10) * 10 + (i - 1) * 20;
                 else if (EnumOperandTypes.ShiftRegisters == operandType && dataType == EnumMonitorDataType.BIN1)
                     j = (operandStartAddress / 16) * 16 + (i - 1) * 16;
-                else if (GlobalFunctions.IsDataRegister(operandType) && dataType == EnumMonitorDataType.BinDigit)
+                else if (GlobalFunctions.IsDataRegister(operandType) && dataType == EnumMonitorDataType.BINW)
                     j = (operandStartAddress / 10) * 10 + ((i - 1) * 5);
                 else
                     j = (operandStartAddress / 10) * 10 + ((i - 1) * 10);
@@ -734,6 +728,8 @@ namespace WindLDR.DialogManager
             shown = true;
             using (OperandDataEditDialog dialog = new OperandDataEditDialog(string.Empty, index, ladder, fromDownload, symbolTable, true))
             {
+                dialog.MainControllerMakeConnectionWithPLC = MainControllerMakeConnectionWithPLC;
+                dialog.MainControllerCloseConnectionWithPLC = MainControllerCloseConnectionWithPLC;
                 result = dialog.ShowDialog();
             }
         }

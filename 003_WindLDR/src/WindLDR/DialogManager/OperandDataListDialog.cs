@@ -24,6 +24,11 @@ namespace WindLDR.DialogManager
         private ButtonX btnCancel;
 
         /// <summary>
+        /// The dialog manager that opened this list; its editor dialogs are opened through it.
+        /// </summary>
+        internal dialogManager Opener { get; set; }
+
+        /// <summary>
         /// fromDownload: opened from the download dialog (the editor then writes nothing to the controller).
         /// </summary>
         public OperandDataListDialog(global::CommonInterfaces.IProgramEditor programEditor, bool fromDownload, ISymbolTable symbolTable)
@@ -55,7 +60,7 @@ namespace WindLDR.DialogManager
             {
                 return;
             }
-            new dialogManager().ShowOperandDataEditDialog(grdData.CurrentRow.Index, programEditor, fromDownload, symbolTable);
+            (Opener ?? new dialogManager()).ShowOperandDataEditDialog(grdData.CurrentRow.Index, programEditor, fromDownload, symbolTable);
             FillRows();
         }
 

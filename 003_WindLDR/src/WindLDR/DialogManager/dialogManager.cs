@@ -703,7 +703,7 @@ namespace WindLDR.DialogManager
         public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup) { throw NotInProject("upload (operand backup hand-back)"); }
         public bool ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
         {
-            using (OperandDataListDialog dialog = new OperandDataListDialog(ladder, fromDownload, symbolTable))
+            using (OperandDataListDialog dialog = new OperandDataListDialog(ladder, fromDownload, symbolTable) { Opener = this })
             {
                 return dialog.ShowDialog() == DialogResult.OK;
             }
