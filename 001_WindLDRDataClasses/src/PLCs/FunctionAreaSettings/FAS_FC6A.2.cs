@@ -640,5 +640,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             this.arrFunctionAreaSettings[address++] = 0x00;
         }
         #endregion
+    
+        //Property as defined in IFASforExpansionModule
+        public override int FunctionAreaSettingsHeaderSize
+        {
+            // The code file's 48-byte program header comes before the settings, as for FT1J.
+            get { return 48; }
+        }
     }
 }
