@@ -216,6 +216,7 @@ namespace WindLDR.DataClasses
                 case 1368: return new ScaleInstruction(startPosition);
                 case 1369: return new AnalogFlowTotalizerInstruction(startPosition);
                 case 1370: return new PluseFlowTotalizerInstruction(startPosition);
+                case 1375: case 1459: return new PIDTouch(startPosition, coilType);
                 case 1372: return new JOGControl(startPosition);
                 case 1378: return new PIDDControl(startPosition);
                 case 1500: return new Umacro(startPosition);

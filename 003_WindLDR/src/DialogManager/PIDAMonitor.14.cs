@@ -680,7 +680,7 @@ namespace WindLDR.DialogManager
             // Trimming starts when any of the first five series holds more than
             // MaximumNumberOfPlots points. Series beyond index 4 are neither checked nor trimmed.
             Boolean flag = false;
-            for (int index = 0; index < 5; index++)
+            for (int index = 0; index < 5 && index < PIDChart.Series.Count; index++)
             {
                 if (MaximumNumberOfPlots < PIDChart.Series[index].Points.Count)
                 {

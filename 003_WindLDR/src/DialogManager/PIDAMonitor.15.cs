@@ -291,7 +291,7 @@ namespace WindLDR.DialogManager
                     case PIDD_GRID_ROW.AUTO_TUNING:
                     case PIDD_GRID_ROW.AUTO_TUNING_GAIN:
                     case PIDD_GRID_ROW.AUTO_TUNING_PROGRESS:
-                        monitorDataType = (int)EnumMonitorDataType.CHANNEL;
+                        monitorDataType = (int)EnumMonitorDataType.BIN1;
                         break;
 
                     default:
@@ -345,7 +345,7 @@ namespace WindLDR.DialogManager
                     case 47:
                     case 48:
                     case 49:
-                        monitorDataType = (int)EnumMonitorDataType.CHANNEL;
+                        monitorDataType = (int)EnumMonitorDataType.BIN1;
                         break;
 
 
@@ -532,6 +532,9 @@ namespace WindLDR.DialogManager
             }
             // The X axis is fixed at 0..600 with gridlines every 50 and no zooming, and the time
             // counter restarts at zero to match the cleared series.
+            // The chart control is not implemented everywhere (Mono): without its area the monitor runs without the chart.
+            if (PIDChart.ChartAreas.Count > 0)
+            {
             PIDChart.ChartAreas[0].AxisX.Minimum = 0;
             PIDChart.ChartAreas[0].AxisX.Maximum = 600;
             PIDChart.ChartAreas[0].CursorX.AutoScroll = false;
@@ -540,6 +543,7 @@ namespace WindLDR.DialogManager
             PIDChart.ChartAreas[0].AxisX.ScaleView.Zoom(0, 600);
             PIDChart.ChartAreas[0].AxisX.Interval = 50;
             PIDChart.ChartAreas[0].AxisX.IsMarginVisible = false;
+            }
             timeInSec = 0;
         }
 

@@ -147,15 +147,23 @@ namespace WindLDR.DialogManager
 
 			// Chart of PV, SP, MV and the alarm values (Series1 to Series5; Series20 is the PIDD
 			// ST dead band range).
-			System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea = new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1");
-			chartArea.AxisX.Minimum = 0;
-			chartArea.AxisX.Maximum = 300;
-			this.PIDChart.ChartAreas.Add(chartArea);
-			for (int i = 1; i <= 5; i++)
+			// The chart control is not implemented everywhere (Mono); there the monitor shows its values without the chart.
+			try
 			{
-				this.PIDChart.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Series" + i) { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line, ChartArea = "ChartArea1" });
+				System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea = new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1");
+				this.PIDChart.ChartAreas.Add(chartArea);
+				chartArea.AxisX.Minimum = 0;
+				chartArea.AxisX.Maximum = 300;
+				for (int i = 1; i <= 5; i++)
+				{
+					this.PIDChart.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Series" + i) { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line, ChartArea = "ChartArea1" });
+				}
+				this.PIDChart.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Series20") { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Range, ChartArea = "ChartArea1", YValuesPerPoint = 2 });
 			}
-			this.PIDChart.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Series20") { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Range, ChartArea = "ChartArea1", YValuesPerPoint = 2 });
+			catch (NotImplementedException)
+			{
+				this.PIDChart.Visible = false;
+			}
 			this.PIDChart.Name = "PIDChart";
 			this.PIDChart.SetBounds(0, 18, 550, 180);
 			this.PIDChart.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
@@ -165,7 +173,7 @@ namespace WindLDR.DialogManager
 			this.pnlPIDChart.SetBounds(0, 188, 550, 220);
 
 			// Monitor tables: No, Function, Setting, Current Value, Device Address.
-			this.functionTableGridViewList = PIDMonitorLayout.NewTable("functionTableGridViewList");
+			this.functionTableGridViewList = PIDMonitorLayout.NewTable("functionTableGridViewList", 1, 11, 12, 15, 19, 20);
 			this.functionTableGridViewList.BeginEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.functionTableGridViewList_BeginEdit);
 			this.functionTableGridViewList.EndEdit += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridEditEventArgs>(this.functionTableGridViewList_EndEdit);
 			this.functionTableGridViewList.CellValueChanged += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridCellValueChangedEventArgs>(this.functionTableGrid_CellValueChanged);

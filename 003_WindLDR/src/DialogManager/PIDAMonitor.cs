@@ -312,7 +312,7 @@ namespace WindLDR.DialogManager
             if(isPIDDSelected)
             {
                 var obj = PIDDMonitorSettingsPreferences.Instance;
-                if(!obj.PIDDMonitorAutoScalling)
+                if(!obj.PIDDMonitorAutoScalling && PIDChart.ChartAreas.Count > 0)
                 {
                     this.PIDChart.ChartAreas[0].AxisY.Minimum = obj.PIDDMonitorMinimumValue;
                     this.PIDChart.ChartAreas[0].AxisY.Maximum = obj.PIDDMonitorMaximumValue;
@@ -325,7 +325,7 @@ namespace WindLDR.DialogManager
             else
             {
                 var obj = PIDMonitorSettingsPreferences.Instance;
-                if (!obj.PIDMonitorAutoScalling)
+                if (!obj.PIDMonitorAutoScalling && PIDChart.ChartAreas.Count > 0)
                 {
                     this.PIDChart.ChartAreas[0].AxisY.Minimum = obj.PIDMonitorMinimumValue;
                     this.PIDChart.ChartAreas[0].AxisY.Maximum = obj.PIDMonitorMaximumValue;

@@ -309,7 +309,7 @@ namespace DialogManager
 
             // Point trimming applies only in continuous mode, when the plot count is 10000 or
             // more.
-            if (WindLDR.Global.PIDMonitorSettingsPreferences.PIDMonitorSettingsPreferences.Instance.PIDMonitorNumberOfPlot >= 10000)
+            if (WindLDR.Global.PIDMonitorSettingsPreferences.PIDMonitorSettingsPreferences.Instance.PIDMonitorNumberOfPlot >= 10000 && PIDChart.ChartAreas.Count > 0)
             {
                 bool performHeavyCalc = false;
                 for (int index = 0; index < 5; index++)

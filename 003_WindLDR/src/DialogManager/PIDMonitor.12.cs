@@ -296,6 +296,9 @@ namespace DialogManager
 
             // The X axis is a fixed 600-second window with ticks every 50 s and zoom disabled.
             // timeInSec is reset to 0, so plotting starts again at the left edge.
+            // The chart control is not implemented everywhere (Mono): without its area the monitor runs without the chart.
+            if (PIDChart.ChartAreas.Count > 0)
+            {
             PIDChart.ChartAreas[0].AxisX.Minimum = 0;
             PIDChart.ChartAreas[0].AxisX.Maximum = 600;
             PIDChart.ChartAreas[0].CursorX.AutoScroll = false;
@@ -303,6 +306,7 @@ namespace DialogManager
             PIDChart.ChartAreas[0].AxisX.ScaleView.Zoom(0, 600);
             PIDChart.ChartAreas[0].AxisX.Interval = 50;
             PIDChart.ChartAreas[0].AxisX.IsMarginVisible = false;
+            }
 
             timeInSec = 0;
         }

@@ -403,7 +403,7 @@ namespace DialogManager
         private void SetChartAxis()
         {
             WindLDR.Global.PIDMonitorSettingsPreferences.PIDMonitorSettingsPreferences pIDMonitoringPreferences = PIDMonitorSettingsPreferences.Instance;
-            if (!pIDMonitoringPreferences.PIDMonitorAutoScalling)
+            if (!pIDMonitoringPreferences.PIDMonitorAutoScalling && PIDChart.ChartAreas.Count > 0)
             {
                 PIDChart.ChartAreas[0].AxisY.Minimum = pIDMonitoringPreferences.PIDMonitorMinimumValue;
                 PIDChart.ChartAreas[0].AxisY.Maximum = pIDMonitoringPreferences.PIDMonitorMaximumValue;

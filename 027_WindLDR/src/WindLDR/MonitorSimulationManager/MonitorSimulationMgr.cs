@@ -2520,6 +2520,7 @@ namespace WindLDR.MonitorSimulationManager
                 case EnumOperandTypes.Timer:
                 case EnumOperandTypes.Counter:
                 case EnumOperandTypes.OPERAND_TYPE_DATA:
+                case EnumOperandTypes.DataRegister:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER:
                 case EnumOperandTypes.OPERAND_TYPE_WORD_DATA:
                 case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER:
