@@ -800,6 +800,10 @@ namespace WindLDR.Globals.Enums
     {
         RemovableScrew = 0x00,
         PushIn = 0x01,
+        /// <summary>
+        /// No terminal type: a module of another family (the expansion module dialog's start value).
+        /// </summary>
+        NONE = 0xFF,
     }
 
     public enum FC6AExpansionModuleDataType
@@ -981,7 +985,11 @@ namespace WindLDR.Globals.Enums
         /// <summary>
         /// A function block program whose analog blocks the scan runs after the special registers are refreshed.
         /// </summary>
-        Analog = 0x03
+        Analog = 0x03,
+        /// <summary>
+        /// An FT1A program that keeps its comments in the controller.
+        /// </summary>
+        Advanced = 0x04
     }
 
     public enum ForceStatus
@@ -3253,7 +3261,11 @@ namespace WindLDR.Globals.Enums
         EditMode = (byte)'0',
         OverWriteMode = (byte)'1',
         DeleteMode = (byte)'2',
-        FASMode = (byte)'3'
+        FASMode = (byte)'3',
+        /// <summary>
+        /// No part chosen yet.
+        /// </summary>
+        None = 0
     }
 
     public enum ScriptTableResult

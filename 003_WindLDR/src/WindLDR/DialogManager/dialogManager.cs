@@ -471,11 +471,16 @@ namespace WindLDR.DialogManager
             switch (command)
             {
                 case CursorTypes.PIDTOUCH:
-                case CursorTypes.PIDA:
                     OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    break;
+                case CursorTypes.PIDA:
+                    OpenPIDA(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
                     break;
                 case CursorTypes.ARAMP:
                     OpenARAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, selectedTabIndex, ref shown);
+                    break;
+                case CursorTypes.PIDD:
+                    OpenPIDD(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
                     break;
             }
             if (!shown)
@@ -488,6 +493,10 @@ namespace WindLDR.DialogManager
             ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
         partial void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, ref bool shown);
+        partial void OpenPIDA(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
+        partial void OpenPIDD(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
 
         public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
 
@@ -518,6 +527,10 @@ namespace WindLDR.DialogManager
                 case CursorTypes.HSCRF:
                 case CursorTypes.FRQRF:
                     OpenHSCRF(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
+                    break;
+                case CursorTypes.DLOG:
+                    string[] noOptions = null;
+                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref noOptions, ref shown);
                     break;
                 case CursorTypes.EI:
                 case CursorTypes.DI:
@@ -648,6 +661,12 @@ namespace WindLDR.DialogManager
                 case CursorTypes.RAMP:
                     OpenRAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
                     break;
+                case CursorTypes.PIDST:
+                    OpenPIDST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
+                case CursorTypes.DLOG:
+                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    break;
             }
             if (!shown)
             {
@@ -659,6 +678,8 @@ namespace WindLDR.DialogManager
         partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
         partial void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        partial void OpenPIDST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        partial void OpenDLOG(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
@@ -677,9 +698,44 @@ namespace WindLDR.DialogManager
                 }
                 return functionAreaSettings;
             }
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC4A)
+            {
+                // The FC4A host edits the Modbus list of port 2 (key 2) in place.
+                if (!(modbusInfo[2] is List<ushort>))
+                {
+                    modbusInfo[2] = new List<ushort>();
+                }
+                using (FASFC4ADialog dialog = new FASFC4ADialog(functionAreaSettings, selectedTab, (List<ushort>)modbusInfo[2], tagManager))
+                {
+                    dialog.GetFC4AFASEvent += settings => functionAreaSettings = settings;
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Brick
+                && (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C10R2 || GlobalFunctions.PLCType == EnumPLCTypes.FC5A_C16R2))
+            {
+                using (FC5AC10C16Dialog dialog = new FC5AC10C16Dialog(functionAreaSettings, selectedTab, modbusInfo, tagManager))
+                {
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
             if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))
             {
                 throw NotInProject("function area settings host for this PLC family");
+            }
+            // The settings of the FC6A's HMI module: its LCD, network, e-mail, connection and web
+            // server pages.
+            if (selectedTab == FASTab.HMIModuleConfiguration || selectedTab == FASTab.HMI_MODURICA_CONNECTION_SETTINGS_TAB || selectedTab == FASTab.HMI_MODURICA_EMAIL_SETTINGS_TAB
+                || selectedTab == FASTab.HMI_MODURICA_LCD_SETTINGS_TAB || selectedTab == FASTab.HMI_MODURICA_NETWORK_SETTINGS_TAB)
+            {
+                using (HMIModuleDialog dialog = new HMIModuleDialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, tagManager, program, isEmailEditorModified))
+                {
+                    dialog.GetFC6AFASEvent += settings => functionAreaSettings = settings;
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
             }
             using (FC6ADialog dialog = new FC6ADialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, tagManager, program, isEmailEditorModified))
             {
@@ -701,7 +757,13 @@ namespace WindLDR.DialogManager
         public string ShowProjectRecoveryDialog(object ownerWindow, System.Collections.ArrayList fileList) { throw NotInProject("project recovery"); }
         public void ShowSimulationSettingsDialog(int noOfComPorts, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("simulation settings"); }
         public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup) { throw NotInProject("upload (operand backup hand-back)"); }
-        public bool ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable) { throw NotInProject("operand data list"); }
+        public bool ShowOperandDataListDialog(IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
+        {
+            using (OperandDataListDialog dialog = new OperandDataListDialog(ladder, fromDownload, symbolTable))
+            {
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
         public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr) { throw NotInProject("serial port monitor"); }
         public int SelectCoilFromDialog(char keyChar) { throw NotInProject("select coil"); }
         public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName) { throw NotInProject("rename custom monitor"); }
@@ -722,7 +784,14 @@ namespace WindLDR.DialogManager
         public void ShowDialUpDialog(object owner) { throw NotInProject("dial-up"); }
         public DialogResult ShowOnlineEditCautionDialog(object ownerWindow, int cautionCode, ref bool isOptionChecked) { throw NotInProject("online edit caution"); }
         public OnlineEditConfirmationReply ShowOnlineEditConfirmationDialog(object ownerWindow, OnlineEditModificationType dialogType) { throw NotInProject("online edit confirmation"); }
-        public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode) { throw NotInProject("protect error"); }
+        public bool ShowProtectErrorDialog(object ownerWindow, IConnection connection, IProtocol protocol, IPlc plc, ProtectionRemovalMode mode)
+        {
+            using (ProtectErrorDialog dialog = new ProtectErrorDialog(connection, protocol, plc, mode))
+            {
+                dialog.Owner = ownerWindow as Form;
+                return dialog.InvokeDialog() == DialogResult.OK;
+            }
+        }
         public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue) { throw NotInProject("incremental paste"); }
         public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol, ILadder ladder, bool checkProgram) { throw NotInProject("communication monitor"); }
         public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
