@@ -218,7 +218,6 @@ namespace WindLDR.DataClasses
                 case 1370: return new PluseFlowTotalizerInstruction(startPosition);
                 case 1375: case 1459: return new PIDTouch(startPosition, coilType);
                 case 1372: return new JOGControl(startPosition);
-                case 1375: return new PIDTouch(startPosition, 1375);
                 case 1378: return new PIDDControl(startPosition);
                 case 1500: return new Umacro(startPosition);
                 case 1600: return new RampPulseOutputWithLinerInterpolation(startPosition);
