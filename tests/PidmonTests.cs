@@ -52,6 +52,7 @@ namespace Tests
                 form.Shown += (s, e) => shown.Set();
                 form.Show();
                 Application.Run();
+                form.Dispose();
             });
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
             thread.Start();
@@ -72,16 +73,18 @@ namespace Tests
                 }));
             }
             // A dialog still open is closed first: the message loop it runs ends with it.
+            string open = string.Empty;
             invoker.Invoke((Action)(() =>
             {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                open = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " " + string.Join("/", f.Controls.Cast<Control>().Select(c => c.Text))));
+                foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f != form && !f.IsMdiChild).Reverse().ToList())
                 {
-                    open.Close();
+                    window.Close();
                 }
             }));
             System.Threading.Thread.Sleep(500);
             invoker.Invoke((Action)(() => Application.ExitThread()));
-            Assert.True(thread.Join(60000), "the window did not close");
+            Assert.True(thread.Join(60000), "the windows did not close: " + open);
             Assert.True(error == null, error?.ToString());
         }
 
@@ -128,6 +131,8 @@ namespace Tests
                         (int)(ladder.GetRung(0).GetStartPixel() + ladder.GetRung(0).GetOffsetToLadderArea() + preferences.GetRungElementHeight(Constant.MainProgramID) * 0.5));
                     screenManager.AddRungElement(Constant.MainProgramID, cell(0), CoilType.NORMALLY_OPEN_COIL,
                         new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd("M8120")) }, EnumDataTypes.NOTINITIALIZED, false);
+                    // The process variable is the data register S1 itself (no analog input).
+                    ((WindLDR.DataClasses.Instructions.AdvancedInstructions.PIDTouchSettings)settings).PIDTouchInputSettings.AnalogInput = false;
                     screenManager.AddRungElement(Constant.MainProgramID, cell(1), (int)GENERIC_INSTRUCTION_PROPERTIES.PIDApprox, operands, settings, false);
                     ((MainForm)form).ExecuteCommand(MenuButtonOptions.OnlineSimulation);
                     ((MainForm)form).ExecuteCommand(MenuButtonOptions.OnlinePIDMonitor);
