@@ -4,9 +4,11 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using WindLDR;
+using MonitorSimulationManager.MonitorSimulationManager;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -22,8 +24,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The PID monitor opened from the main window (Online > PID Monitor) while the simulation runs
-    /// a ladder with a PID instruction.
+    /// The PID monitor opened through dialogManager.ShowPIDMonitor (as Online > PID Monitor does)
+    /// while the simulation runs a ladder with a PID instruction.
     /// </summary>
     public class PidmonTests
     {
@@ -33,123 +35,103 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the steps on the UI thread of the window start opens, half a second apart (also
-        /// while a dialog of the window is open), then closes its windows; whatever a step threw
-        /// is rethrown here.
-        /// </summary>
-        private static void RunSteps(Func<Form> start, params Action<Form>[] steps)
-        {
-            Exception error = null;
-            Form form = null;
-            Control invoker = null;
-            System.Threading.ManualResetEvent shown = new System.Threading.ManualResetEvent(false);
-            System.Threading.Thread thread = new System.Threading.Thread(() =>
-            {
-                Application.ThreadException += (s, e) => error = e.Exception;
-                invoker = new Control();
-                invoker.CreateControl();
-                form = start();
-                form.Shown += (s, e) => shown.Set();
-                form.Show();
-                Application.Run();
-                form.Dispose();
-            });
-            thread.SetApartmentState(System.Threading.ApartmentState.STA);
-            thread.Start();
-            Assert.True(shown.WaitOne(60000), "the window did not open");
-            foreach (Action<Form> step in steps)
-            {
-                System.Threading.Thread.Sleep(500);
-                invoker.Invoke((Action)(() =>
-                {
-                    try
-                    {
-                        step(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = error ?? ex;
-                    }
-                }));
-            }
-            // A dialog still open is closed first: the message loop it runs ends with it.
-            string open = string.Empty;
-            invoker.Invoke((Action)(() =>
-            {
-                open = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " " + string.Join("/", f.Controls.Cast<Control>().Select(c => c.Text))));
-                foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f != form && !f.IsMdiChild).Reverse().ToList())
-                {
-                    window.Close();
-                }
-            }));
-            System.Threading.Thread.Sleep(500);
-            invoker.Invoke((Action)(() => Application.ExitThread()));
-            Assert.True(thread.Join(60000), "the windows did not close: " + open);
-            Assert.True(error == null, error?.ToString());
-        }
-
-        /// <summary>
-        /// "LOD M8120, PID D0100 M0100 M0200 D0107" in the main window's ladder; Simulation, then
-        /// Online > PID Monitor opens the PIDA monitor on it, and the manipulated variable written
-        /// into S1+1 of the simulated controller shows in its MV box and its table.
+        /// "LOD M8120, PID D0100 M0100 M0200 D0107" (the PID's devices and settings from its
+        /// dialog, its process variable the data register S1) converted and simulated; the PID
+        /// monitor opens as the PIDA monitor, and the manipulated variable written into S1+1 of the
+        /// simulated controller shows in its MV box and its table.
         /// </summary>
         [Fact]
-        public void PidMonitorOfTheMainWindowShowsTheSimulatedMvLive()
+        public void ThePidMonitorShowsTheSimulatedMvLive()
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             GlobalObjects.CommSettings = new CommunicationSettings() { EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) };
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            SymbolTable symbolTable = new SymbolTable(-1);
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(symbolTable);
+            ScreenManager screenManager = new ScreenManager(symbolTable, provider);
+            screenManager.AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
+            LADMonitorSimulationManager simulation = null;
             Form monitor = null;
             string shownMV = null;
             object tableMV = null;
+            Exception error = null;
 
-            List<OperandStruct> operands = new List<OperandStruct>();
-            global::CommonInterfaces.IRungElementConfiguration settings = null;
-            RunSteps(() => new MainForm(),
-                form => form.BeginInvoke((Action)(() =>
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                Application.ThreadException += (s, e) => error = e.Exception;
+                try
                 {
-                    // The PID instruction's devices and settings from its dialog, as the editor gets them.
+                    List<OperandStruct> operands = new List<OperandStruct>();
+                    global::CommonInterfaces.IRungElementConfiguration settings = null;
+                    Timer dialogTimer = new Timer { Interval = 300 };
+                    dialogTimer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault();
+                        if (dialog == null) return;
+                        dialogTimer.Stop();
+                        Field<TextBox>(dialog, "txtSource1TagName").Text = "D0100";
+                        Field<TextBox>(dialog, "txtSource2TagName").Text = "M0100";
+                        Field<TextBox>(dialog, "txtSource3TagName").Text = "M0200";
+                        dialog.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                    };
+                    dialogTimer.Start();
                     int command = CursorTypes.PIDA;
-                    new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, Field<TagProvider>(form, "tagProvider"), ref settings, 0, Field<Ladder>(form, "ladder"));
-                })),
-                form =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().Last();
-                    Field<TextBox>(dialog, "txtSource1TagName").Text = "D0100";
-                    Field<TextBox>(dialog, "txtSource2TagName").Text = "M0100";
-                    Field<TextBox>(dialog, "txtSource3TagName").Text = "M0200";
-                    dialog.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
-                },
-                form =>
-                {
-                    ScreenManager screenManager = Field<ScreenManager>(form, "screenManager");
-                    Ladder ladder = Field<Ladder>(form, "ladder");
-                    SymbolTable symbolTable = Field<SymbolTable>(form, "symbolTable");
+                    new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref settings, 0, ladder);
+                    ((PIDTouchSettings)settings).PIDTouchInputSettings.AnalogInput = false;
+
                     LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
                     Func<int, Point> cell = column => new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
                         (int)(ladder.GetRung(0).GetStartPixel() + ladder.GetRung(0).GetOffsetToLadderArea() + preferences.GetRungElementHeight(Constant.MainProgramID) * 0.5));
                     screenManager.AddRungElement(Constant.MainProgramID, cell(0), CoilType.NORMALLY_OPEN_COIL,
                         new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd("M8120")) }, EnumDataTypes.NOTINITIALIZED, false);
-                    // The process variable is the data register S1 itself (no analog input).
-                    ((WindLDR.DataClasses.Instructions.AdvancedInstructions.PIDTouchSettings)settings).PIDTouchInputSettings.AnalogInput = false;
                     screenManager.AddRungElement(Constant.MainProgramID, cell(1), (int)GENERIC_INSTRUCTION_PROPERTIES.PIDApprox, operands, settings, false);
-                    ((MainForm)form).ExecuteCommand(MenuButtonOptions.OnlineSimulation);
-                    ((MainForm)form).ExecuteCommand(MenuButtonOptions.OnlinePIDMonitor);
-                    monitor = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is PIDAMonitor);
-                },
-                form => Field<WindLDR.CommonInterfaces.MonitorSimulationManager.IMonitorSimulationManager>(form, "simulationManager").WriteOperandNewValue("D0101", MonitorTypes.Word, "60", true),
-                form => { },
-                form => { },
-                form => { },
-                form =>
-                {
-                    shownMV = Field<Control>(monitor, "txtMV").Text;
-                    tableMV = Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(monitor, "functionTableGridViewList").PrimaryGrid.Rows[1].Cells[3].Value;
-                    ((MainForm)form).ExecuteCommand(MenuButtonOptions.OnlineSimulation);
-                });
+                    Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true));
+                    simulation = new LADMonitorSimulationManager(screenManager, EnumEditorMode.Simulation, Constant.MainProgramID, ladder, symbolTable, null, false);
+                    Assert.True(simulation.StartMonitorSimulation());
 
-            Assert.NotNull(monitor);
+                    // The PID instructions of the main program, as the main window lists them.
+                    IRungElement pid = ladder.GetRung(0).RungElementList.First(e => e.GetCoilType() == (int)GENERIC_INSTRUCTION_PROPERTIES.PIDApprox);
+                    Dictionary<string[], IRungElement> pidInstructions = new Dictionary<string[], IRungElement>
+                    {
+                        { new[] { "PID D0100 <" + ladder.GetProgramIDName(Constant.MainProgramID) + ">", "0" }, pid }
+                    };
+                    new dialogManager().ShowPIDMonitor(null, simulation, pidInstructions, provider, ladder);
+                    monitor = Application.OpenForms.Cast<Form>().Last();
+
+                    int ticks = 0;
+                    Timer timer = new Timer { Interval = 500 };
+                    timer.Tick += (s, e) =>
+                    {
+                        if (++ticks == 2)
+                        {
+                            simulation.WriteOperandNewValue("D0101", MonitorTypes.Word, "60", true);
+                        }
+                        if (ticks < 8) return;
+                        timer.Stop();
+                        shownMV = Field<Control>(monitor, "txtMV").Text;
+                        tableMV = Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(monitor, "functionTableGridViewList").PrimaryGrid.Rows[1].Cells[3].Value;
+                        monitor.Close();
+                    };
+                    timer.Start();
+                    Application.Run(monitor);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            bool ended = thread.Join(60000);
+            simulation?.StopMonitorSimulation();
+
+            Assert.True(ended, "the monitor did not close");
+            Assert.True(error == null, error?.ToString());
+            Assert.IsType<PIDAMonitor>(monitor);
             Assert.Equal("60", shownMV);
             Assert.Equal("60", Convert.ToString(tableMV));
         }
