@@ -75,7 +75,7 @@ namespace WindLDR.TagManager
         /// <summary>
         /// To store symbol type
         /// </summary>
-        private EnumOperandFieldType _symbolType = EnumOperandFieldType.MEMORY;
+        private EnumOperandFieldType _symbolType = EnumOperandFieldType.eDevice;
 
         private bool _isValidForCurrentPLC = true;
 
@@ -157,9 +157,9 @@ namespace WindLDR.TagManager
         public void SetSymbolType(EnumOperandFieldType symbolType)
         {
             _symbolType = symbolType;
-            // Setting the type also fixes the category. Any type other than MEMORY makes the
+            // Setting the type also fixes the category. Any type other than a device makes the
             // symbol a Constant, and the registry files constants in a separate dictionary.
-            _category = symbolType == EnumOperandFieldType.MEMORY ? SymbolCategory.Variable : SymbolCategory.Constant;
+            _category = symbolType == EnumOperandFieldType.eDevice ? SymbolCategory.DeviceAddress : SymbolCategory.Constant;
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace WindLDR.TagManager
 
                 try
                 {
-                    if (symbol.Category == SymbolCategory.Variable)
+                    if (symbol.Category == SymbolCategory.DeviceAddress)
                     {
                         // Removing before adding keeps exactly one handler when a symbol is
                         // registered again.
@@ -82,7 +82,7 @@ namespace WindLDR.TagManager
                 return;
             }
 
-            if (symbol.Category == SymbolCategory.Variable)
+            if (symbol.Category == SymbolCategory.DeviceAddress)
             {
                 // Eveent if removing the tag name fails, removal of allocation number
                 // will be attempted.

@@ -51,7 +51,7 @@ namespace WindLDR.TagManager
                     {
                         // Symbols whose key equals their allocation number have no real tag name
                         // and are not offered. Invalid and constant symbols are skipped too.
-                        if (symbol.IsValid && symbol.Category == SymbolCategory.Variable && symbol.GetTagName() != symbol.GetAllocationNumber())
+                        if (symbol.IsValid && symbol.Category == SymbolCategory.DeviceAddress && symbol.GetTagName() != symbol.GetAllocationNumber())
                         {
                             try
                             {

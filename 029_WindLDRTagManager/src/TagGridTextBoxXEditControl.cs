@@ -89,7 +89,7 @@ namespace WindLDR.TagManager
             {
                 try
                 {
-                    if (!symbol.IsValid || symbol.Category != SymbolCategory.Variable || symbol.GetTagName(false) == symbol.GetAllocationNumber())
+                    if (!symbol.IsValid || symbol.Category != SymbolCategory.DeviceAddress || symbol.GetTagName(false) == symbol.GetAllocationNumber())
                     {
                         continue;
                     }

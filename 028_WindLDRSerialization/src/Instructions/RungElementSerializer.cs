@@ -138,7 +138,7 @@ namespace WindLDR.Serialization.Instructions
                 {
                     operand = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operand);
                     operand = GlobalFunctions.ConvertToLanguageSpecificAllocationNumber(operand);
-                    symbol = symbolTable.Find(operand, EnumOperandFieldType.AddressField, false);
+                    symbol = symbolTable.Find(operand, EnumOperandFieldType.eDevice, false);
                 }
                 else
                 {
@@ -148,7 +148,7 @@ namespace WindLDR.Serialization.Instructions
                 if (symbol == null)
                 {
                     symbol = new Symbol(operand, string.Empty, operand, true, -1);
-                    symbol.SetSymbolType(EnumOperandFieldType.AddressField);
+                    symbol.SetSymbolType(EnumOperandFieldType.eDevice);
                     symbolTable.Add(symbol);
                 }
             }
