@@ -32,8 +32,8 @@ namespace Tests
             Ladder ladder = new Ladder();
             ladder.SetPlc(GlobalFunctions.PLCType);
             ISymbolTable symbolTable = new SymbolTable(0);
-            symbolTable.Add("START", "start button", "I0000").SetSymbolType(EnumOperandFieldType.Address);
-            symbolTable.Add("LAMP", "run lamp", "Q0000").SetSymbolType(EnumOperandFieldType.Address);
+            symbolTable.Add("START", "start button", "I0000").SetSymbolType(EnumOperandFieldType.eDevice);
+            symbolTable.Add("LAMP", "run lamp", "Q0000").SetSymbolType(EnumOperandFieldType.eDevice);
 
             Rung rung = new Rung(0);
             rung.RungComment = "first rung";

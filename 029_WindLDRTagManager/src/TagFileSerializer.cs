@@ -169,7 +169,7 @@ namespace WindLDR.TagManager
             {
                 ISymbol symbol = symbolTblListTemp[i];
 
-                if (symbol.GetSymbolType() == EnumOperandFieldType.Address)
+                if (symbol.GetSymbolType() == EnumOperandFieldType.eDevice)
                 {
                     string tagName = symbol.GetLanguageIndependentTagName();
                     string allocNumber = symbol.GetLanguageIndependentAllocationNumber();

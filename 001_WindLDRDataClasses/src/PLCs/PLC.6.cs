@@ -297,7 +297,7 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         if (GlobalFunctions.IsValidAllocationNumber(operand))
                         {
-                            symbol.SetSymbolType(EnumOperandFieldType.Address);
+                            symbol.SetSymbolType(EnumOperandFieldType.eDevice);
                         }
                         else
                         {

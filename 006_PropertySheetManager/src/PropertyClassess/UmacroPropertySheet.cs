@@ -398,7 +398,7 @@ namespace PropertySheetManager.PropertyClassess
                             if (!this.isTagSymbol)
                             {
                                 this.tagManager.AddNewSymbol((int)EnumDataTypes.NotSet, tagNameCtrl.Text, string.Empty, 
-                                    tagOperand.AllocationNumber, true, (byte)2, EnumOperandFieldType.Address);
+                                    tagOperand.AllocationNumber, true, (byte)2, EnumOperandFieldType.eDevice);
                             }
                             else
                             {

@@ -473,7 +473,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     commetData = mapPropertyValue["Comment_" + indexNo.ToString()].ToString();
                     // After a tag change to a plain address, that address's stored comment
                     // replaces the typed one. Any other non-comment edit clears the comment.
-                    if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Address && currentPropertyName.StartsWith("TagName_"))
+                    if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.eDevice && currentPropertyName.StartsWith("TagName_"))
                     {
                         commetData = symbol.GetComment();
                     }
