@@ -28,6 +28,15 @@ namespace WindLDR.DialogManager
             this.tbpAccessCtrlSetting = new DevComponents.DotNetBar.TabItem(this.components);
             this.tbCtrlPanelAccessCtrlSetting = new DevComponents.DotNetBar.TabControlPanel();
             this.btnAccessCtrlSetting = new DevComponents.DotNetBar.ButtonItem();
+            this.tbpEthernetPort1 = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlPanelEthernetPort1 = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnEthernetPort1 = new DevComponents.DotNetBar.ButtonItem();
+            this.tbpEthernetPort2 = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlPanelEthernetPort2 = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnEthernetPort2 = new DevComponents.DotNetBar.ButtonItem();
+            this.tbpKeep = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlPanelKeep = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnMemoryBackupKeep = new DevComponents.DotNetBar.ButtonItem();
             this.itemPanelGroups = new DevComponents.DotNetBar.ItemPanel();
             this.itemPanelTimerInterrupt = new DevComponents.DotNetBar.ItemPanel();
             this.grpBoxGroup1 = new DevComponents.DotNetBar.LabelItem();
@@ -71,7 +80,10 @@ namespace WindLDR.DialogManager
             this.btnProtection,
             this.btnDiagnostic,
             this.btnCalendarClock,
-            this.btnAccessCtrlSetting});
+            this.btnAccessCtrlSetting,
+            this.btnMemoryBackupKeep,
+            this.btnEthernetPort1,
+            this.btnEthernetPort2});
             // 
             // btnDialogCancel
             // 
@@ -94,6 +106,9 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSpecialInputs);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelDeviceSettings);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelAccessCtrlSetting);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelKeep);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelEthernetPort1);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelEthernetPort2);
             this.tbcBaseDialog.Tabs.Add(this.tbpRunStop);
             this.tbcBaseDialog.Tabs.Add(this.tbpProtection);
             this.tbcBaseDialog.Tabs.Add(this.tbpSelfDiagnostic);
@@ -101,6 +116,81 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Tabs.Add(this.tbpSpecialInput);
             this.tbcBaseDialog.Tabs.Add(this.tbpDeviceSettings);
             this.tbcBaseDialog.Tabs.Add(this.tbpAccessCtrlSetting);
+            this.tbcBaseDialog.Tabs.Add(this.tbpKeep);
+            this.tbcBaseDialog.Tabs.Add(this.tbpEthernetPort1);
+            this.tbcBaseDialog.Tabs.Add(this.tbpEthernetPort2);
+            // 
+            // tbpEthernetPort1
+            // 
+            this.tbpEthernetPort1.AttachedControl = this.tbCtrlPanelEthernetPort1;
+            this.tbpEthernetPort1.Name = "tbpEthernetPort1";
+            this.tbpEthernetPort1.Text = "Ethernet Port 1";
+            // 
+            // tbCtrlPanelEthernetPort1
+            // 
+            this.tbCtrlPanelEthernetPort1.AutoScroll = true;
+            this.tbCtrlPanelEthernetPort1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlPanelEthernetPort1.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlPanelEthernetPort1.Name = "tbCtrlPanelEthernetPort1";
+            this.tbCtrlPanelEthernetPort1.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlPanelEthernetPort1.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlPanelEthernetPort1.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlPanelEthernetPort1.TabItem = this.tbpEthernetPort1;
+            // 
+            // btnEthernetPort1
+            // 
+            this.btnEthernetPort1.Name = "btnEthernetPort1";
+            this.btnEthernetPort1.Tag = "TXT=ETHERNET_PORT_1_0;";
+            this.btnEthernetPort1.Text = "Ethernet Port 1";
+            this.btnEthernetPort1.Click += new System.EventHandler(this.btnItem_Click);
+            // 
+            // tbpEthernetPort2
+            // 
+            this.tbpEthernetPort2.AttachedControl = this.tbCtrlPanelEthernetPort2;
+            this.tbpEthernetPort2.Name = "tbpEthernetPort2";
+            this.tbpEthernetPort2.Text = "Ethernet Port 2";
+            // 
+            // tbCtrlPanelEthernetPort2
+            // 
+            this.tbCtrlPanelEthernetPort2.AutoScroll = true;
+            this.tbCtrlPanelEthernetPort2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlPanelEthernetPort2.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlPanelEthernetPort2.Name = "tbCtrlPanelEthernetPort2";
+            this.tbCtrlPanelEthernetPort2.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlPanelEthernetPort2.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlPanelEthernetPort2.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlPanelEthernetPort2.TabItem = this.tbpEthernetPort2;
+            // 
+            // btnEthernetPort2
+            // 
+            this.btnEthernetPort2.Name = "btnEthernetPort2";
+            this.btnEthernetPort2.Tag = "TXT=ETHERNET_PORT_2_0;";
+            this.btnEthernetPort2.Text = "Ethernet Port 2";
+            this.btnEthernetPort2.Click += new System.EventHandler(this.btnItem_Click);
+            // 
+            // tbpKeep
+            // 
+            this.tbpKeep.AttachedControl = this.tbCtrlPanelKeep;
+            this.tbpKeep.Name = "tbpKeep";
+            this.tbpKeep.Text = "Memory Backup";
+            // 
+            // tbCtrlPanelKeep
+            // 
+            this.tbCtrlPanelKeep.AutoScroll = true;
+            this.tbCtrlPanelKeep.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlPanelKeep.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlPanelKeep.Name = "tbCtrlPanelKeep";
+            this.tbCtrlPanelKeep.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlPanelKeep.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlPanelKeep.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlPanelKeep.TabItem = this.tbpKeep;
+            // 
+            // btnMemoryBackupKeep
+            // 
+            this.btnMemoryBackupKeep.Name = "btnMemoryBackupKeep";
+            this.btnMemoryBackupKeep.Tag = "TXT=MEMORY_ BACKUP_0;";
+            this.btnMemoryBackupKeep.Text = "Memory Backup";
+            this.btnMemoryBackupKeep.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // tbpRunStop
             // 
@@ -561,6 +651,15 @@ namespace WindLDR.DialogManager
         private DevComponents.DotNetBar.TabItem tbpAccessCtrlSetting;
         private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelAccessCtrlSetting;
         private DevComponents.DotNetBar.ButtonItem btnAccessCtrlSetting;
+        private DevComponents.DotNetBar.TabItem tbpEthernetPort1;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelEthernetPort1;
+        private DevComponents.DotNetBar.ButtonItem btnEthernetPort1;
+        private DevComponents.DotNetBar.TabItem tbpEthernetPort2;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelEthernetPort2;
+        private DevComponents.DotNetBar.ButtonItem btnEthernetPort2;
+        private DevComponents.DotNetBar.TabItem tbpKeep;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelKeep;
+        private DevComponents.DotNetBar.ButtonItem btnMemoryBackupKeep;
         private DevComponents.DotNetBar.ItemPanel itemPanelGroups;
         private DevComponents.DotNetBar.ItemPanel itemPanelTimerInterrupt;
         private DevComponents.DotNetBar.LabelItem grpBoxGroup1;

@@ -14,7 +14,9 @@ using WindLDR.DialogManager.FC6BBook;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
+using WLRNV4CommonDialog.MQTT.Interface;
 
 namespace WindLDR.DialogManager
 {
@@ -22,8 +24,12 @@ namespace WindLDR.DialogManager
     /// Function area settings of the FC6A: the special input page (special input groups, user
     /// timer interrupt, input filters and analog inputs), whose logic is FASBaseTabsCodeForFC6A
     /// over IFASBaseTabsForFC6A, and the run/stop, program protection, self
-    /// diagnostic, calendar, device settings and access control pages. The settings
-    /// are written into the FAS_FC6A given to the constructor when OK is pressed.
+    /// diagnostic, calendar, device settings, access control and memory backup pages; for a
+    /// controller with Ethernet ports (FAS_FC6A_Book) also the Ethernet port 1 page (network
+    /// settings and management, e-mail, web server with its SSL certificate, FTP, BACnet, MQTT)
+    /// and the Ethernet port 2 page (network settings and management, EtherNet/IP). The settings
+    /// are written into the FAS_FC6A given to the constructor when OK is pressed; the MQTT and
+    /// HTTPS tables the Ethernet port 1 page edits into the ladder.
     /// </summary>
     public partial class FC6ADialog : FASDialog, IFASBaseTabsForFC6A
     {
@@ -37,6 +43,17 @@ namespace WindLDR.DialogManager
         private CalendarClockTab calendarClockTab = new CalendarClockTab();
         private DeviceSettingsTab deviceSettingsTab = new DeviceSettingsTab();
         private UctrlAccessCtrlSettingsTab uctrlAccessCtrlSettingTab = new UctrlAccessCtrlSettingsTab();
+        private FC6BBook.MemoryBackupTab memoryBackupTab = new FC6BBook.MemoryBackupTab();
+        /// <summary>
+        /// The Ethernet port pages, null for a controller without them.
+        /// </summary>
+        private FC6ABook.EthernetPort1Tab ethernetPort1Tab;
+        private FC6ABook.EthernetPort2Tab ethernetPort2Tab;
+        /// <summary>
+        /// Copies of the ladder's MQTT and HTTPS tables edited by the Ethernet port 1 page.
+        /// </summary>
+        private IMQTTTable mqttTableLocal;
+        private IHttpsTable httpsTableLocal;
         protected ILadder ladder;
         private Hashtable htModbusInfoLocal;
         private Hashtable htModbusInfoActual;
@@ -80,13 +97,32 @@ namespace WindLDR.DialogManager
             foreach (KeyValuePair<UserControl, TabControlPanel> page in new Dictionary<UserControl, TabControlPanel> {
                 { runStopCtrlTab, tbCtrlPanelRunStop }, { programProtectionTab, tbCtrlpanelProtection },
                 { selfDiagnosticTab, tbCtrlPanelSelfDiagnostic }, { calendarClockTab, tbCtrlPanelCalendarClock },
-                { deviceSettingsTab, tbCtrlPanelDeviceSettings }, { uctrlAccessCtrlSettingTab, tbCtrlPanelAccessCtrlSetting } })
+                { deviceSettingsTab, tbCtrlPanelDeviceSettings }, { uctrlAccessCtrlSettingTab, tbCtrlPanelAccessCtrlSetting },
+                { memoryBackupTab, tbCtrlPanelKeep } })
             {
                 page.Value.Controls.Add(page.Key);
                 page.Key.BackColor = System.Drawing.Color.White;
                 page.Key.Location = new System.Drawing.Point(0, 0);
                 page.Key.Margin = new Padding(0);
                 page.Key.Size = this.tbcBaseDialog.ClientSize;
+            }
+
+            this.memoryBackupTab.SetOwner();
+
+            // The Ethernet port pages of a controller that has them (their settings are in FAS_FC6A_Book).
+            bool hasEthernetPorts = objFAS is FAS_FC6A_Book && PLCTypeDependentFunctionality.Instance.SupportsEthernetPort1ForFAS();
+            btnEthernetPort1.Visible = btnEthernetPort2.Visible = hasEthernetPorts;
+            if (hasEthernetPorts)
+            {
+                ethernetPort1Tab = new FC6ABook.EthernetPort1Tab();
+                ethernetPort2Tab = new FC6ABook.EthernetPort2Tab();
+                tbCtrlPanelEthernetPort1.Controls.Add(ethernetPort1Tab);
+                tbCtrlPanelEthernetPort2.Controls.Add(ethernetPort2Tab);
+                ethernetPort1Tab.Dock = ethernetPort2Tab.Dock = DockStyle.Fill;
+                ethernetPort1Tab.Initialize(tagManagerProvider, ladder, ladder.FTPClientSetting, isEmailConfigured);
+                ethernetPort2Tab.Initialize(tagManagerProvider, ladder);
+                mqttTableLocal = ladder.MQTT == null ? null : ladder.MQTT.Clone();
+                httpsTableLocal = ladder.HttpsTableData == null ? null : ladder.HttpsTableData.Clone();
             }
 
             fasBaseTabsCode = new FASBaseTabsCodeForFC6A(this, functionAreaSettings);
@@ -100,6 +136,7 @@ namespace WindLDR.DialogManager
 
             deviceSettingsTab.Initialize();
             runStopCtrlTab.Initialize(tagManagerProvider);
+            memoryBackupTab.Initialize(tagManagerProvider);
             uctrlAccessCtrlSettingTab.Initialize(tagManagerProvider, program, ref htModbusInfoLocal, ref remoteHostListLocal, objFAS);
             defaultTab = selectedTab;
         }
@@ -311,6 +348,12 @@ namespace WindLDR.DialogManager
             calendarClockTab.SetData(objFAS);
             deviceSettingsTab.SetData(objFAS);
             uctrlAccessCtrlSettingTab.SetData(objFAS);
+            memoryBackupTab.SetData(objFAS);
+            if (ethernetPort1Tab != null)
+            {
+                ethernetPort1Tab.SetData((FAS_FC6A_Book)objFAS, ladder, tagManager, mqttTableLocal, httpsTableLocal);
+                ethernetPort2Tab.SetData((FAS_FC6A_Book)objFAS, ladder);
+            }
         }
 
         /// <summary>
@@ -366,6 +409,13 @@ namespace WindLDR.DialogManager
             calendarClockTab.GetData(objFAS);
             deviceSettingsTab.GetData(objFAS);
             uctrlAccessCtrlSettingTab.GetData(objFAS);
+            memoryBackupTab.GetData(objFAS);
+            if (ethernetPort1Tab != null)
+            {
+                ethernetPort1Tab.GetData((FAS_FC6A_Book)objFAS, ladder, ref mqttTableLocal);
+                ethernetPort2Tab.GetData((FAS_FC6A_Book)objFAS, ladder);
+                ladder.MQTT = mqttTableLocal;
+            }
             objFAS.DataMembersToFAS();
         }
 
@@ -376,6 +426,12 @@ namespace WindLDR.DialogManager
         /// <returns>Returns validation status(true/false)</returns>
         protected bool CheckDataValidation()
         {
+            if (!memoryBackupTab.ValidateData())
+            {
+                SelectTab(this.btnMemoryBackupKeep, this.tbpKeep);
+                memoryBackupTab.FocusError();
+                return false;
+            }
             if (!runStopCtrlTab.ValidateData())
             {
                 SelectTab(this.btnRunStopControl, this.tbpRunStop);
@@ -405,6 +461,11 @@ namespace WindLDR.DialogManager
                     return false;
                 }
             }
+            if (ethernetPort1Tab != null && !ethernetPort1Tab.ValidateData())
+            {
+                SelectTab(this.btnEthernetPort1, this.tbpEthernetPort1);
+                return false;
+            }
             return true;
         }
 
@@ -413,6 +474,7 @@ namespace WindLDR.DialogManager
             if (!CheckDataValidation())
             {
                 this.runStopCtrlTab.CheckTagNameAllTextBox();
+                this.memoryBackupTab.CheckTagNameAllTextBox();
                 return;
             }
 
@@ -467,7 +529,7 @@ namespace WindLDR.DialogManager
                 objFAS.StoreFASData();
             }
 
-            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting });
+            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting, btnMemoryBackupKeep, btnEthernetPort1, btnEthernetPort2 });
             SetControlData();
             switch (defaultTab)
             {
@@ -477,6 +539,11 @@ namespace WindLDR.DialogManager
                 case FASTab.CalendarClock: btnItem_Click(btnCalendarClock, e); break;
                 case FASTab.DeviceSettings: btnItem_Click(btnDeviceSetting, e); break;
                 case FASTab.AccessCtrlSetting: btnItem_Click(btnAccessCtrlSetting, e); break;
+                case FASTab.MemoryBackup:
+                case FASTab.MemoryBackupKeepSettings: btnItem_Click(btnMemoryBackupKeep, e); break;
+                case FASTab.EthernetPort1:
+                case FASTab.WebServer: btnItem_Click(ethernetPort1Tab != null ? btnEthernetPort1 : btnSpecialInputConfiguration, e); break;
+                case FASTab.EthernetPort2: btnItem_Click(ethernetPort2Tab != null ? btnEthernetPort2 : btnSpecialInputConfiguration, e); break;
                 default: btnItem_Click(btnSpecialInputConfiguration, e); break;
             }
         }
@@ -497,6 +564,12 @@ namespace WindLDR.DialogManager
                 SelectTab(btnDeviceSetting, tbpDeviceSettings);
             else if (sender == btnAccessCtrlSetting)
                 SelectTab(btnAccessCtrlSetting, tbpAccessCtrlSetting);
+            else if (sender == btnMemoryBackupKeep)
+                SelectTab(btnMemoryBackupKeep, tbpKeep);
+            else if (sender == btnEthernetPort1)
+                SelectTab(btnEthernetPort1, tbpEthernetPort1);
+            else if (sender == btnEthernetPort2)
+                SelectTab(btnEthernetPort2, tbpEthernetPort2);
         }
 
         private void FC6ADialog_FormClosing(object sender, FormClosingEventArgs e)

@@ -271,7 +271,7 @@ namespace WindLDR.DialogManager.FC6ABook
             this.uctrlEmailSettings = new WindLDR.DialogManager.FC6ABook.EmailSettingsTab();
             this.uctrlWebServer = new WindLDR.DialogManager.FC6ABook.WebServerTab();
             this.uctrlFTPSettings = new WindLDR.DialogManager.UctrlFTPSettings();
-            this.uctrlBACnetSetting = new WindLDR.DialogManager.FC6ABook.UctrlBACnetSetting();
+            this.uctrlBACnetSetting = new WindLDR.DialogManager.UctrlBACnetSetting();
             this.labelItem1 = new DevComponents.DotNetBar.LabelItem();
             this.controlContainerItem1 = new DevComponents.DotNetBar.ControlContainerItem();
             this.controlContainerItem2 = new DevComponents.DotNetBar.ControlContainerItem();
