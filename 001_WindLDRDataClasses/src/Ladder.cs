@@ -73,6 +73,9 @@ namespace WindLDR.DataClasses
             this.RemoteBluetoothDeviceList = new RemoteBluetoothDeviceListTable();
             this.CSVFileFormatTable = new CSVFileFormatTable();
             this.HttpsTableData = new HttpsTable();
+            this.BACnetIPDataTableData = new WLRNV4CommonDialog.BACNet.DataClasses.BACnetIPDataTable();
+            this.EtherNetIPDataTableData = new WLRNV4CommonDialog.EIP.DataClasses.EtherNetIPDataTable();
+            this.MQTT = new WLRNV4CommonDialog.MQTT.DataClasses.MQTTTable();
             this.ExpansionModulesInfo = new ExpansionModules.ExpansionModulesInfo();
             this.FC6AExpansionModulesInfo = new ExpansionModules.FC6AExpansionModulesInfo();
             this.CircuitTableList = new global::CommonClasses.DataClasses.PLCs.FunctionAreaSettings.CircuitTableList();
