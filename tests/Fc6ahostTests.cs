@@ -1,0 +1,88 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.DialogManager;
+using WindLDR.DialogManager.FC6ABook;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The Ethernet port 1 page of the FC6A configuration dialog (network, e-mail, web server, FTP,
+    /// BACnet, MQTT), hosted for an FC6A with Ethernet ports; its parts write the project's
+    /// FAS_FC6A_Book when OK is pressed.
+    /// </summary>
+    public class Fc6ahostTests
+    {
+        private static FAS_FC6A_Book NewFC6ABookProjectSettings(out Ladder ladder)
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_D16XXCEE;
+            ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
+            return (FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings();
+        }
+
+        private static FC6ADialog OpenDialog(FAS_FC6A fas, Ladder ladder)
+        {
+            IRemoteHostList remoteHosts = new RemoteHostList();
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            FC6ADialog dialog = new FC6ADialog(fas, FASTab.EthernetPort1, new Hashtable(), ref remoteHosts, tagProvider, ladder, false);
+            dialog.Show();
+            return dialog;
+        }
+
+        private static T Find<T>(Form dialog, string name) where T : Control
+        {
+            return (T)dialog.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void WebPageEditorTurnedOffOnTheEthernetPort1PageIsInTheProjectsSettingsAfterOK()
+        {
+            FAS_FC6A_Book fas = NewFC6ABookProjectSettings(out Ladder ladder);
+            // The web server page looks for editor pages beside the project file.
+            ladder.FileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Fc6ahostTests", "Project.pjw");
+            Assert.True(fas.IsWebPageEditorUsedCPU());
+            using (FC6ADialog dialog = OpenDialog(fas, ladder))
+            {
+                EthernetPort1Tab page = Find<EthernetPort1Tab>(dialog, "EthernetPort1Tab");
+                Assert.True(page.Visible);
+                page.uctrlWebServer.chkUseWebPageEditor.Checked = false;
+
+                Find<Button>(dialog, "btnDialogOK").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+
+            Assert.Same(fas, ladder.GetPlc().GetFunctionAreaSettings());
+            // Bit 0x04 of the CPU's web server options byte.
+            Assert.False(fas.IsWebPageEditorUsedCPU());
+        }
+
+        [Fact]
+        public void FtpServerTimeoutShownInMinutesIsStoredInSeconds()
+        {
+            FAS_FC6A_Book fas = NewFC6ABookProjectSettings(out Ladder ladder);
+            using (FC6ADialog dialog = OpenDialog(fas, ladder))
+            {
+                UctrlFTPSettings ftp = Find<UctrlFTPSettings>(dialog, "uctrlFTPSettings");
+                ftp.chkEnableFTPServer.Checked = true;
+                ftp.nudTimeout.Value = 5;
+
+                Find<Button>(dialog, "btnDialogOK").PerformClick();
+            }
+
+            Assert.True(fas.EnableFTPServer);
+            Assert.Equal(300u, fas.TimeoutFTPServer);
+        }
+    }
+}
