@@ -34,9 +34,6 @@ namespace WindLDR.DialogManager
             this.tbpEthernetPort2 = new DevComponents.DotNetBar.TabItem(this.components);
             this.tbCtrlPanelEthernetPort2 = new DevComponents.DotNetBar.TabControlPanel();
             this.btnEthernetPort2 = new DevComponents.DotNetBar.ButtonItem();
-            this.tbpKeep = new DevComponents.DotNetBar.TabItem(this.components);
-            this.tbCtrlPanelKeep = new DevComponents.DotNetBar.TabControlPanel();
-            this.btnMemoryBackupKeep = new DevComponents.DotNetBar.ButtonItem();
             this.itemPanelGroups = new DevComponents.DotNetBar.ItemPanel();
             this.itemPanelTimerInterrupt = new DevComponents.DotNetBar.ItemPanel();
             this.grpBoxGroup1 = new DevComponents.DotNetBar.LabelItem();
@@ -81,7 +78,6 @@ namespace WindLDR.DialogManager
             this.btnDiagnostic,
             this.btnCalendarClock,
             this.btnAccessCtrlSetting,
-            this.btnMemoryBackupKeep,
             this.btnEthernetPort1,
             this.btnEthernetPort2});
             // 
@@ -106,7 +102,6 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelSpecialInputs);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelDeviceSettings);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelAccessCtrlSetting);
-            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelKeep);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelEthernetPort1);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelEthernetPort2);
             this.tbcBaseDialog.Tabs.Add(this.tbpRunStop);
@@ -116,7 +111,6 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Tabs.Add(this.tbpSpecialInput);
             this.tbcBaseDialog.Tabs.Add(this.tbpDeviceSettings);
             this.tbcBaseDialog.Tabs.Add(this.tbpAccessCtrlSetting);
-            this.tbcBaseDialog.Tabs.Add(this.tbpKeep);
             this.tbcBaseDialog.Tabs.Add(this.tbpEthernetPort1);
             this.tbcBaseDialog.Tabs.Add(this.tbpEthernetPort2);
             // 
@@ -167,30 +161,6 @@ namespace WindLDR.DialogManager
             this.btnEthernetPort2.Tag = "TXT=ETHERNET_PORT_2_0;";
             this.btnEthernetPort2.Text = "Ethernet Port 2";
             this.btnEthernetPort2.Click += new System.EventHandler(this.btnItem_Click);
-            // 
-            // tbpKeep
-            // 
-            this.tbpKeep.AttachedControl = this.tbCtrlPanelKeep;
-            this.tbpKeep.Name = "tbpKeep";
-            this.tbpKeep.Text = "Memory Backup";
-            // 
-            // tbCtrlPanelKeep
-            // 
-            this.tbCtrlPanelKeep.AutoScroll = true;
-            this.tbCtrlPanelKeep.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tbCtrlPanelKeep.Location = new System.Drawing.Point(0, 26);
-            this.tbCtrlPanelKeep.Name = "tbCtrlPanelKeep";
-            this.tbCtrlPanelKeep.Padding = new System.Windows.Forms.Padding(1);
-            this.tbCtrlPanelKeep.Size = new System.Drawing.Size(760, 517);
-            this.tbCtrlPanelKeep.Style.BackColor1.Color = System.Drawing.Color.White;
-            this.tbCtrlPanelKeep.TabItem = this.tbpKeep;
-            // 
-            // btnMemoryBackupKeep
-            // 
-            this.btnMemoryBackupKeep.Name = "btnMemoryBackupKeep";
-            this.btnMemoryBackupKeep.Tag = "TXT=MEMORY_ BACKUP_0;";
-            this.btnMemoryBackupKeep.Text = "Memory Backup";
-            this.btnMemoryBackupKeep.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // tbpRunStop
             // 
@@ -657,9 +627,6 @@ namespace WindLDR.DialogManager
         private DevComponents.DotNetBar.TabItem tbpEthernetPort2;
         private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelEthernetPort2;
         private DevComponents.DotNetBar.ButtonItem btnEthernetPort2;
-        private DevComponents.DotNetBar.TabItem tbpKeep;
-        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelKeep;
-        private DevComponents.DotNetBar.ButtonItem btnMemoryBackupKeep;
         private DevComponents.DotNetBar.ItemPanel itemPanelGroups;
         private DevComponents.DotNetBar.ItemPanel itemPanelTimerInterrupt;
         private DevComponents.DotNetBar.LabelItem grpBoxGroup1;

@@ -24,7 +24,7 @@ namespace WindLDR.DialogManager
     /// Function area settings of the FC6A: the special input page (special input groups, user
     /// timer interrupt, input filters and analog inputs), whose logic is FASBaseTabsCodeForFC6A
     /// over IFASBaseTabsForFC6A, and the run/stop, program protection, self
-    /// diagnostic, calendar, device settings, access control and memory backup pages; for a
+    /// diagnostic, calendar, device settings and access control pages; for a
     /// controller with Ethernet ports (FAS_FC6A_Book) also the Ethernet port 1 page (network
     /// settings and management, e-mail, web server with its SSL certificate, FTP, BACnet, MQTT)
     /// and the Ethernet port 2 page (network settings and management, EtherNet/IP). The settings
@@ -43,7 +43,6 @@ namespace WindLDR.DialogManager
         private CalendarClockTab calendarClockTab = new CalendarClockTab();
         private DeviceSettingsTab deviceSettingsTab = new DeviceSettingsTab();
         private UctrlAccessCtrlSettingsTab uctrlAccessCtrlSettingTab = new UctrlAccessCtrlSettingsTab();
-        private FC6BBook.MemoryBackupTab memoryBackupTab = new FC6BBook.MemoryBackupTab();
         /// <summary>
         /// The Ethernet port pages, null for a controller without them.
         /// </summary>
@@ -97,8 +96,7 @@ namespace WindLDR.DialogManager
             foreach (KeyValuePair<UserControl, TabControlPanel> page in new Dictionary<UserControl, TabControlPanel> {
                 { runStopCtrlTab, tbCtrlPanelRunStop }, { programProtectionTab, tbCtrlpanelProtection },
                 { selfDiagnosticTab, tbCtrlPanelSelfDiagnostic }, { calendarClockTab, tbCtrlPanelCalendarClock },
-                { deviceSettingsTab, tbCtrlPanelDeviceSettings }, { uctrlAccessCtrlSettingTab, tbCtrlPanelAccessCtrlSetting },
-                { memoryBackupTab, tbCtrlPanelKeep } })
+                { deviceSettingsTab, tbCtrlPanelDeviceSettings }, { uctrlAccessCtrlSettingTab, tbCtrlPanelAccessCtrlSetting } })
             {
                 page.Value.Controls.Add(page.Key);
                 page.Key.BackColor = System.Drawing.Color.White;
@@ -106,8 +104,6 @@ namespace WindLDR.DialogManager
                 page.Key.Margin = new Padding(0);
                 page.Key.Size = this.tbcBaseDialog.ClientSize;
             }
-
-            this.memoryBackupTab.SetOwner();
 
             // The Ethernet port pages of a controller that has them (their settings are in FAS_FC6A_Book).
             bool hasEthernetPorts = objFAS is FAS_FC6A_Book && PLCTypeDependentFunctionality.Instance.SupportsEthernetPort1ForFAS();
@@ -136,7 +132,6 @@ namespace WindLDR.DialogManager
 
             deviceSettingsTab.Initialize();
             runStopCtrlTab.Initialize(tagManagerProvider);
-            memoryBackupTab.Initialize(tagManagerProvider);
             uctrlAccessCtrlSettingTab.Initialize(tagManagerProvider, program, ref htModbusInfoLocal, ref remoteHostListLocal, objFAS);
             defaultTab = selectedTab;
         }
@@ -348,7 +343,6 @@ namespace WindLDR.DialogManager
             calendarClockTab.SetData(objFAS);
             deviceSettingsTab.SetData(objFAS);
             uctrlAccessCtrlSettingTab.SetData(objFAS);
-            memoryBackupTab.SetData(objFAS);
             if (ethernetPort1Tab != null)
             {
                 ethernetPort1Tab.SetData((FAS_FC6A_Book)objFAS, ladder, tagManager, mqttTableLocal, httpsTableLocal);
@@ -409,7 +403,6 @@ namespace WindLDR.DialogManager
             calendarClockTab.GetData(objFAS);
             deviceSettingsTab.GetData(objFAS);
             uctrlAccessCtrlSettingTab.GetData(objFAS);
-            memoryBackupTab.GetData(objFAS);
             if (ethernetPort1Tab != null)
             {
                 ethernetPort1Tab.GetData((FAS_FC6A_Book)objFAS, ladder, ref mqttTableLocal);
@@ -426,12 +419,6 @@ namespace WindLDR.DialogManager
         /// <returns>Returns validation status(true/false)</returns>
         protected bool CheckDataValidation()
         {
-            if (!memoryBackupTab.ValidateData())
-            {
-                SelectTab(this.btnMemoryBackupKeep, this.tbpKeep);
-                memoryBackupTab.FocusError();
-                return false;
-            }
             if (!runStopCtrlTab.ValidateData())
             {
                 SelectTab(this.btnRunStopControl, this.tbpRunStop);
@@ -474,7 +461,6 @@ namespace WindLDR.DialogManager
             if (!CheckDataValidation())
             {
                 this.runStopCtrlTab.CheckTagNameAllTextBox();
-                this.memoryBackupTab.CheckTagNameAllTextBox();
                 return;
             }
 
@@ -529,7 +515,7 @@ namespace WindLDR.DialogManager
                 objFAS.StoreFASData();
             }
 
-            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting, btnMemoryBackupKeep, btnEthernetPort1, btnEthernetPort2 });
+            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting, btnEthernetPort1, btnEthernetPort2 });
             SetControlData();
             switch (defaultTab)
             {
@@ -539,8 +525,6 @@ namespace WindLDR.DialogManager
                 case FASTab.CalendarClock: btnItem_Click(btnCalendarClock, e); break;
                 case FASTab.DeviceSettings: btnItem_Click(btnDeviceSetting, e); break;
                 case FASTab.AccessCtrlSetting: btnItem_Click(btnAccessCtrlSetting, e); break;
-                case FASTab.MemoryBackup:
-                case FASTab.MemoryBackupKeepSettings: btnItem_Click(btnMemoryBackupKeep, e); break;
                 case FASTab.EthernetPort1:
                 case FASTab.WebServer: btnItem_Click(ethernetPort1Tab != null ? btnEthernetPort1 : btnSpecialInputConfiguration, e); break;
                 case FASTab.EthernetPort2: btnItem_Click(ethernetPort2Tab != null ? btnEthernetPort2 : btnSpecialInputConfiguration, e); break;
@@ -564,8 +548,6 @@ namespace WindLDR.DialogManager
                 SelectTab(btnDeviceSetting, tbpDeviceSettings);
             else if (sender == btnAccessCtrlSetting)
                 SelectTab(btnAccessCtrlSetting, tbpAccessCtrlSetting);
-            else if (sender == btnMemoryBackupKeep)
-                SelectTab(btnMemoryBackupKeep, tbpKeep);
             else if (sender == btnEthernetPort1)
                 SelectTab(btnEthernetPort1, tbpEthernetPort1);
             else if (sender == btnEthernetPort2)
