@@ -572,6 +572,29 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
         return scaleStr.Length > idx ? scaleStr[idx] : "5MB";
     }
 
+    /// <summary>
+    /// Separating character of the data log and trace files: bit 1 of their settings byte,
+    /// cleared for the semicolon and set for the comma (the texts the external memory devices page
+    /// lists).
+    /// </summary>
+    public override string GetSeparatingCharacterForDataLogAndTrace()
+    {
+        return (arrFunctionAreaSettings[_addrDataLogAndTraceSettings] & 0x02) == 0
+            ? WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("SEPARATING_CHARACTER_SEMICOLON")
+            : WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("SEPARATING_CHARACTER_COMMA", "Comma");
+    }
+
+    /// <summary>
+    /// Decimal symbol of the data log and trace files: bit 0 of their settings byte, cleared for
+    /// the comma and set for the period.
+    /// </summary>
+    public override string GetDecimalSymbolForDataLogAndTrace()
+    {
+        return (arrFunctionAreaSettings[_addrDataLogAndTraceSettings] & 0x01) == 0
+            ? WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_COMMA")
+            : WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_PERIOD");
+    }
+
     public override void CheckFWVersionForWebPageEditorOrUserAccounts(ref byte firmwareVersion, ILadder ladder)
     {
         CalFWVersionForWebPageEditorOrUserAccounts(ref firmwareVersion, ladder);

@@ -34,6 +34,9 @@ namespace WindLDR.DialogManager
             this.tbpEthernetPort2 = new DevComponents.DotNetBar.TabItem(this.components);
             this.tbCtrlPanelEthernetPort2 = new DevComponents.DotNetBar.TabControlPanel();
             this.btnEthernetPort2 = new DevComponents.DotNetBar.ButtonItem();
+            this.tbpExternalMemoryDevices = new DevComponents.DotNetBar.TabItem(this.components);
+            this.tbCtrlPanelExternalMemoryDevices = new DevComponents.DotNetBar.TabControlPanel();
+            this.btnExternalMemoryDevices = new DevComponents.DotNetBar.ButtonItem();
             this.itemPanelGroups = new DevComponents.DotNetBar.ItemPanel();
             this.itemPanelTimerInterrupt = new DevComponents.DotNetBar.ItemPanel();
             this.grpBoxGroup1 = new DevComponents.DotNetBar.LabelItem();
@@ -79,7 +82,8 @@ namespace WindLDR.DialogManager
             this.btnCalendarClock,
             this.btnAccessCtrlSetting,
             this.btnEthernetPort1,
-            this.btnEthernetPort2});
+            this.btnEthernetPort2,
+            this.btnExternalMemoryDevices});
             // 
             // btnDialogCancel
             // 
@@ -104,6 +108,7 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelAccessCtrlSetting);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelEthernetPort1);
             this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelEthernetPort2);
+            this.tbcBaseDialog.Controls.Add(this.tbCtrlPanelExternalMemoryDevices);
             this.tbcBaseDialog.Tabs.Add(this.tbpRunStop);
             this.tbcBaseDialog.Tabs.Add(this.tbpProtection);
             this.tbcBaseDialog.Tabs.Add(this.tbpSelfDiagnostic);
@@ -113,6 +118,30 @@ namespace WindLDR.DialogManager
             this.tbcBaseDialog.Tabs.Add(this.tbpAccessCtrlSetting);
             this.tbcBaseDialog.Tabs.Add(this.tbpEthernetPort1);
             this.tbcBaseDialog.Tabs.Add(this.tbpEthernetPort2);
+            this.tbcBaseDialog.Tabs.Add(this.tbpExternalMemoryDevices);
+            // 
+            // tbpExternalMemoryDevices
+            // 
+            this.tbpExternalMemoryDevices.AttachedControl = this.tbCtrlPanelExternalMemoryDevices;
+            this.tbpExternalMemoryDevices.Name = "tbpExternalMemoryDevices";
+            this.tbpExternalMemoryDevices.Text = "External Memory Devices";
+            // 
+            // tbCtrlPanelExternalMemoryDevices
+            // 
+            this.tbCtrlPanelExternalMemoryDevices.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbCtrlPanelExternalMemoryDevices.Location = new System.Drawing.Point(0, 26);
+            this.tbCtrlPanelExternalMemoryDevices.Name = "tbCtrlPanelExternalMemoryDevices";
+            this.tbCtrlPanelExternalMemoryDevices.Padding = new System.Windows.Forms.Padding(1);
+            this.tbCtrlPanelExternalMemoryDevices.Size = new System.Drawing.Size(760, 517);
+            this.tbCtrlPanelExternalMemoryDevices.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.tbCtrlPanelExternalMemoryDevices.TabItem = this.tbpExternalMemoryDevices;
+            // 
+            // btnExternalMemoryDevices
+            // 
+            this.btnExternalMemoryDevices.Name = "btnExternalMemoryDevices";
+            this.btnExternalMemoryDevices.Tag = "TXT=EXTERNAL_MEMORY_DEVICES_0;";
+            this.btnExternalMemoryDevices.Text = "External Memory Devices";
+            this.btnExternalMemoryDevices.Click += new System.EventHandler(this.btnItem_Click);
             // 
             // tbpEthernetPort1
             // 
@@ -627,6 +656,9 @@ namespace WindLDR.DialogManager
         private DevComponents.DotNetBar.TabItem tbpEthernetPort2;
         private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelEthernetPort2;
         private DevComponents.DotNetBar.ButtonItem btnEthernetPort2;
+        private DevComponents.DotNetBar.TabItem tbpExternalMemoryDevices;
+        private DevComponents.DotNetBar.TabControlPanel tbCtrlPanelExternalMemoryDevices;
+        private DevComponents.DotNetBar.ButtonItem btnExternalMemoryDevices;
         private DevComponents.DotNetBar.ItemPanel itemPanelGroups;
         private DevComponents.DotNetBar.ItemPanel itemPanelTimerInterrupt;
         private DevComponents.DotNetBar.LabelItem grpBoxGroup1;

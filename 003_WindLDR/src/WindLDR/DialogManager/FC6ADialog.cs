@@ -27,7 +27,8 @@ namespace WindLDR.DialogManager
     /// diagnostic, calendar, device settings and access control pages; for a
     /// controller with Ethernet ports (FAS_FC6A_Book) also the Ethernet port 1 page (network
     /// settings and management, e-mail, web server with its SSL certificate, FTP, BACnet, MQTT)
-    /// and the Ethernet port 2 page (network settings and management, EtherNet/IP). The settings
+    /// and the Ethernet port 2 page (network settings and management, EtherNet/IP), and the
+    /// external memory devices page (data log and trace file settings). The settings
     /// are written into the FAS_FC6A given to the constructor when OK is pressed; the MQTT and
     /// HTTPS tables the Ethernet port 1 page edits into the ladder.
     /// </summary>
@@ -48,6 +49,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private FC6ABook.EthernetPort1Tab ethernetPort1Tab;
         private FC6ABook.EthernetPort2Tab ethernetPort2Tab;
+        private FC6ABook.ExternalMemoryDevicesTab externalMemoryDevicesTab;
         /// <summary>
         /// Copies of the ladder's MQTT and HTTPS tables edited by the Ethernet port 1 page.
         /// </summary>
@@ -119,6 +121,13 @@ namespace WindLDR.DialogManager
                 ethernetPort2Tab.Initialize(tagManagerProvider, ladder);
                 mqttTableLocal = ladder.MQTT == null ? null : ladder.MQTT.Clone();
                 httpsTableLocal = ladder.HttpsTableData == null ? null : ladder.HttpsTableData.Clone();
+            }
+            btnExternalMemoryDevices.Visible = objFAS is FAS_FC6A_Book && PLCTypeDependentFunctionality.Instance.SupportsExternalMemoryDevices();
+            if (btnExternalMemoryDevices.Visible)
+            {
+                externalMemoryDevicesTab = new FC6ABook.ExternalMemoryDevicesTab();
+                tbCtrlPanelExternalMemoryDevices.Controls.Add(externalMemoryDevicesTab);
+                externalMemoryDevicesTab.Dock = DockStyle.Fill;
             }
 
             fasBaseTabsCode = new FASBaseTabsCodeForFC6A(this, functionAreaSettings);
@@ -348,6 +357,10 @@ namespace WindLDR.DialogManager
                 ethernetPort1Tab.SetData((FAS_FC6A_Book)objFAS, ladder, tagManager, mqttTableLocal, httpsTableLocal);
                 ethernetPort2Tab.SetData((FAS_FC6A_Book)objFAS, ladder);
             }
+            if (externalMemoryDevicesTab != null)
+            {
+                externalMemoryDevicesTab.SetData((FAS_FC6A_Book)objFAS);
+            }
         }
 
         /// <summary>
@@ -408,6 +421,10 @@ namespace WindLDR.DialogManager
                 ethernetPort1Tab.GetData((FAS_FC6A_Book)objFAS, ladder, ref mqttTableLocal);
                 ethernetPort2Tab.GetData((FAS_FC6A_Book)objFAS, ladder);
                 ladder.MQTT = mqttTableLocal;
+            }
+            if (externalMemoryDevicesTab != null)
+            {
+                externalMemoryDevicesTab.GetData((FAS_FC6A_Book)objFAS);
             }
             objFAS.DataMembersToFAS();
         }
@@ -515,7 +532,7 @@ namespace WindLDR.DialogManager
                 objFAS.StoreFASData();
             }
 
-            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting, btnEthernetPort1, btnEthernetPort2 });
+            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting, btnEthernetPort1, btnEthernetPort2, btnExternalMemoryDevices });
             SetControlData();
             switch (defaultTab)
             {
@@ -552,6 +569,8 @@ namespace WindLDR.DialogManager
                 SelectTab(btnEthernetPort1, tbpEthernetPort1);
             else if (sender == btnEthernetPort2)
                 SelectTab(btnEthernetPort2, tbpEthernetPort2);
+            else if (sender == btnExternalMemoryDevices)
+                SelectTab(btnExternalMemoryDevices, tbpExternalMemoryDevices);
         }
 
         private void FC6ADialog_FormClosing(object sender, FormClosingEventArgs e)
