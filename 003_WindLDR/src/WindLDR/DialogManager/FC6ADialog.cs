@@ -14,7 +14,9 @@ using WindLDR.DialogManager.FC6BBook;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
+using WLRNV4CommonDialog.MQTT.Interface;
 
 namespace WindLDR.DialogManager
 {
@@ -22,8 +24,13 @@ namespace WindLDR.DialogManager
     /// Function area settings of the FC6A: the special input page (special input groups, user
     /// timer interrupt, input filters and analog inputs), whose logic is FASBaseTabsCodeForFC6A
     /// over IFASBaseTabsForFC6A, and the run/stop, program protection, self
-    /// diagnostic, calendar, device settings and access control pages. The settings
-    /// are written into the FAS_FC6A given to the constructor when OK is pressed.
+    /// diagnostic, calendar, device settings and access control pages; for a
+    /// controller with Ethernet ports (FAS_FC6A_Book) also the Ethernet port 1 page (network
+    /// settings and management, e-mail, web server with its SSL certificate, FTP, BACnet, MQTT)
+    /// and the Ethernet port 2 page (network settings and management, EtherNet/IP), and the
+    /// external memory devices page (data log and trace file settings). The settings
+    /// are written into the FAS_FC6A given to the constructor when OK is pressed; the MQTT and
+    /// HTTPS tables the Ethernet port 1 page edits into the ladder.
     /// </summary>
     public partial class FC6ADialog : FASDialog, IFASBaseTabsForFC6A
     {
@@ -37,6 +44,17 @@ namespace WindLDR.DialogManager
         private CalendarClockTab calendarClockTab = new CalendarClockTab();
         private DeviceSettingsTab deviceSettingsTab = new DeviceSettingsTab();
         private UctrlAccessCtrlSettingsTab uctrlAccessCtrlSettingTab = new UctrlAccessCtrlSettingsTab();
+        /// <summary>
+        /// The Ethernet port pages, null for a controller without them.
+        /// </summary>
+        private FC6ABook.EthernetPort1Tab ethernetPort1Tab;
+        private FC6ABook.EthernetPort2Tab ethernetPort2Tab;
+        private FC6ABook.ExternalMemoryDevicesTab externalMemoryDevicesTab;
+        /// <summary>
+        /// Copies of the ladder's MQTT and HTTPS tables edited by the Ethernet port 1 page.
+        /// </summary>
+        private IMQTTTable mqttTableLocal;
+        private IHttpsTable httpsTableLocal;
         protected ILadder ladder;
         private Hashtable htModbusInfoLocal;
         private Hashtable htModbusInfoActual;
@@ -87,6 +105,29 @@ namespace WindLDR.DialogManager
                 page.Key.Location = new System.Drawing.Point(0, 0);
                 page.Key.Margin = new Padding(0);
                 page.Key.Size = this.tbcBaseDialog.ClientSize;
+            }
+
+            // The Ethernet port pages of a controller that has them (their settings are in FAS_FC6A_Book).
+            bool hasEthernetPorts = objFAS is FAS_FC6A_Book && PLCTypeDependentFunctionality.Instance.SupportsEthernetPort1ForFAS();
+            btnEthernetPort1.Visible = btnEthernetPort2.Visible = hasEthernetPorts;
+            if (hasEthernetPorts)
+            {
+                ethernetPort1Tab = new FC6ABook.EthernetPort1Tab();
+                ethernetPort2Tab = new FC6ABook.EthernetPort2Tab();
+                tbCtrlPanelEthernetPort1.Controls.Add(ethernetPort1Tab);
+                tbCtrlPanelEthernetPort2.Controls.Add(ethernetPort2Tab);
+                ethernetPort1Tab.Dock = ethernetPort2Tab.Dock = DockStyle.Fill;
+                ethernetPort1Tab.Initialize(tagManagerProvider, ladder, ladder.FTPClientSetting, isEmailConfigured);
+                ethernetPort2Tab.Initialize(tagManagerProvider, ladder);
+                mqttTableLocal = ladder.MQTT == null ? null : ladder.MQTT.Clone();
+                httpsTableLocal = ladder.HttpsTableData == null ? null : ladder.HttpsTableData.Clone();
+            }
+            btnExternalMemoryDevices.Visible = objFAS is FAS_FC6A_Book && PLCTypeDependentFunctionality.Instance.SupportsExternalMemoryDevices();
+            if (btnExternalMemoryDevices.Visible)
+            {
+                externalMemoryDevicesTab = new FC6ABook.ExternalMemoryDevicesTab();
+                tbCtrlPanelExternalMemoryDevices.Controls.Add(externalMemoryDevicesTab);
+                externalMemoryDevicesTab.Dock = DockStyle.Fill;
             }
 
             fasBaseTabsCode = new FASBaseTabsCodeForFC6A(this, functionAreaSettings);
@@ -311,6 +352,15 @@ namespace WindLDR.DialogManager
             calendarClockTab.SetData(objFAS);
             deviceSettingsTab.SetData(objFAS);
             uctrlAccessCtrlSettingTab.SetData(objFAS);
+            if (ethernetPort1Tab != null)
+            {
+                ethernetPort1Tab.SetData((FAS_FC6A_Book)objFAS, ladder, tagManager, mqttTableLocal, httpsTableLocal);
+                ethernetPort2Tab.SetData((FAS_FC6A_Book)objFAS, ladder);
+            }
+            if (externalMemoryDevicesTab != null)
+            {
+                externalMemoryDevicesTab.SetData((FAS_FC6A_Book)objFAS);
+            }
         }
 
         /// <summary>
@@ -366,6 +416,16 @@ namespace WindLDR.DialogManager
             calendarClockTab.GetData(objFAS);
             deviceSettingsTab.GetData(objFAS);
             uctrlAccessCtrlSettingTab.GetData(objFAS);
+            if (ethernetPort1Tab != null)
+            {
+                ethernetPort1Tab.GetData((FAS_FC6A_Book)objFAS, ladder, ref mqttTableLocal);
+                ethernetPort2Tab.GetData((FAS_FC6A_Book)objFAS, ladder);
+                ladder.MQTT = mqttTableLocal;
+            }
+            if (externalMemoryDevicesTab != null)
+            {
+                externalMemoryDevicesTab.GetData((FAS_FC6A_Book)objFAS);
+            }
             objFAS.DataMembersToFAS();
         }
 
@@ -404,6 +464,11 @@ namespace WindLDR.DialogManager
                     row.Cells[(int)FC6AAddressDataGridView.MinValue].Selected = true;
                     return false;
                 }
+            }
+            if (ethernetPort1Tab != null && !ethernetPort1Tab.ValidateData())
+            {
+                SelectTab(this.btnEthernetPort1, this.tbpEthernetPort1);
+                return false;
             }
             return true;
         }
@@ -467,7 +532,7 @@ namespace WindLDR.DialogManager
                 objFAS.StoreFASData();
             }
 
-            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting });
+            this.listFASTabButtons.AddRange(new ButtonItem[] { btnRunStopControl, btnSpecialInputConfiguration, btnDeviceSetting, btnProtection, btnDiagnostic, btnCalendarClock, btnAccessCtrlSetting, btnEthernetPort1, btnEthernetPort2, btnExternalMemoryDevices });
             SetControlData();
             switch (defaultTab)
             {
@@ -477,6 +542,9 @@ namespace WindLDR.DialogManager
                 case FASTab.CalendarClock: btnItem_Click(btnCalendarClock, e); break;
                 case FASTab.DeviceSettings: btnItem_Click(btnDeviceSetting, e); break;
                 case FASTab.AccessCtrlSetting: btnItem_Click(btnAccessCtrlSetting, e); break;
+                case FASTab.EthernetPort1:
+                case FASTab.WebServer: btnItem_Click(ethernetPort1Tab != null ? btnEthernetPort1 : btnSpecialInputConfiguration, e); break;
+                case FASTab.EthernetPort2: btnItem_Click(ethernetPort2Tab != null ? btnEthernetPort2 : btnSpecialInputConfiguration, e); break;
                 default: btnItem_Click(btnSpecialInputConfiguration, e); break;
             }
         }
@@ -497,6 +565,12 @@ namespace WindLDR.DialogManager
                 SelectTab(btnDeviceSetting, tbpDeviceSettings);
             else if (sender == btnAccessCtrlSetting)
                 SelectTab(btnAccessCtrlSetting, tbpAccessCtrlSetting);
+            else if (sender == btnEthernetPort1)
+                SelectTab(btnEthernetPort1, tbpEthernetPort1);
+            else if (sender == btnEthernetPort2)
+                SelectTab(btnEthernetPort2, tbpEthernetPort2);
+            else if (sender == btnExternalMemoryDevices)
+                SelectTab(btnExternalMemoryDevices, tbpExternalMemoryDevices);
         }
 
         private void FC6ADialog_FormClosing(object sender, FormClosingEventArgs e)
