@@ -70,7 +70,7 @@ namespace Tests
                     Timer dialogTimer = new Timer { Interval = 300 };
                     dialogTimer.Tick += (s, e) =>
                     {
-                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault();
+                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Name == "PIDAInstructionDialog");
                         if (dialog == null) return;
                         dialogTimer.Stop();
                         Field<TextBox>(dialog, "txtSource1TagName").Text = "D0100";
@@ -89,6 +89,8 @@ namespace Tests
                     screenManager.AddRungElement(Constant.MainProgramID, cell(0), CoilType.NORMALLY_OPEN_COIL,
                         new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd("M8120")) }, EnumDataTypes.NOTINITIALIZED, false);
                     screenManager.AddRungElement(Constant.MainProgramID, cell(1), (int)GENERIC_INSTRUCTION_PROPERTIES.PIDApprox, operands, settings, false);
+                    // Convert reports the errors of the message list, which earlier work may have filled.
+                    WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true));
                     simulation = new LADMonitorSimulationManager(screenManager, EnumEditorMode.Simulation, Constant.MainProgramID, ladder, symbolTable, null, false);
                     Assert.True(simulation.StartMonitorSimulation());
@@ -100,7 +102,7 @@ namespace Tests
                         { new[] { "PID D0100 <" + ladder.GetProgramIDName(Constant.MainProgramID) + ">", "0" }, pid }
                     };
                     new dialogManager().ShowPIDMonitor(null, simulation, pidInstructions, provider, ladder);
-                    monitor = Application.OpenForms.Cast<Form>().Last();
+                    monitor = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "PIDAMonitor");
 
                     int ticks = 0;
                     Timer timer = new Timer { Interval = 500 };
