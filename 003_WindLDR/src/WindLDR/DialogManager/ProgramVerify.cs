@@ -1394,6 +1394,22 @@ namespace WindLDR.DialogManager
             {
                 dialog.UserProgramLadder = userProgramEditor as ILadder;
             }
+            // The dialog opens on a first upload and compare (as Upload & Verify); Re-verify compares
+            // again with that upload, so without it the dialog is not shown.
+            bool fbd = GlobalFunctions.IsFBDProgram();
+            if (!(fbd ? dialog.UpdateWindLDRCircuit() && dialog.UpdatePlcCircuit() : dialog.UpdateUserLadder() && dialog.UpdatePlcLadder()))
+            {
+                dialog.Dispose();
+                return;
+            }
+            if (fbd)
+            {
+                dialog.CompareAndUpdateCircuitDiagram();
+            }
+            else
+            {
+                dialog.CompareAndUpdate();
+            }
             dialog.Show(ownerWindow as IWin32Window);
         }
     }
