@@ -358,8 +358,9 @@ namespace WindLDR
 
         /// <summary>
         /// Opens the tag/comment editor on the project's tags: the tag table is written to the
-        /// project's tag file, which the editor opens anew and saves; the saved file is read back
-        /// into the tag table.
+        /// project's tag file, which the editor opens anew (as a cross-reference program, with the
+        /// uses of its devices in the rungs as their use counts) and saves; the saved file is read
+        /// back into the tag table.
         /// </summary>
         private void ShowTagEditor()
         {
@@ -370,7 +371,7 @@ namespace WindLDR
                 Section = "PLCDEVICE",
                 TagFileName = ProgramFileName + ".tag",
                 XRefFileName = ProgramFileName + ".xref",
-                Type = (uint)CommentType.TAG
+                Type = (uint)CommentType.XREF
             };
             if (tce.DocMgr.Documents.ContainsKey(ProgramFileName))
             {
@@ -381,6 +382,8 @@ namespace WindLDR
             tce.SetConfigPath(Path.Combine(Application.StartupPath, "TCE.Config"));
             tce.SetWorkingPath(GlobalFunctions.ProjectTemporaryFolderPath);
             tce.AddProgramFile(programFile);
+            List<ICrossReferenceInformation> uses = new DataClasses.Online.CrossReference().ProcessSymbolAll(ladder, symbolTable);
+            tce.DocMgr.Documents[ProgramFileName].RefreshCRW(new TagFileSerializer().WriteCrossReferenceFile(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable, uses));
             using (Form form = new Form() { Name = "TagEditor", Text = CommandText(MenuButtonOptions.TagEditor), ClientSize = new Size(800, 500) })
             {
                 form.Controls.Add(new TCEContainer() { Dock = DockStyle.Fill });

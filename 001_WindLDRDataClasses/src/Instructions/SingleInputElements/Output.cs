@@ -33,6 +33,12 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
             return true;
         }
 
+        /// <summary> The coil's one operand is a single bit (one device), as a contact's. </summary>
+        public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
+        {
+            return operandIndex == 0 ? EnumDataTypes.AllDataTypes : EnumDataTypes.DataTypeUnknown;
+        }
+
         public override RungElement GetReverseRungElement()
         {
             OutputNot outputNot = new OutputNot(this.StartPosition);

@@ -33,5 +33,11 @@ namespace WindLDR.DataClasses.Instructions.SingleInputElements
         {
             return true;
         }
+
+        /// <summary> The coil's one operand is a single bit (one device), as a contact's. </summary>
+        public override EnumDataTypes GetDataTypeOfEachOperand(int operandIndex)
+        {
+            return operandIndex == 0 ? EnumDataTypes.AllDataTypes : EnumDataTypes.DataTypeUnknown;
+        }
     }
 }
