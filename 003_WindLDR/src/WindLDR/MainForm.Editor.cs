@@ -115,7 +115,8 @@ namespace WindLDR
                 }
                 if (operands.Count > 0 && uint.TryParse(operand, out _))
                 {
-                    operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, operand));
+                    // A preset is drawn by its symbol too, so it is registered as converting mnemonics does.
+                    operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, symbolTable.CheckAndAdd(operand)));
                     continue;
                 }
                 if (!GlobalFunctions.IsValidAllocationNumber(address))

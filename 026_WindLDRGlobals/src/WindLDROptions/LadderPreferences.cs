@@ -79,7 +79,8 @@ namespace WindLDR.Globals.WindLDROptions
             UserDefinedMacroColor = Color.Blue;
             CommentRungColor = Color.Gray;
 
-            RungFont = new Font(SystemFonts.DefaultFont.FontFamily, 10, FontStyle.Regular);
+            // 9 points: a box name such as "CNT C0000" fits one coil width on one line.
+            RungFont = new Font(SystemFonts.DefaultFont.FontFamily, 9, FontStyle.Regular);
         }
 
         #endregion
