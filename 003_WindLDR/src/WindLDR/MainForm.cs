@@ -404,6 +404,10 @@ namespace WindLDR
             using (Form form = new Form() { Name = "CrossReference", Text = CommandText(MenuButtonOptions.CrossReference), ClientSize = new Size(800, 500) })
             {
                 form.Controls.Add(new CRContainer() { Dock = DockStyle.Fill });
+                // The device definitions of a program file are loaded when the tag editor's manager takes it.
+                TCEManager.Instance.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
+                if (!TCEManager.Instance.DocMgr.Documents.ContainsKey(ProgramFileName))
+                    TCEManager.Instance.AddProgramFile(new ProgramFile(ProgramFileName) { HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4), Section = "PLCDEVICE", TagFileName = ProgramFileName + ".tag", XRefFileName = ProgramFileName + ".xref", Type = (uint)CommentType.TAG });
                 CrossRefManager manager = CrossRefManager.Instance;
                 manager.WorkingPath = GlobalFunctions.ProjectTemporaryFolderPath;
                 ProgramFiles programFiles = new ProgramFiles();
@@ -416,7 +420,11 @@ namespace WindLDR
                     Type = (uint)CommentType.XREF
                 });
                 manager.AddProgramFiles(programFiles);
-                ((CRefDocument)manager.DocMgr.Documents[ProgramFileName]).RefreshCRW(devices);
+                CRefDocument document = (CRefDocument)manager.DocMgr.Documents[ProgramFileName];
+                document.RefreshCRW(devices);
+                // The header starts on the first used device, as the editor's device would be shown.
+                foreach (Device_CrossREF used in document.Devices.Values)
+                    if (used.Used > 0) { manager.RefreshDeviceForPrgFile(new Device_CrossREF(used.AllocationNo) { DeviceType = manager.GetDeviceType(used.AllocationNo) }, ProgramFileName); break; }
                 form.ShowDialog(this);
             }
         }
