@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using CrossReference;
+using CrossReference.Controls;
+using Data;
+using Data.Core;
+using TCE.ICore.Data;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The cross reference window: the device made active when it opens, and the uses it shows.
+    /// </summary>
+    public class CrossrefTests : IDisposable
+    {
+        private readonly string workingPath = Path.Combine(Path.GetTempPath(), "cref" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            Directory.Delete(workingPath, true);
+        }
+
+        [Fact]
+        public void DeviceTypedFromItsAddressBecomesActiveWithItsUses()
+        {
+            Directory.CreateDirectory(workingPath);
+            string configPath = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(configPath, "002_Config")))
+            {
+                configPath = Path.GetDirectoryName(configPath.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            configPath = Path.Combine(configPath, "002_Config", "data", "TCE.Config");
+            Common.Multilang.ResourceManager.Instance.ResourceLocation = Path.Combine(configPath, "TCE_EN.xml");
+            Common.Multilang.ResourceManager.Instance.LoadResources();
+            Config.ConfigManager.Instance.ConfigPath = configPath;
+            Config.ConfigManager.Instance.ReadINIConfig();
+            var index = (Dictionary<string, string>)typeof(Config.ConfigManager).GetField("ConfigFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Config.ConfigManager.Instance);
+            index["FC6A"] = "PLC_TagRange.xml";
+            // The device definitions of the program file, as the tag editor's manager loads them.
+            ProgramFiles definitions = new ProgramFiles();
+            Config.ConfigManager.Instance.PrgFiles = definitions;
+            definitions.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", Type = 1 });
+
+            CRContainer container = new CRContainer();
+            CrossRefManager manager = CrossRefManager.Instance;
+            manager.WorkingPath = workingPath;
+            ProgramFiles programFiles = new ProgramFiles();
+            programFiles.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = 2 });
+            manager.AddProgramFiles(programFiles);
+            DeviceInfoV2 used = new DeviceInfoV2() { symbolName = "Q0000", usedCount = 1 };
+            used.lstCrossReferenceData.Add(new CrossReferenceDataV2() { programID = 0, programName = "Main", rungNo = 3, lineNo = 1, instName = "OUT", operandValue = "Q0000" });
+            CRefDocument document = (CRefDocument)manager.DocMgr.Documents["Main"];
+            document.RefreshCRW(new List<DeviceInfoV2>() { used });
+
+            manager.RefreshDeviceForPrgFile(new Device_CrossREF("Q0000") { DeviceType = manager.GetDeviceType("Q0000") }, "Main");
+
+            Assert.Equal("Q0000", manager.DocMgr.ActiveDocument.ActiveDevice.Key);
+            Assert.Equal("Q0000", manager.CrossRefHeader.OprndText);
+            Assert.Equal(1, document.LDRCRefTable.Rows.Count);
+            Assert.Equal("3", document.LDRCRefTable.Rows[0][2]);
+            container.Dispose();
+        }
+    }
+}
