@@ -358,8 +358,9 @@ namespace WindLDR
 
         /// <summary>
         /// Opens the tag/comment editor on the project's tags: the tag table is written to the
-        /// project's tag file, which the editor opens anew and saves; the saved file is read back
-        /// into the tag table.
+        /// project's tag file, which the editor opens anew (as a cross-reference program, with the
+        /// uses of its devices in the rungs as their use counts) and saves; the saved file is read
+        /// back into the tag table.
         /// </summary>
         private void ShowTagEditor()
         {
@@ -370,7 +371,7 @@ namespace WindLDR
                 Section = "PLCDEVICE",
                 TagFileName = ProgramFileName + ".tag",
                 XRefFileName = ProgramFileName + ".xref",
-                Type = (uint)CommentType.TAG
+                Type = (uint)CommentType.XREF
             };
             if (tce.DocMgr.Documents.ContainsKey(ProgramFileName))
             {
@@ -381,6 +382,8 @@ namespace WindLDR
             tce.SetConfigPath(Path.Combine(Application.StartupPath, "TCE.Config"));
             tce.SetWorkingPath(GlobalFunctions.ProjectTemporaryFolderPath);
             tce.AddProgramFile(programFile);
+            List<ICrossReferenceInformation> uses = new DataClasses.Online.CrossReference().ProcessSymbolAll(ladder, symbolTable);
+            tce.DocMgr.Documents[ProgramFileName].RefreshCRW(new TagFileSerializer().WriteCrossReferenceFile(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable, uses));
             using (Form form = new Form() { Name = "TagEditor", Text = CommandText(MenuButtonOptions.TagEditor), ClientSize = new Size(800, 500) })
             {
                 form.Controls.Add(new TCEContainer() { Dock = DockStyle.Fill });
@@ -404,6 +407,10 @@ namespace WindLDR
             using (Form form = new Form() { Name = "CrossReference", Text = CommandText(MenuButtonOptions.CrossReference), ClientSize = new Size(800, 500) })
             {
                 form.Controls.Add(new CRContainer() { Dock = DockStyle.Fill });
+                // The device definitions of a program file are loaded when the tag editor's manager takes it.
+                TCEManager.Instance.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
+                if (!TCEManager.Instance.DocMgr.Documents.ContainsKey(ProgramFileName))
+                    TCEManager.Instance.AddProgramFile(new ProgramFile(ProgramFileName) { HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4), Section = "PLCDEVICE", TagFileName = ProgramFileName + ".tag", XRefFileName = ProgramFileName + ".xref", Type = (uint)CommentType.TAG });
                 CrossRefManager manager = CrossRefManager.Instance;
                 manager.WorkingPath = GlobalFunctions.ProjectTemporaryFolderPath;
                 ProgramFiles programFiles = new ProgramFiles();
@@ -416,7 +423,11 @@ namespace WindLDR
                     Type = (uint)CommentType.XREF
                 });
                 manager.AddProgramFiles(programFiles);
-                ((CRefDocument)manager.DocMgr.Documents[ProgramFileName]).RefreshCRW(devices);
+                CRefDocument document = (CRefDocument)manager.DocMgr.Documents[ProgramFileName];
+                document.RefreshCRW(devices);
+                // The header starts on the first used device, as the editor's device would be shown.
+                foreach (Device_CrossREF used in document.Devices.Values)
+                    if (used.Used > 0) { manager.RefreshDeviceForPrgFile(new Device_CrossREF(used.AllocationNo) { DeviceType = manager.GetDeviceType(used.AllocationNo) }, ProgramFileName); break; }
                 form.ShowDialog(this);
             }
         }
