@@ -1590,17 +1590,7 @@ namespace WindLDR.DialogManager
                 {
                     dialog.LoadSymbol(symbolRefSource, communicationData);
                 }
-                List<OperandStruct> operands = null;
-                string[] settings = communicationData;
-                int code = command;
-                dialog.GetSymbolRef = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
-                dialog.ShowDialog();
-                if (operands != null)
-                {
-                    symbolRefSource = operands;
-                    command = code;
-                    communicationData = settings;
-                }
+                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
             }
         }
     }

@@ -803,6 +803,26 @@ namespace WindLDR.DialogManager
         public void ShowPLCFactoryResetDialog() { throw NotInProject("PLC factory reset"); }
 
         /// <summary>
+        /// Shows the dialog of a macro instruction; when it hands back its operands (OK), they,
+        /// the instruction code and the settings replace those given.
+        /// </summary>
+        private static void ShowMacroInstructionDialog(Form dialog, Action<getSymbolRefMacroInstruction> setGetSymbolRef,
+            ref int command, ref List<OperandStruct> symbolRefSource, ref string[] communicationData)
+        {
+            List<OperandStruct> operands = null;
+            string[] settings = communicationData;
+            int code = command;
+            setGetSymbolRef((list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; });
+            dialog.ShowDialog();
+            if (operands != null)
+            {
+                symbolRefSource = operands;
+                command = code;
+                communicationData = settings;
+            }
+        }
+
+        /// <summary>
         /// The error for a dialog whose class is not in the project yet.
         /// </summary>
         private static NotImplementedException NotInProject(string dialog)
