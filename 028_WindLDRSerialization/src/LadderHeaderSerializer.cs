@@ -504,7 +504,7 @@ namespace WindLDR.Serialization
                     buffer.RemoveAt(0);
                 }
                 plc.ProgramHeader = progHeader;
-                int temp = plc.GetFunctionAreaSettingsSize();
+                int temp = plc.GetFunctionAreaSettings().FunctionAreaSettingsSize;
                 for (int index = 0; index < plc.GetTimerInformationSize(); ++index)
                 {
                     plc.TimerInformationData[index] = buffer[temp];
@@ -711,7 +711,7 @@ namespace WindLDR.Serialization
                 //pad zeroes and write a successful head 
                 for (int header = 0; header < CODE_HEADER_SIZE; header++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 buffer.Add(plc.GetFunctionAreaSettings().GetFunctionAreaByteArray());
 

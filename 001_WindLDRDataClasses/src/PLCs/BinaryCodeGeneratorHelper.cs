@@ -906,6 +906,8 @@ namespace WindLDR.DataClasses.PLCs
 		{
 			switch (enumOperandTypes)
 			{
+				// M device (the operand table's internal relay rows)
+				case EnumOperandTypes.InternalRelay:
 				// D device
 				case EnumOperandTypes.DataRegister:
 					// Data registers at 8000 and above map to the special register kind (5),
@@ -991,14 +993,17 @@ namespace WindLDR.DataClasses.PLCs
 			{
 				// X device
 				case EnumOperandTypes.NormalOutputRelay:
+				case EnumOperandTypes.InputRelay:
 					return 0;
 
 				// R device
 				case EnumOperandTypes.NormalInputRelay:
+				case EnumOperandTypes.OutputRelay:
 					return 1;
 
 				// B device
 				case EnumOperandTypes.LinkRelay:
+				case EnumOperandTypes.ShiftRegister:
 					return 2;
 
 				// D device

@@ -94,6 +94,44 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
+        /// Turns the program's machine code back into mnemonics, the inverse of
+        /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the
+        /// instruction list, a contact's or coil's device is decoded by the FC6A code generator,
+        /// and the mnemonics are appended to the ladder's list. END (its four zero bytes), or a
+        /// code the list does not hold, ends the program.
+        /// </summary>
+        public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
+        {
+            m_SymbolTable = symboltable;
+            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
+            int programAddress = 0;
+            for (int index = 0; index + 4 <= machineCode.Length; )
+            {
+                InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
+                    && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]);
+                if (info == null)
+                {
+                    break;
+                }
+                int operandSize = 0;
+                switch (info.OperatorID)
+                {
+                    case 1038: case 1039: case 1040: case 1041: case 1042: case 1043:
+                    case 1003: case 1004: case 1007: case 1008:
+                        MacToMnemonicFormatFunctions.LoadGroupImp(mnemonicList, info, m_SymbolTable, ref programAddress, ref operandSize, ref index, machineCode, this);
+                        break;
+                    default:
+                        MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
+                        break;
+                }
+                if (info.OperatorName == "END")
+                {
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
         /// Gets the mnemonic operand from the machine code.
         /// </summary>
         public override string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype = 0)
