@@ -15,6 +15,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
 using WindLDR.PLCCommunication;
+using WindLDR.TagManager;
 using Xunit;
 
 namespace Tests
@@ -73,6 +74,10 @@ namespace Tests
             });
         }
 
+        /// <summary>
+        /// A converted program downloaded to the controller comes back byte-equal and reads back
+        /// into the same mnemonics.
+        /// </summary>
         [Fact]
         public void ProgramDownloadedToTheControllerIsUploadedEqual()
         {
@@ -80,11 +85,28 @@ namespace Tests
             Directory.CreateDirectory(folder);
             try
             {
-                byte[] program = Enumerable.Range(0, 700).Select(i => (byte)(i * 7)).ToArray();
-                byte[] comments = Encoding.ASCII.GetBytes("comment of D0010 and M0000");
+                GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+                WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+                string[] lines = { "LOD I0000", "ORN I0002", "AND M0001", "OUT Q0000" };
+                Ladder ladder = new Ladder();
+                ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+                MnemonicList list = new MnemonicList();
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    list.AddMnemonic(new Mnemonic(new System.Drawing.Point(i, 0), lines[i].Split(' ')[0], lines[i].Split(' ')[1]));
+                }
+                ladder.MainProgram.MnemonicList = list;
+                SymbolTable symbolTable = new SymbolTable(0);
+                TagProvider tagProvider = new TagProvider();
+                tagProvider.AddSymbolTable(symbolTable);
+                new WindLDR.ScreenEntityManager.ScreenManager(symbolTable, tagProvider).AddMainScreen(WindLDR.Globals.Constants.Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), ladder);
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbolTable));
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true));
                 string download = Path.Combine(folder, "Download.cod");
-                File.WriteAllBytes(download, program);
-                File.WriteAllBytes(Path.ChangeExtension(download, ".cmt"), comments);
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(download, ladder, symbolTable, true));
+                byte[] program = File.ReadAllBytes(download);
+                byte[] comments = File.ReadAllBytes(Path.ChangeExtension(download, ".cmt"));
                 string upload = Path.Combine(folder, "Upload.cod");
 
                 WithController(protocol =>
@@ -95,6 +117,12 @@ namespace Tests
 
                 Assert.Equal(program, File.ReadAllBytes(upload));
                 Assert.Equal(comments, File.ReadAllBytes(Path.ChangeExtension(upload, ".cmt")));
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+                Ladder uploaded = new Ladder();
+                uploaded.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(upload, new SymbolTable(-1), 0, uploaded, true, false));
+                Assert.Equal(lines.Concat(new[] { "END" }), Enumerable.Range(0, uploaded.MnemonicList.GetMnemonicCount())
+                    .Select(i => uploaded.MnemonicList.GetMnemonic(i)).Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()));
             }
             finally
             {
