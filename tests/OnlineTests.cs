@@ -121,7 +121,7 @@ namespace Tests
                 Ladder uploaded = new Ladder();
                 uploaded.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
                 Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(upload, new SymbolTable(-1), 0, uploaded, true, false));
-                Assert.Equal(lines.Concat(new[] { "END" }), Enumerable.Range(0, uploaded.MnemonicList.GetMnemonicCount())
+                Assert.Equal(lines, Enumerable.Range(0, uploaded.MnemonicList.GetMnemonicCount())
                     .Select(i => uploaded.MnemonicList.GetMnemonic(i)).Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()));
             }
             finally

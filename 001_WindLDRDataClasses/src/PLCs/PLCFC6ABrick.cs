@@ -97,8 +97,8 @@ namespace WindLDR.DataClasses.PLCs
         /// Turns the program's machine code back into mnemonics, the inverse of
         /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the
         /// instruction list, a contact's or coil's device is decoded by the FC6A code generator,
-        /// and the mnemonics are appended to the ladder's list. END (its four zero bytes), or a
-        /// code the list does not hold, ends the program.
+        /// and the mnemonics are appended to the ladder's list. A code the list does not hold (the
+        /// four zero bytes written for END, which FC6A has not) ends the program.
         /// </summary>
         public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
         {
@@ -123,10 +123,6 @@ namespace WindLDR.DataClasses.PLCs
                     default:
                         MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
                         break;
-                }
-                if (info.OperatorName == "END")
-                {
-                    break;
                 }
             }
         }
