@@ -12,6 +12,14 @@ namespace WindLDR.Globals.Enums
         _064_ModbusSlave_CPU = 64,
         _096_ModbusMaster = 96,
         NoProtocol = 0,
-        DataLinkMaster = 32
+        DataLinkMaster = 32,
+        /// <summary>
+        /// The other mode codes of the FC5A book ports (the MODE codes the port grid shows).
+        /// </summary>
+        Modem = 1,
+        ModbusAsciiSlave = 80,
+        ModbusAsciiMaster = 112,
+        ModbusTcpMaster = 128,
+        ModbusTcpSlave = 144
     }
 }
