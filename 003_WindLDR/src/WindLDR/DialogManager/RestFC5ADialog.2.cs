@@ -42,7 +42,7 @@ namespace WindLDR.DialogManager
 
         byte[] arrInputFunction = new byte[4];
         byte[] arrHscOutput = new byte[4];
-        List<byte[]> listHscParameters = new List<byte[]>(4);
+        List<byte[]> listHscParameters = new List<byte[]>(new byte[4][]);
         byte[] arrCommSelectInput = new byte[9];
         byte[] arrCommTimeOver = new byte[9];
         byte[] arrCommFormat = new byte[9];

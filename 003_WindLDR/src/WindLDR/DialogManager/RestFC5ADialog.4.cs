@@ -74,8 +74,8 @@ namespace WindLDR.DialogManager
                 bool boolIsDataLinkMasterInUse = false;
                 for (int i = 0; i < arrCommMode.Length; i++)
                 {
-                    if ((arrCommMode[i] == (byte)EnumCommunicationMode.DataLinkMaster485)
-                        || (arrCommMode[i] == (byte)EnumCommunicationMode.DataLinkSlave))
+                    if ((arrCommMode[i] == (byte)EnumCommunicationMode.DataLinkMaster)
+                        || (arrCommMode[i] == (byte)EnumCommunicationMode._048_DataLinkSlave_Loop_CPU))
                     {
                         if (i != intCurrentRow)
                         {
@@ -120,7 +120,7 @@ namespace WindLDR.DialogManager
                         // time-over, and a device byte of 0.
                         arrCommSelectInput[intCurrentRow] = 0xff;
                         arrCommTimeOver[intCurrentRow] = 0x32;
-                        arrCommMode[intCurrentRow] = (byte)(EnumCommunicationMode.DataLinkMaster485);
+                        arrCommMode[intCurrentRow] = (byte)(EnumCommunicationMode.DataLinkMaster);
                         arrCommDevice[intCurrentRow] = 0x00;
                         arrCommFormat[intCurrentRow] = dataLinkMasterSettings.byteCommFormat;
 
@@ -140,8 +140,8 @@ namespace WindLDR.DialogManager
                 bool boolIsDataLinkMasterInUse = false;
                 for (int i = 0; i < arrCommMode.Length; i++)
                 {
-                    if ((arrCommMode[i] == (byte)EnumCommunicationMode.DataLinkMaster485)
-                        || (arrCommMode[i] == (byte)EnumCommunicationMode.DataLinkSlave))
+                    if ((arrCommMode[i] == (byte)EnumCommunicationMode.DataLinkMaster)
+                        || (arrCommMode[i] == (byte)EnumCommunicationMode._048_DataLinkSlave_Loop_CPU))
                     {
                         if (i != intCurrentRow)
                         {
@@ -171,7 +171,7 @@ namespace WindLDR.DialogManager
                         arrCommSelectInput[intCurrentRow] = 0xff;
                         arrCommTimeOver[intCurrentRow] = 0x32;
                         arrCommFormat[intCurrentRow] = dataLinkSlaveSettings.byteCommFormat;
-                        arrCommMode[intCurrentRow] = (byte)(EnumCommunicationMode.DataLinkSlave);
+                        arrCommMode[intCurrentRow] = (byte)(EnumCommunicationMode._048_DataLinkSlave_Loop_CPU);
                         // The slave station number is stored in the device byte, which other modes
                         // set to 0.
                         arrCommDevice[intCurrentRow] = (byte)(dataLinkSlaveSettings.stationNo);
@@ -230,7 +230,7 @@ namespace WindLDR.DialogManager
                     commFormat = 0x13;
                 }
 
-                FC5AModbusMasterSettingsDialog modbusMasterSettings = new FC5AModbusMasterSettingsDialog(intCurrentRow + 1, tagManager);
+                FC5AModbusMasterSettingsDialog modbusMasterSettings;
                 ModbusComSettingInfo settingInfo = new ModbusComSettingInfo(retryCount, commTimeOut, commFormat, this.objFAS,
                     arrayModbusMasterDevices, null, null);
 
@@ -298,7 +298,7 @@ namespace WindLDR.DialogManager
 
                     if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_MODBUS_RTU_MASTER")))
                     {
-                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.ModbusRtuMaster;
+                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode._096_ModbusMaster;
                         // RTU and TCP master set the RTU format bit. ASCII master clears it.
                         arrCommFormat[intCurrentRow] = (byte)(settingInfo.Format | (byte)EnumFCOMFormatBitMap.RTU);
 
@@ -363,17 +363,17 @@ namespace WindLDR.DialogManager
                         htModbusInfoLocal.Remove((intCurrentRow + 1));
 
                     if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_USER_PROTOCOL")))
-                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.User;
+                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode._016_UserCommunication;
                     else if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_MODEM_PROTOCOL")))
                         arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.Modem;
                     else if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_MODBUS_RTU_SLAVE")))
-                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.ModbusRtuSlave;
+                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode._064_ModbusSlave_CPU;
                     else if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_MODBUS_ASCII_SLAVE")))
                         arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.ModbusAsciiSlave;
                     else if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_MODBUS_TCP_SLAVE")))
                         arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.ModbusTcpSlave;
                     else
-                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.None;
+                        arrCommMode[intCurrentRow] = (byte)EnumCommunicationMode.NoProtocol;
 
                     arrCommSelectInput[intCurrentRow] = communicationParameterSettingsDialog.byteCommSelectInput;
                     arrCommTimeOver[intCurrentRow] = communicationParameterSettingsDialog.byteCommTimeOver;
@@ -475,7 +475,7 @@ namespace WindLDR.DialogManager
                 }
                 else if (commMode == ConnectionSettings.CommunicationMode.User)
                 {
-                    using (ConnectionSettingsDialog connectionSettingsDialog = new ConnectionSettingsDialog(clientConnections[currentRow], commMode, false, this.tagManager))
+                    using (ConnectionSettingsDialog connectionSettingsDialog = new ConnectionSettingsDialog(clientConnections[currentRow], commMode, this.remoteHostListLocal, clientConnections, currentRow, this.tagManager))
                     {
                         if (connectionSettingsDialog.ShowDialog() == DialogResult.OK)
                         {

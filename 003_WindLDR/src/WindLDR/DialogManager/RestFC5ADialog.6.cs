@@ -102,7 +102,7 @@ namespace WindLDR.DialogManager
             else if (this.rBtnInternalRelayKeep.Checked == true)
             {
                 firstOperand = 0;
-                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.MI, EnumClearKeep.KEEP);
+                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0);
             }
             else
             {
@@ -141,7 +141,7 @@ namespace WindLDR.DialogManager
             else if (this.rBtnShiftRegisterKeep.Checked == true)
             {
                 firstOperand = 0;
-                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, EnumClearKeep.KEEP);
+                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, 0);
             }
             else
             {
@@ -180,7 +180,7 @@ namespace WindLDR.DialogManager
             else if (this.rBtnCounterClear.Checked == true)
             {
                 firstOperand = 0;
-                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, EnumClearKeep.KEEP);
+                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, 0);
             }
             else
             {
@@ -215,7 +215,7 @@ namespace WindLDR.DialogManager
             else if (this.rBtnDataRegisterClear.Checked == true)
             {
                 firstOperand = 0;
-                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, EnumClearKeep.KEEP);
+                lastOperand = this.utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, 0);
             }
             else
             {
@@ -346,7 +346,7 @@ namespace WindLDR.DialogManager
 
             /// Set the User Timer Interrupt.
             if (this.chkUserTimerInterrupt.Checked == true)
-                ((FAS_FC5A_Brick)objFAS).TimerInterruptInterval = (byte)Math.Round(this.nudTimerInterval.Value, MidpointRounding.AwayFromZero);
+                ((FAS_FC5A_Brick)objFAS).TimerInterruptInterval = (byte)Math.Round((decimal)this.nudTimerInterval.Value, MidpointRounding.AwayFromZero);
             else
                 ((FAS_FC5A_Brick)objFAS).TimerInterruptInterval = 0x00;
 
@@ -419,7 +419,7 @@ namespace WindLDR.DialogManager
             /// Set the Clock Cartridge Settings.
 
             ((FAS_FC5A_Brick)objFAS).ClockCartridgeAccuracy =
-                (this.chkEnableClock.Checked == true) ? (byte)Math.Round(this.nudClockAdjustment.Value, MidpointRounding.AwayFromZero) : (byte)0xFF;
+                (this.chkEnableClock.Checked == true) ? (byte)Math.Round((decimal)this.nudClockAdjustment.Value, MidpointRounding.AwayFromZero) : (byte)0xFF;
 
 
              /// Set the Protection Settings.

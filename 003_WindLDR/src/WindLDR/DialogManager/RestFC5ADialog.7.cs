@@ -119,13 +119,13 @@ namespace WindLDR.DialogManager
             else if (((GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) ||
                       (GlobalFunctions.IsFC6ABrickCutDown(GlobalFunctions.PLCType))) &&
                      nInternalRelayStart == 0 &&
-                     nInternalRelayEnd >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay))
+                     nInternalRelayEnd >= utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
             else if (!(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABrickCutDown(GlobalFunctions.PLCType)) &&
                      (nInternalRelayStart == 0) &&
-                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay)))
+                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay, 0)))
             {
                 rBtnInternalRelayKeep.Checked = true;
             }
@@ -159,7 +159,7 @@ namespace WindLDR.DialogManager
                 rBtnShiftRegisterClear.Checked = true;
             }
             else if ((nInternalRelayStart == 0) &&
-                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister)))
+                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister, 0)))
             {
                 rBtnShiftRegisterKeep.Checked = true;
             }
@@ -189,7 +189,7 @@ namespace WindLDR.DialogManager
                 rBtnCounterKeep.Checked = true;
             }
             else if ((nInternalRelayStart == 0) &&
-                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter)))
+                     (nInternalRelayEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter, 0)))
             {
                 rBtnCounterClear.Checked = true;
             }
@@ -220,7 +220,7 @@ namespace WindLDR.DialogManager
                 rBtnDataRegisterKeep.Checked = true;
             }
             else if ((nDataRegStart == 0) &&
-                     (nDataRegEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister)))
+                     (nDataRegEnd == utility.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister, 0)))
             {
                 rBtnDataRegisterClear.Checked = true;
             }
@@ -608,7 +608,7 @@ namespace WindLDR.DialogManager
             if (GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
             {
                 #region For Network Settings
-                txtNetworkHostName.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).NetworkHostName);
+                txtNetworkHostName.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).NetworkHostName);
 
                 // 0x01 selects automatic IP and 0x02 selects IP from data registers. Any other
                 // value selects manual entry. DNS uses the same coding below.
@@ -653,13 +653,13 @@ namespace WindLDR.DialogManager
                 #endregion
 
                 #region For Email Settings
-                txtSMTPServer.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).SmtpServerAddress);
-                txtSenderEmail.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).SenderEmailAddress);
-                txtSenderName.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).SenderName);
+                txtSMTPServer.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).SmtpServerAddress);
+                txtSenderEmail.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).SenderEmailAddress);
+                txtSenderName.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).SenderName);
 
                 chkUseAuthentication.Checked = ((FAS_FC5A_Book)objFAS).SmtpAuthSetting == 1;
-                txtAccountName.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).SmtpAccountName);
-                txtAccountPassword.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).SmtpAccountPassword);
+                txtAccountName.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).SmtpAccountName);
+                txtAccountPassword.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).SmtpAccountPassword);
 
                 // Character sets that are not listed fall back to the ASCII entry. SelectedItem
                 // must match the localized item text exactly, or nothing is selected.
@@ -667,9 +667,9 @@ namespace WindLDR.DialogManager
                 switch (((FAS_FC5A_Book)objFAS).EmailTextCharSet)
                 {
                     case EmailCharacterSet.ASCII: strCharacterSet = xmlResourceManager.GetMLString("EMAIL_CHAR_SET_ASCII"); break;
-                    case EmailCharacterSet.Japanese: strCharacterSet = xmlResourceManager.GetMLString("EMAIL_CHAR_SET_JAPANESE"); break;
-                    case EmailCharacterSet.Chinese: strCharacterSet = xmlResourceManager.GetMLString("CHAR_SET_CHINESE"); break;
-                    case EmailCharacterSet.European: strCharacterSet = xmlResourceManager.GetMLString("CHAR_SET_EUROPEAN"); break;
+                    case EmailCharacterSet.ISO2022JP: strCharacterSet = xmlResourceManager.GetMLString("EMAIL_CHAR_SET_JAPANESE"); break;
+                    case EmailCharacterSet.GB2312: strCharacterSet = xmlResourceManager.GetMLString("CHAR_SET_CHINESE"); break;
+                    case EmailCharacterSet.ISO88591: strCharacterSet = xmlResourceManager.GetMLString("CHAR_SET_EUROPEAN"); break;
                     case EmailCharacterSet.Unicode: strCharacterSet = xmlResourceManager.GetMLString("EMAIL_CHAR_SET_UNICODE"); break;
                     default: strCharacterSet = xmlResourceManager.GetMLString("EMAIL_CHAR_SET_ASCII"); break;
                 }
@@ -708,7 +708,7 @@ namespace WindLDR.DialogManager
 
                 #region For SNTP Settings
                 chkEnableSntpAdjustment.Checked = ((FAS_FC5A_Book)objFAS).SntpSetting == 1;
-                txtSntpServerName.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).SntpServerAddress);
+                txtSntpServerName.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).SntpServerAddress);
                 NudSNTPServerPort.Value = ((FAS_FC5A_Book)objFAS).SntpServerPort;
                 // The stored date and time bytes are used directly as combo box indexes, so they
                 // must be within each item list.
@@ -744,13 +744,13 @@ namespace WindLDR.DialogManager
                         case CommunicationMode.Unused:
                             strCommMode = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_UNUSED_0");
                             break;
-                        case CommunicationMode.UserCommunication:
+                        case CommunicationMode.User:
                             strCommMode = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_USER_SERVER_0");
                             break;
-                        case CommunicationMode.ModbusTCPIP:
+                        case CommunicationMode.Modbus:
                             strCommMode = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_MODBUS_SERVER_0");
                             break;
-                        case CommunicationMode.MaintenanceCommunication:
+                        case CommunicationMode.Maintenance:
                             strCommMode = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_MAINTENANCE_SERVER_0");
                             break;
                         default:
@@ -778,10 +778,10 @@ namespace WindLDR.DialogManager
                         case CommunicationMode.Unused:
                             strCommMode = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_UNUSED_0");
                             break;
-                        case CommunicationMode.UserCommunication:
+                        case CommunicationMode.User:
                             strCommMode = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_USER_CLIENT_0");
                             break;
-                        case CommunicationMode.ModbusTCPIP:
+                        case CommunicationMode.Modbus:
                             strCommMode = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_MODBUS_CLIENT_0");
                             break;
                         default:
@@ -801,8 +801,8 @@ namespace WindLDR.DialogManager
                 // Bit 0x02 enables the web server and bit 0x01 enables SSL.
                 chkEnableWebServer.Checked = (((FAS_FC5A_Book)objFAS).EnableWSOptions & 0x02).Equals(0x02);
                 chkEnableSSL.Checked = (((FAS_FC5A_Book)objFAS).EnableWSOptions & 0x01).Equals(0x01);
-                txtWebServerUserName.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).WebServerUserName);
-                txtwebServerPassword.Text = GetStringFromByteArray(((FAS_FC5A_Book)objFAS).WebServerPassword);
+                txtWebServerUserName.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).WebServerUserName);
+                txtwebServerPassword.Text = GlobalFunctions.ByteArrayToString(((FAS_FC5A_Book)objFAS).WebServerPassword);
                 // The port is read from the first two bytes of the stored array in machine byte
                 // order.
                 nudWebServerPort.Value = System.BitConverter.ToUInt16(((FAS_FC5A_Book)objFAS).WebServerPortNumber, 0);

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using static WindLDR.DataClasses.PLCs.FunctionAreaSettings.ConnectionSettings;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -493,7 +494,7 @@ namespace WindLDR.DialogManager
             //device settings
             if (chkUserTimerInterrupt.Checked)
             {
-                ((FAS_FC5A_Book)objFAS).TimerInterruptInterval = (byte)Math.Round(nudTimerInterval.Value, MidpointRounding.AwayFromZero);
+                ((FAS_FC5A_Book)objFAS).TimerInterruptInterval = (byte)Math.Round((decimal)nudTimerInterval.Value, MidpointRounding.AwayFromZero);
             }
             else
             {
@@ -578,7 +579,7 @@ namespace WindLDR.DialogManager
             // half away from zero, so 2.5 becomes 3.
             if (chkEnableClock.Checked)
             {
-                ((FAS_FC5A_Book)objFAS).ClockCartridgeAccuracy = (byte)Math.Round(nudClockAdjustment.Value, MidpointRounding.AwayFromZero);
+                ((FAS_FC5A_Book)objFAS).ClockCartridgeAccuracy = (byte)Math.Round((decimal)nudClockAdjustment.Value, MidpointRounding.AwayFromZero);
             }
             else
             {
@@ -683,7 +684,7 @@ namespace WindLDR.DialogManager
             // Network, e-mail, SNTP, connection and web server settings apply only to FC5A_D32S3.
             if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D32S3)
             {
-                ((FAS_FC5A_Book)objFAS).NetworkHostName = GetByteArrayFromString(txtNetworkHostName.Text, ((FAS_FC5A_Book)objFAS).NetworkHostName.Length);
+                ((FAS_FC5A_Book)objFAS).NetworkHostName = GlobalFunctions.GetByteArrayFromString(txtNetworkHostName.Text, ((FAS_FC5A_Book)objFAS).NetworkHostName.Length);
                 // The DHCP modes are 0 for manual, 1 for auto and 2 for any other selection. DNS
                 // uses the same scheme below.
                 if (chkIpAddressManual.Checked)
@@ -716,22 +717,22 @@ namespace WindLDR.DialogManager
                 ((FAS_FC5A_Book)objFAS).NetworkPrimaryDns = this.txtPrimaryDns.GetAddressBytes();
                 ((FAS_FC5A_Book)objFAS).NetworkSecondaryDns = this.txtSecondaryDns.GetAddressBytes();
 
-                ((FAS_FC5A_Book)objFAS).SmtpServerAddress = GetByteArrayFromString(txtSMTPServer.Text, ((FAS_FC5A_Book)objFAS).SmtpServerAddress.Length);
-                ((FAS_FC5A_Book)objFAS).SenderEmailAddress = GetByteArrayFromString(txtSenderEmail.Text, ((FAS_FC5A_Book)objFAS).SenderEmailAddress.Length);
-                ((FAS_FC5A_Book)objFAS).SenderName = GetByteArrayFromString(txtSenderName.Text, ((FAS_FC5A_Book)objFAS).SenderName.Length);
+                ((FAS_FC5A_Book)objFAS).SmtpServerAddress = GlobalFunctions.GetByteArrayFromString(txtSMTPServer.Text, ((FAS_FC5A_Book)objFAS).SmtpServerAddress.Length);
+                ((FAS_FC5A_Book)objFAS).SenderEmailAddress = GlobalFunctions.GetByteArrayFromString(txtSenderEmail.Text, ((FAS_FC5A_Book)objFAS).SenderEmailAddress.Length);
+                ((FAS_FC5A_Book)objFAS).SenderName = GlobalFunctions.GetByteArrayFromString(txtSenderName.Text, ((FAS_FC5A_Book)objFAS).SenderName.Length);
                 // With authentication off, the account name and password are overwritten with the
                 // encoding of an empty string so older credentials are not kept.
                 if (chkUseAuthentication.Checked)
                 {
                     ((FAS_FC5A_Book)objFAS).SmtpAuthSetting = 0x01;
-                    ((FAS_FC5A_Book)objFAS).SmtpAccountName = GetByteArrayFromString(txtAccountName.Text, ((FAS_FC5A_Book)objFAS).SmtpAccountName.Length);
-                    ((FAS_FC5A_Book)objFAS).SmtpAccountPassword = GetByteArrayFromString(txtAccountPassword.Text, ((FAS_FC5A_Book)objFAS).SmtpAccountPassword.Length);
+                    ((FAS_FC5A_Book)objFAS).SmtpAccountName = GlobalFunctions.GetByteArrayFromString(txtAccountName.Text, ((FAS_FC5A_Book)objFAS).SmtpAccountName.Length);
+                    ((FAS_FC5A_Book)objFAS).SmtpAccountPassword = GlobalFunctions.GetByteArrayFromString(txtAccountPassword.Text, ((FAS_FC5A_Book)objFAS).SmtpAccountPassword.Length);
                 }
                 else
                 {
                     ((FAS_FC5A_Book)objFAS).SmtpAuthSetting = 0x00;
-                    ((FAS_FC5A_Book)objFAS).SmtpAccountName = GetByteArrayFromString(string.Empty, ((FAS_FC5A_Book)objFAS).SmtpAccountName.Length);
-                    ((FAS_FC5A_Book)objFAS).SmtpAccountPassword = GetByteArrayFromString(string.Empty, ((FAS_FC5A_Book)objFAS).SmtpAccountPassword.Length);
+                    ((FAS_FC5A_Book)objFAS).SmtpAccountName = GlobalFunctions.GetByteArrayFromString(string.Empty, ((FAS_FC5A_Book)objFAS).SmtpAccountName.Length);
+                    ((FAS_FC5A_Book)objFAS).SmtpAccountPassword = GlobalFunctions.GetByteArrayFromString(string.Empty, ((FAS_FC5A_Book)objFAS).SmtpAccountPassword.Length);
                 }
 
                 if (chkUseDRForEMailSettings.Checked)
@@ -754,19 +755,19 @@ namespace WindLDR.DialogManager
                 }
                 else if (cmbCharacterSet.SelectedItem.ToString() == xmlResourceManager.GetMLString("EMAIL_CHAR_SET_JAPANESE"))
                 {
-                    emailCharacterSet = EmailCharacterSet.JAPANESE;
+                    emailCharacterSet = EmailCharacterSet.ISO2022JP;
                 }
                 else if (cmbCharacterSet.SelectedItem.ToString() == xmlResourceManager.GetMLString("CHAR_SET_CHINESE"))
                 {
-                    emailCharacterSet = EmailCharacterSet.SIMPLIFIED_CHINESE;
+                    emailCharacterSet = EmailCharacterSet.GB2312;
                 }
                 else if (cmbCharacterSet.SelectedItem.ToString() == xmlResourceManager.GetMLString("CHAR_SET_EUROPEAN"))
                 {
-                    emailCharacterSet = EmailCharacterSet.EUROPEAN;
+                    emailCharacterSet = EmailCharacterSet.ISO88591;
                 }
                 ((FAS_FC5A_Book)objFAS).EmailTextCharSet = emailCharacterSet;
 
-                EmailTextEncodingType emailTextEncodingType = EmailTextEncodingType.PLAIN;
+                EmailTextEncodingType emailTextEncodingType = EmailTextEncodingType.None;
                 if (cmbEncodingType.SelectedItem.ToString() == xmlResourceManager.GetMLString("EMAIL_ENCODING_BASE64"))
                 {
                     emailTextEncodingType = EmailTextEncodingType.Base64;
@@ -782,7 +783,7 @@ namespace WindLDR.DialogManager
 
                 // The separator is derived from the decimal-symbol combo: a comma decimal symbol
                 // means a comma separator, and anything else means TAB.
-                EnumEmailSeperator seperator = EnumEmailSeperator.TAB;
+                EnumEmailSeperator seperator = EnumEmailSeperator.TabChar;
                 if (cmbDecimalSymbol.SelectedItem.ToString() == xmlResourceManager.GetMLString("DECIMAL_SYMBOL_COMMA"))
                 {
                     seperator = EnumEmailSeperator.Comma;
@@ -792,7 +793,7 @@ namespace WindLDR.DialogManager
                 if (chkEnableSntpAdjustment.Checked)
                 {
                     ((FAS_FC5A_Book)objFAS).SntpSetting = 0x01;
-                    ((FAS_FC5A_Book)objFAS).SntpServerAddress = GetByteArrayFromString(txtSntpServerName.Text, ((FAS_FC5A_Book)objFAS).SntpServerAddress.Length);
+                    ((FAS_FC5A_Book)objFAS).SntpServerAddress = GlobalFunctions.GetByteArrayFromString(txtSntpServerName.Text, ((FAS_FC5A_Book)objFAS).SntpServerAddress.Length);
                     ((FAS_FC5A_Book)objFAS).SntpUpdateDate = (byte)cmbSntpAdjustDate.SelectedIndex;
 
                     // Date index 0 forces the update time to 0, and the time combo is ignored.
@@ -810,7 +811,7 @@ namespace WindLDR.DialogManager
                 else
                 {
                     ((FAS_FC5A_Book)objFAS).SntpSetting = 0x00;
-                    ((FAS_FC5A_Book)objFAS).SntpServerAddress = GetByteArrayFromString(string.Empty, ((FAS_FC5A_Book)objFAS).SntpServerAddress.Length);
+                    ((FAS_FC5A_Book)objFAS).SntpServerAddress = GlobalFunctions.GetByteArrayFromString(string.Empty, ((FAS_FC5A_Book)objFAS).SntpServerAddress.Length);
                     ((FAS_FC5A_Book)objFAS).SntpUpdateDate = 0;
                     ((FAS_FC5A_Book)objFAS).SntpUpdateTime = 0;
                     ((FAS_FC5A_Book)objFAS).SntpTimeZone = 0;
@@ -840,7 +841,7 @@ namespace WindLDR.DialogManager
                 {
                     string strSelectedItem = dgvServerConnections.Rows[i].Cells[ColConnectionCommunicationType].Value.ToString();
                     var selectedItemMode = GetConnectionCommunicationMode(dgvServerConnections, strSelectedItem);
-                    if (CommunicationMode.HostLink == selectedItemMode)
+                    if (CommunicationMode.Maintenance == selectedItemMode)
                     {
                         serverConnections[i].Initialize(selectedItemMode);
                     }
@@ -853,14 +854,14 @@ namespace WindLDR.DialogManager
                     string strSelectedItem = this.dgvClientConnections.Rows[i].Cells[ColConnectionCommunicationType].Value.ToString();
 
                     var selectedItemMode = GetConnectionCommunicationMode(dgvClientConnections, strSelectedItem);
-                    if (CommunicationMode.HostLink == selectedItemMode)
+                    if (CommunicationMode.Maintenance == selectedItemMode)
                     {
                         clientConnections[i].Initialize(selectedItemMode); //HostLink
                     }
 
                     // Modbus information for client connection i is keyed i+8, after the 8 server
                     // connections. It is dropped for any client that is not ModbusRTU.
-                    if (CommunicationMode.ModbusRTU != selectedItemMode)
+                    if (CommunicationMode.Modbus != selectedItemMode)
                     {
                         this.htModbusInfoLocal.Remove(i + 8);
                     }
@@ -896,15 +897,15 @@ namespace WindLDR.DialogManager
 
                     //lsb bit is reserved to enable ssl 
                     ((FAS_FC5A_Book)objFAS).EnableWSOptions = (byte)(((FAS_FC5A_Book)objFAS).EnableWSOptions | (chkEnableSSL.Checked ? 0x01 : 0x00));
-                    ((FAS_FC5A_Book)objFAS).WebServerUserName = GetByteArrayFromString(this.txtWebServerUserName.Text, ((FAS_FC5A_Book)objFAS).WebServerUserName.Length);
-                    ((FAS_FC5A_Book)objFAS).WebServerPassword = GetByteArrayFromString(this.txtwebServerPassword.Text, ((FAS_FC5A_Book)objFAS).WebServerPassword.Length);
+                    ((FAS_FC5A_Book)objFAS).WebServerUserName = GlobalFunctions.GetByteArrayFromString(this.txtWebServerUserName.Text, ((FAS_FC5A_Book)objFAS).WebServerUserName.Length);
+                    ((FAS_FC5A_Book)objFAS).WebServerPassword = GlobalFunctions.GetByteArrayFromString(this.txtwebServerPassword.Text, ((FAS_FC5A_Book)objFAS).WebServerPassword.Length);
                     ((FAS_FC5A_Book)objFAS).WebServerPortNumber = BitConverter.GetBytes((ushort)nudWebServerPort.Value);
                 }
                 else
                 {
                     ((FAS_FC5A_Book)objFAS).EnableWSOptions = 0x00;
-                    ((FAS_FC5A_Book)objFAS).WebServerUserName = GetByteArrayFromString(defaultUserName, ((FAS_FC5A_Book)objFAS).WebServerUserName.Length);
-                    ((FAS_FC5A_Book)objFAS).WebServerPassword = GetByteArrayFromString(defaultPassword, ((FAS_FC5A_Book)objFAS).WebServerPassword.Length);
+                    ((FAS_FC5A_Book)objFAS).WebServerUserName = GlobalFunctions.GetByteArrayFromString(defaultUserName, ((FAS_FC5A_Book)objFAS).WebServerUserName.Length);
+                    ((FAS_FC5A_Book)objFAS).WebServerPassword = GlobalFunctions.GetByteArrayFromString(defaultPassword, ((FAS_FC5A_Book)objFAS).WebServerPassword.Length);
                     ((FAS_FC5A_Book)objFAS).WebServerPortNumber = new byte[] { 80, 0x00 };
                 }
             }

@@ -721,6 +721,15 @@ namespace WindLDR.DialogManager
                 }
                 return functionAreaSettings;
             }
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Book)
+            {
+                using (RestFC5ADialog dialog = new RestFC5ADialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, isEmailEditorModified, tagManager, program))
+                {
+                    dialog.GetFC5ABookFASEvent += settings => functionAreaSettings = settings;
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
             if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))
             {
                 throw NotInProject("function area settings host for this PLC family");
