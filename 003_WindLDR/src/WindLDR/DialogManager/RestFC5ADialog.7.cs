@@ -823,7 +823,7 @@ namespace WindLDR.DialogManager
                 else
                 {
                     cmbRedirectTarget.SelectedIndex = cmbRedirectTarget.Items.IndexOf(((FAS_FC5A_Book)objFAS).RedirectLocation);
-                    if (cmbRedirectTarget.SelectedIndex == -1)
+                    if (cmbRedirectTarget.SelectedIndex == -1 && cmbRedirectTarget.Items.Count > 1)
                     {
                         cmbRedirectTarget.SelectedIndex = 1;
                     }
@@ -834,7 +834,7 @@ namespace WindLDR.DialogManager
 
                 // A language that is not in the list falls back to the first entry.
                 cmbLanguage.SelectedIndex = cmbLanguage.FindStringExact(((FAS_FC5A_Book)objFAS).WebServerSelectedLanguage);
-                if (cmbLanguage.SelectedIndex == -1)
+                if (cmbLanguage.SelectedIndex == -1 && cmbLanguage.Items.Count > 0)
                 {
                     cmbLanguage.SelectedIndex = 0;
                 }

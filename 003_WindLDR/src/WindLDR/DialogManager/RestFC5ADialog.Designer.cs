@@ -195,16 +195,22 @@ namespace WindLDR.DialogManager
             // 
             this.dgvKeyMatrixSettings = new DataGridViewX();
             SetGrid(this.dgvKeyMatrixSettings, "dgvKeyMatrixSettings", 10, 160);
-            this.dgvKeyMatrixSettings.Columns.AddRange(new DataGridViewColumn[] {
-                new DataGridViewCheckBoxColumn { Name = "colKeyMatrixSet", Width = 40 },
-                new DataGridViewTextBoxColumn { Name = "colFirstInput", Width = 100 },
-                new DataGridViewButtonColumn { Name = "btnFirstInput", Width = 30 },
-                new DataGridViewTextBoxColumn { Name = "colNumberOfInputs", Width = 90 },
-                new DataGridViewTextBoxColumn { Name = "colFirstOutput", Width = 100 },
-                new DataGridViewButtonColumn { Name = "btnFirstOutput", Width = 30 },
-                new DataGridViewTextBoxColumn { Name = "colNumberofOutputs", Width = 90 },
-                new DataGridViewTextBoxColumn { Name = "colInternalRelay", Width = 100 },
-                new DataGridViewButtonColumn { Name = "btnFirstInternalRelay", Width = 30 } });
+            this.colKeyMatrixSet = new DataGridViewCheckBoxColumn { Name = "colKeyMatrixSet", Width = 40 };
+            this.colFirstInput = new DataGridViewTextBoxColumn { Name = "colFirstInput", Width = 100 };
+            this.btnFirstInput = new DataGridViewButtonColumn { Name = "btnFirstInput", Width = 30 };
+            this.colNumberOfInputs = new DataGridViewComboBoxColumn { Name = "colNumberOfInputs", Width = 90, FlatStyle = FlatStyle.Flat };
+            this.colFirstOutput = new DataGridViewTextBoxColumn { Name = "colFirstOutput", Width = 100 };
+            this.btnFirstOutput = new DataGridViewButtonColumn { Name = "btnFirstOutput", Width = 30 };
+            this.colNumberofOutputs = new DataGridViewComboBoxColumn { Name = "colNumberofOutputs", Width = 90, FlatStyle = FlatStyle.Flat };
+            this.colInternalRelay = new DataGridViewTextBoxColumn { Name = "colInternalRelay", Width = 100 };
+            this.btnFirstInternalRelay = new DataGridViewButtonColumn { Name = "btnFirstInternalRelay", Width = 30 };
+            for (int i = 0; i <= 16; i++)
+            {
+                this.colNumberOfInputs.Items.Add(i.ToString());
+                this.colNumberofOutputs.Items.Add(i.ToString());
+            }
+            this.dgvKeyMatrixSettings.Columns.AddRange(new DataGridViewColumn[] { this.colKeyMatrixSet, this.colFirstInput, this.btnFirstInput, this.colNumberOfInputs,
+                this.colFirstOutput, this.btnFirstOutput, this.colNumberofOutputs, this.colInternalRelay, this.btnFirstInternalRelay });
             this.tbCtrlPanelKeyMatrix.Controls.Add(this.dgvKeyMatrixSettings);
             // 
             // Cartridges page: clock cartridge, memory cartridge download, AS-Interface master.
@@ -322,8 +328,10 @@ namespace WindLDR.DialogManager
             this.cmbEncodingType = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList };
             this.cmbDecimalSymbol = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList };
             this.cmbSeperator = new ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList };
+            this.cmbSeperator.Items.AddRange(new object[] { ",", ";" });
             this.chkUseDRForEMailSettings = new CheckBoxItem("chkUseDRForEMailSettings", "Use data registers for the e-mail settings");
             this.txtUseDRForEMailSettings = new TagTextBox();
+            this.btnUseDRForEMailSettings = new ButtonX();
             this.lblDRForEMailSettingsRange = new LabelItem("lblDRForEMailSettingsRange", "");
             this.tbpanelEmail = ItemPage(this.tabControlPanel2, 10, 480, new BaseItem[] {
                 LabeledRow(new LabelX(), "lblSMTPServer", "SMTP Server:", this.txtSMTPServer, "txtSMTPServer"),
@@ -337,7 +345,8 @@ namespace WindLDR.DialogManager
                 LabeledRow(new LabelX(), "lblEncodingType", "Encoding:", this.cmbEncodingType, "cmbEncodingType"),
                 LabeledRow(new LabelX(), "lblDecimalSymbol", "Decimal Symbol:", this.cmbDecimalSymbol, "cmbDecimalSymbol"),
                 LabeledRow(new LabelX(), "lblSeperator", "Separator:", this.cmbSeperator, "cmbSeperator"),
-                this.chkUseDRForEMailSettings, Row(new ItemContainer(), "drForEmailContainer", Host(Sized(this.txtUseDRForEMailSettings, "txtUseDRForEMailSettings", 120)), this.lblDRForEMailSettingsRange) });
+                this.chkUseDRForEMailSettings, Row(new ItemContainer(), "drForEmailContainer", Host(Sized(this.txtUseDRForEMailSettings, "txtUseDRForEMailSettings", 120)),
+                    Host(Sized(this.btnUseDRForEMailSettings, "btnUseDRForEMailSettings", 25, "...")), this.lblDRForEMailSettingsRange) });
             // 
             // Network management page: SNTP server, time zone, automatic adjustment.
             // 
