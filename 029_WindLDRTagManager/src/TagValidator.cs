@@ -3369,4 +3369,19 @@ namespace WindLDR.TagManager
             return ConfigurationManager.Instance.GetDependentOperand(instructionID, operandNumber, dataType);
         }
     }
+
+    /// <summary>
+    /// Results of TagValidator.ValidateAllocationNumberByPLCRange.
+    /// </summary>
+    public enum EnumAllocationNumberRetVals
+    {
+        /// <summary>No range of the controller holds the number.</summary>
+        E_OUT_OF_PLC_OPERAND_RANGE = 0,
+        /// <summary>The number is in a range of the controller.</summary>
+        E_SUCCESS = 1,
+        /// <summary>Not a valid address of an octal-numbered range, or a bad bit part.</summary>
+        E_INVALID_ORIGIN_AND_ORIGIN_BASE = 2,
+        /// <summary>The controller has no device of this type character.</summary>
+        E_INVALID_TYPE_CHARACTER = 3,
+    }
 }

@@ -53,7 +53,7 @@ namespace WindLDR.DialogManager
                     // is reported as an invalid data register address.
                     if (GlobalFunctions.IsValidAllocationNumber(this.txtDRAllocation.Text))
                     {
-                        HelperFunctions.ShowError((int)EnumErrorCode.INVALID_DR_ALLOC_NO, this.txtDRAllocation.Text);
+                        HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.INVALIDALLOCATIONNUMBER1, this.txtDRAllocation.Text, string.Empty);
                         this.txtDRAllocation.Focus();
                         this.txtDRAllocation.SelectAll();
                         return;
@@ -103,7 +103,7 @@ namespace WindLDR.DialogManager
             {
                 if (!OperandRangeCheckOnFC4ACompatibleMode())
                 {
-                    HelperFunctions.ShowError((int)EnumErrorCode.ALLOCATION_NOT_IN_RANGE, this.txtDRAllocation.Text);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.HEXALLOCATIONNUMBER, this.txtDRAllocation.Text, string.Empty);
                     this.txtDRAllocation.Focus();
                     this.txtDRAllocation.SelectAll();
                     return;
@@ -113,7 +113,7 @@ namespace WindLDR.DialogManager
             {
                 if (!validator.OperandRangeCheck(tbx.Text, EnumDataTypes.NoDataType, (uint)repeat))
                 {
-                    HelperFunctions.ShowError((int)EnumErrorCode.ALLOCATION_NOT_IN_RANGE, this.txtDRAllocation.Text);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.HEXALLOCATIONNUMBER, this.txtDRAllocation.Text, string.Empty);
                     this.txtDRAllocation.Focus();
                     this.txtDRAllocation.SelectAll();
                     return;
@@ -189,7 +189,7 @@ namespace WindLDR.DialogManager
                 // The write relay must have room for 3 consecutive relays.
                 if (!validator.OperandRangeCheck(this.txtRelayForWriteParameter.Text, EnumDataTypes.NoDataType, 3))
                 {
-                    HelperFunctions.ShowError((int)EnumErrorCode.ALLOCATION_NOT_IN_RANGE, this.txtRelayForWriteParameter.Text);
+                    HelperFunctions.ShowError(WLRNV4CommonDialog.Functions.CommonErrorCodes.HEXALLOCATIONNUMBER, this.txtRelayForWriteParameter.Text, string.Empty);
                     this.txtRelayForWriteParameter.Focus();
                     this.txtRelayForWriteParameter.SelectAll();
                     return;
@@ -408,7 +408,7 @@ namespace WindLDR.DialogManager
                     // A spinner with one decimal place means the value is held in tenths, so it is
                     // scaled by 10 to match the check in btnOK_Click.
                     if (row.Cells[8].Value != null)
-                        roa = ((((SuperGridControl)dgvConfigureParameterAnalogCartridges).PrimaryGrid.Rows[i] as GridRow).Cells[8].EditControl as NumericUpDown).DecimalPlaces == 1 ? Convert.ToInt32(Convert.ToDecimal(row.Cells[8].Value) * 10) : Convert.ToInt32(row.Cells[8].Value);
+                        roa = ((((SuperGridControl)dgvConfigureParameterAnalogCartridges).PrimaryGrid.Rows[i] as GridRow).Cells[8].EditControl as System.Windows.Forms.NumericUpDown).DecimalPlaces == 1 ? Convert.ToInt32(Convert.ToDecimal(row.Cells[8].Value) * 10) : Convert.ToInt32(row.Cells[8].Value);
 
                     // For Binary data on FC6A-J8CU1, the minimum and maximum are forced to 1 and
                     // 4, whatever the grid shows.
@@ -421,7 +421,7 @@ namespace WindLDR.DialogManager
 
                     int roo = 0;
                     if (row.Cells[9].Value != null)
-                        roo = ((((SuperGridControl)dgvConfigureParameterAnalogCartridges).PrimaryGrid.Rows[i] as GridRow).Cells[9].EditControl as NumericUpDown).DecimalPlaces == 1 ? Convert.ToInt32(Convert.ToDecimal(row.Cells[9].Value) * 10) : Convert.ToInt32(row.Cells[9].Value);
+                        roo = ((((SuperGridControl)dgvConfigureParameterAnalogCartridges).PrimaryGrid.Rows[i] as GridRow).Cells[9].EditControl as System.Windows.Forms.NumericUpDown).DecimalPlaces == 1 ? Convert.ToInt32(Convert.ToDecimal(row.Cells[9].Value) * 10) : Convert.ToInt32(row.Cells[9].Value);
 
 
                     if (selectedModuleType == "FC6A-J8CU1" && row.Cells[4].Value.ToString() == xmlResourceManager.GetMLString("IDS_ANST_12BIT", "Binary data"))

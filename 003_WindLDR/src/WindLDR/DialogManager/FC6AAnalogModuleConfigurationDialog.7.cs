@@ -37,7 +37,7 @@ namespace WindLDR.DialogManager
             // ValidateAllocationNumberByPLCRange takes allocationNumber by ref, so later checks
             // and the labels use the value it may have normalised.
             if (objTagValidator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref allocationNumber) == 
-                (int)TagValidator.AllocationNumberStatus.OutOfRange)
+                (int)EnumAllocationNumberRetVals.E_OUT_OF_PLC_OPERAND_RANGE)
             {
                 isValidAllocationNumber = false;
             }
@@ -405,7 +405,7 @@ namespace WindLDR.DialogManager
 
         private void FC6AAnalogParametersConfigurationDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {   
-            GlobalFunctions.ShowHelp(this, HelpFileType.NXHelpFile, HelpIndex.ANALOGMODULE);
+            GlobalFunctions.ShowHelp(this, HelpFileType.NXHelpFile, Globals.Constants.HelpTopicID.AnalogParametersConfiguration);
         }
 
         private void SetDataAllocation(ref Dictionary<string, string> dicDataAllocationRange, ref Dictionary<string, string> dicInterRelayDataAllocationRange, ref List<string> parametersList, 
@@ -590,7 +590,7 @@ namespace WindLDR.DialogManager
                     case EnumOperandTypes.DataRegister:
                     case EnumOperandTypes.InterRelayTempSetting:
                         if (TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref operand) !=
-                            (int)TagValidator.AllocationNumberStatus.Valid)
+                            (int)EnumAllocationNumberRetVals.E_SUCCESS)
                             return false;
                         continue;
 

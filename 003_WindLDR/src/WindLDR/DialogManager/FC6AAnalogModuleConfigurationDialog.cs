@@ -1,11 +1,182 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.ResourceManagement;
 
 namespace WindLDR.DialogManager
 {
     public partial class FC6AAnalogModuleConfigurationDialog : Form
     {
+        /// <summary>
+        /// Opens the settings of the analog expansion module moduleType (for example "FC6A-J4CN1")
+        /// fitted at slotNo of line nodeNumber. analogModuleSettings is the module's settings
+        /// record in the function area settings (the layout ConvertDialogToFAS writes); OK writes
+        /// the edited record back to the project's function area settings.
+        /// </summary>
+        public FC6AAnalogModuleConfigurationDialog(ILadder ladder, ITagProvider tagManager, int symbolTableID, string moduleType,
+            string actualModuleName, int nodeNumber, int slotNo, byte[] analogModuleSettings)
+        {
+            InitializeComponent();
+
+            this.ladder = ladder;
+            this.tagManager = tagManager;
+            this.symbolTableID = symbolTableID;
+            selectedModuleType = moduleType;
+            actualSelectionModuleName = actualModuleName;
+            selectedNodeNumber = nodeNumber;
+            selectedSlotNo = slotNo;
+            this.analogModuleSettings = analogModuleSettings;
+            functionTableGrid = dgvConfigureParameterAnalogCartridges.PrimaryGrid;
+
+            InitializeParameteSettingGrid();
+            InitializeFC4ACompatibleMode();
+
+            // The data register and the write relay are read from where ConvertDialogToFAS
+            // stores them: on FC6A book-type PLCs at 118 (2 bytes), otherwise at 120 (4 bytes),
+            // and the relay right after.
+            bool isBook = GlobalFunctions.IsUnderFC6ABook(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABookCutDown(GlobalFunctions.PLCType);
+            int index = isBook ? 118 : 120;
+            int drAllocationValue = isBook ? BitConverter.ToUInt16(analogModuleSettings, index) : BitConverter.ToInt32(analogModuleSettings, index);
+            string drAllocation = string.Format("D{0}", drAllocationValue.ToString("0000"));
+            txtDRAllocation.Text = GlobalFunctions.IsHGxG_V(GlobalFunctions.PLCType) ? GlobalFunctions.ConvertAllocationNumberToNV4(drAllocation) : drAllocation;
+            if ((analogModuleSettings[5] & 0x80) != 0)
+            {
+                txtRelayForWriteParameter.Text = string.Format("M{0}", BitConverter.ToUInt16(analogModuleSettings, index + (isBook ? 2 : 4)).ToString("0000"));
+            }
+            ConvertDataToDialog();
+
+            MultiLanguage.Default.UpdateStrings(this);
+            Text = string.Format(Text, selectedSlotNo);
+            lblAnalogCartridgeType.Text = string.Format(xmlResourceManager.GetMLString("ANALOG_PARAMETERS_CONFIGURATION_DIALOGUE_TYPE_FOR_ANALOG_CATRIDGE", "Type: {0}"), actualSelectionModuleName);
+        }
+
+        /// <summary>
+        /// Column indexes of the function table named by the code.
+        /// </summary>
+        private enum ColumnNameIndexEnum
+        {
+            CoefStartTimeIndex = 2,
+        }
+
+        /// <summary>
+        /// Bit 6 of a channel's first settings byte: set (Digital) when the channel's values are
+        /// unsigned words.
+        /// </summary>
+        private enum EnumSignalDataType
+        {
+            Digital = (int)WindLDR.Globals.Enums.FC6AExpansionModuleDataType.WORD >> 6,
+        }
+
+        /// <summary>
+        /// The FC4A compatible modes map the module's registers from the start register by these
+        /// offsets, one per register of repeat (data and status of each channel, then its
+        /// parameters). The FC4A layouts are not in the repository: the registers are taken one
+        /// after the other, as many as the module needs at most.
+        /// </summary>
+        private static readonly Dictionary<string, uint[]> FC4ACompatibleModeDeviceOffset = new Dictionary<string, uint[]>
+        {
+            { "FC4A-J2A1", Enumerable.Range(0, 12).Select(i => (uint)i).ToArray() },
+            { "FC4A-J4CN1", Enumerable.Range(0, 28).Select(i => (uint)i).ToArray() },
+            { "FC4A-J8C1", Enumerable.Range(0, 56).Select(i => (uint)i).ToArray() },
+            { "FC4A-J8AT1", Enumerable.Range(0, 80).Select(i => (uint)i).ToArray() },
+            { "FC4A-K4A1", Enumerable.Range(0, 24).Select(i => (uint)i).ToArray() },
+            { "FC4A-K1A1", Enumerable.Range(0, 12).Select(i => (uint)i).ToArray() },
+            { "FC4A-K2C1", Enumerable.Range(0, 12).Select(i => (uint)i).ToArray() },
+            { "FC4A-L03A1", Enumerable.Range(0, 18).Select(i => (uint)i).ToArray() },
+            { "FC4A-L03AP1", Enumerable.Range(0, 18).Select(i => (uint)i).ToArray() },
+        };
+
+        private System.ComponentModel.IContainer components = null;
+        private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
+        private ILadder ladder;
+        private ITagProvider tagManager;
+        private int symbolTableID;
+        private string selectedModuleType = string.Empty;
+        private string actualSelectionModuleName = string.Empty;
+        private int selectedNodeNumber;
+        private int selectedSlotNo;
+        /// <summary>
+        /// The module's settings record (128 bytes) the dialog was opened with.
+        /// </summary>
+        private byte[] analogModuleSettings;
+        /// <summary>
+        /// The function table: the primary grid of dgvConfigureParameterAnalogCartridges, eight
+        /// rows of which the first noOfRows are the module's channels.
+        /// </summary>
+        private GridPanel functionTableGrid;
+
+        private int noOfInputChannels;
+        private int noOfOutputChannels;
+        private int noOfRows;
+        private int noOfColumn;
+        private int numOfVisibleInFuncTable;
+        /// <summary>
+        /// Signal type and data type index last applied to each of the eight rows.
+        /// </summary>
+        private int[] previousIndexOfSignalType = new int[8];
+        private int[] previousIndexOfDataType = new int[8];
+        private GridIntegerInputEditControl intIntegerInputControlROMOBRow;
+        private GridNumericUpDownEditControl intInputControlMinRow1;
+
+        /// <summary>
+        /// Range of the binary data format; SetBinaryDataRange sets it for the module.
+        /// </summary>
+        private int binDataMinValue = 0;
+        private int binDataMaxValue = 4095;
+        /// <summary>
+        /// Full signed 16-bit range, the bounds for optional-range entry (two bytes each in the
+        /// record); PTC Thermistor (Threshold) uses the same bounds.
+        /// </summary>
+        private int optionalRangeMinValue = -32768;
+        private int optionalRangeMaxValue = 32767;
+        private int optionalRangeMinValueForPTCThermistorThreshold = -32768;
+        private int optionalRangeMaxValueForPTCThermistorThreshold = 32767;
+        private int minValue1;
+        private int maxValue1;
+
+        // Data format texts, matched by exact text when building, decoding and checking ranges.
+        private string strbinarydataType = XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data");
+        private string strOptionalRangedataType = XMLResourceManager.Default.GetMLString("IDS_ANST_OPTIONAL_RANGE", "Optional range");
+        private string strCelsiusdataType = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_C_UNIT_0", "Celsius (°C)");
+        private string strFahrenheitdataType = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_F_UNIT_0", "Fahrenheit (°F)");
+        private string strResistanceType = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_R_UNIT_0", "Resistance (Ω)");
+        private string strbinarydata12BitType = XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT_1", "Binary data (12bit)");
+        private string strOptionalRangedata12BitType = XMLResourceManager.Default.GetMLString("IDS_ANST_OPTIONAL_RANGE_1", "Optional range (12bit)");
+        private string strbinarydata16BitType = XMLResourceManager.Default.GetMLString("IDS_ANST_16BIT", "Binary data (16bit)");
+        private string strOptionalRangedata16BitType = XMLResourceManager.Default.GetMLString("IDS_ANST_OPTIONAL_RANGE_16BIT", "Optional range (16bit)");
+
+        /// <summary>
+        /// Number of data registers the allocation takes (SetRepeatForDRAllocation).
+        /// </summary>
+        private int repeat;
+        private Dictionary<string, string> dicDataAllocationRange = new Dictionary<string, string>();
+        private List<string> keyList = new List<string>();
+        private bool isValidRangeDataRegister;
+        private bool isValidRangeInternalRelay;
+        /// <summary>
+        /// Which box the tag name editor fills: 1 the data register, 2 the write relay (the
+        /// buttons' Tag).
+        /// </summary>
+        private int TagNameIndex;
+        private int symbolIdS1;
+        private int symbolIdS2;
+
+        /// <summary>
+        /// Shows or hides the write relay box and the three relays it takes; they are used only
+        /// when the parameters are set through data registers.
+        /// </summary>
+        private void SetInternalRelayVisible(bool visible)
+        {
+            lblRelayForWriteParameter.Visible = txtRelayForWriteParameter.Visible = btnTagNameEditorData.Visible = visible;
+            lblWriteParamInAnalogModuleToDR.Visible = lblStoreInitialParamInDR.Visible = lblWriteParamInDRToAnalogModule.Visible = visible;
+            lblIROfWriteParamInAnalogModuleToDR.Visible = lblIRStoreInitialParamInDR.Visible = lblIRWriteParamInDRToAnalogModule.Visible = visible;
+        }
+
         //# NI- WLPLUS- 55190 Range Check
         private void CalculateMinMaxValueRange(String signalType, string dataType, int rowIndex)
         {
