@@ -336,10 +336,15 @@ namespace DevComponents.DotNetBar.SuperGrid
             return true;
         }
 
-        protected override void OnSelectedIndexChanged(EventArgs e)
+        /// <summary>
+        /// The grid learns of a new choice before any handler of the list runs: Mono raises
+        /// SelectedValueChanged before SelectedIndexChanged, .NET raises it from within
+        /// OnSelectedIndexChanged before SelectedIndexChanged.
+        /// </summary>
+        protected override void OnSelectedValueChanged(EventArgs e)
         {
             GridEditorSupport.ValueChanged(this);
-            base.OnSelectedIndexChanged(e);
+            base.OnSelectedValueChanged(e);
         }
 
         protected override void OnLeave(EventArgs e)

@@ -48,7 +48,20 @@ namespace WindLDR.DialogManager
             {
                 txtRelayForWriteParameter.Text = string.Format("M{0}", BitConverter.ToUInt16(analogModuleSettings, index + (isBook ? 2 : 4)).ToString("0000"));
             }
+            // The signal type editors react to the user's choice only: loading the record must
+            // not rebuild the rows. ConvertDataToDialog refills their lists, which gives each row
+            // a new editor; it then reacts as the one InitializeParameteSettingGrid set up.
+            for (int row = 0; row < noOfRows; row++)
+            {
+                ((ComboBox)((GridRow)functionTableGrid.Rows[row]).Cells[3].EditControl).SelectedIndexChanged -= signalType_SelectedIndexChanged;
+            }
             ConvertDataToDialog();
+            for (int row = 0; row < noOfRows; row++)
+            {
+                ComboBox signalTypeEditor = (ComboBox)((GridRow)functionTableGrid.Rows[row]).Cells[3].EditControl;
+                signalTypeEditor.SelectedIndexChanged -= signalType_SelectedIndexChanged;
+                signalTypeEditor.SelectedIndexChanged += signalType_SelectedIndexChanged;
+            }
 
             MultiLanguage.Default.UpdateStrings(this);
             Text = string.Format(Text, selectedSlotNo);
