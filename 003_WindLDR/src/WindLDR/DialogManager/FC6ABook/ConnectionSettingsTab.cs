@@ -20,28 +20,22 @@ namespace WindLDR.DialogManager.FC6ABook
             List<ConnectionSettings.CommunicationMode[]> arrModes = new List<ConnectionSettings.CommunicationMode[]>();
             arrModes.Add(new[]
                 {
-                    ConnectionSettings.CommunicationMode.EthernetServer,
-                    ConnectionSettings.CommunicationMode.SerialPassThrough,
-                    ConnectionSettings.CommunicationMode.GeneralPurposeProtocol,
-                    ConnectionSettings.CommunicationMode.Modbus_TCP_Slave,
-                    ConnectionSettings.CommunicationMode.EtherNetIP_Master,
-                    ConnectionSettings.CommunicationMode.EtherNetIP_Slave,
-                    ConnectionSettings.CommunicationMode.Modbus_TCP_Master,
-                    ConnectionSettings.CommunicationMode.MCProtocol
+                    ConnectionSettings.CommunicationMode.Maintenance,
+                    ConnectionSettings.CommunicationMode.UserServer,
+                    ConnectionSettings.CommunicationMode.ModbusServer,
+                    ConnectionSettings.CommunicationMode.ModbusClient,
+                    ConnectionSettings.CommunicationMode.MCProtocolClient
                 });
             arrModes.Add(new[]
                 {
-                    ConnectionSettings.CommunicationMode.EthernetServer,
-                    ConnectionSettings.CommunicationMode.SerialPassThrough,
-                    ConnectionSettings.CommunicationMode.GeneralPurposeProtocol,
-                    ConnectionSettings.CommunicationMode.Modbus_TCP_Slave,
-                    ConnectionSettings.CommunicationMode.EtherNetIP_Master,
-                    ConnectionSettings.CommunicationMode.EtherNetIP_Slave,
-                    ConnectionSettings.CommunicationMode.Modbus_TCP_Master,
-                    ConnectionSettings.CommunicationMode.MCProtocol
+                    ConnectionSettings.CommunicationMode.Maintenance,
+                    ConnectionSettings.CommunicationMode.UserServer,
+                    ConnectionSettings.CommunicationMode.ModbusServer,
+                    ConnectionSettings.CommunicationMode.ModbusClient,
+                    ConnectionSettings.CommunicationMode.MCProtocolClient
                 });
 
-            ConnectionSettings.EthernetPortType[] modes = { ConnectionSettings.EthernetPortType.None, ConnectionSettings.EthernetPortType.Port1 };
+            ConnectionSettings.EthernetPortType[] modes = { ConnectionSettings.EthernetPortType.EthernetPort1, ConnectionSettings.EthernetPortType.EthernetPort2 };
             InitializeConnections(16, arrModes, modes);
         }
 
@@ -61,12 +55,12 @@ namespace WindLDR.DialogManager.FC6ABook
                 // name or Enum.Parse throws.
                 ConnectionSettings.CommunicationMode mode = (ConnectionSettings.CommunicationMode)Enum.Parse(typeof(ConnectionSettings.CommunicationMode),dgvConnections.Rows[i].Cells["colConnectionMode"].Value.ToString());
 
-                if (ConnectionSettings.CommunicationMode.EthernetServer == mode)
+                if (ConnectionSettings.CommunicationMode.Maintenance == mode)
                 {
                     // Initialize resets the connection to server defaults, so the chosen Ethernet
                     // port is saved first and restored after.
                     ConnectionSettings.EthernetPortType savedPort = Connections[i].EthernetPort;
-                    Connections[i].Initialize(ConnectionSettings.CommunicationMode.EthernetServer);
+                    Connections[i].Initialize(ConnectionSettings.CommunicationMode.Maintenance);
                     Connections[i].EthernetPort = savedPort;
                 }
                 else
@@ -76,13 +70,13 @@ namespace WindLDR.DialogManager.FC6ABook
 
                 // Leaving Modbus TCP master mode drops that connection's Modbus entry, keyed by
                 // connection index + 34.
-                if (ConnectionSettings.CommunicationMode.Modbus_TCP_Master != mode)
+                if (ConnectionSettings.CommunicationMode.ModbusClient != mode)
                 {
                     htModbusInfoLocal.Remove(i + 34);
                 };
                 // Leaving MC protocol mode removes the connection's protocol table, keyed by index
                 // + 1, before the list goes back to the ladder.
-                if (ConnectionSettings.CommunicationMode.MCProtocol != mode)
+                if (ConnectionSettings.CommunicationMode.MCProtocolClient != mode)
                 {
                     PLCProtocolTable.RemovePLCProtocolTable(PLCProtocolTableList, i + 1);
                 }
