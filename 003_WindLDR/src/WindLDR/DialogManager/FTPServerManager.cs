@@ -62,7 +62,7 @@ namespace WindLDR.DialogManager
                 column.Name = names[i];
                 column.HeaderText = texts[i];
                 column.SortMode = DataGridViewColumnSortMode.NotSortable;
-                column.Width = i == 0 || i == 3 || i == 6 || i == 7 ? 50 : 110;
+                column.Width = i == 0 || i == 3 || i == 6 || i == 7 ? 50 : 90;
                 dgvServers.Columns.Add(column);
             }
             dgvServers.Columns["colNo"].ReadOnly = true;
@@ -123,6 +123,8 @@ namespace WindLDR.DialogManager
             int index = dgvServers.Rows.Add(number, string.Empty, string.Empty, info.PortNumber, string.Empty, string.Empty, info.SSL, info.TransferMode,
                 info.ConnectionTimeout, info.TransferTimeout, "D0000", "D0000");
             dgvServers.CurrentCell = dgvServers.Rows[index].Cells["colServerName"];
+            dgvServers.Focus();
+            dgvServers.BeginEdit(true);
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
