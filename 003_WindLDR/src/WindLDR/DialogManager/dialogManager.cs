@@ -721,7 +721,9 @@ namespace WindLDR.DialogManager
                 }
                 return functionAreaSettings;
             }
-            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Book)
+            // The book models and FC5A-C24R2 (the brick model not handled above) share this host.
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Book
+                || functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Brick)
             {
                 using (RestFC5ADialog dialog = new RestFC5ADialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, isEmailEditorModified, tagManager, program))
                 {
