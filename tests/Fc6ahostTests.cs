@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
@@ -9,6 +10,7 @@ using WindLDR.DialogManager;
 using WindLDR.DialogManager.FC6ABook;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -66,6 +68,16 @@ namespace Tests
             Assert.Same(fas, ladder.GetPlc().GetFunctionAreaSettings());
             // Bit 0x04 of the CPU's web server options byte.
             Assert.False(fas.IsWebPageEditorUsedCPU());
+
+            // Saved with the project and opened again.
+            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Fc6ahostTests" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "work"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(root, "opened"));
+            Assert.True(new LadderSerialiser().SaveProject("book", root, System.IO.Path.Combine(root, "work"), ladder, new SymbolTable(-1), null, false, false, null));
+            Ladder opened = new Ladder();
+            ISymbolTable table = new SymbolTable(-1);
+            Assert.True(new LadderSerialiser().OpenProject(System.IO.Path.Combine(root, "book.pjw"), default(TALVINIAApplications), System.IO.Path.Combine(root, "opened"), ref table, opened, false, null));
+            Assert.False(((FAS_FC6A_Book)opened.GetPlc().GetFunctionAreaSettings()).IsWebPageEditorUsedCPU());
         }
 
         [Fact]
