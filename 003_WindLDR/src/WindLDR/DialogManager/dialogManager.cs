@@ -721,6 +721,17 @@ namespace WindLDR.DialogManager
                 }
                 return functionAreaSettings;
             }
+            // The book models and FC5A-C24R2 (the brick model not handled above) share this host.
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Book
+                || functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC5A_Brick)
+            {
+                using (RestFC5ADialog dialog = new RestFC5ADialog(functionAreaSettings, selectedTab, modbusInfo, ref remoteHostList, isEmailEditorModified, tagManager, program))
+                {
+                    dialog.GetFC5ABookFASEvent += settings => functionAreaSettings = settings;
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
             if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))
             {
                 throw NotInProject("function area settings host for this PLC family");
