@@ -663,7 +663,7 @@ namespace WindLDR.Serialization
 				//pad zeroes and write a successful head 
 				for (int header = 0; header < CODE_HEADER_SIZE; header++)
 				{
-					buffer.Add(0);
+					buffer.Add((byte)0);
 				}
 				
 				List<byte> timerAddress = plc.TimerInformationData;
@@ -682,7 +682,7 @@ namespace WindLDR.Serialization
                 //pad zeroes and write a successful head 
                 for (int header = 0; header < CODE_HEADER_SIZE; header++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 // The function-area bytes sit between the program header and the timer data. The
                 // reader leaves them in place and reads past them using
@@ -731,7 +731,7 @@ namespace WindLDR.Serialization
             {
                 for (int header = 0; header < CODE_HEADER_SIZE; header++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 buffer.Add(plc.GetFunctionAreaSettings().GetFunctionAreaByteArray());
 
@@ -739,11 +739,11 @@ namespace WindLDR.Serialization
                 // taken from the PLC data.
                 for (int index = 0; index < plc.GetTimerInformationSize(); ++index)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 for (int index = 0; index < plc.GetCounterInformationSize(); ++index)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
             }
             if(plc is PLCFT2ATouch)
@@ -752,7 +752,7 @@ namespace WindLDR.Serialization
                 //pad zeroes and write a successful head 
                 for (int header = 0; header < CODE_HEADER_SIZE; header++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 buffer.Add(plc.GetFunctionAreaSettings().GetFunctionAreaByteArray());
 
@@ -764,7 +764,7 @@ namespace WindLDR.Serialization
                 // 1648 zero bytes follow the timer data. The reader removes the same number.
                 for (int index = 0; index < 1648; ++index)
                 {
-                    buffer.Add(0);					
+                    buffer.Add((byte)0);					
                 }
                 List<byte> counterAddress = plc.CounterInformationData;
                 for (int index = 0; index < plc.GetCounterInformationSize(); ++index)
@@ -774,7 +774,7 @@ namespace WindLDR.Serialization
                 // 624 zero bytes follow the counter data. The reader removes the same number.
                 for (int index = 0; index < 624; ++index)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
             }
             if (plc is PLCFT1J)
@@ -783,7 +783,7 @@ namespace WindLDR.Serialization
                 //pad zeroes and write a successful head 
                 for (int header = 0; header < CODE_HEADER_SIZE; header++)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 buffer.Add(plc.GetFunctionAreaSettings().GetFunctionAreaByteArray());
               
@@ -795,7 +795,7 @@ namespace WindLDR.Serialization
                 }
                 for (int index = 0; index < 1648; ++index)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
                 List<byte> counterAddress = plc.CounterInformationData;
                 for (int index = 0; index < plc.GetCounterInformationSize(); ++index)
@@ -804,7 +804,7 @@ namespace WindLDR.Serialization
                 }
                 for (int index = 0; index < 624; ++index)
                 {
-                    buffer.Add(0);
+                    buffer.Add((byte)0);
                 }
             }
 		}
