@@ -75,8 +75,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// A converted program downloaded to the controller comes back byte-equal and reads back
-        /// into the same mnemonics.
+        /// A converted program (contacts, a coil, a timer and a counter with their presets)
+        /// downloaded to the controller comes back byte-equal and reads back into the same mnemonics.
         /// </summary>
         [Fact]
         public void ProgramDownloadedToTheControllerIsUploadedEqual()
@@ -88,13 +88,13 @@ namespace Tests
                 GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
                 GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
-                string[] lines = { "LOD I0000", "ORN I0002", "AND M0001", "OUT Q0000" };
+                string[] lines = { "LOD I0000", "ORN I0002", "AND M0001", "OUT Q0000", "LOD I0001", "TIM T0000", "10", "LOD I0003", "LOD I0004", "CNT C0002", "5" };
                 Ladder ladder = new Ladder();
                 ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
                 MnemonicList list = new MnemonicList();
                 for (int i = 0; i < lines.Length; i++)
                 {
-                    list.AddMnemonic(new Mnemonic(new System.Drawing.Point(i, 0), lines[i].Split(' ')[0], lines[i].Split(' ')[1]));
+                    list.AddMnemonic(new Mnemonic(new System.Drawing.Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Split(' ').Last()));
                 }
                 ladder.MainProgram.MnemonicList = list;
                 SymbolTable symbolTable = new SymbolTable(0);

@@ -65,8 +65,9 @@ namespace WindLDR.DataClasses.PLCs
         /// <summary>
         /// Gives each instruction of the list its machine code: the code bytes of its entry in the
         /// instruction list, then its operands encoded by the FC6A code generator. The contacts and
-        /// coils (LOD ... ORN, OUT, OUTN, SET, RST) carry their device; ANDLOD, ORLOD, BPS, BRD and
-        /// BPP take no operand. An instruction the list does not hold keeps the bytes it has.
+        /// coils (LOD ... ORN, OUT, OUTN, SET, RST) carry their device; the timers and counters (TIM,
+        /// TMH, TMS, TML, CNT, CDP, CUD) their number and preset; ANDLOD, ORLOD, BPS, BRD and BPP take
+        /// no operand. An instruction the list does not hold keeps the bytes it has.
         /// </summary>
         public override void ConvertMnemonicToMachineCode(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList)
         {
@@ -89,6 +90,13 @@ namespace WindLDR.DataClasses.PLCs
                     case 1003: case 1004: case 1007: case 1008:
                         codeGeneratorFC6A.ProcessLODTypeInstructionOperand(mnemonicList, index, info.OperatorID);
                         break;
+                    case 1019: case 1020: case 1021: case 1022:
+                    case 1023: case 1033: case 1034:
+                        // The timer or counter number, and its preset on the following mnemonic; a
+                        // constant preset is written into the timer or counter information block.
+                        index += codeGeneratorFC6A.ProcessTIMTypeInstructionOperand(mnemonicList, index, info.OperatorID,
+                            ref timerInformationData, ref counterInformationData, GetFunctionAreaSettings().IsEndianUpperWord);
+                        break;
                 }
             }
         }
@@ -97,6 +105,7 @@ namespace WindLDR.DataClasses.PLCs
         /// Turns the program's machine code back into mnemonics, the inverse of
         /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the
         /// instruction list, a contact's or coil's device is decoded by the FC6A code generator,
+        /// a timer's or counter's number and preset as TimerCounterToMnemonics reads them,
         /// and the mnemonics are appended to the ladder's list. A code the list does not hold (the
         /// four zero bytes written for END, which FC6A has not) ends the program.
         /// </summary>
@@ -120,11 +129,58 @@ namespace WindLDR.DataClasses.PLCs
                     case 1003: case 1004: case 1007: case 1008:
                         MacToMnemonicFormatFunctions.LoadGroupImp(mnemonicList, info, m_SymbolTable, ref programAddress, ref operandSize, ref index, machineCode, this);
                         break;
+                    case 1019: case 1020: case 1021: case 1022:
+                    case 1023: case 1033: case 1034:
+                        TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
+                        break;
                     default:
                         MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// Decodes a timer or counter as its encoder wrote it: the device number at bytes 4-5, then
+        /// the preset operand (the device itself when the preset is a constant, which is then read
+        /// from the timer or counter information block), two filler bytes and padding up to a
+        /// multiple of 4 bytes. Gives the instruction's mnemonic and the preset's mnemonic.
+        /// </summary>
+        private void TimerCounterToMnemonics(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
+        {
+            bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
+            int allocNo = Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
+            string device = Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo.ToString());
+            Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName, m_SymbolTable.CheckAndAdd(device));
+            for (int i = 0; i < info.MachineCodeSize; i++)
+            {
+                mnemonic.SetMachineCode(i, machineCode[index + i]);
+            }
+            mnemonic.MachineCodeBytes = info.MachineCodeSize;
+            mnemonicList.AddMnemonic(mnemonic);
+
+            int operandSize = 0;
+            string preset = GetMnemonicOperand(machineCode, index + info.MachineCodeSize, ref operandSize, 0);
+            if (Globals.Functions.GlobalFunctions.GetOperandType(preset) == (isCounter ? EnumOperandTypes.Counter : EnumOperandTypes.Timer))
+            {
+                byte[] block = isCounter ? counterInformationData.ToArray() : timerInformationData.ToArray();
+                preset = Globals.Functions.GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString();
+            }
+            else
+            {
+                preset = m_SymbolTable.CheckAndAdd(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(preset));
+            }
+            int presetSize = operandSize + 2;
+            presetSize += (info.MachineCodeSize + presetSize) % 4 == 0 ? 0 : 4 - (info.MachineCodeSize + presetSize) % 4;
+            Mnemonic presetMnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), string.Empty, preset);
+            for (int i = 0; i < presetSize; i++)
+            {
+                presetMnemonic.SetMachineCode(i, machineCode[index + info.MachineCodeSize + i]);
+            }
+            presetMnemonic.MachineCodeBytes = (short)presetSize;
+            mnemonicList.AddMnemonic(presetMnemonic);
+            index += info.MachineCodeSize + presetSize;
+            programAddress += info.MachineCodeSize + presetSize;
         }
 
         /// <summary>
