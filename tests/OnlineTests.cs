@@ -88,7 +88,7 @@ namespace Tests
                 GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
                 GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
-                string[] lines = { "LOD I0000", "ORN I0002", "AND M0001", "OUT Q0000", "LOD I0001", "TIM T0000", "10", "LOD I0003", "LOD I0004", "CNT C0002", "5" };
+                string[] lines = { "LOD I0000", "ORN I0002", "AND M0001", "OUT Q0000", "LOD I0001", "TIM T0000", "10", "LOD I0003", "LOD I0004", "CNT C0002", "5", "LOD I0005", "TMH T0001", "D0010" };
                 Ladder ladder = new Ladder();
                 ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
                 MnemonicList list = new MnemonicList();

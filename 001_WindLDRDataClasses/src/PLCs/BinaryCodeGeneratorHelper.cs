@@ -447,6 +447,8 @@ namespace WindLDR.DataClasses.PLCs
 						}
 					}
 					break;
+				// a data register preset (D device)
+				case EnumOperandTypes.DataRegister:
 				case EnumOperandTypes.RelayOrLinkOrTemporaryRelay:
 					length = this.GetOperandMacCode(ref code, EnumDataTypes.INVALID_DATA_TYPE, this.Timcnt, monitorOperand2.OperandType, monitorOperand2.OperandString);
 					break;
@@ -908,8 +910,6 @@ namespace WindLDR.DataClasses.PLCs
 			{
 				// M device (the operand table's internal relay rows)
 				case EnumOperandTypes.InternalRelay:
-				// D device
-				case EnumOperandTypes.DataRegister:
 					// Data registers at 8000 and above map to the special register kind (5),
 					// except on FC6A brick/book models, where 10000 and above counts as ordinary
 					// (3).
@@ -930,7 +930,8 @@ namespace WindLDR.DataClasses.PLCs
 						return 3;
 					}
 
-				// R, G, HR device
+				// R, G, HR device (the operand table's data register rows)
+				case EnumOperandTypes.DataRegister:
 				case EnumOperandTypes.RelayOrLinkOrTemporaryRelay:
 					int iValue = GlobalFunctions.GetAllocationNumberValue(a_sOperand);
 
