@@ -1091,29 +1091,4 @@ namespace WindLDR.DialogManager
 
         #endregion
     }
-
-    public partial class dialogManager
-    {
-        /// <summary>
-        /// Opens the PID dialog of the FC6A-type controllers (PIDA) on the instruction's operands
-        /// and a copy of its settings; on OK both are handed back.
-        /// </summary>
-        partial void OpenPIDA(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
-            ref global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, global::CommonInterfaces.IProgramEditor ladder, ref bool shown)
-        {
-            shown = true;
-            global::CommonInterfaces.IRungElementConfiguration settings = rungElementConfigurationData != null ? rungElementConfigurationData.DeepClone() : null;
-            using (PIDAInstructionDialog dialog = new PIDAInstructionDialog(command, tagManager, symbolTableId, ladder, true))
-            {
-                dialog.LoadSymbol(symbolRefSource, settings);
-                List<OperandStruct> operands = null;
-                dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); };
-                if (dialog.ShowDialog() == DialogResult.OK && operands != null)
-                {
-                    symbolRefSource = operands;
-                    rungElementConfigurationData = dialog.PIDAConfigurationData;
-                }
-            }
-        }
-    }
 }

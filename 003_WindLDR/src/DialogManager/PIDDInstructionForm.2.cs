@@ -987,33 +987,4 @@ namespace WindLDR.DialogManager
 
         #endregion
     }
-
-    public partial class dialogManager
-    {
-        /// <summary>
-        /// Opens the PIDD dialog on the instruction's operands and a copy of its settings; on OK
-        /// both are handed back.
-        /// </summary>
-        partial void OpenPIDD(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
-            ref global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, global::CommonInterfaces.IProgramEditor ladder, ref bool shown)
-        {
-            shown = true;
-            using (PIDDInstructionForm dialog = new PIDDInstructionForm(command, tagManager, symbolTableId, ladder, true))
-            {
-                List<OperandStruct> source = new List<OperandStruct>(symbolRefSource);
-                while (source.Count < 9)
-                {
-                    source.Add(new OperandStruct { AllocationNumber = string.Empty });
-                }
-                dialog.LoadSymbol(source, rungElementConfigurationData);
-                List<OperandStruct> operands = null;
-                dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); };
-                if (dialog.ShowDialog() == DialogResult.OK && operands != null)
-                {
-                    symbolRefSource = operands;
-                    rungElementConfigurationData = dialog.PiddSettings;
-                }
-            }
-        }
-    }
 }

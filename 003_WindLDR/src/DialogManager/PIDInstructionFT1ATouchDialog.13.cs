@@ -698,29 +698,4 @@ namespace WindLDR.DialogManager
             }
         }
     }
-
-    public partial class dialogManager
-    {
-        /// <summary>
-        /// Opens the PID dialog of the touch panel and FC6A controllers; on OK the operands and the
-        /// edited settings come back through the ref arguments.
-        /// </summary>
-        partial void OpenPIDTouch(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, WindLDR.CommonInterfaces.TagManager.ITagProvider tagManager,
-            ref global::CommonInterfaces.IRungElementConfiguration rungElementConfigurationData, global::CommonInterfaces.IProgramEditor ladder, ref bool shown)
-        {
-            shown = true;
-            global::CommonInterfaces.IRungElementConfiguration settings = rungElementConfigurationData != null ? rungElementConfigurationData.DeepClone() : null;
-            using (PIDInstructionFT1ATouchDialog dialog = new PIDInstructionFT1ATouchDialog(command, tagManager, symbolTableId, ladder, true))
-            {
-                dialog.LoadSymbol(symbolRefSource, settings);
-                List<OperandStruct> operands = null;
-                dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); };
-                if (dialog.ShowDialog() == DialogResult.OK && operands != null)
-                {
-                    symbolRefSource = operands;
-                    rungElementConfigurationData = dialog.PIDTouchConfigurationData;
-                }
-            }
-        }
-    }
 }

@@ -609,37 +609,3 @@ namespace DialogManager
         #endregion
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the PLC program configuration dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ref bool shown, ref bool result)
-        {
-            shown = true;
-            using (global::DialogManager.PLCProgramConfiguration dialog = new global::DialogManager.PLCProgramConfiguration(iProgramEditor, iSymbolTable))
-            {
-                result = dialog.ShowDialog() == DialogResult.OK;
-            }
-        }
-    }
-}

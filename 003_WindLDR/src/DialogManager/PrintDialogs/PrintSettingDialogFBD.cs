@@ -203,37 +203,3 @@ namespace DialogManager.PrintDialogs
         }
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the FBD print settings dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenPrintSettingsFBD(IProgramEditor circuitDiagram, ref bool shown, ref bool result)
-        {
-            shown = true;
-            using (global::DialogManager.PrintDialogs.PrintSettingDialogFBD dialog = new global::DialogManager.PrintDialogs.PrintSettingDialogFBD(circuitDiagram))
-            {
-                result = dialog.ShowDialog() == DialogResult.OK;
-            }
-        }
-    }
-}

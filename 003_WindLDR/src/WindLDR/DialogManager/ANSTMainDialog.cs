@@ -1131,29 +1131,3 @@ namespace WindLDR.DialogManager
         }
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System.Collections.Generic;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the analog module setting dialog for its instruction; built with that dialog.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenANST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
-        {
-            shown = true;
-            using (ANSTMainDialog dialog = new ANSTMainDialog(tagManager, symbolTableId))
-            {
-                if (communicationData != null && communicationData.Length > 0)
-                {
-                    dialog.LoadSymbol(symbolRefSource ?? new List<OperandStruct>(), communicationData);
-                }
-                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
-            }
-        }
-    }
-}

@@ -424,29 +424,4 @@ namespace WindLDR.DialogManager
 
         #endregion
     }
-
-    public partial class dialogManager
-    {
-        /// <summary>
-        /// Opens the ARAMP dialog on the instruction's operands and a copy of its configuration;
-        /// on OK both are handed back.
-        /// </summary>
-        partial void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
-            ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, ref bool shown)
-        {
-            shown = true;
-            using (ARAMPDialog dialog = new ARAMPDialog(tagManager, symbolTableId))
-            {
-                dialog.LoadSymbol(symbolRefSource, rungElementConfigurationData ?? new ARAMPConfiguration());
-                dialog.SelectedTabIndex = selectedTabIndex;
-                List<OperandStruct> operands = null;
-                dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); };
-                if (dialog.ShowDialog() == DialogResult.OK && operands != null)
-                {
-                    symbolRefSource = operands;
-                    rungElementConfigurationData = dialog.ARampConfigurationData;
-                }
-            }
-        }
-    }
 }

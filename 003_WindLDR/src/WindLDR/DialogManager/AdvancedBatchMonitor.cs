@@ -4159,35 +4159,3 @@ namespace WindLDR.DialogManager
         }
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the batch monitor dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, ref bool shown)
-        {
-            shown = true;
-            AdvancedBatchMonitor monitor = new AdvancedBatchMonitor(monitorSimulationManager);
-            monitor.Show(ownerWindow as IWin32Window);
-        }
-    }
-}

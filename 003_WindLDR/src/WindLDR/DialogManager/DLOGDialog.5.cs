@@ -395,37 +395,4 @@ namespace WindLDR.DialogManager
             e.Cancel = true;
         }
     }
-
-    public partial class dialogManager
-    {
-        /// <summary>
-        /// DLOG: the dialog shows the element's folder, source, destination and logged devices and
-        /// its option settings; on OK they come back with the instruction code.
-        /// </summary>
-        partial void OpenDLOG(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
-        {
-            shown = true;
-            using (DLOGDialog dialog = new DLOGDialog(tagManager, symbolTableId, command))
-            {
-                dialog.LoadSymbol(symbolRefSource, communicationData);
-                List<OperandStruct> operands = null;
-                string[] settings = communicationData;
-                int code = command;
-                // OK checks and hands back only when GetSymbolRef is set; with option settings the
-                // result comes through GetSymbolRefMacroInstruction instead.
-                dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); code = id; };
-                if (communicationData != null)
-                {
-                    dialog.GetSymbolRefMacroInstruction = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
-                }
-                dialog.ShowDialog();
-                if (operands != null)
-                {
-                    symbolRefSource = operands;
-                    command = code;
-                    communicationData = settings;
-                }
-            }
-        }
-    }
 }

@@ -3587,37 +3587,3 @@ namespace WindLDR.DialogManager
         #endregion
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the system program download dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenDownloadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone, ref bool shown)
-        {
-            shown = true;
-            using (DownloadSystemProgramDialog dialog = new DownloadSystemProgramDialog(programEditor, isStandAlone))
-            {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-            }
-        }
-    }
-}

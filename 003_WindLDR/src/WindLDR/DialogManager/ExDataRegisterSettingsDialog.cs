@@ -1117,37 +1117,3 @@ namespace WindLDR.DialogManager
     }
 
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the expansion data register settings dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenExDataRegisterSettings(IProgramEditor ladder, ref bool shown)
-        {
-            shown = true;
-            using (ExDataRegisterSettingsDialog dialog = new ExDataRegisterSettingsDialog(ladder))
-            {
-                dialog.ShowDialog();
-            }
-        }
-    }
-}

@@ -699,43 +699,6 @@ namespace WindLDR.DialogManager
         }
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the operand data edit dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenOperandDataEdit(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable, ref bool shown, ref DialogResult result)
-        {
-            shown = true;
-            using (OperandDataEditDialog dialog = new OperandDataEditDialog(string.Empty, index, ladder, fromDownload, symbolTable, true))
-            {
-                dialog.MainControllerMakeConnectionWithPLC = MainControllerMakeConnectionWithPLC;
-                dialog.MainControllerCloseConnectionWithPLC = MainControllerCloseConnectionWithPLC;
-                result = dialog.ShowDialog();
-            }
-        }
-    }
-}
-
 namespace WindLDR.DialogManager
 {
     using System;

@@ -341,37 +341,4 @@ namespace WindLDR.DialogManager
         }
         #endregion Private Member Functions
     }
-
-    public partial class dialogManager
-    {
-        /// <summary>
-        /// PIDST: the dialog shows the element's devices S1..S3 (operands 1 to 3) and its 29
-        /// settings; on OK they come back with the instruction code.
-        /// </summary>
-        partial void OpenPIDST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
-        {
-            shown = true;
-            // The FC4A controllers have their own PIDST dialog (three operation modes, no module type).
-            if (GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
-            {
-                using (PIDSTDialogForFC4A dialog = new PIDSTDialogForFC4A(tagManager, symbolTableId))
-                {
-                    if (symbolRefSource != null && symbolRefSource.Count > 3)
-                    {
-                        dialog.LoadSymbol(symbolRefSource, communicationData);
-                    }
-                    ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
-                }
-                return;
-            }
-            using (PIDSTDialog dialog = new PIDSTDialog(tagManager, symbolTableId))
-            {
-                if (symbolRefSource != null && symbolRefSource.Count > 3)
-                {
-                    dialog.LoadSymbol(symbolRefSource, communicationData);
-                }
-                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
-            }
-        }
-    }
 }

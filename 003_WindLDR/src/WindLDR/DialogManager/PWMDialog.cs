@@ -1569,29 +1569,3 @@ namespace WindLDR.DialogManager
         #endregion
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System.Collections.Generic;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the pulse width modulation dialog for its instruction; built with that dialog.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
-        {
-            shown = true;
-            using (PWMDialog dialog = new PWMDialog(tagManager, symbolTableId))
-            {
-                if (symbolRefSource != null && symbolRefSource.Count > 0)
-                {
-                    dialog.LoadSymbol(symbolRefSource, communicationData);
-                }
-                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
-            }
-        }
-    }
-}

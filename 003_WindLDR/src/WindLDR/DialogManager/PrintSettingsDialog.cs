@@ -785,37 +785,3 @@ namespace WindLDR.DialogManager
         #endregion Private Functions
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the print settings dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenPrintSettings(ILadder ladder, ref bool shown, ref bool result)
-        {
-            shown = true;
-            using (PrintSettingsDialog dialog = new PrintSettingsDialog(ladder))
-            {
-                result = dialog.ShowDialog() == DialogResult.OK;
-            }
-        }
-    }
-}

@@ -1958,20 +1958,4 @@ namespace WindLDR.DialogManager
 
         #endregion
     }
-
-    public partial class dialogManager
-    {
-        partial void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown)
-        {
-            shown = true;
-            using (RAMPDialog dialog = new RAMPDialog(tagManager, symbolTableId))
-            {
-                if (symbolRefSource != null && symbolRefSource.Count > 0)
-                {
-                    dialog.LoadSymbol(symbolRefSource, communicationData);
-                }
-                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
-            }
-        }
-    }
 }

@@ -1450,37 +1450,3 @@ namespace WindLDR.DialogManager
         #endregion Properties
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the remote I/O slave configuration dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenRemoteIOSlave(string filename, ref bool shown)
-        {
-            shown = true;
-            using (RemoteIOSlaveConfiguration dialog = new RemoteIOSlaveConfiguration(filename))
-            {
-                dialog.ShowDialog();
-            }
-        }
-    }
-}

@@ -751,38 +751,3 @@ namespace WindLDR.DialogManager
         }
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the SD memory card configuration dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenSDMemoryCard(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify, ref bool shown, ref bool result)
-        {
-            shown = true;
-            using (SDMemoryCardConfigurationDialog dialog = new SDMemoryCardConfigurationDialog(iProgramEditor, iSymbolTable, tagManager,
-                Application.StartupPath, SDMemoryCardConfigurationDialog.OperatingMode.Program, verify))
-            {
-                result = dialog.ShowDialog() == DialogResult.OK;
-            }
-        }
-    }
-}

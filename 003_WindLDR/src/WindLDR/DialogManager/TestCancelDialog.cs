@@ -132,38 +132,3 @@ namespace WindLDR.DialogManager
         
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the test cancel dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenTestCancel(object ownerWindow, IProtocol protocol, ref bool shown, ref bool result)
-        {
-            shown = true;
-            using (TestCancelDialog dialog = new TestCancelDialog(protocol))
-            {
-                dialog.ShowDialog(ownerWindow as IWin32Window);
-                result = dialog.CancelSuccessful;
-            }
-        }
-    }
-}

@@ -513,41 +513,6 @@ namespace WindLDR.DialogManager
         #endregion
     }
 }
-
-namespace WindLDR.DialogManager
-{
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using System.Drawing;
-    using System.Windows.Forms;
-    using global::CommonInterfaces;
-    using WindLDR.CommonInterfaces;
-    using WindLDR.CommonInterfaces.CommunicationManager;
-    using WindLDR.CommonInterfaces.DialogManager;
-    using WindLDR.CommonInterfaces.MonitorSimulationManager;
-    using WindLDR.CommonInterfaces.RungManagement;
-    using WindLDR.CommonInterfaces.TagManager;
-    using WindLDR.Globals.Enums;
-    using WindLDR.Globals.Functions;
-    using WindLDR.Globals.Structures;
-
-    /// <summary>
-    /// Opens the options dialog; built once that dialog compiles.
-    /// </summary>
-    public partial class dialogManager
-    {
-        partial void OpenOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker, ref bool shown)
-        {
-            shown = true;
-            using (WindLDROptions dialog = new WindLDROptions(tabIndex, ladder, invoker))
-            {
-                dialog.ShowDialog();
-            }
-        }
-    }
-}
-
 namespace WindLDR.DialogManager
 {
     /// <summary>

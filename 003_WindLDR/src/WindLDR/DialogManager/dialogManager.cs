@@ -10,6 +10,7 @@ using WindLDR.CommonInterfaces.DialogManager;
 using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -134,15 +135,11 @@ namespace WindLDR.DialogManager
 
         public void ShowExDataRegisterSettingsDialog(IProgramEditor ladder)
         {
-            bool shown = false;
-            OpenExDataRegisterSettings(ladder, ref shown);
-            if (!shown)
+            using (ExDataRegisterSettingsDialog dialog = new ExDataRegisterSettingsDialog(ladder))
             {
-                throw NotInProject("expansion data register settings");
+                dialog.ShowDialog();
             }
         }
-
-        partial void OpenExDataRegisterSettings(IProgramEditor ladder, ref bool shown);
 
         public void ShowLadderPreferences(bool selectCustomizeTab, ILadder ladder, TALVINIAApplications invoker)
         {
@@ -170,181 +167,156 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void ShowOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker)
         {
-            bool shown = false;
-            OpenOptions(tabIndex, ladder, invoker, ref shown);
-            if (!shown)
+            using (WindLDROptions dialog = new WindLDROptions(tabIndex, ladder, invoker))
             {
-                throw NotInProject("options");
+                dialog.ShowDialog();
             }
         }
-
-        partial void OpenOptions(int tabIndex, ILadder ladder, TALVINIAApplications invoker, ref bool shown);
 
         public void ShowCommunicationSettingsDialog()
         {
-            bool shown = false;
-            OpenCommunicationSettings(ref shown);
-            if (!shown)
+            using (CommunicationSettingsDialog dialog = new CommunicationSettingsDialog())
             {
-                throw NotInProject("communication settings");
+                dialog.ShowDialog();
             }
         }
-
-        partial void OpenCommunicationSettings(ref bool shown);
 
         public void ShowRemoteIOSlaveConfiguration(string filename)
         {
-            bool shown = false;
-            OpenRemoteIOSlave(filename, ref shown);
-            if (!shown)
+            using (RemoteIOSlaveConfiguration dialog = new RemoteIOSlaveConfiguration(filename))
             {
-                throw NotInProject("remote I/O slave configuration");
+                dialog.ShowDialog();
             }
         }
-
-        partial void OpenRemoteIOSlave(string filename, ref bool shown);
 
         public void ShowBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager)
         {
-            bool shown = false;
-            OpenBatchMonitor(ownerWindow, monitorSimulationManager, ref shown);
-            if (!shown)
-            {
-                throw NotInProject("batch monitor");
-            }
+            AdvancedBatchMonitor monitor = new AdvancedBatchMonitor(monitorSimulationManager);
+            monitor.Show(ownerWindow as IWin32Window);
         }
-
-        partial void OpenBatchMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, ref bool shown);
 
         public void ShowPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder)
         {
-            bool shown = false;
-            OpenPIDMonitor(ownerWindow, monitorSimulationManager, pidInstructions, tagManager, ladder, ref shown);
-            if (!shown)
+            bool onlyPIDTouch = pidInstructions.Count > 0;
+            foreach (IRungElement instruction in pidInstructions.Values)
             {
-                throw NotInProject("PID monitor");
+                onlyPIDTouch &= instruction.GetCoilType() == (int)GENERIC_INSTRUCTION_PROPERTIES.PIDTouch;
             }
+            // The PID monitor is modeless: it stays open beside the ladder while monitoring runs.
+            Form monitor = onlyPIDTouch
+                ? (Form)new global::DialogManager.PIDMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder)
+                : new PIDAMonitor(monitorSimulationManager, pidInstructions, tagManager, ladder);
+            monitor.Show(ownerWindow as IWin32Window);
         }
-
-        partial void OpenPIDMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, Dictionary<string[], IRungElement> pidInstructions, ITagProvider tagManager, IProgramEditor ladder, ref bool shown);
 
         public bool ShowFormDownLoadProgram(IConnection connection, IProtocol protocol,
             GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
             ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload)
         {
-            bool shown = false;
-            bool result = default(bool);
-            OpenDownload(connection, protocol, informationWindow, ownerWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType, isAutoDownload, ref shown, ref result);
-            if (!shown)
+            using (DownloadDialog dialog = new DownloadDialog(informationWindow, a_sDownloadFileName, programEditor, symbolTable, dialogType))
             {
-                throw NotInProject("download");
+                dialog.Connection = connection;
+                dialog.Protocol = protocol;
+                dialog.isAutoDownload = isAutoDownload;
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                return dialog.IsDownloadSuccessful;
             }
-            return result;
         }
-
-        partial void OpenDownload(IConnection connection, IProtocol protocol,
-            GlobalFunctions.InformationWindow informationWindow, object ownerWindow, string a_sDownloadFileName, IProgramEditor programEditor,
-            ISymbolTable symbolTable, DownloadDialogType dialogType, bool isAutoDownload, ref bool shown, ref bool result);
 
         public void ShowFormDownLoadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone)
         {
-            bool shown = false;
-            OpenDownloadSystemProgram(ownerWindow, programEditor, isStandAlone, ref shown);
-            if (!shown)
+            using (DownloadSystemProgramDialog dialog = new DownloadSystemProgramDialog(programEditor, isStandAlone))
             {
-                throw NotInProject("system program download");
+                dialog.ShowDialog(ownerWindow as IWin32Window);
             }
         }
-
-        partial void OpenDownloadSystemProgram(object ownerWindow, IProgramEditor programEditor, bool isStandAlone, ref bool shown);
 
         public DialogResult ShowOperandDataEditDialog(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable)
         {
-            bool shown = false;
-            DialogResult result = default(DialogResult);
-            OpenOperandDataEdit(index, ladder, fromDownload, symbolTable, ref shown, ref result);
-            if (!shown)
+            using (OperandDataEditDialog dialog = new OperandDataEditDialog(string.Empty, index, ladder, fromDownload, symbolTable, true))
             {
-                throw NotInProject("operand data edit");
+                dialog.MainControllerMakeConnectionWithPLC = MainControllerMakeConnectionWithPLC;
+                dialog.MainControllerCloseConnectionWithPLC = MainControllerCloseConnectionWithPLC;
+                return dialog.ShowDialog();
             }
-            return result;
         }
-
-        partial void OpenOperandDataEdit(int index, IProgramEditor ladder, bool fromDownload, ISymbolTable symbolTable, ref bool shown, ref DialogResult result);
 
         public void ShowVerifyProgramDialog(object ownerWindow, IProgramEditor userProgramEditor)
         {
-            bool shown = false;
-            OpenVerify(ownerWindow, userProgramEditor, ref shown);
-            if (!shown)
+            ProgramVerify dialog = new ProgramVerify();
+            dialog.DelConvertLadderToMnemonics = DelConvertLadderToMnemonics;
+            dialog.DelConvertCircuitToCodeFile = DelConvertCircuitToCodeFile;
+            dialog.DelConvertSpecifiedCircuitToCodeFile = DelConvertSpecifiedCircuitToCodeFile;
+            dialog.DelConvertScriptsToMnemonics = DelConvertScriptsToMnemonics;
+            dialog.CompareCustomHTMLDelegate = CompareCustomHTMLDel;
+            dialog.ExtractMPFS2BinFileDelegate = ExtractMPFS2BinFileDel;
+            if (userProgramEditor is FBCommonInterfaces.ICircuitDiagram)
             {
-                throw NotInProject("verify");
+                dialog.WindLDRCircuit = (FBCommonInterfaces.ICircuitDiagram)userProgramEditor;
             }
+            else
+            {
+                dialog.UserProgramLadder = userProgramEditor as ILadder;
+            }
+            // The dialog opens on a first upload and compare (as Upload & Verify); Re-verify compares
+            // again with that upload, so without it the dialog is not shown.
+            bool fbd = GlobalFunctions.IsFBDProgram();
+            if (!(fbd ? dialog.UpdateWindLDRCircuit() && dialog.UpdatePlcCircuit() : dialog.UpdateUserLadder() && dialog.UpdatePlcLadder()))
+            {
+                dialog.Dispose();
+                return;
+            }
+            if (fbd)
+            {
+                dialog.CompareAndUpdateCircuitDiagram();
+            }
+            else
+            {
+                dialog.CompareAndUpdate();
+            }
+            dialog.Show(ownerWindow as IWin32Window);
         }
-
-        partial void OpenVerify(object ownerWindow, IProgramEditor userProgramEditor, ref bool shown);
 
         public RunTimeDownloadResult ShowProgramPartWriteDialog(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
             ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
             GlobalFunctions.InformationWindow refreshInformation)
         {
-            bool shown = false;
-            RunTimeDownloadResult result = default(RunTimeDownloadResult);
-            OpenPartWrite(ownerWindow, connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation, ref shown, ref result);
-            if (!shown)
+            using (ProgramPartWrite dialog = new ProgramPartWrite(connection, protocol, ladder, symbolTable, codeFile, downloadInfo, refreshInformation))
             {
-                throw NotInProject("program part write");
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                return dialog.IsDownloadSuccessful ? RunTimeDownloadResult.PartialWriteCompleted : RunTimeDownloadResult.PartialWriteCancel;
             }
-            return result;
         }
-
-        partial void OpenPartWrite(object ownerWindow, IConnection connection, IProtocol protocol, ILadder ladder,
-            ISymbolTable symbolTable, string codeFile, PartWriteInformation downloadInfo,
-            GlobalFunctions.InformationWindow refreshInformation, ref bool shown, ref RunTimeDownloadResult result);
 
         public bool ShowCancelTestDialog(object ownerWindow, IProtocol protocol)
         {
-            bool shown = false;
-            bool result = default(bool);
-            OpenTestCancel(ownerWindow, protocol, ref shown, ref result);
-            if (!shown)
+            using (TestCancelDialog dialog = new TestCancelDialog(protocol))
             {
-                throw NotInProject("test cancel");
+                dialog.ShowDialog(ownerWindow as IWin32Window);
+                return dialog.CancelSuccessful;
             }
-            return result;
         }
-
-        partial void OpenTestCancel(object ownerWindow, IProtocol protocol, ref bool shown, ref bool result);
 
         public DialogResult ShowOperandInputDialog(ILadder ladder, IRungElement rungElement, OperandStruct operand,
             Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack)
         {
-            bool shown = false;
-            DialogResult result = default(DialogResult);
-            OpenOperandInput(ladder, rungElement, operand, dialogLocation, tagManager, symbolTableID, key, currentUndoStack, ref shown, ref result);
-            if (!shown)
+            using (OperandInputDialog dialog = new OperandInputDialog(rungElement, operand, tagManager, symbolTableID, ladder))
             {
-                throw NotInProject("operand input");
+                dialog.StartPosition = FormStartPosition.Manual;
+                dialog.Location = dialogLocation;
+                dialog.KeyEntered = key;
+                dialog.SetUpDialog();
+                return dialog.ShowDialog();
             }
-            return result;
         }
-
-        partial void OpenOperandInput(ILadder ladder, IRungElement rungElement, OperandStruct operand,
-            Point dialogLocation, ITagProvider tagManager, int symbolTableID, char key, IStack currentUndoStack, ref bool shown, ref DialogResult result);
 
         public bool ShowPrintSettingsDialog(ILadder ladder)
         {
-            bool shown = false;
-            bool result = default(bool);
-            OpenPrintSettings(ladder, ref shown, ref result);
-            if (!shown)
+            using (PrintSettingsDialog dialog = new PrintSettingsDialog(ladder))
             {
-                throw NotInProject("print settings");
+                return dialog.ShowDialog() == DialogResult.OK;
             }
-            return result;
         }
-
-        partial void OpenPrintSettings(ILadder ladder, ref bool shown, ref bool result);
 
         public bool ShowTagNamePrintSettingsDialog(IProgramEditor program)
         {
@@ -377,17 +349,11 @@ namespace WindLDR.DialogManager
 
         public bool ShowPrintSettingsDialogInFBD(IProgramEditor circuitDiagram)
         {
-            bool shown = false;
-            bool result = default(bool);
-            OpenPrintSettingsFBD(circuitDiagram, ref shown, ref result);
-            if (!shown)
+            using (global::DialogManager.PrintDialogs.PrintSettingDialogFBD dialog = new global::DialogManager.PrintDialogs.PrintSettingDialogFBD(circuitDiagram))
             {
-                throw NotInProject("FBD print settings");
+                return dialog.ShowDialog() == DialogResult.OK;
             }
-            return result;
         }
-
-        partial void OpenPrintSettingsFBD(IProgramEditor circuitDiagram, ref bool shown, ref bool result);
 
         public ZoomSetting ShowZoomDialog(IProgramEditor editorProgram, object ownerForm, Rectangle editorTabPageRectangle, bool isZoomModConfEditor)
         {
@@ -417,49 +383,41 @@ namespace WindLDR.DialogManager
 
         public bool ShowEditSubroutineInfoDialog(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password)
         {
-            bool shown = false;
-            bool result = default(bool);
-            OpenEditSubroutine(mainForm, ladder, ref subroutineNo, ref name, isDialogForRename, ref isProtected, ref password, ref shown, ref result);
-            if (!shown)
+            // A new subroutine gets its number chosen in the dialog; a rename keeps the number.
+            using (EditSubroutineName dialog = new EditSubroutineName(ladder, subroutineNo, name, !isDialogForRename, isDialogForRename, isProtected, password))
             {
-                throw NotInProject("subroutine name");
+                if (dialog.ShowDialog(mainForm) != DialogResult.OK)
+                {
+                    return false;
+                }
+                subroutineNo = dialog.Number;
+                name = dialog.SubroutineName;
+                isProtected = dialog.IsPasswordProtected;
+                password = dialog.NewPassword;
+                return true;
             }
-            return result;
         }
-
-        partial void OpenEditSubroutine(Form mainForm, ILadder ladder, ref int subroutineNo, ref string name, bool isDialogForRename, ref bool isProtected, ref string password, ref bool shown, ref bool result);
 
         public bool ShowPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable)
         {
-            bool shown = false;
-            bool result = default(bool);
-            OpenPLCProgramConfiguration(iProgramEditor, iSymbolTable, ref shown, ref result);
-            if (!shown)
+            using (global::DialogManager.PLCProgramConfiguration dialog = new global::DialogManager.PLCProgramConfiguration(iProgramEditor, iSymbolTable))
             {
-                throw NotInProject("PLC program configuration");
+                return dialog.ShowDialog() == DialogResult.OK;
             }
-            return result;
         }
-
-        partial void OpenPLCProgramConfiguration(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ref bool shown, ref bool result);
 
         public bool ShowSDMemoryCardConfigurationDialog(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify = null)
         {
-            bool shown = false;
-            bool result = default(bool);
-            OpenSDMemoryCard(iProgramEditor, iSymbolTable, tagManager, verify, ref shown, ref result);
-            if (!shown)
+            using (SDMemoryCardConfigurationDialog dialog = new SDMemoryCardConfigurationDialog(iProgramEditor, iSymbolTable, tagManager,
+                Application.StartupPath, SDMemoryCardConfigurationDialog.OperatingMode.Program, verify))
             {
-                throw NotInProject("SD memory card configuration");
+                return dialog.ShowDialog() == DialogResult.OK;
             }
-            return result;
         }
-
-        partial void OpenSDMemoryCard(IProgramEditor iProgramEditor, ISymbolTable iSymbolTable, ITagProvider tagManager, Func<bool> verify, ref bool shown, ref bool result);
 
         #endregion
 
-        #region Dialogs not in the project yet
+        #region Instruction dialogs, settings hosts and the other dialogs
 
         public string ShowPLCList(bool isPartProtected) { throw NotInProject("PLC list"); }
 
@@ -467,50 +425,101 @@ namespace WindLDR.DialogManager
                 ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
         {
             // Instructions whose settings travel as a configuration object besides their operands.
-            bool shown = false;
             switch (command)
             {
                 case CursorTypes.PIDTOUCH:
-                    OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    OpenPIDTouch(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder);
                     break;
                 case CursorTypes.PIDA:
-                    OpenPIDA(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    OpenPIDA(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder);
                     break;
                 case CursorTypes.ARAMP:
-                    OpenARAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, selectedTabIndex, ref shown);
+                    OpenARAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, selectedTabIndex);
                     break;
                 case CursorTypes.PIDD:
-                    OpenPIDD(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder, ref shown);
+                    OpenPIDD(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder);
                     break;
-            }
-            if (!shown)
-            {
-                throw NotInProject("instruction " + command);
+                default:
+                    throw NotInProject("instruction " + command);
             }
         }
 
-        partial void OpenPIDTouch(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
-            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
-        partial void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
-            ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, ref bool shown);
-        partial void OpenPIDA(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
-            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
-        partial void OpenPIDD(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
-            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder, ref bool shown);
+        /// <summary>
+        /// Opens the PID dialog of the touch panel and FC6A controllers; on OK the operands and the
+        /// edited settings come back through the ref arguments.
+        /// </summary>
+        private void OpenPIDTouch(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder)
+        {
+            IRungElementConfiguration settings = rungElementConfigurationData != null ? rungElementConfigurationData.DeepClone() : null;
+            using (PIDInstructionFT1ATouchDialog dialog = new PIDInstructionFT1ATouchDialog(command, tagManager, symbolTableId, ladder, true))
+            {
+                dialog.LoadSymbol(symbolRefSource, settings);
+                ShowConfigurationInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, () => dialog.PIDTouchConfigurationData, ref symbolRefSource, ref rungElementConfigurationData);
+            }
+        }
+
+        /// <summary>
+        /// Opens the ARAMP dialog on the instruction's operands and a copy of its configuration;
+        /// on OK both are handed back.
+        /// </summary>
+        private void OpenARAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex)
+        {
+            using (ARAMPDialog dialog = new ARAMPDialog(tagManager, symbolTableId))
+            {
+                dialog.LoadSymbol(symbolRefSource, rungElementConfigurationData ?? new ARAMPConfiguration());
+                dialog.SelectedTabIndex = selectedTabIndex;
+                ShowConfigurationInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, () => dialog.ARampConfigurationData, ref symbolRefSource, ref rungElementConfigurationData);
+            }
+        }
+
+        /// <summary>
+        /// Opens the PID dialog of the FC6A-type controllers (PIDA) on the instruction's operands
+        /// and a copy of its settings; on OK both are handed back.
+        /// </summary>
+        private void OpenPIDA(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder)
+        {
+            IRungElementConfiguration settings = rungElementConfigurationData != null ? rungElementConfigurationData.DeepClone() : null;
+            using (PIDAInstructionDialog dialog = new PIDAInstructionDialog(command, tagManager, symbolTableId, ladder, true))
+            {
+                dialog.LoadSymbol(symbolRefSource, settings);
+                ShowConfigurationInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, () => dialog.PIDAConfigurationData, ref symbolRefSource, ref rungElementConfigurationData);
+            }
+        }
+
+        /// <summary>
+        /// Opens the PIDD dialog on the instruction's operands and a copy of its settings; on OK
+        /// both are handed back.
+        /// </summary>
+        private void OpenPIDD(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData, IProgramEditor ladder)
+        {
+            using (PIDDInstructionForm dialog = new PIDDInstructionForm(command, tagManager, symbolTableId, ladder, true))
+            {
+                List<OperandStruct> source = new List<OperandStruct>(symbolRefSource);
+                while (source.Count < 9)
+                {
+                    source.Add(new OperandStruct { AllocationNumber = string.Empty });
+                }
+                dialog.LoadSymbol(source, rungElementConfigurationData);
+                ShowConfigurationInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, () => dialog.PiddSettings, ref symbolRefSource, ref rungElementConfigurationData);
+            }
+        }
 
         public void SymbolRef(List<OperandStruct> SymbolRef, int instructionId) { throw NotInProject("instruction (command to dialog map)"); }
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
             ref EnumDataTypes dataType, IProgram currentProgram, ILadder ladder, params int[] settingTab)
         {
-            // Each opener sets shown when its dialog is in the build; the operands, the instruction
-            // chosen in the dialog and its data type come back through the ref arguments on OK.
-            bool shown = false;
+            // The operands, the instruction chosen in the dialog and its data type come back through
+            // the ref arguments on OK.
             switch (command)
             {
                 case CursorTypes.ENCO:
                 case CursorTypes.DECO:
-                    OpenEncode(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    OpenEncode(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType);
                     break;
                 case CursorTypes.SFTL:
                 case CursorTypes.SFTR:
@@ -519,28 +528,28 @@ namespace WindLDR.DialogManager
                 case CursorTypes.ROTLC:
                 case CursorTypes.ROTRC:
                 case CursorTypes.BCDLS:
-                    OpenBitShiftRotate(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    OpenBitShiftRotate(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType);
                     break;
                 case CursorTypes.XYFS:
-                    OpenXYFS(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    OpenXYFS(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType);
                     break;
                 case CursorTypes.HSCRF:
                 case CursorTypes.FRQRF:
-                    OpenHSCRF(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
+                    OpenHSCRF(ref command, symbolTableId, ref symbolRefSource, tagManager);
                     break;
                 case CursorTypes.DLOG:
                     string[] noOptions = null;
-                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref noOptions, ref shown);
+                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref noOptions);
                     break;
                 case CursorTypes.EI:
                 case CursorTypes.DI:
-                    OpenEIDI(ref command, symbolTableId, ref symbolRefSource, tagManager, ref shown);
+                    OpenEIDI(ref command, symbolTableId, ref symbolRefSource, tagManager);
                     break;
                 case CursorTypes.CMACRO:
-                    OpenCommunicationMacro(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ref shown);
+                    OpenCommunicationMacro(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType);
                     break;
                 case CursorTypes.UMACRO:
-                    OpenUmacro(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ladder, ref shown);
+                    OpenUmacro(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, ladder);
                     break;
                 case CursorTypes.MOV:
                 case CursorTypes.MOVN:
@@ -569,23 +578,138 @@ namespace WindLDR.DialogManager
                 case CursorTypes.TCCST:
                 case CursorTypes.HTOS:
                 case CursorTypes.STOH:
-                    OpenTwoInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ref shown);
+                    OpenTwoInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram);
                     break;
-            }
-            if (!shown)
-            {
-                throw NotInProject("instruction " + command);
+                default:
+                    throw NotInProject("instruction " + command);
             }
         }
 
-        partial void OpenEncode(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
-        partial void OpenBitShiftRotate(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
-        partial void OpenXYFS(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
-        partial void OpenHSCRF(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
-        partial void OpenEIDI(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref bool shown);
-        partial void OpenCommunicationMacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ref bool shown);
-        partial void OpenUmacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ILadder ladder, ref bool shown);
-        partial void OpenTwoInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram, ref bool shown);
+        private void OpenEncode(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType)
+        {
+            using (Encode dialog = new Encode(command, symbolTableId, tagManager))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 2, CursorTypes.ENCO, CursorTypes.DECO))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        private void OpenBitShiftRotate(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType)
+        {
+            using (BitShiftRotateInstructionDialog dialog = new BitShiftRotateInstructionDialog(symbolTableId, tagManager))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 7, CursorTypes.SFTL, CursorTypes.SFTR, CursorTypes.ROTL, CursorTypes.ROTR, CursorTypes.ROTLC, CursorTypes.ROTRC, CursorTypes.BCDLS))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        private void OpenXYFS(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType)
+        {
+            using (XYFS dialog = new XYFS(command, symbolTableId, tagManager))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 1, CursorTypes.XYFS))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        private void OpenHSCRF(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager)
+        {
+            using (HSCRF dialog = new HSCRF(tagManager, symbolTableId))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 2, CursorTypes.HSCRF, CursorTypes.FRQRF))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource);
+                }
+                ShowOperandInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource);
+            }
+        }
+
+        private void OpenEIDI(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager)
+        {
+            using (EI_DI_Inputs dialog = new EI_DI_Inputs(tagManager, symbolTableId))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 2, CursorTypes.EI, CursorTypes.DI))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource);
+                }
+                ShowOperandInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource);
+            }
+        }
+
+        private void OpenCommunicationMacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType)
+        {
+            using (CommunicationMacro dialog = new CommunicationMacro(command, symbolTableId, tagManager))
+            {
+                // The dialog reads the instruction code from its Tag and shows its name as title.
+                dialog.Tag = GlobalFunctions.SetTextPart(string.Empty, command.ToString(), TextPart.DATA_TEXT);
+                dialog.Text = InstructionName(command);
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        private void OpenUmacro(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, ILadder ladder)
+        {
+            using (UmacroInstructionDialog dialog = new UmacroInstructionDialog(tagManager, symbolTableId, ladder))
+            {
+                // The dialog reads the instruction code from its Tag and shows its name as title.
+                dialog.Tag = GlobalFunctions.SetTextPart(string.Empty, command.ToString(), TextPart.DATA_TEXT);
+                dialog.Text = InstructionName(command);
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowOperandInstructionDialog(dialog, handler => dialog.GetSymbolRef = (list, id) => handler(list, id), ref command, ref symbolRefSource);
+            }
+        }
+
+        private void OpenTwoInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType, IProgram currentProgram)
+        {
+            using (TwoInputs dialog = new TwoInputs(command, symbolTableId, tagManager, currentProgram))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 6, command))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
 
         /// <summary>
         /// The instruction type buttons an instruction dialog offers, numbered from 1 as its
@@ -646,40 +770,136 @@ namespace WindLDR.DialogManager
             ref EnumDataTypes dataType, ref string[] communicationData, IProgramEditor currentProgram, params int[] settingTab)
         {
             // Instructions whose settings travel as communication data besides their operands.
-            bool shown = false;
             switch (command)
             {
                 case CursorTypes.ANST:
-                    OpenANST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    OpenANST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData);
                     break;
                 case CursorTypes.ZRN:
-                    OpenZRN(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    OpenZRN(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData);
                     break;
                 case CursorTypes.PWM:
-                    OpenPWM(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    OpenPWM(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData);
                     break;
                 case CursorTypes.RAMP:
-                    OpenRAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    OpenRAMP(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData);
                     break;
                 case CursorTypes.PIDST:
-                    OpenPIDST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    OpenPIDST(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData);
                     break;
                 case CursorTypes.DLOG:
-                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData, ref shown);
+                    OpenDLOG(ref command, symbolTableId, ref symbolRefSource, tagManager, ref communicationData);
                     break;
-            }
-            if (!shown)
-            {
-                throw NotInProject("instruction " + command);
+                default:
+                    throw NotInProject("instruction " + command);
             }
         }
 
-        partial void OpenANST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
-        partial void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
-        partial void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
-        partial void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
-        partial void OpenPIDST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
-        partial void OpenDLOG(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData, ref bool shown);
+        private void OpenANST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData)
+        {
+            using (ANSTMainDialog dialog = new ANSTMainDialog(tagManager, symbolTableId))
+            {
+                if (communicationData != null && communicationData.Length > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource ?? new List<OperandStruct>(), communicationData);
+                }
+                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
+            }
+        }
+
+        private void OpenZRN(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData)
+        {
+            using (ZRNDialog dialog = new ZRNDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
+            }
+        }
+
+        private void OpenPWM(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData)
+        {
+            using (PWMDialog dialog = new PWMDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
+            }
+        }
+
+        private void OpenRAMP(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData)
+        {
+            using (RAMPDialog dialog = new RAMPDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
+            }
+        }
+
+        /// <summary>
+        /// PIDST: the dialog shows the element's devices S1..S3 (operands 1 to 3) and its 29
+        /// settings; on OK they come back with the instruction code.
+        /// </summary>
+        private void OpenPIDST(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData)
+        {
+            // The FC4A controllers have their own PIDST dialog (three operation modes, no module type).
+            if (GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
+            {
+                using (PIDSTDialogForFC4A dialog = new PIDSTDialogForFC4A(tagManager, symbolTableId))
+                {
+                    if (symbolRefSource != null && symbolRefSource.Count > 3)
+                    {
+                        dialog.LoadSymbol(symbolRefSource, communicationData);
+                    }
+                    ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
+                }
+                return;
+            }
+            using (PIDSTDialog dialog = new PIDSTDialog(tagManager, symbolTableId))
+            {
+                if (symbolRefSource != null && symbolRefSource.Count > 3)
+                {
+                    dialog.LoadSymbol(symbolRefSource, communicationData);
+                }
+                ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
+            }
+        }
+
+        /// <summary>
+        /// DLOG: the dialog shows the element's folder, source, destination and logged devices and
+        /// its option settings; on OK they come back with the instruction code.
+        /// </summary>
+        private void OpenDLOG(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref string[] communicationData)
+        {
+            using (DLOGDialog dialog = new DLOGDialog(tagManager, symbolTableId, command))
+            {
+                dialog.LoadSymbol(symbolRefSource, communicationData);
+                List<OperandStruct> operands = null;
+                string[] settings = communicationData;
+                int code = command;
+                // OK checks and hands back only when GetSymbolRef is set; with option settings the
+                // result comes through GetSymbolRefMacroInstruction instead.
+                dialog.GetSymbolRef = (list, id, dataType) => { operands = new List<OperandStruct>(list); code = id; };
+                if (communicationData != null)
+                {
+                    dialog.GetSymbolRefMacroInstruction = (list, id, data) => { operands = new List<OperandStruct>(list); code = id; settings = data; };
+                }
+                dialog.ShowDialog();
+                if (operands != null)
+                {
+                    symbolRefSource = operands;
+                    command = code;
+                    communicationData = settings;
+                }
+            }
+        }
 
         public void ShowTagEditor(int symbolTableId, ITagProvider tagManager) { throw NotInProject("tag editor"); }
 
@@ -830,6 +1050,60 @@ namespace WindLDR.DialogManager
                 symbolRefSource = operands;
                 command = code;
                 communicationData = settings;
+            }
+        }
+
+        /// <summary>
+        /// Shows an instruction dialog whose settings travel as a configuration object; on OK its
+        /// operands and the configuration it gives back replace those given.
+        /// </summary>
+        private static void ShowConfigurationInstructionDialog(Form dialog, Action<getSymbolReferences> setGetSymbolRef,
+            Func<IRungElementConfiguration> configuration, ref List<OperandStruct> symbolRefSource, ref IRungElementConfiguration rungElementConfigurationData)
+        {
+            List<OperandStruct> operands = null;
+            setGetSymbolRef((list, id, dataType) => { operands = new List<OperandStruct>(list); });
+            if (dialog.ShowDialog() == DialogResult.OK && operands != null)
+            {
+                symbolRefSource = operands;
+                rungElementConfigurationData = configuration();
+            }
+        }
+
+        /// <summary>
+        /// Shows an instruction dialog; when it hands back its operands (OK), they, the instruction
+        /// code and the data type replace those given.
+        /// </summary>
+        private static void ShowDataTypeInstructionDialog(Form dialog, Action<getSymbolReferences> setGetSymbolRef,
+            ref int command, ref List<OperandStruct> symbolRefSource, ref EnumDataTypes dataType)
+        {
+            List<OperandStruct> operands = null;
+            int code = command;
+            EnumDataTypes type = dataType;
+            setGetSymbolRef((list, id, dt) => { operands = new List<OperandStruct>(list); code = id; type = dt; });
+            dialog.ShowDialog();
+            if (operands != null)
+            {
+                symbolRefSource = operands;
+                command = code;
+                dataType = type;
+            }
+        }
+
+        /// <summary>
+        /// Shows an instruction dialog; when it hands back its operands (OK), they and the
+        /// instruction code replace those given.
+        /// </summary>
+        private static void ShowOperandInstructionDialog(Form dialog, Action<getSymbolRef> setGetSymbolRef,
+            ref int command, ref List<OperandStruct> symbolRefSource)
+        {
+            List<OperandStruct> operands = null;
+            int code = command;
+            setGetSymbolRef((list, id) => { operands = new List<OperandStruct>(list); code = id; });
+            dialog.ShowDialog();
+            if (operands != null)
+            {
+                symbolRefSource = operands;
+                command = code;
             }
         }
 
