@@ -42,10 +42,13 @@ namespace Tests
             WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
         }
 
-        /// <summary> Places an instruction with its operand on a cell of the first rung, as the editor does. </summary>
+        /// <summary> The rung Place puts instructions on. </summary>
+        private int placeRung;
+
+        /// <summary> Places an instruction with its operand on a cell of the rung, as the editor does. </summary>
         private void Place(int column, int line, int coilType, params string[] operandTexts)
         {
-            IRung rung = ladder.GetRung(0);
+            IRung rung = ladder.GetRung(placeRung);
             LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
             Point point = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
                 (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(diagramID) * (line + 0.5)));
@@ -107,6 +110,30 @@ namespace Tests
         }
 
         /// <summary> A timer at the rung's end, placed from its coil id with its preset, converts with the preset on its second line. </summary>
+        /// <summary>
+        /// SET and RST of one device are a latch and get no warning; an OUT and a SET of one device
+        /// still do.
+        /// </summary>
+        [Fact]
+        public void SetAndResetOfOneDeviceAreALatchWhileAnOutputAndASetOfOneDeviceAreWarnedOf()
+        {
+            string[] coils = { "SET M0000", "RST M0000", "OUT M0001", "SET M0001" };
+            int[] coilTypes = { EnumCoilTypes.DIFF_SETCOIL, EnumCoilTypes.DIFF_RESETCOIL, EnumCoilTypes.DIFF_PLAINCOIL, EnumCoilTypes.DIFF_SETCOIL };
+            for (placeRung = 0; placeRung < coils.Length; placeRung++)
+            {
+                if (placeRung > 0) screenManager.AppendRung(diagramID);
+                Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "I000" + placeRung);
+                Place(1, 0, coilTypes[placeRung], coils[placeRung].Substring(4));
+            }
+
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
+            IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
+            string[] warned = Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i))
+                .Where(e => e.SeverityType == Severity.Warning).Select(e => e.ErrorMessage).ToArray();
+            Assert.DoesNotContain(warned, message => message.Contains("M0000"));
+            Assert.Equal(2, warned.Count(message => message.Contains("M0001")));
+        }
+
         [Fact]
         public void ATimerAtTheRungsEndPlacedInTheEditorConvertsToItsMnemonics()
         {

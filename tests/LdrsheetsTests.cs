@@ -2,15 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using PropertySheetManager;
 using PropertySheetManager.GirdProperties;
+using WindLDR;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -73,6 +80,88 @@ namespace Tests
                 editor.GetCurrentSelectedEmail().Subject = "Edited";
             }
             Assert.Equal("Pump stopped", ladder.Emails.EmailList[2].Subject);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Runs the action and collects the texts of the message boxes it shows, answering them.
+        /// </summary>
+        private static List<string> MessagesOf(Action action)
+        {
+            List<string> messages = new List<string>();
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            answer.Start();
+            action();
+            answer.Stop();
+            return messages;
+        }
+
+        /// <summary>
+        /// Places the instruction of the bar button with the typed operands on a cell of the first
+        /// rung, as a click in the main window does, and shows the sheet of what is selected then.
+        /// </summary>
+        private static List<string> Place(MainForm form, string button, string operands, int column)
+        {
+            Field<TextBox>(form, "operandBox").Text = operands;
+            Panel bar = (Panel)form.Controls.Cast<Control>().First(c => c is Panel);
+            ToolStripButton instruction = (ToolStripButton)((ToolStrip)bar.Controls["InstructionBar"]).Items[button];
+            IRung rung = Field<Ladder>(form, "ladder").GetRung(0);
+            LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
+            Point cell = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
+                (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(Constant.MainProgramID) * 0.5));
+            typeof(MainForm).GetField("editPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, cell);
+            instruction.PerformClick();
+            List<string> messages = MessagesOf(() => typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cell }));
+            instruction.PerformClick();
+            typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            return messages;
+        }
+
+        /// <summary>
+        /// In the main window a placed contact gets its sheet, whose device refuses Q777 with the
+        /// message of a device out of range; a timer whose type is changed in its sheet becomes the
+        /// chosen timer in the rung; I700 (an FC6A-C24's inputs end at I627) is not placed.
+        /// </summary>
+        [Fact]
+        public void TheMainWindowsSheetShowsAContactAndChangesATimersTypeAndDevicesOutOfRangeAreRefused()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            using (MainForm form = new MainForm())
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                PropertyGrid sheet = Field<PropertyGrid>(form, "propertyGrid");
+                IRung rung = Field<Ladder>(form, "ladder").GetRung(0);
+
+                Assert.Empty(Place(form, "LOD", "I0", 0));
+                LDRPropertyGridItem contact = Assert.IsType<LDRPropertyGridItem>(sheet.SelectedObject);
+                Assert.Equal(new[] { "Device address 'Q0777' is not valid." },
+                    MessagesOf(() => TypeDescriptor.GetProperties(contact)["TagName_0"].SetValue(contact, "Q0777")));
+
+                Assert.Empty(Place(form, "TIM", "T0 10", 1));
+                LDRPropertyGridItem timer = (LDRPropertyGridItem)sheet.SelectedObject;
+                TypeDescriptor.GetProperties(timer)["Type"].SetValue(timer, timer.Instrutions.Keys.First(name => name.StartsWith("TMH")));
+                Assert.Contains(rung.RungElementList, e => e.GetMnemonicSymbol() == "TMH");
+                Assert.DoesNotContain(rung.RungElementList, e => e.GetMnemonicSymbol() == "TIM");
+
+                int count = rung.RungElementList.Count;
+                Assert.Single(Place(form, "LOD", "I700", 2));
+                Assert.Equal(count, rung.RungElementList.Count);
+            }
         }
     }
 }

@@ -688,7 +688,8 @@ namespace WindLDR.DataClasses
 
         /// <summary>
         /// Warns when an output of the rung writes an operand that an output elsewhere in the
-        /// project writes too.
+        /// project writes too; SET and RST coils of one operand (a latch) do not count against
+        /// each other.
         /// </summary>
         public void IsDuplicateOperand(string programName, int programID, int rungIndex, ISymbolTable symbolTable)
         {
@@ -738,6 +739,7 @@ namespace WindLDR.DataClasses
                     {
                         IRungElement element = rung.GetRungElement(i);
                         if (element != output && element.IsOutputEquivalent() && element.GetNoOfOperands() > 0
+                            && !(IsSetOrResetCoil(output) && IsSetOrResetCoil(element))
                             && string.Equals(element.GetOperand(0).AllocationNumber, allocationNumber, StringComparison.OrdinalIgnoreCase))
                         {
                             return true;
@@ -746,6 +748,11 @@ namespace WindLDR.DataClasses
                 }
             }
             return false;
+        }
+
+        private static bool IsSetOrResetCoil(IRungElement element)
+        {
+            return element.GetCoilType() == EnumCoilTypes.DIFF_SETCOIL || element.GetCoilType() == EnumCoilTypes.DIFF_RESETCOIL;
         }
 
         /// <summary>

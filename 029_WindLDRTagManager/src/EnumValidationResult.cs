@@ -2,7 +2,8 @@ namespace WindLDR.TagManager
 {
     /// <summary>
     /// Results of the operand checks of TagValidator; the callers compare them as int
-    /// (0 is success, 1 an invalid operand, 12 an unexpected error).
+    /// (0 is success, 1 an invalid operand, 12 an unexpected error); the others are the numbers
+    /// of the error codes the dialogs show them by (CommonErrorCodes).
     /// </summary>
     public enum EnumValidationResult
     {
@@ -19,9 +20,9 @@ namespace WindLDR.TagManager
         /// <summary>The type character of the allocation number is unknown.</summary>
         AllocationNumberTypeCharacterInvalid = 5,
         /// <summary>An extra data register is used while the extra data registers are disabled.</summary>
-        ExtraDataRegistersFC5ADataType = 6,
+        ExtraDataRegistersFC5ADataType = 18,
         /// <summary>The operands are of different device types.</summary>
-        OperandError = 7,
+        OperandError = 14,
         /// <summary>The right operand is not greater than the left operand.</summary>
         RightOperandNotGreaterThanLeftOperand = 8,
         /// <summary>The check could not be made.</summary>

@@ -88,34 +88,38 @@ namespace WLRNV4CommonDialog.Functions
     }
 
     /// <summary>
-    /// Results of the operand and setting checks (NONE: no error).
+    /// Results of the operand and setting checks (NONE: no error). The numbers are those the
+    /// program's callers pass as literals (3 a device out of range, 4 not octal, 6 a blank operand,
+    /// 7 no repeat number, 9 no preset, 15 an invalid preset, 16 a least digit that is not 0, 17
+    /// an invalid device, 2 a constant out of range) and those of the operand validator's results
+    /// (EnumValidationResult), which share one numbering.
     /// </summary>
     public static class CommonErrorCodes
     {
         public const int NONE = 0;
         public const int ALLOCATIONNUMBER = 1;
-        public const int HEXALLOCATIONNUMBER = 2;
-        public const int OCTALALLOCATIONNUMBER = 3;
-        public const int INVALIDALLOCATIONNUMBER1 = 4;
+        public const int CONSTANTOUTOFRANGE = 2;
+        public const int HEXALLOCATIONNUMBER = 3;
+        public const int OCTALALLOCATIONNUMBER = 4;
         public const int INVALIDATALLOCATIONTYPE = 5;
-        public const int CONSTANTOUTOFRANGE = 6;
-        public const int OPERANDNOTASSIGNED = 7;
-        public const int TAGNAMENOTREGISTERED = 8;
-        public const int REPEATNUMBERISNOTASSIGNED = 9;
+        public const int OPERANDNOTASSIGNED = 6;
+        public const int REPEATNUMBERISNOTASSIGNED = 7;
+        public const int ALLOCATION_NUMBER_S2_MUST_BE_GREATER_THAN_S1 = 8;
+        public const int PRESETVALUENOTASSIGNED = 9;
         public const int INVALIDREPEATSETTING = 10;
-        public const int PRESETVALUENOTASSIGNED = 11;
-        public const int EXTRADATAREGDISABLED = 12;
-        public const int ANALOG_SELECTION_MODE_FOR_I_OR_D_W = 13;
-        public const int ALLOCATION_NUMBER_S2_MUST_BE_GREATER_THAN_S1 = 14;
-        public const int BCC_MULTIPLE_USE = 15;
-        public const int DEVICE_TYPE_MUST_BE_SAME = 16;
-        public const int DUPLICATETAGNAME = 17;
-        public const int FolderName_Empty = 18;
-        public const int INVALIDTAGNAME = 19;
-        public const int INVALID_FOLDER_NAME = 20;
-        public const int INVALID_OPERAND = 21;
-        public const int INVALID_PRESET_VALUE = 22;
-        public const int LEAST_ALLOCATION_NUMBER_ZERO = 23;
-        public const int UMACRO_USER_DEFINED_MACRO_NOT_REGISTERED = 24;
+        public const int INVALID_OPERAND = 11;
+        public const int UMACRO_USER_DEFINED_MACRO_NOT_REGISTERED = 13;
+        public const int DEVICE_TYPE_MUST_BE_SAME = 14;
+        public const int INVALID_PRESET_VALUE = 15;
+        public const int LEAST_ALLOCATION_NUMBER_ZERO = 16;
+        public const int INVALIDALLOCATIONNUMBER1 = 17;
+        public const int EXTRADATAREGDISABLED = 18;
+        public const int TAGNAMENOTREGISTERED = 19;
+        public const int DUPLICATETAGNAME = 20;
+        public const int INVALIDTAGNAME = 21;
+        public const int ANALOG_SELECTION_MODE_FOR_I_OR_D_W = 22;
+        public const int BCC_MULTIPLE_USE = 23;
+        public const int FolderName_Empty = 24;
+        public const int INVALID_FOLDER_NAME = 25;
     }
 }

@@ -119,7 +119,7 @@ namespace WindLDR
                     operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, symbolTable.CheckAndAdd(operand)));
                     continue;
                 }
-                if (!GlobalFunctions.IsValidAllocationNumber(address))
+                if (!GlobalFunctions.IsValidAllocationNumber(address) || !TagManager.TagValidator.Instance.OperandRangeCheck(address, EnumDataTypes.Word, 1))
                 {
                     MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_INVALID_OPERAND", "The operand is not a device of this controller."));
                     return;
@@ -147,7 +147,7 @@ namespace WindLDR
                 propertySheetHandler = new PropertySheetManager.LDRPropertySheetHandler();
                 propertySheetHandler.AfterPropertyUpdationCompleted += (s, e) => ladderEditor.RefreshDiagram();
                 propertySheetHandler.UpdateRungElementForPropertySheet += (s, e) => ladderEditor.RefreshDiagram();
-                propertySheetHandler.GetSymbolReference = (operands, instructionId, dataType) => SetSelectedOperands(operands);
+                propertySheetHandler.GetSymbolReference = (operands, instructionId, dataType) => SetSelectedOperands(operands, instructionId, dataType);
                 propertySheetHandler.GetSymbolRefMacroInstruction = (operands, instructionId, communicationData) => SetSelectedOperands(operands);
                 propertySheetHandler.GetSymbolRefConfigurationInstruction = (operands, instructionId, configuration) => SetSelectedOperands(operands);
                 propertySheetHandler.DelRefreshPropertySheet = ShowPropertySheet;
@@ -160,16 +160,36 @@ namespace WindLDR
 
         /// <summary>
         /// Puts the operands a property sheet hands back (one a rung element operand) into the
-        /// selected instruction.
+        /// selected instruction; another instruction chosen in the sheet replaces it at its cell,
+        /// as an instruction dialog's result does. The sheet then shows the changed instruction.
         /// </summary>
-        private void SetSelectedOperands(List<OperandStruct> operands)
+        private void SetSelectedOperands(List<OperandStruct> operands, int instructionId = 0, EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED)
         {
             IRungElement element = screenManager.GetSelectedRungElement(Constant.MainProgramID);
-            for (int i = 0; element != null && i < operands.Count && i < element.GetNoOfOperands(); i++)
+            if (element != null && instructionId != 0 && instructionId != element.GetCursorType())
             {
-                element.SetOperand(i, operands[i]);
+                screenManager.AddRungElement(Constant.MainProgramID, InstructionStart(element), GlobalFunctions.GetCoilTypeFromCursorID(instructionId), operands,
+                    element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction ? dataType : EnumDataTypes.NOTINITIALIZED, true);
+            }
+            else
+            {
+                for (int i = 0; element != null && i < operands.Count && i < element.GetNoOfOperands(); i++)
+                {
+                    element.SetOperand(i, operands[i]);
+                }
             }
             ladderEditor.RefreshDiagram();
+            BeginInvoke((System.Action)ShowPropertySheet);
+        }
+
+        /// <summary>
+        /// The point of the first cell of the instruction, whichever of its cells was clicked.
+        /// </summary>
+        private Point InstructionStart(IRungElement element)
+        {
+            float cellWidth = Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth + Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth;
+            float left = ladderEditor.LadderClientRectangle.Left - Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X;
+            return new Point(editPoint.X - (int)((System.Math.Floor((editPoint.X + left) / cellWidth) - element.GetStartPosition(0).X) * cellWidth), editPoint.Y);
         }
 
         /// <summary>
@@ -185,9 +205,7 @@ namespace WindLDR
                 return 0;
             }
             // The instruction is put back from its first cell, whichever of its cells was clicked.
-            float cellWidth = Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth + Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth;
-            float left = ladderEditor.LadderClientRectangle.Left - Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetReferenceArea().X;
-            editPoint.X -= (int)((System.Math.Floor((editPoint.X + left) / cellWidth) - element.GetStartPosition(0).X) * cellWidth);
+            editPoint = InstructionStart(element);
             int command = element.GetCursorType();
             List<OperandStruct> operands = element.GetOperandList();
             List<OperandStruct> edited = operands;

@@ -53,6 +53,10 @@ namespace WindLDR
                 MessageBox.Show(this, text);
                 return;
             }
+            if (convertStatus != null)
+            {
+                convertStatus.Text = string.Empty;
+            }
             selectedCoilType = 0;
             screenManager.SetEditorMode(Constant.MainProgramID, EnumEditorMode.Simulation);
             simulationManager = new LADMonitorSimulationManager(screenManager, EnumEditorMode.Simulation, Constant.MainProgramID, ladder, symbolTable, null, false);

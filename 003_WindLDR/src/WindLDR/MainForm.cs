@@ -264,6 +264,11 @@ namespace WindLDR
             GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);
             webPageEditor = null;
             Text = ProjectTitle;
+            // The result of the last conversion belongs to the project it was made of.
+            if (convertStatus != null)
+            {
+                convertStatus.Text = string.Empty;
+            }
         }
 
         /// <summary>

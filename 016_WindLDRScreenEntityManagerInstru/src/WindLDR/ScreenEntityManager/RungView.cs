@@ -253,6 +253,16 @@ namespace WindLDR.ScreenEntityManager
             {
                 startPosition = coveringLine.StartPosition;
             }
+            // A cell that a box covers below its first line takes nothing: it is the box's input.
+            for (int i = 0; i < rungObject.GetRungElementCount(); i++)
+            {
+                IRungElement box = rungObject.GetRungElement(i);
+                if (box.GetNoOfInputPositions() > 1 && box.StartPosition.X <= startPosition.X && startPosition.X < box.EndPosition.X
+                    && box.StartPosition.Y < startPosition.Y && startPosition.Y <= box.GetStartPosition(box.GetNoOfInputPositions() - 1).Y)
+                {
+                    return false;
+                }
+            }
 
             // Outputs that must be connected, and elements larger than one cell, may rearrange the
             // rung. A full copy is therefore pushed first; it is popped again if the add fails.
