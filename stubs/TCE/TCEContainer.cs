@@ -68,6 +68,17 @@ namespace TCE.Controls
             grid.ContextMenuStrip = new ContextMenuStrip();
             grid.ContextMenuStrip.Items.Add(mnuDelete);
             grid.CellEndEdit += Grid_CellEndEdit;
+            // A sorted view moves an edited row at once, and the grid then rebuilds its rows while
+            // it still leaves the edited cell, which then belongs to none of them: a sort is taken
+            // into the table's own row order instead, and the view stays unsorted.
+            grid.Sorted += (s, e) =>
+            {
+                DataTable table = (DataTable)grid.DataSource;
+                DataTable sorted = table.DefaultView.ToTable();
+                table.DefaultView.Sort = string.Empty;
+                table.Rows.Clear();
+                table.Merge(sorted);
+            };
             grid.SelectionChanged += (s, e) => { mnuDelete.Enabled = Delete.Enabled = grid.SelectedRows.Count > 0; };
             TCETreeView.AfterSelect += (s, e) => ShowNode(e.Node);
             sectionCombo.SelectedIndexChanged += (s, e) => ShowDeviceType(sectionCombo.SelectedIndex);
@@ -309,12 +320,42 @@ namespace TCE.Controls
                 ProgramFileName = document.PrgFileName
             };
             IDevice_CrossREF known;
-            if (document.Devices.TryGetValue(device.Key, out known))
+            document.Devices.TryGetValue(device.Key, out known);
+            if (e.ColumnIndex == (int)enumDeviceTableColumn.TAG_NAME && tag.Length > 0)
+            {
+                try
+                {
+                    CheckTag(document, device);
+                }
+                catch (Exception ex)
+                {
+                    row[(int)enumDeviceTableColumn.TAG_NAME] = known == null ? string.Empty : known.Tag;
+                    MessageBox.Show(this, ex.Message, ResourceManager.Instance.GetString("TAG_COMMENT_EDITOR_0"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
+            if (known != null)
             {
                 device.CrossRefList = new List<CrossReference_CrossREF>(known.CrossRefList);
                 device.Used = known.Used;
             }
             manager.DocMgr.UpdateDevice(device);
+        }
+
+        /// <summary>
+        /// Throws when the device's tag is no valid tag name or is already another device's tag.
+        /// </summary>
+        private static void CheckTag(Document document, Device_CrossREF device)
+        {
+            new TCE.Core.TCEValidator().ValidateTag(device.Tag, device.AllocationNo);
+            foreach (IDevice_CrossREF other in document.Devices.Values)
+            {
+                if (other.Tag == device.Tag && other.Key.Replace(" ", "") != device.Key.Replace(" ", ""))
+                {
+                    throw new ArgumentException(ResourceManager.Instance.GetString("TAGCOMMENT_DUPLICATETAGMANE") + " " + device.Tag
+                        + " " + ResourceManager.Instance.GetString("TAGCOMMENT_DUPLICATEALLOCATION") + " " + other.AllocationNo);
+                }
+            }
         }
 
         /// <summary>
