@@ -856,9 +856,8 @@ namespace WindLDR.ScriptManager
             using (StreamReader sr = File.OpenText(fileName))
             {
                 string strTemp = sr.ReadToEnd();
-                // Splits on "\r\n" only. A file with bare "\n" line endings comes in as a single
-                // element and is returned as script body with no header parsed.
-                string[] strArr = strTemp.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                // Lines end with "\r\n" or "\n" (WriteLine's line end on the system that wrote it).
+                string[] strArr = strTemp.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 TakeNewScripKey(strArr, out scriptText, out scriptNo, out scriptName, out scriptType);
                 scriptContext = scriptText;
                 txtId = scriptNo;

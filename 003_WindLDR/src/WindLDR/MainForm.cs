@@ -55,8 +55,9 @@ namespace WindLDR
             // the controller's device ranges.
             ScriptHandler.Instance.delValidateDevice = (device, dataType) => IsValidScriptDevice(device, dataType);
             ScriptHandler.Instance.delValidateDeviceString = device => IsValidScriptDevice(device, eDataType.E_DT_WORD);
-            ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device);
-            ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device);
+            // A device that is no tag stays itself in the script, in both directions.
+            ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device) is string address && address.Length > 0 ? address : device;
+            ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device) is string tag && tag.Length > 0 ? tag : device;
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
