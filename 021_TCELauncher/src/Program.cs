@@ -4,8 +4,9 @@ namespace TCELauncher
     using System.Windows.Forms;
 
     /// <summary>
-    /// Starts the tag/comment editor for the program that launched it; the first argument is the
-    /// file through which that program and the editor exchange their window handles.
+    /// Starts the tag/comment editor for the program that launched it, which passes
+    /// "/EXEPATH: &lt;file&gt;": the file through which that program and the editor exchange their
+    /// window handles (the words of the command line are joined again into that one argument).
     /// </summary>
     internal static class Program
     {
@@ -13,7 +14,7 @@ namespace TCELauncher
         private static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.Run(new TCELaunchPad(args.Length > 0 ? args[0] : string.Empty));
+            Application.Run(new TCELaunchPad(string.Join(" ", args)));
         }
     }
 }

@@ -1052,7 +1052,19 @@ namespace TCELauncher
         private uint GetWindowProcessIDByHwnd(IntPtr hWnd)
         {
             uint processId = 0;
-            GetWindowThreadProcessId(hWnd, out processId);
+            try
+            {
+                GetWindowThreadProcessId(hWnd, out processId);
+            }
+            catch (TypeLoadException)
+            {
+                // Without user32 (DllNotFound or EntryPointNotFound) the parent window's process is
+                // the one whose messages come in (the parent is the only sender), and 0 once it has
+                // ended, as for a window that is gone.
+                int sender = this.ActiveMessenger.SenderProcessId;
+                processId = Array.Exists(Process.GetProcesses(), process => process.Id == sender) ? (uint)sender : 0;
+            }
+
             return processId;
         }
 
@@ -1239,10 +1251,17 @@ namespace TCELauncher
             IntPtr windowHandle = currentProcess.MainWindowHandle;
             // The process's main window handle is restored with SW_RESTORE only while minimized. A
             // normal or maximized window keeps its state.
-            if (IsIconic(windowHandle))
+            try
             {
-                // SW_RESTORE
-                ShowWindowAsync(windowHandle, 9);
+                if (IsIconic(windowHandle))
+                {
+                    // SW_RESTORE
+                    ShowWindowAsync(windowHandle, 9);
+                }
+            }
+            catch (TypeLoadException)
+            {
+                // Without user32 MakeTop below restores a minimized window.
             }
 
             FormHelper.MakeTop(this);

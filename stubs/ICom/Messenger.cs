@@ -1,6 +1,7 @@
 // Stand-in for the ICom messaging library (namespace ICom): the messenger that carries messages between two
 // programs of this machine. The Windows original used window messages; this one listens on a loopback TCP
 // port (127.0.0.1), and its Hwnd is that port number, which the other side uses as the message's ToAppID.
+// A window message names its sender's window and so its process; here each message carries the sender's process id.
 // Received messages are handed to the subscribed handlers on the thread that activated the messenger.
 namespace ICom
 {
@@ -38,6 +39,11 @@ namespace ICom
         /// Address of this messenger (the loopback port it listens on); zero before Activate.
         /// </summary>
         public IntPtr Hwnd { get; private set; } = IntPtr.Zero;
+
+        /// <summary>
+        /// Process id of the sender of the last message received.
+        /// </summary>
+        public int SenderProcessId { get; private set; }
 
         /// <summary>
         /// Names message IDs for logging.
@@ -96,6 +102,11 @@ namespace ICom
             {
                 return this.Send(msg, TimeOutMilliseconds);
             }
+            catch (SocketException)
+            {
+                // Nothing listens there any more, as for a window that is gone.
+                return false;
+            }
             catch (Exception ex)
             {
                 this.MsgrError?.Invoke(ex);
@@ -130,6 +141,7 @@ namespace ICom
                 using (BinaryReader reader = new BinaryReader(stream, Encoding.UTF8))
                 {
                     writer.Write(msg.MsgID);
+                    writer.Write(System.Diagnostics.Process.GetCurrentProcess().Id);
                     writer.Write(msg.Data ?? string.Empty);
                     writer.Write(msg.Tag ?? string.Empty);
                     writer.Flush();
@@ -151,6 +163,7 @@ namespace ICom
                     using (BinaryWriter writer = new BinaryWriter(stream, Encoding.UTF8))
                     {
                         int msgID = reader.ReadInt32();
+                        this.SenderProcessId = reader.ReadInt32();
                         string data = reader.ReadString();
                         string tag = reader.ReadString();
                         bool handled = false;

@@ -1,0 +1,72 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using ICom;
+using ICom.Core;
+using ICom.Defines;
+using TCE.ICore.Data;
+using TCE.ICore.Interfaces;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The tag/comment editor launcher (021) started as the program that starts it does: with
+    /// "/EXEPATH: &lt;hwnd file&gt;", then driven over its messenger by this test in that program's place.
+    /// </summary>
+    public class TcelaunchTests
+    {
+        [Fact]
+        public void TheLauncherShowsTheStartersProgramFileAndSavesItsTags()
+        {
+            DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
+            {
+                root = root.Parent;
+            }
+            string program = Path.Combine(root.FullName, "021_TCELauncher", "bin", "Debug", "net48", "TCELauncher.exe");
+            string work = Path.Combine(Path.GetTempPath(), "tcelaunch" + Guid.NewGuid().ToString("N"));
+            string hwndFile = Path.Combine(work, "tce.hwnd");
+            string tagFile = Path.Combine(work, "Line1.tag");
+            Directory.CreateDirectory(work);
+            Messenger starter = new Messenger();
+            starter.Activate("NV");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            using (Process launcher = Process.Start(new ProcessStartInfo(mono ? "mono" : program, (mono ? "\"" + program + "\" " : string.Empty) + "/EXEPATH: " + hwndFile) { UseShellExecute = false }))
+            {
+                try
+                {
+                    for (int i = 0; i < 600 && (!File.Exists(hwndFile) || new FileInfo(hwndFile).Length == 0); i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    string launcherHwnd = File.ReadAllText(hwndFile);
+                    Func<int, IComSerialize, bool> send = (id, data) => starter.SendMsgTimeOut(new IComMessage { MsgID = id, Data = data.Serialize(), ToAppID = launcherHwnd });
+
+                    Assert.True(send(MessageIDs.WM_PARENT_HWND, new IComString { Key = "Parent", Value = starter.Hwnd.ToString() }));
+                    Assert.True(send(MessageIDs.WM_SET_WORKING_PATH, new IComString { Key = "WorkingPath", Value = work }));
+                    File.WriteAllText(tagFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<TagInfo>\n<Device Name=\"D0005\" Tag=\"Speed\" Com=\"fan\">\n<DeviceID>7</DeviceID>\n<DeviceAddress>0005</DeviceAddress>\n<PortNo></PortNo>\n<Bit></Bit>\n</Device>\n</TagInfo>");
+                    Assert.True(send(MessageIDs.WM_ADD_FILE, new ProgramFile("Line1") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Line1.tag", Type = 1 }));
+                    Assert.True(send(MessageIDs.WM_SHOW_TCE, new IComString()));
+                    // The editor holds the tags it read; saving writes them again.
+                    File.Delete(tagFile);
+                    Assert.True(send(MessageIDs.WM_SAVE_PROJECT, new IComData()));
+
+                    Assert.Contains("<Device Name=\"D0005\" Tag=\"Speed\" Com=\"fan\">", File.ReadAllText(tagFile));
+                    Assert.True(send(MessageIDs.WM_SHUTDOWN, new IComData()));
+                    Assert.True(launcher.WaitForExit(30000));
+                }
+                finally
+                {
+                    if (!launcher.HasExited)
+                    {
+                        launcher.Kill();
+                    }
+                    starter.Release();
+                    Directory.Delete(work, true);
+                }
+            }
+        }
+    }
+}
