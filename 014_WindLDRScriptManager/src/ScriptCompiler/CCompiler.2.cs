@@ -1,3 +1,4 @@
+using ScriptManager.ScriptCompiler;
 using System;
 using ScriptManager.CommonClasses;
 using System.Collections.Generic;
@@ -21,7 +22,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             while (true)
@@ -41,7 +42,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // An OFFSET(...) argument is parsed by InstrOFFSETDEV in its LODI mode. That call
                 // already emits its own device code and marks exprinfo with ATT_LVAL_OFFSETFUNC,
                 // so no eDEV is emitted for it below.
-                if ((int)eTokenId.T_OFFSET == NextToken())
+                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -57,7 +58,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)eErrorCode.EXPECTED, strerror);
+                    throw new error((int)Error_Code.OTHERERROR, strerror);
                 }
                 // This takes the device text of the operand just parsed. It must be read before
                 // NextToken moves on to the separator.
@@ -71,7 +72,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new error((int)eErrorCode.EXPECTED, strerror);
+                        throw new error((int)Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -99,7 +100,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is registered before its eDEV code is generated, so the script's
                     // device list matches every operand that was emitted.
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);    // code for device
+                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);    // code for device
                 }
                 i_count_param++;
             }
@@ -113,7 +114,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
                 // if not correct devices are used
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);// error no. of parameters
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);// error no. of parameters
             }
             // An argument-count entry goes onto the stack after the operands, so the runtime knows
             // how many device entries precede the instruction.
@@ -130,18 +131,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end of parsing function
             if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // The instruction carries m_wCode from the function record as its operand. That record
             // was set by ValidateFunction, and InstrOFFSETDEV works on its own record, so nested
             // OFFSET calls do not change it.
-            m_pCode.GenerateCode((byte)eOpcodes.E_BIN2BCD, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eBIN2BCD, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2BCD Instruction> **********/
 
@@ -154,7 +155,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             while (true)
@@ -171,7 +172,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments are compiled in LODI mode. They emit their own codes and are
                 // skipped by the eDEV step below.
-                if ((int)eTokenId.T_OFFSET == NextToken())
+                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -185,7 +186,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)eErrorCode.EXPECTED, strerror);
+                    throw new error((int)Error_Code.OTHERERROR, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -196,7 +197,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new error((int)eErrorCode.EXPECTED, strerror);
+                        throw new error((int)Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -221,7 +222,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -234,7 +235,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -251,15 +252,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_BCD2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eBCD2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BCD2BIN Instruction> **********/
 
@@ -275,7 +276,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // The first token after '(' is handed over as already read. ProcessWordFunction starts
             // from it instead of calling NextToken itself.
@@ -290,7 +291,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -306,17 +307,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // eMIN is emitted last, after the operand and argument-count codes, and only once ')'
             // and ';' have been confirmed.
-            m_pCode.GenerateCode((byte)eOpcodes.E_MIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eMIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MIN Instruction> **********/
 
@@ -332,7 +333,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
 
@@ -346,7 +347,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -362,15 +363,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_MAX, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eMAX, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MAX Instruction> **********/
 
@@ -383,7 +384,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             // The operand loop is the same as in BIN2BCD: peek for ')', parse an OFFSET or word
@@ -399,7 +400,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments in LODI mode generate eENDIS/eOFFSETDEV themselves.
-                if ((int)eTokenId.T_OFFSET == NextToken())
+                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -412,7 +413,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)eErrorCode.EXPECTED, strerror);
+                    throw new error((int)Error_Code.OTHERERROR, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -422,7 +423,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ",";
-                        throw new error((int)eErrorCode.EXPECTED, strerror);
+                        throw new error((int)Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -447,7 +448,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -460,7 +461,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry(); // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
@@ -473,15 +474,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_FLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eFLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End FLOAT2BIN Instruction> **********/
 
@@ -494,7 +495,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             // The same parse loop is used as in the other conversion functions.
@@ -509,7 +510,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET operands are compiled in LODI mode and flagged with ATT_LVAL_OFFSETFUNC.
-                if ((int)eTokenId.T_OFFSET == NextToken())
+                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -522,7 +523,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)eErrorCode.EXPECTED, strerror);
+                    throw new error((int)Error_Code.OTHERERROR, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -532,7 +533,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (iToken != (int)')')
                     {
                         strerror = ")";
-                        throw new error((int)eErrorCode.EXPECTED, strerror);
+                        throw new error((int)Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -557,7 +558,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -569,7 +570,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -583,15 +584,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_BIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eBIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2FLOAT Instruction> **********/
 
@@ -611,7 +612,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
             int iWhichDevice = 0;
@@ -643,12 +644,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
+                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
             }
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // Storing parameter checking
             iWhichDevice = ParseOffsetFunctionDevice(ref exprinfo, eDeviceFilter.E_READWRITE_WORD_DEVICES);
@@ -664,14 +665,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 string strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strMsg);
             }
             // OFFSET takes exactly two arguments. Anything other than ')' after the second one is
             // an error.
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // An OFFSET reference counts as a single stack argument, even though two devices were
             // parsed.
@@ -704,7 +705,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_OffsetDevFuncDevices.Add(strOtherDevice);
             // This attribute tells callers that the operand came from OFFSET, so they do not emit
             // their own eDEV entry for it.
-            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
+            type.m_nAtribLValue = (int)WindLDR.ScriptManager.Enums.AttributeLValue.ATT_LVAL_OFFSETFUNC;
             DeviceInfo stDeviceInfo = new DeviceInfo();
             // Code is emitted only in LODI mode. In the other mode the caller gets only the device
             // list and the attribute.
@@ -735,11 +736,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // emitted as read access.
                 stDeviceInfo.m_sDevice = strFirstDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
-                m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
+                m_pCode.GenerateCode((byte)eInstruction.eENDIS, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // eOFFSETDEV carries the offset device and follows the base device entry.
-                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEV Instruction> **********/
@@ -758,7 +759,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
 
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
@@ -767,7 +768,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
+                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
             }
             // The token is pushed back so the same device can be parsed again under the narrower
             // filter.
@@ -778,7 +779,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
             }
 
             // When the caller asks for read-write internal word devices, the base device is parsed
@@ -789,7 +790,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES))
                 {
                     strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
+                    throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
                 }
             }
 
@@ -800,14 +801,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
 
             // Storing parameter checking
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
+                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
             }
             // The token is pushed back so the internal-word filter re-reads the same device.
             PushBack();
@@ -815,7 +816,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strerror);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
             }
 
             string strOtherDevice = GetStrValue();
@@ -823,7 +824,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // The OFFSET reference counts as one stack argument.
             m_pCode.SetNoofArgumentsOnStack(1);
@@ -858,7 +859,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_OffsetDevFuncDevices.Add(strFirstDevice);
             type.m_OffsetDevFuncDevices.Add(strOtherDevice);
             // This marks the operand as OFFSET-built so callers skip their own device code for it.
-            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
+            type.m_nAtribLValue = (int)WindLDR.ScriptManager.Enums.AttributeLValue.ATT_LVAL_OFFSETFUNC;
             DeviceInfo stDeviceInfo = new DeviceInfo();
 
             if (eDevInstr == eOffSetDevInstr.eUseLODI)
@@ -902,7 +903,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // The offset device is always read access and always follows the base instruction.
-                m_pCode.GenerateCode((byte)eOpcodes.E_OFFSET, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEVForFilter Instruction> **********/
@@ -916,7 +917,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // As in MIN, the token after '(' is given to ProcessWordFunction already read.
             int iToken = NextToken();
@@ -929,7 +930,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             // set arguments passed is correct way
             StackEntry Arg = new StackEntry();
@@ -944,15 +945,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_SIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eSIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End SIN Instruction> **********/
 
@@ -965,7 +966,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
             // The operand count comes from the shared word-operand parser.
@@ -977,7 +978,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
@@ -991,16 +992,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
 
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_COS, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eCOS, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End COS Instruction> **********/
 
@@ -1013,7 +1014,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
             // The count is taken from ProcessWordFunction, starting at the token already read.
@@ -1025,7 +1026,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;   // arguments passed
@@ -1038,15 +1039,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end of parsing function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_TAN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eTAN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End TAN Instruction> **********/
 
@@ -1059,7 +1060,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
 
@@ -1073,7 +1074,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
 
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
@@ -1087,16 +1088,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
 
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eOpcodes.E_ROOT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eROOT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End ROOT Instruction> **********/
 
@@ -1109,7 +1110,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)'(')
             {
                 strerror = "(";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
             // The count is checked next against the limits loaded for FUNCTION_EXP.
@@ -1121,7 +1122,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
 
             }
             StackEntry Arg = new StackEntry();
@@ -1136,17 +1137,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)')')
             {
                 strerror = ")";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // end function
             if (NextToken() != (int)';')
             {
                 strerror = ";";
-                throw new error((int)eErrorCode.EXPECTED, strerror);
+                throw new error((int)Error_Code.OTHERERROR, strerror);
             }
             // eEXP is emitted only after ')' and ';' are confirmed, so a syntax error leaves no
             // EXP instruction.
-            m_pCode.GenerateCode((byte)eOpcodes.E_EXP, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)eInstruction.eEXP, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End EXP Instruction> **********/
     }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager.ScriptClasses;
 using WindLDR.ScriptManager.Enums;
+using ScriptManager.ScriptCompiler;
 
 
 namespace WindLDR.ScriptManager.ScriptCompiler
@@ -31,7 +32,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			// ProcessWordFunction starts from the token after '(' and returns how many arguments
@@ -45,7 +46,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			// The argument count is pushed as a table entry, after the arguments and before the
@@ -53,7 +54,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry, matching the
 			// nNoofArgs + 1 rule used by the string functions.
@@ -67,18 +68,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 			// The opcode is emitted only after ')' and ';' are both confirmed, so a malformed call
 			// emits no function opcode.
-			m_pCode.GenerateCode((byte)eOpcodes.E_LOGE, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.LOGE, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrLOG10()
@@ -91,7 +92,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -101,13 +102,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -116,16 +117,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_LOG10, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.LOG10, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -139,7 +140,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -149,12 +150,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// Three stack entries are reported for POW: two arguments plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)3);
 			PushBack();
@@ -164,16 +165,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_POW, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.POW, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrACOS()
@@ -186,7 +187,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -196,12 +197,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -211,16 +212,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_ACOS, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.ACOS, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrASIN()
@@ -233,7 +234,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -243,12 +244,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -258,16 +259,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_ASIN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.ASIN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrATAN()
@@ -280,7 +281,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -290,12 +291,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
 			PushBack();
@@ -305,16 +306,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_ATAN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.ATAN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrRAD()
@@ -327,7 +328,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -337,13 +338,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
@@ -354,16 +355,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_RAD, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.RAD, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrDEG()
@@ -376,7 +377,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -386,13 +387,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)eErrorCode.SYNTAX_ERROR, sError);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)2);
@@ -403,16 +404,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_DEG, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.DEG, m_pScriptFunctionCDC.m_wCode);
 		}
 		#endregion
 
@@ -428,7 +429,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
 			}
 
 			m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_MEMCMP";
@@ -438,7 +439,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 			// Three stack entries are reported before the arguments are parsed.
 			m_pCode.SetNoofArgumentsOnStack((short)3);
@@ -455,7 +456,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				// Code and the MEMCMP opcode are generated only when validation returns nonzero. A
 				// zero result emits nothing and raises no error here.
 				GenerateCodeForMemoryFunctions(pFirstArg, pSecondArg, iSizeArg, 1);
-				m_pCode.GenerateCode((byte)eOpcodes.E_MEMCMP, m_pScriptFunctionCDC.m_wCode);
+				m_pCode.GenerateCode((byte)OpCode.MEMCMP, m_pScriptFunctionCDC.m_wCode);
 			}
 
 		}
@@ -472,7 +473,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				string tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 			//Parse arguments
 			ArgumentInfo pFirstArg = new ArgumentInfo();
@@ -499,14 +500,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
 			}
 
 			//Get parameters
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 			m_pCode.SetNoofArgumentsOnStack((short)3);
 
@@ -536,7 +537,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			// eDevFilter and the opcode byte are chosen per argument from its position.
@@ -550,7 +551,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				switch (nInstrNum)
 				{
 					//String constant
-					case '"':
+					case (int)Keywords.PATTERN:
 						{
 							// A pattern argument is loaded through InstrOFFSETDEVForFilter, using
 							// the filter and opcode byte chosen for its position.
@@ -574,7 +575,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						}
 						break;
 					//Device
-					case (int)eTokenId.T_IDENT:
+					case (int)Keywords.DEVICE:
 						DeviceInfo pUserDevice = new DeviceInfo();
 						// Only the first device is marked with m_bReadWriteDevice 0; every later
 						// device is marked 1.
@@ -622,7 +623,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)eErrorCode.EXPECTED, tempStr);
+						throw new error((int)errnum.EXPECTING_1A, tempStr);
 				}//end of switch
 
 				// A ',' must be followed by another argument token. Anything other than ',' or ')'
@@ -637,7 +638,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					if (nInstrNum != (int)')')
 					{
 						tempStr = ",";
-						throw new error((int)eErrorCode.EXPECTED, tempStr);
+						throw new error((int)errnum.EXPECTING_1A, tempStr);
 					}
 					else
 					{
@@ -653,13 +654,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
 			}
 			// The argument count is pushed after all arguments and before the opcode.
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// The stack holds every parsed argument plus the count entry pushed just above, so a
 			// two-argument call reports 3.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
@@ -672,16 +673,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
 			// Only DEC2ASCII and STRCUT in this file adjust the stack as having no return value
 			// after emitting their opcode.
 			m_pCode.UpdateStackForFunctionReturningNothing();
@@ -701,7 +702,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = 0;
@@ -718,17 +719,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				nInstrNum = NextToken();
 				switch (nInstrNum)
 				{
-					case '"':
+					case (int)Keywords.PATTERN:
 						// Pattern arguments use opcode byte 66 with the internal word filter.
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-                    case (int)eTokenId.T_IDENT:
+                    case (int)Keywords.DEVICE:
 						PushBack();
 						ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)eErrorCode.EXPECTED, tempStr);
+						throw new error((int)errnum.EXPECTING_1A, tempStr);
 				}//end of switch
 				//Check for duplicates
                 string stringDev = GetStrValue();
@@ -740,7 +741,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intActiveProt != (int)')')
                     {
                         tempStr = ",";
-                        throw new error((int)eErrorCode.EXPECTED, tempStr);
+                        throw new error((int)errnum.EXPECTING_1A, tempStr);
                     }
                     PushBack();
                 }
@@ -762,19 +763,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)eOpcodes.E_LODI, 0, pUserDevice);
+					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// As in DEC2ASCII, the stack holds the arguments plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			// The ')' that ended the loop is pushed back so the closing-bracket check below
@@ -786,16 +787,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -812,7 +813,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nInstrNum = NextToken();
@@ -824,7 +825,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				switch (nInstrNum)
 				{
 					//String constant
-					case '"':
+					case (int)Keywords.PATTERN:
 					{
 						ExprInfo pfirstExpr = new ExprInfo(m_bSigned);
 						// Only the first argument may be a read-write device. Later pattern
@@ -852,7 +853,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					}
 					break;
 					//Device
-					case (int)eTokenId.T_IDENT:
+					case (int)Keywords.DEVICE:
 					{
 						DeviceInfo pUserDevice = new DeviceInfo();
 						PushBack();
@@ -903,7 +904,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					break;
 					//Literal
 					case (int)eTokenId.T_INTCONST:
-					case (int)eTokenId.T_HEXCONST:
+					case (int)Keywords.NUMBER:
 					{
 						ValidateWordFunctionValueAgainstDataType(nInstrNum);
 						// Literals are rejected in the first two positions; only the later numeric
@@ -911,7 +912,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						if ((nNoofArgs == 0) || (nNoofArgs == 1))
 						{
 							tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-							throw new error((int)eErrorCode.EXPECTED, tempStr);
+							throw new error((int)errnum.EXPECTING_1A, tempStr);
 						}
 
                         // GetNumValue is cast to int, so any fractional part is dropped before the
@@ -923,7 +924,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (ValidateValueForDataType(m_pCode.m_eDataType, iBuffer) == 0)
 						{
 							tempStr = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-							throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
+							throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
 						}
 
                         // The 0..127 range is enforced only for the argument at index 2. A value
@@ -933,7 +934,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 2)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"START_DIGIT\"_I_0", "The value of \"Start digit\" is invalid.");
-								throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
+								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
 							}
 						}
 
@@ -944,7 +945,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 3)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"LENGTH_OF_STRIN_0", "The value of \"Length of string\" is invalid.");
-								throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
+								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
 							}
 						}
 
@@ -953,18 +954,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						StackEntry pValueEntry = new StackEntry();
 						pValueEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 						pValueEntry.m_Info = iBuffer;
-						GenerateCode((byte)eOpcodes.E_LOD, ref pValueEntry);
+						GenerateCode((byte)OpCode.TERMINATE, ref pValueEntry);
 
 						break;
 					}
 					//Variable
-					case (int)eTokenId.T_SYMBOL:
+					case (int)Keywords.VARIABLE:
 						tempStr = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
-						throw new error((int)eErrorCode.SYNTAX_ERROR, tempStr);
+						throw new error((int)errnum.INVALID_VARIABLE, tempStr);
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)eErrorCode.EXPECTED, tempStr);
+						throw new error((int)errnum.EXPECTING_1A, tempStr);
 				} //end of switch
 
 				nInstrNum = NextToken();
@@ -977,7 +978,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					if (nInstrNum != (int)')')
 					{
 						tempStr = ",";
-						throw new error((int)eErrorCode.EXPECTED, tempStr);
+						throw new error((int)errnum.EXPECTING_1A, tempStr);
 					}
 					else
 					{
@@ -990,13 +991,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Word Device");
-				throw new error((int)eErrorCode.EXPECTED, bufStr);
+				throw new error((int)errnum.EXPECTING_1A, bufStr);
 
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
 
@@ -1005,16 +1006,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)eOpcodes.E_STRCUT, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.STRCUT, m_pScriptFunctionCDC.m_wCode);
 			m_pCode.UpdateStackForFunctionReturningNothing();
 
 		}
@@ -1032,7 +1033,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)'(')
 			{
 				tempStr = "(";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = 0;
@@ -1051,16 +1052,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 				switch (nInstrNum)
 				{
-					case '"':
+					case (int)Keywords.PATTERN:
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-				case (int)eTokenId.T_IDENT:
+				case (int)Keywords.DEVICE:
 					PushBack();
 					ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)eErrorCode.EXPECTED, tempStr);
+						throw new error((int)errnum.EXPECTING_1A, tempStr);
 				}//end of switch
 
 				//Check for duplicates
@@ -1071,7 +1072,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intActiveProt != (int)')')
                     {
                         tempStr = ",";
-                        throw new error((int)eErrorCode.EXPECTED, tempStr);
+                        throw new error((int)errnum.EXPECTING_1A, tempStr);
                     }
                     PushBack();
                 }
@@ -1093,19 +1094,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)eOpcodes.E_LODI, 0, pUserDevice);
+					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)eErrorCode.SYNTAX_ERROR, bufStr);
+				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)eOpcodes.E_LOD, ref pEntry);
+			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
 			// The argument count is reported with one more entry for the count itself.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
@@ -1115,18 +1116,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (NextToken() != (int)')')
 			{
 				tempStr = ")";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
 			if (NextToken() != (int)';')
 			{
 				tempStr = ";";
-				throw new error((int)eErrorCode.EXPECTED, tempStr);
+				throw new error((int)errnum.EXPECTING_1A, tempStr);
 			}
 			// STRLEN emits its opcode without the no-return stack adjustment made by DEC2ASCII and
 			// STRCUT.
-			m_pCode.GenerateCode((byte)eOpcodes.E_STRLEN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode((byte)OpCode.STRLEN, m_pScriptFunctionCDC.m_wCode);
 
 		}
 		#endregion

@@ -1,3 +1,4 @@
+using ScriptManager.ScriptCompiler;
 using System;
 using WindLDR.ScriptManager.Enums;
 using ScriptManager.CommonClasses;
@@ -26,7 +27,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 sZoomTrend = "(";
-                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
             }
 
             // The loop reads comma-separated arguments until it reaches ')'. Each argument emits
@@ -38,12 +39,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // An internal word token goes through the offset-device path, restricted to
                 // internal word devices.
-                if (nIdx == (int)eTokenId.T_OFFSET)
+                if (nIdx == device_token.INTERNAL_WORD)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEVForFilter(ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx, ScriptManager.Enums.eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                 }
-                else if (nIdx == (int)eTokenId.T_IDENT)
+                else if (nIdx == device_token.DEVICE_ADDRESS)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -75,12 +76,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is recorded in the script's device list before its fetch code is
                     // emitted.
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_LODS, 0, di);
+                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
                 }
                 else
                 {
                     sZoomTrend = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
                 }
 
                 // After an argument, only ',' or ')' may follow. A ')' is pushed back so that the
@@ -97,7 +98,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = ",";
-                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
                 }
 
                 nParamCount++;
@@ -107,27 +108,27 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters)
             {
                 string errorMsg = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, errorMsg);
+                throw new error(C_Error.ERROR_INVALIDFORMAT, errorMsg);
             }
             // The argument count is pushed last so that the called function can find how many
             // operands lie below it. The stack therefore holds nParamCount + 1 entries. For
             // example, three devices give 4.
             StackEntry stack = new StackEntry();
-            stack.m_nType = (int)eStackEntryType.E_INTEGER;
+            stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
+            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
             {
                 sZoomTrend = ")";
-                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
             }
             // The call is emitted only after the closing ')' and ';' have both been seen.
             if (NextToken() != ';')
             {
                 sZoomTrend = ";";
-                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
             }
             m_pCode.GenerateCode((byte)eOpcodes.E_STRCAT, m_pScriptFunctionCDC.m_wCode);
             // STRCAT leaves no result on the stack.
@@ -146,7 +147,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 sZoomTrend = "(";
-                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
             }
 
             int nIdx = NextToken();
@@ -154,12 +155,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             while (nIdx != ')')
             {
 
-                if (nIdx == (int)eTokenId.T_OFFSET)
+                if (nIdx == device_token.INTERNAL_WORD)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEVForFilter(ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx, ScriptManager.Enums.eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                 }
-                else if (nIdx == (int)eTokenId.T_IDENT)
+                else if (nIdx == device_token.DEVICE_ADDRESS)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -185,12 +186,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     di.m_sDevice = _devString;
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_LODS, 0, di);
+                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
                 }
                 else
                 {
                     sZoomTrend = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
                 }
 
                 nIdx = NextToken();
@@ -205,7 +206,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sZoomTrend = ",";
-                    throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                    throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
                 }
 
                 nParamCount++;
@@ -213,24 +214,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters)
             {
                 string errorMsg = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, errorMsg);
+                throw new error(C_Error.ERROR_INVALIDFORMAT, errorMsg);
             }
             
             StackEntry stack = new StackEntry();
-            stack.m_nType = (int)eStackEntryType.E_INTEGER;
+            stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
+            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
             {
                 sZoomTrend = ")";
-                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
             }
             if (NextToken() != ';')
             {
                 sZoomTrend = ";";
-                throw new error((int)eErrorCode.EXPECTED, sZoomTrend);
+                throw new error(C_Error.ERROR_EXPECTED, sZoomTrend);
             }
             // Unlike STRCAT, this ends with SWAP_STACK carrying the function code. It emits no
             // CALL_FUNCTION and makes no stack update for a function that returns nothing.
@@ -327,7 +328,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (this.NextToken() != (int)'(')
             {
                 sErr = "(";
-                throw new error((int)eErrorCode.EXPECTED, sErr);
+                throw new error(C_Error.ERROR_EXPECTED, sErr);
             }
 
             int nIdx = this.NextToken();
@@ -356,15 +357,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (-2 == nIdx)
                     {
-                        con.m_nType = (int)eStackEntryType.E_INTEGER;
+                        con.m_nType = C_Token.INTEGER;
                     }
                     else if (-5 == nIdx)
                     {
-                        con.m_nType = (int)eStackEntryType.E_REAL;
+                        con.m_nType = C_Token.REAL;
                     }
                     else if (-3 == nIdx)
                     {
-                        con.m_nType = (int)eStackEntryType.E_CHAR;
+                        con.m_nType = C_Token.CHAR;
                     }
                     if (bMinus != 0)
                     {
@@ -400,7 +401,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if ((con.m_Info < 0) || (con.m_Info > (iWidth - 1)))
                                 {
                                     sErr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"END_POINT_X\"_I_0", "The value of \"End Point X\" is invalid.");
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, sErr);
+                                    throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
                                 }
                                 break;
                             case 3://end y
@@ -440,11 +441,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         // Every literal is pushed, whatever the range checks found.
-                        GenerateCode((byte)eOpcodes.E_LOD, ref con);
+                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
                     }
 
                 }
-                else if (nIdx == (int)eTokenId.T_IDENT)
+                else if (nIdx == device_token.READ_WRITE_WORD)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -457,7 +458,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error((int)eErrorCode.EXPECTED, sErr);
+                            throw new error(C_Error.ERROR_EXPECTED, sErr);
                         }
                     }
                     string str = string.Empty;
@@ -482,7 +483,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     m_pCode.GenerateCode((byte)0, 0, di);
 
                 }
-                else if (nIdx == (int)eTokenId.T_OFFSET)
+                else if (nIdx == device_token.INTERNAL_WORD)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEV(WindLDR.ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx);
@@ -491,7 +492,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error((int)eErrorCode.EXPECTED, sErr);
+                            throw new error(C_Error.ERROR_EXPECTED, sErr);
                         }
                     }
                 }
@@ -508,7 +509,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sErr = ",";
-                    throw new error((int)eErrorCode.EXPECTED, sErr);
+                    throw new error(C_Error.ERROR_EXPECTED, sErr);
                 }
 
                 nParamCount++;
@@ -522,20 +523,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, tmp);
+                throw new error(C_Error.ERROR_INVALIDFORMAT, tmp);
             }
 
             StackEntry stack = new StackEntry();
-            stack.m_nType = (int)eStackEntryType.E_INTEGER;
+            stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
+            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // LINE is emitted as opcode 56 with the function code, and it leaves no result on the
             // stack.
-            m_pCode.GenerateCode((byte)eOpcodes.E_LINE, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)56, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
             
@@ -626,7 +627,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (this.NextToken() != (int)'(')
             {
                 sErr = "(";
-                throw new error((int)eErrorCode.EXPECTED, sErr);
+                throw new error(C_Error.ERROR_EXPECTED, sErr);
             }
 
             int nIdx = this.NextToken();
@@ -648,15 +649,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (-2 == nIdx)
                     {
-                        con.m_nType = (int)eStackEntryType.E_INTEGER;
+                        con.m_nType = C_Token.INTEGER;
                     }
                     else if (-5 == nIdx)
                     {
-                        con.m_nType = (int)eStackEntryType.E_REAL;
+                        con.m_nType = C_Token.REAL;
                     }
                     else if (-3 == nIdx)
                     {
-                        con.m_nType = (int)eStackEntryType.E_CHAR;
+                        con.m_nType = C_Token.CHAR;
                     }
                     if (bMinus != 0)
                     {
@@ -691,7 +692,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if ((con.m_Info < 0) || (con.m_Info > (iWidth - 1)))
                                 {
                                     sErr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"END_POINT_X\"_I_0", "The value of \"End Point X\" is invalid.");
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, sErr);
+                                    throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
                                 }
                                 break;
                             case 3://end y
@@ -763,12 +764,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                         }
 
-                        GenerateCode((byte)eOpcodes.E_LOD, ref con);
+                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
 
                     }
 
                 }
-                else if (nIdx == (int)eTokenId.T_IDENT)
+                else if (nIdx == device_token.READ_WRITE_WORD)
                 {
                     DeviceInfo di = new DeviceInfo();
                     di.m_bReadWriteDevice = 1;
@@ -781,7 +782,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error((int)eErrorCode.EXPECTED, sErr);
+                            throw new error(C_Error.ERROR_EXPECTED, sErr);
                         }
                     }
                     string s = string.Empty;
@@ -802,7 +803,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     m_pCode.GenerateCode((byte)0, 0, di);
 
                 }
-                else if (nIdx == (int)eTokenId.T_OFFSET)
+                else if (nIdx == device_token.INTERNAL_WORD)
                 {
                     ExprInfo expIdx = new ExprInfo(m_bSigned);
                     InstrOFFSETDEV(WindLDR.ScriptManager.Enums.eOffSetDevInstr.eUseLODI, ref expIdx);
@@ -811,7 +812,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (default(eDeviceType) == expIdx.m_eDeviceType)
                         {
                             sErr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                            throw new error((int)eErrorCode.EXPECTED, sErr);
+                            throw new error(C_Error.ERROR_EXPECTED, sErr);
                         }
                     }
                 }
@@ -828,7 +829,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     sErr = ",";
-                    throw new error((int)eErrorCode.EXPECTED, sErr);
+                    throw new error(C_Error.ERROR_EXPECTED, sErr);
                 }
 
                 nParamCount++;
@@ -840,20 +841,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, tmp);
+                throw new error(C_Error.ERROR_INVALIDFORMAT, tmp);
             }
 
             StackEntry stack = new StackEntry();
-            stack.m_nType = (int)eStackEntryType.E_INTEGER;
+            stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)eOpcodes.E_LOD, ref stack);
+            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // RECTANGLE is emitted as opcode 57 with the function code, and it leaves no result on
             // the stack.
-            m_pCode.GenerateCode((byte)eOpcodes.E_RECTANGLE, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode((byte)57, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
            

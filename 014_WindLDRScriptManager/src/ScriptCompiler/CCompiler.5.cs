@@ -85,7 +85,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 message = "(";
-                throw new error((int)eErrorCode.EXPECTED, message);
+                throw new error((int)Enums.eError.E_EXPECTED, message);
             }
 
             int nToken = NextToken();
@@ -107,7 +107,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (nToken)
                 {
-                    case (int)eTokenId.T_OFFSET:
+                    case (int)Enums.eConstants.E_OFFSETDEV:
                         {
                             ExprInfo exprInfoLODI = new ExprInfo(m_bSigned);
                             InstrOFFSETDEV(Enums.eOffSetDevInstr.eUseLODI, ref exprInfoLODI);
@@ -116,29 +116,29 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if ((Enums.eDeviceType)exprInfoLODI.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                throw new error((int)eErrorCode.EXPECTED, message);
+                                throw new error((int)Enums.eError.E_EXPECTED, message);
                             }
                             break;
                         }
 
-                    case (int)eTokenId.T_INTCONST:
-                    case (int)eTokenId.T_FLOATCONST:
-                    case (int)eTokenId.T_HEXCONST:
+                    case (int)Enums.eConstants.E_INTEGER:
+                    case (int)Enums.eConstants.E_REAL:
+                    case (int)Enums.eConstants.E_LONGINT:
                         {
                             var stackEntry = new StackEntry();
-                            if ((int)eTokenId.T_INTCONST == nToken)
+                            if ((int)Enums.eConstants.E_INTEGER == nToken)
                             {
-                                stackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
+                                stackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                             }
 
-                            else if ((int)eTokenId.T_HEXCONST == nToken)
+                            else if ((int)Enums.eConstants.E_LONGINT == nToken)
                             {
-                                stackEntry.m_nType = (int)eStackEntryType.E_LONG;
+                                stackEntry.m_nType = (int)Enums.eStackType.STACK_LONG_INTEGER;
                             }
 
-                            else if ((int)eTokenId.T_FLOATCONST == nToken)
+                            else if ((int)Enums.eConstants.E_REAL == nToken)
                             {
-                                stackEntry.m_nType = (int)eStackEntryType.E_REAL;
+                                stackEntry.m_nType = (int)Enums.eStackType.STACK_REAL;
                             }
 
                             // The leading minus consumed above is applied only to numeric
@@ -237,14 +237,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     }
                                     break;
                             }
-                            GenerateCode((byte)eOpcodes.E_LOD, ref stackEntry);
+                            GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, ref stackEntry);
                             break;
                         }
 
-                    case (int)eTokenId.T_IDENT:
+                    case (int)Enums.ReservedWordClass.RWCGENERIC:
                         {
                             var deviceInfo = new DeviceInfo();
-                            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                             // The identifier is pushed back so that ParseLValue starts on it and
                             // applies the read-word-device filter itself.
                             PushBack();
@@ -257,7 +257,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if ((Enums.eDeviceType)exprInfo.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                throw new error((int)eErrorCode.EXPECTED, message);
+                                throw new error((int)Enums.eError.E_EXPECTED, message);
                             }
 
                             if (string.Empty.CompareTo("Ethernet/IP(Logix Native Tag)") != 0)
@@ -280,7 +280,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             AddScriptDevices(deviceInfo);
                             // The device is loaded as an immediate operand with value 0. The
                             // device info tells the code generator which device to read.
-                            m_pCode.GenerateCode((byte)eOpcodes.E_LOD, 0, deviceInfo);
+                            m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, 0, deviceInfo);
                             break;
                         }
 
@@ -295,7 +295,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (nToken != ')')
                     {
                         message = ",";
-                        throw new error((int)eErrorCode.EXPECTED, message);
+                        throw new error((int)Enums.eError.E_EXPECTED, message);
                     }
                     // The ')' is pushed back so that the while condition sees it and ends the
                     // loop.
@@ -319,15 +319,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 String messageArguments = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0");
                 messageArguments = string.Format(messageArguments, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)eErrorCode.SYNTAX_ERROR, messageArguments);
+                throw new error((int)Enums.eError.E_SIGNIFICANT, messageArguments);
             }
 
             var stackEntry2 = new StackEntry();
-            stackEntry2.m_nType = (int)eStackEntryType.E_INTEGER;
+            stackEntry2.m_nType = (int)Enums.eStackType.STACK_INTEGER;
             stackEntry2.m_Info = parameterIndex;
             // The argument count is loaded after all the arguments, so it sits on top of the stack
             // when the service is called.
-            GenerateCode((byte)eOpcodes.E_LOD, ref stackEntry2);
+            GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, ref stackEntry2);
             // The argument count pushed just above is itself one more stack entry, so the service
             // is told parameterIndex + 1 values. For example, nine circle arguments leave ten
             // entries.
@@ -354,7 +354,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 Message = "(";
-                throw new error((int)eErrorCode.EXPECTED, Message);
+                throw new error((int)Enums.eError.E_EXPECTED, Message);
             }
 
             // The stack argument count is fixed at 3 for every conversion. It is set before the
@@ -371,7 +371,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (ValidateArgumentsBitsConversionFunction(DestinationDevice, SourceDevice, functionType) == 1)
             {
                 GenerateCodeForBitsConversionFunctions(DestinationDevice, SourceDevice);
-                m_pCode.GenerateCode((byte)eOpcodes.E_BITS2BITS, m_pScriptFunctionCDC.m_wCode);
+                m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_BITSCONVERSION, m_pScriptFunctionCDC.m_wCode);
             }
             // Conversion functions return nothing, so this adjustment runs even though the code
             // above depends on the validation result.
@@ -392,38 +392,38 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 dataType = "asword";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
+                throw new error((int)Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_INTEGER) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsIntegerOfScript())
             {
                 dataType = "asinteger";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
+                throw new error((int)Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_DOUBLE) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsDoublewordOfScript())
             {
                 dataType = "asdoubleword";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
+                throw new error((int)Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_LONG) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsLongOfScript())
             {
                 dataType = "aslong";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
+                throw new error((int)Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_FLOAT) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsFloatOfScript())
             {
                 dataType = "asfloat";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
+                throw new error((int)Enums.eError.E_VARIABLE, message);
             }
 
             //for any invalid attempts to change data type (ex: asinteger already used once within {})
             if (m_pCode.IsChangingDataType)
             {
                 message = xmlResourceManager.GetMLString("SCRIPT_ERROR_DATATYPEDESINGATION_REPEATDATATYPEDESINGATION", "The processing inside the curly brackets \"{ }\" for the data type designation cannot use data type designations.");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, message);
+                throw new error((int)Enums.eError.E_VARIABLE, message);
             }
             else
             {
@@ -431,10 +431,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // the block from its opening token.
                 int nToken = NextToken();
                 PushBack();
-                if (nToken != ')')
+                if (nToken != (int)Enums.ReservedWordClass.RWCDATATYPE_RIGHT_PARENTHESIS)
                 {
                     String strMessage = xmlResourceManager.GetMLString("}_FOUND_WITHOUT_{_0", "} found without {");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                    throw new error((int)Enums.eError.E_VARIABLE, strMessage);
                 }
                 else
                 {
@@ -451,8 +451,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // The target type travels as its name string in the device field of the
                         // instruction.
                         deviceInfo.m_sDevice = ScriptDataTypeFunction.ConvertDataTypeToStringFromEDataType(argEDataType);
-                        deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
-                        m_pCode.GenerateCode((byte)eOpcodes.E_TYPESTART, 0, deviceInfo);
+                        deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                        m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_DATATYPEDESIGNATION, 0, deviceInfo);
                     }
 
                     // Compiles the statement that forms the block body.
@@ -468,7 +468,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         // The end marker always carries E_DT_WORD as its operand, whatever type
                         // the block used.
-                        m_pCode.GenerateCode(((byte)eOpcodes.E_TYPEEND), (ushort)Enums.eDataType.E_DT_WORD);
+                        m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_ENDDATATYPEDESIGNATION), (ushort)Enums.eDataType.E_DT_WORD);
                     }
                 }
             }
@@ -488,14 +488,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             int noOfIdentifiersAvailable = 1;
 
-            while (nToken != ')' && nToken != (int)eTokenId.EOF)
+            while (nToken != ')' && nToken != (int)Enums.eConstants.E_EOF)
             {
-                if (nToken == (int)eTokenId.T_OFFSET)
+                if (nToken == (int)Enums.ReservedWordClass.RWCDATATYPE_OFFSETDEV)
                 {
                     nToken = NextToken();
                     if (nToken != '(')
                     {
-                        throw new error((int)eErrorCode.EXPECTED, "(");
+                        throw new error((int)Enums.eError.E_EXPECTED, "(");
                     }
                     else
                     {
@@ -517,7 +517,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         nToken = NextToken();
 
-                        if (nToken == (int)eTokenId.T_IDENT)
+                        if (nToken == (int)Enums.eConstants.E_DEVICE)
                         {
                             strValue = GetStrValue();
                             if (1 == noOfIdentifiersAvailable)
@@ -567,7 +567,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 // there are too many arguments.
                                 if (destinationDevice.isInitialized && sourceDevice.isInitialized)
                                 {
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
+                                    throw new error((int)Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
                                 }
                                 break;
                             }
@@ -580,7 +580,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             {
                                 continue;
                             }
-                            throw new error((int)eErrorCode.EXPECTED, ",");
+                            throw new error((int)Enums.eError.E_EXPECTED, ",");
                         }
                     }
 
@@ -589,7 +589,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                     }
                 }
-                else if (nToken == (int)eTokenId.T_IDENT)
+                else if (nToken == (int)Enums.eConstants.E_DEVICE)
                 {
                     if (destinationDevice.isInitialized == false)
                     {
@@ -604,7 +604,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // This condition is always true inside this branch. device1 is filled only
                     // when it is still empty.
-                    if (nToken == (int)eTokenId.T_IDENT)
+                    if (nToken == (int)Enums.eConstants.E_DEVICE)
                     {
                         strValue = GetStrValue();
                         if (1 == noOfIdentifiersAvailable)
@@ -634,7 +634,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         if (destinationDevice.isInitialized && sourceDevice.isInitialized)
                         {
-                            throw new error((int)eErrorCode.SYNTAX_ERROR, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
+                            throw new error((int)Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
                         }
                     }
                 }
@@ -647,14 +647,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (!(sourceDevice.isInitialized && destinationDevice.isInitialized && -1 != nToken))
             {
                 String strMessage = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Enums.eError.E_SIGNIFICANT, strMessage);
             }
 
             // A bits conversion call must be followed directly by ';'.
             nToken = NextToken();
             if (nToken != ';')
             {
-                throw new error((int)eErrorCode.EXPECTED, ";");
+                throw new error((int)Enums.eError.E_EXPECTED, ";");
             }
         }
 
@@ -719,7 +719,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
+                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
                             }
                         }
 
@@ -774,7 +774,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
+                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
                                 }
                             }
                         }
@@ -822,7 +822,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
+                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
                             }
                         }
 
@@ -867,7 +867,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
+                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
                                 }
                             }
                         }
@@ -913,7 +913,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
+                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
                             }
                         }
 
@@ -968,7 +968,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, string1);
+                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
                                 }
                             }
                         }
@@ -990,7 +990,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 String strMessage = xmlResourceManager.GetMLString("IDS_UserSyntaxError_051", "Invalid device");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMessage);
+                throw new error((int)Enums.eError.E_SIGNIFICANT, strMessage);
             }
         }
 
@@ -1038,34 +1038,34 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The same deviceInfo is filled again for the second instruction below. Each
                     // AddScriptDevices call gets its own instance instead.
                     deviceInfo.m_sDevice = sourceDevice.device1;
-                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo1 = new DeviceInfo();
                     deviceInfo1.m_sDevice = sourceDevice.device1;
-                    deviceInfo1.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                    deviceInfo1.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo1);
                     // The base device is emitted first as the indexed device, and the offset
                     // device follows it with an integer data type.
-                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
+                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_GETIDXDEVICE), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = sourceDevice.device2;
-                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = sourceDevice.device2;
-                    deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo2);
-                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
+                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITH_INTEGER_DATATYPE), 0, deviceInfo);
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var SrcStackEntry = new StackEntry();
-                    SrcStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
+                    SrcStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     SrcStackEntry.m_Info = 1;
                     // The 1 marks the address type, so that the service adds the offset device or
                     // constant to the base device.
-                    GenerateCode(((byte)eOpcodes.E_LOD), ref SrcStackEntry);
+                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref SrcStackEntry);
                 }
                 else
                 {
@@ -1087,22 +1087,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         deviceInfo.m_sDevice = sourceDevice.device1;
-                        deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                        deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                         deviceInfo.m_uiDeviceCount = 1;
 
                         var deviceInfo2 = new DeviceInfo();
                         deviceInfo2.m_sDevice = sourceDevice.device1;
-                        deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                        deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                         AddScriptDevices(deviceInfo2);
                         // A plain source device is emitted without an integer data type. It has no
                         // offset to apply.
-                        m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
+                        m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITHOUT_INTEGER_DATATYPE), 0, deviceInfo);
 
                         //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                         var SrcStackEntry = new StackEntry();
-                        SrcStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
+                        SrcStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                         SrcStackEntry.m_Info = 1;
-                        GenerateCode(((byte)eOpcodes.E_LOD), ref SrcStackEntry);
+                        GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref SrcStackEntry);
                     }
                 }
             }
@@ -1141,36 +1141,36 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo.m_sDevice = destinationDevice.device1;
                     // The destination base device is registered as written, while its offset
                     // device is only read.
-                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
+                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo1 = new DeviceInfo();
                     deviceInfo1.m_sDevice = destinationDevice.device1;
-                    deviceInfo1.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
+                    deviceInfo1.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
                     AddScriptDevices(deviceInfo1);
-                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
+                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_GETIDXDEVICE), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = destinationDevice.device2;
-                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = destinationDevice.device2;
-                    deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eRead;
+                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo2);
-                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
+                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITH_INTEGER_DATATYPE), 0, deviceInfo);
 
                     var destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
+                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
-                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
+                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
+                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // The destination also gets an immediate 1 after its service device. The
                     // source does not.
-                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
+                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_LOADIMM), ref destinationStackEntry);
                 }
 
                 else
@@ -1195,28 +1195,28 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     deviceInfo.m_sDevice = destinationDevice.device1;
                     deviceInfo.m_uiDeviceCount = 1;
-                    deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
+                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = destinationDevice.device1;
-                    deviceInfo2.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
+                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
                     AddScriptDevices(deviceInfo2);
                     // A plain destination is registered as written and emitted without an integer
                     // data type.
-                    m_pCode.GenerateCode(((byte)eOpcodes.E_LOD), 0, deviceInfo);
+                    m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITHOUT_INTEGER_DATATYPE), 0, deviceInfo);
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
+                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
-                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
+                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)eStackEntryType.E_INTEGER;
+                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // This matches the offset branch: an immediate 1 follows the destination
                     // service device.
-                    GenerateCode(((byte)eOpcodes.E_LOD), ref destinationStackEntry);
+                    GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_LOADIMM), ref destinationStackEntry);
                 }
             }
         }

@@ -5,6 +5,7 @@ using WindLDR.ScriptManager.Enums;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
+using ScriptManager.ScriptCompiler;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {
@@ -20,7 +21,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// <summary>
         /// Get the instruction for a scalar
         /// </summary>
-        /// <param name="type">current (int)AttributeLValue.ATT_LVAL_VARIABLE</param>
+        /// <param name="type">current LVALUE</param>
         private void Factor(ref ExprInfo type)
         {
             // Parses one operand: a constant, a variable, or a built-in function call, and pushes
@@ -33,13 +34,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ValidateWordFunctionValueAgainstDataType(token);
             switch (token)
             {
-                case (int)eTokenId.T_HEXCONST:          // 16 bits hex Constant
+                case TOK_HEXCONST:          // 16 bits hex Constant
                     // The range check runs before the data-type check, so an out-of-range hex
                     // value reports the range error even when hex is not allowed at all.
-                    if (this.ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
+                    if (this.ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                        throw new error(TOK_ERROR, errorMessage);
                     }
                     // Hex constants are only allowed when the target data type is not Integer,
                     // Long or Float.
@@ -48,11 +49,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             || (eDataType.E_DT_FLOAT == m_pCode.m_eDataType))
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                        throw new error(TOK_ERROR, errorMessage);
                     }
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_HEXCONST;               //const
-                    p.m_nType = (int)eStackEntryType.E_HEXCONST;
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_HEXCONST;               //const
+                    p.m_nType = E_CT_HEXCONST;
                     p.m_Info = GetNumValue();
                     // A value of 0 or 1 is marked as a bit value and keeps any device kind already
                     // set; only when none is set yet is it treated as a word. Any other value
@@ -69,12 +70,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD; //to identify type of command call   
                     }
-                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
+                    GenerateCode(CT_STKPUSH, ref p);
                     return;
-                case (int)eTokenId.T_INTCONST:          //DEC const
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;             //const
-                    p.m_nType = (int)eStackEntryType.E_INTEGER;
+                case TOK_NUMDEC:          //DEC const
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;             //const
+                    p.m_nType = E_CT_NUMDEC;
                     p.m_Info = GetNumValue();
                     if ((0 == GetNumValue()) || (1 == GetNumValue()))
                     {
@@ -95,17 +96,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // For decimals the range check runs after the attributes are set, but an error
                     // still stops code generation because the push comes afterwards.
-                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
+                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                        throw new error(TOK_ERROR, errorMessage);
                     }
-                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
+                    GenerateCode(CT_STKPUSH, ref p);
                     return;
-                case (int)eTokenId.T_FLOATCONST:          //REAL const
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_REAL;            //const
-                    p.m_nType = (int)eStackEntryType.E_REAL;
+                case TOK_NUMREAL:          //REAL const
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMREAL;            //const
+                    p.m_nType = E_CT_NUMREAL;
                     p.m_Info = GetNumValue();
                     if ((0 == GetNumValue()) || (1 == GetNumValue()))
                     {
@@ -119,36 +120,36 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD; //to identify type of command call   
                     }
-                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == 0)
+                    if (ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()) == DONT_OK)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                        throw new error(TOK_ERROR, errorMessage);
                     }
-                    GenerateCode((byte)eOpcodes.E_LOD, ref p);
+                    GenerateCode(CT_STKPUSH, ref p);
 
                     return;
-                case '"':          //Single characters array (for Send/ReceiveString)
+                case TOK_NUMCHAR:          //Single characters array (for Send/ReceiveString)
                     // Character constants are accepted only under the WNV launcher; elsewhere they
                     // give the same "expected" error as an unknown token.
                     if (ScriptLauncher.WNV == this.launcher)
                     {
-                        type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                        type.m_nAtribTip = (int)eStackEntryType.E_CHAR;        //word 
-                        p.m_nType = (int)eStackEntryType.E_CHAR;
+                        type.m_nAtribLValue = LVALUE;
+                        type.m_nAtribTip = E_CT_NUMCHAR;        //word 
+                        p.m_nType = E_CT_NUMCHAR;
                         // Only the first character of the string is pushed, cast to sbyte, so
                         // character codes above 127 become negative.
                         p.m_Info = (sbyte)GetStrValue()[0];
-                        GenerateCode((byte)eOpcodes.E_LOD, ref p);
+                        GenerateCode(CT_STKPUSH, ref p);
                         
                     }
                     else
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;"); ;
-                        throw new error((int)eErrorCode.EXPECTED, errorMessage);
+                        throw new error(TOK_NOT_EXP, errorMessage);
                     }
 
                     return;
-                case (int)eTokenId.T_IDENT:           // 16 bit identifier or function
+                case TOK_IDENT:           // 16 bit identifier or function
                     {
                         string sTmp = GetStrValue();
                         // A function name is pushed back without emitting anything here; the
@@ -164,54 +165,54 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         return;
                     }
                 //funkcii na ugakalasti predefinirani funkcii
-                case (int)eTokenId.T_BIN2BCD:          //BIN2BCD
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_BIN2BCD:          //BIN2BCD
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     // Every built-in function case below follows the same pattern: mark the result
                     // as a word-sized value, emit the function, then push back the last token read
                     // so the enclosing level can see the following operator.
                     this.InstrBIN2BCD();
                     PushBack();
                     return;
-                case (int)eTokenId.T_BCD2BIN:          //BCD2BIN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_BCD2BIN:          //BCD2BIN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrBCD2BIN();
                     PushBack();
                     return;
-                case (int)eTokenId.T_STRLEN:          //STRLEN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_STRLEN:          //STRLEN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrSTRLEN();
                     PushBack();
                     return;
-                case (int)eTokenId.T_STRSTR:          //STRSTR
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_STRSTR:          //STRSTR
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrSTRSTR();
                     PushBack();
                     return;
 
                 //convert string to dec
-                case (int)eTokenId.T_ASCII2DEC:          //ASCII2DEC
+                case TOK_ASCII2DEC:          //ASCII2DEC
                     {
-                        type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                        type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                        type.m_nAtribLValue = LVALUE;
+                        type.m_nAtribTip = E_CT_NUMDEC;         //word
                         this.InstrASCII2DEC();
                         PushBack();
                         return;
                     }
 
-                case (int)eTokenId.T_MIN:          //MIN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_MIN_F:          //MIN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrMIN();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_MAX:          //MAX
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_MAX_F:          //MAX
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrMAX();
                     // MAX and EXP also force the device kind to word; the other functions leave
                     // the kind that was set before.
@@ -219,125 +220,125 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_FLOAT2BIN:          // FLOAT2BIN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_FLOAT2BIN:          // FLOAT2BIN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrFLOAT2BIN();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_BIN2FLOAT:          // BIN2FLOAT
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_BIN2FLOAT:          // BIN2FLOAT
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrBIN2FLOAT();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_OFFSET:
-                    // OFFSET is the only function marked (int)AttributeLValue.ATT_LVAL_OFFSETFUNC instead of (int)AttributeLValue.ATT_LVAL_VARIABLE, and it
+                case TOK_OFFSET:
+                    // OFFSET is the only function marked REG_OR_CONST instead of LVALUE, and it
                     // does not push back a token afterwards.
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_OFFSETFUNC;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                    type.m_nAtribLValue = REG_OR_CONST;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref type);
                     return;
-                case (int)eTokenId.T_SIN:          //SIN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_SIN_F:          //SIN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrSIN();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_COS:          //COS
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_COS_F:          //COS
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrCOS();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_TAN:          //TAN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_TAN_F:          //TAN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrTAN();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_ROOT:          //ROOT
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_ROOT_F:          //ROOT
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrROOT();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_EXP:          //EXP
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_EXP_F:          //EXP
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrEXP();
                     type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_LOGE:          //LOGE
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_LOGE_F:          //LOGE
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrLOGE();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_LOG10:          //LOG10
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_LOG10_F:          //LOG10
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrLOG10();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_POW:          //POW
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_POW_F:          //POW
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrPOW();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_ACOS:          //ACOS
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_ACOS_F:          //ACOS
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrACOS();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_ASIN:          //ASIN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_ASIN_F:          //ASIN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrASIN();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_ATAN:          //ATAN
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_ATAN_F:          //ATAN
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrATAN();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_RAD:          //RAD
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_RAD_F:          //RAD
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrRAD();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_DEG:          //DEG
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                case TOK_DEG_F:          //DEG
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrDEG();
                     PushBack();
 
                     return;
-                case (int)eTokenId.T_MEMCMP:          //MEMCMP
+                case TOK_MEMCMP:          //MEMCMP
                     // The memory-function flag is what Level3 checks to reject MEMCMP and MEMCPY
                     // as operands of + or -.
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     // MEMCMP receives the device kind known before this operand was parsed.
                     this.InstrMEMCMP(type.m_eDeviceType);
                     PushBack();
@@ -349,26 +350,26 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 case -66:
 
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_FORMAT_CANT_USE_THIS_F_0", "Invalid format Cant use this function as argument");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
 
 
                 case -72:
                 case -70:
                 case -48:
                     errorMessage = this.xmlResourceManager.GetMLString("CANT_USE_THIS_FUNCTION_AS_ARGU_0", "Can't use this function as argument");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
 
-                case (int)eTokenId.T_MEMCPY:          //MEMCPY
+                case TOK_MEMCPY:          //MEMCPY
                     type.m_bIsMemFunction = 1;              //For processing in Level3     
-                    type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;         //word
+                    type.m_nAtribLValue = LVALUE;
+                    type.m_nAtribTip = E_CT_NUMDEC;         //word
                     this.InstrMEMCPY();
                     PushBack();
                     return;
 
                 default:
                     errorMessage = this.xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;"); ;
-                    throw new error((int)eErrorCode.EXPECTED, errorMessage); 
+                    throw new error(TOK_NOT_EXP, errorMessage); 
             }
         }
 
@@ -384,31 +385,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string errorMessage = string.Empty;
             // An opening bracket lowers the bracket counter that Level8 consults before counting
             // comparisons.
-            if (NextToken() == '(')
+            if (NextToken() == TOK_L_BRACKET)
             {
                 type.m_nBracketCountInCond--;
                 Expr(ref type);
                 if (NextToken() != ')')
                 {
                     errorMessage = ")";
-                    throw new error((int)eErrorCode.EXPECTED, errorMessage);
+                    throw new error(TOK_NOT_EXP, errorMessage);
                 }
                 // Peek at the token after the closing bracket without consuming it; the closing
                 // bracket, ';' and '~' end the bracketed operand without further checks.
                 int tok_next = NextToken();
                 PushBack();
-                if ((tok_next == ')') || (tok_next == ';') || (tok_next == '~'))
+                if ((tok_next == ')') || (tok_next == ';') || (tok_next == TOK_BITINVERT))
                 {
                     return;
                 }
                 // After a closing bracket only an operator, or one of the listed raw token values,
                 // may follow; anything else, such as an identifier, is rejected as an invalid
                 // instruction.
-                if ((tok_next != '-') && (tok_next != (int)eTokenId.T_NOT) && (tok_next != '*') && (tok_next != '/')
-                    && (tok_next != '%') && (tok_next != '+') && (tok_next != (int)eTokenId.T_SHL) && (tok_next != (int)eTokenId.T_SHR)
-                    && (tok_next != (int)eTokenId.T_GE) && (tok_next != (int)eTokenId.T_LT) && (tok_next != (int)eTokenId.T_LE) && (tok_next != (int)eTokenId.T_GT)
-                    && (tok_next != -58) && (tok_next != -59) && (tok_next != '&') && (tok_next != '^')
-                    && (tok_next != '|') && (tok_next != -60) && (tok_next != -61) && (tok_next != -52))
+                if ((tok_next != TOK_MINUS) && (tok_next != TOK_INVERT) && (tok_next != TOK_MUL) && (tok_next != TOK_DIV)
+                    && (tok_next != TOK_REMAINDER) && (tok_next != TOK_ADD) && (tok_next != TOK_LEFT_SHIFT) && (tok_next != TOK_RIGHT_SHIFT)
+                    && (tok_next != TOK_GE) && (tok_next != TOK_LT) && (tok_next != TOK_LE) && (tok_next != TOK_GT)
+                    && (tok_next != -58) && (tok_next != -59) && (tok_next != TOK_BITAND) && (tok_next != TOK_XOR)
+                    && (tok_next != TOK_BITOR) && (tok_next != -60) && (tok_next != -61) && (tok_next != -52))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_INSTRUCTION_3", "invalid instruction");
                     throw new error(-1, errorMessage);
@@ -435,25 +436,25 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int oper = NextToken();
             // A leading minus is only accepted before a numeric constant; the value is negated and
             // pushed directly rather than emitting a negate instruction.
-            if (oper == '-')
+            if (oper == TOK_MINUS)
             {
                 e = NextToken();
-                if (e == (int)eTokenId.T_INTCONST)
+                if (e == TOK_NUMDEC)
                 {
-                    type.m_nAtribTip = (int)eStackEntryType.E_INTEGER;
+                    type.m_nAtribTip = E_CT_NUMDEC;
                 }
-                else if (e == (int)eTokenId.T_FLOATCONST)
+                else if (e == TOK_NUMREAL)
                 {
-                    type.m_nAtribTip = (int)eStackEntryType.E_REAL;
+                    type.m_nAtribTip = E_CT_NUMREAL;
                 }
                 else if (e == -6)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
 
                 // Doubled signs such as "--" or "-+" are rejected.
-                if ((e == '+') || (e == '-'))
+                if ((e == TOK_ADD) || (e == TOK_MINUS))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_UNARY_OPERATORS_0", "Invalid unary operators");
                     throw new error(-1, errorMessage);
@@ -466,37 +467,37 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 || eDataType.E_DT_DOUBLE == m_pCode.m_eDataType)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("NEGATIVE_VALUE_IS_NOT_AVAILABL_0", "negative value is not available for current data type.");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
 
                 // If the token after the minus is not a decimal or real constant, p keeps its
                 // default type but the value is still read and pushed.
                 StackEntry p = new StackEntry();
-                if (e == (int)eTokenId.T_INTCONST)
+                if (e == TOK_NUMDEC)
                 {
-                    p.m_nType = (int)eStackEntryType.E_INTEGER;
+                    p.m_nType = E_CT_NUMDEC;
                 }
-                else if (e == (int)eTokenId.T_FLOATCONST)
+                else if (e == TOK_NUMREAL)
                 {
-                    p.m_nType = (int)eStackEntryType.E_REAL;
+                    p.m_nType = E_CT_NUMREAL;
                 }
 
                 // Example: "-5" pushes -5, which must then pass the range check for the current
                 // data type.
                 p.m_Info = -1 * GetNumValue();
-                if (this.ValidateValueForDataType(m_pCode.m_eDataType, p.m_Info) == 0)
+                if (this.ValidateValueForDataType(m_pCode.m_eDataType, p.m_Info) == DONT_OK)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
                 type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
-                GenerateCode((byte)eOpcodes.E_LOD, ref p);
+                GenerateCode(CT_STKPUSH, ref p);
                 return;
             }
-            else if (oper == '+')            //+var
+            else if (oper == TOK_ADD)            //+var
             {
                 e = NextToken();
-                if ((e == '+') || (e == '-'))
+                if ((e == TOK_ADD) || (e == TOK_MINUS))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_UNARY_OPERATORS_0", "Invalid unary operators");
                     throw new error(-1, errorMessage);
@@ -505,7 +506,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level0(ref type);
                 return;
             }
-            else if (oper == (int)eTokenId.T_NOT)             //!var
+            else if (oper == TOK_INVERT)             //!var
             {
                     // Logical NOT requires an operand that already carries the logical flag, such
                     // as a comparison result; the flag stays set so "!!a" chains.
@@ -513,13 +514,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (type.m_bOperatorLogical == 0)
                     {
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                        throw new error(TOK_ERROR, errorMessage);
                     }
-                    GenerateCode((byte)eOpcodes.E_NOT);
+                    GenerateCode(CT_NOT);
                     type.m_bOperatorLogical = 1;
                     return;
             }
-            else if (oper == '~')          //~var
+            else if (oper == TOK_BITINVERT)          //~var
             {
 
                 // The check uses the flag as it stands before the operand is parsed; Level2 clears
@@ -528,14 +529,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (type.m_bCanUseNot == 0)
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
                 Level1(ref type);
                 // Bit invert goes through function validation like the other bitwise operators
-                // before (byte)eOpcodes.E_NOT is emitted.
+                // before CT_NEG is emitted.
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_INVERT";
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                GenerateCode((byte)eOpcodes.E_NOT);
+                GenerateCode(CT_NEG);
                 return;
             }
             PushBack();
@@ -554,15 +555,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // Same loop pattern as Level8: _oper holds the left operand's info and starts empty,
             // so the first pass only records it.
             ExprInfo _oper = new ExprInfo(this.m_bSigned);
-            int op = '*';
+            int op = TOK_MUL;
             string errorMessage = string.Empty;
             while (true)
             {
                 Level1(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case (int)eStackEntryType.E_REAL:
-                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER))
+                    case E_CT_NUMREAL:
+                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -575,25 +576,25 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        // Remainder emits (byte)eOpcodes.E_DIVMP while '/' emits (byte)eOpcodes.E_DIVP; the integer divide
+                        // Remainder emits CT_DIV while '/' emits CT_DIVF; the integer divide
                         // opcode is used for '%'.
-                        if (op == '%')                 // %
+                        if (op == TOK_REMAINDER)                 // %
                         {
-                            GenerateCode((byte)eOpcodes.E_DIVMP);
+                            GenerateCode(CT_DIV);
                         }
-                        if (op == '/')                 // /
+                        if (op == TOK_DIV)                 // /
                         {
-                            GenerateCode((byte)eOpcodes.E_DIVP);
+                            GenerateCode(CT_DIVF);
                         }
-                        if (op == '*')                 // *
+                        if (op == TOK_MUL)                 // *
                         {
-                            GenerateCode((byte)eOpcodes.E_MULP);
+                            GenerateCode(CT_MULF);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER) && (type.m_nAtribTip != (int)eStackEntryType.E_HEXCONST))
+                    case E_CT_NUMDEC:
+                    case E_CT_HEXCONST:
+                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC) && (type.m_nAtribTip != E_CT_HEXCONST))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -604,37 +605,37 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == '%')                 // %
+                        if (op == TOK_REMAINDER)                 // %
                         {
-                            GenerateCode((byte)eOpcodes.E_DIVMP);
+                            GenerateCode(CT_DIV);
                         }
-                        if (op == '/')                 // /
+                        if (op == TOK_DIV)                 // /
                         {
-                            GenerateCode((byte)eOpcodes.E_DIVP);
+                            GenerateCode(CT_DIVF);
                         }
-                        if (op == '*')                 // *
+                        if (op == TOK_MUL)                 // *
                         {
-                            GenerateCode((byte)eOpcodes.E_MULP);
+                            GenerateCode(CT_MULF);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
                     // Strings cannot take part in *, / or %.
-                    case (int)eStackEntryType.E_CHAR:               // String
+                    case E_CT_NUMCHAR:               // String
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_STRINGS_0", "Invalid operation with Strings");
                         throw new error(-1, errorMessage);
                     default:
-                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
+                        _oper.CopyFrom(type);                  // Update LVALUE info
                         break;
                 }
                 int tok = NextToken();
 
                 // A following '~' or '(' clears the flag that lets a later bitwise invert be
                 // accepted.
-                if ((tok == '~') || (tok == '('))
+                if ((tok == TOK_BITINVERT) || (tok == TOK_L_BRACKET))
                 {
                     _oper.m_bCanUseNot = 0;
                 }
-                if ((tok != '*') && (tok != '/') && (tok != '%')) // end of analyzing 
+                if ((tok != TOK_MUL) && (tok != TOK_DIV) && (tok != TOK_REMAINDER)) // end of analyzing 
                 {
                     PushBack();
                     break;
@@ -643,14 +644,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '*', '/' or '%' the right operand must start with an identifier, bracket,
                 // number, hex constant, '~' or OFFSET; the operator token is already consumed.
-                if (((int)eTokenId.T_OFFSET != tok_next) && ((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
-                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_FLOATCONST != tok_next))
+                if ((TOK_OFFSET != tok_next) && (TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
+                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_BITINVERT != tok_next) && (TOK_NUMREAL != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
 
-                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                _oper.m_nAtribLValue = LVALUE;
                 op = tok;
             }
             // The result reports the left operand's type, not a merged type.
@@ -667,15 +668,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void Level3(ref ExprInfo type)
         {
             ExprInfo _oper = new ExprInfo(this.m_bSigned);        
-            int op = '+';
+            int op = TOK_ADD;
             string errorMessage = string.Empty;
             while (true)
             {
                 Level2(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case (int)eStackEntryType.E_REAL:
-                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER))
+                    case E_CT_NUMREAL:
+                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -693,19 +694,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == '+')                                  // " + "
+                        if (op == TOK_ADD)                                  // " + "
                         {
-                            GenerateCode((byte)eOpcodes.E_ADDP);
+                            GenerateCode(CT_ADDF);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode((byte)eOpcodes.E_SUBP);
+                            GenerateCode(CT_SUBF);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                        if ((type.m_nAtribTip != (int)eStackEntryType.E_REAL) && (type.m_nAtribTip != (int)eStackEntryType.E_INTEGER) && (type.m_nAtribTip != (int)eStackEntryType.E_HEXCONST))
+                    case E_CT_NUMDEC:
+                    case E_CT_HEXCONST:
+                        if ((type.m_nAtribTip != E_CT_NUMREAL) && (type.m_nAtribTip != E_CT_NUMDEC) && (type.m_nAtribTip != E_CT_HEXCONST))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -725,25 +726,25 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         // Mixing an integer or hex left side with a real right side promotes the
                         // result kind to real.
-                        if ((int)eStackEntryType.E_REAL == type.m_nAtribTip)    //to be possible operation between hex const and real value
+                        if (E_CT_NUMREAL == type.m_nAtribTip)    //to be possible operation between hex const and real value
                         {
-                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
+                            _oper.m_nAtribTip = E_CT_NUMREAL;
                         }
 
-                        if (op == '+')                                  // " + "
+                        if (op == TOK_ADD)                                  // " + "
                         {
-                            GenerateCode((byte)eOpcodes.E_ADDP);
+                            GenerateCode(CT_ADDF);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode((byte)eOpcodes.E_SUBP);
+                            GenerateCode(CT_SUBF);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
                     // Strings may only be added to or subtracted from other strings; both use the
                     // same float add/subtract opcodes as numbers.
-                    case (int)eStackEntryType.E_CHAR:               // Strings
-                        if (type.m_nAtribTip != (int)eStackEntryType.E_CHAR)
+                    case E_CT_NUMCHAR:               // Strings
+                        if (type.m_nAtribTip != E_CT_NUMCHAR)
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_INCO_0", "Invalid operation between incompatible Types");
                             throw new error(-1, errorMessage);
@@ -761,22 +762,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(-1, errorMessage);
                         }
 
-                        if (op == '+') // " + "
+                        if (op == TOK_ADD) // " + "
                         {
-                            GenerateCode((byte)eOpcodes.E_ADDP);
+                            GenerateCode(CT_ADDF);
                         }
                         else                                                // " - "  
                         {
-                            GenerateCode((byte)eOpcodes.E_SUBP);
+                            GenerateCode(CT_SUBF);
                         }
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
+                        _oper.CopyFrom(type);                  // Update LVALUE info
                         break;
                 }
 
                 int tok = NextToken();
-                if ((tok != '+') && (tok != '-'))
+                if ((tok != TOK_ADD) && (tok != TOK_MINUS))
                 {
                     PushBack();
                     break;
@@ -785,12 +786,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // A doubled sign after + or - is rejected here; Level1 rejects it for the leading
                 // operand.
-                if (('+' == tok_next) || ('-' == tok_next))
+                if ((TOK_ADD == tok_next) || (TOK_MINUS == tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid Operation");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
-                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                _oper.m_nAtribLValue = LVALUE;
                 op = tok;
             }
             type.CopyFrom(_oper);
@@ -806,7 +807,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void Level4(ref ExprInfo type)
         {
             ExprInfo _oper = new ExprInfo(this.m_bSigned); 
-            int op = (int)eTokenId.T_SHL;
+            int op = TOK_LEFT_SHIFT;
             string errorMessage = string.Empty;
             while (true)
             {
@@ -815,11 +816,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // Shifts reject real operands on either side, and both sides must have the
                     // same device kind.
-                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands			
+                    case E_CT_NUMREAL:			// Error-unacceptable operands			
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case (int)eStackEntryType.E_INTEGER:
-                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
+                    case E_CT_NUMDEC:
+                        if ((type.m_nAtribTip == E_CT_NUMREAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                             throw new error(-1, errorMessage);
@@ -831,32 +832,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        if (op == (int)eTokenId.T_SHL)                 // <<
+                        if (op == TOK_LEFT_SHIFT)                 // <<
                         {
-                            GenerateCode((byte)eOpcodes.E_SHALP);
+                            GenerateCode(CT_SHL);
                         }
-                        if (op == (int)eTokenId.T_SHR)               // >>
+                        if (op == TOK_RIGHT_SHIFT)               // >>
                         {
-                            GenerateCode((byte)eOpcodes.E_SHARP);
+                            GenerateCode(CT_SHR);
                         }
                         type.m_bOperatorLogical = 0;
                         break;
-                    case (int)eStackEntryType.E_CHAR:               // Strings
+                    case E_CT_NUMCHAR:               // Strings
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_STRINGS_0", "Invalid operation with Strings");
                         throw new error(-1, errorMessage);
                     default:
-                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
+                        _oper.CopyFrom(type);                  // Update LVALUE info
                         break;
                 }
                 int tok = NextToken();
-                if ((tok != (int)eTokenId.T_SHL) && (tok != (int)eTokenId.T_SHR))
+                if ((tok != TOK_LEFT_SHIFT) && (tok != TOK_RIGHT_SHIFT))
                 {
                     PushBack();
                     break;
                 }
                 // The shift is validated as a function at the point the operator is read, before
                 // its right operand is parsed.
-                if(tok == (int)eTokenId.T_SHL)
+                if(tok == TOK_LEFT_SHIFT)
                 {
                     this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_LEFT_SHIFT";
                 }
@@ -865,7 +866,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_RIGHT_SHIFT";
                 }
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                _oper.m_nAtribLValue = LVALUE;
                 op = tok;
             }
             type.CopyFrom(_oper);
@@ -889,18 +890,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // AND, XOR and OR share these rules: no reals, both sides the same device
                     // kind.
-                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
+                    case E_CT_NUMREAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                    case (int)eStackEntryType.E_CHAR:               // Strings
-                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
+                    case E_CT_NUMDEC:
+                    case E_CT_HEXCONST:
+                    case E_CT_NUMCHAR:               // Strings
+                        if ((type.m_nAtribTip == E_CT_NUMREAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                             // The attribute is changed just before throwing, so the assignment has
                             // no lasting effect on the caller's info.
-                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
+                            _oper.m_nAtribTip = E_CT_NUMREAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -908,15 +909,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode((byte)eOpcodes.E_ANDP);
+                        GenerateCode(CT_AND);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
+                        _oper.CopyFrom(type);                  // Update LVALUE info
                         break;
                 }
                 int tok = NextToken();
-                if (tok != '&')
+                if (tok != TOK_BITAND)
                 {
                     PushBack();
                     break;
@@ -926,17 +927,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '&' the right operand must start with an identifier, bracket, number, hex
                 // constant, '~' or OFFSET.
-                if (((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
-                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ('~' != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
+                if ((TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
+                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_BITINVERT != tok_next) && (TOK_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid operation");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
 
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_AND";
                 ValidateFunction(this.m_pScriptFunctionCDC);
 
-                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                _oper.m_nAtribLValue = LVALUE;
             }
             type.CopyFrom(_oper);
         }
@@ -957,16 +958,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level5(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
+                    case E_CT_NUMREAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                    case (int)eStackEntryType.E_CHAR:               // Strings
-                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
+                    case E_CT_NUMDEC:
+                    case E_CT_HEXCONST:
+                    case E_CT_NUMCHAR:               // Strings
+                        if ((type.m_nAtribTip == E_CT_NUMREAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
-                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
+                            _oper.m_nAtribTip = E_CT_NUMREAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -974,15 +975,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode((byte)eOpcodes.E_XORP);
+                        GenerateCode(CT_XOR);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
+                        _oper.CopyFrom(type);                  // Update LVALUE info
                         break;
                 }
                 int tok = NextToken();
-                if (tok != '^')
+                if (tok != TOK_XOR)
                 {
                     PushBack();
                     break;
@@ -991,17 +992,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 // After '^' a leading '~' is not accepted, unlike after '&'; a rejected token is
                 // reported as an invalid device.
-                if (((int)eTokenId.T_IDENT != tok_next) && ('(' != tok_next)
-                    && ((int)eTokenId.T_INTCONST != tok_next) && ((int)eTokenId.T_HEXCONST != tok_next) && ((int)eTokenId.T_OFFSET != tok_next))
+                if ((TOK_IDENT != tok_next) && (TOK_L_BRACKET != tok_next)
+                    && (TOK_NUMDEC != tok_next) && (TOK_HEXCONST != tok_next) && (TOK_OFFSET != tok_next))
                 {
                     errorMessage = this.xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                    throw new error(TOK_ERROR, errorMessage);
                 }
 
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_XOR";
                 ValidateFunction(this.m_pScriptFunctionCDC);
 
-                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                _oper.m_nAtribLValue = LVALUE;
             }
             type.CopyFrom(_oper);
         }
@@ -1023,16 +1024,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level6(ref type);
                 switch (_oper.m_nAtribTip)
                 {
-                    case (int)eStackEntryType.E_REAL:			// Error-unacceptable operands		
+                    case E_CT_NUMREAL:			// Error-unacceptable operands		
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                    case (int)eStackEntryType.E_CHAR:               // Strings
-                        if ((type.m_nAtribTip == (int)eStackEntryType.E_REAL))
+                    case E_CT_NUMDEC:
+                    case E_CT_HEXCONST:
+                    case E_CT_NUMCHAR:               // Strings
+                        if ((type.m_nAtribTip == E_CT_NUMREAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
-                            _oper.m_nAtribTip = (int)eStackEntryType.E_REAL;
+                            _oper.m_nAtribTip = E_CT_NUMREAL;
                             throw new error(-1, errorMessage);
                         }
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
@@ -1040,15 +1041,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
                             throw new error(-1, errorMessage);
                         }
-                        GenerateCode((byte)eOpcodes.E_ORP);
+                        GenerateCode(CT_OR);
                         type.m_bOperatorLogical = 0;
                         break;
                     default:
-                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
+                        _oper.CopyFrom(type);                  // Update LVALUE info
                         break;
                 }
                 int tok = NextToken();
-                if (tok != '|')
+                if (tok != TOK_BITOR)
                 {
                     PushBack();
                     break;
@@ -1057,7 +1058,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // bad operand.
                 this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIT_OR";
                 ValidateFunction(this.m_pScriptFunctionCDC);
-                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                _oper.m_nAtribLValue = LVALUE;
             }
             type.CopyFrom(_oper);
         }
@@ -1077,7 +1078,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ExprInfo _oper = new ExprInfo(this.m_bSigned); 
             // The initial operator value is never acted on, because the first pass always takes
             // the default branch.
-            int oper_type = (int)eTokenId.T_GE;
+            int oper_type = TOK_GE;
             string errorMessage = string.Empty;
             while (true)
             {
@@ -1088,17 +1089,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // Comparison operands share one rule set whatever their kind; only the logical
                     // flag and device kinds are checked here, and the emitted opcode depends on
                     // the right operand's signedness.
-                    case (int)eStackEntryType.E_REAL:			
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                    case (int)eStackEntryType.E_CHAR:               // strings comparison
+                    case E_CT_NUMREAL:			
+                    case E_CT_NUMDEC:
+                    case E_CT_HEXCONST:
+                    case E_CT_NUMCHAR:               // strings comparison
                         // The left side must already carry the logical flag; a left operand that
                         // came through an arithmetic or bitwise level has it cleared to 0, so such
                         // a comparison is rejected.
                         if (0 == _oper.m_bOperatorLogical)
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_0", "Invalid operation");
-                            throw new error((int)eErrorCode.SYNTAX_ERROR, errorMessage);
+                            throw new error(TOK_ERROR, errorMessage);
                         }
                         if ((eDeviceType.E_INVALID_DEVICETYPE == _oper.m_eDeviceType)
                             || (eDeviceType.E_INVALID_DEVICETYPE == type.m_eDeviceType))
@@ -1117,15 +1118,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             case (int)eTokenId.T_LE:                 // <= : not (a > b)
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_GT);
+                                    GenerateCode(CT_GES);
                                 }
                                 else
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_HI);
+                                    GenerateCode(CT_GE);
                                 }
                                 //Set the logical flag for next NOT operator!!! For 
                                 // a<b == TRUE
-                                GenerateCode((byte)eOpcodes.E_NOT);
+                                GenerateCode(CT_NOT);
                                 type.m_bOperatorLogical = 1;
                                 // The signed/unsigned mismatch is checked only after the code is
                                 // emitted, so a failing comparison has already appended its
@@ -1139,11 +1140,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             case (int)eTokenId.T_GE:                 // >=
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_GE);
+                                    GenerateCode(CT_LES);
                                 }
                                 else
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_HS);
+                                    GenerateCode(CT_LE);
                                 }
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
@@ -1155,14 +1156,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // Greater-than emits the same greater-or-equal opcode as the >= case
                             // but without the trailing NOT; the difference between the two cases
                             // is only that NOT.
-                            case (int)eTokenId.T_GT:                 // >
+                            case TOK_GT:                 // >
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_GT);
+                                    GenerateCode(CT_GES);
                                 }
                                 else
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_HI);
+                                    GenerateCode(CT_GE);
                                 }
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
@@ -1173,16 +1174,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                             // Less-than mirrors the >= case: the less-or-equal opcode followed by
                             // NOT.
-                            case (int)eTokenId.T_LT:                 // <
+                            case TOK_LT:                 // <
                                 if (1 == type.m_bSigned)
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_GE);
+                                    GenerateCode(CT_LES);
                                 }
                                 else
                                 {
-                                    GenerateCode((byte)eOpcodes.E_CMP_HS);
+                                    GenerateCode(CT_LE);
                                 }
-                                GenerateCode((byte)eOpcodes.E_NOT);
+                                GenerateCode(CT_NOT);
                                 type.m_bOperatorLogical = 1;
                                 if (_oper.m_bSigned != type.m_bSigned)
                                 {
@@ -1193,11 +1194,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                     break;
                     default:
-                        _oper.CopyFrom(type);                  // Update (int)AttributeLValue.ATT_LVAL_VARIABLE info
+                        _oper.CopyFrom(type);                  // Update LVALUE info
                         break;
                 }
                 int tok = NextToken();
-                if ((tok != (int)eTokenId.T_GE) && (tok != (int)eTokenId.T_LE) && (tok != (int)eTokenId.T_GT) && (tok != (int)eTokenId.T_LT))
+                if ((tok != TOK_GE) && (tok != TOK_LE) && (tok != TOK_GT) && (tok != TOK_LT))
                 {
                     PushBack();
                     break;
@@ -1209,7 +1210,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     type.m_nOperatorCountInCond++;
                 }
 
-                _oper.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+                _oper.m_nAtribLValue = LVALUE;
                 oper_type = tok;
             }
 

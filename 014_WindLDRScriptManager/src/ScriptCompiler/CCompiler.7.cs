@@ -33,10 +33,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // operand just parsed, which is in type.
                 switch (tmp.m_nAtribTip)
                 {
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                    case (int)eStackEntryType.E_CHAR:
-                    case (int)eStackEntryType.E_LONG:
+                    case ExprInfo.INT_TYPE:
+                    case ExprInfo.SHORT_TYPE:
+                    case ExprInfo.BYTE_TYPE:
+                    case ExprInfo.BOOLEAN_TYPE:
 
                         if (op == (int)eTokenId.T_EQ)
                         {
@@ -51,7 +51,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0",
                                     "Signed/Unsigned operation");
 
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                                throw new error(Error.E_EXPECTED_WORD, strMsg);
                             }
 
                             /*Logical operations between two word devices and two bit devices is an error. 
@@ -67,7 +67,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     strMsg = xmlResourceManager.GetMLString("BIT_WORD_DEVICE_NOT_ALLOW",
                                         "Bit device and word device cannot be used at the same time.");
 
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                                    throw new error(Error.E_ETC, strMsg);
                                 }
                             }
                         }
@@ -82,12 +82,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("INVALID_OPERATION_0",
                                     "Invalid operation");
 
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                                throw new error(Error.E_ETC, strMsg);
                             }
 
                             // For an OR join this emits OP_LOGICAL_AND followed by OP_NOT.
                             GenerateCode((byte)eOpcodes.E_CMP_EQ);
-                            GenerateCode((byte)eOpcodes.E_NOT);
+                            GenerateCode(ByteCodes.OP_NOT);
                             type.m_bOperatorLogical = 1;
 
                             if (tmp.m_bSigned != type.m_bSigned)
@@ -95,7 +95,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("SIGNED_UNSIGNED_OPERATION_0",
                                     "Signed/Unsigned operation");
 
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                                throw new error(Error.E_EXPECTED_WORD, strMsg);
                             }
 
                             /*Logical operations between two word devices is an error. */
@@ -107,7 +107,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     strMsg = xmlResourceManager.GetMLString("BIT_WORD_DEVICE_NOT_ALLOW",
                                         "Bit device and word device cannot be used at the same time.");
 
-                                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                                    throw new error(Error.E_ETC, strMsg);
                                 }
                             }
                         }
@@ -136,7 +136,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 // Once an operator has been read, the combined result can no longer be an
                 // assignment target.
-                tmp.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
+                tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
                 op = r;
             }
             // Carries the operator count over to tmp, because the CopyFrom below would otherwise
@@ -163,13 +163,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // type.
                 switch (tmp.m_nAtribTip)
                 {
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                    case (int)eStackEntryType.E_CHAR:
-                    case (int)eStackEntryType.E_LONG:
+                    case ExprInfo.INT_TYPE:
+                    case ExprInfo.SHORT_TYPE:
+                    case ExprInfo.BYTE_TYPE:
+                    case ExprInfo.BOOLEAN_TYPE:
 
-                        GenerateCode((byte)eOpcodes.E_NOT);
-                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode(ByteCodes.OP_NOT);
+                        GenerateCode(ByteCodes.OP_NOT);
                         GenerateCode((byte)eOpcodes.E_ANDP);
 
                         type.m_bOperatorLogical = 1;
@@ -182,7 +182,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
 
                 int r = NextToken();
-                if (r != (int)eTokenId.T_AND)
+                if (r != Key.K_AND)
                 {
                     PushBack();
                     break;
@@ -190,10 +190,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 // Emitted right after K_AND is consumed, so they apply to the left operand before
                 // the right one is parsed.
-                GenerateCode((byte)eOpcodes.E_NOT);
-                GenerateCode((byte)eOpcodes.E_NOT);
+                GenerateCode(ByteCodes.OP_NOT);
+                GenerateCode(ByteCodes.OP_NOT);
 
-                tmp.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
+                tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
             }
             type.CopyFrom(tmp);
         }
@@ -213,12 +213,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level10(ref type);
                 switch (tmp.m_nAtribTip)
                 {
-                    case (int)eStackEntryType.E_INTEGER:
-                    case (int)eStackEntryType.E_HEXCONST:
-                    case (int)eStackEntryType.E_CHAR:
+                    case ExprInfo.INT_TYPE:
+                    case ExprInfo.SHORT_TYPE:
+                    case ExprInfo.BYTE_TYPE:
 
-                        GenerateCode((byte)eOpcodes.E_NOT);
-                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode(ByteCodes.OP_NOT);
+                        GenerateCode(ByteCodes.OP_NOT);
                         GenerateCode((byte)eOpcodes.E_ORP);
 
                         type.m_bOperatorLogical = 1;
@@ -238,11 +238,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
 
                 // Applies to the left operand, as in Level10.
-                GenerateCode((byte)eOpcodes.E_NOT);
-                GenerateCode((byte)eOpcodes.E_NOT);
+                GenerateCode(ByteCodes.OP_NOT);
+                GenerateCode(ByteCodes.OP_NOT);
 
 
-                tmp.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
+                tmp.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
             }
             type.CopyFrom(tmp);
         }
@@ -259,7 +259,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 Level11(ref type);
                 t = NextToken();
                 PushBack();
-            } while (t != ')' && t != ';');
+            } while (t != Key.K_CLOSEPAR && t != Key.K_SEMICOLON);
             // Raised once per parsed expression, even if the loop ran more than once; Level9 only
             // counts operators while this count is zero or less.
             ++type.m_nBracketCountInCond;
@@ -274,12 +274,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             String strMsg = string.Empty;
             Boolean exists = false;
 
-            if (NextToken() != (int)eTokenId.T_IDENT)
+            if (NextToken() != Key.K_ID)
             {
                 strMsg = xmlResourceManager.GetMLString("IDENTIFIER_0",
                     "identifier");
 
-                throw new error((int)eErrorCode.EXPECTED, strMsg);
+                throw new error(Error.E_EXPECTED_IDENT, strMsg);
             }
 
             string strV = GetStrValue();
@@ -291,20 +291,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 strMsg = strMsg + strV;
 
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_UNDEC_VAR, strMsg);
             }
             // SYM_MACRO is accepted as an assignment target in ParseLValue but not here, and
             // SYM_BITFIELD is accepted only here.
-            if (p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_CONSTANT &&
-                p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT &&
-                p.m_nClass != (int)Symbol_Class.E_TYPE_BITFIELD
+            if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
+                p.m_nClass != Key.SYM_INT && p.m_nClass != Key.SYM_WFUNCTION &&
+                p.m_nClass != Key.SYM_BITFIELD
                 )
             {
                 strMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0",
                     "Invalid variable : ");
 
                 strMsg = strMsg + strV;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_UNDEC_VAR, strMsg);
             }
             type.m_nAtribTip = p.m_nType;
 
@@ -314,22 +314,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // A bit field pushes its device directly; its type and value are narrowed to bytes, so
             // values above 255 make Convert.ToByte throw.
-            if (p.m_nClass == (int)Symbol_Class.E_TYPE_BITFIELD)
+            if (p.m_nClass == Key.SYM_BITFIELD)
             {
-                type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VALUE;
+                type.m_nAtribLValue = ExprInfo.LTYPE_VALUE;
 
                 StackEntry se = new StackEntry();
                 se.m_nType = System.Convert.ToByte(p.m_nType);
                 se.m_Info = System.Convert.ToByte(p.m_Val);
 
-                GenerateCode((byte)eOpcodes.E_LOD, ref se);
+                GenerateCode(ByteCodes.OP_PUSH_DEVICE, ref se);
             }
 
             // This assignment runs for every symbol class, including the bit field handled above.
-            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+            type.m_nAtribLValue = ExprInfo.LTYPE_QUANTITY;
 
             //Check for of a tag
-            if (p.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
+            if (p.m_nClass == Key.SYM_WFUNCTION)
             {
                 hasSquareBrackets = false;
                 hasQuotes = false;
@@ -359,7 +359,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                    throw new error(Error.E_EXPECTED_WORD, strMsg);
                 }
 
                 // Only a name that was written with both brackets goes through device address
@@ -476,7 +476,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // Set after AddScriptDevices has received the object, so whatever
                         // AddScriptDevices reads during that call does not yet see this flag.
                         se.m_bReadWriteDevice = 1;
-                        m_pCode.GenerateCode((byte)eOpcodes.E_LOD,
+                        m_pCode.GenerateCode(ByteCodes.OP_PUSH_DEVICE,
                                 0,
                                 se
                                 );
@@ -488,7 +488,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                             "Invalid device");
 
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                        throw new error(Error.E_EXPECTED_WORD, strMsg);
                     }
 
                 }
@@ -511,7 +511,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // bracket-stripped string.
                             se.m_sDevice = strV;
                             AddScriptDevices(se);
-                            m_pCode.GenerateCode((byte)eOpcodes.E_LOD,
+                            m_pCode.GenerateCode(ByteCodes.OP_PUSH_DEVICE,
                                     0,
                                     se);
                         }
@@ -527,7 +527,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 se.m_sDevice = strV;
                                 AddScriptDevices(se);
 
-                                m_pCode.GenerateCode((byte)eOpcodes.E_LOD,
+                                m_pCode.GenerateCode(ByteCodes.OP_PUSH_DEVICE,
                                         0,
                                         se);
                             }
@@ -536,7 +536,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                     "Invalid Temporary Device");
 
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                                throw new error(Error.E_EXPECTED_WORD, strMsg);
                             }
                         }
                     }
@@ -559,7 +559,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                 "Invalid Temporary Device");
 
-                            throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                            throw new error(Error.E_EXPECTED_WORD, strMsg);
                         }
                     }
 
@@ -570,7 +570,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_IDENTIFIER_0",
                         "invalid identifier");
 
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                    throw new error(Error.E_ETC, strMsg);
                 }
 
 
@@ -594,7 +594,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strMsg = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0",
                     "Stack Size Overflow");
 
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_ETC, strMsg);
             }
 
         }
@@ -691,7 +691,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int nOffset = NextToken();
 
             String strMsg = string.Empty;
-            if (nOffset == (int)eTokenId.T_OFFSET)
+            if (nOffset == Key.K_OFFSETDEV)
             {
                 InstrOFFSETDEV(eOffSetDevInstr.eUseSTRI, ref type);
                 return;
@@ -700,12 +700,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // it again.
             PushBack();
 
-            if (NextToken() != (int)eTokenId.T_IDENT)
+            if (NextToken() != Key.K_ID)
             {
                 strMsg = xmlResourceManager.GetMLString("IDENTIFIER_0",
                     "identifier");
 
-                throw new error((int)eErrorCode.EXPECTED, strMsg);
+                throw new error(Error.E_EXPECTED_IDENT, strMsg);
             }
 
             string strV = GetStrValue();
@@ -726,24 +726,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 strMsg = strMsg + strV;
 
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_UNDEC_VAR, strMsg);
             }
 
-            if (p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_CONSTANT &&
-                p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_MACRO &&
-                p.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
+            if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
+                p.m_nClass != Key.SYM_INT && p.m_nClass != Key.SYM_MACRO &&
+                p.m_nClass != Key.SYM_WFUNCTION)
             {
                 strMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0",
                     "Invalid variable : ");
 
                 strMsg = strMsg + strV;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_UNDEC_VAR, strMsg);
             }
 
 
-            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+            type.m_nAtribLValue = ExprInfo.LTYPE_QUANTITY;
             type.m_nAtribTip = p.m_nType;
-            if (p.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
+            if (p.m_nClass == Key.SYM_WFUNCTION)
             {
                 String strR = strV;
 
@@ -771,7 +771,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                    throw new error(Error.E_EXPECTED_WORD, strMsg);
                 }
                 if (hasSquareBrackets && hasQuotes)
                 {
@@ -944,7 +944,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                                    "Invalid device");
 
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                        throw new error(Error.E_EXPECTED_WORD, strMsg);
                     }
                 }
                 else if (strR.Contains("@"))
@@ -975,7 +975,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                                 "Invalid Temporary Device");
 
-                            throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                            throw new error(Error.E_EXPECTED_WORD, strMsg);
                         }
                     }
                 }
@@ -987,7 +987,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strMsg = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0",
                     "Stack Size Overflow");
 
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_ETC, strMsg);
             }
         }
         /// <summary>
@@ -1004,13 +1004,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             String strMsg = string.Empty;
             String curHostName = string.Empty;
 
-            if (NextToken() != (int)eTokenId.T_IDENT)
+            if (NextToken() != Key.K_ID)
             {
                 strMsg = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0",
                     "Word Device");
 
 
-                throw new error((int)eErrorCode.EXPECTED, strMsg);
+                throw new error(Error.E_EXPECTED_IDENT, strMsg);
             }
 
             string strV = GetStrValue();
@@ -1023,24 +1023,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 strMsg = strMsg + strV;
 
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_UNDEC_VAR, strMsg);
             }
 
-            if (p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_CONSTANT &&
-                p.m_nClass != (int)Symbol_Class.E_TYPE_VARIABLE && p.m_nClass != (int)Symbol_Class.E_TYPE_MACRO &&
-                p.m_nClass != (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
+            if (p.m_nClass != Key.SYM_BYTE && p.m_nClass != Key.SYM_CONSTANT &&
+                p.m_nClass != Key.SYM_INT && p.m_nClass != Key.SYM_MACRO &&
+                p.m_nClass != Key.SYM_WFUNCTION)
             {
 
                 strMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0",
                     "Invalid variable :");
 
                 strMsg = strMsg + strV;
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_UNDEC_VAR, strMsg);
             }
 
-            type.m_nAtribLValue = (int)AttributeLValue.ATT_LVAL_VARIABLE;
+            type.m_nAtribLValue = ExprInfo.LTYPE_QUANTITY;
             type.m_nAtribTip = p.m_nType;
-            if (p.m_nClass == (int)Symbol_Class.E_TYPE_DEVICE_SELECT)
+            if (p.m_nClass == Key.SYM_WFUNCTION)
             {
                 String strR = strV;
 
@@ -1070,7 +1070,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                      "Invalid device");
 
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                    throw new error(Error.E_EXPECTED_WORD, strMsg);
                 }
 
                 if (hasSquareBrackets == true && hasQuotes == true)
@@ -1252,7 +1252,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             strMsg = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0",
                                 "Word Device");
 
-                            throw new error((int)eErrorCode.EXPECTED, strMsg);
+                            throw new error(Error.E_EXPECTED_IDENT, strMsg);
                         }
                     }
                     // This error is reached only when the name is not a bit device and neither
@@ -1263,7 +1263,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1",
                             "Invalid device");
 
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                        throw new error(Error.E_EXPECTED_WORD, strMsg);
                     }
                 }
                 else if (strR.Contains("@"))
@@ -1289,7 +1289,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         strMsg = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0",
                             "Invalid Temporary Device");
 
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                        throw new error(Error.E_EXPECTED_WORD, strMsg);
                     }
                 }
             }
@@ -1300,7 +1300,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 strMsg = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0",
                     "Stack Size Overflow");
 
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strMsg);
+                throw new error(Error.E_ETC, strMsg);
             }
         }
 

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using Enums = WindLDR.ScriptManager.Enums;
 using ConfigManager = WindLDR.ScriptManager.ConfigurationManager.ConfigManager;
 using System.Text.RegularExpressions;
+using ScriptFunctionCDC = ScriptManager.ScriptCompiler.CScriptFunctionCDC;
 
 using WindLDR.Globals.ResourceManagement;
 
@@ -28,7 +29,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private Enums.eDataType m_eDataType;
         private int m_nLabelCount;
         private int m_bSigned;
-        private CScriptFunctionCDC m_pScriptFunctionCDC;
+        private ScriptFunctionCDC m_pScriptFunctionCDC;
         private DelOnCompileError delCompile;
         private DataSet scriptInstructionDataSet;
         public DelValidateDevice delValidateDevice;
@@ -239,7 +240,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_CONTINUE)
             {
                 string strCont = xmlResourceManager.GetMLString("CONTINUE_1", "continue");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strCont);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strCont);
             }
             if (m_ContinueLabelArr.Count > 0)
             {
@@ -247,7 +248,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strContinueLabel = m_ContinueLabelArr[m_ContinueLabelArr.Count - 1];
                 // To Add a fake unconditional jump to point on the next instruction and
                 // founds the following instructions
-                m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref strContinueLabel);
+                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strContinueLabel);
                 // The label is passed by reference and may be rewritten by GenerateCode, so the
                 // possibly updated value is stored back in the stack slot.
                 m_ContinueLabelArr[m_ContinueLabelArr.Count - 1] = strContinueLabel;
@@ -257,13 +258,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // A continue outside any loop is a logical error, because the continue stack is
                 // empty; switch does not push a continue label.
                 string strInvalidContinue = xmlResourceManager.GetMLString("INVALID_CONTINUE_0", "invalid continue");
-                throw new error((int)eErrorCode.LOGICAL_ERROR, strInvalidContinue);
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, strInvalidContinue);
             }
 
             if (NextToken() != ';')
             {
                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
             }
 
         }
@@ -278,7 +279,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_RETURN)
             {
                 string strRet = xmlResourceManager.GetMLString("RETURN_0", "return");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strRet);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strRet);
             }
             // The return label is allocated on the first return and shared by every later return
             // in the script, so all of them jump to the same place.
@@ -286,12 +287,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 m_iReturnLabel = m_nLabelCount++;
 
             strLabel = String.Format("{0}", m_iReturnLabel);
-            m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref strLabel);
+            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strLabel);
 
             if (NextToken() != ';')
             {
                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
             }
         }
 
@@ -304,24 +305,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_BREAK)
             {
                 string strBrk = xmlResourceManager.GetMLString("BREAK_0", "break");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strBrk);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strBrk);
             }
             // The innermost loop or switch owns the top of the break stack; an empty stack means
             // the break is outside any of them.
             if (m_BreakLabelArr.Count > 0)
             {
                 string strBreakLabel = m_BreakLabelArr[m_BreakLabelArr.Count - 1];
-                m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref strBreakLabel);
+                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strBreakLabel);
             }
             else
             {
                 string strInvalidBreak = xmlResourceManager.GetMLString("INVALID_BREAK_0", "invalid break");
-                throw new error((int)eErrorCode.LOGICAL_ERROR, strInvalidBreak);
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, strInvalidBreak);
             }
             if (NextToken() != ';')
             {
                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
             }
         }
         #endregion
@@ -334,7 +335,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
                 str = "{";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             IncreaseLevel();
@@ -355,7 +356,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (NextToken() == (int)Enums.eTokenId.EOF)
                     {
                         str = "}";
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
                     }
                     else
                     {
@@ -378,7 +379,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_SWITCH)
             {
                 str = xmlResourceManager.GetMLString("SWITCH_3", "switch");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             // Setting the function name before ValidateFunction makes switch usable only when
@@ -392,7 +393,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             CCode oldCode = null;
@@ -419,13 +420,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
                 str = "{";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             string BreakLabelStr = string.Empty;
@@ -468,7 +469,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)Enums.eTokenId.T_INTCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)eStackEntryType.E_INTEGER;
+                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_INT;
 
                                 // Case should accept negative number also
                                 if (sign != 0)
@@ -483,7 +484,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     if (Enums.eDataType.E_DT_BIN16_PLUS == this.m_pCode.m_eDataType || Enums.eDataType.E_DT_BIN32_PLUS == this.m_pCode.m_eDataType || Enums.eDataType.E_DT_WORD == this.m_pCode.m_eDataType || Enums.eDataType.E_DT_DOUBLE == this.m_pCode.m_eDataType)
                                     {
                                         string strNegativeDataTypeError = xmlResourceManager.GetMLString("NEGATIVE_VALUE_IS_NOT_AVAILABL_0", "negative value is not available for current data type.");
-                                        throw new error((int)eErrorCode.TYPE_ERROR, strNegativeDataTypeError);
+                                        throw new error((int)Enums.eErrorCode.TYPE_ERROR, strNegativeDataTypeError);
                                     }
                                 }
                                 else
@@ -495,15 +496,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 {
                                     PushBack();
                                     string strInvalidCaseLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
-                                    throw new error((int)eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
+                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
                                 }
-                                GenerateCode((byte)eOpcodes.E_LOD, ref stk);
+                                GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
                             }
                             break;
                         case (int)Enums.eTokenId.T_HEXCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)eStackEntryType.E_INTEGER;
+                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_INT;
                                 stk.m_Info = GetNumValue();
 
                                 // Hexadecimal case values are accepted only for the unsigned
@@ -511,22 +512,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (Enums.eDataType.E_DT_BIN16_PLUS != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_BIN32_PLUS != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_WORD != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_DOUBLE != this.m_pCode.m_eDataType)
                                 {
                                     string strHexDataTypeError = xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
-                                    throw new error((int)eErrorCode.TYPE_ERROR, strHexDataTypeError);
+                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, strHexDataTypeError);
                                 }
 
                                 if (0 == ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()))
                                 {
                                     PushBack();
                                     string strInvalidCaseLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
-                                    throw new error((int)eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
+                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, strInvalidCaseLimit);
                                 }
-                                GenerateCode((byte)eOpcodes.E_LOD, ref stk);
+                                GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
                                 break;
                             }
                         case (int)Enums.eTokenId.T_FLOATCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)eStackEntryType.E_REAL;
+                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_FLOAT;
                                 stk.m_Info = (double)GetNumValue();
                                 string FLimit = string.Empty;
 
@@ -534,16 +535,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 {
                                     PushBack();
                                     FLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
-                                    throw new error((int)eErrorCode.TYPE_ERROR, FLimit);
+                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, FLimit);
                                 }
                                 // A float literal is allowed only when the data type is FLOAT32 or
                                 // FLOAT; the range check above still runs first for every type.
                                 if (Enums.eDataType.E_DT_FLOAT32 != this.m_pCode.m_eDataType && Enums.eDataType.E_DT_FLOAT != this.m_pCode.m_eDataType)
                                 {
                                     FLimit = xmlResourceManager.GetMLString("DATA_TYPE_OF_CASE_VALUE_AND_SE_0", "data type of case value and selected data type are mismatch.");
-                                    throw new error((int)eErrorCode.TYPE_ERROR, FLimit);
+                                    throw new error((int)Enums.eErrorCode.TYPE_ERROR, FLimit);
                                 }
-                                GenerateCode((byte)eOpcodes.E_LOD, ref stk);
+                                GenerateCode(Constants.GENERATE_OP_PUSH, ref stk);
 
                             }
                             break;
@@ -553,21 +554,21 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (this.launcher == Enums.ScriptLauncher.WNV)
                             {
                                 StackEntry cstk = new StackEntry();
-                                cstk.m_nType = (int)eStackEntryType.E_CHAR;
+                                cstk.m_nType = (int)Enums.eOperandType.OP_TYPE_CHAR;
                                 cstk.m_Info = (sbyte)GetNumValue();
-                                GenerateCode((byte)eOpcodes.E_LOD, ref cstk);
+                                GenerateCode(Constants.GENERATE_OP_PUSH, ref cstk);
                             }
                             else
                             {
                                 str = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
                             }
                             break;
                         default:
                             {
                                 PushBack();
                                 str = xmlResourceManager.GetMLString("CONSTANT_1", "Constant:");
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
                             }
                     }
 
@@ -575,7 +576,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         PushBack();
                         str = ":";
-                        throw new error((int)eErrorCode.LOGICAL_ERROR, str);
+                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
                     }
 
                     // The call compares the pasted expression with the pushed case constant; the
@@ -585,7 +586,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // A fresh label is taken for every case, so the counter grows by one per case
                     // in addition to the labels taken elsewhere.
                     ClabelStr = String.Format("{0}", m_nLabelCount++);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref ClabelStr);
+                    m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref ClabelStr);
 
                     // The end label of the previous case body is placed after the new comparison,
                     // so a body that falls through lands on the following body and skips the
@@ -600,7 +601,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         PushBack();
 
                         str = xmlResourceManager.GetMLString(":_0", ":");
-                        throw new error((int)eErrorCode.LOGICAL_ERROR, str);
+                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
                     }
 
                     // Only one default is allowed; defCode stays null until the first default is
@@ -608,7 +609,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (defCode != null)
                     {
                         str = xmlResourceManager.GetMLString("DEFAULT:_ALREADY_USED_IN_THE_S_0", "default: already used in the switch");
-                        throw new error((int)eErrorCode.LOGICAL_ERROR, str);
+                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
                     }
 
                     IScriptCode defcode;
@@ -648,7 +649,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (NextToken() != ';')
                             {
                                 string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                                throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
                             }
                         }
                         else
@@ -662,7 +663,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (!hBreak)
                     {
                         str = xmlResourceManager.GetMLString("BREAK_0", "break");
-                        throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
                     }
 
                     StopRecord(defChk);//default case code
@@ -682,7 +683,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     str = xmlResourceManager.GetMLString("MISSING_SWITCH_OR_CASE_0", "missing switch or case");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
                 }
 
                 // A case body runs until the next case, default, closing brace or end of file;
@@ -713,7 +714,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (!hBreak)
                 {
                     str = xmlResourceManager.GetMLString("BREAK_0", "break");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
                 }
                 // After a case body an unconditional jump is emitted to a new label that the next
                 // case places after its comparison; without one, the body would fall into the next
@@ -721,7 +722,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (tkn == (int)Enums.eTokenId.T_CASE)
                 {
                     XClabelStr = String.Format("{0}", m_nLabelCount++);
-                    m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref XClabelStr);
+                    m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref XClabelStr);
                 }
             } // end while(true)
 
@@ -742,7 +743,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_END)
             {
                 string str1 = "}";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
             }
 
             // The recorded expression and default code are released only after the closing brace
@@ -766,13 +767,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_FOR)
             {
                 string strFor = xmlResourceManager.GetMLString("FOR_0", "for");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, strFor);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strFor);
             }
 
             if (NextToken() != '(')
             {
                 string str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             ExprInfo expr = new ExprInfo(m_bSigned);
@@ -795,38 +796,38 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // The loop counter must be a variable of integer type; constants or float variables
             // are rejected before the initial value is compiled.
-            if (expr.m_nAtribLValue != (int)AttributeLValue.ATT_LVAL_VARIABLE)
+            if (expr.m_nAtribLValue != (int)Enums.eAttribute.IS_VARIABLE)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_EXPECTED_0", "Variable expected");
-                throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
             }
-            if (expr.m_nAtribTip != (int)eStackEntryType.E_INTEGER)
+            if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_OF_INTEGER_TYPE_EXPEC_0", "Variable of integer type expected");
-                throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_ASSIGN)
             {
                 str1 = "=";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
             }
 
             Expr(ref expr);//evaluate the parameter
             // The initial value is stored before its type is checked, so a non-integer initialiser
             // is reported after its code has been emitted.
-            m_pCode.GenerateCode((byte)eOpcodes.E_STR, 0, ref forParseLValueOperandAddress);//and set the value in the variable
+            m_pCode.GenerateCode(Constants.GENERATE_OP_SET_VARIABLE, 0, ref forParseLValueOperandAddress);//and set the value in the variable
 
-            if (expr.m_nAtribTip != (int)eStackEntryType.E_INTEGER)
+            if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
             {
                 str1 = xmlResourceManager.GetMLString("THE_FOR_VALUE_MUST_BE_OF_INTEG_0", "The For value must be of integer type");
-                throw new error((int)eErrorCode.LOGICAL_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
             }
 
             if (NextToken() != ';')
             {
                 str1 = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
             }
 
             string clabelStr = string.Empty;
@@ -848,7 +849,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ';')
             {
                 str1 = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
             }
 
             IScriptCode code = new ScriptCode();
@@ -863,12 +864,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str1 = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str1);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
             }
             Redirect(oldcode);
             // The jump position is saved here and patched below once the end of the loop is known.
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the for false
-            m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref xclabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref xclabelStr);
 
             Instr();//for body
 
@@ -877,7 +878,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             PasteRecord(forStmtStartPos);//for_stmt
 
 
-            m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)contAddr, ref clabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)contAddr, ref clabelStr);
 
             m_pCode.SetAddress(addr, m_pCode.GetCurCodePos()); // set the destination of the conditional jump
 
@@ -902,26 +903,26 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn != (int)Enums.eTokenId.T_IF)
             {
                 str = xmlResourceManager.GetMLString("IF_0", "if");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
             Conditie();
 
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
                 str = "{";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             // The brace is pushed back so Instr parses the body as a block; an if body must
@@ -931,7 +932,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // the if compares to false 
             string label = m_nLabelCount.ToString();
             m_nLabelCount++;
-            m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref label);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref label);
 
             Instr();
 
@@ -945,7 +946,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // The else label is taken after the if label, so the then branch jumps over the
                 // else body to this later label.
                 string label1 = string.Format("{0}", m_nLabelCount++);
-                m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)0, ref label1);
+                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref label1);
 
                 InsertLabel(ref label);
 
@@ -956,7 +957,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (NextToken() == (int)Enums.eTokenId.EOF)
                 {
                     string strmslstcrd = xmlResourceManager.GetMLString(";");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
                 }
 
                 InsertLabel(ref label1);
@@ -971,7 +972,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn == ';')
             {
                 string strNonExpected = xmlResourceManager.GetMLString(";_NOT_EXPECTED_0");
-                throw new error((int)eErrorCode.TYPE_ERROR, strNonExpected);
+                throw new error((int)Enums.eErrorCode.TYPE_ERROR, strNonExpected);
             }
         }
         #endregion
@@ -994,19 +995,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 case ')':
                 case ';':
-                    if (expr.m_bOperatorLogical == 1)
+                    if (expr.m_bOperatorLogical == (int)Enums.eLogicalOperator.UNARY_NOT)
                     {
                         //Generate Push/Convert/NOT instuctions to make the result, either 0 or 1.
-                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode(Constants.GENERATE_OP_NOT);
                         // The double NOT turns any nonzero value into 1 and zero into 0, so a
                         // conditional jump sees a clean boolean.
-                        GenerateCode((byte)eOpcodes.E_NOT);
+                        GenerateCode(Constants.GENERATE_OP_NOT);
                     }
                     break;
                 default:
                     // Error - ')' or ';' expected
                     string mslstlgch = xmlResourceManager.GetMLString(") OR ;_0", ") or ;");
-                    throw new error((int)eErrorCode.SYNTAX_ERROR, mslstlgch);
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, mslstlgch);
             } // end switch(tkn)
         }
 
@@ -1029,7 +1030,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_WHILE)
             {
                 str = xmlResourceManager.GetMLString("while", "");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             // The position is taken before the label is inserted and becomes the explicit address
@@ -1041,7 +1042,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             Conditie();
@@ -1049,7 +1050,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
             int tkn = NextToken();
             PushBack();
@@ -1057,13 +1058,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn == (int)Enums.eTokenId.EOF)
             {
                 str = xmlResourceManager.GetMLString(";");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the while false
 
-            m_pCode.GenerateCode((byte)eOpcodes.E_BF, (uint)0, ref clabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref clabelStr);
             Instr();
-            m_pCode.GenerateCode((byte)eOpcodes.E_JMP, (uint)Conaddr, ref xclabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)Conaddr, ref xclabelStr);
 
             InsertLabel(ref clabelStr);
 
@@ -1080,7 +1081,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (tkn == ';')
             {
                 string strNonExpected = xmlResourceManager.GetMLString(";_NOT_EXPECTED_0", "; Not Expected");
-                throw new error((int)eErrorCode.TYPE_ERROR, strNonExpected);
+                throw new error((int)Enums.eErrorCode.TYPE_ERROR, strNonExpected);
             }
         }
 
@@ -1102,7 +1103,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_DO)
             {
                 str = xmlResourceManager.GetMLString("DO_0", "do");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             int Conaddr = m_pCode.GetCurCodePos(); // save the address where the ni starts
@@ -1116,12 +1117,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_WHILE)
             {
                 str = xmlResourceManager.GetMLString("WHILE_0", "while");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             Conditie();
@@ -1129,19 +1130,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             // do loops jump back on a true condition, unlike while and for, which jump out on
             // false.
-            m_pCode.GenerateCode((byte)eOpcodes.E_BT, (uint)0, ref clabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_JUMP, (uint)0, ref clabelStr);
 
             InsertLabel(ref xclabelStr);
 
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             m_BreakLabelArr.RemoveAt(m_BreakLabelArr.Count - 1);
@@ -1159,13 +1160,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_SET)
             {
                 str = xmlResourceManager.GetMLString("SET_0", "Set");
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
             ExprInfo expr = new ExprInfo(m_bSigned);
 
@@ -1194,23 +1195,23 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
             // SET only writes its device, while RST and REV register it as read-write.
-            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
+            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
             // Device registration precedes code generation, so the device is listed even if the
             // closing ';' then fails.
-            m_pCode.GenerateCode((byte)eOpcodes.E_SET, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode(Constants.GENERATE_OP_SET, (uint)0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
         }
         #endregion
@@ -1224,12 +1225,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_RST)
             {
                 str = "RST";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
             ExprInfo expr = new ExprInfo(m_bSigned);
             ParseLValue(ref expr);
@@ -1252,20 +1253,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
-            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
+            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
-            m_pCode.GenerateCode((byte)eOpcodes.E_RST, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode(Constants.GENERATE_OP_RST, (uint)0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
         }
 
@@ -1280,13 +1281,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != (int)Enums.eTokenId.T_REV)
             {
                 str = "REV";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             if (NextToken() != '(')
             {
                 str = "(";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             ExprInfo expr = new ExprInfo(m_bSigned);
@@ -1310,20 +1311,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 str = ")";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
-            deviceInfo.m_bReadWriteDevice = (int)eOperationsOnDevice.eReadWrite;
+            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
-            m_pCode.GenerateCode((byte)eOpcodes.E_REV, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode(Constants.GENERATE_OP_REV, (uint)0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
                 str = ";";
-                throw new error((int)eErrorCode.SYNTAX_ERROR, str);
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
             }
         }
         #endregion

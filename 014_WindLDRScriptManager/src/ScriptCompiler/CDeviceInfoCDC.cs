@@ -1,6 +1,7 @@
 using TCE;
 using System.Collections.Generic;
 using WindLDR.ScriptManager.Enums;
+using ScriptManager.ScriptCompiler;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace WindLDR.ScriptManager.ScriptCompiler
+namespace ScriptManager.ScriptCompiler
 {
     /// <summary>
     /// A script function as the function table (WLRScriptResources) describes it: name, number of

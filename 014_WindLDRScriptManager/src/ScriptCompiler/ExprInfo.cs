@@ -12,6 +12,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         public int m_nAtribTip;
         public int m_nAtribLValue;
         public int m_bSigned;
+        // Names the parts give to the value kinds (m_nAtribTip) and l-value kinds (m_nAtribLValue).
+        public const int BOOLEAN_TYPE = (int)eStackEntryType.E_LONG, BYTE_TYPE = (int)eStackEntryType.E_CHAR,
+            INT_TYPE = (int)eStackEntryType.E_INTEGER, LTYPE_QUANTITY = (int)AttributeLValue.ATT_LVAL_VARIABLE,
+            LTYPE_VALUE = (int)AttributeLValue.ATT_LVAL_VALUE, SHORT_TYPE = (int)eStackEntryType.E_HEXCONST;
 
         public int m_bOperatorLogical;
         public eDeviceType m_eDeviceType;
