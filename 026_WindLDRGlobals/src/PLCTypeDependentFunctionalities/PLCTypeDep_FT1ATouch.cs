@@ -6,6 +6,9 @@ using Enums = WindLDR.Globals.Enums;
 
 namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 {
+    // The capability enums this class names through Enums are declared in this namespace.
+    using Enums = WindLDR.Globals.PLCTypeDependentFunctionalities;
+
     /// <summary>
     /// Capability table for the touch-panel controller family. Most answers are fixed; the ones
     /// that differ between FT1A_X12 and FT1A_X14 switch on FT1ATouchType, which covers cartridges,
@@ -19,12 +22,12 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// </summary>
         EnumFT1ATouchTypes FT1ATouchType = EnumFT1ATouchTypes.FT1A_X14;
 
-        public PLCTypeDep_FT1ATouch(Enums.EnumPLCTypes type)
+        public PLCTypeDep_FT1ATouch(Globals.Enums.EnumPLCTypes type)
             : base(type)
         {
             // Only FT1A_TOUCH is accepted. Any other PLC type throws here, so an instance of this
             // class always stands for this family.
-            if (type != Enums.EnumPLCTypes.FT1A_TOUCH)
+            if (type != Globals.Enums.EnumPLCTypes.FT1A_TOUCH)
             {
                 throw new Exception("Invalid specification of PLC type.");
             }
@@ -165,15 +168,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// The X14 variant reports CartridgesOnly because SupportsExpansionModules returns false,
         /// so no expansion modules are offered.
         /// </summary>
-        public EnumModulesCartridgesSupportedTypes GetSupportedTypesOfCartridgesAndModulesForFunctionAreaSettings()
+        public Enums.EnumModulesCartridgesSupportedTypes GetSupportedTypesOfCartridgesAndModulesForFunctionAreaSettings()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return EnumModulesCartridgesSupportedTypes.NotSupported;
+                    return Enums.EnumModulesCartridgesSupportedTypes.NotSupported;
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return EnumModulesCartridgesSupportedTypes.CartridgesOnly;
+                    return Enums.EnumModulesCartridgesSupportedTypes.CartridgesOnly;
 
                 default:
                     throw new Exception("Invalid specification of PLC type.");
@@ -229,9 +232,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<EnumUserAccountSettingsFunctions> GetSupportedFunctionsInUserAccountSettings()
+        public List<Enums.EnumUserAccountSettingsFunctions> GetSupportedFunctionsInUserAccountSettings()
         {
-            return new List<EnumUserAccountSettingsFunctions>();
+            return new List<Enums.EnumUserAccountSettingsFunctions>();
         }
         public bool SupportsRemoteIOForFAS()
         {
@@ -242,7 +245,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Returns (0, 0) for every range type. Backup is offered only through the named item lists
         /// in GetDataRegisterItemsForMemoryBackup.
         /// </summary>
-        public Tuple<int, int> GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType rangeType)
+        public Tuple<int, int> GetDataRegisterAddressRangeForMemoryBackup(Enums.EnumFASMemoryBackUpRangeType rangeType)
         {
             return Tuple.Create(0, 0);
         }
@@ -250,13 +253,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Range1 offers three resource keys, while Range2 returns an empty list so that no second
         /// range is shown. Any other range type throws NotImplementedException.
         /// </summary>
-        public List<string> GetDataRegisterItemsForMemoryBackup(EnumFASMemoryBackUpRangeType rangeType)
+        public List<string> GetDataRegisterItemsForMemoryBackup(Enums.EnumFASMemoryBackUpRangeType rangeType)
         {
             switch (rangeType)
             {
-                case EnumFASMemoryBackUpRangeType.Range1:
+                case Enums.EnumFASMemoryBackUpRangeType.Range1:
                     return new List<string>() { "KEEP_ALL_0", "CLEAR_ALL_0", "CLEAR_SPECIFIED_RANGE_0" };
-                case EnumFASMemoryBackUpRangeType.Range2:
+                case Enums.EnumFASMemoryBackUpRangeType.Range2:
                     return new List<string>();
                 default:
                     throw new NotImplementedException();
@@ -267,32 +270,32 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// single-phase counting, catch, interrupt and frequency inputs. Group 6 and every other
         /// number get only Off, so an out-of-range group never throws.
         /// </summary>
-        public List<EnumSpecialInputItems> GetAvailableFunctionListsOfSpecialInputs(int groupNo)
+        public List<Enums.EnumSpecialInputItems> GetAvailableFunctionListsOfSpecialInputs(int groupNo)
         {
-            var retval = new List<EnumSpecialInputItems>();
+            var retval = new List<Enums.EnumSpecialInputItems>();
 
             switch (groupNo)
             {
                 case 1:
-                    retval.Add(EnumSpecialInputItems.NormalInput);
-                    retval.Add(EnumSpecialInputItems.TwoPhaseHighSpeedCounter);
+                    retval.Add(Enums.EnumSpecialInputItems.NormalInput);
+                    retval.Add(Enums.EnumSpecialInputItems.TwoPhaseHighSpeedCounter);
                     break;
 
                 case 2:
                 case 3:
                 case 4:
                 case 5:
-                    retval.Add(EnumSpecialInputItems.NormalInput);
-                    retval.Add(EnumSpecialInputItems.SinglePhaseHighSpeedCounter);
-                    retval.Add(EnumSpecialInputItems.CatchInput);
-                    retval.Add(EnumSpecialInputItems.InterruptInput);
-                    retval.Add(EnumSpecialInputItems.FrequencyMeasurement);
+                    retval.Add(Enums.EnumSpecialInputItems.NormalInput);
+                    retval.Add(Enums.EnumSpecialInputItems.SinglePhaseHighSpeedCounter);
+                    retval.Add(Enums.EnumSpecialInputItems.CatchInput);
+                    retval.Add(Enums.EnumSpecialInputItems.InterruptInput);
+                    retval.Add(Enums.EnumSpecialInputItems.FrequencyMeasurement);
                     break;
 
                 // Group 6 is listed for clarity only; it behaves exactly like default.
                 case 6:
                 default:
-                    retval.Add(EnumSpecialInputItems.Off);
+                    retval.Add(Enums.EnumSpecialInputItems.Off);
                     break;
             }
 
@@ -348,15 +351,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// pairs with an I3 key. The timer entry has an empty number and uses the same key in both
         /// positions.
         /// </summary>
-        public Dictionary<EnumInterruptItemsForDIEI, Tuple<string, string, string>> GetPropertiesForSupportedInterruptItemsForDIEI()
+        public Dictionary<Enums.EnumInterruptItemsForDIEI, Tuple<string, string, string>> GetPropertiesForSupportedInterruptItemsForDIEI()
         {
-            return new Dictionary<EnumInterruptItemsForDIEI, Tuple<string, string, string>>()
+            return new Dictionary<Enums.EnumInterruptItemsForDIEI, Tuple<string, string, string>>()
             {
-                { EnumInterruptItemsForDIEI.I2, Tuple.Create(      "2", "INTERRUPT_INPUT I2_0_FT1A",          "INTERRUPT INPUT I3_0")},
-                { EnumInterruptItemsForDIEI.I3, Tuple.Create(      "3", "INTERRUPT_INPUT I3_0_FT1A",          "INTERRUPT INPUT I4_0")},
-                { EnumInterruptItemsForDIEI.I4, Tuple.Create(      "4", "INTERRUPT_INPUT I4_0_FT1A_DISPLAY",  "INTERRUPT INPUT I5_0")},
-                { EnumInterruptItemsForDIEI.I5, Tuple.Create(      "5", "INTERRUPT_INPUT I5_0_FT1A_DISPLAY",  "INTERRUPT INPUT I6_0")},
-                { EnumInterruptItemsForDIEI.Timer, Tuple.Create(string.Empty,  "TIMER INTERRUPT_0",                   "TIMER INTERRUPT_0")}
+                { Enums.EnumInterruptItemsForDIEI.I2, Tuple.Create(      "2", "INTERRUPT_INPUT I2_0_FT1A",          "INTERRUPT INPUT I3_0")},
+                { Enums.EnumInterruptItemsForDIEI.I3, Tuple.Create(      "3", "INTERRUPT_INPUT I3_0_FT1A",          "INTERRUPT INPUT I4_0")},
+                { Enums.EnumInterruptItemsForDIEI.I4, Tuple.Create(      "4", "INTERRUPT_INPUT I4_0_FT1A_DISPLAY",  "INTERRUPT INPUT I5_0")},
+                { Enums.EnumInterruptItemsForDIEI.I5, Tuple.Create(      "5", "INTERRUPT_INPUT I5_0_FT1A_DISPLAY",  "INTERRUPT INPUT I6_0")},
+                { Enums.EnumInterruptItemsForDIEI.Timer, Tuple.Create(string.Empty,  "TIMER INTERRUPT_0",                   "TIMER INTERRUPT_0")}
             };
         }
         /// <summary>
@@ -365,9 +368,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// NotSupported, and callers should treat a zero maximum as unavailable rather than as a
         /// real range.
         /// </summary>
-        public List<EnumSupportedModesForPULS> GetSupportedModeListForPULS()
+        public List<Enums.EnumSupportedModesForPULS> GetSupportedModeListForPULS()
         {
-            return new List<EnumSupportedModesForPULS>();
+            return new List<Enums.EnumSupportedModesForPULS>();
         }
         /// <summary>
         /// All outputs are zero whatever modeNo is passed in.
@@ -389,30 +392,30 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             PULSNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public EnumSettingNameForPULSControlRegister GetSettingNameForControlRegisterS1PULS(int offsetAddress)
+        public Enums.EnumSettingNameForPULSControlRegister GetSettingNameForControlRegisterS1PULS(int offsetAddress)
         {
-            return EnumSettingNameForPULSControlRegister.NotSupported;
+            return Enums.EnumSettingNameForPULSControlRegister.NotSupported;
         }
-        public EnumLastDigit GetLastDigitOfD0DevicceMustBe0ForPULS()
+        public Enums.EnumLastDigit GetLastDigitOfD0DevicceMustBe0ForPULS()
         {
-            return EnumLastDigit.NotSupportedInstructions;
+            return Enums.EnumLastDigit.NotSupportedInstructions;
         }
-        public List<EnumFunctionItemsForPULS> GetFC6AStandardModeFunctionsListForPULS()
+        public List<Enums.EnumFunctionItemsForPULS> GetFC6AStandardModeFunctionsListForPULS()
         {
-            return new List<EnumFunctionItemsForPULS>();
+            return new List<Enums.EnumFunctionItemsForPULS>();
         }
-        public List<EnumSupportedModesForPWM> GetSupportedModeListForPWM()
+        public List<Enums.EnumSupportedModesForPWM> GetSupportedModeListForPWM()
         {
-            return new List<EnumSupportedModesForPWM>();
+            return new List<Enums.EnumSupportedModesForPWM>();
         }
         public void GetSelectableInstructionsListForPWM(out List<int> PWMNumberList, out List<int> deviceList)
         {
             PWMNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForPWM()
+        public Enums.EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForPWM()
         {
-            return EnumLastDigit.NotSupportedInstructions;
+            return Enums.EnumLastDigit.NotSupportedInstructions;
         }
         public void GetMinAndMaxPulseFrequencyForPWM(out int minValue, out int maxValue, out int incrementValue)
         {
@@ -424,13 +427,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// unitType is set to per100 only because out parameters must be assigned. The zero range
         /// already marks PWM as unsupported.
         /// </summary>
-        public void GetMinAndMaxPulseWidthRatioForPWM(out int minValue, out int maxValue, out int incrementValue, out int defaultValue, out EnumRatioUnitsType unitType)
+        public void GetMinAndMaxPulseWidthRatioForPWM(out int minValue, out int maxValue, out int incrementValue, out int defaultValue, out Enums.EnumRatioUnitsType unitType)
         {
             minValue = 0;
             maxValue = 0;
             incrementValue = 0;
             defaultValue = 0;
-            unitType = EnumRatioUnitsType.per100;
+            unitType = Enums.EnumRatioUnitsType.per100;
         }
         public List<string> GetPulseCountingListForPWM34()
         {
@@ -441,21 +444,21 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             RAMPNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public List<EnumSupportedModesForRAMP> GetSupportedModeListForRAMP()
+        public List<Enums.EnumSupportedModesForRAMP> GetSupportedModeListForRAMP()
         {
-            return new List<EnumSupportedModesForRAMP>();
+            return new List<Enums.EnumSupportedModesForRAMP>();
         }
-        public EnumSettingNameForRAMPControlRegister GetSettingNameForControlRegisterS1RAMP(int offsetAddress)
+        public Enums.EnumSettingNameForRAMPControlRegister GetSettingNameForControlRegisterS1RAMP(int offsetAddress)
         {
-            return EnumSettingNameForRAMPControlRegister.NotSupported;
+            return Enums.EnumSettingNameForRAMPControlRegister.NotSupported;
         }
-        public EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForRAMP()
+        public Enums.EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForRAMP()
         {
-            return EnumLastDigit.NotSupportedInstructions;
+            return Enums.EnumLastDigit.NotSupportedInstructions;
         }
-        public List<EnumFunctionItemsForRAMP> GetFC6AStandardModeFunctionsListForRAMP()
+        public List<Enums.EnumFunctionItemsForRAMP> GetFC6AStandardModeFunctionsListForRAMP()
         {
-            return new List<EnumFunctionItemsForRAMP>();
+            return new List<Enums.EnumFunctionItemsForRAMP>();
         }
         public void GetMinAndMaxPulseFrequencyForRAMP1and2(int modeNo, out int minValue, out int maxValue, out int incrementValue)
         {
@@ -469,30 +472,30 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             maxValue = 0;
             incrementValue = 0;
         }
-        public List<EnumReversibleControlEnableTypeForRAMP> GetReversibleControlEnableTypeListForRAMP(int RAMPNumber)
+        public List<Enums.EnumReversibleControlEnableTypeForRAMP> GetReversibleControlEnableTypeListForRAMP(int RAMPNumber)
         {
-            return new List<EnumReversibleControlEnableTypeForRAMP>();
+            return new List<Enums.EnumReversibleControlEnableTypeForRAMP>();
         }
         public void GetSelectableInstructionsListForZRN(out List<int> ZRNNumberList, out List<int> deviceList)
         {
             ZRNNumberList = new List<int>();
             deviceList = new List<int>();
         }
-        public List<EnumSupportedModesForZRN> GetSupportedModeListForZRN()
+        public List<Enums.EnumSupportedModesForZRN> GetSupportedModeListForZRN()
         {
-            return new List<EnumSupportedModesForZRN>();
+            return new List<Enums.EnumSupportedModesForZRN>();
         }
-        public EnumSettingNameForZRNControlRegister GetSettingNameForControlRegisterS1ZRN(int offsetAddress)
+        public Enums.EnumSettingNameForZRNControlRegister GetSettingNameForControlRegisterS1ZRN(int offsetAddress)
         {
-            return EnumSettingNameForZRNControlRegister.NotSupported;
+            return Enums.EnumSettingNameForZRNControlRegister.NotSupported;
         }
-        public EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForZRN()
+        public Enums.EnumLastDigit GetLastDigitOfD1DevicceMustBe0ForZRN()
         {
-            return EnumLastDigit.NotSupportedInstructions;
+            return Enums.EnumLastDigit.NotSupportedInstructions;
         }
-        public List<EnumFunctionItemsForZRN> GetFC6AStandardModeFunctionsListForZRN()
+        public List<Enums.EnumFunctionItemsForZRN> GetFC6AStandardModeFunctionsListForZRN()
         {
-            return new List<EnumFunctionItemsForZRN>();
+            return new List<Enums.EnumFunctionItemsForZRN>();
         }
         public void GetMinAndMaxPulseFrequencyForZRN1and2(int modeNo, out int minValue, out int maxValue, out int incrementValue)
         {
@@ -506,13 +509,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             maxValue = 0;
             incrementValue = 0;
         }
-        public List<EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN1and2()
+        public List<Enums.EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN1and2()
         {
-            return new List<EnumReversibleControlEnableTypeForZRN>();
+            return new List<Enums.EnumReversibleControlEnableTypeForZRN>();
         }
-        public List<EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN3and4()
+        public List<Enums.EnumReversibleControlEnableTypeForZRN> GetReversibleControlEnableTypeListForZRN3and4()
         {
-            return new List<EnumReversibleControlEnableTypeForZRN>();
+            return new List<Enums.EnumReversibleControlEnableTypeForZRN>();
         }
         public bool SupportsNodeSelectionAtAnalogInputForPIDA()
         {
@@ -522,17 +525,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Only FT1A_X14 has an analog input source for PIDA, and its only selectable source is the
         /// CPU module.
         /// </summary>
-        public List<EnumModuleItemsOfAnalogInputForPIDA> GetSelectableModuleListInAnalogInputForPIDA()
+        public List<Enums.EnumModuleItemsOfAnalogInputForPIDA> GetSelectableModuleListInAnalogInputForPIDA()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return new List<EnumModuleItemsOfAnalogInputForPIDA>();
+                    return new List<Enums.EnumModuleItemsOfAnalogInputForPIDA>();
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return new List<EnumModuleItemsOfAnalogInputForPIDA>()
+                    return new List<Enums.EnumModuleItemsOfAnalogInputForPIDA>()
                     { 
-                        EnumModuleItemsOfAnalogInputForPIDA.CPUModule
+                        Enums.EnumModuleItemsOfAnalogInputForPIDA.CPUModule
                     };
 
                 default:
@@ -543,7 +546,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// This overload takes the PID module type. FT1A_X12 has no analog inputs, so it returns an
         /// empty list whatever moduleType is.
         /// </summary>
-        public List<int> GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs moduleType)
+        public List<int> GetAnalogInputAddressRange(Enums.EnumModuleTypesOfAnalogInputForPIDs moduleType)
         {
             switch (this.FT1ATouchType)
             {
@@ -553,16 +556,16 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (moduleType)
                     {
-                        case EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule:
+                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule:
                             // CPUorHMIModule defers to the base class range, whereas CPUBuiltIn
                             // lists only inputs 0 and 1. The two can differ, so keep them
                             // separate.
                             return this.GetAnalogInputAddressRangeBase();
-                        case EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule:
+                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.FC6AExpansionModule:
                             return new List<int>();
-                        case EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn:
+                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn:
                             return new List<int>() { 0, 1 };
-                        case EnumModuleTypesOfAnalogInputForPIDs.Cartridge:
+                        case Enums.EnumModuleTypesOfAnalogInputForPIDs.Cartridge:
                             // The cartridge list comes from the base helper for all slots. The
                             // EnumAnalogIOLocation overload returns 2 and 3 for slot 1 and 4 and 5
                             // for slot 2.
@@ -579,17 +582,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<EnumModuleItemsOfAnalogOutputForPIDA> GetSelectableModuleListInAnalogOutputForPIDA()
+        public List<Enums.EnumModuleItemsOfAnalogOutputForPIDA> GetSelectableModuleListInAnalogOutputForPIDA()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return new List<EnumModuleItemsOfAnalogOutputForPIDA>();
+                    return new List<Enums.EnumModuleItemsOfAnalogOutputForPIDA>();
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return new List<EnumModuleItemsOfAnalogOutputForPIDA>()
+                    return new List<Enums.EnumModuleItemsOfAnalogOutputForPIDA>()
                     { 
-                        EnumModuleItemsOfAnalogOutputForPIDA.CPUModule
+                        Enums.EnumModuleItemsOfAnalogOutputForPIDA.CPUModule
                     };
 
                 default:
@@ -600,7 +603,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// This mirrors GetAnalogInputAddressRange(moduleType) but for outputs. On FT1A_X12 it is
         /// empty for every moduleType.
         /// </summary>
-        public List<int> GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs moduleType)
+        public List<int> GetAnalogOutputAddressRange(Enums.EnumModuleTypesOfAnalogOutputForPIDs moduleType)
         {
             switch (this.FT1ATouchType)
             {
@@ -610,17 +613,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (moduleType)
                     {
-                        case EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule:
+                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.CPUorHMIModule:
                             return this.GetAnalogOutputAddressRangeBase();
-                        case EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule:
+                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.FC6AExpansionModule:
                             return new List<int>();
-                        case EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn:
+                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn:
                             return new List<int>() { 0, 1 };
-                        case EnumModuleTypesOfAnalogOutputForPIDs.Cartridge:
+                        case Enums.EnumModuleTypesOfAnalogOutputForPIDs.Cartridge:
                             // This calls the EnumAnalogIOLocation overload, which in turn uses
                             // GetAnalogOutputAddressRangeBaseForCartridgeSlotAll. The input
                             // version calls the base helper directly instead.
-                            return this.GetAnalogOutputAddressRange(EnumAnalogIOLocation.CartridgeSlotAll);
+                            return this.GetAnalogOutputAddressRange(Enums.EnumAnalogIOLocation.CartridgeSlotAll);
                         default:
                             return new List<int>();
                     }
@@ -637,17 +640,17 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<EnumModuleItemsOfAnalogInputForPIDD> GetSelectableModuleListInAnalogInputForPIDD()
+        public List<Enums.EnumModuleItemsOfAnalogInputForPIDD> GetSelectableModuleListInAnalogInputForPIDD()
         {
-            return new List<EnumModuleItemsOfAnalogInputForPIDD>();
+            return new List<Enums.EnumModuleItemsOfAnalogInputForPIDD>();
         }
         public bool SupportsNodeSelectionAtAnalogOutputForPIDD()
         {
             return false;
         }
-        public List<EnumModuleItemsOfAnalogOutputForPIDD> GetSelectableModuleListInAnalogOutputForPIDD()
+        public List<Enums.EnumModuleItemsOfAnalogOutputForPIDD> GetSelectableModuleListInAnalogOutputForPIDD()
         {
-            return new List<EnumModuleItemsOfAnalogOutputForPIDD>();
+            return new List<Enums.EnumModuleItemsOfAnalogOutputForPIDD>();
         }
         public bool SupportsDLOG2ndVersion()
         {
@@ -741,9 +744,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<EnumSupportedDeviceTypesForDeviceDataList> GetSupportedDeviceTypesForDeviceDataList()
+        public List<Enums.EnumSupportedDeviceTypesForDeviceDataList> GetSupportedDeviceTypesForDeviceDataList()
         {
-            return new List<EnumSupportedDeviceTypesForDeviceDataList>();
+            return new List<Enums.EnumSupportedDeviceTypesForDeviceDataList>();
         }
         public bool SupportsDEC_FofDataTypeForDeviceDataList()
         {
@@ -770,25 +773,25 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// NotSupported placeholders with empty keys keep later bits aligned. Removing or
         /// reordering any entry shifts every following bit's meaning.
         /// </summary>
-        public List<Tuple<EnumGeneralError, string>> GetListOfGeneralErrorD8005()
+        public List<Tuple<Enums.EnumGeneralError, string>> GetListOfGeneralErrorD8005()
         {
-            return new List<Tuple<EnumGeneralError, string>>() 
+            return new List<Tuple<Enums.EnumGeneralError, string>>() 
             {
-                Tuple.Create(EnumGeneralError.PowerFailure,                       "IDS_M97Error001"),
-                Tuple.Create(EnumGeneralError.WatchdogTimerError,                 "IDS_M97Error002"),
-                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(EnumGeneralError.UserProgramCRCError,                "IDS_FT1AGeneralError003"),
-                Tuple.Create(EnumGeneralError.TIMCNTPresetValueSumCheckError,     "IDS_FT1AGeneralError004"),
-                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(EnumGeneralError.KeepDataError,                      "IDS_FT1AGeneralError005"),
-                Tuple.Create(EnumGeneralError.UserOrLadderProgramSyntaxError,     "IDS_M97Error008"),
-                Tuple.Create(EnumGeneralError.UserProgramDownloadedError,         "IDS_FT1AGeneralError007"),
-                Tuple.Create(EnumGeneralError.SystemError,                        "IDS_FT1AGeneralError008"),
-                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
-                Tuple.Create(EnumGeneralError.UserOrLadderProgramExecutionError,  "IDS_M97Error015"),
-                Tuple.Create(EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(Enums.EnumGeneralError.PowerFailure,                       "IDS_M97Error001"),
+                Tuple.Create(Enums.EnumGeneralError.WatchdogTimerError,                 "IDS_M97Error002"),
+                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(Enums.EnumGeneralError.UserProgramCRCError,                "IDS_FT1AGeneralError003"),
+                Tuple.Create(Enums.EnumGeneralError.TIMCNTPresetValueSumCheckError,     "IDS_FT1AGeneralError004"),
+                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(Enums.EnumGeneralError.KeepDataError,                      "IDS_FT1AGeneralError005"),
+                Tuple.Create(Enums.EnumGeneralError.UserOrLadderProgramSyntaxError,     "IDS_M97Error008"),
+                Tuple.Create(Enums.EnumGeneralError.UserProgramDownloadedError,         "IDS_FT1AGeneralError007"),
+                Tuple.Create(Enums.EnumGeneralError.SystemError,                        "IDS_FT1AGeneralError008"),
+                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
+                Tuple.Create(Enums.EnumGeneralError.UserOrLadderProgramExecutionError,  "IDS_M97Error015"),
+                Tuple.Create(Enums.EnumGeneralError.NotSupported,                       string.Empty),
             };
         }
         /// <summary>
@@ -1058,36 +1061,36 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// instruction overviews, while FBD gets the function block overview. Any help type not
         /// listed is hidden.
         /// </summary>
-        public bool SupportsHelpInHelpMenu(EnumHelpType plcHelpType)
+        public bool SupportsHelpInHelpMenu(Enums.EnumHelpType plcHelpType)
         {
             switch (plcHelpType)
             {
                 //PLC Help
-                case EnumHelpType.PLCHelp_FT1ASmartAXISTouch:
+                case Enums.EnumHelpType.PLCHelp_FT1ASmartAXISTouch:
                     return true;
-                case EnumHelpType.PLCHelp_FT1ASmartAXISLadder:
+                case Enums.EnumHelpType.PLCHelp_FT1ASmartAXISLadder:
                     return true;
-                case EnumHelpType.PLCHelp_FT1ASmartAXISFBD:
+                case Enums.EnumHelpType.PLCHelp_FT1ASmartAXISFBD:
                     return true;
 
                 //Function Help
-                case EnumHelpType.FunctionHelp_WindLDRHelp:
+                case Enums.EnumHelpType.FunctionHelp_WindLDRHelp:
                     return true;
-                case EnumHelpType.FunctionHelp_Shortcut:
+                case Enums.EnumHelpType.FunctionHelp_Shortcut:
                     return true;
-                case EnumHelpType.FunctionHelp_SpecialInternalRelays:
+                case Enums.EnumHelpType.FunctionHelp_SpecialInternalRelays:
                     return true;
-                case EnumHelpType.FunctionHelp_SpecialDataRegisters:
+                case Enums.EnumHelpType.FunctionHelp_SpecialDataRegisters:
                     return true;
-                case EnumHelpType.FunctionHelp_BasicInstructionsOverview:
+                case Enums.EnumHelpType.FunctionHelp_BasicInstructionsOverview:
                     return !GlobalFunctions.IsFBDProgram(); //LAD or SFC
-                case EnumHelpType.FunctionHelp_AdvancedInstructionsOverview:
+                case Enums.EnumHelpType.FunctionHelp_AdvancedInstructionsOverview:
                     return !GlobalFunctions.IsFBDProgram(); //LAD or SFC
-                case EnumHelpType.FunctionHelp_FunctionBlocksOverview:
+                case Enums.EnumHelpType.FunctionHelp_FunctionBlocksOverview:
                     return GlobalFunctions.IsFBDProgram(); //FBD
 
                 //Menu Item Help
-                case EnumHelpType.MenuItemHelp_AboutWindLDR:
+                case Enums.EnumHelpType.MenuItemHelp_AboutWindLDR:
                     return true;
 
                 default:
@@ -1098,13 +1101,13 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return true;
         }
-        public EnumOperationTypeForDownloadingCommentData GetOperationTypeForDownloadingCommentData()
+        public Enums.EnumOperationTypeForDownloadingCommentData GetOperationTypeForDownloadingCommentData()
         {
-            return EnumOperationTypeForDownloadingCommentData.Required;
+            return Enums.EnumOperationTypeForDownloadingCommentData.Required;
         }
-        public EnumCommentSizeMustBe GetCommentSizeMustBe()
+        public Enums.EnumCommentSizeMustBe GetCommentSizeMustBe()
         {
-            return EnumCommentSizeMustBe.Alignment4n;
+            return Enums.EnumCommentSizeMustBe.Alignment4n;
         }
         public bool SupportsCRCofCommentDataForCODHeaderArea()
         {
@@ -1118,14 +1121,14 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Only the CPU slot on FT1A_X14 accepts a digital I/O cartridge. The HMI slot and unknown
         /// slot types return false without checking the variant.
         /// </summary>
-        public bool SupportsDigitalIOCartridge(EnumCartridgeSlotType cartridgeSlotType)
+        public bool SupportsDigitalIOCartridge(Enums.EnumCartridgeSlotType cartridgeSlotType)
         {
             switch (cartridgeSlotType)
             {
-                case EnumCartridgeSlotType.OnHMI:
+                case Enums.EnumCartridgeSlotType.OnHMI:
                     return false;
 
-                case EnumCartridgeSlotType.OnCPU:
+                case Enums.EnumCartridgeSlotType.OnCPU:
                     switch (this.FT1ATouchType)
                     {
                         case EnumFT1ATouchTypes.FT1A_X12:
@@ -1146,14 +1149,14 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Uses the same variant and slot rule as SupportsDigitalIOCartridge, applied to analog
         /// cartridges.
         /// </summary>
-        public bool SupportsAnalogIOCartridge(EnumCartridgeSlotType cartridgeSlotType)
+        public bool SupportsAnalogIOCartridge(Enums.EnumCartridgeSlotType cartridgeSlotType)
         {
             switch (cartridgeSlotType)
             {
-                case EnumCartridgeSlotType.OnHMI:
+                case Enums.EnumCartridgeSlotType.OnHMI:
                     return false;
 
-                case EnumCartridgeSlotType.OnCPU:
+                case Enums.EnumCartridgeSlotType.OnCPU:
                     switch (this.FT1ATouchType)
                     {
                         case EnumFT1ATouchTypes.FT1A_X12:
@@ -1170,7 +1173,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                     return false;
             }
         }
-        public bool SupportsCommunicationCartridge(EnumCartridgeSlotType cartridgeSlotType)
+        public bool SupportsCommunicationCartridge(Enums.EnumCartridgeSlotType cartridgeSlotType)
         {
             return false;
         }
@@ -1198,25 +1201,25 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Slot 1 inputs start at 10, just after the built-in 0 to 7. Slot 2 continues at 14 to 17.
         /// Any other slot returns empty. These ranges do not depend on the variant.
         /// </summary>
-        public List<int> GetInputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo slotNo)
+        public List<int> GetInputDeviceRangesForCartridgeSlotOnCPU(Enums.EnumCartridgeSlotNo slotNo)
         {
             switch (slotNo)
             {
-                case EnumCartridgeSlotNo.Slot1:
+                case Enums.EnumCartridgeSlotNo.Slot1:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(10, 13);
 
-                case EnumCartridgeSlotNo.Slot2:
+                case Enums.EnumCartridgeSlotNo.Slot2:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(14, 17);
 
                 default:
                     return new List<int>();
             }
         }
-        public List<int> GetInputDeviceRangesForCartridgeSlotOnHMI(EnumCartridgeSlotNo slotNo)
+        public List<int> GetInputDeviceRangesForCartridgeSlotOnHMI(Enums.EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
-        public List<int> GetInputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(EnumCartridgeSlotNo slotNo)
+        public List<int> GetInputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(Enums.EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
@@ -1236,40 +1239,40 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Slot 1 outputs take 4 to 7, just after the built-in 0 to 3. Slot 2 moves on to 10 to 13
         /// because octal numbering skips 8 and 9.
         /// </summary>
-        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCPU(EnumCartridgeSlotNo slotNo)
+        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCPU(Enums.EnumCartridgeSlotNo slotNo)
         {
             switch (slotNo)
             {
-                case EnumCartridgeSlotNo.Slot1:
+                case Enums.EnumCartridgeSlotNo.Slot1:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(4, 7);
 
-                case EnumCartridgeSlotNo.Slot2:
+                case Enums.EnumCartridgeSlotNo.Slot2:
                     return PLCTypeDependentFunctionality.GetStringListOfDeviceAddressForTALVINIAOctal(10, 13);
 
                 default:
                     return new List<int>();
             }
         }
-        public List<int> GetOutputDeviceRangesForCartridgeSlotOnHMI(EnumCartridgeSlotNo slotNo)
+        public List<int> GetOutputDeviceRangesForCartridgeSlotOnHMI(Enums.EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
-        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(EnumCartridgeSlotNo slotNo)
+        public List<int> GetOutputDeviceRangesForCartridgeSlotOnCartridgeBaseModule(Enums.EnumCartridgeSlotNo slotNo)
         {
             return new List<int>();
         }
-        public List<EnumCountingModeForHighSpeedCounter> GetCountingModeListForSinglePhaseHighSpeedCounter(EnumSpecialInputGroupType specialInputGroupType)
+        public List<Enums.EnumCountingModeForHighSpeedCounter> GetCountingModeListForSinglePhaseHighSpeedCounter(Enums.EnumSpecialInputGroupType specialInputGroupType)
         {
             switch (specialInputGroupType)
             {
-                case EnumSpecialInputGroupType.SinglePhaseHighSpeedCounter:
-                    return new List<EnumCountingModeForHighSpeedCounter>()
+                case Enums.EnumSpecialInputGroupType.SinglePhaseHighSpeedCounter:
+                    return new List<Enums.EnumCountingModeForHighSpeedCounter>()
                     {
-                        EnumCountingModeForHighSpeedCounter.AddingCounter,
+                        Enums.EnumCountingModeForHighSpeedCounter.AddingCounter,
                     };
 
                 default:
-                    return new List<EnumCountingModeForHighSpeedCounter>();
+                    return new List<Enums.EnumCountingModeForHighSpeedCounter>();
             }
         }
         /// <summary>
@@ -1311,12 +1314,12 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return "Controller.pjw";
         }
-        public List<EnumConnectionType> GetConnectionsModeListForConnectionSettings(EnumConnectionMode mode = EnumConnectionMode.Both)
+        public List<Enums.EnumConnectionType> GetConnectionsModeListForConnectionSettings(Enums.EnumConnectionMode mode = Enums.EnumConnectionMode.Both)
         {
-            return new List<EnumConnectionType>()
+            return new List<Enums.EnumConnectionType>()
             {
-                EnumConnectionType.Unused,
-                EnumConnectionType.RemoteIOMaster
+                Enums.EnumConnectionType.Unused,
+                Enums.EnumConnectionType.RemoteIOMaster
             };
         }
         public bool SupportsExpansionModuleConfiguration()
@@ -1327,9 +1330,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public List<Enums.EnumDataTypes> GetDataTypeForCounterInstruction()
+        public List<Globals.Enums.EnumDataTypes> GetDataTypeForCounterInstruction()
         {
-            return new List<Enums.EnumDataTypes>() { Enums.EnumDataTypes.Word, Enums.EnumDataTypes.Double };
+            return new List<Globals.Enums.EnumDataTypes>() { Globals.Enums.EnumDataTypes.Word, Globals.Enums.EnumDataTypes.Double };
         }
         public bool SupportsS1DataRegisterConstantForIBMVandIBMVN()
         {
@@ -1355,32 +1358,32 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return true;
         }
-        public EnumBCDLSDialogBoxStyleTypes GetDialogBoxStyleForBCDLSInstruction()
+        public Enums.EnumBCDLSDialogBoxStyleTypes GetDialogBoxStyleForBCDLSInstruction()
         {
-            return EnumBCDLSDialogBoxStyleTypes.FC4AStyle;
+            return Enums.EnumBCDLSDialogBoxStyleTypes.FC4AStyle;
         }
-        public EnumPULSDialogBoxStyleTypes GetDialogBoxStyleForPULSInstruction()
+        public Enums.EnumPULSDialogBoxStyleTypes GetDialogBoxStyleForPULSInstruction()
         {
-            return EnumPULSDialogBoxStyleTypes.NotSupported;
+            return Enums.EnumPULSDialogBoxStyleTypes.NotSupported;
         }
-        public EnumPWMDialogBoxStyleTypes GetDialogBoxStyleForPWMInstruction()
+        public Enums.EnumPWMDialogBoxStyleTypes GetDialogBoxStyleForPWMInstruction()
         {
-            return EnumPWMDialogBoxStyleTypes.NotSupported;
+            return Enums.EnumPWMDialogBoxStyleTypes.NotSupported;
         }
-        public EnumRAMPDialogBoxStyleTypes GetDialogBoxStyleForRAMPInstruction()
+        public Enums.EnumRAMPDialogBoxStyleTypes GetDialogBoxStyleForRAMPInstruction()
         {
-            return EnumRAMPDialogBoxStyleTypes.NotSupported;
+            return Enums.EnumRAMPDialogBoxStyleTypes.NotSupported;
         }
-        public EnumZRNDialogBoxStyleTypes GetDialogBoxStyleForZRNInstruction()
+        public Enums.EnumZRNDialogBoxStyleTypes GetDialogBoxStyleForZRNInstruction()
         {
-            return EnumZRNDialogBoxStyleTypes.NotSupported;
+            return Enums.EnumZRNDialogBoxStyleTypes.NotSupported;
         }
-        public List<EnumPrograms> GetMonitorablePrograms()
+        public List<Enums.EnumPrograms> GetMonitorablePrograms()
         {
-            return new List<EnumPrograms>()
+            return new List<Enums.EnumPrograms>()
             {
-                EnumPrograms.MainProgram,
-                EnumPrograms.SubroutineProgram
+                Enums.EnumPrograms.MainProgram,
+                Enums.EnumPrograms.SubroutineProgram
             };
         }
         public int GetMaximumLadderLinesPerCircuit()
@@ -1452,9 +1455,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public EnumMnemonicsAddressUnit GetMnemonicsAddressUnit()
+        public Enums.EnumMnemonicsAddressUnit GetMnemonicsAddressUnit()
         {
-            return EnumMnemonicsAddressUnit.Bytes;
+            return Enums.EnumMnemonicsAddressUnit.Bytes;
         }
         public bool SupportsPLCNetworkSetting()
         {
@@ -1468,23 +1471,23 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return "IDS_YDEV_FT1A";
         }
-        public EnumAvailableTypesInIMOVDialog GetAvailableTypesInIMOVDialog()
+        public Enums.EnumAvailableTypesInIMOVDialog GetAvailableTypesInIMOVDialog()
         {
-            return EnumAvailableTypesInIMOVDialog.IMOV_IMOVN_IBMV_IBMVN;
+            return Enums.EnumAvailableTypesInIMOVDialog.IMOV_IMOVN_IBMV_IBMVN;
         }
-        public EnumAvailableTypesInIBMVDialog GetAvailableTypesInIBMVDialog()
+        public Enums.EnumAvailableTypesInIBMVDialog GetAvailableTypesInIBMVDialog()
         {
-            return EnumAvailableTypesInIBMVDialog.IMOV_IMOVN_IBMV_IBMVN;
+            return Enums.EnumAvailableTypesInIBMVDialog.IMOV_IMOVN_IBMV_IBMVN;
         }
-        public EnumSupportedPIDAName GetSupportedPIDAName()
+        public Enums.EnumSupportedPIDAName GetSupportedPIDAName()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return EnumSupportedPIDAName.NotSupported;
+                    return Enums.EnumSupportedPIDAName.NotSupported;
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return EnumSupportedPIDAName.PID;
+                    return Enums.EnumSupportedPIDAName.PID;
 
                 default:
                     throw new Exception("Invalid specification of FT1A Touch type.");
@@ -1545,31 +1548,31 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return new List<string>();
         }
-        public PLCSSeries GetPLCSeries()
+        public Enums.PLCSSeries GetPLCSeries()
         {
-            return PLCSSeries.FT1A;
+            return Enums.PLCSSeries.FT1A;
         }
-        public EnumModuleConfigurationMode GetModuleConfigurationMode()
+        public Enums.EnumModuleConfigurationMode GetModuleConfigurationMode()
         {
             switch (this.FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
-                    return EnumModuleConfigurationMode.NotSupported;
+                    return Enums.EnumModuleConfigurationMode.NotSupported;
 
                 case EnumFT1ATouchTypes.FT1A_X14:
-                    return EnumModuleConfigurationMode.EditorOnFAS;
+                    return Enums.EnumModuleConfigurationMode.EditorOnFAS;
 
                 default:
                     throw new Exception("Invalid specification of FT1A Touch type.");
             }
         }
-        public EnumDeviceAddressFormat GetDeviceAddressFormat()
+        public Enums.EnumDeviceAddressFormat GetDeviceAddressFormat()
         {
-            return EnumDeviceAddressFormat.FC5ABookFormat;
+            return Enums.EnumDeviceAddressFormat.FC5ABookFormat;
         }
-        public MaintenanceCommandsForAcquiringErrorCodes GetMaintenanceCommandUsedForReadingErrorCodes()
+        public Enums.MaintenanceCommandsForAcquiringErrorCodes GetMaintenanceCommandUsedForReadingErrorCodes()
         {
-            return MaintenanceCommandsForAcquiringErrorCodes.ReadPLCOperatingStatus;
+            return Enums.MaintenanceCommandsForAcquiringErrorCodes.ReadPLCOperatingStatus;
         }
         public bool SupportsNetworkAdapterSettingForEthernetCommunicationSetting()
         {
@@ -1595,9 +1598,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public EnumDataTypesFormat GetDataTypesFormat()
+        public Enums.EnumDataTypesFormat GetDataTypesFormat()
         {
-            return EnumDataTypesFormat.WindLDRFormat;
+            return Enums.EnumDataTypesFormat.WindLDRFormat;
         }
         public bool SupportsExecuteNetworkAdaptorConfig()
         {
@@ -1619,20 +1622,20 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return true;
         }
-        public EnumPJWFileType GetPJWFileType()
+        public Enums.EnumPJWFileType GetPJWFileType()
         {
-            return EnumPJWFileType.PartOfNV3Project;
+            return Enums.EnumPJWFileType.PartOfNV3Project;
         }
-        public EnumNameAndCtrlSaveAsButton GetNameAndCtrlSaveAsButton()
+        public Enums.EnumNameAndCtrlSaveAsButton GetNameAndCtrlSaveAsButton()
         {
-            return EnumNameAndCtrlSaveAsButton.ExportButton;
+            return Enums.EnumNameAndCtrlSaveAsButton.ExportButton;
         }
-        public List<EnumProgramTypes> GetSupportedProgramTypeList()
+        public List<Enums.EnumProgramTypes> GetSupportedProgramTypeList()
         {
-            return new List<EnumProgramTypes>()
+            return new List<Enums.EnumProgramTypes>()
             {
-                EnumProgramTypes.Ladder,
-                EnumProgramTypes.FBD,
+                Enums.EnumProgramTypes.Ladder,
+                Enums.EnumProgramTypes.FBD,
             };
         }
         public bool SupportsPLCSelectionDialog()
@@ -1719,7 +1722,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// overload, giving 0 and 1. Slot 1 has 2 and 3 and slot 2 has 4 and 5, so the addresses
         /// continue without a gap; slot 3 has none.
         /// </summary>
-        public List<int> GetAnalogInputAddressRange(EnumAnalogIOLocation location)
+        public List<int> GetAnalogInputAddressRange(Enums.EnumAnalogIOLocation location)
         {
             switch (this.FT1ATouchType)
             {
@@ -1729,19 +1732,19 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (location)
                     {
-                        case EnumAnalogIOLocation.CPUBultIn:
-                            return this.GetAnalogInputAddressRange(EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
+                        case Enums.EnumAnalogIOLocation.CPUBultIn:
+                            return this.GetAnalogInputAddressRange(Enums.EnumModuleTypesOfAnalogInputForPIDs.CPUBuiltIn);
 
-                        case EnumAnalogIOLocation.CartridgeSlotAll:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlotAll:
                             return this.GetAnalogInputAddressRangeBaseForCartridgeSlotAll();
 
-                        case EnumAnalogIOLocation.CartridgeSlot1:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlot1:
                             return new List<int>() { 2, 3 };
 
-                        case EnumAnalogIOLocation.CartridgeSlot2:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlot2:
                             return new List<int>() { 4, 5 };
 
-                        case EnumAnalogIOLocation.CartridgeSlot3:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlot3:
                             return new List<int>();
 
                         default:
@@ -1758,7 +1761,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// Uses the same address plan as the input overload: built-in 0 and 1, slot 1 has 2 and 3,
         /// slot 2 has 4 and 5.
         /// </summary>
-        public List<int> GetAnalogOutputAddressRange(EnumAnalogIOLocation location)
+        public List<int> GetAnalogOutputAddressRange(Enums.EnumAnalogIOLocation location)
         {
             switch (this.FT1ATouchType)
             {
@@ -1768,19 +1771,19 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (location)
                     {
-                        case EnumAnalogIOLocation.CPUBultIn:
-                            return this.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
+                        case Enums.EnumAnalogIOLocation.CPUBultIn:
+                            return this.GetAnalogOutputAddressRange(Enums.EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn);
 
-                        case EnumAnalogIOLocation.CartridgeSlotAll:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlotAll:
                             return this.GetAnalogOutputAddressRangeBaseForCartridgeSlotAll();
 
-                        case EnumAnalogIOLocation.CartridgeSlot1:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlot1:
                             return new List<int>() { 2, 3 };
 
-                        case EnumAnalogIOLocation.CartridgeSlot2:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlot2:
                             return new List<int>() { 4, 5 };
 
-                        case EnumAnalogIOLocation.CartridgeSlot3:
+                        case Enums.EnumAnalogIOLocation.CartridgeSlot3:
                             return new List<int>();
 
                         default:
@@ -1811,12 +1814,12 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// USB with CDC is the default interface, and etherType is zero because Ethernet is not the
         /// default.
         /// </summary>
-        public EnumCommunicationInterface GetDefaultInterfaceInWindLDRIni(out int etherType, out bool isUsbCdcUsed)
+        public Enums.EnumCommunicationInterface GetDefaultInterfaceInWindLDRIni(out int etherType, out bool isUsbCdcUsed)
         {
             etherType = 0;
             isUsbCdcUsed = true;
 
-            return EnumCommunicationInterface.USB;
+            return Enums.EnumCommunicationInterface.USB;
         }
         public string GetRunStopSelectionAtKeepDataErrorResourceID()
         {
@@ -1839,7 +1842,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// and D8187. Slot 3 and FT1A_X12 get an empty list. The status registers in the next
         /// method sit just after these in each block.
         /// </summary>
-        public List<string> GetDataSpecialDataRegistersForAnalogIOCartridges(EnumCartridgeSlotNo slotNo)
+        public List<string> GetDataSpecialDataRegistersForAnalogIOCartridges(Enums.EnumCartridgeSlotNo slotNo)
         {
             var retval = new List<string>();
 
@@ -1851,15 +1854,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (slotNo)
                     {
-                        case EnumCartridgeSlotNo.Slot1:
+                        case Enums.EnumCartridgeSlotNo.Slot1:
                             retval.Add("D8176"); retval.Add("D8177");
                             break;
 
-                        case EnumCartridgeSlotNo.Slot2:
+                        case Enums.EnumCartridgeSlotNo.Slot2:
                             retval.Add("D8186"); retval.Add("D8187");
                             break;
 
-                        case EnumCartridgeSlotNo.Slot3:
+                        case Enums.EnumCartridgeSlotNo.Slot3:
                             break;
                     }
                     return retval;
@@ -1868,7 +1871,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                     throw new Exception("Invalid specification of PLC type.");
             }
         }
-        public List<string> GetStatusSpecialDataRegistersForAnalogIOCartridges(EnumCartridgeSlotNo slotNo)
+        public List<string> GetStatusSpecialDataRegistersForAnalogIOCartridges(Enums.EnumCartridgeSlotNo slotNo)
         {
             var retval = new List<string>();
 
@@ -1880,15 +1883,15 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (slotNo)
                     {
-                        case EnumCartridgeSlotNo.Slot1:
+                        case Enums.EnumCartridgeSlotNo.Slot1:
                             retval.Add("D8178"); retval.Add("D8179");
                             break;
 
-                        case EnumCartridgeSlotNo.Slot2:
+                        case Enums.EnumCartridgeSlotNo.Slot2:
                             retval.Add("D8188"); retval.Add("D8189");
                             break;
 
-                        case EnumCartridgeSlotNo.Slot3:
+                        case Enums.EnumCartridgeSlotNo.Slot3:
                             break;
                     }
                     return retval;
@@ -1915,16 +1918,16 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// FT1A_X12 uses inputs-only resource keys and FT1A_X14 uses input-and-output keys. For an
         /// unknown display type, each variant falls back to its project window key.
         /// </summary>
-        public string GetResourceIDForFASIOConfigurationName(EnumIOConfigurationDisplayType type)
+        public string GetResourceIDForFASIOConfigurationName(Enums.EnumIOConfigurationDisplayType type)
         {
             switch (FT1ATouchType)
             {
                 case EnumFT1ATouchTypes.FT1A_X12:
                     switch (type)
                     {
-                        case EnumIOConfigurationDisplayType.ProjectWindow:
+                        case Enums.EnumIOConfigurationDisplayType.ProjectWindow:
                             return "INPUTS_0";
-                        case EnumIOConfigurationDisplayType.RibbonMenu:
+                        case Enums.EnumIOConfigurationDisplayType.RibbonMenu:
                             return "INPUTS_2";
                         default:
                             return "INPUTS_0";
@@ -1933,9 +1936,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                 case EnumFT1ATouchTypes.FT1A_X14:
                     switch (type)
                     {
-                        case EnumIOConfigurationDisplayType.ProjectWindow:
+                        case Enums.EnumIOConfigurationDisplayType.ProjectWindow:
                             return "INPUTSOUTOUT_1";
-                        case EnumIOConfigurationDisplayType.RibbonMenu:
+                        case Enums.EnumIOConfigurationDisplayType.RibbonMenu:
                             return "INPUTSOUTOUT_0";
                         default:
                             return "INPUTSOUTOUT_1";
@@ -1986,9 +1989,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             return false;
         }
-        public EnumSupportsTagSymbol SupportsTagSymbolFile()
+        public Enums.EnumSupportsTagSymbol SupportsTagSymbolFile()
         {
-            return EnumSupportsTagSymbol.SuportedUnallocatedTagsOnly;
+            return Enums.EnumSupportsTagSymbol.SuportedUnallocatedTagsOnly;
         }
         public bool SupportsConfigurationValidationOfExpansionModules()
         {
