@@ -864,14 +864,14 @@ namespace WindLDR.DataClasses.PLCs
                                             string message;
                                             switch (operandCheck)
                                             {
-                                                case (int)EnumValidationResult.OperandError:
+                                                case (int)EnumTagValidatorErrors.OPEN_NET_INVALID_OPERANDS:
                                                     message = xmlResourceManager.GetMLString(
                                                         "IDS_DEVICE_TYPE_MUST_BE_SAME");
 
                                                     AddErrorToErrorMessageHandler(message, programID, programName, startAddress, rungElement);
                                                     IsOperandValid = false;
                                                     break;
-                                                case (int)EnumValidationResult.RightOperandNotGreaterThanLeftOperand:
+                                                case (int)EnumTagValidatorErrors.OPEN_NET_S2_LESSTHAN_S1:
                                                     message = xmlResourceManager.GetMLString(
                                                         "IDS_OPERAND_S2_MUST_BE_GREATER_THAN_S1");
 
@@ -1250,7 +1250,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 // INVALID_OUTPUT_RANGE_FOR_TAG, which the switch
                                                 // below reports with the operand text. These
                                                 // branches replace ValidateOperand for that operand.
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_MFGI
@@ -1264,7 +1264,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 : 2);
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                             else
                                             {
@@ -1293,7 +1293,7 @@ namespace WindLDR.DataClasses.PLCs
                                             }
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_SNRA
@@ -1306,7 +1306,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = (uint)(2 + 6 * setCnt);
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ARMPA
@@ -1318,7 +1318,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = (uint)(40);
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ARMPA
@@ -1327,7 +1327,7 @@ namespace WindLDR.DataClasses.PLCs
                                             uint tagFieldWidth = 16;
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if ((nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_NETS_M) && (tagOperandIndex == 2))
@@ -1357,7 +1357,7 @@ namespace WindLDR.DataClasses.PLCs
                                             }
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_FAIOD && tagOperandIndex == 2)
@@ -1372,7 +1372,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 rungElement.GetOperand(0).AllocationNumber.Length - 1)) + byteCnt;
                                             if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, (uint)noOfAttachments))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if ((nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_FAIOV) && (tagOperandIndex == 1 || tagOperandIndex == 2))
@@ -1385,7 +1385,7 @@ namespace WindLDR.DataClasses.PLCs
                                             tagFieldWidth = (uint)byteCnt;
                                             if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if ((nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_PNCQ) && (tagOperandIndex == 3))
@@ -1398,7 +1398,7 @@ namespace WindLDR.DataClasses.PLCs
                                             tagFieldWidth = (uint)byteCnt;
                                             if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType
@@ -1410,7 +1410,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 (rungElement.GetCommunicationData(0) == "1" && tagOperandIndex == 5))
                                                 && !tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_STEP_AS_DATAREGISTER_SIZE))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_ZRNInstructionType
@@ -1421,7 +1421,7 @@ namespace WindLDR.DataClasses.PLCs
                                             const int ZRN_WRD_SIZE = 2;
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, ZRN_WRD_SIZE))
                                             {
-                                                errorCode = (int)EnumValidationResult.AllocationNumberRange; // (errorCode equals 3)
+                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
                                             }
                                         }
                                         else if (nCoilType == (int)MnemonicList.eMnemonic.MNEMONIC_MACROUDF)
@@ -1436,12 +1436,12 @@ namespace WindLDR.DataClasses.PLCs
                                             // message.
                                             if (!int.TryParse(rungElement.GetOperand(1).AllocationNumber, out macroID))
                                             {
-                                                macroStatus = (int)EnumValidationResult.MacroIdNotFound;
+                                                macroStatus = (int)EnumTagValidatorErrors.MACRO_ID_NOT_FOUND;
                                             }
 
                                             if (userDefineMacroList == null)
                                             {
-                                                macroStatus = (int)EnumValidationResult.MacroIdNotFound;
+                                                macroStatus = (int)EnumTagValidatorErrors.MACRO_ID_NOT_FOUND;
                                                 // nMacro keeps the external macro number so the
                                                 // MACRO_ID_NOT_FOUND message further down can name
                                                 // it. It is only set on the not-found paths, so the
@@ -1451,7 +1451,7 @@ namespace WindLDR.DataClasses.PLCs
                                             }
                                             else if (!userDefineMacroList.ContainsKey(macroID))
                                             {
-                                                macroStatus = (int)EnumValidationResult.MacroIdNotFound;
+                                                macroStatus = (int)EnumTagValidatorErrors.MACRO_ID_NOT_FOUND;
                                                 nMacro = UserDefineMacro.ConvertToExternalNo(macroID);
                                             }
 
@@ -1488,7 +1488,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // found". A constant then falls into the default
                                                     // branch of the type switch below and becomes
                                                     // INVALID_OPERAND.
-                                                    int argumentDeviceType = WindLDR.Globals.Constants.UmacroDeviceType.Error;
+                                                    int argumentDeviceType = (int)EnumUserDefinedMacroArgumentDeviceTypes._countMax;
 
                                                     if (macroStatus == 0)
                                                     {
@@ -1503,14 +1503,14 @@ namespace WindLDR.DataClasses.PLCs
 
                                                         if ((argWrapper < 0) || (argWrapper >= userDefineMacro.ArgumentNum) || (argWrapper >= 256))
                                                         {
-                                                            errorCode = (int)EnumValidationResult.AllocationNumberInvalid;
+                                                            errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;
                                                         }
                                                         else
                                                         {
                                                             argumentDeviceType = userDefineMacro.ArgumentDeviceType[argWrapper];
                                                             if (GlobalFunctions.GetUserDefinedMacrArgumentEnumOperandTypes(argumentDeviceType) != operandType)
                                                             {
-                                                                errorCode = (int)EnumValidationResult.AllocationNumberInvalid;
+                                                                errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;
                                                             }
                                                         }
 
@@ -1529,23 +1529,23 @@ namespace WindLDR.DataClasses.PLCs
                                                         {
                                                             switch (argumentDeviceType)
                                                             {
-                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantWord:
+                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint16:
                                                                     lDataType = EnumDataTypes.UnSignedBinary;
                                                                     break;
-                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantInteger:
+                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint16:
                                                                     lDataType = EnumDataTypes.SignedBinary;
                                                                     break;
-                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantDoubleW:
+                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint32:
                                                                     lDataType = EnumDataTypes.Double;
                                                                     break;
-                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantLong:
+                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint32:
                                                                     lDataType = EnumDataTypes.Long;
                                                                     break;
-                                                                case WindLDR.Globals.Constants.UmacroDeviceType.ConstantFloat:
+                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._fp32:
                                                                     lDataType = EnumDataTypes.Float;
                                                                     break;
                                                                 default:
-                                                                    errorCode = (int)EnumValidationResult.AllocationNumberInvalid;
+                                                                    errorCode = (int)EnumTagValidatorErrors.INVALID_OPERAND;
                                                                     break;
                                                             }
                                                         }
@@ -1577,7 +1577,7 @@ namespace WindLDR.DataClasses.PLCs
                                         string outputErrorMessage;
                                         switch ((EnumValidationResult)errorCode)
                                         {
-                                            case EnumValidationResult.AllocationNumberTypeCharacterInvalid:
+                                            case EnumTagValidatorErrors.OPERAND_SELECTION:
                                                 outputErrorMessage = resourceManager.GetMLString("CONVERSION_ERROR_024");
                                                 // The message names the device letter, which is the
                                                 // first character of the operand.
@@ -1585,32 +1585,32 @@ namespace WindLDR.DataClasses.PLCs
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumValidationResult.MacroIdNotFound:
+                                            case EnumTagValidatorErrors.MACRO_ID_NOT_FOUND:
                                                 // This message uses nMacro, which is set only when
                                                 // the macro was not found.
                                                 outputStrObj = string.Format(resourceManager.GetMLString("UMACRO_USER_DEFINED_MACRO_NOT_REGISTERED_0", "User-defined Macro '{0}' is not registered."), nMacro);
                                                 AddErrorToErrorMessageHandler(outputStrObj, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumValidationResult.AllocationNumberInvalid:
+                                            case EnumTagValidatorErrors.INVALID_OPERAND:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_INSTRUCTION_ALLOCATION_NUMBER");
                                                 outputErrorMessage = outputErrorMessage.Replace("%s", rungElement.GetMnemonicSymbol());
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumValidationResult.OperandInvalidInInstructionStep:
+                                            case EnumTagValidatorErrors.CONSTANT_RANGE_FOR_TAG:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_CONSTANT_OUTOF_RANGE");
                                                 outputErrorMessage = outputErrorMessage.Replace("%s", rungElement.GetMnemonicSymbol());
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumValidationResult.AllocationNumberRange:
+                                            case EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC");
                                                 outputErrorMessage = outputErrorMessage.Replace("%s", operand);
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
                                                 break;
-                                            case EnumValidationResult.ExtraDataRegistersFC5ADataType:
+                                            case EnumTagValidatorErrors.DR_SETTING_ERROR:
                                                 outputErrorMessage = resourceManager.GetMLString("IDS_EXTRA_DATAREGISTER_DISABLED");
                                                 AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                                 IsOperandValid = false;
@@ -2019,6 +2019,24 @@ namespace WindLDR.DataClasses.PLCs
             // One error is added per failed check, and the return value is false if any check
             // cleared IsOperandValid.
             return IsOperandValid;
+        }
+
+        // Names this part gives to tag validation results and to user macro argument device types.
+        static class EnumTagValidatorErrors
+        {
+            public const EnumValidationResult INVALID_OUTPUT_RANGE_FOR_TAG = EnumValidationResult.AllocationNumberRange,
+                INVALID_OPERAND = EnumValidationResult.AllocationNumberInvalid, MACRO_ID_NOT_FOUND = EnumValidationResult.MacroIdNotFound,
+                OPEN_NET_INVALID_OPERANDS = EnumValidationResult.OperandError,
+                OPEN_NET_S2_LESSTHAN_S1 = EnumValidationResult.RightOperandNotGreaterThanLeftOperand,
+                OPERAND_SELECTION = EnumValidationResult.AllocationNumberTypeCharacterInvalid,
+                CONSTANT_RANGE_FOR_TAG = EnumValidationResult.OperandInvalidInInstructionStep,
+                DR_SETTING_ERROR = EnumValidationResult.ExtraDataRegistersFC5ADataType;
+        }
+        static class EnumUserDefinedMacroArgumentDeviceTypes
+        {
+            public const int _uint16 = WindLDR.Globals.Constants.UmacroDeviceType.ConstantWord, _sint16 = WindLDR.Globals.Constants.UmacroDeviceType.ConstantInteger,
+                _uint32 = WindLDR.Globals.Constants.UmacroDeviceType.ConstantDoubleW, _sint32 = WindLDR.Globals.Constants.UmacroDeviceType.ConstantLong,
+                _fp32 = WindLDR.Globals.Constants.UmacroDeviceType.ConstantFloat, _countMax = WindLDR.Globals.Constants.UmacroDeviceType.Error;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace WindLDR.DialogManager
                 // conversion.
                 if (((PIDTouchSettings)rungElementConfigurationData).PIDTouchInputSettings.AnalogInput)
                 {
-                    if (((PIDTouchSettings)rungElementConfigurationData).PIDTouchInputSettings.ModuleTypeForInputTab == (int)WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule)
+                    if (((PIDTouchSettings)rungElementConfigurationData).PIDTouchInputSettings.ModuleTypeForInputTab == ControllerNamesResource.eCPUBUILTIN_ANALOGINPUT)
                     {
                         // With no expansion module selected, the built-in CPU analog input is
                         // handled by the Sub method, which is given the same arguments.
@@ -78,8 +78,8 @@ namespace WindLDR.DialogManager
                                             // register is shown without scaling.
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
-                                                ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Increment = new decimal(1, 0, 0, false, 1);
-                                                ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).DecimalPlaces = 1;
+                                                ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Increment = new decimal(1, 0, ConstantResource.INTEGER_0, ConstantResource.BOOL_FALSE, ConstantResource.INTEGER_1);
+                                                ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).DecimalPlaces = ConstantResource.INTEGER_1;
                                                 // The register holds tenths of a degree, so a raw
                                                 // 253 shows as 25.3 and -15 as -1.5. Convert.ToInt32
                                                 // throws on a non-integer or out-of-range string.
@@ -93,15 +93,15 @@ namespace WindLDR.DialogManager
                                                 // configured unit.
                                                 if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius"))
                                                 {
-                                                    ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℃'";
+                                                    ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℃'";
                                                 }
                                                 else if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                                 {
-                                                    ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℉";
+                                                    ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℉";
                                                 }
 
-                                                ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].Value = (object)finalValue;
-                                                ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Value = finalValue;
+                                                ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].Value = (object)finalValue;
+                                                ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Value = finalValue;
                                             }
                                             else
                                             {
@@ -148,23 +148,23 @@ namespace WindLDR.DialogManager
                         // type is a temperature unit.
                         if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                         {
-                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Increment = new decimal(1, 0, 0, false, 1);
-                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).DecimalPlaces = 1;
+                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Increment = new decimal(1, 0, ConstantResource.INTEGER_0, ConstantResource.BOOL_FALSE, ConstantResource.INTEGER_1);
+                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).DecimalPlaces = ConstantResource.INTEGER_1;
                             // Tenths scaling again, e.g. raw -200 becomes -20.0. Parse failures
                             // fall through to the catch and skip the column 3 update.
                             decimal finalValue = Convert.ToDecimal(0.1 * Convert.ToInt32(monitorValue));
 
                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius"))
                             {
-                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℃'";
+                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℃'";
                             }
                             else if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                             {
-                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℉";
+                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℉";
                             }
 
-                            ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].Value = (object)finalValue;
-                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Value = finalValue;
+                            ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].Value = (object)finalValue;
+                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Value = finalValue;
                         }
                         else
                         {
@@ -182,23 +182,23 @@ namespace WindLDR.DialogManager
                         // temperature-only scaling rule.
                         if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                         {
-                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Increment = new decimal(1, 0, 0, false, 1);
-                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).DecimalPlaces = 1;
+                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Increment = new decimal(1, 0, ConstantResource.INTEGER_0, ConstantResource.BOOL_FALSE, ConstantResource.INTEGER_1);
+                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).DecimalPlaces = ConstantResource.INTEGER_1;
                             // Tenths scaling, e.g. raw 1234 becomes 123.4. On parse failure the
                             // catch runs and column 3 stays stale.
                             decimal finalValue = Convert.ToDecimal(0.1 * Convert.ToInt32(monitorValue));
 
                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius"))
                             {
-                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℃'";
+                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℃'";
                             }
                             else if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                             {
-                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℉";
+                                ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℉";
                             }
 
-                            ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].Value = (object)finalValue;
-                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Value = finalValue;
+                            ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].Value = (object)finalValue;
+                            ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Value = finalValue;
                         }
                         else
                         {
@@ -211,7 +211,7 @@ namespace WindLDR.DialogManager
                     SetDefaultWhenDataRegisterAndNoConversionRequired(rowIndex, monitorValue);
                 }
 
-                ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[3].Value = (object)monitorValue;
+                ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_3].Value = (object)monitorValue;
             }
             catch (Exception ex)
             {
@@ -238,8 +238,8 @@ namespace WindLDR.DialogManager
                 {
                     if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                     {
-                        ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Increment = new decimal(1, 0, 0, false, 1);
-                        ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).DecimalPlaces = 1;
+                        ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Increment = new decimal(1, 0, ConstantResource.INTEGER_0, ConstantResource.BOOL_FALSE, ConstantResource.INTEGER_1);
+                        ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).DecimalPlaces = ConstantResource.INTEGER_1;
                         // Same tenths scaling as the AT bias path: raw 1000 becomes 100.0. A
                         // string that won't parse as Int32 ends in the catch, so column 3 is not
                         // refreshed either.
@@ -247,15 +247,15 @@ namespace WindLDR.DialogManager
 
                         if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius"))
                         {
-                            ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℃'";
+                            ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℃'";
                         }
                         else if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                         {
-                            ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].RenderControl).DisplayFormat = "0.0 '℉'";
+                            ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].RenderControl).DisplayFormat = "0.0 '℉'";
                         }
 
-                        ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].Value = (object)finalValue;
-                        ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[2].EditControl).Value = finalValue;
+                        ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].Value = (object)finalValue;
+                        ((GridNumericUpDownEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_2].EditControl).Value = finalValue;
                     }
                     else
                     {
@@ -267,7 +267,7 @@ namespace WindLDR.DialogManager
                     SetDefaultWhenDataRegisterAndNoConversionRequired(rowIndex, monitorValue);
                 }
 
-                ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[3].Value = (object)monitorValue;
+                ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[ConstantResource.COLUMNINDEX_3].Value = (object)monitorValue;
             }
             catch (Exception ex)
             {

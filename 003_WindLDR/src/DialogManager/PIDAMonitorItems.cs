@@ -48,6 +48,15 @@ namespace WindLDR.DialogManager
     /// variable the monitor scales: the two CPU inputs are 0 and 1, the cartridge and module
     /// channels follow from 2.
     /// </summary>
+    /// <summary>
+    /// Grid column indexes and literal values as PIDAMonitor names them.
+    /// </summary>
+    public static class ConstantResource
+    {
+        public const int COLUMNINDEX_2 = 2, COLUMNINDEX_3 = 3, INTEGER_0 = 0, INTEGER_1 = 1;
+        public const bool BOOL_FALSE = false;
+    }
+
     public static class ControllerNamesResource
     {
         public const int eCPU_ANALOGINPUT_12BITV = 0;
@@ -58,6 +67,8 @@ namespace WindLDR.DialogManager
         public const int eCPU_ANALOGINPUT_4CHTCMODULE_D_TYPE = 5;
         public const int eCPU_ANALOGINPUT_4CHTEMPERATUREINMODULE_B_TYPE = 6;
         public const int eCPU_ANALOGINPUT_4CHTEMPERATUREINMODULE_C_TYPE = 7;
+        // The built-in analog input as PIDTouchInputSettings.ModuleTypeForInputTab holds it.
+        public const int eCPUBUILTIN_ANALOGINPUT = (int)WindLDR.Globals.PLCTypeDependentFunctionalities.EnumModuleTypesOfAnalogInputForPIDs.CPUorHMIModule;
     }
     /// <summary>
     /// Rows of the PID monitor table that Apply reads back into the instruction, at the same row

@@ -10,6 +10,7 @@ using WindLDR.Globals.ResourceManagement;
 using TableThread = System.Threading.Thread;
 using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.Global.PIDMonitorSettingsPreferences;
+using Enums = WindLDR.Globals.Enums;
 
 namespace DialogManager
 {
@@ -33,7 +34,7 @@ namespace DialogManager
         /// <summary>
         /// Represents the enumeration value of the datatype of PV (Process Variable)
         /// </summary>
-        private EnumAnalogCartridgeDataType enumPVDatatype = EnumAnalogCartridgeDataType.SIGNED;
+        private Enums.EnumAnalogCartridgeDataType enumPVDatatype = Enums.EnumAnalogCartridgeDataType.SIGNED;
         /// <summary>
         /// Maximum value of analog bias
         /// </summary>
@@ -85,12 +86,12 @@ namespace DialogManager
         /// <summary>
         /// Holds the DataType of Manipulated variable
         /// </summary>
-        private EnumAnalogCartridgeDataType mvDataType = EnumAnalogCartridgeDataType.SIGNED;
+        private Enums.EnumAnalogCartridgeDataType mvDataType = Enums.EnumAnalogCartridgeDataType.SIGNED;
         /// <summary>
         /// Holds PV period.
         /// </summary>
         private ulong timeInSec = 0;
-        private EnumAnalogCartridgeDataType pvdataType = EnumAnalogCartridgeDataType.SIGNED;
+        private Enums.EnumAnalogCartridgeDataType pvdataType = Enums.EnumAnalogCartridgeDataType.SIGNED;
         private string signalType = string.Empty;
         private string mvSignalType = string.Empty;
         /// <summary>

@@ -24,6 +24,21 @@ namespace PropertySheetManager.PropertyClassess
 
     public class FourInputPropertySheet : LDRPropertySheetBase, IPropertySheet
     {
+        // The names this sheet gives to the instruction codes it compares its command id with.
+        static class CommandConstants
+        {
+            public const int CMPR_ADD = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD,
+                CMPR_ADDC = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC,
+                CMPRF_ADD = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD,
+                CMPRF_ADDC = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC,
+                SHA256 = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA256,
+                SHA512 = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA512,
+                SRCALL = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCALL,
+                SRCREM = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCREM,
+                SRCWR = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWR,
+                SRCWRP = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWRP;
+        }
+
         private bool firstRepeatCount;
         private XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
         private bool thirdRepeatCount;
@@ -73,8 +88,8 @@ namespace PropertySheetManager.PropertyClassess
                     mapCategory.Add(3, XMLResourceManager.Default.GetMLString("D3_0", "D3"));
                     break;
 
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA256:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA512:
+                case CommandConstants.SHA256:
+                case CommandConstants.SHA512:
                     mapCategory.Add(0, XMLResourceManager.Default.GetMLString("S1_FIRST_DR_01", "S1(First DR)"));
                     mapCategory.Add(1, XMLResourceManager.Default.GetMLString("S2_INITIALIZATION_INPUT_01", "S2 (Initialization Input)"));
                     mapCategory.Add(2, XMLResourceManager.Default.GetMLString("D1_OUTPUT_01", "D1(Output)"));
@@ -94,8 +109,8 @@ namespace PropertySheetManager.PropertyClassess
             switch (commandID)
             {
                 
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA256:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA512:
+                case CommandConstants.SHA256:
+                case CommandConstants.SHA512:
                     // The SHA instructions have one operand fewer and no repeat fields, so they
                     // use fewer property rows.
                     totalProperties = 13;
@@ -113,30 +128,30 @@ namespace PropertySheetManager.PropertyClassess
             switch (commandID)
             {
 
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC:
+                case CommandConstants.CMPR_ADD:
+                case CommandConstants.CMPR_ADDC:
                     if (GlobalFunctions.PLCType != EnumPLCTypes.PLC_FC4AD)
                     {
                         SetDropDownInstructionItems(new int[]
-                                                    { (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC });
+                                                    { CommandConstants.CMPR_ADD, CommandConstants.CMPR_ADDC, CommandConstants.CMPRF_ADD, CommandConstants.CMPRF_ADDC });
                     }
                     else
                     {
                         SetDropDownInstructionItems(new int[]
-                                                    {(int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC});
+                                                    {CommandConstants.CMPR_ADD, CommandConstants.CMPR_ADDC});
                     }
                     break;
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC:
+                case CommandConstants.CMPRF_ADD:
+                case CommandConstants.CMPRF_ADDC:
                     if (GlobalFunctions.PLCType != EnumPLCTypes.PLC_FC4AD)
                     {
                         SetDropDownInstructionItems(new int[]
-                                                    { (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC });
+                                                    { CommandConstants.CMPR_ADD, CommandConstants.CMPR_ADDC, CommandConstants.CMPRF_ADD, CommandConstants.CMPRF_ADDC });
                     }
                     else
                     {
                         SetDropDownInstructionItems(new int[]
-                                                    {(int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC});
+                                                    {CommandConstants.CMPRF_ADD, CommandConstants.CMPRF_ADDC});
                     }
                     break;
 
@@ -150,12 +165,12 @@ namespace PropertySheetManager.PropertyClassess
                                                 {1222});
                     break;
 
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCALL:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCREM:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWR:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWRP:
+                case CommandConstants.SRCALL:
+                case CommandConstants.SRCREM:
+                case CommandConstants.SRCWR:
+                case CommandConstants.SRCWRP:
                     SetDropDownInstructionItems(new int[]
-                                                {(int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWRP, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCALL, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCREM, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWR});
+                                                {CommandConstants.SRCWRP, CommandConstants.SRCALL, CommandConstants.SRCREM, CommandConstants.SRCWR});
                     break;
 
                 case 1120:
@@ -184,10 +199,10 @@ namespace PropertySheetManager.PropertyClassess
                                                 {1185});
                     break;
 
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA256:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA512:
+                case CommandConstants.SHA256:
+                case CommandConstants.SHA512:
                     SetDropDownInstructionItems(new int[]
-                                                {(int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA256, (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SHA512});
+                                                {CommandConstants.SHA256, CommandConstants.SHA512});
                     break;
 
             }
@@ -350,7 +365,7 @@ namespace PropertySheetManager.PropertyClassess
                 mapColControls.Add(i, controls);
             }
 
-            if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC || commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD)
+            if (commandID == CommandConstants.CMPRF_ADDC || commandID == CommandConstants.CMPRF_ADD)
             {
                 string tempPropertyName = "TagName_0";
                 EnableDisableCompleteProperty(tempPropertyName, mapPropertyValue["TagName_0"].ToString());
@@ -424,12 +439,12 @@ namespace PropertySheetManager.PropertyClassess
 
             switch (commandID)
             {
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC:
+                case CommandConstants.CMPRF_ADD:
+                case CommandConstants.CMPRF_ADDC:
                     CanRefresAllProerties = true;
                     break;
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC:
+                case CommandConstants.CMPR_ADD:
+                case CommandConstants.CMPR_ADDC:
                     AddProperty("DataType", "DATATYPE_1", "Data Type:", typeof(DataTypeDropDownList));
                     AddAndSelectDataTypeItem();
                     CanRefresAllProerties = true;
@@ -518,11 +533,11 @@ namespace PropertySheetManager.PropertyClassess
                 enmValueType = EnumDataTypes.NoDataType;
                 switch (commandID)
                 {
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD:
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC:
+                    case CommandConstants.CMPR_ADD:
+                    case CommandConstants.CMPR_ADDC:
                         if (EnumDataTypes.BIN_DEC == DataTypeHelperFunctions.GetDataType(mapPropertyValue["DataType"].ToString()))
                         {
-                            if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC && !GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
+                            if (commandID == CommandConstants.CMPR_ADDC && !GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                             {
                                 AddAndSelectDataTypeItem();
                             }
@@ -544,14 +559,14 @@ namespace PropertySheetManager.PropertyClassess
                         }
 
                         break;
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD:
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC:
+                    case CommandConstants.CMPRF_ADD:
+                    case CommandConstants.CMPRF_ADDC:
                     case 1222:
                     case 1223:
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCALL:
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCREM:
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWR:
-                    case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWRP:
+                    case CommandConstants.SRCALL:
+                    case CommandConstants.SRCREM:
+                    case CommandConstants.SRCWR:
+                    case CommandConstants.SRCWRP:
                     case 1294:
                         enmValueType = EnumDataTypes.NoDataType;
                         break;
@@ -831,7 +846,7 @@ namespace PropertySheetManager.PropertyClassess
                             }
                         }
 
-                        if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADD || commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPR_ADDC)
+                        if (commandID == CommandConstants.CMPR_ADD || commandID == CommandConstants.CMPR_ADDC)
                         {
                             var alloc = symbolTable.GetAllocationNumber(tagNameTextBox.Text);
                             if (!(alloc.Length > Constants.C_ONE && alloc.Substring(0, 1) == "U"))
@@ -948,8 +963,8 @@ namespace PropertySheetManager.PropertyClassess
             bool result = true;
             switch (commandID)
             {
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADD:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.CMPRF_ADDC:
+                case CommandConstants.CMPRF_ADD:
+                case CommandConstants.CMPRF_ADDC:
                     if (GlobalFunctions.PLCType == EnumPLCTypes.PLC_FC4AD)
                     {
                         // Turning repeat off here also marks the whole sheet for refresh, so the
@@ -965,10 +980,10 @@ namespace PropertySheetManager.PropertyClassess
                 case 1202:
                 case 1222:
                 case 1223:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCALL:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCREM:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWR:
-                case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.SRCWRP:
+                case CommandConstants.SRCALL:
+                case CommandConstants.SRCREM:
+                case CommandConstants.SRCWR:
+                case CommandConstants.SRCWRP:
                 case 1294:
                     result = false;
                     break;

@@ -30,6 +30,24 @@ namespace PropertySheetManager.PropertyClassess
     /// </summary>
     public abstract class LDRPropertySheetBase : PropertySheetBase
     {
+        // The names this sheet gives to the instruction codes it compares its command id with.
+        static class CommandID
+        {
+            public const int ETHERNET = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.ETHERNET,
+                GP_MODBUS_READ = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.GP_MODBUS_READ,
+                GP_MODBUS_WRITE = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.GP_MODBUS_WRITE,
+                MODBUS_READ = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MODBUS_READ,
+                MODBUS_WRITE = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MODBUS_WRITE,
+                MOVZB = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MOVZB,
+                READH = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.READH,
+                UNIT = (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.UNIT,
+                MACRO1176 = WindLDR.Globals.Constants.CursorTypes.IBMV,
+                MACRO1177 = WindLDR.Globals.Constants.CursorTypes.IBMVN,
+                MACRO1217 = WindLDR.Globals.Constants.CursorTypes.ENCO,
+                MACRO1267 = WindLDR.Globals.Constants.CursorTypes.MACRO,
+                NSET = WindLDR.Globals.Constants.CursorTypes.NSET;
+        }
+
         protected IRungElement rungElement;        
         protected ITagProvider tagManager;
 
@@ -158,7 +176,7 @@ namespace PropertySheetManager.PropertyClassess
             // MOVZB with XOR offers only BIT, and a 0-to-4095 module type offers only FLOAT; every
             // other case uses the list for the command. This branch expects mapPropertyValue to
             // hold "OperationType".
-            if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MOVZB && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
+            if (commandID == (int)CommandID.MOVZB && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
                 DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Bit);
             else if (Convert.ToString(mapPropertyValue["ModuleType"]) == Constant.ZeroTo4095)
                 DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Float);
@@ -334,8 +352,8 @@ namespace PropertySheetManager.PropertyClassess
             // clears its text; any other change to either field unlocks it.
             switch (commandID)
             {
-                case WindLDR.Globals.Constants.CursorTypes.IBMV:
-                case WindLDR.Globals.Constants.CursorTypes.IBMVN:
+                case (int)CommandID.MACRO1176:
+                case (int)CommandID.MACRO1177:
                     item = this.propertyInfo.Properties.GetPropertyForName("TagName_1");
                     if (propertyName.Contains("TagName_0") && GlobalFunctions.GetOperandType(propertyValue) == EnumOperandTypes.IntegerConstant)
                     {
@@ -427,12 +445,12 @@ namespace PropertySheetManager.PropertyClassess
                     switch (commandID)
                     {
                         //For NSET
-                        case WindLDR.Globals.Constants.CursorTypes.NSET:
+                        case (int)CommandID.NSET:
                             max = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetMaxNumberOfSourceForNSET();
                             break;
 
                         //For UNIT
-                        case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.UNIT:
+                        case (int)CommandID.UNIT:
                             if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D1RS)
                             {
                                 max = 50;
@@ -444,7 +462,7 @@ namespace PropertySheetManager.PropertyClassess
                             break;
 
                         //For READH
-                        case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.READH:
+                        case (int)CommandID.READH:
                             // READH needs at least 2 sources, whereas the other commands here need
                             // at least 1.
                             min = 2;
@@ -466,11 +484,11 @@ namespace PropertySheetManager.PropertyClassess
                 case "IntegerInput":
                     switch (commandID)
                     {
-                        case WindLDR.Globals.Constants.CursorTypes.ENCO:
+                        case (int)CommandID.MACRO1217:
                             min = 1;
                             max = 256;
                             break;
-                        case (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.ETHERNET:
+                        case (int)CommandID.ETHERNET:
                             min = 0;
                             max = 8999;
                             break;
@@ -550,7 +568,7 @@ namespace PropertySheetManager.PropertyClassess
                         {
                             // For MACRO1267, column 1's controls are never unlocked here, so a
                             // read-only state set elsewhere stays in place.
-                            if (commandID == WindLDR.Globals.Constants.CursorTypes.MACRO)
+                            if (commandID == (int)CommandID.MACRO1267)
                             {
                                 if (colControls.Key.Equals(1))
                                     continue;
@@ -630,7 +648,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                 }
 
-                if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.GP_MODBUS_WRITE || commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.GP_MODBUS_READ)
+                if (commandID == (int)CommandID.GP_MODBUS_WRITE || commandID == (int)CommandID.GP_MODBUS_READ)
                 {
                     if (ethernetPortMemoryType[0] == 'S')
                     {
@@ -682,7 +700,7 @@ namespace PropertySheetManager.PropertyClassess
 
                     // For ETHERNET the tag prefix decides the label; a memory type without a
                     // prefix must be a whole integer, because Int32.Parse throws otherwise.
-                    if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.ETHERNET)
+                    if (commandID == (int)CommandID.ETHERNET)
                     {
                         if (ethernetPortMemoryType[0] == 'S')
                         {
@@ -706,7 +724,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                     else if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
                     {
-                        if (commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MODBUS_READ || commandID == (int)WindLDR.GlobalPropertySheetManager.PropertyClassess.InstructionList.MODBUS_WRITE)
+                        if (commandID == (int)CommandID.MODBUS_READ || commandID == (int)CommandID.MODBUS_WRITE)
                         {
                             index = Convert.ToInt32((listOfResult[0]).Substring(portTye.Length + 1));
                         }
@@ -932,7 +950,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 // MACRO1217 takes its dependent value from IntegerInput instead of the grid
                 // controls and validates it as operand 2.
-                if (commandID == WindLDR.Globals.Constants.CursorTypes.ENCO)
+                if (commandID == (int)CommandID.MACRO1217)
                 {
                     tempTagName = tempDeviceAddress = new TextBoxX();
                     tempTagName.Text = tempDeviceAddress.Text = mapPropertyValue["IntegerInput"].ToString();

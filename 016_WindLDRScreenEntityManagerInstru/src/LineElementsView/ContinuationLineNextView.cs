@@ -6,6 +6,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.Globals.WindLDROptions;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 {
@@ -20,7 +21,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
         {
             //Upper left point of the rungelement
             Point upperLeftPointOfRungElement = GetUpperLeftPoint(RungElement, a_ptStartPoint);
-            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
+            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
             DrawCoil(a_GraphicsObject, upperLeftPoint);
         }
         /// <summary>
@@ -30,30 +31,30 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
         public void DrawCoil(Graphics graphicsObject, Point ptUpperLeft)
         {
             //Height of the coil hafl
-            int iHeightHalf = (int)Math.Ceiling(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
+            int iHeightHalf = (int)Math.Ceiling(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
             //Width of the coil
-            int iWidth = (int)Math.Max(1, (RungElement.EndPosition.X - RungElement.GetStartPosition(0).X) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth );
+            int iWidth = (int)Math.Max(1, (RungElement.EndPosition.X - RungElement.GetStartPosition(0).X) * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth );
 
             //Drawing starts here
-            using (Pen aPen = new Pen(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
+            using (Pen aPen = new Pen(WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
             {
                 aPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 aPen.StartCap = System.Drawing.Drawing2D.LineCap.Square;
                 aPen.EndCap = System.Drawing.Drawing2D.LineCap.Square;
                 // The DpiX / DpiY factor widens the pen when a printer's horizontal and vertical
                 // resolutions differ.
-                aPen.Width = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
+                aPen.Width = WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
 
                 // With a 1-pixel coil width the arrow would collapse, so one more pixel is added.
-                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth == 1)
+                if (WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth == 1)
                 {
                     iWidth++;
                 }
 
                 // The integer division happens before Ceiling, so both x and x2 are CoilWidth / 3
                 // rounded down. For example, with CoilWidth 20, x + x2 is 12.
-                int x  = (int)Math.Ceiling((double)(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3));
-                int x2  = (int)Math.Floor((double)(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3));
+                int x  = (int)Math.Ceiling((double)(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3));
+                int x2  = (int)Math.Floor((double)(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3));
 
 
                 // Only the Y offset is scaled here, not the start Y, unlike the end point.
@@ -72,7 +73,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                 graphicsObject.DrawLine(aPen, pt1Upper, pt2Upper);
 
 
-                Point pt1Lower = new Point((int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.X + x + x2)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight)));
+                Point pt1Lower = new Point((int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.X + x + x2)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight)));
                 Point pt2Lower = new Point((int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.X + iWidth)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + iHeightHalf)));
 
                 //First lower line
@@ -87,10 +88,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
             
             using (StringFormat stringFormat = new StringFormat())
             {
-                using (Brush backColorBrush = new SolidBrush(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilNameColor))
+                using (Brush backColorBrush = new SolidBrush(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilNameColor))
                 {
                     //Coordinates where the coil name should be drawn
-                    Point pt1 = new Point(ptUpperLeft.X + iWidth / 2, (int)(ptUpperLeft.Y + iHeightHalf - WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
+                    Point pt1 = new Point(ptUpperLeft.X + iWidth / 2, (int)(ptUpperLeft.Y + iHeightHalf - WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
 
                     // The number sits in the right half of the coil, directly above the wire.
                     Rectangle ReDefinedRectangle = new Rectangle(pt1.X, pt1.Y, ptUpperLeft.X + iWidth - pt1.X, ptUpperLeft.Y + iHeightHalf - pt1.Y);
@@ -99,9 +100,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 
                     // When the page scale differs from the editor zoom, as when printing, a font
                     // scaled by the page scale replaces the zoom font.
-                    if (graphicsObject.PageScale != WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor)
+                    if (graphicsObject.PageScale != WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor)
                     {
-                        using (Font nv = new Font(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Style))
+                        using (Font nv = new Font(WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Style))
                         {
                             //Draw continuation rung number at the coil
                             graphicsObject.DrawString(RungElement.NextContinuationNo.ToString(), nv, backColorBrush, ReDefinedRectangle, stringFormat);
@@ -109,7 +110,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                     } else 
                     {
                         //Draw continuation rung number at the coil
-                        graphicsObject.DrawString(RungElement.NextContinuationNo.ToString(), WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomRungFont, backColorBrush, ReDefinedRectangle, stringFormat);
+                        graphicsObject.DrawString(RungElement.NextContinuationNo.ToString(), WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomRungFont, backColorBrush, ReDefinedRectangle, stringFormat);
                     }
                 }
             }

@@ -6,6 +6,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.Globals.WindLDROptions;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 {
@@ -20,7 +21,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
         {
             //Upper left point of the rungelement
             Point upperLeftPointOfRungElement = GetUpperLeftPoint(RungElement, a_ptStartPoint);
-            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
+            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
             DrawCoil(a_GraphicsObject, upperLeftPoint);
         }
         /// <summary>
@@ -30,25 +31,25 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
         public void DrawCoil(Graphics graphicsObject, Point ptUpperLeft)
         {
             //Height of the coil hafl
-            int iHeightHalf = (int)Math.Ceiling(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
+            int iHeightHalf = (int)Math.Ceiling(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
             //Width of the coil
-            int iWidth = (int)Math.Max(1,(RungElement.EndPosition.X - RungElement.GetStartPosition(0).X) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth );
+            int iWidth = (int)Math.Max(1,(RungElement.EndPosition.X - RungElement.GetStartPosition(0).X) * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth );
 
             //Drawing starts here
-            using (Pen aPen = new Pen(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
+            using (Pen aPen = new Pen(WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
             {
                 aPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 aPen.StartCap = System.Drawing.Drawing2D.LineCap.Square;
                 aPen.EndCap = System.Drawing.Drawing2D.LineCap.Square;
-                aPen.Width = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
+                aPen.Width = WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
 
-                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth == 1)
+                if (WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth == 1)
                 {
                     iWidth++;
                 }
 
                 // With CoilWidth 20, x is 6, so the arrow head takes the left 6 units.
-                int x  = (int)Math.Floor(1.0 * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3);
+                int x  = (int)Math.Floor(1.0 * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3);
 
                 // Only the Y offset is scaled here, not the start Y, unlike the end point.
                 Point pt1Upper = new Point((int)((ptUpperLeft.X + x) * GetDPIRatio(graphicsObject)), (int)(ptUpperLeft.Y + iHeightHalf * GetDPIRatio(graphicsObject)));
@@ -64,7 +65,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                 graphicsObject.DrawLine(aPen, pt1Upper, pt2Upper);
 
 
-                Point pt1Lower = new Point((int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.X)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight)));
+                Point pt1Lower = new Point((int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.X)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight)));
                 Point pt2Lower = new Point((int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.X + x)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + iHeightHalf)));
 
                 //First lower line
@@ -77,10 +78,10 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
             
             using (StringFormat stringFormat = new StringFormat())
             {
-                using (Brush backColorBrush = new SolidBrush(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilNameColor))
+                using (Brush backColorBrush = new SolidBrush(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilNameColor))
                 {
                     //Coordinates where the coil name should be drawn
-                    Point pt1 = new Point(ptUpperLeft.X + iWidth / 2, (int)(ptUpperLeft.Y + iHeightHalf - WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
+                    Point pt1 = new Point(ptUpperLeft.X + iWidth / 2, (int)(ptUpperLeft.Y + iHeightHalf - WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
 
                     Rectangle ReDefinedRectangle = new Rectangle(pt1.X, pt1.Y, ptUpperLeft.X + iWidth - pt1.X, ptUpperLeft.Y + iHeightHalf - pt1.Y);
 
@@ -88,9 +89,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 
                     // When printing or drawing at another page scale, the font is rebuilt from the
                     // base rung font times that scale.
-                    if (graphicsObject.PageScale != WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor)
+                    if (graphicsObject.PageScale != WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomFactor)
                     {
-                        using (Font nv = new Font(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Style))
+                        using (Font nv = new Font(WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.FontFamily, WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Size * graphicsObject.PageScale, WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont.Style))
                         {
                             //Draw continuation rung number at the coil
                             graphicsObject.DrawString(RungElement.PrevContinuationNo.ToString(), nv, backColorBrush, ReDefinedRectangle, stringFormat);
@@ -98,7 +99,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                     } else 
                     {
                         //Draw continuation rung number at the coil
-                        graphicsObject.DrawString(RungElement.PrevContinuationNo.ToString(), WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomRungFont, backColorBrush, ReDefinedRectangle, stringFormat);
+                        graphicsObject.DrawString(RungElement.PrevContinuationNo.ToString(), WindLDROptions.WindLDROptionsData.LadderPreferences.ZoomRungFont, backColorBrush, ReDefinedRectangle, stringFormat);
                     }
                 }
             }

@@ -2,6 +2,9 @@ using System;using System.Collections;using System.Collections.Generic;using Sys
 
 namespace WindLDR.Globals.Functions
 {
+    // The name this part gives to the operand setting data types.
+    using EnumOperandTagNumbers = WindLDR.Globals.Enums.EnumOperandSettingDataType;
+
     /// <summary>
     /// Generic and frequently used functions are handled here
     /// </summary>
@@ -504,23 +507,23 @@ namespace WindLDR.Globals.Functions
         public static int GetTagOperandForLogging(string dataType)
         {
             if (EnumOperandSettingDataType.DECW.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.DECW;
+                return (int)EnumOperandTagNumbers.DECW;
             else if (EnumOperandSettingDataType.DECL.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.DECL;
+                return (int)EnumOperandTagNumbers.DECL;
             else if (EnumOperandSettingDataType.DECI.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.DECI;
+                return (int)EnumOperandTagNumbers.DECI;
             else if (EnumOperandSettingDataType.DECD.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.DECD;
+                return (int)EnumOperandTagNumbers.DECD;
             else if (EnumOperandSettingDataType.DECF.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.DECF;
+                return (int)EnumOperandTagNumbers.DECF;
             else if (EnumOperandSettingDataType.HEXD.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.HEXW;
+                return (int)EnumOperandTagNumbers.HEXW;
             else if (EnumOperandSettingDataType.HEXW.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.HEXD;
+                return (int)EnumOperandTagNumbers.HEXD;
             else if (EnumOperandSettingDataType.BINB.ToString() == dataType)
-                return (int)EnumOperandSettingDataType.BINB;
+                return (int)EnumOperandTagNumbers.BINB;
             else if (EnumOperandSettingDataType.STRING.ToString() == dataType)
-                return(int)EnumOperandSettingDataType.STRING;
+                return(int)EnumOperandTagNumbers.STRING;
             // An unmatched data type gives 0.
             return 0;
         }

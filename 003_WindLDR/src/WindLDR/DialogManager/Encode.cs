@@ -22,6 +22,10 @@ namespace WindLDR.DialogManager
 	/// </summary>
 	public class Encode : Form
 	{
+        // Names this dialog gives to its instruction codes and to the symbol property of a used device.
+        static class EnumInstructionCode { public const int ENCO = Globals.Constants.CursorTypes.ENCO, DECO = Globals.Constants.CursorTypes.DECO; }
+        static class SymbolInfo { public const int USED = 2, BIT = 2; }
+
 		#region Private Variables
 		private int symbolTableId;
 		private int symbolSourceId;
@@ -319,7 +323,7 @@ namespace WindLDR.DialogManager
                     return;
                 }
 
-                if (iEnumInstructionCode == Convert.ToInt32(WindLDR.Globals.Constants.CursorTypes.ENCO))
+                if (iEnumInstructionCode == Convert.ToInt32(EnumInstructionCode.ENCO))
                 {
                     TextBox objTextBox = new TextBox();
                     objTextBox.Text = (this.numericUpDown.Value).ToString();
@@ -358,7 +362,7 @@ namespace WindLDR.DialogManager
 				if (!this.isSourceSymbol)
 				{
 					this.symbolSourceId = this.tagManager.AddNewSymbol(this.symbolTableId, this.txtSourceTagName.Text.ToString(),
-						String.Empty, this.txtSourceTagName.Text.ToString(), true, 2, EnumOperandFieldType.HWIO);
+						String.Empty, this.txtSourceTagName.Text.ToString(), true, (byte)SymbolInfo.USED, EnumOperandFieldType.HWIO);
 				}
 				else
 				{
@@ -374,7 +378,7 @@ namespace WindLDR.DialogManager
 				if (!this.isDestinationSymbol)
 				{
 					this.symbolDestinationId = this.tagManager.AddNewSymbol(this.symbolTableId, this.txtDestinationTagName.Text.ToString(),
-						String.Empty, this.txtDestinationTagName.Text.ToString(), true, 2, EnumOperandFieldType.HWIO);
+						String.Empty, this.txtDestinationTagName.Text.ToString(), true, (byte)SymbolInfo.USED, EnumOperandFieldType.HWIO);
 				}
 				else
 				{
@@ -397,7 +401,7 @@ namespace WindLDR.DialogManager
 				if (this.gbxBits.Visible)
 				{
 					this.tagManager.AddNewSymbol(this.symbolTableId, this.numericUpDown.Value.ToString(), 
-                        String.Empty, this.numericUpDown.Value.ToString(), false, 2, EnumOperandFieldType.HWIO);
+                        String.Empty, this.numericUpDown.Value.ToString(), false, (byte)SymbolInfo.BIT, EnumOperandFieldType.HWIO);
 					objOperandStruct.EnumOperandFieldType = EnumOperandFieldType.HWIO;
 					objOperandStruct.AllocationNumber = this.numericUpDown.Value.ToString();
 				}
@@ -512,10 +516,10 @@ namespace WindLDR.DialogManager
 				// Only ENCO shows the bit panel; any other code leaves its visibility unchanged.
 				switch (iEnumInstructionCode)
 				{
-                    case (int)WindLDR.Globals.Constants.CursorTypes.ENCO:
+                    case (int)EnumInstructionCode.ENCO:
 						gbxBits.Visible = true;
 						break;
-                    case (int)WindLDR.Globals.Constants.CursorTypes.DECO:
+                    case (int)EnumInstructionCode.DECO:
 						gbxBits.Visible = false;
 						break;
 				}
@@ -540,7 +544,7 @@ namespace WindLDR.DialogManager
 			// command it is read back through the symbol registered under that address; when no
 			// such symbol exists it falls back to 1. Convert.ToInt32 throws if the text is not a
 			// number.
-			if (this.iCommand == (int)WindLDR.Globals.Constants.CursorTypes.ENCO)
+			if (this.iCommand == (int)EnumInstructionCode.ENCO)
 			{
 				this.numericUpDown.Value = Convert.ToInt32(a_OperandStructList[0].AllocationNumber);
 			}

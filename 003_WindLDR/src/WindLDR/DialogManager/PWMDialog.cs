@@ -22,6 +22,9 @@ namespace WindLDR.DialogManager
 {
     public partial class PWMDialog : Form
     {
+        // The name this dialog gives to its instruction code.
+        static class SymbolReference { public const int PWM_Reference = Globals.Constants.CursorTypes.PWM; }
+
         #region enum or constant
         /// <summary>
         /// Indices must match the designer's column order: colFunction, colDR, colSetting,
@@ -105,7 +108,7 @@ namespace WindLDR.DialogManager
             this.tagManager = tagManager;
             this.symbolTableID = symbolTableID;
             GetSymbolRef = null;
-            this.Text = ConfigurationManager.Instance.GetInstructionName(Globals.Constants.CursorTypes.PWM)[0].ToString();
+            this.Text = ConfigurationManager.Instance.GetInstructionName((int)SymbolReference.PWM_Reference)[0].ToString();
 
             // Order matters. GenerateInstructionType fills itemPWM3 and itemPWM4. Setting
             // SelectedIndex in GenerateCompatibleMode then raises
@@ -486,7 +489,7 @@ namespace WindLDR.DialogManager
         #region Private void PWMDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         private void PWMDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement(Globals.Constants.CursorTypes.PWM);
+            HelperFunctions.ShowHelpOnRungElement((int)SymbolReference.PWM_Reference);
         }
         #endregion
 
@@ -497,7 +500,7 @@ namespace WindLDR.DialogManager
             // does.
             if (e.KeyCode == Keys.F1)
             {
-                HelperFunctions.ShowHelpOnRungElement(Globals.Constants.CursorTypes.PWM);
+                HelperFunctions.ShowHelpOnRungElement((int)SymbolReference.PWM_Reference);
             }
         }
         #endregion
@@ -754,7 +757,7 @@ namespace WindLDR.DialogManager
                 // reads the grid.
                 CommunicationData = new string[] { "100", "50", "0", "100000000", "-1", "-1", "0" };
 
-                HelperFunctions.AddEmptyOperandStruct(ref operandsList, Globals.Constants.CursorTypes.PWM);
+                HelperFunctions.AddEmptyOperandStruct(ref operandsList, (int)SymbolReference.PWM_Reference);
 
                 if ((string)cmbCompatibleMode.SelectedItem == XMLResourceManager.Default.GetMLString("FC6A_STANDARD_MODE"))
                 {
@@ -845,7 +848,7 @@ namespace WindLDR.DialogManager
                     }
                 }
 
-                GetSymbolRef(operandsList, Globals.Constants.CursorTypes.PWM, CommunicationData);
+                GetSymbolRef(operandsList, (int)SymbolReference.PWM_Reference, CommunicationData);
             }
         }
         #endregion
@@ -1275,7 +1278,7 @@ namespace WindLDR.DialogManager
             // and 3 for D1. Each failure switches to the device tab and focuses the box concerned.
             if (!HelperFunctions.CheckForBlankOperand(txtS1TagName)
                 || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtS1TagName)
-                || !HelperFunctions.ValidateOperands("PWM", (Globals.Constants.CursorTypes.PWM).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
+                || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 txtS1TagName.Focus();
@@ -1286,7 +1289,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(txtS2TagName)
                     || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtS2TagName)
-                    || !HelperFunctions.ValidateOperands("PWM", (Globals.Constants.CursorTypes.PWM).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
+                    || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
                 {
                     tabPulse.SelectedTab = pageDevice;
                     txtS2TagName.Focus();
@@ -1296,7 +1299,7 @@ namespace WindLDR.DialogManager
 
             if (!HelperFunctions.CheckForBlankOperand(txtD1TagName)
                 || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtD1TagName)
-                || !HelperFunctions.ValidateOperands("PWM", (Globals.Constants.CursorTypes.PWM).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
+                || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 txtD1TagName.Focus();
@@ -1305,7 +1308,7 @@ namespace WindLDR.DialogManager
 
             // This extra D1 check applies only when the platform reports EnumLastDigit.Zero.
             if (EnumLastDigit.Zero == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForPWM() &&
-                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand(Globals.Constants.CursorTypes.PWM, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
+                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
             {
                 HelperFunctions.ShowError(16, string.Empty, string.Empty);
                 txtD1TagName.Focus();

@@ -432,7 +432,7 @@ namespace WindLDR.DialogManager
         */
         private void SetupDialogBox()
         {
-            // Each alarm grid gets 8 rows. The loop below runs Items.NUM_OF_ALARMS times
+            // Each alarm grid gets 8 rows. The loop below runs MaxCountOfThereInDataGrid times
             // over these rows, so that constant must not exceed 8.
             grdWarningsCH0.Rows.Add(8);
             grdWarningsCH1.Rows.Add(8);
@@ -480,7 +480,7 @@ namespace WindLDR.DialogManager
             SetupCoolingMethodComboBox();
             SetupOutputTypeComboBox();
 
-            for (int i = 0; i < Items.NUM_OF_ALARMS; i++)
+            for (int i = 0; i < TemperatureModuleDialog.MaxCountOfThereInDataGrid; i++)
             {
                 UpdateAlarmSettingRowColor(TemperatureModuleDialog.Channel.CH0, i, GetAlarmType(grdWarningsCH0, i));
                 UpdateAlarmSettingRowColor(TemperatureModuleDialog.Channel.CH1, i, GetAlarmType(grdWarningsCH1, i));
@@ -590,31 +590,31 @@ namespace WindLDR.DialogManager
             {
                 grid.Rows.Add(18);
             }
-            grid.Rows[Row.PROGRAM_SETPOINT].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_SET_POINT_1");
-            grid.Rows[Row.PROGRAM_TIME].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_PRG_TIME");
-            grid.Rows[Row.PROGRAM_WAIT].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_PRG_WAIT");
-            grid.Rows[Row.PROGRAM_PROPORTIONAL].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_P_TERM_1");
-            grid.Rows[Row.PROGRAM_I_SETTING].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_I_TIME_1");
-            grid.Rows[Row.PROGRAM_D_SETTING].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_D_TIME_1");
-            grid.Rows[Row.PROGRAM_ARW].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_ARW_1");
-            grid.Rows[Row.PROGRAM_OUTPUT_RATE].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_OUT_RATE_LIMIT");
-            for (int i = 0; i < Items.NUM_OF_ALARMS; i++)
+            grid.Rows[grdRowNumberSetPoint1].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_SET_POINT_1");
+            grid.Rows[grdRowNumberPrgTime].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_PRG_TIME");
+            grid.Rows[grdRowNumberPrgWait].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_PRG_WAIT");
+            grid.Rows[grdRowNumberPterm_1].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_P_TERM_1");
+            grid.Rows[grdRowNumberItime_1].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_I_TIME_1");
+            grid.Rows[grdRowNumberDtime_1].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_D_TIME_1");
+            grid.Rows[grdRowNumberAWR_1].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_ARW_1");
+            grid.Rows[grdRowNumberOutLimit].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_OUT_RATE_LIMIT");
+            for (int i = 0; i < MaxCountOfThereInDataGrid; i++)
             {
                 // There is one alarm row per index. The label is numbered from 1 while the rows
                 // are numbered from 0.
-                grid.Rows[Row.PROGRAM_ALARM1 + i].Cells[Col.PATTERN].Value = string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_NO_PRESET"), i + 1);
+                grid.Rows[grdRowNumberWarnings + i].Cells[grdColumnNumberParamName].Value = string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_WARNINGS_NO_PRESET"), i + 1);
             }   
-            grid.Rows[Row.PROGRAM_OUT_HIGH_LIMIT].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_OUT_HIGH_LIMIT");
-            grid.Rows[Row.PROGRAM_OUT_LOW_LIMIT].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_OUT_LOW_LIMIT");
+            grid.Rows[grdRowNumberOutHighLimit].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_OUT_HIGH_LIMIT");
+            grid.Rows[grdRowNumberOutLowLimit].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_OUT_LOW_LIMIT");
             if (TemperatureModuleDialog.Channel.CH0 == channel)
             {
-                grid.Rows[Row.PROGRAM_COOL_P_BAND].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_COOLING_P_BAND_1");
-                grid.Rows[Row.PROGRAM_OVERLAP_DEADBAND].Cells[Col.PATTERN].Value = xmlResourceManager.GetMLString("TEMP_MODULE_COOLING_OVERLAP_1");
+                grid.Rows[grdRowNumberCoolingPband_1].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_COOLING_P_BAND_1");
+                grid.Rows[grdRowNumberOverLap_1].Cells[grdColumnNumberParamName].Value = xmlResourceManager.GetMLString("TEMP_MODULE_COOLING_OVERLAP_1");
             }
-            grid.Columns[Col.RANGE_COL].HeaderText = xmlResourceManager.GetMLString("TEMP_MODULE_PRG_RANGE");
+            grid.Columns[grdColumnNumberPrgRange].HeaderText = xmlResourceManager.GetMLString("TEMP_MODULE_PRG_RANGE");
             // Step columns follow the range column. The header number is the column index minus 2,
             // so the first step column after the range column must sit at index 3 to read "1".
-            for (int i = Col.RANGE_COL + 1; i <= Col.STEP_LAST; i++)
+            for (int i = grdColumnNumberPrgRange + 1; i <= grdColumnNumberPrgStepNum; i++)
             {
                 string headerName = string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_PRG_STEP_NO"), i - 2);
                 grid.Columns[i].HeaderText = headerName;
@@ -622,8 +622,8 @@ namespace WindLDR.DialogManager
             for (int i = 0; i < grid.Rows.Count; i++)
             {
                 // The name and range columns are shaded as non-editable labels.
-                grid.Rows[i].Cells[Col.PATTERN].Style.BackColor = System.Drawing.SystemColors.Control;
-                grid.Rows[i].Cells[Col.RANGE_COL].Style.BackColor = System.Drawing.SystemColors.Control;
+                grid.Rows[i].Cells[grdColumnNumberParamName].Style.BackColor = System.Drawing.SystemColors.Control;
+                grid.Rows[i].Cells[grdColumnNumberPrgRange].Style.BackColor = System.Drawing.SystemColors.Control;
             }
         }
 
@@ -636,9 +636,9 @@ namespace WindLDR.DialogManager
         {
             int block = 0;
             // Each step column maps to one block, counted up from each channel's top block. Column
-            // Col.STEP0 maps to block modulePrgTopBlock0 (CH0) and
+            // grdColumnNumberPrgStepNo1 maps to block modulePrgTopBlock0 (CH0) and
             // modulePrgTopBlock1 (CH1).
-            for (int col = Col.STEP0; col <= Col.STEP_LAST; col++)
+            for (int col = grdColumnNumberPrgStepNo1; col <= grdColumnNumberPrgStepNum; col++)
             {
                 SetBlockToProgramGrid(grdProgramCH0, col, blocks.GetBlockData(block + modulePrgTopBlock0), TemperatureModuleDialog.Channel.CH0);
                 SetBlockToProgramGrid(grdProgramCH1, col, blocks.GetBlockData(block + modulePrgTopBlock1), TemperatureModuleDialog.Channel.CH1);
@@ -656,20 +656,20 @@ namespace WindLDR.DialogManager
             if (IsInputWithDecimal(channel))
             {
                 // With decimal input, raw words are tenths. Example: 253 is shown as 25.3.
-                grid.Rows[Row.PROGRAM_SETPOINT].Cells[col].Value = (double)values[sblkProgSetPoint] * 0.1;
-                grid.Rows[Row.PROGRAM_WAIT].Cells[col].Value = (double)values[sblkProgWaitSetting] * 0.1;
-                for (int waringsCnt = 0; waringsCnt < Items.NUM_OF_ALARMS; waringsCnt++)
+                grid.Rows[grdRowNumberSetPoint1].Cells[col].Value = (double)values[sblkProgSetPoint] * 0.1;
+                grid.Rows[grdRowNumberPrgWait].Cells[col].Value = (double)values[sblkProgWaitSetting] * 0.1;
+                for (int waringsCnt = 0; waringsCnt < TemperatureModuleDialog.MaxCountOfThereInDataGrid; waringsCnt++)
                 {
-                    grid.Rows[Row.PROGRAM_ALARM1 + waringsCnt].Cells[col].Value = (double)values[sblkProgAWS1 + waringsCnt] * 0.1;
+                    grid.Rows[grdRowNumberWarnings + waringsCnt].Cells[col].Value = (double)values[sblkProgAWS1 + waringsCnt] * 0.1;
                 }
             }
             else
             {
-                grid.Rows[Row.PROGRAM_SETPOINT].Cells[col].Value = values[sblkProgSetPoint];
-                grid.Rows[Row.PROGRAM_WAIT].Cells[col].Value = values[sblkProgWaitSetting];
-                for (int waringsCnt = 0; waringsCnt < Items.NUM_OF_ALARMS; waringsCnt++)
+                grid.Rows[grdRowNumberSetPoint1].Cells[col].Value = values[sblkProgSetPoint];
+                grid.Rows[grdRowNumberPrgWait].Cells[col].Value = values[sblkProgWaitSetting];
+                for (int waringsCnt = 0; waringsCnt < TemperatureModuleDialog.MaxCountOfThereInDataGrid; waringsCnt++)
                 {
-                    grid.Rows[Row.PROGRAM_ALARM1 + waringsCnt].Cells[col].Value = values[sblkProgAWS1 + waringsCnt];
+                    grid.Rows[grdRowNumberWarnings + waringsCnt].Cells[col].Value = values[sblkProgAWS1 + waringsCnt];
                 }
             }
             // P term
@@ -677,36 +677,36 @@ namespace WindLDR.DialogManager
             {
                 if (IsInputWithDecimal(channel) || IsInputAnalog(channel))
                 {
-                    grid.Rows[Row.PROGRAM_PROPORTIONAL].Cells[col].Value = (double)values[sblkProgPterm] * 0.1;
+                    grid.Rows[grdRowNumberPterm_1].Cells[col].Value = (double)values[sblkProgPterm] * 0.1;
                 }
                 else
                 {
-                    grid.Rows[Row.PROGRAM_PROPORTIONAL].Cells[col].Value = values[sblkProgPterm];
+                    grid.Rows[grdRowNumberPterm_1].Cells[col].Value = values[sblkProgPterm];
                 }
             }
             else
             {
-                grid.Rows[Row.PROGRAM_PROPORTIONAL].Cells[col].Value = (double)values[sblkProgPterm] * 0.01;
+                grid.Rows[grdRowNumberPterm_1].Cells[col].Value = (double)values[sblkProgPterm] * 0.01;
             }
-            grid.Rows[Row.PROGRAM_TIME].Cells[col].Value = values[sblkProgSetTime];
-            grid.Rows[Row.PROGRAM_I_SETTING].Cells[col].Value = values[sblkProgItime];
-            grid.Rows[Row.PROGRAM_D_SETTING].Cells[col].Value = values[sblkProgDtime];
-            grid.Rows[Row.PROGRAM_ARW].Cells[col].Value = values[sblkProgAWR];
-            grid.Rows[Row.PROGRAM_OUTPUT_RATE].Cells[col].Value = values[sblkProgOutRateLimit];
-            grid.Rows[Row.PROGRAM_OUT_HIGH_LIMIT].Cells[col].Value = values[sblkProgOutLimitMax];
-            grid.Rows[Row.PROGRAM_OUT_LOW_LIMIT].Cells[col].Value = values[sblkProgOutLimitMin];
+            grid.Rows[grdRowNumberPrgTime].Cells[col].Value = values[sblkProgSetTime];
+            grid.Rows[grdRowNumberItime_1].Cells[col].Value = values[sblkProgItime];
+            grid.Rows[grdRowNumberDtime_1].Cells[col].Value = values[sblkProgDtime];
+            grid.Rows[grdRowNumberAWR_1].Cells[col].Value = values[sblkProgAWR];
+            grid.Rows[grdRowNumberOutLimit].Cells[col].Value = values[sblkProgOutRateLimit];
+            grid.Rows[grdRowNumberOutHighLimit].Cells[col].Value = values[sblkProgOutLimitMax];
+            grid.Rows[grdRowNumberOutLowLimit].Cells[col].Value = values[sblkProgOutLimitMin];
             if (TemperatureModuleDialog.Channel.CH0 == channel)
             {
                 // The cooling band is always in tenths. The overlap is raw for analog input and in
                 // tenths otherwise.
-                grid.Rows[Row.PROGRAM_COOL_P_BAND].Cells[col].Value = (double)values[sblkProgCPband] * 0.1;
+                grid.Rows[grdRowNumberCoolingPband_1].Cells[col].Value = (double)values[sblkProgCPband] * 0.1;
                 if (IsInputAnalog(channel))
                 {
-                    grid.Rows[Row.PROGRAM_OVERLAP_DEADBAND].Cells[col].Value = values[sblkProgOverlap];
+                    grid.Rows[grdRowNumberOverLap_1].Cells[col].Value = values[sblkProgOverlap];
                 }
                 else
                 {
-                    grid.Rows[Row.PROGRAM_OVERLAP_DEADBAND].Cells[col].Value = (double)values[sblkProgOverlap] * 0.1;
+                    grid.Rows[grdRowNumberOverLap_1].Cells[col].Value = (double)values[sblkProgOverlap] * 0.1;
                 }
             }
             // When heater alarms are off, the value has no grid row. It is kept in
@@ -717,12 +717,12 @@ namespace WindLDR.DialogManager
                 if (TemperatureModuleDialog.Channel.CH0 == channel)
                 {
                     // CH0:Alarm G Set Value
-                    grid.Rows[Row.PROGRAM_HEATER_ALARM].Cells[col].Value = (double)values[sblkProgHeaterAlarm] * 0.1;
+                    grid.Rows[grdRowNumberHeaterAlarm_1].Cells[col].Value = (double)values[sblkProgHeaterAlarm] * 0.1;
                 }
                 else
                 {
                     // CH1:Alarm G Set Value
-                    grid.Rows[Row.PROGRAM_HEATER_ALARM_CH1].Cells[col].Value = (double)values[sblkProgHeaterAlarm] * 0.1;
+                    grid.Rows[grdRowNumberOverLapOrHBandAlarm].Cells[col].Value = (double)values[sblkProgHeaterAlarm] * 0.1;
                 }
             }
             else
@@ -752,7 +752,7 @@ namespace WindLDR.DialogManager
             short[] values = null;
             // Each block is read, patched, then written back, so words not covered by the grid
             // keep their stored values.
-            for (int col = Col.STEP0; col <= Col.STEP_LAST; col++)
+            for (int col = grdColumnNumberPrgStepNo1; col <= grdColumnNumberPrgStepNum; col++)
             {
                 // CH0
                 values = blocks.GetBlockData(block + modulePrgTopBlock0);
@@ -776,9 +776,9 @@ namespace WindLDR.DialogManager
             short waitBandCHx = 0;
             // A cell that fails the range check falls back to the Block10 default for that word,
             // not to the block's prior value.
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_SETPOINT, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberSetPoint1, col, false))
             {
-                double value = GetProgramGridValue(channel, col, Row.PROGRAM_SETPOINT);
+                double value = GetProgramGridValue(channel, col, grdRowNumberSetPoint1);
                 if (IsInputWithDecimal(channel))
                 {
                     // This undoes the 0.1 display scaling. Example: 25.3 becomes 253 when
@@ -803,10 +803,10 @@ namespace WindLDR.DialogManager
         private void StepTimeInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short waitTime = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_TIME, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberPrgTime, col, false))
             {
                 // The cast truncates any fraction; the range check has already limited the value.
-                waitTime = (short)GetProgramGridValue(channel, col, Row.PROGRAM_TIME);
+                waitTime = (short)GetProgramGridValue(channel, col, grdRowNumberPrgTime);
             }
             else
             {
@@ -823,9 +823,9 @@ namespace WindLDR.DialogManager
         private void WaitSettingInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short waitSetting = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_WAIT, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberPrgWait, col, false))
             {
-                double value = GetProgramGridValue(channel, col, Row.PROGRAM_WAIT);
+                double value = GetProgramGridValue(channel, col, grdRowNumberPrgWait);
                 if (IsInputWithDecimal(channel))
                 {
                     value *= CoolingProportionalBandMax;
@@ -847,9 +847,9 @@ namespace WindLDR.DialogManager
         private void ProportionalBandInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short pTerm = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_PROPORTIONAL, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberPterm_1, col, false))
             {
-                double pTermValue = GetProgramGridValue (channel, col, Row.PROGRAM_PROPORTIONAL);
+                double pTermValue = GetProgramGridValue (channel, col, grdRowNumberPterm_1);
                 // Gain mode is scaled by 100, matching the 0.01 read. P-band mode is scaled only
                 // for decimal or analog input, matching the 0.1 read.
                 if ((int)ProportionSetOption.Gain_Setting == GetProportionalSelectionComboBox(channel).SelectedIndex)
@@ -877,9 +877,9 @@ namespace WindLDR.DialogManager
         private void IntegralTimeInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short iTime = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_I_SETTING, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberItime_1, col, false))
             {
-                iTime = (short)GetProgramGridValue(channel, col, Row.PROGRAM_I_SETTING);
+                iTime = (short)GetProgramGridValue(channel, col, grdRowNumberItime_1);
             }
             else
             {
@@ -896,9 +896,9 @@ namespace WindLDR.DialogManager
         private void DerivativeTimeInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short dTime = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_D_SETTING, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberDtime_1, col, false))
             {
-                dTime = (short)GetProgramGridValue(channel, col, Row.PROGRAM_D_SETTING);
+                dTime = (short)GetProgramGridValue(channel, col, grdRowNumberDtime_1);
             }
             else
             {
@@ -915,9 +915,9 @@ namespace WindLDR.DialogManager
         private void ARWInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short awr = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_ARW, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberAWR_1, col, false))
             {
-                awr = (short)GetProgramGridValue(channel, col, Row.PROGRAM_ARW);
+                awr = (short)GetProgramGridValue(channel, col, grdRowNumberAWR_1);
             }
             else
             {
@@ -934,9 +934,9 @@ namespace WindLDR.DialogManager
         private void OutputRateOfChangeInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short outRate = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_OUTPUT_RATE, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberOutLimit, col, false))
             {
-                outRate = (short)GetProgramGridValue(channel, col, Row.PROGRAM_OUTPUT_RATE);
+                outRate = (short)GetProgramGridValue(channel, col, grdRowNumberOutLimit);
             }
             else
             {
@@ -952,14 +952,14 @@ namespace WindLDR.DialogManager
         // */
         private void AlarmSettingInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
-            for (int waringsCnt = 0; waringsCnt < Items.NUM_OF_ALARMS; waringsCnt++)
+            for (int waringsCnt = 0; waringsCnt < TemperatureModuleDialog.MaxCountOfThereInDataGrid; waringsCnt++)
             {
                 short alarmSetting = 0;
-                if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_ALARM1 + waringsCnt, col, false))
+                if (CheckProgramGridCellValueRange(channel, grdRowNumberWarnings + waringsCnt, col, false))
                 {
                     // Each alarm row is checked on its own, so one bad cell falls back to its own
                     // default and the others are unaffected.
-                    double awsValue = GetProgramGridValue(channel, col, Row.PROGRAM_ALARM1 + waringsCnt);
+                    double awsValue = GetProgramGridValue(channel, col, grdRowNumberWarnings + waringsCnt);
                     if (IsInputWithDecimal(channel))
                     {
                         awsValue *= CoolingProportionalBandMax;
@@ -983,9 +983,9 @@ namespace WindLDR.DialogManager
         private void OutputHighLimitInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short outputLimit = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_OUT_HIGH_LIMIT, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberOutHighLimit, col, false))
             {
-                outputLimit = (short)GetProgramGridValue(channel, col, Row.PROGRAM_OUT_HIGH_LIMIT);
+                outputLimit = (short)GetProgramGridValue(channel, col, grdRowNumberOutHighLimit);
             }
             else
             {
@@ -1002,9 +1002,9 @@ namespace WindLDR.DialogManager
         private void OutputLowLimitInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short outputLimit = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_OUT_LOW_LIMIT, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberOutLowLimit, col, false))
             {
-                outputLimit = (short)GetProgramGridValue(channel, col, Row.PROGRAM_OUT_LOW_LIMIT);
+                outputLimit = (short)GetProgramGridValue(channel, col, grdRowNumberOutLowLimit);
             }
             else
             {
@@ -1021,11 +1021,11 @@ namespace WindLDR.DialogManager
         private void CoolingProportionalBandInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short cband = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_COOL_P_BAND, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberCoolingPband_1, col, false))
             {
                 // The cooling band is always stored in tenths, matching the unconditional 0.1
                 // read.
-                cband = (short)(GetProgramGridValue(channel, col, Row.PROGRAM_COOL_P_BAND) * CoolingProportionalBandMax);
+                cband = (short)(GetProgramGridValue(channel, col, grdRowNumberCoolingPband_1) * CoolingProportionalBandMax);
             }
             else
             {
@@ -1042,9 +1042,9 @@ namespace WindLDR.DialogManager
         private void OverlapInProgramGridToBlock(int col, short[] values, TemperatureModuleDialog.Channel channel)
         {
             short overlapData = 0;
-            if (CheckProgramGridCellValueRange(channel, Row.PROGRAM_OVERLAP_DEADBAND, col, false))
+            if (CheckProgramGridCellValueRange(channel, grdRowNumberOverLap_1, col, false))
             {
-                var overlapValue = GetProgramGridValue(channel, col, Row.PROGRAM_OVERLAP_DEADBAND);
+                var overlapValue = GetProgramGridValue(channel, col, grdRowNumberOverLap_1);
                 // Overlap is raw for analog input and scaled otherwise, mirroring the read path.
                 if (!IsInputAnalog(channel))
                 {
@@ -1071,9 +1071,9 @@ namespace WindLDR.DialogManager
             // 0 to HeaterAlarmMax, 0 is written instead of a default.
             if (heaterAlarmEnabled)
             {
-                if (CheckProgramGridCellValueRange(TemperatureModuleDialog.Channel.CH0, Row.PROGRAM_HEATER_ALARM, col, false))
+                if (CheckProgramGridCellValueRange(TemperatureModuleDialog.Channel.CH0, grdRowNumberHeaterAlarm_1, col, false))
                 {
-                    heaterAlarm = (short)(GetProgramGridValue(TemperatureModuleDialog.Channel.CH0, col, Row.PROGRAM_HEATER_ALARM) * CoolingProportionalBandMax);
+                    heaterAlarm = (short)(GetProgramGridValue(TemperatureModuleDialog.Channel.CH0, col, grdRowNumberHeaterAlarm_1) * CoolingProportionalBandMax);
                 }
                 else
                 {

@@ -62,6 +62,18 @@ namespace WindLDR.DialogManager
             public const int NUM_OF_ALARMS = 8;
         }
 
+        // The names the program grid part (TemperatureModuleDialog.4) gives to the same rows, columns and alarm count.
+        private const int grdRowNumberSetPoint1 = Row.PROGRAM_SETPOINT, grdRowNumberPrgTime = Row.PROGRAM_TIME,
+            grdRowNumberPrgWait = Row.PROGRAM_WAIT, grdRowNumberPterm_1 = Row.PROGRAM_PROPORTIONAL,
+            grdRowNumberItime_1 = Row.PROGRAM_I_SETTING, grdRowNumberDtime_1 = Row.PROGRAM_D_SETTING,
+            grdRowNumberAWR_1 = Row.PROGRAM_ARW, grdRowNumberOutLimit = Row.PROGRAM_OUTPUT_RATE,
+            grdRowNumberWarnings = Row.PROGRAM_ALARM1, grdRowNumberOutHighLimit = Row.PROGRAM_OUT_HIGH_LIMIT,
+            grdRowNumberOutLowLimit = Row.PROGRAM_OUT_LOW_LIMIT, grdRowNumberCoolingPband_1 = Row.PROGRAM_COOL_P_BAND,
+            grdRowNumberOverLap_1 = Row.PROGRAM_OVERLAP_DEADBAND, grdRowNumberHeaterAlarm_1 = Row.PROGRAM_HEATER_ALARM,
+            grdRowNumberOverLapOrHBandAlarm = Row.PROGRAM_HEATER_ALARM_CH1, grdColumnNumberParamName = Col.PATTERN,
+            grdColumnNumberPrgRange = Col.RANGE_COL, grdColumnNumberPrgStepNo1 = Col.STEP0,
+            grdColumnNumberPrgStepNum = Col.STEP_LAST, MaxCountOfThereInDataGrid = Items.NUM_OF_ALARMS;
+
         #endregion
 
         #region [ Program step block ]

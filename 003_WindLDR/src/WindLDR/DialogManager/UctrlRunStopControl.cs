@@ -16,6 +16,7 @@ using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.TagManager;
+using PLCTypeDependentFunctionalities = WindLDR.Globals.PLCTypeDependentFunctionalities;
 #endregion
 
 namespace WindLDR.DialogManager
@@ -43,7 +44,7 @@ namespace WindLDR.DialogManager
                 return;
             }
 
-            chkStartRunningImmediatelyWhenPowerOn.Visible = Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsStartRunningImmediatelyWhenPowerOn();
+            chkStartRunningImmediatelyWhenPowerOn.Visible = PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsStartRunningImmediatelyWhenPowerOn();
         }
 
         public void Initialize(ITagProvider tagProvider)
@@ -180,8 +181,8 @@ namespace WindLDR.DialogManager
 
             // The operand must lie in one of the two CPU-module input ranges, either IOREF-able or
             // not.
-            if (!Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetInputDeviceRangesForIOREFable().Contains(monitorOperand.AllocationNumber) &&
-                !Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetInputDeviceRangesForNotIOREFable().Contains(monitorOperand.AllocationNumber))
+            if (!PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetInputDeviceRangesForIOREFable().Contains(monitorOperand.AllocationNumber) &&
+                !PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetInputDeviceRangesForNotIOREFable().Contains(monitorOperand.AllocationNumber))
             {
                 MessageBox.Show(XMLResourceManager.Default.GetMLString("IDS_STOP_RESET_INPUT_MUST_BE_INPUT_ON_CPU_MODULE"), XMLResourceManager.Default.GetMLString("IDS_WINDLDR"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -203,7 +204,7 @@ namespace WindLDR.DialogManager
             chkBoxUseStopInput_CheckedChanged(null, null);
             chkBoxUseResetInput_CheckedChanged(null, null);
             // The heading text comes from a PLC-type-dependent resource ID.
-            lblRunStopSelectionAtKeepDataError.Text = XMLResourceManager.Default.GetMLString(Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetRunStopSelectionAtKeepDataErrorResourceID());
+            lblRunStopSelectionAtKeepDataError.Text = XMLResourceManager.Default.GetMLString(PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetRunStopSelectionAtKeepDataErrorResourceID());
         }
 
         private void chkBoxOperationSwitch_CheckedChanged(object sender, CheckBoxChangeEventArgs e)
