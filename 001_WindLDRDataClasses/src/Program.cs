@@ -2,6 +2,7 @@ using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.TagManager;
 using System.Collections.Generic;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.DataClasses
 {
@@ -479,13 +480,13 @@ namespace WindLDR.DataClasses
             Point point;
             // The initial document width is 10 rung-element widths with a fixed right power rail
             // and 2 widths without one, with a height of 10.
-            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
+            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
             {
-                point = new Point(((int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementWidth()) * 10, 10);
+                point = new Point(((int)WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementWidth()) * 10, 10);
             }
             else
             {
-                point = new Point(((int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementWidth()) * 2, 10);
+                point = new Point(((int)WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementWidth()) * 2, 10);
             }
             documentSize = new Size(point);
 
@@ -690,9 +691,9 @@ namespace WindLDR.DataClasses
         {
             IRung rung = new Rung(0);
             rung.StartAddress = rungArray.Count + 1 ;
-            if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
+            if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
             {
-                rung.SetLadderColumns(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo);
+                rung.SetLadderColumns(WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo);
             }
             rungArray.Add(rung);
 
@@ -1205,7 +1206,7 @@ namespace WindLDR.DataClasses
         public void AddContinuationLines(LadderEditorOperations op = LadderEditorOperations.PASTE | LadderEditorOperations.InsertOperation)
         {
             // Continuation lines apply only when the right power rail is at a fixed column count.
-            if(!WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
+            if(!WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed)
             {
                 return;
             }
@@ -1213,7 +1214,7 @@ namespace WindLDR.DataClasses
             {
                 IRung rung = rungArray[index];
                 var currentRungLines = rung.RungSize.Height;
-                var columns = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo;
+                var columns = WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo;
                 Point positionToContinue = new Point(0, 0);
                 // Only the current rung tracks the cursor through the reflow. Other rungs start
                 // from (0,0) and their position result is discarded.
@@ -1257,14 +1258,14 @@ namespace WindLDR.DataClasses
         {
             // When the rail is not fixed, 2 columns is the value passed to the removal.
             int columns = 2;
-            bool isRPRFixed = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed;
+            bool isRPRFixed = WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed;
             if (isRPRFixed)
             {
-                columns = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo;
+                columns = WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo;
                 // The fixed-rail flag is switched off while rungs are reflowed and restored at the
                 // end. Each rung's SetRPRInfo is called in both states so elements outside the
                 // fixed columns are laid out again.
-                WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed = false;
+                WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed = false;
                 //some rung elements may not come inside the required columns, so we need to make it back to the original column pattern
                 for (int index = 0; index < rungArray.Count; index++)
                 {
@@ -1295,7 +1296,7 @@ namespace WindLDR.DataClasses
                         // example, with 10 columns it goes to column 9.
                         if (isRPRFixed && positionToContinue.X >= rung.GetLadderColumns())
                         {
-                            positionToContinue = new Point(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1, positionToContinue.Y);
+                            positionToContinue = new Point(WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1, positionToContinue.Y);
                         }
 
                         rung.SetIsRungPartSelected(true, positionToContinue, positionToContinue);
@@ -1316,7 +1317,7 @@ namespace WindLDR.DataClasses
             // The preference is restored only if it was on at entry.
             if (isRPRFixed)
             {
-                WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed = true;
+                WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed = true;
                 //some rung elements may not come inside the required columns, so we need to make it back to the original pattern
                 for (int index = 0; index < rungArray.Count; index++)
                 {

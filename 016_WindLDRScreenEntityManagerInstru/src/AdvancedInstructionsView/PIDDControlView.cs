@@ -5,6 +5,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.Exceptions;
 using WindLDR.Globals.Objects;
 using WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
 {
     /// <summary>
@@ -27,7 +28,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
         {
             // Options are read from the global preferences once, so all of this draw call uses one
             // set of layout values.
-            WindLDR.Globals.WindLDROptions.LadderPreferences ladderPreference = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences;
+            WindLDROptions.LadderPreferences ladderPreference = WindLDROptions.WindLDROptionsData.LadderPreferences;
             Point upperLeft = GetUpperLeftPoint(RungElement, startPoint);
 
             // When the whole screen is not being redrawn, only the monitored value of a modified
@@ -51,12 +52,12 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                 int userDefinedMacroOffsetTopMargin = 0;
                 bool userDefinedMacroHasArgumentComment = false;
 
-                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences
+                if (WindLDROptions.WindLDROptionsData.LadderPreferences
                         .NeedsShowingUmacroArgumentComment(ProgramID))
                 {
                     // Example: 2 half-comment lines at an average character height of 12 push the
                     // operand comment down 24 pixels.
-                    userDefinedMacroOffsetTopMargin = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences
+                    userDefinedMacroOffsetTopMargin = WindLDROptions.WindLDROptionsData.LadderPreferences
                         .GetHalfCommentLinesPerCoil(ProgramID) * (int)ladderPreference.AvrageCharacterHeight;
                     userDefinedMacroHasArgumentComment = true;
                 }

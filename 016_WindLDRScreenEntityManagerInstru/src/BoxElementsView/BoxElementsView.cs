@@ -6,6 +6,7 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.BoxElements;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
 {
@@ -33,18 +34,18 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
         public override void DrawCoil(IRungElement rungElement, Graphics graphicsObject, Point upperLeft)
         {
             //Parenthesis - Coil border
-            var coilBorderTiltLength = System.Math.Max(3, (int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);//Initial tilt of 1/2 of the linewidth + 2px due to the curvature effect
+            var coilBorderTiltLength = System.Math.Max(3, (int)WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);//Initial tilt of 1/2 of the linewidth + 2px due to the curvature effect
             // Horizontal offset for the mnemonic text so it clears the tilt and half the line
             // width plus 3px margin.
-            var lineWidthOffset = (int)(coilBorderTiltLength + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth / 2 + 3);
+            var lineWidthOffset = (int)(coilBorderTiltLength + WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth / 2 + 3);
             //Coil height
-            var coilHeight = (int)System.Math.Ceiling(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
+            var coilHeight = (int)System.Math.Ceiling(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
 
             //Height of the vertical line = 
             //RightmostPoingDistanceBetweenBoxEleRungEleRows + _coilHeight(height of horizontal block adjacent to instruction's box) + (Rung Element Height) 
-            var rungHeight = (int)((rungElement.GetStartPosition(rungElement.GetNoOfInputPositions()).Y - rungElement.GetStartPosition(0).Y) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID));
+            var rungHeight = (int)((rungElement.GetStartPosition(rungElement.GetNoOfInputPositions()).Y - rungElement.GetStartPosition(0).Y) * WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID));
 
-            using (Pen linePen = new Pen(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
+            using (Pen linePen = new Pen(WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
             {
                 Point startPoint, endPoint;
 
@@ -52,7 +53,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
 
                 linePen.DashStyle = DashStyle.Solid;
                 linePen.StartCap = linePen.EndCap = LineCap.Square;
-                linePen.Width = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
+                linePen.Width = WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
 
                 #endregion
 
@@ -60,27 +61,27 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
                 //TOP-HORIZTONAL TRAILING LINE(Inclination)
                 for (int i = 0; i < rungElement.GetNoOfInputPositions(); i++)
                 {
-                    startPoint = new Point((int)(upperLeft.X * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight + (rungElement.GetStartPosition(i).Y - rungElement.GetStartPosition(0).Y) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID)) * GetDPIRatio(graphicsObject)));
-                    endPoint = new Point((int)((upperLeft.X + coilBorderTiltLength) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight + (rungElement.GetStartPosition(i).Y - rungElement.GetStartPosition(0).Y) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID)) * GetDPIRatio(graphicsObject)));
+                    startPoint = new Point((int)(upperLeft.X * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight + (rungElement.GetStartPosition(i).Y - rungElement.GetStartPosition(0).Y) * WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID)) * GetDPIRatio(graphicsObject)));
+                    endPoint = new Point((int)((upperLeft.X + coilBorderTiltLength) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight + (rungElement.GetStartPosition(i).Y - rungElement.GetStartPosition(0).Y) * WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID)) * GetDPIRatio(graphicsObject)));
                     graphicsObject.DrawLine(linePen, startPoint, endPoint);
                 }
 
                 //RIGHT PARENTHESIS
-                startPoint = new Point((int)((upperLeft.X + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth - coilBorderTiltLength) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight) * GetDPIRatio(graphicsObject)));
+                startPoint = new Point((int)((upperLeft.X + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth - coilBorderTiltLength) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight) * GetDPIRatio(graphicsObject)));
                 // With a one-pixel line width the right lead is lengthened by one pixel so it
                 // reaches the next element.
-                endPoint = new Point((int)((upperLeft.X + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight) * GetDPIRatio(graphicsObject)));
+                endPoint = new Point((int)((upperLeft.X + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHeight) * GetDPIRatio(graphicsObject)));
                 graphicsObject.DrawLine(linePen, startPoint, endPoint);
 
                 //BOTTOM-HORIZTONAL TRAILING LINE(Inclination)
-                var bottomLineY = (int)(upperLeft.Y + rungHeight + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight + 2 * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);
+                var bottomLineY = (int)(upperLeft.Y + rungHeight + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight + 2 * WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth);
                 // Skips the box entirely when its bottom is above the visible area.
                 if (bottomLineY > 0)
                 {
                     var boxLeftX = (int)((upperLeft.X + coilBorderTiltLength) * GetDPIRatio(graphicsObject));
                     var boxTopY = (int)(upperLeft.Y * GetDPIRatio(graphicsObject));
                     var boxRect = new Rectangle(boxLeftX, boxTopY,
-                        ((int)((upperLeft.X - coilBorderTiltLength + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth) * GetDPIRatio(graphicsObject))) - boxLeftX, ((int)(bottomLineY * GetDPIRatio(graphicsObject))) - boxTopY);
+                        ((int)((upperLeft.X - coilBorderTiltLength + WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth) * GetDPIRatio(graphicsObject))) - boxLeftX, ((int)(bottomLineY * GetDPIRatio(graphicsObject))) - boxTopY);
 
                     graphicsObject.DrawRectangle(linePen, boxRect);
                     // Instructions that cannot be simulated are shaded while simulating; the fill
@@ -103,7 +104,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.BoxElementsView
         {
             var upperLeft = GetUpperLeftPoint(RungElement, startPoint);
             // Shifts the box down past the comment lines shown above each coil.
-            upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
+            upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight));
 
             DrawCoil(RungElement, graphicsObject, upperLeft);
         }

@@ -6,6 +6,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals;
 using WindLDR.DataClasses.Instructions.LineElements;
 using WindLDR.Globals.WindLDROptions;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
 {
@@ -20,7 +21,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
         {
             //Upper left point of the rungelement
             Point upperLeftPointOfRungElement = GetUpperLeftPoint(RungElement, a_ptStartPoint);
-            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
+            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
             DrawCoil(a_GraphicsObject, upperLeftPoint);
         }
         /// <summary>
@@ -30,19 +31,19 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
         public void DrawCoil(Graphics a_GraphicsObject, Point a_ptUpperLeft)
         {
             //Drawing starts here
-            using (Pen aPen = new Pen(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
+            using (Pen aPen = new Pen(WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineColor))
             {
                 aPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 aPen.StartCap = System.Drawing.Drawing2D.LineCap.Square;
                 aPen.EndCap = System.Drawing.Drawing2D.LineCap.Square;
                 // The DpiX / DpiY factor keeps the line width right on devices whose horizontal
                 // and vertical resolutions differ.
-                aPen.Width = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (a_GraphicsObject.DpiX / a_GraphicsObject.DpiY);
+                aPen.Width = WindLDROptions.WindLDROptionsData.LadderPreferences.LadderLineWidth * (a_GraphicsObject.DpiX / a_GraphicsObject.DpiY);
 
 
-                int iHeightHalf = (int)Math.Ceiling(WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
+                int iHeightHalf = (int)Math.Ceiling(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight / 2.0);
                 //Width of the coil
-                int iWidth = (int)Math.Max(1, (RungElement.EndPosition.X - RungElement.GetStartPosition(0).X) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth );
+                int iWidth = (int)Math.Max(1, (RungElement.EndPosition.X - RungElement.GetStartPosition(0).X) * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth );
 
                 // Only the half-height is scaled in the start Y, while the end Y scales the whole
                 // sum. The two ends agree only when the DPI ratio is 1.

@@ -12,6 +12,7 @@ using WindLDR.Globals.WindLDROptions;
 
 using WindLDR.DataClasses;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDROptions = WindLDR.Globals.WindLDROptions;
 
 namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
 {
@@ -219,15 +220,15 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                         // With a fixed right power rail, operands that would pass the rail column
                         // wrap onto further rows. Each row holds RPRColumnNo - 1 coils. For
                         // example, with RPRColumnNo 10, operand 11 lands at column 2 of row 1.
-                        if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed && iRungStartX + iIndex >= WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo)
+                        if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed && iRungStartX + iIndex >= WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo)
                         {
                             // RPRColumnNo must be greater than 1 here, or the modulo divides by
                             // zero.
-                            iPosX = iIndex % (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1);
-                            iPosY = iIndex / (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1);
+                            iPosX = iIndex % (WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1);
+                            iPosY = iIndex / (WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1);
                         }
 
-                        LadderPreferences Preferences = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences;
+                        LadderPreferences Preferences = WindLDROptions.WindLDROptionsData.LadderPreferences;
                         float dpiRatio = GetDPIRatio(graphicsObject);
 
                         // Builds the text box under the coil for a given extra vertical offset, so
@@ -236,7 +237,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                         {
                             Point argPointToDisplayValue =
                                 new Point(ptUpperLeafCoil.X + iPosX * (int)(Preferences.CoilWidth + Preferences.LadderLineWidth)
-                                    , ptUpperLeafCoil.Y + (int)Preferences.CoilHeight + (int)Preferences.AvrageCharacterHeight - 1 + iPosY * (int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ProgramID) - (int)Preferences.LadderLineWidth + argOffsetY);
+                                    , ptUpperLeafCoil.Y + (int)Preferences.CoilHeight + (int)Preferences.AvrageCharacterHeight - 1 + iPosY * (int)WindLDROptions.WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ProgramID) - (int)Preferences.LadderLineWidth + argOffsetY);
 
                             Rectangle rectToDisplayValue = new Rectangle(
                                 (argPointToDisplayValue.X + (int)Preferences.LadderLineWidth - 1) * (int)dpiRatio
@@ -326,7 +327,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                             // The value area sits below the comment lines, so the point is shifted
                             // by comment lines times the character height, the same offset the
                             // full draw uses.
-                            upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
+                            upperLeft = new Point(upperLeft.X, (int)(upperLeft.Y + (WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
                             MonitorSimulateCoil(rungElement, graphicsObject, upperLeft, true);
                             break;
                     }
@@ -342,9 +343,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
             //Upper left point of the rungelement
             Point upperLeftPointOfRungElement = GetUpperLeftPoint(RungElement, startPoint);
             // The symbol goes below the comment lines and the coil body, hence both offsets.
-            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
+            Point upperLeftPoint = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
             //Draw the symbol
-            DisplaySymbol(graphicsObject, RungElement, new Point(upperLeftPoint.X, (int)(upperLeftPoint.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight))));
+            DisplaySymbol(graphicsObject, RungElement, new Point(upperLeftPoint.X, (int)(upperLeftPoint.Y + (WindLDROptions.WindLDROptionsData.LadderPreferences.CoilHeight))));
         }
 
         /// <summary>
@@ -370,26 +371,26 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                     // When argument comments are shown, the comment area is split in half. The
                     // real device's comment goes in the top half and the operand's own comment in
                     // the bottom half.
-                    if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.NeedsShowingUmacroArgumentComment(this.ProgramID))
+                    if (WindLDROptions.WindLDROptionsData.LadderPreferences.NeedsShowingUmacroArgumentComment(this.ProgramID))
                     {
-                        comentHeightOffset = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetHalfCommentLinesPerCoil(this.ProgramID) * (int)WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
+                        comentHeightOffset = WindLDROptions.WindLDROptionsData.LadderPreferences.GetHalfCommentLinesPerCoil(this.ProgramID) * (int)WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight;
                         isShowMinorLabel = true;
                     }
 
                     if (isShowMinorLabel && this.IsConvertFromAxxxToRealDeviceForUserDefinedMacro(RungElement.GetOperand(iIndex)))
                     {
                         string majorLabel =  symbolTable.GetComment(symbolTable.GetTagName(RungElement.GetOperand(iIndex).ArgNoOfUmacroRealDevice));
-                        DisplayComment(graphicsObject, RungElement, new Point((int)(upperLeftPointOfRungElement.X + iIndex * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth), upperLeftPointOfRungElement.Y), majorLabel, WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.UserDefinedMacroColor);
+                        DisplayComment(graphicsObject, RungElement, new Point((int)(upperLeftPointOfRungElement.X + iIndex * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth), upperLeftPointOfRungElement.Y), majorLabel, WindLDROptions.WindLDROptionsData.LadderPreferences.UserDefinedMacroColor);
                     }
 
                     string minorLabel = symbolTable.GetComment(RungElement.GetOperand(iIndex).AllocationNumber);
-                    DisplayComment(graphicsObject, RungElement, new Point((int)(upperLeftPointOfRungElement.X + iIndex * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth), upperLeftPointOfRungElement.Y + comentHeightOffset), minorLabel);
+                    DisplayComment(graphicsObject, RungElement, new Point((int)(upperLeftPointOfRungElement.X + iIndex * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth), upperLeftPointOfRungElement.Y + comentHeightOffset), minorLabel);
                 };
             for (int iIndex = 0; iIndex < iNoOfOperands; iIndex++)
             {
                 // This matches the RPRColumnNo - 1 coils-per-row limit used when wrapping values.
-                if (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed &&
-                    iIndex >= (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1))
+                if (WindLDROptions.WindLDROptionsData.LadderPreferences.IsRPRFixed &&
+                    iIndex >= (WindLDROptions.WindLDROptionsData.LadderPreferences.RPRColumnNo - 1))
                 {
                     //No need to draw the comment if the operand cannot be displayed in the current page width
                     continue;
@@ -398,7 +399,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                 drawOperand(iIndex);
             }
 
-            upperLeftPointOfRungElement = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
+            upperLeftPointOfRungElement = new Point(upperLeftPointOfRungElement.X, (int)(upperLeftPointOfRungElement.Y + (WindLDROptions.WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(this.ProgramID) * WindLDROptions.WindLDROptionsData.LadderPreferences.AvrageCharacterHeight)));
 
             if (!isRungCommented)
             {

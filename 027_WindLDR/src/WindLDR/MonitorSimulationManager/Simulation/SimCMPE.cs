@@ -7,6 +7,9 @@ using System.Globalization;
 using WindLDR.Globals;
 using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using Enums = WindLDR.Globals.Enums;
+using Functions = WindLDR.Globals.Functions;
+using PLCTypeDependentFunctionalities = WindLDR.Globals.PLCTypeDependentFunctionalities;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
@@ -45,7 +48,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				case 1334:
 					// On PLCs that support it, internal relays 8150, 8151 and 8152 receive the
 					// greater, equal and less flags, but only for this comparison type.
-					if (Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsSpecialInternalRelayForCMPInstructions())
+					if (PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsSpecialInternalRelayForCMPInstructions())
 					{
 						a_SimPLC.WriteBitOperand(Globals.Enums.EnumOperandTypes.InternalRelay, 8150, (comparer.Compare(lhs, rhs) > 0));
 						a_SimPLC.WriteBitOperand(Globals.Enums.EnumOperandTypes.InternalRelay, 8151, (comparer.Compare(lhs, rhs) == 0));
@@ -101,16 +104,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 				{
 					// BCD 16-bit values are compared as unsigned words, and signed values are
 					// compared after a cast to Int16.
-					case Globals.Enums.EnumDataTypes.BCD_BIN16:
-					case Globals.Enums.EnumDataTypes.SIGNED_BIN16:
+					case Enums.EnumDataTypes.BCD_BIN16:
+					case Enums.EnumDataTypes.SIGNED_BIN16:
 						ipOperandDReg = ipOperand1Reg = ipOperand2Reg = 1;
 
-						ushort usData1 = Get16BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.UnknownToken);
-						ushort usData2 = Get16BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.UnknownToken);
+						ushort usData1 = Get16BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						ushort usData2 = Get16BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
 
 						bool blnChangeStationBCD16 = false;
 
-						if (m_Parameter.DataType == Globals.Enums.EnumDataTypes.BCD_BIN16)
+						if (m_Parameter.DataType == Enums.EnumDataTypes.BCD_BIN16)
 						{
 							blnChangeStationBCD16 = Compare<ushort>(usData1, usData2, m_Parameter.CoilType, a_SimPLC);
 						}
@@ -140,18 +143,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 						break;
 
-					case Globals.Enums.EnumDataTypes.BIN32:
-					case Globals.Enums.EnumDataTypes.SIGNED_BIN32:
+					case Enums.EnumDataTypes.BIN32:
+					case Enums.EnumDataTypes.SIGNED_BIN32:
 						ipOperand1Reg = ipOperand2Reg = 2;
 						// The destination is a bit, so it advances by one bit via
 						// IncrementOperand, not by a word.
 						ipOperandDReg = 1;
 
-						uint uiData1_32 = Get32BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.UnknownToken);
-						uint uiData2_32 = Get32BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.UnknownToken);
+						uint uiData1_32 = Get32BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						uint uiData2_32 = Get32BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
 						bool blnChangeStationBin32 = false;
 
-						if (m_Parameter.DataType == Globals.Enums.EnumDataTypes.BIN32)
+						if (m_Parameter.DataType == Enums.EnumDataTypes.BIN32)
 						{
 							blnChangeStationBin32 = Compare<uint>(uiData1_32, uiData2_32, m_Parameter.CoilType, a_SimPLC);
 						}
@@ -181,15 +184,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						ipOperand1Reg = ipOperand2Reg = 2;
 						ipOperandDReg = 1;
 
-						uint uiData1Float32 = Get32BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.UnknownToken);
-						uint uiData2Float32 = Get32BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.UnknownToken);
+						uint uiData1Float32 = Get32BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						uint uiData2Float32 = Get32BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
 
 						float fData1 = BitConverter.ToSingle(BitConverter.GetBytes(uiData1Float32), 0);
 						float fData2 = BitConverter.ToSingle(BitConverter.GetBytes(uiData2Float32), 0);
 
 						// An invalid float raises error 28 and leaves the destination bit
 						// unwritten for this repeat.
-						if (!Globals.Functions.GlobalFunctions.IsValidFloatValue(fData1) || !Globals.Functions.GlobalFunctions.IsValidFloatValue(fData2))
+						if (!Functions.GlobalFunctions.IsValidFloatValue(fData1) || !Functions.GlobalFunctions.IsValidFloatValue(fData2))
 							a_SimPLC.UserProgramExecutionEror(28);
 						else
 						{

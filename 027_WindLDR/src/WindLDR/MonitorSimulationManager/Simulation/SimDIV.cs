@@ -73,22 +73,22 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 switch( m_Parameter.DataType )
                 {
                 case Globals.Enums.EnumDataTypes.Word:
-                case Globals.Enums.EnumDataTypes.Enum_INT16:
+                case Enums.EnumDataTypes.Enum_INT16:
                     iDst1Increment = iSrc2Increment = iSrc1Increment = 1;
-                    UInt16 usInSrc1 = Get16BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
-                    UInt16 usInSrc2 = Get16BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
+                    UInt16 usInSrc1 = Get16BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                    UInt16 usInSrc2 = Get16BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
 
                     // On division by zero the quotient is set to source 1 and the remainder to 0,
                     // and both are still written after the error is raised.
                     if( usInSrc2 == 0 )
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.DIVISION_BY_ZERO);
+                        a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.DIVISION_BY_ZERO);
                         mrResult.ll64BitValue        = (UInt32)usInSrc1;
                         mrResultRemain.ll64BitValue  = 0;
                     } 
 
-                    else if( m_Parameter.DataType == Globals.Enums.EnumDataTypes.Enum_INT16 )
+                    else if( m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT16 )
                     {
                         Int16 sInSrc1 = (Int16)usInSrc1;
                         Int16 sInSrc2 = (Int16)usInSrc2;
@@ -103,7 +103,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // and the repeat increments still apply.
                         if (!GlobalFunctions.WithinValidRange<Int16>(mrResult.ll64BitValue))
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.DIVISION_OVERFLOW);
+                            a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.DIVISION_OVERFLOW);
                             break;
                         }
                     }
@@ -117,25 +117,25 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                     // Only the low 16 bits of the shared MathResult storage are written, which
                     // truncates the 64-bit result to the operand width.
-                    Set16BitValue(mopDest1, mrResult.value16Bit.usLowLow16Bit, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
-                    Set16BitValue(mopDest1Mod, mrResultRemain.value16Bit.usLowLow16Bit, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                    Set16BitValue(mopDest1, mrResult.value16Bit.usLowLow16Bit, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                    Set16BitValue(mopDest1Mod, mrResultRemain.value16Bit.usLowLow16Bit, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                     break;
              
-                case Globals.Enums.EnumDataTypes.Enum_DWORD:
-                case Globals.Enums.EnumDataTypes.Enum_INT32:
+                case Enums.EnumDataTypes.Enum_DWORD:
+                case Enums.EnumDataTypes.Enum_INT32:
                     iDst1Increment = iSrc2Increment = iSrc1Increment = 2;
-                    UInt32 uiInSrc1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
-                    UInt32 uiInSrc2 = Get32BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
+                    UInt32 uiInSrc1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                    UInt32 uiInSrc2 = Get32BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
                     if( uiInSrc2 == 0 )
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.DIVISION_BY_ZERO);
+                        a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.DIVISION_BY_ZERO);
                         // Division by zero mirrors the 16-bit case: the quotient becomes source 1
                         // and the remainder becomes 0.
                         mrResult.ll64BitValue        = uiInSrc1;
                         mrResultRemain.ll64BitValue  = 0;
                     } 
-                    else if( m_Parameter.DataType == Globals.Enums.EnumDataTypes.Enum_INT32 ) 
+                    else if( m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT32 ) 
                     {
                         Int32 iInSrc1 = (Int32)uiInSrc1;
                         Int32 iInSrc2 = (Int32)uiInSrc2;
@@ -147,7 +147,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // both writes.
                         if (!GlobalFunctions.WithinValidRange<Int32>(mrResult.ll64BitValue))
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.DIVISION_OVERFLOW);
+                            a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.DIVISION_OVERFLOW);
                             break;
                         }
                     }
@@ -159,15 +159,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
 
 
-                    Set32BitValue(mopDest1, mrResult.value32Bit.uiLow32Bit, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
-                    Set32BitValue(mopDest1Mod, mrResultRemain.value32Bit.uiLow32Bit, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                    Set32BitValue(mopDest1, mrResult.value32Bit.uiLow32Bit, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                    Set32BitValue(mopDest1Mod, mrResultRemain.value32Bit.uiLow32Bit, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                     break;
                 
-                case Globals.Enums.EnumDataTypes.Enum_REAL32:
+                case Enums.EnumDataTypes.Enum_REAL32:
                     iDst1Increment = iSrc2Increment = iSrc1Increment = 2;
 
-                    UInt32 uiSource1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
-                    UInt32 uiSource2 = Get32BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
+                    UInt32 uiSource1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                    UInt32 uiSource2 = Get32BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
                     float flSrc1 = BitConverter.ToSingle(BitConverter.GetBytes(uiSource1),0);
                     float flSrc2 = BitConverter.ToSingle(BitConverter.GetBytes(uiSource2),0);
@@ -176,7 +176,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // without writing the destination.
                     if( !GlobalFunctions.IsValidFloatValue(flSrc1) || !GlobalFunctions.IsValidFloatValue(flSrc2))
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NOT_A_NUMBER);
+                        a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NOT_A_NUMBER);
                         break;
                     }
 
@@ -186,7 +186,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // and positive infinity for anything else, whatever the sign of source 1.
                     if (flSrc2 == 0.0F)
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.REAL_DIVISION_BY_ZERO);
+                        a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.REAL_DIVISION_BY_ZERO);
                         if (flSrc1 == 0.0F)
                         {
                             flResult = float.NaN;
@@ -215,7 +215,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         iResult = 0;
                     }
 
-                    Set32BitValue(mopDest1, iResult, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                    Set32BitValue(mopDest1, iResult, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                     break;
                 }
 

@@ -46,7 +46,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // For the WrdExtrDVIn destination the byte order is swapped. Example: 0x1234
                 // writes 0x34 to the first word and 0x12 to the second; other destinations write
                 // 0x12 then 0x34.
-                if ( mopDest1.OperandType == Globals.Enums.EnumOperandTypes.WrdExtrDVIn )
+                if ( mopDest1.OperandType == Enums.EnumOperandTypes.WrdExtrDVIn )
                 {
                     usSrcLow    = (UInt16)((usInSrc1 >> 8) & 0xFF);
                     usSrcHigh   = (UInt16)(usInSrc1 & 0xFF);
@@ -57,11 +57,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     usSrcHigh   = (UInt16)((usInSrc1 >> 8) & 0xFF);
                 }
 
-                Set16BitValue(mopDest1, usSrcHigh, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
+                Set16BitValue(mopDest1, usSrcHigh, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
                 // The destination operand itself is advanced by one word, so it points at the
                 // second word once this call returns.
                 mopDest1.IncrementWordAddress(1);
-                Set16BitValue(mopDest1, usSrcLow, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                Set16BitValue(mopDest1, usSrcLow, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                 
                 break;
 
@@ -77,7 +77,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 // For WrdExtrDTIn, the first word's low byte becomes the high byte of the result.
                 // Example: 0x0012 and 0x0034 give 0x1234, and other destinations give 0x3412.
-                if (mopDest1.OperandType == Globals.Enums.EnumOperandTypes.WrdExtrDTIn)
+                if (mopDest1.OperandType == Enums.EnumOperandTypes.WrdExtrDTIn)
                 {
                     usDestLow = (UInt16)(usInSrcLow & 0xFF);
                     usDestHigh = (UInt16)(usInSrcHigh & 0xFF);
@@ -90,7 +90,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 UInt16 usDest = GlobalFunctions.MakeWord((byte)usDestHigh, (byte)usDestLow);
 
-                Set16BitValue(mopDest1, usDest, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                Set16BitValue(mopDest1, usDest, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                 break;
             }
 

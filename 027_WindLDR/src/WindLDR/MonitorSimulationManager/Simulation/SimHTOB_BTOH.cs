@@ -39,7 +39,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch( m_Parameter.DataType )
             {
                 case Globals.Enums.EnumDataTypes.Word:
-                    UInt16 usInSrc1 = Get16BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
+                    UInt16 usInSrc1 = Get16BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
                     if (m_Parameter.CoilType == PLCHexCodes.HTOB)
                     {
@@ -48,7 +48,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // destination is left unchanged.
                         if (iOut == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.HEX_TO_BCD_ERROR);
+                            a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.HEX_TO_BCD_ERROR);
                             return;
                         }
                     }
@@ -57,17 +57,17 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         iOut = GlobalFunctions.BCDToHex(usInSrc1, 4);
                         if (iOut == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.BCD_TO_HEX_ERROR);
+                            a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.BCD_TO_HEX_ERROR);
                             return;
                         }
                     }
 
                     UInt16 usOut = (UInt16)iOut;
-                    Set16BitValue(mopDest1, usOut, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
+                    Set16BitValue(mopDest1, usOut, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
                     break;
 
-                case Globals.Enums.EnumDataTypes.Enum_DWORD:
-                    UInt32 uiInSrc1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
+                case Enums.EnumDataTypes.Enum_DWORD:
+                    UInt32 uiInSrc1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
                     if (m_Parameter.CoilType == PLCHexCodes.HTOB)
                     {
@@ -76,7 +76,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         iOut = GlobalFunctions.HexToBCD(uiInSrc1, 8);
                         if (iOut == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.HEX_TO_BCD_ERROR);
+                            a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.HEX_TO_BCD_ERROR);
                             return;
                         }
                     }
@@ -85,13 +85,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         iOut = GlobalFunctions.BCDToHex(uiInSrc1, 8);
                         if (iOut == -1)
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.BCD_TO_HEX_ERROR);
+                            a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.BCD_TO_HEX_ERROR);
                             return;
                         }
                     }
 
                     UInt32 uiOut = (UInt32)iOut;
-                    Set32BitValue(mopDest1, uiOut, a_SimPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
+                    Set32BitValue(mopDest1, uiOut, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
                     break;
            } 
         }

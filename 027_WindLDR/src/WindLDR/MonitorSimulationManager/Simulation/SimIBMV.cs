@@ -40,23 +40,23 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // A missing offset operand or a high-speed counter operand is treated as an offset of
             // 0.
-            if( mopSource2.OperandType != Globals.Enums.EnumOperandTypes.NoOperand && mopSource2.OperandType != Globals.Enums.EnumOperandTypes.Counter_HIGH_SPEED)
-                iSource2 =  (Int32)Get16BitValue(mopSource2, m_Parameter.DataType, a_SimPLC,Globals.Enums.EnumOperandTypes.Constant );
+            if( mopSource2.OperandType != Enums.EnumOperandTypes.NoOperand && mopSource2.OperandType != Enums.EnumOperandTypes.Counter_HIGH_SPEED)
+                iSource2 =  (Int32)Get16BitValue(mopSource2, m_Parameter.DataType, a_SimPLC,Enums.EnumOperandTypes.Constant );
 
-            if( mopSource4.OperandType != Globals.Enums.EnumOperandTypes.NoOperand && mopSource4.OperandType != Globals.Enums.EnumOperandTypes.Counter_HIGH_SPEED )
-                iSource4 = (Int32)Get16BitValue(mopSource4, m_Parameter.DataType, a_SimPLC, Globals.Enums.EnumOperandTypes.Constant );
+            if( mopSource4.OperandType != Enums.EnumOperandTypes.NoOperand && mopSource4.OperandType != Enums.EnumOperandTypes.Counter_HIGH_SPEED )
+                iSource4 = (Int32)Get16BitValue(mopSource4, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
             // The starting offsets are checked before any bit is written; a constant source 1
             // needs no range check.
-            if( mopSource1.OperandType != Globals.Enums.EnumOperandTypes.DividbleShift_BIT_CONSTANT && !mopSource1.IsValidOperandRange( Globals.Enums.EnumDataTypes.DontCare, iSource2 )) 
+            if( mopSource1.OperandType != Enums.EnumOperandTypes.DividbleShift_BIT_CONSTANT && !mopSource1.IsValidOperandRange( Enums.EnumDataTypes.DontCare, iSource2 )) 
             {
-                a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);  
+                a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);  
                 return;
             }
 
-            if( !mopSource3.IsValidOperandRange( Globals.Enums.EnumDataTypes.DontCare, iSource4 )) 
+            if( !mopSource3.IsValidOperandRange( Enums.EnumDataTypes.DontCare, iSource4 )) 
             {
-                a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);  
+                a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);  
                 return;
             }
 
@@ -70,14 +70,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 bool    bVal        = false;
                 Int32   iReplaceInc = iSource2;
 
-                if( mopSource1.OperandType != Globals.Enums.EnumOperandTypes.DividbleShift_BIT_CONSTANT )
+                if( mopSource1.OperandType != Enums.EnumOperandTypes.DividbleShift_BIT_CONSTANT )
                 {
 
                     if( m_Parameter.m_RepS1 == true )
                     {
-                        if( !mopSource1.IsValidOperandRange( Globals.Enums.EnumDataTypes.DontCare, iSource2 + i ))
+                        if( !mopSource1.IsValidOperandRange( Enums.EnumDataTypes.DontCare, iSource2 + i ))
                         {
-                            a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);  
+                            a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);  
                             return;
                         }
 
@@ -107,9 +107,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 if (m_Parameter.m_RepD1 == true)
                 {
-                    if (!mopSource3.IsValidOperandRange(Globals.Enums.EnumDataTypes.DontCare, iSource4 + i))
+                    if (!mopSource3.IsValidOperandRange(Enums.EnumDataTypes.DontCare, iSource4 + i))
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);
+                        a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.INVALID_OPERAND_RANGE);
                         return;
                     }
                     iReplaceInc = iSource4 + i;

@@ -40,10 +40,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (m_Parameter.DataType)
             {
                 case Globals.Enums.EnumDataTypes.Word:
-                case Globals.Enums.EnumDataTypes.Enum_INT16:
-                    UInt16 usSource1 = Get16BitValue(mopSource1, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
-                    UInt16 usSource2 = Get16BitValue(mopSource2, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
-                    UInt16 usSource3 = Get16BitValue(mopSource3, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
+                case Enums.EnumDataTypes.Enum_INT16:
+                    UInt16 usSource1 = Get16BitValue(mopSource1, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
+                    UInt16 usSource2 = Get16BitValue(mopSource2, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
+                    UInt16 usSource3 = Get16BitValue(mopSource3, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
 
                     if (m_Parameter.DataType == Globals.Enums.EnumDataTypes.Word)
                     {
@@ -57,13 +57,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     SetOneBitValue(mopDest1, bResult, simulatorPLC);
                     break;
 
-                case Globals.Enums.EnumDataTypes.Enum_DWORD:
-                case Globals.Enums.EnumDataTypes.Enum_INT32:
-                    UInt32 uiSource1 = Get32BitValue(mopSource1, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
-                    UInt32 uiSource2 = Get32BitValue(mopSource2, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
-                    UInt32 uiSource3 = Get32BitValue(mopSource3, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
+                case Enums.EnumDataTypes.Enum_DWORD:
+                case Enums.EnumDataTypes.Enum_INT32:
+                    UInt32 uiSource1 = Get32BitValue(mopSource1, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
+                    UInt32 uiSource2 = Get32BitValue(mopSource2, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
+                    UInt32 uiSource3 = Get32BitValue(mopSource3, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
 
-                    if (Globals.Enums.EnumDataTypes.Enum_DWORD == m_Parameter.DataType)
+                    if (Enums.EnumDataTypes.Enum_DWORD == m_Parameter.DataType)
                     {
                         bResult = this.IntervalCompare(uiSource1, uiSource2, uiSource3, simulatorPLC);
                     }
@@ -75,10 +75,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     SetOneBitValue(mopDest1, bResult, simulatorPLC);
                     break;
 
-                case Globals.Enums.EnumDataTypes.Enum_REAL32:
-                    UInt32 uiRealSource1 = Get32BitValue(mopSource1, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
-                    UInt32 uiRealSource2 = Get32BitValue(mopSource2, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
-                    UInt32 uiRealSource3 = Get32BitValue(mopSource3, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
+                case Enums.EnumDataTypes.Enum_REAL32:
+                    UInt32 uiRealSource1 = Get32BitValue(mopSource1, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
+                    UInt32 uiRealSource2 = Get32BitValue(mopSource2, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
+                    UInt32 uiRealSource3 = Get32BitValue(mopSource3, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
 
                     float flRealSource1 = BitConverter.ToSingle(BitConverter.GetBytes(uiRealSource1), 0);
                     float flRealSource2 = BitConverter.ToSingle(BitConverter.GetBytes(uiRealSource2), 0);
@@ -94,7 +94,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
                     else
                     {
-                        simulatorPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NOT_A_NUMBER);
+                        simulatorPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NOT_A_NUMBER);
                     }
 
                     break;
@@ -117,16 +117,16 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (PLCTypeDependentFunctionality.Instance.SupportsSpecialInternalRelayForCMPInstructions())
             {
-                simulatorPLC.WriteOneBitOperand(Globals.Enums.EnumOperandTypes.MONITOR_SPECIAL_INTERNAL_RELAY, RelayFunctions.SPECIAL_RELAY_COMPGE_GREATER, bIsEqChkFlg);
-                simulatorPLC.WriteOneBitOperand(Globals.Enums.EnumOperandTypes.MONITOR_SPECIAL_INTERNAL_RELAY, RelayFunctions.SPECIAL_RELAY_COMPGE_EQUAL, bIsEqualOut);
-                simulatorPLC.WriteOneBitOperand(Globals.Enums.EnumOperandTypes.MONITOR_SPECIAL_INTERNAL_RELAY, RelayFunctions.SPECIAL_RELAY_COMPGE_NOT_EUQAL, bIsGtChkFlg);
+                simulatorPLC.WriteOneBitOperand(Enums.EnumOperandTypes.MONITOR_SPECIAL_INTERNAL_RELAY, RelayFunctions.SPECIAL_RELAY_COMPGE_GREATER, bIsEqChkFlg);
+                simulatorPLC.WriteOneBitOperand(Enums.EnumOperandTypes.MONITOR_SPECIAL_INTERNAL_RELAY, RelayFunctions.SPECIAL_RELAY_COMPGE_EQUAL, bIsEqualOut);
+                simulatorPLC.WriteOneBitOperand(Enums.EnumOperandTypes.MONITOR_SPECIAL_INTERNAL_RELAY, RelayFunctions.SPECIAL_RELAY_COMPGE_NOT_EUQAL, bIsGtChkFlg);
             }
 
             // The error is raised but the result is still returned and written, so the destination
             // is set even when the limits are inverted.
             if (CSharpCompair.Compare(data1, data3) < 0)
             {
-                simulatorPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.UPPER_LIMIT_SMALLER_THAN_LOWER_LIMIT);
+                simulatorPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.UPPER_LIMIT_SMALLER_THAN_LOWER_LIMIT);
             }
 
             // The result is source 1 >= source 2 and source 2 >= source 3, as the code is written.

@@ -46,7 +46,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int iIndex = a_SimPLC.GetLabelAddress(iLabel);
                 if (iIndex == -1)
                 {
-                    a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
+                    a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
                     a_iMnemonicIndex++;
                 }
                 else
@@ -60,7 +60,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // reached the limit, the call is refused and execution continues.
                     if (iNestCount <= a_SimPLC.GetSubRoutineNestedCount())
                     {
-                        a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.EXCEED_MAX_NESTING);
+                        a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.EXCEED_MAX_NESTING);
                         a_iMnemonicIndex++;
                     }
                     else

@@ -42,7 +42,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // the next instruction.
                 if (iIndex == -1)
                 {
-                    a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
+                    a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NO_LABEL_FOUND);
                     a_iMnemonicIndex++;
                 }
                 else

@@ -41,7 +41,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // below zero.
             if (0 == a_SimPLC.GetSubRoutineNestedCount())
             {
-                a_SimPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NO_CALLING_ROUTINE_FOUND);
+                a_SimPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NO_CALLING_ROUTINE_FOUND);
                 a_iMnemonicIndex++;
             }
             else

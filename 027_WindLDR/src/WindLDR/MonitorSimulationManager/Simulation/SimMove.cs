@@ -47,7 +47,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The repeat count is taken only from a constant third operand; otherwise the move
             // runs once.
-            if ((object)mopRp != null && mopRp.OperandType == Globals.Enums.EnumOperandTypes.DividbleShift_BIT_CONSTANT)
+            if ((object)mopRp != null && mopRp.OperandType == Enums.EnumOperandTypes.DividbleShift_BIT_CONSTANT)
                 iRepeatCount = Convert.ToInt32(mopRp.OperandString);
 
             for (int i = 0; i < iRepeatCount; i++)
@@ -57,37 +57,37 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case Globals.Enums.EnumDataTypes.Enum_INT16:
+                    case Enums.EnumDataTypes.Enum_INT16:
                     case Globals.Enums.EnumDataTypes.Word:
                         iSrcInc = iDstInc = 1;
-                        UInt16 usInSrc = Get16BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
+                        UInt16 usInSrc = Get16BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
                         if (m_Parameter.CoilType == PLCHexCodes.CML)
                         {
                             usInSrc = (UInt16)(~usInSrc);
                         }
 
-                        Set16BitValue(mopDest, usInSrc, simulatorPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
+                        Set16BitValue(mopDest, usInSrc, simulatorPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
                         break;
 
-                    case Globals.Enums.EnumDataTypes.Enum_INT32:
-                    case Globals.Enums.EnumDataTypes.Enum_DWORD:
+                    case Enums.EnumDataTypes.Enum_INT32:
+                    case Enums.EnumDataTypes.Enum_DWORD:
                         // A special internal relay operand steps by 1 per repeat instead of 2 for
                         // double words.
-                        iSrcInc = mopSource.OperandType == Globals.Enums.EnumOperandTypes.IntSpecialInternalRelay ? 1 : 2;
-                        iDstInc = mopDest.OperandType == Globals.Enums.EnumOperandTypes.IntSpecialInternalRelay ? 1 : 2;
-                        UInt32 uiInSrc = Get32BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
+                        iSrcInc = mopSource.OperandType == Enums.EnumOperandTypes.IntSpecialInternalRelay ? 1 : 2;
+                        iDstInc = mopDest.OperandType == Enums.EnumOperandTypes.IntSpecialInternalRelay ? 1 : 2;
+                        UInt32 uiInSrc = Get32BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
                         if (m_Parameter.CoilType == PLCHexCodes.CML)
                         {
                             uiInSrc = (~uiInSrc);
                         }
 
                         //don't need to check repeatFlags;
-                        Set32BitValue(mopDest, uiInSrc, simulatorPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
+                        Set32BitValue(mopDest, uiInSrc, simulatorPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
                         break;
 
-                    case Globals.Enums.EnumDataTypes.Enum_REAL32:
+                    case Enums.EnumDataTypes.Enum_REAL32:
                         iSrcInc = iDstInc = 2;
-                        UInt32 uiRealSrc = Get32BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Globals.Enums.EnumOperandTypes.Constant);
+                        UInt32 uiRealSrc = Get32BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
                         // For REAL32, CML inverts the raw bits before the NaN check, so the
                         // complemented pattern is the one checked.
                         if (m_Parameter.CoilType == PLCHexCodes.CML)
@@ -99,11 +99,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         if (GlobalFunctions.IsValidFloatValue(flRealSrc))
                         {
                             //don't need to check repeatFlags;
-                            Set32BitValue(mopDest, uiRealSrc, simulatorPLC, Globals.Enums.EnumOperandTypes.INT32_OPERAND_MOD);
+                            Set32BitValue(mopDest, uiRealSrc, simulatorPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                         }
                         else
                         {
-                            simulatorPLC.UserProgramExecutionEror((int)Globals.Enums.EnumATSpecialFunctionErrorCodes.NOT_A_NUMBER);
+                            simulatorPLC.UserProgramExecutionEror((int)Enums.EnumATSpecialFunctionErrorCodes.NOT_A_NUMBER);
                         }
 
                         break;

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using WindLDR.Globals;
 using WindLDR.DataClasses.Online;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using Enums = WindLDR.Globals.Enums;
+using Functions = WindLDR.Globals.Functions;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
@@ -35,61 +37,61 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			MonitorOperand opSourceOperand2 = m_Parameter.GetOperand(1);
 			MonitorOperand opDestOperand1 = m_Parameter.GetOperand(2);
 
-			usCountValue = Get16BitValue(opSourceOperand1, Globals.Enums.EnumDataTypes.BIN16, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.I_Reference);
+			usCountValue = Get16BitValue(opSourceOperand1, Enums.EnumDataTypes.BIN16, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 			switch (m_Parameter.DataType)
 			{
-				case Globals.Enums.EnumDataTypes.BIN16:
-				case Globals.Enums.EnumDataTypes.SIGNED_BIN16:
+				case Enums.EnumDataTypes.BIN16:
+				case Enums.EnumDataTypes.SIGNED_BIN16:
 					// Checks that the last element, at offset count - 1, lies inside the device
 					// range before writing anything. A count of 0 passes -1 to the check, and the
 					// loop writes nothing.
-					if (!opDestOperand1.IsValidOperandRange(Globals.Enums.EnumDataTypes.BIN16, usCountValue - 1))
+					if (!opDestOperand1.IsValidOperandRange(Enums.EnumDataTypes.BIN16, usCountValue - 1))
 					{
 						a_SimPLC.UserProgramExecutionEror(1);
 						return;
 					}
 
-					ushort shData = Get16BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.I_Reference);
+					ushort shData = Get16BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 					for (int i = 0; i < usCountValue; i++)
 					{
-                        Set16BitValue(opDestOperand1, shData, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.O_Reference);
+                        Set16BitValue(opDestOperand1, shData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference);
 						opDestOperand1.IncrementWordAddress(1);
                     }
 					break;
 
-				case Globals.Enums.EnumDataTypes.BIN32:
-				case Globals.Enums.EnumDataTypes.SIGNED_BIN32:
+				case Enums.EnumDataTypes.BIN32:
+				case Enums.EnumDataTypes.SIGNED_BIN32:
 					// 32-bit and REAL values take two words each, so the destination advances by 2
 					// per element.
-					if (!opDestOperand1.IsValidOperandRange(Globals.Enums.EnumDataTypes.BIN32, usCountValue - 1))
+					if (!opDestOperand1.IsValidOperandRange(Enums.EnumDataTypes.BIN32, usCountValue - 1))
 					{
 						a_SimPLC.UserProgramExecutionEror(1);
 						return;
 					}
 
-					uint uiData_32 = Get32BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.I_Reference);
+					uint uiData_32 = Get32BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 					for (int i = 0; i < usCountValue; i++)
 					{
-                        Set32BitValue(opDestOperand1, uiData_32, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.O_Reference);
+                        Set32BitValue(opDestOperand1, uiData_32, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference);
 						opDestOperand1.IncrementWordAddress(2);
 					}
 					break;
 
 				case Globals.Enums.EnumDataTypes.Float:
-					if (!opDestOperand1.IsValidOperandRange(Globals.Enums.EnumDataTypes.BIN32, usCountValue - 1))
+					if (!opDestOperand1.IsValidOperandRange(Enums.EnumDataTypes.BIN32, usCountValue - 1))
 					{
 						a_SimPLC.UserProgramExecutionEror(1);
 						return;
 					}
 
-					uiData = Get32BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.I_Reference);
+					uiData = Get32BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 					// The fill value is validated once before the loop, so an invalid float leaves
 					// the whole destination untouched.
-					if(!Globals.Functions.GlobalFunctions.IsValidFloatValue(BitConverter.ToSingle(BitConverter.GetBytes(uiData), 0)))
+					if(!Functions.GlobalFunctions.IsValidFloatValue(BitConverter.ToSingle(BitConverter.GetBytes(uiData), 0)))
 					{
 						a_SimPLC.UserProgramExecutionEror(28);
 						return;
@@ -97,7 +99,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 					for (int i = 0; i < usCountValue; i++)
 					{
-                        Set32BitValue(opDestOperand1, uiData, (SimPLC)a_SimPLC, Globals.Enums.EnumOperandTypes.O_Reference);
+                        Set32BitValue(opDestOperand1, uiData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference);
 						opDestOperand1.IncrementWordAddress(2);
 					}
 					break;

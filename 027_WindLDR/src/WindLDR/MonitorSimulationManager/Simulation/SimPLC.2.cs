@@ -12,6 +12,7 @@ using WindLDR.Globals.APIS;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Serialization;
+using PLCTypeDependentFunctionalities = WindLDR.Globals.PLCTypeDependentFunctionalities;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
@@ -204,7 +205,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             bool bM8020 = false;
             // -1 means this PLC type has no calendar write flag.
-            int nWriteFlag = Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetSpecialInternalRelayOfCalendarClockDataWriteFlag();
+            int nWriteFlag = PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetSpecialInternalRelayOfCalendarClockDataWriteFlag();
             if (nWriteFlag != -1)
             {
                 bM8020 = m_DeviceMemory.ReadBit(EnumOperandTypes.Special, nWriteFlag);

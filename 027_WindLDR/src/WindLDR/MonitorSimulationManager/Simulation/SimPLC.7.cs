@@ -17,19 +17,19 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// Maps the DIR and DOR aliases onto DDI and DDO before the write. Any exception during the
         /// write is swallowed, so a failed write gives the caller no signal.
         /// </summary>
-        public void WriteDoubleWordOperand(Globals.Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, uint a_nData) {
+        public void WriteDoubleWordOperand(Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, uint a_nData) {
             try
             {
                 // DIR is stored in device memory as DDI, so the write must go to DDI to be read
                 // back under that operand.
-                if (a_eOperandType == Globals.Enums.EnumOperandTypes.DIR)
+                if (a_eOperandType == Enums.EnumOperandTypes.DIR)
                 {
-                    m_DeviceMemory.WriteDouble(Globals.Enums.EnumOperandTypes.DDI, a_iAllocationNumber, a_nData);
+                    m_DeviceMemory.WriteDouble(Enums.EnumOperandTypes.DDI, a_iAllocationNumber, a_nData);
                 }
-                else if (a_eOperandType == Globals.Enums.EnumOperandTypes.DOR)
+                else if (a_eOperandType == Enums.EnumOperandTypes.DOR)
                 {
                     // DOR is stored in device memory as DDO, for the same reason as DIR above.
-                    m_DeviceMemory.WriteDouble(Globals.Enums.EnumOperandTypes.DDO, a_iAllocationNumber, a_nData);
+                    m_DeviceMemory.WriteDouble(Enums.EnumOperandTypes.DDO, a_iAllocationNumber, a_nData);
                 }
                 else if (a_eOperandType == Globals.Enums.EnumOperandTypes.ShiftRegister)
                 {
@@ -63,7 +63,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                 // A DT write is pushed on to the RTC, its DR mirror values are refreshed, and
                 // IsClockChanged is raised. Without these steps the clock would keep running from
                 // its old value.
-                if (a_MonitorOperand.OperandType == Globals.Enums.EnumOperandTypes.DT) {
+                if (a_MonitorOperand.OperandType == Enums.EnumOperandTypes.DT) {
                     // The RTC takes an array, so the list is copied in full, including any bytes
                     // beyond a_iDataSize.
                     byte[] data = new byte[ a_lstData.Count ];
@@ -75,7 +75,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
             }
         }
 
-        public void WriteTimCntTableData(Globals.Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, ushort a_nData, Globals.Enums.EnumTimerCounterType a_iPresetType, int coilType) {
+        public void WriteTimCntTableData(Enums.EnumOperandTypes a_eOperandType, int a_iAllocationNumber, ushort a_nData, Enums.EnumTimerCounterType a_iPresetType, int coilType) {
             m_DeviceMemory.WriteTimCntTableData(a_eOperandType, a_iAllocationNumber, a_nData, a_iPresetType, coilType);
         }
 
@@ -83,7 +83,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
             m_DeviceMemory.ClearTimCntTableData();
         }
 
-        public void WriteTimCntTable32BitData(Globals.Enums.EnumOperandTypes operandType, int allocationNumber, uint data, Globals.Enums.EnumTimerCounterType timerCounterType, int coilType) {
+        public void WriteTimCntTable32BitData(Enums.EnumOperandTypes operandType, int allocationNumber, uint data, Enums.EnumTimerCounterType timerCounterType, int coilType) {
             m_DeviceMemory.WriteTimCntTable32BitData(operandType, allocationNumber, data, timerCounterType, coilType);
         }
 
@@ -119,7 +119,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                     // A mode counts as using an IP address only if it lies in 1..SERVER_MODE. Zero
                     // and values above SERVER_MODE give false. One flag is added per mode, so both
                     // lists always have equal length.
-                    if (data < 1 || (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE < data) {
+                    if (data < 1 || (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE < data) {
                         networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(false);
                     } else {
                         networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(true);
@@ -240,13 +240,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                             continue;
                         }
 
-                        if (setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE3
+                        if (setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE3
                             ) {
                             networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(true);
                         } else {
@@ -363,13 +363,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
                             continue;
                         }
 
-                        if (setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
-                            setting[i] == (ushort)Globals.Enums.EnumClientServerMixedCommState.SERVER_MODE3
+                        if (setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE1 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE2 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.CLIENT_MODE3 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE1 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE2 ||
+                            setting[i] == (ushort)Enums.EnumClientServerMixedCommState.SERVER_MODE3
                             ) {
                             networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Add(true);
                         } else {
@@ -559,21 +559,21 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// CC. The ref outputs are only partly set if an exception occurs. The method returns false
         /// in RUN.
         /// </summary>
-        private bool ReadTimCntInfo(Globals.Enums.EnumOperandTypes operandType, int allocNum, ref bool isEnabled, ref bool isCountUp, ref ushort current, ref ushort preset, ref bool isConst, ref int instCode) {
+        private bool ReadTimCntInfo(Enums.EnumOperandTypes operandType, int allocNum, ref bool isEnabled, ref bool isCountUp, ref ushort current, ref ushort preset, ref bool isConst, ref int instCode) {
             if (Globals.Enums.EnumPLCState.Run == GetSimulatorState()) {
                 return false;
             }
             lock (syncObjectExecution) {
                 bool result = true;
                 try {
-                    Globals.Enums.EnumOperandTypes presetOperand;
-                    Globals.Enums.EnumOperandTypes currentOperand;
+                    Enums.EnumOperandTypes presetOperand;
+                    Enums.EnumOperandTypes currentOperand;
                     if (operandType == Globals.Enums.EnumOperandTypes.Timer) {
-                        presetOperand = Globals.Enums.EnumOperandTypes.TS;
-                        currentOperand = Globals.Enums.EnumOperandTypes.TC;
+                        presetOperand = Enums.EnumOperandTypes.TS;
+                        currentOperand = Enums.EnumOperandTypes.TC;
                     } else {
-                        presetOperand = Globals.Enums.EnumOperandTypes.CS;
-                        currentOperand = Globals.Enums.EnumOperandTypes.CC;
+                        presetOperand = Enums.EnumOperandTypes.CS;
+                        currentOperand = Enums.EnumOperandTypes.CC;
                     }
                     isCountUp = m_DeviceMemory.ReadBit(operandType, allocNum);
                     current = m_DeviceMemory.ReadWord(currentOperand, allocNum);
@@ -654,8 +654,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         /// USER_COM_ERR_15 of LD8005 is on. The result of ClearErrorData is dropped.
         /// </summary>
         public void ClearErrorDataWithLadder() {
-            if (Globals.Enums.EnumPLCTypes.FT1A_12_AC != GlobalFunctions.PLCType && !GlobalFunctions.IsFC4A(GlobalFunctions.PLCType)) {
-                bool libEnable = ReadOneBitOperand(Globals.Enums.EnumOperandTypes.LD, 8005, USER_COM_ERR_15);
+            if (Enums.EnumPLCTypes.FT1A_12_AC != GlobalFunctions.PLCType && !GlobalFunctions.IsFC4A(GlobalFunctions.PLCType)) {
+                bool libEnable = ReadOneBitOperand(Enums.EnumOperandTypes.LD, 8005, USER_COM_ERR_15);
                 if (libEnable) {
                     ClearErrorData();
                 }
@@ -669,7 +669,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
         private bool ReadCalendarClock(out string dateTime) {
             List<byte> dtList = new List<byte>();
             dateTime = string.Empty;
-            if (m_DeviceMemory.ReadNWord(Globals.Enums.EnumOperandTypes.DT, 0, 7, dtList)) {
+            if (m_DeviceMemory.ReadNWord(Enums.EnumOperandTypes.DT, 0, 7, dtList)) {
                 // 補正された年月日と時刻を取得
                 string dateTimeString;
                 // The century is not stored. For example, a year byte of 24 can mean 1924 or 2024.

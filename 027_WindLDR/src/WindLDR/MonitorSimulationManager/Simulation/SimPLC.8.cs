@@ -20,6 +20,8 @@ using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using Globals.NamedPipe;
 using CommunicationManager.TCE;
+using Enums = WindLDR.Globals.Enums;
+using Constants = WindLDR.Globals.Constants;
 
 #endregion
 
@@ -311,8 +313,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             if(GlobalFunctions.IsAssociationSimulation)
             {
-                namedPipePLCSendServerName = Globals.Constants.AssociationSimulation.NAMEDPIPE_PLC_SENDSERVER_NAME;
-                namedPipePLCReceiveServerName = Globals.Constants.AssociationSimulation.NAMEDPIPE_PLC_RECEIVE_SENDSERVER_NAME;
+                namedPipePLCSendServerName = Constants.AssociationSimulation.NAMEDPIPE_PLC_SENDSERVER_NAME;
+                namedPipePLCReceiveServerName = Constants.AssociationSimulation.NAMEDPIPE_PLC_RECEIVE_SENDSERVER_NAME;
 
                 // A new queue and new cancellation sources are created before the tasks start,
                 // because both loops read these fields right away.
@@ -365,7 +367,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             catch (Exception ex)
             {
                 //Log exception
-                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
+                ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
             }
         }
         #endregion
@@ -399,7 +401,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     if (!(ex is OperationCanceledException) || (runPLCService && ex is OperationCanceledException))
                     {
                         Interlocked.Add(ref errorCount, 1);
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
                     }
                 }
             }
@@ -430,7 +432,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     if (!(ex is OperationCanceledException) || (runPLCService && ex is OperationCanceledException))
                     {
                         Interlocked.Add(ref errorCount, 1);
-                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
+                        ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
                     }
                 }
             }
@@ -593,7 +595,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 else
                 {
                     //Log all exceptions 
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
                 }
             }
             // Any other failure, including a parse error, an unrecognised device code, or a null
@@ -739,7 +741,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 else
                 {
-                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Globals.Enums.ErrorType.Error));
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, Enums.ErrorType.Error));
                 }
             }
 

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 using WindLDR.Globals;
 using WindLDR.DataClasses.Online;
+using Enums = WindLDR.Globals.Enums;
+using Functions = WindLDR.Globals.Functions;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
@@ -32,7 +34,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			uint uiValue = Get32BitValue(opOperand1, Globals.Enums.EnumDataTypes.Float, simulatorPLC, Globals.Enums.EnumOperandTypes.I_Reference);
 			float fValue = BitConverter.ToSingle(BitConverter.GetBytes(uiValue), 0);
 
-			if (!Globals.Functions.GlobalFunctions.IsValidFloatValue(fValue))
+			if (!Functions.GlobalFunctions.IsValidFloatValue(fValue))
 			{
 				simulatorPLC.UserProgramExecutionEror(28);
 				return;
@@ -49,7 +51,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					if (fValue < -1 || fValue > 1)
 					{
 						simulatorPLC.UserProgramExecutionEror(28);
-						Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Globals.Enums.EnumOperandTypes.O_Reference);
+						Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Enums.EnumOperandTypes.O_Reference);
 						return;
 					}
 					break;
@@ -91,7 +93,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				MessageBox.Show(e.Source + ": " + e.Message);
 				simulatorPLC.UserProgramExecutionEror(29);
-				Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Globals.Enums.EnumOperandTypes.O_Reference);
+				Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Enums.EnumOperandTypes.O_Reference);
 				return;
 			}
 
@@ -107,7 +109,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				v = 0;
 			}
-			Set32BitValue(opOperand2, v, simulatorPLC, Globals.Enums.EnumOperandTypes.O_Reference);
+			Set32BitValue(opOperand2, v, simulatorPLC, Enums.EnumOperandTypes.O_Reference);
 		}
 	}
 }
