@@ -68,6 +68,30 @@ namespace Tests
         }
 
         [Fact]
+        public void StopAndResetInputsChosenOnTheRunStopPageComeBackWhenTheSettingsAreReadAgain()
+        {
+            FAS_FC6A fas = NewFC6AProjectSettings(out Ladder ladder);
+            using (FC6ADialog dialog = OpenDialog(fas, ladder))
+            {
+                ((CheckBox)dialog.Controls.Find("chkBoxUseStopInput", true)[0]).Checked = true;
+                dialog.Controls.Find("txtStopInput", true)[0].Text = "I5";
+                ((CheckBox)dialog.Controls.Find("chkBoxUseResetInput", true)[0]).Checked = true;
+                dialog.Controls.Find("txtResetInput", true)[0].Text = "I6";
+
+                Click(dialog, "btnDialogOK");
+            }
+
+            // A project opened again reads its settings from their bytes.
+            fas.SetFunctionAreaByteArray((byte[])fas.GetFunctionAreaByteArray().Clone());
+            using (FC6ADialog dialog = OpenDialog(fas, ladder))
+            {
+                Assert.True(((CheckBox)dialog.Controls.Find("chkBoxUseStopInput", true)[0]).Checked);
+                Assert.Equal("I0006", dialog.Controls.Find("txtResetInput", true)[0].Text);
+            }
+            Assert.Equal(5, fas.StopInput);
+        }
+
+        [Fact]
         public void CancelLeavesTheProjectsSettingsAsTheyWere()
         {
             FAS_FC6A fas = NewFC6AProjectSettings(out Ladder ladder);

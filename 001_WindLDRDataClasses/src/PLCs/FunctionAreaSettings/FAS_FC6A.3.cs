@@ -121,6 +121,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             AnalogCartridgesSettings2 = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrCartridgeSettings + 16, AnalogCartridgesSettings2 ?? new byte[16]);
             AnalogCartridgesSettings3 = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrCartridgeSettings + 32, AnalogCartridgesSettings3 ?? new byte[16]);
         }
+
+        /// <summary>
+        /// Writes the stop and reset inputs back into the settings bytes that FASToDataMembers
+        /// reads (the book models write theirs here too).
+        /// </summary>
+        public override void DataMembersToFAS()
+        {
+            WriteToArray(this.arrFunctionAreaSettings, this._addrStopInput, StopInput, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrResetInput, ResetInput, 1);
+        }
         #endregion
         #region CheckFWVersion
         public override byte CheckfirmwareVersion(ILadder ladder)

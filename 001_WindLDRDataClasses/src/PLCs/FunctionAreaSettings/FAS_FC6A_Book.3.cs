@@ -156,8 +156,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             #region FAS-General
 
-            WriteToArray(this.arrFunctionAreaSettings, this._addrStopInput, StopInput, 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrResetInput, ResetInput, 1);
+            base.DataMembersToFAS();
 
             WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopMemBackup, RunStopSelectionAtError, 1);
             WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopPowerUp, RunStopSelectionAtPowerUp, 1);
