@@ -84,6 +84,18 @@ namespace DevComponents.DotNetBar.Controls
                 if (v != null && int.TryParse(Convert.ToString(v, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)) input.Value = value;
             }
         }
+
+        /// <summary>
+        /// The number kept is brought inside the column's MinValue..MaxValue (Mono's text box cell puts its
+        /// own text box in place of the integer input, so the typed text arrives unbounded).
+        /// </summary>
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+        {
+            object value = base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            int number;
+            return (OwningColumn is DataGridViewIntegerInputColumn column && int.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+                ? Math.Max(column.MinValue, Math.Min(column.MaxValue, number)) : value;
+        }
     }
 
     /// <summary>The integer input that edits a <see cref="DataGridViewIntegerInputCell"/>.</summary>

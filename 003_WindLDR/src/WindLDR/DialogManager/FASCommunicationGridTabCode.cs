@@ -1312,7 +1312,11 @@ namespace WindLDR.DialogManager
                     break;
 
                 default:
-                    str5 = Convert.ToString((int)fasDialog.ArrCommDevice[portNo]);
+                    // An FT1A number taken from a data register (format bit 7) shows that register,
+                    // as the port's parameter dialog names it: D8027 for port 2, D8028 otherwise.
+                    str5 = (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && (fasDialog.ArrCommFormat[portNo] & 0x80) != 0)
+                        ? (portNo == 1 ? Globals.Constants.FT1AParameters.DataRegisterForPort2 : Globals.Constants.FT1AParameters.DataRegisterForPort3)
+                        : Convert.ToString((int)fasDialog.ArrCommDevice[portNo]);
                     break;
             }
 

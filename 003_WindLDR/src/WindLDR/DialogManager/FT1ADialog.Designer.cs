@@ -292,7 +292,8 @@ namespace WindLDR.DialogManager
                 this.inputFilters.Columns.Add(new DataGridViewComboBoxColumn { Name = "colFilter" + i, HeaderText = i.ToString(), Width = 70, FlatStyle = FlatStyle.Flat, SortMode = DataGridViewColumnSortMode.NotSortable });
             }
             // 
-            // gridViewADInput: address, analog/digital type, filter, signal type (enhanced touch models).
+            // gridViewADInput: address, analog/digital type, filter (1 to 255 times, the range the remote
+            // I/O slave dialog gives the same setting), signal type (enhanced touch models).
             // 
             SetGrid(this.gridViewADInput, "gridViewADInput", 300);
             this.SignalType.Name = "SignalType";
@@ -301,7 +302,7 @@ namespace WindLDR.DialogManager
             this.gridViewADInput.Columns.AddRange(new DataGridViewColumn[] {
                 new DataGridViewTextBoxColumn { Name = "colADAddress", Width = 130 },
                 new DataGridViewComboBoxColumn { Name = "colADType", Width = 100, FlatStyle = FlatStyle.Flat },
-                new DataGridViewTextBoxColumn { Name = "colADFilter", Width = 100 },
+                new DataGridViewIntegerInputColumn { Name = "colADFilter", Width = 100, MinValue = 1, MaxValue = 255 },
                 this.SignalType });
             // 
             // gridViewAOutput, gridViewACartridges: analog outputs and cartridges of the enhanced touch models.
