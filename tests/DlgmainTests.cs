@@ -9,6 +9,7 @@ using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Structures;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
@@ -122,6 +123,8 @@ namespace Tests
             Exception error = null;
             try
             {
+                // The start reads the ladder preferences before any window opens.
+                new LadderSerialiser().ReadRungParamters();
                 System.Threading.Thread thread = new System.Threading.Thread(() =>
                 {
                     Application.ThreadException += (s, e) => error = e.Exception;
@@ -133,6 +136,8 @@ namespace Tests
                             timer.Stop();
                             Field<DevComponents.Editors.IntegerInput>(dialog, "intInputEditPortNumber").Value = 8300;
                             Field<DevComponents.DotNetBar.CheckBoxItem>(dialog, "chkHostNameValidation").Checked = false;
+                            Field<DevComponents.Editors.IntegerInput>(dialog, "intInputLineWidth").Value = 3;
+                            Field<DevComponents.DotNetBar.CheckBoxItem>(dialog, "chkShowAllocationNumber").Checked = true;
                             dialog.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
                             dialog.Close();
                         };
@@ -150,9 +155,19 @@ namespace Tests
                 INIFile ini = INICollection.Instance.GetINIFile(iniPath);
                 Assert.Equal("8300", ini.ReadValue("WindLDROptions", "WebEditPortNumber", string.Empty));
                 Assert.Equal("0", ini.ReadValue("WindLDROptions", "ValidateHostName", string.Empty));
+
+                // The ladder preferences are read at the next start, as the program does.
+                WindLDROptionsData.LadderPreferences.LadderLineWidth = 1;
+                WindLDROptionsData.LadderPreferences.CanShowAllocationNumber = false;
+                new LadderSerialiser().ReadRungParamters();
+                Assert.Equal(3u, WindLDROptionsData.LadderPreferences.LadderLineWidth);
+                Assert.True(WindLDROptionsData.LadderPreferences.CanShowAllocationNumber);
             }
             finally
             {
+                WindLDROptionsData.LadderPreferences.LadderLineWidth = 1;
+                WindLDROptionsData.LadderPreferences.CanShowAllocationNumber = false;
+                WindLDROptionsData.LadderPreferences.CanShowTagName = true;
                 LadderSerialiser.TempFolderPath = previousFolder;
                 System.IO.Directory.Delete(folder, true);
             }

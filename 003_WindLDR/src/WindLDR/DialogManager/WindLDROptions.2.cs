@@ -285,6 +285,8 @@ namespace WindLDR.DialogManager
 			iniFile.WriteValue("WindLDROptions", "WebSimulationPortNumber", WindLDROptionsData.Instance.SimulationPortNumber.ToString());
 			WindLDROptionsData.LadderPreferences.IsTagNameAutoCompleteChecked = chkTagNameAutoComplete.Checked;
 			iniFile.WriteValue("WindLDROptions", "CompleteTagNames", WindLDROptionsData.LadderPreferences.IsTagNameAutoCompleteChecked.ToString());
+			// The ladder preferences ([Coil], [Display], [Font]), read again at the next start.
+			new LadderSerialiser().WriteRungParamters();
 			base.DialogResult = DialogResult.OK;
 			Close();
 		}
