@@ -8,6 +8,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
+using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 
@@ -32,6 +33,11 @@ namespace WindLDR
             // The options (language, save, ports, FBD preferences) must be loaded before any
             // window or resource string is created, from the WINDLDR.ini the options dialog writes.
             WindLDROptionsData.Instance.ReadIniSettings(INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath));
+            // Naming the user's folder built the resource table before the options were read (in
+            // English); it is built again in the stored language.
+            _ = XMLResourceManager.Changed;
+            // The ladder preferences (coil size, line width, display, colours, font) the options dialog writes.
+            new LadderSerialiser().ReadRungParamters();
             // Errors the program does not handle are written to its log file (name and size from WINDLDR.ini).
             ErrorLogHandler.Instance.ReadValuesFromIniFile();
             ErrorLogHandler.Instance.RegisterErrorLogDelegate();
