@@ -1,6 +1,14 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
+using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
 using Xunit;
 
 namespace Tests
@@ -27,6 +35,34 @@ namespace Tests
 
             Assert.False(modules.IsTemperatureControlModuleUsed());
             Assert.Equal(0, modules.GetQuantityOfDataRegisters(2));
+        }
+
+        [Fact]
+        public void ModulesChosenForTheFC6ASlotsAreKeptInSlotOrderInTheSettingsAndTheProjectsModuleList()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            using (FC6AExpansionModulesDialog dialog = new FC6AExpansionModulesDialog(ladder, new TagProvider()))
+            {
+                dialog.Show();
+                ((ComboBox)dialog.Controls["cmbSlot1"]).SelectedItem = "FC6A-N16B4";
+                ((ComboBox)dialog.Controls["cmbSlot3"]).SelectedItem = "FC6A-J4A4";
+                // Only an analog module has settings of its own.
+                Assert.False(dialog.Controls["btnConfigure1"].Enabled);
+                Assert.True(dialog.Controls["btnConfigure3"].Enabled);
+
+                ((Button)dialog.Controls["btnOK"]).PerformClick();
+            }
+
+            FAS_FC6A fas = (FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings();
+            Assert.Equal((byte)FC6AExpansionModuleType.DIGITAL_16INPUT, fas.GetExpansionModuleDataFromFAS(1)[0]);
+            Assert.Equal((byte)FC6AExpansionModuleType.ANALOG_FC6AJ4Ax, fas.GetExpansionModuleDataFromFAS(2)[0]);
+            Assert.Equal(0xFF, fas.GetExpansionModuleDataFromFAS(3)[0]);
+            Assert.Equal(new[] { "FC6A-N16B4", "FC6A-J4A4" }, ladder.FC6AExpansionModulesInfo.FC6AExpansionModuleList[0]
+                .FindAll(FC6AExpansionModulesInfo.IsExpansionModule).Select(module => module.FC6AExpansionModuleType));
         }
     }
 }

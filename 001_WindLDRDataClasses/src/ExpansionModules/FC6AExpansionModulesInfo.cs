@@ -133,12 +133,16 @@ namespace WindLDR.DataClasses.ExpansionModules
             switch (GlobalFunctions.PLCType)
             {
                 case EnumPLCTypes.FC6A_C16_STANDARD:
+                case EnumPLCTypes.FC6A_C16XXXE:
                     modulesCount = 4;
                     break;
                 case EnumPLCTypes.FC6A_C24_STANDARD:
+                case EnumPLCTypes.FC6A_C24XXXE:
                     modulesCount = 7;
                     break;
                 case EnumPLCTypes.FC6A_C40_STANDARD:
+                case EnumPLCTypes.FC6A_C40XXXE:
+                case EnumPLCTypes.FC6A_C40XXXEJ:
                     modulesCount = 7;
                     break;
                 case EnumPLCTypes.FC6A_C16_CUTDOWN:
