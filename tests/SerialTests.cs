@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using WindLDR;
+using WindLDR.ConfigurationManagement;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
@@ -61,6 +64,24 @@ namespace Tests
             }
             Assert.Equal("run lamp", reopenedTable.Find("Q0000").GetComment());
             Assert.Equal("START", reopenedTable.Find("I0000").GetTagName());
+        }
+
+        /// <summary>
+        /// File > Open of a file that is no project (a text file named .pjw): the window's open code
+        /// reports it as not opened (the window then says so) instead of throwing.
+        /// </summary>
+        [Fact]
+        public void AFileThatIsNoProjectIsNotOpened()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "SerialTests" + Guid.NewGuid().ToString("N") + ".pjw");
+            File.WriteAllText(file, "not a project");
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            using (MainForm form = new MainForm())
+            {
+                Assert.False((bool)typeof(MainForm).GetMethod("OpenProjectFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { file }));
+            }
         }
     }
 }

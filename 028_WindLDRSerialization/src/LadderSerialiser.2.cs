@@ -294,6 +294,11 @@ namespace WindLDR.Serialization
         {
             GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(workingDirectory);
             string ladderFilePath = UnpackProject(projectName, workingDirectory);
+            if (!File.Exists(ladderFilePath))
+            {
+                // Not a project file: it holds no ladder file.
+                return false;
+            }
             string tagFilePath = Path.ChangeExtension(ladderFilePath, TagFileExtension);
             if (File.Exists(tagFilePath))
             {
@@ -340,11 +345,17 @@ namespace WindLDR.Serialization
         }
 
         /// <summary>
-        /// The FT1A program type (ladder or function block diagram) of a project.
+        /// The FT1A program type (ladder or function block diagram) of a project; UnSupportedType
+        /// for a file that holds no ladder file (no project).
         /// </summary>
         public FT1AProgramType GetProgramTypeFromLadderFile(string projectName, string workingDirectory)
         {
-            using (FileStream stream = new FileStream(UnpackProject(projectName, workingDirectory), FileMode.Open, FileAccess.Read))
+            string ladderFilePath = UnpackProject(projectName, workingDirectory);
+            if (!File.Exists(ladderFilePath))
+            {
+                return FT1AProgramType.UnSupportedType;
+            }
+            using (FileStream stream = new FileStream(ladderFilePath, FileMode.Open, FileAccess.Read))
             {
                 FT1AProgramType programType;
                 ReadHeaderStart(stream, out programType);

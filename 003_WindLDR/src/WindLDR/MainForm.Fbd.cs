@@ -174,6 +174,7 @@ namespace WindLDR
             {
                 circuit.FileName = filePath;
                 fbdEditor.ScreenManager.SetModifiedFlagForAllPrograms(false);
+                circuit.GetPlc().GetFunctionAreaSettings().IsModified = false;
                 Text = fbdEditor.Text = projectName;
             }
             else

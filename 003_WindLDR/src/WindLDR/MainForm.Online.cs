@@ -64,6 +64,10 @@ namespace WindLDR
         private void UploadProgram()
         {
             StopMonitor();
+            if (!SaveModifiedProject())
+            {
+                return;
+            }
             using (UploadDialog dialog = new UploadDialog())
             {
                 if (!dialog.ShowUploadDialog())

@@ -65,9 +65,11 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
                 MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData));
             MainMenuStrip = menu;
+            ((ToolStripMenuItem)menu.Items[0]).DropDownItems.Add(XMLResourceManager.Default.GetMLString("IDS_EXIT", "Exit"), null, (s, e) => Close());
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
             Load += (s, e) => ShowLadderEditor();
+            FormClosing += (s, e) => e.Cancel = !SaveModifiedProject();
             FormClosed += (s, e) => webPageEditor?.ExitHttpIoServer();
             MultiLanguage.Default.UpdateStrings(this);
         }
@@ -132,12 +134,13 @@ namespace WindLDR
             switch (command)
             {
                 case MenuButtonOptions.FileNew:
+                    if (!SaveModifiedProject()) break;
                     CloseFbdProgram();
                     NewProject();
                     ShowLadderEditor();
                     break;
                 case MenuButtonOptions.FileOpen:
-                    OpenProject();
+                    if (SaveModifiedProject()) OpenProject();
                     break;
                 case MenuButtonOptions.FileSave:
                     if (fbdEditor != null) { SaveFbdProject(); break; }
@@ -190,7 +193,7 @@ namespace WindLDR
                     ToggleSimulation();
                     break;
                 case MenuButtonOptions.FileNewFBDProgram:
-                    NewFbdProgram();
+                    if (SaveModifiedProject()) NewFbdProgram();
                     break;
                 case MenuButtonOptions.ConvertProgram:
                     if (GlobalFunctions.ProgramType == FT1AProgramType.FunctionBlockDiagram)
@@ -277,21 +280,50 @@ namespace WindLDR
                 {
                     return;
                 }
-                if (OpenFbdProject(dialog.FileName))
-                {
-                    return;
-                }
-                CloseFbdProgram();
-                Ladder openedLadder = new Ladder();
-                StartProject(openedLadder, new SymbolTable(-1));
-                ISymbolTable table = symbolTable;
-                if (!new LadderSerialiser().OpenProject(dialog.FileName, GlobalFunctions.ApplicationInvoker, GlobalFunctions.ProjectTemporaryFolderPath, ref table, openedLadder, false, tagProvider))
+                if (!OpenProjectFile(dialog.FileName))
                 {
                     MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_PROJECT_OPEN_FAILED", "The project could not be opened."));
                     NewProject();
+                    ShowLadderEditor();
                 }
-                Text = ProjectTitle;
-                ShowLadderEditor();
+            }
+        }
+
+        /// <summary>
+        /// Whether the project changed since it was made, opened or saved: an edit of its program
+        /// (ladder or FBD) or of its function area settings.
+        /// </summary>
+        private bool IsProjectModified
+        {
+            get
+            {
+                if (fbdEditor != null)
+                {
+                    return fbdEditor.ScreenManager.IsProjectModified() || fbdEditor.ScreenManager.GetMainCircuitDaigram().GetPlc().GetFunctionAreaSettings().IsModified;
+                }
+                return screenManager?.IsProjectModified() == true || ladder.GetPlc().GetFunctionAreaSettings().IsModified;
+            }
+        }
+
+        /// <summary>
+        /// Before the project is closed (New, Open, Upload, closing the window): a modified project
+        /// asks whether it is saved first; false when the user cancels or the save did not happen.
+        /// </summary>
+        private bool SaveModifiedProject()
+        {
+            if (!IsProjectModified)
+            {
+                return true;
+            }
+            switch (MessageBox.Show(this, string.Format(XMLResourceManager.Default.GetMLString("IDS_SAVE_MODIFIED_PROJECT", "Save changes to {0}?"), fbdEditor?.Text ?? ProjectTitle), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                case DialogResult.Yes:
+                    ExecuteCommand(MenuButtonOptions.FileSave);
+                    return !IsProjectModified;
+                case DialogResult.No:
+                    return true;
+                default:
+                    return false;
             }
         }
 
@@ -316,6 +348,8 @@ namespace WindLDR
                 ladder, symbolTable, ladder.CustomMonitorList, false, false, tagProvider))
             {
                 ladder.FileName = filePath;
+                screenManager.SetModifiedFlagForAllPrograms(false);
+                ladder.GetPlc().GetFunctionAreaSettings().IsModified = false;
                 Text = ProjectTitle;
                 if (editorWindow != null)
                 {
