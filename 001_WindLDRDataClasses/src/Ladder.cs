@@ -287,7 +287,7 @@ namespace WindLDR.DataClasses
                 return false;
             }
             this.subroutines.Add(newSubroutine.Number, newSubroutine);
-            this.subroutineInfoList[newSubroutine.Number] = newSubroutine.Name;
+            this.subroutineInfoList[newSubroutine.Number] = newSubroutine.DisplayText;
             newSubroutine.NumberChangedEvent += this.OnSubroutineNumberChanged;
             if (this.SubroutineAdded != null)
             {
@@ -340,7 +340,7 @@ namespace WindLDR.DataClasses
             }
             subroutine.Number = newSubroutineNumber;
             subroutine.Name = newSubroutineName;
-            this.subroutineInfoList[newSubroutineNumber] = subroutine.Name;
+            this.subroutineInfoList[newSubroutineNumber] = subroutine.DisplayText;
             return true;
         }
 
@@ -404,7 +404,7 @@ namespace WindLDR.DataClasses
                 this.subroutines.Remove(oldNumber);
                 this.subroutines[subroutine.Number] = subroutine;
                 this.subroutineInfoList.Remove(oldNumber);
-                this.subroutineInfoList[subroutine.Number] = subroutine.Name;
+                this.subroutineInfoList[subroutine.Number] = subroutine.DisplayText;
             }
         }
 

@@ -143,7 +143,8 @@ namespace FBDScreenManager
             wireSource = view.GetHoveredConnector();
             if (wireSource == null)
             {
-                view.ChangeSelectionArea(e.Location, EnumEntitySelectionCriteria.EnsureSelect);
+                // Ctrl+click adds the block to the selection (or takes it out).
+                view.ChangeSelectionArea(e.Location, ModifierKeys == Keys.Control ? EnumEntitySelectionCriteria.SelectMultiple : EnumEntitySelectionCriteria.EnsureSelect);
                 isDragging = view.IsSomeElementHit(e.Location);
                 dragPosition = e.Location;
             }

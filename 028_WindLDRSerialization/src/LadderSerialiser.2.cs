@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 
@@ -69,6 +70,18 @@ namespace WindLDR.Serialization
                 new LadderProgramSerializer(CurrentLadderFileVersion).WriteLadderProgram(stream, ladder, symbolTable);
                 new LadderFooterSerializer(CurrentLadderFileVersion).WriteLadderFooter(stream, ladder);
             }
+
+            // Each subroutine goes beside it into a subroutine file named by its number (the
+            // footer keeps their numbers and names).
+            string folder = Path.GetDirectoryName(ladderFilePath);
+            foreach (string oldFile in Directory.GetFiles(folder, "*" + SubroutineFileExtension))
+            {
+                File.Delete(oldFile);
+            }
+            foreach (ISubroutine subroutine in ladder.Subroutines)
+            {
+                WriteSubroutineFile(Path.Combine(folder, subroutine.Number + SubroutineFileExtension), subroutine, symbolTable);
+            }
         }
 
         /// <summary>
@@ -112,6 +125,16 @@ namespace WindLDR.Serialization
                 }
 
                 new LadderFooterSerializer(ladderFileVersion).ReadLadderFooter(stream, ladder, ref a_symbolTable);
+
+                // The subroutines the footer names ("number name"), from their files beside the ladder file.
+                foreach (KeyValuePair<int, string> subroutine in ladder.SubroutineInfoList.ToList())
+                {
+                    string subroutineFile = Path.Combine(Path.GetDirectoryName(a_sFilePath), subroutine.Key + SubroutineFileExtension);
+                    if (File.Exists(subroutineFile))
+                    {
+                        ImportSurbrotine(subroutineFile, subroutine.Value.Substring(subroutine.Value.IndexOf(' ') + 1), subroutine.Key, ref a_symbolTable, ladder, ladderFileVersion);
+                    }
+                }
             }
 
             ladder.FileName = a_sFilePath;
@@ -804,21 +827,28 @@ namespace WindLDR.Serialization
             ILadder project = ReadProjectForImport(projectName, tempSavePath, out symbolTable);
             foreach (ISubroutine subroutine in project.Subroutines)
             {
-                using (FileStream stream = new FileStream(Path.Combine(tempSavePath, subroutine.Name + SubroutineFileExtension), FileMode.Create, FileAccess.Write))
-                {
-                    SubroutineHeaderSerializer header = new SubroutineHeaderSerializer();
-                    header.SubroutineInfo = subroutine.Name;
-                    header.IsProtected = subroutine.IsProtected;
-                    header.Password = subroutine.Password;
-                    header.WriteHeaderToSubroutineFile(stream);
-                    new SubroutineProgramSerializer(CurrentLadderFileVersion).WriteSubroutineProgram(stream, subroutine, symbolTable);
-                    new SubroutineFooterSerializer().WriteSubroutineFooter(stream);
-                }
-
+                WriteSubroutineFile(Path.Combine(tempSavePath, subroutine.Name + SubroutineFileExtension), subroutine, symbolTable);
                 names.Add(subroutine.Name);
             }
 
             return names;
+        }
+
+        /// <summary>
+        /// Writes a subroutine file: header (name, protection), program, footer.
+        /// </summary>
+        private static void WriteSubroutineFile(string filePath, ISubroutine subroutine, ISymbolTable symbolTable)
+        {
+            using (FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
+            {
+                SubroutineHeaderSerializer header = new SubroutineHeaderSerializer();
+                header.SubroutineInfo = subroutine.Name;
+                header.IsProtected = subroutine.IsProtected;
+                header.Password = subroutine.Password;
+                header.WriteHeaderToSubroutineFile(stream);
+                new SubroutineProgramSerializer(CurrentLadderFileVersion).WriteSubroutineProgram(stream, subroutine, symbolTable);
+                new SubroutineFooterSerializer().WriteSubroutineFooter(stream);
+            }
         }
 
         /// <summary>

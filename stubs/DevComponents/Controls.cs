@@ -82,7 +82,34 @@ namespace DevComponents.DotNetBar
                 }
                 menu.Show(this, new Point(0, Height));
             }
-            base.OnClick(e);
+            // A dialog button's Click handlers run before its dialog closes, and may keep it open
+            // by setting the form's result to None (Mono closes a modal form as soon as the button
+            // sets the result, before the handlers run): the result is held in the form's field
+            // while they run and set as the form's result after them.
+            Form form = FindForm();
+            DialogResult result = DialogResult;
+            FieldInfo formResult = typeof(Form).GetField("dialog_result", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (result == DialogResult.None || form == null || !form.Modal || formResult == null)
+            {
+                base.OnClick(e);
+                return;
+            }
+            DialogResult = DialogResult.None;
+            formResult.SetValue(form, result);
+            try
+            {
+                base.OnClick(e);
+            }
+            finally
+            {
+                DialogResult = result;
+            }
+            result = (DialogResult)formResult.GetValue(form);
+            if (result != DialogResult.None && form.Visible)
+            {
+                formResult.SetValue(form, DialogResult.None);
+                form.DialogResult = result;
+            }
         }
 
         protected override void OnHandleCreated(EventArgs e)

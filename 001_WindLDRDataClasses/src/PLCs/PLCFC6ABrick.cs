@@ -28,6 +28,36 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
+        /// The batch monitor's operand types, in the order of the controller's device ranges: I, Q,
+        /// M (lower, upper), special M, R, T, C, D (lower, upper), special D.
+        /// </summary>
+        private static readonly EnumOperandTypes[] BatchMonitorOperandTypes = { EnumOperandTypes.InputRelay, EnumOperandTypes.OutputRelay,
+            EnumOperandTypes.InternalRelay, EnumOperandTypes.InternalRelay, EnumOperandTypes.SpecialInternalRelay, EnumOperandTypes.ShiftRegister,
+            EnumOperandTypes.Timer, EnumOperandTypes.Counter, EnumOperandTypes.DataRegister, EnumOperandTypes.DataRegister, EnumOperandTypes.SpecialDataRegister };
+
+        /// <summary>
+        /// The batch monitor lists two types fewer than the comment editor.
+        /// </summary>
+        public override int GetNumberOfOperandTypesForCommentEditor(EnumPLCTypes plcType)
+        {
+            return BatchMonitorOperandTypes.Length + 2;
+        }
+
+        public override EnumOperandTypes GetOperandTypeForBatchMonitor(EnumPLCTypes plcType, int operandIndex)
+        {
+            return BatchMonitorOperandTypes[operandIndex];
+        }
+
+        /// <summary>
+        /// The type of a batch monitor list entry: the timer and counter are listed twice (current
+        /// value, preset), so entries 7 and 8 move down by 1 and from 9 on by 2.
+        /// </summary>
+        public override EnumOperandTypes GetOperandTypeForBatchMonitorWithCurrentSelectedIndex(EnumPLCTypes plcType, int operandIndex)
+        {
+            return BatchMonitorOperandTypes[operandIndex - (operandIndex >= 9 ? 2 : operandIndex >= 7 ? 1 : 0)];
+        }
+
+        /// <summary>
         /// The largest code file: the user program capacity the device setting gives (72,000 bytes;
         /// 800,000 on the book standard models; with the 128 KB area 640,000 on the CAN and 384,000
         /// on the standard brick models, as the download dialog shows them) with the timer, counter,

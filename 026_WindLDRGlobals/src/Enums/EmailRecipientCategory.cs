@@ -11,7 +11,6 @@ namespace WindLDR.Globals.Enums
         ADDRESS_BOOK = 256,
         E_MAIL_ADDRESS = 258,
         HostName = 260,
-        TAG_ADDRESS = 261,
-        ToEmail = 262
+        TAG_ADDRESS = 261
     }
 }

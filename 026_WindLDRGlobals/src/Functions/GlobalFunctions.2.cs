@@ -577,6 +577,9 @@ namespace WindLDR.Globals.Functions
             switch (cursorType)
             {
                 // For these cursors every operand gets index 1, whatever its position.
+                case (int)EnumCursorTypes.Cursor1005:
+                case (int)EnumCursorTypes.Cursor1006:
+                case (int)EnumCursorTypes.NormalCoil:
                 case (int)EnumCursorTypes.NormalCoilNot:
                 case (int)EnumCursorTypes.NormalCoilLatch:
                 case (int)EnumCursorTypes.CoilUnlatch:

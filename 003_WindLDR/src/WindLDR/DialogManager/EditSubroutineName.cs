@@ -92,9 +92,9 @@ namespace WindLDR.DialogManager
 
             cmbNumber.Enabled = enableNumber;
 
-            //get the maximum length for the subroutine name                        
+            //get the maximum length for the subroutine name (a project not saved yet: its working folder)
             DirectoryInfo info = new DirectoryInfo(GlobalFunctions.AppendDirectorySeparator
-            (Path.GetDirectoryName(ladder.FileName)) + @"Subroutines\");
+            (string.IsNullOrEmpty(ladder.FileName) ? GlobalFunctions.ProjectTemporaryFolderPath : Path.GetDirectoryName(ladder.FileName)) + @"Subroutines\");
             // Limits the name so the whole path fits in 260 characters: the folder path, the
             // number text, two further characters and ".sub". For a 20-character folder and number
             // "5", 260 - (20 + 1 + 2 + 4) = 233. The limit is computed once, from the number

@@ -21,7 +21,7 @@ namespace WindLDR.DialogManager
     {
         public ILadder ladder = null;
         private IEmailAddressBook emailAddressBook = null;
-        private bool canClose = false;
+        private bool canClose = true;
         private IEmails emails = null;
         private XMLResourceManager xmlResourceManager = null;
 
@@ -203,9 +203,9 @@ namespace WindLDR.DialogManager
                 IEmailRecipient recipientDetails = emailAddressBook.GetEmailRecipient(i);
                 int lengthOfTotalAddress = 0;
 
-                // Each entry starts with a category byte: 0 for ToEmail, 1 for GroupEmail, 2 for
+                // Each entry starts with a category byte: 0 for a direct address, 1 for GroupEmail, 2 for
                 // anything else. Its counted length starts at 1 for that byte.
-                if (recipientDetails.Category == EmailRecipientCategory.ToEmail) // email category
+                if (recipientDetails.Category == EmailRecipientCategory.Direct) // email category
                 {
                     registeredEmailAddressList.Add(0);
                     lengthOfTotalAddress += 1;
@@ -236,12 +236,12 @@ namespace WindLDR.DialogManager
                     lengthOfTotalAddress += 1;
                 }
 
-                if (recipientDetails.Category == EmailRecipientCategory.ToEmail ||
+                if (recipientDetails.Category == EmailRecipientCategory.Direct ||
                     recipientDetails.Category == EmailRecipientCategory.Group)
                 {
                     // The name is written as UTF-8 with a 0x00 terminator, and the terminator is
                     // included in the count. At most 255 name bytes are counted toward the limits.
-                    // Example: a ToEmail named "abc" counts 1 + 3 + 1 = 5.
+                    // Example: a direct address named "abc" counts 1 + 3 + 1 = 5.
                     int byteSize = Encoding.UTF8.GetByteCount(recipientDetails.Name);
                     if (byteSize > 255)
                     {
@@ -1449,7 +1449,7 @@ namespace WindLDR.DialogManager
 
                 if (recipientInformaztion != null)
                 {
-                    if ((recipientInformaztion.Category == EmailRecipientCategory.ToEmail) ||
+                    if ((recipientInformaztion.Category == EmailRecipientCategory.Direct) ||
             EmailRecipientCategory.HostName == recipientInformaztion.Category)
                     {
                         using (EmailAddressNewDialog addressdialog = new EmailAddressNewDialog(this.emailAddressBook, tagManager))

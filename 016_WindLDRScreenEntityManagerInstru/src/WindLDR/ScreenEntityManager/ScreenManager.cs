@@ -495,7 +495,7 @@ namespace WindLDR.ScreenEntityManager
                     foreach (IRungElement rungElement in clipboardDataObject.RungElementList)
                     {
                         Point pastePosition = new Point(cursor.X + rungElement.StartPosition.X - left, cursor.Y + rungElement.StartPosition.Y - top);
-                        view.PasteRungElement(pastePosition, rungElement, false, undo, null, maxColumnLength);
+                        view.PasteRungElement(pastePosition, rungElement, false, undo, rungElement.GetCommunicationData(), maxColumnLength);
                     }
                 });
                 pasted = true;
