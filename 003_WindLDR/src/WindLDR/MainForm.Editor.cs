@@ -70,7 +70,8 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// Shows the project's main program in the editor window.
+        /// Shows the project's main program in the editor window, and its subroutines and macros
+        /// each in an editor window of its own.
         /// </summary>
         private void ShowLadderEditor()
         {
@@ -85,6 +86,7 @@ namespace WindLDR
             // In programming a double click on an instruction edits it in its dialog; in simulation
             // the double click turns a device on or off (MainForm.Simulation).
             ladderEditor.MouseDoubleClick += (s, e) => { if (simulationManager == null) EditInstruction(); };
+            ladderEditor.ContextMenuStrip = CreateRungContextMenu();
             editorWindow = new Form() { Name = "LadderEditor", Text = ProjectTitle, MdiParent = this, WindowState = FormWindowState.Maximized };
             editorWindow.Controls.Add(ladderEditor);
             editorWindow.Controls.Add(propertyGrid);
@@ -92,6 +94,7 @@ namespace WindLDR
             propertyGrid.SelectedObject = null;
             editorWindow.Show();
             ladderEditor.RefreshDiagram();
+            ShowSubprogramEditors();
         }
 
         /// <summary>
@@ -132,8 +135,8 @@ namespace WindLDR
                 MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_INVALID_OPERAND", "The operand is not a device of this controller."));
                 return;
             }
-            screenManager.AddRungElement(Constant.MainProgramID, location, selectedCoilType, operands, EnumDataTypes.NOTINITIALIZED, false);
-            ladderEditor.RefreshDiagram();
+            screenManager.AddRungElement(ActiveLadderEditor.DiagramID, location, selectedCoilType, operands, EnumDataTypes.NOTINITIALIZED, false);
+            ActiveLadderEditor.RefreshDiagram();
         }
 
         /// <summary>

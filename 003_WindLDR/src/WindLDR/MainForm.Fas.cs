@@ -10,13 +10,13 @@ namespace WindLDR
         /// <summary>
         /// Configuration > Function Area Settings: the project controller's settings, its Modbus
         /// table and remote hosts, edited in the host dialog of its family through dialogManager;
-        /// OK keeps the changes in the project's settings.
+        /// OK keeps the changes in the project's settings. The host opens on the page asked for.
         /// </summary>
-        private void ShowFunctionAreaSettings()
+        private void ShowFunctionAreaSettings(FASTab page = FASTab.Default)
         {
             IRemoteHostList remoteHosts = ladder.RemoteHostList;
             Hashtable modbusInfo = ladder.GetModbusInfo();
-            new DialogManager.dialogManager().ShowFASDialog(ladder.GetPlc().GetFunctionAreaSettings(), FASTab.Default,
+            new DialogManager.dialogManager().ShowFASDialog(ladder.GetPlc().GetFunctionAreaSettings(), page,
                 GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHosts, false, tagProvider, ladder);
             ladder.RemoteHostList = remoteHosts;
         }

@@ -33,6 +33,7 @@ namespace WindLDR
 
         private FunctionalBlockDiagram fbdEditor;
         private FBDPropertySheetHandler fbdPropertySheetHandler;
+        private bool fbdSheetFilling;
 
         /// <summary>
         /// A new project whose program is a function block diagram of an FT1A controller, shown
@@ -135,15 +136,35 @@ namespace WindLDR
             if (fbdPropertySheetHandler == null)
             {
                 fbdPropertySheetHandler = new FBDPropertySheetHandler();
-                fbdPropertySheetHandler.GetSymbolReference = (operands, instructionId, dataType) => fbdEditor.RefreshDiagram();
+                fbdPropertySheetHandler.GetSymbolReference = (operands, instructionId, dataType) => RefreshFbdEditor();
                 fbdPropertySheetHandler.DelUpdateSpecialFunctionBlock = (cursorID, settingTab) => 0;
-                fbdPropertySheetHandler.AfterPropertyUpdationCompleted += (s, e) => fbdEditor.RefreshDiagram();
-                fbdPropertySheetHandler.OnDrawingEntityPropartyUpdation += (s, e) => fbdEditor.RefreshDiagram();
+                fbdPropertySheetHandler.AfterPropertyUpdationCompleted += (s, e) => RefreshFbdEditor();
+                fbdPropertySheetHandler.OnDrawingEntityPropartyUpdation += (s, e) => RefreshFbdEditor();
                 fbdPropertySheetHandler.DelRefreshPropertySheet = ShowFbdPropertySheet;
             }
             IFunctionBlock block = fbdEditor.ScreenManager.GetSelectedFunctionBlock(-1);
-            fbdEditor.PropertySheet.SelectedObject = block == null ? null
-                : fbdPropertySheetHandler.GetPropertiesOfSelectedInstruction(block, tagProvider, symbolTable, fbdEditor.ScreenManager.GetMainCircuitDaigram());
+            fbdSheetFilling = true;
+            try
+            {
+                fbdEditor.PropertySheet.SelectedObject = block == null ? null
+                    : fbdPropertySheetHandler.GetPropertiesOfSelectedInstruction(block, tagProvider, symbolTable, fbdEditor.ScreenManager.GetMainCircuitDaigram());
+            }
+            finally
+            {
+                fbdSheetFilling = false;
+            }
+        }
+
+        /// <summary>
+        /// The diagram drawn anew after an edit in the property sheet; not while the sheet is
+        /// filled for a new selection, as making the views anew drops the selection.
+        /// </summary>
+        private void RefreshFbdEditor()
+        {
+            if (!fbdSheetFilling)
+            {
+                fbdEditor.RefreshDiagram();
+            }
         }
 
         /// <summary>

@@ -39,22 +39,18 @@ namespace WindLDR
 
         /// <summary>
         /// Converts the project's program into its code file and downloads it to the controller
-        /// through the download dialog; a new project is saved first.
+        /// through the download dialog; a new project is saved first. Returns whether it was downloaded.
         /// </summary>
-        private void DownloadProgram()
+        private bool DownloadProgram()
         {
             StopMonitor();
             // The download looks for the project's web pages beside its file: a new project is saved first.
-            if (string.IsNullOrEmpty(ladder.FileName))
+            if (!SaveNewProject())
             {
-                SaveProject();
-                if (string.IsNullOrEmpty(ladder.FileName))
-                {
-                    return;
-                }
+                return false;
             }
             string codeFile = Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName);
-            new dialogManager().ShowFormDownLoadProgram(null, null, refresh => { }, this, codeFile, ladder, symbolTable, DownloadDialogType.StandardDownload, false);
+            return new dialogManager().ShowFormDownLoadProgram(null, null, refresh => { }, this, codeFile, ladder, symbolTable, DownloadDialogType.StandardDownload, false);
         }
 
         /// <summary>

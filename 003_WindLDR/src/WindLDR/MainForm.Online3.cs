@@ -67,25 +67,8 @@ namespace WindLDR
         /// </summary>
         private void StartStopPLC(bool start)
         {
-            IConnectionManager connectionManager = new ConnectionManager();
-            IConnection connection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
-            IProtocol protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
-            if (!protocol.MakeConnectionWithPLC(false, true))
-            {
-                return;
-            }
-            try
-            {
-                bool done = start ? protocol.StartPLC(CommunicationConstants.MaxStartTimeOut) : protocol.StopPLC(CommunicationConstants.MaxStopTimeOut);
-                if (!done)
-                {
-                    MessageBox.Show(this, start ? "The PLC could not be started." : "The PLC could not be stopped.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-            }
-            finally
-            {
-                connection.Close();
-            }
+            RequestPLC(protocol => start ? protocol.StartPLC(CommunicationConstants.MaxStartTimeOut) : protocol.StopPLC(CommunicationConstants.MaxStopTimeOut),
+                start ? "The PLC could not be started." : "The PLC could not be stopped.");
         }
 
         /// <summary>

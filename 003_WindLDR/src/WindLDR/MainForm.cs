@@ -59,13 +59,37 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device) is string address && address.Length > 0 ? address : device;
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device) is string tag && tag.Length > 0 ? tag : device;
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
-            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram,
+                MenuButtonOptions.FileExportCrossReference));
+            ToolStripMenuItem edit = CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditCut, MenuButtonOptions.EditCopy, MenuButtonOptions.EditPaste,
+                MenuButtonOptions.EditIncrementalPaste, MenuButtonOptions.EditIncrementalCopyPaste, MenuButtonOptions.EditDeleteSelection, MenuButtonOptions.EditSelectAll, MenuButtonOptions.EditSelectRung,
+                MenuButtonOptions.EditInsertLadderLine, MenuButtonOptions.EditInsertLadderColumn, MenuButtonOptions.EditInsertRung, MenuButtonOptions.EditAppendLadderLine, MenuButtonOptions.EditAppendLadderColumn, MenuButtonOptions.EditAppendRung,
+                MenuButtonOptions.EditDeleteLadderLine, MenuButtonOptions.EditDeleteLadderColumn, MenuButtonOptions.EditDeleteRung, MenuButtonOptions.EditSwitchCoil, MenuButtonOptions.IncrementOperand, MenuButtonOptions.DecrementOperand,
+                MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference, MenuButtonOptions.PropertySettings);
+            edit.DropDownItems.Add(CreateMenu("IDS_SUBROUTINES_AND_MACROS", "Subroutines and Macros", MenuButtonOptions.NewSubroutine, MenuButtonOptions.DeleteAllSubroutines, MenuButtonOptions.UserDefineMacroNew, MenuButtonOptions.UserDefineMacroAllDelete));
+            edit.DropDownItems.Add(CreateMenu("IDS_ALIGN", "Align", MenuButtonOptions.AllignLeft, MenuButtonOptions.AllignRight, MenuButtonOptions.AllignTop, MenuButtonOptions.AllignBottom, MenuButtonOptions.AllignCenter,
+                MenuButtonOptions.AllignMiddle, MenuButtonOptions.VerticalSpacing, MenuButtonOptions.HorizontalSpacing));
+            menu.Items.Add(edit);
             menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
-            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
-            menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
-                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData));
+            ToolStripMenuItem configuration = CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration,
+                MenuButtonOptions.HMIModuleConfiguration, MenuButtonOptions.ConfigureSDCard, MenuButtonOptions.ConfigureCommentDownload, MenuButtonOptions.ConfigureExDataRegisterSettings, MenuButtonOptions.EmailAddressBook, MenuButtonOptions.EmailEditor,
+                MenuButtonOptions.RemoteIOSlaveConfiguration, MenuButtonOptions.TextManager, MenuButtonOptions.ConfigureLadderPreferrences, MenuButtonOptions.ConfigureFont, MenuButtonOptions.FBDPreferences, MenuButtonOptions.WindLDROptions);
+            configuration.DropDownItems.Insert(3, CreateMenu("IDS_FAS_PAGES", "Function Area Settings Pages", MenuButtonOptions.FASInputs, MenuButtonOptions.FASMemoryBackup, MenuButtonOptions.FASCommunicationPorts, MenuButtonOptions.FASKeyMatrix,
+                MenuButtonOptions.FASProtection, MenuButtonOptions.FASSelfDiagnostic, MenuButtonOptions.FASRunStopControl, MenuButtonOptions.FASCartridgesAndModules, MenuButtonOptions.FASDeviceSettings, MenuButtonOptions.FASNetworkSettings,
+                MenuButtonOptions.FASEmailSettings, MenuButtonOptions.FASManagement, MenuButtonOptions.FASWebServer, MenuButtonOptions.FASConnections, MenuButtonOptions.FASCalendarClock, MenuButtonOptions.FASLCDSettings,
+                MenuButtonOptions.FASEthernetPort1, MenuButtonOptions.FASEthernetPort2, MenuButtonOptions.FASAccessCtrlSettings));
+            menu.Items.Add(configuration);
+            ToolStripMenuItem online = CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
+                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData,
+                MenuButtonOptions.DeviceDataEdit, MenuButtonOptions.OnlineConvertDownloadMonitor, MenuButtonOptions.OnlineBatchMonitor, MenuButtonOptions.OnlineClearError, MenuButtonOptions.OnlineClearAllData, MenuButtonOptions.OnInitializePLC,
+                MenuButtonOptions.InitializeDataLink, MenuButtonOptions.OnlineConfirmTestProgram, MenuButtonOptions.OnlineCancelTestProgram, MenuButtonOptions.PowerFailure, MenuButtonOptions.PowerOn);
+            online.DropDownItems.Add(CreateMenu("IDS_CUSTOM_MONITOR", "Custom Monitor", MenuButtonOptions.CustomMonitorImport, MenuButtonOptions.CustomMonitorExport, MenuButtonOptions.CustomMonitorExportAll,
+                MenuButtonOptions.CustomMonitorDelete, MenuButtonOptions.CustomMonitorDeleteAll));
+            menu.Items.Add(online);
+            menu.Items.Add(CreateMenu("IDS_HELP", "Help", MenuButtonOptions.MenuVerInfo));
             MainMenuStrip = menu;
+            // The View menu lists the editor windows (main program, subroutines, macros) to switch between.
+            menu.MdiWindowListItem = (ToolStripMenuItem)menu.Items[2];
             ((ToolStripMenuItem)menu.Items[0]).DropDownItems.Add(XMLResourceManager.Default.GetMLString("IDS_EXIT", "Exit"), null, (s, e) => Close());
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -83,12 +107,21 @@ namespace WindLDR
             ToolStripMenuItem item = new ToolStripMenuItem(XMLResourceManager.Default.GetMLString(key, text));
             foreach (int command in commands)
             {
-                ToolStripMenuItem commandItem = new ToolStripMenuItem(XMLResourceManager.Default.GetMLString("IDS_COMMAND_" + command, CommandText(command)));
-                commandItem.Tag = command;
-                commandItem.Click += (s, e) => ExecuteCommand((int)((ToolStripItem)s).Tag);
-                item.DropDownItems.Add(commandItem);
+                item.DropDownItems.Add(CommandItem(command));
             }
+            item.DropDownOpening += (s, e) => OfferCommands(item);
             return item;
+        }
+
+        /// <summary>
+        /// A menu item that carries the command code of MenuButtonOptions.
+        /// </summary>
+        private ToolStripMenuItem CommandItem(int command)
+        {
+            ToolStripMenuItem commandItem = new ToolStripMenuItem(XMLResourceManager.Default.GetMLString("IDS_COMMAND_" + command, CommandText(command)));
+            commandItem.Tag = command;
+            commandItem.Click += (s, e) => ExecuteCommand((int)((ToolStripItem)s).Tag);
+            return commandItem;
         }
 
         private static string CommandText(int command)
@@ -123,7 +156,7 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineStartPLC: return "Start";
                 case MenuButtonOptions.OnlineStopPLC: return "Stop";
                 case MenuButtonOptions.DeviceData: return "Operand Data...";
-                default: return command.ToString();
+                default: return MoreCommandText(command);
             }
         }
 
@@ -168,8 +201,98 @@ namespace WindLDR
                     ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditAppendRung:
-                    screenManager.AppendRung(Constant.MainProgramID);
-                    ladderEditor.RefreshDiagram();
+                case MenuButtonOptions.EditInsertLadderLine:
+                case MenuButtonOptions.EditInsertLadderColumn:
+                case MenuButtonOptions.EditInsertRung:
+                case MenuButtonOptions.EditAppendLadderLine:
+                case MenuButtonOptions.EditAppendLadderColumn:
+                case MenuButtonOptions.EditDeleteSelection:
+                case MenuButtonOptions.EditDeleteLadderLine:
+                case MenuButtonOptions.EditDeleteLadderColumn:
+                case MenuButtonOptions.EditDeleteRung:
+                case MenuButtonOptions.EditSelectRung:
+                case MenuButtonOptions.EditSwitchCoil:
+                case MenuButtonOptions.IncrementOperand:
+                case MenuButtonOptions.DecrementOperand:
+                case MenuButtonOptions.EditCut:
+                case MenuButtonOptions.EditCopy:
+                case MenuButtonOptions.EditPaste:
+                case MenuButtonOptions.EditIncrementalPaste:
+                case MenuButtonOptions.EditIncrementalCopyPaste:
+                case MenuButtonOptions.EditSelectAll:
+                case MenuButtonOptions.AllignLeft:
+                case MenuButtonOptions.AllignRight:
+                case MenuButtonOptions.AllignTop:
+                case MenuButtonOptions.AllignBottom:
+                case MenuButtonOptions.AllignCenter:
+                case MenuButtonOptions.AllignMiddle:
+                case MenuButtonOptions.VerticalSpacing:
+                case MenuButtonOptions.HorizontalSpacing:
+                    EditProgram(command);
+                    break;
+                case MenuButtonOptions.NewSubroutine:
+                case MenuButtonOptions.DeleteAllSubroutines:
+                case MenuButtonOptions.UserDefineMacroNew:
+                case MenuButtonOptions.UserDefineMacroAllDelete:
+                    EditSubprograms(command);
+                    break;
+                case MenuButtonOptions.FileExportCrossReference:
+                case MenuButtonOptions.CrossReferenceOnContextMenu:
+                case MenuButtonOptions.PropertySettings:
+                case MenuButtonOptions.ConfigureLadderPreferrences:
+                case MenuButtonOptions.ConfigureFont:
+                case MenuButtonOptions.FBDPreferences:
+                case MenuButtonOptions.ConfigureSDCard:
+                case MenuButtonOptions.ConfigureCommentDownload:
+                case MenuButtonOptions.ConfigureExDataRegisterSettings:
+                case MenuButtonOptions.EmailAddressBook:
+                case MenuButtonOptions.EmailEditor:
+                case MenuButtonOptions.RemoteIOSlaveConfiguration:
+                case MenuButtonOptions.TextManager:
+                case MenuButtonOptions.MenuVerInfo:
+                    ShowProjectDialog(command);
+                    break;
+                case MenuButtonOptions.HMIModuleConfiguration:
+                case MenuButtonOptions.FASInputs:
+                case MenuButtonOptions.FASMemoryBackup:
+                case MenuButtonOptions.FASCommunicationPorts:
+                case MenuButtonOptions.FASKeyMatrix:
+                case MenuButtonOptions.FASProtection:
+                case MenuButtonOptions.FASSelfDiagnostic:
+                case MenuButtonOptions.FASRunStopControl:
+                case MenuButtonOptions.FASCartridgesAndModules:
+                case MenuButtonOptions.FASDeviceSettings:
+                case MenuButtonOptions.FASNetworkSettings:
+                case MenuButtonOptions.FASEmailSettings:
+                case MenuButtonOptions.FASManagement:
+                case MenuButtonOptions.FASWebServer:
+                case MenuButtonOptions.FASConnections:
+                case MenuButtonOptions.FASCalendarClock:
+                case MenuButtonOptions.FASLCDSettings:
+                case MenuButtonOptions.FASEthernetPort1:
+                case MenuButtonOptions.FASEthernetPort2:
+                case MenuButtonOptions.FASAccessCtrlSettings:
+                    ShowFunctionAreaSettings(FasPage(command));
+                    break;
+                case MenuButtonOptions.OnlineClearError:
+                case MenuButtonOptions.OnlineClearAllData:
+                case MenuButtonOptions.OnInitializePLC:
+                case MenuButtonOptions.InitializeDataLink:
+                case MenuButtonOptions.OnlineConfirmTestProgram:
+                case MenuButtonOptions.OnlineCancelTestProgram:
+                case MenuButtonOptions.OnlineConvertDownloadMonitor:
+                case MenuButtonOptions.DeviceDataEdit:
+                case MenuButtonOptions.OnlineBatchMonitor:
+                case MenuButtonOptions.PowerFailure:
+                case MenuButtonOptions.PowerOn:
+                    RunOnlineCommand(command);
+                    break;
+                case MenuButtonOptions.CustomMonitorDelete:
+                case MenuButtonOptions.CustomMonitorDeleteAll:
+                case MenuButtonOptions.CustomMonitorExport:
+                case MenuButtonOptions.CustomMonitorExportAll:
+                case MenuButtonOptions.CustomMonitorImport:
+                    EditCustomMonitors(command);
                     break;
                 case MenuButtonOptions.TagEditor:
                 case MenuButtonOptions.EditShowTagEditor:
@@ -435,9 +558,9 @@ namespace WindLDR
 
         /// <summary>
         /// Opens the cross-reference window on the project: the uses of its devices in the rungs,
-        /// with their tags.
+        /// with their tags, starting on the device given (the first used device when none).
         /// </summary>
-        private void ShowCrossReference()
+        private void ShowCrossReference(string device = null)
         {
             string tagFile = GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName;
             new TagFileSerializer().Write(tagFile, symbolTable);
@@ -467,7 +590,7 @@ namespace WindLDR
                 document.RefreshCRW(devices);
                 // The header starts on the first used device, as the editor's device would be shown.
                 foreach (Device_CrossREF used in document.Devices.Values)
-                    if (used.Used > 0) { manager.RefreshDeviceForPrgFile(new Device_CrossREF(used.AllocationNo) { DeviceType = manager.GetDeviceType(used.AllocationNo) }, ProgramFileName); break; }
+                    if (used.Used > 0 && (device == null || used.AllocationNo == device)) { manager.RefreshDeviceForPrgFile(new Device_CrossREF(used.AllocationNo) { DeviceType = manager.GetDeviceType(used.AllocationNo) }, ProgramFileName); break; }
                 form.ShowDialog(this);
             }
         }

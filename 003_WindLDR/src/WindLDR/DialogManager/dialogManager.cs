@@ -1023,7 +1023,14 @@ namespace WindLDR.DialogManager
                 return dialog.InvokeDialog() == DialogResult.OK;
             }
         }
-        public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue) { throw NotInProject("incremental paste"); }
+        public void ShowIncrementalPasteDialog(ref bool okStatus, ref int incrementValue)
+        {
+            using (IncrementalPasteDialog dialog = new IncrementalPasteDialog(incrementValue))
+            {
+                okStatus = dialog.ShowDialog() == DialogResult.OK;
+                incrementValue = okStatus ? dialog.IncrementValue : incrementValue;
+            }
+        }
         public void ShowCommunicationMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol, ILadder ladder, bool checkProgram) { throw NotInProject("communication monitor"); }
         public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
         public bool ShowRungCommentDialog(IProgram program, object ownerForm, int rungIndex) { throw NotInProject("rung comment"); }
