@@ -171,8 +171,9 @@ namespace WindLDR.ScriptManager
                 scriptEditorDlg.InsertDeviceForWNV3 += new ScriptEditorDialog.DelInsertDeviceWNV3
                     (this.InsertdevicWnv3);
 
-            //return result of the showndialog
-            return scriptEditorDlg.ShowDialog();
+            // The window that opens the editor owns it, so that it opens centred on that window (Mono gives an
+            // owner-less dialog no owner and cascades it).
+            return scriptEditorDlg.ShowDialog(Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : null);
         }
 
         /// <summary>

@@ -288,7 +288,7 @@ namespace DevComponents.DotNetBar.Controls
         protected override void OnPaint(PaintEventArgs pevent)
         {
             if (checkBoxStyle != eCheckBoxStyle.RadioButton) { base.OnPaint(pevent); return; }
-            pevent.Graphics.Clear(BackColor);
+            OnPaintBackground(pevent);
             int box = 13, top = (Height - box) / 2;
             RadioButtonRenderer.DrawRadioButton(pevent.Graphics, new Point(0, top),
                 Checked ? System.Windows.Forms.VisualStyles.RadioButtonState.CheckedNormal : System.Windows.Forms.VisualStyles.RadioButtonState.UncheckedNormal);

@@ -298,7 +298,7 @@ namespace DevComponents.DotNetBar
         public StringAlignment TextLineAlignment { get; set; } = StringAlignment.Center;
         public bool WordWrap { get; set; }
 
-        protected override Control CreateView() { return new Label { AutoSize = true }; }
+        protected override Control CreateView() { return new Label(); }
 
         protected override void UpdateView(Control control)
         {
@@ -310,13 +310,17 @@ namespace DevComponents.DotNetBar
             if (!ForeColor.IsEmpty) label.ForeColor = ForeColor;
             if (Font != null) label.Font = Font;
             label.BorderStyle = BorderType == eBorderType.None ? BorderStyle.None : BorderStyle.FixedSingle;
-            label.AutoSize = Width <= 0 && !WordWrap;
             label.TextAlign = ToolTips.Align((eStyleTextAlignment)TextAlignment, (eStyleTextAlignment)TextLineAlignment);
         }
 
+        /// <summary>A label without a width takes the size of its text, padding and border (Mono's own size for a
+        /// label leaves the border out, and it draws no text in a label too low for a line).</summary>
         internal override Size Arrange(Point origin, int width)
         {
-            if (HasView) UpdateView(View);
+            Control label = View;
+            UpdateView(label);
+            if (Width <= 0 && !WordWrap)
+                label.Size = TextRenderer.MeasureText(label.Text, label.Font) + label.Padding.Size + (BorderType == eBorderType.None ? Size.Empty : new Size(2, 2));
             return base.Arrange(origin, width);
         }
     }
@@ -492,10 +496,11 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>A text box item.</summary>
+    /// <summary>A text box item; it keeps the size given to its text box (a text box sizes only its height to
+    /// its text).</summary>
     public class TextBoxItem : BaseItem
     {
-        public TextBoxItem() { TextBox = new TextBox(); TextBox.KeyDown += (s, e) => KeyDown?.Invoke(this, e); }
+        public TextBoxItem() { TextBox = new TextBox { AutoSize = false }; TextBox.KeyDown += (s, e) => KeyDown?.Invoke(this, e); }
         public TextBoxItem(string name) : this() { Name = name; }
 
         public event KeyEventHandler KeyDown;

@@ -135,7 +135,9 @@ namespace WindLDR.ScriptManager.Dialogs
             // an edit from a new script.
             this.nudScriptID.Enabled = !IsScriptForEdit;
             this.usedScriptNos = usedScriptNos;
-            this.Size = new System.Drawing.Size(scriptEditorformWidth, scriptEditorformHeight);
+            // Never smaller than the laid-out form (Windows raises a smaller size to the minimum size, which it
+            // scales with the form; Mono does neither).
+            this.Size = new System.Drawing.Size(Math.Max(scriptEditorformWidth, Width), Math.Max(scriptEditorformHeight, Height));
             string arValue = this.xmlResourceManager.GetMLString("CURSORPOITION");
             this.lblCursorPos.Text = string.Format(arValue, 1, 1);
             this.isCalledFromScriptCommandOrGlobalScript = isDirectCall;
