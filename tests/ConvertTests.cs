@@ -43,9 +43,11 @@ namespace Tests
         }
 
         /// <summary> Places an instruction with its operand on a cell of the first rung, as the editor does. </summary>
-        private void Place(int column, int line, int coilType, params string[] operandTexts)
+        private void Place(int column, int line, int coilType, params string[] operandTexts) { PlaceOn(0, column, line, coilType, operandTexts); }
+
+        private void PlaceOn(int rungIndex, int column, int line, int coilType, params string[] operandTexts)
         {
-            IRung rung = ladder.GetRung(0);
+            IRung rung = ladder.GetRung(rungIndex);
             LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
             Point point = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
                 (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(diagramID) * (line + 0.5)));
@@ -115,6 +117,21 @@ namespace Tests
 
             Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
             Assert.Equal(new[] { "LOD I0000", "TIM T0000", "10" }, Mnemonics());
+        }
+
+        /// <summary> One timer number in two rungs: the compiler's error is a sentence, not its resource key. </summary>
+        [Fact]
+        public void ATimerNumberUsedInTwoRungsGivesTheSentenceOfItsError()
+        {
+            int timer = new WindLDR.DataClasses.Instructions.TwoInputElements.Timer100MSec(Point.Empty).GetCoilType();
+            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "I0000");
+            Place(1, 0, timer, "T0000", "10");
+            screenManager.AppendRung(diagramID);
+            PlaceOn(1, 0, 0, CoilType.NORMALLY_OPEN_COIL, "I0001");
+            PlaceOn(1, 1, 0, timer, "T0000", "20");
+
+            Assert.False(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true));
+            Assert.Contains("The timer or counter number is used more than once.", Messages());
         }
 
         [Fact]

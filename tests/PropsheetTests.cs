@@ -144,9 +144,9 @@ namespace Tests
                 new OrderedDisplayNameAttribute(2, 3, string.Empty, "Mike").DisplayName,
             };
 
-            names.Sort(StringComparer.Ordinal);
+            names.Sort(StringComparer.CurrentCulture);
 
-            Assert.Equal(new[] { "Zulu", "Mike", "Alpha" }, names.Select(n => n.TrimStart('\t')).ToArray());
+            Assert.Equal(new[] { "Zulu", "Mike", "Alpha" }, names.Select(n => n.TrimStart('\t', '\u200B')).ToArray());
             Assert.Equal("Alpha", names[2]);
         }
     }

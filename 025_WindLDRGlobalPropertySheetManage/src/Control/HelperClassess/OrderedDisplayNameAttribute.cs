@@ -6,10 +6,14 @@ namespace WindLDR.GlobalPropertySheetManager.Control.HelperClassess
     /// <summary>
     /// Display name of a property or category that keeps its place in the grid: the grid sorts
     /// names alphabetically, so the name gets as many leading tabs (which sort before any other
-    /// character and are not shown) as entries follow it.
+    /// character and are not shown) as entries follow it. Mono's grid draws tabs as indentation that
+    /// pushes the names out of their column, so there the prefix is zero-width spaces, which Mono sorts
+    /// the same way and draws as nothing.
     /// </summary>
     public class OrderedDisplayNameAttribute : DisplayNameAttribute
     {
+        private static readonly char SortPrefix = System.Type.GetType("Mono.Runtime") == null ? '\t' : '\u200B';
+
         /// <summary>
         /// Constructor
         /// </summary>
@@ -18,7 +22,7 @@ namespace WindLDR.GlobalPropertySheetManager.Control.HelperClassess
         /// <param name="mltKey">resource key of the name</param>
         /// <param name="defaultValue">name used when the key has no text</param>
         public OrderedDisplayNameAttribute(int position, int total, string mltKey, string defaultValue)
-            : base(new string('\t', System.Math.Max(0, total - position)) + XMLResourceManager.Default.GetMLString(mltKey, defaultValue))
+            : base(new string(SortPrefix, System.Math.Max(0, total - position)) + XMLResourceManager.Default.GetMLString(mltKey, defaultValue))
         {
         }
     }
