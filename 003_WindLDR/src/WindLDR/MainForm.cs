@@ -409,6 +409,8 @@ namespace WindLDR
                 form.Controls.Add(new CRContainer() { Dock = DockStyle.Fill });
                 // The device definitions of a program file are loaded when the tag editor's manager takes it.
                 TCEManager.Instance.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
+                // The header takes the strings when they are loaded after it is shown.
+                form.Shown += (s, e) => TCEManager.Instance.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
                 if (!TCEManager.Instance.DocMgr.Documents.ContainsKey(ProgramFileName))
                     TCEManager.Instance.AddProgramFile(new ProgramFile(ProgramFileName) { HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4), Section = "PLCDEVICE", TagFileName = ProgramFileName + ".tag", XRefFileName = ProgramFileName + ".xref", Type = (uint)CommentType.TAG });
                 CrossRefManager manager = CrossRefManager.Instance;
