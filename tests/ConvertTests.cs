@@ -42,13 +42,12 @@ namespace Tests
             WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
         }
 
-        /// <summary> The rung Place puts instructions on. </summary>
-        private int placeRung;
+        /// <summary> Places an instruction with its operand on a cell of the first rung, as the editor does. </summary>
+        private void Place(int column, int line, int coilType, params string[] operandTexts) { PlaceOn(0, column, line, coilType, operandTexts); }
 
-        /// <summary> Places an instruction with its operand on a cell of the rung, as the editor does. </summary>
-        private void Place(int column, int line, int coilType, params string[] operandTexts)
+        private void PlaceOn(int rungIndex, int column, int line, int coilType, params string[] operandTexts)
         {
-            IRung rung = ladder.GetRung(placeRung);
+            IRung rung = ladder.GetRung(rungIndex);
             LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
             Point point = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
                 (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(diagramID) * (line + 0.5)));
@@ -119,11 +118,11 @@ namespace Tests
         {
             string[] coils = { "SET M0000", "RST M0000", "OUT M0001", "SET M0001" };
             int[] coilTypes = { EnumCoilTypes.DIFF_SETCOIL, EnumCoilTypes.DIFF_RESETCOIL, EnumCoilTypes.DIFF_PLAINCOIL, EnumCoilTypes.DIFF_SETCOIL };
-            for (placeRung = 0; placeRung < coils.Length; placeRung++)
+            for (int rung = 0; rung < coils.Length; rung++)
             {
-                if (placeRung > 0) screenManager.AppendRung(diagramID);
-                Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "I000" + placeRung);
-                Place(1, 0, coilTypes[placeRung], coils[placeRung].Substring(4));
+                if (rung > 0) screenManager.AppendRung(diagramID);
+                PlaceOn(rung, 0, 0, CoilType.NORMALLY_OPEN_COIL, "I000" + rung);
+                PlaceOn(rung, 1, 0, coilTypes[rung], coils[rung].Substring(4));
             }
 
             Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
@@ -142,6 +141,21 @@ namespace Tests
 
             Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
             Assert.Equal(new[] { "LOD I0000", "TIM T0000", "10" }, Mnemonics());
+        }
+
+        /// <summary> One timer number in two rungs: the compiler's error is a sentence, not its resource key. </summary>
+        [Fact]
+        public void ATimerNumberUsedInTwoRungsGivesTheSentenceOfItsError()
+        {
+            int timer = new WindLDR.DataClasses.Instructions.TwoInputElements.Timer100MSec(Point.Empty).GetCoilType();
+            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "I0000");
+            Place(1, 0, timer, "T0000", "10");
+            screenManager.AppendRung(diagramID);
+            PlaceOn(1, 0, 0, CoilType.NORMALLY_OPEN_COIL, "I0001");
+            PlaceOn(1, 1, 0, timer, "T0000", "20");
+
+            Assert.False(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true));
+            Assert.Contains("The timer or counter number is used more than once.", Messages());
         }
 
         [Fact]
