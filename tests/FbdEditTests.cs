@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
@@ -14,8 +15,11 @@ using FBDPropertySheetManager.GridProperties;
 using FBDScreenManager;
 using FBDSerialization;
 using FBDValidation;
+using Globals.FBD;
+using WindLDR;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.TagManager;
@@ -132,6 +136,75 @@ namespace Tests
 
             Assert.Equal("I0005", input.OperandStructure.AllocationNumber);
             Assert.True(refreshed);
+        }
+
+        /// <summary>
+        /// A new FBD program of the main window holding an input wired to an output.
+        /// </summary>
+        private static FunctionalBlockDiagram NewFbdProgramWithInputToOutput(MainForm form, out IFunctionBlock input)
+        {
+            form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);
+            FunctionalBlockDiagram editor = (FunctionalBlockDiagram)typeof(MainForm).GetField("fbdEditor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            editor.ScreenManager.AddDrawEntity(-1, FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.INPUT), new Point(50, 50));
+            input = editor.ScreenManager.GetSelectedFunctionBlock(-1);
+            editor.ScreenManager.AddDrawEntity(-1, FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.OUTPUT), new Point(250, 50));
+            IFunctionBlock output = editor.ScreenManager.GetSelectedFunctionBlock(-1);
+            ICircuitDiagram circuit = editor.ScreenManager.GetMainCircuitDaigram();
+            Assert.True(circuit.AddEntity(new FBDDataClasses.Wire.Wire(input.OutputConnectors[0], output.InputConnectors[0]), EnumEntityAddAction.Add));
+            editor.ScreenManager.GetSelectedView(-1).CreateDrawingViews();
+            return editor;
+        }
+
+        /// <summary>
+        /// The wire into the output comes from the input block of the address.
+        /// </summary>
+        private static void AssertWiredFrom(ICircuitDiagram circuit, string address)
+        {
+            IWire wire = circuit.FBPElements.OfType<IWire>().Single();
+            Assert.Same(circuit.GetFunctionBlockForDeviceAddress(address).OutputConnectors[0], wire.SourceConnector);
+        }
+
+        [Fact]
+        public void ConvertListsTheUnconnectedBlockAndWritesNoCodeFile()
+        {
+            using (MainForm form = new MainForm())
+            {
+                FunctionalBlockDiagram editor = NewFbdProgramWithInputToOutput(form, out _);
+                editor.ScreenManager.AddDrawEntity(-1, FBConfigurationDataHandler.Instance.GetInstructionInfo(FBType.AND), new Point(150, 150));
+                // A success message would wait for OK; this presses it, and the test then fails.
+                Timer okTimer = new Timer() { Interval = 500 };
+                okTimer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                okTimer.Start();
+
+                form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                okTimer.Dispose();
+
+                Form result = form.MdiChildren.Single(f => f.Name == "ConvertResult");
+                Assert.Contains("AND (AND)[M0000]: The output is not connected.", result.Controls["Mnemonics"].Text);
+                Assert.Equal(0, ((CommonInterfaces.IProgramEditor)editor.ScreenManager.GetMainCircuitDaigram()).ProgramSize);
+            }
+        }
+
+        [Fact]
+        public void AnAddressEditInThePropertySheetIsUndoneAndRedoneByTheEditMenuWithItsWire()
+        {
+            using (MainForm form = new MainForm())
+            {
+                FunctionalBlockDiagram editor = NewFbdProgramWithInputToOutput(form, out IFunctionBlock input);
+                ICircuitDiagram circuit = editor.ScreenManager.GetMainCircuitDaigram();
+                editor.ScreenManager.GetSelectedView(-1).ChangeSelectionArea(new Point(input.BlockRectangle.X + 2, input.BlockRectangle.Y + 2), EnumEntitySelectionCriteria.EnsureSelect);
+                object sheet = editor.PropertySheet.SelectedObject;
+                TypeDescriptor.GetProperties(sheet)["BlockNumber_0"].SetValue(sheet, "I0005");
+                AssertWiredFrom(circuit, "I0005");
+
+                form.ExecuteCommand(MenuButtonOptions.EditUndo);
+                Assert.Null(circuit.GetFunctionBlockForDeviceAddress("I0005"));
+                AssertWiredFrom(circuit, "I0000");
+
+                form.ExecuteCommand(MenuButtonOptions.EditRedo);
+                Assert.Null(circuit.GetFunctionBlockForDeviceAddress("I0000"));
+                AssertWiredFrom(circuit, "I0005");
+            }
         }
     }
 }

@@ -105,11 +105,11 @@ namespace FBDScreenManager
         }
 
         /// <summary>
-        /// Draws the diagram anew.
+        /// Draws the diagram anew. The views (and with them the selection) stay: the screen
+        /// manager makes them anew itself where it adds, deletes, undoes or redoes entities.
         /// </summary>
         public void RefreshDiagram()
         {
-            view.CreateDrawingViews();
             canvas.Invalidate();
         }
 
@@ -135,6 +135,7 @@ namespace FBDScreenManager
                 return;
             }
             view.CurrentMousePointer = e.Location;
+            canvas.Focus();
             if (chosenBlock != null)
             {
                 screenManager.AddDrawEntity(MainDiagramID, chosenBlock, e.Location);
@@ -153,6 +154,12 @@ namespace FBDScreenManager
         private void Canvas_MouseMove(object sender, MouseEventArgs e)
         {
             mousePosition = e.Location;
+            if (chosenBlock != null)
+            {
+                // Escape (no more of the chosen block) goes to the editor, also after a message
+                // box gave the focus back to the main window.
+                canvas.Focus();
+            }
             if (isDragging)
             {
                 view.MoveSelection(new Point(e.X - dragPosition.X, e.Y - dragPosition.Y));
@@ -219,6 +226,7 @@ namespace FBDScreenManager
             {
                 DoubleBuffered = true;
                 ResizeRedraw = true;
+                SetStyle(ControlStyles.Selectable, true);
             }
         }
     }

@@ -1,13 +1,17 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FBCommonInterfaces;
 using FBDCompilationDeCompilation.CodeFile;
 using FBDDataClasses;
+using FBDDataClasses.UndoRedo.UndoRedoCommand;
 using FBDPropertySheetManager;
 using FBDScreenManager;
 using FBDSerialization;
 using FBDValidation;
+using Globals.FBD;
+using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
@@ -138,12 +142,40 @@ namespace WindLDR
                 fbdPropertySheetHandler.GetSymbolReference = (operands, instructionId, dataType) => fbdEditor.RefreshDiagram();
                 fbdPropertySheetHandler.DelUpdateSpecialFunctionBlock = (cursorID, settingTab) => 0;
                 fbdPropertySheetHandler.AfterPropertyUpdationCompleted += (s, e) => fbdEditor.RefreshDiagram();
-                fbdPropertySheetHandler.OnDrawingEntityPropartyUpdation += (s, e) => fbdEditor.RefreshDiagram();
+                fbdPropertySheetHandler.OnDrawingEntityPropartyUpdation += (s, e) => RecordFbdBlockEdit((IFBEntity)s);
                 fbdPropertySheetHandler.DelRefreshPropertySheet = ShowFbdPropertySheet;
             }
             IFunctionBlock block = fbdEditor.ScreenManager.GetSelectedFunctionBlock(-1);
             fbdEditor.PropertySheet.SelectedObject = block == null ? null
                 : fbdPropertySheetHandler.GetPropertiesOfSelectedInstruction(block, tagProvider, symbolTable, fbdEditor.ScreenManager.GetMainCircuitDaigram());
+        }
+
+        /// <summary>
+        /// Puts the sheet's edit of the selected block onto the undo stack: the block as it was
+        /// (the sheet's copy from before the edit) and as it is now.
+        /// </summary>
+        private void RecordFbdBlockEdit(IFBEntity before)
+        {
+            IFBEntity after = fbdEditor.ScreenManager.GetSelectedFunctionBlock(-1).DeepClone();
+            fbdEditor.ScreenManager.GetMainCircuitDaigram().AddItemForUndoRedoAction(FBDUndoRedoActionType.FBEntityModified, new ActionData(new List<IFBEntity> { before }, after));
+            fbdEditor.RefreshDiagram();
+        }
+
+        /// <summary>
+        /// Edit > Undo / Redo in the FBD editor; the property sheet follows the selection.
+        /// </summary>
+        private void UndoRedoFbd(bool undo)
+        {
+            if (undo)
+            {
+                fbdEditor.ScreenManager.ExecuteUndo();
+            }
+            else
+            {
+                fbdEditor.ScreenManager.ExecuteRedo();
+            }
+            fbdEditor.RefreshDiagram();
+            ShowFbdPropertySheet();
         }
 
         /// <summary>
@@ -184,7 +216,8 @@ namespace WindLDR
 
         /// <summary>
         /// Converts the FBD program into the code file of its controller model and tells the
-        /// number of blocks and the program size.
+        /// number of blocks and the program size. A diagram whose blocks do not pass their checks
+        /// (unconnected connectors, addresses, parameters) is not converted; the errors are listed.
         /// </summary>
         private void ConvertFbdProgram()
         {
@@ -193,8 +226,22 @@ namespace WindLDR
                 return;
             }
             ICircuitDiagram circuit = fbdEditor.ScreenManager.GetMainCircuitDaigram();
+            // The code file is made first: its blocks are checked against the FBD device ranges.
+            FBDCodeFile fbdCodeFile = CreateFbdCodeFile(circuit);
+            IMessageList messages = MessageHandler.MessageHandler.GetCurrentMessageList();
+            messages.Clear();
+            bool valid = true;
+            foreach (IFunctionBlock block in circuit.FBPElements.OfType<IFunctionBlock>())
+            {
+                valid &= FBDCodeFile.ValidateFB(block, circuit);
+            }
+            if (!valid)
+            {
+                ShowConvertResult(false, messages);
+                return;
+            }
             DataBuffer codeFile = new DataBuffer();
-            CreateFbdCodeFile(circuit).WriteCircuitDiagramToCodeFile(codeFile, false, true);
+            fbdCodeFile.WriteCircuitDiagramToCodeFile(codeFile, false, true);
             MessageBox.Show(this, string.Format(XMLResourceManager.Default.GetMLString("IDS_FBD_CONVERTED", "Converted: {0} function blocks, code file of {1} bytes."),
                 circuit.FunctionBlockExecutionOrder.Count, codeFile.Size));
         }

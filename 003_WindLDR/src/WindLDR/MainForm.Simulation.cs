@@ -129,6 +129,17 @@ namespace WindLDR
             simulationViewTimer.Start();
         }
 
+        /// <summary>
+        /// During simulation Online > Start / Stop run or stop the simulated controller: the
+        /// simulation's thread carries the request out. False when no simulation runs.
+        /// </summary>
+        private bool StartStopSimulation(bool start)
+        {
+            WindLDR.MonitorSimulationManager.MonitorSimulationMgr simulation = (WindLDR.MonitorSimulationManager.MonitorSimulationMgr)simulationManager ?? fbdSimulationManager;
+            simulation?.RegisterItemsToWrite.Push(new WindLDR.MonitorSimulationManager.PLCDataToWrite(start ? EnumPLCData.PLC_RUN : EnumPLCData.PLC_STOP, null));
+            return simulation != null;
+        }
+
         private void ToggleSimulatedBlock(object sender, FunctionBlockStateEventArg e)
         {
             fbdSimulationManager.WriteOperandNewValue(e.Block.OperandStructure.AllocationNumber, MonitorTypes.Bit, e.StateChanged ? "1" : "0", true);

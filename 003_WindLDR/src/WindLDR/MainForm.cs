@@ -156,10 +156,12 @@ namespace WindLDR
                     ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditUndo:
+                    if (fbdEditor != null) { UndoRedoFbd(true); break; }
                     screenManager.UndoLastAction(Constant.MainProgramID);
                     ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditRedo:
+                    if (fbdEditor != null) { UndoRedoFbd(false); break; }
                     screenManager.RedoLastUndoAction(Constant.MainProgramID);
                     ladderEditor.RefreshDiagram();
                     break;
@@ -225,6 +227,7 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.OnlineStartPLC:
                 case MenuButtonOptions.OnlineStopPLC:
+                    if (StartStopSimulation(command == MenuButtonOptions.OnlineStartPLC)) break;
                     StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
                     break;
                 case MenuButtonOptions.DeviceData:

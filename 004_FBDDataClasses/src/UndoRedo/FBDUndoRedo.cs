@@ -105,9 +105,10 @@ namespace FBDDataClasses.UndoRedo
         /// <param name="undoRedoAction"></param>
         protected void RaiseExcuteCommandEvent(FBCommonInterfaces.EventClasses.UndoRedoCommandActionType actionType, WindLDR.Globals.Enums.ActionType undoRedoAction, IActionData actionData)
         {
-            // Paste raises a single event carrying the whole action data. Every other type raises
+            // Paste and Update (a block's properties, replaced by its copy from before or after the
+            // change) raise a single event carrying the whole action data. Every other type raises
             // one event per entity and one per text object.
-            if (actionType == FBCommonInterfaces.EventClasses.UndoRedoCommandActionType.PasteCommand)
+            if (actionType == FBCommonInterfaces.EventClasses.UndoRedoCommandActionType.PasteCommand || actionType == FBCommonInterfaces.EventClasses.UndoRedoCommandActionType.Update)
             {
                 FBCommonInterfaces.EventClasses.UndoRedoActionArgs eve1 = new FBCommonInterfaces.EventClasses.UndoRedoActionArgs(actionType, undoRedoAction, actionData);
                 OnExecuteCommand(this, eve1);

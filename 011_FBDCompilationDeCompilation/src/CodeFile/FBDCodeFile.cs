@@ -2024,7 +2024,7 @@ namespace FBDCompilationDeCompilation.CodeFile
             }
         }
 
-        private static bool ValidateFB(IFunctionBlock block,ICircuitDiagram circuitDiagram)
+        internal static bool ValidateFB(IFunctionBlock block,ICircuitDiagram circuitDiagram)
         {
             return block.ValidateFunctionBlockData(circuitDiagram);
         }
