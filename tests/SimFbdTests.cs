@@ -92,6 +92,8 @@ namespace Tests
             var (manager, simPLC) = Download(circuit);
 
             manager.WriteOneBitOperand(new MonitorOperand("I0"), true);
+            // A new FT1A program has no stop or reset input: I0 on does not stop the scans.
+            Assert.False(simPLC.RunStopCheck());
             simPLC.RunProcess();
             Assert.False(Read(manager, "Q0"));
 
@@ -101,18 +103,21 @@ namespace Tests
         }
 
         /// <summary>
-        /// I0 -> TIMU T0 (on-delay, 100 ms unit, preset in D10 = 3) -> Q1: Q1 stays off until I0 has
-        /// been on for 0.3 s, then turns on; the timer's current value has counted up to the preset.
+        /// I0 -> TIMU T0 (on-delay, 100 ms unit, preset 3 in D10 or as a constant, as the property
+        /// sheet stores it, downloaded into the timer's preset table) -> Q1: Q1 stays off until I0
+        /// has been on for 0.3 s, then turns on; the timer's current value has counted up to 3.
         /// </summary>
-        [Fact]
-        public void ASimulatedOnDelayTimerBlockTurnsItsOutputOnOnlyAfterItsPresetTime()
+        [Theory]
+        [InlineData("D0010")]
+        [InlineData("3")]
+        public void ASimulatedOnDelayTimerBlockTurnsItsOutputOnOnlyAfterItsPresetTime(string preset)
         {
             CircuitDiagram circuit = NewCircuit();
             IFunctionBlock in0 = AddBlock(circuit, FBType.INPUT, "I0");
             IFunctionBlock timer = AddBlock(circuit, FBType.TIMU, "T0");
             IFunctionBlock q1 = AddBlock(circuit, FBType.OUTPUT, "Q1");
             ((FBDelayTimers)timer).TimeUnit = (int)TimeUnitEnum._100ms;
-            timer.SetOperandStructValue(0, "D0010");
+            timer.SetOperandStructValue(0, preset);
             Connect(circuit, in0, timer, 0);
             Connect(circuit, timer, q1, 0);
             var (manager, simPLC) = Download(circuit);

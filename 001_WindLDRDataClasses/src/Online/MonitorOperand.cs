@@ -269,6 +269,13 @@ namespace WindLDR.DataClasses.Online
                     case EnumOperandTypes.CounterCoilT:
                         return EnumOperandTypes.CounterCoilT;
 
+                    // A function block's own timer or counter ("T0", "C0") asked for its preset:
+                    // the preset table the block's constant preset is downloaded into.
+                    case EnumOperandTypes.Timer:
+                        return EnumOperandTypes.TimerPreset;
+                    case EnumOperandTypes.Counter:
+                        return EnumOperandTypes.CounterPreset;
+
                     default:
                         break;
                 }

@@ -18,6 +18,7 @@ using System.Windows.Forms;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
 using System.Security.AccessControl;
+using CommonClasses.DataClasses.ErrorLogHandler;
 
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
@@ -642,7 +643,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             // The outer loop lets the PLC recover from power and watchdog faults. A
             // SimulationException of any other type breaks out and ends execution. Any other
-            // exception is swallowed and the loop starts over, waiting for power again.
+            // exception goes to the error log and the loop starts over, waiting for power again.
             while (true)
             {
                 try
@@ -731,8 +732,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ErrorLogHandler.Instance.AddErrorLog(new ErrorLog(ex.Message, ex.StackTrace, ErrorType.Error));
                 }
             }
         }

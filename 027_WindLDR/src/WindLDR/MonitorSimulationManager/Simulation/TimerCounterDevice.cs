@@ -157,7 +157,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             EnumOperandTypes a_eEnumOperandTypes, int a_iAllocationNumber, ushort a_uData, EnumTimerCounterType a_eTimerCounterType, int coilType)
         {
             //타이머 설정값이면, 타이머 설정값과 타입을 저장한다.
-            if (a_eEnumOperandTypes == EnumOperandTypes.TimerPreset)
+            // The FBD timer blocks name the table by their device type, Timer.
+            if (a_eEnumOperandTypes == EnumOperandTypes.TimerPreset || a_eEnumOperandTypes == EnumOperandTypes.Timer)
             {
                 m_TimerPreset.WriteWord(a_iAllocationNumber, a_uData);
                 m_TimerPresetType[a_iAllocationNumber] = a_eTimerCounterType;
