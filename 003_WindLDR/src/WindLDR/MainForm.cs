@@ -160,10 +160,12 @@ namespace WindLDR
                     ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditUndo:
+                    if (fbdEditor != null) { UndoRedoFbd(true); break; }
                     screenManager.UndoLastAction(Constant.MainProgramID);
                     ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditRedo:
+                    if (fbdEditor != null) { UndoRedoFbd(false); break; }
                     screenManager.RedoLastUndoAction(Constant.MainProgramID);
                     ladderEditor.RefreshDiagram();
                     break;
@@ -229,6 +231,7 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.OnlineStartPLC:
                 case MenuButtonOptions.OnlineStopPLC:
+                    if (StartStopSimulation(command == MenuButtonOptions.OnlineStartPLC)) break;
                     StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
                     break;
                 case MenuButtonOptions.DeviceData:
