@@ -59,13 +59,14 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device) is string address && address.Length > 0 ? address : device;
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device) is string tag && tag.Length > 0 ? tag : device;
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrintPreview, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
                 MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData));
             MainMenuStrip = menu;
+            ((ToolStripMenuItem)menu.Items[0]).DropDownItems.Insert(5, new ToolStripMenuItem(XMLResourceManager.Default.GetMLString("IDS_PRINT_SETTINGS", "Print Settings..."), null, (s, e) => ShowPrintSettings()));
             ((ToolStripMenuItem)menu.Items[0]).DropDownItems.Add(XMLResourceManager.Default.GetMLString("IDS_EXIT", "Exit"), null, (s, e) => Close());
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -98,7 +99,8 @@ namespace WindLDR
                 case MenuButtonOptions.FileNew: return "New";
                 case MenuButtonOptions.FileOpen: return "Open...";
                 case MenuButtonOptions.FileSave: return "Save";
-                case MenuButtonOptions.FilePrint: return "Print Settings...";
+                case MenuButtonOptions.FilePrintPreview: return "Print Preview...";
+                case MenuButtonOptions.FilePrint: return "Print...";
                 case MenuButtonOptions.ViewZoom: return "Zoom...";
                 case MenuButtonOptions.EditUndo: return "Undo";
                 case MenuButtonOptions.EditRedo: return "Redo";
@@ -147,13 +149,11 @@ namespace WindLDR
                     if (fbdEditor != null) { SaveFbdProject(); break; }
                     SaveProject();
                     break;
+                case MenuButtonOptions.FilePrintPreview:
+                    ShowPrintPreview();
+                    break;
                 case MenuButtonOptions.FilePrint:
-                    if (fbdEditor != null)
-                    {
-                        new DialogManager.dialogManager().ShowPrintSettingsDialogInFBD((global::CommonInterfaces.IProgramEditor)fbdEditor.ScreenManager.GetMainCircuitDaigram());
-                        break;
-                    }
-                    new DialogManager.dialogManager().ShowPrintSettingsDialog(ladder);
+                    PrintProject();
                     break;
                 case MenuButtonOptions.ViewZoom:
                     new DialogManager.dialogManager().ShowZoomDialog(ladder, this, ladderEditor.ClientRectangle, false);

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WindLDR;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.PrintManagement;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.WindLDROptions;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// File > Print Preview and File > Print: the pages the main window's print document draws.
+    /// </summary>
+    public class PrintTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Draws the document's pages into bitmaps as a printer's pages (within their margins).
+        /// </summary>
+        private static List<Bitmap> DrawPages(PrintDocument document)
+        {
+            List<Bitmap> pages = new List<Bitmap>();
+            typeof(PrintDocument).GetMethod("OnBeginPrint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(document, new object[] { new PrintEventArgs() });
+            PrintPageEventArgs page;
+            do
+            {
+                Bitmap bitmap = new Bitmap(850, 1100);
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(Color.White);
+                    page = new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new PageSettings());
+                    typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(document, new object[] { page });
+                }
+                pages.Add(bitmap);
+            }
+            while (page.HasMorePages && pages.Count < 20);
+            return pages;
+        }
+
+        /// <summary>
+        /// A three-rung ladder with a tag prints a cover page, its rungs and the tag table when
+        /// they are ticked; unticking the cover page takes it out.
+        /// </summary>
+        [Fact]
+        public void ThePrintedLadderHasTheCoverPageTheRungsAndTheTagTableAsTheSettingsTickThem()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            using (MainForm form = new MainForm())
+            {
+                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                WindLDR.ScreenEntityManager.ScreenManager screens = Field<WindLDR.ScreenEntityManager.ScreenManager>(form, "screenManager");
+                LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
+                for (int rung = 0; rung < 3; rung++)
+                {
+                    if (rung > 0) screens.AppendRung(Constant.MainProgramID);
+                    IRung placed = ladder.GetRung(rung);
+                    Point cell = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * 0.5),
+                        (int)(placed.GetStartPixel() + placed.GetOffsetToLadderArea() + preferences.GetRungElementHeight(Constant.MainProgramID) * 0.5));
+                    screens.AddRungElement(Constant.MainProgramID, cell, CoilType.NORMALLY_OPEN_COIL,
+                        new List<WindLDR.Globals.Structures.OperandStruct> { new WindLDR.Globals.Structures.OperandStruct(EnumOperandFieldType.Variable, false, Field<WindLDR.TagManager.SymbolTable>(form, "symbolTable").CheckAndAdd("I000" + rung)) }, EnumDataTypes.NOTINITIALIZED, false);
+                }
+                Field<WindLDR.TagManager.SymbolTable>(form, "symbolTable").Add("START", "start button", "I0000").SetSymbolType(EnumOperandFieldType.eDevice);
+                ladder.PrintSettings = new PrintSettings();
+                ladder.PrintSettings.Printitems.CoverPage = true;
+                ladder.PrintSettings.Printitems.TagName = true;
+                ladder.PrintSettings.HeaderAndFooterSettings.Header = "Line 1";
+                MethodInfo create = typeof(MainForm).GetMethod("CreatePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                List<Bitmap> pages = DrawPages((PrintDocument)create.Invoke(form, null));
+                Assert.Equal(3, pages.Count);
+
+                ladder.PrintSettings.Printitems.CoverPage = false;
+                Assert.Equal(2, DrawPages((PrintDocument)create.Invoke(form, null)).Count);
+            }
+        }
+    }
+}
