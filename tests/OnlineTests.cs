@@ -5,11 +5,18 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using WindLDR;
+using WindLDR.ConfigurationManagement;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
@@ -75,59 +82,110 @@ namespace Tests
         }
 
         /// <summary>
-        /// A converted program (contacts, a coil, a timer and a counter with their presets)
-        /// downloaded to the controller comes back byte-equal and reads back into the same mnemonics.
+        /// A converted program (contacts, a coil, a timer and a counter with their presets) and a web page of
+        /// the project go down through Online > Download (the download dialog, web pages ticked) and come back
+        /// through Online > Upload as the same mnemonics and the same page; File > Save then writes the project.
         /// </summary>
         [Fact]
         public void ProgramDownloadedToTheControllerIsUploadedEqual()
         {
             string folder = Path.Combine(Path.GetTempPath(), "OnlineTests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
+            string[] lines = { "LOD I0000", "ORN I0002", "AND M0001", "OUT Q0000", "LOD I0001", "TIM T0000", "10", "LOD I0003", "LOD I0004", "CNT C0002", "5", "LOD I0005", "TMH T0001", "D0010" };
+            string[] uploaded = null;
+            string uploadedPage = null;
+            Exception error = null;
             try
             {
-                GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
-                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
-                WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
-                string[] lines = { "LOD I0000", "ORN I0002", "AND M0001", "OUT Q0000", "LOD I0001", "TIM T0000", "10", "LOD I0003", "LOD I0004", "CNT C0002", "5", "LOD I0005", "TMH T0001", "D0010" };
-                Ladder ladder = new Ladder();
-                ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
-                MnemonicList list = new MnemonicList();
-                for (int i = 0; i < lines.Length; i++)
-                {
-                    list.AddMnemonic(new Mnemonic(new System.Drawing.Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Split(' ').Last()));
-                }
-                ladder.MainProgram.MnemonicList = list;
-                SymbolTable symbolTable = new SymbolTable(0);
-                TagProvider tagProvider = new TagProvider();
-                tagProvider.AddSymbolTable(symbolTable);
-                new WindLDR.ScreenEntityManager.ScreenManager(symbolTable, tagProvider).AddMainScreen(WindLDR.Globals.Constants.Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), ladder);
-                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbolTable));
-                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true));
-                string download = Path.Combine(folder, "Download.cod");
-                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(download, ladder, symbolTable, true));
-                byte[] program = File.ReadAllBytes(download);
-                byte[] comments = File.ReadAllBytes(Path.ChangeExtension(download, ".cmt"));
-                string upload = Path.Combine(folder, "Upload.cod");
-
                 WithController(protocol =>
                 {
-                    Assert.True(protocol.DownloadProgram(new DownLoadSettings { DownloadFileName = download, AutoDownload = true, DownloadUserProgram = true, TransferMode = TransferModes.UploadAndDownloadMode }));
-                    Assert.True(protocol.UploadProgram(new UploadSettings { UploadFileName = upload, TransferMode = TransferModes.UploadAndDownloadMode }));
+                    Thread thread = new Thread(() =>
+                    {
+                        try
+                        {
+                            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+                            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+                            using (MainForm form = new MainForm())
+                            {
+                                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                                Ladder ladder = Field<Ladder>(form, "ladder");
+                                MnemonicList list = new MnemonicList();
+                                for (int i = 0; i < lines.Length; i++)
+                                {
+                                    list.AddMnemonic(new Mnemonic(new System.Drawing.Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Split(' ').Last()));
+                                }
+                                ladder.MainProgram.MnemonicList = list;
+                                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, Field<SymbolTable>(form, "symbolTable")));
+                                ladder.FileName = Path.Combine(folder, "Project.pjw");
+                                string page = Path.Combine(GlobalFunctions.CustomHTMLRootFolderPath, "user", "top.htm");
+                                Directory.CreateDirectory(Path.GetDirectoryName(page));
+                                File.WriteAllText(page, "<html><body>top</body></html>");
+
+                                // OK in each transfer dialog (web pages ticked), as a user clicks it, and in the
+                                // messages; a dialog left open after a message (a failed transfer) is closed.
+                                List<Form> pressed = new List<Form>();
+                                bool answered = false;
+                                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+                                timer.Tick += (s, e) =>
+                                {
+                                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                                    {
+                                        if ((open is DownloadDialog || open is UploadDialog) && !pressed.Contains(open))
+                                        {
+                                            pressed.Add(open);
+                                            answered = false;
+                                            Field<CheckBoxItem>(open, open is DownloadDialog ? "chkDownloadUserWebPage" : "chkUploadUserWebPage").Checked = true;
+                                            open.BeginInvoke(new Action(() => open.GetType().GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(open, new object[] { open, EventArgs.Empty })));
+                                        }
+                                        else if (open.GetType().Name == "MessageBoxForm")
+                                        {
+                                            open.DialogResult = DialogResult.OK;
+                                            answered = true;
+                                        }
+                                        else if (answered && pressed.Contains(open))
+                                        {
+                                            open.Close();
+                                        }
+                                    }
+                                };
+                                timer.Start();
+                                form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
+                                form.ExecuteCommand(MenuButtonOptions.OnlineUploadProgram);
+
+                                timer.Stop();
+
+                                ladder = Field<Ladder>(form, "ladder");
+                                uploaded = Enumerable.Range(0, ladder.MnemonicList.GetMnemonicCount()).Select(i => ladder.MnemonicList.GetMnemonic(i))
+                                    .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
+                                uploadedPage = File.ReadAllText(Path.Combine(GlobalFunctions.CustomHTMLRootFolderPath, "user", "top.htm"));
+                                ladder.FileName = Path.Combine(folder, "Uploaded.pjw");
+                                form.ExecuteCommand(MenuButtonOptions.FileSave);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
+                    });
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    thread.Join();
                 });
 
-                Assert.Equal(program, File.ReadAllBytes(upload));
-                Assert.Equal(comments, File.ReadAllBytes(Path.ChangeExtension(upload, ".cmt")));
-                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
-                Ladder uploaded = new Ladder();
-                uploaded.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
-                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(upload, new SymbolTable(-1), 0, uploaded, true, false));
-                Assert.Equal(lines, Enumerable.Range(0, uploaded.MnemonicList.GetMnemonicCount())
-                    .Select(i => uploaded.MnemonicList.GetMnemonic(i)).Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()));
+                Assert.True(error == null, error?.ToString());
+                Assert.Equal(lines, uploaded);
+                Assert.Equal("<html><body>top</body></html>", uploadedPage);
+                Assert.True(File.Exists(Path.Combine(folder, "Uploaded.pjw")));
             }
             finally
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>
@@ -158,7 +216,7 @@ namespace Tests
                 {
                     Thread.Sleep(1000);
                     GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Ethernet;
-                    GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C16XXXE;
+                    GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
                     GlobalObjects.CommSettings.EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) { SelectedIPAddress = "127.0.0.1", Port = port };
                     body(new ConnectionManager().GetProtocol(GlobalFunctions.PLCType));
                 }

@@ -1374,6 +1374,10 @@ namespace WindLDR.DataClasses {
     /// <returns>The JavaScript set based on setting file.</returns>
     public static string[] GetNotRequiredJavaScript(string customHtmlPath) {
       var list = new List<string>();
+      // A project without web page editor files has no viewer folder and so no viewer script.
+      if (!Directory.Exists(GlobalFunctions.AppendDirectorySeparator(customHtmlPath) + "viewer")) {
+        return list.ToArray();
+      }
       var requiredSet = new List<string>(GetRequiredJavaScript(customHtmlPath));
       // add js files from the viewer folder
       var htmFiles = Directory.GetFiles(GlobalFunctions.AppendDirectorySeparator(customHtmlPath) + "viewer", "*.js", SearchOption.TopDirectoryOnly);
@@ -1393,6 +1397,9 @@ namespace WindLDR.DataClasses {
     /// <returns>Web page editor system size.</returns>
     private long GetWebPageEditorSystemSize(string customHtmlPath) {
       DirectoryInfo customHtmlViewerDirectory = new DirectoryInfo(GlobalFunctions.AppendDirectorySeparator(customHtmlPath) + "viewer");
+      if (!customHtmlViewerDirectory.Exists) {
+        return 0;
+      }
       List<string> excludeFolders = new List<string>(new string[] { GlobalFunctions.AppendDirectorySeparator(customHtmlViewerDirectory.FullName) + "setting" });
       List<string> excludeFiles = new List<string>();
       foreach (var p in GetNotRequiredJavaScript(customHtmlPath)) {

@@ -1032,6 +1032,11 @@ namespace WindLDR.PLCCommunication
             catch (Exception)
             {
                 programDownloaded = false;
+                m_CommError.ShowMessage
+                    (PlcCommunicationResourceId.IDS_Download_ErrorMessage,
+                    PlcCommunicationResourceId.IDS_PROGRAM_DOWNLOAD_FAILED,
+                    PlcCommunicationResourceId.IDS_UNKNOWNS_ERROR_OCCURS,
+                    2, false, 17);
             }
             finally
             {

@@ -220,16 +220,24 @@ namespace WindLDR.Serialization
             // The footer keeps the project's certificate folder in the working folder.
             GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(workingDirectory);
             string ladderFilePath = Path.Combine(workingDirectory, projectName + LadderFileExtension);
-            WriteLadderFile(ladderFilePath, ladderProgram, symbolTable);
-            new BookmarkSerializer().Write(ladderFilePath, ladderProgram);
-            SaveScriptFiles(ladderProgram, workingDirectory);
-            if (ladderProgram.PrintSettings != null)
+            try
             {
-                WritePrintSettingsFile(Path.ChangeExtension(ladderFilePath, PrintSettingsFileExtension), ladderProgram.PrintSettings);
-            }
+                WriteLadderFile(ladderFilePath, ladderProgram, symbolTable);
+                new BookmarkSerializer().Write(ladderFilePath, ladderProgram);
+                SaveScriptFiles(ladderProgram, workingDirectory);
+                if (ladderProgram.PrintSettings != null)
+                {
+                    WritePrintSettingsFile(Path.ChangeExtension(ladderFilePath, PrintSettingsFileExtension), ladderProgram.PrintSettings);
+                }
 
-            if (!WriteProjectSideFilesAndPack(projectName, saveDirectory, workingDirectory, symbolTable, customMonitorData))
+                if (!WriteProjectSideFilesAndPack(projectName, saveDirectory, workingDirectory, symbolTable, customMonitorData))
+                {
+                    return false;
+                }
+            }
+            catch (Exception)
             {
+                // A part of the project that cannot be written fails the save.
                 return false;
             }
 

@@ -2,11 +2,14 @@
 // the user web pages ("custom HTML") over TCP, USB CDC or a serial port. It keeps the connection settings and
 // opens the real connection (TCP to the given address and port, or the serial port with the given settings;
 // a USB CDC port is looked for among the serial ports by name). The controller's web-page transfer protocol
-// is not available, so after the connection is made DownloadCustomHTML and UploadCustomHTML report
-// R_ERROR_NOT_SUPPORTED instead of transferring anything.
+// is not available: over TCP the pages go to the controller stand-in (stubs/PLCStandIn) and back in a framing
+// of the stand-ins' own (STX, 'W' to keep or 'R' to fetch, a 4-byte length and the file list; the answer is
+// ACK, a 4-byte length and the kept file list); over USB CDC or a serial port the transfers report
+// R_ERROR_NOT_SUPPORTED.
 namespace Communications
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.IO.Ports;
     using System.Net.Sockets;
@@ -144,16 +147,35 @@ namespace Communications
         }
 
         /// <summary>
-        /// Sends the web pages of a folder (less the excluded files) to the controller.
+        /// Sends the web pages of a folder (less the excluded files, paths from the folder with '/') to the
+        /// controller; a missing folder sends none.
         /// </summary>
         public ResultCode DownloadCustomHTML(string folder, long timeOut, ProgressCallback progress, int targetDrive, bool testMode, string[] excludeFilesRelPath)
         {
-            if (!Directory.Exists(folder))
+            MemoryStream pages = new MemoryStream();
+            using (BinaryWriter writer = new BinaryWriter(pages))
             {
-                return ResultCode.R_ERROR_INVALID_PARAMETER;
+                foreach (string file in Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories) : new string[0])
+                {
+                    string name = file.Substring(folder.TrimEnd('/', '\\').Length).Replace('\\', '/');
+                    if (Array.IndexOf(excludeFilesRelPath, name) < 0)
+                    {
+                        byte[] data = File.ReadAllBytes(file);
+                        writer.Write(name);
+                        writer.Write(data.Length);
+                        writer.Write(data);
+                    }
+                }
             }
 
-            return this.CanConnect() ? ResultCode.R_ERROR_NOT_SUPPORTED : ResultCode.R_ERROR_CONNECTION;
+            byte[] list = pages.ToArray(), reply;
+            ResultCode result = this.Transfer((byte)'W', list, out reply);
+            if (result == ResultCode.R_OK && progress != null)
+            {
+                progress(100, list.Length);
+            }
+
+            return result;
         }
 
         /// <summary>
@@ -166,26 +188,102 @@ namespace Communications
                 return ResultCode.R_ERROR_INVALID_PARAMETER;
             }
 
-            return this.CanConnect() ? ResultCode.R_ERROR_NOT_SUPPORTED : ResultCode.R_ERROR_CONNECTION;
+            byte[] pages;
+            ResultCode result = this.Transfer((byte)'R', new byte[0], out pages);
+            if (result != ResultCode.R_OK)
+            {
+                return result;
+            }
+
+            Directory.CreateDirectory(folder);
+            using (BinaryReader reader = new BinaryReader(new MemoryStream(pages)))
+            {
+                while (reader.BaseStream.Position < pages.Length)
+                {
+                    string file = Path.Combine(folder, reader.ReadString().TrimStart('/'));
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.WriteAllBytes(file, reader.ReadBytes(reader.ReadInt32()));
+                }
+            }
+
+            if (progress != null)
+            {
+                progress(100, pages.Length);
+            }
+
+            return result;
         }
 
         /// <summary>
-        /// Opens and closes the configured connection; false when it cannot be opened.
+        /// One request to the controller over TCP and its answer's data.
+        /// </summary>
+        private ResultCode Transfer(byte command, byte[] data, out byte[] reply)
+        {
+            reply = null;
+            if (this.connectionType != ConnectionType.TCP)
+            {
+                return this.CanConnect() ? ResultCode.R_ERROR_NOT_SUPPORTED : ResultCode.R_ERROR_CONNECTION;
+            }
+
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                {
+                    int wait = (int)Math.Min(int.MaxValue, Math.Max(this.timeout, 1000));
+                    IAsyncResult connecting = client.BeginConnect(this.ipAddress, this.port, null, null);
+                    if (!connecting.AsyncWaitHandle.WaitOne(wait) || !client.Connected)
+                    {
+                        return ResultCode.R_ERROR_CONNECTION;
+                    }
+
+                    client.ReceiveTimeout = wait;
+                    NetworkStream stream = client.GetStream();
+                    List<byte> frame = new List<byte> { 0x02, command };
+                    frame.AddRange(BitConverter.GetBytes(data.Length));
+                    frame.AddRange(data);
+                    stream.Write(frame.ToArray(), 0, frame.Count);
+                    byte[] head = Read(stream, 5);
+                    if (head[0] != 0x06)
+                    {
+                        return ResultCode.R_ERR_SERIAL_NG_REPLY_RECVD;
+                    }
+
+                    reply = Read(stream, BitConverter.ToInt32(head, 1));
+                    return ResultCode.R_OK;
+                }
+            }
+            catch (IOException)
+            {
+                return ResultCode.R_ERROR_ETHERNET_WEBPAGE_DOWNLOAD_TIMEOUT;
+            }
+            catch (SocketException)
+            {
+                return ResultCode.R_ERROR_CONNECTION;
+            }
+        }
+
+        private static byte[] Read(Stream stream, int count)
+        {
+            byte[] data = new byte[count];
+            for (int read = 0, n; read < count; read += n)
+            {
+                n = stream.Read(data, read, count - read);
+                if (n <= 0)
+                {
+                    throw new IOException();
+                }
+            }
+
+            return data;
+        }
+
+        /// <summary>
+        /// Opens and closes the configured serial or USB CDC port; false when it cannot be opened.
         /// </summary>
         private bool CanConnect()
         {
             try
             {
-                if (this.connectionType == ConnectionType.TCP)
-                {
-                    using (TcpClient client = new TcpClient())
-                    {
-                        IAsyncResult result = client.BeginConnect(this.ipAddress, this.port, null, null);
-                        bool connected = result.AsyncWaitHandle.WaitOne((int)Math.Min(int.MaxValue, Math.Max(this.timeout, 1000))) && client.Connected;
-                        return connected;
-                    }
-                }
-
                 string name = this.portName;
                 if (this.connectionType == ConnectionType.USBCdc)
                 {

@@ -1,12 +1,15 @@
 // Stand-in for the controller (a device, not rebuilt) that 013_WindLDRPLCCommunication's Protocol talks to over
 // EthernetConnection. Run as
-//   PLCStandIn.exe <port> [<PLC type code, hex, status byte 3; default 50>] [<firmware version, hex; default 0100>]
+//   PLCStandIn.exe <port> [<PLC type code, hex, status byte 3; default A1, the FC6A-C24 the program starts with>] [<firmware version, hex; default 0100>]
 // It listens on 127.0.0.1:<port> and answers the maintenance frames that Protocol builds
 // (ENQ, two station digits, continuation digit, command, data, two BCC digits = XOR of all bytes before them, CR)
 // from its own memory: operating status "0RS", scan time "0RK", firmware version "0RN", bit read/write
 // ("0R"/"0W" + lowercase operand letter + 4 digits [+ '0'/'1']), N-byte read/write ("0R"/"0W" + letter + 4 digits
 // + 2 hex count [+ data]), timer/counter values "0R_"/"0R`", data clear "0C", and the program transfer
 // "1W"/"1R" with its data frames, ready status "0Ru". Start/stop is the bit M8000 (as M or R 8000). A downloaded program is kept and uploaded again.
+// The user web pages come and go in a framing of the stand-ins' own (stubs/Communications; the controller's web-page
+// transfer protocol is not available): STX, 'W' (keep) or 'R' (fetch), a 4-byte length and the file list; the answer is
+// ACK, a 4-byte length and the file list kept in memory.
 // Compiled only by PLCStandIn.csproj (PLCSTANDIN), never into the main program.
 #if PLCSTANDIN
 namespace PLCStandIn
@@ -25,6 +28,7 @@ namespace PLCStandIn
     /// </summary>
     public class Controller
     {
+        public const byte STX = 0x02;
         private const byte ENQ = 0x05, ACK = 0x06, NAK = 0x15, CR = 0x0D;
 
         /// <summary>
@@ -49,6 +53,11 @@ namespace PLCStandIn
         /// The data last downloaded, as the bytes the host packed, by kind: 'P' user program, ';' comments.
         /// </summary>
         private readonly Dictionary<char, byte[]> stored = new Dictionary<char, byte[]>();
+
+        /// <summary>
+        /// The user web pages last sent, as the host's file list.
+        /// </summary>
+        private byte[] webPages = new byte[0];
 
         // Kind of the transfer in progress.
         private char transferKind;
@@ -92,6 +101,10 @@ namespace PLCStandIn
         public static bool IsComplete(List<byte> frame)
         {
             int n = frame.Count;
+            if (frame[0] == STX)
+            {
+                return n >= 6 && n == 6 + (frame[2] | frame[3] << 8 | frame[4] << 16 | frame[5] << 24);
+            }
             if (n < 4 || frame[n - 1] != CR)
             {
                 return false;
@@ -105,6 +118,12 @@ namespace PLCStandIn
         public byte[] Answer(byte[] f)
         {
             int n = f.Length;
+            if (f[0] == STX)
+            {
+                webPages = f[1] == 'W' ? f.Skip(6).ToArray() : webPages;
+                byte[] pages = f[1] == 'R' ? webPages : new byte[0];
+                return new[] { ACK }.Concat(BitConverter.GetBytes(pages.Length)).Concat(pages).ToArray();
+            }
             if (n < 6 || f[0] != ENQ)
             {
                 return Nak(f, 1);
@@ -445,7 +464,7 @@ namespace PLCStandIn
                 Console.Error.WriteLine("usage: PLCStandIn <port> [<PLC type code hex>] [<firmware version hex>]");
                 return 1;
             }
-            byte typeCode = args.Length > 1 ? byte.Parse(args[1], NumberStyles.HexNumber) : (byte)0x50;
+            byte typeCode = args.Length > 1 ? byte.Parse(args[1], NumberStyles.HexNumber) : (byte)0xA1;
             int version = args.Length > 2 ? int.Parse(args[2], NumberStyles.HexNumber) : 0x0100;
             var controller = new Controller(typeCode, version);
             TcpListener listener;
@@ -484,7 +503,7 @@ namespace PLCStandIn
                     {
                         for (int i = 0; i < read; i++)
                         {
-                            if (frame.Count == 0 && buffer[i] != 0x05)
+                            if (frame.Count == 0 && buffer[i] != 0x05 && buffer[i] != Controller.STX)
                             {
                                 continue;
                             }

@@ -31,6 +31,7 @@ namespace WindLDR
 
         private Timer monitorTimer;
         private MonitorManager monitorManager;
+        private IConnection monitorConnection;
 
         private void ShowCommunicationSettings()
         {
@@ -79,7 +80,15 @@ namespace WindLDR
                 }
                 new LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table);
                 uploaded.FileName = null;
+                // Its first rung is the current one, as in a new or opened program.
+                uploaded.SetCurrentRung(0);
+                string uploadedWebPages = Path.Combine(Path.GetDirectoryName(dialog.UploadedCodeFileName), "CustomHTML");
                 StartProject(uploaded, table);
+                // The web pages uploaded beside the code file become the project's.
+                if (Directory.Exists(uploadedWebPages))
+                {
+                    Directory.Move(uploadedWebPages, GlobalFunctions.CustomHTMLRootFolderPath);
+                }
                 ShowLadderEditor();
             }
         }
@@ -96,7 +105,7 @@ namespace WindLDR
                 return;
             }
             IConnectionManager connectionManager = new ConnectionManager();
-            connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
+            monitorConnection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
             IProtocol protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
             if (!protocol.MakeConnectionWithPLC(false, true))
             {
@@ -120,6 +129,7 @@ namespace WindLDR
             monitorTimer.Dispose();
             monitorTimer = null;
             monitorManager = null;
+            monitorConnection.Close();
             GlobalFunctions.EditorMode = EnumEditorMode.Edit;
             screenManager.SetEditorMode(Constant.MainProgramID, EnumEditorMode.Edit);
             ladderEditor.RefreshDiagram();

@@ -823,6 +823,8 @@ namespace WindLDR.DialogManager
             downloadSettings.DownloadScenario = dialogType;
             downloadSettings.DownloadUserProgram = chkDownloadUserProgram.Checked;
             downloadSettings.DownloadUserWebPages = downloadUserWebPageItemContainer.Visible && chkDownloadUserWebPage.Checked;
+            // A download from the menu takes the web pages with the web page editor's files.
+            downloadSettings.IsDownloadedWebPageEditorFiles = true;
 
             Cursor = Cursors.WaitCursor;
             isDownloadCompleted = false;

@@ -613,13 +613,13 @@ namespace WindLDR.DialogManager
     public partial class UploadDialog
     {
         /// <summary>
-        /// Name of the code file the program is uploaded into, in the project's working folder.
+        /// Name of the code file the program is uploaded into, in the upload's working folder.
         /// </summary>
         private const string UploadCodeFileName = "Upload.cod";
 
         /// <summary>
         /// Connects to the controller of the communication settings and uploads its program into a
-        /// code file of the working folder on a worker thread; the completion watcher finishes it.
+        /// code file of a new working folder on a worker thread; the completion watcher finishes it.
         /// The uploaded program goes into a new program of the project's kind (UploadedLadder or
         /// UploadedCircuit), which the caller reads the code file into.
         /// </summary>
@@ -630,7 +630,9 @@ namespace WindLDR.DialogManager
             protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
             protocol.ProgressControlEvent += protocol_ProgressControlEvent;
 
-            string folder = string.IsNullOrEmpty(GlobalFunctions.ProjectTemporaryFolderPath) ? Path.GetTempPath() : GlobalFunctions.ProjectTemporaryFolderPath;
+            // A folder of its own, so that the uploaded web pages (CustomHTML beside the code file) are
+            // not mixed with the project's.
+            string folder = new WindLDR.Globals.ArchiveManager().CreateWorkingDirectory(Path.GetTempPath());
             uploadFileName = Path.Combine(folder, UploadCodeFileName);
             if (GlobalFunctions.IsFBDProgram())
             {
