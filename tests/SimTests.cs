@@ -1,17 +1,23 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using MonitorSimulationManager.Simulation;
 using CommonInterfaces;
+using MonitorSimulationManager.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.DataClasses.PLCs;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.LadderCompiler;
 using WindLDR.MonitorSimulationManager.Simulation;
+using WindLDR.ScreenEntityManager;
+using WindLDR.TagManager;
 using Xunit;
 
 namespace Tests
@@ -162,6 +168,67 @@ namespace Tests
             Assert.InRange(timer[0], 1u, 27u);
             Assert.Equal(30u, timer[1]);
             Assert.Equal(new uint[] { 2, 5 }, new[] { counter[0], counter[1] });
+        }
+
+        /// <summary>
+        /// In the simulated view, as the main window starts it (the monitor manager's update of the rung
+        /// elements), the contacts LOD T0 and LOD C0 show the outputs of TIM T0 (preset 1) under I0 and of
+        /// CNT C0 (preset 1) after one pulse of I1: off before, on once the timer is up and the pulse counted.
+        /// </summary>
+        [Fact]
+        public void TimerAndCounterContactsShowTheirOutputsInTheSimulatedView()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
+            string[] lines = { "LOD I0000", "TIM T0000", "1", "LOD T0000", "OUT Q0000", "LOD I0002", "LOD I0001", "CNT C0000", "1", "LOD C0000", "OUT Q0001" };
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            MnemonicList list = new MnemonicList();
+            for (int i = 0; i < lines.Length; i++)
+            {
+                list.AddMnemonic(new Mnemonic(new Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Split(' ').Last()));
+            }
+            ladder.MainProgram.MnemonicList = list;
+            SymbolTable table = new SymbolTable(-1);
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(table);
+            new ScreenManager(table, provider).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+            Assert.True(new LadderCompiler().ConvertMnemonicToLadder(ladder, table));
+            Assert.True(new LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+            // The editor's view of the converted rungs, drawn as the main window shows them.
+            ScreenManager screenManager = new ScreenManager(table, provider);
+            using (Bitmap view = new Bitmap(800, 600))
+            using (Graphics graphics = Graphics.FromImage(view))
+            {
+                screenManager.AddMainScreen(Constant.MainProgramID, graphics, new Rectangle(0, 0, 800, 600), ladder);
+            }
+            IRungElement[] contacts = ladder.AllRungs.SelectMany(r => r.RungElementList)
+                .Where(e => e.GetMnemonicSymbol() == "LOD" && "TC".IndexOf(e.GetOperand(0).AllocationNumber[0]) >= 0).ToArray();
+            LADMonitorSimulationManager simulation = new LADMonitorSimulationManager(screenManager, EnumEditorMode.Simulation, Constant.MainProgramID, ladder, table, null, false);
+            Assert.True(simulation.StartMonitorSimulation());
+            try
+            {
+                simulation.ScreenRectangleChanged = true;
+                Thread.Sleep(500);
+                Assert.Equal(new uint[] { 0, 0 }, contacts.Select(c => c.GetCurrentValue(0)));
+
+                simulation.WriteOperandNewValue("I0000", MonitorTypes.Bit, "1", true);
+                simulation.WriteOperandNewValue("I0001", MonitorTypes.Bit, "1", true);
+                Stopwatch watch = Stopwatch.StartNew();
+                while (contacts.Any(c => c.GetCurrentValue(0) == 0) && watch.ElapsedMilliseconds < 5000)
+                {
+                    Thread.Sleep(50);
+                }
+
+                Assert.Equal(new uint[] { 1, 1 }, contacts.Select(c => c.GetCurrentValue(0)));
+            }
+            finally
+            {
+                simulation.StopMonitorSimulation();
+            }
         }
     }
 }

@@ -569,7 +569,7 @@ namespace WindLDR.PLCCommunication
                     bytesMaintenanceCommand.Add(bytesModelType[1]);
 
                     // Any device type other than a one-word timer is treated as a counter.
-                    bytesMaintenanceCommand.Add((byte)((makeDeviceType.OperandType == EnumOperandTypes.OneWordTimer) ? 0x5F : 0x60));
+                    bytesMaintenanceCommand.Add((byte)((makeDeviceType.OperandType == EnumOperandTypes.Timer) ? 0x5F : 0x60));
                     byte[] bytesMakeDeviceAllocationNumber = Encoding.ASCII.GetBytes(string.Format("{0:X4}", makeDeviceType.AllocationNumber));
                     bytesMaintenanceCommand.Add(bytesMakeDeviceAllocationNumber[0]);
                     bytesMaintenanceCommand.Add(bytesMakeDeviceAllocationNumber[1]);
@@ -578,7 +578,7 @@ namespace WindLDR.PLCCommunication
                 }
                 else
                 {
-                    bytesMaintenanceCommand.Add((byte)((a_monitorOperand.OperandType == EnumOperandTypes.OneWordTimer) ? 0x5F : 0x60));
+                    bytesMaintenanceCommand.Add((byte)((a_monitorOperand.OperandType == EnumOperandTypes.Timer) ? 0x5F : 0x60));
                     bytesMaintenanceCommand.Add(bytesAllocationNumber[0]);
                     bytesMaintenanceCommand.Add(bytesAllocationNumber[1]);
                     bytesMaintenanceCommand.Add(bytesAllocationNumber[2]);

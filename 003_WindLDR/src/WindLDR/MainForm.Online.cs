@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
@@ -155,7 +156,19 @@ namespace WindLDR
                         continue;
                     }
                     bool state = false;
-                    if (!monitorManager.ReadOneBitOperand(new MonitorOperand(address), ref state))
+                    bool read;
+                    if ("TC".IndexOf(address[0]) >= 0)
+                    {
+                        // A timer's or counter's output comes with its values, in bit 0 of its status word.
+                        List<uint> values = monitorManager.ReadTimerCounterValues(new MonitorOperand(address), 1);
+                        read = values != null;
+                        state = read && (values[2] & 0x0001) != 0;
+                    }
+                    else
+                    {
+                        read = monitorManager.ReadOneBitOperand(new MonitorOperand(address), ref state);
+                    }
+                    if (!read)
                     {
                         StopMonitor();
                         return;

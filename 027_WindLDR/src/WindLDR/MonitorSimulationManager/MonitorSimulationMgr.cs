@@ -739,12 +739,14 @@ namespace WindLDR.MonitorSimulationManager
                         uint counterCurrent = currentValues[index + 1];
                         opToUpdate.OperandCurrentValue = counterCurrent;
                         break;
+                    case 1:
+                    case 6:
                     case 35: //bit state of T or C
                         bool physicalDevice = ((m_EditorMode == EnumEditorMode.Monitor) || (m_EditorMode == EnumEditorMode.monitor_offline));
                         // A physical controller reports the T/C bit in bit 0 of the status word.
-                        // The simulator reports it in bit 8 (0x0100), so the mask depends on the
-                        // editor mode.
-                        uint updateValue = physicalDevice ? (currentValues[index + 2] & 0x0001) : ((currentValues[index + 2] & 0x0100) != 0 ? (uint)1 : (uint)0);
+                        // The simulator keeps the T/C bits sixteen to a word, so the bit of T or C n
+                        // is bit n % 16 of the word it reports; the mask depends on the editor mode.
+                        uint updateValue = physicalDevice ? (currentValues[index + 2] & 0x0001) : ((currentValues[index + 2] >> (opToUpdate.AllocationNumber % 16)) & 1);
                         opToUpdate.OperandCurrentValue = updateValue;
                         break;
                     case 21:
@@ -1365,6 +1367,7 @@ namespace WindLDR.MonitorSimulationManager
                                         monitorItem.RungElement.SetCurrentValue(monitorItem.OperandIndex, value);
                                     }
                                     break;
+                                case 6:
                                 case 35:
                                     {
                                         uint bitOpVal = (uint)(((operand.OperandCurrentValue & 0x0001) >= 1) ? 1 : 0);
