@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
@@ -31,6 +32,7 @@ namespace WindLDR
 
         private Timer monitorTimer;
         private MonitorManager monitorManager;
+        private IConnection monitorConnection;
 
         private void ShowCommunicationSettings()
         {
@@ -83,7 +85,15 @@ namespace WindLDR
                 }
                 new LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table);
                 uploaded.FileName = null;
+                // Its first rung is the current one, as in a new or opened program.
+                uploaded.SetCurrentRung(0);
+                string uploadedWebPages = Path.Combine(Path.GetDirectoryName(dialog.UploadedCodeFileName), "CustomHTML");
                 StartProject(uploaded, table);
+                // The web pages uploaded beside the code file become the project's.
+                if (Directory.Exists(uploadedWebPages))
+                {
+                    Directory.Move(uploadedWebPages, GlobalFunctions.CustomHTMLRootFolderPath);
+                }
                 ShowLadderEditor();
             }
         }
@@ -100,7 +110,7 @@ namespace WindLDR
                 return;
             }
             IConnectionManager connectionManager = new ConnectionManager();
-            connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
+            monitorConnection = connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
             IProtocol protocol = connectionManager.GetProtocol(GlobalFunctions.PLCType);
             if (!protocol.MakeConnectionWithPLC(false, true))
             {
@@ -124,6 +134,7 @@ namespace WindLDR
             monitorTimer.Dispose();
             monitorTimer = null;
             monitorManager = null;
+            monitorConnection.Close();
             GlobalFunctions.EditorMode = EnumEditorMode.Edit;
             screenManager.SetEditorMode(Constant.MainProgramID, EnumEditorMode.Edit);
             ladderEditor.RefreshDiagram();
@@ -149,7 +160,19 @@ namespace WindLDR
                         continue;
                     }
                     bool state = false;
-                    if (!monitorManager.ReadOneBitOperand(new MonitorOperand(address), ref state))
+                    bool read;
+                    if ("TC".IndexOf(address[0]) >= 0)
+                    {
+                        // A timer's or counter's output comes with its values, in bit 0 of its status word.
+                        List<uint> values = monitorManager.ReadTimerCounterValues(new MonitorOperand(address), 1);
+                        read = values != null;
+                        state = read && (values[2] & 0x0001) != 0;
+                    }
+                    else
+                    {
+                        read = monitorManager.ReadOneBitOperand(new MonitorOperand(address), ref state);
+                    }
+                    if (!read)
                     {
                         StopMonitor();
                         return;
