@@ -1,6 +1,7 @@
 using System;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using Xunit;
 
 namespace Tests
@@ -38,6 +39,15 @@ namespace Tests
             Assert.Equal(1014, timer.CursorId);
             Assert.Equal("TIM", timer.MnemonicSymbol);
             Assert.Null(ConfigurationManager.Instance.GetInstruction("TIMX (Unknown)"));
+        }
+
+        [Fact]
+        public void TheScriptInstructionIsInTheInstructionSetOnlyOfTheTypeThatRunsScripts()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+            Assert.False(ConfigurationManager.Instance.ValidateCoil(GlobalFunctions.CurrentPLC, 1358));
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Assert.True(ConfigurationManager.Instance.ValidateCoil(GlobalFunctions.CurrentPLC, 1358));
         }
     }
 }

@@ -112,6 +112,45 @@ namespace Tests
         }
 
         [Fact]
+        public void TheOperandsEnteredInTheThreeInputsDialogComeBackWithTheTypeChosenInIt()
+        {
+            int command = CursorTypes.ADD;
+            List<OperandStruct> operands = RunInstructionDialog(ref command, dialog =>
+            {
+                Field<CheckBox>(dialog, "rdbtnTwo").Checked = true;
+                Field<TextBox>(dialog, "txtSource1TagName").Text = "D0010";
+                Field<TextBox>(dialog, "txtSource2TagName").Text = "5";
+                Field<TextBox>(dialog, "txtDestTagName").Text = "D0020";
+            });
+
+            Assert.Equal(CursorTypes.SUB, command);
+            Assert.Equal(new[] { "D0010", "5", "D0020" }, operands.Skip(1).Take(3).Select(o => o.AllocationNumber));
+        }
+
+        [Fact]
+        public void TheScriptChosenInTheScriptManagerBecomesTheScriptInstructionsS1AndCancelKeepsIt()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(new SymbolTable(-1));
+            List<OperandStruct> operands = new List<OperandStruct> { new OperandStruct(), new OperandStruct(EnumOperandFieldType.NUMERIC, false, "2"), new OperandStruct(EnumOperandFieldType.Variable, false, "D0300") };
+            int selected = 0;
+            int chosen = 7;
+            dialogManager dialogs = new dialogManager { DelegateShowScriptManagerDialog = scriptId => { selected = scriptId; return chosen; } };
+            int command = CursorTypes.SCRPT;
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
+
+            dialogs.ShowInstructionDialog(ref command, -1, ref operands, provider, ref dataType, null, null);
+            Assert.Equal(2, selected);
+            Assert.Equal(new[] { "7", "D0300" }, operands.Skip(1).Select(o => o.AllocationNumber));
+
+            List<OperandStruct> placed = operands;
+            chosen = 0;
+            dialogs.ShowInstructionDialog(ref command, -1, ref operands, provider, ref dataType, null, null);
+            Assert.Same(placed, operands);
+        }
+
+        [Fact]
         public void OptionsConfirmedInTheOptionsDialogAreWrittenToWindLdrIni()
         {
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -27,10 +28,12 @@ namespace WindLDR
         private PropertySheetManager.LDRPropertySheetHandler propertySheetHandler;
         private Point editPoint;
         private readonly TextBox operandBox = new TextBox() { Name = "Operand", Dock = DockStyle.Left, Width = 100 };
+        private readonly ComboBox instructionList = new ComboBox() { Name = "InstructionList", Dock = DockStyle.Left, Width = 90, DropDownStyle = ComboBoxStyle.DropDownList, Sorted = true, MaxDropDownItems = 24 };
 
         /// <summary>
         /// The instruction bar: contacts, coils, the timer and counter (by coil type), the vertical
-        /// line, and the operands they take.
+        /// line, the operands they take, and every instruction of the controller's instruction set
+        /// by its mnemonic.
         /// </summary>
         private Control CreateInstructionBar()
         {
@@ -45,8 +48,21 @@ namespace WindLDR
             AddInstructionButton(bar, "CNT", GlobalFunctions.GetCoilTypeFromCursorID(CursorTypes.CNT));
             AddInstructionButton(bar, "|", EnumCoilTypes.DIFF_VERTICALLINE);
             bar.Dock = DockStyle.Fill;
+            instructionList.SelectedIndexChanged += (s, e) =>
+            {
+                if (instructionList.SelectedIndex < 0)
+                {
+                    return;
+                }
+                foreach (ToolStripButton button in bar.Items)
+                {
+                    button.Checked = false;
+                }
+                selectedCoilType = GlobalFunctions.GetCoilTypeFromCursorID(InstructionSet().Find(instruction => instruction.MnemonicSymbol == (string)instructionList.SelectedItem).CursorId);
+            };
             Panel panel = new Panel() { Dock = DockStyle.Top, Height = 25 };
             panel.Controls.Add(bar);
+            panel.Controls.Add(instructionList);
             panel.Controls.Add(operandBox);
             panel.Controls.Add(new Label() { Text = XMLResourceManager.Default.GetMLString("IDS_OPERAND", "Operand"), Dock = DockStyle.Left, Width = 60, TextAlign = ContentAlignment.MiddleRight });
             return panel;
@@ -64,6 +80,7 @@ namespace WindLDR
                         other.Checked = false;
                     }
                 }
+                instructionList.SelectedIndex = -1;
                 selectedCoilType = button.Checked ? coilType : 0;
             };
             bar.Items.Add(button);
@@ -77,6 +94,8 @@ namespace WindLDR
             // The property sheet is kept for the next editor window: closing the window would dispose it.
             editorWindow?.Controls.Remove(propertyGrid);
             editorWindow?.Close();
+            instructionList.Items.Clear();
+            instructionList.Items.AddRange(InstructionSet().Select(instruction => (object)instruction.MnemonicSymbol).ToArray());
             screenManager = new ScreenManager(symbolTable, tagProvider);
             ladderEditor = new LadderEditorControl(screenManager, Constant.MainProgramID) { Dock = DockStyle.Fill, BackColor = Color.White };
             screenManager.AddMainScreen(Constant.MainProgramID, null, ladderEditor.LadderClientRectangle, ladder);
@@ -95,8 +114,19 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// Places the instruction chosen in the instruction bar on the clicked cell with the
-        /// operand typed beside the bar (a tag name or a device address).
+        /// The instructions of the open controller type's instruction set.
+        /// </summary>
+        private static List<ConfigurationManagement.InstructionListInstruction> InstructionSet()
+        {
+            // A type the program ships no instruction set for has none.
+            return ConfigurationManagement.ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC)?.Instruction
+                ?? new List<ConfigurationManagement.InstructionListInstruction>();
+        }
+
+        /// <summary>
+        /// Places the instruction chosen in the instruction bar on the clicked cell: one with a
+        /// dialog is set up in it first (placed once, on OK), any other one takes the operands typed
+        /// beside the bar (a tag name or a device address).
         /// </summary>
         private void PlaceInstruction(Point location)
         {
@@ -104,16 +134,31 @@ namespace WindLDR
             {
                 return;
             }
-            // Operands one after the other (a timer or counter number, then its preset); a vertical line has none.
+            IRungElement element = DataClasses.Rung.NewRungElementFromCoilType(selectedCoilType, Point.Empty, symbolTable);
+            try
+            {
+                SetUpInstruction(element, location, false);
+                instructionList.SelectedIndex = -1;
+                selectedCoilType = 0;
+                return;
+            }
+            catch (System.NotImplementedException)
+            {
+                // No dialog: the operands typed beside the bar.
+            }
+            // Operands one after the other (a timer or counter number, then its preset) after the
+            // option slot of an advanced instruction; an element without operands (a vertical line) has none.
             List<OperandStruct> operands = new List<OperandStruct>();
-            foreach (string operand in selectedCoilType == EnumCoilTypes.DIFF_VERTICALLINE ? new string[0] : operandBox.Text.Split(new[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+            int first = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction ? 1 : 0;
+            operands.AddRange(Enumerable.Repeat(new OperandStruct(), first));
+            foreach (string operand in element.GetNoOfOperands() == 0 ? new string[0] : operandBox.Text.Split(new[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 string address = symbolTable.GetAllocationNumber(operand);
                 if (string.IsNullOrEmpty(address))
                 {
                     address = operand.ToUpperInvariant().ConvertStringIntoAllocationNumberFormat();
                 }
-                if (operands.Count > 0 && uint.TryParse(operand, out _))
+                if (operands.Count > first && uint.TryParse(operand, out _))
                 {
                     // A preset is drawn by its symbol too, so it is registered as converting mnemonics does.
                     operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, symbolTable.CheckAndAdd(operand)));
@@ -127,7 +172,7 @@ namespace WindLDR
                 // The views draw an operand by its symbol, so the device is registered as the dialogs do.
                 operands.Add(new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd(address)));
             }
-            if (operands.Count == 0 && selectedCoilType != EnumCoilTypes.DIFF_VERTICALLINE)
+            if (operands.Count == first && element.GetNoOfOperands() > 0)
             {
                 MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_INVALID_OPERAND", "The operand is not a device of this controller."));
                 return;
@@ -151,7 +196,8 @@ namespace WindLDR
                 propertySheetHandler.GetSymbolRefMacroInstruction = (operands, instructionId, communicationData) => SetSelectedOperands(operands);
                 propertySheetHandler.GetSymbolRefConfigurationInstruction = (operands, instructionId, configuration) => SetSelectedOperands(operands);
                 propertySheetHandler.DelRefreshPropertySheet = ShowPropertySheet;
-                propertySheetHandler.DelUpdateSpecialInstructionRung = (cursorID, settingTab) => cursorID == MenuButtonOptions.EditCoil ? EditInstruction(settingTab) : 0;
+                propertySheetHandler.DelUpdateSpecialInstructionRung = (cursorID, settingTab) => cursorID == MenuButtonOptions.EditCoil ? EditInstruction(settingTab)
+                    : cursorID == MenuButtonOptions.ScriptManager ? InstructionDialogs().ShowScriptManagerDialog(0) : 0;
             }
             IRungElement element = screenManager.GetSelectedRungElement(Constant.MainProgramID);
             propertyGrid.SelectedObject = element == null ? null
@@ -193,9 +239,8 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// The edit coil command: the selected instruction opens in its dialog (through
-        /// dialogManager) with its operands and settings on the tab asked for; on OK the
-        /// instruction the dialog hands back replaces it at its cell.
+        /// The edit coil command: the selected instruction opens in its dialog with its operands and
+        /// settings on the tab asked for; an instruction without a dialog is edited in the property sheet.
         /// </summary>
         private int EditInstruction(params int[] settingTab)
         {
@@ -206,51 +251,81 @@ namespace WindLDR
             }
             // The instruction is put back from its first cell, whichever of its cells was clicked.
             editPoint = InstructionStart(element);
+            try
+            {
+                return SetUpInstruction(element, editPoint, true, settingTab) ? 1 : 0;
+            }
+            catch (System.NotImplementedException)
+            {
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Opens the instruction in its dialog (through dialogManager) with its operands and settings
+        /// on the tab asked for; on OK the instruction the dialog hands back is put at the point
+        /// (replacing the one there when edited). True when it was put; an instruction whose dialog
+        /// is not in this build throws NotImplementedException.
+        /// </summary>
+        private bool SetUpInstruction(IRungElement element, Point point, bool isEditCoil, params int[] settingTab)
+        {
             int command = element.GetCursorType();
             List<OperandStruct> operands = element.GetOperandList();
             List<OperandStruct> edited = operands;
-            IDialogManager dialogs = new DialogManager.dialogManager();
-            try
+            IDialogManager dialogs = InstructionDialogs();
+            // The instruction's settings travel with it as a configuration, as communication
+            // data, or as the data type of its operands.
+            if (element.RungElementConfiguration != null)
             {
-                // The instruction's settings travel with it as a configuration, as communication
-                // data, or as the data type of its operands.
-                if (element.RungElementConfiguration != null)
+                global::CommonInterfaces.IRungElementConfiguration configuration = element.RungElementConfiguration.DeepClone();
+                dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref configuration, settingTab.Length > 0 ? settingTab[0] : 0, ladder);
+                if (edited != operands)
                 {
-                    global::CommonInterfaces.IRungElementConfiguration configuration = element.RungElementConfiguration.DeepClone();
-                    dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref configuration, settingTab.Length > 0 ? settingTab[0] : 0, ladder);
-                    if (edited != operands)
-                    {
-                        screenManager.AddRungElement(Constant.MainProgramID, editPoint, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, configuration, true);
-                    }
-                }
-                else if (element.GetCommunicationDataItemsInContainer() > 0)
-                {
-                    EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
-                    string[] communicationData = (string[])element.GetCommunicationData().Clone();
-                    dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ref communicationData, ladder, settingTab);
-                    if (edited != operands)
-                    {
-                        screenManager.AddRungElement(Constant.MainProgramID, editPoint, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, communicationData, true);
-                    }
-                }
-                else
-                {
-                    EnumDataTypes dataType = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction advanced ? advanced.GetDataType() : EnumDataTypes.NOTINITIALIZED;
-                    dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ladder, ladder, settingTab);
-                    if (edited != operands)
-                    {
-                        screenManager.AddRungElement(Constant.MainProgramID, editPoint, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, dataType, true);
-                    }
+                    screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, configuration, isEditCoil);
                 }
             }
-            catch (System.NotImplementedException ex)
+            else if (element.GetCommunicationDataItemsInContainer() > 0)
             {
-                // An instruction whose dialog is not in this build is edited in the property sheet.
-                MessageBox.Show(this, ex.Message);
-                return 0;
+                EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
+                string[] communicationData = (string[])element.GetCommunicationData().Clone();
+                dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ref communicationData, ladder, settingTab);
+                if (edited != operands)
+                {
+                    screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, communicationData, isEditCoil);
+                }
+            }
+            else
+            {
+                EnumDataTypes dataType = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction advanced ? advanced.GetDataType() : EnumDataTypes.NOTINITIALIZED;
+                dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ladder, ladder, settingTab);
+                if (edited != operands)
+                {
+                    screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, dataType, isEditCoil);
+                }
             }
             ladderEditor.RefreshDiagram();
-            return edited != operands ? 1 : 0;
+            return edited != operands;
+        }
+
+        /// <summary>
+        /// The dialog manager of the instruction dialogs; a SCRPT instruction's script is chosen in
+        /// the Script Manager.
+        /// </summary>
+        private IDialogManager InstructionDialogs()
+        {
+            return new DialogManager.dialogManager() { DelegateShowScriptManagerDialog = ShowScriptManager };
+        }
+
+        /// <summary>
+        /// The Script Manager on the project's scripts, the given one selected: the number of the
+        /// script chosen on OK, otherwise 0.
+        /// </summary>
+        private int ShowScriptManager(int scriptId)
+        {
+            using (ScriptManager.Dialogs.ScriptManagerDialog dialog = new ScriptManager.Dialogs.ScriptManagerDialog(ladder.ScriptTable, scriptId))
+            {
+                return dialog.ShowDialog(this) == DialogResult.OK ? dialog.SelectedScriptId : 0;
+            }
         }
     }
 }

@@ -48,6 +48,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         }
 
         /// <summary>
+        /// S1 and D1 are edited in place; REP only in the dialog (an empty REP is no missing operand).
+        /// </summary>
+        public override bool CanEditWithoutEditDialog(int operandIndex)
+        {
+            return operandIndex == 1 || operandIndex == 2;
+        }
+
+        /// <summary>
         /// MOV with its data type, S1 and D1 with their repeat marks, and REP only when a repeat
         /// flag is set.
         /// </summary>

@@ -580,6 +580,50 @@ namespace WindLDR.DialogManager
                 case CursorTypes.STOH:
                     OpenTwoInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram);
                     break;
+                case CursorTypes.ADD:
+                case CursorTypes.SUB:
+                case CursorTypes.MUL:
+                case CursorTypes.DIV:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.ADD, CursorTypes.SUB, CursorTypes.MUL, CursorTypes.DIV);
+                    break;
+                case CursorTypes.ANDW:
+                case CursorTypes.ORW:
+                case CursorTypes.XORW:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.ANDW, CursorTypes.ORW, CursorTypes.XORW);
+                    break;
+                case CursorTypes.CMP_E:
+                case CursorTypes.CMP_NE:
+                case CursorTypes.CMP_L:
+                case CursorTypes.CMP_G:
+                case CursorTypes.CMP_LE:
+                case CursorTypes.CMP_GE:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder,
+                        CursorTypes.CMP_E, CursorTypes.CMP_NE, CursorTypes.CMP_L, CursorTypes.CMP_G, CursorTypes.CMP_LE, CursorTypes.CMP_GE);
+                    break;
+                case CursorTypes.CVXTY:
+                case CursorTypes.CVYTX:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.CVXTY, CursorTypes.CVYTX);
+                    break;
+                case CursorTypes.TADD:
+                case CursorTypes.TSUB:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.TADD, CursorTypes.TSUB);
+                    break;
+                case CursorTypes.BMOV:
+                case CursorTypes.NRS:
+                case CursorTypes.SUM:
+                case CursorTypes.BCNT:
+                case CursorTypes.WSFT:
+                case CursorTypes.HTOA:
+                case CursorTypes.ATOH:
+                case CursorTypes.BTOA:
+                case CursorTypes.ATOB:
+                case CursorTypes.POW:
+                case CursorTypes.RNDM:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, command);
+                    break;
+                case CursorTypes.SCRPT:
+                    OpenSCRPT(symbolTableId, ref symbolRefSource, tagManager);
+                    break;
                 default:
                     throw NotInProject("instruction " + command);
             }
@@ -708,6 +752,42 @@ namespace WindLDR.DialogManager
                     dialog.LoadSymbol(symbolRefSource, dataType);
                 }
                 ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        private void OpenThreeInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType,
+            IProgram currentProgram, ILadder ladder, params int[] group)
+        {
+            using (ThreeInputs dialog = new ThreeInputs(symbolTableId, tagManager, ladder, currentProgram))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 6, group))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        /// <summary>
+        /// SCRPT: the Script Manager picks the script the instruction runs (the one it runs now is
+        /// selected); its number becomes S1 (operand 1), the other operands stay.
+        /// </summary>
+        private void OpenSCRPT(int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager)
+        {
+            int scriptId;
+            int.TryParse(symbolRefSource[1].AllocationNumber, out scriptId);
+            scriptId = ShowScriptManagerDialog(scriptId);
+            if (scriptId > 0)
+            {
+                List<OperandStruct> operands = new List<OperandStruct>(symbolRefSource);
+                // A constant is registered as the instruction dialogs do: NUMERIC under its own value.
+                tagManager.AddNewSymbol(symbolTableId, scriptId.ToString(), string.Empty, scriptId.ToString(), true, 2, EnumOperandFieldType.NUMERIC);
+                operands[1] = new OperandStruct(EnumOperandFieldType.NUMERIC, false, scriptId.ToString());
+                symbolRefSource = operands;
             }
         }
 
