@@ -283,8 +283,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         Range3,
         DataRegister1st = 256,
         DataRegister2nd = 257,
-        EnumDataRegister = 258,
-        FT_1J_1H = 259
+        EnumDataRegister = 258
     }
 
 

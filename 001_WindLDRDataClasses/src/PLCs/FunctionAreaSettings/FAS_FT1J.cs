@@ -59,7 +59,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
 
             //Set data register to the default values
-            Tuple<int, int> drDefaultAddresses = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType.FT_1J_1H);
+            Tuple<int, int> drDefaultAddresses = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType.Range1);
             // The address is cast to ushort before widening, so only its low 16 bits survive and
             // bytes 26 and 27 are always 0. For example, 1000 gives E8 03 00 00.
             arrFunctionAreaSettings[24] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)(ushort)drDefaultAddresses.Item1));

@@ -87,6 +87,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             _addrMaxForAQ1 = _addrReserved1ForAQ1 + 4;
             _addrCartridgeSettings1 = _addrCartridgeSettings;
             _addrCartridgeSettings2 = _addrCartridgeSettings + 16;
+            // The two 16-byte cartridge slots read from there; the FC6A's third slot stays unused.
+            AnalogCartridgesSettings1 = new byte[16];
+            AnalogCartridgesSettings2 = new byte[16];
+            AnalogCartridgesSettings3 = InitialiseDefaultCartridgeValues(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused"));
 
             // The counter groups are 16 bytes here, listed in group order as FAS_FC6A_Book does.
             _group1parameter = new byte[16];
