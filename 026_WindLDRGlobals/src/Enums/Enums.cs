@@ -2758,8 +2758,7 @@ namespace WindLDR.Globals.Enums
         PERMANENT = 423,
         SYMBOLIC = 424,
         Software = 425,
-        WORD_TYPE = 426,
-        DataMemory = 427
+        WORD_TYPE = 426
     }
 
     public enum EnumOperandSettingDataType

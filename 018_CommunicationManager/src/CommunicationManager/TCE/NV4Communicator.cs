@@ -1095,7 +1095,7 @@ namespace CommunicationManager.TCE
                         tagRow.Comment,
                         convertedAllocation,
                         true,
-                        EnumOperandFieldType.DataMemory);
+                        EnumOperandFieldType.eDevice);
                 }
             }
 
