@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 
@@ -331,12 +332,16 @@ namespace WindLDR.Serialization
 
         /// <summary>
         /// Unpacks the project file into the working folder and returns the path of its ladder
-        /// file (named after the project).
+        /// file: the one named after the project, else (a project file renamed after saving) the
+        /// one the archive holds.
         /// </summary>
         private static string UnpackProject(string projectName, string workingDirectory)
         {
-            new ArchiveManager().DecompressFiles(Path.GetDirectoryName(projectName), workingDirectory, Path.GetFileName(projectName));
-            return Path.Combine(workingDirectory, Path.GetFileNameWithoutExtension(projectName) + LadderFileExtension);
+            ZippedFile[] entries = new ArchiveManager().DecompressFiles(Path.GetDirectoryName(projectName), workingDirectory, Path.GetFileName(projectName)).FileList ?? new ZippedFile[0];
+            string ladderFileName = Path.GetFileNameWithoutExtension(projectName) + LadderFileExtension;
+            ZippedFile ladderFile = entries.FirstOrDefault(entry => Path.GetFileName(entry.LocalPath) == ladderFileName)
+                ?? entries.FirstOrDefault(entry => Path.GetExtension(entry.LocalPath) == LadderFileExtension);
+            return ladderFile != null ? ladderFile.LocalPath : Path.Combine(workingDirectory, ladderFileName);
         }
 
         /// <summary>
