@@ -10,9 +10,15 @@ using System.Threading;
 using CommunicationManager.TCE;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors.DateTimeAdv;
+using WindLDR;
 using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.DataClasses;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Serialization;
+using WindLDR.TagManager;
 using WindLDR.WCFForBatchSettingWizard;
 using WindOINV4.WCFNetNamedPipeService;
 using Xunit;
@@ -21,10 +27,17 @@ namespace Tests
 {
     /// <summary>
     /// The certificate wizard (017): its certificate creation and its link with the main program; the
-    /// link of the program with a second instance of itself (018).
+    /// links of the program with a second instance of itself and with the HMI editor (018).
     /// </summary>
     public class LinksTests
     {
+        public LinksTests()
+        {
+            // As the program starts: the program type first, as the PLC type setter picks its files by it.
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+        }
+
         [Fact]
         public void AnExceptionReportedByTheWizardReachesTheMainProgramsHandler()
         {
@@ -118,6 +131,71 @@ namespace Tests
                     }
                     host.Close();
                 }
+            }
+        }
+
+        /// <summary> The HMI editor's start for one of its types (FT2A Touch, 144): a new project of that type, whose tags it asks for. </summary>
+        [Fact]
+        public void StartedByTheHmiEditorForAnFT2ATouchTheProjectIsOfThatTypeAndAnswersGetTagInfo()
+        {
+            using (MainForm form = new MainForm())
+            {
+                // The arguments as Program.Main hands them on: the program, then x:<handle> <language> <project> <type code>.
+                Assert.True(NV4Communicator.Instance.InitCommunicator(new[] { "Main.exe", "x:4301", "English", "", "144" }, form));
+                try
+                {
+                    Invoke(form, "StartFromHmiEditor", new object[0]);
+                    Assert.Equal(EnumPLCTypes.FT2A_TOUCH, ((IWindLDRServerToWindLDR)form).GetPLCType());
+                    Assert.NotNull(((IWindLDRServerToNV)form).GetTagInfo().Item2);
+                }
+                finally
+                {
+                    WindLDRToNVPipeServer.Default.CloseWCFPipeServer(WindLDRToNVPipeServer.ServerType.WindLDR);
+                }
+            }
+        }
+
+        /// <summary> The HMI editor's tags become device tags of the project, which the tag file keeps. </summary>
+        [Fact]
+        public void TagsSetByTheHmiEditorAreTheProjectsTags()
+        {
+            using (MainForm form = new MainForm())
+            {
+                Assert.True(((IWindLDRServerToNV)form).SetTagInfo(new List<TagInfo>
+                {
+                    new TagInfo { Address = "M0010", Name = "HMI_LAMP", Comment = "lamp" },
+                    new TagInfo { Address = "D0020", Name = "HMI_SETPOINT", Comment = "setpoint" }
+                }));
+
+                // The tag file that the tag editor opens and the saved project holds.
+                string file = Path.Combine(Path.GetTempPath(), "LinksTests" + Guid.NewGuid().ToString("N"));
+                new TagFileSerializer().Write(file, Field<ISymbolTable>(form, "symbolTable"));
+                ISymbolTable written = new TagFileSerializer().Read(file, new SymbolTable(-1));
+                File.Delete(file + ".tag");
+                Assert.Equal("HMI_LAMP", written.GetTagName("M0010"));
+                Assert.Equal("setpoint", written.GetCommentUsingAllocationNumber("D0020"));
+            }
+        }
+
+        /// <summary> A project saved as Src.pjw and copied as HmiSrc.pjw opens (here as the instance that Import Main Program starts opens it). </summary>
+        [Fact]
+        public void AProjectFileRenamedAfterSavingOpensWithItsTags()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "LinksTests" + Guid.NewGuid().ToString("N"));
+            string working = Directory.CreateDirectory(Path.Combine(folder, "work")).FullName;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+            ISymbolTable table = new SymbolTable(0);
+            table.Add("LAMP", "run lamp", "Q0000").SetSymbolType(EnumOperandFieldType.eDevice);
+            Assert.True(new LadderSerialiser().SaveProject("Src", folder, working, ladder, table, null, false, false, null));
+            File.Copy(Path.Combine(folder, "Src.pjw"), Path.Combine(folder, "HmiSrc.pjw"));
+
+            using (MainForm form = new MainForm())
+            {
+                // The link's call runs on the window's thread, which needs the window's handle.
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                Assert.True(((IWindLDRServerToWindLDR)form).OpenProject(Path.Combine(folder, "HmiSrc.pjw")));
+                Assert.Equal("LAMP", Field<ISymbolTable>(form, "symbolTable").GetTagName("Q0000"));
             }
         }
 
