@@ -14,11 +14,13 @@ namespace WindLDR
         /// </summary>
         private void ShowFunctionAreaSettings()
         {
-            IRemoteHostList remoteHosts = ladder.RemoteHostList;
-            Hashtable modbusInfo = ladder.GetModbusInfo();
-            new DialogManager.dialogManager().ShowFASDialog(ladder.GetPlc().GetFunctionAreaSettings(), FASTab.Default,
-                GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHosts, false, tagProvider, ladder);
-            ladder.RemoteHostList = remoteHosts;
+            // An FBD project keeps (and saves) the settings of its circuit diagram.
+            global::CommonInterfaces.IProgramEditor program = fbdEditor != null ? fbdEditor.ScreenManager.GetMainCircuitDaigram() : (global::CommonInterfaces.IProgramEditor)ladder;
+            IRemoteHostList remoteHosts = program.RemoteHostList;
+            Hashtable modbusInfo = program.GetModbusInfo();
+            new DialogManager.dialogManager().ShowFASDialog(program.GetPlc().GetFunctionAreaSettings(), FASTab.Default,
+                GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHosts, false, tagProvider, program);
+            program.RemoteHostList = remoteHosts;
         }
     }
 }

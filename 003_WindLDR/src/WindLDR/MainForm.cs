@@ -62,7 +62,7 @@ namespace WindLDR
             menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrintPreview, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
             menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
             menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
-            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
+            menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ConfigurePLCSelection, MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
                 MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData));
             MainMenuStrip = menu;
@@ -109,6 +109,7 @@ namespace WindLDR
                 case MenuButtonOptions.CrossReference: return "Cross Reference";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
+                case MenuButtonOptions.ConfigurePLCSelection: return "PLC Selection...";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.ExpansionModuleConfiguration: return "Expansion Modules...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
@@ -188,6 +189,9 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();
+                    break;
+                case MenuButtonOptions.ConfigurePLCSelection:
+                    SelectPlcType();
                     break;
                 case MenuButtonOptions.ConfigureFAS:
                     ShowFunctionAreaSettings();

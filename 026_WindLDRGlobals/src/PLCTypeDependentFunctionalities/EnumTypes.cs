@@ -280,10 +280,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         Range1,
         Range2,
-        Range3,
-        DataRegister1st = 256,
-        DataRegister2nd = 257,
-        EnumDataRegister = 258
+        Range3
     }
 
 

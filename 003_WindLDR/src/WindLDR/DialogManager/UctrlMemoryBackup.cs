@@ -481,9 +481,9 @@ namespace WindLDR.DialogManager
             {
                 EnumFASMemoryBackUpRangeType index;
                 if (txtBoxNo.Name == txtDataReg1stStartRange.Name || txtBoxNo.Name == txtDataReg1stEndRange.Name)
-                    index = EnumFASMemoryBackUpRangeType.DataRegister1st;
+                    index = EnumFASMemoryBackUpRangeType.Range1;
                 else
-                    index = EnumFASMemoryBackUpRangeType.DataRegister2nd;
+                    index = EnumFASMemoryBackUpRangeType.Range2;
                 Tuple<int, int> addressRange = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(index);
                 // Item1 and Item2 are taken as inclusive lower and upper bounds, so both end
                 // values themselves are accepted.

@@ -419,7 +419,16 @@ namespace WindLDR.DialogManager
 
         #region Instruction dialogs, settings hosts and the other dialogs
 
-        public string ShowPLCList(bool isPartProtected) { throw NotInProject("PLC list"); }
+        /// <summary>
+        /// The PLC list; the chosen type's name on OK, empty on Cancel.
+        /// </summary>
+        public string ShowPLCList(bool isPartProtected)
+        {
+            using (PLCListDialog dialog = new PLCListDialog())
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.SelectedPLCName : string.Empty;
+            }
+        }
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
                 ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
@@ -1030,6 +1039,22 @@ namespace WindLDR.DialogManager
                     dialog.GetFC5ABookFASEvent += settings => functionAreaSettings = settings;
                     dialog.ShowDialog();
                 }
+                return functionAreaSettings;
+            }
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FTXJ_Base)
+            {
+                using (FT2ATouchDialog dialog = functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1J
+                    ? new FT1JDialog(functionAreaSettings, selectedTab, tagManager) : new FT2ATouchDialog(functionAreaSettings, selectedTab, tagManager))
+                {
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
+            // The repository has no pages for the HMI controllers' settings.
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_HGxG)
+            {
+                MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_FAS_NOT_AVAILABLE",
+                    "The function area settings of this PLC type cannot be edited here."), GlobalFunctions.GetMessageBoxTitle());
                 return functionAreaSettings;
             }
             if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))

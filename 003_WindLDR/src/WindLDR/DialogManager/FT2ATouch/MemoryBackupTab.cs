@@ -53,7 +53,7 @@ namespace WindLDR.DialogManager.FT2ATouch
             // not by their layout order. The first recognised id gets Pos1, the next Pos2, and so
             // on.
             int index = 0;
-            foreach (string id in PLCTypeDependentFunctionality.Instance.GetDataRegisterItemsForMemoryBackup(EnumFASMemoryBackUpRangeType.EnumDataRegister))
+            foreach (string id in PLCTypeDependentFunctionality.Instance.GetDataRegisterItemsForMemoryBackup(EnumFASMemoryBackUpRangeType.Range1))
             {
                 // Ids other than the three below are skipped and do not use up a button.
                 switch (id)
@@ -195,7 +195,7 @@ namespace WindLDR.DialogManager.FT2ATouch
 
             // Data registers compare against a PLC-dependent address range rather than 0 to last
             // operand, so Keep All may not start at 0.
-            Tuple<int, int> addressRange = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType.EnumDataRegister);
+            Tuple<int, int> addressRange = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType.Range1);
             if (uint.MaxValue == objFAS.DataRegisterFirstOperand || uint.MaxValue == objFAS.DataRegisterLastOperand)
             {
                 this.rBtnDataRegister1stClear.Checked = true;
@@ -364,7 +364,7 @@ namespace WindLDR.DialogManager.FT2ATouch
                 {
                     // Keep All for data registers saves the PLC-dependent range, so SetData will
                     // read it back as Keep.
-                    Tuple<int, int> addressRange = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType.EnumDataRegister);
+                    Tuple<int, int> addressRange = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType.Range1);
                     firstOperand = (UInt32)addressRange.Item1;
                     lastOperand = (UInt32)addressRange.Item2;
                 }
