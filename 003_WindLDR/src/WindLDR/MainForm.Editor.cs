@@ -164,7 +164,7 @@ namespace WindLDR
                     operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, symbolTable.CheckAndAdd(operand)));
                     continue;
                 }
-                if (!GlobalFunctions.IsValidAllocationNumber(address) || !TagManager.TagValidator.Instance.OperandRangeCheck(address, EnumDataTypes.Word, 1))
+                if (!GlobalFunctions.IsValidAllocationNumber(address) || !TagManager.TagValidator.Instance.OperandRangeCheck(address, EnumDataTypes.NoDataType, 1))
                 {
                     MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_INVALID_OPERAND", "The operand is not a device of this controller."));
                     return;
