@@ -223,6 +223,7 @@ namespace WindLDR
                 {
                     element.SetOperand(i, operands[i]);
                 }
+                screenManager.SetModifiedFlag(Constant.MainProgramID, true);
             }
             ladderEditor.RefreshDiagram();
             BeginInvoke((System.Action)ShowPropertySheet);

@@ -63,6 +63,7 @@ namespace WindLDR
                 }
                 communicator.ImportMainProgramForLadder(ladder, symbolTable);
                 ShowLadderEditor();
+                screenManager.SetModifiedFlagForAllPrograms(true);
             }
             finally
             {
