@@ -133,7 +133,7 @@ namespace Tests
         /// <summary>
         /// Starts the controller stand-in on a free port of 127.0.0.1 and gives body the protocol of an FC6A project connected to it.
         /// </summary>
-        private static void WithController(Action<IProtocol> body)
+        internal static void WithController(Action<IProtocol> body)
         {
             int port = FreePort();
             // stubs/PLCStandIn/PLCStandIn.csproj builds into <repository>/bin/Debug/net48/PLCStandIn/.

@@ -1275,7 +1275,9 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
-        /// The elements after the position in the search direction (all of them from the top).
+        /// The elements from the position on in the search direction, the one at the position
+        /// included (all of them from the top): Program's searches start each further rung at
+        /// its first cell, and step past an element found to go on.
         /// </summary>
         private IEnumerable<IRungElement> OrderedFrom(Point position, Search searchParameters)
         {
@@ -1283,13 +1285,13 @@ namespace WindLDR.DataClasses
             if ((searchParameters & Search.Backward) != 0)
             {
                 ordered.Reverse();
-                return ordered.Where(e => e.StartPosition.Y < position.Y || e.StartPosition.Y == position.Y && e.StartPosition.X < position.X);
+                return ordered.Where(e => e.StartPosition.Y < position.Y || e.StartPosition.Y == position.Y && e.StartPosition.X <= position.X);
             }
             if ((searchParameters & Search.FromTop) != 0)
             {
                 return ordered;
             }
-            return ordered.Where(e => e.StartPosition.Y > position.Y || e.StartPosition.Y == position.Y && e.StartPosition.X > position.X);
+            return ordered.Where(e => e.StartPosition.Y > position.Y || e.StartPosition.Y == position.Y && e.StartPosition.X >= position.X);
         }
 
         #endregion

@@ -37,15 +37,15 @@ namespace WindLDR.Serialization
         /// Version written into new ladder files: the header's version text (9.5.0) as
         /// major * 10000 + minor * 100 + patch (the readers test 81200, 82000, 90000, 90201).
         /// </summary>
-        private const int CurrentLadderFileVersion = 90500;
+        public const int CurrentLadderFileVersion = 90500;
 
         private const string LadderFileExtension = ".ldr";
         private const string TagFileExtension = ".tag";
         private const string CustomMonitorFileExtension = ".cus";
         private const string ProjectFileExtension = ".pjw";
         private const string PrintSettingsFileExtension = ".prt";
-        private const string SubroutineFileExtension = ".sub";
-        private const string UserDefineMacroFileExtension = ".mcr";
+        public const string SubroutineFileExtension = ".sub";
+        public const string UserDefineMacroFileExtension = ".mcr";
         private const string ScriptFilePattern = "Script*.txt";
 
         #endregion

@@ -3,10 +3,11 @@
 //   PLCStandIn.exe <port> [<PLC type code, hex, status byte 3; default 50>] [<firmware version, hex; default 0100>]
 // It listens on 127.0.0.1:<port> and answers the maintenance frames that Protocol builds
 // (ENQ, two station digits, continuation digit, command, data, two BCC digits = XOR of all bytes before them, CR)
-// from its own memory: operating status "0RS", scan time "0RK", firmware version "0RN", bit read/write
+// from its own memory: operating status "0RS", scan time "0RK" (D8023/D8024), firmware version "0RN", bit read/write
 // ("0R"/"0W" + lowercase operand letter + 4 digits [+ '0'/'1']), N-byte read/write ("0R"/"0W" + letter + 4 digits
-// + 2 hex count [+ data]), timer/counter values "0R_"/"0R`", data clear "0C", and the program transfer
-// "1W"/"1R" with its data frames, ready status "0Ru". Start/stop is the bit M8000 (as M or R 8000). A downloaded program is kept and uploaded again.
+// + 2 hex count [+ data]; internal relays as 'l' too), timer/counter values "0R_"/"0R`", data clear "0C", and the program transfer
+// "1W"/"1R" with its data frames, ready status "0Ru", force status "0Rs0101", the user program execution error log "0ROE"/"0COE"
+// (a nonzero code written into D8006 is logged). Start/stop is the bit M8000 (as M or R 8000). A downloaded program is kept and uploaded again.
 // Compiled only by PLCStandIn.csproj (PLCSTANDIN), never into the main program.
 #if PLCSTANDIN
 namespace PLCStandIn
@@ -41,6 +42,13 @@ namespace PLCStandIn
         /// Word memory per operand letter, by word number.
         /// </summary>
         private readonly Dictionary<char, Dictionary<int, ushort>> words = new Dictionary<char, Dictionary<int, ushort>>();
+
+        /// <summary>
+        /// The user program execution error code register: a nonzero code written there is logged with its time.
+        /// </summary>
+        private const int ExecutionErrorRegister = 8006;
+
+        private readonly List<Tuple<byte, DateTime>> executionErrors = new List<Tuple<byte, DateTime>>();
 
         private readonly byte plcTypeCode;
         private readonly int firmwareVersion;
@@ -126,6 +134,15 @@ namespace PLCStandIn
                 return TransferRequest(f, cmd, body.Substring(2));
             }
             string arg = body.Substring(2);
+            if (arg == "OE")
+            {
+                return ExecutionErrorLog(f, cmd);
+            }
+            if (arg.StartsWith("l"))
+            {
+                // N-byte reads and writes name the internal relays 'l' (the FC6A protocol's letter for M).
+                arg = "M" + arg.Substring(1);
+            }
             switch (cmd)
             {
                 case 'R':
@@ -151,11 +168,18 @@ namespace PLCStandIn
             }
             if (arg == "K")
             {
-                return Ack(f, "0" + GetWord('K', 0).ToString("X4") + GetWord('K', 1).ToString("X4"));
+                // Scan time: current and maximum, the special data registers D8023 and D8024.
+                return Ack(f, "0" + GetWord('D', 8023).ToString("X4") + GetWord('D', 8024).ToString("X4"));
             }
             if (arg == "N")
             {
                 return Ack(f, "0" + firmwareVersion.ToString("X4"));
+            }
+            if (arg == "s0101")
+            {
+                // Force status: '1' forcing enabled with no point forced, '3' with points forced (force setting bits G/J).
+                bool forced = bits.Where(space => space.Key == 'G' || space.Key == 'J').Any(space => space.Value.ContainsValue(true));
+                return Ack(f, "001" + (forced ? "3" : "1"));
             }
             if (arg == "u")
             {
@@ -209,7 +233,36 @@ namespace PLCStandIn
                 values[i] = type == 'W' ? byte.Parse(digits) : byte.Parse(digits, NumberStyles.HexNumber);
             }
             WriteBytes(type, address, values);
+            if (type == 'D' && address <= ExecutionErrorRegister && ExecutionErrorRegister < address + (count + 1) / 2 && GetWord('D', ExecutionErrorRegister) != 0)
+            {
+                executionErrors.Add(Tuple.Create((byte)GetWord('D', ExecutionErrorRegister), DateTime.Now));
+            }
             return Ack(f, "0");
+        }
+
+        /// <summary>
+        /// The user program execution error log: "0ROE" reads it (the count, then per error its code, SP code, program
+        /// counter, date and time as two hex digits each, and two instruction codes), "0COE" clears it.
+        /// </summary>
+        private byte[] ExecutionErrorLog(byte[] f, char cmd)
+        {
+            if (cmd == 'C')
+            {
+                executionErrors.Clear();
+                return Ack(f, "0");
+            }
+            var log = new StringBuilder("0" + executionErrors.Count.ToString("X2"));
+            foreach (Tuple<byte, DateTime> error in executionErrors)
+            {
+                DateTime t = error.Item2;
+                log.Append(error.Item1.ToString("X2")).Append("0000").Append("00000000");
+                foreach (int part in new[] { t.Year % 100, t.Month, t.Day, t.Hour, t.Minute, t.Second })
+                {
+                    log.Append(part.ToString("X2"));
+                }
+                log.Append("0000");
+            }
+            return Ack(f, log.ToString());
         }
 
         private byte[] TransferRequest(byte[] f, char readWrite, string arg)

@@ -59,12 +59,15 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device) is string address && address.Length > 0 ? address : device;
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device) is string tag && tag.Length > 0 ? tag : device;
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
-            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference));
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.ImportSubroutine, MenuButtonOptions.UserDefineMacroImport, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram));
+            menu.Items.Add(CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditAppendRung, MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference,
+                MenuButtonOptions.EditFindString, MenuButtonOptions.EditFindInstruction, MenuButtonOptions.EditReplace, MenuButtonOptions.EditRungLineJump));
             menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
             menu.Items.Add(CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration, MenuButtonOptions.WindLDROptions));
             menu.Items.Add(CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
-                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData));
+                MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData,
+                MenuButtonOptions.OnlinePLCStatus, MenuButtonOptions.ForceIO, MenuButtonOptions.OnlineUserProgramExecutionErrorHistory, MenuButtonOptions.OnlinePointWrite, MenuButtonOptions.OnlineDirectSetReset,
+                MenuButtonOptions.OnlineDirectMonitor, MenuButtonOptions.OnlineNewCustomMonitorDialog, MenuButtonOptions.CustomMonitorRename));
             MainMenuStrip = menu;
             ((ToolStripMenuItem)menu.Items[0]).DropDownItems.Add(XMLResourceManager.Default.GetMLString("IDS_EXIT", "Exit"), null, (s, e) => Close());
             Controls.Add(CreateInstructionBar());
@@ -123,6 +126,20 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineStartPLC: return "Start";
                 case MenuButtonOptions.OnlineStopPLC: return "Stop";
                 case MenuButtonOptions.DeviceData: return "Operand Data...";
+                case MenuButtonOptions.EditFindString: return "Find...";
+                case MenuButtonOptions.EditFindInstruction: return "Find Instruction...";
+                case MenuButtonOptions.EditReplace: return "Replace...";
+                case MenuButtonOptions.EditRungLineJump: return "Rung/Line Jump...";
+                case MenuButtonOptions.OnlinePLCStatus: return "PLC Status...";
+                case MenuButtonOptions.ForceIO: return "Force I/O...";
+                case MenuButtonOptions.OnlineUserProgramExecutionErrorHistory: return "User Program Execution Error History...";
+                case MenuButtonOptions.OnlinePointWrite: return "Point Write...";
+                case MenuButtonOptions.OnlineDirectSetReset: return "Direct Set/Reset...";
+                case MenuButtonOptions.OnlineDirectMonitor: return "Direct Monitor...";
+                case MenuButtonOptions.OnlineNewCustomMonitorDialog: return "New Custom Monitor...";
+                case MenuButtonOptions.CustomMonitorRename: return "Rename Custom Monitor...";
+                case MenuButtonOptions.ImportSubroutine: return "Import Subroutine...";
+                case MenuButtonOptions.UserDefineMacroImport: return "Import User Defined Macro...";
                 default: return command.ToString();
             }
         }
@@ -236,6 +253,28 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.ImportMainProgram:
                     ImportMainProgram();
+                    break;
+                case MenuButtonOptions.EditFindString:
+                case MenuButtonOptions.EditFindInstruction:
+                case MenuButtonOptions.EditReplace:
+                case MenuButtonOptions.EditRungLineJump:
+                    ShowSearchDialog(command);
+                    break;
+                case MenuButtonOptions.OnlinePLCStatus:
+                case MenuButtonOptions.ForceIO:
+                case MenuButtonOptions.OnlineUserProgramExecutionErrorHistory:
+                case MenuButtonOptions.OnlinePointWrite:
+                case MenuButtonOptions.OnlineDirectSetReset:
+                case MenuButtonOptions.OnlineDirectMonitor:
+                case MenuButtonOptions.OnlineNewCustomMonitorDialog:
+                    ShowOnlineDialog(command);
+                    break;
+                case MenuButtonOptions.CustomMonitorRename:
+                    RenameCustomMonitor();
+                    break;
+                case MenuButtonOptions.ImportSubroutine:
+                case MenuButtonOptions.UserDefineMacroImport:
+                    ImportFromProject(command == MenuButtonOptions.UserDefineMacroImport);
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);

@@ -683,9 +683,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         SDMemoryCardAccessError,                        //SD Memory Card Access Error
         UserOrLadderProgramExecutionError,              //User or ladder program execution error
         NotSupported,
-        NO_GENERAL_ERROR = 256,
-        USER_EXEC_ERR = 257,
-        USER_PROGRAM_EXECUTION_ERROR = 258
+        USER_EXEC_ERR = 257
     }
 
     /// <summary>

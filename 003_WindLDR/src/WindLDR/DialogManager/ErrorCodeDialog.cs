@@ -71,13 +71,13 @@ namespace WindLDR.DialogManager
             int labelIndex = 0;
             for (int errorIndex = 0; errorIndex < listOfGeneralErrorD8005.Count; errorIndex++)
             {
-                // A NO_GENERAL_ERROR entry reserves a bit position in word 0 but gets no label.
-                if (EnumGeneralError.NO_GENERAL_ERROR == listOfGeneralErrorD8005[errorIndex].Item1) continue;
+                // A NotSupported (dummy) entry reserves a bit position in word 0 but gets no label.
+                if (EnumGeneralError.NotSupported == listOfGeneralErrorD8005[errorIndex].Item1) continue;
 
                 listOfLabelCtrl[labelIndex].Text = XMLResourceManager.Default.GetMLString(listOfGeneralErrorD8005[errorIndex].Item2);
                 listOfLabelCtrl[labelIndex].Visible = true;
                 // The bit tested is errorIndex, the entry's position in the full list, not
-                // labelIndex. Skipped NO_GENERAL_ERROR entries still take a bit. For example, with
+                // labelIndex. Skipped NotSupported entries still take a bit. For example, with
                 // the list [A, NO, B], B shows on the second label but reads bit 2 (0x0004) of
                 // word 0. Entries from index 16 on would test bits a ushort cannot hold, so their
                 // labels stay disabled.
@@ -86,7 +86,7 @@ namespace WindLDR.DialogManager
             }
 
             //Display panel "User program execution error" if it is not within the list of general errors.
-            if (!listOfGeneralErrorD8005.Exists(i => i.Item1 == EnumGeneralError.USER_PROGRAM_EXECUTION_ERROR))
+            if (!listOfGeneralErrorD8005.Exists(i => i.Item1 == EnumGeneralError.UserOrLadderProgramExecutionError))
             {
                 // The extra label takes the slot right after the last shown flag. It is enabled by
                 // a nonzero word 4 rather than by a bit of word 0.
@@ -117,11 +117,11 @@ namespace WindLDR.DialogManager
 
             //List of general error.
             List<Tuple<EnumGeneralError, string>> listOfGeneralErrorD8005 = PLCTypeDependentFunctionality.Instance.GetListOfGeneralErrorD8005();
-            if (listOfGeneralErrorD8005.Exists(i => i.Item1 == EnumGeneralError.USER_PROGRAM_EXECUTION_ERROR))
+            if (listOfGeneralErrorD8005.Exists(i => i.Item1 == EnumGeneralError.UserOrLadderProgramExecutionError))
             {
                 for (int index = 0; index < listOfGeneralErrorD8005.Count; index++)
                 {
-                    if (listOfGeneralErrorD8005[index].Item1 == EnumGeneralError.USER_PROGRAM_EXECUTION_ERROR)
+                    if (listOfGeneralErrorD8005[index].Item1 == EnumGeneralError.UserOrLadderProgramExecutionError)
                     {
                         int errorPanelIndex = 1;
                         int errorIndex = index;
@@ -133,7 +133,7 @@ namespace WindLDR.DialogManager
                         {
                             setLabelInformation(lblUserProgramExecutionError, PLCTypeDependentFunctionality.Instance.GetStringOfUserProgramExecutionError(pPlcErrorCodes[errorPanelIndex]));
                         }
-                        // Only the first USER_PROGRAM_EXECUTION_ERROR entry is used.
+                        // Only the first UserOrLadderProgramExecutionError entry is used.
                         break;
                     }
                 }

@@ -981,10 +981,6 @@ namespace WindLDR.DialogManager
 
         public void ShowCommunicationErrorDialog(object ownerWindow) { throw NotInProject("communication error"); }
         public DialogResult ShowTextObjectDialog(Point location, ref string text, object mainForm) { throw NotInProject("text object"); }
-        public void ShowPLCStatusDialog(object mainForm, EnumEditorMode enumEditorMode, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("PLC status"); }
-        public void ShowUserProgramExecutionErrorHistoryDialog(object ownerWindow, IPlc plc, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("execution error history"); }
-        public void ShowOnlineCustomMonitorDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName, ITagProvider tagManager) { throw NotInProject("custom monitor"); }
-        public void ShowForceIODialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, DelShowCrossReferenceThruForceIO delShowCrossReferenceThruForceIO, ITagProvider tagmanager) { throw NotInProject("force I/O"); }
         public string ShowProjectRecoveryDialog(object ownerWindow, System.Collections.ArrayList fileList) { throw NotInProject("project recovery"); }
         public void ShowSimulationSettingsDialog(int noOfComPorts, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("simulation settings"); }
         public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup) { throw NotInProject("upload (operand backup hand-back)"); }
@@ -997,19 +993,9 @@ namespace WindLDR.DialogManager
         }
         public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr) { throw NotInProject("serial port monitor"); }
         public int SelectCoilFromDialog(char keyChar) { throw NotInProject("select coil"); }
-        public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName) { throw NotInProject("rename custom monitor"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program) { throw NotInProject("bookmark"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program, ref int bookmarkIndex, ref string comment, bool isSet, bool isEdit) { throw NotInProject("bookmark"); }
         public void SetSelectedRungElementOperands(IProgram ladder) { throw NotInProject("find/replace"); }
-        public void ShowFindStringDialog(object ownerWindow, Search parameterSetting, string[] searchData, string selectedProgram, ISymbolTable symbolTable) { throw NotInProject("find"); }
-        public int ShowRungLineJumpDialog(object ownerWindow, Dictionary<string, ITabInformation> tabInfoList, ref bool jumpLadderLine, ref string activeTabName) { throw NotInProject("rung jump"); }
-        public bool SendInstructionSearchParameter(string selectedProgram, Search parameterSetting, string searchInstructionName,
-                string allocationNumber, bool matchWholeInstrcutionName)
-        { throw NotInProject("find instruction"); }
-        public void ShowFindInstructionDialog(object OwnerWindow, ITagProvider tagManager, Search parameterSetting, string searchInstructionName,
-                string tagName, bool matchWholeInstruction, int symbolTableId, string selectedProgram)
-        { throw NotInProject("find instruction"); }
-        public bool ShowReplaceDialog(object ownerWindow, IProgram currentLadder, ITagProvider tagManager, bool showReplaceTab, int symbolTableID, IStack currentUndoStack) { throw NotInProject("replace"); }
         public bool ShowConfigureASInterfaceMasterDialog(IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("AS-Interface master"); }
         public bool ShowMonitorASInterfaceSlavesDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("AS-Interface slaves"); }
         public void ShowDialUpDialog(object owner) { throw NotInProject("dial-up"); }
@@ -1028,9 +1014,7 @@ namespace WindLDR.DialogManager
         public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
         public bool ShowRungCommentDialog(IProgram program, object ownerForm, int rungIndex) { throw NotInProject("rung comment"); }
         public void ShowMemoryCartridgeUploadDialog(IProgramEditor programEditor, ISymbolTable symbolTable) { throw NotInProject("memory cartridge upload"); }
-        public List<string> ShowImportSubroutineDialog(List<string> listOfSubroutine, ILadder ladder) { throw NotInProject("import subroutine"); }
         public bool ShowCreateFolderInCustomHTMLDailog(Form mainForm, string dirPath, ref string name, bool isDialogForRename) { throw NotInProject("custom HTML folder"); }
-        public List<string> ShowImportUserDefineMacroDialog(List<string> listOfUserDefineMacro, ILadder ladder) { throw NotInProject("import user defined macro"); }
         public void ShowPLCFactoryResetDialog() { throw NotInProject("PLC factory reset"); }
 
         /// <summary>

@@ -144,13 +144,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     return m_Input;
                 case EnumOperandTypes.OutputRelay:
                     return m_Output;
+                // The force areas, as the monitor's force operands (F, G, U, J) name them too.
                 case EnumOperandTypes.InputStatus:
+                case EnumOperandTypes.ForceInputStatus:
                     return inputStatus;
                 case EnumOperandTypes.InputSetting:
+                case EnumOperandTypes.ForceInputSetting:
                     return inputSetting;
                 case EnumOperandTypes.OutputStatus:
+                case EnumOperandTypes.ForceOutputStatus:
                     return outputStatus;
                 case EnumOperandTypes.OutputSetting:
+                case EnumOperandTypes.ForceOutputSetting:
                     return outputSetting;
                 case EnumOperandTypes.PulseOutput:
                     return pulseOutput;

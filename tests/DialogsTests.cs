@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using MonitorSimulationManager.MonitorSimulationManager;
+using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.MonitorSimulationManager;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Online;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.PLCCommunication;
+using WindLDR.Globals.Structures;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.MonitorSimulationManager;
+using WindLDR.ScreenEntityManager;
+using WindLDR.TagManager;
+using Xunit;
+using SimulationManager = WindLDR.MonitorSimulationManager.Simulation.SimulationManager;
+
+namespace Tests
+{
+    /// <summary>
+    /// The search and online dialogs of the main window's commands, through dialogManager and the
+    /// code they call.
+    /// </summary>
+    public class DialogsTests
+    {
+        private readonly SymbolTable symbolTable = new SymbolTable(-1);
+        private readonly TagProvider provider = new TagProvider();
+        private readonly ScreenManager screenManager;
+        private readonly Ladder ladder = new Ladder();
+
+        public DialogsTests()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            GlobalObjects.CommSettings = new CommunicationSettings() { EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) };
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            provider.AddSymbolTable(symbolTable);
+            screenManager = new ScreenManager(symbolTable, provider);
+            screenManager.AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
+        }
+
+        /// <summary>
+        /// Rungs of a contact and a coil, e.g. "I0000 Q0000", placed as the editor places them.
+        /// </summary>
+        private void Rungs(params string[] rungs)
+        {
+            LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
+            for (int index = 0; index < rungs.Length; index++)
+            {
+                if (index > 0)
+                {
+                    screenManager.AppendRung(Constant.MainProgramID);
+                }
+                ladder.RecalculateRungStartPixels();
+                IRung rung = ladder.GetRung(index);
+                string[] devices = rungs[index].Split(' ');
+                for (int column = 0; column < 2; column++)
+                {
+                    Point cell = new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
+                        (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(Constant.MainProgramID) * 0.5));
+                    screenManager.AddRungElement(Constant.MainProgramID, cell, column == 0 ? CoilType.NORMALLY_OPEN_COIL : EnumCoilTypes.DIFF_PLAINCOIL,
+                        new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd(devices[column])) }, EnumDataTypes.NOTINITIALIZED, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// On a window thread: open shows a dialog (modal or not); every 300 ms the next step runs
+        /// on it, and after the last step the dialog is closed.
+        /// </summary>
+        private static void OnWindowThread(Action open, params Action<Form>[] steps)
+        {
+            Exception error = null;
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                Application.ThreadException += (s, e) => error = e.Exception;
+                int step = 0;
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f is PlainDialog);
+                    if (dialog == null) return;
+                    try
+                    {
+                        steps[step++](dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                        step = steps.Length;
+                    }
+                    if (step == steps.Length)
+                    {
+                        timer.Stop();
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    open();
+                    Form shown = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f is PlainDialog);
+                    if (shown != null)
+                    {
+                        Application.Run(shown);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the dialog did not close");
+            Assert.True(error == null, error?.ToString());
+        }
+
+        /// <summary>
+        /// The dialog run on the simulation of "LOD I0 / OUT Q0".
+        /// </summary>
+        private void OnSimulation(Action<IMonitorSimulationManager> open, params Action<Form>[] steps)
+        {
+            Rungs("I0000 Q0000");
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true));
+            LADMonitorSimulationManager simulation = new LADMonitorSimulationManager(screenManager, EnumEditorMode.Simulation, Constant.MainProgramID, ladder, symbolTable, null, false);
+            Assert.True(simulation.StartMonitorSimulation());
+            try
+            {
+                OnWindowThread(() => open(simulation), steps);
+            }
+            finally
+            {
+                simulation.StopMonitorSimulation();
+            }
+        }
+
+        /// <summary>
+        /// The dialog run on a monitor of the controller stand-in, after first did its work on it.
+        /// </summary>
+        private void OnController(Action<IProtocol> first, Action<IMonitorSimulationManager> open, params Action<Form>[] steps)
+        {
+            OnlineTests.WithController(protocol =>
+            {
+                first(protocol);
+                // The project's controller type, whose device ranges the monitor checks devices against.
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+                MonitorSimulationMgr monitor = new MonitorSimulationMgr(EnumEditorMode.Monitor, Constant.MainProgramID, ladder, symbolTable, protocol, GlobalFunctions.IsSupportForceFunction(GlobalFunctions.PLCType));
+                monitor.StartMonitorSimulation();
+                try
+                {
+                    OnWindowThread(() => open(monitor), steps);
+                }
+                finally
+                {
+                    monitor.StopMonitorSimulation();
+                }
+            });
+        }
+
+        private static Control Find(Form dialog, string name)
+        {
+            return dialog.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Form dialog, string button)
+        {
+            ((Button)Find(dialog, button)).PerformClick();
+        }
+
+        /// <summary>
+        /// The program search goes from the position on, the element there included: from the
+        /// cursor's coil the two coils of Q0000 are found one after the other, and M0005 in the
+        /// first cell of the third rung.
+        /// </summary>
+        [Fact]
+        public void FindGoesThroughTheRungsToEachDeviceSoughtFromThePositionOn()
+        {
+            Rungs("I0000 Q0000", "I0001 Q0000", "M0005 Q0001");
+            int rung = 0;
+            Point position = new Point(1, 0);
+
+            Assert.True(ladder.FindString("Q0000", Search.AllocationNumber | Search.FIND_DOWN, symbolTable, ref rung, ref position));
+            Assert.Equal((0, new Point(1, 0)), (rung, position));
+            position.X++;
+            Assert.True(ladder.FindString("Q0000", Search.AllocationNumber | Search.FIND_DOWN, symbolTable, ref rung, ref position));
+            Assert.Equal((1, new Point(1, 0)), (rung, position));
+            position.X++;
+            Assert.True(ladder.FindString("M0005", Search.AllocationNumber | Search.FIND_DOWN, symbolTable, ref rung, ref position));
+            Assert.Equal((2, new Point(0, 0)), (rung, position));
+        }
+
+        /// <summary>
+        /// Replace: Find Next selects the first coil of Q0 (typed short), Replace puts Q0005 into it
+        /// (its rung copied to the undo stack) and selects the next one, which keeps Q0000.
+        /// </summary>
+        [Fact]
+        public void ReplacePutsTheNewDeviceIntoTheOperandFoundAndGoesToTheNext()
+        {
+            Rungs("I0000 Q0000", "I0001 Q0000");
+            List<int> selected = new List<int>();
+            IStack undo = screenManager.GetUndoStack(Constant.MainProgramID);
+            int undoItems = undo.GetSizeOfStack();
+
+            OnWindowThread(() => new dialogManager() { DelSelectCoil = (program, rung, position) => selected.Add(rung) }.ShowReplaceDialog(null, ladder, provider, true, symbolTable.SymbolTableID, undo),
+                dialog => { Find(dialog, "findText").Text = "q0"; Find(dialog, "replaceText").Text = "q5"; Click(dialog, "btnFindNext"); },
+                dialog => Click(dialog, "btnReplace"));
+
+            Assert.Equal(new[] { 0, 1 }, selected);
+            Assert.Equal("Q0005", ladder.GetRung(0).GetNonVerticalLineAt(new Point(1, 0)).GetOperand(0).AllocationNumber);
+            Assert.Equal("Q0000", ladder.GetRung(1).GetNonVerticalLineAt(new Point(1, 0)).GetOperand(0).AllocationNumber);
+            Assert.Equal(undoItems + 1, undo.GetSizeOfStack());
+        }
+
+        /// <summary>
+        /// Point Write in the simulation: 1234 written into D0010 is read back as its current value.
+        /// </summary>
+        [Fact]
+        public void PointWriteWritesADataRegisterThatIsReadBack()
+        {
+            OnSimulation(simulation => new DirectMonitorDialog(simulation, EnumMonitorDialogType.PointWrite).Show(),
+                dialog => { Find(dialog, "operand").Text = "D10"; Find(dialog, "newValue").Text = "1234"; Click(dialog, "btnWrite"); },
+                dialog => { },
+                dialog => { },
+                dialog => Assert.Equal("1234", Find(dialog, "value").Text));
+        }
+
+        /// <summary>
+        /// Force I/O in the simulation: I0 forced on turns Q0 on through the program; released, it
+        /// is no longer listed as forced.
+        /// </summary>
+        [Fact]
+        public void ForceIOForcesAnInputOnAndReleasesIt()
+        {
+            Func<IMonitorSimulationManager, bool> q0 = simulation =>
+            {
+                bool value = false;
+                ((SimulationManager)simulation.MonitorHandler).ReadOneBitOperand(new MonitorOperand("Q0000"), ref value);
+                return value;
+            };
+            IMonitorSimulationManager manager = null;
+            bool forcedOutput = false;
+            OnSimulation(simulation => new dialogManager().ShowForceIODialog(null, manager = simulation, null, provider),
+                dialog => { Find(dialog, "operand").Text = "i0"; Click(dialog, "btnForceOn"); },
+                dialog => { },
+                dialog => { forcedOutput = q0(manager); Assert.Equal(1, ((ListView)Find(dialog, "forced")).Items.Count); Click(dialog, "btnRelease"); });
+
+            Assert.True(forcedOutput);
+            Assert.Equal(ForceStatus.NoForce, manager.GetForceStatus("I0000"));
+        }
+
+        /// <summary>
+        /// PLC Status on the controller stand-in: stopped, with the scan time of its D8023/D8024;
+        /// Run starts it.
+        /// </summary>
+        [Fact]
+        public void PlcStatusShowsTheControllersRunStopAndScanTimeAndRunStartsIt()
+        {
+            string stopped = null, scanTime = null, running = null;
+            OnController(protocol => protocol.WriteNWordOperand(new MonitorOperand("D8023"), new List<ushort> { 3, 7 }),
+                monitor => new dialogManager().ShowPLCStatusDialog(null, EnumEditorMode.Monitor, monitor),
+                dialog => { },
+                dialog => { },
+                dialog => { stopped = Find(dialog, "runStop").Text; scanTime = Find(dialog, "scanTime").Text; Click(dialog, "btnRun"); },
+                dialog => { },
+                dialog => { },
+                dialog => running = Find(dialog, "runStop").Text);
+
+            Assert.Equal("Stop", stopped);
+            Assert.Equal("3.0 ms / 7.0 ms", scanTime);
+            Assert.Equal("Run", running);
+        }
+
+        /// <summary>
+        /// User program execution error history on the controller stand-in: the error code written
+        /// into D8006 is listed; Clear empties the controller's log.
+        /// </summary>
+        [Fact]
+        public void ExecutionErrorHistoryListsTheControllersErrorsAndClearEmptiesIt()
+        {
+            string code = null;
+            int left = -1;
+            OnController(protocol => protocol.WriteNWordOperand(new MonitorOperand("D8006"), new List<ushort> { 5 }),
+                monitor => new dialogManager().ShowUserProgramExecutionErrorHistoryDialog(null, ladder.GetPlc(), monitor),
+                dialog => { code = ((ListView)Find(dialog, "history")).Items[0].SubItems[1].Text; Click(dialog, "btnClear"); },
+                dialog => left = ((ListView)Find(dialog, "history")).Items.Count);
+
+            Assert.Equal("5", code);
+            Assert.Equal(0, left);
+        }
+
+        /// <summary>
+        /// Direct Set/Reset on the controller stand-in: Set turns M0010 on, as its monitored value
+        /// shows, Reset off again.
+        /// </summary>
+        [Fact]
+        public void DirectSetResetTurnsARelayOnAndOffOnTheController()
+        {
+            string set = null, reset = null;
+            OnController(protocol => { },
+                monitor => new DirectMonitorDialog(monitor, EnumMonitorDialogType.DirectSetReset).ShowDialog(),
+                dialog => { Find(dialog, "operand").Text = "m10"; Click(dialog, "btnSet"); },
+                dialog => { },
+                dialog => { },
+                dialog => { set = Find(dialog, "value").Text; Click(dialog, "btnReset"); },
+                dialog => { },
+                dialog => { },
+                dialog => reset = Find(dialog, "value").Text);
+
+            Assert.Equal("1", set);
+            Assert.Equal("0", reset);
+        }
+    }
+}
