@@ -199,6 +199,39 @@ namespace Tests
             position.X++;
             Assert.True(ladder.FindString("M0005", Search.AllocationNumber | Search.FIND_DOWN, symbolTable, ref rung, ref position));
             Assert.Equal((2, new Point(0, 0)), (rung, position));
+            position.X++;
+            Assert.True(ladder.FindInstruction("OUT (Output)", Search.FindInstruction | Search.FIND_DOWN, ref rung, ref position));
+            Assert.Equal((2, new Point(1, 0)), (rung, position));
+        }
+
+        /// <summary>
+        /// Rung/Line Jump: the ladder line chosen comes back with the line option.
+        /// </summary>
+        [Fact]
+        public void RungLineJumpHandsBackTheLineChosen()
+        {
+            Dictionary<string, ITabInformation> tabs = new Dictionary<string, ITabInformation>();
+            tabs.Add("Main", new RungLineJumpTab { StartRungNo = 1, EndRungNo = 3, StartLineNo = 1, EndLineNo = 6, CurrentRungNo = 1, CurrentLineNo = 1 });
+            bool line = false;
+            string program = "Main";
+            int number = 0;
+
+            OnWindowThread(() => number = new dialogManager().ShowRungLineJumpDialog(null, tabs, ref line, ref program),
+                dialog => { ((RadioButton)Find(dialog, "line")).Checked = true; ((NumericUpDown)Find(dialog, "number")).Value = 5; Click(dialog, "btnOk"); });
+
+            Assert.Equal((5, true), (number, line));
+        }
+
+        private class RungLineJumpTab : ITabInformation
+        {
+            public string ProgramName { get; set; }
+            public int StartRungNo { get; set; }
+            public int EndRungNo { get; set; }
+            public int StartLineNo { get; set; }
+            public int EndLineNo { get; set; }
+            public int CurrentLineNo { get; set; }
+            public int CurrentRungNo { get; set; }
+            public int SubroutineNo { get; set; }
         }
 
         /// <summary>
@@ -320,6 +353,45 @@ namespace Tests
 
             Assert.Equal("1", set);
             Assert.Equal("0", reset);
+        }
+
+        /// <summary>
+        /// Import Subroutine: of the subroutines offered, the one checked is handed back for import.
+        /// </summary>
+        [Fact]
+        public void ImportSubroutineHandsBackTheSubroutineChecked()
+        {
+            List<string> chosen = null;
+
+            OnWindowThread(() => chosen = new dialogManager().ShowImportSubroutineDialog(new List<string> { "Filling", "Draining" }, ladder),
+                dialog => { ((CheckedListBox)Find(dialog, "names")).SetItemChecked(1, true); Click(dialog, "btnOk"); });
+
+            Assert.Equal(new[] { "Draining" }, chosen);
+        }
+
+        /// <summary>
+        /// A custom monitor in the simulation: D0010 typed into a row becomes the record's device
+        /// and shows its value; the records go back to the main window when it closes. Renamed,
+        /// it takes the name typed.
+        /// </summary>
+        [Fact]
+        public void CustomMonitorKeepsTheDeviceTypedAndShowsItsValue()
+        {
+            WindLDR.CommonInterfaces.ICustomMonitorData returned = null;
+            string shown = null;
+            OnSimulation(simulation => { simulation.WriteOperandNewValue("D0010", MonitorTypes.Word, "77", true); new dialogManager() { OnUpdateCustomMonitorDialog = data => returned = (WindLDR.CommonInterfaces.ICustomMonitorData)data }
+                    .ShowOnlineCustomMonitorDialog(null, simulation, symbolTable, "Custom1", null, new List<string>(), provider); },
+                dialog => { DataGridView grid = (DataGridView)Find(dialog, "grid"); grid.CurrentCell = grid.Rows[0].Cells[0]; grid.BeginEdit(false); grid.EditingControl.Text = "d10"; grid.EndEdit(); },
+                dialog => { },
+                dialog => shown = Convert.ToString(((DataGridView)Find(dialog, "grid")).Rows[0].Cells[1].Value));
+            string renamed = null;
+            OnWindowThread(() => renamed = new dialogManager().RenameCustomMonitorFile(new List<string> { "Custom1", "Custom2" }, returned.CustomName),
+                dialog => { Find(dialog, "name").Text = "Conveyor"; Click(dialog, "btnOk"); });
+
+            Assert.Equal("Custom1", returned.CustomName);
+            Assert.Equal("D0010", returned.GetAllocationNo(0));
+            Assert.Equal("77", shown);
+            Assert.Equal("Conveyor", renamed);
         }
     }
 }
