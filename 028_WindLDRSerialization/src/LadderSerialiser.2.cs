@@ -38,15 +38,15 @@ namespace WindLDR.Serialization
         /// Version written into new ladder files: the header's version text (9.5.0) as
         /// major * 10000 + minor * 100 + patch (the readers test 81200, 82000, 90000, 90201).
         /// </summary>
-        private const int CurrentLadderFileVersion = 90500;
+        public const int CurrentLadderFileVersion = 90500;
 
         private const string LadderFileExtension = ".ldr";
         private const string TagFileExtension = ".tag";
         private const string CustomMonitorFileExtension = ".cus";
         private const string ProjectFileExtension = ".pjw";
         private const string PrintSettingsFileExtension = ".prt";
-        private const string SubroutineFileExtension = ".sub";
-        private const string UserDefineMacroFileExtension = ".mcr";
+        public const string SubroutineFileExtension = ".sub";
+        public const string UserDefineMacroFileExtension = ".mcr";
         private const string ScriptFilePattern = "Script*.txt";
 
         #endregion
@@ -243,16 +243,24 @@ namespace WindLDR.Serialization
             // The footer keeps the project's certificate folder in the working folder.
             GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(workingDirectory);
             string ladderFilePath = Path.Combine(workingDirectory, projectName + LadderFileExtension);
-            WriteLadderFile(ladderFilePath, ladderProgram, symbolTable);
-            new BookmarkSerializer().Write(ladderFilePath, ladderProgram);
-            SaveScriptFiles(ladderProgram, workingDirectory);
-            if (ladderProgram.PrintSettings != null)
+            try
             {
-                WritePrintSettingsFile(Path.ChangeExtension(ladderFilePath, PrintSettingsFileExtension), ladderProgram.PrintSettings);
-            }
+                WriteLadderFile(ladderFilePath, ladderProgram, symbolTable);
+                new BookmarkSerializer().Write(ladderFilePath, ladderProgram);
+                SaveScriptFiles(ladderProgram, workingDirectory);
+                if (ladderProgram.PrintSettings != null)
+                {
+                    WritePrintSettingsFile(Path.ChangeExtension(ladderFilePath, PrintSettingsFileExtension), ladderProgram.PrintSettings);
+                }
 
-            if (!WriteProjectSideFilesAndPack(projectName, saveDirectory, workingDirectory, symbolTable, customMonitorData))
+                if (!WriteProjectSideFilesAndPack(projectName, saveDirectory, workingDirectory, symbolTable, customMonitorData))
+                {
+                    return false;
+                }
+            }
+            catch (Exception)
             {
+                // A part of the project that cannot be written fails the save.
                 return false;
             }
 
@@ -359,12 +367,16 @@ namespace WindLDR.Serialization
 
         /// <summary>
         /// Unpacks the project file into the working folder and returns the path of its ladder
-        /// file (named after the project).
+        /// file: the one named after the project, else (a project file renamed after saving) the
+        /// one the archive holds.
         /// </summary>
         private static string UnpackProject(string projectName, string workingDirectory)
         {
-            new ArchiveManager().DecompressFiles(Path.GetDirectoryName(projectName), workingDirectory, Path.GetFileName(projectName));
-            return Path.Combine(workingDirectory, Path.GetFileNameWithoutExtension(projectName) + LadderFileExtension);
+            ZippedFile[] entries = new ArchiveManager().DecompressFiles(Path.GetDirectoryName(projectName), workingDirectory, Path.GetFileName(projectName)).FileList ?? new ZippedFile[0];
+            string ladderFileName = Path.GetFileNameWithoutExtension(projectName) + LadderFileExtension;
+            ZippedFile ladderFile = entries.FirstOrDefault(entry => Path.GetFileName(entry.LocalPath) == ladderFileName)
+                ?? entries.FirstOrDefault(entry => Path.GetExtension(entry.LocalPath) == LadderFileExtension);
+            return ladderFile != null ? ladderFile.LocalPath : Path.Combine(workingDirectory, ladderFileName);
         }
 
         /// <summary>

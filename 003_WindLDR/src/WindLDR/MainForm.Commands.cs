@@ -509,7 +509,7 @@ namespace WindLDR
         /// </summary>
         private int[] FasPages()
         {
-            IFunctionAreaSettings settings = ladder.GetPlc().GetFunctionAreaSettings();
+            IFunctionAreaSettings settings = SettingsProgram.GetPlc().GetFunctionAreaSettings();
             int[] fc4aPages = { MenuButtonOptions.FASRunStopControl, MenuButtonOptions.FASMemoryBackup, MenuButtonOptions.FASInputs, MenuButtonOptions.FASCommunicationPorts,
                 MenuButtonOptions.FASCartridgesAndModules, MenuButtonOptions.FASProtection };
             int[] fc5aPages = fc4aPages.Concat(new[] { MenuButtonOptions.FASDeviceSettings, MenuButtonOptions.FASSelfDiagnostic }).ToArray();

@@ -14,11 +14,21 @@ namespace WindLDR
         /// </summary>
         private void ShowFunctionAreaSettings(FASTab page = FASTab.Default)
         {
-            IRemoteHostList remoteHosts = ladder.RemoteHostList;
-            Hashtable modbusInfo = ladder.GetModbusInfo();
-            new DialogManager.dialogManager().ShowFASDialog(ladder.GetPlc().GetFunctionAreaSettings(), page,
-                GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHosts, false, tagProvider, ladder);
-            ladder.RemoteHostList = remoteHosts;
+            global::CommonInterfaces.IProgramEditor program = SettingsProgram;
+            IRemoteHostList remoteHosts = program.RemoteHostList;
+            Hashtable modbusInfo = program.GetModbusInfo();
+            new DialogManager.dialogManager().ShowFASDialog(program.GetPlc().GetFunctionAreaSettings(), page,
+                GlobalFunctions.CurrentPLC, modbusInfo, ref remoteHosts, false, tagProvider, program);
+            program.RemoteHostList = remoteHosts;
+        }
+
+        /// <summary>
+        /// The program whose function area settings the project keeps (and saves): an FBD
+        /// project's circuit diagram, else the ladder.
+        /// </summary>
+        private global::CommonInterfaces.IProgramEditor SettingsProgram
+        {
+            get { return fbdEditor != null ? fbdEditor.ScreenManager.GetMainCircuitDaigram() : (global::CommonInterfaces.IProgramEditor)ladder; }
         }
     }
 }

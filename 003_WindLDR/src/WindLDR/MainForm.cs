@@ -59,37 +59,40 @@ namespace WindLDR
             ScriptHandler.Instance.delGetDeviceAddressFromTagName = device => symbolTable.GetAllocationNumber(device) is string address && address.Length > 0 ? address : device;
             ScriptHandler.Instance.delGetTagNameFromDeviceAddress = device => symbolTable.GetTagName(device) is string tag && tag.Length > 0 ? tag : device;
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram,
+            menu.Items.Add(CreateMenu("IDS_FILE", "File", MenuButtonOptions.FileNew, MenuButtonOptions.FileNewFBDProgram, MenuButtonOptions.FileOpen, MenuButtonOptions.FileSave, MenuButtonOptions.ImportMainProgram, MenuButtonOptions.ImportSubroutine, MenuButtonOptions.UserDefineMacroImport, MenuButtonOptions.FilePrintPreview, MenuButtonOptions.FilePrint, MenuButtonOptions.ConvertProgram,
                 MenuButtonOptions.FileExportCrossReference));
             ToolStripMenuItem edit = CreateMenu("IDS_EDIT", "Edit", MenuButtonOptions.EditUndo, MenuButtonOptions.EditRedo, MenuButtonOptions.EditCut, MenuButtonOptions.EditCopy, MenuButtonOptions.EditPaste,
                 MenuButtonOptions.EditIncrementalPaste, MenuButtonOptions.EditIncrementalCopyPaste, MenuButtonOptions.EditDeleteSelection, MenuButtonOptions.EditSelectAll, MenuButtonOptions.EditSelectRung,
                 MenuButtonOptions.EditInsertLadderLine, MenuButtonOptions.EditInsertLadderColumn, MenuButtonOptions.EditInsertRung, MenuButtonOptions.EditAppendLadderLine, MenuButtonOptions.EditAppendLadderColumn, MenuButtonOptions.EditAppendRung,
                 MenuButtonOptions.EditDeleteLadderLine, MenuButtonOptions.EditDeleteLadderColumn, MenuButtonOptions.EditDeleteRung, MenuButtonOptions.EditSwitchCoil, MenuButtonOptions.IncrementOperand, MenuButtonOptions.DecrementOperand,
-                MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference, MenuButtonOptions.PropertySettings);
+                MenuButtonOptions.TagEditor, MenuButtonOptions.CrossReference, MenuButtonOptions.EditFindString, MenuButtonOptions.EditFindInstruction, MenuButtonOptions.EditReplace, MenuButtonOptions.EditRungLineJump,
+                MenuButtonOptions.PropertySettings);
             edit.DropDownItems.Add(CreateMenu("IDS_SUBROUTINES_AND_MACROS", "Subroutines and Macros", MenuButtonOptions.NewSubroutine, MenuButtonOptions.DeleteAllSubroutines, MenuButtonOptions.UserDefineMacroNew, MenuButtonOptions.UserDefineMacroAllDelete));
             edit.DropDownItems.Add(CreateMenu("IDS_ALIGN", "Align", MenuButtonOptions.AllignLeft, MenuButtonOptions.AllignRight, MenuButtonOptions.AllignTop, MenuButtonOptions.AllignBottom, MenuButtonOptions.AllignCenter,
                 MenuButtonOptions.AllignMiddle, MenuButtonOptions.VerticalSpacing, MenuButtonOptions.HorizontalSpacing));
             menu.Items.Add(edit);
             menu.Items.Add(CreateMenu("IDS_VIEW", "View", MenuButtonOptions.ViewZoom));
-            ToolStripMenuItem configuration = CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration,
+            ToolStripMenuItem configuration = CreateMenu("IDS_CONFIGURATION", "Configuration", MenuButtonOptions.ConfigurePLCSelection, MenuButtonOptions.ScriptManager, MenuButtonOptions.WebPageEditor, MenuButtonOptions.ConfigureFAS, MenuButtonOptions.ExpansionModuleConfiguration,
                 MenuButtonOptions.HMIModuleConfiguration, MenuButtonOptions.ConfigureSDCard, MenuButtonOptions.ConfigureCommentDownload, MenuButtonOptions.ConfigureExDataRegisterSettings, MenuButtonOptions.EmailAddressBook, MenuButtonOptions.EmailEditor,
                 MenuButtonOptions.RemoteIOSlaveConfiguration, MenuButtonOptions.TextManager, MenuButtonOptions.ConfigureLadderPreferrences, MenuButtonOptions.ConfigureFont, MenuButtonOptions.FBDPreferences, MenuButtonOptions.WindLDROptions);
-            configuration.DropDownItems.Insert(3, CreateMenu("IDS_FAS_PAGES", "Function Area Settings Pages", MenuButtonOptions.FASInputs, MenuButtonOptions.FASMemoryBackup, MenuButtonOptions.FASCommunicationPorts, MenuButtonOptions.FASKeyMatrix,
+            configuration.DropDownItems.Insert(4, CreateMenu("IDS_FAS_PAGES", "Function Area Settings Pages", MenuButtonOptions.FASInputs, MenuButtonOptions.FASMemoryBackup, MenuButtonOptions.FASCommunicationPorts, MenuButtonOptions.FASKeyMatrix,
                 MenuButtonOptions.FASProtection, MenuButtonOptions.FASSelfDiagnostic, MenuButtonOptions.FASRunStopControl, MenuButtonOptions.FASCartridgesAndModules, MenuButtonOptions.FASDeviceSettings, MenuButtonOptions.FASNetworkSettings,
                 MenuButtonOptions.FASEmailSettings, MenuButtonOptions.FASManagement, MenuButtonOptions.FASWebServer, MenuButtonOptions.FASConnections, MenuButtonOptions.FASCalendarClock, MenuButtonOptions.FASLCDSettings,
                 MenuButtonOptions.FASEthernetPort1, MenuButtonOptions.FASEthernetPort2, MenuButtonOptions.FASAccessCtrlSettings));
             menu.Items.Add(configuration);
             ToolStripMenuItem online = CreateMenu("IDS_ONLINE", "Online", MenuButtonOptions.ConfigureCommunicationSettings, MenuButtonOptions.OnlineDownloadProgram, MenuButtonOptions.OnlineUploadProgram, MenuButtonOptions.OnlineMonitor, MenuButtonOptions.OnlineSimulation,
                 MenuButtonOptions.OnlineVerifyProgram, MenuButtonOptions.OnlineStartPLC, MenuButtonOptions.OnlineStopPLC, MenuButtonOptions.OnlinePIDMonitor, MenuButtonOptions.DeviceData,
-                MenuButtonOptions.DeviceDataEdit, MenuButtonOptions.OnlineConvertDownloadMonitor, MenuButtonOptions.OnlineBatchMonitor, MenuButtonOptions.OnlineClearError, MenuButtonOptions.OnlineClearAllData, MenuButtonOptions.OnInitializePLC,
+                MenuButtonOptions.OnlinePLCStatus, MenuButtonOptions.ForceIO, MenuButtonOptions.OnlineUserProgramExecutionErrorHistory, MenuButtonOptions.OnlinePointWrite, MenuButtonOptions.OnlineDirectSetReset,
+                MenuButtonOptions.OnlineDirectMonitor, MenuButtonOptions.DeviceDataEdit, MenuButtonOptions.OnlineConvertDownloadMonitor, MenuButtonOptions.OnlineBatchMonitor, MenuButtonOptions.OnlineClearError, MenuButtonOptions.OnlineClearAllData, MenuButtonOptions.OnInitializePLC,
                 MenuButtonOptions.InitializeDataLink, MenuButtonOptions.OnlineConfirmTestProgram, MenuButtonOptions.OnlineCancelTestProgram, MenuButtonOptions.PowerFailure, MenuButtonOptions.PowerOn);
-            online.DropDownItems.Add(CreateMenu("IDS_CUSTOM_MONITOR", "Custom Monitor", MenuButtonOptions.CustomMonitorImport, MenuButtonOptions.CustomMonitorExport, MenuButtonOptions.CustomMonitorExportAll,
+            online.DropDownItems.Add(CreateMenu("IDS_CUSTOM_MONITOR", "Custom Monitor", MenuButtonOptions.OnlineNewCustomMonitorDialog, MenuButtonOptions.CustomMonitorRename, MenuButtonOptions.CustomMonitorImport, MenuButtonOptions.CustomMonitorExport, MenuButtonOptions.CustomMonitorExportAll,
                 MenuButtonOptions.CustomMonitorDelete, MenuButtonOptions.CustomMonitorDeleteAll));
             menu.Items.Add(online);
             menu.Items.Add(CreateMenu("IDS_HELP", "Help", MenuButtonOptions.MenuVerInfo));
             MainMenuStrip = menu;
             // The View menu lists the editor windows (main program, subroutines, macros) to switch between.
             menu.MdiWindowListItem = (ToolStripMenuItem)menu.Items[2];
+            ((ToolStripMenuItem)menu.Items[0]).DropDownItems.Insert(7, new ToolStripMenuItem(XMLResourceManager.Default.GetMLString("IDS_PRINT_SETTINGS", "Print Settings..."), null, (s, e) => ShowPrintSettings()));
             ((ToolStripMenuItem)menu.Items[0]).DropDownItems.Add(XMLResourceManager.Default.GetMLString("IDS_EXIT", "Exit"), null, (s, e) => Close());
             Controls.Add(CreateInstructionBar());
             Controls.Add(menu);
@@ -131,7 +134,8 @@ namespace WindLDR
                 case MenuButtonOptions.FileNew: return "New";
                 case MenuButtonOptions.FileOpen: return "Open...";
                 case MenuButtonOptions.FileSave: return "Save";
-                case MenuButtonOptions.FilePrint: return "Print Settings...";
+                case MenuButtonOptions.FilePrintPreview: return "Print Preview...";
+                case MenuButtonOptions.FilePrint: return "Print...";
                 case MenuButtonOptions.ViewZoom: return "Zoom...";
                 case MenuButtonOptions.EditUndo: return "Undo";
                 case MenuButtonOptions.EditRedo: return "Redo";
@@ -140,6 +144,7 @@ namespace WindLDR
                 case MenuButtonOptions.CrossReference: return "Cross Reference";
                 case MenuButtonOptions.ScriptManager: return "Script Manager";
                 case MenuButtonOptions.WebPageEditor: return "Web Page Editor";
+                case MenuButtonOptions.ConfigurePLCSelection: return "PLC Selection...";
                 case MenuButtonOptions.ConfigureFAS: return "Function Area Settings...";
                 case MenuButtonOptions.ExpansionModuleConfiguration: return "Expansion Modules...";
                 case MenuButtonOptions.WindLDROptions: return "Options...";
@@ -156,6 +161,20 @@ namespace WindLDR
                 case MenuButtonOptions.OnlineStartPLC: return "Start";
                 case MenuButtonOptions.OnlineStopPLC: return "Stop";
                 case MenuButtonOptions.DeviceData: return "Operand Data...";
+                case MenuButtonOptions.EditFindString: return "Find...";
+                case MenuButtonOptions.EditFindInstruction: return "Find Instruction...";
+                case MenuButtonOptions.EditReplace: return "Replace...";
+                case MenuButtonOptions.EditRungLineJump: return "Rung/Line Jump...";
+                case MenuButtonOptions.OnlinePLCStatus: return "PLC Status...";
+                case MenuButtonOptions.ForceIO: return "Force I/O...";
+                case MenuButtonOptions.OnlineUserProgramExecutionErrorHistory: return "User Program Execution Error History...";
+                case MenuButtonOptions.OnlinePointWrite: return "Point Write...";
+                case MenuButtonOptions.OnlineDirectSetReset: return "Direct Set/Reset...";
+                case MenuButtonOptions.OnlineDirectMonitor: return "Direct Monitor...";
+                case MenuButtonOptions.OnlineNewCustomMonitorDialog: return "New Custom Monitor...";
+                case MenuButtonOptions.CustomMonitorRename: return "Rename Custom Monitor...";
+                case MenuButtonOptions.ImportSubroutine: return "Import Subroutine...";
+                case MenuButtonOptions.UserDefineMacroImport: return "Import User Defined Macro...";
                 default: return MoreCommandText(command);
             }
         }
@@ -180,23 +199,23 @@ namespace WindLDR
                     if (fbdEditor != null) { SaveFbdProject(); break; }
                     SaveProject();
                     break;
+                case MenuButtonOptions.FilePrintPreview:
+                    ShowPrintPreview();
+                    break;
                 case MenuButtonOptions.FilePrint:
-                    if (fbdEditor != null)
-                    {
-                        new DialogManager.dialogManager().ShowPrintSettingsDialogInFBD((global::CommonInterfaces.IProgramEditor)fbdEditor.ScreenManager.GetMainCircuitDaigram());
-                        break;
-                    }
-                    new DialogManager.dialogManager().ShowPrintSettingsDialog(ladder);
+                    PrintProject();
                     break;
                 case MenuButtonOptions.ViewZoom:
                     new DialogManager.dialogManager().ShowZoomDialog(ladder, this, ladderEditor.ClientRectangle, false);
                     ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditUndo:
+                    if (fbdEditor != null) { UndoRedoFbd(true); break; }
                     screenManager.UndoLastAction(Constant.MainProgramID);
                     ladderEditor.RefreshDiagram();
                     break;
                 case MenuButtonOptions.EditRedo:
+                    if (fbdEditor != null) { UndoRedoFbd(false); break; }
                     screenManager.RedoLastUndoAction(Constant.MainProgramID);
                     ladderEditor.RefreshDiagram();
                     break;
@@ -310,6 +329,9 @@ namespace WindLDR
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();
                     break;
+                case MenuButtonOptions.ConfigurePLCSelection:
+                    SelectPlcType();
+                    break;
                 case MenuButtonOptions.ConfigureFAS:
                     ShowFunctionAreaSettings();
                     break;
@@ -352,6 +374,7 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.OnlineStartPLC:
                 case MenuButtonOptions.OnlineStopPLC:
+                    if (StartStopSimulation(command == MenuButtonOptions.OnlineStartPLC)) break;
                     StartStopPLC(command == MenuButtonOptions.OnlineStartPLC);
                     break;
                 case MenuButtonOptions.DeviceData:
@@ -359,6 +382,28 @@ namespace WindLDR
                     break;
                 case MenuButtonOptions.ImportMainProgram:
                     ImportMainProgram();
+                    break;
+                case MenuButtonOptions.EditFindString:
+                case MenuButtonOptions.EditFindInstruction:
+                case MenuButtonOptions.EditReplace:
+                case MenuButtonOptions.EditRungLineJump:
+                    ShowSearchDialog(command);
+                    break;
+                case MenuButtonOptions.OnlinePLCStatus:
+                case MenuButtonOptions.ForceIO:
+                case MenuButtonOptions.OnlineUserProgramExecutionErrorHistory:
+                case MenuButtonOptions.OnlinePointWrite:
+                case MenuButtonOptions.OnlineDirectSetReset:
+                case MenuButtonOptions.OnlineDirectMonitor:
+                case MenuButtonOptions.OnlineNewCustomMonitorDialog:
+                    ShowOnlineDialog(command);
+                    break;
+                case MenuButtonOptions.CustomMonitorRename:
+                    RenameCustomMonitor();
+                    break;
+                case MenuButtonOptions.ImportSubroutine:
+                case MenuButtonOptions.UserDefineMacroImport:
+                    ImportFromProject(command == MenuButtonOptions.UserDefineMacroImport);
                     break;
                 case MenuButtonOptions.WindLDROptions:
                     new DialogManager.dialogManager().ShowWindLDROptionsDialog(false, ladder, TALVINIAApplications.WindLDR);
@@ -572,6 +617,8 @@ namespace WindLDR
                 form.Controls.Add(new CRContainer() { Dock = DockStyle.Fill });
                 // The device definitions of a program file are loaded when the tag editor's manager takes it.
                 TCEManager.Instance.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
+                // The header takes the strings when they are loaded after it is shown.
+                form.Shown += (s, e) => TCEManager.Instance.SetLanguage(WindLDROptionsData.Instance.SelectedLanguage);
                 if (!TCEManager.Instance.DocMgr.Documents.ContainsKey(ProgramFileName))
                     TCEManager.Instance.AddProgramFile(new ProgramFile(ProgramFileName) { HostPLCName = GlobalFunctions.PLCType.ToString().Substring(0, 4), Section = "PLCDEVICE", TagFileName = ProgramFileName + ".tag", XRefFileName = ProgramFileName + ".xref", Type = (uint)CommentType.TAG });
                 CrossRefManager manager = CrossRefManager.Instance;

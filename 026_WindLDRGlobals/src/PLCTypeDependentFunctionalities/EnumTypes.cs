@@ -280,11 +280,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         Range1,
         Range2,
-        Range3,
-        DataRegister1st = 256,
-        DataRegister2nd = 257,
-        EnumDataRegister = 258,
-        FT_1J_1H = 259
+        Range3
     }
 
 
@@ -683,9 +679,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         SDMemoryCardAccessError,                        //SD Memory Card Access Error
         UserOrLadderProgramExecutionError,              //User or ladder program execution error
         NotSupported,
-        NO_GENERAL_ERROR = 256,
-        USER_EXEC_ERR = 257,
-        USER_PROGRAM_EXECUTION_ERROR = 258
+        USER_EXEC_ERR = 257
     }
 
     /// <summary>

@@ -419,7 +419,16 @@ namespace WindLDR.DialogManager
 
         #region Instruction dialogs, settings hosts and the other dialogs
 
-        public string ShowPLCList(bool isPartProtected) { throw NotInProject("PLC list"); }
+        /// <summary>
+        /// The PLC list; the chosen type's name on OK, empty on Cancel.
+        /// </summary>
+        public string ShowPLCList(bool isPartProtected)
+        {
+            using (PLCListDialog dialog = new PLCListDialog())
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.SelectedPLCName : string.Empty;
+            }
+        }
 
         public void ShowInstructionDialog(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
                 ref IRungElementConfiguration rungElementConfigurationData, int selectedTabIndex, IProgramEditor ladder)
@@ -580,6 +589,50 @@ namespace WindLDR.DialogManager
                 case CursorTypes.STOH:
                     OpenTwoInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram);
                     break;
+                case CursorTypes.ADD:
+                case CursorTypes.SUB:
+                case CursorTypes.MUL:
+                case CursorTypes.DIV:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.ADD, CursorTypes.SUB, CursorTypes.MUL, CursorTypes.DIV);
+                    break;
+                case CursorTypes.ANDW:
+                case CursorTypes.ORW:
+                case CursorTypes.XORW:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.ANDW, CursorTypes.ORW, CursorTypes.XORW);
+                    break;
+                case CursorTypes.CMP_E:
+                case CursorTypes.CMP_NE:
+                case CursorTypes.CMP_L:
+                case CursorTypes.CMP_G:
+                case CursorTypes.CMP_LE:
+                case CursorTypes.CMP_GE:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder,
+                        CursorTypes.CMP_E, CursorTypes.CMP_NE, CursorTypes.CMP_L, CursorTypes.CMP_G, CursorTypes.CMP_LE, CursorTypes.CMP_GE);
+                    break;
+                case CursorTypes.CVXTY:
+                case CursorTypes.CVYTX:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.CVXTY, CursorTypes.CVYTX);
+                    break;
+                case CursorTypes.TADD:
+                case CursorTypes.TSUB:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, CursorTypes.TADD, CursorTypes.TSUB);
+                    break;
+                case CursorTypes.BMOV:
+                case CursorTypes.NRS:
+                case CursorTypes.SUM:
+                case CursorTypes.BCNT:
+                case CursorTypes.WSFT:
+                case CursorTypes.HTOA:
+                case CursorTypes.ATOH:
+                case CursorTypes.BTOA:
+                case CursorTypes.ATOB:
+                case CursorTypes.POW:
+                case CursorTypes.RNDM:
+                    OpenThreeInputs(ref command, symbolTableId, ref symbolRefSource, tagManager, ref dataType, currentProgram, ladder, command);
+                    break;
+                case CursorTypes.SCRPT:
+                    OpenSCRPT(symbolTableId, ref symbolRefSource, tagManager);
+                    break;
                 default:
                     throw NotInProject("instruction " + command);
             }
@@ -708,6 +761,42 @@ namespace WindLDR.DialogManager
                     dialog.LoadSymbol(symbolRefSource, dataType);
                 }
                 ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        private void OpenThreeInputs(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager, ref EnumDataTypes dataType,
+            IProgram currentProgram, ILadder ladder, params int[] group)
+        {
+            using (ThreeInputs dialog = new ThreeInputs(symbolTableId, tagManager, ladder, currentProgram))
+            {
+                foreach (RadioButton button in InstructionTypeButtons(command, 6, group))
+                {
+                    dialog.SetInstructionType(button);
+                }
+                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                {
+                    dialog.LoadSymbol(symbolRefSource, dataType);
+                }
+                ShowDataTypeInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref dataType);
+            }
+        }
+
+        /// <summary>
+        /// SCRPT: the Script Manager picks the script the instruction runs (the one it runs now is
+        /// selected); its number becomes S1 (operand 1), the other operands stay.
+        /// </summary>
+        private void OpenSCRPT(int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager)
+        {
+            int scriptId;
+            int.TryParse(symbolRefSource[1].AllocationNumber, out scriptId);
+            scriptId = ShowScriptManagerDialog(scriptId);
+            if (scriptId > 0)
+            {
+                List<OperandStruct> operands = new List<OperandStruct>(symbolRefSource);
+                // A constant is registered as the instruction dialogs do: NUMERIC under its own value.
+                tagManager.AddNewSymbol(symbolTableId, scriptId.ToString(), string.Empty, scriptId.ToString(), true, 2, EnumOperandFieldType.NUMERIC);
+                operands[1] = new OperandStruct(EnumOperandFieldType.NUMERIC, false, scriptId.ToString());
+                symbolRefSource = operands;
             }
         }
 
@@ -952,6 +1041,22 @@ namespace WindLDR.DialogManager
                 }
                 return functionAreaSettings;
             }
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FTXJ_Base)
+            {
+                using (FT2ATouchDialog dialog = functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1J
+                    ? new FT1JDialog(functionAreaSettings, selectedTab, tagManager) : new FT2ATouchDialog(functionAreaSettings, selectedTab, tagManager))
+                {
+                    dialog.ShowDialog();
+                }
+                return functionAreaSettings;
+            }
+            // The repository has no pages for the HMI controllers' settings.
+            if (functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_HGxG)
+            {
+                MessageBox.Show(WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_FAS_NOT_AVAILABLE",
+                    "The function area settings of this PLC type cannot be edited here."), GlobalFunctions.GetMessageBoxTitle());
+                return functionAreaSettings;
+            }
             if (!(functionAreaSettings is WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A))
             {
                 throw NotInProject("function area settings host for this PLC family");
@@ -981,10 +1086,6 @@ namespace WindLDR.DialogManager
 
         public void ShowCommunicationErrorDialog(object ownerWindow) { throw NotInProject("communication error"); }
         public DialogResult ShowTextObjectDialog(Point location, ref string text, object mainForm) { throw NotInProject("text object"); }
-        public void ShowPLCStatusDialog(object mainForm, EnumEditorMode enumEditorMode, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("PLC status"); }
-        public void ShowUserProgramExecutionErrorHistoryDialog(object ownerWindow, IPlc plc, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("execution error history"); }
-        public void ShowOnlineCustomMonitorDialog(object mainForm, IMonitorSimulationManager monitorSimulationManager, ISymbolTable symbolTable, string customFileName, object customMonitorData, List<string> availableFileName, ITagProvider tagManager) { throw NotInProject("custom monitor"); }
-        public void ShowForceIODialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, DelShowCrossReferenceThruForceIO delShowCrossReferenceThruForceIO, ITagProvider tagmanager) { throw NotInProject("force I/O"); }
         public string ShowProjectRecoveryDialog(object ownerWindow, System.Collections.ArrayList fileList) { throw NotInProject("project recovery"); }
         public void ShowSimulationSettingsDialog(int noOfComPorts, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("simulation settings"); }
         public bool ShowFormUploadProgram(ref List<IOperandDataBackup> lstOperandDataBackup) { throw NotInProject("upload (operand backup hand-back)"); }
@@ -997,19 +1098,9 @@ namespace WindLDR.DialogManager
         }
         public void ShowSerialPortMonitorDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationMgr) { throw NotInProject("serial port monitor"); }
         public int SelectCoilFromDialog(char keyChar) { throw NotInProject("select coil"); }
-        public string RenameCustomMonitorFile(List<string> availableCustomNames, string customName) { throw NotInProject("rename custom monitor"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program) { throw NotInProject("bookmark"); }
         public bool ShowEditBookmarkDialog(object mainForm, IProgram program, ref int bookmarkIndex, ref string comment, bool isSet, bool isEdit) { throw NotInProject("bookmark"); }
         public void SetSelectedRungElementOperands(IProgram ladder) { throw NotInProject("find/replace"); }
-        public void ShowFindStringDialog(object ownerWindow, Search parameterSetting, string[] searchData, string selectedProgram, ISymbolTable symbolTable) { throw NotInProject("find"); }
-        public int ShowRungLineJumpDialog(object ownerWindow, Dictionary<string, ITabInformation> tabInfoList, ref bool jumpLadderLine, ref string activeTabName) { throw NotInProject("rung jump"); }
-        public bool SendInstructionSearchParameter(string selectedProgram, Search parameterSetting, string searchInstructionName,
-                string allocationNumber, bool matchWholeInstrcutionName)
-        { throw NotInProject("find instruction"); }
-        public void ShowFindInstructionDialog(object OwnerWindow, ITagProvider tagManager, Search parameterSetting, string searchInstructionName,
-                string tagName, bool matchWholeInstruction, int symbolTableId, string selectedProgram)
-        { throw NotInProject("find instruction"); }
-        public bool ShowReplaceDialog(object ownerWindow, IProgram currentLadder, ITagProvider tagManager, bool showReplaceTab, int symbolTableID, IStack currentUndoStack) { throw NotInProject("replace"); }
         public bool ShowConfigureASInterfaceMasterDialog(IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("AS-Interface master"); }
         public bool ShowMonitorASInterfaceSlavesDialog(object ownerWindow, IMonitorSimulationManager monitorSimulationManager) { throw NotInProject("AS-Interface slaves"); }
         public void ShowDialUpDialog(object owner) { throw NotInProject("dial-up"); }
@@ -1035,9 +1126,7 @@ namespace WindLDR.DialogManager
         public void ShowPulseMonitor(object ownerWindow, IMonitorSimulationManager monitorSimulationManager, IProtocol protocol) { throw NotInProject("pulse monitor"); }
         public bool ShowRungCommentDialog(IProgram program, object ownerForm, int rungIndex) { throw NotInProject("rung comment"); }
         public void ShowMemoryCartridgeUploadDialog(IProgramEditor programEditor, ISymbolTable symbolTable) { throw NotInProject("memory cartridge upload"); }
-        public List<string> ShowImportSubroutineDialog(List<string> listOfSubroutine, ILadder ladder) { throw NotInProject("import subroutine"); }
         public bool ShowCreateFolderInCustomHTMLDailog(Form mainForm, string dirPath, ref string name, bool isDialogForRename) { throw NotInProject("custom HTML folder"); }
-        public List<string> ShowImportUserDefineMacroDialog(List<string> listOfUserDefineMacro, ILadder ladder) { throw NotInProject("import user defined macro"); }
         public void ShowPLCFactoryResetDialog() { throw NotInProject("PLC factory reset"); }
 
         /// <summary>
