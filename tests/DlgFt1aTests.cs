@@ -19,7 +19,7 @@ namespace Tests
     public class DlgFt1aTests
     {
         [Fact]
-        public void AnInputFilterChangedInTheDialogIsInTheProjectsSettingsAfterOKAndShownWhenReopened()
+        public void AnInputFilterChangedInTheDialogIsInTheProjectsSettingsAfterOKAndShownWhenTheProjectIsOpenedAgain()
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
@@ -41,7 +41,11 @@ namespace Tests
             Assert.Equal(7, fas.InputFilters[2]);
             Assert.True(fas.IsModified);
 
-            using (FT1ADialog dialog = new FT1ADialog(ladder.GetPlc().GetFunctionAreaSettings(), FASTab.Default, new Hashtable(), tagProvider, ladder))
+            // A project opened again takes its settings from the image the project file keeps.
+            Ladder reopened = new Ladder();
+            reopened.SetPlc(EnumPLCTypes.FT1A_X24);
+            reopened.GetPlc().SetFunctionAreaSettings((byte[])fas.GetFunctionAreaByteArray().Clone());
+            using (FT1ADialog dialog = new FT1ADialog(reopened.GetPlc().GetFunctionAreaSettings(), FASTab.Default, new Hashtable(), tagProvider, reopened))
             {
                 dialog.Show();
                 Assert.Equal("7 ms", ((IFASBaseTabsForFT1A)dialog).InputFilters.Rows[0].Cells[3].Value);

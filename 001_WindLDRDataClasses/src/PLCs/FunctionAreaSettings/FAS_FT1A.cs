@@ -32,6 +32,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private const int NumberofFunctionBlocksProgrammedOffset = 308 - 48;
 
         /// <summary>
+        /// Offsets within the settings image of the members DataMembersToFAS writes. The code
+        /// names only the function block count and the cartridge slots; the rest is laid out here
+        /// in the order of the configuration pages, the run/stop bytes first as the other
+        /// controllers keep them, below the function block count.
+        /// </summary>
+        private const int RunStopOffset = 0;
+        private const int ProtectionPasswordOffset = 8;
+        private const int ProtectionModeOffset = 16;
+        private const int SpecialInputGroupOffset = 17;
+        private const int InputFiltersOffset = 24;
+        private const int AnalogDigitalOffset = 54;
+        private const int AnalogOutputOffset = 70;
+        private const int HSCParametersOffset = 72;
+        private const int CommunicationPortsOffset = 144;
+        private const int NetworkOffset = 166;
+        private const int ConnectionSettingsOffset = 188;
+        private const int DSTOffset = 236;
+
+        /// <summary>
         /// Offsets of the two cartridge slots within the settings image.
         /// </summary>
         private const int CartridgeSlot1Offset = 288;
@@ -104,6 +123,113 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             arrFunctionAreaSettings = new byte[functionAreaSize];
             StopInput = ResetInput = 0xFF;
+            DataMembersToFAS();
+        }
+
+        /// <summary>
+        /// Writes the members into the settings image, which the project file and the code file
+        /// keep: run/stop, watchdog, word order, timer interrupt, cartridge download, protection,
+        /// special inputs, input filters, analog/digital inputs and outputs, high-speed counters,
+        /// communication ports, network, connections and daylight saving time.
+        /// </summary>
+        public override void DataMembersToFAS()
+        {
+            byte[] image = arrFunctionAreaSettings;
+            WriteToArray(image, RunStopOffset, RunStopBytes, 8);
+            WriteToArray(image, ProtectionPasswordOffset, UserProgramProtectionPassword, 8);
+            image[ProtectionModeOffset] = UserProgramProtectionMode;
+            WriteToArray(image, SpecialInputGroupOffset, _specialInputGroup, _specialInputGroup.Length);
+            WriteToArray(image, InputFiltersOffset, _inputFilters, _inputFilters.Length);
+            for (int i = 0; i < _analogDigitalSetting.Length; i++)
+            {
+                image[AnalogDigitalOffset + (2 * i)] = _analogDigitalSetting[i].selection;
+                image[AnalogDigitalOffset + (2 * i) + 1] = _analogDigitalSetting[i].filter;
+            }
+            WriteToArray(image, AnalogOutputOffset, _analogOutputSettingTouchOnly, 2);
+            for (int i = 0; i < _listHscParameters.Length; i++)
+            {
+                WriteToArray(image, HSCParametersOffset + (12 * i), _listHscParameters[i], 12);
+            }
+            uint[] parameters = { CommunicationParametersPort1, CommunicationParametersPort2, _communicationParametersPort3 };
+            for (int port = 0; port < 3; port++)
+            {
+                WriteToArray(image, CommunicationPortsOffset + (4 * port), parameters[port], 4);
+                image[CommunicationPortsOffset + 12 + port] = _communicationSlavePort[port];
+                WriteToArray(image, CommunicationPortsOffset + 16 + (2 * port), _communicationOptionsPort[port], 2);
+            }
+            image[NetworkOffset] = NetworkDhcpIp;
+            image[NetworkOffset + 1] = NetworkDhcpDns;
+            byte[][] addresses = { networkIpAddress, networkSubnetMask, networkDefaultGateway, networkPrimaryDns, networkSecondaryDns };
+            for (int i = 0; i < addresses.Length; i++)
+            {
+                WriteToArray(image, NetworkOffset + 2 + (4 * i), addresses[i], 4);
+            }
+            for (int i = 0; i < _connectionSetting.Length; i++)
+            {
+                WriteToArray(image, ConnectionSettingsOffset + (ConnectionSettings.ConnectionSettingsSizeForFT1A * i), _connectionSetting[i].GetBinaryDataForFT1A(), ConnectionSettings.ConnectionSettingsSizeForFT1A);
+            }
+            WriteToArray(image, DSTOffset, _dstSetting.GetBinaryData(), DSTSettings.BinaryDataSize);
+        }
+
+        /// <summary>
+        /// The first eight bytes of the image: stop and reset input, run/stop at error and at
+        /// power-up, watchdog, word order, timer interrupt interval, cartridge download.
+        /// </summary>
+        private byte[] RunStopBytes
+        {
+            get { return new byte[] { StopInput, ResetInput, RunStopSelectionAtError, RunStopSelectionAtPowerUp, WatchdogTimerSetting, Endian, TimerInterruptInterval, IsMemoryCartridgeDownloadEnable }; }
+        }
+
+        /// <summary>
+        /// Reads the members back from the settings image at the offsets DataMembersToFAS writes
+        /// (a project opened, an uploaded program, a cancelled dialog).
+        /// </summary>
+        public override void FASToDataMembers()
+        {
+            byte[] image = arrFunctionAreaSettings;
+            byte[] runStop = ReadByteArrayFromArray(image, RunStopOffset, RunStopBytes);
+            StopInput = runStop[0];
+            ResetInput = runStop[1];
+            RunStopSelectionAtError = runStop[2];
+            RunStopSelectionAtPowerUp = runStop[3];
+            WatchdogTimerSetting = runStop[4];
+            Endian = runStop[5];
+            TimerInterruptInterval = runStop[6];
+            IsMemoryCartridgeDownloadEnable = runStop[7];
+            UserProgramProtectionPassword = ReadUInt64FromArray(image, ProtectionPasswordOffset, UserProgramProtectionPassword);
+            UserProgramProtectionMode = ReadByteFromArray(image, ProtectionModeOffset, UserProgramProtectionMode);
+            _specialInputGroup = ReadByteArrayFromArray(image, SpecialInputGroupOffset, _specialInputGroup);
+            _inputFilters = ReadByteArrayFromArray(image, InputFiltersOffset, _inputFilters);
+            for (int i = 0; i < _analogDigitalSetting.Length; i++)
+            {
+                _analogDigitalSetting[i].selection = ReadByteFromArray(image, AnalogDigitalOffset + (2 * i), _analogDigitalSetting[i].selection);
+                _analogDigitalSetting[i].filter = ReadByteFromArray(image, AnalogDigitalOffset + (2 * i) + 1, _analogDigitalSetting[i].filter);
+            }
+            _analogOutputSettingTouchOnly = ReadByteArrayFromArray(image, AnalogOutputOffset, _analogOutputSettingTouchOnly);
+            for (int i = 0; i < _listHscParameters.Length; i++)
+            {
+                _listHscParameters[i] = ReadByteArrayFromArray(image, HSCParametersOffset + (12 * i), _listHscParameters[i]);
+            }
+            CommunicationParametersPort1 = ReadUInt32FromArray(image, CommunicationPortsOffset, CommunicationParametersPort1);
+            CommunicationParametersPort2 = ReadUInt32FromArray(image, CommunicationPortsOffset + 4, CommunicationParametersPort2);
+            _communicationParametersPort3 = ReadUInt32FromArray(image, CommunicationPortsOffset + 8, _communicationParametersPort3);
+            _communicationSlavePort = ReadByteArrayFromArray(image, CommunicationPortsOffset + 12, _communicationSlavePort);
+            for (int port = 0; port < 3; port++)
+            {
+                _communicationOptionsPort[port] = ReadUInt16FromArray(image, CommunicationPortsOffset + 16 + (2 * port), _communicationOptionsPort[port]);
+            }
+            NetworkDhcpIp = ReadByteFromArray(image, NetworkOffset, NetworkDhcpIp);
+            NetworkDhcpDns = ReadByteFromArray(image, NetworkOffset + 1, NetworkDhcpDns);
+            networkIpAddress = ReadByteArrayFromArray(image, NetworkOffset + 2, networkIpAddress);
+            networkSubnetMask = ReadByteArrayFromArray(image, NetworkOffset + 6, networkSubnetMask);
+            networkDefaultGateway = ReadByteArrayFromArray(image, NetworkOffset + 10, networkDefaultGateway);
+            networkPrimaryDns = ReadByteArrayFromArray(image, NetworkOffset + 14, networkPrimaryDns);
+            networkSecondaryDns = ReadByteArrayFromArray(image, NetworkOffset + 18, networkSecondaryDns);
+            for (int i = 0; i < _connectionSetting.Length; i++)
+            {
+                _connectionSetting[i].SetBinaryDataForFT1A(ReadByteArrayFromArray(image, ConnectionSettingsOffset + (ConnectionSettings.ConnectionSettingsSizeForFT1A * i), new byte[ConnectionSettings.ConnectionSettingsSizeForFT1A]));
+            }
+            _dstSetting.SetBinaryData(ReadByteArrayFromArray(image, DSTOffset, new byte[DSTSettings.BinaryDataSize]));
         }
 
         /// <summary>

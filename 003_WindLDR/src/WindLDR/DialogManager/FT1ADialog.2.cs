@@ -1322,7 +1322,7 @@ namespace WindLDR.DialogManager {
         /// <summary>
         /// OK button: the pages shown (run/stop control, special inputs, device settings, program
         /// protection, self diagnostic) write their controls into
-        /// the settings; the settings are marked modified and the dialog closes with OK.
+        /// the settings and their image; the settings are marked modified and the dialog closes with OK.
         /// </summary>
         public void btnDialogOK_Click(object sender, EventArgs e) {
             RunStopToFunctionAreaSettingsData();
@@ -1332,6 +1332,7 @@ namespace WindLDR.DialogManager {
             SelfDiagnosisToFunctionAreaSettingsData();
             CommPortsToFunctionAreaSettingsData();
             ModbusInfoToProject();
+            objFAS.DataMembersToFAS();
             GetFT1AFASEvent?.Invoke(objFAS);
             objFAS.IsModified = true;
             this.DialogResult = DialogResult.OK;
