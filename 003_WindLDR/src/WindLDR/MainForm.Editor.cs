@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -24,11 +25,27 @@ namespace WindLDR
         private LadderEditorControl ladderEditor;
         private Form editorWindow;
         private int selectedCoilType;
-        private readonly PropertyGrid propertyGrid = new PropertyGrid() { Name = "PropertySheet", Dock = DockStyle.Right, Width = 280 };
+        private readonly PropertyGrid propertyGrid = WithRoomForValues(new PropertyGrid() { Name = "PropertySheet", Dock = DockStyle.Right, Width = 280 });
         private PropertySheetManager.LDRPropertySheetHandler propertySheetHandler;
         private Point editPoint;
         private readonly TextBox operandBox = new TextBox() { Name = "Operand", Dock = DockStyle.Left, Width = 100 };
         private readonly ComboBox instructionList = new ComboBox() { Name = "InstructionList", Dock = DockStyle.Left, Width = 90, DropDownStyle = ComboBoxStyle.DropDownList, Sorted = true, MaxDropDownItems = 24 };
+
+        /// <summary>
+        /// Mono's property grid draws a value (not its label) in a box 4 pixels shorter than its row,
+        /// which cuts off the letters' tails (a Q reads as O): there its rows are made 2 pixels taller.
+        /// The .NET grid has no such fields and is left as it is.
+        /// </summary>
+        private static PropertyGrid WithRoomForValues(PropertyGrid grid)
+        {
+            object view = typeof(PropertyGrid).GetField("property_grid_view", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(grid);
+            foreach (string name in new[] { "font_height_padding", "row_height" })
+            {
+                FieldInfo height = view?.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                height?.SetValue(view, (int)height.GetValue(view) + 2);
+            }
+            return grid;
+        }
 
         /// <summary>
         /// The instruction bar: contacts, coils, the timer and counter (by coil type), the vertical
