@@ -194,21 +194,13 @@ namespace Tests
         internal static void WithController(Action<IProtocol> body)
         {
             int port = FreePort();
-            // stubs/PLCStandIn/PLCStandIn.csproj builds into <repository>/bin/Debug/net48/PLCStandIn/.
+            // stubs/PLCStandIn/PLCStandIn.csproj (built with the tests) builds into <repository>/bin/Debug/net48/PLCStandIn/.
             DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
             {
                 root = root.Parent;
             }
             string standIn = Path.Combine(root.FullName, "bin", "Debug", "net48", "PLCStandIn", "PLCStandIn.exe");
-            if (!File.Exists(standIn))
-            {
-                // The stand-in is its own program, outside the solution: build it once.
-                using (Process build = Process.Start(new ProcessStartInfo("dotnet", "build \"" + Path.Combine(root.FullName, "stubs", "PLCStandIn", "PLCStandIn.csproj") + "\" -v q") { UseShellExecute = false }))
-                {
-                    build.WaitForExit();
-                }
-            }
             using (Process controller = Process.Start(new ProcessStartInfo(Type.GetType("Mono.Runtime") != null ? "mono" : standIn,
                 (Type.GetType("Mono.Runtime") != null ? "\"" + standIn + "\" " : string.Empty) + port) { UseShellExecute = false }))
             {
