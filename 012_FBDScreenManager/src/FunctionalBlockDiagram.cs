@@ -50,7 +50,11 @@ namespace FBDScreenManager
             Name = "FunctionalBlockDiagram";
             screenManager = new FBDScreenEntityManager(tagProvider);
             view = screenManager.CreateMainCircuitDiagramView(MainDiagramID, circuit);
-            view.CircuitDiagram.SetPlc(WindLDR.Globals.Functions.GlobalFunctions.PLCType);
+            // A diagram handed over (an opened project) keeps its controller and the settings read into it.
+            if (circuit == null)
+            {
+                view.CircuitDiagram.SetPlc(WindLDR.Globals.Functions.GlobalFunctions.PLCType);
+            }
             view.OnDiagramRefresh += (s, e) => canvas.Invalidate();
             view.OnElementSelectionChange += (s, e) => SelectedBlockChanged?.Invoke(this, EventArgs.Empty);
             view.CreateDrawingViews();

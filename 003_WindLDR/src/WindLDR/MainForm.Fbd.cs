@@ -270,6 +270,11 @@ namespace WindLDR
             }
             DataBuffer codeFile = new DataBuffer();
             fbdCodeFile.WriteCircuitDiagramToCodeFile(codeFile, false, true);
+            // The Convert windows of earlier conversions list errors this program no longer has.
+            foreach (Form window in MdiChildren.Where(f => f.Name == "ConvertResult").ToArray())
+            {
+                window.Close();
+            }
             MessageBox.Show(this, string.Format(XMLResourceManager.Default.GetMLString("IDS_FBD_CONVERTED", "Converted: {0} function blocks, code file of {1} bytes."),
                 circuit.FunctionBlockExecutionOrder.Count, codeFile.Size));
         }

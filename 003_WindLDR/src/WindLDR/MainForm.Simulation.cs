@@ -109,7 +109,7 @@ namespace WindLDR
                 view.OnFunctionBlockStateChanged -= ToggleSimulatedBlock;
                 fbdSimulationManager.StopMonitorSimulation();
                 fbdSimulationManager = null;
-                FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.PROG);
+                FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.Edit);
                 fbdEditor.RefreshDiagram();
                 return;
             }
@@ -122,7 +122,7 @@ namespace WindLDR
             if (!fbdSimulationManager.StartMonitorSimulation())
             {
                 fbdSimulationManager = null;
-                FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.PROG);
+                FBDGraphicsSettings.Settings.SetEditMode(EnumEditorMode.Edit);
                 return;
             }
             view.CanFBStateChanged = true;

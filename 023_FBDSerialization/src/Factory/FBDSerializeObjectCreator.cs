@@ -30,6 +30,27 @@ namespace FBDSerialization.Factory
             if (!Enum.IsDefined(typeof(FBType), type) || type == FBType.NONE || type == FBType.LINE)
                 return null;
 
+            // The blocks whose property sheets edit settings beyond the address keep them in
+            // their own serializer.
+            switch (type)
+            {
+                case FBType.AND:
+                case FBType.OR:
+                case FBType.NOR:
+                case FBType.XOR:
+                case FBType.XNOR:
+                case FBType.NAND:
+                case FBType.SOTU:
+                case FBType.SOTD:
+                case FBType.NOT:
+                    return new LogicalOperatorSerializer(symbolTable) { FileVersion = fileVersion };
+                case FBType.TIMOU:
+                case FBType.TIMOD:
+                case FBType.TIMU:
+                case FBType.TIMD:
+                case FBType.TIMCU:
+                    return new DelayTimerSerializer(symbolTable) { FileVersion = fileVersion };
+            }
             return new FunctionBlockSerializer(symbolTable) { FileVersion = fileVersion };
         }
     }

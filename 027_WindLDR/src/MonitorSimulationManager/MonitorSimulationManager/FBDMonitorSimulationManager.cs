@@ -120,7 +120,8 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     }
 
                     // Only these block types carry secondary operands. This list must stay the
-                    // same as the one in AddTimerCounterContact so the indexes keep matching.
+                    // same as the one in AddTimerCounterContact so the indexes keep matching (the
+                    // FT1A delay timers, also there, have their presets not monitored).
                     switch (blockItem.FunctionBlockType)
                     {
                         case FBType.INDEXER:
@@ -175,6 +176,11 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 case FBType.FREQUENCY_UPDOWN:
                 case FBType.FREQUENCY_UPDOWN_MODIFIED:
                 case FBType.SELECTOR_SWITCH:
+                case FBType.TIMU:
+                case FBType.TIMD:
+                case FBType.TIMOU:
+                case FBType.TIMOD:
+                case FBType.TIMCU:
                     int monitorType = (int)EnumMonitorOperandTypes.BIT;
                     MonitorOperand operand = GetOperandToMonitor(strAllocationNumber.ToUpperInvariant(), monitorType);
                     if (null != operand)
