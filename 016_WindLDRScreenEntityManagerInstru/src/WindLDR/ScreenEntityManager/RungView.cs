@@ -560,6 +560,11 @@ namespace WindLDR.ScreenEntityManager
                     else
                     {
                         rungObject.SetLadderColumns(newRungElement.EndPosition.X + 1);
+                        if (currentUndoStack != null)
+                        {
+                            noOfUndoOperation++;
+                            currentUndoStack.PushItem(new ActionDataItem(UndoRedoActionType.RungSizeChange, rungObject.RungIndex, currentSelectedPosition, copyOfOriginalRung, noOfUndoOperation));
+                        }
                     }
                 }
                 else
