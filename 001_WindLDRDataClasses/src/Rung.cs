@@ -809,7 +809,8 @@ namespace WindLDR.DataClasses
         #region Structure editing
 
         /// <summary>
-        /// Inserts a ladder line below the line of the position; elements below move down.
+        /// Inserts a ladder line below the line of the position; elements below move down. Returns
+        /// the rung's new number of ladder lines.
         /// </summary>
         public int AddLadderLine(Point currentStartPostion)
         {
@@ -827,17 +828,18 @@ namespace WindLDR.DataClasses
             }
             this.rungSize = new Size(this.rungSize.Width, this.rungSize.Height + 1);
             this.IsModified = true;
-            return newLine;
+            return this.rungSize.Height;
         }
 
         /// <summary>
-        /// Inserts a column at the column of the position; elements from there on move right.
+        /// Inserts a column at the column of the position; elements from there on, and those standing
+        /// at the right power rail, move right. The caller sets the rung's new number of columns.
         /// </summary>
         public void AddLadderColumn(Point currentStartPostion)
         {
             foreach (IRungElement element in this.rungElementList)
             {
-                if (element.StartPosition.X >= currentStartPostion.X)
+                if (element.StartPosition.X >= currentStartPostion.X || (element.ShouldPlaceNextToRPR() && element.EndPosition.X >= this.rungSize.Width))
                 {
                     element.StartPosition = new Point(element.StartPosition.X + 1, element.StartPosition.Y);
                 }
@@ -846,7 +848,6 @@ namespace WindLDR.DataClasses
                     element.EndPosition = new Point(element.EndPosition.X + 1, element.EndPosition.Y);
                 }
             }
-            this.rungSize = new Size(this.rungSize.Width + 1, this.rungSize.Height);
             this.IsModified = true;
         }
 
@@ -897,7 +898,7 @@ namespace WindLDR.DataClasses
 
         /// <summary>
         /// Removes the column of the position with the elements starting in it; columns to the
-        /// right move left.
+        /// right move left. The caller sets the rung's new number of columns.
         /// </summary>
         public void DeteteLadderColumn(Point currentStartPostion)
         {
@@ -918,7 +919,6 @@ namespace WindLDR.DataClasses
                     element.EndPosition = new Point(element.EndPosition.X - 1, element.EndPosition.Y);
                 }
             }
-            this.rungSize = new Size(this.rungSize.Width - 1, this.rungSize.Height);
             this.IsModified = true;
         }
 
