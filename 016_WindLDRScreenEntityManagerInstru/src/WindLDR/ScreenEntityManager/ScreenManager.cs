@@ -497,6 +497,9 @@ namespace WindLDR.ScreenEntityManager
                         Point pastePosition = new Point(cursor.X + rungElement.StartPosition.X - left, cursor.Y + rungElement.StartPosition.Y - top);
                         view.PasteRungElement(pastePosition, rungElement, false, undo, rungElement.GetCommunicationData(), maxColumnLength);
                     }
+                    // The pasted cells stay selected, so that an incremental paste raises their operands.
+                    view.GetProgram().GetRung(view.GetProgram().CurrentRungIndex).SetIsRungPartSelected(true, cursor,
+                        new Point(cursor.X + clipboardDataObject.RungElementList.Max(e => e.StartPosition.X) - left, cursor.Y + clipboardDataObject.RungElementList.Max(e => e.StartPosition.Y) - top));
                 });
                 pasted = true;
             }
