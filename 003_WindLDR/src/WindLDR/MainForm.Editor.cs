@@ -321,7 +321,9 @@ namespace WindLDR
                 dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ladder, ladder, settingTab);
                 if (edited != operands)
                 {
-                    screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, dataType, isEditCoil);
+                    // Only an advanced instruction takes a data type (a RAMP's dialog gives NoDataType).
+                    screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited,
+                        element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction ? dataType : EnumDataTypes.NOTINITIALIZED, isEditCoil);
                 }
             }
             ladderEditor.RefreshDiagram();
