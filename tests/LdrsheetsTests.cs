@@ -112,7 +112,7 @@ namespace Tests
         /// Places the instruction of the bar button with the typed operands on a cell of the first
         /// rung, as a click in the main window does, and shows the sheet of what is selected then.
         /// </summary>
-        private static List<string> Place(MainForm form, string button, string operands, int column)
+        internal static List<string> Place(MainForm form, string button, string operands, int column)
         {
             Field<TextBox>(form, "operandBox").Text = operands;
             Panel bar = (Panel)form.Controls.Cast<Control>().First(c => c is Panel);
