@@ -28,7 +28,7 @@ namespace Tests
         /// Runs action on an STA thread; each time a new window is open, answer gets it (the
         /// message boxes included) and closes it as the user would.
         /// </summary>
-        private static void Run(Action action, Action<Form> answer)
+        internal static void Run(Action action, Action<Form> answer)
         {
             Exception error = null;
             System.Threading.Thread thread = new System.Threading.Thread(() =>

@@ -1237,16 +1237,16 @@ namespace WindLDR.DataClasses
         {
             switch (DataType)
             {
-                case EnumDataTypes.UnSignedBinary:
+                case EnumDataTypes.Word:
                     return "(W)";
 
-                case EnumDataTypes.SignedBinary:
+                case EnumDataTypes.Integer:
                     return "(I)";
 
-                case EnumDataTypes.DWORDBinary:
+                case EnumDataTypes.Double:
                     return "(D)";
 
-                case EnumDataTypes.LWORDBinary:
+                case EnumDataTypes.Long:
                     return "(L)";
 
                 case EnumDataTypes.Float:

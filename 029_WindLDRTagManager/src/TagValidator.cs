@@ -1004,9 +1004,7 @@ namespace WindLDR.TagManager
                         if (!alloRow.IsSpecialInternalRelayNull() &&
                             alloRow.SpecialInternalRelay.Equals("Yes"))
                         {
-                            // Special relays are looked up under InternalRelayOfSpecialModule,
-                            // which is the range key for that family.
-                            if (SearchInPLCTagRange(EnumOperandTypes.InternalRelayOfSpecialModule, numericAllocationNumber, tagRangeList, dataType))
+                            if (SearchInPLCTagRange(EnumOperandTypes.SpecialInternalRelay, numericAllocationNumber, tagRangeList, dataType))
                             {
                                 return (int)EnumValidationResult.Success;
                             }
@@ -1647,9 +1645,9 @@ namespace WindLDR.TagManager
                         SearchInPLCTagRange(EnumOperandTypes.InternalRelay, firstNumericAllocationNumber, tagRangeList, dataType) ||
                         (SearchInPLCTagRange(EnumOperandTypes.AsiInternalRelay, lastNumericAllocationNumber, tagRangeList, dataType)
                         && SearchInPLCTagRange(EnumOperandTypes.AsiInternalRelay, firstNumericAllocationNumber, tagRangeList, dataType)) ||
-                        ((SearchInPLCTagRange(EnumOperandTypes.InternalRelayOfSpecialModule, lastNumericAllocationNumber, tagRangeList, dataType) ||
+                        ((SearchInPLCTagRange(EnumOperandTypes.SpecialInternalRelay, lastNumericAllocationNumber, tagRangeList, dataType) ||
                         SearchInPLCTagRange(EnumOperandTypes.ReadOnlySpecialInternalRelay, lastNumericAllocationNumber, tagRangeList, dataType)) &&
-                        (SearchInPLCTagRange(EnumOperandTypes.InternalRelayOfSpecialModule, firstNumericAllocationNumber, tagRangeList, dataType) ||
+                        (SearchInPLCTagRange(EnumOperandTypes.SpecialInternalRelay, firstNumericAllocationNumber, tagRangeList, dataType) ||
                         SearchInPLCTagRange(EnumOperandTypes.ReadOnlySpecialInternalRelay, firstNumericAllocationNumber, tagRangeList, dataType))))
                     {
                         return true;
@@ -1992,8 +1990,8 @@ namespace WindLDR.TagManager
                         SearchInPLCTagRange(EnumOperandTypes.InternalRelay, firstNumericAllocationNumber, tagRangeList, dataType) ||
                         (SearchInPLCTagRange(EnumOperandTypes.AsiInternalRelay, lastNumericAllocationNumber, tagRangeList, dataType)
                         && SearchInPLCTagRange(EnumOperandTypes.AsiInternalRelay, firstNumericAllocationNumber, tagRangeList, dataType)) ||
-                        ((SearchInPLCTagRange(EnumOperandTypes.InternalRelayOfSpecialModule, lastNumericAllocationNumber, tagRangeList, dataType) &&
-                        SearchInPLCTagRange(EnumOperandTypes.InternalRelayOfSpecialModule, firstNumericAllocationNumber, tagRangeList, dataType))
+                        ((SearchInPLCTagRange(EnumOperandTypes.SpecialInternalRelay, lastNumericAllocationNumber, tagRangeList, dataType) &&
+                        SearchInPLCTagRange(EnumOperandTypes.SpecialInternalRelay, firstNumericAllocationNumber, tagRangeList, dataType))
                         || (SearchInPLCTagRange(EnumOperandTypes.ReadOnlySpecialInternalRelay, lastNumericAllocationNumber, tagRangeList, dataType) &&
                         SearchInPLCTagRange(EnumOperandTypes.ReadOnlySpecialInternalRelay, firstNumericAllocationNumber, tagRangeList, dataType))))
                     {

@@ -1007,6 +1007,8 @@ namespace WindLDR.DataClasses.PLCs
                                     // bIsRepeatÇhecked, even when its field type is neither
                                     // OPERAND nor INDIRECT_ADDRESS.
                                     if ((operandStruct.EnumOperandFieldType == EnumOperandFieldType.Operand ||
+                                         operandStruct.EnumOperandFieldType == EnumOperandFieldType.AllocationNumberType ||
+                                         operandStruct.EnumOperandFieldType == EnumOperandFieldType.Variable ||
                                          operandStruct.EnumOperandFieldType == EnumOperandFieldType.INDIRECT_ADDRESS) ||
                                         bIsRepeatÇhecked)
                                     {

@@ -48,6 +48,8 @@ namespace WindLDR
                 ladder.SetPlc(plcType);
                 new FASFunctions().ChangeFunctionAreaSettings(ladder.GetPlc().GetFunctionAreaSettings(), ladder.GetPlc(), oldPlc.GetFunctionAreaSettings(), oldPlc, ladder);
                 ladder.GetPlc().GetFunctionAreaSettings().IsModified = true;
+                // Every rung is converted again, so its devices are checked against the new type.
+                ladder.SetIsModifiedForAllPrograms(true);
             }
             ShowLadderEditor();
         }

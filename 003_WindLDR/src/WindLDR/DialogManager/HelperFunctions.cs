@@ -2067,18 +2067,18 @@ namespace WindLDR.DialogManager
 
                 case EnumDataTypes.Integer:
                 case EnumDataTypes.INTEGER_STATIC:
-                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.INTEGER_STATIC);
+                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Integer);
                     break;
 
                 case EnumDataTypes.Double:
                 case EnumDataTypes.DOUBLE_INDEX_MODIFIED:
                 case EnumDataTypes.DOUBLE_WORD_STATIC:
-                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.DOUBLE_WORD_STATIC);
+                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Double);
                     break;
 
                 case EnumDataTypes.Long:
                 case EnumDataTypes.LONG_STATIC:
-                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.LONG_STATIC);
+                    aDatatype = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Long);
                     break;
 
                 case EnumDataTypes.Float:
