@@ -23,6 +23,11 @@ namespace WindLDR.DataClasses
             // All three arrays are sized once here to maximumNumberOfDataRecords, and every
             // accessor below rejects indexes outside 0..29 instead of throwing.
             allocationNumber = new string[maximumNumberOfDataRecords];
+            // A record not yet given a device holds an empty allocation number, as one read back does.
+            for (int i = 0; i < maximumNumberOfDataRecords; i++)
+            {
+                allocationNumber[i] = string.Empty;
+            }
             monitorTypes = new int[maximumNumberOfDataRecords];
             deviceRange = new uint[maximumNumberOfDataRecords];
         }

@@ -7,7 +7,7 @@
 // ("0R"/"0W" + lowercase operand letter + 4 digits [+ '0'/'1']), N-byte read/write ("0R"/"0W" + letter + 4 digits
 // + 2 hex count [+ data]; internal relays as 'l' too), timer/counter values "0R_"/"0R`", data clear "0C", and the program transfer
 // "1W"/"1R" with its data frames, ready status "0Ru", force status "0Rs0101", the user program execution error log "0ROE"/"0COE"
-// (a nonzero code written into D8006 is logged). Start/stop is the bit M8000 (as M or R 8000). A downloaded program is kept and uploaded again.
+// (a nonzero code written into D8006 is logged), the test program confirm/cancel "0W*"/"0C*" and its end "0R*". Start/stop is the bit M8000 (as M or R 8000). A downloaded program is kept and uploaded again.
 // The user web pages come and go in a framing of the stand-ins' own (stubs/Communications; the controller's web-page
 // transfer protocol is not available): STX, 'W' (keep) or 'R' (fetch), a 4-byte length and the file list; the answer is
 // ACK, a 4-byte length and the file list kept in memory.
@@ -52,6 +52,11 @@ namespace PLCStandIn
         /// </summary>
         private const int ExecutionErrorRegister = 8006;
 
+        /// <summary>
+        /// The general error code register, shown as the error status and cleared with the errors ("0CE").
+        /// </summary>
+        private const int GeneralErrorRegister = 8005;
+
         private readonly List<Tuple<byte, DateTime>> executionErrors = new List<Tuple<byte, DateTime>>();
 
         private readonly byte plcTypeCode;
@@ -61,6 +66,12 @@ namespace PLCStandIn
         /// The data last downloaded, as the bytes the host packed, by kind: 'P' user program, ';' comments.
         /// </summary>
         private readonly Dictionary<char, byte[]> stored = new Dictionary<char, byte[]>();
+
+        /// <summary>
+        /// The data at the last test program confirm (null before one), and how the last confirm or cancel ended.
+        /// </summary>
+        private Dictionary<char, byte[]> confirmed;
+        private char testProgramEnd = '0';
 
         /// <summary>
         /// The user web pages last sent, as the host's file list.
@@ -157,6 +168,10 @@ namespace PLCStandIn
             {
                 return ExecutionErrorLog(f, cmd);
             }
+            if (arg == "*")
+            {
+                return TestProgram(f, cmd);
+            }
             if (arg.StartsWith("l"))
             {
                 // N-byte reads and writes name the internal relays 'l' (the FC6A protocol's letter for M).
@@ -179,10 +194,12 @@ namespace PLCStandIn
         {
             if (arg == "S")
             {
-                // Status: [0] '0' running / '1' stopped, [2] protection '0' none, [3] PLC type code, 25 bytes.
+                // Status: [0] '0' running / '1' stopped, [2] protection '0' none, [3] PLC type code, [13-16] the
+                // general error code (D8005) as 4 hex digits, 25 bytes.
                 var status = Enumerable.Repeat((byte)'0', 25).ToArray();
                 status[0] = (byte)(Running ? '0' : '1');
                 status[3] = plcTypeCode;
+                Encoding.ASCII.GetBytes(GetWord('D', GeneralErrorRegister).ToString("X4")).CopyTo(status, 13);
                 return Ack(f, "0", status);
             }
             if (arg == "K")
@@ -217,12 +234,13 @@ namespace PLCStandIn
             var data = new StringBuilder("0");
             if (type == '_' || type == '`')
             {
-                // Timers/counters: preset, current value (4 hex each) and status (2 hex) per operand.
+                // Timers/counters: current value, preset (4 hex each, low byte first, as the host swaps them back)
+                // and status (2 hex) per operand.
                 char preset = type == '_' ? 'T' : 'C';
                 for (int i = 0; i < count; i++)
                 {
-                    ushort current = GetWord(char.ToLowerInvariant(preset), address + i);
-                    data.Append(GetWord(preset, address + i).ToString("X4")).Append(current.ToString("X4"))
+                    ushort current = GetWord(char.ToLowerInvariant(preset), address + i), set = GetWord(preset, address + i);
+                    data.Append(((current & 0xFF) << 8 | current >> 8).ToString("X4")).Append(((set & 0xFF) << 8 | set >> 8).ToString("X4"))
                         .Append(GetBit(preset, address + i) ? "01" : "00");
                 }
                 return Ack(f, data.ToString());
@@ -282,6 +300,36 @@ namespace PLCStandIn
                 log.Append("0000");
             }
             return Ack(f, log.ToString());
+        }
+
+        /// <summary>
+        /// The test program: "0W*" confirms the program downloaded last (it becomes the one a cancel goes back to),
+        /// "0C*" cancels it (the program confirmed last is restored; with none confirmed the cancel ends NG), "0R*"
+        /// reads how the last of them ended: '1' OK, '2' NG.
+        /// </summary>
+        private byte[] TestProgram(byte[] f, char cmd)
+        {
+            switch (cmd)
+            {
+                case 'W':
+                    confirmed = new Dictionary<char, byte[]>(stored);
+                    testProgramEnd = '1';
+                    return Ack(f, "0");
+                case 'C':
+                    if (confirmed != null)
+                    {
+                        stored.Clear();
+                        foreach (KeyValuePair<char, byte[]> kind in confirmed)
+                        {
+                            stored[kind.Key] = kind.Value;
+                        }
+                    }
+                    testProgramEnd = confirmed != null ? '1' : '2';
+                    return Ack(f, "0");
+                case 'R':
+                    return Ack(f, "0" + testProgramEnd);
+            }
+            return Nak(f, 2);
         }
 
         private byte[] TransferRequest(byte[] f, char readWrite, string arg)
@@ -371,6 +419,10 @@ namespace PLCStandIn
             {
                 words.Remove(type);
                 bits.Remove(type);
+                if (type == 'E')
+                {
+                    SetWord('D', GeneralErrorRegister, 0);
+                }
             }
         }
 

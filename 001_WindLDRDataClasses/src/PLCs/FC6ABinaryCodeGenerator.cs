@@ -232,7 +232,7 @@ namespace WindLDR.DataClasses.PLCs
 
             ushort count;
             count = (ushort)helper.GetOperandMacCode(
-                ref operandMc, EnumDataTypes.NoDataType, (byte)0xff,
+                ref operandMc, EnumDataTypes.Bit, (byte)0xff,
                 GlobalFunctions.GetOperandType(operand), operand);
 
             for (int i = 0; i < count; i++)

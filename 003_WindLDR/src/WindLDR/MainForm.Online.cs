@@ -46,7 +46,7 @@ namespace WindLDR
         private bool DownloadProgram()
         {
             StopMonitor();
-            // The download looks for the project's web pages beside its file: a new project is saved first.
+            // A new project is saved first.
             if (!SaveNewProject())
             {
                 return false;
@@ -137,8 +137,9 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// Reads the state of each contact's and coil's bit device from the controller into the
-        /// instruction and redraws the editor; a failed read stops the monitor.
+        /// Reads the state of each contact's and coil's bit device (and each timer's and counter's
+        /// current value) from the controller into the instruction and redraws the editor; a failed
+        /// read stops the monitor.
         /// </summary>
         private void ReadMonitorValues()
         {
@@ -146,7 +147,8 @@ namespace WindLDR
             {
                 foreach (IRungElement element in rung.RungElementList)
                 {
-                    if (element.GetNoOfOperands() != 1)
+                    // A contact or coil has one operand; a timer's or counter's box has its device and preset.
+                    if (element.GetNoOfOperands() != 1 && !element.IsTimerEquivalent())
                     {
                         continue;
                     }
@@ -157,10 +159,11 @@ namespace WindLDR
                     }
                     bool state = false;
                     bool read;
+                    List<uint> values = null;
                     if ("TC".IndexOf(address[0]) >= 0)
                     {
                         // A timer's or counter's output comes with its values, in bit 0 of its status word.
-                        List<uint> values = monitorManager.ReadTimerCounterValues(new MonitorOperand(address), 1);
+                        values = monitorManager.ReadTimerCounterValues(new MonitorOperand(address), 1);
                         read = values != null;
                         state = read && (values[2] & 0x0001) != 0;
                     }
@@ -172,6 +175,13 @@ namespace WindLDR
                     {
                         StopMonitor();
                         return;
+                    }
+                    if (values != null && element.GetNoOfOperands() != 1)
+                    {
+                        // The box shows the current value (the first of the values read) and its output.
+                        element.SetCurrentValue(0, values[0]);
+                        element.SetCurrentValue(1, state ? 1u : 0u);
+                        continue;
                     }
                     element.SetCurrentValue(0, state ? 1u : 0u);
                 }

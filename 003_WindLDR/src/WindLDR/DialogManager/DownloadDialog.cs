@@ -384,7 +384,7 @@ namespace WindLDR.DialogManager
                     GlobalFunctions.WebPagesTargetDrive = ENUM_WEBPAGE_TARGET_DRIVE.DATA_FILES;
                 }
                 CustomHtmlData htmlLoader = CustomHtmlData.Instance;
-                htmlLoader.SetRequiredParameters(Path.GetDirectoryName(programEditor.FileName), programEditor.GetPlc().GetFunctionAreaSettings());
+                htmlLoader.SetRequiredParameters(Path.GetDirectoryName(m_sDownloadFileName), programEditor.GetPlc().GetFunctionAreaSettings());
                 // Web pages are converted before the transfer. If conversion fails the dialog
                 // stays open with controls enabled, because EnableControls(false) has not run yet.
                 if (!htmlLoader.ConvertCustomHTML())

@@ -67,8 +67,9 @@ namespace WindLDR.DialogManager
             this.pbCancelProgress.Value = 0;
             this.cancelSuccessful = false;
 
-            // Get default download file. This is the file name that holds the blank user program
-            String localFolder = Serialization.LadderSerialiser.TempFolderPath;
+            // The code file the last download left in the project's working folder: downloaded again it
+            // takes the place of the test program.
+            String localFolder = Functions.GlobalFunctions.ProjectTemporaryFolderPath;
             String filename = localFolder + Path.DirectorySeparatorChar + "$$DL_CODE$$.COD";
 
             // Without the blank program file or a protocol, nothing is downloaded and

@@ -101,6 +101,17 @@ namespace WindLDR.MonitorSimulationManager
         {
             if (m_Protocol.ReadNBytesWrapper(a_MonitorOperand, a_iDataSize, a_lstData) == -1)
                 return false;
+            // Word operands come from the controller high byte first; the monitor decodes each word
+            // low byte first, as the simulator hands them.
+            if (!a_MonitorOperand.IsBitTypeOperand())
+            {
+                for (int i = 0; i + 1 < a_lstData.Count; i += 2)
+                {
+                    byte high = a_lstData[i];
+                    a_lstData[i] = a_lstData[i + 1];
+                    a_lstData[i + 1] = high;
+                }
+            }
             return true;
         }
 
@@ -113,7 +124,7 @@ namespace WindLDR.MonitorSimulationManager
 
             // The read result is ignored; on failure readData stays empty and the method returns
             // 0, which looks the same as a stored zero.
-            ReadNByteData(monitorOperand, 2, readData);
+            m_Protocol.ReadNBytesWrapper(monitorOperand, 2, readData);
             UInt16 word = 0;
             if (readData.Count > 0)
             {
