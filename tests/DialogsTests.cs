@@ -270,6 +270,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// Point Write on the controller stand-in: D10 written 1234 is shown 1234 as the monitor reads it back (the
+        /// controller's words high byte first).
+        /// </summary>
+        [Fact]
+        public void PointWriteOnTheControllerShowsTheValueWritten()
+        {
+            string shown = null;
+            OnController(protocol => { },
+                monitor => new DirectMonitorDialog(monitor, EnumMonitorDialogType.PointWrite).ShowDialog(),
+                dialog => { Find(dialog, "operand").Text = "D10"; Find(dialog, "newValue").Text = "1234"; Click(dialog, "btnWrite"); },
+                dialog => { },
+                dialog => { },
+                dialog => shown = Find(dialog, "value").Text);
+
+            Assert.Equal("1234", shown);
+        }
+
+        /// <summary>
         /// Force I/O in the simulation: I0 forced on turns Q0 on through the program; released, it
         /// is no longer listed as forced.
         /// </summary>
