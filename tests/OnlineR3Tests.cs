@@ -44,6 +44,8 @@ namespace Tests
             ladder.MainProgram.MnemonicList = list;
             SymbolTable table = new SymbolTable(-1);
             WindLDR.LadderCompiler.LadderCompiler compiler = new WindLDR.LadderCompiler.LadderCompiler();
+            // As the conversion before a download, with no messages left from earlier work.
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
             Assert.True(compiler.ConvertMnemonicToLadder(ladder, table));
             Assert.True(compiler.ConvertLadderToMnemonics(ladder, table, true));
             string codeFile = Path.Combine(Path.GetTempPath(), "OnlineR3Tests" + Guid.NewGuid().ToString("N") + ".cod");
