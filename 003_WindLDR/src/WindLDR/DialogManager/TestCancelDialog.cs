@@ -72,7 +72,7 @@ namespace WindLDR.DialogManager
             String localFolder = Functions.GlobalFunctions.ProjectTemporaryFolderPath;
             String filename = localFolder + Path.DirectorySeparatorChar + "$$DL_CODE$$.COD";
 
-            // Without the blank program file or a protocol, nothing is downloaded and
+            // Without that code file or a protocol, nothing is downloaded and
             // CancelSuccessful stays false.
             if (File.Exists(filename) && (this.protocol != null))
             {
