@@ -37,7 +37,7 @@ namespace Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static MainForm NewMainForm()
+        internal static MainForm NewMainForm()
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
@@ -50,7 +50,7 @@ namespace Tests
         /// <summary>
         /// Answers the next modal dialog the command opens: fill gets it once it is shown.
         /// </summary>
-        private static Timer Answer(Action<Form> fill)
+        internal static Timer Answer(Action<Form> fill)
         {
             Timer timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>

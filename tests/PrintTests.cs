@@ -52,6 +52,74 @@ namespace Tests
         }
 
         /// <summary>
+        /// OK in File > Print Settings is an edit of the project: File > New then asks to save it.
+        /// </summary>
+        [Fact]
+        public void PrintSettingsKeptWithOkMarkTheProjectModified()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                CommandsTests.Answer(dialog => Field<Button>(dialog, "btnOK").PerformClick());
+                PropertyInfo modified = typeof(MainForm).GetProperty("IsProjectModified", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.False((bool)modified.GetValue(form));
+
+                typeof(MainForm).GetMethod("ShowPrintSettings", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+                Assert.True((bool)modified.GetValue(form));
+            }
+        }
+
+        /// <summary>
+        /// A timer placed with its preset typed beside the instruction bar (T0 10) is listed once in
+        /// the printed cross reference, under its timer: the preset is no device.
+        /// </summary>
+        [Fact]
+        public void ThePrintedCrossReferenceListsATimerOnceUnderItsDeviceAndNotUnderItsPreset()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                IRung rung = ladder.GetRung(0);
+                LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
+                typeof(MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, GlobalFunctions.GetCoilTypeFromCursorID(CursorTypes.TIM));
+                Field<TextBox>(form, "operandBox").Text = "T0 10";
+                typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * 1.5),
+                    (int)(rung.GetStartPixel() + rung.GetOffsetToLadderArea() + preferences.GetRungElementHeight(Constant.MainProgramID) * 0.5)) });
+                ladder.PrintSettings = new PrintSettings();
+                ladder.PrintSettings.Printitems.CrossReference = true;
+
+                typeof(MainForm).GetMethod("CreatePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+                string[] listing = System.IO.File.ReadAllLines(System.IO.Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, "CrossReference.csv"));
+                Assert.Contains(listing, line => line.EndsWith(":T0000"));
+                Assert.DoesNotContain(listing, line => line.EndsWith(":10"));
+                Assert.Single(listing, line => line.Contains(" TIM "));
+            }
+        }
+
+        /// <summary>
+        /// An FBD diagram wider than a page is printed on as many pages as it is wide.
+        /// </summary>
+        [Fact]
+        public void AnFbdDiagramWiderThanAPageIsPrintedOnTwoPages()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);
+                FBDScreenManager.FunctionalBlockDiagram editor = Field<FBDScreenManager.FunctionalBlockDiagram>(form, "fbdEditor");
+                FBDScreenManager.FBDGraphicsSettings.Settings.SetGraphics(editor, Graphics.FromImage(new Bitmap(1600, 600)));
+                editor.ScreenManager.AddDrawEntity(-1, FBDConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(FBD.CommonEnumerations.FBType.AND), new Point(100, 100));
+                editor.ScreenManager.AddDrawEntity(-1, FBDConfigurationManagement.FBConfigurationDataHandler.Instance.GetInstructionInfo(FBD.CommonEnumerations.FBType.OR), new Point(1000, 100));
+                editor.RefreshDiagram();
+                editor.ScreenManager.GetSelectedView(-1).Draw(new Rectangle(0, 0, 1600, 600), Point.Empty);
+
+                List<Bitmap> pages = DrawPages((PrintDocument)typeof(MainForm).GetMethod("CreatePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+
+                Assert.Equal(2, pages.Count);
+            }
+        }
+
+        /// <summary>
         /// A three-rung ladder with a tag prints a cover page, its rungs and the tag table when
         /// they are ticked; unticking the cover page takes it out.
         /// </summary>

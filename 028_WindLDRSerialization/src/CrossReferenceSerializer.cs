@@ -109,7 +109,13 @@ namespace WindLDR.Serialization
             {
                 for (int index = 0; index < symbolList.Count; index++)
                 {
-                    allocationList.Add(symbolList[index].GetAllocationNumber());
+                    // Only devices, as the tag file and the cross reference window take them: a
+                    // constant (a timer's preset) is a symbol too, and its use is listed under the
+                    // instruction's device.
+                    if (symbolList[index].GetSymbolType() == WindLDR.Globals.Enums.EnumOperandFieldType.eDevice)
+                    {
+                        allocationList.Add(symbolList[index].GetAllocationNumber());
+                    }
                 }
 
                 // crossreferenceinfo list contains bookmarks too, so they need to be included in this list.

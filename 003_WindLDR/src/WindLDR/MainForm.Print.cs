@@ -25,12 +25,19 @@ namespace WindLDR
         /// </summary>
         private void ShowPrintSettings()
         {
+            // Settings kept with OK are an edit of the project, as the other project edits.
             if (fbdEditor != null)
             {
-                new DialogManager.dialogManager().ShowPrintSettingsDialogInFBD((global::CommonInterfaces.IProgramEditor)fbdEditor.ScreenManager.GetMainCircuitDaigram());
+                if (new DialogManager.dialogManager().ShowPrintSettingsDialogInFBD((global::CommonInterfaces.IProgramEditor)fbdEditor.ScreenManager.GetMainCircuitDaigram()))
+                {
+                    fbdEditor.ScreenManager.SetModifiedFlag(-1, true);
+                }
                 return;
             }
-            new DialogManager.dialogManager().ShowPrintSettingsDialog(ladder);
+            if (new DialogManager.dialogManager().ShowPrintSettingsDialog(ladder))
+            {
+                screenManager.SetModifiedFlag(Constant.MainProgramID, true);
+            }
         }
 
         /// <summary>
@@ -174,7 +181,9 @@ namespace WindLDR
         private static IEnumerable<System.Action<Graphics, Rectangle>> DiagramPages(ICircuitDiagramView view, Size page)
         {
             Rectangle everything = new Rectangle(0, 0, int.MaxValue / 2, int.MaxValue / 2);
-            Rectangle extent = view.GetDrawingViewBetweenPrintArea(everything).Select(entity => entity.GetHoverRectangle())
+            // The diagram reaches as far as its blocks and the paths of its wires.
+            Rectangle extent = view.GetDrawingViewBetweenPrintArea(everything)
+                .Select(entity => entity.IsWire ? Rectangle.Ceiling(((FBDScreenManager.Wire.WireView)entity).GetWirePath.GetBounds()) : entity.AsFunctionBlock.BlockRectangle)
                 .Concat(view.GetDrawingViewBetweenPrintAreaForTextObject(everything).Select(text => text.TextObjectRect))
                 .Aggregate(Rectangle.Empty, (all, one) => all.IsEmpty ? one : Rectangle.Union(all, one));
             for (int y = 0; y == 0 || y < extent.Bottom; y += page.Height)

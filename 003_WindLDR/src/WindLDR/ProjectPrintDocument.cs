@@ -21,6 +21,7 @@ namespace WindLDR
         private readonly Font font = new Font(FontFamily.GenericMonospace, 9);
         private List<Action<Graphics, Rectangle>> pages;
         private int pageIndex;
+        private float textScale = 1;
 
         /// <summary>
         /// A document of the project saved under fileName, printed as its print settings say:
@@ -58,11 +59,14 @@ namespace WindLDR
                 int start = first;
                 yield return (graphics, bounds) =>
                 {
+                    System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
+                    graphics.ScaleTransform(textScale, textScale);
                     graphics.DrawString(title, new Font(font, FontStyle.Bold), Brushes.Black, bounds.Left, bounds.Top);
                     for (int i = start; i < lines.Count && i < start + linesPerPage; i++)
                     {
                         graphics.DrawString(lines[i], font, Brushes.Black, bounds.Left, bounds.Top + (i - start + 2) * font.Height);
                     }
+                    graphics.Restore(state);
                 };
             }
         }
@@ -118,6 +122,9 @@ namespace WindLDR
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
+            // Mono's printer graphics take text's coordinates and font size as points (1/72 inch)
+            // and all else as hundredths of an inch, as on the preview: text is drawn scaled.
+            textScale = !PrintController.IsPreview && Type.GetType("Mono.Runtime") != null ? 0.72f : 1;
             int line = font.Height * 2;
             Rectangle content = new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top + line, e.MarginBounds.Width, e.MarginBounds.Height - 2 * line);
             if (pages == null)
@@ -182,8 +189,14 @@ namespace WindLDR
                 return;
             }
             text = text.Replace("-Page#-", (pageIndex + 1) + "/" + pages.Count).Replace("-Page-", (pageIndex + 1).ToString());
-            StringFormat format = new StringFormat { Alignment = alignment == null ? StringAlignment.Center : alignment.Value ? StringAlignment.Near : StringAlignment.Far };
-            graphics.DrawString(text, font, Brushes.Black, new RectangleF(content.Left, top, content.Width, font.Height), format);
+            // Drawn at its point (Mono's printing leaves out text drawn into a rectangle or
+            // aligned on a point): the space the text leaves on the line goes before it (right),
+            // half before it (centre) or after it (left).
+            System.Drawing.Drawing2D.GraphicsState state = graphics.Save();
+            graphics.ScaleTransform(textScale, textScale);
+            float space = content.Width - graphics.MeasureString(text, font).Width;
+            graphics.DrawString(text, font, Brushes.Black, content.Left + (alignment == null ? space / 2 : alignment.Value ? 0 : space), top);
+            graphics.Restore(state);
         }
     }
 }
