@@ -32,12 +32,12 @@ namespace Tests
     /// </summary>
     public class CommandsTests
     {
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static MainForm NewMainForm()
+        internal static MainForm NewMainForm()
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
@@ -50,7 +50,7 @@ namespace Tests
         /// <summary>
         /// Answers the next modal dialog the command opens: fill gets it once it is shown.
         /// </summary>
-        private static Timer Answer(Action<Form> fill)
+        internal static Timer Answer(Action<Form> fill)
         {
             Timer timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
@@ -67,7 +67,7 @@ namespace Tests
         /// <summary>
         /// The point of a cell of a rung of a program.
         /// </summary>
-        private static Point Cell(int id, IRung rung, int column)
+        internal static Point Cell(int id, IRung rung, int column)
         {
             LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
             return new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
@@ -77,7 +77,7 @@ namespace Tests
         /// <summary>
         /// Places an instruction (with its device, if any) in a cell of a rung of a program.
         /// </summary>
-        private static void Place(MainForm form, int id, IRung rung, int column, IRungElement instruction, string device)
+        internal static void Place(MainForm form, int id, IRung rung, int column, IRungElement instruction, string device)
         {
             Point cell = Cell(id, rung, column);
             List<OperandStruct> operands = device == null ? new List<OperandStruct>()

@@ -22,8 +22,10 @@ namespace Tests
             Directory.Delete(workingPath, true);
         }
 
-        [Fact]
-        public void DeviceTypedFromItsAddressBecomesActiveWithItsUses()
+        /// <summary>
+        /// The cross reference window's document of the program file, with the uses given.
+        /// </summary>
+        private CRefDocument OpenCrossReference(List<DeviceInfoV2> uses)
         {
             Directory.CreateDirectory(workingPath);
             string configPath = AppDomain.CurrentDomain.BaseDirectory;
@@ -43,16 +45,24 @@ namespace Tests
             Config.ConfigManager.Instance.PrgFiles = definitions;
             definitions.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", Type = 1 });
 
-            CRContainer container = new CRContainer();
             CrossRefManager manager = CrossRefManager.Instance;
             manager.WorkingPath = workingPath;
             ProgramFiles programFiles = new ProgramFiles();
             programFiles.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = 2 });
             manager.AddProgramFiles(programFiles);
+            CRefDocument document = (CRefDocument)manager.DocMgr.Documents["Main"];
+            document.RefreshCRW(uses);
+            return document;
+        }
+
+        [Fact]
+        public void DeviceTypedFromItsAddressBecomesActiveWithItsUses()
+        {
+            CRContainer container = new CRContainer();
+            CrossRefManager manager = CrossRefManager.Instance;
             DeviceInfoV2 used = new DeviceInfoV2() { symbolName = "Q0000", usedCount = 1 };
             used.lstCrossReferenceData.Add(new CrossReferenceDataV2() { programID = 0, programName = "Main", rungNo = 3, lineNo = 1, instName = "OUT", operandValue = "Q0000" });
-            CRefDocument document = (CRefDocument)manager.DocMgr.Documents["Main"];
-            document.RefreshCRW(new List<DeviceInfoV2>() { used });
+            CRefDocument document = OpenCrossReference(new List<DeviceInfoV2>() { used });
 
             manager.RefreshDeviceForPrgFile(new Device_CrossREF("Q0000") { DeviceType = manager.GetDeviceType("Q0000") }, "Main");
 
@@ -61,6 +71,24 @@ namespace Tests
             Assert.Equal(1, document.LDRCRefTable.Rows.Count);
             Assert.Equal("3", document.LDRCRefTable.Rows[0][2]);
             container.Dispose();
+        }
+
+        /// <summary>
+        /// The header's down button steps from an input to the next input (no bit of it).
+        /// </summary>
+        [Fact]
+        public void TheDownButtonStepsFromAnInputToTheNextInput()
+        {
+            using (CRContainer container = new CRContainer())
+            {
+                CrossRefManager manager = CrossRefManager.Instance;
+                OpenCrossReference(new List<DeviceInfoV2>());
+                manager.RefreshDeviceForPrgFile(new Device_CrossREF("I0000") { DeviceType = manager.GetDeviceType("I0000") }, "Main");
+
+                ((DevComponents.DotNetBar.ButtonX)typeof(CRHeader).GetField("DownButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(manager.CrossRefHeader)).PerformClick();
+
+                Assert.Equal("I0001", manager.CrossRefHeader.OprndText);
+            }
         }
     }
 }

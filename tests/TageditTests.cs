@@ -8,10 +8,12 @@ using Data.Core;
 using TCE.ICore.Data;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
+using WindLDR.ScriptManager.Interfaces;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -53,8 +55,12 @@ namespace Tests
             Assert.Equal("Q0000", Assert.Single(uses).SymbolName.Trim());
         }
 
-        [Fact]
-        public void TheTagEditorsProgramShowsTheUsesOfItsDevicesInTheRungs()
+        /// <summary>
+        /// The tag editor's document of the program file as the main window's Edit > Tag Editor
+        /// gives it: its tag file (written from the tag table), with the uses the cross reference
+        /// writes.
+        /// </summary>
+        private Document OpenTagEditor(List<ICrossReferenceInformation> uses, out DocumentManager docMgr)
         {
             string configPath = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(configPath, "002_Config")))
@@ -69,21 +75,54 @@ namespace Tests
             var index = (Dictionary<string, string>)typeof(Config.ConfigManager).GetField("ConfigFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Config.ConfigManager.Instance);
             index["FC6A"] = "PLC_TagRange.xml";
             CrossReferenceGloabal.CrossREFMaster.DevicesCrossREF_AllClear();
-            DocumentManager docMgr = new DocumentManager() { DocumentType = typeof(TCEDocument), WorkingPath = workingPath };
+            docMgr = new DocumentManager() { DocumentType = typeof(TCEDocument), WorkingPath = workingPath };
             Config.ConfigManager.Instance.PrgFiles = docMgr.PrgFiles;
             docMgr.Initialize();
 
-            // The program file as the main window's Edit > Tag Editor gives it, with the uses the
-            // cross reference writes for the rungs.
+            new TagFileSerializer().Write(Path.Combine(workingPath, "Main"), symbolTable);
             docMgr.PrgFiles.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = (uint)Common.Defines.CommentType.XREF });
-            List<DeviceInfoV2> devices = new TagFileSerializer().WriteCrossReferenceFile(Path.Combine(workingPath, "Main"), symbolTable, new List<ICrossReferenceInformation>() { UsesOfOutput("Q0000") });
+            List<DeviceInfoV2> devices = new TagFileSerializer().WriteCrossReferenceFile(Path.Combine(workingPath, "Main"), symbolTable, uses);
             Document document = docMgr.Documents["Main"];
             document.RefreshCRW(devices);
+            return document;
+        }
+
+        [Fact]
+        public void TheTagEditorsProgramShowsTheUsesOfItsDevicesInTheRungs()
+        {
+            Document document = OpenTagEditor(new List<ICrossReferenceInformation>() { UsesOfOutput("Q0000") }, out _);
             document.GenerateDevice("Q (Output)");
 
             DataTable table = document.AssociatedDataTables("DeviceTable");
             Assert.Equal(1, table.Rows[0][(int)enumDeviceTableColumn.USED]);
             Assert.Equal("Q0000", table.Rows[0][(int)enumDeviceTableColumn.ALLOCATION_NO]);
+        }
+
+        /// <summary>
+        /// A script's bit device is used (as a rung's is) under its tag; what the editor saves is the
+        /// tag table again: the tags of the script's devices kept, the tag deleted there gone.
+        /// </summary>
+        [Fact]
+        public void TheTagEditorCountsTheScriptsBitDevicesAndItsSavedTagsAreTheTablesAgain()
+        {
+            symbolTable.Add("Motor", string.Empty, "Q0000");
+            symbolTable.Add("Running", string.Empty, "M0000");
+            symbolTable.Add("Valve", string.Empty, "Q0002");
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+            IScript script = ladder.ScriptTable.CreateNewScript();
+            script.ScriptData = "[Q0000] = [M0000];";
+            ladder.ScriptTable.AddScript(script);
+            Document document = OpenTagEditor(new WindLDR.DataClasses.Online.CrossReference().ProcessSymbolAll(ladder, symbolTable), out DocumentManager docMgr);
+            document.GenerateDevice("M (Internal Relay)");
+            Assert.Equal(1, document.AssociatedDataTables("DeviceTable").Rows[0][(int)enumDeviceTableColumn.USED]);
+
+            // Valve deleted as the editor's Delete does it.
+            docMgr.UpdateDevice(new Device_CrossREF("Q0002") { Key = "Q0002", Tag = string.Empty, Comment = string.Empty, TagFileName = document.TagFileName, ProgramFileName = document.PrgFileName });
+            docMgr.Save();
+            new TagFileSerializer().Read(Path.Combine(workingPath, "Main"), symbolTable);
+
+            Assert.Equal(new[] { "Motor", "Running", "Q0002" }, new[] { symbolTable.GetTagName("Q0000"), symbolTable.GetTagName("M0000"), symbolTable.GetTagName("Q0002") });
         }
     }
 }

@@ -106,6 +106,8 @@ namespace TCELauncher
             TCEManager.Instance.ABTagFileUpdated += this.Instance_ABTagFileUpdated;
             TCEManager.Instance.ABTagRenamed += this.Instance_ABTagFileRenamed;
             TCEManager.Instance.ABTagDeleteConfirmation += this.Instance_ABTagDeleteConfirmation;
+            // English until the starter sends its language.
+            TCEManager.Instance.SetLanguage("English");
             this.Text = ResourceManager.Instance.GetString("TAG_COMMENT_EDITOR_0");
         }
 

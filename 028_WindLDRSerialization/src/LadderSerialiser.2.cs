@@ -82,6 +82,16 @@ namespace WindLDR.Serialization
             {
                 WriteSubroutineFile(Path.Combine(folder, subroutine.Number + SubroutineFileExtension), subroutine, symbolTable);
             }
+
+            // Each user macro likewise, in a macro file named by its number (its header keeps its name).
+            foreach (string oldFile in Directory.GetFiles(folder, "*" + UserDefineMacroFileExtension))
+            {
+                File.Delete(oldFile);
+            }
+            foreach (IUserDefineMacro macro in ladder.UserDefineMacros)
+            {
+                WriteUserDefineMacroFile(Path.Combine(folder, macro.Number + UserDefineMacroFileExtension), macro, symbolTable);
+            }
         }
 
         /// <summary>
@@ -134,6 +144,13 @@ namespace WindLDR.Serialization
                     {
                         ImportSurbrotine(subroutineFile, subroutine.Value.Substring(subroutine.Value.IndexOf(' ') + 1), subroutine.Key, ref a_symbolTable, ladder, ladderFileVersion);
                     }
+                }
+
+                // The user macros, from their files beside the ladder file.
+                foreach (string macroFile in Directory.GetFiles(Path.GetDirectoryName(a_sFilePath), "*" + UserDefineMacroFileExtension))
+                {
+                    bool duplicate = false;
+                    ImportUserDefineMacro(macroFile, null, int.Parse(Path.GetFileNameWithoutExtension(macroFile)), ref a_symbolTable, ladder, ladderFileVersion, null, ref duplicate);
                 }
             }
 
@@ -466,6 +483,9 @@ namespace WindLDR.Serialization
                 script.ScriptName = scriptName;
                 script.ScriptData = scriptText;
                 script.ScriptDataType = scriptDataType;
+                // Its state is its compile result, as the script editor's OK sets it.
+                global::ScriptManager.ScriptInterfaces.IScriptCode scriptCode = script.ScriptCode;
+                script.Error = ScriptHandler.Instance.CompileScriptString(scriptText, scriptDataType, ScriptManager.Enums.ScriptLauncher.WLR, ref scriptCode, false) == 1 ? "OK" : "NG";
                 programEditor.ScriptTable.GetScriptList[scriptId] = script;
             }
         }
@@ -898,22 +918,31 @@ namespace WindLDR.Serialization
             ILadder project = ReadProjectForImport(projectName, tempSavePath, out symbolTable);
             foreach (IUserDefineMacro macro in project.UserDefineMacros)
             {
-                using (FileStream stream = new FileStream(Path.Combine(tempSavePath, macro.Name + UserDefineMacroFileExtension), FileMode.Create, FileAccess.Write))
-                {
-                    UserDefineMacroHeaderSerializer header = new UserDefineMacroHeaderSerializer();
-                    header.UserDefineMacroInfo = macro.Name;
-                    header.IsProtected = macro.IsProtected;
-                    header.Password = macro.Password;
-                    header.ArgumentDeviceType = macro.ArgumentDeviceType;
-                    header.WriteHeaderToUserDefineMacroFile(stream);
-                    new UserDefineMacroProgramSerializer(CurrentLadderFileVersion).WriteUserDefineMacroProgram(stream, macro, symbolTable);
-                    new UserDefineMacroFooterSerializer().WriteUserDefineMacroFooter(stream);
-                }
-
+                WriteUserDefineMacroFile(Path.Combine(tempSavePath, macro.Name + UserDefineMacroFileExtension), macro, symbolTable);
                 names.Add(macro.Name);
             }
 
             return names;
+        }
+
+        /// <summary>
+        /// Writes a macro file: header (name, protection, argument types), program, footer.
+        /// </summary>
+        private static void WriteUserDefineMacroFile(string filePath, IUserDefineMacro macro, ISymbolTable symbolTable)
+        {
+            using (FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
+            {
+                UserDefineMacroHeaderSerializer header = new UserDefineMacroHeaderSerializer();
+                header.UserDefineMacroInfo = macro.Name;
+                header.IsProtected = macro.IsProtected;
+                header.Password = macro.Password;
+                header.ArgumentDeviceType = macro.ArgumentDeviceType ?? new int[0];
+                // The macro keeps no comments or tag names of its arguments: the header's are empty, one an argument.
+                header.ArgumentCommentData = header.ArgumentTAGNameData = Enumerable.Repeat(string.Empty, header.ArgumentDeviceType.Length).ToArray();
+                header.WriteHeaderToUserDefineMacroFile(stream);
+                new UserDefineMacroProgramSerializer(CurrentLadderFileVersion).WriteUserDefineMacroProgram(stream, macro, symbolTable);
+                new UserDefineMacroFooterSerializer().WriteUserDefineMacroFooter(stream);
+            }
         }
 
         /// <summary>
@@ -933,7 +962,8 @@ namespace WindLDR.Serialization
             {
                 UserDefineMacroHeaderSerializer header = new UserDefineMacroHeaderSerializer();
                 header.ReadHeaderFromUserDefineMacroFile(stream);
-                IUserDefineMacro macro = ladder.CreateNewUserDefineMacro(newUserDefineMacroNo, newUserDefineMacroName);
+                // Without a name given (a project's own macro), the macro keeps the one its file holds.
+                IUserDefineMacro macro = ladder.CreateNewUserDefineMacro(UserDefineMacro.ConvertToExternalNo(newUserDefineMacroNo), newUserDefineMacroName ?? header.UserDefineMacroInfo);
                 if (!new UserDefineMacroProgramSerializer(openingLadderFileVersion).ReadUserDefineMacroProgram(stream, ref macro, ref symbolTable, true,
                     openingLadderFileVersion, header.PLCType))
                 {

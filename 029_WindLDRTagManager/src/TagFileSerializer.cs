@@ -105,6 +105,14 @@ namespace WindLDR.TagManager
         {
             XmlDocument document = new XmlDocument();
             document.Load(filePath);
+            // The file's tags take the place of the table's: a device it names no more keeps no tag.
+            foreach (ISymbol symbol in symbolTable.GetSymbolList(false))
+            {
+                if (symbol.GetSymbolType() == EnumOperandFieldType.eDevice)
+                {
+                    symbol.SetSymbol(symbol.GetAllocationNumber(), string.Empty);
+                }
+            }
             foreach (XmlNode node in document.GetElementsByTagName("Device"))
             {
                 XmlElement deviceRoot = node as XmlElement;

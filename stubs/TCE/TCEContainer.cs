@@ -63,6 +63,9 @@ namespace TCE.Controls
             mnuDelete = new ToolStripMenuItem(ResourceManager.Instance.GetString("DELETE_0"), null, (s, e) => DeleteSelectedRows()) { Enabled = false };
             Delete = new Button() { Text = ResourceManager.Instance.GetString("DELETE_0"), Dock = DockStyle.Right, Enabled = false };
             btnEditABTag = new Button() { Text = ResourceManager.Instance.GetString("EDIT_AB_TAG_0"), Dock = DockStyle.Right, Enabled = false };
+            // The texts follow the language loaded later (the starter's).
+            ResourceManager.Instance.RefreshUI += ShowTexts;
+            Disposed += (s, e) => ResourceManager.Instance.RefreshUI -= ShowTexts;
             Delete.Click += (s, e) => DeleteSelectedRows();
             btnEditABTag.Click += (s, e) => ImportABTagFile();
             grid.ContextMenuStrip = new ContextMenuStrip();
@@ -111,6 +114,12 @@ namespace TCE.Controls
         {
             get { return captionLabel.Text; }
             set { captionLabel.Text = value; }
+        }
+
+        private void ShowTexts()
+        {
+            mnuDelete.Text = Delete.Text = ResourceManager.Instance.GetString("DELETE_0");
+            btnEditABTag.Text = ResourceManager.Instance.GetString("EDIT_AB_TAG_0");
         }
 
         /// <summary>

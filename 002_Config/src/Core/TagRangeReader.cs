@@ -37,6 +37,7 @@ namespace Config.Core
         private const string RESOURCEID = "ResourceID";
         private const string ID = "ID";
         private const string DIGIT = "Digit";
+        private const string WORDBIT = "WordBit";
         #endregion
 
         #region Public Functions
@@ -74,6 +75,8 @@ namespace Config.Core
                             device.Name = myDataSet.Tables[count].TableName;
                             device.ID = myDataSet.Tables[count].Rows[i][ID].ToString();
                             device.IsBit = System.Convert.ToBoolean(myDataSet.Tables[count].Rows[i][BITDEV].ToString());
+                            // IsBit tells a word whose bits are addressed; WordBit, where given, whether the device is a bit or a word.
+                            device.WordBit = myDataSet.Tables[count].Columns.Contains(WORDBIT) ? myDataSet.Tables[count].Rows[i][WORDBIT].ToString() : null;
                             device.Gradual = GetGradual(myDataSet.Tables[count].Rows[i][OCTET].ToString());
                             device.ResourceID = myDataSet.Tables[count].Rows[i][RESOURCEID].ToString();
                             value = ResourceManager.Instance.GetDescription(device.ResourceID);

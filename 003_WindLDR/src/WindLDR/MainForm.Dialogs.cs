@@ -250,7 +250,8 @@ namespace WindLDR
                 }
                 project = dialog.FileName;
             }
-            string folder = Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, "Import" + Guid.NewGuid().ToString("N"));
+            // Outside the project's working folder, whose files the next save packs.
+            string folder = Path.Combine(Path.GetTempPath(), "Import" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             LadderSerialiser serialiser = new LadderSerialiser();
             dialogManager dialogs = new dialogManager();
@@ -265,6 +266,10 @@ namespace WindLDR
                     : serialiser.ImportSurbrotine(Path.Combine(folder, name + LadderSerialiser.SubroutineFileExtension), name, ladder.NextSubroutineNumber, ref table, ladder, LadderSerialiser.CurrentLadderFileVersion)))
                 {
                     MessageBox.Show(this, string.Format(XMLResourceManager.Default.GetMLString("IDS_IMPORT_FAILED", "{0} could not be imported."), name));
+                }
+                else
+                {
+                    ShowSubprogramEditor(userDefineMacros ? (ISubProgram)ladder.GetUserDefineMacro(name) : ladder.GetSubroutine(name));
                 }
             }
             if (chosen.Count > 0)

@@ -343,6 +343,13 @@ namespace WindLDR
         /// </summary>
         private int ShowScriptManager(int scriptId)
         {
+            // Its Used column counts the SCRPT instructions of the programs that run each script (S1).
+            List<IRungElement> instructions = ladder.AllPrograms.SelectMany(program => program.AllRungs).SelectMany(rung => rung.RungElementList)
+                .Where(element => element is DataClasses.Instructions.AdvancedInstructions.ScriptInstruction).ToList();
+            foreach (ScriptManager.Interfaces.IScript script in ladder.ScriptTable.GetScriptList.Values)
+            {
+                script.NoOfTimesUsed = instructions.Count(element => element.GetOperand(1).AllocationNumber == script.ScriptId.ToString());
+            }
             using (ScriptManager.Dialogs.ScriptManagerDialog dialog = new ScriptManager.Dialogs.ScriptManagerDialog(ladder.ScriptTable, scriptId))
             {
                 return dialog.ShowDialog(this) == DialogResult.OK ? dialog.SelectedScriptId : 0;

@@ -19,7 +19,6 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.ScriptManager;
-using WindLDR.ScriptManager.Dialogs;
 using WindLDR.ScriptManager.Enums;
 using WindLDR.Serialization;
 using WindLDR.TagManager;
@@ -321,10 +320,7 @@ namespace WindLDR
                     ShowCrossReference();
                     break;
                 case MenuButtonOptions.ScriptManager:
-                    using (ScriptManagerDialog dialog = new ScriptManagerDialog(ladder.ScriptTable, 0))
-                    {
-                        dialog.ShowDialog(this);
-                    }
+                    ShowScriptManager(0);
                     break;
                 case MenuButtonOptions.WebPageEditor:
                     ShowWebPageEditor();

@@ -400,6 +400,8 @@ namespace CommunicationManager.TCE
                     return false;
                 }
                 this.plcName = plcName;
+                // The project the HMI editor works with: its tags are kept for the editor (SymbolTable.SetTagInfoForNV4).
+                GlobalFunctions.ApplicationInvoker = TALVINIAApplications.eProject;
             }
             catch (Exception e)
             {
@@ -1131,6 +1133,14 @@ namespace CommunicationManager.TCE
         {
             tagInfoWindLDR = new List<WindOINV4.WCFNetNamedPipeService.TagInfo>();
             exclusionTagNameList = new List<string>();
+            // The project's tags, as a save keeps them; those the HMI editor set and this project left as they were are left out.
+            foreach (ISymbol symbol in symbolTable.GetSymbolList(false))
+            {
+                if (symbol.GetSymbolType() == EnumOperandFieldType.eDevice && (symbol.GetTagName() != symbol.GetAllocationNumber() || !string.IsNullOrEmpty(symbol.GetComment())))
+                {
+                    symbolTable.SetTagInfoForNV4(symbol.GetTagName(), symbol.GetAllocationNumber(), symbol.GetComment());
+                }
+            }
             foreach(var row in symbolTable.GetTagInfoForNV4())
             {
                 WindOINV4.WCFNetNamedPipeService.TagInfo tagInfoRow;

@@ -814,8 +814,8 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
             foreach (object matched in this.scriptAllocationNumberPattern.Matches(script))
             {
                 // Trim removes only the outer brackets, leaving the address, for example "D100" or
-                // "M10.3".
-                string address = matched.ToString().Trim('[').Trim(']');
+                // "M10.3" (in capitals, as the script text is scanned in lower case).
+                string address = matched.ToString().Trim('[').Trim(']').ToUpperInvariant();
                 // Bit operands occupy a single bit whatever the data type, so they are listed once
                 // as Bit.
                 if (GlobalFunctions.IsBitTypeOperand(GlobalFunctions.GetOperandType(address)))
