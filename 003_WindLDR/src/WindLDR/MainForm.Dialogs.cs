@@ -272,6 +272,7 @@ namespace WindLDR
                     ShowSubprogramEditor(userDefineMacros ? (ISubProgram)ladder.GetUserDefineMacro(name) : ladder.GetSubroutine(name));
                 }
             }
+            Directory.Delete(folder, true);
             if (chosen.Count > 0)
             {
                 screenManager.SetModifiedFlag(Constant.MainProgramID, true);
