@@ -77,7 +77,7 @@ namespace Tests
         /// <summary>
         /// Places an instruction (with its device, if any) in a cell of a rung of a program.
         /// </summary>
-        private static void Place(MainForm form, int id, IRung rung, int column, IRungElement instruction, string device)
+        internal static void Place(MainForm form, int id, IRung rung, int column, IRungElement instruction, string device)
         {
             Point cell = Cell(id, rung, column);
             List<OperandStruct> operands = device == null ? new List<OperandStruct>()
