@@ -1,11 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using CrossReference;
 using CrossReference.Controls;
 using Data;
 using Data.Core;
 using TCE.ICore.Data;
+using WindLDR;
+using WindLDR.DataClasses;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using Xunit;
 
 namespace Tests
@@ -19,7 +26,8 @@ namespace Tests
 
         public void Dispose()
         {
-            Directory.Delete(workingPath, true);
+            if (Directory.Exists(workingPath))
+                Directory.Delete(workingPath, true);
         }
 
         /// <summary>
@@ -88,6 +96,32 @@ namespace Tests
                 ((DevComponents.DotNetBar.ButtonX)typeof(CRHeader).GetField("DownButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(manager.CrossRefHeader)).PerformClick();
 
                 Assert.Equal("I0001", manager.CrossRefHeader.OprndText);
+            }
+        }
+
+        /// <summary>
+        /// Edit > Cross Reference of a rung LOD I0 / TIM T0 10 opens on I0000, its first used
+        /// device: the timer's preset (10) is a symbol too, but no device.
+        /// </summary>
+        [Fact]
+        public void EditCrossReferenceOfATimerWithAConstantPresetOpensOnTheFirstUsedDevice()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                foreach (var placed in new[] { Tuple.Create(CursorTypes.LOD, "I0", 0), Tuple.Create(CursorTypes.TIM, "T0 10", 1) })
+                {
+                    typeof(MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, GlobalFunctions.GetCoilTypeFromCursorID(placed.Item1));
+                    CommandsTests.Field<TextBox>(form, "operandBox").Text = placed.Item2;
+                    typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), placed.Item3) });
+                }
+                string shown = null;
+                using (CommandsTests.Answer(dialog => { shown = CrossRefManager.Instance.CrossRefHeader.AllocNoText; dialog.Close(); }))
+                {
+                    form.ExecuteCommand(MenuButtonOptions.CrossReference);
+                }
+
+                Assert.Equal("I0000", shown);
             }
         }
     }
