@@ -442,7 +442,17 @@ namespace WindLDR.DataClasses.PLCs
                     sumCheckInformationData.Add((byte)0);
                 }
             }
-
+            // The type's instruction list (mnemonic name and operator ID), which the simulator and
+            // the code generators look instructions up in; no list file for the current type keeps
+            // the list empty.
+            try
+            {
+                m_lstInstructionsInfo = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetInstructionInfoList() ?? m_lstInstructionsInfo;
+            }
+            catch (WindLDR.CommonExceptions.XmlLoadException expn)
+            {
+                new WindLDR.MessageHandler.MessageHandler().ErrorHandler(1, 1007, expn);
+            }
         }
 
         /// <summary>

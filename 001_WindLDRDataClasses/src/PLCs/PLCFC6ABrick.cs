@@ -15,16 +15,6 @@ namespace WindLDR.DataClasses.PLCs
             : base(a_PLCType)
         {
             codeGeneratorFC6A = CreateCodeGenerator();
-            // The family's instruction list (mnemonic name and operator ID), loaded as the FC5A book
-            // models load theirs; no list file for the current type keeps the list empty.
-            try
-            {
-                m_lstInstructionsInfo = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetInstructionInfoList() ?? m_lstInstructionsInfo;
-            }
-            catch (WindLDR.CommonExceptions.XmlLoadException expn)
-            {
-                new WindLDR.MessageHandler.MessageHandler().ErrorHandler(1, 1007, expn);
-            }
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using FBCommonInterfaces;
 using FBCommonInterfaces.EventClasses;
@@ -45,12 +47,7 @@ namespace WindLDR
             messages.Clear();
             if (!compiler.ConvertLadderToMnemonics(ladder, symbolTable, true))
             {
-                string text = XMLResourceManager.Default.GetMLString("IDS_CONVERT_FAILED", "The program could not be converted.");
-                for (int i = 0; i < messages.Count(); i++)
-                {
-                    text += System.Environment.NewLine + messages.GetMessage(i).ErrorMessage;
-                }
-                MessageBox.Show(this, text);
+                ShowSimulationMessages(XMLResourceManager.Default.GetMLString("IDS_CONVERT_FAILED", "The program could not be converted."), AllMessages(messages));
                 return;
             }
             if (convertStatus != null)
@@ -64,7 +61,14 @@ namespace WindLDR
             {
                 simulationManager = null;
                 screenManager.SetEditorMode(Constant.MainProgramID, EnumEditorMode.PROG);
+                ShowSimulationMessages(XMLResourceManager.Default.GetMLString("IDS_SIM_START_FAILED", "The simulation could not be started."), AllMessages(messages));
                 return;
+            }
+            // The download's warnings (instructions the simulation passes over) are shown once it runs.
+            IError[] warnings = AllMessages(messages).Where(m => m.SeverityType == CommonExceptions.Severity.Warning).ToArray();
+            if (warnings.Length > 0)
+            {
+                ShowSimulationMessages(XMLResourceManager.Default.GetMLString("IDS_SIM_MESSAGES", "Simulation:"), warnings);
             }
             ladderEditor.MouseDoubleClick += ToggleSimulatedDevice;
             // The operands read are those of the rungs in view: scrolling or resizing the editor
@@ -77,6 +81,23 @@ namespace WindLDR
             simulationViewTimer.Tick += (s, e) => ladderEditor.RefreshDiagram();
             simulationViewTimer.Start();
             ladderEditor.RefreshDiagram();
+        }
+
+        private static IEnumerable<IError> AllMessages(IMessageList messages)
+        {
+            return Enumerable.Range(0, messages.Count()).Select(messages.GetMessage);
+        }
+
+        /// <summary>
+        /// Shows the heading and each message in a message box.
+        /// </summary>
+        private void ShowSimulationMessages(string text, IEnumerable<IError> messages)
+        {
+            foreach (IError message in messages)
+            {
+                text += System.Environment.NewLine + message.ErrorMessage;
+            }
+            MessageBox.Show(this, text);
         }
 
         /// <summary>

@@ -271,14 +271,16 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
             {
                 int cType = rungElement.GetCoilType();
 
-                // Only these comparison types show pass or fail: current value 1 at index 1 means
-                // the condition passed. All other types are always filled as valid.
+                // Only these comparison types and the counters show pass or fail: current value 1
+                // at index 1 means the condition passed (a counter's output bit is on). All other
+                // types are always filled as valid.
                 if ((cType == (int)CoilTypes.FpData.BINARY_COMPARE_GE32) ||
                     (cType == (int)CoilTypes.FpData.BINARY_COMPARE_NE) ||
                     (cType == (int)CoilTypes.FpData.BINARY_COMPARE_LT) ||
                     (cType == (int)CoilTypes.FpData.BINARY_COMPARE_TO_INT) ||
                     (cType == (int)CoilTypes.FpData.BINARY_COMPARE_NE32) ||
-                    (cType == (int)CoilTypes.FpData.BINARY_COMPARE_LT32))
+                    (cType == (int)CoilTypes.FpData.BINARY_COMPARE_LT32) ||
+                    this is CounterView)
                 {
                     bool isCondtionPassed = false;
 

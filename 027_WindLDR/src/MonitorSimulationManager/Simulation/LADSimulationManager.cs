@@ -416,31 +416,9 @@ namespace MonitorSimulationManager.Simulation
 										// warnings, not errors, so the download goes on. Their
 										// mnemonics are still skipped by the dummy handler, so
 										// what follows stays aligned.
-										string message = XMLResourceManager.Default.GetMLString("IDS_SIM_UNSUPPORTED_INSTRUCTION");
-										message = string.Format(message, mnemonic1.MnemonicCommand);
-										WindLDR.MessageHandler.Error error = new WindLDR.MessageHandler.Error();
-										error.ProgramID = allProgram.ID;
-										// The program name is taken from whichever table holds the
-										// ID. If none of them holds it, the name is left unset.
-										if (allProgram.ID == -1)
-										{
-											error.ProgramName = XMLResourceManager.Default.GetMLString("MAIN_PROGRAM_0");
-										}
-										else if (this.ladder.SubroutineInfoList.ContainsKey(allProgram.ID))
-										{
-											error.ProgramName = ((ISubProgram)this.ladder.GetSubroutine(allProgram.ID)).DisplayText;
-										}
-										else if (this.ladder.UserDefineMacroInfoList.ContainsKey(allProgram.ID))
-										{
-											error.ProgramName = this.ladder.UserDefineMacroInfoList[allProgram.ID];
-										}
-										error.RungIndex = rung.RungIndex;
-										error.ErrorPositionOnRung = mnemonic1.Location;
-										error.ErrorMessage = message;
-										error.SeverityType = WindLDR.CommonExceptions.Severity.Warning;
 										if (!isInsideUserMacro)
 										{
-											WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
+											this.AddUnsupportedInstructionMessage(allProgram, rung, mnemonic1, WindLDR.CommonExceptions.Severity.Warning);
 										}
 										// Only moves past the instruction. No simulator
 										// instruction is added for it.
@@ -510,8 +488,10 @@ namespace MonitorSimulationManager.Simulation
 									}
 									default:
 									{
-										// An instruction ID with no case here stops the whole
-										// download.
+										// An instruction ID with no case here (one the type's
+										// instruction list does not hold) stops the whole
+										// download, with an error naming it.
+										this.AddUnsupportedInstructionMessage(allProgram, rung, mnemonic1, WindLDR.CommonExceptions.Severity.Error);
 										return false;
 									}
 								}
@@ -583,6 +563,37 @@ namespace MonitorSimulationManager.Simulation
 			this.LoadSimulationSettings();
 			this.simPLC.PrepareForExecution();
 			return true;
+		}
+
+		/// <summary>
+		/// Adds "The instruction {0} is not supported by the simulation." for the mnemonic to the
+		/// current message list, with its program, rung and position.
+		/// </summary>
+		private void AddUnsupportedInstructionMessage(WindLDR.CommonInterfaces.RungManagement.IProgram allProgram, WindLDR.CommonInterfaces.RungManagement.IRung rung, IMnemonic mnemonic1, WindLDR.CommonExceptions.Severity severity)
+		{
+			string message = XMLResourceManager.Default.GetMLString("IDS_SIM_UNSUPPORTED_INSTRUCTION");
+			message = string.Format(message, mnemonic1.MnemonicCommand);
+			WindLDR.MessageHandler.Error error = new WindLDR.MessageHandler.Error();
+			error.ProgramID = allProgram.ID;
+			// The program name is taken from whichever table holds the
+			// ID. If none of them holds it, the name is left unset.
+			if (allProgram.ID == -1)
+			{
+				error.ProgramName = XMLResourceManager.Default.GetMLString("MAIN_PROGRAM_0");
+			}
+			else if (this.ladder.SubroutineInfoList.ContainsKey(allProgram.ID))
+			{
+				error.ProgramName = ((ISubProgram)this.ladder.GetSubroutine(allProgram.ID)).DisplayText;
+			}
+			else if (this.ladder.UserDefineMacroInfoList.ContainsKey(allProgram.ID))
+			{
+				error.ProgramName = this.ladder.UserDefineMacroInfoList[allProgram.ID];
+			}
+			error.RungIndex = rung.RungIndex;
+			error.ErrorPositionOnRung = mnemonic1.Location;
+			error.ErrorMessage = message;
+			error.SeverityType = severity;
+			WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
 		}
 
 		/// <summary>
@@ -1046,7 +1057,7 @@ namespace MonitorSimulationManager.Simulation
 		private int ImplementDataComparison(IMnemonicList mnemonicList, int coilType, int index)
 		{
 			int num = 4;
-			EnumDataTypes dataType = mnemonicList.GetMnemonic(index).GetDataType();
+			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand monitorOperand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			string stringValue = mnemonicList.GetMnemonic(index).Operand;
 			Parameter parameter = new Parameter(coilType, dataType, monitorOperand);
@@ -1131,7 +1142,7 @@ namespace MonitorSimulationManager.Simulation
 		{
 			// Command plus one operand.
 			int numberOfOperand = 2;
-			EnumDataTypes dataType = mnemonicList.GetMnemonic(index).GetDataType();
+			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			InstructionImpl instruction = new SimIncDec(new Parameter(coilType, dataType, operand));
 			this.simPLC.AddInstruction(instruction);
@@ -1141,7 +1152,7 @@ namespace MonitorSimulationManager.Simulation
 		private int ImplementNeg(IMnemonicList mnemonicList, int coilType, int index)
 		{
 			int numberOfOperand = 2;
-			EnumDataTypes dataType = mnemonicList.GetMnemonic(index).GetDataType();
+			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			InstructionImpl instruction = new SimNeg(new Parameter(coilType, dataType, operand));
 			this.simPLC.AddInstruction(instruction);
@@ -1155,7 +1166,7 @@ namespace MonitorSimulationManager.Simulation
 		private int ImplementBinaryAddSubtract(IMnemonicList mnemonicList, int coilType, int index)
 		{
 			int num = 4;
-			EnumDataTypes dataType = mnemonicList.GetMnemonic(index).GetDataType();
+			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
 			if (mnemonicList.GetMnemonic(index + 1).RepeatChar != 45)
@@ -1196,7 +1207,7 @@ namespace MonitorSimulationManager.Simulation
 		private int ImplementBinaryMultiply(IMnemonicList mnemonicList, int coilType, int index)
 		{
 			int num = 4;
-			EnumDataTypes dataType = mnemonicList.GetMnemonic(index).GetDataType();
+			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
 			if (mnemonicList.GetMnemonic(index + 1).RepeatChar != 45)
@@ -1237,7 +1248,7 @@ namespace MonitorSimulationManager.Simulation
 		private int ImplementBinaryDivide(IMnemonicList mnemonicList, int coilType, int index)
 		{
 			int num = 4;
-			EnumDataTypes dataType = mnemonicList.GetMnemonic(index).GetDataType();
+			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
 			if (mnemonicList.GetMnemonic(index + 1).RepeatChar != 45)
@@ -1801,7 +1812,7 @@ namespace MonitorSimulationManager.Simulation
 		{
 			Parameter parameter = new Parameter
 			{
-				DataType = mnemonicList.GetMnemonic(index).GetDataType(),
+				DataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand),
 				CoilType = coilType
 			};
 			// The command operand chooses addition ("ADD", in any letter case) or the other mode.

@@ -724,7 +724,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(allocationNumber);
             long value = 0;
-            if (EnumDataTypes.D == dataType)
+            if (EnumDataTypes.D == dataType || EnumDataTypes.Word == dataType)
             {
                 value = Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, operandType);
                 value = BitConverter.ToUInt16(BitConverter.GetBytes(value), 0);
@@ -734,12 +734,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 value = Get16BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, operandType);
                 value = BitConverter.ToInt16(BitConverter.GetBytes(value), 0);
             }
-            else if (EnumDataTypes.DD == dataType)
+            else if (EnumDataTypes.DD == dataType || EnumDataTypes.Double == dataType)
             {
                 value = Get32BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, operandType);
                 value = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
             }
-            else if (EnumDataTypes.DI == dataType)
+            else if (EnumDataTypes.DI == dataType || EnumDataTypes.Long == dataType)
             {
                 value = Get32BitValue(new MonitorOperand(allocationNumber), dataType, simPLC, operandType);
                 value = BitConverter.ToInt32(BitConverter.GetBytes(value), 0);
@@ -776,7 +776,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         protected void SetOperandValue(SimPLC simPLC, long value, EnumDataTypes dataType, string operand)
         {
-            if ((EnumDataTypes.D == dataType) || (EnumDataTypes.Integer == dataType))
+            if ((EnumDataTypes.D == dataType) || (EnumDataTypes.Word == dataType) || (EnumDataTypes.Integer == dataType))
             {
                 Set16BitValue(new MonitorOperand(operand), (ushort)value, simPLC, EnumOperandTypes.scrp_call);
             }

@@ -150,7 +150,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         }
 
-                    case EnumDataTypes.Decimal32:
+                    case EnumDataTypes.Double:
                         {
                             // Number of word locations to inc. for each coil repetition.
                             nSourceWordInc = nSource2WordInc = nDestWordInc = 2;

@@ -102,10 +102,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 				switch (m_Parameter.DataType)
 				{
-					// BCD 16-bit values are compared as unsigned words, and signed values are
+					// Word values are compared as unsigned words, and integer values are
 					// compared after a cast to Int16.
-					case Enums.EnumDataTypes.BCD_BIN16:
-					case Enums.EnumDataTypes.SIGNED_BIN16:
+					case Enums.EnumDataTypes.Word:
+					case Enums.EnumDataTypes.Integer:
 						ipOperandDReg = ipOperand1Reg = ipOperand2Reg = 1;
 
 						ushort usData1 = Get16BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
@@ -113,7 +113,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 						bool blnChangeStationBCD16 = false;
 
-						if (m_Parameter.DataType == Enums.EnumDataTypes.BCD_BIN16)
+						if (m_Parameter.DataType == Enums.EnumDataTypes.Word)
 						{
 							blnChangeStationBCD16 = Compare<ushort>(usData1, usData2, m_Parameter.CoilType, a_SimPLC);
 						}
@@ -143,8 +143,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 						break;
 
-					case Enums.EnumDataTypes.BIN32:
-					case Enums.EnumDataTypes.SIGNED_BIN32:
+					case Enums.EnumDataTypes.Double:
+					case Enums.EnumDataTypes.Long:
 						ipOperand1Reg = ipOperand2Reg = 2;
 						// The destination is a bit, so it advances by one bit via
 						// IncrementOperand, not by a word.
@@ -154,7 +154,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						uint uiData2_32 = Get32BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
 						bool blnChangeStationBin32 = false;
 
-						if (m_Parameter.DataType == Enums.EnumDataTypes.BIN32)
+						if (m_Parameter.DataType == Enums.EnumDataTypes.Double)
 						{
 							blnChangeStationBin32 = Compare<uint>(uiData1_32, uiData2_32, m_Parameter.CoilType, a_SimPLC);
 						}

@@ -47,14 +47,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // count of 3 puts the first remainder 6 words past destination 1.
             if (m_Parameter.m_RepD1)
             {
-                if ( m_Parameter.DataType == Globals.Enums.EnumDataTypes.Word ||  m_Parameter.DataType == Globals.Enums.EnumDataTypes.Enum_INT16 )
+                if ( m_Parameter.DataType == Globals.Enums.EnumDataTypes.Word ||  m_Parameter.DataType == Globals.Enums.EnumDataTypes.Integer )
                     mopDest1Mod.IncrementWordAddress(m_Parameter.m_RepCnt); 
                 else
                     mopDest1Mod.IncrementWordAddress(m_Parameter.m_RepCnt * 2);
             }
             else
             {
-                if ( m_Parameter.DataType == Globals.Enums.EnumDataTypes.Word ||  m_Parameter.DataType == Globals.Enums.EnumDataTypes.Enum_INT16 )
+                if ( m_Parameter.DataType == Globals.Enums.EnumDataTypes.Word ||  m_Parameter.DataType == Globals.Enums.EnumDataTypes.Integer )
                     mopDest1Mod.IncrementWordAddress(1);
                 else
                     mopDest1Mod.IncrementWordAddress(2);
@@ -73,7 +73,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 switch( m_Parameter.DataType )
                 {
                 case Globals.Enums.EnumDataTypes.Word:
-                case Enums.EnumDataTypes.Enum_INT16:
+                case Enums.EnumDataTypes.Integer:
                     iDst1Increment = iSrc2Increment = iSrc1Increment = 1;
                     UInt16 usInSrc1 = Get16BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
                     UInt16 usInSrc2 = Get16BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
@@ -88,7 +88,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         mrResultRemain.ll64BitValue  = 0;
                     } 
 
-                    else if( m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT16 )
+                    else if( m_Parameter.DataType == Enums.EnumDataTypes.Integer )
                     {
                         Int16 sInSrc1 = (Int16)usInSrc1;
                         Int16 sInSrc2 = (Int16)usInSrc2;
@@ -121,8 +121,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     Set16BitValue(mopDest1Mod, mrResultRemain.value16Bit.usLowLow16Bit, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                     break;
              
-                case Enums.EnumDataTypes.Enum_DWORD:
-                case Enums.EnumDataTypes.Enum_INT32:
+                case Enums.EnumDataTypes.Double:
+                case Enums.EnumDataTypes.Long:
                     iDst1Increment = iSrc2Increment = iSrc1Increment = 2;
                     UInt32 uiInSrc1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
                     UInt32 uiInSrc2 = Get32BitValue(mopSource2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
@@ -135,7 +135,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         mrResult.ll64BitValue        = uiInSrc1;
                         mrResultRemain.ll64BitValue  = 0;
                     } 
-                    else if( m_Parameter.DataType == Enums.EnumDataTypes.Enum_INT32 ) 
+                    else if( m_Parameter.DataType == Enums.EnumDataTypes.Long ) 
                     {
                         Int32 iInSrc1 = (Int32)uiInSrc1;
                         Int32 iInSrc2 = (Int32)uiInSrc2;
@@ -163,7 +163,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     Set32BitValue(mopDest1Mod, mrResultRemain.value32Bit.uiLow32Bit, a_SimPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD);
                     break;
                 
-                case Enums.EnumDataTypes.Enum_REAL32:
+                case Enums.EnumDataTypes.Float:
                     iDst1Increment = iSrc2Increment = iSrc1Increment = 2;
 
                     UInt32 uiSource1 = Get32BitValue(mopSource1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );

@@ -97,7 +97,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				switch (m_Parameter.DataType)
 				{
-					case Enums.EnumDataTypes.UNSIGNED_BIN16:
+					case Enums.EnumDataTypes.Word:
 						// 16-bit sources step by one word per repeat, but the 32-bit product needs
 						// two destination words.
 						iS1Reg = iS2Reg = 1;
@@ -111,7 +111,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
-					case Enums.EnumDataTypes.SIGNED_BIN16:
+					case Enums.EnumDataTypes.Integer:
 						iS1Reg = iS2Reg = 1;
 						iDReg = 2;
 						short	sData1_16 = ( short )Get16BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
@@ -120,7 +120,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
-					case Enums.EnumDataTypes.BIN32:
+					case Enums.EnumDataTypes.Double:
 						iS1Reg = iS2Reg = iDReg = 2;
 						uint	uiData1_32 = Get32BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
 						uint	uiData2_32 = Get32BitValue( opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
@@ -135,7 +135,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 							Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
-					case Enums.EnumDataTypes.SIGNED_BIN32:
+					case Enums.EnumDataTypes.Long:
 						// Timer/counter set values take one word, so they advance by 1 per repeat
 						// instead of 2.
 						iS1Reg = ((opOperand1.OperandType == Enums.EnumOperandTypes.TIME_COUNTER_SET_VALUE) ? 1 : 2);

@@ -42,7 +42,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             MonitorOperand mopSource = m_Parameter.GetOperand(0);
             MonitorOperand mopDest = m_Parameter.GetOperand(1);
-            MonitorOperand mopRp = m_Parameter.GetOperand(2);
+            MonitorOperand mopRp = m_Parameter.OperandCount > 2 ? m_Parameter.GetOperand(2) : null;
             Int32 iRepeatCount = 1;
 
             // The repeat count is taken only from a constant third operand; otherwise the move
@@ -57,7 +57,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 switch (m_Parameter.DataType)
                 {
-                    case Enums.EnumDataTypes.Enum_INT16:
+                    case Enums.EnumDataTypes.Integer:
                     case Globals.Enums.EnumDataTypes.Word:
                         iSrcInc = iDstInc = 1;
                         UInt16 usInSrc = Get16BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
@@ -69,8 +69,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set16BitValue(mopDest, usInSrc, simulatorPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
                         break;
 
-                    case Enums.EnumDataTypes.Enum_INT32:
-                    case Enums.EnumDataTypes.Enum_DWORD:
+                    case Enums.EnumDataTypes.Long:
+                    case Enums.EnumDataTypes.Double:
                         // A special internal relay operand steps by 1 per repeat instead of 2 for
                         // double words.
                         iSrcInc = mopSource.OperandType == Enums.EnumOperandTypes.IntSpecialInternalRelay ? 1 : 2;
@@ -85,7 +85,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         Set32BitValue(mopDest, uiInSrc, simulatorPLC, Enums.EnumOperandTypes.INT32_OPERAND_MOD); 
                         break;
 
-                    case Enums.EnumDataTypes.Enum_REAL32:
+                    case Enums.EnumDataTypes.Float:
                         iSrcInc = iDstInc = 2;
                         UInt32 uiRealSrc = Get32BitValue(mopSource, m_Parameter.DataType, simulatorPLC, Enums.EnumOperandTypes.Constant);
                         // For REAL32, CML inverts the raw bits before the NaN check, so the

@@ -862,12 +862,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 plcPortNo = 0;
             }
-            if (!m_FunctionAreaSettings.IsEnablePort(plcPortNo))
+            // A port the settings give no communication bytes for (the FC4A/FC5A settings keep
+            // none) is not valid either.
+            byte[] commSettings = m_FunctionAreaSettings.IsEnablePort(plcPortNo) ? m_FunctionAreaSettings.GetCommunicationSetting(plcPortNo) : null;
+            if (commSettings == null)
             {
                 return XMLResourceManager.Default.GetMLString("SIMPLC_INVALID_COMPORT");
             }
             simulatePortNo = plcPortNo;
-            byte[] commSettings = m_FunctionAreaSettings.GetCommunicationSetting(plcPortNo);
 
             //Baud rate
             uint baudRate;

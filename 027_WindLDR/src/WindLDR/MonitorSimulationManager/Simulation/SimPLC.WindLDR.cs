@@ -484,11 +484,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
         public bool StopPLC()
         {
-            // The state is changed first, and then internal relay YX 8000 is written to match it.
+            // The state is changed first, and then internal relay M8000 is written to match it.
             // StartPLC does the same in the opposite direction. The bool that is returned comes
             // only from the write.
             simPLC.PLCState = EnumPLCState.PLC_STOP;
-            return simPLC.WriteOneBitOperand(EnumOperandTypes.YX, 8000, false);
+            return simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8000, false);
         }
 
         public void PowerFailure()
@@ -503,7 +503,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public bool StartPLC()
         {
             this.simPLC.PLCState = EnumPLCState.PLC_RUN;
-            return this.simPLC.WriteOneBitOperand(EnumOperandTypes.YX, 8000, true);
+            return this.simPLC.WriteOneBitOperand(EnumOperandTypes.InternalRelay, 8000, true);
         }
         #endregion
 
