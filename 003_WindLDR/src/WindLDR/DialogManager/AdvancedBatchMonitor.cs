@@ -1993,7 +1993,8 @@ namespace WindLDR.DialogManager
 
             // Only the rows now displayed are put on the read list, so scrolling and resizing must
             // rebuild it. When nothing is displayed, GetFirstRow returns -1 and the lookup throws.
-            // The catch then starts from row 0 while lastRow stays -1, so the list ends up empty.
+            // The catch then starts from row 0 while lastRow stays -1, so the list ends up empty;
+            // the grid's next paint (once its rows are displayed) builds it again, as after a scroll.
             int firstRow = dgOperands.Rows.GetFirstRow(DataGridViewElementStates.Displayed);
             int lastRow = dgOperands.Rows.GetLastRow(DataGridViewElementStates.Displayed);
 
@@ -2010,6 +2011,7 @@ namespace WindLDR.DialogManager
             {
                 currentAllocationValue = 0;
                 firstRow = 0;
+                scrollEvent = true;
             }
 
             // The previous operands are taken off the manager's read list before the rebuild.
