@@ -8,14 +8,12 @@ using MonitorSimulationManager.MonitorSimulationManager;
 using MonitorSimulationManager.Simulation;
 using WindLDR.CommonExceptions;
 using WindLDR.CommonInterfaces;
-using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.WindLDROptions;
-using WindLDR.LadderCompiler;
 using WindLDR.MonitorSimulationManager.Simulation;
 using WindLDR.ScreenEntityManager;
 using WindLDR.TagManager;
@@ -29,54 +27,19 @@ namespace Tests
     /// </summary>
     public class SimR3Tests
     {
-        /// <summary>
-        /// A ladder of the given type made from mnemonic lines ("LOD I0000", an operand line
-        /// " D0000" of the instruction above it), converted as the editor converts it.
-        /// </summary>
         private static (Ladder ladder, SymbolTable table, TagProvider provider) Convert(EnumPLCTypes type, params string[] lines)
         {
-            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
-            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
-            GlobalFunctions.PLCType = type;
-            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
-            Ladder ladder = new Ladder();
-            ladder.SetPlc(type);
-            MnemonicList list = new MnemonicList();
-            for (int i = 0; i < lines.Length; i++)
-            {
-                string[] parts = lines[i].Split(' ');
-                list.AddMnemonic(new Mnemonic(new Point(i, 0), parts[0], parts.Length > 1 ? parts[1] : string.Empty));
-            }
-            ladder.MainProgram.MnemonicList = list;
-            SymbolTable table = new SymbolTable(-1);
-            TagProvider provider = new TagProvider();
-            provider.AddSymbolTable(table);
-            new ScreenManager(table, provider).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
-            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
-            Assert.True(new LadderCompiler().ConvertMnemonicToLadder(ladder, table));
-            Assert.True(new LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
-            return (ladder, table, provider);
+            return SimTests.Convert(type, lines);
         }
 
-        /// <summary>
-        /// Downloads the converted ladder into the simulated controller and switches it to run.
-        /// </summary>
         private static (LADSimulationManager manager, SimPLC simPLC) Download(Ladder ladder)
         {
-            LADSimulationManager manager = new LADSimulationManager(ladder, -1);
-            Assert.True(manager.DownloadProgram());
-            GlobalFunctions.HasSimulationBeenRunForFirstTime = true;
-            SimPLC simPLC = SimPLC.GetInstance(ladder.GetPlc());
-            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
-            simPLC.StopRunProcess();
-            return (manager, simPLC);
+            return SimTests.Download(ladder, ladder.GetPlc());
         }
 
         private static bool Read(LADSimulationManager manager, string operand)
         {
-            bool value = false;
-            manager.ReadOneBitOperand(new MonitorOperand(operand), ref value);
-            return value;
+            return SimTests.Read(manager, operand);
         }
 
         /// <summary>
@@ -87,9 +50,9 @@ namespace Tests
         public void MoveAddAndCompareComputeInTheSimulation()
         {
             var (ladder, _, _) = Convert(EnumPLCTypes.FC6A_C24XXXE,
-                "LOD I0000", "MOV", " 100", " D0000",
-                "LOD I0000", "ADD", " D0000", " 5", " D0001",
-                "LOD I0000", "CMP>=", " D0001", " 105", " M0001");
+                "LOD I0000", "MOV ", "100", "D0000",
+                "LOD I0000", "ADD ", "D0000", "5", "D0001",
+                "LOD I0000", "CMP>= ", "D0001", "105", "M0001");
             var (manager, simPLC) = Download(ladder);
 
             manager.WriteOneBitOperand(new MonitorOperand("I0000"), true);
@@ -232,7 +195,7 @@ namespace Tests
                 WaitFor(() => Highlighted() > 0);
 
                 Assert.True(Highlighted() > 100);
-            }, "LOD I0001", "LOD I0002", "CNT C0000", " 1");
+            }, "LOD I0001", "LOD I0002", "CNT C0000", "1");
         }
 
         /// <summary>

@@ -61,7 +61,15 @@ namespace Tests
                 mnemonics.AddMnemonic(new Mnemonic(new Point(i, 0), rung[i][0], rung[i][1]));
             }
             ((Rung)ladder.GetRung(0)).SetMnemonicList(mnemonics);
+            return Download(ladder, plc);
+        }
 
+        /// <summary>
+        /// Downloads the program of the ladder on the controller into a new simulated controller
+        /// and switches it to run.
+        /// </summary>
+        internal static (LADSimulationManager manager, SimPLC simPLC) Download(IProgramEditor ladder, IPlc plc)
+        {
             LADSimulationManager manager = new LADSimulationManager(ladder, -1);
             Assert.True(manager.DownloadProgram());
             GlobalFunctions.HasSimulationBeenRunForFirstTime = true;
@@ -71,7 +79,36 @@ namespace Tests
             return (manager, simPLC);
         }
 
-        private static bool Read(LADSimulationManager manager, string operand)
+        /// <summary>
+        /// A ladder of the given type made from mnemonic lines ("LOD I0000"; a line without a space
+        /// is an operand of the instruction above it, "MOV " an instruction without one), converted
+        /// as the editor converts it.
+        /// </summary>
+        internal static (Ladder ladder, SymbolTable table, TagProvider provider) Convert(EnumPLCTypes type, params string[] lines)
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = type;
+            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(type);
+            MnemonicList list = new MnemonicList();
+            for (int i = 0; i < lines.Length; i++)
+            {
+                list.AddMnemonic(new Mnemonic(new Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Split(' ').Last()));
+            }
+            ladder.MainProgram.MnemonicList = list;
+            SymbolTable table = new SymbolTable(-1);
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(table);
+            new ScreenManager(table, provider).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+            Assert.True(new LadderCompiler().ConvertMnemonicToLadder(ladder, table));
+            Assert.True(new LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+            return (ladder, table, provider);
+        }
+
+        internal static bool Read(LADSimulationManager manager, string operand)
         {
             bool value = false;
             manager.ReadOneBitOperand(new MonitorOperand(operand), ref value);
@@ -178,26 +215,8 @@ namespace Tests
         [Fact]
         public void TimerAndCounterContactsShowTheirOutputsInTheSimulatedView()
         {
-            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
-            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
-            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
-            GlobalFunctions.HasSimulationBeenRunForFirstTime = false;
-            string[] lines = { "LOD I0000", "TIM T0000", "1", "LOD T0000", "OUT Q0000", "LOD I0002", "LOD I0001", "CNT C0000", "1", "LOD C0000", "OUT Q0001" };
-            Ladder ladder = new Ladder();
-            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
-            MnemonicList list = new MnemonicList();
-            for (int i = 0; i < lines.Length; i++)
-            {
-                list.AddMnemonic(new Mnemonic(new Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Split(' ').Last()));
-            }
-            ladder.MainProgram.MnemonicList = list;
-            SymbolTable table = new SymbolTable(-1);
-            TagProvider provider = new TagProvider();
-            provider.AddSymbolTable(table);
-            new ScreenManager(table, provider).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
-            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
-            Assert.True(new LadderCompiler().ConvertMnemonicToLadder(ladder, table));
-            Assert.True(new LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+            var (ladder, table, provider) = Convert(EnumPLCTypes.FC6A_C24XXXE,
+                "LOD I0000", "TIM T0000", "1", "LOD T0000", "OUT Q0000", "LOD I0002", "LOD I0001", "CNT C0000", "1", "LOD C0000", "OUT Q0001");
             // The editor's view of the converted rungs, drawn as the main window shows them.
             ScreenManager screenManager = new ScreenManager(table, provider);
             using (Bitmap view = new Bitmap(800, 600))
