@@ -24,11 +24,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Creates the zeroed settings image of functionAreaSize bytes.
+        /// Creates the zeroed settings image of functionAreaSize bytes, with no stop and no reset
+        /// input (255, as the run/stop page stores an unused input).
         /// </summary>
         public override void InitializeFunctionAreaSetting()
         {
             arrFunctionAreaSettings = new byte[functionAreaSize];
+            StopInput = ResetInput = 0xFF;
         }
 
         public override bool IsFC5ABrick
