@@ -68,11 +68,16 @@ namespace Tests
         }
 
         [Fact]
-        public void StopAndResetInputsChosenOnTheRunStopPageComeBackWhenTheSettingsAreReadAgain()
+        public void StopResetRunStopFilterAndSpecialInputChoicesComeBackWhenTheSettingsAreReadAgain()
         {
             FAS_FC6A fas = NewFC6AProjectSettings(out Ladder ladder);
             using (FC6ADialog dialog = OpenDialog(fas, ladder))
             {
+                IFASBaseTabsForFC6A view = dialog;
+                view.CmbGroup1.SelectedIndex = (int)FC6ADialogParameters.FunctionSelection.FrequencyMeasurement;
+                DataGridViewComboBoxCell filter = (DataGridViewComboBoxCell)view.InputFilters.Rows[0].Cells[1];
+                filter.Value = filter.Items[5];
+                ((CheckBox)dialog.Controls.Find("rbtnStop", true)[0]).Checked = true;
                 ((CheckBox)dialog.Controls.Find("chkBoxUseStopInput", true)[0]).Checked = true;
                 dialog.Controls.Find("txtStopInput", true)[0].Text = "I5";
                 ((CheckBox)dialog.Controls.Find("chkBoxUseResetInput", true)[0]).Checked = true;
@@ -82,13 +87,19 @@ namespace Tests
             }
 
             // A project opened again reads its settings from their bytes.
-            fas.SetFunctionAreaByteArray((byte[])fas.GetFunctionAreaByteArray().Clone());
-            using (FC6ADialog dialog = OpenDialog(fas, ladder))
+            FAS_FC6A opened = NewFC6AProjectSettings(out Ladder openedLadder);
+            opened.SetFunctionAreaByteArray((byte[])fas.GetFunctionAreaByteArray().Clone());
+            using (FC6ADialog dialog = OpenDialog(opened, openedLadder))
             {
                 Assert.True(((CheckBox)dialog.Controls.Find("chkBoxUseStopInput", true)[0]).Checked);
                 Assert.Equal("I0006", dialog.Controls.Find("txtResetInput", true)[0].Text);
+                IFASBaseTabsForFC6A view = dialog;
+                Assert.Equal((int)FC6ADialogParameters.FunctionSelection.FrequencyMeasurement, view.CmbGroup1.SelectedIndex);
+                DataGridViewComboBoxCell filter = (DataGridViewComboBoxCell)view.InputFilters.Rows[0].Cells[1];
+                Assert.Equal(filter.Items[5], filter.Value);
+                Assert.True(((CheckBox)dialog.Controls.Find("rbtnStop", true)[0]).Checked);
             }
-            Assert.Equal(5, fas.StopInput);
+            Assert.Equal(5, opened.StopInput);
         }
 
         [Fact]

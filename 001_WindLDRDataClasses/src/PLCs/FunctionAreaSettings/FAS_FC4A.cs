@@ -22,11 +22,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Creates the zeroed settings image of functionAreaSize bytes.
+        /// Creates the zeroed settings image of functionAreaSize bytes; no stop or reset input.
         /// </summary>
         public override void InitializeFunctionAreaSetting()
         {
             arrFunctionAreaSettings = new byte[functionAreaSize];
+            StopInput = ResetInput = 0xFF;
         }
 
         public override bool IsFC4A

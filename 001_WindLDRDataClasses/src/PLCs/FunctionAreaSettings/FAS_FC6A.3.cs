@@ -107,15 +107,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Reads the stop and reset inputs (0xFF: not used) from the settings bytes, as the book
-        /// models read them, so that the run/stop control and the simulator see the settings; also
+        /// Reads the input filters, the special input groups, the stop and reset inputs (0xFF:
+        /// not used) and the run/stop choices from the settings bytes, as the book models read
+        /// them, so that the dialog, the run/stop control and the simulator see the settings; also
         /// the ports' communication parameters and the three cartridge slots (16 bytes each, as
         /// WriteFC6AAnalogCartridgeToFASData writes them), which the program conversion checks.
         /// </summary>
         public override void FASToDataMembers()
         {
-            StopInput = ReadByteFromArray(arrFunctionAreaSettings, _addrStopInput, StopInput);
-            ResetInput = ReadByteFromArray(arrFunctionAreaSettings, _addrResetInput, ResetInput);
+            FASToDataMembersForInputsAndRunStop();
             FASToDataMembersForCommunicationModule();
             AnalogCartridgesSettings1 = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrCartridgeSettings, AnalogCartridgesSettings1 ?? new byte[16]);
             AnalogCartridgesSettings2 = ReadByteArrayFromArray(arrFunctionAreaSettings, _addrCartridgeSettings + 16, AnalogCartridgesSettings2 ?? new byte[16]);
@@ -123,13 +123,54 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Writes the stop and reset inputs back into the settings bytes that FASToDataMembers
-        /// reads (the book models write theirs here too).
+        /// The members that DataMembersToFAS writes, read back from the same bytes.
+        /// </summary>
+        protected void FASToDataMembersForInputsAndRunStop()
+        {
+            StopInput = ReadByteFromArray(arrFunctionAreaSettings, _addrStopInput, StopInput);
+            ResetInput = ReadByteFromArray(arrFunctionAreaSettings, _addrResetInput, ResetInput);
+            RunStopSelectionAtError = ReadByteFromArray(arrFunctionAreaSettings, _addrRunStopMemBackup, RunStopSelectionAtError);
+            RunStopSelectionAtPowerUp = ReadByteFromArray(arrFunctionAreaSettings, _addrRunStopPowerUp, RunStopSelectionAtPowerUp);
+            for (int ix = 0; ix < InputFilters.Length; ix++)
+            {
+                InputFilters[ix] = ReadByteFromArray(arrFunctionAreaSettings, _addrInputFilters + ix, InputFilters[ix]);
+            }
+            FASToDataMembersForSpecialInput();
+        }
+
+        protected void FASToDataMembersForSpecialInput()
+        {
+            _specialInputGroup1 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup1, this._specialInputGroup1);
+            _specialInputGroup2 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup2, this._specialInputGroup2);
+            _specialInputGroup3 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup3, this._specialInputGroup3);
+            _specialInputGroup4 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup4, this._specialInputGroup4);
+            _specialInputGroup5 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup5, this._specialInputGroup5);
+            _specialInputGroup6 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup6, this._specialInputGroup6);
+        }
+
+        /// <summary>
+        /// Writes the input filters, the special input groups, the stop and reset inputs and the
+        /// run/stop choices back into the settings bytes that FASToDataMembers reads (the book
+        /// models write theirs through here too).
         /// </summary>
         public override void DataMembersToFAS()
         {
+            for (int i = 0; i < this.InputFilters.Length; i++)
+            {
+                WriteToArray(this.arrFunctionAreaSettings, this._addrInputFilters + i, this.InputFilters[i], 1);
+            }
+
+            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup1, this._specialInputGroup1, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup2, this._specialInputGroup2, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup3, this._specialInputGroup3, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup4, this._specialInputGroup4, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup5, this._specialInputGroup5, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup6, this._specialInputGroup6, 1);
+
             WriteToArray(this.arrFunctionAreaSettings, this._addrStopInput, StopInput, 1);
             WriteToArray(this.arrFunctionAreaSettings, this._addrResetInput, ResetInput, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopMemBackup, RunStopSelectionAtError, 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopPowerUp, RunStopSelectionAtPowerUp, 1);
         }
         #endregion
         #region CheckFWVersion

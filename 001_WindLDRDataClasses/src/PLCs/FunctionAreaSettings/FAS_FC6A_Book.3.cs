@@ -22,24 +22,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             #region FAS-Inputs
 
-            #region FAS-Inputs-InputFilter
-            for (int i = 0; i < this.InputFilters.Length; i++)
-            {
-                WriteToArray(this.arrFunctionAreaSettings, this._addrInputFilters + i, this.InputFilters[i], 1);
-            }
-            #endregion
-
-            #region FAS-Inputs-SpecialInput
-
-            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup1, this._specialInputGroup1, 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup2, this._specialInputGroup2, 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup3, this._specialInputGroup3, 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup4, this._specialInputGroup4, 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup5, this._specialInputGroup5, 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup6, this._specialInputGroup6, 1);
-
-            #endregion
-
             #region FAS-Inputs-Timer
             WriteToArray(this.arrFunctionAreaSettings, this._addrTimerInterruptInterval, this.TimerInterruptIntervals[0], 1);
             WriteToArray(this.arrFunctionAreaSettings, this._addrTimerInterruptInterval + 1, this.TimerInterruptIntervals[1], 1);
@@ -156,10 +138,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             #region FAS-General
 
+            // The input filters, special inputs, stop/reset inputs and run/stop choices.
             base.DataMembersToFAS();
-
-            WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopMemBackup, RunStopSelectionAtError, 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopPowerUp, RunStopSelectionAtPowerUp, 1);
 
             // Two flags fold into one byte: Enable/Stop gives 1, Disable/Run gives 2, Disable/Stop
             // gives 3, and every other combination, including both flags 0, stays 0. This assumes

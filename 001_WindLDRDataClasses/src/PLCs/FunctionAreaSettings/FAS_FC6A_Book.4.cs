@@ -73,10 +73,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 #endregion for CPU CONNECTION PORT 2
             }
 
-            StopInput = ReadByteFromArray(arrFunctionAreaSettings, _addrStopInput, StopInput);
-            ResetInput = ReadByteFromArray(arrFunctionAreaSettings, _addrResetInput, ResetInput);
-            RunStopSelectionAtError = ReadByteFromArray(arrFunctionAreaSettings, _addrRunStopMemBackup, RunStopSelectionAtError);
-            RunStopSelectionAtPowerUp = ReadByteFromArray(arrFunctionAreaSettings, _addrRunStopPowerUp, RunStopSelectionAtPowerUp);
+            FASToDataMembersForInputsAndRunStop();
             OperationSwitchRunStop = ReadByteFromArray(arrFunctionAreaSettings, _addrOperationSwitchRunStop, OperationSwitchRunStop);
             // The stored byte packs two settings. 0x03 gives run 1 and enabled 1. 0x02 gives run 1
             // and enabled 0. 0x01 gives run 0 and enabled 1. Any other value clears both. After
@@ -137,21 +134,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // the next byte is a signed offset. For example 0xF7 reads as -9.
             SpecifyTimeZone = (arrFunctionAreaSettings[_addrTimeZone] & 0x01) != 0;
             TimeZone = (sbyte)arrFunctionAreaSettings[_addrTimeZone + 1];
-
-            #region INPUT SETTINGS
-
-            for (int ix = 0; ix < InputFilters.Length; ix++)
-            {
-                InputFilters[ix] = ReadByteFromArray(arrFunctionAreaSettings, _addrInputFilters + ix, InputFilters[ix]);
-            }
-
-            #endregion
-
-            #region Special Input
-
-            FASToDataMembersForSpecialInput();
-
-            #endregion
 
             #region Timer Interrupt
 

@@ -966,16 +966,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
         }
 
-        private void FASToDataMembersForSpecialInput()
-        {
-            _specialInputGroup1 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup1, this._specialInputGroup1);
-            _specialInputGroup2 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup2, this._specialInputGroup2);
-            _specialInputGroup3 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup3, this._specialInputGroup3);
-            _specialInputGroup4 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup4, this._specialInputGroup4);
-            _specialInputGroup5 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup5, this._specialInputGroup5);
-            _specialInputGroup6 = ReadByteFromArray(this.arrFunctionAreaSettings, this._addrSpecialInputGroup6, this._specialInputGroup6);
-        }
-
         /// <summary>
         /// The defaults are written to the array before being read into the members, so the members
         /// reflect them.
