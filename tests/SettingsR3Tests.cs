@@ -1,9 +1,15 @@
 using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
+using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
 using Xunit;
 
 namespace Tests
@@ -26,6 +32,62 @@ namespace Tests
             IFunctionAreaSettings fas = ladder.GetPlc().GetFunctionAreaSettings();
             Assert.Equal(0xFF, fas.GetStopInput());
             Assert.Equal(0xFF, fas.GetResetInput());
+        }
+
+        /// <summary>The user picks item <paramref name="index"/> of a cell's list.</summary>
+        private static void Choose(SuperGridControl grid, GridCell cell, int index)
+        {
+            typeof(SuperGridControl).GetMethod("StartCellEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { cell });
+            ((ComboBox)cell.EditControl).SelectedIndex = index;
+            typeof(SuperGridControl).GetMethod("EndCellEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, null);
+        }
+
+        [Fact]
+        public void AnAnalogModulesSignalTypeFormatAndRangeAreSetAndKept()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            object[] shown = null;
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            using (FC6AExpansionModulesDialog dialog = new FC6AExpansionModulesDialog(ladder, tagProvider))
+            {
+                dialog.Show();
+                ((ComboBox)dialog.Controls["cmbSlot1"]).SelectedItem = "FC6A-J4A4";
+                bool chosen = false;
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    FC6AAnalogModuleConfigurationDialog analog = Application.OpenForms.OfType<FC6AAnalogModuleConfigurationDialog>().FirstOrDefault();
+                    if (analog == null) return;
+                    SuperGridControl grid = (SuperGridControl)analog.Controls.Find("dgvConfigureParameterAnalogCartridges", true)[0];
+                    GridRow row = (GridRow)grid.PrimaryGrid.Rows[0];
+                    if (!chosen)
+                    {
+                        // The first channel: -10 to +10V DC, optional range 100 to 500.
+                        chosen = true;
+                        Choose(grid, row.Cells[3], 1);
+                        Choose(grid, row.Cells[4], 1);
+                        Assert.False(row.Cells[8].ReadOnly || row.Cells[9].ReadOnly);
+                        row.Cells[8].Value = 100;
+                        row.Cells[9].Value = 500;
+                        ((Button)analog.Controls.Find("btnOK", true)[0]).PerformClick();
+                        return;
+                    }
+                    timer.Stop();
+                    shown = new[] { row.Cells[3].Value, row.Cells[4].Value, row.Cells[8].Value, row.Cells[9].Value };
+                    analog.Close();
+                };
+                timer.Start();
+                ((Button)dialog.Controls["btnConfigure1"]).PerformClick();
+                ((Button)dialog.Controls["btnConfigure1"]).PerformClick();
+                timer.Dispose();
+            }
+
+            Assert.Equal(new[] { "-10 to +10V DC", "Optional range", "100", "500" }, shown.Select(Convert.ToString));
         }
     }
 }

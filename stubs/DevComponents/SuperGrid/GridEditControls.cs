@@ -296,7 +296,10 @@ namespace DevComponents.DotNetBar.SuperGrid
             DropDownStyle = ComboBoxStyle.DropDownList;
         }
 
-        /// <summary>A list editor holding <paramref name="orderedItems"/>.</summary>
+        /// <summary>
+        /// A list editor holding <paramref name="orderedItems"/>, the first one chosen (as a list
+        /// bound to its items is), until the cell's value or the user chooses another.
+        /// </summary>
         public GridComboBoxExEditControl(IEnumerable orderedItems) : this()
         {
             if (orderedItems != null)
@@ -305,6 +308,10 @@ namespace DevComponents.DotNetBar.SuperGrid
                 {
                     Items.Add(item);
                 }
+            }
+            if (Items.Count > 0)
+            {
+                SelectedIndex = 0;
             }
         }
 
