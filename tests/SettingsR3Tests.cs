@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,8 +8,10 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DialogManager;
+using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -88,6 +91,43 @@ namespace Tests
             }
 
             Assert.Equal(new[] { "-10 to +10V DC", "Optional range", "100", "500" }, shown.Select(Convert.ToString));
+        }
+
+        [Fact]
+        public void ARemoteIOSlaveFileTheDialogSavedOpensWithItsSettings()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            string folder = Path.Combine(Path.GetTempPath(), "SettingsR3Tests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "slave.frs");
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (RemoteIOSlaveConfiguration dialog = new RemoteIOSlaveConfiguration(Path.Combine(folder, "download.cod")))
+            {
+                dialog.Show();
+                DevComponents.Editors.IntegerInput port = (DevComponents.Editors.IntegerInput)dialog.Controls.Find("localHostPortNo", true)[0];
+                port.Value = 503;
+
+                // Save writes the file as it does after its file dialog.
+                Ladder saved = new Ladder();
+                object type = typeof(RemoteIOSlaveConfiguration).GetMethod("SetCurrentLocalPLC", flags).Invoke(dialog, new object[] { saved });
+                typeof(RemoteIOSlaveConfiguration).GetMethod("CodeFileGenerationByRemoteIOSlave", flags).Invoke(dialog, new object[] { file, saved, new SymbolTable(0), type });
+                port.Value = 0;
+
+                // Open reads it as it does after its file dialog: the settings after the
+                // 48-byte program header.
+                byte[] written = File.ReadAllBytes(file);
+                byte[] settings = saved.GetPlc().GetFunctionAreaSettings().GetFunctionAreaByteArray();
+                Assert.Equal(settings, written.Skip(48).Take(settings.Length));
+                DataBuffer buffer = new DataBuffer();
+                buffer.Add(written);
+                Ladder opened = new Ladder();
+                Assert.True(new LadderSerialiser().ReadCodeFile(buffer, new SymbolTable(0), opened, folder));
+                object fas = typeof(RemoteIOSlaveConfiguration).GetMethod("SelectPLCType", flags).Invoke(dialog, new object[] { opened });
+                Assert.True((bool)typeof(RemoteIOSlaveConfiguration).GetMethod("FasToRemoteIoSlaveConnectionSetting", flags).Invoke(dialog, new object[] { fas, file }));
+                Assert.Equal(503, port.Value);
+            }
         }
     }
 }

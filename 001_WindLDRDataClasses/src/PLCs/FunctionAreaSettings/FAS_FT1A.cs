@@ -267,6 +267,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 : Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.GetInstance(type)).SupportsCODfileEncryption();
         }
 
+        /// <summary>
+        /// The code file's 48-byte program header comes before the settings, as for FT1J and FC6A
+        /// (the header the code file's writer puts first and its reader takes off).
+        /// </summary>
+        public override int FunctionAreaSettingsHeaderSize
+        {
+            get { return 48; }
+        }
+
         public override ILCDSettings LCDSetting
         {
             get { return _lcdSetting; }
