@@ -11,6 +11,7 @@ using WindLDR.DialogManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.INIFileHandler;
 using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
@@ -128,6 +129,39 @@ namespace Tests
                 Assert.True((bool)typeof(RemoteIOSlaveConfiguration).GetMethod("FasToRemoteIoSlaveConnectionSetting", flags).Invoke(dialog, new object[] { fas, file }));
                 Assert.Equal(503, port.Value);
             }
+        }
+
+        [Fact]
+        public void AnExportedAutoexecIniHoldsOnlyItsOwnSectionsAndItsQuotedFileNameIsReadBack()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            string file = Path.Combine(Path.GetTempPath(), "SettingsR3Tests" + Guid.NewGuid().ToString("N"), "autoexec.ini");
+            ladder.FileName = Path.ChangeExtension(file, ".pjw");
+            MethodInfo export = typeof(SDMemoryCardConfigurationDialog).GetMethod("makeIniFileAutoexec", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (SDMemoryCardConfigurationDialog dialog = new SDMemoryCardConfigurationDialog(ladder, new SymbolTable(-1), tagProvider,
+                AppDomain.CurrentDomain.BaseDirectory, SDMemoryCardConfigurationDialog.OperatingMode.MQTT))
+            {
+                dialog.Show();
+                ((RadioButton)dialog.Controls.Find("rdoDownload", true)[0]).Checked = true;
+                dialog.Controls.Find("txtDownloadFilename", true)[0].Text = "first";
+                export.Invoke(dialog, new object[] { file });
+
+                // The second export into the folder deletes the file and writes it again.
+                File.Delete(file);
+                ((RadioButton)dialog.Controls.Find("rdoUpload", true)[0]).Checked = true;
+                dialog.Controls.Find("txtUploadFilename", true)[0].Text = "second";
+                export.Invoke(dialog, new object[] { file });
+            }
+
+            Assert.DoesNotContain("PROGRAM_DOWNLOAD", File.ReadAllText(file));
+            // The import takes the file name only in its quotes.
+            Assert.Equal("\"second.zld\"", INICollection.Instance.GetINIFile(file).ReadValue("PROGRAM_UPLOAD", "dst_file", ""));
         }
     }
 }
