@@ -163,5 +163,24 @@ namespace Tests
             // The import takes the file name only in its quotes.
             Assert.Equal("\"second.zld\"", INICollection.Instance.GetINIFile(file).ReadValue("PROGRAM_UPLOAD", "dst_file", ""));
         }
+
+        [Fact]
+        public void CommentDownloadShowsTheSizesOfCommentedTags()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            SymbolTable table = new SymbolTable(-1);
+            table.Add("Pump", "main pump", "M0010");
+            table.Add("Level", "tank level", "D0020");
+            using (CommentDownloadDialog dialog = new CommentDownloadDialog(ladder, table))
+            {
+                dialog.Show();
+                DataGridView kinds = dialog.Controls.OfType<DataGridView>().First();
+                Assert.Contains(kinds.Rows.Cast<DataGridViewRow>(), row => Convert.ToInt32(row.Cells[2].Value) > 0);
+            }
+        }
     }
 }

@@ -938,7 +938,7 @@ namespace WindLDR.DataClasses.Online
             // First needs a range of each type to exist in the current PLC's tag ranges, or it
             // throws.
             List<PLCRange> tagRangeList = ConfigurationManager.Instance.GetTagRangeForCurrentPLC();
-            PLCRange tempRange = tagRangeList.Where(x => x.OperandType == EnumOperandTypes.BIT_M).First();
+            PLCRange tempRange = tagRangeList.Where(x => x.OperandType == EnumOperandTypes.SpecialInternalRelay).First();
 
             if (tempRange != null)
             {
@@ -946,7 +946,7 @@ namespace WindLDR.DataClasses.Online
                 maxforSIR = (int)tempRange.EndRange;
             }
 
-            tempRange = tagRangeList.Where(x => x.OperandType == EnumOperandTypes.DOUBLE_WORD_D).First();
+            tempRange = tagRangeList.Where(x => x.OperandType == EnumOperandTypes.SpecialDataRegister).First();
 
             if (tempRange != null)
             {
