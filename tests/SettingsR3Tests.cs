@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +13,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.INIFileHandler;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
@@ -180,6 +182,46 @@ namespace Tests
                 dialog.Show();
                 DataGridView kinds = dialog.Controls.OfType<DataGridView>().First();
                 Assert.Contains(kinds.Rows.Cast<DataGridViewRow>(), row => Convert.ToInt32(row.Cells[2].Value) > 0);
+            }
+        }
+
+        [Fact]
+        public void TheFontChosenThroughFontIsTheLadderFontAndIsKeptInTheIniTheStartReads()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            Font before = WindLDROptionsData.LadderPreferences.RungFont;
+            string family = FontFamily.GenericSerif.Name == before.FontFamily.Name ? FontFamily.GenericSansSerif.Name : FontFamily.GenericSerif.Name;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                if (form.GetType().DeclaringType != typeof(CommonDialog))
+                {
+                    form.Close();
+                    return;
+                }
+                FontDialog fontDialog = (FontDialog)form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                fontDialog.Font = new Font(family, 14);
+                ((Button)form.AcceptButton).PerformClick();
+            };
+            try
+            {
+                timer.Start();
+                new WindLDR.DialogManager.dialogManager().ShowLadderFont(new Ladder());
+                timer.Dispose();
+                Assert.Equal(family, WindLDROptionsData.LadderPreferences.RungFont.FontFamily.Name);
+
+                // The next start reads the ladder font from [Font] of WINDLDR.ini.
+                INIFile ini = INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath);
+                Assert.Equal(family, ini.ReadValue("Font", "FaceName", string.Empty));
+                Assert.Equal(14, ini.ReadValue("Font", "Height", 0));
+            }
+            finally
+            {
+                WindLDROptionsData.LadderPreferences.RungFont = before;
+                new LadderSerialiser().WriteRungParamters();
             }
         }
     }

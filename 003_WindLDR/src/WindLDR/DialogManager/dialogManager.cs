@@ -156,10 +156,20 @@ namespace WindLDR.DialogManager
             ShowOptions(selectCustomizeTab ? CustomizeTab : GeneralTab, ladder, invoker);
         }
 
+        /// <summary>
+        /// The ladder font, chosen in the font dialog, kept with the ladder preferences in
+        /// WINDLDR.ini ([Font]) and read again at the next start.
+        /// </summary>
         public void ShowLadderFont(ILadder ladder)
         {
-            // The ladder font is set on the ladder preferences page of the options dialog.
-            ShowOptions(LadderPreferencesTab, ladder, TALVINIAApplications.WindLDR);
+            using (FontDialog dialog = new FontDialog { Font = WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont })
+            {
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    WindLDR.Globals.WindLDROptions.WindLDROptionsData.LadderPreferences.RungFont = dialog.Font;
+                    new WindLDR.Serialization.LadderSerialiser().WriteRungParamters();
+                }
+            }
         }
 
         /// <summary>
