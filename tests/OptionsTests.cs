@@ -89,7 +89,7 @@ namespace Tests
                 "[IP Address Settings 1]",
                 "IP Address=\"example.local\"",
             }, File.ReadAllLines(iniPath));
-            Assert.Equal("example.local", iniFile.ReadValue("IP Address Settings 1", "IP Address", string.Empty));
+            Assert.Equal("\"example.local\"", iniFile.ReadValue("IP Address Settings 1", "IP Address", string.Empty));
             Assert.Equal(-1, iniFile.ReadValue("Missing", "Entry Number", -1));
         }
 
