@@ -96,12 +96,30 @@ namespace Tests
             Assert.Equal(new[] { "-10 to +10V DC", "Optional range", "100", "500" }, shown.Select(Convert.ToString));
         }
 
+        /// <summary>Clicks the button of an open box or file dialog whose text starts with one of <paramref name="texts"/>.</summary>
+        private static bool ClickButton(Form form, params string[] texts)
+        {
+            Button button = AllControls(form).OfType<Button>().FirstOrDefault(b => texts.Any(t => b.Text.Replace("&", string.Empty).StartsWith(t, StringComparison.OrdinalIgnoreCase)));
+            button?.PerformClick();
+            return button != null;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in AllControls(child)) yield return grandChild;
+            }
+        }
+
         [Fact]
         public void ARemoteIOSlaveFileTheDialogSavedOpensWithItsSettings()
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
-            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            // The project is an FC6A; the remote I/O slave is an FT1A.
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             string folder = Path.Combine(Path.GetTempPath(), "SettingsR3Tests" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "slave.frs");
@@ -118,17 +136,29 @@ namespace Tests
                 typeof(RemoteIOSlaveConfiguration).GetMethod("CodeFileGenerationByRemoteIOSlave", flags).Invoke(dialog, new object[] { file, saved, new SymbolTable(0), type });
                 port.Value = 0;
 
-                // Open reads it as it does after its file dialog: the settings after the
-                // 48-byte program header.
-                byte[] written = File.ReadAllBytes(file);
-                byte[] settings = saved.GetPlc().GetFunctionAreaSettings().GetFunctionAreaByteArray();
-                Assert.Equal(settings, written.Skip(48).Take(settings.Length));
-                DataBuffer buffer = new DataBuffer();
-                buffer.Add(written);
-                Ladder opened = new Ladder();
-                Assert.True(new LadderSerialiser().ReadCodeFile(buffer, new SymbolTable(0), opened, folder));
-                object fas = typeof(RemoteIOSlaveConfiguration).GetMethod("SelectPLCType", flags).Invoke(dialog, new object[] { opened });
-                Assert.True((bool)typeof(RemoteIOSlaveConfiguration).GetMethod("FasToRemoteIoSlaveConnectionSetting", flags).Invoke(dialog, new object[] { fas, file }));
+                // Open: Yes to its question, the file named in its file dialog; no error box.
+                string[] seen = { null };
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != dialog);
+                    if (box == null) return;
+                    ComboBox name = AllControls(box).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                    if (name != null)
+                    {
+                        name.Text = file;
+                        ClickButton(box, "Open");
+                    }
+                    else if (!ClickButton(box, "Yes"))
+                    {
+                        seen[0] = string.Join(" ", AllControls(box).Select(c => c.Text));
+                        ClickButton(box, "OK");
+                    }
+                };
+                timer.Start();
+                typeof(RemoteIOSlaveConfiguration).GetMethod("btnOpen_Click", flags).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                timer.Dispose();
+                Assert.Null(seen[0]);
                 Assert.Equal(503, port.Value);
             }
         }

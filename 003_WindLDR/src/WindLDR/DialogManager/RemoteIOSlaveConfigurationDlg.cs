@@ -195,6 +195,9 @@ namespace WindLDR.DialogManager
 
                             dataBufferRemoteIOSlave.Add(codeFileData.ToArray());
                             var ladderRemoteIOSlave = new Ladder();
+                            // The file is read as the remote I/O slave's controller wrote it (as Save
+                            // sets it), not as the project's.
+                            SetCurrentLocalPLC(ladderRemoteIOSlave);
                             var symbolTable = new SymbolTable(0);
 
                             if (new LadderSerialiser().ReadCodeFile(dataBufferRemoteIOSlave, symbolTable, ladderRemoteIOSlave, new[] { Path.GetDirectoryName(io.Name) }))
