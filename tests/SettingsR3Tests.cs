@@ -220,6 +220,9 @@ namespace Tests
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             Font before = WindLDROptionsData.LadderPreferences.RungFont;
+            // The user's WINDLDR.ini is put back as it was afterwards.
+            string iniPath = LadderSerialiser.INIFilePath;
+            byte[] iniBefore = File.Exists(iniPath) ? File.ReadAllBytes(iniPath) : null;
             string family = FontFamily.GenericSerif.Name == before.FontFamily.Name ? FontFamily.GenericSansSerif.Name : FontFamily.GenericSerif.Name;
             Timer timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
@@ -244,14 +247,15 @@ namespace Tests
                 Assert.Equal(family, WindLDROptionsData.LadderPreferences.RungFont.FontFamily.Name);
 
                 // The next start reads the ladder font from [Font] of WINDLDR.ini.
-                INIFile ini = INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath);
+                INIFile ini = INICollection.Instance.GetINIFile(iniPath);
                 Assert.Equal(family, ini.ReadValue("Font", "FaceName", string.Empty));
                 Assert.Equal(14, ini.ReadValue("Font", "Height", 0));
             }
             finally
             {
                 WindLDROptionsData.LadderPreferences.RungFont = before;
-                new LadderSerialiser().WriteRungParamters();
+                if (iniBefore != null) File.WriteAllBytes(iniPath, iniBefore); else File.Delete(iniPath);
+                INICollection.Instance.RemoveINIFile(iniPath);
             }
         }
     }
