@@ -633,7 +633,11 @@ namespace WindLDR.DataClasses.PLCs
         public virtual int GetInstructionIDFromMnemonic(CommonInterfaces.LadderCompiler.IMnemonic a_Mnemonic)
         {
             InstructionInfo info = GetInstructionInfo(a_Mnemonic);
-            // An instruction that is not in the loaded list maps to ID 0.
+            // A data instruction written with its data type (MOV(W), CMP>=(D)) has the ID of its
+            // plain name in the list. An instruction that is not in the loaded list maps to ID 0.
+            int typeIndex = a_Mnemonic.MnemonicCommand == null ? -1 : a_Mnemonic.MnemonicCommand.IndexOf('(');
+            if (info == null && typeIndex > 0)
+                info = m_lstInstructionsInfo.Find(item => item.OperatorName == a_Mnemonic.MnemonicCommand.Substring(0, typeIndex));
             if (info != null)
                 return info.OperatorID;
             else
