@@ -64,6 +64,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// A MOV set to Double (D), converted as MOV(D), moves 3000000000 into D10/D11 as an
+        /// unsigned double word: 45776 (0xB2D0) and 24064 (0x5E00).
+        /// </summary>
+        [Fact]
+        public void ADoubleMoveKeepsAValueAboveTheSignedRange()
+        {
+            var (ladder, table, _) = Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "MOV ", "3000000000", "D0010");
+            ladder.GetRung(0).RungElementList.Single(e => e.GetDataTypeSymbol() != string.Empty).DataType = EnumDataTypes.Double;
+            ladder.GetRung(0).IsModified = true;
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+            var (manager, simPLC) = Download(ladder);
+
+            manager.WriteOneBitOperand(new MonitorOperand("I0000"), true);
+            simPLC.RunProcess();
+
+            Assert.Equal(45776, (int)manager.ReadWordOperand(new MonitorOperand("D0010")));
+            Assert.Equal(24064, (int)manager.ReadWordOperand(new MonitorOperand("D0011")));
+        }
+
+        /// <summary>
         /// An FC5A-C16R2 and an FT1A-24 ladder of LOD I0 / OUT Q0 download into the simulator
         /// (their instruction lists name LOD and OUT), and Q0 follows I0.
         /// </summary>

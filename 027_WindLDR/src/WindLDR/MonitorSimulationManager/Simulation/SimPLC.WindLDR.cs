@@ -355,9 +355,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             else if (mnemonicCommand.IndexOf("(I)") >= 0)
                 dataType = EnumDataTypes.Integer;
             else if (mnemonicCommand.IndexOf("(D)") >= 0)
-                dataType = EnumDataTypes.Long;
-            else if (mnemonicCommand.IndexOf("(L)") >= 0)
                 dataType = EnumDataTypes.Double;
+            else if (mnemonicCommand.IndexOf("(L)") >= 0)
+                dataType = EnumDataTypes.Long;
             else if (mnemonicCommand.IndexOf("(F)") >= 0)
                 dataType = EnumDataTypes.Float;
             return dataType;
@@ -375,10 +375,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Integer;
                     break;
                 case 'D':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Long;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Double;
                     break;
                 case 'L':
-                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Double;
+                    enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Long;
                     break;
                 case 'F':
                     enumDataType = WindLDR.Globals.Enums.EnumDataTypes.Float;
