@@ -207,11 +207,14 @@ namespace Tests
             SymbolTable table = new SymbolTable(-1);
             table.Add("Pump", "main pump", "M0010");
             table.Add("Level", "tank level", "D0020");
+            ladder.FileName = Path.Combine(Path.GetTempPath(), "Pump.pjw");
             using (CommentDownloadDialog dialog = new CommentDownloadDialog(ladder, table))
             {
                 dialog.Show();
                 DataGridView kinds = dialog.Controls.OfType<DataGridView>().First();
                 Assert.Contains(kinds.Rows.Cast<DataGridViewRow>(), row => Convert.ToInt32(row.Cells[2].Value) > 0);
+                // Each row shows its own kind's size: the source file name is "Pump" and its 2-byte length.
+                Assert.Equal(6, kinds.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[1].Value == "Source File Name").Cells[2].Value);
             }
         }
 

@@ -9,6 +9,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.ResourceManagement;
+using CommentSettings = WindLDR.DataClasses.CommentSettings;
 
 namespace WindLDR.DialogManager
 {
