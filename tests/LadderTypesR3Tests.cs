@@ -29,11 +29,6 @@ namespace Tests
     /// </summary>
     public class LadderTypesR3Tests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-        }
-
         private static Point Cell(IRung rung, int column)
         {
             LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
@@ -71,7 +66,7 @@ namespace Tests
             string shown = null;
             PlcselTests.Run(() => new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref dataType, null, null), dialog =>
             {
-                shown = Field<ComboBox>(dialog, "m_cmbDataType").Text;
+                shown = CommandsTests.Field<ComboBox>(dialog, "m_cmbDataType").Text;
                 dialog.GetType().GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
             });
             Assert.Equal("Long (L)", shown);
@@ -125,9 +120,9 @@ namespace Tests
                 using (MainForm form = new MainForm())
                 {
                     typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                    Ladder ladder = Field<Ladder>(form, "ladder");
-                    SymbolTable symbolTable = Field<SymbolTable>(form, "symbolTable");
-                    ScreenManager screenManager = Field<ScreenManager>(form, "screenManager");
+                    Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                    SymbolTable symbolTable = CommandsTests.Field<SymbolTable>(form, "symbolTable");
+                    ScreenManager screenManager = CommandsTests.Field<ScreenManager>(form, "screenManager");
                     screenManager.AddRungElement(Constant.MainProgramID, Cell(ladder.GetRung(0), 0), CoilType.NORMALLY_OPEN_COIL,
                         new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd("M5000")) }, EnumDataTypes.NOTINITIALIZED, false);
                     screenManager.AddRungElement(Constant.MainProgramID, Cell(ladder.GetRung(0), 1), EnumCoilTypes.DIFF_PLAINCOIL,
