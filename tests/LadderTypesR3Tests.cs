@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using WindLDR;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DialogManager;
@@ -17,6 +19,7 @@ using WindLDR.Globals.Functions;
 using WindLDR.Globals.Structures;
 using WindLDR.Globals.WindLDROptions;
 using WindLDR.ScreenEntityManager;
+using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -155,6 +158,74 @@ namespace Tests
             Assert.Equal(EnumPLCTypes.FC5A_C24R2, GlobalFunctions.PLCType);
             Assert.DoesNotContain("M5000", beforeChange);
             Assert.Contains("M5000", afterChange);
+        }
+
+        /// <summary> Places LOD M0 and a MOV D10 to D20 of the given data type on the first rung, as the editor does. </summary>
+        private static Ladder MoveRung(EnumDataTypes dataType, out SymbolTable symbolTable)
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            symbolTable = new SymbolTable(-1);
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(symbolTable);
+            ScreenManager screenManager = new ScreenManager(symbolTable, provider);
+            screenManager.AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
+            screenManager.AddRungElement(Constant.MainProgramID, Cell(ladder.GetRung(0), 0), CoilType.NORMALLY_OPEN_COIL,
+                new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd("M0000")) }, EnumDataTypes.NOTINITIALIZED, false);
+            screenManager.AddRungElement(Constant.MainProgramID, Cell(ladder.GetRung(0), 1), GlobalFunctions.GetCoilTypeFromCursorID(CursorTypes.MOV),
+                new List<OperandStruct> { new OperandStruct(),
+                    new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, symbolTable.CheckAndAdd("D0010")),
+                    new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, symbolTable.CheckAndAdd("D0020")) }, dataType, false);
+            return ladder;
+        }
+
+        private static string[] Commands(IRung rung)
+        {
+            IMnemonicList mnemonics = rung.GetMnemonicList();
+            return Enumerable.Range(0, mnemonics.GetMnemonicCount()).Select(i => mnemonics.GetMnemonic(i).MnemonicCommand).ToArray();
+        }
+
+        /// <summary>
+        /// A MOV set to Word, saved with the project and opened again, is still MOV(W).
+        /// </summary>
+        [Fact]
+        public void AMoveOfTypeWordKeepsItsTypeThroughSaveAndOpen()
+        {
+            SymbolTable symbolTable;
+            Ladder ladder = MoveRung(EnumDataTypes.Word, out symbolTable);
+            string root = Path.Combine(Path.GetTempPath(), "LadderTypesR3Tests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "work"));
+            Directory.CreateDirectory(Path.Combine(root, "opened"));
+            Assert.True(new LadderSerialiser().SaveProject("word", root, Path.Combine(root, "work"), ladder, symbolTable, null, false, false, null));
+
+            Ladder opened = new Ladder();
+            ISymbolTable table = new SymbolTable(-1);
+            Assert.True(new LadderSerialiser().OpenProject(Path.Combine(root, "word.pjw"), default(TALVINIAApplications), Path.Combine(root, "opened"), ref table, opened, false, null));
+
+            IRungElement move = opened.GetRung(0).RungElementList.Cast<IRungElement>().Single(element => element.GetMnemonicSymbol() == "MOV");
+            Assert.Equal("(W)", move.GetDataTypeSymbol());
+        }
+
+        /// <summary>
+        /// A rung with MOV(D), converted to mnemonics and read back into a rung (as an upload is),
+        /// converts to MOV(D) again.
+        /// </summary>
+        [Fact]
+        public void AMoveOfTypeDoubleComesBackFromItsMnemonicsAsDouble()
+        {
+            SymbolTable symbolTable;
+            Ladder ladder = MoveRung(EnumDataTypes.Double, out symbolTable);
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
+            Assert.Contains("MOV(D)", Commands(ladder.GetRung(0)));
+            ladder.MainProgram.MnemonicList = ladder.GetRung(0).GetMnemonicList();
+
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbolTable), Messages());
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
+            Assert.Contains("MOV(D)", Commands(ladder.GetRung(0)));
         }
     }
 }

@@ -48,9 +48,9 @@ namespace WindLDR.LadderCompiler
             else if(strDataType.Equals("(I)"))
                 dataType = Globals.Enums.EnumDataTypes.Integer;
             else if(strDataType.Equals("(D)"))
-                dataType = Globals.Enums.EnumDataTypes.Long;
+                dataType = Globals.Enums.EnumDataTypes.Double;
             else if(strDataType.Equals("(L)"))
-                dataType = Globals.Enums.EnumDataTypes.LINT;
+                dataType = Globals.Enums.EnumDataTypes.Long;
             else if(strDataType.Equals("(F)"))
                 dataType = Globals.Enums.EnumDataTypes.Float;
             else 

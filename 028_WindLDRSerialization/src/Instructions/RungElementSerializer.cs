@@ -94,6 +94,8 @@ namespace WindLDR.Serialization.Instructions
                     return EnumDataTypes.Double;
                 case 6:
                     return EnumDataTypes.String;
+                case 7:
+                    return EnumDataTypes.Word;
                 default:
                     return EnumDataTypes.Bit;
             }
@@ -205,6 +207,8 @@ namespace WindLDR.Serialization.Instructions
                     return (byte)5;
                 case EnumDataTypes.String:
                     return (byte)6;
+                case EnumDataTypes.Word:
+                    return (byte)7;
                 default:
                     return (byte)0;
             }
