@@ -78,7 +78,7 @@ namespace DevComponents.DotNetBar
                 foreach (BaseItem item in SubItems)
                 {
                     BaseItem sub = item;
-                    menu.Items.Add(new ToolStripMenuItem(sub.Text, null, (s, a) => sub.RaiseClick()) { Enabled = sub.Enabled, Visible = sub.Visible });
+                    menu.Items.Add(sub.MenuItem = new ToolStripMenuItem(sub.Text, null, (s, a) => sub.RaiseClick()) { Enabled = sub.Enabled, Visible = sub.Visible });
                 }
                 menu.Show(this, new Point(0, Height));
             }

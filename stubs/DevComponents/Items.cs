@@ -73,6 +73,7 @@ namespace DevComponents.DotNetBar
         private bool visible = true, enabled = true;
         private Control view;
         internal BaseItemControl Host;
+        internal ToolStripMenuItem MenuItem;
 
         public BaseItem() { SubItems = new SubItemsCollection(this); }
         public BaseItem(string name) : this() { Name = name; }
@@ -111,7 +112,7 @@ namespace DevComponents.DotNetBar
         public bool Enabled
         {
             get => enabled;
-            set { enabled = value; if (view != null) view.Enabled = value; }
+            set { enabled = value; if (view != null) view.Enabled = value; if (MenuItem != null) MenuItem.Enabled = value; }
         }
 
         public string Tooltip
