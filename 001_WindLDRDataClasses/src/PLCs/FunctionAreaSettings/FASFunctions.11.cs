@@ -77,25 +77,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             ushort firstOperand, lastOperand;
             firstOperand = fasFC6ABrickOld.InternalRelayFirstOperand;
             lastOperand = fasFC6ABrickOld.InternalRelayLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.MR);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.InternalRelay);
             fasFC6ABookNew.InternalRelayFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab -Internal Relay
             fasFC6ABookNew.InternalRelayLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab -Internal Relay
 
             firstOperand = fasFC6ABrickOld.ShiftRegisterFirstOperand;
             lastOperand = fasFC6ABrickOld.ShiftRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.SRr);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.ShiftRegister);
             fasFC6ABookNew.ShiftRegisterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab - Shift Register
             fasFC6ABookNew.ShiftRegisterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                  //Capacity tab - Shift Register
 
             firstOperand = fasFC6ABrickOld.DataRegisterFirstOperand;
             lastOperand = fasFC6ABrickOld.DataRegisterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.DRr);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.DataRegister);
             fasFC6ABookNew.DataRegisterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                   //Capacity tab - Data Register
             fasFC6ABookNew.DataRegisterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                   //Capacity tab - Data Register
 
             firstOperand = fasFC6ABrickOld.CounterFirstOperand;
             lastOperand = fasFC6ABrickOld.CounterLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.Cr);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.Counter);
             fasFC6ABookNew.CounterFirstOperand = ConvertAddress16to32(firstOperand, "", EnumOperandTypes.InternalRelay);                      //Capacity tab - Counter
             fasFC6ABookNew.CounterLastOperand = ConvertAddress16to32(lastOperand, "", EnumOperandTypes.InternalRelay);                      //Capacity tab - Counter
 

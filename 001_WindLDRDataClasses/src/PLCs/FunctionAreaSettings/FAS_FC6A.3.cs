@@ -107,11 +107,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Reads the input filters, the special input groups, the stop and reset inputs (0xFF:
-        /// not used) and the run/stop choices from the settings bytes, as the book models read
-        /// them, so that the dialog, the run/stop control and the simulator see the settings; also
-        /// the ports' communication parameters and the three cartridge slots (16 bytes each, as
-        /// WriteFC6AAnalogCartridgeToFASData writes them), which the program conversion checks.
+        /// Reads the input filters, the special input groups, the stop and reset inputs (0xFF: not used), the run/stop
+        /// choices, the timer interrupt and the analog inputs from the settings bytes, as the book models read them, so
+        /// that the dialog, the run/stop control and the simulator see the settings; also the ports' communication
+        /// parameters and the three cartridge slots (16 bytes each, as WriteFC6AAnalogCartridgeToFASData writes them),
+        /// which the program conversion checks.
         /// </summary>
         public override void FASToDataMembers()
         {
@@ -136,6 +136,21 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 InputFilters[ix] = ReadByteFromArray(arrFunctionAreaSettings, _addrInputFilters + ix, InputFilters[ix]);
             }
             FASToDataMembersForSpecialInput();
+            TimerInterruptIntervals[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrTimerInterruptInterval, TimerInterruptIntervals[0]);
+            TimerInterruptIntervals[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrTimerInterruptInterval + 1, TimerInterruptIntervals[1]);
+            // The analog inputs: filter, type and two-byte min/max values, one byte at a time.
+            filterForAI0 = ReadByteFromArray(arrFunctionAreaSettings, _addrFilterForAI0, filterForAI0);
+            filterForAI1 = ReadByteFromArray(arrFunctionAreaSettings, _addrFilterForAI1, filterForAI1);
+            typeForAI0 = ReadByteFromArray(arrFunctionAreaSettings, _addrTypeForAI0, typeForAI0);
+            typeForAI1 = ReadByteFromArray(arrFunctionAreaSettings, _addrTypeForAI1, typeForAI1);
+            MinForAI0[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI0, MinForAI0[0]);
+            MinForAI0[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI0 + 1, MinForAI0[1]);
+            MaxForAI0[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI0, MaxForAI0[0]);
+            MaxForAI0[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI0 + 1, MaxForAI0[1]);
+            MinForAI1[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI1, MinForAI1[0]);
+            MinForAI1[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI1 + 1, MinForAI1[1]);
+            MaxForAI1[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI1, MaxForAI1[0]);
+            MaxForAI1[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI1 + 1, MaxForAI1[1]);
         }
 
         protected void FASToDataMembersForSpecialInput()
@@ -149,8 +164,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
 
         /// <summary>
-        /// Writes the input filters, the special input groups, the stop and reset inputs and the
-        /// run/stop choices back into the settings bytes that FASToDataMembers reads (the book
+        /// Writes the input filters, the special input groups, the stop and reset inputs, the run/stop choices, the
+        /// timer interrupt and the analog inputs back into the settings bytes that FASToDataMembers reads (the book
         /// models write theirs through here too).
         /// </summary>
         public override void DataMembersToFAS()
@@ -171,6 +186,22 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             WriteToArray(this.arrFunctionAreaSettings, this._addrResetInput, ResetInput, 1);
             WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopMemBackup, RunStopSelectionAtError, 1);
             WriteToArray(this.arrFunctionAreaSettings, this._addrRunStopPowerUp, RunStopSelectionAtPowerUp, 1);
+
+            WriteToArray(this.arrFunctionAreaSettings, this._addrTimerInterruptInterval, this.TimerInterruptIntervals[0], 1);
+            WriteToArray(this.arrFunctionAreaSettings, this._addrTimerInterruptInterval + 1, this.TimerInterruptIntervals[1], 1);
+            // The analog inputs: filter, type and two-byte min/max values, one byte at a time.
+            WriteToArray(this.arrFunctionAreaSettings, _addrFilterForAI0, this.filterForAI0, 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrFilterForAI1, this.filterForAI1, 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrTypeForAI0, this.typeForAI0, 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrTypeForAI1, this.typeForAI1, 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI0, this.MinForAI0[0], 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI0 + 1, this.MinForAI0[1], 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI0, this.MaxForAI0[0], 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI0 + 1, this.MaxForAI0[1], 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI1, this.MinForAI1[0], 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI1 + 1, this.MinForAI1[1], 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI1, this.MaxForAI1[0], 1);
+            WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI1 + 1, this.MaxForAI1[1], 1);
         }
         #endregion
         #region CheckFWVersion

@@ -23,8 +23,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             #region FAS-Inputs
 
             #region FAS-Inputs-Timer
-            WriteToArray(this.arrFunctionAreaSettings, this._addrTimerInterruptInterval, this.TimerInterruptIntervals[0], 1);
-            WriteToArray(this.arrFunctionAreaSettings, this._addrTimerInterruptInterval + 1, this.TimerInterruptIntervals[1], 1);
 
             // Data log and trace settings are written only for the standard variant.
             if (GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType))
@@ -45,25 +43,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             #endregion
 
-            #region FAS-General-InputAI
-            // The analog input filter, type and two-byte min/max values are written one byte at a
-            // time for the FC6A Book types.
-            if (GlobalFunctions.IsFC6ABook(GlobalFunctions.PLCType))
-            {
-                WriteToArray(this.arrFunctionAreaSettings, _addrFilterForAI0, this.filterForAI0, 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrFilterForAI1, this.filterForAI1, 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrTypeForAI0, this.typeForAI0, 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrTypeForAI1, this.typeForAI1, 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI0, this.MinForAI0[0], 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI0 + 1, this.MinForAI0[1], 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI0, this.MaxForAI0[0], 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI0 + 1, this.MaxForAI0[1], 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI1, this.MinForAI1[0], 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMinForAI1 + 1, this.MinForAI1[1], 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI1, this.MaxForAI1[0], 1);
-                WriteToArray(this.arrFunctionAreaSettings, _addrMaxForAI1 + 1, this.MaxForAI1[1], 1);
-            }
-            #endregion
             #endregion
 
             #region FAS-Ethernet
@@ -138,7 +117,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             #region FAS-General
 
-            // The input filters, special inputs, stop/reset inputs and run/stop choices.
+            // The input filters, special inputs, stop/reset inputs, run/stop choices, timer interrupt and analog inputs.
             base.DataMembersToFAS();
 
             // Two flags fold into one byte: Enable/Stop gives 1, Disable/Run gives 2, Disable/Stop

@@ -135,37 +135,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             SpecifyTimeZone = (arrFunctionAreaSettings[_addrTimeZone] & 0x01) != 0;
             TimeZone = (sbyte)arrFunctionAreaSettings[_addrTimeZone + 1];
 
-            #region Timer Interrupt
-
-            TimerInterruptIntervals[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrTimerInterruptInterval, TimerInterruptIntervals[0]);
-            TimerInterruptIntervals[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrTimerInterruptInterval + 1, TimerInterruptIntervals[1]);
-
-            #endregion
-
-
-            #region FC6A BOOK
-            // The analog input filter, type and range bytes exist only for the Book type. Each min
-            // and max value is two bytes, copied one byte at a time.
-            if (GlobalFunctions.IsFC6ABook(GlobalFunctions.PLCType))
-            {
-                filterForAI0 = ReadByteFromArray(arrFunctionAreaSettings, _addrFilterForAI0, filterForAI0);
-                filterForAI1 = ReadByteFromArray(arrFunctionAreaSettings, _addrFilterForAI1, filterForAI1);
-                typeForAI0 = ReadByteFromArray(arrFunctionAreaSettings, _addrTypeForAI0, typeForAI0);
-                typeForAI1 = ReadByteFromArray(arrFunctionAreaSettings, _addrTypeForAI1, typeForAI1);
-
-                MinForAI0[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI0, MinForAI0[0]);
-                MinForAI0[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI0 + 1, MinForAI0[1]);
-                MaxForAI0[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI0, MaxForAI0[0]);
-                MaxForAI0[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI0 + 1, MaxForAI0[1]);
-
-                MinForAI1[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI1, MinForAI1[0]);
-                MinForAI1[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMinForAI1 + 1, MinForAI1[1]);
-                MaxForAI1[0] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI1, MaxForAI1[0]);
-                MaxForAI1[1] = ReadByteFromArray(arrFunctionAreaSettings, _addrMaxForAI1 + 1, MaxForAI1[1]);
-            }
-
-            #endregion
-
             #region FC6A STANDARD
 
             if (GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType))
