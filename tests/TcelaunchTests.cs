@@ -54,6 +54,8 @@ namespace Tests
                     Assert.True(send(MessageIDs.WM_SAVE_PROJECT, new IComData()));
 
                     Assert.Contains("<Device Name=\"D0005\" Tag=\"Speed\" Com=\"fan\">", File.ReadAllText(tagFile));
+                    // A living starter answers the launcher's WM_CLOSE_TCE; WM_SHUTDOWN ends the launcher all the same.
+                    starter.SubscribeMsg(MessageIDs.WM_CLOSE_TCE, (ref IComSerialize data, ref IComSerialize tag) => true, typeof(IComString));
                     Assert.True(send(MessageIDs.WM_SHUTDOWN, new IComData()));
                     Assert.True(launcher.WaitForExit(30000));
                 }

@@ -1129,8 +1129,8 @@ namespace TCELauncher
         private void TCELaunchPad_FormClosing(object sender, FormClosingEventArgs e)
         {
             // WM_CLOSE_TCE is sent with a timeout. An answer means the parent is alive, so closing
-            // turns into hiding. No answer lets the close go ahead and end the process.
-            if (this.IsParentApplicationAlive())
+            // turns into hiding. No answer, or the shutdown the parent asked for, lets the close go ahead and end the process.
+            if (!this.isShutDown && this.IsParentApplicationAlive())
             {
                 // Hide this Form
                 e.Cancel = true;
