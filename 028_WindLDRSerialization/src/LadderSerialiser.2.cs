@@ -856,12 +856,15 @@ namespace WindLDR.Serialization
         {
             List<string> names = new List<string>();
             ISymbolTable symbolTable;
+            EnumPLCTypes plcType = GlobalFunctions.PLCType;
             ILadder project = ReadProjectForImport(projectName, tempSavePath, out symbolTable);
             foreach (ISubroutine subroutine in project.Subroutines)
             {
                 WriteSubroutineFile(Path.Combine(tempSavePath, subroutine.Name + SubroutineFileExtension), subroutine, symbolTable);
                 names.Add(subroutine.Name);
             }
+            // Reading the other project made its type the current one (for its files' headers); this project keeps its own.
+            GlobalFunctions.PLCType = plcType;
 
             return names;
         }
@@ -915,12 +918,15 @@ namespace WindLDR.Serialization
         {
             List<string> names = new List<string>();
             ISymbolTable symbolTable;
+            EnumPLCTypes plcType = GlobalFunctions.PLCType;
             ILadder project = ReadProjectForImport(projectName, tempSavePath, out symbolTable);
             foreach (IUserDefineMacro macro in project.UserDefineMacros)
             {
                 WriteUserDefineMacroFile(Path.Combine(tempSavePath, macro.Name + UserDefineMacroFileExtension), macro, symbolTable);
                 names.Add(macro.Name);
             }
+            // Reading the other project made its type the current one (for its files' headers); this project keeps its own.
+            GlobalFunctions.PLCType = plcType;
 
             return names;
         }
