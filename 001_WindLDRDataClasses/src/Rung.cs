@@ -157,6 +157,7 @@ namespace WindLDR.DataClasses
                 case 1260: return new PIDControl(startPosition);
                 case 1261: return new CommunicationMacro(startPosition);
                 case 1267: return new WeekTimer(startPosition);
+                case 1270: return new global::CommonClasses.DataClasses.Instructions.MacroInstructions.FT1ARAMP(startPosition);
                 case 1272: return new WordShift(startPosition);
                 case 1275: return new Encode(startPosition);
                 case 1276: return new Decode(startPosition);
@@ -833,20 +834,28 @@ namespace WindLDR.DataClasses
 
         /// <summary>
         /// Inserts a column at the column of the position; elements from there on, and those standing
-        /// at the right power rail, move right. The caller sets the rung's new number of columns.
+        /// at the right power rail, move right, and a horizontal line fills each cell they leave where
+        /// a line comes in from the left. The caller sets the rung's new number of columns.
         /// </summary>
         public void AddLadderColumn(Point currentStartPostion)
         {
+            List<Point> leftCells = new List<Point>();
             foreach (IRungElement element in this.rungElementList)
             {
                 if (element.StartPosition.X >= currentStartPostion.X || (element.ShouldPlaceNextToRPR() && element.EndPosition.X >= this.rungSize.Width))
                 {
+                    leftCells.AddRange(Enumerable.Range(element.StartPosition.Y, Math.Max(0, element.EndPosition.Y - element.StartPosition.Y) + 1).Select(y => new Point(element.StartPosition.X, y)));
                     element.StartPosition = new Point(element.StartPosition.X + 1, element.StartPosition.Y);
                 }
                 else if (element.EndPosition.X > currentStartPostion.X)
                 {
                     element.EndPosition = new Point(element.EndPosition.X + 1, element.EndPosition.Y);
                 }
+            }
+            // A line joined at a cell that an element moved out of goes on through it.
+            foreach (Point cell in leftCells.Distinct().Where(p => (p.X == 0 || this.FindNonVerticalLineEndingAt(p) >= 0) && this.FindNonVerticalLineStartingAt(p) < 0).ToList())
+            {
+                this.AddRungElement(new HorizontalLine(cell));
             }
             this.IsModified = true;
         }
