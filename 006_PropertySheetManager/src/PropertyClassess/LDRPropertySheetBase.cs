@@ -158,8 +158,10 @@ namespace PropertySheetManager.PropertyClassess
 
             foreach (int instructionID in currentInstructions)
             {
-                // Only the first entry of the returned list is used as the display name.
+                // Only the first entry of the returned list is used as the display name; an
+                // instruction the PLC type's set leaves out (an empty list) is not offered.
                 ArrayList result = configurationManager.GetInstructionName(instructionID);
+                if (result.Count == 0) continue;
                 propertyInfo.Instrutions.Add(result[0].ToString(), GlobalFunctions.GetCoilTypeFromCursorID(instructionID));
             }
         }
