@@ -78,7 +78,7 @@ namespace Tests
         /// On a window thread: open shows a dialog (modal or not); every 300 ms the next step runs
         /// on it, and after the last step the dialog is closed.
         /// </summary>
-        private static void OnWindowThread(Action open, params Action<Form>[] steps)
+        internal static void OnWindowThread(Action open, params Action<Form>[] steps)
         {
             Exception error = null;
             System.Threading.Thread thread = new System.Threading.Thread(() =>
@@ -169,12 +169,12 @@ namespace Tests
             });
         }
 
-        private static Control Find(Form dialog, string name)
+        internal static Control Find(Form dialog, string name)
         {
             return dialog.Controls.Find(name, true)[0];
         }
 
-        private static void Click(Form dialog, string button)
+        internal static void Click(Form dialog, string button)
         {
             ((Button)Find(dialog, button)).PerformClick();
         }

@@ -22,7 +22,7 @@ namespace Tests
 {
     public class SimFbdTests
     {
-        private static IFunctionBlock AddBlock(CircuitDiagram circuit, FBType type, string address)
+        internal static IFunctionBlock AddBlock(CircuitDiagram circuit, FBType type, string address)
         {
             IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock(type, new Point(10, 40));
             block.OperandStructure = SerializationUtility.AddNewDeviceAddressToSymbolTable(circuit.SymbolTable, GlobalFunctions.IncrementOperand(address, 0));
@@ -30,7 +30,7 @@ namespace Tests
             return block;
         }
 
-        private static void Connect(CircuitDiagram circuit, IFunctionBlock from, IFunctionBlock to, int input)
+        internal static void Connect(CircuitDiagram circuit, IFunctionBlock from, IFunctionBlock to, int input)
         {
             Assert.True(circuit.AddEntity(new FBDDataClasses.Wire.Wire(from.OutputConnectors[0], to.InputConnectors[input]), EnumEntityAddAction.Add));
         }
@@ -38,7 +38,7 @@ namespace Tests
         /// <summary>
         /// A new FBD program on an FT1A-24 controller.
         /// </summary>
-        private static CircuitDiagram NewCircuit()
+        internal static CircuitDiagram NewCircuit()
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
@@ -55,7 +55,7 @@ namespace Tests
         /// Compiles the diagram (its execution order, as the conversion does), downloads it into a
         /// new simulated controller and switches that to run.
         /// </summary>
-        private static (FBDSimulationManager manager, SimPLC simPLC) Download(CircuitDiagram circuit)
+        internal static (FBDSimulationManager manager, SimPLC simPLC) Download(CircuitDiagram circuit)
         {
             circuit.FunctionBlockExecutionOrder = new FBDCompiler(circuit).Compile();
             FBDSimulationManager manager = new FBDSimulationManager(circuit, -1);
@@ -67,7 +67,7 @@ namespace Tests
             return (manager, simPLC);
         }
 
-        private static bool Read(FBDSimulationManager manager, string operand)
+        internal static bool Read(FBDSimulationManager manager, string operand)
         {
             bool value = false;
             manager.ReadOneBitOperand(new MonitorOperand(operand), ref value);

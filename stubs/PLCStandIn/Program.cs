@@ -38,6 +38,11 @@ namespace PLCStandIn
         private const string BitSpaces = "XYLOMR";
 
         /// <summary>
+        /// Timer/counter current values and presets: their words travel low byte first, as the host writes them.
+        /// </summary>
+        private const string TimerCounterSpaces = "tTcC";
+
+        /// <summary>
         /// Bit memory per operand letter, by bit index.
         /// </summary>
         private readonly Dictionary<char, Dictionary<int, bool>> bits = new Dictionary<char, Dictionary<int, bool>>();
@@ -472,7 +477,7 @@ namespace PLCStandIn
             for (int k = 0; k < count; k++)
             {
                 ushort word = GetWord(type, address + k / 2);
-                yield return (byte)(k % 2 == 0 ? word >> 8 : word & 0xFF);
+                yield return (byte)(k % 2 == (TimerCounterSpaces.IndexOf(type) >= 0 ? 1 : 0) ? word >> 8 : word & 0xFF);
             }
         }
 
@@ -494,7 +499,7 @@ namespace PLCStandIn
             {
                 int number = address + k / 2;
                 ushort word = GetWord(type, number);
-                word = k % 2 == 0 ? (ushort)((values[k] << 8) | (word & 0xFF)) : (ushort)((word & 0xFF00) | values[k]);
+                word = k % 2 == (TimerCounterSpaces.IndexOf(type) >= 0 ? 1 : 0) ? (ushort)((values[k] << 8) | (word & 0xFF)) : (ushort)((word & 0xFF00) | values[k]);
                 SetWord(type, number, word);
             }
         }

@@ -590,11 +590,11 @@ namespace WindLDR.Globals.Functions
         }
 
         /// <summary>
-        /// One or more decimal digits.
+        /// One or more decimal digits with an optional sign.
         /// </summary>
         public static bool IsDigitString(string text)
         {
-            return !string.IsNullOrEmpty(text) && integerPattern.IsMatch(text);
+            return !string.IsNullOrEmpty(text) && integerPattern.IsMatch(text[0] == '-' || text[0] == '+' ? text.Substring(1) : text);
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         case EnumDataTypes.Double: return 20;
                         default: return 0;
                     }
-                case 3: return 1;
+                case 3: return this is CompareEqual ? 1 : this.GetRawMonitorType(1, allocationNumber);
             }
 
             return 0;

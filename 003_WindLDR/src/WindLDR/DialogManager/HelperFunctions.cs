@@ -2472,11 +2472,11 @@ namespace WindLDR.DialogManager
         {
             switch (monitorType)
             {
-                case EnumMonitorDataType.DE:
-                case EnumMonitorDataType.DL:
-                case EnumMonitorDataType.DX:
-                case EnumMonitorDataType.DH:
-                case EnumMonitorDataType.CCH:
+                case EnumMonitorDataType.DECD:
+                case EnumMonitorDataType.DECL:
+                case EnumMonitorDataType.DECF:
+                case EnumMonitorDataType.HEXD:
+                case EnumMonitorDataType.ASCD:
                     return true;
 
                 default:
@@ -2492,44 +2492,44 @@ namespace WindLDR.DialogManager
 
             switch (monitorType)
             {
-                case EnumMonitorDataType.CA:
-                case EnumMonitorDataType.SD:
+                case EnumMonitorDataType.DECW:
+                case EnumMonitorDataType.BINW:
                     unitType = 14;
                     break;
 
-                case EnumMonitorDataType.B:
+                case EnumMonitorDataType.DECI:
                     unitType = 15;
                     break;
 
-                case EnumMonitorDataType.DD:
+                case EnumMonitorDataType.HEXW:
                     unitType = 18;
                     break;
 
-                case EnumMonitorDataType.DH:
+                case EnumMonitorDataType.HEXD:
                     unitType = 19;
                     break;
 
-                case EnumMonitorDataType.DE:
+                case EnumMonitorDataType.DECD:
                     unitType = 16;
                     break;
 
-                case EnumMonitorDataType.DL:
+                case EnumMonitorDataType.DECL:
                     unitType = 17;
                     break;
 
-                case EnumMonitorDataType.DX:
+                case EnumMonitorDataType.DECF:
                     unitType = 20;
                     break;
 
-                case EnumMonitorDataType.CH:
+                case EnumMonitorDataType.BIN1:
                     unitType = 1;
                     break;
 
-                case EnumMonitorDataType.CC:
+                case EnumMonitorDataType.ASCW:
                     unitType = 32;
                     break;
 
-                case EnumMonitorDataType.CCH:
+                case EnumMonitorDataType.ASCD:
                     unitType = 33;
                     break;
 

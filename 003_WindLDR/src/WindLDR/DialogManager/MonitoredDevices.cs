@@ -49,7 +49,7 @@ namespace WindLDR.DialogManager
             devices[index] = device == null ? null : new MonitorOperand(device);
             if (device != null)
             {
-                devices[index].MonitorType = devices[index].IsBitTypeOperand() ? MonitorTypes.Bit : MonitorTypes.Word;
+                devices[index].MonitorType = char.IsLower(device[0]) ? MonitorTypes.CurrentValue : devices[index].IsBitTypeOperand() ? MonitorTypes.Bit : MonitorTypes.Word;
                 manager.AddToReadMonitorList(new List<IMonitorOperand> { devices[index] }, false);
             }
             return true;

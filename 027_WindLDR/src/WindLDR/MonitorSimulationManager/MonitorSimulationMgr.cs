@@ -618,14 +618,14 @@ namespace WindLDR.MonitorSimulationManager
             if (validator.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref allocationNumber) == 1)
             {
                 EnumOperandTypes operandType = GlobalFunctions.GetTimerCounterType(GlobalFunctions.GetBaseOperand(allocationNumber));
-                if (operandType == EnumOperandTypes.OPERAND_TYPE_TIMER_CURRENT_VALUE)
+                if (operandType == EnumOperandTypes.TimerCurrent)
                 {
                     // Current-value forms are mapped back to the base timer or counter device. The
                     // first two characters of the allocation are dropped and the device prefix is
                     // put in front: lower case for a single word, upper case for a double word.
                     return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + allocationNumber.Substring(2));
                 }
-                if (operandType == EnumOperandTypes.OPERAND_TYPE_COUNTER_CURRENT_VALUE)
+                if (operandType == EnumOperandTypes.CounterCurrent)
                 {
                     return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + allocationNumber.Substring(2));
                 }
@@ -658,9 +658,9 @@ namespace WindLDR.MonitorSimulationManager
                 EnumOperandTypes operandType = GlobalFunctions.GetTimerCounterType(allocationNumber);
                 switch (operandType)
                 {
-                    case EnumOperandTypes.OPERAND_TYPE_TIMER_CURRENT_VALUE:
+                    case EnumOperandTypes.TimerCurrent:
                         return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + allocationNumber.Substring(2));
-                    case EnumOperandTypes.OPERAND_TYPE_COUNTER_CURRENT_VALUE:
+                    case EnumOperandTypes.CounterCurrent:
                         return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + allocationNumber.Substring(2));
                     case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER_CURRENT_VALUE:
                         return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + allocationNumber.Substring(2));

@@ -651,11 +651,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation {
 
         /// <summary>
         /// Skipped for FT1A_12_AC and FC4A. Otherwise the errors are cleared only when bit
-        /// USER_COM_ERR_15 of LD8005 is on. The result of ClearErrorData is dropped.
+        /// USER_COM_ERR_15 of D8005 is on. The result of ClearErrorData is dropped.
         /// </summary>
         public void ClearErrorDataWithLadder() {
             if (Enums.EnumPLCTypes.FT1A_12_AC != GlobalFunctions.PLCType && !GlobalFunctions.IsFC4A(GlobalFunctions.PLCType)) {
-                bool libEnable = ReadOneBitOperand(Enums.EnumOperandTypes.LD, 8005, USER_COM_ERR_15);
+                bool libEnable = ReadOneBitOperand(Enums.EnumOperandTypes.DataRegister, 8005, USER_COM_ERR_15);
                 if (libEnable) {
                     ClearErrorData();
                 }

@@ -290,8 +290,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         public static SimPLC GetInstance(IPlc plc)
         {
             // A new instance replaces the stored one until simulation has run once. After that,
-            // the same instance is returned and the plc argument is ignored.
-            if (instance == null || !GlobalFunctions.HasSimulationBeenRunForFirstTime)
+            // the same instance is returned while the controller is the same; another controller
+            // (File > Open, PLC Selection) gets a new instance with its own settings.
+            if (instance == null || !GlobalFunctions.HasSimulationBeenRunForFirstTime || instance.m_IPLC != plc)
             {
                 instance = new SimPLC(plc);
             }

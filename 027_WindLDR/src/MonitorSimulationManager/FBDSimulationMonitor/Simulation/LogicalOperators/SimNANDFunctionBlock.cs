@@ -16,13 +16,13 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.LogicalOperat
         }
 
         /// <summary>
-        /// Reads the inputs (an unconnected input counts as true) and writes the result to the
-        /// block's output, inverted when the output connector is inverted.
+        /// Reads the inputs (an unconnected input counts as true) and writes their AND to the
+        /// block's output, inverted there: the NAND's output connector is inverted.
         /// </summary>
         public override void Execute(SimPLC simPLC)
         {
             bool[] states = functionBlock.InputConnectors.Select(c => GetStateOfSourceConnector(simPLC, c, true)).ToArray();
-            SetOneBitValue(!states.All(s => s), simPLC, functionBlock);
+            SetOneBitValue(states.All(s => s), simPLC, functionBlock);
         }
     }
 }

@@ -16,13 +16,13 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.LogicalOperat
         }
 
         /// <summary>
-        /// Reads the inputs (an unconnected input counts as false) and writes the result to the
-        /// block's output, inverted when the output connector is inverted.
+        /// Reads the inputs (an unconnected input counts as false) and writes their OR to the
+        /// block's output, inverted there: the NOR's output connector is inverted.
         /// </summary>
         public override void Execute(SimPLC simPLC)
         {
             bool[] states = functionBlock.InputConnectors.Select(c => GetStateOfSourceConnector(simPLC, c, false)).ToArray();
-            SetOneBitValue(!states.Any(s => s), simPLC, functionBlock);
+            SetOneBitValue(states.Any(s => s), simPLC, functionBlock);
         }
     }
 }
