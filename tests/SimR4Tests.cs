@@ -121,6 +121,8 @@ namespace Tests
                             if (cell == "100" || watch.ElapsedMilliseconds > 5000)
                             {
                                 timer.Stop();
+                                // The dialog keeps its operand for the next time: back to the inputs it opens with.
+                                operand.SelectedIndex = 0;
                                 monitor.Close();
                             }
                         };
