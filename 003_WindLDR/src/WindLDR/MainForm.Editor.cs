@@ -225,9 +225,10 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// Puts the operands a property sheet hands back (one a rung element operand) into the
-        /// selected instruction; another instruction chosen in the sheet replaces it at its cell,
-        /// as an instruction dialog's result does. The sheet then shows the changed instruction.
+        /// Puts the operands and the data type a property sheet hands back (one a rung element
+        /// operand) into the selected instruction; another instruction chosen in the sheet replaces
+        /// it at its cell, as an instruction dialog's result does. The sheet then shows the changed
+        /// instruction.
         /// </summary>
         private void SetSelectedOperands(List<OperandStruct> operands, int instructionId = 0, EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED)
         {
@@ -242,6 +243,11 @@ namespace WindLDR
                 for (int i = 0; element != null && i < operands.Count && i < element.GetNoOfOperands(); i++)
                 {
                     element.SetOperand(i, operands[i]);
+                }
+                // The Data Type row's choice (W, I, D, L, F or bit); other values the sheets hand say "none chosen".
+                if (element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction advanced && DataTypeHelperFunctions.SelectDataType(dataType) != string.Empty)
+                {
+                    advanced.SetDataType(dataType);
                 }
                 screenManager.SetModifiedFlag(Constant.MainProgramID, true);
             }
