@@ -68,15 +68,15 @@ namespace Tests
             return string.Join("; ", Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i).ErrorMessage + " @" + messages.GetMessage(i).ErrorPositionOnRung));
         }
 
-        /// <summary> LOD X0 in parallel with LODN X2 (a second line joined by a vertical line), then X1 in series, and OUT Y0. </summary>
+        /// <summary> LOD I0 in parallel with LODN I2 (a second line joined by a vertical line), then I1 in series, and OUT Q0 (an FC6A has no X and Y devices). </summary>
         private void MakeSeriesParallelRung()
         {
-            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "X0000");
-            Place(1, 0, CoilType.NORMALLY_OPEN_COIL, "X0001");
-            Place(2, 0, EnumCoilTypes.DIFF_PLAINCOIL, "Y0000");
+            Place(0, 0, CoilType.NORMALLY_OPEN_COIL, "I0000");
+            Place(1, 0, CoilType.NORMALLY_OPEN_COIL, "I0001");
+            Place(2, 0, EnumCoilTypes.DIFF_PLAINCOIL, "Q0000");
             IRung rung = ladder.GetRung(0);
             NormallyClosed lower = new NormallyClosed(new Point(0, 1));
-            lower.SetOperand(0, new OperandStruct(EnumOperandFieldType.Variable, false, "X0002"));
+            lower.SetOperand(0, new OperandStruct(EnumOperandFieldType.Variable, false, "I0002"));
             rung.AddRungElement(lower);
             rung.AddRungElement(new VerticalLine(new Point(1, 0), 1));
             rung.SetLadderLines(2);
@@ -90,7 +90,7 @@ namespace Tests
             bool converted = new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true);
 
             Assert.True(converted);
-            Assert.Equal(new[] { "LOD X0000", "ORN X0002", "AND X0001", "OUT Y0000" }, Mnemonics());
+            Assert.Equal(new[] { "LOD I0000", "ORN I0002", "AND I0001", "OUT Q0000" }, Mnemonics());
         }
 
         [Fact]

@@ -1,12 +1,13 @@
 namespace WindLDR.CommonExceptions
 {
     /// <summary>
-    /// How grave a reported message is; Fatal and Error stop a conversion, the others only inform.
+    /// How grave a reported message is; Error, a message's severity when none is set, stops a
+    /// conversion, the others only inform.
     /// </summary>
     public enum Severity
     {
-        Fatal,
         Error,
+        Fatal,
         Warning,
         Information,
         Low
