@@ -3890,7 +3890,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             errorMsg.ErrorPositionOnRung = block.BlockRectangle.Location;
             errorMsg.RungElementID = (uint)block.BlockNumber;
             errorMsg.ErrorMessage = prependText;
-            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(errorMsg);
+            // ValidateFBParameters checks the connectors again: a block's error is listed once.
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(errorMsg, false);
         }
 
         /// <summary>
