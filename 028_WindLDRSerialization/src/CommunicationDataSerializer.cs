@@ -375,6 +375,7 @@ namespace WindLDR.Serialization
             string portNumberConfigName = PLCTypeDependentFunctionality.GetInstance(plcType).GetConfigurationNameOfPortNumber();
             string port = ipAddressIniFile.ReadValue("IP Address Settings " + currentRow.ToString(), portNumberConfigName, string.Empty);
             GlobalObjects.CommSettings.EthernetComm.SelectedIPAddress = ipAddress;
+            GlobalObjects.CommSettings.EthernetComm.AlwaysUseSelectedIP = ipAddressIniFile.ReadValue("Other Settings", "Always use the same IP", 0) == 1;
 
             int portValue = PLCTypeDependentFunctionality.GetInstance(plcType).GetEthernetPortSettingDefaultPortNo();
             // Port is only assigned when the stored text parses as an integer. An empty or
