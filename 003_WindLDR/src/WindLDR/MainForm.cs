@@ -427,6 +427,7 @@ namespace WindLDR
             symbolTable = projectTable;
             tagProvider = new TagProvider();
             tagProvider.AddSymbolTable(symbolTable);
+            Ladder.TagManager = tagProvider;
             GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(
                 new ArchiveManager().CreateWorkingDirectory(Path.GetTempPath()));
             GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);

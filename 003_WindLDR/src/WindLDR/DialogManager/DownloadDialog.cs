@@ -452,7 +452,7 @@ namespace WindLDR.DialogManager
                 {
                     if (GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet)
                     {
-                        downloadCautionDialog.Close();
+                        downloadCautionDialog?.Close();
                     }
 
                     if (connection != null && connection.IsPortOpen)
