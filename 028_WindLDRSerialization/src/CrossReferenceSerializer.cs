@@ -109,10 +109,11 @@ namespace WindLDR.Serialization
             {
                 for (int index = 0; index < symbolList.Count; index++)
                 {
-                    // Only devices, as the tag file and the cross reference window take them: a
-                    // constant (a timer's preset) is a symbol too, and its use is listed under the
-                    // instruction's device.
-                    if (symbolList[index].GetSymbolType() == WindLDR.Globals.Enums.EnumOperandFieldType.eDevice)
+                    // Only devices, as the cross reference window lists them: a constant (a timer's
+                    // preset) is a symbol too, and its use is listed under the instruction's device.
+                    // A device read back with a project or typed in a property sheet keeps another
+                    // symbol type, so its allocation number decides.
+                    if (symbolList[index].GetSymbolType() == WindLDR.Globals.Enums.EnumOperandFieldType.eDevice || WindLDR.Globals.Functions.GlobalFunctions.IsValidAllocationNumber(symbolList[index].GetAllocationNumber()))
                     {
                         allocationList.Add(symbolList[index].GetAllocationNumber());
                     }

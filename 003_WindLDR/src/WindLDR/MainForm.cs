@@ -633,9 +633,10 @@ namespace WindLDR
                 CRefDocument document = (CRefDocument)manager.DocMgr.Documents[ProgramFileName];
                 document.RefreshCRW(devices);
                 // The header starts on the first used device, as the editor's device would be shown
-                // (a timer's constant preset is a symbol too, but no device).
+                // (a timer's constant preset is a symbol too, but no device; a device read back with
+                // the project keeps another symbol type).
                 foreach (Device_CrossREF used in document.Devices.Values)
-                    if (used.Used > 0 && (device == null ? symbolTable.GetSymbolFromAllocationNumber(used.AllocationNo)?.GetSymbolType() == EnumOperandFieldType.eDevice : used.AllocationNo == device)) { manager.RefreshDeviceForPrgFile(new Device_CrossREF(used.AllocationNo) { DeviceType = manager.GetDeviceType(used.AllocationNo) }, ProgramFileName); break; }
+                    if (used.Used > 0 && (device == null ? symbolTable.GetSymbolFromAllocationNumber(used.AllocationNo)?.GetSymbolType() == EnumOperandFieldType.eDevice || GlobalFunctions.IsValidAllocationNumber(used.AllocationNo) : used.AllocationNo == device)) { manager.RefreshDeviceForPrgFile(new Device_CrossREF(used.AllocationNo) { DeviceType = manager.GetDeviceType(used.AllocationNo) }, ProgramFileName); break; }
                 form.ShowDialog(this);
             }
         }
