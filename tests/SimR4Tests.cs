@@ -97,50 +97,90 @@ namespace Tests
             {
                 Thread.Sleep(500);
                 simulation.WriteOperandNewValue("D0000", MonitorTypes.Word, "100", true);
-                string cell = null;
-                Exception error = null;
-                Thread thread = new Thread(() =>
-                {
-                    try
-                    {
-                        new dialogManager().ShowBatchMonitor(null, simulation);
-                        Form monitor = Application.OpenForms.Cast<Form>().Last();
-                        ComboBox operand = (ComboBox)monitor.Controls.Find("cmbOperandType", true)[0];
-                        DataGridView grid = (DataGridView)monitor.GetType().GetField("dgOperands", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(monitor);
-                        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                        Stopwatch watch = Stopwatch.StartNew();
-                        timer.Tick += (s, e) =>
-                        {
-                            if (!operand.Text.StartsWith("D"))
-                            {
-                                operand.SelectedIndex = Enumerable.Range(0, operand.Items.Count).First(i => operand.GetItemText(operand.Items[i]).StartsWith("D"));
-                                return;
-                            }
-                            int plus0 = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "+0").Index;
-                            cell = grid[plus0, 0].Value?.ToString();
-                            if (cell == "100" || watch.ElapsedMilliseconds > 5000)
-                            {
-                                timer.Stop();
-                                // The dialog keeps its operand for the next time: back to the inputs it opens with.
-                                operand.SelectedIndex = 0;
-                                monitor.Close();
-                            }
-                        };
-                        timer.Start();
-                        Application.Run(monitor);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = ex;
-                    }
-                });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.Start();
-                thread.Join();
-
-                Assert.True(error == null, error?.ToString());
-                Assert.Equal("100", cell);
+                Assert.Equal("100", BatchMonitorCell(simulation, "D", "100"));
             }, "LOD I0000", "OUT Q0000");
+        }
+
+        /// <summary>
+        /// The Batch Monitor's D grid in DEC(I) during simulation: D0 holding 65531 shows -5.
+        /// </summary>
+        [Fact]
+        public void BatchMonitorShowsASignedWordInDecimalInteger()
+        {
+            Simulate(simulation =>
+            {
+                Thread.Sleep(500);
+                simulation.WriteOperandNewValue("D0000", MonitorTypes.Word, "65531", true);
+                Assert.Equal("-5", BatchMonitorCell(simulation, "D", "-5", "DEC(I)"));
+            }, "LOD I0000", "OUT Q0000");
+        }
+
+        /// <summary>
+        /// The Batch Monitor's TP grid during simulation: T0's +0 cell shows its preset 50 (the
+        /// timer grids read presets and current values, not the timer's bit).
+        /// </summary>
+        [Fact]
+        public void BatchMonitorShowsATimersPreset()
+        {
+            Simulate(simulation => Assert.Equal("50", BatchMonitorCell(simulation, "TP", "50")), "LOD I0000", "TIM T0000", "50");
+        }
+
+        /// <summary>
+        /// Opens Online > Batch Monitor on the simulation, sets its operand to the one whose text
+        /// starts with the prefix and gives the +0 cell of the first row once it shows the
+        /// expected value (or after 5 s); with a monitor type, that one is chosen first.
+        /// </summary>
+        private static string BatchMonitorCell(LADMonitorSimulationManager simulation, string prefix, string expected, string monitorType = null)
+        {
+            string cell = null;
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    new dialogManager().ShowBatchMonitor(null, simulation);
+                    Form monitor = Application.OpenForms.Cast<Form>().Last();
+                    ComboBox operand = (ComboBox)monitor.Controls.Find("cmbOperandType", true)[0];
+                    DataGridView grid = (DataGridView)monitor.GetType().GetField("dgOperands", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(monitor);
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    Stopwatch watch = Stopwatch.StartNew();
+                    timer.Tick += (s, e) =>
+                    {
+                        if (!operand.Text.StartsWith(prefix))
+                        {
+                            operand.SelectedIndex = Enumerable.Range(0, operand.Items.Count).First(i => operand.GetItemText(operand.Items[i]).StartsWith(prefix));
+                            return;
+                        }
+                        ComboBox type = (ComboBox)monitor.Controls.Find("cmbMonitorType", true)[0];
+                        if (monitorType != null && type.Text != monitorType)
+                        {
+                            type.SelectedIndex = type.Items.IndexOf(monitorType);
+                            return;
+                        }
+                        int plus0 = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "+0").Index;
+                        cell = grid[plus0, 0].Value?.ToString();
+                        if (cell == expected || watch.ElapsedMilliseconds > 5000)
+                        {
+                            timer.Stop();
+                            // The dialog keeps its operand for the next time: back to the inputs it opens with.
+                            operand.SelectedIndex = 0;
+                            monitor.Close();
+                        }
+                    };
+                    timer.Start();
+                    Application.Run(monitor);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+
+            Assert.True(error == null, error?.ToString());
+            return cell;
         }
 
         /// <summary>

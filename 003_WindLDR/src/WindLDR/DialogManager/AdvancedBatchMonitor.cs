@@ -642,9 +642,10 @@ namespace WindLDR.DialogManager
         {
             #region Private Data Members
 
-            // The monitor type is read from the combo text. This method also refreshes
+            // The monitor type is read from the combo text, whose items are listed here in the
+            // order of EnumMonitorDataType (DECW = 0 ... BIN1 = 10). This method also refreshes
             // selectedOperandType and isBitOperand as a side effect.
-            monitorType = (EnumMonitorDataType)GlobalFunctions.GetMonitorDataTypeFromString(cmbMonitorType.Text);
+            monitorType = (EnumMonitorDataType)Array.IndexOf(new[] { decimalWord, decimalInteger, decimalDouble, decimalLong, decimalFloat, hexWord, hexDouble, binaryWord, asciiWord, asciiDouble, binaryBit }, cmbMonitorType.Text);
             GridType gtRequired = GridType.BinaryWord;
             // Comment mode always uses the two-column grid, whatever the operand or format.
             if (chkComment.Checked)
@@ -2204,8 +2205,9 @@ namespace WindLDR.DialogManager
 
             if (monitorOperand != null)
             {
-                // Bit devices are always read as single bits, whatever monitor type is chosen.
-                if (GlobalFunctions.IsBitDevice(monitorOperand.OperandString))
+                // Bit devices are always read as their row's word, whatever monitor type is chosen;
+                // the timer and counter grids read current values or presets.
+                if (GlobalFunctions.IsBitDevice(monitorOperand.OperandString) && selectedOperandType != EnumOperandTypes.Timer && selectedOperandType != EnumOperandTypes.Counter)
                 {
                     readMonitorOperand = HelperFunctions.GetOperandToMonitor(monitorOperand.OperandString, WindLDR.Globals.Constants.MonitorTypes.Word, symbolTable);
                 }
