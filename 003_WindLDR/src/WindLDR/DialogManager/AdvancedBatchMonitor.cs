@@ -642,10 +642,9 @@ namespace WindLDR.DialogManager
         {
             #region Private Data Members
 
-            // The monitor type is read from the combo text, whose items are listed here in the
-            // order of EnumMonitorDataType (DECW = 0 ... BIN1 = 10). This method also refreshes
+            // The monitor type is read from the combo text. This method also refreshes
             // selectedOperandType and isBitOperand as a side effect.
-            monitorType = (EnumMonitorDataType)Array.IndexOf(new[] { decimalWord, decimalInteger, decimalDouble, decimalLong, decimalFloat, hexWord, hexDouble, binaryWord, asciiWord, asciiDouble, binaryBit }, cmbMonitorType.Text);
+            monitorType = (EnumMonitorDataType)GlobalFunctions.GetMonitorDataTypeFromString(cmbMonitorType.Text);
             GridType gtRequired = GridType.BinaryWord;
             // Comment mode always uses the two-column grid, whatever the operand or format.
             if (chkComment.Checked)
