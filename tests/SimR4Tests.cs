@@ -126,6 +126,18 @@ namespace Tests
         }
 
         /// <summary>
+        /// TIM T0 20 and TIM T15 30 in the simulated view: the Batch Monitor's TC grid shows T0's
+        /// 20 (the monitor read a timer group for half as many timers as its items span, so the
+        /// cycle failed at T15 before the grid's timers).
+        /// </summary>
+        [Fact]
+        public void BatchMonitorShowsATimerBesideAnother()
+        {
+            Simulate(simulation => Assert.Equal("20", BatchMonitorCell(simulation, "TC", "20")),
+                "LOD I0000", "TIM T0000", "20", "LOD I0001", "TIM T0015", "30");
+        }
+
+        /// <summary>
         /// Opens Online > Batch Monitor on the simulation, sets its operand to the one whose text
         /// starts with the prefix and gives the +0 cell of the first row once it shows the
         /// expected value (or after 5 s); with a monitor type, that one is chosen first.

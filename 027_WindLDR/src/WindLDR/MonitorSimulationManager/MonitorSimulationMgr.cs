@@ -688,9 +688,14 @@ namespace WindLDR.MonitorSimulationManager
         {
             bool multiple32BitItemValuesChange = false;
             List<uint> currentValues = new List<uint>();
-            // The handler is asked for NumberOfBytes / 2 words. The values are handed back as
-            // uints, one per word.
-            int noOfWords = operandToMonitor.NumberOfBytes / 2; //TC current value is 32 bits whereas its a 16 bit operand
+            // The handler is asked for one timer or counter per allocation from the group's start
+            // to its last item (two for a 32-bit item). NumberOfBytes counts T and C as bit
+            // operands, so half of it fell short of a wide group (the Batch Monitor's grid).
+            int noOfWords = 1;
+            foreach (IItemToUpdate item in itemsToUpdate)
+            {
+                noOfWords = Math.Max(noOfWords, item.Operand.AllocationNumber - operand.AllocationNumber + (IsLongMonitorType(item.Operand.MonitorType) ? 2 : 1));
+            }
             currentValues = m_MonitorSimulationHandler.ReadTimerCounterValues((MonitorOperand)operand, noOfWords);
 
             foreach (ItemToUpdate operandItem in itemsToUpdate)
