@@ -33,7 +33,7 @@ namespace Tests
         /// Starts the simulation of the converted FC6A ladder with its view, as the main window
         /// does, runs the check and stops it.
         /// </summary>
-        private static void Simulate(Action<LADMonitorSimulationManager> check, params string[] lines)
+        internal static void Simulate(Action<LADMonitorSimulationManager> check, params string[] lines)
         {
             var (ladder, table, provider) = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, lines);
             GlobalObjects.CommSettings = new CommunicationSettings() { EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) };

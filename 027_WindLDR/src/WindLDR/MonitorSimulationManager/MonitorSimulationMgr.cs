@@ -197,6 +197,7 @@ namespace WindLDR.MonitorSimulationManager
             BuildReadMonitorList();
             UpdateSimulationSupportedFlagAll();
             Execute();
+            StartWebPageEditorListener();
             GlobalFunctions.HasSimulationBeenRunForFirstTime = true;
             return true;
         }
@@ -268,6 +269,7 @@ namespace WindLDR.MonitorSimulationManager
                 pulseMonitorReadThread.Abort();
             }
             // RunM_0064_#001 <<
+            webPageEditorListener?.Stop();
 
             ((MonitorSimulationManager.Simulation.SimulationManager)m_MonitorSimulationHandler).ToManualMode();
             return true;
@@ -3335,6 +3337,69 @@ namespace WindLDR.MonitorSimulationManager
         public byte[] GetWebPageEditorReply()
         {
             return ((MonitorSimulationManager.Simulation.SimulationManager)m_MonitorSimulationHandler).GetWebPageEditorReply();
+        }
+
+        private System.Net.Sockets.TcpListener webPageEditorListener;
+
+        /// <summary>
+        /// While the simulation runs, the web page editor's server passes each .cgi request of a
+        /// page to 127.0.0.1 at the options' simulation port as one maintenance frame (up to CR);
+        /// the simulated controller's reply is written back. A port already in use is not listened on.
+        /// </summary>
+        private void StartWebPageEditorListener()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, WindLDR.Globals.WindLDROptions.WindLDROptionsData.Instance.SimulationPortNumber);
+            try
+            {
+                listener.Start();
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return;
+            }
+            webPageEditorListener = listener;
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    System.Net.Sockets.TcpClient client;
+                    try
+                    {
+                        client = listener.AcceptTcpClient();
+                    }
+                    catch (Exception)
+                    {
+                        // The simulation stopped the listener.
+                        return;
+                    }
+                    using (client)
+                    {
+                        try
+                        {
+                            System.Net.Sockets.NetworkStream stream = client.GetStream();
+                            List<byte> frame = new List<byte>();
+                            int data;
+                            while ((data = stream.ReadByte()) >= 0)
+                            {
+                                frame.Add((byte)data);
+                                if (data == (int)CtrlChar.CR)
+                                {
+                                    break;
+                                }
+                            }
+                            PutWebPageEditorData(frame.ToArray());
+                            byte[] reply = GetWebPageEditorReply();
+                            if (reply != null)
+                            {
+                                stream.Write(reply, 0, reply.Length);
+                            }
+                        }
+                        catch (System.IO.IOException)
+                        {
+                        }
+                    }
+                }
+            }) { IsBackground = true }.Start();
         }
         #endregion Modbus TCP/IP
         #region Properties

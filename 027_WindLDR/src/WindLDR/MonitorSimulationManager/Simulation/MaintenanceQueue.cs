@@ -3,11 +3,12 @@ using System.Collections.Generic;
 namespace WindLDR.MonitorSimulationManager.Simulation
 {
     /// <summary>
-    /// Control characters that frame a maintenance-protocol request.
+    /// Control characters that frame a maintenance-protocol request: it starts with ENQ (0x05, the
+    /// only start GetReplyData answers) and ends with CR.
     /// </summary>
     public enum CtrlChar : byte
     {
-        STX = 0x02,
+        STX = 0x05,
         CR = 0x0D
     }
 
