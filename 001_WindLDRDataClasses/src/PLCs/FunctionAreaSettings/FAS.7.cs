@@ -143,7 +143,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         protected byte[] arrFunctionAreaSettings;
         protected byte[] userProgramSize;
-        protected byte[] datalinkCommunicationSettings;
+        // One byte per data link slave (31), as the settings dialogs and the conversions between families take them.
+        protected byte[] datalinkCommunicationSettings = new byte[31];
         protected byte[] analogCartridgesSettings1;
         protected byte[] analogCartridgesSettings2;
         protected byte[] analogCartridgesSettings3;

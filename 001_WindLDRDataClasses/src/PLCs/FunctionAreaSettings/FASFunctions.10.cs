@@ -158,14 +158,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			UInt16 lastOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayLastOperand, string.Empty, EnumOperandTypes.InputRelay);
 			// The first and last operands are passed by reference, so the range check can change
 			// the pair that gets stored.
-			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eRelay);
+			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.InternalRelay);
 			fasFC6ABrickNew.InternalRelayFirstOperand = firstOperand;
 			fasFC6ABrickNew.InternalRelayLastOperand = lastOperand;
 
 			// Shift register
 			firstOperand = ConvertAddress32to16(fasFC6ABookOld.ShiftRegisterFirstOperand, string.Empty, EnumOperandTypes.InputRelay);
 			lastOperand = ConvertAddress32to16(fasFC6ABookOld.ShiftRegisterLastOperand, string.Empty, EnumOperandTypes.InputRelay);
-			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eShiftRegister);
+			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.ShiftRegister);
 			fasFC6ABrickNew.ShiftRegisterFirstOperand = firstOperand;
 			fasFC6ABrickNew.ShiftRegisterLastOperand = lastOperand;
 
@@ -179,14 +179,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			// Counter
 			firstOperand = ConvertAddress32to16(fasFC6ABookOld.CounterFirstOperand, string.Empty, EnumOperandTypes.InputRelay);
 			lastOperand = ConvertAddress32to16(fasFC6ABookOld.CounterLastOperand, string.Empty, EnumOperandTypes.InputRelay);
-			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eCounter);
+			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.Counter);
 			fasFC6ABrickNew.CounterFirstOperand = firstOperand;
 			fasFC6ABrickNew.CounterLastOperand = lastOperand;
 
 			// Internal relay M10000-M17497
 			firstOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayFirstOperandM10000, string.Empty, EnumOperandTypes.InputRelay);
 			lastOperand = ConvertAddress32to16(fasFC6ABookOld.InternalRelayLastOperandM17497, string.Empty, EnumOperandTypes.InputRelay);
-			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.eRelay);
+			ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.InternalRelay);
 			fasFC6ABrickNew.InternalRelayFirstOperandM10000 = firstOperand;
 			fasFC6ABrickNew.InternalRelayLastOperandM17497 = lastOperand;
 

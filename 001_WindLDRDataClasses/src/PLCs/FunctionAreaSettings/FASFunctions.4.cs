@@ -60,7 +60,7 @@ public partial class FASFunctions
         // leaks into the next operand type.
         ushort firstRelayValue = fasFC4AOld.InternalRelayFirstOperand;
         ushort lastRelayValue = fasFC4AOld.InternalRelayLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.Relay);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.InternalRelay);
         fasFC5ABookNew.InternalRelayFirstOperand = firstRelayValue;
         fasFC5ABookNew.InternalRelayLastOperand = lastRelayValue;
 
@@ -227,7 +227,7 @@ public partial class FASFunctions
 
         ushort firstRelayValue = fasFC5ABrickOld.InternalRelayFirstOperand;
         ushort lastRelayValue = fasFC5ABrickOld.InternalRelayLastOperand;
-        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.Relay);
+        ConvertKeepClearAddress(newPLC, oldPLC, ref firstRelayValue, ref lastRelayValue, EnumOperandTypes.InternalRelay);
         fasFC5ABookNew.InternalRelayFirstOperand = firstRelayValue;
         fasFC5ABookNew.InternalRelayLastOperand = lastRelayValue;
 

@@ -43,7 +43,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // converted and stored before the next one starts.
             UInt16 firstOperand = fasFC5ABrickOld.InternalRelayFirstOperand;
             UInt16 lastOperand = fasFC5ABrickOld.InternalRelayLastOperand;
-            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.Relay);
+            ConvertKeepClearAddress(newPLC, oldPLC, ref firstOperand, ref lastOperand, EnumOperandTypes.InternalRelay);
             fasFC6ABrickNew.InternalRelayFirstOperand = firstOperand;
             fasFC6ABrickNew.InternalRelayLastOperand = lastOperand;
 

@@ -901,17 +901,17 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             Array.Clear(arrFunctionAreaSettings, _addrHSCDetailedSettingGroup1 + (i * 12), 12);
         }
 
-        /// <summary>The 20-byte auto-ping block.</summary>
+        /// <summary>The brick's 16-byte auto-ping block (its operation device, 2 bytes, at 14; the book's block is 20 bytes).</summary>
         public virtual byte[] PreserveAutoPingData()
         {
-            byte[] autoPingData = new byte[20];
+            byte[] autoPingData = new byte[16];
             Array.Copy(arrFunctionAreaSettings, startAddressOfAutoPing, autoPingData, 0, autoPingData.Length);
             return autoPingData;
         }
 
         public virtual void RestoreAutoPingData(byte[] autoPingData)
         {
-            Array.Copy(autoPingData, 0, arrFunctionAreaSettings, startAddressOfAutoPing, 20);
+            Array.Copy(autoPingData, 0, arrFunctionAreaSettings, startAddressOfAutoPing, 16);
         }
 
         /// <summary>
