@@ -19,11 +19,10 @@ namespace Tests
     public class SettingsR5Tests
     {
         /// <summary>
-        /// Configuration > PLC Selection from the first type to each following one; before each change, set
-        /// changes the project's settings. Gives the project's settings at the end and the texts of the
-        /// windows other than the change warnings.
+        /// Configuration > PLC Selection of each type in turn; after the i-th, then(form, i). Gives the project's
+        /// settings at the end, and in boxes the windows other than the PLC list and the change warnings.
         /// </summary>
-        private static FAS ChooseInTurn(List<string> boxes, Action<FAS> set, params string[] types)
+        private static FAS ChooseInTurn(List<string> boxes, Action<MainForm, int> then, params string[] types)
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
@@ -34,11 +33,11 @@ namespace Tests
             {
                 using (MainForm form = new MainForm())
                 {
-                    foreach (string type in types)
+                    for (int i = 0; i < types.Length; i++)
                     {
-                        choice = type;
+                        choice = types[i];
                         form.ExecuteCommand(MenuButtonOptions.ConfigurePLCSelection);
-                        set((FAS)CommandsTests.Field<Ladder>(form, "ladder").GetPlc().GetFunctionAreaSettings());
+                        then(form, i);
                     }
                     fas = (FAS)CommandsTests.Field<Ladder>(form, "ladder").GetPlc().GetFunctionAreaSettings();
                 }
@@ -63,14 +62,34 @@ namespace Tests
         }
 
         /// <summary>
+        /// A new FC6A-D16XXCEE project's LOD I0 / OUT Q0 are converted with the brick's 4-byte machine codes.
+        /// </summary>
+        [Fact]
+        public void TheFC6ABookConvertsLODAndOUTToMachineCode()
+        {
+            List<string> boxes = new List<string>();
+            string codes = null;
+            ChooseInTurn(boxes, (form, i) =>
+            {
+                LdrsheetsTests.Place(form, "LOD", "I0", 0);
+                LdrsheetsTests.Place(form, "OUT", "Q0", 1);
+                form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list = CommandsTests.Field<Ladder>(form, "ladder").GetRung(0).GetMnemonicList();
+                codes = string.Join(" ", Enumerable.Range(0, 2).Select(k => list.GetMnemonic(k))
+                    .Select(m => m.MnemonicCommand + ":" + m.MachineCodeBytes + ":" + m.GetMachineCode(0)));
+            }, "FC6A-D16XXCEE");
+            Assert.Equal("LOD:4:1 OUT:4:12", codes);
+        }
+
+        /// <summary>
         /// FC4A-C16R2X to FC5A-D16RX1, and FC5A-C24R2X to FC6A-D16XXCEE, show no error box.
         /// </summary>
         [Fact]
         public void PLCSelectionFromFC4AToFC5ABookAndFromFC5ABrickToFC6ABookShowsNoErrorBox()
         {
             List<string> boxes = new List<string>();
-            Assert.IsType<FAS_FC5A_Book>(ChooseInTurn(boxes, f => { }, "FC4A-C16R2X", "FC5A-D16RX1"));
-            Assert.IsType<FAS_FC6A_Book>(ChooseInTurn(boxes, f => { }, "FC5A-C24R2X", "FC6A-D16XXCEE"));
+            Assert.IsType<FAS_FC5A_Book>(ChooseInTurn(boxes, (form, i) => { }, "FC4A-C16R2X", "FC5A-D16RX1"));
+            Assert.IsType<FAS_FC6A_Book>(ChooseInTurn(boxes, (form, i) => { }, "FC5A-C24R2X", "FC6A-D16XXCEE"));
             Assert.Empty(boxes);
         }
 
@@ -81,7 +100,10 @@ namespace Tests
         public void PLCSelectionFromTheFC6ABookToTheBrickKeepsItsAnalogInputFilter()
         {
             List<string> boxes = new List<string>();
-            FAS_FC6A fas = (FAS_FC6A)ChooseInTurn(boxes, f => ((FAS_FC6A)f).FilterForAI1 = 40, "FC6A-D16XXCEE", "FC6A-C24XXXE");
+            FAS_FC6A fas = (FAS_FC6A)ChooseInTurn(boxes, (form, i) =>
+            {
+                if (i == 0) ((FAS_FC6A)CommandsTests.Field<Ladder>(form, "ladder").GetPlc().GetFunctionAreaSettings()).FilterForAI1 = 40;
+            }, "FC6A-D16XXCEE", "FC6A-C24XXXE");
             Assert.Empty(boxes);
             Assert.IsNotType<FAS_FC6A_Book>(fas);
             Assert.Equal(40, fas.FilterForAI1);
