@@ -34,7 +34,7 @@ namespace Tests
         }
 
         /// <summary> Convert in the main window: its messages, and the mnemonic commands of the first rung. </summary>
-        private static string[] Convert(MainForm form, out string messages)
+        internal static string[] Convert(MainForm form, out string messages)
         {
             form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
             messages = Messages();
@@ -43,7 +43,7 @@ namespace Tests
         }
 
         /// <summary> RAMP picked from the instruction list and set up in its dialog (output 1, S1 D200, D1 M300) on the first rung's cell. </summary>
-        private static void PlaceRamp(MainForm form, int column)
+        internal static void PlaceRamp(MainForm form, int column)
         {
             Field<ComboBox>(form, "instructionList").SelectedItem = "RAMP";
             CommandsTests.Answer(dialog =>

@@ -835,7 +835,7 @@ namespace WindLDR.DataClasses
         /// <summary>
         /// Inserts a column at the column of the position; elements from there on, and those standing
         /// at the right power rail, move right, and a horizontal line fills each cell they leave where
-        /// a line comes in from the left. The caller sets the rung's new number of columns.
+        /// a line comes in from the left or a vertical line meets it. The caller sets the rung's new number of columns.
         /// </summary>
         public void AddLadderColumn(Point currentStartPostion)
         {
@@ -852,8 +852,9 @@ namespace WindLDR.DataClasses
                     element.EndPosition = new Point(element.EndPosition.X + 1, element.EndPosition.Y);
                 }
             }
-            // A line joined at a cell that an element moved out of goes on through it.
-            foreach (Point cell in leftCells.Distinct().Where(p => (p.X == 0 || this.FindNonVerticalLineEndingAt(p) >= 0) && this.FindNonVerticalLineStartingAt(p) < 0).ToList())
+            // A line joined at a cell (from the left or by a vertical line) that an element moved out of goes on through it.
+            foreach (Point cell in leftCells.Distinct().Where(p => (p.X == 0 || this.FindNonVerticalLineEndingAt(p) >= 0
+                || this.rungElementList.Any(e => IsVertical(e) && e.StartPosition.X == p.X && e.StartPosition.Y <= p.Y && p.Y <= e.EndPosition.Y)) && this.FindNonVerticalLineStartingAt(p) < 0).ToList())
             {
                 this.AddRungElement(new HorizontalLine(cell));
             }

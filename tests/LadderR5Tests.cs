@@ -1,0 +1,56 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WindLDR;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.DataClasses;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Ladder editing on FC6A projects (#66 item 3): Append Column on a rung whose outputs stand
+    /// in parallel.
+    /// </summary>
+    public class LadderR5Tests
+    {
+        private static T Field<T>(object owner, string name) => CommandsTests.Field<T>(owner, name);
+
+        /// <summary>
+        /// LOD I1 / TIM T0 10 with MOV(W) 5 D200 on the line below, joined by a vertical line,
+        /// still converts after Edit > Append Column (the MOV moves to the rail).
+        /// </summary>
+        [Fact]
+        public void AppendColumnOnParallelOutputsKeepsTheRungConverting()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                IRung rung = Field<Ladder>(form, "ladder").GetRung(0);
+                LdrsheetsTests.Place(form, "LOD", "I1", 0);
+                LdrsheetsTests.Place(form, "TIM", "T0 10", 1);
+                form.ExecuteCommand(MenuButtonOptions.EditAppendLadderLine);
+                Point below = CommandsTests.Cell(Constant.MainProgramID, rung, 1) + new Size(0, (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(Constant.MainProgramID));
+                Field<ComboBox>(form, "instructionList").SelectedItem = "MOV";
+                CommandsTests.Answer(dialog =>
+                {
+                    Field<TextBox>(dialog, "txtSourceTagName").Text = "5";
+                    Field<TextBox>(dialog, "txtDestinationTagName").Text = "D0200";
+                    dialog.GetType().GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                });
+                typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { below });
+                LdrsheetsTests.Place(form, "|", string.Empty, 1);
+                Assert.Equal(new[] { "LOD", "TIM", "", "MOV(W)", "", "" }, LadderR4Tests.Convert(form, out string messages));
+
+                form.ExecuteCommand(MenuButtonOptions.EditAppendLadderColumn);
+
+                Assert.Equal(new[] { "LOD", "TIM", "", "MOV(W)", "", "" }, LadderR4Tests.Convert(form, out messages));
+                Assert.Equal(string.Empty, messages);
+            }
+        }
+    }
+}
