@@ -14,8 +14,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Ladder editing on FC6A projects (#66 item 3): Append Column on a rung whose outputs stand
-    /// in parallel.
+    /// Ladder editing on FC6A projects (#66 items 3, 4): Append Column on a rung whose outputs
+    /// stand in parallel; a RAMP restored from its mnemonics, as an upload restores it.
     /// </summary>
     public class LadderR5Tests
     {
@@ -51,6 +51,36 @@ namespace Tests
                 Assert.Equal(new[] { "LOD", "TIM", "", "MOV(W)", "", "" }, LadderR4Tests.Convert(form, out messages));
                 Assert.Equal(string.Empty, messages);
             }
+        }
+
+        /// <summary>
+        /// LOD I4 / RAMP (output 1, S1 D200, D1 M300), read back from its mnemonics by the
+        /// compiler's restore (as an upload is), is its RAMP again and converts as before (its
+        /// mode line, unset when placed, then names the compatible mode).
+        /// </summary>
+        [Fact]
+        public void RampRestoredFromItsMnemonicsConvertsAsBefore()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                LdrsheetsTests.Place(form, "LOD", "I4", 0);
+                LadderR4Tests.PlaceRamp(form, 1);
+                LadderR4Tests.Convert(form, out string messages);
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                string[] listed = Listing(ladder.GetRung(0));
+                ladder.MainProgram.MnemonicList = ladder.GetRung(0).GetMnemonicList();
+
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, Field<SymbolTable>(form, "symbolTable")));
+
+                LadderR4Tests.Convert(form, out messages);
+                Assert.Equal(string.Empty, messages);
+                Assert.Equal(listed, Listing(ladder.GetRung(0)));
+            }
+        }
+
+        private static string[] Listing(IRung rung)
+        {
+            return Enumerable.Range(0, rung.GetMnemonicList().GetMnemonicCount()).Select(i => rung.GetMnemonicList().GetMnemonic(i)).Select(m => m.MnemonicCommand + " " + m.Operand).Where(line => !line.Contains("mode")).ToArray();
         }
     }
 }

@@ -373,7 +373,7 @@ namespace WindLDR.LadderCompiler
                     rungElement = new DigitalRead(startPosition);
                     break;
                 // The FT1A variant is chosen when the supported-mode list contains either of the
-                // two listed modes; otherwise the standard element is built. PWM, RAMP and ZRN
+                // two listed modes; otherwise the standard element is built. PWM and ZRN
                 // follow the same pattern with their own lists and mode pairs. A controller whose
                 // list holds neither mode gets the standard element, even if it supports other
                 // modes.
@@ -396,13 +396,9 @@ namespace WindLDR.LadderCompiler
                     else
                         rungElement = new PulseWidthModulation(startPosition);
                     break;
+                // RAMP is one instruction on every controller: FT1ARAMP, as the editor places it.
                 case "RAMP":
-                    List<EnumSupportedModesForRAMP> modesForRAMP = PLCTypeDependentFunctionality.Instance.GetSupportedModeListForRAMP();
-                    if (modesForRAMP.Contains(EnumSupportedModesForRAMP.Device_Type_169_SmartAxis_AI_Plus)
-                        || modesForRAMP.Contains(EnumSupportedModesForRAMP.Device_Type_174_SmartAxis_AI_Lite))
-                        rungElement = new FT1ARAMP(startPosition);
-                    else
-                        rungElement = new RampPulseOutput(startPosition);
+                    rungElement = new FT1ARAMP(startPosition);
                     break;
                 // RAMPL has no controller-dependent variant, unlike RAMP, so it always builds the
                 // same element.

@@ -282,7 +282,7 @@ namespace WindLDR.LadderCompiler {
                                     ProcessFT1ARAMP(ref mnemonicIndex,ref repeatOffSet, mnemonicList , rungElement );
                                 }
                                 else if (coilType.Equals(EnumRungConstants.COIL_TYPE_RAMP)
-                                    && (EnumRAMPDialogBoxStyleTypes.FC6A_RAMP_INSTRUCTION
+                                    && (EnumRAMPDialogBoxStyleTypes.FC6AStyle
                                     ==PLCTypeDependentFunctionality.Instance.GetDialogBoxStyleForRAMPInstruction()))
                                 {
                                     // RAMP with the FC6A dialog style.

@@ -688,13 +688,13 @@ namespace WindLDR.LadderCompiler
         {
             int startPosition = incrementaddressBy;
             int rampMode = 0;
-            // The mode is read from the mnemonic at the offset passed in, then read again from the
-            // first mnemonic inside the loop, which decides the layout.
-            var dummyData = mnemonicList.GetMnemonic(address + startPosition).Operand;
+            // The mode is read from the mode line FT1ARAMP writes below the instruction, then read
+            // again inside the loop, which decides the layout; the lines after it follow.
+            var dummyData = mnemonicList.GetMnemonic(address + startPosition + 1).Operand;
             rampMode = dummyData.Contains("FC6A Standard Mode") ? 0 : 1;
 
-            // Standard mode spans 12 mnemonics of labelled settings; the other mode spans 3 plain
-            // operands.
+            // Beside the mode line, standard mode spans 12 mnemonics of labelled settings; the other
+            // mode spans 3 plain operands.
             int repeat = (rampMode == 1) ? 3 : 12;
             for (int index = 0; index < 10; index++)
             {
@@ -704,7 +704,7 @@ namespace WindLDR.LadderCompiler
             dummyData = string.Empty;
             for (; startPosition < repeat; startPosition++)
             {
-                dummyData = mnemonicList.GetMnemonic(address + startPosition).Operand;
+                dummyData = mnemonicList.GetMnemonic(address + startPosition + 1).Operand;
                 if (startPosition == 0)
                 {
                     rampMode = dummyData.Contains("FC6A Standard Mode") ? 0 : 1;
@@ -785,16 +785,16 @@ namespace WindLDR.LadderCompiler
                     }
                     else
                     {
-                        // Mnemonics 9 to 11 become operands 1 to 3.
-                        rungElement.SetOperand(startPosition - 8, GetNewOperand(mnemonicList.GetMnemonic(address + startPosition)));
+                        // Mnemonics 10 to 12 (below the mode line) become operands 1 to 3.
+                        rungElement.SetOperand(startPosition - 8, GetNewOperand(mnemonicList.GetMnemonic(address + startPosition + 1)));
                     }
                 }
                 else
                 {
-                    rungElement.SetOperand(startPosition, GetNewOperand(mnemonicList.GetMnemonic(address + startPosition)));
+                    rungElement.SetOperand(startPosition, GetNewOperand(mnemonicList.GetMnemonic(address + startPosition + 1)));
                 }
             }
-            incrementaddressBy = repeat - 1;
+            incrementaddressBy = repeat;
         }
 
         private void ProcessFT1ARAMP(ref int address, ref int incrementaddressBy,
