@@ -518,7 +518,7 @@ namespace WindLDR.Globals.Functions
                 return true;
             }
             string prefix = GetOperandPrefix(text);
-            return prefix == "I" || prefix == "Q" || prefix == "M" || prefix == "R" || prefix == "X" || prefix == "Y" || prefix == "T" || prefix == "C";
+            return prefix == "I" || prefix == "Q" || prefix == "M" || prefix == "R" || prefix == "X" || prefix == "Y";
         }
 
         public static bool IsBitTypeOperand(EnumOperandTypes operandType)
