@@ -78,6 +78,38 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The same RAMP converted to machine code and read back by the FC6A controller class (as
+        /// an upload reads the code file) gives its mnemonics, mode line too, and the compiler's
+        /// restore makes its RAMP of them again.
+        /// </summary>
+        [Fact]
+        public void RampMachineCodeReadsBackIntoItsMnemonics()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                LdrsheetsTests.Place(form, "LOD", "I4", 0);
+                LadderR4Tests.PlaceRamp(form, 1);
+                LadderR4Tests.Convert(form, out string messages);
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList converted = ladder.GetRung(0).GetMnemonicList();
+                string[] lines = Enumerable.Range(0, converted.GetMnemonicCount()).Select(i => converted.GetMnemonic(i).MnemonicCommand + " " + converted.GetMnemonic(i).Operand).ToArray();
+                string[] listed = Listing(ladder.GetRung(0));
+                byte[] code = Enumerable.Range(0, converted.GetMnemonicCount()).Select(i => converted.GetMnemonic(i))
+                    .SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).Concat(new byte[4]).ToArray();
+                ladder.MainProgram.MnemonicList = new MnemonicList();
+
+                Assert.IsType<WindLDR.DataClasses.PLCs.PLCFC6ABrick>(ladder.GetPlc());
+                ladder.GetPlc().MachineCodeToMnemonics(code, ladder, Field<SymbolTable>(form, "symbolTable"));
+                Assert.Equal(lines, Enumerable.Range(0, ladder.MainProgram.MnemonicList.GetMnemonicCount()).Select(i => ladder.MainProgram.MnemonicList.GetMnemonic(i)).Select(m => m.MnemonicCommand + " " + m.Operand));
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, Field<SymbolTable>(form, "symbolTable")));
+
+                LadderR4Tests.Convert(form, out messages);
+                Assert.Equal(string.Empty, messages);
+                Assert.Equal(listed, Listing(ladder.GetRung(0)));
+            }
+        }
+
         private static string[] Listing(IRung rung)
         {
             return Enumerable.Range(0, rung.GetMnemonicList().GetMnemonicCount()).Select(i => rung.GetMnemonicList().GetMnemonic(i)).Select(m => m.MnemonicCommand + " " + m.Operand).Where(line => !line.Contains("mode")).ToArray();

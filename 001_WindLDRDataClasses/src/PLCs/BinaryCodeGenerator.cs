@@ -190,6 +190,11 @@ namespace WindLDR.DataClasses.PLCs
             return this.generator.ProcessPulsTypeInstructionOperand(mnemonicList, commandIndex, OperatorID);
         }
 
+        public int ProcessPulsTypeInstructions(IMnemonicList mnemonicList, int commandIndex, int OperatorID)
+        {
+            return this.generator.ProcessPulsTypeInstructions(mnemonicList, commandIndex, OperatorID);
+        }
+
         public int ProcessEITypeInstructionOperand(IMnemonicList mnemonicList, int commandIndex)
         {
             return this.generator.ProcessEITypeInstructionOperand(mnemonicList, commandIndex);

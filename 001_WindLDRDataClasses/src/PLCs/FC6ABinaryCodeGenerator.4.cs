@@ -515,6 +515,9 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic modeSelect = mnemonicList.GetMnemonic(commandIndex);
             string result = modeSelect.Operand.Replace("Compatible mode", "").Trim();
+            // A RAMP whose mode was never chosen (the bare title) lists, as in compatible mode, no
+            // settings and two operands; its mode byte is 1.
+            bool compatible = result == "FC5A Compatible Mode" || (OperatorID == (int)OperatorIdentifier.ID_RAMP && result != "FC6A Standard Mode");
             if (result.Trim() == "FC6A Standard Mode")
             {
                 modeSelect.SetMachineCode(0x00, 0);
@@ -524,6 +527,10 @@ namespace WindLDR.DataClasses.PLCs
             {
                 modeSelect.SetMachineCode(0x00, 2);
                 
+            }
+            else if (compatible)
+            {
+                modeSelect.SetMachineCode(0x00, 1);
             }
 
             // Only standard-mode RAMP gives the mode operand 2 bytes; every other case uses 1.
@@ -554,7 +561,7 @@ namespace WindLDR.DataClasses.PLCs
                     }
                     break;
                 case (int)OperatorIdentifier.ID_RAMP:
-                    if (result.Trim() != "FC5A Compatible Mode")
+                    if (!compatible)
                     {
                         // RAMP settings span 8 mnemonic slots and add 18 bytes to JMPsize.
                         JMPsize += 18;
@@ -566,7 +573,7 @@ namespace WindLDR.DataClasses.PLCs
             }
 
             int dcounter;
-            if (result.Trim() == "FC5A Compatible Mode")
+            if (compatible)
             {
                 dcounter = 2;
             }

@@ -86,8 +86,8 @@ namespace WindLDR.DataClasses.PLCs
         /// Gives each instruction of the list its machine code: the code bytes of its entry in the
         /// instruction list, then its operands encoded by the FC6A code generator. The contacts and
         /// coils (LOD ... ORN, OUT, OUTN, SET, RST) carry their device; the timers and counters (TIM,
-        /// TMH, TMS, TML, CNT, CDP, CUD) their number and preset; ANDLOD, ORLOD, BPS, BRD and BPP take
-        /// no operand. An instruction the list does not hold keeps the bytes it has.
+        /// TMH, TMS, TML, CNT, CDP, CUD) their number and preset; RAMP its output number, mode,
+        /// settings and operands; ANDLOD, ORLOD, BPS, BRD and BPP take no operand. An instruction the list does not hold keeps the bytes it has.
         /// </summary>
         public override void ConvertMnemonicToMachineCode(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList)
         {
@@ -117,6 +117,9 @@ namespace WindLDR.DataClasses.PLCs
                         index += codeGeneratorFC6A.ProcessTIMTypeInstructionOperand(mnemonicList, index, info.OperatorID,
                             ref timerInformationData, ref counterInformationData, GetFunctionAreaSettings().IsEndianUpperWord);
                         break;
+                    case 1270:
+                        index += codeGeneratorFC6A.ProcessPulsTypeInstructions(mnemonicList, index, info.OperatorID);
+                        break;
                 }
             }
         }
@@ -125,7 +128,8 @@ namespace WindLDR.DataClasses.PLCs
         /// Turns the program's machine code back into mnemonics, the inverse of
         /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the
         /// instruction list, a contact's or coil's device is decoded by the FC6A code generator,
-        /// a timer's or counter's number and preset as TimerCounterToMnemonics reads them,
+        /// a timer's or counter's number and preset as TimerCounterToMnemonics reads them, a RAMP
+        /// as RampToMnemonics reads it,
         /// and the mnemonics are appended to the ladder's list. A code the list does not hold (the
         /// four zero bytes written for END, which FC6A has not) ends the program.
         /// </summary>
@@ -152,6 +156,9 @@ namespace WindLDR.DataClasses.PLCs
                     case 1019: case 1020: case 1021: case 1022:
                     case 1023: case 1033: case 1034:
                         TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
+                        break;
+                    case 1270:
+                        RampToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     default:
                         MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
@@ -201,6 +208,54 @@ namespace WindLDR.DataClasses.PLCs
             mnemonicList.AddMnemonic(presetMnemonic);
             index += info.MachineCodeSize + presetSize;
             programAddress += info.MachineCodeSize + presetSize;
+        }
+
+        /// <summary>
+        /// Decodes a RAMP as the code generator encoded it into the lines FT1ARAMP lists: the
+        /// output number less one at byte 4, the mode byte (0 standard, 2 compatible, 1 none chosen),
+        /// in standard mode the settings (the mode bits on the reversible control line, the
+        /// frequencies, rate, direction and preset value), then the operands; the last operand
+        /// takes the padding up to the jump size at bytes 2-3.
+        /// </summary>
+        private void RampToMnemonics(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
+        {
+            int at = index, address = programAddress, end = index + 4 + 4 * Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
+            void Add(string command, string operand, int size)
+            {
+                Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(address, 0), command, operand);
+                for (int i = 0; i < size; i++)
+                {
+                    mnemonic.SetMachineCode(i, machineCode[at + i]);
+                }
+                mnemonic.MachineCodeBytes = (short)size;
+                mnemonicList.AddMnemonic(mnemonic);
+                at += size;
+            }
+            int Long(int from) => Globals.Functions.GlobalFunctions.IsEndianUpperWord ? System.BitConverter.ToInt32(machineCode, from)
+                : System.BitConverter.ToInt32(new[] { machineCode[from + 2], machineCode[from + 3], machineCode[from], machineCode[from + 1] }, 0);
+            int mode = machineCode[index + 5];
+            Add(info.OperatorName, (machineCode[index + 4] + 1).ToString(), 5);
+            Add(string.Empty, "Compatible mode" + (mode == 0 ? " FC6A Standard Mode" : mode == 2 ? " FC5A Compatible Mode" : string.Empty), mode == 0 ? 2 : 1);
+            if (mode == 0)
+            {
+                int bits = machineCode[at];
+                Add(string.Empty, (bits & 0x02) != 0 ? "Absolute Position Mode Enabled" : "Absolute Position Mode Disabled", 0);
+                Add(string.Empty, (bits & 0x08) != 0 ? "Reversible Control Dual" : (bits & 0x04) != 0 ? "Reversible Control Single" : "Reversible Control Disable", 1);
+                Add(string.Empty, "Frequency change curve " + ((bits & 0x10) != 0 ? "S-shaped curve" : "Straight line"), 0);
+                Add(string.Empty, "Steady Pulse Frequency " + Long(at), 4);
+                Add(string.Empty, "Initial Pulse Frequency " + Long(at), 4);
+                Add(string.Empty, "Frequency Change Rate " + Globals.Functions.GlobalFunctions.MakeWord(machineCode[at], machineCode[at + 1]), 2);
+                Add(string.Empty, "Control Direction " + ((bits & 0x0C) == 0 ? "-" : machineCode[at] == 1 ? "Reverse" : "Forward"), 2);
+                Add(string.Empty, "Preset Value " + Long(at), 4);
+            }
+            for (int operand = mode == 0 ? 3 : 2; operand > 0; operand--)
+            {
+                int operandSize = 0;
+                string device = GetMnemonicOperand(machineCode, at, ref operandSize, 0);
+                Add(string.Empty, m_SymbolTable.CheckAndAdd(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(device)), operand == 1 ? end - at : operandSize);
+            }
+            programAddress += end - index;
+            index = end;
         }
 
         /// <summary>
