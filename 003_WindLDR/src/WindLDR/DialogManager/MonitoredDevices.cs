@@ -4,12 +4,15 @@ using WindLDR.CommonInterfaces.MonitorSimulationManager;
 using WindLDR.DataClasses.Online;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
 
 namespace WindLDR.DialogManager
 {
     /// <summary>
     /// The devices a monitor dialog shows, each in the monitor's (or simulation's) read list while
-    /// it is shown: a word device as a word, a bit device as a bit.
+    /// it is shown: a word device as a word, a bit device as a bit, a timer's or counter's current
+    /// value or preset as that value.
     /// </summary>
     public class MonitoredDevices
     {
@@ -38,7 +41,13 @@ namespace WindLDR.DialogManager
             {
                 return false;
             }
-            if (devices[index] != null && device == devices[index].OperandString)
+            // A timer's or counter's current value (TC/CC) is monitored on its lower-case form, its
+            // preset (TP/CP) on the upper-case form its bit has too.
+            string address = deviceOrTag == null ? null : deviceOrTag.Trim();
+            bool preset = address != null && TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref address) == 1 &&
+                (GlobalFunctions.GetTimerCounterType(address) == EnumOperandTypes.TimerPreset || GlobalFunctions.GetTimerCounterType(address) == EnumOperandTypes.CounterPreset);
+            int monitorType = device == null ? 0 : char.IsLower(device[0]) ? MonitorTypes.CurrentValue : preset ? MonitorTypes.PresetValue : new MonitorOperand(device).IsBitTypeOperand() ? MonitorTypes.Bit : MonitorTypes.Word;
+            if (devices[index] != null && device == devices[index].OperandString && monitorType == devices[index].MonitorType)
             {
                 return true;
             }
@@ -49,7 +58,7 @@ namespace WindLDR.DialogManager
             devices[index] = device == null ? null : new MonitorOperand(device);
             if (device != null)
             {
-                devices[index].MonitorType = char.IsLower(device[0]) ? MonitorTypes.CurrentValue : devices[index].IsBitTypeOperand() ? MonitorTypes.Bit : MonitorTypes.Word;
+                devices[index].MonitorType = monitorType;
                 manager.AddToReadMonitorList(new List<IMonitorOperand> { devices[index] }, false);
             }
             return true;

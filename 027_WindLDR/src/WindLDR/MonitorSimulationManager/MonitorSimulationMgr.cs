@@ -620,20 +620,21 @@ namespace WindLDR.MonitorSimulationManager
                 EnumOperandTypes operandType = GlobalFunctions.GetTimerCounterType(GlobalFunctions.GetBaseOperand(allocationNumber));
                 if (operandType == EnumOperandTypes.TimerCurrent)
                 {
-                    // Current-value forms are mapped back to the base timer or counter device. The
-                    // first two characters of the allocation are dropped and the device prefix is
-                    // put in front: lower case for a single word, upper case for a double word.
+                    // Current-value and preset forms are mapped back to the base timer or counter
+                    // device. The first two characters of the allocation are dropped and the device
+                    // prefix is put in front: lower case for the current value, upper case for the
+                    // preset (or a double word's current value).
                     return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToLowerInvariant() + allocationNumber.Substring(2));
                 }
                 if (operandType == EnumOperandTypes.CounterCurrent)
                 {
                     return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + allocationNumber.Substring(2));
                 }
-                if (operandType == EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER_CURRENT_VALUE)
+                if (operandType == EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER_CURRENT_VALUE || operandType == EnumOperandTypes.TimerPreset)
                 {
                     return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + allocationNumber.Substring(2));
                 }
-                if (operandType == EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER_CURRENT_VALUE)
+                if (operandType == EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER_CURRENT_VALUE || operandType == EnumOperandTypes.CounterPreset)
                 {
                     return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + allocationNumber.Substring(2));
                 }
@@ -663,8 +664,10 @@ namespace WindLDR.MonitorSimulationManager
                     case EnumOperandTypes.CounterCurrent:
                         return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToLowerInvariant() + allocationNumber.Substring(2));
                     case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_TIMER_CURRENT_VALUE:
+                    case EnumOperandTypes.TimerPreset:
                         return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + allocationNumber.Substring(2));
                     case EnumOperandTypes.OPERAND_TYPE_DOUBLE_WORD_COUNTER_CURRENT_VALUE:
+                    case EnumOperandTypes.CounterPreset:
                         return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + allocationNumber.Substring(2));
                     default:
                         return new MonitorOperand(allocationNumber);

@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MonitorSimulationManager.MonitorSimulationManager;
+using WindLDR.DataClasses;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.PLCCommunication;
+using WindLDR.MonitorSimulationManager;
+using WindLDR.PLCCommunication;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Online work of round 5: timer and counter presets on the controller, the Batch Monitor's
+    /// 32-bit grids, Cancel Test Program with nothing to send.
+    /// </summary>
+    public class OnlineR5Tests
+    {
+        private static object SimR4(string name, params object[] arguments)
+        {
+            return typeof(SimR4Tests).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, arguments);
+        }
+
+        /// <summary>
+        /// Online > Point Write on the controller stand-in: TP0 written 60 and CP0 written 7 are
+        /// shown 60 and 7, the presets read back (they were taken as the timer's and counter's bits).
+        /// </summary>
+        [Fact]
+        public void PointWriteOfPresetsOnTheControllerShowsThem()
+        {
+            string timer = null, counter = null;
+            GlobalObjects.CommSettings = new CommunicationSettings();
+            OnlineTests.WithController(protocol =>
+            {
+                Ladder ladder = new Ladder();
+                ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+                MonitorSimulationMgr monitor = new MonitorSimulationMgr(EnumEditorMode.Monitor, Constant.MainProgramID, ladder, new SymbolTable(-1), protocol, GlobalFunctions.IsSupportForceFunction(GlobalFunctions.PLCType));
+                monitor.StartMonitorSimulation();
+                try
+                {
+                    DialogsTests.OnWindowThread(() => new DirectMonitorDialog(monitor, EnumMonitorDialogType.PointWrite).Show(),
+                        dialog => { DialogsTests.Find(dialog, "operand").Text = "TP0"; DialogsTests.Find(dialog, "newValue").Text = "60"; DialogsTests.Click(dialog, "btnWrite"); },
+                        dialog => { },
+                        dialog => { },
+                        dialog => timer = DialogsTests.Find(dialog, "value").Text,
+                        dialog => { DialogsTests.Find(dialog, "operand").Text = "CP0"; DialogsTests.Find(dialog, "newValue").Text = "7"; DialogsTests.Click(dialog, "btnWrite"); },
+                        dialog => { },
+                        dialog => { },
+                        dialog => counter = DialogsTests.Find(dialog, "value").Text);
+                }
+                finally
+                {
+                    monitor.StopMonitorSimulation();
+                }
+            });
+
+            Assert.Equal("60", timer);
+            Assert.Equal("7", counter);
+        }
+    }
+}
