@@ -66,5 +66,24 @@ namespace Tests
             Assert.Equal("60", timer);
             Assert.Equal("7", counter);
         }
+
+        /// <summary>
+        /// Online > Batch Monitor during simulation, its D grid in DEC(D) and in DEC(L): D0 holding
+        /// 100000 shows 100000 (every cell of a 32-bit grid stayed blank).
+        /// </summary>
+        [Fact]
+        public void BatchMonitorShowsADoubleWordInDecimal()
+        {
+            string[] cells = new string[2];
+            SimR4("Simulate", new Action<LADMonitorSimulationManager>(simulation =>
+            {
+                Thread.Sleep(500);
+                simulation.WriteOperandNewValue("D0000", MonitorTypes.USDec4Byte, "100000", true);
+                cells[0] = (string)SimR4("BatchMonitorCell", simulation, "D", "100000", "DEC(D)");
+                cells[1] = (string)SimR4("BatchMonitorCell", simulation, "D", "100000", "DEC(L)");
+            }), new[] { "LOD I0000", "OUT Q0000" });
+
+            Assert.Equal(new[] { "100000", "100000" }, cells);
+        }
     }
 }

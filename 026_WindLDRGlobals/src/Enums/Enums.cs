@@ -383,7 +383,6 @@ namespace WindLDR.Globals.Enums
         INTEGER_STATIC = 350,
         IntegerBinary = 351,
         LONG_STATIC = 352,
-        LinkRelay1_16 = 353,
         NOT_ASSIGNED = 354,
         NotSet = 355,
         ONE_WORD = 356,
@@ -1052,18 +1051,23 @@ namespace WindLDR.Globals.Enums
         DEC8Signed = 272,
         DH = 273,
         DL = 274,
-        DOUBLE_BYTE = 275,
+        /// <summary>
+        /// DOUBLE_BYTE, FLOAT_POSITIVE, LD_BIN_HEX, LD_BIN_SIGNED, LD_BIN_UNSIGNED, SINGLE_BYTE and
+        /// WORD_BIN_BIT are the monitor's names of ASCD, DECF, HEXD, DECL, DECD, ASCW and BINW (its
+        /// data type table lists them in the order DECW to ASCD).
+        /// </summary>
+        DOUBLE_BYTE = ASCD,
         DWORD = 276,
         DX = 277,
         Decimal = 278,
-        FLOAT_POSITIVE = 279,
+        FLOAT_POSITIVE = DECF,
         Hexadecimal = 280,
-        LD_BIN_HEX = 281,
-        LD_BIN_SIGNED = 282,
-        LD_BIN_UNSIGNED = 283,
+        LD_BIN_HEX = HEXD,
+        LD_BIN_SIGNED = DECL,
+        LD_BIN_UNSIGNED = DECD,
         PIDParameters = 284,
         SD = 285,
-        SINGLE_BYTE = 286,
+        SINGLE_BYTE = ASCW,
         STEP = 287,
         SpecialMonitorDataType = 288,
         TEXTString = 289,
@@ -1072,7 +1076,7 @@ namespace WindLDR.Globals.Enums
         TYPE_REAL_NO = 292,
         TYPE_SET_DATA = 293,
         WORDBCDDec = 294,
-        WORD_BIN_BIT = 295
+        WORD_BIN_BIT = BINW
     }
 
     public enum EnumMonitorDialogType

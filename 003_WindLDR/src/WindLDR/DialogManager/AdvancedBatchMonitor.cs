@@ -2109,7 +2109,7 @@ namespace WindLDR.DialogManager
                                 // Two-word values are added only when the range check passes.
                                 // AddMonitorOperand(null) adds nothing, so in this grid a failed
                                 // cell leaves no slot.
-                                bool operandRangeCheckStatus = tagValidator.OperandRangeCheck(monitorOperand.OperandString, EnumDataTypes.LinkRelay1_16, 1);
+                                bool operandRangeCheckStatus = tagValidator.OperandRangeCheck(monitorOperand.OperandString, EnumDataTypes.Double, 1);
                                 if (operandRangeCheckStatus)
                                 {
                                     AddMonitorOperand(monitorOperand);
@@ -2159,7 +2159,7 @@ namespace WindLDR.DialogManager
                     // string below and a greyed cell in UpdateGrid.
                     if (HelperFunctions.IsLongMonitorDataType(monitorType))
                     {
-                        bool operandRangeCheckStatus = tagValidator.OperandRangeCheck(monitorOperand.OperandString, EnumDataTypes.LinkRelay1_16, 1);
+                        bool operandRangeCheckStatus = tagValidator.OperandRangeCheck(monitorOperand.OperandString, EnumDataTypes.Double, 1);
 
                         if (operandRangeCheckStatus)
                             readOperandList.Add(monitorOperand);

@@ -938,6 +938,12 @@ namespace WindLDR.MonitorSimulationManager
                 case 20:
                 case 33:
                     bitVal = BitConverter.ToUInt32(currentValues, offsetPos);
+                    // A word device keeps a double word's upper word first (D0 of D0-D1) when the
+                    // controller is set so, as the writes put it there.
+                    if (!isBit && GlobalFunctions.IsEndianUpperWord)
+                    {
+                        bitVal = (bitVal << 16) | (bitVal >> 16);
+                    }
                     if (isBit)
                     {
                         int shiftCnt;
