@@ -85,5 +85,46 @@ namespace Tests
 
             Assert.Equal(new[] { "100000", "100000" }, cells);
         }
+
+        /// <summary>
+        /// Online > Cancel Test Program over Ethernet in a project with no code file downloaded: the
+        /// windows close by themselves and the command is told the request was not carried out
+        /// (the caution box and the progress window stayed open).
+        /// </summary>
+        [Fact]
+        public void CancelTestProgramWithNothingToSendEndsByItself()
+        {
+            string saved = GlobalFunctions.ProjectTemporaryFolderPath;
+            string folder = Path.Combine(Path.GetTempPath(), "OnlineR5Tests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            bool? cancelled = null;
+            bool leftOpen = false;
+            try
+            {
+                GlobalFunctions.ProjectTemporaryFolderPath = folder;
+                GlobalObjects.CommSettings = new CommunicationSettings() { SelectedConnectionType = CommunicationSettings.ConnectionType.Ethernet, EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) { AlwaysUseSelectedIP = true } };
+                Thread thread = new Thread(() =>
+                {
+                    // Windows still open after 10 s are closed.
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 10000 };
+                    timer.Tick += (s, e) => { timer.Stop(); leftOpen = true; Application.OpenForms.Cast<Form>().ToList().ForEach(form => form.Close()); };
+                    timer.Start();
+                    cancelled = new dialogManager().ShowCancelTestDialog(null, new ConnectionManager().GetProtocol(GlobalFunctions.PLCType));
+                    timer.Stop();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                thread.Join();
+            }
+            finally
+            {
+                GlobalFunctions.ProjectTemporaryFolderPath = saved;
+                GlobalObjects.CommSettings = new CommunicationSettings();
+                Directory.Delete(folder, true);
+            }
+
+            Assert.False(leftOpen);
+            Assert.Equal(false, cancelled);
+        }
     }
 }

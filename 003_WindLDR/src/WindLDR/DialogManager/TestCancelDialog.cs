@@ -35,7 +35,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         void CancelTestProgram()
         {
-            // The close at the end of the download uses this same condition, so the two must stay
+            // The close at the end uses this same condition, so the two must stay
             // in step or the caution dialog is left open or Close runs on null.
             if ((Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet) && (Functions.GlobalFunctions.EditorMode != Enums.EnumEditorMode.Runtime))
             {
@@ -73,7 +73,7 @@ namespace WindLDR.DialogManager
             String filename = localFolder + Path.DirectorySeparatorChar + "$$DL_CODE$$.COD";
 
             // Without that code file or a protocol, nothing is downloaded and
-            // CancelSuccessful stays false.
+            // CancelSuccessful stays false; the windows close either way.
             if (File.Exists(filename) && (this.protocol != null))
             {
                 this.Refresh();
@@ -93,14 +93,14 @@ namespace WindLDR.DialogManager
                 // CancelSuccessful.
                 this.cancelSuccessful = this.protocol.DownloadProgram(download_settings);
                 this.Cursor = Cursors.Arrow;
-
-                if ((Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet) && (Functions.GlobalFunctions.EditorMode != Enums.EnumEditorMode.Runtime))
-                {
-                    this.downloadCautionDialog.Close();
-                }
-                // Close the progress window
-                this.Close();
             }
+
+            if ((Objects.GlobalObjects.CommSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet) && (Functions.GlobalFunctions.EditorMode != Enums.EnumEditorMode.Runtime))
+            {
+                this.downloadCautionDialog.Close();
+            }
+            // Close the progress window
+            this.Close();
         }
 
         private void TestCancelDialog_Shown(object sender, EventArgs e)
