@@ -25,7 +25,7 @@ namespace WindLDR
         private LadderEditorControl ladderEditor;
         private Form editorWindow;
         private int selectedCoilType;
-        private readonly PropertyGrid propertyGrid = WithRoomForValues(new PropertyGrid() { Name = "PropertySheet", Dock = DockStyle.Right, Width = 280 });
+        private PropertyGrid propertyGrid;
         private PropertySheetManager.LDRPropertySheetHandler propertySheetHandler;
         private Point editPoint;
         private readonly TextBox operandBox = new TextBox() { Name = "Operand", Dock = DockStyle.Left, Width = 100 };
@@ -109,9 +109,10 @@ namespace WindLDR
         /// </summary>
         private void ShowLadderEditor()
         {
-            // The property sheet is kept for the next editor window: closing the window would dispose it.
-            editorWindow?.Controls.Remove(propertyGrid);
+            // Each editor window has a property sheet of its own: under Mono a sheet's drop-down list
+            // belongs to the window it first opened in and is hidden away when that window closes.
             editorWindow?.Close();
+            propertyGrid = WithRoomForValues(new PropertyGrid() { Name = "PropertySheet", Dock = DockStyle.Right, Width = 280 });
             instructionList.Items.Clear();
             instructionList.Items.AddRange(InstructionSet().Select(instruction => (object)instruction.MnemonicSymbol).ToArray());
             screenManager = new ScreenManager(symbolTable, tagProvider);
@@ -248,6 +249,11 @@ namespace WindLDR
                 if (element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction advanced && DataTypeHelperFunctions.SelectDataType(dataType) != string.Empty)
                 {
                     advanced.SetDataType(dataType);
+                }
+                // The rung is converted again, as an instruction put back by its dialog marks it.
+                foreach (IRung rung in ladder.AllRungs.Where(rung => rung.RungElementList.Contains(element)))
+                {
+                    rung.IsModified = true;
                 }
                 screenManager.SetModifiedFlag(Constant.MainProgramID, true);
             }

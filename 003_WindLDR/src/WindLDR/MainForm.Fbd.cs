@@ -109,7 +109,6 @@ namespace WindLDR
         private void ShowFbdEditor(ICircuitDiagram circuit)
         {
             fbdEditor?.Close();
-            editorWindow?.Controls.Remove(propertyGrid);
             editorWindow?.Close();
             editorWindow = null;
             fbdEditor = new FunctionalBlockDiagram(tagProvider, circuit) { Text = ProjectTitle, MdiParent = this, WindowState = FormWindowState.Maximized };
