@@ -90,8 +90,9 @@ namespace WindLDR.WebPageEditor
             try
             {
                 // Asking the server's exit page stops it; any failure, such as the server already
-                // being gone, is swallowed and leaves IsLaunchedServer unchanged.
-                WebRequest.Create(string.Format(exitURL, this.editPortNumber)).GetResponse();
+                // being gone, is swallowed and leaves IsLaunchedServer unchanged. The answer is
+                // closed: an open one holds one of the two connections allowed to the port.
+                WebRequest.Create(string.Format(exitURL, this.editPortNumber)).GetResponse().Close();
                 this.IsLaunchedServer = false;
             }
             catch

@@ -431,6 +431,7 @@ namespace WindLDR
             GlobalFunctions.ProjectTemporaryFolderPath = GlobalFunctions.AppendDirectorySeparator(
                 new ArchiveManager().CreateWorkingDirectory(Path.GetTempPath()));
             GlobalFunctions.SetCustomHTMLFolderPath(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName);
+            webPageEditor?.ExitHttpIoServer();
             webPageEditor = null;
             Text = ProjectTitle;
             // The result of the last conversion belongs to the project it was made of.
