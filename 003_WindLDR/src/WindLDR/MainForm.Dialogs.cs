@@ -255,8 +255,19 @@ namespace WindLDR
             Directory.CreateDirectory(folder);
             LadderSerialiser serialiser = new LadderSerialiser();
             dialogManager dialogs = new dialogManager();
-            List<string> chosen = userDefineMacros ? dialogs.ShowImportUserDefineMacroDialog(serialiser.GetUserDefineMacroListForImprot(project, folder), ladder)
-                : dialogs.ShowImportSubroutineDialog(serialiser.GetSubroutineListForImprot(project, folder), ladder);
+            List<string> names;
+            try
+            {
+                names = userDefineMacros ? serialiser.GetUserDefineMacroListForImprot(project, folder) : serialiser.GetSubroutineListForImprot(project, folder);
+            }
+            catch (FileNotFoundException)
+            {
+                // No project: the file holds no ladder file (as File > Open finds it).
+                Directory.Delete(folder, true);
+                MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_PROJECT_OPEN_FAILED", "The project could not be opened."));
+                return;
+            }
+            List<string> chosen = userDefineMacros ? dialogs.ShowImportUserDefineMacroDialog(names, ladder) : dialogs.ShowImportSubroutineDialog(names, ladder);
             ISymbolTable table = symbolTable;
             foreach (string name in chosen)
             {
