@@ -36,7 +36,8 @@ namespace Tests
         private static T Field<T>(object owner, string name) => CommandsTests.Field<T>(owner, name);
 
         /// <summary>
-        /// LOD I5 / OUT Q0, converted, then the contact's device set to I7 in the sheet: Convert lists I0007.
+        /// LOD I5 / OUT Q0, converted, then the contact's device set to I7 in the sheet, saved and opened
+        /// again: Convert lists I0007.
         /// </summary>
         [Fact]
         public void ADeviceChangedInTheSheetIsWhatConvertLists()
@@ -55,9 +56,23 @@ namespace Tests
 
                 LDRPropertyGridItem sheet = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
                 TypeDescriptor.GetProperties(sheet)["TagName_0"].SetValue(sheet, "I0007");
-                form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                string folder = Path.Combine(Path.GetTempPath(), "MainFormR5Tests" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                try
+                {
+                    // Saved and opened again before the Convert: the rung is still converted anew.
+                    Field<Ladder>(form, "ladder").FileName = Path.Combine(folder, "Sheet.pjw");
+                    form.ExecuteCommand(MenuButtonOptions.FileSave);
+                    form.ExecuteCommand(MenuButtonOptions.FileNew);
+                    typeof(MainForm).GetMethod("OpenProjectFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Path.Combine(folder, "Sheet.pjw") });
+                    form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
 
-                IMnemonicList mnemonics = rung.GetMnemonicList();
+                IMnemonicList mnemonics = Field<Ladder>(form, "ladder").GetRung(0).GetMnemonicList();
                 Assert.Equal("I0007", mnemonics.GetMnemonic(0).Operand);
             }
         }

@@ -280,11 +280,6 @@ namespace WindLDR.Serialization
                 // A part of the project that cannot be written fails the save.
                 return false;
             }
-
-            if (!isAutoBackup)
-            {
-                ladderProgram.SetIsModifiedForAllPrograms(false);
-            }
             return true;
         }
 
@@ -375,7 +370,6 @@ namespace WindLDR.Serialization
             ladderProgram.PrintSettings = ReadPrintSettingsFile(Path.ChangeExtension(ladderFilePath, PrintSettingsFileExtension));
             ReadScriptFiles(ladderProgram, workingDirectory);
             ladderProgram.FileName = projectName;
-            ladderProgram.SetIsModifiedForAllPrograms(false);
 
             // Settings the hardware cannot accept are repaired on every opened project.
             WINDLDR.FixProblematicData.Fix(ladder);
