@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MonitorSimulationManager.MonitorSimulationManager;
@@ -25,11 +24,6 @@ namespace Tests
     /// </summary>
     public class OnlineR5Tests
     {
-        private static object SimR4(string name, params object[] arguments)
-        {
-            return typeof(SimR4Tests).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, arguments);
-        }
-
         /// <summary>
         /// Online > Point Write on the controller stand-in: TP0 written 60 and CP0 written 7 are
         /// shown 60 and 7, the presets read back (they were taken as the timer's and counter's bits).
@@ -75,13 +69,13 @@ namespace Tests
         public void BatchMonitorShowsADoubleWordInDecimal()
         {
             string[] cells = new string[2];
-            SimR4("Simulate", new Action<LADMonitorSimulationManager>(simulation =>
+            SimR4Tests.Simulate(simulation =>
             {
                 Thread.Sleep(500);
                 simulation.WriteOperandNewValue("D0000", MonitorTypes.USDec4Byte, "100000", true);
-                cells[0] = (string)SimR4("BatchMonitorCell", simulation, "D", "100000", "DEC(D)");
-                cells[1] = (string)SimR4("BatchMonitorCell", simulation, "D", "100000", "DEC(L)");
-            }), new[] { "LOD I0000", "OUT Q0000" });
+                cells[0] = SimR4Tests.BatchMonitorCell(simulation, "D", "100000", "DEC(D)");
+                cells[1] = SimR4Tests.BatchMonitorCell(simulation, "D", "100000", "DEC(L)");
+            }, "LOD I0000", "OUT Q0000");
 
             Assert.Equal(new[] { "100000", "100000" }, cells);
         }

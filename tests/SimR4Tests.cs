@@ -142,7 +142,7 @@ namespace Tests
         /// starts with the prefix and gives the +0 cell of the first row once it shows the
         /// expected value (or after 5 s); with a monitor type, that one is chosen first.
         /// </summary>
-        private static string BatchMonitorCell(LADMonitorSimulationManager simulation, string prefix, string expected, string monitorType = null)
+        internal static string BatchMonitorCell(LADMonitorSimulationManager simulation, string prefix, string expected, string monitorType = null)
         {
             string cell = null;
             Exception error = null;

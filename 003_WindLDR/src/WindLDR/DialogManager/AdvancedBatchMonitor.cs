@@ -2204,9 +2204,8 @@ namespace WindLDR.DialogManager
 
             if (monitorOperand != null)
             {
-                // Bit devices are always read as their row's word, whatever monitor type is chosen;
-                // the timer and counter grids read current values or presets.
-                if (GlobalFunctions.IsBitDevice(monitorOperand.OperandString) && selectedOperandType != EnumOperandTypes.Timer && selectedOperandType != EnumOperandTypes.Counter)
+                // Bit devices are always read as their row's word, whatever monitor type is chosen.
+                if (GlobalFunctions.IsBitDevice(monitorOperand.OperandString))
                 {
                     readMonitorOperand = HelperFunctions.GetOperandToMonitor(monitorOperand.OperandString, WindLDR.Globals.Constants.MonitorTypes.Word, symbolTable);
                 }

@@ -44,8 +44,9 @@ namespace WindLDR.DialogManager
             // A timer's or counter's current value (TC/CC) is monitored on its lower-case form, its
             // preset (TP/CP) on the upper-case form its bit has too.
             string address = deviceOrTag == null ? null : deviceOrTag.Trim();
-            bool preset = address != null && TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref address) == 1 &&
-                (GlobalFunctions.GetTimerCounterType(address) == EnumOperandTypes.TimerPreset || GlobalFunctions.GetTimerCounterType(address) == EnumOperandTypes.CounterPreset);
+            EnumOperandTypes type = address != null && TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref address) == 1
+                ? GlobalFunctions.GetTimerCounterType(address) : EnumOperandTypes.Invalid;
+            bool preset = type == EnumOperandTypes.TimerPreset || type == EnumOperandTypes.CounterPreset;
             int monitorType = device == null ? 0 : char.IsLower(device[0]) ? MonitorTypes.CurrentValue : preset ? MonitorTypes.PresetValue : new MonitorOperand(device).IsBitTypeOperand() ? MonitorTypes.Bit : MonitorTypes.Word;
             if (devices[index] != null && device == devices[index].OperandString && monitorType == devices[index].MonitorType)
             {
