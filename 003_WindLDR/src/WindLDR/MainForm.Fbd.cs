@@ -117,7 +117,7 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// Closes the FBD editor; the program type and controller go back to the ladder program's.
+        /// Closes the FBD editor (ending its simulation); the program type and controller go back to the ladder program's.
         /// </summary>
         private void CloseFbdProgram()
         {
@@ -125,6 +125,7 @@ namespace WindLDR
             {
                 return;
             }
+            if (fbdSimulationManager != null) ToggleFbdSimulation();
             fbdEditor.Close();
             fbdEditor = null;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;

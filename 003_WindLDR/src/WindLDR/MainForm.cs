@@ -419,10 +419,13 @@ namespace WindLDR
 
         /// <summary>
         /// Makes the ladder and tag table the open project's, with a working folder of its own
-        /// for its tag files, custom web pages and password file.
+        /// for its tag files, custom web pages and password file; the simulation or monitor of the
+        /// project before ends.
         /// </summary>
         private void StartProject(Ladder projectLadder, SymbolTable projectTable)
         {
+            StopMonitor();
+            if (RunningSimulation != null) ToggleSimulation();
             ladder = projectLadder;
             symbolTable = projectTable;
             tagProvider = new TagProvider();
