@@ -55,8 +55,8 @@ namespace Tests
 
         /// <summary>
         /// LOD I4 / RAMP (output 1, S1 D200, D1 M300), read back from its mnemonics by the
-        /// compiler's restore (as an upload is), is its RAMP again and converts as before (its
-        /// mode line, unset when placed, then names the compatible mode).
+        /// compiler's restore (as an upload is), is its RAMP again and converts as before, its
+        /// mode line (unset when placed) too.
         /// </summary>
         [Fact]
         public void RampRestoredFromItsMnemonicsConvertsAsBefore()
@@ -112,7 +112,7 @@ namespace Tests
 
         private static string[] Listing(IRung rung)
         {
-            return Enumerable.Range(0, rung.GetMnemonicList().GetMnemonicCount()).Select(i => rung.GetMnemonicList().GetMnemonic(i)).Select(m => m.MnemonicCommand + " " + m.Operand).Where(line => !line.Contains("mode")).ToArray();
+            return Enumerable.Range(0, rung.GetMnemonicList().GetMnemonicCount()).Select(i => rung.GetMnemonicList().GetMnemonic(i)).Select(m => m.MnemonicCommand + " " + m.Operand).ToArray();
         }
     }
 }

@@ -708,7 +708,7 @@ namespace WindLDR.LadderCompiler
                 if (startPosition == 0)
                 {
                     rampMode = dummyData.Contains("FC6A Standard Mode") ? 0 : 1;
-                    rungElement.SetCommunicationData(0, rampMode.ToString());
+                    rungElement.SetCommunicationData(0, dummyData.Contains("FC5A Compatible Mode") ? "1" : rampMode == 0 ? "0" : string.Empty);
                     OperandStruct operand = GetNewOperand(mnemonicList.GetMnemonic(address + startPosition));
                     // Only the first character of the first operand's allocation number is kept.
                     operand.AllocationNumber = operand.AllocationNumber.Substring(0, 1);
