@@ -6,7 +6,8 @@
 // from its own memory: operating status "0RS", scan time "0RK" (D8023/D8024), firmware version "0RN", bit read/write
 // ("0R"/"0W" + lowercase operand letter + 4 digits [+ '0'/'1']), N-byte read/write ("0R"/"0W" + letter + 4 digits
 // + 2 hex count [+ data]; internal relays as 'l' too), timer/counter values "0R_"/"0R`", data clear "0C", and the program transfer
-// "1W"/"1R" with its data frames, ready status "0Ru", force status "0Rs0101", the user program execution error log "0ROE"/"0COE"
+// "1W"/"1R" with its data frames, ready status "0Ru", force status "0Rs0101" (the force bits f/g, h/j
+// written as bits and read N bytes at a time as F/G, H/J; a forced I/Q reads as its force status bit), the user program execution error log "0ROE"/"0COE"
 // (a nonzero code written into D8006 is logged), the test program confirm/cancel "0W*"/"0C*" and its end "0R*". Start/stop is the bit M8000 (as M or R 8000). A downloaded program is kept and uploaded again.
 // The user web pages come and go in a framing of the stand-ins' own (stubs/Communications; the controller's web-page
 // transfer protocol is not available): STX, 'W' (keep) or 'R' (fetch), a 4-byte length and the file list; the answer is
@@ -33,9 +34,10 @@ namespace PLCStandIn
         private const byte ENQ = 0x05, ACK = 0x06, NAK = 0x15, CR = 0x0D;
 
         /// <summary>
-        /// Operand letters addressed as bits (device number: tens are bytes, units bits 0-7; 'R' counts bits).
+        /// Operand letters addressed as bits (device number: tens are bytes, units bits 0-7; 'R' counts bits); F/G and H/J
+        /// are the inputs' and outputs' force status and force setting bits.
         /// </summary>
-        private const string BitSpaces = "XYLOMR";
+        private const string BitSpaces = "XYLOMRFGHJ";
 
         /// <summary>
         /// Timer/counter current values and presets: their words travel low byte first, as the host writes them.
@@ -506,6 +508,11 @@ namespace PLCStandIn
 
         private bool GetBit(char space, int index)
         {
+            if ((space == 'X' || space == 'Y') && GetBit(space == 'X' ? 'G' : 'J', index))
+            {
+                // A forced input or output reads as its force status bit.
+                return GetBit(space == 'X' ? 'F' : 'H', index);
+            }
             Dictionary<int, bool> memory;
             bool value;
             return bits.TryGetValue(space, out memory) && memory.TryGetValue(index, out value) && value;

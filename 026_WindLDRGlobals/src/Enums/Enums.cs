@@ -2159,16 +2159,22 @@ namespace WindLDR.Globals.Enums
         SPRegister = 291,
         SR = 292,
         SW = 293,
-        SoftLocation = 294,
+        /// <summary>
+        /// SoftLocation, UniversalInput, UniversalOutput and UniversalInternalRelay (the force bit
+        /// writes f, g, h, j) and XW2, XW4, YW2 and YW4 (the force table reads F, G, H, J) are the
+        /// protocol's names of ForceInputStatus, ForceInputSetting, ForceOutputStatus and
+        /// ForceOutputSetting.
+        /// </summary>
+        SoftLocation = ForceInputStatus,
         SpecialRelay = 295,
         T_ContactType = 296,
-        UniversalInput = 297,
-        UniversalInternalRelay = 298,
-        UniversalOutput = 299,
-        XW2 = 300,
-        XW4 = 301,
-        YW2 = 302,
-        YW4 = 303,
+        UniversalInput = ForceInputSetting,
+        UniversalInternalRelay = ForceOutputSetting,
+        UniversalOutput = ForceOutputStatus,
+        XW2 = ForceInputStatus,
+        XW4 = ForceInputSetting,
+        YW2 = ForceOutputStatus,
+        YW4 = ForceOutputSetting,
         AL = 304,
         AlarmFBTemporary = 305,
         BITINPUT = 306,

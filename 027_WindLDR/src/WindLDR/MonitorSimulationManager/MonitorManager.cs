@@ -102,8 +102,9 @@ namespace WindLDR.MonitorSimulationManager
             if (m_Protocol.ReadNBytesWrapper(a_MonitorOperand, a_iDataSize, a_lstData) == -1)
                 return false;
             // Word operands come from the controller high byte first; the monitor decodes each word
-            // low byte first, as the simulator hands them.
-            if (!a_MonitorOperand.IsBitTypeOperand())
+            // low byte first, as the simulator hands them. The force tables (ForceInputStatus to
+            // ForceOutputSetting) are bits, in bytes as the inputs and outputs.
+            if (!a_MonitorOperand.IsBitTypeOperand() && (a_MonitorOperand.OperandType < Globals.Enums.EnumOperandTypes.ForceInputStatus || a_MonitorOperand.OperandType > Globals.Enums.EnumOperandTypes.ForceOutputSetting))
             {
                 for (int i = 0; i + 1 < a_lstData.Count; i += 2)
                 {

@@ -3120,7 +3120,7 @@ namespace WindLDR.MonitorSimulationManager
             if ((numOfBits % 8) > 0) { numOfBytes++; }
             UpdateForceInfo("I", operandStatusX, operandSettingX, numOfBytes);//forcio X update
 
-            operandInfo = ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.OPERAND_TYPE_OUTPUT);
+            operandInfo = ConfigurationManager.Instance.GetOperandInfoForCurrentPLC(EnumOperandTypes.OutputRelay);
 
             devNum = operandInfo.EndRange;
             numOfBits = (devNum / 10) * 8 + (devNum % 10) + 1;
