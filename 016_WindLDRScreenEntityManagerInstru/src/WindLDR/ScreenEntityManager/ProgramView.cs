@@ -350,7 +350,7 @@ namespace WindLDR.ScreenEntityManager
 
         public void PasteRung(IRung rungToPaste, int rungIndexIncrementValue)
         {
-            int rungIndex = Math.Min(program.GetRungCount(), (program.GetRungCount() == 0 ? 0 : CurrentRungIndex) + rungIndexIncrementValue);
+            int rungIndex = Math.Min(program.GetRungCount(), Math.Max(0, program.CurrentRungIndex) + rungIndexIncrementValue);
             program.PasteCopiedRung(rungIndex, rungToPaste.CreateDeepCopy());
             AfterEdit();
         }

@@ -448,9 +448,17 @@ namespace WindLDR.ScreenEntityManager
                 case MenuButtonOptions.EditCopy:
                     CopySelection(diagramID, true);
                     break;
+                case MenuButtonOptions.EditIncrementalCopyPaste:
+                    CopySelection(diagramID, true);
+                    IProgram program = GetProgram(diagramID);
+                    if (clipboardDataObject.RungList != null)
+                    {
+                        // The copy goes in below the copied rungs.
+                        program.CurrentRungIndex = Math.Max(program.SelectedStartRungIndex, program.SelectedEndRungIndex) + 1;
+                    }
+                    goto case MenuButtonOptions.EditPaste;
                 case MenuButtonOptions.EditPaste:
                 case MenuButtonOptions.EditIncrementalPaste:
-                case MenuButtonOptions.EditIncrementalCopyPaste:
                     if (PasteSelection(diagramID) && incrementalPaste)
                     {
                         IncrementDecrementOperands(diagramID, incrementValue, GetUndoStack(diagramID));
@@ -758,6 +766,7 @@ namespace WindLDR.ScreenEntityManager
             if (item.RungId == -1 && item.RungArray != null)
             {
                 // Copy of the whole program.
+                int currentRungIndex = program.CurrentRungIndex;
                 while (program.GetRungCount() > 0)
                 {
                     program.DeleteRung(0);
@@ -768,8 +777,7 @@ namespace WindLDR.ScreenEntityManager
                     copy.RungIndex = program.GetRungCount();
                     program.AddNewRung(copy);
                 }
-                // Deleting the last rung left the current rung index at -1.
-                program.CurrentRungIndex = Math.Max(0, Math.Min(program.CurrentRungIndex, program.GetRungCount() - 1));
+                program.CurrentRungIndex = Math.Max(0, Math.Min(currentRungIndex, program.GetRungCount() - 1));
                 program.SetCurrentStartPostion(item.LogicalPosition);
                 return;
             }
@@ -794,11 +802,12 @@ namespace WindLDR.ScreenEntityManager
                 copy.RungIndex = item.RungId;
                 program.DeleteRung(item.RungId);
                 program.AddNewRungAt(item.RungId, copy);
+                program.CurrentRungIndex = item.RungId;
             }
             else if (item.UndoRedoActionType == UndoRedoActionType.RungElementAdd)
             {
                 // The added element goes, the element it replaced comes back.
-                IRungElement added = currentRung.GetNonVerticalLineCovering(item.LogicalPosition);
+                IRungElement added = item.CoilTypeCode == (int)EnumCoilTypes.DIFF_VERTICALLINE ? currentRung.GetVerticalLineAt(item.LogicalPosition) : currentRung.GetNonVerticalLineCovering(item.LogicalPosition);
                 if (added != null)
                 {
                     currentRung.DeleteRungElement(added.StartPosition, added.GetCoilType());
