@@ -81,7 +81,7 @@ namespace WindLDR.Serialization.Instructions
             switch (dataType)
             {
                 case 0:
-                    return EnumDataTypes.Bit;
+                    return EnumDataTypes.NoDataType;
                 case 1:
                     return EnumDataTypes.Byte;
                 case 2:
