@@ -48,8 +48,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// After Undo of a contact placed on rung 3, and Undo of Append Column there, Append Line
-        /// adds its line to rung 3.
+        /// After Undo of a contact placed before OUT Q2 on rung 3 (the cursor since moved to rung 1),
+        /// and Undo of Append Column there, Append Line adds its line to rung 3.
         /// </summary>
         [Fact]
         public void AfterUndoOnRungThreeAppendLineAddsToRungThree()
@@ -59,7 +59,9 @@ namespace Tests
                 Ladder ladder = Field<Ladder>(form, "ladder");
                 form.ExecuteCommand(MenuButtonOptions.EditAppendRung);
                 form.ExecuteCommand(MenuButtonOptions.EditAppendRung);
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(2), 1, new Output(Point.Empty), "Q0002");
                 CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(2), 0, new NormallyOpen(Point.Empty), "I0002");
+                ladder.CurrentRungIndex = 0;
                 form.ExecuteCommand(MenuButtonOptions.EditUndo);
                 form.ExecuteCommand(MenuButtonOptions.EditAppendLadderColumn);
                 form.ExecuteCommand(MenuButtonOptions.EditUndo);

@@ -802,7 +802,6 @@ namespace WindLDR.ScreenEntityManager
                 copy.RungIndex = item.RungId;
                 program.DeleteRung(item.RungId);
                 program.AddNewRungAt(item.RungId, copy);
-                program.CurrentRungIndex = item.RungId;
             }
             else if (item.UndoRedoActionType == UndoRedoActionType.RungElementAdd)
             {
@@ -832,6 +831,7 @@ namespace WindLDR.ScreenEntityManager
                 }
                 currentRung.IsModified = true;
             }
+            program.CurrentRungIndex = item.RungId;
         }
 
         #endregion
