@@ -10,8 +10,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// As the program starts: the error log gets its file, so a simulation thread of any test that logs
-    /// what it caught writes it there.
+    /// As the program starts: the error log gets its file, so what a test's simulation thread catches, or a
+    /// wizard that could not start, is written there.
     /// </summary>
     internal static class TestStart
     {

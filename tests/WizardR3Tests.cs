@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using CommonClasses.DataClasses.ErrorLogHandler;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DialogManager;
@@ -24,9 +23,7 @@ namespace Tests
         [Fact]
         public void TheExportItemsOfTheOpenMenuAreEnabledWhenTheRootArrives()
         {
-            // As the program starts: the error log that records a wizard that could not start.
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
-            ErrorLogHandler.Instance.ReadValuesFromIniFile();
             using (Form form = new Form())
             {
                 UctrlWebServerSSLCertificate page = new UctrlWebServerSSLCertificate();
