@@ -461,7 +461,15 @@ namespace WindLDR.ScreenEntityManager
                 case MenuButtonOptions.EditIncrementalPaste:
                     if (PasteSelection(diagramID) && incrementalPaste)
                     {
-                        IncrementDecrementOperands(diagramID, incrementValue, GetUndoStack(diagramID));
+                        // Every pasted rung is raised; they follow the current rung, the first of them.
+                        IProgram pasteProgram = GetProgram(diagramID);
+                        int firstRung = Math.Max(0, pasteProgram.CurrentRungIndex);
+                        int pastedRungs = clipboardDataObject.RungList != null && clipboardDataObject.RungList.Count > 0 ? clipboardDataObject.RungList.Count : 1;
+                        for (int index = pastedRungs - 1; index >= 0; index--)
+                        {
+                            pasteProgram.CurrentRungIndex = firstRung + index;
+                            IncrementDecrementOperands(diagramID, incrementValue, GetUndoStack(diagramID));
+                        }
                     }
                     break;
             }

@@ -1,0 +1,52 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using WindLDR;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Round 7: Incremental Copy and Paste of several rungs (#81 item 1).
+    /// </summary>
+    public class PasteR7Tests
+    {
+        private static string[] Devices(Ladder ladder, int rung)
+        {
+            return ladder.GetRung(rung).RungElementList.Where(e => e.GetNoOfOperands() > 0).Select(e => e.GetOperand(0).AllocationNumber).ToArray();
+        }
+
+        /// <summary>
+        /// The rungs LOD I0 / OUT Q0 and LOD I3 / OUT Q3 selected, Edit > Incremental Copy and Paste
+        /// (increment 1) pastes LOD I1 / OUT Q1 and LOD I4 / OUT Q4 below them; Undo takes both back.
+        /// </summary>
+        [Fact]
+        public void IncrementalCopyAndPasteOfTwoRungsRaisesBoth()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                form.ExecuteCommand(MenuButtonOptions.EditAppendRung);
+                foreach (int rung in new[] { 0, 1 })
+                {
+                    CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(rung), 0, new NormallyOpen(Point.Empty), "I000" + (rung * 3));
+                    CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(rung), 1, new Output(Point.Empty), "Q000" + (rung * 3));
+                }
+                ladder.CurrentRungIndex = 0;
+                form.ExecuteCommand(MenuButtonOptions.EditSelectRung);
+                form.ExecuteCommand(MenuButtonOptions.EditSelectRung);
+
+                CommandsTests.Answer(dialog => dialog.DialogResult = DialogResult.OK);
+                form.ExecuteCommand(MenuButtonOptions.EditIncrementalCopyPaste);
+
+                Assert.Equal(new[] { "I0000 Q0000", "I0003 Q0003", "I0001 Q0001", "I0004 Q0004" }, Enumerable.Range(0, ladder.GetRungCount()).Select(i => string.Join(" ", Devices(ladder, i))));
+                form.ExecuteCommand(MenuButtonOptions.EditUndo);
+                Assert.Equal(new[] { "I0000 Q0000", "I0003 Q0003" }, Enumerable.Range(0, ladder.GetRungCount()).Select(i => string.Join(" ", Devices(ladder, i))));
+            }
+        }
+    }
+}
