@@ -1,17 +1,20 @@
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WindLDR;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// Round 7: Incremental Copy and Paste of several rungs (#81 item 1).
+    /// Round 7: Incremental Copy and Paste of several rungs (#81 item 1); ALT uses its one bit (#80 item 3).
     /// </summary>
     public class PasteR7Tests
     {
@@ -46,6 +49,25 @@ namespace Tests
                 Assert.Equal(new[] { "I0000 Q0000", "I0003 Q0003", "I0001 Q0001", "I0004 Q0004" }, Enumerable.Range(0, ladder.GetRungCount()).Select(i => string.Join(" ", Devices(ladder, i))));
                 form.ExecuteCommand(MenuButtonOptions.EditUndo);
                 Assert.Equal(new[] { "I0000 Q0000", "I0003 Q0003" }, Enumerable.Range(0, ladder.GetRungCount()).Select(i => string.Join(" ", Devices(ladder, i))));
+            }
+        }
+
+        /// <summary>
+        /// LOD I1 / ALT M10: the cross reference lists M0010 alone for the ALT, not M0010 … M0027.
+        /// </summary>
+        [Fact]
+        public void AnAltUsesItsOneBit()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0001");
+                typeof(MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, GlobalFunctions.GetCoilTypeFromCursorID(CursorTypes.ALT));
+                CommandsTests.Field<TextBox>(form, "operandBox").Text = "M10";
+                typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), 1) });
+
+                var uses = new WindLDR.DataClasses.Online.CrossReference().ProcessSymbolAll(ladder, CommandsTests.Field<SymbolTable>(form, "symbolTable"));
+                Assert.Equal(new[] { "M0010" }, uses.SelectMany(info => info).Where(use => use.Symbol == "ALT").Select(use => use.SymbolName));
             }
         }
     }

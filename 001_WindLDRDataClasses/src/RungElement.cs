@@ -1655,7 +1655,9 @@ namespace WindLDR.DataClasses
             {
                 case EnumDataTypes.UnSignedBinary:
                     {
-                        if (isBitDevice)
+                        // An instruction with no data type gets UnSignedBinary from GetDataTypeOfEachOperand;
+                        // its bit operand is one device.
+                        if (isBitDevice && this.dataType != EnumDataTypes.NoDataType)
                         {
                             _32_Bit_Occupied_operands *= 16;
                         }
