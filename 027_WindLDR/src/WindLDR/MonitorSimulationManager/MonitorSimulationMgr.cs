@@ -3002,6 +3002,7 @@ namespace WindLDR.MonitorSimulationManager
                 {
                     arrByteOperandStatus.Add(arrByte[i]);
                 }
+                arrByte.Clear();
                 if (!((MonitorSimulationManager.Simulation.SimulationManager)m_MonitorSimulationHandler).
                                                                     ReadNByteData(operandSetting, numberOfBytes, arrByte))
                 {

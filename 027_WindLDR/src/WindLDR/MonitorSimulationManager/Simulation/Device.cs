@@ -27,11 +27,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         }
 
         /// <summary>
-        /// Bit position of an operand number: "X10" is bit 8, "M8121" (as 121) is bit 97.
+        /// Bit position of an operand number: "X10" is bit 8, "M8121" (as 121) is bit 97. The force
+        /// areas hold inputs and outputs by their numbers, in bytes as the controller's force tables.
         /// </summary>
         public int GetBitAddressFromOperandAddress(int a_iAllocationNumber)
         {
-            if (GlobalFunctions.ShouldBeInTalviniaOctalFormat(m_eOperandType))
+            if (GlobalFunctions.ShouldBeInTalviniaOctalFormat(m_eOperandType) || m_eOperandType == EnumOperandTypes.InputStatus || m_eOperandType == EnumOperandTypes.InputSetting
+                || m_eOperandType == EnumOperandTypes.OutputStatus || m_eOperandType == EnumOperandTypes.OutputSetting)
             {
                 return (int)GlobalFunctions.TalviniaOctalToInteger((uint)a_iAllocationNumber);
             }
