@@ -20,7 +20,8 @@ namespace Tests
         /// <summary>
         /// The operands the instruction dialogs check on OK, by their numbers (the two-operand
         /// dialog: S1, D1 and the repeat count; the three-operand dialog: S1, S2, D1, SUM's XOR
-        /// from 4; the bit shift dialog: the device and the bits), with the data type the
+        /// from 4; the bit shift dialog: the device and the bits; the encode dialog: ENCO's bits, S1, D1,
+        /// DECO's S1, D1), with the data type the
         /// dialog offers first.
         /// </summary>
         private static readonly Dictionary<int, (EnumDataTypes type, string[] operands)> DialogOperands = new Dictionary<int, (EnumDataTypes, string[])>
@@ -64,6 +65,8 @@ namespace Tests
             { CursorTypes.ROTLC, (EnumDataTypes.Word, new[] { "M0000", "3" }) },
             { CursorTypes.ROTRC, (EnumDataTypes.Word, new[] { "D0100", "3" }) },
             { CursorTypes.BCDLS, (EnumDataTypes.Double, new[] { "D0100", "7" }) },
+            { CursorTypes.ENCO, (EnumDataTypes.NoDataType, new[] { "16", "M0000", "D0100" }) },
+            { CursorTypes.DECO, (EnumDataTypes.NoDataType, new[] { "5", "M0000" }) },
         };
 
         /// <summary>A device of each kind an operand row may allow, in the order tried.</summary>
