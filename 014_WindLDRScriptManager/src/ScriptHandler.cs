@@ -415,6 +415,8 @@ namespace WindLDR.ScriptManager
             // indextemp holds the length of the original full script. A pass counts as complete
             // only if it compiled that entire untrimmed text.
             indextemp = scriptStringLength = scriptString.Length;
+            // The devices are checked anew in each compile: the project's tags may have changed since the last one.
+            CCompiler.IsDelValidateDeviceStringMap.Clear();
 
             while (status == 0)
             {

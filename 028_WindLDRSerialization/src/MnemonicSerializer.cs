@@ -245,7 +245,7 @@ namespace WindLDR.Serialization
 								}
 								else if (GlobalFunctions.IsValidAllocationNumber(operand))
 								{
-									tempOperand.SetSymbolType(EnumOperandFieldType.AllocationNo);
+									tempOperand.SetSymbolType(EnumOperandFieldType.eDevice);
 								}
 								else
 								{

@@ -1009,6 +1009,7 @@ namespace WindLDR.DataClasses.PLCs
                                     if ((operandStruct.EnumOperandFieldType == EnumOperandFieldType.Operand ||
                                          operandStruct.EnumOperandFieldType == EnumOperandFieldType.AllocationNumberType ||
                                          operandStruct.EnumOperandFieldType == EnumOperandFieldType.Variable ||
+                                         operandStruct.EnumOperandFieldType == EnumOperandFieldType.eDevice ||
                                          operandStruct.EnumOperandFieldType == EnumOperandFieldType.INDIRECT_ADDRESS) ||
                                         bIsRepeatÇhecked)
                                     {

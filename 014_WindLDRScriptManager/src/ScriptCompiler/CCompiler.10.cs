@@ -211,7 +211,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 // Each validation result is cached by name in the shared static map, so the
-                // delegate runs once per distinct name; the map has to be created before the first
+                // delegate runs once per distinct name in a compile; the map has to be created before the first
                 // call, because ContainsKey on null throws.
                 isDelValidateDevice = delValidateDeviceString(sDeviceName);
                 IsDelValidateDeviceStringMap.Add(sDeviceName, isDelValidateDevice);
