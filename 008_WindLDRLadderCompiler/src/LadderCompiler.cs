@@ -98,6 +98,17 @@ namespace WindLDR.LadderCompiler
 				else
 					ladder.CSVFileFormatTable.Clear();
 
+				// The scripts the SCRPT instructions run get their code: the mnemonics the simulation
+				// runs and the script table the download carries.
+				foreach (global::WindLDR.ScriptManager.Interfaces.IScript script in ladder.ScriptTable.GetScriptList.Values)
+				{
+					global::ScriptManager.ScriptInterfaces.IScriptCode scriptCode = script.ScriptCode;
+					global::WindLDR.ScriptManager.ScriptHandler.Instance.CompileScriptString(script.ScriptData, script.ScriptDataType, global::WindLDR.ScriptManager.Enums.ScriptLauncher.WLR, ref scriptCode, true);
+					script.ScriptCode = scriptCode;
+				}
+				if (ladder.ScriptTable.GetNumberOfScripts() > 0)
+					ladder.ScriptTable.GenerateBinaryCodes(symbolTable);
+
 				int count;
 				foreach (IProgram program in ladderProgram.AllPrograms)
 				{

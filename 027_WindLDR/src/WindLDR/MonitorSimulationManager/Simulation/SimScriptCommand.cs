@@ -110,12 +110,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     value = (uint)ConvertToLong(value);
                 }
             }
-            else if (dataType == EnumDataTypes.DEC || dataType == EnumDataTypes.ASCII)
+            else if (dataType == EnumDataTypes.Word || dataType == EnumDataTypes.Integer)
             {
                 //DEC OR ASCII MODE Calculation
                 value = Get16BitValue(new MonitorOperand(strOperand), dataType, simulatorPLC, lowestDeviceType);
             }
-            else if (dataType == EnumDataTypes.DECD || dataType == EnumDataTypes.HEXD)
+            else if (dataType == EnumDataTypes.Double || dataType == EnumDataTypes.Long)
             {
                 // DWORD
                 value = Get32BitValue(new MonitorOperand(strOperand), dataType, simulatorPLC, lowestDeviceType);
@@ -159,7 +159,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             else
             {
                 // WORD Type
-                if (dataType == EnumDataTypes.DEC || dataType == EnumDataTypes.ASCII)
+                if (dataType == EnumDataTypes.Word || dataType == EnumDataTypes.Integer)
                 {
                     // The cast to ushort keeps only the low 16 bits, so 0x12345 is stored as
                     // 0x2345.
@@ -188,20 +188,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         protected double PopFromScriptStackAsFloatStyle(SimPLC simulatorPLC)
         {
             double value = 0;
-            // The popped long is reinterpreted by its low bytes according to DataType, e.g. in DEC
-            // mode -1 becomes 65535 and in ASCII mode it stays -1.
+            // The popped long is reinterpreted by its low bytes according to DataType, e.g. in Word
+            // mode -1 becomes 65535 and in Integer mode it stays -1.
             switch (DataType)
             {
-                case EnumDataTypes.DEC:
+                case EnumDataTypes.Word:
                     value = BitConverter.ToUInt16(BitConverter.GetBytes(PopFromScriptStack(simulatorPLC)), 0);
                     break;
-                case EnumDataTypes.ASCII:
+                case EnumDataTypes.Integer:
                     value = BitConverter.ToInt16(BitConverter.GetBytes(PopFromScriptStack(simulatorPLC)), 0);
                     break;
-                case EnumDataTypes.HEXD:
+                case EnumDataTypes.Long:
                     value = BitConverter.ToInt32(BitConverter.GetBytes(PopFromScriptStack(simulatorPLC)), 0);
                     break;
-                case EnumDataTypes.DECD:
+                case EnumDataTypes.Double:
                     value = BitConverter.ToUInt32(BitConverter.GetBytes(PopFromScriptStack(simulatorPLC)), 0);
                     break;
                 case EnumDataTypes.Float:
@@ -252,11 +252,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else
             {
-                if (dataType == EnumDataTypes.DEC || dataType == EnumDataTypes.ASCII)
+                if (dataType == EnumDataTypes.Word || dataType == EnumDataTypes.Integer)
                 {
                     retVal = GlobalFunctions.IncrementOperand(operand, 1);
                 }
-                else if (dataType == EnumDataTypes.DECD || dataType == EnumDataTypes.HEXD || dataType == EnumDataTypes.Float)
+                else if (dataType == EnumDataTypes.Double || dataType == EnumDataTypes.Long || dataType == EnumDataTypes.Float)
                 {
                     retVal = GlobalFunctions.IncrementOperand(operand, 2);
                 }
@@ -300,7 +300,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             try
             {
                 ret = BitConverter.ToInt32(BitConverter.GetBytes((float)value), 0);
-                if (DataType == EnumDataTypes.DECD)
+                if (DataType == EnumDataTypes.Double)
                 {
                     ret = BitConverter.ToUInt32(BitConverter.GetBytes((float)value), 0);
                 }
