@@ -39,6 +39,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// The project's rung LOD I0 / SCRPT 2 D200 with script 2 "[D0000] = 1;" (Word); gives its ladder.
+        /// </summary>
+        internal static Ladder ScrptRung(MainForm form)
+        {
+            Ladder ladder = Field<Ladder>(form, "ladder");
+            IScript script = ladder.ScriptTable.CreateNewScript();
+            script.ScriptId = 2;
+            script.ScriptName = "Script2";
+            script.ScriptDataType = "Word (W)";
+            script.ScriptData = "[D0000] = 1;";
+            ladder.ScriptTable.AddScript(script);
+            CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
+            List<OperandStruct> operands = new List<OperandStruct> { new OperandStruct(), new OperandStruct(EnumOperandFieldType.NUMERIC, false, "2"), new OperandStruct(EnumOperandFieldType.Variable, false, "D0200") };
+            Field<ScreenManager>(form, "screenManager").AddRungElement(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), 1), new ScriptInstruction(Point.Empty).GetCoilType(), operands, EnumDataTypes.NoDataType, false);
+            return ladder;
+        }
+
+        /// <summary>
         /// LOD I0 / SCRPT 2 D200 running a script that compiles, converted, then each other advanced
         /// instruction of the FC6A list with no data type on a rung of its own, saved and opened again:
         /// each has the data type it was saved with and Convert lists the SCRPT rung as before.
@@ -48,17 +66,8 @@ namespace Tests
         {
             using (MainForm form = CommandsTests.NewMainForm())
             {
-                Ladder ladder = Field<Ladder>(form, "ladder");
+                Ladder ladder = ScrptRung(form);
                 ScreenManager screens = Field<ScreenManager>(form, "screenManager");
-                IScript script = ladder.ScriptTable.CreateNewScript();
-                script.ScriptId = 2;
-                script.ScriptName = "Script2";
-                script.ScriptDataType = "Word (W)";
-                script.ScriptData = "[D0000] = 1;";
-                ladder.ScriptTable.AddScript(script);
-                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
-                List<OperandStruct> operands = new List<OperandStruct> { new OperandStruct(), new OperandStruct(EnumOperandFieldType.NUMERIC, false, "2"), new OperandStruct(EnumOperandFieldType.Variable, false, "D0200") };
-                screens.AddRungElement(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), 1), new ScriptInstruction(Point.Empty).GetCoilType(), operands, EnumDataTypes.NoDataType, false);
                 string before = Listing(form);
                 Assert.Contains("SCRPT", before);
                 foreach (var instruction in ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction

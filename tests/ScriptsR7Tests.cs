@@ -1,15 +1,7 @@
-using System.Collections.Generic;
-using System.Drawing;
 using WindLDR;
 using WindLDR.DataClasses;
-using WindLDR.DataClasses.Instructions.AdvancedInstructions;
-using WindLDR.DataClasses.Instructions.SingleInputElements;
-using WindLDR.Globals.Constants;
-using WindLDR.Globals.Enums;
-using WindLDR.Globals.Structures;
 using WindLDR.DataClasses.Online;
-using WindLDR.ScreenEntityManager;
-using WindLDR.ScriptManager.Interfaces;
+using WindLDR.Globals.Constants;
 using Xunit;
 
 namespace Tests
@@ -19,8 +11,6 @@ namespace Tests
     /// </summary>
     public class ScriptsR7Tests
     {
-        private static T Field<T>(object owner, string name) => CommandsTests.Field<T>(owner, name);
-
         /// <summary>
         /// LOD I0 / SCRPT 2 D200 with script 2 "[D0000] = 1;", File > Convert, then simulated with
         /// I0 on: one scan sets D0 to 1.
@@ -30,17 +20,7 @@ namespace Tests
         {
             using (MainForm form = CommandsTests.NewMainForm())
             {
-                Ladder ladder = Field<Ladder>(form, "ladder");
-                IScript script = ladder.ScriptTable.CreateNewScript();
-                script.ScriptId = 2;
-                script.ScriptName = "Script2";
-                script.ScriptDataType = "Word (W)";
-                script.ScriptData = "[D0000] = 1;";
-                script.Error = "OK";
-                ladder.ScriptTable.AddScript(script);
-                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
-                List<OperandStruct> operands = new List<OperandStruct> { new OperandStruct(), new OperandStruct(EnumOperandFieldType.NUMERIC, false, "2"), new OperandStruct(EnumOperandFieldType.Variable, false, "D0200") };
-                Field<ScreenManager>(form, "screenManager").AddRungElement(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), 1), new ScriptInstruction(Point.Empty).GetCoilType(), operands, EnumDataTypes.NoDataType, false);
+                Ladder ladder = FilesR6Tests.ScrptRung(form);
                 form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
                 var (manager, simPLC) = SimTests.Download(ladder, ladder.GetPlc());
 
