@@ -140,6 +140,12 @@ namespace WindLDR.DataClasses.PLCs
             int programAddress = 0;
             for (int index = 0; index + 4 <= machineCode.Length; )
             {
+                // The script table (SPC, 97 00) the download writes ahead of the program is passed over.
+                if (machineCode[index] == 0x97 && machineCode[index + 1] == 0x00)
+                {
+                    MacToMnemonicFormatFunctions.ScriptTableImp(ref index, machineCode);
+                    continue;
+                }
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]);
                 if (info == null)
