@@ -610,8 +610,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         I7,
         Timer,
         CPUErrorInterruptMask = 256,
-        MasterInterrupt = 257,
-        TimerInterrupt = 258
+        MasterInterrupt = 257
     }
 
     /// <summary>

@@ -44,7 +44,7 @@ namespace WindLDR.DialogManager
             {
                 // The timer has its own box, so it is kept out of the list that maps onto the six
                 // group boxes.
-                if (interruptItem != EnumInterruptItemsForDIEI.TimerInterrupt)//TimerInterrupt has to be specifically made visible. It has to be excluded from being made visible from InterruptPropertiesPerPLCType.
+                if (interruptItem != EnumInterruptItemsForDIEI.Timer)//TimerInterrupt has to be specifically made visible. It has to be excluded from being made visible from InterruptPropertiesPerPLCType.
                 {
                     allSupportedInterrupts.Add(interruptItem);
                 }
@@ -78,11 +78,11 @@ namespace WindLDR.DialogManager
                 checkBoxItems[chkBoxName].Tag = String.Format("TXT={0};", InterruptPropertiesPerPLCType[EnumKey].Item2);
             }
 
-            if (InterruptPropertiesPerPLCType.ContainsKey(EnumInterruptItemsForDIEI.TimerInterrupt))
+            if (InterruptPropertiesPerPLCType.ContainsKey(EnumInterruptItemsForDIEI.Timer))
             {
                 //if TimerInterrupt is found, then make chkTimerInterrupt visible
                 chkTimerInterrupt.Visible = true;
-                chkTimerInterrupt.Tag = String.Format("TXT={0};", InterruptPropertiesPerPLCType[EnumInterruptItemsForDIEI.TimerInterrupt].Item2);
+                chkTimerInterrupt.Tag = String.Format("TXT={0};", InterruptPropertiesPerPLCType[EnumInterruptItemsForDIEI.Timer].Item2);
             }
 
             // This fallback shows only groups 1 to 4 and the timer; groups 5 and 6 stay hidden.

@@ -487,7 +487,7 @@ namespace WindLDR.DialogManager
         {
             using (ARAMPDialog dialog = new ARAMPDialog(tagManager, symbolTableId))
             {
-                dialog.LoadSymbol(symbolRefSource, rungElementConfigurationData ?? new ARAMPConfiguration());
+                dialog.LoadSymbol(HoldsOperands(symbolRefSource) ? symbolRefSource : null, rungElementConfigurationData ?? new ARAMPConfiguration());
                 dialog.SelectedTabIndex = selectedTabIndex;
                 ShowConfigurationInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, () => dialog.ARampConfigurationData, ref symbolRefSource, ref rungElementConfigurationData);
             }
@@ -656,7 +656,7 @@ namespace WindLDR.DialogManager
                 {
                     dialog.SetInstructionType(button);
                 }
-                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                if (HoldsOperands(symbolRefSource))
                 {
                     dialog.LoadSymbol(symbolRefSource, dataType);
                 }
@@ -732,10 +732,10 @@ namespace WindLDR.DialogManager
         {
             using (CommunicationMacro dialog = new CommunicationMacro(command, symbolTableId, tagManager))
             {
-                // The dialog reads the instruction code from its Tag and shows its name as title.
+                // The dialog reads the instruction code from its Tag; its own title names the two
+                // instructions its OK picks from (CWRD/CWWT).
                 dialog.Tag = GlobalFunctions.SetTextPart(string.Empty, command.ToString(), TextPart.DATA_TEXT);
-                dialog.Text = InstructionName(command);
-                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                if (HoldsOperands(symbolRefSource))
                 {
                     dialog.LoadSymbol(symbolRefSource, dataType);
                 }
@@ -750,7 +750,7 @@ namespace WindLDR.DialogManager
                 // The dialog reads the instruction code from its Tag and shows its name as title.
                 dialog.Tag = GlobalFunctions.SetTextPart(string.Empty, command.ToString(), TextPart.DATA_TEXT);
                 dialog.Text = InstructionName(command);
-                if (symbolRefSource != null && symbolRefSource.Count > 0)
+                if (HoldsOperands(symbolRefSource))
                 {
                     dialog.LoadSymbol(symbolRefSource, dataType);
                 }
@@ -811,6 +811,16 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
+        /// Whether the instruction holds operands to load into its dialog: a new one holds only
+        /// empty operands, which the dialogs that read them by position take as no list (a new
+        /// instruction).
+        /// </summary>
+        private static bool HoldsOperands(List<OperandStruct> operands)
+        {
+            return operands != null && operands.Exists(operand => !string.IsNullOrEmpty(operand.AllocationNumber));
+        }
+
+        /// <summary>
         /// The instruction type buttons an instruction dialog offers, numbered from 1 as its
         /// SetInstructionType expects: one per instruction of the group, titled with the
         /// instruction's name and tagged with its code, the one being edited checked; the
@@ -826,7 +836,7 @@ namespace WindLDR.DialogManager
                 {
                     Name = (i + 1).ToString(),
                     Text = InstructionName(code),
-                    Tag = i < group.Length ? code.ToString() : string.Empty,
+                    Tag = i < group.Length ? (object)code : string.Empty,
                     Visible = i < group.Length,
                     Checked = i < group.Length && code == command
                 };
