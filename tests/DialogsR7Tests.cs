@@ -114,7 +114,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ANewARAMPPlacesTheOperandsEnteredAndANewUMACROOpens()
+        public void ANewARAMPPlacesTheOperandsEnteredAndReopensWithThemAndANewUMACROOpens()
         {
             TagProvider provider = StartFC6AProgram();
             Ladder ladder = new Ladder();
@@ -134,6 +134,13 @@ namespace Tests
                 Press(dialog, "btnOK_Click");
             });
             Assert.Equal(new[] { "1", "D0100", "M0000", "M0001", "D0200", "M0010" }, operands.Select(o => o.AllocationNumber).ToArray());
+            string reopened = null;
+            Run(() => new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref settings, 0, ladder), dialog =>
+            {
+                reopened = CommandsTests.Field<TextBox>(dialog, "txtS1TagName").Text;
+                dialog.Close();
+            });
+            Assert.Equal("D0100", reopened);
 
             command = CursorTypes.UMACRO;
             operands = NewElement(command).GetOperandList();

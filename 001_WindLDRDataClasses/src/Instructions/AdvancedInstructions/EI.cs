@@ -36,7 +36,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             coilType = (int)EnumRungElementType.INTENB_INSTRUCTION;
 
-            dataType = EnumDataTypes.ERR;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(this.GetStartPosition(0).X + GetRungElementSize().Width,
                 this.GetEndPosition(0).Y);

@@ -84,6 +84,10 @@ namespace WindLDR.DialogManager
             reversibleControls2 = new string[] { reversibleControls1[0], reversibleControls1[1] };
             controlDirection = new string[] { xmlResourceManager.GetMLString("IDS_RAMPST_DIRECTION_FORWARD", "Forward"), xmlResourceManager.GetMLString("IDS_RAMPST_DIRECTION_REVERSE", "Reverse") };
             accDeccControl = new string[] { xmlResourceManager.GetMLString("ACC_DECC_FIRST", "Acceleration/deceleration first"), xmlResourceManager.GetMLString("ACC_DECC_LATER", "Acceleration/deceleration later") };
+            // The grids are built here, as LoadSymbol (before the dialog is shown) fills the device
+            // boxes, whose handlers update them.
+            InitializeSettingGrid();
+            InitializeRampTableGrid();
 
             // The preview stands on the framework's chart control; where the platform does not
             // implement it (Mono), the dialog works without the preview.
@@ -234,9 +238,6 @@ namespace WindLDR.DialogManager
 
         private void ARAMPDialog_Load(object sender, EventArgs e)
         {
-            InitializeSettingGrid();
-            InitializeRampTableGrid();
-
             GridRow modeRow = (GridRow)settingGrid.Rows[0];
             ((CustomComboBox)modeRow.Cells[2].EditControl).SelectedIndex = aRampConfig.OperationMode;
             modeRow.Cells[2].Value = operationModes[aRampConfig.OperationMode];
