@@ -19,13 +19,15 @@ namespace Tests
     {
         /// <summary>
         /// The operands the instruction dialogs check on OK, by their numbers (the two-operand
-        /// dialog: S1, D1 and the repeat count; the three-operand dialog: S1, S2, D1, SUM's XOR
-        /// from 4; the bit shift dialog: the device and the bits; the encode dialog: ENCO's bits, S1, D1,
+        /// dialog: S1, D1 and the repeat count; the three-operand dialog: S1, S2, D1, the repeat
+        /// count of ADD, SUB, MUL, DIV, ANDW, ORW, XORW and CMP, SUM's XOR from 4; the bit shift
+        /// dialog: the device and the bits; the encode dialog: ENCO's bits, S1, D1,
         /// DECO's S1, D1), with the data type the
         /// dialog offers first.
         /// </summary>
         private static readonly Dictionary<int, (EnumDataTypes type, string[] operands)> DialogOperands = new Dictionary<int, (EnumDataTypes, string[])>
         {
+            { CursorTypes.MOV, (EnumDataTypes.Word, new[] { "D0100", "D0102", "3" }) },
             { CursorTypes.MOVN, (EnumDataTypes.Word, new[] { "D0100", "D0102", "2" }) },
             { CursorTypes.HTOB, (EnumDataTypes.Word, new[] { "100", "D0102", "2" }) },
             { CursorTypes.BTOH, (EnumDataTypes.Word, new[] { "D0100", "M0000", "2" }) },
@@ -47,6 +49,19 @@ namespace Tests
             { CursorTypes.DJNZ, (EnumDataTypes.Word, new[] { "D0100", "10" }) },
             { CursorTypes.SWAP, (EnumDataTypes.Word, new[] { "D0100", "D0102", "2" }) },
             { CursorTypes.TCCST, (EnumDataTypes.Word, new[] { "T0000", "D0102", "2" }) },
+            { CursorTypes.ADD, (EnumDataTypes.Word, new[] { "D0100", "D0102", "D0200", "2" }) },
+            { CursorTypes.SUB, (EnumDataTypes.Word, new[] { "D0100", "D0102", "D0200", "2" }) },
+            { CursorTypes.MUL, (EnumDataTypes.Word, new[] { "D0100", "D0102", "D0200", "2" }) },
+            { CursorTypes.DIV, (EnumDataTypes.Word, new[] { "D0100", "D0102", "D0200", "2" }) },
+            { CursorTypes.ANDW, (EnumDataTypes.Word, new[] { "D0100", "D0102", "D0200", "2" }) },
+            { CursorTypes.ORW, (EnumDataTypes.Word, new[] { "D0100", "D0102", "D0200", "2" }) },
+            { CursorTypes.XORW, (EnumDataTypes.Word, new[] { "D0100", "D0102", "D0200", "2" }) },
+            { CursorTypes.CMP_E, (EnumDataTypes.Word, new[] { "D0100", "D0102", "M0000", "2" }) },
+            { CursorTypes.CMP_NE, (EnumDataTypes.Word, new[] { "D0100", "D0102", "M0000", "2" }) },
+            { CursorTypes.CMP_L, (EnumDataTypes.Word, new[] { "D0100", "D0102", "M0000", "2" }) },
+            { CursorTypes.CMP_G, (EnumDataTypes.Word, new[] { "D0100", "D0102", "M0000", "2" }) },
+            { CursorTypes.CMP_LE, (EnumDataTypes.Word, new[] { "D0100", "D0102", "M0000", "2" }) },
+            { CursorTypes.CMP_GE, (EnumDataTypes.Word, new[] { "D0100", "D0102", "M0000", "2" }) },
             { CursorTypes.BMOV, (EnumDataTypes.Word, new[] { "D0100", "10", "D0200" }) },
             { CursorTypes.NRS, (EnumDataTypes.Word, new[] { "10", "0", "D0200" }) },
             { CursorTypes.SUM, (EnumDataTypes.Word, new[] { "D0100", "D0109", "D0200", "D0100", "D0109", "D0200" }) },
