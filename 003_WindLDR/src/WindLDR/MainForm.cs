@@ -600,6 +600,7 @@ namespace WindLDR
             }
             tce.Save();
             new TagFileSerializer().Read(GlobalFunctions.ProjectTemporaryFolderPath + ProgramFileName, symbolTable);
+            ladderEditor?.RefreshDiagram();
         }
 
         /// <summary>
