@@ -6,9 +6,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using CommonInterfaces;
 using DevComponents.DotNetBar.Controls;
+using WindLDR;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -113,18 +115,17 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void ANewARAMPPlacesTheOperandsEnteredAndReopensWithThemAndANewUMACROOpens()
+        /// <summary>
+        /// A new ARAMP set up in its dialog (S1 D100, S2 M0, S3 M1, D1 D200, D2 M10) and OK: the
+        /// operands and the settings it hands back.
+        /// </summary>
+        private static List<OperandStruct> NewARAMP(TagProvider provider, Ladder ladder, out IRungElementConfiguration settings)
         {
-            TagProvider provider = StartFC6AProgram();
-            Ladder ladder = new Ladder();
-            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
             int command = CursorTypes.ARAMP;
             IRungElement aramp = NewElement(command);
             List<OperandStruct> operands = aramp.GetOperandList();
-            IRungElementConfiguration settings = aramp.RungElementConfiguration.DeepClone();
-
-            Run(() => new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref settings, 0, ladder), dialog =>
+            IRungElementConfiguration chosen = aramp.RungElementConfiguration.DeepClone();
+            Run(() => new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref chosen, 0, ladder), dialog =>
             {
                 CommandsTests.Field<TextBox>(dialog, "txtS1TagName").Text = "D0100";
                 CommandsTests.Field<TextBox>(dialog, "txtS2TagName").Text = "M0000";
@@ -133,6 +134,18 @@ namespace Tests
                 CommandsTests.Field<TextBox>(dialog, "txtD2TagName").Text = "M0010";
                 Press(dialog, "btnOK_Click");
             });
+            settings = chosen;
+            return operands;
+        }
+
+        [Fact]
+        public void ANewARAMPPlacesTheOperandsEnteredAndReopensWithThemAndANewUMACROOpens()
+        {
+            TagProvider provider = StartFC6AProgram();
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            int command = CursorTypes.ARAMP;
+            List<OperandStruct> operands = NewARAMP(provider, ladder, out IRungElementConfiguration settings);
             Assert.Equal(new[] { "1", "D0100", "M0000", "M0001", "D0200", "M0010" }, operands.Select(o => o.AllocationNumber).ToArray());
             string reopened = null;
             Run(() => new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref settings, 0, ladder), dialog =>
@@ -154,6 +167,77 @@ namespace Tests
             });
             Assert.Equal("New User-defined Macro", macro);
             Assert.Same(placed, operands);
+        }
+            /// <summary>
+        /// LOD I0 and the instruction placed after it through the instruction list's dialog (fill
+        /// answers it) on a new FC6A project, then File > Convert: the placed instruction and the
+        /// messages of the convert.
+        /// </summary>
+        private static (IRungElement placed, string messages) PlaceAndConvert(int command, Action<Form> fill)
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
+                typeof(MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, GlobalFunctions.GetCoilTypeFromCursorID(command));
+                using (CommandsTests.Answer(fill))
+                {
+                    typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), 1) });
+                }
+                WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+                form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                WindLDR.CommonInterfaces.IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
+                return (ladder.GetRung(0).RungElementList.Last(), string.Join("; ", Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i).ErrorMessage)));
+            }
+        }
+
+        [Fact]
+        public void ANewCMACROTakesItsDevicesShowsAsCWRDAndConverts()
+        {
+            (IRungElement placed, string messages) = PlaceAndConvert(CursorTypes.CMACRO, dialog =>
+            {
+                CommandsTests.Field<TextBox>(dialog, "txtTagNameS1").Text = "D0200";
+                CommandsTests.Field<TextBox>(dialog, "txtTagNameS2").Text = "M0000";
+                CommandsTests.Field<TextBox>(dialog, "txtTagNameS3").Text = "M0001";
+                CommandsTests.Field<TextBox>(dialog, "txtTagNameS4").Text = "D0300";
+                CommandsTests.Field<TextBox>(dialog, "txtRepeat").Text = "1";
+                dialog.GetType().GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                if (dialog.Visible) dialog.Close();
+            });
+
+            Assert.Equal(new[] { "D0200", "M0000", "M0001", "D0300" }, new[] { 2, 1, 5, 6 }.Select(i => placed.GetOperand(i).AllocationNumber).ToArray());
+            Assert.Equal("CWRD(SOT)", placed.GetMnemonicSymbol());
+            Assert.DoesNotContain("error", messages, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void ANewHSCRFConverts()
+        {
+            (IRungElement placed, string messages) = PlaceAndConvert(CursorTypes.HSCRF, dialog => Press(dialog, "btnOK_Click"));
+
+            Assert.Equal(CursorTypes.HSCRF, placed.GetCursorType());
+            Assert.DoesNotContain("error", messages, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void ANewARAMPOnFC5AConvertsWithItsOutputNumber()
+        {
+            TagProvider provider = StartFC6AProgram();
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC5A_C24R2);
+            int command = CursorTypes.ARAMP;
+            List<OperandStruct> operands = NewARAMP(provider, ladder, out IRungElementConfiguration settings);
+            IRungElement placed = NewElement(command);
+            for (int i = 0; i < operands.Count; i++)
+            {
+                placed.SetOperand(i, operands[i]);
+            }
+            placed.RungElementConfiguration = settings;
+            WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+
+            Assert.True(((WindLDR.DataClasses.PLCs.PLC)ladder.GetPlc()).ValidateRungElement("Main", 0, placed, 0, ConfigurationManager.Instance, new SortedList<int, string>(), new SortedList<int, string>(), ladder));
+            Assert.Equal(0, WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Count());
         }
     }
 }

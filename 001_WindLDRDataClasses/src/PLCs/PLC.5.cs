@@ -960,6 +960,7 @@ namespace WindLDR.DataClasses.PLCs
                                         case (int)MnemonicList.eMnemonic.MNEMONIC_SDRGetValues:
                                         case (int)MnemonicList.eMnemonic.MNEMONIC_ETXD:
                                         case (int)MnemonicList.eMnemonic.MNEMONIC_ERXD:
+                                        case (int)MnemonicList.eMnemonic.MNEMONIC_ARMP:
                                             // Operand 0 of these instructions is a port or mode
                                             // selector and is not a device, so it is not
                                             // tag-validated.

@@ -333,9 +333,10 @@ namespace WindLDR
                 dialogs.ShowInstructionDialog(ref command, -1, ref edited, tagProvider, ref dataType, ladder, ladder, settingTab);
                 if (edited != operands)
                 {
-                    // Only an advanced instruction takes a data type (a RAMP's dialog gives NoDataType).
+                    // Only an advanced instruction takes a data type (a RAMP's dialog gives NoDataType); the
+                    // communication macro's dialog gives NotApplicable, and the macro keeps its own (none).
                     screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited,
-                        element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction ? dataType : EnumDataTypes.NOTINITIALIZED, isEditCoil);
+                        element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction && dataType != EnumDataTypes.NotApplicable ? dataType : EnumDataTypes.NOTINITIALIZED, isEditCoil);
                 }
             }
             ladderEditor.RefreshDiagram();

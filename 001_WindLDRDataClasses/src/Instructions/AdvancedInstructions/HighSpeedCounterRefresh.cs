@@ -33,7 +33,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
             operandList.Add(new OperandStruct());
 
-            dataType = EnumDataTypes.ERR;
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(this.GetStartPosition(0).X + GetRungElementSize().Width,
                 this.GetEndPosition(0).Y);
