@@ -174,6 +174,7 @@ namespace WindLDR.DataClasses
                 case 1288: return new RunAccess(startPosition);
                 case 1289: return new StopAccess(startPosition);
                 case 1290: return new ANST(startPosition);
+                case 1295: return new PIDST(startPosition);
                 case 1297: return new Radian(startPosition);
                 case 1298: return new Degree(startPosition);
                 case 1299: return new Sin(startPosition);

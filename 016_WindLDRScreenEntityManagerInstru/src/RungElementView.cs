@@ -294,7 +294,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             using (Brush drawBrush = new SolidBrush(drawColor.Value))
             using (var printRungFont = new Font(LadderPreferences.RungFont.FontFamily, LadderPreferences.RungFont.Size * graphicsObject.PageScale, LadderPreferences.RungFont.Style))
             {
-                stringFormat.FormatFlags = StringFormatFlags.NoClip;
+                // One line: a name wider than the coil (CC>= C0001) runs on instead of wrapping out of its line.
+                stringFormat.FormatFlags = StringFormatFlags.NoClip | StringFormatFlags.NoWrap;
                 if (graphicsObject.PageScale != LadderPreferences.ZoomFactor)
                 {
                     graphicsObject.DrawString(drawString, printRungFont, drawBrush, drawRectangle, stringFormat);

@@ -168,10 +168,13 @@ namespace WindLDR
                 // No dialog: the operands typed beside the bar.
             }
             // Operands one after the other (a timer or counter number, then its preset) after the
-            // option slot of an advanced instruction; an element without operands (a vertical line) has none.
+            // option slot of an advanced instruction, which keeps the instruction's own first choice
+            // (a LABEL keeps its number at operand 0); an element without operands (a vertical line)
+            // has none. A number is a constant after another operand or in an advanced instruction.
             List<OperandStruct> operands = new List<OperandStruct>();
-            int first = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction ? 1 : 0;
-            operands.AddRange(Enumerable.Repeat(new OperandStruct(), first));
+            bool advanced = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction;
+            int first = advanced && element.GetNoOfOperands() > 1 ? 1 : 0;
+            operands.AddRange(element.GetOperandList().Take(first));
             foreach (string operand in element.GetNoOfOperands() == 0 ? new string[0] : operandBox.Text.Split(new[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 string address = symbolTable.GetAllocationNumber(operand);
@@ -179,7 +182,7 @@ namespace WindLDR
                 {
                     address = operand.ToUpperInvariant().ConvertStringIntoAllocationNumberFormat();
                 }
-                if (operands.Count > first && uint.TryParse(operand, out _))
+                if ((advanced || operands.Count > 0) && uint.TryParse(operand, out _))
                 {
                     // A preset is drawn by its symbol too, so it is registered as converting mnemonics does.
                     operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, symbolTable.CheckAndAdd(operand)));
@@ -307,7 +310,7 @@ namespace WindLDR
             List<OperandStruct> edited = operands;
             IDialogManager dialogs = InstructionDialogs();
             // The instruction's settings travel with it as a configuration, as communication
-            // data, or as the data type of its operands.
+            // data (ANST and PIDST before they hold any), or as the data type of its operands.
             if (element.RungElementConfiguration != null)
             {
                 global::CommonInterfaces.IRungElementConfiguration configuration = element.RungElementConfiguration.DeepClone();
@@ -317,7 +320,7 @@ namespace WindLDR
                     screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, configuration, isEditCoil);
                 }
             }
-            else if (element.GetCommunicationDataItemsInContainer() > 0)
+            else if (element.GetCommunicationDataItemsInContainer() > 0 || command == CursorTypes.ANST || command == CursorTypes.PIDST)
             {
                 EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
                 string[] communicationData = (string[])element.GetCommunicationData().Clone();

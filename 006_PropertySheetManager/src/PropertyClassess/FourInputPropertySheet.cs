@@ -563,6 +563,10 @@ namespace PropertySheetManager.PropertyClassess
                     case CommandConstants.CMPRF_ADDC:
                     case 1222:
                     case 1223:
+                    case 1245:
+                    case 1246:
+                    case 1247:
+                    case 1248:
                     case CommandConstants.SRCALL:
                     case CommandConstants.SRCREM:
                     case CommandConstants.SRCWR:

@@ -26,10 +26,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             operandList.Clear();
+            // The mnemonic variant starts at one BCD digit, and the register data empty.
+            operandList.Add(new OperandStruct(EnumOperandFieldType.BCD, false, "BCD1"));
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
-            operandList.Add(new OperandStruct());
+            communicationData.Add(string.Empty);
             
             dataType = EnumDataTypes.NoDataType;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);

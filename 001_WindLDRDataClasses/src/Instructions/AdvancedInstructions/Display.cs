@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Structures;
 
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
@@ -15,6 +17,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             this.coilType = 1078;
+            // The display format starts at one BCD digit, and latch and data at low (the sheet's "L   L").
+            SetOperand(0, new OperandStruct(EnumOperandFieldType.BCD, false, "BCD1"));
+            SetOperand(3, new OperandStruct(EnumOperandFieldType.OperandRegister, false, "L   L"));
             RetrieveMnemonicSymbolNameInfo();
         }
     }

@@ -22,6 +22,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public RampPulseOutputWithLinerInterpolation(Point startPosition)
             : base(startPosition)
         {
+            // Operand 0 starts at the first output pair the sheet offers, and the nine settings at
+            // the sheet's defaults.
+            operandList.Clear();
+            operandList.Add(new OperandStruct(EnumOperandFieldType.EnumOperandFieldDataRegister, false, "12"));
+            operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
+            operandList.Add(new OperandStruct());
+            communicationData.AddRange(new[] { "200", "100", "100", "Single", "Enabled", "100000000", "Single", "Enabled", "100000000" });
+            endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             // coilType selects this instruction's mnemonic symbol and cursor id, so it must be set
             // before RetrieveMnemonicSymbolNameInfo runs.
             coilType = 1600;

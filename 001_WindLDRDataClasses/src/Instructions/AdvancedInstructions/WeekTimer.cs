@@ -23,7 +23,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		{
 			this.operandList.Clear();
 
-			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
+			// The operation type (an index into the sheet's three WKTIM entries) starts at the first.
+			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct(EnumOperandFieldType.PARAMETER, false, "0"));
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
