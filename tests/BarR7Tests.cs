@@ -153,7 +153,7 @@ namespace Tests
         /// DTIM (D0 D1 M0 D2) typed in the bar, its S1 changed to D10 in its sheet: the rung
         /// converts with D10.
         /// </summary>
-        [Fact(Skip = "The edit is refused ('Not Initialized') until the FC6A operand ranges hold DTIM's rows (#78 item 1)")]
+        [Fact]
         public void DualTimersOperandEditedInTheSheetConvertsWithIt()
         {
             using (MainForm form = CommandsTests.NewMainForm())
