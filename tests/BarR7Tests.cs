@@ -173,31 +173,43 @@ namespace Tests
 
         /// <summary>
         /// ANST and PIDST picked in the bar open their settings dialogs (a new instruction holds no
-        /// settings yet).
+        /// settings yet); placed on OK (PIDST with D0, M0 and D20 and its periods and gain set),
+        /// the boxes show their operands and the rungs convert.
         /// </summary>
-        [Fact(Skip = "Under the test host the closed ANST dialog does not give the placement back (in the running window it does)")]
+        [Fact]
         public void AnstAndPidstOpenTheirDialogsWhenPlaced()
         {
             using (MainForm form = CommandsTests.NewMainForm())
             {
-                LdrsheetsTests.Place(form, "LOD", "I1", 0);
-                foreach (string mnemonic in new[] { "ANST", "PIDST" })
+                string shown = string.Empty;
+                // The dialogs ask before closing without OK, so each is answered through its OK.
+                Action<Form> ok = dialog =>
                 {
-                    string shown = null;
-                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 300 };
-                    answer.Tick += (s, e) =>
+                    shown += dialog.GetType().Name + " ";
+                    if (dialog is PIDSTDialog)
                     {
-                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        {
-                            shown = shown ?? dialog.GetType().Name;
-                            dialog.Close();
-                        }
-                    };
-                    answer.Start();
-                    Place(form, mnemonic, string.Empty, 0, 1);
-                    answer.Stop();
-                    Assert.Equal(mnemonic == "ANST" ? nameof(ANSTMainDialog) : nameof(PIDSTDialog), shown);
-                }
+                        DataGridView operands = Field<DataGridView>(dialog, "grdViewOperandSetup");
+                        new[] { "D0000", "M0000", "D0020" }.Select((device, row) => operands[1, row].Value = operands[2, row].Value = device).ToList();
+                        new[] { "txtPidSamplingPeriod", "txtPidControlPeriod", "txtPidProportionalGain", "txtIntegralActionPercentage" }.ToList().ForEach(box => Field<Control>(dialog, box).Text = "10");
+                    }
+                    dialog.BeginInvoke((Action)(() => ((Button)dialog.AcceptButton).PerformClick()));
+                };
+                LdrsheetsTests.Place(form, "LOD", "I1", 0);
+                CommandsTests.Answer(ok);
+                Place(form, "ANST", string.Empty, 0, 1);
+                Place(form, "LOD", "I2", 1, 0);
+                CommandsTests.Answer(ok);
+                Place(form, "PIDST", string.Empty, 1, 1);
+
+                Assert.Equal(nameof(ANSTMainDialog) + " " + nameof(PIDSTDialog) + " ", shown);
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                LadderR4Tests.Convert(form, out string messages);
+                Assert.Equal(string.Empty, messages);
+                IRungElement[] placed = Enumerable.Range(0, 2).Select(rung => ladder.GetRung(rung))
+                    .Select(rung => Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement).Last()).ToArray();
+                Assert.Equal(new[] { CursorTypes.ANST, CursorTypes.PIDST }, placed.Select(element => element.GetCursorType()));
+                Assert.Equal(7, placed[0].GetOperandList().Skip(1).Count(operand => operand.AllocationNumber == "L03A1"));
+                Assert.Equal(new[] { "D0000", "M0000", "D0020" }, placed[1].GetOperandList().Skip(1).Select(operand => operand.AllocationNumber));
             }
         }
     }
