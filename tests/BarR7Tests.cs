@@ -128,17 +128,19 @@ namespace Tests
         }
 
         /// <summary>
-        /// COMRF and RAMPL (D0 D100 D200) typed in the bar convert with their operands (RAMPL's
-        /// output pair and settings at their first choices).
+        /// COMRF, RAMPL (D0 D100 D200) and CC>= (C1 5, ending its rung as a timer does) typed in the
+        /// bar convert with their operands (RAMPL's output pair and settings at their first choices).
         /// </summary>
         [Fact]
-        public void CommunicationRefreshAndRamplConvertWithTheOperandsTyped()
+        public void CommunicationRefreshRamplAndCounterComparisonConvertWithTheOperandsTyped()
         {
             using (MainForm form = CommandsTests.NewMainForm())
             {
                 Place(form, "COMRF", string.Empty, 0, 0);
                 Place(form, "LOD", "I1", 1, 0);
                 Place(form, "RAMPL", "D0 D100 D200", 1, 1);
+                Place(form, "LOD", "I2", 2, 0);
+                Place(form, "CC>=", "C1 5", 2, 1);
 
                 LadderR4Tests.Convert(form, out string messages);
 
@@ -146,6 +148,7 @@ namespace Tests
                 Ladder ladder = Field<Ladder>(form, "ladder");
                 Assert.Equal(new[] { "COMRF" }, Listing(ladder.GetRung(0)));
                 Assert.Equal(new[] { "D0000", "D0100", "D0200" }, Listing(ladder.GetRung(1)).Skip(Listing(ladder.GetRung(1)).Length - 3));
+                Assert.Equal(new[] { "LOD I0002", "CC>= C0001", "5" }, Listing(ladder.GetRung(2)));
             }
         }
 

@@ -32,6 +32,14 @@ namespace WindLDR.DataClasses.Instructions.TwoInputElements
             return true;
         }
 
+        /// <summary>
+        /// Like a timer, it may end the rung: its output need not lead on to the right power rail.
+        /// </summary>
+        public override bool OutputMustBeConnected()
+        {
+            return false;
+        }
+
         public override bool IsTimerEquivalent()
         {
             return true;
