@@ -1621,6 +1621,13 @@ namespace WindLDR.DataClasses.PLCs
                                                 break;
                                         }
                                     }
+                                    else if (operandStruct.EnumOperandFieldType == EnumOperandFieldType.ConstantField &&
+                                             GlobalFunctions.GetTagIndexFromOperandIndex(GlobalFunctions.GetCursorIDFromCoilType(nCoilType), operandCounter, numberOfOperands) != -1)
+                                    {
+                                        // A constant read back from the file (ENCO's bits) keeps the
+                                        // operands after it at their tag numbers.
+                                        tagOperandIndex++;
+                                    }
                                 }
                             }
                         }
