@@ -153,8 +153,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// DTIM (D0 D1 M0 D2) typed in the bar, its S1 changed to D10 in its sheet: the rung
-        /// converts with D10.
+        /// DTIM (D0 D1 M0 D2) typed in the bar converts (its output M0 and register D2 are operands 3
+        /// and 4 of its ranges); its S1 changed to D10 in its sheet: the rung converts with D10.
         /// </summary>
         [Fact]
         public void DualTimersOperandEditedInTheSheetConvertsWithIt()
@@ -163,6 +163,8 @@ namespace Tests
             {
                 LdrsheetsTests.Place(form, "LOD", "I1", 0);
                 Place(form, "DTIM", "D0 D1 M0 D2", 0, 1);
+                LadderR4Tests.Convert(form, out string placed);
+                Assert.Equal(string.Empty, placed);
                 LDRPropertyGridItem sheet = Assert.IsType<LDRPropertyGridItem>(Field<PropertyGrid>(form, "propertyGrid").SelectedObject);
 
                 System.Windows.Forms.Timer answer = CommandsTests.Answer(dialog => dialog.Close());
