@@ -34,6 +34,9 @@ namespace Tests
             Config.ConfigManager.Instance.ReadINIConfig();
             var index = (Dictionary<string, string>)typeof(Config.ConfigManager).GetField("ConfigFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Config.ConfigManager.Instance);
             index["FC6A"] = "PLC_TagRange.xml";
+            // Device properties are kept per program name: a "Main" read by an earlier test (the main window's
+            // tag editor, with the program's own config path) would stand in for this one's.
+            Config.ConfigManager.Instance.Clear();
             CrossReferenceGloabal.CrossREFMaster.DevicesCrossREF_AllClear();
         }
 
