@@ -100,10 +100,10 @@ namespace WindLDR.LadderCompiler
 
 				// The scripts the SCRPT instructions run get their code: the mnemonics the simulation
 				// runs and the script table the download carries.
-				foreach (global::WindLDR.ScriptManager.Interfaces.IScript script in ladder.ScriptTable.GetScriptList.Values)
+				foreach (WindLDR.ScriptManager.Interfaces.IScript script in ladder.ScriptTable.GetScriptList.Values)
 				{
 					global::ScriptManager.ScriptInterfaces.IScriptCode scriptCode = script.ScriptCode;
-					global::WindLDR.ScriptManager.ScriptHandler.Instance.CompileScriptString(script.ScriptData, script.ScriptDataType, global::WindLDR.ScriptManager.Enums.ScriptLauncher.WLR, ref scriptCode, true);
+					WindLDR.ScriptManager.ScriptHandler.Instance.CompileScriptString(script.ScriptData, script.ScriptDataType, WindLDR.ScriptManager.Enums.ScriptLauncher.WLR, ref scriptCode, true);
 					script.ScriptCode = scriptCode;
 				}
 				if (ladder.ScriptTable.GetNumberOfScripts() > 0)

@@ -44,7 +44,7 @@ namespace WindLDR.DialogManager
             {
                 // The timer has its own box, so it is kept out of the list that maps onto the six
                 // group boxes.
-                if (interruptItem != EnumInterruptItemsForDIEI.Timer)//TimerInterrupt has to be specifically made visible. It has to be excluded from being made visible from InterruptPropertiesPerPLCType.
+                if (interruptItem != EnumInterruptItemsForDIEI.Timer)//The timer has to be specifically made visible. It has to be excluded from being made visible from InterruptPropertiesPerPLCType.
                 {
                     allSupportedInterrupts.Add(interruptItem);
                 }
@@ -80,7 +80,7 @@ namespace WindLDR.DialogManager
 
             if (InterruptPropertiesPerPLCType.ContainsKey(EnumInterruptItemsForDIEI.Timer))
             {
-                //if TimerInterrupt is found, then make chkTimerInterrupt visible
+                //if the timer is found, then make chkTimerInterrupt visible
                 chkTimerInterrupt.Visible = true;
                 chkTimerInterrupt.Tag = String.Format("TXT={0};", InterruptPropertiesPerPLCType[EnumInterruptItemsForDIEI.Timer].Item2);
             }

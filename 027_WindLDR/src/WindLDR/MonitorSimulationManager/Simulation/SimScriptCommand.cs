@@ -112,7 +112,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
             else if (dataType == EnumDataTypes.Word || dataType == EnumDataTypes.Integer)
             {
-                //DEC OR ASCII MODE Calculation
+                // Word or Integer
                 value = Get16BitValue(new MonitorOperand(strOperand), dataType, simulatorPLC, lowestDeviceType);
             }
             else if (dataType == EnumDataTypes.Double || dataType == EnumDataTypes.Long)
