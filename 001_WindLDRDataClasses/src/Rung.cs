@@ -1167,7 +1167,8 @@ namespace WindLDR.DataClasses
         public bool IsDisableParallel(string programName, int programID, IRungElement rungElement)
         {
             Point start = rungElement.StartPosition;
-            return this.rungElementList.Any(e => IsVertical(e) && (e.StartPosition == start || e.EndPosition == start));
+            return this.IsPlacementError(this.rungElementList.Any(e => IsVertical(e) && (e.StartPosition == start || e.EndPosition == start)), programName, programID, rungElement,
+                "CONVERSION_ERROR_010", "The instruction {0} cannot be placed where a connecting line starts or ends at its input.");
         }
 
         /// <summary>
@@ -1176,8 +1177,9 @@ namespace WindLDR.DataClasses
         /// </summary>
         public bool IsTimerPlacedBetweenVerticalLine(string programName, int programID, IRungElement rungElement)
         {
-            return this.rungElementList.Any(e => IsVertical(e) && e.StartPosition.X > rungElement.StartPosition.X && e.StartPosition.X < rungElement.EndPosition.X
-                && e.StartPosition.Y <= rungElement.StartPosition.Y && rungElement.StartPosition.Y <= e.EndPosition.Y);
+            return this.IsPlacementError(this.rungElementList.Any(e => IsVertical(e) && e.StartPosition.X > rungElement.StartPosition.X && e.StartPosition.X < rungElement.EndPosition.X
+                && e.StartPosition.Y <= rungElement.StartPosition.Y && rungElement.StartPosition.Y <= e.EndPosition.Y), programName, programID, rungElement,
+                "CONVERSION_ERROR_011", "A connecting line crosses the instruction {0}.");
         }
 
         /// <summary>
@@ -1185,7 +1187,8 @@ namespace WindLDR.DataClasses
         /// </summary>
         public bool IsEndEquivalentProper(string programName, int programID, IRungElement rungElement)
         {
-            return rungElement.StartPosition.Y == 0 && this.rungElementList.Count(e => !IsVertical(e) && e.GetNoOfOperands() > 0) <= 1;
+            return !this.IsPlacementError(!(rungElement.StartPosition.Y == 0 && this.rungElementList.Count(e => !IsVertical(e) && e.GetNoOfOperands() > 0) <= 1), programName, programID, rungElement,
+                "CONVERSION_ERROR_012", "The instruction {0} must stand alone on the first line of its rung.");
         }
 
         /// <summary>
@@ -1193,8 +1196,27 @@ namespace WindLDR.DataClasses
         /// </summary>
         public bool IsOutputEquivalentStrict(string programName, int programID, IRungElement rungElement)
         {
-            return !this.rungElementList.Any(e => e != rungElement && !IsVertical(e) && e.StartPosition.Y == rungElement.StartPosition.Y
-                && e.StartPosition.X >= rungElement.EndPosition.X && e.GetNoOfOperands() > 0);
+            return !this.IsPlacementError(this.rungElementList.Any(e => e != rungElement && !IsVertical(e) && e.StartPosition.Y == rungElement.StartPosition.Y
+                && e.StartPosition.X >= rungElement.EndPosition.X && e.GetNoOfOperands() > 0), programName, programID, rungElement,
+                "CONVERSION_ERROR_013", "No instruction may follow the instruction {0} on its line.");
+        }
+
+        /// <summary>
+        /// A placement found wrong gives an error on the element in the message list, as
+        /// IsConnected does.
+        /// </summary>
+        private bool IsPlacementError(bool isWrong, string programName, int programID, IRungElement rungElement, string key, string text)
+        {
+            if (isWrong)
+            {
+                MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(new MessageHandler.Error()
+                {
+                    ProgramName = programName, ProgramID = programID, RungIndex = this.RungIndex, RungElementID = rungElement.ID,
+                    ErrorPositionOnRung = rungElement.StartPosition, SeverityType = CommonExceptions.Severity.Error,
+                    ErrorMessage = string.Format(Globals.ResourceManagement.XMLResourceManager.Default.GetMLString(key, text), rungElement.GetMnemonicSymbol())
+                });
+            }
+            return isWrong;
         }
 
         /// <summary>
