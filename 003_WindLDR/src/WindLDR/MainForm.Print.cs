@@ -119,11 +119,13 @@ namespace WindLDR
 
         /// <summary>
         /// The rungs of the main program, drawn by their views with their comments, as many on a
-        /// page as fit at the print zoom; a rung taller than a page has a page of its own.
+        /// page as fit at the print zoom (with Fit to rung width, the zoom at which the widest
+        /// rung fills the page's width); a rung taller than a page has a page of its own.
         /// </summary>
         private IEnumerable<System.Action<Graphics, Rectangle>> RungPages(Rectangle content, ILadderSettings settings)
         {
-            float zoom = settings.PrintZoomFactor > 0 ? settings.PrintZoomFactor : 1;
+            float zoom = settings.ScalingOptionSelected == ScalingOptions.FitToRungWidth ? (float)content.Width / screenManager.CalculateLadderDiagramSize(Constant.MainProgramID).Width
+                : settings.PrintZoomFactor > 0 ? settings.PrintZoomFactor : 1;
             Rectangle page = new Rectangle(0, 0, (int)(content.Width / zoom), (int)(content.Height / zoom));
             // The rung views take the cells to draw in ladder columns and lines: all of them.
             Rectangle cells = new Rectangle(-1, -1, short.MaxValue, short.MaxValue);

@@ -436,7 +436,7 @@ namespace WindLDR.DialogManager
                 ILadderSettings settings = printSettings.Printitems.LadderSettings;
                 string scalingOption = string.Empty;
                 //TC7 enum cannot be saved as it is.
-                if (settings.ScalingOptionSelected == ScalingOptions.FIT_TO_RUNDWIGTH_WIDTH)
+                if (settings.ScalingOptionSelected == ScalingOptions.FitToRungWidth)
                     scalingOption = "FitToRungWidth";
                 else
                     scalingOption = "AdjustTo";
