@@ -146,7 +146,22 @@ namespace WindLDR
                 DrawLine(e.Graphics, headerFooter.Header, headerFooter.HeaderAlignment, content.Top - font.Height * 2, content);
                 DrawLine(e.Graphics, headerFooter.Footer, headerFooter.FooterAlignment, content.Bottom + font.Height, content);
             }
-            if (pageIndex < pages.Count)
+            if (pageIndex < pages.Count && textScale != 1)
+            {
+                // The rung views and the diagram draw their own text, which Mono's printer graphics
+                // misplace or leave out (above): the page is drawn as on the preview, into an image
+                // of 3 dots a hundredth of an inch, and the image is printed.
+                textScale = 1;
+                using (Bitmap image = new Bitmap(content.Width * 3, content.Height * 3))
+                using (Graphics drawn = Graphics.FromImage(image))
+                {
+                    drawn.Clear(Color.White);
+                    drawn.ScaleTransform(3, 3);
+                    pages[pageIndex](drawn, new Rectangle(Point.Empty, content.Size));
+                    e.Graphics.DrawImage(image, content);
+                }
+            }
+            else if (pageIndex < pages.Count)
             {
                 Region clip = e.Graphics.Clip;
                 e.Graphics.SetClip(content);
