@@ -173,16 +173,16 @@ namespace Tests
         /// answers it) on a new FC6A project, then File > Convert: the placed instruction and the
         /// messages of the convert.
         /// </summary>
-        private static (IRungElement placed, string messages) PlaceAndConvert(int command, Action<Form> fill)
+        private static (IRungElement placed, string messages) PlaceAndConvert(int command, Action<Form> fill, int column = 1)
         {
             using (MainForm form = CommandsTests.NewMainForm())
             {
                 Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
-                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
+                if (column > 0) CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
                 typeof(MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, GlobalFunctions.GetCoilTypeFromCursorID(command));
                 using (CommandsTests.Answer(fill))
                 {
-                    typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), 1) });
+                    typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), column) });
                 }
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
                 form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
@@ -203,11 +203,11 @@ namespace Tests
                 CommandsTests.Field<TextBox>(dialog, "txtRepeat").Text = "1";
                 dialog.GetType().GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
                 if (dialog.Visible) dialog.Close();
-            });
+            }, 0);
 
             Assert.Equal(new[] { "D0200", "M0000", "M0001", "D0300" }, new[] { 2, 1, 5, 6 }.Select(i => placed.GetOperand(i).AllocationNumber).ToArray());
             Assert.Equal("CWRD(SOT)", placed.GetMnemonicSymbol());
-            Assert.DoesNotContain("error", messages, StringComparison.OrdinalIgnoreCase);
+            Assert.Equal("", messages);
         }
 
         [Fact]
