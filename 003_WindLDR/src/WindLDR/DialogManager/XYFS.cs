@@ -67,7 +67,8 @@ namespace WindLDR.DialogManager
             this.command = command;
             symbolRefSource = new List<OperandStruct>();
             string[] arr = new string[3];
-            arr = new string[] { string.Empty, string.Empty, string.Empty };
+            // One empty value for each of the grid's two columns (X, Y): Mono's grid refuses a third.
+            arr = new string[] { string.Empty, string.Empty };
             //DataGridView Settings
             if (GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.GX21 || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.GX20 || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EM256
             || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.GXLT10 || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.GXLT20 || GlobalFunctions.PLCType == Globals.Enums.EnumPLCTypes.EM256L
@@ -835,6 +836,9 @@ namespace WindLDR.DialogManager
                 // validateDataGrid, btnOk_Click and the help handler parse that identifier as an
                 // integer.
                 this.Tag = GlobalFunctions.SetTextPart(this.Tag.ToString(), this.rdbtnOne.Tag.ToString(), TextPart.DATA_TEXT);
+                // The title is the type's text, "XYFS (XY Format Set)", as in the other instruction
+                // dialogs: the checks name the instruction by the title's text before '('.
+                this.Text = this.rdbtnOne.Text;
             }
         }
 
