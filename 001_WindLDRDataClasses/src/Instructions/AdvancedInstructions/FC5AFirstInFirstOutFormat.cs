@@ -30,6 +30,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             {
                 operandList.Add(new OperandStruct());
             }
+            // The FIFO data file number starts at the sheet's first choice (0).
+            operandList[0] = new OperandStruct(EnumOperandFieldType.ConstantType, false, "0");
 
             dataType = EnumDataTypes.Word;
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
