@@ -37,6 +37,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             dataType = EnumDataTypes.NoDataType;
+            // The settings start at the sheet's first choices: word mode, input 100 to 0, output
+            // 100.0 to 0.0, deadband 0.0.
+            communicationData.AddRange(new[] { "0", "100", "0", "100.0", "0.0", "0.0" });
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1368;
