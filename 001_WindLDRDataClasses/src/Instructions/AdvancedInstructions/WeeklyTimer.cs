@@ -53,6 +53,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 else
                     weeklyTimerConfig = new WeeklyTimerConfiguration();
             }
+            // A new weekly timer holds its (empty) configuration, as the yearly timer does: the file
+            // reads one back for every weekly timer, and one written without it did not open.
+            this.rungElementConfiguration = weeklyTimerConfig;
             // Runs after coilType is set, since the mnemonic symbol info is looked up for this
             // coil type.
             this.RetrieveMnemonicSymbolNameInfo();
