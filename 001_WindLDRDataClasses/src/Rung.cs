@@ -152,6 +152,7 @@ namespace WindLDR.DataClasses
                 case 1131: return new DecrementJumpNonzero(startPosition);
                 case 1132: return new Label(startPosition);
                 case 1133: return new LabelReturn(startPosition);
+                case 1134: return new XYFormatSet(startPosition);
                 case 1135: return new ConvertXToY(startPosition);
                 case 1136: return new ConvertYToX(startPosition);
                 case 1260: return new PIDControl(startPosition);
