@@ -35,7 +35,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
 
-            this.dataType = EnumDataTypes.DataTypeUnknown;
+            // The weekly timer takes no data type (its mnemonic has none).
+            this.dataType = EnumDataTypes.NoDataType;
 
             // The end point keeps the row of the start point and moves right by one rung element
             // width.
@@ -52,6 +53,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 else
                     weeklyTimerConfig = new WeeklyTimerConfiguration();
             }
+            // A new weekly timer holds its (empty) configuration, as the yearly timer does: the file
+            // reads one back for every weekly timer, and one written without it did not open.
+            this.rungElementConfiguration = weeklyTimerConfig;
             // Runs after coilType is set, since the mnemonic symbol info is looked up for this
             // coil type.
             this.RetrieveMnemonicSymbolNameInfo();
