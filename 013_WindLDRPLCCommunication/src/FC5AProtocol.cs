@@ -1090,11 +1090,11 @@ namespace WindLDR.PLCCommunication
             if (requestType == (byte)'R')
             {
                 var passThruCommandConverter = default(WindLDR.PLCCommunication.HGxG_Pass_Through.ProtocolConversionModule);
-                result = SendMaintenanceData(cmd, NoOfBytesProgramTransferRequest, ref passThruCommandConverter);
+                result = SendMaintenanceData(cmd, cmd.Length, ref passThruCommandConverter);
             }
             else
             {
-                bytesReceived = SendMaintenanceData(cmd, NoOfBytesProgramTransferRequest, ref response, 80, timeout, 0, null, null, null, -1, false);
+                bytesReceived = SendMaintenanceData(cmd, cmd.Length, ref response, 80, timeout, 0, null, null, null, -1, false);
                 // Over pass-through or Modbus TCP a missing reply drops to verifying an empty
                 // response, which fails.
                 if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.IsPassthrough || (WindLDR.Globals.Objects.GlobalObjects.CommSettings.SelectedConnectionType == WindLDR.Globals.PLCCommunication.CommunicationSettings.ConnectionType.Ethernet && WindLDR.Globals.Objects.GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP == true))

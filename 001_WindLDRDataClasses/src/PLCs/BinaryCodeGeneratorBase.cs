@@ -1509,12 +1509,14 @@ namespace WindLDR.DataClasses.PLCs
                 switch (tempdatatype)
                 {
                     case EnumDataTypes.DATATYPE_UNSIGNED:
+                    case EnumDataTypes.Word:
                         {
                             ushort mValue = (ushort)(machineCode[index + addSize + 3] << 8 | machineCode[index + addSize + 2]);
                             finalValue = string.Format("{0}", mValue);
                             break;
                         }
                     case EnumDataTypes.DATATYPE_16BIT:
+                    case EnumDataTypes.Integer:
                         {
                             short mValue = (short)(machineCode[index + addSize + 3] << 8 | machineCode[index + addSize + 2]);
                             string mStr = string.Format("{0}", mValue);

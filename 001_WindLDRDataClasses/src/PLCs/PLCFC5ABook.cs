@@ -187,12 +187,15 @@ namespace WindLDR.DataClasses.PLCs
         public PLCFC5ABook(EnumPLCTypes a_PLCType)
             : base(a_PLCType)
         {
-            // Only these three types load the instruction list and create the FC5A code generator.
+            // Only the FC5A types (book and brick) load the instruction list and create the FC5A code generator.
             // For any other type, m_lstInstructionsInfo and codeGeneratorFC5A stay as the base
             // class leaves them, so decoding and encoding depend on that state.
             if ((a_PLCType == EnumPLCTypes.FC5A_D16R)
                 || (a_PLCType == EnumPLCTypes.FC5A_D32)
-                || (a_PLCType == EnumPLCTypes.FC5A_D12))
+                || (a_PLCType == EnumPLCTypes.FC5A_D12)
+                || (a_PLCType == EnumPLCTypes.FC5A_C10R2)
+                || (a_PLCType == EnumPLCTypes.FC5A_C16R2)
+                || (a_PLCType == EnumPLCTypes.FC5A_C24R2))
             {
                 ConfigurationManager l_ConfigurationManager = ConfigurationManager.Instance;
 
