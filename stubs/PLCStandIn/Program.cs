@@ -362,6 +362,13 @@ namespace PLCStandIn
                 {
                     uploadStream = Encoding.ASCII.GetBytes(string.Concat(uploadStream.Select(b => b.ToString("X2"))));
                 }
+                if (arg.Length <= 10)
+                {
+                    // The FC5A transfer (mode, model byte on the book types, size; no packet size): '!', the mode and
+                    // the size of the user program, which the code file's header keeps at 0x19 (3 bytes, low first).
+                    byte[] code = Stored();
+                    return Ack(f, "!" + arg[0] + (code.Length > 0x1B ? code[0x19] | code[0x1A] << 8 | code[0x1B] << 16 : 0).ToString("X8"));
+                }
                 return Ack(f, "1" + arg[0] + Stored().Length.ToString("X8"));
             }
             return Nak(f, 2);

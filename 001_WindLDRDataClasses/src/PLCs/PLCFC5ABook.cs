@@ -240,7 +240,7 @@ namespace WindLDR.DataClasses.PLCs
             tagValidate = TagValidator.Instance;
 
             //Offset for extra data resister settings in FC5A-D12
-            uint l_ExDROffset = GetOffsetOfExDataRegisterSetting();
+            uint l_ExDROffset = (this.programHeader != null) ? GetOffsetOfExDataRegisterSetting() : 0;
             // The header stores the extra data register offset from the start of the file. The
             // machine code passed in starts at the program, so the fixed areas are subtracted.
             // Example for a non-D12 model: 0x30 + 0x200 + 0x200 + 192 = 1264 bytes removed from
