@@ -1348,8 +1348,9 @@ namespace WindLDR.DataClasses.PLCs
                 else
                 {
                     l_Instruction = pMachineCode[i];
-                    byte l_OpeCode = pMachineCode[i + 4];
-                    byte l_DataType = pMachineCode[i + 5];
+                    // A brick type's END (EE 12) is two bytes and may be the last of the code.
+                    byte l_OpeCode = (i + 5 < pMachineCode.Length) ? pMachineCode[i + 4] : (byte)0;
+                    byte l_DataType = (i + 5 < pMachineCode.Length) ? pMachineCode[i + 5] : (byte)0;
 
                     for (int l_InstrCount = 0; m_lstInstructionsInfo[l_InstrCount].OperatorName != null;
                          l_InstrCount++)
