@@ -1,54 +1,59 @@
-using System;
-using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using WindLDR.CommonInterfaces.LadderCompiler;
-using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;
+using WindLDR.Serialization;
+using WindLDR.TagManager;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// FC5A programs go down to the controller as machine code and come back up: PLCFC5ABook's
+    /// FC5A programs go down to the controller as a code file and come back up: PLCFC5ABook's
     /// encoder (ProcessOperand) and decoder (MachineCodeLineToMnemonics) read one table.
     /// </summary>
     public class DownloadFC5AR8Tests
     {
-        private static string[] Lines(IEnumerable<IMnemonic> mnemonics)
-        {
-            return mnemonics.Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
-        }
-
         /// <summary>
-        /// A program with every instruction of the FC5A-C24R2 list, converted as the editor
-        /// converts it, gives machine code that the controller's upload turns back into the same
-        /// mnemonic lines.
+        /// A program with the instructions of the FC5A-C24R2 list, converted as the editor converts it
+        /// and written as the code file the download sends, is read back from that file (as the upload
+        /// reads it) into the same mnemonic lines, ended by END.
         /// </summary>
         [Fact]
         public void EveryFC5AInstructionConvertsToMachineCodeAndBack()
         {
-            var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2,
-                "LOD I0000", "ANDN I0001", "OR M0001", "OUT Q0000",
-                "LOD I0002", "TIM T0000", "10",
-                "LOD I0003", "LOD I0004", "CNT C0002", "5",
-                "LOD I0005", "MOV ", "100", "D0010");
-            List<IMnemonic> converted = new List<IMnemonic>();
-            for (int r = 0; r < ladder.MainProgram.GetRungCount(); r++)
-            {
-                IMnemonicList list = ladder.MainProgram.GetRung(r).GetMnemonicList();
-                converted.AddRange(Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i)));
-            }
-            byte[] code = converted.SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).ToArray();
-            string[] lines = Lines(converted);
-            Console.WriteLine(string.Join(" | ", lines) + " => " + BitConverter.ToString(code));
-            Assert.NotEmpty(code);
+            string[] rungs = {
+                "LOD I0000|ANDN I0001|OR M0001|OUT Q0000", "LOD I0002|TIM T0000|10", "LOD I0003|LOD I0004|CNT C0002|5",
+                "LOD I0005|MOV |100|D0010", "LOD I0000|TMH T0001|10", "LOD I0000|LOD I0001|LOD I0002|CDP C0003|7",
+                "LOD I0000|SET M0003", "LOD I0002|RST M0003", "LOD I0000|MCS ", "LOD I0001|OUTN Q0002", "MCR ",
+                "LOD I0000|JMP ", "LOD I0001|OUT Q0003", "JEND ", "NOP ",
+                "LOD I0000|MOVN |D0000|D0010", "LOD I0000|SWAP |D0000|D0010", "LOD I0000|INC |D0000", "LOD I0000|DEC |D0000",
+                "LOD I0000|ROOT |D0000|D0010", "LOD I0000|XCHG |D0000|D0010", "LOD I0000|HTOB |D0000|D0010", "LOD I0000|BTOH |D0000|D0010",
+                "LOD I0000|DTDV |D0000|D0010", "LOD I0000|DTCB |D0000|D0010", "LOD I0000|HTOA |D0000|D0010|2", "LOD I0000|ATOH |D0000|D0010|2",
+                "LOD I0000|BTOA |D0000|D0010|2", "LOD I0000|ATOB |D0000|D0010|2", "LOD I0000|BMOV |D0000|2|D0010", "LOD I0000|WSFT |D0000|2|D0010",
+                "LOD I0000|BCNT |D0000|2|D0010", "LOD I0000|RNDM |D0000|D0001|D0002", "LOD I0000|SIN |D0000|D0010", "LOD I0000|RAD |D0000|D0010",
+                "LOD I0000|POW |D0000|D0002|D0004", "LOD I0000|ALT |M0001", "LOD I0000|TTIM |D0000", "LOD I0000|ENCO 8|M0000|D0000",
+                "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|ROTL |D0000|1", "LOD I0000|ROTR |D0000|1",
+            };
+            string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
+            string[] lines = rungs.Concat(operators.Select(op => "LOD I0000|" + op + "|D0000|D0001|D0002")).SelectMany(rung => rung.Split('|')).ToArray();
+            var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2, lines);
+            string[] converted = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).Select(r => ladder.MainProgram.GetRung(r).GetMnemonicList())
+                .SelectMany(list => Lines(list)).Concat(new[] { "END" }).ToArray();
+            string file = Path.Combine(Path.GetTempPath(), "DownloadFC5AR8Tests.cod");
+            Assert.True(new LadderSerialiser().WriteCodeFile(file, ladder, table, false));
 
-            ladder.MainProgram.MnemonicList = new MnemonicList();
-            ((WindLDR.DataClasses.PLCs.PLC)ladder.GetPlc()).ProgramHeader = new byte[0x30];
-            ladder.GetPlc().MachineCodeToMnemonics(code, ladder, table);
-            IMnemonicList back = ladder.MainProgram.MnemonicList;
-            Assert.Equal(lines, Lines(Enumerable.Range(0, back.GetMnemonicCount()).Select(i => back.GetMnemonic(i))));
+            Ladder uploaded = new Ladder();
+            uploaded.SetPlc(EnumPLCTypes.FC5A_C24R2);
+            Assert.True(new LadderSerialiser().ReadCodeFile(file, new SymbolTable(-1), 0, uploaded, true, false));
+            File.Delete(file);
+            Assert.Equal(converted, Lines(uploaded.MnemonicList));
+        }
+
+        private static string[] Lines(IMnemonicList list)
+        {
+            return Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i)).Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
         }
     }
 }

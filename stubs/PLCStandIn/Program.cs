@@ -365,9 +365,12 @@ namespace PLCStandIn
                 if (arg.Length <= 10)
                 {
                     // The FC5A transfer (mode, model byte on the book types, size; no packet size): '!', the mode and
-                    // the size of the user program, which the code file's header keeps at 0x19 (3 bytes, low first).
+                    // the size of the user program: the book types' code file header (function area at 0x430) keeps it at
+                    // 0x19 (3 bytes, low first); a brick type's file has no header, and the upload adds back the book's
+                    // fixed areas (0x30 header, 0x200 timers, 0x200 counters, 192 settings).
                     byte[] code = Stored();
-                    return Ack(f, "!" + arg[0] + (code.Length > 0x1B ? code[0x19] | code[0x1A] << 8 | code[0x1B] << 16 : 0).ToString("X8"));
+                    bool header = code.Length > 0x1B && code[2] == 0x30 && code[3] == 0x04;
+                    return Ack(f, "!" + arg[0] + (header ? code[0x19] | code[0x1A] << 8 | code[0x1B] << 16 : code.Length - 1264).ToString("X8"));
                 }
                 return Ack(f, "1" + arg[0] + Stored().Length.ToString("X8"));
             }

@@ -1761,6 +1761,11 @@ namespace WindLDR.DataClasses.PLCs
         /// <param name="codeFile"></param>
         public override void SetCodeFileSizeInBytes(long codeFileSizeInByte, ref Byte[] codeFile)
         {
+            // A brick type's code file has no header: it starts with the timer information.
+            if (IsFc5aBrick())
+            {
+                return;
+            }
             // The hardware code is written only for the three book types. Any other type keeps
             // whatever byte 0 already holds.
             if (m_PLCType == EnumPLCTypes.FC5A_D16R)
@@ -2263,6 +2268,10 @@ namespace WindLDR.DataClasses.PLCs
         /// <param name="CodeFileSizeInByte">code file size</param>
         public override void SetCrccOrSumcheckCode(ref Byte[] CodeFile1, ref Byte[] CodeFile2, long CodeFileSizeInByte)
         {
+            if (IsFc5aBrick())
+            {
+                return;
+            }
             int l_HeaderSize, l_ExtraInformationSize;
             // The CRC covers everything from the function area to the end of the program. The
             // header and the timer and counter blocks are excluded.
