@@ -808,7 +808,7 @@ namespace WindLDR.DataClasses
 
         /// <summary>
         /// Adds the differences of the settings between this project and the uploaded one to the
-        /// compare result: function area settings, expansion modules and, when an HMI module is
+        /// compare result: function area settings, expansion data registers, expansion modules and, when an HMI module is
         /// connected, its settings; the user programs are equal when their mnemonics are, line by
         /// line. Comments are compared only when the uploaded program brought its comments back.
         /// </summary>
@@ -818,6 +818,9 @@ namespace WindLDR.DataClasses
             compareResult.PLCProgram = uploadedLadder;
             compareResult.IsUserProgramEqual = IsMnemonicListEqual(this.MnemonicList, uploadedLadder.MnemonicList);
             compareResult.IsCommentsEnabled = uploadedLadder.IsCommentUploaded();
+            // Expansion data registers: a program without any has the default settings.
+            compareResult.IsExpansionDataRegistersEqual = (this.ExDataRegisterSettings ?? new ExpansionDataRegisterSettings())
+                .CompareTo(((IProgramEditor)uploadedLadder).ExDataRegisterSettings ?? new ExpansionDataRegisterSettings());
             this.CompareFunctionAreaSettings(uploadedLadder, compareResult);
             this.CompareExpansionModuleSettings(uploadedLadder, compareResult);
             if (isHMIConnected)
