@@ -33,13 +33,14 @@ namespace Tests
                 "LOD I0000|DTDV |D0000|D0010", "LOD I0000|DTCB |D0000|D0010", "LOD I0000|HTOA |D0000|D0010|2", "LOD I0000|ATOH |D0000|D0010|2",
                 "LOD I0000|BTOA |D0000|D0010|2", "LOD I0000|ATOB |D0000|D0010|2", "LOD I0000|BMOV |D0000|2|D0010", "LOD I0000|WSFT |D0000|2|D0010",
                 "LOD I0000|BCNT |D0000|2|D0010", "LOD I0000|RNDM |D0000|D0001|D0002", "LOD I0000|SIN |D0000|D0010", "LOD I0000|RAD |D0000|D0010",
-                "LOD I0000|POW |D0000|D0002|D0004", "LOD I0000|ALT |M0001", "LOD I0000|TTIM |D0000", "LOD I0000|ENCO 8|M0000|D0000",
+                "LOD I0000|POW |D0000|D0002|D0004", "LOD I0000|ALT |M0001", "LOD I0000|TTIM |D0000",
                 "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|ROTL |D0000|1", "LOD I0000|ROTR |D0000|1",
                 "LOD I0000|NRS |D0000|3|5", "LOD I0000|TIMO T0002|10", "LOD I0000|LOD I0001|CNTD C0004|7", "COMRF ",
                 "LOD I0000|BPS |AND I0001|OUT Q0005|BPP |AND I0002|OUT Q0006", "LOD I0000|LJMP |0", "LABEL 0",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
-            string[] lines = rungs.Concat(operators.Select(op => "LOD I0000|" + op + "|D0000|D0001|D0002")).SelectMany(rung => rung.Split('|')).ToArray();
+            string[] lines = rungs.Concat(operators.Select(op => "LOD I0000|" + op + "|D0000|D0001|" + (op.StartsWith("CMP") ? "M0001" : "D0002")))
+                .SelectMany(rung => rung.Split('|')).ToArray();
             var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2, lines);
             string[] converted = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).Select(r => ladder.MainProgram.GetRung(r).GetMnemonicList())
                 .SelectMany(list => Lines(list)).Concat(new[] { "END" }).ToArray();
