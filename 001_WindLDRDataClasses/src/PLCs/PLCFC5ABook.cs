@@ -187,12 +187,15 @@ namespace WindLDR.DataClasses.PLCs
         public PLCFC5ABook(EnumPLCTypes a_PLCType)
             : base(a_PLCType)
         {
-            // Only these three types load the instruction list and create the FC5A code generator.
+            // Only the FC5A types (book and brick) load the instruction list and create the FC5A code generator.
             // For any other type, m_lstInstructionsInfo and codeGeneratorFC5A stay as the base
             // class leaves them, so decoding and encoding depend on that state.
             if ((a_PLCType == EnumPLCTypes.FC5A_D16R)
                 || (a_PLCType == EnumPLCTypes.FC5A_D32)
-                || (a_PLCType == EnumPLCTypes.FC5A_D12))
+                || (a_PLCType == EnumPLCTypes.FC5A_D12)
+                || (a_PLCType == EnumPLCTypes.FC5A_C10R2)
+                || (a_PLCType == EnumPLCTypes.FC5A_C16R2)
+                || (a_PLCType == EnumPLCTypes.FC5A_C24R2))
             {
                 ConfigurationManager l_ConfigurationManager = ConfigurationManager.Instance;
 
@@ -237,7 +240,7 @@ namespace WindLDR.DataClasses.PLCs
             tagValidate = TagValidator.Instance;
 
             //Offset for extra data resister settings in FC5A-D12
-            uint l_ExDROffset = GetOffsetOfExDataRegisterSetting();
+            uint l_ExDROffset = (this.programHeader != null) ? GetOffsetOfExDataRegisterSetting() : 0;
             // The header stores the extra data register offset from the start of the file. The
             // machine code passed in starts at the program, so the fixed areas are subtracted.
             // Example for a non-D12 model: 0x30 + 0x200 + 0x200 + 192 = 1264 bytes removed from
@@ -1345,8 +1348,9 @@ namespace WindLDR.DataClasses.PLCs
                 else
                 {
                     l_Instruction = pMachineCode[i];
-                    byte l_OpeCode = pMachineCode[i + 4];
-                    byte l_DataType = pMachineCode[i + 5];
+                    // A brick type's END (EE 12) is two bytes and may be the last of the code.
+                    byte l_OpeCode = (i + 5 < pMachineCode.Length) ? pMachineCode[i + 4] : (byte)0;
+                    byte l_DataType = (i + 5 < pMachineCode.Length) ? pMachineCode[i + 5] : (byte)0;
 
                     for (int l_InstrCount = 0; m_lstInstructionsInfo[l_InstrCount].OperatorName != null;
                          l_InstrCount++)
@@ -1757,6 +1761,11 @@ namespace WindLDR.DataClasses.PLCs
         /// <param name="codeFile"></param>
         public override void SetCodeFileSizeInBytes(long codeFileSizeInByte, ref Byte[] codeFile)
         {
+            // A brick type's code file has no header: it starts with the timer information.
+            if (IsFc5aBrick())
+            {
+                return;
+            }
             // The hardware code is written only for the three book types. Any other type keeps
             // whatever byte 0 already holds.
             if (m_PLCType == EnumPLCTypes.FC5A_D16R)
@@ -2259,6 +2268,10 @@ namespace WindLDR.DataClasses.PLCs
         /// <param name="CodeFileSizeInByte">code file size</param>
         public override void SetCrccOrSumcheckCode(ref Byte[] CodeFile1, ref Byte[] CodeFile2, long CodeFileSizeInByte)
         {
+            if (IsFc5aBrick())
+            {
+                return;
+            }
             int l_HeaderSize, l_ExtraInformationSize;
             // The CRC covers everything from the function area to the end of the program. The
             // header and the timer and counter blocks are excluded.
