@@ -36,7 +36,7 @@ namespace Tests
                 "LOD I0000|POW |D0000|D0002|D0004", "LOD I0000|ALT |M0001", "LOD I0000|TTIM |D0000",
                 "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|ROTL |D0000|1", "LOD I0000|ROTR |D0000|1",
                 "LOD I0000|NRS |D0000|3|5", "LOD I0000|TIMO T0002|10", "LOD I0000|LOD I0001|CNTD C0004|7", "COMRF ",
-                "LOD I0000|BPS |AND I0001|OUT Q0005|BPP |AND I0002|OUT Q0006", "LOD I0000|LJMP |0", "LABEL 0",
+                "LOD I0000|BPS |AND I0001|OUT Q0005|BPP |AND I0002|OUT Q0006", "LOD I0000|LJMP |1", "LABEL 1",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
             string[] lines = rungs.Concat(operators.Select(op => "LOD I0000|" + op + "|D0000|D0001|" + (op.StartsWith("CMP") ? "M0001" : "D0002")))

@@ -336,7 +336,7 @@ namespace WindLDR.DataClasses.PLCs
                 prevMnemonic.SetMachineCode(2, (byte)((sumCode / 2) + 1));
             }
             #endregion
-            else if (operandType == EnumOperandTypes.TIMER_COUNTER_SETTING_CONSTANT)
+            else if (operandType == EnumOperandTypes.Constant)
             {
                 uint value = (uint)GlobalFunctions.GetMonitorNumber(operand);
                 // The constant's upper two bytes are always zero, so only values up to 65535 can
@@ -400,7 +400,7 @@ namespace WindLDR.DataClasses.PLCs
                 sumCode += 2;
             }
             #endregion
-            else if (operandType == EnumOperandTypes.TIMER_COUNTER_SETTING_CONSTANT)
+            else if (operandType == EnumOperandTypes.Constant)
             {
 
                 ushort value = (ushort)GlobalFunctions.GetMonitorNumber(setValueOperand);
@@ -840,7 +840,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(ithCommand);
             string operand = currMnemonic.Operand;
-            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.TIMER_COUNTER_SETTING_CONSTANT)
+            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.Constant)
             {
                 long data = GlobalFunctions.GetAllocationNumberValue(operand);
                 currMnemonic.SetMachineCode(7, (byte)data);
@@ -950,7 +950,7 @@ namespace WindLDR.DataClasses.PLCs
             int mcodeByte = 4;
             string operand = mnemonicList.GetMnemonic(commandIndex + 1).Operand;
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(commandIndex);
-            if (GlobalFunctions.GetOperandType(operand) != EnumOperandTypes.TIMER_COUNTER_SETTING_CONSTANT)
+            if (GlobalFunctions.GetOperandType(operand) != EnumOperandTypes.Constant)
             {
                 currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) | 0x01));
             }
