@@ -168,12 +168,14 @@ namespace WindLDR
                 // No dialog: the operands typed beside the bar.
             }
             // Operands one after the other (a timer or counter number, then its preset) after the
-            // option slot of an advanced instruction, which keeps the instruction's own first choice
-            // (a LABEL keeps its number at operand 0); an element without operands (a vertical line)
-            // has none. A number is a constant after another operand or in an advanced instruction.
+            // option slot of an advanced instruction and the constants it starts with (CDISP's 0),
+            // which keep the instruction's own first choices (a LABEL keeps its number at operand 0);
+            // an element without operands (a vertical line) has none. A number is a constant after
+            // another operand or in an advanced instruction.
             List<OperandStruct> operands = new List<OperandStruct>();
             bool advanced = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction;
             int first = advanced && element.GetNoOfOperands() > 1 ? 1 : 0;
+            while (first > 0 && first < element.GetNoOfOperands() && element.GetOperand(first).EnumOperandFieldType == EnumOperandFieldType.ConstantType) first++;
             operands.AddRange(element.GetOperandList().Take(first));
             foreach (string operand in element.GetNoOfOperands() == 0 ? new string[0] : operandBox.Text.Split(new[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries))
             {

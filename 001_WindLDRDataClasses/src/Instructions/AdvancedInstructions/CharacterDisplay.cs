@@ -24,7 +24,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             operandList.Clear();
             operandList.Add(new OperandStruct());
-            operandList.Add(new OperandStruct());
+            // Operand 1 starts at the constant 0, as the instruction's blank operands have it.
+            operandList.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, "0"));
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
 
