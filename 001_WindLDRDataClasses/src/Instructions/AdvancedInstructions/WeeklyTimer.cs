@@ -35,7 +35,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());
 
-            this.dataType = EnumDataTypes.DataTypeUnknown;
+            // The weekly timer takes no data type (its mnemonic has none).
+            this.dataType = EnumDataTypes.NoDataType;
 
             // The end point keeps the row of the start point and moves right by one rung element
             // width.

@@ -34,7 +34,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.operandList.Add(new OperandStruct());
             this.operandList.Add(new OperandStruct());           
 
-            this.dataType = EnumDataTypes.DataTypeUnknown;
+            // The yearly timer takes no data type (its mnemonic has none).
+            this.dataType = EnumDataTypes.NoDataType;
              
             this.endPosition = new Point(this.GetStartPosition(0).X + this.GetRungElementSize().Width, this.GetEndPosition(0).Y);
 
