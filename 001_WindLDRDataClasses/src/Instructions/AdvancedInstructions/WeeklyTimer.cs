@@ -44,8 +44,6 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             WeeklyTimerConfiguration weeklyTimerConfig = new WeeklyTimerConfiguration();
             
             coilType = EnumCoilSimpleTypes.AdvDataShift;
-            // This local configuration is built and then dropped, and rungElementConfiguration is
-            // not set here, so AppendMnemonic relies on it being assigned elsewhere.
             if (weeklyTimerConfig.GetParameterData() != null)
             {
                 if (weeklyTimerConfig.GetParameterData().Count > 0)
@@ -53,6 +51,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 else
                     weeklyTimerConfig = new WeeklyTimerConfiguration();
             }
+            // The settings travel with the instruction (its dialog edits them), as the yearly timer's do.
+            this.rungElementConfiguration = weeklyTimerConfig;
             // Runs after coilType is set, since the mnemonic symbol info is looked up for this
             // coil type.
             this.RetrieveMnemonicSymbolNameInfo();

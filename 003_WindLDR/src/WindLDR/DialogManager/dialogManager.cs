@@ -458,6 +458,10 @@ namespace WindLDR.DialogManager
                 case CursorTypes.PIDD:
                     OpenPIDD(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData, ladder);
                     break;
+                case CursorTypes.WEEKLYTIMER:
+                case CursorTypes.YEARLY:
+                    OpenWeekYear(ref command, symbolTableId, ref symbolRefSource, tagManager, ref rungElementConfigurationData);
+                    break;
                 default:
                     throw NotInProject("instruction " + command);
             }
@@ -524,6 +528,20 @@ namespace WindLDR.DialogManager
                 }
                 dialog.LoadSymbol(source, rungElementConfigurationData);
                 ShowConfigurationInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, () => dialog.PiddSettings, ref symbolRefSource, ref rungElementConfigurationData);
+            }
+        }
+
+        /// <summary>
+        /// Opens the dialog of the weekly or yearly timer on the instruction's operands and a copy
+        /// of its settings; on OK both are handed back.
+        /// </summary>
+        private void OpenWeekYear(ref int command, int symbolTableId, ref List<OperandStruct> symbolRefSource, ITagProvider tagManager,
+            ref IRungElementConfiguration rungElementConfigurationData)
+        {
+            using (TimerParameterDialog dialog = new TimerParameterDialog(command, tagManager, symbolTableId))
+            {
+                dialog.LoadSymbol(symbolRefSource, rungElementConfigurationData);
+                ShowConfigurationInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, () => dialog.Configuration, ref symbolRefSource, ref rungElementConfigurationData);
             }
         }
 
