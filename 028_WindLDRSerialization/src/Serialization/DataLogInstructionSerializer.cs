@@ -176,9 +176,9 @@ namespace Serialization
                                 }
                                 else
                                 {
-    								// The cast assumes every operand past index 4 here is an
-    								// OperandSetting; another OperandStruct would throw.
-    								dataType = ((OperandSetting)(operand)).OperandDataType.ToString();
+    								// A logged device is an OperandSetting; the count after it (a
+    								// constant from the dialog) is written as a literal number.
+    								dataType = ((operand as OperandSetting)?.OperandDataType ?? EnumOperandSettingDataType.LIT_NUM).ToString();
 
                                     ISymbol symbol = SymbolTable.Find(operand.AllocationNumber);
                                     string operandValue = String.Empty;
@@ -341,6 +341,12 @@ namespace Serialization
                             else
                             {
                                 operand = ReadOperand(binaryReader);
+                                // D1 and D2 are word devices, as the dialog hands them back (its
+                                // own check is theirs; Convert does not check them again).
+                                if (opIndex == 2 || opIndex == 3)
+                                {
+                                    operand.EnumOperandFieldType = EnumOperandFieldType.WordDevice;
+                                }
                             }
 
                             // Mirrors the early stop in Write; slots after a "0" operand 4 stay
