@@ -74,7 +74,7 @@ namespace WindLDR.DialogManager
 
             btnOk.Click += btnOk_Click;
             nudParameters.ValueChanged += (s, e) => ShowParameters();
-            chkPulseOutput.CheckedChanged += (s, e) => ShowParameters();
+            chkPulseOutput.CheckedChanged += (s, e) => ShowPulseOutput();
         }
 
         /// <summary>
@@ -118,19 +118,44 @@ namespace WindLDR.DialogManager
                 return;
             }
             int count = (int)nudParameters.Value;
-            tabParameters.TabPages.Clear();
-            for (int index = 1; index <= count; index++)
+            weekSettings?.WeekParameterList.RemoveAll(parameter => parameter.PropertyIndex > count);
+            yearSettings?.GetParameterData().RemoveRange(Math.Min(count, yearSettings.GetParameterData().Count), Math.Max(0, yearSettings.GetParameterData().Count - count));
+            while (tabParameters.TabPages.Count > count)
             {
+                tabParameters.TabPages.RemoveAt(tabParameters.TabPages.Count - 1);
+            }
+            while (tabParameters.TabPages.Count < count)
+            {
+                int index = tabParameters.TabPages.Count + 1;
                 TabPage page = new TabPage(string.Format(resources.GetMLString("PARAMETER_TABS_01", "Parameter {0}"), index));
                 page.Controls.Add(isWeekly ? WeekEditor(index) : YearEditor(index));
                 tabParameters.TabPages.Add(page);
             }
         }
 
+        /// <summary>
+        /// The OFF settings follow the pulse output choice (a pulse has no OFF time of its own): the
+        /// editors' IsPulseOutputChecked enables them.
+        /// </summary>
+        private void ShowPulseOutput()
+        {
+            foreach (TabPage page in tabParameters.TabPages)
+            {
+                if (page.Controls[0] is WeekParameterControl week)
+                {
+                    week.IsPulseOutputChecked = !chkPulseOutput.Checked;
+                }
+                else if (page.Controls[0] is YearlyParameterControl year)
+                {
+                    year.IsPulseOutputChecked = !chkPulseOutput.Checked;
+                    year.LoadParameterSetting(yearSettings.GetParameterData()[tabParameters.TabPages.IndexOf(page)]);
+                }
+            }
+        }
+
         private Control WeekEditor(int index)
         {
             List<WeeklyParameter> parameters = weekSettings.WeekParameterList;
-            parameters.RemoveAll(parameter => parameter.PropertyIndex > (int)nudParameters.Value);
             WeeklyParameter data = parameters.Find(parameter => parameter.PropertyIndex == index);
             if (data == null)
             {
@@ -146,12 +171,11 @@ namespace WindLDR.DialogManager
         private Control YearEditor(int index)
         {
             List<YearParameters> parameters = yearSettings.GetParameterData();
-            parameters.RemoveRange(Math.Min(parameters.Count, (int)nudParameters.Value), Math.Max(0, parameters.Count - (int)nudParameters.Value));
             if (parameters.Count < index)
             {
                 parameters.Add(new YearParameters());
             }
-            YearlyParameterControl editor = new YearlyParameterControl(parameters[index - 1]) { Dock = DockStyle.Fill, IsPulseOutputChecked = chkPulseOutput.Checked };
+            YearlyParameterControl editor = new YearlyParameterControl(parameters[index - 1]) { Dock = DockStyle.Fill, IsPulseOutputChecked = !chkPulseOutput.Checked };
             editor.DelUpdatePreviewSetting = () => { };
             editor.LoadParameterSetting(parameters[index - 1]);
             return editor;
