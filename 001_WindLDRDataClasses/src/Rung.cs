@@ -212,6 +212,7 @@ namespace WindLDR.DataClasses
                 case 1348: return new Sum(startPosition);
                 case 1356: return new EthernetReceive(startPosition);
                 case 1358: return new ScriptInstruction(startPosition);
+                case 1359: case 1360: return new Logging(startPosition, coilType);
                 case 1361: return new YearlyTimer(startPosition);
                 case 1362: return new WeeklyTimer(startPosition);
                 case 1363: return new ARAMP(startPosition);
