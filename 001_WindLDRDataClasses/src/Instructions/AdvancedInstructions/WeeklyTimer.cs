@@ -44,8 +44,6 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             WeeklyTimerConfiguration weeklyTimerConfig = new WeeklyTimerConfiguration();
             
             coilType = EnumCoilSimpleTypes.AdvDataShift;
-            // This local configuration is built and then dropped, and rungElementConfiguration is
-            // not set here, so AppendMnemonic relies on it being assigned elsewhere.
             if (weeklyTimerConfig.GetParameterData() != null)
             {
                 if (weeklyTimerConfig.GetParameterData().Count > 0)
