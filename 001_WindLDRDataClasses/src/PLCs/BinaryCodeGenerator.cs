@@ -20,6 +20,9 @@ namespace WindLDR.DataClasses.PLCs
             this.generator = generator;
         }
 
+        /// <summary>The family's code generator, for the encoders this class does not pass on.</summary>
+        public IBinaryCodeGenerator Generator => generator;
+
         public int ProcessLODTypeInstructionOperand(IMnemonicList mnemonicList, int ithCommand, ushort operatorID)
         {
             return this.generator.ProcessLODTypeInstructionOperand(mnemonicList, ithCommand, operatorID);

@@ -1,5 +1,7 @@
 namespace WindLDR.DataClasses.PLCs
 {
+    using System;
+    using WindLDR.CommonInterfaces.BinaryCodeGenerator;
     using WindLDR.Globals.Enums;
 
     /// <summary>
@@ -120,6 +122,9 @@ namespace WindLDR.DataClasses.PLCs
                     case 1270:
                         index += codeGeneratorFC6A.ProcessPulsTypeInstructions(mnemonicList, index, info.OperatorID);
                         break;
+                    default:
+                        index += Math.Max(0, EncodeOperands(mnemonicList, index, info.OperatorID));
+                        break;
                 }
             }
         }
@@ -144,9 +149,15 @@ namespace WindLDR.DataClasses.PLCs
                 if (machineCode[index] == 0x97 && machineCode[index + 1] == 0x00)
                 {
                     MacToMnemonicFormatFunctions.ScriptTableImp(ref index, machineCode);
+                    programAddress = index;
                     continue;
                 }
+                // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code).
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
+                    && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]
+                    && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[index + 5])
+                    && (item.MachineCodeSize < 12 || item.MachineCode[9] == machineCode[index + 9]))
+                    ?? m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]);
                 if (info == null)
                 {
@@ -167,10 +178,199 @@ namespace WindLDR.DataClasses.PLCs
                         RampToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     default:
-                        MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
+                        Decoder decoder = info.MachineCodeSize >= 8 ? GetDecoder(info.OperatorID) : null;
+                        if (decoder == null)
+                        {
+                            MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
+                            break;
+                        }
+                        // The decoder reads the code and operands; the two bytes the encoder adds
+                        // after them and the padding to the jump size go with the last operand.
+                        int end = index + 4 + 4 * Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
+                        int count = mnemonicList.GetMnemonicCount();
+                        decoder(mnemonicList, info, ref programAddress, ref index, 4, machineCode, this);
+                        if (index < end && mnemonicList.GetMnemonicCount() > count)
+                        {
+                            int last = mnemonicList.GetMnemonicCount() - 1;
+                            while (last > count && mnemonicList.GetMnemonic(last).MachineCodeBytes <= 0)
+                            {
+                                last--;
+                            }
+                            WindLDR.CommonInterfaces.LadderCompiler.IMnemonic padded = mnemonicList.GetMnemonic(last);
+                            for (int i = index; i < end; i++)
+                            {
+                                padded.SetMachineCode(padded.MachineCodeBytes, machineCode[i]);
+                                padded.MachineCodeBytes++;
+                            }
+                        }
+                        index = programAddress = Math.Max(index, end);
                         break;
                 }
             }
+        }
+
+        private delegate void Decoder(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo instruction,
+            ref int programAddress, ref int codeIndex, int offsetToInstCode, byte[] machineCode, PLC plc);
+
+        /// <summary>
+        /// Encodes the operands of an instruction other than the contacts, coils, timers and RAMP
+        /// with the FC6A code generator's encoder of its kind (the FC5A book class pairs the same
+        /// operator IDs with the same encoders); returns the operand mnemonics it took, -1 when the
+        /// instruction has no encoder here.
+        /// </summary>
+        private int EncodeOperands(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, int index, ushort id)
+        {
+            IBinaryCodeGenerator generator = codeGeneratorFC6A.Generator;
+            switch (id)
+            {
+                case 1012: case 1013:
+                    return generator.ProcessSOTTypeInstructionOperand(mnemonicList, index, ref nextSotNumber);
+                case 1320: case 1321: case 1322: case 1323: case 1324: case 1325: case 1326:
+                    return generator.ProcessTIMTypeInstructionOperand(mnemonicList, index, id, ref timerInformationData, ref counterInformationData, GetFunctionAreaSettings().IsEndianUpperWord);
+                case 1024: case 1025: case 1026: case 1027: case 1094: case 1095:
+                    return generator.ProcessCCTypeInstructionOperand(mnemonicList, index);
+                case 1092: case 1093:
+                    return generator.ProcessDCTypeInstructionOperand(mnemonicList, index);
+                case 1052: case 1053: case 1319: case 1333:
+                    return generator.ProcessMOVTypeInstructionOperand(mnemonicList, index, id);
+                case 1102:
+                    return generator.ProcessICMPTypeInstructionOperand(mnemonicList, index);
+                case 1062: case 1063: case 1064: case 1065: case 1066: case 1067: case 1068:
+                case 1334: case 1335: case 1336: case 1337: case 1338: case 1339:
+                    return generator.ProcessCMPTypeInstructionOperand(mnemonicList, index);
+                case 1071: case 1072: case 1108: case 1109:
+                    return generator.ProcessROTLTypeInstructionOperand(mnemonicList, index);
+                case 1101: case 1105: case 1111: case 1112: case 1117: case 1118: case 1131:
+                case 1297: case 1298: case 1299: case 1300: case 1301: case 1302: case 1303: case 1304: case 1305: case 1306: case 1307:
+                    return generator.ProcessHexToBCDTypeInstructionOperand(mnemonicList, index);
+                case 1286:
+                    return generator.ProcessBCDLSTypeInstructionOperand(mnemonicList, index);
+                case 1096: case 1098: case 1113: case 1114: case 1115: case 1116: case 1135: case 1136: case 1272: case 1277: case 1308: case 1343:
+                    return generator.ProcessHexToASCIITypeInstructionOperand(mnemonicList, index, id);
+                case 1078:
+                    return generator.ProcessDISPTypeInstructionOperand(mnemonicList, index, m_SymbolTable);
+                case 1079:
+                    return generator.ProcessDGRDTypeInstructionOperand(mnemonicList, index);
+                case 1132:
+                    return generator.ProcessLabelTypeInstructionOperand(mnemonicList, index);
+                case 1103: case 1104: case 1107: case 1129: case 1130: case 1278: case 1285:
+                    return generator.ProcessLJMPTypeInstructionOperand(mnemonicList, index);
+                case 1348:
+                    return generator.ProcessSumTypeInstructionOprand(mnemonicList, index);
+                case 1090: case 1091: case 1356:
+                    return generator.ProcessTXDTypeInstructionOperand(mnemonicList, index, id);
+                case 1275: case 1276:
+                    return generator.ProcessENCOTypeInstructionOperand(mnemonicList, index);
+                case 1120:
+                    return generator.ProcessWKTBLTypeInstructionOperand(mnemonicList, index);
+                case 1279: case 1280: case 1281: case 1282:
+                    return generator.ProcessDTIMTypeInstructionOperand(mnemonicList, index);
+                case 1267:
+                    return generator.ProcessWKTIMTypeInstructionOperand(mnemonicList, index);
+                case 1283: case 1284:
+                    return generator.ProcessEITypeInstructionOperand(mnemonicList, index);
+                case 1288: case 1289:
+                    return generator.ProcessRUNATypeInstructionOperand(mnemonicList, index, m_SymbolTable);
+                case 1309:
+                    return generator.ProcessHSCRFTypeInstructionOperand(mnemonicList, index);
+                case 1340:
+                    return generator.ProcessFIFOFTypeInstructionOperand(mnemonicList, index);
+                case 1341: case 1342:
+                    return generator.ProcessFIEXTypeInstructionOperand(mnemonicList, index, id);
+                case 1358:
+                    return generator.ProcessScriptTypeInstructionOperand(mnemonicList, index);
+                case 1363:
+                    return generator.ProcessARAMPInstructionOperand(mnemonicList, index);
+                case 1375:
+                    return generator.ProcessFC6APIDAInstruction(mnemonicList, index);
+                case 1378:
+                    return generator.ProcessFC6APIDDInstruction(mnemonicList, index);
+                case 1372:
+                    return generator.ProcessJOGControlInstructionOperand(mnemonicList, index, id);
+                case 1368:
+                    return generator.ProcessScaleTypeInstructionOperand(mnemonicList, index, id);
+                case 1369:
+                    return generator.ProcessFLWATypeInstructionOperand(mnemonicList, index, id);
+                case 1370:
+                    return generator.ProcessFLWPTypeInstructionOperand(mnemonicList, index, id);
+                case 1361:
+                    return generator.ProcessYearlyInstructionOperand(mnemonicList, index);
+                case 1600:
+                    return generator.ProcessRAMPLInstructionOperand(mnemonicList, index, id);
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// The first commit's decoder of an instruction, by the operator IDs its encoder above
+        /// takes (as the FC5A book class dispatches them); null for one without operands.
+        /// </summary>
+        private static Decoder GetDecoder(ushort id)
+        {
+            switch (id)
+            {
+                case 1052: case 1053: case 1319: case 1333:
+                    return MacToMnemonicFormatFunctions.MovImp;
+                case 1062: case 1063: case 1064: case 1065: case 1066: case 1067: case 1068:
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                        MacToMnemonicFormatFunctions.CmpImp(list, info, ref address, ref at, offset, code, plc, false);
+                case 1334: case 1335: case 1336: case 1337: case 1338: case 1339:
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                        MacToMnemonicFormatFunctions.CmpImp(list, info, ref address, ref at, offset, code, plc, true);
+                case 1071: case 1072: case 1108: case 1109:
+                    return MacToMnemonicFormatFunctions.SftlImp;
+                case 1115: case 1116:
+                    return MacToMnemonicFormatFunctions.AtobBtoaImp;
+                case 1135: case 1136:
+                    return MacToMnemonicFormatFunctions.CvxtyImp;
+                case 1078:
+                    return MacToMnemonicFormatFunctions.DispImp;
+                case 1079:
+                    return MacToMnemonicFormatFunctions.DgrdImp;
+                case 1090: case 1091: case 1356:
+                    return MacToMnemonicFormatFunctions.TxdImp;
+                case 1132: case 1267:
+                    return MacToMnemonicFormatFunctions.LabelImp;
+                case 1120:
+                    return MacToMnemonicFormatFunctions.WktblImp;
+                case 1348:
+                    return MacToMnemonicFormatFunctions.SumImp;
+                case 1283: case 1284:
+                    return MacToMnemonicFormatFunctions.EiImp;
+                case 1275:
+                    return MacToMnemonicFormatFunctions.EncoImp;
+                case 1288: case 1289:
+                    return MacToMnemonicFormatFunctions.RunaImp;
+                case 1309:
+                    return MacToMnemonicFormatFunctions.HscrfImp;
+                case 1098:
+                    return MacToMnemonicFormatFunctions.NrsImp;
+                case 1340:
+                    return MacToMnemonicFormatFunctions.FifofImp;
+                case 1341: case 1342:
+                    return MacToMnemonicFormatFunctions.FiexImp;
+                case 1358:
+                    return MacToMnemonicFormatFunctions.ScriptImp;
+                case 1363:
+                    return MacToMnemonicFormatFunctions.ARAMPForFC6A;
+                case 1375:
+                    return MacToMnemonicFormatFunctions.PIDAForFC6A;
+                case 1378:
+                    return MacToMnemonicFormatFunctions.PIDDForFC6A;
+                case 1372:
+                    return MacToMnemonicFormatFunctions.JOGControlImp;
+                case 1368:
+                    return MacToMnemonicFormatFunctions.ScaleInstruction;
+                case 1369:
+                    return MacToMnemonicFormatFunctions.FLWAInstruction;
+                case 1370:
+                    return MacToMnemonicFormatFunctions.FLWPInstruction;
+                case 1361:
+                    return MacToMnemonicFormatFunctions.YEARLYTimer;
+                case 1600:
+                    return MacToMnemonicFormatFunctions.RAMPLImp;
+            }
+            return MacToMnemonicFormatFunctions.HtobImp;
         }
 
         /// <summary>
