@@ -155,7 +155,7 @@ namespace WindLDR.DataClasses.PLCs
                 // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code).
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]
-                    && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[index + 5])
+                    && (item.MachineCodeSize < 6 || item.MachineCode[5] == machineCode[index + 5])
                     && (item.MachineCodeSize < 12 || item.MachineCode[9] == machineCode[index + 9]))
                     ?? m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]);
@@ -178,7 +178,7 @@ namespace WindLDR.DataClasses.PLCs
                         RampToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     default:
-                        Decoder decoder = info.MachineCodeSize >= 8 ? GetDecoder(info.OperatorID) : null;
+                        Decoder decoder = info.MachineCodeSize >= 6 ? GetDecoder(info.OperatorID) : null;
                         if (decoder == null)
                         {
                             MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
@@ -263,7 +263,7 @@ namespace WindLDR.DataClasses.PLCs
                     return generator.ProcessENCOTypeInstructionOperand(mnemonicList, index);
                 case 1120:
                     return generator.ProcessWKTBLTypeInstructionOperand(mnemonicList, index);
-                case 1279: case 1280: case 1281: case 1282:
+                case 1279: case 1280: case 1281: case 1282: case 1119:
                     return generator.ProcessDTIMTypeInstructionOperand(mnemonicList, index);
                 case 1267:
                     return generator.ProcessWKTIMTypeInstructionOperand(mnemonicList, index);
@@ -329,7 +329,7 @@ namespace WindLDR.DataClasses.PLCs
                     return MacToMnemonicFormatFunctions.DgrdImp;
                 case 1090: case 1091: case 1356:
                     return MacToMnemonicFormatFunctions.TxdImp;
-                case 1132: case 1267:
+                case 1132:
                     return MacToMnemonicFormatFunctions.LabelImp;
                 case 1120:
                     return MacToMnemonicFormatFunctions.WktblImp;
@@ -343,8 +343,6 @@ namespace WindLDR.DataClasses.PLCs
                     return MacToMnemonicFormatFunctions.RunaImp;
                 case 1309:
                     return MacToMnemonicFormatFunctions.HscrfImp;
-                case 1098:
-                    return MacToMnemonicFormatFunctions.NrsImp;
                 case 1340:
                     return MacToMnemonicFormatFunctions.FifofImp;
                 case 1341: case 1342:
