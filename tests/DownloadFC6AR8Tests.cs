@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WindLDR;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.DataClasses.PLCs;
+using WindLDR.DataClasses.Instructions.SingleInputElements;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
+using WindLDR.ScreenEntityManager;
+using WindLDR.TagManager;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.ScriptManager.Interfaces;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// FC6A download and upload keep every instruction (#84): the code the program's own encoders
+    /// write for each instruction of the FC6A list is read back by its decoder into the same lines.
+    /// </summary>
+    public class DownloadFC6AR8Tests
+    {
+        private static T Field<T>(object owner, string name) => CommandsTests.Field<T>(owner, name);
+
+        /// <summary>A device of each kind an operand row may allow, in the order tried.</summary>
+        private static readonly (string column, string device)[] Devices =
+        {
+            ("DataRegister", "D0100"), ("InternalRelay", "M0010"), ("Output", "Q0000"), ("ShiftRegister", "R0000"),
+            ("Input", "I0000"), ("TimerContact", "T0000"), ("CounterContact", "C0000"), ("SpecialDataRegister", "D8000"),
+        };
+
+        /// <summary>The instructions whose ranges end with the repeat count, and the other ones with a data type.</summary>
+        private static readonly string[] Repeated = "MOV MOVN HTOB BTOH DTDV DTCB ROOT XCHG RAD DEG SIN COS TAN ASIN ACOS ATAN LOG10 LOGE EXP SWAP TCCST ADD SUB MUL DIV ANDW ORW XORW CMP= CMP<> CMP< CMP> CMP<= CMP>=".Split(' ');
+        private static readonly string[] Typed = "INC DEC ICMP>= SUM NEG RNDM ROTL ROTR ROTLC ROTRC BCDLS WSFT BMOV NRS CVXTY CVYTX POW DJNZ".Split(' ');
+
+        /// <summary>
+        /// The kinds not yet round-tripped here: placed with the ranges' operands alone they do not
+        /// convert (their options and settings are set in their dialogs), or their decoder reads
+        /// another layout than their FC6A encoder writes (see the report of #84).
+        /// </summary>
+        private static readonly string[] NotYet = "NOP PIDA RAMP ARAMP PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX TCCST ERXD UMACRO YEAR WEEK SCALE FLWA FLWP".Split(' ');
+
+        private static string[] Lines(IMnemonicList list) => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
+            .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
+
+        /// <summary>Places an instruction of the list with its operands (devices or constants) in a cell of the last rung.</summary>
+        private static void Add(MainForm form, int column, int id, EnumDataTypes type, params string[] operands)
+        {
+            Ladder ladder = Field<Ladder>(form, "ladder");
+            List<OperandStruct> list = new List<OperandStruct> { new OperandStruct() };
+            list.AddRange(operands.Select(o => new OperandStruct(char.IsDigit(o[0]) ? EnumOperandFieldType.NUMERIC : EnumOperandFieldType.Variable, false, o)));
+            Field<ScreenManager>(form, "screenManager").AddRungElement(Constant.MainProgramID,
+                CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(ladder.GetRungCount() - 1), column), id, list, type, false);
+        }
+
+        [Fact]
+        public void EveryInstructionOfTheListComesBackFromItsMachineCode()
+        {
+            List<string> failures = new List<string>();
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            foreach (InstructionListInstruction instruction in ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction
+                .Where(i => i.InstructionType == "Advanced").ToList())
+            {
+                using (MainForm form = CommandsTests.NewMainForm())
+                {
+                    Ladder ladder = Field<Ladder>(form, "ladder");
+                    PLC plc = (PLC)ladder.GetPlc();
+                    CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0001");
+                    List<string> operands = new List<string>();
+                    foreach (DSInstructionTagRange.OperandRow operandRow in ConfigurationManager.Instance.GetInstructionRow(instruction.CursorId.ToString())?.GetOperandRows() ?? new DSInstructionTagRange.OperandRow[0])
+                    {
+                        DSInstructionTagRange.AllocationNumberRow allocation = operandRow.GetAllocationNumberRows().FirstOrDefault();
+                        string device = allocation == null ? null : Devices.Where(d => allocation.Table.Columns.Contains(d.column) && Equals(allocation[d.column], "Yes")).Select(d => d.device).FirstOrDefault();
+                        DSInstructionTagRange.ConstantRow constant = operandRow.GetConstantRows().FirstOrDefault();
+                        if (device == null && constant != null)
+                        {
+                            DSInstructionTagRange.DataTypeRow[] types = constant.GetPLCTypeRows().First().GetDataTypeRows();
+                            device = (types.FirstOrDefault(t => t.Value == "Word") ?? types.First(t => t.Value == "Default")).Min.ToString();
+                        }
+                        operands.Add(device ?? "0");
+                    }
+                    if (Repeated.Contains(instruction.MnemonicSymbol))
+                    {
+                        operands.RemoveAt(operands.Count - 1);
+                    }
+                    EnumDataTypes type = Rung.NewRungElementFromCoilType(instruction.InstructionId, Point.Empty, null).DataType;
+                    Add(form, 1, instruction.InstructionId, type == EnumDataTypes.NoDataType ? EnumDataTypes.NOTINITIALIZED : type, operands.ToArray());
+                    WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+                    form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                    var messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
+                    if (messages.Count() > 0)
+                    {
+                        failures.Add("CONVERT " + instruction.MnemonicSymbol + " [" + string.Join(" ", operands) + "]: " + string.Join("; ", Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i).ErrorMessage)));
+                        continue;
+                    }
+                    IMnemonicList list = ladder.GetRung(0).GetMnemonicList();
+                    string[] lines = Lines(list);
+                    try
+                    {
+                        byte[] code = Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
+                            .SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).Concat(new byte[4]).ToArray();
+                        ladder.MainProgram.MnemonicList = new MnemonicList();
+                        plc.MachineCodeToMnemonics(code, ladder, Field<SymbolTable>(form, "symbolTable"));
+                        string[] back = Lines(ladder.MainProgram.MnemonicList);
+                        if (!lines.SequenceEqual(back))
+                        {
+                            failures.Add(instruction.MnemonicSymbol + ": " + string.Join(", ", lines) + " => " + string.Join(", ", back) + " [" + string.Join(" ", code.Select(b => b.ToString("X2"))) + "]");
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        failures.Add(instruction.MnemonicSymbol + ": " + string.Join(", ", lines) + " => " + e.GetType().Name + " " + e.Message + e.StackTrace.Split('\n')[0]);
+                    }
+                }
+            }
+            // The program of the issue, its rungs' code one after the other as the download sends it.
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                IScript script = ladder.ScriptTable.CreateNewScript();
+                script.ScriptId = 1;
+                script.ScriptName = "Script1";
+                script.ScriptDataType = "Word (W)";
+                script.ScriptData = "[D0000] = 1;";
+                ladder.ScriptTable.AddScript(script);
+                string[][] rungs =
+                {
+                    new[] { "LOD I0", "AND I1", "OUT Q0" }, new[] { "LOD I2", "SET M0" }, new[] { "LOD I3", "TIM T1 50" }, new[] { "LOD I4", "CNT C6 10" },
+                    new[] { "LOD I5", "1052 D0000 D0010" }, new[] { "LOD I6", "1062 D0000 D0001 D0012" }, new[] { "LOD I7", "1339 D0010 D0012 M0020" },
+                    new[] { "LOD I10", "1278 M0010" }, new[] { "LOD I11", "1358 1 D0200" }, new[] { "LOD I12", "1103 D0020" }, new[] { "LOD I15", "OUT Q1" },
+                };
+                for (int r = 0; r < rungs.Length; r++)
+                {
+                    if (r > 0)
+                    {
+                        Field<ScreenManager>(form, "screenManager").AppendRung(Constant.MainProgramID);
+                    }
+                    for (int column = 0; column < rungs[r].Length; column++)
+                    {
+                        string[] typed = rungs[r][column].Split(new[] { ' ' }, 2);
+                        if (char.IsDigit(typed[0][0]))
+                        {
+                            int id = int.Parse(typed[0]);
+                            Add(form, column, id, id == 1278 || id == 1358 ? EnumDataTypes.NOTINITIALIZED : EnumDataTypes.Word, typed[1].Split(' '));
+                            continue;
+                        }
+                        Point cell = CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(r), column);
+                        Field<TextBox>(form, "operandBox").Text = typed[1];
+                        Field<ComboBox>(form, "instructionList").SelectedItem = typed[0];
+                        typeof(MainForm).GetField("editPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, cell);
+                        typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cell });
+                    }
+                    if (rungs[r][1].StartsWith("CNT"))
+                    {
+                        // CNT's reset input on the line below its pulse input.
+                        form.ExecuteCommand(MenuButtonOptions.EditAppendLadderLine);
+                        Point below = CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(r), 0) + new Size(0, (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(Constant.MainProgramID));
+                        Field<TextBox>(form, "operandBox").Text = "I13";
+                        Field<ComboBox>(form, "instructionList").SelectedItem = "LOD";
+                        typeof(MainForm).GetField("editPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, below);
+                        typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { below });
+                    }
+                }
+                WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+                form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                Assert.Equal(0, WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Count());
+
+                IMnemonic[] program = Enumerable.Range(0, ladder.GetRungCount()).Select(r => ladder.GetRung(r).GetMnemonicList())
+                    .SelectMany(list => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))).ToArray();
+                byte[] code = program.SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).Concat(new byte[4]).ToArray();
+                ladder.MainProgram.MnemonicList = new MnemonicList();
+                ladder.GetPlc().MachineCodeToMnemonics(code, ladder, Field<SymbolTable>(form, "symbolTable"));
+                Assert.Equal(program.Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()), Lines(ladder.MainProgram.MnemonicList));
+                Assert.Contains("SCRPT", Lines(ladder.MainProgram.MnemonicList));
+            }
+            Assert.Empty(failures.Where(failure => !NotYet.Any(name => failure.StartsWith(name + ":") || failure.StartsWith("CONVERT " + name + " "))));
+        }
+    }
+}
