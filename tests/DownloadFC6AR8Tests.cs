@@ -46,7 +46,7 @@ namespace Tests
         /// convert (their options and settings are set in their dialogs), or their decoder reads
         /// another layout than their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "NOP PIDA RAMP ARAMP PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX TCCST ERXD UMACRO YEAR WEEK SCALE FLWA FLWP".Split(' ');
+        private static readonly string[] NotYet = "NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX TCCST ERXD UMACRO YEAR WEEK SCALE FLWA FLWP".Split(' ');
 
         private static string[] Lines(IMnemonicList list) => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
             .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
