@@ -37,16 +37,15 @@ namespace Tests
             ("Input", "I0000"), ("TimerContact", "T0000"), ("CounterContact", "C0000"), ("SpecialDataRegister", "D8000"),
         };
 
-        /// <summary>The instructions whose ranges end with the repeat count, and the other ones with a data type.</summary>
+        /// <summary>The instructions whose ranges end with the repeat count.</summary>
         private static readonly string[] Repeated = "MOV MOVN HTOB BTOH DTDV DTCB ROOT XCHG RAD DEG SIN COS TAN ASIN ACOS ATAN LOG10 LOGE EXP SWAP TCCST ADD SUB MUL DIV ANDW ORW XORW CMP= CMP<> CMP< CMP> CMP<= CMP>=".Split(' ');
-        private static readonly string[] Typed = "INC DEC ICMP>= SUM NEG RNDM ROTL ROTR ROTLC ROTRC BCDLS WSFT BMOV NRS CVXTY CVYTX POW DJNZ".Split(' ');
 
         /// <summary>
-        /// The kinds not yet round-tripped here: placed with the ranges' operands alone they do not
-        /// convert (their options and settings are set in their dialogs), or their decoder reads
-        /// another layout than their FC6A encoder writes (see the report of #84).
+        /// The kinds not yet round-tripped here: placed on one line with the ranges' operands alone
+        /// they do not convert (a second input line, or options and settings set in their dialogs),
+        /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX TCCST ERXD UMACRO YEAR WEEK SCALE FLWA FLWP".Split(' ');
+        private static readonly string[] NotYet = "CNT CDP CUD SOTU SOTD MCS MCR JMP JEND END SFR SFRN TMLO TIMO TMHO TMSO CNTD CDPD CUDD CC= CC>= DC= DC>= TC= TC>= NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX TCCST ERXD UMACRO YEAR WEEK SCALE FLWA FLWP".Split(' ');
 
         private static string[] Lines(IMnemonicList list) => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
             .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
@@ -55,12 +54,20 @@ namespace Tests
         private static void Add(MainForm form, int column, int id, EnumDataTypes type, params string[] operands)
         {
             Ladder ladder = Field<Ladder>(form, "ladder");
-            List<OperandStruct> list = new List<OperandStruct> { new OperandStruct() };
+            // A box's operands follow an empty first entry; a contact's, coil's or timer's do not.
+            List<OperandStruct> list = Rung.NewRungElementFromCoilType(id, Point.Empty, null) is WindLDR.DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction
+                ? new List<OperandStruct> { new OperandStruct() } : new List<OperandStruct>();
             list.AddRange(operands.Select(o => new OperandStruct(char.IsDigit(o[0]) ? EnumOperandFieldType.NUMERIC : EnumOperandFieldType.Variable, false, o)));
             Field<ScreenManager>(form, "screenManager").AddRungElement(Constant.MainProgramID,
                 CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(ladder.GetRungCount() - 1), column), id, list, type, false);
         }
 
+        /// <summary>
+        /// Each instruction of the FC6A list (after LOD I1, with a device or constant its ranges
+        /// allow for each operand, in its default data type) converts, and its code read back by
+        /// PLCFC6ABrick gives the same lines; the program of #84 (11 rungs, SCRPT 1 with its
+        /// script) comes back from its whole code, its rungs' code one after the other.
+        /// </summary>
         [Fact]
         public void EveryInstructionOfTheListComesBackFromItsMachineCode()
         {
@@ -68,7 +75,7 @@ namespace Tests
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             foreach (InstructionListInstruction instruction in ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction
-                .Where(i => i.InstructionType == "Advanced").ToList())
+                .Where(i => i.InstructionType == "Advanced" || !new[] { "LOD", "LODN", "AND", "ANDN", "OR", "ORN" }.Contains(i.MnemonicSymbol)).ToList())
             {
                 using (MainForm form = CommandsTests.NewMainForm())
                 {
