@@ -89,7 +89,8 @@ namespace WindLDR.DataClasses.PLCs
         /// instruction list, then its operands encoded by the FC6A code generator. The contacts and
         /// coils (LOD ... ORN, OUT, OUTN, SET, RST) carry their device; the timers and counters (TIM,
         /// TMH, TMS, TML, CNT, CDP, CUD) their number and preset; RAMP its output number, mode,
-        /// settings and operands; ANDLOD, ORLOD, BPS, BRD and BPP take no operand. An instruction the list does not hold keeps the bytes it has.
+        /// settings and operands; ANDLOD, ORLOD, BPS, BRD and BPP take no operand; the others
+        /// their operands by their encoder (EncodeOperands). An instruction the list does not hold keeps the bytes it has.
         /// </summary>
         public override void ConvertMnemonicToMachineCode(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList)
         {
@@ -123,7 +124,12 @@ namespace WindLDR.DataClasses.PLCs
                         index += codeGeneratorFC6A.ProcessPulsTypeInstructions(mnemonicList, index, info.OperatorID);
                         break;
                     default:
-                        index += Math.Max(0, EncodeOperands(mnemonicList, index, info.OperatorID));
+                        // Only an instruction the list gives code bytes (the families deriving
+                        // from this class list others without).
+                        if (info.MachineCodeSize > 0)
+                        {
+                            index += Math.Max(0, EncodeOperands(mnemonicList, index, info.OperatorID));
+                        }
                         break;
                 }
             }
@@ -134,7 +140,7 @@ namespace WindLDR.DataClasses.PLCs
         /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the
         /// instruction list, a contact's or coil's device is decoded by the FC6A code generator,
         /// a timer's or counter's number and preset as TimerCounterToMnemonics reads them, a RAMP
-        /// as RampToMnemonics reads it,
+        /// as RampToMnemonics reads it, the others by their decoder (GetDecoder),
         /// and the mnemonics are appended to the ladder's list. A code the list does not hold (the
         /// four zero bytes written for END, which FC6A has not) ends the program.
         /// </summary>
