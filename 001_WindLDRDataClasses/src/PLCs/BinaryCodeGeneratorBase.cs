@@ -1508,6 +1508,7 @@ namespace WindLDR.DataClasses.PLCs
                 EnumDataTypes tempdatatype = (EnumDataTypes)datatype;
                 switch (tempdatatype)
                 {
+                    case EnumDataTypes.Word:
                     case EnumDataTypes.DATATYPE_UNSIGNED:
                     case EnumDataTypes.Word:
                         {
@@ -1515,6 +1516,7 @@ namespace WindLDR.DataClasses.PLCs
                             finalValue = string.Format("{0}", mValue);
                             break;
                         }
+                    case EnumDataTypes.Integer:
                     case EnumDataTypes.DATATYPE_16BIT:
                     case EnumDataTypes.Integer:
                         {
