@@ -1510,7 +1510,6 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     case EnumDataTypes.Word:
                     case EnumDataTypes.DATATYPE_UNSIGNED:
-                    case EnumDataTypes.Word:
                         {
                             ushort mValue = (ushort)(machineCode[index + addSize + 3] << 8 | machineCode[index + addSize + 2]);
                             finalValue = string.Format("{0}", mValue);
@@ -1518,7 +1517,6 @@ namespace WindLDR.DataClasses.PLCs
                         }
                     case EnumDataTypes.Integer:
                     case EnumDataTypes.DATATYPE_16BIT:
-                    case EnumDataTypes.Integer:
                         {
                             short mValue = (short)(machineCode[index + addSize + 3] << 8 | machineCode[index + addSize + 2]);
                             string mStr = string.Format("{0}", mValue);
