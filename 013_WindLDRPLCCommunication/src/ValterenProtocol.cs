@@ -1214,6 +1214,13 @@ namespace WindLDR.PLCCommunication
                 case EnumPLCTypes.FC5A_BRICK:
                     tempTypeChar = FC5A_BRICK_CODE;
                     break;
+                case EnumPLCTypes.FT1A_X12:
+                case EnumPLCTypes.FT1A_X24:
+                case EnumPLCTypes.FT1A_X40:
+                case EnumPLCTypes.FT1A_X48:
+                    // An FT1A is named by the model code it reports.
+                    tempTypeChar = readStatus[3];
+                    break;
                 default:
                     tempTypeChar = FC5A_BRICK_CODE;
                     break;

@@ -50,6 +50,15 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
+        /// The function area settings take the size of their own image in the code file (not the
+        /// base's 768 bytes): the timer presets follow them there.
+        /// </summary>
+        public override int GetFunctionAreaSettingsSize()
+        {
+            return GetFunctionAreaSettings().FunctionAreaSettingsSize;
+        }
+
+        /// <summary>
         /// The largest code file: the type's program capacity with the header sections.
         /// </summary>
         public override long GetMaximumCodeFileSizeInByte()
@@ -168,7 +177,8 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
-        /// Decodes a timer or counter as its encoder wrote it: the number at bytes 4-5, then the
+        /// Decodes a timer or counter as its encoder wrote it: the number at bytes 4-5 (three digits,
+        /// as the compiler lists it), then the
         /// preset operand (the timer or counter itself when the preset is a constant, which is then
         /// read from the information block).
         /// </summary>
@@ -177,7 +187,7 @@ namespace WindLDR.DataClasses.PLCs
             bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
             int allocNo = Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
             Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(index, 0), info.OperatorName,
-                m_SymbolTable.CheckAndAdd(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo)));
+                m_SymbolTable.CheckAndAdd((isCounter ? "C" : "T") + allocNo.ToString("000")));
             for (int i = 0; i < info.MachineCodeSize; i++)
             {
                 mnemonic.SetMachineCode(i, machineCode[index + i]);

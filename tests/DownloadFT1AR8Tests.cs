@@ -1,0 +1,131 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using FBD.CommonEnumerations;
+using WindLDR;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.WindLDROptions;
+using WindLDR.Serialization;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// FT1A ladder programs downloaded and uploaded (#85 item 3).
+    /// </summary>
+    public class DownloadFT1AR8Tests
+    {
+        /// <summary>
+        /// A program holding every instruction of the FT1A-24's list (and the compiler's AND, ANDN,
+        /// OR, ORN, ANDLOD, ORLOD, BPS, BRD, BPP), its data instructions with several data types,
+        /// converts to machine code, is written to a code file as a download sends it, and read
+        /// back from the code file as an upload is: the same mnemonics with the same operands and
+        /// data types, and their rungs convert to the same listing and machine code.
+        /// </summary>
+        [Fact]
+        public void EveryInstructionOfTheListConvertsToMachineCodeAndBack()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            string codeFile = "/tmp/ft1a/prog.cod";
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    string[] program = {
+                        "LOD I0000", "OUT Q0000", "LODN I0001", "OUTN Q0001", "LOD I0002", "SET M0000", "LOD I0003", "RST M0001",
+                        "LOD I0004", "TIM T000", " 10", "LOD I0004", "TML T001", " D0005", "LOD I0004", "TMH T002", " 20", "LOD I0004", "TMS T003", " 30",
+                        "LOD I0005", "LOD I0006", "CNT C000", " 5", "LOD I0005", "LOD I0006", "LOD I0007", "CDP C001", " 6", "LOD I0005", "LOD I0006", "LOD I0007", "CUD C002", " D0007",
+                        "LOD I0001", "AND I0002", "LOD I0003", "ANDN I0004", "ORLOD", "OUT Q0003", "LOD I0005", "LOD I0006", "ORN I0007", "ANDLOD", "OUT Q0004",
+                        "LOD I0000", "BPS", "AND I0001", "OUT Q0005", "BRD", "AND I0002", "OUT Q0006", "BPP", "AND I0003", "OUT Q0007",
+                        "LOD I0006", "MCS", "MCR", "LOD I0007", "JMP", "JEND",
+                        "LOD I0007", "MOV(W)", " D0000", " D0001", "LOD I0007", "MOV(L)", " 70000", " D0002",
+                        "LOD I0007", "CMP=(W)", " D0000", " 5", " M0005", "LOD I0007", "CMP<>(I)", " D0000", " 3", " M0006", "LOD I0007", "CMP<(D)", " D0000", " 70000", " M0007",
+                        "LOD I0007", "CMP>(L)", " D0000", " D0002", " M0010", "LOD I0007", "CMP<=(F)", " D0000", " D0002", " M0011", "LOD I0007", "CMP>=(W)", " D0000", " D0001", " M0012",
+                        "LOD I0007", "ADD(W)", " D0000", " D0001", " D0010", "LOD I0007", "SUB(I)", " D0000", " 3", " D0011", "LOD I0007", "MUL(L)", " D0000", " 7", " D0012",
+                        "LOD I0007", "DIV(F)", " D0000", " D0002", " D0014", "LOD I0007", "INC(W)", " D0016", "LOD I0007", "DEC(D)", " D0017",
+                        "LOD I0007", "ANDW(W)", " D0000", " D0001", " D0020", "LOD I0007", "ORW(D)", " D0000", " D0002", " D0022", "LOD I0007", "XORW(W)", " D0000", " 255", " D0024",
+                        "NOP",
+                    };
+                    Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                    SymbolTable symbols = CommandsTests.Field<SymbolTable>(form, "symbolTable");
+                    ladder.MainProgram.MnemonicList = new MnemonicList();
+                    foreach (string[] line in program.Select(line => line.Split(' ')))
+                    {
+                        ladder.MainProgram.MnemonicList.AddMnemonic(new Mnemonic(Point.Empty, line[0], line.Length > 1 ? symbols.CheckAndAdd(line[1]) : string.Empty));
+                    }
+                    Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbols));
+                    // SOTU and SOTD, which the compiler's restore does not read back, placed from the instruction bar.
+                    int rung = ladder.AllRungs.Count();
+                    foreach (string[] placed in new[] { new[] { "LOD", "I6", "SOTU", "", "OUT", "Q10" }, new[] { "LOD", "I7", "SOTD", "", "OUT", "Q11" } })
+                    {
+                        for (int column = 0; column < 3; column++)
+                        {
+                            Place(form, placed[2 * column], placed[2 * column + 1], rung, column);
+                        }
+                        rung++;
+                    }
+                    program = program.Concat(new[] { "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "OUT Q0011" }).ToArray();
+                    form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                    string[] listing = Listing(ladder);
+                    File.WriteAllLines("/tmp/ft1a/listing.txt", listing.Concat(Enumerable.Range(0, WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Count()).Select(i => WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().GetMessage(i).ErrorMessage)));
+                    Assert.Equal(program, listing.Select(line => line.Substring(0, line.IndexOf(':'))));
+                    Assert.True(new LadderSerialiser().WriteCodeFile(codeFile, ladder, symbols, false));
+
+                    Ladder uploaded = new Ladder();
+                    uploaded.SetPlc(EnumPLCTypes.FT1A_X24);
+                    SymbolTable table = new SymbolTable(-1);
+                    Assert.True(new LadderSerialiser().ReadCodeFile(codeFile, table, 0, uploaded, true, false));
+                    IMnemonicList read = uploaded.MainProgram.MnemonicList;
+                    Assert.Equal(program.Concat(new[] { "END" }), Enumerable.Range(0, read.GetMnemonicCount()).Select(i => read.GetMnemonic(i)).Select(m => m.MnemonicCommand + (m.Operand == string.Empty ? string.Empty : " " + m.Operand)));
+                    Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table));
+                    Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, table, true));
+                    Assert.Equal(listing, Listing(uploaded));
+                }
+            }
+            finally
+            {
+
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            }
+        }
+
+        /// <summary>
+        /// Picks the instruction in the bar's list, types the operands and clicks the cell of the
+        /// rung (appended when missing), as a user does.
+        /// </summary>
+        private static void Place(MainForm form, string mnemonic, string operands, int rungIndex, int column)
+        {
+            Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+            while (ladder.AllRungs.Count() <= rungIndex)
+            {
+                form.ExecuteCommand(MenuButtonOptions.EditAppendRung);
+            }
+            Point cell = CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(rungIndex), column);
+            CommandsTests.Field<System.Windows.Forms.TextBox>(form, "operandBox").Text = operands;
+            CommandsTests.Field<System.Windows.Forms.ComboBox>(form, "instructionList").SelectedItem = mnemonic;
+            typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cell });
+        }
+
+        /// <summary>
+        /// Each converted line: its command, operand (and data type) and machine code.
+        /// </summary>
+        private static string[] Listing(Ladder ladder)
+        {
+            return ladder.AllRungs.Select(rung => rung.GetMnemonicList()).SelectMany(list => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i)))
+                .Select(m => m.MnemonicCommand + (m.Operand == string.Empty ? string.Empty : " " + m.Operand) + ":" + m.GetDataType()
+                    + string.Concat(Enumerable.Range(0, m.MachineCodeBytes).Select(k => " " + m.GetMachineCode(k).ToString("X2")))).ToArray();
+        }
+    }
+}
