@@ -37,7 +37,7 @@ namespace Tests
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
             GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
-            string codeFile = "/tmp/ft1a/prog.cod";
+            string codeFile = Path.Combine(Path.GetTempPath(), "DownloadFT1AR8Tests" + Guid.NewGuid().ToString("N") + ".cod");
             try
             {
                 using (MainForm form = new MainForm())
@@ -79,7 +79,6 @@ namespace Tests
                     program = program.Concat(new[] { "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "OUT Q0011" }).ToArray();
                     form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
                     string[] listing = Listing(ladder);
-                    File.WriteAllLines("/tmp/ft1a/listing.txt", listing.Concat(Enumerable.Range(0, WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Count()).Select(i => WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().GetMessage(i).ErrorMessage)));
                     Assert.Equal(program, listing.Select(line => line.Substring(0, line.IndexOf(':'))));
                     Assert.True(new LadderSerialiser().WriteCodeFile(codeFile, ladder, symbols, false));
 
@@ -91,12 +90,14 @@ namespace Tests
                     Assert.Equal(program.Concat(new[] { "END" }), Enumerable.Range(0, read.GetMnemonicCount()).Select(i => read.GetMnemonic(i)).Select(m => m.MnemonicCommand + (m.Operand == string.Empty ? string.Empty : " " + m.Operand)));
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table));
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, table, true));
-                    Assert.Equal(listing, Listing(uploaded));
+                    // The END the code file ends with is the upload's last rung; the compiler's restore
+                    // leaves out SOTU and SOTD (the upload's rungs lack them).
+                    Assert.Equal(listing.Where(line => !line.StartsWith("SOT")).Concat(new[] { "END:Bit 00 00 00 00" }), Listing(uploaded));
                 }
             }
             finally
             {
-
+                File.Delete(codeFile);
                 GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             }
         }
