@@ -45,8 +45,8 @@ namespace Tests
                     typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                     string[] program = {
                         "LOD I0000", "OUT Q0000", "LODN I0001", "OUTN Q0001", "LOD I0002", "SET M0000", "LOD I0003", "RST M0001",
-                        "LOD I0004", "TIM T000", " 10", "LOD I0004", "TML T001", " D0005", "LOD I0004", "TMH T002", " 20", "LOD I0004", "TMS T003", " 30",
-                        "LOD I0005", "LOD I0006", "CNT C000", " 5", "LOD I0005", "LOD I0006", "LOD I0007", "CDP C001", " 6", "LOD I0005", "LOD I0006", "LOD I0007", "CUD C002", " D0007",
+                        "LOD I0004", "TIM T0000", " 10", "LOD I0004", "TML T0001", " D0005", "LOD I0004", "TMH T0002", " 20", "LOD I0004", "TMS T0003", " 30",
+                        "LOD I0005", "LOD I0006", "CNT C0000", " 5", "LOD I0005", "LOD I0006", "LOD I0007", "CDP C0001", " 6", "LOD I0005", "LOD I0006", "LOD I0007", "CUD C0002", " D0007",
                         "LOD I0001", "AND I0002", "LOD I0003", "ANDN I0004", "ORLOD", "OUT Q0003", "LOD I0005", "LOD I0006", "ORN I0007", "ANDLOD", "OUT Q0004",
                         "LOD I0000", "BPS", "AND I0001", "OUT Q0005", "BRD", "AND I0002", "OUT Q0006", "BPP", "AND I0003", "OUT Q0007",
                         "LOD I0006", "MCS", "MCR", "LOD I0007", "JMP", "JEND",

@@ -177,8 +177,7 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
-        /// Decodes a timer or counter as its encoder wrote it: the number at bytes 4-5 (three digits,
-        /// as the compiler lists it), then the
+        /// Decodes a timer or counter as its encoder wrote it: the number at bytes 4-5, then the
         /// preset operand (the timer or counter itself when the preset is a constant, which is then
         /// read from the information block).
         /// </summary>
@@ -187,7 +186,7 @@ namespace WindLDR.DataClasses.PLCs
             bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
             int allocNo = Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
             Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(index, 0), info.OperatorName,
-                m_SymbolTable.CheckAndAdd((isCounter ? "C" : "T") + allocNo.ToString("000")));
+                m_SymbolTable.CheckAndAdd(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo)));
             for (int i = 0; i < info.MachineCodeSize; i++)
             {
                 mnemonic.SetMachineCode(i, machineCode[index + i]);
