@@ -87,12 +87,11 @@ namespace Tests
                     SymbolTable table = new SymbolTable(-1);
                     Assert.True(new LadderSerialiser().ReadCodeFile(codeFile, table, 0, uploaded, true, false));
                     IMnemonicList read = uploaded.MainProgram.MnemonicList;
-                    Assert.Equal(program.Concat(new[] { "END" }), Enumerable.Range(0, read.GetMnemonicCount()).Select(i => read.GetMnemonic(i)).Select(m => m.MnemonicCommand + (m.Operand == string.Empty ? string.Empty : " " + m.Operand)));
+                    Assert.Equal(program, Enumerable.Range(0, read.GetMnemonicCount()).Select(i => read.GetMnemonic(i)).Select(m => m.MnemonicCommand + (m.Operand == string.Empty ? string.Empty : " " + m.Operand)));
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table));
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, table, true));
-                    // The END the code file ends with is the upload's last rung; the compiler's restore
-                    // leaves out SOTU and SOTD (the upload's rungs lack them).
-                    Assert.Equal(listing.Where(line => !line.StartsWith("SOT")).Concat(new[] { "END:Bit 00 00 00 00" }), Listing(uploaded));
+                    // The compiler's restore leaves out SOTU and SOTD (the upload's rungs lack them).
+                    Assert.Equal(listing.Where(line => !line.StartsWith("SOT")), Listing(uploaded));
                 }
             }
             finally

@@ -117,8 +117,9 @@ namespace WindLDR.DataClasses.PLCs
         /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the
         /// instruction list; a contact or coil, MOV, the comparisons and arithmetic, INC and DEC are
         /// read by the decoders of their kind, a timer or counter as the FC5A book models read it
-        /// (its constant preset from the timer or counter information block). END (four zero
-        /// bytes) ends the program.
+        /// (its constant preset from the timer or counter information block). The END the code
+        /// file ends with (four zero bytes) ends the program, as on the FC6A: the program's own
+        /// rungs come back, without an END rung.
         /// </summary>
         public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
         {
@@ -128,7 +129,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4 && item.MachineCode[0] == machineCode[index]
                     && item.MachineCode[1] == machineCode[index + 1] && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[index + 5]));
-                if (info == null)
+                if (info == null || info.OperatorID == 1014)
                 {
                     break;
                 }
@@ -168,10 +169,6 @@ namespace WindLDR.DataClasses.PLCs
                     last.SetMachineCode(last.MachineCodeBytes + 1, 0);
                     last.MachineCodeBytes += (short)padding;
                     index += padding;
-                }
-                if (info.OperatorID == 1014)
-                {
-                    break;
                 }
             }
         }
