@@ -1508,12 +1508,14 @@ namespace WindLDR.DataClasses.PLCs
                 EnumDataTypes tempdatatype = (EnumDataTypes)datatype;
                 switch (tempdatatype)
                 {
+                    case EnumDataTypes.Word:
                     case EnumDataTypes.DATATYPE_UNSIGNED:
                         {
                             ushort mValue = (ushort)(machineCode[index + addSize + 3] << 8 | machineCode[index + addSize + 2]);
                             finalValue = string.Format("{0}", mValue);
                             break;
                         }
+                    case EnumDataTypes.Integer:
                     case EnumDataTypes.DATATYPE_16BIT:
                         {
                             short mValue = (short)(machineCode[index + addSize + 3] << 8 | machineCode[index + addSize + 2]);

@@ -47,6 +47,117 @@ public partial class PLCValteren : PLC
     }
 
     /// <summary>
+    /// Converts the mnemonic list into machine code one instruction at a time; ProcessOperand
+    /// gives how many operand lines the instruction took, and an unknown one stops the conversion.
+    /// </summary>
+    public override void ConvertMnemonicToMachineCode(IMnemonicList mnemonicList)
+    {
+        for (int index = 0; index < mnemonicList.GetMnemonicCount(); index++)
+        {
+            int consumed = ProcessOperand(mnemonicList, index);
+            if (consumed < 0)
+            {
+                return;
+            }
+            index += consumed;
+        }
+    }
+
+    /// <summary>
+    /// Reads the program's machine code back into mnemonics, the inverse of
+    /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the instruction
+    /// table (a data instruction by its data type byte 5 too) and read by the decoders the FC5A
+    /// book uses for the same kinds; a code the table does not hold (the padding after END) ends
+    /// the program.
+    /// </summary>
+    public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
+    {
+        m_SymbolTable = symboltable;
+        IMnemonicList mnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
+        int programAddress = 0;
+        for (int index = 0; index + 1 < machineCode.Length; )
+        {
+            int at = index, operandSize = 0;
+            InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize > 0 && item.MachineCode[0] == machineCode[at] && item.MachineCode[1] == machineCode[at + 1]
+                && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[at + 5]));
+            if (info == null)
+            {
+                break;
+            }
+            switch (info.OperatorID)
+            {
+                case 1038: case 1039: case 1040: case 1041: case 1042: case 1043:
+                case 1003: case 1004: case 1007: case 1008:
+                    MacToMnemonicFormatFunctions.LoadGroupImp(mnemonicList, info, m_SymbolTable, ref programAddress, ref operandSize, ref index, machineCode, this);
+                    break;
+                case 1019: case 1020: case 1021: case 1022: case 1023: case 1033: case 1034:
+                    TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
+                    break;
+                case 1052:
+                    MacToMnemonicFormatFunctions.MovImp(mnemonicList, info, ref programAddress, ref index, 4, machineCode, this);
+                    break;
+                case 1334: case 1335: case 1336: case 1337: case 1338: case 1339:
+                case 1062: case 1063: case 1064: case 1065: case 1066: case 1067: case 1068:
+                    MacToMnemonicFormatFunctions.CmpImp(mnemonicList, info, ref programAddress, ref index, 4, machineCode, this, info.OperatorID >= 1334);
+                    break;
+                case 1103: case 1104:
+                    MacToMnemonicFormatFunctions.HtobImp(mnemonicList, info, ref programAddress, ref index, 4, machineCode, this);
+                    break;
+                default:
+                    MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
+                    break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reads a timer or counter as the FC5A book does: its number at bytes 4-5, then the preset
+    /// operand with its four bytes; a preset that is the device itself is a constant, read from
+    /// the timer or counter information block.
+    /// </summary>
+    private void TimerCounterToMnemonics(IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
+    {
+        bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
+        int allocNo = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
+        Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName,
+            m_SymbolTable.CheckAndAdd(GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo)));
+        int presetSize = 0;
+        string preset = GetMnemonicOperand(machineCode, index + info.MachineCodeSize, ref presetSize, 0);
+        byte[] block = (isCounter ? counterInformationData : timerInformationData).ToArray();
+        preset = GlobalFunctions.GetOperandType(preset) == (isCounter ? EnumOperandTypes.Counter : EnumOperandTypes.Timer)
+            ? GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString() : GlobalFunctions.ConvertStringIntoAllocationNumberFormat(preset);
+        Mnemonic presetMnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), string.Empty, m_SymbolTable.CheckAndAdd(preset));
+        presetSize += 4;
+        for (int i = 0; i < info.MachineCodeSize + presetSize; i++)
+        {
+            (i < info.MachineCodeSize ? mnemonic : presetMnemonic).SetMachineCode(i < info.MachineCodeSize ? i : i - info.MachineCodeSize, machineCode[index + i]);
+        }
+        mnemonic.MachineCodeBytes = info.MachineCodeSize;
+        presetMnemonic.MachineCodeBytes = (short)presetSize;
+        mnemonicList.AddMnemonic(mnemonic);
+        mnemonicList.AddMnemonic(presetMnemonic);
+        index += info.MachineCodeSize + presetSize;
+        programAddress += info.MachineCodeSize + presetSize;
+    }
+
+    /// <summary>
+    /// Reads an operand from the machine code with the generic code generator that encoded it.
+    /// </summary>
+    public override string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype = 0)
+    {
+        return codeGenerator.GetMnemonicOperand(machineCode, index, ref addSize, datatype);
+    }
+
+    /// <summary>
+    /// The largest code file: the type's user program size with the timer, counter, label and
+    /// sum-check sections and the function area settings.
+    /// </summary>
+    public override long GetMaximumCodeFileSizeInByte()
+    {
+        return GetTotalCodeSize(WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetMaxUserProgramSize(GetFunctionAreaSettings().Is128kbEnabled));
+    }
+
+    /// <summary>
     /// Fills one instruction's machine code from its operator's table entry, then patches in its
     /// operands. Returns how many following mnemonic lines the instruction consumed as operands, or
     /// -1 when the operator is unknown or has no name.

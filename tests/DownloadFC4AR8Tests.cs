@@ -1,0 +1,78 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// FC4A programs to machine code and back (#85 item 2), as a download writes the code and an
+    /// upload reads it.
+    /// </summary>
+    public class DownloadFC4AR8Tests
+    {
+        /// <summary>
+        /// Every instruction of the FC4A list with its operands (timers and counters with a constant
+        /// preset, the data instructions as word) is converted by the FC4A controller class to machine
+        /// code and read back into the same mnemonics.
+        /// </summary>
+        [Fact]
+        public void EveryFC4AInstructionConvertsToMachineCodeAndBack()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC4A_C16R2;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC4A_C16R2);
+            SymbolTable symbolTable = new SymbolTable(-1);
+            string[][] program =
+            {
+                new[] { "LOD", "I0" }, new[] { "LODN", "I1" }, new[] { "AND", "M0" }, new[] { "ANDN", "M1" }, new[] { "OR", "Q0" }, new[] { "ORN", "Q1" },
+                new[] { "ANDLOD" }, new[] { "ORLOD" }, new[] { "BPS" }, new[] { "BRD" }, new[] { "BPP" },
+                new[] { "OUT", "Q2" }, new[] { "OUTN", "Q3" }, new[] { "SET", "M2" }, new[] { "RST", "M3" },
+                new[] { "TIM", "T0", "10" }, new[] { "TMH", "T1", "20" }, new[] { "TMS", "T2", "30" }, new[] { "TML", "T3", "40" },
+                new[] { "CNT", "C0", "5" }, new[] { "CDP", "C1", "6" }, new[] { "CUD", "C2", "7" },
+                new[] { "SOTU" }, new[] { "SOTD" }, new[] { "MCS" }, new[] { "MCR" }, new[] { "JMP" }, new[] { "JEND" }, new[] { "NOP" },
+                new[] { "MOV(W)", "", "D0", "D10" }, new[] { "INC(W)", "", "D20" }, new[] { "DEC(W)", "", "D21" },
+                new[] { "CMP=(W)", "", "D0", "D1", "M10" }, new[] { "CMP<>(W)", "", "D0", "D1", "M11" }, new[] { "CMP<(W)", "", "D0", "D1", "M12" },
+                new[] { "CMP>(W)", "", "D0", "D1", "M13" }, new[] { "CMP<=(W)", "", "D0", "D1", "M14" }, new[] { "CMP>=(W)", "", "D0", "D1", "M15" },
+                new[] { "ADD(W)", "", "D0", "D1", "D2" }, new[] { "SUB(W)", "", "D0", "D1", "D3" }, new[] { "MUL(W)", "", "D0", "5", "D4" },
+                new[] { "DIV(W)", "", "D0", "D1", "D5" }, new[] { "ANDW(W)", "", "D0", "D1", "D6" }, new[] { "ORW(W)", "", "D0", "D1", "D7" },
+                new[] { "XORW(W)", "", "D0", "D1", "D8" }, new[] { "END" },
+            };
+            MnemonicList mnemonics = new MnemonicList();
+            foreach (string[] instruction in program)
+            {
+                mnemonics.AddMnemonic(new Mnemonic(new Point(0, 0), instruction[0], instruction.Length > 1 ? Operand(instruction[1]) : string.Empty, '-'));
+                foreach (string operand in instruction.Skip(2))
+                {
+                    mnemonics.AddMnemonic(new Mnemonic(new Point(0, 0), string.Empty, Operand(operand), '-'));
+                }
+            }
+            string[] lines = Listing(mnemonics);
+
+            ladder.GetPlc().ConvertMnemonicToMachineCode(mnemonics);
+            byte[] code = Enumerable.Range(0, mnemonics.GetMnemonicCount()).Select(i => mnemonics.GetMnemonic(i))
+                .SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).Concat(new byte[4]).ToArray();
+            ladder.GetPlc().MachineCodeToMnemonics(code, ladder, symbolTable);
+
+            Assert.Equal(lines, Listing(ladder.MainProgram.MnemonicList));
+        }
+
+        private static string Operand(string operand)
+        {
+            return operand.Length == 0 || char.IsDigit(operand[0]) ? operand : GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operand);
+        }
+
+        private static string[] Listing(IMnemonicList mnemonics)
+        {
+            return Enumerable.Range(0, mnemonics.GetMnemonicCount()).Select(i => mnemonics.GetMnemonic(i)).Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
+        }
+    }
+}
