@@ -19,7 +19,7 @@ namespace Tests
     {
         /// <summary>
         /// Every instruction of the FC4A list with its operands (timers and counters with a constant
-        /// preset, the data instructions as word) is converted by the FC4A controller class to machine
+        /// preset, the data instructions as word and of each other data type) is converted by the FC4A controller class to machine
         /// code and read back into the same mnemonics.
         /// </summary>
         [Fact]
@@ -44,7 +44,9 @@ namespace Tests
                 new[] { "CMP>(W)", "", "D0", "D1", "M13" }, new[] { "CMP<=(W)", "", "D0", "D1", "M14" }, new[] { "CMP>=(W)", "", "D0", "D1", "M15" },
                 new[] { "ADD(W)", "", "D0", "D1", "D2" }, new[] { "SUB(W)", "", "D0", "D1", "D3" }, new[] { "MUL(W)", "", "D0", "5", "D4" },
                 new[] { "DIV(W)", "", "D0", "D1", "D5" }, new[] { "ANDW(W)", "", "D0", "D1", "D6" }, new[] { "ORW(W)", "", "D0", "D1", "D7" },
-                new[] { "XORW(W)", "", "D0", "D1", "D8" }, new[] { "END" },
+                new[] { "XORW(W)", "", "D0", "D1", "D8" }, new[] { "MOV(I)", "", "5", "D10" }, new[] { "ADD(D)", "", "D0", "70000", "D2" },
+                new[] { "CMP<(L)", "", "D0", "70000", "M16" }, new[] { "MUL(F)", "", "D0", "1.5", "D4" }, new[] { "DEC(I)", "", "D21" },
+                new[] { "ORW(D)", "", "D0", "D2", "D6" }, new[] { "END" },
             };
             MnemonicList mnemonics = new MnemonicList();
             foreach (string[] instruction in program)
@@ -67,7 +69,7 @@ namespace Tests
 
         private static string Operand(string operand)
         {
-            return operand.Length == 0 || char.IsDigit(operand[0]) ? operand : GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operand);
+            return operand.Length == 0 || !char.IsLetter(operand[0]) ? operand : GlobalFunctions.ConvertStringIntoAllocationNumberFormat(operand);
         }
 
         private static string[] Listing(IMnemonicList mnemonics)

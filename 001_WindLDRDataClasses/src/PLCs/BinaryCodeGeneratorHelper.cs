@@ -614,7 +614,7 @@ namespace WindLDR.DataClasses.PLCs
 						mCode[3] = printMonitorNumber[1];
 						iCodeLength = 4;
 					}
-					else if (eDataType == EnumDataTypes.Word)
+					else if (eDataType == EnumDataTypes.Word || eDataType == EnumDataTypes.Integer)
 					{
 						mCode[0] = 0;
 						mCode[1] = 0xc0;
