@@ -939,7 +939,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int value = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
             XMLResourceManager rsrcManager = XMLResourceManager.Default;
-            string mnemonicOperand = string.Format("{0}{1:d3}", rsrcManager.GetMLString("IDS_SHIFT_REGISTER_CHAR_R"), (uint)value);
+            string mnemonicOperand = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(string.Format("{0}{1:d3}", rsrcManager.GetMLString("IDS_SHIFT_REGISTER_CHAR_R"), (uint)value));
             mnemonicOperand = m_SymbolTable.CheckAndAdd(mnemonicOperand);
             Mnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName, mnemonicOperand);
             for (int i = 0; i < instructionInfo.MachineCodeSize; i++)
@@ -954,8 +954,7 @@ namespace WindLDR.DataClasses.PLCs
             EnumOperandTypes et = GlobalFunctions.GetOperandType(ty);
             // A count that does not parse as a plain byte or word value is converted to the
             // allocation-number format before it is added to the symbol table.
-            if (et != EnumOperandTypes.ValueByte &&
-                et != EnumOperandTypes.ValueWord)
+            if (et != EnumOperandTypes.Constant)
             {
                 ty = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(ty);
             }
