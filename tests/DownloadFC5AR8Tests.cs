@@ -2,7 +2,10 @@ using System.IO;
 using System.Linq;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.LadderCompiler;
+using WindLDR.ScreenEntityManager;
 using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
@@ -18,7 +21,7 @@ namespace Tests
         /// <summary>
         /// A program with the instructions of the FC5A-C24R2 list, converted as the editor converts it
         /// and written as the code file the download sends, is read back from that file (as the upload
-        /// reads it) into the same mnemonic lines, ended by END.
+        /// reads it) into the same mnemonic lines, ended by END, whose rungs convert again.
         /// </summary>
         [Fact]
         public void EveryFC5AInstructionConvertsToMachineCodeAndBack()
@@ -56,9 +59,13 @@ namespace Tests
 
             Ladder uploaded = new Ladder();
             uploaded.SetPlc(EnumPLCTypes.FC5A_C24R2);
-            Assert.True(new LadderSerialiser().ReadCodeFile(file, new SymbolTable(-1), 0, uploaded, true, false));
+            SymbolTable uploadedTable = new SymbolTable(-1);
+            Assert.True(new LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
             File.Delete(file);
             Assert.Equal(converted, Lines(uploaded.MnemonicList));
+            // The upload's rungs are built from these lines and convert again (as File > Convert after Online > Upload).
+            new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), uploaded);
+            Assert.True(new LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
         }
 
         private static string[] Lines(IMnemonicList list)

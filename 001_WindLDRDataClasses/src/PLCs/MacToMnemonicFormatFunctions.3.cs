@@ -818,7 +818,6 @@ namespace WindLDR.DataClasses.PLCs
             byte byteTwo = machineCode[programAddress + offsetToInstCode + 3];
 
             string strRegisterData = string.Format("{0}", GlobalFunctions.MakeWord(byteOne, byteTwo));
-            strRegisterData = plc.SymbolTable.CheckAndAdd(strRegisterData);
 
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName, strRegisterData);
             for (index = 0; index < instruction.MachineCodeSize; index++)
