@@ -49,6 +49,7 @@ namespace Tests
                 "LOD I0000|FIFOF(W) 0|D0100|4|D0200|D0202", "LOD I0001|FIEX(W) 0|D0110", "LOD I0002|FOEX(W) 0|D0120",
                 "LOD I0000|XYFS(W) |0|0|0|100|1000", "LOD I0001|CVXTY(W) |0|D0000|D0010", "LOD I0001|CVYTX(W) |0|D0000|D0010",
                 "LOD I0000|WKTIM 1|D0000|D0001|D0002|M0013", "LOD I0000|WKTBL |101|1225", "LOD I0000|HSCRF 2",
+                "LOD I0000|RUNA WRITE|D0000|M0000|1|D0010|2", "STPA READ|D0000|M0000|2|D0010|3",
                 "LOD I0000|LJMP |1", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
