@@ -657,6 +657,7 @@ namespace WindLDR.LadderCompiler {
                     case 1008:
                     case 1009:
                     case EnumRungConstants.COIL_TYPE_MACRO:
+                    case 1079:
                     case 1052:
                     case 1053:
                     case 1054:
