@@ -561,14 +561,19 @@ namespace WindLDR.Serialization
                 programEditor.FileName = Directory.Exists(filePath[0]) ? Path.Combine(filePath[0], Path.GetFileName(programEditor.FileName ?? string.Empty)) : filePath[0];
             }
 
-            new LadderHeaderSerializer().ReadHeaderFromCodeFile(codeFileBuffer, programEditor.GetPlc());
-            new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(codeFileBuffer, programEditor);
             ILadder ladder = programEditor as ILadder;
             if (ladder == null)
             {
-                programEditor.RetriveDataFromCommendDownloadData(symbolTable);
+                // An FBD code file: the function area settings after the 48-byte header (the number of
+                // blocks among them), then the whole file read by the FBD code file's own reader.
+                DataBuffer settings = new DataBuffer();
+                settings.Add(codeFileBuffer.GetDataBuffer(), 48, codeFileBuffer.Size);
+                new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settings, programEditor);
+                FBDCompilationDeCompilation.CodeFile.FBDCodeFile.Create((FBCommonInterfaces.ICircuitDiagram)programEditor).ReadCircuitDiagramFromCodeFile(codeFileBuffer);
                 return true;
             }
+            new LadderHeaderSerializer().ReadHeaderFromCodeFile(codeFileBuffer, programEditor.GetPlc());
+            new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(codeFileBuffer, programEditor);
 
             return new LadderProgramSerializer(CurrentLadderFileVersion).ReadCodeFileData(codeFileBuffer, ladder, symbolTable);
         }

@@ -14,6 +14,7 @@ using Globals.FBD;
 using WindLDR.CommonInterfaces;
 using WindLDR.DataClasses;
 using WindLDR.Globals;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.ResourceManagement;
@@ -254,22 +255,11 @@ namespace WindLDR
                 return;
             }
             ICircuitDiagram circuit = fbdEditor.ScreenManager.GetMainCircuitDaigram();
-            // The code file is made first: its blocks are checked against the FBD device ranges.
-            FBDCodeFile fbdCodeFile = CreateFbdCodeFile(circuit);
-            IMessageList messages = MessageHandler.MessageHandler.GetCurrentMessageList();
-            messages.Clear();
-            bool valid = true;
-            foreach (IFunctionBlock block in circuit.FBPElements.OfType<IFunctionBlock>())
+            DataBuffer codeFile = ConvertFbdToCode(circuit, false);
+            if (codeFile == null)
             {
-                valid &= FBDCodeFile.ValidateFB(block, circuit);
-            }
-            if (!valid)
-            {
-                ShowConvertResult(false, messages);
                 return;
             }
-            DataBuffer codeFile = new DataBuffer();
-            fbdCodeFile.WriteCircuitDiagramToCodeFile(codeFile, false, true);
             // The Convert windows of earlier conversions list errors this program no longer has.
             foreach (Form window in MdiChildren.Where(f => f.Name == "ConvertResult").ToArray())
             {
@@ -280,20 +270,42 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// The code file of the controller model: the display, the 12-point controller or the
-        /// other controllers.
+        /// The circuit's code file; null (the errors listed) when its blocks do not pass their checks.
         /// </summary>
-        private static FBDCodeFile CreateFbdCodeFile(ICircuitDiagram circuit)
+        private DataBuffer ConvertFbdToCode(ICircuitDiagram circuit, bool convertWithComments)
         {
-            if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
+            // The code file is made first: its blocks are checked against the FBD device ranges.
+            FBDCodeFile fbdCodeFile = FBDCodeFile.Create(circuit);
+            IMessageList messages = MessageHandler.MessageHandler.GetCurrentMessageList();
+            messages.Clear();
+            bool valid = true;
+            foreach (IFunctionBlock block in circuit.FBPElements.OfType<IFunctionBlock>())
             {
-                return new FBDFT1ATouchCodeFile(circuit, circuit.GetPlc());
+                valid &= FBDCodeFile.ValidateFB(block, circuit);
             }
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12)
+            if (!valid)
             {
-                return new FBDFT1AController12CodeFile(circuit, circuit.GetPlc());
+                ShowConvertResult(false, messages);
+                return null;
             }
-            return new FBDFT1AControllerOthersCodeFile(circuit, circuit.GetPlc());
+            DataBuffer codeFile = new DataBuffer();
+            fbdCodeFile.WriteCircuitDiagramToCodeFile(codeFile, convertWithComments, true);
+            return codeFile;
+        }
+
+        /// <summary>
+        /// Converts the FBD editor's circuit into the code file that the download sends and the
+        /// verify compares, in the project's working folder; codeFileName gets its path.
+        /// </summary>
+        private bool ConvertFbdToCodeFile(ref string codeFileName, bool convertWithComments, bool updateLadderWithCommentSize, bool showError)
+        {
+            codeFileName = Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName);
+            DataBuffer codeFile = ConvertFbdToCode(fbdEditor.ScreenManager.GetMainCircuitDaigram(), convertWithComments);
+            if (codeFile != null)
+            {
+                LadderSerialiser.WriteFile(GlobalFunctions.PLCType, codeFileName, codeFile.GetDataBuffer());
+            }
+            return codeFile != null;
         }
     }
 }

@@ -46,18 +46,18 @@ namespace WindLDR
         private bool DownloadProgram()
         {
             StopMonitor();
-            // A new project is saved first.
-            if (!SaveNewProject())
+            // A new project is saved first (an FBD program is converted from the editor's circuit).
+            if (fbdEditor == null && !SaveNewProject())
             {
                 return false;
             }
             string codeFile = Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName);
-            return new dialogManager().ShowFormDownLoadProgram(null, null, refresh => { }, this, codeFile, ladder, symbolTable, DownloadDialogType.StandardDownload, false);
+            return CreateOnlineDialogManager().ShowFormDownLoadProgram(null, null, refresh => { }, this, codeFile, UserProgram, symbolTable, DownloadDialogType.StandardDownload, false);
         }
 
         /// <summary>
         /// Uploads the controller's program through the upload dialog and opens it as the project:
-        /// its code file is read back into mnemonics and rungs.
+        /// its code file is read back into mnemonics and rungs (in the FBD editor: blocks and wires).
         /// </summary>
         private void UploadProgram()
         {
@@ -73,10 +73,18 @@ namespace WindLDR
                     return;
                 }
                 Ladder uploaded = (Ladder)dialog.UploadedLadder;
-                SymbolTable table = new SymbolTable(-1);
-                if (!new LadderSerialiser().ReadCodeFile(dialog.UploadedCodeFileName, table, 0, uploaded, true, false))
+                SymbolTable table = (SymbolTable)dialog.UploadedCircuit?.SymbolTable ?? new SymbolTable(-1);
+                if (!new LadderSerialiser().ReadCodeFile(dialog.UploadedCodeFileName, table, 0, (global::CommonInterfaces.IProgramEditor)uploaded ?? dialog.UploadedCircuit, true, false))
                 {
                     MessageBox.Show(this, XMLResourceManager.Default.GetMLString("IDS_UPLOAD_READ_FAILED", "The uploaded program could not be read."));
+                    return;
+                }
+                if (uploaded == null)
+                {
+                    // An FBD program: its blocks, wires and settings open in the FBD editor as a new project.
+                    dialog.UploadedCircuit.FileName = null;
+                    StartProject(new Ladder(), table);
+                    ShowFbdEditor(dialog.UploadedCircuit);
                     return;
                 }
                 new LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table);

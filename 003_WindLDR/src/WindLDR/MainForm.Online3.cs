@@ -1,4 +1,5 @@
 using System.IO;
+using CommonInterfaces;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
 using WindLDR.CommonInterfaces.RungManagement;
@@ -33,6 +34,7 @@ namespace WindLDR
             return new dialogManager()
             {
                 DelConvertLadderToMnemonics = ConvertLadderToCodeFile,
+                DelConvertCircuitToCodeFile = ConvertFbdToCodeFile,
                 MainControllerMakeConnectionWithPLC = MakeConnectionWithPLC,
                 MainControllerCloseConnectionWithPLC = CloseConnectionWithPLC,
             };
@@ -44,7 +46,15 @@ namespace WindLDR
         private void VerifyProgram()
         {
             StopMonitor();
-            CreateOnlineDialogManager().ShowVerifyProgramDialog(this, ladder);
+            CreateOnlineDialogManager().ShowVerifyProgramDialog(this, UserProgram);
+        }
+
+        /// <summary>
+        /// The program the online commands work on: the FBD editor's circuit, or the ladder.
+        /// </summary>
+        private IProgramEditor UserProgram
+        {
+            get { return fbdEditor != null ? fbdEditor.ScreenManager.GetMainCircuitDaigram() : (IProgramEditor)ladder; }
         }
 
         /// <summary>

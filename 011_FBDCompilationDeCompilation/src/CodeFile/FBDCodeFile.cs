@@ -52,6 +52,23 @@ namespace FBDCompilationDeCompilation.CodeFile
             ConfigurationManager.UseLDRFile = false;
         }
 
+        /// <summary>
+        /// The code file of the circuit's controller model: the display, the 12-point controller or
+        /// the other controllers.
+        /// </summary>
+        public static FBDCodeFile Create(ICircuitDiagram circuit)
+        {
+            if (GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType))
+            {
+                return new FBDFT1ATouchCodeFile(circuit, circuit.GetPlc());
+            }
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FT1A_X12)
+            {
+                return new FBDFT1AController12CodeFile(circuit, circuit.GetPlc());
+            }
+            return new FBDFT1AControllerOthersCodeFile(circuit, circuit.GetPlc());
+        }
+
         #endregion
 
         #region Protected Members

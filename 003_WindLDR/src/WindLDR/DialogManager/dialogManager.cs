@@ -228,6 +228,7 @@ namespace WindLDR.DialogManager
                 dialog.Connection = connection;
                 dialog.Protocol = protocol;
                 dialog.isAutoDownload = isAutoDownload;
+                dialog.DelConvertCircuitToCodeFile = DelConvertCircuitToCodeFile;
                 dialog.ShowDialog(ownerWindow as IWin32Window);
                 return dialog.IsDownloadSuccessful;
             }

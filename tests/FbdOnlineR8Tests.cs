@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FBCommonInterfaces;
+using FBD.CommonEnumerations;
+using FBDConfigurationManagement;
+using FBDDataClasses.Timers.DelayTimers;
+using FBDScreenManager;
+using WindLDR;
+using WindLDR.CommonInterfaces;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DataClasses.Online;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Constants;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.Globals.Objects;
+using WindLDR.Globals.PLCCommunication;
+using WindLDR.PLCCommunication;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// An FBD program (inputs, AND, OR, a timer, a counter, outputs) downloaded to, verified against
+    /// and uploaded from the controller stand-in of an FT1A-24 (type 21) through the Online menu.
+    /// </summary>
+    public class FbdOnlineR8Tests
+    {
+        private MainForm form;
+        private readonly List<string> messages = new List<string>();
+
+        private FunctionalBlockDiagram Editor
+        {
+            get { return (FunctionalBlockDiagram)typeof(MainForm).GetField("fbdEditor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form); }
+        }
+
+        private ICircuitDiagram Circuit
+        {
+            get { return Editor.ScreenManager.GetMainCircuitDaigram(); }
+        }
+
+        private IFunctionBlock Place(FBType type, int x, int y)
+        {
+            Editor.ScreenManager.AddDrawEntity(-1, FBConfigurationDataHandler.Instance.GetInstructionInfo(type), new Point(x, y));
+            return Editor.ScreenManager.GetSelectedFunctionBlock(-1);
+        }
+
+        private void Wire(IFunctionBlock source, IFunctionBlock destination, int input)
+        {
+            Rectangle target = destination.InputConnectors[input].ConnectorRectangle;
+            ICircuitDiagramView view = Editor.ScreenManager.GetSelectedView(-1);
+            using (Bitmap canvas = new Bitmap(900, 700))
+            using (Graphics graphics = Graphics.FromImage(canvas))
+            {
+                FBDGraphicsSettings.Settings.SetGraphics(Editor, graphics);
+                view.Draw(new Rectangle(0, 0, 900, 700), new Point(target.X + target.Width / 2, target.Y + target.Height / 2));
+            }
+            Assert.True(view.CreateConnectionBetweenBlocks(source.OutputConnectors[0]));
+        }
+
+        /// <summary>
+        /// File > New FBD Program: I0, I1 -> AND -> Q0; I2, I3 -> OR -> Q1; I4 -> TIMU (100 ms x 20)
+        /// -> Q2; I5 (reset), I6 (pulse) -> CNT (preset 5) -> Q3.
+        /// </summary>
+        private void NewProgram()
+        {
+            form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);
+            FBType[] types = { FBType.AND, FBType.OR, FBType.TIMU, FBType.CNT };
+            for (int row = 0; row < types.Length; row++)
+            {
+                IFunctionBlock first = Place(FBType.INPUT, 50, 40 + row * 150);
+                IFunctionBlock second = types[row] == FBType.TIMU ? null : Place(FBType.INPUT, 50, 100 + row * 150);
+                IFunctionBlock block = Place(types[row], 250, 40 + row * 150);
+                IFunctionBlock output = Place(FBType.OUTPUT, 450, 40 + row * 150);
+                Wire(first, block, 0);
+                if (second != null) Wire(second, block, 1);
+                Wire(block, output, 0);
+            }
+            FBDelayTimers timer = Circuit.FBPElements.OfType<FBDelayTimers>().Single();
+            timer.TimeUnit = (int)TimeUnitEnum._100ms;
+            timer.SetOperandStructValue(0, "20");
+            Circuit.FBPElements.OfType<IFunctionBlock>().Single(b => b.FunctionBlockType == FBType.CNT).SetOperandStructValue(0, "5");
+        }
+
+        /// <summary>
+        /// Blocks, their settings and wires, as text: type, address, operands; source -> destination.
+        /// </summary>
+        private static string[] Describe(ICircuitDiagram circuit)
+        {
+            List<IFunctionBlock> blocks = circuit.FBPElements.OfType<IFunctionBlock>().ToList();
+            IEnumerable<string> described = blocks.Select(b => b.FunctionBlockType + " " + b.OperandStructure.AllocationNumber
+                + (b is FBDelayTimers ? " unit " + ((FBDelayTimers)b).TimeUnit + " preset " + b.GetOperandStruct(0).AllocationNumber : string.Empty)
+                + (b.FunctionBlockType == FBType.CNT ? " preset " + b.GetOperandStruct(0).AllocationNumber : string.Empty));
+            IEnumerable<string> wires = circuit.FBPElements.OfType<IWire>().Select(w => w.SourceConnector.ParentFBAllocationNum
+                + " -> " + w.EndConnector.ParentFBAllocationNum + "." + w.EndConnector.ConnectorNumber);
+            return described.OrderBy(s => s).Concat(wires.OrderBy(s => s)).ToArray();
+        }
+
+        private int CodeFileSize()
+        {
+            string codeFile = null;
+            Assert.True((bool)typeof(MainForm).GetMethod("ConvertFbdToCodeFile", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { codeFile, false, true, true }));
+            return File.ReadAllBytes(Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName)).Length;
+        }
+
+        /// <summary>
+        /// Runs body with the main window of an FBD program and the controller stand-in of an
+        /// FT1A-24 on a free port: the transfer dialogs get OK as a user clicks it, and the texts
+        /// of the messages shown are kept.
+        /// </summary>
+        private void WithFt1aController(Action body)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(root.FullName, "stubs")))
+            {
+                root = root.Parent;
+            }
+            string standIn = Path.Combine(root.FullName, "bin", "Debug", "net48", "PLCStandIn", "PLCStandIn.exe");
+            Exception error = null;
+            using (Process controller = Process.Start(new ProcessStartInfo("mono", "\"" + standIn + "\" " + port + " 21") { UseShellExecute = false }))
+            {
+                Thread thread = new Thread(() =>
+                {
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
+                    try
+                    {
+                        Thread.Sleep(1000);
+                        ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+                        GlobalFunctions.IsMessageBoxWindowOpen = false;
+                        GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
+                        GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+                        GlobalObjects.CommSettings = new CommunicationSettings();
+                        GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Ethernet;
+                        GlobalObjects.CommSettings.EthernetComm = new CommunicationSettings.Ethernet(EnumPLCTypes.FT1A_X24) { SelectedIPAddress = "127.0.0.1", Port = port };
+                        List<Form> pressed = new List<Form>();
+                        timer.Tick += (s, e) =>
+                        {
+                            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                            {
+                                if ((open is DownloadDialog || open is UploadDialog) && !pressed.Contains(open))
+                                {
+                                    pressed.Add(open);
+                                    open.BeginInvoke(new Action(() => open.GetType().GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(open, new object[] { open, EventArgs.Empty })));
+                                }
+                                else if (open.GetType().Name == "MessageBoxForm")
+                                {
+                                    messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
+                                    open.DialogResult = DialogResult.OK;
+                                }
+                            }
+                        };
+                        timer.Start();
+                        using (form = new MainForm())
+                        {
+                            NewProgram();
+                            form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
+                            body();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    finally
+                    {
+                        timer.Stop();
+                        GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+                        GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                thread.Join();
+                controller.Kill();
+            }
+            Assert.True(error == null, error?.ToString());
+        }
+
+        [Fact]
+        public void TheFbdProgramDownloadsAndTheControllerHoldsItsCodeFile()
+        {
+            byte[] held = null, converted = null;
+            WithFt1aController(() =>
+            {
+                converted = File.ReadAllBytes(Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName));
+                string uploadFile = Path.GetTempFileName();
+                IProtocol protocol = new ConnectionManager().GetProtocol(GlobalFunctions.PLCType);
+                Assert.True(protocol.UploadProgram(new WindLDR.DataClasses.UploadSettings { UploadFileName = uploadFile, TransferMode = (int)EnumTransferMode.ASCII }));
+                held = File.ReadAllBytes(uploadFile);
+                File.Delete(uploadFile);
+            });
+            Assert.Contains(messages, m => m.StartsWith("Download succeeded."));
+            Assert.Equal(converted, held);
+        }
+
+        [Fact]
+        public void VerifySaysEqualAndDifferentAfterTheTimersPresetIsChanged()
+        {
+            string[] results = new string[2];
+            WithFt1aController(() =>
+            {
+                for (int run = 0; run < 2; run++)
+                {
+                    form.ExecuteCommand(MenuButtonOptions.OnlineVerifyProgram);
+                    ProgramVerify verify = Application.OpenForms.OfType<ProgramVerify>().Single();
+                    DataGridView grid = (DataGridView)typeof(ProgramVerify).GetField("datagridVerifyResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(verify);
+                    results[run] = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                    verify.Close();
+                    Circuit.FBPElements.OfType<FBDelayTimers>().Single().SetOperandStructValue(0, "25");
+                }
+            });
+            Assert.Contains("Equal", results[0]);
+            Assert.DoesNotContain("Different", results[0]);
+            Assert.Contains("Different", results[1]);
+        }
+
+        [Fact]
+        public void UploadInANewFbdProgramGivesBackItsBlocksWiresAndSettings()
+        {
+            string[] downloaded = null, uploaded = null;
+            int downloadedSize = 0, uploadedSize = 0;
+            WithFt1aController(() =>
+            {
+                downloaded = Describe(Circuit);
+                downloadedSize = CodeFileSize();
+                form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);
+                form.ExecuteCommand(MenuButtonOptions.OnlineUploadProgram);
+                uploaded = Describe(Circuit);
+                uploadedSize = CodeFileSize();
+            });
+            Assert.Equal(downloaded, uploaded);
+            Assert.Equal(downloadedSize, uploadedSize);
+        }
+    }
+}
