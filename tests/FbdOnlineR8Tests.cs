@@ -151,7 +151,7 @@ namespace Tests
                         {
                             foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                             {
-                                if ((open is DownloadDialog || open is UploadDialog) && !pressed.Contains(open))
+                                if ((open is DownloadDialog || open is UploadDialog) && open.Modal && !pressed.Contains(open))
                                 {
                                     pressed.Add(open);
                                     open.BeginInvoke(new Action(() => open.GetType().GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(open, new object[] { open, EventArgs.Empty })));
@@ -159,16 +159,26 @@ namespace Tests
                                 else if (open.GetType().Name == "MessageBoxForm")
                                 {
                                     messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
-                                    open.DialogResult = DialogResult.OK;
+                                    // A question (save the changes?) is answered No.
+                                    open.DialogResult = (MessageBoxButtons)open.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open) == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.No;
                                 }
                             }
                         };
                         timer.Start();
                         using (form = new MainForm())
                         {
-                            NewProgram();
-                            form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
-                            body();
+                            // Shown, as the FBD editor is a window of it; closed after use.
+                            form.Show();
+                            try
+                            {
+                                NewProgram();
+                                form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
+                                body();
+                            }
+                            finally
+                            {
+                                form.Close();
+                            }
                         }
                     }
                     catch (Exception ex)
@@ -187,7 +197,7 @@ namespace Tests
                 thread.Join();
                 controller.Kill();
             }
-            Assert.True(error == null, error?.ToString());
+            Assert.True(error == null, string.Join(" | ", messages) + error);
         }
 
         [Fact]
@@ -198,8 +208,9 @@ namespace Tests
             {
                 converted = File.ReadAllBytes(Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName));
                 string uploadFile = Path.GetTempFileName();
-                IProtocol protocol = new ConnectionManager().GetProtocol(GlobalFunctions.PLCType);
-                Assert.True(protocol.UploadProgram(new WindLDR.DataClasses.UploadSettings { UploadFileName = uploadFile, TransferMode = (int)EnumTransferMode.ASCII }));
+                ConnectionManager connectionManager = new ConnectionManager();
+                connectionManager.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
+                Assert.True(connectionManager.GetProtocol(GlobalFunctions.PLCType).UploadProgram(new WindLDR.DataClasses.UploadSettings { UploadFileName = uploadFile, TransferMode = (int)EnumTransferMode.BinaryCode }));
                 held = File.ReadAllBytes(uploadFile);
                 File.Delete(uploadFile);
             });

@@ -176,8 +176,9 @@ namespace FBDDataClasses
 
                     case EnumEntityAddAction.Insert:
                     case EnumEntityAddAction.Move:
-                        // Insert and Move re-add a block with the address it already holds; no new
-                        // address is assigned.
+                    case EnumEntityAddAction.FromCodeFile:
+                        // Insert and Move re-add a block with the address it already holds, as a
+                        // block read from a code file comes; no new address is assigned.
                         fbEntities.Add(fbEntity);
                         // A circuit uploaded only for comparison must not mark addresses as used
                         // in the editor's allocation data.

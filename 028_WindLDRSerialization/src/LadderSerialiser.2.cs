@@ -562,18 +562,20 @@ namespace WindLDR.Serialization
             }
 
             ILadder ladder = programEditor as ILadder;
+            // An FBD code file is read whole by the FBD code file's own reader after its header and
+            // function area settings (the number of blocks among them), read from a copy.
+            DataBuffer settings = ladder == null ? new DataBuffer() : codeFileBuffer;
             if (ladder == null)
             {
-                // An FBD code file: the function area settings after the 48-byte header (the number of
-                // blocks among them), then the whole file read by the FBD code file's own reader.
-                DataBuffer settings = new DataBuffer();
-                settings.Add(codeFileBuffer.GetDataBuffer(), 48, codeFileBuffer.Size);
-                new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settings, programEditor);
+                settings.Add(codeFileBuffer.GetDataBuffer());
+            }
+            new LadderHeaderSerializer().ReadHeaderFromCodeFile(settings, programEditor.GetPlc());
+            new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settings, programEditor);
+            if (ladder == null)
+            {
                 FBDCompilationDeCompilation.CodeFile.FBDCodeFile.Create((FBCommonInterfaces.ICircuitDiagram)programEditor).ReadCircuitDiagramFromCodeFile(codeFileBuffer);
                 return true;
             }
-            new LadderHeaderSerializer().ReadHeaderFromCodeFile(codeFileBuffer, programEditor.GetPlc());
-            new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(codeFileBuffer, programEditor);
 
             return new LadderProgramSerializer(CurrentLadderFileVersion).ReadCodeFileData(codeFileBuffer, ladder, symbolTable);
         }

@@ -166,8 +166,9 @@ namespace PLCStandIn
                 return UploadPacket(f);
             }
             char cmd = body[1];
-            if (cont == '1')
+            if (cont == '1' || (cmd == 'R' && body.Length == 12 && (body[2] == 'P' || body[2] == 'C')))
             {
+                // The FC4A/FC5A/FT1A protocol asks for an upload with continuation digit '0': "0R", mode, model byte, 8 size digits.
                 return TransferRequest(f, cmd, body.Substring(2));
             }
             string arg = body.Substring(2);
@@ -362,7 +363,10 @@ namespace PLCStandIn
                 {
                     uploadStream = Encoding.ASCII.GetBytes(string.Concat(uploadStream.Select(b => b.ToString("X2"))));
                 }
-                return Ack(f, "1" + arg[0] + Stored().Length.ToString("X8"));
+                // An FT1A (type codes 20-24) reports its program without the function area settings (768 bytes) and the timer and
+                // counter presets (400 bytes each, 200 on the 12 I/O type 20), which the host adds back.
+                int sections = plcTypeCode >= 0x20 && plcTypeCode <= 0x24 ? 768 + (plcTypeCode == 0x20 ? 400 : 800) : 0;
+                return Ack(f, "1" + arg[0] + Math.Max(0, Stored().Length - sections).ToString("X8"));
             }
             return Nak(f, 2);
         }
@@ -372,7 +376,8 @@ namespace PLCStandIn
             int payload = f.Length - 7;
             packetSize = Math.Max(packetSize, payload);
             downloadData.AddRange(f.Skip(4).Take(payload));
-            if (cont == '0')
+            // The FC4A/FC5A/FT1A protocol sends the program as one frame whose continuation digit is its command '1'.
+            if (cont == '0' || downloadData.Count == 2 * downloadSize)
             {
                 byte[] data = downloadData.ToArray();
                 if (data.Length == 2 * downloadSize)

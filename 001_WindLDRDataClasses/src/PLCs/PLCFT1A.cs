@@ -31,6 +31,20 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
+        /// The timer and counter presets: a word per timer or counter, 200 of each on the 12 I/O
+        /// controller and 400 bytes each on the others (the table sizes of the FBD code files).
+        /// </summary>
+        public override int GetTimerInformationSize()
+        {
+            return this.GetPLCType() == EnumPLCTypes.FT1A_X12 ? 200 : 400;
+        }
+
+        public override int GetCounterInformationSize()
+        {
+            return GetTimerInformationSize();
+        }
+
+        /// <summary>
         /// Number of function blocks a circuit may hold: 200 on the 12 I/O controller, 1000 on the
         /// other FT1A models (the table sizes of the FBD code files).
         /// </summary>

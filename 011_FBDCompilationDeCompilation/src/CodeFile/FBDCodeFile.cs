@@ -2349,7 +2349,8 @@ namespace FBDCompilationDeCompilation.CodeFile
             if (operand.Length == 0)
                 return sourceBlock;
 
-            if (type == EnumOperandTypes.SD)
+            // An input that is not connected (code 8191) has no device: it reads back as the constant 0.
+            if (type == EnumOperandTypes.SD || type == EnumOperandTypes.Constant)
                 return sourceBlock;
 
             sourceBlock = circuitDiagram.GetFunctionBlock(operand);
