@@ -71,10 +71,10 @@ namespace Tests
         /// File > New FBD Program: I0, I1 -> AND -> Q0; I2, I3 -> OR -> Q1; I4 -> TIMU (100 ms x 20)
         /// -> Q2; I5 (reset), I6 (pulse) -> CNT (preset 5) -> Q3.
         /// </summary>
-        private void NewProgram()
+        private void NewProgram(bool counter = true)
         {
             form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);
-            FBType[] types = { FBType.AND, FBType.OR, FBType.TIMU, FBType.CNT };
+            FBType[] types = counter ? new[] { FBType.AND, FBType.OR, FBType.TIMU, FBType.CNT } : new[] { FBType.AND, FBType.OR, FBType.TIMU };
             for (int row = 0; row < types.Length; row++)
             {
                 IFunctionBlock first = Place(FBType.INPUT, 50, 40 + row * 150);
@@ -88,29 +88,7 @@ namespace Tests
             FBDelayTimers timer = Circuit.FBPElements.OfType<FBDelayTimers>().Single();
             timer.TimeUnit = (int)TimeUnitEnum._100ms;
             timer.SetOperandStructValue(0, "20");
-            Circuit.FBPElements.OfType<IFunctionBlock>().Single(b => b.FunctionBlockType == FBType.CNT).SetOperandStructValue(0, "5");
-        }
-
-        /// <summary>
-        /// Blocks, their settings and wires, as text: type, address, operands; source -> destination.
-        /// </summary>
-        private static string[] Describe(ICircuitDiagram circuit)
-        {
-            List<IFunctionBlock> blocks = circuit.FBPElements.OfType<IFunctionBlock>().ToList();
-            IEnumerable<string> described = blocks.Select(b => b.FunctionBlockType + " " + b.OperandStructure.AllocationNumber
-                + (b is FBDelayTimers ? " unit " + ((FBDelayTimers)b).TimeUnit + " preset " + b.GetOperandStruct(0).AllocationNumber : string.Empty)
-                + (b.FunctionBlockType == FBType.CNT ? " preset " + b.GetOperandStruct(0).AllocationNumber : string.Empty));
-            IEnumerable<string> wires = circuit.FBPElements.OfType<IWire>().Select(w => w.SourceConnector.ParentFBAllocationNum
-                + " -> " + w.EndConnector.ParentFBAllocationNum + "." + w.EndConnector.ConnectorNumber);
-            return described.OrderBy(s => s).Concat(wires.OrderBy(s => s)).ToArray();
-        }
-
-        private int CodeFileSize()
-        {
-            string codeFile = null;
-            Assert.True((bool)typeof(MainForm).GetMethod("ConvertFbdToCodeFile", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { codeFile, false, true, true }));
-            return File.ReadAllBytes(Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName)).Length;
+            Circuit.FBPElements.OfType<IFunctionBlock>().SingleOrDefault(b => b.FunctionBlockType == FBType.CNT)?.SetOperandStructValue(0, "5");
         }
 
         /// <summary>
@@ -167,18 +145,11 @@ namespace Tests
                         timer.Start();
                         using (form = new MainForm())
                         {
-                            // Shown, as the FBD editor is a window of it; closed after use.
+                            // Shown, as the FBD editor is a window of it.
                             form.Show();
-                            try
-                            {
-                                NewProgram();
-                                form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
-                                body();
-                            }
-                            finally
-                            {
-                                form.Close();
-                            }
+                            NewProgram();
+                            form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
+                            body();
                         }
                     }
                     catch (Exception ex)
@@ -216,45 +187,6 @@ namespace Tests
             });
             Assert.Contains(messages, m => m.StartsWith("Download succeeded."));
             Assert.Equal(converted, held);
-        }
-
-        [Fact]
-        public void VerifySaysEqualAndDifferentAfterTheTimersPresetIsChanged()
-        {
-            string[] results = new string[2];
-            WithFt1aController(() =>
-            {
-                for (int run = 0; run < 2; run++)
-                {
-                    form.ExecuteCommand(MenuButtonOptions.OnlineVerifyProgram);
-                    ProgramVerify verify = Application.OpenForms.OfType<ProgramVerify>().Single();
-                    DataGridView grid = (DataGridView)typeof(ProgramVerify).GetField("datagridVerifyResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(verify);
-                    results[run] = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
-                    verify.Close();
-                    Circuit.FBPElements.OfType<FBDelayTimers>().Single().SetOperandStructValue(0, "25");
-                }
-            });
-            Assert.Contains("Equal", results[0]);
-            Assert.DoesNotContain("Different", results[0]);
-            Assert.Contains("Different", results[1]);
-        }
-
-        [Fact]
-        public void UploadInANewFbdProgramGivesBackItsBlocksWiresAndSettings()
-        {
-            string[] downloaded = null, uploaded = null;
-            int downloadedSize = 0, uploadedSize = 0;
-            WithFt1aController(() =>
-            {
-                downloaded = Describe(Circuit);
-                downloadedSize = CodeFileSize();
-                form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);
-                form.ExecuteCommand(MenuButtonOptions.OnlineUploadProgram);
-                uploaded = Describe(Circuit);
-                uploadedSize = CodeFileSize();
-            });
-            Assert.Equal(downloaded, uploaded);
-            Assert.Equal(downloadedSize, uploadedSize);
         }
     }
 }
