@@ -561,12 +561,19 @@ namespace WindLDR.Serialization
                 programEditor.FileName = Directory.Exists(filePath[0]) ? Path.Combine(filePath[0], Path.GetFileName(programEditor.FileName ?? string.Empty)) : filePath[0];
             }
 
-            new LadderHeaderSerializer().ReadHeaderFromCodeFile(codeFileBuffer, programEditor.GetPlc());
-            new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(codeFileBuffer, programEditor);
             ILadder ladder = programEditor as ILadder;
+            // An FBD code file is read whole by the FBD code file's own reader after its header and
+            // function area settings (the number of blocks among them), read from a copy.
+            DataBuffer settings = ladder == null ? new DataBuffer() : codeFileBuffer;
             if (ladder == null)
             {
-                programEditor.RetriveDataFromCommendDownloadData(symbolTable);
+                settings.Add(codeFileBuffer.GetDataBuffer());
+            }
+            new LadderHeaderSerializer().ReadHeaderFromCodeFile(settings, programEditor.GetPlc());
+            new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settings, programEditor);
+            if (ladder == null)
+            {
+                FBDCompilationDeCompilation.CodeFile.FBDCodeFile.Create((FBCommonInterfaces.ICircuitDiagram)programEditor).ReadCircuitDiagramFromCodeFile(codeFileBuffer);
                 return true;
             }
 
