@@ -188,6 +188,17 @@ namespace Tests
                 ladder.GetPlc().MachineCodeToMnemonics(code, ladder, Field<SymbolTable>(form, "symbolTable"));
                 Assert.Equal(program.Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()), Lines(ladder.MainProgram.MnemonicList));
                 Assert.Contains("SCRPT", Lines(ladder.MainProgram.MnemonicList));
+
+                // The code file and its comment file as the download writes them, read back as the upload does: the script comes back.
+                string codeFile = System.IO.Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, "Download.cod");
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(codeFile, ladder, Field<SymbolTable>(form, "symbolTable"), true));
+                string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName())).FullName;
+                System.IO.File.Copy(codeFile, System.IO.Path.Combine(folder, "Upload.cod"));
+                System.IO.File.Copy(System.IO.Path.ChangeExtension(codeFile, ".cmt"), System.IO.Path.Combine(folder, "Upload.cmt"));
+                Ladder uploaded = new Ladder();
+                uploaded.SetPlc(GlobalFunctions.PLCType);
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(System.IO.Path.Combine(folder, "Upload.cod"), new SymbolTable(-1), 0, uploaded, true, false));
+                Assert.Equal("[D0000] = 1;", uploaded.ScriptTable.GetScript(1).ScriptData.Trim());
             }
             Assert.Empty(failures.Where(failure => !NotYet.Any(name => failure.StartsWith(name + ":") || failure.StartsWith("CONVERT " + name + " "))));
         }

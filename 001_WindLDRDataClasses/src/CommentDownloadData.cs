@@ -877,7 +877,11 @@ namespace WindLDR.DataClasses
                 commentData.Add(ScriptFilesSection);
                 size += 1;
 
-                string scriptDirPath = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(program.FileName)) + "Scripts";
+                // The scripts of the script table go as the script files (<id> <name>.sip) written
+                // afresh into the Scripts folder beside the code file the download sends.
+                string scriptDirPath = GlobalFunctions.ProjectTemporaryFolderPath + "Scripts";
+                Array.ForEach(Directory.CreateDirectory(scriptDirPath).GetFiles("*.sip"), file => file.Delete());
+                FBDSerialization.FBPSerialization.Instance.SaveScriptFilesForFBD(program, GlobalFunctions.ProjectTemporaryFolderPath);
                 if (Directory.Exists(scriptDirPath))
                 {
                     List<FileInfo> scriptFileInfolist = new List<FileInfo>();

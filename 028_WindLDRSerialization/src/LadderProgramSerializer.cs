@@ -882,10 +882,7 @@ namespace WindLDR.Serialization
                 if (!GlobalFunctions.IsFBDProgram())
                 {
                     ladder.GetPlc().MachineCodeToMnemonics(codeFileBuffer.GetDataBuffer(), ladder, symbolTable);
-                    if (!GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType))
-                    {
-                        ladder.RetriveDataFromCommendDownloadData(symbolTable);
-                    }
+                    ladder.RetriveDataFromCommendDownloadData(symbolTable);
                 }
                 else
                 {

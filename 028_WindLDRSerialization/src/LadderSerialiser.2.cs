@@ -460,14 +460,14 @@ namespace WindLDR.Serialization
         /// <summary>
         /// Reads the script text files of the working folder into the program's script table.
         /// </summary>
-        private static void ReadScriptFiles(IProgramEditor programEditor, string workingDirectory)
+        private static void ReadScriptFiles(IProgramEditor programEditor, string workingDirectory, string pattern = ScriptFilePattern)
         {
             if (programEditor.ScriptTable == null || !Directory.Exists(workingDirectory))
             {
                 return;
             }
 
-            foreach (string fileName in Directory.GetFiles(workingDirectory, ScriptFilePattern))
+            foreach (string fileName in Directory.GetFiles(workingDirectory, pattern))
             {
                 string scriptText, scriptName, scriptDataType;
                 int scriptId;
@@ -563,6 +563,12 @@ namespace WindLDR.Serialization
 
             new LadderHeaderSerializer().ReadHeaderFromCodeFile(codeFileBuffer, programEditor.GetPlc());
             new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(codeFileBuffer, programEditor);
+            // The comment file the upload puts beside the code file (its size and "IDED", then the data).
+            string commentFileName = Path.ChangeExtension(programEditor.FileName ?? string.Empty, WindLDR.Globals.Constants.Extensions.CommentFile);
+            if (WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.IsCommentDataSavedAsCMTSeparately() && File.Exists(commentFileName))
+            {
+                programEditor.SaveCommendDownloadData(File.ReadAllBytes(commentFileName).Skip(8).ToList());
+            }
             ILadder ladder = programEditor as ILadder;
             if (ladder == null)
             {
@@ -570,7 +576,14 @@ namespace WindLDR.Serialization
                 return true;
             }
 
-            return new LadderProgramSerializer(CurrentLadderFileVersion).ReadCodeFileData(codeFileBuffer, ladder, symbolTable);
+            string scriptFolder = Path.Combine(Path.GetDirectoryName(programEditor.FileName ?? string.Empty) ?? string.Empty, "Scripts");
+            if (!new LadderProgramSerializer(CurrentLadderFileVersion).ReadCodeFileData(codeFileBuffer, ladder, symbolTable))
+            {
+                return false;
+            }
+            // The script files the comment data brought back (<id> <name>.sip) are the program's scripts.
+            ReadScriptFiles(programEditor, scriptFolder, "*" + WindLDR.Globals.Constants.Extensions.ScriptFileExtension);
+            return true;
         }
 
         #endregion
