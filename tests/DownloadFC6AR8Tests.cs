@@ -38,14 +38,14 @@ namespace Tests
         };
 
         /// <summary>The instructions whose ranges end with the repeat count.</summary>
-        private static readonly string[] Repeated = "MOV MOVN HTOB BTOH DTDV DTCB ROOT XCHG RAD DEG SIN COS TAN ASIN ACOS ATAN LOG10 LOGE EXP SWAP TCCST ADD SUB MUL DIV ANDW ORW XORW CMP= CMP<> CMP< CMP> CMP<= CMP>=".Split(' ');
+        private static readonly string[] Repeated = "MOV MOVN HTOB BTOH DTDV DTCB ROOT XCHG RAD DEG SIN COS TAN ASIN ACOS ATAN LOG10 LOGE EXP SWAP ADD SUB MUL DIV ANDW ORW XORW CMP= CMP<> CMP< CMP> CMP<= CMP>=".Split(' ');
 
         /// <summary>
         /// The kinds not yet round-tripped here: placed on one line with the ranges' operands alone
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "CNT CDP CUD SOTU SOTD MCS MCR JMP JEND END SFR SFRN TMLO TIMO TMHO TMSO CNTD CDPD CUDD CC= CC>= DC= DC>= TC= TC>= NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX TCCST ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "CNT CDP CUD SOTU SOTD MCS MCR JMP JEND END SFR SFRN CNTD CDPD CUDD CC= CC>= DC= DC>= TC= TC>= NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
 
         private static string[] Lines(IMnemonicList list) => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
             .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();

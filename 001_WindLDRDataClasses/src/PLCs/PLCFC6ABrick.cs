@@ -178,6 +178,8 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     case 1019: case 1020: case 1021: case 1022:
                     case 1023: case 1033: case 1034:
+                    case 1320: case 1321: case 1322: case 1323:
+                        // The timers' variants (TMLO, TIMO, TMHO, TMSO) as their encoder writes them, as FC5A reads them.
                         TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     case 1270:
@@ -315,8 +317,19 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (id)
             {
-                case 1052: case 1053: case 1319: case 1333:
+                case 1052: case 1053: case 1319:
                     return MacToMnemonicFormatFunctions.MovImp;
+                case 1333:
+                    // TCCST's timer is written as its current value (TC); its source is the timer (T).
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                    {
+                        int first = list.GetMnemonicCount() + 1;
+                        MacToMnemonicFormatFunctions.MovImp(list, info, ref address, ref at, offset, code, plc);
+                        if (first < list.GetMnemonicCount() && list.GetMnemonic(first).Operand.StartsWith("TC"))
+                        {
+                            list.GetMnemonic(first).Operand = "T" + list.GetMnemonic(first).Operand.Substring(2);
+                        }
+                    };
                 case 1062: case 1063: case 1064: case 1065: case 1066: case 1067: case 1068:
                     return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
                         MacToMnemonicFormatFunctions.CmpImp(list, info, ref address, ref at, offset, code, plc, false);
