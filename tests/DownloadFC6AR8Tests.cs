@@ -45,7 +45,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "CNT CDP CUD SOTU SOTD MCS MCR JMP JEND END SFR SFRN CNTD CDPD CUDD CC= CC>= DC= DC>= TC= TC>= NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "CNT CDP CUD SOTU SOTD MCS MCR JMP JEND END SFR SFRN CNTD CDPD CUDD NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
 
         private static string[] Lines(IMnemonicList list) => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
             .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();

@@ -127,7 +127,7 @@ namespace WindLDR.DataClasses.PLCs
                         dataCopyCommand.MachineCodeBytes = (short)6;
                         break;
                     }
-                case EnumOperandTypes.REGISTER:
+                case EnumOperandTypes.DataRegister:
                     {
                         // A register second operand lowers byte 3 by 4. Convert.ToByte throws if
                         // byte 3 is below 4.
@@ -237,7 +237,7 @@ namespace WindLDR.DataClasses.PLCs
                         iSecondOperandSize = 2;
                         break;
                     }
-                case EnumOperandTypes.REGISTER:
+                case EnumOperandTypes.DataRegister:
                     {
                         // A register second operand lowers byte 5 by 1. Convert.ToByte throws if
                         // byte 5 is 0.

@@ -185,6 +185,9 @@ namespace WindLDR.DataClasses.PLCs
                     case 1270:
                         RampToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
+                    case 1026: case 1027: case 1094: case 1095: case 1092: case 1093:
+                        CompareToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
+                        break;
                     default:
                         Decoder decoder = info.MachineCodeSize >= 6 ? GetDecoder(info.OperatorID) : null;
                         if (decoder == null)
@@ -388,6 +391,39 @@ namespace WindLDR.DataClasses.PLCs
                     return MacToMnemonicFormatFunctions.RAMPLImp;
             }
             return MacToMnemonicFormatFunctions.HtobImp;
+        }
+
+        /// <summary>
+        /// Decodes CC=, CC>=, TC= and TC>= (the counter's or timer's number at bytes 4-5, the preset
+        /// from byte 6: a constant while byte 3 keeps the code's value, else a data register) and
+        /// DC=, DC>= (the operand from byte 6, then the preset: a constant while byte 5 keeps the
+        /// code's value, else a data register) as their encoders write them.
+        /// </summary>
+        private void CompareToMnemonics(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
+        {
+            bool isDC = info.OperatorID == 1092 || info.OperatorID == 1093;
+            int size = 0;
+            string operand = isDC ? GetMnemonicOperand(machineCode, index + 6, ref size, 0)
+                : Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((info.OperatorID >= 1094 ? "T" : "C") + Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]));
+            int firstSize = isDC ? 6 + size : 6;
+            bool constant = isDC ? machineCode[index + 5] == info.MachineCode[5] : machineCode[index + 3] == info.MachineCode[3];
+            size = constant ? 2 : 0;
+            string preset = constant ? Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + firstSize], machineCode[index + firstSize + 1]).ToString()
+                : m_SymbolTable.CheckAndAdd(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GetMnemonicOperand(machineCode, index + firstSize, ref size, 0)));
+            int presetSize = isDC ? size + 2 : 6;
+            presetSize += (firstSize + presetSize) % 4 == 0 ? 0 : 4 - (firstSize + presetSize) % 4;
+            Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName, m_SymbolTable.CheckAndAdd(operand));
+            Mnemonic presetMnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), string.Empty, preset);
+            for (int i = 0; i < firstSize + presetSize; i++)
+            {
+                (i < firstSize ? mnemonic : presetMnemonic).SetMachineCode(i < firstSize ? i : i - firstSize, machineCode[index + i]);
+            }
+            mnemonic.MachineCodeBytes = (short)firstSize;
+            presetMnemonic.MachineCodeBytes = (short)presetSize;
+            mnemonicList.AddMnemonic(mnemonic);
+            mnemonicList.AddMnemonic(presetMnemonic);
+            index += firstSize + presetSize;
+            programAddress += firstSize + presetSize;
         }
 
         /// <summary>
