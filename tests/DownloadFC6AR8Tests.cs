@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using WindLDR;
 using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.PLCs;
@@ -45,7 +46,33 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "CNT CDP CUD SOTU SOTD MCS MCR JMP JEND END SFR SFRN CNTD CDPD CUDD NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS MCR JMP JEND END NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+
+        /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
+        private static readonly string[] Below = "CNT CNTD".Split(' ');
+
+        /// <summary>The instructions with a second and third input on the lines below the first.</summary>
+        private static readonly string[] Below2 = "CDP CUD CDPD CUDD SFR SFRN".Split(' ');
+
+        /// <summary>The instructions placed as contacts, followed by a coil.</summary>
+        private static readonly string[] Then = "SOTU SOTD".Split(' ');
+
+        /// <summary>Places a basic instruction as the instruction bar does, in a cell of the rung.</summary>
+        private static void Place(MainForm form, IRung rung, int column, string name, string operand, Size offset = default(Size))
+        {
+            Point cell = CommandsTests.Cell(Constant.MainProgramID, rung, column) + offset;
+            Field<TextBox>(form, "operandBox").Text = operand;
+            Field<ComboBox>(form, "instructionList").SelectedItem = name;
+            typeof(MainForm).GetField("editPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, cell);
+            typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cell });
+        }
+
+        /// <summary>Appends a line to the rung and places a basic instruction at its start.</summary>
+        private static void PlaceBelow(MainForm form, IRung rung, string name, string operand, int line)
+        {
+            form.ExecuteCommand(MenuButtonOptions.EditAppendLadderLine);
+            Place(form, rung, 0, name, operand, new Size(0, line * (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(Constant.MainProgramID)));
+        }
 
         private static string[] Lines(IMnemonicList list) => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
             .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
@@ -101,6 +128,22 @@ namespace Tests
                     }
                     EnumDataTypes type = Rung.NewRungElementFromCoilType(instruction.InstructionId, Point.Empty, null).DataType;
                     Add(form, 1, instruction.InstructionId, type == EnumDataTypes.NoDataType ? EnumDataTypes.NOTINITIALIZED : type, operands.ToArray());
+                    if (Below.Contains(instruction.MnemonicSymbol))
+                    {
+                        // The reset (or data) input on the line below the first.
+                        PlaceBelow(form, ladder.GetRung(0), "LOD", "I13", 1);
+                    }
+                    if (Below2.Contains(instruction.MnemonicSymbol))
+                    {
+                        // The second and third inputs (down or reset, reset or data) on the lines below the first.
+                        PlaceBelow(form, ladder.GetRung(0), "LOD", "I13", 1);
+                        PlaceBelow(form, ladder.GetRung(0), "LOD", "I14", 2);
+                    }
+                    if (Then.Contains(instruction.MnemonicSymbol))
+                    {
+                        // A contact-like instruction ends with a coil.
+                        Place(form, ladder.GetRung(0), 2, "OUT", "Q1");
+                    }
                     WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
                     form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
                     var messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
@@ -160,21 +203,12 @@ namespace Tests
                             Add(form, column, id, id == 1278 || id == 1358 ? EnumDataTypes.NOTINITIALIZED : EnumDataTypes.Word, typed[1].Split(' '));
                             continue;
                         }
-                        Point cell = CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(r), column);
-                        Field<TextBox>(form, "operandBox").Text = typed[1];
-                        Field<ComboBox>(form, "instructionList").SelectedItem = typed[0];
-                        typeof(MainForm).GetField("editPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, cell);
-                        typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cell });
+                        Place(form, ladder.GetRung(r), column, typed[0], typed[1]);
                     }
                     if (rungs[r][1].StartsWith("CNT"))
                     {
                         // CNT's reset input on the line below its pulse input.
-                        form.ExecuteCommand(MenuButtonOptions.EditAppendLadderLine);
-                        Point below = CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(r), 0) + new Size(0, (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(Constant.MainProgramID));
-                        Field<TextBox>(form, "operandBox").Text = "I13";
-                        Field<ComboBox>(form, "instructionList").SelectedItem = "LOD";
-                        typeof(MainForm).GetField("editPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, below);
-                        typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { below });
+                        PlaceBelow(form, ladder.GetRung(r), "LOD", "I13", 1);
                     }
                 }
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();

@@ -178,14 +178,14 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     case 1019: case 1020: case 1021: case 1022:
                     case 1023: case 1033: case 1034:
-                    case 1320: case 1321: case 1322: case 1323:
-                        // The timers' variants (TMLO, TIMO, TMHO, TMSO) as their encoder writes them, as FC5A reads them.
+                    case 1320: case 1321: case 1322: case 1323: case 1324: case 1325: case 1326:
+                        // The timers' and counters' variants (TMLO, TIMO, TMHO, TMSO, CNTD, CDPD, CUDD) as their encoder writes them, as FC5A reads them.
                         TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     case 1270:
                         RampToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
-                    case 1026: case 1027: case 1094: case 1095: case 1092: case 1093:
+                    case 1024: case 1025: case 1026: case 1027: case 1094: case 1095: case 1092: case 1093:
                         CompareToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     default:
@@ -394,7 +394,7 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
-        /// Decodes CC=, CC>=, TC= and TC>= (the counter's or timer's number at bytes 4-5, the preset
+        /// Decodes SFR, SFRN, CC=, CC>=, TC= and TC>= (the register's, counter's or timer's number at bytes 4-5, the bits or preset
         /// from byte 6: a constant while byte 3 keeps the code's value, else a data register) and
         /// DC=, DC>= (the operand from byte 6, then the preset: a constant while byte 5 keeps the
         /// code's value, else a data register) as their encoders write them.
@@ -404,7 +404,7 @@ namespace WindLDR.DataClasses.PLCs
             bool isDC = info.OperatorID == 1092 || info.OperatorID == 1093;
             int size = 0;
             string operand = isDC ? GetMnemonicOperand(machineCode, index + 6, ref size, 0)
-                : Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((info.OperatorID >= 1094 ? "T" : "C") + Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]));
+                : Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((info.OperatorID >= 1094 ? "T" : info.OperatorID <= 1025 ? "R" : "C") + Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]));
             int firstSize = isDC ? 6 + size : 6;
             bool constant = isDC ? machineCode[index + 5] == info.MachineCode[5] : machineCode[index + 3] == info.MachineCode[3];
             size = constant ? 2 : 0;
@@ -434,7 +434,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         private void TimerCounterToMnemonics(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
         {
-            bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
+            bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034 || info.OperatorID >= 1324;
             int allocNo = Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
             string device = Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo.ToString());
             Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName, m_SymbolTable.CheckAndAdd(device));
