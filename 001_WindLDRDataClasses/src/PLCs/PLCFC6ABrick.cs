@@ -178,10 +178,15 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     case 1019: case 1020: case 1021: case 1022:
                     case 1023: case 1033: case 1034:
+                    case 1320: case 1321: case 1322: case 1323: case 1324: case 1325: case 1326:
+                        // The timers' and counters' variants (TMLO, TIMO, TMHO, TMSO, CNTD, CDPD, CUDD) as their encoder writes them, as FC5A reads them.
                         TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     case 1270:
                         RampToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
+                        break;
+                    case 1024: case 1025: case 1026: case 1027: case 1094: case 1095: case 1092: case 1093:
+                        CompareToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     default:
                         Decoder decoder = info.MachineCodeSize >= 6 ? GetDecoder(info.OperatorID) : null;
@@ -315,8 +320,19 @@ namespace WindLDR.DataClasses.PLCs
         {
             switch (id)
             {
-                case 1052: case 1053: case 1319: case 1333:
+                case 1052: case 1053: case 1319:
                     return MacToMnemonicFormatFunctions.MovImp;
+                case 1333:
+                    // TCCST's timer is written as its current value (TC); its source is the timer (T).
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                    {
+                        int first = list.GetMnemonicCount() + 1;
+                        MacToMnemonicFormatFunctions.MovImp(list, info, ref address, ref at, offset, code, plc);
+                        if (first < list.GetMnemonicCount() && list.GetMnemonic(first).Operand.StartsWith("TC"))
+                        {
+                            list.GetMnemonic(first).Operand = "T" + list.GetMnemonic(first).Operand.Substring(2);
+                        }
+                    };
                 case 1062: case 1063: case 1064: case 1065: case 1066: case 1067: case 1068:
                     return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
                         MacToMnemonicFormatFunctions.CmpImp(list, info, ref address, ref at, offset, code, plc, false);
@@ -378,6 +394,39 @@ namespace WindLDR.DataClasses.PLCs
         }
 
         /// <summary>
+        /// Decodes SFR, SFRN, CC=, CC>=, TC= and TC>= (the register's, counter's or timer's number at bytes 4-5, the bits or preset
+        /// from byte 6: a constant while byte 3 keeps the code's value, else a data register) and
+        /// DC=, DC>= (the operand from byte 6, then the preset: a constant while byte 5 keeps the
+        /// code's value, else a data register) as their encoders write them.
+        /// </summary>
+        private void CompareToMnemonics(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
+        {
+            bool isDC = info.OperatorID == 1092 || info.OperatorID == 1093;
+            int size = 0;
+            string operand = isDC ? GetMnemonicOperand(machineCode, index + 6, ref size, 0)
+                : Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((info.OperatorID >= 1094 ? "T" : info.OperatorID <= 1025 ? "R" : "C") + Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]));
+            int firstSize = isDC ? 6 + size : 6;
+            bool constant = isDC ? machineCode[index + 5] == info.MachineCode[5] : machineCode[index + 3] == info.MachineCode[3];
+            size = constant ? 2 : 0;
+            string preset = constant ? Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + firstSize], machineCode[index + firstSize + 1]).ToString()
+                : m_SymbolTable.CheckAndAdd(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GetMnemonicOperand(machineCode, index + firstSize, ref size, 0)));
+            int presetSize = isDC ? size + 2 : 6;
+            presetSize += (firstSize + presetSize) % 4 == 0 ? 0 : 4 - (firstSize + presetSize) % 4;
+            Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName, m_SymbolTable.CheckAndAdd(operand));
+            Mnemonic presetMnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), string.Empty, preset);
+            for (int i = 0; i < firstSize + presetSize; i++)
+            {
+                (i < firstSize ? mnemonic : presetMnemonic).SetMachineCode(i < firstSize ? i : i - firstSize, machineCode[index + i]);
+            }
+            mnemonic.MachineCodeBytes = (short)firstSize;
+            presetMnemonic.MachineCodeBytes = (short)presetSize;
+            mnemonicList.AddMnemonic(mnemonic);
+            mnemonicList.AddMnemonic(presetMnemonic);
+            index += firstSize + presetSize;
+            programAddress += firstSize + presetSize;
+        }
+
+        /// <summary>
         /// Decodes a timer or counter as its encoder wrote it: the device number at bytes 4-5, then
         /// the preset operand (the device itself when the preset is a constant, which is then read
         /// from the timer or counter information block), two filler bytes and padding up to a
@@ -385,7 +434,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         private void TimerCounterToMnemonics(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
         {
-            bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
+            bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034 || info.OperatorID >= 1324;
             int allocNo = Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
             string device = Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo.ToString());
             Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName, m_SymbolTable.CheckAndAdd(device));
