@@ -64,7 +64,8 @@ namespace Tests
                 .SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).Concat(new byte[4]).ToArray();
             ladder.GetPlc().MachineCodeToMnemonics(code, ladder, symbolTable);
 
-            Assert.Equal(lines, Listing(ladder.MainProgram.MnemonicList));
+            // The END the code ends with ends the program without an END rung, as an upload gives it.
+            Assert.Equal(lines.Take(lines.Length - 1), Listing(ladder.MainProgram.MnemonicList));
         }
 
         private static string Operand(string operand)

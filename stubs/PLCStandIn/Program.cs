@@ -92,6 +92,8 @@ namespace PLCStandIn
         private int downloadSize = -1;
         private List<byte> downloadData;
         private int packetSize;
+        // The FC4A/FC5A/FT1A transfer mode 'C' sends the program's bytes as they are (not as two hex digits each).
+        private bool binaryTransfer;
 
         // Upload in progress: bytes already sent, and the bytes sent (as two hex digits each in ASCII mode 'P' / ';').
         private int uploadSent = -1;
@@ -345,6 +347,7 @@ namespace PLCStandIn
             // Mode letter, an optional model byte, then the size as 8 hex digits.
             string size = arg.Substring(arg.Length - 8);
             transferKind = arg[0] == '+' || arg[0] == ';' ? ';' : 'P';
+            binaryTransfer = arg[0] == 'C';
             if (readWrite == 'W')
             {
                 downloadSize = int.Parse(size, NumberStyles.HexNumber);
@@ -374,8 +377,11 @@ namespace PLCStandIn
                     return Ack(f, "!" + arg[0] + (header ? code[0x19] | code[0x1A] << 8 | code[0x1B] << 16 : code.Length - 1264).ToString("X8"));
                 }
                 // An FT1A (type codes 20-24) reports its program without the function area settings (320 bytes) and the timer and
-                // counter presets (400 bytes each, 200 on the 12 I/O type 20), which the host adds back.
-                int sections = plcTypeCode >= 0x20 && plcTypeCode <= 0x24 ? 320 + (plcTypeCode == 0x20 ? 400 : 800) : 0;
+                // counter presets (400 bytes each, 200 on the 12 I/O type 20), an FC4A (type codes 10-16) without the timer and
+                // counter sections (768 bytes each), the label addresses (258), the sum check (16) and the function area settings
+                // (94), which the host adds back.
+                int sections = plcTypeCode >= 0x20 && plcTypeCode <= 0x24 ? 320 + (plcTypeCode == 0x20 ? 400 : 800)
+                    : plcTypeCode >= 0x10 && plcTypeCode <= 0x16 ? 768 + 768 + 258 + 16 + 94 : 0;
                 return Ack(f, "1" + arg[0] + Math.Max(0, Stored().Length - sections).ToString("X8"));
             }
             return Nak(f, 2);
@@ -386,8 +392,9 @@ namespace PLCStandIn
             int payload = f.Length - 7;
             packetSize = Math.Max(packetSize, payload);
             downloadData.AddRange(f.Skip(4).Take(payload));
-            // The FC4A/FC5A/FT1A protocol sends the program as one frame whose continuation digit is its command '1'.
-            if (cont == '0' || downloadData.Count == 2 * downloadSize)
+            // The FC4A/FC5A/FT1A protocol sends the program as one frame whose continuation digit is its command '1' (in mode 'C'
+            // the bytes themselves, so the frame ends the transfer when it holds the announced size, not twice it).
+            if (cont == '0' || downloadData.Count == 2 * downloadSize || binaryTransfer && downloadData.Count == downloadSize)
             {
                 byte[] data = downloadData.ToArray();
                 if (data.Length == 2 * downloadSize)

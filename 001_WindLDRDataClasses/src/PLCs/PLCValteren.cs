@@ -67,8 +67,9 @@ public partial class PLCValteren : PLC
     /// Reads the program's machine code back into mnemonics, the inverse of
     /// ConvertMnemonicToMachineCode: each instruction is found by its code bytes in the instruction
     /// table (a data instruction by its data type byte 5 too) and read by the decoders the FC5A
-    /// book uses for the same kinds; a code the table does not hold (the padding after END) ends
-    /// the program.
+    /// book uses for the same kinds; the END the code file ends with ends the program, as on the
+    /// FC6A and FT1A (the program's own rungs come back, without an END rung), and so does a code
+    /// the table does not hold.
     /// </summary>
     public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
     {
@@ -80,7 +81,7 @@ public partial class PLCValteren : PLC
             int at = index, operandSize = 0;
             InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize > 0 && item.MachineCode[0] == machineCode[at] && item.MachineCode[1] == machineCode[at + 1]
                 && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[at + 5]));
-            if (info == null)
+            if (info == null || info.OperatorID == 1014)
             {
                 break;
             }
@@ -155,6 +156,15 @@ public partial class PLCValteren : PLC
     public override long GetMaximumCodeFileSizeInByte()
     {
         return GetTotalCodeSize(WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetMaxUserProgramSize(GetFunctionAreaSettings().Is128kbEnabled));
+    }
+
+    /// <summary>
+    /// The function area settings take the size of their own image in the code file (94 bytes, not
+    /// the base's 768), as the code file writer and the upload's size count them.
+    /// </summary>
+    public override int GetFunctionAreaSettingsSize()
+    {
+        return GetFunctionAreaSettings().FunctionAreaSettingsSize;
     }
 
     /// <summary>
