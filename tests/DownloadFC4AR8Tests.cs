@@ -1,11 +1,13 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Serialization;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -66,6 +68,52 @@ namespace Tests
 
             // The END the code ends with ends the program without an END rung, as an upload gives it.
             Assert.Equal(lines.Take(lines.Length - 1), Listing(ladder.MainProgram.MnemonicList));
+        }
+
+        /// <summary>
+        /// An FC4A code file, as a download writes it, holds the program after exactly the sections
+        /// the upload adds back to the program size the controller reports (timers, counters,
+        /// labels, sum check and the function area settings' own 94 bytes, not the base's 768), and
+        /// reads back into the program's mnemonics.
+        /// </summary>
+        [Fact]
+        public void AnFC4ACodeFileHoldsTheSectionsTheUploadAddsBack()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC4A_C16R2;
+            string codeFile = Path.Combine(Path.GetTempPath(), "DownloadFC4AR8Tests" + Guid.NewGuid().ToString("N") + ".cod");
+            try
+            {
+                using (WindLDR.MainForm form = new WindLDR.MainForm())
+                {
+                    typeof(WindLDR.MainForm).GetMethod("ShowLadderEditor", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+                    Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                    SymbolTable symbols = CommandsTests.Field<SymbolTable>(form, "symbolTable");
+                    ladder.MainProgram.MnemonicList = new MnemonicList();
+                    foreach (string[] line in new[] { new[] { "LOD", "I0" }, new[] { "OUT", "Q0" }, new[] { "LOD", "I1" }, new[] { "TIM", "T0" }, new[] { "", "10" } })
+                    {
+                        ladder.MainProgram.MnemonicList.AddMnemonic(new Mnemonic(Point.Empty, line[0], symbols.CheckAndAdd(Operand(line[1])), '-'));
+                    }
+                    string[] lines = Listing(ladder.MainProgram.MnemonicList);
+                    Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbols));
+                    form.ExecuteCommand(WindLDR.Globals.Constants.MenuButtonOptions.ConvertProgram);
+                    Assert.True(new LadderSerialiser().WriteCodeFile(codeFile, ladder, symbols, false));
+                    // The rungs' machine code and the END (2 bytes) the code file ends with are the program the controller reports.
+                    int program = ladder.AllRungs.Select(rung => rung.GetMnemonicList()).Sum(list => Enumerable.Range(0, list.GetMnemonicCount()).Sum(i => list.GetMnemonic(i).MachineCodeBytes)) + 2;
+                    Assert.Equal(ladder.GetPlc().GetTotalCodeSize(program), new FileInfo(codeFile).Length);
+
+                    Ladder uploaded = new Ladder();
+                    uploaded.SetPlc(EnumPLCTypes.FC4A_C16R2);
+                    Assert.True(new LadderSerialiser().ReadCodeFile(codeFile, new SymbolTable(-1), 0, uploaded, true, false));
+                    Assert.Equal(lines, Listing(uploaded.MainProgram.MnemonicList));
+                }
+            }
+            finally
+            {
+                File.Delete(codeFile);
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            }
         }
 
         private static string Operand(string operand)
