@@ -20,16 +20,18 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// FT1A ladder programs downloaded and uploaded (#85 item 3).
+    /// FT1A ladder programs downloaded and uploaded (#85 item 3; SOTU/SOTD rungs and a negative
+    /// constant, #85 after item 3).
     /// </summary>
     public class DownloadFT1AR8Tests
     {
         /// <summary>
         /// A program holding every instruction of the FT1A-24's list (and the compiler's AND, ANDN,
-        /// OR, ORN, ANDLOD, ORLOD, BPS, BRD, BPP), its data instructions with several data types,
-        /// converts to machine code, is written to a code file as a download sends it, and read
+        /// OR, ORN, ANDLOD, ORLOD, BPS, BRD, BPP), its data instructions with several data types and
+        /// a negative constant, converts to machine code, is written to a code file as a download sends it, and read
         /// back from the code file as an upload is: the same mnemonics with the same operands and
-        /// data types, and their rungs convert to the same listing and machine code.
+        /// data types, and their rungs (SOTU and SOTD among them) convert to the same listing and
+        /// machine code.
         /// </summary>
         [Fact]
         public void EveryInstructionOfTheListConvertsToMachineCodeAndBack()
@@ -50,13 +52,13 @@ namespace Tests
                         "LOD I0001", "AND I0002", "LOD I0003", "ANDN I0004", "ORLOD", "OUT Q0003", "LOD I0005", "LOD I0006", "ORN I0007", "ANDLOD", "OUT Q0004",
                         "LOD I0000", "BPS", "AND I0001", "OUT Q0005", "BRD", "AND I0002", "OUT Q0006", "BPP", "AND I0003", "OUT Q0007",
                         "LOD I0006", "MCS", "MCR", "LOD I0007", "JMP", "JEND",
-                        "LOD I0007", "MOV(W)", " D0000", " D0001", "LOD I0007", "MOV(L)", " 70000", " D0002",
+                        "LOD I0007", "MOV(W)", " D0000", " D0001", "LOD I0007", "MOV(L)", " 70000", " D0002", "LOD I0007", "MOV(I)", " -3", " D0003",
                         "LOD I0007", "CMP=(W)", " D0000", " 5", " M0005", "LOD I0007", "CMP<>(I)", " D0000", " 3", " M0006", "LOD I0007", "CMP<(D)", " D0000", " 70000", " M0007",
                         "LOD I0007", "CMP>(L)", " D0000", " D0002", " M0010", "LOD I0007", "CMP<=(F)", " D0000", " D0002", " M0011", "LOD I0007", "CMP>=(W)", " D0000", " D0001", " M0012",
                         "LOD I0007", "ADD(W)", " D0000", " D0001", " D0010", "LOD I0007", "SUB(I)", " D0000", " 3", " D0011", "LOD I0007", "MUL(L)", " D0000", " 7", " D0012",
                         "LOD I0007", "DIV(F)", " D0000", " D0002", " D0014", "LOD I0007", "INC(W)", " D0016", "LOD I0007", "DEC(D)", " D0017",
                         "LOD I0007", "ANDW(W)", " D0000", " D0001", " D0020", "LOD I0007", "ORW(D)", " D0000", " D0002", " D0022", "LOD I0007", "XORW(W)", " D0000", " 255", " D0024",
-                        "NOP",
+                        "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "OUT Q0011", "NOP",
                     };
                     Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
                     SymbolTable symbols = CommandsTests.Field<SymbolTable>(form, "symbolTable");
@@ -66,17 +68,6 @@ namespace Tests
                         ladder.MainProgram.MnemonicList.AddMnemonic(new Mnemonic(Point.Empty, line[0], line.Length > 1 ? symbols.CheckAndAdd(line[1]) : string.Empty));
                     }
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, symbols));
-                    // SOTU and SOTD, which the compiler's restore does not read back, placed from the instruction bar.
-                    int rung = ladder.AllRungs.Count();
-                    foreach (string[] placed in new[] { new[] { "LOD", "I6", "SOTU", "", "OUT", "Q10" }, new[] { "LOD", "I7", "SOTD", "", "OUT", "Q11" } })
-                    {
-                        for (int column = 0; column < 3; column++)
-                        {
-                            Place(form, placed[2 * column], placed[2 * column + 1], rung, column);
-                        }
-                        rung++;
-                    }
-                    program = program.Concat(new[] { "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "OUT Q0011" }).ToArray();
                     form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
                     string[] listing = Listing(ladder);
                     Assert.Equal(program, listing.Select(line => line.Substring(0, line.IndexOf(':'))));
@@ -90,8 +81,7 @@ namespace Tests
                     Assert.Equal(program, Enumerable.Range(0, read.GetMnemonicCount()).Select(i => read.GetMnemonic(i)).Select(m => m.MnemonicCommand + (m.Operand == string.Empty ? string.Empty : " " + m.Operand)));
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table));
                     Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, table, true));
-                    // The compiler's restore leaves out SOTU and SOTD (the upload's rungs lack them).
-                    Assert.Equal(listing.Where(line => !line.StartsWith("SOT")), Listing(uploaded));
+                    Assert.Equal(listing, Listing(uploaded));
                 }
             }
             finally
@@ -99,23 +89,6 @@ namespace Tests
                 File.Delete(codeFile);
                 GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             }
-        }
-
-        /// <summary>
-        /// Picks the instruction in the bar's list, types the operands and clicks the cell of the
-        /// rung (appended when missing), as a user does.
-        /// </summary>
-        private static void Place(MainForm form, string mnemonic, string operands, int rungIndex, int column)
-        {
-            Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
-            while (ladder.AllRungs.Count() <= rungIndex)
-            {
-                form.ExecuteCommand(MenuButtonOptions.EditAppendRung);
-            }
-            Point cell = CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(rungIndex), column);
-            CommandsTests.Field<System.Windows.Forms.TextBox>(form, "operandBox").Text = operands;
-            CommandsTests.Field<System.Windows.Forms.ComboBox>(form, "instructionList").SelectedItem = mnemonic;
-            typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { cell });
         }
 
         /// <summary>

@@ -611,6 +611,8 @@ namespace WindLDR.LadderCompiler {
                     case EnumRungConstants.COIL_TYPE_CHECK_STATUS:
                     case 1040:
                     case 1041:
+                    case 1012: // SOTU and SOTD join the circuit in series, as an AND.
+                    case 1013:
                         if(parseTreeStack.Count == 0)
                         {
                             goto Abort;

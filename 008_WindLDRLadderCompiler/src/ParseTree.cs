@@ -108,11 +108,14 @@ namespace WindLDR.LadderCompiler
             }
         }
 
-        /// <summary> True when every leaf is a load type (contact) element; false for a marker. </summary>
+        /// <summary>
+        /// True when every leaf is a load type (contact) element or a single output box (SOTU 1012,
+        /// SOTD 1013), which passes the condition on in series; false for a marker.
+        /// </summary>
         public bool AllLODEquivalent()
         {
             List<IRungElement> leaves = GetLeaves();
-            return leaves.Count > 0 && leaves.TrueForAll(e => e.IsLODEquivalent());
+            return leaves.Count > 0 && leaves.TrueForAll(e => e.IsLODEquivalent() || e.GetCoilType() == 1012 || e.GetCoilType() == 1013);
         }
 
         /// <summary> True when every leaf is an output type element. </summary>

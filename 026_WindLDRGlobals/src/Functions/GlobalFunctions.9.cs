@@ -123,7 +123,7 @@ namespace WindLDR.Globals.Functions
         /// <summary>
         /// The number of an operand: the digits after its prefix ("D0010.05" gives 10, "TC12"
         /// gives 12, the base of "D10:P0" gives 10); a plain number gives itself. -1 when there is
-        /// no number.
+        /// no number. A signed plain number gives itself ("-3" gives -3).
         /// </summary>
         public static int GetAllocationNumberValue(this string allocationNumber)
         {
@@ -132,6 +132,11 @@ namespace WindLDR.Globals.Functions
                 return -1;
             }
             string text = allocationNumber.Trim();
+            int value;
+            if (int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value))
+            {
+                return value;
+            }
             int start = 0;
             while (start < text.Length && !char.IsDigit(text[start]))
             {
@@ -146,7 +151,6 @@ namespace WindLDR.Globals.Functions
             {
                 end++;
             }
-            int value;
             if (end == start || !int.TryParse(text.Substring(start, end - start), NumberStyles.None, CultureInfo.InvariantCulture, out value))
             {
                 return -1;
