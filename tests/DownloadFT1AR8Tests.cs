@@ -92,6 +92,44 @@ namespace Tests
         }
 
         /// <summary>
+        /// An END placed from the instruction bar alone at column 0 of a rung two columns wide
+        /// converts (the END box, as the label return, need not lead on to the right power rail).
+        /// </summary>
+        [Fact]
+        public void EndPlacedAloneConverts()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
+            try
+            {
+                using (MainForm form = new MainForm())
+                {
+                    typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                    foreach ((string mnemonic, string operand, int rung, int column) in new[] { ("LOD", "I0", 0, 0), ("OUT", "Q0", 0, 1), ("END", "", 1, 0) })
+                    {
+                        while (ladder.AllRungs.Count() <= rung)
+                        {
+                            form.ExecuteCommand(MenuButtonOptions.EditAppendRung);
+                        }
+                        CommandsTests.Field<System.Windows.Forms.TextBox>(form, "operandBox").Text = operand;
+                        CommandsTests.Field<System.Windows.Forms.ComboBox>(form, "instructionList").SelectedItem = mnemonic;
+                        typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(rung), column) });
+                    }
+                    Assert.Equal(2, ladder.GetRung(1).GetLadderColumns());
+                    form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                    Assert.Equal(new[] { "LOD I0000:Bit 01 00 00 0F", "OUT Q0000:Bit 0C 00 C4 23", "END:Bit 00 00 00 00" }, Listing(ladder));
+                }
+            }
+            finally
+            {
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            }
+        }
+
+        /// <summary>
         /// Each converted line: its command, operand (and data type) and machine code.
         /// </summary>
         private static string[] Listing(Ladder ladder)

@@ -27,5 +27,13 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
         {
             return true;
         }
+
+        /// <summary>
+        /// It stands alone: its output need not lead on to the right power rail.
+        /// </summary>
+        public override bool OutputMustBeConnected()
+        {
+            return false;
+        }
     }
 }
