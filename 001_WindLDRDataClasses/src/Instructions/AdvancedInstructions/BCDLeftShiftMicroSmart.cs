@@ -4,7 +4,7 @@ using System.Drawing;
 namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
-    /// BCD left shift with the S2 shift-count operand (BCDLS, coil type 1110), laid out as the FC4A-style BCDLS.
+    /// BCD left shift with the S2 shift-count operand (BCDLS, coil type 1286 as the FC4A-style placement and the lists number it).
     /// </summary>
     [Serializable]
     public class BCDLeftShiftMicroSmart : BCDLeftShift
@@ -12,7 +12,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public BCDLeftShiftMicroSmart(Point startPosition)
             : base(startPosition)
         {
-            coilType = 1110;
+            coilType = 1286;
             RetrieveMnemonicSymbolNameInfo();
         }
     }
