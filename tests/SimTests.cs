@@ -81,7 +81,8 @@ namespace Tests
 
         /// <summary>
         /// A ladder of the given type made from mnemonic lines ("LOD I0000"; a line without a space
-        /// is an operand of the instruction above it, "MOV " an instruction without one), converted
+        /// is an operand of the instruction above it, as is one starting with a space, whose operand is the rest
+        /// (" L   L"), "MOV " an instruction without one), converted
         /// as the editor converts it.
         /// </summary>
         internal static (Ladder ladder, SymbolTable table, TagProvider provider) Convert(EnumPLCTypes type, params string[] lines)
@@ -95,7 +96,7 @@ namespace Tests
             MnemonicList list = new MnemonicList();
             for (int i = 0; i < lines.Length; i++)
             {
-                list.AddMnemonic(new Mnemonic(new Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Split(' ').Last()));
+                list.AddMnemonic(new Mnemonic(new Point(i, 0), lines[i].Contains(" ") ? lines[i].Split(' ')[0] : string.Empty, lines[i].Substring(lines[i].IndexOf(' ') + 1)));
             }
             ladder.MainProgram.MnemonicList = list;
             SymbolTable table = new SymbolTable(-1);

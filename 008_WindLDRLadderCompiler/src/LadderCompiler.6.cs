@@ -657,6 +657,8 @@ namespace WindLDR.LadderCompiler {
                     case 1008:
                     case 1009:
                     case EnumRungConstants.COIL_TYPE_MACRO:
+                    case 1078:
+                    case 1310:
                     case 1079:
                     case 1052:
                     case 1053:
