@@ -19,6 +19,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             this.coilType = 1078;
             // The display format starts at one BCD digit, and latch and data at low (the sheet's "L   L").
             SetOperand(0, new OperandStruct(EnumOperandFieldType.BCD, false, "BCD1"));
+            // S1 is the data register and no constant (as the sheet and the code generator read it): the devices typed go to S1 and Q.
+            SetOperand(1, new OperandStruct());
             SetOperand(3, new OperandStruct(EnumOperandFieldType.OperandRegister, false, "L   L"));
             RetrieveMnemonicSymbolNameInfo();
         }
