@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS MCR JMP JEND END NOP PIDA RAMP ARAMP PIDST ANST PIDD DLOG ICMP>= SUM CDISP NEG BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS JMP END PIDA RAMP ARAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
