@@ -92,6 +92,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// Blocks (type, address, place, unit and preset) and wires (source -> destination), as text.
+        /// </summary>
+        private static string[] Describe(ICircuitDiagram circuit)
+        {
+            IEnumerable<string> blocks = circuit.FBPElements.OfType<IFunctionBlock>().Select(b => b.FunctionBlockType + " " + b.OperandStructure.AllocationNumber + " at " + b.StartPosition
+                + (b is FBDelayTimers ? " unit " + ((FBDelayTimers)b).TimeUnit : string.Empty) + (b.ListOfSecondryOperands.Count > 0 ? " preset " + b.GetOperandStruct(0).AllocationNumber : string.Empty));
+            IEnumerable<string> wires = circuit.FBPElements.OfType<IWire>().Select(w => w.SourceConnector.ParentFBAllocationNum + " -> " + w.EndConnector.ParentFBAllocationNum + "." + w.EndConnector.ConnectorNumber);
+            return blocks.OrderBy(s => s).Concat(wires.OrderBy(s => s)).ToArray();
+        }
+
+        private int CodeFileSize()
+        {
+            if (!(bool)typeof(MainForm).GetMethod("ConvertFbdToCodeFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, false, true, true }))
+            {
+                return -1;
+            }
+            return File.ReadAllBytes(Path.Combine(GlobalFunctions.ProjectTemporaryFolderPath, Constant.tempDownloadedCodeFileName)).Length;
+        }
+
+        /// <summary>
         /// Runs body with the main window of an FBD program and the controller stand-in of an
         /// FT1A-24 on a free port: the transfer dialogs get OK as a user clicks it, and the texts
         /// of the messages shown are kept.
@@ -187,6 +207,45 @@ namespace Tests
             });
             Assert.Contains(messages, m => m.StartsWith("Download succeeded."));
             Assert.Equal(converted, held);
+        }
+
+        [Fact]
+        public void VerifySaysEqualAndDifferentAfterTheTimersPresetIsChanged()
+        {
+            string[] results = new string[2];
+            WithFt1aController(() =>
+            {
+                for (int run = 0; run < 2; run++)
+                {
+                    form.ExecuteCommand(MenuButtonOptions.OnlineVerifyProgram);
+                    ProgramVerify verify = Application.OpenForms.OfType<ProgramVerify>().Single();
+                    DataGridView grid = (DataGridView)typeof(ProgramVerify).GetField("datagridVerifyResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(verify);
+                    results[run] = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                    verify.Close();
+                    Circuit.FBPElements.OfType<FBDelayTimers>().Single().SetOperandStructValue(0, "25");
+                }
+            });
+            Assert.Contains("Equal", results[0]);
+            Assert.DoesNotContain("Different", results[0]);
+            Assert.Contains("Different", results[1]);
+        }
+
+        [Fact]
+        public void UploadInANewFbdProgramGivesBackItsBlocksWiresAndSettings()
+        {
+            string[] downloaded = null, uploaded = null;
+            int downloadedSize = 0, uploadedSize = 0;
+            WithFt1aController(() =>
+            {
+                downloaded = Describe(Circuit);
+                downloadedSize = CodeFileSize();
+                form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);
+                form.ExecuteCommand(MenuButtonOptions.OnlineUploadProgram);
+                uploaded = Describe(Circuit);
+                uploadedSize = CodeFileSize();
+            });
+            Assert.Equal(downloaded, uploaded);
+            Assert.Equal(downloadedSize, uploadedSize);
         }
     }
 }

@@ -1953,6 +1953,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumOperandTypes.NET_WORK_RELAY:
                 case EnumOperandTypes.EXPANSION_RELAY:
                 case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                 case EnumOperandTypes.SpecialRelay:
                 case EnumOperandTypes.FCT_INPUT_VAR:
                     sumCode = helper.GetOperandMacCode(ref mCode, EnumDataTypes.DONT_SPECIFY,

@@ -1095,6 +1095,12 @@ namespace WindLDR.DataClasses.PLCs
 					{8,0,0x4000,0x0000,0x00c7,8000,11,3,0},
 					{8,0,0x4000,0x0200,0x09cf,0,8,3,0},
 					{51,1,0x4000,0x09d0,0x09ef,0,18,3,0},
+					// The timer and counter blocks themselves, as the FBD comment data's block positions (type 6) and
+					// the block inputs and outputs they feed (255) name them.
+					{6,0,0,0x0000,0x00ff,0,6,1,6},
+					{7,0,0,0x0100,0x01ff,0,7,1,6},
+					{6,0,0,0x0000,0x00ff,0,6,1,255},
+					{7,0,0,0x0100,0x01ff,0,7,1,255},
 					{34,0,0x4000,0x0a00,0x0aff,0,7,3,4},
 					{35,0,0x4000,0x0b00,0x0bff,0,7,3,5},
 					{32,0,0x4000,0x0c00,0x0cff,0,6,3,4},

@@ -138,7 +138,7 @@ namespace FBDDataClasses.Counters
                 twoBytes = new byte[2];
 
                 //Assigning Numbers values for each Secondry Operand 
-                if (operandstruct == EnumOperandTypes.Constant)
+                if (operandstruct == EnumOperandTypes.DataRegister)
                 {
                     ProcessAllocationNumber(this.GetOperandStruct(i), 0, (int)this.DataType, ref twoBytes);
                     mCode[k] = twoBytes[0];
@@ -147,7 +147,7 @@ namespace FBDDataClasses.Counters
                     k++;
 
                 }
-                else if (operandstruct == EnumOperandTypes.ANALOG_ABSOLUTE_DEVICE)
+                else if (operandstruct == EnumOperandTypes.Constant)
                 {
                     // Device operands use precomputed bytes keyed by the block's allocation number
                     // and the operand index. This lookup needs the dictionary parameter.
@@ -260,7 +260,7 @@ namespace FBDDataClasses.Counters
 
                 dictionaryOfSectionBytes.TryGetValue("CP", out listByte);
 
-                if (operandStruct == EnumOperandTypes.ANALOG_ABSOLUTE_DEVICE)
+                if (operandStruct == EnumOperandTypes.CounterPreset)
                 {
                     if (this.DataType == EnumDataTypes.Integer)
                     {

@@ -1157,6 +1157,8 @@ namespace FBDCompilationDeCompilation.CodeFile
 
             if (codeArray != null && codeArray.Count > 0)
             {
+                // The head the reader looks for: 0x21, 0 and the size in 4-byte units of the data from "IDEE" on.
+                codeArray.InsertRange(0, new byte[] { 0x21, 0x00, (byte)(codeArray.Count / 4), (byte)(codeArray.Count / 4 >> 8) });
                 for (int i = 0; i < codeArray.Count; i++)
                 {
                     codeFileBuffer.Add(Convert.ToByte(codeArray[i]));
@@ -1515,7 +1517,8 @@ namespace FBDCompilationDeCompilation.CodeFile
                     mapDeviceAddressTableInformation = new Dictionary<int, byte[]>();
                     for (int secOperIndex = 0; secOperIndex < tim.ListOfSecondryOperands.Count; secOperIndex++)
                     {
-                        if (GlobalFunctions.GetOperandType(tim.GetOperandStruct(secOperIndex).AllocationNumber) == EnumOperandTypes.DataRegister)
+                        // A constant preset goes into the timer table, and the block refers to its slot (read back as the timer preset).
+                        if (GlobalFunctions.GetOperandType(tim.GetOperandStruct(secOperIndex).AllocationNumber) == EnumOperandTypes.Constant)
                         {
                             byte[] valuesToAdd = BitConverter.GetBytes((ushort)GlobalFunctions.GetAllocationNumberValue(tim.GetOperandStruct(secOperIndex).AllocationNumber));
                             byte[] deviceAddress = new byte[2];
@@ -1585,13 +1588,15 @@ namespace FBDCompilationDeCompilation.CodeFile
                             for (int secondryOperandIndex = 0; secondryOperandIndex < block.ListOfSecondryOperands.Count; secondryOperandIndex++)
                             {
                                 EnumOperandTypes operandType = GlobalFunctions.GetOperandType(block.GetOperandStruct(secondryOperandIndex).AllocationNumber);
-                                if (operandType == EnumOperandTypes.DataRegister)
+                                // A constant preset goes into the counter table, and the block refers to its slot.
+                                if (operandType == EnumOperandTypes.Constant)
                                 {
                                     int operandValue = GlobalFunctions.GetAllocationNumberValue(block.ListOfSecondryOperands[secondryOperandIndex].AllocationNumber);
                                     byte[] valuesToAdd = null;
                                     byte[] valuesToAddForLong = null;
                                     switch (block.DataType)
                                     {
+                                        case EnumDataTypes.Integer:
                                         case EnumDataTypes.Word:
                                             valuesToAdd = BitConverter.GetBytes((ushort)operandValue);
                                             break;
@@ -1623,7 +1628,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                                     deviceAddress[1] = 0x4B;
                                     mapDeviceAddressTableInformation.Add(secondryOperandIndex, deviceAddress);
                                 }
-                                else if (operandType == EnumOperandTypes.Constant)
+                                else if (operandType == EnumOperandTypes.DataRegister)
                                 {
                                     byte[] valuesToAdd = null;
                                     if (block.DataType == EnumDataTypes.Long)

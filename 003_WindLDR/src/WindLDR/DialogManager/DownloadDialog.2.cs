@@ -304,7 +304,8 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    fileName = (GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(circuitDiagram.FileName)) + "MPFSImg2.bin");
+                    // A new FBD program has no file yet: the folder of the code file it downloads.
+                    fileName = (GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(string.IsNullOrEmpty(circuitDiagram.FileName) ? m_sDownloadFileName : circuitDiagram.FileName)) + "MPFSImg2.bin");
                 }
 
                 if (GlobalFunctions.IsPLCSupportsCustomHTML(plcInfo.GetPLCType()))

@@ -90,7 +90,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 // 0 reads offset 6 and 7.
                 firmWareOffsetForSecondryOperand = (this.BlockNumber * 2) + (2 * index);
                 //// Special case for the firmware labels in time diagnostics. 
-                if (operandType == EnumOperandTypes.TIMERACCUMULATOR)
+                if (operandType == EnumOperandTypes.TimerPreset)
                 {
                     emitted.TryGetValue("TP", out byteDataForDescriptor);
                     // The two descriptor bytes are combined with BitConverter, which follows the

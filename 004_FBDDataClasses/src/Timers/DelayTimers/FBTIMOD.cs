@@ -90,7 +90,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 firmWareOffsetForSecondryOperand = (this.BlockNumber * 2) + (2 * index);
 
                 //// Special case for the firmware labels in time diagnostics. 
-                if (operandType == EnumOperandTypes.TIMERACCUMULATOR)
+                if (operandType == EnumOperandTypes.TimerPreset)
                 {
                     emitted.TryGetValue("TP", out byteDataForDescriptor);
                     // A timer accumulator operand is replaced by the 16-bit value read from the

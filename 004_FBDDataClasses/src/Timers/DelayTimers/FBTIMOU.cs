@@ -92,7 +92,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 firmWareOffsetForSecondryOperand = (this.BlockNumber * 2) + (2 * index);
 
                 //// Special case for the firmware labels in time diagnostics. 
-                if (operandType == EnumOperandTypes.TIMERACCUMULATOR)
+                if (operandType == EnumOperandTypes.TimerPreset)
                 {
                     emitted.TryGetValue("TP", out byteDataForDescriptor);
                     // The accumulator value is replaced by the UInt16 taken from the "TP" list at

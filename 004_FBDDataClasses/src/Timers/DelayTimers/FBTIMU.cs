@@ -108,7 +108,7 @@ namespace FBDDataClasses.Timers.DelayTimers
                 firmWareOffsetForSecondryOperand = (this.BlockNumber * 2) + (2 * index);
 
                 //// Special case for the firmware labels in time diagnostics. 
-                if (operandType == EnumOperandTypes.TIMERACCUMULATOR)
+                if (operandType == EnumOperandTypes.TimerPreset)
                 {
                     emitted.TryGetValue("TP", out byteDataForDescriptor);
                     // For a timer accumulator, the stored value is the 16-bit number read from the
