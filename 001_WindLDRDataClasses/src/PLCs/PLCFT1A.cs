@@ -26,12 +26,11 @@ namespace WindLDR.DataClasses.PLCs
 
         /// <summary>
         /// Gets the mnemonic operand from the machine code. The decoders pass an instruction's
-        /// data type as its code's type bits, where a word (0) or integer (0x10) constant is read
-        /// as the code generator's unsigned or signed 16-bit value.
+        /// data type as its code's type bits; the code generator reads a word (0) or integer (0x10)
+        /// constant as an unsigned or signed 16-bit value.
         /// </summary>
         public override string GetMnemonicOperand(byte[] machineCode, int index, ref int addSize, int datatype = 0)
         {
-            datatype = datatype == (int)EnumDataTypes.Word ? (int)EnumDataTypes.DATATYPE_UNSIGNED : datatype == (int)EnumDataTypes.Integer ? (int)EnumDataTypes.DATATYPE_16BIT : datatype;
             return codeGeneratorFT1A.GetMnemonicOperand(machineCode, index, ref addSize, datatype);
         }
 
