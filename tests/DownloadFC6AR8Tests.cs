@@ -46,13 +46,34 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS JMP END PIDA RAMP ARAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS JMP END PIDA RAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX JOG CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK FLWA FLWP COMRF XYFS".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
 
         /// <summary>The instructions with a second and third input on the lines below the first.</summary>
         private static readonly string[] Below2 = "CDP CUD CDPD CUDD SFR SFRN".Split(' ');
+
+        /// <summary>
+        /// The kinds placed as users place them: typed in the bar (bar), or with the operands their dialogs
+        /// hand back ('-' an empty slot) and the settings they set (set); some alone on their rung.
+        /// </summary>
+        private static readonly Dictionary<string, (bool alone, bool bar, string operands, Action<IRungElement> set)> AsPlaced = new Dictionary<string, (bool, bool, string, Action<IRungElement>)>
+        {
+            ["RUNA"] = (false, true, "D0 D10 1 0 0 1", null),
+            ["STPA"] = (true, true, "D0 D10 1 0 0 1", null),
+            ["SCALE"] = (false, true, "D0 D10 D20 M0 D30", null),
+            ["RAMPL"] = (false, true, "D0 D100 D200", null),
+        };
+
+        /// <summary>The kinds placed through their dialogs, filled in and OK'd (as DialogsR7Tests places them); CWRD alone on its rung.</summary>
+        private static readonly Dictionary<string, (bool alone, string ok, (string box, string text)[] boxes)> Dialogs = new Dictionary<string, (bool, string, (string, string)[])>
+        {
+            ["CWRD/CWWT"] = (true, "btnOk_Click", new[] { ("txtTagNameS1", "D0200"), ("txtTagNameS2", "M0000"), ("txtTagNameS3", "M0001"), ("txtTagNameS4", "D0300"), ("txtRepeat", "1") }),
+            ["ENCO"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "M0000"), ("txtDestinationTagName", "D0200") }),
+            ["DECO"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0100"), ("txtDestinationTagName", "M0000") }),
+            ["ARAMP"] = (false, "btnOK_Click", new[] { ("txtS1TagName", "D0100"), ("txtS2TagName", "M0000"), ("txtS3TagName", "M0001"), ("txtD1TagName", "D0200"), ("txtD2TagName", "M0010") }),
+        };
 
         /// <summary>The instructions placed as contacts, followed by a coil.</summary>
         private static readonly string[] Then = "SOTU SOTD".Split(' ');
@@ -78,13 +99,13 @@ namespace Tests
             .Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
 
         /// <summary>Places an instruction of the list with its operands (devices or constants) in a cell of the last rung.</summary>
-        private static void Add(MainForm form, int column, int id, EnumDataTypes type, params string[] operands)
+        private static void Add(MainForm form, int column, int id, EnumDataTypes type, string[] operands, bool whole = false)
         {
             Ladder ladder = Field<Ladder>(form, "ladder");
-            // A box's operands follow an empty first entry; a contact's, coil's or timer's do not.
-            List<OperandStruct> list = Rung.NewRungElementFromCoilType(id, Point.Empty, null) is WindLDR.DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction
+            // A box's operands follow an empty first entry (unless given whole, '-' an empty one); a contact's, coil's or timer's do not.
+            List<OperandStruct> list = !whole && Rung.NewRungElementFromCoilType(id, Point.Empty, null) is WindLDR.DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction
                 ? new List<OperandStruct> { new OperandStruct() } : new List<OperandStruct>();
-            list.AddRange(operands.Select(o => new OperandStruct(char.IsDigit(o[0]) ? EnumOperandFieldType.NUMERIC : EnumOperandFieldType.Variable, false, o)));
+            list.AddRange(operands.Select(o => o == "-" ? new OperandStruct() : new OperandStruct(char.IsDigit(o[0]) ? EnumOperandFieldType.NUMERIC : EnumOperandFieldType.Variable, false, o)));
             Field<ScreenManager>(form, "screenManager").AddRungElement(Constant.MainProgramID,
                 CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(ladder.GetRungCount() - 1), column), id, list, type, false);
         }
@@ -108,7 +129,12 @@ namespace Tests
                 {
                     Ladder ladder = Field<Ladder>(form, "ladder");
                     PLC plc = (PLC)ladder.GetPlc();
-                    CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0001");
+                    AsPlaced.TryGetValue(instruction.MnemonicSymbol, out var placed);
+                    Dialogs.TryGetValue(instruction.MnemonicSymbol, out var dialog);
+                    if (!placed.alone && !dialog.alone)
+                    {
+                        CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0001");
+                    }
                     List<string> operands = new List<string>();
                     foreach (DSInstructionTagRange.OperandRow operandRow in ConfigurationManager.Instance.GetInstructionRow(instruction.CursorId.ToString())?.GetOperandRows() ?? new DSInstructionTagRange.OperandRow[0])
                     {
@@ -127,7 +153,35 @@ namespace Tests
                         operands.RemoveAt(operands.Count - 1);
                     }
                     EnumDataTypes type = Rung.NewRungElementFromCoilType(instruction.InstructionId, Point.Empty, null).DataType;
-                    Add(form, 1, instruction.InstructionId, type == EnumDataTypes.NoDataType ? EnumDataTypes.NOTINITIALIZED : type, operands.ToArray());
+                    if (dialog.ok != null)
+                    {
+                        typeof(MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, (int)instruction.InstructionId);
+                        using (CommandsTests.Answer(shown =>
+                        {
+                            foreach ((string box, string text) in dialog.boxes)
+                            {
+                                Field<TextBox>(shown, box).Text = text;
+                            }
+                            shown.GetType().GetMethod(dialog.ok, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown, new object[] { shown, EventArgs.Empty });
+                            if (shown.Visible) shown.Close();
+                        }))
+                        {
+                            typeof(MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(0), dialog.alone ? 0 : 1) });
+                        }
+                    }
+                    else if (placed.operands == null)
+                    {
+                        Add(form, 1, instruction.InstructionId, type == EnumDataTypes.NoDataType ? EnumDataTypes.NOTINITIALIZED : type, operands.ToArray());
+                    }
+                    else if (placed.bar)
+                    {
+                        Place(form, ladder.GetRung(0), placed.alone ? 0 : 1, instruction.MnemonicSymbol, placed.operands);
+                    }
+                    else
+                    {
+                        Add(form, placed.alone ? 0 : 1, instruction.InstructionId, EnumDataTypes.NOTINITIALIZED, placed.operands.Split(' '), true);
+                    }
+                    placed.set?.Invoke(ladder.GetRung(0).RungElementList.Last());
                     if (Below.Contains(instruction.MnemonicSymbol))
                     {
                         // The reset (or data) input on the line below the first.

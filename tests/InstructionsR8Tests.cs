@@ -157,7 +157,7 @@ namespace Tests
                 new[] { "ICMP>=", "D0 D1 D2 M0" }, new[] { "NEG", "D0" }, new[] { "FIFOF", "D0 5 D10 D20" }, new[] { "FIEX", "D0" },
                 new[] { "FOEX", "D0" }, new[] { "RUNA", "D0 D10 1 0 0 1" }, new[] { "STPA", "D0 D10 1 0 0 1" },
             };
-            string[] commands = { "ICMP>=(W)", "NEG(W)", "FIFOF(W) 0", "FIEX(W) 0", "FOEX(W) 0", "RUNA(W)", "STPA(W)" };
+            string[] commands = { "ICMP>=(W)", "NEG(W)", "FIFOF(W) 0", "FIEX(W) 0", "FOEX(W) 0", "RUNA(W) READ", "STPA(W) READ" };
             foreach (EnumPLCTypes plc in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC5A_C24R2 })
             {
                 using (MainForm form = NewMainForm(plc))

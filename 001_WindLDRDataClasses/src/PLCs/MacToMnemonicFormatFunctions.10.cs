@@ -177,6 +177,9 @@ namespace WindLDR.DataClasses.PLCs
                     tempMnemonicPulseMode.Operand = "Acceleration Later";
                     tempMnemonicOpControl.Operand = "Direction Reverse";
                 }
+                // Without reversible control the direction shows "-", as the instruction lists it.
+                if (reversible == 0)
+                    tempMnemonicOpControl.Operand = "Direction -";
 
                 tempMnemonicOpControl.SetMachineCode(0, Convert.ToByte(opControl));
                 mnemonicList.AddMnemonic(tempMnemonicOpControl);

@@ -1042,12 +1042,12 @@ namespace WindLDR.DataClasses.PLCs
       tmpMnemonic.MachineCodeBytes = 2;
       mnemonicList.AddMnemonic(tmpMnemonic);
 
-      //3. Output maximum value
+      //3. Output maximum value (the values with one decimal at least, as the settings write them)
       tmp1 = "Output Maximum Value ";
       dummyByte = new byte[4];
       // Reads 4 bytes as an IEEE single in host byte order, with no word swapping.
       float temporary = (float) BitConverter.ToSingle(machineCode, iAddress);
-      tmpMnemonic = new Mnemonic(new System.Drawing.Point(iAddress, 0), string.Empty, tmp1 + GlobalFunctions.FormatValue(temporary));
+      tmpMnemonic = new Mnemonic(new System.Drawing.Point(iAddress, 0), string.Empty, tmp1 + temporary.ToString("0.0######", System.Globalization.CultureInfo.CurrentCulture));
       for (int iLoop = 0; iLoop < 4; iLoop++)
       {
         tmpMnemonic.SetMachineCode(iLoop, Convert.ToByte(machineCode[iAddress]));
@@ -1060,7 +1060,7 @@ namespace WindLDR.DataClasses.PLCs
       //4. Output Minimum value
       tmp1 = "Output Minimum Value ";
       temporary = (float) BitConverter.ToSingle(machineCode, iAddress);
-      tmpMnemonic = new Mnemonic(new System.Drawing.Point(iAddress, 0), string.Empty, tmp1 + GlobalFunctions.FormatValue(temporary));
+      tmpMnemonic = new Mnemonic(new System.Drawing.Point(iAddress, 0), string.Empty, tmp1 + temporary.ToString("0.0######", System.Globalization.CultureInfo.CurrentCulture));
       for (int iLoop = 0; iLoop < 4; iLoop++)
       {
         tmpMnemonic.SetMachineCode(iLoop, Convert.ToByte(machineCode[iAddress]));
@@ -1073,7 +1073,7 @@ namespace WindLDR.DataClasses.PLCs
       // 5. Deadband
       tmp1 = "Deadband ";
       temporary = (float) BitConverter.ToSingle(machineCode, iAddress);
-      tmpMnemonic = new Mnemonic(new System.Drawing.Point(iAddress, 0), string.Empty, tmp1 + GlobalFunctions.FormatValue(temporary));
+      tmpMnemonic = new Mnemonic(new System.Drawing.Point(iAddress, 0), string.Empty, tmp1 + temporary.ToString("0.0######", System.Globalization.CultureInfo.CurrentCulture));
       for (int iLoop = 0; iLoop < 4; iLoop++)
       {
         tmpMnemonic.SetMachineCode(iLoop, Convert.ToByte(machineCode[iAddress]));

@@ -234,7 +234,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // This line is always shown as enabled. No byte of the instruction is read for it.
             mnemonic = new Mnemonic();
-            mnemonic.Operand = "X-axis Absolute position mode Enabled";
+            mnemonic.Operand = "X-axis Absolute Position Mode Enabled";
             mnemonicList.AddMnemonic(mnemonic);
 
             mnemonic = new Mnemonic();
@@ -253,7 +253,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonicList.AddMnemonic(mnemonic);
 
             mnemonic = new Mnemonic();
-            mnemonic.Operand = "Y-axis Absolute position mode Enabled";
+            mnemonic.Operand = "Y-axis Absolute Position Mode Enabled";
             mnemonicList.AddMnemonic(mnemonic);
 
             mnemonic = new Mnemonic();

@@ -41,7 +41,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             : base(startPosition)
         {
             operandList.Clear();
-            operandList.Add(new OperandStruct());
+            // A new one starts at READ, the mode its code is read back as when none is chosen.
+            operandList.Add(new OperandStruct(EnumOperandFieldType.MESSAGE_READ, false, "READ"));
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
