@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS JMP END PIDA RAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX JOG CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS JMP END PIDA PIDST ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX JOG CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK FLWA FLWP COMRF XYFS".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
@@ -72,6 +72,7 @@ namespace Tests
             ["CWRD/CWWT"] = (true, "btnOk_Click", new[] { ("txtTagNameS1", "D0200"), ("txtTagNameS2", "M0000"), ("txtTagNameS3", "M0001"), ("txtTagNameS4", "D0300"), ("txtRepeat", "1") }),
             ["ENCO"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "M0000"), ("txtDestinationTagName", "D0200") }),
             ["DECO"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0100"), ("txtDestinationTagName", "M0000") }),
+            ["RAMP"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0200"), ("txtDestinationTagName", "M0300") }),
             ["ARAMP"] = (false, "btnOK_Click", new[] { ("txtS1TagName", "D0100"), ("txtS2TagName", "M0000"), ("txtS3TagName", "M0001"), ("txtD1TagName", "D0200"), ("txtD2TagName", "M0010") }),
         };
 

@@ -35,6 +35,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             dataType = EnumDataTypes.NoDataType;
+            // The settings start at the sheet's first choices: unit second, sampling period 0.1, one log entry.
+            communicationData.AddRange(new[] { "", "0", "0.1", "1" });
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1369;

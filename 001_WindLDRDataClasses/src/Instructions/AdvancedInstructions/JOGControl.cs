@@ -55,6 +55,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             dataType = EnumDataTypes.NoDataType;
+            // The settings start at the sheet's first choices: output 1, frequencies and times 100,
+            // reversible control disabled, forward.
+            communicationData.AddRange(new[] { "0", "100", "100", "100", "100", "0", "0", "", "" });
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = (int)StaticResourceId.JOGCONTOL;

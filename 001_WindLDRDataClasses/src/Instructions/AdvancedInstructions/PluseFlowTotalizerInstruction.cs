@@ -36,6 +36,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             operandList.Add(new OperandStruct());
 
             dataType = EnumDataTypes.NoDataType;
+            // The settings start at the sheet's first choices: free-run counter, unit second, 5 log entries,
+            // K factor 0.01, data type 1.
+            communicationData.AddRange(new[] { "0", "0", "5", "0.01", "1" });
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
             coilType = 1370;
