@@ -209,9 +209,12 @@ namespace Tests
                     }
                     IMnemonicList list = ladder.GetRung(0).GetMnemonicList();
                     string[] lines = Lines(list);
+                    // The kinds placed as users do go twice, so the second starts where the first ends.
+                    int times = placed.operands != null || dialog.ok != null ? 2 : 1;
+                    lines = Enumerable.Repeat(lines, times).SelectMany(l => l).ToArray();
                     try
                     {
-                        byte[] code = Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i))
+                        byte[] code = Enumerable.Repeat(0, times).SelectMany(_ => Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i)))
                             .SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).Concat(new byte[4]).ToArray();
                         ladder.MainProgram.MnemonicList = new MnemonicList();
                         plc.MachineCodeToMnemonics(code, ladder, Field<SymbolTable>(form, "symbolTable"));

@@ -167,9 +167,8 @@ namespace WindLDR.LadderCompiler
             strOperand = mnemonicList.GetMnemonic(tempAddress).Operand;
             if (strOperand.Contains("Output Maximum Value"))
             {
-                // Unlike the input limits, the output limits and deadband are not trimmed, so any
-                // leading space left after removing the label stays in the stored value.
-                strOperand = strOperand.Replace("Output Maximum Value", ""); ;
+                // The values are trimmed as the input limits are (the listing puts a space after the label).
+                strOperand = strOperand.Replace("Output Maximum Value", "").Trim();
                 rungElement.SetCommunicationData(3, strOperand);
             }
             tempAddress++;
@@ -178,7 +177,7 @@ namespace WindLDR.LadderCompiler
             strOperand = mnemonicList.GetMnemonic(tempAddress).Operand;
             if (strOperand.Contains("Output Minimum Value"))
             {
-                strOperand = strOperand.Replace("Output Minimum Value", "");
+                strOperand = strOperand.Replace("Output Minimum Value", "").Trim();
                 rungElement.SetCommunicationData(4, strOperand);
             }
             tempAddress++;
@@ -187,7 +186,7 @@ namespace WindLDR.LadderCompiler
             strOperand = mnemonicList.GetMnemonic(tempAddress).Operand;
             if (strOperand.Contains("Deadband"))
             {
-                strOperand = strOperand.Replace("Deadband", "");
+                strOperand = strOperand.Replace("Deadband", "").Trim();
                 rungElement.SetCommunicationData(5, strOperand);
             }
             tempAddress++;

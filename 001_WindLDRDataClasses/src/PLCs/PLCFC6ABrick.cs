@@ -380,7 +380,12 @@ namespace WindLDR.DataClasses.PLCs
                 case 1372:
                     return MacToMnemonicFormatFunctions.JOGControlImp;
                 case 1368:
-                    return MacToMnemonicFormatFunctions.ScaleInstruction;
+                    // The decoder adds the program address to its code index at the end; the instruction ends at the address.
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                    {
+                        MacToMnemonicFormatFunctions.ScaleInstruction(list, info, ref address, ref at, offset, code, plc);
+                        at = address;
+                    };
                 case 1369:
                     return MacToMnemonicFormatFunctions.FLWAInstruction;
                 case 1370:
