@@ -15,7 +15,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public Decode(Point startPosition)
             : base(startPosition)
         {
-            dataType = EnumDataTypes.Word;
+            // The FC6A list gives DECO no data type (listed as DECO, as its dialog places it); FC5A's DECO(W).
+            dataType = Globals.Functions.GlobalFunctions.IsFC6A(Globals.Functions.GlobalFunctions.PLCType) ? EnumDataTypes.NoDataType : EnumDataTypes.Word;
             coilType = 1276;
             RetrieveMnemonicSymbolNameInfo();
         }
