@@ -83,13 +83,6 @@ namespace WindLDR.DataClasses.PLCs
             bytesRead += Opd1len;
             codeIndex += Opd1len;
 
-            // These models carry four extra bytes after the second operand; they are skipped and
-            // not shown in the listing.
-            if(GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType))
-            {
-                bytesRead += 4;
-                codeIndex += 4;
-            }
 
             // Number of items to transfer.
             byte	TempValue;
@@ -100,6 +93,19 @@ namespace WindLDR.DataClasses.PLCs
             // The count has no bytes of its own, so it reports zero machine-code bytes.
             mnemonic.MachineCodeBytes = (short) 0;
             mnemonicList.AddMnemonic(mnemonic);
+
+            // These models carry the reset operand after the second operand: its byte and three pad
+            // bytes, listed after the count as the instruction lists it.
+            if(GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType))
+            {
+                mnemonic = new Mnemonic(new Point(programAddress+3,0), string.Empty, plc.SymbolTable.CheckAndAdd(machineCode[codeIndex].ToString()));
+                for(i = 0; i < 4; i++)
+                    mnemonic.SetMachineCode(i, machineCode[codeIndex+i]);
+                mnemonic.MachineCodeBytes = 4;
+                mnemonicList.AddMnemonic(mnemonic);
+                bytesRead += 4;
+                codeIndex += 4;
+            }
 
             if(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
