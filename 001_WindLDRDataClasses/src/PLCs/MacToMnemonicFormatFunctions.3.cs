@@ -34,7 +34,8 @@ namespace WindLDR.DataClasses.PLCs
             byte index;
             int mnemonicIndex = 0;
             #region Function Name
-            IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName);
+            // The command lists the output number, the unit number (byte 4) plus 1, as the instruction does.
+            IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName, (machineCode[programAddress + 4] + 1).ToString());
 
             for (index = 0; index < instruction.MachineCodeSize; index++)
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);

@@ -189,7 +189,7 @@ namespace WindLDR.DataClasses.PLCs
                         CompareToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
                     default:
-                        Decoder decoder = info.MachineCodeSize >= 6 ? GetDecoder(info.OperatorID) : null;
+                        Decoder decoder = info.MachineCodeSize >= 5 ? GetDecoder(info.OperatorID) : null;
                         if (decoder == null)
                         {
                             MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
