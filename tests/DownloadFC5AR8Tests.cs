@@ -21,7 +21,7 @@ namespace Tests
         /// <summary>
         /// A program with the instructions of the FC5A-C24R2 list, converted as the editor converts it
         /// and written as the code file the download sends, is read back from that file (as the upload
-        /// reads it) into the same mnemonic lines, ended by END, whose rungs convert again.
+        /// reads it) into the same mnemonic lines (the END the code ends with is no rung of them), whose rungs convert again.
         /// </summary>
         [Fact]
         public void EveryFC5AInstructionConvertsToMachineCodeAndBack()
@@ -51,6 +51,8 @@ namespace Tests
                 "LOD I0000|WKTIM 1|D0000|D0001|D0002|M0013", "LOD I0000|WKTBL |101|1225", "LOD I0000|HSCRF 2",
                 "LOD I0000|RUNA WRITE|D0000|M0000|1|D0010|2", "STPA READ|D0000|M0000|2|D0010|3", "LOD I0000|DGRD BIN5|I0000|Q0000|D0010",
                 "LOD I0000|BCDLS(D) |D0000|3", "LOD I0000|SUM(W) ADD|D0000|D0005|D0010", "LOD I0000|SUM(D) XOR|D0000|D0005|D0010", "LOD I0000|DISP BIN4|D0000|Q0010| H   L",
+                "LOD I0000|CC= C0001|5", "LOD I0000|CC>= C0002|6", "LOD I0000|TC= T0001|7", "LOD I0000|TC>= T0002|8", "LOD I0000|DC= D0001|9",
+                "LOD I0000|DC>= D0002|10", "LOD I0000|TCCST(W) |T0003|D0010",
                 "LOD I0000|LJMP |1", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
@@ -58,7 +60,7 @@ namespace Tests
                 .SelectMany(rung => rung.Split('|')).ToArray();
             var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2, lines);
             string[] converted = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).Select(r => ladder.MainProgram.GetRung(r).GetMnemonicList())
-                .SelectMany(list => Lines(list)).Concat(new[] { "END" }).ToArray();
+                .SelectMany(list => Lines(list)).ToArray();
             string file = Path.Combine(Path.GetTempPath(), "DownloadFC5AR8Tests.cod");
             Assert.True(new LadderSerialiser().WriteCodeFile(file, ladder, table, false));
 

@@ -285,7 +285,9 @@ namespace WindLDR.DataClasses.PLCs
                 if (l_MachineList != null)
                 {
                     for (int l_Index = 0; l_Index < l_MachineList.GetMnemonicCount(); l_Index++)
-                        l_MnemonicList.AddMnemonic(l_MachineList.GetMnemonic(l_Index));
+                        // The END the code ends with ends the program, not a rung of it (as on the FC6A, FT1A and FC4A).
+                        if (l_MachineList.GetMnemonic(l_Index).MnemonicCommand != "END")
+                            l_MnemonicList.AddMnemonic(l_MachineList.GetMnemonic(l_Index));
                     l_MachineList = null;
                 }
             }
@@ -506,17 +508,18 @@ namespace WindLDR.DataClasses.PLCs
                     //Counter Coil Number
                     {
                         string strTemp1 = string.Empty;
-                        // The prefix chosen here decides whether the coil operand is named as a CC
-                        // or TC allocation.
+                        // The prefix chosen here decides whether the coil operand is named as a
+                        // counter or a timer: C or T, as the instruction is placed and its rung is
+                        // rebuilt (CC0001/TC0001, the current values, were refused there).
                         if ((ushort)EnumInstructionJumpCode.CC == instructionInfo.OperatorID ||
                             (ushort)EnumInstructionJumpCode.CCD == instructionInfo.OperatorID)
                         {
-                            strTemp1 = "CC";
+                            strTemp1 = "C";
                         }
                         else if ((ushort)EnumInstructionJumpCode.TC == instructionInfo.OperatorID ||
                             (ushort)EnumInstructionJumpCode.TCD == instructionInfo.OperatorID)
                         {
-                            strTemp1 = "TC";
+                            strTemp1 = "T";
                         }
 
                         int allocNo1 = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
@@ -624,6 +627,12 @@ namespace WindLDR.DataClasses.PLCs
                         {
                             MacToMnemonicFormatFunctions.MovImp(l_MnemonicList, instructionInfo, ref programAddress,
                                 ref index, 4, machineCode, this);
+                            // TCCST's timer or counter is written as its current value (TC, CC); its source is the timer or counter (T, C), as on the FC6A.
+                            string source = l_MnemonicList.GetMnemonic(1).Operand;
+                            if (instructionInfo.OperatorID == (ushort)EnumInstructionJumpCode.MOVD && (source.StartsWith("TC") || source.StartsWith("CC")))
+                            {
+                                l_MnemonicList.GetMnemonic(1).Operand = m_SymbolTable.CheckAndAdd(source.Remove(1, 1));
+                            }
                         }
                         break;
                     }
