@@ -46,7 +46,10 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS JMP END PIDA RAMP ARAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "PIDA RAMP ARAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS ENCO DECO TXD RXD YEAR CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO SCALE FLWA FLWP XYFS".Split(' ');
+
+        /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
+        private static readonly string[] Placed = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
@@ -93,7 +96,9 @@ namespace Tests
         /// Each instruction of the FC6A list (after LOD I1, with a device or constant its ranges
         /// allow for each operand, in its default data type) converts, and its code read back by
         /// PLCFC6ABrick gives the same lines; the program of #84 (11 rungs, SCRPT 1 with its
-        /// script) comes back from its whole code, its rungs' code one after the other.
+        /// script) comes back from its whole code, its rungs' code one after the other; the flow and
+        /// option kinds (MCS, JMP, EI, DJNZ, WKTIM, DISP, LABEL/LJMP/LCAL, END, ...) placed as users place
+        /// them come back from the code file on the brick and a book type.
         /// </summary>
         [Fact]
         public void EveryInstructionOfTheListComesBackFromItsMachineCode()
@@ -104,6 +109,10 @@ namespace Tests
             foreach (InstructionListInstruction instruction in ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction
                 .Where(i => i.InstructionType == "Advanced" || !new[] { "LOD", "LODN", "AND", "ANDN", "OR", "ORN" }.Contains(i.MnemonicSymbol)).ToList())
             {
+                if (Placed.Contains(instruction.MnemonicSymbol))
+                {
+                    continue;
+                }
                 using (MainForm form = CommandsTests.NewMainForm())
                 {
                     Ladder ladder = Field<Ladder>(form, "ladder");
@@ -233,6 +242,30 @@ namespace Tests
                 uploaded.SetPlc(GlobalFunctions.PLCType);
                 Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(System.IO.Path.Combine(folder, "Upload.cod"), new SymbolTable(-1), 0, uploaded, true, false));
                 Assert.Equal("[D0000] = 1;", uploaded.ScriptTable.GetScript(1).ScriptData.Trim());
+            }
+            // The flow and option kinds placed as users place them (alone on their rungs, constants first, settings
+            // as their dialogs set them), on the brick and a book type: the code file the download writes reads back.
+            string[] placed =
+            {
+                "LOD I0000|MCS ", "LOD I0001|OUT Q0002", "MCR ", "LOD I0000|JMP ", "LOD I0001|OUT Q0003", "JEND ",
+                "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |1|D0000", "LOD I0000|HSCRF 2", "COMRF ",
+                "LOD I0000|WKTIM 1|D0000|D0001|D0002|M0013", "LOD I0000|DGRD BIN5|I0000|Q0000|D0010", "LOD I0000|DISP BIN4|D0000|Q0010| H   L",
+                "LOD I0000|LJMP |1", "LOD I0000|LCAL |2", "END ", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
+            };
+            foreach (EnumPLCTypes plcType in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC6A_D16XXCEE })
+            {
+                var (placedLadder, table, _) = SimTests.Convert(plcType, placed.SelectMany(rung => rung.Split('|')).ToArray());
+                string[] converted = Enumerable.Range(0, placedLadder.MainProgram.GetRungCount()).SelectMany(r => Lines(placedLadder.MainProgram.GetRung(r).GetMnemonicList())).ToArray();
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DownloadFC6AR8Tests.cod");
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, placedLadder, table, false));
+                Ladder uploaded = new Ladder();
+                uploaded.SetPlc(plcType);
+                SymbolTable uploadedTable = new SymbolTable(-1);
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
+                Assert.Equal(converted, Lines(uploaded.MnemonicList));
+                // The upload's rungs are built from these lines and convert again (as File > Convert after Online > Upload).
+                new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), uploaded);
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
             }
             Assert.Empty(failures.Where(failure => !NotYet.Any(name => failure.StartsWith(name + ":") || failure.StartsWith("CONVERT " + name + " "))));
         }

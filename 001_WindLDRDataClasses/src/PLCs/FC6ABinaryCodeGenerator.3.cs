@@ -756,7 +756,7 @@ namespace WindLDR.DataClasses.PLCs
             int iExceptionNumber = Convert.ToInt32(mnemonicList.GetMnemonic(commandIndex + iCommandNumber).Operand);
             mnemonicList.GetMnemonic(commandIndex + iCommandNumber).SetMachineCode(0, (byte)iExceptionNumber);
             mnemonicList.GetMnemonic(commandIndex + iCommandNumber).SetMachineCode(1, (byte)0);
-            mnemonicList.GetMnemonic(commandIndex + iCommandNumber).MachineCodeBytes += 2;
+            mnemonicList.GetMnemonic(commandIndex + iCommandNumber).MachineCodeBytes = 2;
             iJumpSize += 2;
 
             SetJumpSize(mnemonicList, commandIndex, iCommandNumber, iJumpSize);

@@ -142,7 +142,7 @@ namespace WindLDR.DataClasses.PLCs
         /// a timer's or counter's number and preset as TimerCounterToMnemonics reads them, a RAMP
         /// as RampToMnemonics reads it, the others by their decoder (GetDecoder),
         /// and the mnemonics are appended to the ladder's list. A code the list does not hold (the
-        /// four zero bytes written for END, which FC6A has not) ends the program.
+        /// four zero bytes the code file ends with) ends the program.
         /// </summary>
         public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
         {
@@ -351,14 +351,17 @@ namespace WindLDR.DataClasses.PLCs
                     return MacToMnemonicFormatFunctions.DgrdImp;
                 case 1090: case 1091: case 1356:
                     return MacToMnemonicFormatFunctions.TxdImp;
-                case 1132:
+                case 1132: case 1267:
+                    // LABEL's number and WKTIM's contact at byte 7 (the FC5A book class reads WKTIM so too).
                     return MacToMnemonicFormatFunctions.LabelImp;
                 case 1120:
                     return MacToMnemonicFormatFunctions.WktblImp;
                 case 1348:
                     return MacToMnemonicFormatFunctions.SumImp;
                 case 1283: case 1284:
-                    return MacToMnemonicFormatFunctions.EiImp;
+                    // The number follows the 8 code bytes (the decoder reads it 2 bytes after the offset it is given).
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                        MacToMnemonicFormatFunctions.EiImp(list, info, ref address, ref at, 6, code, plc);
                 case 1275:
                     return MacToMnemonicFormatFunctions.EncoImp;
                 case 1288: case 1289:
