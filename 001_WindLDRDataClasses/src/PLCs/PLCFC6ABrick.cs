@@ -306,6 +306,8 @@ namespace WindLDR.DataClasses.PLCs
                     return generator.ProcessFLWPTypeInstructionOperand(mnemonicList, index, id);
                 case 1361:
                     return generator.ProcessYearlyInstructionOperand(mnemonicList, index);
+                case 1362:
+                    return generator.ProcessWeeklyTimerInstructionOperand(mnemonicList, index);
                 case 1600:
                     return generator.ProcessRAMPLInstructionOperand(mnemonicList, index, id);
             }
@@ -390,6 +392,8 @@ namespace WindLDR.DataClasses.PLCs
                     return MacToMnemonicFormatFunctions.FLWPInstruction;
                 case 1361:
                     return MacToMnemonicFormatFunctions.YEARLYTimer;
+                case 1362:
+                    return MacToMnemonicFormatFunctions.WeeklyTimer;
                 case 1600:
                     return MacToMnemonicFormatFunctions.RAMPLImp;
             }
