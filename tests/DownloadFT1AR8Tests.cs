@@ -30,8 +30,8 @@ namespace Tests
         /// OR, ORN, ANDLOD, ORLOD, BPS, BRD, BPP), its data instructions with several data types and
         /// a negative constant, converts to machine code, is written to a code file as a download sends it, and read
         /// back from the code file as an upload is: the same mnemonics with the same operands and
-        /// data types, and their rungs (SOTU and SOTD among them) convert to the same listing and
-        /// machine code.
+        /// data types, and their rungs (SOTU and SOTD among them, a contact after SOTD, a coil after
+        /// a timer and after MOV) convert to the same listing and machine code.
         /// </summary>
         [Fact]
         public void EveryInstructionOfTheListConvertsToMachineCodeAndBack()
@@ -47,18 +47,18 @@ namespace Tests
                     typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                     string[] program = {
                         "LOD I0000", "OUT Q0000", "LODN I0001", "OUTN Q0001", "LOD I0002", "SET M0000", "LOD I0003", "RST M0001",
-                        "LOD I0004", "TIM T0000", " 10", "LOD I0004", "TML T0001", " D0005", "LOD I0004", "TMH T0002", " 20", "LOD I0004", "TMS T0003", " 30",
+                        "LOD I0004", "TIM T0000", " 10", "OUT Q0002", "LOD I0004", "TML T0001", " D0005", "LOD I0004", "TMH T0002", " 20", "LOD I0004", "TMS T0003", " 30",
                         "LOD I0005", "LOD I0006", "CNT C0000", " 5", "LOD I0005", "LOD I0006", "LOD I0007", "CDP C0001", " 6", "LOD I0005", "LOD I0006", "LOD I0007", "CUD C0002", " D0007",
                         "LOD I0001", "AND I0002", "LOD I0003", "ANDN I0004", "ORLOD", "OUT Q0003", "LOD I0005", "LOD I0006", "ORN I0007", "ANDLOD", "OUT Q0004",
                         "LOD I0000", "BPS", "AND I0001", "OUT Q0005", "BRD", "AND I0002", "OUT Q0006", "BPP", "AND I0003", "OUT Q0007",
                         "LOD I0006", "MCS", "MCR", "LOD I0007", "JMP", "JEND",
-                        "LOD I0007", "MOV(W)", " D0000", " D0001", "LOD I0007", "MOV(L)", " 70000", " D0002", "LOD I0007", "MOV(I)", " -3", " D0003",
+                        "LOD I0007", "MOV(W)", " D0000", " D0001", "OUT M0020", "LOD I0007", "MOV(L)", " 70000", " D0002", "LOD I0007", "MOV(I)", " -3", " D0003",
                         "LOD I0007", "CMP=(W)", " D0000", " 5", " M0005", "LOD I0007", "CMP<>(I)", " D0000", " 3", " M0006", "LOD I0007", "CMP<(D)", " D0000", " 70000", " M0007",
                         "LOD I0007", "CMP>(L)", " D0000", " D0002", " M0010", "LOD I0007", "CMP<=(F)", " D0000", " D0002", " M0011", "LOD I0007", "CMP>=(W)", " D0000", " D0001", " M0012",
                         "LOD I0007", "ADD(W)", " D0000", " D0001", " D0010", "LOD I0007", "SUB(I)", " D0000", " 3", " D0011", "LOD I0007", "MUL(L)", " D0000", " 7", " D0012",
                         "LOD I0007", "DIV(F)", " D0000", " D0002", " D0014", "LOD I0007", "INC(W)", " D0016", "LOD I0007", "DEC(D)", " D0017",
                         "LOD I0007", "ANDW(W)", " D0000", " D0001", " D0020", "LOD I0007", "ORW(D)", " D0000", " D0002", " D0022", "LOD I0007", "XORW(W)", " D0000", " 255", " D0024",
-                        "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "OUT Q0011", "NOP",
+                        "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "AND I0001", "OUT Q0011", "NOP",
                     };
                     Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
                     SymbolTable symbols = CommandsTests.Field<SymbolTable>(form, "symbolTable");

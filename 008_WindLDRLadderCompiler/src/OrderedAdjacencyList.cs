@@ -434,8 +434,20 @@ namespace WindLDR.LadderCompiler
                 return new Size(left.Width + right.Width, System.Math.Max(left.Height, right.Height));
             }
             Size upper = Place(tree.GetLHS(), x, y);
+            int lowerStart = placedElements.Count;
             Size lower = Place(tree.GetRHS(), x, y + upper.Height);
             int totalWidth = System.Math.Max(upper.Width, lower.Width);
+            if (!tree.AllLODEquivalent() && lower.Width < upper.Width)
+            {
+                // A narrower output branch is moved to the right power rail, as the output is drawn.
+                foreach (IRungElement element in placedElements.GetRange(lowerStart, placedElements.Count - lowerStart))
+                {
+                    Point end = element.EndPosition;
+                    element.SetStartPosition(0, new Point(element.GetStartPosition(0).X + upper.Width - lower.Width, element.GetStartPosition(0).Y));
+                    element.EndPosition = new Point(end.X + upper.Width - lower.Width, end.Y);
+                }
+                placedElements.Add(new HorizontalLine(new Point(x, y + upper.Height), upper.Width - lower.Width));
+            }
             placedElements.Add(new VerticalLine(new Point(x, y), upper.Height));
             // Branches that end in outputs end at the right power rail: they are neither filled up
             // nor closed. Branches of an input condition close again at the wider one's end.

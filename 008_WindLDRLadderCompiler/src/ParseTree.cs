@@ -115,7 +115,7 @@ namespace WindLDR.LadderCompiler
         public bool AllLODEquivalent()
         {
             List<IRungElement> leaves = GetLeaves();
-            return leaves.Count > 0 && leaves.TrueForAll(e => e.IsLODEquivalent() || e.GetCoilType() == 1012 || e.GetCoilType() == 1013);
+            return leaves.Count > 0 && leaves.TrueForAll(e => e.IsLODEquivalent() || e.GetCoilType() == 1012 || e.GetCoilType() == 1013 || e.IsTimerEquivalent());
         }
 
         /// <summary> True when every leaf is an output type element. </summary>
@@ -125,11 +125,11 @@ namespace WindLDR.LadderCompiler
             return leaves.Count > 0 && leaves.TrueForAll(e => e.IsOutputEquivalent());
         }
 
-        /// <summary> True when every leaf is a timer, counter or other element with an output of its own. </summary>
+        /// <summary> True when the tree ends in a timer, counter or other element with an output of its own. </summary>
         public bool AllTimerEquivalent()
         {
             List<IRungElement> leaves = GetLeaves();
-            return leaves.Count > 0 && leaves.TrueForAll(e => e.IsTimerEquivalent());
+            return leaves.Count > 0 && leaves[leaves.Count - 1].IsTimerEquivalent();
         }
 
         /// <summary> The first element of the tree that has more than one input (counters, shift registers). </summary>
@@ -185,6 +185,12 @@ namespace WindLDR.LadderCompiler
         /// </summary>
         private void WriteOutputPart(string programName, int programID, IMnemonicList mnemonicList, ISymbolTable symbolTable, bool isStart)
         {
+            if (IsCondition())
+            {
+                // A condition after a single output box (SOTU, SOTD) joins in series.
+                WriteCondition(mnemonicList, symbolTable, isStart ? "LOD" : "AND");
+                return;
+            }
             if (IsLeaf())
             {
                 foreach (ParseTree condition in inputConditions ?? new List<ParseTree>())
