@@ -74,7 +74,7 @@ namespace Tests
         /// An FC4A code file, as a download writes it, holds the program after exactly the sections
         /// the upload adds back to the program size the controller reports (timers, counters,
         /// labels, sum check and the function area settings' own 94 bytes, not the base's 768), and
-        /// reads back into the program's mnemonics.
+        /// reads back into the program's mnemonics, whose rebuilt rungs convert to the same lines.
         /// </summary>
         [Fact]
         public void AnFC4ACodeFileHoldsTheSectionsTheUploadAddsBack()
@@ -91,7 +91,8 @@ namespace Tests
                     Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
                     SymbolTable symbols = CommandsTests.Field<SymbolTable>(form, "symbolTable");
                     ladder.MainProgram.MnemonicList = new MnemonicList();
-                    foreach (string[] line in new[] { new[] { "LOD", "I0" }, new[] { "OUT", "Q0" }, new[] { "LOD", "I1" }, new[] { "TIM", "T0" }, new[] { "", "10" } })
+                    foreach (string[] line in new[] { new[] { "LOD", "I0" }, new[] { "OUT", "Q0" }, new[] { "LOD", "I1" }, new[] { "TIM", "T0" }, new[] { "", "10" }, new[] { "OUT", "Q1" },
+                        new[] { "LOD", "I2" }, new[] { "SOTD", "" }, new[] { "AND", "I3" }, new[] { "OUT", "Q2" } })
                     {
                         ladder.MainProgram.MnemonicList.AddMnemonic(new Mnemonic(Point.Empty, line[0], symbols.CheckAndAdd(Operand(line[1])), '-'));
                     }
@@ -105,8 +106,13 @@ namespace Tests
 
                     Ladder uploaded = new Ladder();
                     uploaded.SetPlc(EnumPLCTypes.FC4A_C16R2);
-                    Assert.True(new LadderSerialiser().ReadCodeFile(codeFile, new SymbolTable(-1), 0, uploaded, true, false));
+                    SymbolTable table = new SymbolTable(-1);
+                    Assert.True(new LadderSerialiser().ReadCodeFile(codeFile, table, 0, uploaded, true, false));
                     Assert.Equal(lines, Listing(uploaded.MainProgram.MnemonicList));
+                    // The uploaded lines rebuild into rungs that convert to the same lines (a coil after the timer, a contact after SOTD).
+                    Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, table));
+                    Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, table, true));
+                    Assert.Equal(lines, uploaded.AllRungs.SelectMany(rung => Listing(rung.GetMnemonicList())));
                 }
             }
             finally
