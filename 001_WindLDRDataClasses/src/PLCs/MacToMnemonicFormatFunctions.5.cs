@@ -341,7 +341,7 @@ namespace WindLDR.DataClasses.PLCs
                 if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                 {
                     int localPort = machineCode[codeIndex + offsetToInstCode + 1] & 0x1f;
-                    operand = plc.SymbolTable.CheckAndAdd(string.Format("{0}", localPort));
+                    operand = string.Format("{0}", localPort);
                 }
                 else //FT1A
                 {
@@ -424,7 +424,7 @@ namespace WindLDR.DataClasses.PLCs
                 Send_BytesAllocated = 3;
             }
 
-            string Send_BytesAllocated_ValueORAddress_1 = plc.SymbolTable.CheckAndAdd(string.Format("{0}", Send_BytesAllocated_1));
+            string Send_BytesAllocated_ValueORAddress_1 = string.Format("{0}", Send_BytesAllocated_1);
             // This mnemonic is positioned by codeIndex rather than programAddress, unlike the
             // other operands. It carries the whole allocation block, field-control byte included,
             // as raw bytes.

@@ -158,10 +158,11 @@ namespace WindLDR.DataClasses.PLCs
                     programAddress = index;
                     continue;
                 }
-                // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code).
+                // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code;
+                // an ERXD's connection at byte 5 is 16 or more, as the first commit's reader tells it from an RXD).
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]
-                    && (item.MachineCodeSize < 6 || item.MachineCode[5] == machineCode[index + 5])
+                    && (item.MachineCodeSize < 6 || item.MachineCode[5] == machineCode[index + 5] || item.OperatorID == 1356 && machineCode[index + 5] >= 16)
                     && (item.MachineCodeSize < 12 || item.MachineCode[9] == machineCode[index + 9]))
                     ?? m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]);
@@ -257,7 +258,10 @@ namespace WindLDR.DataClasses.PLCs
                 case 1286:
                     return generator.ProcessBCDLSTypeInstructionOperand(mnemonicList, index);
                 case 1096: case 1098: case 1113: case 1114: case 1115: case 1116: case 1135: case 1136: case 1272: case 1277: case 1308: case 1343:
+                case 1121:
                     return generator.ProcessHexToASCIITypeInstructionOperand(mnemonicList, index, id);
+                case 1134:
+                    return generator.ProcessXYFSTypeInstructionOperand(mnemonicList, index);
                 case 1078:
                     return generator.ProcessDISPTypeInstructionOperand(mnemonicList, index, m_SymbolTable);
                 case 1079:
@@ -356,7 +360,18 @@ namespace WindLDR.DataClasses.PLCs
                 case 1120:
                     return MacToMnemonicFormatFunctions.WktblImp;
                 case 1348:
-                    return MacToMnemonicFormatFunctions.SumImp;
+                    // SumImp names the operation (ADD/XOR) on its list's first line: it reads into a list of its own, as the FC5A reader gives it one per line.
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                    {
+                        MnemonicList own = new MnemonicList();
+                        MacToMnemonicFormatFunctions.SumImp(own, info, ref address, ref at, offset, code, plc);
+                        for (int i = 0; i < own.GetMnemonicCount(); i++)
+                        {
+                            list.AddMnemonic(own.GetMnemonic(i));
+                        }
+                    };
+                case 1134:
+                    return MacToMnemonicFormatFunctions.XyfsImp;
                 case 1283: case 1284:
                     return MacToMnemonicFormatFunctions.EiImp;
                 case 1275:
