@@ -46,7 +46,31 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS JMP END PIDA RAMP ARAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS ENCO DECO WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK SCALE FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS JMP END PIDA RAMP ARAMP PIDST ANST PIDD ENCO DECO WKTIM DISP DGRD DJNZ LABEL EI DI HSCRF RAMPL JOG RUNA STPA CWRD/CWWT UMACRO YEAR WEEK SCALE FLWA FLWP COMRF".Split(' ');
+
+        /// <summary>
+        /// The kinds set up in their dialogs (ports and data to send or receive, the logged data, formats and
+        /// files set before use, constants first), placed as the editor lists them, each program its rungs.
+        /// </summary>
+        private static readonly string[][] Placed =
+        {
+            new[] { "LOD I0000|TXD 1|2|M0010|D0100|'4142'" },
+            new[] { "LOD I0000|RXD 1|2|M0011|D0102|'4142'" },
+            new[] { "LOD I0000|ERXD 17|2|M0012|D0104|'4142'" },
+            new[] { "LOD I0000|DLOG |LOG1|M0010|M0011|1|D0100|1" },
+            new[] { "LOD I0000|SUM(W) ADD|D0000|D0005|D0010" }, new[] { "LOD I0000|SUM(D) XOR|D0000|D0005|D0010" },
+            new[] { "LOD I0000|CDISP |0|D0000|D0010" },
+            new[] { "LOD I0000|BCDLS(D) |D0000|3" },
+            new[] { "LOD I0000|FIFOF(W) 0|D0100|4|D0200|D0202", "LOD I0001|FIEX(W) 0|D0110", "LOD I0002|FOEX(W) 0|D0120" },
+            new[] { "LOD I0000|XYFS(W) |0|0|0|100|1000", "LOD I0001|CVXTY(W) |0|D0000|D0010", "LOD I0001|CVYTX(W) |0|D0000|D0010" },
+            new[] { "LOD I0000|TMLO T0007|10", "LOD I0001|TIMO T0002|D0010", "LOD I0002|TMHO T0005|10", "LOD I0003|TMSO T0006|D0012" },
+            new[] { "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|DTML |D0010|D0011|M0001|D0012" },
+            new[] { "LOD I0000|CC= C0002|5", "LOD I0001|CC>= C0003|D0010", "LOD I0002|TC= T0001|5", "LOD I0003|TC>= T0002|D0010", "LOD I0004|DC= D0000|100", "LOD I0005|DC>= D0001|D0010" },
+            new[] { "LOD I0000|TCCST |T0001|D0010" },
+        };
+
+        /// <summary>The kinds the Placed programs go over (on the FC6A-C24 and a book type) rather than the list's loop.</summary>
+        private static readonly string[] PlacedKinds = "TXD RXD ERXD DLOG SUM CDISP BCDLS FIFOF FIEX FOEX XYFS CVXTY CVYTX".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
@@ -93,7 +117,9 @@ namespace Tests
         /// Each instruction of the FC6A list (after LOD I1, with a device or constant its ranges
         /// allow for each operand, in its default data type) converts, and its code read back by
         /// PLCFC6ABrick gives the same lines; the program of #84 (11 rungs, SCRPT 1 with its
-        /// script) comes back from its whole code, its rungs' code one after the other.
+        /// script) comes back from its whole code, its rungs' code one after the other; the kinds set up
+        /// in their dialogs (Placed) come back from the code file on the FC6A-C24 and a book type, and
+        /// their rungs rebuilt from the upload give the same Convert listing.
         /// </summary>
         [Fact]
         public void EveryInstructionOfTheListComesBackFromItsMachineCode()
@@ -102,7 +128,8 @@ namespace Tests
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             foreach (InstructionListInstruction instruction in ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC).Instruction
-                .Where(i => i.InstructionType == "Advanced" || !new[] { "LOD", "LODN", "AND", "ANDN", "OR", "ORN" }.Contains(i.MnemonicSymbol)).ToList())
+                .Where(i => i.InstructionType == "Advanced" || !new[] { "LOD", "LODN", "AND", "ANDN", "OR", "ORN" }.Contains(i.MnemonicSymbol))
+                .Where(i => !PlacedKinds.Contains(i.MnemonicSymbol)).ToList())
             {
                 using (MainForm form = CommandsTests.NewMainForm())
                 {
@@ -233,6 +260,41 @@ namespace Tests
                 uploaded.SetPlc(GlobalFunctions.PLCType);
                 Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(System.IO.Path.Combine(folder, "Upload.cod"), new SymbolTable(-1), 0, uploaded, true, false));
                 Assert.Equal("[D0000] = 1;", uploaded.ScriptTable.GetScript(1).ScriptData.Trim());
+            }
+            // The kinds whose operands and settings come from their dialogs, as the editor lists them (the upload's
+            // lines, rebuilt into rungs), on the FC6A-C24 and a book type: written as the code file the download
+            // sends, read back as the upload reads it, the same lines, and the rungs convert again.
+            foreach (EnumPLCTypes plcType in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC6A_D16XXCEE })
+            {
+                foreach (string[] program in Placed)
+                {
+                    try
+                    {
+                        var (ladder, table, _) = SimTests.Convert(plcType, program.SelectMany(rung => rung.Split('|')).ToArray());
+                        string[] lines = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).SelectMany(r => Lines(ladder.MainProgram.GetRung(r).GetMnemonicList())).ToArray();
+                        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
+                        Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, ladder, table, false));
+                        Ladder uploaded = new Ladder();
+                        uploaded.SetPlc(plcType);
+                        SymbolTable uploadedTable = new SymbolTable(-1);
+                        Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
+                        System.IO.File.Delete(file);
+                        string[] back = Lines(uploaded.MnemonicList);
+                        TagProvider provider = new TagProvider();
+                        provider.AddSymbolTable(uploadedTable);
+                        new ScreenManager(uploadedTable, provider).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), uploaded);
+                        bool rebuilt = new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true);
+                        string[] listing = Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => Lines(uploaded.MainProgram.GetRung(r).GetMnemonicList())).ToArray();
+                        if (!rebuilt || !lines.SequenceEqual(listing))
+                        {
+                            failures.Add(plcType + " " + program[0] + ": " + string.Join(", ", lines) + " => " + string.Join(", ", back) + " => " + rebuilt + " " + string.Join(", ", listing));
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        failures.Add(plcType + " " + program[0] + ": " + e.GetType().Name + " " + e.Message + e.StackTrace.Split('\n')[0]);
+                    }
+                }
             }
             Assert.Empty(failures.Where(failure => !NotYet.Any(name => failure.StartsWith(name + ":") || failure.StartsWith("CONVERT " + name + " "))));
         }

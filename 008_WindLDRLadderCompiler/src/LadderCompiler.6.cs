@@ -445,6 +445,10 @@ namespace WindLDR.LadderCompiler {
                     case EnumRungConstants.COIL_TYPE_DCATI:
                     case EnumRungConstants.COIL_TYPE_DCAFI:
                     case EnumRungConstants.COIL_TYPE_DCANI:
+                        // CC=, CC>=, DC=, DC>=, TC= and TC>= after a contact with no output after them end the rung as the editor
+                        // places them (as a timer not followed by an output does).
+                        if ((coilType == 1026 || coilType == 1027 || (coilType >= 1092 && coilType <= 1095)) && parseTreeStack.Count > 0 && !IsFollowingOutEquivalent(mnemonicList, mnemonicIndex + 1))
+                            goto case EnumRungConstants.COIL_TYPE_MACRO;
                         // To comply with  WindR4 regarding Hegithtening the timer 
                         // when there is no elements before it.
                         int orIndex = 1;

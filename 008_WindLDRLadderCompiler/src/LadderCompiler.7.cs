@@ -370,7 +370,10 @@ namespace WindLDR.LadderCompiler
             for (int i = 0; i < noOfFiles * 2; i++)
             {
                 address = address + 1;
-                rungElement.SetOperand(5 + i, GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
+                OperandStruct operand = GetNewOperand(mnemonicList.GetMnemonic(address + 1));
+                // The logged device is an operand setting with the data type its line carries (the element reads it as one).
+                rungElement.SetOperand(5 + i, i % 2 == 1 ? operand : new OperandSetting(operand.EnumOperandFieldType, operand.RepeatFlag,
+                    operand.AllocationNumber, ((Mnemonic)mnemonicList.GetMnemonic(address + 1)).OperandSettingDataType));
             }
 
             incrementaddressBy = 1; 

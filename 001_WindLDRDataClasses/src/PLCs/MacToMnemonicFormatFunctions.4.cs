@@ -226,7 +226,7 @@ namespace WindLDR.DataClasses.PLCs
                 // bytes with the access-ID bytes.
                 mnemonic.SetMachineCode(j, machineCode[codeIndex+j]);
             }
-            string tempString = Encoding.ASCII.GetString(tempArray, 0, tempArray.Length);
+            string tempString = Encoding.ASCII.GetString(tempArray, 0, tempArray.Length).TrimEnd('\0');
             mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, tempString);
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = (short) 8;
@@ -240,7 +240,6 @@ namespace WindLDR.DataClasses.PLCs
                 // GetMnemonicOperand is given opd1Len as its type argument; it changes opd1Len to
                 // the operand length.
                 opd1Len = 1; string Dt = plc.GetMnemonicOperand(machineCode, codeIndex , ref opd1Len, opd1Len);
-                Dt = plc.SymbolTable.CheckAndAdd(Dt);
                 mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, Dt);
 
                 for(int k = 0; k < 2; k++)
@@ -269,7 +268,6 @@ namespace WindLDR.DataClasses.PLCs
             // The file name is one byte shown as a decimal number; its entry claims 2 bytes. The
             // same value later gives how many lines are logged.
             string FileName1 = machineCode[codeIndex].ToString();
-            plc.SymbolTable.CheckAndAdd(FileName1);
             mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, FileName1);
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = (short) 2;

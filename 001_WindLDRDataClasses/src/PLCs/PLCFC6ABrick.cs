@@ -191,6 +191,12 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     default:
                         Decoder decoder = info.MachineCodeSize >= 6 ? GetDecoder(info.OperatorID) : null;
+                        if (info.OperatorID == 1359)
+                        {
+                            // DLOG's reader names the output formats from the ladder's CSV file format table.
+                            decoder = (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo logging, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                                MacToMnemonicFormatFunctions.LoggingImp(list, logging, ref address, ref at, offset, code, plc, ladder.CSVFileFormatTable);
+                        }
                         if (decoder == null)
                         {
                             MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
@@ -310,6 +316,8 @@ namespace WindLDR.DataClasses.PLCs
                     return generator.ProcessFLWPTypeInstructionOperand(mnemonicList, index, id);
                 case 1361:
                     return generator.ProcessYearlyInstructionOperand(mnemonicList, index);
+                case 1359:
+                    return generator.ProcessLoggingInstructionOperand(mnemonicList, index);
                 case 1600:
                     return generator.ProcessRAMPLInstructionOperand(mnemonicList, index, id);
             }
@@ -334,7 +342,7 @@ namespace WindLDR.DataClasses.PLCs
                         MacToMnemonicFormatFunctions.MovImp(list, info, ref address, ref at, offset, code, plc);
                         if (first < list.GetMnemonicCount() && list.GetMnemonic(first).Operand.StartsWith("TC"))
                         {
-                            list.GetMnemonic(first).Operand = "T" + list.GetMnemonic(first).Operand.Substring(2);
+                            list.GetMnemonic(first).Operand = plc.SymbolTable.CheckAndAdd("T" + list.GetMnemonic(first).Operand.Substring(2));
                         }
                     };
                 case 1062: case 1063: case 1064: case 1065: case 1066: case 1067: case 1068:
