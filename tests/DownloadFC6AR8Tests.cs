@@ -270,7 +270,7 @@ namespace Tests
                 {
                     try
                     {
-                        var (ladder, table, _) = SimTests.Convert(plcType, program.SelectMany(rung => rung.Split('|')).ToArray());
+                        var (ladder, table, _) = SimTests.Convert(plcType, program.Concat(new[] { "LOD I0017|OUT Q0017" }).SelectMany(rung => rung.Split('|')).ToArray());
                         string[] lines = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).SelectMany(r => Lines(ladder.MainProgram.GetRung(r).GetMnemonicList())).ToArray();
                         string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
                         Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, ladder, table, false));
