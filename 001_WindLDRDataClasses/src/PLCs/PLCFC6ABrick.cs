@@ -317,7 +317,17 @@ namespace WindLDR.DataClasses.PLCs
                 case 1361:
                     return generator.ProcessYearlyInstructionOperand(mnemonicList, index);
                 case 1359:
-                    return generator.ProcessLoggingInstructionOperand(mnemonicList, index);
+                    // The logging encoder counts the jump two bytes over what it writes (its last +2 stands for the first
+                    // logged device's type and address and for the trailing bytes both): the last line takes the bytes the jump counts.
+                    int taken = generator.ProcessLoggingInstructionOperand(mnemonicList, index);
+                    WindLDR.CommonInterfaces.LadderCompiler.IMnemonic last = mnemonicList.GetMnemonic(index + taken);
+                    for (int written = System.Linq.Enumerable.Sum(System.Linq.Enumerable.Range(index, taken + 1), i => mnemonicList.GetMnemonic(i).MachineCodeBytes),
+                        end = 4 + 4 * Globals.Functions.GlobalFunctions.MakeWord(mnemonicList.GetMnemonic(index).GetMachineCode(2), mnemonicList.GetMnemonic(index).GetMachineCode(3)); written < end; written++)
+                    {
+                        last.SetMachineCode(last.MachineCodeBytes, 0);
+                        last.MachineCodeBytes++;
+                    }
+                    return taken;
                 case 1600:
                     return generator.ProcessRAMPLInstructionOperand(mnemonicList, index, id);
             }
