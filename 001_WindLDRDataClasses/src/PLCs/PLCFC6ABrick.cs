@@ -158,10 +158,11 @@ namespace WindLDR.DataClasses.PLCs
                     programAddress = index;
                     continue;
                 }
-                // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code).
+                // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code;
+                // an ERXD's connection at byte 5 is 16 or more, as the first commit's reader tells it from an RXD).
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]
-                    && (item.MachineCodeSize < 6 || item.MachineCode[5] == machineCode[index + 5])
+                    && (item.MachineCodeSize < 6 || item.MachineCode[5] == machineCode[index + 5] || item.OperatorID == 1356 && machineCode[index + 5] >= 16)
                     && (item.MachineCodeSize < 12 || item.MachineCode[9] == machineCode[index + 9]))
                     ?? m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]);
@@ -190,6 +191,12 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     default:
                         Decoder decoder = info.MachineCodeSize >= 5 ? GetDecoder(info.OperatorID) : null;
+                        if (info.OperatorID == 1359)
+                        {
+                            // DLOG's reader names the output formats from the ladder's CSV file format table.
+                            decoder = (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo logging, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                                MacToMnemonicFormatFunctions.LoggingImp(list, logging, ref address, ref at, offset, code, plc, ladder.CSVFileFormatTable);
+                        }
                         if (decoder == null)
                         {
                             MacToMnemonicFormatFunctions.AndLoadGroupImp(mnemonicList, info, ref programAddress, ref index, machineCode, this);
@@ -257,7 +264,10 @@ namespace WindLDR.DataClasses.PLCs
                 case 1286:
                     return generator.ProcessBCDLSTypeInstructionOperand(mnemonicList, index);
                 case 1096: case 1098: case 1113: case 1114: case 1115: case 1116: case 1135: case 1136: case 1272: case 1277: case 1308: case 1343:
+                case 1121:
                     return generator.ProcessHexToASCIITypeInstructionOperand(mnemonicList, index, id);
+                case 1134:
+                    return generator.ProcessXYFSTypeInstructionOperand(mnemonicList, index);
                 case 1078:
                     return generator.ProcessDISPTypeInstructionOperand(mnemonicList, index, m_SymbolTable);
                 case 1079:
@@ -308,6 +318,18 @@ namespace WindLDR.DataClasses.PLCs
                     return generator.ProcessYearlyInstructionOperand(mnemonicList, index);
                 case 1362:
                     return generator.ProcessWeeklyTimerInstructionOperand(mnemonicList, index);
+                case 1359:
+                    // The logging encoder counts the jump two bytes over what it writes (its last +2 stands for the first
+                    // logged device's type and address and for the trailing bytes both): the last line takes the bytes the jump counts.
+                    int taken = generator.ProcessLoggingInstructionOperand(mnemonicList, index);
+                    WindLDR.CommonInterfaces.LadderCompiler.IMnemonic last = mnemonicList.GetMnemonic(index + taken);
+                    for (int written = System.Linq.Enumerable.Sum(System.Linq.Enumerable.Range(index, taken + 1), i => mnemonicList.GetMnemonic(i).MachineCodeBytes),
+                        end = 4 + 4 * Globals.Functions.GlobalFunctions.MakeWord(mnemonicList.GetMnemonic(index).GetMachineCode(2), mnemonicList.GetMnemonic(index).GetMachineCode(3)); written < end; written++)
+                    {
+                        last.SetMachineCode(last.MachineCodeBytes, 0);
+                        last.MachineCodeBytes++;
+                    }
+                    return taken;
                 case 1600:
                     return generator.ProcessRAMPLInstructionOperand(mnemonicList, index, id);
             }
@@ -332,7 +354,7 @@ namespace WindLDR.DataClasses.PLCs
                         MacToMnemonicFormatFunctions.MovImp(list, info, ref address, ref at, offset, code, plc);
                         if (first < list.GetMnemonicCount() && list.GetMnemonic(first).Operand.StartsWith("TC"))
                         {
-                            list.GetMnemonic(first).Operand = "T" + list.GetMnemonic(first).Operand.Substring(2);
+                            list.GetMnemonic(first).Operand = plc.SymbolTable.CheckAndAdd("T" + list.GetMnemonic(first).Operand.Substring(2));
                         }
                     };
                 case 1062: case 1063: case 1064: case 1065: case 1066: case 1067: case 1068:
@@ -359,7 +381,18 @@ namespace WindLDR.DataClasses.PLCs
                 case 1120:
                     return MacToMnemonicFormatFunctions.WktblImp;
                 case 1348:
-                    return MacToMnemonicFormatFunctions.SumImp;
+                    // SumImp names the operation (ADD/XOR) on its list's first line: it reads into a list of its own, as the FC5A reader gives it one per line.
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                    {
+                        MnemonicList own = new MnemonicList();
+                        MacToMnemonicFormatFunctions.SumImp(own, info, ref address, ref at, offset, code, plc);
+                        for (int i = 0; i < own.GetMnemonicCount(); i++)
+                        {
+                            list.AddMnemonic(own.GetMnemonic(i));
+                        }
+                    };
+                case 1134:
+                    return MacToMnemonicFormatFunctions.XyfsImp;
                 case 1283: case 1284:
                     // The number follows the 8 code bytes (the decoder reads it 2 bytes after the offset it is given).
                     return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
