@@ -290,6 +290,8 @@ namespace WindLDR.DataClasses.PLCs
                     return generator.ProcessFIEXTypeInstructionOperand(mnemonicList, index, id);
                 case 1358:
                     return generator.ProcessScriptTypeInstructionOperand(mnemonicList, index);
+                case 1295:
+                    return generator.ProcessMACROTypeInstructionOperand(mnemonicList, index, id, false);
                 case 1363:
                     return generator.ProcessARAMPInstructionOperand(mnemonicList, index);
                 case 1375:
@@ -371,6 +373,26 @@ namespace WindLDR.DataClasses.PLCs
                     return MacToMnemonicFormatFunctions.FiexImp;
                 case 1358:
                     return MacToMnemonicFormatFunctions.ScriptImp;
+                case 1295:
+                    // PIDST: S3 (a data register's number) and the module and data types (a word), where the FC6A
+                    // encoder writes them after the head: at bytes 16 and 18 (on the book models 16, a double word, and 20).
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                    {
+                        int types = info.MachineCodeSize > 20 ? 20 : 18;
+                        Mnemonic pidst = new Mnemonic(new System.Drawing.Point(address, 0), info.OperatorName);
+                        for (int i = 0; i < info.MachineCodeSize; i++)
+                        {
+                            pidst.SetMachineCode(i, code[at + i]);
+                        }
+                        pidst.MachineCodeBytes = info.MachineCodeSize;
+                        Online.MonitorOperand s3 = new Online.MonitorOperand("D0");
+                        s3.IncrementOperand(Globals.Functions.GlobalFunctions.MakeWord(code[at + 16], code[at + 17]));
+                        pidst.SetRegisterData(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(s3.OperandString));
+                        pidst.SetRegisterData(Globals.Functions.GlobalFunctions.MakeWord(code[at + types], code[at + types + 1]).ToString());
+                        list.AddMnemonic(pidst);
+                        address += info.MachineCodeSize;
+                        at += info.MachineCodeSize;
+                    };
                 case 1363:
                     return MacToMnemonicFormatFunctions.ARAMPForFC6A;
                 case 1375:

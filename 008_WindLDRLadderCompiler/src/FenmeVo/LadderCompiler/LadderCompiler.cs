@@ -928,6 +928,9 @@ namespace WindLDR.LadderCompiler
 
             PostProcessPIDSTInstruction(initPidMacro);
             initPidMacro.SetMemberVariableToRungElementData(rungElement);
+            // The element's devices S1..S3: the settings block's base, the first control relay and the set point's register.
+            for (int i = 0; i < initPidMacro.Operand.Length; i++)
+                rungElement.SetOperand(i + 1, GetNewOperand(new WindLDR.DataClasses.Mnemonic(System.Drawing.Point.Empty, string.Empty, initPidMacro.Operand[i])));
             // Four fixed header lines plus the number of lines walked in the settings block.
             incrementaddressBy = 4 + num;
         }
