@@ -721,8 +721,8 @@ namespace WindLDR.LadderCompiler
                                 GlobalFunctions.GetAllocationNumberValue(operand);
                             // Data registers numbered above 100 are renamed with an A prefix and
                             // the number less 100. For example, 105 becomes A0005, so the name
-                            // matches the form used for the base operand.
-                            if (allocationNumberValue > 100)
+                            // matches the form used for the base operand (only a base of that form: a macro's argument).
+                            if (allocationNumberValue > 100 && GlobalFunctions.GetOperandType(initPidMacro.Operand[0]) == EnumOperandTypes.Parameter)
                                 operand =
                                     $@"A{allocationNumberValue - 100:0000}";
                         }
