@@ -721,8 +721,8 @@ namespace WindLDR.LadderCompiler
                                 GlobalFunctions.GetAllocationNumberValue(operand);
                             // Data registers numbered above 100 are renamed with an A prefix and
                             // the number less 100. For example, 105 becomes A0005, so the name
-                            // matches the form used for the base operand.
-                            if (allocationNumberValue > 100)
+                            // matches the form used for the base operand (only a base of that form: a macro's argument).
+                            if (allocationNumberValue > 100 && GlobalFunctions.GetOperandType(initPidMacro.Operand[0]) == EnumOperandTypes.Parameter)
                                 operand =
                                     $@"A{allocationNumberValue - 100:0000}";
                         }
@@ -928,6 +928,9 @@ namespace WindLDR.LadderCompiler
 
             PostProcessPIDSTInstruction(initPidMacro);
             initPidMacro.SetMemberVariableToRungElementData(rungElement);
+            // The element's devices S1..S3: the settings block's base, the first control relay and the set point's register.
+            for (int i = 0; i < initPidMacro.Operand.Length; i++)
+                rungElement.SetOperand(i + 1, GetNewOperand(new WindLDR.DataClasses.Mnemonic(System.Drawing.Point.Empty, string.Empty, initPidMacro.Operand[i])));
             // Four fixed header lines plus the number of lines walked in the settings block.
             incrementaddressBy = 4 + num;
         }
