@@ -411,8 +411,8 @@ namespace WindLDR.LadderCompiler
 
                 int count = Convert.ToInt32(rungElement.GetOperand(3).AllocationNumber);
                 List<YearParameters> years = new List<YearParameters>(count);
-                // Skips one line before the first entry.
-                address = address + 1;
+                // Skips the unseen parameter count and "Parameter 1" before the first entry (YearlyTimer.AppendMnemonic).
+                address = address + 2;
 
                 // Each entry reads eight lines and then skips one, so it spans nine lines.
                 for(int i=1; i<= count; i++)

@@ -324,7 +324,8 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     operand = plc.GetMnemonicOperand(machineCode, codeIndex, ref optionalOperandFlag, 255);
                 }
-                operand = plc.SymbolTable.CheckAndAdd(operand);
+                // An empty S1 or S2 goes down as FF FF (the encoder's empty slot) and comes back empty.
+                operand = i < 2 && machineCode[codeIndex] == 0xFF && machineCode[codeIndex + 1] == 0xFF ? string.Empty : plc.SymbolTable.CheckAndAdd(operand);
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, operand);
                 for (j = 0; j < optionalOperandFlag; j++)
                 {
@@ -352,6 +353,8 @@ namespace WindLDR.DataClasses.PLCs
             ProcessDRandPulseYearlySetting(mnemonicList, machineCode[codeIndex].ToString(), ref programAddress);
             codeIndex = codeIndex + 1;
             totalMCodeAdded++;
+            // The listing's unseen parameter count after "Pulse Output" (YearlyTimer.AppendMnemonic).
+            mnemonicList.AddMnemonic(new Mnemonic(new Point(programAddress + 1, 0), string.Empty, numberOfParameter.ToString()) { MachineCodeBytes = 0, IsMnemonicVisible = false });
             ProcessYearlyTimerParameterData(
                                                 mnemonicList,
                                                 machineCode,
