@@ -66,7 +66,7 @@ namespace WindLDR.LadderCompiler
             ((ITimerConfigurationData)rungElement.RungElementConfiguration).IsPulseOutChecked = mnemonicList.GetMnemonic(address + 1).Operand.Contains("Yes") ? true : false;
             address = address + 1;
             // The parameter count comes from operand 3, read just above; each parameter then takes
-            // five mnemonics in order: marker, OFF days, ON days, ON time, OFF time.
+            // five mnemonics in order: marker, ON days, ON time, OFF days, OFF time.
             int numberOfParameter = Convert.ToInt32(rungElement.GetOperand(3).AllocationNumber);
             for (int indexCount = 0; indexCount < numberOfParameter; indexCount++)
             {
@@ -75,12 +75,11 @@ namespace WindLDR.LadderCompiler
                 weekData.PropertyIndex = indexCount + 1;
                 weekData.ParameterName = $"P{indexCount + 1}";
                 string str = "OFF DoW: ";
-                // The day list is filled in place; the returned list is the same object and is not
-                // needed.
-                AddDayOfWeek(address, mnemonicList, weekData.OFFSettingDay, str);
-                address = address + 1; //DYOFF**
                 string str1 = "ON DoW: ";
+                // The day list is filled in place; the returned list is the same object and is not
+                // needed. The listing gives ON days, ON time, OFF days, OFF time (WeeklyTimer.AppendMnemonic).
                 AddDayOfWeek(address, mnemonicList, weekData.OnSettingDay, str1);
+                AddDayOfWeek(address + 2, mnemonicList, weekData.OFFSettingDay, str);
                 address = address + 1; //DYON**
                 string onTime = mnemonicList.GetMnemonic(address + 1).Operand;
                 // The last four characters of the operand are HHMM, so an operand ending in "0830"
@@ -88,7 +87,7 @@ namespace WindLDR.LadderCompiler
                 string onHour = onTime.Substring(onTime.Length - 4).Substring(0, 2);
                 string onMinutes = onTime.Substring(onTime.Length - 4).Substring(2);
                 weekData.OnSettingTime = new TimeSpan(Convert.ToInt32(onHour), Convert.ToInt32(onMinutes), 0);
-                address = address + 1;//TMON**
+                address = address + 2;//TMON** DYOFF**
                 string offTime = mnemonicList.GetMnemonic(address + 1).Operand;
                 string offHour = offTime.Substring(offTime.Length - 4).Substring(0, 2);
                 string offMinutes = offTime.Substring(offTime.Length - 4).Substring(2);

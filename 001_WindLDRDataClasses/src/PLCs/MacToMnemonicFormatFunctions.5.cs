@@ -60,7 +60,8 @@ namespace WindLDR.DataClasses.PLCs
                     mnemonicOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref noOfBytesUsed, 0xff);
                 }
 
-                mnemonicOperand = plc.SymbolTable.CheckAndAdd(mnemonicOperand);
+                // An empty S1 or S2 goes down as FF FF and is listed "-", as the encoder lists it.
+                mnemonicOperand = k < 2 && machineCode[codeIndex] == 0xFF && machineCode[codeIndex + 1] == 0xFF ? "-" : plc.SymbolTable.CheckAndAdd(mnemonicOperand);
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, mnemonicOperand);
 
                 for (j = 0; j < noOfBytesUsed; j++)
@@ -137,8 +138,8 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonicList.AddMnemonic(mnemonic);
 
                 string strData = "OFF DoW: ";
-                mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, strData + GetDayOfWeek(codeIndex, machineCode));
-                mnemonicList.AddMnemonic(mnemonic);
+                // Listed after the ON time, as WeeklyTimer.AppendMnemonic lists it (its byte goes with the ON days).
+                Mnemonic offDays = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, strData + GetDayOfWeek(codeIndex, machineCode)) { MachineCodeBytes = 0 };
                 codeIndex++;
                 byteCount++;
 
@@ -161,32 +162,17 @@ namespace WindLDR.DataClasses.PLCs
 
                 data1[1] = machineCode[codeIndex];
 
-                // Low byte first: bytes 0x30, 0x02 give onTime = 0x0230 = 560. When the high byte
-                // is zero the text gets a "00" prefix, so 0x1E, 0x00 shows as "On Time: 0030".
+                // Low byte first: bytes 0x30, 0x02 give onTime = 0x0230 = 560.
                 int onTime = Convert.ToInt32(data1[1] << 8 | data1[0]);
-                // A zero value whose high byte is non-zero cannot occur here, because onTime is
-                // zero only if both bytes are zero. That makes the repeated-string branch
-                // unreachable, and the output for zero is always "On Time: 000".
-                if (onTime == 0)
-                {
-                    if (data1[1].Equals((byte)0))
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "On Time: 00" + onTime.ToString());
-                    else
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "On Time: " + onTime.ToString() + onTime.ToString() + onTime.ToString() + onTime.ToString());
-                }
-                else
-                {
-                    if (data1[1].Equals((byte)0))
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "On Time: 00" + onTime.ToString());
-                    else
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "On Time: " + onTime.ToString());
-                }
+                // HHMM in four digits, as the listing writes it ("0830", "0000").
+                mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "On Time: " + onTime.ToString("0000"));
                 // The two time bytes are recorded on the text mnemonic. MachineCodeBytes is left
                 // at the constructor's value, so the byte count shown here is not set by this
                 // method.
                 mnemonic.SetMachineCode(0, data1[0]);
                 mnemonic.SetMachineCode(1, data1[1]);
                 mnemonicList.AddMnemonic(mnemonic);
+                mnemonicList.AddMnemonic(offDays);
                 codeIndex++;
                 byteCount++;
 
@@ -197,23 +183,9 @@ namespace WindLDR.DataClasses.PLCs
 
                 data2[1] = machineCode[codeIndex];
 
-                // This uses the same low/high byte order and "00" padding as the on time above.
-                // For example, 0x00, 0x01 gives offTime = 256 and shows as "Off Time: 256".
+                // This uses the same low/high byte order as the on time above.
                 int offTime = Convert.ToInt32(data2[1] << 8 | data2[0]);
-                if (offTime == 0)
-                {
-                    if (data2[1].Equals((byte)0))
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Off Time: 00" + offTime.ToString());
-                    else
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Off Time: " + offTime.ToString() + offTime.ToString() + offTime.ToString() + offTime.ToString());
-                }
-                else
-                {
-                    if (data2[1].Equals((byte)0))
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Off Time: 00" + offTime.ToString());
-                    else
-                        mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Off Time: " + offTime.ToString());
-                }
+                mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Off Time: " + offTime.ToString("0000"));
                 mnemonic.SetMachineCode(0, data2[0]);
                 mnemonic.SetMachineCode(1, data2[1]);
                 mnemonicList.AddMnemonic(mnemonic);
