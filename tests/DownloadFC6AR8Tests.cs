@@ -46,10 +46,10 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "PIDA RAMP ARAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS ENCO DECO TXD RXD YEAR CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO SCALE FLWA FLWP XYFS".Split(' ');
+        private static readonly string[] NotYet = "PIDA RAMP ARAMP PIDST ANST PIDD DLOG SUM CDISP BCDLS ENCO DECO TXD RXD CVXTY CVYTX RAMPL JOG RUNA STPA CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO SCALE FLWA FLWP XYFS".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
-        private static readonly string[] Placed = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF".Split(' ');
+        private static readonly string[] Placed = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
@@ -250,6 +250,12 @@ namespace Tests
                 "LOD I0000|MCS ", "LOD I0001|OUT Q0002", "MCR ", "LOD I0000|JMP ", "LOD I0001|OUT Q0003", "JEND ",
                 "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |1|D0000", "LOD I0000|HSCRF 2", "COMRF ",
                 "LOD I0000|WKTIM 1|D0000|D0001|D0002|M0013", "LOD I0000|DGRD BIN5|I0000|Q0000|D0010", "LOD I0000|DISP BIN4|D0000|Q0010| H   L",
+                // YEAR and WEEK as TimerParameterDialog sets them: S1/S2 empty (no data register) or devices, S3 the number of
+                // parameters, the hidden count, one block a parameter as the parameter editors set it (dates, DOW, EOM; days and HHMM).
+                "LOD I0000|YEAR |||Q0000|1| Data Register  No| Pulse Output  No|1| Parameter 1| Yearly  Yes| Monthly  No| ON Settings  Date| OFF Settings  Date|2000| 1 1|2099| 1 2",
+                "LOD I0001|YEAR |D0100|D0200|Q0001|2| Data Register  Yes| Pulse Output  Yes|2| Parameter 1| Yearly  No| Monthly  Yes| ON Settings  DOW| OFF Settings  EOM|2026| 3 2nd Tue|2027| 4 0| Parameter 2| Yearly  Yes| Monthly  No| ON Settings  EOM| OFF Settings  DOW|2026| 5 0|2026| 6 Last Fri",
+                "LOD I0002|WEEK |||Q0002|1| Data Register  No| Pulse Output  No| Parameter 1| ON DoW: -M-----| On Time: 0830| OFF DoW: -----F-| Off Time: 0000",
+                "LOD I0003|WEEK |D0300|M0010|Q0003|2| Data Register  Yes| Pulse Output  No| Parameter 1| ON DoW: -MTWTF-| On Time: 0000| OFF DoW: -MTWTF-| Off Time: 1730| Parameter 2| ON DoW: S-----S| On Time: 1200| OFF DoW: S-----S| Off Time: 2359",
                 "LOD I0000|LJMP |1", "LOD I0000|LCAL |2", "END ", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
             };
             foreach (EnumPLCTypes plcType in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC6A_D16XXCEE })

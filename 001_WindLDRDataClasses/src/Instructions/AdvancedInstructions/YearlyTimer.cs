@@ -194,8 +194,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     mnemonicList.AddMnemonic(paraNumMnemonic);
 
                     day = paraData.OnMonth.ToString();
-                    // EOM, or any option other than 1 or 2, prints only the month and adds no day
-                    // text.
+                    // EOM, or any option other than 1 or 2, prints the month and a day of 0, as the
+                    // decoder gives it back and the rung rebuild reads it (month and day).
                     if (paraData.OnSettingsDayOption == 1)
                     {
                         //Add On Day for Date
@@ -206,6 +206,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         //Add ON day and DOW for DOW
                         day = day + " " + DateOfWeekNumber(paraData.OnDayOfWeekNumber) + DateOfWeekString(paraData.OnDayOfWeekString);
                     }
+                    else
+                        day = day + " 0";
 
                     paraNumMnemonic = new Mnemonic(this.GetStartPosition(0), string.Empty, day);
                     mnemonicList.AddMnemonic(paraNumMnemonic);
@@ -231,6 +233,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                         //Add Off day and DOW for DOW
                         day = day + " " + DateOfWeekNumber(paraData.OffDayOfWeekNumber) + DateOfWeekString(paraData.OffDayOfWeekString);
                     }
+                    else
+                        day = day + " 0";
 
                     paraNumMnemonic = new Mnemonic(this.GetStartPosition(0), string.Empty, day);
                     mnemonicList.AddMnemonic(paraNumMnemonic);
