@@ -253,7 +253,7 @@ namespace Tests
                 // YEAR and WEEK as TimerParameterDialog sets them: S1/S2 empty (no data register) or devices, S3 the number of
                 // parameters, the hidden count, one block a parameter as the parameter editors set it (dates, DOW, EOM; days and HHMM).
                 "LOD I0000|YEAR |||Q0000|1| Data Register  No| Pulse Output  No|1| Parameter 1| Yearly  Yes| Monthly  No| ON Settings  Date| OFF Settings  Date|2000| 1 1|2099| 1 2",
-                "LOD I0001|YEAR |D0100|D0200|Q0001|2| Data Register  Yes| Pulse Output  Yes|2| Parameter 1| Yearly  No| Monthly  Yes| ON Settings  DOW| OFF Settings  EOM|2026| 3 2nd Tue|2027| 4 0| Parameter 2| Yearly  Yes| Monthly  No| ON Settings  EOM| OFF Settings  DOW|2026| 5 0|2026| 6 Last Fri",
+                "LOD I0001|YEAR |D0100|D0200|Q0001|2| Data Register  No| Pulse Output  Yes|2| Parameter 1| Yearly  No| Monthly  Yes| ON Settings  DOW| OFF Settings  EOM|2026| 3 2nd Tue|2027| 4 0| Parameter 2| Yearly  Yes| Monthly  No| ON Settings  EOM| OFF Settings  DOW|2026| 5 0|2026| 6 Last Fri",
                 "LOD I0002|WEEK |||Q0002|1| Data Register  No| Pulse Output  No| Parameter 1| ON DoW: -M-----| On Time: 0830| OFF DoW: -----F-| Off Time: 0000",
                 "LOD I0003|WEEK |D0300|M0010|Q0003|2| Data Register  Yes| Pulse Output  No| Parameter 1| ON DoW: -MTWTF-| On Time: 0000| OFF DoW: -MTWTF-| Off Time: 1730| Parameter 2| ON DoW: S-----S| On Time: 1200| OFF DoW: S-----S| Off Time: 2359",
                 "LOD I0000|LJMP |1", "LOD I0000|LCAL |2", "END ", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
