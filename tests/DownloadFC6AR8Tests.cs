@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS JMP END PIDA PIDST ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS JMP END PIDA PIDST ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK COMRF XYFS".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
@@ -65,6 +65,8 @@ namespace Tests
             ["SCALE"] = (false, true, "D0 D10 D20 M0 D30", null),
             ["RAMPL"] = (false, true, "D0 D100 D200", null),
             ["JOG"] = (false, true, "D0 D10 D20 M0", null),
+            ["FLWA"] = (false, true, "D0 M0 M1 D10 D100", null),
+            ["FLWP"] = (false, true, "D0 M0 M1 D10 D100", null),
         };
 
         /// <summary>The kinds placed through their dialogs, filled in and OK'd (as DialogsR7Tests places them); CWRD alone on its rung.</summary>

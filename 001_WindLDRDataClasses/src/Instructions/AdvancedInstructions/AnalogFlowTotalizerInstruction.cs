@@ -26,8 +26,9 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             operandList.Clear();
 
-            // Five entries: the coil at index 0 plus four operands, although the methods below
-            // handle operand indices up to 5.
+            // Six entries: the coil at index 0 plus the five operands S1 to S3, D1 and D2 that the
+            // methods below, its sheet, the listing and the code handle.
+            operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
             operandList.Add(new OperandStruct());
