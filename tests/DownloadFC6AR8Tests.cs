@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS JMP END PIDA PIDST ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS JMP END PIDST ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK COMRF XYFS".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
@@ -77,6 +77,7 @@ namespace Tests
             ["DECO"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0100"), ("txtDestinationTagName", "M0000") }),
             ["RAMP"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0200"), ("txtDestinationTagName", "M0300") }),
             ["ARAMP"] = (false, "btnOK_Click", new[] { ("txtS1TagName", "D0100"), ("txtS2TagName", "M0000"), ("txtS3TagName", "M0001"), ("txtD1TagName", "D0200"), ("txtD2TagName", "M0010") }),
+            ["PIDA"] = (false, "btnOK_Click", new[] { ("txtSource1TagName", "D0100"), ("txtSource2TagName", "M0100"), ("txtSource3TagName", "M0200") }),
         };
 
         /// <summary>The instructions placed as contacts, followed by a coil.</summary>

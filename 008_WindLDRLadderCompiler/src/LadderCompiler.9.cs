@@ -267,16 +267,17 @@ namespace WindLDR.LadderCompiler
                 var upperLimitRange = Convert.ToInt32(upperLimit) - 10000;
                 upperLimit = upperLimitRange.ToString();
             }
-            settings.PIDTouchOutputSettingss.UpperLimit = Convert.ToInt32(upperLimit.Trim());
+            // "-" (no limit, as the listing writes it) is the 100 and 0 the encoder writes for it.
+            settings.PIDTouchOutputSettingss.UpperLimit = Convert.ToInt32(upperLimit == "-" ? "100" : upperLimit.Trim());
             address = address + 1;
             string lowerLimit = mnemonicList.GetMnemonic(address).Operand.Replace("MV Lower Limit", "").Trim();
-            settings.PIDTouchOutputSettingss.LowerLimit = Convert.ToInt32(lowerLimit.Trim());
+            settings.PIDTouchOutputSettingss.LowerLimit = Convert.ToInt32(lowerLimit == "-" ? "0" : lowerLimit.Trim());
             address = address + 1;
             string outputRateOfChange = mnemonicList.GetMnemonic(address).Operand.Replace("MV Rate Of Change ", "").Trim();
             settings.PIDTouchOutputSettingss.OutputMVRateOfChange = Convert.ToInt32(outputRateOfChange.Trim());
             address = address + 1;
-            // Manual MV is always divided by 100, with no decimal point check: "505" becomes 5.05.
-            var manuallyOutput = Double.Parse(mnemonicList.GetMnemonic(address).Operand.Replace("Manual MV", "").Trim().Trim()) / 100;
+            // Manual MV without a decimal point is divided by 100: "505" becomes 5.05; "5.05" (as the listing writes it) stays.
+            var manuallyOutput = Double.Parse(mnemonicList.GetMnemonic(address).Operand.Replace("Manual MV", "").Trim().Trim()) / (mnemonicList.GetMnemonic(address).Operand.Contains(".") ? 1 : 100);
             settings.PIDTouchOutputSettingss.ManualModeOutputMV = manuallyOutput;
 
             // Three lines are skipped to reach the proportional band offset.
@@ -286,9 +287,9 @@ namespace WindLDR.LadderCompiler
             string offset = mnemonicList.GetMnemonic(address).Operand.Replace("Proportional Band Offset", "").Trim();
             settings.PIDTouchOutputSettingss.ProportionalBandOffset = Convert.ToInt32(offset.Trim());
             address = address + 1;
-            // Control period is always divided by 10, with no decimal point check. "10" becomes
-            // 1.0 and "1.5" becomes 0.15.
-            var controlPeriod = Double.Parse(mnemonicList.GetMnemonic(address).Operand.Replace("Control Period", "").Trim().Trim()) / 10;
+            // Control period without a decimal point is divided by 10: "10" becomes 1.0; "1.5" (as the
+            // listing writes it) stays.
+            var controlPeriod = Double.Parse(mnemonicList.GetMnemonic(address).Operand.Replace("Control Period", "").Trim().Trim()) / (mnemonicList.GetMnemonic(address).Operand.Contains(".") ? 1 : 10);
             settings.PIDTouchOutputSettingss.ControlPeriod = controlPeriod;
 
             address = address + 1;

@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.PLCs
         public static void PIDAForFC6A(IMnemonicList mnemonicList, InstructionInfo instruction, ref int programAddress, ref int codeIndex, int offsetToInstCode, byte[] machineCode, PLC plc)
         {
             int lj;
-            byte loopNo = machineCode[programAddress];
+            byte loopNo = machineCode[programAddress + 5];
             string loopOperand = plc.SymbolTable.CheckAndAdd(loopNo.ToString());
             
             IMnemonic inst = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName, loopOperand);
@@ -265,7 +265,7 @@ namespace WindLDR.DataClasses.PLCs
             pv = new Mnemonic(new Point(operandsaddress, 0), string.Empty, "MV 0");
             pv.MachineCodeBytes = 0;
             mnemonicList.AddMnemonic(pv);
-            pv = new Mnemonic(new Point(operandsaddress, 0), string.Empty, "Operating Status");
+            pv = new Mnemonic(new Point(operandsaddress, 0), string.Empty, "Operating Status 0");
             pv.MachineCodeBytes = 0;
             mnemonicList.AddMnemonic(pv);
 
@@ -307,7 +307,7 @@ namespace WindLDR.DataClasses.PLCs
             // BitConverter reads in the platform byte order, which is little-endian on Windows, so
             // the first byte is the low byte.
             value = System.BitConverter.ToUInt16(machineCode, operandsaddress).ToString();
-            dataName = "Sampling Period " + value;
+            dataName = "Sampling Period " + (Convert.ToDecimal(value) / 100).ToString("0.00");
             IMnemonic SamplingPeriod = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             SamplingPeriod.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
@@ -361,7 +361,7 @@ namespace WindLDR.DataClasses.PLCs
 
             value = string.Empty;
             value = System.BitConverter.ToInt16(machineCode, operandsaddress).ToString();
-            dataName = "Proportional Band " + value;
+            dataName = "Proportional Band " + (Convert.ToDecimal(value) / 100).ToString("0.00");
             IMnemonic PropBand = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             PropBand.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
@@ -379,7 +379,7 @@ namespace WindLDR.DataClasses.PLCs
             // Integral time is shown unsigned in the same way as SP.
             temp3 = System.BitConverter.ToInt32(temp5, 0);
             value = temp3.ToString();
-            dataName = "Integral Time " + value;
+            dataName = "Integral Time " + (Convert.ToDecimal(value) / 10).ToString("0.0");
             IMnemonic IntegTime = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             IntegTime.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
@@ -392,7 +392,7 @@ namespace WindLDR.DataClasses.PLCs
             temp2[1] = machineCode[operandsaddress + 1];
             temp3 = System.BitConverter.ToInt32(temp2, 0);
             value = temp3.ToString();
-            dataName = "Derivative Time " + value;
+            dataName = "Derivative Time " + (Convert.ToDecimal(value) / 10).ToString("0.0");
             IMnemonic DerivativeTime = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             DerivativeTime.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
@@ -440,7 +440,7 @@ namespace WindLDR.DataClasses.PLCs
             // Despite its name, tmpLowerLimit holds the MV upper limit, read as a signed 16-bit
             // value.
             Int32 tmpLowerLimit = System.BitConverter.ToInt16(machineCode, operandsaddress);
-            dataName = "MV Upper Limit " + tmpLowerLimit.ToString();
+            dataName = "MV Upper Limit " + (propOperationMode.Operand == "Disable" ? "-" : tmpLowerLimit.ToString());
             IMnemonic MVUpLimit = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             MVUpLimit.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
@@ -458,7 +458,7 @@ namespace WindLDR.DataClasses.PLCs
 
             value = string.Empty;
             value = System.BitConverter.ToInt16(machineCode, operandsaddress).ToString();
-            dataName = "MV Lower Limit " + value;
+            dataName = "MV Lower Limit " + (propOperationMode.Operand == "Disable" ? "-" : value);
             IMnemonic MVLowarlimit = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             MVLowarlimit.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
@@ -478,7 +478,7 @@ namespace WindLDR.DataClasses.PLCs
 
             value = string.Empty;
             value = System.BitConverter.ToInt16(machineCode, operandsaddress).ToString();
-            dataName = "Manual MV " + value;
+            dataName = "Manual MV " + (Convert.ToDecimal(value) / 100).ToString("0.00");
             IMnemonic ManualMV = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             ManualMV.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
@@ -487,11 +487,11 @@ namespace WindLDR.DataClasses.PLCs
             operandsaddress++;
 
             // MV % and MV Analog each skip two bytes without recording machine code.
-            ManualMV = new Mnemonic(new Point(operandsaddress, 0), string.Empty, "MV %");
+            ManualMV = new Mnemonic(new Point(operandsaddress, 0), string.Empty, "MV % 0");
             mnemonicList.AddMnemonic(ManualMV);
             operandsaddress += 2;
 
-            ManualMV = new Mnemonic(new Point(operandsaddress, 0), string.Empty, "MV Analog");
+            ManualMV = new Mnemonic(new Point(operandsaddress, 0), string.Empty, "MV Analog 0");
             mnemonicList.AddMnemonic(ManualMV);
             operandsaddress += 2;
             
@@ -507,7 +507,7 @@ namespace WindLDR.DataClasses.PLCs
 
             value = string.Empty;
             value = System.BitConverter.ToInt16(machineCode, operandsaddress).ToString();
-            dataName = "Control Period " + value;
+            dataName = "Control Period " + (Convert.ToDecimal(value) / 10).ToString("0.0");
             IMnemonic outputCnfgCtrlPeriod = new Mnemonic(new Point(operandsaddress, 0), string.Empty, dataName);
             outputCnfgCtrlPeriod.SetMachineCode(0, Convert.ToByte(machineCode[operandsaddress]));
             operandsaddress++;
