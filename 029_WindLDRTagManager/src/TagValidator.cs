@@ -733,6 +733,7 @@ namespace WindLDR.TagManager
                 // plain start and end range.
                 switch (dataType)
                 {
+                    case EnumDataTypes.UNREGISTERED:
                     case EnumDataTypes.Word:
                     case EnumDataTypes.Integer:
                         if (numericAllocationNumber >= tagRangeList[i].WordMinimum &&
@@ -1603,6 +1604,7 @@ namespace WindLDR.TagManager
                             lastStep = repeat - 1;
                             break;
                         }
+                    case EnumDataTypes.UNREGISTERED:
                     case EnumDataTypes.Word:
                     case EnumDataTypes.Integer:
                         {
