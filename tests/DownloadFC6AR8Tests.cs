@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "PIDA ANST PIDD CWRD/CWWT UMACRO FLWA FLWP".Split(' ');
+        private static readonly string[] NotYet = "ANST PIDD CWRD/CWWT UMACRO".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
         private static readonly string[] Standing = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK".Split(' ');
@@ -93,6 +93,8 @@ namespace Tests
             ["RAMPL"] = (false, true, "D0 D100 D200", null),
             ["JOG"] = (false, true, "D0 D10 D20 M0", null),
             ["PIDST"] = (false, false, "- D0100 M0100 D0200", e => { for (int i = 0; i < 29; i++) e.SetCommunicationData(i, "0 1 4000 0 100 50 10 10 5 10 20 3900 100 100 0 0 10 20 2000 80 0 1 -5 30 1500 1 0 1 0".Split(' ')[i]); }),
+            ["FLWA"] = (false, true, "D0 M0 M1 D10 D100", null),
+            ["FLWP"] = (false, true, "D0 M0 M1 D10 D100", null),
         };
 
         /// <summary>The kinds placed through their dialogs, filled in and OK'd (as DialogsR7Tests places them); CWRD alone on its rung.</summary>
@@ -103,6 +105,7 @@ namespace Tests
             ["DECO"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0100"), ("txtDestinationTagName", "M0000") }),
             ["RAMP"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0200"), ("txtDestinationTagName", "M0300") }),
             ["ARAMP"] = (false, "btnOK_Click", new[] { ("txtS1TagName", "D0100"), ("txtS2TagName", "M0000"), ("txtS3TagName", "M0001"), ("txtD1TagName", "D0200"), ("txtD2TagName", "M0010") }),
+            ["PIDA"] = (false, "btnOK_Click", new[] { ("txtSource1TagName", "D0100"), ("txtSource2TagName", "M0100"), ("txtSource3TagName", "M0200") }),
         };
 
         /// <summary>The instructions placed as contacts, followed by a coil.</summary>
