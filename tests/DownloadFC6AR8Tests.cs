@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "MCS JMP END PIDA ANST PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK FLWA FLWP COMRF XYFS".Split(' ');
+        private static readonly string[] NotYet = "MCS JMP END PIDA PIDD DLOG SUM CDISP BCDLS WKTIM TXD RXD DISP DGRD DJNZ LABEL EI DI HSCRF CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO YEAR WEEK FLWA FLWP COMRF XYFS".Split(' ');
 
         /// <summary>The instructions with a second input on the line below the first (a reset or data input).</summary>
         private static readonly string[] Below = "CNT CNTD".Split(' ');
@@ -66,6 +66,7 @@ namespace Tests
             ["RAMPL"] = (false, true, "D0 D100 D200", null),
             ["JOG"] = (false, true, "D0 D10 D20 M0", null),
             ["PIDST"] = (false, false, "- D0100 M0100 D0200", e => { for (int i = 0; i < 29; i++) e.SetCommunicationData(i, "0 1 4000 0 100 50 10 10 5 10 20 3900 100 100 0 0 10 20 2000 80 0 1 -5 30 1500 1 0 1 0".Split(' ')[i]); }),
+            ["ANST"] = (false, false, "- J4CN1", e => { string[] d = ("4 D0300 1 4 1 1 1 0 4000 2 0 0 1 100 0 0 2 2 1 -50 0 0 0 0 1 0 0" + string.Concat(Enumerable.Repeat(" 0 0 0 0 0 0", 4)) + " 0 0").Split(' '); for (int i = 0; i < d.Length; i++) e.SetCommunicationData(i, d[i]); e.SetOperand(1, new OperandStruct(EnumOperandFieldType.Symbol, false, "J4CN1")); }),
         };
 
         /// <summary>The kinds placed through their dialogs, filled in and OK'd (as DialogsR7Tests places them); CWRD alone on its rung.</summary>

@@ -1083,6 +1083,13 @@ namespace WindLDR.DataClasses.PLCs
                     }
                     break;
 
+                case 1290:
+                    // ANST: the base class's layout (the slot mask at byte 10, a module code per slot from 11),
+                    // padded to whole 4-byte units, which the FC6A length word counts after the first 4 bytes.
+                    jumpSize = base.ProcessMACROTypeInstructionOperand(mnemonicList, commandIndex, nInstID, isFC5A);
+                    mnemonic.MachineCodeBytes = (short)((mnemonic.MachineCodeBytes + 3) & ~3);
+                    mnemonic.SetMachineCode(2, (byte)((mnemonic.MachineCodeBytes - 4) / 4));
+                    break;
                 case 1261:
                     break;
                 // 1560-65 - Not Supported.

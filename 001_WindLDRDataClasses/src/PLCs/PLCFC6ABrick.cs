@@ -290,7 +290,7 @@ namespace WindLDR.DataClasses.PLCs
                     return generator.ProcessFIEXTypeInstructionOperand(mnemonicList, index, id);
                 case 1358:
                     return generator.ProcessScriptTypeInstructionOperand(mnemonicList, index);
-                case 1295:
+                case 1290: case 1295:
                     return generator.ProcessMACROTypeInstructionOperand(mnemonicList, index, id, false);
                 case 1363:
                     return generator.ProcessARAMPInstructionOperand(mnemonicList, index);
@@ -392,6 +392,31 @@ namespace WindLDR.DataClasses.PLCs
                         list.AddMnemonic(pidst);
                         address += info.MachineCodeSize;
                         at += info.MachineCodeSize;
+                    };
+                case 1290:
+                    // ANST: the slot mask at byte 10 and a module code per selected slot from byte 11 (1 L03A1 .. 9 K4A1),
+                    // as the base class encoder writes them; the module names on operand lines, as FC5A's RUNA_INPUT reads them.
+                    return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
+                    {
+                        string[] names = { string.Empty, "L03A1", "L03AP1", "J2A1", "J4CN1", "J8C1", "J8AT1", "K1A1", "K2C1", "K4A1" };
+                        int count = 0;
+                        for (int i = 0; i < 7; i++)
+                        {
+                            count += (code[at + 10] >> i) & 1;
+                        }
+                        Mnemonic anst = new Mnemonic(new System.Drawing.Point(address, 0), info.OperatorName, code[at + 10].ToString());
+                        for (int i = 0; i < 11 + count; i++)
+                        {
+                            anst.SetMachineCode(i, code[at + i]);
+                        }
+                        anst.MachineCodeBytes = (short)(11 + count);
+                        list.AddMnemonic(anst);
+                        for (int i = 0; i < count; i++)
+                        {
+                            list.AddMnemonic(new Mnemonic(new System.Drawing.Point(address, 0), string.Empty, names[code[at + 11 + i] % names.Length]) { MachineCodeBytes = 0 });
+                        }
+                        address += 11 + count;
+                        at += 11 + count;
                     };
                 case 1363:
                     return MacToMnemonicFormatFunctions.ARAMPForFC6A;
