@@ -203,6 +203,8 @@ namespace WindLDR.LadderCompiler
             }
 
             int repeat = 0;
+            // The modules follow an empty first operand, as the ANST dialog stores them.
+            rungElement.SetOperand(0, new OperandStruct());
             MonitorOperand operand = new MonitorOperand(MacroConstants.D0000);
             // Settings start after the mask mnemonic and one type mnemonic per selected module.
             int mnemonicStep = 1 + totalSelectedModules;
@@ -483,7 +485,7 @@ namespace WindLDR.LadderCompiler
                             mnemonicStep += 6;
                         }
                     }
-                    rungElement.SetOperand(currentModuleIndex + 1, GetNewOperand(moduleMnemonic));
+                    rungElement.SetOperand(currentModuleIndex + 1, GetNewOperand(moduleMnemonic, EnumOperandFieldType.Symbol));
                     // For a module outside a group the base register is moved back by a
                     // type-specific amount before being stored as its allocation.
                     if (configuration.IsModuleGroup(currentModuleIndex) == 0)
