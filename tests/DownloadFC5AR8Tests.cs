@@ -52,6 +52,7 @@ namespace Tests
                 "LOD I0000|RUNA WRITE|D0000|M0000|1|D0010|2", "STPA READ|D0000|M0000|2|D0010|3", "LOD I0000|DGRD BIN5|I0000|Q0000|D0010",
                 "LOD I0000|BCDLS(D) |D0000|3", "LOD I0000|SUM(W) ADD|D0000|D0005|D0010", "LOD I0000|SUM(D) XOR|D0000|D0005|D0010", "LOD I0000|DISP BIN4|D0000|Q0010| H   L",
                 "LOD I0000|LJMP |1", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
+                "LOD I0000|ANST 1|J4CN1|MOV(W) |4|D0300|MOV(W) |4353|D0301|MOV(W) |0|D0302|MOV(W) |4000|D0303|MOV(W) |0|D0304|MOV(W) |2|D0305|MOV(W) |4096|D0306|MOV(W) |100|D0307|MOV(W) |0|D0308|MOV(W) |4610|D0309|MOV(I) |-50|D0310|MOV(W) |0|D0311|MOV(W) |4096|D0312|MOV(W) |0|D0313",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
             string[] lines = rungs.Concat(operators.Select(op => "LOD I0000|" + op + "|D0000|D0001|" + (op.StartsWith("CMP") ? "M0001" : "D0002")))
