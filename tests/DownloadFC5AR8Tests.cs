@@ -54,6 +54,7 @@ namespace Tests
                 "LOD I0000|CC= C0001|5", "LOD I0000|CC>= C0002|6", "LOD I0000|TC= T0001|7", "LOD I0000|TC>= T0002|8", "LOD I0000|DC= D0001|9",
                 "LOD I0000|DC>= D0002|10", "LOD I0000|TCCST(W) |T0003|D0010",
                 "LOD I0000|LJMP |1", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
+                "LOD I0000|ANST 1|J4CN1|MOV(W) |4|D0300|MOV(W) |4353|D0301|MOV(W) |0|D0302|MOV(W) |4000|D0303|MOV(W) |0|D0304|MOV(W) |2|D0305|MOV(W) |4096|D0306|MOV(W) |100|D0307|MOV(W) |0|D0308|MOV(W) |4610|D0309|MOV(I) |-50|D0310|MOV(W) |0|D0311|MOV(W) |4096|D0312|MOV(W) |0|D0313",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
             string[] lines = rungs.Concat(operators.Select(op => "LOD I0000|" + op + "|D0000|D0001|" + (op.StartsWith("CMP") ? "M0001" : "D0002")))

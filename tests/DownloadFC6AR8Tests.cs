@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "ANST PIDD CWRD/CWWT UMACRO".Split(' ');
+        private static readonly string[] NotYet = "PIDD CWRD/CWWT UMACRO".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
         private static readonly string[] Standing = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK".Split(' ');
@@ -95,6 +95,7 @@ namespace Tests
             ["PIDST"] = (false, false, "- D0100 M0100 D0200", e => { for (int i = 0; i < 29; i++) e.SetCommunicationData(i, "0 1 4000 0 100 50 10 10 5 10 20 3900 100 100 0 0 10 20 2000 80 0 1 -5 30 1500 1 0 1 0".Split(' ')[i]); }),
             ["FLWA"] = (false, true, "D0 M0 M1 D10 D100", null),
             ["FLWP"] = (false, true, "D0 M0 M1 D10 D100", null),
+            ["ANST"] = (false, false, "- J4CN1", e => { string[] d = ("4 D0300 1 4 1 1 1 0 4000 2 0 0 1 100 0 0 2 2 1 -50 0 0 0 0 1 0 0" + string.Concat(Enumerable.Repeat(" 0 0 0 0 0 0", 4)) + " 0 0").Split(' '); for (int i = 0; i < d.Length; i++) e.SetCommunicationData(i, d[i]); e.SetOperand(1, new OperandStruct(EnumOperandFieldType.Symbol, false, "J4CN1")); }),
         };
 
         /// <summary>The kinds placed through their dialogs, filled in and OK'd (as DialogsR7Tests places them); CWRD alone on its rung.</summary>
