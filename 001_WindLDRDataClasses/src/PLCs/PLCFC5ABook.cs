@@ -680,6 +680,8 @@ namespace WindLDR.DataClasses.PLCs
 
                 case EnumInstructionJumpCode.ROTL:				// 1071				
                 case EnumInstructionJumpCode.ROTR:				// 1072	
+                case (EnumInstructionJumpCode)1108:             // ROTLC
+                case (EnumInstructionJumpCode)1109:             // ROTRC
                     {
                         byte dataType = machineCode[programAddress + 5];
                         instructionInfo = this.GetInstructionInformationFromDataType(l_InsType, dataType);
@@ -715,6 +717,8 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumInstructionJumpCode.COR_E_DTIM:		// 1281				
                 case EnumInstructionJumpCode.COR_DTIM:		    // 1282				
                 case EnumInstructionJumpCode.ATONL:			    // 1285				
+                case (EnumInstructionJumpCode)1107:             // NEG, as its encoder (INC's) writes it
+                case (EnumInstructionJumpCode)1119:             // WKCMP, as its encoder (DTIM's) writes it
                 case EnumInstructionJumpCode.BCDLS:			    // 1286				
                 case EnumInstructionJumpCode.DW_TO_BCD_8_DIGIT: // 1297				
                 case EnumInstructionJumpCode.BCD_TO_DW_8_DIGIT: // 1298				
@@ -2080,6 +2084,8 @@ namespace WindLDR.DataClasses.PLCs
 
                     case EnumInstructionJumpCode.ROTL:
                     case EnumInstructionJumpCode.ROTR:
+                    case (EnumInstructionJumpCode)1108:     // ROTLC, as FC6A pairs it
+                    case (EnumInstructionJumpCode)1109:     // ROTRC
                         return codeGeneratorFC5A.ProcessROTLTypeInstructionOperand(mnemonicList, commandIndex);
 
                     case EnumInstructionJumpCode.BCD:
@@ -2141,6 +2147,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumInstructionJumpCode.DBSL:
                     case EnumInstructionJumpCode.COR_D_IOREF:
                     case EnumInstructionJumpCode.ATONL:
+                    case (EnumInstructionJumpCode)1107:     // NEG, as FC6A pairs it
                         return codeGeneratorFC5A.ProcessLJMPTypeInstructionOperand(mnemonicList, commandIndex);
 
                     case EnumInstructionJumpCode.SUM:
@@ -2166,6 +2173,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumInstructionJumpCode.COR_D_DTIM:
                     case EnumInstructionJumpCode.COR_E_DTIM:
                     case EnumInstructionJumpCode.COR_DTIM:
+                    case (EnumInstructionJumpCode)1119:     // WKCMP, as FC6A pairs it
                         return codeGeneratorFC5A.ProcessDTIMTypeInstructionOperand(mnemonicList, commandIndex);
 
                     case EnumInstructionJumpCode.JMPC:
