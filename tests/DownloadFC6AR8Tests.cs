@@ -303,7 +303,7 @@ namespace Tests
             }
             // The flow and option kinds placed as users place them (alone on their rungs, constants first, settings
             // as their dialogs set them), on the brick and a book type: the code file the download writes reads back.
-            string[] placed =
+            string[] flow =
             {
                 "LOD I0000|MCS ", "LOD I0001|OUT Q0002", "MCR ", "LOD I0000|JMP ", "LOD I0001|OUT Q0003", "JEND ",
                 "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |1|D0000", "LOD I0000|HSCRF 2", "COMRF ",
@@ -312,7 +312,7 @@ namespace Tests
             };
             foreach (EnumPLCTypes plcType in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC6A_D16XXCEE })
             {
-                var (placedLadder, table, _) = SimTests.Convert(plcType, placed.SelectMany(rung => rung.Split('|')).ToArray());
+                var (placedLadder, table, _) = SimTests.Convert(plcType, flow.SelectMany(rung => rung.Split('|')).ToArray());
                 string[] converted = Enumerable.Range(0, placedLadder.MainProgram.GetRungCount()).SelectMany(r => Lines(placedLadder.MainProgram.GetRung(r).GetMnemonicList())).ToArray();
                 string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DownloadFC6AR8Tests.cod");
                 Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, placedLadder, table, false));
