@@ -719,6 +719,7 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumInstructionJumpCode.ATONL:			    // 1285				
                 case (EnumInstructionJumpCode)1107:             // NEG, as its encoder (INC's) writes it
                 case (EnumInstructionJumpCode)1119:             // WKCMP, as its encoder (DTIM's) writes it
+                case (EnumInstructionJumpCode)1121:             // CDISP, as its encoder (HTOA's) writes it
                 case EnumInstructionJumpCode.BCDLS:			    // 1286				
                 case EnumInstructionJumpCode.DW_TO_BCD_8_DIGIT: // 1297				
                 case EnumInstructionJumpCode.BCD_TO_DW_8_DIGIT: // 1298				
@@ -2127,6 +2128,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumInstructionJumpCode.SALM_E:
                     case EnumInstructionJumpCode.DWORD_BIT_TO_7SEG:
                     case EnumInstructionJumpCode.BYTE_NIBBLE_SWAP_1:
+                    case (EnumInstructionJumpCode)1121:     // CDISP, as FC6A pairs it
                         return codeGeneratorFC5A.ProcessHexToASCIITypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
 
                     case EnumInstructionJumpCode.CVDT:
