@@ -1202,6 +1202,12 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     }
 
+                // SCALE as the FC6A generator's encoder writes it; its decoder adds the program address to its code index at its end: it ends at the address.
+                case (EnumInstructionJumpCode)1368:
+                    instructionInfo = this.GetInstructionInformationFromDataType(l_InsType, machineCode[programAddress + 5]);
+                    MacToMnemonicFormatFunctions.ScaleInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
+                    index = programAddress;
+                    break;
                 case EnumInstructionJumpCode.KMTRX3A:           // 1229
                     MacToMnemonicFormatFunctions.KymtxImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
                     break;
@@ -2257,6 +2263,11 @@ namespace WindLDR.DataClasses.PLCs
 
                     case EnumInstructionJumpCode.TEMPERATURE_CONTROL:
                         return codeGeneratorFC5A.ProcessTemparetureControlModuleInstructionOperand(mnemonicList, commandIndex);
+
+                    // SCALE: the FC5A generator writes nothing for it; the FC6A generator's encoder (as PLCFC6ABrick
+                    // pairs it) writes what its decoder reads.
+                    case (EnumInstructionJumpCode)1368:
+                        return new FC6ABinaryCodeGenerator().ProcessScaleTypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
 
                     default:
                         return -1;
