@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "PIDA PIDST ANST PIDD DLOG SUM CDISP BCDLS TXD RXD YEAR CVXTY CVYTX JOG CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO FLWA FLWP XYFS".Split(' ');
+        private static readonly string[] NotYet = "PIDA PIDST ANST PIDD DLOG SUM CDISP BCDLS TXD RXD YEAR CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO FLWA FLWP XYFS".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
         private static readonly string[] Placed = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF".Split(' ');
@@ -67,6 +67,7 @@ namespace Tests
             ["STPA"] = (true, true, "D0 D10 1 0 0 1", null),
             ["SCALE"] = (false, true, "D0 D10 D20 M0 D30", null),
             ["RAMPL"] = (false, true, "D0 D100 D200", null),
+            ["JOG"] = (false, true, "D0 D10 D20 M0", null),
         };
 
         /// <summary>The kinds placed through their dialogs, filled in and OK'd (as DialogsR7Tests places them); CWRD alone on its rung.</summary>
