@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "PIDA PIDST ANST PIDD DLOG SUM CDISP BCDLS TXD RXD CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO FLWA FLWP XYFS".Split(' ');
+        private static readonly string[] NotYet = "PIDST ANST PIDD DLOG SUM CDISP BCDLS TXD RXD CVXTY CVYTX CWRD/CWWT FIFOF FIEX FOEX ERXD UMACRO XYFS".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
         private static readonly string[] Placed = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK".Split(' ');
@@ -68,6 +68,8 @@ namespace Tests
             ["SCALE"] = (false, true, "D0 D10 D20 M0 D30", null),
             ["RAMPL"] = (false, true, "D0 D100 D200", null),
             ["JOG"] = (false, true, "D0 D10 D20 M0", null),
+            ["FLWA"] = (false, true, "D0 M0 M1 D10 D100", null),
+            ["FLWP"] = (false, true, "D0 M0 M1 D10 D100", null),
         };
 
         /// <summary>The kinds placed through their dialogs, filled in and OK'd (as DialogsR7Tests places them); CWRD alone on its rung.</summary>
@@ -78,6 +80,7 @@ namespace Tests
             ["DECO"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0100"), ("txtDestinationTagName", "M0000") }),
             ["RAMP"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0200"), ("txtDestinationTagName", "M0300") }),
             ["ARAMP"] = (false, "btnOK_Click", new[] { ("txtS1TagName", "D0100"), ("txtS2TagName", "M0000"), ("txtS3TagName", "M0001"), ("txtD1TagName", "D0200"), ("txtD2TagName", "M0010") }),
+            ["PIDA"] = (false, "btnOK_Click", new[] { ("txtSource1TagName", "D0100"), ("txtSource2TagName", "M0100"), ("txtSource3TagName", "M0200") }),
         };
 
         /// <summary>The instructions placed as contacts, followed by a coil.</summary>
