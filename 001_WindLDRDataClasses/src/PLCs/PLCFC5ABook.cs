@@ -1208,6 +1208,29 @@ namespace WindLDR.DataClasses.PLCs
                     MacToMnemonicFormatFunctions.ScaleInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
                     index = programAddress;
                     break;
+                // YEAR, WEEK, ARAMP, FLWA, FLWP, JOG and RAMPL as the FC6A generator's encoders write them (as PLCFC6ABrick pairs them);
+                // their decoders advance the code index and program address unevenly: the instruction ends at its jump size, as the FC6A reader takes it.
+                case (EnumInstructionJumpCode)1361: case (EnumInstructionJumpCode)1362: case (EnumInstructionJumpCode)1363: case (EnumInstructionJumpCode)1369:
+                case (EnumInstructionJumpCode)1370: case (EnumInstructionJumpCode)1372: case (EnumInstructionJumpCode)1600:
+                    {
+                        int end = index + 4 + 4 * GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
+                        if (l_InsType == 1370)
+                        {
+                            instructionInfo = this.GetInstructionInformationFromDataType(l_InsType, machineCode[programAddress + 5]);
+                        }
+                        switch (l_InsType)
+                        {
+                            case 1361: MacToMnemonicFormatFunctions.YEARLYTimer(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1362: MacToMnemonicFormatFunctions.WeeklyTimer(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1363: MacToMnemonicFormatFunctions.ARAMPForFC6A(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1369: MacToMnemonicFormatFunctions.FLWAInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1370: MacToMnemonicFormatFunctions.FLWPInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1372: MacToMnemonicFormatFunctions.JOGControlImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            default: MacToMnemonicFormatFunctions.RAMPLImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                        }
+                        index = programAddress = end;
+                        break;
+                    }
                 case EnumInstructionJumpCode.KMTRX3A:           // 1229
                     MacToMnemonicFormatFunctions.KymtxImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
                     break;
@@ -2268,6 +2291,21 @@ namespace WindLDR.DataClasses.PLCs
                     // pairs it) writes what its decoder reads.
                     case (EnumInstructionJumpCode)1368:
                         return new FC6ABinaryCodeGenerator().ProcessScaleTypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    // YEAR, WEEK, ARAMP, FLWA, FLWP, JOG and RAMPL: likewise.
+                    case (EnumInstructionJumpCode)1361:
+                        return new FC6ABinaryCodeGenerator().ProcessYearlyInstructionOperand(mnemonicList, commandIndex);
+                    case (EnumInstructionJumpCode)1362:
+                        return new FC6ABinaryCodeGenerator().ProcessWeeklyTimerInstructionOperand(mnemonicList, commandIndex);
+                    case (EnumInstructionJumpCode)1363:
+                        return new FC6ABinaryCodeGenerator().ProcessARAMPInstructionOperand(mnemonicList, commandIndex);
+                    case (EnumInstructionJumpCode)1369:
+                        return new FC6ABinaryCodeGenerator().ProcessFLWATypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    case (EnumInstructionJumpCode)1370:
+                        return new FC6ABinaryCodeGenerator().ProcessFLWPTypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    case (EnumInstructionJumpCode)1372:
+                        return new FC6ABinaryCodeGenerator().ProcessJOGControlInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    case (EnumInstructionJumpCode)1600:
+                        return new FC6ABinaryCodeGenerator().ProcessRAMPLInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
 
                     default:
                         return -1;
