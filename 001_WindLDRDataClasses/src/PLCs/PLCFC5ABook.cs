@@ -1208,9 +1208,9 @@ namespace WindLDR.DataClasses.PLCs
                     MacToMnemonicFormatFunctions.ScaleInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
                     index = programAddress;
                     break;
-                // YEAR, WEEK, ARAMP, FLWA, FLWP, JOG and RAMPL as the FC6A generator's encoders write them (as PLCFC6ABrick pairs them);
+                // YEAR, WEEK, FLWA, FLWP, JOG and RAMPL as the FC6A generator's encoders write them (as PLCFC6ABrick pairs them);
                 // their decoders advance the code index and program address unevenly: the instruction ends at its jump size, as the FC6A reader takes it.
-                case (EnumInstructionJumpCode)1361: case (EnumInstructionJumpCode)1362: case (EnumInstructionJumpCode)1363: case (EnumInstructionJumpCode)1369:
+                case (EnumInstructionJumpCode)1361: case (EnumInstructionJumpCode)1362: case (EnumInstructionJumpCode)1369:
                 case (EnumInstructionJumpCode)1370: case (EnumInstructionJumpCode)1372: case (EnumInstructionJumpCode)1600:
                     {
                         int end = index + 4 + 4 * GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
@@ -1222,7 +1222,6 @@ namespace WindLDR.DataClasses.PLCs
                         {
                             case 1361: MacToMnemonicFormatFunctions.YEARLYTimer(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                             case 1362: MacToMnemonicFormatFunctions.WeeklyTimer(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
-                            case 1363: MacToMnemonicFormatFunctions.ARAMPForFC6A(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                             case 1369: MacToMnemonicFormatFunctions.FLWAInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                             case 1370: MacToMnemonicFormatFunctions.FLWPInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                             case 1372: MacToMnemonicFormatFunctions.JOGControlImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
@@ -2291,13 +2290,12 @@ namespace WindLDR.DataClasses.PLCs
                     // pairs it) writes what its decoder reads.
                     case (EnumInstructionJumpCode)1368:
                         return new FC6ABinaryCodeGenerator().ProcessScaleTypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
-                    // YEAR, WEEK, ARAMP, FLWA, FLWP, JOG and RAMPL: likewise.
+                    // YEAR, WEEK, FLWA, FLWP, JOG and RAMPL: likewise (ARAMP not: the FC6A encoder reads the FC6A listing, operands after the settings, where
+                    // FC5A's lists the operands first and an operation mode: it wrote no settings and a jump of 0).
                     case (EnumInstructionJumpCode)1361:
                         return new FC6ABinaryCodeGenerator().ProcessYearlyInstructionOperand(mnemonicList, commandIndex);
                     case (EnumInstructionJumpCode)1362:
                         return new FC6ABinaryCodeGenerator().ProcessWeeklyTimerInstructionOperand(mnemonicList, commandIndex);
-                    case (EnumInstructionJumpCode)1363:
-                        return new FC6ABinaryCodeGenerator().ProcessARAMPInstructionOperand(mnemonicList, commandIndex);
                     case (EnumInstructionJumpCode)1369:
                         return new FC6ABinaryCodeGenerator().ProcessFLWATypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
                     case (EnumInstructionJumpCode)1370:
