@@ -689,6 +689,8 @@ namespace WindLDR.DataClasses.PLCs
 
                 case EnumInstructionJumpCode.ROTL:				// 1071				
                 case EnumInstructionJumpCode.ROTR:				// 1072	
+                case (EnumInstructionJumpCode)1108:             // ROTLC
+                case (EnumInstructionJumpCode)1109:             // ROTRC
                     {
                         byte dataType = machineCode[programAddress + 5];
                         instructionInfo = this.GetInstructionInformationFromDataType(l_InsType, dataType);
@@ -724,6 +726,9 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumInstructionJumpCode.COR_E_DTIM:		// 1281				
                 case EnumInstructionJumpCode.COR_DTIM:		    // 1282				
                 case EnumInstructionJumpCode.ATONL:			    // 1285				
+                case (EnumInstructionJumpCode)1107:             // NEG, as its encoder (INC's) writes it
+                case (EnumInstructionJumpCode)1119:             // WKCMP, as its encoder (DTIM's) writes it
+                case (EnumInstructionJumpCode)1121:             // CDISP, as its encoder (HTOA's) writes it
                 case EnumInstructionJumpCode.BCDLS:			    // 1286				
                 case EnumInstructionJumpCode.DW_TO_BCD_8_DIGIT: // 1297				
                 case EnumInstructionJumpCode.BCD_TO_DW_8_DIGIT: // 1298				
@@ -1206,6 +1211,34 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     }
 
+                // SCALE as the FC6A generator's encoder writes it; its decoder adds the program address to its code index at its end: it ends at the address.
+                case (EnumInstructionJumpCode)1368:
+                    instructionInfo = this.GetInstructionInformationFromDataType(l_InsType, machineCode[programAddress + 5]);
+                    MacToMnemonicFormatFunctions.ScaleInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
+                    index = programAddress;
+                    break;
+                // YEAR, WEEK, FLWA, FLWP, JOG and RAMPL as the FC6A generator's encoders write them (as PLCFC6ABrick pairs them);
+                // their decoders advance the code index and program address unevenly: the instruction ends at its jump size, as the FC6A reader takes it.
+                case (EnumInstructionJumpCode)1361: case (EnumInstructionJumpCode)1362: case (EnumInstructionJumpCode)1369:
+                case (EnumInstructionJumpCode)1370: case (EnumInstructionJumpCode)1372: case (EnumInstructionJumpCode)1600:
+                    {
+                        int end = index + 4 + 4 * GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
+                        if (l_InsType == 1370)
+                        {
+                            instructionInfo = this.GetInstructionInformationFromDataType(l_InsType, machineCode[programAddress + 5]);
+                        }
+                        switch (l_InsType)
+                        {
+                            case 1361: MacToMnemonicFormatFunctions.YEARLYTimer(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1362: MacToMnemonicFormatFunctions.WeeklyTimer(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1369: MacToMnemonicFormatFunctions.FLWAInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1370: MacToMnemonicFormatFunctions.FLWPInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1372: MacToMnemonicFormatFunctions.JOGControlImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            default: MacToMnemonicFormatFunctions.RAMPLImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                        }
+                        index = programAddress = end;
+                        break;
+                    }
                 case EnumInstructionJumpCode.KMTRX3A:           // 1229
                     MacToMnemonicFormatFunctions.KymtxImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
                     break;
@@ -2089,6 +2122,8 @@ namespace WindLDR.DataClasses.PLCs
 
                     case EnumInstructionJumpCode.ROTL:
                     case EnumInstructionJumpCode.ROTR:
+                    case (EnumInstructionJumpCode)1108:     // ROTLC, as FC6A pairs it
+                    case (EnumInstructionJumpCode)1109:     // ROTRC
                         return codeGeneratorFC5A.ProcessROTLTypeInstructionOperand(mnemonicList, commandIndex);
 
                     case EnumInstructionJumpCode.BCD:
@@ -2130,6 +2165,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumInstructionJumpCode.SALM_E:
                     case EnumInstructionJumpCode.DWORD_BIT_TO_7SEG:
                     case EnumInstructionJumpCode.BYTE_NIBBLE_SWAP_1:
+                    case (EnumInstructionJumpCode)1121:     // CDISP, as FC6A pairs it
                         return codeGeneratorFC5A.ProcessHexToASCIITypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
 
                     case EnumInstructionJumpCode.CVDT:
@@ -2150,6 +2186,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumInstructionJumpCode.DBSL:
                     case EnumInstructionJumpCode.COR_D_IOREF:
                     case EnumInstructionJumpCode.ATONL:
+                    case (EnumInstructionJumpCode)1107:     // NEG, as FC6A pairs it
                         return codeGeneratorFC5A.ProcessLJMPTypeInstructionOperand(mnemonicList, commandIndex);
 
                     case EnumInstructionJumpCode.SUM:
@@ -2175,6 +2212,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumInstructionJumpCode.COR_D_DTIM:
                     case EnumInstructionJumpCode.COR_E_DTIM:
                     case EnumInstructionJumpCode.COR_DTIM:
+                    case (EnumInstructionJumpCode)1119:     // WKCMP, as FC6A pairs it
                         return codeGeneratorFC5A.ProcessDTIMTypeInstructionOperand(mnemonicList, commandIndex);
 
                     case EnumInstructionJumpCode.JMPC:
@@ -2256,6 +2294,25 @@ namespace WindLDR.DataClasses.PLCs
 
                     case EnumInstructionJumpCode.TEMPERATURE_CONTROL:
                         return codeGeneratorFC5A.ProcessTemparetureControlModuleInstructionOperand(mnemonicList, commandIndex);
+
+                    // SCALE: the FC5A generator writes nothing for it; the FC6A generator's encoder (as PLCFC6ABrick
+                    // pairs it) writes what its decoder reads.
+                    case (EnumInstructionJumpCode)1368:
+                        return new FC6ABinaryCodeGenerator().ProcessScaleTypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    // YEAR, WEEK, FLWA, FLWP, JOG and RAMPL: likewise (ARAMP not: the FC6A encoder reads the FC6A listing, operands after the settings, where
+                    // FC5A's lists the operands first and an operation mode: it wrote no settings and a jump of 0).
+                    case (EnumInstructionJumpCode)1361:
+                        return new FC6ABinaryCodeGenerator().ProcessYearlyInstructionOperand(mnemonicList, commandIndex);
+                    case (EnumInstructionJumpCode)1362:
+                        return new FC6ABinaryCodeGenerator().ProcessWeeklyTimerInstructionOperand(mnemonicList, commandIndex);
+                    case (EnumInstructionJumpCode)1369:
+                        return new FC6ABinaryCodeGenerator().ProcessFLWATypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    case (EnumInstructionJumpCode)1370:
+                        return new FC6ABinaryCodeGenerator().ProcessFLWPTypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    case (EnumInstructionJumpCode)1372:
+                        return new FC6ABinaryCodeGenerator().ProcessJOGControlInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
+                    case (EnumInstructionJumpCode)1600:
+                        return new FC6ABinaryCodeGenerator().ProcessRAMPLInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
 
                     default:
                         return -1;
