@@ -53,6 +53,7 @@ namespace Tests
                 "LOD I0000|BCDLS(D) |D0000|3", "LOD I0000|SUM(W) ADD|D0000|D0005|D0010", "LOD I0000|SUM(D) XOR|D0000|D0005|D0010", "LOD I0000|DISP BIN4|D0000|Q0010| H   L",
                 "LOD I0000|CC= C0001|5", "LOD I0000|CC>= C0002|6", "LOD I0000|TC= T0001|7", "LOD I0000|TC>= T0002|8", "LOD I0000|DC= D0001|9",
                 "LOD I0000|DC>= D0002|10", "LOD I0000|TCCST(W) |T0003|D0010",
+                "LOD I0000|TXD 1|2|M0100|D0200|\"A\"(41)|\"B\"(42)", "LOD I0001|RXD 2|1|M0110|D0210|\"A\"(41)", "LOD I0002|PID 0-4095|D0400|D0500|M0050|I0006|D0600",
                 "LOD I0000|LJMP |1", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };

@@ -274,7 +274,8 @@ namespace WindLDR.LadderCompiler
                         fieldType = EnumOperandFieldType.EMPTY;
                         break;
                     default:
-                        fieldType = symbol.GetSymbolType();
+                        // A number the upload registered as a symbol is still a constant, as on the new-symbol path below.
+                        fieldType = GlobalFunctions.IsNumericValue(mnemonic.Operand) ? EnumOperandFieldType.ConstantField : symbol.GetSymbolType();
                         break;
                 }
                 // On the existing-symbol path, the symbol itself is still given fieldType, and

@@ -2490,10 +2490,12 @@ namespace WindLDR.ConfigurationManagement
                     instructionInfo.MachineCodeSize = (byte)machineCodeSize;
                     instructionInfo.MachineCode = new byte[machineCodeSize];
                     string infoID = instructionRow["InstructionInfo_Id"].ToString();
-                    // MachineCodeByte rows are linked through MachineCode_Id equal to the
+                    // MachineCodeByte rows are linked through their MachineCode row's MachineCode_Id
+                    // (numbered among the rows with code), which the MachineCode row links to the
                     // instruction's InstructionInfo_Id. At least MachineCodeSize rows must match,
                     // or the loop below indexes past the end and the load fails.
-                    DataRow[] operandRows = dsInstructionInfo.Tables["MachineCodeByte"].Select("MachineCode_Id ='" + infoID + "'");
+                    DataRow[] codeRows = dsInstructionInfo.Tables["MachineCode"].Select("InstructionInfo_Id ='" + infoID + "'");
+                    DataRow[] operandRows = dsInstructionInfo.Tables["MachineCodeByte"].Select("MachineCode_Id ='" + (codeRows.Length > 0 ? codeRows[0]["MachineCode_Id"] : -1) + "'");
                     for (int machinceCodeCount = 0; machinceCodeCount < machineCodeSize; machinceCodeCount++)
                     {
                         DataRow opRow = operandRows[machinceCodeCount];

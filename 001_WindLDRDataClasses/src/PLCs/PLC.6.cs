@@ -416,7 +416,8 @@ namespace WindLDR.DataClasses.PLCs
             }
             else if ((machineCode[index] & 0xf0) == 0x10)
             {
-                operand = string.Format("'{0:X2}'", machineCode[index + 1]);
+                // One character of a string item, written as the ladder's listing writes it ("A"(41)).
+                operand = string.Format("\"{0}\"({1:X2})", (char)machineCode[index + 1], machineCode[index + 1]);
             }
             else if ((machineCode[index] & 0xf0) == 0x30)
             {

@@ -1054,6 +1054,7 @@ namespace WindLDR.LadderCompiler
             rungElement.SetOperand(3,
                 GetNewOperand(mnemonicList.GetMnemonic(address + 3)));
             var num = 0;
+            int item = 0; bool joined = false;
             for (num = 4;
                  address + num < mnemonicList.GetMnemonicCount();
                  num++)
@@ -1061,7 +1062,12 @@ namespace WindLDR.LadderCompiler
                 if (!mnemonicList.GetMnemonic(address + num).MnemonicCommand
                         .Equals(string.Empty)) break;
                 var operand = mnemonicList.GetMnemonic(address + num).Operand;
-                rungElement.SetCommunicationData(num - 4, operand);
+                // A string item comes as one line per character ("A"(41)); they join back into the item ("AB").
+                int open = operand.StartsWith("\"") && operand.EndsWith(")") ? operand.LastIndexOf('(') : -1;
+                if (open > 1) operand = "\"" + operand.Substring(1, open - 2) + "\"";
+                if (open > 1 && item > 0 && joined) { string last = rungElement.GetCommunicationData(item - 1); rungElement.SetCommunicationData(item - 1, last.Substring(0, last.Length - 1) + operand.Substring(1)); continue; }
+                joined = open > 1;
+                rungElement.SetCommunicationData(item++, operand);
             }
 
             incrementaddressBy = num - 1;
