@@ -310,7 +310,7 @@ namespace WindLDR.DataClasses.PLCs
             // Check the Operand Type.
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(operand);
             #region Count Instructions
-            if (operandType == EnumOperandTypes.Counter)
+            if (operandType == EnumOperandTypes.Counter || operandType == EnumOperandTypes.DataRegister)
             {
                 // A counter operand lowers the opcode byte by 4, which selects the device variant
                 // of the instruction. The byte must be at least 4 or Convert.ToByte throws.
@@ -319,7 +319,7 @@ namespace WindLDR.DataClasses.PLCs
                 byte[] mCode = new byte[MAX_DEVICEADD_SIZE];
                 int sumCode = helper.GetOperandMacCode(ref mCode, prevMnemonic.GetDataType()
                     , helper.Timcnt
-                    , EnumOperandTypes.Counter
+                    , operandType
                     , operand);
                 for (int i = 0; i < sumCode; i++)
                 {
@@ -379,7 +379,7 @@ namespace WindLDR.DataClasses.PLCs
 
             EnumOperandTypes operandType = GlobalFunctions.GetOperandType(setValueOperand);
             #region Count Instructions
-            if (operandType == EnumOperandTypes.Counter)
+            if (operandType == EnumOperandTypes.Counter || operandType == EnumOperandTypes.DataRegister)
             {
                 // A counter used as the preset lowers the opcode by 1 to pick the device variant.
                 prevMnemonic.SetMachineCode(1, Convert.ToByte(
@@ -387,7 +387,7 @@ namespace WindLDR.DataClasses.PLCs
                 mCode = new byte[MAX_DEVICEADD_SIZE];
                 sumCode = helper.GetOperandMacCode(ref mCode, prevMnemonic.GetDataType()
                     , 4
-                    , EnumOperandTypes.Counter
+                    , operandType
                     , setValueOperand);
                 for (int i = 0; i < sumCode; i++)
                 {
