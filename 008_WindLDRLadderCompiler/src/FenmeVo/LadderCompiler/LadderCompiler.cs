@@ -1056,6 +1056,17 @@ namespace WindLDR.LadderCompiler
                 GetNewOperand(mnemonicList.GetMnemonic(address + 2)));
             rungElement.SetOperand(3,
                 GetNewOperand(mnemonicList.GetMnemonic(address + 3)));
+            var num = SetCommunicationItems(address, mnemonicList, rungElement);
+
+            incrementaddressBy = num - 1;
+        }
+
+        /// <summary>
+        /// The command-less lines after the four operands are the dialog data, stored from slot 0 upward;
+        /// returns the offset of the first line after them.
+        /// </summary>
+        private int SetCommunicationItems(int address, IMnemonicList mnemonicList, IRungElement rungElement)
+        {
             var num = 0;
             int item = 0; bool joined = false;
             for (num = 4;
@@ -1073,7 +1084,7 @@ namespace WindLDR.LadderCompiler
                 rungElement.SetCommunicationData(item++, operand);
             }
 
-            incrementaddressBy = num - 1;
+            return num;
         }
 
         private void ProcessETXDERXD(
@@ -1097,16 +1108,7 @@ namespace WindLDR.LadderCompiler
                 GetNewOperand(mnemonicList.GetMnemonic(address + 2)));
             rungElement.SetOperand(3,
                 GetNewOperand(mnemonicList.GetMnemonic(address + 3)));
-            var num = 0;
-            for (num = 4;
-                 address + num < mnemonicList.GetMnemonicCount();
-                 num++)
-            {
-                if (!mnemonicList.GetMnemonic(address + num).MnemonicCommand
-                        .Equals(string.Empty)) break;
-                var operand = mnemonicList.GetMnemonic(address + num).Operand;
-                rungElement.SetCommunicationData(num - 4, operand);
-            }
+            var num = SetCommunicationItems(address, mnemonicList, rungElement);
 
             incrementaddressBy = num - 1;
         }
