@@ -260,7 +260,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 
             string startingAddress = symbolTable.GetTagName(GetOperand(4).AllocationNumber);//M1,D0001
             string address = GetOperand(4).AllocationNumber;
-            if (GlobalFunctions.GetOperandType(address) == EnumOperandTypes.DataRegister)
+            if (GlobalFunctions.GetOperandType(address) == EnumOperandTypes.Constant)
             {
                 // Data-register addresses are sent as D plus four digits, so "12" becomes "D0012".
                 // Convert.ToInt32 throws if the allocation number is not purely digits.
