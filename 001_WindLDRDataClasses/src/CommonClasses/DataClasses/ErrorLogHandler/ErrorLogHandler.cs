@@ -94,6 +94,8 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
                 {
                     //Log file size has exceeded, create a new file
                     string[] fileNames = Directory.GetFiles(Path.GetTempPath(), "WLRLogFile~*");
+                    // In serial order (Mono lists a folder unsorted: 0002 before 0001 gave 1 again, a full file, without end).
+                    Array.Sort(fileNames, StringComparer.Ordinal);
                     // This counts up from 1 while each listed file's serial matches, and stops at
                     // the first mismatch. For example, files 0001, 0002 and 0003 give 4, and a
                     // listing of 0001 then 0003 gives 2.
