@@ -439,14 +439,6 @@ namespace WindLDR.LadderCompiler {
                     case 1093:
                     case 1094:
                     case 1095:
-                        // Ending its rung after a contact (as the editor places it: the next rung or none follows), it is the rung's output, as a timer is.
-                        int nextIndex = mnemonicIndex + 1;
-                        while (nextIndex < mnemonicCount && RemoveDataTypeFromMnemonic(mnemonicList.GetMnemonic(nextIndex).MnemonicCommand) == string.Empty)
-                            nextIndex++;
-                        if (parseTreeStack.Count > 0 && parseTreeStack.Peek().AllLODEquivalent()
-                            && (nextIndex == mnemonicCount || IsLodEquivalentMnemonic(mnemonicList.GetMnemonic(nextIndex).MnemonicCommand)))
-                            goto case EnumRungConstants.COIL_TYPE_MACRO;
-                        goto case EnumRungConstants.COIL_TYPE_DCAT;
                     case EnumRungConstants.COIL_TYPE_DCAT:
                     case EnumRungConstants.COIL_TYPE_DCAF:
                     case EnumRungConstants.COIL_TYPE_DCAN:
