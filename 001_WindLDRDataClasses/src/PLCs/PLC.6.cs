@@ -198,6 +198,37 @@ namespace WindLDR.DataClasses.PLCs
         {
         }
 
+        /// <summary>
+        /// Reads a timer or counter as the FC5A book does: its number at bytes 4-5, then the preset
+        /// operand and the presetPadding bytes its encoder writes after it (4 on the FC4A, none on the
+        /// FT1A); a preset that is the device itself is a constant, read from the timer or counter
+        /// information block.
+        /// </summary>
+        protected void TimerCounterToMnemonics(IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode, int presetPadding)
+        {
+            bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
+            int allocNo = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
+            Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName,
+                m_SymbolTable.CheckAndAdd(GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo)));
+            int presetSize = 0;
+            string preset = GetMnemonicOperand(machineCode, index + info.MachineCodeSize, ref presetSize, 0);
+            byte[] block = (isCounter ? counterInformationData : timerInformationData).ToArray();
+            preset = GlobalFunctions.GetOperandType(preset) == (isCounter ? EnumOperandTypes.Counter : EnumOperandTypes.Timer)
+                ? GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString() : GlobalFunctions.ConvertStringIntoAllocationNumberFormat(preset);
+            Mnemonic presetMnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), string.Empty, m_SymbolTable.CheckAndAdd(preset));
+            presetSize += presetPadding;
+            for (int i = 0; i < info.MachineCodeSize + presetSize; i++)
+            {
+                (i < info.MachineCodeSize ? mnemonic : presetMnemonic).SetMachineCode(i < info.MachineCodeSize ? i : i - info.MachineCodeSize, machineCode[index + i]);
+            }
+            mnemonic.MachineCodeBytes = info.MachineCodeSize;
+            presetMnemonic.MachineCodeBytes = (short)presetSize;
+            mnemonicList.AddMnemonic(mnemonic);
+            mnemonicList.AddMnemonic(presetMnemonic);
+            index += info.MachineCodeSize + presetSize;
+            programAddress += info.MachineCodeSize + presetSize;
+        }
+
         public virtual void MachineCodeToMnemonicsForUserDefineMacro(byte[] machineCode, ILadder ladder, ISymbolTable symboltable, IUserDefineMacro userDefineMacro)
         {
         }

@@ -140,7 +140,7 @@ namespace WindLDR.DataClasses.PLCs
                         MacToMnemonicFormatFunctions.LoadGroupImp(mnemonicList, info, m_SymbolTable, ref programAddress, ref operandSize, ref index, machineCode, this);
                         break;
                     case 1019: case 1020: case 1021: case 1022: case 1023: case 1033: case 1034:
-                        TimerCounterToMnemonics(mnemonicList, info, ref index, machineCode);
+                        TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode, 0);
                         break;
                     case 1052:
                         MacToMnemonicFormatFunctions.MovImp(mnemonicList, info, ref programAddress, ref index, 4, machineCode, this);
@@ -170,45 +170,6 @@ namespace WindLDR.DataClasses.PLCs
                     index += padding;
                 }
             }
-        }
-
-        /// <summary>
-        /// Decodes a timer or counter as its encoder wrote it: the number at bytes 4-5, then the
-        /// preset operand (the timer or counter itself when the preset is a constant, which is then
-        /// read from the information block).
-        /// </summary>
-        private void TimerCounterToMnemonics(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo info, ref int index, byte[] machineCode)
-        {
-            bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
-            int allocNo = Globals.Functions.GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
-            Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(index, 0), info.OperatorName,
-                m_SymbolTable.CheckAndAdd(Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo)));
-            for (int i = 0; i < info.MachineCodeSize; i++)
-            {
-                mnemonic.SetMachineCode(i, machineCode[index + i]);
-            }
-            mnemonic.MachineCodeBytes = info.MachineCodeSize;
-            mnemonicList.AddMnemonic(mnemonic);
-
-            int presetSize = 0;
-            string preset = GetMnemonicOperand(machineCode, index + info.MachineCodeSize, ref presetSize, 0);
-            if (Globals.Functions.GlobalFunctions.GetOperandType(preset) == (isCounter ? EnumOperandTypes.Counter : EnumOperandTypes.Timer))
-            {
-                byte[] block = isCounter ? counterInformationData.ToArray() : timerInformationData.ToArray();
-                preset = Globals.Functions.GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString();
-            }
-            else
-            {
-                preset = Globals.Functions.GlobalFunctions.ConvertStringIntoAllocationNumberFormat(preset);
-            }
-            Mnemonic presetMnemonic = new Mnemonic(new System.Drawing.Point(index, 0), string.Empty, m_SymbolTable.CheckAndAdd(preset));
-            for (int i = 0; i < presetSize; i++)
-            {
-                presetMnemonic.SetMachineCode(i, machineCode[index + info.MachineCodeSize + i]);
-            }
-            presetMnemonic.MachineCodeBytes = (short)presetSize;
-            mnemonicList.AddMnemonic(presetMnemonic);
-            index += info.MachineCodeSize + presetSize;
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ public partial class PLCValteren : PLC
                     MacToMnemonicFormatFunctions.LoadGroupImp(mnemonicList, info, m_SymbolTable, ref programAddress, ref operandSize, ref index, machineCode, this);
                     break;
                 case 1019: case 1020: case 1021: case 1022: case 1023: case 1033: case 1034:
-                    TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
+                    TimerCounterToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode, 4);
                     break;
                 case 1052:
                     MacToMnemonicFormatFunctions.MovImp(mnemonicList, info, ref programAddress, ref index, 4, machineCode, this);
@@ -109,36 +109,6 @@ public partial class PLCValteren : PLC
                     break;
             }
         }
-    }
-
-    /// <summary>
-    /// Reads a timer or counter as the FC5A book does: its number at bytes 4-5, then the preset
-    /// operand with its four bytes; a preset that is the device itself is a constant, read from
-    /// the timer or counter information block.
-    /// </summary>
-    private void TimerCounterToMnemonics(IMnemonicList mnemonicList, InstructionInfo info, ref int programAddress, ref int index, byte[] machineCode)
-    {
-        bool isCounter = info.OperatorID == 1023 || info.OperatorID == 1033 || info.OperatorID == 1034;
-        int allocNo = GlobalFunctions.MakeWord(machineCode[index + 4], machineCode[index + 5]);
-        Mnemonic mnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), info.OperatorName,
-            m_SymbolTable.CheckAndAdd(GlobalFunctions.ConvertStringIntoAllocationNumberFormat((isCounter ? "C" : "T") + allocNo)));
-        int presetSize = 0;
-        string preset = GetMnemonicOperand(machineCode, index + info.MachineCodeSize, ref presetSize, 0);
-        byte[] block = (isCounter ? counterInformationData : timerInformationData).ToArray();
-        preset = GlobalFunctions.GetOperandType(preset) == (isCounter ? EnumOperandTypes.Counter : EnumOperandTypes.Timer)
-            ? GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString() : GlobalFunctions.ConvertStringIntoAllocationNumberFormat(preset);
-        Mnemonic presetMnemonic = new Mnemonic(new System.Drawing.Point(programAddress, 0), string.Empty, m_SymbolTable.CheckAndAdd(preset));
-        presetSize += 4;
-        for (int i = 0; i < info.MachineCodeSize + presetSize; i++)
-        {
-            (i < info.MachineCodeSize ? mnemonic : presetMnemonic).SetMachineCode(i < info.MachineCodeSize ? i : i - info.MachineCodeSize, machineCode[index + i]);
-        }
-        mnemonic.MachineCodeBytes = info.MachineCodeSize;
-        presetMnemonic.MachineCodeBytes = (short)presetSize;
-        mnemonicList.AddMnemonic(mnemonic);
-        mnemonicList.AddMnemonic(presetMnemonic);
-        index += info.MachineCodeSize + presetSize;
-        programAddress += info.MachineCodeSize + presetSize;
     }
 
     /// <summary>
