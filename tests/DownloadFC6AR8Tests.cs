@@ -46,10 +46,10 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "PIDD CWRD/CWWT UMACRO".Split(' ');
+        private static readonly string[] NotYet = "PIDD CWRD/CWWT".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
-        private static readonly string[] Standing = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK".Split(' ');
+        private static readonly string[] Standing = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK UMACRO".Split(' ');
 
         /// <summary>
         /// The kinds set up in their dialogs (ports and data to send or receive, the logged data, formats and
@@ -397,6 +397,50 @@ namespace Tests
                     {
                         failures.Add(plcType + " " + program[0] + ": " + e.GetType().Name + " " + e.Message + e.StackTrace.Split('\n')[0]);
                     }
+                }
+            }
+            // UMACRO calling a user macro made as Edit > New User-defined Macro makes it (number, name, argument types, then
+            // its rungs), placed after LOD I1 with the operands its dialog hands back (the macro's internal number, the
+            // arguments), on the FC6A-C24 and a book type: the code file and the comment file (the macro's own program) the
+            // download writes, read back as the upload reads them, give the macro's rungs and the call's rung again.
+            foreach (EnumPLCTypes plcType in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC6A_D16XXCEE })
+            {
+                GlobalFunctions.PLCType = plcType;
+                MnemonicList Typed(params string[] typed) { MnemonicList list = new MnemonicList(); for (int i = 0; i < typed.Length; i++) list.AddMnemonic(new Mnemonic(new Point(i, 0), typed[i].Split(' ')[0], typed[i].Split(' ')[1])); return list; }
+                string[] Listing(IProgram program) => Enumerable.Range(0, program.GetRungCount()).SelectMany(r => Lines(program.GetRung(r).GetMnemonicList())).ToArray();
+                Ladder ladder = new Ladder();
+                ladder.SetPlc(plcType);
+                SymbolTable table = new SymbolTable(-1);
+                TagProvider provider = new TagProvider();
+                provider.AddSymbolTable(table);
+                ScreenManager screens = new ScreenManager(table, provider);
+                screens.AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
+                UserDefineMacro macro = (UserDefineMacro)ladder.CreateNewUserDefineMacro(UserDefineMacro.ConvertToExternalNo(ladder.NextUserDefineMacroNumber), "Blink");
+                ladder.AddUserDefineMacro(macro);
+                macro.ArgumentDeviceType = new[] { UmacroDeviceType.Input, UmacroDeviceType.Output };
+                ladder.MainProgram.MnemonicList = Typed("LOD I0000", "OUT Q0000");
+                macro.MnemonicList = Typed("LOD I0002", "OUT Q0002", "LOD I0003", "OUT Q0007");
+                new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, table);
+                screens.AppendRung(Constant.MainProgramID);
+                screens.AddRungElement(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(1), 0), new NormallyOpen(Point.Empty).GetCoilType(), new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, "I0001") }, EnumDataTypes.NOTINITIALIZED, false);
+                screens.AddRungElement(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(1), 1), 1500, new List<OperandStruct> { new OperandStruct(), new OperandStruct(EnumOperandFieldType.ConstantType, false, macro.Number.ToString()),
+                    new OperandStruct(EnumOperandFieldType.Variable, false, "I0005"), new OperandStruct(EnumOperandFieldType.Variable, false, "Q0005") }, EnumDataTypes.NOTINITIALIZED, false);
+                WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, ladder, table, true));
+                Ladder uploaded = new Ladder();
+                uploaded.SetPlc(plcType);
+                SymbolTable uploadedTable = new SymbolTable(-1);
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
+                TagProvider uploadedProvider = new TagProvider();
+                uploadedProvider.AddSymbolTable(uploadedTable);
+                new ScreenManager(uploadedTable, uploadedProvider).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), uploaded);
+                bool rebuilt = new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true);
+                IProgram back = (IProgram)uploaded.GetUserDefineMacro(macro.Number);
+                if (!rebuilt || back == null || !Listing(ladder.MainProgram).SequenceEqual(Listing(uploaded.MainProgram)) || !Listing(macro).SequenceEqual(Listing(back)))
+                {
+                    failures.Add("UMACRO: " + plcType + " " + string.Join(", ", Listing(ladder.MainProgram)) + " / " + string.Join(", ", Listing(macro)) + " => " + rebuilt + " " + string.Join(", ", Listing(uploaded.MainProgram)) + " / " + (back == null ? "no macro" : string.Join(", ", Listing(back))));
                 }
             }
             Assert.Empty(failures.Where(failure => !NotYet.Any(name => failure.StartsWith(name + ":") || failure.StartsWith("CONVERT " + name + " "))));

@@ -706,6 +706,16 @@ namespace WindLDR.LadderCompiler
             // leaves the address unchanged. For example, with 3 operands the last mnemonic is at
             // address + 6, and the step is 4 + 3 - 1 = 6.
             incrementaddressBy = 4 + NumberofOperands - 1;
+            // The macro's body the code carries after the call (the macro's own program, which the comment data
+            // brings back) ends at UMEND and its two hidden lines (macro number, start relay): taken with the call.
+            for (int end = address + 4 + NumberofOperands; end + 2 < mnemonicList.GetMnemonicCount(); end++)
+            {
+                if (mnemonicList.GetMnemonic(end).MnemonicCommand == "UMEND")
+                {
+                    incrementaddressBy = end + 2 - address;
+                    break;
+                }
+            }
         }
         #endregion
         #region  ProcessRAMPL

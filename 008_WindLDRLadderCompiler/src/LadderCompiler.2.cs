@@ -403,7 +403,7 @@ namespace WindLDR.LadderCompiler
 
                                     // Register 0 of PIDST is substituted separately because it
                                     // holds a parameter besides the main operand.
-                                    if (GlobalFunctions.GetOperandType(mnemonicToSetOperand.GetRegisterData(0)) == EnumOperandTypes.Parameter)
+                                    if (GlobalFunctions.GetOperandType(mnemonicToSetOperand.GetRegisterData(0)) == EnumOperandTypes.UmacroArgument)
                                     {
                                         int substitutionDestinationAllocationNumber = GlobalFunctions.GetAllocationNumberValue(mnemonicToSetOperand.GetRegisterData(0));
                                         string argumentKey = "A" + substitutionDestinationAllocationNumber;
@@ -420,7 +420,7 @@ namespace WindLDR.LadderCompiler
                                 }
 
                                 // 変数をマクロのオペランドに割り当て
-                                if (GlobalFunctions.GetOperandType(mnemonicToSetOperand.Operand) == EnumOperandTypes.Parameter)
+                                if (GlobalFunctions.GetOperandType(mnemonicToSetOperand.Operand) == EnumOperandTypes.UmacroArgument)
                                 {
                                     int substitutionDestinationAllocationNumber = GlobalFunctions.GetAllocationNumberValue(mnemonicToSetOperand.Operand);
                                     string argumentKey = "A" + substitutionDestinationAllocationNumber;

@@ -186,6 +186,13 @@ namespace WindLDR.DataClasses.PLCs
                     case 1270:
                         RampToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
+                    case 1501:
+                        // A macro call (UMSTART) reads back as the UMACRO line the rung rebuild (ProcessUserDefineMacro) reads.
+                        MacToMnemonicFormatFunctions.UserDefineMacro(mnemonicList, info, m_SymbolTable, ref programAddress, ref operandSize, ref index, machineCode, this, ladder);
+                        break;
+                    case 1502:
+                        MacToMnemonicFormatFunctions.UserDefineMacroEnd(mnemonicList, info, m_SymbolTable, ref programAddress, ref operandSize, ref index, machineCode, this);
+                        break;
                     case 1024: case 1025: case 1026: case 1027: case 1094: case 1095: case 1092: case 1093:
                         CompareToMnemonics(mnemonicList, info, ref programAddress, ref index, machineCode);
                         break;
@@ -225,6 +232,20 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// A user macro's own program, as the comment data carries it (its rungs' code), read as the
+        /// main program is into the macro, which joins the ladder.
+        /// </summary>
+        public override void MachineCodeToMnemonicsForUserDefineMacro(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable, WindLDR.CommonInterfaces.RungManagement.IUserDefineMacro userDefineMacro)
+        {
+            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList main = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
+            ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList = new MnemonicList();
+            MachineCodeToMnemonics(machineCode, ladder, symboltable);
+            ((WindLDR.CommonInterfaces.RungManagement.IProgram)userDefineMacro).MnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
+            ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList = main;
+            ladder.AddUserDefineMacro(userDefineMacro);
         }
 
         private delegate void Decoder(WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList, InstructionInfo instruction,
@@ -334,6 +355,8 @@ namespace WindLDR.DataClasses.PLCs
                     return taken;
                 case 1600:
                     return generator.ProcessRAMPLInstructionOperand(mnemonicList, index, id);
+                case 1501: case 1502:
+                    return generator.ProcessUMSTARTorUMENDInstructionOperand(mnemonicList, index, id);
             }
             return -1;
         }
