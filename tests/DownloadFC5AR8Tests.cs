@@ -40,6 +40,9 @@ namespace Tests
                 "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|ROTL |D0000|1", "LOD I0000|ROTR |D0000|1",
                 "LOD I0000|NEG |D0000", "LOD I0000|NEG(D) |D0002", "LOD I0000|ROTLC |D0000|1", "LOD I0000|ROTRC(D) |D0000|1", "LOD I0000|WKCMP |D0000|D0001|D0002|M0001",
                 "LOD I0000|CDISP |0|D0000|D0010",
+                // ARAMP as its dialog sets it: the operands, then its settings and ramp table (the second with S3 left empty).
+                "LOD I0000|ARAMP 1|D0500|M0500|M0501|D0600|M0510| Operation Mode 1| Reversible Control Single| Steps 2| Start Step 1| Interrupt Step 2| Step 1| Steady pulse frequency 500| Frequency change time 200| Preset value 1000| Direction Forward| Acceleration First| Next Step 2| Step 2| Steady pulse frequency 300| Frequency change time 100| Preset value 2000| Direction Reverse| Acceleration Later| Next Step 0",
+                "LOD I0001|ARAMP 2|D0700|M0520|-|D0800|M0530| Operation Mode 0| Reversible Control Disable| Steps 1| Start Step 1| Interrupt Step 1| Step 1| Steady pulse frequency 100| Frequency change time 100| Preset value 100000000| Direction -| Acceleration First| Next Step 1",
                 "LOD I0000|SCALE(W) | Input Maximum Value 100| Input Minimum Value 0| Output Maximum Value 100.0| Output Minimum Value 0.0| Deadband 0.0|D0000|D0010|D0020|M0000|D0030",
                 // RAMPL, JOG and FLWP typed in the bar (their sheets' first settings), YEAR and WEEK as TimerParameterDialog sets them.
                 "LOD I0000|RAMPL 12| Combined Steady pulse frequency 200| Combined Initial pulse frequency 100| Frequency change time 100| X-axis Reversible control enable Single| X-axis Absolute Position Mode Enabled| X-axis Preset Value 100000000| Y-axis Reversible control enable Single| Y-axis Absolute Position Mode Enabled| Y-axis Preset Value 100000000|D1000|D1100|D1200",

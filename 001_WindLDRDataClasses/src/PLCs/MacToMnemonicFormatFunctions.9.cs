@@ -625,7 +625,12 @@ namespace WindLDR.DataClasses.PLCs
                 string operand = string.Empty;
                 operand = plc.GetMnemonicOperand(machineCode, codeIndex, ref operandSize, -1);
 
-                if (operand != string.Empty)
+                // An empty S3 goes down as FF FF and is listed "-", as the instruction lists it.
+                if (machineCode[codeIndex] == 0xFF && machineCode[codeIndex + 1] == 0xFF)
+                {
+                    operand = "-";
+                }
+                else if (operand != string.Empty)
                 {
                     operand = plc.SymbolTable.CheckAndAdd(operand);
                 }
@@ -652,7 +657,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic.MachineCodeBytes = (short)1;
             mnemonicList.AddMnemonic(mnemonic);
 
-            mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Reversible Control Disabled");
+            mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Reversible Control Disable");
             mnemonic.MachineCodeBytes = (short)0;
 
             if (reversibleDrive == 4)
@@ -665,7 +670,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             else
             {
-                mnemonic.Operand = "Reversible Control Disabled";
+                mnemonic.Operand = "Reversible Control Disable";
             }
 
             mnemonicList.AddMnemonic(mnemonic);
@@ -797,6 +802,12 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     mnemonic2.Operand = "Acceleration Later";
                     mnemonic1.Operand = "Direction Reverse";
+                }
+
+                // Without reversible control the direction shows "-", as the instruction lists it.
+                if (reversibleDrive == 0)
+                {
+                    mnemonic1.Operand = "Direction -";
                 }
 
                 mnemonic1.SetMachineCode(0, Convert.ToByte(DriveDirection));

@@ -1819,11 +1819,10 @@ namespace WindLDR.DataClasses.PLCs
                                 }
                                 break;
                             case (int)MnemonicList.eMnemonic.MNEMONIC_ARMP:
-                                // An empty ARMP operand 3 is optional. The index still advances so
-                                // the later operands keep their numbers.
+                                // An empty ARMP operand 3 is optional. The index has advanced above (once: a second
+                                // step had D1 and D2 checked as the next operands, 'ARAMP has an invalid allocation number').
                                 if (operandCounter == 3 && rungElement.GetOperand(3).AllocationNumber == string.Empty)
                                 {
-                                    tagOperandIndex++;
                                     continue;
                                 }
                                 else

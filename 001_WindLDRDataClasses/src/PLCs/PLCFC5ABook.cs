@@ -1217,10 +1217,10 @@ namespace WindLDR.DataClasses.PLCs
                     MacToMnemonicFormatFunctions.ScaleInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);
                     index = programAddress;
                     break;
-                // YEAR, WEEK, FLWA, FLWP, JOG and RAMPL as the FC6A generator's encoders write them (as PLCFC6ABrick pairs them);
+                // YEAR, WEEK, FLWA, FLWP, JOG and RAMPL as the FC6A generator's encoders write them (as PLCFC6ABrick pairs them), ARAMP as the FT1A one's;
                 // their decoders advance the code index and program address unevenly: the instruction ends at its jump size, as the FC6A reader takes it.
                 case (EnumInstructionJumpCode)1361: case (EnumInstructionJumpCode)1362: case (EnumInstructionJumpCode)1369:
-                case (EnumInstructionJumpCode)1370: case (EnumInstructionJumpCode)1372: case (EnumInstructionJumpCode)1600:
+                case (EnumInstructionJumpCode)1370: case (EnumInstructionJumpCode)1372: case (EnumInstructionJumpCode)1600: case (EnumInstructionJumpCode)1363:
                     {
                         int end = index + 4 + 4 * GlobalFunctions.MakeWord(machineCode[index + 2], machineCode[index + 3]);
                         if (l_InsType == 1370)
@@ -1234,6 +1234,7 @@ namespace WindLDR.DataClasses.PLCs
                             case 1369: MacToMnemonicFormatFunctions.FLWAInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                             case 1370: MacToMnemonicFormatFunctions.FLWPInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                             case 1372: MacToMnemonicFormatFunctions.JOGControlImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
+                            case 1363: MacToMnemonicFormatFunctions.ARAMP(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                             default: MacToMnemonicFormatFunctions.RAMPLImp(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this); break;
                         }
                         index = programAddress = end;
@@ -2300,7 +2301,9 @@ namespace WindLDR.DataClasses.PLCs
                     case (EnumInstructionJumpCode)1368:
                         return new FC6ABinaryCodeGenerator().ProcessScaleTypeInstructionOperand(mnemonicList, commandIndex, l_InstructionInfo.OperatorID);
                     // YEAR, WEEK, FLWA, FLWP, JOG and RAMPL: likewise (ARAMP not: the FC6A encoder reads the FC6A listing, operands after the settings, where
-                    // FC5A's lists the operands first and an operation mode: it wrote no settings and a jump of 0).
+                    // FC5A's lists the operands first and an operation mode: the FT1A generator's encoder reads that listing).
+                    case (EnumInstructionJumpCode)1363:
+                        return new FT1ABinaryCodeGenerator().ProcessARAMPInstructionOperand(mnemonicList, commandIndex);
                     case (EnumInstructionJumpCode)1361:
                         return new FC6ABinaryCodeGenerator().ProcessYearlyInstructionOperand(mnemonicList, commandIndex);
                     case (EnumInstructionJumpCode)1362:
