@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "PIDD CWRD/CWWT UMACRO".Split(' ');
+        private static readonly string[] NotYet = "CWRD/CWWT UMACRO".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
         private static readonly string[] Standing = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK".Split(' ');
@@ -107,6 +107,7 @@ namespace Tests
             ["RAMP"] = (false, "btnOk_Click", new[] { ("txtSourceTagName", "D0200"), ("txtDestinationTagName", "M0300") }),
             ["ARAMP"] = (false, "btnOK_Click", new[] { ("txtS1TagName", "D0100"), ("txtS2TagName", "M0000"), ("txtS3TagName", "M0001"), ("txtD1TagName", "D0200"), ("txtD2TagName", "M0010") }),
             ["PIDA"] = (false, "btnOK_Click", new[] { ("txtSource1TagName", "D0100"), ("txtSource2TagName", "M0100"), ("txtSource3TagName", "M0200") }),
+            ["PIDD"] = (false, "btnOK_Click", new[] { ("txtSource1TagName", "D0100"), ("txtSource2TagName", "M0100"), ("txtSource3TagName", "M0200"), ("txtSourcePVDataRegister", "D0300") }),
         };
 
         /// <summary>The instructions placed as contacts, followed by a coil.</summary>

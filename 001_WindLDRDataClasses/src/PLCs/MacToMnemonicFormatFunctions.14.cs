@@ -138,7 +138,9 @@ namespace WindLDR.DataClasses.PLCs
             // carry no bytes and share the block's address.
             IMnemonic mnemonic2 = new Mnemonic(new Point(currentAddress, 0), string.Empty, "Output - Method" + space + "Analog output");
             mnemonic2.MachineCodeBytes = 0;
-            if ((machineCode[startCode] & 0x80) == 0x80)
+            // The encoder writes the method (0x80) only with the analog value (0x40); without it the
+            // output is the data register, as a new PIDD lists it.
+            if ((machineCode[startCode] & 0xC0) != 0x40)
             {
                 mnemonic2.Operand = "Output - Method" + space + "Data register";
             }
@@ -164,7 +166,7 @@ namespace WindLDR.DataClasses.PLCs
             // When the output is a data register, its name is not known yet. It depends on an
             // operand decoded further on, so this entry is only flagged here and its text is
             // filled in after that operand is read.
-            if ((machineCode[startCode] & 0x80) == 0x80)
+            if ((machineCode[startCode] & 0xC0) != 0x40)
             {
                 useDataReg = true;
             }
@@ -437,6 +439,8 @@ namespace WindLDR.DataClasses.PLCs
             numberOfBytes = 0;
 
             operand = plc.GetMnemonicOperand(machineCode, currentAddress, ref numberOfBytes, 0);
+            // An empty last operand goes down as FF FF (the encoder's empty slot) and comes back empty.
+            operand = machineCode[currentAddress] == 0xFF && machineCode[currentAddress + 1] == 0xFF ? string.Empty : operand;
             if (operand != string.Empty)
             {
                 operand = plc.SymbolTable.CheckAndAdd(operand);
