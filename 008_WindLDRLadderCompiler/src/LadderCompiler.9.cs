@@ -420,8 +420,9 @@ namespace WindLDR.LadderCompiler
             if (input.Contains("Data Register"))
             {
                 var dataInput = input.Replace("Data Register", string.Empty).Trim();
-                // operand4 was already passed as operand 6. This reassigns the same variable's
-                // allocation number to the data register before it is set as operand 7.
+                // operand4 stands at operand 6 (the MV, S1+16): the data register (operand 7) is an
+                // operand of its own, or the MV would show the PV register until the next Convert.
+                operand4 = GetNewOperand(outputString);
                 operand4.AllocationNumber = dataInput;
                 rungElement.SetOperand(7, operand4);
                 settings.AnalogInputEnable = false;
