@@ -945,7 +945,8 @@ namespace WindLDR.DataClasses
         }
 
         /// <summary>
-        /// The control register (first operand) of each PIDD instruction by its PIDD number.
+        /// The control register (S1, operand 1; operand 0 is the PIDD number) of each PIDD
+        /// instruction by its PIDD number.
         /// </summary>
         public Dictionary<int, string> GetPiddControlRegisterList(ILadder ladder)
         {
@@ -955,7 +956,7 @@ namespace WindLDR.DataClasses
                 int number = ((PIDDSettings)element.RungElementConfiguration).PiddNumber;
                 if (!list.ContainsKey(number))
                 {
-                    list.Add(number, element.GetOperand(0).AllocationNumber);
+                    list.Add(number, element.GetOperand(1).AllocationNumber);
                 }
             }
             return list;
