@@ -542,7 +542,8 @@ namespace PropertySheetManager.PropertyClassess
                         case 1204:
                         case 1205:
                         case 1206:
-                            dataType = DataTypeHelperFunctions.GetDataType(mapPropertyValue["DataType"].ToString());
+                            // The sheet shows these kinds no Data Type row (CanAddDataTypeProperty): the type the instruction holds.
+                            dataType = mapPropertyValue["DataType"] == null ? RungElement.DataType : DataTypeHelperFunctions.GetDataType(mapPropertyValue["DataType"].ToString());
                             break;
                         case 1124:
                         case 1125:
@@ -751,9 +752,10 @@ namespace PropertySheetManager.PropertyClassess
                                 HelperFunctions.AddEmptyOperandStruct(ref symbolRefSource, commandID);
                             // These instructions have an extra empty operand before the device, so
                             // the device and bit count land in their expected slots. This must use
-                            // the same condition as the bit count block below.
+                            // the same condition as the bit count block below. ROTLC/ROTRC too on every
+                            // type, as their dialog (BitShiftRotateInstructionDialog) writes them.
                             if (commandID == 1203 || commandID == 1204
-                                || ((commandID == 1206 || commandID == 1205) && GlobalFunctions.PLCType == EnumPLCTypes.FP0R_C32))
+                                || commandID == 1206 || commandID == 1205)
                                 symbolRefSource.Add(new OperandStruct());
 
                             OperandStruct op = new OperandStruct();
@@ -777,10 +779,9 @@ namespace PropertySheetManager.PropertyClassess
                                 op = new OperandStruct();
                                 op.EnumOperandFieldType = EnumOperandFieldType.ConstantType;
                                 // The bit count is written only when the instruction has the extra
-                                // slot; for 1205 and 1206 on other PLC types it is validated but
-                                // not stored.
+                                // slot.
                                 if (commandID == 1203 || commandID == 1204
-                                    || ((commandID == 1206 || commandID == 1205) && GlobalFunctions.PLCType == EnumPLCTypes.FP0R_C32))
+                                    || commandID == 1206 || commandID == 1205)
                                 {
                                     tagManager.AddNewSymbol(symbolTableId, mapPropertyValue["bits"].ToString().Trim(), string.Empty, mapPropertyValue["bits"].ToString(), true, (byte)2, EnumOperandFieldType.ConstantType);
                                     op.AllocationNumber = mapPropertyValue["bits"].ToString();

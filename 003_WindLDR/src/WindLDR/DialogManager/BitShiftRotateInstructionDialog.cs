@@ -462,11 +462,13 @@ namespace WindLDR.DialogManager
             {
                 ISymbolTable symbolTable = tagManager.GetSymbolTable(symbolTableId);
 
-                foreach (OperandStruct operandStructure in operandStructureList)
+                // S1 at index 1 and the bit count at index 2, where btnOk_Click puts them: the table
+                // types a symbol by where it was registered first (a tag, an upload), not as Source/Value.
+                for (int index = 1; index < operandStructureList.Count && index <= 2; index++)
                 {
-                    ISymbol symbol = symbolTable.Find(operandStructure.AllocationNumber);
+                    ISymbol symbol = symbolTable.Find(operandStructureList[index].AllocationNumber);
 
-                    if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Source)
+                    if (symbol != null && index == 1)
                     {
                         txtSourceAllocationNo.Text = symbol.GetAllocationNumber();
                         // A device address beginning with "U" is shown as an empty field.
@@ -478,7 +480,7 @@ namespace WindLDR.DialogManager
                         txtSourceComment.Text = symbol.GetComment();
                     }
 
-                    if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Value)
+                    if (symbol != null && index == 2)
                     {
                         txtBits.Text      = symbol.GetTagName(false);
                         // This needs the value symbol's tag name to be plain digits, as
