@@ -56,7 +56,7 @@ namespace Tests
                 "LOD I0000|TMHO T0005|10", "LOD I0000|TMSO T0006|10", "LOD I0000|TMLO T0007|10",
                 "LOD I0000|LOD I0001|LOD I0002|CDPD C0008|7", "LOD I0000|LOD I0001|LOD I0002|CUDD C0010|7",
                 "LOD I0000|ICMP>= |D0000|D0001|D0002|M0001", "LOD I0000|ENCO 16|M0000|D0010", "LOD I0000|DECO(W) |D0000|M0000",
-                "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |1|D0000", "LOD I0000|LCAL |2",
+                "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |D0000|1", "LOD I0000|LCAL |2",
                 "LOD I0000|FIFOF(W) 0|D0100|4|D0200|D0202", "LOD I0001|FIEX(W) 0|D0110", "LOD I0002|FOEX(W) 0|D0120",
                 "LOD I0000|XYFS(W) |0|0|0|100|1000", "LOD I0001|CVXTY(W) |0|D0000|D0010", "LOD I0001|CVYTX(W) |0|D0000|D0010",
                 "LOD I0000|WKTIM 1|D0000|D0001|D0002|M0013", "LOD I0000|WKTBL |101|1225", "LOD I0000|HSCRF 2",
@@ -86,6 +86,15 @@ namespace Tests
             // The upload's rungs are built from these lines and convert again (as File > Convert after Online > Upload).
             new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), uploaded);
             Assert.True(new LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
+            // The uploaded ROTRC opens in its dialog with its S1 and bit count (#85 item 2: the dialog took them by their symbols' types).
+            WindLDR.CommonInterfaces.RungManagement.IRungElement rotrc = Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.ROTRC);
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(uploadedTable);
+            using (var dialog = new WindLDR.DialogManager.BitShiftRotateInstructionDialog(uploadedTable.SymbolTableID, provider))
+            {
+                dialog.LoadSymbol(rotrc.GetOperandList(), rotrc.DataType);
+                Assert.Equal("D0000 1", CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtSourceTagName").Text + " " + CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtBits").Text);
+            }
         }
 
         private static string[] Lines(IMnemonicList list)

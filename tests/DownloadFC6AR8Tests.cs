@@ -339,7 +339,7 @@ namespace Tests
             string[] flowRungs =
             {
                 "LOD I0000|MCS ", "LOD I0001|OUT Q0002", "MCR ", "LOD I0000|JMP ", "LOD I0001|OUT Q0003", "JEND ",
-                "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |1|D0000", "LOD I0000|HSCRF 2", "COMRF ",
+                "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |D0000|1", "LOD I0000|HSCRF 2", "COMRF ",
                 "LOD I0000|WKTIM 1|D0000|D0001|D0002|M0013", "LOD I0000|DGRD BIN5|I0000|Q0000|D0010", "LOD I0000|DISP BIN4|D0000|Q0010| H   L",
                 // YEAR and WEEK as TimerParameterDialog sets them: S1/S2 empty (no data register) or devices, S3 the number of
                 // parameters, the hidden count, one block a parameter as the parameter editors set it (dates, DOW, EOM; days and HHMM).
