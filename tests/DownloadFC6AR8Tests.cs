@@ -46,7 +46,7 @@ namespace Tests
         /// they do not convert (a second input line, or options and settings set in their dialogs),
         /// or no shared decoder reads what their FC6A encoder writes (see the report of #84).
         /// </summary>
-        private static readonly string[] NotYet = "PIDD CWRD/CWWT UMACRO".Split(' ');
+        private static readonly string[] NotYet = "PIDD UMACRO".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
         private static readonly string[] Standing = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK".Split(' ');
@@ -251,8 +251,8 @@ namespace Tests
                     }
                     IMnemonicList list = ladder.GetRung(0).GetMnemonicList();
                     string[] lines = Lines(list);
-                    // The kinds placed as users do go twice, so the second starts where the first ends.
-                    int times = placed.operands != null || dialog.ok != null ? 2 : 1;
+                    // The kinds placed as users do go twice, so the second starts where the first ends (CMACRO once: Convert refuses a second on its devices).
+                    int times = (placed.operands != null || dialog.ok != null) && !dialog.alone ? 2 : 1;
                     lines = Enumerable.Repeat(lines, times).SelectMany(l => l).ToArray();
                     try
                     {
@@ -261,6 +261,13 @@ namespace Tests
                         ladder.MainProgram.MnemonicList = new MnemonicList();
                         plc.MachineCodeToMnemonics(code, ladder, Field<SymbolTable>(form, "symbolTable"));
                         string[] back = Lines(ladder.MainProgram.MnemonicList);
+                        if (dialog.alone)
+                        {
+                            // CMACRO's TXD/RXD items come back in its dialog's form ('[BCC XA2 01]'): the box rebuilt from them lists the same lines.
+                            SymbolTable table = Field<SymbolTable>(form, "symbolTable");
+                            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, table) && new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+                            back = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).SelectMany(r => Lines(ladder.MainProgram.GetRung(r).GetMnemonicList())).ToArray();
+                        }
                         if (!lines.SequenceEqual(back))
                         {
                             failures.Add(instruction.MnemonicSymbol + ": " + string.Join(", ", lines) + " => " + string.Join(", ", back) + " [" + string.Join(" ", code.Select(b => b.ToString("X2"))) + "]");

@@ -148,6 +148,9 @@ namespace WindLDR.LadderCompiler
                         IMnemonic mne = mnemonicList.GetMnemonic(incRXDTXD_ERXD_ETXD + 4 + command_length);
                         string curdata = mne.Operand;
                         curdata = curdata.Trim('\'');
+                        // The decoder writes a character as the listing does ("F"(46)): its code in brackets is the 'HH' read below.
+                        if (curdata.EndsWith(")"))
+                            curdata = curdata.Substring(curdata.LastIndexOf('(') + 1).TrimEnd(')');
                         int value = 0;
                        // A line holding '0' followed by a decimal digit stands for that digit
                        // itself, so "'05'" gives the character '5' and not code 5. Any other text
@@ -238,16 +241,16 @@ namespace WindLDR.LadderCompiler
             OperandStruct op0 = rungElement.GetOperand(0);
             switch (rungElement.MacroStartingType)
             {
-                case 0: op0.EnumOperandFieldType = EnumOperandFieldType.MACROCOMMAND_TXDRXD_INITALCONDITION_AND; break;
-                case 1: op0.EnumOperandFieldType = EnumOperandFieldType.MACROCOMMAND_TXDRXD_INITIALCONDITION_OR; break;
+                case 0: op0.EnumOperandFieldType = EnumOperandFieldType.SOT_TYPE_INSTRUCTION; break;
+                case 1: op0.EnumOperandFieldType = EnumOperandFieldType.LEVEL_TYPE_INSTRUCTION; break;
             }
             // Operand 2 is a source in read mode and a destination in write mode. This sets its
-            // field type to match.
+            // field type to match (the start and the direction as the CMACRO dialog gives and reads them).
             OperandStruct op3 = rungElement.GetOperand(2);
             switch (rungElement.MacroReadWrite)
             {
-                case 0: op3.EnumOperandFieldType = EnumOperandFieldType.RXD_SOURCE; break;
-                case 1: op3.EnumOperandFieldType = EnumOperandFieldType.RXD_DESTINATION; break;
+                case 0: op3.EnumOperandFieldType = EnumOperandFieldType.WORD_READ_INSTRUCTION; break;
+                case 1: op3.EnumOperandFieldType = EnumOperandFieldType.WORD_WRITE_INSTRUCTION; break;
             }
 
             // Lines consumed relative to address. For example, with no OR, 15 command characters

@@ -298,11 +298,9 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 
         public override bool AppendMnemonicEx(IMnemonicList mnemonicList, string a_sLODInstruction, ISymbolTable symbolTable, int nRestoration)
         {
-            // During restoration, a CMACRO marker goes in front of the expanded mnemonics.
-            if (nRestoration == 1)
-            {
-                mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), "CMACRO"));
-            }
+            // A CMACRO marker goes in front of the expanded mnemonics: its code (the tables' 0x21 head
+            // of kind 1) brings the box back on upload, where the rung rebuild (ProcessCommMacro) reads it.
+            mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), "CMACRO"));
 
             string heartBeat = GetOperand(5).AllocationNumber;
             string tagName;

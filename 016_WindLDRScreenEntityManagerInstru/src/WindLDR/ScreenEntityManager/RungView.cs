@@ -606,9 +606,11 @@ namespace WindLDR.ScreenEntityManager
                 switch (symbolRefSource[index].EnumOperandFieldType)
                 {
                     case EnumOperandFieldType.DDT:
+                    case EnumOperandFieldType.WORD_WRITE_INSTRUCTION: // the communication macro dialog's Word Write
                         newRungElement.MacroReadWrite = 1;
                         break;
                     case EnumOperandFieldType.UX_MACROSTART:
+                    case EnumOperandFieldType.LEVEL_TYPE_INSTRUCTION: // its LEVEL start
                         newRungElement.MacroStartingType = 1;
                         break;
                 }
