@@ -86,6 +86,21 @@ namespace Tests
             // The upload's rungs are built from these lines and convert again (as File > Convert after Online > Upload).
             new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), uploaded);
             Assert.True(new LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
+
+            // CMACRO (CWWT, LEVEL start) comes back as the box: its TXD/RXD items come back in its dialog's form ('[BCC XA2 01]'),
+            // from which the rebuilt box lists the same lines.
+            var (macro, macroTable, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2, ("CMACRO |LOD M0000|SOTU |OR M0103|TXD 1|19|M0101|D0300|\"\"(05)|\"F\"(46)|\"F\"(46)|\"0\"(30)|\"W\"(57)|\"D\"(44)|\"0\"(30)|\"0\"(30)|\"0\"(30)|\"1\"(31)|\"0\"(30)|\"2\"(32)"
+                + "| <D0200 A4 01>| [BCC XA2 01]|\"\"(0D)|RXD 1|7|M0102|D0302|\"\"(06)| #SKIP 03#| [BCC XA2 01]|\"\"(0D)|RST M0103|LOD M0102|AND M0000|RST M0102|SET M0103").Split('|'));
+            Assert.True(new LadderSerialiser().WriteCodeFile(file, macro, macroTable, false));
+            Ladder macroBack = new Ladder();
+            macroBack.SetPlc(EnumPLCTypes.FC5A_C24R2);
+            SymbolTable macroBackTable = new SymbolTable(-1);
+            Assert.True(new LadderSerialiser().ReadCodeFile(file, macroBackTable, 0, macroBack, true, false));
+            File.Delete(file);
+            new ScreenManager(macroBackTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), macroBack);
+            Assert.True(new LadderCompiler().ConvertMnemonicToLadder(macroBack, macroBackTable) && new LadderCompiler().ConvertLadderToMnemonics(macroBack, macroBackTable, true));
+            Assert.IsType<WindLDR.DataClasses.Instructions.MacroInstructions.CommunicationMacro>(macroBack.MainProgram.GetRung(0).RungElementList[0]);
+            Assert.Equal(Lines(macro.MainProgram.GetRung(0).GetMnemonicList()), Lines(macroBack.MainProgram.GetRung(0).GetMnemonicList()));
         }
 
         private static string[] Lines(IMnemonicList list)
