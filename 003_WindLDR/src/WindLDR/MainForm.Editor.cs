@@ -322,7 +322,8 @@ namespace WindLDR
                     screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, configuration, isEditCoil);
                 }
             }
-            else if (element.GetCommunicationDataItemsInContainer() > 0 || command == CursorTypes.ANST || command == CursorTypes.PIDST)
+            // (An uploaded CMACRO keeps its SOTU's number there; its dialog takes its operands alone.)
+            else if ((element.GetCommunicationDataItemsInContainer() > 0 && command != CursorTypes.CMACRO) || command == CursorTypes.ANST || command == CursorTypes.PIDST)
             {
                 EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
                 string[] communicationData = (string[])element.GetCommunicationData().Clone();
