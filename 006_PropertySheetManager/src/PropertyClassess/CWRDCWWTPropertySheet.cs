@@ -239,9 +239,9 @@ namespace PropertySheetManager.PropertyClassess
                 propertyInfo.ListOfRepeatResult.Add(cmbRepeat.Items[i].ToString());
             }
 
-            // Operand 2's field type encodes the direction: BranchIfNotEqual means read, anything
+            // Operand 2's field type encodes the direction: WORD_READ_INSTRUCTION means read, anything
             // else means write.
-            if (rungElement.GetOperand(2).EnumOperandFieldType == EnumOperandFieldType.BranchIfNotEqual)
+            if (rungElement.GetOperand(2).EnumOperandFieldType == EnumOperandFieldType.WORD_READ_INSTRUCTION)
             {
                 mapPropertyValue["OperationType"] = xmlResourceManager.GetMLString("WORD_READ_0");
             }
@@ -259,8 +259,8 @@ namespace PropertySheetManager.PropertyClassess
                 propertyInfo.Instrutions.Add(comboBoxTriggerType.Items[i].ToString(), 1);
             }
 
-            // Operand 0's field type encodes the trigger: SOT, otherwise Level.
-            if (rungElement.GetOperand(0).EnumOperandFieldType == EnumOperandFieldType.SOT)
+            // Operand 0's field type encodes the trigger: SOT, otherwise Level (the names the CMACRO dialog gives and reads).
+            if (rungElement.GetOperand(0).EnumOperandFieldType == EnumOperandFieldType.SOT_TYPE_INSTRUCTION)
             {
                 mapPropertyValue["Value"] = xmlResourceManager.GetMLString("SOT_0");
             }
@@ -457,11 +457,11 @@ namespace PropertySheetManager.PropertyClassess
             if (string.IsNullOrEmpty(txtTagName.Text))
             {
                 // Operand 2 (category 0) is added even when blank, because its field type carries
-                // read (BranchIfNotEqual) or write (BranchIfEqual). The other blank operands get a
+                // read (WORD_READ_INSTRUCTION) or write (WORD_WRITE_INSTRUCTION). The other blank operands get a
                 // plain blank placeholder.
                 if (index == 0)
                 {
-                    symbolRefSource.Add(this.mapPropertyValue["OperationType"].ToString().StartsWith(xmlResourceManager.GetMLString("WORD_READ_0")) ? new OperandStruct(EnumOperandFieldType.BranchIfNotEqual, false, string.Empty) : new OperandStruct(EnumOperandFieldType.BranchIfEqual, false, string.Empty));
+                    symbolRefSource.Add(this.mapPropertyValue["OperationType"].ToString().StartsWith(xmlResourceManager.GetMLString("WORD_READ_0")) ? new OperandStruct(EnumOperandFieldType.WORD_READ_INSTRUCTION, false, string.Empty) : new OperandStruct(EnumOperandFieldType.WORD_WRITE_INSTRUCTION, false, string.Empty));
                 }
                 else
                 {
@@ -553,7 +553,7 @@ namespace PropertySheetManager.PropertyClassess
                 // marker, so a U-prefixed or tag-based address does not keep SharedBit here.
                 if (index == 0)
                 {
-                    currOperand.EnumOperandFieldType = this.mapPropertyValue["OperationType"].ToString().StartsWith(xmlResourceManager.GetMLString("WORD_READ_0")) ? EnumOperandFieldType.BranchIfNotEqual : EnumOperandFieldType.BranchIfEqual;
+                    currOperand.EnumOperandFieldType = this.mapPropertyValue["OperationType"].ToString().StartsWith(xmlResourceManager.GetMLString("WORD_READ_0")) ? EnumOperandFieldType.WORD_READ_INSTRUCTION : EnumOperandFieldType.WORD_WRITE_INSTRUCTION;
                 }
                 currOperand.AllocationNumber = allocationNum;
                 symbolRefSource.Add(currOperand);
@@ -600,7 +600,7 @@ namespace PropertySheetManager.PropertyClassess
                         port = "C" + this.mapPropertyValue["PortNo"].ToString().Substring(this.mapPropertyValue["PortNo"].ToString().Length - 1);
                     }
                     tagManager.AddNewSymbol(this.symbolTableId, port, string.Empty, port, true, (byte)1, EnumOperandFieldType.Port);
-                    curOperand.EnumOperandFieldType = this.mapPropertyValue["Value"].ToString().Equals(xmlResourceManager.GetMLString("SOT_0")) ? EnumOperandFieldType.SOT : EnumOperandFieldType.Level;
+                    curOperand.EnumOperandFieldType = this.mapPropertyValue["Value"].ToString().Equals(xmlResourceManager.GetMLString("SOT_0")) ? EnumOperandFieldType.SOT_TYPE_INSTRUCTION : EnumOperandFieldType.LEVEL_TYPE_INSTRUCTION;
                     curOperand.AllocationNumber = port;
                     symbolRefSource.Add(curOperand);
                     isMapped = true;

@@ -120,14 +120,13 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
             {
                 UInt16 value = binaryReader.ReadUInt16();
                 rungElement.MacroReadWrite = value;
-                // A value of 1 makes operand 2 a Read field; any other value makes it a Write
-                // field.
-                rungElement.GetOperand( 2 ).EnumOperandFieldType = ( value == 1 ) ? EnumOperandFieldType.Read : EnumOperandFieldType.Write;
+                // A value of 1 (write) makes operand 2 the dialog's Word Write field; any other value its
+                // Word Read field (the names the CMACRO dialog gives and reads back).
+                rungElement.GetOperand( 2 ).EnumOperandFieldType = ( value == 1 ) ? EnumOperandFieldType.WORD_WRITE_INSTRUCTION : EnumOperandFieldType.WORD_READ_INSTRUCTION;
                 value = binaryReader.ReadUInt16();
                 rungElement.MacroStartingType = value;
-                // A value of 1 makes operand 0 a MacroNo field; any other value makes it a
-                // MacroHighDByte field.
-                rungElement.GetOperand( 0 ).EnumOperandFieldType = ( value == 1 ) ? EnumOperandFieldType.MacroNo : EnumOperandFieldType.MacroHighDByte;
+                // A value of 1 makes operand 0 the dialog's LEVEL start; any other value its SOT start.
+                rungElement.GetOperand( 0 ).EnumOperandFieldType = ( value == 1 ) ? EnumOperandFieldType.LEVEL_TYPE_INSTRUCTION : EnumOperandFieldType.SOT_TYPE_INSTRUCTION;
             }
 
             return rungElement;
