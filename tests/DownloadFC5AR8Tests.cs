@@ -41,10 +41,11 @@ namespace Tests
                 "LOD I0000|NEG |D0000", "LOD I0000|NEG(D) |D0002", "LOD I0000|ROTLC |D0000|1", "LOD I0000|ROTRC(D) |D0000|1", "LOD I0000|WKCMP |D0000|D0001|D0002|M0001",
                 "LOD I0000|CDISP |0|D0000|D0010",
                 "LOD I0000|SCALE(W) | Input Maximum Value 100| Input Minimum Value 0| Output Maximum Value 100.0| Output Minimum Value 0.0| Deadband 0.0|D0000|D0010|D0020|M0000|D0030",
-                // RAMPL, JOG and FLWP typed in the bar (their sheets' first settings), YEAR and WEEK as TimerParameterDialog sets them.
+                // RAMPL, JOG, FLWP and FLWA typed in the bar (their sheets' first settings), YEAR and WEEK as TimerParameterDialog sets them.
                 "LOD I0000|RAMPL 12| Combined Steady pulse frequency 200| Combined Initial pulse frequency 100| Frequency change time 100| X-axis Reversible control enable Single| X-axis Absolute Position Mode Enabled| X-axis Preset Value 100000000| Y-axis Reversible control enable Single| Y-axis Absolute Position Mode Enabled| Y-axis Preset Value 100000000|D1000|D1100|D1200",
                 "LOD I0000|JOG 1|0| Reversible Control Disable| Steady Pulse Frequency 100| Initial Pulse Frequency 100| Acceleration time 100| Deceleration time 100| Control Direction -|D1300|D1310|D1320|M1000",
                 "LOD I0000|FLWP(D) | Counter Type Free Run| Flow Rate Unit Second| Max Quantity of Log Data 5| K-factor 0.01|D1820|M0122|M0123|D1830|D1950",
+                "LOD I0001|FLWA | Flow Rate Unit Minute| Max Quantity of Log Data 5| Sampling Period 1.0|D1840|M0124|M0125|D1850|D1860",
                 "LOD I0000|YEAR |||M0100|1| Data Register  No| Pulse Output  No|1| Parameter 1| Yearly  Yes| Monthly  No| ON Settings  Date| OFF Settings  Date|2000| 1 1|2099| 1 2",
                 "LOD I0001|YEAR |D1500|D1600|M0101|2| Data Register  No| Pulse Output  Yes|2| Parameter 1| Yearly  No| Monthly  Yes| ON Settings  DOW| OFF Settings  EOM|2026| 3 2nd Tue|2027| 4 0| Parameter 2| Yearly  Yes| Monthly  No| ON Settings  EOM| OFF Settings  DOW|2026| 5 0|2026| 6 Last Fri",
                 "LOD I0002|WEEK |||M0102|1| Data Register  No| Pulse Output  No| Parameter 1| ON DoW: -M-----| On Time: 0830| OFF DoW: -----F-| Off Time: 0000",
