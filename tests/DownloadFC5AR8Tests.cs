@@ -87,6 +87,9 @@ namespace Tests
             // The upload's rungs are built from these lines and convert again (as File > Convert after Online > Upload).
             new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), uploaded);
             Assert.True(new LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
+            // WEEK's empty S1 (listed '-') comes back empty, as its dialog stores it.
+            Assert.Equal("", Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).Select(r => uploaded.MainProgram.GetRung(r))
+                .SelectMany(rung => Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)).First(e => e.GetMnemonicSymbol() == "WEEK").GetOperand(1).AllocationNumber);
         }
 
         private static string[] Lines(IMnemonicList list)

@@ -45,10 +45,11 @@ namespace WindLDR.LadderCompiler
             // mnemonic goes to operand 4 and the fifth to operand 3, which later sets the
             // parameter count.
             rungElement.SetOperand(0, GetNewOperand(mnemonicList.GetMnemonic(address)));
-            rungElement.SetOperand(1, GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
+            // An S1/S2 left empty is listed '-' (the encoders write it so for FF FF): it stays empty, as the dialog stores it.
+            rungElement.SetOperand(1, mnemonicList.GetMnemonic(address + 1).Operand == "-" ? new OperandStruct() : GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
             //N
             address = address + 1;
-            rungElement.SetOperand(2, GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
+            rungElement.SetOperand(2, mnemonicList.GetMnemonic(address + 1).Operand == "-" ? new OperandStruct() : GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
             //#***
             address = address + 1;
             rungElement.SetOperand(4, GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
