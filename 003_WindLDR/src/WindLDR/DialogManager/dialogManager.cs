@@ -927,10 +927,8 @@ namespace WindLDR.DialogManager
         {
             using (ANSTMainDialog dialog = new ANSTMainDialog(tagManager, symbolTableId))
             {
-                if (communicationData != null && communicationData.Length > 0)
-                {
-                    dialog.LoadSymbol(symbolRefSource ?? new List<OperandStruct>(), communicationData);
-                }
+                // A new ANST (no data yet) is loaded with a null first entry, which LoadSymbol takes for a new one: the controller's name and slots.
+                dialog.LoadSymbol(symbolRefSource ?? new List<OperandStruct>(), communicationData != null && communicationData.Length > 0 ? communicationData : new string[1]);
                 ShowMacroInstructionDialog(dialog, handler => dialog.GetSymbolRef = handler, ref command, ref symbolRefSource, ref communicationData);
             }
         }
