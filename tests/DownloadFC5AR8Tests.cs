@@ -44,10 +44,11 @@ namespace Tests
                 "LOD I0000|ARAMP 1|D0500|M0500|M0501|D0600|M0510| Operation Mode 1| Reversible Control Single| Steps 2| Start Step 1| Interrupt Step 2| Step 1| Steady pulse frequency 500| Frequency change time 200| Preset value 1000| Direction Forward| Acceleration First| Next Step 2| Step 2| Steady pulse frequency 300| Frequency change time 100| Preset value 2000| Direction Reverse| Acceleration Later| Next Step 0",
                 "LOD I0001|ARAMP 2|D0700|M0520|-|D0800|M0530| Operation Mode 0| Reversible Control Disable| Steps 1| Start Step 1| Interrupt Step 1| Step 1| Steady pulse frequency 100| Frequency change time 100| Preset value 100000000| Direction -| Acceleration First| Next Step 1",
                 "LOD I0000|SCALE(W) | Input Maximum Value 100| Input Minimum Value 0| Output Maximum Value 100.0| Output Minimum Value 0.0| Deadband 0.0|D0000|D0010|D0020|M0000|D0030",
-                // RAMPL, JOG and FLWP typed in the bar (their sheets' first settings), YEAR and WEEK as TimerParameterDialog sets them.
+                // RAMPL, JOG, FLWP and FLWA typed in the bar (their sheets' first settings), YEAR and WEEK as TimerParameterDialog sets them.
                 "LOD I0000|RAMPL 12| Combined Steady pulse frequency 200| Combined Initial pulse frequency 100| Frequency change time 100| X-axis Reversible control enable Single| X-axis Absolute Position Mode Enabled| X-axis Preset Value 100000000| Y-axis Reversible control enable Single| Y-axis Absolute Position Mode Enabled| Y-axis Preset Value 100000000|D1000|D1100|D1200",
                 "LOD I0000|JOG 1|0| Reversible Control Disable| Steady Pulse Frequency 100| Initial Pulse Frequency 100| Acceleration time 100| Deceleration time 100| Control Direction -|D1300|D1310|D1320|M1000",
                 "LOD I0000|FLWP(D) | Counter Type Free Run| Flow Rate Unit Second| Max Quantity of Log Data 5| K-factor 0.01|D1820|M0122|M0123|D1830|D1950",
+                "LOD I0001|FLWA | Flow Rate Unit Minute| Max Quantity of Log Data 5| Sampling Period 1.0|D1840|M0124|M0125|D1850|D1860",
                 "LOD I0000|YEAR |||M0100|1| Data Register  No| Pulse Output  No|1| Parameter 1| Yearly  Yes| Monthly  No| ON Settings  Date| OFF Settings  Date|2000| 1 1|2099| 1 2",
                 "LOD I0001|YEAR |D1500|D1600|M0101|2| Data Register  No| Pulse Output  Yes|2| Parameter 1| Yearly  No| Monthly  Yes| ON Settings  DOW| OFF Settings  EOM|2026| 3 2nd Tue|2027| 4 0| Parameter 2| Yearly  Yes| Monthly  No| ON Settings  EOM| OFF Settings  DOW|2026| 5 0|2026| 6 Last Fri",
                 "LOD I0002|WEEK |||M0102|1| Data Register  No| Pulse Output  No| Parameter 1| ON DoW: -M-----| On Time: 0830| OFF DoW: -----F-| Off Time: 0000",
@@ -113,6 +114,9 @@ namespace Tests
             Assert.True(new LadderCompiler().ConvertMnemonicToLadder(macroBack, macroBackTable) && new LadderCompiler().ConvertLadderToMnemonics(macroBack, macroBackTable, true));
             Assert.IsType<WindLDR.DataClasses.Instructions.MacroInstructions.CommunicationMacro>(macroBack.MainProgram.GetRung(0).RungElementList[0]);
             Assert.Equal(Lines(macro.MainProgram.GetRung(0).GetMnemonicList()), Lines(macroBack.MainProgram.GetRung(0).GetMnemonicList()));
+            // WEEK's empty S1 (listed '-') comes back empty, as its dialog stores it.
+            Assert.Equal("", Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).Select(r => uploaded.MainProgram.GetRung(r))
+                .SelectMany(rung => Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)).First(e => e.GetMnemonicSymbol() == "WEEK").GetOperand(1).AllocationNumber);
         }
 
         private static string[] Lines(IMnemonicList list)
