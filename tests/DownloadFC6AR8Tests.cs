@@ -399,6 +399,24 @@ namespace Tests
                     }
                 }
             }
+            // A logged device keeps the data type its DLOG dialog gives it (DEC(W) came back DEC(D): the type byte was written 0).
+            foreach (EnumOperandSettingDataType type in new[] { EnumOperandSettingDataType.DECW, EnumOperandSettingDataType.HEXD })
+            {
+                var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC6A_D16XXCEE, "LOD I0000|DLOG |LOG1|M0010|M0011|1|D0100|1".Split('|'));
+                IRungElement log = ladder.MainProgram.GetRung(0).RungElementList.Last();
+                log.SetOperand(5, new OperandSetting(EnumOperandFieldType.Variable, false, "D0100", type));
+                ladder.MainProgram.GetRung(0).IsModified = true;
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, ladder, table, false));
+                Ladder uploaded = new Ladder();
+                uploaded.SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
+                SymbolTable uploadedTable = new SymbolTable(-1);
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
+                new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), uploaded);
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable));
+                Assert.Equal(type, ((OperandSetting)uploaded.MainProgram.GetRung(0).RungElementList.Last().GetOperand(5)).OperandDataType);
+            }
             Assert.Empty(failures.Where(failure => !NotYet.Any(name => failure.StartsWith(name + ":") || failure.StartsWith("CONVERT " + name + " "))));
         }
     }

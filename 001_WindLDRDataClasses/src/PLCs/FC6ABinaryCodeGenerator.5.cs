@@ -514,6 +514,10 @@ namespace WindLDR.DataClasses.PLCs
                             operandType = Convert.ToByte(EnumDataTypes.LogFloatWrite);
                             break;
                         }
+                    // The DLOG dialog's own types (DEC(W) ... BIN(B)) by their number, which the reader gives back.
+                    default:
+                        operandType = (byte)operandSettingType;
+                        break;
                 }
 
                 mnemonicList.GetMnemonic(mnemonicIndex).MachineCodeBytes = 0;

@@ -801,7 +801,8 @@ namespace WindLDR.DataClasses.PLCs
                 case EnumDataTypes.Z:
                     return EnumOperandSettingDataType.DEC_Z;
                 default:
-                    return EnumOperandSettingDataType.DECD;
+                    // The DLOG dialog's types DEC(W) ... BIN(B) come by their number (the FC6A encoder).
+                    return codeIndex <= (int)EnumOperandSettingDataType.BINB ? (EnumOperandSettingDataType)codeIndex : EnumOperandSettingDataType.DECD;
             }
         }
     }
