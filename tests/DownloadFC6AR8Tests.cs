@@ -57,8 +57,8 @@ namespace Tests
         /// </summary>
         private static readonly string[][] Placed =
         {
-            new[] { "LOD I0000|TXD 1|2|M0010|D0100|'4142'" },
-            new[] { "LOD I0000|RXD 1|2|M0011|D0102|'4142'" },
+            new[] { "LOD I0000|TXD 1|2|M0010|D0100|'4142'" }, new[] { "LOD I0000|TXD 1|4|M0010|D0100|\"A\"(41)|\"B\"(42)| <D0200 A2 01>" },
+            new[] { "LOD I0000|RXD 1|2|M0011|D0102|'4142'" }, new[] { "LOD I0000|RXD 1|3|M0011|D0102|\"A\"(41)| <D0210 A2 01>" },
             new[] { "LOD I0000|ERXD 17|2|M0012|D0104|'4142'" },
             new[] { "LOD I0000|DLOG |LOG1|M0010|M0011|1|D0100|1" },
             new[] { "LOD I0000|SUM(W) ADD|D0000|D0005|D0010" }, new[] { "LOD I0000|SUM(D) XOR|D0000|D0005|D0010" },
