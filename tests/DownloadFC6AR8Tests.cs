@@ -50,8 +50,8 @@ namespace Tests
         /// </summary>
         private static readonly string[][] Placed =
         {
-            new[] { "LOD I0000|TXD 1|2|M0010|D0100|'4142'" },
-            new[] { "LOD I0000|RXD 1|2|M0011|D0102|'4142'" },
+            new[] { "LOD I0000|TXD 1|2|M0010|D0100|'4142'" }, new[] { "LOD I0000|TXD 1|4|M0010|D0100|\"A\"(41)|\"B\"(42)| <D0200 A2 01>" },
+            new[] { "LOD I0000|RXD 1|2|M0011|D0102|'4142'" }, new[] { "LOD I0000|RXD 1|3|M0011|D0102|\"A\"(41)| <D0210 A2 01>" },
             new[] { "LOD I0000|ERXD 17|2|M0012|D0104|'4142'" },
             new[] { "LOD I0000|DLOG |LOG1|M0010|M0011|1|D0100|1" },
             new[] { "LOD I0000|SUM(W) ADD|D0000|D0005|D0010" }, new[] { "LOD I0000|SUM(D) XOR|D0000|D0005|D0010" },
@@ -443,6 +443,24 @@ namespace Tests
                 {
                     failures.Add("UMACRO: " + plcType + " " + string.Join(", ", Listing(ladder.MainProgram)) + " / " + string.Join(", ", Listing(macro)) + " => " + rebuilt + " " + string.Join(", ", Listing(uploaded.MainProgram)) + " / " + (back == null ? "no macro" : string.Join(", ", Listing(back))));
                 }
+            }
+            // A logged device keeps the data type its DLOG dialog gives it (DEC(W) came back DEC(D): the type byte was written 0).
+            foreach (EnumOperandSettingDataType type in new[] { EnumOperandSettingDataType.DECW, EnumOperandSettingDataType.HEXD })
+            {
+                var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC6A_D16XXCEE, "LOD I0000|DLOG |LOG1|M0010|M0011|1|D0100|1".Split('|'));
+                IRungElement log = ladder.MainProgram.GetRung(0).RungElementList.Last();
+                log.SetOperand(5, new OperandSetting(EnumOperandFieldType.Variable, false, "D0100", type));
+                ladder.MainProgram.GetRung(0).IsModified = true;
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, ladder, table, false));
+                Ladder uploaded = new Ladder();
+                uploaded.SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
+                SymbolTable uploadedTable = new SymbolTable(-1);
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
+                new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), uploaded);
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable));
+                Assert.Equal(type, ((OperandSetting)uploaded.MainProgram.GetRung(0).RungElementList.Last().GetOperand(5)).OperandDataType);
             }
             Assert.Empty(failures);
         }
