@@ -400,9 +400,10 @@ namespace Tests
                 }
             }
             // UMACRO calling a user macro made as Edit > New User-defined Macro makes it (number, name, argument types, then
-            // its rungs), placed after LOD I1 with the operands its dialog hands back (the macro's internal number, the
-            // arguments), on the FC6A-C24 and a book type: the code file and the comment file (the macro's own program) the
-            // download writes, read back as the upload reads them, give the macro's rungs and the call's rung again.
+            // its rungs, which use its arguments A1, A2), placed after LOD I1 with the operands its dialog hands back (the
+            // macro's internal number, the arguments: devices and a constant), on the FC6A-C24 and a book type: the code file
+            // and the comment file (the macro's own program) the download writes, read back as the upload reads them, give the
+            // macro's rungs and the call's rung again.
             foreach (EnumPLCTypes plcType in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC6A_D16XXCEE })
             {
                 GlobalFunctions.PLCType = plcType;
@@ -417,14 +418,14 @@ namespace Tests
                 screens.AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
                 UserDefineMacro macro = (UserDefineMacro)ladder.CreateNewUserDefineMacro(UserDefineMacro.ConvertToExternalNo(ladder.NextUserDefineMacroNumber), "Blink");
                 ladder.AddUserDefineMacro(macro);
-                macro.ArgumentDeviceType = new[] { UmacroDeviceType.Input, UmacroDeviceType.Output };
+                macro.ArgumentDeviceType = new[] { UmacroDeviceType.Input, UmacroDeviceType.Output, UmacroDeviceType.ConstantDoubleW };
                 ladder.MainProgram.MnemonicList = Typed("LOD I0000", "OUT Q0000");
-                macro.MnemonicList = Typed("LOD I0002", "OUT Q0002", "LOD I0003", "OUT Q0007");
+                macro.MnemonicList = Typed("LOD A0001", "OUT A0002", "LOD I0003", "OUT Q0007");
                 new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, table);
                 screens.AppendRung(Constant.MainProgramID);
                 screens.AddRungElement(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(1), 0), new NormallyOpen(Point.Empty).GetCoilType(), new List<OperandStruct> { new OperandStruct(EnumOperandFieldType.Variable, false, "I0001") }, EnumDataTypes.NOTINITIALIZED, false);
                 screens.AddRungElement(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(1), 1), 1500, new List<OperandStruct> { new OperandStruct(), new OperandStruct(EnumOperandFieldType.ConstantType, false, macro.Number.ToString()),
-                    new OperandStruct(EnumOperandFieldType.Variable, false, "I0005"), new OperandStruct(EnumOperandFieldType.Variable, false, "Q0005") }, EnumDataTypes.NOTINITIALIZED, false);
+                    new OperandStruct(EnumOperandFieldType.Variable, false, "I0005"), new OperandStruct(EnumOperandFieldType.Variable, false, "Q0005"), new OperandStruct(EnumOperandFieldType.ConstantType, false, "100000") }, EnumDataTypes.NOTINITIALIZED, false);
                 WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Clear();
                 Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
                 string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");

@@ -260,28 +260,28 @@ namespace WindLDR.LadderCompiler
                                     // AB : Valid only when 'O2 : Bit/Word chars' flag is ON.
                                     // Taking packages as an example. For AB : When packages is specified with AB, the upper 4 bits are ignored. (symbols are allowed)
                                     case CommonConstants.NUMBER_SEVENTEEN:
-                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.BitChar;
+                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.DECW;
                                         break;
 
                                     // AW : Always Valid
                                     case CommonConstants.NUMBER_EIGHTEEN:
-                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.Constant;
+                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.DECI;
                                         break;
 
                                     // X-NO : Always Valid
                                     case CommonConstants.NUMBER_NINETEEN:
-                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.XNo;
+                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.DECD;
                                         break;
 
                                     // Y-NO : Always Valid
                                     case CommonConstants.NUMBER_TWENTY:
-                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.YNo;
+                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.DECL;
                                         break;
 
                                     case CommonConstants.NUMBER_TWENTY_ONE:
                                         // AD : Valid only when 'O2 : Bit/Word chars' flag is ON.
                                         // Taking packages as an example. For AD : When packages is specified with AD, the upper 4 bits are ignored. (symbols are allowed)
-                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.WordChar;
+                                        valueMnemonic.OperandSettingDataType = EnumOperandSettingDataType.FLOAT;
                                         break;
                                 }
                             }

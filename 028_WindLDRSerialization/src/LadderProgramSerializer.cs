@@ -881,8 +881,16 @@ namespace WindLDR.Serialization
                 int _index = 0;
                 if (!GlobalFunctions.IsFBDProgram())
                 {
+                    // A model with user macros reads the comment data first: its macros (their argument types) decode the calls' arguments.
+                    if (GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType))
+                    {
+                        ladder.RetriveDataFromCommendDownloadData(symbolTable);
+                    }
                     ladder.GetPlc().MachineCodeToMnemonics(codeFileBuffer.GetDataBuffer(), ladder, symbolTable);
-                    ladder.RetriveDataFromCommendDownloadData(symbolTable);
+                    if (!GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType))
+                    {
+                        ladder.RetriveDataFromCommendDownloadData(symbolTable);
+                    }
                 }
                 else
                 {

@@ -708,6 +708,7 @@ namespace WindLDR.DataClasses.PLCs
 					}
 					return tempLength;
 
+				case EnumOperandTypes.UmacroArgument:	// A1: the form the operand reader reads as an argument (C003, its number)
 				case EnumOperandTypes.TemporaryTimer:
 					// TT001
 					// type set

@@ -245,6 +245,9 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mm.MachineCodeBytes = (short)(mm.MachineCodeBytes + 4);
             }
+            // A macro's argument (A1) takes 4 bytes from byte 2 (C003, its number): 4 more, as LoadGroupImp reads it.
+            if (GlobalFunctions.GetOperandType(operand) == EnumOperandTypes.UmacroArgument)
+                mm.MachineCodeBytes = (short)(mm.MachineCodeBytes + 4);
 
             return 0;
         }

@@ -863,6 +863,8 @@ namespace WindLDR.DataClasses.PLCs
                 if (GlobalFunctions.GetOperandType(((IMnemonic)mnemonic).Operand) == EnumOperandTypes.DefIXOX) // [ (xX) ] ; Indirect 
                     numberOfBytes += (4);                                                         // Index register (only if its with-in bracket)
             }
+            if (GlobalFunctions.GetOperandType(((IMnemonic)mnemonic).Operand) == EnumOperandTypes.UmacroArgument)
+                numberOfBytes += (4);                                                             // A macro's argument (C003, its number)
             for (int i = 0; i < numberOfBytes; i++)
             {
                 mnemonic.SetMachineCode(i, machineCode[index + i]);

@@ -40,22 +40,23 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     switch (argTypes[i])
                     {
-                        // Type codes 17 to 21 select BIT, INT, WORD, REAL and DWORD. Any other
+                        // Type codes 17 to 21 (UmacroDeviceType, as the argument dialog and the
+                        // expansion give them) select WORD, INT, DWORD, LONG and REAL. Any other
                         // code leaves the type as ANY.
                         case 17:
-                            tagDataType = EnumDataTypes.Bit;
+                            tagDataType = EnumDataTypes.Word;
                             break;
                         case 18:
                             tagDataType = EnumDataTypes.Integer;
                             break;
                         case 20:
-                            tagDataType = EnumDataTypes.Float;
+                            tagDataType = EnumDataTypes.Long;
                             break;
                         case 19:
-                            tagDataType = EnumDataTypes.Word;
+                            tagDataType = EnumDataTypes.Double;
                             break;
                         case 21:
-                            tagDataType = EnumDataTypes.Double;
+                            tagDataType = EnumDataTypes.Float;
                             break;
                     }
                 }
