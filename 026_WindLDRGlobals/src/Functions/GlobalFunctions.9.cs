@@ -209,7 +209,8 @@ namespace WindLDR.Globals.Functions
                 return false;
             }
             string text = allocationNumber.Trim();
-            if (!allocationNumberPattern.IsMatch(text))
+            // A model with user macros also has their arguments (A), index registers (P) and local devices (@).
+            if (!(IsEnableUserDefinedMacro(PLCType) ? allocationNumberPattern_UMACRO : allocationNumberPattern).IsMatch(text))
             {
                 return false;
             }
