@@ -131,6 +131,8 @@ namespace WindLDR.DialogManager
             GridCell gridCell1 = ((GridRow)this.rampTableGrid.Rows[0]).Cells[2];
             GridCell gridCell2 = ((GridRow)this.rampTableGrid.Rows[0]).Cells[3];
             var editControl1 = (GridIntegerInputEditControl)gridCell1.EditControl;
+            // The editor takes the step's value before its limits change: a limit it falls outside fires NumericControl_ValueChanged.
+            editControl1.Value = rampSetting.SteadyPulsFreq;
 
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
