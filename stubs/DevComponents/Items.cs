@@ -520,7 +520,7 @@ namespace DevComponents.DotNetBar
     {
         public ComboBoxItem() { ComboBoxEx = new Controls.ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList }; ComboBoxEx.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e); }
         public ComboBoxItem(string name) : this() { Name = name; }
-        public ComboBoxItem(string name, string text) : this(name) { Caption = text; }
+        public ComboBoxItem(string name, string text) : this(name) { Text = text; }
 
         public event EventHandler SelectedIndexChanged;
         public Controls.ComboBoxEx ComboBoxEx { get; }
