@@ -785,7 +785,8 @@ namespace WindLDR.LadderCompiler
             address = address + 1;
             rungElement.SetOperand(2, GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
             address = address + 1;
-            rungElement.SetOperand(3, GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
+            // An empty S3 is listed "-": it comes back empty, as the dialog leaves it (as in ProcessARAMP).
+            rungElement.SetOperand(3, mnemonicList.GetMnemonic(address + 1).Operand == "-" ? new OperandStruct(EnumOperandFieldType.EMPTY, false, string.Empty) : GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
             address = address + 1;
             rungElement.SetOperand(4, GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
             address = address + 1;

@@ -207,7 +207,12 @@ namespace WindLDR.DataClasses.PLCs
                 mask = 0x0000;
                 string nextByte = string.Empty;
                 nextByte = plc.GetMnemonicOperand(machineCode, codeIndex, ref mask, -1);
-                if (nextByte != string.Empty)
+                // An empty S3 goes down as FF FF and is listed "-", as the instruction lists it.
+                if (machineCode[codeIndex] == 0xFF && machineCode[codeIndex + 1] == 0xFF)
+                {
+                    nextByte = "-";
+                }
+                else if (nextByte != string.Empty)
                 {
                     nextByte = plc.SymbolTable.CheckAndAdd(nextByte);
                 }
