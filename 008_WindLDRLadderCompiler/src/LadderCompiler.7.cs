@@ -454,7 +454,8 @@ namespace WindLDR.LadderCompiler
                     else
                         parameter.OffSettingsDayOption = 3;
 
-                    address = address + 1;
+                    // Skips the unseen ON duration line after "On Duration" (YearlyTimer.AppendMnemonic).
+                    address = address + (parameter.IsSpecifyOnDurationChecked ? 2 : 1);
 
                     parameter.OnYear = Convert.ToInt32(mnemonicList.GetMnemonic(address + 1).Operand);
 

@@ -507,6 +507,8 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(point, string.Empty, settings + OffSetting);
                 mnemonic.MachineCodeBytes = (short)0;
                 mnemonicList.AddMnemonic(mnemonic);
+                // The listing's unseen ON duration after "On Duration" (YearlyTimer.AppendMnemonic): the OFF day byte, 8 bytes on.
+                if (OffSetting == "On Duration") mnemonicList.AddMnemonic(new Mnemonic(point, string.Empty, machineCode[codeIndex + 8].ToString()) { MachineCodeBytes = 0, IsMnemonicVisible = false });
 
                 // This skips the settings byte and the byte after it. Only the settings byte is
                 // attached to a mnemonic.
@@ -569,7 +571,7 @@ namespace WindLDR.DataClasses.PLCs
                 codeIndex = codeIndex + 1;
                 addSize = addSize + 1;
                 intData = Convert.ToInt32(machineCode[codeIndex]);
-                mnemonic = new Mnemonic(point, string.Empty, intData.ToString() + " " + days.ToString());
+                mnemonic = new Mnemonic(point, string.Empty, (OffSetting == "On Duration" ? string.Empty : intData.ToString()) + " " + days.ToString());
                 mnemonic.SetMachineCode(0, machineCode[codeIndex - 1]);
                 mnemonic.SetMachineCode(8, machineCode[codeIndex]);
                 mnemonicList.AddMnemonic(mnemonic);
