@@ -83,6 +83,8 @@ namespace WindLDR.DataClasses.PLCs
 
                 // The "Option" marker only selects the layout and emits no bytes.
                 mnemonicList.GetMnemonic(nCommandIndex = nCommandIndex + 1).MachineCodeBytes = 0;
+                // The option lines follow: byte 5's low nibble 0x04, which the reader (LoggingImp) tests before it reads them.
+                mnemonic.SetMachineCode(5, (byte)(mnemonic.GetMachineCode(5) | 0x04));
 
                 //Advanced Header
                 bool blIsAdvancedSelect = false;
@@ -203,8 +205,8 @@ namespace WindLDR.DataClasses.PLCs
                     operandSTURN.MachineCodeBytes = 2;
                     nJumpSize +=2;
 
-                    //[Integer LOWER WORD / Operand Selection] 
-                    if (operandD.Operand == "-" && operandX.Operand == "-" && operandTYPE.Operand == "-")
+                    //[Integer LOWER WORD / Operand Selection] (an empty one FF FF, as the reader, LoggingImp, takes it)
+                    if (mnemonicList.GetMnemonic(nCommandIndex + 1).Operand == "-")
                     {
                         IMnemonic operandInteger = mnemonicList.GetMnemonic(++nCommandIndex);
                         operandInteger.SetMachineCode(0, 0xFF);

@@ -158,6 +158,13 @@ namespace WindLDR.DataClasses.PLCs
                     programAddress = index;
                     continue;
                 }
+                // So is the CSV file format table (B8 00) of a DLOG's options, read into the ladder's table, which DLOG's reader names them from.
+                if (machineCode[index] == 0xB8 && machineCode[index + 1] == 0x00)
+                {
+                    MacToMnemonicFormatFunctions.CSVFileFormatTableImp(null, ref index, ref programAddress, 0, machineCode, ladder);
+                    programAddress = index;
+                    continue;
+                }
                 // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code;
                 // an ERXD's connection at byte 5 is 16 or more, as the first commit's reader tells it from an RXD).
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
