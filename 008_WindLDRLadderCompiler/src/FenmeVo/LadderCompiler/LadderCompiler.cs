@@ -1078,8 +1078,9 @@ namespace WindLDR.LadderCompiler
                 var operand = mnemonicList.GetMnemonic(address + num).Operand;
                 // A string item comes as one line per character ("A"(41)); they join back into the item ("AB").
                 int open = operand.StartsWith("\"") && operand.EndsWith(")") ? operand.LastIndexOf('(') : -1;
-                if (open > 1) operand = "\"" + operand.Substring(1, open - 2) + "\"";
-                if (open > 1 && item > 0 && joined) { string last = rungElement.GetCommunicationData(item - 1); rungElement.SetCommunicationData(item - 1, last.Substring(0, last.Length - 1) + operand.Substring(1)); continue; }
+                // A control character ("\r"(0d)) joins a hex item ('0d0a'), as the dialog holds one and the listing writes it.
+                if (open > 1) operand = open == 3 && char.IsControl(operand[1]) ? "'" + ((int)operand[1]).ToString("x2") + "'" : "\"" + operand.Substring(1, open - 2) + "\"";
+                if (open > 1 && item > 0 && joined && rungElement.GetCommunicationData(item - 1)[0] == operand[0]) { string last = rungElement.GetCommunicationData(item - 1); rungElement.SetCommunicationData(item - 1, last.Substring(0, last.Length - 1) + operand.Substring(1)); continue; }
                 joined = open > 1;
                 rungElement.SetCommunicationData(item++, operand);
             }
