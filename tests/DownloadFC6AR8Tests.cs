@@ -61,6 +61,11 @@ namespace Tests
             new[] { "LOD I0000|RXD 1|2|M0011|D0102|'4142'" },
             new[] { "LOD I0000|ERXD 17|2|M0012|D0104|'4142'" },
             new[] { "LOD I0000|DLOG |LOG1|M0010|M0011|1|D0100|1" },
+            // TXD/RXD with control characters (hex items), BCC, SKIP and register items, as the dialog holds them.
+            new[] { "LOD I0000|TXD 1|13|M0010|D0100|'05'|\"FF0R\"| <D0200 A4 01>| [BCC XA2 01]|'0d0a'", "LOD I0001|RXD 1|9|M0011|D0102|'06'| #SKIP 03#| <D0300 A2 01>| [BCC XA2 01]|'0d'" },
+            // DLOG's options (read on the book type): Basic with a CSV format (its table goes ahead of the program), Advanced with devices.
+            new[] { "LOD I0000|DLOG |LOG1|M0010|M0011|1| Option| Basic| 0| Output| Optional \"Time\"| Tag name| ASCII| D0300| Enabled| Output date and time| Enabled| Use '-' (YYYY-MM-DD)| Add a space| Enclose with \"\"|D0100|1" },
+            new[] { "LOD I0000|DLOG |LOG1|M0010|M0011|1| Option| Advanced| 0| FILE1.csv| Zero suppress| YY+MM+DD+HH+MM+SS| D0400| D0410| -| D0420| 3| Output| Optional \"Time\"| Comment| ASCII| -| Enabled| Output date and time| Enabled| Use '/' (YYYY/MM/DD)| Do not add a space| Do not enclose with \"\"|D0100|1" },
             new[] { "LOD I0000|SUM(W) ADD|D0000|D0005|D0010" }, new[] { "LOD I0000|SUM(D) XOR|D0000|D0005|D0010" },
             new[] { "LOD I0000|CDISP |0|D0000|D0010" },
             new[] { "LOD I0000|BCDLS(D) |D0000|3" },
@@ -346,6 +351,8 @@ namespace Tests
                 "LOD I0000|YEAR |||Q0000|1| Data Register  No| Pulse Output  No|1| Parameter 1| Yearly  Yes| Monthly  No| ON Settings  Date| OFF Settings  Date|2000| 1 1|2099| 1 2",
                 "LOD I0001|YEAR |D0100|D0200|Q0001|2| Data Register  No| Pulse Output  Yes|2| Parameter 1| Yearly  No| Monthly  Yes| ON Settings  DOW| OFF Settings  EOM|2026| 3 2nd Tue|2027| 4 0| Parameter 2| Yearly  Yes| Monthly  No| ON Settings  EOM| OFF Settings  DOW|2026| 5 0|2026| 6 Last Fri",
                 "LOD I0002|WEEK |||Q0002|1| Data Register  No| Pulse Output  No| Parameter 1| ON DoW: -M-----| On Time: 0830| OFF DoW: -----F-| Off Time: 0000",
+                // YEAR with the data register (S1 a D, S2 a bit, as its ranges allow) and an ON duration (the unseen duration line).
+                "LOD I0004|YEAR |D0400|M0020|Q0004|1| Data Register  Yes| Pulse Output  No|1| Parameter 1| Yearly  Yes| Monthly  No| ON Settings  Date| OFF Settings  On Duration|5|2000| 1 1|2099|  5",
                 "LOD I0003|WEEK |D0300|M0010|Q0003|2| Data Register  Yes| Pulse Output  No| Parameter 1| ON DoW: -MTWTF-| On Time: 0000| OFF DoW: -MTWTF-| Off Time: 1730| Parameter 2| ON DoW: S-----S| On Time: 1200| OFF DoW: S-----S| Off Time: 2359",
                 "LOD I0000|LJMP |1", "LOD I0000|LCAL |2", "END ", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
             };
