@@ -312,7 +312,7 @@ namespace WindLDR
             List<OperandStruct> edited = operands;
             IDialogManager dialogs = InstructionDialogs();
             // The instruction's settings travel with it as a configuration, as communication
-            // data (ANST and PIDST before they hold any), or as the data type of its operands.
+            // data (ANST and PIDST before they hold any, DLOG with its options where the type has them), or as the data type of its operands.
             if (element.RungElementConfiguration != null)
             {
                 global::CommonInterfaces.IRungElementConfiguration configuration = element.RungElementConfiguration.DeepClone();
@@ -322,7 +322,7 @@ namespace WindLDR
                     screenManager.AddRungElement(Constant.MainProgramID, point, GlobalFunctions.GetCoilTypeFromCursorID(command), edited, configuration, isEditCoil);
                 }
             }
-            else if (element.GetCommunicationDataItemsInContainer() > 0 || command == CursorTypes.ANST || command == CursorTypes.PIDST)
+            else if (element.GetCommunicationDataItemsInContainer() > 0 || command == CursorTypes.ANST || command == CursorTypes.PIDST || command == CursorTypes.DLOG && GlobalFunctions.IsEnableDLOG2nd(GlobalFunctions.PLCType))
             {
                 EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
                 string[] communicationData = (string[])element.GetCommunicationData().Clone();
