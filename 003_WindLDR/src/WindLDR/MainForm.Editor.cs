@@ -176,7 +176,11 @@ namespace WindLDR
             bool advanced = element is DataClasses.Instructions.AdvancedInstructions.AdvancedInstruction;
             int first = advanced && element.GetNoOfOperands() > 1 ? 1 : 0;
             while (first > 0 && first < element.GetNoOfOperands() && element.GetOperand(first).EnumOperandFieldType == EnumOperandFieldType.ConstantType) first++;
-            operands.AddRange(element.GetOperandList().Take(first));
+            // A new PID takes the first commit's defaults for a new instruction (its input range, as its code gives it back);
+            // the other kinds it covers keep their elements' own (their defaults differ: not joined, not seen by use).
+            List<OperandStruct> blank = new List<OperandStruct>();
+            EnumDataTypes blankType = EnumDataTypes.NOTINITIALIZED;
+            operands.AddRange((element.GetCursorType() == CursorTypes.PID && GlobalFunctions.GetBlankPropertiesForInstruction(CursorTypes.PID, ref blank, ref blankType) ? blank : element.GetOperandList()).Take(first));
             foreach (string operand in element.GetNoOfOperands() == 0 ? new string[0] : operandBox.Text.Split(new[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 string address = symbolTable.GetAllocationNumber(operand);

@@ -2132,7 +2132,8 @@ namespace WindLDR.DialogManager
             {
                 return true;
             }
-            if (noOfTimesUsed >= maxQuantity)
+            // A maximum left blank in the controller's instruction list (0) sets no limit, as Convert's count check reads it.
+            if (maxQuantity > 0 && noOfTimesUsed >= maxQuantity)
             {
                 XMLResourceManager rManager = XMLResourceManager.Default;
                 string message = rManager.GetMLString(PLCTypeDependentFunctionality.Instance.GetResourceIDForMaximumInstructionsExceedance()).Replace("%s", sInstructionName).Replace("%d", maxQuantity.ToString());
