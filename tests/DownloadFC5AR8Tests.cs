@@ -1,9 +1,11 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using WindLDR.LadderCompiler;
 using WindLDR.ScreenEntityManager;
 using WindLDR.Serialization;
@@ -117,6 +119,22 @@ namespace Tests
             // WEEK's empty S1 (listed '-') comes back empty, as its dialog stores it.
             Assert.Equal("", Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).Select(r => uploaded.MainProgram.GetRung(r))
                 .SelectMany(rung => Enumerable.Range(0, rung.GetRungElementCount()).Select(rung.GetRungElement)).First(e => e.GetMnemonicSymbol() == "WEEK").GetOperand(1).AllocationNumber);
+            // A PID placed from the bar takes its input range as the upload gives it back; its sheet's count check lets it be edited (the list sets no maximum).
+            using (WindLDR.MainForm form = CommandsTests.NewMainForm())
+            {
+                GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+                Ladder placed = CommandsTests.Field<Ladder>(form, "ladder");
+                placed.SetPlc(EnumPLCTypes.FC5A_C24R2);
+                CommandsTests.Place(form, Constant.MainProgramID, placed.GetRung(0), 0, new WindLDR.DataClasses.Instructions.SingleInputElements.NormallyOpen(System.Drawing.Point.Empty), "I0006");
+                CommandsTests.Field<System.Windows.Forms.TextBox>(form, "operandBox").Text = "D400 D500 M50 I6 D600";
+                typeof(WindLDR.MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1310);
+                typeof(WindLDR.MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, placed.GetRung(0), 1) });
+                Assert.Equal("0-4095", placed.GetRung(0).RungElementList.First(e => e.GetCursorType() == CursorTypes.PID).GetOperand(0).AllocationNumber);
+                using (CommandsTests.Answer(shown => shown.Close()))
+                {
+                    Assert.True(WindLDR.DialogManager.HelperFunctions.CheckInstructionCount("PID", CursorTypes.PID, placed, true));
+                }
+            }
         }
 
         private static string[] Lines(IMnemonicList list)
