@@ -1,4 +1,6 @@
+using PropertySheetManager.Control;
 using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace PropertySheetManager.PropertyClassess
@@ -11,6 +13,51 @@ namespace PropertySheetManager.PropertyClassess
         public CommunicationInstruction(IRungElement element, ITagProvider tagManagerProvider, ISymbolTable symbolTable, ILadder ladder, IProgram currentProgram)
             : base(element, tagManagerProvider, symbolTable, ladder, currentProgram)
         {
+            // The items the Source row's dialog shows and edits (LDRTextBoxWithButton).
+            this.propertyInfo.communicationDataList.AddRange(element.GetCommunicationData());
+        }
+
+        /// <summary>
+        /// S1, the number of data items, is the Source row (CommunicationSource), whose button opens the Source
+        /// dialog; the operand rows are D1 and D2 (TagName_0 and TagName_1, as LDRExpandedProperty reads them).
+        /// </summary>
+        protected override int FirstOperand
+        {
+            get { return 2; }
+        }
+
+        public override void InitPropertySheetGroupDisplayData()
+        {
+            this.noOfEditableOperands = 2;
+            base.InitPropertySheetGroupDisplayData();
+        }
+
+        public override void CreateProperties()
+        {
+            base.CreateProperties();
+            this.AddProperty("PortNo", "COMM_PORT_0", "Comm. Port", typeof(DataTypeDropDownList));
+            this.AddProperty(CommunicationSource, "SOURCE_0", "Source", typeof(LDRTextBoxWithButton));
+        }
+
+        public override void SetPropertyDefValuesAndControls()
+        {
+            base.SetPropertyDefValuesAndControls();
+            this.propertyInfo.ListOfDataTypes = this.AddAndSelectComPortItem(this.propertyInfo.ListOfDataTypes);
+            this.mapPropertyValue[CommunicationSource] = this.RungElement.GetOperand(1).AllocationNumber;
+        }
+
+        /// <summary>
+        /// The port chosen ("Port 1") goes to operand 0 and the Source dialog's items to the instruction, with the operands.
+        /// </summary>
+        public override bool UpdateAddRungElement(int propertyNumber)
+        {
+            // An instruction placed with fewer operands gets its D2 slot.
+            this.RungElement.SetOperand(3, this.RungElement.GetOperand(3));
+            string port = this.mapPropertyValue["PortNo"] == null ? string.Empty : this.mapPropertyValue["PortNo"].ToString();
+            this.RungElement.GetOperand(0).AllocationNumber = port.Substring(port.LastIndexOf(' ') + 1);
+            this.RungElement.SetCommunicationDataSize(this.propertyInfo.communicationDataList.Count);
+            this.propertyInfo.communicationDataList.ForEach(item => this.RungElement.SetCommunicationData(this.RungElement.GetCommunicationDataItemsInContainer(), item));
+            return base.UpdateAddRungElement(propertyNumber);
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace PropertySheetManager.PropertyClassess
     /// instruction row, a "Settings" row whose button asks the editor to open that dialog
     /// (DelUpdateSpecialInstructionRung, see LDRTextBoxWithButton), and a tag name row with device
     /// address and comment under it for each operand after operand 0. Row i stands for operand
-    /// i + 1 and takes the operand prompt (S1, D1, ...) as its caption. An edit writes the
+    /// i + 1 (FirstOperand + i) and takes the operand prompt (S1, D1, ...) as its caption. An edit writes the
     /// operands back through the symbol reference callbacks, with the instruction's settings
     /// object when it has one.
     /// </summary>
@@ -30,15 +30,13 @@ namespace PropertySheetManager.PropertyClassess
         protected const string SettingsProperty = "OperationType";
 
         protected OperandSettingsPropertySheet(IRungElement element, ITagProvider tagManagerProvider, ISymbolTable symbolTable, ILadder ladder, IProgram currentProgram)
-            : base(element, tagManagerProvider, symbolTable, ladder, 0, currentProgram)
+            : base(element, tagManagerProvider, symbolTable, ladder, element.GetNoOfOperands() - 1, currentProgram)
         {
-            this.noOfEditableOperands = this.RungElement.GetNoOfOperands() - 1;
         }
 
         protected OperandSettingsPropertySheet(IRungElement element, ITagProvider tagManagerProvider, ISymbolTable symbolTable, IProgram currentProgram)
-            : base(element, tagManagerProvider, symbolTable, 0, currentProgram)
+            : base(element, tagManagerProvider, symbolTable, element.GetNoOfOperands() - 1, currentProgram)
         {
-            this.noOfEditableOperands = this.RungElement.GetNoOfOperands() - 1;
         }
 
         /// <summary>
@@ -50,12 +48,20 @@ namespace PropertySheetManager.PropertyClassess
             get { return true; }
         }
 
+        /// <summary>
+        /// The operand of the first row (row i stands for this operand + i).
+        /// </summary>
+        protected virtual int FirstOperand
+        {
+            get { return 1; }
+        }
+
         public override void InitPropertySheetGroupDisplayData()
         {
             // An operand without a prompt gets no row.
             for (int i = 0; i < this.noOfEditableOperands; i++)
             {
-                string prompt = this.RungElement.GetOperandPrompt(i + 1).Trim();
+                string prompt = this.RungElement.GetOperandPrompt(i + this.FirstOperand).Trim();
                 if (prompt.Length > 0)
                 {
                     this.mapCategory.Add(i, XMLResourceManager.Default.GetMLString(prompt + "_0", prompt));
@@ -101,7 +107,7 @@ namespace PropertySheetManager.PropertyClassess
             for (int i = 0; i < this.noOfEditableOperands; i++)
             {
                 List<System.Windows.Forms.Control> controls = new List<System.Windows.Forms.Control>();
-                string address = this.RungElement.GetOperand(i + 1).AllocationNumber;
+                string address = this.RungElement.GetOperand(i + this.FirstOperand).AllocationNumber;
                 // An unallocated "U" address is shown empty, as the other sheets show it.
                 if (address.Length > 1 && address.Substring(0, 1).Equals("U"))
                 {
@@ -109,7 +115,7 @@ namespace PropertySheetManager.PropertyClassess
                 }
                 this.CreateTextBoxControlAndSetPropertyValue("DeviceAddress_" + i, address, controls);
 
-                string tagName = this.SymbolTable.GetTagName(this.RungElement.GetOperand(i + 1).AllocationNumber);
+                string tagName = this.SymbolTable.GetTagName(this.RungElement.GetOperand(i + this.FirstOperand).AllocationNumber);
                 this.CreateTextBoxControlAndSetPropertyValue("TagName_" + i, tagName == string.Empty ? address : tagName, controls);
                 this.CreateTextBoxControlAndSetPropertyValue("Comment_" + i, this.symbolTable.GetComment(this.mapPropertyValue["TagName_" + i].ToString()), controls);
                 this.mapColControls.Add(i, controls);
@@ -157,7 +163,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 if (string.IsNullOrEmpty(txtTagName.Text))
                 {
-                    this.symbolRefSource[i + 1].AllocationNumber = string.Empty;
+                    this.symbolRefSource[i + this.FirstOperand].AllocationNumber = string.Empty;
                     continue;
                 }
 
@@ -166,8 +172,8 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 }
 
-                EnumDataTypes dataType = this.rungElement.GetDataTypeOfEachOperand(i + 1);
-                TagOperand tagOperand = HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, i + 1, txtAddress.Text, false, -1, txtTagName);
+                EnumDataTypes dataType = this.rungElement.GetDataTypeOfEachOperand(i + this.FirstOperand);
+                TagOperand tagOperand = HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, i + this.FirstOperand, txtAddress.Text, false, -1, txtTagName);
                 if (!HelperFunctions.ValidateOperands(this.instructionName, this.commandID.ToString(), dataType, new TagOperand[] { tagOperand }))
                 {
                     return false;
@@ -187,7 +193,7 @@ namespace PropertySheetManager.PropertyClassess
                         symbol.SetComment(comment);
                     }
                 }
-                this.symbolRefSource[i + 1].AllocationNumber = address;
+                this.symbolRefSource[i + this.FirstOperand].AllocationNumber = address;
             }
 
             if (this.rungElement.RungElementConfiguration != null)
