@@ -464,5 +464,33 @@ namespace Tests
             }
             Assert.Empty(failures);
         }
+
+        /// <summary>
+        /// TXD and RXD placed from the bar (S1 D1 D2 typed) get their port and items in the property sheet (the Comm. Port
+        /// row, the Source row whose button opens the Source dialog) and convert (#84/#85).
+        /// </summary>
+        [Fact]
+        public void TxdAndRxdPlacedFromTheBarAreSetInTheirPropertySheet()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                Place(form, ladder.GetRung(0), 0, "LOD", "I0");
+                Place(form, ladder.GetRung(0), 1, "TXD", "0 M10 D100");
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                var item = (PropertySheetManager.GirdProperties.LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                System.ComponentModel.PropertyDescriptorCollection rows = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                Assert.Equal(new[] { "M0010", "D0100" }, new[] { "TagName_0", "TagName_1" }.Select(row => rows[row].GetValue(item).ToString()));
+                rows["PortNo"].SetValue(item, "Port 1");
+                // The Source dialog's OK (LDRTextBoxWithButton): the items and their count in S1, the count as the row's value.
+                item.communicationDataList.AddRange(new[] { "\"AB\"", "'0D'", "<D0200 A2 01>" });
+                item.RungElement.GetOperand(1).AllocationNumber = "4";
+                rows["CommunicationSource"].SetValue(item, "4");
+                LadderR4Tests.Convert(form, out string messages);
+                Assert.Equal(string.Empty, messages);
+                Assert.Equal(new[] { "LOD I0000", "TXD 1", "4", "M0010", "D0100", "\"A\"(41)", "\"B\"(42)", "\"\r\"(0d)", "D0200 A2 01" }, Lines(ladder.GetRung(0).GetMnemonicList()));
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using PropertySheetManager.Control;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.GlobalPropertySheetManager.Controls;
+using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
 
 namespace PropertySheetManager.PropertyClassess
@@ -53,6 +54,8 @@ namespace PropertySheetManager.PropertyClassess
         {
             // An instruction placed with fewer operands gets its D2 slot.
             this.RungElement.SetOperand(3, this.RungElement.GetOperand(3));
+            // S1 is the items' count, a constant as the rung rebuild types a number (one typed in the bar is refused as a device).
+            this.RungElement.GetOperand(1).EnumOperandFieldType = EnumOperandFieldType.ConstantField;
             string port = this.mapPropertyValue["PortNo"] == null ? string.Empty : this.mapPropertyValue["PortNo"].ToString();
             this.RungElement.GetOperand(0).AllocationNumber = port.Substring(port.LastIndexOf(' ') + 1);
             this.RungElement.SetCommunicationDataSize(this.propertyInfo.communicationDataList.Count);
