@@ -57,7 +57,10 @@ namespace PropertySheetManager.PropertyClassess
             // S1 is the items' count, a constant as the rung rebuild types a number (one typed in the bar is refused as a device).
             this.RungElement.GetOperand(1).EnumOperandFieldType = EnumOperandFieldType.ConstantField;
             string port = this.mapPropertyValue["PortNo"] == null ? string.Empty : this.mapPropertyValue["PortNo"].ToString();
-            this.RungElement.GetOperand(0).AllocationNumber = port.Substring(port.LastIndexOf(' ') + 1);
+            if (this.commandID == WindLDR.Globals.Constants.CursorTypes.TXD || this.commandID == WindLDR.Globals.Constants.CursorTypes.RXD)
+            {
+                this.RungElement.GetOperand(0).AllocationNumber = port.Substring(port.LastIndexOf(' ') + 1);
+            }
             this.RungElement.SetCommunicationDataSize(this.propertyInfo.communicationDataList.Count);
             this.propertyInfo.communicationDataList.ForEach(item => this.RungElement.SetCommunicationData(this.RungElement.GetCommunicationDataItemsInContainer(), item));
             return base.UpdateAddRungElement(propertyNumber);
