@@ -100,6 +100,19 @@ namespace Tests
                 Assert.Equal("D0000 1", CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtSourceTagName").Text + " " + CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtBits").Text);
             }
 
+            // DECO placed through its dialog keeps the Word its element takes on FC5A (the tables name DECO(W)), so it gets its code.
+            using (var dialog = new WindLDR.DialogManager.Encode(CursorTypes.DECO, uploadedTable.SymbolTableID, provider))
+            {
+                EnumDataTypes type = EnumDataTypes.NoDataType;
+                dialog.SetInstructionType(new System.Windows.Forms.RadioButton { Name = "1", Text = "ENCO (Encode)", Tag = CursorTypes.ENCO });
+                dialog.SetInstructionType(new System.Windows.Forms.RadioButton { Name = "2", Text = "DECO (Decode)", Tag = CursorTypes.DECO, Checked = true });
+                dialog.GetSymbolRef = (list, id, dt) => type = dt;
+                CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtSourceTagName").Text = "D0000";
+                CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtDestinationTagName").Text = "M0000";
+                typeof(WindLDR.DialogManager.Encode).GetMethod("btnOk_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { null, System.EventArgs.Empty });
+                Assert.Equal(EnumDataTypes.Word, type);
+            }
+
             // CMACRO (CWWT, LEVEL start) comes back as the box: its TXD/RXD items come back in its dialog's form ('[BCC XA2 01]'),
             // from which the rebuilt box lists the same lines.
             var (macro, macroTable, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2, ("CMACRO |LOD M0000|SOTU |OR M0103|TXD 1|19|M0101|D0300|\"\"(05)|\"F\"(46)|\"F\"(46)|\"0\"(30)|\"W\"(57)|\"D\"(44)|\"0\"(30)|\"0\"(30)|\"0\"(30)|\"1\"(31)|\"0\"(30)|\"2\"(32)"

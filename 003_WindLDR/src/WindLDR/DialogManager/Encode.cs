@@ -444,7 +444,8 @@ namespace WindLDR.DialogManager
 				this.a_SymbolRefSource.Add(objOperandStruct);
 				// GetSymbolRef must be assigned by the caller before OK is pressed. The editor
 				// receives this same list instance, which a later OK clears and refills.
-				this.GetSymbolRef(this.a_SymbolRefSource, iEnumInstructionCode, EnumDataTypes.NoDataType);
+				// DECO keeps the data type its element takes (Decode: Word outside FC6A), which the code tables name.
+				this.GetSymbolRef(this.a_SymbolRefSource, iEnumInstructionCode, iEnumInstructionCode == EnumInstructionCode.DECO && !GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) ? EnumDataTypes.Word : EnumDataTypes.NoDataType);
 
 				this.Close();
 			}
