@@ -16,6 +16,20 @@ namespace DevComponents.DotNetBar.Controls
         public bool HighlightSelectedColumnHeaders { get; set; }
         public bool SelectAllSignVisible { get; set; }
         public eScrollBarAppearance ScrollBarAppearance { get; set; }
+
+        /// <summary>
+        /// Mono's grid rebinds itself when it is given a binding context, which ends the edit under way and leaves no
+        /// current cell, data source or not; a combo cell asks for the context as its editor opens, and the first
+        /// asking makes the form's: so the first drop-down of a combo column closed at once, emptying the cell.
+        /// A grid without a data source has nothing to rebind.
+        /// </summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            if (DataSource != null)
+            {
+                base.OnBindingContextChanged(e);
+            }
+        }
     }
 
     /// <summary>A column of read-only texts.</summary>

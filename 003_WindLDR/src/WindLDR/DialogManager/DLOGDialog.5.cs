@@ -382,6 +382,12 @@ namespace WindLDR.DialogManager
             }
             dataGridViewX1.Rows[row].Cells[2].Value = allocationNumber ?? string.Empty;
             dataGridViewX1.Rows[row].Cells[5].Value = symbolTable.GetComment(text);
+            // A device typed in makes the row's repeat and data type input cells, as one chosen in the tag editor does (CellClick).
+            if (!string.IsNullOrEmpty(allocationNumber))
+            {
+                dataGridViewX1.Rows[row].Cells[3].ReadOnly = dataGridViewX1.Rows[row].Cells[4].ReadOnly = false;
+                dataGridViewX1.Rows[row].Cells[3].Style.BackColor = dataGridViewX1.Rows[row].Cells[4].Style.BackColor = System.Drawing.Color.White;
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
