@@ -1,0 +1,77 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WindLDR.ConfigurationManagement;
+using WindLDR.DialogManager;
+using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
+using WindLDR.TagManager;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The DLOG dialog's Settings grid (#84): a device typed into the first row makes its Data Type an input cell,
+    /// and that cell's drop-down editor opens with the data types and gives the one chosen to the row.
+    /// </summary>
+    public class DlogGridR8Tests
+    {
+        [Fact]
+        public void DataTypeOfATypedDeviceIsChosenInItsDropDown()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(new SymbolTable(-1));
+            bool readOnly = true;
+            int items = 0;
+            object chosen = null;
+            Exception error = null;
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                Application.ThreadException += (s, e) => error = e.Exception;
+                DLOGDialog dialog = new DLOGDialog(provider, -1, 1302);
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    try
+                    {
+                        TabControl tabs = (TabControl)dialog.GetType().GetField("tcDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                        tabs.SelectedIndex = 1;
+                        DataGridView grid = (DataGridView)dialog.GetType().GetField("dataGridViewX1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                        grid.CurrentCell = grid.Rows[0].Cells[0];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = "D0000";
+                        grid.EndEdit();
+                        readOnly = grid.Rows[0].Cells[4].ReadOnly;
+                        grid.CurrentCell = grid.Rows[0].Cells[4];
+                        grid.BeginEdit(true);
+                        ComboBox combo = grid.EditingControl as ComboBox;
+                        items = combo?.Items.Count ?? 0;
+                        if (combo != null) combo.SelectedIndex = 6;
+                        grid.EndEdit();
+                        chosen = grid.Rows[0].Cells[4].Value;
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    dialog.Close();
+                };
+                timer.Start();
+                dialog.ShowDialog();
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+
+            Assert.Null(error);
+            Assert.False(readOnly);
+            Assert.Equal(9, items);
+            Assert.Equal(GlobalFunctions.GetOperandDataTypeDisplay(EnumOperandSettingDataType.HEXD), chosen);
+        }
+    }
+}
