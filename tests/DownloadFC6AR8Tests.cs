@@ -62,7 +62,7 @@ namespace Tests
             new[] { "LOD I0000|TMLO T0007|10", "LOD I0001|TIMO T0002|D0010", "LOD I0002|TMHO T0005|10", "LOD I0003|TMSO T0006|D0012" },
             new[] { "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|DTML |D0010|D0011|M0001|D0012" },
             new[] { "LOD I0000|CC= C0002|5", "LOD I0001|CC>= C0003|D0010", "LOD I0002|TC= T0001|5", "LOD I0003|TC>= T0002|D0010", "LOD I0004|DC= D0000|100", "LOD I0005|DC>= D0001|D0010" },
-            new[] { "LOD I0000|TCCST |T0001|D0010" },
+            new[] { "LOD I0000|TCCST |T0001|D0010" }, new[] { "LOD I0000|NRS(L) |4|D0070|D0080" },
             new[] { "LOD I0000|ARAMP 1| Reversible Control Disable| Steps 1| Start Step 1| Interrupt Step 1| Step 1| Steady pulse frequency 500| Frequency change time 100| Preset value 1000| Direction -| Acceleration First| Next Step 1|D0100|M0000|-|D0200|M0010" },
         };
 

@@ -1510,6 +1510,7 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     case EnumDataTypes.Word:
                     case EnumDataTypes.DATATYPE_UNSIGNED:
+                    default: // a word constant under a 32-bit type (NRS's N_W, which the encoders write as a word)
                         {
                             ushort mValue = (ushort)(machineCode[index + addSize + 3] << 8 | machineCode[index + addSize + 2]);
                             finalValue = string.Format("{0}", mValue);
@@ -1524,9 +1525,7 @@ namespace WindLDR.DataClasses.PLCs
                             break;
                         }
                 }
-                // A 16-bit constant takes four bytes: two for the tag and two for the value. The
-                // caller's cursor must move by four even when the data type matches neither case
-                // and the value stays empty.
+                // A 16-bit constant takes four bytes: two for the tag and two for the value.
                 addSize = addSize + 4;
             }
 
