@@ -718,6 +718,7 @@ namespace WindLDR.DialogManager
 				case 1215:
 				case 1216:
 				case 1219:
+				case 1277:
 					HelperFunctions.FillDataTypes(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)));
 					break;
 				case 1241:
