@@ -114,6 +114,8 @@ namespace WindLDR
             editorWindow?.Close();
             propertyGrid = WithRoomForValues(new PropertyGrid() { Name = "PropertySheet", Dock = DockStyle.Right, Width = 280 });
             instructionList.Items.Clear();
+            // The list shows no instruction chosen now (clearing it fires no choice), so none stays chosen.
+            selectedCoilType = 0;
             instructionList.Items.AddRange(InstructionSet().Select(instruction => (object)instruction.MnemonicSymbol).ToArray());
             screenManager = new ScreenManager(symbolTable, tagProvider);
             ladderEditor = new LadderEditorControl(screenManager, Constant.MainProgramID) { Dock = DockStyle.Fill, BackColor = Color.White };

@@ -434,6 +434,11 @@ namespace PropertySheetManager.Control
                 {
                     propertySheetObj.communicationDataList.Add(selectedString);
                 }
+                // The grid commits no value equal to the row's: items changed at the same count are committed here.
+                if (allocationNumber == propertySheetObj.RungElement.GetOperand(1).AllocationNumber)
+                {
+                    TypeDescriptor.GetProperties(propertySheetObj)["CommunicationSource"].SetValue(propertySheetObj, allocationNumber);
+                }
             }
             // Runs even when the dialog is cancelled, so the field always shows operand 1's
             // current byte count.
