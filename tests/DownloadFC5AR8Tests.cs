@@ -70,7 +70,7 @@ namespace Tests
                 "LOD I0000|BCDLS(D) |D0000|3", "LOD I0000|SUM(W) ADD|D0000|D0005|D0010", "LOD I0000|SUM(D) XOR|D0000|D0005|D0010", "LOD I0000|DISP BIN4|D0000|Q0010| H   L",
                 "LOD I0000|CC= C0001|5", "LOD I0000|CC>= C0002|6", "LOD I0000|TC= T0001|7", "LOD I0000|TC>= T0002|8", "LOD I0000|DC= D0001|9",
                 "LOD I0000|DC>= D0002|10", "LOD I0000|TCCST(W) |T0003|D0010",
-                "LOD I0000|TXD 1|2|M0100|D0200|\"A\"(41)|\"B\"(42)", "LOD I0001|RXD 2|1|M0110|D0210|\"A\"(41)", "LOD I0002|PID 0-4095|D0400|D0500|M0050|I0006|D0600", "LOD I0000|CC= C0003|D0005", "LOD I0000|DC>= D0003|D0006",
+                "LOD I0000|TXD 1|2|M0100|D0200|\"A\"(41)|\"B\"(42)", "LOD I0001|RXD 2|1|M0110|D0210|\"A\"(41)", "LOD I0003|TXD 1|3|M0120|D0220|\"A\"(41)| <D0200 A2 01>", "LOD I0002|PID 0-4095|D0400|D0500|M0050|I0006|D0600", "LOD I0000|CC= C0003|D0005", "LOD I0000|DC>= D0003|D0006",
                 "LOD I0000|LJMP |1", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
                 "LOD I0000|ANST 1|J4CN1|MOV(W) |4|D0300|MOV(W) |4353|D0301|MOV(W) |0|D0302|MOV(W) |4000|D0303|MOV(W) |0|D0304|MOV(W) |2|D0305|MOV(W) |4096|D0306|MOV(W) |100|D0307|MOV(W) |0|D0308|MOV(W) |4610|D0309|MOV(I) |-50|D0310|MOV(W) |0|D0311|MOV(W) |4096|D0312|MOV(W) |0|D0313",
             };
@@ -88,10 +88,11 @@ namespace Tests
             SymbolTable uploadedTable = new SymbolTable(-1);
             Assert.True(new LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
             File.Delete(file);
-            Assert.Equal(converted, Lines(uploaded.MnemonicList));
+            // A register item comes back in its dialog's form ('<D0200 A2 01>'): the rungs rebuilt from the upload list the same lines.
             // The upload's rungs are built from these lines and convert again (as File > Convert after Online > Upload).
             new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), uploaded);
             Assert.True(new LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
+            Assert.Equal(converted, Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => Lines(uploaded.MainProgram.GetRung(r).GetMnemonicList())).ToArray());
             // The uploaded ROTRC opens in its dialog with its S1 and bit count (#85 item 2: the dialog took them by their symbols' types).
             WindLDR.CommonInterfaces.RungManagement.IRungElement rotrc = Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.ROTRC);
             TagProvider provider = new TagProvider();

@@ -3539,7 +3539,7 @@ namespace WindLDR.DataClasses.PLCs
             // The operand is the text between the first character and the first space.
             MonitorOperand monOperand = new MonitorOperand(
                 S1Data.Substring(1, S1Data.IndexOf(" ") - 1));
-            if (!monOperand.IsValidOperandRange(EnumDataTypes.ENUMMAX, 0))
+            if (!monOperand.IsValidOperandRange(EnumDataTypes.NoDataType, 0))
             {
                 errMessage = string.Format(resourceManager.
                     GetMLString("IDS_TXD_S1_INVALID"), monOperand.OperandString);
