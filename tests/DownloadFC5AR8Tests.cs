@@ -71,13 +71,17 @@ namespace Tests
                 "LOD I0000|CC= C0001|5", "LOD I0000|CC>= C0002|6", "LOD I0000|TC= T0001|7", "LOD I0000|TC>= T0002|8", "LOD I0000|DC= D0001|9",
                 "LOD I0000|DC>= D0002|10", "LOD I0000|TCCST(W) |T0003|D0010",
                 "LOD I0000|TXD 1|2|M0100|D0200|\"A\"(41)|\"B\"(42)", "LOD I0001|RXD 2|1|M0110|D0210|\"A\"(41)", "LOD I0003|TXD 1|3|M0120|D0220|\"A\"(41)| <D0200 A2 01>", "LOD I0002|PID 0-4095|D0400|D0500|M0050|I0006|D0600", "LOD I0000|CC= C0003|D0005", "LOD I0000|DC>= D0003|D0006",
-                "LOD I0000|LJMP |1", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
+                "LOD I0000|LJMP |1", "LOD I0001|SOTU |OUT M0014", "LOD I0002|SOTD |OUT M0015", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
                 "LOD I0000|ANST 1|J4CN1|MOV(W) |4|D0300|MOV(W) |4353|D0301|MOV(W) |0|D0302|MOV(W) |4000|D0303|MOV(W) |0|D0304|MOV(W) |2|D0305|MOV(W) |4096|D0306|MOV(W) |100|D0307|MOV(W) |0|D0308|MOV(W) |4610|D0309|MOV(I) |-50|D0310|MOV(W) |0|D0311|MOV(W) |4096|D0312|MOV(W) |0|D0313",
             };
             string[] operators = { "ADD ", "SUB ", "MUL ", "DIV ", "ANDW ", "ORW ", "XORW ", "CMP= ", "CMP<> ", "CMP< ", "CMP> ", "CMP<= ", "CMP>= " };
             string[] lines = rungs.Concat(operators.Select(op => "LOD I0000|" + op + "|D0000|D0001|" + (op.StartsWith("CMP") ? "M0001" : "D0002")))
                 .SelectMany(rung => rung.Split('|')).ToArray();
             var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2, lines);
+            // Convert again (as File > Convert does each time): SOTU/SOTD are numbered from 0 again, as the uploaded program's Convert numbers them.
+            byte[] code = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).Select(r => ladder.MainProgram.GetRung(r).GetMnemonicList()).SelectMany(l => Enumerable.Range(0, l.GetMnemonicCount()).SelectMany(i => l.GetMnemonic(i).GetMachineCode())).ToArray();
+            Assert.True(new LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+            Assert.Equal(code, Enumerable.Range(0, ladder.MainProgram.GetRungCount()).Select(r => ladder.MainProgram.GetRung(r).GetMnemonicList()).SelectMany(l => Enumerable.Range(0, l.GetMnemonicCount()).SelectMany(i => l.GetMnemonic(i).GetMachineCode())).ToArray());
             string[] converted = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).Select(r => ladder.MainProgram.GetRung(r).GetMnemonicList())
                 .SelectMany(list => Lines(list)).ToArray();
             string file = Path.Combine(Path.GetTempPath(), "DownloadFC5AR8Tests.cod");

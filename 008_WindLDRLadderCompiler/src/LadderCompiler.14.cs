@@ -18,6 +18,8 @@ namespace WindLDR.LadderCompiler
 		{
 			PLC plc = (PLC)((IProgramEditor)ladderProgram).GetPlc();
 			programSize = 0;
+			// SOTU/SOTD are numbered from 0 in program order at each conversion (as an uploaded program is).
+			plc.NextSotNumber = 0;
 			int stepAddress = 0;
 			foreach (IProgram program in ladderProgram.AllPrograms)
 			{
