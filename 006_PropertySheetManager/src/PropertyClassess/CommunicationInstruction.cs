@@ -60,6 +60,8 @@ namespace PropertySheetManager.PropertyClassess
             if (this.commandID == WindLDR.Globals.Constants.CursorTypes.TXD || this.commandID == WindLDR.Globals.Constants.CursorTypes.RXD)
             {
                 this.RungElement.GetOperand(0).AllocationNumber = port.Substring(port.LastIndexOf(' ') + 1);
+                // The port's symbol, as the CWRD/CWWT sheet adds it: the rung check looks the port up in the table (FC4A/FC5A).
+                this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, this.RungElement.GetOperand(0).AllocationNumber, string.Empty, this.RungElement.GetOperand(0).AllocationNumber, true, (byte)1, EnumOperandFieldType.Port);
             }
             this.RungElement.SetCommunicationDataSize(this.propertyInfo.communicationDataList.Count);
             this.propertyInfo.communicationDataList.ForEach(item => this.RungElement.SetCommunicationData(this.RungElement.GetCommunicationDataItemsInContainer(), item));
