@@ -149,6 +149,31 @@ namespace Tests
                     Assert.True(WindLDR.DialogManager.HelperFunctions.CheckInstructionCount("PID", CursorTypes.PID, placed, true));
                 }
             }
+            // A TXD placed from the bar gets its port and items in its sheet and converts: the port has its symbol for the rung
+            // check, and the Source dialog's count ("A" 1, the register's 2 digits, the BCC's 2) lets the encoder reach the BCC.
+            using (WindLDR.MainForm form = CommandsTests.NewMainForm())
+            {
+                GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+                Ladder placed = CommandsTests.Field<Ladder>(form, "ladder");
+                placed.SetPlc(EnumPLCTypes.FC5A_C24R2);
+                CommandsTests.Place(form, Constant.MainProgramID, placed.GetRung(0), 0, new WindLDR.DataClasses.Instructions.SingleInputElements.NormallyOpen(System.Drawing.Point.Empty), "I0000");
+                CommandsTests.Field<System.Windows.Forms.TextBox>(form, "operandBox").Text = "0 M10 D100";
+                CommandsTests.Field<System.Windows.Forms.ComboBox>(form, "instructionList").SelectedItem = "TXD";
+                typeof(WindLDR.MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, placed.GetRung(0), 1) });
+                Assert.NotEqual(System.IntPtr.Zero, form.Handle);
+                typeof(WindLDR.MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                var item = (PropertySheetManager.GirdProperties.LDRPropertyGridItem)CommandsTests.Field<System.Windows.Forms.PropertyGrid>(form, "propertyGrid").SelectedObject;
+                System.ComponentModel.PropertyDescriptorCollection rows = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                rows["PortNo"].SetValue(item, "Port 2");
+                string[] items = { "\"A\"", "<D0200 A2 01>", "[BCC XA2 01]" };
+                item.communicationDataList.AddRange(items);
+                item.RungElement.GetOperand(1).AllocationNumber = GlobalFunctions.GetNumberOfBytes(items, CursorTypes.TXD).ToString();
+                rows["CommunicationSource"].SetValue(item, item.RungElement.GetOperand(1).AllocationNumber);
+                LadderR4Tests.Convert(form, out string messages);
+                IMnemonicList listed = placed.GetRung(0).GetMnemonicList();
+                Assert.Equal(new[] { "LOD I0000", "TXD 2", "5", "M0010", "D0100", "\"A\"(41)", "D0200 A2 01", "BCC XA2 01" }, Lines(listed));
+                Assert.Equal("20 02", listed.GetMnemonic(7).GetMachineCode(0).ToString("X2") + " " + listed.GetMnemonic(7).GetMachineCode(1).ToString("X2"));
+            }
         }
 
         private static string[] Lines(IMnemonicList list)
