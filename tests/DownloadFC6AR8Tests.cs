@@ -492,13 +492,13 @@ namespace Tests
                 System.ComponentModel.PropertyDescriptorCollection rows = System.ComponentModel.TypeDescriptor.GetProperties(item);
                 Assert.Equal(new[] { "M0010", "D0100" }, new[] { "TagName_0", "TagName_1" }.Select(row => rows[row].GetValue(item).ToString()));
                 rows["PortNo"].SetValue(item, "Port 1");
-                // The Source dialog's OK (LDRTextBoxWithButton): the items and their count in S1, the count as the row's value.
+                // The Source dialog's OK (LDRTextBoxWithButton): the items and their count in S1 (the register item's 2 digits), the count as the row's value.
                 item.communicationDataList.AddRange(new[] { "\"AB\"", "'0D'", "<D0200 A2 01>" });
-                item.RungElement.GetOperand(1).AllocationNumber = "4";
-                rows["CommunicationSource"].SetValue(item, "4");
+                item.RungElement.GetOperand(1).AllocationNumber = "5";
+                rows["CommunicationSource"].SetValue(item, "5");
                 LadderR4Tests.Convert(form, out string messages);
                 Assert.Equal(string.Empty, messages);
-                Assert.Equal(new[] { "LOD I0000", "TXD 1", "4", "M0010", "D0100", "\"A\"(41)", "\"B\"(42)", "\"\r\"(0d)", "D0200 A2 01" }, Lines(ladder.GetRung(0).GetMnemonicList()));
+                Assert.Equal(new[] { "LOD I0000", "TXD 1", "5", "M0010", "D0100", "\"A\"(41)", "\"B\"(42)", "\"\r\"(0d)", "D0200 A2 01" }, Lines(ladder.GetRung(0).GetMnemonicList()));
             }
         }
     }
