@@ -6,7 +6,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 {
     /// <summary>
     /// The N data repeat set instruction (NRS, coil type 1098): sets the value S1 into N_W words
-    /// from D1. The command carries the data type; S1, N_W and D1 follow as three operand lines,
+    /// from D1. The command carries the data type; N_W, S1 and D1 follow as three operand lines,
     /// as the simulator reads it (the layout of POW).
     /// </summary>
     [Serializable]
@@ -24,8 +24,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             switch (operandIndex)
             {
-                case 1: return "S1";
-                case 2: return "N_W";
+                case 1: return "N_W";
+                case 2: return "S1";
                 case 3: return "D1";
                 default: return string.Empty;
             }
