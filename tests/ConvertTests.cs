@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+﻿using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using WindLDR.CommonInterfaces.LadderCompiler;
@@ -111,7 +111,7 @@ namespace Tests
         /// <summary> A timer at the rung's end, placed from its coil id with its preset, converts with the preset on its second line. </summary>
         /// <summary>
         /// SET and RST of one device are a latch and get no warning; an OUT and a SET of one device
-        /// still do.
+        /// still do; two SUM boxes of one option (ADD, no device) do not.
         /// </summary>
         [Fact]
         public void SetAndResetOfOneDeviceAreALatchWhileAnOutputAndASetOfOneDeviceAreWarnedOf()
@@ -125,11 +125,19 @@ namespace Tests
                 PlaceOn(rung, 1, 0, coilTypes[rung], coils[rung].Substring(4));
             }
 
+            for (int rung = coils.Length; rung < coils.Length + 2; rung++)
+            {
+                screenManager.AppendRung(diagramID);
+                PlaceOn(rung, 0, 0, CoilType.NORMALLY_OPEN_COIL, "I000" + rung);
+                PlaceOn(rung, 1, 0, (int)EnumRungElementType.BLKSUM_INSTRUCTION, "", "D000" + rung, "D0010", "D002" + rung);
+                ladder.GetRung(rung).GetRungElement(1).SetOperand(0, new OperandStruct(EnumOperandFieldType.Add, false, "ADD"));
+            }
+
             Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, symbolTable, true), Messages());
             IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
             string[] warned = Enumerable.Range(0, messages.Count()).Select(i => messages.GetMessage(i))
                 .Where(e => e.SeverityType == Severity.Warning).Select(e => e.ErrorMessage).ToArray();
-            Assert.DoesNotContain(warned, message => message.Contains("M0000"));
+            Assert.DoesNotContain(warned, message => message.Contains("M0000") || message.Contains("ADD"));
             Assert.Equal(2, warned.Count(message => message.Contains("M0001")));
         }
 

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -710,8 +710,9 @@ namespace WindLDR.DataClasses
                 {
                     continue;
                 }
+                // A box's first operand may be its option (SUM's ADD, DISP's BCD1), which is no device.
                 string allocationNumber = element.GetOperand(0).AllocationNumber;
-                if (string.IsNullOrEmpty(allocationNumber) || !this.IsWrittenElsewhere(element, allocationNumber))
+                if (!WindLDR.Globals.Functions.GlobalFunctions.IsValidAllocationNumber(allocationNumber) || !this.IsWrittenElsewhere(element, allocationNumber))
                 {
                     continue;
                 }
