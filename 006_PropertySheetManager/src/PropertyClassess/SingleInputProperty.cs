@@ -949,6 +949,12 @@ namespace PropertySheetManager.PropertyClassess
             }
             return false;
         }
+
+        /// <summary>INC, DEC and NEG (no dialog) take their data type in the sheet's Data Type row (HandleDataTypeChanged).</summary>
+        public override bool CanAddDataTypeProperty()
+        {
+            return commandID == 1190 || commandID == 1191 || commandID == 1198 || base.CanAddDataTypeProperty();
+        }
         /// <summary>
         /// This function identifies FT1A controllers other than the FT1A-12 type
         /// </summary>
