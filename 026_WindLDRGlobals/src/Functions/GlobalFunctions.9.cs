@@ -603,11 +603,15 @@ namespace WindLDR.Globals.Functions
         }
 
         /// <summary>
-        /// Digits with one decimal point (".5", "1.25", "3").
+        /// Digits with one decimal point (".5", "1.25", "3"), with a sign or an exponent as the dialogs
+        /// write a float constant ("-1.5", "5E-1", "1.234568E7": HelperFunctions.GetFormattedFloatValue).
         /// </summary>
         public static bool IsFloatString(string text)
         {
-            return !string.IsNullOrEmpty(text) && !notPositivePattern.IsMatch(text) && positivePattern.IsMatch(text);
+            string number = string.IsNullOrEmpty(text) ? text : text.Substring(text[0] == '-' || text[0] == '+' ? 1 : 0);
+            int exponent = string.IsNullOrEmpty(number) ? -1 : number.ToUpperInvariant().IndexOf('E');
+            number = exponent > 0 && IsDigitString(number.Substring(exponent + 1)) ? number.Substring(0, exponent) : number;
+            return !string.IsNullOrEmpty(number) && !notPositivePattern.IsMatch(number) && positivePattern.IsMatch(number);
         }
 
         /// <summary>
