@@ -1566,7 +1566,8 @@ namespace WindLDR.DataClasses.PLCs
                             // back as an IEEE single, so the float keeps its bit pattern instead
                             // of being converted numerically.
                             float fTemp = BitConverter.ToSingle(byteMakeLongtempLong, 0);
-                            finalValue = GlobalFunctions.FormatValue(fTemp);
+                            // In the form the instruction dialogs give a float constant ("5E-1", "100.0"), so an upload lists it as placed.
+                            finalValue = WindLDR.DialogManager.HelperFunctions.GetFormattedFloatValue(GlobalFunctions.FormatValue(fTemp));
                             break;
                         }
                 }
