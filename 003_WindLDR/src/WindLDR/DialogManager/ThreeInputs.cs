@@ -774,26 +774,27 @@ namespace WindLDR.DialogManager
                     {
                          // Round/trunc with two constants requires S1 < S2. A value written as a
                          // WindLDR hex string has its first character dropped before conversion,
-                         // and text that fails int.TryParse counts as 0. S1 5 with S2 3 is
+                         // and text that fails the parse counts as 0. S1 5 with S2 3 is
                          // rejected; S1 3 with S2 5 passes. S1 5 with S2 empty compares 5 with 0
                          // and is rejected. Both empty compares 0 with 0, but no message is shown
                          // because neither box has text.
                          if ((!source1IsSymbol) && (!source2IsSymbol))
                          {
-                              int value1 = 0;
-                              int value2 = 0;
+                              // Compared as numbers of the chosen type: a float or double constant fails an int parse (S1 0.5, S2 9.5 both read 0).
+                              double value1 = 0;
+                              double value2 = 0;
                               if (GlobalFunctions.IsWindLDRHexString(this.txtSource1AllocationNo.Text))
                               {
                                    value1 = GlobalFunctions.HexToInt(this.txtSource1AllocationNo.Text.Substring(1));
                               }
                               else
                               {
-                                   int.TryParse(this.txtSource1AllocationNo.Text, out value1);
+                                   double.TryParse(this.txtSource1AllocationNo.Text, out value1);
                               }
                               if (GlobalFunctions.IsWindLDRHexString(this.txtSource2AllocationNo.Text))
                                    value2 = GlobalFunctions.HexToInt(this.txtSource2AllocationNo.Text.Substring(1));
                               else
-                                   int.TryParse(this.txtSource2AllocationNo.Text, out value2);
+                                   double.TryParse(this.txtSource2AllocationNo.Text, out value2);
 
                               if (value1 >= value2)
                               {
