@@ -123,7 +123,7 @@ namespace WindLDR.Globals.Functions
         /// <summary>
         /// The number of an operand: the digits after its prefix ("D0010.05" gives 10, "TC12"
         /// gives 12, the base of "D10:P0" gives 10); a plain number gives itself. -1 when there is
-        /// no number. A signed plain number gives itself ("-3" gives -3).
+        /// no number. A signed plain number gives itself ("-3" gives -3), a hex constant its value ("$00FF" gives 255).
         /// </summary>
         public static int GetAllocationNumberValue(this string allocationNumber)
         {
@@ -133,7 +133,8 @@ namespace WindLDR.Globals.Functions
             }
             string text = allocationNumber.Trim();
             int value;
-            if (int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value))
+            if (int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value)
+                || (text.Length > 1 && text[0] == '$' && int.TryParse(text.Substring(1), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out value)))
             {
                 return value;
             }
