@@ -68,6 +68,8 @@ namespace Tests
             new[] { "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|DTML |D0010|D0011|M0001|D0012" },
             new[] { "LOD I0000|CC= C0002|5", "LOD I0001|CC>= C0003|D0010", "LOD I0002|TC= T0001|5", "LOD I0003|TC>= T0002|D0010", "LOD I0004|DC= D0000|100", "LOD I0005|DC>= D0001|D0010" },
             new[] { "LOD I0000|TCCST |T0001|D0010" }, new[] { "LOD I0000|NRS(L) |4|D0070|D0080" },
+            // Float constants in the form the dialogs write them (0.5 as 5E-1, 0.001 as 1E-3).
+            new[] { "LOD I0000|MUL(F) |D0220|5E-1|D0224", "LOD I0001|CMP=(F) |D0250|1E-3|M0021" },
             new[] { "LOD I0000|ARAMP 1| Reversible Control Disable| Steps 1| Start Step 1| Interrupt Step 1| Step 1| Steady pulse frequency 500| Frequency change time 100| Preset value 1000| Direction -| Acceleration First| Next Step 1|D0100|M0000|-|D0200|M0010" },
         };
 
@@ -471,6 +473,34 @@ namespace Tests
                 Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable));
                 Assert.Equal(type, ((OperandSetting)uploaded.MainProgram.GetRung(0).RungElementList.Last().GetOperand(5)).OperandDataType);
             }
+            // INC, DEC and NEG (no dialog) placed from the bar take L in their sheet's Data Type row and come back with it.
+            foreach (string kind in new[] { "INC", "DEC", "NEG" })
+            {
+                using (MainForm form = CommandsTests.NewMainForm())
+                {
+                    Ladder ladder = Field<Ladder>(form, "ladder");
+                    Place(form, ladder.GetRung(0), 0, "LOD", "I0");
+                    Place(form, ladder.GetRung(0), 1, kind, "D100");
+                    Assert.NotEqual(IntPtr.Zero, form.Handle);
+                    typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    var item = (PropertySheetManager.GirdProperties.LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                    System.ComponentModel.TypeDescriptor.GetProperties(item)["DataType"]?.SetValue(item, item.ListOfDataTypes.Single(t => t.GetDataType() == EnumDataTypes.Long));
+                    LadderR4Tests.Convert(form, out string messages);
+                    IMnemonicList list = ladder.GetRung(0).GetMnemonicList();
+                    byte[] code = Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i)).SelectMany(m => Enumerable.Range(0, m.MachineCodeBytes).Select(k => m.GetMachineCode(k))).Concat(new byte[4]).ToArray();
+                    string[] placed = Lines(list);
+                    ladder.MainProgram.MnemonicList = new MnemonicList();
+                    ladder.GetPlc().MachineCodeToMnemonics(code, ladder, Field<SymbolTable>(form, "symbolTable"));
+                    if (messages != string.Empty || !placed[1].StartsWith(kind + "(L)") || !placed.SequenceEqual(Lines(ladder.MainProgram.MnemonicList)))
+                    {
+                        failures.Add(kind + " (L from its sheet): " + messages + string.Join(", ", placed) + " => " + string.Join(", ", Lines(ladder.MainProgram.MnemonicList)));
+                    }
+                }
+            }
+            // A hex constant as a dialog keeps it ($00FF) goes down as its value, not 0 (it comes back as 255: the code keeps no form).
+            IMnemonicList hex = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "ANDW(W) ", "D0300", "$00FF", "D0302").ladder.MainProgram.GetRung(0).GetMnemonicList();
+            IMnemonic mask = Enumerable.Range(0, hex.GetMnemonicCount()).Select(i => hex.GetMnemonic(i)).Single(m => m.Operand == "$00FF");
+            Assert.Equal(new byte[] { 0x00, 0xC0, 0xFF, 0x00 }, Enumerable.Range(0, mask.MachineCodeBytes).Select(k => mask.GetMachineCode(k)));
             Assert.Empty(failures);
         }
 
