@@ -68,8 +68,8 @@ namespace Tests
             new[] { "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|DTML |D0010|D0011|M0001|D0012" },
             new[] { "LOD I0000|CC= C0002|5", "LOD I0001|CC>= C0003|D0010", "LOD I0002|TC= T0001|5", "LOD I0003|TC>= T0002|D0010", "LOD I0004|DC= D0000|100", "LOD I0005|DC>= D0001|D0010" },
             new[] { "LOD I0000|TCCST |T0001|D0010" }, new[] { "LOD I0000|NRS(L) |4|D0070|D0080" },
-            // Float constants in the form the dialogs write them (0.5 as 5E-1, 0.001 as 1E-3).
-            new[] { "LOD I0000|MUL(F) |D0220|5E-1|D0224", "LOD I0001|CMP=(F) |D0250|1E-3|M0021" },
+            // Float constants in the form the dialogs write them (0.5 as 5E-1, 0.001 as 1E-3), a negative one.
+            new[] { "LOD I0000|MUL(F) |D0220|5E-1|D0224", "LOD I0001|CMP=(F) |D0250|1E-3|M0021", "LOD I0002|CMP>(F) |D0100|-1.5|M0002" },
             new[] { "LOD I0000|ARAMP 1| Reversible Control Disable| Steps 1| Start Step 1| Interrupt Step 1| Step 1| Steady pulse frequency 500| Frequency change time 100| Preset value 1000| Direction -| Acceleration First| Next Step 1|D0100|M0000|-|D0200|M0010" },
         };
 
