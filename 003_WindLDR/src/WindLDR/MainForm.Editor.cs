@@ -193,7 +193,7 @@ namespace WindLDR
                 if ((advanced || operands.Count > 0) && uint.TryParse(operand, out _))
                 {
                     // A preset is drawn by its symbol too, so it is registered as converting mnemonics does.
-                    operands.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, symbolTable.CheckAndAdd(operand)));
+                    operands.Add(new OperandStruct(EnumOperandFieldType.Variable, false, symbolTable.CheckAndAdd(operand)));
                     continue;
                 }
                 if (!GlobalFunctions.IsValidAllocationNumber(address) || !TagManager.TagValidator.Instance.OperandRangeCheck(address, EnumDataTypes.NoDataType, 1))
