@@ -155,12 +155,15 @@ namespace Tests
         /// <summary>
         /// DTIM (D0 D1 M0 D2) typed in the bar converts (its output M0 and register D2 are operands 3
         /// and 4 of its ranges); its S1 changed to D10 in its sheet: the rung converts with D10.
+        /// DTMS typed with a constant S1 (9 D12 M13 D206) converts too (#85: the constant before the devices).
         /// </summary>
         [Fact]
         public void DualTimersOperandEditedInTheSheetConvertsWithIt()
         {
             using (MainForm form = CommandsTests.NewMainForm())
             {
+                Place(form, "LOD", "I2", 1, 0);
+                Place(form, "DTMS", "9 D12 M13 D206", 1, 1);
                 LdrsheetsTests.Place(form, "LOD", "I1", 0);
                 Place(form, "DTIM", "D0 D1 M0 D2", 0, 1);
                 LadderR4Tests.Convert(form, out string placed);
