@@ -319,10 +319,13 @@ namespace WindLDR.DataClasses.PLCs
             byte byte1, byte2;
             // These operator IDs choose which of the first two operands receive the extension
             // bits. 1098 leaves the first without them and 1114 to 1116 leave the second without
-            // them. The third operand always gets them.
+            // them. The third operand always gets them. CVXTY/CVYTX (1135/1136) take their first,
+            // the XYFS format number, as a word whatever their type, as their decoder reads it.
             switch (operatorID)
             {
                 case 1098:
+                case 1135:
+                case 1136:
                     {
                         byte1 = 0x00;
                         byte2 = extendBits;

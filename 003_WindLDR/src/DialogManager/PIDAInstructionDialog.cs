@@ -318,7 +318,7 @@ namespace WindLDR.DialogManager
             //loads values for operation mode combo box
             LoadcmbOperationMode();
 
-            DataTypeHelperFunctions.FillDataTypes(this.cmbDataType, true, EnumDataTypes.Float, EnumDataTypes.Double);
+            DataTypeHelperFunctions.FillDataTypes(this.cmbDataType, true, EnumDataTypes.Integer, EnumDataTypes.Word);
             this.commandID = commandID;
             this.tagManager = tagManager;
             this.symbolTableID = symbolTableID;
@@ -338,9 +338,9 @@ namespace WindLDR.DialogManager
             FillAnalogInput();
             FillModuleTypeOnOutputTab(0);
             FillAnalogOutput();
-            // The output tab's data type list gets the same FLOAT and DOUBLE arguments as
-            // cmbDataType on the input tab.
-            WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(this.cmbDataTypeForOutputTab, true, new WindLDR.Globals.Enums.EnumDataTypes[2] { WindLDR.Globals.Enums.EnumDataTypes.Float, WindLDR.Globals.Enums.EnumDataTypes.Double });
+            // The output tab's data type list gets the same Integer and Word entries as
+            // cmbDataType on the input tab (index 0 Integer, 1 Word, as the labels (I)/(W) read them).
+            WindLDR.Globals.Functions.DataTypeHelperFunctions.FillDataTypes(this.cmbDataTypeForOutputTab, true, new WindLDR.Globals.Enums.EnumDataTypes[2] { WindLDR.Globals.Enums.EnumDataTypes.Integer, WindLDR.Globals.Enums.EnumDataTypes.Word });
             // If the PLC type supports a data register for the PIDA output, the output tab is laid
             // out again to make room for the data type row. Otherwise that row is simply hidden
             // and the designer layout stays as it is.
