@@ -501,5 +501,25 @@ namespace Tests
                 Assert.Equal(new[] { "LOD I0000", "TXD 1", "4", "M0010", "D0100", "\"A\"(41)", "\"B\"(42)", "\"\r\"(0d)", "D0200 A2 01" }, Lines(ladder.GetRung(0).GetMnemonicList()));
             }
         }
+
+        /// <summary>
+        /// FIFOF placed from the bar with a register S1 (as FC6A allows) takes the file number set in its sheet (#84).
+        /// </summary>
+        [Fact]
+        public void FifofFileNumberIsSetInItsPropertySheet()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                Place(form, ladder.GetRung(0), 0, "LOD", "I0");
+                Place(form, ladder.GetRung(0), 1, "FIFOF", "D100 4 D200 D202");
+                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                object item = Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                System.ComponentModel.TypeDescriptor.GetProperties(item)["OperationType"].SetValue(item, "2");
+                LadderR4Tests.Convert(form, out string messages);
+                Assert.Equal(string.Empty, messages);
+                Assert.Equal(new[] { "LOD I0000", "FIFOF(W) 2", "D0100", "4", "D0200", "D0202" }, Lines(ladder.GetRung(0).GetMnemonicList()));
+            }
+        }
     }
 }

@@ -833,13 +833,15 @@ namespace PropertySheetManager.PropertyClassess
                                 }
                             }
 
-                            if (commandID == 1123)
+                            // FC6A's FIFOF may take registers for S1/S2: the limit is counted only from constants
+                            // (Convert.ToInt32 of a register threw and the catch below refused every edit in the sheet).
+                            if (commandID == 1123 && int.TryParse(mapPropertyValue["DeviceAddress_0"].ToString(), out int words) && int.TryParse(mapPropertyValue["DeviceAddress_1"].ToString(), out int records))
                             {
                                 // The range limit for this operand is DeviceAddress_0 times
                                 // DeviceAddress_1 plus 2, e.g. 3 and 4 give 14. The product is
                                 // cast to uint unchecked, so a negative or overflowing product
                                 // wraps to a large limit instead of throwing.
-                                var tempTotalRows = Convert.ToInt32(mapPropertyValue["DeviceAddress_0"]) * Convert.ToInt32(mapPropertyValue["DeviceAddress_1"]) + 2;
+                                var tempTotalRows = words * records + 2;
                                 if (!TagValidator.Instance.OperandRangeCheck(deviceAddress, EnumDataTypes.BIN,
                                                                              unchecked((uint)tempTotalRows)))
                                 {
