@@ -63,7 +63,7 @@ namespace Tests
             new[] { "LOD I0000|CDISP |0|D0000|D0010" },
             new[] { "LOD I0000|BCDLS(D) |D0000|3" },
             new[] { "LOD I0000|FIFOF(W) 0|D0100|4|D0200|D0202", "LOD I0001|FIEX(W) 0|D0110", "LOD I0002|FOEX(W) 0|D0120" },
-            new[] { "LOD I0000|XYFS(W) |0|0|0|100|1000", "LOD I0001|CVXTY(W) |0|D0000|D0010", "LOD I0001|CVYTX(W) |0|D0000|D0010" },
+            new[] { "LOD I0000|XYFS(W) |0|0|0|100|1000", "LOD I0001|CVXTY(W) |0|D0000|D0010", "LOD I0001|CVYTX(W) |0|D0000|D0010", "LOD I0002|CVXTY(L) |0|D0000|D0010", "LOD I0003|CVYTX(D) |0|D0002|D0012" },
             new[] { "LOD I0000|TMLO T0007|10", "LOD I0001|TIMO T0002|D0010", "LOD I0002|TMHO T0005|10", "LOD I0003|TMSO T0006|D0012" },
             new[] { "LOD I0000|DTIM |D0000|D0001|M0000|D0002", "LOD I0000|DTML |D0010|D0011|M0001|D0012" },
             new[] { "LOD I0000|CC= C0002|5", "LOD I0001|CC>= C0003|D0010", "LOD I0002|TC= T0001|5", "LOD I0003|TC>= T0002|D0010", "LOD I0004|DC= D0000|100", "LOD I0005|DC>= D0001|D0010" },
@@ -529,6 +529,26 @@ namespace Tests
                 LadderR4Tests.Convert(form, out string messages);
                 Assert.Equal(string.Empty, messages);
                 Assert.Equal(new[] { "LOD I0000", "TXD 1", "5", "M0010", "D0100", "\"A\"(41)", "\"B\"(42)", "\"\r\"(0d)", "D0200 A2 01" }, Lines(ladder.GetRung(0).GetMnemonicList()));
+            }
+        }
+
+        /// <summary>
+        /// FIFOF placed from the bar with a register S1 (as FC6A allows) takes the file number set in its sheet (#84).
+        /// </summary>
+        [Fact]
+        public void FifofFileNumberIsSetInItsPropertySheet()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                Place(form, ladder.GetRung(0), 0, "LOD", "I0");
+                Place(form, ladder.GetRung(0), 1, "FIFOF", "D100 4 D200 D202");
+                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                object item = Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                System.ComponentModel.TypeDescriptor.GetProperties(item)["OperationType"].SetValue(item, "2");
+                LadderR4Tests.Convert(form, out string messages);
+                Assert.Equal(string.Empty, messages);
+                Assert.Equal(new[] { "LOD I0000", "FIFOF(W) 2", "D0100", "4", "D0200", "D0202" }, Lines(ladder.GetRung(0).GetMnemonicList()));
             }
         }
     }
