@@ -719,6 +719,17 @@ namespace WindLDR.DialogManager
 				case 1216:
 				case 1219:
 				case 1277:
+				case 1254:
+				case 1255:
+				case 1256:
+				case 1257:
+				case 1258:
+				case 1259:
+				case 1260:
+				case 1261:
+				case 1262:
+				case 1263:
+				case 1264:
 					HelperFunctions.FillDataTypes(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)));
 					break;
 				case 1241:
