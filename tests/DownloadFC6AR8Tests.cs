@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -70,6 +70,7 @@ namespace Tests
             new[] { "LOD I0000|TCCST |T0001|D0010" }, new[] { "LOD I0000|NRS(L) |4|D0070|D0080" },
             // Float constants in the form the dialogs write them (0.5 as 5E-1, 0.001 as 1E-3), a negative one.
             new[] { "LOD I0000|MUL(F) |D0220|5E-1|D0224", "LOD I0001|CMP=(F) |D0250|1E-3|M0021", "LOD I0002|CMP>(F) |D0100|-1.5|M0002" },
+            new[] { "LOD I0000|ATAN(F) |5E-1|D0016", "LOD I0001|LOG10(F) |100.0|D0020", "LOD I0002|EXP(F) |1.234568E7|D0034", "LOD I0003|DEG(F) |-1.5|D0044" },
             new[] { "LOD I0000|ARAMP 1| Reversible Control Disable| Steps 1| Start Step 1| Interrupt Step 1| Step 1| Steady pulse frequency 500| Frequency change time 100| Preset value 1000| Direction -| Acceleration First| Next Step 1|D0100|M0000|-|D0200|M0010" },
         };
 
