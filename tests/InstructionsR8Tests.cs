@@ -147,7 +147,7 @@ namespace Tests
         /// Item 2: ICMP&gt;=, NEG, FIFOF, FIEX, FOEX, RUNA and STPA typed in the bar on new FC6A and
         /// FC5A projects convert with the data type each starts at (FIFOF, FIEX and FOEX at FIFO
         /// file 0, as their sheet's first choice), and WEEK and YEAR are not refused for their
-        /// data type (Conversion error 021); a NEG of I0 is refused.
+        /// data type (Conversion error 021); a NEG of I0 and an STPA after a contact are refused.
         /// </summary>
         [Fact]
         public void BarInstructionsConvertWithTheDataTypesTheirListsName()
@@ -164,8 +164,9 @@ namespace Tests
                 {
                     for (int rung = 0; rung < typed.Length; rung++)
                     {
-                        Place(form, "LOD", "I" + rung, rung, 0);
-                        Place(form, typed[rung][0], typed[rung][1], rung, 1);
+                        // STPA takes no input: it stands alone on its rung.
+                        if (typed[rung][0] != "STPA") Place(form, "LOD", "I" + rung, rung, 0);
+                        Place(form, typed[rung][0], typed[rung][1], rung, typed[rung][0] != "STPA" ? 1 : 0);
                     }
                     // WEEK and YEAR (their settings have a dialog of their own, #88 item 4) put in as a dialog's OK puts them.
                     Ladder ladder = Field<Ladder>(form, "ladder");
@@ -182,7 +183,7 @@ namespace Tests
                     WindLDR.CommonInterfaces.IMessageList messages = WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList();
                     Assert.All(Enumerable.Range(0, messages.Count()).Select(messages.GetMessage).Where(message => message.SeverityType != WindLDR.CommonExceptions.Severity.Warning),
                         message => Assert.Matches("^(WEEK|YEAR):", message.ErrorMessage));
-                    Assert.Equal(commands, Enumerable.Range(0, typed.Length).Select(rung => Listing(form, rung)[1]));
+                    Assert.Equal(commands, Enumerable.Range(0, typed.Length).Select(rung => Listing(form, rung)[typed[rung][0] != "STPA" ? 1 : 0]));
                 }
             }
             using (MainForm form = NewMainForm(EnumPLCTypes.FC6A_C24XXXE))
@@ -191,6 +192,14 @@ namespace Tests
                 Place(form, "NEG", "I0", 0, 1);
                 LadderR4Tests.Convert(form, out string refused);
                 Assert.Equal("NEG has an invalid allocation number", refused);
+            }
+            // An STPA after a contact is refused (its rung rebuild would leave the contact's rung with no output).
+            using (MainForm form = NewMainForm(EnumPLCTypes.FC5A_C24R2))
+            {
+                LdrsheetsTests.Place(form, "LOD", "I0", 0);
+                Place(form, "STPA", "D0 D10 1 0 0 1", 0, 1);
+                LadderR4Tests.Convert(form, out string refused);
+                Assert.Contains("STPA must stand alone", refused);
             }
         }
 

@@ -16,5 +16,13 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             coilType = 1289;
             RetrieveMnemonicSymbolNameInfo();
         }
+
+        /// <summary>
+        /// It takes no input: it stands alone on its rung, where the rung rebuild starts a new rung at it.
+        /// </summary>
+        public override bool IsStandAloneCoil()
+        {
+            return true;
+        }
     }
 }
