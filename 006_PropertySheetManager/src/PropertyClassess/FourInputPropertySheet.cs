@@ -625,7 +625,7 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         break;
                     default:
-                        enmValueType = DataTypeHelperFunctions.GetDataType(mapPropertyValue["DataType"].ToString());
+                        enmValueType = mapPropertyValue["DataType"] == null ? RungElement.DataType : DataTypeHelperFunctions.GetDataType(mapPropertyValue["DataType"].ToString());
                         break;
                 }
 
