@@ -107,6 +107,16 @@ namespace Tests
                 Assert.Equal("D0000 1", CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtSourceTagName").Text + " " + CommandsTests.Field<System.Windows.Forms.TextBox>(dialog, "txtBits").Text);
             }
 
+            // An operand of the uploaded ICMP>= changed in its sheet is handed to the editor (the sheet has no Data Type row on FC5A).
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+            System.Collections.Generic.List<WindLDR.Globals.Structures.OperandStruct> handedBack = null;
+            var sheets = new PropertySheetManager.LDRPropertySheetHandler { GetSymbolReference = (operands, id, dt) => handedBack = operands };
+            sheets.AfterPropertyUpdationCompleted += (s, e) => { };
+            sheets.UpdateRungElementForPropertySheet += (s, e) => { };
+            var icmp = sheets.GetPropertiesOfSelectedInstruction(Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.ICMP_GE), provider, uploadedTable, uploaded, uploaded);
+            System.ComponentModel.TypeDescriptor.GetProperties(icmp)["TagName_2"].SetValue(icmp, "D0009");
+            Assert.Contains(handedBack, o => o.AllocationNumber == "D0009");
+
             // DECO placed through its dialog keeps the Word its element takes on FC5A (the tables name DECO(W)), so it gets its code.
             using (var dialog = new WindLDR.DialogManager.Encode(CursorTypes.DECO, uploadedTable.SymbolTableID, provider))
             {
