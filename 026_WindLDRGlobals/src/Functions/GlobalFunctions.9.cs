@@ -609,10 +609,9 @@ namespace WindLDR.Globals.Functions
         /// </summary>
         public static bool IsFloatString(string text)
         {
-            string number = string.IsNullOrEmpty(text) ? text : text.Substring(text[0] == '-' || text[0] == '+' ? 1 : 0);
-            int exponent = string.IsNullOrEmpty(number) ? -1 : number.ToUpperInvariant().IndexOf('E');
-            number = exponent > 0 && IsDigitString(number.Substring(exponent + 1)) ? number.Substring(0, exponent) : number;
-            return !string.IsNullOrEmpty(number) && !notPositivePattern.IsMatch(number) && positivePattern.IsMatch(number);
+            double value;
+            return !string.IsNullOrEmpty(text) && (!notPositivePattern.IsMatch(text) && positivePattern.IsMatch(text)
+                || char.IsDigit(text[text.Length - 1]) && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value));
         }
 
         /// <summary>
