@@ -1567,7 +1567,7 @@ namespace WindLDR.DataClasses.PLCs
                             // of being converted numerically.
                             float fTemp = BitConverter.ToSingle(byteMakeLongtempLong, 0);
                             // In the form the instruction dialogs give a float constant ("5E-1", "100.0"), so an upload lists it as placed.
-                            finalValue = WindLDR.DialogManager.HelperFunctions.GetFormattedFloatValue(GlobalFunctions.FormatValue(fTemp));
+                            finalValue = WindLDR.DialogManager.HelperFunctions.GetFormattedFloatValue(fTemp.ToString());
                             break;
                         }
                 }
