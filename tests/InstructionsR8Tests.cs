@@ -164,9 +164,9 @@ namespace Tests
                 {
                     for (int rung = 0; rung < typed.Length; rung++)
                     {
-                        // STPA takes no input: it stands alone on its rung.
-                        if (typed[rung][0] != "STPA") Place(form, "LOD", "I" + rung, rung, 0);
-                        Place(form, typed[rung][0], typed[rung][1], rung, typed[rung][0] != "STPA" ? 1 : 0);
+                        int column = typed[rung][0] != "STPA" ? 1 : 0; // STPA takes no input: it stands alone on its rung.
+                        if (column > 0) Place(form, "LOD", "I" + rung, rung, 0);
+                        Place(form, typed[rung][0], typed[rung][1], rung, column);
                     }
                     // WEEK and YEAR (their settings have a dialog of their own, #88 item 4) put in as a dialog's OK puts them.
                     Ladder ladder = Field<Ladder>(form, "ladder");
