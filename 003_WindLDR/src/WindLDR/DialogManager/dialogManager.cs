@@ -781,6 +781,8 @@ namespace WindLDR.DialogManager
         {
             using (TwoInputs dialog = new TwoInputs(command, symbolTableId, tagManager, currentProgram))
             {
+                // Repeat only for a kind whose element takes it (MOV, MOVN), as the operand dialog asks the element.
+                dialog.SetShowRepeat(WindLDR.DataClasses.Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(command), Point.Empty, null).HasRepeatFlag(1));
                 foreach (RadioButton button in InstructionTypeButtons(command, 6, command))
                 {
                     dialog.SetInstructionType(button);
