@@ -552,5 +552,30 @@ namespace Tests
                 Assert.Equal(new[] { "LOD I0000", "FIFOF(W) 2", "D0100", "4", "D0200", "D0202" }, Lines(ladder.GetRung(0).GetMnemonicList()));
             }
         }
+
+        /// <summary>
+        /// The two-input dialog offers Repeat only for a kind whose element takes one (#84): MOV, not the float and
+        /// conversion kinds, which have no repeat operand to write.
+        /// </summary>
+        [Fact]
+        public void RepeatIsOfferedOnlyWhereTheElementTakesIt()
+        {
+            CommandsTests.NewMainForm().Dispose();
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(new SymbolTable(-1));
+            foreach (int kind in new[] { CursorTypes.MOV, CursorTypes.SIN, CursorTypes.HTOB, CursorTypes.ROOT })
+            {
+                int command = kind;
+                List<OperandStruct> operands = Rung.NewRungElementFromCoilType(GlobalFunctions.GetCoilTypeFromCursorID(command), Point.Empty, null).GetOperandList();
+                EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
+                bool? offered = null;
+                PlcselTests.Run(() => new WindLDR.DialogManager.dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref dataType, null, null), dialog =>
+                {
+                    offered = offered ?? Field<Control>(dialog, "chkSourceRepeat").Visible;
+                    dialog.Close();
+                });
+                Assert.Equal(kind == CursorTypes.MOV, offered);
+            }
+        }
     }
 }
