@@ -3,6 +3,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.GlobalPropertySheetManager.Controls;
 using WindLDR.Globals.Enums;
 using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.ResourceManagement;
 
 namespace PropertySheetManager.PropertyClassess
 {
@@ -43,6 +44,13 @@ namespace PropertySheetManager.PropertyClassess
         public override void SetPropertyDefValuesAndControls()
         {
             base.SetPropertyDefValuesAndControls();
+            // An ETXD/ERXD on FC5A lists connections (S1 as "Server Connection 1", C1 as "Client Connection 1"), which the port
+            // lookup reads as port numbers: its entry (S1 for a new one) is chosen first.
+            string connection = this.RungElement.GetOperand(0).AllocationNumber ?? string.Empty;
+            if (IsConnection)
+            {
+                this.mapPropertyValue["PortNo"] = string.Format(XMLResourceManager.Default.GetMLString(connection.StartsWith("C") ? "CLIENT_CONNECTION_NO_0" : "SERVER_CONNECTION_NO_0"), connection.Length > 1 ? connection.Substring(1) : "1");
+            }
             this.propertyInfo.ListOfDataTypes = this.AddAndSelectComPortItem(this.propertyInfo.ListOfDataTypes);
             this.mapPropertyValue[CommunicationSource] = this.RungElement.GetOperand(1).AllocationNumber;
         }
@@ -63,9 +71,20 @@ namespace PropertySheetManager.PropertyClassess
                 // The port's symbol, as the CWRD/CWWT sheet adds it: the rung check looks the port up in the table (FC4A/FC5A).
                 this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, this.RungElement.GetOperand(0).AllocationNumber, string.Empty, this.RungElement.GetOperand(0).AllocationNumber, true, (byte)1, EnumOperandFieldType.Port);
             }
+            else if (IsConnection && port != string.Empty)
+            {
+                // S1..S8 or C1..C3, as the FC5A encoder reads it and the upload gives it back (a V16 symbol the rung check finds).
+                this.RungElement.GetOperand(0).AllocationNumber = (port.StartsWith(XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client")) ? "C" : "S") + port.Substring(port.LastIndexOf(' ') + 1);
+                this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, this.RungElement.GetOperand(0).AllocationNumber, string.Empty, this.RungElement.GetOperand(0).AllocationNumber, true, (byte)1, EnumOperandFieldType.V16);
+            }
             this.RungElement.SetCommunicationDataSize(this.propertyInfo.communicationDataList.Count);
             this.propertyInfo.communicationDataList.ForEach(item => this.RungElement.SetCommunicationData(this.RungElement.GetCommunicationDataItemsInContainer(), item));
             return base.UpdateAddRungElement(propertyNumber);
+        }
+
+        private bool IsConnection
+        {
+            get { return (this.commandID == WindLDR.Globals.Constants.CursorTypes.ETXD || this.commandID == WindLDR.Globals.Constants.CursorTypes.ERXD) && WindLDR.Globals.Functions.GlobalFunctions.IsFC5A(WindLDR.Globals.Functions.GlobalFunctions.PLCType); }
         }
 
         /// <summary>
