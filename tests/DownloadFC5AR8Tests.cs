@@ -188,6 +188,30 @@ namespace Tests
                 Assert.Equal(new[] { "LOD I0000", "TXD 2", "5", "M0010", "D0100", "\"A\"(41)", "D0200 A2 01", "BCC XA2 01" }, Lines(listed));
                 Assert.Equal("20 02", listed.GetMnemonic(7).GetMachineCode(0).ToString("X2") + " " + listed.GetMnemonic(7).GetMachineCode(1).ToString("X2"));
             }
+            // An ERXD placed from the bar on FC5A-D16RX1 shows its sheet (the port lookup threw on the connection list) and takes
+            // the connection chosen there as C2, which the encoder writes as 22.
+            using (WindLDR.MainForm form = CommandsTests.NewMainForm())
+            {
+                GlobalFunctions.PLCType = EnumPLCTypes.FC5A_D16R;
+                Ladder placed = CommandsTests.Field<Ladder>(form, "ladder");
+                placed.SetPlc(EnumPLCTypes.FC5A_D16R);
+                CommandsTests.Place(form, Constant.MainProgramID, placed.GetRung(0), 0, new WindLDR.DataClasses.Instructions.SingleInputElements.NormallyOpen(System.Drawing.Point.Empty), "I0000");
+                CommandsTests.Field<System.Windows.Forms.TextBox>(form, "operandBox").Text = "0 M12 D104";
+                typeof(WindLDR.MainForm).GetField("selectedCoilType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1356);
+                typeof(WindLDR.MainForm).GetMethod("PlaceInstruction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { CommandsTests.Cell(Constant.MainProgramID, placed.GetRung(0), 1) });
+                Assert.NotEqual(System.IntPtr.Zero, form.Handle);
+                typeof(WindLDR.MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                var item = (PropertySheetManager.GirdProperties.LDRPropertyGridItem)CommandsTests.Field<System.Windows.Forms.PropertyGrid>(form, "propertyGrid").SelectedObject;
+                System.ComponentModel.PropertyDescriptorCollection rows = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                rows["PortNo"].SetValue(item, "Client Connection 2");
+                item.communicationDataList.Add("\"A\"");
+                item.RungElement.GetOperand(1).AllocationNumber = "1";
+                rows["CommunicationSource"].SetValue(item, "1");
+                LadderR4Tests.Convert(form, out string messages);
+                IMnemonicList listed = placed.GetRung(0).GetMnemonicList();
+                Assert.Equal(new[] { "LOD I0000", "ERXD C2", "1", "M0012", "D0104", "\"A\"(41)" }, Lines(listed));
+                Assert.Equal(0x22, listed.GetMnemonic(1).GetMachineCode(5));
+            }
         }
 
         private static string[] Lines(IMnemonicList list)

@@ -46,9 +46,9 @@ namespace PropertySheetManager.PropertyClassess
             base.SetPropertyDefValuesAndControls();
             // An ETXD/ERXD on FC5A lists connections (S1 as "Server Connection 1", C1 as "Client Connection 1"), which the port
             // lookup reads as port numbers: its entry (S1 for a new one) is chosen first.
-            string connection = this.RungElement.GetOperand(0).AllocationNumber ?? string.Empty;
             if (IsConnection)
             {
+                string connection = this.RungElement.GetOperand(0).AllocationNumber ?? string.Empty;
                 this.mapPropertyValue["PortNo"] = string.Format(XMLResourceManager.Default.GetMLString(connection.StartsWith("C") ? "CLIENT_CONNECTION_NO_0" : "SERVER_CONNECTION_NO_0"), connection.Length > 1 ? connection.Substring(1) : "1");
             }
             this.propertyInfo.ListOfDataTypes = this.AddAndSelectComPortItem(this.propertyInfo.ListOfDataTypes);
