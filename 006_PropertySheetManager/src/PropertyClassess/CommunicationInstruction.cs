@@ -44,7 +44,7 @@ namespace PropertySheetManager.PropertyClassess
         public override void SetPropertyDefValuesAndControls()
         {
             base.SetPropertyDefValuesAndControls();
-            // An ETXD/ERXD on FC5A lists connections (S1 as "Server Connection 1", C1 as "Client Connection 1"), which the port
+            // An ERXD on FC5A lists connections (S1 as "Server Connection 1", C1 as "Client Connection 1"), which the port
             // lookup reads as port numbers: its entry (S1 for a new one) is chosen first.
             if (IsConnection)
             {
@@ -84,7 +84,7 @@ namespace PropertySheetManager.PropertyClassess
 
         private bool IsConnection
         {
-            get { return (this.commandID == WindLDR.Globals.Constants.CursorTypes.ETXD || this.commandID == WindLDR.Globals.Constants.CursorTypes.ERXD) && WindLDR.Globals.Functions.GlobalFunctions.IsFC5A(WindLDR.Globals.Functions.GlobalFunctions.PLCType); }
+            get { return this.commandID == WindLDR.Globals.Constants.CursorTypes.ERXD && WindLDR.Globals.Functions.GlobalFunctions.IsFC5A(WindLDR.Globals.Functions.GlobalFunctions.PLCType); }
         }
 
         /// <summary>
