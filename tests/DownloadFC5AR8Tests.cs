@@ -188,8 +188,8 @@ namespace Tests
                 Assert.Equal(new[] { "LOD I0000", "TXD 2", "5", "M0010", "D0100", "\"A\"(41)", "D0200 A2 01", "BCC XA2 01" }, Lines(listed));
                 Assert.Equal("20 02", listed.GetMnemonic(7).GetMachineCode(0).ToString("X2") + " " + listed.GetMnemonic(7).GetMachineCode(1).ToString("X2"));
             }
-            // An ERXD placed from the bar on FC5A-D16RX1 shows its sheet (the port lookup threw on the connection list) and takes
-            // the connection chosen there as C2, which the encoder writes as 22.
+            // An ERXD placed from the bar on FC5A-D16RX1 shows its sheet (the port lookup threw on the connection list) with the S1
+            // it takes, and takes the connection chosen there as C2, which the encoder writes as 22.
             using (WindLDR.MainForm form = CommandsTests.NewMainForm())
             {
                 GlobalFunctions.PLCType = EnumPLCTypes.FC5A_D16R;
@@ -202,6 +202,7 @@ namespace Tests
                 Assert.NotEqual(System.IntPtr.Zero, form.Handle);
                 typeof(WindLDR.MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                 var item = (PropertySheetManager.GirdProperties.LDRPropertyGridItem)CommandsTests.Field<System.Windows.Forms.PropertyGrid>(form, "propertyGrid").SelectedObject;
+                Assert.Equal("S1", item.RungElement.GetOperand(0).AllocationNumber);
                 System.ComponentModel.PropertyDescriptorCollection rows = System.ComponentModel.TypeDescriptor.GetProperties(item);
                 rows["PortNo"].SetValue(item, "Client Connection 2");
                 item.communicationDataList.Add("\"A\"");

@@ -50,6 +50,11 @@ namespace PropertySheetManager.PropertyClassess
             {
                 string connection = this.RungElement.GetOperand(0).AllocationNumber ?? string.Empty;
                 this.mapPropertyValue["PortNo"] = string.Format(XMLResourceManager.Default.GetMLString(connection.StartsWith("C") ? "CLIENT_CONNECTION_NO_0" : "SERVER_CONNECTION_NO_0"), connection.Length > 1 ? connection.Substring(1) : "1");
+                // A new one takes the S1 shown (with none it converted to code 0E, which the upload reads as an RXD).
+                if (connection == string.Empty)
+                {
+                    SetConnection("S1");
+                }
             }
             this.propertyInfo.ListOfDataTypes = this.AddAndSelectComPortItem(this.propertyInfo.ListOfDataTypes);
             this.mapPropertyValue[CommunicationSource] = this.RungElement.GetOperand(1).AllocationNumber;
@@ -73,13 +78,20 @@ namespace PropertySheetManager.PropertyClassess
             }
             else if (IsConnection && port != string.Empty)
             {
-                // S1..S8 or C1..C3, as the FC5A encoder reads it and the upload gives it back (a V16 symbol the rung check finds).
-                this.RungElement.GetOperand(0).AllocationNumber = (port.StartsWith(XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client")) ? "C" : "S") + port.Substring(port.LastIndexOf(' ') + 1);
-                this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, this.RungElement.GetOperand(0).AllocationNumber, string.Empty, this.RungElement.GetOperand(0).AllocationNumber, true, (byte)1, EnumOperandFieldType.V16);
+                SetConnection((port.StartsWith(XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client")) ? "C" : "S") + port.Substring(port.LastIndexOf(' ') + 1));
             }
             this.RungElement.SetCommunicationDataSize(this.propertyInfo.communicationDataList.Count);
             this.propertyInfo.communicationDataList.ForEach(item => this.RungElement.SetCommunicationData(this.RungElement.GetCommunicationDataItemsInContainer(), item));
             return base.UpdateAddRungElement(propertyNumber);
+        }
+
+        /// <summary>
+        /// S1..S8 or C1..C3 as operand 0, as the FC5A encoder reads it and the upload gives it back (a V16 symbol the rung check finds).
+        /// </summary>
+        private void SetConnection(string connection)
+        {
+            this.RungElement.GetOperand(0).AllocationNumber = connection;
+            this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, connection, string.Empty, connection, true, (byte)1, EnumOperandFieldType.V16);
         }
 
         private bool IsConnection
