@@ -147,7 +147,7 @@ namespace Tests
         /// Item 2: ICMP&gt;=, NEG, FIFOF, FIEX, FOEX, RUNA and STPA typed in the bar on new FC6A and
         /// FC5A projects convert with the data type each starts at (FIFOF, FIEX and FOEX at FIFO
         /// file 0, as their sheet's first choice), and WEEK and YEAR are not refused for their
-        /// data type (Conversion error 021); a NEG of I0 and an STPA after a contact are refused.
+        /// data type (Conversion error 021); a NEG of I0, an STPA after a contact and a WKTBL with no input are refused.
         /// </summary>
         [Fact]
         public void BarInstructionsConvertWithTheDataTypesTheirListsName()
@@ -200,6 +200,13 @@ namespace Tests
                 Place(form, "STPA", "D0 D10 1 0 0 1", 0, 1);
                 LadderR4Tests.Convert(form, out string refused);
                 Assert.Contains("STPA must stand alone", refused);
+            }
+            // A WKTBL with no input is refused (its code would come back as an output of the rung above).
+            using (MainForm form = NewMainForm(EnumPLCTypes.FC5A_C24R2))
+            {
+                Place(form, "WKTBL", "101 1225", 0, 0);
+                LadderR4Tests.Convert(form, out string refused);
+                Assert.Equal("An output is connected directly to the left power rail.", refused);
             }
         }
 

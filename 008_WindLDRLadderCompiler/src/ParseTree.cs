@@ -176,6 +176,13 @@ namespace WindLDR.LadderCompiler
                 AddError(programName, programID, GetLeaves()[0], "CONVERSION_ERROR_004", "The rung has no output instruction.");
                 return;
             }
+            if (IsLeaf() && inputConditions == null && !rungElement.IsStandAloneCoil())
+            {
+                // Only a stand-alone instruction (END, LABEL, STPA...), at which the rebuild from the code starts a rung,
+                // goes without condition; another (WKTBL) would come back as an output of the rung above.
+                AddError(programName, programID, rungElement, "CONVERSION_ERROR_005", "An output is connected directly to the left power rail.");
+                return;
+            }
             WriteOutputPart(programName, programID, mnemonicList, symbolTable, true);
         }
 
