@@ -97,6 +97,9 @@ namespace Tests
             new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new System.Drawing.Rectangle(0, 0, 800, 600), uploaded);
             Assert.True(new LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
             Assert.Equal(converted, Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => Lines(uploaded.MainProgram.GetRung(r).GetMnemonicList())).ToArray());
+            // The uploaded WKTBL is as wide as its dates, as placed (the right power rail crossed it).
+            WindLDR.CommonInterfaces.RungManagement.IRungElement wktbl = Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetMnemonicSymbol() == "WKTBL");
+            Assert.Equal(3, wktbl.EndPosition.X - wktbl.StartPosition.X);
             // The uploaded ROTRC opens in its dialog with its S1 and bit count (#85 item 2: the dialog took them by their symbols' types).
             WindLDR.CommonInterfaces.RungManagement.IRungElement rotrc = Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.ROTRC);
             TagProvider provider = new TagProvider();

@@ -101,6 +101,8 @@ namespace WindLDR.LadderCompiler {
                                 break;
                             case EnumRungConstants.COIL_TYPE_WKTBL: // WKTBL
                                 ProcessWKTBL(ref mnemonicIndex, ref repeatOffSet, mnemonicList, rungElement);
+                                // Its width follows the dates read (two at its making), as after its edit.
+                                rungElement.ReformElement();
                                 break;
                             case EnumRungConstants.COIL_TYPE_TXD: // TXD
                             case EnumRungConstants.COIL_TYPE_RXD: // RXD
