@@ -692,7 +692,9 @@ namespace WindLDR.DataClasses.PLCs
             byte operandHighBits = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
             byte operand1HighBits = 0;
             byte operand2HighBits = operandHighBits;
-            if (operatorID == ID_INSTRUCTION_OPERATORID_HTOAS)
+            // CVXTY/CVYTX (1135/1136) take their first, the XYFS format number, as a word
+            // whatever their type, as their decoder reads it.
+            if (operatorID == ID_INSTRUCTION_OPERATORID_HTOAS || operatorID == 1135 || operatorID == 1136)
             {
                 operand1HighBits = (byte)0;
             }
