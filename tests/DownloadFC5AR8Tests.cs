@@ -116,6 +116,13 @@ namespace Tests
             var icmp = sheets.GetPropertiesOfSelectedInstruction(Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.ICMP_GE), provider, uploadedTable, uploaded, uploaded);
             System.ComponentModel.TypeDescriptor.GetProperties(icmp)["TagName_2"].SetValue(icmp, "D0009");
             Assert.Contains(handedBack, o => o.AllocationNumber == "D0009");
+            // So is the uploaded FIFOF's D2 (its sheet numbered S1..D2 after the file number, against the ranges' rows).
+            var fifof = sheets.GetPropertiesOfSelectedInstruction(Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.FC5AFIFOF), provider, uploadedTable, uploaded, uploaded);
+            using (CommandsTests.Answer(shown => shown.Close()))
+            {
+                System.ComponentModel.TypeDescriptor.GetProperties(fifof)["TagName_3"].SetValue(fifof, "D0204");
+            }
+            Assert.Contains(handedBack, o => o.AllocationNumber == "D0204");
 
             // DECO placed through its dialog keeps the Word its element takes on FC5A (the tables name DECO(W)), so it gets its code.
             using (var dialog = new WindLDR.DialogManager.Encode(CursorTypes.DECO, uploadedTable.SymbolTableID, provider))

@@ -683,7 +683,6 @@ namespace PropertySheetManager.PropertyClassess
                         tagManager.AddNewSymbol(-1, mapPropertyValue["OperationType"].ToString(), string.Empty, mapPropertyValue["OperationType"].ToString(), false, 1, operand.EnumOperandFieldType);
                         operand.AllocationNumber = mapPropertyValue["OperationType"].ToString();
                         symbolRefSource.Add(operand);
-                        commentRowIndex = 2;
                         break;
                     case 1201:
                     case 1202:
