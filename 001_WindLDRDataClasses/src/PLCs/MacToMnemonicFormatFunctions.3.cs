@@ -712,43 +712,9 @@ namespace WindLDR.DataClasses.PLCs
                 }
                 else
                 {
-                    // Even positions after the first take the opposite type for 0x00 and 0x10, and
-                    // the raw byte for other values.
-                    if (index % 2 == 0)
-                    {
-                        switch (outputType & 0x70)
-                        {
-                            case 0x00:
-                                strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, 0x10);
-                                break;
-                            case 0x10:
-                                strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, 0x00);
-                                break;
-                            default:
-                                strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, outputType);
-                                break;
-                        }
-                    }
-                    else
-                    {
-                        // Odd positions use type 0x00 for 0x00 and 0x10, type 0x20 for 0x20 and
-                        // 0x30, and the raw byte otherwise.
-                        switch (outputType & 0x70)
-                        {
-                            case 0x00:
-                            case 0x10:
-                                strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, 0x00);
-                                break;
-                            case 0x20:
-                            case 0x30:
-                                strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, 0x20);
-                                break;
-                            default:
-                                strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, outputType);
-                                break;
-                        }
-                    }
-
+                    // Each point is read under the instruction's own type, as the encoder writes it
+                    // (an XYFS(I) -100 or an XYFS(L) -70000 came back unsigned).
+                    strOperand = plc.GetMnemonicOperand(machineCode, codeIndex, ref lastAddress, outputType);
                 }
                 strOperand = plc.SymbolTable.CheckAndAdd(strOperand);
                 mnemonic = new Mnemonic(new Point(programAddress + index + 1, 0), string.Empty, strOperand);
