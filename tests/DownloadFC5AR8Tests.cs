@@ -63,7 +63,7 @@ namespace Tests
                 "LOD I0000|LOD I0001|LOD I0002|CDPD C0008|7", "LOD I0000|LOD I0001|LOD I0002|CUDD C0010|7",
                 "LOD I0000|ICMP>= |D0000|D0001|D0002|M0001", "LOD I0000|ENCO 16|M0000|D0010", "LOD I0000|DECO(W) |D0000|M0000",
                 "LOD I0000|EI |3", "LOD I0000|DI |0", "LOD I0000|DJNZ(W) |D0000|1", "LOD I0000|LCAL |2",
-                "LOD I0000|FIFOF(W) 0|D0100|4|D0200|D0202", "LOD I0001|FIEX(W) 0|D0110", "LOD I0002|FOEX(W) 0|D0120",
+                "LOD I0000|FIFOF(W) 0|D0100|4|D0200|D0202", "LOD I0001|FIEX(W) 0|D0110", "LOD I0002|FOEX(W) 0|D0120", "LOD I0003|FIFOF(W) 1|2|5|D0400|D0410",
                 "LOD I0000|XYFS(W) |0|0|0|100|1000", "LOD I0000|XYFS(I) |1|-100|-1000|100|D0302", "LOD I0000|XYFS(L) |2|-70000|0|70000|100000", "LOD I0000|XYFS(W) |3|0|0|4000|40000", "LOD I0001|CVXTY(W) |0|D0000|D0010", "LOD I0001|CVYTX(W) |0|D0000|D0010", "LOD I0001|CVXTY(L) |0|D0000|D0010", "LOD I0001|CVYTX(D) |0|D0000|D0010",
                 "LOD I0000|WKTIM 1|D0000|D0001|D0002|M0013", "LOD I0000|WKTBL |101|1225", "LOD I0000|HSCRF 2",
                 "LOD I0000|RUNA WRITE|D0000|M0000|1|D0010|2", "STPA READ|D0000|M0000|2|D0010|3", "LOD I0000|DGRD BIN5|I0000|Q0000|D0010",
@@ -123,6 +123,13 @@ namespace Tests
                 System.ComponentModel.TypeDescriptor.GetProperties(fifof)["TagName_3"].SetValue(fifof, "D0204");
             }
             Assert.Contains(handedBack, o => o.AllocationNumber == "D0204");
+            // And a FIFOF with constant S1 and S2 (FC5A's form) takes a D1 that holds its S1*S2+2 words.
+            fifof = sheets.GetPropertiesOfSelectedInstruction(Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.FC5AFIFOF && e.GetOperand(1).AllocationNumber == "2"), provider, uploadedTable, uploaded, uploaded);
+            using (CommandsTests.Answer(shown => shown.Close()))
+            {
+                System.ComponentModel.TypeDescriptor.GetProperties(fifof)["TagName_2"].SetValue(fifof, "D0402");
+            }
+            Assert.Contains(handedBack, o => o.AllocationNumber == "D0402");
 
             // DECO placed through its dialog keeps the Word its element takes on FC5A (the tables name DECO(W)), so it gets its code.
             using (var dialog = new WindLDR.DialogManager.Encode(CursorTypes.DECO, uploadedTable.SymbolTableID, provider))

@@ -841,7 +841,7 @@ namespace PropertySheetManager.PropertyClassess
                                 // cast to uint unchecked, so a negative or overflowing product
                                 // wraps to a large limit instead of throwing.
                                 var tempTotalRows = words * records + 2;
-                                if (!TagValidator.Instance.OperandRangeCheck(deviceAddress, EnumDataTypes.BIN,
+                                if (!TagValidator.Instance.OperandRangeCheck(deviceAddress, EnumDataTypes.Word,
                                                                              unchecked((uint)tempTotalRows)))
                                 {
                                     HelperFunctions.ShowError(3, deviceAddress, instructionName);
