@@ -683,7 +683,6 @@ namespace PropertySheetManager.PropertyClassess
                         tagManager.AddNewSymbol(-1, mapPropertyValue["OperationType"].ToString(), string.Empty, mapPropertyValue["OperationType"].ToString(), false, 1, operand.EnumOperandFieldType);
                         operand.AllocationNumber = mapPropertyValue["OperationType"].ToString();
                         symbolRefSource.Add(operand);
-                        commentRowIndex = 2;
                         break;
                     case 1201:
                     case 1202:
@@ -842,7 +841,7 @@ namespace PropertySheetManager.PropertyClassess
                                 // cast to uint unchecked, so a negative or overflowing product
                                 // wraps to a large limit instead of throwing.
                                 var tempTotalRows = words * records + 2;
-                                if (!TagValidator.Instance.OperandRangeCheck(deviceAddress, EnumDataTypes.BIN,
+                                if (!TagValidator.Instance.OperandRangeCheck(deviceAddress, EnumDataTypes.Word,
                                                                              unchecked((uint)tempTotalRows)))
                                 {
                                     HelperFunctions.ShowError(3, deviceAddress, instructionName);
