@@ -531,6 +531,25 @@ namespace Tests
                 Assert.Equal(string.Empty, messages);
                 Assert.Equal(new[] { "LOD I0000", "TXD 1", "5", "M0010", "D0100", "\"A\"(41)", "\"B\"(42)", "\"\r\"(0d)", "D0200 A2 01" }, Lines(ladder.GetRung(0).GetMnemonicList()));
             }
+            // An ERXD's sheet lists "Connection 1".."8" (the port lookup read them as "Port n" and threw): Connection 1 shown for a new
+            // one, Connection 2 chosen converts as 18 (16 + n, the byte the FC6A encoder writes and its reader tells from an RXD's port).
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                Place(form, ladder.GetRung(0), 0, "LOD", "I0");
+                Place(form, ladder.GetRung(0), 1, "ERXD", "0 M12 D104");
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                var item = (PropertySheetManager.GirdProperties.LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                System.ComponentModel.PropertyDescriptorCollection rows = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                Assert.Equal("Connection 1", rows["PortNo"].GetValue(item));
+                rows["PortNo"].SetValue(item, "Connection 2");
+                item.communicationDataList.Add("\"A\"");
+                item.RungElement.GetOperand(1).AllocationNumber = "1";
+                rows["CommunicationSource"].SetValue(item, "1");
+                LadderR4Tests.Convert(form, out string messages);
+                Assert.Equal(new[] { "LOD I0000", "ERXD 18", "1", "M0012", "D0104", "\"A\"(41)" }, Lines(ladder.GetRung(0).GetMnemonicList()));
+            }
         }
 
         /// <summary>

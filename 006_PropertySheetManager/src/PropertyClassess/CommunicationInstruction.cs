@@ -44,16 +44,18 @@ namespace PropertySheetManager.PropertyClassess
         public override void SetPropertyDefValuesAndControls()
         {
             base.SetPropertyDefValuesAndControls();
-            // An ERXD on FC5A lists connections (S1 as "Server Connection 1", C1 as "Client Connection 1"), which the port
-            // lookup reads as port numbers: its entry (S1 for a new one) is chosen first.
+            // An ERXD on FC5A lists connections (S1 as "Server Connection 1", C1 as "Client Connection 1"), on FC6A "Connection 1"
+            // as 17 (16 + n), which the port lookup reads as port numbers: its entry (S1 or 17 for a new one) is chosen first.
             if (IsConnection)
             {
                 string connection = this.RungElement.GetOperand(0).AllocationNumber ?? string.Empty;
-                this.mapPropertyValue["PortNo"] = string.Format(XMLResourceManager.Default.GetMLString(connection.StartsWith("C") ? "CLIENT_CONNECTION_NO_0" : "SERVER_CONNECTION_NO_0"), connection.Length > 1 ? connection.Substring(1) : "1");
+                int number;
+                this.mapPropertyValue["PortNo"] = IsFC6A ? XMLResourceManager.Default.GetMLString("CONNECTION_0", "Connection") + " " + (int.TryParse(connection, out number) && number > 16 ? number - 16 : 1)
+                    : string.Format(XMLResourceManager.Default.GetMLString(connection.StartsWith("C") ? "CLIENT_CONNECTION_NO_0" : "SERVER_CONNECTION_NO_0"), connection.Length > 1 ? connection.Substring(1) : "1");
                 // A new one takes the S1 shown (with none it converted to code 0E, which the upload reads as an RXD).
                 if (connection == string.Empty)
                 {
-                    SetConnection("S1");
+                    SetConnection(IsFC6A ? "17" : "S1");
                 }
             }
             this.propertyInfo.ListOfDataTypes = this.AddAndSelectComPortItem(this.propertyInfo.ListOfDataTypes);
@@ -78,7 +80,8 @@ namespace PropertySheetManager.PropertyClassess
             }
             else if (IsConnection && port != string.Empty)
             {
-                SetConnection((port.StartsWith(XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client")) ? "C" : "S") + port.Substring(port.LastIndexOf(' ') + 1));
+                SetConnection(IsFC6A ? (16 + int.Parse(port.Substring(port.LastIndexOf(' ') + 1))).ToString()
+                    : (port.StartsWith(XMLResourceManager.Default.GetMLString("CLIENT_CONNECTION_0", "Client")) ? "C" : "S") + port.Substring(port.LastIndexOf(' ') + 1));
             }
             this.RungElement.SetCommunicationDataSize(this.propertyInfo.communicationDataList.Count);
             this.propertyInfo.communicationDataList.ForEach(item => this.RungElement.SetCommunicationData(this.RungElement.GetCommunicationDataItemsInContainer(), item));
@@ -86,17 +89,23 @@ namespace PropertySheetManager.PropertyClassess
         }
 
         /// <summary>
-        /// S1..S8 or C1..C3 as operand 0, as the FC5A encoder reads it and the upload gives it back (a V16 symbol the rung check finds).
+        /// S1..S8 or C1..C3 (FC5A) or 17..32 (FC6A) as operand 0, as the family's encoder reads it and the upload gives it back (a
+        /// V16 or V8 symbol, as the decoder registers it, that the rung check finds).
         /// </summary>
         private void SetConnection(string connection)
         {
             this.RungElement.GetOperand(0).AllocationNumber = connection;
-            this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, connection, string.Empty, connection, true, (byte)1, EnumOperandFieldType.V16);
+            this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, connection, string.Empty, connection, true, (byte)1, IsFC6A ? EnumOperandFieldType.V8 : EnumOperandFieldType.V16);
         }
 
         private bool IsConnection
         {
-            get { return this.commandID == WindLDR.Globals.Constants.CursorTypes.ERXD && WindLDR.Globals.Functions.GlobalFunctions.IsFC5A(WindLDR.Globals.Functions.GlobalFunctions.PLCType); }
+            get { return this.commandID == WindLDR.Globals.Constants.CursorTypes.ERXD && (WindLDR.Globals.Functions.GlobalFunctions.IsFC5A(WindLDR.Globals.Functions.GlobalFunctions.PLCType) || IsFC6A); }
+        }
+
+        private static bool IsFC6A
+        {
+            get { return WindLDR.Globals.Functions.GlobalFunctions.IsFC6A(WindLDR.Globals.Functions.GlobalFunctions.PLCType); }
         }
 
         /// <summary>
