@@ -108,13 +108,16 @@ namespace WindLDR.LadderCompiler {
                             case EnumRungConstants.COIL_TYPE_RXD: // RXD
                             case EnumRungConstants.COIL_TYPE_CCDISP: // CCDISP
                                 ProcessTXDRXDCDISP(ref mnemonicIndex, ref repeatOffSet, mnemonicList, rungElement);
+                                rungElement.ReformElement();
                                 break;
                             case EnumRungConstants.COIL_TYPE_eTXD: // eTXD
                             case EnumRungConstants.COIL_TYPE_eRXD: // eRXD
                                 ProcessETXDERXD(ref mnemonicIndex, ref repeatOffSet, mnemonicList, rungElement);
+                                rungElement.ReformElement();
                                 break;
                             case EnumRungConstants.COIL_TYPE_XYFS: // XYFS
                                 ProcessXYFS(ref mnemonicIndex, ref repeatOffSet, mnemonicList, rungElement);
+                                rungElement.ReformElement();
                                 break;
                             case EnumRungConstants.COIL_TYPE_MACRO: // Macro
                                 ProcessMacro(ref mnemonicIndex, ref repeatOffSet, mnemonicList, rungElement);
@@ -124,6 +127,7 @@ namespace WindLDR.LadderCompiler {
                                 break;
                             case EnumRungConstants.COIL_TYPE_ANST: // ANST
                                 ProcessANST(ref mnemonicIndex, ref repeatOffSet, mnemonicList, rungElement);
+                                rungElement.ReformElement();
                                 break;
                             case EnumRungConstants.COIL_TYPE_PWMST: // PWM & PWM+
                             case EnumRungConstants.COIL_TYPE_PULSST: // PULSE & PULSE+
