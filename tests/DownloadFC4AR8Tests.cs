@@ -40,7 +40,7 @@ namespace Tests
                 new[] { "OUT", "Q2" }, new[] { "OUTN", "Q3" }, new[] { "SET", "M2" }, new[] { "RST", "M3" },
                 new[] { "TIM", "T0", "10" }, new[] { "TMH", "T1", "20" }, new[] { "TMS", "T2", "30" }, new[] { "TML", "T3", "40" },
                 new[] { "CNT", "C0", "5" }, new[] { "CDP", "C1", "6" }, new[] { "CUD", "C2", "7" },
-                new[] { "SOTU" }, new[] { "SOTD" }, new[] { "MCS" }, new[] { "MCR" }, new[] { "JMP" }, new[] { "JEND" }, new[] { "NOP" },
+                new[] { "SOTU" }, new[] { "SOTD" }, new[] { "MCS" }, new[] { "MCR" }, new[] { "JMP" }, new[] { "JEND" }, new[] { "END" }, new[] { "NOP" },
                 new[] { "MOV(W)", "", "D0", "D10" }, new[] { "INC(W)", "", "D20" }, new[] { "DEC(W)", "", "D21" },
                 new[] { "CMP=(W)", "", "D0", "D1", "M10" }, new[] { "CMP<>(W)", "", "D0", "D1", "M11" }, new[] { "CMP<(W)", "", "D0", "D1", "M12" },
                 new[] { "CMP>(W)", "", "D0", "D1", "M13" }, new[] { "CMP<=(W)", "", "D0", "D1", "M14" }, new[] { "CMP>=(W)", "", "D0", "D1", "M15" },

@@ -58,7 +58,7 @@ namespace Tests
                         "LOD I0007", "ADD(W)", " D0000", " D0001", " D0010", "LOD I0007", "SUB(I)", " D0000", " 3", " D0011", "LOD I0007", "MUL(L)", " D0000", " 7", " D0012",
                         "LOD I0007", "DIV(F)", " D0000", " D0002", " D0014", "LOD I0007", "INC(W)", " D0016", "LOD I0007", "DEC(D)", " D0017",
                         "LOD I0007", "ANDW(W)", " D0000", " D0001", " D0020", "LOD I0007", "ORW(D)", " D0000", " D0002", " D0022", "LOD I0007", "XORW(W)", " D0000", " 255", " D0024",
-                        "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "AND I0001", "OUT Q0011", "NOP",
+                        "LOD I0006", "SOTU", "OUT Q0010", "LOD I0007", "SOTD", "AND I0001", "OUT Q0011", "END", "NOP",
                     };
                     Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
                     SymbolTable symbols = CommandsTests.Field<SymbolTable>(form, "symbolTable");

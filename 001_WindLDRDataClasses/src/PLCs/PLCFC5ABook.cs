@@ -285,12 +285,13 @@ namespace WindLDR.DataClasses.PLCs
                 if (l_MachineList != null)
                 {
                     for (int l_Index = 0; l_Index < l_MachineList.GetMnemonicCount(); l_Index++)
-                        // The END the code ends with ends the program, not a rung of it (as on the FC6A, FT1A and FC4A).
-                        if (l_MachineList.GetMnemonic(l_Index).MnemonicCommand != "END")
-                            l_MnemonicList.AddMnemonic(l_MachineList.GetMnemonic(l_Index));
+                        l_MnemonicList.AddMnemonic(l_MachineList.GetMnemonic(l_Index));
                     l_MachineList = null;
                 }
             }
+            // The END the code ends with ends the program, not a rung of it; an END before other rungs comes back.
+            while (l_MnemonicList.GetMnemonicCount() > 0 && l_MnemonicList.GetMnemonic(l_MnemonicList.GetMnemonicCount() - 1).MnemonicCommand == "END")
+                l_MnemonicList.RemoveMnemonicAtRange(l_MnemonicList.GetMnemonicCount() - 1, 1);
 
             // This runs after the program is decoded, so l_ExDROffset is zero here whenever the
             // block was judged absent above and the header field was cleared.

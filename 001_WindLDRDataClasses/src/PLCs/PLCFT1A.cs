@@ -128,7 +128,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4 && item.MachineCode[0] == machineCode[index]
                     && item.MachineCode[1] == machineCode[index + 1] && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[index + 5]));
-                if (info == null || info.OperatorID == 1014)
+                if (info == null)
                 {
                     break;
                 }
@@ -170,6 +170,9 @@ namespace WindLDR.DataClasses.PLCs
                     index += padding;
                 }
             }
+            // The END the code ends with ends the program, not a rung of it; an END before other rungs comes back.
+            while (mnemonicList.GetMnemonicCount() > 0 && mnemonicList.GetMnemonic(mnemonicList.GetMnemonicCount() - 1).MnemonicCommand == "END")
+                mnemonicList.RemoveMnemonicAtRange(mnemonicList.GetMnemonicCount() - 1, 1);
         }
 
         /// <summary>

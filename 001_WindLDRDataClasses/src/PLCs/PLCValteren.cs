@@ -81,7 +81,7 @@ public partial class PLCValteren : PLC
             int at = index, operandSize = 0;
             InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize > 0 && item.MachineCode[0] == machineCode[at] && item.MachineCode[1] == machineCode[at + 1]
                 && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[at + 5]));
-            if (info == null || info.OperatorID == 1014)
+            if (info == null)
             {
                 break;
             }
@@ -109,6 +109,9 @@ public partial class PLCValteren : PLC
                     break;
             }
         }
+        // The END the code ends with ends the program, not a rung of it; an END before other rungs comes back.
+        while (mnemonicList.GetMnemonicCount() > 0 && mnemonicList.GetMnemonic(mnemonicList.GetMnemonicCount() - 1).MnemonicCommand == "END")
+            mnemonicList.RemoveMnemonicAtRange(mnemonicList.GetMnemonicCount() - 1, 1);
     }
 
     /// <summary>
