@@ -572,7 +572,9 @@ namespace WindLDR.DataClasses.PLCs
             if (Globals.Functions.GlobalFunctions.GetOperandType(preset) == (isCounter ? EnumOperandTypes.Counter : EnumOperandTypes.Timer))
             {
                 byte[] block = isCounter ? counterInformationData.ToArray() : timerInformationData.ToArray();
-                preset = Globals.Functions.GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString();
+                // A 32-bit counter's (CNTD, CDPD, CUDD) preset takes two words, in the order its encoder writes them.
+                preset = info.OperatorID >= 1324 ? System.BitConverter.ToInt32(GetFunctionAreaSettings().IsEndianUpperWord ? new[] { block[allocNo * 2 + 2], block[allocNo * 2 + 3], block[allocNo * 2], block[allocNo * 2 + 1] } : block, GetFunctionAreaSettings().IsEndianUpperWord ? 0 : allocNo * 2).ToString()
+                    : Globals.Functions.GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString();
             }
             else
             {
