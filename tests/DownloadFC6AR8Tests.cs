@@ -596,5 +596,26 @@ namespace Tests
                 Assert.Equal(kind == CursorTypes.MOV, offered);
             }
         }
+
+        /// <summary>
+        /// RUNA and STPA placed from the bar with the six values the property sheet knows convert on a book type
+        /// too (#84): its NODE (operand 7) starts at 0.
+        /// </summary>
+        [Fact]
+        public void RunaStpaWithSixValuesConvertOnABookType()
+        {
+            foreach (string kind in new[] { "RUNA", "STPA" })
+            {
+                using (MainForm form = CommandsTests.NewMainForm())
+                {
+                    GlobalFunctions.PLCType = EnumPLCTypes.FC6A_D16XXCEE;
+                    Field<Ladder>(form, "ladder").SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
+                    if (kind == "RUNA") Place(form, Field<Ladder>(form, "ladder").GetRung(0), 0, "LOD", "I1");
+                    Place(form, Field<Ladder>(form, "ladder").GetRung(0), kind == "RUNA" ? 1 : 0, kind, "D30 D40 1 0 0 2");
+                    form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                    Assert.Equal("0", Lines(Field<Ladder>(form, "ladder").GetRung(0).GetMnemonicList()).Last());
+                }
+            }
+        }
     }
 }

@@ -172,8 +172,12 @@ namespace WindLDR.DataClasses
                 case 1284: return new DI(startPosition);
                 case 1285: return new TeachingTimer(startPosition);
                 case 1286: return new BCDLeftShift(startPosition);
-                case 1288: return new RunAccess(startPosition);
-                case 1289: return new StopAccess(startPosition);
+                case 1288:
+                case 1289:
+                    // A book type's NODE (operand 7) starts at 0, registered as the sheet registers the slot.
+                    IRungElement access = coilType == 1288 ? (IRungElement)new RunAccess(startPosition) : new StopAccess(startPosition);
+                    if (symbolTable != null && access.GetNoOfOperands() > 7) access.SetOperand(7, ValterenAnalogModule.GetOperandStruct("0", symbolTable));
+                    return access;
                 case 1290: return new ANST(startPosition);
                 case 1295: return new PIDST(startPosition);
                 case 1297: return new Radian(startPosition);
