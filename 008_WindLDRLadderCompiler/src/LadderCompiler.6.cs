@@ -293,6 +293,7 @@ namespace WindLDR.LadderCompiler {
                                 {
                                     // RAMP with the FC6A dialog style.
                                     ProcessFC6ARAMP(ref mnemonicIndex,ref repeatOffSet, mnemonicList , rungElement );
+                                    rungElement.ReformElement();
                                 }
                                 else if (coilType.Equals(EnumRungConstants.COIL_TYPE_ZRN)
                                     && ((EnumZRNDialogBoxStyleTypes.FT1A_ZRN_INSTRUCTION
