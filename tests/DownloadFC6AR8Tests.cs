@@ -94,7 +94,7 @@ namespace Tests
             ["SCALE"] = (false, true, "D0 D10 D20 M0 D30", null),
             ["RAMPL"] = (false, true, "D0 D100 D200", null),
             ["JOG"] = (false, true, "D0 D10 D20 M0", null),
-            ["CNTD"] = (false, true, "C0 1000", null), ["CDPD"] = (false, true, "C2 1000", null), ["CUDD"] = (false, true, "C4 2000", null),
+            ["CNTD"] = (false, true, "C0 1000", null), ["CDPD"] = (false, true, "C2 100000", null), ["CUDD"] = (false, true, "C4 2000", null),
             ["PIDST"] = (false, false, "- D0100 M0100 D0200", e => { for (int i = 0; i < 29; i++) e.SetCommunicationData(i, "0 1 4000 0 100 50 10 10 5 10 20 3900 100 100 0 0 10 20 2000 80 0 1 -5 30 1500 1 0 1 0".Split(' ')[i]); }),
             ["FLWA"] = (false, true, "D0 M0 M1 D10 D100", null),
             ["FLWP"] = (false, true, "D0 M0 M1 D10 D100", null),

@@ -595,6 +595,15 @@ namespace WindLDR.DataClasses.PLCs
         public virtual void ConvertMnemonicToMachineCode(CommonInterfaces.LadderCompiler.IMnemonicList a_MnemonicList)
         { }
 
+        /// <summary>
+        /// Leaves out the END the code ends with: it ends the program, not a rung of it; an END before other rungs comes back.
+        /// </summary>
+        protected static void RemoveClosingEnd(CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList)
+        {
+            while (mnemonicList.GetMnemonicCount() > 0 && mnemonicList.GetMnemonic(mnemonicList.GetMnemonicCount() - 1).MnemonicCommand == "END")
+                mnemonicList.RemoveMnemonicAtRange(mnemonicList.GetMnemonicCount() - 1, 1);
+        }
+
 
         public virtual long GetRungCommentCodeSize(IRung a_Rung)
         {

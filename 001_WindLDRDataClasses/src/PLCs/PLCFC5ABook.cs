@@ -289,9 +289,7 @@ namespace WindLDR.DataClasses.PLCs
                     l_MachineList = null;
                 }
             }
-            // The END the code ends with ends the program, not a rung of it; an END before other rungs comes back.
-            while (l_MnemonicList.GetMnemonicCount() > 0 && l_MnemonicList.GetMnemonic(l_MnemonicList.GetMnemonicCount() - 1).MnemonicCommand == "END")
-                l_MnemonicList.RemoveMnemonicAtRange(l_MnemonicList.GetMnemonicCount() - 1, 1);
+            RemoveClosingEnd(l_MnemonicList);
 
             // This runs after the program is decoded, so l_ExDROffset is zero here whenever the
             // block was judged absent above and the header field was cleared.

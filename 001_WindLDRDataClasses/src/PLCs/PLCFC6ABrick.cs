@@ -573,8 +573,10 @@ namespace WindLDR.DataClasses.PLCs
             {
                 byte[] block = isCounter ? counterInformationData.ToArray() : timerInformationData.ToArray();
                 // A 32-bit counter's (CNTD, CDPD, CUDD) preset takes two words, in the order its encoder writes them.
-                preset = info.OperatorID >= 1324 ? System.BitConverter.ToInt32(GetFunctionAreaSettings().IsEndianUpperWord ? new[] { block[allocNo * 2 + 2], block[allocNo * 2 + 3], block[allocNo * 2], block[allocNo * 2 + 1] } : block, GetFunctionAreaSettings().IsEndianUpperWord ? 0 : allocNo * 2).ToString()
-                    : Globals.Functions.GlobalFunctions.MakeWord(block[allocNo * 2], block[allocNo * 2 + 1]).ToString();
+                int at = allocNo * 2;
+                preset = (info.OperatorID < 1324 ? Globals.Functions.GlobalFunctions.MakeWord(block[at], block[at + 1])
+                    : GetFunctionAreaSettings().IsEndianUpperWord ? Globals.Functions.GlobalFunctions.MakeDoubleWord(block[at + 1], block[at], block[at + 3], block[at + 2])
+                    : Globals.Functions.GlobalFunctions.MakeDoubleWord(block[at + 3], block[at + 2], block[at + 1], block[at])).ToString();
             }
             else
             {

@@ -170,9 +170,7 @@ namespace WindLDR.DataClasses.PLCs
                     index += padding;
                 }
             }
-            // The END the code ends with ends the program, not a rung of it; an END before other rungs comes back.
-            while (mnemonicList.GetMnemonicCount() > 0 && mnemonicList.GetMnemonic(mnemonicList.GetMnemonicCount() - 1).MnemonicCommand == "END")
-                mnemonicList.RemoveMnemonicAtRange(mnemonicList.GetMnemonicCount() - 1, 1);
+            RemoveClosingEnd(mnemonicList);
         }
 
         /// <summary>

@@ -133,8 +133,11 @@ namespace WindLDR.Globals.Functions
             }
             string text = allocationNumber.Trim();
             int value;
-            if (int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value)
-                || (text.Length > 1 && text[0] == '$' && int.TryParse(text.Substring(1), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out value)))
+            if (IsWindLDRHexString(text))
+            {
+                return HexToInt(text.Substring(1));
+            }
+            if (int.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value))
             {
                 return value;
             }
