@@ -14,7 +14,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Round 7: Incremental Copy and Paste of several rungs (#81 item 1); ALT uses its one bit (#80 item 3).
+    /// Round 7: Incremental Copy and Paste of several rungs (#81 item 1); ALT uses its one bit (#80 item 3);
+    /// Convert after an Incremental Copy and Paste (#95 item 4).
     /// </summary>
     public class PasteR7Tests
     {
@@ -49,6 +50,30 @@ namespace Tests
                 Assert.Equal(new[] { "I0000 Q0000", "I0003 Q0003", "I0001 Q0001", "I0004 Q0004" }, Enumerable.Range(0, ladder.GetRungCount()).Select(i => string.Join(" ", Devices(ladder, i))));
                 form.ExecuteCommand(MenuButtonOptions.EditUndo);
                 Assert.Equal(new[] { "I0000 Q0000", "I0003 Q0003" }, Enumerable.Range(0, ladder.GetRungCount()).Select(i => string.Join(" ", Devices(ladder, i))));
+            }
+        }
+
+        /// <summary>
+        /// LOD I0 / OUT Q0 converted, then copied and pasted raised by 1: Convert lists I0001 / Q0001 for
+        /// the pasted rung, with no device used twice.
+        /// </summary>
+        [Fact]
+        public void ConvertAfterAnIncrementalCopyAndPasteListsTheRaisedDevices()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 1, new Output(Point.Empty), "Q0000");
+                LadderR4Tests.Convert(form, out _);
+                form.ExecuteCommand(MenuButtonOptions.EditSelectRung);
+                CommandsTests.Answer(dialog => dialog.DialogResult = DialogResult.OK);
+                form.ExecuteCommand(MenuButtonOptions.EditIncrementalCopyPaste);
+
+                LadderR4Tests.Convert(form, out string messages);
+                var mnemonics = ladder.GetRung(1).GetMnemonicList();
+                Assert.Equal("LOD I0001 OUT Q0001", string.Join(" ", Enumerable.Range(0, mnemonics.GetMnemonicCount()).Select(i => mnemonics.GetMnemonic(i)).Where(m => m.Operand != "").Select(m => m.MnemonicCommand + " " + m.Operand)));
+                Assert.DoesNotContain("more than one", messages);
             }
         }
 

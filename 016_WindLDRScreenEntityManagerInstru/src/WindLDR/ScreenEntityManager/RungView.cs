@@ -2094,6 +2094,7 @@ namespace WindLDR.ScreenEntityManager
                         }
                     }
                 }
+                rungObject.IsModified = true;
             }
 
             if (isSelected)
@@ -2119,6 +2120,7 @@ namespace WindLDR.ScreenEntityManager
                         }
                     }
                 }
+                rungObject.IsModified = true;
             }
 
         }
