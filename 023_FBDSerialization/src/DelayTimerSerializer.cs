@@ -3,7 +3,6 @@ using FBCommonInterfaces;
 using FBDDataClasses.Timers.DelayTimers;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.Globals;
-using WindLDR.Globals.Structures;
 
 namespace FBDSerialization
 {
@@ -26,10 +25,7 @@ namespace FBDSerialization
             buffer.Add(timer.TimeUnit);
             buffer.Add(timer.Reset);
             // The block makes its presets itself, as many as its type has.
-            foreach (OperandStruct preset in timer.ListOfSecondryOperands)
-            {
-                WriteDataToBuffer(buffer, preset.AllocationNumber ?? string.Empty);
-            }
+            WritePresets(buffer, block);
         }
 
         public override void ReadFunctionBlockSpecificData(BinaryReader reader, IFunctionBlock block)
@@ -38,10 +34,7 @@ namespace FBDSerialization
             FBDelayTimers timer = (FBDelayTimers)block;
             timer.TimeUnit = reader.ReadInt32();
             timer.Reset = reader.ReadInt32();
-            for (int index = 0; index < timer.ListOfSecondryOperands.Count; index++)
-            {
-                timer.SetOperandStructValue(index, ReadString(reader));
-            }
+            ReadPresets(reader, block);
         }
     }
 }

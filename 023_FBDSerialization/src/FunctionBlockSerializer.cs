@@ -250,6 +250,29 @@ namespace FBDSerialization
             buffer.Add(Encoding.UTF8.GetBytes(str));
         }
 
+        /// <summary>
+        /// Each preset of the block (a device address or a constant), as many as its type has, as
+        /// a UTF-8 string.
+        /// </summary>
+        protected void WritePresets(DataBuffer buffer, IFunctionBlock block)
+        {
+            foreach (OperandStruct preset in block.ListOfSecondryOperands)
+            {
+                WriteDataToBuffer(buffer, preset.AllocationNumber ?? string.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The block's presets, the counterpart of WritePresets.
+        /// </summary>
+        protected void ReadPresets(BinaryReader reader, IFunctionBlock block)
+        {
+            for (int index = 0; index < block.ListOfSecondryOperands.Count; index++)
+            {
+                block.SetOperandStructValue(index, ReadString(reader));
+            }
+        }
+
         protected virtual void WriteConfigurationData(DataBuffer buffer, IRungElementConfiguration rungConfigurationData)
         {
         }

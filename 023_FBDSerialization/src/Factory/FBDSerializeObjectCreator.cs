@@ -50,6 +50,8 @@ namespace FBDSerialization.Factory
                 case FBType.TIMD:
                 case FBType.TIMCU:
                     return new DelayTimerSerializer(symbolTable) { FileVersion = fileVersion };
+                case FBType.CNT:
+                    return new CounterSerializer(symbolTable) { FileVersion = fileVersion };
             }
             return new FunctionBlockSerializer(symbolTable) { FileVersion = fileVersion };
         }

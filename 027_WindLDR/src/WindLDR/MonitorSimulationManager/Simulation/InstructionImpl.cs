@@ -281,7 +281,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case EnumOperandTypes.TimerCurrent:
                     return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Timer).ToUpperInvariant() + allocationNumber.Substring(2));
                 case EnumOperandTypes.CounterCurrent:
-                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + allocationNumber.Substring(2));
+                    // Typed as the current value, so it is not stored over the counter's bits.
+                    return new MonitorOperand(GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.Counter).ToUpperInvariant() + allocationNumber.Substring(2)) { OperandType = EnumOperandTypes.CounterCurrent };
                 default:
                     return new MonitorOperand(allocationNumber);
             }
