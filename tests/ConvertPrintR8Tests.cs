@@ -62,7 +62,7 @@ namespace Tests
                     typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(document,
                         new object[] { new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new PageSettings()) });
                 }
-                return Enumerable.Range(100, 650).Where(x => Enumerable.Range(100, 900).Aggregate(0, (run, y) => run >= 15 ? run : page.GetPixel(x, y).GetBrightness() < 0.5f ? run + 1 : 0) >= 15).DefaultIfEmpty(-1).Last();
+                return Enumerable.Range(20, 810).Where(x => Enumerable.Range(20, 1060).Aggregate(0, (run, y) => run >= 15 ? run : page.GetPixel(x, y).GetBrightness() < 0.5f ? run + 1 : 0) >= 15).DefaultIfEmpty(-1).Last();
             }
         }
 
@@ -84,7 +84,7 @@ namespace Tests
                 ladder.PrintSettings = new PrintSettings();
                 MethodInfo create = typeof(MainForm).GetMethod("CreatePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance);
 
-                Assert.InRange(RightmostRail((PrintDocument)create.Invoke(form, null)), 700, 749);
+                Assert.InRange(RightmostRail((PrintDocument)create.Invoke(form, null)), 780, 829);
                 ladder.PrintSettings.Printitems.LadderSettings.ScalingOptionSelected = ScalingOptions.AdjustTo;
                 Assert.InRange(RightmostRail((PrintDocument)create.Invoke(form, null)), 0, 400);
 

@@ -158,5 +158,33 @@ namespace Tests
                 Assert.Equal(2, DrawPages((PrintDocument)create.Invoke(form, null)).Count);
             }
         }
+
+        /// <summary>
+        /// LOD I0 / OUT Q0 on a rung 24 columns wide, with the ladder margins 15 mm left and 10 mm
+        /// top (5 mm right): the printed rung starts 15 mm (59) from the left and a header line
+        /// below 10 mm (39 + 28) from the top, and fit to its width it ends within 5 mm (20) of
+        /// the right (#95).
+        /// </summary>
+        [Fact]
+        public void TheLadderIsPrintedWithinTheMarginsOfItsLadderSettings()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new WindLDR.DataClasses.Instructions.SingleInputElements.NormallyOpen(Point.Empty), "I0000");
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 1, new WindLDR.DataClasses.Instructions.SingleInputElements.Output(Point.Empty), "Q0000");
+                ladder.GetRung(0).IncreaseLadderWidth(24, ladder.GetRung(0).GetRightPowerRailPosition());
+                ladder.PrintSettings = new PrintSettings();
+                ladder.PrintSettings.Printitems.LadderSettings.LadderListMarginLeft = 15;
+                ladder.PrintSettings.Printitems.LadderSettings.LadderListMarginTop = 10;
+
+                Bitmap page = DrawPages((PrintDocument)typeof(MainForm).GetMethod("CreatePrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null))[0];
+
+                List<Point> dark = Enumerable.Range(0, page.Width * page.Height).Select(i => new Point(i % page.Width, i / page.Width)).Where(p => page.GetPixel(p.X, p.Y).GetBrightness() < 0.5f).ToList();
+                Assert.InRange(dark.Min(p => p.X), 59, 62);
+                Assert.InRange(dark.Min(p => p.Y), 67, 72);
+                Assert.InRange(dark.Max(p => p.X), 760, 830);
+            }
+        }
     }
 }

@@ -117,7 +117,8 @@ namespace WindLDR
 
         /// <summary>
         /// Draws the next page with the header above and the footer below it; the first page
-        /// lays out the sections within the page's margins.
+        /// lays out the sections within the page's margins: for the ladder project those of its
+        /// ladder settings (in mm), for the FBD diagram the page's own.
         /// </summary>
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
@@ -126,7 +127,11 @@ namespace WindLDR
             // and all else as hundredths of an inch, as on the preview: text is drawn scaled.
             textScale = !PrintController.IsPreview && Type.GetType("Mono.Runtime") != null ? 0.72f : 1;
             int line = font.Height * 2;
-            Rectangle content = new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top + line, e.MarginBounds.Width, e.MarginBounds.Height - 2 * line);
+            ILadderSettings ladder = settings.Printitems.LadderSettings;
+            Func<int, int> hundredths = mm => (int)Math.Round(mm / 0.254);
+            Rectangle margins = footerColumns ? e.MarginBounds : Rectangle.FromLTRB(e.PageBounds.Left + hundredths(ladder.LadderListMarginLeft), e.PageBounds.Top + hundredths(ladder.LadderListMarginTop),
+                e.PageBounds.Right - hundredths(ladder.LadderListMarginRight), e.PageBounds.Bottom - hundredths(ladder.LadderListMarginBottom));
+            Rectangle content = new Rectangle(margins.Left, margins.Top + line, margins.Width, margins.Height - 2 * line);
             if (pages == null)
             {
                 pages = sections.SelectMany(section => section(content)).ToList();
