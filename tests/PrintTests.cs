@@ -182,7 +182,7 @@ namespace Tests
 
                 List<Point> dark = Enumerable.Range(0, page.Width * page.Height).Select(i => new Point(i % page.Width, i / page.Width)).Where(p => page.GetPixel(p.X, p.Y).GetBrightness() < 0.5f).ToList();
                 Assert.InRange(dark.Min(p => p.X), 59, 62);
-                Assert.InRange(dark.Min(p => p.Y), 67, 72);
+                Assert.InRange(dark.Min(p => p.Y), 39, 44);
                 Assert.InRange(dark.Max(p => p.X), 760, 830);
             }
         }

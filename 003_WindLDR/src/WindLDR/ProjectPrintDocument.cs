@@ -131,12 +131,14 @@ namespace WindLDR
             Func<int, int> hundredths = mm => (int)Math.Round(mm / 0.254);
             Rectangle margins = footerColumns ? e.MarginBounds : Rectangle.FromLTRB(e.PageBounds.Left + hundredths(ladder.LadderListMarginLeft), e.PageBounds.Top + hundredths(ladder.LadderListMarginTop),
                 e.PageBounds.Right - hundredths(ladder.LadderListMarginRight), e.PageBounds.Bottom - hundredths(ladder.LadderListMarginBottom));
-            Rectangle content = new Rectangle(margins.Left, margins.Top + line, margins.Width, margins.Height - 2 * line);
+            IHeaderAndFooterSettings headerFooter = settings.HeaderAndFooterSettings;
+            // The header's line is kept only where there is a header: else the page starts at the margin.
+            int top = footerColumns || !string.IsNullOrEmpty(headerFooter?.Header) ? line : 0;
+            Rectangle content = new Rectangle(margins.Left, margins.Top + top, margins.Width, margins.Height - line - top);
             if (pages == null)
             {
                 pages = sections.SelectMany(section => section(content)).ToList();
             }
-            IHeaderAndFooterSettings headerFooter = settings.HeaderAndFooterSettings;
             if (footerColumns)
             {
                 string[] items = { settings.Printitems.FooterSetting1, settings.Printitems.FooterSetting2, settings.Printitems.FooterSetting3 };
