@@ -209,8 +209,10 @@ namespace Tests
             Assert.Equal(converted, held);
         }
 
-        [Fact]
-        public void VerifySaysEqualAndDifferentAfterTheTimersPresetIsChanged()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void VerifySaysEqualAndDifferentAfterTheTimersPresetOrUnitIsChanged(bool unit)
         {
             string[] results = new string[2];
             WithFt1aController(() =>
@@ -222,7 +224,8 @@ namespace Tests
                     DataGridView grid = (DataGridView)typeof(ProgramVerify).GetField("datagridVerifyResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(verify);
                     results[run] = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
                     verify.Close();
-                    Circuit.FBPElements.OfType<FBDelayTimers>().Single().SetOperandStructValue(0, "25");
+                    if (unit) Circuit.FBPElements.OfType<FBDelayTimers>().Single().TimeUnit = (int)TimeUnitEnum._10ms;
+                    else Circuit.FBPElements.OfType<FBDelayTimers>().Single().SetOperandStructValue(0, "25");
                 }
             });
             Assert.Contains("Equal", results[0]);
@@ -230,13 +233,23 @@ namespace Tests
             Assert.Contains("Different", results[1]);
         }
 
-        [Fact]
-        public void UploadInANewFbdProgramGivesBackItsBlocksWiresAndSettings()
+        /// <summary>
+        /// With a second output on the AND (16 blocks) the block places no longer fill whole 4-byte units.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void UploadInANewFbdProgramGivesBackItsBlocksWiresAndSettings(bool secondOutput)
         {
             string[] downloaded = null, uploaded = null;
             int downloadedSize = 0, uploadedSize = 0;
             WithFt1aController(() =>
             {
+                if (secondOutput)
+                {
+                    Wire(Circuit.FBPElements.OfType<IFunctionBlock>().Single(b => b.FunctionBlockType == FBType.AND), Place(FBType.OUTPUT, 450, 640), 0);
+                    form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
+                }
                 downloaded = Describe(Circuit);
                 downloadedSize = CodeFileSize();
                 form.ExecuteCommand(MenuButtonOptions.FileNewFBDProgram);

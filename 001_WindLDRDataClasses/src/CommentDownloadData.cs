@@ -527,11 +527,11 @@ namespace WindLDR.DataClasses
             }
 
             EnumCommentSizeMustBe commentSz = PLCTypeDependentFunctionality.Instance.GetCommentSizeMustBe ();
-            if ( (EnumCommentSizeMustBe.MultipleOfTwo == commentSz) && ( commentData.Count % 2 == 1 ) )
+            if ( (EnumCommentSizeMustBe.Alignment2n == commentSz) && ( commentData.Count % 2 == 1 ) )
             {
                 commentData.Add ( (byte)0x00 );
             }
-            else if ( (EnumCommentSizeMustBe.MultipleOfFour == commentSz) && ( commentData.Count % 4 != 0 ) )
+            else if ( (EnumCommentSizeMustBe.Alignment4n == commentSz) && ( commentData.Count % 4 != 0 ) )
             {
                 GlobalFunctions.AdjustJumpSize ( commentData, commentData.Count );
             }

@@ -1121,6 +1121,11 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                 case FBType.SendCommand:
                 case FBType.SingleInputReset:
                 case FBType.DiffCheckDateCTic:
+                case FBType.TIMU:
+                case FBType.TIMD:
+                case FBType.TIMOU:
+                case FBType.TIMOD:
+                case FBType.TIMCU:
                     GetParameterDataSpecificToFB(uplodedBlock, ref secondryOperandCompareColumnsNames, ref operandCompareColumnsNames);
                     GetParameterDataSpecificToFB(this, ref anotherSecondryOperandCompareColumnsNames, ref anotherOperandCompareColumnsNames);
                     // Loops over the editor's names and indexes the device's value list by the
