@@ -197,9 +197,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
     {
         Alignment2n,
         Alignment4n,
-        NotApplicable,
-        MultipleOfFour = 256,
-        MultipleOfTwo = 257
+        NotApplicable
     }
 
     /// <summary>
