@@ -44,7 +44,7 @@ namespace Tests
         /// Picks the instruction in the bar's list, types the operands and clicks the cell of the
         /// rung (appended when missing); a dialog it opens is answered by use.
         /// </summary>
-        private static List<string> Place(MainForm form, string mnemonic, string operands, int rungIndex, int column, Action<Form> use = null)
+        internal static List<string> Place(MainForm form, string mnemonic, string operands, int rungIndex, int column, Action<Form> use = null)
         {
             // The message boxes shown meanwhile are answered, their texts kept.
             List<string> shown = new List<string>();
@@ -75,7 +75,7 @@ namespace Tests
             return shown;
         }
 
-        private static void Ok(Form dialog, params (string box, string text)[] boxes)
+        internal static void Ok(Form dialog, params (string box, string text)[] boxes)
         {
             foreach ((string box, string text) in boxes)
             {

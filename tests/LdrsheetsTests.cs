@@ -90,7 +90,7 @@ namespace Tests
         /// <summary>
         /// Runs the action and collects the texts of the message boxes it shows, answering them.
         /// </summary>
-        private static List<string> MessagesOf(Action action)
+        internal static List<string> MessagesOf(Action action)
         {
             List<string> messages = new List<string>();
             Timer answer = new Timer { Interval = 200 };

@@ -1174,7 +1174,7 @@ namespace PropertySheetManager.PropertyClassess
                                     if (curOpAN.Length <= 1 || curOpAN.Substring(0, 1) != "U")
                                     {
                                         var validtimerCounterType = ((IConfigurationManager)ConfigurationManager.Instance).GetValidTimerCounterType(commandID.ToString(), (i + 1).ToString(), dataTypes, myTagType);
-                                        if (myTagType != Enums.EnumOperandTypes.CTH && myTagType != Enums.EnumOperandTypes.SV && validtimerCounterType != Enums.EnumOperandTypes.WSV)
+                                        if (myTagType != Enums.EnumOperandTypes.CTH && myTagType != Enums.EnumOperandTypes.SV && validtimerCounterType != Enums.EnumOperandTypes.WSV && validtimerCounterType != Enums.EnumOperandTypes.None)
                                         {
                                             operandAllocationNumber = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(GlobalFunctions.GetOperandTypePrefix(validtimerCounterType) + GlobalFunctions.GetAllocationNumberValue(operandAllocationNumber).ToString());
                                         }
