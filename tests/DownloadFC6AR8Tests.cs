@@ -465,14 +465,7 @@ namespace Tests
                 log.SetOperand(5, new OperandSetting(EnumOperandFieldType.Variable, false, "D0100", type));
                 ladder.MainProgram.GetRung(0).IsModified = true;
                 Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
-                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
-                Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, ladder, table, false));
-                Ladder uploaded = new Ladder();
-                uploaded.SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
-                SymbolTable uploadedTable = new SymbolTable(-1);
-                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
-                new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), uploaded);
-                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable));
+                Ladder uploaded = Uploaded(ladder, table);
                 Assert.Equal(type, ((OperandSetting)uploaded.MainProgram.GetRung(0).RungElementList.Last().GetOperand(5)).OperandDataType);
             }
             // INC, DEC and NEG (no dialog) placed from the bar take L in their sheet's Data Type row and come back with it.
@@ -595,6 +588,53 @@ namespace Tests
                     dialog.Close();
                 });
                 Assert.Equal(kind == CursorTypes.MOV, offered);
+            }
+        }
+
+        /// <summary>The code file (and comment file) the download writes, read back as Online > Upload reads it and its rungs rebuilt.</summary>
+        private static Ladder Uploaded(Ladder ladder, SymbolTable table)
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
+            Assert.True(new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, ladder, table, true));
+            Ladder uploaded = new Ladder();
+            uploaded.SetPlc(GlobalFunctions.PLCType);
+            SymbolTable uploadedTable = new SymbolTable(-1);
+            Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(file, uploadedTable, 0, uploaded, true, false));
+            new ScreenManager(uploadedTable, new TagProvider()).AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), uploaded);
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(uploaded, uploadedTable) && new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(uploaded, uploadedTable, true));
+            return uploaded;
+        }
+
+        /// <summary>
+        /// A subroutine made as Edit > New Subroutine makes it (0 Sub1: LOD I3, OUT Q3) beside the main rungs comes back
+        /// from the upload under its number and name with its rung (#96).
+        /// </summary>
+        [Fact]
+        public void ASubroutineComesBackFromTheUploadWithItsRung()
+        {
+            var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "OUT Q0000");
+            ISubroutine subroutine = ladder.CreateNewSubroutine(0, "Sub1");
+            ladder.AddSubroutine(subroutine);
+            ((IProgram)subroutine).MnemonicList = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0003", "OUT Q0003").ladder.MnemonicList;
+            Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, table) && new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
+            IProgram back = (IProgram)Uploaded(ladder, table).GetSubroutine(0);
+            Assert.Equal("0 Sub1", ((ISubroutine)back)?.DisplayText);
+            Assert.Equal(new[] { "LOD I0003", "OUT Q0003" }, Lines(back.GetRung(0).GetMnemonicList()));
+        }
+
+        /// <summary>An uploaded PIDST (placed as users place it, after LOD I1) ends where its box does, so the rail is drawn after it (#96).</summary>
+        [Fact]
+        public void AnUploadedPidstEndsWithItsBox()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0001");
+                Add(form, 1, 1295, EnumDataTypes.NOTINITIALIZED, AsPlaced["PIDST"].operands.Split(' '), true);
+                AsPlaced["PIDST"].set(ladder.GetRung(0).RungElementList.Last());
+                form.ExecuteCommand(MenuButtonOptions.ConvertProgram);
+                IRungElement pidst = Uploaded(ladder, Field<SymbolTable>(form, "symbolTable")).GetRung(0).RungElementList.Single(e => e.GetCoilType() == 1295);
+                Assert.Equal(pidst.GetStartPosition(0).X + pidst.GetRungElementSize().Width, pidst.GetEndPosition(0).X);
             }
         }
 

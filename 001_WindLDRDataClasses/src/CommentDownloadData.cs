@@ -1153,6 +1153,7 @@ namespace WindLDR.DataClasses
                     subroutine.Password = password;
                     index = index + passwordLength;
                 }
+                ladderProgram.AddSubroutine(subroutine);
             }
         }
 

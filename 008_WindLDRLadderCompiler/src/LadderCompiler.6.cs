@@ -141,6 +141,7 @@ namespace WindLDR.LadderCompiler {
                                 break;
                             case EnumRungConstants.COIL_TYPE_PIDST: // PID
                                 ProcessPIDST(ref mnemonicIndex , ref repeatOffSet, mnemonicList , rungElement );
+                                rungElement.ReformElement();
                                 break;
 
                             case EnumRungConstants.COIL_TYPE_DCAT: // D->AT

@@ -3,6 +3,7 @@ namespace WindLDR.DataClasses.PLCs
     using System;
     using WindLDR.CommonInterfaces.BinaryCodeGenerator;
     using WindLDR.Globals.Enums;
+    using WindLDR.Globals.PLCTypeDependentFunctionalities;
 
     /// <summary>
     /// PLC class of the FC6A/FC6B brick models, and base of the book models. Operands are decoded
@@ -142,7 +143,7 @@ namespace WindLDR.DataClasses.PLCs
         /// a timer's or counter's number and preset as TimerCounterToMnemonics reads them, a RAMP
         /// as RampToMnemonics reads it, the others by their decoder (GetDecoder),
         /// and the mnemonics are appended to the ladder's list. A code the list does not hold (the
-        /// four zero bytes the code file ends with) ends the program.
+        /// four zero bytes the main program ends with) ends the program, unless subroutines follow.
         /// </summary>
         public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
         {
@@ -165,6 +166,17 @@ namespace WindLDR.DataClasses.PLCs
                     programAddress = index;
                     continue;
                 }
+                // A subroutine's LABEL and LRET, as the download writes them after the main program, read as the lines the upload
+                // moves its rungs into it by (their codes are not the LABEL and LRET instructions').
+                byte[] label = PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLABEL(index + 8 <= machineCode.Length ? machineCode[index + 7] : 0);
+                byte[] marker = System.Array.Find(new[] { label, PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLRET() },
+                    m => index + m.Length <= machineCode.Length && System.Linq.Enumerable.SequenceEqual(m, new ArraySegment<byte>(machineCode, index, m.Length)));
+                if (marker != null)
+                {
+                    mnemonicList.AddMnemonic(new Mnemonic(new System.Drawing.Point(programAddress, 0), marker == label ? "LABEL" : "LRET", marker == label ? label[7].ToString() : string.Empty));
+                    index = programAddress = index + marker.Length;
+                    continue;
+                }
                 // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code;
                 // an ERXD's connection at byte 5 is 16 or more, as the first commit's reader tells it from an RXD).
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4
@@ -175,6 +187,12 @@ namespace WindLDR.DataClasses.PLCs
                     && item.MachineCode[0] == machineCode[index] && item.MachineCode[1] == machineCode[index + 1]);
                 if (info == null)
                 {
+                    // The main program's four zero bytes are passed over when its subroutines follow.
+                    if (index + 4 < machineCode.Length && BitConverter.ToInt32(machineCode, index) == 0)
+                    {
+                        index = programAddress = index + 4;
+                        continue;
+                    }
                     break;
                 }
                 int operandSize = 0;

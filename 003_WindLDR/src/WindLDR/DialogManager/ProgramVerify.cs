@@ -847,11 +847,10 @@ namespace WindLDR.DialogManager
         private void CollectMnemonicList(ILadder ladder)
         {
             IMnemonicList mnemonicList = new MnemonicList();
-            int rungCount = ladder.GetRungCount();
-
-            for (int rungIndex = 0; rungIndex < rungCount; rungIndex++)
+            // The user program's rungs: the main program's, then each subroutine's.
+            foreach (IRung programRung in new[] { ladder.MainProgram }.Concat(ladder.Subroutines).SelectMany(p => Enumerable.Range(0, p.GetRungCount()).Select(p.GetRung)))
             {
-                IMnemonicList rung = ladder.GetRung(rungIndex).GetMnemonicList();
+                IMnemonicList rung = programRung.GetMnemonicList();
                 // Rungs without a mnemonic list are skipped.
                 if (rung == null)
                 {
