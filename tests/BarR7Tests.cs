@@ -52,6 +52,55 @@ namespace Tests
         }
 
         /// <summary>
+        /// MCS after I0 and JMP after I2 (#95 item 1), each with its MCR or JEND alone on a rung
+        /// below: they reach the right power rail and convert.
+        /// </summary>
+        [Fact]
+        public void McsAndJmpAfterAContactReachTheRailAndConvert()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                string[][] placed = { new[] { "LOD", "I0", "MCS" }, new[] { "LOD", "I1", "OUT", "Q0" }, new[] { "MCR" }, new[] { "LOD", "I2", "JMP" }, new[] { "LOD", "I3", "OUT", "Q1" }, new[] { "JEND" } };
+                for (int rung = 0; rung < placed.Length; rung++)
+                {
+                    for (int i = 0; i < placed[rung].Length; i += 2)
+                    {
+                        Place(form, placed[rung][i], placed[rung].ElementAtOrDefault(i + 1) ?? string.Empty, rung, i / 2);
+                    }
+                }
+
+                LadderR4Tests.Convert(form, out string messages);
+
+                Assert.Equal(string.Empty, messages);
+                Assert.Equal(new[] { "LOD I0000", "MCS" }, Listing(ladder.GetRung(0)));
+                Assert.Equal(new[] { "LOD I0002", "JMP" }, Listing(ladder.GetRung(3)));
+                Assert.Equal(ladder.GetRung(3).GetLadderColumns(), ladder.GetRung(3).RungElementList.Single(e => e.GetMnemonicSymbol() == "JMP").EndPosition.X);
+            }
+        }
+
+        /// <summary>
+        /// END after I3 and NOP after I4 (#95 item 5) are each an error on their rung, and Convert fails.
+        /// </summary>
+        [Fact]
+        public void EndOrNopAfterAContactIsAnErrorOnItsRung()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Place(form, "LOD", "I3", 0, 0);
+                Place(form, "END", string.Empty, 0, 1);
+                Place(form, "LOD", "I4", 1, 0);
+                Place(form, "NOP", string.Empty, 1, 1);
+
+                LadderR4Tests.Convert(form, out _);
+
+                Assert.Contains("(rung 1): ", form.MdiChildren.Single(f => f.Name == "ConvertResult").Controls["Mnemonics"].Text);
+                Assert.Contains("(rung 2): ", form.MdiChildren.Single(f => f.Name == "ConvertResult").Controls["Mnemonics"].Text);
+                Assert.Equal("Conversion failed.", Field<ToolStripStatusLabel>(form, "convertStatus").Text);
+            }
+        }
+
+        /// <summary>
         /// LJMP 0 under I0, OUT Q0 under I1, LABEL 0, OUT Q1 under I1, LCAL 1 under I2, LABEL 1 and
         /// LRET, the label numbers typed in the bar: they convert with their listing, and in the
         /// simulation with I0 and I1 on the rung between LJMP 0 and LABEL 0 is skipped (Q0 off, Q1 on).

@@ -42,7 +42,7 @@ namespace Tests
         private static readonly string[] Repeated = "MOV MOVN HTOB BTOH DTDV DTCB ROOT XCHG RAD DEG SIN COS TAN ASIN ACOS ATAN LOG10 LOGE EXP SWAP ADD SUB MUL DIV ANDW ORW XORW CMP= CMP<> CMP< CMP> CMP<= CMP>=".Split(' ');
 
         /// <summary>The kinds that stand alone on their rung, or take a constant first or their dialog's settings: tried as placed below.</summary>
-        private static readonly string[] Standing = "MCS JMP END LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK UMACRO".Split(' ');
+        private static readonly string[] Standing = "MCS JMP END MCR JEND NOP LRET LABEL DJNZ EI DI HSCRF DISP DGRD WKTIM COMRF YEAR WEEK UMACRO".Split(' ');
 
         /// <summary>
         /// The kinds set up in their dialogs (ports and data to send or receive, the logged data, formats and
@@ -360,7 +360,7 @@ namespace Tests
                 // YEAR with the data register (S1 a D, S2 a bit, as its ranges allow) and an ON duration (the unseen duration line).
                 "LOD I0004|YEAR |D0400|M0020|Q0004|1| Data Register  Yes| Pulse Output  No|1| Parameter 1| Yearly  Yes| Monthly  No| ON Settings  Date| OFF Settings  On Duration|5|2000| 1 1|2099|  5",
                 "LOD I0003|WEEK |D0300|M0010|Q0003|2| Data Register  Yes| Pulse Output  No| Parameter 1| ON DoW: -MTWTF-| On Time: 0000| OFF DoW: -MTWTF-| Off Time: 1730| Parameter 2| ON DoW: S-----S| On Time: 1200| OFF DoW: S-----S| Off Time: 2359",
-                "LOD I0000|LJMP |1", "LOD I0000|LCAL |2", "END ", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
+                "LOD I0000|LJMP |1", "LOD I0000|LCAL |2", "NOP ", "END ", "LABEL 1", "LABEL 2", "LOD I0001|OUT M0012", "LRET ",
             };
             foreach (EnumPLCTypes plcType in new[] { EnumPLCTypes.FC6A_C24XXXE, EnumPLCTypes.FC6A_D16XXCEE })
             {

@@ -1193,7 +1193,7 @@ namespace WindLDR.DataClasses
         /// </summary>
         public bool IsEndEquivalentProper(string programName, int programID, IRungElement rungElement)
         {
-            return !this.IsPlacementError(!(rungElement.StartPosition.Y == 0 && this.rungElementList.Count(e => !IsVertical(e) && e.GetNoOfOperands() > 0) <= 1), programName, programID, rungElement,
+            return !this.IsPlacementError(!(rungElement.StartPosition.Y == 0 && this.rungElementList.Count(e => !IsVertical(e) && (e == rungElement || e.GetNoOfOperands() > 0)) <= 1), programName, programID, rungElement,
                 "CONVERSION_ERROR_012", "The instruction {0} must stand alone on the first line of its rung.");
         }
 

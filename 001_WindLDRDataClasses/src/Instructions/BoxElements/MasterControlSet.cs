@@ -23,7 +23,7 @@ namespace WindLDR.DataClasses.Instructions.BoxElements
             return true;
         }
 
-        public override bool IsStandAloneCoil()
+        public override bool IsOutputEquivalent()
         {
             return true;
         }
