@@ -128,7 +128,7 @@ namespace WindLDR
             textScale = !PrintController.IsPreview && Type.GetType("Mono.Runtime") != null ? 0.72f : 1;
             int line = font.Height * 2;
             ILadderSettings ladder = settings.Printitems.LadderSettings;
-            Func<int, int> hundredths = mm => (int)Math.Round(mm / 0.254);
+            Func<int, int> hundredths = GlobalFunctions.ConvertMMToOneBy100OfInch;
             Rectangle margins = footerColumns ? e.MarginBounds : Rectangle.FromLTRB(e.PageBounds.Left + hundredths(ladder.LadderListMarginLeft), e.PageBounds.Top + hundredths(ladder.LadderListMarginTop),
                 e.PageBounds.Right - hundredths(ladder.LadderListMarginRight), e.PageBounds.Bottom - hundredths(ladder.LadderListMarginBottom));
             IHeaderAndFooterSettings headerFooter = settings.HeaderAndFooterSettings;
