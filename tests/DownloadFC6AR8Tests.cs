@@ -606,20 +606,33 @@ namespace Tests
         }
 
         /// <summary>
-        /// A subroutine made as Edit > New Subroutine makes it (0 Sub1: LOD I3, OUT Q3) beside the main rungs comes back
-        /// from the upload under its number and name with its rung (#96).
+        /// Two subroutines made as Edit > New Subroutine makes them (0 Sub1: LOD I3, OUT Q3; 1 Sub2: LOD I4, OUT Q4) beside the
+        /// main rung come back from the upload under their numbers and names with their rungs, and the main program without an
+        /// END rung, on each family (#96, #100).
         /// </summary>
-        [Fact]
-        public void ASubroutineComesBackFromTheUploadWithItsRung()
+        [Theory]
+        [InlineData(EnumPLCTypes.FC6A_C24XXXE)]
+        [InlineData(EnumPLCTypes.FC5A_C24R2)]
+        [InlineData(EnumPLCTypes.FC4A_C16R2)]
+        [InlineData(EnumPLCTypes.FT1A_X24)]
+        public void ASubroutineComesBackFromTheUploadWithItsRung(EnumPLCTypes type)
         {
-            var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "OUT Q0000");
-            ISubroutine subroutine = ladder.CreateNewSubroutine(0, "Sub1");
-            ladder.AddSubroutine(subroutine);
-            ((IProgram)subroutine).MnemonicList = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0003", "OUT Q0003").ladder.MnemonicList;
+            var (ladder, table, _) = SimTests.Convert(type, "LOD I0000", "OUT Q0000");
+            foreach (int id in new[] { 0, 1 })
+            {
+                ISubroutine subroutine = ladder.CreateNewSubroutine(id, "Sub" + (id + 1));
+                ladder.AddSubroutine(subroutine);
+                ((IProgram)subroutine).MnemonicList = SimTests.Convert(type, "LOD I000" + (id + 3), "OUT Q000" + (id + 3)).ladder.MnemonicList;
+            }
             Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, table) && new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(ladder, table, true));
-            IProgram back = (IProgram)Uploaded(ladder, table).GetSubroutine(0);
-            Assert.Equal("0 Sub1", ((ISubroutine)back)?.DisplayText);
-            Assert.Equal(new[] { "LOD I0003", "OUT Q0003" }, Lines(back.GetRung(0).GetMnemonicList()));
+            Ladder uploaded = Uploaded(ladder, table);
+            Assert.Equal(new[] { "LOD I0000", "OUT Q0000" }, uploaded.MainProgram.AllRungs.SelectMany(rung => Lines(rung.GetMnemonicList())));
+            foreach (int id in new[] { 0, 1 })
+            {
+                IProgram back = (IProgram)uploaded.GetSubroutine(id);
+                Assert.Equal(id + " Sub" + (id + 1), ((ISubroutine)back)?.DisplayText);
+                Assert.Equal(new[] { "LOD I000" + (id + 3), "OUT Q000" + (id + 3) }, Lines(back.GetRung(0).GetMnemonicList()));
+            }
         }
 
         /// <summary>An uploaded PIDST (placed as users place it, after LOD I1) ends where its box does, so the rail is drawn after it (#96).</summary>

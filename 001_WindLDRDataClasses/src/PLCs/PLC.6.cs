@@ -229,6 +229,44 @@ namespace WindLDR.DataClasses.PLCs
             programAddress += info.MachineCodeSize + presetSize;
         }
 
+        /// <summary>
+        /// Reads a subroutine's LABEL or LRET as the download writes them after the main program (PLCTypeDependentFunctionality's
+        /// codes, not the LABEL and LRET instructions') as the lines the upload moves its rungs into it by; the main program's
+        /// closing END before them is left out, as RemoveClosingEnd leaves it out of a program without subroutines. False where
+        /// the code at index is neither.
+        /// </summary>
+        protected static bool SubroutineMarkerToMnemonic(IMnemonicList mnemonicList, ref int programAddress, ref int index, byte[] machineCode)
+        {
+            int at = index;
+            byte[] label = Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLABEL(at + 8 <= machineCode.Length ? machineCode[at + 7] : 0);
+            byte[] marker = Array.Find(new[] { label, Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLRET() },
+                m => at + m.Length <= machineCode.Length && m.SequenceEqual(new ArraySegment<byte>(machineCode, at, m.Length)));
+            if (marker == null)
+            {
+                return false;
+            }
+            if (marker == label)
+            {
+                RemoveClosingEnd(mnemonicList);
+            }
+            mnemonicList.AddMnemonic(new Mnemonic(new System.Drawing.Point(programAddress, 0), marker == label ? "LABEL" : "LRET", marker == label ? label[7].ToString() : string.Empty));
+            index = programAddress = index + marker.Length;
+            return true;
+        }
+
+        /// <summary>
+        /// Hands the comment data that a family without a comment file or a head for it (FC4A, FT1A) writes after its program
+        /// ("IDED" and the rest of the code) to the ladder, which reads its subroutines' numbers and names, its tags and its
+        /// comments from it, as the FC5A book's SetCommentToLadder hands on its comment block.
+        /// </summary>
+        protected static void CommentDataToLadder(byte[] machineCode, int index, ILadder ladder)
+        {
+            if (index + 4 <= machineCode.Length && System.Text.Encoding.ASCII.GetString(machineCode, index, 4) == "IDED")
+            {
+                ((IProgramEditor)ladder).SaveCommendDownloadData(machineCode.Skip(index + 4).ToList());
+            }
+        }
+
         public virtual void MachineCodeToMnemonicsForUserDefineMacro(byte[] machineCode, ILadder ladder, ISymbolTable symboltable, IUserDefineMacro userDefineMacro)
         {
         }

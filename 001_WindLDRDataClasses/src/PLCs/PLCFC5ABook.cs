@@ -277,6 +277,11 @@ namespace WindLDR.DataClasses.PLCs
             // moves the index, so an end or unknown code leaves it unchanged.
             for (; l_ICount < l_CodeSize; )
             {
+                // A subroutine's LABEL and LRET, as the download writes them after the main program.
+                if (SubroutineMarkerToMnemonic(l_MnemonicList, ref l_ProgramAddress, ref l_ICount, machineCode))
+                {
+                    continue;
+                }
                 // programAddress and index move together through the helper. After a comment
                 // block, programAddress is set to index again.
                 IMnemonicList l_MachineList = MachineCodeLineToMnemonics(ref l_ProgramAddress,

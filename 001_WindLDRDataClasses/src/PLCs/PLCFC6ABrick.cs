@@ -166,15 +166,9 @@ namespace WindLDR.DataClasses.PLCs
                     programAddress = index;
                     continue;
                 }
-                // A subroutine's LABEL and LRET, as the download writes them after the main program, read as the lines the upload
-                // moves its rungs into it by (their codes are not the LABEL and LRET instructions').
-                byte[] label = PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLABEL(index + 8 <= machineCode.Length ? machineCode[index + 7] : 0);
-                byte[] marker = System.Array.Find(new[] { label, PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLRET() },
-                    m => index + m.Length <= machineCode.Length && System.Linq.Enumerable.SequenceEqual(m, new ArraySegment<byte>(machineCode, index, m.Length)));
-                if (marker != null)
+                // A subroutine's LABEL and LRET, as the download writes them after the main program.
+                if (SubroutineMarkerToMnemonic(mnemonicList, ref programAddress, ref index, machineCode))
                 {
-                    mnemonicList.AddMnemonic(new Mnemonic(new System.Drawing.Point(programAddress, 0), marker == label ? "LABEL" : "LRET", marker == label ? label[7].ToString() : string.Empty));
-                    index = programAddress = index + marker.Length;
                     continue;
                 }
                 // Of the entries with the code bytes, the one of the data type at byte 5 (or the kind at bytes 8-9 of a 0x21 code;

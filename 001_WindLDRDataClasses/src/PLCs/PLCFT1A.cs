@@ -124,12 +124,18 @@ namespace WindLDR.DataClasses.PLCs
         {
             m_SymbolTable = symboltable;
             WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
-            for (int index = 0; index + 4 <= machineCode.Length; )
+            for (int index = 0, address = 0; index + 4 <= machineCode.Length; )
             {
+                // A subroutine's LABEL and LRET, as the download writes them after the main program.
+                if (SubroutineMarkerToMnemonic(mnemonicList, ref address, ref index, machineCode))
+                {
+                    continue;
+                }
                 InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize >= 4 && item.MachineCode[0] == machineCode[index]
                     && item.MachineCode[1] == machineCode[index + 1] && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[index + 5]));
                 if (info == null)
                 {
+                    CommentDataToLadder(machineCode, index, ladder);
                     break;
                 }
                 int start = index, programAddress = index, count = mnemonicList.GetMnemonicCount(), operandSize = 0;

@@ -78,11 +78,17 @@ public partial class PLCValteren : PLC
         int programAddress = 0;
         for (int index = 0; index + 1 < machineCode.Length; )
         {
+            // A subroutine's LABEL and LRET, as the download writes them after the main program.
+            if (SubroutineMarkerToMnemonic(mnemonicList, ref programAddress, ref index, machineCode))
+            {
+                continue;
+            }
             int at = index, operandSize = 0;
             InstructionInfo info = m_lstInstructionsInfo.Find(item => item.MachineCodeSize > 0 && item.MachineCode[0] == machineCode[at] && item.MachineCode[1] == machineCode[at + 1]
                 && (item.MachineCodeSize < 8 || item.MachineCode[5] == machineCode[at + 5]));
             if (info == null)
             {
+                CommentDataToLadder(machineCode, index, ladder);
                 break;
             }
             switch (info.OperatorID)
