@@ -130,6 +130,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// Configuration > Comment Download counts the size of a program's tags and comments on an FT1A-24 (#100).
+        /// </summary>
+        [Fact]
+        public void CommentDownloadCountsTheTags()
+        {
+            try
+            {
+                Ladder ladder = SimTests.Convert(EnumPLCTypes.FT1A_X24, "LOD I0000", "OUT Q0000").ladder;
+                SymbolTable symbols = new SymbolTable(-1);
+                symbols.Add("Start", "startbutton", "I0000");
+                ladder.UpdateCommentDownloadData(symbols, false);
+                Assert.NotEqual(0, ladder.GetDataSizeForCommentDownload((int)WindLDR.DataClasses.CommentSettings.VariableNameAndComment));
+            }
+            finally
+            {
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            }
+        }
+
+        /// <summary>
         /// Each converted line: its command, operand (and data type) and machine code.
         /// </summary>
         private static string[] Listing(Ladder ladder)
