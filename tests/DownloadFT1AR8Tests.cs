@@ -150,6 +150,37 @@ namespace Tests
         }
 
         /// <summary>
+        /// A tag with its comment goes down in the comment data (Variable Name And Comment ticked) and comes back with
+        /// the upload (#100).
+        /// </summary>
+        [Fact]
+        public void ATagAndItsCommentComeBackFromTheUpload()
+        {
+            string codeFile = Path.Combine(Path.GetTempPath(), "DownloadFT1AR8Tests" + Guid.NewGuid().ToString("N") + ".cod");
+            try
+            {
+                Ladder ladder = SimTests.Convert(EnumPLCTypes.FT1A_X24, "LOD I0000", "OUT Q0000").ladder;
+                // The tags as the Tag Editor leaves them, the download's size counted as Configuration > Comment Download counts it.
+                SymbolTable symbols = new SymbolTable(-1);
+                symbols.Add("Start", "startbutton", "I0000");
+                symbols.CheckAndAdd("Q0000");
+                ladder.SetCommentDownloadSetting((int)WindLDR.DataClasses.CommentSettings.VariableNameAndComment, true);
+                ladder.UpdateCommentDownloadData(symbols, false);
+                Assert.True(new LadderSerialiser().WriteCodeFile(codeFile, ladder, symbols, true));
+                Ladder uploaded = new Ladder();
+                uploaded.SetPlc(EnumPLCTypes.FT1A_X24);
+                SymbolTable table = new SymbolTable(-1);
+                Assert.True(new LadderSerialiser().ReadCodeFile(codeFile, table, 0, uploaded, true, false));
+                Assert.Equal(("Start", "startbutton"), (table.GetTagName("I0000"), table.GetCommentUsingAllocationNumber("I0000")));
+            }
+            finally
+            {
+                File.Delete(codeFile);
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            }
+        }
+
+        /// <summary>
         /// Each converted line: its command, operand (and data type) and machine code.
         /// </summary>
         private static string[] Listing(Ladder ladder)

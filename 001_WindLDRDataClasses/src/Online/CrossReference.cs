@@ -1370,19 +1370,19 @@ namespace WindLDR.DataClasses.Online
                 // operand types share code 6, which is also the fallback code.
                 switch (mOperandTemp.OperandType)
                 {
-                    case EnumOperandTypes.INPUT_RELAY_X:
+                    case EnumOperandTypes.InputRelay:
                         {
                             binaryData.Add((byte)0);
                         }
                         break;
 
-                    case EnumOperandTypes.OUTPUT_RELAY_Y:
+                    case EnumOperandTypes.OutputRelay:
                         {
                             binaryData.Add((byte)1);
                         }
                         break;
 
-                    case EnumOperandTypes.INTERNAL_RELAY_M:
+                    case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.BIT_M:
                     case EnumOperandTypes.LINK_RELAY_L:
                     case EnumOperandTypes.LinkRegisterBit:
@@ -1391,7 +1391,7 @@ namespace WindLDR.DataClasses.Online
                         }
                         break;
 
-                    case EnumOperandTypes.SHIFT_REGISTER_R:
+                    case EnumOperandTypes.ShiftRegister:
                         {
                             binaryData.Add((byte)3);
                         }
