@@ -1,6 +1,8 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces;
+using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.DataClasses;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Enums;
@@ -57,6 +59,34 @@ namespace Tests
             CompareResult different = new CompareResult();
             project.CompareUploadedLadder(WithMnemonics("LOD I0001", "OUT Q0000"), different, false);
             Assert.False(different.IsUserProgramEqual);
+        }
+
+        /// <summary>
+        /// On the FC5A book (FC5A-D16RX1) Verify's user program takes the subroutines' rungs too (#100): the project read
+        /// back as Verify reads it is different from the one whose subroutine 0 Sub1 has LOD I5 instead of LOD I3.
+        /// </summary>
+        [Fact]
+        public void VerifyOnTheFc5aBookComparesTheSubroutines()
+        {
+            ILadder[] read = new[] { "LOD I0003", "LOD I0005" }.Select(line =>
+            {
+                var (ladder, table, _) = SimTests.Convert(EnumPLCTypes.FC5A_D16R, "LOD I0000", "OUT Q0000");
+                ISubroutine subroutine = ladder.CreateNewSubroutine(0, "Sub1");
+                ladder.AddSubroutine(subroutine);
+                ((IProgram)subroutine).MnemonicList = SimTests.Convert(EnumPLCTypes.FC5A_D16R, line, "OUT Q0003").ladder.MnemonicList;
+                Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, table));
+                ProgramVerify verify = new ProgramVerify { UserProgramLadder = ladder };
+                verify.DelConvertLadderToMnemonics = (ILadder program, ref string file, bool comments, bool size, bool check) =>
+                {
+                    file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
+                    return new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(program, table, true) && new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, program, table, comments);
+                };
+                Assert.True(verify.UpdateUserLadder());
+                return CommandsTests.Field<ILadder>(verify, "userLadder");
+            }).ToArray();
+            CompareResult result = new CompareResult();
+            read[0].CompareUploadedLadder(read[1], result, false);
+            Assert.False(result.IsUserProgramEqual);
         }
 
         private static Ladder WithMnemonics(params string[] lines)

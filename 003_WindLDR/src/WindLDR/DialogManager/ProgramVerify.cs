@@ -529,12 +529,9 @@ namespace WindLDR.DialogManager
             // round trip, so both sides are compared in the same form.
             ladderCompiler.ConvertLadderToMnemonics(this.userLadder, this.userSymbolTable, false);
 
-            // FC5A book ladders keep their mnemonic list; other types get a flat list rebuilt from
-            // their rungs.
-            if (!this.userLadder.GetPlc().IsFc5aBook())
-            {
-                CollectMnemonicList(this.userLadder);
-            }
+            // A flat list rebuilt from the rungs, the subroutines' too (the FC5A book's own list
+            // holds the main program's alone).
+            CollectMnemonicList(this.userLadder);
 
             // The size comes from the editor ladder's ActualProgramSizeInBytes, not from the
             // re-read code file.
@@ -667,10 +664,7 @@ namespace WindLDR.DialogManager
             // ladder matches the editor ladder's form.
             ladderCompiler.ConvertLadderToMnemonics(this.uploadedLadder, this.uploadedSymbolTable, false);
 
-            if (!this.uploadedLadder.GetPlc().IsFc5aBook())
-            {
-                CollectMnemonicList(this.uploadedLadder);
-            }
+            CollectMnemonicList(this.uploadedLadder);
             if (GlobalFunctions.IsFT1A(this.uploadedLadder.GetPlc().GetPLCType()))
             {
                 // For FT1A, the circuit table's binary code count is added to the program size.
