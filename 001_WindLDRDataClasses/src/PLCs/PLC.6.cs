@@ -10,6 +10,7 @@ using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.PLCTypeDependentFunctionalities;
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.Globals.Structures;
 using WindLDR.MessageHandler;
@@ -238,8 +239,8 @@ namespace WindLDR.DataClasses.PLCs
         protected static bool SubroutineMarkerToMnemonic(IMnemonicList mnemonicList, ref int programAddress, ref int index, byte[] machineCode)
         {
             int at = index;
-            byte[] label = Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLABEL(at + 8 <= machineCode.Length ? machineCode[at + 7] : 0);
-            byte[] marker = Array.Find(new[] { label, Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLRET() },
+            byte[] label = PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLABEL(at + 8 <= machineCode.Length ? machineCode[at + 7] : 0);
+            byte[] marker = Array.Find(new[] { label, PLCTypeDependentFunctionality.Instance.GetBinaryCodeDataForLRET() },
                 m => at + m.Length <= machineCode.Length && m.SequenceEqual(new ArraySegment<byte>(machineCode, at, m.Length)));
             if (marker == null)
             {

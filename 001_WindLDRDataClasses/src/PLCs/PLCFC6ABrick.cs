@@ -3,7 +3,6 @@ namespace WindLDR.DataClasses.PLCs
     using System;
     using WindLDR.CommonInterfaces.BinaryCodeGenerator;
     using WindLDR.Globals.Enums;
-    using WindLDR.Globals.PLCTypeDependentFunctionalities;
 
     /// <summary>
     /// PLC class of the FC6A/FC6B brick models, and base of the book models. Operands are decoded

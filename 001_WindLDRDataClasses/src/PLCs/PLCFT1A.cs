@@ -124,10 +124,11 @@ namespace WindLDR.DataClasses.PLCs
         {
             m_SymbolTable = symboltable;
             WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
-            for (int index = 0, address = 0; index + 4 <= machineCode.Length; )
+            for (int index = 0; index + 4 <= machineCode.Length; )
             {
+                int programAddress = index;
                 // A subroutine's LABEL and LRET, as the download writes them after the main program.
-                if (SubroutineMarkerToMnemonic(mnemonicList, ref address, ref index, machineCode))
+                if (SubroutineMarkerToMnemonic(mnemonicList, ref programAddress, ref index, machineCode))
                 {
                     continue;
                 }
@@ -138,7 +139,7 @@ namespace WindLDR.DataClasses.PLCs
                     CommentDataToLadder(machineCode, index, ladder);
                     break;
                 }
-                int start = index, programAddress = index, count = mnemonicList.GetMnemonicCount(), operandSize = 0;
+                int start = index, count = mnemonicList.GetMnemonicCount(), operandSize = 0;
                 switch (info.OperatorID)
                 {
                     case 1038: case 1039: case 1040: case 1041: case 1042: case 1043:
