@@ -156,14 +156,37 @@ namespace Tests
         [Fact]
         public void ATagAndItsCommentComeBackFromTheUpload()
         {
+            // The tags as the Tag Editor leaves them.
+            SymbolTable symbols = new SymbolTable(-1);
+            symbols.Add("Start", "startbutton", "I0000");
+            symbols.CheckAndAdd("Q0000");
+            SymbolTable table = UploadedTags(symbols, "LOD I0000", "OUT Q0000");
+            Assert.Equal(("Start", "startbutton"), (table.GetTagName("I0000"), table.GetCommentUsingAllocationNumber("I0000")));
+        }
+
+        /// <summary>
+        /// The tags of T0000 and C0002 come back on T0000 and C0002, not on the data registers D0000 and D0002 (#104).
+        /// </summary>
+        [Fact]
+        public void TimerAndCounterTagsComeBackOnTheirOwnDevices()
+        {
+            SymbolTable symbols = new SymbolTable(-1);
+            symbols.Add("Tmr", "timer0", "T0000");
+            symbols.Add("Cnt", "counter2", "C0002");
+            SymbolTable table = UploadedTags(symbols, "LOD I0000", "TIM T0000", "10", "LOD I0001", "LOD I0002", "CNT C0002", "5");
+            Assert.Equal(("Tmr", "Cnt"), (table.GetTagName("T0000"), table.GetTagName("C0002")));
+        }
+
+        /// <summary>
+        /// The tag table an upload reads from the FT1A-24 program of the given lines downloaded with the given tags in its
+        /// comment data (Variable Name And Comment ticked, the size counted as Configuration > Comment Download counts it).
+        /// </summary>
+        private static SymbolTable UploadedTags(SymbolTable symbols, params string[] lines)
+        {
             string codeFile = Path.Combine(Path.GetTempPath(), "DownloadFT1AR8Tests" + Guid.NewGuid().ToString("N") + ".cod");
             try
             {
-                Ladder ladder = SimTests.Convert(EnumPLCTypes.FT1A_X24, "LOD I0000", "OUT Q0000").ladder;
-                // The tags as the Tag Editor leaves them, the download's size counted as Configuration > Comment Download counts it.
-                SymbolTable symbols = new SymbolTable(-1);
-                symbols.Add("Start", "startbutton", "I0000");
-                symbols.CheckAndAdd("Q0000");
+                Ladder ladder = SimTests.Convert(EnumPLCTypes.FT1A_X24, lines).ladder;
                 ladder.SetCommentDownloadSetting((int)WindLDR.DataClasses.CommentSettings.VariableNameAndComment, true);
                 ladder.UpdateCommentDownloadData(symbols, false);
                 Assert.True(new LadderSerialiser().WriteCodeFile(codeFile, ladder, symbols, true));
@@ -171,7 +194,7 @@ namespace Tests
                 uploaded.SetPlc(EnumPLCTypes.FT1A_X24);
                 SymbolTable table = new SymbolTable(-1);
                 Assert.True(new LadderSerialiser().ReadCodeFile(codeFile, table, 0, uploaded, true, false));
-                Assert.Equal(("Start", "startbutton"), (table.GetTagName("I0000"), table.GetCommentUsingAllocationNumber("I0000")));
+                return table;
             }
             finally
             {

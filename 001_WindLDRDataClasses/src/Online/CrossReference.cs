@@ -1333,8 +1333,8 @@ namespace WindLDR.DataClasses.Online
             // of different kinds end up in separate groups.
             switch (mOperandTemp.OperandType)
             {
-                case EnumOperandTypes.TIMER_STATUS:
-                case EnumOperandTypes.COUNTER_STATUS:
+                case EnumOperandTypes.Timer:
+                case EnumOperandTypes.Counter:
                     newOpeType = GlobalFunctions.GetTimerCounterType(mOperandTemp.OperandString);
                     break;
                 default:
@@ -1405,42 +1405,42 @@ namespace WindLDR.DataClasses.Online
                         }
                         break;
 
-                    case EnumOperandTypes.TIMER_STATUS:
-                    case EnumOperandTypes.COUNTER_STATUS:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         {
                             switch (GlobalFunctions.GetTimerCounterType(mOperandTemp.OperandString))
                             {
-                                case EnumOperandTypes.TIMER_STATUS:
+                                case EnumOperandTypes.Timer:
                                     {
                                         binaryData.Add((byte)4);
                                     }
                                     break;
 
-                                case EnumOperandTypes.TIMER_1mS_VALUE:
+                                case EnumOperandTypes.TimerCurrent:
                                     {
                                         binaryData.Add((byte)10);
                                     }
                                     break;
 
-                                case EnumOperandTypes.TIMER_10mS_VALUE:
+                                case EnumOperandTypes.TimerPreset:
                                     {
                                         binaryData.Add((byte)11);
                                     }
                                     break;
 
-                                case EnumOperandTypes.COUNTER_STATUS:
+                                case EnumOperandTypes.Counter:
                                     {
                                         binaryData.Add((byte)5);
                                     }
                                     break;
 
-                                case EnumOperandTypes.COUNTER_CURRENTVALUE:
+                                case EnumOperandTypes.CounterCurrent:
                                     {
                                         binaryData.Add((byte)12);
                                     }
                                     break;
 
-                                case EnumOperandTypes.DOUBLEWORD_TIMER_VALUE:
+                                case EnumOperandTypes.CounterPreset:
                                     {
                                         binaryData.Add((byte)13);
                                     }
