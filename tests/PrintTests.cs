@@ -160,6 +160,21 @@ namespace Tests
         }
 
         /// <summary>
+        /// The printed Tag Name page lists the tags of a timer, a counter and a shift register beside an input's (#105).
+        /// </summary>
+        [Fact]
+        public void TheTagNamePageListsTimerCounterAndShiftRegisterTags()
+        {
+            WindLDR.TagManager.SymbolTable symbols = new WindLDR.TagManager.SymbolTable(-1);
+            foreach (string device in new[] { "I0000", "T0000", "C0002", "R0000" })
+            {
+                symbols.Add("Tag" + device, string.Empty, device);
+            }
+            new WindLDR.Serialization.LadderSerialiser().ListingTagNames(null, symbols, new PrintSettings(), out List<string> names, string.Empty, ListingType.Printing, null);
+            Assert.Equal(new[] { "C0002", "I0000", "R0000", "T0000" }, names.Skip(1).Select(line => line.Substring(0, 5)).OrderBy(device => device));
+        }
+
+        /// <summary>
         /// LOD I0 / OUT Q0 on a rung 24 columns wide, with the ladder margins 15 mm left and 10 mm
         /// top (5 mm right): the printed rung starts 15 mm (59) from the left and a header line
         /// below 10 mm (39 + 28) from the top, and fit to its width it ends within 5 mm (20) of

@@ -221,31 +221,31 @@ namespace WindLDR.Serialization
                     case EnumOperandTypes.SpecialRelay:
                         retValue = tagNamePrintSettings.LinkRegister;
                         break;
-                    case EnumOperandTypes.TimerContact:
-                    case EnumOperandTypes.CounterContact:
+                    case EnumOperandTypes.Timer:
+                    case EnumOperandTypes.Counter:
                         switch (GlobalFunctions.GetTimerCounterType(symbol.GetAllocationNumber()))
                         {
-                            case EnumOperandTypes.TimerContact:
+                            case EnumOperandTypes.Timer:
                                 retValue = tagNamePrintSettings.TimerContact;
                                 break;
                             case EnumOperandTypes.TimerPreset:
                                 retValue = tagNamePrintSettings.TimerPreset;
                                 break;
-                            case EnumOperandTypes.TimerCountValue:
+                            case EnumOperandTypes.TimerCurrent:
                                 retValue = tagNamePrintSettings.TimerCurrent;
                                 break;
-                            case EnumOperandTypes.CounterContact:
+                            case EnumOperandTypes.Counter:
                                 retValue = tagNamePrintSettings.CounterContact;
                                 break;
                             case EnumOperandTypes.CounterPreset:
                                 retValue = tagNamePrintSettings.CounterPreset;
                                 break;
-                            case EnumOperandTypes.CounterCountValue:
+                            case EnumOperandTypes.CounterCurrent:
                                 retValue = tagNamePrintSettings.CounterCurrent;
                                 break;
                         }
                         break;
-                    case EnumOperandTypes.ShiftRelay:
+                    case EnumOperandTypes.ShiftRegister:
                         retValue = tagNamePrintSettings.ShiftRegister;
                         break;
                     case EnumOperandTypes.SpecialDataRegister:
