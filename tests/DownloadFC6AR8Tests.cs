@@ -635,6 +635,22 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Timer and counter contacts (LOD, LODN, AND, OR; the first, T5, C2 and the type's highest) go down with their own
+        /// numbers and come back from the upload as they were, on each family (#103: FC5A, FC4A and FT1A coded them all as 0).
+        /// </summary>
+        [Theory]
+        [InlineData(EnumPLCTypes.FC6A_C24XXXE, 255)]
+        [InlineData(EnumPLCTypes.FC5A_C24R2, 255)]
+        [InlineData(EnumPLCTypes.FC4A_C16R2, 255)]
+        [InlineData(EnumPLCTypes.FT1A_X24, 199)]
+        public void TimerAndCounterContactsComeBackWithTheirNumbers(EnumPLCTypes type, int highest)
+        {
+            string[] lines = { "LOD T0000", "AND C0002", "OR T0005", "OUT Q0000", "LODN C" + highest.ToString("0000"), "OR T" + highest.ToString("0000"), "OUT Q0001" };
+            var (ladder, table, _) = SimTests.Convert(type, lines);
+            Assert.Equal(lines, Uploaded(ladder, table).AllRungs.SelectMany(rung => Lines(rung.GetMnemonicList())));
+        }
+
         /// <summary>An uploaded PIDST (placed as users place it, after LOD I1) ends where its box does, so the rail is drawn after it (#96).</summary>
         [Fact]
         public void AnUploadedPidstEndsWithItsBox()

@@ -94,7 +94,7 @@ namespace WindLDR.DataClasses.PLCs
                 byte[] mCode = new byte[MAX_DEVICEADD_SIZE];
                 // The device address is written from byte 2 on, right after the two-byte
                 // instruction header.
-                int sumSize = helper.GetOperandMacCode(ref mCode, EnumDataTypes.DONT_SPECIFY
+                int sumSize = helper.GetOperandMacCode(ref mCode, EnumDataTypes.Bit
                     , 255
                     , GlobalFunctions.GetOperandType(operand)
                     , operand);

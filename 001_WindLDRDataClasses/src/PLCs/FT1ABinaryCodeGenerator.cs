@@ -57,7 +57,7 @@ namespace WindLDR.DataClasses.PLCs
             int N = 0;
 
             N = helper.GetOperandMacCode(ref tempCodes,
-                                   EnumDataTypes.NoDataType,
+                                   EnumDataTypes.Bit,
                                    255, //unsigned binary.
                                    GlobalFunctions.GetOperandType(strOperand),
                                    strOperand);
