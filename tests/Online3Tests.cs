@@ -75,18 +75,53 @@ namespace Tests
                 ladder.AddSubroutine(subroutine);
                 ((IProgram)subroutine).MnemonicList = SimTests.Convert(EnumPLCTypes.FC5A_D16R, line, "OUT Q0003").ladder.MnemonicList;
                 Assert.True(new WindLDR.LadderCompiler.LadderCompiler().ConvertMnemonicToLadder(ladder, table));
-                ProgramVerify verify = new ProgramVerify { UserProgramLadder = ladder };
-                verify.DelConvertLadderToMnemonics = (ILadder program, ref string file, bool comments, bool size, bool check) =>
-                {
-                    file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
-                    return new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(program, table, true) && new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, program, table, comments);
-                };
-                Assert.True(verify.UpdateUserLadder());
-                return CommandsTests.Field<ILadder>(verify, "userLadder");
+                return ReadAsVerifyReads(ladder, table);
             }).ToArray();
             CompareResult result = new CompareResult();
             read[0].CompareUploadedLadder(read[1], result, false);
             Assert.False(result.IsUserProgramEqual);
+        }
+
+        /// <summary>
+        /// Verify compares the tags and comments that came back (#104): the FC6A-C24 project with I0 "Start" and the
+        /// comment data (Variable Name And Comment) read back as Verify reads it is equal to the same one, and different
+        /// from the one whose I0 comment was changed.
+        /// </summary>
+        [Fact]
+        public void VerifyFindsTheCommentsEqualAndDifferentAfterACommentChanged()
+        {
+            ILadder[] read = new[] { "startbtn", "startbtn", "start button" }.Select(comment =>
+            {
+                Ladder ladder = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "OUT Q0000").ladder;
+                // The tag as the Tag Editor leaves it.
+                WindLDR.TagManager.SymbolTable table = new WindLDR.TagManager.SymbolTable(-1);
+                table.Add("Start", comment, "I0000");
+                table.CheckAndAdd("Q0000");
+                ladder.SetCommentDownloadSetting((int)WindLDR.DataClasses.CommentSettings.VariableNameAndComment, true);
+                ladder.UpdateCommentDownloadData(table, false);
+                return ReadAsVerifyReads(ladder, table);
+            }).ToArray();
+            CompareResult same = new CompareResult();
+            read[0].CompareUploadedLadder(read[1], same, false);
+            Assert.True(same.IsCommentsEnabled && same.IsCommentsEqual);
+            CompareResult different = new CompareResult();
+            read[0].CompareUploadedLadder(read[2], different, false);
+            Assert.False(different.IsCommentsEqual);
+        }
+
+        /// <summary>
+        /// The project's ladder written to its code file (with its comments) and read back, as Verify reads it.
+        /// </summary>
+        private static ILadder ReadAsVerifyReads(ILadder ladder, WindLDR.TagManager.SymbolTable table)
+        {
+            ProgramVerify verify = new ProgramVerify { UserProgramLadder = ladder };
+            verify.DelConvertLadderToMnemonics = (ILadder program, ref string file, bool comments, bool size, bool check) =>
+            {
+                file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".cod");
+                return new WindLDR.LadderCompiler.LadderCompiler().ConvertLadderToMnemonics(program, table, true) && new WindLDR.Serialization.LadderSerialiser().WriteCodeFile(file, program, table, comments);
+            };
+            Assert.True(verify.UpdateUserLadder());
+            return CommandsTests.Field<ILadder>(verify, "userLadder");
         }
 
         private static Ladder WithMnemonics(params string[] lines)

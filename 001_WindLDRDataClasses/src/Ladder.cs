@@ -818,7 +818,7 @@ namespace WindLDR.DataClasses
             compareResult.UserProgram = this;
             compareResult.PLCProgram = uploadedLadder;
             compareResult.IsUserProgramEqual = IsMnemonicListEqual(this.MnemonicList, uploadedLadder.MnemonicList);
-            compareResult.IsCommentsEnabled = uploadedLadder.IsCommentUploaded();
+            this.CompareDownloadedComments(uploadedLadder, compareResult);
             // Expansion data registers: a program without any has the default settings.
             compareResult.IsExpansionDataRegistersEqual = (this.ExDataRegisterSettings ?? new ExpansionDataRegisterSettings())
                 .CompareTo(((IProgramEditor)uploadedLadder).ExDataRegisterSettings ?? new ExpansionDataRegisterSettings());
@@ -828,6 +828,38 @@ namespace WindLDR.DataClasses
             {
                 this.CompareHMIModuleSettings(uploadedLadder, compareResult);
             }
+        }
+
+        /// <summary>
+        /// Compares the comments that came back with the uploaded program, as the function block
+        /// diagram compares its own: the tags and their comments, and the remote hosts' comments.
+        /// </summary>
+        private void CompareDownloadedComments(IProgramEditor uploadedProgram, ICompareResult compareResult)
+        {
+            // If no comments were uploaded, comment comparison is disabled. If the uploaded
+            // comments overflowed, they are reported unequal without further checks.
+            if (!uploadedProgram.IsCommentUploaded())
+            {
+                compareResult.IsCommentsEnabled = false;
+                return;
+            }
+            if (uploadedProgram.IsCommentOverFlow)
+            {
+                compareResult.IsCommentsEqual = false;
+                return;
+            }
+
+            // symbol comments
+            if ((uploadedProgram.IsCommentUploaded(0) || compareResult.UserProgram.IsCommentUploaded(0))
+                && !GetPlc().SymbolTable.CompareTo(uploadedProgram.GetPlc().SymbolTable))
+            {
+                compareResult.IsCommentsEqual = false;
+                return;
+            }
+
+            // remote host list comments
+            compareResult.IsCommentsEqual = !(uploadedProgram.IsCommentUploaded(7) || compareResult.UserProgram.IsCommentUploaded(7))
+                || this.RemoteHostList.CompareTo(uploadedProgram.RemoteHostList);
         }
 
         private static bool IsMnemonicListEqual(IMnemonicList userList, IMnemonicList plcList)
