@@ -218,6 +218,31 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Comment Download opens with the kinds ticked as left, and its total follows a tick at once (#104).
+        /// </summary>
+        [Fact]
+        public void CommentDownloadOpensWithAKindTickedAndItsTotalFollowsATick()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            ladder.FileName = Path.Combine(Path.GetTempPath(), "Pump.pjw");
+            ladder.SetCommentDownloadSetting((int)WindLDR.DataClasses.CommentSettings.SourceFileName, true);
+            using (CommentDownloadDialog dialog = new CommentDownloadDialog(ladder, new SymbolTable(-1)))
+            {
+                dialog.Show();
+                DataGridView kinds = dialog.Controls.OfType<DataGridView>().First();
+                Control total = CommandsTests.Field<Control>(dialog, "lblTotal");
+                Assert.Equal("Total: 6 bytes", total.Text);
+                // The source file name's box clicked off.
+                kinds.CurrentCell = kinds.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[1].Value == "Source File Name").Cells[0];
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(kinds, new object[] { new DataGridViewCellEventArgs(0, kinds.CurrentCell.RowIndex) });
+                Assert.Equal("Total: 0 bytes", total.Text);
+            }
+        }
+
         [Fact]
         public void TheFontChosenThroughFontIsTheLadderFontAndIsKeptInTheIniTheStartReads()
         {

@@ -70,6 +70,8 @@ namespace WindLDR.DialogManager
                 string name = Regex.Replace(Enum.GetName(typeof(CommentSettings), kind).Replace("_", string.Empty), "(?<=[a-z])(?=[A-Z])", " ");
                 grdKinds.Rows.Add(ladder.GetCommentDownloadSetting(slot), name, ladder.GetDataSizeForCommentDownload(slot));
             }
+            // The total follows the ticks once every row holds its size.
+            grdKinds.CellValueChanged += grdKinds_CellValueChanged;
             chkDownloadComments.Checked = ladder.GetCommentDownloadSetting(DownloadCommentsSlot);
             ShowTotal();
         }
@@ -98,13 +100,10 @@ namespace WindLDR.DialogManager
             }
         }
 
-        private void grdKinds_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void grdKinds_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // A check box commits at once, so the total follows each click.
-            if (grdKinds.IsCurrentCellDirty)
-            {
-                grdKinds.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            }
+            grdKinds.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         private void btnOk_Click(object sender, EventArgs e)
@@ -139,8 +138,7 @@ namespace WindLDR.DialogManager
             grdKinds.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Download", Width = 70 });
             grdKinds.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Comment data", Width = 220, ReadOnly = true });
             grdKinds.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Size (bytes)", Width = 90, ReadOnly = true });
-            grdKinds.CellValueChanged += grdKinds_CellValueChanged;
-            grdKinds.CurrentCellDirtyStateChanged += grdKinds_CurrentCellDirtyStateChanged;
+            grdKinds.CellContentClick += grdKinds_CellContentClick;
             lblTotal = new LabelX { Location = new Point(12, 348), Size = new Size(220, 21) };
             btnOk = new ButtonX { Text = resources.GetMLString("OK_0", "OK"), Location = new Point(256, 348), Size = new Size(75, 23) };
             btnCancel = new ButtonX { Text = resources.GetMLString("CANCEL_0", "Cancel"), Location = new Point(337, 348), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
