@@ -138,9 +138,9 @@ namespace WindLDR.DialogManager
                     chkRepeat.Visible = false;
                 }
 
-                // Only library symbols fill in the allocation number and comment. Any other symbol
+                // Only device symbols fill in the allocation number and comment. Any other symbol
                 // type ends up in the unresolved branch.
-                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.LIBRARY_SYMBOL)
+                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.eDevice)
                 {
                     txtAllocationNo.Text = symbol.GetAllocationNumber();
 
@@ -340,7 +340,7 @@ namespace WindLDR.DialogManager
                     chkRepeat.Visible = false;
                 }
 
-                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.LIBRARY_SYMBOL)
+                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.eDevice)
                 {
                     txtAllocationNo = symbol.GetAllocationNumber();
 
@@ -567,7 +567,7 @@ namespace WindLDR.DialogManager
                     chkRepeat.Visible = false;
                 }
 
-                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.LIBRARY_SYMBOL)
+                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.eDevice)
                 {
                     txtAllocationNo.Text = symbol.GetAllocationNumber();
 
@@ -1547,7 +1547,7 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// Returns the tag name for a known symbol or address and leaves constants and empty text
-        /// unchanged. With autoAddSymbol, an address not yet in the table gets a library symbol
+        /// unchanged. With autoAddSymbol, an address not yet in the table gets a device symbol
         /// named after itself.
         /// </summary>
         public static string ProcessTagName(ISymbolTable symbolTable, string tagNameText, bool autoAddSymbol)
@@ -1575,7 +1575,7 @@ namespace WindLDR.DialogManager
                         if (autoAddSymbol)
                         {
                             tagSymbol = new Symbol(address, string.Empty, address, false, -1);
-                            tagSymbol.SetSymbolType(EnumOperandFieldType.LIBRARY_SYMBOL);
+                            tagSymbol.SetSymbolType(EnumOperandFieldType.eDevice);
                             symbolTable.Add(tagSymbol);
                         }
                         else
@@ -1603,7 +1603,7 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// Lookup order is tag name, then allocation number. A new symbol is a library symbol named
+        /// Lookup order is tag name, then allocation number. A new symbol is a device symbol named
         /// tagName when the address is valid. Otherwise it is an unregistered address named after
         /// the allocation text. Returns null only when both inputs are empty.
         /// </summary>
@@ -1625,7 +1625,7 @@ namespace WindLDR.DialogManager
                     if (GlobalFunctions.IsValidAllocationNumber(allocationNumber))
                     {
                         symbol = new Symbol(tagName, comment, allocationNumber, false, -1);
-                        symbol.SetSymbolType(EnumOperandFieldType.LIBRARY_SYMBOL);
+                        symbol.SetSymbolType(EnumOperandFieldType.eDevice);
                     }
                     else
                     {
@@ -2211,12 +2211,12 @@ namespace WindLDR.DialogManager
                 return;
             }
 
-            // Only library symbols are marked unused; other symbol types keep their used flag.
+            // Only device symbols are marked unused; other symbol types keep their used flag.
             foreach (OperandStruct entry in lstSymbolRef)
             {
                 ISymbol symbol = symbolTable.Find(entry.AllocationNumber);
 
-                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.LIBRARY_SYMBOL)
+                if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.eDevice)
                 {
                     symbol.SetIsUsed(false);
                 }
@@ -2822,7 +2822,7 @@ namespace WindLDR.DialogManager
 
                 // A plain timer or counter used where the instruction requires a latched variant
                 // is rewritten with the latched prefix. If no symbol exists for that address, a
-                // library symbol is added for it.
+                // device symbol is added for it.
                 if (operandTimerCounterType != validTimerCounter)
                 {
                     if ((int)validTimerCounter >= (int) EnumOperandTypes.TIMER_LATCHED_OFF && (int) validTimerCounter <= (int) EnumOperandTypes.COUNTER_LATCHED_ON)
@@ -2837,7 +2837,7 @@ namespace WindLDR.DialogManager
                             if (symbol == null)
                             {
                                 symbol = new Symbol(_allocationNumber, string.Empty, _allocationNumber, true, -1);
-                                symbol.SetSymbolType(EnumOperandFieldType.LIBRARY_SYMBOL);
+                                symbol.SetSymbolType(EnumOperandFieldType.eDevice);
                                 symbolTable.Add(symbol);
                             }
 
