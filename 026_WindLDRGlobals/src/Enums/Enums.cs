@@ -2689,7 +2689,6 @@ namespace WindLDR.Globals.Enums
         HexConstant = 341,
         INPUT = 342,
         LEVEL_TYPE_INSTRUCTION = 343,
-        LIBRARY_SYMBOL = 344,
         LadderMonitoring = 345,
         LocalAddressOutput = 346,
         MemberClassID = 347,
