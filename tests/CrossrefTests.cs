@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CrossReference;
@@ -122,6 +123,35 @@ namespace Tests
                 }
 
                 Assert.Equal("I0000", shown);
+            }
+        }
+
+        /// <summary>
+        /// FC6A: the cross reference of the special internal relay M8000 and of the special data
+        /// register D8000 (as the main window opens it on a device) lists their rungs (#105 item 2).
+        /// </summary>
+        [Fact]
+        public void TheSpecialRelayAndRegisterBecomeActiveWithTheirRungs()
+        {
+            using (CRContainer container = new CRContainer())
+            {
+                CrossRefManager manager = CrossRefManager.Instance;
+                List<DeviceInfoV2> uses = new List<DeviceInfoV2>();
+                foreach (var use in new[] { Tuple.Create("M8000", 1, "LOD"), Tuple.Create("D8000", 2, "TIM") })
+                {
+                    DeviceInfoV2 used = new DeviceInfoV2() { symbolName = use.Item1, usedCount = 1 };
+                    used.lstCrossReferenceData.Add(new CrossReferenceDataV2() { programID = 0, programName = "Main", rungNo = use.Item2, lineNo = 1, instName = use.Item3, operandValue = use.Item1 });
+                    uses.Add(used);
+                }
+                CRefDocument document = OpenCrossReference(uses);
+                List<string> rungs = new List<string>();
+                foreach (string device in new[] { "M8000", "D8000" })
+                {
+                    manager.RefreshDeviceForPrgFile(new Device_CrossREF(device) { DeviceType = manager.GetDeviceType(device) }, "Main");
+                    rungs.Add(manager.DocMgr.ActiveDocument.ActiveDevice.Key + " " + string.Join(",", document.LDRCRefTable.Rows.Cast<System.Data.DataRow>().Select(row => row[2])));
+                }
+
+                Assert.Equal(new[] { "M8000 1", "D8000 2" }, rungs);
             }
         }
     }

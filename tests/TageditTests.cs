@@ -60,7 +60,7 @@ namespace Tests
         /// gives it: its tag file (written from the tag table), with the uses the cross reference
         /// writes.
         /// </summary>
-        private Document OpenTagEditor(List<ICrossReferenceInformation> uses, out DocumentManager docMgr)
+        private Document OpenTagEditor(List<ICrossReferenceInformation> uses, out DocumentManager docMgr, string host = "FC6A")
         {
             string configPath = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(configPath, "002_Config")))
@@ -73,7 +73,13 @@ namespace Tests
             Config.ConfigManager.Instance.ConfigPath = configPath;
             Config.ConfigManager.Instance.ReadINIConfig();
             var index = (Dictionary<string, string>)typeof(Config.ConfigManager).GetField("ConfigFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Config.ConfigManager.Instance);
-            index["FC6A"] = "PLC_TagRange.xml";
+            // The hosts' device definition files as Config.xml selects them.
+            DataSet hosts = new DataSet();
+            hosts.ReadXml(Path.Combine(configPath, "Config.xml"));
+            foreach (DataRow row in hosts.Tables["Host"].Rows)
+            {
+                index[(string)row["ID"]] = (string)row["FileName"];
+            }
             // Device properties are kept per program name (as in TceTests): a "Main" read by an earlier test would stand in.
             Config.ConfigManager.Instance.Clear();
             CrossReferenceGloabal.CrossREFMaster.DevicesCrossREF_AllClear();
@@ -82,7 +88,7 @@ namespace Tests
             docMgr.Initialize();
 
             new TagFileSerializer().Write(Path.Combine(workingPath, "Main"), symbolTable);
-            docMgr.PrgFiles.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = (uint)Common.Defines.CommentType.XREF });
+            docMgr.PrgFiles.Add(new ProgramFile("Main") { HostPLCName = host, Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = (uint)Common.Defines.CommentType.XREF });
             List<DeviceInfoV2> devices = new TagFileSerializer().WriteCrossReferenceFile(Path.Combine(workingPath, "Main"), symbolTable, uses);
             Document document = docMgr.Documents["Main"];
             document.RefreshCRW(devices);
@@ -125,6 +131,25 @@ namespace Tests
             new TagFileSerializer().Read(Path.Combine(workingPath, "Main"), symbolTable);
 
             Assert.Equal(new[] { "Motor", "Running", "Q0002" }, new[] { symbolTable.GetTagName("Q0000"), symbolTable.GetTagName("M0000"), symbolTable.GetTagName("Q0002") });
+        }
+
+        /// <summary>
+        /// FT1A-24: the tag editor lists the special internal relays M8000-M8177 (M8177's use counted)
+        /// and keeps a tag typed on M8177 (#105 item 2).
+        /// </summary>
+        [Fact]
+        public void TheFt1aTagEditorTakesATagOnItsLastSpecialInternalRelay()
+        {
+            Document document = OpenTagEditor(new List<ICrossReferenceInformation>() { UsesOfOutput("M8177") }, out DocumentManager docMgr, "FT1A");
+            document.GenerateDevice("M (Special Internal Relay)");
+            DataTable table = document.AssociatedDataTables("DeviceTable");
+            Assert.Equal(new object[] { "M8177", 1 }, new[] { table.Rows[table.Rows.Count - 1][(int)enumDeviceTableColumn.ALLOCATION_NO], table.Rows[table.Rows.Count - 1][(int)enumDeviceTableColumn.USED] });
+
+            docMgr.UpdateDevice(new Device_CrossREF("M8177") { Key = "M8177", Tag = "LastFlag", Comment = string.Empty, TagFileName = document.TagFileName, ProgramFileName = document.PrgFileName });
+            docMgr.Save();
+            new TagFileSerializer().Read(Path.Combine(workingPath, "Main"), symbolTable);
+
+            Assert.Equal("LastFlag", symbolTable.GetTagName("M8177"));
         }
     }
 }
