@@ -112,11 +112,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs body with the main window of an FBD program and the controller stand-in of an
-        /// FT1A-24 on a free port: the transfer dialogs get OK as a user clicks it, and the texts
-        /// of the messages shown are kept.
+        /// Runs body with the main window of an FBD program (the ladder program that ladder sets up when given) and the
+        /// controller stand-in of an FT1A-24 on a free port: the transfer dialogs get OK as a user clicks it, and the
+        /// texts of the messages shown are kept.
         /// </summary>
-        private void WithFt1aController(Action body)
+        private void WithFt1aController(Action body, Action ladder = null)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -139,7 +139,7 @@ namespace Tests
                         Thread.Sleep(1000);
                         ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
                         GlobalFunctions.IsMessageBoxWindowOpen = false;
-                        GlobalFunctions.ProgramType = FT1AProgramType.FunctionBlockDiagram;
+                        GlobalFunctions.ProgramType = ladder == null ? FT1AProgramType.FunctionBlockDiagram : FT1AProgramType.LadderDiagram;
                         GlobalFunctions.PLCType = EnumPLCTypes.FT1A_X24;
                         GlobalObjects.CommSettings = new CommunicationSettings();
                         GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Ethernet;
@@ -167,7 +167,7 @@ namespace Tests
                         {
                             // Shown, as the FBD editor is a window of it.
                             form.Show();
-                            NewProgram();
+                            (ladder ?? (() => NewProgram()))();
                             form.ExecuteCommand(MenuButtonOptions.OnlineDownloadProgram);
                             body();
                         }
@@ -231,6 +231,36 @@ namespace Tests
             Assert.Contains("Equal", results[0]);
             Assert.DoesNotContain("Different", results[0]);
             Assert.Contains("Different", results[1]);
+        }
+
+        /// <summary>
+        /// On an FT1A-24 ladder program downloaded with I0's tag in its comment data (Variable Name And Comment, as
+        /// Configuration > Comment Download leaves it), Verify fills the Comments row (#104).
+        /// </summary>
+        [Fact]
+        public void VerifyOfALadderProgramSaysItsCommentsEqual()
+        {
+            object comments = null;
+            WithFt1aController(() =>
+            {
+                form.ExecuteCommand(MenuButtonOptions.OnlineVerifyProgram);
+                ProgramVerify verify = Application.OpenForms.OfType<ProgramVerify>().Single();
+                comments = ((DataGridView)typeof(ProgramVerify).GetField("datagridVerifyResult", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(verify)).Rows[2].Cells[1].Value;
+                verify.Close();
+            }, () =>
+            {
+                InstructionsR8Tests.Place(form, "LOD", "I0", 0, 0);
+                InstructionsR8Tests.Place(form, "OUT", "Q0", 0, 1);
+                WindLDR.TagManager.SymbolTable symbols = CommandsTests.Field<WindLDR.TagManager.SymbolTable>(form, "symbolTable");
+                symbols.Add("Start", "startbtn", "I0000");
+                WindLDR.DataClasses.Ladder ladder = CommandsTests.Field<WindLDR.DataClasses.Ladder>(form, "ladder");
+                ladder.SetCommentDownloadSetting((int)WindLDR.DataClasses.CommentSettings.VariableNameAndComment, true);
+                ladder.SetDownloadCommentStatus(true);
+                ladder.UpdateCommentDownloadData(symbols, false);
+                // Saved, so that the download asks for no file name.
+                ladder.FileName = Path.Combine(Path.GetTempPath(), "FbdOnlineR8Tests" + Guid.NewGuid().ToString("N") + ".pjw");
+            });
+            Assert.Equal("Equal", comments);
         }
 
         /// <summary>

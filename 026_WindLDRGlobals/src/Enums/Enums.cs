@@ -984,11 +984,7 @@ namespace WindLDR.Globals.Enums
         /// <summary>
         /// A function block program whose analog blocks the scan runs after the special registers are refreshed.
         /// </summary>
-        Analog = 0x03,
-        /// <summary>
-        /// An FT1A program that keeps its comments in the controller.
-        /// </summary>
-        Advanced = 0x04
+        Analog = 0x03
     }
 
     public enum ForceStatus

@@ -699,9 +699,9 @@ namespace WindLDR.DialogManager
 
                     SetResult(ROW_FAS, true, this.compareResult.IsFASEqual);
                     SetResult(ROW_PROGRAM, true, this.compareResult.IsUserProgramEqual);
-                    // On FT1A the comments row is filled only for Advanced programs; otherwise it
+                    // On FT1A the comments row is filled for the ladder program; otherwise it
                     // keeps its previous content.
-                    if (GlobalFunctions.ProgramType == FT1AProgramType.Advanced)
+                    if (GlobalFunctions.ProgramType == FT1AProgramType.LadderDiagram)
                     {
                         SetResult(ROW_FT1A_COMMENTS, this.compareResult.IsCommentsEnabled, this.compareResult.IsCommentsEqual);
                     }
