@@ -237,7 +237,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions
             {
                 // Only FC6A standard mode (setting "0") has a frequency to check; compatible mode
                 // skips validation and passes.
-                if ((communicationData.Count > 1) && communicationData[0] == "0")
+                if ((communicationData.Count > 2) && communicationData[0] == "0")
                 {
                     // Operand 0's allocation number selects the output channel; values above 2 use
                     // the range for the third and fourth outputs, the rest use the range for the
