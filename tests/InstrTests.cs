@@ -1,11 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using CommonClasses.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.CommonInterfaces.LadderCompiler;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.MacroInstructions;
 using WindLDR.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Enums;
+using WindLDR.Globals.Functions;
 using Xunit;
 
 namespace Tests
@@ -62,6 +65,36 @@ namespace Tests
             Assert.Equal(3, mnemonics.GetMnemonicCount());
             Assert.Equal("3", mnemonics.GetMnemonic(1).Operand);
             Assert.Equal("D0100", mnemonics.GetMnemonic(2).Operand);
+        }
+
+        /// <summary>
+        /// Recipe data of an FC6A project as its save builds it: a channel of type L shown in hex
+        /// and a channel of type F shown in hex (whose values an upload gives as decimal text)
+        /// each write their initial value.
+        /// </summary>
+        [Fact]
+        public void RecipeChannelsOfTypeLAndFShownInHexWriteTheirValues()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            RecipeBlock recipe = new RecipeBlock(1);
+            recipe.ChannelContents[0].StartDeviceAddr = "D0100";
+            recipe.ChannelContents[0].DataType = 3;
+            recipe.ChannelContents[0].DisplayFormat = 1;
+            recipe.ChannelContents[0].DataList = new List<string> { "0001E240" };
+            recipe.ChannelContents[1].StartDeviceAddr = "D0200";
+            recipe.ChannelContents[1].DataType = 4;
+            recipe.ChannelContents[1].DisplayFormat = 1;
+            recipe.ChannelContents[1].DataList = new List<string> { "1.5" };
+            ladder.AddRecipe(recipe);
+            RecipeTable table = new RecipeTable();
+
+            table.GenerateBinaryCodes(new SymbolTable(-1), ladder);
+
+            string data = BitConverter.ToString(table.RecipeBinaryData.ToArray());
+            Assert.Contains("40-E2-01-00", data);
+            Assert.Contains("00-00-C0-3F", data);
         }
     }
 }

@@ -499,13 +499,13 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                                         dataCode = BitConverter.GetBytes(Convert.ToInt32(channel.DataList[j].Trim()));
                                                     }
                                                 }
-                                                else if (channel.DisplayFormat == 1 && dataTypeRecipe == EnumDataTypes.D)
+                                                else if (channel.DisplayFormat == 1 && (dataTypeRecipe == EnumDataTypes.D || dataTypeRecipe == EnumDataTypes.Long))
                                                 {
                                                     dataCode = BitConverter.GetBytes((int)(GlobalFunctions.GetMonitorNumber(long.Parse(channel.DataList[j], NumberStyles.HexNumber).ToString())));
                                                 }
                                                 else
                                                 {
-                                                    if (channel.DisplayFormat == 0)
+                                                    if (channel.DisplayFormat == 0 || dataTypeRecipe == EnumDataTypes.Float)
                                                     {
                                                         if (dataTypeRecipe == EnumDataTypes.Long || dataTypeRecipe == EnumDataTypes.D)
                                                         {
