@@ -838,6 +838,7 @@ namespace WindLDR.DataClasses {
             prc = new Process();
             prc.StartInfo = startInfo;
             prc.Start();
+            prc.StandardOutput.ReadToEnd();
             prc.WaitForExit();
             FileInfo customHTMLFileInfo = new FileInfo(customHTMLOutputFilePath);
             if (File.Exists(customHTMLOutputFilePath)) {
