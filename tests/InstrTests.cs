@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using CommonClasses.DataClasses.PLCs.FunctionAreaSettings;
@@ -95,6 +96,37 @@ namespace Tests
             string data = BitConverter.ToString(table.RecipeBinaryData.ToArray());
             Assert.Contains("40-E2-01-00", data);
             Assert.Contains("00-00-C0-3F", data);
+        }
+
+        /// <summary>
+        /// Comment download of two custom monitors, the first named with more than 255 bytes: the
+        /// data has the size the download counts, and the second monitor reads back whole.
+        /// </summary>
+        [Fact]
+        public void CustomMonitorAfterOneWithALongNameReadsBackFromTheCommentData()
+        {
+            CustomMonitorDataList monitors = new CustomMonitorDataList();
+            CustomMonitorData first = new CustomMonitorData { CustomName = new string('A', 300) };
+            first.SetAllocationNo(0, "D0100");
+            monitors.AddCustomMonitorData(first);
+            CustomMonitorData second = new CustomMonitorData { CustomName = "B" };
+            second.SetAllocationNo(0, "D0200");
+            monitors.AddCustomMonitorData(second);
+            SymbolTable table = new SymbolTable(-1);
+            ArrayList data = new ArrayList();
+
+            monitors.GetBinaryDataForCommentDownload(data, table);
+
+            Assert.Equal(monitors.GetSizeForCommentDownload(table), data.Count);
+            List<byte> bytes = new List<byte>();
+            foreach (object item in data)
+                bytes.Add(Convert.ToByte(item));
+            int index = 1;
+            CustomMonitorDataList read = new CustomMonitorDataList();
+            read.SetSymbolsOfDownloadedData(bytes, ref index, table);
+            Assert.Equal(2, read.Count);
+            Assert.Equal("B", read[1].CustomName);
+            Assert.Equal("D0200", read[1].GetAllocationNo(0));
         }
     }
 }

@@ -184,11 +184,11 @@ namespace WindLDR.DataClasses
             if (nLength > MAX_SIZE_CUSTOM_MON_NAME) {
                 nLength = MAX_SIZE_CUSTOM_MON_NAME;
             }
-            // The prefix is capped at 255, but the name bytes added next are never truncated, so a
-            // name over 255 bytes would write more bytes than the prefix states.
+            // The prefix is capped at 255, and only as many name bytes as the prefix states are
+            // written.
             binaryData.Add((byte)nLength);
             byte[] arName = Encoding.UTF8.GetBytes(customName);
-            binaryData.AddRange(arName);
+            for (int n = 0; n < nLength; ++n) binaryData.Add(arName[n]);
 
             // The record count is a single byte; 30 records at most keeps it in range.
             byte iNumRecords = 0;//New Custom Mon Format
