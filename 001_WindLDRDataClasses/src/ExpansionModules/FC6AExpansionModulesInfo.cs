@@ -1887,6 +1887,8 @@ namespace WindLDR.DataClasses.ExpansionModules
                     if (j == slotNo)
                         break;
                 }
+                if (moduleIndex == listOfConfiguredModules[lineIndex].Count)
+                    moduleIndex = -1;
             }
             catch
             {
