@@ -67,9 +67,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// <param name="parameterDataList">SortedList of Ramp Table Setting</param>
         public void SetRampTableSettingList(SortedList<int, RampTableSetting> parameterDataList)
         {
-            // The old list is cleared and then replaced, so anyone else holding a reference to the
-            // old list sees it emptied. The passed list is stored as-is and is not copied.
-            rampTableSettingList.Clear();
+            // The old list, unless it is the same list being passed back, is cleared and then replaced,
+            // so anyone else holding a reference to the old list sees it emptied. The passed list is
+            // stored as-is and is not copied.
+            if (!ReferenceEquals(rampTableSettingList, parameterDataList))
+                rampTableSettingList.Clear();
             rampTableSettingList = parameterDataList;
         }
 
