@@ -150,14 +150,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 if (!src.Equals(string.Empty))
                 {
                     address = new MonitorOperand(src);
-                    int bitOffsetOrRegOffset = address.AllocationNumber;
+                    int bitOffsetOrRegOffset = moOp.AllocationNumber;
                     int numberOfRegisters = 1;
 
                     // A repeat count applies only if S1 carries the repeat flag. Otherwise the
                     // range is one item.
                     if (GetOperand(1).RepeatFlag)
                     {
-                        int.TryParse(GetOperand(0).AllocationNumber, out numberOfRegisters);
+                        int.TryParse(GetOperand(5).AllocationNumber, out numberOfRegisters);
                     }
                     // Word devices convert the bit offset and count into whole registers. For
                     // example, offset 20 with count 20 gives a start of 1 and an end of 39/16=2,
@@ -212,7 +212,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     }
 
                     address.IncrementOperand((uint)bitOffsetOrRegOffset);
-                    ProcessOperand(2, 1, numberOfRegisters, EnumDataTypes.Word, address.OperandString, symbolTable);
+                    ProcessOperand(-2, 1, numberOfRegisters, EnumDataTypes.AllDataTypes, address.OperandString, symbolTable);
                     if(destination != address.OperandString)
                         ProcessOperand(3, 1, 1, EnumDataTypes.Bit, destination, symbolTable);
                 }
