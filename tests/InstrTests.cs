@@ -10,6 +10,7 @@ using WindLDR.TagManager;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.Structures;
 using Xunit;
 
 namespace Tests
@@ -127,6 +128,28 @@ namespace Tests
             Assert.Equal(2, read.Count);
             Assert.Equal("B", read[1].CustomName);
             Assert.Equal("D0200", read[1].GetAllocationNo(0));
+        }
+
+        /// <summary>
+        /// FC6A RUNA READ of 10 bytes from module address 0 into D0100: the cross reference lists
+        /// DATA as the 5 registers D0100 to D0104.
+        /// </summary>
+        [Fact]
+        public void Fc6aRunaReadListsTheDataRegistersItsByteCountFills()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            RunAccess runa = new RunAccess(new Point(0, 0));
+            SymbolTable table = new SymbolTable(-1);
+            string[] operands = { "D0100", "D0200", "1", "0", "0", "10" };
+            for (int i = 0; i < operands.Length; i++)
+                runa.SetOperand(i + 1, new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, table.CheckAndAdd(operands[i])));
+
+            List<string> data = new List<string>();
+            foreach (var use in runa.ProcessRungElement(table))
+                if (use.OperandIndex == 1)
+                    data.Add(use.SymbolName);
+
+            Assert.Equal(new[] { "D0100", "D0101", "D0102", "D0103", "D0104" }, data);
         }
     }
 }

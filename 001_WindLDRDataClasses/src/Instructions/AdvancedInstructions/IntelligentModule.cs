@@ -304,7 +304,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         }
 
         /// <summary>
-        /// DATA spans half the count given in operand 5, rounded up. For example, 5 gives 3 and 4
+        /// DATA spans half the count given in the BYTE operand, rounded up. For example, 5 gives 3 and 4
         /// gives 2. This applies to reads and to flagged writes. An unflagged write spans 1.
         /// </summary>
         public override int GetRepeatCount(int operandIndex)
@@ -315,7 +315,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 {
                     int numberOfRegisters = 1;
                     // If parsing fails, TryParse leaves 0, which gives a repeat count of 0.
-                    Int32.TryParse(GetOperand(5).AllocationNumber, out numberOfRegisters);
+                    Int32.TryParse(GetOperand(GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) ? 6 : 5).AllocationNumber, out numberOfRegisters);
         
                     int repeatCount = 1;
 
