@@ -19,7 +19,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             get { return parameterList; }
             // The old list is cleared before the new one is assigned, so any other holder of the
             // old list reference sees it emptied.
-            set { parameterList.Clear(); parameterList = value; }
+            set { if (!ReferenceEquals(parameterList, value)) parameterList.Clear(); parameterList = value; }
         }
 
         public bool Acknowledgement
