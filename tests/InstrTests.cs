@@ -151,5 +151,34 @@ namespace Tests
 
             Assert.Equal(new[] { "D0100", "D0101", "D0102", "D0103", "D0104" }, data);
         }
+
+        /// <summary>
+        /// An FC6A PIDA on an analog input whose alarm values have one decimal place and whose PV
+        /// range is 0 to 1005 converts the range as 0.0 and 100.5.
+        /// </summary>
+        [Fact]
+        public void PidaPvRangeWithADecimalPlaceKeepsOneDecimalPart()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            PIDTouch pida = new PIDTouch(new Point(0, 0), 1375);
+            PIDTouchInputSetting input = ((PIDTouchSettings)pida.RungElementConfiguration).PIDTouchInputSettings;
+            input.AnalogInput = true;
+            input.MaxValuePV = 1005;
+            input.MinValuePV = 0;
+            input.IsAlarmValueDecimal = true;
+            SymbolTable table = new SymbolTable(-1);
+            pida.SetOperand(1, new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, table.CheckAndAdd("D0100")));
+            MnemonicList mnemonics = new MnemonicList();
+
+            pida.AppendMnemonicEx(mnemonics, "LOD", table, 0);
+
+            List<string> operands = new List<string>();
+            for (int i = 0; i < mnemonics.GetMnemonicCount(); i++)
+                operands.Add(mnemonics.GetMnemonic(i).Operand);
+            string separator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            int max = operands.IndexOf("100" + separator + "5");
+            Assert.True(max > 0, string.Join(" | ", operands));
+            Assert.Equal("0" + separator + "0", operands[max + 1]);
+        }
     }
 }

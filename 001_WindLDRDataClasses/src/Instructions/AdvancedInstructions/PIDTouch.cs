@@ -416,8 +416,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     controlmaxdata = (((double)tempVariablemax) * 0.1).ToString();
                     controlmindata = (((double)tempVariablemin) * 0.1).ToString();
                     string val = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                    controlmaxdata = string.Format("{0}" + val + "0", controlmaxdata);
-                    controlmindata = string.Format("{0}" + val + "0", controlmindata);
+                    controlmaxdata = controlmaxdata.Contains(val) ? controlmaxdata : string.Format("{0}" + val + "0", controlmaxdata);
+                    controlmindata = controlmindata.Contains(val) ? controlmindata : string.Format("{0}" + val + "0", controlmindata);
                 }
 
                 mnemonicList.AddMnemonic(new Mnemonic(this.GetStartPosition(0), string.Empty, controlmaxdata));
@@ -841,8 +841,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                     controlmaxdata = (((double)tempVariablemax) * 0.1).ToString();
                     controlmindata = (((double)tempVariablemin) * 0.1).ToString();
                     string val = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                    controlmaxdata = string.Format("{0}" + val + "0", controlmaxdata);
-                    controlmindata = string.Format("{0}" + val + "0", controlmindata);
+                    controlmaxdata = controlmaxdata.Contains(val) ? controlmaxdata : string.Format("{0}" + val + "0", controlmaxdata);
+                    controlmindata = controlmindata.Contains(val) ? controlmindata : string.Format("{0}" + val + "0", controlmindata);
                 }
 
                 mnemonicList.AddMnemonic(new Mnemonic(this.GetStartPosition(0), string.Empty, controlmaxdata));
