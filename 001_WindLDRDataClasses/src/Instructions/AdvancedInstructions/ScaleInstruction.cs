@@ -164,38 +164,37 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public override bool AppendMnemonic(IMnemonicList mnemonicList, string LODInstruction)
         {
             string instrSymbol = "(I)";
-            // Unlike GetRawMonitorType this trims and indexes communicationData[0] without a count
-            // check, so it throws on an empty list.
-            if (communicationData[0].Trim() == "0")
+            // Like GetRawMonitorType, a missing setting is treated as integer mode.
+            if (GetSetting(0).Trim() == "0")
             {
                 instrSymbol = "(W)";
             }
             mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol() + instrSymbol, GetOperand(0).AllocationNumber));
 
             string inputMaxValueCmd = "Input Maximum Value";
-            IMnemonic mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMaxValueCmd + " " + communicationData[1]);
+            IMnemonic mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMaxValueCmd + " " + GetSetting(1));
             mnemonicList.AddMnemonic(mnemonic);
             // MachineCodeBytes is set after the add; input limits get 2 bytes while output limits
             // and deadband get 4.
             mnemonic.MachineCodeBytes = 2;
 
             string inputMinValueCmd = "Input Minimum Value";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMinValueCmd + " " + communicationData[2]);
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMinValueCmd + " " + GetSetting(2));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 2;
             
             string outputMaxValueCmd = "Output Maximum Value";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMaxValueCmd + " " + communicationData[3]);
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMaxValueCmd + " " + GetSetting(3));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 4;
 
             string outputMinValueCmd = "Output Minimum Value";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMinValueCmd + " " + communicationData[4]);
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMinValueCmd + " " + GetSetting(4));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 4;
 
             string deadbandCmd = "Deadband";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, deadbandCmd + " " + communicationData[5]);
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, deadbandCmd + " " + GetSetting(5));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 4;
 
@@ -209,5 +208,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             
         }
         #endregion
+
+        private string GetSetting(int index)
+        {
+            return (communicationData != null && index < communicationData.Count && communicationData[index] != null) ? communicationData[index] : string.Empty;
+        }
     }
 }
