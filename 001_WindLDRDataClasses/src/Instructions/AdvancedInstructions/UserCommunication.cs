@@ -26,9 +26,10 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 		public UserCommunication(System.Drawing.Point startPosition)
 			: base(startPosition)
 		{
-			// The base list is cleared first, so three slots are added back before the end
+			// The base list is cleared first, so four slots are added back before the end
 			// position is computed from the element size.
 			this.operandList.Clear();
+			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
 			this.operandList.Add(new WindLDR.Globals.Structures.OperandStruct());
