@@ -263,8 +263,11 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             if (GlobalFunctions.GetOperandType(address) == EnumOperandTypes.Constant)
             {
                 // Data-register addresses are sent as D plus four digits, so "12" becomes "D0012".
-                // Convert.ToInt32 throws if the allocation number is not purely digits.
-                address = Convert.ToInt32(address).ToString("0000");
+                // An allocation number that is not purely digits is read without its type prefix.
+                int addressValue;
+                if (!int.TryParse(address, out addressValue))
+                    addressValue = GlobalFunctions.GetAllocationNumberValue(address);
+                address = addressValue.ToString("0000");
                 address = "D" + address;
             }
             cmd = "\"{0}\"";
@@ -380,6 +383,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
 
                 position = startPosition;
                 position.X = position.X + 4;
+                position.Y = position.Y + 3;
                 // heartBeat2 already holds D1+1 here. Adding 1 again yields D1+2, the same tag
                 // that is reset at Y+2.
                 heartBeat2Int = GlobalFunctions.GetAllocationNumberValue(heartBeat2) + 1;
