@@ -687,5 +687,25 @@ namespace Tests
                 }
             }
         }
+
+        /// <summary>
+        /// On a book type (4-byte device addresses in the comment data) the size Configuration > Comment Download counts
+        /// for the tags and comments is the size of the data the download writes for them.
+        /// </summary>
+        [Fact]
+        public void TheTagAndCommentSizeOfABookTypeIsTheSizeOfItsData()
+        {
+            Ladder ladder = SimTests.Convert(EnumPLCTypes.FC6A_D16XXCEE, "LOD I0000", "OUT Q0000").ladder;
+            // The tags as the Tag Editor leaves them.
+            SymbolTable table = new SymbolTable(-1);
+            table.Add("Start", "start button", "I0000");
+            table.Add("Lamp", "run lamp", "Q0000");
+            WindLDR.DataClasses.Online.CrossReference crossReference = new WindLDR.DataClasses.Online.CrossReference();
+            int size = crossReference.GetTagAndCommentSize(ladder, table, false);
+            System.Collections.ArrayList data = new System.Collections.ArrayList();
+            crossReference.GetBinaryDataForTagAndComment(ladder, table, data, false);
+            Assert.NotEmpty(data);
+            Assert.Equal(data.Count, size);
+        }
     }
 }

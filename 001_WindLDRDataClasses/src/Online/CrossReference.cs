@@ -1057,9 +1057,14 @@ namespace WindLDR.DataClasses.Online
                 return false;
             }
 
-            // The 3 bytes are a 2-byte address and a 1-byte flag field, matching what
+            // The 3 bytes are a 2-byte address and a 1-byte flag field, plus 2 more address bytes
+            // for ladder programs when the structure uses 4-byte addresses, matching what
             // GetBinaryDataFromSelectedCRWData writes for each record.
             byteSize += 3;	// 2byte(operand) + 1byte(specification of size)
+            if (!GlobalFunctions.IsFBDProgram() && PLCTypeDependentFunctionality.Instance.GetSizeOfAddressForTagNamesAndCommentsInCMTStruct() == 4)
+            {
+                byteSize += 2;
+            }
             totalSize = totalSize + byteSize;
 
             // add to the number of operand types
@@ -1148,6 +1153,8 @@ namespace WindLDR.DataClasses.Online
             {
                 ICrossReferenceInformation mainProgramInfo = ProcessSymbolSettings(mainProgram, symbolTable, noOfPrograms, frmProgressDialog, ref idx);
                 this.crossReferenceInfo.Add(mainProgramInfo);
+                mainProgramInfo = mainProgramInfo.GetUncommentedCrossReference().GetDistinctTagNames();
+                mainProgramInfo.SortBySymbolName();
                 ////For Project #11668
                 ////To calculate tag and comment size for PLC Settings in this function and 
                 ////corresponding binary data in GetBinaryDataForTagAndCommentForLadder()
@@ -1285,6 +1292,11 @@ namespace WindLDR.DataClasses.Online
             }
 
             if (!GlobalFunctions.IsValidAllocationNumber(strallocationnumber))
+            {
+                return false;
+            }
+
+            if (GlobalFunctions.IsValidIndirectionAllocationNumber(strallocationnumber)) // are written by an index format
             {
                 return false;
             }
@@ -1546,9 +1558,11 @@ namespace WindLDR.DataClasses.Online
                 {
                     tagNameLength = MAX_SIZE_TAGNAME;
                 }
-                // The length byte is capped at 255, and the tag name's bytes follow it.
+                // The length byte is capped at 255, and that many of the tag name's bytes follow it.
                 data.Add((byte)tagNameLength);
-                data.AddRange(System.Text.Encoding.UTF8.GetBytes(tagName));
+                byte[] tagNameBytes = new byte[tagNameLength];
+                Array.Copy(System.Text.Encoding.UTF8.GetBytes(tagName), tagNameBytes, tagNameLength);
+                data.AddRange(tagNameBytes);
             }
 
             if (!comment.Equals(string.Empty))
