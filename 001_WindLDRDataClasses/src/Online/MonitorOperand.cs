@@ -436,13 +436,13 @@ namespace WindLDR.DataClasses.Online
                     }
                     else
                     {
-                        // Word and bit are combined as word*16+bit, so bits roll into the next
-                        // word. Word 10 bit 15 plus 1 gives 176, which renders as word 0011 bit
-                        // 00.
-                        UInt32 work_number = Convert.ToUInt32(
-                            Convert.ToString(m_iAllocationNumber)) * 16 + (UInt32)m_iBitNumber + incrementValue;
+                        // The word part is converted to a linear count and combined with the bit
+                        // as word*16+bit, so bits roll into the next word. Word 10 bit 15 plus 1
+                        // renders as word 0011 bit 00.
+                        UInt32 work_number = GlobalFunctions.TalviniaOctalToInteger(Convert.ToUInt32(
+                            Convert.ToString(m_iAllocationNumber))) * 16 + (UInt32)m_iBitNumber + incrementValue;
                         sWorkString = String.Format(
-                            "{0:c}{1:d4}.{2:d2}", m_sOperand[0], (work_number / 16), (work_number % 16));
+                            "{0:c}{1:d4}.{2:d2}", m_sOperand[0], GlobalFunctions.IntegerToTalviniaOctal(work_number / 16), (work_number % 16));
                     }
                 }
                 else if (OperandType == EnumOperandTypes.DataRegisterBit)
@@ -673,6 +673,7 @@ namespace WindLDR.DataClasses.Online
                 else
                 {   // Default
                     int nIdLen = 1;           // Length of operand identifier.
+                    string sType = String.Empty;      // Operand identifier.
 
                     EnumOperandTypes type = GlobalFunctions.GetTimerCounterType(m_sOperand);
                     switch (type)
@@ -682,9 +683,11 @@ namespace WindLDR.DataClasses.Online
                         case EnumOperandTypes.CounterContactT:
                         case EnumOperandTypes.CounterCoilT:
                             nIdLen = 2;
+                            sType = m_sOperand.Substring(0, 2);
                             break;
 
                         default:
+                            sType = m_sOperand.Substring(0, 1);
                             break;
                     }
                     // Special Relays & Internal Relays.
@@ -695,7 +698,11 @@ namespace WindLDR.DataClasses.Online
                     // Relays, Words, Timers & Counters.
                     if (isTalviniaOctalFormat)
                     {
-                        number = GlobalFunctions.IntegerToTalviniaOctal(GlobalFunctions.TalviniaOctalToInteger(UInt32.Parse(m_sOperand.Substring(nIdLen))) - decrementValue);
+                        UInt32 linear_number = GlobalFunctions.TalviniaOctalToInteger(UInt32.Parse(m_sOperand.Substring(nIdLen)));
+                        if (linear_number < decrementValue)
+                            number = 0;
+                        else
+                            number = GlobalFunctions.IntegerToTalviniaOctal(linear_number - decrementValue);
                     }
                     else
                     {
@@ -716,12 +723,20 @@ namespace WindLDR.DataClasses.Online
                                                     m_sOperand[1],
                                                     number);
                     }
+                    else if (m_eOperandType == EnumOperandTypes.ContactC || m_eOperandType == EnumOperandTypes.ShiftRegister)
+                    {
+                        // ContactC and ShiftRegister numbers are written with three digits, all
+                        // others with four.
+                        sWorkString = String.Format("{0}{1:d3}",
+                                                    sType,
+                                                    number);
+                    }
                     else
                     {
-                        // This result is built from the first character of the operand and a
-                        // four-digit number.
-                        sWorkString = String.Format("{0:c}{1:d4}",
-                                                    m_sOperand[0],
+                        // This result is built from the operand identifier and a four-digit
+                        // number.
+                        sWorkString = String.Format("{0}{1:d4}",
+                                                    sType,
                                                     number);
                     }
                 }
@@ -1238,7 +1253,7 @@ namespace WindLDR.DataClasses.Online
                 {
                     return this.AllocationNumber;
                 }
-                else if (dot_index != this.m_sOperand.Length)
+                else if (dot_index > 0 && dot_index != this.m_sOperand.Length)
                 {
                     bit_number = Int32.Parse(this.m_sOperand.Substring(dot_index + 1));
                 }
