@@ -1748,13 +1748,13 @@ namespace WindLDR.DataClasses.PLCs
                         }
                         code.Add(0x00);
                         int sizeInfo = info.Count;
-                        // Three entries or fewer count as no settings. This path returns straight
-                        // away, so no block is stored for this port or for any port after it.
+                        // Three entries or fewer count as no settings. No block is stored for
+                        // this port, and the next port is processed.
                         if (sizeInfo <= 3)
                         {
                             code.Add(0x00);
                             code.Add(0x00);
-                            return true;
+                            continue;
                         }
                         // Block layout: opcode byte, a zero byte, the entry count as a
                         // little-endian 16-bit value, then each entry as a little-endian 16-bit
