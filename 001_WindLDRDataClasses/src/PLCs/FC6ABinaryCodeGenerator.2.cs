@@ -649,7 +649,7 @@ namespace WindLDR.DataClasses.PLCs
             textMnemonic.MachineCodeBytes = (short)length;
             textMnemonicSize += length;
 
-            int tempRemainder = length;
+            int tempRemainder = length * maxIndex;
             if (tempRemainder % 4 != 0)
             {
                 // Padding up to the next 4-byte boundary goes only onto the last entry of the
