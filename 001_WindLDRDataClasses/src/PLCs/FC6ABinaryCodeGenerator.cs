@@ -81,14 +81,13 @@ namespace WindLDR.DataClasses.PLCs
 
 
                         int numberOfCommands = modbushInfoList.Count;
-                        // An entry with three words or fewer stops the whole conversion at this
-                        // point and returns true, so no entry after it gets coded and this buffer
-                        // is never stored.
+                        // An entry with three words or fewer is skipped, so this buffer is never
+                        // stored and the conversion goes on with the next entry.
                         if (numberOfCommands <= 3)
                         {
                             codeBuffer.Add(0x00);
                             codeBuffer.Add(0x00);
-                            return true;
+                            continue;
                         }
                         else
                         {
