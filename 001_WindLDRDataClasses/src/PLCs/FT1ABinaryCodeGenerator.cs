@@ -1042,16 +1042,14 @@ namespace WindLDR.DataClasses.PLCs
 
                         int count = modbusInfoList.Count;
 
-                        // With three entries or fewer, the method reserves the count bytes and
-                        // then returns at once. This port is not stored, and later ports are not
-                        // processed.
+                        // With three entries or fewer, only the count bytes are reserved. This
+                        // port is not stored, and later ports are still processed.
                         if (count <= 3)
                         {
                             // to save the count of the nodes, will add in rung coil when getting binary code. For now the value is not known just reserve space.
                             modBusMasterCodeInBytes.Add(0);
                             modBusMasterCodeInBytes.Add(0);
-
-                            return true;
+                            continue;
                         }
 
                         //to save the count of the selected node registers. total register count = 32 registers for 32 nodes *4 instruction values per registers = 128 instruction values. mask values also count as instruction value.
@@ -2918,8 +2916,8 @@ namespace WindLDR.DataClasses.PLCs
 
             int declearationIndex1 = textBytes.Length > specialCharBytes.Length ? textBytes.Length : specialCharBytes.Length;
             // A length that is already a multiple of 4 gets one extra byte. After that, only the
-            // last entry is padded up to the next multiple of 4. For example, width 4 gives 5, and
-            // if it is last it becomes 8.
+            // last entry is padded, so that the whole list ends on a multiple of 4. For example,
+            // width 4 gives 5, and three such entries give 15, the last one padded to 6.
             if (declearationIndex1 % 4 == 0)
             {
                 declearationIndex1++;
@@ -2928,7 +2926,7 @@ namespace WindLDR.DataClasses.PLCs
 
             textMnemonicSize = textMnemonicSize + declearationIndex1;
 
-            int textByte = declearationIndex1;
+            int textByte = declearationIndex1 * maxIndex;
             if (((textByte % 4) != 0) && (curIndex == maxIndex - 1))
             {
                 int val = 4 - (textByte % 4);
