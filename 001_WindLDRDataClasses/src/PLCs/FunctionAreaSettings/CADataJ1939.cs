@@ -139,29 +139,28 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 		}
 
 		/// <summary>
-		/// Each comment is written as a 1-byte UTF-8 length followed by its bytes; the length is
-		/// cast to byte, so text over 255 bytes has a wrong length prefix. Message counts and
-		/// indices are also single bytes.
+		/// Each comment is written as a 1-byte UTF-8 length followed by its bytes; a comment is cut
+		/// to 255 bytes. Message counts and indices are also single bytes.
 		/// </summary>
 		public virtual void WriteCommentToBuffer(BinaryWriter writer)
 		{
 			// A null comment is written as length 0.
-			byte length = Comment == null ? (byte)0 : (byte)Encoding.UTF8.GetByteCount(Comment);
+			byte length = Comment == null ? (byte)0 : (byte)Math.Min(Encoding.UTF8.GetByteCount(Comment), 255);
 			writer.Write(length);
 			if (length > 0)
 			{
-				writer.Write(Encoding.UTF8.GetBytes(Comment));
+				writer.Write(Encoding.UTF8.GetBytes(Comment), 0, length);
 			}
 			writer.Write((byte)this.RecvMsgNumber);
 			for (int i = 0; i < RecvMsgNumber; i++)
 			{
 				writer.Write((byte)i);
 				string msgComment = this.RecvMsgList[i].Comment;
-				length = msgComment == null ? (byte)0 : (byte)Encoding.UTF8.GetByteCount(msgComment);
+				length = msgComment == null ? (byte)0 : (byte)Math.Min(Encoding.UTF8.GetByteCount(msgComment), 255);
 				writer.Write(length);
 				if (length > 0)
 				{
-					writer.Write(Encoding.UTF8.GetBytes(this.RecvMsgList[i].Comment));
+					writer.Write(Encoding.UTF8.GetBytes(this.RecvMsgList[i].Comment), 0, length);
 				}
 			}
 			writer.Write((byte)this.SendMsgNumber);
@@ -169,11 +168,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			{
 				writer.Write((byte)i);
 				string msgComment = this.SendMsgList[i].Comment;
-				length = msgComment == null ? (byte)0 : (byte)Encoding.UTF8.GetByteCount(msgComment);
+				length = msgComment == null ? (byte)0 : (byte)Math.Min(Encoding.UTF8.GetByteCount(msgComment), 255);
 				writer.Write(length);
 				if (length > 0)
 				{
-					writer.Write(Encoding.UTF8.GetBytes(this.SendMsgList[i].Comment));
+					writer.Write(Encoding.UTF8.GetBytes(this.SendMsgList[i].Comment), 0, length);
 				}
 			}
 		}
@@ -279,11 +278,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			{
 				writer.Write((byte)i);
 				string msgComment = this.RecvMsgList[i].Comment;
-				byte length = msgComment == null ? (byte)0 : (byte)Encoding.UTF8.GetByteCount(msgComment);
+				byte length = msgComment == null ? (byte)0 : (byte)Math.Min(Encoding.UTF8.GetByteCount(msgComment), 255);
 				writer.Write(length);
 				if (length > 0)
 				{
-					writer.Write(Encoding.UTF8.GetBytes(this.RecvMsgList[i].Comment));
+					writer.Write(Encoding.UTF8.GetBytes(this.RecvMsgList[i].Comment), 0, length);
 				}
 			}
 			writer.Write((byte)this.SendMsgNumber);
@@ -291,11 +290,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			{
 				writer.Write((byte)i);
 				string msgComment = this.SendMsgList[i].Comment;
-				byte length = msgComment == null ? (byte)0 : (byte)Encoding.UTF8.GetByteCount(msgComment);
+				byte length = msgComment == null ? (byte)0 : (byte)Math.Min(Encoding.UTF8.GetByteCount(msgComment), 255);
 				writer.Write(length);
 				if (length > 0)
 				{
-					writer.Write(Encoding.UTF8.GetBytes(this.SendMsgList[i].Comment));
+					writer.Write(Encoding.UTF8.GetBytes(this.SendMsgList[i].Comment), 0, length);
 				}
 			}
 		}
