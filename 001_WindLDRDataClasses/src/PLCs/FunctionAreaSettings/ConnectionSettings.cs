@@ -299,7 +299,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             // The constructor calls Initialize, so the copy first gets mode defaults. The
             // assignments below then overwrite them. Fields not copied here, such as
-            // masterIpAddress, receiveTimeoutPLC and the IP configure flag, keep those defaults.
+            // receiveTimeoutPLC, keep those defaults.
             var cloneObject = new ConnectionSettings(indexOfConnectionSettingGrid, hostType);
             cloneObject.communicationMode = communicationMode;
             cloneObject.accessControlEnabled = accessControlEnabled;
@@ -320,6 +320,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // receives its own copies of the byte arrays rather than shared references.
             System.Array.Copy(transmissionWaitTimeForTCPClient, 0, cloneObject.transmissionWaitTimeForTCPClient, 0, ipAddressLength/2);
             System.Array.Copy(allowedIpAddress, 0, cloneObject.allowedIpAddress, 0, ipAddressLength);
+            System.Array.Copy(masterIpAddress, 0, cloneObject.masterIpAddress, 0, ipAddressLength);
+            cloneObject.ssIpAddressConfigure = ssIpAddressConfigure;
             
             return cloneObject;
         }
