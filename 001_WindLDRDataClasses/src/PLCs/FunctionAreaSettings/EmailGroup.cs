@@ -193,8 +193,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 
         /// <summary>
-        /// An empty group is valid. The check stops at the first data register entry and returns
-        /// true, so entries after it are not checked here.
+        /// An empty group is valid. Data register entries are skipped and are not checked here.
         /// </summary>
         public bool ValidateGroupEmailAddresses()
         {
@@ -203,12 +202,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             for (int i = 0; i < emailGroupCount; i++)
             {
                 string emailAddress = this.emailAddresses[i];
-                // A data register address ends the check; data register addresses are validated elsewhere.
+                // A data register address is skipped; data register addresses are validated elsewhere.
                 // Otherwise check whether it is a valid email address.
                 if (GlobalFunctions.IsStringOfTypeDataRegister(emailAddress))
                 {
-                    isValid = true;
-                    break;
+                    continue;
                 }
 
                 if(!GlobalFunctions.IsValidEmailString(emailAddress))
