@@ -117,12 +117,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         string sCurResult = string.Empty;
                         string sUploadResult = string.Empty;
 
-                        if (((FAS_FC5A_Book)currentFAS).MaintenanceCommunicationServer.AccessControlEnabled)
+                        if (!currentIsConnectToExSvr.Equals(string.Empty) && ((FAS_FC5A_Book)currentFAS).MaintenanceCommunicationServer.AccessControlEnabled)
                         {
                             sCurResult = Globals.Functions.GlobalFunctions.ConvertByteArrayToIPAddressFormat(((FAS_FC5A_Book)currentFAS).MaintenanceCommunicationServer.GetIpAddress(i));
                         }
 
-                        if (((FAS_FC5A_Book)uploadedFAS).MaintenanceCommunicationServer.AccessControlEnabled)
+                        if (!uploadedIsConnectToExSvr.Equals(string.Empty) && ((FAS_FC5A_Book)uploadedFAS).MaintenanceCommunicationServer.AccessControlEnabled)
                         {
                             sUploadResult = Globals.Functions.GlobalFunctions.ConvertByteArrayToIPAddressFormat(((FAS_FC5A_Book)uploadedFAS).MaintenanceCommunicationServer.GetIpAddress(i));
                         }
@@ -209,10 +209,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     svrCliConn.AddChildNode(new CompareResultRow(this.xmlResourceManager.GetMLString("NETWORK_LOCAL_HOST_PORT_1"), sCurLHPort, sUpLHPort));
 
                     // The receive-timeout row is left out when the project side is in Modbus mode.
-                    if (((FAS_FC5A_Book)currentFAS).ServerConnections[i].GetCommunicationMode() !=
+                    if (isCurrentFCXFlag || ((FAS_FC5A_Book)currentFAS).ServerConnections[i].GetCommunicationMode() !=
                         ConnectionSettings.CommunicationMode.Modbus)
                     {
-                        if (((FAS_FC5A_Book)uploadedFAS).ServerConnections[i].GetCommunicationMode() ==
+                        if (!isUploadedFCXFlag && ((FAS_FC5A_Book)uploadedFAS).ServerConnections[i].GetCommunicationMode() ==
                         ConnectionSettings.CommunicationMode.Modbus)
                         {
                             // When only the uploaded side is in Modbus mode, its timeout is
@@ -230,10 +230,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     // The pass-through row is added when either side is in Maintenance mode. A
                     // side in another mode shows an empty cell.
-                    if (((FAS_FC5A_Book)currentFAS).ServerConnections[i].GetCommunicationMode() ==
-                        ConnectionSettings.CommunicationMode.Maintenance ||
-                        ((FAS_FC5A_Book)uploadedFAS).ServerConnections[i].GetCommunicationMode() ==
-                        ConnectionSettings.CommunicationMode.Maintenance)
+                    if ((!isCurrentFCXFlag && ((FAS_FC5A_Book)currentFAS).ServerConnections[i].GetCommunicationMode() ==
+                        ConnectionSettings.CommunicationMode.Maintenance) ||
+                        (!isUploadedFCXFlag && ((FAS_FC5A_Book)uploadedFAS).ServerConnections[i].GetCommunicationMode() ==
+                        ConnectionSettings.CommunicationMode.Maintenance))
                         svrCliConn.AddChildNode(new CompareResultRow(this.xmlResourceManager.GetMLString("ENABLE_PT_OVER_MODBUS_RTU_1"), sCurEnablePTOverMB, sUpEnablePTOverMB));
                 }
                 connectionSettingResultRow.AddChildNode(svrCliConn);
