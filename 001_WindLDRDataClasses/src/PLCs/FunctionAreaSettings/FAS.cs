@@ -997,9 +997,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
          // which is 9600.
          if ((fas[offset] & 0x07) > maxBaudrateSupported)
          {
-            // Mask 0x73 clears bits 2, 3 and 7 while keeping the rest of the byte. Example: 0x17
+            // Mask 0xF8 clears the baud bits 0 to 2 while keeping the rest of the byte. Example: 0x17
             // becomes 0x13. The array is changed in place.
-            fas[offset] = (byte)((0x73 & fas[offset]) | 0x03); // 0x03 -> 9600 bps
+            fas[offset] = (byte)((0xF8 & fas[offset]) | 0x03); // 0x03 -> 9600 bps
 
             FASFunctions.AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("BAUD_RATE_WARNING"), portNo));
             IsModified = true;
