@@ -743,9 +743,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             cc[i].Timeout = (byte)(Convert.ToInt32(cc[i].Timeout) / 10);
                             // This check runs after the division by 10, so it tests the
-                            // already-converted value. An out-of-range result is replaced with 10
+                            // converted value in its 100 ms unit. An out-of-range result is replaced with 10
                             // and a warning naming 1000, and the connection number shown is j + 1.
-                            if(Convert.ToInt32(cc[i].Timeout) > 25500 || (Convert.ToInt32(cc[i].Timeout) < 100))
+                            if(Convert.ToInt32(cc[i].Timeout) * 100 > 25500 || (Convert.ToInt32(cc[i].Timeout) * 100 < 100))
                             {
                                 AddFASWarningToInfoWindow(
                                 string.Format(
