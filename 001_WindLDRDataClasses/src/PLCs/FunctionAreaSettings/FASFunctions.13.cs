@@ -748,9 +748,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
             else
             {
-                // Unlike the FC5A overload, this has no block[0] != 0xFF test. So any non-default
-                // block with byte 3 equal to 0x00 loses its mode selection input.
-                if (!StructuralComparisons.StructuralEqualityComparer.Equals(configurationPort3, block) && (block[3] == 0x00))
+                // As in the FC5A overload, a non-default block with byte 3 equal to 0x00 and
+                // byte 0 not 0xFF loses its mode selection input.
+                if (!StructuralComparisons.StructuralEqualityComparer.Equals(configurationPort3, block) && (block[3] == 0x00) && (block[0] != 0xFF))
                 {
                     //Mode Selection Input setting has been lost.
                     AddFASWarningToInfoWindow(
@@ -786,7 +786,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 }
                 else
                 {
-                    if (!StructuralComparisons.StructuralEqualityComparer.Equals(configurationPort3, block) && (block[3] == 0x00))
+                    if (!StructuralComparisons.StructuralEqualityComparer.Equals(configurationPort3, block) && (block[3] == 0x00) && (block[0] != 0xFF))
                     {
                         //Mode Selection Input setting has been lost.
                         AddFASWarningToInfoWindow(
