@@ -164,10 +164,10 @@ public partial class FASFunctions
 
                 currentConfiguration.FC6AExpansionModuleList[0].Add(
                     new FC6ABoosterModule("FC6A-EXM24"));
-                // The booster position is the list count taken after the booster is added and
-                // before the new module is added.
-                fas.WriteUsedInfoOfBooster(true, currentConfiguration.FC6AExpansionModuleList[0].Count,
-                    "FC6A-EXM24");
+                // The booster position is the booster's list index relative to the CPU module,
+                // taken before the new module is added.
+                fas.WriteUsedInfoOfBooster(true, currentConfiguration.FC6AExpansionModuleList[0].Count - 1 -
+                    currentConfiguration.GetCPUModuleIndex(), "FC6A-EXM24");
             }
         }
 
