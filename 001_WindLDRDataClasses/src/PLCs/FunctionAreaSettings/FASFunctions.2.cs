@@ -533,10 +533,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 fasFC4ANew.UserProgramProtectionMode &= 0x7F;
                 // If the new model cannot download from a memory cartridge, the 0x80 copied above
-                // stays in MemoryCatridgeDownload and only a warning is raised. The bit is set
+                // is cleared from MemoryCatridgeDownload and a warning is raised. The bit is set
                 // again only when the feature is supported.
                 if (false == fasFC4ANew.IsMemoryCartridgeDownloadSupported())
                 {
+                    fasFC4ANew.MemoryCatridgeDownload &= 0x7F;
                     warning = xmlResourceManager.GetMLString(@"MEMORY_CARTRIDGE_DOWNLOAD_SETTING_INFORMATION_HAS_BEEN_LOST");
                     AddFASWarningToInfoWindow(warning);
                 }
