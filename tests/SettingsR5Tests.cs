@@ -108,5 +108,33 @@ namespace Tests
             Assert.IsNotType<FAS_FC6A_Book>(fas);
             Assert.Equal(40, fas.FilterForAI1);
         }
+
+        /// <summary>
+        /// FC5A-D16RX1 to FC6A-C24XXXE with the SMTP server given as an IP address keeps the sender's e-mail address
+        /// in its place in the FC6A's settings, after the SMTP block's 4 first bytes and the 40-byte server field with
+        /// its terminator (0xBC4 + 4 + 41).
+        /// </summary>
+        [Fact]
+        public void PLCSelectionFromTheFC5ABookToTheFC6AKeepsTheSenderAfterAnSMTPServerIPAddress()
+        {
+            FAS_FC6A fas = FromFC5ABook(book =>
+            {
+                book.SmtpServerAddress = GlobalFunctions.GetByteArrayFromString("192.168.0.10", 40);
+                book.SenderEmailAddress = GlobalFunctions.GetByteArrayFromString("plc@example.com", 40);
+            });
+            Assert.Equal("plc@example.com", System.Text.Encoding.ASCII.GetString(fas.FunctionAreaSettings, 0xBF1, 15));
+        }
+
+        /// <summary>
+        /// PLC Selection of FC5A-D16RX1, whose settings set then changes, and then of FC6A-C24XXXE; gives the FC6A's
+        /// settings.
+        /// </summary>
+        private static FAS_FC6A FromFC5ABook(Action<FAS_FC5A_Book> set)
+        {
+            return (FAS_FC6A)ChooseInTurn(new List<string>(), (form, i) =>
+            {
+                if (i == 0) set((FAS_FC5A_Book)CommandsTests.Field<Ladder>(form, "ladder").GetPlc().GetFunctionAreaSettings());
+            }, "FC5A-D16RX1", "FC6A-C24XXXE");
+        }
     }
 }

@@ -1653,10 +1653,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             count++;
 
-            // Offsets after this point depend on the real array lengths. A 4-byte IP address
-            // shifts every following field by 36 bytes compared with a 40-byte field.
+            // Offsets after this point depend on the real array lengths. The server address
+            // always takes at least a 40-byte field, so a 4-byte IP address is padded to it.
             Array.Copy(fasFC6ABrickNew.SmtpServerAddress, 0, fasFC6ABrickNew.FunctionAreaSettings, count, fasFC6ABrickNew.SmtpServerAddress.Length);
-            count = count + fasFC6ABrickNew.SmtpServerAddress.Length + 1;
+            count = count + Math.Max(fasFC6ABrickNew.SmtpServerAddress.Length, 40) + 1;
 
             Array.Copy(fasFC6ABrickNew.SenderEmailAddress, 0, fasFC6ABrickNew.FunctionAreaSettings, count, fasFC6ABrickNew.SenderEmailAddress.Length);
             count = count + fasFC6ABrickNew.SenderEmailAddress.Length + 1;
