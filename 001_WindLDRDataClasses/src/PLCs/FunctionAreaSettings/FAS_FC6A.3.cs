@@ -251,12 +251,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     {
                         UpgradeVersionNo(ref ver, 7);
                     }
-                    // Once the rung scan reaches 11, both loops stop early. Any rung-level
-                    // requirement above 11 that is met in later rungs or elements is then not
-                    // seen.
-                    if (ver >= 11) break;
+                    // Once the rung scan reaches 13, the highest value it can set, both loops
+                    // stop early.
+                    if (ver >= 13) break;
                 }
-                if (ver >= 11) break;
+                if (ver >= 13) break;
             }
             // The AVRG result is merged here with the default plcversion, so no version errors are
             // reported from this call.
