@@ -141,7 +141,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 {
                                     switchesCheck.Add((byte)00);
                                     switchesCheck.Add((byte)00);
-                                    break;
+                                    continue;
                                 }
                                 switchesCheck.Add((byte)0x00);
                                 switchesCheck.Add((byte)0x00);
