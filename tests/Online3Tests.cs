@@ -110,6 +110,31 @@ namespace Tests
         }
 
         /// <summary>
+        /// Verify on the FC6A book (FC6A-D16XXCEE) with MQTT on in both programs compares the project's one publish
+        /// item with a program read back without any: the settings are found different.
+        /// </summary>
+        [Fact]
+        public void VerifyOnTheFc6aBookComparesPublishListsOfDifferentLength()
+        {
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_D16XXCEE;
+            Ladder[] both = new[] { 1, 0 }.Select(items =>
+            {
+                Ladder ladder = WithMnemonics("LOD I0000", "OUT Q0000");
+                ladder.SetPlc(EnumPLCTypes.FC6A_D16XXCEE);
+                ((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings()).EnableMQTT = true;
+                for (int i = 0; i < items; i++)
+                {
+                    ((WLRNV4CommonDialog.MQTT.DataClasses.MQTTTable)ladder.MQTT).PublishList.PublishItems.Add(new WLRNV4CommonDialog.MQTT.DataClasses.MQTTPublishItem());
+                }
+                return ladder;
+            }).ToArray();
+            CompareResult result = new CompareResult();
+            both[0].CompareUploadedLadder(both[1], result, false);
+            Assert.False(result.IsFASEqual);
+        }
+
+        /// <summary>
         /// The project's ladder written to its code file (with its comments) and read back, as Verify reads it.
         /// </summary>
         private static ILadder ReadAsVerifyReads(ILadder ladder, WindLDR.TagManager.SymbolTable table)

@@ -1132,10 +1132,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				string leftQos;
 				string leftRetain;
 
-				// Both lists are indexed with rowIdx before the bounds checks below. When the
-				// lists differ in length, the shorter side's index runs past its end here.
-				MQTTPayloadData leftMQTTPayloadData = leftPublishItems.PublishItems[rowIdx].PayloadData;
-				MQTTPayloadData rightMQTTPayloadData = rightPublishItems.PublishItems[rowIdx].PayloadData;
+				// Payload data is read only for a side that has an item at rowIdx. A side
+				// without one has no payload data, and its payload rows show empty text.
+				MQTTPayloadData leftMQTTPayloadData = rowIdx < leftPublishItems.PublishItems.Count ? leftPublishItems.PublishItems[rowIdx].PayloadData : null;
+				MQTTPayloadData rightMQTTPayloadData = rowIdx < rightPublishItems.PublishItems.Count ? rightPublishItems.PublishItems[rowIdx].PayloadData : null;
 
 				ICompareResultRow mqttPublishLine = new CompareResultRow(String.Format("#{0}", rowIdx + 1), string.Empty, string.Empty);
 
@@ -1209,8 +1209,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				// Payload items are paired by index in the same way as publish rows, and the
 				// nested rows are named "ID n" from 1.
 				ICompareResultRow mqttPayload = new CompareResultRow(XMLResourceManager.Default.GetMLString("MQTT_PAYLOAD_0"), string.Empty, string.Empty);
-				int maxCountPayload = leftMQTTPayloadData.PayloadItems.Count > rightMQTTPayloadData.PayloadItems.Count
-															? leftMQTTPayloadData.PayloadItems.Count : rightMQTTPayloadData.PayloadItems.Count;
+				int leftPayloadCount = leftMQTTPayloadData != null ? leftMQTTPayloadData.PayloadItems.Count : 0;
+				int rightPayloadCount = rightMQTTPayloadData != null ? rightMQTTPayloadData.PayloadItems.Count : 0;
+				int maxCountPayload = leftPayloadCount > rightPayloadCount
+															? leftPayloadCount : rightPayloadCount;
 				// One timestamp is taken per publish row and passed to both sides. Any
 				// time-dependent payload text is then rendered from the same moment on left and
 				// right.
@@ -1223,7 +1225,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					string leftPayloadDataType;
 					string leftPayload;
 
-					if (payloadIdx < leftMQTTPayloadData.PayloadItems.Count)
+					if (payloadIdx < leftPayloadCount)
 					{
 						leftPayloadId = leftMQTTPayloadData.PayloadItems[payloadIdx].Identifier.ToString();
 						leftPayloadName = leftMQTTPayloadData.PayloadItems[payloadIdx].Name;
@@ -1243,7 +1245,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					string rightPayloadFormat;
 					string rightPayloadDataType;
 					string rightPayload;
-					if (payloadIdx < rightMQTTPayloadData.PayloadItems.Count)
+					if (payloadIdx < rightPayloadCount)
 					{
 						rightPayloadId = rightMQTTPayloadData.PayloadItems[payloadIdx].Identifier.ToString();
 						rightPayloadName = rightMQTTPayloadData.PayloadItems[payloadIdx].Name;
@@ -1335,9 +1337,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				string leftQos;
 				string leftAutoON;
 
-				// Indexed before the bounds checks, just as in the publish loop.
-				MQTTPayloadData leftMQTTPayloadData = leftSubscribeItems.SubscribeItems[rowIdx].PayloadData;
-				MQTTPayloadData rightMQTTPayloadData = rightSubscribeItems.SubscribeItems[rowIdx].PayloadData;
+				// Read only for a side that has an item at rowIdx, just as in the publish loop.
+				MQTTPayloadData leftMQTTPayloadData = rowIdx < leftSubscribeItems.SubscribeItems.Count ? leftSubscribeItems.SubscribeItems[rowIdx].PayloadData : null;
+				MQTTPayloadData rightMQTTPayloadData = rowIdx < rightSubscribeItems.SubscribeItems.Count ? rightSubscribeItems.SubscribeItems[rowIdx].PayloadData : null;
 
 				ICompareResultRow mqttSubscribeLine = new CompareResultRow(String.Format("#{0}", rowIdx + 1), string.Empty, string.Empty);
 
@@ -1378,8 +1380,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 				ICompareResultRow compareResultPayloadRow = new CompareResultRow(XMLResourceManager.Default.GetMLString("MQTT_PAYLOAD_0"), string.Empty, string.Empty);
 
-				int maxCountPayload = leftMQTTPayloadData.PayloadItems.Count > rightMQTTPayloadData.PayloadItems.Count ?
-											leftMQTTPayloadData.PayloadItems.Count : rightMQTTPayloadData.PayloadItems.Count;
+				int leftPayloadCount = leftMQTTPayloadData != null ? leftMQTTPayloadData.PayloadItems.Count : 0;
+				int rightPayloadCount = rightMQTTPayloadData != null ? rightMQTTPayloadData.PayloadItems.Count : 0;
+				int maxCountPayload = leftPayloadCount > rightPayloadCount ?
+											leftPayloadCount : rightPayloadCount;
 
 				DateTime systemDateTime = new DateTime(DateTime.Now.Ticks);
 				for (int payloadIdx = 0; payloadIdx < maxCountPayload; payloadIdx++)
@@ -1390,7 +1394,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					string leftPayloadDataType;
 					string leftPayload;
 
-					if (payloadIdx < leftMQTTPayloadData.PayloadItems.Count)
+					if (payloadIdx < leftPayloadCount)
 					{
 						leftPayloadId = leftMQTTPayloadData.PayloadItems[payloadIdx].Identifier.ToString();
 						leftPayloadName = leftMQTTPayloadData.PayloadItems[payloadIdx].Name;
@@ -1410,7 +1414,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					string rightPayloadFormat;
 					string rightPayloadDataType;
 					string rightPayload;
-					if (payloadIdx < rightMQTTPayloadData.PayloadItems.Count)
+					if (payloadIdx < rightPayloadCount)
 					{
 						rightPayloadId = rightMQTTPayloadData.PayloadItems[payloadIdx].Identifier.ToString();
 						rightPayloadName = rightMQTTPayloadData.PayloadItems[payloadIdx].Name;
@@ -1467,7 +1471,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 							: rightDeviceTagSettings.DeviceTagSettingItems.Count;
 
 			// Device tag items are paired by index up to the longer list. Their metrics data is
-			// read before the bounds check, as in the sections above.
+			// read only for a side that has an item at that index, as in the sections above.
 			for (int rowIdx = 0; rowIdx < maxCount; rowIdx++)
 			{
 				string leftDeviceTopic;
@@ -1475,8 +1479,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				string leftStatus;
 				string leftAutoOn;
 
-				MQTTMetricsData leftMetricsData = leftDeviceTagSettings.DeviceTagSettingItems[rowIdx].MetricsData;
-				MQTTMetricsData rightMetricsData = rightDeviceTagSettings.DeviceTagSettingItems[rowIdx].MetricsData;
+				MQTTMetricsData leftMetricsData = rowIdx < leftDeviceTagSettings.DeviceTagSettingItems.Count ? leftDeviceTagSettings.DeviceTagSettingItems[rowIdx].MetricsData : null;
+				MQTTMetricsData rightMetricsData = rowIdx < rightDeviceTagSettings.DeviceTagSettingItems.Count ? rightDeviceTagSettings.DeviceTagSettingItems[rowIdx].MetricsData : null;
 
 				ICompareResultRow mqttSparkplugbDevice = new CompareResultRow(String.Format("#{0}", rowIdx + 1), string.Empty, string.Empty);
 
@@ -1514,8 +1518,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				mqttSparkplugbDevice.AddChildNode(new CompareResultRow(LoadString("MQTT_SPARKPLUGB_DEVICE_0"), leftDeviceTopic, rightDeviceTopic));
 
 				ICompareResultRow mqttSparkplugbMetrics = new CompareResultRow(XMLResourceManager.Default.GetMLString("MQTT_SPARKPLUGB_METRICS_0"), string.Empty, string.Empty);
-				int maxCountMetric = leftMetricsData.PayloadItems.Count > rightMetricsData.PayloadItems.Count
-															? leftMetricsData.PayloadItems.Count : rightMetricsData.PayloadItems.Count;
+				int leftMetricCount = leftMetricsData != null ? leftMetricsData.PayloadItems.Count : 0;
+				int rightMetricCount = rightMetricsData != null ? rightMetricsData.PayloadItems.Count : 0;
+				int maxCountMetric = leftMetricCount > rightMetricCount
+															? leftMetricCount : rightMetricCount;
 				DateTime systemDateTime = new DateTime(DateTime.Now.Ticks);
 				for (int metricIdx = 0; metricIdx < maxCountMetric; metricIdx++)
 				{
@@ -1527,7 +1533,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					string leftMetricSendAndRecive;
 					string leftMetricIsTransient;
 
-					if (metricIdx < leftMetricsData.PayloadItems.Count)
+					if (metricIdx < leftMetricCount)
 					{
 						leftMetricId = leftMetricsData.PayloadItems[metricIdx].Identifier.ToString();
 						leftMetricName = leftMetricsData.PayloadItems[metricIdx].Name;
@@ -1558,7 +1564,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 					string rightMetricPayload;
 					string rightMetricSendAndRecive;
 					string rightMetricIsTransient;
-					if (metricIdx < rightMetricsData.PayloadItems.Count)
+					if (metricIdx < rightMetricCount)
 					{
 						rightMetricId = rightMetricsData.PayloadItems[metricIdx].Identifier.ToString();
 						rightMetricName = rightMetricsData.PayloadItems[metricIdx].Name;
@@ -1589,30 +1595,30 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				}
 
 				// The cycle settings belong to the device's metrics data, not to a single metric.
-				// They are added once per device after its metric rows, so they are always read
-				// from both sides.
+				// They are added once per device after its metric rows, and a side with no item
+				// at this index shows empty text.
 				string leftMiniCycle;
 				string rightMiniCycle;
-				leftMiniCycle = leftMetricsData.MiniMonitorCycle.ToString();
-				rightMiniCycle = rightMetricsData.MiniMonitorCycle.ToString();
+				leftMiniCycle = leftMetricsData != null ? leftMetricsData.MiniMonitorCycle.ToString() : string.Empty;
+				rightMiniCycle = rightMetricsData != null ? rightMetricsData.MiniMonitorCycle.ToString() : string.Empty;
 				mqttSparkplugbMetrics.AddChildNode(new CompareResultRow(LoadString("MQTT_SPARKPLUGB_MINIMUM_CYCLE_1"), leftMiniCycle, rightMiniCycle));
 
 				string leftUseCurrMonitorCycle;
 				string rightUseCurrMonitorCycle;
-				leftUseCurrMonitorCycle = leftMetricsData.UseCurrMonitorCycle ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED");
-				rightUseCurrMonitorCycle = rightMetricsData.UseCurrMonitorCycle ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED");
+				leftUseCurrMonitorCycle = leftMetricsData != null ? (leftMetricsData.UseCurrMonitorCycle ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED")) : string.Empty;
+				rightUseCurrMonitorCycle = rightMetricsData != null ? (rightMetricsData.UseCurrMonitorCycle ? LoadString("IDS_ENABLED") : LoadString("IDS_DISABLED")) : string.Empty;
 				mqttSparkplugbMetrics.AddChildNode(new CompareResultRow(LoadString("MQTT_SPARKPLUGB_CURRENT_CYCLE_1"), leftUseCurrMonitorCycle, rightUseCurrMonitorCycle));
 
 				string leftCurrCycle;
 				string rightCurrCycle;
-				leftCurrCycle = leftMetricsData.CurrMonitorCycle.ToString();
-				rightCurrCycle = rightMetricsData.CurrMonitorCycle.ToString();
+				leftCurrCycle = leftMetricsData != null ? leftMetricsData.CurrMonitorCycle.ToString() : string.Empty;
+				rightCurrCycle = rightMetricsData != null ? rightMetricsData.CurrMonitorCycle.ToString() : string.Empty;
 				mqttSparkplugbMetrics.AddChildNode(new CompareResultRow(LoadString("MQTT_SPARKPLUGB_CURRENT_CYCLE_2"), leftCurrCycle, rightCurrCycle));
 
 				string leftTransDelayCycle;
 				string rightTransDelayCycle;
-				leftTransDelayCycle = leftMetricsData.TransDelayCycle.ToString();
-				rightTransDelayCycle = rightMetricsData.TransDelayCycle.ToString();
+				leftTransDelayCycle = leftMetricsData != null ? leftMetricsData.TransDelayCycle.ToString() : string.Empty;
+				rightTransDelayCycle = rightMetricsData != null ? rightMetricsData.TransDelayCycle.ToString() : string.Empty;
 				mqttSparkplugbMetrics.AddChildNode(new CompareResultRow(LoadString("MQTT_SPARKPLUGB_TRANS_DELAY_CYCLE_1"), leftTransDelayCycle, rightTransDelayCycle));
 
 				mqttSparkplugbDevice.AddChildNode(mqttSparkplugbMetrics);
