@@ -133,17 +133,16 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // FC6A, PID Loop Control: AutoTuning
                         UpgradeVersionNo(ref currPlcVer, 10);	            
                     }
-                    // The rung scan stops as soon as version 8 is reached, even though an
-                    // AutoTuning PID found later would need 10. Any requirement above 8 that comes
-                    // from rungs is therefore only found if it shows up before the scan stops.
-                    if (8 <= currPlcVer)
+                    // The rung scan stops as soon as version 10 is reached, since no rung check
+                    // asks for more than 10.
+                    if (10 <= currPlcVer)
                     {
                         break;
                     }
                 }
                 // This check leaves the outer rung loop as well, because the break above only
                 // exits the element loop.
-                if (8 <= currPlcVer)
+                if (10 <= currPlcVer)
                 {
                     break;
                 }
