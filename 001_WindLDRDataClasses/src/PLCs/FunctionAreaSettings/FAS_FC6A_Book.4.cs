@@ -560,7 +560,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     tmpValue3 = 0x0;
                     break;
             }
-            byte settingState = (byte)(tmpValue3 | tmpValue2 | this.EmailTextBitLength | tmpValue1);
+            byte settingState = (byte)(tmpValue3 | tmpValue2 | (this.EmailTextBitLength << 3) | tmpValue1);
             // The state byte sits 0xD8 bytes after the start of the HMI e-mail block.
             int tmpOffSet = 0xD8;
             WriteToArray(arrFunctionAreaSettings, _addrEmailSettingsHMImodule + tmpOffSet, settingState, 1);
