@@ -223,6 +223,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // The low 4 bits of each request's first word hold the function code and bit
                     // 0x80 picks D over M; the high byte holds the slave number.
                     int functionCode = (modbusInfo[3 + 4 * nCommand]) & 0xF;
+                    if (functionCode == ForceMultipleCoils || functionCode == PresetMultipleRegisters)
+                    {
+                        functionCode = functionCode + ForceMultipleCoilsFunctionCode - ForceMultipleCoils;
+                    }
                     if (functionCode >= 0)
                     {
                         string strItem;
