@@ -85,6 +85,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public PLCProtocolTable()
         {
             Clear();
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -114,6 +115,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // The request list is rebuilt with cloned requests so the copy and the original do not
             // share requests; the binary buffer is still shared.
             PLCProtocolTable newObj = (PLCProtocolTable)this.MemberwiseClone();
+            GC.SuppressFinalize(newObj);
             newObj.CommunicationRequestList = new List<CommunicationRequest>();
             foreach (CommunicationRequest request in CommunicationRequestList)
                 newObj.CommunicationRequestList.Add((CommunicationRequest)request.Clone());
