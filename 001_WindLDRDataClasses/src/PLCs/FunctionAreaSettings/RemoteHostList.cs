@@ -308,14 +308,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     remoteHostCodes.Add(hostType);  //host type : 0x01 -> host name
                     hostSize += 1;
 
-                    // hostLen is capped at MAX_HOST_NAME, but every name byte is still written, so
-                    // a longer name makes hostSize smaller than the bytes actually added.
+                    // hostLen is capped at MAX_HOST_NAME, and only that many name bytes are
+                    // written, so hostSize matches the bytes actually added.
                     int hostLen = Encoding.UTF8.GetByteCount(remoteHost.Host);
                     if (MAX_HOST_NAME < hostLen) {
                         // リモート装置名の最大文字数を超えている場合は切り詰める
                         hostLen = MAX_HOST_NAME;
                     }
                     byte[] nameChar = Encoding.UTF8.GetBytes(remoteHost.Host);
+                    Array.Resize(ref nameChar, hostLen);
                     remoteHostCodes.AddRange(nameChar); //remote host name : n + 1 byte
                     remoteHostCodes.Add(0x00);          //terminate code : 1 = 0x00
                     hostSize += hostLen + 1;
