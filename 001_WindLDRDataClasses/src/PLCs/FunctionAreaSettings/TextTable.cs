@@ -166,9 +166,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public void AddText(int id, string text)
         {
             string str = text;
-            // An empty text throws IndexOutOfRangeException here; a text without a NUL terminator
+            // A text without a NUL terminator, including an empty text,
             // gets one added, and adding an id already present throws.
-            if (text[text.Length - 1] != '\0')
+            if (text.Length == 0 || text[text.Length - 1] != '\0')
                 str = text + '\0';
 
             textList.Add(id, str);
