@@ -353,12 +353,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             int setting_size = WEB_ACCESS_SETTING_CONTENT_FIX_SIZE;
 
             // url size
-            setting_size += Encoding.UTF8.GetBytes(urlPathList[index].ToString()).Length + 1;
+            int url_length = Math.Min(Encoding.UTF8.GetBytes(urlPathList[index].ToString()).Length + 1, WEB_ACCESS_PATH_MAX_LENGTH + 1);
+            setting_size += url_length;
             // Mirrors the padding written in GenerateBinaryCodes so the computed offsets match the
             // bytes actually emitted; the two must change together. Example: a 9-byte path plus
             // terminator is 10, padded to 12, giving 28.
-            if ((Encoding.UTF8.GetBytes(urlPathList[index].ToString()).Length + 1) % 4 != 0)
-                setting_size += (4 - (Encoding.UTF8.GetBytes(urlPathList[index].ToString()).Length + 1) % 4);
+            if (url_length % 4 != 0)
+                setting_size += (4 - url_length % 4);
 
             return setting_size;
         }
