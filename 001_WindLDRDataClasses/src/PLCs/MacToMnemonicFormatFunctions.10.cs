@@ -219,7 +219,7 @@ namespace WindLDR.DataClasses.PLCs
                 tempMnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, nextByte);
                 for (j = 0; j < mask; j++)
                 {
-                    tempMnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
+                    tempMnemonic.SetMachineCode(j, machineCode[codeIndex]);
                     codeIndex = codeIndex + 1;
                 }
                 tempMnemonic.MachineCodeBytes = 2;
