@@ -801,7 +801,7 @@ namespace WindLDR.DataClasses.PLCs
 			float kFactor = BitConverter.ToSingle(machineCode, paramAddress);
 			// A whole-number factor is given a ".0" so it still reads as a real number. For
 			// example, 2 is shown as "2.0".
-			if (kFactor.ToString().Contains("."))
+			if (kFactor.ToString().Contains(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))
 			{
 				mnemonic = new Mnemonic(new Point(paramAddress, 0), string.Empty, kFactorString + kFactor.ToString());
 			}
