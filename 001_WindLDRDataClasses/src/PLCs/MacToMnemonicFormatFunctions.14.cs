@@ -532,27 +532,27 @@ namespace WindLDR.DataClasses.PLCs
             
             // This value serves as the 2-byte width for the encoding field and for the length
             // field that follows.
-            instMnemonic.MachineCodeBytes = 2;
+            mnemonic2.MachineCodeBytes = 2;
             mnemonicList.AddMnemonic(mnemonic2);
-            for (int i = 0; i < instMnemonic.MachineCodeBytes; i++)
+            for (int i = 0; i < mnemonic2.MachineCodeBytes; i++)
             {
                 mnemonic2.SetMachineCode(i, machineCode[startCode + i]);
             }
-            startCode += instMnemonic.MachineCodeBytes;
-            movcimpBytesProcessed += instMnemonic.MachineCodeBytes;
+            startCode += mnemonic2.MachineCodeBytes;
+            movcimpBytesProcessed += mnemonic2.MachineCodeBytes;
             IMnemonic mnemonic3 = new Mnemonic(new Point(startCode, 0), string.Empty);
             // A 16-bit value read in host byte order and shown as a signed decimal number.
             val = BitConverter.ToInt16(machineCode, startCode);
             mnemonic3.Operand = val.ToString();
 
-            instMnemonic.MachineCodeBytes = 2;
+            mnemonic3.MachineCodeBytes = 2;
             mnemonicList.AddMnemonic(mnemonic3);
-            for (int i = 0; i < instMnemonic.MachineCodeBytes; i++)
+            for (int i = 0; i < mnemonic3.MachineCodeBytes; i++)
             {
                 mnemonic3.SetMachineCode(i, machineCode[startCode + i]);
             }
-            startCode += instMnemonic.MachineCodeBytes;
-            movcimpBytesProcessed += instMnemonic.MachineCodeBytes;
+            startCode += mnemonic3.MachineCodeBytes;
+            movcimpBytesProcessed += mnemonic3.MachineCodeBytes;
             int numberOfBytes = 0;
             operand = plc.GetMnemonicOperand(machineCode, startCode, ref numberOfBytes, 0);
             if (operand != string.Empty)
