@@ -781,6 +781,7 @@ namespace WindLDR.DataClasses.PLCs
             int i, j;
 
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instructionInfo.OperatorName);
+            IMnemonic opcodeMnemonic = mnemonic;
 
             for (i = 0; i < instructionInfo.MachineCodeSize; i++)
             {
@@ -817,10 +818,8 @@ namespace WindLDR.DataClasses.PLCs
             byte fcb = machineCode[programAddress + offsetToInstCode + 3];
             Mnemonic dataSizeMnemonic = new Mnemonic();
             int index = 0;
-            // GetMnemonic(0) returns the first mnemonic in the list. That is this instruction's
-            // opcode line only if it was the first one added, so the operand written here depends
-            // on the list's start.
-            mnemonic = mnemonicList.GetMnemonic(index);
+            // The operand is written onto this instruction's own opcode line.
+            mnemonic = opcodeMnemonic;
             if (fcb == 0)
             {
                 mnemonic.Operand = plc.SymbolTable.CheckAndAdd("0");
@@ -858,8 +857,8 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.MnemonicCommand == ("OR"))
             {
                 // A bracketed indirect operand carries a four-byte index register after the
-                // instruction. It is consumed and copied as raw bytes, but MachineCodeBytes still
-                // reports only the base size.
+                // instruction. It is consumed and copied as raw bytes, and MachineCodeBytes
+                // reports the full size.
                 if (GlobalFunctions.GetOperandType(((IMnemonic)mnemonic).Operand) == EnumOperandTypes.DefIXOX) // [ (xX) ] ; Indirect 
                     numberOfBytes += (4);                                                         // Index register (only if its with-in bracket)
             }
@@ -870,7 +869,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[index + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = (Int16)numberOfBytes;
             mnemonicList.AddMnemonic(mnemonic);
             index += numberOfBytes;
             programAddress += numberOfBytes;
