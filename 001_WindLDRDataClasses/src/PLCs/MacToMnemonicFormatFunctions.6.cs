@@ -157,9 +157,12 @@ namespace WindLDR.DataClasses.PLCs
                 IMnemonic pulseCntMnemonic = new Mnemonic();
 
                 pulseCntMnemonic.Operand = isPulseCounting == 0 ? "Pulse Counting \"Disabled\"" : "Pulse Counting \"Enabled\"";
-                pulseCntMnemonic.SetMachineCode(0, (byte)pwmMode);
+                for (int i = 0; i < 2; i++)
+                {
+                    pulseCntMnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
+                }
 
-                pulseCntMnemonic.MachineCodeBytes = 1;
+                pulseCntMnemonic.MachineCodeBytes = 2;
                 mnemonicList.AddMnemonic(pulseCntMnemonic);
 
                 // The counting flag occupies 2 bytes, although only the first is tested.
@@ -187,7 +190,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 for (int i = 0; i < pulseFreqMnemonic.MachineCodeBytes; i++)
                 {
-                    mnemonic.SetMachineCode(i, pulseFreqInBytes[i]);
+                    pulseFreqMnemonic.SetMachineCode(i, pulseFreqInBytes[i]);
                 }
                 mnemonicList.AddMnemonic(pulseFreqMnemonic);
 
@@ -210,7 +213,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 for (int i = 0; i < pulseCountMnemonic.MachineCodeBytes; i++)
                 {
-                    mnemonic.SetMachineCode(i, pulseCountInBytes[i]);
+                    pulseCountMnemonic.SetMachineCode(i, pulseCountInBytes[i]);
                 }
                 mnemonicList.AddMnemonic(pulseCountMnemonic);
                 
@@ -248,7 +251,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 for (int i = 0; i < 4; i++)
                 {
-                    pulseConstMnemonic.SetMachineCode(i, machineCode[codeIndex]);
+                    pulseConstMnemonic.SetMachineCode(i, pulseConstInBytes[i]);
                 }
 
                 pulseConstMnemonic.Operand = pulseConst.ToString();
@@ -430,7 +433,7 @@ namespace WindLDR.DataClasses.PLCs
                     MnemonicsForReversibleControl(mnemonicList, point, machineCode, plc, codeIndex, "0", "2");
                     break;
                 case 9:
-                    MnemonicsForReversibleControl(mnemonicList, point, machineCode, plc, codeIndex, "1", "3");
+                    MnemonicsForReversibleControl(mnemonicList, point, machineCode, plc, codeIndex, "1", "2");
                     break;
                 default:
                     MnemonicsForReversibleControl(mnemonicList, point, machineCode, plc, codeIndex, "0", "0");
