@@ -1124,7 +1124,7 @@ namespace WindLDR.DataClasses.PLCs
       }
 
       programAddress = programAddress + charCount;
-      codeIndex = codeIndex + programAddress;
+      codeIndex = programAddress;
     }
     #endregion
   }
