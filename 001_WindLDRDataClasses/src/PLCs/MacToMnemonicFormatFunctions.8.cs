@@ -96,9 +96,9 @@ namespace WindLDR.DataClasses.PLCs
                 string val = plc.GetMnemonicOperand(machineCode, FlowRateUnitAdd, ref len, 255);
                 val = plc.SymbolTable.CheckAndAdd(val);
                 mnemonic = new Mnemonic(new Point(FlowRateUnitAdd, 0), string.Empty, val);
-                for (int j = 0; j < 2; j++)
+                for (int j = 0; j < len; j++)
                 {
-                    mnemonic.SetMachineCode(i, machineCode[FlowRateUnitAdd + j]);
+                    mnemonic.SetMachineCode(j, machineCode[FlowRateUnitAdd + j]);
                 }
                 mnemonic.MachineCodeBytes = (short)len;
                 mnemonicList.AddMnemonic(mnemonic);
