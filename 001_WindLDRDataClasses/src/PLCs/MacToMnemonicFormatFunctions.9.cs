@@ -287,7 +287,7 @@ namespace WindLDR.DataClasses.PLCs
             // example, operands totalling 7 bytes give 37 % 4 = 1, so 3 bytes are added and the
             // address advances by 40.
             int mod = ((30 + totalOperandSize) % 4);
-            totalOperandSize = totalOperandSize + (4 - mod);
+            totalOperandSize = totalOperandSize + ((4 - mod) % 4);
 
             programAddress = programAddress + (30 + totalOperandSize);
         }
@@ -330,7 +330,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, operand);
                 for (j = 0; j < optionalOperandFlag; j++)
                 {
-                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex]);
                     codeIndex = codeIndex + 1;
                 }
                 mnemonic.MachineCodeBytes = (short)optionalOperandFlag;
@@ -641,7 +641,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 for (j = 0; j < 2; j++)
                 {
-                    mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
+                    mnemonic.SetMachineCode(j, machineCode[codeIndex]);
                     codeIndex = codeIndex + 1;
                 }
                 mnemonic.MachineCodeBytes = (short)(2);
