@@ -76,7 +76,7 @@ namespace WindLDR.DataClasses.PLCs
                 int operandCodeBytes = 0;
                 string operand = plc.GetMnemonicOperand(machineCode, codeIndex, ref operandCodeBytes, (ushort)(dataCode & 0xF0));
                 operand = plc.SymbolTable.CheckAndAdd(operand);
-                int pointX = codeIndex + machCodeBytes;
+                int pointX = codeIndex;
                 // Each operand has a two-bit field in subCode2, and its low bit is the repeat
                 // flag: bit 0 for the source and bit 2 for the destination.
                 if ((subCode2 & (1 << (index * 2))) > 0)
@@ -1001,7 +1001,7 @@ namespace WindLDR.DataClasses.PLCs
             // Each circuit entry is two words (4 bytes) after the instruction code and the 2-byte
             // count.
             machCodeBytes = instruction.MachineCodeSize + 2 + (totalCircuit * 4);
-            int indexCnt = instruction.MachineCodeSize + 2;
+            int indexCnt = codeIndex + instruction.MachineCodeSize + 2;
 
             // The total is set before the entries are added, and the binary codes are generated
             // only once all entries are in the list.
