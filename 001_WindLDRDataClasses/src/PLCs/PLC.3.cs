@@ -248,11 +248,11 @@ namespace WindLDR.DataClasses.PLCs
                     // Go through all the parameters to validate the allocation numbers
                     for (int j = 0; j < parameterList.Count; j++)
                     {
-                        // Each parameter's result overwrites isValid, so an error recorded by an
-                        // earlier element in this rung is lost once a later parameter passes. The
-                        // loop stops at the first parameter that fails.
-                        isValid = this.ValidateAllocationNumForMSG(parameterList[j].ParaType.ParameterTypeID, parameterList[j].ParameterData, ref msgError);
-                        if (isValid)
+                        // Each parameter's result is kept apart, so an error recorded by an
+                        // earlier element in this rung is not lost. The loop stops at the first
+                        // parameter that fails.
+                        bool isParamValid = this.ValidateAllocationNumForMSG(parameterList[j].ParaType.ParameterTypeID, parameterList[j].ParameterData, ref msgError);
+                        if (isParamValid)
                         {
                             if (parameterList[j].ParaType.ParameterTypeID == MSGInstructionParametersType.FormattedText)
                             {
@@ -264,12 +264,13 @@ namespace WindLDR.DataClasses.PLCs
                                     string parametersConfigError = this.resourceManager.GetMLString("PARAMETERS_CONFIG_ERROR");
                                     msgError.ErrorMessage = string.Format(parametersConfigError, rungElement.GetMnemonicSymbol());
                                     MessageHandler.GetCurrentMessageList().AddMessage(msgError);
-                                    isValid = false;
+                                    isParamValid = false;
                                 }
                             }
                         }
-                        if (!isValid)
+                        if (!isParamValid)
                         {
+                            isValid = false;
                             break;
                         }
                     }
@@ -1185,8 +1186,7 @@ namespace WindLDR.DataClasses.PLCs
                     isValid = false;
                 }
             }
-            // This is false when any element reported a problem, apart from the MSG loop, where
-            // the last parameter checked decides the result.
+            // This is false when any element reported a problem.
             return isValid;
         }
 
