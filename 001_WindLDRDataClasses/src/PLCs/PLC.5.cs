@@ -879,7 +879,6 @@ namespace WindLDR.DataClasses.PLCs
                                                     IsOperandValid = false;
                                                     break;
                                                 default:
-                                                    IsOperandValid = true;
                                                     break;
                                             }
                                         }
@@ -1165,13 +1164,13 @@ namespace WindLDR.DataClasses.PLCs
                                                 YearlyTimerConfiguration columnData = rungElement.RungElementConfiguration as YearlyTimerConfiguration;
                                                 // With the data-register option off, yearly and
                                                 // weekly timers validate only operand 4, as tag
-                                                // operand 4. The dereference at 1042 and 1053 relies
-                                                // on the configuration being present.
+                                                // operand 4. A missing configuration is left to the
+                                                // other checks.
                                                 if (columnData != null && !columnData.IsDataRegisterCheck && operandCounter != 4)
                                                 {
                                                     continue;
                                                 }
-                                                if (!columnData.IsDataRegisterCheck)
+                                                if (columnData != null && !columnData.IsDataRegisterCheck)
                                                 {
                                                     tagOperandIndex = 4;
                                                 }
@@ -1182,7 +1181,7 @@ namespace WindLDR.DataClasses.PLCs
                                                 {
                                                     continue;
                                                 }
-                                                if (!weekColumnData.IsDataRegisterCheck)
+                                                if (weekColumnData != null && !weekColumnData.IsDataRegisterCheck)
                                                 {
                                                     tagOperandIndex = 4;
                                                 }
@@ -1773,7 +1772,7 @@ namespace WindLDR.DataClasses.PLCs
                                 {
                                     tagOperandIndex++;
                                 }
-                                if (operandCounter == 4 || (yearlyTimerConfig.IsDataRegisterCheck && (tagOperandIndex == 1 || tagOperandIndex == 2)))
+                                if (operandCounter == 4 || (yearlyTimerConfig != null && yearlyTimerConfig.IsDataRegisterCheck && (tagOperandIndex == 1 || tagOperandIndex == 2)))
                                 {
                                     IsOperandValid = ValidateEmptyTag(programName, programID, rungElement, startAddress,
                                                                   IsOperandValid, nCoilType, numberOfOperands, operandStruct);
@@ -1797,7 +1796,7 @@ namespace WindLDR.DataClasses.PLCs
                                     AddErrorToErrorMessageHandler(outputErrorMessage, programID, programName, startAddress, rungElement);
                                     IsOperandValid = false;
                                 }
-                                if (!weeklyTimerConfig.IsPulseOutChecked && weeklyTimerConfig.WeekParameterList[0].OFFSettingDay.Count == 0)
+                                if (weeklyTimerConfig != null && !weeklyTimerConfig.IsPulseOutChecked && weeklyTimerConfig.WeekParameterList[0].OFFSettingDay.Count == 0)
                                 {
                                     string outputErrorMessage = string.Empty;
                                     string mnemonicSymbol = rungElement.GetMnemonicSymbol();
@@ -1812,7 +1811,7 @@ namespace WindLDR.DataClasses.PLCs
                                 {
                                     tagOperandIndex++;
                                 }
-                                if (operandCounter == 4 || (weeklyTimerConfig.IsDataRegisterCheck && (tagOperandIndex == 1 || tagOperandIndex == 2)))
+                                if (operandCounter == 4 || (weeklyTimerConfig != null && weeklyTimerConfig.IsDataRegisterCheck && (tagOperandIndex == 1 || tagOperandIndex == 2)))
                                 {
                                     IsOperandValid = ValidateEmptyTag(programName, programID, rungElement, startAddress,
                                                                   IsOperandValid, nCoilType, numberOfOperands, operandStruct);
