@@ -234,6 +234,24 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// An FC5A program's machine code followed by four zero bytes (as the FC4A upload test feeds it) reads back
+        /// into the program's lines: the zero padding ends the decoding, the END the code ends with is no line of them.
+        /// </summary>
+        [Fact]
+        public void FC5ACodeFollowedByZeroPaddingReadsBackIntoItsLines()
+        {
+            var (ladder, _, _) = SimTests.Convert(EnumPLCTypes.FC5A_C24R2, "LOD I0000", "OUT Q0000", "END ");
+            IMnemonicList[] lists = Enumerable.Range(0, ladder.MainProgram.GetRungCount()).Select(r => ladder.MainProgram.GetRung(r).GetMnemonicList()).ToArray();
+            byte[] code = lists.SelectMany(l => Enumerable.Range(0, l.GetMnemonicCount()).SelectMany(i => l.GetMnemonic(i).GetMachineCode())).Concat(new byte[4]).ToArray();
+
+            Ladder uploaded = new Ladder();
+            uploaded.SetPlc(EnumPLCTypes.FC5A_C24R2);
+            uploaded.GetPlc().MachineCodeToMnemonics(code, uploaded, new SymbolTable(-1));
+
+            Assert.Equal(new[] { "LOD I0000", "OUT Q0000" }, Lines(uploaded.MainProgram.MnemonicList));
+        }
+
         private static string[] Lines(IMnemonicList list)
         {
             return Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i)).Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();

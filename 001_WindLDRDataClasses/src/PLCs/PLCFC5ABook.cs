@@ -277,6 +277,7 @@ namespace WindLDR.DataClasses.PLCs
             // moves the index, so an end or unknown code leaves it unchanged.
             for (; l_ICount < l_CodeSize; )
             {
+                int l_PreviousCount = l_ICount;
                 // A subroutine's LABEL and LRET, as the download writes them after the main program.
                 if (SubroutineMarkerToMnemonic(l_MnemonicList, ref l_ProgramAddress, ref l_ICount, machineCode))
                 {
@@ -293,6 +294,10 @@ namespace WindLDR.DataClasses.PLCs
                         l_MnemonicList.AddMnemonic(l_MachineList.GetMnemonic(l_Index));
                     l_MachineList = null;
                 }
+
+                // Nothing was consumed (end marker or unknown code), so decoding stops here.
+                if (l_ICount == l_PreviousCount)
+                    break;
             }
             RemoveClosingEnd(l_MnemonicList);
 
@@ -1336,7 +1341,7 @@ namespace WindLDR.DataClasses.PLCs
 
                     // Basic coil IDs are looked up in insCodes. Several IDs map to the same
                     // operator, for example 0x16 and 0x12 both give CC.
-                    for (int l_JumpCodeIndex = 0; insCodes[l_JumpCodeIndex].coilId != 0; l_JumpCodeIndex++)
+                    for (int l_JumpCodeIndex = 0; l_JumpCodeIndex < insCodes.Length; l_JumpCodeIndex++)
                     {
                         if (insCodes[l_JumpCodeIndex].coilId == l_Instruction)
                         {
@@ -1577,7 +1582,7 @@ namespace WindLDR.DataClasses.PLCs
             for (int i = 0; i < 4; i++)
                 temp[i] = machineCode[programIndex + i + 2];
 
-            if (Encoding.ASCII.GetString(temp).Equals("TALVINIA"))	// Symbol table download
+            if ((length >= 10) && Encoding.ASCII.GetString(machineCode, programIndex + 2, 8).Equals("TALVINIA"))	// Symbol table download
             {
                 if (m_SymbolTable.SymbolFile == null)
                     m_SymbolTable.SymbolFile = new List<Byte>();
@@ -3228,7 +3233,8 @@ namespace WindLDR.DataClasses.PLCs
                                 for (int i = 0; i < l_NoOfOperands; i++)
                                 {
                                     l_NewElement.SetOperand(i, rungElement.GetOperand(i));
-                                    l_NewElement.SetRepeatFlag(i - 1, rungElement.GetRepeatFlag(i - 1));
+                                    if (i > 0)
+                                        l_NewElement.SetRepeatFlag(i - 1, rungElement.GetRepeatFlag(i - 1));
                                 }
                             }
                             strMessage = resourceManager.GetMLString("IDS_CONV_INST_MESSAGE_001");
