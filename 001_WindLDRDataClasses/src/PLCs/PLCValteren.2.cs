@@ -737,13 +737,13 @@ namespace WindLDR.DataClasses.PLCs
                         arrM.Add(0xF4);
 
                         int iModbusMaster_Size = Mbcodes.Count;
-                        // A list with 3 or fewer codes ends all processing. The block being built
-                        // is not added, and later ports are skipped.
+                        // A list with 3 or fewer codes skips this port. The block being built
+                        // is not added, and later ports are still processed.
                         if (iModbusMaster_Size <= 3)
                         {
                             arrM.Add(0x00);
                             arrM.Add(0x00);
-                            return true;
+                            continue;
                         }
                         // The size is the code bytes plus 3, stored low byte first and then high
                         // byte. For example, 10 codes give 23, written as 0x17 0x00, followed by a
