@@ -156,13 +156,13 @@ public partial class PLCValteren : PLC
         {
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             InstructionInfo instructionInfo = GetInstructionInfo(mnemonic);
-            // Only up to KCODE_TABLE_SIZE bytes of the default code are copied, so a longer table
-            // entry is cut to that size here.
-            ushort copySize = ((instructionInfo.MachineCodeSize > KCODE_TABLE_SIZE) ? KCODE_TABLE_SIZE : instructionInfo.MachineCodeSize);
             if (instructionInfo == null || instructionInfo.OperatorName.Equals(string.Empty))
             {
                 return -1;
             }
+            // Only up to KCODE_TABLE_SIZE bytes of the default code are copied, so a longer table
+            // entry is cut to that size here.
+            ushort copySize = ((instructionInfo.MachineCodeSize > KCODE_TABLE_SIZE) ? KCODE_TABLE_SIZE : instructionInfo.MachineCodeSize);
             for (int i = 0; i < copySize; i++)
             {
                 mnemonic.SetMachineCode(i, instructionInfo.MachineCode[i]);
@@ -1017,7 +1017,7 @@ public partial class PLCValteren : PLC
                 // letter, the first two characters are dropped before the number is parsed.
                 string registerText = line.Substring(1, spaceIndex - 1);
                 line = line.Substring(spaceIndex + 1);
-                if (registerText.Length != 0 && GlobalFunctions.IsAlphabetic(registerText[1].ToString()))
+                if (registerText.Length > 1 && GlobalFunctions.IsAlphabetic(registerText[1].ToString()))
                 {
                     registerText = registerText.Substring(2);
                 }
