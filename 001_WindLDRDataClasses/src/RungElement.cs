@@ -1089,9 +1089,9 @@ namespace WindLDR.DataClasses
 
             // A single-row element has equal start and end Y, so height is never reported below 1.
             // Width is not clamped.
-            if (endPosition.Y - startPosition.Y > 1)
+            if (endPosition.Y - startPosition.Y > 0)
             {
-                h = endPosition.Y - startPosition.Y;
+                h = endPosition.Y - startPosition.Y + 1;
             }
             else
             {
@@ -2043,7 +2043,7 @@ namespace WindLDR.DataClasses
             //Setting rungconfiguration
             if (element.RungElementConfiguration != null)
             {
-                element.RungElementConfiguration.DeepClone();
+                element.RungElementConfiguration = (IRungElementConfiguration)element.RungElementConfiguration.DeepClone();
             }
 
             // Cross reference info need not be cloned since it is rebuilt during cross reference.
