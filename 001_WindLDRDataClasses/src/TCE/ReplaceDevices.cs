@@ -71,11 +71,13 @@ namespace WindLDR.DataClasses.TCE
         }
 
         /// <summary>
-        /// Returns a new, empty instance; the current entries are not carried over.
+        /// Returns a new instance holding a copy of the current list of entries.
         /// </summary>
         IComSerialize IComSerialize.Clone()
         {
-            IComSerialize obj = new ReplaceDevices();
+            ReplaceDevices copy = new ReplaceDevices();
+            copy.offLineReplaceDevices = offLineReplaceDevices == null ? null : new List<ReplaceDevice>(offLineReplaceDevices);
+            IComSerialize obj = copy;
             return obj;
         }
 
