@@ -52,9 +52,9 @@ namespace WindLDR.DataClasses
 
         public IUserDefineMacro Clone()
         {
-            // mNumber is already internal but goes through a constructor that converts an external
-            // number, so the clone's number is converted a second time.
-            IUserDefineMacro newMacro = new UserDefineMacro(mNumber, mName, mLadder);
+            // mNumber is internal and the constructor expects an external number, so it is
+            // converted back to external first.
+            IUserDefineMacro newMacro = new UserDefineMacro(ConvertToExternalNo(mNumber), mName, mLadder);
             foreach (IRung rung in this.AllRungs)
             {
                 // Rungs are deep-copied, so editing the clone does not change this macro's rungs.
