@@ -79,10 +79,11 @@ namespace WindLDR.CommonClasses.DataClasses.PLCs.FunctionAreaSettings
             Array.Copy(numberOfOutputs, keyMatrixSetting.NumberOfOutputs, NumberOfKeyMatrixSets);
             Array.Copy(internalRelays, keyMatrixSetting.InternalRelays, NumberOfKeyMatrixSets);
 
-            // The byte list is copied, but the mnemonic list is shared by reference, so
-            // CreateMnemonicList on the clone also rewrites this object's mnemonics.
+            // The byte list and the mnemonic list are both copied into lists owned by the clone.
             keyMatrixSetting.binaryCode = new List<byte>(binaryCode);
-            keyMatrixSetting.mnemonicList = mnemonicList;
+            keyMatrixSetting.mnemonicList = new MnemonicList();
+            for (var i = 0; i < mnemonicList.GetMnemonicCount(); i++)
+                keyMatrixSetting.mnemonicList.AddMnemonic(mnemonicList.GetMnemonic(i));
             keyMatrixSetting.tagValidator = tagValidator;
             keyMatrixSetting.xmlResourceManager = xmlResourceManager;
 
