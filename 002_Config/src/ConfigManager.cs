@@ -178,9 +178,10 @@ namespace Config
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged; the grid, tree and display reads below still run and
-                // index the reference profile, which will throw if it was never registered.
+                // Exceptions are only logged; the reference profile then falls back to the shipped
+                // copy in ConfigPath before the grid, tree and display reads below index it.
                 Common.Logger.Default.Log(ex);
+                ReadINIFile(tceReferenceINI, configPath + System.IO.Path.DirectorySeparatorChar + tceReferenceINI);
 
             }
             ReadTCEGridSettings();
