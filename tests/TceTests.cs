@@ -74,6 +74,29 @@ namespace Tests
             Assert.Equal("motor & fan", device.Comment);
         }
 
+        /// <summary>
+        /// With the interval of TCEPREFERENCE.ini as long as the counters' range (C0-C511), the range is one
+        /// section, so a counter's tag is read from the tag file as with any other interval.
+        /// </summary>
+        [Fact]
+        public void ARangeAsLongAsTheIntervalKeepsItsDevicesTags()
+        {
+            ulong interval = Config.ConfigManager.Instance.TceDispSettting.INTERVAL;
+            try
+            {
+                Config.ConfigManager.Instance.TceDispSettting.INTERVAL = 511;
+                File.WriteAllText(Path.Combine(workingPath, "Main.tag"),
+                    "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<TagInfo>\n<Device Name=\"C10\" Tag=\"Parts\" Com=\"\">\n<DeviceID>6</DeviceID>\n<DeviceAddress>10</DeviceAddress>\n<PortNo></PortNo>\n<Bit></Bit>\n</Device>\n</TagInfo>");
+                DocumentManager docMgr = OpenProgram(typeof(TCEDocument), new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", Type = 1 });
+
+                Assert.Equal("Parts", docMgr.Documents["Main"].Devices["C0010"].Tag);
+            }
+            finally
+            {
+                Config.ConfigManager.Instance.TceDispSettting.INTERVAL = interval;
+            }
+        }
+
         [Fact]
         public void CrossReferenceListsBothUsesOfADevice()
         {

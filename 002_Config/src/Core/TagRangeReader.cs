@@ -128,13 +128,13 @@ namespace Config.Core
                             // These two resource IDs make every row its own device. The loop below
                             // consumes the remaining rows, so the outer loop then ends for this
                             // table.
-                            if (myDataSet.Tables[count].Rows[i][RESOURCEID].ToString() == "Tagcomment_DataRegister_Lower" || myDataSet.Tables[count].Rows[i][RESOURCEID].ToString() == "Tagcomment_InternalRelay_Lower")
+                            if ((myDataSet.Tables[count].Rows[i][RESOURCEID].ToString() == "Tagcomment_DataRegister_Lower" || myDataSet.Tables[count].Rows[i][RESOURCEID].ToString() == "Tagcomment_InternalRelay_Lower") && myDataSet.Tables[count].Rows.Count > 1)
                             {
                                 device.DeviceRanges.Add(deviceRange);
                                 device.Seprator = "";
                                 // This entry is added before the rows below are read. Lines 203
-                                // and 206 then add a further range to the last device built in the
-                                // loop and add that device again.
+                                // and 206 then add the last device built in the loop with its
+                                // range.
                                 DeviceProps.Add(device.DisplayText, device);
 
                                 // Skips the row that was just added, so the inner loop starts at
@@ -383,9 +383,9 @@ namespace Config.Core
                 }
                 foreach (DeviceRange section in rangeIDeviceProperty.DeviceRanges)
                 {
-                        // A range shorter than INTERVAL becomes one section. With INTERVAL 0 this
-                        // is never true, and the loop below makes no sections.
-                        if (section.Max - section.Min < ConfigManager.Instance.TceDispSettting.INTERVAL)
+                        // A range no longer than INTERVAL becomes one section. With INTERVAL 0 only
+                        // an empty range does, and the loop below makes no sections.
+                        if (section.Max - section.Min <= ConfigManager.Instance.TceDispSettting.INTERVAL)
                         {
                             rangeIDeviceProperty.Sections.Add(new Section(rangeIDeviceProperty.Sections.Count, section.Min, section.Max));
                         }
@@ -397,8 +397,8 @@ namespace Config.Core
                             i = x;
                             // With Min 0, Max 250 and INTERVAL 100 this gives sections 0-100,
                             // 100-200 and 200-250. Adjacent sections share their boundary value. A
-                            // range whose length is exactly INTERVAL makes no section.
-                            while (y < section.Max)
+                            // range whose length is exactly INTERVAL is handled above.
+                            while (y < section.Max && ConfigManager.Instance.TceDispSettting.INTERVAL != 0)
                             {
                                 if (x + ConfigManager.Instance.TceDispSettting.INTERVAL > section.Max)
                                 {
