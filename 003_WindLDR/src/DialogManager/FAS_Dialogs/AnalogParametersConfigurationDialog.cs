@@ -883,6 +883,8 @@ namespace DialogManager.FAS_Dialogs
                     this.dgvConfigureParameterAnalogCartridges.Rows[rowIndex].Cells[5] = new DataGridViewTextBoxCell();
                     this.dgvConfigureParameterAnalogCartridges.Rows[rowIndex].Cells[4].Style.BackColor = SystemColors.Control;
                     this.dgvConfigureParameterAnalogCartridges.Rows[rowIndex].Cells[5].Style.BackColor = SystemColors.Control;
+                    this.dgvConfigureParameterAnalogCartridges.Rows[rowIndex].Cells[4].ReadOnly = true;
+                    this.dgvConfigureParameterAnalogCartridges.Rows[rowIndex].Cells[5].ReadOnly = true;
                 }
             }
         }
