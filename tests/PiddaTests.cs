@@ -181,5 +181,65 @@ namespace Tests
             Assert.Same(original, operands);
             Assert.Null(settings);
         }
+
+        /// <summary>
+        /// The PIDA data allocation view opened with no devices entered yet and closed with OK:
+        /// the dialog stays usable and the comments stay empty.
+        /// </summary>
+        [Fact]
+        public void ThePidaDataAllocationClosedWithOkBeforeAnyDeviceIsEnteredLeavesTheCommentsEmpty()
+        {
+            UseFC6A();
+            List<OperandStruct> operands = new List<OperandStruct>();
+            global::CommonInterfaces.IRungElementConfiguration settings = null;
+            string comment = null;
+            Edit(CursorTypes.PIDA, dialog =>
+            {
+                Timer ok = new Timer { Interval = 300 };
+                ok.Tick += (s, e) =>
+                {
+                    Form allocation = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "DataRegisterAllocation");
+                    if (allocation == null) return;
+                    ok.Stop();
+                    allocation.DialogResult = DialogResult.OK;
+                };
+                ok.Start();
+                dialog.GetType().GetMethod("btnDataAllocation_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                comment = Field<TextBox>(dialog, "txtSource1Comment").Text;
+                Field<TextBox>(dialog, "txtSource1TagName").Text = "D0100";
+                Field<TextBox>(dialog, "txtSource2TagName").Text = "M0100";
+                Field<TextBox>(dialog, "txtSource3TagName").Text = "M0200";
+            }, ref operands, ref settings);
+
+            Assert.Equal("", comment);
+            Assert.Equal(new[] { "", "D0100", "M0100", "M0200", "D0107" }, operands.Select(o => o.AllocationNumber ?? "").ToArray());
+        }
+
+        /// <summary>
+        /// A data register PV range of -100 to -50 and then a process high alarm chosen for alarm
+        /// 3: its value resets into that range, to -50.
+        /// </summary>
+        [Fact]
+        public void APidaAlarmChosenForANegativeDataRegisterRangeResetsToItsMaximum()
+        {
+            UseFC6A();
+            List<OperandStruct> operands = new List<OperandStruct>();
+            global::CommonInterfaces.IRungElementConfiguration settings = null;
+            object value = null;
+            Edit(CursorTypes.PIDA, dialog =>
+            {
+                Field<CheckBox>(dialog, "chkDataRegisterInput").Checked = true;
+                Field<NumericUpDown>(dialog, "diMinimum").Value = -100;
+                Field<NumericUpDown>(dialog, "diMaximum").Value = -50;
+                DevComponents.DotNetBar.SuperGrid.GridPanel alarms = Field<DevComponents.DotNetBar.SuperGrid.GridPanel>(dialog, "alarmTableGrid");
+                ComboBox alarmType = (ComboBox)alarms.Rows[2].Cells[1].EditControl;
+                // Process High Alarm
+                alarmType.SelectedIndex = 5;
+                dialog.GetType().GetMethod("grdAlarmSettingsComboBox_SelectedIndexChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { alarmType, EventArgs.Empty });
+                value = alarms.Rows[2].Cells[2].Value;
+            }, ref operands, ref settings);
+
+            Assert.Equal(-50m, Convert.ToDecimal(value));
+        }
 }
 }

@@ -155,10 +155,10 @@ namespace WindLDR.DialogManager
                             if (IsResetValueToDefault && rowIndex != 0 && rowIndex != 1)
                             {
                                 // The default is 0.1 when Minimum is at or below 0.1, otherwise
-                                // Minimum. For example, Minimum -100.0 gives 0.1, and Minimum 5.0
-                                // gives 5.0.
-                                numericUpDown.Value = (numericUpDown.Minimum <= new decimal(0.1)) ? new decimal(0.1) : numericUpDown.Minimum;
-                                alarmTableGrid.Rows[rowIndex].Cells[2].Value = (numericUpDown.Minimum <= new decimal(0.1)) ? new decimal(0.1) : numericUpDown.Minimum;
+                                // Minimum, and at most Maximum. For example, Minimum -100.0 gives
+                                // 0.1, and Minimum 5.0 gives 5.0.
+                                numericUpDown.Value = Math.Min(Math.Max(new decimal(0.1), numericUpDown.Minimum), numericUpDown.Maximum);
+                                alarmTableGrid.Rows[rowIndex].Cells[2].Value = Math.Min(Math.Max(new decimal(0.1), numericUpDown.Minimum), numericUpDown.Maximum);
                             }
                         }
                         else
@@ -171,8 +171,8 @@ namespace WindLDR.DialogManager
                             // Setting PID Data Alarms.
                             if (IsResetValueToDefault && rowIndex != 0 && rowIndex != 1)
                             {
-                                numericUpDown.Value = numericUpDown.Minimum <= 0 ? 0 : numericUpDown.Minimum;
-                                alarmTableGrid.Rows[rowIndex].Cells[2].Value = numericUpDown.Minimum <= 0 ? 0 : numericUpDown.Minimum;
+                                numericUpDown.Value = Math.Min(Math.Max(0m, numericUpDown.Minimum), numericUpDown.Maximum);
+                                alarmTableGrid.Rows[rowIndex].Cells[2].Value = Math.Min(Math.Max(0m, numericUpDown.Minimum), numericUpDown.Maximum);
                             }
                         }
                     }
@@ -216,8 +216,8 @@ namespace WindLDR.DialogManager
                             ((GridDoubleInputEditControl)alarmTableGrid.Rows[rowIndex].Cells[2].RenderControl).DisplayFormat = "0";
                             if (IsResetValueToDefault && rowIndex != 0 && rowIndex != 1)
                             {
-                                numericUpDown.Value = numericUpDown.Minimum <= 0 ? 0 : numericUpDown.Minimum;
-                                alarmTableGrid.Rows[rowIndex].Cells[2].Value = numericUpDown.Minimum <= 0 ? 0 : numericUpDown.Minimum;
+                                numericUpDown.Value = Math.Min(Math.Max(0m, numericUpDown.Minimum), numericUpDown.Maximum);
+                                alarmTableGrid.Rows[rowIndex].Cells[2].Value = Math.Min(Math.Max(0m, numericUpDown.Minimum), numericUpDown.Maximum);
                             }
                         }
                     }
