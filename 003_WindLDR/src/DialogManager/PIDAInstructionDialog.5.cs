@@ -228,8 +228,8 @@ namespace WindLDR.DialogManager
             // the result from an earlier click.
             isValidRangeDataRegister = false;
             isValidRangeInternalRelay = false;
-            Dictionary<string, string> dicDataAllocationRange = null;
-            Dictionary<string, string> dicInterRelayDataAllocationRange = null;
+            Dictionary<string, string> dicDataAllocationRange = new Dictionary<string, string>();
+            Dictionary<string, string> dicInterRelayDataAllocationRange = new Dictionary<string, string>();
 
             bool isValidRange = false;
             TagValidator tagValidator = TagValidator.Instance;
@@ -277,9 +277,9 @@ namespace WindLDR.DialogManager
                 // produced for offset 0. A mismatch would throw KeyNotFoundException.
                 txtSource1Comment.Text = dicDataAllocationRange.Count > 0 ? dicDataAllocationRange[txtSource1AllocationNo.Text] : "";
                 txtSource3Comment.Text = dicInterRelayDataAllocationRange.Count > 0 ? dicInterRelayDataAllocationRange[txtSource3AllocationNo.Text] : "";
-                // The S4 comment is read from the data-register block, so txtS4TagName must name
-                // one of the 40 words listed there.
-                txtS4Comment.Text = dicDataAllocationRange.Count > 0 ? dicDataAllocationRange[txtS4TagName.Text] : "";
+                // The S4 comment is read from the data-register block. It is left empty when
+                // txtS4TagName names none of the 40 words listed there.
+                txtS4Comment.Text = dicDataAllocationRange.ContainsKey(txtS4TagName.Text) ? dicDataAllocationRange[txtS4TagName.Text] : "";
             }
         }
         /// <summary>
