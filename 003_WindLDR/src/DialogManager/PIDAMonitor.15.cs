@@ -466,7 +466,7 @@ namespace WindLDR.DialogManager
             updateTimer.Stop();
             if (e.GridCell.ColumnIndex == 3)
             {
-                if (e.GridCell.GridRow.Cells[2].Value != null || e.GridCell.GridRow.Cells[3].Value != null)
+                if (e.GridCell.GridRow.Cells[3].Value != null)
                 {
                     UpdateSettingColumnForChangedValue(((GridRow)e.GridCell.GridRow).RowIndex, e.GridCell.GridRow.Cells[3].Value.ToString());
                 }
