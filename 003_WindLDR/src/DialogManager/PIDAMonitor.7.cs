@@ -139,8 +139,8 @@ namespace WindLDR.DialogManager
                 selectedRow = Convert.ToInt32(((GridIntegerInputEditControl)sender).EditorCell.GridRow.Cells[0].Value) - 1;
             try
             {
-                // An exception after this point skips Start, leaving updates stopped until
-                // restarted elsewhere.
+                // An exception after this point is logged and the timer is restarted in the
+                // catch.
                 updateTimer.Stop();
                 string datatypeInformation = ((functionTableGrid.Rows[selectedRow]).Cells[4].Value).ToString();
                 int uintType = MonitorTypes.USDec2Byte;
@@ -159,6 +159,7 @@ namespace WindLDR.DialogManager
             {
                 ErrorLog log = new ErrorLog("PID Monitoring", error.StackTrace, ErrorType.Error);
                 ErrorLogHandler.Instance.AddErrorLog(log);
+                updateTimer.Start();
             }
         }
 
@@ -173,7 +174,7 @@ namespace WindLDR.DialogManager
             try
             {
                 // Polling is paused so a refresh cannot overwrite the cell while the new value is
-                // written; if an exception is thrown it is logged and the timer is not restarted.
+                // written; if an exception is thrown it is logged and the timer is restarted.
                 updateTimer.Stop();
                 string datatypeInformation = ((functionTableGrid.Rows[selectedRow]).Cells[4].Value).ToString();
                 int uintType = MonitorTypes.USDec2Byte;
@@ -217,11 +218,9 @@ namespace WindLDR.DialogManager
                         break;
                     case (int)PIDInstructionMonitorItems.PRIASETUP:
                     case (int)PIDInstructionMonitorItems.PRIBSETUP:
-                        // PRIASETUP and PRIBSETUP go through UpdateSPValueToPLC and then are also
-                        // written here with the unscaled entered value, so the operand is written
-                        // after the set point update.
+                        // PRIASETUP and PRIBSETUP go through UpdateSPValueToPLC, which writes the
+                        // scaled value.
                         UpdateSPValueToPLC(configuration, selectedReferenceValue, selectedRow, datatypeInformation, uintType);
-                        monitorSimulationManager.WriteOperandNewValue(datatypeInformation, uintType, selectedReferenceValue.ToString(), true);
                         break;
                     case (int)PIDInstructionMonitorItems.SCALINGSPEU:
                         UpdateSPValueToPLC(configuration, selectedReferenceValue, selectedRow, datatypeInformation, uintType);
@@ -240,7 +239,7 @@ namespace WindLDR.DialogManager
                         {
                             // With a Celsius or Fahrenheit PV the register holds tenths of a
                             // degree, so 25.3 becomes 253 in the setting column; the write below
-                            // still sends the unscaled entered value.
+                            // sends the same scaled value.
                             convertedValue = Convert.ToInt32(selectedReferenceValue * 10);
                         }
                         else
@@ -248,9 +247,8 @@ namespace WindLDR.DialogManager
                             convertedValue = Convert.ToInt32(selectedReferenceValue);
                         }
                         UpdateSettingColumnForChangedValue(selectedRow, convertedValue.ToString());
-                        // Unlike the other scaled cases, this write uses selectedReferenceValue
-                        // rather than convertedValue.
-                        monitorSimulationManager.WriteOperandNewValue(datatypeInformation, uintType, selectedReferenceValue.ToString(), true);
+                        // Like the other scaled cases, this write uses convertedValue.
+                        monitorSimulationManager.WriteOperandNewValue(datatypeInformation, uintType, convertedValue.ToString(), true);
                         break;
                     case (int)PIDInstructionMonitorItems.ALARMPOS_1:
                     case (int)PIDInstructionMonitorItems.ALARMPOS_2:
@@ -292,7 +290,6 @@ namespace WindLDR.DialogManager
                                 // Types 5 and 6 take the set point path, like PRIASETUP and
                                 // PRIBSETUP.
                                 UpdateSPValueToPLC(configuration, selectedReferenceValue, selectedRow, datatypeInformation, uintType);
-                                monitorSimulationManager.WriteOperandNewValue(datatypeInformation, uintType, selectedReferenceValue.ToString(), true);
                                 break;
                             default:
                                 datatypeInformation = ((functionTableGrid.Rows[selectedRow]).Cells[4].Value).ToString();
@@ -341,6 +338,7 @@ namespace WindLDR.DialogManager
             {
                 ErrorLog log = new ErrorLog("PID Monitoring", error.StackTrace, ErrorType.Error);
                 ErrorLogHandler.Instance.AddErrorLog(log);
+                updateTimer.Start();
             }
         }
     }
