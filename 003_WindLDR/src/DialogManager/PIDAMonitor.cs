@@ -239,9 +239,10 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                // When the grid has an SP value, the control is set before MinValue and MaxValue
-                // are applied below. The value is therefore assigned against the previous range,
-                // and the new dminValue and dmaxValue only take effect afterwards.
+                // When the grid has an SP value, the new dminValue and dmaxValue are applied
+                // first, so the value is assigned against the current range.
+                intInputSP.MinValue = (double)dminValue;
+                intInputSP.MaxValue = (double)dmaxValue;
                 intInputSP.Value = Convert.ToDouble(spValue);
             }
             intInputSP.MinValue = (double)dminValue;
