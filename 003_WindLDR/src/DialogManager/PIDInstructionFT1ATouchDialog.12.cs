@@ -98,9 +98,11 @@ namespace WindLDR.DialogManager
 
                     for (int rowindex = 0; rowindex < this.NumberOfAlarms; rowindex++)
                     {
-                        // Every alarm row must hold a non-null value in column 1 here, because
-                        // ToString is called on it without a check.
-                        this.UpdateAlarmValueColumn(rowindex, this.alarmTableGrid.Rows[rowindex].Cells[1].Value.ToString(), true);
+                        // Rows with an empty alarm type cell are skipped.
+                        if (this.alarmTableGrid.Rows[rowindex].Cells[1].Value != null)
+                        {
+                            this.UpdateAlarmValueColumn(rowindex, this.alarmTableGrid.Rows[rowindex].Cells[1].Value.ToString(), true);
+                        }
                     }
 
                     // FC6A sizes the set point and the alarm limits from the current min and max
@@ -128,7 +130,10 @@ namespace WindLDR.DialogManager
 
                     for (int rowindex = 0; rowindex < this.NumberOfAlarms; rowindex++)
                     {
-                        this.UpdateAlarmValueColumn(rowindex, this.alarmTableGrid.Rows[rowindex].Cells[1].Value.ToString(), true);
+                        if (this.alarmTableGrid.Rows[rowindex].Cells[1].Value != null)
+                        {
+                            this.UpdateAlarmValueColumn(rowindex, this.alarmTableGrid.Rows[rowindex].Cells[1].Value.ToString(), true);
+                        }
                     }
 
                     this.SetATBiasDisplayFormatWithoutDecimalPoint();
@@ -184,7 +189,10 @@ namespace WindLDR.DialogManager
 
                 for (int rowindex = 0; rowindex < this.NumberOfAlarms; rowindex++)
                 {
-                    this.UpdateAlarmValueColumn(rowindex, this.alarmTableGrid.Rows[rowindex].Cells[1].Value.ToString(), true);
+                    if (this.alarmTableGrid.Rows[rowindex].Cells[1].Value != null)
+                    {
+                        this.UpdateAlarmValueColumn(rowindex, this.alarmTableGrid.Rows[rowindex].Cells[1].Value.ToString(), true);
+                    }
                 }
             }
         }
