@@ -54,7 +54,7 @@ namespace WindLDR.DialogManager
                     // A stored module type outside the dropdown's item range is not applied. The
                     // flag then clears the module type and the analog input list after they are
                     // filled.
-                    if((0<=aPIDTouchInputSetting.ModuleTypeForInputTab) && (aPIDTouchInputSetting.ModuleTypeForInputTab<this.cmbModuleType.Items.Count))
+                    if((0<=aPIDTouchInputSetting.ModuleTypeForInputTab) && ((aPIDTouchInputSetting.NodeNumberForInput==0 ? aPIDTouchInputSetting.ModuleTypeForInputTab : aPIDTouchInputSetting.ModuleTypeForInputTab - 1)<this.cmbModuleType.Items.Count))
                     {
                         if(aPIDTouchInputSetting.NodeNumberForInput==0)
                         {
