@@ -307,10 +307,9 @@ namespace WindLDR.DialogManager
                 }
                 else if (nStart != 0)
                 {
-                    // Only the last two characters of the whole text are checked for a line break,
-                    // not the two before the caret.
-                    if (this.txtSource3Comment.Text.Length >= 2)
-                        nTemp = this.txtSource3Comment.Text.Substring(this.txtSource3Comment.Text.Length - 2);
+                    // Only the two characters before the caret are checked for a line break.
+                    if (nStart >= 2)
+                        nTemp = this.txtSource3Comment.Text.Substring(nStart - 2, 2);
                     if (nTemp == "\r\n")
                     {
                         // Removes a CRLF pair as one unit so that no lone CR or LF is left behind.
@@ -373,8 +372,8 @@ namespace WindLDR.DialogManager
                 }
                 else if (nStart != 0)
                 {
-                    if (this.txtSource2Comment.Text.Length >= 2)
-                        nTemp = this.txtSource2Comment.Text.Substring(this.txtSource2Comment.Text.Length - 2);
+                    if (nStart >= 2)
+                        nTemp = this.txtSource2Comment.Text.Substring(nStart - 2, 2);
                     if (nTemp == "\r\n")
                     {
                         this.txtSource2Comment.Text = this.txtSource2Comment.Text.Remove(nStart - 2, 2);
@@ -412,8 +411,8 @@ namespace WindLDR.DialogManager
                 }
                 else if (nStart != 0)
                 {
-                    if (this.txtSource1Comment.Text.Length >= 2)
-                        nTemp = this.txtSource1Comment.Text.Substring(this.txtSource1Comment.Text.Length - 2);
+                    if (nStart >= 2)
+                        nTemp = this.txtSource1Comment.Text.Substring(nStart - 2, 2);
                     if (nTemp == "\r\n")
                     {
                         this.txtSource1Comment.Text = this.txtSource1Comment.Text.Remove(nStart - 2, 2);
@@ -472,8 +471,8 @@ namespace WindLDR.DialogManager
                 }
                 else if (nStart != 0)
                 {
-                    if (this.txtS4Comment.Text.Length >= 2)
-                        nTemp = this.txtS4Comment.Text.Substring(this.txtS4Comment.Text.Length - 2);
+                    if (nStart >= 2)
+                        nTemp = this.txtS4Comment.Text.Substring(nStart - 2, 2);
                     if (nTemp == "\r\n")
                     {
                         this.txtS4Comment.Text = this.txtS4Comment.Text.Remove(nStart - 2, 2);
