@@ -1094,7 +1094,7 @@ namespace WindLDR.DialogManager
             this.btnTagNameEditor2.Size = new System.Drawing.Size(18, 17);
             this.btnTagNameEditor2.TabIndex = 285;
             this.btnTagNameEditor2.TabStop = false;
-            this.btnTagNameEditor2.Tag = "19";
+            this.btnTagNameEditor2.Tag = "2";
             this.btnTagNameEditor2.Text = "...";
             this.btnTagNameEditor2.Click += new System.EventHandler(this.btnTagNameEditor_Click);
             // 
@@ -1221,7 +1221,7 @@ namespace WindLDR.DialogManager
             this.txtSource3TagName.Name = "txtSource3TagName";
             this.txtSource3TagName.Size = new System.Drawing.Size(117, 21);
             this.txtSource3TagName.TabIndex = 21;
-            this.txtSource3TagName.Tag = "21";
+            this.txtSource3TagName.Tag = "3";
             this.txtSource3TagName.TextChanged += new System.EventHandler(this.txtTagName_TextChanged);
             this.txtSource3TagName.Enter += new System.EventHandler(this.textBox_Enter);
             this.txtSource3TagName.GotFocus += new System.EventHandler(this.textBox_GotFocus);
