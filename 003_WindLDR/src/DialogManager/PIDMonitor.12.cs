@@ -232,9 +232,9 @@ namespace DialogManager
             // The timer is stopped during the edit so a tick cannot redraw the grid while the row
             // is changing.
             updateTimer.Stop();
-            // Only an edit in column 3 updates the setting column. The check allows a null in
-            // column 3 when column 2 is non-null, and then the ToString call throws.
-            if (e.GridCell.ColumnIndex == 3 && ((e.GridCell.GridRow.Cells[2].Value != null)|| (e.GridCell.GridRow.Cells[3].Value != null)))
+            // Only an edit in column 3 updates the setting column, and only when column 3 holds a
+            // value.
+            if (e.GridCell.ColumnIndex == 3 && ((e.GridCell.GridRow.Cells[2].Value != null)|| (e.GridCell.GridRow.Cells[3].Value != null)) && e.GridCell.GridRow.Cells[3].Value != null)
             {
                 UpdateSettingColumnForChangedValue(e.GridCell.GridRow.RowIndex,e.GridCell.GridRow.Cells[3].Value.ToString());
             }
