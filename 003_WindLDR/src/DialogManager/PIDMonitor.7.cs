@@ -100,7 +100,6 @@ namespace DialogManager
                         // UpdateSPValueToPLC already updates the setting column and writes the
                         // value scaled to the analog input.
                         UpdateSPValueToPLC(rungElementConfigurationData, selValue, rowIndex, device, monitorType);
-                        monitorSimulationManager.WriteOperandNewValue(device, monitorType, selValue.ToString(), true);
                         break;
 
                     case 7:
@@ -126,7 +125,7 @@ namespace DialogManager
                             intModifyNewValue = Convert.ToInt32(selValue);
                         }
                         UpdateSettingColumnForChangedValue(rowIndex, intModifyNewValue.ToString());
-                        monitorSimulationManager.WriteOperandNewValue(device, monitorType, selValue.ToString(), true);
+                        monitorSimulationManager.WriteOperandNewValue(device, monitorType, intModifyNewValue.ToString(), true);
                         break;
 
                     case 25:
@@ -189,7 +188,6 @@ namespace DialogManager
                                 // Alarm types 5 and 6 are scaled like the setpoint, following the
                                 // analog input's signal type.
                                 UpdateSPValueToPLC(rungElementConfigurationData, selValue, rowIndex, device, monitorType);
-                                monitorSimulationManager.WriteOperandNewValue(device, monitorType, selValue.ToString(), true);
                                 break;
                         }
                         break;
