@@ -281,25 +281,25 @@ namespace DialogManager
                     // is read with the channel's data type. Convert.ToInt32 throws if the returned
                     // text is not an integer.
                     analogOutputminValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input0ScalingLow, EnumAnalogCartridgeDataType.SIGNEDWORD, string.Empty));
-                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input0ScalingHigh, mvDataType, signalType));
+                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input0ScalingHigh, mvDataType, mvSignalType));
                     break;
                 case 3:
                     mvSignalType = ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeSignalTypeAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input1SignalType);
                     this.mvDataType = ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeDataTypeAsEnum(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input1SignalType);
                     analogOutputminValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input1ScalingLow, EnumAnalogCartridgeDataType.SIGNEDWORD, string.Empty));
-                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input1ScalingHigh, mvDataType, signalType));
+                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Input1ScalingHigh, mvDataType, mvSignalType));
                     break;
                 case 4:
                     mvSignalType = ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeSignalTypeAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output0SignalType);
                     this.mvDataType = ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeDataTypeAsEnum(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output0SignalType);
                     analogOutputminValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output0ScalingLow, EnumAnalogCartridgeDataType.SIGNEDWORD, string.Empty));
-                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output0ScalingHigh, mvDataType, signalType));
+                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output0ScalingHigh, mvDataType, mvSignalType));
                     break;
                 case 5:
                     mvSignalType = ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeSignalTypeAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output1SignalType);
                     this.mvDataType = ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeDataTypeAsEnum(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output1SignalType);
                     analogOutputminValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output1ScalingLow, EnumAnalogCartridgeDataType.SIGNEDWORD, string.Empty));
-                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output1ScalingHigh, mvDataType, signalType));
+                    analogOutputmaxValue = Convert.ToInt32(((FAS_FT1A)functionAreaSettings).GetAnalogCartridgefilterMinMaxValueAsString(readStartAddress + (int)EnumAnalogCartridgeOffSetConstants.Output1ScalingHigh, mvDataType, mvSignalType));
                     break;
             }
         }
