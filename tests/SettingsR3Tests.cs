@@ -286,5 +286,39 @@ namespace Tests
                 INICollection.Instance.RemoveINIFile(iniPath);
             }
         }
+
+        /// <summary>
+        /// Enter in the program download settings (as the SD card settings open them) stores what
+        /// was chosen, as OK does: system software unticked is kept in WINDLDR.ini.
+        /// </summary>
+        [Fact]
+        public void EnterInTheProgramDownloadSettingsKeepsTheSystemSoftwareChoice()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            string iniPath = LadderSerialiser.INIFilePath;
+            byte[] iniBefore = File.Exists(iniPath) ? File.ReadAllBytes(iniPath) : null;
+            try
+            {
+                INIFile ini = INICollection.Instance.GetINIFile(iniPath);
+                Assert.True(ini.ReadValue("System Version Selection", "CPU Module", true));
+                using (global::DialogManager.PLCProgramConfiguration dialog = new global::DialogManager.PLCProgramConfiguration(ladder, new SymbolTable(-1)))
+                {
+                    dialog.Show();
+                    ((CheckBox)typeof(global::DialogManager.PLCProgramConfiguration).GetField("SYSTEM_SOFTWARE_CHECKBOX", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Checked = false;
+                    typeof(global::DialogManager.PLCProgramConfiguration).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Enter });
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+                Assert.False(ini.ReadValue("System Version Selection", "CPU Module", true));
+            }
+            finally
+            {
+                if (iniBefore != null) File.WriteAllBytes(iniPath, iniBefore); else File.Delete(iniPath);
+                INICollection.Instance.RemoveINIFile(iniPath);
+            }
+        }
     }
 }

@@ -155,12 +155,19 @@ namespace DialogManager
         protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
         {
             // The mask drops the modifier bits, so Shift+Enter or Ctrl+Enter also count. Enter
-            // sets OK and closes without running OK_BUTTON_Click, so nothing is written to the
-            // settings file on this path.
+            // runs CANCEL_BUTTON_Click when Cancel has the focus, and otherwise runs
+            // OK_BUTTON_Click so the settings are saved.
             if ((int)Keys.Enter == ((int)keyData & 0xFFFF))
             {
-                DialogResult = System.Windows.Forms.DialogResult.OK;
-                this.Close();
+                if (CANCEL_BUTTON.Focused)
+                {
+                    CANCEL_BUTTON_Click(this, EventArgs.Empty);
+                }
+                else
+                {
+                    OK_BUTTON_Click(this, EventArgs.Empty);
+                }
+                return true;
             }
             else if ((int)Keys.Escape == ((int)keyData & 0xFFFF))
             {
