@@ -396,6 +396,7 @@ namespace DialogManager
             {
                 // LocalRemoteHostID is a 0-based list index here.
                 remoteHostListLocal.RemoveRemoteHostAt(LocalRemoteHostID);
+                LocalRemoteHostID = DeepCloneHandling;
             }
         }
 
