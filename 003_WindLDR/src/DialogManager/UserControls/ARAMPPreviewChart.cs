@@ -244,7 +244,7 @@ namespace DialogManager.UserControls
                         if (rampTable.NextStepNo.Equals(0))
                         {
                             isNextStepZERO = true;
-                            return;
+                            break;
                         }                        
                     }
                 }                
@@ -282,7 +282,7 @@ namespace DialogManager.UserControls
                         if (rampTable.NextStepNo.Equals(0))
                         {
                             isNextStepZERO = true;
-                            return;
+                            break;
                         }
                         
                     }                    
@@ -1539,7 +1539,7 @@ namespace DialogManager.UserControls
             }
             // With the slider pinned at the right end, the main panel is placed for the last or
             // first scroll position and the slider is kept at 900.
-            if (isSliderBarExtremeRight && this.hScrollBar1.Value >= this.hScrollBar1.Maximum - 100)
+            if (isSliderBarExtremeRight && e.NewValue >= this.hScrollBar1.Maximum - 100)
             {
                 this.BlackPanel.Location = new Point(900 - (this.hScrollBar1.Maximum - 100), this.RedPanel.Location.Y);   
                 this.trackBarInterrupt.ValueChanged -= new EventHandler(trackBarInterrupt_ValueChanged);
@@ -1548,7 +1548,7 @@ namespace DialogManager.UserControls
             }
             else if (isSliderBarExtremeRight)
             {
-                if (this.hScrollBar1.Value.Equals(this.hScrollBar1.Minimum))
+                if (e.NewValue.Equals(this.hScrollBar1.Minimum))
                 {
                     this.BlackPanel.Location = new Point(0, this.RedPanel.Location.Y);       
                     this.trackBarInterrupt.ValueChanged -= new EventHandler(trackBarInterrupt_ValueChanged);
@@ -1610,7 +1610,7 @@ namespace DialogManager.UserControls
                 this.GenerateInterruptedGraphPoints();
                 if (IsInterruptEnable && trackBarInterrupt.Value >= trackBarInterrupt.Minimum && trackBarInterrupt.Value < trackBarInterrupt.Maximum)
                 {                  
-                    if(this.hScrollBar1.Value.Equals(hScrollBar1.Minimum))
+                    if(e.NewValue.Equals(hScrollBar1.Minimum))
                     {
                         this.scrollMinmumView = 0;
                     }
