@@ -191,8 +191,8 @@ namespace DialogManager.UserControls
             previewchart.Series[ONOFFSeries].Points.Clear();
             if (weekPreviewData.Count > 0)
             {
-                // Only the first entry is checked for any ON or OFF days before points are built.
-                if(weekPreviewData[0].OnSettingDay.Count > 0 ||weekPreviewData[0].OFFSettingDay.Count > 0)
+                // Every entry is checked for any ON or OFF days before points are built.
+                if(weekPreviewData.Any(d => d.OnSettingDay.Count > 0 || d.OFFSettingDay.Count > 0))
                 {
                     CreateAndUpdateWeekGraphPoints(weekPreviewData);
                 }
