@@ -142,10 +142,18 @@ public class WeekParameterControl : UserControl, INotifyPropertyChanging
 	{
 		if (paraData == null)
 		{
+			ONTimehhnumericUpDown.ValueChanged -= ONTimehhnumericUpDown_ValueChanged;
+			ONTimesmmnumericUpDown.ValueChanged -= ONTimesmmnumericUpDown_ValueChanged;
+			OFFTimehhnumericUpDown.ValueChanged -= OFFTimehhnumericUpDown_ValueChanged;
+			OFFTimemmnumericUpDown.ValueChanged -= OFFTimemmnumericUpDown_ValueChanged;
 			ONTimehhnumericUpDown.Value = 0;
 			ONTimesmmnumericUpDown.Value = 0;
 			OFFTimehhnumericUpDown.Value = 0;
 			OFFTimemmnumericUpDown.Value = 0;
+			ONTimehhnumericUpDown.ValueChanged += ONTimehhnumericUpDown_ValueChanged;
+			ONTimesmmnumericUpDown.ValueChanged += ONTimesmmnumericUpDown_ValueChanged;
+			OFFTimehhnumericUpDown.ValueChanged += OFFTimehhnumericUpDown_ValueChanged;
+			OFFTimemmnumericUpDown.ValueChanged += OFFTimemmnumericUpDown_ValueChanged;
 		}
 		string weekdays_String = "DAY_OF_WEEK_0";
 		// Index 0 to 6 maps to Sunday to Saturday, and the text key uses i + 1, so Sunday reads
