@@ -232,13 +232,15 @@ namespace WindLDR.DialogManager
             // step past the last step; 5 steps cut to 3 turns a start step of 5 into 3.
             if (steps < startStepNo)
             {
-                // EditorCell is read as non-null here; when the control was read through
-                // EditorValue above, this line assumes a bound cell all the same.
-                startStepControl.EditorCell.Value = steps;
+                // EditorCell may be null when the control was read through EditorValue above;
+                // only a bound cell is clamped here.
+                if (startStepControl.EditorCell != null)
+                    startStepControl.EditorCell.Value = steps;
             }
             if (steps < interruptionStepNo)
             {
-                interruptionControl.EditorCell.Value = steps;
+                if (interruptionControl.EditorCell != null)
+                    interruptionControl.EditorCell.Value = steps;
             }
 
             aRampConfig.NoOfSteps = steps;
@@ -345,9 +347,9 @@ namespace WindLDR.DialogManager
         {
             if (rungElementConfigurationData == null)
             {
-                // With no incoming configuration a fresh one is made, but aRampConfig is set only
-                // in the else branch.
+                // With no incoming configuration a fresh one is made.
                 rungElementConfiguration = new ARAMPConfiguration();
+                aRampConfig = rungElementConfiguration as ARAMPConfiguration;
             }
             else
             {
