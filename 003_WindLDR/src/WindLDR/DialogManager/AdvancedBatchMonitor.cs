@@ -1727,7 +1727,7 @@ namespace WindLDR.DialogManager
                 if (rows < 0)
             {
                 //Remove rows, all rows 
-                for (int counter = rowCount - 1; counter < dgOperands.Rows.Count; counter++)
+                for (int counter = dgOperands.Rows.Count - 1; counter >= rowCount - 1; counter--)
                 {
                     dgOperands.Rows.RemoveAt(counter);
                 }
@@ -2748,7 +2748,7 @@ namespace WindLDR.DialogManager
             {
                 // Outside comment mode, only cells that UpdateGrid tagged true may be set or
                 // reset.
-                if ((bool)dgOperands.CurrentCell.Tag == false)
+                if (dgOperands.CurrentCell.Tag == null || (bool)dgOperands.CurrentCell.Tag == false)
                 {
                     return;
                 }
@@ -3456,7 +3456,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            UpdateMonitorTypes(cmbMonitorType.SelectedItem.ToString());
+            UpdateMonitorTypes(cmbMonitorType.SelectedIndex.ToString());
             SetupGrid();
             CreateMonitorItemList();
             monitorSimulationManager.AddToReadMonitorList(readOperandList, false);
