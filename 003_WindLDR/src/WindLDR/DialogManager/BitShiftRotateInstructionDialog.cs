@@ -239,9 +239,13 @@ namespace WindLDR.DialogManager
                 HelperFunctions.FillDataTypes(cmbDataType, instructionType);
                 if (cmbDataType.Items.Count < 1)
                 {
-                    // Once hidden, the group is not shown again by this handler, even if a later
-                    // option has data types.
+                    // The group is hidden for an option without data types and shown again for one
+                    // that has them.
                     groupBoxDataType.Visible = false;
+                }
+                else
+                {
+                    groupBoxDataType.Visible = true;
                 }
             }
         }
