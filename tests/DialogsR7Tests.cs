@@ -239,5 +239,31 @@ namespace Tests
             Assert.True(((WindLDR.DataClasses.PLCs.PLC)ladder.GetPlc()).ValidateRungElement("Main", 0, placed, 0, ConfigurationManager.Instance, new SortedList<int, string>(), new SortedList<int, string>(), ladder));
             Assert.Equal(0, WindLDR.MessageHandler.MessageHandler.GetCurrentMessageList().Count());
         }
+
+        /// <summary>
+        /// A new CMACRO: Ctrl+Backspace in its S3 comment "ab" and a line break, with the caret
+        /// after the "a", deletes only the "a".
+        /// </summary>
+        [Fact]
+        public void CtrlBackspaceInACmacroCommentDeletesTheCharacterBeforeTheCaret()
+        {
+            TagProvider provider = StartFC6AProgram();
+            int command = CursorTypes.CMACRO;
+            List<OperandStruct> operands = NewElement(command).GetOperandList();
+            EnumDataTypes dataType = EnumDataTypes.NOTINITIALIZED;
+            string left = null;
+
+            Run(() => new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref dataType, null, null), dialog =>
+            {
+                TextBox comment = CommandsTests.Field<TextBox>(dialog, "txtCommentS3");
+                comment.Text = "ab\r\n";
+                comment.SelectionStart = 1;
+                dialog.GetType().GetMethod("txtCommentS3_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { comment, new KeyEventArgs(Keys.Back | Keys.Control) });
+                left = comment.Text;
+                dialog.Close();
+            });
+
+            Assert.Equal("b\r\n", left);
+        }
     }
 }

@@ -707,9 +707,9 @@ namespace WindLDR.DialogManager
                 }
                 else if (selStart != 0)
                 {
-                    if (txtCommentS3.Text.Length >= 2)
+                    if (selStart >= 2)
                     {
-                        subStr = txtCommentS3.Text.Substring(txtCommentS3.Text.Length - 2);
+                        subStr = txtCommentS3.Text.Substring(selStart - 2, 2);
                     }
                     if (subStr == "\r\n")
                     {
@@ -749,9 +749,9 @@ namespace WindLDR.DialogManager
                 }
                 else if (selStart != 0)
                 {
-                    if (txtCommentS4.Text.Length >= 2)
+                    if (selStart >= 2)
                     {
-                        subStr = txtCommentS4.Text.Substring(txtCommentS4.Text.Length - 2);
+                        subStr = txtCommentS4.Text.Substring(selStart - 2, 2);
                     }
                     if (subStr == "\r\n")
                     {
@@ -836,9 +836,9 @@ namespace WindLDR.DialogManager
                 }
                 else if (selStart != 0)
                 {
-                    if (txtCommentS2.Text.Length >= 2)
+                    if (selStart >= 2)
                     {
-                        subStr = txtCommentS2.Text.Substring(txtCommentS2.Text.Length - 2);
+                        subStr = txtCommentS2.Text.Substring(selStart - 2, 2);
                     }
 
                     if (subStr == "\r\n")
@@ -899,9 +899,9 @@ namespace WindLDR.DialogManager
                 }
                 else if (selStart != 0)
                 {
-                    if (txtCommentS1.Text.Length >= 2)
+                    if (selStart >= 2)
                     {
-                        subStr = txtCommentS1.Text.Substring(txtCommentS1.Text.Length - 2);
+                        subStr = txtCommentS1.Text.Substring(selStart - 2, 2);
                     }
                     if (subStr == "\r\n")
                     {
