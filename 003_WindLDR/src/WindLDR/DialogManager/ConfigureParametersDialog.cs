@@ -262,9 +262,9 @@ namespace WindLDR.DialogManager
             // handlers are not part of this file. Only the output row carries values.
             SetRowValues(ref grdViewDRAllocation, 0, "IN (CH0)", string.Empty, true, string.Empty, true, string.Empty, string.Empty, string.Empty, string.Empty);
             SetRowValues(ref grdViewDRAllocation, 1, "IN (CH1)", string.Empty, true, string.Empty, true, string.Empty, string.Empty, string.Empty, string.Empty);
-            // The output row reads its signal and data type from module index 2, but its minimum
-            // and maximum from index 0.
-            SetRowValues(ref grdViewDRAllocation, 2, "OUT (CH0)", GetSignalTypeString(2), false, GetDataTypeString(2), false, GetMinimumValue(0), GetMaximumValue(0), "D0772", "D0773");
+            // The output row reads its signal type, data type, minimum and maximum from module
+            // index 2.
+            SetRowValues(ref grdViewDRAllocation, 2, "OUT (CH0)", GetSignalTypeString(2), false, GetDataTypeString(2), false, GetMinimumValue(2), GetMaximumValue(2), "D0772", "D0773");
 
             // Setting the visibility of the slave grid to false
             grdSlave.Visible = false;
