@@ -73,5 +73,53 @@ namespace Tests
             Assert.Equal(9, items);
             Assert.Equal(GlobalFunctions.GetOperandDataTypeDisplay(EnumOperandSettingDataType.HEXD), chosen);
         }
+
+        /// <summary>
+        /// Shows the dialog of a new DLOG on its first tab and hands it on; the Settings grid is
+        /// its second tab's dataGridViewX1.
+        /// </summary>
+        private static void WithDialog(Action<DLOGDialog, TabControl> act)
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            TagProvider provider = new TagProvider();
+            provider.AddSymbolTable(new SymbolTable(-1));
+            using (DLOGDialog dialog = new DLOGDialog(provider, -1, 1302))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                act(dialog, (TabControl)Field(dialog, "tcDialog"));
+                dialog.Close();
+            }
+        }
+
+        private static object Field(DLOGDialog dialog, string name)
+        {
+            return typeof(DLOGDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+        }
+
+        [Fact]
+        public void RepeatCountSetForADeviceIsKeptWhenAnotherCellOfItsRowIsEntered()
+        {
+            object repeat = null;
+            WithDialog((dialog, tabs) =>
+            {
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                DataGridView grid = (DataGridView)Field(dialog, "dataGridViewX1");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "D0000";
+                grid.EndEdit();
+                // The repeat column keeps what its up-down editor gives, a decimal.
+                grid.CurrentCell = grid.Rows[0].Cells[3];
+                grid.Rows[0].Cells[3].Value = 5m;
+                grid.CurrentCell = grid.Rows[0].Cells[4];
+                repeat = grid.Rows[0].Cells[3].Value;
+            });
+
+            Assert.Equal(5m, Convert.ToDecimal(repeat));
+        }
     }
 }

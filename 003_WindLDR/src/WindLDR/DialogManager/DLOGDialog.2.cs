@@ -359,9 +359,8 @@ namespace WindLDR.DialogManager
 
         private void dataGridViewX1_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            // A repeat count entered as a number is not a string, so this check also fires on
-            // existing numeric values and sets them back to 1.
-            if ((dataGridViewX1.CurrentRow.Cells[3].Value as string) == null)
+            // A repeat count is only defaulted to 1 when the cell holds no value yet.
+            if (dataGridViewX1.CurrentRow.Cells[3].Value == null)
             {
                 dataGridViewX1.CurrentRow.Cells[3].Value = 1;
             }
