@@ -121,5 +121,25 @@ namespace Tests
 
             Assert.Equal(5m, Convert.ToDecimal(repeat));
         }
+
+        [Fact]
+        public void CtrlBackspaceAtTheStartOfACommentsSecondLineRemovesTheLineBreak()
+        {
+            string text = null;
+            int caret = -1;
+            WithDialog((dialog, tabs) =>
+            {
+                TextBox comment = (TextBox)Field(dialog, "txtSourceComment");
+                comment.Text = "ab\r\ncd";
+                comment.SelectionStart = 4;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(comment, new object[] { new KeyEventArgs(Keys.Control | Keys.Back) });
+                text = comment.Text;
+                caret = comment.SelectionStart;
+            });
+
+            Assert.Equal("abcd", text);
+            Assert.Equal(2, caret);
+        }
     }
 }

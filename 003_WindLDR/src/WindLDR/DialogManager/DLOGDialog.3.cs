@@ -58,16 +58,16 @@ namespace WindLDR.DialogManager
 					txtSourceComment.SelectedText = "";
 				else if (iSelectionStart != 0)
 				{
-					if (txtSourceComment.Text.Length >= 2)
-						strCurrentChar = txtSourceComment.Text.Substring(txtSourceComment.Text.Length - 2);
+					if (iSelectionStart >= 2)
+						strCurrentChar = txtSourceComment.Text.Substring(iSelectionStart - 2, 2);
 
-					// The last two characters of the whole text are compared, not the two before
-					// the caret. A trailing "\r\n" is removed as a pair so no lone CR or LF is
+					// The two characters before the caret are compared. A "\r\n" there is removed
+					// as a pair so no lone CR or LF is
 					// left.
 					if (strCurrentChar == "\r\n")
 					{
 						txtSourceComment.Text = txtSourceComment.Text.Remove(iSelectionStart - 2, 2);
-						txtSourceComment.SelectionStart = iSelectionStart - 1;
+						txtSourceComment.SelectionStart = iSelectionStart - 2;
 					}
 					else
 					{
@@ -132,13 +132,13 @@ namespace WindLDR.DialogManager
 					txtDestinationComment.SelectedText = "";
 				else if (iSelectionStart != 0)
 				{
-					if (txtDestinationComment.Text.Length >= 2)
-						strCurrentChar = txtDestinationComment.Text.Substring(txtDestinationComment.Text.Length - 2);
+					if (iSelectionStart >= 2)
+						strCurrentChar = txtDestinationComment.Text.Substring(iSelectionStart - 2, 2);
 
 					if (strCurrentChar == "\r\n")
 					{
 						txtDestinationComment.Text = txtDestinationComment.Text.Remove(iSelectionStart - 2, 2);
-						txtDestinationComment.SelectionStart = iSelectionStart - 1;
+						txtDestinationComment.SelectionStart = iSelectionStart - 2;
 					}
 					else
 					{
@@ -319,35 +319,35 @@ namespace WindLDR.DialogManager
 				e.SuppressKeyPress = true;
 
 				string strCurrentChar = string.Empty;
-				int iSelectionStart = txtSourceComment.SelectionStart;
-				if (!string.IsNullOrEmpty(txtSourceComment.SelectedText))
-					txtSourceComment.SelectedText = "";
+				int iSelectionStart = txtSourceCommentFBD.SelectionStart;
+				if (!string.IsNullOrEmpty(txtSourceCommentFBD.SelectedText))
+					txtSourceCommentFBD.SelectedText = "";
 				else if (iSelectionStart != 0)
 				{
-					if (txtSourceComment.Text.Length >= 2)
-						strCurrentChar = txtSourceComment.Text.Substring(txtSourceComment.Text.Length - 2);
+					if (iSelectionStart >= 2)
+						strCurrentChar = txtSourceCommentFBD.Text.Substring(iSelectionStart - 2, 2);
 
 					if (strCurrentChar == "\r\n")
 					{
-						txtSourceComment.Text = txtSourceComment.Text.Remove(iSelectionStart - 2, 2);
-						txtSourceComment.SelectionStart = iSelectionStart - 1;
+						txtSourceCommentFBD.Text = txtSourceCommentFBD.Text.Remove(iSelectionStart - 2, 2);
+						txtSourceCommentFBD.SelectionStart = iSelectionStart - 2;
 					}
 					else
 					{
-						txtSourceComment.Text = txtSourceComment.Text.Remove(iSelectionStart - 1, 1);
-						txtSourceComment.SelectionStart = iSelectionStart - 1;
+						txtSourceCommentFBD.Text = txtSourceCommentFBD.Text.Remove(iSelectionStart - 1, 1);
+						txtSourceCommentFBD.SelectionStart = iSelectionStart - 1;
 					}
 				}
-				txtSourceComment.MaxLength = 255;
+				txtSourceCommentFBD.MaxLength = 255;
 
 			}
 			if (e.KeyCode == Keys.Back)
 			{
-				txtSourceComment.MaxLength = 255;
+				txtSourceCommentFBD.MaxLength = 255;
 			}
 			if (e.KeyCode == Keys.V && e.Modifiers == Keys.Control)
 			{
-				txtSourceComment.MaxLength = 255;
+				txtSourceCommentFBD.MaxLength = 255;
 			}
 		}
 		/// <summary>Script to allow Ctrl + Backspace to work.</summary>
