@@ -117,11 +117,11 @@ namespace WindLDR.DialogManager
             string selectedver = windLDRIniFile.ReadValue("Program Download Dialog", selectedsystemProgram, string.Empty);
             int iselectedIndex = cmbSystemPrograms.Items.IndexOf(selectedver);
             // The saved version string is missing from the list, so IndexOf returns -1. In that
-            // case index 0 is selected instead.
+            // case index 0 is selected instead, or no item when the list is empty.
             if ((iselectedIndex < 0) || (iselectedIndex >= cmbSystemPrograms.Items.Count))
             {
                 //if SystemProgram is not supported by PLC, iselectedIndex = -1, so select latest version of Binary
-                iselectedIndex = 0;
+                iselectedIndex = (cmbSystemPrograms.Items.Count > 0) ? 0 : -1;
             }
 
             cmbSystemPrograms.SelectedIndex = iselectedIndex;
