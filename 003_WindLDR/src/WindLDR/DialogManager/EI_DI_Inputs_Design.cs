@@ -17,7 +17,7 @@ namespace WindLDR.DialogManager
 
         ITagProvider tagManager = new TagManager.TagProvider();
         int symbolTableID;         
-        List<OperandStruct> a_SymbolRefSource;
+        List<OperandStruct> a_SymbolRefSource = new List<OperandStruct>();
         public getSymbolRef GetSymbolRef;
         #endregion
 
