@@ -253,6 +253,7 @@ namespace WindLDR.DialogManager
             if (string.IsNullOrEmpty(txtDataRegister.Text))
             {
                 lblDataRegister.Text = string.Empty;
+                enteredDataRegister = string.Empty;
             }
             else
             {
