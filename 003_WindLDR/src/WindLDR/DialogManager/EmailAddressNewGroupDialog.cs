@@ -353,8 +353,13 @@ namespace WindLDR.DialogManager
 				}
 				for (int j = 0; j < this.itemPanelEmails.Items.Count; j++)
 				{
-					ButtonItem emailButton = (ButtonItem)this.itemPanelEmails.Items[j];
-					if (recName == emailButton.Text)
+					ButtonItemEmailRecipient emailButton = (ButtonItemEmailRecipient)this.itemPanelEmails.Items[j];
+					string buttonAddress = emailButton.Text;
+					if (null != emailButton.Recipient && EmailRecipientCategory.TAG_ADDRESS == emailButton.Recipient.Category)
+					{
+						buttonAddress = HelperFunctions.ConvertAllocationNumber(tagManager, buttonAddress);
+					}
+					if (recName == emailButton.Text || recName == buttonAddress)
 					{
 						emailButton.Checked = true;
 						this.btnAdd_Click(btnAdd, null);
