@@ -52,9 +52,9 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            // If no number is free the list stays empty, and setting index 0 then throws
-            // ArgumentOutOfRangeException.
-            cmbSerialNo.SelectedIndex = 0;
+            // If no number is free the list stays empty, and no item is selected.
+            if (cmbSerialNo.Items.Count > 0)
+                cmbSerialNo.SelectedIndex = 0;
         }
 
         public int SelectedSerialNumber
