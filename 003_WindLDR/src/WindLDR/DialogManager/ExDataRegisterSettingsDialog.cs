@@ -385,6 +385,12 @@ namespace WindLDR.DialogManager
                     // Replaces the whole settings object. SetupDialog then pushes its values into
                     // the controls.
                     exDataRegisterSettings = exdataRegisterEXD.ReadExDataRegSettingsFromEXDFile(selectedFile);
+                    tempArrExDataRegistersRange1 = exDataRegisterSettings.ArrExDataRegistersRange1;
+                    tempArrExDataRegistersRange2 = exDataRegisterSettings.ArrExDataRegistersRange2;
+                    tempArrDisplayExDataRegistersRange1 = exDataRegisterSettings.ArrDisplayExDataRegistersRange1;
+                    tempArrDisplayExDataRegistersRange2 = exDataRegisterSettings.ArrDisplayExDataRegistersRange2;
+                    isExDataRegistersRange1Changed = false;
+                    isExDataRegistersRange2Changed = false;
 
                     SetupDialog();
                 }
@@ -465,17 +471,19 @@ namespace WindLDR.DialogManager
 							// the old array become 0. Example: old length 3 and quantity 5 set
 							// indexes 3 and 4 to 0, while quantity 2 keeps only the first two
 							// values.
+							var sourceRegisters = isExDataRegistersRange1Changed ? tempArrExDataRegistersRange1 : this.exDataRegisterSettings.ArrExDataRegistersRange1;
+							var sourceDisplay = isExDataRegistersRange1Changed ? tempArrDisplayExDataRegistersRange1 : this.exDataRegisterSettings.ArrDisplayExDataRegistersRange1;
 							for (var i = 0; i < exDataRegisterSettings.QuantityRange1; i++)
 							{
-								if (i >= this.exDataRegisterSettings.ArrExDataRegistersRange1.Length)
+								if (i >= sourceRegisters.Length)
 								{
 									exDataRegisterSettings.ArrExDataRegistersRange1[i] = 0;
 									exDataRegisterSettings.ArrDisplayExDataRegistersRange1[i] = 0;
 								}
 								else
 								{
-									exDataRegisterSettings.ArrExDataRegistersRange1[i] = this.exDataRegisterSettings.ArrExDataRegistersRange1[i];
-									exDataRegisterSettings.ArrDisplayExDataRegistersRange1[i] = this.exDataRegisterSettings.ArrDisplayExDataRegistersRange1[i];
+									exDataRegisterSettings.ArrExDataRegistersRange1[i] = sourceRegisters[i];
+									exDataRegisterSettings.ArrDisplayExDataRegistersRange1[i] = sourceDisplay[i];
 								}
 							}
 						}
@@ -518,17 +526,19 @@ namespace WindLDR.DialogManager
 						else
 						{
 							exDataRegisterSettings.InitializeExDataRegisterRange2(exDataRegisterSettings.QuantityRange2);
+							var sourceRegisters = isExDataRegistersRange2Changed ? tempArrExDataRegistersRange2 : this.exDataRegisterSettings.ArrExDataRegistersRange2;
+							var sourceDisplay = isExDataRegistersRange2Changed ? tempArrDisplayExDataRegistersRange2 : this.exDataRegisterSettings.ArrDisplayExDataRegistersRange2;
 							for (var i = 0; i < exDataRegisterSettings.QuantityRange2; i++)
 							{
-								if (i >= this.exDataRegisterSettings.ArrExDataRegistersRange2.Length)
+								if (i >= sourceRegisters.Length)
 								{
 									exDataRegisterSettings.ArrExDataRegistersRange2[i] = 0;
 									exDataRegisterSettings.ArrDisplayExDataRegistersRange2[i] = 0;
 								}
 								else
 								{
-									exDataRegisterSettings.ArrExDataRegistersRange2[i] = this.exDataRegisterSettings.ArrExDataRegistersRange2[i];
-									exDataRegisterSettings.ArrDisplayExDataRegistersRange2[i] = this.exDataRegisterSettings.ArrDisplayExDataRegistersRange2[i];
+									exDataRegisterSettings.ArrExDataRegistersRange2[i] = sourceRegisters[i];
+									exDataRegisterSettings.ArrDisplayExDataRegistersRange2[i] = sourceDisplay[i];
 								}
 							}
 						}
@@ -538,6 +548,7 @@ namespace WindLDR.DialogManager
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				return;
 			}
 			var fileName = string.Empty;
 			// Only a button click shows the save dialog. Cancelling it stops before anything is
@@ -572,7 +583,14 @@ namespace WindLDR.DialogManager
 				#pragma warning restore CA1303 // Do not pass literals as localized parameters
 				// Removes the partly written file. File.Delete does not throw when the file does
 				// not exist.
-				File.Delete(fileName);
+				try
+				{
+					File.Delete(fileName);
+				}
+				catch (IOException)
+				{
+					// The file stays when it cannot be removed; the error was already shown.
+				}
 			}
 			catch
 			{
