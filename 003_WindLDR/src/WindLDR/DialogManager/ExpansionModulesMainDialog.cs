@@ -623,12 +623,11 @@ namespace WindLDR.DialogManager
                             int jEndDrNumber = 0;
                             if (GetAllocatedDrRange(j, ref jStartDrNumber, ref jEndDrNumber))
                             {
-                                // Each pair is rejected when slot j's first or last DR lies inside
-                                // slot i's range. Example: slot 1 at 100..119 and slot 2 at
+                                // Each pair is rejected when the DR ranges of slot i and slot j
+                                // share any register. Example: slot 1 at 100..119 and slot 2 at
                                 // 110..129 gives an error naming slots 1 and 2, because 110 falls
                                 // inside 100..119.
-                                if ((iStartDrNumber <= jStartDrNumber && jStartDrNumber <= iEndDrNumber)
-                                    || (iStartDrNumber <= jEndDrNumber && jEndDrNumber <= iEndDrNumber))
+                                if (iStartDrNumber <= jEndDrNumber && jStartDrNumber <= iEndDrNumber)
                                 {
                                     MessageBox.Show(
                                         string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_DR_DUPLICATED"), i + 1, j + 1),
@@ -650,8 +649,7 @@ namespace WindLDR.DialogManager
                                     int jEndIrNumber = 0;
                                     if (GetAllocatedIrRange(j, ref jStartIrNumber, ref jEndIrNumber))
                                     {
-                                        if ((iStartIrNumber <= jStartIrNumber && jStartIrNumber <= iEndIrNumber)
-                                            || (iStartIrNumber <= jEndIrNumber && jEndIrNumber <= iEndIrNumber))
+                                        if (iStartIrNumber <= jEndIrNumber && jStartIrNumber <= iEndIrNumber)
                                         {
                                             MessageBox.Show(
                                                 string.Format(xmlResourceManager.GetMLString("TEMP_MODULE_IR_DUPLICATED"), i + 1, j + 1),
