@@ -1967,7 +1967,10 @@ namespace WindLDR.DialogManager
                 try
                 {
                     int itemcount = ((DataGridViewComboBoxCell)fasDialog.GridViewADInput.Rows[rownumber].Cells[3]).Items.Count;
-                    ((DataGridViewComboBoxCell)fasDialog.GridViewADInput.Rows[rownumber].Cells[3]).Items.Clear();
+                    if (itemcount != 2)
+                    {
+                        ((DataGridViewComboBoxCell)fasDialog.GridViewADInput.Rows[rownumber].Cells[3]).Items.Clear();
+                    }
 
                     fasDialog.GridViewADInput.Refresh();
                     string[] arraySignalType = new string[]
@@ -1975,9 +1978,8 @@ namespace WindLDR.DialogManager
                         xmlResourceManager.GetMLString("SIGNALTYPE_0"),
                         xmlResourceManager.GetMLString("SIGNALTYPE_1"),
                     };
-                    // The items are reloaded only when the cell did not already hold exactly two.
-                    // In that case Clear() above leaves the cell with no items until the next
-                    // call.
+                    // The items are cleared and reloaded only when the cell did not already hold
+                    // exactly two; otherwise the existing items and value are kept.
                     if(itemcount!=2)
                     {
                         for (int i = 0; i < 1; i++)
