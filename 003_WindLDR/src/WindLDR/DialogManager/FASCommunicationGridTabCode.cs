@@ -442,10 +442,10 @@ namespace WindLDR.DialogManager
 
                             DisplayPortSetting2(nextRow);
 
-                            // Bit 7 is cleared while the interface bits 5 and 6 are kept, so 0xE0
-                            // becomes 0x60.
+                            // Bit 7 and the interface bits 5 and 6 are cleared, so 0xE0
+                            // becomes 0x00, which is RS232C.
                             byte inputPortFlag = 0x80;
-                            fasDialog.ArrCommSelectInput[nextRow] &= (byte)~inputPortFlag; // Removing inputPortFlag.
+                            fasDialog.ArrCommSelectInput[nextRow] &= (byte)~(inputPortFlag | 0x60); // Removing inputPortFlag and interface bits.
 
                             fasDialog.ArrEnableSettingDevise[nextRow] = string.Empty;
 
@@ -1630,6 +1630,7 @@ namespace WindLDR.DialogManager
                         ((DataGridViewComboBoxCell)this.fasDialog.DgvPortCommunicationMode.Rows[rowNo].Cells[5]).ReadOnly = true;
                         this.fasDialog.DgvPortCommunicationMode.Rows[rowNo].Cells[5].Style.BackColor = Color.Silver;
                         this.fasDialog.DgvPortCommunicationMode.Rows[rowNo].Cells[5].Style.BackColor = Color.Silver;
+                        ((DataGridViewComboBoxCell)this.fasDialog.DgvPortCommunicationMode.Rows[rowNo].Cells[5]).Items.AddRange(commModeInterface);
                         ((DataGridViewComboBoxCell)this.fasDialog.DgvPortCommunicationMode.Rows[rowNo].Cells[5]).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
                     }
 
