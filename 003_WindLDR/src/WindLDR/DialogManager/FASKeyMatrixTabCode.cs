@@ -158,6 +158,10 @@ namespace WindLDR.DialogManager
                     v.SetAutoCompleteCustomSource(tb);
 
                 }
+                else if (e.Control is TextBox)
+                {
+                    ((TextBox)e.Control).Leave -= new EventHandler(txtAllocationNumber_Leave);
+                }
             }
             catch (Exception ex)
             {
@@ -271,8 +275,9 @@ namespace WindLDR.DialogManager
             try
             {
                 // Draws a focus box round the current cell with the Graphics taken in
-                // SetKeyMatrixTab; if there is no current cell this throws and the error is shown
-                // in a message.
+                // SetKeyMatrixTab; if there is no current cell nothing is drawn.
+                if (fasDialog.DgvKeyMatrixSettings.CurrentCell == null)
+                    return;
                 int columnIndex = fasDialog.DgvKeyMatrixSettings.CurrentCell.ColumnIndex;
                 int rowIndex = fasDialog.DgvKeyMatrixSettings.CurrentCell.RowIndex;
                 Rectangle rect = fasDialog.DgvKeyMatrixSettings.GetCellDisplayRectangle(columnIndex, rowIndex, false);
