@@ -180,10 +180,13 @@ namespace WindLDR.DialogManager
             DataRow dr;
             try
             {
-                StreamReader reader = new StreamReader(fileName, encoding);
-                // The file is split only on CRLF, so a file with bare LF line endings is read as a
-                // single header row with no data rows.
-                string[] row = reader.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                string[] row;
+                using (StreamReader reader = new StreamReader(fileName, encoding))
+                {
+                    // The file is split only on CRLF, so a file with bare LF line endings is read as a
+                    // single header row with no data rows.
+                    row = reader.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                }
 
                 ds.Tables.Add("LDR");
                 // The first line becomes the column names; a data row with more fields than the
