@@ -19,7 +19,7 @@ namespace Tests
     /// </summary>
     public class DlgmodbusTests
     {
-        private static ModbusComSettingInfo RunDialog(List<ushort> words, Action<FC5AModbusMasterSettingsDialog, DataGridView> whenShown)
+        private static ModbusComSettingInfo RunDialog(List<ushort> words, Action<FC5AModbusMasterSettingsDialog, DataGridView> whenShown, ushort commOptions = 0)
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
@@ -29,6 +29,8 @@ namespace Tests
             tagProvider.AddSymbolTable(new SymbolTable(-1));
             FC5AModbusMasterSettingsDialog dialog = new FC5AModbusMasterSettingsDialog(ladder, tagProvider);
             dialog.SetDialogType(FC5AModbusMasterSettingsDialog.DialogType.ModbusMasterPort3);
+            // The port's options as the communication ports page hands them over.
+            dialog.CommOptions = commOptions;
             ModbusComSettingInfo settings = new ModbusComSettingInfo(3, 50, 0x37, ladder.GetPlc().GetFunctionAreaSettings(), words, null, null);
             dialog.Shown += (s, e) => whenShown(dialog, (DataGridView)dialog.Controls.Find("dgMasterRequestTable", true)[0]);
             dialog.LoadSettings("Modbus RTU Master (Port 1)", settings, -1);
@@ -87,6 +89,28 @@ namespace Tests
             Assert.Equal(1, errors);
             Assert.Null(result);
             Assert.Equal(new ushort[] { 0xFFFF, 0xFFFF, 0 }, words.ToArray());
+        }
+
+        [Fact]
+        public void SingleStatusRegisterUncheckedOnAPortThatHadItIsClearedFromItsOptionsOnOK()
+        {
+            // No execution operand, the error status in D0200.
+            List<ushort> words = new List<ushort> { 0xFFFF, 200, 0 };
+            FC5AModbusMasterSettingsDialog shown = null;
+            bool checkedAtStart = false;
+            ModbusComSettingInfo result = RunDialog(words, (dialog, table) =>
+            {
+                shown = dialog;
+                checkedAtStart = dialog.chkSingleStatusDR.Checked;
+                EnterRequest(table, "400001");
+                dialog.chkSingleStatusDR.Checked = false;
+                Click(dialog, "btnOK");
+            }, 0x8000);
+
+            Assert.True(checkedAtStart);
+            Assert.NotNull(result);
+            // Bit 15 of the options is the single status register; the others stay as they were.
+            Assert.Equal(0, shown.CommOptions);
         }
     }
 }

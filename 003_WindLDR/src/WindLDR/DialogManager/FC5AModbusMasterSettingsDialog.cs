@@ -202,9 +202,12 @@ namespace WindLDR.DialogManager
                 //If SINGLESTATUS_DR is checked than CommOptions should have SINGLESTATUS_DR enabled.
                 if (chkSingleStatusDR.Checked)
                 {
-                    // This only sets the bit. It is cleared when the communication settings dialog
-                    // rebuilds CommOptions from zero.
+                    // Sets the bit here. It is cleared below when the checkbox is unchecked.
                     CommOptions |= 0x8000;
+                }
+                else if ((CommOptions & 0x8000) != 0)
+                {
+                    CommOptions ^= 0x8000;
                 }
 
                 commStatusErrorOptions = this.chkStatusCommuncation.Checked;
