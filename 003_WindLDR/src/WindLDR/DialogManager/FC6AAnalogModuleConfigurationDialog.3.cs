@@ -253,8 +253,8 @@ namespace WindLDR.DialogManager
 			cell1.EditorType = typeof(CustomComboBox);
 			((GridRow)functionTableGrid.Rows[row]).Cells[cell].EditorParams = new object[] { customItems };
 			CustomComboBox editorControl = (CustomComboBox)cell1.EditControl;
-			((GridRow)functionTableGrid.Rows[row]).Cells[cell].Value = editorControl.Items[0];
-			editorControl.MaxDropDownItems = customItems.Length;
+			((GridRow)functionTableGrid.Rows[row]).Cells[cell].Value = (editorControl.Items.Count > 0 ? editorControl.Items[0] : null);
+			editorControl.MaxDropDownItems = Math.Max(1, customItems.Length);
 			// A prior value that is still offered is kept. Otherwise FC6A-J4CN1, FC6A-L03CN1 and
 			// FC6A-J4CH1Y move to the second item when there are two, and other models keep the
 			// first. Example on FC6A-J4CN1: "10ms" with a switch to Type K gives "104ms".
