@@ -580,9 +580,13 @@ namespace WindLDR.DialogManager
         {
             // Every offset operand must be a data register or an InterRelayTempSetting operand
             // within the PLC's range. The first one that fails rejects the whole allocation.
+            string startOperand = txtDRAllocation.Text;
+            if (GlobalFunctions.IsHGxG_V(GlobalFunctions.PLCType))
+                startOperand = GlobalFunctions.ConvertAllocationNumberToWindLDR(startOperand, false);
+            startOperand = ConvertAllocationNoFromTag(startOperand);
             for (int i = 0; i < repeat; i++)
             {
-                string operand = GlobalFunctions.IncrementOperand(txtDRAllocation.Text,
+                string operand = GlobalFunctions.IncrementOperand(startOperand,
                     FC4ACompatibleModeDeviceOffset[cmbFC4ACompatibleMode.SelectedItem.ToString()][i]);
 
                 switch (GlobalFunctions.GetOperandTypeFromAllocationNumber(operand))
