@@ -31,13 +31,13 @@ namespace WindLDR.DialogManager
             // Only acts when the editor is bound to a cell and holds a non-empty value; the event
             // can fire while the editor is detached or cleared.
             if ((((GridComboBoxExEditControl)sender).EditorCell != null) &&
-                (string.IsNullOrEmpty((((GridComboBoxExEditControl)sender).EditorValue).ToString()) != true))
+                (string.IsNullOrEmpty(Convert.ToString(((GridComboBoxExEditControl)sender).EditorValue)) != true))
             {
                 GridCell cell;
                 GridRow gr = ((GridRow)((GridComboBoxExEditControl)sender).EditorCell.GridRow);
                 int index = ((GridRow)((GridComboBoxExEditControl)sender).EditorCell.GridRow).RowIndex;
                 int selectedIndex = ((GridComboBoxExEditControl)sender).SelectedIndex;
-                string comboxSelectedValue = ((GridComboBoxExEditControl)sender).Items[selectedIndex].ToString();
+                string comboxSelectedValue = selectedIndex != -1 ? ((GridComboBoxExEditControl)sender).Items[selectedIndex].ToString() : string.Empty;
                 // Proceeds when the chosen index differs from the one stored for this row, or when
                 // the raw editor value and its formatted text disagree, so a re-selection that
                 // left the display out of step still refreshes the row.
