@@ -271,8 +271,8 @@ namespace WindLDR.DialogManager
             int p = 0;
             // Only rows 0 to 7 are handled, so the grid must hold at least 8 rows, even when a
             // module has fewer channels. Rows at or past noOfRows get fresh, locked, grey cells in
-            // columns 0 to 11. Rows below it have columns 1 up to Columns.Count - 3 set white and
-            // editable.
+            // columns 0 to 11. Rows below it have the cells in columns 1 up to Columns.Count - 3
+            // that are not locked set white and editable.
             for (int ctr = 0; ctr < 8; ctr++)
             {
                 //to check if the row has value
@@ -282,10 +282,9 @@ namespace WindLDR.DialogManager
                     for (int j = 1; j < functionTableGrid.Columns.Count - 2; j++)
                     {
                         // Column 3 (signal type) is skipped so its combo box and style stay as set
-                        // above. Note that this loop runs after the earlier passes locked the AQ
-                        // filter and sampling cells and the non-NTC thermistor cells, and it makes
-                        // those cells editable and white again.
-                        if (j != 3)
+                        // above. Cells that the earlier passes locked (the AQ filter and sampling
+                        // cells and the non-NTC thermistor cells) are also skipped, so they stay locked.
+                        if (j != 3 && !((GridRow)functionTableGrid.Rows[ctr]).Cells[j].ReadOnly)
                         {
                             ((GridRow)functionTableGrid.Rows[ctr]).Cells[j].CellStyles.Default.Background.Color1 = System.Drawing.Color.White;
                             ((GridRow)functionTableGrid.Rows[ctr]).Cells[j].ReadOnly = false; //to set column editable
