@@ -704,7 +704,7 @@ namespace WindLDR.DialogManager.FT2ATouch
 			{
 				cmbADType.SelectedIndexChanged -= cmbADType_SelectedIndexChanged;
 				DataGridViewRow adTypeRow = gridViewADInput.Rows[gridViewADInput.CurrentRow.Index];
-				UpdateAnalogInputCtrl(InputConfigurationTab.EnumColumnType.ADType, gridViewADInput.CurrentRow.Index, adTypeRow.Cells["cmbADTypeColumn"].FormattedValue.ToString(), adTypeRow.Cells["chkDataType"].FormattedValue.ToString(), adTypeRow.Cells["Type"].FormattedValue.ToString());
+				UpdateAnalogInputCtrl(InputConfigurationTab.EnumColumnType.All, gridViewADInput.CurrentRow.Index, adTypeRow.Cells["cmbADTypeColumn"].FormattedValue.ToString(), adTypeRow.Cells["chkDataType"].FormattedValue.ToString(), adTypeRow.Cells["Type"].FormattedValue.ToString());
 				cmbADType = null;
 				cmbADtypeSeletedIndex = -1;
 			}
@@ -712,14 +712,14 @@ namespace WindLDR.DialogManager.FT2ATouch
 			{
 				cmbDataType.SelectedIndexChanged -= cmbDataType_SelectedIndexChanged;
 				DataGridViewRow dataTypeRow = gridViewADInput.Rows[gridViewADInput.CurrentRow.Index];
-				UpdateAnalogInputCtrl(InputConfigurationTab.EnumColumnType.DataType, gridViewADInput.CurrentRow.Index, dataTypeRow.Cells["cmbADTypeColumn"].FormattedValue.ToString(), dataTypeRow.Cells["chkDataType"].FormattedValue.ToString(), dataTypeRow.Cells["Type"].FormattedValue.ToString());
+				UpdateAnalogInputCtrl(InputConfigurationTab.EnumColumnType.All, gridViewADInput.CurrentRow.Index, dataTypeRow.Cells["cmbADTypeColumn"].FormattedValue.ToString(), dataTypeRow.Cells["chkDataType"].FormattedValue.ToString(), dataTypeRow.Cells["Type"].FormattedValue.ToString());
 				cmbDataType = null;
 			}
 			if (cmbSignalType != null)
 			{
 				cmbSignalType.SelectedIndexChanged -= cmbSignalType_SelectedIndexChanged;
 				DataGridViewRow signalTypeRow = gridViewADInput.Rows[gridViewADInput.CurrentRow.Index];
-				UpdateAnalogInputCtrl(InputConfigurationTab.EnumColumnType.SignalType, gridViewADInput.CurrentRow.Index, signalTypeRow.Cells["cmbADTypeColumn"].FormattedValue.ToString(), signalTypeRow.Cells["chkDataType"].FormattedValue.ToString(), signalTypeRow.Cells["Type"].FormattedValue.ToString());
+				UpdateAnalogInputCtrl(InputConfigurationTab.EnumColumnType.All, gridViewADInput.CurrentRow.Index, signalTypeRow.Cells["cmbADTypeColumn"].FormattedValue.ToString(), signalTypeRow.Cells["chkDataType"].FormattedValue.ToString(), signalTypeRow.Cells["Type"].FormattedValue.ToString());
 				cmbSignalType = null;
 			}
 			if (integerMinMax != null)
