@@ -959,6 +959,19 @@ namespace WindLDR.DialogManager
                                 foreach (TagOperand item in existingTagOprand)
                                 {
                                     result = tagValidator.CheckDependency(instructionID, dataType, tag.AllocationNumber, item.AllocationNumber, tag.OperandNumber, item.OperandNumber);
+
+                                    if (result != 0)
+                                    {
+                                        ShowError(result, tag.AllocationNumber, instructionName);
+
+                                        if (tag.TagNameTextBox != null)
+                                        {
+                                            tag.TagNameTextBox.Focus();
+                                            tag.TagNameTextBox.SelectAll();
+                                        }
+
+                                        return false;
+                                    }
                                 }
                             }
                         }
