@@ -171,7 +171,7 @@ namespace WindLDR.DialogManager
 
             // The grid keeps at least one row. With several rows the selected one is removed; the
             // last remaining row is blanked instead.
-            if (1 < webServerUnitSettingsGrid.Rows.Count)
+            if (1 < webServerUnitSettingsGrid.Rows.Count && 0 < webServerUnitSettingsGrid.SelectedRows.Count)
             {
                 if (webServerUnitSettingsGrid.SelectedRows[0].Index == webServerUnitSettingsGrid.Rows.Count - 1)
                 {
