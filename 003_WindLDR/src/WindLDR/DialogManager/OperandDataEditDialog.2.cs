@@ -730,7 +730,7 @@ namespace WindLDR.DialogManager
                 if (monitorOperand.OperandType == EnumOperandTypes.Note)
                 {
                     // Note bits are read from the Accumulator word at the same allocation number.
-                    // CommitCol16Editing also writes through the Accumulator type.
+                    // CommitCol16Editing writes through the dialog's operand type.
                     uint tempOperandValue = GlobalFunctions.GetWordValue((uint)deviceMemory.ReadWord(EnumOperandTypes.Accumulator, monitorOperand.AllocationNumber), monitorOperand.OperandString);
                     value = SetBitValue(tempOperandValue, monitorOperand.BitNumber, value == 1);
 
@@ -780,7 +780,7 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    WriteValue(monitorOperand, EnumOperandTypes.Accumulator, EnumMonitorDataType.BIN, nValue);
+                    WriteValue(monitorOperand, operandType, EnumMonitorDataType.BIN, nValue);
                 }
                 return true;
             }
