@@ -411,5 +411,73 @@ namespace Tests
             Assert.Equal("77", shown);
             Assert.Equal("Conveyor", renamed);
         }
+
+        [Fact]
+        public void LinesPastedPastTheLastTextRowTakeTheNewRowsFreeId()
+        {
+            ladder.TextList.AddText(2, "B");
+            bool pasted = false;
+            PlcselTests.Run(() =>
+            {
+                using (TextManagerDialog dialog = new TextManagerDialog(true, ladder))
+                {
+                    dialog.ShowDialog();
+                }
+            }, dialog =>
+            {
+                if (pasted)
+                {
+                    dialog.Close();
+                    return;
+                }
+                pasted = true;
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                DataGridView grid = (DataGridView)dialog.GetType().GetField("dataGridViewTextList", flags).GetValue(dialog);
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                // Two lines pasted on the only row (ID 2): the second one needs a new row.
+                Clipboard.SetText("X\nY");
+                dialog.GetType().GetMethod("CopyToCell", flags).Invoke(dialog, null);
+                dialog.GetType().GetMethod("btnOk_Click", flags).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+            });
+
+            Assert.Equal("X", ladder.TextList.GetText(2).TrimEnd('\0'));
+            Assert.Equal("Y", ladder.TextList.GetText(1).TrimEnd('\0'));
+        }
+
+        [Fact]
+        public void AClearedStartNumberInTheOperandDataEditorIsSetToTheRangeStart()
+        {
+            ladder.LstOperandDataBackup.Add(new OperandDataBackup("Data", EnumOperandTypes.DataRegister, EnumMonitorDataType.DECW, 100, 109, new List<long>()));
+            string start = null;
+            bool cleared = false;
+            PlcselTests.Run(() => new dialogManager().ShowOperandDataEditDialog(0, ladder, false, symbolTable), dialog =>
+            {
+                // Later calls answer the out-of-range message the left box brings up.
+                if (cleared)
+                {
+                    Application.OpenForms.Cast<Form>().Where(f => !(f is OperandDataEditDialog)).ToList().ForEach(f => f.Close());
+                    return;
+                }
+                cleared = true;
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                TextBox box = (TextBox)dialog.GetType().GetField("txtStartNo", flags).GetValue(dialog);
+                dialog.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        box.Text = string.Empty;
+                        dialog.GetType().GetMethod("txtOperandNumber_Leave", flags).Invoke(dialog, new object[] { box, EventArgs.Empty });
+                        start = box.Text;
+                    }
+                    finally
+                    {
+                        dialog.GetType().GetField("isModified", flags).SetValue(dialog, false);
+                        dialog.Close();
+                    }
+                }));
+            });
+
+            Assert.Equal("0", start);
+        }
     }
 }

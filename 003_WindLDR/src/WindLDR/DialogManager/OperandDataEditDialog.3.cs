@@ -366,6 +366,12 @@ namespace WindLDR.DialogManager
             GlobalFunctions.ShowHelp(this, HelpFileType.OnlineHelp, 844);
         }
 
+        private static bool IsOperandNumberOutOfRange(string text, int lower, int upper)
+        {
+            int number;
+            return !int.TryParse(text, out number) || number < lower || upper < number;
+        }
+
         private void ShowInvalidDataError()
         {
             string sText = xmlResourceManager.GetMLString("IDS_InvalidData");
@@ -709,9 +715,9 @@ namespace WindLDR.DialogManager
                 if (lowerLimit.Count == 0)
                     lowerLimit.Add(0);
 
-                if (int.Parse(this.txtStartNo.Text) < lowerLimit[lowerLimit.Count - 1] || upperLimit[upperLimit.Count - 1] < int.Parse(this.txtStartNo.Text))
+                if (IsOperandNumberOutOfRange(this.txtStartNo.Text, lowerLimit[lowerLimit.Count - 1], upperLimit[upperLimit.Count - 1]))
                     startNoOutOfRange = true;
-                if (int.Parse(this.txtEndNo.Text) < lowerLimit[lowerLimit.Count - 1] || upperLimit[upperLimit.Count - 1] < int.Parse(this.txtEndNo.Text))
+                if (IsOperandNumberOutOfRange(this.txtEndNo.Text, lowerLimit[lowerLimit.Count - 1], upperLimit[upperLimit.Count - 1]))
                     endNoOutOfRange = true;
 
                 if (startNoOutOfRange || endNoOutOfRange)
@@ -779,9 +785,9 @@ namespace WindLDR.DialogManager
                     upper = upperLimit[0];
                 }
 
-                if (int.Parse(this.txtStartNo.Text) < lower || upper < int.Parse(this.txtStartNo.Text))
+                if (IsOperandNumberOutOfRange(this.txtStartNo.Text, lower, upper))
                     startNoOutOfRange = true;
-                if (int.Parse(this.txtEndNo.Text) < lower || upper < int.Parse(this.txtEndNo.Text))
+                if (IsOperandNumberOutOfRange(this.txtEndNo.Text, lower, upper))
                     endNoOutOfRange = true;
 
                 if (startNoOutOfRange || endNoOutOfRange)
