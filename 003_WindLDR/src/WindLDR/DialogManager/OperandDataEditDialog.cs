@@ -145,7 +145,7 @@ namespace WindLDR.DialogManager
                 if (cmbOperandType.SelectedIndex > validOperandTypes.Length - 1)
                     InitDataTypesComboBox(validOperandTypes[validOperandTypes.Length - 1], operandDataBackup.DataType);
                 else
-                    InitDataTypesComboBox(validOperandTypes[cmbOperandType.SelectedIndex], operandDataBackup.DataType);
+                    InitDataTypesComboBox(GetCurrentOperandType(), operandDataBackup.DataType);
             }
 
             InitMonitorTypeForBitOperandComboBox(strHEX);
@@ -174,7 +174,7 @@ namespace WindLDR.DialogManager
                 else
                 {
 
-                    tagValidator.GetPLCTagRange(validOperandTypes[cmbOperandType.SelectedIndex],
+                    tagValidator.GetPLCTagRange(GetCurrentOperandType(),
                                                                    ref startAddresses, ref endAddresses);
                 }
 
@@ -531,7 +531,13 @@ namespace WindLDR.DialogManager
                     return
                         EnumOperandTypes.DataRegistersSpecial;
                 else
+                {
+                    // Items after the three D items are two positions ahead of validOperandTypes.
+                    int dataRegisterIndex = Array.IndexOf(validOperandTypes, EnumOperandTypes.DataRegister);
+                    if (dataRegisterIndex >= 0 && selectedIndex > dataRegisterIndex)
+                        selectedIndex -= 2;
                     return validOperandTypes[selectedIndex];
+                }
 
             }
 
