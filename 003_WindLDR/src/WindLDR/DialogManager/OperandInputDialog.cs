@@ -228,15 +228,17 @@ namespace WindLDR.DialogManager
                       symbolTable.Find(oStruct.AllocationNumber) != null)
                   {
                     // For the edited operand, the typed name is resolved through GetTagOperand and
-                    // the result is written back into newOperand as a Variable. Every call of this
-                    // method repeats that rewrite, including the calls made from CheckLeastDigit.
+                    // the result is written back into newOperand as a Variable, unless it is a
+                    // SpecifiedConst. Every call of this method repeats that rewrite, including the
+                    // calls made from CheckLeastDigit.
                     if (originalOperand.Index == i && GlobalFunctions.GetTimerCounterType(oStruct.AllocationNumber) != EnumOperandTypes.HighSpeedCounterOutput)
                     {
                       TagOperand taIndg = HelperFunctions.GetTagOperand(cursorType, rungElement.DataType, symbolTable, tagIndex,
                         oStruct.AllocationNumber, oStruct.RepeatFlag, repeatCount, txtOperand);
 
                       newOperand.AllocationNumber = taIndg.AllocationNumber;
-                      newOperand.EnumOperandFieldType = EnumOperandFieldType.Variable;
+                      if (oStruct.EnumOperandFieldType != EnumOperandFieldType.SpecifiedConst)
+                        newOperand.EnumOperandFieldType = EnumOperandFieldType.Variable;
 
                       tags.Add(taIndg);
                     }
