@@ -197,18 +197,18 @@ namespace WindLDR.DialogManager
                         int end = 0;
                         {
                             int pos = item.Length - 1;
+                            int first = (ext.Length == item.Length) ? 1 : 0;
                             // Counts the run of trailing quotes. An even run is escaped "" pairs
                             // still inside the field; an odd run includes the closing quote.
-                            while (item[pos--] == '"')
+                            while (pos >= first && item[pos--] == '"')
                             {
                                 end++;
                             }
                         }
                         if (end % 2 != 0)
                         {
-                            ext.Replace("\"\"", "\"");
-                            // Drops the opening and closing quotes once the escapes are collapsed.
-                            items.Add(ext.ToString(1, ext.Length - 2));
+                            // Drops the opening and closing quotes, then collapses the escapes.
+                            items.Add(ext.ToString(1, ext.Length - 2).Replace("\"\"", "\""));
                             ext.Clear();
                         }
                     }
@@ -433,8 +433,7 @@ namespace WindLDR.DialogManager
             StreamReader reader = null;
             try
             {
-                // Clearing first makes import a replacement rather than a merge.
-                _pgnGroups.ClearGroup(this.comboBoxGroup.Text);
+                List<KeyValuePair<int, string>> pgns = new List<KeyValuePair<int, string>>();
                 reader = new StreamReader(path, System.Text.Encoding.Default);
                 while (!reader.EndOfStream)
                 {
@@ -451,7 +450,15 @@ namespace WindLDR.DialogManager
                         return;                    
                     }
 
-                    _pgnGroups.AddPGN(this.comboBoxGroup.Text, id, items[1]);
+                    pgns.Add(new KeyValuePair<int, string>(id, items[1]));
+                }
+
+                // Clearing makes import a replacement rather than a merge; it is done only once
+                // every line has been read and checked.
+                _pgnGroups.ClearGroup(this.comboBoxGroup.Text);
+                foreach (KeyValuePair<int, string> pgn in pgns)
+                {
+                    _pgnGroups.AddPGN(this.comboBoxGroup.Text, pgn.Key, pgn.Value);
                 }
 
                 // Rows were added only to the store, so the grid is rebuilt from it.
