@@ -71,7 +71,8 @@ namespace WindLDR.DialogManager
                 }
                 for (int i = 0; i < NumberOfAlarms; i++)
                 {
-                    UpdateAlarmValueColumn(i, ((GridRow)alarmTableGrid.Rows[i]).Cells[1].Value.ToString(), true);
+                    if (((GridRow)alarmTableGrid.Rows[i]).Cells[1].Value != null)
+                        UpdateAlarmValueColumn(i, ((GridRow)alarmTableGrid.Rows[i]).Cells[1].Value.ToString(), true);
                 }
                 // This uses the full range just reset above, for example -32768 to 32767 for index
                 // 0.
@@ -192,7 +193,7 @@ namespace WindLDR.DialogManager
                 //the module number is calculated in the following way
                 //          module number = modules type selected  + 1
 
-                int selectedNodeNumber = cmbNodeNumberInput.SelectedIndex;
+                int selectedNodeNumber = cmbNodeNumberInput.SelectedIndex < 0 ? 0 : cmbNodeNumberInput.SelectedIndex;
                 // A base cartridge (node index 0) uses the module type index as it is. An
                 // expansion node adds 1, so module number 0 always means the base. For example,
                 // node 2 with module type index 0 gives module 1.
