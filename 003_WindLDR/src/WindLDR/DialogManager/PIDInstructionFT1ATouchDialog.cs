@@ -283,12 +283,12 @@ namespace WindLDR.DialogManager {
 			// passed on that way.
 			global::DialogManager.DataRegisterAllocation dataRegisterAllocation = new global::DialogManager.DataRegisterAllocation(commandID, symbolTable, dicDataAllocationRange, dicInterRelayDataAllocationRange);
 			if (dataRegisterAllocation.ShowDialog() == DialogResult.OK) {
-				// The comment fields are filled only after OK. Each lookup expects the current
-				// text box value to be a key in its table, which holds when the address has not
-				// changed since the table was built from it.
+				// The comment fields are filled only after OK. The Source 1 and Source 3 lookups
+				// expect the current text box value to be a key in its table, which holds when the
+				// address has not changed since the table was built from it.
 				txtSource1Comment.Text = ((dicDataAllocationRange == null || dicDataAllocationRange.Count <= 0) ? "" : dicDataAllocationRange[this.txtSource1AllocationNo.Text]);
 				txtSource3Comment.Text = ((dicInterRelayDataAllocationRange == null || dicInterRelayDataAllocationRange.Count <= 0) ? "" : dicInterRelayDataAllocationRange[this.txtSource3AllocationNo.Text]);
-				txtS4Comment.Text = ((dicDataAllocationRange == null || dicDataAllocationRange.Count <= 0) ? "" : dicDataAllocationRange[this.txtS4TagName.Text]);
+				txtS4Comment.Text = ((dicDataAllocationRange == null || !dicDataAllocationRange.ContainsKey(this.txtS4TagName.Text)) ? "" : dicDataAllocationRange[this.txtS4TagName.Text]);
 			}
 		}
 
