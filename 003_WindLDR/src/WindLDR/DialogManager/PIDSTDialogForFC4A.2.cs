@@ -1039,7 +1039,7 @@ namespace WindLDR.DialogManager
             this.txtHighAlarmValue.Size = new System.Drawing.Size(64, 21);
             this.txtHighAlarmValue.TabIndex = 5;
             this.txtHighAlarmValue.Tag = "";
-            this.txtHighAlarmValue.Text = "13000";
+            this.txtHighAlarmValue.Text = "4095";
             this.txtHighAlarmValue.Enter += new System.EventHandler(this.textBox_Enter);
             this.txtHighAlarmValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPidSetPoint_KeyPress);
             // 
