@@ -282,11 +282,11 @@ namespace WindLDR.DialogManager
                 lblS2.Visible = txtS2TagName.Visible = btnS2TagName.Visible = txtS2DeviceAddress.Visible = txtS2Comment.Visible = true;
                 // PWM3 is added before PWM4, so re-added items keep their order at the end of the
                 // list.
-                if (!cmbInstructionType.Items.Contains(itemPWM3))
+                if (!string.IsNullOrEmpty(itemPWM3) && !cmbInstructionType.Items.Contains(itemPWM3))
                 {
                     cmbInstructionType.Items.Add(itemPWM3);
                 }
-                if (!cmbInstructionType.Items.Contains(itemPWM4))
+                if (!string.IsNullOrEmpty(itemPWM4) && !cmbInstructionType.Items.Contains(itemPWM4))
                 {
                     cmbInstructionType.Items.Add(itemPWM4);
                 }
@@ -318,7 +318,7 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    if (!cmbInstructionType.Items.Contains(itemPWM3))
+                    if (!string.IsNullOrEmpty(itemPWM3) && !cmbInstructionType.Items.Contains(itemPWM3))
                     {
                         cmbInstructionType.Items.Add(itemPWM3);
                     }
