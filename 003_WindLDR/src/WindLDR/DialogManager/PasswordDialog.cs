@@ -112,7 +112,7 @@ namespace WindLDR.DialogManager
 				}
 				for(int i = 0; i < (tempString.Length - 1); i++)
 				{
-					if(!Char.IsDigit(tempString[i]))
+					if(!Uri.IsHexDigit(tempString[i]))
 					{
 						MessageBox.Show(mgr.GetMLString("IDS_PasswordError02", "Password must be 4-digit hex decimal."), 
 							mgr.GetMLString("IDS_MESSAGE_102", "Error"), MessageBoxButtons.OK,
