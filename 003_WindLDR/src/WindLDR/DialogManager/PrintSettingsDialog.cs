@@ -451,8 +451,10 @@ namespace WindLDR.DialogManager
                 
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                String strTitle = xmlResourceManager.GetMLString("ERROR_0", "Error");
+                MessageBox.Show(ex.Message, strTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // The ladder keeps this same printSettings instance, including any changes made
