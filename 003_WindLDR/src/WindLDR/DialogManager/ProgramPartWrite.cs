@@ -204,6 +204,8 @@ namespace WindLDR.DialogManager
                         refreshInfoWindow(true);
                     CommunicationMessageDialog commMsg = new CommunicationMessageDialog();
                     commMsg.InvokeCommunicationMessageDialog((xmlResourceManager.GetMLString("IDS_DownloadFailed")), (xmlResourceManager.GetMLString("IDS_SYSTEM_VER_ERROR")), string.Empty, false, "Error3D-32bits-32.png");
+                    this.Cursor = Cursors.Default;
+                    return;
                 }
 
                 // Bits 0x08 and 0x10 are always sent. The others are added only for the selected
