@@ -305,12 +305,12 @@ namespace WindLDR.DialogManager
             {
                 lblS2.Visible = txtS2TagName.Visible = btnS2TagName.Visible = txtS2DeviceAddress.Visible = txtS2Comment.Visible = true;
 
-                if (!cmbInstructionType.Items.Contains(itemRAMP3))
+                if (!string.IsNullOrEmpty(itemRAMP3) && !cmbInstructionType.Items.Contains(itemRAMP3))
                 {
                     cmbInstructionType.Items.Add(itemRAMP3);
                 }
 
-                if (!cmbInstructionType.Items.Contains(itemRAMP4))
+                if (!string.IsNullOrEmpty(itemRAMP4) && !cmbInstructionType.Items.Contains(itemRAMP4))
                 {
                     cmbInstructionType.Items.Add(itemRAMP4);
                 }
