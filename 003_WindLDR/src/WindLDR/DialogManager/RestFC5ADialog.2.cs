@@ -284,7 +284,7 @@ namespace WindLDR.DialogManager
                         canCloseBaseForm = true;
                     else
                     {
-                        canCloseBaseForm = false;
+                        canCloseBaseForm = true;
                         return;
                     }
                 }
@@ -299,7 +299,7 @@ namespace WindLDR.DialogManager
                         canCloseBaseForm = true;
                     else
                     {
-                        canCloseBaseForm = false;
+                        canCloseBaseForm = true;
                         return;
                     }
                 }
@@ -319,7 +319,7 @@ namespace WindLDR.DialogManager
                             MessageBox.Show(message, formCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             SelectTab(btnCommunication, tbpCommunicationGrid);
                             dgvPortCommunicationMode.Rows[commModeRow].Cells["Col_Mode"].Selected = true;
-                            canCloseBaseForm = false;
+                            canCloseBaseForm = true;
                             return;
                         }
                         // The message reports a 1-based connection number: the first server
