@@ -42,11 +42,14 @@ namespace WindLDR.DialogManager
             /// Set the Input Settings.
             if (this.chkBoxUseStopInput.Checked == true)
             {
-                // A stop or reset input that fails validation returns without setting
-                // canCloseBaseForm. Settings written before this point remain.
+                // A stop or reset input that fails validation returns with
+                // canCloseBaseForm false. Settings written before this point remain.
                 string strInputOperand = string.Empty;
                 if (Utility.ValidateInput(objValidator, ref strInputOperand, this.txtStopInput, "I") != 1)
+                {
+                    this.canCloseBaseForm = false;
                     return;
+                }
                 // The allocation number is narrowed to one byte. 0xFF means no input is selected,
                 // so an input numbered 255 could not be told apart from none.
                 MonitorOperand objMonitorOperand = new MonitorOperand(strInputOperand);
@@ -59,7 +62,10 @@ namespace WindLDR.DialogManager
             {
                 string strInputOperand = string.Empty;
                 if (Utility.ValidateInput(objValidator, ref strInputOperand, this.txtResetInput, "I") != 1)
+                {
+                    this.canCloseBaseForm = false;
                     return;
+                }
                 MonitorOperand objMonitorOperand = new MonitorOperand(strInputOperand);
                 ((FAS_FC5A_Brick)objFAS).ResetInput = (byte)objMonitorOperand.AllocationNumber;
             }
