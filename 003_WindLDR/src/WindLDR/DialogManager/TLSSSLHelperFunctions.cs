@@ -183,7 +183,11 @@ namespace WindLDR.DialogManager
             if (DialogResult.OK == TLSSSLHelperFunctions.SelectFileToSave(ref path, openFileFilter))
             {
                 // Certificates are written with a .crt extension, and private keys with .der.
-                FileExportCertificateOrPrivateKeyFile(path, ".crt", exportByteArray);
+                if (!FileExportCertificateOrPrivateKeyFile(path, ".crt", exportByteArray))
+                {
+                    MessageBox.Show(XMLResourceManager.Default.GetMLString("FILE_EXPORT_FAILED", @"Failed to save the file."),
+                                XMLResourceManager.Default.GetMLString("IDS_WINDLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -232,7 +236,11 @@ namespace WindLDR.DialogManager
                                             XMLResourceManager.Default.GetMLString("ALL_FILES", "All Files (*.*) | *.*"));
             if (DialogResult.OK == TLSSSLHelperFunctions.SelectFileToSave(ref path, openFileFilter))
             {
-                FileExportCertificateOrPrivateKeyFile(path, ".der", exportByteArray);
+                if (!FileExportCertificateOrPrivateKeyFile(path, ".der", exportByteArray))
+                {
+                    MessageBox.Show(XMLResourceManager.Default.GetMLString("FILE_EXPORT_FAILED", @"Failed to save the file."),
+                                XMLResourceManager.Default.GetMLString("IDS_WINDLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
