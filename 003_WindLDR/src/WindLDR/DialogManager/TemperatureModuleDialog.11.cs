@@ -411,7 +411,7 @@ namespace WindLDR.DialogManager
                 lblMonExtPVCH0.BackColor = value == 1 ? Color.Lime : Color.LightGray;
 
                 adjustedOperand = GlobalFunctions.IncrementOperand(startDataRegister, 25);
-                value = ReadByteForPVTextBoxes(adjustedOperand, monitorTypeForCH0);
+                value = ReadByteForPVTextBoxes(adjustedOperand, monitorTypeForCH1);
                 lblMonPV1CH1.Visible = txtMonPV1CH1.Visible = lblMonPV2CH1.Visible = txtMonPV2CH1.Visible = (value == 1);
                 lblMonExtPVCH1.BackColor = value == 1 ? Color.Lime : Color.LightGray;
                 
