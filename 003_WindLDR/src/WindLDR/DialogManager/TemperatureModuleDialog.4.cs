@@ -131,14 +131,13 @@ namespace WindLDR.DialogManager
         {
             if (TemperatureModuleDialog.Channel.CH0 == channel)
             {
-                // Shifting right by 9 leaves bit 9 and every bit above it, so any set bit above
-                // bit 9 also reads as Continue. Example: 0x0200 >> 9 = 1 gives true, and 0x0400 >>
-                // 9 = 2 also gives true.
-                rdbManualOpContinueCh0.Checked = Convert.ToBoolean(blocks.Block1[2] >> 9);
+                // Shifting right by 9 and masking with 1 leaves only bit 9, so other bits do not
+                // affect the choice. Example: 0x0200 gives true, and 0x0400 gives false.
+                rdbManualOpContinueCh0.Checked = Convert.ToBoolean((blocks.Block1[2] >> 9) & 1);
             }
             else
             {
-                rdbManualOpContinueCh1.Checked = Convert.ToBoolean(blocks.Block1[5] >> 9);
+                rdbManualOpContinueCh1.Checked = Convert.ToBoolean((blocks.Block1[5] >> 9) & 1);
             }
         }
 
