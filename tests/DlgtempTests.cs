@@ -128,5 +128,19 @@ namespace Tests
             // A module without heater alarm shows no heater disconnection value and stores none.
             Assert.Equal(0, plainModule.Block2[19]);
         }
+
+        [Fact]
+        public void StoredWordWithItsTopBitSetIsSavedWithExternalPVOff()
+        {
+            TemperatureModuleBlocks blocks = new TemperatureModuleBlocks(MicroSmartExpansionModuleType.FC6A_F2Mx);
+            // Bit 15 set, bit 9 (manual operation Continue) set, bit 8 (external PV) clear.
+            blocks.Block1[2] = unchecked((short)0x8200);
+            MicroSmartExpansionModuleType type = MicroSmartExpansionModuleType.FC6A_F2Mx;
+            FC6AExpansionModuleTerminalType terminal = FC6AExpansionModuleTerminalType.PushIn;
+
+            Assert.True(OpenAndConfirm(EnumPLCTypes.FC6A_C24XXXE, blocks, ref type, ref terminal, dialog => { }));
+
+            Assert.Equal(unchecked((short)0x8200), blocks.Block1[2]);
+        }
     }
 }

@@ -601,6 +601,7 @@ namespace WindLDR.DialogManager
 			}
 
 			blocks.Block4[4] = (short)cmbOutputCH0.SelectedIndex;
+			blocks.Block5[4] = (short)cmbOutputCH1.SelectedIndex;
 		}
 
 		private void InputTabDialogToBlock(CommonInterfaces.ITemperatureModuleBlocks blocks)
@@ -633,12 +634,12 @@ namespace WindLDR.DialogManager
 			blocks.Block5[5] = (short)inputTypeCH1;
 
 			//PV from External
-			int variable = 1 == cmbExternalPVCH0.SelectedIndex ? blocks.Block1[2] | Alarm2FlagBit : blocks.Block1[2] & 0xFEFF;
+			int variable = 1 == cmbExternalPVCH0.SelectedIndex ? blocks.Block1[2] | Alarm2FlagBit : blocks.Block1[2] & unchecked((short)0xFEFF);
 			// Convert.ToInt16 throws OverflowException if the int result is above 32767, for
 			// example when a negative short loaded earlier widens and the OR pushes it past that
 			// limit.
 			blocks.Block1[2] = System.Convert.ToInt16(variable);
-			variable = 1 == cmbExternalPVCH1.SelectedIndex ? blocks.Block1[5] | Alarm2FlagBit : blocks.Block1[5] & 0xFEFF;
+			variable = 1 == cmbExternalPVCH1.SelectedIndex ? blocks.Block1[5] | Alarm2FlagBit : blocks.Block1[5] & unchecked((short)0xFEFF);
 			blocks.Block1[5] = System.Convert.ToInt16(variable);
 
 			LinearConversionDialogToBlock(blocks, Channel.CH0);
