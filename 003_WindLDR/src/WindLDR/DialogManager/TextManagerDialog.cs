@@ -199,7 +199,11 @@ namespace WindLDR.DialogManager
                 if (dataGridViewTextList.Rows.Count <= index)
                 {
                     CreateGridRow(index);
-                    TextTableObject.GetTextList().Add(index + 1, text);
+                    object newId = ((DataGridViewComboBoxCell)dataGridViewTextList.Rows[index].Cells[(int)DataGridColumnIndex.Id]).Value;
+                    if (newId != null)
+                    {
+                        TextTableObject.GetTextList().Add(int.Parse(newId.ToString()), text);
+                    }
                 }
                 dataGridViewTextList.Rows[index].Cells[(int)DataGridColumnIndex.Text].Value = text;
                 index++;
@@ -448,10 +452,11 @@ namespace WindLDR.DialogManager
             // handlers.
             if (e.Control is TextBox)
             {
+                e.Control.TextChanged -= Control_TextChanged;
+                e.Control.KeyDown -= Control_KeyDown;
                 e.Control.TextChanged += new EventHandler(Control_TextChanged);
                 e.Control.KeyDown += Control_KeyDown;
                 textBoxControl = e.Control;
-                textBoxControl.TextChanged += Control_TextChanged;
             }
         }
 
