@@ -720,7 +720,7 @@ namespace WindLDR.DialogManager
                     {
                         TextBox constantValue = new TextBox();
                         TextBox allocationNumber = new TextBox();
-                        constantValue.Text = operandTag; constantValue.Text = operandAddress;
+                        constantValue.Text = operandTag; allocationNumber.Text = operandAddress;
                         HelperFunctions.FormatConstantValue(isTag, constantValue, allocationNumber, dataType);
                         operandTag = constantValue.Text;
                         operandAddress = allocationNumber.Text;
@@ -1254,14 +1254,14 @@ namespace WindLDR.DialogManager
                     {
                         if (nowPosition != 0)
                         {
-                            if (dataGridViewTextBox.Text.Length >= 2)
+                            if (nowPosition >= 2)
                             {
-                                lastChar = dataGridViewTextBox.Text.Substring(dataGridViewTextBox.Text.Length - 2);
+                                lastChar = dataGridViewTextBox.Text.Substring(nowPosition - 2, 2);
                             }
                             if (lastChar == "\r\n")
                             {
                                 dataGridViewTextBox.Text = dataGridViewTextBox.Text.Remove(nowPosition - 2, 2);
-                                dataGridViewTextBox.SelectionStart = nowPosition - 1;
+                                dataGridViewTextBox.SelectionStart = nowPosition - 2;
                             }
                             else
                             {
