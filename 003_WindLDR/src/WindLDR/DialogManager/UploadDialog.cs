@@ -499,7 +499,14 @@ namespace WindLDR.DialogManager
             // DelUploadProgram delegate that was passed to BeginInvoke. EndInvoke rethrows any
             // exception the upload threw.
             DelUploadProgram del = (DelUploadProgram)result.AsyncState;
-            isUploadSuccessful = del.EndInvoke(result);
+            try
+            {
+                isUploadSuccessful = del.EndInvoke(result);
+            }
+            catch (Exception)
+            {
+                isUploadSuccessful = false;
+            }
             // The result is stored before the completion flag, because the timer reads
             // isUploadSuccessful as soon as it sees the flag.
             isUploadCompleted = true;
