@@ -110,6 +110,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// FC5A-D16RX1 to FC6A-C24XXXE keeps a user client's 500 ms receive timeout (50 in 10 ms units) as 5 in
+        /// the FC6A's 100 ms units.
+        /// </summary>
+        [Fact]
+        public void PLCSelectionFromTheFC5ABookToTheFC6AKeepsAUserClientsReceiveTimeout()
+        {
+            FAS_FC6A fas = FromFC5ABook(book =>
+            {
+                book.ClientConnections[0].CommunicationModePLC = ConnectionSettings.CommunicationMode.User;
+                book.ClientConnections[0].Timeout = 50;
+            });
+            Assert.Equal(ConnectionSettings.CommunicationMode.UserClient, fas.ConnectionSetting[5].GetCommunicationMode());
+            Assert.Equal(5, fas.ConnectionSetting[5].Timeout);
+        }
+
+        /// <summary>
         /// FC5A-D16RX1 to FC6A-C24XXXE with the SMTP server given as an IP address keeps the sender's e-mail address
         /// in its place in the FC6A's settings, after the SMTP block's 4 first bytes and the 40-byte server field with
         /// its terminator (0xBC4 + 4 + 41).

@@ -1469,10 +1469,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     serverConnection[rowcount].Timeout = (byte)(Convert.ToInt32(serverConnection[rowcount].Timeout) / 10);
 
-                    // After the division, any value outside 100 to 25500 is replaced by 200 / 10 =
-                    // 20, with a warning that quotes 2000. For example, 500 becomes 50, which is
-                    // below 100 and is reset.
-                    if (Convert.ToInt32(serverConnection[rowcount].Timeout) > 25500 || Convert.ToInt32(serverConnection[rowcount].Timeout) < 100)
+                    // After the division, any value outside 100 to 25500 ms in the new 100 ms unit is
+                    // replaced by 200 / 10 = 20, with a warning that quotes 2000. For example, 5
+                    // becomes 0, which is below 100 ms and is reset.
+                    if (Convert.ToInt32(serverConnection[rowcount].Timeout) * 100 > 25500 || Convert.ToInt32(serverConnection[rowcount].Timeout) * 100 < 100)
                     {
                         AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("WARNING_MSG_RECEIVE_TIMEOUT_CHANGED_TO_DEFAULT_0"), port4Status, (rowcount + 1), "2000"));
                         serverConnection[rowcount].Timeout = Convert.ToByte(200 / 10);
@@ -1539,7 +1539,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // becomes 1000 / 100 = 10, with a warning that quotes 1000.
                         conn[serverindex].Timeout = (byte)(Convert.ToInt32(conn[serverindex].Timeout) / 10);
 
-                        if (Convert.ToInt32(conn[serverindex].Timeout) > 25500 || Convert.ToInt32(conn[serverindex].Timeout) < 100)
+                        if (Convert.ToInt32(conn[serverindex].Timeout) * 100 > 25500 || Convert.ToInt32(conn[serverindex].Timeout) * 100 < 100)
                         {
                             AddFASWarningToInfoWindow(string.Format(xmlResourceManager.GetMLString("WARNING_MSG_RECEIVE_TIMEOUT_CHANGED_TO_DEFAULT_0"), port4Status, (rowcount + 1), "1000"));
                             conn[serverindex].Timeout = Convert.ToByte(1000 / 100);
