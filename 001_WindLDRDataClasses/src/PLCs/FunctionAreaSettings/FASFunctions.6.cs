@@ -282,10 +282,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     else
                     {
                         // The byte arrays are compared element by element, not by reference. A
-                        // non-default port with byte 3 = 0 keeps its other bytes, but byte 0 is
-                        // cleared and a warning is shown. Otherwise SetComOptionToFC6A rewrites
+                        // non-default port with byte 3 = 0 and byte 0 not 0xFF keeps its other
+                        // bytes, but byte 0 is cleared and a warning is shown. Otherwise SetComOptionToFC6A rewrites
                         // the array in place through ref.
-                        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
+                        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0 && commArray[0] != 0xFF)
                         {
                             AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                             commArray[0] = 0x00;
@@ -311,7 +311,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
                     else
                     {
-                        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
+                        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0 && commArray[0] != 0xFF)
                         {
                             AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                             commArray[0] = 0x00;
@@ -360,7 +360,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // value always goes through SetComOptionToFC6A.
                         if (oldPLC.GetPLCType() != EnumPLCTypes.FC4A_C24R2)
                         {
-                            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
+                            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0 && commArray[0] != 0xFF)
                             {
                                 AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                                 commArray[0] = 0x00;
@@ -396,7 +396,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     {
                         if (oldPLC.GetPLCType() != EnumPLCTypes.FC4A_C24R2)
                         {
-                            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
+                            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0 && commArray[0] != 0xFF)
                             {
                                 AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                                 commArray[0] = 0x00;
@@ -433,7 +433,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
                     else
                     {
-                        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
+                        if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0 && commArray[0] != 0xFF)
                         {
                             AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                             commArray[0] = 0x00;
@@ -459,7 +459,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         }
                         else
                         {
-                            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0)
+                            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(defaultCommArray, commArray) && commArray[3] == 0 && commArray[0] != 0xFF)
                             {
                                 AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("WARNING_MSG_MODE_SELECTION_INPUT_LOST_0", "Mode Selection Input setting has been lost."));
                                 commArray[0] = 0x00;
