@@ -341,7 +341,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     break;
             }
             // Email Text
-            tempByte = (byte)(tempByte3 | temptByte2 | this.EmailTextBitLengthCPU | tempByte);
+            tempByte = (byte)(tempByte3 | temptByte2 | (this.EmailTextBitLengthCPU << 3) | tempByte);
 
             WriteToArray(this.arrFunctionAreaSettings, tempStartAddress, tempByte, 1);
             tempStartAddress++;
@@ -473,7 +473,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         break;
                 }
                 // Email Text
-                tempByte = (byte)(tempByte3 | temptByte2 | this.EmailTextBitLength | tempByte);
+                tempByte = (byte)(tempByte3 | temptByte2 | (this.EmailTextBitLength << 3) | tempByte);
 
                 WriteToArray(this.arrFunctionAreaSettings, tempStartAddress, tempByte, 1);
                 tempStartAddress++;
