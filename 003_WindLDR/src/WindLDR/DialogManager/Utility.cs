@@ -486,9 +486,7 @@ namespace WindLDR.DialogManager
 
         private bool IsDecimalValue(decimal value)
         {
-            // The check relies on ToString using the current culture, so under a culture whose
-            // decimal separator is a comma, fractional values are not detected.
-            if (value.ToString().Contains("."))
+            if (value.ToString().Contains(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))
                 return true;
             return false;
         }
