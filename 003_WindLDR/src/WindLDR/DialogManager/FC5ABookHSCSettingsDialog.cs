@@ -947,7 +947,7 @@ namespace WindLDR.DialogManager
         /// <returns>true-if value is of type decimal, false-if it is not.</returns>
         private bool IsDecimalValue(decimal value)
         {
-            if (value.ToString().Contains("."))
+            if (value.ToString().Contains(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))
                 return true;
             else
                 return false;
