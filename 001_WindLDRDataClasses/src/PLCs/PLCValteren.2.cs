@@ -451,13 +451,13 @@ namespace WindLDR.DataClasses.PLCs
                         newRungElement = Rung.NewRungElementFromCoilType(indexCoil, rungElement.GetStartPosition(0), symbolTable);
                         if (newRungElement != null)
                         {
-                            // The loop runs over the source's operand count. On the first pass the
-                            // repeat-flag index is -1, so GetRepeatFlag and SetRepeatFlag are
-                            // given -1.
+                            // The loop runs over the source's operand count. The first pass has no
+                            // repeat flag before it to copy.
                             for (int i = rungElement.GetNoOfOperands(), index = 0; index < i; index++)
                             {
                                 newRungElement.SetOperand(index, rungElement.GetOperand(index));
-                                newRungElement.SetRepeatFlag(index - 1, rungElement.GetRepeatFlag(index - 1));
+                                if (index > 0)
+                                    newRungElement.SetRepeatFlag(index - 1, rungElement.GetRepeatFlag(index - 1));
                             }
                         }
                         strMessage = resourceManager.GetMLString("IDS_CONV_INST_MESSAGE_001");
