@@ -538,12 +538,12 @@ namespace Config.Core
 
                 foreach (DeviceRange dr in device.DeviceRanges)
                 {
-                    // A range shorter than INTERVAL becomes one section. Longer ones are cut into
+                    // A range no longer than INTERVAL becomes one section. Longer ones are cut into
                     // INTERVAL-sized sections, the last ending at Max. With INTERVAL 100, range 0
                     // to 250 gives 0-100, 100-200 and 200-250, and neighbours share a boundary.
                     // Numbers continue across ranges because each section takes the current
                     // Sections count.
-                    if (dr.Max - dr.Min < ConfigManager.Instance.TceDispSettting.INTERVAL)
+                    if (dr.Max - dr.Min <= ConfigManager.Instance.TceDispSettting.INTERVAL)
                     {
                         device.Sections.Add(new Common.Section(device.Sections.Count, (UInt64)dr.Min, (UInt64)dr.Max));
                         continue;
@@ -552,7 +552,7 @@ namespace Config.Core
                     UInt64 ddd = jj + ConfigManager.Instance.TceDispSettting.INTERVAL;
                     UInt64 z = 0;
                     z = jj;
-                    while (ddd < dr.Max)
+                    while (ddd < dr.Max && ConfigManager.Instance.TceDispSettting.INTERVAL != 0)
                     {
                         if (jj + ConfigManager.Instance.TceDispSettting.INTERVAL > dr.Max)
                         {
