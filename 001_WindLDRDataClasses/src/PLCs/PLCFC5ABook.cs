@@ -1220,7 +1220,7 @@ namespace WindLDR.DataClasses.PLCs
                         break;
                     }
 
-                // SCALE as the FC6A generator's encoder writes it; its decoder adds the program address to its code index at its end: it ends at the address.
+                // SCALE as the FC6A generator's encoder writes it: it ends at the address its decoder leaves.
                 case (EnumInstructionJumpCode)1368:
                     instructionInfo = this.GetInstructionInformationFromDataType(l_InsType, machineCode[programAddress + 5]);
                     MacToMnemonicFormatFunctions.ScaleInstruction(l_MnemonicList, instructionInfo, ref programAddress, ref index, 4, machineCode, this);

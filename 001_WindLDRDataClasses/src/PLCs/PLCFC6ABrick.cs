@@ -506,7 +506,7 @@ namespace WindLDR.DataClasses.PLCs
                 case 1372:
                     return MacToMnemonicFormatFunctions.JOGControlImp;
                 case 1368:
-                    // The decoder adds the program address to its code index at the end; the instruction ends at the address.
+                    // The instruction ends at the address the decoder leaves.
                     return (WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list, InstructionInfo info, ref int address, ref int at, int offset, byte[] code, PLC plc) =>
                     {
                         MacToMnemonicFormatFunctions.ScaleInstruction(list, info, ref address, ref at, offset, code, plc);
