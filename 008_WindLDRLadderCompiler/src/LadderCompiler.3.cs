@@ -206,13 +206,12 @@ namespace WindLDR.LadderCompiler
                         case (int)GlobalConstants.CursorIdentification.YearlyTimer:
                             YearlyTimerConfiguration yearlyTimerConfiguration = rungElement.RungElementConfiguration as YearlyTimerConfiguration;
                             // When the timer does not use a data register, only operand 4 is
-                            // checked, and it is mapped to tag index 4. If the configuration is
-                            // not of the expected type, the else-if dereferences null.
+                            // checked, and it is mapped to tag index 4.
                             if (yearlyTimerConfiguration != null && !yearlyTimerConfiguration.IsDataRegisterCheck && operandNo != 4)
                             {
                                 continue;
                             }
-                            else if (!yearlyTimerConfiguration.IsDataRegisterCheck)
+                            else if (yearlyTimerConfiguration != null && !yearlyTimerConfiguration.IsDataRegisterCheck)
                             {
                                 operandIndex = 4;
                             }
@@ -226,7 +225,7 @@ namespace WindLDR.LadderCompiler
                             {
                                 continue;
                             }
-                            else if (!weeklyTimerConfiguration.IsDataRegisterCheck)
+                            else if (weeklyTimerConfiguration != null && !weeklyTimerConfiguration.IsDataRegisterCheck)
                             {
                                 operandIndex = 4;
                             }
