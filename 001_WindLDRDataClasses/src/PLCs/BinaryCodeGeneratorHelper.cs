@@ -138,7 +138,7 @@ namespace WindLDR.DataClasses.PLCs
 
 						// A second letter after the device letter is treated as part of the prefix
 						// and stripped, leaving only digits for Convert.ToUInt16/ToUInt32.
-						if (adress.Length > 0 && GlobalFunctions.IsAlphabetic(adress[1].ToString()))
+						if (adress.Length > 1 && GlobalFunctions.IsAlphabetic(adress[1].ToString()))
 						{
 							adress = adress.Substring(2);
 						}
