@@ -1508,15 +1508,15 @@ namespace WindLDR.DialogManager
                     }
                     else if (selectionStartIndex != 0)
                     {
-                        if (dataGridViewTextBox.Text.Length >= 2)
+                        if (selectionStartIndex >= 2)
                         {
-                            prevChars = dataGridViewTextBox.Text.Substring(dataGridViewTextBox.Text.Length - 2);
+                            prevChars = dataGridViewTextBox.Text.Substring(selectionStartIndex - 2, 2);
                         }
 
                         if (prevChars == "\r\n")
                         {
                             dataGridViewTextBox.Text = dataGridViewTextBox.Text.Remove(selectionStartIndex - 2, 2);
-                            dataGridViewTextBox.SelectionStart = selectionStartIndex - 1;
+                            dataGridViewTextBox.SelectionStart = selectionStartIndex - 2;
                         }
                         else
                         {
@@ -1924,16 +1924,16 @@ namespace WindLDR.DialogManager
                 else if (selectionStartIndex != 0)
                 {
                     string prevChars = string.Empty;
-                    if (dgvUserDefinedMacroListTextBox.Text.Length >= 2)
+                    if (selectionStartIndex >= 2)
                     {
-                        prevChars = dgvUserDefinedMacroListTextBox.Text.Substring(dgvUserDefinedMacroListTextBox.Text.Length - 2);
+                        prevChars = dgvUserDefinedMacroListTextBox.Text.Substring(selectionStartIndex - 2, 2);
                     }
 
                     // \r\n, Go back two chars to remove
                     if (prevChars == "\r\n")
                     {
                         dgvUserDefinedMacroListTextBox.Text = dgvUserDefinedMacroListTextBox.Text.Remove(selectionStartIndex - 2, 2);
-                        dgvUserDefinedMacroListTextBox.SelectionStart = selectionStartIndex - 1;
+                        dgvUserDefinedMacroListTextBox.SelectionStart = selectionStartIndex - 2;
                     }
                     // Not \r\n, only go back one char
                     else
