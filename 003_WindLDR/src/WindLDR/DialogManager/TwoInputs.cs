@@ -1154,7 +1154,7 @@ namespace WindLDR.DialogManager
 					if (text == "\r\n")
 					{
 						txtDestinationComment.Text = txtDestinationComment.Text.Remove(selectionStart - 2, 2);
-						txtDestinationComment.SelectionStart = selectionStart - 1;
+						txtDestinationComment.SelectionStart = selectionStart - 2;
 					}
 					else
 					{
@@ -1239,7 +1239,7 @@ namespace WindLDR.DialogManager
 					if (text == "\r\n")
 					{
 						txtSourceComment.Text = txtSourceComment.Text.Remove(selectionStart - 2, 2);
-						txtSourceComment.SelectionStart = selectionStart - 1;
+						txtSourceComment.SelectionStart = selectionStart - 2;
 					}
 					else
 					{
