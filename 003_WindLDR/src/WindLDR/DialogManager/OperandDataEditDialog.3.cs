@@ -406,7 +406,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                InitDataTypesComboBox(validOperandTypes[cmbOperandType.SelectedIndex], operandDataBackup.DataType);
+                InitDataTypesComboBox(GetCurrentOperandType(), operandDataBackup.DataType);
             }
             this.chkComment.Checked = false;
             // Device memory must be loaded before UpdateGrid so the grid shows the saved values.
@@ -765,7 +765,7 @@ namespace WindLDR.DialogManager
                     }
                     else
                     {
-                        this.tagValidator.GetPLCTagRange(validOperandTypes[cmbOperandType.SelectedIndex], ref lowerLimit, ref upperLimit);
+                        this.tagValidator.GetPLCTagRange(GetCurrentOperandType(), ref lowerLimit, ref upperLimit);
                         if (upperLimit.Count == 0)
                             upperLimit.Add(0);
                         if (lowerLimit.Count == 0)
@@ -862,8 +862,8 @@ namespace WindLDR.DialogManager
                     }
                     else
                     {
-                        InitDataTypesComboBox(validOperandTypes[cmbOperandType.SelectedIndex], oldType);
-                        this.tagValidator.GetPLCTagRange(validOperandTypes[cmbOperandType.SelectedIndex], ref lowerLimit, ref upperLimit);
+                        InitDataTypesComboBox(GetCurrentOperandType(), oldType);
+                        this.tagValidator.GetPLCTagRange(GetCurrentOperandType(), ref lowerLimit, ref upperLimit);
                         if (upperLimit.Count == 0)
                             upperLimit.Add(0);
                         if (lowerLimit.Count == 0)
