@@ -419,7 +419,7 @@ namespace WindLDR.DialogManager
                 //Show S2
                 lblS2.Visible = txtS2TagName.Visible = btnS2TagName.Visible = txtS2DeviceAddress.Visible = txtS2Comment.Visible = true;
 
-                if (cmbInstructionType.Items.Contains(itemZRN4) == false)
+                if (!string.IsNullOrEmpty(itemZRN4) && cmbInstructionType.Items.Contains(itemZRN4) == false)
                 {
                     cmbInstructionType.Items.Add(itemZRN4);
                 }
