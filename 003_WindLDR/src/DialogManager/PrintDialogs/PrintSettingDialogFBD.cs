@@ -62,8 +62,9 @@ namespace DialogManager.PrintDialogs
                 inifile.WriteValue("FBDPrintSettings", "FooterColumn1_2", footerItem2);
                 inifile.WriteValue("FBDPrintSettings", "FooterColumn1_3", footerItem3);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, XMLResourceManager.Default.GetMLString("ERROR_0", "Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // This runs even when saving threw, so the editor still keeps the choices for this
             // session.
