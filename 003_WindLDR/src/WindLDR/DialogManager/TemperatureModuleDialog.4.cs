@@ -154,13 +154,13 @@ namespace WindLDR.DialogManager
                 // with mask 0xFDFF for Stop. The other bits of the word are kept. The set path ORs
                 // Alarm3FlagBit, so that constant has to be the same bit for the read side (>> 9)
                 // to agree.
-                int outputsel = (rdbManualOpContinueCh0.Checked) ? (blocks.Block1[2] | Alarm3FlagBit) : (blocks.Block1[2] & 0xFDFF);
+                int outputsel = (rdbManualOpContinueCh0.Checked) ? (blocks.Block1[2] | Alarm3FlagBit) : (blocks.Block1[2] & unchecked((short)0xFDFF));
                 blocks.Block1[2] = Convert.ToInt16(outputsel);
             }
             else
             {
                 // Same bit-9 rule as CH0, applied to the CH1 word at Block1[5].
-                int outputsel = (rdbManualOpContinueCh1.Checked) ? (blocks.Block1[5] | Alarm3FlagBit) : (blocks.Block1[5] & 0xFDFF);
+                int outputsel = (rdbManualOpContinueCh1.Checked) ? (blocks.Block1[5] | Alarm3FlagBit) : (blocks.Block1[5] & unchecked((short)0xFDFF));
                 blocks.Block1[5] = Convert.ToInt16(outputsel);
             }
         }
