@@ -23,9 +23,9 @@ namespace WindLDR.DialogManager
 
         /// <summary>
         /// Copies every control on the dialog into the FC5A function-area object (objFAS cast to
-        /// FAS_FC5A_Book). Validation failures return early, so fields after the failing one keep
-        /// their previous values while fields before it are already written. Only the keep-range
-        /// failures clear canCloseBaseForm; a bad stop or reset input returns without setting it.
+        /// FAS_FC5A_Book). Validation failures clear canCloseBaseForm and return early, so fields
+        /// after the failing one keep their previous values while fields before it are already
+        /// written.
         /// </summary>
         private void DialogDataToFunctionAreaSettingsDataForBook()
         {
@@ -41,6 +41,7 @@ namespace WindLDR.DialogManager
                 // the operand text, which is turned into an input number.
                 if (Utility.ValidateInput(tagValidator, ref szRngValStop, (TextBox)txtStopInput, "I") != 1)
                 {
+                    canCloseBaseForm = false;
                     return;
                 }
 
@@ -62,6 +63,7 @@ namespace WindLDR.DialogManager
                 string szRngValReset = string.Empty;
                 if (Utility.ValidateInput(tagValidator, ref szRngValReset, (TextBox)txtResetInput, "I") != 1)
                 {
+                    canCloseBaseForm = false;
                     return;
                 }
                 var localOperand = new MonitorOperand(szRngValReset);
