@@ -39,10 +39,9 @@ namespace WindLDR.DialogManager
             string strValidInput = string.Empty;
             if (chkBoxUseStopInput.Checked)
             {
-                // A failed stop input returns without setting canCloseBaseForm to false, unlike
-                // the keep/clear ranges below.
                 if (Utility.ValidateInput(tagValidator, ref strValidInput, txtStopInput, "I") != 1)
                 {
+                    canCloseBaseForm = false;
                     return;
                 }
                 DataClasses.Online.MonitorOperand tmpMonitorOperand = new DataClasses.Online.MonitorOperand(strValidInput);
@@ -58,6 +57,7 @@ namespace WindLDR.DialogManager
             {
                 if (Utility.ValidateInput(tagValidator, ref strValidInput, txtResetInput, "I") != 1)
                 {
+                    canCloseBaseForm = false;
                     return;
                 }
 
