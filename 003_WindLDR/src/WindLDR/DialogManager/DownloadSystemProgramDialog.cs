@@ -3439,7 +3439,14 @@ namespace WindLDR.DialogManager
         public void CallbackDownload(IAsyncResult result)
         {
             DelDownloadProgram del = (DelDownloadProgram)result.AsyncState;
-            IsDownloadSuccessful = del.EndInvoke(result);
+            try
+            {
+                IsDownloadSuccessful = del.EndInvoke(result);
+            }
+            catch (Exception)
+            {
+                IsDownloadSuccessful = false;
+            }
             isDownloadCompleted = true;
         }
 
