@@ -180,5 +180,25 @@ namespace Tests
             Assert.True(max > 0, string.Join(" | ", operands));
             Assert.Equal("0" + separator + "0", operands[max + 1]);
         }
+
+        /// <summary>
+        /// XCHG(D) D0100 D0200: the cross reference lists both words of each operand.
+        /// </summary>
+        [Fact]
+        public void DoubleWordExchangeListsBothWordsOfEachOperand()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Exchange xchg = new Exchange(new Point(0, 0));
+            xchg.DataType = EnumDataTypes.Double;
+            SymbolTable table = new SymbolTable(-1);
+            xchg.SetOperand(1, new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, table.CheckAndAdd("D0100")));
+            xchg.SetOperand(2, new OperandStruct(EnumOperandFieldType.AllocationNumberType, false, table.CheckAndAdd("D0200")));
+
+            List<string> used = new List<string>();
+            foreach (var use in xchg.ProcessRungElement(table))
+                used.Add(use.SymbolName);
+
+            Assert.Equal(new[] { "D0100", "D0101", "D0200", "D0201" }, used);
+        }
     }
 }

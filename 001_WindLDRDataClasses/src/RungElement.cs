@@ -1671,6 +1671,8 @@ namespace WindLDR.DataClasses
                         break;
                     }
                 case EnumDataTypes.DWORDBinary:
+                case EnumDataTypes.Double:
+                case EnumDataTypes.Long:
                 case EnumDataTypes.LWORDBinary:
                 case EnumDataTypes.Float:
                     {
