@@ -543,7 +543,7 @@ namespace WindLDR.DialogManager
             // then marked unconfigured.
             if (analogCartridgeByteIndex != -1)
             {
-                int nodeNumber = this.cmbNodeNumberInput.SelectedIndex;
+                int nodeNumber = this.cmbNodeNumberInput.SelectedIndex < 0 ? 0 : this.cmbNodeNumberInput.SelectedIndex;
                 // Node 0 uses the module type index as it is. Every other node shifts it by one.
                 int moduleType = nodeNumber == 0 ? this.cmbModuleType.SelectedIndex : this.cmbModuleType.SelectedIndex + 1;
                 this.isAnalogInputConfigured = PIDTouch.GetAnalogInputParametersFromFAS(
