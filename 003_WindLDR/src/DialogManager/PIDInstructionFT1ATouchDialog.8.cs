@@ -314,7 +314,7 @@ namespace WindLDR.DialogManager
                     {
                         // Removes a CRLF pair as one unit so that no lone CR or LF is left behind.
                         this.txtSource3Comment.Text = this.txtSource3Comment.Text.Remove(nStart - 2, 2);
-                        this.txtSource3Comment.SelectionStart = nStart - 1;
+                        this.txtSource3Comment.SelectionStart = nStart - 2;
                     }
                     else
                     {
@@ -377,7 +377,7 @@ namespace WindLDR.DialogManager
                     if (nTemp == "\r\n")
                     {
                         this.txtSource2Comment.Text = this.txtSource2Comment.Text.Remove(nStart - 2, 2);
-                        this.txtSource2Comment.SelectionStart = nStart - 1;
+                        this.txtSource2Comment.SelectionStart = nStart - 2;
                     }
                     else
                     {
@@ -416,7 +416,7 @@ namespace WindLDR.DialogManager
                     if (nTemp == "\r\n")
                     {
                         this.txtSource1Comment.Text = this.txtSource1Comment.Text.Remove(nStart - 2, 2);
-                        this.txtSource1Comment.SelectionStart = nStart - 1;
+                        this.txtSource1Comment.SelectionStart = nStart - 2;
                     }
                     else
                     {
@@ -476,7 +476,7 @@ namespace WindLDR.DialogManager
                     if (nTemp == "\r\n")
                     {
                         this.txtS4Comment.Text = this.txtS4Comment.Text.Remove(nStart - 2, 2);
-                        this.txtS4Comment.SelectionStart = nStart - 1;
+                        this.txtS4Comment.SelectionStart = nStart - 2;
                     }
                     else
                     {
