@@ -714,7 +714,7 @@ namespace WindLDR.DialogManager
                     if (subStr == "\r\n")
                     {
                         txtCommentS3.Text = txtCommentS3.Text.Remove(selStart - 2, 2);
-                        txtCommentS3.SelectionStart = selStart - 1;
+                        txtCommentS3.SelectionStart = selStart - 2;
                     }
                     else
                     {
@@ -756,7 +756,7 @@ namespace WindLDR.DialogManager
                     if (subStr == "\r\n")
                     {
                         txtCommentS4.Text = txtCommentS4.Text.Remove(selStart - 2, 2);
-                        txtCommentS4.SelectionStart = selStart - 1;
+                        txtCommentS4.SelectionStart = selStart - 2;
                     }
                     else
                     {
@@ -844,7 +844,7 @@ namespace WindLDR.DialogManager
                     if (subStr == "\r\n")
                     {
                         txtCommentS2.Text = txtCommentS2.Text.Remove(selStart - 2, 2);
-                        txtCommentS2.SelectionStart = selStart - 1;
+                        txtCommentS2.SelectionStart = selStart - 2;
                     }
                     else
                     {
@@ -906,7 +906,7 @@ namespace WindLDR.DialogManager
                     if (subStr == "\r\n")
                     {
                         txtCommentS1.Text = txtCommentS1.Text.Remove(selStart - 2, 2);
-                        txtCommentS1.SelectionStart = selStart - 1;
+                        txtCommentS1.SelectionStart = selStart - 2;
                     }
                     else
                     {
