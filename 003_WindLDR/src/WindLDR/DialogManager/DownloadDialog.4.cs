@@ -41,7 +41,14 @@ namespace WindLDR.DialogManager
             // Retrieve the delegate.
             DelDownloadProgram result1 = (DelDownloadProgram)result.AsyncState;
             // Call EndInvoke to retrieve the results.
-            IsDownloadSuccessful = result1.EndInvoke(result);
+            try
+            {
+                IsDownloadSuccessful = result1.EndInvoke(result);
+            }
+            catch (Exception)
+            {
+                IsDownloadSuccessful = false;
+            }
             // Raise this flag last. If it were set before EndInvoke returned, a waiting loop could
             // read a stale success value.
             isDownloadCompleted = true;
