@@ -89,14 +89,9 @@ namespace Tests
             {
                 dialog.Show();
                 Application.DoEvents();
-                act(dialog, (TabControl)Field(dialog, "tcDialog"));
+                act(dialog, CommandsTests.Field<TabControl>(dialog, "tcDialog"));
                 dialog.Close();
             }
-        }
-
-        private static object Field(DLOGDialog dialog, string name)
-        {
-            return typeof(DLOGDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
         }
 
         [Fact]
@@ -107,7 +102,7 @@ namespace Tests
             {
                 tabs.SelectedIndex = 1;
                 Application.DoEvents();
-                DataGridView grid = (DataGridView)Field(dialog, "dataGridViewX1");
+                DataGridView grid = CommandsTests.Field<DataGridView>(dialog, "dataGridViewX1");
                 grid.CurrentCell = grid.Rows[0].Cells[0];
                 grid.BeginEdit(true);
                 grid.EditingControl.Text = "D0000";
@@ -129,7 +124,7 @@ namespace Tests
             int caret = -1;
             WithDialog((dialog, tabs) =>
             {
-                TextBox comment = (TextBox)Field(dialog, "txtSourceComment");
+                TextBox comment = CommandsTests.Field<TextBox>(dialog, "txtSourceComment");
                 comment.Text = "ab\r\ncd";
                 comment.SelectionStart = 4;
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)

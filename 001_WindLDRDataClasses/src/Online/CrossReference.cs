@@ -1296,11 +1296,6 @@ namespace WindLDR.DataClasses.Online
                 return false;
             }
 
-            if (GlobalFunctions.IsValidIndirectionAllocationNumber(strallocationnumber)) // are written by an index format
-            {
-                return false;
-            }
-
             if (string.IsNullOrEmpty(tagName) && string.IsNullOrEmpty(comment))
             {
                 return false;

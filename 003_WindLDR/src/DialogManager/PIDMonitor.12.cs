@@ -234,7 +234,7 @@ namespace DialogManager
             updateTimer.Stop();
             // Only an edit in column 3 updates the setting column, and only when column 3 holds a
             // value.
-            if (e.GridCell.ColumnIndex == 3 && ((e.GridCell.GridRow.Cells[2].Value != null)|| (e.GridCell.GridRow.Cells[3].Value != null)) && e.GridCell.GridRow.Cells[3].Value != null)
+            if (e.GridCell.ColumnIndex == 3 && e.GridCell.GridRow.Cells[3].Value != null)
             {
                 UpdateSettingColumnForChangedValue(e.GridCell.GridRow.RowIndex,e.GridCell.GridRow.Cells[3].Value.ToString());
             }

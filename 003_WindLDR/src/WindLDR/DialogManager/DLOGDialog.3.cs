@@ -62,8 +62,7 @@ namespace WindLDR.DialogManager
 						strCurrentChar = txtSourceComment.Text.Substring(iSelectionStart - 2, 2);
 
 					// The two characters before the caret are compared. A "\r\n" there is removed
-					// as a pair so no lone CR or LF is
-					// left.
+					// as a pair so no lone CR or LF is left.
 					if (strCurrentChar == "\r\n")
 					{
 						txtSourceComment.Text = txtSourceComment.Text.Remove(iSelectionStart - 2, 2);

@@ -1967,11 +1967,6 @@ namespace WindLDR.DialogManager
                 try
                 {
                     int itemcount = ((DataGridViewComboBoxCell)fasDialog.GridViewADInput.Rows[rownumber].Cells[3]).Items.Count;
-                    if (itemcount != 2)
-                    {
-                        ((DataGridViewComboBoxCell)fasDialog.GridViewADInput.Rows[rownumber].Cells[3]).Items.Clear();
-                    }
-
                     fasDialog.GridViewADInput.Refresh();
                     string[] arraySignalType = new string[]
                     {
@@ -1982,6 +1977,7 @@ namespace WindLDR.DialogManager
                     // exactly two; otherwise the existing items and value are kept.
                     if(itemcount!=2)
                     {
+                        ((DataGridViewComboBoxCell)fasDialog.GridViewADInput.Rows[rownumber].Cells[3]).Items.Clear();
                         for (int i = 0; i < 1; i++)
                         {
                             ((DataGridViewComboBoxCell)fasDialog.GridViewADInput.Rows[rownumber].Cells[3]).Items.AddRange(arraySignalType);
