@@ -594,6 +594,9 @@ namespace WindLDR.DialogManager
             // 対象のUMACROの引数情報は引数情報表示のGrid Viewに反映する
             this.argumentGridView.SuspendLayout();
             this.argumentGridView.Rows.Clear();
+            Array.Clear(this.deviceTypeList, 0, this.deviceTypeList.Length);
+            Array.Clear(this.tagNameList, 0, this.tagNameList.Length);
+            Array.Clear(this.commentList, 0, this.commentList.Length);
 
             DataGridViewRow[] rows = new DataGridViewRow[argumentNum];
 
@@ -1767,7 +1770,7 @@ namespace WindLDR.DialogManager
                 int currentInternalMacroNo = UserDefineMacro.ConvertToInternalNo(currentExternalMacroNo);
                 int dstExternalMacroNo;
                 // Input that does not parse puts the previous number back into the cell.
-                if (int.TryParse(this.dgvUserDefinedMacroList[COLUMNS_LIST_MACRONO, e.RowIndex].Value.ToString(), out dstExternalMacroNo) == false)
+                if (int.TryParse(Convert.ToString(this.dgvUserDefinedMacroList[COLUMNS_LIST_MACRONO, e.RowIndex].Value), out dstExternalMacroNo) == false)
                 {
                     // parseできないerrorの場合、表示値を元に戻す
                     SetDisplayValueForMacroNo(currentExternalMacroNo);
