@@ -270,7 +270,7 @@ namespace WindLDR.DialogManager
             {
                 #region Private Data Members
 
-                decimal rValue = 0;
+                decimal rValue = Value;
 
                 // Bit operands and link registers have no numbers ending in 8 or 9, so a step that
                 // would land on one jumps to the next ten.
@@ -309,7 +309,10 @@ namespace WindLDR.DialogManager
                     int nextVal = GetNextIncrementOrDecrementValue((int)rValue, increment);
                     // Example with Input ranges 0 to 627 and 1000 to 1627: Up from 627 gives
                     // rValue 629, so the value becomes 1000.
-                    Value = nextVal;
+                    if (IsValueWithinRange(nextVal))
+                    {
+                        Value = nextVal;
+                    }
                 }
 
                 #endregion
@@ -419,7 +422,7 @@ namespace WindLDR.DialogManager
             {
                 #region Private Data Members
 
-                decimal rValue = 0;
+                decimal rValue = Value;
 
                 if (GlobalFunctions.IsBitTypeOperand(selectedOperandType) || selectedOperandType == EnumOperandTypes.LinkRelay)
                 {
