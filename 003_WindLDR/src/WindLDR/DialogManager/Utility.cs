@@ -27,7 +27,7 @@ namespace WindLDR.DialogManager
             comboBox.Items.Clear();
             comboBox.Items.AddRange(stringItems);
             comboBox.SelectedIndex = 0;
-            comboBox.MaxDropDownItems = comboBox.Items.Count;
+            comboBox.MaxDropDownItems = Math.Min(comboBox.Items.Count, 100);
             return;
         }
 
@@ -51,7 +51,7 @@ namespace WindLDR.DialogManager
             comboBox.Items.Clear();
             comboBox.Items.AddRange(stringItems);
             comboBox.SelectedIndex = 0;
-            comboBox.ComboBoxEx.MaxDropDownItems = comboBox.Items.Count;
+            comboBox.ComboBoxEx.MaxDropDownItems = Math.Min(comboBox.Items.Count, 100);
             return;
         }
 
@@ -280,9 +280,9 @@ namespace WindLDR.DialogManager
 
             for (int i = 0; i < strTarget.Length; i++)
             {
-                // iswascii returns a boxed bool, never null, so this branch is never taken and
-                // every character passes. The method returns false only for an empty string.
-                if (iswascii(strTarget[i]) == null)
+                // A character that is not an ASCII letter passes only when it appears in
+                // strAddChar.
+                if (!(bool)iswascii(strTarget[i]))
                 {
                     int j = 0;
                     for (; j < strAddChar.Length; j++)
@@ -294,7 +294,7 @@ namespace WindLDR.DialogManager
                     }
 
                     // The inner loop stops at or before strAddChar.Length, so j never exceeds it.
-                    if (j > strAddChar.Length)
+                    if (j >= strAddChar.Length)
                         return false;
                 }
             }
