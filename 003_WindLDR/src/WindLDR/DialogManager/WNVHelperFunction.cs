@@ -725,9 +725,19 @@ namespace WindLDR.DialogManager
             // Scales by 72 points per inch against the screen's vertical DPI, and negates the
             // result for a LOGFONT character height. For example height 16 at 96 DPI gives
             // MulDiv(16, 72, 96) = 12, which is returned as -12.
-            IntPtr hdc = System.Drawing.Graphics.FromHwnd(IntPtr.Zero).GetHdc();
-            return -Win32.MulDiv(fontHeight, SELECTABLE_MAX_WINDOWS_FONT_SIZE, Win32.GetDeviceCaps(hdc,
-                Win32.LOGPIXELSY));
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+            {
+                IntPtr hdc = graphics.GetHdc();
+                try
+                {
+                    return -Win32.MulDiv(fontHeight, SELECTABLE_MAX_WINDOWS_FONT_SIZE, Win32.GetDeviceCaps(hdc,
+                        Win32.LOGPIXELSY));
+                }
+                finally
+                {
+                    graphics.ReleaseHdc(hdc);
+                }
+            }
         }
 
         /// <summary>
@@ -740,9 +750,19 @@ namespace WindLDR.DialogManager
         {
             // The inverse of the method above. Size 12 at 96 DPI gives MulDiv(12, 96, 72) = 16,
             // which is returned as -16.
-            IntPtr hdc = System.Drawing.Graphics.FromHwnd(IntPtr.Zero).GetHdc();
-            return -Win32.MulDiv(fontSize, Win32.GetDeviceCaps(hdc, Win32.LOGPIXELSY),
-                 SELECTABLE_MAX_WINDOWS_FONT_SIZE);
+            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+            {
+                IntPtr hdc = graphics.GetHdc();
+                try
+                {
+                    return -Win32.MulDiv(fontSize, Win32.GetDeviceCaps(hdc, Win32.LOGPIXELSY),
+                         SELECTABLE_MAX_WINDOWS_FONT_SIZE);
+                }
+                finally
+                {
+                    graphics.ReleaseHdc(hdc);
+                }
+            }
         }
 
         /// <summary>
