@@ -83,8 +83,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters
             {
                 // If the allocation number or key 0 is absent, TryGetValue leaves code null and
                 // null is returned.
-                allocNumberBufferList.TryGetValue(OperandStructure.AllocationNumber, out dataBuffer);
-                dataBuffer.TryGetValue(0, out code);
+                if (allocNumberBufferList.TryGetValue(OperandStructure.AllocationNumber, out dataBuffer))
+                    dataBuffer.TryGetValue(0, out code);
+                else
+                    code = null;
             }
             #endregion
 
@@ -262,8 +264,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters
             }
 
             int bitnum;
-            // Each block owns six bytes in the CP buffer, hour, minute and second as 16-bit
-            // values, so the offset is BlockNumber * 2 as written; block 3 starts at 6.
+            // Each counter number owns two bytes in the CP buffer, and hour, minute and second
+            // fill the three slots from the block number on, as the writer stores them; block 3
+            // starts at 6.
             bitnum = BlockNumber * 2;
             int codeFileIndex = 0;
             // A DT operand in the first two bytes means the preset comes from a data register;
