@@ -1083,12 +1083,13 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(row);
 
                     MSGParameters parameters = (this.IElementConfiguration as MSGParameters);
+                    MSGParameters uploadedParameters = (((FunctionBlock)uplodedBlock).IElementConfiguration as MSGParameters);
 
                     row =
                        new CompareResultRow
                       (XMLResourceManager.Default.GetMLString("ACKNOWLEDGMENT_1").ToString(),
                        isCircuitNull == true ? (parameters.Acknowledgement ? enabled : disabled) : "",
-                       isPLCNull == true ? (parameters.Acknowledgement ? enabled : disabled) : ""
+                       isPLCNull == true ? (uploadedParameters.Acknowledgement ? enabled : disabled) : ""
                       );
                     parentRow.AddChildNode(row);
 
@@ -1803,6 +1804,10 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                             parentRow.AddChildNode(coordinateRow);
                             coordinateRow = inputRow;
                         }
+                        else if (i != 0)
+                        {
+                            parentRow.AddChildNode(coordinateRow);
+                        }
                         coordinateRow = inputRow;
                     }
 
@@ -1841,6 +1846,14 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     else if (longestDataColumnRow[i].ToString().StartsWith(XMLResourceManager.Default.GetMLString("ARAMP_STEP")))
                     {
                         parentRow.AddChildNode(coordinateRow);
+                        coordinateRow = inputRow;
+                    }
+                    else
+                    {
+                        if (i != minimum || fbType == FBType.ARAMP)
+                        {
+                            parentRow.AddChildNode(coordinateRow);
+                        }
                         coordinateRow = inputRow;
                     }
                 }
