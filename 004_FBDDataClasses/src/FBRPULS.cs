@@ -195,10 +195,9 @@ namespace FBDDataClasses
             option = (byte)(option & 0x07);
             timeUnit = option;
             byte secOption = codeFileData[2];
-            // Continuous mode is chosen only when this byte is exactly 0x80. Any other bit set in
-            // it, including allocation number bits, gives pulse mode, even though the writer ORs
-            // 0x80 into the high byte of the allocation number.
-            if (secOption == 0x80)
+            // Continuous mode is chosen when bit 7 of this byte is set, matching the writer, which
+            // ORs 0x80 into the high byte of the allocation number. Other bits are ignored here.
+            if ((secOption & 0x80) != 0)
             {
                 operationMode = 1;
             }
