@@ -158,7 +158,7 @@ namespace FBDValidation
                         operandType = EnumOperandTypes.AnalogInput;
                         break;
                     default:
-                        break;
+                        continue;
                 }
 
                 // Two properties can map to the same operand type. The second range is then
