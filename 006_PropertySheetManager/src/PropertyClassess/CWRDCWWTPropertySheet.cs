@@ -388,7 +388,7 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     // MacroStartingType is 0 for a start-of-trigger selection and 1 otherwise. The
                     // mnemonic is re-read because it depends on this flag.
-                    rungElement.MacroStartingType = (mapPropertyValue["Value"].ToString() == "SOT" ? 0 : 1);
+                    rungElement.MacroStartingType = (mapPropertyValue["Value"].ToString() == xmlResourceManager.GetMLString("SOT_0") ? 0 : 1);
                     instructionName = rungElement.GetMnemonicSymbol();
                 }
                 else if (currentPropertyName == "OperationType")
@@ -401,9 +401,10 @@ namespace PropertySheetManager.PropertyClassess
             }
             catch (Exception ex)
             {
-                // Exceptions are only shown to the user and the method still returns true, so the
-                // caller cannot tell a thrown error from success.
+                // Exceptions are shown to the user and the method returns false, so the caller
+                // treats the update as failed.
                 MessageBox.Show(ex.Message);
+                return false;
             }
             return true;
         }
@@ -484,7 +485,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 // With a Level trigger the Output register (category 2) must have room for 3
                 // consecutive registers from its start address.
-                if (index == 2 && this.mapPropertyValue["Value"].ToString() == "LEVEL" && !TagValidator.Instance.OperandRangeCheck(allocationNum, eDataType, (uint)3))
+                if (index == 2 && this.mapPropertyValue["Value"].ToString() == xmlResourceManager.GetMLString("LEVEL_0") && !TagValidator.Instance.OperandRangeCheck(allocationNum, eDataType, (uint)3))
                 {
                     string caption = XMLResourceManager.Default.GetMLString("IDS_WINDLDR", "WindLDR");
                     MessageBox.Show(xmlResourceManager.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC", "Allocation number '%s' is not valid for the selected PLC.").Replace("%s", allocationNum), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
