@@ -990,6 +990,8 @@ namespace PropertySheetManager.PropertyClassess
                 case CommandConstants.SRCWR:
                 case CommandConstants.SRCWRP:
                 case 1294:
+                case CommandConstants.SHA256:
+                case CommandConstants.SHA512:
                     result = false;
                     break;
 
