@@ -964,12 +964,13 @@ namespace PropertySheetManager.PropertyClassess
                         tempChkRepeatCount.Checked, repeatCount, tempTagName));
             }
 
-            // Each result overwrites iError, so only the last dependency's result decides the
-            // outcome; earlier failures are lost.
+            // The first dependency that fails stops the loop and decides the outcome.
             foreach (TagOperand Operand1 in Operands)
             {
                 iError = _tagValidator.CheckDependency(commandID.ToString(), eDataType, FirstOperand.AllocationNumber,
                     Operand1.AllocationNumber, FirstOperand.OperandNumber, Operand1.OperandNumber);
+                if (iError != 0)
+                    break;
             }
 
             if (iError != 0)
