@@ -327,6 +327,7 @@ namespace PropertySheetManager.PropertyClassess
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
 
             return true;
