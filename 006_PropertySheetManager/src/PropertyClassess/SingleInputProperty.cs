@@ -69,13 +69,12 @@ namespace PropertySheetManager.PropertyClassess
                 case 1275:
                     totalProperties = 2;
                     break;
-                case 1190:
-                case 1191:
-                case 1198:
                 case 1203:
                 case 1204:
                 case 1205:
                 case 1206:
+                    totalProperties = 7;
+                    break;
                 case 1234:
                 case 1235:
                     // interrupt masking for DI
@@ -84,6 +83,9 @@ namespace PropertySheetManager.PropertyClassess
                     break;
                 case 1124:
                 case 1125:
+                case 1190:
+                case 1191:
+                case 1198:
                     totalProperties = 6;
                     break;
                 case 1200:
