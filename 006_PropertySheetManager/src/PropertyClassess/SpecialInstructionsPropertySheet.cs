@@ -494,12 +494,13 @@ namespace PropertySheetManager.PropertyClassess
                             {
                                 // Removing at 3 and then at 2 is done in this order because
                                 // removing 2 first would shift the item at 3 down. The guard is
-                                // Items.Count > 2, so on a list of exactly 3 items the first
-                                // RemoveAt(3) is reached.
+                                // Items.Count > 2, so on a list of exactly 3 items only
+                                // position 2 is removed.
                                 if (supportedModesForPWM.Contains(EnumSupportedModesForPWM.ContinuousOutputWithAccelerationDecelerationFrequencyForGPWM) &&
                                     RungElement.GetCommunicationData(6) == "1" && combobox.Items.Count > 2)
                                 {
-                                    combobox.Items.RemoveAt(3);
+                                    if (combobox.Items.Count > 3)
+                                        combobox.Items.RemoveAt(3);
                                     combobox.Items.RemoveAt(2);
                                 }
                                 else if (supportedModesForPWM.Contains(EnumSupportedModesForPWM.TargetValuePerCycleSpecified) &&
@@ -513,7 +514,8 @@ namespace PropertySheetManager.PropertyClassess
                         if (commandID == 1243 && PLCTypeDependentFunctionality.Instance.GetSupportedModeListForRAMP().Contains(EnumSupportedModesForRAMP.OneCycleOfContinousOutputOducation) && RungElement.GetCommunicationData(0) == "1" && 
                             combobox.Items.Count > 2)
                         {
-                            combobox.Items.RemoveAt(3);
+                            if (combobox.Items.Count > 3)
+                                combobox.Items.RemoveAt(3);
                             combobox.Items.RemoveAt(2);
                         }
                         if (commandID == 1241)
@@ -901,7 +903,8 @@ namespace PropertySheetManager.PropertyClassess
                                     if (supportedModesForPWM.Contains(EnumSupportedModesForPWM.ContinuousOutputWithAccelerationDecelerationFrequencyForGPWM) &&
                                         RungElement.GetCommunicationData(6) == "1" && combobox.Items.Count > 2)
                                     {
-                                        combobox.Items.RemoveAt(3);
+                                        if (combobox.Items.Count > 3)
+                                            combobox.Items.RemoveAt(3);
                                         combobox.Items.RemoveAt(2);
                                     }
                                     else if (supportedModesForPWM.Contains(EnumSupportedModesForPWM.TargetValuePerCycleSpecified) &&
@@ -937,10 +940,10 @@ namespace PropertySheetManager.PropertyClassess
                             {
                                 mapPropertyValue["Output"] = combobox.Items[0].ToString();
                             }
-                            if(commandID == 1242 && GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
+                            if(commandID == 1242 && GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && !string.IsNullOrEmpty(currentValue))
                             {
-                                // For PWM on FC6A, the value the user had is put back, so this
-                                // undoes the fallback above.
+                                // For PWM on FC6A, a non-empty value the user had is put back;
+                                // an empty one keeps the fallback above.
                                 mapPropertyValue["Output"] = currentValue;
                             }
                             if(commandID == 1243 && PLCTypeDependentInstructionUtility.SupportsInstruction(1243))
@@ -1132,7 +1135,8 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         // PWM with a mode other than "0" has no S2 row, so row 1 is written as
                         // operand 3.
-                        if (commandID.Equals(1242) && RungElement.GetCommunicationData(6) != "0" && ctr == 1)
+                        if (commandID.Equals(1242) && PLCTypeDependentFunctionality.Instance.GetSupportedModeListForPWM().Contains(EnumSupportedModesForPWM.ContinousOutputWithAccelerationOrDecelerationFrequency) &&
+                            RungElement.GetCommunicationData(6) != "0" && ctr == 1)
                         {
                             ctr = ctr + 1;
                         }
