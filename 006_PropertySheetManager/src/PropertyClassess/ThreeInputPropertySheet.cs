@@ -1084,6 +1084,7 @@ namespace PropertySheetManager.PropertyClassess
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
             return true;
         }
