@@ -1346,6 +1346,7 @@ namespace PropertySheetManager.PropertyClassess
             catch (Exception e)
             {
                 System.Windows.Forms.MessageBox.Show(e.Message);
+                return false;
             }
 
             return true;
