@@ -230,6 +230,8 @@ namespace PropertySheetManager.PropertyClassess
                     tagNameCtrl = (DevComponents.DotNetBar.Controls.TextBoxX)this.GetControlForName(ctr, "TagName_" + ctr.ToString());
                     deviceTextCtrl = (DevComponents.DotNetBar.Controls.TextBoxX)this.GetControlForName(ctr, "DeviceAddress_" + ctr.ToString());
                     commentCtrl = (DevComponents.DotNetBar.Controls.TextBoxX)this.GetControlForName(ctr, "Comment_" + ctr.ToString());
+                    if (tagNameCtrl == null)
+                        continue;
 
                     // this function will change when ever the tag or address value changed
                     // and overwrites the comment within tagmanager
@@ -296,7 +298,7 @@ namespace PropertySheetManager.PropertyClassess
                                 // Surplus arguments are removed from the end. Variables they
                                 // referenced are marked unused first so they do not stay flagged
                                 // as in use.
-                                for (int i = newArguNum; i < loopActArg; i++)
+                                for (int i = loopActArg - 1; i >= newArguNum; i--)
                                 {
                                     OperandStruct operand = ladderList[2 + i];
                                     ISymbol symbol = symbolTable.Find(operand.AllocationNumber);
