@@ -163,9 +163,9 @@ namespace PropertySheetManager.PropertyClassess
             int ctr = 0, pctr = 0;
             List<OperandStruct> ladderOpList = RungElement.GetOperandList();
             List<System.Windows.Forms.Control> controlList = null;
-            // This fills one control set per operand list entry, reading the entry one past the
-            // column index.
-            for (; ctr < ladderOpList.Count; ctr++)
+            // This fills one control set per operand list entry after the first, reading the entry
+            // one past the column index.
+            for (; ctr < ladderOpList.Count - 1; ctr++)
             {
                 controlList = new List<System.Windows.Forms.Control>();
                 name = "DeviceAddress_" + ctr.ToString();
@@ -415,7 +415,7 @@ namespace PropertySheetManager.PropertyClassess
                     {
                         // Removal is always from the end, two at a time, and each removed variable
                         // symbol is marked unused.
-                        opStruct = ladderOpList[ctr];
+                        opStruct = ladderOpList[ladderOpList.Count - 1];
                         ISymbol symbol = this.symbolTable.Find(opStruct.AllocationNumber);
                         if (symbol != null && symbol.GetSymbolType() == EnumOperandFieldType.Variable)
                         {
