@@ -154,10 +154,11 @@ namespace WindLDR.LadderCompiler
                     }
                 }
 
-                // The consumed-line count handed back depends only on the mode, not on num2: 7 in
-                // standard mode, 3 otherwise.
+                // The handed-back offset is the block's last line: 15 for both standard layouts
+                // (16 lines each; the 14-line read of Mode0 skips lines 13 and 15), 7 for other
+                // standard text, and 3 otherwise.
                 if (num == 0)
-                    incrementaddressBy = 7;
+                    incrementaddressBy = num2 == 16 || num2 == 14 ? 15 : 7;
                 else
                     incrementaddressBy = 3;
             }
