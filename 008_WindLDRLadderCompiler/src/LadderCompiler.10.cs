@@ -339,10 +339,10 @@ namespace WindLDR.LadderCompiler
         {
             // Input format "(0,1) (125,18)"
             Match match =
-                Regex.Match(mnemonicList.GetMnemonic(address + 1).Operand, @"\((?<topX>\d+),\s(?<topY>\d+)\)\s\((?<bottomX>\d+),\s(?<bottomY>\d+)\)");
+                Regex.Match(mnemonicList.GetMnemonic(address + 1).Operand, @"\((?<topX>\d+),\s*(?<topY>\d+)\)\s\((?<bottomX>\d+),\s*(?<bottomY>\d+)\)");
             // If the operand does not match the pattern, every group value is an empty string and
-            // Convert.ToInt32 throws a FormatException. The pattern requires exactly one
-            // whitespace character after each comma and between the two pairs.
+            // Convert.ToInt32 throws a FormatException. The pattern allows optional whitespace
+            // after each comma and requires exactly one whitespace character between the two pairs.
             msgParameter.ParaType.TopLeftX = Convert.ToInt32(match.Groups["topX"].Value);
             msgParameter.ParaType.TopLeftY = Convert.ToInt32(match.Groups["topY"].Value);
             msgParameter.ParaType.BottomRightX = Convert.ToInt32(match.Groups["bottomX"].Value);
