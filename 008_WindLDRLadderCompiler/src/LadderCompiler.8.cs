@@ -10,6 +10,7 @@ using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.Globals;
 using WindLDR.DataClasses.Instructions;
 using System.ComponentModel.Design;
+using System.Globalization;
 
 namespace WindLDR.LadderCompiler
 {
@@ -162,7 +163,7 @@ namespace WindLDR.LadderCompiler
 				// with a point is used as written.
 				if (text14.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchInputSettings.SamplingPeriod = double.Parse(text14.Trim());
+                    pidtouchSettings.PIDTouchInputSettings.SamplingPeriod = double.Parse(text14.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -196,7 +197,7 @@ namespace WindLDR.LadderCompiler
 				string text17 = mnemonicList.GetMnemonic(address).Operand.Replace("Proportional Band ", "").Trim();
 				if (text17.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchControlSettingss.ProportionalBand = double.Parse(text17.Trim());
+                    pidtouchSettings.PIDTouchControlSettingss.ProportionalBand = double.Parse(text17.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -208,7 +209,7 @@ namespace WindLDR.LadderCompiler
 				string text18 = mnemonicList.GetMnemonic(address).Operand.Replace("Integral Time", "").Trim();
 				if (text18.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchControlSettingss.IntegralTime = double.Parse(text18.Trim());
+                    pidtouchSettings.PIDTouchControlSettingss.IntegralTime = double.Parse(text18.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -221,7 +222,7 @@ namespace WindLDR.LadderCompiler
 				string text19 = mnemonicList.GetMnemonic(address).Operand.Replace("Derivative Time", "").Trim();
 				if (text19.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchControlSettingss.DerivativeTime = double.Parse(text19.Trim());
+                    pidtouchSettings.PIDTouchControlSettingss.DerivativeTime = double.Parse(text19.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
