@@ -174,7 +174,7 @@ namespace WindLDR.ConfigurationManagement
                     // Translated texts are applied before caching. The cached list therefore keeps
                     // the language that was active at load time until
                     // ResetInstructionDataForLanguageChange clears it.
-                    htInstructionSet.Add(GlobalFunctions.CurrentPLC, instructionList);
+                    htInstructionSet[GlobalFunctions.CurrentPLC] = instructionList;
 
                 }
                 catch (Exception ex)
@@ -3008,11 +3008,11 @@ namespace WindLDR.ConfigurationManagement
                             deviceProperty.Min2 = result;
                             uint.TryParse(selectedRow[BITMAX].ToString().Split(numberDecimalSeparator)[0], out result);
                             deviceProperty.Max2 = result;
-                            uint.TryParse(selectedRow[LONGMAX].ToString().Split(numberDecimalSeparator)[0], out result);
+                            uint.TryParse(selectedRow[WORDMIN].ToString().Split(numberDecimalSeparator)[0], out result);
                             deviceProperty.Min3 = result;
-                            uint.TryParse(selectedRow[LONGMAX].ToString().Split(numberDecimalSeparator)[0], out result);
+                            uint.TryParse(selectedRow[WORDMAX].ToString().Split(numberDecimalSeparator)[0], out result);
                             deviceProperty.Max3 = result;
-                            uint.TryParse(selectedRow[LONGMAX].ToString().Split(numberDecimalSeparator)[0], out result);
+                            uint.TryParse(selectedRow[LONGMIN].ToString().Split(numberDecimalSeparator)[0], out result);
                             deviceProperty.Min4 = result;
                             uint.TryParse(selectedRow[LONGMAX].ToString().Split(numberDecimalSeparator)[0], out result);
                             deviceProperty.Max4 = result;
