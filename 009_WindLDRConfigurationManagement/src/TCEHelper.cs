@@ -127,11 +127,10 @@ namespace WindLDR.ConfigurationManagement
             {
                 if(pair.Key.Equals(selectedInfo))
                 {
-                    // The file name built here is fixed and does not use the sheet name stored in
-                    // the dictionary value.
+                    // The file name built here is the sheet name stored in the dictionary value.
                     LdderFileLocation = ConfigurationManager.ApplicationPath + Path.DirectorySeparatorChar.ToString() +
                         ConfigurationManager.TCE_ConfigPath + ConfigurationManager.WLR_CSVConfig +
-                        "HG_DeviceListE.csv";
+                        pair.Value;
                     return LdderFileLocation;
                 }
             }
