@@ -160,12 +160,12 @@ namespace FBDScreenManager
 
         //some of the diagram is not visible in some scaling factor, so used below code to increase the height and width based
         //on PPI resolution of the monitor
-        public float LineWidth => digitalLineWidth * graphics.DpiX / graphics.DpiY;
+        public float LineWidth => digitalLineWidth * graphics.DpiX / 96f;
 
         /// <summary>
         /// Same ratio as LineWidth applied to the analog width, e.g. 2 * 144 / 96 = 3.
         /// </summary>
-        public float AnalogLineWidth => analogLineWidth * graphics.DpiX / graphics.DpiY;
+        public float AnalogLineWidth => analogLineWidth * graphics.DpiX / 96f;
         #endregion
         #endregion Properties
 
