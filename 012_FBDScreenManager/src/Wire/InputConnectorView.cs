@@ -52,6 +52,7 @@ namespace FBDScreenManager.Wire
             {
                 graphicsObject.DrawLine(inputLine, rect.Left - (ScreenConstants.BlockOffset / 2), rect.Top, rect.Right, rect.Top);
             }
+            inputLine.Dispose();
         }
 #endregion
 
