@@ -46,6 +46,7 @@ namespace FBDScreenManager.Wire
             {
                 graphicsObject.DrawLine(outputLine, jRectString.Left, jRectString.Top, jRectString.Right + ScreenConstants.BlockOffset / 2, jRectString.Top);
             }
+            outputLine.Dispose();
         }
 
         /// <summary>
