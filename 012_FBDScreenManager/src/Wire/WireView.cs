@@ -200,6 +200,10 @@ namespace FBDScreenManager.Wire
 
             graphicsObject.Graphics.DrawPath(curWirePen, wirePath);
 
+            // end squares are recomputed only while the wire is drawn as selected
+            rectStart = Rectangle.Empty;
+            rectEnd = Rectangle.Empty;
+
             // when wire gets selected
 
 
