@@ -910,11 +910,10 @@ namespace WindLDR.PLCCommunication
                         // sent stay on the controller.
                         while (nextChunkIndex < programSizeInBytes & result == true)
                         {
-                            if (programSizeInBytes - nextChunkIndex < chunkByteSize)
+                            if (programSizeInBytes - nextChunkIndex <= chunkByteSize)
                             {
-                                // The flag marks the final chunk, which is the shorter remainder;
-                                // a file that is an exact multiple of 256 never sends a chunk
-                                // marked last.
+                                // The flag marks the final chunk, which is the remainder of up
+                                // to 256 bytes.
                                 notLast = false;
                                 chunkByteSize = (int)programSizeInBytes - nextChunkIndex;
                             }
@@ -1218,8 +1217,8 @@ namespace WindLDR.PLCCommunication
             {
                 plcType = WindLDR.Globals.Functions.GlobalFunctions.GetEnumPLCFromPLCTypeCharacter(plcOperatingStatus[3]);
             }
-            // Models not listed add no model byte, leaving the frame one byte shorter than the 18
-            // bytes that are sent.
+            // Only the book models listed below add a model byte; the other models send a
+            // 17-byte frame.
             switch (plcType)
             {
                 case Globals.Enums.EnumPLCTypes.FC5A_D16R:
