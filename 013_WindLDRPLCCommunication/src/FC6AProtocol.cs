@@ -1393,35 +1393,33 @@ namespace WindLDR.PLCCommunication
             int plcVersion = ReadPlcFirmwareVersionWrapper();
             int plcRevisionNumber = 0;
             GlobalFunctions.GetIntValueForSystemVerAndRevision(ref plcVersion, ref plcRevisionNumber);
-            // The HMI polling below runs only for Brick PLCs below version 120. Otherwise status
-            // keeps its initial value 130 (0x82), so the method returns false unless a read has
-            // updated it.
-            if (plcVersion < 120 && GlobalFunctions.IsFC6ABrick(GlobalFunctions.CurrentConnectedPLC))
+            // The HMI polling below runs for every PLC. Only Brick PLCs below version 120 also
+            // wait the caller's time once while the HMI module is not yet recognized.
+            bool waitForRecognition = plcVersion < 120 && GlobalFunctions.IsFC6ABrick(GlobalFunctions.CurrentConnectedPLC);
+
+            // Because the HMI module is not connected in execution of ladder, a waiting state continues postponing power on within the status system in a HMI module.
+            // After the time out, after reset when it returns again, it is a waiting state.
+            // 1. The interval from the host: reply 1 second is because the higher access gets an error before post-reply, and it sets the wait for 1 second as a countermeasure.
+            // 2. that PLC is restarted after Updating HMI system.
+            // 3..The wait limit of 60 seconds is shortened if the HMI module is processed accurately.
+            if (GetExpansionModuleDeviceValue("D8120", ref moduleID, ref status, ref version))
             {
-                // Because the HMI module is not connected in execution of ladder, a waiting state continues postponing power on within the status system in a HMI module.
-                // After the time out, after reset when it returns again, it is a waiting state.
-                // 1. The interval from the host: reply 1 second is because the higher access gets an error before post-reply, and it sets the wait for 1 second as a countermeasure.
-                // 2. that PLC is restarted after Updating HMI system.
-                // 3..The wait limit of 60 seconds is shortened if the HMI module is processed accurately.
-                if (GetExpansionModuleDeviceValue("D8120", ref moduleID, ref status, ref version))
+                // If D8120 does not yet report the HMI module ID, the method waits the
+                // caller's time once and reads again before polling.
+                if (waitForRecognition && moduleID != 0x18)
                 {
-                    // If D8120 does not yet report the HMI module ID, the method waits the
-                    // caller's time once and reads again before polling.
-                    if (moduleID != 0x18)
-                    {
-                        Thread.Sleep(oldPlcTimeoutMsec);
-                        GetExpansionModuleDeviceValue("D8120", ref moduleID, ref status, ref version);
-                    }
+                    Thread.Sleep(oldPlcTimeoutMsec);
+                    GetExpansionModuleDeviceValue("D8120", ref moduleID, ref status, ref version);
+                }
 
-                    // The method polls every 100 ms while the status stays 0x82, for at most 60
-                    // seconds. It stops early as soon as a read fails.
-                    while (GetExpansionModuleDeviceValue("D8120", ref moduleID, ref status, ref version) && status == 0x82)
-                    {
-                        Thread.Sleep(100);
-                        waitingTime -= 100;
+                // The method polls every 100 ms while the status stays 0x82, for at most 60
+                // seconds. It stops early as soon as a read fails.
+                while (GetExpansionModuleDeviceValue("D8120", ref moduleID, ref status, ref version) && status == 0x82)
+                {
+                    Thread.Sleep(100);
+                    waitingTime -= 100;
 
-                        if (waitingTime <= 0) { break; }
-                    }
+                    if (waitingTime <= 0) { break; }
                 }
             }
             // The module counts as ready only when the last status read equals 0x00.
@@ -1882,7 +1880,7 @@ namespace WindLDR.PLCCommunication
             // Byte 2 of the file header selects the PLC variant, and the branches below accept a
             // file only when that byte matches the target plcType. A file built for one variant is
             // rejected as corrupted on any other variant.
-            if (downloadFileBuffer[0] == systemFileForFC6A || downloadFileBuffer[1] == systemFileSecondByte || downloadFileBuffer[3] == systemFileFourthByte)
+            if (downloadFileBuffer[0] == systemFileForFC6A && downloadFileBuffer[1] == systemFileSecondByte && downloadFileBuffer[3] == systemFileFourthByte)
             {
                 if (GlobalFunctions.IsFC6ABrickStandard(plcType) && downloadFileBuffer[2] == systemFileStandard)
                 {
