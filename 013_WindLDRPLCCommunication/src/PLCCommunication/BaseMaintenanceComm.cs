@@ -148,9 +148,16 @@ namespace PLCCommunication
             int dataSize = totalSize - networkHeaderData.Length;
 
             byte[] receiveData = new byte[dataSize];
-            if (ns.Read(receiveData, 0, dataSize) < dataSize)
+            int received = 0;
+            while (received < dataSize)
             {
-                return new byte[0];
+                int read = ns.Read(receiveData, received, dataSize - received);
+                if (read <= 0)
+                {
+                    return new byte[0];
+                }
+
+                received += read;
             }
 
             int step = dataSize + networkHeaderData.Length - (networkLayerSize + applicationDataLayerHeaderSize);
