@@ -36,7 +36,8 @@ namespace PLCCommunication
             int offset = 5;
             byte fTxReadingMode;
 
-            if (Byte.TryParse(ConvertToStringFromAsciiHexArray(replyData, offset, 2), out fTxReadingMode))
+            if (Byte.TryParse(ConvertToStringFromAsciiHexArray(replyData, offset, 2),
+                System.Globalization.NumberStyles.HexNumber, null, out fTxReadingMode))
             {
                 readingMode = fTxReadingMode;
             }
