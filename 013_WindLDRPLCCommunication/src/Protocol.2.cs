@@ -503,8 +503,8 @@ namespace WindLDR.PLCCommunication
 
                 FileStream fileStream = File.OpenRead(filepath);
                 int fileSize = (int)fileStream.Length;
-                // The buffer has 10 spare bytes past the file data. Only whole 256-byte blocks are
-                // sent later, so any tail shorter than 256 bytes is never transmitted.
+                // The buffer has 10 spare bytes past the file data. The data is sent later in
+                // 256-byte blocks, and the last block carries any shorter tail.
                 byte[] systemData = new Byte[fileSize + 10];
                 fileStream.Read(systemData, 0, fileSize);
                 fileStream.Close();
@@ -575,9 +575,10 @@ namespace WindLDR.PLCCommunication
 
                 // start to send user program
                 byte[] commandData2 = new Byte[278];
-                // Each frame is 278 bytes: 19 bytes of header, 256 bytes of data, 2 BCC bytes and
-                // CR. A file of 1024 bytes gives 4 blocks at offsets 0, 0x100, 0x200 and 0x300.
-                int numOfPacket = fileSize / 256;
+                // A full frame is 278 bytes: 19 bytes of header, 256 bytes of data, 2 BCC bytes and
+                // CR; a shorter last block gives a shorter frame. A file of 1024 bytes gives 4 blocks
+                // at offsets 0, 0x100, 0x200 and 0x300.
+                int numOfPacket = (fileSize + 255) / 256;
                 ShowSystemDownloadProgess(0, 0);
                 SetMaxValueOfSystemDownloadProgressBar(100);
                 for (int i = 0; i < numOfPacket; i++)
@@ -609,22 +610,23 @@ namespace WindLDR.PLCCommunication
                     }
                     // data size
 
-                    byte[] dataSize = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X4}", 256));
+                    int blockSize = Math.Min(256, fileSize - (256 * i));
+                    byte[] dataSize = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X4}", blockSize));
 
                     for (int ii = 0; ii < 4; ii++)
                     {
                         commandData2[15 + ii] = dataSize[ii];
                     }
                     // Actual Data
-                    Array.Copy(systemData, (256 * i), commandData2, 19, 256);
+                    Array.Copy(systemData, (256 * i), commandData2, 19, blockSize);
                     // BCC
-                    char[] bccASCII = string.Format("{0:X2}", CalculateBCC(commandData2, 275)).ToCharArray();
-                    commandData2[275] = (byte)bccASCII[0];
-                    commandData2[276] = (byte)bccASCII[1];
+                    char[] bccASCII = string.Format("{0:X2}", CalculateBCC(commandData2, 19 + blockSize)).ToCharArray();
+                    commandData2[19 + blockSize] = (byte)bccASCII[0];
+                    commandData2[20 + blockSize] = (byte)bccASCII[1];
                     // ETX
-                    commandData2[277] = 0x0D;
+                    commandData2[21 + blockSize] = 0x0D;
 
-                    if (278 != m_connection.Write(commandData2, 278))
+                    if ((22 + blockSize) != m_connection.Write(commandData2, 22 + blockSize))
                     {
                         throw new PLCCommunicationError(1, 2, -1, 2);
                     }
