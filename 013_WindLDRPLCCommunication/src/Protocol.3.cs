@@ -680,6 +680,7 @@ namespace WindLDR.PLCCommunication
                 {
                     m_CommError.IncrementErrorCount(CommErrorType.CommErrorSumCheckMismatch);
                     commandSuccess = false;
+                    return false;
                 }
 
                 if (commandReply[0] == 0x06)
@@ -927,6 +928,7 @@ namespace WindLDR.PLCCommunication
                 {
                     m_CommError.IncrementErrorCount(CommErrorType.CommErrorSumCheckMismatch);
                     commandSuccess = false;
+                    return false;
                 }
 
                 switch (commandReply[0])
