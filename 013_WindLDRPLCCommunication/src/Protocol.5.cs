@@ -453,7 +453,7 @@ namespace WindLDR.PLCCommunication
         protected virtual int ReadPLCOperatingStatus(ref Byte[] a_byteStatus)
         {
             // This check does not take the lock. The public wrapper takes it;
-            // WriteUserProgramProtectCode calls this method directly.
+            // WriteUserProgramProtectCode goes through the wrapper.
             if (!m_connection.IsPortOpen && !InitializeCommunication(false))
             {
                 m_CommError.IncrementErrorCount(CommErrorType.CommErrorUnableToOpenComPort);
@@ -911,7 +911,7 @@ namespace WindLDR.PLCCommunication
             byte[] bytesStatus = new byte[80];
             // The operating status must be read successfully first. Otherwise no protect command
             // is sent.
-            if (ReadPLCOperatingStatus(ref bytesStatus) <= 0)
+            if (ReadPLCOperatingStatusWrapper(ref bytesStatus) <= 0)
                 return false;
 
             return WriteUserProgramProtectCodeForBase(protectType, protectCode);
