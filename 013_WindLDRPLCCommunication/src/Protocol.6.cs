@@ -872,13 +872,13 @@ namespace WindLDR.PLCCommunication
                 tmpByte[2] = 0;
                 UInt32 receivedChkSum = UInt32.Parse(Encoding.ASCII.GetString(tmpByte),
                                                      System.Globalization.NumberStyles.HexNumber);
-                // A checksum mismatch is counted, but the reply code is still examined afterwards.
-                // The code is checked against the ACK and NAK values below and can still set
-                // result to true.
+                // A checksum mismatch is counted, and the reply is rejected before the reply
+                // code is examined.
                 if (calculatedChkSum != receivedChkSum)
                 {
                     m_CommError.IncrementErrorCount(CommErrorType.CommErrorSumCheckMismatch);
                     result = false;
+                    return result;
                 }
 
                 switch (commandReply[0])
