@@ -661,6 +661,26 @@ namespace WindLDR.PLCCommunication
         }
 
         /// <summary>
+        /// Reads a word operand and reports whether the read succeeded.
+        /// </summary>
+        private bool TryReadWordOperand(MonitorOperand monitorOperand, out ushort value)
+        {
+            lock (sync)
+            {
+                value = 0;
+                List<byte> data = new List<byte>();
+                if ((1 != ReadNBytes(monitorOperand, 2, data)) || (2 > data.Count))
+                {
+                    return false;
+                }
+                value = monitorOperand.IsBitTypeOperand()
+                    ? GlobalFunctions.MakeWord(data[0], data[1])
+                    : GlobalFunctions.MakeWord(data[1], data[0]);
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Method to Auto open comm port and connect with PLC
         /// </summary>
         private bool CheckAndOpenPLCConnection()
@@ -809,8 +829,8 @@ namespace WindLDR.PLCCommunication
                         bool bSet = false;
                         lock (sync)
                         {
-                            // Only bit reads update readIO. Word and double-word reads report
-                            // errors in their value, so those failures do not stop the loop.
+                            // Only bit reads update readIO. Double-word reads report errors in
+                            // their value, so those failures do not stop the loop.
                             readIO = ReadOneBitOperand(monitorOperand, ref bSet);
                         }
                         operandDataBackup.BackupData[i] = bSet ? 1 : 0;
@@ -823,7 +843,13 @@ namespace WindLDR.PLCCommunication
                     }
                     else
                     {
-                        operandDataBackup.BackupData[i] = ReadWordOperand(monitorOperand);
+                        ushort wordValue;
+                        if (!TryReadWordOperand(monitorOperand, out wordValue))
+                        {
+                            dlgProgress.Close();
+                            return false;
+                        }
+                        operandDataBackup.BackupData[i] = wordValue;
                         monitorOperand.IncrementOperand(1);
                     }
                     if (-1 == readIO
