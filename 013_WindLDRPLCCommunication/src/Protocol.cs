@@ -803,6 +803,8 @@ namespace WindLDR.PLCCommunication
                         // Make 2 layers of packet array.
                         byte[] infoByte;
 
+                        try
+                        {
                         while (sentSize < packetSize) /* Loop until the size is sent */
                         {
                             packetNumber++;
@@ -924,10 +926,14 @@ namespace WindLDR.PLCCommunication
                         }
 
                         ShowProgess(100, sentSize);
-                        if (downloadSettings.TransferMode == TransferModes.MaintenanceMode)
+                        }
+                        finally
                         {
-                            // This has been changed back to original because we have done the data bits change during maintenance download
-                            m_connection.ChangeConnectionSetting("DATABITS", originalDataBits);
+                            if (downloadSettings.TransferMode == TransferModes.MaintenanceMode)
+                            {
+                                // This has been changed back to original because we have done the data bits change during maintenance download
+                                m_connection.ChangeConnectionSetting("DATABITS", originalDataBits);
+                            }
                         }
 
                         if (packet != null)
