@@ -484,7 +484,7 @@ namespace WindLDR.PLCCommunication
                     // address.
                     for (; startValue <= item.Value.Item2; ++startValue)
                     {
-                        ipAddress = new IPAddress(IPAddress.HostToNetworkOrder((int)startValue)).ToString();
+                        ipAddress = new IPAddress((long)(uint)IPAddress.HostToNetworkOrder((int)startValue)).ToString();
 
                         // find an enable address
                         if (!ready2AddIpList.Contains(ipAddress) && !deleteList.ContainsKey(
