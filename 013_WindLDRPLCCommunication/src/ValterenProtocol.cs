@@ -1482,6 +1482,10 @@ namespace WindLDR.PLCCommunication
                             {//Error in sending
                                 // Any failed packet aborts the whole download. The catch below
                                 // shows the error and returns false.
+                                if (downloadSettings.TransferMode == 1)
+                                {//Restore the data bit setting to previous value
+                                    m_connection.ChangeConnectionSetting("DATABITS", (Object)initialDataBits);
+                                }
                                 throw new PLCCommunicationError(1, 2, -1, 2);
                             }
                             else
