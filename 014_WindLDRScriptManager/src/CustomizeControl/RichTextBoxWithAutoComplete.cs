@@ -262,6 +262,8 @@ namespace WindLDR.ScriptManager.CustomizeControl
                     }
                     else
                     {
+                        this.SelectionStart = currentCursol;
+                        this.SelectionLength = preSelectionLength;
                         this.DisableTagAutoCompleteList();
                     }
 
@@ -327,10 +329,10 @@ namespace WindLDR.ScriptManager.CustomizeControl
         {
             // Events and the list are only wired when the option is on and the target supports it;
             // otherwise this is a plain rich text box.
+            base.InitLayout();
             if ((this.isAutoComplete == true)
                 && PLCTypeDependentFunctionality.Instance.SupportsTagNamesAutoCompleteForGeneralOfWindLDROptions())
             {
-                base.InitLayout();
                 this.InitializeTagAutoCompleteList();
             }
             this.ImeMode = ImeMode.Off;// Scrip画面でのIMEモードOFFを設定
