@@ -1855,7 +1855,7 @@ namespace WindLDR.ScriptManager.Dialogs
                         }
 
                         iLineNo--;
-                        this.txtScript.Select(this.txtScript.GetFirstCharIndexFromLine(iLineNo - 1), this.txtScript.Lines[iLineNo - 1].Length);
+                        this.txtScript.Select(this.txtScript.GetFirstCharIndexFromLine(iLineNo), this.txtScript.Lines[iLineNo].Length);
                         // Just bring the text box in to focus
                         this.txtScript.Focus();
                     }
