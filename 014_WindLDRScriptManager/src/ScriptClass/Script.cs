@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 
 using WindLDR.Globals.ResourceManagement;
 using WindLDR.ScriptManager.Interfaces;
@@ -50,8 +52,8 @@ namespace WindLDR.ScriptManager.ScriptClass
         }
 
         /// <summary>
-        /// Copies the used-device lists entry by entry and the byte code byte by byte, but
-        /// ScriptCode is shared with the source.
+        /// Copies the used-device lists entry by entry, the byte code byte by byte and
+        /// ScriptCode through serialization.
         /// </summary>
         public IScript DeepClone()
 		{
@@ -59,7 +61,7 @@ namespace WindLDR.ScriptManager.ScriptClass
 			objScript.ScriptId = scriptId;
 			objScript.ScriptName = scriptName;
 			objScript.ScriptDataType = this.scriptDataType;
-			objScript.ScriptCode = this.sciptCode;
+			objScript.ScriptCode = CloneScriptCode(this.sciptCode);
 			objScript.IsUsed = this.isUsed;
 			objScript.IsModified = this.isModified;
 			objScript.Error = this.error;
@@ -87,6 +89,21 @@ namespace WindLDR.ScriptManager.ScriptClass
 				objScript.ArrByteCode.Add(instrByte);
 			}
 			return objScript;
+		}
+
+		private static IScriptCode CloneScriptCode(IScriptCode source)
+		{
+			if (source == null)
+			{
+				return null;
+			}
+			using (MemoryStream stream = new MemoryStream())
+			{
+				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Serialize(stream, source);
+				stream.Position = 0;
+				return (IScriptCode)formatter.Deserialize(stream);
+			}
 		}
 
 		#region Getters/Setters
