@@ -134,9 +134,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo.m_sDevice = a_Argument1.device2;
                     deviceInfo.m_bReadWriteDevice = 1;
                     deviceInfo.m_uiDeviceCount = 1;
-                    // The RVIN setup is filled from a_Argument2.device2 while m_sDevice holds
-                    // a_Argument1.device2, so the two may describe different devices.
-                    fillDeviceInfo(a_Argument2.device2, 1);
+                    // The RVIN setup is filled from a_Argument1.device2, the same device that
+                    // m_sDevice holds.
+                    fillDeviceInfo(a_Argument1.device2, 1);
                     m_pCode.GenerateCode((byte)TPL_OPCODES.RVIN, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
                     entry.m_nType = (byte)STACK.E_TYPE_INT32;
@@ -710,7 +710,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 //ValidateDeviceAddressRange function should be called for all device
                 if (string.IsNullOrEmpty(a_Argument1.device1) != true)
                 {
-                    // Temporary devices are walked with their own successor rule, capped at "@16",
+                    // Temporary devices are walked with their own successor rule, capped at the launcher's limit,
                     // rather than through delGetNextDevice.
                     if (-1 != a_Argument1.device1.IndexOf('@'))
                     {
@@ -1021,13 +1021,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // empty string after the '@' is removed would make Convert.ToInt32 throw.
             int temp = Convert.ToInt32(a_sCurrentDevice);
             temp++;
+            int maxVal = (ScriptLauncher.WNV == launcher) ? 16 : 32;
             if (temp <= 0)
             {
                 temp = 0;
             }
-            else if (temp >= 16)
+            else if (temp >= maxVal)
             {
-                temp = 16;
+                temp = maxVal;
             }
             a_sNextDevice = string.Format("@{0}", temp);
             return iRet;
