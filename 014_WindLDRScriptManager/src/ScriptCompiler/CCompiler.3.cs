@@ -858,12 +858,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						DeviceInfo pUserDevice = new DeviceInfo();
 						PushBack();
                         ExprInfo pfirstExpr = new ExprInfo(m_bSigned);
-                        // Both branches use the same filter; only the read-write flag differs for
-                        // the first device.
+                        // The first device is filtered to read-write internal word devices and
+                        // also gets a different read-write flag.
                         if (nNoofArgs == 0)
 						{
 							pUserDevice.m_bReadWriteDevice = 0;
-							eDevFilter = eDeviceFilter.E_INTERNALWORD_DEVICES;
+							eDevFilter = eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES;
 						}
 						else
 						{
