@@ -440,7 +440,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 break;
                         }
 
-                        // Every literal is pushed, whatever the range checks found.
+                        if (sErr.Length > 0)
+                        {
+                            throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
+                        }
+
+                        // A literal is pushed only after it passes the range checks.
                         GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
                     }
 
@@ -762,6 +767,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     sErr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"CUT_OFF_SIZE\"__0", "The value of \"Cut off size\" is invalid.");
                                 }
                                 break;
+                        }
+
+                        if (sErr.Length > 0)
+                        {
+                            throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
                         }
 
                         GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
