@@ -237,6 +237,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     }
                                     break;
                             }
+                            if (!string.IsNullOrEmpty(message))
+                            {
+                                throw new error((int)Enums.eError.E_SIGNIFICANT, message);
+                            }
                             GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, ref stackEntry);
                             break;
                         }
@@ -721,6 +725,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
                                 throw new error((int)Enums.eError.E_USER_INPUT, string1);
                             }
+                            validAddress = true;
                         }
 
                         // The destination is checked only after the source has passed.
@@ -824,6 +829,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
                                 throw new error((int)Enums.eError.E_USER_INPUT, string1);
                             }
+                            validAddress = true;
                         }
 
                         if (validAddress)
@@ -915,6 +921,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
                                 throw new error((int)Enums.eError.E_USER_INPUT, string1);
                             }
+                            validAddress = true;
                         }
 
                         if (validAddress)
