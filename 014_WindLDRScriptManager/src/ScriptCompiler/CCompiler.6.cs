@@ -820,13 +820,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                         throw new error(-1, errorMessage);
                     case E_CT_NUMDEC:
+                    case E_CT_HEXCONST:
                         if ((type.m_nAtribTip == E_CT_NUMREAL))
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_REAL_NU_0", "Invalid operation With real numbers");
                             throw new error(-1, errorMessage);
                         }
-                        // Hex constants are not listed, so a hex left operand of a shift falls
-                        // into the default branch and no shift code is emitted for it.
+                        // Decimal and hex left operands share the same shift code generation.
                         if (_oper.m_eDeviceType != type.m_eDeviceType)
                         {
                             errorMessage = this.xmlResourceManager.GetMLString("INVALID_OPERATION_WITH_DEVICE__0", "Invalid operation With device types");
