@@ -528,10 +528,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             {
                                 StackEntry stk = new StackEntry();
                                 stk.m_nType = (int)Enums.eOperandType.OP_TYPE_FLOAT;
-                                stk.m_Info = (double)GetNumValue();
+                                stk.m_Info = (sign != 0) ? ((double)-1) * GetNumValue() : (double)GetNumValue();
                                 string FLimit = string.Empty;
 
-                                if (0 == ValidateValueForDataType(m_pCode.m_eDataType, GetNumValue()))
+                                if (0 == ValidateValueForDataType(m_pCode.m_eDataType, stk.m_Info))
                                 {
                                     PushBack();
                                     FLimit = xmlResourceManager.GetMLString("INVALID_CASE_LIMIT_0", "Invalid Case Limit");
@@ -834,10 +834,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             clabelStr = String.Format("{0}", m_nLabelCount++);
             string xclabelStr = string.Empty;
             xclabelStr = String.Format("{0}", m_nLabelCount++);
-            // For continue targets the condition label and break targets the exit label; both are
+            string stepLabelStr = String.Format("{0}", m_nLabelCount++);
+            // For continue targets the step label and break targets the exit label; both are
             // pushed before the body so nested statements see them.
             m_BreakLabelArr.Add(xclabelStr);
-            m_ContinueLabelArr.Add(clabelStr);
+            m_ContinueLabelArr.Add(stepLabelStr);
 
             // The position is taken before the label is inserted, which is why one is added.
             int contAddr = m_pCode.GetCurCodePos() + 1; // save the address where the condition starts
@@ -873,8 +874,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             Instr();//for body
 
-            // Pasting the step after the body means a continue, which jumps to the condition
-            // label, skips the step.
+            // The step is pasted after the body, behind the step label that continue jumps to,
+            // so a continue still runs the step.
+            stepLabelStr = m_ContinueLabelArr[m_ContinueLabelArr.Count - 1];
+            InsertLabel(ref stepLabelStr);
             PasteRecord(forStmtStartPos);//for_stmt
 
 
