@@ -198,7 +198,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 case -58: s = ("=="); break;
                 case -60: s = ("&&"); break;
                 case -61: s = ("||"); break;
-                default: s = Convert.ToChar(m_tType).ToString(); break;
+                case -50: s = ("{"); break;
+                case -51: s = ("}"); break;
+                case -62: s = ("<<"); break;
+                case -63: s = (">>"); break;
+                default: s = (m_tType < 0) ? m_sVal : Convert.ToChar(m_tType).ToString(); break;
             }
 
             return s;
@@ -263,6 +267,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         m_sCode += Convert.ToChar(tKey).ToString();
                     }
                 }
+
+                if ((tKey == '<' || tKey == '>' || tKey == '=' || tKey == '!') && this.LookupNextChar() == '=')
+                {
+                    m_sCode += "=";
+                }
+                else if ((tKey == '&' || tKey == '|') && this.LookupNextChar() == tKey)
+                {
+                    m_sCode += Convert.ToChar(tKey).ToString();
+                }
             }
 
             // Keywords are matched case-insensitively, so "While" and "WHILE" both give -13.
@@ -277,8 +290,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (tKey == -4)
             {
-                // This consumes one character after an unknown identifier. A following '[' or '@'
-                // turns the word into -6; any other character is not restored here.
+                // This reads the character that ended an unknown identifier, without consuming it.
+                // A '[' or '@' there turns the word into -6.
                 char val = GetNextChar();
                 if (val == '[' || val == '@')
                 {
