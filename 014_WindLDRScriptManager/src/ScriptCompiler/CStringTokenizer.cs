@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace WindLDR.ScriptManager.ScriptCompiler
@@ -607,7 +608,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         {
                             this.m_peekc = c;
 
-                            if (double.TryParse(m_sVal, out m_dVal))
+                            if (double.TryParse(m_sVal, NumberStyles.Float, CultureInfo.InvariantCulture, out m_dVal))
                             {
                                 bParsed = 1;
                             }
@@ -707,6 +708,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
 
                         }
+                        else
+                        {
+                            iFound = 0;
+                        }
 
                         c = this.GetChar();
                         if (c != 0)
@@ -784,7 +789,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     do
                     {
                         c = this.GetChar();
-                    } while (c != '\n' && c != '\r' && c >= 0);
+                    } while (c != '\n' && c != '\r' && c > 0);
                     this.m_peekc = c;
                     return this.NextToken();
                 }
