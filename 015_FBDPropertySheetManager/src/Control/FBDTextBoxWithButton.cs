@@ -118,6 +118,10 @@ namespace FBDPropertySheetManager.Control
                 {
                     allocationNumber = "0";
                 }
+                else if (!(value is ExpandedProperty))
+                {
+                    allocationNumber = value.ToString();
+                }
                 else if (((ExpandedProperty)value).ParentProperty.Name.ToString().Contains("TagName"))
                 {
                     int opCount = GlobalFunctions.GetOperandNumberPropertyName(((ExpandedProperty)value).ParentProperty.Name);
