@@ -45,14 +45,14 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             for (int count = 1; count <= FunctionBlock.Inputs; count++)
             {
                 // All inputs share the Execution Input category. With more than one input, key 1
-                // would already be taken and the folder name Add below would throw.
+                // and up are overwritten by the parameter rows below.
                 mapCategory.Add(count - 1, XMLResourceManager.Default.GetMLString("EXECUTION_INPUT_0", "Execution Input"));
             }
 
             // Keys 1 to 3 are the parameter rows that CreateProperties looks up with TryGetValue.
-            mapCategory.Add(1, XMLResourceManager.Default.GetMLString("FBD_LOGGING_FOLDERNAME_0", "Folder Name"));
-            mapCategory.Add(2, XMLResourceManager.Default.GetMLString("FBD_LOGGING_EXECUTIONSTATUS_0", "Execution Status"));
-            mapCategory.Add(3, XMLResourceManager.Default.GetMLString("FBD_LOGGING_DATASETTINGS_0", "Data Settings"));
+            mapCategory[1] = XMLResourceManager.Default.GetMLString("FBD_LOGGING_FOLDERNAME_0", "Folder Name");
+            mapCategory[2] = XMLResourceManager.Default.GetMLString("FBD_LOGGING_EXECUTIONSTATUS_0", "Execution Status");
+            mapCategory[3] = XMLResourceManager.Default.GetMLString("FBD_LOGGING_DATASETTINGS_0", "Data Settings");
         }
 
         public override void CreateListOfInstructionDropDownItems()
@@ -84,7 +84,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Logging
             catetgoryDeviceSetting = XMLResourceManager.Default.GetMLString("INPUT_SETTINGS_0", "Input Settings");
             for (int count = 0; count <FunctionBlock.Inputs; count++)
             {
-                mapCategory.TryGetValue(count, out category);
+                mapCategory.TryGetValue(0, out category);
                 FBDExpandedProperty expandedProperty = new FBDExpandedProperty(this.propertyInfo);
                 newProperty = Input + count.ToString();
                 expandedProperty.AddParentProperty(this.AddTagNameAsParentProperty(newProperty, category, expandedProperty, typeof(FBDPropertySheetManager.Control.FBDTextBoxWithButton), catetgoryDeviceSetting, new bool[]{}));
