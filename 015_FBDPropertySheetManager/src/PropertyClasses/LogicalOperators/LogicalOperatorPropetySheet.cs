@@ -233,7 +233,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
                 Tagname = Tagname == string.Empty ? Symbolname : Tagname;
                 CreateTextBoxControlAndSetPropertyValue(key, Tagname, listControlForColPaging);
 
-                string Comment = symbolTable.GetComment(mapPropertyValue[key].ToString());
+                string Comment = symbolTable.GetComment(mapPropertyValue[string.Concat("DeviceAddress_", pptyCount)].ToString());
                 key = string.Concat("Comment_", pptyCount);
                 CreateTextBoxControlAndSetPropertyValue(key, Comment, listControlForColPaging);
 
