@@ -119,6 +119,11 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         this.SetDropDownFunctionBlockItems(new FBType[] { FBType.CMP });
                         break;
                     }
+                case FBType.RCMP:
+                    {
+                        this.SetDropDownFunctionBlockItems(new FBType[] { FBType.RCMP });
+                        break;
+                    }
 
 
             }
@@ -463,10 +468,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         // be reused here for the other keys.
                         str = Input + index.ToString();
                         this.mapPropertyValue[str] = allocationNumber;
-                        str = "DeviceAddress_" + index.ToString();
+                        str = "DeviceAddress_" + (index == 0 ? this.FunctionBlock.Inputs : index).ToString();
                         mapPropertyValue[str] = dav;
                         String commentValue1 = symbolTable.GetComment(this.mapPropertyValue[str].ToString());
-                        str = "Comment_" + index.ToString();
+                        str = "Comment_" + (index == 0 ? this.FunctionBlock.Inputs : index).ToString();
                         mapPropertyValue[str] = commentValue1;
 
                         // An empty or unrecognised address locks the comment field, the same rule
