@@ -315,8 +315,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     {
                         mapPropertyValue[e.Property.Name] = strLastEnteredValue;
                         functionBlock.SetOperandStructValue(iPropNo, e.Value.ToString());
-                        // The first argument is always 1, whichever input was edited.
-                        SetBlokNameAndDeviceAddressAndCommentProperty(1, strLastEnteredValue);
+                        // The first argument is the 1-based index of the edited input.
+                        SetBlokNameAndDeviceAddressAndCommentProperty(iPropNo + 1, strLastEnteredValue);
                         bReturn = true;
                     }
                     else
