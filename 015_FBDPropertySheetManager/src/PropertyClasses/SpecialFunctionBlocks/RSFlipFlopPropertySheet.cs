@@ -215,8 +215,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     {
                         this.mapPropertyValue[e.Property.Name] = allocationNumber;
                         this.functionBlock.SetOperandStructValue(rowIndex, e.Value.ToString());
-                        // Row 1 is always passed here, whichever input was changed.
-                        this.SetBlokNameAndDeviceAddressAndCommentProperty(1, allocationNumber);
+                        // Rows are one-based, so the row for the changed input is its index plus one.
+                        this.SetBlokNameAndDeviceAddressAndCommentProperty(rowIndex + 1, allocationNumber);
                         result = true;
                     }
                     else
