@@ -386,28 +386,28 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                             {
                                 if (e.Property.Name.StartsWith("TagName_"))
                                 {
-                                    // Shifts the row number on each pass through this case in the
-                                    // dialog path. The struct index and map keys below use the
-                                    // shifted value.
-                                    indexNo++;
+                                    // The row number follows the operand position of this pass in
+                                    // the dialog path. The struct index and map keys below use
+                                    // that row.
+                                    int rowNo = counter + 1;
                                     if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataType, true,
-                                        ((FunctionBlock)fbScript).GetOperandStruct(indexNo - 1).AllocationNumber, indexNo + 1, false, -1, ref deviceRange))
+                                        ((FunctionBlock)fbScript).GetOperandStruct(rowNo - 1).AllocationNumber, rowNo + 1, false, -1, ref deviceRange))
                                     {
                                         return false;
                                     }
 
                                     // Status mirrors the Execution Result operand.
-                                    fbScript.Status = ((FunctionBlock)fbScript).GetOperandStruct(indexNo - 1).AllocationNumber;
+                                    fbScript.Status = ((FunctionBlock)fbScript).GetOperandStruct(rowNo - 1).AllocationNumber;
 
-                                    mapPropertyValue["TagName_" + indexNo] = fbScript.Status;
-                                    mapPropertyValue["DeviceAddress_" + indexNo.ToString()] = fbScript.Status;
+                                    mapPropertyValue["TagName_" + rowNo] = fbScript.Status;
+                                    mapPropertyValue["DeviceAddress_" + rowNo.ToString()] = fbScript.Status;
 
                                     isTagSymbol = true;
                                     // Recomputed after the operand changes, because comment
                                     // editability depends on whether the Execution Result is a
                                     // constant.
                                     CheckDeviceAddressForConstantTypeForDialog();
-                                    UpdateTagNameChangeFlag(indexNo, isTagSymbol);
+                                    UpdateTagNameChangeFlag(rowNo, isTagSymbol);
                                 }
                             }
                             else if (e.Property.Name.StartsWith("TagName_"))
