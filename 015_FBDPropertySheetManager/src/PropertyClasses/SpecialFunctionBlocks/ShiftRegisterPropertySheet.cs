@@ -332,9 +332,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 SetComment(mapPropertyValue["DeviceAddress_" + splitrecord[1]].ToString(), tagName);
             }
 
-            // Whatever branch ran, the raw new value is written last and overwrites any value
-            // stored above under the same name.
-            mapPropertyValue[propertyName] = e.Value;
+            // Unless the value was rejected, the raw new value is written last and overwrites any
+            // value stored above under the same name.
+            if (retValue)
+                mapPropertyValue[propertyName] = e.Value;
 
             return retValue;
         }
@@ -501,7 +502,8 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 }
             }
 
-            mapPropertyValue[propertyName] = e.Value;
+            if (!propertyName.StartsWith(Input))
+                mapPropertyValue[propertyName] = e.Value;
             return retValue;
 
         }
