@@ -364,14 +364,20 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
                 //For Parameters
 
                 case "DataRegisterSetting":
-                    ((CommonInterfaces.ITimerConfigurationData)this.functionBlock.IElementConfiguration).IsDataRegisterCheck = Convert.ToBoolean(e.Value);
+                    if (this.functionBlock.IElementConfiguration != null)
+                    {
+                        ((CommonInterfaces.ITimerConfigurationData)this.functionBlock.IElementConfiguration).IsDataRegisterCheck = Convert.ToBoolean(e.Value);
+                    }
                     // An unchecked box makes the data register fields read-only and clears their
                     // address through DisableProperties.
                     DisableProperties(!(Convert.ToBoolean(e.Value)));
                     base.CanRefresAllProerties = true;
                     break;
                 case "PulseOutput":
-                    ((CommonInterfaces.ITimerConfigurationData)this.functionBlock.IElementConfiguration).IsPulseOutChecked = Convert.ToBoolean(e.Value);
+                    if (this.functionBlock.IElementConfiguration != null)
+                    {
+                        ((CommonInterfaces.ITimerConfigurationData)this.functionBlock.IElementConfiguration).IsPulseOutChecked = Convert.ToBoolean(e.Value);
+                    }
                     break;
 
             }
