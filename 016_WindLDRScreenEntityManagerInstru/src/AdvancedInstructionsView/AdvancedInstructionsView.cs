@@ -161,8 +161,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                             case 5:
                                 {
                                     // For these monitor types the instruction's data-type symbol
-                                    // picks the format. "(I)" and "(L)" are read as signed 16-bit
-                                    // values in decimal mode.
+                                    // picks the format. "(I)" is read as a signed 16-bit value and
+                                    // "(L)" as a signed 32-bit value in decimal mode.
                                     switch (rungElement.GetDataTypeSymbol())
                                     {
                                         case "(W)":
@@ -180,7 +180,14 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                                         case "(L)":
                                             if (WindLDR.Globals.Objects.GlobalObjects.IsOperandValuesInDec)
                                             {
-                                                monitoredValue = ((short)rungElement.GetCurrentValue(i)).ToString();
+                                                if (rungElement.GetDataTypeSymbol() == "(L)")
+                                                {
+                                                    monitoredValue = ((int)rungElement.GetCurrentValue(i)).ToString();
+                                                }
+                                                else
+                                                {
+                                                    monitoredValue = ((short)rungElement.GetCurrentValue(i)).ToString();
+                                                }
                                             }
                                             else
                                             {
@@ -212,7 +219,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                                             if (WindLDR.Globals.Objects.GlobalObjects.IsOperandValuesInDec)
                                             {
                                                 // Unlike the 3/4/5 group, this group shows "(I)" and
-                                                // "(L)" without the signed 16-bit cast.
+                                                // "(L)" without a signed cast.
                                                 monitoredValue = rungElement.GetCurrentValue(i).ToString();
                                             }
                                             else
