@@ -861,7 +861,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                     Rectangle depressedRectangle = new Rectangle(
                             xOffset,
                             yOffset,
-                            (int)((upperLeft.X - lineWidth + (long)WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject)) - xOffset,
+                            (int)((upperLeft.X - lineWidth + (long)WindLDROptionsData.LadderPreferences.CoilWidth) * GetDPIRatio(graphicsObject)) - xOffset,
                             (int)((upperLeft.Y +
                                     (long)WindLDROptionsData.LadderPreferences.CoilHeight +
                                     WindLDROptionsData.LadderPreferences.AvrageCharacterHeight * 2 + 3 - WindLDROptionsData.LadderPreferences.LadderLineWidth) * GetDPIRatio(graphicsObject)) - yOffset);
