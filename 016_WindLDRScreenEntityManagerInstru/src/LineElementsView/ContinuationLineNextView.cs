@@ -57,8 +57,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                 int x2  = (int)Math.Floor((double)(WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3));
 
 
-                // Only the Y offset is scaled here, not the start Y, unlike the end point.
-                Point pt1Upper = new Point((int)(GetDPIRatio(graphicsObject) * ptUpperLeft.X), (int)(ptUpperLeft.Y + iHeightHalf * GetDPIRatio(graphicsObject)));
+                // The start Y and its offset are scaled together, like the end point.
+                Point pt1Upper = new Point((int)(GetDPIRatio(graphicsObject) * ptUpperLeft.X), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + iHeightHalf)));
                 Point pt2Upper = new Point((int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.X + iWidth)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + iHeightHalf)));
 
 
