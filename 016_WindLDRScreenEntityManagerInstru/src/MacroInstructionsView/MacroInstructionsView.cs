@@ -176,7 +176,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                                     }
                                     else
                                     {
-                                        sValue = ((short)rungElement.GetCurrentValue(iIndex)).ToString();
+                                        sValue = (rungElement.GetDataTypeSymbol() == "(L)" ? (int)rungElement.GetCurrentValue(iIndex) : (short)rungElement.GetCurrentValue(iIndex)).ToString();
                                     }
                                     break;
                             }
@@ -379,7 +379,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
 
                     if (isShowMinorLabel && this.IsConvertFromAxxxToRealDeviceForUserDefinedMacro(RungElement.GetOperand(iIndex)))
                     {
-                        string majorLabel =  symbolTable.GetComment(symbolTable.GetTagName(RungElement.GetOperand(iIndex).ArgNoOfUmacroRealDevice));
+                        string majorLabel =  symbolTable.GetComment(RungElement.GetOperand(iIndex).ArgNoOfUmacroRealDevice);
                         DisplayComment(graphicsObject, RungElement, new Point((int)(upperLeftPointOfRungElement.X + iIndex * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth), upperLeftPointOfRungElement.Y), majorLabel, WindLDROptions.WindLDROptionsData.LadderPreferences.UserDefinedMacroColor);
                     }
 
