@@ -510,7 +510,7 @@ namespace WindLDR.ScreenEntityManager
                         Point newPosition = new Point();
                         if (newRungElement.ShouldPlaceNextToRPR())
                         {
-                            for (int i = 0; i < originalColumnLength - newRungElement.GetRungElementSize().Width; i++)
+                            for (int i = 0; i < originalColumnLength - newRungElement.GetRungElementSize().Width - 1; i++)
                             {
                                 IRungElement lineElement = new HorizontalLine(new Point(1 + i, yStartPosition + 1), 1);
                                 rungObject.AddRungElement(lineElement);
@@ -797,12 +797,12 @@ namespace WindLDR.ScreenEntityManager
 
                     // Both ends of the wrap share a new number from continuationLineNo, which is
                     // what links them. The counter only ever increases within this view.
-                    IRungElement element = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_CONTLINEPREV, new Point(originalLadderLine - 1, originalYStartPosition), symbolTable);
+                    IRungElement element = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_CONTLINENEXT, new Point(originalLadderLine - 1, originalYStartPosition), symbolTable);
                     continuationLineNo++;
                     element.NextContinuationNo = element.PrevContinuationNo = continuationLineNo;
                     rungObject.AddRungElement(element);
 
-                    element = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_CONTLINENEXT, new Point(0, yStartPosition + 1), symbolTable);
+                    element = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_CONTLINEPREV, new Point(0, yStartPosition + 1), symbolTable);
                     element.NextContinuationNo = element.PrevContinuationNo = continuationLineNo;
                     rungObject.AddRungElement(element);
 
@@ -2077,10 +2077,10 @@ namespace WindLDR.ScreenEntityManager
                 // them all. A stack must be supplied when part of the rung is selected.
                 currentUndoStack.PushItem(newAction);
 
-                // Both ranges are inclusive and run from UpperLeft to LowerRight as stored.
-                for (int currentPositionX = rungObject.UpperLeft.X; currentPositionX <= rungObject.LowerRight.X; currentPositionX++)
+                // Both ranges are inclusive and run between the ordered selection corners.
+                for (int currentPositionX = Math.Min(rungObject.UpperLeft.X, rungObject.LowerRight.X); currentPositionX <= Math.Max(rungObject.UpperLeft.X, rungObject.LowerRight.X); currentPositionX++)
                 {
-                    for (int currentPositionY = rungObject.UpperLeft.Y; currentPositionY <= rungObject.LowerRight.Y; currentPositionY++)
+                    for (int currentPositionY = Math.Min(rungObject.UpperLeft.Y, rungObject.LowerRight.Y); currentPositionY <= Math.Max(rungObject.UpperLeft.Y, rungObject.LowerRight.Y); currentPositionY++)
                     {
                         Point currentStartPosition = new Point(currentPositionX, currentPositionY);
                         IRungElement rungElement = rungObject.GetNonVerticalLineCovering(currentStartPosition);
@@ -2180,7 +2180,7 @@ namespace WindLDR.ScreenEntityManager
                 int dHeight = (int)Math.Ceiling((OffsetToLadderArea() * GetDPIRatio(graphics) + NumberOfRungCommentLinesToDisplay()) * graphics.PageScale);
 
                 //Layout rectangle
-                Rectangle layoutRectangle = new Rectangle(dLeft - (int)scrollPos, dTop, dWidth, dHeight);
+                Rectangle layoutRectangle = new Rectangle(dLeft - (int)scrollPos, 0, dWidth, dHeight);
 
                 // A bitmap cannot be created with zero height, so an empty comment area is
                 // skipped.
@@ -2210,11 +2210,11 @@ namespace WindLDR.ScreenEntityManager
 
                     if (scrollPos > 0)
                     {
-                        graphics.DrawImage(tmpBitmap, new Point(dLeft, 0));
+                        graphics.DrawImage(tmpBitmap, new Point(dLeft, dTop));
                     }
                     else
                     {
-                        graphics.DrawImage(tmpBitmap, new Point(0, 0));
+                        graphics.DrawImage(tmpBitmap, new Point(0, dTop));
                     }
                     tmpBitmap.Dispose();
                 }                
@@ -2561,11 +2561,12 @@ namespace WindLDR.ScreenEntityManager
 
                                 if (scrollPos > 0)
                                 {
-                                    if (b.Width + (ladderPreferences.GetReferenceArea().X + 2) >= scrollPos)
+                                    if (b.Width + (ladderPreferences.GetReferenceArea().X + 2) > scrollPos)
                                     {
                                         // When scrolled, only the part of the line right of the
                                         // scroll position is copied.
-                                        Rectangle clipRect = new Rectangle((int)scrollPos - x, 0, Math.Abs((int)scrollPos - b.Width), b.Height);
+                                        int clipX = Math.Max(0, (int)scrollPos - x);
+                                        Rectangle clipRect = new Rectangle(clipX, 0, b.Width - clipX, b.Height);
                                         Bitmap resultImage = b.Clone(clipRect, b.PixelFormat);
                                         graphicsObject.DrawImage(resultImage, new Point(x, lineToDisplay * (int)ladderPreferences.AvrageCharacterHeight + startPixel));
                                         resultImage.Dispose();
