@@ -584,7 +584,15 @@ namespace CommunicationManager.TCE
                 }
                 for (int i = 0; i < fixedInput.Count; i++)
                 {
-                    newFas.InputFilters[i] = targetFas.InputFilters[orgFixedInput.IndexOf(i)];
+                    var targetAddress = fixedInput[i];
+                    if (orgFixedInput.Contains(targetAddress))
+                    {
+                        newFas.InputFilters[i] = targetFas.InputFilters[orgFixedInput.IndexOf(targetAddress)];
+                    }
+                    else
+                    {
+                        newFas.InputFilters[i] = 3;
+                    }
                 }
 
                 newFas.Endian = (byte)endian;
