@@ -250,9 +250,9 @@ namespace CrossReference.Controls
         }
 
         /// <summary>
-        /// The last Device visited wins. Childless Devices are taken as they are, and ones with
-        /// children are descended into, so the result is the deepest last Device. With no Device
-        /// below, the node itself is returned.
+        /// The last Device visited wins. Each Device is taken, and one with children is then
+        /// descended into, so the result is the deepest last Device. With no Device below, the
+        /// node itself is returned.
         /// </summary>
         private void GetLastChild(XmlNode node, ref XmlNode lastNode)
         {
@@ -260,10 +260,9 @@ namespace CrossReference.Controls
             {
                 if (Child.Name == "Device")
                 {
+                    lastNode = Child;
                     if (Child.HasChildNodes)
                         GetLastChild(Child, ref lastNode);
-                    else
-                        lastNode = Child;
                 }
             }
 
