@@ -359,7 +359,11 @@ namespace Data.Core
 
 			foreach (TagFile associatedTagFile in this.prgFile.AssociatedTagFiles)
 			{
-				this.Write(path, associatedTagFile);
+				TagFile saveFile = new TagFile();
+				saveFile.Name = string.IsNullOrEmpty(this.DocMgr.WorkingPath) || !associatedTagFile.Name.StartsWith(this.DocMgr.WorkingPath + "\\") ?
+					associatedTagFile.Name : associatedTagFile.Name.Substring(this.DocMgr.WorkingPath.Length + 1);
+				saveFile.Type = associatedTagFile.Type;
+				this.Write(path, saveFile);
 			}
 			return true;
 		}
@@ -504,13 +508,11 @@ namespace Data.Core
 			// empty list, device stays null and UpdateTable gets null.
 			foreach (CrossReference_CrossREF crossref in Addeddevice.CrossRefList)
 			{
-				// The lookup strips spaces, but the insert uses the raw allocation number, so a
-				// key containing spaces is never found again and a later add throws a
-				// duplicate-key error.
+				// Both the lookup and the insert use the allocation number with spaces stripped.
 				if (this.Devices.TryGetValue(Addeddevice.AllocationNo.Replace(" ", ""), out device) == false)
 				{
 					device = new Device_CrossREF(Addeddevice.AllocationNo);
-                    Devices.Add(Addeddevice.AllocationNo, device);
+                    Devices.Add(Addeddevice.AllocationNo.Replace(" ", ""), device);
 				}
 				device.CrossRefList.Add(crossref);
 				device.Used = device.Used + 1;
@@ -559,30 +561,27 @@ namespace Data.Core
 				{
 					if (device.CrossRefList != null)
 					{
-						// Only the first stored reference is compared: it is replaced if it equals
-						// oldCrossRef, otherwise the new reference is appended and counted.
+						// All stored references are compared: the one equal to oldCrossRef is
+						// replaced, otherwise the new reference is appended and counted.
+						CrossReference_CrossREF matched = null;
 						foreach (CrossReference_CrossREF crossref2 in device.CrossRefList)
 						{
 							if (crossref2.Equals(oldCrossRef))
 							{
-								flag = true;
-							}
-							else
-							{
-								flag = false;
-							}
-							if (flag)
-							{
-								device.CrossRefList.Remove(crossref2);
-								device.CrossRefList.Add(crossref);
+								matched = crossref2;
 								break;
 							}
-							else
-							{
-								device.CrossRefList.Add(crossref);
-								device.Used = device.Used + 1;
-								break;
-							}
+						}
+						flag = matched != null;
+						if (flag)
+						{
+							device.CrossRefList.Remove(matched);
+							device.CrossRefList.Add(crossref);
+						}
+						else if (device.CrossRefList.Count > 0)
+						{
+							device.CrossRefList.Add(crossref);
+							device.Used = device.Used + 1;
 						}
 					}
 				}
@@ -596,7 +595,10 @@ namespace Data.Core
 
 		public virtual bool Close()
 		{
-			this.DeviceProperties.Clear();
+			if (this.DeviceProperties != null)
+			{
+				this.DeviceProperties.Clear();
+			}
 			this.Devices.Clear();
 			return true;
 		}
