@@ -79,6 +79,7 @@ namespace Data.Core
         /// </summary>
         private string DimInfo = string.Empty;
         private CustomMessageBox customMsgBox = new CustomMessageBox();
+        private XmlNode pendingTagNode = null;
 
         #endregion Variables
 
@@ -521,12 +522,14 @@ namespace Data.Core
             }
             catch (InvalidTagNameLengthException)
             {
-                // On a name that is too long, the last child of the active scope is removed before
-                // saving. The tags written before that point are kept.
-                if (writer.SelectSingleNode(string.Format("/TagInfo/Scopes/Scope[@id='{0}']", this.activeScope)) != null)
+                // On a name that is too long, the tag being written is removed from the active
+                // scope before saving. The tags written before it are kept.
+                XmlNode activeScopeNode = writer.SelectSingleNode(string.Format("/TagInfo/Scopes/Scope[@id='{0}']", this.activeScope));
+                if (activeScopeNode != null && activeScopeNode.LastChild != null && activeScopeNode.LastChild == this.pendingTagNode)
                 {
-                    writer.SelectSingleNode(string.Format("/TagInfo/Scopes/Scope[@id='{0}']", this.activeScope)).RemoveChild(writer.SelectSingleNode(string.Format("/TagInfo/Scopes/Scope[@id='{0}']", this.activeScope)).LastChild);
+                    activeScopeNode.RemoveChild(activeScopeNode.LastChild);
                 }
+                this.pendingTagNode = null;
                 ActiveDocument.SaveABTagFile(writer, this.ActiveDocumentManager.WorkingPath + this.TagFileName, false);
             }
             catch (Exception)
@@ -599,6 +602,7 @@ namespace Data.Core
             catch (Exception)
             {
                 ActiveDocument.SaveABTagFile(writer, this.ActiveDocumentManager.WorkingPath + this.TagFileName, false);
+                DevComponents.DotNetBar.MessageBoxEx.Show(Multilang.ResourceManager.Instance.GetString("INVALID_FILE_0"), Multilang.ResourceManager.Instance.GetString("TAG_COMMENT_EDITOR_0"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -869,6 +873,10 @@ namespace Data.Core
             }
 
             scopeNode.AppendChild(childDescriptorNode);
+            if (CheckForDucplicate)
+            {
+                this.pendingTagNode = childDescriptorNode;
+            }
 
             //Check for Dim
             if (dataType.Contains("[") & includeParent)
@@ -954,6 +962,10 @@ namespace Data.Core
                         this.WriteTagInformation(tagName + "." + item.TagName, item.DataType, category, w, childDescriptorNode, false, includeParent);
                     }
                 }
+            }
+            if (CheckForDucplicate)
+            {
+                this.pendingTagNode = null;
             }
             return true;
         }
@@ -1070,8 +1082,8 @@ namespace Data.Core
     }
 
     /// <summary>
-    /// Thrown when a tag name is too long. The L5K import catches it to stop reading, drop the last
-    /// node of the scope and save.
+    /// Thrown when a tag name is too long. The L5K import catches it to stop reading, drop the tag
+    /// being written and save.
     /// </summary>
     public class InvalidTagNameLengthException : Exception
     {
