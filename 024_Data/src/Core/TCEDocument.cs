@@ -101,6 +101,7 @@ namespace Data.Core
             LastGeneratedDevice = string.Empty;
             LastSelectedPrgFileName = string.Empty;
             ClearDeviceTable();
+            dataTables["DeviceTable"] = DeviceTable;
             this.grd.Clear();
             this.blockEvents = false;
         }
@@ -193,7 +194,7 @@ namespace Data.Core
                         // current grad's symbol matches this operand's prefix. Otherwise the empty
                         // array leaves the table untouched.
                         if (this.LastGeneratedDevice == ResourceManager.Instance.GetString("INVALID_OUT_OF_OPERAND_RANGE")
-                            || CurrentGrad.DevProp.Symbol == prefix)
+                            || (CurrentGrad != null && CurrentGrad.DevProp.Symbol == prefix))
                         {
                             // The key is matched with spaces removed against the replace column,
                             // and only the first matching row receives the tag and comment.
@@ -207,7 +208,7 @@ namespace Data.Core
                     else
                     {
                         if (this.LastGeneratedDevice == ResourceManager.Instance.GetString("INVALID_OUT_OF_OPERAND_RANGE")
-                            || CurrentGrad.DevProp.Symbol == GlobalFunctions.GetOperandTypePrefix(GlobalFunctions.GetOperandType(device.Key)))
+                            || (CurrentGrad != null && CurrentGrad.DevProp.Symbol == GlobalFunctions.GetOperandTypePrefix(GlobalFunctions.GetOperandType(device.Key))))
                         {
                             dtr = DeviceTable.Select(string.Format("[{0}] LIKE '{1}' ", ResourceManager.Instance.GetString("ALLOCATION_NO_FOR_REPLACE"), device.Key.Replace(" ", "")));
                         }
@@ -222,7 +223,7 @@ namespace Data.Core
                 {
 
                     if (this.LastGeneratedDevice == ResourceManager.Instance.GetString("INVALID_OUT_OF_OPERAND_RANGE")
-                         || CurrentGrad.DevProp.Symbol == GlobalFunctions.GetOperandTypePrefix(GlobalFunctions.GetOperandType(device.Key)))
+                         || (CurrentGrad != null && CurrentGrad.DevProp.Symbol == GlobalFunctions.GetOperandTypePrefix(GlobalFunctions.GetOperandType(device.Key))))
                     {
                         dtr = DeviceTable.Select(string.Format("[{0}] LIKE '{1}' ", ResourceManager.Instance.GetString("ALLOCATION_NO_FOR_REPLACE"), device.Key.Replace(" ", "")));
                 
@@ -487,9 +488,9 @@ namespace Data.Core
         {
             bool blnFlag = false;
 
-            // Each entry of the updated device is checked against only the first cross-reference
-            // of the stored device, because both branches break. A match replaces that entry. A
-            // mismatch appends the new entry and raises Used by one.
+            // Each entry of the updated device is checked against the cross-references of the
+            // stored device. A match replaces that entry. When the stored device has entries and
+            // none matches, the new entry is appended and Used is raised by one.
             foreach (CrossReference_CrossREF xref2 in Updateddevice.CrossRefList)
             {
                 if ((this.Devices.TryGetValue(Updateddevice.AllocationNo.Replace(" ", ""), out IDevice_CrossREF retrievedDevice)) && (retrievedDevice.CrossRefList != null))
@@ -510,12 +511,11 @@ namespace Data.Core
                             retrievedDevice.CrossRefList.Add(xref2);
                             break;
                         }
-                        else
-                        {
-                            retrievedDevice.CrossRefList.Add(xref2);
-                            retrievedDevice.Used = retrievedDevice.Used + 1;
-                            break;
-                        }
+                    }
+                    if (!blnFlag && retrievedDevice.CrossRefList.Count > 0)
+                    {
+                        retrievedDevice.CrossRefList.Add(xref2);
+                        retrievedDevice.Used = retrievedDevice.Used + 1;
                     }
                 }
                 // After the first replacement no further entries are processed.
