@@ -211,69 +211,7 @@ namespace Data.Core
                                 }
                                 string nodeName = crossReferenceiterator.Current.Name;
 
-                                if (nodeName == "ProgramID")
-                                {
-                                    crossReference.ProgramID = CrossReferenceGlobalFunctions.ConvertToInt(value);
-                                }
-                                else if (nodeName == "ProgramName")
-                                {
-                                    crossReference.ProgramName = value;
-                                }
-                                else if (nodeName == "Rung")
-                                {
-                                    crossReference.Rung = CrossReferenceGlobalFunctions.ConvertToInt(value);
-                                }
-                                else if (nodeName == "Line")
-                                {
-                                    crossReference.Line = CrossReferenceGlobalFunctions.ConvertToInt(value);
-                                }
-                                else if (nodeName == "Symbol")
-                                {
-                                    crossReference.Symbol = value;
-                                }
-                                else if (nodeName == "Operand")
-                                {
-                                    crossReference.Operand = value;
-                                }
-                                else if (nodeName == "DataType")
-                                {
-                                    crossReference.DataType = value;
-                                }
-                                else if (nodeName == "Rep")
-                                {
-                                    crossReference.Rep = CrossReferenceGlobalFunctions.ConvertToInt(value);
-                                }
-                                else if (nodeName == "Commented")
-                                {
-                                    crossReference.Commented = value;
-                                }
-                                else if (nodeName == "Point")
-                                {
-                                    Int32 pointX, pointY;
-                                    CrossReferenceGlobalFunctions.ConvertToPointFromString(value, out pointX, out pointY);
-                                    crossReference.PointX = pointX;
-                                    crossReference.PointY = pointY;
-                                }
-                                else if (nodeName == fbdProgranName)
-                                {
-                                    crossReference.fbdPrgramName = value;
-                                }
-                                else if (nodeName == blockType)
-                                {
-                                    crossReference.blockType = value;
-                                }
-                                else if (nodeName == fbdDeviceAddress)
-                                {
-                                    crossReference.fbdDeviceAddress = value;
-                                }
-                                else if (nodeName == parameterName)
-                                {
-                                    crossReference.parameterName = value;
-                                }
-                                else if (nodeName == fbdDataType)
-                                {
-                                    crossReference.fbdDataType = value;
-                                }
+                                SetCrossReferenceField(crossReference, nodeName, value);
                             }
                             // The file name without extension records which tag file each cross
                             // reference came from.
@@ -288,6 +226,76 @@ namespace Data.Core
             catch (Exception exp)
             {
                 Console.WriteLine(exp.Message);
+            }
+        }
+
+        /// <summary>
+        /// Sets the field of a cross reference that a child node of the tag file holds.
+        /// </summary>
+        private static void SetCrossReferenceField(CrossReference_CrossREF crossReference, string nodeName, string value)
+        {
+            if (nodeName == "ProgramID")
+            {
+                crossReference.ProgramID = CrossReferenceGlobalFunctions.ConvertToInt(value);
+            }
+            else if (nodeName == "ProgramName")
+            {
+                crossReference.ProgramName = value;
+            }
+            else if (nodeName == "Rung")
+            {
+                crossReference.Rung = CrossReferenceGlobalFunctions.ConvertToInt(value);
+            }
+            else if (nodeName == "Line")
+            {
+                crossReference.Line = CrossReferenceGlobalFunctions.ConvertToInt(value);
+            }
+            else if (nodeName == "Symbol")
+            {
+                crossReference.Symbol = value;
+            }
+            else if (nodeName == "Operand")
+            {
+                crossReference.Operand = value;
+            }
+            else if (nodeName == "DataType")
+            {
+                crossReference.DataType = value;
+            }
+            else if (nodeName == "Rep")
+            {
+                crossReference.Rep = CrossReferenceGlobalFunctions.ConvertToInt(value);
+            }
+            else if (nodeName == "Commented")
+            {
+                crossReference.Commented = value;
+            }
+            else if (nodeName == "Point")
+            {
+                Int32 pointX, pointY;
+                CrossReferenceGlobalFunctions.ConvertToPointFromString(value, out pointX, out pointY);
+                crossReference.PointX = pointX;
+                crossReference.PointY = pointY;
+            }
+            else if (nodeName == fbdProgranName)
+            {
+                crossReference.fbdPrgramName = value;
+            }
+            else if (nodeName == blockType)
+            {
+                crossReference.blockType = value;
+            }
+            else if (nodeName == fbdDeviceAddress)
+            {
+                crossReference.fbdDeviceAddress = value;
+            }
+            else if (nodeName == parameterName)
+            {
+                crossReference.parameterName = value;
+            }
+            else if (nodeName == fbdDataType)
+            {
+                crossReference.fbdDataType = value;
             }
         }
 
@@ -501,10 +509,13 @@ namespace Data.Core
                             {
                                 value = crossReferenceiterator.Current.Value;
                             }
+                            string nodeName = crossReferenceiterator.Current.Name;
+
+                            SetCrossReferenceField(crossReference, nodeName, value);
                             try
                             {
-                                // Each child value is joined with its ID attribute, but the result
-                                // is not stored; only the file name is set on the entry.
+                                // Each child value is then joined with its ID attribute; the
+                                // joined result is not stored.
                                 value = value + "~" + crossReferenceiterator.Current.GetAttribute("ID", String.Empty);
                             }
                             catch
