@@ -587,7 +587,7 @@ namespace Data
             }
 
             ActiveDocument = document;
-            ActiveDocument.Activate();
+            document.Activate();
 
             if (!Documents.ContainsKey(programFile.Name))
             {
@@ -741,7 +741,14 @@ namespace Data
             {
                 ActiveDocument.ClearDataTables();
                 DeviceDoc.SetActiveDevice(ChangedDevice);
-                ActiveDocument = DeviceDoc;
+                if (activeEditorDocument == null)
+                {
+                    ActiveDocument = DeviceDoc;
+                }
+                else
+                {
+                    ActiveEditorDocument = DeviceDoc;
+                }
 
                 var args = new PrgFileEventArgs(DeviceDoc.PrgFile);
                 ActiveDocument.Activate();
