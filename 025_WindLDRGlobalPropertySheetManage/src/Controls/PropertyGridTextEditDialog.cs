@@ -229,7 +229,7 @@ namespace WindLDR.GlobalPropertySheetManager.Controls
 
             //
             // 속성창에서 값 초기화
-            if (((PropertyGridTextEditDialog)sender).Owner != null && ((PropertyGridTextEditDialog)sender).Owner.Name == "CanSettingDialog")
+            if (this.dialogStatus == PropertyGridTextEditDialog.EnumDialogStatus.ACTIVE && ((PropertyGridTextEditDialog)sender).Owner != null && ((PropertyGridTextEditDialog)sender).Owner.Name == "CanSettingDialog")
             {
                 // Both events are invoked directly, so the host must subscribe to them before the
                 // dialog is shown.
