@@ -667,16 +667,16 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                     else if (currentPropertyName.Equals(InstType))
                     {
                         // Restores the instruction name, the command id and the saved data type.
-                        // HandleInstructionNameChanged is still called with the rejected value.
+                        // HandleInstructionNameChanged is called with the restored value.
                         this.mapPropertyValue[e.Property.Name] = tempNumericValue;
                         this.instructionName = tempNumericValue;
                         this.commandID = commandIDTemp;
                         SetCurrentInstructionIDandName(tempNumericValue);
+                        HandleInstructionNameChanged(tempNumericValue);
                         if (mapPropertyValue.ContainsKey(DataType))
                         {
                             mapPropertyValue[DataType] = existingDataType;
                         }
-                        HandleInstructionNameChanged(e.Value.ToString());
                     }
                     else if (currentPropertyName.Contains("INTERRUPT INPUT I") || currentPropertyName.Contains("TIMER INTERRUPT_0"))
                     {
@@ -736,9 +736,9 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
                     if (currentPropertyName.Equals(InstType))
                     {
                         // Instruction ids 1173 and 1175 redraw the sheet only when the instruction
-                        // really changed. The comparison uses tempNumericValue, which at this
-                        // point is still the value held before the edit.
-                        if (!e.OldValue.ToString().Equals(tempNumericValue))
+                        // really changed. The comparison uses the instruction name now stored in
+                        // mapPropertyValue.
+                        if (!e.OldValue.ToString().Equals(mapPropertyValue[InstType].ToString()))
                         {
                             this.DelRefreshPropertySheet();
                         }
@@ -1221,6 +1221,10 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
 
         public GridProperty AddCommentProperty(string propertyName, string category, bool readOnly)
         {
+            if (!readOnly)
+            {
+                return AddProperty(propertyName, category, "COMMENT_0", "Comment", typeof(System.ComponentModel.Design.MultilineStringEditor));
+            }
             return AddProperty(propertyName, category, "COMMENT_0", "Comment", typeof(System.ComponentModel.Design.MultilineStringEditor), readOnly);
         }
 
