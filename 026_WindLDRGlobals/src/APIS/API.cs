@@ -46,7 +46,7 @@ namespace WindLDR.Globals.APIS
             IntPtr pidl, System.Text.StringBuilder pszPath);
 
         [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern int SetThreadAffinityMask(int hThread, int dwThreadAffinityMask);
+        public static extern IntPtr SetThreadAffinityMask(IntPtr hThread, IntPtr dwThreadAffinityMask);
 
         #endregion
     }
