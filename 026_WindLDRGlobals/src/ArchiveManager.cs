@@ -753,6 +753,7 @@ namespace WindLDR.Globals
             }
             catch (Exception exp)
             {
+                throw exp;
             }
             finally
             {
@@ -970,7 +971,7 @@ namespace WindLDR.Globals
                     lengthRead = gZipInputStream.Read(outBuffer, 0, 4096);
                     if (lengthRead != 0)
                         fsOutputStream.Write(outBuffer, 0, lengthRead);
-                } while (lengthRead == 4096);
+                } while (lengthRead != 0);
             }
             catch (Exception exp)
             {
