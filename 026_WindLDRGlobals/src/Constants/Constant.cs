@@ -521,7 +521,7 @@ namespace WindLDR.Globals.Constants
 
         // Find and Replace flags.
         public const byte MatchCase = 0x1;
-        public const byte WholeWord = 0x1;
+        public const byte WholeWord = 0x2;
 
         /// <summary>
         /// This is a single backslash; the verbatim string needs no escaping.
