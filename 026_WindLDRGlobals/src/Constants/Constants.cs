@@ -1221,7 +1221,7 @@ namespace WindLDR.Globals.Constants
             {
                 public const int HMI = 0;
 
-                public const int Min = 0;
+                public const int Min = 1;
 
                 public const int Max = 15;
             }
