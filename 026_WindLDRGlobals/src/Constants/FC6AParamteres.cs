@@ -121,8 +121,7 @@ namespace WindLDR.Globals.Constants
         public const string DataRegisterForPort10 = "D8735";
 
         /// <summary>
-        /// Plain register numbers without the D prefix. Connections 1 to 5 step by 4, but 6 to 8 do
-        /// not follow that step.
+        /// Plain register numbers without the D prefix. Connections 1 to 8 step by 4.
         /// </summary>
         public const int DataRegisterForMacAddress = 8324;
         public const int DataRegisterForIPAddress = 8330;
@@ -134,8 +133,8 @@ namespace WindLDR.Globals.Constants
         public const int DataRegisterForIPAddressOfConnection3 = 8358;
         public const int DataRegisterForIPAddressOfConnection4 = 8362;
         public const int DataRegisterForIPAddressOfConnection5 = 8366;
-        public const int DataRegisterForIPAddressOfConnection6 = 8369;
-        public const int DataRegisterForIPAddressOfConnection7 = 8377;
+        public const int DataRegisterForIPAddressOfConnection6 = 8370;
+        public const int DataRegisterForIPAddressOfConnection7 = 8374;
         public const int DataRegisterForIPAddressOfConnection8 = 8378;
 
         public const int BatteryVoltageAddress = 8056;
