@@ -133,7 +133,7 @@ namespace WindLDR.Globals.Constants
     public class LanguageCodes
     {
         public const string LanguageCode_English = "en-US";
-        public const string LanguageCode_Japanese = "js-JP";
+        public const string LanguageCode_Japanese = "ja-JP";
         public const string LanguageCode_German = "de-DE";
         public const string LanguageCode_Spanish = "es-ES";
         public const string LanguageCode_Chinese = "zh-HK";
