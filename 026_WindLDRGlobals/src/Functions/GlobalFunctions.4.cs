@@ -412,7 +412,7 @@ namespace WindLDR.Globals.Functions
                     {
                         // Any failure in the parsing below is caught at the end of this method,
                         // and the original operand comes back unchanged.
-                        allocNumber = (UInt32)(GetAllocationNumberValue(operand) - incrementValue);
+                        allocNumber = (UInt32)(GetAllocationNumberValue(operand) + incrementValue);
                         result = string.Format("{0:}{1:X}", operand[0], allocNumber);
                     }
                     else
@@ -916,7 +916,8 @@ namespace WindLDR.Globals.Functions
                 {
                     string name = Path.GetFileName(folder);
                     string dest = Path.Combine(destFolder, name);
-                    CopyFolder(folder, dest);
+                    if (!CopyFolder(folder, dest))
+                        return false;
                 }
                 retVal = true;
             }
