@@ -304,11 +304,14 @@ namespace WindLDR.Globals.ResourceManagement
                     {
                         resourceHashTable.Add(node.Attributes["Key"].Value, node.Attributes["Value"].Value);
                     }
-                    catch (Exception e)
+                    catch (ArgumentException)
                     {
                         // A duplicate key keeps its first value and shows a message box for each
                         // duplicate.
                         MessageBox.Show("Key " + node.Attributes["Key"].Value + " already exists.");
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
             }
