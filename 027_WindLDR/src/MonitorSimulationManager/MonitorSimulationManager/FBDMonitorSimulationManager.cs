@@ -354,14 +354,15 @@ namespace MonitorSimulationManager.MonitorSimulationManager
             // Added for to Updown counter Simulation.
             if (blockElement.FunctionBlockType == FBType.FREQUENCY_UPDOWN_MODIFIED)
             {
-                // One TC timer word is read per secondary operand, starting at BlockNumber. These
-                // items are added even when the lookup returns null, unlike the items above.
+                // One TC timer word is read per secondary operand, starting at BlockNumber. The
+                // index advances even when the lookup returns null, like the items above.
                 for (int i = 0; i < blockElement.ListOfSecondryOperands.Count; i++)
                 {
                     string StrAllocationAddress = GetConsecutiveDeviceAdress("TC", (blockElement.BlockNumber + i));
                     MonitorOperand monitorOperand = GetOperandToMonitor(StrAllocationAddress, (int)EnumMonitorOperandTypes.TIMER_16_BIT);
                     MonitorItem monitorItem = new MonitorItem(++operandIndex, monitorOperand, blockElement);
-                    lstOperands.Add(monitorItem);
+                    if (null != monitorOperand)
+                        lstOperands.Add(monitorItem);
                 }
             }
             else if (blockElement.FunctionBlockType == FBType.SELECTOR_SWITCH ||
@@ -373,7 +374,8 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 int TypeMonitor = blockElement.DataType == EnumDataTypes.Word ? (int)EnumMonitorOperandTypes.TIMER_16_BIT : (int)EnumMonitorOperandTypes.TIMER_32_BIT;
                 MonitorOperand monitorOperand = GetOperandToMonitor(StrAllocationAddress, TypeMonitor);
                 MonitorItem monitorItem = new MonitorItem(++operandIndex, monitorOperand, blockElement);
-                lstOperands.Add(monitorItem);
+                if (null != monitorOperand)
+                    lstOperands.Add(monitorItem);
             }
             else if (blockElement.FunctionBlockType == FBType.SCALER)
             {
@@ -381,11 +383,12 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 for (int i = 0; i < 3; i++)
                 {
                     // A scaler reads three CC words at BlockNumber, BlockNumber+1 and
-                    // BlockNumber+2. These are added even when the lookup returns null.
+                    // BlockNumber+2. The index advances even when the lookup returns null.
                     strAllocationNumber = GetConsecutiveDeviceAdress("CC", (blockElement.BlockNumber + i));
                     MonitorOperand scalerOperand = GetOperandToMonitor(strAllocationNumber, (int)EnumMonitorOperandTypes.TIMER_16_BIT);
                     MonitorItem item = new MonitorItem(++operandIndex, scalerOperand, blockElement);
-                    lstOperands.Add(item);
+                    if (null != scalerOperand)
+                        lstOperands.Add(item);
                 }
             }
             return lstOperands;
