@@ -466,10 +466,10 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
             int currentHour = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 4), "D3");
             int currentMinute = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 5), "D5");
             int currentSecond = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(EnumOperandTypes.SpecialDataRegister, 6), "D6");
-            // Day times 1440 plus the seconds into the day. For example, day 2 at 10:30:00 gives
-            // 2880 + 37800 = 40680. SortSettingList builds event indexes with the same formula, so
+            // Day times 1440 plus the minutes into the day. For example, day 2 at 10:30:00 gives
+            // 2880 + 630 = 3510. SortSettingList builds event indexes with the same formula, so
             // the two can be compared directly.
-            currentDayIndex = (currentDay * 1440) + new TimeSpan(currentHour, currentMinute, currentSecond).TotalSeconds;
+            currentDayIndex = (currentDay * 1440) + new TimeSpan(currentHour, currentMinute, currentSecond).TotalMinutes;
 
             BatchMonitoringDayIndex = currentDay * 1440;
 
@@ -1124,7 +1124,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                             {
                                 TabIndex = data.PropertyIndex,
                                 IsStartON = true,
-                                DayIndex = (i * totalMinutesPerDay) + data.OnSettingTime.TotalSeconds,
+                                DayIndex = (i * totalMinutesPerDay) + data.OnSettingTime.TotalMinutes,
                                 TotalMins = data.OnSettingTime.TotalMinutes,
                                 TotalSec = data.OnSettingTime.TotalSeconds,
                                 CurrentDayIndex = i,
@@ -1139,7 +1139,7 @@ namespace MonitorSimulationManager.Simulation.Instructions.AdvancedInstructions.
                             {
                                 TabIndex = data.PropertyIndex,
                                 IsStartON = false,
-                                DayIndex = (i * totalMinutesPerDay) + data.OFFSettingTime.TotalSeconds,
+                                DayIndex = (i * totalMinutesPerDay) + data.OFFSettingTime.TotalMinutes,
                                 TotalMins = data.OFFSettingTime.TotalMinutes,
                                 CurrentDayIndex = i,
                                 ON_OFF_SettingTime = data.OFFSettingTime,
