@@ -520,9 +520,9 @@ namespace WindLDR.MonitorSimulationManager
                     }
 
                     string clock = ReadCalendarClock();
-                    // An empty clock string means the word read failed and aborts the refresh with
+                    // A null or empty clock string means the word read failed and aborts the refresh with
                     // false; a parse failure still gives the default text and the refresh goes on.
-                    if (clock.Length != 0)
+                    if (!string.IsNullOrEmpty(clock))
                     {
                         plcStatusData.PreviousDateTime = clock;
                     }
