@@ -558,12 +558,13 @@ namespace WindLDR.MonitorSimulationManager
         {
             int previousReadMonitorListCount = readMonitorList.Count;
             MonitorReadOperand monitorReadOperand = null;
-            // Always looks at the head entry, because removal shifts the list. The loop is limited
-            // to the original count, so it also ends when the head entry stays in the list because
-            // dialogs still hold it.
-            for (int iPreviousCounter = 0; readMonitorList.Count > 0 && iPreviousCounter < previousReadMonitorListCount; iPreviousCounter++)
+            int currentIndex = 0;
+            // Looks at the entry at currentIndex, because removal shifts the list. An entry that
+            // stays in the list because dialogs still hold it is stepped over. The loop is limited
+            // to the original count.
+            for (int iPreviousCounter = 0; readMonitorList.Count > currentIndex && iPreviousCounter < previousReadMonitorListCount; iPreviousCounter++)
             {
-                monitorReadOperand = (MonitorReadOperand)readMonitorList[0];
+                monitorReadOperand = (MonitorReadOperand)readMonitorList[currentIndex];
                 int referenceCount = monitorReadOperand.ProgramReferenceCount;
                 for (int j = 0; j < referenceCount; j++)
                 {
@@ -571,6 +572,10 @@ namespace WindLDR.MonitorSimulationManager
                     {
                         RemoveFromReadMonitorList(monitorReadOperand.MonitorOperandToRead, true);
                     }
+                }
+                if (currentIndex < readMonitorList.Count && ReferenceEquals(readMonitorList[currentIndex], monitorReadOperand))
+                {
+                    currentIndex++;
                 }
             }
         }
