@@ -221,18 +221,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             if (EnumOperandTypes.bit_data == operand.OperandType)
             {
-                // A fresh operand is built from the string and advanced by the bit number; the
-                // advanced allocation number is the one written, and the bit number is passed
-                // along as well.
-                MonitorOperand mOperand = new MonitorOperand(operand.OperandString);
-                mOperand.IncrementOperand((uint)operand.BitNumber);
-                simPLC.WriteOneBitOperand(EnumOperandTypes.bit_data, mOperand.AllocationNumber, data, operand.BitNumber);
+                // The operand's own allocation number is the one written, and the bit number is
+                // passed along as well, matching the read.
+                simPLC.WriteOneBitOperand(EnumOperandTypes.bit_data, operand.AllocationNumber, data, operand.BitNumber);
             }
             else if (EnumOperandTypes.hbit_data == operand.OperandType)
             {
-                MonitorOperand mOperand = new MonitorOperand(operand.OperandString);
-                mOperand.IncrementOperand((uint)operand.BitNumber);
-                simPLC.WriteOneBitOperand(EnumOperandTypes.hbit_data, mOperand.AllocationNumber, data, operand.BitNumber);
+                simPLC.WriteOneBitOperand(EnumOperandTypes.hbit_data, operand.AllocationNumber, data, operand.BitNumber);
                 simPLC.ClearErrorDataWithLadder();
             }
             else
