@@ -51,6 +51,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     break;
                 }
                 valuesList.Add(nextByte);
+                if (lastByte == 0)
+                {
+                    break;
+                }
                 valuesList.Add(lastByte);
 
                 sourceOperandString = IncrementOperand(sourceOperandString, EnumDataTypes.Word);
