@@ -465,8 +465,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         {
                                             uint source;
                                             // Values above the uint maximum saturate to
-                                            // 4294967295.
-                                            if (floatParameter > 4294967295.0)
+                                            // 4294967295; negative values saturate to 0.
+                                            if (floatParameter < 0f)
+                                            {
+                                                source = 0;
+                                            }
+                                            else if (floatParameter > 4294967295.0)
                                             {
                                                 source = 4294967295;
                                             }
