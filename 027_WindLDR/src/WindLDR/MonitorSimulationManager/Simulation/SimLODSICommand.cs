@@ -55,9 +55,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (mnemonicNumber == 5)
             {
                 value = GetOperandValue(simulatorPLC, mnemonicText, DataType);
-                if (DataType == EnumDataTypes.Double)
+                if (DataType == EnumDataTypes.Float)
                 {
-                    // In Double mode the offset is stored as float bits, so it is converted back
+                    // In Float mode the offset is stored as float bits, so it is converted back
                     // to a whole count before use.
                     value = (uint)ConvertToFloat(value);
                 }
