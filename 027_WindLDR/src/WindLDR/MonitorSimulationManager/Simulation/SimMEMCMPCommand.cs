@@ -35,15 +35,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             String firstString = String.Empty;
             String secondString = String.Empty;
 
-            // Each run is joined into one string with no separator, so runs like "1","23" and
-            // "12","3" compare equal.
+            // Each run is joined into one string with a separator after each value, so runs like
+            // "1","23" and "12","3" compare different.
             for (int i = 0; i < length; i++)
             {
-                firstString += simulatorPLC.ScriptStack.Pop();
+                firstString += simulatorPLC.ScriptStack.Pop() + "|";
             }
             for (int i = 0; i < length; i++)
             {
-                secondString += simulatorPLC.ScriptStack.Pop();
+                secondString += simulatorPLC.ScriptStack.Pop() + "|";
             }
             // A length of zero or less leaves both strings empty, which always compares equal and
             // pushes 1.
