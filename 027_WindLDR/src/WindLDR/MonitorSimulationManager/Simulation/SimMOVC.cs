@@ -54,6 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 noOfWords += 1;
             }
 
+            System.Array.Resize<byte>(ref srcBytes1, System.Math.Max(srcBytes1.Length, noOfWords * 2));
             int dataSize = 1;
             int intCount = 0;
             byte numByte1 = 0;
