@@ -668,6 +668,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             byte[] memArea = new byte[9];
             System.Array.Copy(GetZeroIndexedData(rcvBuff, 5), memArea, 5);
+            for (int k = 1; k < 5; k++)
+            {
+                memArea[k] = (byte)'0';
+            }
 
             byte[] numBytes = new byte[3];
             System.Array.Copy(GetZeroIndexedData(rcvBuff, USER_COM_ERR_10), numBytes, 2);
