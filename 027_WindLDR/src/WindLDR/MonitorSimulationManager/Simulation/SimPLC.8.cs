@@ -519,6 +519,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         byte[] deviceNumber = GetCommunicationDeviceNumber(byteCommand);
                         byte[] commandResult = ProcessReadNTimerCounterValues([.. byteCommand], deviceNumber, 100);
                         commandResponse.AddRange(commandResult);
+                        readProcessed = true;
                     }
                 }
                 else if (!isBit)
@@ -599,9 +600,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
             }
             // Any other failure, including a parse error, an unrecognised device code, or a null
-            // operand, leaves readProcessed false and appends a '2' error frame with code "06". If
-            // a STARTER_OPERAND read already added bytes to commandResponse, the error frame is
-            // appended after them.
+            // operand, leaves readProcessed false and appends a '2' error frame with code "06". A
+            // handled timer/counter read marks readProcessed, so no error frame follows its reply.
             if (!readProcessed)
             {
                 WriteErrorResponse(byteCommand, commandResponse,OPERAND_RANGE_INVALID);
