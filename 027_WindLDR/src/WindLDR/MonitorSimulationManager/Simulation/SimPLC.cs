@@ -480,7 +480,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // run again.
             if (m_ePLCState == EnumPLCState.Stop)
             {
-                m_DeviceMemory.WriteBit(EnumOperandTypes.InputRelay, 8000, true);
+                m_DeviceMemory.WriteBit(EnumOperandTypes.InternalRelay, 8000, true);
             }
             else
             {
