@@ -516,6 +516,24 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         }
 
         /// <summary>
+        /// Removes one finished receive. When it was the primary receiver, the receives left start
+        /// a fresh search for their start delimiters with the next byte.
+        /// </summary>
+        internal void RemoveActiveRxd(UserProtocolQueue queue)
+        {
+            activeRxdList.Remove(queue);
+            if (primaryRxd == queue)
+            {
+                foreach (UserProtocolQueue upqForRxd in activeRxdList)
+                {
+                    upqForRxd.ResetForNextData();
+                }
+                primaryRxd = null;
+                firstDataReceived = false;
+            }
+        }
+
+        /// <summary>
         /// This function communicate the protocol after the reply from() FC6
         /// </summary>
         private void CommunicateUserProtocol()

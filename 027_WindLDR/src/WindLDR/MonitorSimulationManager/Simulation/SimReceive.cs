@@ -169,15 +169,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             switch (receiveQueue.Status)
             {
                 // Status 48 means received data is waiting; it is analysed, the completion bit is
-                // set, status gets bit 64 ORed with any error, and every active receive is
-                // cleared.
+                // set, status gets bit 64 ORed with any error, and this receive leaves the active
+                // list.
                 case 48:
 
                     AnalyzeReceivedData(simPLC, receiveQueue, UserCommParam.Data, UserCommParam.Data.Count);
 
                     simPLC.WriteOneBitOperand(doneOut.OperandType, doneOut.AllocationNumber, true);
                     Set16BitValue(status_DR, (ushort)(receiveQueue.ErrorStatus | 64), simPLC);
-                    simPLC.ClearAllActiveRxd();
+                    simPLC.RemoveActiveRxd(receiveQueue);
                     break;
 
                 // Status 0 is a fresh queue: it records where to report completion, status and the
