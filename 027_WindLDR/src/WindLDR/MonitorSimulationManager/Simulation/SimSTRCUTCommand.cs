@@ -49,9 +49,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 byte byteA = (byte)(value16 >> 8 & 0x00FF);
                 byte byteB = (byte)(value16 & 0x00FF);
                 values.Add(byteA);
-                values.Add(byteB);
-                
-                intCount += 2;
+                intCount++;
+                if (intCount < lengthOfString)
+                {
+                    values.Add(byteB);
+                    intCount++;
+                }
             }
             else
             {
@@ -62,6 +65,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             source.IncrementOperand(1);
+
+            if (intCount >= lengthOfString)
+            {
+                values.Add(0x00);
+            }
 
             // For each byte it adds, the loop checks the length, and it appends a 0x00 terminator
             // right after the last requested byte.
@@ -93,9 +101,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // Two bytes are consumed per pass, because i also advances inside the loop, and each
             // pair is written as one word with the first byte in the high half.
-            for (int i = 0; i <= values.Count / 2; i++)
+            for (int i = 0; i < values.Count; i++)
             {
-                ushort value16 = GlobalFunctions.MakeWord(values[i + 1], values[i]);
+                ushort value16 = GlobalFunctions.MakeWord(i + 1 < values.Count ? values[i + 1] : (byte)0x00, values[i]);
                 Set16BitValue(dest, value16, simulatorPLC, dest.OperandType);
 
                 i++;
