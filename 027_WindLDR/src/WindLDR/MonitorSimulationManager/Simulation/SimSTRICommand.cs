@@ -70,7 +70,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 long popData = PopFromScriptStack(simulatorPLC);
                 // When the destination and the following address have different operand types and
                 // the value passes this test, a device access error is thrown.
-                if ((popData > 0xFFFF || popData < 0x7FFF) && (GlobalFunctions.GetOperandTypeFromAllocationNumber(destOperand)
+                if ((popData > 0xFFFF || popData < short.MinValue) && (GlobalFunctions.GetOperandTypeFromAllocationNumber(destOperand)
                      != GlobalFunctions.GetOperandTypeFromAllocationNumber(GlobalFunctions.IncrementOperand(destOperand, 1))))
                 {
                     ThrowDeviceAccessError();
