@@ -137,6 +137,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     simPLC.TxdList.Remove(transmitQueue);
                     break;
 
+                case 0x10:  // Still sending; wait for completion
+                    break;
+
                 default:    // All other errors should be hadled this way
                     // Any other state is reported as abnormal (0x20) and the queue stays, so this
                     // status register blocks new transmits.
