@@ -46,9 +46,8 @@ namespace WindLDR.Serialization
 
                 if (isLadderFile)
                 {
-                    // Ladder files use the program's encoding for comments, while Write always
-                    // stores UTF-8; other encodings can garble non-ASCII text.
-                    encoding = LadderSerialiser.GetCurrentEncoding();
+                    // Write always stores UTF-8, so ladder file comments are decoded as UTF-8 too.
+                    encoding = Encoding.UTF8;
                 }
 
                 fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read);
