@@ -274,10 +274,12 @@ namespace WindLDR.Serialization
         /// <param name="communicationSettings">CommunicationSettings class</param>
         public void Write(CommunicationSettings communicationSettings)
         {
-            // The connection type is stored as its integer value. Read maps it back as 0 = Serial,
-            // 1 = Ethernet normal, and any other number = Ethernet passthrough.
+            // The connection type is stored as its integer value, with 2 for Ethernet passthrough.
+            // Read maps it back as 0 = Serial, 1 = Ethernet normal, and any other number = Ethernet passthrough.
             WriteValue("WINDLDR.ini", "Ethernet", "EtherType",
-                        ((int)communicationSettings.SelectedConnectionType).ToString());
+                        (communicationSettings.SelectedConnectionType == CommunicationSettings.ConnectionType.Ethernet &&
+                         communicationSettings.EthernetComm.EthernetType == CommunicationSettings.EthernetType.Passthrough
+                            ? 2 : (int)communicationSettings.SelectedConnectionType).ToString());
 
             // Serial and USB both write from the same SerialComm object. Each method sets and
             // restores the USB CDC flag around its own writes.
