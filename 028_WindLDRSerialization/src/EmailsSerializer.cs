@@ -63,14 +63,19 @@ namespace WindLDR.Serialization
                     for (int index = 0; index < numberOfRecipients; index++)
                     {
                         tempData = reader.ReadString();
-                        email.AddToRecipient(GetEmailAddress(tempData));
+                        IEmailRecipient recipient = GetEmailAddress(tempData);
+                        // A name no longer in the address book is left out.
+                        if (recipient != null)
+                            email.AddToRecipient(recipient);
                     }
 
                     int numberOfCcRecipients = reader.ReadInt32();
                     for (int index = 0; index < numberOfCcRecipients; index++)
                     {
                         tempData = reader.ReadString();
-                        email.AddCcRecipient(GetEmailAddress(tempData));
+                        IEmailRecipient recipient = GetEmailAddress(tempData);
+                        if (recipient != null)
+                            email.AddCcRecipient(recipient);
                     }
 
                     // If fileversion less than 860, BCC won't be avaialble.
@@ -80,7 +85,9 @@ namespace WindLDR.Serialization
                         for (int index = 0; index < numberOfBccRecipients; index++)
                         {
                             tempData = reader.ReadString();
-                            email.AddBccRecipient(GetEmailAddress(tempData));
+                            IEmailRecipient recipient = GetEmailAddress(tempData);
+                            if (recipient != null)
+                                email.AddBccRecipient(recipient);
                         }
                     }
 
@@ -307,14 +314,14 @@ namespace WindLDR.Serialization
 
                     //Sample data - d4(D)
                     //(d40(W))(V)(d50(D))
-                    string dataBlockPattern = @"(d\d+\.?([0]?[0-9]|[0-1][0-5])?\([W|I|D|L|F|S]\))";    // InV4bN27*: Max bit was 16 & not 0 based position
+                    string dataBlockPattern = @"(d\d+\.?(?:[0]?[0-9]|[0-1][0-5])?\([W|I|D|L|F|S]\))";    // InV4bN27*: Max bit was 16 & not 0 based position
                     // The capturing group makes Regex.Split keep each matched token, such as
                     // "d40(W)", as its own element, so the body is split into text runs and
                     // register tokens in order.
                     string[] splittedContent = Regex.Split(email.Body, dataBlockPattern, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.Multiline);
 
-                    // The inner group also captures the bit part and is returned as an extra
-                    // element, so the stored block count can include those pieces as well.
+                    // The inner group is non-capturing, so the bit part is not returned as an
+                    // extra element and the stored block count covers only text runs and tokens.
                     writer.Write(splittedContent.Length);
 
                     int bodyStartPos = 0;
@@ -335,7 +342,11 @@ namespace WindLDR.Serialization
                                 writer.Write(embededDataBlock.DataRegister);
                             }
                             else
+                            {
                                 Console.WriteLine("{0} : {1}", i, splittedContent[index]);
+                                writer.Write(EnumEmailTextBlockType.Characters.ToString());
+                                writer.Write(splittedContent[index]);
+                            }
                         }
                         else
                         {
@@ -343,8 +354,8 @@ namespace WindLDR.Serialization
                             writer.Write(splittedContent[index]);
                         }
 
-                        // Advances by each element's length, including captured sub-groups, to
-                        // track character offsets into the body.
+                        // Advances by each element's length to track character offsets into the
+                        // body.
                         bodyStartPos += (splittedContent[index].Length);
                     }
 
@@ -416,7 +427,7 @@ namespace WindLDR.Serialization
 
         /// <summary>
         /// Looks a recipient up by exact name in the constructor's ladder. If nothing matches, it
-        /// returns the last entry it checked, or null when the book is empty.
+        /// returns null.
         /// </summary>
         private IEmailRecipient GetEmailAddress(string name)
         {
@@ -429,7 +440,7 @@ namespace WindLDR.Serialization
                     return emailRecipient;
             }
 
-            return emailRecipient;
+            return null;
         }
 
     }
