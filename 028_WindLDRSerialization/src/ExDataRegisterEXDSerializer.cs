@@ -123,7 +123,8 @@ namespace WindLDR.Serialization
 
             try
             {
-                BinaryReader br = new BinaryReader(File.Open(fileName, FileMode.Open, FileAccess.Read));
+                using (BinaryReader br = new BinaryReader(File.Open(fileName, FileMode.Open, FileAccess.Read)))
+                {
 
                 int strLength = br.ReadInt32();
 
@@ -176,6 +177,7 @@ namespace WindLDR.Serialization
                 }
 
                 return exDataRegisterSettings;
+                }
             }
             catch (Exception e)
             {
