@@ -363,7 +363,7 @@ namespace WindLDR.Serialization
                                             // Every row but the last holds 8 filters, and the last
                                             // row holds the remainder. For example, 20 ranges
                                             // print 8, 8 and 4 values.
-                                            int endIndex = loop < endLoopCounter - 1 ? 8 : inputDeviceRanges.Count % 8;
+                                            int endIndex = loop < endLoopCounter - 1 ? 8 : inputDeviceRanges.Count - loop*8;
 
                                             for (int j = 0; j < endIndex; j++)
                                             {
@@ -703,7 +703,7 @@ namespace WindLDR.Serialization
                                             // Every row but the last holds 6 filters, and the last
                                             // row holds the remainder. For example, 14 ranges
                                             // print 6, 6 and 2 values.
-                                            int endIndex = loop < endLoopCounter - 1 ? 6 : inputDeviceRanges.Count % 6;
+                                            int endIndex = loop < endLoopCounter - 1 ? 6 : inputDeviceRanges.Count - loop*6;
 
                                             for (int j = 0; j < endIndex; j++)
                                             {
