@@ -151,7 +151,8 @@ namespace WindLDR.Serialization
 							ProcessValues(str5Tabs + defResourceManager.GetMLString("MQTT_DATA_REGISTER_1"), basicSettings.ClientID, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SERVICE_ENDPOINT_1"), basicSettings.DPSSetting.Hostname, streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_ID_SCOPE_1"), basicSettings.DPSSetting.IDScope, streamWriter);
-						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SYMMETRIC_KEY_1"), basicSettings.DPSSetting.EnrollmentGroupSymmetricKey, streamWriter);
+						// Masked like the password: one asterisk per character of the key.
+						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_SYMMETRIC_KEY_1"), new String('*', (basicSettings.DPSSetting.EnrollmentGroupSymmetricKey ?? String.Empty).Length), streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_PORT_NUMBER_1"), basicSettings.DPSSetting.PortNumber.ToString(), streamWriter);
 						ProcessValues(str4Tabs + defResourceManager.GetMLString("MQTT_ROOT_CERTIFICATE_1"), basicSettings.RootCertificate.Imported ? certificateImported1 : certificateImported0, streamWriter);
 						break;
