@@ -267,7 +267,8 @@ namespace WindLDR.Serialization
 
                     //IDS_PASSWORD|Password|0Password
                     strProperty = str3Tabs + xmlResourceManager.GetMLString("IDS_PASSWORD");
-                    // The actual web server password is written into the export as plain text.
+                    // GetActualWebServerPasswordCPU gives one asterisk per character, so the
+                    // password itself is not written into the export.
                     strValue = fas.GetActualWebServerPasswordCPU();
                     ProcessValues(strProperty, strValue, streamWriter);
                 }
