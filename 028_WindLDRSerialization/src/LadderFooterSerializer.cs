@@ -64,8 +64,15 @@ namespace WindLDR.Serialization
                     string subroutineInfo = s.Value;
                     // The text length is stored in a single byte ahead of the UTF-8 bytes. The
                     // reader reads this byte as the length of the text that follows.
-                    writer.Write((byte)System.Text.Encoding.UTF8.GetByteCount(subroutineInfo));
-                    writer.Write(System.Text.Encoding.UTF8.GetBytes(subroutineInfo));
+                    // Text longer than 255 bytes is cut at a character boundary to fit the length byte.
+                    byte[] infoBytes = System.Text.Encoding.UTF8.GetBytes(subroutineInfo);
+                    int infoLength = Math.Min(infoBytes.Length, 255);
+                    while (infoLength > 0 && infoLength < infoBytes.Length && (infoBytes[infoLength] & 0xC0) == 0x80)
+                    {
+                        infoLength--;
+                    }
+                    writer.Write((byte)infoLength);
+                    writer.Write(infoBytes, 0, infoLength);
                 }
             }
 
@@ -323,6 +330,12 @@ namespace WindLDR.Serialization
                 {
                     List<ushort> dataArr = (List<ushort>)modbusInfoEntry.Value;
                     ushort modbusCount = (ushort)dataArr.Count;
+                    // Empty lists add nothing to the total, which the reader loops over, so they
+                    // are not written.
+                    if (modbusCount == 0)
+                    {
+                        continue;
+                    }
 
                     if (a_Ladder.GetPlc().IsFc6a())
                     {
