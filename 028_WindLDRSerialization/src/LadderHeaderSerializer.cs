@@ -516,11 +516,6 @@ namespace WindLDR.Serialization
                     plc.CounterInformationData[index] = buffer[temp];
                     buffer.RemoveAt(temp);
                 }
-                for (int index = 0; index < plc.GetLabelAdressInformationSize(); ++index)
-                {
-                    plc.LabelInformationData[index] = buffer[temp];
-                    buffer.RemoveAt(temp);
-                }
             }
             if (plc.IsHGxG_V())
             {
@@ -541,11 +536,6 @@ namespace WindLDR.Serialization
                 {
 
                     plc.CounterInformationData[index] = buffer[temp];
-                    buffer.RemoveAt(temp);
-                }
-                for (int index = 0; index < plc.GetLabelAdressInformationSize(); ++index)
-                {
-                    plc.LabelInformationData[index] = buffer[temp];
                     buffer.RemoveAt(temp);
                 }
             }
