@@ -223,6 +223,7 @@ namespace WindLDR.Serialization
 
                 //Save Circuit Table List
                 _clockRegistrationBinaryCodeStartLocation = 0;
+                int _circuitTableWrittenSize = 0;
                 if ((PLCTypeDependentFunctionality.Instance.SupportsLadderProgramMonitoring()) &&
                     (ladder.GetPlc().GetFunctionAreaSettings().LCDSetting.LadderProgramEditingEnabled))
                 {
@@ -231,6 +232,7 @@ namespace WindLDR.Serialization
                     if (_circuitTableBinaryCodes != null)
                     {
                         _clockRegistrationBinaryCodeStartLocation = _circuitTableBinaryCodes.Count;
+                        _circuitTableWrittenSize = _circuitTableBinaryCodes.Count;
                         foreach (byte byt in _circuitTableBinaryCodes)
                         {
                             codeFileBuffer.Add(byt);
@@ -620,7 +622,7 @@ namespace WindLDR.Serialization
                 // Every rung start address is shifted by the circuit table length, because the
                 // circuit table bytes come before the ladder code. StartAddress counts 2-byte
                 // words and StartAdressByte counts bytes, so a 40-byte table adds 20 and 40.
-                int circuitTableNextStarAddress = ladder.CircuitTableList.BinaryCodes.Count;
+                int circuitTableNextStarAddress = _circuitTableWrittenSize;
                 foreach (IProgram _subroutine in ladder.AllPrograms)
                 {
                     bool isSubroutine = false;
@@ -756,9 +758,9 @@ namespace WindLDR.Serialization
                     _plc.SetLabelAddressTable(ladder, _sizeOfCodeFile);
 
                     // The FT1A label table starts after the 48-byte header, the function area
-                    // settings and the timer information. The timer size is added twice here.
+                    // settings and the timer and counter information.
                     int _baseIndex = 48 + _plc.GetFunctionAreaSettingsSize()
-                        + _plc.GetTimerInformationSize() + _plc.GetTimerInformationSize();
+                        + _plc.GetTimerInformationSize() + _plc.GetCounterInformationSize();
 
                     for (int _i = 0; _i < _plc.GetLabelAdressInformationSize(); _i++)
                     {
