@@ -281,7 +281,8 @@ namespace WindLDR.Serialization
                     // The prefix is written as raw characters with no length. The reader infers
                     // its length from the first byte and the file version, so prefix strings have
                     // to fit that scheme.
-                    bw.Write(GetOperandTypePrefixForOBU(operandDataBackup.OperandType).ToCharArray());
+                    string prefix = GetOperandTypePrefixForOBU(operandDataBackup.OperandType);
+                    bw.Write(prefix.Length == 0 ? new char[] { '\0' } : prefix.ToCharArray());
                     bw.Write(operandDataBackup.StartNumber);
                     bw.Write(operandDataBackup.EndNumber);
                     bw.Write((uint)operandDataBackup.DataType);
@@ -482,8 +483,8 @@ namespace WindLDR.Serialization
                 case EnumOperandTypes.SpecialDataRegister:
                     return specialDataRegister;
 
-                // An empty prefix writes zero bytes. The reader then takes the next field's first
-                // byte as the prefix.
+                // An empty prefix is written as a single NUL byte, which the reader maps back to
+                // External.
                 case EnumOperandTypes.External:
                 default:
                     return string.Empty;
@@ -815,8 +816,8 @@ namespace WindLDR.Serialization
                     }
 
                     // The count check above allows one byte here. ToUInt16 needs two bytes
-                    // starting at index 0, so a single character cannot convert at this point and
-                    // the exception goes to the caller.
+                    // starting at index 0, so a single character is zero-padded first.
+                    while (dataArray.Count < 2) dataArray.Add(0);
                     result = BitConverter.ToUInt16(dataArray.ToArray(), 0);
                 }
                 else if (dataType == EnumMonitorDataType.ASCD)
@@ -827,7 +828,8 @@ namespace WindLDR.Serialization
                     }
 
                     // ToUInt32 needs four bytes starting at index 0. Input that decodes to fewer
-                    // than four bytes does not convert here, and the exception goes to the caller.
+                    // than four bytes is zero-padded first.
+                    while (dataArray.Count < 4) dataArray.Add(0);
                     result = BitConverter.ToUInt32(dataArray.ToArray(), 0);
                 }
                 else
