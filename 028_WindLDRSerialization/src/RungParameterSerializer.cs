@@ -70,8 +70,8 @@ namespace WindLDR.Serialization
             // stored as zero.
             String nsspath = ConfigurationManager.ApplicationPath;
             String fname = nsspath + Path.DirectorySeparatorChar + "WINDLDR.ini";
-            // This stays null when WINDLDR.ini does not exist. Every fallback below calls it
-            // without a null check, so a zero colour with no default file throws.
+            // This stays null when WINDLDR.ini does not exist. The fallbacks below then keep the
+            // stored value, except the background, which becomes white.
             INIFile m_DefaultINIFile = null;
             if (File.Exists(fname))
             {
@@ -85,20 +85,20 @@ namespace WindLDR.Serialization
             // instead, with white as its own fallback.
             if (GlobalObjects.BackgroundColor.Name.Equals("0"))
             {
-                GlobalObjects.BackgroundColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "BackGroundColor", Color.White.ToArgb()));
+                GlobalObjects.BackgroundColor = m_DefaultINIFile == null ? Color.White : Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "BackGroundColor", Color.White.ToArgb()));
             }
 
 
             cleanup.RungIndexColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "RungNumbersColor",
                                                                     cleanup.RungIndexColor.ToArgb()));
-            if (cleanup.RungIndexColor.Name.Equals("0"))
+            if (cleanup.RungIndexColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.RungIndexColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "RungNumbersColor", cleanup.RungIndexColor.ToArgb()));
             }
 
             cleanup.LadderLineColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "LineColor",
                                                                     cleanup.LadderLineColor.ToArgb()));
-            if (cleanup.LadderLineColor.Name.Equals("0"))
+            if (cleanup.LadderLineColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.LadderLineColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "LineColor", cleanup.LadderLineColor.ToArgb()));
             }
@@ -106,7 +106,7 @@ namespace WindLDR.Serialization
 
             cleanup.LineNumberColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "LineNumberColor",
                                                                      cleanup.LineNumberColor.ToArgb()));
-            if (cleanup.LineNumberColor.Name.Equals("0"))
+            if (cleanup.LineNumberColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.LineNumberColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "LineNumberColor", cleanup.LineNumberColor.ToArgb()));
             }
@@ -114,7 +114,7 @@ namespace WindLDR.Serialization
 
             cleanup.CursorBorderColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "CursorBorderColor",
                                                                        cleanup.CursorBorderColor.ToArgb()));
-            if (cleanup.CursorBorderColor.Name.Equals("0"))
+            if (cleanup.CursorBorderColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.CursorBorderColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "CursorBorderColor", cleanup.CursorBorderColor.ToArgb()));
             }
@@ -122,7 +122,7 @@ namespace WindLDR.Serialization
 
             cleanup.CursorBackColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "CursorBackColor",
                                                                      cleanup.CursorBackColor.ToArgb()));
-            if (cleanup.CursorBackColor.Name.Equals("0"))
+            if (cleanup.CursorBackColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.CursorBackColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "CursorBackColor", cleanup.CursorBackColor.ToArgb()));
             }
@@ -130,7 +130,7 @@ namespace WindLDR.Serialization
 
             cleanup.CoilNameColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "TestColor",
                                                                   cleanup.CoilNameColor.ToArgb()));
-            if (cleanup.CoilNameColor.Name.Equals("0"))
+            if (cleanup.CoilNameColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.CoilNameColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "TestColor", cleanup.CoilNameColor.ToArgb()));
             }
@@ -142,7 +142,7 @@ namespace WindLDR.Serialization
 
             cleanup.TagColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "DeviceAddressColor",
                                                              cleanup.TagColor.ToArgb()));
-            if (cleanup.TagColor.Name.Equals("0"))
+            if (cleanup.TagColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.TagColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "DeviceAddressColor", cleanup.TagColor.ToArgb()));
             }
@@ -150,7 +150,7 @@ namespace WindLDR.Serialization
 
             cleanup.MonitoredValueColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "MonitoredValueColor",
                                                                         cleanup.MonitoredValueColor.ToArgb()));
-            if (cleanup.MonitoredValueColor.Name.Equals("0"))
+            if (cleanup.MonitoredValueColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.MonitoredValueColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "MonitoredValueColor", cleanup.MonitoredValueColor.ToArgb()));
             }
@@ -158,7 +158,7 @@ namespace WindLDR.Serialization
 
             cleanup.HighlightMonitorColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "MonitorHighlightColor",
                                                                            cleanup.HighlightMonitorColor.ToArgb()));
-            if (cleanup.HighlightMonitorColor.Name.Equals("0"))
+            if (cleanup.HighlightMonitorColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.HighlightMonitorColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "MonitorHighlightColor", cleanup.HighlightMonitorColor.ToArgb()));
             }
@@ -167,7 +167,7 @@ namespace WindLDR.Serialization
             cleanup.HighlightOnlineEditColor =
                Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display", "OnlineEditHighlightColor",
                                                cleanup.HighlightOnlineEditColor.ToArgb()));
-            if (cleanup.HighlightOnlineEditColor.Name.Equals("0"))
+            if (cleanup.HighlightOnlineEditColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.HighlightOnlineEditColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "OnlineEditHighlightColor", cleanup.HighlightOnlineEditColor.ToArgb()));
             }
@@ -176,7 +176,7 @@ namespace WindLDR.Serialization
             cleanup.HighlightSimulationColor = Color.FromArgb(m_WindLDRPrefINI.ReadValue("Display",
                                                                         "SimulationHighlightColor",
                                                                         cleanup.HighlightSimulationColor.ToArgb()));
-            if (cleanup.HighlightSimulationColor.Name.Equals("0"))
+            if (cleanup.HighlightSimulationColor.Name.Equals("0") && m_DefaultINIFile != null)
             {
                 cleanup.HighlightSimulationColor = Color.FromArgb(m_DefaultINIFile.ReadValue("Display", "SimulationHighlightColor", cleanup.HighlightSimulationColor.ToArgb()));
             }
@@ -207,10 +207,11 @@ namespace WindLDR.Serialization
             catch
             {
                 // On failure the face name falls back to the system default family at size 10.
-                // Only the name carries forward, because the finally block rebuilds the font with
-                // fontHeight as read.
+                // The name and size carry forward, because the finally block rebuilds the font with
+                // fontName and fontHeight.
                 rungFont = new Font(SystemFonts.DefaultFont.FontFamily, 10, FontStyle.Regular);
                 fontName = SystemFonts.DefaultFont.Name;
+                fontHeight = 10;
             }
             finally
             {
