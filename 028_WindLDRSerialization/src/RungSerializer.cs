@@ -77,18 +77,26 @@ namespace WindLDR.Serialization
                 buffer.Add((ushort)(rung.Attributes));
                 int i;
                 int nElements = rung.GetRungElementCount();
-                // Bookmarks are never saved, so the count excludes them to match the number of
-                // elements the loop below actually writes.
-                buffer.Add(nElements - rung.GetBookmarkCount());
+                // Bookmarks and elements with no matching serializer are never saved, so the count
+                // excludes them to match the number of elements the loop below actually writes.
+                int nUnmapped = 0;
+                for (i = 0; i < nElements; i++)
+                {
+                    int coilType = rung.GetRungElement(i).GetCoilType();
+                    if (coilType != ((int)EnumInstructionSetElements.BOOKMARK) && GetRungElementSerializer(coilType, symbolTable) == null)
+                    {
+                        nUnmapped++;
+                    }
+                }
+                buffer.Add(nElements - rung.GetBookmarkCount() - nUnmapped);
                 for (i = 0; i < nElements; i++)
                 {
                     IRungElement ele = rung.GetRungElement(i);
                     if (ele.GetCoilType() != ((int)EnumInstructionSetElements.BOOKMARK))
                     {
                         RungElementSerializer eleS = GetRungElementSerializer(ele.GetCoilType(), symbolTable);
-                        // An element with no matching serializer is skipped without a record, yet
-                        // it is still included in the count written above. Read would then reach a
-                        // code it has no serializer for and return null.
+                        // An element with no matching serializer is skipped without a record, and
+                        // it is also left out of the count written above.
                         if (eleS != null)
                         {
                             eleS.Write(ele, buffer);
