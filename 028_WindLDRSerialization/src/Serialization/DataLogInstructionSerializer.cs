@@ -168,11 +168,17 @@ namespace Serialization
 								(operand.EnumOperandFieldType != EnumOperandFieldType.Text &&
 								operand.EnumOperandFieldType != EnumOperandFieldType.CHKSMTEXT))
                             {
-                                // An empty allocation writes nothing at all, not even a length,
-                                // yet Read still expects a value and type for this slot.
+                                // An empty allocation is written as an empty value with a literal
+                                // number type, so Read finds a value and type for this slot.
                                 if (operand.AllocationNumber == "")
                                 {
                                     dataType = EnumOperandSettingDataType.LIT_NUM.ToString();
+
+                                    buffer.Add(Encoding.UTF8.GetByteCount(operand.AllocationNumber));
+                                    buffer.Add(Encoding.UTF8.GetBytes(operand.AllocationNumber));
+
+                                    buffer.Add(Encoding.UTF8.GetByteCount(dataType));
+                                    buffer.Add(Encoding.UTF8.GetBytes(dataType));
                                 }
                                 else
                                 {
@@ -278,13 +284,13 @@ namespace Serialization
                     }
 
                     /// <summary>
-                    /// Ignores operandIndex and writes every operand each call, so WriteAllOperands
-                    /// emits the whole list once per operand.
+                    /// Writes the operand at operandIndex together with its data type, so
+                    /// WriteAllOperands emits each operand once.
                     /// </summary>
                     protected override void WriteOperand(DataBuffer buffer, IRungElement rungElement, int operandIndex)
                     {
                         //we need to serialize extra field
-                        for (int index = 0; index < rungElement.GetNoOfOperands(); index++)
+                        int index = operandIndex;
                         {
                             OperandStruct operand = rungElement.GetOperand(index);
                             ISymbol symbol = SymbolTable.Find(rungElement.GetOperand(index).AllocationNumber);
