@@ -66,8 +66,8 @@ namespace Serialization.Recipe_Settings
         }
 
         /// <summary>
-        /// BinaryWriter writes strings length-prefixed. A null name or trigger device throws, and
-        /// the error is caught and shown.
+        /// BinaryWriter writes strings length-prefixed. A null name or trigger device is written
+        /// as an empty string.
         /// </summary>
         public void WriteRecipeSettings(IRecipeBlock recipeBlock, Stream fileStream)
         {
@@ -75,11 +75,11 @@ namespace Serialization.Recipe_Settings
             {
                 BinaryWriter br = new BinaryWriter(fileStream);
                 br.Write(recipeBlock.BlockNumber);
-                br.Write(recipeBlock.BlockName);
+                br.Write(recipeBlock.BlockName ?? string.Empty);
                 br.Write(recipeBlock.AccessTarget);
                 br.Write(recipeBlock.Action);
-                br.Write(recipeBlock.ReadTriggerDevice);
-                br.Write(recipeBlock.WriteTriggerDevice);
+                br.Write(recipeBlock.ReadTriggerDevice ?? string.Empty);
+                br.Write(recipeBlock.WriteTriggerDevice ?? string.Empty);
                 br.Write(recipeBlock.IsFileNameChecked);
             }
             catch (Exception ex)
@@ -174,9 +174,9 @@ namespace Serialization.Recipe_Settings
                 {
                     br.Write(channel.StartDeviceAddr);
 
-                    br.Write(channel.ChannelName);
+                    br.Write(channel.ChannelName ?? string.Empty);
                     br.Write(channel.DataType);
-                    br.Write(channel.FileName);
+                    br.Write(channel.FileName ?? string.Empty);
 
                     br.Write(channel.DisplayFormat);
                     br.Write(channel.QuantityOfData);
