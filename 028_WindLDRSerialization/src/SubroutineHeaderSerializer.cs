@@ -94,7 +94,7 @@ namespace WindLDR.Serialization
                 if (isProtected)
                 {
                     // A password is written only when isProtected is set. A null password here
-                    // would fail and be swallowed by the catch below.
+                    // would fail and be passed on to the caller by the catch below.
                     byte[] data1 = GlobalFunctions.EncryptString(password);
                     data.AddRange(BitConverter.GetBytes(data1.Length));
                     data.AddRange(data1);
@@ -116,17 +116,19 @@ namespace WindLDR.Serialization
                 data.AddRange(BitConverter.GetBytes(titlePagePrompt.Length));
                 data.AddRange(ConvertStringToByteArray(titlePagePrompt));
 
-                // The title length is stored as a single byte, so a title longer than 255 UTF-8
-                // bytes gets a truncated count. Any bytes beyond that count would be misread on
-                // load.
-                data.Add((byte)System.Text.Encoding.UTF8.GetByteCount(subroutineInfo));
-                data.AddRange(System.Text.Encoding.UTF8.GetBytes(subroutineInfo));
+                // The title length is stored as a single byte, so only the first 255 UTF-8
+                // bytes of a longer title are written.
+                byte[] titleBytes = System.Text.Encoding.UTF8.GetBytes(subroutineInfo);
+                int titleLength = Math.Min(titleBytes.Length, 255);
+                data.Add((byte)titleLength);
+                data.AddRange(titleBytes.Take(titleLength));
 
                 // Write the data to subroutine file
                 fileStream.Write(data.ToArray(), 0, data.Count);
             }
             catch (Exception ex)
             {
+                throw;
 
 
             }
