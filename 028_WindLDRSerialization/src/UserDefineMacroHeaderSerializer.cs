@@ -134,6 +134,7 @@ namespace WindLDR.Serialization
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
