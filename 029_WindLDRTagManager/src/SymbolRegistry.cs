@@ -100,7 +100,16 @@ namespace WindLDR.TagManager
             }
             else
             {
+                IList<ISymbol> sameKey = constantDictionary.FindAll(symbol.GetAllocationNumber());
+                List<ISymbol> remaining = sameKey != null ? new List<ISymbol>(sameKey) : new List<ISymbol>();
                 constantDictionary.Remove(symbol.GetAllocationNumber());
+                foreach (ISymbol other in remaining)
+                {
+                    if (!object.ReferenceEquals(other, symbol))
+                    {
+                        constantDictionary.Add(symbol.GetAllocationNumber(), other);
+                    }
+                }
             }
 
             symbolPool.Remove(symbol);
