@@ -61,8 +61,9 @@ namespace WindLDR.TagManager
             else
             {
                 // SetAllocationNumber is passed the number that was just matched on, so only the
-                // comment changes. The tag name of an existing entry is never updated here.
+                // tag name and comment change.
                 userDefinedMacroSymbol[index].SetAllocationNumber(argAllocationNumber);
+                userDefinedMacroSymbol[index].SetTagName(argTagName);
                 userDefinedMacroSymbol[index].SetComment(argTagComment);
             }
         }
@@ -729,14 +730,14 @@ namespace WindLDR.TagManager
         {
             if (string.IsNullOrEmpty(allocationNumber) || (string.IsNullOrEmpty(tagName) && string.IsNullOrEmpty(comment))) return;
             
-            // The lookup tries the tag name first. This lets a rename target a symbol found by its
-            // new name before it falls back to the address.
-            ISymbol symbol = GetSymbolFromTagName(tagName);
+            // The lookup tries the address first, and falls back to the tag name only when no
+            // symbol has that address.
+            ISymbol symbol = GetSymbolFromAllocationNumber(allocationNumber);
 
             if (symbol == null)
             {
-                // Symbol might be there with allocation number
-                symbol = GetSymbolFromAllocationNumber(allocationNumber);
+                // Symbol might be there with tag name
+                symbol = GetSymbolFromTagName(tagName);
             }
 
             if (symbol != null)
