@@ -80,7 +80,7 @@ namespace WindLDR.TagManager
                     string fileName = Path.GetFileName(filePath);
                     fileName = Path.ChangeExtension(fileName, ".tag");
                     UpdateTagFileForNV2TagsInfo(workingFolder, fileName);
-                    ReadSymbolFromTagFile(filePath, symbolTable);
+                    ReadSymbolFromTagFile(Path.ChangeExtension(filePath, ".tag"), symbolTable);
                 }
                 else
                 {
