@@ -94,7 +94,7 @@ namespace WindLDR.TagManager
             {
                 // Math.Floor drops any bit suffix, so the range test sees only the word number.
                 // For example, a value of 12.5 after the prefix is tested as 12.
-                digitAllocatonNumber = Math.Floor(decimal.Parse(tempAllocationNumber.Substring(2)));
+                digitAllocatonNumber = Math.Floor(decimal.Parse(tempAllocationNumber.Substring(2), NumberFormatInfo.InvariantInfo));
                 referenceDevice = tempAllocationNumber.Substring(0, 2);
             }
             else if (GlobalFunctions.GetOperandType(tempAllocationNumber) == EnumOperandTypes.IndirectDevice)
