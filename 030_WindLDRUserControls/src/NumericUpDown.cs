@@ -161,7 +161,7 @@ namespace WindLDR.UserControls
             // increment 5 and MaxValue 100 gives 100.
             if (e.Delta > 0)
             {
-                this.Value = this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
+                this.Value = (long)this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
             }
             else
             {
@@ -199,7 +199,7 @@ namespace WindLDR.UserControls
                     Rectangle rect = new Rectangle(pointStart, this.btnUp.Size);
                     if (rect.Contains(Control.MousePosition))
                     {
-                        this.Value = this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
+                        this.Value = (long)this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
                     }
                 }
                 else
@@ -224,7 +224,7 @@ namespace WindLDR.UserControls
             DevComponents.DotNetBar.ButtonX btn = (DevComponents.DotNetBar.ButtonX)sender;
             if (btn.Name == btnUp.Name)
             {
-                this.Value = this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
+                this.Value = (long)this.value + this.increment > this.maxValue ? this.maxValue : this.value + this.increment;
             }
             else
             {
@@ -341,7 +341,7 @@ namespace WindLDR.UserControls
                     }
             }
 
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
     }
 }
