@@ -260,8 +260,13 @@ namespace WindLDR.UserControls
 					tabGeneratorItem.Image = newTabImage;
 					// Eight pixels of padding are added to the image width. For example, a 16×16
 					// image gives a 24-pixel tab.
-					newTabSize = newTabImage.Size;
-					newTabSize.Width += 8;
+					if (newTabImage != null)
+					{
+						newTabSize = newTabImage.Size;
+						newTabSize.Width += 8;
+					}
+					else
+						newTabSize = Size.Empty;
 				}
 			}
 		}
@@ -291,17 +296,17 @@ namespace WindLDR.UserControls
 			switch (dir)
 			{
 				case NavigateDirection.Forward:
-					// Count - 2 assumes the "+" tab is last, so navigation skips it. For example,
+					// When present, the "+" tab is last, so navigation skips it. For example,
 					// with 3 documents plus "+", Forward wraps from index 2 to 0 and Backward from
 					// 0 to 2.
-					if (internalTabStrip.SelectedTabIndex == internalTabStrip.Tabs.Count - 2)
+					if (internalTabStrip.SelectedTabIndex == internalTabStrip.Tabs.Count - (IsTabGenVisible ? 2 : 1))
 						internalTabStrip.SelectedTabIndex = 0;
 					else
 						internalTabStrip.SelectedTabIndex++;
 					return true;
 				case NavigateDirection.Backward:
 					if (internalTabStrip.SelectedTabIndex == 0)
-						internalTabStrip.SelectedTabIndex = internalTabStrip.Tabs.Count - 2;
+						internalTabStrip.SelectedTabIndex = internalTabStrip.Tabs.Count - (IsTabGenVisible ? 2 : 1);
 					else
 						internalTabStrip.SelectedTabIndex--;
 					return true;
