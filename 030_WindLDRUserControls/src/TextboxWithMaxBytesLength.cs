@@ -29,7 +29,7 @@ namespace WindLDR.UserControls
         protected override void WndProc(ref Message m)
         {
             // override the native Paste function
-            if (WM_PASTE == m.Msg && this.MaxByteLength > 0)
+            if (WM_PASTE == m.Msg && this.MaxByteLength > 0 && !this.ReadOnly)
             {
                 OnPaste(new EventArgs());
                 return;
@@ -109,6 +109,7 @@ namespace WindLDR.UserControls
             }
 
             this.Text = sbDest.ToString();
+            this.SelectionStart = Math.Min(start + sPaste.Length, sbDest.Length);
         }
         #endregion
     }
