@@ -1476,10 +1476,7 @@ namespace WindLDR.DialogManager
                 SetSymbolData(symbolTable, symbolTableID, this.txtS2TagName.Text, this.txtS2DeviceAddress.Text, this.txtS2Comment.Text, isSymbolS2);
             }
 
-            if (cmbCompatibleMode.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_ZRN1"))
-            {
-                SetSymbolData(symbolTable, symbolTableID, this.txtS3TagName.Text, this.txtS3DeviceAddress.Text, this.txtS3Comment.Text, isSymbolS3);
-            }
+            SetSymbolData(symbolTable, symbolTableID, this.txtS3TagName.Text, this.txtS3DeviceAddress.Text, this.txtS3Comment.Text, isSymbolS3);
 
             if (cmbCompatibleMode.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_ZRN1") &&
                 GetSettingValue(EnumFunctionItemsForZRN.Mode) == XMLResourceManager.Default.GetMLString("ZRN_MODE_1"))
