@@ -54,7 +54,7 @@ namespace FBDScreenManager.Wire
         /// </summary>
         private float GetLineWidth(FBDGraphicsSettings gs, float drawingLineWidthOfConnenctor)
         {
-            return drawingLineWidthOfConnenctor * gs.Graphics.DpiX / gs.Graphics.DpiY;
+            return drawingLineWidthOfConnenctor * gs.Graphics.DpiX / 96f;
         }
     }
 }
