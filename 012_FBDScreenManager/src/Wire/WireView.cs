@@ -438,7 +438,7 @@ namespace FBDScreenManager.Wire
         {
             IFBConnector sourceConnector = (DrawEntity as IWire).SourceConnector;
             return gs.Circuit.GetFunctionBlockForDeviceAddress(sourceConnector.ParentFBAllocationNum)
-                                                .GetDrawingLineWidthOfOutConnenctor() * gs.Graphics.DpiX * 1f / gs.Graphics.DpiY;
+                                                .GetDrawingLineWidthOfOutConnenctor() * gs.Graphics.DpiX * 1f / 96f;
         }
         /// <summary>
         /// Pulls a point back onto the drawing board. A negative X or Y becomes 10, and only one
