@@ -362,6 +362,10 @@ namespace WindLDR.PLCCommunication
                             // Here, should not receive any reply
                             if (!SendMaintenanceData(bufferToSend, iPacketSize, ref zeroMaintComm))
                             {
+                                if (downloadSettings.TransferMode == 1)
+                                {
+                                    m_connection.ChangeConnectionSetting("DATABITS", iExistingDataBitsSetting);
+                                }
                                 throw new WindLDR.CommonExceptions.PLCCommunicationError(1, 2, -1, 2);
                             }
 
@@ -395,17 +399,17 @@ namespace WindLDR.PLCCommunication
                         var bytesReceived = 0;
                         sPLCResponse = new byte[80];
                         bytesReceived = (int)RecvMaintenanceData(ref sPLCResponse, 80, zeroMaintComm, (uint)timeoutForReceive);
+                        if (downloadSettings.TransferMode == 1)
+                        {
+                            // Restoring the data bits comes before the reply checks, so a missing
+                            // or bad reply still leaves the line as it was.
+                            m_connection.ChangeConnectionSetting("DATABITS", iExistingDataBitsSetting);
+                        }
                         // A -1 from the receive means no reply; it is raised as a communication
                         // error and shown by the catch below.
                         if (bytesReceived == -1)
                         {
                             throw new WindLDR.CommonExceptions.PLCCommunicationError(1, 2, -1, 2);
-                        }
-                        if (downloadSettings.TransferMode == 1)
-                        {
-                            // Restoring the data bits comes before the reply check, so a bad reply
-                            // still leaves the line as it was.
-                            m_connection.ChangeConnectionSetting("DATABITS", iExistingDataBitsSetting);
                         }
                         if (VerifyReply(sPLCResponse, bytesReceived) == false)
                         {
