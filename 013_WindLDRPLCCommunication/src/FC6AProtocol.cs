@@ -2709,11 +2709,10 @@ namespace WindLDR.PLCCommunication
                 {
                     m_CommError.IncrementErrorCount(CommErrorType.CommErrorSumCheckMismatch);
                     validReply = false;
+                    return false;
                 }
 
-                // An ACK with reply code '0', '1' or '2' is accepted. The flag is set after the
-                // BCC check, so a BCC mismatch is counted as an error but does not by itself
-                // reject an ACK reply.
+                // An ACK with reply code '0', '1' or '2' is accepted.
                 if (commandReply[0] == 0x06)
                 {
                     if (commandReply[3] == '0' || commandReply[3] == '1' || commandReply[3] == '2')
@@ -3013,10 +3012,10 @@ namespace WindLDR.PLCCommunication
                 {
                     m_CommError.IncrementErrorCount(CommErrorType.CommErrorSumCheckMismatch);
                     validReply = false;
+                    return false;
                 }
 
-                // Sampling replies accept only ACK with code '0'. As with communication data, the
-                // verdict is decided after the BCC check.
+                // Sampling replies accept only ACK with code '0'.
                 switch (commandReply[0])
                 {
                     case 0x06:
