@@ -306,7 +306,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
                 {
                     // unchanged value wont update
                     mapPropertyValue[e.Property.Name] = inputText;
-                    SetBlokNameAndDeviceAddressAndCommentProperty(1, inputText);
+                    SetBlokNameAndDeviceAddressAndCommentProperty(ID + 1, inputText);
                     result = true;
                 }
                 else
