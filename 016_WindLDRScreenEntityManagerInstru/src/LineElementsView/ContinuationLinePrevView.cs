@@ -51,8 +51,8 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
                 // With CoilWidth 20, x is 6, so the arrow head takes the left 6 units.
                 int x  = (int)Math.Floor(1.0 * WindLDROptions.WindLDROptionsData.LadderPreferences.CoilWidth / 3);
 
-                // Only the Y offset is scaled here, not the start Y, unlike the end point.
-                Point pt1Upper = new Point((int)((ptUpperLeft.X + x) * GetDPIRatio(graphicsObject)), (int)(ptUpperLeft.Y + iHeightHalf * GetDPIRatio(graphicsObject)));
+                // The start Y and its offset are scaled together, like the end point.
+                Point pt1Upper = new Point((int)((ptUpperLeft.X + x) * GetDPIRatio(graphicsObject)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + iHeightHalf)));
                 Point pt2Upper = new Point((int)((ptUpperLeft.X + iWidth) * GetDPIRatio(graphicsObject)), (int)(GetDPIRatio(graphicsObject) * (ptUpperLeft.Y + iHeightHalf)));
 
                 //First upper line
