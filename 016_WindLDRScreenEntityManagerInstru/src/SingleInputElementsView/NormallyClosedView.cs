@@ -149,9 +149,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
 
                 //draw the right horizontal line.
                 fromPoint = new Point((int)((upperLeft.X + 2 * l_iOneThirdCoilWidth) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHalfHeight) * GetDPIRatio(graphicsObject)));
-                // A coil width of 1 would give a zero-length lead-out, so one extra pixel is
-                // added.
-                toPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.CoilWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHalfHeight) * GetDPIRatio(graphicsObject)));
+                // A ladder line width of 1 would leave the lead-out one pixel short of the next
+                // element, so one extra pixel is added.
+                toPoint = new Point((int)((upperLeft.X + WindLDROptionsData.LadderPreferences.CoilWidth + (WindLDROptionsData.LadderPreferences.LadderLineWidth == 1 ? 1 : 0)) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + coilHalfHeight) * GetDPIRatio(graphicsObject)));
 
                 // draws the right  line
                 graphicsObject.DrawLine(colorPen, fromPoint, toPoint);
