@@ -1068,9 +1068,7 @@ namespace WindLDR.Globals.Constants
         public const int DataRegisterForConnectionMode = 8278;
 
         /// <summary>
-        /// Most connections are 4 registers apart, starting at 8350. Connection 6 at 8369 and
-        /// connections 7 and 8 at 8377 and 8378 break that stride, so use the constants and do not
-        /// calculate 8350 + 4*(n-1).
+        /// Connections are 4 registers apart, starting at 8350: 8350 + 4*(n-1).
         /// </summary>
         public const int DataRegisterForIPAddressOfConnection1 = 8350;
 
@@ -1082,9 +1080,9 @@ namespace WindLDR.Globals.Constants
 
         public const int DataRegisterForIPAddressOfConnection5 = 8366;
 
-        public const int DataRegisterForIPAddressOfConnection6 = 8369;
+        public const int DataRegisterForIPAddressOfConnection6 = 8370;
 
-        public const int DataRegisterForIPAddressOfConnection7 = 8377;
+        public const int DataRegisterForIPAddressOfConnection7 = 8374;
 
         public const int DataRegisterForIPAddressOfConnection8 = 8378;
 
