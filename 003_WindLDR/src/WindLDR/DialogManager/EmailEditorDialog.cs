@@ -1241,7 +1241,7 @@ namespace WindLDR.DialogManager
         {
             // Because the whole pattern is a capturing group, Regex.Split keeps each matched data
             // token in the result between the plain-text pieces.
-            string expressionToSplit = "(d\\d+\\.?([0]?[0-9]|[0-1][0-5])?\\([W|I|D|L|F|S]\\))";
+            string expressionToSplit = "(d\\d+\\.?(?:[0]?[0-9]|[0-1][0-5])?\\([W|I|D|L|F|S]\\))";
             string[] bodyChars = Regex.Split(email.Body, expressionToSplit, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
 
             bool sizeExceeded = false;
