@@ -614,7 +614,8 @@ namespace WindLDR.DataClasses
             }
             if (this.isRungPartSelected)
             {
-                return Rectangle.FromLTRB(this.UpperLeft.X, this.UpperLeft.Y, this.LowerRight.X + 1, this.LowerRight.Y + 1);
+                return Rectangle.FromLTRB(Math.Min(this.UpperLeft.X, this.LowerRight.X), Math.Min(this.UpperLeft.Y, this.LowerRight.Y),
+                    Math.Max(this.UpperLeft.X, this.LowerRight.X) + 1, Math.Max(this.UpperLeft.Y, this.LowerRight.Y) + 1);
             }
             return Rectangle.Empty;
         }
