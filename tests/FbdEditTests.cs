@@ -139,6 +139,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// The FT1A's shift registers R0-R127, whose range ID the FBD lists do not take, add no
+        /// addresses to the list read before them: M0000 is no special internal relay.
+        /// </summary>
+        [Fact]
+        public void ARangeOfAnIdTheListsDoNotTakeAddsNoAddresses()
+        {
+            Assert.False(FBDDeviceValidation.Instance.IsDeviceAddreesValid(EnumOperandTypes.SpecialInternalRelay, "M0000"));
+            Assert.True(FBDDeviceValidation.Instance.IsDeviceAddreesValid(EnumOperandTypes.SpecialInternalRelay, "M8000"));
+        }
+
+        /// <summary>
         /// A new FBD program of the main window holding an input wired to an output.
         /// </summary>
         private static FunctionalBlockDiagram NewFbdProgramWithInputToOutput(MainForm form, out IFunctionBlock input)
