@@ -241,6 +241,32 @@ namespace Tests
         }
 
         /// <summary>
+        /// New User-defined Macro: a new macro's third argument tagged M0000 and its count set back
+        /// to 1, then a second new macro raised to three arguments: its third row is blank.
+        /// </summary>
+        [Fact]
+        public void ANewUserMacroRaisedToThreeArgumentsGetsNoRowsOfAnotherMacro()
+        {
+            TagProvider provider = StartFC6AProgram();
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            using (UserDefineMacroArgumentDialog dialog = new UserDefineMacroArgumentDialog(ladder, provider))
+            {
+                DevComponents.Editors.IntegerInput count = CommandsTests.Field<DevComponents.Editors.IntegerInput>(dialog, "edArgNum");
+                DataGridView grid = CommandsTests.Field<DataGridView>(dialog, "argumentGridView");
+                int first = UserDefineMacro.ConvertToExternalNo(ladder.NextUserDefineMacroNumber);
+                dialog.SetSelectingMacroNo(first);
+                count.Value = 3;
+                grid[2, 2].Value = "M0000";
+                count.Value = 1;
+                dialog.SetSelectingMacroNo(first + 1);
+                count.Value = 3;
+
+                Assert.Equal(string.Empty, grid[2, 2].Value);
+            }
+        }
+
+        /// <summary>
         /// A new CMACRO: Ctrl+Backspace in its S3 comment "ab" and a line break, with the caret
         /// after the "a", deletes only the "a".
         /// </summary>
