@@ -118,6 +118,24 @@ namespace Tests
             Assert.Same(blocks[2].InputConnectors[0], wires[1].EndConnector);
         }
 
+        /// <summary>
+        /// Width space-equally of two blocks and a text object: the block between the outer two
+        /// moves to the middle of them (250, give or take the grid it snaps to).
+        /// </summary>
+        [Fact]
+        public void SpacingTwoBlocksAndATextObjectEquallyMovesTheInnerBlockToTheMiddle()
+        {
+            Place(FBType.INPUT, 50);
+            IFunctionBlock inner = Place(FBType.OUTPUT, 100);
+            ICircuitDiagram circuit = screenManager.GetMainCircuitDaigram();
+            circuit.TextObjectElements.Add(new FBDDataClasses.TextObject.TextObjectInfo(new Point(450, 50), circuit));
+            view.SelectAllControlsInDiagram();
+
+            Assert.True(view.AllignSelectedEntity(-1, 10024));
+
+            Assert.InRange(inner.StartPosition.X, 200, 300);
+        }
+
         [Fact]
         public void AnEditOfTheAddressInThePropertySheetOfAPlacedInputIsPutIntoTheBlock()
         {
