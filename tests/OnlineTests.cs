@@ -53,6 +53,62 @@ namespace Tests
         }
 
         [Fact]
+        public void AnAckReplyWithAWrongChecksumIsRefused()
+        {
+            Protocol protocol = new Protocol(new SerialConnection());
+            byte[] reply = { 0x06, (byte)'0', (byte)'0', (byte)'0', 0, 0, 0x0D };
+            Encoding.ASCII.GetBytes((0x06 ^ '0' ^ '0' ^ '0').ToString("X2")).CopyTo(reply, 4);
+            Assert.True(protocol.VerifyReply(reply, reply.Length));
+
+            reply[5] ^= 1;
+            Assert.False(protocol.VerifyReply(reply, reply.Length));
+        }
+
+        [Fact]
+        public void AMaintenanceReplyArrivingInTwoPiecesIsReadWhole()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (TcpClient client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port))
+            using (TcpClient controller = listener.AcceptTcpClient())
+            {
+                listener.Stop();
+                // 4 bytes of size, the rest of the 14-byte network layer, a 4-byte application header, then the payload.
+                byte[] reply = new byte[18 + 8];
+                reply[3] = (byte)reply.Length;
+                Encoding.ASCII.GetBytes("\u00060101234").CopyTo(reply, 18);
+                controller.GetStream().Write(reply, 0, 10);
+                Thread rest = new Thread(() => { Thread.Sleep(500); controller.GetStream().Write(reply, 10, reply.Length - 10); });
+                rest.Start();
+                client.GetStream().ReadTimeout = 5000;
+
+                byte[] received = global::PLCCommunication.BaseMaintenanceComm.ReceiveFromNetworkStream(client.GetStream());
+                rest.Join();
+                Assert.Equal(reply.Skip(18).ToArray(), received);
+            }
+        }
+
+        [Fact]
+        public void ASystemFileWhoseHeaderMatchesOnlyInItsFirstByteIsRefused()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "OnlineTests" + Guid.NewGuid().ToString("N"));
+            File.WriteAllBytes(file + ".bin", new byte[] { 0x6A, 0x01, 0x05, 0x00, 0x10, 0x20 });
+            try
+            {
+                IProtocol protocol = new ConnectionManager().GetProtocol(EnumPLCTypes.FC6A_C24XXXE);
+                object[] arguments = { file, null, EnumPLCTypes.FC6A_C24XXXE };
+                using (CommandsTests.Answer(shown => shown.Close()))
+                {
+                    Assert.False((bool)protocol.GetType().GetMethod("PrepareSystemProgramFileToDownload", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(protocol, arguments));
+                }
+            }
+            finally
+            {
+                File.Delete(file + ".bin");
+            }
+        }
+
+        [Fact]
         public void WordsWrittenToTheControllerAreReadBackAndStartSetsRun()
         {
             WithController(protocol =>

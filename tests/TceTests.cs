@@ -74,6 +74,31 @@ namespace Tests
             Assert.Equal("motor & fan", device.Comment);
         }
 
+        [Fact]
+        public void TheCrossReferencesOfATagFileAreReadWithTheirPlaces()
+        {
+            File.WriteAllText(Path.Combine(workingPath, "Main.tag"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<TagInfo>\n<Device Name=\"D10\" Tag=\"Speed\" Com=\"\">\n<DeviceID>7</DeviceID>\n<DeviceAddress>10</DeviceAddress>\n<PortNo></PortNo>\n<Bit></Bit>\n"
+                + "<CrossReference>\n<ProgramName Value=\"Main\"/>\n<Rung Value=\"3\"/>\n<Symbol Value=\"MOV\"/>\n</CrossReference>\n</Device>\n</TagInfo>");
+            DocumentManager docMgr = OpenProgram(typeof(TCEDocument), new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", Type = 1 });
+
+            CrossReference_CrossREF use = Assert.Single(docMgr.Documents["Main"].Devices["D0010"].CrossRefList);
+            Assert.Equal("Main 3 MOV", use.ProgramName + " " + use.Rung + " " + use.Symbol);
+        }
+
+        [Fact]
+        public void ADeviceWithSpacesAddedTwiceKeepsBothUses()
+        {
+            DocumentManager docMgr = OpenProgram(typeof(TCEDocument), new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", Type = 1 });
+            Device_CrossREF added = new Device_CrossREF("D 20");
+            added.CrossRefList.Add(new CrossReference_CrossREF());
+
+            docMgr.Documents["Main"].AddCrossRef(added);
+            docMgr.Documents["Main"].AddCrossRef(added);
+
+            Assert.Equal(2, docMgr.Documents["Main"].Devices["D20"].Used);
+        }
+
         /// <summary>
         /// With the interval of TCEPREFERENCE.ini as long as the counters' range (C0-C511), the range is one
         /// section, so a counter's tag is read from the tag file as with any other interval.
