@@ -10,10 +10,10 @@ namespace Tests
 {
     public class ScriptCompilerTests
     {
-        private static int Compile(string script, List<ScriptCompilationError> errors, out IScriptCode code)
+        private static int Compile(string script, List<ScriptCompilationError> errors, out IScriptCode code, eDataType dataType = eDataType.E_DT_WORD)
         {
             code = null;
-            CCompiler compiler = new CCompiler(script, eDataType.E_DT_WORD, ref code, ScriptLauncher.WLR, true, null);
+            CCompiler compiler = new CCompiler(script, dataType, ref code, ScriptLauncher.WLR, true, null);
             compiler.delValidateDevice += delegate { return true; };
             compiler.delValidateDeviceString += delegate { return true; };
             compiler.getDeviceStringFromTagName += delegate(string s) { return s; };
@@ -23,6 +23,11 @@ namespace Tests
             int status = compiler.Compile();
             code = compiler.ScriptCode;
             return status;
+        }
+
+        private static string[] Mnemonics(IScriptCode code)
+        {
+            return code.ScriptMnemonicList.Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray();
         }
 
         [Fact]
@@ -57,6 +62,68 @@ namespace Tests
             Assert.Equal(eErrorMsgType.eMsgSyntaxErr, errors[0].errorMsgType);
             Assert.EndsWith("; expected", errors[0].message);
             Assert.Empty(code.ScriptMnemonicList);
+        }
+
+        [Fact]
+        public void ContinueInAForLoopStillRunsTheStep()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+            int status = Compile("for ([D0010] = 0; [D0010] < 5; [D0010] = [D0010] + 1)\n{\n  continue;\n}\n", errors, out code);
+
+            Assert.Equal(1, status);
+            // continue jumps to label 3, which stands before the step, not to the condition (label 1).
+            string[] expected =
+            {
+                "LOD 0", "STR D0010", "LABEL 1", "LOD D0010", "LOD 5", "CMP P/HS", "NOT", "NOT", "NOT", "BF 2",
+                "JMP 3", "LABEL 3", "LOD D0010", "LOD 1", "ADDP", "STR D0010", "JMP 1", "LABEL 2", "END"
+            };
+            Assert.Equal(expected, Mnemonics(code));
+        }
+
+        [Fact]
+        public void ANegativeFloatCaseKeepsItsSign()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+            int status = Compile("switch ([D0010])\n{\ncase -1.5:\n  [D0020] = 1;\n  break;\n}\n", errors, out code, eDataType.E_DT_FLOAT);
+
+            Assert.Equal(1, status);
+            Assert.Equal(new[] { "LOD D0010", "LOD -1.5", "CMP P/EQ" }, Mnemonics(code).Take(3).ToArray());
+        }
+
+        [Fact]
+        public void AHexLeftOperandIsShifted()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+            int status = Compile("[D0010] = 0x10 << 2;\n", errors, out code);
+
+            Assert.Equal(1, status);
+            Assert.Equal(new[] { "LOD 16", "LOD 2", "SHALP", "STR D0010", "END" }, Mnemonics(code));
+        }
+
+        [Fact]
+        public void AMemoryCopyMayUseTemporaryDevicesUpToThirtyTwo()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+
+            Assert.Equal(1, Compile("MEMCPY(@16, @20, 2);\n", errors, out code));
+            Assert.Equal(0, Compile("MEMCPY(@32, @20, 2);\n", errors, out code));
+            Assert.Single(errors);
+        }
+
+        [Fact]
+        public void ABitsConversionTakesATemporarySource()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+
+            Assert.Equal(1, Compile("BITS2BITS([M0010], @1);\n", errors, out code));
+            Assert.Equal(new[] { "LOD @1", "LOD 1", "LOD M0010", "LOD 1", "LOD 1", "BITS2BITS", "END" }, Mnemonics(code));
+            Assert.Equal(1, Compile("WORD2BITS([M0010], @1);\n", errors, out code));
+            Assert.Empty(errors);
         }
     }
 }
