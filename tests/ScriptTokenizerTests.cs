@@ -22,5 +22,34 @@ namespace Tests
             Assert.Equal(';', tokenizer.NextToken());
             Assert.Equal(0, tokenizer.NextToken());
         }
+
+        [Fact]
+        public void ADecimalNumberIsReadWithADotWhateverTheCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                string text = "1.5;";
+                var tokenizer = new CStringTokenizer(ref text);
+
+                Assert.Equal(-3, tokenizer.NextToken());
+                Assert.Equal(1.5, tokenizer.GetNumValue());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void AWordWithAnHAfterHexLettersStaysAWord()
+        {
+            string text = "ch1 + 1";
+            var tokenizer = new CStringTokenizer(ref text);
+
+            Assert.Equal(-4, tokenizer.NextToken());
+            Assert.Equal("ch1", tokenizer.GetStrValue());
+        }
     }
 }
