@@ -119,6 +119,28 @@ namespace Tests
         }
 
         /// <summary>
+        /// A part selection dragged from its right end to its left one holds the same cells as one
+        /// dragged the other way.
+        /// </summary>
+        [Fact]
+        public void AContactInAPartSelectionDraggedFromRightToLeftIsIncremented()
+        {
+            using (MainForm form = NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                ScreenManager screens = Field<ScreenManager>(form, "screenManager");
+                int id = Constant.MainProgramID;
+                Place(form, id, ladder.GetRung(0), 1, new Output(Point.Empty), null);
+                Place(form, id, ladder.GetRung(0), 0, new NormallyOpen(Point.Empty), "I0000");
+
+                screens.UpdatePivotPoint(id, Cell(id, ladder.GetRung(0), 1));
+                screens.ChangeSelectionArea(id, Cell(id, ladder.GetRung(0), 0), 0, 0);
+                form.ExecuteCommand(MenuButtonOptions.IncrementOperand);
+                Assert.Equal("I0001", ladder.GetRung(0).RungElementList.OfType<NormallyOpen>().Single().GetOperand(0).AllocationNumber);
+            }
+        }
+
+        /// <summary>
         /// A new subroutine (named in its dialog) is edited on its own program id, saved with the
         /// project, and comes back (with its editor window) when the project is opened again.
         /// </summary>
