@@ -168,6 +168,39 @@ namespace Tests
         }
 
         /// <summary>
+        /// The rows below an input's row follow an address typed for that input, not the first
+        /// input's rows.
+        /// </summary>
+        [Fact]
+        public void AnAddressTypedForTheSecondInputOfAnAndShowsInTheSecondInputsRow()
+        {
+            IFunctionBlock and = Place(FBType.AND, 150);
+            TagProvider tags = new TagProvider();
+            tags.AddSymbolTable(table);
+            FBDPropertySheetHandler handler = new FBDPropertySheetHandler();
+            handler.GetSymbolReference = (operands, instructionId, dataType) => { };
+            handler.DelUpdateSpecialFunctionBlock = (cursorID, settingTab) => 0;
+            handler.AfterPropertyUpdationCompleted += (s, e) => { };
+            handler.OnDrawingEntityPropartyUpdation += (s, e) => { };
+
+            FBDPropertyGridItem item = handler.GetPropertiesOfSelectedInstruction(and, tags, table, screenManager.GetMainCircuitDaigram());
+            TypeDescriptor.GetProperties(item)["Input_1"].SetValue(item, "I0003");
+
+            Assert.Equal("I0003", ChildValue(item, "Input_1", "DeviceAddress_2"));
+            Assert.Equal(string.Empty, ChildValue(item, "Input_0", "DeviceAddress_1"));
+        }
+
+        /// <summary>
+        /// The value of a row shown below an operand's row.
+        /// </summary>
+        private static string ChildValue(FBDPropertyGridItem item, string parent, string child)
+        {
+            PropertyDescriptor row = TypeDescriptor.GetProperties(item)[parent];
+            object operand = row.GetValue(item);
+            return row.Converter.GetProperties(null, operand)[child].GetValue(operand).ToString();
+        }
+
+        /// <summary>
         /// A new FBD program of the main window holding an input wired to an output.
         /// </summary>
         private static FunctionalBlockDiagram NewFbdProgramWithInputToOutput(MainForm form, out IFunctionBlock input)
