@@ -145,6 +145,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// A download into the simulator stopped by Online > Stop (M8000 off) turns M8000 on again,
+        /// so the scan loop may start the new program.
+        /// </summary>
+        [Fact]
+        public void ADownloadIntoTheStoppedSimulatorTurnsTheRunFlagOn()
+        {
+            var (ladder, _, _) = Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "OUT Q0000");
+            var (manager, simPLC) = Download(ladder);
+            manager.StopPLC();
+            simPLC.RunStopProcess();
+
+            Assert.True(manager.DownloadProgram());
+            Assert.True(simPLC.RunStartCheck());
+        }
+
+        /// <summary>
         /// Starts the simulation of the converted ladder as the main window does, runs the check
         /// and stops it.
         /// </summary>
