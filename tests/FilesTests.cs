@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using WindLDR.Globals.WindLDROptions;
 using WindLDR.Serialization;
 using Xunit;
 
@@ -69,6 +70,25 @@ namespace Tests
 
             File.WriteAllText(userFile, "[Serial]\r\nPassThroughBaudRate=19200\r\n");
             Assert.Contains("19200", File.ReadAllText(LadderSerialiser.INIFilePath));
+        }
+
+        [Fact]
+        public void RungFontWithAStoredHeightOfZeroLoadsAtSizeTen()
+        {
+            LadderSerialiser.TempFolderPath = folder;
+            File.WriteAllText(LadderSerialiser.INIFilePath, "[Font]\r\nHeight=0\r\n");
+            LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
+            System.Drawing.Font font = preferences.RungFont;
+            try
+            {
+                new LadderSerialiser().ReadRungParamters();
+
+                Assert.Equal(10f, preferences.RungFont.Size);
+            }
+            finally
+            {
+                preferences.RungFont = font;
+            }
         }
     }
 }
