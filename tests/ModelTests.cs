@@ -8,6 +8,7 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Enums;
 using WindLDR.MessageHandler;
+using WindLDR.Serialization;
 using Xunit;
 
 namespace Tests
@@ -76,6 +77,30 @@ namespace Tests
             List<string> columns = backup.GetColumnHeaders(grid.Width);
             Assert.Equal(new[] { "D0100", "D0110", "D0120" }, rows);
             Assert.Equal("D0113", backup.GetOperandAtCell(3, 1, columns, rows));
+        }
+
+        [Fact]
+        public void OperandBackupOfAnExternalRangeReadsBackAfterSaving()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ModelTests" + System.Guid.NewGuid().ToString("N") + ".obu");
+            OperandDataBackup backup = new OperandDataBackup("Outside", EnumOperandTypes.External, EnumMonitorDataType.DECW, 100, 101, new List<long> { 7, 8 });
+            OperandDataBackupSerializer serializer = new OperandDataBackupSerializer();
+            Assert.True(serializer.WriteStream(file, new List<IOperandDataBackup> { backup }));
+
+            List<IOperandDataBackup> read = serializer.ReadStream(file, LadderSerialiser.CurrentLadderFileVersion);
+            System.IO.File.Delete(file);
+
+            Assert.NotNull(read);
+            Assert.Equal(EnumOperandTypes.External, read[0].OperandType);
+            Assert.Equal(100u, read[0].StartNumber);
+            Assert.Equal(new List<long> { 7, 8 }, read[0].BackupData);
+        }
+
+        [Fact]
+        public void AsciiCellsShorterThanTheirWordOrDoubleWordImportAsTheirCharacterCodes()
+        {
+            Assert.Equal(0x41L, OperandDataBackupSerializer.ConvertFromASCIIPrintableCharacters(EnumMonitorDataType.ASCW, "A"));
+            Assert.Equal(0x414243L, OperandDataBackupSerializer.ConvertFromASCIIPrintableCharacters(EnumMonitorDataType.ASCD, "ABC"));
         }
 
         [Fact]
