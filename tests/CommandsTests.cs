@@ -135,6 +135,7 @@ namespace Tests
 
                 screens.UpdatePivotPoint(id, Cell(id, ladder.GetRung(0), 1));
                 screens.ChangeSelectionArea(id, Cell(id, ladder.GetRung(0), 0), 0, 0);
+                Assert.Contains(ladder.GetRung(0).RungElementList.OfType<NormallyOpen>().Single(), ladder.GetRung(0).GetSelectedRungElements());
                 form.ExecuteCommand(MenuButtonOptions.IncrementOperand);
                 Assert.Equal("I0001", ladder.GetRung(0).RungElementList.OfType<NormallyOpen>().Single().GetOperand(0).AllocationNumber);
             }
