@@ -165,36 +165,36 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             string instrSymbol = "(I)";
             // Like GetRawMonitorType, a missing setting is treated as integer mode.
-            if (GetSetting(0).Trim() == "0")
+            if (GetCommunicationData(0)?.Trim() == "0")
             {
                 instrSymbol = "(W)";
             }
             mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), GetMnemonicSymbol() + instrSymbol, GetOperand(0).AllocationNumber));
 
             string inputMaxValueCmd = "Input Maximum Value";
-            IMnemonic mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMaxValueCmd + " " + GetSetting(1));
+            IMnemonic mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMaxValueCmd + " " + GetCommunicationData(1));
             mnemonicList.AddMnemonic(mnemonic);
             // MachineCodeBytes is set after the add; input limits get 2 bytes while output limits
             // and deadband get 4.
             mnemonic.MachineCodeBytes = 2;
 
             string inputMinValueCmd = "Input Minimum Value";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMinValueCmd + " " + GetSetting(2));
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, inputMinValueCmd + " " + GetCommunicationData(2));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 2;
             
             string outputMaxValueCmd = "Output Maximum Value";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMaxValueCmd + " " + GetSetting(3));
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMaxValueCmd + " " + GetCommunicationData(3));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 4;
 
             string outputMinValueCmd = "Output Minimum Value";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMinValueCmd + " " + GetSetting(4));
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, outputMinValueCmd + " " + GetCommunicationData(4));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 4;
 
             string deadbandCmd = "Deadband";
-            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, deadbandCmd + " " + GetSetting(5));
+            mnemonic = new Mnemonic(GetStartPosition(0), string.Empty, deadbandCmd + " " + GetCommunicationData(5));
             mnemonicList.AddMnemonic(mnemonic);
             mnemonic.MachineCodeBytes = 4;
 
@@ -208,10 +208,5 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             
         }
         #endregion
-
-        private string GetSetting(int index)
-        {
-            return (communicationData != null && index < communicationData.Count && communicationData[index] != null) ? communicationData[index] : string.Empty;
-        }
     }
 }
