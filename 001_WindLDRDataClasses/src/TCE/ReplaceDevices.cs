@@ -77,8 +77,7 @@ namespace WindLDR.DataClasses.TCE
         {
             ReplaceDevices copy = new ReplaceDevices();
             copy.offLineReplaceDevices = offLineReplaceDevices == null ? null : new List<ReplaceDevice>(offLineReplaceDevices);
-            IComSerialize obj = copy;
-            return obj;
+            return copy;
         }
 
         #endregion
