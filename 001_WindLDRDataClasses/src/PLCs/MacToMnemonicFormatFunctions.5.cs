@@ -817,7 +817,6 @@ namespace WindLDR.DataClasses.PLCs
             // points at this instruction.
             byte fcb = machineCode[programAddress + offsetToInstCode + 3];
             Mnemonic dataSizeMnemonic = new Mnemonic();
-            int index = 0;
             // The operand is written onto this instruction's own opcode line.
             mnemonic = opcodeMnemonic;
             if (fcb == 0)
