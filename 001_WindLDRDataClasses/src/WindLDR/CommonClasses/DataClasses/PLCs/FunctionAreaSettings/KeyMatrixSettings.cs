@@ -81,7 +81,6 @@ namespace WindLDR.CommonClasses.DataClasses.PLCs.FunctionAreaSettings
 
             // The byte list and the mnemonic list are both copied into lists owned by the clone.
             keyMatrixSetting.binaryCode = new List<byte>(binaryCode);
-            keyMatrixSetting.mnemonicList = new MnemonicList();
             for (var i = 0; i < mnemonicList.GetMnemonicCount(); i++)
                 keyMatrixSetting.mnemonicList.AddMnemonic(mnemonicList.GetMnemonic(i));
             keyMatrixSetting.tagValidator = tagValidator;
