@@ -85,15 +85,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public PLCProtocolTable()
         {
             Clear();
-            GC.SuppressFinalize(this);
-        }
-
-        /// <summary>
-        /// The finalizer only resets fields; it frees no unmanaged resource.
-        /// </summary>
-        ~PLCProtocolTable()
-        {
-            Clear();
         }
 
         public void Clear()
@@ -115,7 +106,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // The request list is rebuilt with cloned requests so the copy and the original do not
             // share requests; the binary buffer is still shared.
             PLCProtocolTable newObj = (PLCProtocolTable)this.MemberwiseClone();
-            GC.SuppressFinalize(newObj);
             newObj.CommunicationRequestList = new List<CommunicationRequest>();
             foreach (CommunicationRequest request in CommunicationRequestList)
                 newObj.CommunicationRequestList.Add((CommunicationRequest)request.Clone());
