@@ -264,10 +264,7 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
             {
                 // Data-register addresses are sent as D plus four digits, so "12" becomes "D0012".
                 // An allocation number that is not purely digits is read without its type prefix.
-                int addressValue;
-                if (!int.TryParse(address, out addressValue))
-                    addressValue = GlobalFunctions.GetAllocationNumberValue(address);
-                address = addressValue.ToString("0000");
+                address = GlobalFunctions.GetAllocationNumberValue(address).ToString("0000");
                 address = "D" + address;
             }
             cmd = "\"{0}\"";
