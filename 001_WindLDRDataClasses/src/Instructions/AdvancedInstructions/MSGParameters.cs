@@ -17,8 +17,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         public List<MSGParameter> ParameterList
         {
             get { return parameterList; }
-            // The old list is cleared before the new one is assigned, so any other holder of the
-            // old list reference sees it emptied.
+            // The old list, unless it is the same list being assigned again, is cleared before the
+            // new one is assigned, so any other holder of the old list reference sees it emptied.
             set { if (!ReferenceEquals(parameterList, value)) parameterList.Clear(); parameterList = value; }
         }
 
