@@ -237,21 +237,18 @@ namespace WindLDR.DialogManager
                 intInputSP.Text = null;
                 SetSPControlValue();
             }
-            else
-            {
-                // When the grid has an SP value, the new dminValue and dmaxValue are applied
-                // first, so the value is assigned against the current range.
-                intInputSP.MinValue = (double)dminValue;
-                intInputSP.MaxValue = (double)dmaxValue;
-                intInputSP.Value = Convert.ToDouble(spValue);
-            }
             intInputSP.MinValue = (double)dminValue;
             intInputSP.MaxValue = (double)dmaxValue;
             // For an empty SP cell, SetSPControlValue runs a second time once the new min and max
-            // are in place, so its result reflects the current range.
+            // are in place, so its result reflects the current range. A grid SP value is likewise
+            // assigned against the current range.
             if (spValue == null)
             {
                 SetSPControlValue();
+            }
+            else
+            {
+                intInputSP.Value = Convert.ToDouble(spValue);
             }
 
             // Set default value for Proportional Band
