@@ -280,13 +280,9 @@ namespace WindLDR.DialogManager
                 if (!isExtraDataRegisterAlreadySelected && chkEnableDataRegisters.Checked)
                 {
                     DialogResult dialogResult = MessageBox.Show(xmlResourceManager.GetMLString("IDS_FC5A_FAS_WARNING_D10000"), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Error);
-                    if (dialogResult == DialogResult.Yes)
-                        canCloseBaseForm = true;
-                    else
-                    {
-                        canCloseBaseForm = true;
+                    canCloseBaseForm = true;
+                    if (dialogResult != DialogResult.Yes)
                         return;
-                    }
                 }
 
                 // Index 1 of the capacity combo is the larger program capacity; confirmation is
@@ -295,13 +291,9 @@ namespace WindLDR.DialogManager
                 {
                     DialogResult dialogResult = MessageBox.Show(xmlResourceManager.GetMLString("IDS_FC5A_FAS_WARNING_127800BYTES"),
                                                                 this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                    if (dialogResult == DialogResult.Yes)
-                        canCloseBaseForm = true;
-                    else
-                    {
-                        canCloseBaseForm = true;
+                    canCloseBaseForm = true;
+                    if (dialogResult != DialogResult.Yes)
                         return;
-                    }
                 }
                 if (GlobalFunctions.PLCType.Equals(EnumPLCTypes.FC6A_PLCTYPE_CR4))
                 {
