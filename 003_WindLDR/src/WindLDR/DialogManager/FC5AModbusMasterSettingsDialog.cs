@@ -205,9 +205,9 @@ namespace WindLDR.DialogManager
                     // Sets the bit here. It is cleared below when the checkbox is unchecked.
                     CommOptions |= 0x8000;
                 }
-                else if ((CommOptions & 0x8000) != 0)
+                else
                 {
-                    CommOptions ^= 0x8000;
+                    CommOptions &= 0x7FFF;
                 }
 
                 commStatusErrorOptions = this.chkStatusCommuncation.Checked;
