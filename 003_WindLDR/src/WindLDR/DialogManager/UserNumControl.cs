@@ -276,8 +276,6 @@ namespace WindLDR.DialogManager
                 // would land on one jumps to the next ten.
                 if (GlobalFunctions.IsBitTypeOperand(selectedOperandType) || selectedOperandType == EnumOperandTypes.LinkRelay)
                 {
-                    rValue = Value;
-
                     // Skip the digits 8 and 9 of octal numbered operands.
                     int extraInt = ((int)Value + 1) % 10;
 
@@ -426,8 +424,6 @@ namespace WindLDR.DialogManager
 
                 if (GlobalFunctions.IsBitTypeOperand(selectedOperandType) || selectedOperandType == EnumOperandTypes.LinkRelay)
                 {
-                    rValue = Value;
-
                     // Skip the digits 8 and 9 of octal numbered operands.
                     int underflowShitCheckOnOutputValue = ((int)Value - 1) % 10;
 
