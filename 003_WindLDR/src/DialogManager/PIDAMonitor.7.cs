@@ -247,7 +247,6 @@ namespace WindLDR.DialogManager
                             convertedValue = Convert.ToInt32(selectedReferenceValue);
                         }
                         UpdateSettingColumnForChangedValue(selectedRow, convertedValue.ToString());
-                        // Like the other scaled cases, this write uses convertedValue.
                         monitorSimulationManager.WriteOperandNewValue(datatypeInformation, uintType, convertedValue.ToString(), true);
                         break;
                     case (int)PIDInstructionMonitorItems.ALARMPOS_1:

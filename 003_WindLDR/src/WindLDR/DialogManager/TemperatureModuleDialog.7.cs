@@ -635,9 +635,8 @@ namespace WindLDR.DialogManager
 
 			//PV from External
 			int variable = 1 == cmbExternalPVCH0.SelectedIndex ? blocks.Block1[2] | Alarm2FlagBit : blocks.Block1[2] & unchecked((short)0xFEFF);
-			// Convert.ToInt16 throws OverflowException if the int result is above 32767, for
-			// example when a negative short loaded earlier widens and the OR pushes it past that
-			// limit.
+			// Both results fit in a short for Convert.ToInt16: the OR keeps the word's sign, and
+			// the mask is a short, so it widens with the same sign as the word.
 			blocks.Block1[2] = System.Convert.ToInt16(variable);
 			variable = 1 == cmbExternalPVCH1.SelectedIndex ? blocks.Block1[5] | Alarm2FlagBit : blocks.Block1[5] & unchecked((short)0xFEFF);
 			blocks.Block1[5] = System.Convert.ToInt16(variable);

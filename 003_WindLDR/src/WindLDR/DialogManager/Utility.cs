@@ -293,7 +293,7 @@ namespace WindLDR.DialogManager
                         }
                     }
 
-                    // The inner loop stops at or before strAddChar.Length, so j never exceeds it.
+                    // j reaches strAddChar.Length only when no character of strAddChar matched.
                     if (j >= strAddChar.Length)
                         return false;
                 }
