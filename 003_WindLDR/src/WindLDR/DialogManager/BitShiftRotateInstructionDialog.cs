@@ -237,16 +237,9 @@ namespace WindLDR.DialogManager
                 // Instruction type 1207 counts in digits, and every other type counts in bits.
                 lblBits.Text = xmlResourceManager.GetMLString(instructionType == 1207 ? "IDS_DIGITS_LOWER" : "IDS_BITS_LOWER");
                 HelperFunctions.FillDataTypes(cmbDataType, instructionType);
-                if (cmbDataType.Items.Count < 1)
-                {
-                    // The group is hidden for an option without data types and shown again for one
-                    // that has them.
-                    groupBoxDataType.Visible = false;
-                }
-                else
-                {
-                    groupBoxDataType.Visible = true;
-                }
+                // The group is hidden for an option without data types and shown again for one
+                // that has them.
+                groupBoxDataType.Visible = cmbDataType.Items.Count > 0;
             }
         }
 
