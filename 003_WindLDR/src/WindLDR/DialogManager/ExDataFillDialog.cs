@@ -81,7 +81,7 @@ namespace WindLDR.DialogManager
 			string strErr;
             var messageManager = XMLResourceManager.Default;
 			
-			if(!cellsSelected && (txtDRNo.Text.Equals(String.Empty) || !GlobalFunctions.IsDigitString(txtDRNo.Text)))
+			if(!cellsSelected && !GlobalFunctions.IsDigitString(txtDRNo.Text))
 			{
                 strMsg = messageManager.GetMLString("IDS_ALLOCATION_NO_IS_NOT_ASSIGNED", "Allocation number is not assigned");
                 strErr = messageManager.GetMLString("IDS_Error", "Error");
@@ -90,7 +90,7 @@ namespace WindLDR.DialogManager
 				canClose = false;
 				return;
 			}
-			if(!cellsSelected && (txtQuantity.Text.Equals(String.Empty) || !GlobalFunctions.IsDigitString(txtQuantity.Text)))
+			if(!cellsSelected && !GlobalFunctions.IsDigitString(txtQuantity.Text))
 			{
                 strMsg = messageManager.GetMLString("IDS_OPERANDERROR_003", "Preset value is not assigned");
                 strErr = messageManager.GetMLString("IDS_Error", "Error");
