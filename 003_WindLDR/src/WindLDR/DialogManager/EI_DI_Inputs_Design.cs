@@ -100,7 +100,6 @@ namespace WindLDR.DialogManager
         {
             this.tagManager = tagManager;
             this.symbolTableID = symbolTableID;
-            a_SymbolRefSource = new List<OperandStruct>();
             InitializeComponent();
             SetCheckBoxText();
             MultiLanguage.Default.UpdateStrings(this); //Multi language support
