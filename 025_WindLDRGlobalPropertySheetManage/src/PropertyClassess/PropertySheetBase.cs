@@ -1223,7 +1223,7 @@ namespace WindLDR.GlobalPropertySheetManager.PropertyClassess
         {
             if (!readOnly)
             {
-                return AddProperty(propertyName, category, "COMMENT_0", "Comment", typeof(System.ComponentModel.Design.MultilineStringEditor));
+                return AddCommentProperty(propertyName, category);
             }
             return AddProperty(propertyName, category, "COMMENT_0", "Comment", typeof(System.ComponentModel.Design.MultilineStringEditor), readOnly);
         }
