@@ -1612,7 +1612,7 @@ namespace FBDScreenManager
                             // filtered.
                             int widthinX = distanceInX / (totalEntityInX - 2);
                             temp.X = widthinX;
-                            if (tempelementViewList.Count + tempTextObjList.Where(e => e.IsTextSelected).Count() > 2)
+                            if (totalEntityInX > 2)
                             {
                                 for (int t = 0; t < tempelementViewList.Count; t++)
                                 {
