@@ -180,14 +180,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                                         case "(L)":
                                             if (WindLDR.Globals.Objects.GlobalObjects.IsOperandValuesInDec)
                                             {
-                                                if (rungElement.GetDataTypeSymbol() == "(L)")
-                                                {
-                                                    monitoredValue = ((int)rungElement.GetCurrentValue(i)).ToString();
-                                                }
-                                                else
-                                                {
-                                                    monitoredValue = ((short)rungElement.GetCurrentValue(i)).ToString();
-                                                }
+                                                monitoredValue = (rungElement.GetDataTypeSymbol() == "(L)" ? (int)rungElement.GetCurrentValue(i) : (short)rungElement.GetCurrentValue(i)).ToString();
                                             }
                                             else
                                             {
