@@ -1083,7 +1083,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                     parentRow.AddChildNode(row);
 
                     MSGParameters parameters = (this.IElementConfiguration as MSGParameters);
-                    MSGParameters uploadedParameters = (((FunctionBlock)uplodedBlock).IElementConfiguration as MSGParameters);
+                    MSGParameters uploadedParameters = (uplodedBlock.IElementConfiguration as MSGParameters);
 
                     row =
                        new CompareResultRow
