@@ -132,9 +132,9 @@ namespace Config.Core
                             {
                                 device.DeviceRanges.Add(deviceRange);
                                 device.Seprator = "";
-                                // This entry is added before the rows below are read. Lines 203
-                                // and 206 then add the last device built in the loop with its
-                                // range.
+                                // This entry is added before the rows below are read. The code
+                                // after the loops then adds the last device built in the loop with
+                                // its range.
                                 DeviceProps.Add(device.DisplayText, device);
 
                                 // Skips the row that was just added, so the inner loop starts at
