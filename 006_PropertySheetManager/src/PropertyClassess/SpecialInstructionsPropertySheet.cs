@@ -1133,8 +1133,8 @@ namespace PropertySheetManager.PropertyClassess
                             }
                            
                         }
-                        // PWM with a mode other than "0" has no S2 row, so row 1 is written as
-                        // operand 3.
+                        // On a PLC with the acceleration/deceleration PWM mode, PWM with a mode
+                        // other than "0" has no S2 row, so row 1 is written as operand 3.
                         if (commandID.Equals(1242) && PLCTypeDependentFunctionality.Instance.GetSupportedModeListForPWM().Contains(EnumSupportedModesForPWM.ContinousOutputWithAccelerationOrDecelerationFrequency) &&
                             RungElement.GetCommunicationData(6) != "0" && ctr == 1)
                         {
