@@ -876,7 +876,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // The step is pasted after the body, behind the step label that continue jumps to,
             // so a continue still runs the step.
-            stepLabelStr = m_ContinueLabelArr[m_ContinueLabelArr.Count - 1];
             InsertLabel(ref stepLabelStr);
             PasteRecord(forStmtStartPos);//for_stmt
 
