@@ -32,6 +32,7 @@ namespace WindLDR.Serialization
 
             FileStream fileStream = null;
             BinaryReader binaryReader = null;
+            // Write always stores UTF-8, so comments are decoded as UTF-8 too.
             Encoding encoding = Encoding.UTF8;
 
             Collection<BookmarkData> bookmarkArray = new Collection<BookmarkData>();
@@ -42,12 +43,6 @@ namespace WindLDR.Serialization
                 {
                     // A missing bookmark file is not an error; an empty collection is returned.
                     return bookmarkArray;
-                }
-
-                if (isLadderFile)
-                {
-                    // Write always stores UTF-8, so ladder file comments are decoded as UTF-8 too.
-                    encoding = Encoding.UTF8;
                 }
 
                 fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read);
