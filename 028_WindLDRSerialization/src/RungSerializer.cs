@@ -77,18 +77,18 @@ namespace WindLDR.Serialization
                 buffer.Add((ushort)(rung.Attributes));
                 int i;
                 int nElements = rung.GetRungElementCount();
-                // Bookmarks and elements with no matching serializer are never saved, so the count
-                // excludes them to match the number of elements the loop below actually writes.
-                int nUnmapped = 0;
+                // Bookmarks and elements with no matching serializer are never saved, so only the
+                // elements the loop below actually writes are counted.
+                int nWritten = 0;
                 for (i = 0; i < nElements; i++)
                 {
                     int coilType = rung.GetRungElement(i).GetCoilType();
-                    if (coilType != ((int)EnumInstructionSetElements.BOOKMARK) && GetRungElementSerializer(coilType, symbolTable) == null)
+                    if (coilType != ((int)EnumInstructionSetElements.BOOKMARK) && GetRungElementSerializer(coilType, symbolTable) != null)
                     {
-                        nUnmapped++;
+                        nWritten++;
                     }
                 }
-                buffer.Add(nElements - rung.GetBookmarkCount() - nUnmapped);
+                buffer.Add(nWritten);
                 for (i = 0; i < nElements; i++)
                 {
                     IRungElement ele = rung.GetRungElement(i);
