@@ -432,7 +432,7 @@ namespace Tests
                 }
                 pasted = true;
                 System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                DataGridView grid = (DataGridView)dialog.GetType().GetField("dataGridViewTextList", flags).GetValue(dialog);
+                DataGridView grid = CommandsTests.Field<DataGridView>(dialog, "dataGridViewTextList");
                 grid.CurrentCell = grid.Rows[0].Cells[1];
                 // Two lines pasted on the only row (ID 2): the second one needs a new row.
                 Clipboard.SetText("X\nY");
@@ -460,7 +460,7 @@ namespace Tests
                 }
                 cleared = true;
                 System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                TextBox box = (TextBox)dialog.GetType().GetField("txtStartNo", flags).GetValue(dialog);
+                TextBox box = CommandsTests.Field<TextBox>(dialog, "txtStartNo");
                 dialog.BeginInvoke((Action)(() =>
                 {
                     try

@@ -308,7 +308,7 @@ namespace Tests
                 using (global::DialogManager.PLCProgramConfiguration dialog = new global::DialogManager.PLCProgramConfiguration(ladder, new SymbolTable(-1)))
                 {
                     dialog.Show();
-                    ((CheckBox)typeof(global::DialogManager.PLCProgramConfiguration).GetField("SYSTEM_SOFTWARE_CHECKBOX", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Checked = false;
+                    CommandsTests.Field<CheckBox>(dialog, "SYSTEM_SOFTWARE_CHECKBOX").Checked = false;
                     typeof(global::DialogManager.PLCProgramConfiguration).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Enter });
                     Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 }
