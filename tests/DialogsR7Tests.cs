@@ -47,7 +47,7 @@ namespace Tests
         /// Runs the dialog; the first time it is up, use works in it; any window still open after
         /// that (the dialog on Cancel, a message box) is closed.
         /// </summary>
-        private static void Run(Action show, Action<Form> use)
+        internal static void Run(Action show, Action<Form> use)
         {
             bool used = false;
             PlcselTests.Run(show, dialog =>

@@ -416,8 +416,7 @@ namespace Tests
         public void LinesPastedPastTheLastTextRowTakeTheNewRowsFreeId()
         {
             ladder.TextList.AddText(2, "B");
-            bool pasted = false;
-            PlcselTests.Run(() =>
+            DialogsR7Tests.Run(() =>
             {
                 using (TextManagerDialog dialog = new TextManagerDialog(true, ladder))
                 {
@@ -425,12 +424,6 @@ namespace Tests
                 }
             }, dialog =>
             {
-                if (pasted)
-                {
-                    dialog.Close();
-                    return;
-                }
-                pasted = true;
                 System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 DataGridView grid = CommandsTests.Field<DataGridView>(dialog, "dataGridViewTextList");
                 grid.CurrentCell = grid.Rows[0].Cells[1];
