@@ -45,7 +45,7 @@ namespace Tests
                 "LOD D0010", "LOD 3", "CMP P/HI", "NOT", "NOT", "BF 1",
                 "LOD 1", "STR D0030", "LABEL 1", "END"
             };
-            Assert.Equal(expected, code.ScriptMnemonicList.Select(m => (m.MnemonicCommand + " " + m.Operand).Trim()).ToArray());
+            Assert.Equal(expected, Mnemonics(code));
         }
 
         [Fact]
