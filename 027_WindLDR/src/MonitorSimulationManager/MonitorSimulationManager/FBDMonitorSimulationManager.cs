@@ -360,9 +360,9 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 {
                     string StrAllocationAddress = GetConsecutiveDeviceAdress("TC", (blockElement.BlockNumber + i));
                     MonitorOperand monitorOperand = GetOperandToMonitor(StrAllocationAddress, (int)EnumMonitorOperandTypes.TIMER_16_BIT);
-                    MonitorItem monitorItem = new MonitorItem(++operandIndex, monitorOperand, blockElement);
+                    ++operandIndex;
                     if (null != monitorOperand)
-                        lstOperands.Add(monitorItem);
+                        lstOperands.Add(new MonitorItem(operandIndex, monitorOperand, blockElement));
                 }
             }
             else if (blockElement.FunctionBlockType == FBType.SELECTOR_SWITCH ||
@@ -373,9 +373,9 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                 string StrAllocationAddress = GetConsecutiveDeviceAdress("CC", blockElement.BlockNumber);
                 int TypeMonitor = blockElement.DataType == EnumDataTypes.Word ? (int)EnumMonitorOperandTypes.TIMER_16_BIT : (int)EnumMonitorOperandTypes.TIMER_32_BIT;
                 MonitorOperand monitorOperand = GetOperandToMonitor(StrAllocationAddress, TypeMonitor);
-                MonitorItem monitorItem = new MonitorItem(++operandIndex, monitorOperand, blockElement);
+                ++operandIndex;
                 if (null != monitorOperand)
-                    lstOperands.Add(monitorItem);
+                    lstOperands.Add(new MonitorItem(operandIndex, monitorOperand, blockElement));
             }
             else if (blockElement.FunctionBlockType == FBType.SCALER)
             {
@@ -386,9 +386,9 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                     // BlockNumber+2. The index advances even when the lookup returns null.
                     strAllocationNumber = GetConsecutiveDeviceAdress("CC", (blockElement.BlockNumber + i));
                     MonitorOperand scalerOperand = GetOperandToMonitor(strAllocationNumber, (int)EnumMonitorOperandTypes.TIMER_16_BIT);
-                    MonitorItem item = new MonitorItem(++operandIndex, scalerOperand, blockElement);
+                    ++operandIndex;
                     if (null != scalerOperand)
-                        lstOperands.Add(item);
+                        lstOperands.Add(new MonitorItem(operandIndex, scalerOperand, blockElement));
                 }
             }
             return lstOperands;
