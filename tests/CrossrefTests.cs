@@ -49,6 +49,8 @@ namespace Tests
             Config.ConfigManager.Instance.ReadINIConfig();
             var index = (Dictionary<string, string>)typeof(Config.ConfigManager).GetField("ConfigFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Config.ConfigManager.Instance);
             index["FC6A"] = "PLC_TagRange.xml";
+            // Device properties are kept per program name (as in TceTests): a "Main" read by an earlier test would stand in.
+            Config.ConfigManager.Instance.Clear();
             // The device definitions of the program file, as the tag editor's manager loads them.
             ProgramFiles definitions = new ProgramFiles();
             Config.ConfigManager.Instance.PrgFiles = definitions;
