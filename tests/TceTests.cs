@@ -23,11 +23,11 @@ namespace Tests
             // The program finds TCE.Config beside itself; the test host runs from elsewhere, so the
             // shipped folder and its index entry are given here.
             string configPath = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(configPath, "002_Config")))
+            while (!Directory.Exists(Path.Combine(configPath, "src", "Config")))
             {
                 configPath = Path.GetDirectoryName(configPath.TrimEnd(Path.DirectorySeparatorChar));
             }
-            configPath = Path.Combine(configPath, "002_Config", "data", "TCE.Config");
+            configPath = Path.Combine(configPath, "src", "Config", "data", "TCE.Config");
             Common.Multilang.ResourceManager.Instance.ResourceLocation = Path.Combine(configPath, "TCE_EN.xml");
             Common.Multilang.ResourceManager.Instance.LoadResources();
             Config.ConfigManager.Instance.ConfigPath = configPath;

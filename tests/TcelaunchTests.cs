@@ -25,7 +25,7 @@ namespace Tests
             {
                 root = root.Parent;
             }
-            string program = Path.Combine(root.FullName, "021_TCELauncher", "bin", "Debug", "net48", "TCELauncher.exe");
+            string program = Path.Combine(root.FullName, "src", "TCELauncher", "bin", "Debug", "net48", "TCELauncher.exe");
             string work = Path.Combine(Path.GetTempPath(), "tcelaunch" + Guid.NewGuid().ToString("N"));
             string hwndFile = Path.Combine(work, "tce.hwnd");
             string tagFile = Path.Combine(work, "Line1.tag");

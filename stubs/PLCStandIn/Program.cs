@@ -1,4 +1,4 @@
-// Stand-in for the controller (a device, not rebuilt) that 013_WindLDRPLCCommunication's Protocol talks to over
+// Stand-in for the controller (a device, not rebuilt) that WindLDR.PLCCommunication's Protocol talks to over
 // EthernetConnection. Run as
 //   PLCStandIn.exe <port> [<PLC type code, hex, status byte 3; default A1, the FC6A-C24 the program starts with>] [<firmware version, hex; default 0100>]
 // It listens on 127.0.0.1:<port> and answers the maintenance frames that Protocol builds
