@@ -416,7 +416,7 @@ namespace Tests
         public void LinesPastedPastTheLastTextRowTakeTheNewRowsFreeId()
         {
             ladder.TextList.AddText(2, "B");
-            DialogsR7Tests.Run(() =>
+            NewInstructionDialogsTests.Run(() =>
             {
                 using (TextManagerDialog dialog = new TextManagerDialog(true, ladder))
                 {

@@ -20,7 +20,7 @@ namespace Tests
             using (MainForm form = CommandsTests.NewMainForm())
             {
                 LdrsheetsTests.Place(form, "LOD", "I0", 0);
-                InstructionsR8Tests.Place(form, "MOV", string.Empty, 0, 1, dialog => InstructionsR8Tests.Ok(dialog, ("txtSourceTagName", "D0"), ("txtDestinationTagName", "D10")));
+                CoordinateAndScaleInstructionTests.Place(form, "MOV", string.Empty, 0, 1, dialog => CoordinateAndScaleInstructionTests.Ok(dialog, ("txtSourceTagName", "D0"), ("txtDestinationTagName", "D10")));
                 Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");
                 SymbolTable symbols = CommandsTests.Field<SymbolTable>(form, "symbolTable");
                 symbols.Add("Dest", "moved", "D0010");
@@ -39,7 +39,7 @@ namespace Tests
             using (MainForm form = CommandsTests.NewMainForm())
             {
                 LdrsheetsTests.Place(form, "LOD", "I0", 0);
-                InstructionsR8Tests.Place(form, "MOV", string.Empty, 0, 1, dialog => InstructionsR8Tests.Ok(dialog, ("txtSourceTagName", "D0"), ("txtDestinationTagName", "D10"), ("txtDestinationComment", "Moved value")));
+                CoordinateAndScaleInstructionTests.Place(form, "MOV", string.Empty, 0, 1, dialog => CoordinateAndScaleInstructionTests.Ok(dialog, ("txtSourceTagName", "D0"), ("txtDestinationTagName", "D10"), ("txtDestinationComment", "Moved value")));
                 string shown = null;
                 CommandsTests.Answer(editor =>
                 {
