@@ -14,7 +14,7 @@ namespace Tests
     /// <summary>
     /// Program verify: the details of a comparison of the project with the controller's program.
     /// </summary>
-    public class Online3Tests
+    public class VerifyTests
     {
         /// <summary>
         /// The function area settings details list each setting with its project and controller value; a setting that
