@@ -1,275 +1,312 @@
+using System.Collections.Generic;
 using System;
 using System.Drawing;
+using WindLDR.CommonInterfaces.LadderCompiler;
+using WindLDR.CommonInterfaces.RungManagement;
+using WindLDR.CommonInterfaces.TagManager;
+using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
-using System.Collections.Generic;
-
 using WindLDR.Globals.Structures;
-namespace WindLDR.CommonInterfaces.RungManagement {
+using System.Windows.Forms;
+namespace WindLDR.CommonInterfaces.RungManagement
+{
     /// <summary>
-    /// Snapshot of one rung edit, kept so the edit can be undone or redone.
+    /// One rung: its grid of elements, the comment, selection state and layout in both cells and
+    /// pixels.
     /// </summary>
-    public interface IActionDataItem {
-        // Properties
-        Int32       CoilTypeCode { get;                     }
-        Int32       NumberOfElements { get;                 }
-        /// <summary>
-        /// NumberOfUndo is the only settable member, so it is the one value that changes after the
-        /// record is made.
-        /// </summary>
-        Int32       NumberOfUndo { get; set;                }
-        Point       LogicalPosition { get;                  }
-        IRung       Rung { get;                             }
-        IRungElement RungElement { get;                     }
-        List<IRungElement> RungElementList { get;           }
-        List<IRung> RungArray { get;                        }
-        Int32       RungId { get;                           }
-        Int32       RungSize { get;                         }
-        UndoRedoActionType UndoRedoActionType { get;        }
-    }
-
-    /// <summary>
-    /// Addresses and timings for automatic pinging of the online device.
-    /// </summary>
-    public interface IAutoPingSettings
+    public interface IRung
     {
-        string OnlineDeviceAddress { get; set; }
-
-        string OperationDeviceAddress { get; set; }
-
-        int Retry { get; set; }
-
-        int PingInterval { get; set; }
-
-        int AutoPingInterval { get; set; }
-
+        #region Rung info
+        string RungComment { get; set; }
+        List<IRungElement> RungElementList { get; set; }
+        bool IsModified { get; set; }
+        int RungIndex { get; set; }
         /// <summary>
-        /// Use DeepClone to edit a copy without changing the shared settings.
+        /// Code address of the rung; StartAdressByte below holds the byte form used for inline
+        /// edit.
         /// </summary>
-        IAutoPingSettings DeepClone();
-    }
-
-    //Logging data format setting
-    public interface ICSVFileFormatInfo
-    {
-        //Clone
-        object Clone();
-
-        //Properties
-        int ID { get; set; }
-        CSVFileFormatCharacterSet CharacterSet { get; set; }
-        string HeaderData { get; set; }
-    }
-
-    /// <summary>
-    /// Table of CSV header formats; the list is also stored in binary form.
-    /// </summary>
-    public interface ICSVFileFormatTable
-    {
-        //Properties
-        List<byte> BinaryData { get; }
-
-        //Methods(To transfer the reading and writing of Class)
-        void GenerateBinaryCodes();
-        void ReadFromBinaryCodes(byte[] codes);
-        void ReadFromBinaryCodes(System.IO.BinaryReader reader);
-
+        int StartAddress { get; set; }
+        int Attributes { get; set; }
+        #endregion Rung
+        void SetInstruction(int ladderLine, int column, IInstruction instruction);
+        bool AddRungElement(IRungElement rungElementToAdd);
+        bool AddElement(IRungElement rungElementToAdd);
         /// <summary>
-        /// Returns the ID assigned to the new entry, which Get(byte id) takes to look it up.
+        /// coilType picks which element is removed when more than one sits at the position.
         /// </summary>
-        int Add(string headerString, CSVFileFormatCharacterSet characterset);
-        List<ICSVFileFormatInfo> Get();
-        ICSVFileFormatInfo Get(byte id);
-        void Clear();
-
+        bool DeleteRungElement(Point currentStartPosition, int coilType);
         /// <summary>
-        /// Returns false when the string cannot be encoded in the chosen character set.
+        /// The overload with an undo stack records the removal; the other cannot be undone.
         /// </summary>
-        bool TryEncode(string str, CSVFileFormatCharacterSet characterset, out byte[] data);
-        void Create(ILadder ladder, TagManager.ISymbolTable symbolTable);
-    }
-
-    /// <summary>
-    /// One cross-reference entry; the IComparable contract sets the order used when sorting.
-    /// </summary>
-    public interface ICrossReferenceData : IComparable<ICrossReferenceData> {
-        // Methods
-        ICrossReferenceData Clone();
-        // Properties
-        String          Comment { get; set;             }
-        String          Commented { get; set;           }
-        String          DataType { get; set;            }
-        String          LineNumber { get; set;          }
-        Int32           OperandIndex { get; set;        }
-        String          OperandPrompt { get; set;       }
+        bool DeleteVerticalLineAtPosition(Point position, IStack undoStack);
+        bool DeleteVerticalLineAtPosition(Point position);
+        bool DeleteNonVerticalLineAtPosition(Point position);
+        IRungElement GetNonVerticalLineAt(Point location);
         /// <summary>
-        /// Location is read-only and is computed by the implementing class.
+        /// Covering2 and Covering differ only in the match rule their implementations use; check
+        /// those before choosing one.
         /// </summary>
-        String          Location { get;                 }
-        Point           Point { get; set;               }
-        String          RepeatCount { get; set;         }
-        Int32           RungIndex { get; set;           }
-        String          Symbol { get; set;              }
-        String          SymbolName { get; set;          }
-        String          TagName { get; set;             }
-
-        String          ProgramName { get; set; }
-        Int32           ProgramID { get; set; }
-
-
-        String FBDProgramName { get; set; }
-        String BlockType { get; set; }
-        String FBDDataType { get; set; }
-        String Parameter { get; set; }
-        String DeviceAddress { get; set; }
-    }
-
-    /// <summary>
-    /// Filter methods return a new collection, while SortBySymbolName reorders this one.
-    /// </summary>
-    public interface ICrossReferenceInformation : IList<ICrossReferenceData>
-    {
-        ICrossReferenceInformation GetDistinctTagNames();
-        ICrossReferenceInformation GetUncommentedCrossReference();
-        ICrossReferenceInformation SearchTagName(String tagName);
-        void SortBySymbolName();
-    }
-    //FTP Client Setting
-    public interface IFTPClientSettingInfo
-    {
-        //Clone
-        object Clone();
-
-        // Transfer Source & Directory
-        IFTPClientSettingLocation Source { get;set;}
-        // Transfer Destination & Directory
-        IFTPClientSettingLocation Destination { get;set;}
-
-
-        //Condition of File of Transfer File
-        bool SkipOrOverwrite { get; set; }
+        IRungElement GetNonVerticalLineCovering2(Point position);
+        IRungElement GetNonVerticalLineCovering(Point position);
         /// <summary>
-        /// Each of SkipOrOverwrite and CopyOrMove packs two choices into one Boolean.
+        /// Order the elements again after edits, because the Find methods walk the list and depend
+        /// on its order.
         /// </summary>
-        bool CopyOrMove { get; set; }
+        void SortRungElements();
 
-        //FTP transfer condition setting method
-        FTPClientSettingCondition TransferCondition { get; set; }
-
-        //When selecting a specific file
-        string TransferFilename { get; set; }
-
-        //--TransferCondition=DeviceAddress Setting
-        uint DeviceAddressForErrorInfomation { get; set; }          //Folder(X0.csv)
-        uint DeviceAddressForReport { get; set; }                   //Folder(Y0.csv)
-        //--TransferCondition=DeviceAddressTrigger Setting
-        bool RisingOrFalling { get; set; }                          //True(Rising)/False(Falling)
+        #region LoadNSave
+        bool IsSelected { get; set; }
+        Point RungStartPostion { get; set; }
+        int NoOfCommentLines { get; set; }
+        #endregion LoadNSave
+        Point GetRightPowerRailPosition();
+        long GetStartPixel();
+        void SetStartPixel(long startPixel);
+        Size GetRungSize();
         /// <summary>
-        /// The fields under each condition comment apply only when TransferCondition has that
-        /// value.
+        /// Pixel height depends on the program, so the ID is needed.
         /// </summary>
-        uint TriggerDeviceAddress { get; set; }                     //X0
-
-        //--TransferCondition=Day of the Week Setting
-        bool Saturday { get; set; }
-        bool Friday { get; set; }
-        bool Thursday { get; set; }
-        bool Wednesday { get; set; }
-        bool Tuesday { get; set; }
-        bool Monday { get; set; }
-        bool Sunday { get; set; }
-
-        //--TransferCondition=Time Setting
-        ushort TriggeredTime1  { get; set; }
-        ushort TriggeredTime2  { get; set; }
-
-    }
-
-    //The class FTP Client Base Location(Source or Destination)
-    public interface IFTPClientSettingLocation
-    {
-        //Clone
-        object Clone();
-
+        long GetRungSizeInPixels(int programID);
+        int GetOffsetToLadderArea();
+        int GetLadderLines();
+        void SetLadderLines(int value);
+        int GetLadderColumns();
+        void SetLadderColumns(int value);
+        int GetNumberOfRungCommentLinesToDisplay();
+        int GetNumberOfLadderLinesToDisplay();
+        int GetNumberOfMnemonicLinesToDisplay();
         /// <summary>
-        /// Target identifies the storage location that FolderPath refers to.
+        /// Global ladder line number of this rung's first line, used to map bookmarks and search
+        /// hits.
         /// </summary>
-        byte Target { get;set;}
-        uint DeviceAddress { get; set; }       //X0.csv
-        string FolderPath { get; set; }
-    }
+        UInt32 StartLineNumber { get; set; }
 
-    //Transfer Client Setting
-    public interface IFTPClientSettingTable
-    {
-        //Properties
-        List<byte> FTPClientSettingTableBinaryData { get; }
+        #region Rung Part Selection
+        Point UpperLeft
+        {
+            get;
+            set;
+        }
 
-        //Methods(To transfer the reading and writing of Class)
-        void GenerateBinaryCodes();
-        void ReadFromBinaryCodes(byte[] codes);
-        void ReadFromBinaryCodes(System.IO.BinaryReader reader);
+        Point LowerRight
+        {
+            get;
+            set;
+        }
+
+        bool IsRungSelected();
+        bool IsRungPartSelected();
         /// <summary>
-        /// GenerateBinaryCodes must run after edits so that the binary data matches the list.
+        /// The corner points are stored only together with the flag, so the part-selection state
+        /// stays consistent.
         /// </summary>
-        void AddFTPClientSettingInfo(IFTPClientSettingInfo info);
-        List<IFTPClientSettingInfo> GetFTPClientSetting();
-        void ClearAllFTPClientSettingInfo();
-        void ClearFTPClientSettingInfo(int id);
-        IFTPClientSettingTable Clone();
-
-        /// <summary>
-        /// Lists the device addresses these settings use, checked against the ladder.
-        /// </summary>
-        List<UsedDeviceAddress> GetUsedDeviceAddress(ILadder ladder);
-    }
-    //FTP Server List
-    public interface IFTPServerInfo
-    {
-        //Clone
-        object Clone();
-
-        //Properties
-        byte NumberOfFTPServer { get; set; }
-        string ServerName { get; set; }
-        /// <summary>
-        /// IPAdress and HostName are two ways of naming the same server.
-        /// </summary>
-        System.Net.IPAddress IPAdress { get; set; }
-        string HostName { get; set; }
-        string UserName { get; set; }
-        /// <summary>
-        /// The password is kept as plain text and is written into the binary data.
-        /// </summary>
-        string Password { get; set; }
-        ushort PortNumber { get; set; }
-        bool SSL { get; set; }
-        bool TransferMode { get; set; }
-        ushort ConnectionTimeout { get; set; }
-        ushort TransferTimeout { get; set; }
-        uint SpecifyFTPServerDeviceAddress { get; set; }
-        uint CopySettingToDataRegisterDeviceAddress { get; set; }
-    }
-
-    //FTP Server List
-    public interface IFTPServerListTable
-    {
-
-        //Properties
-        List<byte> FTPServerListTableBinaryData { get; }
+        void SetIsRungPartSelected(bool newValue, Point upperLeftPosition, Point lowerRightPosition);
+        bool IsRungCommented();
+        #endregion Rung Part Selection
+        bool IsTimerOutputEquivalent(IRungElement elementToCheck);
         
-        //Methods(To transfer the reading and writing of Class)
-        void GenerateBinaryCodes();
-        void ReadFromBinaryCodes(byte[] codes);
-        void ReadFromBinaryCodes(System.IO.BinaryReader reader);
-        void AddFTPServerInfo(IFTPServerInfo info);
-        List<IFTPServerInfo> GetFTPServerList();
-        void ClearAllFTPServerInfo();
-        void ClearFTPServerInfo(int id);
-        IFTPServerListTable Clone();
         /// <summary>
-        /// Unlike the client table, this one needs no ladder to find its used addresses.
+        /// Shrinks to no less than minimumRungWidth and moves current so the cursor stays on a
+        /// valid cell.
         /// </summary>
-        List<UsedDeviceAddress> GetUsedDeviceAddress();
-    }
+        void RemoveContinuationLines(int minimumRungWidth, ref Point current);
+        /// <summary>
+        /// op limits which edit triggered the recomputation, as with the ladder-level method.
+        /// </summary>
+        void RungAddContinuationLines(Size newRungSize, int columns, ref Point current, LadderEditorOperations op);
+        bool IsEmpty();
+        IRungElement GetRungElement(int rungElementIndex);
+        int GetRungElementCount();
+        bool IsConnected(string programName, int programID);
+        int GetRightPowerRailIndex();
+        IMnemonicList GetMnemonicList();
+        void SetMnemonicList(IMnemonicList newMnemonicList);
+        bool CheckNoVerticalLine(int line);
+        IRungElement GetVerticalLineAt(Point location);
+        /// <summary>
+        /// returns the index of the vertical line ending given point
+        /// </summary>
+        /// <param name="location"></param>
+        /// <returns></returns>
+        int FindVerticalLineEndingAt(Point location);
 
+        /// <summary>
+        /// returns the index of the element(non-vertical or vertical line), starting at the location
+        /// </summary>
+        /// <param name="location"></param>
+        /// <returns></returns>
+        int FindSomethingStartingAt(Point location);
+
+        /// <summary>
+        /// returns the index of the non-vertical line starting at the given location
+        /// </summary>
+        /// <param name="location"></param>
+        /// <returns></returns>
+        int FindNonVerticalLineStartingAt(Point location);
+
+        /// <summary>
+        /// returns the index of the non-vertical line ending at the given location
+        /// </summary>
+        /// <param name="location"></param>
+        /// <returns></returns>
+        int FindNonVerticalLineEndingAt(Point location);
+
+        /// <summary>
+        /// returns the index of the vertical line starting at the given location
+        /// </summary>
+        /// <param name="location"></param>
+        /// <returns></returns>
+        int FindVerticalLineStartingAt(Point location);
+
+        /// <summary>
+        /// returns the index of the horizontal line crossing the given location
+        /// </summary>
+        /// <param name="location"></param>
+        /// <returns></returns>
+        int FindHorizontalLinePassingThrough(Point location);
+
+        /// <summary>
+        /// finds the index of the horizontal line connected on the right hand side of the group represented by the indexList
+        /// </summary>
+        /// <param name="indexList"></param>
+        /// <returns></returns>
+        int FindHorizontalLineOnRHS(IIndexList indexList);
+
+        /// <summary>
+        /// returns the index of the vertical line which is closest to the bottom of the group and above the given position
+        /// </summary>
+        /// <param name="position"></param>
+        /// <returns></returns>
+        int TraceVerticalLineUpFrom(Point position);
+        /// <summary>
+        /// Copies the adjacency entry between element indices; both must be valid in the element
+        /// list.
+        /// </summary>
+        void CopyAdjListEntryFromTo(int fromIndex, int toIndex);
+        /// <summary>
+        /// Returns the number of lines removed.
+        /// </summary>
+        int RemoveHorizontalLines();
+        /// <summary>
+        /// Removes at most one line and moves current like RemoveContinuationLines.
+        /// </summary>
+        bool RemoveHorizontalLine(int minimumRungWidth, ref Point current);
+        void ReplaceIndexWithIndexList(IRungElement rungElement, int indexToReplace);
+
+
+        /// <summary>
+        /// Adds a new ladder line after the given ladderLine and returns its index
+        /// </summary>
+        /// <param name="currentStartPostion"></param>
+        /// <returns></returns>
+        int AddLadderLine(Point currentStartPostion);
+
+        /// <summary>
+        /// Adds a new ladder column
+        /// </summary>
+        void AddLadderColumn(Point currentStartPostion);
+        /// <summary>
+        /// Deletes the selected coil provide it is not the only element in this rung
+        /// </summary>
+        /// <param name="currentUndoStack">The undo stack.</param>
+        void DeleteCoil(Point currentStartPostion, IStack currentUndoStack);
+
+        void DeleteLadderLine(Point currentStartPostion);
+
+        /// <summary>
+        /// Counterpart of DeleteLadderLine for a column.
+        /// </summary>
+        void DeteteLadderColumn(Point currentStartPostion);
+
+        bool IsDisableParallel(string programName, int programID, IRungElement rungElement);
+        bool IsTimerPlacedBetweenVerticalLine(string programName, int programID, IRungElement rungElement);
+        bool IsEndEquivalentProper(string programName, int programID, IRungElement rungElement);
+        bool IsOutputEquivalentStrict(string programName, int programID, IRungElement rungElement);
+        void SetRPRInfo();
+        void AddPowerRails(Size newRungSize);
+        void DeletePowerRails();
+        void AddConnectingLines(IRung newRungElementList);
+        void IncreaseLadderWidth(int columns, Point rprPosition);
+        /// <summary>
+        /// isRecursive also follows members further to the left, not just direct neighbours.
+        /// </summary>
+        bool HasMemberOnLeft(IIndexList indexList, int member, bool isRecursive = false);
+        /// <summary>
+        /// Returns whether anything was changed.
+        /// </summary>
+        bool CleanupRung();
+
+        #region Relocation
+        /// <summary>
+        /// Run after structural edits so element positions match the grid again.
+        /// </summary>
+        void RelocateElements();
+        #endregion
+
+        #region Inline Edit
+
+        int StartAdressByte { get; set; }
+        /// <summary>
+        /// Checks each element against the PLC system version before an inline edit is downloaded.
+        /// </summary>
+        bool CheckPlcSystemVersion(IPlc plc, ISymbolTable symbolTable, int systemVersion);
+
+        #endregion Inline Edit
+        Size RungSize { get; set; }
+        IEnumerable<IRungElement> GetSelectedRungElements();
+        List<IRungElement> GetSelectedRungElementsList();
+        /// <summary>
+        /// The overload with a rectangle selects by that area rather than by the stored selection.
+        /// </summary>
+        List<IRungElement> GetSelectedRungElementsList(Rectangle selectedRungArea);
+        void SetIsRungCommented(bool newValue);
+
+        #region Search Operand/Instruction
+        bool FindString(string stringToFind, Search searchParameters, ISymbolTable symbolTable, ref Point logicalPosition);
+        bool FindInstruction(string instructionName, Search searchParameters, ref Point logicalPosition);
+        /// <summary>
+        /// pointToReplace and logicalPosition carry the search position between calls, so repeated
+        /// calls move on.
+        /// </summary>
+        bool FindStringToReplace(string stringToFind, Search searchParameter, ISymbolTable symbolTable, ref Point logicalPosition, ref int pointToReplace,
+            bool searchForInvert);
+
+        #endregion Search Operand/Instruction
+        #region Bookmarks
+        void CreateBookmark(uint bookmarkIndex, Point xyPosition);
+        void DeleteBookmark(uint bookmarkIndex);
+        /// <summary>
+        /// Bookmarks can be removed by index or by cell position; both refer to the same element
+        /// flag.
+        /// </summary>
+        void DeleteBookmark(Point xyPosition);
+        void DeleteAllBookmarks();
+        IRungElement FindBookmark(uint bookmarkIndex);
+        IRungElement FindBookmark(Point xyPosition);
+        int GetBookmarkCount();
+        #endregion Bookmarks
+
+        void SetIsRungSelected(bool newValue);
+        void DeleteSelection(IStack undoStack);
+        Rectangle GetSelectedRungArea();
+
+        #region Copy & Paste
+        /// <summary>
+        /// Copy selection done on the rung
+        /// </summary>
+        /// <returns>list of rung elements of the selected area</returns>
+        List<IRungElement> CopySelection();
+        /// <summary>
+        /// Retrives the selected rung elements for cut operation
+        /// </summary>
+        /// <returns>list of rung elements having selected</returns>
+        List<IRungElement> RetriveSelectedRungElements();
+        /// <summary>
+        /// Copies the elements too, so pasting and undo do not share state with the source rung.
+        /// </summary>
+        IRung CreateDeepCopy();
+        #endregion Copy & Paste
+
+        List<OperandStruct> GetSelectedOperands();
+    }
 }
