@@ -62,7 +62,7 @@ namespace WindLDR.DialogManager
             public const int NUM_OF_ALARMS = 8;
         }
 
-        // The names the program grid part (TemperatureModuleDialog.4) gives to the same rows, columns and alarm count.
+        // The names the program grid part (TemperatureModuleDialog.OutputParametersAndProgramGrid) gives to the same rows, columns and alarm count.
         private const int grdRowNumberSetPoint1 = Row.PROGRAM_SETPOINT, grdRowNumberPrgTime = Row.PROGRAM_TIME,
             grdRowNumberPrgWait = Row.PROGRAM_WAIT, grdRowNumberPterm_1 = Row.PROGRAM_PROPORTIONAL,
             grdRowNumberItime_1 = Row.PROGRAM_I_SETTING, grdRowNumberDtime_1 = Row.PROGRAM_D_SETTING,
