@@ -24,8 +24,7 @@ namespace WindLDR.MonitorSimulationManager
         private int endAllocationNumber = 0;
         private EnumEditorMode editorMode;
 
-        //addded for Bug-44905
-        public OperandToMonitor(IItemToUpdate itemToUpdate, IPlc plc, EnumEditorMode editorMode)//CP 2409 monitor new syntax support
+        public OperandToMonitor(IItemToUpdate itemToUpdate, IPlc plc, EnumEditorMode editorMode)
         {
             this.editorMode = editorMode;
             this.operand = itemToUpdate.Operand;
@@ -165,7 +164,7 @@ namespace WindLDR.MonitorSimulationManager
             {
                 // Every item must be the concrete ItemToUpdate, or the cast in the loop throws
                 // InvalidCastException.
-                foreach (ItemToUpdate itemToUpdate in operandToMonitor.ItemsToUpdate) //updated for Bug-35904
+                foreach (ItemToUpdate itemToUpdate in operandToMonitor.ItemsToUpdate)
                 {
                     itemsToUpdate.Add(itemToUpdate as IItemToUpdate);
                 }
@@ -189,7 +188,7 @@ namespace WindLDR.MonitorSimulationManager
             if (operand.OperandString.Equals(string.Empty) || operandToJoin.OperandString.Equals(string.Empty))
                 return false;
 
-            //Condition added for BUG - 44544, data tag in Data Register editor gets monitored along with other contacts
+            //Keeps a data tag in the Data Register editor from being monitored along with other contacts
             if (operand.OperandType != operandToJoin.OperandType)
             {
                 // Only these type pairs may share a block despite differing types. Any other
@@ -284,7 +283,6 @@ namespace WindLDR.MonitorSimulationManager
                     return false;        // If the digits before the decimal pt are not the same, they are not in the same pack.
             }
 
-            //reason for the same under bug 27129
             if (GlobalFunctions.IsBitTypeOperand(operandToJoin.OperandType))
             {
                 MonitorOperand operandIncrement = new MonitorOperand(operandToJoin.OperandString);
@@ -394,7 +392,7 @@ namespace WindLDR.MonitorSimulationManager
                         else
                         {
                             maxGaps = 2;
-                            // the below change is done as part of BUG-27709, as the timer/counter bytes read supported by the functionality was increased form 20 to 40 bytes
+                            // The timer/counter bytes read supported by the functionality was increased from 20 to 40 bytes
                             maxBytes = 40;
                         }
                     }

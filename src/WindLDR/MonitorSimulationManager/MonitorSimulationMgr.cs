@@ -24,9 +24,7 @@ using WindLDR.TagManager;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using ScriptManager;
-// RunM_0064_#001 >>
 using CommonClasses.DataClasses.ErrorLogHandler;
-// RunM_0064_#001 <<
 
 using WindLDR.Globals.PulseMonitorInfo;
 using CommonInterfaces;
@@ -37,7 +35,7 @@ namespace WindLDR.MonitorSimulationManager
 {
     public class MonitorSimulationMgr : IMonitorSimulationManager
     {
-        //Codereview_#005 - Added Object for locking
+        //Object for locking
         private object settingLockObj = new object();
 
         /// <summary>
@@ -102,7 +100,7 @@ namespace WindLDR.MonitorSimulationManager
         INetworkConnectionSettingData networkConnectionSettingData;
         protected bool forceSupported = false;
         private const int delayBetweenRequestsForTouch = 10;
-        private const int wordSizeOffset = 15; //Changes done for CR12938
+        private const int wordSizeOffset = 15;
         IProtocol protocol;
 
         PulseMonitorInfo pulseMonitorInfo = PulseMonitorInfo.Instance;
@@ -236,12 +234,10 @@ namespace WindLDR.MonitorSimulationManager
                 {
                     m_monitorSimulationExecutionThread.Abort();
                 }
-                // RunM_0064_#001 >>
                 if (pulseMonitorReadThread != null && pulseMonitorReadThread.IsAlive)
                 {
                     pulseMonitorReadThread.Abort();
                 }
-                // RunM_0064_#001 <<
                 GlobalFunctions.IsSimulationRunning = false;
                 return true;
             }
@@ -263,12 +259,10 @@ namespace WindLDR.MonitorSimulationManager
             {
                 m_monitorSimulationExecutionThread.Abort();
             }
-            // RunM_0064_#001 >>
             if (pulseMonitorReadThread != null && pulseMonitorReadThread.IsAlive)
             {
                 pulseMonitorReadThread.Abort();
             }
-            // RunM_0064_#001 <<
             webPageEditorListener?.Stop();
 
             ((MonitorSimulationManager.Simulation.SimulationManager)m_MonitorSimulationHandler).ToManualMode();
@@ -301,7 +295,6 @@ namespace WindLDR.MonitorSimulationManager
             bool found = false;
             int noOfOperands = IsLongMonitorType(monitorOperand.MonitorType) ? 2 : 1;
             ItemToUpdate itemToUpdate = new ItemToUpdate(monitorOperand, noOfOperands);
-            // RunM_0062_#002 >>
             if (monitorOperand.IsBitTypeOperand() && (monitorOperand.MonitorType != MonitorDataType.M_DATA_TYPE_BIT))
             {
                 // A word or double-word view of a bit device spans 16 points per word. For
@@ -309,7 +302,6 @@ namespace WindLDR.MonitorSimulationManager
                 // bits.
                 itemToUpdate.NumberOfOperands = noOfOperands * 16;
             }
-            // RunM_0062_#002 <<
             lock (section)
             {
                 // Indirection devices are never merged, because the address they read is only
@@ -868,7 +860,6 @@ namespace WindLDR.MonitorSimulationManager
                         if (isBit)
                         {
                             int shiftCnt;
-                            // RunM_0062_#001 >>
                             if (isInOctalFormat)
                             {
                                 // The bit position inside the byte is the distance from the
@@ -881,7 +872,6 @@ namespace WindLDR.MonitorSimulationManager
                             {
                                 shiftCnt = (allocNumber - startAllocationNumber) % 8;
                             }
-                            // RunM_0062_#001 <<
                             if (shiftCnt > 0)
                             {
                                 bitVal = (UInt16)(bitVal >> shiftCnt);
@@ -906,7 +896,6 @@ namespace WindLDR.MonitorSimulationManager
                     if (isBit)
                     {
                         int shiftCnt;
-                        // RunM_0062_#001 >>
                         if (isInOctalFormat)
                         {
                             shiftCnt = (int)(GlobalFunctions.TalviniaOctalToInteger((uint)allocNumber) - GlobalFunctions.TalviniaOctalToInteger((uint)(startAllocationNumber))) % 8;
@@ -915,7 +904,6 @@ namespace WindLDR.MonitorSimulationManager
                         {
                             shiftCnt = (allocNumber - startAllocationNumber) % 8;
                         }
-                        // RunM_0062_#001 <<
                         if (shiftCnt > 0)
                         {
                             // Three bytes from the offset are copied into a zeroed 4-byte buffer,
@@ -954,7 +942,6 @@ namespace WindLDR.MonitorSimulationManager
                     if (isBit)
                     {
                         int shiftCnt;
-                        // RunM_0062_#001 >>
                         if (isInOctalFormat)
                         {
                             shiftCnt = (int)(GlobalFunctions.TalviniaOctalToInteger((uint)allocNumber) - GlobalFunctions.TalviniaOctalToInteger((uint)(startAllocationNumber))) % 8;
@@ -963,7 +950,6 @@ namespace WindLDR.MonitorSimulationManager
                         {
                             shiftCnt = (allocNumber - startAllocationNumber) % 8;
                         }
-                        // RunM_0062_#001 <<
                         if (shiftCnt > 0)
                         {
                             // This is the 32-bit version of the word case above. Up to five bytes
@@ -1042,7 +1028,7 @@ namespace WindLDR.MonitorSimulationManager
                     return false;
                 }
             }
-            //CR 10984 - Error when reading various MC device - For not read operands
+            //Operands that were not read
             if ((operandToMonitor.NumberOfBytes != 0) && (arrByte.Count == 0))
             {
                 listOfUnreadOperands.Add(operandToMonitor);
@@ -1065,7 +1051,6 @@ namespace WindLDR.MonitorSimulationManager
             Byte[] currentValues = arrByte.ToArray();
             bool fourBitForBitTypeOperand = monitorOperand.IsBitTypeOperand() && (monitorOperand.OperandType != EnumOperandTypes.OPERAND_TYPE_BIT_DATA &&
                                                                                   monitorOperand.OperandType != EnumOperandTypes.OPERAND_TYPE_WORD_DATA);
-            // "RB_#126,#003" is done by detecting MON-SIM conversion
             bool isInTalviniaOctalFormat = GlobalFunctions.ShouldBeInTalviniaOctalFormat(monitorOperand.OperandType);
 
             int itemsToRead = operandToMonitor.ItemsToUpdate.Count;
@@ -1271,14 +1256,10 @@ namespace WindLDR.MonitorSimulationManager
                             }
                             switch (monitorItem.MonitorType)
                             {
-                                //Codereview_#002 - Removed unwanted Message Box
-
                                 case MonitorDataType.M_DATA_TYPE_BIT: //Bit monitor
                                     uint tempOpVal = operand.OperandCurrentValue;
 
-                                    // RunM_0063_#001 >>
                                     if ((operand.OperandType == EnumOperandTypes.OPERAND_TYPE_BIT_DATA) || (operand.OperandType == EnumOperandTypes.OPERAND_TYPE_WORD_DATA))
-                                    // RunM_0063_#001 <<
                                     {
                                         tempOpVal = GlobalFunctions.GetWordValue(tempOpVal, operand.OperandString);
                                         tempOpVal = (uint)((((tempOpVal >> operand.BitNumber) & 0x0001) >= 1) ? 1 : 0);
@@ -1357,12 +1338,12 @@ namespace WindLDR.MonitorSimulationManager
                                 case 28:
                                     if (isFBType)
                                     {
-                                        uint valueToSave = (uint)GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
+                                        uint valueToSave = (uint)GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);
                                         monitorItem.FunctionBlock.CurrentValue[monitorItem.OperandIndex] = valueToSave;
                                     }
                                     else
                                     {
-                                        uint valueToSave = (uint)GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
+                                        uint valueToSave = (uint)GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);
                                         monitorItem.RungElement.SetCurrentValue(monitorItem.OperandIndex, valueToSave);
                                     }
                                     break;
@@ -1379,12 +1360,12 @@ namespace WindLDR.MonitorSimulationManager
 
                                     if (isFBType)
                                     {
-                                        uint value = GlobalFunctions.GetDoubleWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
+                                        uint value = GlobalFunctions.GetDoubleWordValue(operand.OperandCurrentValue, operand.OperandString);
                                         monitorItem.FunctionBlock.CurrentValue[monitorItem.OperandIndex] = value;
                                     }
                                     else
                                     {
-                                        uint value = GlobalFunctions.GetDoubleWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
+                                        uint value = GlobalFunctions.GetDoubleWordValue(operand.OperandCurrentValue, operand.OperandString);
                                         monitorItem.RungElement.SetCurrentValue(monitorItem.OperandIndex, value);
                                     }
                                     break;
@@ -1439,12 +1420,10 @@ namespace WindLDR.MonitorSimulationManager
             monitorSimulationReadThread.IsBackground = true;
             monitorSimulationReadThread.Start();
 
-            // RunM_0064_#001 >>
             pulseMonitorReadThread = new Thread(new ThreadStart(pulseMonitorThreadFunc));
             pulseMonitorReadThread.Priority = ThreadPriority.Highest;
             pulseMonitorReadThread.IsBackground = true;
             pulseMonitorReadThread.Start();
-            // RunM_0064_#001 <<
         }
 
         public void ExecuteSimulationThread()
@@ -1455,7 +1434,6 @@ namespace WindLDR.MonitorSimulationManager
             }
         }
 
-        // RunM_0063_#001 >>
         /// <summary>
         /// Calc interval time for ReadWriteThread if pulse monitoring.
         /// </summary>
@@ -1507,7 +1485,6 @@ namespace WindLDR.MonitorSimulationManager
                 intervalTimeVale = 0;
             }
         }
-        // RunM_0063_#001 <<
 
         public void ReadWriteThread()
         {
@@ -1693,7 +1670,7 @@ namespace WindLDR.MonitorSimulationManager
                         {
                             // A failure in one cycle is logged and the loop goes on, so one bad
                             // reply does not end pulse monitoring.
-                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Pulse Monitoring", ex.StackTrace, ErrorType.Error));//CR12580
+                            ErrorLogHandler.Instance.AddErrorLog(new ErrorLog("Pulse Monitoring", ex.StackTrace, ErrorType.Error));
                         }
                     }
                     else
@@ -1720,7 +1697,6 @@ namespace WindLDR.MonitorSimulationManager
                 }
             }
         }
-        // RunM_0064_#001 <<
 
         public void WriteMonitorData()
         {
@@ -2470,9 +2446,7 @@ namespace WindLDR.MonitorSimulationManager
                         return retValue;
                     }
                     UInt16 bitVal = GlobalFunctions.GetWordValue(monitorValue, operandToMonitor.OperandString);
-                    // RunM_0063_#001 >>
                     if ((operandToMonitor.OperandType == EnumOperandTypes.OPERAND_TYPE_BIT_DATA) || (operandToMonitor.OperandType == EnumOperandTypes.OPERAND_TYPE_WORD_DATA))
-                    // RunM_0063_#001 <<
                     {
                         // Bit-data and word-data operands choose their bit by BitNumber. Other
                         // devices use bit 0.
@@ -2709,7 +2683,6 @@ namespace WindLDR.MonitorSimulationManager
                         }
                         m_MonitorSimulationHandler.WriteNWordOperand(new MonitorOperand("W0"), enumPLCData.PLCStatusDataToWrite);
                         break;
-                    // RunM_0064_#001 >>
                     case EnumPLCData.PowerFailure:
                         if (m_MonitorSimulationHandler is MonitorSimulationManager.Simulation.SimulationManager)
                         {
@@ -2722,7 +2695,6 @@ namespace WindLDR.MonitorSimulationManager
                             ((ISimulationHandler)m_MonitorSimulationHandler).PowerOn();
                         }
                         break;
-                    // RunM_0064_#001 <<
                     case EnumPLCData.RELEASE_USER_PROGRAM_PROTECT:
                         if (m_MonitorSimulationHandler is MonitorManager)
                         {
@@ -2872,7 +2844,6 @@ namespace WindLDR.MonitorSimulationManager
                 }
             }
         }
-        // RunM_0062_#001 <<
         public int AddDialogStatus(EnumMonitorDialogType dialogType)
         {
             switch (dialogType)
@@ -3309,7 +3280,6 @@ namespace WindLDR.MonitorSimulationManager
         #endregion Force IO
 
         #region Modbus TCP/IP
-        // RunM_0062_#001 <<
         public void PutCommunicationData(int num, Byte[] data)
         {
             if (m_MonitorSimulationHandler is MonitorSimulationManager.Simulation.SimulationManager)
@@ -3458,7 +3428,6 @@ namespace WindLDR.MonitorSimulationManager
             get { return ((ISimulationHandler)m_MonitorSimulationHandler).GetWatchDogPreset(); }
             set { ((ISimulationHandler)m_MonitorSimulationHandler).SetWatchDogPreset(value); }
         }
-        // RunM_0062_#001 <<
 
         public object MonitorHandler
         {

@@ -130,7 +130,6 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             instructionIndex = startOffset;
             if (GetCalcRegister().IsMCS())
             {
-                // Ver4.3 Simulation bug fix.
                 // MCS/MCF is delete between scan.
                 GetCalcRegister().ResetMasterControl();
             }

@@ -471,7 +471,6 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         public void PrepareForExecution()
         {
-            // resolve bug 322.
             m_DeviceMemory.ClearTimCntChanges();
             // D8006 holds the user execution error code written by UserProgramExecutionEror, and
             // it is zeroed before every run.
