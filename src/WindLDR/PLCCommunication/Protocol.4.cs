@@ -21,7 +21,6 @@ namespace WindLDR.PLCCommunication
     #region GDPN002
     public partial class Protocol : IProtocol
     {
-        //Task #3854 Start
         /// <summary>
         /// Check internal operand device number.
         /// </summary>
@@ -80,7 +79,6 @@ namespace WindLDR.PLCCommunication
 
             return operandNumber;
         }
-        //Task #3854 End
 
 
         /// <summary>
@@ -228,13 +226,13 @@ namespace WindLDR.PLCCommunication
             // controller.
             Thread.Sleep(GetDelayBetweenCommunication());
 
-            byte[] reply = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000  // C FC4-#5534
+            byte[] reply = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000
             int replyLength;
             replyLength = SendMaintenanceData(
                 cmdFrame,
                 cmdLength,
                 ref reply,
-                1000, // C FC4-#5534
+                1000,
                 3000,
                 0,
                 () => { throw new PLCCommunicationError(1, 2, -1, 2); },
@@ -246,7 +244,7 @@ namespace WindLDR.PLCCommunication
                 return false;
             }
 
-            byte[] byValueCharArray = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000  // C FC4-#5534
+            byte[] byValueCharArray = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000
             short value;
 
             for (int i = 0; i < quantity; i++)
@@ -301,13 +299,13 @@ namespace WindLDR.PLCCommunication
             cmdFrame[7] = (byte)BCC[1];
             cmdFrame[8] = (byte)'\r';
 
-            byte[] reply = new byte[1000];       // C FC4-#5534
+            byte[] reply = new byte[1000];
             int replyLength;
             replyLength = SendMaintenanceData(
                 cmdFrame,
                 cmdLength,
                 ref reply,
-                1000, // C FC4-#5534
+                1000,
                 3000,
                 0,
                 () => { throw new PLCCommunicationError(1, 2, -1, 2); },
@@ -364,7 +362,6 @@ namespace WindLDR.PLCCommunication
         {
             return false;
         }
-        //Task #3854 Start
 
         /// <summary>
         /// Thread exclusion control write.
@@ -884,7 +881,7 @@ namespace WindLDR.PLCCommunication
                 {
                     longDeviceNumber = true;
                 }
-                else if (IsFC6ABookInputOutputType(a_monitorOperand.OperandType))                         // Task #4223
+                else if (IsFC6ABookInputOutputType(a_monitorOperand.OperandType))
                 {
                     longDeviceNumber = true;
                 }
@@ -938,14 +935,12 @@ namespace WindLDR.PLCCommunication
                     case EnumOperandTypes.SPRegister:
                         return -1;
 
-                    // start task #3854 Broken PLC (FC6A)
                     case EnumOperandTypes.IndirectionDevice:
                         // An indirection device uses type 'o' and then the extra fields built by
                         // ReadOneBitOperandForMakeIndirectionDevice in place of the 4-digit
                         // number.
                         internalOperandType = 'o';
                         break;
-                    // end task #3854 Broken PLC (FC6A)
 
                     default:
                         return -1;
@@ -960,7 +955,6 @@ namespace WindLDR.PLCCommunication
                 cmdFrame.Add(0x52);
                 cmdFrame.Add((byte)internalOperandType);
 
-                // start task #3854 Broken PLC (FC6A)
                 if (a_monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice)
                 {
                     byte[] packetAdditonalData = ReadOneBitOperandForMakeIndirectionDevice(a_monitorOperand, true);
@@ -971,7 +965,6 @@ namespace WindLDR.PLCCommunication
 
                     cmdFrame.AddRange(packetAdditonalData);
                 }
-                // end task #3854 Broken PLC (FC6A)
                 else
                 {
                     cmdFrame.Add(packetLength[0]);
@@ -1033,7 +1026,6 @@ namespace WindLDR.PLCCommunication
             }
         }
 
-        // start task #3854 Broken PLC (FC6A)
         private byte[] ReadOneBitOperandForMakeIndirectionDevice(IMonitorOperand monitorOperand, bool isHexadecimal)
         {
             List<byte> packetData = new List<byte>();
@@ -1092,7 +1084,6 @@ namespace WindLDR.PLCCommunication
             return packetData.ToArray();
             
         }
-        // end task #3854 Broken PLC (FC6A)
         public virtual int WriteOneBitOperandWrapper(IMonitorOperand a_monitorOperand, bool operandValue)
         {
             lock (this.sync)

@@ -960,14 +960,13 @@ namespace WindLDR.PLCCommunication
         }
 
         /// <summary>
-        /// MCP-2505. Post Download custom setting, for example let FTO6 know the download is done. reset RUN command
+        /// Post Download custom setting, for example let FTO6 know the download is done. reset RUN command
         /// </summary>
         public virtual void PostDownloadSetting()
         {
         }
 
 
-        /// #MCP-2314
         /// <summary>
         /// Pre Upload custom setting, before start uploading
         /// </summary>
@@ -975,7 +974,6 @@ namespace WindLDR.PLCCommunication
         {
         }
 
-        /// #MCP-2314
         /// <summary>
         /// Post Upload custom setting, reset uploading type command
         /// </summary>
@@ -984,7 +982,7 @@ namespace WindLDR.PLCCommunication
         }
 
         /// <summary>
-        /// MCP-2926. Override in derived protocols and send circuit level command.
+        /// Override in derived protocols and send circuit level command.
         /// Start test program in middle of PLC RUN
         /// </summary>
         public virtual bool IsPLCRunningWithUsbBusPower()
@@ -1209,9 +1207,6 @@ namespace WindLDR.PLCCommunication
         {
         }
 
-        /// <summary>
-        /// #MCP-2063
-        /// </summary>
         public virtual bool AdjustCalendarClock(List<ushort> newDateTime)
         {
             return true;
@@ -1223,7 +1218,7 @@ namespace WindLDR.PLCCommunication
             return Globals.Enums.FT1AProgramType.FunctionBlockDiagram;
         }
 
-        // Use in MICROSMART COMward. MCP-3787
+        // Use in MICROSMART COMward.
         public virtual bool IsRemoteIOSlave(byte[] replyBuffer)
         {
             return false;
