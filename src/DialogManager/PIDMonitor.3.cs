@@ -16,7 +16,7 @@ namespace DialogManager
 {
     public partial class PIDMonitor : Form, IModelessDialog
     {
-        //Changes for set min and max value for control's #3590982
+        //For setting the min and max value of the controls
         private void SetIntegerInputCurrentValue(out GridCell atBiasCell, out GridIntegerInputEditControl atBiasControl, int row, int cell)
         {
             // Casts the row to GridRow and the edit control to GridIntegerInputEditControl; a cell

@@ -320,7 +320,7 @@ namespace DialogManager
             // rather than set, and it falls back to SetSPControlValue.
             string masterSetPoint = functionTableGrid.Rows[7].Cells[2].Value == null ? null : functionTableGrid.Rows[7].Cells[2].Value.ToString();
 
-            if(masterSetPoint == null) //modified for the issue - PLC_1019
+            if(masterSetPoint == null)
             {
                 intInputSP.Text = null;
                 SetSPControlValue();
@@ -345,7 +345,7 @@ namespace DialogManager
 
             value = monitorSimulationManager.GetMonitorValueToDisplay((uint)values[8], monitorType, opList[8].OperandString);
 
-            if(functionTableGrid.Rows[8].Cells[2].Value == null) //modified for the issue - PLC_1019
+            if(functionTableGrid.Rows[8].Cells[2].Value == null)
             {
                 ipProportionalBand.Text = null;
             }
@@ -363,7 +363,7 @@ namespace DialogManager
 
             value = monitorSimulationManager.GetMonitorValueToDisplay((uint)values[9], monitorType, opList[9].OperandString);
 
-            if(functionTableGrid.Rows[9].Cells[2].Value == null) //modified for the issue - PLC_1019
+            if(functionTableGrid.Rows[9].Cells[2].Value == null)
             {
                 ipIntegralTime.Text = null;
             }
@@ -380,7 +380,7 @@ namespace DialogManager
 
             value = monitorSimulationManager.GetMonitorValueToDisplay((uint)values[10], monitorType, opList[10].OperandString);
 
-            if(functionTableGrid.Rows[10].Cells[2].Value == null) //modified for the issue - PLC_1019
+            if(functionTableGrid.Rows[10].Cells[2].Value == null)
             {
                 ipDerivativeTime.Text = null;
             }

@@ -48,7 +48,7 @@ namespace DialogManager.PrintDialogs
                 UpdatePrintItemsSettings();
                 (new LadderSerialiser() as ISerializer).WritePrintSettings(ladder.FileName, printSettings);
 
-                //Added for bug 0005503 :Printsettings not restored after closing application and opeing once again
+                //So that the print settings are restored after the application is closed and opened again
                 INIFile inifile = INICollection.Instance.GetINIFile(LadderSerialiser.GetINIFilePath(false));
                 // The bool is stored as "True" or "False".
                 inifile.WriteValue("FBDPrintSettings", "DeleteBlankPages", printSettings.Printitems.GeneralSettings.ToString());
@@ -73,7 +73,7 @@ namespace DialogManager.PrintDialogs
             this.Close();
         }
         /// <summary>
-        /// Added for bug 0005503 :Printsettings not restored after closing application and opeing once again
+        /// So that the print settings are restored after the application is closed and opened again
         /// </summary>
         private string GetConstantStringForFooter(string footerItem)
         {

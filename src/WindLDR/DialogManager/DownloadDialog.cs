@@ -578,7 +578,7 @@ namespace WindLDR.DialogManager
             else
             {
                 CommentDownloadDialog commentDownload = new CommentDownloadDialog((FBCommonInterfaces.ICircuitDiagram)programEditor, symbolTable);
-                //IDE-3558: for secondary program tabs, programEditor program does not get compiled automatically
+                //For secondary program tabs, programEditor program does not get compiled automatically
                 //The events seem to be broken and hence there is no auto compile program on tab with focus.
                 commentDownload.DelConvertCircuitToCodeFile += delConvertCircuitToCode;
                 if(commentDownload.ShowDialog() == DialogResult.OK)

@@ -269,7 +269,7 @@ namespace WindLDR.DialogManager
                 // without a prefix.
                 txtAllocationNo = operandPrefix + txtAllocationNo;
             }
-            //Added for Instruction #510 : If "0" then not need on CPU Mode.
+            //If "0" then not need on CPU Mode.
             if (GlobalFunctions.ConvertStringIntoAllocationNumberFormat(txtAllocationNo).Equals("0"))
             {
                 SelectTab(btnMemoryBackupKeep, tbpKeep);

@@ -717,7 +717,7 @@ namespace WindLDR.DialogManager
                                     // Slave number
                                     string strSlaveNo = string.Empty;
 
-                                    //fix the bug: WLR-5980 :  [FT1A][FC6A BOOK]The remote host is not  updated after import
+                                    //So that the remote host is updated after an import (FT1A, FC6A BOOK)
                                     if (tblMasterRequest.Columns.Count == 6)
                                     {
                                         strSlaveNo = r[4].ToString();
@@ -802,7 +802,7 @@ namespace WindLDR.DialogManager
                                     dgMasterRequestTable[6, row].Value = strSlaveNo;
 
                                     // Slave address number.
-                                    //fix the bug: WLR-5980 :  [FT1A][FC6A BOOK]The remote host is not  updated after import
+                                    //So that the remote host is updated after an import (FT1A, FC6A BOOK)
                                     if (tblMasterRequest.Columns.Count == 6)
                                     {
                                         dgMasterRequestTable[7, row].Value = r[5].ToString();
@@ -815,7 +815,7 @@ namespace WindLDR.DialogManager
                                     UpdateFunctionCode(row);
                                     UpdateGridRowStyle(row);
 
-                                    //fix the bug: WLR-5980 :  [FT1A][FC6A BOOK]The remote host is not  updated after import
+                                    //So that the remote host is updated after an import (FT1A, FC6A BOOK)
                                     string strSlaveAddress = "";
                                     
                                     if (tblMasterRequest.Columns.Count == 6)

@@ -88,7 +88,6 @@ namespace WindLDR.DialogManager
                 return;
             }
 
-            //For Bug 3654
             string allocationNumber = tbx.Text;
             // The result is kept in err and reported only after the blank, tag, range and type
             // checks below. The call may rewrite allocationNumber, and that rewritten value is
@@ -310,10 +309,8 @@ namespace WindLDR.DialogManager
             Close();
         }
 
-        //For Bench cr #20110413-01
         private void ConvertDialogToFAS()
         {
-            //Bug #3635: Simple V2 Analog: Parameter sometimes shows invalid name after program is saved
             byte[] byteFASData = new byte[128];
             FC6AExpansionModuleType eFC6AExpansionModuleType = FC6AExpansionModulesInfo.GetExpansionModuleTypeForAnalogModule(selectedModuleType);
             // Byte 0 is the module type code. Bytes 1 to 4 are written as zero.

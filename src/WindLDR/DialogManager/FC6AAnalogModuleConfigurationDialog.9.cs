@@ -415,7 +415,7 @@ namespace WindLDR.DialogManager
             }
 
             // check that, whether the allocation number is within the range of device number.
-            // SW-JIRA-10354 'Device Allocation (*D)' can not be of type IS and QS.
+            // 'Device Allocation (*D)' can not be of type IS and QS.
             if (isValidRange)
             {
                 EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromAllocationNumber(strDeviceAllocation);
@@ -443,7 +443,7 @@ namespace WindLDR.DialogManager
                                                                        EnumDataTypes.NoDataType,
                                                                        3u);
 
-            // SW-JIRA-10354 'Control Relay for Write Parameter' cannot be of type DS(D)
+            // 'Control Relay for Write Parameter' cannot be of type DS(D)
             if (isValidRangeInternalRelay && GlobalFunctions.GetOperandTypeFromAllocationNumber(strDeviceAllocation) == EnumOperandTypes.DataRegister)
             {
                 isValidRange = isValidRangeInternalRelay = false;
@@ -617,7 +617,7 @@ namespace WindLDR.DialogManager
 
             string newValue = string.Empty;
 
-            // SW - JIRA - 9157: Update the edit and render controls with the entered value.
+            // Update the edit and render controls with the entered value.
             if (e.GridCell.ColumnIndex == 8 || e.GridCell.ColumnIndex == 9)
             {
                 newValue = e.EditControl.EditorValue.ToString();

@@ -190,7 +190,6 @@ namespace WindLDR.DialogManager
             lblIROfWriteParamInAnalogModuleToDR.Visible = lblIRStoreInitialParamInDR.Visible = lblIRWriteParamInDRToAnalogModule.Visible = visible;
         }
 
-        //# NI- WLPLUS- 55190 Range Check
         private void CalculateMinMaxValueRange(String signalType, string dataType, int rowIndex)
         {
             // Sets the limits, precision, step and display format of one channel row after its
@@ -200,7 +199,6 @@ namespace WindLDR.DialogManager
             GridCell min;
             GridNumericUpDownEditControl minControl;
 
-            //2023.03.28 - WLP-5186
             int itemIndex = GetSignalItemIndex(signalType);
             // These codes are not unique per data type string. The 12-bit binary and 12-bit
             // optional range strings reuse 1 and 2, and the 16-bit binary string shares 3 with
@@ -245,9 +243,7 @@ namespace WindLDR.DialogManager
             {
                 binaryDataType = 4;
             }
-            // END - 2023.03.28 - WLP-5186
 
-            //23.07.2024 - WLP - 5662 - Range Check
             SetBinaryDataRange(selectedModuleType, binaryDataType);
 
             // In the temperature cases, each Fahrenheit range is the Celsius range converted with
@@ -288,7 +284,6 @@ namespace WindLDR.DialogManager
                          int minRange = -32768;
                          int maxRange = 32767;
 
-                        //23.07.2024 - WLP - 5662 - Range Check
                         if (binaryDataType == 1) //datatype is 'Binary Data'
                         {
                             switch (selectedModuleType)
@@ -342,7 +337,6 @@ namespace WindLDR.DialogManager
                         minControl.Increment = 1;
                         ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[8].RenderControl).DisplayFormat = "0";
                         ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[8].Value = minControl.Minimum;
-                        //23.07.2024 - WLP - 5662 - Range Check
 
                         SetIntegerInputCurrentValue(out min, out minControl, rowIndex, 9, minRange, maxRange);
                         minControl.DecimalPlaces = 0;
@@ -385,7 +379,6 @@ namespace WindLDR.DialogManager
                             ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[8].Value = minControl.Minimum;
                         }
                         ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[8].Value = minControl.Minimum;
-                        // START - 2023.03.28 - WLP-5186:
 
                         SetIntegerInputCurrentValue(out min, out minControl, rowIndex, 9, -200m, 1300m);
 
@@ -979,7 +972,7 @@ namespace WindLDR.DialogManager
 
                         minControl.DecimalPlaces = 1;
                         minControl.Increment = 0.1m;
-                        ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[9].RenderControl).DisplayFormat = "0.0"; // 2023.03.28 - WLP-5186: Fixed the internal/ external temperature sensor range check
+                        ((GridDoubleInputEditControl)((GridRow)functionTableGrid.Rows[rowIndex]).Cells[9].RenderControl).DisplayFormat = "0.0";
                         ((GridRow)functionTableGrid.Rows[rowIndex]).Cells[9].Value = minControl.Maximum;
                     }
                     break;

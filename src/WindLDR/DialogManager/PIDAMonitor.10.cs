@@ -48,7 +48,7 @@ namespace WindLDR.DialogManager
             int Index2 = 6 + 16;
             if (functionAreaSettings != null)
             {
-                ///BUG# 4513 Changing the General Tab value from the Config of PID changes PID settings back to default values
+                ///Changing the General Tab value from the Config of PID must not change the PID settings back to default values
 
                 ///PID_Ex/PID_HighSpeed instruction,for the config of Signal type - PIDEx_HighSpeed. and Analog channel  -- General tab
 
@@ -173,7 +173,7 @@ namespace WindLDR.DialogManager
                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                 pvdataType = "Word";
                             else
-                                ///BUG# 4356 and in the set range dialog threshold for Type B should be still integer as per the new specs.
+                                ///In the set range dialog the threshold for Type B should still be integer as per the new specs.
                                 pvdataType = "Interger";
                         }
                         else if (!signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
@@ -203,7 +203,7 @@ namespace WindLDR.DialogManager
                             ///Start location of the 16Bytes in main Analog setting. The location contains analog FAS for the currently selected module
                             analogModuleSettings = ((IFASforExpansionModule)functionAreaSettings).GetExpansionModuleDataFromFAS(moduleType);
 
-                            ///Bug# 4512--PID_Ex/PID_HighSpeed instruction General Tab, Convert the wrong Module type string.
+                            ///PID_Ex/PID_HighSpeed instruction General Tab, Convert the wrong Module type string.
                             string expModType = FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule((WindLDR.Globals.Enums.FC6AExpansionModuleType)Convert.ToInt32(analogModuleSettings[0]), WindLDR.Globals.Enums.FC6AExpansionModuleTerminalType.RemovableScrew);
                             selectedModuleType = expModType;
                             ///Check if the the selectedin channel number is valid based in the selected Expansion module
@@ -285,7 +285,7 @@ namespace WindLDR.DialogManager
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
 
-                                            ///Bug #4620 - Says those data are degree*10. so have to dived by 10
+                                            ///Those data are degree*10, so they are divided by 10
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
@@ -317,7 +317,7 @@ namespace WindLDR.DialogManager
                                             byteArr[3] = 0;
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
-                                            ///Bug #4620 - Says those data are degree*10. so have to dived by 10
+                                            ///Those data are degree*10, so they are divided by 10
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
@@ -349,7 +349,7 @@ namespace WindLDR.DialogManager
                                             byteArr[3] = 0;
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
-                                            ///Bug #4620 - Says those data are degree*10. so have to dived by 10
+                                            ///Those data are degree*10, so they are divided by 10
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
@@ -381,7 +381,7 @@ namespace WindLDR.DialogManager
                                             byteArr[3] = 0;
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
-                                            ///Bug #4620 - Says those data are degree*10. so have to dived by 10
+                                            ///Those data are degree*10, so they are divided by 10
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
@@ -413,7 +413,7 @@ namespace WindLDR.DialogManager
                                             byteArr[3] = 0;
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
-                                            ///Bug #4620 - Says those data are degree*10. so have to dived by 10
+                                            ///Those data are degree*10, so they are divided by 10
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
@@ -444,7 +444,7 @@ namespace WindLDR.DialogManager
                                             byteArr[3] = 0;
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
-                                            ///Bug #4620 - Says those data are degree*10. so have to dived by 10
+                                            ///Those data are degree*10, so they are divided by 10
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
@@ -475,7 +475,7 @@ namespace WindLDR.DialogManager
                                             byteArr[3] = 0;
                                             maxAnalogCartridgeValue = BitConverter.ToInt32(byteArr, 0);
 
-                                            ///Bug #4620 - Says those data are degree*10. so have to dived by 10
+                                            ///Those data are degree*10, so they are divided by 10
                                             if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                             {
                                                 minAnalogCartridgeValue = Convert.ToInt32(Convert.ToDouble(minAnalogCartridgeValue) * 0.1);
@@ -488,7 +488,7 @@ namespace WindLDR.DialogManager
                                 }
                             }
 
-                            ///Bug #4677--If signaltype is "Unused" the make the min and max value to 0 and to empty the Sp and PV symbol
+                            ///If signaltype is "Unused" then make the min and max value 0 and empty the Sp and PV symbol
                             if (string.IsNullOrEmpty(signalType))
                             {
                                 pvdataType = pvSPsymbol = string.Empty;
@@ -497,14 +497,12 @@ namespace WindLDR.DialogManager
                             }
                             else
                             {
-                                ///Bug# 4419
                                 ///if -10 to 10 volt and PTC Thermostatit should update the data type and the SP and PV symbol
                                 if ((signalType.Equals(xmlResourceManager.GetMLString("FC6A_SIGNALTYPE_0", "-10 to +10V DC")) || signalType.Equals(xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1", "PTC Thermistor (Threshold)")))
                                     && strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data"))
                                 {
                                     pvdataType = "Interger";
                                 }
-                                ///Bug #4419
                                 ///If its 12Bit, then it should be interger.
                                 else if (strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data") && !signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                                 {
@@ -517,7 +515,6 @@ namespace WindLDR.DialogManager
                                         case "FC6A-J8A1":
                                         case "FC6A-K4A1":
                                         {
-                                            ///Bug# 4419 
                                             pvdataType = "Interger";
                                             break;
                                         }
@@ -528,7 +525,6 @@ namespace WindLDR.DialogManager
                                         }
                                     }
                                 }
-                                ///Bug #4419
                                 ///if optional range, then its should be interger.
                                 else if (strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_OPTIONAL_RANGE", "Optional range") && !signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                                 {
@@ -541,14 +537,14 @@ namespace WindLDR.DialogManager
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_9", "Type E") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_10", "Type T") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_11", "Type N")
-                                    ///Bug# 4394 and 4356--Sp Slope settings does not reflect the settings entered in I/O configuration dialog
+                                    ///Sp Slope settings does not reflect the settings entered in I/O configuration dialog
                                     ///so only the datatype is fixed - Temp module.
                                     || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C") || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B")
                                     || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_13", "Pt 100") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_14", "Pt 1000") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_15", "Ni 100") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_16", "Ni 1000")
-                                ) ///Bug# 4394 and 4356--Sp Slope settings does not reflect the settings entered in I/O configuration dialog
+                                ) ///Sp Slope settings does not reflect the settings entered in I/O configuration dialog
                                 ///so only the datatype is fixed - RTD module.
                                 {
                                     // For temperature signal types only the Celsius and Fahrenheit
@@ -557,7 +553,7 @@ namespace WindLDR.DialogManager
                                     if (strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_CELSIUS", "Celsius") || strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit"))
                                     {
                                         pvdataType = "Interger";
-                                        //Bug #4356--This is needed so that PID range dialog threshold settings value will update correctly
+                                        //This is needed so that PID range dialog threshold settings value will update correctly
                                         if (((signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B") ||
                                             signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C")) &&
                                             strPVDatatype == XMLResourceManager.Default.GetMLString("TEMP_MODULE_FAHRENHEIT", "Fahrenheit")))
@@ -568,16 +564,16 @@ namespace WindLDR.DialogManager
                                 }
                                 else if (strPVDatatype == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data") && signalType == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0", "Ohm meter"))
                                 {
-                                    //Bug #4596 - Handle for Resistance meter also for Analog Module temperature selection, Analog Input Multiplier (N/A) and Initial value (N/A) boxes should be greyed out. 
+                                    //Handle for Resistance meter also for Analog Module temperature selection, Analog Input Multiplier (N/A) and Initial value (N/A) boxes should be greyed out. 
                                     pvdataType = "Word";
                                 }
                                 else if (signalType == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_OHM_0", "Ohm meter") &&
                                     strPVDatatype == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_R_UNIT_0", "Resistance (Ω)"))
                                 {
-                                    ///Bug #4596 - Handle for Resistance meter also for Analog Module temperature selection, Analog Input Multiplier (N/A) and Initial value (N/A) boxes should be greyed out. 
+                                    ///Handle for Resistance meter also for Analog Module temperature selection, Analog Input Multiplier (N/A) and Initial value (N/A) boxes should be greyed out. 
                                     pvdataType = "Interger";
                                 }
-                                ///Bug #4677--If signaltype is "Unused" the make the min and max value to 0 and to empty the Sp and PV symbol
+                                ///If signaltype is "Unused" then make the min and max value 0 and empty the Sp and PV symbol
                                 else if (signalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                                 {
                                     pvdataType = pvSPsymbol = string.Empty;
@@ -600,7 +596,7 @@ namespace WindLDR.DialogManager
                     minAnalogCartridgeValue = Convert.ToInt32(((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchInputSettings.MinValue);
                 }
 
-                ///Bug# 4708 - Settings wrong when compare with analog settings from communication.
+                ///The settings must match the analog settings from communication.
                 selectedAnalogChannels = string.Empty;
                 if (((PIDTouchSettings)selectedRungElemConfiguration).PIDTouchOutputSettingss.AnalogOutput)
                 {
@@ -674,7 +670,6 @@ namespace WindLDR.DialogManager
                         //Second expansion module
                         analogModuleSettings = ((IFASforExpansionModule)functionAreaSettings).GetExpansionModuleDataFromFAS(moduleTypeOutput);
 
-                        ///Bug# 4708
                         string analogferedModule = FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule((WindLDR.Globals.Enums.FC6AExpansionModuleType)Convert.ToInt32(analogModuleSettings[0]), WindLDR.Globals.Enums.FC6AExpansionModuleTerminalType.RemovableScrew);
                         selectedModuleType = analogferedModule;
                         ///Check if the the selectedin channel number is valid based in the selected Expansion module
@@ -831,14 +826,14 @@ namespace WindLDR.DialogManager
                         // mvDataType, so in that case mvDataType keeps its FAS text.
                         if (mvDataType == XMLResourceManager.Default.GetMLString("IDS_ANST_12BIT", "Binary data") && mvSignalType.Equals(xmlResourceManager.GetMLString("FC6A_SIGNALTYPE_0", "-10 to +10V DC")))
                         {
-                            ///Bug# 4708--15th CheckBox -- Display as integer.
+                            ///15th CheckBox -- Display as integer.
                             mvDataType = "Interger";
                         }
                         else if (mvDataType == XMLResourceManager.Default.GetMLString("IDS_ANST_OPTIONAL_RANGE", "Optional range"))
                         {
                             mvDataType = "Interger";
                         }
-                        ///Bug #4677--If signaltype is "Unused" the make the min and max value to 0 and to empty the Sp and PV symbol
+                        ///If signaltype is "Unused" then make the min and max value 0 and empty the Sp and PV symbol
                         else if (mvSignalType.Equals(xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused")))
                         {
                             mvDataType = string.Empty;
@@ -854,7 +849,6 @@ namespace WindLDR.DialogManager
                                 case "FC6A-L06A1":
                                 case "FC6A-K4A1":
                                 {
-                                    ///Bug# 4419 .
                                     pvdataType = "Interger";
                                     break;
                                 }

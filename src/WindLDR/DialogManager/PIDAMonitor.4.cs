@@ -478,7 +478,7 @@ namespace WindLDR.DialogManager
                             functionTableGrid.Rows[rowIndex].Cells[2].Value = string.Empty;
                         }
 
-                        #region revert code as per FB#38157
+                        #region Alarm setting ranges
                         // Each alarm setting row sits directly under its alarm type row: 22→23,
                         // 26→27, 30→31 and 34→35. Cases 23/27/31/35 rely on the same layout
                         // through rowIndex - 1.

@@ -71,7 +71,6 @@ namespace WindLDR.DialogManager
             // Joystick Scaling [FT1A PID]- in the case of FC6A, do not call SetInputSettingProcessVariable() and SetOutputSettingProcessVariable()
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                // BUG - 3436400 [FC6A_Touch_PID Instruction] [Some of following values has been impacted from other cartridges]
                 this.UpdatePVLabelForFC6A();
 
                 // A value of -1 means no type has been handled yet. Otherwise the hysteresis,
@@ -303,7 +302,7 @@ namespace WindLDR.DialogManager
                         // The signal type is compared with the localized "Unused" text. Only a
                         // used channel on a PK2AV or PK2AW cartridge counts as a configured
                         // output.
-                        if (outputType != xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused"))//Fix for Bug-5464
+                        if (outputType != xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused"))
                         {
                             if (moduleType == "FC6A-PK2AV" || moduleType == "FC6A-PK2AW")
                             {
@@ -316,7 +315,7 @@ namespace WindLDR.DialogManager
                     {
                         moduleType = ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeType(288 + 16);
                         string outputType = this.cmbAnalogOutput.SelectedIndex == 4 ? ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeSignalTypeAsString(analogCartridgeByteIndex + 16 + 2) : ((FAS_FT1A)functionAreaSettings).GetAnalogCartridgeSignalTypeAsString(analogCartridgeByteIndex + 16 + 3);
-                        if (outputType != xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused"))//Fix for Bug-5464
+                        if (outputType != xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused"))
                         {
                             if (moduleType == "FC6A-PK2AV" || moduleType == "FC6A-PK2AW")
                             {
@@ -386,7 +385,6 @@ namespace WindLDR.DialogManager
             // Changes for joystick scaling
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                // BUG - 3436400 [FC6A_Touch_PID Instruction] [Some of following values has been impacted from other cartridges]
                 this.UpdatePVLabelForFC6A();
                 // On FC6A both labels are refreshed from the cached cartridge data, and the
                 // FAS-based refresh below is skipped.
@@ -611,7 +609,6 @@ namespace WindLDR.DialogManager
             // analog input Data type maping to target tag(ex: R1 = UnsignedBinary)
             this.SetMinMaxRange(this.rdbInputTextDirectly.Name);
             
-            // BUG-4859 Added the code to update the column - Refer BUG 4859
             this.UpdateHysteresiesColumn(this.fc6aAiDataType, string.Empty);
            
             // The AT bias and set point ranges use the cartridge data type cached by
@@ -619,7 +616,7 @@ namespace WindLDR.DialogManager
             this.UpdateATBiasRange(this.fc6aAiDataType);            
             this.UpdateSPRange(this.fc6aAiDataType);
             
-            // BugID:PRO-5253 : BiasRange updation
+            // BiasRange update
             for (int rowindex = 0; rowindex < this.NumberOfAlarms; rowindex++)
             {
                 // Rows with an empty alarm type cell are skipped.

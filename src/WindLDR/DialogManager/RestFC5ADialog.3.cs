@@ -269,8 +269,6 @@ namespace WindLDR.DialogManager
                 this.chkDataRegMonitoring.CheckedChanged += fasWebServerTabCode.chkDataRegMonitoring_CheckedChanged;
             }
         }
-        //Start
-        //ES2050(1.1.1.37+)(ST#1) JIT-2050
         private void OnBtnChangeGroup1ClickMethodForFC5AC24R2(object sender, EventArgs e)
         {
             // Index 1 in the group combo selects the high-speed counter. Any other index opens the
@@ -289,7 +287,6 @@ namespace WindLDR.DialogManager
             }
         }
 
-        //ES2050(1.1.1.37+)(ST#1) JIT-2050
         private void OnBtnChangeGroup2ClickMethodForFC5AC24R2(object sender, EventArgs e)
         {
             if (cmbGroup2.SelectedIndex == 1)
@@ -304,7 +301,6 @@ namespace WindLDR.DialogManager
             }
         }
 
-        //ES2050(1.1.1.37+)(ST#1) JIT-2050
         private void OnBtnChangeGroup3ClickMethodForFC5AC24R2(object sender, EventArgs e)
         {
             if (cmbGroup3.SelectedIndex == 1)
@@ -319,7 +315,6 @@ namespace WindLDR.DialogManager
             }
         }
 
-        //ES2050(1.1.1.37+)(ST#1) JIT-2050
         private void OnBtnChangeGroup4ClickMethodForFC5AC24R2(object sender, EventArgs e)
         {
             if (cmbGroup4.SelectedIndex == 1)
@@ -413,7 +408,6 @@ namespace WindLDR.DialogManager
                     this.cmbGroup4, ref this.indexOfGroup4Combo);
             }
         }
-        //End
 
         /// <summary>
         /// The event will be fired after when user selects the configure button.

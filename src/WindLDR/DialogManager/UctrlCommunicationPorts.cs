@@ -1146,7 +1146,7 @@ namespace WindLDR.DialogManager
                     canSetting = 241;
                 }
                 LoadCANPortsSettings(0, canPort);
-                //MIS-384 if pgn group is null then initialize from settings
+                //If pgn group is null then initialize from settings
                 if(this.objFAS.PGNGroups == null)
                 {
                     // When the FAS object has no PGN groups, it takes the ones held in the

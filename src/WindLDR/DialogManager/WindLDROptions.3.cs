@@ -746,7 +746,6 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void FactoryResetIniFlagWriting()
         {
-            //RPR-1574 START
             try
             {
                 String strMessage = xmlResourceManager.GetMLString("FACTORY_RESET_0");
@@ -782,7 +781,6 @@ namespace WindLDR.DialogManager
                 GlobalFunctions.ReInstallApplicationError();
             }
 
-            //RPR-1574 END
         }
 
         private static void GetIDECTEMPPath(out string WindLDRIniFileName, out string layoutFile, out string layoutFileFolderPath, out string userIDEClocation)
@@ -791,7 +789,7 @@ namespace WindLDR.DialogManager
             layoutFile = LadderSerialiser.LayoutFilePath;
             // Path.GetFileName reduces the joined path to "Layout.xml", so this is the layout file
             // in the application folder, not LayoutFilePath.
-            layoutFileFolderPath = ConfigurationManager.ApplicationPath + Path.DirectorySeparatorChar + Path.GetFileName(ConfigurationManager.ApplicationPath + "\\Layout.xml"); //RPR-14133 - Layout.xml when open with trial version IDE is not deleted
+            layoutFileFolderPath = ConfigurationManager.ApplicationPath + Path.DirectorySeparatorChar + Path.GetFileName(ConfigurationManager.ApplicationPath + "\\Layout.xml");
             userIDEClocation = LadderSerialiser.TempFolderPath + "\\WINDLDR.ini";
         }
 
