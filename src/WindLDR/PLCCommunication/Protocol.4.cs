@@ -18,7 +18,6 @@ namespace WindLDR.PLCCommunication
     /// <summary>
     /// This is the main class which contains all communication with FC4a/FC6a/SmartPlus PLC
     /// </summary>
-    #region GDPN002
     public partial class Protocol : IProtocol
     {
         /// <summary>
@@ -419,9 +418,9 @@ namespace WindLDR.PLCCommunication
             // is two chunks. 130 bytes gives noOfTimes 2, which is three chunks of 64, 64 and 2.
             // Every chunk is sent to the same starting number l_iOperandNumber.
             if (operandValue.Length > PartitionDataSize)
-            {                                //GDPN002
-                noOfTimes = operandValue.Length / PartitionDataSize;           //GDPN002
-                if (operandValue.Length % PartitionDataSize == 0)           //GDPN002
+            {
+                noOfTimes = operandValue.Length / PartitionDataSize;
+                if (operandValue.Length % PartitionDataSize == 0)
                 {
                     noOfTimes--;
                 }
@@ -437,11 +436,11 @@ namespace WindLDR.PLCCommunication
                 }
                 else if (noOfTimes == c_s)
                 {
-                    reqLength = operandValue.Length - c_s * PartitionDataSize;           //GDPN002
+                    reqLength = operandValue.Length - c_s * PartitionDataSize;
                 }
 
                 byte[] dataToSend = new byte[reqLength];
-                Array.Copy(operandValue, (c_s) * PartitionDataSize, dataToSend, 0, reqLength);           //GDPN002
+                Array.Copy(operandValue, (c_s) * PartitionDataSize, dataToSend, 0, reqLength);
 
                 byte[] cmdFrame = WriteNBytesCommand(internalOperandType, l_iOperandNumber, dataToSend, monitorOperand, isHexDeviceNumber);
 
@@ -875,8 +874,8 @@ namespace WindLDR.PLCCommunication
                 longDeviceNumber = false;
 
                 // in case = short device number (4 byte)
-                // special case in R = long device number                                                 [GDPN00000097]
-                // special case in I , U = long device number                                             [GDPN00000097]
+                // special case in R = long device number
+                // special case in I , U = long device number
                 if (a_monitorOperand.AllocationNumber >= TimeoutMaintenanceLastDataInMilliSecond)
                 {
                     longDeviceNumber = true;
@@ -1091,6 +1090,5 @@ namespace WindLDR.PLCCommunication
                 return WriteOneBitOperand(a_monitorOperand, operandValue);
             }
         }
-        #endregion
     }
 }
