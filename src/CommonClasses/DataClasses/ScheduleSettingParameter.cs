@@ -70,7 +70,7 @@ namespace CommonClasses.DataClasses
         private int onSettingsDayOption = 1;
         private int offSettingsDayOption = 1;
 
-        //#6193 ON時間の指定オプション
+        //ON時間の指定オプション
         private bool isSpecifyOnDurationChecked;
         private int specifyOnDurationValue;
 
@@ -88,7 +88,7 @@ namespace CommonClasses.DataClasses
             onDayOfWeekNumber = 1;
             onSettingsDayOption = 1;
 
-            //#6193 ON時間の指定オプション
+            //ON時間の指定オプション
             isSpecifyOnDurationChecked = false;
             specifyOnDurationValue = 1;
 
@@ -116,7 +116,7 @@ namespace CommonClasses.DataClasses
                 OnDayOfWeekNumber = OnDayOfWeekNumber,
                 OnSettingsDayOption = onSettingsDayOption,
 
-                //#6193 ON時間の指定オプション
+                //ON時間の指定オプション
                 IsSpecifyOnDurationChecked = IsSpecifyOnDurationChecked,
                 SpecifyOnDurationValue = SpecifyOnDurationValue,
 
@@ -208,14 +208,14 @@ namespace CommonClasses.DataClasses
             set { offDayOfWeekString = value; }
         }
 
-        //#6193 ON時間の指定オプション
+        //ON時間の指定オプション
         public bool IsSpecifyOnDurationChecked
         {
             get { return isSpecifyOnDurationChecked; }
             set { isSpecifyOnDurationChecked = value; }
         }
 
-        //#6193 ON時間の指定オプション
+        //ON時間の指定オプション
         public int SpecifyOnDurationValue
         {
             get { return specifyOnDurationValue; }

@@ -310,7 +310,7 @@ namespace WindLDR.DataClasses.Online
                         break;
                     }
 
-                    if (rung != null) //Project 6098
+                    if (rung != null)
                     {
                         rungElementCount = rung.GetRungElementCount();
 
@@ -323,7 +323,6 @@ namespace WindLDR.DataClasses.Online
 
                         for (int j = 0; j < rungElementCount; j++)
                         {
-                            // 05-Aug-2014 : For Project #8091 : FC FB len sync FC6A_iA32_M50_LR_A10640
                             if (progressDialog != null)
                             {
                                 // For example, with 4 programs, 10 rungs and element 5 of 10, this
@@ -453,7 +452,6 @@ namespace WindLDR.DataClasses.Online
                             crossReferenceInfo.Clear();
                         }
 
-                        // 05-Aug-2014 : For Project #8091 : FC FB len sync FC6A_iA32_M50_LR_A10640
                         startPercent = progressDialog.PercentCompleted;
                     }
                 }
@@ -502,7 +500,6 @@ namespace WindLDR.DataClasses.Online
             {
                 for (int i = 0; i < operands.Count; i++)
                 {
-                    // 05-Aug-2014 : For Project #8091 : FC FB len sync FC6A_iA32_M50_LR_A10640
                     if (progressDialog != null)
                     {
                         progressDialog.PercentCompleted = startPercent + ((i * 100) / operands.Count) / noOfPrograms;
@@ -670,7 +667,7 @@ namespace WindLDR.DataClasses.Online
 
             int idx = 0;
 
-            /* Project #7358 : While generating Twido program file, operand count is coming as 0 in Cross Reference for built in functions. */
+            /* So that the operand count in the Cross Reference for built-in functions is not 0 when a Twido program file is generated. */
             int noOfPrograms = (from p in mainProgram.AllPrograms
                                 select p).Count();
 
@@ -900,7 +897,7 @@ namespace WindLDR.DataClasses.Online
 
             MonitorOperand mon = new MonitorOperand(currentValue);
 
-            // 04-Oct-2014 : To fix Project #6232(FC5A_iA21_M31_LR_A11280) as Cross Reference not displayed for  HSCR/HSC/HSCRF  
+            // So that the Cross Reference is displayed for HSCR/HSC/HSCRF
             if (iLadder.GetPlc().IsFc5aBrick())
             {
                 string currentValue1 = xmlResourceManager.GetMLString("IDS_DATA_REGISTER_CHAR_D") + "8045";
@@ -1155,7 +1152,6 @@ namespace WindLDR.DataClasses.Online
                 this.crossReferenceInfo.Add(mainProgramInfo);
                 mainProgramInfo = mainProgramInfo.GetUncommentedCrossReference().GetDistinctTagNames();
                 mainProgramInfo.SortBySymbolName();
-                ////For Project #11668
                 ////To calculate tag and comment size for PLC Settings in this function and 
                 ////corresponding binary data in GetBinaryDataForTagAndCommentForLadder()
                 for (int crossRefCount = 0; crossRefCount < mainProgramInfo.Count; crossRefCount++)

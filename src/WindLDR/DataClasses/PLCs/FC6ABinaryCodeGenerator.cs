@@ -566,7 +566,7 @@ namespace WindLDR.DataClasses.PLCs
             opMod1 &= 0xF0;
             mm.SetMachineCode(5, (byte)(opMod1 | (byte)(num & 0x000f)));
 
-            //** extra code for reset type RUNA ** 12.01.2011
+            //** extra code for reset type RUNA **
             mnemonicList.GetMnemonic(commandIndex + 4).MachineCodeBytes = 1;
             // The reset operand is one byte. Three pad bytes follow so the command fills 4 bytes.
             mnemonicList.GetMnemonic(commandIndex + 4).SetMachineCode(0, Convert.ToByte(mnemonicList.GetMnemonic(commandIndex + 4).Operand));

@@ -213,8 +213,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                         // one. Otherwise the operand stays empty and whatever GetOperandMacCode
                         // returns for it is padded out to the field width.
                         if (PLC.IsRequiredRecipeReadTrigger(recipe.AccessTarget, recipe.Action))
-                        {   //Apr 10, 2019 Fix Bug 32591 - Recipe - Reading a recipe's device address used in rand is wrong
-                            //the address was encoded as UINT (not allocation number)
+                        {   //The device address is passed as an allocation number, not encoded as UINT
                             operand = symbolTable.GetAllocationNumber(recipe.ReadTriggerDevice);
                         }
 
@@ -249,7 +248,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
 
                         operand = string.Empty;
                         if (PLC.IsRequiredRecipeWriteTrigger(recipe.AccessTarget, recipe.Action))
-                        {   //Apr 10, 2019 Fix Bug 32591 - Recipe - Reading a recipe's device address used in rand is wrong
+                        {   //The device address is passed as an allocation number, not encoded as UINT
                             operand = symbolTable.GetAllocationNumber(recipe.WriteTriggerDevice);
                         }
 

@@ -19,7 +19,6 @@ namespace WindLDR.DataClasses.Instructions.MacroInstructions
     /// <summary>
     /// The macro code should generate one single output coil element.
     /// </summary>
-    /// <version>[V00][CommunicationsMacro_GenerateSingleCoil][NA][CommunicationsMacro.cs][2014.05.16]</version>
     [Serializable]
     public class CommunicationMacro : MacroInstructions
     {

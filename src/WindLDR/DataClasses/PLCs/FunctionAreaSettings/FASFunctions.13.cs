@@ -33,14 +33,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             fasFC6ABookNew.RunStopSelectionAtError = fasFC5ABrickOld.RunStopSelectionAtError;
             fasFC6ABookNew.RunStopSelectionAtPowerUp = fasFC5ABrickOld.RunStopSelectionAtPowerUp;
 
-            // FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1240808 - Start
             if ((fasFC5ABrickOld.ASInterfaceMaster & 0x08) != 0)
             {
                 // Bit 0x08 of the old ASInterfaceMaster byte only triggers a warning. No setting
                 // on the new book is changed for it.
                 AddFASWarningToInfoWindow(xmlResourceManager.GetMLString("FLASHING_MODE_SETTING_WARNING"));
             }
-            // FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1240808 - End
 
             ushort FirstOperand = fasFC5ABrickOld.InternalRelayFirstOperand;
             ushort LastOperand = fasFC5ABrickOld.InternalRelayLastOperand;
@@ -284,7 +282,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // SetComOptionToFC6A changes reach the new book.
                 fasFC6ABookNew.CommunicationParametersPort1 = BitConverter.ToUInt32(block, 0);
                 fasFC6ABookNew.CommunicationSlaveNoPort1 = fasFC5ABrickOld.CommunicationDeviceNoPort1;
-                //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -start
                 if ((block[3] & 0xF0) == 0x60)
                 {
                     // A high nibble of 0x60 in byte 3 records this port as Modbus. The key counter
@@ -292,7 +289,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // converted.
                     isModbusConfigured.Add(isMobusKeyValue++, "1");               
                 }
-                //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -end
             }
             
             // Port2
@@ -324,12 +320,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                 fasFC6ABookNew.CommunicationParametersPort2 = BitConverter.ToUInt32(block, 0);
                 fasFC6ABookNew.CommunicationSlaveNoPort2 = fasFC5ABrickOld.CommunicationDeviceNoPort2;
-                //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -start
                 if ((block[3] & 0xF0) == 0x60)
                 {
                     isModbusConfigured.Add(isMobusKeyValue++, "2");
                 }
-                //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -end
             }
 
             //Only FC6B can refer port 4 to port 6
@@ -366,12 +360,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // The slave number for ports 4 to 6 is the fifth byte of the old block. The
                     // parameter word is built from the first four bytes only.
                     fasFC6ABookNew.CommunicationSlaveNoPort4 = block[4];
-                    //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -start
                     if ((block[3] & 0xF0) == 0x60)
                     {
                         isModbusConfigured.Add(isMobusKeyValue++, "3");
                     }
-                    //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -end
                 }
 
                 // Port5
@@ -403,12 +395,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     fasFC6ABookNew.CommunicationParametersPort5 = BitConverter.ToUInt32(block, 0);
                     fasFC6ABookNew.CommunicationSlaveNoPort5 = block[4];
-                    //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -start
                     if ((block[3] & 0xF0) == 0x60)
                     {
                         isModbusConfigured.Add(isMobusKeyValue++, "4");
                     }
-                    //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -end
                 }
 
                 // Port6
@@ -440,12 +430,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     fasFC6ABookNew.CommunicationParametersPort6 = BitConverter.ToUInt32(block, 0);
                     fasFC6ABookNew.CommunicationSlaveNoPort6 = block[4];
-                    //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -start
                     if ((block[3] & 0xF0) == 0x60)
                     {
                         isModbusConfigured.Add(isMobusKeyValue++, "5");
                     }
-                    //FEA_ENTITY::FC5D_FC6A-DM1-SETTINGS::CR1270534 -end
                 }
             }
 
@@ -489,7 +477,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             fasFC6ABookNew.UserProgramProtectionMode = fasFC5ABrickOld.UserProgramProtectionMode;
             fasFC6ABookNew.UserProgramProtectionPassword = fasFC5ABrickOld.UserProgramProtectionPassword;
-            //FEA_IL_ENTITY::PROTECT_PGM_1643::FC4D_FC6A_PWRD_PROTECT_EDIT::CR1257081s
             if ((fasFC6ABookNew.UserProgramProtectionMode & 0x06) == 0x06)
             {
                 // Modes with both 0x06 bits set get bit 7 of the lowest password byte cleared. For
