@@ -71,66 +71,66 @@ namespace WindLDR.Globals.Enums
         AllOutputOff = 8002,
         CarryBorrow = 8003,
         UserProgramExecutionError = 8004,
-        // [Bug #10605],8005 is skipped, undefined spec!
+        // 8005 is skipped, undefined spec!
 
         Clock1 = 8013,
         Clock2 = 8014,
         Clock3 = 8015,
         Clock4 = 8016,
         Clock5 = 8017,
-        // [Bug #10605],8018 is skipped, undefined spec!
-        // [Bug #10605],8019 is skipped, undefined spec!
+        // 8018 is skipped, undefined spec!
+        // 8019 is skipped, undefined spec!
         Clock6 = 8020,
         Clock7 = 8021,
         UserCommunicationCancelFlagPort2 = 8022,
         UserCommunicationCancelFlagPort3 = 8023,
-        // [Bug #10605],8024 is skipped, undefined spec!
+        // 8024 is skipped, undefined spec!
         KeepOutputDuringStop = 8025,
 
-        // [Bug #10605],8026 is skipped, undefined spec!
-        // [Bug #10605],8027 is skipped, undefined spec!
-        // [Bug #10605],8028 is skipped, undefined spec!
-        // [Bug #10605],8029 is skipped, undefined spec!
-        // [Bug #10605],8030 is skipped, undefined spec!
-        // [Bug #10605],8031 is skipped, undefined spec!
-        // [Bug #10605],8032 is skipped, undefined spec!
-        // [Bug #10605],8033 is skipped, undefined spec!
-        // [Bug #10605],8034 is skipped, undefined spec!
-        // [Bug #10605],8035 is skipped, undefined spec!
-        // [Bug #10605],8036 is skipped, undefined spec!
-        // [Bug #10605],8037 is skipped, undefined spec!
-        // [Bug #10605],8038 is skipped, undefined spec!
-        // [Bug #10605],8039 is skipped, undefined spec!
-        // [Bug #10605],8040 is skipped, undefined spec!
-        // [Bug #10605],8041 is skipped, undefined spec!
-        // [Bug #10605],8042 is skipped, undefined spec!
-        // [Bug #10605],8043 is skipped, undefined spec!
-        // [Bug #10605],8044 is skipped, undefined spec!
-        // [Bug #10605],8045 is skipped, undefined spec!
-        // [Bug #10605],8046 is skipped, undefined spec!
-        // [Bug #10605],8047 is skipped, undefined spec!
-        // [Bug #10605],8048 is skipped, undefined spec!
-        // [Bug #10605],8049 is skipped, undefined spec!
-        // [Bug #10605],8050 is skipped, undefined spec!
-        // [Bug #10605],8051 is skipped, undefined spec!
-        // [Bug #10605],8052 is skipped, undefined spec!
-        // [Bug #10605],8053 is skipped, undefined spec!
-        // [Bug #10605],8054 is skipped, undefined spec!
-        // [Bug #10605],8055 is skipped, undefined spec!
-        // [Bug #10605],8056 is skipped, undefined spec!
-        // [Bug #10605],8057 is skipped, undefined spec!
-        // [Bug #10605],8058 is skipped, undefined spec!
-        // [Bug #10605],8059 is skipped, undefined spec!
-        // [Bug #10605],8060 is skipped, undefined spec!
-        // [Bug #10605],8061 is skipped, undefined spec!
-        // [Bug #10605],8062 is skipped, undefined spec!
-        // [Bug #10605],8063 is skipped, undefined spec!
-        // [Bug #10605],8064 is skipped, undefined spec!
-        // [Bug #10605],8065 is skipped, undefined spec!
-        // [Bug #10605],8066 is skipped, undefined spec!
-        // [Bug #10605],8067 is skipped, undefined spec!
-        // [Bug #10605],8068 is skipped, undefined spec!
-        // [Bug #10605],8069 is skipped, undefined spec!
+        // 8026 is skipped, undefined spec!
+        // 8027 is skipped, undefined spec!
+        // 8028 is skipped, undefined spec!
+        // 8029 is skipped, undefined spec!
+        // 8030 is skipped, undefined spec!
+        // 8031 is skipped, undefined spec!
+        // 8032 is skipped, undefined spec!
+        // 8033 is skipped, undefined spec!
+        // 8034 is skipped, undefined spec!
+        // 8035 is skipped, undefined spec!
+        // 8036 is skipped, undefined spec!
+        // 8037 is skipped, undefined spec!
+        // 8038 is skipped, undefined spec!
+        // 8039 is skipped, undefined spec!
+        // 8040 is skipped, undefined spec!
+        // 8041 is skipped, undefined spec!
+        // 8042 is skipped, undefined spec!
+        // 8043 is skipped, undefined spec!
+        // 8044 is skipped, undefined spec!
+        // 8045 is skipped, undefined spec!
+        // 8046 is skipped, undefined spec!
+        // 8047 is skipped, undefined spec!
+        // 8048 is skipped, undefined spec!
+        // 8049 is skipped, undefined spec!
+        // 8050 is skipped, undefined spec!
+        // 8051 is skipped, undefined spec!
+        // 8052 is skipped, undefined spec!
+        // 8053 is skipped, undefined spec!
+        // 8054 is skipped, undefined spec!
+        // 8055 is skipped, undefined spec!
+        // 8056 is skipped, undefined spec!
+        // 8057 is skipped, undefined spec!
+        // 8058 is skipped, undefined spec!
+        // 8059 is skipped, undefined spec!
+        // 8060 is skipped, undefined spec!
+        // 8061 is skipped, undefined spec!
+        // 8062 is skipped, undefined spec!
+        // 8063 is skipped, undefined spec!
+        // 8064 is skipped, undefined spec!
+        // 8065 is skipped, undefined spec!
+        // 8066 is skipped, undefined spec!
+        // 8067 is skipped, undefined spec!
+        // 8068 is skipped, undefined spec!
+        // 8069 is skipped, undefined spec!
         InterruptInputStatusI0 = 8070,
         /// <summary>
         /// Status members follow input order I0, I2, I3, I5, I6, I7 at 8070 to 8075. I1 and I4 have
@@ -141,10 +141,10 @@ namespace WindLDR.Globals.Enums
         InterruptInputStatusI5 = 8073,
         InterruptInputStatusI6 = 8074,
         InterruptInputStatusI7 = 8075,
-        // [Bug #10605],8076 is skipped, undefined spec!
-        // [Bug #10605],8077 is skipped, undefined spec!
-        // [Bug #10605],8078 is skipped, undefined spec!
-        // [Bug #10605],8079 is skipped, undefined spec!
+        // 8076 is skipped, undefined spec!
+        // 8077 is skipped, undefined spec!
+        // 8078 is skipped, undefined spec!
+        // 8079 is skipped, undefined spec!
         InterruptInputEdgeI0 = 8080,
         /// <summary>
         /// Edge members use the same I0, I2, I3, I5, I6, I7 order as the status block, exactly 10
@@ -155,54 +155,54 @@ namespace WindLDR.Globals.Enums
         InterruptInputEdgeI5 = 8083,
         InterruptInputEdgeI6 = 8084,
         InterruptInputEdgeI7 = 8085,
-        // [Bug #10605],8086 is skipped, undefined spec!
-        // [Bug #10605],8087 is skipped, undefined spec!
-        // [Bug #10605],8088 is skipped, undefined spec!
-        // [Bug #10605],8089 is skipped, undefined spec!
-        // [Bug #10605],8090 is skipped, undefined spec!
-        // [Bug #10605],8091 is skipped, undefined spec!
-        // [Bug #10605],8092 is skipped, undefined spec!
-        // [Bug #10605],8093 is skipped, undefined spec!
-        // [Bug #10605],8094 is skipped, undefined spec!
-        // [Bug #10605],8095 is skipped, undefined spec!
-        // [Bug #10605],8096 is skipped, undefined spec!
-        // [Bug #10605],8097 is skipped, undefined spec!
-        // [Bug #10605],8098 is skipped, undefined spec!
-        // [Bug #10605],8099 is skipped, undefined spec!
-        // [Bug #10605],8100 is skipped, undefined spec!
-        // [Bug #10605],8101 is skipped, undefined spec!
-        // [Bug #10605],8102 is skipped, undefined spec!
-        // [Bug #10605],8103 is skipped, undefined spec!
+        // 8086 is skipped, undefined spec!
+        // 8087 is skipped, undefined spec!
+        // 8088 is skipped, undefined spec!
+        // 8089 is skipped, undefined spec!
+        // 8090 is skipped, undefined spec!
+        // 8091 is skipped, undefined spec!
+        // 8092 is skipped, undefined spec!
+        // 8093 is skipped, undefined spec!
+        // 8094 is skipped, undefined spec!
+        // 8095 is skipped, undefined spec!
+        // 8096 is skipped, undefined spec!
+        // 8097 is skipped, undefined spec!
+        // 8098 is skipped, undefined spec!
+        // 8099 is skipped, undefined spec!
+        // 8100 is skipped, undefined spec!
+        // 8101 is skipped, undefined spec!
+        // 8102 is skipped, undefined spec!
+        // 8103 is skipped, undefined spec!
         InitializePulse = 8120,
         OneSecClock = 8121,
         Clock100ms = 8122,
         Clock10ms = 8123,
         TimerCounterPresetValueChangeStatus = 8124,
         InOperationOutput = 8125,
-        // [Bug #10605],8126 is skipped, undefined spec!
-        // [Bug #10605],8127 is skipped, undefined spec!
-        // [Bug #10605],8128 is skipped, undefined spec!
-        // [Bug #10605],8129 is skipped, undefined spec!
-        // [Bug #10605],8130 is skipped, undefined spec!
-        // [Bug #10605],8131 is skipped, undefined spec!
-        // [Bug #10605],8132 is skipped, undefined spec!
-        // [Bug #10605],8133 is skipped, undefined spec!
-        // [Bug #10605],8134 is skipped, undefined spec!
-        // [Bug #10605],8135 is skipped, undefined spec!
-        // [Bug #10605],8136 is skipped, undefined spec!
-        // [Bug #10605],8137 is skipped, undefined spec!
-        // [Bug #10605],8138 is skipped, undefined spec!
-        // [Bug #10605],8139 is skipped, undefined spec!
-        // [Bug #10605],8140 is skipped, undefined spec!
-        // [Bug #10605],8141 is skipped, undefined spec!
-        // [Bug #10605],8142 is skipped, undefined spec!
-        // [Bug #10605],8143 is skipped, undefined spec!
+        // 8126 is skipped, undefined spec!
+        // 8127 is skipped, undefined spec!
+        // 8128 is skipped, undefined spec!
+        // 8129 is skipped, undefined spec!
+        // 8130 is skipped, undefined spec!
+        // 8131 is skipped, undefined spec!
+        // 8132 is skipped, undefined spec!
+        // 8133 is skipped, undefined spec!
+        // 8134 is skipped, undefined spec!
+        // 8135 is skipped, undefined spec!
+        // 8136 is skipped, undefined spec!
+        // 8137 is skipped, undefined spec!
+        // 8138 is skipped, undefined spec!
+        // 8139 is skipped, undefined spec!
+        // 8140 is skipped, undefined spec!
+        // 8141 is skipped, undefined spec!
+        // 8142 is skipped, undefined spec!
+        // 8143 is skipped, undefined spec!
         TimerInterruptStatus = 8144,
-        // [Bug #10605],8145 is skipped, undefined spec!
-        // [Bug #10605],8146 is skipped, undefined spec!
-        // [Bug #10605],8147 is skipped, undefined spec!
-        // [Bug #10605],8148 is skipped, undefined spec!
-        // [Bug #10605],8149 is skipped, undefined spec!
+        // 8145 is skipped, undefined spec!
+        // 8146 is skipped, undefined spec!
+        // 8147 is skipped, undefined spec!
+        // 8148 is skipped, undefined spec!
+        // 8149 is skipped, undefined spec!
         ComparisonOutput1 = 8150,
         ComparisonOutput2 = 8151,
         ComparisonOutput3 = 8152,
