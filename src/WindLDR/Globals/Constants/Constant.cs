@@ -489,7 +489,7 @@ namespace WindLDR.Globals.Constants
         /// The TXD/RXD byte limit is larger than the general 200-byte limit above.
         /// </summary>
         public const int maxBytesForTXDRXDTypeInstructions = 1500;
-        public const int OffsetForPIDSTIStartCoefOfPBand = 10000;       //AZ-3358 start coefficient of proportional band of PID.
+        public const int OffsetForPIDSTIStartCoefOfPBand = 10000;       //start coefficient of proportional band of PID.
         public const int FC6AC16XXXE = 12;  // 12 is a count to the comment from the last of modbus master controller structured memory list of FC6A-C16R1, FC6A-C16R1E, FC6A-C16P1, FC6A-C16P1E
         public const int FC6AC24XXXE_FC6AC40XXXE_FC6AC40XXXEJ = 15;  // 15 is a count to the comment from the last of modbus master controller structured memory list of FC6A-C24R1E, FC6A-C24R1AE, FC6A-C24P1E, FC6A-C24P1AE,
                                                                             // FC6A-C40R1E, FC6A-C40R1AE, FC6A-C40P1E, FC6A-C40P1AE,
@@ -707,7 +707,6 @@ namespace WindLDR.Globals.Constants
         public const string EncodeStringISO88591 = "iso-8859-1";
         public const string EncodeStringUTF8 = "utf-8";
         //Warning:We can't use UTF8 for JP users in Select Language Choices dropdown.
-        //BTWD-645
         public const string EncodeStringShiftJis = "shift-jis";
 
         //Default Font That We Need To Set For Language SP,DE and EN

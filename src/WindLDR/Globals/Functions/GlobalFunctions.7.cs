@@ -1045,7 +1045,7 @@ namespace WindLDR.Globals.Functions
             set;
         }
 
-        //AL-3130 - Added a property for the Association Simulation flag
+        //Property for the Association Simulation flag
         public static Boolean IsAssociationSimulation
         {
             get
@@ -1058,7 +1058,7 @@ namespace WindLDR.Globals.Functions
             }
         }
 
-        //AL-3161 PLC simulation startup throws error
+        //Set when the PLC simulation startup throws an error
         public static Boolean IsSimulationPLCError
         {
             get

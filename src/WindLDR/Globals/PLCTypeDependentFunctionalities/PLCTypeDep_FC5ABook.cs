@@ -1167,7 +1167,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return new byte[] { 0x42, 0x00, 0x01, 0x00, 0x56, 0x04 };
         }
         /// <summary>
-        /// Returns if the PLC needs checking comment data file size for Convert PLC Bulk program to another model (#107571, #107542, #84097)
+        /// Returns if the PLC needs checking comment data file size for Convert PLC Bulk program to another model
         /// </summary>
         /// <returns></returns>
         public bool IsCmtFileSizeCheckRequiredWhenConvert()
@@ -1193,7 +1193,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         #region Program⇒SystemSoftware Verify
 
         /// <summary>
-        /// if verify is supported for PLC type or not.(#84048)
+        /// if verify is supported for PLC type or not.
         /// </summary>
         /// <returns></returns>
         public bool SupportsProgramVerifyOfProgramForRibbonHome()
@@ -1528,7 +1528,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// </summary>
         public bool SupportsUserProgramExecutionErrorHistoryForPLCMaintenance()
         {
-            //FC6AMicroSmart PM_86 UserProgramExecutionErrorHistory(for only embedded type) #55248
+            //FC6AMicroSmart UserProgramExecutionErrorHistory(for only embedded type)
             return false;
         }
 
@@ -1587,7 +1587,6 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         /// <returns></returns>
         public bool SupportsPIDMonitor()
         {
-            //#139637 Change PID layouts
             return false;
         }
         /// <summary>
@@ -1717,7 +1716,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return Tuple.Create(true, false);
         }
         /// <summary>
-        /// Return whether PLC or software supports maintenance communication over Modbus TCP for Ethernet communication setting or not. (#86012)
+        /// Return whether PLC or software supports maintenance communication over Modbus TCP for Ethernet communication setting or not.
         /// </summary>
         /// <returns></returns>
         public bool SupportsUseMaintenaceCommunicationOverModbusTCPForEthernetCommunicationSetting()
@@ -2764,7 +2763,6 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         }
         /// <summary>
         /// Returns if PLC supports Execute Network Adapter Config for FT1A or not. 
-        /// PM#143 #137201
         /// </summary>
         public bool SupportsExecuteNetworkAdaptorConfig()
         {
@@ -2911,7 +2909,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return 2538;
         }
         /// <summary>
-        /// Get maxnsource for NSEt instruction. SR 180169 (#169671)
+        /// Get maxnsource for NSEt instruction.
         /// </summary>
         /// <returns></returns>
         public int GetMaxNumberOfSourceForNSET()
@@ -3093,7 +3091,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return string.Empty;
         }
         /// <summary>
-        /// Returns whether the plc type supports remote host list for download comment data .(BetaDrive#79178)
+        /// Returns whether the plc type supports remote host list for download comment data.
         /// </summary>
         /// <returns></returns>
         public bool SupportsRemoteHostListForCommentsToDownload()
@@ -3112,7 +3110,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             }
         }
         /// <summary>
-        /// Returns whether the plc type supports email address book for download comment data .(BetaDrive#79178)
+        /// Returns whether the plc type supports email address book for download comment data.
         /// </summary>
         /// <returns></returns>
         public bool SupportsEmailAddressBookForCommentsToDownload()
@@ -3131,7 +3129,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             }
         }
         /// <summary>
-        /// Returns whether the plc type supports text in the download comment data editor .(BetaDrive#81979)
+        /// Returns whether the plc type supports text in the download comment data editor.
         /// </summary>
         /// <returns></returns>
         public bool SupportsTextForCommentsToDownload()
@@ -3139,7 +3137,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return false;
         }
         /// <summary>
-        /// Returns whether the plc type supports Block names and channel names for recipe option in the download comment data editor .(BetaDrive#81981,BD#81927)
+        /// Returns whether the plc type supports Block names and channel names for recipe option in the download comment data editor.
         /// </summary>
         /// <returns></returns>
         public bool SupportsBlockNamesAndChannelNamesForRecipeForCommentsToDownload()
@@ -3242,7 +3240,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return false;
         }
         /// <summary>
-        /// Returns whether it supports a memory cartridge or not (Task 77639)
+        /// Returns whether it supports a memory cartridge or not
         /// </summary>
         /// <returns></returns>
         public bool SupportsMemoryCartridge()
