@@ -20,7 +20,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         #region Memory_Functions
 
         /*
-       * fix SCR-1735, add device range check for memory function when count more than one
+       * Add device range check for memory function when count more than one
        */
         private void GenerateCodeForMemoryFunctions(ArgumentInfo a_Argument1, ArgumentInfo a_Argument2, Int32 a_iArgument3, Int32 a_bMemFuncType)
         {
@@ -197,7 +197,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         }
         #endregion
 
-        // For SCR-1741,
         // Add device data type range checking code.
 
         private Int32 AddDevice(string sDeviceName)
@@ -217,7 +216,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 IsDelValidateDeviceStringMap.Add(sDeviceName, isDelValidateDevice);
             }
 
-            // For WLR  SCR-1089
+            // For WLR
             if (launcher.Equals(ScriptLauncher.WLR) && isDelValidateDevice)
             {
                 // On WLR a name the delegate accepted still has to match the current data type
@@ -231,7 +230,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 //This different approach is needed to check whether it has valid documents or not before generating the corresponding
                 //message.For, WNV, in addition to Documents containg P and M based devices, user can create a separate document containg "AOI_" tags based
-                //devices. In this case, previous validation gives the warning message even if the Function is Valid.Please refer Issue 3777.
+                //devices. In this case, previous validation gives the warning message even if the Function is Valid.
                 string convertedDeviceName = string.Empty;
                 // Outside WLR the device is accepted if any open document accepts the address;
                 // with no documents the result is 0.
@@ -249,7 +248,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             return 0;
         }
 
-        // For SCR-1741,
         // Add device data type range checking code.
         private bool ValidateDeviceAddress(string sDeviceName)
         {
@@ -260,7 +258,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             return false;
         }
 
-        //fix SCR-1713
         private void ValidateWordFunctionValueAgainstDataType(int a_iValType)
         {
             string s_Error = string.Empty;
@@ -298,10 +295,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
         }
 
-        //fix SCR-1340, SCR-1058
-        /*To revert back the compiler error checking for the r-value of SET/RST/REV functions to the state that prior to the fix for change item 40-09-330,
+        /*To revert back the compiler error checking for the r-value of SET/RST/REV functions to the state prior to an earlier change,
         * Compiler checks for SET x:R0001 instructions to allow use of hybrid devices such as a non-WX device x:R0000 to turn on a specific bit.Currently,
-        * users are allowed to specify a non-WX device in a SET function and they are allowed to use hybrid devices without any errors(ref: change item 40-09-330)
+        * users are allowed to specify a non-WX device in a SET function and they are allowed to use hybrid devices without any errors
         */
         private bool ValidateDeviceForSET_RST_REV(string sDeviceName)
         {
@@ -329,7 +325,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             tempStruct.m_eDeviceFilter = eDeviceFilter.E_READWRITE_WORD_DEVICES;
             tempStruct.m_sDeviceString = tempDeviceStr;
 
-            // For WLR  SCR-1089
+            // For WLR
             if (launcher.Equals(ScriptLauncher.WLR))
             {
                 bool isDelValidateDevice;
@@ -384,8 +380,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             return valid;
         }
 
-        //fix SCR-1141,SCR-1072
-        //fix SCR-1142,SCR-1085
         private int ValidateOffsetFunctionDevice(string a_sDevice, ref ExprInfo type, eDeviceFilter a_eDeviceFilter)
         {
             string s_Device = a_sDevice;
@@ -455,7 +449,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 tempStruct.m_eDeviceFilter = a_eDeviceFilter;
                                 tempStruct.m_sDeviceString = delMemoryDevice;
 
-                                // For WLR  SCR-1089
+                                // For WLR
                                 if (launcher.Equals(ScriptLauncher.WLR))
                                 {
                                     bool isDelValidateDevice;
@@ -473,7 +467,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     {
                                         if ((uint)Errors.NOErrors == CheckDeviceAgainstFilter(a_eDeviceFilter, delMemoryDevice))
                                         {
-                                            // For SCR-1703 
                                             // AIO_, DIO_ device cannot pass the checking Data Type of these devices. 
                                             bValidDevice = ValidateDeviceAddress(delMemoryDevice);
                                             // The device type is recorded from whether a bit
@@ -494,7 +487,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 }
 
 
-                                // For SCR-1703 
                                 // AIO_, DIO_ device cannot pass the checking Data Type of these devices. 
                                 if (!bValidDevice)
                                 {
@@ -521,7 +513,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 }
                                 else
                                 {
-                                    // For SCR-1703 
                                     // AIO_, DIO_ device cannot pass the checking Data Type of these devices. 
                                     type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                                 }
@@ -542,7 +533,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
         }
 
-        /*fix SCR:787,898
+        /*
          * 1.Multi-Argument execution can now be for M0(2) - that means writing 2 consecutive devices of type M starting at M0.
 	        2.Multi-Argument execution can now be for I1:R0000(2) - that means writing 2 consecutive devices of type A starting at I1:R0000   
         */
@@ -562,7 +553,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int iReturn = (int)Errors.NOErrors;
             string s_Error = string.Empty;
 
-            // SCR-1713 Fix
             ExprInfo exprInfo1 = new ExprInfo(m_bSigned);
             ExprInfo exprInfo2 = new ExprInfo(m_bSigned);
             ExprInfo exprInfo3 = new ExprInfo(m_bSigned);
@@ -578,9 +568,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 else
                 {
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_WORD_DEVICES);
-                    //fix SCR-1089 flush error when nop(dev[])
-                    //fix GSCR-1062, GSCR-1089
-                    //fix SCR-1699 temporary device is not validated by ValidateOffsetFunctionDevice
                     if ((int)Errors.NOErrors != iReturn)
                     {
                         iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_BIT_DEVICES);
@@ -647,11 +634,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             if ((int)Errors.NOErrors == iReturn)
             {
-                //fix SCR:787
                 if (a_Argument2.isOffset == true)
                 {
-                    //fix GSCR-1062, GSCR-1089
-                    //fix SCR-1699 temporary device is not validated by ValidateOffsetFunctionDevice
                     iReturn = ValidateOffsetFunctionDevice(a_Argument2.device1, ref exprInfo2, eDeviceFilter.E_ALL_DEVICES);
                     if ((int)Errors.NOErrors == iReturn)
                     {
@@ -705,8 +689,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if ((int)Errors.NOErrors == iReturn)
             {
-                //fix SCR-1683
-                //fix SCR-1066, should check count(args3) for 2nd argument of BLK
+                //should check count(args3) for 2nd argument of BLK
                 //ValidateDeviceAddressRange function should be called for all device
                 if (string.IsNullOrEmpty(a_Argument1.device1) != true)
                 {
@@ -718,7 +701,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     else
                     {
-                        //fix SCR-786
                         if (-1 == a_Argument1.device1.IndexOf(':'))
                         {
                             iReturn = ValidateDeviceAddressRange(a_Argument1.device1, a_iArgument3);
@@ -736,7 +718,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else
                         {
-                            //fix SCR-1066, GSCR-1062, GSCR-1089
                             if (-1 == a_Argument2.device1.IndexOf(':'))
                             {
                                 iReturn = ValidateDeviceAddressRange(a_Argument2.device1, a_iArgument3);
@@ -750,7 +731,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // callers only ever receive NOErrors back.
             if ((int)Errors.NOErrors != iReturn)
             {
-                //fix SCR-1552
                 s_Error = xmlResourceManager.GetMLString("IDS_UserSyntaxError_051", "Invalid device");
                 throw new error((int)Errors.UserSyntaxError, s_Error);
             }
@@ -762,7 +742,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             return iReturn;
         }
 
-        // SCR 366 Validate the value in the function with the data type
+        // Validate the value in the function with the data type
         private int ValidateValueForDataType(eDataType a_eDataType, double a_dValue)
         {
             int iRet = 0;
@@ -842,7 +822,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             return iRet;
         }
 
-        //Fix SCR-944 19-10-109,SCR-945 19-10-110,SCR-947 22-10-111
         private int ValidateDeviceAddressRange(string a_sDeviceString, int a_iCount)
         {
             string tag_db_type = string.Empty;
@@ -909,7 +888,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error((int)Errors.UserSyntaxError, s_Error);
             }
 
-            // For SCR-1744,
             // transfer the old string
             for (int iCount = 1; iCount < a_iCount; iCount++)
             {

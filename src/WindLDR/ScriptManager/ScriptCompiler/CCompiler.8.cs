@@ -1041,7 +1041,6 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
             double rez = 1;
             sbyte sAttribValue = 0;
-            //Fix for Bug 5488
             int intAttribValue = 1;
             // type stays 0 until the first factor has been read. That makes the first pass go to
             // default, which seeds the accumulators, and every later pass applies lastOp.
