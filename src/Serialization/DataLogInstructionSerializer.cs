@@ -73,7 +73,6 @@ namespace Serialization
                         }
 
 
-                        //443260
                         if (this.LadderFileVersion >= 892)
                         {
                             // Files older than version 892 hold no communication block, so the
@@ -106,7 +105,6 @@ namespace Serialization
                             rungElement.SetCommunicationData(count++, "-");
                             rungElement.SetCommunicationData(count++, "-");
                         }
-                        //456815
                         else if (81300 > this.LadderFileVersion)
                         {
                             // Files below version 81300 lack the last six settings; they are
@@ -265,7 +263,6 @@ namespace Serialization
                         buffer.Add(GetDataTypeSerializableValue(rungElement.DataType));
                         buffer.Add(repeatFlag);
 
-                        //443260
                         WriteCommunicationData(buffer, rungElement);
 
 						return true;

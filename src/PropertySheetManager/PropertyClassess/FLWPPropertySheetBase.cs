@@ -298,7 +298,6 @@ namespace PropertySheetManager.PropertyClassess
                 // Operand 0 is not editable, so sheet row i maps to operand i + 1.
                 operandName = RungElement.GetOperand(i + 1).AllocationNumber;
 
-                // added this check for V13 issue 75892, V8 issue 76138
                 if (operandName.Length > 1 && operandName.Substring(0, 1).Equals("U"))
                 {
                     operandName = string.Empty;
@@ -308,7 +307,6 @@ namespace PropertySheetManager.PropertyClassess
                 // tag name change
                 string tag = SymbolTable.GetTagName(this.RungElement.GetOperand(i + 1).AllocationNumber);
                 propertyName = "TagName_" + i.ToString();
-                // V8 Issue 76138
                 tag = tag == string.Empty ? operandName : tag;
                 CreateTextBoxControlAndSetPropertyValue(propertyName, tag, listColControls);
 
@@ -651,7 +649,7 @@ namespace PropertySheetManager.PropertyClassess
                         if ((deviceAddress.StartsWith("D")) && (i == 0))
                         {
                             int selectedData = Convert.ToInt32(this.propertyInfo.communicationDataList[0]);
-                            EnumDataTypes totalSize = selectedData == 0 ? EnumDataTypes.Integer : EnumDataTypes.Long;//As per CR-406
+                            EnumDataTypes totalSize = selectedData == 0 ? EnumDataTypes.Integer : EnumDataTypes.Long;
                             if (TagValidator.Instance.OperandRangeCheck(deviceAddress, totalSize,
                                             (uint)selectedData) == false)
                             {
@@ -701,7 +699,6 @@ namespace PropertySheetManager.PropertyClassess
                         }
                         if (GetSymbolRef != null)
                         {
-                            //Issue : WindLDR V8 Issue No. : 76026
                             this.RungElement.GetOperand(i + 1).AllocationNumber = deviceAddress;
                             symbolRefSource[i + 1].AllocationNumber = deviceAddress;
                         }

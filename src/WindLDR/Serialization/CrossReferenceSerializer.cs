@@ -134,7 +134,7 @@ namespace WindLDR.Serialization
 
                 string[] sortedList = allocationList.ToArray();
                
-                // CR 815650 - replaced Array.Sort with a custome_crComparer which will parse the string and sort numerically
+                // DeviceStringCompare parses the strings and sorts them numerically
                 Array.Sort(sortedList, new DeviceStringCompare());
                 allocationList = new List<string>(sortedList);
 
@@ -267,7 +267,7 @@ namespace WindLDR.Serialization
         }
     }
 
-    // CR 815650 - created this funtion to fix the issue in sorting by converting to class DeviceStringCompare
+    // Compares device strings so that they sort numerically
     public class DeviceStringCompare : IComparer
     {
         /// <summary>

@@ -237,7 +237,7 @@ namespace WindLDR.Serialization
             int iPort = 1;
 
             // These four models start at port 2, so port 1 is never listed for them.
-            if (GlobalFunctions.PLCType == EnumPLCTypes.FC6ABrickDC24V || GlobalFunctions.PLCType == EnumPLCTypes.FC6ABrickAC100240V || GlobalFunctions.PLCType == EnumPLCTypes.FC6ABookDC24V || GlobalFunctions.PLCType == EnumPLCTypes.FC6ABookAC100240V)//NTPT-2591 - To skip SIO port.
+            if (GlobalFunctions.PLCType == EnumPLCTypes.FC6ABrickDC24V || GlobalFunctions.PLCType == EnumPLCTypes.FC6ABrickAC100240V || GlobalFunctions.PLCType == EnumPLCTypes.FC6ABookDC24V || GlobalFunctions.PLCType == EnumPLCTypes.FC6ABookAC100240V)//To skip SIO port.
                 iPort = 2;
 
             int iMaster485ComPort = -1;
@@ -330,7 +330,7 @@ namespace WindLDR.Serialization
                     // When the interface is Bluetooth, no protocol details are written, but the
                     // interface row after the switch is still written. Protocols not matched by a
                     // case also add nothing.
-                    if (sRS232Interface != "Bluetooth")//not listing bluetooth - NTPT-3670
+                    if (sRS232Interface != "Bluetooth")//not listing bluetooth
                         switch (fas.GetCommunicationPrt(iPort))
                         {
                             case Communication.Maintenance:

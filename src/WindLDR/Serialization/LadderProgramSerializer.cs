@@ -950,8 +950,8 @@ namespace WindLDR.Serialization
                     }
 
                     //Save it as Tag file.
-                    //#1008: Save into the same folder the WindLDR is opening.
-                    //#9485: Save Tag only for Nano-Ace2
+                    //Save into the same folder the WindLDR is opening.
+                    //Save Tag only for Nano-Ace2
                     if (PLCTypeDependentFunctionality.Instance.SupportsTagSymbolFile() == EnumSupportsTagSymbol.NanoAce2)
                     {
                         string _tagFileName = Path.ChangeExtension(ladder.FileName, ".tag");
