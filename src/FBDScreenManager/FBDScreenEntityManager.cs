@@ -1416,7 +1416,7 @@ namespace FBDScreenManager
         /// The block's own allocation number and each operand's number are registered, except ghost
         /// coil rung operands and empty numbers.
         /// </summary>
-        private void ChecknAddAllocationNumberToSymbolTable(int diagramID, IFunctionBlock copiedFunctionBlock) //IR 85613
+        private void ChecknAddAllocationNumberToSymbolTable(int diagramID, IFunctionBlock copiedFunctionBlock)
         {
             ISymbolTable tempSymTab = tagManager.GetSymbolTable(diagramID);
             if (!string.IsNullOrEmpty(copiedFunctionBlock.OperandStructure.AllocationNumber))

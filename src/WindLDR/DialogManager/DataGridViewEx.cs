@@ -11,7 +11,6 @@ namespace WindLDR.DialogManager
         /// </summary>
         public override DataObject GetClipboardContent()
         {
-            // Ref: INC070157
             DataObject obj = base.GetClipboardContent();
             if (obj == null)
             {

@@ -357,7 +357,7 @@ namespace WindLDR.DialogManager
                     // FC6A uses the shorter "Download web pages" label and the "Web Page Size"
                     // caption. Other controllers keep the system and user web pages wording.
                     this.chkDownloadUserWebPage.Text = this.xmlResourceManager.GetMLString("DOWNLOAD_WEB_PAGES_0", "Download web pages");
-                    // DT36556: Display custom html for FC6A as "Web Page Size"
+                    // Display custom html for FC6A as "Web Page Size"
                     this.lblCustomHTMLSize.Text = this.xmlResourceManager.GetMLString("DOWNLOAD_WEB_PAGE_FILE_SIZE_0", "Web Page Size:");
                 }
                 else
@@ -541,7 +541,7 @@ namespace WindLDR.DialogManager
         {
             this.windLDRIniFile.WriteValue("Program Download Dialog", "Download User Program", this.chkDownloadUserProgram.Checked ? 1.ToString() : 0.ToString());
                         
-            // DT37398 - Downloading comments automatically based on download user program. (But comments cannot be downloaded separately)
+            // Downloading comments automatically based on download user program. (But comments cannot be downloaded separately)
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
                 // On FC6A, comments are downloaded exactly when the user program is, and cannot be

@@ -154,7 +154,7 @@ namespace WindLDR.DialogManager
         /// <summary>
         /// Transfer mode starts as binary.
         /// </summary>
-        int programTransferMode = UploadBinary; // 200805 FC6 Change : Default to binary
+        int programTransferMode = UploadBinary; // Default to binary
         public bool isAutoDownload = false;
         bool isDownloadCompleted = false;
         System.Windows.Forms.Timer downloadCompletionWatcher = new System.Windows.Forms.Timer();
@@ -265,9 +265,8 @@ namespace WindLDR.DialogManager
                 // The Tag is cleared so that UpdateStrings does not overwrite the formatted
                 // capacity text assigned on the next line.
                 lblProgramSizeBytes.Tag = null;
-                //176054-Program capacity depends on device setting
+                //Program capacity depends on device setting
                 lblProgramSizeBytes.Text =String.Format(programMsg, capacitySettingItem);
-                //176811-Comment file size shows 32768, should be 1048576
                 lblCommentSizeBytes.Tag = GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType) ? "TXT=FC6A_COMMENT_FILE_BYTES_1" : "TXT=FC6A_COMMENT_FILE_BYTES_0";
 
                 // The total-size row is hidden for FC6A and shown for every other PLC type.

@@ -103,11 +103,11 @@ namespace WindLDR.DialogManager
         string signalType14 = XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_14", "Pt 1000");
         string signalType15 = XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_15", "Ni 100");
         string signalType16 = XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_16", "Ni 1000");
-        string signalType17 = XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused"); //PR5210
-        string signalType18 = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_NTC_THERMISTOR_0", "NTC Thermistor");//PR5210
-        string signalType19 = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_R_UNIT_0", "Resistance (Ω)");//PR5210
+        string signalType17 = XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_17", "Unused");
+        string signalType18 = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_NTC_THERMISTOR_0", "NTC Thermistor");
+        string signalType19 = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_R_UNIT_0", "Resistance (Ω)");
         
-        //Variables for holding newly available cartridge information from PR 5222222
+        //Variables for holding newly available cartridge information
         string signalType20 = XMLResourceManager.Default.GetMLString("FC6A_SIGNALTYPE_0");
         string signalType21 = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_CURRENT_0");
         string signalType22 = XMLResourceManager.Default.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_CURRENT_1");

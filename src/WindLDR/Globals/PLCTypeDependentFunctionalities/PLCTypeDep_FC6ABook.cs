@@ -5,7 +5,6 @@ using WindLDR.Globals.Enums;
 
 namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 {
-    // 127672+127667: Created.
     public class PLCTypeDep_FC6ABook : PLCTypeDep_Base, IPLCTypeDependentFunctionality
     {
         /// <summary>
@@ -1030,7 +1029,6 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return true;
         }
 
-        // 127704: Created.
         public List<EnumSupportedDeviceTypesForDeviceDataList> GetSupportedDeviceTypesForDeviceDataList()
         {
             return new List<EnumSupportedDeviceTypesForDeviceDataList>()
@@ -1049,16 +1047,14 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 
         public bool SupportsDEC_FofDataTypeForDeviceDataList()
         {
-            return true;  // 127704.
+            return true;
         }
 
-        // 127710: Created.
         public bool CanBeUpdatedTimerCounterPresetValueWhilePLCRunning()
         {
             return true;
         }
         
-        // 127710: Created.
         public bool SupportsTimerCounterChangeStatusConfirm()
         {
             return true;
@@ -1074,7 +1070,6 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return true;
         }
 
-        // 127795: Created.
         public List<Tuple<EnumGeneralError, string>> GetListOfGeneralErrorD8005()
         {
             // The list is read by position. The NotSupported entry with an empty key keeps its
@@ -1099,7 +1094,6 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             };
         }
 
-        // 127801: Created.
         public string GetStringOfUserProgramExecutionError(int errorCode)
         {
             // Codes missing from this list, such as 15, 17, 24, 34 or 37–40, fall through to the
@@ -1932,7 +1926,6 @@ default: throw new Exception("Invalid specification of PLC type.");
             return "S2";
         }
 
-        // 130301: Created.
         public List<int> GetSelectableGroupsForHSCRForFRQRF(int coilType)
         {
             // Both paths return groups 1 to 6.
@@ -1969,19 +1962,16 @@ default: throw new Exception("Invalid specification of PLC type.");
             return "IDS_YDEV_FT1A";
         }
 
-        //135654
         public EnumAvailableTypesInIMOVDialog GetAvailableTypesInIMOVDialog()
         {
             return EnumAvailableTypesInIMOVDialog.IMOV_IMOVN;
         }
 
-        //135654
         public EnumAvailableTypesInIBMVDialog GetAvailableTypesInIBMVDialog()
         {
            return EnumAvailableTypesInIBMVDialog.IMOV_IMOVN_IBMV_IBMVN;
         }
 
-        // 135882
         public EnumSupportedPIDAName GetSupportedPIDAName()
         {
             return EnumSupportedPIDAName.PIDA;

@@ -374,14 +374,13 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                                 int operandCode = 0;
                                 byte[] code = new byte[6];
 
-                                //06172015 start FPWIN GR stmt: alter 4 to 5 for FPG devices
+                                //FPWIN GR stmt: alter 4 to 5 for FPG devices
                                 EnumOperandTypes operandType = GlobalFunctions.GetOperandTypeFromPrefix(channel.StartDeviceAddr);
                                 int ChannelProgModelIndicator = 4; // FPE:0, FPT:1, FPX: 2 , FPWin GR: 3, FPG: 4(byte 8); DT is an exception
                                 // DT channel devices of these two kinds are encoded with indicator
                                 // 5 instead of 4.
                                 if (operandType == EnumOperandTypes.DTFPg_Ch || operandType == EnumOperandTypes.DTRFPg_Ch)
                                     ChannelProgModelIndicator = 5;
-                                //06172015 end 
 
                                 operandCode = helper.GetOperandMacCode(ref code, EnumDataTypes.NoDataType, ChannelProgModelIndicator, GlobalFunctions.GetOperandType(operand), operand);
                                 for (int j = 0; j < operandCode; j++)

@@ -196,7 +196,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     UpgradeVersionNo(ref updated_version, 2);
                                  }
 
-                                 // SRG01317 C-more display (FC6A-C10R1CE) error
+                                 // C-more display (FC6A-C10R1CE) error
                                  if (coilType == (int)CoilList.Coil_Modbus && ladder.GetPlc().IsFc5a())
                                  {
                                     for (int dataItem = 0; dataItem < element.GetCommunicationDataItemsInContainer(); dataItem++)
@@ -286,7 +286,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                }
             }
 
-            // SRG01001
             if (GetCommunicationPrt(2) == Communication.ModbusSlave || GetCommunicationPrt(2) == Communication.ModbusSlaveMaintenance)
             {
                int maxModbusState = ladder.GetModbusInfo().Count;
@@ -386,7 +385,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         if (GetPortBaudRate(port).Equals("57600") ||
                            GetPortBaudRate(port).Equals("115200"))
                         {
-                        //SRG01002
                          UpgradeVersionNo(ref updated_version, 5);
                         }
                         break;

@@ -580,7 +580,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
 
             fasFC6ABookNew.UserProgramProtectionMode = fasFC5ABookOld.UserProgramProtectionMode;
-            //PR 122949 & PR123166 fix password lost
+            //So that the password is not lost
             fasFC6ABookNew.UserProgramProtectionPassword = fasFC5ABookOld.UserProgramProtectionPassword;
             // When both bits 0x06 of the protection mode are set, bit 0x80 of the password's
             // lowest byte is cleared. This stops the + and - keys from loading the project.
