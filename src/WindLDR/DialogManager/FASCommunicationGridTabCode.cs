@@ -52,7 +52,6 @@ namespace WindLDR.DialogManager
             this.canModes[0] = this.xmlResourceManager.GetMLString("IDS_UNUSED_1");
             this.canModes[1] = "J1939";
 
-            // WN_BSM_CR855.
             this.RS485Interface = xmlResourceManager.GetMLString("RS485_TWO_WIRE_0");
             this.RS485Interface4Wire = xmlResourceManager.GetMLString("RS485_FOUR_WIRE_0");
         }
@@ -270,7 +269,6 @@ namespace WindLDR.DialogManager
         /// </summary>
         private string GetInterface(int port)
         {
-            // WN_BSM_CR855
             if ((fasDialog.ArrCommSelectInput[port] & 0x60) == 0x20)
             {
                 return RS485Interface;
@@ -326,7 +324,6 @@ namespace WindLDR.DialogManager
         {
             if (cmbCommMode != null)
             {
-                // WN_BSM_CR855
                 if (GlobalFunctions.SupportsRS485FourWire(GlobalFunctions.PLCType))
                 {
                     int row = this.fasDialog.DgvPortCommunicationMode.CurrentRow.Index;
@@ -387,7 +384,6 @@ namespace WindLDR.DialogManager
 
             if (cmbInterface != null)
             {
-                // WN_BSM_CR855
                 if (GlobalFunctions.SupportsRS485FourWire(GlobalFunctions.PLCType))
                 {
                     int row = this.fasDialog.DgvPortCommunicationMode.CurrentRow.Index;
@@ -463,7 +459,6 @@ namespace WindLDR.DialogManager
             }
         }
 
-        // WN_BSM_CR855
         public void dgvPortCommunicationMode_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (GlobalFunctions.SupportsRS485FourWire(GlobalFunctions.PLCType))
@@ -528,7 +523,6 @@ namespace WindLDR.DialogManager
             }
         }
 
-        // WN_BSM_CR855
         private void CellDraw_FOUR_WIRE(Graphics g, Font font, Rectangle rect, Color backColor, string drawString, bool drawCenter, bool drawRect = false)
         {
             // This rectangle is never used in the drawing below.
@@ -593,7 +587,6 @@ namespace WindLDR.DialogManager
             }
         }
 
-        // WN_BSM_CR855.
         public void SetCommInterfaceColumnItem(int portNo, bool bRS485Interface4Wire)
         {
             string rs232C = "RS232C";
@@ -1254,7 +1247,6 @@ namespace WindLDR.DialogManager
                 // that is in RTU slave mode.
                 if (portNo == 0 || portNo >= 3)
                 {
-                    // WN_BSM_CR855
                     if ((fasDialog.ArrCommSelectInput[portNo] & 0x60) == 0x20)
                     {
                         fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Interface"].Value = RS485Interface;
@@ -1347,7 +1339,6 @@ namespace WindLDR.DialogManager
                 return;
             }
 
-            // WN_BSM_CR855
             bool bRS485Slave = false;
             if (GlobalFunctions.SupportsRS485FourWire(GlobalFunctions.PLCType))
             {
@@ -1381,7 +1372,6 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    // WN_BSM_CR855
                     if ((fasDialog.ArrCommSelectInput[port] & 0x60) == 0x60)
                     {
                         fasDialog.DgvPortCommunicationMode.Rows[port].Cells[6].Value = fasDialog.ArrCommSlot[port] + XMLResourceManager.Default.GetMLString("FOUR_WIRE_RECEIVE_0");
@@ -1530,7 +1520,6 @@ namespace WindLDR.DialogManager
 
             fasDialog.DgvPortCommunicationMode.Rows[port].Cells["Col_Device_No"].Value = strString1;
 
-            // WN_BSM_CR855
             if (!bRS485Slave)
             {
                 if ((fasDialog.ArrCommSelectInput[port] & 0x60) == 0x20)
@@ -1843,7 +1832,6 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                // WN_BSM_CR855
                 this.fasDialog.DgvPortCanMode.Columns[COL_ADDRESS - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
                 this.fasDialog.DgvPortCanMode.Columns[COL_ADDRESS - 1].Width = this.fasDialog.DgvPortCommunicationMode.Columns[COL_ADDRESS - 1].Width;
 

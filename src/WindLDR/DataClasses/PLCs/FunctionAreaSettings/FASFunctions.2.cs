@@ -823,7 +823,6 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         /// <summary>
         /// Convert Modbus info(FC5A) to FC6A Modbus info
-        /// Ref-T60212
         /// </summary>
         /// <param name="newPLC"></param>
         /// <param name="oldPLC"></param>
