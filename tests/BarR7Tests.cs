@@ -20,7 +20,7 @@ namespace Tests
 {
     /// <summary>
     /// Instructions placed from the main window's instruction bar with the operands typed beside
-    /// it (#79), and the settings dialogs of ANST and PIDST reached by a new instruction (#78 item 5).
+    /// it, and the settings dialogs of ANST and PIDST reached by a new instruction.
     /// </summary>
     public class BarR7Tests
     {
@@ -52,7 +52,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// MCS after I0 and JMP after I2 (#95 item 1), each with its MCR or JEND alone on a rung
+        /// MCS after I0 and JMP after I2, each with its MCR or JEND alone on a rung
         /// below: they reach the right power rail and convert.
         /// </summary>
         [Fact]
@@ -80,7 +80,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// END after I3 and NOP after I4 (#95 item 5) are each an error on their rung, and Convert fails.
+        /// END after I3 and NOP after I4 are each an error on their rung, and Convert fails.
         /// </summary>
         [Fact]
         public void EndOrNopAfterAContactIsAnErrorOnItsRung()
@@ -204,7 +204,7 @@ namespace Tests
         /// <summary>
         /// DTIM (D0 D1 M0 D2) typed in the bar converts (its output M0 and register D2 are operands 3
         /// and 4 of its ranges); its S1 changed to D10 in its sheet: the rung converts with D10.
-        /// DTMS typed with a constant S1 (9 D12 M13 D206) converts too (#85: the constant before the devices).
+        /// DTMS typed with a constant S1 (9 D12 M13 D206) converts too (the constant before the devices).
         /// </summary>
         [Fact]
         public void DualTimersOperandEditedInTheSheetConvertsWithIt()

@@ -16,7 +16,7 @@ namespace Tests
 {
     /// <summary>
     /// Convert names the rung it refuses for an instruction's place; printing fits wide rungs to
-    /// the page (#87 items 1, 2).
+    /// the page.
     /// </summary>
     public class ConvertPrintR8Tests
     {

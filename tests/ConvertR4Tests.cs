@@ -28,7 +28,7 @@ namespace Tests
 {
     /// <summary>
     /// The property sheet's data type, Convert's failure on an error of no set severity and the
-    /// FBD connection errors listed once (#59 items 4, 6; #60 item 6).
+    /// FBD connection errors listed once.
     /// </summary>
     public class ConvertR4Tests
     {

@@ -130,7 +130,7 @@ namespace Tests
 
         /// <summary>
         /// FC6A: the cross reference of the special internal relay M8000 and of the special data
-        /// register D8000 (as the main window opens it on a device) lists their rungs (#105 item 2).
+        /// register D8000 (as the main window opens it on a device) lists their rungs.
         /// </summary>
         [Fact]
         public void TheSpecialRelayAndRegisterBecomeActiveWithTheirRungs()

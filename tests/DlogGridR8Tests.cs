@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The DLOG dialog's Settings grid (#84): a device typed into the first row makes its Data Type an input cell,
+    /// The DLOG dialog's Settings grid: a device typed into the first row makes its Data Type an input cell,
     /// and that cell's drop-down editor opens with the data types and gives the one chosen to the row.
     /// </summary>
     public class DlogGridR8Tests

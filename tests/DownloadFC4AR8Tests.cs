@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// FC4A programs to machine code and back (#85 item 2), as a download writes the code and an
+    /// FC4A programs to machine code and back, as a download writes the code and an
     /// upload reads it.
     /// </summary>
     public class DownloadFC4AR8Tests

@@ -102,7 +102,7 @@ namespace Tests
             Assert.Equal(3, wktbl.EndPosition.X - wktbl.StartPosition.X);
             // So are XYFS (its points), TXD/RXD (their items) and ANST (its settings), which the rebuild also makes blank and fills.
             Assert.All(Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).Where(e => new[] { "XYFS", "TXD", "RXD", "ANST" }.Contains(e.GetMnemonicSymbol())), e => Assert.Equal(e.GetRungElementSize().Width, e.EndPosition.X - e.StartPosition.X));
-            // The uploaded ROTRC opens in its dialog with its S1 and bit count (#85 item 2: the dialog took them by their symbols' types).
+            // The uploaded ROTRC opens in its dialog with its S1 and bit count (the dialog took them by their symbols' types).
             WindLDR.CommonInterfaces.RungManagement.IRungElement rotrc = Enumerable.Range(0, uploaded.MainProgram.GetRungCount()).SelectMany(r => uploaded.MainProgram.GetRung(r).RungElementList).First(e => e.GetCursorType() == CursorTypes.ROTRC);
             TagProvider provider = new TagProvider();
             provider.AddSymbolTable(uploadedTable);

@@ -24,7 +24,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// FC6A download and upload keep every instruction (#84): the code the program's own encoders
+    /// FC6A download and upload keep every instruction: the code the program's own encoders
     /// write for each instruction of the FC6A list is read back by its decoder into the same lines.
     /// </summary>
     public class DownloadFC6AR8Tests
@@ -151,7 +151,7 @@ namespace Tests
         /// <summary>
         /// Each instruction of the FC6A list (after LOD I1, with a device or constant its ranges
         /// allow for each operand, in its default data type) converts, and its code read back by
-        /// PLCFC6ABrick gives the same lines; the program of #84 (11 rungs, SCRPT 1 with its
+        /// PLCFC6ABrick gives the same lines; a program of 11 rungs (SCRPT 1 with its
         /// script) comes back from its whole code, its rungs' code one after the other; the flow and
         /// option kinds (MCS, JMP, EI, DJNZ, WKTIM, DISP, LABEL/LJMP/LCAL, END, ...) placed as users place
         /// them come back from the code file on the brick and a book type; the kinds set up
@@ -283,7 +283,7 @@ namespace Tests
                     }
                 }
             }
-            // The program of the issue, its rungs' code one after the other as the download sends it.
+            // The program of 11 rungs, its rungs' code one after the other as the download sends it.
             using (MainForm form = CommandsTests.NewMainForm())
             {
                 Ladder ladder = Field<Ladder>(form, "ladder");
@@ -501,7 +501,7 @@ namespace Tests
 
         /// <summary>
         /// TXD and RXD placed from the bar (S1 D1 D2 typed) get their port and items in the property sheet (the Comm. Port
-        /// row, the Source row whose button opens the Source dialog) and convert (#84/#85).
+        /// row, the Source row whose button opens the Source dialog) and convert.
         /// </summary>
         [Fact]
         public void TxdAndRxdPlacedFromTheBarAreSetInTheirPropertySheet()
@@ -547,7 +547,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// FIFOF placed from the bar with a register S1 (as FC6A allows) takes the file number set in its sheet (#84).
+        /// FIFOF placed from the bar with a register S1 (as FC6A allows) takes the file number set in its sheet.
         /// </summary>
         [Fact]
         public void FifofFileNumberIsSetInItsPropertySheet()
@@ -567,7 +567,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// The two-input dialog offers Repeat only for a kind whose element takes one (#84): MOV, not the float and
+        /// The two-input dialog offers Repeat only for a kind whose element takes one: MOV, not the float and
         /// conversion kinds, which have no repeat operand to write.
         /// </summary>
         [Fact]
@@ -608,7 +608,7 @@ namespace Tests
         /// <summary>
         /// Two subroutines made as Edit > New Subroutine makes them (0 Sub1: LOD I3, OUT Q3; 1 Sub2: LOD I4, OUT Q4) beside the
         /// main rung come back from the upload under their numbers and names with their rungs, and the main program without an
-        /// END rung, on each family (#96, #100).
+        /// END rung, on each family.
         /// </summary>
         [Theory]
         [InlineData(EnumPLCTypes.FC6A_C24XXXE)]
@@ -637,7 +637,7 @@ namespace Tests
 
         /// <summary>
         /// Timer and counter contacts (LOD, LODN, AND, OR; the first, T5, C2 and the type's highest) go down with their own
-        /// numbers and come back from the upload as they were, on each family (#103: FC5A, FC4A and FT1A coded them all as 0).
+        /// numbers and come back from the upload as they were, on each family (FC5A, FC4A and FT1A coded them all as 0).
         /// </summary>
         [Theory]
         [InlineData(EnumPLCTypes.FC6A_C24XXXE, 255)]
@@ -651,7 +651,7 @@ namespace Tests
             Assert.Equal(lines, Uploaded(ladder, table).AllRungs.SelectMany(rung => Lines(rung.GetMnemonicList())));
         }
 
-        /// <summary>An uploaded PIDST (placed as users place it, after LOD I1) ends where its box does, so the rail is drawn after it (#96).</summary>
+        /// <summary>An uploaded PIDST (placed as users place it, after LOD I1) ends where its box does, so the rail is drawn after it.</summary>
         [Fact]
         public void AnUploadedPidstEndsWithItsBox()
         {
@@ -669,7 +669,7 @@ namespace Tests
 
         /// <summary>
         /// RUNA and STPA placed from the bar with the six values the property sheet knows convert on a book type
-        /// too (#84): its NODE (operand 7) starts at 0.
+        /// too: its NODE (operand 7) starts at 0.
         /// </summary>
         [Fact]
         public void RunaStpaWithSixValuesConvertOnABookType()

@@ -20,8 +20,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// FT1A ladder programs downloaded and uploaded (#85 item 3; SOTU/SOTD rungs and a negative
-    /// constant, #85 after item 3).
+    /// FT1A ladder programs downloaded and uploaded (SOTU/SOTD rungs and a negative
+    /// constant too).
     /// </summary>
     public class DownloadFT1AR8Tests
     {
@@ -130,7 +130,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Configuration > Comment Download counts the size of a program's tags and comments on an FT1A-24 (#100).
+        /// Configuration > Comment Download counts the size of a program's tags and comments on an FT1A-24.
         /// </summary>
         [Fact]
         public void CommentDownloadCountsTheTags()
@@ -151,7 +151,7 @@ namespace Tests
 
         /// <summary>
         /// A tag with its comment goes down in the comment data (Variable Name And Comment ticked) and comes back with
-        /// the upload (#100).
+        /// the upload.
         /// </summary>
         [Fact]
         public void ATagAndItsCommentComeBackFromTheUpload()
@@ -165,7 +165,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// The tags of T0000 and C0002 come back on T0000 and C0002, not on the data registers D0000 and D0002 (#104).
+        /// The tags of T0000 and C0002 come back on T0000 and C0002, not on the data registers D0000 and D0002.
         /// </summary>
         [Fact]
         public void TimerAndCounterTagsComeBackOnTheirOwnDevices()

@@ -235,7 +235,7 @@ namespace Tests
 
         /// <summary>
         /// On an FT1A-24 ladder program downloaded with I0's tag in its comment data (Variable Name And Comment, as
-        /// Configuration > Comment Download leaves it), Verify fills the Comments row (#104).
+        /// Configuration > Comment Download leaves it), Verify fills the Comments row.
         /// </summary>
         [Fact]
         public void VerifyOfALadderProgramSaysItsCommentsEqual()

@@ -20,7 +20,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Open keeps what Save wrote: an instruction with no data type comes back with none (#74 item 1).
+    /// Open keeps what Save wrote: an instruction with no data type comes back with none.
     /// </summary>
     public class FilesR6Tests
     {

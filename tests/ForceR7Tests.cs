@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Force I/O in the simulation (round 7).
+    /// Force I/O in the simulation.
     /// </summary>
     public class ForceR7Tests
     {

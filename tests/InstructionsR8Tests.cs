@@ -20,7 +20,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Instructions of the FC6A and FC5A lists that did not convert (#88 items 1-3): XYFS for
+    /// Instructions of the FC6A and FC5A lists that did not convert: XYFS for
     /// CVXTY/CVYTX, the data types of the bar's instructions, SCALE's settings.
     /// </summary>
     public class InstructionsR8Tests
@@ -106,7 +106,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Item 1: XYFS (format 0, points (0, 0) and (100, 1000)) set up in its dialog on a new
+        /// XYFS (format 0, points (0, 0) and (100, 1000)) set up in its dialog on a new
         /// FC6A project, then CVXTY and CVYTX of format 0 (D100 to D200) through theirs: the rungs
         /// convert with XYFS's listing, also after Save, New and Open; a CVXTY of format 1, which
         /// no XYFS sets, is refused with "XYFS 1 is not programmed.".
@@ -144,7 +144,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Item 2: ICMP&gt;=, NEG, FIFOF, FIEX, FOEX, RUNA and STPA typed in the bar on new FC6A and
+        /// ICMP&gt;=, NEG, FIFOF, FIEX, FOEX, RUNA and STPA typed in the bar on new FC6A and
         /// FC5A projects convert with the data type each starts at (FIFOF, FIEX and FOEX at FIFO
         /// file 0, as their sheet's first choice), and WEEK and YEAR are not refused for their
         /// data type (Conversion error 021); a NEG of I0, an STPA after a contact and a WKTBL with no input are refused.
@@ -168,7 +168,7 @@ namespace Tests
                         if (column > 0) Place(form, "LOD", "I" + rung, rung, 0);
                         Place(form, typed[rung][0], typed[rung][1], rung, column);
                     }
-                    // WEEK and YEAR (their settings have a dialog of their own, #88 item 4) put in as a dialog's OK puts them.
+                    // WEEK and YEAR (their settings have a dialog of their own) put in as a dialog's OK puts them.
                     Ladder ladder = Field<Ladder>(form, "ladder");
                     foreach (int coilType in new[] { 1362, 1361 })
                     {
@@ -211,7 +211,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Item 3: SCALE typed in the bar (D0 D10 D20 M0 D30) on new FC6A and FC5A projects starts
+        /// SCALE typed in the bar (D0 D10 D20 M0 D30) on new FC6A and FC5A projects starts
         /// at its settings' first choices and converts with them, also after Save, New and Open;
         /// one without D2 is refused.
         /// </summary>

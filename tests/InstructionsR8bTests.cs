@@ -18,8 +18,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// WEEK and YEAR set in their dialog, DLOG and CDISP placed after LOD I0 on a new project (#88
-    /// items 4 to 6): each converts with its listing, also after Save, New and Open, and a wrong
+    /// WEEK and YEAR set in their dialog, DLOG and CDISP placed after LOD I0 on a new project:
+    /// each converts with its listing, also after Save, New and Open, and a wrong
     /// operand or a missing setting is refused.
     /// </summary>
     public class InstructionsR8bTests

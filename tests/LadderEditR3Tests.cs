@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Ladder editing in the main window (#49 items 1-5): undo of a placement that widened the
+    /// Ladder editing in the main window: undo of a placement that widened the
     /// rung, lines and columns, incremental paste of one contact, RAMP from the instruction list.
     /// </summary>
     public class LadderEditR3Tests

@@ -19,7 +19,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Ladder editing on FC6A projects (#59 items 1-3, 5): RAMP placed as its box, converted and
+    /// Ladder editing on FC6A projects: RAMP placed as its box, converted and
     /// kept through Save/Open; the sheets of PIDA and RAMP; Insert and Append Column on a rung
     /// that converts.
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Ladder editing on FC6A projects (#66 items 3, 4): Append Column on a rung whose outputs
+    /// Ladder editing on FC6A projects: Append Column on a rung whose outputs
     /// stand in parallel; a RAMP restored from its mnemonics, as an upload restores it.
     /// </summary>
     public class LadderR5Tests

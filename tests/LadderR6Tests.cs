@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Ladder editing in the main window (#73 items 1-3): Undo of a vertical line, the rung after
+    /// Ladder editing in the main window: Undo of a vertical line, the rung after
     /// Undo, Incremental Copy and Paste.
     /// </summary>
     public class LadderR6Tests

@@ -28,8 +28,7 @@ namespace Tests
 {
     /// <summary>
     /// The main window: sheet edits reach Convert, a property sheet for each editor window, the
-    /// web server stopped with its project, an import from a file that is no project (#66 items 1, 2;
-    /// #69 item 1; #70 item 2).
+    /// web server stopped with its project, an import from a file that is no project.
     /// </summary>
     public class MainFormR5Tests
     {

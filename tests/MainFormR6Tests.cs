@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The main window: a new project ends the simulation of the project before (#74 item 2).
+    /// The main window: a new project ends the simulation of the project before.
     /// </summary>
     public class MainFormR6Tests
     {

@@ -24,8 +24,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The main window on a project opened from its file: a tag typed in the Tag Editor is kept
-    /// (#80 item 2), and Convert after PLC Selection checks the devices against the new type (#81 item 3).
+    /// The main window on a project opened from its file: a tag typed in the Tag Editor is kept,
+    /// and Convert after PLC Selection checks the devices against the new type.
     /// </summary>
     public class MainFormR7Tests : IDisposable
     {

@@ -62,7 +62,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// On the FC5A book (FC5A-D16RX1) Verify's user program takes the subroutines' rungs too (#100): the project read
+        /// On the FC5A book (FC5A-D16RX1) Verify's user program takes the subroutines' rungs too: the project read
         /// back as Verify reads it is different from the one whose subroutine 0 Sub1 has LOD I5 instead of LOD I3.
         /// </summary>
         [Fact]
@@ -83,7 +83,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Verify compares the tags and comments that came back (#104): the FC6A-C24 project with I0 "Start" and the
+        /// Verify compares the tags and comments that came back: the FC6A-C24 project with I0 "Start" and the
         /// comment data (Variable Name And Comment) read back as Verify reads it is equal to the same one, and different
         /// from the one whose I0 comment was changed.
         /// </summary>

@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Online work of round 3: the machine code of timer and counter contacts, and a project's custom monitors saved.
+    /// Online work: the machine code of timer and counter contacts, and a project's custom monitors saved.
     /// </summary>
     public class OnlineR3Tests
     {

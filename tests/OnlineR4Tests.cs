@@ -24,7 +24,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Online work of round 4: "Always use the selected IP address" over a restart, a project with a
+    /// Online work: "Always use the selected IP address" over a restart, a project with a
     /// user-defined macro downloaded, the cross reference of a reopened project.
     /// </summary>
     public class OnlineR4Tests

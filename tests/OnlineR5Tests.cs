@@ -19,7 +19,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Online work of round 5: timer and counter presets on the controller, the Batch Monitor's
+    /// Online work: timer and counter presets on the controller, the Batch Monitor's
     /// 32-bit grids, Cancel Test Program with nothing to send.
     /// </summary>
     public class OnlineR5Tests

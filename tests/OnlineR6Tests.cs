@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Online work of round 6: Force I/O on the controller.
+    /// Online work: Force I/O on the controller.
     /// </summary>
     public class OnlineR6Tests
     {

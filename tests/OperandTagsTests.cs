@@ -6,13 +6,13 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Tags on the operands of an instruction placed by its dialog (#104 item 2, #105 item 3).
+    /// Tags on the operands of an instruction placed by its dialog.
     /// </summary>
     public class OperandTagsTests
     {
         /// <summary>
         /// A MOV(W) D0 D10 set up in its dialog, D0010 tagged "Dest" with a comment afterwards: Comment Download counts
-        /// the tag (#104 item 2).
+        /// the tag.
         /// </summary>
         [Fact]
         public void CommentDownloadCountsATagOnTheOperandOfAMovPlacedByItsDialog()
@@ -31,7 +31,7 @@ namespace Tests
 
         /// <summary>
         /// A comment typed in the MOV dialog for D1 D10 is in the tag file the Tag Editor opens on, which it saves and
-        /// the project reads back when it closes (#105 item 3).
+        /// the project reads back when it closes.
         /// </summary>
         [Fact]
         public void ACommentTypedInTheMovDialogIsInTheTagEditor()

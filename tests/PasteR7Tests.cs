@@ -14,8 +14,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Round 7: Incremental Copy and Paste of several rungs (#81 item 1); ALT uses its one bit (#80 item 3);
-    /// Convert after an Incremental Copy and Paste (#95 item 4).
+    /// Incremental Copy and Paste of several rungs; ALT uses its one bit;
+    /// Convert after an Incremental Copy and Paste.
     /// </summary>
     public class PasteR7Tests
     {

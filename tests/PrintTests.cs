@@ -160,7 +160,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// The printed Tag Name page lists the tags of a timer, a counter and a shift register beside an input's (#105).
+        /// The printed Tag Name page lists the tags of a timer, a counter and a shift register beside an input's.
         /// </summary>
         [Fact]
         public void TheTagNamePageListsTimerCounterAndShiftRegisterTags()
@@ -178,7 +178,7 @@ namespace Tests
         /// LOD I0 / OUT Q0 on a rung 24 columns wide, with the ladder margins 15 mm left and 10 mm
         /// top (5 mm right): the printed rung starts 15 mm (59) from the left and a header line
         /// below 10 mm (39 + 28) from the top, and fit to its width it ends within 5 mm (20) of
-        /// the right (#95).
+        /// the right.
         /// </summary>
         [Fact]
         public void TheLadderIsPrintedWithinTheMarginsOfItsLadderSettings()

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Scripts: a SCRPT runs its script's statements (#80 item 1).
+    /// Scripts: a SCRPT runs its script's statements.
     /// </summary>
     public class ScriptsR7Tests
     {

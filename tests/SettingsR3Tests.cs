@@ -219,7 +219,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Comment Download opens with the kinds ticked as left, and its total follows a tick at once (#104).
+        /// Comment Download opens with the kinds ticked as left, and its total follows a tick at once.
         /// </summary>
         [Fact]
         public void CommentDownloadOpensWithAKindTickedAndItsTotalFollowsATick()

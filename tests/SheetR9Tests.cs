@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Operands typed in the property sheets of MOV and SCALE on a new FC6A project (#95 items 2 and 3).
+    /// Operands typed in the property sheets of MOV and SCALE on a new FC6A project.
     /// </summary>
     public class SheetR9Tests
     {
@@ -32,7 +32,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Item 2: LOD I0 / MOV(W) D0 D10 set up in its dialog; D1 typed as D11 in its sheet: the
+        /// LOD I0 / MOV(W) D0 D10 set up in its dialog; D1 typed as D11 in its sheet: the
         /// rung converts as MOV(W) D0000 D0011 (the sheet made both operands 0).
         /// </summary>
         [Fact]
@@ -50,7 +50,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Item 3: LOD I0 / SCALE D0 D10 D20 M0 D30 typed in the bar; its sheet's D2 takes D331
+        /// LOD I0 / SCALE D0 D10 D20 M0 D30 typed in the bar; its sheet's D2 takes D331
         /// (it refused every value with "Not Initialized") and refuses D99999 as S1 does.
         /// </summary>
         [Fact]

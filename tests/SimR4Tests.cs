@@ -23,7 +23,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The simulator (round 4): arithmetic rungs in the live view, the batch monitor's word grid,
+    /// The simulator: arithmetic rungs in the live view, the batch monitor's word grid,
     /// the second word an instruction writes, another controller after a simulation, NOR/NAND,
     /// a timer's current value on the controller and negative constants.
     /// </summary>

@@ -135,7 +135,7 @@ namespace Tests
 
         /// <summary>
         /// FT1A-24: the tag editor lists the special internal relays M8000-M8177 (M8177's use counted)
-        /// and keeps a tag typed on M8177 (#105 item 2).
+        /// and keeps a tag typed on M8177.
         /// </summary>
         [Fact]
         public void TheFt1aTagEditorTakesATagOnItsLastSpecialInternalRelay()

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The cross reference of round 5: a timer or counter instruction uses its one timer or counter.
+    /// The cross reference: a timer or counter instruction uses its one timer or counter.
     /// </summary>
     public class TagsR5Tests
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The web page editor (round 5): a page's .cgi frames answered by the simulation.
+    /// The web page editor: a page's .cgi frames answered by the simulation.
     /// </summary>
     public class WebR5Tests
     {

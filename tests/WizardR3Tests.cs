@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The web server's certificate page (round 3): the drop-down of "Open batch setting wizard" whose items
+    /// The web server's certificate page: the drop-down of "Open batch setting wizard" whose items
     /// export the Certification Authority's root certificate and private key.
     /// </summary>
     public class WizardR3Tests
