@@ -1041,7 +1041,6 @@ namespace WindLDR.MonitorSimulationManager
                 // that returned data.
                 listOfUnreadOperands = new UnReadOperands();
             }
-            //For not read operands-END
 
             if (arrByte.Count == 0)
             {
