@@ -18,10 +18,8 @@ namespace WindLDR.PLCCommunication
     /// <summary>
     /// This is the main class which contains all communication with FC4a/FC6a/SmartPlus PLC
     /// </summary>
-    #region GDPN002
     public partial class Protocol : IProtocol
     {
-        //Task #3854 Start
         /// <summary>
         /// Check internal operand device number.
         /// </summary>
@@ -80,7 +78,6 @@ namespace WindLDR.PLCCommunication
 
             return operandNumber;
         }
-        //Task #3854 End
 
 
         /// <summary>
@@ -228,13 +225,13 @@ namespace WindLDR.PLCCommunication
             // controller.
             Thread.Sleep(GetDelayBetweenCommunication());
 
-            byte[] reply = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000  // C FC4-#5534
+            byte[] reply = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000
             int replyLength;
             replyLength = SendMaintenanceData(
                 cmdFrame,
                 cmdLength,
                 ref reply,
-                1000, // C FC4-#5534
+                1000,
                 3000,
                 0,
                 () => { throw new PLCCommunicationError(1, 2, -1, 2); },
@@ -246,7 +243,7 @@ namespace WindLDR.PLCCommunication
                 return false;
             }
 
-            byte[] byValueCharArray = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000  // C FC4-#5534
+            byte[] byValueCharArray = new byte[1000];       //80 -> 396(Max =1+20(4*2+4*3)) -> 1000
             short value;
 
             for (int i = 0; i < quantity; i++)
@@ -301,13 +298,13 @@ namespace WindLDR.PLCCommunication
             cmdFrame[7] = (byte)BCC[1];
             cmdFrame[8] = (byte)'\r';
 
-            byte[] reply = new byte[1000];       // C FC4-#5534
+            byte[] reply = new byte[1000];
             int replyLength;
             replyLength = SendMaintenanceData(
                 cmdFrame,
                 cmdLength,
                 ref reply,
-                1000, // C FC4-#5534
+                1000,
                 3000,
                 0,
                 () => { throw new PLCCommunicationError(1, 2, -1, 2); },
@@ -364,7 +361,6 @@ namespace WindLDR.PLCCommunication
         {
             return false;
         }
-        //Task #3854 Start
 
         /// <summary>
         /// Thread exclusion control write.
@@ -422,9 +418,9 @@ namespace WindLDR.PLCCommunication
             // is two chunks. 130 bytes gives noOfTimes 2, which is three chunks of 64, 64 and 2.
             // Every chunk is sent to the same starting number l_iOperandNumber.
             if (operandValue.Length > PartitionDataSize)
-            {                                //GDPN002
-                noOfTimes = operandValue.Length / PartitionDataSize;           //GDPN002
-                if (operandValue.Length % PartitionDataSize == 0)           //GDPN002
+            {
+                noOfTimes = operandValue.Length / PartitionDataSize;
+                if (operandValue.Length % PartitionDataSize == 0)
                 {
                     noOfTimes--;
                 }
@@ -440,11 +436,11 @@ namespace WindLDR.PLCCommunication
                 }
                 else if (noOfTimes == c_s)
                 {
-                    reqLength = operandValue.Length - c_s * PartitionDataSize;           //GDPN002
+                    reqLength = operandValue.Length - c_s * PartitionDataSize;
                 }
 
                 byte[] dataToSend = new byte[reqLength];
-                Array.Copy(operandValue, (c_s) * PartitionDataSize, dataToSend, 0, reqLength);           //GDPN002
+                Array.Copy(operandValue, (c_s) * PartitionDataSize, dataToSend, 0, reqLength);
 
                 byte[] cmdFrame = WriteNBytesCommand(internalOperandType, l_iOperandNumber, dataToSend, monitorOperand, isHexDeviceNumber);
 
@@ -878,13 +874,13 @@ namespace WindLDR.PLCCommunication
                 longDeviceNumber = false;
 
                 // in case = short device number (4 byte)
-                // special case in R = long device number                                                 [GDPN00000097]
-                // special case in I , U = long device number                                             [GDPN00000097]
+                // special case in R = long device number
+                // special case in I , U = long device number
                 if (a_monitorOperand.AllocationNumber >= TimeoutMaintenanceLastDataInMilliSecond)
                 {
                     longDeviceNumber = true;
                 }
-                else if (IsFC6ABookInputOutputType(a_monitorOperand.OperandType))                         // Task #4223
+                else if (IsFC6ABookInputOutputType(a_monitorOperand.OperandType))
                 {
                     longDeviceNumber = true;
                 }
@@ -938,14 +934,12 @@ namespace WindLDR.PLCCommunication
                     case EnumOperandTypes.SPRegister:
                         return -1;
 
-                    // start task #3854 Broken PLC (FC6A)
                     case EnumOperandTypes.IndirectionDevice:
                         // An indirection device uses type 'o' and then the extra fields built by
                         // ReadOneBitOperandForMakeIndirectionDevice in place of the 4-digit
                         // number.
                         internalOperandType = 'o';
                         break;
-                    // end task #3854 Broken PLC (FC6A)
 
                     default:
                         return -1;
@@ -960,7 +954,6 @@ namespace WindLDR.PLCCommunication
                 cmdFrame.Add(0x52);
                 cmdFrame.Add((byte)internalOperandType);
 
-                // start task #3854 Broken PLC (FC6A)
                 if (a_monitorOperand.OperandType == EnumOperandTypes.IndirectionDevice)
                 {
                     byte[] packetAdditonalData = ReadOneBitOperandForMakeIndirectionDevice(a_monitorOperand, true);
@@ -971,7 +964,6 @@ namespace WindLDR.PLCCommunication
 
                     cmdFrame.AddRange(packetAdditonalData);
                 }
-                // end task #3854 Broken PLC (FC6A)
                 else
                 {
                     cmdFrame.Add(packetLength[0]);
@@ -1033,7 +1025,6 @@ namespace WindLDR.PLCCommunication
             }
         }
 
-        // start task #3854 Broken PLC (FC6A)
         private byte[] ReadOneBitOperandForMakeIndirectionDevice(IMonitorOperand monitorOperand, bool isHexadecimal)
         {
             List<byte> packetData = new List<byte>();
@@ -1092,7 +1083,6 @@ namespace WindLDR.PLCCommunication
             return packetData.ToArray();
             
         }
-        // end task #3854 Broken PLC (FC6A)
         public virtual int WriteOneBitOperandWrapper(IMonitorOperand a_monitorOperand, bool operandValue)
         {
             lock (this.sync)
@@ -1100,6 +1090,5 @@ namespace WindLDR.PLCCommunication
                 return WriteOneBitOperand(a_monitorOperand, operandValue);
             }
         }
-        #endregion
     }
 }
