@@ -599,7 +599,7 @@ namespace CommonClasses.DataClasses
             {
                 // The as cast gives null for an entry that is not ICustomMonitorData, and reading
                 // CustomName on it would then throw.
-                customMonNames.Add( ( customMonitorDataList.GetCustomMonitorData( i ) as ICustomMonitorData ).CustomName );
+                customMonNames.Add( customMonitorDataList.GetCustomMonitorData( i ).CustomName );
             }
             return customMonNames;
         }
@@ -803,7 +803,7 @@ namespace CommonClasses.DataClasses
         {
             compareResult.CompareHMIModuleSettingResult = new CompareResultRow( XMLResourceManager.Default.GetMLString( "HMI_MODULE_SETTINGS" ), string.Empty, string.Empty );
 
-            GetPlc().GetFunctionAreaSettings().CompareHMIModuleSettings( this, (CommonInterfaces.IProgramEditor)uploadedLadder, ( (CommonInterfaces.IProgramEditor)uploadedLadder ).GetPlc().GetFunctionAreaSettings(), compareResult );
+            GetPlc().GetFunctionAreaSettings().CompareHMIModuleSettings( this, uploadedLadder, uploadedLadder.GetPlc().GetFunctionAreaSettings(), compareResult );
         }
 
         /// <summary>
@@ -812,7 +812,7 @@ namespace CommonClasses.DataClasses
         /// </summary>
         public void CompareExpansionModuleSettings( ILadder uploadedLadder, ICompareResult compareResult )
         {
-            GetPlc().GetFunctionAreaSettings().CompareExpansionModuleSettings( this, (CommonInterfaces.IProgramEditor)uploadedLadder, ( (CommonInterfaces.IProgramEditor)uploadedLadder ).GetPlc().GetFunctionAreaSettings(), compareResult );
+            GetPlc().GetFunctionAreaSettings().CompareExpansionModuleSettings( this, uploadedLadder, uploadedLadder.GetPlc().GetFunctionAreaSettings(), compareResult );
         }
     }
 }

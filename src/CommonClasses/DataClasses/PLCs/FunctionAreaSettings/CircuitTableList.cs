@@ -133,13 +133,13 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
       binaryCodes.Add(byteCreate[1]);
       //Generate total number of block
       UInt16 wBlockWord = (UInt16)((4 + 4 * GetTotalNumberOfCircuit()) / 4);
-      byteCreate = BitConverter.GetBytes((UInt16)wBlockWord);
+      byteCreate = BitConverter.GetBytes(wBlockWord);
       binaryCodes.Add(byteCreate[0]);
       binaryCodes.Add(byteCreate[1]);
 
       //Fixed code for differentiating header and data
-      binaryCodes.Add((Byte)0);
-      binaryCodes.Add((Byte)0);
+      binaryCodes.Add(0);
+      binaryCodes.Add(0);
 
       //generate total number of coil that are being monitored  
       byteCreate = BitConverter.GetBytes((UInt16)GetTotalNumberOfCircuit());
