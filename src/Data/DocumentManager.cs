@@ -237,7 +237,7 @@ namespace Data
 
             // This sets only the main active document. If an editor document is active, the getter
             // still returns the editor document, so Activate below acts on the editor document.
-            ActiveDocument = Documents[programFile] as Core.Document;
+            ActiveDocument = Documents[programFile];
 
             ActiveDocument.Activate();
         }
@@ -250,7 +250,7 @@ namespace Data
             }
 
             ActiveEditorDocument = 
-                EditorDocuments[programFile] as Core.Document;
+                EditorDocuments[programFile];
 
             activeEditorDocument.Activate();
         }

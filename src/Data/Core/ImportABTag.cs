@@ -859,7 +859,7 @@ namespace Data.Core
             // scopeNode. Recursive member writes pass false and skip it.
             if (CheckForDucplicate)
             {
-                foreach (XmlNode item in (XmlNode)scopeNode)
+                foreach (XmlNode item in scopeNode)
                 {
                     if (item.Attributes[0].Value.ToUpperInvariant() == tagName.ToUpperInvariant())
                     {
