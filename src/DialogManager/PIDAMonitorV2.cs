@@ -436,7 +436,7 @@ namespace DialogManager
                 {
                     // 100 is 1000 / 10, the counts per volt on a 0 to 1000 range. Example: 2.5 V
                     // gives 250.
-                    decimal userInput = Convert.ToDecimal((double)100 * Convert.ToDouble(selectedValue));
+                    decimal userInput = Convert.ToDecimal(100 * Convert.ToDouble(selectedValue));
                     valueToBedisplayed = Convert.ToInt32(userInput).ToString();
                 }
                 else

@@ -48,16 +48,16 @@ namespace DialogManager
                 {
                     // An empty cell is accepted when the row above shows "No Alarm". An empty cell
                     // under any other row still reaches the empty-value error.
-                    if (row.Cells[(int)EditFormColumns.Value].Value != null || !(Convert.ToString(((GridRow)((GridRow)functionTableGrid.Rows[row.RowIndex - 1])).Cells[(int)EditFormColumns.Value].Value) == xmlResourceManager.GetMLString("PID_MON_NO_ALARM_0", "No Alarm")))
+                    if (row.Cells[EditFormColumns.Value].Value != null || !(Convert.ToString(((GridRow)((GridRow)functionTableGrid.Rows[row.RowIndex - 1])).Cells[EditFormColumns.Value].Value) == xmlResourceManager.GetMLString("PID_MON_NO_ALARM_0", "No Alarm")))
                     {
-                        if (row.Cells[(int)EditFormColumns.Value].Value == null || string.IsNullOrEmpty(row.Cells[(int)EditFormColumns.Value].Value.ToString()))
+                        if (row.Cells[EditFormColumns.Value].Value == null || string.IsNullOrEmpty(row.Cells[EditFormColumns.Value].Value.ToString()))
                         {
                             // Only the first invalid row is reported. Its cell is selected so the
                             // user lands on it.
                             MessageBox.Show(strMessage2, xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                             functionTableGrid.ClearSelectedCells();
-                            functionTableGrid.Select(row.Cells[(int)EditFormColumns.Value]);
+                            functionTableGrid.Select(row.Cells[EditFormColumns.Value]);
 
                             return;
                         }
@@ -67,12 +67,12 @@ namespace DialogManager
                             // combined with the limiter set to enable. Raw 10001–10099 passes here
                             // and is handled again after confirmation.
                             if (Convert.ToInt32(((GridRow)((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVHigh])).Cells[rawValueColumn].Value) >= 10100 || (Convert.ToInt32(((GridRow)((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVHigh])).Cells[rawValueColumn].Value) >= 101 && Convert.ToInt32(((GridRow)((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVHigh])).Cells[rawValueColumn].Value) <= 10000))
-                                if (row.RowIndex == (int)PIDControlDataDisplayRows.InputManipulatedVariableLimiterEnable && row.Cells[(int)EditFormColumns.Value].Value.ToString() == xmlResourceManager.GetMLString("IDS_ENABLE"))
+                                if (row.RowIndex == (int)PIDControlDataDisplayRows.InputManipulatedVariableLimiterEnable && row.Cells[EditFormColumns.Value].Value.ToString() == xmlResourceManager.GetMLString("IDS_ENABLE"))
                                 {
                                     MessageBox.Show(strMessage2, xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE", "WindLDR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                                     functionTableGrid.ClearSelectedCells();
-                                    functionTableGrid.Select(row.Cells[(int)EditFormColumns.Value]);
+                                    functionTableGrid.Select(row.Cells[EditFormColumns.Value]);
 
                                     return;
                                 }
@@ -126,7 +126,7 @@ namespace DialogManager
             {
                 // The alarm type comes from the combo box's selected index, not from the cell
                 // text. Its order must follow AlarmTypeInString.
-                int selectedAlarmType = ((CustomComboBox)((GridRow)functionTableGrid.Rows[tempRowIndex]).Cells[(int)EditFormColumns.Value].EditControl).SelectedIndex;
+                int selectedAlarmType = ((CustomComboBox)((GridRow)functionTableGrid.Rows[tempRowIndex]).Cells[EditFormColumns.Value].EditControl).SelectedIndex;
                 decimal alarmValue = Convert.ToDecimal(((GridRow)functionTableGrid.Rows[tempRowIndex + 1]).Cells[rawValueColumn].Value);
                 decimal hysteresis = Convert.ToDecimal(((GridRow)functionTableGrid.Rows[tempRowIndex + 2]).Cells[rawValueColumn].Value);
 
@@ -166,29 +166,29 @@ namespace DialogManager
                 pidInstructionElement.PIDTouchInputSettings.LowAlarmValue = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.LowAlarm]).Cells[rawValueColumn].Value);
                 // Rows assigned from the Value column take the displayed value. Rows assigned from
                 // rawValueColumn take the raw stored number.
-                pidInstructionElement.PIDTouchInputSettings.SamplingPeriod = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.SamplePeriod]).Cells[(int)EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchInputSettings.SamplingPeriod = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.SamplePeriod]).Cells[EditFormColumns.Value].Value);
 
-                pidInstructionElement.PIDTouchControlSettingss.ControlMode = ((CustomComboBox)((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ControlMode]).Cells[(int)EditFormColumns.Value].EditControl).SelectedIndex;
+                pidInstructionElement.PIDTouchControlSettingss.ControlMode = ((CustomComboBox)((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ControlMode]).Cells[EditFormColumns.Value].EditControl).SelectedIndex;
                 pidInstructionElement.PIDTouchControlSettingss.SetPoint = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.SetPoint]).Cells[rawValueColumn].Value);
-                pidInstructionElement.PIDTouchControlSettingss.ProportionalBand = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ProportionalBand]).Cells[(int)EditFormColumns.Value].Value);
-                pidInstructionElement.PIDTouchControlSettingss.IntegralTime = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.IntegralTime]).Cells[(int)EditFormColumns.Value].Value);
-                pidInstructionElement.PIDTouchControlSettingss.DerivativeTime = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.DerivativeTime]).Cells[(int)EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchControlSettingss.ProportionalBand = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ProportionalBand]).Cells[EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchControlSettingss.IntegralTime = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.IntegralTime]).Cells[EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchControlSettingss.DerivativeTime = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.DerivativeTime]).Cells[EditFormColumns.Value].Value);
                 pidInstructionElement.PIDTouchControlSettingss.DerivativeGain = Convert.ToByte(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.DerivativeGain]).Cells[(int)dataGridViewcolum.FunctionValue].Value);
                 pidInstructionElement.PIDTouchControlSettingss.AntiRestWindup = Convert.ToByte(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.AntiReset1]).Cells[(int)dataGridViewcolum.FunctionValue].Value);
                 pidInstructionElement.PIDTouchControlSettingss.AtsBias = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ControlBias]).Cells[rawValueColumn].Value);
-                pidInstructionElement.PIDTouchOutputSettingss.UpperLimit = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVHigh]).Cells[(int)EditFormColumns.Value].Value);
-                pidInstructionElement.PIDTouchOutputSettingss.LowerLimit = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVLow]).Cells[(int)EditFormColumns.Value].Value);
-                pidInstructionElement.PIDTouchOutputSettingss.OutputMVRateOfChange = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVRateOfChange]).Cells[(int)EditFormColumns.Value].Value);
-                pidInstructionElement.PIDTouchOutputSettingss.ManualModeOutputMV = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ManualModeOutputMV]).Cells[(int)EditFormColumns.Value].Value);
-                pidInstructionElement.PIDTouchOutputSettingss.ProportionalBandOffset = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ProportionalBandOffset]).Cells[(int)EditFormColumns.Value].Value);
-                pidInstructionElement.PIDTouchOutputSettingss.ControlPeriod = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ControlPeriod]).Cells[(int)EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchOutputSettingss.UpperLimit = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVHigh]).Cells[EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchOutputSettingss.LowerLimit = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVLow]).Cells[EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchOutputSettingss.OutputMVRateOfChange = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVRateOfChange]).Cells[EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchOutputSettingss.ManualModeOutputMV = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ManualModeOutputMV]).Cells[EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchOutputSettingss.ProportionalBandOffset = Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ProportionalBandOffset]).Cells[EditFormColumns.Value].Value);
+                pidInstructionElement.PIDTouchOutputSettingss.ControlPeriod = Convert.ToDouble(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ControlPeriod]).Cells[EditFormColumns.Value].Value);
 
                 // Walks the alarm rows again with the same four-row step used by the check above.
                 tempRowIndex = dataGridRowAnalogAlarm1;
 
                 foreach (PIDTouchAlarmSettings alarmSetting in pidInstructionElement.PIDTouchInputSettings.PIDTouchAlarmSettingsList)
                 {
-                    alarmSetting.PIDTouchAlarmType = ((CustomComboBox)((GridRow)functionTableGrid.Rows[tempRowIndex]).Cells[(int)EditFormColumns.Value].EditControl).SelectedIndex;
+                    alarmSetting.PIDTouchAlarmType = ((CustomComboBox)((GridRow)functionTableGrid.Rows[tempRowIndex]).Cells[EditFormColumns.Value].EditControl).SelectedIndex;
 
                     // A disabled alarm ignores whatever is in its grid rows. It stores 0 and the
                     // default hysteresis and delay instead.
@@ -220,7 +220,7 @@ namespace DialogManager
                 // the limiter shows enable here, the stored limit is forced to Enable.
                 if ((Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVHigh]).Cells[rawValueColumn].Value) >= 10001
                     && Convert.ToInt32(((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.OutputMVHigh]).Cells[rawValueColumn].Value) <= 10099)
-                    && ((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.InputManipulatedVariableLimiterEnable]).Cells[(int)EditFormColumns.Value].Value.ToString() == xmlResourceManager.GetMLString("IDS_ENABLE"))
+                    && ((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.InputManipulatedVariableLimiterEnable]).Cells[EditFormColumns.Value].Value.ToString() == xmlResourceManager.GetMLString("IDS_ENABLE"))
                 {
                         pidInstructionElement.PIDTouchOutputSettingss.ManipulatedVariableLimit = (int)EnableSettings.Enable;
                 }
@@ -254,7 +254,7 @@ namespace DialogManager
             {
                 // The operand name is taken from the Name column of the proportional band row, so
                 // the value goes to the operand shown in the grid.
-                string operandName = ((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ProportionalBand]).Cells[(int)EditFormColumns.Name].Value.ToString();
+                string operandName = ((GridRow)functionTableGrid.Rows[(int)PIDControlDataDisplayRows.ProportionalBand]).Cells[EditFormColumns.Name].Value.ToString();
                 // The entered value is scaled by DefaultValues.MultiplyValueBy100 before it is
                 // written, so the controller receives the scaled integer form, not the displayed
                 // decimal.

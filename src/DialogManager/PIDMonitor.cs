@@ -481,7 +481,7 @@ namespace DialogManager
         /// </summary>
         protected override bool ProcessKeyPreview(ref Message msg)
         {
-            if (msg.Msg == (int)WM_KEYDOWN && (int)msg.WParam == 27)
+            if (msg.Msg == WM_KEYDOWN && (int)msg.WParam == 27)
             {
                 Close();
             }

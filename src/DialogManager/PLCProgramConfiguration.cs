@@ -82,7 +82,7 @@ namespace DialogManager
             // applied before any comment data is generated below, because the size figures depend
             // on it.
             hex = (windLDRIniFile.ReadValue("Program Download Dialog", "Comment Download_Exclude_SDR_SIR", 0) == 1);
-            ((CommonInterfaces.IProgramEditor)ladderProgram).UpdateCommentDownloadData(symbolTable, hex);
+            ladderProgram.UpdateCommentDownloadData(symbolTable, hex);
 
             //To cover UL, always need to wipe out all comments before configuring ZLD file contents.
             try
@@ -271,7 +271,7 @@ namespace DialogManager
             // added once per refresh.
             if (COMMENT_DATA_CHECKBOX.Checked)
             {
-                ArrayList CommentBinaryData = ((CommonInterfaces.IProgramEditor)ladderProgram).GenerateBinaryDataForCommentDownload(symbolTable, COMMENT_DATA_CHECKBOX.Checked);
+                ArrayList CommentBinaryData = ladderProgram.GenerateBinaryDataForCommentDownload(symbolTable, COMMENT_DATA_CHECKBOX.Checked);
                 if ( CommentBinaryData != null )
                 {
                     // + 4 for start end of the comment info. i.e. The total length of comment plus a Unit Number of 0xff requires 4 bytes despite its length
@@ -340,7 +340,7 @@ namespace DialogManager
             if (! WindLDR.Globals.Functions.GlobalFunctions.IsFBDProgram() && (COMMENT_DATA_CHECKBOX.Checked))
             {
                 //(1st case) Calculate Total Byte Stream Comment Download Data Size...
-                ArrayList commentBinaryData = ((CommonInterfaces.IProgramEditor)ladderProgram).GenerateBinaryDataForCommentDownload(symbolTable, COMMENT_DATA_CHECKBOX.Checked);
+                ArrayList commentBinaryData = ladderProgram.GenerateBinaryDataForCommentDownload(symbolTable, COMMENT_DATA_CHECKBOX.Checked);
                 if ( commentBinaryData != null )
                 {
                     // The size is the number of elements in the generated list.
@@ -351,11 +351,11 @@ namespace DialogManager
                 // (due to START-END Type includes.)
                 if ((ladderProgram.SubroutineCount > 0) ||
                     (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && 
-                        ((CommonInterfaces.IProgramEditor)ladderProgram).ScriptTable.GetNumberOfScripts() > 0))
+                        ladderProgram.ScriptTable.GetNumberOfScripts() > 0))
                 {
                     //If user doesn't want comment download, need to remove subroutine and script comments.
                     //Adjust the Comment count
-                    ArrayList subroutineCommentData = ((CommonInterfaces.IProgramEditor)ladderProgram).GenerateBinaryDataForCommentDownload(symbolTable, false);
+                    ArrayList subroutineCommentData = ladderProgram.GenerateBinaryDataForCommentDownload(symbolTable, false);
                     if ( subroutineCommentData != null )
                     {
                         commentSize -= subroutineCommentData.Count;

@@ -76,7 +76,7 @@ namespace DialogManager
                 if (connectionSettings[i].RemoteHostId > remoteHostListLocal.GetNumberOfRemoteHosts())
                 {
                     // Reset remote host IDs that point beyond the remote host list
-                    connectionSettings[i].RemoteHostId = (byte)0x00;
+                    connectionSettings[i].RemoteHostId = 0x00;
                 }
             }
 

@@ -60,7 +60,7 @@ namespace DialogManager.EmailEditor
                         // The clear is posted rather than run inline, so it goes through WndProc,
                         // where the selection is widened and block records are removed before the
                         // text goes.
-                        PostMessage(this.Handle, WM_CLEAR, (uint)0, (uint)0);
+                        PostMessage(this.Handle, WM_CLEAR, 0, 0);
                         return true;
                     }
                     return base.ProcessCmdKey(ref msg, keyData);
@@ -97,13 +97,13 @@ namespace DialogManager.EmailEditor
                 case Keys.Control | Keys.V:
                     if (Clipboard.ContainsText())
                     {
-                        PostMessage(this.Handle, WM_PASTE, (uint)0, (uint)0);
+                        PostMessage(this.Handle, WM_PASTE, 0, 0);
                     }
                     return true;
                     
                 case Keys.Insert | Keys.Control:
                 case Keys.Control | Keys.C:
-                    PostMessage(this.Handle, WM_COPY, (uint)0, (uint)0);
+                    PostMessage(this.Handle, WM_COPY, 0, 0);
                     return true;                
                     
                 case Keys.Control | Keys.A:
@@ -583,13 +583,13 @@ namespace DialogManager.EmailEditor
             switch (selectedCommand)
             {
                 case ContextMenuOptions.Copy:
-                    PostMessage(this.Handle, WM_COPY, (uint)0, (uint)0);
+                    PostMessage(this.Handle, WM_COPY, 0, 0);
                     break;
 
                 case ContextMenuOptions.Paste:
                     if (Clipboard.ContainsText())
                     {
-                        PostMessage(this.Handle, WM_PASTE, (uint)0, (uint)0);
+                        PostMessage(this.Handle, WM_PASTE, 0, 0);
                     }
                     break;
 
@@ -601,7 +601,7 @@ namespace DialogManager.EmailEditor
 
                     if (SelectionLength > 0)
                     {
-                        PostMessage(this.Handle, WM_CLEAR, (uint)0, (uint)0);                        
+                        PostMessage(this.Handle, WM_CLEAR, 0, 0);                        
                     }
                     break;
 

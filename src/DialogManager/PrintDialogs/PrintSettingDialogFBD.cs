@@ -46,7 +46,7 @@ namespace DialogManager.PrintDialogs
                 // Copy the grid and checkbox into printSettings first, so the project file and the
                 // INI both get the current choices.
                 UpdatePrintItemsSettings();
-                (new LadderSerialiser() as ISerializer).WritePrintSettings(ladder.FileName, printSettings);
+                new LadderSerialiser().WritePrintSettings(ladder.FileName, printSettings);
 
                 //Added for bug 0005503 :Printsettings not restored after closing application and opeing once again
                 INIFile inifile = INICollection.Instance.GetINIFile(LadderSerialiser.GetINIFilePath(false));
