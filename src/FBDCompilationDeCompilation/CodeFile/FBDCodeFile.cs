@@ -461,7 +461,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                 }
                 // Every host is added with an empty third argument and a fixed 1. Only the address
                 // or name and its position come from the file.
-                remoteHostList.AddRemoteHost(value,position,String.Empty,(ushort)1); //No need to read CPU properties
+                remoteHostList.AddRemoteHost(value,position,String.Empty,1); //No need to read CPU properties
 
                 index = index + bytes;
                 totalIndex = totalIndex + bytes;
@@ -602,12 +602,12 @@ namespace FBDCompilationDeCompilation.CodeFile
         {
             // The timer bytes are copied before removal and kept under the "TP" key, where timer
             // blocks read their presets later. Add throws if this runs twice on the same instance.
-            for (int i = 0; i < (int)(timerTableSize); i++)
+            for (int i = 0; i < timerTableSize; i++)
             {
                 timerTableInfoBytes.Add(codefile[i]);
             }
 
-            for (int i = 0; i < (int)(timerTableSize); i++)
+            for (int i = 0; i < timerTableSize; i++)
             {
                 codefile.RemoveAt(0);
             }
@@ -616,7 +616,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
         private void ReadCounterTable(DataBuffer codefile)
         {
-            for (int i = 0; i < (int)(counterTableSize); i++)
+            for (int i = 0; i < counterTableSize; i++)
             {
                 // The counter bytes are kept under "CP" for the counter blocks. Like the timer
                 // map, these lists are not cleared between reads.
@@ -631,7 +631,7 @@ namespace FBDCompilationDeCompilation.CodeFile
             // Analog settings are kept as 4 bytes per input: a 16-bit minimum and a 16-bit
             // maximum. CreateFunctionBlockForDeviceAddress reads them later.
             analogInputSettings.Clear();
-            for (int i = 0; i < (int)(analogInputSettingsSize); i++)
+            for (int i = 0; i < analogInputSettingsSize; i++)
             {
                 analogInputSettings.Add(codefile[0]);
                 codefile.RemoveAt(0);
@@ -1989,7 +1989,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                             {
                                 OperandStruct operandStruct = GetOperandStructForInputConnector(inputConnector);
                                 codeGeneratorFT1A.ProcessFunctionBlockOperand(operandStruct, out operandDevceAddress);
-                                bytes = fBlock.GetBinarydataForInputConnector((int)inputConnector.ConnectorNumber, inputConnector.IsInverted, operandDevceAddress);
+                                bytes = fBlock.GetBinarydataForInputConnector(inputConnector.ConnectorNumber, inputConnector.IsInverted, operandDevceAddress);
 
                                 foreach (byte by in bytes)
                                 {
@@ -2012,7 +2012,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                         // counter tables must therefore be written first.
                         if ((int)fBlock.FunctionBlockType == (int)FBD.CommonEnumerations.FBType.MSG)
                         {
-                            bytes = fBlock.GetFunctionBlockSpecificBinaryData((object)(currentCharSet));
+                            bytes = fBlock.GetFunctionBlockSpecificBinaryData(currentCharSet);
                             foreach (byte by in bytes)
                             {
                                 dataBuffer.Add(by);
@@ -2020,7 +2020,7 @@ namespace FBDCompilationDeCompilation.CodeFile
                         }
                         else
                         {
-                            bytes = fBlock.GetFunctionBlockSpecificBinaryData((object)mapAllDeviceAddressInfo);
+                            bytes = fBlock.GetFunctionBlockSpecificBinaryData(mapAllDeviceAddressInfo);
                             foreach (byte by in bytes)
                             {
                                 dataBuffer.Add(by);
