@@ -1921,17 +1921,17 @@ namespace FBDDataClasses
 
                                 (nextblock as PlugSocketEntity).PartnerFB = partnerBlock;
                                 IFunctionBlock sourceBlock = this.GetFunctionBlockForDeviceAddress(((partnerBlock as PlugSocketEntity)).SourceFB.OperandStructure.AllocationNumber);
-                                for (int indexOfConnectedWire = 0; indexOfConnectedWire < (sourceBlock as IFunctionBlock).OutputConnectors[0].ConnectedWireList.Count; indexOfConnectedWire++)
+                                for (int indexOfConnectedWire = 0; indexOfConnectedWire < sourceBlock.OutputConnectors[0].ConnectedWireList.Count; indexOfConnectedWire++)
                                 {
-                                    if ((sourceBlock as IFunctionBlock).OutputConnectors[0].ConnectedWireList[indexOfConnectedWire].Key == oldDeviceAdd)
+                                    if (sourceBlock.OutputConnectors[0].ConnectedWireList[indexOfConnectedWire].Key == oldDeviceAdd)
                                     {
                                         KeyValuePair<string, int> ss1 = new KeyValuePair<string, int>(partnerBlock.OperandStructure.AllocationNumber, 0);
-                                        KeyValuePair<string, int> ss2 = (sourceBlock as IFunctionBlock).OutputConnectors[0].ConnectedWireList[indexOfConnectedWire];
-                                        (sourceBlock as IFunctionBlock).OutputConnectors[0].ConnectedWireList.Insert(indexOfConnectedWire, ss1);
-                                        (sourceBlock as IFunctionBlock).OutputConnectors[0].ConnectedWireList.Remove(ss2);
+                                        KeyValuePair<string, int> ss2 = sourceBlock.OutputConnectors[0].ConnectedWireList[indexOfConnectedWire];
+                                        sourceBlock.OutputConnectors[0].ConnectedWireList.Insert(indexOfConnectedWire, ss1);
+                                        sourceBlock.OutputConnectors[0].ConnectedWireList.Remove(ss2);
 
-                                        (nextblock as PlugSocketEntity).SourceFB = (sourceBlock as IFunctionBlock);
-                                        ((nextblock as PlugSocketEntity).PartnerFB as PlugSocketEntity).SourceFB = (sourceBlock as IFunctionBlock);
+                                        (nextblock as PlugSocketEntity).SourceFB = sourceBlock;
+                                        ((nextblock as PlugSocketEntity).PartnerFB as PlugSocketEntity).SourceFB = sourceBlock;
                                     }
                                 }
                                 this.RemoveEntity(ew);

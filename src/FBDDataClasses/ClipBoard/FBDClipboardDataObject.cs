@@ -49,9 +49,9 @@ namespace FBDDataClasses.ClipBoard
                 List<IFBEntity> entityList = new List<IFBEntity>();
 
                 // Each block and wire must also implement IFBEntity, or the cast throws.
-                foreach (IFunctionBlock funcBlock in this.functionBlockList) { entityList.Add((IFBEntity)funcBlock); }
+                foreach (IFunctionBlock funcBlock in this.functionBlockList) { entityList.Add(funcBlock); }
 
-                foreach (IWire wire in this.connectedWireList) { entityList.Add((IFBEntity)wire); }
+                foreach (IWire wire in this.connectedWireList) { entityList.Add(wire); }
 
                 return entityList;
             }

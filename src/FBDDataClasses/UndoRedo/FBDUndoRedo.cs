@@ -122,8 +122,8 @@ namespace FBDDataClasses.UndoRedo
                     //Do not copy wires connected to a power rail.
                     if (!((actionType == FBCommonInterfaces.EventClasses.UndoRedoCommandActionType.CopyCommand)
                             && entity is IWire
-                                && (((entity as IWire).SourceConnector as IFBEntity).FunctionBlockType == FBType.LeftPowerRail
-                                    || ((entity as IWire).EndConnector as IFBEntity).FunctionBlockType == FBType.RightPowerRail)))
+                                && ((entity as IWire).SourceConnector.FunctionBlockType == FBType.LeftPowerRail
+                                    || (entity as IWire).EndConnector.FunctionBlockType == FBType.RightPowerRail)))
                     {
                         // Events carry the DeepClone result, not the entity held in the action
                         // data.

@@ -198,7 +198,7 @@ namespace FBDDataClasses.Wire
         {
             // The connectors are cloned first. The new Wire then overwrites the clones'
             // displacement lists with its own three-point list, which is replaced again below.
-            IWire newWire = new Wire((IFBConnector)((IFBEntity)this.SourceConnector).DeepClone(), (IFBConnector)((IFBEntity)this.EndConnector).DeepClone());
+            IWire newWire = new Wire((IFBConnector)this.SourceConnector.DeepClone(), (IFBConnector)this.EndConnector.DeepClone());
             List<Point> displacementPoint = new List<Point>();
             foreach (Point pt in DisplacementPoints)
             {
@@ -238,7 +238,7 @@ namespace FBDDataClasses.Wire
         /// </summary>
         public FBCommonInterfaces.IWire DeepCloneWireMovement(FBCommonInterfaces.IWire newwiree)
         {
-            IWire newWire = new Wire((IFBConnector)((IFBEntity)this.SourceConnector).DeepClone(), (IFBConnector)((IFBEntity)this.EndConnector).DeepClone());
+            IWire newWire = new Wire((IFBConnector)this.SourceConnector.DeepClone(), (IFBConnector)this.EndConnector.DeepClone());
             newWire.Displacement =new Point(0,0);
             newWire.Displacement = this.Displacement;
             newWire.DisplacementPoints = new List<Point>();

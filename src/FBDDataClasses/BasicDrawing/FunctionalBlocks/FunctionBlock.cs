@@ -3148,7 +3148,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// </summary>
         private bool UpdateDataTypeOfAnalogInput(ICircuitDiagram circuitDiagram, IFunctionBlock block)
         {
-            IFunctionAreaSettings fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
+            IFunctionAreaSettings fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)circuitDiagram.GetPlc().GetFunctionAreaSettings();
 
             EnumDataTypes newDateType = EnumDataTypes.Integer;
             bool isSuccessUpdateDataRegister = false;
@@ -3720,7 +3720,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             if (this.fbType == FBType.ANALOGINPUT)
             {
                 WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A fasSettings;
-                fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
+                fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)circuitDiagram.GetPlc().GetFunctionAreaSettings();
                 string signaltype = string.Empty;
                 bool isSuccessUpdateDataRegister = false;
                 isSuccessUpdateDataRegister = UpdateDataTypeOfAnalogInput(circuitDiagram, this);
@@ -3803,7 +3803,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private bool CheckIfAnalogInputSettingDoneOnFAS(int index, ICircuitDiagram circuitDiagram)
         {
             IFunctionAreaSettings fasSettings;
-            fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
+            fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)circuitDiagram.GetPlc().GetFunctionAreaSettings();
             bool isSettingsDone = false;
             string cartriageType = string.Empty;
             switch (index)
@@ -4288,8 +4288,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             newFunctionBlock.SetInputs(newFunctionBlock.Inputs);
             foreach (IFBConnector connector in InputConnectors)
             {
-                IFBConnector clonelinkedWire = (newFunctionBlock.InputConnectors[connector.ConnectorNumber] as IFBConnector);
-                clonelinkedWire = ((IFBConnector)(connector as IFBEntity).DeepClone());
+                IFBConnector clonelinkedWire = newFunctionBlock.InputConnectors[connector.ConnectorNumber];
+                clonelinkedWire = ((IFBConnector)connector.DeepClone());
                 newFunctionBlock.InputConnectors[connector.ConnectorNumber] =
                      clonelinkedWire;
             }
@@ -4297,8 +4297,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             newFunctionBlock.SetOutputs(newFunctionBlock.Outputs);
             foreach (IFBConnector connector in OutputConnectors)
             {
-                IFBConnector cloneconnectedWire = (newFunctionBlock.OutputConnectors[connector.ConnectorNumber] as IFBConnector);
-                cloneconnectedWire = ((IFBConnector)(connector as IFBEntity).DeepClone());
+                IFBConnector cloneconnectedWire = newFunctionBlock.OutputConnectors[connector.ConnectorNumber];
+                cloneconnectedWire = ((IFBConnector)connector.DeepClone());
                 newFunctionBlock.OutputConnectors[connector.ConnectorNumber] =
                      cloneconnectedWire;
             }

@@ -58,12 +58,12 @@ namespace FBDDataClasses.Timers.DelayTimers
         /// <summary>
         /// Off Delay Setting.
         /// </summary>
-        private object offdelaysetting = (object)0;
+        private object offdelaysetting = 0;
 
         /// <summary>
         /// On Delay Setting.
         /// </summary>
-        private object ondelaysetting = (object)0;
+        private object ondelaysetting = 0;
 
         /// <summary>
         /// Initializes a new instance of the FBDelayTimers class.

@@ -51,11 +51,11 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     IFunctionBlock tempDestFBClone = ((PlugSocketEntity)addClonedEntity).DestinationFB;
 
                     // Set source function block references
-                    ((PlugSocketEntity)addClonedEntity).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)addClonedEntity).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)addClonedEntity).PartnerFB).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)addClonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)addClonedEntity).PartnerFB = (IFunctionBlock)((IFBEntity)((PlugSocketEntity)addClonedEntity).PartnerFB).DeepClone();
+                    ((PlugSocketEntity)addClonedEntity).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)addClonedEntity).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)addClonedEntity).PartnerFB).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)addClonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)addClonedEntity).PartnerFB = (IFunctionBlock)((PlugSocketEntity)addClonedEntity).PartnerFB.DeepClone();
                     ((PlugSocketEntity)((PlugSocketEntity)addClonedEntity).PartnerFB).PartnerFB = (IFunctionBlock)addClonedEntity;
 
                     // Raise command
@@ -90,11 +90,11 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     IFunctionBlock tempDestFBClone = ((PlugSocketEntity)clonedEntity).DestinationFB;
 
                     // Set source function block references
-                    ((PlugSocketEntity)clonedEntity).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)clonedEntity).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)clonedEntity).PartnerFB = (IFunctionBlock)((IFBEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DeepClone();
+                    ((PlugSocketEntity)clonedEntity).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)clonedEntity).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)clonedEntity).PartnerFB = (IFunctionBlock)((PlugSocketEntity)clonedEntity).PartnerFB.DeepClone();
                     ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).PartnerFB = (IFunctionBlock)clonedEntity;
 
                     // Raise command

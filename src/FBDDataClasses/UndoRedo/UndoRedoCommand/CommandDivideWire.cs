@@ -49,11 +49,11 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     IFunctionBlock tempDestFBClone = ((PlugSocketEntity)clonedEntity).DestinationFB;
 
                     // Set source function block references
-                    ((PlugSocketEntity)clonedEntity).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)clonedEntity).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)clonedEntity).PartnerFB = (IFunctionBlock)((IFBEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DeepClone();
+                    ((PlugSocketEntity)clonedEntity).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)clonedEntity).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)clonedEntity).PartnerFB = (IFunctionBlock)((PlugSocketEntity)clonedEntity).PartnerFB.DeepClone();
                     ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).PartnerFB = (IFunctionBlock)clonedEntity;
 
                     // The pair is rebuilt as a self-contained copy: each side gets its own clones
@@ -93,11 +93,11 @@ namespace FBDDataClasses.UndoRedo.UndoRedoCommand
                     IFunctionBlock tempDestFBClone = ((PlugSocketEntity)clonedEntity).DestinationFB;
 
                     // Set source function block references
-                    ((PlugSocketEntity)clonedEntity).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)clonedEntity).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).SourceFB = (IFunctionBlock)((IFBEntity)tempSrcFBClone).DeepClone();
-                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)((IFBEntity)tempDestFBClone).DeepClone();
-                    ((PlugSocketEntity)clonedEntity).PartnerFB = (IFunctionBlock)((IFBEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DeepClone();
+                    ((PlugSocketEntity)clonedEntity).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)clonedEntity).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).SourceFB = (IFunctionBlock)tempSrcFBClone.DeepClone();
+                    ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).DestinationFB = (IFunctionBlock)tempDestFBClone.DeepClone();
+                    ((PlugSocketEntity)clonedEntity).PartnerFB = (IFunctionBlock)((PlugSocketEntity)clonedEntity).PartnerFB.DeepClone();
                     ((PlugSocketEntity)((PlugSocketEntity)clonedEntity).PartnerFB).PartnerFB = (IFunctionBlock)clonedEntity;
 
                     // Redo adds the pair back with ActionType.TextWhenConnectorSelected, which

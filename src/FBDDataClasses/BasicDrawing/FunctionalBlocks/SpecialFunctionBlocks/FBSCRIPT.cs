@@ -214,7 +214,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
             // Only constant script IDs can be checked against the script table at validation time.
             if (opr.EnumOperandFieldType.Equals(EnumOperandFieldType.ConstantType))
             {
-                if (!((CommonInterfaces.IProgramEditor)circuitDiagram).ScriptTable.GetScriptList.ContainsKey(Convert.ToInt32(opr.AllocationNumber)))
+                if (!circuitDiagram.ScriptTable.GetScriptList.ContainsKey(Convert.ToInt32(opr.AllocationNumber)))
                 {
                     string paramErrorString = xmlResourceManager.GetMLString("SCRIPT_NOT_CONFIGURED_IN_SCRIPT_EDITOR_DIALOG");
                     paramErrorString = string.Format(paramErrorString, opr.AllocationNumber);
@@ -224,9 +224,9 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
                 else
                 {
                     //Last Compiled Status information
-                    int scriptIndex = ((CommonInterfaces.IProgramEditor)circuitDiagram).ScriptTable.GetScriptList.IndexOfKey(Convert.ToInt32(opr.AllocationNumber));
+                    int scriptIndex = circuitDiagram.ScriptTable.GetScriptList.IndexOfKey(Convert.ToInt32(opr.AllocationNumber));
                     // "NG" is the last compile status of a script that failed to compile.
-                    if (((CommonInterfaces.IProgramEditor)circuitDiagram).ScriptTable.GetScriptList.Values[scriptIndex].Error.Equals("NG"))
+                    if (circuitDiagram.ScriptTable.GetScriptList.Values[scriptIndex].Error.Equals("NG"))
                     {
                         string paramErrorString = xmlResourceManager.GetMLString("SCRIPT_COMPILATION_ERROR");
                         paramErrorString = string.Format(paramErrorString, opr.AllocationNumber);
