@@ -44,8 +44,8 @@ namespace FBDPropertySheetManager.Control
                 // connector. JMP_REL and RTC_RD are excluded and fall through to the name checks
                 // below.
                 if (context.ToString().Contains("Input")
-                    && !((FBCommonInterfaces.IFBEntity)((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock).FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.JMP_REL)
-                    && !((FBCommonInterfaces.IFBEntity)((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock).FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.RTC_RD))
+                    && !((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.JMP_REL)
+                    && !((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.FunctionBlockType.Equals(FBD.CommonEnumerations.FBType.RTC_RD))
                 {
                     // The number after the first space, comma or underscore is read as a 1-based
                     // pin number. For example "Input_3" gives 3, which becomes connector index 2.
@@ -57,9 +57,9 @@ namespace FBDPropertySheetManager.Control
                     {
                         propertyindex = 0;
                     }
-                    if (((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.InputConnectors[(int)(propertyindex)].ConnectedWireList.Count > 0)
+                    if (((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.InputConnectors[propertyindex].ConnectedWireList.Count > 0)
                     {
-                        value = ((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.InputConnectors[(int)(propertyindex)].ConnectedWireList[0].Key;
+                        value = ((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.InputConnectors[propertyindex].ConnectedWireList[0].Key;
                     }
                     else
                     {
@@ -138,9 +138,9 @@ namespace FBDPropertySheetManager.Control
                         // Here the pin number is used without the minus one that EditValue applies
                         // to connector indexes.
                         short opCount = Convert.ToInt16(propertyArry[1]);
-                        if (((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.GetOperandStruct((int)(opCount)) != null)
+                        if (((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.GetOperandStruct(opCount) != null)
                         {
-                            allocationNumber = ((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.GetOperandStruct((int)(opCount)).AllocationNumber;
+                            allocationNumber = ((FBDPropertySheetManager.GridProperties.FBDPropertyGridItem)context.Instance).FunctionBlock.GetOperandStruct(opCount).AllocationNumber;
                         }
                         else
                         {

@@ -35,7 +35,7 @@ namespace FBDPropertySheetManager.PropertyClasses
 
             // Operand 0 always maps to the block's main operand structure, so the ALFUN check
             // gives the same result as the general check below it.
-            if ((((PropertyInfo as FBDPropertyGridItem).FunctionBlock as IFBEntity).FunctionBlockType == FBType.ALFUN) && (operandNumber.Equals(0)))
+            if (((PropertyInfo as FBDPropertyGridItem).FunctionBlock.FunctionBlockType == FBType.ALFUN) && (operandNumber.Equals(0)))
             {
                 allocationNumber = (PropertyInfo as FBDPropertyGridItem).FunctionBlock.OperandStructure.AllocationNumber;
             }
@@ -85,7 +85,7 @@ namespace FBDPropertySheetManager.PropertyClasses
                     IFunctionBlock fb = circuit.GetFunctionBlockForDeviceAddress(output.Key);
                     if (fb != null)
                     {
-                        if ((fb as IFBEntity).FunctionBlockType == FBType.SOCKET)
+                        if (fb.FunctionBlockType == FBType.SOCKET)
                         {
                             allocationNumber = (fb as PlugSocketEntity).SourceFB.OperandStructure.AllocationNumber;
                         }
@@ -102,9 +102,9 @@ namespace FBDPropertySheetManager.PropertyClasses
                 {
                     IFunctionBlock fb = (PropertyInfo as FBDPropertyGridItem).FunctionBlock;
                     if (fb != null &&
-                        ((fb as IFBEntity).FunctionBlockType == FBType.MWAND
-                            || (fb as IFBEntity).FunctionBlockType == FBType.MWFUN
-                            || (fb as IFBEntity).FunctionBlockType == FBType.MWOR))
+                        (fb.FunctionBlockType == FBType.MWAND
+                            || fb.FunctionBlockType == FBType.MWFUN
+                            || fb.FunctionBlockType == FBType.MWOR))
                     {
                         if ((PropertyInfo as FBDPropertyGridItem).FunctionBlock.ListOfSecondryOperands.Count > 0)
                         {

@@ -744,7 +744,7 @@ namespace FBDPropertySheetManager.PropertyClassess
                 {
                     case "Type":
                     case "DataType":
-                        FBType type = (FBType)functionBlock.FunctionBlockType;
+                        FBType type = functionBlock.FunctionBlockType;
                         if (type == FBType.CONTACT || type == FBType.COIL || type == FBType.CTU || type == FBType.CTD || type == FBType.TON || type == FBType.TOFF || type == FBType.CTUD || type == FBType.TONR)
                         {
                             switch (currentPropertyName)

@@ -54,7 +54,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
     public override void CreateListOfInstructionDropDownItems()
     {
-      this.propertyInfo.Instrutions.Add(this.FunctionBlock.FunctionBlockName, (int) ((IFBEntity) this.FunctionBlock).FunctionBlockType);
+      this.propertyInfo.Instrutions.Add(this.FunctionBlock.FunctionBlockName, (int) this.FunctionBlock.FunctionBlockType);
     }
 
     public override void CreateProperties()
@@ -69,7 +69,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
       // USCTR parameters start at offset 2 and other counters at 4. The offset shifts the
       // DeviceAddress_ and Comment_ indices of the inputs, so input 0 of a USCTR uses
       // DeviceAddress_2.
-      if (((IFBEntity) this.FunctionBlock).FunctionBlockType == FBType.CNT)
+      if (this.FunctionBlock.FunctionBlockType == FBType.CNT)
         parameterIndexOffset += 2;
       else
         parameterIndexOffset += 4;
@@ -104,9 +104,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
     public override void SetPropertyDefValuesAndControls()
     {
-      this.mapPropertyValue[(object) "Type"] = (object) this.functionBlock.FunctionBlockName;
+      this.mapPropertyValue["Type"] = this.functionBlock.FunctionBlockName;
       this.SetDefaultValuesOfBasicSettingProperties();
-      this.mapPropertyValue[(object) "DataType"] = (object) DataTypeHelperFunctions.SelectDataType(this.functionBlock.DataType);
+      this.mapPropertyValue["DataType"] = DataTypeHelperFunctions.SelectDataType(this.functionBlock.DataType);
       string propertyName = string.Empty;
       string allocationNumber1 = string.Empty;
       string propName = string.Empty;
@@ -114,11 +114,11 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
       {
         propertyName = Input + index1.ToString();
         allocationNumber1 = this.GetBlockNumberForInput(index1);
-        this.mapPropertyValue[(object) propertyName] = (object) allocationNumber1;
+        this.mapPropertyValue[propertyName] = allocationNumber1;
         propertyName = InputInverted + index1.ToString();
-        this.mapPropertyValue[(object) propertyName] = (object) this.FunctionBlock.InputConnectors[index1].IsInverted;
+        this.mapPropertyValue[propertyName] = this.FunctionBlock.InputConnectors[index1].IsInverted;
       }
-      this.mapPropertyValue[(object) OutPutInverted] = (object) this.FunctionBlock.OutputConnectors[0].IsInverted;
+      this.mapPropertyValue[OutPutInverted] = this.FunctionBlock.OutputConnectors[0].IsInverted;
       IFunctionBlock fb = this.FunctionBlock;
       string allocationNumber2 = string.Empty;
       int currentOpAddedCount = 0;
@@ -133,12 +133,12 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         propertyName = "DeviceAddress_" + currentOpAddedCount.ToString();
         allocationNumber2 = operandStruct.AllocationNumber;
         this.CreateTextBoxControlAndSetPropertyValue(propertyName, allocationNumber2, properties);
-        string tagName1 = this.symbolTable.GetTagName(this.mapPropertyValue[(object) propertyName].ToString());
+        string tagName1 = this.symbolTable.GetTagName(this.mapPropertyValue[propertyName].ToString());
         propertyName = "TagName_" + currentOpAddedCount.ToString();
         // When the address has no tag, the address itself is shown as the tag name.
         tagName1 = tagName1 == string.Empty ? allocationNumber2 : tagName1;
         this.CreateTextBoxControlAndSetPropertyValue(propertyName, tagName1, properties);
-        string text = this.symbolTable.GetComment(this.mapPropertyValue[(object) propertyName].ToString());
+        string text = this.symbolTable.GetComment(this.mapPropertyValue[propertyName].ToString());
         propertyName = "Comment_" + currentOpAddedCount.ToString();
         this.CreateTextBoxControlAndSetPropertyValue(propertyName, text, properties);
         this.mapColControls.Add(currentOpAddedCount, properties);
@@ -158,13 +158,13 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         propName = Input + (index3 - 1).ToString();
         // Reads the input value stored by the first loop of this method, so that loop must run
         // first.
-        string allocationNumber3 = this.mapPropertyValue[(object) propName].ToString();
+        string allocationNumber3 = this.mapPropertyValue[propName].ToString();
         this.CreateTextBoxControlAndSetPropertyValue(propertyName, allocationNumber3, properties);
-        string tagName1 = this.symbolTable.GetTagName(this.mapPropertyValue[(object) propertyName].ToString());
+        string tagName1 = this.symbolTable.GetTagName(this.mapPropertyValue[propertyName].ToString());
         propertyName = BlockNumber + currentOpAddedCount.ToString();
         tagName1 = tagName1 == string.Empty ? allocationNumber3 : tagName1;
         this.CreateTextBoxControlAndSetPropertyValue(propertyName, tagName1, properties);
-        string text = this.symbolTable.GetComment(this.mapPropertyValue[(object) propertyName].ToString());
+        string text = this.symbolTable.GetComment(this.mapPropertyValue[propertyName].ToString());
         propertyName = "Comment_" + currentOpAddedCount.ToString();
         this.CreateTextBoxControlAndSetPropertyValue(propertyName, text, properties);
         this.mapColControls.Add(currentOpAddedCount, properties);
@@ -204,13 +204,13 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         blockIndNo = Convert.ToInt32(strArray[1]);
       if (name.StartsWith("DataType"))
       {
-        EnumDataTypes dataType1 = DataTypeHelperFunctions.GetDataType(this.mapPropertyValue[(object) "DataType"].ToString());
+        EnumDataTypes dataType1 = DataTypeHelperFunctions.GetDataType(this.mapPropertyValue["DataType"].ToString());
         EnumDataTypes dataType2 = DataTypeHelperFunctions.GetDataType(e.Value.ToString());
         if (dataType1 != dataType2)
         {
           // When the PLC already holds its maximum of this block type, the change is refused and
           // the old data type is kept.
-          if (CircuitDiagram.MaxLimitOfFBTYpeForCurrentPLC((IFBEntity) this.FunctionBlock))
+          if (CircuitDiagram.MaxLimitOfFBTYpeForCurrentPLC(this.FunctionBlock))
           {
             this.functionBlock.DataType = dataType1;
             return false;
@@ -269,7 +269,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
             // DEVICE_S operands are rejected for inputs even when the general validation passes.
             if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.DEVICE_S)
             {
-              this.mapPropertyValue[(object) e.Property.Name] = (object) allocationNumber;
+              this.mapPropertyValue[e.Property.Name] = allocationNumber;
               flag = true;
             }
             else
@@ -279,21 +279,21 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
             }
           }
           else
-            this.mapPropertyValue[(object) name] = e.Value;
+            this.mapPropertyValue[name] = e.Value;
         }
         else if (name.StartsWith("Comment_"))
         {
           string propValue = e.Value.ToString();
-          this.mapPropertyValue[(object) e.Property.Name] = (object) propValue;
+          this.mapPropertyValue[e.Property.Name] = propValue;
           // The comment is written to the symbol under the device address that shares the same
           // index suffix.
-          this.SetComment(this.mapPropertyValue[(object) ("DeviceAddress_" + strArray[1])].ToString(), propValue);
+          this.SetComment(this.mapPropertyValue["DeviceAddress_" + strArray[1]].ToString(), propValue);
         }
         // Non-input properties are also stored raw, after any branch above has run.
-        this.mapPropertyValue[(object) name] = e.Value;
+        this.mapPropertyValue[name] = e.Value;
         return flag;
       }
-      this.mapPropertyValue[(object) name] = e.Value;
+      this.mapPropertyValue[name] = e.Value;
       return flag;
     }
 
@@ -332,7 +332,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
       {
         if (blockIndNo > 0)
         {
-          this.mapPropertyValue[(object) this.currentPropertyName] = e.Value;
+          this.mapPropertyValue[this.currentPropertyName] = e.Value;
           string str = this.mapPropertyValue["Comment_" + blockIndNo.ToString()].ToString();
           this.isTagSymbol = true;
           string comment1 = string.Empty;
@@ -345,7 +345,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
           else
             tagName = this.mapPropertyValue["DeviceAddress_" + blockIndNo.ToString()].ToString();
           if (!this.isTagSymbol)
-            this.tagManager.AddNewSymbol(-1, tagName, string.Empty, tagName, true, (byte) 2, EnumOperandFieldType.BIT);
+            this.tagManager.AddNewSymbol(-1, tagName, string.Empty, tagName, true, 2, EnumOperandFieldType.BIT);
           ISymbol symbol = this.symbolTable.GetSymbolFromTagName(tagName);
           comment1 = this.mapPropertyValue["Comment_" + blockIndNo.ToString()].ToString();
           // After a tag-name edit, the comment is taken from the existing symbol. After a comment
@@ -366,10 +366,10 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
               localSymbol.SetComment(comment1);
             }
           }
-          this.mapPropertyValue["Comment_" + blockIndNo.ToString()] = (object) comment1;
+          this.mapPropertyValue["Comment_" + blockIndNo.ToString()] = comment1;
         }
       }
-      this.mapPropertyValue[(object) name] = e.Value;
+      this.mapPropertyValue[name] = e.Value;
       return timerParametersData;
     }
 

@@ -428,7 +428,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 {
                     return false;
                 }
-                (hMeterCounter as FunctionBlock).SetOperandStructValue(propertyNumber - 1, e.Value.ToString());
+                hMeterCounter.SetOperandStructValue(propertyNumber - 1, e.Value.ToString());
 
                 strPropertyName = "DeviceAddress_" + propertyNumber.ToString();
                 string tableValue = e.Value.ToString();
@@ -467,7 +467,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
                 // operand 3.
                 if (!strPropertyName.Equals("HourProperty_2"))
                 {
-                    (hMeterCounter as FunctionBlock).SetOperandStructValue(propertyNumber - 2, e.Value.ToString());
+                    hMeterCounter.SetOperandStructValue(propertyNumber - 2, e.Value.ToString());
                     mapPropertyValue["HourProperty_" + propertyNumber.ToString()] = e.Value;
                 }
             }
@@ -492,7 +492,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
                 if (!isTagSymbol)
                 {
-                    tagManager.AddNewSymbol(-1, deviceAddress, string.Empty, deviceAddress, true, (Byte)2, EnumOperandFieldType.BIT);
+                    tagManager.AddNewSymbol(-1, deviceAddress, string.Empty, deviceAddress, true, 2, EnumOperandFieldType.BIT);
 
                 }
 

@@ -114,13 +114,13 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
 
             // NOT and SOTU/SOTD have a single input and return early. NOT gets no inversion
             // option, while SOTU/SOTD do.
-            if (((IFBEntity)FunctionBlock).FunctionBlockType == FBD.CommonEnumerations.FBType.NOT)
+            if (FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.NOT)
             {
                 CreateInputSettingsForNOT();
                 return;
 
             }
-            else if (((IFBEntity)FunctionBlock).FunctionBlockType == FBD.CommonEnumerations.FBType.SOTU || ((IFBEntity)FunctionBlock).FunctionBlockType == FBD.CommonEnumerations.FBType.SOTD)
+            else if (FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOTU || FunctionBlock.FunctionBlockType == FBD.CommonEnumerations.FBType.SOTD)
             {
                 CreateInputSettingsForSOTD();
                 return;

@@ -118,7 +118,7 @@ namespace FBDPropertySheetManager.PropertyClasses.LogicalOperators
             {
                 propertyName = Input + (count).ToString();
                 blockNumber = GetBlockNumberForInput(count);
-                this.mapPropertyValue[propertyName] = (object)blockNumber;
+                this.mapPropertyValue[propertyName] = blockNumber;
 
                 propertyName = InputInverted + (count).ToString();
                 mapPropertyValue[propertyName] = this.FunctionBlock.InputConnectors[count].IsInverted ? true : false;

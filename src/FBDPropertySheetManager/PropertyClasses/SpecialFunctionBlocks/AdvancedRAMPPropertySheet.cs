@@ -395,7 +395,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, operandAllocationValue, string.Empty, operandAllocationValue, true, (byte)2, EnumOperandFieldType.AUTO_GENERATED);
+                        tagManager.AddNewSymbol(-1, operandAllocationValue, string.Empty, operandAllocationValue, true, 2, EnumOperandFieldType.AUTO_GENERATED);
                     }
                     symbolTable.CheckAndAdd(operandAllocationValue);
                     ISymbol isym = symbolTable.GetSymbolFromTagName(operandAllocationValue);
@@ -442,7 +442,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             mapPropertyValue[propertyName] = e.Value;
             // The block's secondary operands are appended to the shared reference source before
             // the symbol-reference callback runs.
-            symbolRefSource.AddRange(((FunctionBlock)fBPulse).ListOfSecondryOperands);
+            symbolRefSource.AddRange(fBPulse.ListOfSecondryOperands);
 
 
             if (GetSymbolRef != null)

@@ -192,7 +192,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             this.SetDefaultValuesOfBasicSettingProperties();
             this.mapPropertyValue["DataType"] = DataTypeHelperFunctions.SelectDataType(this.functionBlock.DataType);
             // Only a CMP block has its operator value read back.
-            if ((FBType)FunctionBlock.FunctionBlockType == FBType.CMP)
+            if (FunctionBlock.FunctionBlockType == FBType.CMP)
             {
                 this.mapPropertyValue["OperationType"] = ((FBCMP)functionBlock).OperatorMode;
             }
@@ -511,12 +511,12 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                         PinString = functionBlock.GetOperandStruct(index).AllocationNumber;
 
                     else
-                        PinString = ((object)mapPropertyValue["DeviceAddress_" + index.ToString()]).ToString();
+                        PinString = mapPropertyValue["DeviceAddress_" + index.ToString()].ToString();
 
 
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, PinString, string.Empty, PinString, true, (byte)2,
+                        tagManager.AddNewSymbol(-1, PinString, string.Empty, PinString, true, 2,
                               EnumOperandFieldType.None);
                     }
 
@@ -567,7 +567,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             }
             
             //This handles for places where an existing operand is being changed to a new operand.
-            EnumOperandTypes globalOperandType = GlobalFunctions.GetOperandType(((object)e.Value).ToString());
+            EnumOperandTypes globalOperandType = GlobalFunctions.GetOperandType(e.Value.ToString());
             if (globalOperandType == EnumOperandTypes.Undefined)
             {
                 return false;
@@ -582,7 +582,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                 return false;
             }
             // Timer and counter current values and done bits are refused as wiring sources.
-            EnumOperandTypes timerCounterTypes = GlobalFunctions.GetTimerCounterType(((object)e.Value).ToString());
+            EnumOperandTypes timerCounterTypes = GlobalFunctions.GetTimerCounterType(e.Value.ToString());
             if (timerCounterTypes == EnumOperandTypes.TimerCurrentValue ||
                 timerCounterTypes == EnumOperandTypes.TIMER_DONE ||
                 timerCounterTypes == EnumOperandTypes.COUNTER_CURRENTVALUE ||

@@ -458,7 +458,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             // cleared and must be entered again for the new port.
             if (e.Property.Name == "OperationType")
             {
-                (ramp as FBPulseBase).OutputNumber = this.propertyInfo.ListOfRepeatResult.IndexOf(e.Value.ToString());
+                ramp.OutputNumber = this.propertyInfo.ListOfRepeatResult.IndexOf(e.Value.ToString());
                 //Operation Mode,Frequecy,Reversible Control,Control Direction ,Preset Values to its default values
                 //on change of Instruction Type properties of Operation Mode,Frequency,Reversible Control,Control Direction,Preset values
                 ramp.OperationMode = 0;

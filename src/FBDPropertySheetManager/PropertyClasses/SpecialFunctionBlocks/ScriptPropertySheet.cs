@@ -149,10 +149,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             }
 
             //For loop to set default values for various other properties
-            for (int paramCounter = 0; paramCounter < ((FunctionBlock)fbScript).ListOfSecondryOperands.Count; paramCounter++)
+            for (int paramCounter = 0; paramCounter < fbScript.ListOfSecondryOperands.Count; paramCounter++)
             {
                 var uniqueControl = new List<System.Windows.Forms.Control>();
-                OperandStruct tempOperand = ((FunctionBlock)fbScript).GetOperandStruct(paramCounter);
+                OperandStruct tempOperand = fbScript.GetOperandStruct(paramCounter);
                 indexofControl = indexofControl + 1;
                 propName = "DeviceAddress_" + indexofControl.ToString();
                 allocValue = tempOperand.AllocationNumber;
@@ -293,10 +293,10 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     // Makes the comment cell writable only in control column 2 (Execution Result).
                     // Operand 1 must hold a non-empty, non-constant allocation, since a constant
                     // has no comment to edit.
-                    if (!GlobalFunctions.GetOperandType(((FunctionBlock)fbScript).
+                    if (!GlobalFunctions.GetOperandType(fbScript.
                             GetOperandStruct(1).AllocationNumber)
                             .Equals(EnumOperandTypes.Constant) &&
-                            !string.IsNullOrEmpty(((FunctionBlock)fbScript).GetOperandStruct(1).AllocationNumber) &&
+                            !string.IsNullOrEmpty(fbScript.GetOperandStruct(1).AllocationNumber) &&
                         mapCols.Key == 2 && control.Name.Contains("Comment_"))
                     {
                         SetPropertiesReadOnly(false, control.Name);
@@ -330,7 +330,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             {
                 // The switch runs once for each secondary operand. Case 0 acts only on TagName_1,
                 // while cases 1 and 2 act on any TagName_ edit.
-                for (int counter = 0; counter < ((FunctionBlock)fbScript).ListOfSecondryOperands.Count; counter++)
+                for (int counter = 0; counter < fbScript.ListOfSecondryOperands.Count; counter++)
                 {
                     switch (counter)
                     {
@@ -343,14 +343,14 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                 if (e.Property.Name == "TagName_" + 1.ToString())
                                 {
                                     if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataType, true,
-                                        ((FunctionBlock)fbScript).GetOperandStruct(indexNo - 1).AllocationNumber, indexNo + 1, false, -1, ref deviceRange))
+                                        fbScript.GetOperandStruct(indexNo - 1).AllocationNumber, indexNo + 1, false, -1, ref deviceRange))
                                     {
                                         return false;
                                     }
 
                                     // The block's ScriptId mirrors operand 0, and both the tag and
                                     // address cells of row 1 follow it.
-                                    fbScript.ScriptId = ((FunctionBlock)fbScript).GetOperandStruct(indexNo - 1).AllocationNumber;
+                                    fbScript.ScriptId = fbScript.GetOperandStruct(indexNo - 1).AllocationNumber;
 
                                     mapPropertyValue["TagName_" + indexNo] = fbScript.ScriptId;
                                     mapPropertyValue["DeviceAddress_" + indexNo.ToString()] = fbScript.ScriptId;
@@ -369,7 +369,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                         return false;
                                     }
 
-                                    ((FunctionBlock)fbScript).SetOperandStructValue(indexNo - 1, e.Value.ToString());
+                                    fbScript.SetOperandStructValue(indexNo - 1, e.Value.ToString());
                                     mapPropertyValue["TagName_" + indexNo] = e.Value;
                                     mapPropertyValue["DeviceAddress_" + indexNo.ToString()] = e.Value;
 
@@ -391,13 +391,13 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                     // that row.
                                     int rowNo = counter + 1;
                                     if (!HelperFunctions.ValidateOperands(instructionName, commandID.ToString(), dataType, true,
-                                        ((FunctionBlock)fbScript).GetOperandStruct(rowNo - 1).AllocationNumber, rowNo + 1, false, -1, ref deviceRange))
+                                        fbScript.GetOperandStruct(rowNo - 1).AllocationNumber, rowNo + 1, false, -1, ref deviceRange))
                                     {
                                         return false;
                                     }
 
                                     // Status mirrors the Execution Result operand.
-                                    fbScript.Status = ((FunctionBlock)fbScript).GetOperandStruct(rowNo - 1).AllocationNumber;
+                                    fbScript.Status = fbScript.GetOperandStruct(rowNo - 1).AllocationNumber;
 
                                     mapPropertyValue["TagName_" + rowNo] = fbScript.Status;
                                     mapPropertyValue["DeviceAddress_" + rowNo.ToString()] = fbScript.Status;
@@ -418,7 +418,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                                     return false;
                                 }
 
-                                ((FunctionBlock)fbScript).SetOperandStructValue(indexNo - 1, e.Value.ToString());
+                                fbScript.SetOperandStructValue(indexNo - 1, e.Value.ToString());
                                 mapPropertyValue["TagName_" + indexNo] = e.Value;
                                 mapPropertyValue["DeviceAddress_" + indexNo.ToString()] = e.Value;
 
@@ -449,9 +449,9 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     string operandString = string.Empty;
                     // Falls back to the address shown in the grid when the block has no operand
                     // struct at this position.
-                    if (((FunctionBlock)fbScript).GetOperandStruct(indexNo - 1) != null)
+                    if (fbScript.GetOperandStruct(indexNo - 1) != null)
                     {
-                        operandString = ((FunctionBlock)fbScript).GetOperandStruct(indexNo - 1).AllocationNumber;
+                        operandString = fbScript.GetOperandStruct(indexNo - 1).AllocationNumber;
                     }
                     else
                     {
@@ -463,7 +463,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     if (!isTagSymbol)
                     {
                         tagManager.AddNewSymbol(-1, operandString, string.Empty, operandString,
-                            true, (byte)2, EnumOperandFieldType.Both);
+                            true, 2, EnumOperandFieldType.Both);
                     }
                     // Registers the address in the symbol table before looking it up by tag name,
                     // so the lookup below can find it.
@@ -513,7 +513,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             mapPropertyValue[parameterPropertyName] = e.Value;
             // Appends to the shared list on every call without clearing it, so the same operands
             // can appear more than once in the list passed to GetSymbolRef.
-            symbolRefSource.AddRange(((FunctionBlock)fbScript).ListOfSecondryOperands);
+            symbolRefSource.AddRange(fbScript.ListOfSecondryOperands);
 
             // The symbol-reference handler is optional. With no subscriber, the collected list is
             // only kept.

@@ -464,7 +464,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     if (!this.isTagSymbol)
                     {
-                        this.tagManager.AddNewSymbol(-1, devAddress, commentOnEntry, devAddress, true, (byte)2, EnumOperandFieldType.LocalVariable);
+                        this.tagManager.AddNewSymbol(-1, devAddress, commentOnEntry, devAddress, true, 2, EnumOperandFieldType.LocalVariable);
                     }
                     this.symbolTable.CheckAndAdd(devAddress);
 

@@ -486,7 +486,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     }
                     if (!isTagSymbol)
                     {
-                        tagManager.AddNewSymbol(-1, alloactionNumber, string.Empty, alloactionNumber, true, (byte)2, EnumOperandFieldType.BLOCK_TAG);
+                        tagManager.AddNewSymbol(-1, alloactionNumber, string.Empty, alloactionNumber, true, 2, EnumOperandFieldType.BLOCK_TAG);
                     }
                     ISymbol symbol = symbolTable.GetSymbolFromTagName(alloactionNumber);
                     // Which comment is kept: editing a tag whose symbol exists takes the symbol's

@@ -425,7 +425,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
                     if (!isTagSymbol)
                     {
                         tagManager.AddNewSymbol(NumericConstants.MINUSONE, strDevAddress, string.Empty, strDevAddress, true,
-                                                (byte)2, EnumOperandFieldType.Device);
+                                                2, EnumOperandFieldType.Device);
 
                     }
 

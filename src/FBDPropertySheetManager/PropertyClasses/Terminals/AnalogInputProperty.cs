@@ -54,7 +54,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
             // command the list is left unchanged.
             if (commandID == 15)
             {
-                propertyInfo.Instrutions.Add(FunctionBlock.FunctionBlockDisplayText, (int)((FBCommonInterfaces.IFBEntity)FunctionBlock).FunctionBlockType);
+                propertyInfo.Instrutions.Add(FunctionBlock.FunctionBlockDisplayText, (int)FunctionBlock.FunctionBlockType);
             }
         }
 

@@ -490,10 +490,10 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
                     if (!isTagSymbol)//user has modified the "Tag name" old tag name should be deleted and a new tag will be assigned
                     {
                         //Remove old Tag name it is not longer used by the tag 
-                        tagManager.AddNewSymbol(-1, tagNameValue, string.Empty, tagNameValue, true, (byte)2, EnumOperandFieldType.Block);
+                        tagManager.AddNewSymbol(-1, tagNameValue, string.Empty, tagNameValue, true, 2, EnumOperandFieldType.Block);
                     }
 
-                    ISymbol tagSymbol = symbolTable.GetSymbolFromTagName(tagNameValue) as ISymbol;
+                    ISymbol tagSymbol = symbolTable.GetSymbolFromTagName(tagNameValue);
                     // The existing comment is the default. A tag edit replaces it with the
                     // symbol's comment, or clears it when no symbol is found.
                     tagNameToDisplay = this.mapPropertyValue["Comment_" + index.ToString()].ToString();//By Default - Display Comment
@@ -511,7 +511,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
 
                     if (isTagSymbol || tagSymbol != null)
                     {
-                        ISymbol symbol = HelperFunctions.CheckAndAddNewSymbol(symbolTable as ISymbolTable, tagNameValue, tagNameValue, tagNameToDisplay, true);
+                        ISymbol symbol = HelperFunctions.CheckAndAddNewSymbol(symbolTable, tagNameValue, tagNameValue, tagNameToDisplay, true);
                         if (symbol != null)
                         {
                             symbol.GetSymbolId();

@@ -115,7 +115,7 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks.WeekYear
 
                     // Only the weekly and yearly timer types add an instruction entry; any other
                     // command leaves the list unchanged.
-                    propertyInfo.Instrutions.Add(base.FunctionBlock.BlockSymbol, (int)((IFBEntity)base.FunctionBlock).FunctionBlockType);
+                    propertyInfo.Instrutions.Add(base.FunctionBlock.BlockSymbol, (int)base.FunctionBlock.FunctionBlockType);
                     break;
 
             }
