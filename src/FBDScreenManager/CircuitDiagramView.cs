@@ -78,8 +78,8 @@ namespace FBDScreenManager
                 if (view.DrawEntity is IWire == false)
                 {
                     Point absoluteMousePosition = currentPosition;
-                    IFunctionBlock ifb = (view.AsFunctionBlock as IFunctionBlock);
-                    FBType fbt = ((IFBEntity)ifb).FunctionBlockType;
+                    IFunctionBlock ifb = view.AsFunctionBlock;
+                    FBType fbt = ifb.FunctionBlockType;
                     if (fbt == FBType.INPUT || fbt == FBType.OUTPUT || fbt == FBType.FBOneShotInput ||
                          fbt == FBType.ANALOGINPUT || fbt == FBType.SFRT || fbt == FBType.SFRT)
                     {
@@ -626,7 +626,7 @@ namespace FBDScreenManager
                 if (elementView.IsFunctionBlock && elementView.IsFunctionBlock)
                 {
                     Rectangle blockRectangle = elementView.AsFunctionBlock.BlockRectangle;
-                    FBType fBType = (elementView.AsFunctionBlock as IFunctionBlock).FunctionBlockType;
+                    FBType fBType = elementView.AsFunctionBlock.FunctionBlockType;
                     if (fBType == FBType.INPUT || fBType == FBType.FBOneShotInput || fBType == FBType.OUTPUT || fBType == FBType.ANALOGINPUT || fBType == FBType.SFRT || fBType == FBType.SFRT)
                     {
                         // For input, output and terminal blocks, only the top third of the
@@ -844,21 +844,21 @@ namespace FBDScreenManager
                             // A plug or socket is deleted together with its partner and the wires
                             // of both. When the partner lookup fails, nothing is added for this
                             // element beyond the block itself.
-                            if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
+                            if (selectedElement.AsFunctionBlock.FunctionBlockType == FBType.PLUG || selectedElement.AsFunctionBlock.FunctionBlockType == FBType.SOCKET)
                             {
                                 IFunctionBlock socketBlock = circuitDiagram.GetFunctionBlockForDeviceAddress((selectedElement.DrawEntity as PlugSocketEntity).PartnerFB.OperandStructure.AllocationNumber);
                                 if (socketBlock != null)
                                 {
-                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
+                                    if (selectedElement.AsFunctionBlock.FunctionBlockType == FBType.PLUG || selectedElement.AsFunctionBlock.FunctionBlockType == FBType.SOCKET)
                                     {
                                         selectedBlockList.Add(socketBlock);
                                     }
                                     UpdateDeletedEntityList(ref selectedBlockList, selectedElement.AsFunctionBlock);
-                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
+                                    if (selectedElement.AsFunctionBlock.FunctionBlockType == FBType.PLUG || selectedElement.AsFunctionBlock.FunctionBlockType == FBType.SOCKET)
                                     {
                                         UpdateDeletedEntityList(ref selectedBlockList, socketBlock);
                                     }
-                                    if ((selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.PLUG || (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType == FBType.SOCKET)
+                                    if (selectedElement.AsFunctionBlock.FunctionBlockType == FBType.PLUG || selectedElement.AsFunctionBlock.FunctionBlockType == FBType.SOCKET)
                                     {
                                         circuitDiagram.DeleteSelectedEntity(socketBlock);
                                     }
@@ -878,7 +878,7 @@ namespace FBDScreenManager
                                         // The wire lookup result is used without a null check. A
                                         // connector list entry with no matching wire throws here,
                                         // and the catch then returns false.
-                                        IWire wireTobeDeleted = circuitDiagram.GetWireFromBlockAndConnectorNumber(inputFunctionBlock.FunctionBlockType, inputFunctionBlock.BlockNumber, wiredata.Value, (selectedElement.AsFunctionBlock as IFunctionBlock).FunctionBlockType, (selectedElement.AsFunctionBlock as IFunctionBlock).BlockNumber, inputConn.ConnectorNumber);
+                                        IWire wireTobeDeleted = circuitDiagram.GetWireFromBlockAndConnectorNumber(inputFunctionBlock.FunctionBlockType, inputFunctionBlock.BlockNumber, wiredata.Value, selectedElement.AsFunctionBlock.FunctionBlockType, selectedElement.AsFunctionBlock.BlockNumber, inputConn.ConnectorNumber);
                                         FBType sourceFBType = wireTobeDeleted.SourceConnector.FunctionBlockType;
                                         if (sourceFBType.Equals(FBType.PLUG))
                                         {
@@ -1692,8 +1692,8 @@ namespace FBDScreenManager
                     {
                         IFunctionBlock tempFb = fbView.AsFunctionBlock;
 
-                        string tempfunctionBlockAdd = string.Format("{0}:{1}", tempFb.BlockNumber, ((IFBEntity)tempFb).FunctionBlockType.ToString());
-                        tempFb = (IFunctionBlock)((IFBEntity)fbView.AsFunctionBlock).DeepClone();
+                        string tempfunctionBlockAdd = string.Format("{0}:{1}", tempFb.BlockNumber, tempFb.FunctionBlockType.ToString());
+                        tempFb = (IFunctionBlock)fbView.AsFunctionBlock.DeepClone();
 
                         // The entries are matched by the order in which blocks were collected.
                         // This assumes that every selected view is a block, because wires are
@@ -1705,10 +1705,10 @@ namespace FBDScreenManager
                             // Only blocks that moved are recorded. They are keyed
                             // "BlockNumber:Type", for example "3:FBInput", and a duplicate key
                             // throws.
-                            listFunctionBlocks.Add(tempfunctionBlockAdd, (tempFb as IFBEntity).DeepClone());
+                            listFunctionBlocks.Add(tempfunctionBlockAdd, tempFb.DeepClone());
 
-                            tempFb = (IFunctionBlock)((IFBEntity)fbView.AsFunctionBlock).DeepClone();
-                            listOfOldFunctionBlocks.Add(tempfunctionBlockAdd, (tempFb as IFBEntity).DeepClone());
+                            tempFb = (IFunctionBlock)fbView.AsFunctionBlock.DeepClone();
+                            listOfOldFunctionBlocks.Add(tempfunctionBlockAdd, tempFb.DeepClone());
                         }
                         moveFBCount++;
                     }
@@ -1826,8 +1826,8 @@ namespace FBDScreenManager
                         IFunctionBlock block1 = circuitDiagram.GetFunctionBlockForDeviceAddress(inpConnector.ConnectedWireList[0].Key);
                         if (block1 != null)
                         {
-                            IWire deleteWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(((IFBEntity)(block1)).FunctionBlockType, (block1).BlockNumber,
-                                inpConnector.ConnectedWireList[0].Value, ((IFBEntity)(block)).FunctionBlockType,
+                            IWire deleteWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(block1.FunctionBlockType, (block1).BlockNumber,
+                                inpConnector.ConnectedWireList[0].Value, block.FunctionBlockType,
                                 block.BlockNumber, inpConnector.ConnectorNumber);
                             if (deleteWire != null)
                             {
@@ -1850,8 +1850,8 @@ namespace FBDScreenManager
                         IFunctionBlock block1 = circuitDiagram.GetFunctionBlockForDeviceAddress(wiredata.Key);
                         if (block1 != null)
                         {
-                            IWire deleteWire = circuitDiagram.GetWireFromBlockAndConnectorNumber(((block as IFBEntity).FunctionBlockType), block.BlockNumber, outConnecter.ConnectorNumber,
-                                (block1 as IFBEntity).FunctionBlockType, block1.BlockNumber, wiredata.Value);
+                            IWire deleteWire = circuitDiagram.GetWireFromBlockAndConnectorNumber((block.FunctionBlockType), block.BlockNumber, outConnecter.ConnectorNumber,
+                                block1.FunctionBlockType, block1.BlockNumber, wiredata.Value);
                             if (deleteWire != null)
                             {
                                 if (!deleteWire.EndConnector.FunctionBlockType.Equals(FBType.SOCKET))
@@ -1928,7 +1928,7 @@ namespace FBDScreenManager
                 {
                     // Dropping onto an input while a wire is selected moves that wire's end. The
                     // old source is kept, and the hovered input becomes the new end.
-                    if (endConnector.IsInputConnector && selectedEntity != null && (selectedEntity as IFBEntityView).DrawEntity is IWire
+                    if (endConnector.IsInputConnector && selectedEntity != null && selectedEntity.DrawEntity is IWire
                         && tempSourceConnector.ConnectedWireList.Count == 0 && tempEndConnector.ConnectedWireList.Count > 0)
                     {
                         oldBlock = circuitDiagram.GetFunctionBlock(tempEndConnector.ParentFBAllocationNum).DeepClone();
@@ -2304,7 +2304,7 @@ namespace FBDScreenManager
 
                     if (item.IsFunctionBlock)
                     {
-                        if ((item.AsFunctionBlock as IFunctionBlock).FunctionBlockType != FBType.PLUG && (item.AsFunctionBlock as IFunctionBlock).FunctionBlockType != FBType.SOCKET && !listOfFunctionBlocks.Contains(item.AsFunctionBlock) && item.AsFunctionBlock.IsValidParameterInSimulation)
+                        if (item.AsFunctionBlock.FunctionBlockType != FBType.PLUG && item.AsFunctionBlock.FunctionBlockType != FBType.SOCKET && !listOfFunctionBlocks.Contains(item.AsFunctionBlock) && item.AsFunctionBlock.IsValidParameterInSimulation)
                         {
                             listOfFunctionBlocks.Add(item.AsFunctionBlock);
                         }
@@ -2312,8 +2312,8 @@ namespace FBDScreenManager
                     }
                     else if (item.IsWire)
                     {
-                        IFunctionBlock sourceFunctionBlock = (IFunctionBlock)circuitDiagram.GetFunctionBlockForDeviceAddress(item.AsWire.SourceConnector.ParentFBAllocationNum);
-                        if (((IFBEntity)sourceFunctionBlock).FunctionBlockType == FBType.PLUG || ((IFBEntity)sourceFunctionBlock).FunctionBlockType == FBType.SOCKET)
+                        IFunctionBlock sourceFunctionBlock = circuitDiagram.GetFunctionBlockForDeviceAddress(item.AsWire.SourceConnector.ParentFBAllocationNum);
+                        if (sourceFunctionBlock.FunctionBlockType == FBType.PLUG || sourceFunctionBlock.FunctionBlockType == FBType.SOCKET)
                         {
                             sourceFunctionBlock = ((PlugSocketEntity)circuitDiagram.GetFunctionBlockForDeviceAddress(item.AsWire.SourceConnector.ParentFBAllocationNum)).SourceFB;
                         }

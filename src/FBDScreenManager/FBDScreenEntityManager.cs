@@ -733,7 +733,7 @@ namespace FBDScreenManager
 
 
                             Rectangle rectangle = tempFbBlock.BlockRectangle;
-                            UpdateCoOrdinatesForSnapToGrid((int)(rectangle.X), (int)rectangle.Y, ref desiredLocation);
+                            UpdateCoOrdinatesForSnapToGrid(rectangle.X, rectangle.Y, ref desiredLocation);
                             newLocation = tempFbBlock.StartPosition;
                             newLocation.X += desiredLocation.X;
                             newLocation.Y += desiredLocation.Y;
@@ -973,7 +973,7 @@ namespace FBDScreenManager
                     {
                         Point desiredLocation = new Point();
                         Point newLocation = new Point();
-                        UpdateTextObjectCoOrdinatesForSnapToGrid((int)shallowCloneTxtObj.Location.X, (int)shallowCloneTxtObj.Location.Y, ref desiredLocation);
+                        UpdateTextObjectCoOrdinatesForSnapToGrid(shallowCloneTxtObj.Location.X, shallowCloneTxtObj.Location.Y, ref desiredLocation);
                         newLocation = shallowCloneTxtObj.Location;
                         newLocation.X += desiredLocation.X;
                         newLocation.Y += desiredLocation.Y;

@@ -451,7 +451,7 @@ namespace FBDScreenManager
 
 				// A fresh block is fetched from the provider to read the catalogue name and
 				// display text for this block type.
-				IFunctionBlock fn = FBProvider.Instance.GetFBFunctionBlock(this.FunctionBlock.FunctionBlockType, (Point)this.FunctionBlock.BlockRectangle.Location);
+				IFunctionBlock fn = FBProvider.Instance.GetFBFunctionBlock(this.FunctionBlock.FunctionBlockType, this.FunctionBlock.BlockRectangle.Location);
 				string strToolTipText = string.Empty;
 				if(IsAnyConnectorHovered)
 				{
