@@ -583,7 +583,7 @@ namespace MonitorSimulationManager.Simulation
 			}
 			else if (this.ladder.SubroutineInfoList.ContainsKey(allProgram.ID))
 			{
-				error.ProgramName = ((ISubProgram)this.ladder.GetSubroutine(allProgram.ID)).DisplayText;
+				error.ProgramName = this.ladder.GetSubroutine(allProgram.ID).DisplayText;
 			}
 			else if (this.ladder.UserDefineMacroInfoList.ContainsKey(allProgram.ID))
 			{

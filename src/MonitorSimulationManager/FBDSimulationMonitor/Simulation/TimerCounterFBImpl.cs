@@ -97,7 +97,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
         protected ushort GetTimerCurrentValue(SimPLC simPLC, int timerNumber)
         {
             // As an operand is of type ushort, converting to ushort explicitly.
-            return (ushort)(GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, timerNumber), "TC" + timerNumber.ToString()));
+            return GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, timerNumber), "TC" + timerNumber.ToString());
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
             if (timerValue != sourceTimerValue)
             {
                 this.SetPerformanceCounter();
-                this.Preset = (ushort)(sourceTimerValue);
+                this.Preset = sourceTimerValue;
             }
 
             // Timing restarts from the full preset when the previous state was off. This overrides

@@ -20,7 +20,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Compare
             bool executionCondition = GetStateOfSourceConnector(a_SimPLC, functionBlock.InputConnectors[0], false);
             // Byte 1 of the block's binary data holds the type option, which sets the data type
             // both operands are read as.
-            byte typeOptionValue = ((FBDDataClasses.BasicDrawing.FunctionalBlocks.FunctionBlock)(FBDDataClasses.SpecialFunctionBlocks.FBCMP)functionBlock).GetBinaryDataForTypeOptionAndBlockNumber()[1];
+            byte typeOptionValue = ((FBDDataClasses.SpecialFunctionBlocks.FBCMP)functionBlock).GetBinaryDataForTypeOptionAndBlockNumber()[1];
             EnumDataTypes dataType = GetDataTypeFromOptionValue(typeOptionValue);
             long firstOperandValue = GetOperandValue(a_SimPLC, GetOperandStruct(functionBlock, 1), dataType);
             long secondOperandValue = GetOperandValue(a_SimPLC, GetOperandStruct(functionBlock, 2), dataType);

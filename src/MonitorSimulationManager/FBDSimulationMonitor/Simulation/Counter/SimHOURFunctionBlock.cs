@@ -111,9 +111,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
                     BaseTime = GetCurrentTime(simPLC, number, hourDevice, minuteDevice, secondDevice);
                 }
 
-                ushort tempHour = GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, number), hourDevice);
-                ushort tempMinute = GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, number + 1), minuteDevice);
-                ushort tempSecond = GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, number + 2), secondDevice);
+                ushort tempHour = GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, number), hourDevice);
+                ushort tempMinute = GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, number + 1), minuteDevice);
+                ushort tempSecond = GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, number + 2), secondDevice);
 
                 ulong tempSValue = (ulong)(hour * 60 * 60 + minute * 60 + second);
                 ulong tempSValueTemp = (ulong)(tempHour * 60 * 60 + tempMinute * 60 + tempSecond);
@@ -144,9 +144,9 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Counter
         /// </summary>
         private ulong GetCurrentTime(SimPLC simPLC, int counterNumber, string hourDevice, string minuteDevice, string secondDevice)
         {
-            ushort tempHour = GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber), hourDevice);
-            ushort tempMinute = GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber + 1), minuteDevice);
-            ushort tempSecond = GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber + 2), secondDevice);
+            ushort tempHour = GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber), hourDevice);
+            ushort tempMinute = GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber + 1), minuteDevice);
+            ushort tempSecond = GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.CounterCurrent, counterNumber + 2), secondDevice);
             return (ulong)(tempHour * 60 * 60 + tempMinute * 60 + tempSecond);
         }
     }

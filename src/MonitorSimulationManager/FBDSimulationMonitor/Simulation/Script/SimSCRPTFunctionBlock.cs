@@ -41,7 +41,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Script
             {
                 UInt16 scriptID = GetScriptID(simPLC, GetOperandStruct(functionBlock, 0).AllocationNumber);
                 List<SimScriptCommand> scriptCommandList = GetScriptCommandList(simPLC, scriptID);
-                Set16BitValue(new MonitorOperand(result), (UInt16)0, simPLC, EnumOperandTypes.External);
+                Set16BitValue(new MonitorOperand(result), 0, simPLC, EnumOperandTypes.External);
                 simPLC.ClearTemporaryDevice();
                 stopWatch.Start();
                 for (int i = 0; i < scriptCommandList.Count; i++)
@@ -69,7 +69,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation.Script
         /// </summary>
         protected override IScript GetScript(SimPLC simulatorPLC, int scriptID)
         {
-            SortedList<int, IScript> list = ((IProgramEditor)circuitDiagram).ScriptTable.GetScriptList;
+            SortedList<int, IScript> list = circuitDiagram.ScriptTable.GetScriptList;
             if (!list.ContainsKey(scriptID))
             {
                 throw new SimScriptException() { StatusCode = SimScriptException.ScriptStatusCode.ScriptIDError };
