@@ -19,7 +19,7 @@ namespace PLCCommunication
         /// <returns>True or False</returns>
         public virtual bool RequestABCommand(out byte readingMode)
         {
-            readingMode = (byte)0;
+            readingMode = 0;
 
             if (!this.IsOpened())
             {
