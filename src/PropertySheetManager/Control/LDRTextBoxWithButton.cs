@@ -317,7 +317,7 @@ namespace PropertySheetManager.Control
             int symbolTableProgramNumber = -1;
             if (GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType))
             {
-                int currSymbolTableID = ((IProgramEditor)propertySheetObj.CurrentProgram).ID;
+                int currSymbolTableID = propertySheetObj.CurrentProgram.ID;
                 if (GlobalFunctions.IsUserDefineMacroNo(currSymbolTableID))
                 {
                     symbolTableProgramNumber = currSymbolTableID;
@@ -377,13 +377,13 @@ namespace PropertySheetManager.Control
         {
             if (context.PropertyDescriptor.Name == "TagName_0")
             {
-                RemoteHostListDialog remoteHostListDialog = new RemoteHostListDialog((IProgramEditor)propertySheetObj.LadderObject, propertySheetObj.TagManager, propertySheetObj.SymbolTable.SymbolTableID);
+                RemoteHostListDialog remoteHostListDialog = new RemoteHostListDialog(propertySheetObj.LadderObject, propertySheetObj.TagManager, propertySheetObj.SymbolTable.SymbolTableID);
                 EnumOperandTypes opType = GlobalFunctions.GetOperandType(allocationNumber);
                 if (opType == EnumOperandTypes.VARIABLE || opType == EnumOperandTypes.DISABLE)
                 {
                     if (!string.IsNullOrEmpty(allocationNumber))
                     {
-                        remoteHostListDialog.SelectedRow = (int)Convert.ToUInt16(allocationNumber);
+                        remoteHostListDialog.SelectedRow = Convert.ToUInt16(allocationNumber);
                     }
                     // Unlike the e-mail list, the result is read whatever the dialog returns. A
                     // host number above zero always replaces the current value.

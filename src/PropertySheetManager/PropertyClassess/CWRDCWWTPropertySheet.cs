@@ -485,7 +485,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 // With a Level trigger the Output register (category 2) must have room for 3
                 // consecutive registers from its start address.
-                if (index == 2 && this.mapPropertyValue["Value"].ToString() == xmlResourceManager.GetMLString("LEVEL_0") && !TagValidator.Instance.OperandRangeCheck(allocationNum, eDataType, (uint)3))
+                if (index == 2 && this.mapPropertyValue["Value"].ToString() == xmlResourceManager.GetMLString("LEVEL_0") && !TagValidator.Instance.OperandRangeCheck(allocationNum, eDataType, 3))
                 {
                     string caption = XMLResourceManager.Default.GetMLString("IDS_WINDLDR", "WindLDR");
                     MessageBox.Show(xmlResourceManager.GetMLString("IDS_INVALID_ALLOCATION_NUMBER_BY_PLC", "Allocation number '%s' is not valid for the selected PLC.").Replace("%s", allocationNum), caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -600,7 +600,7 @@ namespace PropertySheetManager.PropertyClassess
                         // Same rule for client connections: "Client 1" becomes "C1".
                         port = "C" + this.mapPropertyValue["PortNo"].ToString().Substring(this.mapPropertyValue["PortNo"].ToString().Length - 1);
                     }
-                    tagManager.AddNewSymbol(this.symbolTableId, port, string.Empty, port, true, (byte)1, EnumOperandFieldType.Port);
+                    tagManager.AddNewSymbol(this.symbolTableId, port, string.Empty, port, true, 1, EnumOperandFieldType.Port);
                     curOperand.EnumOperandFieldType = this.mapPropertyValue["Value"].ToString().Equals(xmlResourceManager.GetMLString("SOT_0")) ? EnumOperandFieldType.SOT_TYPE_INSTRUCTION : EnumOperandFieldType.LEVEL_TYPE_INSTRUCTION;
                     curOperand.AllocationNumber = port;
                     symbolRefSource.Add(curOperand);
@@ -611,7 +611,7 @@ namespace PropertySheetManager.PropertyClassess
                 case 3:
                     string repeatCount = this.mapPropertyValue["RepeatCountText"].ToString();
                     curOperand = new OperandStruct();
-                    tagManager.AddNewSymbol(-1, repeatCount, string.Empty, repeatCount, true, (byte)2, EnumOperandFieldType.Integer);
+                    tagManager.AddNewSymbol(-1, repeatCount, string.Empty, repeatCount, true, 2, EnumOperandFieldType.Integer);
                     curOperand.EnumOperandFieldType = EnumOperandFieldType.Local;
                     curOperand.AllocationNumber = repeatCount;
                     symbolRefSource.Add(curOperand);
@@ -621,7 +621,7 @@ namespace PropertySheetManager.PropertyClassess
                 case 4:
                     curOperand.EnumOperandFieldType = EnumOperandFieldType.Local;
 
-                    tagManager.AddNewSymbol(-1, this.mapPropertyValue["IntegerInput"].ToString(), string.Empty, this.mapPropertyValue["IntegerInput"].ToString(), false, (byte)1, curOperand.EnumOperandFieldType);
+                    tagManager.AddNewSymbol(-1, this.mapPropertyValue["IntegerInput"].ToString(), string.Empty, this.mapPropertyValue["IntegerInput"].ToString(), false, 1, curOperand.EnumOperandFieldType);
                     curOperand.AllocationNumber = this.mapPropertyValue["IntegerInput"].ToString();
                     symbolRefSource.Add(curOperand);
                     isMapped = true;

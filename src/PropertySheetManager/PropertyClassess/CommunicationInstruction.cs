@@ -76,7 +76,7 @@ namespace PropertySheetManager.PropertyClassess
             {
                 this.RungElement.GetOperand(0).AllocationNumber = port.Substring(port.LastIndexOf(' ') + 1);
                 // The port's symbol, as the CWRD/CWWT sheet adds it: the rung check looks the port up in the table (FC4A/FC5A).
-                this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, this.RungElement.GetOperand(0).AllocationNumber, string.Empty, this.RungElement.GetOperand(0).AllocationNumber, true, (byte)1, EnumOperandFieldType.Port);
+                this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, this.RungElement.GetOperand(0).AllocationNumber, string.Empty, this.RungElement.GetOperand(0).AllocationNumber, true, 1, EnumOperandFieldType.Port);
             }
             else if (IsConnection && port != string.Empty)
             {
@@ -95,7 +95,7 @@ namespace PropertySheetManager.PropertyClassess
         private void SetConnection(string connection)
         {
             this.RungElement.GetOperand(0).AllocationNumber = connection;
-            this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, connection, string.Empty, connection, true, (byte)1, IsFC6A ? EnumOperandFieldType.V8 : EnumOperandFieldType.V16);
+            this.tagManager.AddNewSymbol(this.symbolTable.SymbolTableID, connection, string.Empty, connection, true, 1, IsFC6A ? EnumOperandFieldType.V8 : EnumOperandFieldType.V16);
         }
 
         private bool IsConnection

@@ -170,10 +170,10 @@ namespace PropertySheetManager.PropertyClassess
 
             ComboBox combobox = new ComboBox();
             // Addin item to Combobox
-            combobox.Items.Add((String)(xmlResourceManager.GetMLString("TEMP_MODULE_STEP_TIME_UNIT_SEC", "Second")));
-            combobox.Items.Add((String)(xmlResourceManager.GetMLString("MINUTE_0", "Minute")));
-            combobox.Items.Add((String)(xmlResourceManager.GetMLString("HOUR_0", "Hour")));
-            combobox.Items.Add((String)(xmlResourceManager.GetMLString("DAY_1", "Day")));
+            combobox.Items.Add(xmlResourceManager.GetMLString("TEMP_MODULE_STEP_TIME_UNIT_SEC", "Second"));
+            combobox.Items.Add(xmlResourceManager.GetMLString("MINUTE_0", "Minute"));
+            combobox.Items.Add(xmlResourceManager.GetMLString("HOUR_0", "Hour"));
+            combobox.Items.Add(xmlResourceManager.GetMLString("DAY_1", "Day"));
             // Setting Default Value
 
 
@@ -513,7 +513,7 @@ namespace PropertySheetManager.PropertyClassess
                     txtTagName = (TextBox)GetControlForName(nCounter, "TagName_" + nCounter);
                     txtDeviceAddr = (TextBox)GetControlForName(nCounter, "DeviceAddress_" + nCounter);
 
-                    System.Windows.Forms.Control Comment = (System.Windows.Forms.Control)GetControlForName(nCounter, "Comment_" + nCounter);
+                    System.Windows.Forms.Control Comment = GetControlForName(nCounter, "Comment_" + nCounter);
                     // txtTagNameTextChanged can overwrite the comment box, so the user's text is
                     // saved and put back.
                     string COMMENT1 = Comment.Text;
@@ -568,7 +568,7 @@ namespace PropertySheetManager.PropertyClassess
                     // Tags are registered through the symbol table with the entered comment;
                     // otherwise a derived variable is added to the tag manager.
                     if (!isTagSymbol)
-                        tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, op.AllocationNumber, true, (byte)2, EnumOperandFieldType.BASIC);
+                        tagManager.AddNewSymbol(-1, txtTagName.Text, string.Empty, op.AllocationNumber, true, 2, EnumOperandFieldType.BASIC);
                     else
                     {
                         listOfAddedSymbols.Add(txtTagName.Text);

@@ -178,7 +178,7 @@ namespace PropertySheetManager.PropertyClassess
             // MOVZB with XOR offers only BIT, and a 0-to-4095 module type offers only FLOAT; every
             // other case uses the list for the command. This branch expects mapPropertyValue to
             // hold "OperationType".
-            if (commandID == (int)CommandID.MOVZB && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
+            if (commandID == CommandID.MOVZB && mapPropertyValue["OperationType"].ToString().Equals("XOR"))
                 DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Bit);
             else if (Convert.ToString(mapPropertyValue["ModuleType"]) == Constant.ZeroTo4095)
                 DataTypeHelperFunctions.AddDataType(lstDataTypes, EnumDataTypes.Float);
@@ -354,8 +354,8 @@ namespace PropertySheetManager.PropertyClassess
             // clears its text; any other change to either field unlocks it.
             switch (commandID)
             {
-                case (int)CommandID.MACRO1176:
-                case (int)CommandID.MACRO1177:
+                case CommandID.MACRO1176:
+                case CommandID.MACRO1177:
                     item = this.propertyInfo.Properties.GetPropertyForName("TagName_1");
                     if (propertyName.Contains("TagName_0") && GlobalFunctions.GetOperandType(propertyValue) == EnumOperandTypes.IntegerConstant)
                     {
@@ -447,12 +447,12 @@ namespace PropertySheetManager.PropertyClassess
                     switch (commandID)
                     {
                         //For NSET
-                        case (int)CommandID.NSET:
+                        case CommandID.NSET:
                             max = WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.GetMaxNumberOfSourceForNSET();
                             break;
 
                         //For UNIT
-                        case (int)CommandID.UNIT:
+                        case CommandID.UNIT:
                             if (GlobalFunctions.PLCType == EnumPLCTypes.FC5A_D1RS)
                             {
                                 max = 50;
@@ -464,7 +464,7 @@ namespace PropertySheetManager.PropertyClassess
                             break;
 
                         //For READH
-                        case (int)CommandID.READH:
+                        case CommandID.READH:
                             // READH needs at least 2 sources, whereas the other commands here need
                             // at least 1.
                             min = 2;
@@ -486,11 +486,11 @@ namespace PropertySheetManager.PropertyClassess
                 case "IntegerInput":
                     switch (commandID)
                     {
-                        case (int)CommandID.MACRO1217:
+                        case CommandID.MACRO1217:
                             min = 1;
                             max = 256;
                             break;
-                        case (int)CommandID.ETHERNET:
+                        case CommandID.ETHERNET:
                             min = 0;
                             max = 8999;
                             break;
@@ -570,7 +570,7 @@ namespace PropertySheetManager.PropertyClassess
                         {
                             // For MACRO1267, column 1's controls are never unlocked here, so a
                             // read-only state set elsewhere stays in place.
-                            if (commandID == (int)CommandID.MACRO1267)
+                            if (commandID == CommandID.MACRO1267)
                             {
                                 if (colControls.Key.Equals(1))
                                     continue;
@@ -650,7 +650,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                 }
 
-                if (commandID == (int)CommandID.GP_MODBUS_WRITE || commandID == (int)CommandID.GP_MODBUS_READ)
+                if (commandID == CommandID.GP_MODBUS_WRITE || commandID == CommandID.GP_MODBUS_READ)
                 {
                     if (ethernetPortMemoryType[0] == 'S')
                     {
@@ -702,7 +702,7 @@ namespace PropertySheetManager.PropertyClassess
 
                     // For ETHERNET the tag prefix decides the label; a memory type without a
                     // prefix must be a whole integer, because Int32.Parse throws otherwise.
-                    if (commandID == (int)CommandID.ETHERNET)
+                    if (commandID == CommandID.ETHERNET)
                     {
                         if (ethernetPortMemoryType[0] == 'S')
                         {
@@ -726,7 +726,7 @@ namespace PropertySheetManager.PropertyClassess
                     }
                     else if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) || GlobalFunctions.IsFC5A(GlobalFunctions.PLCType))
                     {
-                        if (commandID == (int)CommandID.MODBUS_READ || commandID == (int)CommandID.MODBUS_WRITE)
+                        if (commandID == CommandID.MODBUS_READ || commandID == CommandID.MODBUS_WRITE)
                         {
                             index = Convert.ToInt32((listOfResult[0]).Substring(portTye.Length + 1));
                         }
@@ -952,7 +952,7 @@ namespace PropertySheetManager.PropertyClassess
 
                 // MACRO1217 takes its dependent value from IntegerInput instead of the grid
                 // controls and validates it as operand 2.
-                if (commandID == (int)CommandID.MACRO1217)
+                if (commandID == CommandID.MACRO1217)
                 {
                     tempTagName = tempDeviceAddress = new TextBoxX();
                     tempTagName.Text = tempDeviceAddress.Text = mapPropertyValue["IntegerInput"].ToString();

@@ -457,7 +457,7 @@ namespace PropertySheetManager.PropertyClassess
                     return false;
                 }
             }
-            if (_dAddr.Value < (int)RANGE || _dAddr.Value > (Constants.MAX_RANGE_127))
+            if (_dAddr.Value < RANGE || _dAddr.Value > (Constants.MAX_RANGE_127))
             {
                 HelperFunctions.ShowError(2, string.Empty, string.Empty);
                 _dAddr.Focus();

@@ -606,7 +606,7 @@ namespace PropertySheetManager.PropertyClassess
                                 {
                                     OperandStruct operandStruct = new OperandStruct(EnumOperandFieldType.ConstantType, false, mapPropertyValue["FormatNumber"].ToString());
                                     symbolRefSource.Add(operandStruct);
-                                    tagManager.AddNewSymbol(symbol.GetSymbolId(), mapPropertyValue["FormatNumber"].ToString(), string.Empty, mapPropertyValue["FormatNumber"].ToString(), true, (byte)2, EnumOperandFieldType.ConstantType);
+                                    tagManager.AddNewSymbol(symbol.GetSymbolId(), mapPropertyValue["FormatNumber"].ToString(), string.Empty, mapPropertyValue["FormatNumber"].ToString(), true, 2, EnumOperandFieldType.ConstantType);
                                 }
                             }
                             else
@@ -785,7 +785,7 @@ namespace PropertySheetManager.PropertyClassess
                                 if (commandID == 1203 || commandID == 1204
                                     || commandID == 1206 || commandID == 1205)
                                 {
-                                    tagManager.AddNewSymbol(symbolTableId, mapPropertyValue["bits"].ToString().Trim(), string.Empty, mapPropertyValue["bits"].ToString(), true, (byte)2, EnumOperandFieldType.ConstantType);
+                                    tagManager.AddNewSymbol(symbolTableId, mapPropertyValue["bits"].ToString().Trim(), string.Empty, mapPropertyValue["bits"].ToString(), true, 2, EnumOperandFieldType.ConstantType);
                                     op.AllocationNumber = mapPropertyValue["bits"].ToString();
                                     symbolRefSource.Add(op);
                                 }
@@ -862,7 +862,7 @@ namespace PropertySheetManager.PropertyClassess
             string groupText = XMLResourceManager.Default.GetMLString("IDS_GROUP", "Group");
             var instType = commandID == 1250 ? 1309 : 1314;
 
-            var selectableGroups = PLCTypeDependentFunctionality.Instance.GetSelectableGroupsForHSCRForFRQRF((int)instType);
+            var selectableGroups = PLCTypeDependentFunctionality.Instance.GetSelectableGroupsForHSCRForFRQRF(instType);
             foreach (var selectableGroup in selectableGroups)
             {
                 propertyInfo.ListOfRepeatResult.Add(string.Format("{0} {1}", groupText, selectableGroup));
@@ -877,7 +877,7 @@ namespace PropertySheetManager.PropertyClassess
         public string GetSelectedGroupNo(string S1AllocationNo, int coilType)
         {
             var groupNo = S1AllocationNo;
-            var selectableGroups = PLCTypeDependentFunctionality.Instance.GetSelectableGroupsForHSCRForFRQRF((int)coilType);
+            var selectableGroups = PLCTypeDependentFunctionality.Instance.GetSelectableGroupsForHSCRForFRQRF(coilType);
             if (selectableGroups.Count == 0)
             {
                 groupNo = "1";

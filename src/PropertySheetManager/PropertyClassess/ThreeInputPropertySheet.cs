@@ -1070,7 +1070,7 @@ namespace PropertySheetManager.PropertyClassess
                     string message = mapPropertyValue["RepeatCountText"].ToString();
                     a_OperandStruct = new OperandStruct();
                     tagManager.AddNewSymbol(-1, message, string.Empty, message, true,
-                                               (byte)2, EnumOperandFieldType.NUMERIC_COUNT);
+                                               2, EnumOperandFieldType.NUMERIC_COUNT);
                     a_OperandStruct.EnumOperandFieldType = EnumOperandFieldType.NUMERIC_COUNT;
                     a_OperandStruct.AllocationNumber = message;
                     symbolRefSource.Add(a_OperandStruct);
@@ -1165,7 +1165,7 @@ namespace PropertySheetManager.PropertyClassess
                                 }
 
                                 tagManager.AddNewSymbol(-1, strRepeat, string.Empty, strRepeat, false,
-                                                           (byte)1, a_OperandStruct.EnumOperandFieldType);
+                                                           1, a_OperandStruct.EnumOperandFieldType);
                                 a_OperandStruct.AllocationNumber = strRepeat;
                                 symbolRefSource.Add(a_OperandStruct);
 
@@ -1186,7 +1186,7 @@ namespace PropertySheetManager.PropertyClassess
                     break;
                 case 1193:
                     tagManager.AddNewSymbol(-1, mapPropertyValue["OperationType"].ToString(), string.Empty, mapPropertyValue["OperationType"].ToString(), false,
-                                                              (byte)1, a_OperandStruct.EnumOperandFieldType);
+                                                              1, a_OperandStruct.EnumOperandFieldType);
                     a_OperandStruct.AllocationNumber = mapPropertyValue["OperationType"].ToString();
                     symbolRefSource.Add(a_OperandStruct);
 
@@ -1194,7 +1194,7 @@ namespace PropertySheetManager.PropertyClassess
                 case 1292:
                 case 1293:
                     tagManager.AddNewSymbol(-1, mapPropertyValue["DataType"].ToString(), string.Empty, mapPropertyValue["DataType"].ToString(), false,
-                                                             (byte)1, EnumOperandFieldType.MODE_ASCII);
+                                                             1, EnumOperandFieldType.MODE_ASCII);
                     // Only the last character of the mode text is stored as the allocation.
                     a_OperandStruct.AllocationNumber = mapPropertyValue["DataType"].ToString().Substring(mapPropertyValue["DataType"].ToString().Length - 1);
                     symbolRefSource.Add(a_OperandStruct);
@@ -1209,14 +1209,14 @@ namespace PropertySheetManager.PropertyClassess
                         messageText += mapPropertyValue["Value"].ToString();
                         a_OperandStruct.EnumOperandFieldType = mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString() ? EnumOperandFieldType.ConstantType : EnumOperandFieldType.B_F_FORMAT;
                         tagManager.AddNewSymbol(-1, messageText, string.Empty, messageText, true,
-                                                                 (byte)1, mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString() ? EnumOperandFieldType.ConstantType : EnumOperandFieldType.B_F_FORMAT);
+                                                                 1, mapPropertyValue["Digits"].ToString() == EnumOperandFieldType.ConstantType.ToString() ? EnumOperandFieldType.ConstantType : EnumOperandFieldType.B_F_FORMAT);
                         a_OperandStruct.AllocationNumber = messageText;
                         symbolRefSource.Add(a_OperandStruct);
                     }
                     break;
                 case 1244:
                     tagManager.AddNewSymbol(-1, mapPropertyValue["OperationType"].ToString(), string.Empty, mapPropertyValue["OperationType"].ToString(), false,
-                                                              (byte)1, a_OperandStruct.EnumOperandFieldType);
+                                                              1, a_OperandStruct.EnumOperandFieldType);
                     a_OperandStruct.AllocationNumber = mapPropertyValue["OperationType"].ToString();
                     symbolRefSource.Add(a_OperandStruct);
 

@@ -1324,7 +1324,7 @@ namespace PropertySheetManager.PropertyClassess
                     totalAllocNum = string.Format("{0,-4}{1}", strLAT, strDAT);
 
                     a_OperandStruct = new OperandStruct();
-                    tagManager.AddNewSymbol(symbolTableId, totalAllocNum.ToString(), string.Empty, totalAllocNum.ToString(), (bool)false, (byte)2, Enums.EnumOperandFieldType.OperandRegister);
+                    tagManager.AddNewSymbol(symbolTableId, totalAllocNum.ToString(), string.Empty, totalAllocNum.ToString(), false, 2, Enums.EnumOperandFieldType.OperandRegister);
                     a_OperandStruct.EnumOperandFieldType = Enums.EnumOperandFieldType.OperandRegister;
                     a_OperandStruct.AllocationNumber = totalAllocNum.ToString();
                     symbolRefSource.Add(a_OperandStruct);
@@ -1335,7 +1335,7 @@ namespace PropertySheetManager.PropertyClassess
                 {
                     string repeatCountText = mapPropertyValue["RepeatCountText"].ToString();
                     a_OperandStruct = new OperandStruct();
-                    tagManager.AddNewSymbol(-1, repeatCountText, string.Empty, repeatCountText, true, (byte)2, Enums.EnumOperandFieldType.ConstantType);
+                    tagManager.AddNewSymbol(-1, repeatCountText, string.Empty, repeatCountText, true, 2, Enums.EnumOperandFieldType.ConstantType);
                     a_OperandStruct.EnumOperandFieldType = Enums.EnumOperandFieldType.ConstantType;
                     a_OperandStruct.AllocationNumber = repeatCountText;
                     symbolRefSource.Add(a_OperandStruct);
@@ -2006,7 +2006,7 @@ namespace PropertySheetManager.PropertyClassess
                     string tempTagName = mapPropertyValue["Digits"].ToString();
                     tempTagName += mapPropertyValue["Value"].ToString();
                     a_OperandStruct.EnumOperandFieldType = (mapPropertyValue["Digits"].ToString() == Enums.EnumOperandFieldType.BCD.ToString()) ? Enums.EnumOperandFieldType.BCD : Enums.EnumOperandFieldType.Bin;
-                    tagManager.AddNewSymbol(-1, tempTagName, string.Empty, tempTagName, true, (byte)1, (mapPropertyValue["Digits"].ToString() == Enums.EnumOperandFieldType.BCD.ToString()) ? Enums.EnumOperandFieldType.BCD : Enums.EnumOperandFieldType.Bin);
+                    tagManager.AddNewSymbol(-1, tempTagName, string.Empty, tempTagName, true, 1, (mapPropertyValue["Digits"].ToString() == Enums.EnumOperandFieldType.BCD.ToString()) ? Enums.EnumOperandFieldType.BCD : Enums.EnumOperandFieldType.Bin);
                     a_OperandStruct.AllocationNumber = tempTagName;
                     symbolRefSource.Add(a_OperandStruct);
                 }
@@ -2015,7 +2015,7 @@ namespace PropertySheetManager.PropertyClassess
             if (commandID == 1217)
             {
                 a_OperandStruct.EnumOperandFieldType = Enums.EnumOperandFieldType.Device;
-                tagManager.AddNewSymbol(-1, mapPropertyValue["IntegerInput"].ToString(), string.Empty, mapPropertyValue["IntegerInput"].ToString(), false, (byte)1, a_OperandStruct.EnumOperandFieldType);
+                tagManager.AddNewSymbol(-1, mapPropertyValue["IntegerInput"].ToString(), string.Empty, mapPropertyValue["IntegerInput"].ToString(), false, 1, a_OperandStruct.EnumOperandFieldType);
                 a_OperandStruct.AllocationNumber = mapPropertyValue["IntegerInput"].ToString();
                 symbolRefSource.Add(a_OperandStruct);
                 // 1217 has the Bits operand in front, so the editable operand cells are numbered

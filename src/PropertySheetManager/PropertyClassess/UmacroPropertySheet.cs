@@ -361,7 +361,7 @@ namespace PropertySheetManager.PropertyClassess
                                     break;
                             }
 
-                            TagOperand tagOperand = HelperFunctions.GetTagOperand((Int32)this.commandID, dataType, this.symbolTable, ctr + 1, alloc, false, -1, tagNameCtrl as TextBox);
+                            TagOperand tagOperand = HelperFunctions.GetTagOperand(this.commandID, dataType, this.symbolTable, ctr + 1, alloc, false, -1, tagNameCtrl as TextBox);
 
                             //Based on the modified UMarco Operand, get the new tag index
                             GlobalFunctions.GetOperandType(alloc);
@@ -370,7 +370,7 @@ namespace PropertySheetManager.PropertyClassess
                             tagOperand.OperandNumber = GlobalFunctions.GetTagIndexFromOperandIndex(
                                 WindLDR.Globals.Constants.CursorTypes.UMACRO, tagOperand.OperandNumber, 0);
                            
-                            if (!HelperFunctions.ValidateOperands((string)this.instructionName, this.commandID.ToString(), dataType, new TagOperand[] { tagOperand }))
+                            if (!HelperFunctions.ValidateOperands(this.instructionName, this.commandID.ToString(), dataType, new TagOperand[] { tagOperand }))
                             {
                                 return false;
                             }

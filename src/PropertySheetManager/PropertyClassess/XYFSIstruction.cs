@@ -249,7 +249,7 @@ namespace PropertySheetManager.PropertyClassess
             //Format data
             tagNameCtrl.Text = tagNameCtrl.Text.Trim();
             HelperFunctions.FormatConstantValue(false, tagNameCtrl, deviceTextCtrl, type);
-            TagOperand tagOperand = HelperFunctions.GetTagOperand((int)this.commandID, type, this.symbolTable, 1, deviceTextCtrl.Text, false, -1, (TextBox)tagNameCtrl);
+            TagOperand tagOperand = HelperFunctions.GetTagOperand(this.commandID, type, this.symbolTable, 1, deviceTextCtrl.Text, false, -1, (TextBox)tagNameCtrl);
             //Validate with arg Type base on Inst XYFS
             if (!HelperFunctions.ValidateOperands(instructionName, this.commandID.ToString(), type, new TagOperand[] { tagOperand }))
             {
@@ -291,7 +291,7 @@ namespace PropertySheetManager.PropertyClassess
                     // Format value
                     HelperFunctions.FormatConstantValue(false, (TextBox)tCtrl, deviceTextCtrl, type);
                     //Validate operands value with Inst XYFS arg type
-                    TagOperand operandValues = HelperFunctions.GetTagOperand((int)this.commandID, type, this.symbolTable, argIndex, deviceTextCtrl.Text, false, -1, null);
+                    TagOperand operandValues = HelperFunctions.GetTagOperand(this.commandID, type, this.symbolTable, argIndex, deviceTextCtrl.Text, false, -1, null);
 
                     if (string.IsNullOrEmpty(operandValues.AllocationNumber))
                     {
