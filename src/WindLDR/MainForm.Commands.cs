@@ -300,7 +300,7 @@ namespace WindLDR
                 default:
                     foreach (ISubProgram program in command == MenuButtonOptions.DeleteAllSubroutines ? ladder.Subroutines.Cast<ISubProgram>() : ladder.UserDefineMacros)
                     {
-                        CloseSubprogramEditor(((global::CommonInterfaces.IProgramEditor)program).ID);
+                        CloseSubprogramEditor(program.ID);
                     }
                     if (command == MenuButtonOptions.DeleteAllSubroutines)
                     {
@@ -365,7 +365,7 @@ namespace WindLDR
         /// </summary>
         private void ShowSubprogramEditor(ISubProgram program)
         {
-            int id = ((global::CommonInterfaces.IProgramEditor)program).ID;
+            int id = program.ID;
             LadderEditorControl editor = new LadderEditorControl(screenManager, id) { Dock = DockStyle.Fill, BackColor = Color.White, ContextMenuStrip = CreateRungContextMenu() };
             if (program is ISubroutine)
             {

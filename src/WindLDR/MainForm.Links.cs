@@ -118,7 +118,7 @@ namespace WindLDR
 
         List<ProgramInfo> IWindLDRServerToWindLDR.GetProgramInfo()
         {
-            return ladder.AllPrograms.Select(program => new ProgramInfo() { ProgramID = ((global::CommonInterfaces.IProgramEditor)program).ID, ProgramName = ladder.GetProgramIDName(program) }).ToList();
+            return ladder.AllPrograms.Select(program => new ProgramInfo() { ProgramID = program.ID, ProgramName = ladder.GetProgramIDName(program) }).ToList();
         }
 
         /// <summary>

@@ -165,7 +165,7 @@ namespace WindLDR
         /// </summary>
         private ProjectPrintDocument CreateFbdPrintDocument()
         {
-            global::CommonInterfaces.IProgramEditor circuit = (global::CommonInterfaces.IProgramEditor)fbdEditor.ScreenManager.GetMainCircuitDaigram();
+            global::CommonInterfaces.IProgramEditor circuit = fbdEditor.ScreenManager.GetMainCircuitDaigram();
             if (circuit.PrintSettings == null)
             {
                 circuit.PrintSettings = new DataClasses.PrintManagement.PrintSettings();
