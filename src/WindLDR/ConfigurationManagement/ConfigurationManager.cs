@@ -95,7 +95,7 @@ namespace WindLDR.ConfigurationManagement
                         // key is what allows the Rows.Find lookups below to find instructions,
                         // cursors and icons by id.
                         DataColumn[] primaryKey = new DataColumn[1];
-                        primaryKey[0] = (DataColumn)dsInstruction.Tables[index].Columns[0];
+                        primaryKey[0] = dsInstruction.Tables[index].Columns[0];
                         dsInstruction.Tables[index].PrimaryKey = primaryKey;
                     }
 
@@ -284,7 +284,7 @@ namespace WindLDR.ConfigurationManagement
                         // 100 and End 127 give (30 * 8) / 10 = 24. The Output, InternalRelay,
                         // SpecialInternalRelay, ASI relay, LinkRegister, FunctionBlock and
                         // AnalogInput cases below use the same formula.
-                        int totalOperandsInRow = ((int)(list.Input[tagIndex].EndRange - list.Input[tagIndex].StartRange + 3) * 8) / 10;
+                        int totalOperandsInRow = ((list.Input[tagIndex].EndRange - list.Input[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                         blnFirstTime = false;
                     }
@@ -309,7 +309,7 @@ namespace WindLDR.ConfigurationManagement
                         blnFirstTime = false;
                         
                         int totalOperandsInRow =
-                            ((int)(list.Output[tagIndex].EndRange - list.Output[tagIndex].StartRange + 3) * 8) / 10;
+                            ((list.Output[tagIndex].EndRange - list.Output[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -332,7 +332,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            ((int)(list.InternalRelay[tagIndex].EndRange - list.InternalRelay[tagIndex].StartRange + 3) * 8) / 10;
+                            ((list.InternalRelay[tagIndex].EndRange - list.InternalRelay[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
 
                     }
@@ -356,7 +356,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            ((int)(list.SpecialInternalRelay[tagIndex].EndRange - list.SpecialInternalRelay[tagIndex].StartRange + 3) * 8) / 10;
+                            ((list.SpecialInternalRelay[tagIndex].EndRange - list.SpecialInternalRelay[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
 
@@ -382,7 +382,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            ((int)(list.ReadOnlySpecialInternalRelay[tagIndex].EndRange - list.ReadOnlySpecialInternalRelay[tagIndex].StartRange + 3) * 8) / 10;
+                            ((list.ReadOnlySpecialInternalRelay[tagIndex].EndRange - list.ReadOnlySpecialInternalRelay[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -406,7 +406,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            ((int)(list.AsiInternalRelay[tagIndex].EndRange - list.AsiInternalRelay[tagIndex].StartRange + 3) * 8) / 10;
+                            ((list.AsiInternalRelay[tagIndex].EndRange - list.AsiInternalRelay[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -433,7 +433,7 @@ namespace WindLDR.ConfigurationManagement
                         // plain inclusive range, End - Start + 1. For example, 0 to 255 gives 256,
                         // unlike the eight-of-ten formula used for relays.
                         int totalOperandsInRow =
-                            (int)(list.ShiftRegister[tagIndex].EndRange - list.ShiftRegister[tagIndex].StartRange + 1);
+                            list.ShiftRegister[tagIndex].EndRange - list.ShiftRegister[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -456,7 +456,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                             (int)(list.Timer[tagIndex].EndRange - list.Timer[tagIndex].StartRange + 1);
+                             list.Timer[tagIndex].EndRange - list.Timer[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -479,7 +479,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            (int)(list.Counter[tagIndex].EndRange - list.Counter[tagIndex].StartRange + 1);
+                            list.Counter[tagIndex].EndRange - list.Counter[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -502,7 +502,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            (int)(list.DataRegister[tagIndex].EndRange - list.DataRegister[tagIndex].StartRange + 1);
+                            list.DataRegister[tagIndex].EndRange - list.DataRegister[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -526,7 +526,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            (int)(list.ExtendedDataRegister[tagIndex].EndRange - list.ExtendedDataRegister[tagIndex].StartRange + 1);
+                            list.ExtendedDataRegister[tagIndex].EndRange - list.ExtendedDataRegister[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -549,7 +549,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            (int)(list.SpecialDataRegister[tagIndex].EndRange - list.SpecialDataRegister[tagIndex].StartRange + 1);
+                            list.SpecialDataRegister[tagIndex].EndRange - list.SpecialDataRegister[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -595,7 +595,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            (int)(list.AsiDataRegister[tagIndex].EndRange - list.AsiDataRegister[tagIndex].StartRange + 1);
+                            list.AsiDataRegister[tagIndex].EndRange - list.AsiDataRegister[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -644,7 +644,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                            (int)(list.NonRetentiveDataRegister[tagIndex].EndRange - list.NonRetentiveDataRegister[tagIndex].StartRange + 1);
+                            list.NonRetentiveDataRegister[tagIndex].EndRange - list.NonRetentiveDataRegister[tagIndex].StartRange + 1;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -667,7 +667,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                        ((int)(list.FunctionBlock[tagIndex].EndRange - list.FunctionBlock[tagIndex].StartRange + 3) * 8) / 10;
+                        ((list.FunctionBlock[tagIndex].EndRange - list.FunctionBlock[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -690,7 +690,7 @@ namespace WindLDR.ConfigurationManagement
 
                         blnFirstTime = false;
                         int totalOperandsInRow =
-                        ((int)(list.AnalogInput[tagIndex].EndRange - list.AnalogInput[tagIndex].StartRange + 3) * 8) / 10;
+                        ((list.AnalogInput[tagIndex].EndRange - list.AnalogInput[tagIndex].StartRange + 3) * 8) / 10;
                         operandInfo.NoOfOperands += totalOperandsInRow;
                     }
                     break;
@@ -729,7 +729,7 @@ namespace WindLDR.ConfigurationManagement
                 for (int index = 0; index < dsInstruction.Tables.Count; index++)
                 {
                     DataColumn[] primaryKey = new DataColumn[1];
-                    primaryKey[0] = (DataColumn)dsInstruction.Tables[index].Columns[0];
+                    primaryKey[0] = dsInstruction.Tables[index].Columns[0];
                     dsInstruction.Tables[index].PrimaryKey = primaryKey;
                 }
 

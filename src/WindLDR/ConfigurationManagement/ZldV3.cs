@@ -27,16 +27,16 @@ namespace WindLDR.ConfigurationManagement
         /// <param name="fileList"></param>
         public override void makeZldFileData(List<WindLDR.CommonInterfaces.ZLDFileInfo> fileList, UInt16 systemVersion, ref System.Collections.ArrayList datalist)
         {
-            UInt16 Reserved_PRJ = (ushort)0x0000;
-            UInt16 Version_PRJ = (ushort)0x0003;
+            UInt16 Reserved_PRJ = 0x0000;
+            UInt16 Version_PRJ = 0x0003;
 
-            UInt16 Headersize = (ushort)0x000C;
-            UInt16 FileInfosize = (ushort)0x0018;
+            UInt16 Headersize = 0x000C;
+            UInt16 FileInfosize = 0x0018;
 
             Int32 totsizeofBinarydata = 0;
             for (int i = 0; i < fileList.Count; i++)
             {
-                ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
+                ZLDFileInfo fileinfo = fileList[i];
                 totsizeofBinarydata += fileinfo.FileBinaryData.Length;
             }
 
@@ -49,7 +49,7 @@ namespace WindLDR.ConfigurationManagement
             List<byte> Binary_Data = new List<byte>(totsizeofBinarydata);
             for (int i = 0; i < fileList.Count; i++)
             {
-                ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
+                ZLDFileInfo fileinfo = fileList[i];
                 Binary_Data.AddRange(fileinfo.FileBinaryData);
                 if (fileinfo.FiletypeID == ZLDFileTypeID.codfile)
                 {
@@ -86,7 +86,7 @@ namespace WindLDR.ConfigurationManagement
 
             for (int i = 0; i < fileList.Count; i++)
             {
-                ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
+                ZLDFileInfo fileinfo = fileList[i];
 
                 if (fileinfo.FiletypeID == ZLDFileTypeID.codfile)
                 {
@@ -114,7 +114,7 @@ namespace WindLDR.ConfigurationManagement
                 Header_Info.AddRange(BitConverter.GetBytes(Currentjumpsize));
                 Header_Info.AddRange(BitConverter.GetBytes(0));
 
-                UInt16 noCOD_CCITT = (ushort)0x0000;
+                UInt16 noCOD_CCITT = 0x0000;
                 Header_Info.AddRange(BitConverter.GetBytes(noCOD_CCITT));
 
                 Header_Info.AddRange(BitConverter.GetBytes(Convert.ToUInt16(0)));
@@ -125,7 +125,7 @@ namespace WindLDR.ConfigurationManagement
             bCmtRegistered = false;
             for (int i = 0; i < fileList.Count; i++)
             {
-                ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
+                ZLDFileInfo fileinfo = fileList[i];
                 if (fileinfo.FiletypeID == ZLDFileTypeID.cmtfile)
                 {
                     bCmtRegistered = true;
@@ -150,7 +150,7 @@ namespace WindLDR.ConfigurationManagement
                 Header_Info.AddRange(BitConverter.GetBytes(Currentjumpsize));
                 Header_Info.AddRange(BitConverter.GetBytes(0));
 
-                UInt16 noCmt_CCITT = (ushort)0x0000;
+                UInt16 noCmt_CCITT = 0x0000;
                 Header_Info.AddRange(BitConverter.GetBytes(noCmt_CCITT));
 
                 Header_Info.AddRange(BitConverter.GetBytes(Convert.ToUInt16(0)));
@@ -161,7 +161,7 @@ namespace WindLDR.ConfigurationManagement
             //additional file
             for (int i = 0; i < fileList.Count; i++)
             {
-                ZLDFileInfo fileinfo = (ZLDFileInfo)fileList[i];
+                ZLDFileInfo fileinfo = fileList[i];
                 if (fileinfo.FiletypeID != ZLDFileTypeID.codfile && fileinfo.FiletypeID != ZLDFileTypeID.cmtfile)
                 {
                     Header_Info.AddRange(BitConverter.GetBytes((UInt32)fileinfo.FiletypeID));
