@@ -977,8 +977,8 @@ namespace WindLDR.DataClasses
             }
 
             int noOfFiles = 0;
-            noOfFiles |= (0x00FF & (int)(commentData[index++]));
-            noOfFiles |= (0xFF00 & ((int)(commentData[index++])) >> 8);
+            noOfFiles |= (0x00FF & commentData[index++]);
+            noOfFiles |= (0xFF00 & commentData[index++] >> 8);
 
             string scriptDirPath = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(program.FileName)) + "Scripts";
             if (!Directory.Exists(scriptDirPath))
@@ -988,8 +988,8 @@ namespace WindLDR.DataClasses
             
             for (int i = 0; i < noOfFiles; i++)
             {
-                int id = (int)(commentData[index++]);
-                int scriptTitleLength = (int)(commentData[index++]);
+                int id = commentData[index++];
+                int scriptTitleLength = commentData[index++];
                 byte[] titleNameData = new byte[scriptTitleLength];
                 commentData.CopyTo(index, titleNameData, 0, scriptTitleLength);
                 string scriptTitle = GlobalObjects.FileEncoding.GetString(titleNameData);
@@ -1130,9 +1130,9 @@ namespace WindLDR.DataClasses
 
             for (int i = 0; i < count; i++)
             {
-                int id = (int)(commentData[index++]);
+                int id = commentData[index++];
 
-                int nSubroutineCommentSize = (int)(commentData[index++]);
+                int nSubroutineCommentSize = commentData[index++];
                 byte[] commentName = new byte[nSubroutineCommentSize];
                 commentData.CopyTo(index, commentName, 0, nSubroutineCommentSize);
                 string comment = GlobalObjects.FileEncoding.GetString(commentName);
@@ -1495,7 +1495,7 @@ namespace WindLDR.DataClasses
         {
             List<byte> commentData = new List<byte>();
             commentData.Add(RemoteBluetoothDeviceListComments);
-            commentData.Add((byte)3);
+            commentData.Add(3);
 
             for (int i = 0; i < 3; i++)
             {
@@ -1528,7 +1528,7 @@ namespace WindLDR.DataClasses
                 for (int j = 0; j < remoteBluetoothCommentInfoCount; j++)
                 {
                     // STRING
-                    int remoteBluetoothCommentByte = (byte)commentData[index];
+                    int remoteBluetoothCommentByte = commentData[index];
                     index += 1;
 
                     string comment = System.Text.Encoding.UTF8.GetString(commentData.ToArray(), index, remoteBluetoothCommentByte);
@@ -1668,8 +1668,8 @@ namespace WindLDR.DataClasses
                     case RemoteHostListSection:
                         //remote host list comment - 7
                         int remoteHostListSize = 0;
-                        remoteHostListSize |= (0x00FF & (int)(commentData[index++]));
-                        remoteHostListSize |= (0xFF00 & ((int)(commentData[index++]) >> 8));
+                        remoteHostListSize |= (0x00FF & commentData[index++]);
+                        remoteHostListSize |= (0xFF00 & (commentData[index++] >> 8));
 
                         for (int i = 0; i < remoteHostListSize; i++)
                         {
@@ -1686,8 +1686,8 @@ namespace WindLDR.DataClasses
                     case E_MailAddressBookCommentSection:
                         //E-Mail Address Book comment - 8
                         int emailRecipeCount = 0;
-                        emailRecipeCount |= (0x00FF & (int)(commentData[index++]));
-                        emailRecipeCount |= (0xFF00 & ((int)(commentData[index++]) >> 8));
+                        emailRecipeCount |= (0x00FF & commentData[index++]);
+                        emailRecipeCount |= (0xFF00 & (commentData[index++] >> 8));
 
                         for (int i = 0; i < emailRecipeCount; i++)
                         {
@@ -1790,8 +1790,8 @@ namespace WindLDR.DataClasses
             try
             {
                 int rungCount = 0;
-                rungCount |= (0x00FF & (int)(commentData[index++]));
-                rungCount |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                rungCount |= (0x00FF & commentData[index++]);
+                rungCount |= (0xFF00 & (commentData[index++] << 8));
 
                 byte[] commentByteArray = null;
 
@@ -1807,13 +1807,13 @@ namespace WindLDR.DataClasses
                     }
                     else
                     {
-                        startAddress |= ((uint)(((int)commentData[index++])&0xff));
+                        startAddress |= ((uint)(commentData[index++]&0xff));
                         startAddress |= (((uint)commentData[index++] << 8) & 0x0000FF00);
                     }
 
                     int commentSize = 0;
-                    commentSize |= (0x00FF & ((int)(commentData[index++])));
-                    commentSize |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                    commentSize |= (0x00FF & commentData[index++]);
+                    commentSize |= (0xFF00 & (commentData[index++] << 8));
 
                     commentByteArray = new byte[commentSize];
                     commentData.CopyTo(index, commentByteArray, 0, commentSize);
@@ -2201,8 +2201,8 @@ namespace WindLDR.DataClasses
                     case RemoteHostListSection:
                         {
                             int remoteHostListSize = 0;
-                            remoteHostListSize |= (0x00FF & (int)(commentData[index++]));
-                            remoteHostListSize |= (0xFF00 & ((int)(commentData[index++]) >> 8));
+                            remoteHostListSize |= (0x00FF & commentData[index++]);
+                            remoteHostListSize |= (0xFF00 & (commentData[index++] >> 8));
                             Console.WriteLine("RemoteHostListSection");
                             Console.WriteLine(remoteHostListSize.ToString());
 
@@ -2225,8 +2225,8 @@ namespace WindLDR.DataClasses
                     case E_MailAddressBookCommentSection:
                         {
                             int emailRecipeCount = 0;
-                            emailRecipeCount |= (0x00FF & (int)(commentData[index++]));
-                            emailRecipeCount |= (0xFF00 & ((int)(commentData[index++]) >> 8));
+                            emailRecipeCount |= (0x00FF & commentData[index++]);
+                            emailRecipeCount |= (0xFF00 & (commentData[index++] >> 8));
                             Console.WriteLine("E_MailAddressBookCommentSection");
 
                             for (int i = 0; i < emailRecipeCount; i++)
@@ -2433,15 +2433,15 @@ namespace WindLDR.DataClasses
         private void SkipScriptFilesFromCommentDownloadData(List<byte> commentData, ref int index)
         {
             int noOfFiles = 0;
-            noOfFiles |= (0x00FF & (int)(commentData[index++]));
-            noOfFiles |= (0xFF00 & ((int)(commentData[index++])) >> 8);
+            noOfFiles |= (0x00FF & commentData[index++]);
+            noOfFiles |= (0xFF00 & commentData[index++] >> 8);
             Console.WriteLine("RetriveScriptFilesFromCommentDownloadData");
             Console.WriteLine(noOfFiles.ToString());
 
             for (int i = 0; i < noOfFiles; i++)
             {
-                int id = (int)(commentData[index++]);
-                int scriptTitleLength = (int)(commentData[index++]);
+                int id = commentData[index++];
+                int scriptTitleLength = commentData[index++];
                 byte[] titleNameData = new byte[scriptTitleLength];
                 commentData.CopyTo(index, titleNameData, 0, scriptTitleLength);
                 string scriptTitle = GlobalObjects.FileEncoding.GetString(titleNameData);
@@ -2473,9 +2473,9 @@ namespace WindLDR.DataClasses
 
             for (int i = 0; i < count; i++)
             {
-                int id = (int)(commentData[index++]);
+                int id = commentData[index++];
 
-                int nSubroutineCommentSize = (int)(commentData[index++]);
+                int nSubroutineCommentSize = commentData[index++];
                 byte[] commentName = new byte[nSubroutineCommentSize];
                 commentData.CopyTo(index, commentName, 0, nSubroutineCommentSize);
                 string comment = GlobalObjects.FileEncoding.GetString(commentName);
@@ -2497,8 +2497,8 @@ namespace WindLDR.DataClasses
             try
             {
                 int rungCount = 0;
-                rungCount |= (0x00FF & (int)(commentData[index++]));
-                rungCount |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                rungCount |= (0x00FF & commentData[index++]);
+                rungCount |= (0xFF00 & (commentData[index++] << 8));
 
                 byte[] commentByteArray = null;
                 Console.WriteLine("ReadRungComments");
@@ -2516,13 +2516,13 @@ namespace WindLDR.DataClasses
                     }
                     else
                     {
-                        startAddress |= ((uint)(((int)commentData[index++]) & 0xff));
+                        startAddress |= ((uint)(commentData[index++] & 0xff));
                         startAddress |= (((uint)commentData[index++] << 8) & 0x0000FF00);
                     }
 
                     int commentSize = 0;
-                    commentSize |= (0x00FF & ((int)(commentData[index++])));
-                    commentSize |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                    commentSize |= (0x00FF & commentData[index++]);
+                    commentSize |= (0xFF00 & (commentData[index++] << 8));
 
                     commentByteArray = new byte[commentSize];
                     commentData.CopyTo(index, commentByteArray, 0, commentSize);
@@ -3031,8 +3031,8 @@ namespace WindLDR.DataClasses
             CreateScreenInformation();
 
             int count = 0;
-            count |= (0x00FF & (int)(commentData[index++]));
-            count |= (0xFF00 & (((int)(commentData[index++])) << 8));
+            count |= (0x00FF & commentData[index++]);
+            count |= (0xFF00 & (commentData[index++] << 8));
 
             for (int i = 0; i < count; i++)
             {
@@ -3045,12 +3045,12 @@ namespace WindLDR.DataClasses
 
                 int screenID = commentData[index++];
                 int xAddr = 0;
-                xAddr |= (0x00FF & (int)(commentData[index++]));
-                xAddr |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                xAddr |= (0x00FF & commentData[index++]);
+                xAddr |= (0xFF00 & (commentData[index++] << 8));
 
                 int yAddr = 0;
-                yAddr |= (0x00FF & (int)(commentData[index++]));
-                yAddr |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                yAddr |= (0x00FF & commentData[index++]);
+                yAddr |= (0xFF00 & (commentData[index++] << 8));
 
                 Point fbStartPoint = GetAbsoluteStartPointOfFB(new Point(xAddr, yAddr), screenID);
                 fb.StartPosition = fbStartPoint;
@@ -3061,14 +3061,14 @@ namespace WindLDR.DataClasses
         private void RetrieveTextObjectInfoFromCommentDownloadData (List<byte> commentData, ref int index)
         {
             int totalTextElements = 0;
-            totalTextElements |= (0x00FF & (int)(commentData[index++]));
-            totalTextElements |= (0xFF00 & (((int)(commentData[index++])) << 8));
+            totalTextElements |= (0x00FF & commentData[index++]);
+            totalTextElements |= (0xFF00 & (commentData[index++] << 8));
             List<ITextObject> textElements = new List<ITextObject>();
             for ( int i = 0; i < totalTextElements; i++ )
             {
                 int stringLength = 0;
-                stringLength |= ( 0x00FF & ( int )( commentData[index++] ) );
-                stringLength |= ( 0xFF00 & ( ( ( int )( commentData[index++] ) ) << 8 ) );
+                stringLength |= ( 0x00FF & commentData[index++] );
+                stringLength |= ( 0xFF00 & ( commentData[index++] << 8 ) );
                 byte[] tmp = new byte[stringLength];
                 int idx = 0;
                 for ( idx = 0; idx < tmp.Length; )
@@ -3081,22 +3081,22 @@ namespace WindLDR.DataClasses
 
                 int screenID = commentData[index++];
                 int xAddr = 0;
-                xAddr |= ( 0x00FF & ( int )( commentData[index++] ) );
-                xAddr |= ( 0xFF00 & ( ( ( int )( commentData[index++] ) ) << 8 ) );
+                xAddr |= ( 0x00FF & commentData[index++] );
+                xAddr |= ( 0xFF00 & ( commentData[index++] << 8 ) );
 
                 int yAddr = 0;
-                yAddr |= ( 0x00FF & ( int )( commentData[index++] ) );
-                yAddr |= ( 0xFF00 & ( ( ( int )( commentData[index++] ) ) << 8 ) );
+                yAddr |= ( 0x00FF & commentData[index++] );
+                yAddr |= ( 0xFF00 & ( commentData[index++] << 8 ) );
 
                 Point location = GetAbsoluteStartPointOfFB(new Point( xAddr, yAddr ), screenID);
 
                 int width = 0;
-                width |= ( 0x00FF & ( int )( commentData[index++] ) );
-                width |= ( 0xFF00 & ( ( ( int )( commentData[index++] ) ) << 8 ) );
+                width |= ( 0x00FF & commentData[index++] );
+                width |= ( 0xFF00 & ( commentData[index++] << 8 ) );
 
                 int height = 0;
-                height |= ( 0x00FF & ( int )( commentData[index++] ) );
-                height |= ( 0xFF00 & ( ( ( int )( commentData[index++] ) ) << 8 ) );
+                height |= ( 0x00FF & commentData[index++] );
+                height |= ( 0xFF00 & ( commentData[index++] << 8 ) );
 
                 ITextObject textObj = circuitProgram.GetTextObject ( stringLength, text, screenID, location, width, height );
                 if ( textObj != null )
@@ -3227,15 +3227,15 @@ namespace WindLDR.DataClasses
         private void SkipTextObjectInfoFromCommentDownloadData(List<byte> commentData, ref int index)
         {
             int totalTextElements = 0;
-            totalTextElements |= (0x00FF & (int)(commentData[index++]));
-            totalTextElements |= (0xFF00 & (((int)(commentData[index++])) << 8));
+            totalTextElements |= (0x00FF & commentData[index++]);
+            totalTextElements |= (0xFF00 & (commentData[index++] << 8));
             Console.WriteLine("RetrieveTextObjectInfoFromCommentDownloadData");
             Console.WriteLine(totalTextElements.ToString());
             for (int i = 0; i < totalTextElements; i++)
             {
                 int stringLength = 0;
-                stringLength |= (0x00FF & (int)(commentData[index++]));
-                stringLength |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                stringLength |= (0x00FF & commentData[index++]);
+                stringLength |= (0xFF00 & (commentData[index++] << 8));
                 byte[] tmp = new byte[stringLength];
                 int idx = 0;
                 for (idx = 0; idx < tmp.Length; )
@@ -3248,21 +3248,21 @@ namespace WindLDR.DataClasses
 
                 int screenID = commentData[index++];
                 int xAddr = 0;
-                xAddr |= (0x00FF & (int)(commentData[index++]));
-                xAddr |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                xAddr |= (0x00FF & commentData[index++]);
+                xAddr |= (0xFF00 & (commentData[index++] << 8));
 
                 int yAddr = 0;
-                yAddr |= (0x00FF & (int)(commentData[index++]));
-                yAddr |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                yAddr |= (0x00FF & commentData[index++]);
+                yAddr |= (0xFF00 & (commentData[index++] << 8));
 
 
                 int width = 0;
-                width |= (0x00FF & (int)(commentData[index++]));
-                width |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                width |= (0x00FF & commentData[index++]);
+                width |= (0xFF00 & (commentData[index++] << 8));
 
                 int height = 0;
-                height |= (0x00FF & (int)(commentData[index++]));
-                height |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                height |= (0x00FF & commentData[index++]);
+                height |= (0xFF00 & (commentData[index++] << 8));
 
                 if (text != "")
                 {
@@ -3274,8 +3274,8 @@ namespace WindLDR.DataClasses
         private void SkipFunctionBlockInfoFromCommentDownloadData(List<byte> commentData, ref int index)
         {
             int count = 0;
-            count |= (0x00FF & (int)(commentData[index++]));
-            count |= (0xFF00 & (((int)(commentData[index++])) << 8));
+            count |= (0x00FF & commentData[index++]);
+            count |= (0xFF00 & (commentData[index++] << 8));
             Console.WriteLine("RetriveFunctionBlockInfoFromCommentDownloadData");
             Console.WriteLine(count.ToString());
             for (int i = 0; i < count; i++)
@@ -3285,12 +3285,12 @@ namespace WindLDR.DataClasses
 
                 int screenID = commentData[index++];
                 int xAddr = 0;
-                xAddr |= (0x00FF & (int)(commentData[index++]));
-                xAddr |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                xAddr |= (0x00FF & commentData[index++]);
+                xAddr |= (0xFF00 & (commentData[index++] << 8));
 
                 int yAddr = 0;
-                yAddr |= (0x00FF & (int)(commentData[index++]));
-                yAddr |= (0xFF00 & (((int)(commentData[index++])) << 8));
+                yAddr |= (0x00FF & commentData[index++]);
+                yAddr |= (0xFF00 & (commentData[index++] << 8));
             }
         }
     }

@@ -227,44 +227,44 @@ namespace WindLDR.DataClasses
                 switch (monitorOperand.OperandType)
                 {
                     case EnumOperandTypes.InputRelay:
-                        iByteOfMonitorType = (byte)0x00;
+                        iByteOfMonitorType = 0x00;
                         break;
                     case EnumOperandTypes.OutputRelay:
-                        iByteOfMonitorType = (byte)0x01;
+                        iByteOfMonitorType = 0x01;
                         break;
                     case EnumOperandTypes.InternalRelay:
                     case EnumOperandTypes.eInternalRelayAuto:
                     case EnumOperandTypes.SpecialInternalRelay:
-                        iByteOfMonitorType = (byte)0x02;
+                        iByteOfMonitorType = 0x02;
                         break;
                     case EnumOperandTypes.eSpecialInternalRelaySteadyTime:
-                        iByteOfMonitorType = (byte)0x03;
+                        iByteOfMonitorType = 0x03;
                         break;
                     case EnumOperandTypes.eTimerCount:
-                        iByteOfMonitorType = (byte)0x04;
+                        iByteOfMonitorType = 0x04;
                         break;
                     case EnumOperandTypes.eTimerValue:
-                        iByteOfMonitorType = (byte)0x05;
+                        iByteOfMonitorType = 0x05;
                         break;
                     case EnumOperandTypes.eRegister:
                     // Any operand type not listed falls through to the register code 0x06.
                     default:
-                        iByteOfMonitorType = (byte)0x06;
+                        iByteOfMonitorType = 0x06;
                         break;
                     case EnumOperandTypes.eBCDRegister:
-                        iByteOfMonitorType = (byte)0x07;
+                        iByteOfMonitorType = 0x07;
                         break;
                     case EnumOperandTypes.ePointerShortRegister:
-                        iByteOfMonitorType = (byte)0x08;
+                        iByteOfMonitorType = 0x08;
                         break;
                     case EnumOperandTypes.ePointerLongRegister:
-                        iByteOfMonitorType = (byte)0x09;
+                        iByteOfMonitorType = 0x09;
                         break;
                     case EnumOperandTypes.eSystemInputRelays:
-                        iByteOfMonitorType = (byte)0x0E;
+                        iByteOfMonitorType = 0x0E;
                         break;
                     case EnumOperandTypes.eSystemOutputRelays:
-                        iByteOfMonitorType = (byte)0x0F;
+                        iByteOfMonitorType = 0x0F;
                         break;
                 }//monitorOperandType
                 // For a bit of a word operand, the bit number goes in the high nibble. For

@@ -294,7 +294,7 @@ namespace WindLDR.DataClasses
                     byte b1__NbAdd = binary_data[index++];
                     // Little-endian 16-bit device number, for example bytes 0x34 0x12 give 0x1234
                     // = 4660.
-                    uint devnum = ((uint)((uint)b1__NbAdd << 8) & 0xFF00) | ((uint)b0__NbAdd & 0xFF);
+                    uint devnum = ((uint)b1__NbAdd << 8 & 0xFF00) | ((uint)b0__NbAdd & 0xFF);
                     string sDevice = devTyp + devnum.ToString();
                     sDevice = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(sDevice);
                     if (bBit)

@@ -37,8 +37,8 @@ namespace WindLDR.DataClasses
 
             // Header: two ID bytes, a 4-byte length at offset 2 filled in last, and a 2-byte
             // checksum left at zero.
-            binaryData.Add((byte)0xBC);                                     // 0x00
-            binaryData.Add((byte)0x00);                                     // 0x01
+            binaryData.Add(0xBC);                                     // 0x00
+            binaryData.Add(0x00);                                     // 0x01
             binaryData.AddRange(Enumerable.Repeat((byte)0x00, 4));          // 0x02-0x05
             binaryData.AddRange(Enumerable.Repeat((byte)0x00, 2));          // 0x06-0x07
 
@@ -119,13 +119,13 @@ namespace WindLDR.DataClasses
 
             if (!this.certificateInfo.CheckForDataExisting(type))
             {
-                res.Add((byte)0x00);                        // ProcFlag 0:none
+                res.Add(0x00);                        // ProcFlag 0:none
                 res.AddRange(Enumerable.Repeat((byte)0x00, 2));    // DataLength ( 0 )
                 res.AddRange(Enumerable.Repeat((byte)0x00, 2));    // Reserved
             }
             else
             {
-                res.Add((byte)0x01);                        // ProcFlag 1:exist
+                res.Add(0x01);                        // ProcFlag 1:exist
 
                 byte[] arr = this.certificateInfo.GetArray(type);
 
@@ -172,7 +172,7 @@ namespace WindLDR.DataClasses
             // CheckForDataExisting report it as missing.
             if (0 < dataLength)
             {
-                data = reader.ReadBytes((int)dataLength);
+                data = reader.ReadBytes(dataLength);
 
                 int surplusCount = dataLength % 4;
                 // Skips the padding so the reader lands on the start of the next entry.
@@ -343,7 +343,7 @@ namespace WindLDR.DataClasses
             // afterwards.
             CertificateInfo clone = (CertificateInfo)MemberwiseClone();
 
-            clone.PLCCertificateArray = (byte[])GlobalFunctions.ByteArrayCopy(this.PLCCertificateArray);
+            clone.PLCCertificateArray = GlobalFunctions.ByteArrayCopy(this.PLCCertificateArray);
             clone.PLCPrivateKeyArray = GlobalFunctions.ByteArrayCopy(this.PLCPrivateKeyArray);
             clone.RootCertificateArray = GlobalFunctions.ByteArrayCopy(this.RootCertificateArray);
             clone.RootPrivateKeyArray = GlobalFunctions.ByteArrayCopy(this.RootPrivateKeyArray);

@@ -234,7 +234,7 @@ namespace WindLDR.DataClasses
 
         public string GetProgramIDName(IProgram program)
         {
-            return this.GetProgramIDName(((IProgramEditor)program).ID);
+            return this.GetProgramIDName(program.ID);
         }
 
         /// <summary>
@@ -821,7 +821,7 @@ namespace WindLDR.DataClasses
             this.CompareDownloadedComments(uploadedLadder, compareResult);
             // Expansion data registers: a program without any has the default settings.
             compareResult.IsExpansionDataRegistersEqual = (this.ExDataRegisterSettings ?? new ExpansionDataRegisterSettings())
-                .CompareTo(((IProgramEditor)uploadedLadder).ExDataRegisterSettings ?? new ExpansionDataRegisterSettings());
+                .CompareTo(uploadedLadder.ExDataRegisterSettings ?? new ExpansionDataRegisterSettings());
             this.CompareFunctionAreaSettings(uploadedLadder, compareResult);
             this.CompareExpansionModuleSettings(uploadedLadder, compareResult);
             if (isHMIConnected)
@@ -930,7 +930,7 @@ namespace WindLDR.DataClasses
             Dictionary<int, List<IRung>> copy = new Dictionary<int, List<IRung>>();
             foreach (IProgram program in this.AllPrograms)
             {
-                copy[((IProgramEditor)program).ID] = program.AllRungs.Select(r => r.CreateDeepCopy()).ToList();
+                copy[program.ID] = program.AllRungs.Select(r => r.CreateDeepCopy()).ToList();
             }
             return copy;
         }

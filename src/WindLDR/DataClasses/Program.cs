@@ -1143,7 +1143,7 @@ namespace WindLDR.DataClasses
                 {
                     // This is the last line of the rung. For example, a rung starting at line 10
                     // with 3 ladder lines ends at line 12.
-                    return (rung.StartLineNumber + (uint)rung.GetLadderLines() - ((uint)1));
+                    return (rung.StartLineNumber + (uint)rung.GetLadderLines() - 1);
                 }
             }
             return 0;
@@ -1575,7 +1575,7 @@ namespace WindLDR.DataClasses
 
         private void AddBookmarkData(uint index, string comment, uint rungNumber, uint lineNumber)
         {
-            IRung rung = (IRung)this.rungArray[(int)rungNumber];
+            IRung rung = this.rungArray[(int)rungNumber];
 
             BookmarkData data = new BookmarkData()
             {
@@ -1628,7 +1628,7 @@ namespace WindLDR.DataClasses
             int bookMarksFound = 0;
             for (int rungCount = 0; rungCount < this.rungArray.Count; rungCount++)
             {
-                IRung rung = (IRung)this.rungArray[rungCount];
+                IRung rung = this.rungArray[rungCount];
 
                 // Only modified rungs are rescanned. Bookmark lines in unmodified rungs are taken
                 // to be unchanged.
@@ -1675,7 +1675,7 @@ namespace WindLDR.DataClasses
                     index--;
                     continue;
                 }
-                IRung rung = (IRung)this.rungArray[(int)data.RungNumber];
+                IRung rung = this.rungArray[(int)data.RungNumber];
                 if (rung.FindBookmark(data.BookmarkIndex) == null)
                 {
                     this.bookmarkList.RemoveAt(index);

@@ -929,7 +929,7 @@ namespace WindLDR.DataClasses
         /// <returns></returns>
         public virtual OperandSetting GetOperandSetting(int operandNumber)
         {
-            OperandSetting Operand = (OperandSetting)new OperandSetting(EnumOperandFieldType.Direct, false, operandNumber.ToString(), EnumOperandSettingDataType.Custom);
+            OperandSetting Operand = new OperandSetting(EnumOperandFieldType.Direct, false, operandNumber.ToString(), EnumOperandSettingDataType.Custom);
             try
             {
                 if ((operandNumber < this.operandList.Count) && (this.operandList.Count > 0))
@@ -2045,7 +2045,7 @@ namespace WindLDR.DataClasses
             //Setting rungconfiguration
             if (element.RungElementConfiguration != null)
             {
-                element.RungElementConfiguration = (IRungElementConfiguration)element.RungElementConfiguration.DeepClone();
+                element.RungElementConfiguration = element.RungElementConfiguration.DeepClone();
             }
 
             // Cross reference info need not be cloned since it is rebuilt during cross reference.
@@ -2169,7 +2169,7 @@ namespace WindLDR.DataClasses
                 || !IsOperandEditable(operandIndex) || tagIndex == -1)
                 return;
 
-            IRungElement element = this as IRungElement;
+            IRungElement element = this;
             OperandStruct op = GetOperand(operandIndex);
 
             switch (cursorID)

@@ -73,8 +73,8 @@ namespace WindLDR.DataClasses.ExpansionModules
         /// </summary>
         public enum InputSamplingValueIndex
         {
-            Speed1ms = (int)FC6AExpansionModuleSamplingTime.STANDARD >> 5,
-            Speed100ms = (int)FC6AExpansionModuleSamplingTime.NON_STANDARD >> 5,
+            Speed1ms = FC6AExpansionModuleSamplingTime.STANDARD >> 5,
+            Speed100ms = FC6AExpansionModuleSamplingTime.NON_STANDARD >> 5,
         }
 
         /// <summary>

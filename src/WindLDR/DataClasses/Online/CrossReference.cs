@@ -336,7 +336,7 @@ namespace WindLDR.DataClasses.Online
                             int coilType = rungElement.GetCoilType();
 
                             // End coils and label coils carry no device references.
-                            if (coilType == (int)CoilTypes.ENDCOIL || (coilType >= (int)CoilTypes.LBLPROGRAM && coilType <= (int)CoilTypes.LBLCOMMON))
+                            if (coilType == CoilTypes.ENDCOIL || (coilType >= CoilTypes.LBLPROGRAM && coilType <= CoilTypes.LBLCOMMON))
                             {
                                 continue;
                             }
@@ -1210,7 +1210,7 @@ namespace WindLDR.DataClasses.Online
             {
                 // Each operand-type group carries one memory area type byte and a 4-byte operand
                 // count, which is 5 bytes per group; for example, 3 groups add 15 bytes.
-                totalSize += (int)(nOpeTypes * 5);	// (4 : size of an operand type) + (1 : memory area type)
+                totalSize += nOpeTypes * 5;	// (4 : size of an operand type) + (1 : memory area type)
                 // Two more bytes are reserved for the end code, but only when at least one tag or
                 // comment was counted, so an empty result stays at 0.
                 totalSize += 2;						// to enter edn code

@@ -77,14 +77,14 @@ namespace WindLDR.DataClasses.PLCs
                     || operatorID == 1008)
                     == false)
                 {
-                    prevMnemonic.SetMachineCode(2, (byte)3);
-                    prevMnemonic.SetMachineCode(8, (byte)0);
-                    prevMnemonic.SetMachineCode(9, (byte)0);
+                    prevMnemonic.SetMachineCode(2, 3);
+                    prevMnemonic.SetMachineCode(8, 0);
+                    prevMnemonic.SetMachineCode(9, 0);
                     prevMnemonic.MachineCodeBytes = 10;
                 }
                 else
                 {
-                    prevMnemonic.SetMachineCode(2, (byte)2);
+                    prevMnemonic.SetMachineCode(2, 2);
                     prevMnemonic.MachineCodeBytes = 8;
                 }
                 return addSize;
@@ -118,7 +118,7 @@ namespace WindLDR.DataClasses.PLCs
             if (currMnemonic.Operand.Equals("1"))
             {
                 // The literal operand "1" sets option bit 0 in byte 7.
-                currMnemonic.SetMachineCode(7, (byte)((byte)(currMnemonic.GetMachineCode(7) | (byte)1)));
+                currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) | (byte)1));
             }
             for (int i = 0; i < 3; i++)
             {
@@ -142,8 +142,8 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(commandIndex);
             // Bits 4 to 6 of byte 5 hold the operand data-type class, and they are passed on so
             // the operand is encoded to match it.
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
-            byte operandLowBits = (byte)((byte)currMnemonic.GetMachineCode(7) & 0xF0);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandLowBits = (byte)(currMnemonic.GetMachineCode(7) & 0xF0);
             int byteIndex = Convert.ToInt32(currMnemonic.Operand);
             if (byteIndex < 0)
             {
@@ -173,8 +173,8 @@ namespace WindLDR.DataClasses.PLCs
             int nParseByte = 4;
             int mcodeByte = 4;
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
-            byte operandLowBits = (byte)((byte)currMnemonic.GetMachineCode(7) & 0xF0);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandLowBits = (byte)(currMnemonic.GetMachineCode(7) & 0xF0);
             int byteIndex = System.Convert.ToInt32(currMnemonic.Operand);
             if (byteIndex < 0)
             {
@@ -203,7 +203,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int mcodeByte = 2;
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, 4, operandHighBits);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2, 4, operandHighBits);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 3, 4, 0);
@@ -329,7 +329,7 @@ namespace WindLDR.DataClasses.PLCs
                 // device gives 6 bytes, so the header word is 6/2 + 1 = 4.
                 for (int i = 0; i < 2; i++)
                 {
-                    currMnemonic.SetMachineCode(i + sumCode, (byte)0);
+                    currMnemonic.SetMachineCode(i + sumCode, 0);
                 }
                 sumCode += 2;
                 currMnemonic.MachineCodeBytes = Convert.ToInt16(sumCode);
@@ -343,10 +343,10 @@ namespace WindLDR.DataClasses.PLCs
                 // be stored.
                 currMnemonic.SetMachineCode(0, GlobalFunctions.LOWBYTE(Convert.ToUInt16(value)));
                 currMnemonic.SetMachineCode(1, GlobalFunctions.HIBYTE(Convert.ToUInt16(value)));
-                currMnemonic.SetMachineCode(2, (byte)0x00);
-                currMnemonic.SetMachineCode(3, (byte)0x00);
+                currMnemonic.SetMachineCode(2, 0x00);
+                currMnemonic.SetMachineCode(3, 0x00);
                 currMnemonic.MachineCodeBytes = 4;						// set byte size of the mnemonic object
-                prevMnemonic.SetMachineCode(2, (byte)0x03);				// sets INT3 area
+                prevMnemonic.SetMachineCode(2, 0x03);				// sets INT3 area
             }
             return nParseByte;
         }
@@ -395,7 +395,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
                 for (int i = 0; i < 2; i++)
                 {
-                    currMnemonic.SetMachineCode(i + sumCode, (byte)0);
+                    currMnemonic.SetMachineCode(i + sumCode, 0);
                 }
                 sumCode += 2;
             }
@@ -406,8 +406,8 @@ namespace WindLDR.DataClasses.PLCs
                 ushort value = (ushort)GlobalFunctions.GetMonitorNumber(setValueOperand);
                 currMnemonic.SetMachineCode(0, GlobalFunctions.LOWBYTE(value));
                 currMnemonic.SetMachineCode(1, GlobalFunctions.HIBYTE(value));
-                currMnemonic.SetMachineCode(2, (byte)0);
-                currMnemonic.SetMachineCode(3, (byte)0);
+                currMnemonic.SetMachineCode(2, 0);
+                currMnemonic.SetMachineCode(3, 0);
                 sumCode = 4;
             }
 
@@ -432,12 +432,12 @@ namespace WindLDR.DataClasses.PLCs
 
             int mCodeBytes = 4;
             IMnemonic mnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte operandHighBits = (byte)((byte)mnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(mnemonic.GetMachineCode(5) & 0x70);
             mCodeBytes += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, operandHighBits);
 
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != '-')
             {
-                mnemonic.SetMachineCode(7, (byte)(((byte)mnemonic.GetMachineCode(7) & 0xFE) | 0x01));
+                mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFE) | 0x01));
                 bModifierCheck = true;
             }
             // Only the word variant encodes the destination as type 4; the others use type 5.
@@ -449,7 +449,7 @@ namespace WindLDR.DataClasses.PLCs
             mCodeBytes += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, operand2Type, operandHighBits);
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != '-')
             {
-                mnemonic.SetMachineCode(7, (byte)(((byte)mnemonic.GetMachineCode(7) & 0xFB) | 0x04));
+                mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFB) | 0x04));
                 bModifierCheck = true;
             }
             if (bModifierCheck == true)
@@ -477,7 +477,7 @@ namespace WindLDR.DataClasses.PLCs
 
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != '-')
             {
-                mnemonic.SetMachineCode(7, (byte)(((byte)mnemonic.GetMachineCode(7) & 0xFE) | 0x01));
+                mnemonic.SetMachineCode(7, (byte)((mnemonic.GetMachineCode(7) & 0xFE) | 0x01));
                 bModifierCheck = true;
             }
 
@@ -487,21 +487,21 @@ namespace WindLDR.DataClasses.PLCs
             mnemonicList.GetMnemonic(ithCommand + 2).MachineCodeBytes = 0;
             if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 2).Operand) != EnumOperandTypes.Constant)
             {
-                mnemonic.SetMachineCode(7, (byte)((byte)mnemonic.GetMachineCode(7) & 0xF7 | 0x08));
+                mnemonic.SetMachineCode(7, (byte)(mnemonic.GetMachineCode(7) & 0xF7 | 0x08));
                 mCodeBytes = mCodeBytes + helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, 0);
             }
 
             mCodeBytes = mCodeBytes + helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, 0);
             if (mnemonicList.GetMnemonic(ithCommand + 3).RepeatChar != '-')
             {
-                mnemonic.SetMachineCode(7, (byte)((byte)mnemonic.GetMachineCode(7) & 0xFB | 0x04));
+                mnemonic.SetMachineCode(7, (byte)(mnemonic.GetMachineCode(7) & 0xFB | 0x04));
                 bModifierCheck = true;
             }
 
             mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = 0;
             if (GlobalFunctions.GetOperandType(mnemonicList.GetMnemonic(ithCommand + 4).Operand) != EnumOperandTypes.Constant)
             {
-                mnemonic.SetMachineCode(7, (byte)((byte)mnemonic.GetMachineCode(7) & 0xEF | 0x10));
+                mnemonic.SetMachineCode(7, (byte)(mnemonic.GetMachineCode(7) & 0xEF | 0x10));
                 mCodeBytes = mCodeBytes + helper.ProcessAllocationNumber(mnemonicList, ithCommand, 4, 4, 0);
             }
 
@@ -521,7 +521,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int mcodeByte = 2;
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
             for (int i = 0; i < 3; i++)
             {
                 mcodeByte += helper.ProcessAllocationNumber(mnemonicList, ithCommand, i + 1, 4, operandHighBits);
@@ -540,29 +540,29 @@ namespace WindLDR.DataClasses.PLCs
             int mcodeByte = 4;
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(ithCommand);
             string operand1 = currMnemonic.Operand;
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
             // When the comparison mode string matches the localized OR text, bit 3 of byte 7
             // selects OR combining.
             if (operand1.Equals(resourceManager.GetMLString("IDS_OR")))
             {
-                currMnemonic.SetMachineCode(7, (byte)((byte)currMnemonic.GetMachineCode(7) & 0xF7 | 0x08));
+                currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) & 0xF7 | 0x08));
             }
             mcodeByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, operandHighBits));
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != '-')
             {
-                currMnemonic.SetMachineCode(7, (byte)((byte)currMnemonic.GetMachineCode(7) & 0xFE | 0x01));
+                currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) & 0xFE | 0x01));
                 bModifierCheck = true;
             }
             mcodeByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, operandHighBits));
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != '-')
             {
-                currMnemonic.SetMachineCode(7, (byte)((byte)currMnemonic.GetMachineCode(7) & 0xFD | 0x02));
+                currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) & 0xFD | 0x02));
                 bModifierCheck = true;
             }
             mcodeByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand, 3, 5, operandHighBits));
             if (mnemonicList.GetMnemonic(ithCommand + 3).RepeatChar != '-')
             {
-                currMnemonic.SetMachineCode(7, (byte)((byte)currMnemonic.GetMachineCode(7) & 0xFB | 0x04));
+                currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) & 0xFB | 0x04));
                 bModifierCheck = true;
             }
             if (bModifierCheck == true)
@@ -596,7 +596,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int nParseByte = 4;
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte operandHighBits = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(prevMnemonic.GetMachineCode(5) & 0x70);
             nParseByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1
                 , helper.Timcnt, operandHighBits));
             // The rotate count is not encoded as an operand: its mnemonic is zero-length and the
@@ -612,7 +612,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int mcodeByte = 2;
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, operandHighBits);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 5, operandHighBits);
             currMnemonic.SetMachineCode(2, (byte)(mcodeByte / 2));
@@ -623,7 +623,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int nParseByte = 2;
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte operandHighBits = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(prevMnemonic.GetMachineCode(5) & 0x70);
             nParseByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand,
                 1, helper.Timcnt, operandHighBits));
             nParseByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand,
@@ -641,7 +641,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int nParseByte = 4;
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte operandHighBits = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(prevMnemonic.GetMachineCode(5) & 0x70);
             int ewordCommand = 1;
             for (; ((ithCommand + ewordCommand) < mnemonicList.GetMnemonicCount()) &&
                     ((mnemonicList.GetMnemonic(ithCommand + ewordCommand).MnemonicCommand.Length) == 0);
@@ -671,7 +671,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonicList.GetMnemonic(ithCommand).SetMachineCode(8 + i,
                     mnemonicList.GetMnemonic(ithCommand + ewordCommand).GetMachineCode(i));
             }
-            prevMnemonic.MachineCodeBytes = (short)(byte)(mnemonicList.GetMnemonic(ithCommand).
+            prevMnemonic.MachineCodeBytes = (byte)(mnemonicList.GetMnemonic(ithCommand).
                 MachineCodeBytes + ewordBytes);
             mnemonicList.GetMnemonic(ithCommand + ewordCommand).MachineCodeBytes = 0;
             // The 16-bit length is written, then byte 2 is written again with the same low byte;
@@ -689,14 +689,14 @@ namespace WindLDR.DataClasses.PLCs
         {
             int parseByte = 2;
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(ithCommand);
-            byte operandHighBits = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(prevMnemonic.GetMachineCode(5) & 0x70);
             byte operand1HighBits = 0;
             byte operand2HighBits = operandHighBits;
             // CVXTY/CVYTX (1135/1136) take their first, the XYFS format number, as a word
             // whatever their type, as their decoder reads it.
             if (operatorID == ID_INSTRUCTION_OPERATORID_HTOAS || operatorID == 1135 || operatorID == 1136)
             {
-                operand1HighBits = (byte)0;
+                operand1HighBits = 0;
             }
             else
             {
@@ -707,7 +707,7 @@ namespace WindLDR.DataClasses.PLCs
             if (operatorID == ID_CONTROL_INSTRUCTION_OPERATORID_TCHAS
                 || operatorID == ID_CONTROL_INSTRUCTION_OPERATORID_TCHEX)
             {
-                operand2HighBits = (byte)0;
+                operand2HighBits = 0;
             }
             parseByte += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, operand1HighBits);
             parseByte += helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 4, operand2HighBits);
@@ -746,20 +746,20 @@ namespace WindLDR.DataClasses.PLCs
                 default: currOperandHighBits = 0x00; break;
             }
             currMnemonic.SetMachineCode(7, currOperandHighBits);
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
             mcodeByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand, 1, 4, operandHighBits));
 
             if (mnemonicList.GetMnemonic(ithCommand + 1).RepeatChar != '-')
             {
-                currMnemonic.SetMachineCode(7, (byte)((byte)currMnemonic.GetMachineCode(7) & 0xFE | 0x01));
+                currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) & 0xFE | 0x01));
                 bModifierCheck = true;
             }
             // The destination's type bits come from byte 7 as set just above, not from byte 5.
-            byte operand2HighBits = (byte)((byte)currMnemonic.GetMachineCode(7) & 0x70);
+            byte operand2HighBits = (byte)(currMnemonic.GetMachineCode(7) & 0x70);
             mcodeByte += (helper.ProcessAllocationNumber(mnemonicList, ithCommand, 2, 5, operand2HighBits));
             if (mnemonicList.GetMnemonic(ithCommand + 2).RepeatChar != '-')
             {
-                currMnemonic.SetMachineCode(7, (byte)((byte)currMnemonic.GetMachineCode(7) & 0xFB | 0x04));
+                currMnemonic.SetMachineCode(7, (byte)(currMnemonic.GetMachineCode(7) & 0xFB | 0x04));
                 bModifierCheck = true;
             }
             if (bModifierCheck == true)
@@ -847,7 +847,7 @@ namespace WindLDR.DataClasses.PLCs
                 long data = GlobalFunctions.GetAllocationNumberValue(operand);
                 currMnemonic.SetMachineCode(7, (byte)data);
             }
-            currMnemonic.SetMachineCode(2, (byte)2);
+            currMnemonic.SetMachineCode(2, 2);
             return 0;
         }
 
@@ -969,7 +969,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int mcodeByte = 2;
             IMnemonic currMnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte operandHighBits = (byte)((byte)currMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(currMnemonic.GetMachineCode(5) & 0x70);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1
                 , helper.Timcnt, 0x20);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 2
@@ -1042,7 +1042,7 @@ namespace WindLDR.DataClasses.PLCs
                     }
                     break;
             }
-            prevMnemonic.SetMachineCode(5, (byte)((byte)prevMnemonic.GetMachineCode(5) + nParam));
+            prevMnemonic.SetMachineCode(5, (byte)(prevMnemonic.GetMachineCode(5) + nParam));
             for (int i = 0; i < 2; i++)
             {
                 parseByte = parseByte +helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0x00);
@@ -1056,7 +1056,7 @@ namespace WindLDR.DataClasses.PLCs
             int parseByte = 4;
             int progNumber = Convert.ToInt32(mnemonicList.GetMnemonic(commandIndex + 1).Operand);
             mnemonicList.GetMnemonic(commandIndex + 1).SetMachineCode(0, (byte)(progNumber));
-            mnemonicList.GetMnemonic(commandIndex + 1).SetMachineCode(1, (byte)0);
+            mnemonicList.GetMnemonic(commandIndex + 1).SetMachineCode(1, 0);
             mnemonicList.GetMnemonic(commandIndex).SetMachineCode(2, (byte)(parseByte / 2));
             return 1;
         }
@@ -1109,7 +1109,7 @@ namespace WindLDR.DataClasses.PLCs
                 mcodeByte += helper.ProcessAllocationNumber(mnemonicList,
                     commandIndex, 1, 5, (byte)(tempHighBytes & 0x30));
 
-            byte opdType5 = (byte)0x04;
+            byte opdType5 = 0x04;
             if (mnemonicList.GetMnemonic(commandIndex + 1).RepeatChar == 'R')
             {
                 prevMnemonic.SetMachineCode(7, (byte)(opdType5 | 0x01));
@@ -1174,7 +1174,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int mcodeByte = 2;
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte tempHighBytes = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
+            byte tempHighBytes = (byte)(prevMnemonic.GetMachineCode(5) & 0x70);
             string registerStr = string.Empty;
             registerStr = GlobalFunctions.GetNumberOfInstructionIndex(ID_CONTROL_INSTRUCTION_OPERATORID_AVRG);
             prevMnemonic.SetMachineCode(4, Convert.ToByte(registerStr));
@@ -1199,7 +1199,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int mcodeByte = 4;
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte operandHighBits = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
+            byte operandHighBits = (byte)(prevMnemonic.GetMachineCode(5) & 0x70);
             mcodeByte += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1
                 , helper.Timcnt, 0x00);
             int eventWordCommand = 2;
@@ -1423,7 +1423,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int parseByte = 2;
 
-            byte tempHighBytes = (byte)((byte)mnemonicList.GetMnemonic(commandID).GetMachineCode(5) & 0x70);
+            byte tempHighBytes = (byte)(mnemonicList.GetMnemonic(commandID).GetMachineCode(5) & 0x70);
             for (int i = 0; i < 2; i++)
             {
                 parseByte += (helper.ProcessAllocationNumber(mnemonicList, commandID, i + 1, helper.Timcnt, tempHighBytes));
@@ -1434,7 +1434,7 @@ namespace WindLDR.DataClasses.PLCs
             byte numOfCodes = (byte)mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes;
             mnemonicList.GetMnemonic(commandID + 2).SetMachineCode(numOfCodes, 0x00);
             mnemonicList.GetMnemonic(commandID + 2).SetMachineCode(numOfCodes + 1, 0x00);
-            mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes = (short)(byte)(numOfCodes + 2);
+            mnemonicList.GetMnemonic(commandID + 2).MachineCodeBytes = (byte)(numOfCodes + 2);
             parseByte = parseByte + 2;
 
             mnemonicList.GetMnemonic(commandID).SetMachineCode(2, (byte)(parseByte / 2));
@@ -1446,7 +1446,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             int mcodeByte = 4;
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(commandIndex);
-            byte tempHighBytes = (byte)((byte)prevMnemonic.GetMachineCode(5) & 0x70);
+            byte tempHighBytes = (byte)(prevMnemonic.GetMachineCode(5) & 0x70);
             string operand1 = prevMnemonic.Operand;
 
             // The operand must be at least three characters long; "XOR" sets bit 0 of byte 7.
@@ -1594,7 +1594,7 @@ namespace WindLDR.DataClasses.PLCs
                 uint mValue = (uint)machineCode[index + addSize + 5] << 24
                     | (uint)machineCode[index + addSize + 4] << 16
                     | (uint)machineCode[index + addSize + 3] << 8
-                    | (uint)machineCode[index + addSize + 2];
+                    | machineCode[index + addSize + 2];
                 finalValue = string.Format("D{0}", mValue);
                 addSize = addSize + 6;
             }
@@ -1629,7 +1629,7 @@ namespace WindLDR.DataClasses.PLCs
                 uint lowValue = (uint)machineCode[index + addSize + 5] << 24
                     | (uint)machineCode[index + addSize + 4] << 16
                     | (uint)machineCode[index + addSize + 3] << 8
-                    | (uint)machineCode[index + addSize + 2];
+                    | machineCode[index + addSize + 2];
 
                 byte bitNumber = (byte)(machineCode[index + addSize] & 0x0F);		// 몇 번째 bit 인지
                 finalValue = string.Format("D{0:00000}.{1:00}", lowValue, bitNumber);
@@ -1719,31 +1719,31 @@ namespace WindLDR.DataClasses.PLCs
                         switch ((int)keyList[i])
                         {
                             case 2:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK1);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK1);
                                 break;
                             case 3:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK2);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK2);
                                 break;
                             case 4:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK3);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK3);
                                 break;
                             case 5:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK4);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK4);
                                 break;
                             case 6:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK5);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK5);
                                 break;
                             case 7:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK6);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK6);
                                 break;
                             case 8:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK7);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK7);
                                 break;
                             case 9:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK8);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK8);
                                 break;
                             case 10:
-                                code.Add((byte)ID_INSTRUCTION_OPERATORID_MODCK9);
+                                code.Add(ID_INSTRUCTION_OPERATORID_MODCK9);
                                 break;
                         }
                         code.Add(0x00);
@@ -1765,7 +1765,7 @@ namespace WindLDR.DataClasses.PLCs
 
                         for (int j = 0; j < sizeInfo; j++)
                         {
-                            ushort value = (ushort)info[j];
+                            ushort value = info[j];
                             code.Add((byte)(value & 0x00FF));
                             code.Add((byte)((value & 0xFF00) >> 8));
                         }
@@ -1907,8 +1907,8 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic prevMnemonic = mnemonicList.GetMnemonic(ithCommand);
             prevMnemonic.SetMachineCode(0, nOperatorHigh);
-            prevMnemonic.SetMachineCode(1, (byte)0x00);
-            prevMnemonic.SetMachineCode(3, (byte)0x00);
+            prevMnemonic.SetMachineCode(1, 0x00);
+            prevMnemonic.SetMachineCode(3, 0x00);
             prevMnemonic.SetMachineCode(4, nOperatorLow);
 
             string operand = prevMnemonic.Operand;

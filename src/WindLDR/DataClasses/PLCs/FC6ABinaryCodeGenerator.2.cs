@@ -68,7 +68,7 @@ namespace WindLDR.DataClasses.PLCs
             Encoding encoding = Encoding.GetEncoding(characterSetString);
             IMnemonic mnemonic = mnemonicList.GetMnemonic(commandIndex);
             string ld = mnemonic.Operand;
-            byte[] bytes = new byte[] { (byte)0, (byte)0, (byte)0, (byte)0, (byte)0, (byte)0 };
+            byte[] bytes = new byte[] { 0, 0, 0, 0, 0, 0 };
 
             int distance = helper.GetOperandMacCode(ref bytes, Enums.EnumDataTypes.Word, 4,
                 GlobalFunctions.GetOperandType(ld), ld);

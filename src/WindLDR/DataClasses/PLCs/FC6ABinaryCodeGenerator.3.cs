@@ -61,8 +61,8 @@ namespace WindLDR.DataClasses.PLCs
                     mnemonicList.GetMnemonic(ithCommand + commandCount).GetMachineCode(i));
             }
             // The (byte) cast wraps the total at 256 before it is widened back to short.
-            wordInstruction.MachineCodeBytes = (short)(byte)(mnemonicList.GetMnemonic(ithCommand).MachineCodeBytes + iOperand);
-            mnemonicList.GetMnemonic(ithCommand + commandCount).MachineCodeBytes = (short)0;
+            wordInstruction.MachineCodeBytes = (byte)(mnemonicList.GetMnemonic(ithCommand).MachineCodeBytes + iOperand);
+            mnemonicList.GetMnemonic(ithCommand + commandCount).MachineCodeBytes = 0;
             // Byte 7 holds the operand count minus one. For example, three operand lines give
             // commandCount 3 and byte 7 = 2.
             wordInstruction.SetMachineCode(7, (byte)(commandCount - 1));
@@ -113,7 +113,7 @@ namespace WindLDR.DataClasses.PLCs
                 wordInstruction.SetMachineCode(4, GlobalFunctions.LOWBYTE(Convert.ToUInt16(devMonNumber)));
                 wordInstruction.SetMachineCode(5, GlobalFunctions.HIBYTE(Convert.ToUInt16(devMonNumber)));
 
-                wordInstruction.MachineCodeBytes = (short)6;
+                wordInstruction.MachineCodeBytes = 6;
             }
 
             EnumOperandTypes objOperand2 = GlobalFunctions.GetOperandType(stringDataOperandName2);
@@ -124,7 +124,7 @@ namespace WindLDR.DataClasses.PLCs
                         uint iDataValue = (uint)GlobalFunctions.GetMonitorNumber(stringDataOperandName2);
                         dataCopyCommand.SetMachineCode(0, GlobalFunctions.LOWBYTE(Convert.ToUInt16(iDataValue)));
                         dataCopyCommand.SetMachineCode(1, GlobalFunctions.HIBYTE(Convert.ToUInt16(iDataValue)));
-                        dataCopyCommand.MachineCodeBytes = (short)6;
+                        dataCopyCommand.MachineCodeBytes = 6;
                         break;
                     }
                 case EnumOperandTypes.DataRegister:
@@ -466,7 +466,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 // The repeat-count mnemonic emits no code. Its operand is stored in byte 6 with
                 // 0x80 marking that a repeat is present.
-                mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = (short)0;
+                mnemonicList.GetMnemonic(ithCommand + 4).MachineCodeBytes = 0;
                 string repeatCount = mnemonicList.GetMnemonic(ithCommand + 4).Operand;
                 // Convert.ToUInt16 throws on non-numeric text, and the (byte) cast keeps only the
                 // low 8 bits before 0x80 is ORed in.
@@ -736,7 +736,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 // The repeat-count mnemonic comes after both operands, at offset 3. The trailing 2
                 // bytes still go on the destination operand at offset 2.
-                mnemonicList.GetMnemonic(ithCommand + 3).MachineCodeBytes = (short)0;
+                mnemonicList.GetMnemonic(ithCommand + 3).MachineCodeBytes = 0;
                 string repeatCount = mnemonicList.GetMnemonic(ithCommand + 3).Operand;
                 tmpInstruction.SetMachineCode(6, (byte)(Convert.ToUInt16(repeatCount) | 0x80));
                 iCommandNumber++;
@@ -758,7 +758,7 @@ namespace WindLDR.DataClasses.PLCs
             // stored, and byte 1 is always 0.
             int iExceptionNumber = Convert.ToInt32(mnemonicList.GetMnemonic(commandIndex + iCommandNumber).Operand);
             mnemonicList.GetMnemonic(commandIndex + iCommandNumber).SetMachineCode(0, (byte)iExceptionNumber);
-            mnemonicList.GetMnemonic(commandIndex + iCommandNumber).SetMachineCode(1, (byte)0);
+            mnemonicList.GetMnemonic(commandIndex + iCommandNumber).SetMachineCode(1, 0);
             mnemonicList.GetMnemonic(commandIndex + iCommandNumber).MachineCodeBytes = 2;
             iJumpSize += 2;
 
@@ -773,8 +773,8 @@ namespace WindLDR.DataClasses.PLCs
 
             IMnemonic wordInstruction = mnemonicList.GetMnemonic(commandIndex);
             // The operand is not read here. Bytes 6 and 7 are always set to 0x81 and 0x01.
-            wordInstruction.SetMachineCode(6, (byte)0x81);
-            wordInstruction.SetMachineCode(7, (byte)0x01);
+            wordInstruction.SetMachineCode(6, 0x81);
+            wordInstruction.SetMachineCode(7, 0x01);
 
             iJumpSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 1, helper.Timcnt, 0);
 
@@ -893,7 +893,7 @@ namespace WindLDR.DataClasses.PLCs
             int objJumpSize = 0;
             // The helper returns how many mnemonics it consumed and fills in the jump size that
             // SetJumpSize then uses.
-            int iCommandNumber = helper.ProcessTXDTypeInstructionOperand(mnemonicList, commandIndex, (byte)tmpCode, ref objJumpSize);
+            int iCommandNumber = helper.ProcessTXDTypeInstructionOperand(mnemonicList, commandIndex, tmpCode, ref objJumpSize);
 
             SetJumpSize(mnemonicList, commandIndex, iCommandNumber, objJumpSize);
             return iCommandNumber;

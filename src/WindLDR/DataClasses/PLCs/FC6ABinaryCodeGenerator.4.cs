@@ -465,7 +465,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // The duty width comes from the mnemonic's current MachineCodeBytes, which must not
             // exceed 4, the size of the int byte array.
-            for (int i = 0; i < (int)DutyVal.MachineCodeBytes; i++)
+            for (int i = 0; i < DutyVal.MachineCodeBytes; i++)
             {
                 DutyVal.SetMachineCode(i, dutyBytes[i]);
             }

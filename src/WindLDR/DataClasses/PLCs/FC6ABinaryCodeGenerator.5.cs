@@ -1118,8 +1118,8 @@ namespace WindLDR.DataClasses.PLCs
         private void AppendDummyData(IMnemonic mnemonic)
         {
             // This appends 0 into binary code.
-            mnemonic.SetMachineCode(mnemonic.MachineCodeBytes, (byte)0);
-            mnemonic.SetMachineCode(mnemonic.MachineCodeBytes + 1, (byte)0);
+            mnemonic.SetMachineCode(mnemonic.MachineCodeBytes, 0);
+            mnemonic.SetMachineCode(mnemonic.MachineCodeBytes + 1, 0);
             // Add 2 bytes
             mnemonic.MachineCodeBytes += 2;
         }

@@ -534,11 +534,11 @@ namespace WindLDR.DataClasses.PLCs
             {
                 if (i == 2)
                 {
-                    byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, (int)0);
+                    byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
                 }
                 else
                 {
-                    byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, (int)head1);
+                    byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, head1);
                 }
             }
 
@@ -714,7 +714,7 @@ namespace WindLDR.DataClasses.PLCs
 
             for (int i = 0; i < 5; i++)
             {
-                byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, (int)0);
+                byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0);
             }
             mnemonicList.GetMnemonic(commandIndex + 5).MachineCodeBytes += 2;
             byteSize += 2;
@@ -737,7 +737,7 @@ namespace WindLDR.DataClasses.PLCs
             //////////////// following are allocation information //////////////////////////////
             for (int i = 0; i < 1; i++)
             {
-                byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, (int)0x30);
+                byteSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, i + 1, helper.Timcnt, 0x30);
             }
 
             // Process ON Jump size

@@ -25,7 +25,7 @@ namespace WindLDR.DataClasses.PLCs
             /////Store PID Control Loop Number
             mnemonic.SetMachineCode(4, System.Convert.ToByte(strPIDSetting));
             /////Store Control Loop number of Master PID which is comming from Master
-            mnemonic.SetMachineCode(5, (byte)255);
+            mnemonic.SetMachineCode(5, 255);
             /////Skip next PLC Settings which is not required for PIDD as per suggestion 
             index += 43;
 
@@ -35,7 +35,7 @@ namespace WindLDR.DataClasses.PLCs
             strPIDSetting = mnemonicList.GetMnemonic(commandIndex + index).Operand.Replace("Master PIDD", string.Empty).Trim();
             if (string.IsNullOrEmpty(strPIDSetting))
             {
-                mnemonic.SetMachineCode(5, (byte)255);
+                mnemonic.SetMachineCode(5, 255);
             }
             else
             {
@@ -56,10 +56,10 @@ namespace WindLDR.DataClasses.PLCs
                 int allocationAdd = int.Parse(tempOperand.Replace("Data Register", string.Empty).Trim().Replace("D", string.Empty).Trim());
                 // 0x80 in byte 0 marks a data register input. Bytes 4–7 hold the register number
                 // in BitConverter order, so 100 becomes 64 00 00 00 on a little-endian machine.
-                mnemonic.SetMachineCode(0, (byte)0x80);
-                mnemonic.SetMachineCode(1, (byte)0);
-                mnemonic.SetMachineCode(2, (byte)0);
-                mnemonic.SetMachineCode(3, (byte)0);
+                mnemonic.SetMachineCode(0, 0x80);
+                mnemonic.SetMachineCode(1, 0);
+                mnemonic.SetMachineCode(2, 0);
+                mnemonic.SetMachineCode(3, 0);
                 byte[] arr = BitConverter.GetBytes(allocationAdd);
                 for (int i = 4; i < mnemonic.MachineCodeBytes; i++)
                 {
@@ -71,12 +71,12 @@ namespace WindLDR.DataClasses.PLCs
                 // Only the last character is taken as the module type, so it must be a single
                 // digit.
                 string strModuleType = tempOperand.Trim().Substring(tempOperand.Length - 1, 1);
-                mnemonic.SetMachineCode(0, (byte)0);
+                mnemonic.SetMachineCode(0, 0);
                 mnemonic.SetMachineCode(1, System.Convert.ToByte(strModuleType));
                 if (tempOperand.Contains("CPU/HMI"))
                 {
-                    mnemonic.SetMachineCode(2, (byte)0);
-                    mnemonic.SetMachineCode(3, (byte)0);
+                    mnemonic.SetMachineCode(2, 0);
+                    mnemonic.SetMachineCode(3, 0);
                 }
                 else
                 {
@@ -95,10 +95,10 @@ namespace WindLDR.DataClasses.PLCs
                     mnemonic.SetMachineCode(3, System.Convert.ToByte(exp));
                 }
                 // Module inputs leave bytes 4–7 at zero. Only the data register form uses them.
-                mnemonic.SetMachineCode(4, (byte)0);
-                mnemonic.SetMachineCode(5, (byte)0);
-                mnemonic.SetMachineCode(6, (byte)0);
-                mnemonic.SetMachineCode(7, (byte)0);
+                mnemonic.SetMachineCode(4, 0);
+                mnemonic.SetMachineCode(5, 0);
+                mnemonic.SetMachineCode(6, 0);
+                mnemonic.SetMachineCode(7, 0);
             }
 
             processCommandBytes += 8;
@@ -160,20 +160,20 @@ namespace WindLDR.DataClasses.PLCs
                 string strOutput = mnemonic.Operand.Replace("Output", string.Empty).Trim();
                 if (strOutputMethod == "Data register")
                 {
-                    mnemonic.SetMachineCode(0, (byte)arryOutput);
-                    mnemonic.SetMachineCode(1, (byte)0);
-                    mnemonic.SetMachineCode(2, (byte)0);
-                    mnemonic.SetMachineCode(3, (byte)0);
+                    mnemonic.SetMachineCode(0, arryOutput);
+                    mnemonic.SetMachineCode(1, 0);
+                    mnemonic.SetMachineCode(2, 0);
+                    mnemonic.SetMachineCode(3, 0);
                 }
                 else
                 {
                     string strModuleType = strOutput.Trim().Substring(strOutput.Length - 1, 1);
-                    mnemonic.SetMachineCode(0, (byte)arryOutput);
+                    mnemonic.SetMachineCode(0, arryOutput);
                     mnemonic.SetMachineCode(1, System.Convert.ToByte(strModuleType));
                     if (strOutput.Contains("CPU/HMI"))
                     {
-                        mnemonic.SetMachineCode(2, (byte)0);
-                        mnemonic.SetMachineCode(3, (byte)0);
+                        mnemonic.SetMachineCode(2, 0);
+                        mnemonic.SetMachineCode(3, 0);
                     }
                     else
                     {
@@ -192,14 +192,14 @@ namespace WindLDR.DataClasses.PLCs
             else
             {
                 mnemonic.SetMachineCode(0, arryOutput);
-                mnemonic.SetMachineCode(1, (byte)0);
-                mnemonic.SetMachineCode(2, (byte)0);
-                mnemonic.SetMachineCode(3, (byte)0);
+                mnemonic.SetMachineCode(1, 0);
+                mnemonic.SetMachineCode(2, 0);
+                mnemonic.SetMachineCode(3, 0);
             }
-            mnemonic.SetMachineCode(4, (byte)0);
-            mnemonic.SetMachineCode(5, (byte)0);
-            mnemonic.SetMachineCode(6, (byte)0);
-            mnemonic.SetMachineCode(7, (byte)0);
+            mnemonic.SetMachineCode(4, 0);
+            mnemonic.SetMachineCode(5, 0);
+            mnemonic.SetMachineCode(6, 0);
+            mnemonic.SetMachineCode(7, 0);
 
             // This always adds 8, because MachineCodeBytes was set to 8 above.
             processCommandBytes += mnemonic.MachineCodeBytes;
@@ -616,7 +616,7 @@ namespace WindLDR.DataClasses.PLCs
                     noOfOperandsExist++;
                 }
                 mnemonicList.GetMnemonic(ithCommand).SetMachineCode(8, (byte)noOfOperandsExist);
-                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(9, (byte)0);
+                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(9, 0);
                 mnemonicList.GetMnemonic(ithCommand).MachineCodeBytes = 10;
 
                 int totalSubRoutineBytes = 0;
@@ -686,8 +686,8 @@ namespace WindLDR.DataClasses.PLCs
                 // and they are appended to UMSTART itself at bytes 10–11.
                 int index = processCommandBytes - 1;
                 int macroDummyBytes = mnemonicList.GetMnemonic(ithCommand + index).MachineCodeBytes;
-                mnemonicList.GetMnemonic(ithCommand + index).SetMachineCode(macroDummyBytes, (byte)0);
-                mnemonicList.GetMnemonic(ithCommand + index).SetMachineCode(macroDummyBytes + 1, (byte)0);
+                mnemonicList.GetMnemonic(ithCommand + index).SetMachineCode(macroDummyBytes, 0);
+                mnemonicList.GetMnemonic(ithCommand + index).SetMachineCode(macroDummyBytes + 1, 0);
                 mnemonicList.GetMnemonic(ithCommand + index).MachineCodeBytes += 2;
 
                 // The jump covers the 6 header bytes, the encoded operand bytes and the 2 dummy
@@ -713,10 +713,10 @@ namespace WindLDR.DataClasses.PLCs
 
                 processCommandBytes++;
 
-                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(8, (byte)0);
-                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(9, (byte)0);
-                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(10, (byte)0);
-                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(11, (byte)0);
+                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(8, 0);
+                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(9, 0);
+                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(10, 0);
+                mnemonicList.GetMnemonic(ithCommand).SetMachineCode(11, 0);
 
                 processCommandBytes--;
                 return processCommandBytes;

@@ -492,11 +492,11 @@ namespace WindLDR.DataClasses.PLCs
 
             mnemonicSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, helper.Timcnt, regType & 0x30);
             /* [2]: TIM. Timer storing number os scanns of RUN */
-            mnemonicList.GetMnemonic(commandIndex + 4).MachineCodeBytes = (short)0x4;
+            mnemonicList.GetMnemonic(commandIndex + 4).MachineCodeBytes = 0x4;
             /* [3]: DRnum ((DDRnum). Place + Number of variables to relocate! */
 
             mnemonicSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 5, helper.Timcnt, regType & 0x30);
-            mnemonicList.GetMnemonic(commandIndex + 5).MachineCodeBytes = (short)0x4;
+            mnemonicList.GetMnemonic(commandIndex + 5).MachineCodeBytes = 0x4;
             /* [4}: And the device-number, (two words)*/
             /* device number is considered of two words, while only one is used! */
             mnemonicList.GetMnemonic(commandIndex + 6).MachineCodeBytes = 0;

@@ -47,8 +47,8 @@ namespace WindLDR.DataClasses.PLCs
             if (GlobalFunctions.GetOperandType(strOperand) == EnumOperandTypes.BIT_ACCESS_DR)
             {
                 int processOperandsSizeInByte = ProcessDRBitAccessInstructionOperand(mnemonicList, ithCommand, operatorID);
-                mnemonic.SetMachineCode(2, (byte)1);
-                mnemonic.MachineCodeBytes = (short)8;
+                mnemonic.SetMachineCode(2, 1);
+                mnemonic.MachineCodeBytes = 8;
                 return processOperandsSizeInByte;
             }
 
@@ -916,7 +916,7 @@ namespace WindLDR.DataClasses.PLCs
                     case EnumOperandSettingDataType.ASCII4Digit: dataType = 7; break;//ASCII2
                     case EnumOperandSettingDataType.STRING :dataType = 8; break;//String
                 }
-                mnemonicList.GetMnemonic(mnemonicIndex).MachineCodeBytes = (short)0;
+                mnemonicList.GetMnemonic(mnemonicIndex).MachineCodeBytes = 0;
 
                 //Number of decimal place
                 mnemonicIndex = mnemonicIndex + 1;
@@ -2298,7 +2298,7 @@ namespace WindLDR.DataClasses.PLCs
             total_size++;
 
             // The last operand mnemonic is fixed at 6 bytes.
-            mnemonicList.GetMnemonic(total_size - 1).MachineCodeBytes = (short)6;
+            mnemonicList.GetMnemonic(total_size - 1).MachineCodeBytes = 6;
             
             //processing in the last declaration mnemonic.
             returnValue = returnValue + 4;

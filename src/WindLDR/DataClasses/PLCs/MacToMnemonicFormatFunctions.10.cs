@@ -21,7 +21,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 tempMnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
             }
-            tempMnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            tempMnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(tempMnemonic);
             numberOfBytesProcessed += instruction.MachineCodeSize;
             codeIndex = codeIndex + instruction.MachineCodeSize;
@@ -29,7 +29,7 @@ namespace WindLDR.DataClasses.PLCs
             int mask = 0x0000;
             int reversible = machineCode[codeIndex] & 0x0C;
             IMnemonic tempMnemonic1 = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Reversible Control Disable");
-            tempMnemonic1.MachineCodeBytes = (short)0;
+            tempMnemonic1.MachineCodeBytes = 0;
 
             if (reversible == 4)
                 tempMnemonic1.Operand ="Reversible Control Single";
@@ -47,7 +47,7 @@ namespace WindLDR.DataClasses.PLCs
             //Steps
             int steps = machineCode[codeIndex];
             IMnemonic tempMnemonicSteps = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Steps " + steps.ToString());
-            tempMnemonicSteps.MachineCodeBytes = (short)1;
+            tempMnemonicSteps.MachineCodeBytes = 1;
             tempMnemonicSteps.SetMachineCode(0, machineCode[codeIndex]);
             mnemonicList.AddMnemonic(tempMnemonicSteps);
             codeIndex = codeIndex + 1;
@@ -55,7 +55,7 @@ namespace WindLDR.DataClasses.PLCs
             //Step Address
             int stepAddress = machineCode[codeIndex];
             IMnemonic tempMnemonicStepAddress = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Start Step " + stepAddress.ToString());
-            tempMnemonicStepAddress.MachineCodeBytes = (short)1;
+            tempMnemonicStepAddress.MachineCodeBytes = 1;
             tempMnemonicStepAddress.SetMachineCode(0, machineCode[codeIndex]);
             mnemonicList.AddMnemonic(tempMnemonicStepAddress);
             codeIndex = codeIndex + 1;
@@ -63,7 +63,7 @@ namespace WindLDR.DataClasses.PLCs
             //Interrupt Step
             int interruptStep = machineCode[codeIndex];
             IMnemonic tempMnemonicInterruptStep = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Interrupt Step " + interruptStep.ToString());
-            tempMnemonicInterruptStep.MachineCodeBytes = (short)2;
+            tempMnemonicInterruptStep.MachineCodeBytes = 2;
             tempMnemonicInterruptStep.SetMachineCode(0, machineCode[codeIndex]);
             mnemonicList.AddMnemonic(tempMnemonicInterruptStep);
             numberOfBytesProcessed++;
@@ -77,7 +77,7 @@ namespace WindLDR.DataClasses.PLCs
                 byte[] tempByte=new byte[4];
 
                 IMnemonic tempMnemonicStep = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Step " + i.ToString());
-                tempMnemonicStep.MachineCodeBytes = (short)0;
+                tempMnemonicStep.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(tempMnemonicStep);
 
                 for (j = 0; j < 4; j++)
@@ -101,7 +101,7 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     tempMnemonicSteadyPulseFrequency.SetMachineCode(j, machineCode[codeIndex + j]);
                 }
-                tempMnemonicSteadyPulseFrequency.MachineCodeBytes = (short)6;
+                tempMnemonicSteadyPulseFrequency.MachineCodeBytes = 6;
                 mnemonicList.AddMnemonic(tempMnemonicSteadyPulseFrequency);
 
                 numberOfBytesProcessed += 2;
@@ -145,7 +145,7 @@ namespace WindLDR.DataClasses.PLCs
                 codeIndex = codeIndex - 4;
 
                 IMnemonic tempMnemonicPresetValue = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Preset value " + presetValue.ToString());
-                tempMnemonicPresetValue.MachineCodeBytes = (short)4;
+                tempMnemonicPresetValue.MachineCodeBytes = 4;
 
                 plc.SymbolTable.CheckAndAdd(presetValue.ToString());
 
@@ -184,7 +184,7 @@ namespace WindLDR.DataClasses.PLCs
                 tempMnemonicOpControl.SetMachineCode(0, Convert.ToByte(opControl));
                 mnemonicList.AddMnemonic(tempMnemonicOpControl);
 
-                tempMnemonicPulseMode.MachineCodeBytes = (short)0;
+                tempMnemonicPulseMode.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(tempMnemonicPulseMode);
 
                 //Next Step

@@ -71,7 +71,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, confirmString);
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             mnemonicAddSize = mnemonicAddSize + 1;
             codeIndex = codeIndex + 1;
@@ -83,7 +83,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
             // The count entry claims 3 bytes because it also covers the 2 spare bytes skipped just
             // below.
-            mnemonic.MachineCodeBytes = (short)3;
+            mnemonic.MachineCodeBytes = 3;
             mnemonicList.AddMnemonic(mnemonic);
             mnemonicAddSize = mnemonicAddSize + 1;
             codeIndex = codeIndex + 1;
@@ -195,7 +195,7 @@ namespace WindLDR.DataClasses.PLCs
 
             byte decHex = machineCode[codeIndex];
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, decHex.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
@@ -235,13 +235,13 @@ namespace WindLDR.DataClasses.PLCs
                 parameter2Mnemonic = dataType == 0 ? "HEX(W)" : "HEX(D)";
             }
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, parameter2Mnemonic);
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
 
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, toggleSetting.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
@@ -292,7 +292,7 @@ namespace WindLDR.DataClasses.PLCs
 
             byte decHex = machineCode[codeIndex];
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, decHex.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
@@ -307,7 +307,7 @@ namespace WindLDR.DataClasses.PLCs
             int numOfChars = machineCode[codeIndex] * 4;
 
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, numOfChars.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
@@ -419,7 +419,7 @@ namespace WindLDR.DataClasses.PLCs
 
             byte decHex = machineCode[codeIndex];
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, decHex.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
@@ -444,7 +444,7 @@ namespace WindLDR.DataClasses.PLCs
                     break;
             }
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, parameter2Mnemonic);
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
@@ -513,14 +513,14 @@ namespace WindLDR.DataClasses.PLCs
 
             byte justify = machineCode[codeIndex];
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, justify.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
 
             byte param = machineCode[codeIndex];
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, param.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += 1;
             addSize += 1;
@@ -531,7 +531,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 byte dispSection = machineCode[codeIndex];
                 mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, dispSection.ToString());
-                mnemonic.MachineCodeBytes = (short)1;
+                mnemonic.MachineCodeBytes = 1;
                 mnemonicList.AddMnemonic(mnemonic);
                 codeIndex += 1;
                 addSize += 1;
@@ -671,7 +671,7 @@ namespace WindLDR.DataClasses.PLCs
             addSize += 1;
             codeIndex += 1;
             // This entry claims 4 bytes, covering the type, n and the 2 spare bytes.
-            mnemonic.MachineCodeBytes = (short)4;
+            mnemonic.MachineCodeBytes = 4;
             mnemonicList.AddMnemonic(mnemonic);
 
             addSize += 2;
@@ -711,7 +711,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic.SetMachineCode(1, y1);
             mnemonic.SetMachineCode(2, x2);
             mnemonic.SetMachineCode(3, y2);
-            mnemonic.MachineCodeBytes = (short)4;
+            mnemonic.MachineCodeBytes = 4;
             mnemonicList.AddMnemonic(mnemonic);
             return length;
         }

@@ -85,7 +85,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 instMnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            instMnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            instMnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(instMnemonic);
             int currentAddress = programAddress + instruction.MachineCodeSize;
             int startCode = currentAddress;
@@ -127,7 +127,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic1.SetMachineCode(i, Convert.ToByte(machineCode[currentAddress]));
                 currentAddress = currentAddress + 1;
             }
-            mnemonic1.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic1.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic1);
 
             piddBytesProcessed = piddBytesProcessed + instruction.MachineCodeSize;
@@ -186,7 +186,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic5.SetMachineCode(i, Convert.ToByte(machineCode[currentAddress]));
                 currentAddress = currentAddress + 1;
             }
-            mnemonic5.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic5.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic5);
             piddBytesProcessed = piddBytesProcessed + instruction.MachineCodeSize;
 
@@ -498,7 +498,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 instMnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            instMnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            instMnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(instMnemonic);
             int startCode = programAddress + instruction.MachineCodeSize;
             IMnemonic mnemonic2 = new Mnemonic(new Point(startCode, 0), string.Empty);

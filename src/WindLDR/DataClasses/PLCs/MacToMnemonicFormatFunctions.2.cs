@@ -828,7 +828,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonicInstruction.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            mnemonicInstruction.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonicInstruction.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicInstruction.SetRegisterData(pbiList);
             mnemonicList.AddMnemonic(mnemonicInstruction);
 
@@ -918,7 +918,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonicInstruction.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            mnemonicInstruction.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonicInstruction.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicInstruction.SetRegisterData(pbiList);
             mnemonicList.AddMnemonic(mnemonicInstruction);
 
@@ -966,7 +966,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonicInstruction.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            mnemonicInstruction.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonicInstruction.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonicInstruction);
 
             // update
@@ -1059,7 +1059,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonicInstruction.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            mnemonicInstruction.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonicInstruction.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonicInstruction);
 
             // update

@@ -138,7 +138,7 @@ namespace WindLDR.DataClasses.PLCs
             actualfreqMnemonic.SetMachineCode(3, Convert.ToByte(machineCode[mnemonicIndex]));
             mnemonicIndex++;
             instCodeIndex++;
-            actualfreqMnemonic.MachineCodeBytes = (short)4;
+            actualfreqMnemonic.MachineCodeBytes = 4;
 
             mnemonicList.AddMnemonic(actualfreqMnemonic);
             #endregion
@@ -178,7 +178,7 @@ namespace WindLDR.DataClasses.PLCs
             actualfreqInchingMnemonic.SetMachineCode(3, Convert.ToByte(machineCode[mnemonicIndex]));
             mnemonicIndex++;
             instCodeIndex++;
-            actualfreqInchingMnemonic.MachineCodeBytes = (short)4;
+            actualfreqInchingMnemonic.MachineCodeBytes = 4;
 
             mnemonicList.AddMnemonic(actualfreqInchingMnemonic);
             #endregion
@@ -203,7 +203,7 @@ namespace WindLDR.DataClasses.PLCs
             accTimeMnemonic.SetMachineCode(1, Convert.ToByte(machineCode[mnemonicIndex]));
             mnemonicIndex++;
             instCodeIndex++;
-            accTimeMnemonic.MachineCodeBytes = (short)2;
+            accTimeMnemonic.MachineCodeBytes = 2;
             mnemonicList.AddMnemonic(accTimeMnemonic);
             #endregion
 
@@ -224,7 +224,7 @@ namespace WindLDR.DataClasses.PLCs
             decTimeMnemonic.SetMachineCode(1, Convert.ToByte(machineCode[mnemonicIndex]));
             mnemonicIndex++;
             instCodeIndex++;
-            decTimeMnemonic.MachineCodeBytes = (short)2;
+            decTimeMnemonic.MachineCodeBytes = 2;
             mnemonicList.AddMnemonic(decTimeMnemonic);
             #endregion
 
@@ -761,7 +761,7 @@ namespace WindLDR.DataClasses.PLCs
             // This entry stores no machine code, but it counts 2 bytes so the index steps past the
             // 2 bytes that follow the header.
             IMnemonic mnemonic2 = new Mnemonic(new Point(programAddress, 0), string.Empty, strRegisterData);
-            mnemonic2.MachineCodeBytes = (short)2;
+            mnemonic2.MachineCodeBytes = 2;
 
             instCodeIndex += 2;
             codeIndex += 2;

@@ -45,7 +45,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress,0), instruction.OperatorName, StrTemp);
             for(i = 0; i < instruction.MachineCodeSize; i++)
                 mnemonic.SetMachineCode(i, machineCode[codeIndex+i]);
-            mnemonic.MachineCodeBytes = (short) instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
             mnemonicList.AddMnemonic(mnemonic);
 
@@ -91,7 +91,7 @@ namespace WindLDR.DataClasses.PLCs
             TempValue = (byte)(E & 0x0F);
             mnemonic = new Mnemonic(new Point(programAddress+3,0), string.Empty, plc.SymbolTable.CheckAndAdd(TempValue.ToString()));
             // The count has no bytes of its own, so it reports zero machine-code bytes.
-            mnemonic.MachineCodeBytes = (short) 0;
+            mnemonic.MachineCodeBytes = 0;
             mnemonicList.AddMnemonic(mnemonic);
 
             // These models carry the reset operand after the second operand: its byte and three pad
@@ -139,7 +139,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 mnemonic = new Mnemonic(new Point(programAddress+6,0), string.Empty, plc.SymbolTable.CheckAndAdd(G.ToString()));
                 mnemonicList.AddMnemonic(mnemonic);
-                mnemonic.MachineCodeBytes = (short) 0;
+                mnemonic.MachineCodeBytes = 0;
                 // The two trailing bytes are charged to the last entry added, the G entry just
                 // created, so its byte count ends at 2.
                 mnemonicList.GetMnemonic(mnemonicList.GetMnemonicCount() - 1).MachineCodeBytes += 2;
@@ -179,7 +179,7 @@ namespace WindLDR.DataClasses.PLCs
                 // In this branch the G entry claims no bytes and no padding is applied.
                 mnemonic = new Mnemonic(new Point(programAddress+5,0), string.Empty, plc.SymbolTable.CheckAndAdd(G.ToString()));
                 mnemonicList.AddMnemonic(mnemonic);
-                mnemonic.MachineCodeBytes = (short) 0;
+                mnemonic.MachineCodeBytes = 0;
             }
 
             programAddress += bytesRead;
@@ -198,7 +198,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic	mnemonic = new Mnemonic(new Point(programAddress,0), instruction.OperatorName);
             for(i = 0; i < instruction.MachineCodeSize; i++)
                 mnemonic.SetMachineCode(i, machineCode[codeIndex+i]);
-            mnemonic.MachineCodeBytes = (short) instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
             mnemonicList.AddMnemonic(mnemonic);
 
@@ -235,7 +235,7 @@ namespace WindLDR.DataClasses.PLCs
             string tempString = Encoding.ASCII.GetString(tempArray, 0, tempArray.Length).TrimEnd('\0');
             mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, tempString);
             mnemonicList.AddMnemonic(mnemonic);
-            mnemonic.MachineCodeBytes = (short) 8;
+            mnemonic.MachineCodeBytes = 8;
             // Only 7 of the 8 ID bytes are counted here; the loop below starts at the ID's last
             // byte.
             codeIndex += 7;
@@ -276,7 +276,7 @@ namespace WindLDR.DataClasses.PLCs
             string FileName1 = machineCode[codeIndex].ToString();
             mnemonic = new Mnemonic(new Point(programAddress+1,0), string.Empty, FileName1);
             mnemonicList.AddMnemonic(mnemonic);
-            mnemonic.MachineCodeBytes = (short) 2;
+            mnemonic.MachineCodeBytes = 2;
             codeIndex += 1;
             bytesRead++;
 

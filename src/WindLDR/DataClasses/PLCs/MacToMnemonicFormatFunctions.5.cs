@@ -37,7 +37,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += instruction.MachineCodeSize;
 
@@ -82,7 +82,7 @@ namespace WindLDR.DataClasses.PLCs
             plc.SymbolTable.CheckAndAdd(appendix);
 
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, appendix);
-            mnemonic.MachineCodeBytes = (Int16)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
             codeIndex++;
             byteCount++;
@@ -134,7 +134,7 @@ namespace WindLDR.DataClasses.PLCs
             for (int k = 0; k < Convert.ToInt32(appendix); k++)
             {
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Parameter " + (k + 1));
-                mnemonic.MachineCodeBytes = (Int16)0;
+                mnemonic.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(mnemonic);
 
                 string strData = "OFF DoW: ";
@@ -146,7 +146,7 @@ namespace WindLDR.DataClasses.PLCs
                 Convert.ToInt32(machineCode[codeIndex]);
                 string strData1 = "ON DoW: ";
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, strData1 + GetDayOfWeek(codeIndex, machineCode));
-                mnemonic.MachineCodeBytes = (Int16)2;
+                mnemonic.MachineCodeBytes = 2;
                 mnemonic.SetMachineCode(0, machineCode[codeIndex - 1]);
                 mnemonic.SetMachineCode(1, machineCode[codeIndex]);
                 mnemonicList.AddMnemonic(mnemonic);
@@ -262,7 +262,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             byteCount += instruction.MachineCodeSize;
 
@@ -367,7 +367,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             codeIndex += instruction.MachineCodeSize;
 
@@ -450,7 +450,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
                 // The displayed byte count is fixed at 2 whatever the span copied above, while
                 // codeIndex and byteCount move by the full dataIndex after the loop.
-                mnemonic.MachineCodeBytes = (Int16)2;
+                mnemonic.MachineCodeBytes = 2;
                 mnemonicList.AddMnemonic(mnemonic);
                 dataIndex += 2;
             }
@@ -488,7 +488,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
             mnemonicList.AddMnemonic(mnemonic);
             byteCount += instruction.MachineCodeSize;
@@ -562,7 +562,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             byteCount += instruction.MachineCodeSize;
 
@@ -626,7 +626,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             byteCount += instructionInfo.MachineCodeSize;
 
@@ -678,7 +678,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             byteCount += instructionInfo.MachineCodeSize;
 
@@ -737,7 +737,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             byteCount += instructionInfo.MachineCodeSize;
 
@@ -788,7 +788,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             byteCount += instructionInfo.MachineCodeSize;
 
@@ -891,7 +891,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[index + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             index += instructionInfo.MachineCodeSize;
             programAddress += instructionInfo.MachineCodeSize;
@@ -919,7 +919,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(i, machineCode[index + i]);
             }
 
-            mnemonic.MachineCodeBytes = (Int16)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
 
             string ty = string.Format("{0}", GlobalFunctions.MakeWord(machineCode[index + 6], machineCode[index + 7]));
@@ -934,7 +934,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, ty);
 
             // The four extra bytes are counted but not copied as raw bytes onto this mnemonic.
-            mnemonic.MachineCodeBytes = (Int16)4;
+            mnemonic.MachineCodeBytes = 4;
             mnemonicList.AddMnemonic(mnemonic);
             index += (instructionInfo.MachineCodeSize + 4);
             programAddress += (instructionInfo.MachineCodeSize + 4);

@@ -46,7 +46,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(i, machineCode[index + i]);
             }
-            mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
 
             string regOrValue = string.Empty;
@@ -70,7 +70,7 @@ namespace WindLDR.DataClasses.PLCs
             regOrValue = m_SymbolTable.CheckAndAdd(regOrValue);
             mnemonic = new Mnemonic(new Point(programAddress, 0), string.Empty, regOrValue);
             // This second line always accounts for 6 bytes, whichever form the start field took.
-            mnemonic.MachineCodeBytes = (short)6;
+            mnemonic.MachineCodeBytes = 6;
             mnemonicList.AddMnemonic(mnemonic);
             // Advances past the fixed instruction size plus the extra 2 bytes of an encoded
             // register operand, so the next decode starts aligned.
@@ -138,7 +138,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
             mnemonicList.AddMnemonic(mnemonic);
             machineCodeSize += instruction.MachineCodeSize;
@@ -356,7 +356,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(i, machineCode[codeIndex + i]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
             mnemonicList.AddMnemonic(mnemonic);
             machineCodeSize += instruction.MachineCodeSize;
@@ -414,7 +414,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         private static void MnemonicsForFT1ARAMPSettings(IMnemonicList mnemonicList, Point point, ref int addSize, ref int codeIndex, byte[] machineCode, PLC plc)
         {
-            int byteCode = (int)machineCode[codeIndex];
+            int byteCode = machineCode[codeIndex];
 
             // Each mode code expands into an operation-mode value and a reversible-control value;
             // unknown codes show as 0 and 0.
@@ -574,7 +574,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             IMnemonic mnemonic;
 
-            int byteCode = (int)machineCode[codeIndex];
+            int byteCode = machineCode[codeIndex];
             switch (byteCode)
             {
                 case 0:
@@ -690,7 +690,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         private static void MnemonicsForFT1APulsSettings(IMnemonicList mnemonicList, Point point, ref int addSize, ref int codeIndex, byte[] machineCode, PLC plc)
         {
-            int byteCode = (int)machineCode[codeIndex];
+            int byteCode = machineCode[codeIndex];
 
             // Codes 1 to 3 set the mode and counting flags as shown; any other code shows as 0 and
             // 0.
@@ -787,7 +787,7 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         private static void MnemonicsForFT1AZRNSettings(IMnemonicList mnemonicList, Point point, ref int addSize, ref int codeIndex, byte[] machineCode, PLC plc)
         {
-            int byteCode = (int)machineCode[codeIndex];
+            int byteCode = machineCode[codeIndex];
 
             switch (byteCode)
             {

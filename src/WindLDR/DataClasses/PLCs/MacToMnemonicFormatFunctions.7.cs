@@ -80,7 +80,7 @@ namespace WindLDR.DataClasses.PLCs
           mnemonic.SetMachineCode(iCounter, machineCode[codeIndex + iCounter]);
         }
 
-        mnemonic.MachineCodeBytes = (short) instruction.MachineCodeSize;
+        mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
         mnemonicList.AddMnemonic(mnemonic);
         charCount += instruction.MachineCodeSize;
@@ -127,7 +127,7 @@ namespace WindLDR.DataClasses.PLCs
           if (axisInterruptCount == 0)
           {
             mnemonic_ZPARAM.Operand = "";
-            mnemonic_ZPARAM.SetMachineCode(0, (byte) 0);
+            mnemonic_ZPARAM.SetMachineCode(0, 0);
             mnemonic_ZPARAM.MachineCodeBytes = 1;
 
             mnemonicList.AddMnemonic(mnemonic_ZPARAM);
@@ -481,7 +481,7 @@ namespace WindLDR.DataClasses.PLCs
         tempIMnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
       }
 
-      tempIMnemonic.MachineCodeBytes = (short) instruction.MachineCodeSize;
+      tempIMnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
       mnemonicList.AddMnemonic(tempIMnemonic);
       tempCharCount += instruction.MachineCodeSize;
@@ -572,7 +572,7 @@ namespace WindLDR.DataClasses.PLCs
         mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
       }
 
-      mnemonic.MachineCodeBytes = (short) instruction.MachineCodeSize;
+      mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
       // In standard mode, the RAMP header carries one extra byte. The byte count and the advance
       // below must both include it, or every later field shifts by one.
       if(tmp2==0 && mnemonic.MnemonicCommand == "RAMP") { mnemonic.MachineCodeBytes += 1; }
@@ -881,7 +881,7 @@ namespace WindLDR.DataClasses.PLCs
     /// </summary>
     public static void TextTableImp(InstructionInfo instruction, ref int programAddress, ref int codeIndex, int offsetToInstCode, byte[] machineCode, ILadder ladder)
     {
-      ITextTable teTextTable = ((global::CommonInterfaces.IProgramEditor) ladder).TextList;
+      ITextTable teTextTable = ladder.TextList;
       teTextTable.ClearAllTexts();
       int iSize = GlobalFunctions.MakeWord(machineCode[programAddress + 0x02], machineCode[programAddress + 0x03]);
       int textCount = machineCode[programAddress + offsetToInstCode + 3];
@@ -898,11 +898,11 @@ namespace WindLDR.DataClasses.PLCs
       string charCode = string.Empty;
       if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
       {
-        charCode = GlobalFunctions.CharacterSetString(((FunctionAreaSettings.FAS_FT1A) ((global::CommonInterfaces.IProgramEditor) ladder).GetPlc().GetFunctionAreaSettings()).LCDSetting.CharacterSetting);
+        charCode = GlobalFunctions.CharacterSetString(((FunctionAreaSettings.FAS_FT1A) ladder.GetPlc().GetFunctionAreaSettings()).LCDSetting.CharacterSetting);
       }
       else if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
       {
-        charCode = GlobalFunctions.CharacterSetString(((FunctionAreaSettings.FAS_FC6A) ((global::CommonInterfaces.IProgramEditor) ladder).GetPlc().GetFunctionAreaSettings()).LCDSetting.CharacterSetting);
+        charCode = GlobalFunctions.CharacterSetString(((FunctionAreaSettings.FAS_FC6A) ladder.GetPlc().GetFunctionAreaSettings()).LCDSetting.CharacterSetting);
       }
 
       int textNo = 0;

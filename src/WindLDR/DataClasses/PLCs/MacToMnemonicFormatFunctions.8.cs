@@ -635,7 +635,7 @@ namespace WindLDR.DataClasses.PLCs
                                 }
 
                                 //4 byte boundary check
-                                sizeCheck = (int)(sizeCheck % 4);
+                                sizeCheck = sizeCheck % 4;
                                 if (sizeCheck != 0)
                                 {
                                     instSize = instSize + (4 - sizeCheck);
@@ -686,11 +686,11 @@ namespace WindLDR.DataClasses.PLCs
         public static void J1939TableImp(InstructionInfo instruction, ref int programAddress, ref int codeIndex,
             int offsetToInstCode, byte[] machineCode, ILadder ladder)
         {
-            if (((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().CanPort == null)
+            if (ladder.GetPlc().GetFunctionAreaSettings().CanPort == null)
             {
-                ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().CanPort = new CanPortJ1939();
+                ladder.GetPlc().GetFunctionAreaSettings().CanPort = new CanPortJ1939();
             }
-            ICanPort canPort = ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().CanPort;
+            ICanPort canPort = ladder.GetPlc().GetFunctionAreaSettings().CanPort;
             // The 32-bit value at offset 2 counts 4-byte words after an 8-byte header. A count of
             // 5 gives 28 bytes, which are copied including the header.
             uint byteSize = GetTableByteSize((ulong)BitConverter.ToUInt32(machineCode, programAddress + 2) * 4 + 8, machineCode, programAddress);
@@ -717,14 +717,14 @@ namespace WindLDR.DataClasses.PLCs
             }
 
             //alignment is 4. 
-            int byteSize = (int)((currentPGNGroupsByteSize + 4 - 1) / 4) * 4 + 4;
+            int byteSize = (currentPGNGroupsByteSize + 4 - 1) / 4 * 4 + 4;
 
             // A size of 0 removes the PGN groups setting instead of loading an empty one, and the
             // offset still advances by 4.
             if (currentPGNGroupsByteSize == 0)
             {
                 //Clear.
-                ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().PGNGroups = null;
+                ladder.GetPlc().GetFunctionAreaSettings().PGNGroups = null;
             }
             else
             {
@@ -734,11 +734,11 @@ namespace WindLDR.DataClasses.PLCs
                 {
                     data[i] = machineCode[programAddress + i];
                 }
-                if (((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().PGNGroups == null)
+                if (ladder.GetPlc().GetFunctionAreaSettings().PGNGroups == null)
                 {
-                    ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().PGNGroups = new PGNGroupsData();
+                    ladder.GetPlc().GetFunctionAreaSettings().PGNGroups = new PGNGroupsData();
                 }
-                ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().PGNGroups.ReadFromBinaryCodes(data);
+                ladder.GetPlc().GetFunctionAreaSettings().PGNGroups.ReadFromBinaryCodes(data);
             }
 
             programAddress = programAddress + byteSize;

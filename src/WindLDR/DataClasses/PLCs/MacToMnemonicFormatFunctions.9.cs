@@ -79,7 +79,7 @@ namespace WindLDR.DataClasses.PLCs
                 mnemonic.SetMachineCode(iCode, machineCode[index + iCode]);
             }
 
-            mnemonic.MachineCodeBytes = (short)10;
+            mnemonic.MachineCodeBytes = 10;
             mnemonicList.AddMnemonic(mnemonic);
 
             //added user define macro no
@@ -133,7 +133,7 @@ namespace WindLDR.DataClasses.PLCs
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), "UMEND");
             // Only the 4-byte block header is attached to UMEND. The macro number and start coil
             // at offsets 4 to 7 are kept as hidden operands instead.
-            mnemonic.MachineCodeBytes = (short)4;
+            mnemonic.MachineCodeBytes = 4;
 
             for (int i = 0; i < mnemonic.MachineCodeBytes; i++)
             {
@@ -205,7 +205,7 @@ namespace WindLDR.DataClasses.PLCs
                     break;
             }
             IMnemonic mnemonic = new Mnemonic(new Point(programAddress, 0), instruction.OperatorName, pulseNumber);
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
 
             mnemonic = new Mnemonic();
@@ -303,7 +303,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
             }
-            mnemonic.MachineCodeBytes = (short)(instruction.MachineCodeSize);
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             totalMCodeAdded += instruction.MachineCodeSize;
             codeIndex = codeIndex + (instruction.MachineCodeSize);
@@ -345,7 +345,7 @@ namespace WindLDR.DataClasses.PLCs
             plc.SymbolTable.CheckAndAdd(numberOfParameter.ToString());
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, numberOfParameter.ToString());
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             codeIndex = codeIndex + 1;
             mnemonicList.AddMnemonic(mnemonic);
             totalMCodeAdded++;
@@ -389,7 +389,7 @@ namespace WindLDR.DataClasses.PLCs
                 displayMnemonic += "No";
             }
             IMnemonic compMnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, displayMnemonic);
-            compMnemonic.MachineCodeBytes = (short)1;
+            compMnemonic.MachineCodeBytes = 1;
             compMnemonic.SetMachineCode(0, Convert.ToByte(operandValue));
             mnemonicList.AddMnemonic(compMnemonic);
 
@@ -406,7 +406,7 @@ namespace WindLDR.DataClasses.PLCs
             compMnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, displayMnemonic);
             // The pulse output line carries no byte, because the flags byte is already attached to
             // the data register line.
-            compMnemonic.MachineCodeBytes = (short)0;
+            compMnemonic.MachineCodeBytes = 0;
             mnemonicList.AddMnemonic(compMnemonic);
 
         }
@@ -427,7 +427,7 @@ namespace WindLDR.DataClasses.PLCs
             {
 
                 IMnemonic mnemonic = new Mnemonic(point, string.Empty, "Parameter " + i.ToString());
-                mnemonic.MachineCodeBytes = (short)0;
+                mnemonic.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(mnemonic);
 
                 int calendarSettings = machineCode[codeIndex];
@@ -443,7 +443,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 mnemonic = new Mnemonic(point, string.Empty, settings);
                 mnemonic.SetMachineCode(0, machineCode[codeIndex]);
-                mnemonic.MachineCodeBytes = (short)1;
+                mnemonic.MachineCodeBytes = 1;
                 mnemonicList.AddMnemonic(mnemonic);
 
                 settings = "Monthly  ";
@@ -456,7 +456,7 @@ namespace WindLDR.DataClasses.PLCs
                     settings = settings + "No";
                 }
                 mnemonic = new Mnemonic(point, string.Empty, settings);
-                mnemonic.MachineCodeBytes = (short)0;
+                mnemonic.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(mnemonic);
 
                 settings = "ON Settings  ";
@@ -479,7 +479,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
 
                 mnemonic = new Mnemonic(point, string.Empty, settings + ONSetting);
-                mnemonic.MachineCodeBytes = (short)0;
+                mnemonic.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(mnemonic);
 
                 settings = "OFF Settings  ";
@@ -506,7 +506,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
 
                 mnemonic = new Mnemonic(point, string.Empty, settings + OffSetting);
-                mnemonic.MachineCodeBytes = (short)0;
+                mnemonic.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(mnemonic);
                 // The listing's unseen ON duration after "On Duration" (YearlyTimer.AppendMnemonic): the OFF day byte, 8 bytes on.
                 if (OffSetting == "On Duration") mnemonicList.AddMnemonic(new Mnemonic(point, string.Empty, machineCode[codeIndex + 8].ToString()) { MachineCodeBytes = 0, IsMnemonicVisible = false });
@@ -613,7 +613,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(j, machineCode[codeIndex + j]);
             }
-            mnemonic.MachineCodeBytes = (short)(instruction.MachineCodeSize);
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             totalMCodeAdded += instruction.MachineCodeSize;
             codeIndex = codeIndex + (instruction.MachineCodeSize);
@@ -644,7 +644,7 @@ namespace WindLDR.DataClasses.PLCs
                     mnemonic.SetMachineCode(j, machineCode[codeIndex]);
                     codeIndex = codeIndex + 1;
                 }
-                mnemonic.MachineCodeBytes = (short)(2);
+                mnemonic.MachineCodeBytes = 2;
                 mnemonicList.AddMnemonic(mnemonic);
                 totalMCodeAdded = totalMCodeAdded + operandSize;
             }
@@ -657,11 +657,11 @@ namespace WindLDR.DataClasses.PLCs
 
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Operation Mode " + operationMode.ToString());
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonicList.AddMnemonic(mnemonic);
 
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Reversible Control Disable");
-            mnemonic.MachineCodeBytes = (short)0;
+            mnemonic.MachineCodeBytes = 0;
 
             if (reversibleDrive == 4)
             {
@@ -686,14 +686,14 @@ namespace WindLDR.DataClasses.PLCs
 
             int steps = machineCode[codeIndex];
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Steps " + steps.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
             mnemonicList.AddMnemonic(mnemonic);
             totalMCodeAdded++;
             codeIndex = codeIndex + 1;
             int startStep = machineCode[codeIndex];
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Start Step " + startStep.ToString());
-            mnemonic.MachineCodeBytes = (short)1;
+            mnemonic.MachineCodeBytes = 1;
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
             mnemonicList.AddMnemonic(mnemonic);
             totalMCodeAdded++;
@@ -703,7 +703,7 @@ namespace WindLDR.DataClasses.PLCs
             mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Interrupt Step " + interruptStep.ToString());
             // The interrupt step field takes 4 bytes. One byte is read here and the 3 more are
             // skipped below.
-            mnemonic.MachineCodeBytes = (short)4;
+            mnemonic.MachineCodeBytes = 4;
             mnemonic.SetMachineCode(0, machineCode[codeIndex]);
             mnemonicList.AddMnemonic(mnemonic);
             totalMCodeAdded += 1 + 2; //total interrupt bytes is 4
@@ -718,7 +718,7 @@ namespace WindLDR.DataClasses.PLCs
                 totalMCodeAdded++;
                 codeIndex = codeIndex + 1;
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Step " + i.ToString());
-                mnemonic.MachineCodeBytes = (short)0;
+                mnemonic.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(mnemonic);
 
                 byte steadydata1 = machineCode[codeIndex];
@@ -771,7 +771,7 @@ namespace WindLDR.DataClasses.PLCs
                 codeIndex = codeIndex - 4;
 
                 mnemonic = new Mnemonic(new Point(programAddress + 1, 0), string.Empty, "Preset value " + presetValue.ToString());
-                mnemonic.MachineCodeBytes = (short)4;
+                mnemonic.MachineCodeBytes = 4;
                 plc.SymbolTable.CheckAndAdd(presetValue.ToString());
                 for (j = 0; j < 4; j++)
                 {
@@ -815,7 +815,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 mnemonic1.SetMachineCode(0, Convert.ToByte(DriveDirection));
                 mnemonicList.AddMnemonic(mnemonic1);
-                mnemonic2.MachineCodeBytes = (short)0;
+                mnemonic2.MachineCodeBytes = 0;
                 mnemonicList.AddMnemonic(mnemonic2);
 
                 steadydata1 = machineCode[codeIndex];

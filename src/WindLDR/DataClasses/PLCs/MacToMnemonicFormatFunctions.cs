@@ -65,7 +65,7 @@ namespace WindLDR.DataClasses.PLCs
             }
             // The instruction row owns only the instruction code bytes; each operand row owns its
             // own bytes, so the total is the sum of all rows.
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -141,7 +141,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -235,7 +235,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -330,7 +330,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
             }
 
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -446,7 +446,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -526,7 +526,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -547,7 +547,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // The whole SUB_CODE2 byte is the shift count, from 0 to 255. It is shown as a row of
             // its own with zero bytes because it is carried in the instruction code.
-            ushort shift_value = (ushort)subCode1;
+            ushort shift_value = subCode1;
             operand = plc.SymbolTable.CheckAndAdd(String.Format("{0}", shift_value));
             mnemonic = new Mnemonic(new Point(programAddress + 2, 0), String.Empty, operand);
             mnemonic.MachineCodeBytes = 0;
@@ -581,7 +581,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -645,7 +645,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -692,7 +692,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
 
             // For this family only, a low nibble of 0x02 in byte 5 of the instruction code marks
             // the target. Bit 0x10 set means CPU, and clear means HMI.
@@ -760,7 +760,7 @@ namespace WindLDR.DataClasses.PLCs
             {
                 mnemonic.SetMachineCode(index, machineCode[codeIndex + index]);
             }
-            mnemonic.MachineCodeBytes = (short)instruction.MachineCodeSize;
+            mnemonic.MachineCodeBytes = instruction.MachineCodeSize;
             mnemonicList.AddMnemonic(mnemonic);
             machCodeBytes += instruction.MachineCodeSize;
             codeIndex += instruction.MachineCodeSize;
@@ -851,7 +851,7 @@ namespace WindLDR.DataClasses.PLCs
             ref int programAddress, ref int codeIndex, int offsetToInstCode, byte[] machineCode, ILadder ladder)
         {
             int machCodeBytes = 0;
-            IRemoteHostList hostList = ((global::CommonInterfaces.IProgramEditor)ladder).RemoteHostList;
+            IRemoteHostList hostList = ladder.RemoteHostList;
             // The table in the program replaces the whole remote host list, so existing entries
             // are cleared first.
             hostList.ClearAllRemoteHosts();

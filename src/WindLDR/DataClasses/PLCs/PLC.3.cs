@@ -259,7 +259,7 @@ namespace WindLDR.DataClasses.PLCs
                                 FormattedTextParameter parameterData = (FormattedTextParameter)parameterList[j].ParameterData;
                                 // Formatted text is kept by ID in the editor's text list. An ID
                                 // with no entry there is a configuration error.
-                                if (!parameterData.IsDirectText && (((global::CommonInterfaces.IProgramEditor)ladder).TextList.GetText(parameterData.FormattedTextID) == null))
+                                if (!parameterData.IsDirectText && (ladder.TextList.GetText(parameterData.FormattedTextID) == null))
                                 {
                                     string parametersConfigError = this.resourceManager.GetMLString("PARAMETERS_CONFIG_ERROR");
                                     msgError.ErrorMessage = string.Format(parametersConfigError, rungElement.GetMnemonicSymbol());
@@ -296,7 +296,7 @@ namespace WindLDR.DataClasses.PLCs
                         // The settings are cast to FC6A, so this block expects FC6A function area
                         // settings. A module in FC4A-compatible mode gives a warning but
                         // validation goes on.
-                        var analogCartridgeType = ((FAS_FC6A)((global::CommonInterfaces.IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(nodeNumberForInput, moduleTypeForInput));
+                        var analogCartridgeType = ((FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(nodeNumberForInput, moduleTypeForInput));
                         if (analogCartridgeType)
                         {
                             var compatibleError = new Error();
@@ -387,7 +387,7 @@ namespace WindLDR.DataClasses.PLCs
                         var moduleTypeForOutput = pidTouchSettings.PIDTouchOutputSettingss.ModuleTypeForOutput;
                         var analogOutputAddress = pidTouchSettings.PIDTouchOutputSettingss.CmbAnalogOutput;
 
-                        var analogCartridgeType = ((FAS_FC6A)((global::CommonInterfaces.IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(nodeNumberForOutput, moduleTypeForOutput));
+                        var analogCartridgeType = ((FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(nodeNumberForOutput, moduleTypeForOutput));
                         if (analogCartridgeType)
                         {
                             var compatibleError = new Error();
@@ -671,7 +671,7 @@ namespace WindLDR.DataClasses.PLCs
                     var analogInputAddress = pidTouchSettings.SelectedAnalogInput;
                     if (pidTouchSettings.AnalogInputEnable)
                     {
-                        var analogCartridgeType = ((FAS_FC6A)((global::CommonInterfaces.IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(channel, builtinOrExpansion));
+                        var analogCartridgeType = ((FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(channel, builtinOrExpansion));
                         if (analogCartridgeType)
                         {
                             var compatibleError = new Error();
@@ -798,7 +798,7 @@ namespace WindLDR.DataClasses.PLCs
                     // both on.
                     if (pidTouchSettings.AnalogValue && pidTouchSettings.AnalogOutputEnable)
                     {
-                        var analogCartridgeType = ((FAS_FC6A)((global::CommonInterfaces.IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(channel, builtinOrExpansion));
+                        var analogCartridgeType = ((FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()).IsFC4ACompatibleMode(ladder.FC6AExpansionModulesInfo.GetExpansionModuleTotalNoEx(channel, builtinOrExpansion));
                         if (analogCartridgeType)
                         {
                             var compatibleError = new Error();

@@ -1318,7 +1318,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // ARMPA reserves a fixed 40-register data block at tag
                                             // operand 1 and a 16-bit internal relay block at tag
                                             // operand 3.
-                                            uint tagFieldWidth = (uint)(40);
+                                            uint tagFieldWidth = 40;
                                             if (!tagValidator.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
@@ -1398,7 +1398,7 @@ namespace WindLDR.DataClasses.PLCs
                                             // registers. An operand 1 of 3 requires 11.
                                             uint byteCnt = (uint)(tagOperandIndex == 3 ? (Convert.ToInt32(rungElement.GetOperand(1).AllocationNumber) * Convert.ToInt32(rungElement.GetOperand(1).AllocationNumber)) + 2 : 0);
 
-                                            tagFieldWidth = (uint)byteCnt;
+                                            tagFieldWidth = byteCnt;
                                             if (!TagValidator.Instance.OperandRangeCheck(operand, EnumDataTypes.NoDataType, tagFieldWidth))
                                             {
                                                 errorCode = (int)EnumTagValidatorErrors.INVALID_OUTPUT_RANGE_FOR_TAG; // (errorCode equals 3)
@@ -1491,7 +1491,7 @@ namespace WindLDR.DataClasses.PLCs
                                                     // found". A constant then falls into the default
                                                     // branch of the type switch below and becomes
                                                     // INVALID_OPERAND.
-                                                    int argumentDeviceType = (int)EnumUserDefinedMacroArgumentDeviceTypes._countMax;
+                                                    int argumentDeviceType = EnumUserDefinedMacroArgumentDeviceTypes._countMax;
 
                                                     if (macroStatus == 0)
                                                     {
@@ -1532,19 +1532,19 @@ namespace WindLDR.DataClasses.PLCs
                                                         {
                                                             switch (argumentDeviceType)
                                                             {
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint16:
+                                                                case EnumUserDefinedMacroArgumentDeviceTypes._uint16:
                                                                     lDataType = EnumDataTypes.UnSignedBinary;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint16:
+                                                                case EnumUserDefinedMacroArgumentDeviceTypes._sint16:
                                                                     lDataType = EnumDataTypes.SignedBinary;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._uint32:
+                                                                case EnumUserDefinedMacroArgumentDeviceTypes._uint32:
                                                                     lDataType = EnumDataTypes.Double;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._sint32:
+                                                                case EnumUserDefinedMacroArgumentDeviceTypes._sint32:
                                                                     lDataType = EnumDataTypes.Long;
                                                                     break;
-                                                                case (int)EnumUserDefinedMacroArgumentDeviceTypes._fp32:
+                                                                case EnumUserDefinedMacroArgumentDeviceTypes._fp32:
                                                                     lDataType = EnumDataTypes.Float;
                                                                     break;
                                                                 default:

@@ -264,7 +264,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             if (index + 4 <= machineCode.Length && System.Text.Encoding.ASCII.GetString(machineCode, index, 4) == "IDED")
             {
-                ((IProgramEditor)ladder).SaveCommendDownloadData(machineCode.Skip(index + 4).ToList());
+                ladder.SaveCommendDownloadData(machineCode.Skip(index + 4).ToList());
             }
         }
 

@@ -347,53 +347,53 @@ namespace WindLDR.DataClasses.PLCs
                 //creating timer info data which has all data equal to zeros
                 for (int i = 0; i < timerSize; i++)
                 {
-                    timerInformationData.Add((byte)0);
+                    timerInformationData.Add(0);
                 }
                 //creating counter info data which has all data equal to zeros
                 for (int i = 0; i < counterSize; i++)
                 {
-                    counterInformationData.Add((byte)0);
+                    counterInformationData.Add(0);
                 }
                 //creating label adress info data which has all data equal to zeros
                 for (int i = 0; i < labelSize; i++)
                 {
-                    labelAdressInformationData.Add((byte)0);
+                    labelAdressInformationData.Add(0);
                 }
             }
             else if (GlobalFunctions.IsFT2ATouch(a_PLCType))
             {
                 for (int i = 0; i < 400; i++)
                 {
-                    timerInformationData.Add((byte)0);
+                    timerInformationData.Add(0);
                 }
                 //creating counter info data which has all data equal to zeros
                 for (int i = 0; i < 400; i++)
                 {
-                    counterInformationData.Add((byte)0);
+                    counterInformationData.Add(0);
                 }
             }
             else if (GlobalFunctions.IsFT1J(a_PLCType))
             {
                 for (int i = 0; i < 400; i++)
                 {
-                    timerInformationData.Add((byte)0);
+                    timerInformationData.Add(0);
                 }
                 //creating counter info data which has all data equal to zeros
                 for (int i = 0; i < 400; i++)
                 {
-                    counterInformationData.Add((byte)0);
+                    counterInformationData.Add(0);
                 }
             }
             else if (GlobalFunctions.IsFC6ABrick(a_PLCType))
             {
                 for (int i = 0; i < 2048; i++)
                 {
-                    timerInformationData.Add((byte)0);
+                    timerInformationData.Add(0);
                 }
                 //creating counter info data which has all data equal to zeros
                 for (int i = 0; i < 1024; i++)
                 {
-                    counterInformationData.Add((byte)0);
+                    counterInformationData.Add(0);
                 }
             }
             else if (GlobalFunctions.IsFC6ABook(a_PLCType))
@@ -405,20 +405,20 @@ namespace WindLDR.DataClasses.PLCs
                     // 2048.
                     for (int i = 0; i < 4000; i++)
                     {
-                        timerInformationData.Add((byte)0);
+                        timerInformationData.Add(0);
                     }
                 }
                 else
                 {
                     for (int i = 0; i < 2048; i++)
                     {
-                        timerInformationData.Add((byte)0);
+                        timerInformationData.Add(0);
                     }
                 }
                 //creating counter info data which has all data equal to zeros
                 for (int i = 0; i < 1024; i++)
                 {
-                    counterInformationData.Add((byte)0);
+                    counterInformationData.Add(0);
                 }
             }
             else//fc5A/FC3A/FC4A
@@ -427,19 +427,19 @@ namespace WindLDR.DataClasses.PLCs
                 // This is code area so all the timers are off and have 0 values (in byte array).
                 for (int i = 0; i < 768; i++)
                 {
-                    timerInformationData.Add((byte)0);
+                    timerInformationData.Add(0);
                 }
                 for (int i = 0; i < 768; i++)
                 {
-                    counterInformationData.Add((byte)0);
+                    counterInformationData.Add(0);
                 }
                 for (int i = 0; i < 258; i++)
                 {
-                    labelAdressInformationData.Add((byte)0);
+                    labelAdressInformationData.Add(0);
                 }
                 for (int i = 0; i < 16; i++)
                 {
-                    sumCheckInformationData.Add((byte)0);
+                    sumCheckInformationData.Add(0);
                 }
             }
             // The type's instruction list (mnemonic name and operator ID), which the simulator and

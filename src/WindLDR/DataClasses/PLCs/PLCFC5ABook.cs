@@ -269,7 +269,7 @@ namespace WindLDR.DataClasses.PLCs
 
             // Mnemonics from every line are appended to the ladder's own list, in machine-code
             // order.
-            IMnemonicList l_MnemonicList = ((IProgram)ladder).MnemonicList;
+            IMnemonicList l_MnemonicList = ladder.MnemonicList;
             int l_ProgramAddress = 0;
             int l_ICount = 0;
 
@@ -447,7 +447,7 @@ namespace WindLDR.DataClasses.PLCs
                                 temp1);
                         for (int i = 0; i < instructionInfo.MachineCodeSize; i++)
                             l_Mnemonic.SetMachineCode(i, machineCode[index + i]);
-                        l_Mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
+                        l_Mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
                         l_MnemonicList.AddMnemonic(l_Mnemonic);
 
                         // Preset Value	
@@ -539,7 +539,7 @@ namespace WindLDR.DataClasses.PLCs
                             tempstr1);
                         for (int i = 0; i < instructionInfo.MachineCodeSize; i++)
                             l_Mnemonic.SetMachineCode(i, machineCode[index + i]);
-                        l_Mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
+                        l_Mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
                         l_MnemonicList.AddMnemonic(l_Mnemonic);
 
                         // Preset Value
@@ -986,7 +986,7 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         l_Mnemonic.SetMachineCode((Byte)i, machineCode[index + i]);
                     }
-                    l_Mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
+                    l_Mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
                     l_MnemonicList.AddMnemonic(l_Mnemonic);
                     index += instructionInfo.MachineCodeSize;
                     programAddress += instructionInfo.MachineCodeSize;
@@ -1097,7 +1097,7 @@ namespace WindLDR.DataClasses.PLCs
                         {
                             l_Mnemonic.SetMachineCode((Byte)i, machineCode[index + i]);
                         }
-                        l_Mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
+                        l_Mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
                         l_MnemonicList.AddMnemonic(l_Mnemonic);
 
                         Byte value = machineCode[index + 11];
@@ -1146,7 +1146,7 @@ namespace WindLDR.DataClasses.PLCs
                             UInt16 count = GlobalFunctions.MakeWord(machineCode[index + 12], machineCode[index + 13]);
                             l_Mnemonic.SetRegisterData(count.ToString());
                         }
-                        l_Mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
+                        l_Mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
                         l_MnemonicList.AddMnemonic(l_Mnemonic);
                         index += instructionInfo.MachineCodeSize;
                         programAddress += instructionInfo.MachineCodeSize;
@@ -1157,7 +1157,7 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         // The Modbus table is rebuilt from the code each time, so entries left
                         // over from an earlier decode are dropped.
-                        Hashtable hashMbMaster = ((IProgramEditor)ladder).GetModbusInfo();
+                        Hashtable hashMbMaster = ladder.GetModbusInfo();
                         hashMbMaster.Clear();
 
                         try
@@ -1601,7 +1601,7 @@ namespace WindLDR.DataClasses.PLCs
                     Byte bt = machineCode[programIndex + 6 + i];
                     commentData.Add(bt);
                 }
-                ((IProgramEditor)ladderProgram).SaveCommendDownloadData(commentData);
+                ladderProgram.SaveCommendDownloadData(commentData);
             }
             else
             {
@@ -1615,7 +1615,7 @@ namespace WindLDR.DataClasses.PLCs
                 String convertedComment = Encoding.ASCII.GetString(comment);
                 // The comment is attached at the position just past the block.
                 if (!convertedComment.Equals(string.Empty))
-                    ((IProgram)ladderProgram).AddRungComment((uint)(programIndex + length),
+                    ladderProgram.AddRungComment((uint)(programIndex + length),
                         convertedComment, int.MinValue);
                 comment = null;
             }
@@ -1740,7 +1740,7 @@ namespace WindLDR.DataClasses.PLCs
                 exdrSettings.InitializeExDataRegisterRange2(exdrSettings.QuantityRange2);
             }
 
-            ((IProgramEditor)ladder).ExDataRegisterSettings = exdrSettings;
+            ladder.ExDataRegisterSettings = exdrSettings;
         }
 
         /// <summary>
@@ -1751,7 +1751,7 @@ namespace WindLDR.DataClasses.PLCs
         {
             // The offset is three bytes of the header at 0x1C-0x1E, widened to 32 bits with a zero
             // top byte. Zero means no extra data register block.
-            return (UInt32)GlobalFunctions.MakeDoubleWord((Byte)0x00, programHeader[CODE_ADR_EXDR_START_OFFSET + 2],
+            return (UInt32)GlobalFunctions.MakeDoubleWord(0x00, programHeader[CODE_ADR_EXDR_START_OFFSET + 2],
                 programHeader[CODE_ADR_EXDR_START_OFFSET + 1], programHeader[CODE_ADR_EXDR_START_OFFSET]);
         }
         #endregion

@@ -147,7 +147,7 @@ namespace WindLDR.DataClasses.PLCs
         public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
         {
             m_SymbolTable = symboltable;
-            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
+            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList = ladder.MnemonicList;
             int programAddress = 0;
             for (int index = 0; index + 4 <= machineCode.Length; )
             {
@@ -258,11 +258,11 @@ namespace WindLDR.DataClasses.PLCs
         /// </summary>
         public override void MachineCodeToMnemonicsForUserDefineMacro(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable, WindLDR.CommonInterfaces.RungManagement.IUserDefineMacro userDefineMacro)
         {
-            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList main = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
-            ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList = new MnemonicList();
+            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList main = ladder.MnemonicList;
+            ladder.MnemonicList = new MnemonicList();
             MachineCodeToMnemonics(machineCode, ladder, symboltable);
-            ((WindLDR.CommonInterfaces.RungManagement.IProgram)userDefineMacro).MnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
-            ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList = main;
+            userDefineMacro.MnemonicList = ladder.MnemonicList;
+            ladder.MnemonicList = main;
             ladder.AddUserDefineMacro(userDefineMacro);
         }
 

@@ -123,7 +123,7 @@ namespace WindLDR.DataClasses.PLCs
         public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
         {
             m_SymbolTable = symboltable;
-            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
+            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList mnemonicList = ladder.MnemonicList;
             for (int index = 0; index + 4 <= machineCode.Length; )
             {
                 int programAddress = index;

@@ -74,7 +74,7 @@ public partial class PLCValteren : PLC
     public override void MachineCodeToMnemonics(byte[] machineCode, WindLDR.CommonInterfaces.RungManagement.ILadder ladder, WindLDR.CommonInterfaces.TagManager.ISymbolTable symboltable)
     {
         m_SymbolTable = symboltable;
-        IMnemonicList mnemonicList = ((WindLDR.CommonInterfaces.RungManagement.IProgram)ladder).MnemonicList;
+        IMnemonicList mnemonicList = ladder.MnemonicList;
         int programAddress = 0;
         for (int index = 0; index + 1 < machineCode.Length; )
         {
@@ -187,7 +187,7 @@ public partial class PLCValteren : PLC
                 case 1315:
                     // These operators take no operand lines and report their full table size, even
                     // when it is larger than the copied byte count.
-                    mnemonic.MachineCodeBytes = (short)instructionInfo.MachineCodeSize;
+                    mnemonic.MachineCodeBytes = instructionInfo.MachineCodeSize;
                     break;
                 case 1040:
                 case 1041:

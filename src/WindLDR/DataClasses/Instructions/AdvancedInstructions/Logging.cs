@@ -65,11 +65,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             // as the base class set it.
             switch (loggingCoilType)
             {
-                case (int)CoilTypes.DLOG_16:
-                    coilType = (int)CoilTypes.DLOG_16;
+                case CoilTypes.DLOG_16:
+                    coilType = CoilTypes.DLOG_16;
                     break;
-                case (int)CoilTypes.DLOG_32:
-                    coilType = (int)CoilTypes.DLOG_32;
+                case CoilTypes.DLOG_32:
+                    coilType = CoilTypes.DLOG_32;
                     break;
             }
 
@@ -160,12 +160,12 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             switch (operandIndex)
             {
-                case (int)OperandNumber.Symbol:
-                case (int)OperandNumber.S1:
+                case OperandNumber.Symbol:
+                case OperandNumber.S1:
                     return EnumDataTypes.AllDataTypes;
-                case (int)OperandNumber.D1:
+                case OperandNumber.D1:
                     return EnumDataTypes.WordByteBit;
-                case (int)OperandNumber.D2:
+                case OperandNumber.D2:
                     return EnumDataTypes.Word;                    
                 case OperandNumber.OptionWord:
                     return EnumDataTypes.Word;
@@ -375,11 +375,11 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             // Never returns fewer than the setting count, even when the list holds only the four
             // fixed slots.
-            if (operandList.Count > (int)OperandNumber.SettingCount)
+            if (operandList.Count > OperandNumber.SettingCount)
             {
                 return operandList.Count;
             }
-            return (int)OperandNumber.SettingCount;
+            return OperandNumber.SettingCount;
         }
 
         protected override int GetOperandIndexForCrossRef(int operandIndex)

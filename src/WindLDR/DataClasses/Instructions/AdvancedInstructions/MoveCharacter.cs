@@ -118,7 +118,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
             IMnemonic mnmSourceCharacters = new Mnemonic(GetStartPosition(0), string.Empty, sCharacters.Length.ToString());
             // The line count is hidden from the listing and adds no machine code bytes.
             mnmSourceCharacters.IsMnemonicVisible = false;
-            mnmSourceCharacters.MachineCodeBytes = (short)0;
+            mnmSourceCharacters.MachineCodeBytes = 0;
 
             mnemonicList.AddMnemonic(mnmSourceCharacters);
             for (int ndx = 0; ndx < sCharacters.Length; ndx++)

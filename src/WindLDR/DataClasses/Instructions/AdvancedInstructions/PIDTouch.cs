@@ -154,7 +154,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         {
             // A data-register input always makes S1 and S4 word operands. Otherwise the PV data
             // type decides between S16BIT and W.
-            PIDTouchInputSetting tempPIDInputSetting = (rungElementConfiguration as PIDTouchSettings).PIDTouchInputSettings as PIDTouchInputSetting;
+            PIDTouchInputSetting tempPIDInputSetting = (rungElementConfiguration as PIDTouchSettings).PIDTouchInputSettings;
             EnumDataTypes dataType = EnumDataTypes.Word;
 
             if (tempPIDInputSetting != null)
@@ -413,8 +413,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 string controlmindata = tempVariablemin.ToString();
                 if (inputSetting.IsAlarmValueDecimal == true)
                 {
-                    controlmaxdata = (((double)tempVariablemax) * 0.1).ToString();
-                    controlmindata = (((double)tempVariablemin) * 0.1).ToString();
+                    controlmaxdata = (tempVariablemax * 0.1).ToString();
+                    controlmindata = (tempVariablemin * 0.1).ToString();
                     string val = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                     controlmaxdata = controlmaxdata.Contains(val) ? controlmaxdata : string.Format("{0}" + val + "0", controlmaxdata);
                     controlmindata = controlmindata.Contains(val) ? controlmindata : string.Format("{0}" + val + "0", controlmindata);
@@ -838,8 +838,8 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
                 string controlmindata = tempVariablemin.ToString();
                 if (inputSetting.IsAlarmValueDecimal == true)
                 {
-                    controlmaxdata = (((double)tempVariablemax) * 0.1).ToString();
-                    controlmindata = (((double)tempVariablemin) * 0.1).ToString();
+                    controlmaxdata = (tempVariablemax * 0.1).ToString();
+                    controlmindata = (tempVariablemin * 0.1).ToString();
                     string val = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                     controlmaxdata = controlmaxdata.Contains(val) ? controlmaxdata : string.Format("{0}" + val + "0", controlmaxdata);
                     controlmindata = controlmindata.Contains(val) ? controlmindata : string.Format("{0}" + val + "0", controlmindata);

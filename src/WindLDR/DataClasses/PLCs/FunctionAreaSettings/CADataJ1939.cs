@@ -210,7 +210,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 		public virtual object Clone()
 		{
 			CADataJ1939 canData = new CADataJ1939();
-			canData.Setting = (ICASetting)(this.Setting as ICloneable).Clone();
+			canData.Setting = (ICASetting)this.Setting.Clone();
 			canData.RecvControlRegister = this.RecvControlRegister;
 			canData.RecvAlartFlag = this.RecvAlartFlag;
 			canData.RecvReqTrigger = this.RecvReqTrigger;
@@ -222,11 +222,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 			foreach (ICARecvMessage recvMsg in this.RecvMsgList)
 			{
-				canData.RecvMsgList.Add((ICARecvMessage)(recvMsg as ICloneable).Clone());
+				canData.RecvMsgList.Add((ICARecvMessage)recvMsg.Clone());
 			}
 			foreach (ICASendMessage sendMsg in this.SendMsgList)
 			{
-				canData.SendMsgList.Add((ICASendMessage)(sendMsg as ICloneable).Clone());
+				canData.SendMsgList.Add((ICASendMessage)sendMsg.Clone());
 			}
 
 			return canData;
@@ -322,7 +322,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 		public override object Clone()
 		{
 			UndeCADataJ1939 canData = new UndeCADataJ1939();
-			canData.Setting = (ICASetting)(this.Setting as ICloneable).Clone();
+			canData.Setting = (ICASetting)this.Setting.Clone();
 			canData.RecvControlRegister = this.RecvControlRegister;
 			canData.RecvAlartFlag = this.RecvAlartFlag;
 			canData.RecvReqTrigger = this.RecvReqTrigger;
@@ -334,11 +334,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 			foreach (ICARecvMessage recvMsg in this.RecvMsgList)
 			{
-				canData.RecvMsgList.Add((ICARecvMessage)(recvMsg as ICloneable).Clone());
+				canData.RecvMsgList.Add((ICARecvMessage)recvMsg.Clone());
 			}
 			foreach (ICASendMessage sendMsg in this.SendMsgList)
 			{
-				canData.SendMsgList.Add((ICASendMessage)(sendMsg as ICloneable).Clone());
+				canData.SendMsgList.Add((ICASendMessage)sendMsg.Clone());
 			}
 
 			return canData;

@@ -514,7 +514,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 string decimal_symbol;
                 // With a period as decimal symbol columns are split by comma, otherwise by
                 // semicolon, so the decimal mark never doubles as the separator.
-                if (((global::CommonInterfaces.IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().GetDecimalSymbolForDataLogAndTrace()
+                if (ladder.GetPlc().GetFunctionAreaSettings().GetDecimalSymbolForDataLogAndTrace()
                     == XMLResourceManager.Default.GetMLString("DECIMAL_SYMBOL_PERIOD"))
                 {
                     decimal_symbol = XMLResourceManager.Default.GetMLString("IDS_DLOGHEADER_CSV_CHAR_COMMA"); // コンマ区切り

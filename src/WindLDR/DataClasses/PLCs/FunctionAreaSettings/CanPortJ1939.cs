@@ -111,8 +111,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 		public static readonly byte DATA_REGISTER = 1;
 		public static readonly byte BAUD_RATE_250KBPS = 0;
 		public static readonly byte BAUD_RATE_500KBPS = 1;
-		private static readonly byte MASK_TYPE_OF_BAUD_RATE = (byte)(1 << 7);
-		private static readonly byte MASK_FIXED_VALUE_OF_BAUD_RATE = (byte)(1 << 6);
+		private static readonly byte MASK_TYPE_OF_BAUD_RATE = 1 << 7;
+		private static readonly byte MASK_FIXED_VALUE_OF_BAUD_RATE = 1 << 6;
 		
 		public CanPortJ1939()
 		{
@@ -382,10 +382,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 			canPort.BaudRateRegister = this.BaudRateRegister;
 			canPort.OffsetOfUndeCa = this.OffsetOfUndeCa;
 			canPort.OffsetList.AddRange(this.OffsetList);
-			canPort.UndesignatedCA = (ICAData)(this.UndesignatedCA as ICloneable).Clone();
+			canPort.UndesignatedCA = (ICAData)this.UndesignatedCA.Clone();
 			foreach (ICAData caData in this.CAList)
 			{
-				canPort.CAList.Add((ICAData)(caData as ICloneable).Clone());
+				canPort.CAList.Add((ICAData)caData.Clone());
 			}
 			return canPort;
 		}

@@ -1065,25 +1065,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Unused.
             switch (binaryData[0])
             {
-                case ((byte)0):
+                case 0:
                     communicationMode = ConnectionSettings.CommunicationMode.Maintenance;
                     break;
-                case ((byte)1):
+                case 1:
                     communicationMode = ConnectionSettings.CommunicationMode.UserServer;
                     break;
-                case ((byte)2):
+                case 2:
                     communicationMode = ConnectionSettings.CommunicationMode.UserClient;
                     break;
-                case ((byte)8):
+                case 8:
                     communicationMode = ConnectionSettings.CommunicationMode.ModbusClient;
                     break;
-                case ((byte)9):
+                case 9:
                     communicationMode = ConnectionSettings.CommunicationMode.ModbusServer;
                     break;
-                case ((byte)16):
+                case 16:
                     communicationMode = ConnectionSettings.CommunicationMode.RemoteIOMaster;
                     break;
-                case ((byte)17):
+                case 17:
                     communicationMode = ConnectionSettings.CommunicationMode.RemoteIOSlave;
                     break;
                 default:
@@ -1144,28 +1144,28 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // code reads back as Unused.
             switch (binaryData[0])
             {
-                case ((byte)0):
+                case 0:
                     communicationMode = ConnectionSettings.CommunicationMode.Maintenance;
                     break;
-                case ((byte)1):
+                case 1:
                     communicationMode = ConnectionSettings.CommunicationMode.UserServer;
                     break;
-                case ((byte)2):
+                case 2:
                     communicationMode = ConnectionSettings.CommunicationMode.UserClient;
                     break;
-                case ((byte)8):
+                case 8:
                     communicationMode = ConnectionSettings.CommunicationMode.ModbusClient;
                     break;
-                case ((byte)9):
+                case 9:
                     communicationMode = ConnectionSettings.CommunicationMode.ModbusServer;
                     break;
-                case ((byte)16):
+                case 16:
                     communicationMode = ConnectionSettings.CommunicationMode.RemoteIOMaster;
                     break;
-                case ((byte)17):
+                case 17:
                     communicationMode = ConnectionSettings.CommunicationMode.RemoteIOSlave;
                     break;
-                case ((byte)3):
+                case 3:
                     communicationMode = ConnectionSettings.CommunicationMode.UserUDP;
                     break;
                 // Mode code 4 maps to MCProtocolClient. It is the only case here written without a

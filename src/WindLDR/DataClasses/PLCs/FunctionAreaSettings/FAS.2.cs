@@ -199,7 +199,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         protected string OperandFormat(string operand, ushort address)
         {
             string baseAddress = operand;
-            int offset = (int)address;
+            int offset = address;
 
             return (baseAddress + offset.ToString("0000"));
         }
@@ -497,7 +497,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public string GetUserProgramSizeAsString()
         {
-            byte lowByte = (byte)arrFunctionAreaSettings[3];
+            byte lowByte = arrFunctionAreaSettings[3];
             // Each byte is widened to uint before shifting so the shift by 8 or 16 keeps its bits
             // instead of losing them in a byte.
             uint middleByte = ((uint)arrFunctionAreaSettings[4]) << 8;
@@ -505,7 +505,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
             // Assembles a 24-bit little-endian size from bytes 3 (low), 4 (middle) and 5 (high) of
             // the settings array, e.g. 0x10, 0x27, 0x00 gives 0x002710 = 10000.
-            uint fileSize = (uint)(lowByte | middleByte | highByte);
+            uint fileSize = lowByte | middleByte | highByte;
             return fileSize.ToString();
         }
 

@@ -204,7 +204,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             operationNumber = (UInt16)modbusInfo.GetNumberofCommands();
             uploadOperationNumber = (UInt16)uploadedModbusInfo.GetNumberofCommands();
 
-            port.AddChildNode(new CompareResultRow(LoadString("IDS_NUMBER_OF_COMMAND"), operationNumber.ToString(), uploadOperationNumber.ToString()) as ICompareResultRow);
+            port.AddChildNode(new CompareResultRow(LoadString("IDS_NUMBER_OF_COMMAND"), operationNumber.ToString(), uploadOperationNumber.ToString()));
             // The per-command rows are only built when both sides report the same command count;
             // otherwise indexing uploadedDataValue with the current side's positions could run
             // past its end or pair unrelated commands.
@@ -495,7 +495,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public virtual UInt16 GetPortSlaveNumber(UInt16 index)
         {
-            return (UInt16)arrFunctionAreaSettings[(index * 8) + 135];
+            return arrFunctionAreaSettings[(index * 8) + 135];
         }
 
         public virtual int GetPortSlaveAddress(UInt16 index)
@@ -553,7 +553,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             // Per-slave data-link bytes start at offset 43, one byte per slave, so slave index 30
             // reads byte 73.
-            return (byte)arrFunctionAreaSettings[43 + slave];
+            return arrFunctionAreaSettings[43 + slave];
         }
 
     }

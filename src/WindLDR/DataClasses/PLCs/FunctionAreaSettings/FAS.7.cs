@@ -389,7 +389,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>interrupt input setting value of specified FAS</returns>
         public virtual ushort GetInterruptInput(int group)
         {
-            return (ushort)0;
+            return 0;
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>TimerInterruptPreset value</returns>
         public virtual ushort GetTimerInterruptPreset()
         {
-            return (ushort)0;
+            return 0;
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Mode Selection Input of port setting value</returns>
         public virtual byte GetCommunicationFormatPort(int index)
         {
-            return (byte)0x00;
+            return 0x00;
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>CommunicationInput Port setting value</returns>
         public virtual byte GetSelectedCommunicationInputPort(int index)
         {
-            return (byte)0x00;
+            return 0x00;
         }
 
         /// <summary>
@@ -1052,7 +1052,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>port Communication setting value</returns>
         public virtual byte GetCommModePort(int nIndex)
         {
-            return (byte)0x00;
+            return 0x00;
         }
 
 
@@ -1398,7 +1398,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Module ID</returns>
         public virtual byte GetModuleID(int moduleNumber, int n)
         {
-            return (byte)0x00;
+            return 0x00;
         }
         
         /// <summary>
@@ -1409,7 +1409,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Input Filter CH</returns>
         public virtual byte GetInputFilterCH(int ch, int filterNumber)
         {
-            return (byte)0x00;
+            return 0x00;
         }
 
         /// <summary>
@@ -1419,7 +1419,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Catch Input as Bit</returns>
         public virtual ushort GetCatchInputCH(int module)
         {
-            return (ushort)0x00;
+            return 0x00;
         }
 
         /// <summary>
@@ -1429,7 +1429,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Module Type</returns>
         public virtual ModuleType GetModuleType(int moduleNumber)
         {
-            return (ModuleType)ModuleType.NotSet;
+            return ModuleType.NotSet;
         }
 
         /// <summary>
@@ -1519,7 +1519,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Data Link Transmit Size</returns>
         public virtual byte GetDataLinkTransmitSize(int slave)
         {
-            return (byte)0x00;
+            return 0x00;
         }
 
         /// <summary>
@@ -1529,7 +1529,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Data Link Receive Size</returns>
         public virtual byte GetDataLinkReceiveSize(int slave)
         {
-            return (byte)0x00;
+            return 0x00;
         }
 
         /// <summary>
@@ -1559,7 +1559,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Open Bus Slave Transmit Size</returns>
         public virtual ushort GetOpenBusSlaveTransmitSize(int slave)
         {
-            return (ushort)0x00;
+            return 0x00;
         }
 
         /// <summary>
@@ -1569,7 +1569,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// <returns>Open Bus Slave Receive Size</returns>
         public virtual ushort GetOpenBusSlaveRecieveSize(int slave)
         {
-            return (ushort)0x00;
+            return 0x00;
         }
 
         /// <summary>

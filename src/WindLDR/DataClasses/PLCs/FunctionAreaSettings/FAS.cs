@@ -806,7 +806,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
          // bits.
          if (temp_no == 0)
          {
-            byte mask = (byte)32;     // Setting 5th bit to zero, clearing it;
+            byte mask = 32;     // Setting 5th bit to zero, clearing it;
             byteCommFormat &= (byte)(~mask);
          }
          else
@@ -846,7 +846,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
          // Only "1" clears bit 6. Any other value sets it for 2 stop bits.
          if (index == 0)
          {
-            byte mask = (byte)64;   //Setting 6 th bit to 0, clearing.
+            byte mask = 64;   //Setting 6 th bit to 0, clearing.
             byteCommFormat &= (byte)(~mask);
          }
          else

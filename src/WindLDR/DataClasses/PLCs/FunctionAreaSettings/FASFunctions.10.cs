@@ -425,7 +425,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 				fasFC6ABrickNew.PingTimeout = fasFC6ABookOld.PingTimeout;
 			}
 			
-			string plcBrickName= GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(newPLC.GetPLCType()));
+			string plcBrickName= GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(newPLC.GetPLCType()));
 			// Communication Ports
 			switch (newPLC.GetPLCType())
 			{

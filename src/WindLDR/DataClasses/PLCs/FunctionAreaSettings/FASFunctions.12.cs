@@ -27,7 +27,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             // Modbus master request info is read once here. Each serial port set to Modbus RTU
             // master checks it later.
-            Hashtable modbusInfo = ((IProgramEditor)ladder).GetModbusInfo();
+            Hashtable modbusInfo = ladder.GetModbusInfo();
             // isModbusConfigured is a member field, so it is cleared at the start of each
             // conversion. Otherwise port entries from an earlier run would stay in it.
             // isMobusKeyValue is not reset here, so new keys continue from its current value.

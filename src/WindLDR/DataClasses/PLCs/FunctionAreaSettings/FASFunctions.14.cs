@@ -327,9 +327,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // codes give 0.
             switch (byteFunctionCode)
             {
-                case (byte)0x00:
-                case (byte)0x30:
-                case (byte)0x40:
+                case 0x00:
+                case 0x30:
+                case 0x40:
                     byteCommSlaveNumber = byteLowerComProtColumn;
                     break;
                 default:
@@ -341,7 +341,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public List<ushort> ConvertModbusMasterFC6ABrickToFC6ABrick(List<ushort> from, IPlc plcbook)
         {
             List<ushort> toListUInt16 = new List<ushort>();
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
 
             // 0xFFFE is passed through unchanged; it is never run through address conversion.
             if (from[0] == 0xFFFE)
@@ -374,7 +374,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public List<ushort> ConvertModbusClientFromFC6ABook(List<ushort> book, IPlc plcbrick)
         {
             List<ushort> toListUInt16 = new List<ushort>();
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
             // Only bit 0 of the Book's first client word survives in the 16-bit layout.
             toListUInt16.Add((ushort)(book[0] & 0x0001));
             uint startingAddress = GlobalFunctions.MakeLong(book[1], book[2]);
@@ -416,7 +416,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public List<ushort> ConvertModbusClientToFC6ABook(List<ushort> brick, IPlc plcbook)
         {
             List<ushort> toListUInt16 = new List<ushort>();
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
             uint startingAddress = 0;
             toListUInt16.Add(brick[0]);
             // The inverse of the mapping above: 0xFFFE widens to 0xFFFFFFFE, and every other value
@@ -468,7 +468,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public List<ushort> ConvertModbusMasterFromFC6ABook(List<ushort> book, IPlc plcbrick)
         {
             List<ushort> toListUInt16 = new List<ushort>();
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
 
             uint startingAddress = GlobalFunctions.MakeLong(book[0], book[1]);
             if (startingAddress == 0xFFFFFFFE)
@@ -504,7 +504,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public List<ushort> ConvertModbusMasterToFC6ABook(List<ushort> brick, IPlc plcbook)
         {
             List<ushort> toListUInt16 = new List<ushort>();
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
             uint startingAddress = 0;
             if (brick[0] == 0xFFFE)
             {
@@ -555,7 +555,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // skipped, and the two 32-bit operands at 0x0C and 0x10 become 16-bit operands at 12
             // and 14. Both byte orders follow BitConverter on a little-endian host.
             byte[] toByte = new byte[16];
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
 
             toByte[0] = book[0];
             toByte[1] = book[1];
@@ -583,7 +583,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte[] ConvertAutoPingToFC6ABook(byte[] brick, IPlc plcbook)
         {
             byte[] toByte = new byte[20];
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
 
             toByte[0] = brick[0];
             toByte[1] = brick[1];
@@ -703,7 +703,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte[] ConvertAnalogModuleSettingsFromFC6ABook(IPlc plcbrick, byte[] book, int offset = 0)   // 20 x 4bytes for book = 80bytes, 27 x 4bytes for brick = 108bytes, FC6S 15 x 6 : 9 x 4 = 84 : 60
         {
             byte[] toByte = new byte[0x80];
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbrick.GetPLCType()));
             // The first 0x76 bytes copy as they are. The 32-bit operand at 0x78 narrows to 16 bits
             // at 0x76, and the 2 bytes at 0x7C move to 0x78. Bytes from 0x7A to 0x7F stay zero.
             Array.Copy(book, offset, toByte, 0, 0x76);	// 0x79 : Not word alignment.
@@ -721,7 +721,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private byte[] ConvertAnalogModuleSettingsToFC6ABook(IPlc plcbook, byte[] brick, int offset = 0)   // based on FC6A Book's
         {
             byte[] toByte = new byte[0x80];   // For Book 16
-            string type = GlobalFunctions.GetPLCTypeName((int)GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
+            string type = GlobalFunctions.GetPLCTypeName(GlobalFunctions.GetPLCExtensionTypeCode(plcbook.GetPLCType()));
             // This is the inverse: the 16-bit operand at 0x76 widens to 32 bits at 0x78, and the 2
             // bytes at 0x78 move to 0x7C.
             Array.Copy(brick, offset, toByte, 0, 0x76);	// 0x79 : Not word alignment.

@@ -897,7 +897,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             // Duplicate target keys would make Hashtable.Add throw.
                             List<ushort> modbusClientFC6A = new List<ushort>();
                             modbusClientFC6A.Clear();
-                            modbusClientFC6A.Add((ushort)0);
+                            modbusClientFC6A.Add(0);
                             modbusClientFC6A.AddRange((List<ushort>)entry.Value);
                             if (GlobalFunctions.IsFC6ABookStandard(newPLC.GetPLCType()))
                             {

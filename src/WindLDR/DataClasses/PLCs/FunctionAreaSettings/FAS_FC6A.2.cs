@@ -211,7 +211,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     arrFunctionAreaSettings[_addrSNTPSettingsServerAddrss] = 0x00;
                 }
-                arrFunctionAreaSettings[_addrSNTPSettingsAutoAcquitn] = (int)51;
+                arrFunctionAreaSettings[_addrSNTPSettingsAutoAcquitn] = 51;
                 arrFunctionAreaSettings[_addrSNTPUseTheSettingInCalendarAndClock] = 0x01;
                 arrFunctionAreaSettings[_addrSNTPSettingsTimeZone] = 0x00;
                 
@@ -230,7 +230,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // after the previous one, using its own length as the stride, so all eight
                     // blocks are taken to have the same length.
                     this.ConnectionSetting[i] = new ConnectionSettings(i, ConnectionSettings.HostType.ClientServerMix);
-                    if (i > (int)2)
+                    if (i > 2)
                     {
                         this.ConnectionSetting[i].Initialize(ConnectionSettings.CommunicationMode.Unused);
                     }
@@ -329,19 +329,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             }
 
             // Communication Slave No
-            arrFunctionAreaSettings[(int)_communicationSlaveNoPort1] = 0x00;
-            arrFunctionAreaSettings[(int)_communicationSlaveNoPort2] = 0x00;
-            arrFunctionAreaSettings[(int)_communicationSlaveNoPort3] = 0x00;
+            arrFunctionAreaSettings[_communicationSlaveNoPort1] = 0x00;
+            arrFunctionAreaSettings[_communicationSlaveNoPort2] = 0x00;
+            arrFunctionAreaSettings[_communicationSlaveNoPort3] = 0x00;
 
             if (Globals.Functions.GlobalFunctions.IsFC6ABrickStandard(Globals.Functions.GlobalFunctions.PLCType) ||
                 Globals.Functions.GlobalFunctions.IsFC6ABrickCAN(Globals.Functions.GlobalFunctions.PLCType))
             {
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort4] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort5] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort6] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort7] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort8] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort9] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort4] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort5] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort6] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort7] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort8] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort9] = 0x00;
             }
             else if
                 (
@@ -349,10 +349,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     Globals.Functions.GlobalFunctions.IsFC6ABookCutDown(Globals.Functions.GlobalFunctions.PLCType)
                 )
             {
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort4] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort5] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort6] = 0x00;
-                arrFunctionAreaSettings[(int)_communicationSlaveNoPort7] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort4] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort5] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort6] = 0x00;
+                arrFunctionAreaSettings[_communicationSlaveNoPort7] = 0x00;
             }
 
             // Communication Optional Settings
@@ -501,27 +501,27 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             byte[] password;
 
             // Network Settings 		
-            for (int i = (int)_addrNWSettingDHCPIPAddressHMIModule; i < (int)_addrNWSettingDHCPIPAddressHMIModule + sizeNWSettingDHCPIPAddressHMIModule; i++)
+            for (int i = _addrNWSettingDHCPIPAddressHMIModule; i < _addrNWSettingDHCPIPAddressHMIModule + sizeNWSettingDHCPIPAddressHMIModule; i++)
             {
                 //Just using byte array as memory in FAS... so clearing byte array
                 this.arrFunctionAreaSettings[i] = 0x00;
             }
 
-            for (int i = (int)_addrConnectionSetting1HMI; i < (int)_addrConnectionSetting1HMI + sizeConnectionSettingHMI; i++)
+            for (int i = _addrConnectionSetting1HMI; i < _addrConnectionSetting1HMI + sizeConnectionSettingHMI; i++)
             {
                 this.arrFunctionAreaSettings[i] = 0;
             }
 
             // HMI Email Setting
             // Information for SMTP server
-            for (int i = (int)_addrEmailSettingsSMTPServer; i < (int)_addrEmailSettingsSMTPServer + sizeEmailSettingsSMTPServer; i++)
+            for (int i = _addrEmailSettingsSMTPServer; i < _addrEmailSettingsSMTPServer + sizeEmailSettingsSMTPServer; i++)
             {
                 //Just using byte array as memory in FAS... so clearing byte array
                 this.arrFunctionAreaSettings[i] = 0x00;
             }
 
             // HMI Web Server Settings
-            for (int i = (int)_addrWebServerSettingsUserName; i < (int)_addrWebServerSettingsUserName + sizeWebServerSettings; i++)
+            for (int i = _addrWebServerSettingsUserName; i < _addrWebServerSettingsUserName + sizeWebServerSettings; i++)
             {
                 //Just using byte array as memory in FAS... so clearing byte array
                 this.arrFunctionAreaSettings[i] = 0x00;
@@ -534,7 +534,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 // constructor default mode. None of them is set to Unused.
                 this.ConnectionSettingForHMI[i] = new ConnectionSettings(i, ConnectionSettings.HostType.ClientServerMix);
                 byte[] connSetting = this.ConnectionSettingForHMI[i].GetBinaryDataForFC6A();
-                System.Array.Copy(connSetting, 0, arrFunctionAreaSettings, (int)_addrConnectionSetting1HMI + (i * connSetting.Length), connSetting.Length);
+                System.Array.Copy(connSetting, 0, arrFunctionAreaSettings, _addrConnectionSetting1HMI + (i * connSetting.Length), connSetting.Length);
             }
 
             // Network Settings

@@ -223,10 +223,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     IRungElement element = rung.GetRungElement(i);
                     switch (element.GetCoilType())
                     {
-                        case (int)CoilTypes.SEND_EMAIL:
+                        case CoilTypes.SEND_EMAIL:
                             UpgradeVersionNo(ref ver, 4);
                             break;
-                        case (int)CoilTypes.PIDD:
+                        case CoilTypes.PIDD:
                             UpgradeVersionNo(ref ver,5);
                             if (IsUsedAnalogOutputOrDigitalOutputOnPIDD(element))
                             {
@@ -237,11 +237,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 UpgradeVersionNo(ref ver, 13);
                             }
                             break;
-                        case (int)CoilTypes.TWWE:
-                        case (int)CoilTypes.SCCNT_ONECHIP:
+                        case CoilTypes.TWWE:
+                        case CoilTypes.SCCNT_ONECHIP:
                             UpgradeVersionNo(ref ver, 6);
                             break;
-                        case (int)CoilTypes.BNR_TO_BCD:
+                        case CoilTypes.BNR_TO_BCD:
                             UpgradeVersionNo(ref ver, 7);
                             break;
                     }
@@ -268,7 +268,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     ver = 6;
                 }
-                if (((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().IsEnableAccessCtrlSetting())
+                if (ladder.GetPlc().GetFunctionAreaSettings().IsEnableAccessCtrlSetting())
                 {
                     ver = 6;
                 }
@@ -311,11 +311,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Keys below noOfRequestItemForModbusTcpClient are serial ports and keys at or above
             // it are Ethernet connections, so both Modbus checks take the settings object stored
             // on the project's PLC, not this instance.
-            if (IsExtensionDataSizeOnModbus(((IProgramEditor)ladder).GetModbusInfo(), (FAS_FC6A)((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings()))
+            if (IsExtensionDataSizeOnModbus(ladder.GetModbusInfo(), (FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()))
             {
                 UpgradeVersionNo(ref ver, 11); 
             }
-            if (IsExtensionSlaveNoOnModbus(((IProgramEditor)ladder).GetModbusInfo(), (FAS_FC6A)((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings()))
+            if (IsExtensionSlaveNoOnModbus(ladder.GetModbusInfo(), (FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()))
             {
                 UpgradeVersionNo(ref ver, 11); 
             }
@@ -394,7 +394,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 // Programs registered as user-defined macros are skipped, so AVRG inside them is
                 // never counted.
-                if (ladder.UserDefineMacroInfoList.ContainsKey(((IProgramEditor)program).ID))
+                if (ladder.UserDefineMacroInfoList.ContainsKey(program.ID))
                     continue;
 
                 int rungCount = program.GetRungCount();
@@ -430,7 +430,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     {
                                         IError err = new Error();
                                         err.ProgramName = ladder.GetProgramIDName(program);
-                                        err.ProgramID = ((IProgramEditor)program).ID;
+                                        err.ProgramID = program.ID;
                                         err.ErrorMessage = string.Format(xmlResourceManager.GetMLString("SYSTEM_VERSION_ERROR_AVRG32_ERROR_0"), 180);
                                         err.RungIndex = rung.RungIndex;
                                         err.ErrorPositionOnRung = mnemonic.Location;
@@ -464,7 +464,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             bool ret = false;
             // Bit 0 of NetworkOption selects network settings acquisition mode. When it is set,
             // the caller requires at least 9. The other bits are ignored.
-            if ((((FAS_FC6A)((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings()).NetworkOption & 0x01) == 0x01)
+            if ((((FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings()).NetworkOption & 0x01) == 0x01)
             {
                 ret = true;
             }

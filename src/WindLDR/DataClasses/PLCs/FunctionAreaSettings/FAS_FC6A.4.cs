@@ -127,24 +127,24 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     case 5:
                                     case 6:
                                     case 7:
-                                        switchesCheck.Add((byte)0x75);      // R-memory
+                                        switchesCheck.Add(0x75);      // R-memory
                                         break;
                                     default:
-                                        switchesCheck.Add((byte)0x91);      // D-register
+                                        switchesCheck.Add(0x91);      // D-register
                                         break;
                                 }
                                 // Bytes 2 and 3 reserve room for the word length, which is filled
                                 // in once the whole request has been built.
-                                switchesCheck.Add((byte)00);
+                                switchesCheck.Add(00);
                                 int addrCountPos = (switches.Count);
                                 if (addrCountPos <= 3)
                                 {
-                                    switchesCheck.Add((byte)00);
-                                    switchesCheck.Add((byte)00);
+                                    switchesCheck.Add(00);
+                                    switchesCheck.Add(00);
                                     continue;
                                 }
-                                switchesCheck.Add((byte)0x00);
-                                switchesCheck.Add((byte)0x00);
+                                switchesCheck.Add(0x00);
+                                switchesCheck.Add(0x00);
 
                                 // Connection setting IDs run 8 to 15, so subtracting 7 gives port
                                 // numbers 1 to 8; this value is written into the request and used
@@ -152,7 +152,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 int port = (int)arlSwitches[i] - 7;
                                 switchesCheck.Add((byte)port);
                                 if(switchesCheck[0] != 0x91)
-                                    switchesCheck.Add((byte)00);        // reserved
+                                    switchesCheck.Add(00);        // reserved
                                 for (int swCode = 0; swCode < addrCountPos; swCode++)
                                 {
                                     UInt16 s = switches[swCode];
@@ -167,8 +167,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                         switchesCheck.Add((byte)((s & 0xFF00) >> 8));
                                     }
                                 }
-                                switchesCheck.Add((byte)00);
-                                switchesCheck.Add((byte)00);
+                                switchesCheck.Add(00);
+                                switchesCheck.Add(00);
 
                                 int jumpSize = switchesCheck.Count;
                                 GlobalFunctions.AdjustJumpSize(switchesCheck, ref jumpSize);

@@ -721,7 +721,7 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
     {
         // The ladder object must also implement IProgramEditor, because the settings are read from
         // it instead of from this instance.
-        IFunctionAreaSettings fas = ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings();
+        IFunctionAreaSettings fas = ladder.GetPlc().GetFunctionAreaSettings();
 
         // The ports are numbered 1 to 9 for the getters, so portNo + 1 is passed. The method stops
         // at the first port that qualifies.
@@ -740,7 +740,7 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
 
     public override bool CheckFWVersionForCommunicationModeModbusRTUSlaveRS4854wire(ref byte firmwareVersion, ILadder ladder)
     {
-        IFunctionAreaSettings fas = ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings();
+        IFunctionAreaSettings fas = ladder.GetPlc().GetFunctionAreaSettings();
 
         for (int portNo = 0; portNo < 9; portNo++)
         {
@@ -762,7 +762,7 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
     public override bool CheckFWVersionForPGNPDU2(ref byte firmwareVersion, ILadder ladder)
     {
         // Check FW version for PGN 61440 and over
-        ICanPort canPort = ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings().CanPort;
+        ICanPort canPort = ladder.GetPlc().GetFunctionAreaSettings().CanPort;
         // With no CAN port configured, no version requirement is added.
         if (canPort == null)
         {
@@ -802,7 +802,7 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
         //Check FW version for Selected CAN Port 500kbps
         if (GlobalFunctions.IsFC6ABrickCAN(GlobalFunctions.PLCType) == true)
         {
-            FAS_FC6A fas = (FAS_FC6A)((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings();
+            FAS_FC6A fas = (FAS_FC6A)ladder.GetPlc().GetFunctionAreaSettings();
             // The CAN port is checked only when CommunicationCanSetting is 17. In that case, a
             // baud rate taken from a data register counts as well, because it could be 500 kbps at
             // run time.

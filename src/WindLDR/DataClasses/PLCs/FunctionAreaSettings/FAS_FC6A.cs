@@ -256,7 +256,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         public const int AddrEmailSettingsSMTPServer = 0xbc4;
 
-        private byte smtpServerSetting = (byte)1;
+        private byte smtpServerSetting = 1;
         private byte[] smtpServerAddress = new byte[40];
         private byte[] senderEmailAddress = new byte[40];
         private byte[] senderName = new byte[40];
@@ -410,9 +410,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         protected int _addrUserProgProtectPassword = 0xc4;
         protected const int _userProgProtectPasswordLengthMax = 8;
         protected byte typeForAI0;
-        protected byte filterForAI0 = (byte) 10;
-        protected byte filterForAI1 = (byte) 10;
-        protected byte typeForAI1 = (byte) 1;
+        protected byte filterForAI0 = 10;
+        protected byte filterForAI1 = 10;
+        protected byte typeForAI1 = 1;
         private byte[] minForAI0 = new byte[2];
         private byte[] minForAI1 = new byte[2];
         private byte[] maxForAI0 = new byte[2];

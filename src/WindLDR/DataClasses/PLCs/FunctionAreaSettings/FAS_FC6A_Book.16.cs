@@ -49,7 +49,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 // The target header shows a 1-based number: scan_index 0 displays as target 1.
                 ICompareResultRow childNodeScan = new CompareResultRow(
-                    string.Format((string)LoadString("IPSETTINGS_ETHERNET_IP_SCAN_LIST_0"), scan_index + 1),
+                    string.Format(LoadString("IPSETTINGS_ETHERNET_IP_SCAN_LIST_0"), scan_index + 1),
                     string.Empty, string.Empty);
                 // The entries and flags carry over from the previous target, so they must be reset
                 // here; otherwise a target present on only one side would show the previous
@@ -104,7 +104,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         charPlc = disabled_str;
                     }
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_USE_TARGET_0"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_USE_TARGET_0"), charUser, charPlc));
 
                 charUser = "";
                 charPlc = "";
@@ -116,7 +116,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     charPlc = etherNetIPScanPlc.NodeName;
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_NODE_NAME_1"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_NODE_NAME_1"), charUser, charPlc));
 
                 charUser = "";
                 charPlc = "";
@@ -128,7 +128,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     charPlc = etherNetIPScanPlc.IpAddress;
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_IP_ADDRESS_1"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_IP_ADDRESS_1"), charUser, charPlc));
 
                 charUser = "";
                 charPlc = "";
@@ -138,33 +138,33 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     // match, including values outside those three.
                     if (etherNetIPScanUser.CompatibleCheck == EtherNetIP_CompatibilityCheck.DISABLE)
                     {
-                        charUser = (string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DISABLE_0");
+                        charUser = LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DISABLE_0");
                     }
                     else if (etherNetIPScanUser.CompatibleCheck == EtherNetIP_CompatibilityCheck.COMPATIBLE)
                     {
-                        charUser = (string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_COMPATI_0");
+                        charUser = LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_COMPATI_0");
                     }
                     else
                     {
-                        charUser = (string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_EXACT_0");
+                        charUser = LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_EXACT_0");
                     }
                 }
                 if (isPLCValid)
                 {
                     if (etherNetIPScanPlc.CompatibleCheck == EtherNetIP_CompatibilityCheck.DISABLE)
                     {
-                        charPlc = (string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DISABLE_0");
+                        charPlc = LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DISABLE_0");
                     }
                     else if (etherNetIPScanPlc.CompatibleCheck == EtherNetIP_CompatibilityCheck.COMPATIBLE)
                     {
-                        charPlc = (string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_COMPATI_0");
+                        charPlc = LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_COMPATI_0");
                     }
                     else
                     {
-                        charPlc = (string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_EXACT_0");
+                        charPlc = LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_EXACT_0");
                     }
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_1"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_1"), charUser, charPlc));
 
                 charUser = "";
                 charPlc = "";
@@ -176,7 +176,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     charPlc = etherNetIPScanPlc.EleckeyVendorID.ToString();
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_VENDOR_1"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_VENDOR_1"), charUser, charPlc));
 
                 charUser = "";
                 charPlc = "";
@@ -188,7 +188,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     charPlc = etherNetIPScanPlc.EleckeyDeviceType.ToString();
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DEVICE_TYPE_1"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_DEVICE_TYPE_1"), charUser, charPlc));
 
                 charUser = "";
                 charPlc = "";
@@ -200,7 +200,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     charPlc = etherNetIPScanPlc.EleckeyProductCode.ToString();
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_PRODUCT_1"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_PRODUCT_1"), charUser, charPlc));
 
                 charUser = "";
                 charPlc = "";
@@ -213,7 +213,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 {
                     charPlc = etherNetIPScanPlc.EleckeyMajorRevision.ToString() + "." + etherNetIPScanPlc.EleckeyMinorRevision.ToString();
                 }
-                childNodeScan.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_REVBISION_1"), charUser, charPlc));
+                childNodeScan.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_COMPABILITY_CHECK_REVBISION_1"), charUser, charPlc));
 
                 // The connection count for a missing target stays 0, so the connection loop runs
                 // only over the side that has a target.
@@ -240,7 +240,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (int con_index = 0; con_index < conCntMax; con_index++)
                 {
                     ICompareResultRow childNodeConnection = new CompareResultRow(
-                        string.Format((string)LoadString("IPSETTINGS_ETHERNET_IP_CONNECTION_LIST_0"), con_index + 1),
+                        string.Format(LoadString("IPSETTINGS_ETHERNET_IP_CONNECTION_LIST_0"), con_index + 1),
                         string.Empty, string.Empty);
                     etherNetIPConnectionUser = null;
                     etherNetIPConnectionPlc = null;
@@ -319,7 +319,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             charPlc = "Exclusive Owner (ID)";
                         }
                     }
-                    childNodeConnection.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_CONNECTION_NAME_1"), charUser, charPlc));
+                    childNodeConnection.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_CONNECTION_NAME_1"), charUser, charPlc));
 
                     charUser = "";
                     charPlc = "";
@@ -364,7 +364,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         }
 
                     }
-                    childNodeConnection.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_TIMEOUT_1"), charUser, charPlc));
+                    childNodeConnection.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_TIMEOUT_1"), charUser, charPlc));
 
                     charUser = "";
                     charPlc = "";
@@ -374,25 +374,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // the only case where the inhibit time below applies.
                         if (etherNetIPConnectionUser.Trigger == 0)
                         {
-                            charUser = (string)LoadString("ETHERNET_IP_SETTING_CYCLIC_0");
+                            charUser = LoadString("ETHERNET_IP_SETTING_CYCLIC_0");
                         }
                         else
                         {
-                            charUser = (string)LoadString("ETHERNET_IP_SETTING_COS_0");
+                            charUser = LoadString("ETHERNET_IP_SETTING_COS_0");
                         }
                     }
                     if (isPLCValid)
                     {
                         if (etherNetIPConnectionPlc.Trigger == 0)
                         {
-                            charPlc = (string)LoadString("ETHERNET_IP_SETTING_CYCLIC_0");
+                            charPlc = LoadString("ETHERNET_IP_SETTING_CYCLIC_0");
                         }
                         else
                         {
-                            charPlc = (string)LoadString("ETHERNET_IP_SETTING_COS_0");
+                            charPlc = LoadString("ETHERNET_IP_SETTING_COS_0");
                         }
                     }
-                    childNodeConnection.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_TRIG_SEND_1"), charUser, charPlc));
+                    childNodeConnection.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_TRIG_SEND_1"), charUser, charPlc));
 
                     charUser = "";
                     charPlc = "";
@@ -411,7 +411,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
                     if (!String.IsNullOrEmpty(charUser) || !String.IsNullOrEmpty(charPlc))
                     {
-                        childNodeConnection.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_COS_INHIBIT_TIME_1"), charUser, charPlc));
+                        childNodeConnection.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_COS_INHIBIT_TIME_1"), charUser, charPlc));
                     }
 
                     charUser = "";
@@ -428,7 +428,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
                     if (!String.IsNullOrEmpty(charUser) || !String.IsNullOrEmpty(charPlc))
                     {
-                        childNodeConnection.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_CIP_STATUS_1"), charUser, charPlc));
+                        childNodeConnection.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_CIP_STATUS_1"), charUser, charPlc));
                     }
 
                     charUser = "";
@@ -486,7 +486,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
                     if (!String.IsNullOrEmpty(charUser) || !String.IsNullOrEmpty(charPlc))
                     {
-                        childNodeConnection.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_CONFIG_PARAMETER_0"), charUser, charPlc));
+                        childNodeConnection.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_CONFIG_PARAMETER_0"), charUser, charPlc));
                     }
 
                     // The input (target to originator) subtree is always added for every
@@ -530,7 +530,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             charPlc = "Multicast";
                         }
                     }
-                    childNodeIn.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_CONNECTION_TYPE_1"), charUser, charPlc));
+                    childNodeIn.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_CONNECTION_TYPE_1"), charUser, charPlc));
 
                     charUser = "";
                     charPlc = "";
@@ -562,7 +562,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             charPlc = data.ToString();
                         }
                     }
-                    childNodeIn.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_CONNECTION_POINT_1"), charUser, charPlc));
+                    childNodeIn.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_CONNECTION_POINT_1"), charUser, charPlc));
 
                     charUser = "";
                     charPlc = "";
@@ -609,7 +609,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         data = etherNetIPConnectionPlc.DataSizeIN;
                         charPlc = data.ToString() + " " + LoadString("ETHERNET_IP_DATA_SIZE_BYTE_0");
                     }
-                    childNodeIn.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_TO_SIZE_1"), charUser, charPlc));
+                    childNodeIn.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_TO_SIZE_1"), charUser, charPlc));
 
                     int userInCnt = 0;
                     int plcInCnt = 0;
@@ -632,7 +632,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     EtherNetIPDevice etherNetIPDeviceUser = null;
                     EtherNetIPDevice etherNetIPDevicePlc = null;
 
-                    string charWord = (string)LoadString("ETHERNET_IP_DATA_SIZE_WORD_0");
+                    string charWord = LoadString("ETHERNET_IP_DATA_SIZE_WORD_0");
                     // Input device entries are paired by index within this connection. A side
                     // whose connection is missing has a count of 0 and so stays blank.
                     for (int in_index = 0; in_index < inCntMax; in_index++)
@@ -676,7 +676,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // This label is formatted with the connection number (con_index + 1), not
                         // the device index, so every device row in a connection has the same
                         // label.
-                        string Device_and_Size = string.Format((string)LoadString("IPSETTINGS_ETHERNET_IP_DEVICE_AND_SIZE_1"), con_index + 1);
+                        string Device_and_Size = string.Format(LoadString("IPSETTINGS_ETHERNET_IP_DEVICE_AND_SIZE_1"), con_index + 1);
                         childNodeIn.AddChildNode(new CompareResultRow(Device_and_Size, charUser, charPlc));
                     }
 
@@ -721,7 +721,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             charPlc = "Multicast";
                         }
                     }
-                    childNodeOut.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_CONNECTION_TYPE_1"), charUser, charPlc));
+                    childNodeOut.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_CONNECTION_TYPE_1"), charUser, charPlc));
 
                     // The output connection point is skipped for INPUT_ONLY_TAG connections only.
                     // Other input-only and listen-only types still show a numeric output point.
@@ -739,7 +739,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             data = etherNetIPConnectionPlc.ConPointValOUT;
                             charPlc = data.ToString();
                         }
-                        childNodeOut.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_SETTING_CONNECTION_POINT_1"), charUser, charPlc));
+                        childNodeOut.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_SETTING_CONNECTION_POINT_1"), charUser, charPlc));
                     }
 
                     charUser = "";
@@ -803,7 +803,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                     }
                     if (charUser != "" || charPlc != "")
                     {
-                        childNodeOut.AddChildNode(new CompareResultRow((string)LoadString("ETHERNET_IP_OT_SIZE_1"), charUser, charPlc));
+                        childNodeOut.AddChildNode(new CompareResultRow(LoadString("ETHERNET_IP_OT_SIZE_1"), charUser, charPlc));
                     }
 
                     int userOutCnt = 0;
@@ -829,7 +829,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                     // The word text is loaded again with the same key as for the input list, so
                     // the input and output device rows use the same unit.
-                    charWord = (string)LoadString("ETHERNET_IP_DATA_SIZE_WORD_0");
+                    charWord = LoadString("ETHERNET_IP_DATA_SIZE_WORD_0");
                     for (int out_index = 0; out_index < outCntMax; out_index++)
                     {
                         isUserDeviceOutValid = true;
@@ -869,7 +869,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         }
                         // As with the input devices, this label uses the connection number, not
                         // out_index.
-                        string Device_and_Size = string.Format((string)LoadString("IPSETTINGS_ETHERNET_IP_DEVICE_AND_SIZE_1"), con_index + 1);
+                        string Device_and_Size = string.Format(LoadString("IPSETTINGS_ETHERNET_IP_DEVICE_AND_SIZE_1"), con_index + 1);
                         childNodeOut.AddChildNode(new CompareResultRow(Device_and_Size, charUser, charPlc));
                     }
                     // The input and output subtrees are attached after they are filled, so the

@@ -41,11 +41,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Six high-speed counter groups, checked as special input groups 1 to 6.
             for (int i = 0; i < 6; ++i)
             {
-                if (this.GetSpecialInputGroup((int)(i + 1)) == SpecialInput.HighSpeed_counter_valid ||
-                    this.GetSpecialInputGroup((int)(i + 1)) == SpecialInput.HighSpeed_counter_valid_Z05)
+                if (this.GetSpecialInputGroup(i + 1) == SpecialInput.HighSpeed_counter_valid ||
+                    this.GetSpecialInputGroup(i + 1) == SpecialInput.HighSpeed_counter_valid_Z05)
                 {
                     // Comparison registers exist only when a comparison action is configured.
-                    if (this.GetHSCCompartionAction((int)(i + 1)) != (int)HscCompartionAction.NoAction)
+                    if (this.GetHSCCompartionAction(i + 1) != (int)HscCompartionAction.NoAction)
                     {
                         // The counter takes four fixed registers from its start address, then two
                         // per comparison. For example, start D100 with 2 comparisons occupies D100

@@ -288,7 +288,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public override void GetCartridgeBaseModule(ref string moduleType)
         {
             byte cartridgeDetected1 = this.arrFunctionAreaSettings[_addCartridgeSettings1];
-            int cartridgeDetected2 = (int)this.arrFunctionAreaSettings[_addCartridgeSettings1 + 0x10];
+            int cartridgeDetected2 = this.arrFunctionAreaSettings[_addCartridgeSettings1 + 0x10];
 
             // The cartridge counts as present if either of the two setting bytes, 0x10 apart, is
             // not 0xFF. 0xFF in both means empty.
@@ -956,7 +956,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             for (int i = 0; i < 6; ++i)
             {
-                this.arrFunctionAreaSettings[_addrSpecialInputGroup1 + i] = (byte)0x01;
+                this.arrFunctionAreaSettings[_addrSpecialInputGroup1 + i] = 0x01;
                 // Bit 7 is set only when PLCExtension is 0xA8 and the global x6 mode is on. Bit 0
                 // is always set by default.
                 if (this.PLCExtension == 0xA8 && Globals.Objects.GlobalObjects.TwoPhaseHSCx6Mode)
@@ -1038,7 +1038,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         public uint GetDefaultSettingCommunicationParametersPort()
         {
-            return (uint)((23 << (_commFormatOffset * 8)) | (50 << (_commTimeoutOffset * 8)));
+            return (23 << (_commFormatOffset * 8)) | (50 << (_commTimeoutOffset * 8));
         }
 
         #endregion

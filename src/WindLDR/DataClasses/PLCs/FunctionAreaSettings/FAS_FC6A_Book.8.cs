@@ -192,7 +192,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             // The settings are read from the PLC that the ladder reports, not from this instance.
             // A ladder whose PLC holds another settings type makes the cast throw.
-            FAS_FC6A_Book thisObj = (FAS_FC6A_Book)((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings();
+            FAS_FC6A_Book thisObj = (FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings();
             // Ports are numbered from 1, so index i asks for port i + 1. The scan stops at the
             // first port that qualifies.
             for(int i = 0; i < MaxCommunicationSettingsPort; ++i)
@@ -259,7 +259,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
         public override bool CheckFWVersionForCommunicationModeModbusRTUSlaveRS4854wire(ref byte firmwareVersion, ILadder ladder)
         {
-            FAS_FC6A_Book thisObj = (FAS_FC6A_Book)((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings();
+            FAS_FC6A_Book thisObj = (FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings();
             for (int i = 0; i < MaxCommunicationSettingsPort; ++i)
             {
                 byte commMode = thisObj.GetCommModePort(i + 1);

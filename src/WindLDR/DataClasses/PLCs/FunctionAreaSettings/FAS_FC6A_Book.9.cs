@@ -611,15 +611,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                     // side.
                                     if (programFAS.EnableFTPClient && dataNo < programSettings.Count)
                                     {
-                                        prgSource = convertServerType2Name((int) programSettings[dataNo].Source.Target, programLadder.FTPServerList.GetFTPServerList());
-                                        prgSrcPath = convertServerType2Name((int) programSettings[dataNo].Destination.Target, programLadder.FTPServerList.GetFTPServerList());
+                                        prgSource = convertServerType2Name(programSettings[dataNo].Source.Target, programLadder.FTPServerList.GetFTPServerList());
+                                        prgSrcPath = convertServerType2Name(programSettings[dataNo].Destination.Target, programLadder.FTPServerList.GetFTPServerList());
                                         prgCond = convertCond2Message(programSettings[dataNo]);
                                     }
 
                                     if (uploadedFASFC6A.EnableFTPClient && dataNo < uploadSettings.Count)
                                     {
-                                        upSource = convertServerType2Name((int)uploadSettings[dataNo].Source.Target, uploadLadder.FTPServerList.GetFTPServerList());
-                                        upSrcPath = convertServerType2Name((int)uploadSettings[dataNo].Destination.Target, uploadLadder.FTPServerList.GetFTPServerList());
+                                        upSource = convertServerType2Name(uploadSettings[dataNo].Source.Target, uploadLadder.FTPServerList.GetFTPServerList());
+                                        upSrcPath = convertServerType2Name(uploadSettings[dataNo].Destination.Target, uploadLadder.FTPServerList.GetFTPServerList());
                                         upCond = convertCond2Message(uploadSettings[dataNo]);
                                     }
 

@@ -470,9 +470,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 //Ping Settings
                 arrFunctionAreaSettings[_addrPingSettingsTimeOut] = 10;
                 // 10 >> 8 is 0, so each timeout reads as the 16-bit value 10.
-                arrFunctionAreaSettings[_addrPingSettingsTimeOut + 1] = (byte)(10 >> 8);
+                arrFunctionAreaSettings[_addrPingSettingsTimeOut + 1] = 10 >> 8;
                 arrFunctionAreaSettings[_addrPingSettings2TimeOut] = 10;
-                arrFunctionAreaSettings[_addrPingSettings2TimeOut + 1] = (byte)(10 >> 8);
+                arrFunctionAreaSettings[_addrPingSettings2TimeOut + 1] = 10 >> 8;
 
                 //Connection settings
                 for (int i = 0; i < ConnectionSetting.Length; ++i)

@@ -62,29 +62,29 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             Tuple<int, int> drDefaultAddresses = PLCTypeDependentFunctionality.Instance.GetDataRegisterAddressRangeForMemoryBackup(EnumFASMemoryBackUpRangeType.Range1);
             // The address is cast to ushort before widening, so only its low 16 bits survive and
             // bytes 26 and 27 are always 0. For example, 1000 gives E8 03 00 00.
-            arrFunctionAreaSettings[24] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)(ushort)drDefaultAddresses.Item1));
-            arrFunctionAreaSettings[25] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((uint)(ushort)drDefaultAddresses.Item1));
-            arrFunctionAreaSettings[26] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((uint)(ushort)drDefaultAddresses.Item1));
-            arrFunctionAreaSettings[27] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((uint)(ushort)drDefaultAddresses.Item1));
+            arrFunctionAreaSettings[24] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((ushort)drDefaultAddresses.Item1));
+            arrFunctionAreaSettings[25] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((ushort)drDefaultAddresses.Item1));
+            arrFunctionAreaSettings[26] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((ushort)drDefaultAddresses.Item1));
+            arrFunctionAreaSettings[27] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((ushort)drDefaultAddresses.Item1));
 
-            arrFunctionAreaSettings[28] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)(ushort)drDefaultAddresses.Item2));
-            arrFunctionAreaSettings[29] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((uint)(ushort)drDefaultAddresses.Item2));
-            arrFunctionAreaSettings[30] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((uint)(ushort)drDefaultAddresses.Item2));
-            arrFunctionAreaSettings[31] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((uint)(ushort)drDefaultAddresses.Item2));
+            arrFunctionAreaSettings[28] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((ushort)drDefaultAddresses.Item2));
+            arrFunctionAreaSettings[29] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((ushort)drDefaultAddresses.Item2));
+            arrFunctionAreaSettings[30] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((ushort)drDefaultAddresses.Item2));
+            arrFunctionAreaSettings[31] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((ushort)drDefaultAddresses.Item2));
 
             //Set Counter operand range
             PLCRange counterRange = ConfigurationManager.Instance.GetOperandTagRange(GlobalFunctions.PLCType, EnumOperandTypes.Counter, 0);
             // The same 16-bit truncation applies to the counter range, so bytes 34-35 and 38-39
             // are always 0.
-            arrFunctionAreaSettings[32] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)(ushort)counterRange.StartRange));
-            arrFunctionAreaSettings[33] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((uint)(ushort)counterRange.StartRange));
-            arrFunctionAreaSettings[34] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((uint)(ushort)counterRange.StartRange));
-            arrFunctionAreaSettings[35] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((uint)(ushort)counterRange.StartRange));
+            arrFunctionAreaSettings[32] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((ushort)counterRange.StartRange));
+            arrFunctionAreaSettings[33] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((ushort)counterRange.StartRange));
+            arrFunctionAreaSettings[34] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((ushort)counterRange.StartRange));
+            arrFunctionAreaSettings[35] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((ushort)counterRange.StartRange));
             
-            arrFunctionAreaSettings[36] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((uint)(ushort)counterRange.EndRange));
-            arrFunctionAreaSettings[37] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((uint)(ushort)counterRange.EndRange));
-            arrFunctionAreaSettings[38] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((uint)(ushort)counterRange.EndRange));
-            arrFunctionAreaSettings[39] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((uint)(ushort)counterRange.EndRange));
+            arrFunctionAreaSettings[36] = GlobalFunctions.LOWBYTE(GlobalFunctions.LOWWORD((ushort)counterRange.EndRange));
+            arrFunctionAreaSettings[37] = GlobalFunctions.HIBYTE(GlobalFunctions.LOWWORD((ushort)counterRange.EndRange));
+            arrFunctionAreaSettings[38] = GlobalFunctions.LOWBYTE(GlobalFunctions.HIWORD((ushort)counterRange.EndRange));
+            arrFunctionAreaSettings[39] = GlobalFunctions.HIBYTE(GlobalFunctions.HIWORD((ushort)counterRange.EndRange));
 
             // Set Input filters (8 inputs) for 8Input Filter Group
             for (int i = 0; i < 8; i++)

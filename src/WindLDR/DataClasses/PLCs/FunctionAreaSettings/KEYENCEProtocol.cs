@@ -97,7 +97,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Packing
             binaryData.AddRange(Enumerable.Repeat((byte)0, 2));
             // Data Size
-            binaryData.AddRange(BitConverter.GetBytes((ushort)this.DataSize));
+            binaryData.AddRange(BitConverter.GetBytes(this.DataSize));
         }
 
         public List<UsedDeviceAddress> GetUsedDeviceAddress()

@@ -94,8 +94,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             //imm8
             for (int i = 0; i < totalNumber; i++)
             {
-                binaryCodes.Add((byte)0x00);
-                binaryCodes.Add((byte)0x00);
+                binaryCodes.Add(0x00);
+                binaryCodes.Add(0x00);
                 length += LengthOfOffser;
             }
 
@@ -137,8 +137,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 int offsetIndex = 8;
                 if (offsetList[i] == 0)
                 {
-                    binaryCodes[offsetIndex + i * 2] = (byte)0x00;
-                    binaryCodes[offsetIndex + 1 + i * 2] = (byte)0x00;
+                    binaryCodes[offsetIndex + i * 2] = 0x00;
+                    binaryCodes[offsetIndex + 1 + i * 2] = 0x00;
                 }
                 else
                 {
@@ -151,8 +151,8 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             //Padding for FC6a brick
             if (GlobalFunctions.IsFC6ABrickCAN(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABrickStandard(GlobalFunctions.PLCType))
             {
-                binaryCodes.Add((byte)0x00);
-                binaryCodes.Add((byte)0x00);
+                binaryCodes.Add(0x00);
+                binaryCodes.Add(0x00);
                 length += 2;
                 GlobalFunctions.AdjustJumpSize(binaryCodes, ref length);
             }

@@ -182,7 +182,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             ClearAllWebAccessInfo();
 
-            using (BinaryReader br = new BinaryReader((Stream)new MemoryStream(codes)))
+            using (BinaryReader br = new BinaryReader(new MemoryStream(codes)))
             {
                 br.ReadUInt16();
                 br.ReadUInt32();
