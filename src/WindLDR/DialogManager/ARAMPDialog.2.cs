@@ -355,7 +355,7 @@ namespace WindLDR.DialogManager
             {
                 // Edits work on a deep clone, so the caller's configuration is untouched until the
                 // dialog hands back its result.
-                rungElementConfiguration = rungElementConfigurationData.DeepClone() as IRungElementConfiguration;
+                rungElementConfiguration = rungElementConfigurationData.DeepClone();
                 aRampConfig = rungElementConfiguration as ARAMPConfiguration;
             }
 

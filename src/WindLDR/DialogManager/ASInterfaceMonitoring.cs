@@ -229,7 +229,7 @@ namespace WindLDR.DialogManager
 			if ( (returnCommand & 0xF0) != 0 )
 			{
 				errorMessage = String.Format( resourceManager.GetMLString("IDS_ASI_MESSAGE_111"), (returnCommand >> 4) & 0x0F);
-				return (((int)returnCommand) & 0xFF);
+				return (returnCommand & 0xFF);
 			}
 
 			// SUCCESS

@@ -666,12 +666,12 @@ namespace WindLDR.DialogManager
                     {
                         // Inverse of ConvertDataToDialog: slave index 0 (9600) is stored as code
                         // 3. The low three bits were cleared above, so only the new code remains.
-                        byteCommFormat |= (byte)((int)selectedIndex + 3);
+                        byteCommFormat |= (byte)(selectedIndex + 3);
                         break;
                     }
                 case MODBUS_ASCII_SLAVE:
                     {
-                        byteCommFormat |= (byte)((int)selectedIndex + 3);
+                        byteCommFormat |= (byte)(selectedIndex + 3);
                         break;
                     }
                 default:

@@ -332,7 +332,7 @@ namespace WindLDR.DialogManager
 
             nudSerialTimeout.Value = defaultSerialSettings.TimeOut;
             nudSerialRetry.Value = defaultSerialSettings.Retry;
-            nudTimeDelayBetweenPackets.Value = (int)defaultSerialSettings.TimeDelayBetweenPackets_Normal;
+            nudTimeDelayBetweenPackets.Value = defaultSerialSettings.TimeDelayBetweenPackets_Normal;
             chkUseHG2GPathThroughSerial.Checked = defaultSerialSettings.IsPassthrough;
             chkUseBluetoothSerial.Checked = defaultSerialSettings.IsBluetooth;
             radioOneToOne.Checked = defaultSerialSettings.NetworkSelected == CommunicationSettings.NetWork.OneToOne;
@@ -341,7 +341,7 @@ namespace WindLDR.DialogManager
             // Packet sizes are stored in the settings object as a total and shown in units of
             // maxPacketDataSize. For example, a stored 2048 with a unit of 1024 shows as 2.
             nudMaxDataSize.Value = defaultSerialSettings.PacketSizeNormal / maxPacketDataSize;
-            nudTimeDelayBetweenPackets.Value = (int)defaultSerialSettings.TimeDelayBetweenPackets_Normal;
+            nudTimeDelayBetweenPackets.Value = defaultSerialSettings.TimeDelayBetweenPackets_Normal;
             nudSerialDelayBetweenCommunication.Value = 0;
 
             CommunicationSettings.Ethernet defaultEthernetSettings = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType);
@@ -389,7 +389,7 @@ namespace WindLDR.DialogManager
             else
             {
                 nudUSBPacketSize.Value = defaultUSBSettings.PacketSizeNormal / maxPacketDataSize;
-                nudUSBPacketDelay.Value = (int)defaultUSBSettings.TimeDelayBetweenPackets_Normal;
+                nudUSBPacketDelay.Value = defaultUSBSettings.TimeDelayBetweenPackets_Normal;
             }
             nudUSBDelayBetweenCommunication.Value = 0;
             
@@ -518,7 +518,7 @@ namespace WindLDR.DialogManager
             chkUseHG2GPathThroughUSB.Checked = GlobalObjects.CommSettings.SerialComm.IsPassthrough;
             UpdateControlsForUSB();
 
-            nudUSBDelayBetweenCommunication.Value = (int)GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication;
+            nudUSBDelayBetweenCommunication.Value = GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication;
 
             GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed = previousIsUSBCdcUsed;
         }
@@ -550,7 +550,7 @@ namespace WindLDR.DialogManager
 
             nudEthernetDeviceNumber.Value = GlobalObjects.CommSettings.EthernetComm.DeviceNumber;
 
-            nudEtherDelayBetweenCommunication.Value = (int)GlobalObjects.CommSettings.EthernetComm.DelayBetweenCommunication;
+            nudEtherDelayBetweenCommunication.Value = GlobalObjects.CommSettings.EthernetComm.DelayBetweenCommunication;
             chkUseMaintenanceCommunicationOverModbusTCP.Checked = GlobalObjects.CommSettings.EthernetComm.MaintenanceCommunicationOverModbusTCP;
         }
 
@@ -622,7 +622,7 @@ namespace WindLDR.DialogManager
 
             InitializeControlsForPassThroughAndBluetoothCommunication();
 
-            nudSerialDelayBetweenCommunication.Value = (int)GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication;
+            nudSerialDelayBetweenCommunication.Value = GlobalObjects.CommSettings.SerialComm.DelayBetweenCommunication;
 
             GlobalObjects.CommSettings.SerialComm.IsUSBCdcUsed = previousIsUSBCdcUsed;
         }

@@ -345,7 +345,7 @@ namespace WindLDR.DialogManager
                                 // int.Parse throws on a blank or non-numeric point count. The
                                 // outer catch then shows the exception text and the dialog stays
                                 // open, so nothing after this row is registered or passed back.
-                                deviceCount = deviceCount + (int)(int.Parse(strOperandFieldContent));
+                                deviceCount = deviceCount + int.Parse(strOperandFieldContent);
                                 #endregion
                             }
                             else

@@ -51,7 +51,7 @@ namespace WindLDR.DialogManager
 
             // The raw firmware value is normalized before any comparison. All thresholds below are
             // in the normalized form, where 2.10 is written as 210.
-            systemVer = (int)protocol.ReadPlcFirmwareVersionWrapper();
+            systemVer = protocol.ReadPlcFirmwareVersionWrapper();
             int orgSystemVer = 0;
             // Normalization only runs on a positive reading, so a zero or negative read drops
             // straight into the failure branch below.

@@ -845,7 +845,7 @@ namespace WindLDR.DialogManager
 
             // Downloads only when the ID read at position 0 is an HMI. Any other case builds a
             // Cancel line from the version comparison.
-            if ((hmiModuleID == (int)FC6AExpansionModulesInfo.ID_HMI) && (compareResultVer == EnumCompareVersion.VersionUp))
+            if ((hmiModuleID == FC6AExpansionModulesInfo.ID_HMI) && (compareResultVer == EnumCompareVersion.VersionUp))
             {
                 if (!FuncDownloadSystemProgram(selectWindLDRVersion))
                 {
@@ -889,7 +889,7 @@ namespace WindLDR.DialogManager
 
             string stModuleVersion = ConvertVerFormatFromIntToStr(expansionMasterVersion);
 
-            if ((expansionMasterModuleID == (int)FC6AExpansionModulesInfo.ID_EXPANSION_MASTER) && (compareResultVer == EnumCompareVersion.VersionUp))
+            if ((expansionMasterModuleID == FC6AExpansionModulesInfo.ID_EXPANSION_MASTER) && (compareResultVer == EnumCompareVersion.VersionUp))
             {
                 if (!FuncDownloadSystemProgram(selectWindLDRVersion))
                 {
@@ -936,7 +936,7 @@ namespace WindLDR.DialogManager
 
             string stModuleVersion = ConvertVerFormatFromIntToStr(expansionSlaveVersion);
 
-            if ((expansionSlaveModuleID == (int)FC6AExpansionModulesInfo.ID_EXPANSION_SLAVE) &&
+            if ((expansionSlaveModuleID == FC6AExpansionModulesInfo.ID_EXPANSION_SLAVE) &&
                 (compareResultVer == EnumCompareVersion.VersionUp) && isCurrentModuleTargtedToFWDownload)
             {
                 if (!FuncDownloadSystemProgram(selectWindLDRVersion))
@@ -981,7 +981,7 @@ namespace WindLDR.DialogManager
             // Bluetooth cartridge.
             string resultStr = null;
 
-            if (bluetoothCartridgeID != (int)FC6AExpansionModulesInfo.ID_BLUETOOTH_CARTRIDGE)
+            if (bluetoothCartridgeID != FC6AExpansionModulesInfo.ID_BLUETOOTH_CARTRIDGE)
             {
                 return resultStr;
             }
@@ -2218,57 +2218,57 @@ namespace WindLDR.DialogManager
         {
             switch (id)
             {
-                case (int)FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_16_POINTS:
+                case FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_16_POINTS:
                     return "FC6A-N16B1";
-                case (int)FC6AExpansionModulesInfo.ID_RELAY_OUTPUT_16_POINTS:
+                case FC6AExpansionModulesInfo.ID_RELAY_OUTPUT_16_POINTS:
                     return "FC6A-R161";
-                case (int)FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_32_POINTS:
+                case FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_32_POINTS:
                     return("FC6A-N32B3");
-                case (int)FC6AExpansionModulesInfo.ID_TRANSISTOR_OUTPUT_32_POINTS:
+                case FC6AExpansionModulesInfo.ID_TRANSISTOR_OUTPUT_32_POINTS:
                     return "FC6A-T32P3";
-                case (int)FC6AExpansionModulesInfo.ID_INPUT_8AIV:
+                case FC6AExpansionModulesInfo.ID_INPUT_8AIV:
                     return("FC6A-N08B1");
-                case (int)FC6AExpansionModulesInfo.ID_OUTPUT_4AOV:
+                case FC6AExpansionModulesInfo.ID_OUTPUT_4AOV:
                     return("FC6A-T08P1");
-                case (int)FC6AExpansionModulesInfo.ID_MIX_4AIV_4ARTD_4AOV:
+                case FC6AExpansionModulesInfo.ID_MIX_4AIV_4ARTD_4AOV:
                     return("FC6A-M08BR1");
-                case (int)FC6AExpansionModulesInfo.ID_COMBO_8AIV_4AOV:
+                case FC6AExpansionModulesInfo.ID_COMBO_8AIV_4AOV:
                     return("FC6A-M24BR1");
-                case (int)FC6AExpansionModulesInfo.ID_2CH_ENCODER_INPUT_2CH_PULSE_CATCH_2CH_HIGH_SPEED_OUTPUT_2CH_PWM_OUTPUT:
+                case FC6AExpansionModulesInfo.ID_2CH_ENCODER_INPUT_2CH_PULSE_CATCH_2CH_HIGH_SPEED_OUTPUT_2CH_PWM_OUTPUT:
                     return("FC6A-J2C1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_VOLTAGE:
+                case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_VOLTAGE:
                     return("FC6A-J4A1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_VOLTAGE:
+                case FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_VOLTAGE:
                     return("FC6A-J8A1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_VOLTAGE:
+                case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_VOLTAGE:
                     return("FC6A-K4A1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_6CH_ANALOG_INPUT_VOLTAGE:
+                case FC6AExpansionModulesInfo.ID_PID_6CH_ANALOG_INPUT_VOLTAGE:
                     return("FC6A-L06A1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_3CH_ANALOG_INPUT_THERMOCOUPLE:
+                case FC6AExpansionModulesInfo.ID_PID_3CH_ANALOG_INPUT_THERMOCOUPLE:
                     return("FC6A-L03CN1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_THERMOCOUPLE:
+                case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_THERMOCOUPLE:
                     return("FC6A-J4CN1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_CURRENT:
+                case FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_CURRENT:
                     return("FC6A-J8CU1");
-                case (int)FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE:
+                case FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE:
                     return("FC6A-F2M1");
-                case (int)FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE_1CH_RELAY_OUTPUT:
+                case FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE_1CH_RELAY_OUTPUT:
                     return("FC6A-F2MR1");
-                case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_4CH_ANALOG_INPUT_THERMISTOR:
+                case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_4CH_ANALOG_INPUT_THERMISTOR:
                     return("FC6A-J4CH1Y");
-                case (int)FC6AExpansionModulesInfo.ID_PID_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE:
+                case FC6AExpansionModulesInfo.ID_PID_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE:
                     return("FC6A-K2A1");
-                case (int)FC6AExpansionModulesInfo.ID_HMI:
+                case FC6AExpansionModulesInfo.ID_HMI:
                     return("FC6A-PH1");
-                case (int)FC6AExpansionModulesInfo.ID_SERIAL_INTERFACE:
+                case FC6AExpansionModulesInfo.ID_SERIAL_INTERFACE:
                     return("FC6A-SIF52");
-                case (int)FC6AExpansionModulesInfo.ID_EXPANSION_MASTER:
+                case FC6AExpansionModulesInfo.ID_EXPANSION_MASTER:
                     return("FC6A-EXM1M");
-                case (int)FC6AExpansionModulesInfo.ID_EXPANSION_SLAVE:
+                case FC6AExpansionModulesInfo.ID_EXPANSION_SLAVE:
                     return("FC6A-EXM1S");
-                case (int)FC6AExpansionModulesInfo.ID_BLUETOOTH_CARTRIDGE:
+                case FC6AExpansionModulesInfo.ID_BLUETOOTH_CARTRIDGE:
                     return("FC6A-PC4");
-                case (int)FC6AExpansionModulesInfo.ID_NONE:
+                case FC6AExpansionModulesInfo.ID_NONE:
                 default:
                     return(xmlResourceManager.GetMLString("IDS_UNKNOWN", "Unknown"));
             }
@@ -2677,8 +2677,8 @@ namespace WindLDR.DialogManager
                 return false;
             }
             //HMI InfoBD
-            byte hmiModuleID = (byte)FC6AExpansionModulesInfo.ID_NONE;
-            byte generationNo = (byte)FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE; 
+            byte hmiModuleID = FC6AExpansionModulesInfo.ID_NONE;
+            byte generationNo = FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE; 
             byte hmiVersion = 0;
             // Position 0 is the HMI module. A failed read aborts the whole run with a CPU failure
             // line, like the other information reads.
@@ -2691,7 +2691,7 @@ namespace WindLDR.DialogManager
                 return false;
             }
             //Master, Slave Info
-            byte expansionMasterModuleID = (byte)FC6AExpansionModulesInfo.ID_NONE;
+            byte expansionMasterModuleID = FC6AExpansionModulesInfo.ID_NONE;
             byte expansionMasterVersion = 0;
             int expansionSlaveCnt = 0;
             List<byte> expansionSlaveModuleID = new List<byte>();
@@ -2745,8 +2745,8 @@ namespace WindLDR.DialogManager
                 }
             }
             //Bluetooth Info
-            byte[] bluetoothCartridgeModuleID = new byte[] { (byte)FC6AExpansionModulesInfo.ID_NONE, (byte)FC6AExpansionModulesInfo.ID_NONE, (byte)FC6AExpansionModulesInfo.ID_NONE };
-            byte[] bluetoothCartridgeGenerationNo = new byte[] { (byte)FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE, (byte)FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE, (byte)FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE };
+            byte[] bluetoothCartridgeModuleID = new byte[] { FC6AExpansionModulesInfo.ID_NONE, FC6AExpansionModulesInfo.ID_NONE, FC6AExpansionModulesInfo.ID_NONE };
+            byte[] bluetoothCartridgeGenerationNo = new byte[] { FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE, FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE, FC6AExpansionModulesInfo.GNR_UNCONTROLLABLE };
             byte[] bluetoothCartridgeVersion = new byte[] { 0, 0, 0 };
             {
                 List<byte> data = new List<byte>();
@@ -2930,7 +2930,7 @@ namespace WindLDR.DialogManager
                         // On these models the records are packed, so the first empty ID ends the
                         // table. On brick models an empty slot does not stop the loop: its ID
                         // matches no case below and the record is passed over.
-                        if (moduleID == (int)FC6AExpansionModulesInfo.ID_NONE)
+                        if (moduleID == FC6AExpansionModulesInfo.ID_NONE)
                         {
                             break;
                         }
@@ -2942,14 +2942,14 @@ namespace WindLDR.DialogManager
 
                     switch (moduleID)
                     {
-                        case (int)FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_16_POINTS:
-                        case (int)FC6AExpansionModulesInfo.ID_RELAY_OUTPUT_16_POINTS:
-                        case (int)FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_32_POINTS:
-                        case (int)FC6AExpansionModulesInfo.ID_TRANSISTOR_OUTPUT_32_POINTS:
-                        case (int)FC6AExpansionModulesInfo.ID_INPUT_8AIV:
-                        case (int)FC6AExpansionModulesInfo.ID_OUTPUT_4AOV:
-                        case (int)FC6AExpansionModulesInfo.ID_MIX_4AIV_4ARTD_4AOV:
-                        case (int)FC6AExpansionModulesInfo.ID_COMBO_8AIV_4AOV:
+                        case FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_16_POINTS:
+                        case FC6AExpansionModulesInfo.ID_RELAY_OUTPUT_16_POINTS:
+                        case FC6AExpansionModulesInfo.ID_DIGITAL_INPUT_32_POINTS:
+                        case FC6AExpansionModulesInfo.ID_TRANSISTOR_OUTPUT_32_POINTS:
+                        case FC6AExpansionModulesInfo.ID_INPUT_8AIV:
+                        case FC6AExpansionModulesInfo.ID_OUTPUT_4AOV:
+                        case FC6AExpansionModulesInfo.ID_MIX_4AIV_4ARTD_4AOV:
+                        case FC6AExpansionModulesInfo.ID_COMBO_8AIV_4AOV:
                             {
                                 if (!isDigitalIO)
                                 {
@@ -2988,20 +2988,20 @@ namespace WindLDR.DialogManager
                             }
                         // Master records are passed over here. The master is handled once after
                         // the loop, from the separate D8596 read.
-                        case (int)FC6AExpansionModulesInfo.ID_EXPANSION_MASTER:
+                        case FC6AExpansionModulesInfo.ID_EXPANSION_MASTER:
                             {
                                 continue;
                             }
-                        case (int)FC6AExpansionModulesInfo.ID_2CH_ENCODER_INPUT_2CH_PULSE_CATCH_2CH_HIGH_SPEED_OUTPUT_2CH_PWM_OUTPUT:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_VOLTAGE:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_VOLTAGE:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_VOLTAGE:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_6CH_ANALOG_INPUT_VOLTAGE:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_3CH_ANALOG_INPUT_THERMOCOUPLE:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_THERMOCOUPLE:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_CURRENT:
-                        case (int)FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_4CH_ANALOG_INPUT_THERMISTOR:
+                        case FC6AExpansionModulesInfo.ID_2CH_ENCODER_INPUT_2CH_PULSE_CATCH_2CH_HIGH_SPEED_OUTPUT_2CH_PWM_OUTPUT:
+                        case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_VOLTAGE:
+                        case FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_VOLTAGE:
+                        case FC6AExpansionModulesInfo.ID_PID_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE:
+                        case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_VOLTAGE:
+                        case FC6AExpansionModulesInfo.ID_PID_6CH_ANALOG_INPUT_VOLTAGE:
+                        case FC6AExpansionModulesInfo.ID_PID_3CH_ANALOG_INPUT_THERMOCOUPLE:
+                        case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_INPUT_THERMOCOUPLE:
+                        case FC6AExpansionModulesInfo.ID_PID_8CH_ANALOG_INPUT_CURRENT:
+                        case FC6AExpansionModulesInfo.ID_PID_4CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_4CH_ANALOG_INPUT_THERMISTOR:
                             {
                                 if (!isAnalogIO)
                                 {
@@ -3048,8 +3048,8 @@ namespace WindLDR.DialogManager
                                 AddResultToProgressText(resultString);
                                 break;
                             }
-                        case (int)FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE:
-                        case (int)FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE_1CH_RELAY_OUTPUT:
+                        case FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE:
+                        case FC6AExpansionModulesInfo.ID_COMBO_2CH_ANALOG_OUTPUT_CURRENT_VOLTAGE_1CH_ANALOG_INPUT_VOLTAGE_1CH_RELAY_OUTPUT:
                             {
                                 if (!isPID)
                                 {
@@ -3074,7 +3074,7 @@ namespace WindLDR.DialogManager
                                 AddResultToProgressText(resultString);
                                 break;
                             }
-                        case (int)FC6AExpansionModulesInfo.ID_SERIAL_INTERFACE:
+                        case FC6AExpansionModulesInfo.ID_SERIAL_INTERFACE:
                             {
                                 if (!isCommunication)
                                 {
@@ -3101,7 +3101,7 @@ namespace WindLDR.DialogManager
                             }
                         // Custom modules are never downloaded. A Skipped line is logged for each
                         // one, whatever targets were chosen.
-                        case (int)FC6AExpansionModulesInfo.ID_CUSTOM_MODULE:
+                        case FC6AExpansionModulesInfo.ID_CUSTOM_MODULE:
                             {
                                 string resultMessage;
                                 if (nodeNumber == 0)

@@ -49,7 +49,7 @@ namespace WindLDR.DialogManager
             tagManager = tagManagerProvider;
             // All edits go to the objects returned by Clone. The caller sees them only through
             // OnOkButtonClick after a valid OK.
-            this.emailAddressBook = (IEmailAddressBook)emailAddressBook.Clone();
+            this.emailAddressBook = emailAddressBook.Clone();
 
             this.emails = (IEmails)emails.Clone();
 

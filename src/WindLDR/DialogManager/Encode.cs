@@ -401,7 +401,7 @@ namespace WindLDR.DialogManager
 				if (this.gbxBits.Visible)
 				{
 					this.tagManager.AddNewSymbol(this.symbolTableId, this.numericUpDown.Value.ToString(), 
-                        String.Empty, this.numericUpDown.Value.ToString(), false, (byte)SymbolInfo.BIT, EnumOperandFieldType.HWIO);
+                        String.Empty, this.numericUpDown.Value.ToString(), false, SymbolInfo.BIT, EnumOperandFieldType.HWIO);
 					objOperandStruct.EnumOperandFieldType = EnumOperandFieldType.HWIO;
 					objOperandStruct.AllocationNumber = this.numericUpDown.Value.ToString();
 				}
@@ -517,10 +517,10 @@ namespace WindLDR.DialogManager
 				// Only ENCO shows the bit panel; any other code leaves its visibility unchanged.
 				switch (iEnumInstructionCode)
 				{
-                    case (int)EnumInstructionCode.ENCO:
+                    case EnumInstructionCode.ENCO:
 						gbxBits.Visible = true;
 						break;
-                    case (int)EnumInstructionCode.DECO:
+                    case EnumInstructionCode.DECO:
 						gbxBits.Visible = false;
 						break;
 				}
@@ -545,7 +545,7 @@ namespace WindLDR.DialogManager
 			// command it is read back through the symbol registered under that address; when no
 			// such symbol exists it falls back to 1. Convert.ToInt32 throws if the text is not a
 			// number.
-			if (this.iCommand == (int)EnumInstructionCode.ENCO)
+			if (this.iCommand == EnumInstructionCode.ENCO)
 			{
 				this.numericUpDown.Value = Convert.ToInt32(a_OperandStructList[0].AllocationNumber);
 			}

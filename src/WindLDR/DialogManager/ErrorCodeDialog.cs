@@ -15,7 +15,7 @@ namespace WindLDR.DialogManager
         public ErrorCodeDialog()
         {
             InitializeComponent();
-            MultiLanguage.Default.UpdateStrings(this as Form);
+            MultiLanguage.Default.UpdateStrings(this);
         }
 
         private void ErrorCodeDialog_Load(object sender, EventArgs e)

@@ -89,7 +89,7 @@ namespace WindLDR.DialogManager
             this.tagManager = tagManagerProvider;
             // The dialog edits a deep clone, so Cancel or a refused close leaves the caller's
             // object untouched. The caller's reference is replaced only on OK.
-            this.cloneExpansionModulesInfo = (IExpansionModulesInfo)expansionModulesInfo.DeepClone();
+            this.cloneExpansionModulesInfo = expansionModulesInfo.DeepClone();
             SetupModuleSelectionComboBox();
 
             pnlCpuModule.Text = GlobalFunctions.CurrentPLC;

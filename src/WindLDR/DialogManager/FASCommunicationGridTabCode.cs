@@ -349,7 +349,7 @@ namespace WindLDR.DialogManager
                             // These are the defaults written back to the freed partner port:
                             // maintenance mode, timeout 50, format 0x17, device 0 and zero coil
                             // and register offsets.
-                            fasDialog.ArrCommMode[nextRow] = (byte)MODE.K0;
+                            fasDialog.ArrCommMode[nextRow] = MODE.K0;
                             fasDialog.ArrCommTimeOver[nextRow] = 50;
                             fasDialog.ArrCommFormat[nextRow] = 0x17;
                             fasDialog.ArrCommDevice[nextRow] = 0;
@@ -433,7 +433,7 @@ namespace WindLDR.DialogManager
                             this.fasDialog.DgvPortCommunicationMode.Rows[row].Cells["Col_Slot"].Value = fasDialog.ArrCommSlot[row];
                             this.fasDialog.DgvPortCommunicationMode.Rows[nextRow].Cells["Col_Slot"].Value = fasDialog.ArrCommSlot[nextRow];
 
-                            fasDialog.ArrCommMode[nextRow] = (byte)MODE.K0;
+                            fasDialog.ArrCommMode[nextRow] = MODE.K0;
                             fasDialog.ArrCommTimeOver[nextRow] = 50;
                             fasDialog.ArrCommFormat[nextRow] = 0x17;
                             fasDialog.ArrCommDevice[nextRow] = 0;
@@ -1043,47 +1043,47 @@ namespace WindLDR.DialogManager
                 // Mode codes not listed leave the mode cell empty.
                 switch (fasDialog.ArrCommMode[portNo])
                 {
-                    case (byte)MODE.K0:
+                    case MODE.K0:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MAINTENANCE_PROTOCOL");
                         break;
 
-                    case (byte)MODE.U0:
+                    case MODE.U0:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_USER_PROTOCOL");
                         break;
 
-                    case (byte)MODE.M0:
+                    case MODE.M0:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MODEM_PROTOCOL");
                         break;
 
-                    case (byte)MODE.LI:
+                    case MODE.LI:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_MASTER");
                         break;
 
-                    case (byte)MODE.LO:
+                    case MODE.LO:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_SLAVE");
                         break;
 
-                    case (byte)MODE.RS_SLVE:
+                    case MODE.RS_SLVE:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_RTU_SLAVE");
                         break;
 
-                    case (byte)MODE.AS_SLVE:
+                    case MODE.AS_SLVE:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_ASCII_SLAVE");
                         break;
 
-                    case (byte)MODE.RM_MSTR:
+                    case MODE.RM_MSTR:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_RTU_MASTER");
                         break;
 
-                    case (byte)MODE.AM_MSTR:
+                    case MODE.AM_MSTR:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_ASCII_MASTER");
                         break;
 
-                    case (byte)MODE.TM_MSTR:
+                    case MODE.TM_MSTR:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_TCP_MASTER");
                         break;
 
-                    case (byte)MODE.TS_SLVE:
+                    case MODE.TS_SLVE:
                         modeValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_TCP_SLAVE");
                         break;
                 }
@@ -1191,8 +1191,8 @@ namespace WindLDR.DialogManager
                 {
                     // Data-link modes show only the mode name in the parameter cell, not the baud
                     // rate.
-                    case (byte)MODE.LI: strString = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_MASTER"); break; //"データリンクマスタ";
-                    case (byte)MODE.LO: strString = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_SLAVE"); break; //"データリンクスレーブ";
+                    case MODE.LI: strString = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_MASTER"); break; //"データリンクマスタ";
+                    case MODE.LO: strString = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_SLAVE"); break; //"データリンクスレーブ";
                     default:
                         strParam += "-";
 
@@ -1303,11 +1303,11 @@ namespace WindLDR.DialogManager
             switch (fasDialog.ArrCommMode[portNo])
             {
                 // Master and user modes need no device number.
-                case (byte)MODE.U0:
-                case (byte)MODE.LI:
-                case (byte)MODE.RM_MSTR:
-                case (byte)MODE.AM_MSTR:
-                case (byte)MODE.TM_MSTR:
+                case MODE.U0:
+                case MODE.LI:
+                case MODE.RM_MSTR:
+                case MODE.AM_MSTR:
+                case MODE.TM_MSTR:
                     str5 = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
                     break;
 
@@ -1412,47 +1412,47 @@ namespace WindLDR.DialogManager
                 string strValue = string.Empty;
                 switch (fasDialog.ArrCommMode[port])
                 {
-                    case (byte)MODE.K0:
+                    case MODE.K0:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MAINTENANCE_PROTOCOL");
                         break;
 
-                    case (byte)MODE.U0:
+                    case MODE.U0:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_USER_PROTOCOL");
                         break;
 
-                    case (byte)MODE.M0:
+                    case MODE.M0:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MODEM_PROTOCOL");
                         break;
 
-                    case (byte)MODE.LI:
+                    case MODE.LI:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_MASTER");
                         break;
 
-                    case (byte)MODE.LO:
+                    case MODE.LO:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_DATA_LINK_SLAVE");
                         break;
 
-                    case (byte)MODE.RS_SLVE:
+                    case MODE.RS_SLVE:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_RTU_SLAVE");
                         break;
 
-                    case (byte)MODE.AS_SLVE:
+                    case MODE.AS_SLVE:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_ASCII_SLAVE");
                         break;
 
-                    case (byte)MODE.RM_MSTR:
+                    case MODE.RM_MSTR:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_RTU_MASTER");
                         break;
 
-                    case (byte)MODE.AM_MSTR:
+                    case MODE.AM_MSTR:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_ASCII_MASTER");
                         break;
 
-                    case (byte)MODE.TM_MSTR:
+                    case MODE.TM_MSTR:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_TCP_MASTER");
                         break;
 
-                    case (byte)MODE.TS_SLVE:
+                    case MODE.TS_SLVE:
                         strValue = XMLResourceManager.Default.GetMLString("IDS_MODBUS_TCP_SLAVE");
                         break;
                 }
@@ -1478,10 +1478,10 @@ namespace WindLDR.DialogManager
             string strParam = nBaudRate.ToString();
             switch (fasDialog.ArrCommMode[port])
             {
-                case (byte)MODE.LI:
+                case MODE.LI:
                     break;
 
-                case (byte)MODE.LO:
+                case MODE.LO:
                     break;
 
                 default:
@@ -1515,11 +1515,11 @@ namespace WindLDR.DialogManager
             string strString1;
             switch (fasDialog.ArrCommMode[port])
             {
-                case (byte)MODE.U0:
-                case (byte)MODE.LI:
-                case (byte)MODE.RM_MSTR:
-                case (byte)MODE.AM_MSTR:
-                case (byte)MODE.TM_MSTR:
+                case MODE.U0:
+                case MODE.LI:
+                case MODE.RM_MSTR:
+                case MODE.AM_MSTR:
+                case MODE.TM_MSTR:
                     strString1 = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
                     break;
 

@@ -260,7 +260,6 @@ namespace WindLDR.DialogManager
                 byte format = fasDialog.ArrCommFormat[1];
 
                 FC5AModbusMasterSettingsDialog modbusMasterConfigDlg =
-                    (FC5AModbusMasterSettingsDialog)
                     new FC5AModbusMasterSettingsDialog(null, tagManager);
                 modbusMasterConfigDlg.SetDialogType(
                     FC5AModbusMasterSettingsDialog.DialogType.ModbusMasterPort2);

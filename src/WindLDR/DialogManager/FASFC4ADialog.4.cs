@@ -49,7 +49,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                ((FAS_FC4A)objFAS).StopInput = (byte)(255);
+                ((FAS_FC4A)objFAS).StopInput = 255;
             }
 
             strValidInput = string.Empty;
@@ -66,15 +66,15 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                ((FAS_FC4A)objFAS).ResetInput = (byte)(255);
+                ((FAS_FC4A)objFAS).ResetInput = 255;
             }
 
             // Run at error is stored as 0; every other state, including neither button checked, is
             // stored as 1.
             if (rBtnRun.Checked)
-                ((FAS_FC4A)objFAS).RunStopSelectionAtError = (byte)0;
+                ((FAS_FC4A)objFAS).RunStopSelectionAtError = 0;
             else
-                ((FAS_FC4A)objFAS).RunStopSelectionAtError = (byte)1;
+                ((FAS_FC4A)objFAS).RunStopSelectionAtError = 1;
 
             #endregion Stop input/Reset input/start Stop/User program protection page data
 
@@ -176,8 +176,8 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            ((FAS_FC4A)objFAS).ShiftRegisterFirstOperand = (ushort)(byte)usValidAreaStart;
-            ((FAS_FC4A)objFAS).ShiftRegisterLastOperand = (ushort)(byte)usValidAreaEnd;
+            ((FAS_FC4A)objFAS).ShiftRegisterFirstOperand = (byte)usValidAreaStart;
+            ((FAS_FC4A)objFAS).ShiftRegisterLastOperand = (byte)usValidAreaEnd;
 
             #endregion Shift registesr with hold area page data
 
@@ -225,8 +225,8 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            ((FAS_FC4A)objFAS).CounterFirstOperand = (ushort)(byte)usValidAreaStart;
-            ((FAS_FC4A)objFAS).CounterLastOperand = (ushort)(byte)usValidAreaEnd;
+            ((FAS_FC4A)objFAS).CounterFirstOperand = (byte)usValidAreaStart;
+            ((FAS_FC4A)objFAS).CounterLastOperand = (byte)usValidAreaEnd;
 
             #endregion Counter with hold area page data
 
@@ -393,7 +393,7 @@ namespace WindLDR.DialogManager
             if (chkUserTimerInterrupt.Checked)
                 ((FAS_FC4A)objFAS).TimerInterruptInterval = (byte)(Math.Round((decimal)nudTimerInterval.Value, MidpointRounding.AwayFromZero));
             else
-                ((FAS_FC4A)objFAS).TimerInterruptInterval = (byte)(0);
+                ((FAS_FC4A)objFAS).TimerInterruptInterval = 0;
 
             #endregion Special input page data
 
@@ -464,22 +464,22 @@ namespace WindLDR.DialogManager
             // Index 0 stores 0, and every other index is shifted up by 2 (index 1 → 3, index 2 →
             // 4), so the stored values 1 and 2 never occur.
             if (cmbInputFilterGroup1.SelectedIndex == 0)
-                ((FAS_FC4A)objFAS).InputFilterGroup1 = (byte)(0);
+                ((FAS_FC4A)objFAS).InputFilterGroup1 = 0;
             else
                 ((FAS_FC4A)objFAS).InputFilterGroup1 = (byte)(cmbInputFilterGroup1.SelectedIndex + 2);
 
             if (cmbInputFilterGroup2.SelectedIndex == 0)
-                ((FAS_FC4A)objFAS).InputFilterGroup2 = (byte)(0);
+                ((FAS_FC4A)objFAS).InputFilterGroup2 = 0;
             else
                 ((FAS_FC4A)objFAS).InputFilterGroup2 = (byte)(cmbInputFilterGroup2.SelectedIndex + 2);
 
             if (cmbInputFilterGroup3.SelectedIndex == 0)
-                ((FAS_FC4A)objFAS).InputFilterGroup3 = (byte)(0);
+                ((FAS_FC4A)objFAS).InputFilterGroup3 = 0;
             else
                 ((FAS_FC4A)objFAS).InputFilterGroup3 = (byte)(cmbInputFilterGroup3.SelectedIndex + 2);
 
             if (cmbInputFilterGroup4.SelectedIndex == 0)
-                ((FAS_FC4A)objFAS).InputFilterGroup4 = (byte)(0);
+                ((FAS_FC4A)objFAS).InputFilterGroup4 = 0;
             else
                 ((FAS_FC4A)objFAS).InputFilterGroup4 = (byte)(cmbInputFilterGroup4.SelectedIndex + 2);
 
@@ -490,14 +490,14 @@ namespace WindLDR.DialogManager
             if (chkEnableClock.Checked)
                 ((FAS_FC4A)objFAS).ClockCartridgeAccuracy = (byte)(Math.Round((decimal)nudClockAdjustment.Value, MidpointRounding.AwayFromZero));
             else
-                ((FAS_FC4A)objFAS).ClockCartridgeAccuracy = (byte)(255);
+                ((FAS_FC4A)objFAS).ClockCartridgeAccuracy = 255;
 
             #endregion First Options Tag Page
 
             #region Second Options Tag Page
 
-            ((FAS_FC4A)objFAS).UserProgramProtectionMode = (byte)(0);
-            ((FAS_FC4A)objFAS).MemoryCatridgeDownload = (byte)(0);
+            ((FAS_FC4A)objFAS).UserProgramProtectionMode = 0;
+            ((FAS_FC4A)objFAS).MemoryCatridgeDownload = 0;
 
             bool bProtectionEnabled = false;
             bool bDownloadEnabled = false;

@@ -195,14 +195,14 @@ namespace WindLDR.DialogManager
             btnOKClickEvent += new btnOKClickDelegate(btnOK_Click);
             // Widened to the full int range so the control itself never clamps typed or loaded
             // values. Ranges are enforced by the per-field limits instead.
-            nudComparisonOutput1.MinValue = (int)int.MinValue;
-            nudComparisonOutput2.MinValue = (int)int.MinValue;
-            nudEnableOverFlowAction.MinValue = (int)int.MinValue;
-            nudEnableUnderflowAction.MinValue = (int)int.MinValue;
-            nudComparisonOutput1.MaxValue = (int)int.MaxValue;
-            nudComparisonOutput2.MaxValue = (int)int.MaxValue;
-            nudEnableOverFlowAction.MaxValue = (int)int.MaxValue;
-            nudEnableUnderflowAction.MaxValue = (int)int.MaxValue;
+            nudComparisonOutput1.MinValue = int.MinValue;
+            nudComparisonOutput2.MinValue = int.MinValue;
+            nudEnableOverFlowAction.MinValue = int.MinValue;
+            nudEnableUnderflowAction.MinValue = int.MinValue;
+            nudComparisonOutput1.MaxValue = int.MaxValue;
+            nudComparisonOutput2.MaxValue = int.MaxValue;
+            nudEnableOverFlowAction.MaxValue = int.MaxValue;
+            nudEnableUnderflowAction.MaxValue = int.MaxValue;
 
             // Loading must come before the group switch below. It ends by running the
             // CheckedChanged handlers, which re-enable fields that groups 1 and 2 then disable
@@ -767,22 +767,22 @@ namespace WindLDR.DialogManager
                 //Comparison Output When Comparison Action Is 0 Q0.00 - Q0.17.
                 //Label Number When Comparison Action Is 1.
                 if (chkEnableComparison1.Checked == false)
-                    Utility.GetBytes(ref arrHSCParameters[4], ref arrHSCParameters[5], (UInt16)65535);
+                    Utility.GetBytes(ref arrHSCParameters[4], ref arrHSCParameters[5], 65535);
                 else
                     Utility.GetBytes(ref arrHSCParameters[4], ref arrHSCParameters[5], (decimal)this.nudComparisonOutput1.Value);
                 //HSC Parameters Byte 6 & 7.
                 if (chkEnableComparison2.Checked == false)
-                    Utility.GetBytes(ref arrHSCParameters[6], ref arrHSCParameters[7], (UInt16)65535);
+                    Utility.GetBytes(ref arrHSCParameters[6], ref arrHSCParameters[7], 65535);
                 else
                     Utility.GetBytes(ref arrHSCParameters[6], ref arrHSCParameters[7], (decimal)this.nudComparisonOutput2.Value);
                 //HSC Parameters Byte 8 & 9.
                 if (chkEnableUnderflowAction.Checked == false)
-                    Utility.GetBytes(ref arrHSCParameters[8], ref arrHSCParameters[9], (UInt16)65535);
+                    Utility.GetBytes(ref arrHSCParameters[8], ref arrHSCParameters[9], 65535);
                 else
                     Utility.GetBytes(ref arrHSCParameters[8], ref arrHSCParameters[9], (decimal)this.nudEnableUnderflowAction.Value);
                 //HSC Parameters Byte 10 & 11.
                 if (chkEnableOverFlowAction.Checked == false)
-                    Utility.GetBytes(ref arrHSCParameters[10], ref arrHSCParameters[11], (UInt16)65535);
+                    Utility.GetBytes(ref arrHSCParameters[10], ref arrHSCParameters[11], 65535);
                 else
                     Utility.GetBytes(ref arrHSCParameters[10], ref arrHSCParameters[11], (decimal)this.nudEnableOverFlowAction.Value);
             }

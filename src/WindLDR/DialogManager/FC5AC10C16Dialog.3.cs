@@ -93,29 +93,29 @@ namespace WindLDR.DialogManager
 
             if (rBtnRun.Checked)
             {
-                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtError = (Byte)0;
+                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtError = 0;
             }
             else
             {
-                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtError = (Byte)1;
+                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtError = 1;
             }
             // Each power-up choice sets SystemVersion as well: Keep previous state writes 1, and
             // Force run or Force stop write 5. If none of the three buttons is checked, both
             // fields keep their earlier values.
             if (rbtnKeepPreviousState.Checked)
             {
-                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtPowerUp = (Byte)0;
-                ((FAS_FC5A_Brick)objFAS).SystemVersion = (Byte)1;
+                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtPowerUp = 0;
+                ((FAS_FC5A_Brick)objFAS).SystemVersion = 1;
             }
             else if (rbtnForceRun.Checked)
             {
-                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtPowerUp = (Byte)1;
-                ((FAS_FC5A_Brick)objFAS).SystemVersion = (Byte)5;
+                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtPowerUp = 1;
+                ((FAS_FC5A_Brick)objFAS).SystemVersion = 5;
             }
             else if (rbtnForceStop.Checked)
             {
-                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtPowerUp = (Byte)2;
-                ((FAS_FC5A_Brick)objFAS).SystemVersion = (Byte)5;
+                ((FAS_FC5A_Brick)objFAS).RunStopSelectionAtPowerUp = 2;
+                ((FAS_FC5A_Brick)objFAS).SystemVersion = 5;
             }
 
             int defValue = 0xffff;
@@ -301,7 +301,7 @@ namespace WindLDR.DialogManager
             {
                 case 0:
                     {
-                        arrInputFunction[0] = (Byte)0;
+                        arrInputFunction[0] = 0;
                         break;
                     }
                 case 1:
@@ -427,7 +427,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                ((FAS_FC5A_Brick)objFAS).TimerInterruptInterval = (Byte)0;
+                ((FAS_FC5A_Brick)objFAS).TimerInterruptInterval = 0;
             }
 
             // The upper nibble holds the port 1 protocol. It is cleared first so that only the
@@ -543,7 +543,7 @@ namespace WindLDR.DialogManager
             // the values 1 and 2 are never written.
             if (cmbInputFilterGroup1.SelectedIndex == 0)
             {
-                ((FAS_FC5A_Brick)objFAS).InputFilterGroup1 = (Byte)0;
+                ((FAS_FC5A_Brick)objFAS).InputFilterGroup1 = 0;
             }
             else
             {
@@ -551,7 +551,7 @@ namespace WindLDR.DialogManager
             }
             if (cmbInputFilterGroup2.SelectedIndex == 0)
             {
-                ((FAS_FC5A_Brick)objFAS).InputFilterGroup2 = (Byte)0;
+                ((FAS_FC5A_Brick)objFAS).InputFilterGroup2 = 0;
             }
             else
             {
@@ -559,7 +559,7 @@ namespace WindLDR.DialogManager
             }
             if (cmbInputFilterGroup3.SelectedIndex == 0)
             {
-                ((FAS_FC5A_Brick)objFAS).InputFilterGroup3 = (Byte)0;
+                ((FAS_FC5A_Brick)objFAS).InputFilterGroup3 = 0;
             }
             else
             {
@@ -567,7 +567,7 @@ namespace WindLDR.DialogManager
             }
             if (cmbInputFilterGroup4.SelectedIndex == 0)
             {
-                ((FAS_FC5A_Brick)objFAS).InputFilterGroup4 = (Byte)0;
+                ((FAS_FC5A_Brick)objFAS).InputFilterGroup4 = 0;
             }
             else
             {
@@ -580,10 +580,10 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                ((FAS_FC5A_Brick)objFAS).ClockCartridgeAccuracy = (Byte)0xff;
+                ((FAS_FC5A_Brick)objFAS).ClockCartridgeAccuracy = 0xff;
             }
 
-            ((FAS_FC5A_Brick)objFAS).UserProgramProtectionMode = (Byte)0;
+            ((FAS_FC5A_Brick)objFAS).UserProgramProtectionMode = 0;
             bool usePassword = false;
             bool readProhibited = false;
             if (cmbProtectWriteProgram.SelectedIndex == 1)

@@ -283,7 +283,7 @@ namespace WindLDR.DialogManager
 
                             if ((remoteHostValue.ToString() == String.Empty) || (remoteHostID < 0))
                             {
-                                strError = (string)xmlResourceManager.GetMLString("REMOTE_HOST_ID_UNCONFIGURED_0");
+                                strError = xmlResourceManager.GetMLString("REMOTE_HOST_ID_UNCONFIGURED_0");
                                 AddErrorToList(strError, OffsetRemoteHostId + i + 1);
                                 canClose = false;
                             }
@@ -297,8 +297,8 @@ namespace WindLDR.DialogManager
                                     ((dgMasterRequestTable[9, i].Value != null) && 
                                     (string.IsNullOrEmpty(dgMasterRequestTable[9, i].Value.ToString()))))
                                 {
-                                    string msg = string.Format((string)xmlResourceManager.GetMLString("ERROR_MSG_MODBUS_TCP_AUTO_PING_0"));
-                                    string caption = (string)xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE");
+                                    string msg = string.Format(xmlResourceManager.GetMLString("ERROR_MSG_MODBUS_TCP_AUTO_PING_0"));
+                                    string caption = xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE");
                                     MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     canClose = false;
                                     this.DialogResult = DialogResult.None;
@@ -315,7 +315,7 @@ namespace WindLDR.DialogManager
                                 //Since MAX_HOST_NO = 255
                                 if (remoteHostID > 255)
                                 {
-                                    strError = (string)xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0034",
+                                    strError = xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0034",
                                                                     "Remote host no. is out of range.");
                                     AddErrorToList(strError, OffsetRemoteHostId + i + 1);
                                     canClose = false;
@@ -384,8 +384,8 @@ namespace WindLDR.DialogManager
             if (GlobalFunctions.IsFC6ABook(GlobalFunctions.PLCType) && (dialogType == DialogType.ModbusTcpClient) && chkKeepEstablishedConnections.Checked
                 && remoteHostListLocal.GetNumberOfRemoteHosts() > 128)
             {
-                string msg = string.Format((string)xmlResourceManager.GetMLString("ERROR_MSG_MODBUS_TCPCLIENT_MESSAGE3"));
-                string caption = (string)xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE");
+                string msg = string.Format(xmlResourceManager.GetMLString("ERROR_MSG_MODBUS_TCPCLIENT_MESSAGE3"));
+                string caption = xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE");
                 MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 canClose = false;
                 this.DialogResult = DialogResult.None;
@@ -412,8 +412,8 @@ namespace WindLDR.DialogManager
                 // settings.
                 if (!CheckEthernetPortOfConfiguredRemoteHost(nowEthernetPort))
                 {
-                    string msg = string.Format((string)xmlResourceManager.GetMLString("ERROR_MSG_MODBUS_TCPCLIENT_MESSAGE4"), (connectionPortNo+1), nowEthernetPort);
-                    string caption = (string)xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE");
+                    string msg = string.Format(xmlResourceManager.GetMLString("ERROR_MSG_MODBUS_TCPCLIENT_MESSAGE4"), (connectionPortNo+1), nowEthernetPort);
+                    string caption = xmlResourceManager.GetMLString("IDS_WINDLDR_TITLE");
                     MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     canClose = false;
                     this.DialogResult = DialogResult.None;
@@ -519,7 +519,7 @@ namespace WindLDR.DialogManager
                 {
                     this.isBaudRate115200Visible = true;
                 }
-                dlg.LoadSettings((byte)this.format, 0, 0, this.retryCycle, this.receiveTimeout, 0, this.isBaudRate115200Visible, this.currentPortNo, this.bEnableSettingDataRegister, this.strEnableSettingRegisterAddress);
+                dlg.LoadSettings(this.format, 0, 0, this.retryCycle, this.receiveTimeout, 0, this.isBaudRate115200Visible, this.currentPortNo, this.bEnableSettingDataRegister, this.strEnableSettingRegisterAddress);
 
                 result = dlg.ShowDialog();
 
@@ -551,10 +551,10 @@ namespace WindLDR.DialogManager
         private void ImportMasterRequestTableData()
         {
             System.Data.DataTable tblMasterRequest = null;
-            string strCaption = (string)xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0007");
+            string strCaption = xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0007");
             // The resource string takes a line break as its placeholder.
             string strMessage = string.Format(strCaption, Environment.NewLine);
-            string strTitle = (string)xmlResourceManager.GetMLString("IDS_IMPORT");
+            string strTitle = xmlResourceManager.GetMLString("IDS_IMPORT");
 
             // Confirm overwrite
             if (MessageBox.Show(strMessage, strTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
@@ -579,8 +579,8 @@ namespace WindLDR.DialogManager
                 // Invalid file
                 if (!System.IO.File.Exists(strFilePath))
                 {
-                    strMessageTitle = string.Format((string)xmlResourceManager.GetMLString("IDS_ErrorReadingFileString"), strFilePath);
-                    strCaption = (string)xmlResourceManager.GetMLString("IDS_MESSAGE_102");
+                    strMessageTitle = string.Format(xmlResourceManager.GetMLString("IDS_ErrorReadingFileString"), strFilePath);
+                    strCaption = xmlResourceManager.GetMLString("IDS_MESSAGE_102");
                     MessageBox.Show(strMessageTitle, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
@@ -589,7 +589,7 @@ namespace WindLDR.DialogManager
                 {
                     // The CSV delimiter comes from a resource, and the file is read in the system
                     // ANSI code page. Tab-delimited text is read as UTF-16.
-                    tblMasterRequest = ReadFileData(strFilePath, (string) xmlResourceManager.GetMLString("IDS_TAGIMPORT_CSV_CHAR"),
+                    tblMasterRequest = ReadFileData(strFilePath, xmlResourceManager.GetMLString("IDS_TAGIMPORT_CSV_CHAR"),
                                         System.Text.Encoding.GetEncoding(GetACP()));
                 }
                 //TEXT
@@ -602,9 +602,9 @@ namespace WindLDR.DialogManager
                 // the needed fields, so both cases are rejected before the grid is cleared.
                 if (tblMasterRequest == null || tblMasterRequest.Columns.Count < 6)
                 {
-                    strMessageTitle = string.Format((string) xmlResourceManager.GetMLString("IDS_ErrorReadingFileString"), strFilePath);
-                    strMessageTitle = string.Format("{0}\n{1}", strMessageTitle,(string) xmlResourceManager.GetMLString("IDS_InvalidData"));
-                    strCaption = (string)xmlResourceManager.GetMLString("IDS_MESSAGE_102");
+                    strMessageTitle = string.Format(xmlResourceManager.GetMLString("IDS_ErrorReadingFileString"), strFilePath);
+                    strMessageTitle = string.Format("{0}\n{1}", strMessageTitle,xmlResourceManager.GetMLString("IDS_InvalidData"));
+                    strCaption = xmlResourceManager.GetMLString("IDS_MESSAGE_102");
                     MessageBox.Show(strMessageTitle, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
@@ -777,7 +777,7 @@ namespace WindLDR.DialogManager
                                                 }
                                                 else
                                                 {
-                                                    strErrorMessage = (string)xmlResourceManager.GetMLString("REMOTE_HOST_ID_UNCONFIGURED_0");
+                                                    strErrorMessage = xmlResourceManager.GetMLString("REMOTE_HOST_ID_UNCONFIGURED_0");
                                                     AddErrorToList(strErrorMessage, OffsetRemoteHostId + row + 1);
                                                 }
                                             }
@@ -789,7 +789,7 @@ namespace WindLDR.DialogManager
                                         }
                                         else
                                         {
-                                            strErrorMessage = (string)xmlResourceManager.GetMLString("REMOTE_HOST_ID_UNCONFIGURED_0");
+                                            strErrorMessage = xmlResourceManager.GetMLString("REMOTE_HOST_ID_UNCONFIGURED_0");
                                             AddErrorToList(strErrorMessage, OffsetRemoteHostId + row + 1);
                                         }
                                     }
@@ -911,7 +911,7 @@ namespace WindLDR.DialogManager
                 // CSV
                 if (System.IO.Path.GetExtension(strFilePath) == ".csv")
                 {
-                    delimiter = (string) xmlResourceManager.GetMLString("IDS_TAGIMPORT_CSV_CHAR");
+                    delimiter = xmlResourceManager.GetMLString("IDS_TAGIMPORT_CSV_CHAR");
                     enc = System.Text.Encoding.GetEncoding(GetACP());
                 }
                 //TEXT
@@ -934,9 +934,9 @@ namespace WindLDR.DialogManager
             // The filter order matches FilterIndex 1 and the extension checks: CSV first, then
             // tab-delimited text.
             return string.Format("{0} (*.csv)|*.csv{1}{2} (*.txt)|*.txt"
-                , (string)xmlResourceManager.GetMLString("CSV_DELIMITED", "CSV (Delimited file)")
+                , xmlResourceManager.GetMLString("CSV_DELIMITED", "CSV (Delimited file)")
                 , "|"
-                , (string)xmlResourceManager.GetMLString("TEXT_DELIMITED", "Unicode Text (Tab delimited)"));
+                , xmlResourceManager.GetMLString("TEXT_DELIMITED", "Unicode Text (Tab delimited)"));
         }
         #endregion
     }

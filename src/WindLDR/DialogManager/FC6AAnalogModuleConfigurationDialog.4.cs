@@ -326,9 +326,9 @@ namespace WindLDR.DialogManager
             // In byte 5, bit 7 is the write-with-query flag, and the low bits hold the FC4A
             // compatible-mode code ORed in below.
             if (chkInvertWithQuery.Checked)
-                byteFASData[5] = (byte)0x80;
+                byteFASData[5] = 0x80;
             else
-                byteFASData[5] = (byte)0x00;
+                byteFASData[5] = 0x00;
 
             if (chkFC4ACompatibleMode.Checked)
             {

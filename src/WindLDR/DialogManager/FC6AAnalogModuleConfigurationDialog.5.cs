@@ -32,41 +32,41 @@ namespace WindLDR.DialogManager
             // number does not record the resolution.
             if (dataType == strbinarydataType || dataType == strbinarydata12BitType)
             {
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.BinaryTransmission.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.BinaryTransmission.DecimalValue;
             }
             else if (dataType == strOptionalRangedataType || dataType == strOptionalRangedata12BitType)
             {
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.OptionalRange.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.OptionalRange.DecimalValue;
             }
             else if (dataType == strCelsiusdataType)
             {
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.Celsius.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.Celsius.DecimalValue;
             }
             else if (dataType == strFahrenheitdataType)
             {
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.Fahrenheit.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.Fahrenheit.DecimalValue;
             }
             else if (dataType == strResistanceType)
             {
                 // Resistance shares the Celsius value, so GetSignalDataType must tell it apart by
                 // the data type string, not by this number.
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.Celsius.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.Celsius.DecimalValue;
             }
             else if (dataType == strbinarydata16BitType)
             {
                 // The 16-bit data types reuse the Celsius and Fahrenheit values; the stored number
                 // only has meaning together with the module model and signal type.
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.Celsius.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.Celsius.DecimalValue;
             }
             else if (dataType == strOptionalRangedata16BitType)
             {
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.Fahrenheit.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.Fahrenheit.DecimalValue;
             }
             else
             {
                 // Any unrecognised data type string, including null or empty, is stored as binary
                 // transmission.
-                dataTypeForRowValue = (int)FC6AAnalogIOModuleConfig.DataType.BinaryTransmission.DecimalValue;
+                dataTypeForRowValue = FC6AAnalogIOModuleConfig.DataType.BinaryTransmission.DecimalValue;
             }
 
             return dataTypeForRowValue;    
@@ -82,12 +82,12 @@ namespace WindLDR.DialogManager
             
             if (dataType == strOptionalRangedataType || dataType == strOptionalRangedata12BitType)
             {
-                signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalType.Type0.DecimalValue;
+                signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalType.Type0.DecimalValue;
             }
 
             else if ((dataType == strCelsiusdataType || dataType == strResistanceType))
             {
-                signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalType.Type0.DecimalValue;
+                signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalType.Type0.DecimalValue;
             }
 
             else if (dataType == strFahrenheitdataType)
@@ -98,11 +98,11 @@ namespace WindLDR.DialogManager
                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C") ||
                     signalType == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_0", "PTC Thermistor"))
                 {
-                    signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalType.Type1.DecimalValue;
+                    signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalType.Type1.DecimalValue;
                 }
                 else
                 {
-                    signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalType.Type0.DecimalValue;
+                    signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalType.Type0.DecimalValue;
                 }
             }
 
@@ -113,14 +113,14 @@ namespace WindLDR.DialogManager
                 switch (selectedModuleType)
                 {
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CH1Y:
-                        signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
+                        signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
                         break;
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_L06A1:
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4A1:
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_K4A1:
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8A1:
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_K2A1:
-                        signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
+                        signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
                         break;
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J2C1:
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J4CN1:
@@ -130,7 +130,7 @@ namespace WindLDR.DialogManager
                         // input channel.
                         if (signalType == xmlResourceManager.GetMLString("FC6A_SIGNALTYPE_0", "-10 to +10V DC"))
                         {
-                            signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
+                            signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
                         }
                         else if (signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_1", "0 to 10V DC") ||
                             signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_2", "0 to 20mA DC") ||
@@ -141,18 +141,18 @@ namespace WindLDR.DialogManager
                             // and fall back to Voltage.
                             if (row < FC6AAnalogIOModule.GetNoOfInputChannelsForCurrentModule(selectedModuleType))
                             {
-                                signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
+                                signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
                             }
                             else
                             {
-                                signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
+                                signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
                             }
                         }
                         else
                         {
                             // Any other signal type, including thermocouple or resistance types
                             // shown on these modules, is stored as Current.
-                            signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
+                            signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
                         }
                         break;
                     case global::WindLDR.Globals.Constants.FC6AExpansionModulesName.FC6A_J8CU1:
@@ -160,11 +160,11 @@ namespace WindLDR.DialogManager
                         // stored under the Voltage value and every other signal under Current.
                         if (signalType == xmlResourceManager.GetMLString("ANALOG_PARAM_CONFIG_SIGNAL_TYPE_PTC_THERMISTOR_1", "PTC Thermistor (Threshold)"))
                         {
-                            signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
+                            signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Voltage.DecimalValue;
                         }
                         else
                         {
-                            signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
+                            signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForAnalogMultichannelModules.Current.DecimalValue;
                         }
                         break;
                 }
@@ -173,16 +173,16 @@ namespace WindLDR.DialogManager
             {
                 if (signalType == xmlResourceManager.GetMLString("FC6A_SIGNALTYPE_0", "-10 to +10V DC"))
                 {
-                    signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForExtAnalogMultiChannelModules.Voltage.DecimalValue;
+                    signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForExtAnalogMultiChannelModules.Voltage.DecimalValue;
                 }
                 else
                 {
-                    signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForExtAnalogMultiChannelModules.Current.DecimalValue;
+                    signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForExtAnalogMultiChannelModules.Current.DecimalValue;
                 }
             }
             else if (dataType == strOptionalRangedata16BitType)
             {
-                signalTypeForRowValue = (int)FC6AAnalogIOModuleConfig.SignalTypeForExtAnalogMultiChannelModules.Voltage.DecimalValue;
+                signalTypeForRowValue = FC6AAnalogIOModuleConfig.SignalTypeForExtAnalogMultiChannelModules.Voltage.DecimalValue;
             }
                 return signalTypeForRowValue;
         }

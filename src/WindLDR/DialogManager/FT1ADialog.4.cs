@@ -203,7 +203,7 @@ namespace WindLDR.DialogManager
                         return;
                     }
                     htModbusInfoLocal[row + 1] = devices;
-                    arrCommMode[row] = (byte)MODE.RM_MSTR;
+                    arrCommMode[row] = MODE.RM_MSTR;
                     arrCommFormat[row] = (byte)(settingInfo.Format | MODE.CM_DATA);
                     arrCommOptions[row, 0] = (byte)(modbusMasterSettings.CommOptions & 0x00FF);
                     arrCommOptions[row, 1] = (byte)((modbusMasterSettings.CommOptions & 0xFF00) >> 8);
@@ -215,16 +215,16 @@ namespace WindLDR.DialogManager
             else
             {
                 int modeID = FASConstants.MAINTENANCE;
-                byte mode = (byte)MODE.K0;
+                byte mode = MODE.K0;
                 if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_USER_PROTOCOL")))
                 {
                     modeID = FASConstants.USER;
-                    mode = (byte)MODE.U0;
+                    mode = MODE.U0;
                 }
                 else if (strSelMode.Equals(xmlResourceManager.GetMLString("IDS_MODBUS_RTU_SLAVE")))
                 {
                     modeID = FASConstants.MODBUS_RTU_SLAVE;
-                    mode = (byte)MODE.RS_SLVE;
+                    mode = MODE.RS_SLVE;
                 }
                 bool newRecord = strSelMode != Convert.ToString(dgvPortCommunicationMode.Rows[row].Cells["Col_Mode"].Value);
 

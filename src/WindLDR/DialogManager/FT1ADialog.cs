@@ -73,7 +73,7 @@ namespace WindLDR.DialogManager
 			((FAS_FT1A)(objFAS)).InternalRelayLastOperand = endAdr;
 
 			// Resets both addresses so the shift register range starts from the 0xFFFF pair.
-			startAdr = endAdr = (UInt16)0xFFFF;
+			startAdr = endAdr = 0xFFFF;
 			if (rBtnShiftRegisterClear.Checked == false)
 			{
 				if (rBtnShiftRegisterKeep.Checked == true)
@@ -107,7 +107,7 @@ namespace WindLDR.DialogManager
 			((FAS_FT1A)(objFAS)).ShiftRegisterFirstOperand = startAdr;
 			((FAS_FT1A)(objFAS)).ShiftRegisterLastOperand = endAdr;
 
-			startAdr = endAdr = (UInt16)0xFFFF;
+			startAdr = endAdr = 0xFFFF;
 			// The test is inverted here: Keep is the default that gives the 0xFFFF pair.
 			if (rBtnCounterKeep.Checked == false)
 			{
@@ -142,7 +142,7 @@ namespace WindLDR.DialogManager
 			((FAS_FT1A)(objFAS)).CounterFirstOperand = startAdr;
 			((FAS_FT1A)(objFAS)).CounterLastOperand = endAdr;
 
-			startAdr = endAdr = (UInt16)0xFFFF;
+			startAdr = endAdr = 0xFFFF;
 			// The data register range follows the same inverted rule as the counter range.
 			if (rBtnDataRegisterKeep.Checked == false)
 			{
@@ -490,18 +490,18 @@ namespace WindLDR.DialogManager
 			{
 				if (this.CmbSecurityLevel.SelectedIndex == 0)
 				{
-					objFAS.Obfuscation = (byte)0x01;
-					objFAS.SecurityMode = (byte)0x02;
+					objFAS.Obfuscation = 0x01;
+					objFAS.SecurityMode = 0x02;
 				}
 				else if (this.CmbSecurityLevel.SelectedIndex == 1)
 				{
-					objFAS.Obfuscation = (byte)0x01;
-					objFAS.SecurityMode = (byte)0x00;
+					objFAS.Obfuscation = 0x01;
+					objFAS.SecurityMode = 0x00;
 				}
 				else
 				{
-					objFAS.Obfuscation = (byte)0x00;
-					objFAS.SecurityMode = (byte)0x00;
+					objFAS.Obfuscation = 0x00;
+					objFAS.SecurityMode = 0x00;
 				}
 			}
 

@@ -47,7 +47,7 @@ namespace WindLDR.DialogManager
                 // is brought to the nearest limit.
                 if (ulong.TryParse(Text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out typed))
                 {
-                    Value = Math.Max(Minimum, Math.Min(Maximum, (decimal)typed));
+                    Value = Math.Max(Minimum, Math.Min(Maximum, typed));
                 }
                 UpdateEditText();
             }

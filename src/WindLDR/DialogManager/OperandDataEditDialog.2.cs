@@ -277,7 +277,7 @@ namespace WindLDR.DialogManager
                 case EnumMonitorDataType.BINW:
                     // The result is padded to 16 binary digits and split into two bytes with a
                     // space, for example 0x00A5 becomes "00000000 10100101".
-                    monitorResult = Convert.ToString((int)GlobalFunctions.GetWordValue(monitorValue, monitorOp.OperandString), 2).PadLeft(16, '0');
+                    monitorResult = Convert.ToString(GlobalFunctions.GetWordValue(monitorValue, monitorOp.OperandString), 2).PadLeft(16, '0');
                     //insert a space here
                     monitorResult = monitorResult.Insert(8, " ");
                     break;
@@ -448,7 +448,7 @@ namespace WindLDR.DialogManager
             // Column 0 is the most significant bit, so column c maps to bit 15-c. Column 0 tests
             // 0x8000 and column 15 tests 0x0001. This must match the order of the column headers
             // and of the loop in UpdateBinaryDataTypeValues.
-            uint bitPosition = ((uint)1 << (15 - (int)e.ColumnIndex));
+            uint bitPosition = ((uint)1 << (15 - e.ColumnIndex));
             uint curValue = ((newValue & bitPosition) != 0) ? (uint)1 : 0;  // convert non-zero to 1
             e.Value = curValue.ToString();
         }
@@ -731,13 +731,13 @@ namespace WindLDR.DialogManager
                 {
                     // Note bits are read from the Accumulator word at the same allocation number.
                     // CommitCol16Editing writes through the dialog's operand type.
-                    uint tempOperandValue = GlobalFunctions.GetWordValue((uint)deviceMemory.ReadWord(EnumOperandTypes.Accumulator, monitorOperand.AllocationNumber), monitorOperand.OperandString);
+                    uint tempOperandValue = GlobalFunctions.GetWordValue(deviceMemory.ReadWord(EnumOperandTypes.Accumulator, monitorOperand.AllocationNumber), monitorOperand.OperandString);
                     value = SetBitValue(tempOperandValue, monitorOperand.BitNumber, value == 1);
 
                 }
                 else if (monitorOperand.OperandType == EnumOperandTypes.OutputPoints)
                 {
-                    uint tempOperandValue = GlobalFunctions.GetWordValue((uint)deviceMemory.ReadWord(EnumOperandTypes.OutputPoints, monitorOperand.AllocationNumber), monitorOperand.OperandString);
+                    uint tempOperandValue = GlobalFunctions.GetWordValue(deviceMemory.ReadWord(EnumOperandTypes.OutputPoints, monitorOperand.AllocationNumber), monitorOperand.OperandString);
                     value = SetBitValue(tempOperandValue, monitorOperand.BitNumber, value == 1);
                 }
                 deviceMemory.WriteWord(operandType, monitorOperand.AllocationNumber, value);

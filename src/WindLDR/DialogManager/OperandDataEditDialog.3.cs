@@ -316,7 +316,7 @@ namespace WindLDR.DialogManager
                     {
                         for (uint wordIndex = startNumber; wordIndex <= endNumber; wordIndex++)
                         {
-                            nValue = GlobalFunctions.GetWordValue((uint)deviceMemory.ReadWord(operandType, moper.AllocationNumber), moper.OperandString);
+                            nValue = GlobalFunctions.GetWordValue(deviceMemory.ReadWord(operandType, moper.AllocationNumber), moper.OperandString);
                             moper.IncrementOperand(1);
                             backupData.Add(nValue);
                         }
@@ -484,9 +484,9 @@ namespace WindLDR.DialogManager
         {
             DataObject dataObj = new DataObject();
             // Auto-convert lets other applications request the text in related formats.
-            dataObj.SetData(DataFormats.Text, true, (object)text);
+            dataObj.SetData(DataFormats.Text, true, text);
             // Passing true keeps the data on the clipboard after the application exits.
-            Clipboard.SetDataObject((object)dataObj, true);
+            Clipboard.SetDataObject(dataObj, true);
         }
 
         private string GetClipBoardText()

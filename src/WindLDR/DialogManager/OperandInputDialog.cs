@@ -409,7 +409,7 @@ namespace WindLDR.DialogManager
       {
         // The macro number is typed in external form but stored in internal form. It must already
         // exist in the ladder's macro list, otherwise error 24 is shown and the dialog stays open.
-        int iinternalFormat = (int)UserDefineMacro.ConvertToInternalNo(intAllocationNumber);
+        int iinternalFormat = UserDefineMacro.ConvertToInternalNo(intAllocationNumber);
         if (!ladder.UserDefineMacroInfoList.ContainsKey(iinternalFormat))
         {
           HelperFunctions.ShowError(24, intAllocationNumber.ToString(), string.Empty);

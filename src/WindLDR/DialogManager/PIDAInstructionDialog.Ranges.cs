@@ -86,7 +86,7 @@ namespace WindLDR.DialogManager
             if (rdbInputTextDirectly.Checked)
             {
                 if (dataType == EnumAnalogCartridgeDataType.Celsius || dataType == EnumAnalogCartridgeDataType.Fahrenheit)
-                    SetSPDisplayFormatWithDecimalPoint(dataType, (double)this.minAnalogCartridgeValue, (double)this.maxAnalogCartridgeValue);
+                    SetSPDisplayFormatWithDecimalPoint(dataType, this.minAnalogCartridgeValue, this.maxAnalogCartridgeValue);
                 else
                     SetSPDisplayFormatWithoutDecimalPoint(this.minAnalogCartridgeValue, this.maxAnalogCartridgeValue);
             }

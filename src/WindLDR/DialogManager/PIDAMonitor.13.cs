@@ -378,7 +378,7 @@ namespace WindLDR.DialogManager
             // The jump is raised only when a handler is attached.
             if (delSelectCoil != null)
             {
-                delSelectCoil(((global::CommonInterfaces.IProgramEditor)selectedProgram).ID, rungNumber, coordinates);
+                delSelectCoil(selectedProgram.ID, rungNumber, coordinates);
             }
         }
 

@@ -128,8 +128,8 @@ namespace WindLDR.DialogManager
             this.chkDataRegisterInput.Checked =  aPIDTouchInputSetting.DataRregister;
             this.txtTagName.Text = symbolRefSource[1].AllocationNumber;
             this.cmbDataType.SelectedIndex = aPIDTouchInputSetting.DataType;
-            this.diMaximum.Value = (decimal)(aPIDTouchInputSetting.MaxValue);
-            this.diMinimum.Value = (decimal)(aPIDTouchInputSetting.MinValue);
+            this.diMaximum.Value = aPIDTouchInputSetting.MaxValue;
+            this.diMinimum.Value = aPIDTouchInputSetting.MinValue;
             // This runs after both bounds are assigned, so the dependent integer inputs and labels
             // see the final minimum and maximum.
             UpdateIntegerInputAndLableControls(Convert.ToDouble(this.diMinimum.Value), Convert.ToDouble(this.diMaximum.Value));

@@ -112,7 +112,7 @@ namespace WindLDR.DialogManager
                             if (selectedDataType == EnumAnalogCartridgeDataType.PIC_10Bit
                                 || selectedDataType == EnumAnalogCartridgeDataType.PIC_12Bit)
                             {
-                                ((GridRow)this.alarmTableGrid.Rows[colIndex]).Cells[3].Value = (double)0.1;
+                                ((GridRow)this.alarmTableGrid.Rows[colIndex]).Cells[3].Value = 0.1;
                             }
                             else
                             {

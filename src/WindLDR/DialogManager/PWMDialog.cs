@@ -108,7 +108,7 @@ namespace WindLDR.DialogManager
             this.tagManager = tagManager;
             this.symbolTableID = symbolTableID;
             GetSymbolRef = null;
-            this.Text = ConfigurationManager.Instance.GetInstructionName((int)SymbolReference.PWM_Reference)[0].ToString();
+            this.Text = ConfigurationManager.Instance.GetInstructionName(SymbolReference.PWM_Reference)[0].ToString();
 
             // Order matters. GenerateInstructionType fills itemPWM3 and itemPWM4. Setting
             // SelectedIndex in GenerateCompatibleMode then raises
@@ -489,7 +489,7 @@ namespace WindLDR.DialogManager
         #region Private void PWMDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         private void PWMDialog_HelpButtonClicked(object sender, CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement((int)SymbolReference.PWM_Reference);
+            HelperFunctions.ShowHelpOnRungElement(SymbolReference.PWM_Reference);
         }
         #endregion
 
@@ -500,7 +500,7 @@ namespace WindLDR.DialogManager
             // does.
             if (e.KeyCode == Keys.F1)
             {
-                HelperFunctions.ShowHelpOnRungElement((int)SymbolReference.PWM_Reference);
+                HelperFunctions.ShowHelpOnRungElement(SymbolReference.PWM_Reference);
             }
         }
         #endregion
@@ -757,7 +757,7 @@ namespace WindLDR.DialogManager
                 // reads the grid.
                 CommunicationData = new string[] { "100", "50", "0", "100000000", "-1", "-1", "0" };
 
-                HelperFunctions.AddEmptyOperandStruct(ref operandsList, (int)SymbolReference.PWM_Reference);
+                HelperFunctions.AddEmptyOperandStruct(ref operandsList, SymbolReference.PWM_Reference);
 
                 if ((string)cmbCompatibleMode.SelectedItem == XMLResourceManager.Default.GetMLString("FC6A_STANDARD_MODE"))
                 {
@@ -848,7 +848,7 @@ namespace WindLDR.DialogManager
                     }
                 }
 
-                GetSymbolRef(operandsList, (int)SymbolReference.PWM_Reference, CommunicationData);
+                GetSymbolRef(operandsList, SymbolReference.PWM_Reference, CommunicationData);
             }
         }
         #endregion
@@ -1278,7 +1278,7 @@ namespace WindLDR.DialogManager
             // and 3 for D1. Each failure switches to the device tab and focuses the box concerned.
             if (!HelperFunctions.CheckForBlankOperand(txtS1TagName)
                 || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtS1TagName)
-                || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
+                || !HelperFunctions.ValidateOperands("PWM", SymbolReference.PWM_Reference.ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 1, txtS1DeviceAddress.Text, false, -1, txtS1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 txtS1TagName.Focus();
@@ -1289,7 +1289,7 @@ namespace WindLDR.DialogManager
             {
                 if (!HelperFunctions.CheckForBlankOperand(txtS2TagName)
                     || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtS2TagName)
-                    || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
+                    || !HelperFunctions.ValidateOperands("PWM", SymbolReference.PWM_Reference.ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 2, txtS2DeviceAddress.Text, false, -1, txtS2TagName) }))
                 {
                     tabPulse.SelectedTab = pageDevice;
                     txtS2TagName.Focus();
@@ -1299,7 +1299,7 @@ namespace WindLDR.DialogManager
 
             if (!HelperFunctions.CheckForBlankOperand(txtD1TagName)
                 || !HelperFunctions.CheckforUnregisteredTags(symbolTbl, txtD1TagName)
-                || !HelperFunctions.ValidateOperands("PWM", ((int)SymbolReference.PWM_Reference).ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
+                || !HelperFunctions.ValidateOperands("PWM", SymbolReference.PWM_Reference.ToString(), AnyDataType, new TagOperand[] { HelperFunctions.GetTagOperand(SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName) }))
             {
                 tabPulse.SelectedTab = pageDevice;
                 txtD1TagName.Focus();
@@ -1308,7 +1308,7 @@ namespace WindLDR.DialogManager
 
             // This extra D1 check applies only when the platform reports EnumLastDigit.Zero.
             if (EnumLastDigit.Zero == PLCTypeDependentFunctionality.Instance.GetLastDigitOfD1DevicceMustBe0ForPWM() &&
-                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand((int)SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
+                !GlobalFunctions.IsZeroFirstDigit(HelperFunctions.GetTagOperand(SymbolReference.PWM_Reference, AnyDataType, symbolTbl, 3, txtD1DeviceAddress.Text, false, -1, txtD1TagName)))
             {
                 HelperFunctions.ShowError(16, string.Empty, string.Empty);
                 txtD1TagName.Focus();

@@ -82,7 +82,7 @@ namespace WindLDR.DialogManager
 				}
 				// Each character is queued as its full UTF-16 code, one entry per character.
 				for(int i = 0; i <= (tempString.Length - 1); i++)
-					number.Add((ushort)tempString[i]);
+					number.Add(tempString[i]);
 			}
 			else if(plcType.IsOpenNet())
 			{
@@ -97,7 +97,7 @@ namespace WindLDR.DialogManager
 				// The byte cast keeps only the low 8 bits of each character, so 'A' (0x41) stays
 				// 0x41.
 				for(int i = 0; i <= (tempString.Length - 1); i++)
-					number.Add((ushort)(byte)tempString[i]);
+					number.Add((byte)tempString[i]);
 			}
 			else
 			{

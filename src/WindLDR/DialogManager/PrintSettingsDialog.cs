@@ -488,7 +488,7 @@ namespace WindLDR.DialogManager
 
         void PrintSettingsDialog_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            GlobalFunctions.ShowHelp((Control)this, HelpFileType.CHM_FILE, 301);
+            GlobalFunctions.ShowHelp(this, HelpFileType.CHM_FILE, 301);
         }
 
         void PrintSettingsDialog_KeyDown(object sender, KeyEventArgs e)

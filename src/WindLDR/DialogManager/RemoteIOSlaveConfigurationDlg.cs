@@ -243,7 +243,7 @@ namespace WindLDR.DialogManager
         {
             // The cast throws when the file's settings object is not FAS_FT1A, and the catch in
             // btnOpen_Click reports it as a reading error.
-            var localFasObject = (FAS_FT1A)((IProgramEditor)ladderRemoteIOSlave).GetPlc().GetFunctionAreaSettings();
+            var localFasObject = (FAS_FT1A)ladderRemoteIOSlave.GetPlc().GetFunctionAreaSettings();
             switch (localFasObject.GetPLCTypeAsEnum())
             {
                 case EnumPLCTypes.FT1A_X24:
@@ -478,8 +478,8 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void CodeFileGenerationByRemoteIOSlave(string fileName, ILadder ladderRemoteIOSlave, ISymbolTable symbolTable, EnumPLCTypes localEnumType)
         {
-            ((IProgramEditor)ladderRemoteIOSlave).SetPlc(localEnumType);
-            var localFasObject = (FAS_FT1A)((IProgramEditor)ladderRemoteIOSlave).GetPlc().GetFunctionAreaSettings();
+            ladderRemoteIOSlave.SetPlc(localEnumType);
+            var localFasObject = (FAS_FT1A)ladderRemoteIOSlave.GetPlc().GetFunctionAreaSettings();
             // Initialization runs before the three setters below, so the values taken from the
             // dialog are the last ones written to the settings object.
             localFasObject.InitializeFunctionAreaSettingForRemoteIOSlave();
@@ -1096,8 +1096,8 @@ namespace WindLDR.DialogManager
                     if (!IsFailedToUpload)
                     {
                         uploadedLadder = new Ladder();
-                        ((IProgramEditor)uploadedLadder).SetPlc(plcConnected);
-                        var fas = ((IProgramEditor)uploadedLadder).GetPlc().GetFunctionAreaSettings() as FAS;
+                        uploadedLadder.SetPlc(plcConnected);
+                        var fas = uploadedLadder.GetPlc().GetFunctionAreaSettings() as FAS;
 
                         //Call for a upload from PLC
                         UploadSettings setting = new UploadSettings();
@@ -1133,7 +1133,7 @@ namespace WindLDR.DialogManager
                             if (!tempSerializer.ReadCodeFile(
                                 uploadedDataBuffer,
                                 uploadedSymbolTable,
-                                (IProgramEditor)uploadedLadder,
+                                uploadedLadder,
                                 new string[] { Path.GetDirectoryName(uploadFileName) }))
                             {
                                 var invalidFileMessage = xmlResourceManager.GetMLString("UNKNOWN_ERROR_0");
@@ -1142,7 +1142,7 @@ namespace WindLDR.DialogManager
                                 return;
                             }
 
-                            var uploadedFASObject = (FAS_FT1A)((IProgramEditor)uploadedLadder).GetPlc().GetFunctionAreaSettings();
+                            var uploadedFASObject = (FAS_FT1A)uploadedLadder.GetPlc().GetFunctionAreaSettings();
                             ConnectionSettingForRemoteIOSlav(uploadedFASObject);
                             // Must run before GridViewSettingForRemoteIOSlav, because changing the
                             // combo index rebuilds the grid with the row count of the uploaded
@@ -1293,17 +1293,17 @@ namespace WindLDR.DialogManager
             // FT1A_48.
             if (cbxPlcType.SelectedIndex == 0)
             {
-                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_X24);
+                ladderProgram.SetPlc(EnumPLCTypes.FT1A_X24);
                 pLCType = EnumPLCTypes.FT1A_X24;
             }
             else if (cbxPlcType.SelectedIndex == 1)
             {
-                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_X40);
+                ladderProgram.SetPlc(EnumPLCTypes.FT1A_X40);
                 pLCType = EnumPLCTypes.FT1A_X40;
             }
             else
             {
-                ((IProgramEditor)ladderProgram).SetPlc(EnumPLCTypes.FT1A_X48);
+                ladderProgram.SetPlc(EnumPLCTypes.FT1A_X48);
                 pLCType = EnumPLCTypes.FT1A_X48;
             }
             return pLCType;
@@ -1319,7 +1319,7 @@ namespace WindLDR.DialogManager
             IConnectionManager conMgr = new ConnectionManager();
             connection = conMgr.GetConnection(GlobalObjects.CommSettings.SelectedConnectionType);
 
-            string downloadFile = ((IProgramEditor)ladderProgram).FileName;
+            string downloadFile = ladderProgram.FileName;
 
             var IsFailedToDownload = false;
 
@@ -1369,7 +1369,7 @@ namespace WindLDR.DialogManager
                     // Index of the first zero byte in the status reply, or -1 when there is none.
                     int baudrateResult = Array.IndexOf(plcStatus, (byte)0x00);
 
-                    if (((IProgramEditor)ladderProgram).GetPlc().IsMicroSmartOrFT1A())
+                    if (ladderProgram.GetPlc().IsMicroSmartOrFT1A())
                     {
                         if (localEnumType == EnumPLCTypes.MICROSMART_28 && baudrateResult == 0x08)
                         {

@@ -94,7 +94,7 @@ namespace WindLDR.DialogManager
                     // arrCommFormat is passed by ref, so the dialog can change this port's format
                     // even before OK. arrCommFormat is assigned again after OK.
                     DataLinkMasterSettingsDialog dataLinkMasterSettings = new DataLinkMasterSettingsDialog(ref arrCommFormat[intCurrentRow],
-                        arrSlaves, strModeWithPort, (uint)(options), (intCurrentRow + 1), tagManager);
+                        arrSlaves, strModeWithPort, options, (intCurrentRow + 1), tagManager);
                     dataLinkMasterSettings.StatusOfStausDR(intCurrentRow + 1);
                     if (dataLinkMasterSettings.ShowDialog() == DialogResult.OK)
                     {
@@ -155,7 +155,7 @@ namespace WindLDR.DialogManager
                 {
                     ushort options = BitConverter.ToUInt16(new byte[]{arrCommOptions[intCurrentRow, 0], arrCommOptions[intCurrentRow, 1]}, 0);
                     DataLinkSlaveSettingsDialog dataLinkSlaveSettings = new DataLinkSlaveSettingsDialog(arrCommFormat[intCurrentRow],
-                        arrCommDevice[intCurrentRow], strModeWithPort, (uint)(options), (intCurrentRow + 1), tagManager);
+                        arrCommDevice[intCurrentRow], strModeWithPort, options, (intCurrentRow + 1), tagManager);
                     dataLinkSlaveSettings.StatusOfStausDR(intCurrentRow + 1);
                     if (dataLinkSlaveSettings.ShowDialog() == DialogResult.OK)
                     {

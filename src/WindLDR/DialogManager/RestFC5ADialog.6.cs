@@ -430,7 +430,7 @@ namespace WindLDR.DialogManager
 
              /// Set the Protection Settings.
 
-            ((FAS_FC5A_Brick)objFAS).UserProgramProtectionMode = (byte)0x00;
+            ((FAS_FC5A_Brick)objFAS).UserProgramProtectionMode = 0x00;
             bool bSetPassword = false;
             bool bSetProtectRead = false;
             // The protection mode starts at 0x00 and bits are ORed in. Write protection adds 1,

@@ -147,8 +147,8 @@ namespace WindLDR.DialogManager
 
             #region For Clear/Keep Shift Register
             // These 65535 presets are overwritten at once by the stored values below.
-            nInternalRelayStart = (ushort)0xFFFF; //65535
-            nInternalRelayEnd = (ushort)0xFFFF; //65535
+            nInternalRelayStart = 0xFFFF; //65535
+            nInternalRelayEnd = 0xFFFF; //65535
 
             nInternalRelayStart = ((FAS_FC5A_Book)objFAS).ShiftRegisterFirstOperand;
             nInternalRelayEnd = ((FAS_FC5A_Book)objFAS).ShiftRegisterLastOperand;
@@ -177,8 +177,8 @@ namespace WindLDR.DialogManager
             #endregion
 
             #region For Clear/Keep Counter Status
-            nInternalRelayStart = (ushort)0xFFFF; //65535
-            nInternalRelayEnd = (ushort)0xFFFF; //65535
+            nInternalRelayStart = 0xFFFF; //65535
+            nInternalRelayEnd = 0xFFFF; //65535
 
             nInternalRelayStart = ((FAS_FC5A_Book)objFAS).CounterFirstOperand;
             nInternalRelayEnd = ((FAS_FC5A_Book)objFAS).CounterLastOperand;

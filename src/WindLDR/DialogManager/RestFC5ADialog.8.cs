@@ -504,15 +504,15 @@ namespace WindLDR.DialogManager
             }
 
             ((FAS_FC5A_Book)objFAS).CommunicationParametersPort1 = Utility.ReturnUInt32(arrCommSelectInput[0], arrCommTimeOver[0], arrCommFormat[0], arrCommMode[0]);
-            ((FAS_FC5A_Book)objFAS).CommunicationDeviceNoPort1 = (byte)arrCommDevice[0];
+            ((FAS_FC5A_Book)objFAS).CommunicationDeviceNoPort1 = arrCommDevice[0];
 
             ((FAS_FC5A_Book)objFAS).CommunicationParametersPort2 = Utility.ReturnUInt32(arrCommSelectInput[1], arrCommTimeOver[1], arrCommFormat[1], arrCommMode[1]);
-            ((FAS_FC5A_Book)objFAS).CommunicationDeviceNoPort2 = (byte)arrCommDevice[1];
-            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort3 = new[] { arrCommSelectInput[2], arrCommTimeOver[2], arrCommFormat[2], arrCommMode[2], (byte)arrCommDevice[2] };
-            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort4 = new[] { arrCommSelectInput[3], arrCommTimeOver[3], arrCommFormat[3], arrCommMode[3], (byte)arrCommDevice[3] };
-            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort5 = new[] { arrCommSelectInput[4], arrCommTimeOver[4], arrCommFormat[4], arrCommMode[4], (byte)arrCommDevice[4] };
-            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort6 = new[] { arrCommSelectInput[5], arrCommTimeOver[5], arrCommFormat[5], arrCommMode[5], (byte)arrCommDevice[5] };
-            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort7 = new[] { arrCommSelectInput[6], arrCommTimeOver[6], arrCommFormat[6], arrCommMode[6], (byte)arrCommDevice[6] };
+            ((FAS_FC5A_Book)objFAS).CommunicationDeviceNoPort2 = arrCommDevice[1];
+            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort3 = new[] { arrCommSelectInput[2], arrCommTimeOver[2], arrCommFormat[2], arrCommMode[2], arrCommDevice[2] };
+            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort4 = new[] { arrCommSelectInput[3], arrCommTimeOver[3], arrCommFormat[3], arrCommMode[3], arrCommDevice[3] };
+            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort5 = new[] { arrCommSelectInput[4], arrCommTimeOver[4], arrCommFormat[4], arrCommMode[4], arrCommDevice[4] };
+            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort6 = new[] { arrCommSelectInput[5], arrCommTimeOver[5], arrCommFormat[5], arrCommMode[5], arrCommDevice[5] };
+            ((FAS_FC5A_Book)objFAS).CommunicationSettingsPort7 = new[] { arrCommSelectInput[6], arrCommTimeOver[6], arrCommFormat[6], arrCommMode[6], arrCommDevice[6] };
 
             ((FAS_FC5A_Book)objFAS).CommunicationOptions3 = new[] { arrCommOptions[2, 0], arrCommOptions[2, 1] };
             ((FAS_FC5A_Book)objFAS).CommunicationOptions4 = new[] { arrCommOptions[3, 0], arrCommOptions[3, 1] };

@@ -36,7 +36,7 @@ namespace WindLDR.DialogManager
             System.Collections.ArrayList ZLDHeader = new ArrayList();
 
             EnumPLCTypes _plcType = GlobalFunctions.PLCType;
-            IFunctionAreaSettings _functionAreaTypeSetting = ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings();
+            IFunctionAreaSettings _functionAreaTypeSetting = ladderProgram.GetPlc().GetFunctionAreaSettings();
 
             #region const
 
@@ -61,7 +61,7 @@ namespace WindLDR.DialogManager
             String strCommentCodFileVersion = string.Empty;
             String strWebPagesTextCodFileVersion = string.Empty;
 
-            ushort hardwareVersion = (ushort)((IProgramEditor)ladderProgram).GetPlc().GetPLCSystemVersion(makeCodFileImage);
+            ushort hardwareVersion = (ushort)ladderProgram.GetPlc().GetPLCSystemVersion(makeCodFileImage);
             if (GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType) && hardwareVersion == 1205)
             {
                 // Update to correct project version value when project data is different.
@@ -102,7 +102,7 @@ namespace WindLDR.DialogManager
                 ushort zldWebPageFileVer = Convert.ToUInt16(webpageVer);
                 // Zero from the MQTT check leaves the hardware version as the requirement;
                 // otherwise the higher of the two must be met by the CPU web page version.
-                int expectedSystemVer = Math.Max((int)hardwareVersion, GetSystemVersionFromMQTT());
+                int expectedSystemVer = Math.Max(hardwareVersion, GetSystemVersionFromMQTT());
                 if (zldWebPageFileVer < expectedSystemVer)
                 {
                     // Splits the number into major and two-digit minor for the message, e.g. 130
@@ -297,9 +297,9 @@ namespace WindLDR.DialogManager
         {
             // Returns 0 when MQTT is not in use, so callers that take Math.Max keep their own
             // version.
-            if (IsEnableMQTTTab() && ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings().IsEnableMQTTSettings())
+            if (IsEnableMQTTTab() && ladderProgram.GetPlc().GetFunctionAreaSettings().IsEnableMQTTSettings())
             {
-                return ((IProgramEditor)ladderProgram).GetPlc().GetSystemVersionFromCODVersionCode(GetRequiredSystemVersionForMQTTSetting());
+                return ladderProgram.GetPlc().GetSystemVersionFromCODVersionCode(GetRequiredSystemVersionForMQTTSetting());
             }
             return 0;
         }
@@ -320,7 +320,7 @@ namespace WindLDR.DialogManager
                 GetMQTTBasicSettingsControl(BrokerType).GetDataFormUI();
 
                 // Check MQTT version version
-                ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings().CheckFWVersionForMQTTSetting(ref version, mqttTable);
+                ladderProgram.GetPlc().GetFunctionAreaSettings().CheckFWVersionForMQTTSetting(ref version, mqttTable);
             }
             return version;
         }
@@ -348,10 +348,10 @@ namespace WindLDR.DialogManager
                 MessageBox.Show(rm.GetMLString("SD_CARD_CONFIG_ERROR_LADDER_0"), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
-            long programSize = ((IProgramEditor)ladderProgram).ProgramSize;
+            long programSize = ladderProgram.ProgramSize;
             if (convertWithComments == true)
             {
-                ArrayList cmt = ((IProgramEditor)ladderProgram).GenerateBinaryDataForCommentDownload(symbolTable, convertWithComments);
+                ArrayList cmt = ladderProgram.GenerateBinaryDataForCommentDownload(symbolTable, convertWithComments);
                 if (cmt != null)
                 {
                     int commentWithoutScriptDataSize = 0;
@@ -359,9 +359,9 @@ namespace WindLDR.DialogManager
                     // comments count. For example, 5000 bytes with scripts and 3000 without add
                     // 2000 to the program size. Otherwise the whole comment size is added.
                     if ((0 < ladderProgram.SubroutineCount) ||
-                            (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && (0 < ((IProgramEditor)ladderProgram).ScriptTable.GetNumberOfScripts())))
+                            (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && (0 < ladderProgram.ScriptTable.GetNumberOfScripts())))
                     {
-                        ArrayList cmtWithoutScript = ((IProgramEditor)ladderProgram).GenerateBinaryDataForCommentDownload(symbolTable, false);
+                        ArrayList cmtWithoutScript = ladderProgram.GenerateBinaryDataForCommentDownload(symbolTable, false);
                         if (cmtWithoutScript != null)
                         {
                             commentWithoutScriptDataSize = cmtWithoutScript.Count;
@@ -377,7 +377,7 @@ namespace WindLDR.DialogManager
             }
 
             // The total code size derived from the program size must not exceed the PLC maximum.
-            bool overflow = ((IProgramEditor)ladderProgram).GetPlc().GetTotalCodeSize(programSize) > ((IProgramEditor)ladderProgram).GetPlc().GetMaximumCodeFileSizeInByte();
+            bool overflow = ladderProgram.GetPlc().GetTotalCodeSize(programSize) > ladderProgram.GetPlc().GetMaximumCodeFileSizeInByte();
             if (overflow)
             {
                 MessageBox.Show(rm.GetMLString("IDS_PLCCapacityError", "Program size exceeds PLC capacity"), rm.GetMLString("IDS_Error", "Error"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
@@ -388,13 +388,13 @@ namespace WindLDR.DialogManager
             // If MQTT Basic Settings is set to disabled, create a COD file with the system version as is.
             // If MQTT Basic Settings is set to enabled, write COD file if the required system version (minimum system version that can use MQTT Basic Settings) is lower than the system version.
             // If the required system version is higher than the system version, write the COD file after changing to the required system version.
-            byte previousFWVersionCode = ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings().FWVersionCode;
+            byte previousFWVersionCode = ladderProgram.GetPlc().GetFunctionAreaSettings().FWVersionCode;
             // The version code is raised only for writing, e.g. stored 110 with an MQTT
             // requirement of 120 writes 120; the finally block restores 110 even when writing
             // fails or throws.
             try
             {
-                ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings().FWVersionCode = Math.Max(previousFWVersionCode, GetRequiredSystemVersionForMQTTSetting());
+                ladderProgram.GetPlc().GetFunctionAreaSettings().FWVersionCode = Math.Max(previousFWVersionCode, GetRequiredSystemVersionForMQTTSetting());
 
                 ISerializer codeSerializer = new LadderSerialiser();
                 if (codeSerializer.WriteCodeFile(makeCodFileName, ladderProgram, symbolTable, convertWithComments) == false)
@@ -405,11 +405,11 @@ namespace WindLDR.DialogManager
 			}                
             finally
             {
-                ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings().FWVersionCode = previousFWVersionCode;
+                ladderProgram.GetPlc().GetFunctionAreaSettings().FWVersionCode = previousFWVersionCode;
             }
 
             // The COD file has already been written when this check fails.
-            if (((IProgramEditor)(ILadder)programEditor).IsCommentOverFlow == true)
+            if (((ILadder)programEditor).IsCommentOverFlow == true)
             {
                 MessageBox.Show(rm.GetMLString("SD_CARD_CONFIG_ZLD_COMMENT_SIZE_ERROR_0"), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
@@ -423,12 +423,12 @@ namespace WindLDR.DialogManager
                 GlobalFunctions.WebPagesTargetDrive = ENUM_WEBPAGE_TARGET_DRIVE.SD_CARD;
                 try
                 {
-                    var projectDirPath = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(((IProgramEditor)(ILadder)programEditor).FileName));
+                    var projectDirPath = GlobalFunctions.AppendDirectorySeparator(Path.GetDirectoryName(((ILadder)programEditor).FileName));
                     var customHTMLDirPath = projectDirPath + GlobalFunctions.AppendDirectorySeparator("CustomHTML");
                     // Extracts into the CustomHTML folder under the project directory.
                     new WindLDR.WebPageEditor.WebPageEditor(projectDirPath).ExtractWebPageEditorDll(customHTMLDirPath, false);
 
-                    WindLDR.DataClasses.CustomHtmlData.Instance.SetRequiredParameters(Path.GetDirectoryName(((IProgramEditor)ladderProgram).FileName), ((IProgramEditor)ladderProgram).GetPlc().GetFunctionAreaSettings());
+                    WindLDR.DataClasses.CustomHtmlData.Instance.SetRequiredParameters(Path.GetDirectoryName(ladderProgram.FileName), ladderProgram.GetPlc().GetFunctionAreaSettings());
                     if (WindLDR.DataClasses.CustomHtmlData.Instance.ConvertCustomHTML() == false)
                     {
                         MessageBox.Show(rm.GetMLString("CUSTOM_HTML_CONVERT_ERROR_0"), GlobalFunctions.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -521,7 +521,7 @@ namespace WindLDR.DialogManager
             bool overFlow = false;
 
             int commentsSize = 0;
-            ArrayList cmt_data = ((IProgramEditor)ladderProgram).GenerateBinaryDataForCommentDownload(symbolTable, true);
+            ArrayList cmt_data = ladderProgram.GenerateBinaryDataForCommentDownload(symbolTable, true);
             if (cmt_data != null)
             {
                 // Four bytes are added to the data count, e.g. 1000 bytes are checked as 1004;

@@ -655,11 +655,11 @@ namespace WindLDR.DialogManager
             if (IsInputWithDecimal(channel))
             {
                 // With decimal input, raw words are tenths. Example: 253 is shown as 25.3.
-                grid.Rows[grdRowNumberSetPoint1].Cells[col].Value = (double)values[sblkProgSetPoint] * 0.1;
-                grid.Rows[grdRowNumberPrgWait].Cells[col].Value = (double)values[sblkProgWaitSetting] * 0.1;
+                grid.Rows[grdRowNumberSetPoint1].Cells[col].Value = values[sblkProgSetPoint] * 0.1;
+                grid.Rows[grdRowNumberPrgWait].Cells[col].Value = values[sblkProgWaitSetting] * 0.1;
                 for (int waringsCnt = 0; waringsCnt < TemperatureModuleDialog.MaxCountOfThereInDataGrid; waringsCnt++)
                 {
-                    grid.Rows[grdRowNumberWarnings + waringsCnt].Cells[col].Value = (double)values[sblkProgAWS1 + waringsCnt] * 0.1;
+                    grid.Rows[grdRowNumberWarnings + waringsCnt].Cells[col].Value = values[sblkProgAWS1 + waringsCnt] * 0.1;
                 }
             }
             else
@@ -676,7 +676,7 @@ namespace WindLDR.DialogManager
             {
                 if (IsInputWithDecimal(channel) || IsInputAnalog(channel))
                 {
-                    grid.Rows[grdRowNumberPterm_1].Cells[col].Value = (double)values[sblkProgPterm] * 0.1;
+                    grid.Rows[grdRowNumberPterm_1].Cells[col].Value = values[sblkProgPterm] * 0.1;
                 }
                 else
                 {
@@ -685,7 +685,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                grid.Rows[grdRowNumberPterm_1].Cells[col].Value = (double)values[sblkProgPterm] * 0.01;
+                grid.Rows[grdRowNumberPterm_1].Cells[col].Value = values[sblkProgPterm] * 0.01;
             }
             grid.Rows[grdRowNumberPrgTime].Cells[col].Value = values[sblkProgSetTime];
             grid.Rows[grdRowNumberItime_1].Cells[col].Value = values[sblkProgItime];
@@ -698,14 +698,14 @@ namespace WindLDR.DialogManager
             {
                 // The cooling band is always in tenths. The overlap is raw for analog input and in
                 // tenths otherwise.
-                grid.Rows[grdRowNumberCoolingPband_1].Cells[col].Value = (double)values[sblkProgCPband] * 0.1;
+                grid.Rows[grdRowNumberCoolingPband_1].Cells[col].Value = values[sblkProgCPband] * 0.1;
                 if (IsInputAnalog(channel))
                 {
                     grid.Rows[grdRowNumberOverLap_1].Cells[col].Value = values[sblkProgOverlap];
                 }
                 else
                 {
-                    grid.Rows[grdRowNumberOverLap_1].Cells[col].Value = (double)values[sblkProgOverlap] * 0.1;
+                    grid.Rows[grdRowNumberOverLap_1].Cells[col].Value = values[sblkProgOverlap] * 0.1;
                 }
             }
             // When heater alarms are off, the value has no grid row. It is kept in
@@ -716,12 +716,12 @@ namespace WindLDR.DialogManager
                 if (TemperatureModuleDialog.Channel.CH0 == channel)
                 {
                     // CH0:Alarm G Set Value
-                    grid.Rows[grdRowNumberHeaterAlarm_1].Cells[col].Value = (double)values[sblkProgHeaterAlarm] * 0.1;
+                    grid.Rows[grdRowNumberHeaterAlarm_1].Cells[col].Value = values[sblkProgHeaterAlarm] * 0.1;
                 }
                 else
                 {
                     // CH1:Alarm G Set Value
-                    grid.Rows[grdRowNumberOverLapOrHBandAlarm].Cells[col].Value = (double)values[sblkProgHeaterAlarm] * 0.1;
+                    grid.Rows[grdRowNumberOverLapOrHBandAlarm].Cells[col].Value = values[sblkProgHeaterAlarm] * 0.1;
                 }
             }
             else
@@ -730,12 +730,12 @@ namespace WindLDR.DialogManager
                 if (TemperatureModuleDialog.Channel.CH0 == channel)
                 {
                     // CH0:HBand Alarm value setting
-                    heaterAlarmCH0[col] = (double)values[sblkProgHeaterAlarm] / CoolingProportionalBandMax;
+                    heaterAlarmCH0[col] = values[sblkProgHeaterAlarm] / CoolingProportionalBandMax;
                 }
                 else
                 {
                     // CH1:HBand Alarm value setting
-                    heaterAlarmCH1[col] = (double)values[sblkProgHeaterAlarm] / CoolingProportionalBandMax;
+                    heaterAlarmCH1[col] = values[sblkProgHeaterAlarm] / CoolingProportionalBandMax;
                 }
             }
         }

@@ -58,7 +58,7 @@ namespace WindLDR.DialogManager
                 // match the reverse conversion in the grid-to-block methods.
                 if (IsInputWithDecimal(Channel.CH0))
                 {
-                    grdWarningsCH0.Rows[i].Cells[2].Value = (double)blocks.Block2[11 + i] * 0.1;
+                    grdWarningsCH0.Rows[i].Cells[2].Value = blocks.Block2[11 + i] * 0.1;
                 }
                 else
                 {
@@ -72,7 +72,7 @@ namespace WindLDR.DialogManager
                 {
                     // Non-analog hysteresis is stored in tenths; for example, a raw 15 is shown as
                     // 1.5.
-                    grdWarningsCH0.Rows[i].Cells[3].Value = (double)blocks.Block4[20 + i] * 0.1;
+                    grdWarningsCH0.Rows[i].Cells[3].Value = blocks.Block4[20 + i] * 0.1;
                 }
                 grdWarningsCH0.Rows[i].Cells[4].Value = blocks.Block4[28 + i];
 
@@ -83,7 +83,7 @@ namespace WindLDR.DialogManager
                 grdWarningsCH1.Rows[i].Cells[1].Value = GetAlarmTypeString(blocks.Block5[12 + i]);
                 if (IsInputWithDecimal(Channel.CH1))
                 {
-                    grdWarningsCH1.Rows[i].Cells[2].Value = (double)blocks.Block3[11 + i] * 0.1;
+                    grdWarningsCH1.Rows[i].Cells[2].Value = blocks.Block3[11 + i] * 0.1;
                 }
                 else
                 {
@@ -96,7 +96,7 @@ namespace WindLDR.DialogManager
                 }
                 else
                 {
-                    grdWarningsCH1.Rows[i].Cells[3].Value = (double)blocks.Block5[20 + i] * 0.1;
+                    grdWarningsCH1.Rows[i].Cells[3].Value = blocks.Block5[20 + i] * 0.1;
                 }
                 grdWarningsCH1.Rows[i].Cells[4].Value = blocks.Block5[28 + i];
 
@@ -217,7 +217,7 @@ namespace WindLDR.DialogManager
                     {
                         // The message shows row numbers counted from 1 to match the grid, while
                         // the range shows the raw min and max.
-                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("ALARM_VALUE_OUT_OF_RANGE"), ((int)(row + 1)).ToString(), minValue, maxValue),
+                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("ALARM_VALUE_OUT_OF_RANGE"), (row + 1).ToString(), minValue, maxValue),
                         Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -244,7 +244,7 @@ namespace WindLDR.DialogManager
                 {
                     if (showError)
                     {
-                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("ALARM_HYSTERESIS_OUT_OF_RANGE"), ((int)(row + 1)).ToString(), minValue, maxValue),
+                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("ALARM_HYSTERESIS_OUT_OF_RANGE"), (row + 1).ToString(), minValue, maxValue),
                         Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -269,7 +269,7 @@ namespace WindLDR.DialogManager
                 {
                     if (showError)
                     {
-                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("ALARM_TIMER_OUT_OF_RANGE"), ((int)(row + 1)).ToString(), minValue, maxValue),
+                        MessageBox.Show(string.Format(xmlResourceManager.GetMLString("ALARM_TIMER_OUT_OF_RANGE"), (row + 1).ToString(), minValue, maxValue),
                         Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }

@@ -457,8 +457,8 @@ namespace WindLDR.DialogManager
                 {
                     // For decimal inputs, the block stores tenths, so a stored 13700 is shown as
                     // 1370.0. Word 6 holds the maximum and word 7 holds the minimum.
-                    fudLinearConvMaxCH0.Value = ((double)blocks.Block4[6]) * 0.1;
-                    fudLinearConvMinCH0.Value = ((double)blocks.Block4[7]) * 0.1;
+                    fudLinearConvMaxCH0.Value = blocks.Block4[6] * 0.1;
+                    fudLinearConvMinCH0.Value = blocks.Block4[7] * 0.1;
                 }
                 else
                 {
@@ -472,8 +472,8 @@ namespace WindLDR.DialogManager
             {
                 if (IsInputWithDecimal(TemperatureModuleDialog.Channel.CH1))
                 {
-                    fudLinearConvMaxCH1.Value = ((double)blocks.Block5[6]) * 0.1;
-                    fudLinearConvMinCH1.Value = ((double)blocks.Block5[7]) * 0.1;
+                    fudLinearConvMaxCH1.Value = blocks.Block5[6] * 0.1;
+                    fudLinearConvMinCH1.Value = blocks.Block5[7] * 0.1;
                 } 
                 else
                 {
@@ -530,7 +530,7 @@ namespace WindLDR.DialogManager
                 // Unlike CH0, the 0.1 scale on CH1 also depends on whether external set point
                 // input is selected. When it is selected, the stored word is shown as a whole
                 // number, matching the "0" precision chosen in UpdatePVCorrectionSettingRange.
-                double value = (double)blocks.Block5[9];
+                double value = blocks.Block5[9];
                 // Both conditions must be false to apply the 0.1 scale. For example, a
                 // thermocouple input on CH1 with no external SP turns a stored 25 into 2.5.
                 if ((IsInputAnalog(TemperatureModuleDialog.Channel.CH1) == false && IsExternalSPInputSelected() == false))
@@ -607,11 +607,11 @@ namespace WindLDR.DialogManager
             {
                 // The filter time constant is always stored in tenths, whatever the input type. A
                 // stored 15 is shown as 1.5.
-                fudPVFilterCH0.Value = (double)blocks.Block4[10] * 0.1;
+                fudPVFilterCH0.Value = blocks.Block4[10] * 0.1;
             }
             else
             {
-                fudPVFilterCH1.Value = (double)blocks.Block5[10] * 0.1;
+                fudPVFilterCH1.Value = blocks.Block5[10] * 0.1;
             }
         }
 

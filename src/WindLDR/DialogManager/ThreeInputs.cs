@@ -628,7 +628,7 @@ namespace WindLDR.DialogManager
                     // by the checked type radio. A Tag without a numeric part makes the conversion
                     // throw into the catch.
                     int cursorID = Convert.ToInt32(GlobalFunctions.GetTextPart(this.Tag.ToString(), TextPart.DATA_TEXT));
-                    if (!HelperFunctions.IsInstructionValidForPLC((int)cursorID))
+                    if (!HelperFunctions.IsInstructionValidForPLC(cursorID))
                     {
                          string errorMessage = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
                          string caption = xmlResourceManager.GetMLString("IDS_Error", "Error");
@@ -648,7 +648,7 @@ namespace WindLDR.DialogManager
                          return;
 
                     EnumDataTypes eDataType;
-                    switch ((int)cursorID)
+                    switch (cursorID)
                     {
                          // FC4A hides the data-type box for Sum, so WORD is used instead of the
                          // combo selection.
@@ -687,23 +687,23 @@ namespace WindLDR.DialogManager
 
                     //Read32 instruction as source 1,is treated as word.
                     EnumDataTypes eDataTypeSource1P = eDataType;
-                    if ((int)cursorID == 1175) //1175:Read32                   
+                    if (cursorID == 1175) //1175:Read32                   
                          eDataTypeSource1P = EnumDataTypes.Word;
                     // Constants are formatted before the allocation boxes are read into the
                     // operands, so any change made to those boxes is what gets validated.
                     HelperFunctions.FormatConstantValue(source1IsSymbol, txtSource1TagName, txtSource1AllocationNo, eDataTypeSource1P);
 
-                    if ((int)cursorID != 1193)
+                    if (cursorID != 1193)
                          HelperFunctions.FormatConstantValue(source2IsSymbol, txtSource2TagName, txtSource2AllocationNo, eDataType);
 
                     // A queue mode other than the first item moves every operand position up by 3.
-                    if ((int)cursorID == 1292 || (int)cursorID == 1293) //Data Queue Read / Data Queue Write
+                    if (cursorID == 1292 || cursorID == 1293) //Data Queue Read / Data Queue Write
                     {
                          if (m_cmbDataType.SelectedIndex != 0)
                               iOccurance = iOccurance + 3;
                     }
 
-                    if ((int)cursorID == 1193) //1193: SUM or CRC-16 
+                    if (cursorID == 1193) //1193: SUM or CRC-16 
                     {
                          // Only these PLC families shift the positions for the second Sum
                          // operation; the others keep the base positions.
@@ -719,21 +719,21 @@ namespace WindLDR.DialogManager
 
                     // The pre-increments below give source 2, the destination and the repeat count
                     // the positions that follow this one.
-                    TagOperand tagOperand1 = HelperFunctions.GetTagOperand((int)cursorID, eDataType, s, iOccurance, sAllocationSouce1, chkSource1Repeat.Checked, iRepeat, txtSource1TagName);
+                    TagOperand tagOperand1 = HelperFunctions.GetTagOperand(cursorID, eDataType, s, iOccurance, sAllocationSouce1, chkSource1Repeat.Checked, iRepeat, txtSource1TagName);
 
-                    TagOperand tagOperand2 = HelperFunctions.GetTagOperand((int)cursorID, eDataType, s, ++iOccurance, sAllocationSource2, chkSource2Repeat.Checked, iRepeat, txtSource2TagName);
+                    TagOperand tagOperand2 = HelperFunctions.GetTagOperand(cursorID, eDataType, s, ++iOccurance, sAllocationSource2, chkSource2Repeat.Checked, iRepeat, txtSource2TagName);
 
-                    TagOperand tagOperand3 = HelperFunctions.GetTagOperand((int)cursorID, eDataType, s, ++iOccurance, sAllocationDestination, chkDestinationRepeat.Checked, iRepeat, txtDestTagName);
+                    TagOperand tagOperand3 = HelperFunctions.GetTagOperand(cursorID, eDataType, s, ++iOccurance, sAllocationDestination, chkDestinationRepeat.Checked, iRepeat, txtDestTagName);
 
                     TagOperand repeatCount = new TagOperand(++iOccurance, m_txtRepeat.Text, false, -1, m_txtRepeat);
 
-                    if (!HelperFunctions.ValidateOperands(sInstructionName, ((int)cursorID).ToString(), eDataType, new TagOperand[] { tagOperand1, tagOperand2, tagOperand3 }))
+                    if (!HelperFunctions.ValidateOperands(sInstructionName, cursorID.ToString(), eDataType, new TagOperand[] { tagOperand1, tagOperand2, tagOperand3 }))
                          return;
 
                     // DIS needs a destination address that is a multiple of 10. An address of 20
                     // leaves remainder 0 and passes; 25 leaves 5 and shows error code 16. The
                     // check runs only when the destination text is a valid allocation number.
-                    if ((int)cursorID == 1244)
+                    if (cursorID == 1244)
                     {
                          int remainder = 0;
                          Math.DivRem(GlobalFunctions.GetAllocationNumberValue(tagOperand3.AllocationNumber), 10, out remainder);
@@ -749,7 +749,7 @@ namespace WindLDR.DialogManager
                     // For Sum on FC4A, the two source addresses are checked together. The check
                     // runs only when both allocation numbers are present, and a non-zero result is
                     // the error code that is shown.
-                    if ((int)cursorID == 1193 && GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
+                    if (cursorID == 1193 && GlobalFunctions.IsFC4A(GlobalFunctions.PLCType))
                     {
                          int validateSum = 0;
                          TagValidator tagValidator = TagValidator.Instance;
@@ -770,7 +770,7 @@ namespace WindLDR.DialogManager
                     }
 
                     // iCursorID = 1291 is round/trunc
-                    if ((int)cursorID == 1291)
+                    if (cursorID == 1291)
                     {
                          // Round/trunc with two constants requires S1 < S2. A value written as a
                          // WindLDR hex string has its first character dropped before conversion,
@@ -821,10 +821,10 @@ namespace WindLDR.DialogManager
                               return;
                          }
 
-                         if (!HelperFunctions.ValidateOperands(sInstructionName, ((int)cursorID).ToString(), eDataType, new TagOperand[] { repeatCount }))
+                         if (!HelperFunctions.ValidateOperands(sInstructionName, cursorID.ToString(), eDataType, new TagOperand[] { repeatCount }))
                               return;
 
-                         switch ((int)cursorID)
+                         switch (cursorID)
                          {
                               case 1178: //CMP_F
                               case 1179: //CMPI_F
@@ -935,9 +935,9 @@ namespace WindLDR.DialogManager
                          // operands in the wrong boxes.
                          symbolRefSource.Clear();
                          //Add Default Symbols
-                         HelperFunctions.AddEmptyOperandStruct(ref this.symbolRefSource, ((int)cursorID));
+                         HelperFunctions.AddEmptyOperandStruct(ref this.symbolRefSource, cursorID);
                          OperandStruct symbolRef = new OperandStruct();
-                         switch ((int)cursorID)
+                         switch (cursorID)
                          {
                               //Sum / CRC-16
                               case 1193:
@@ -1088,7 +1088,7 @@ namespace WindLDR.DialogManager
                          }
                          // For DIS the data type handed back is INVALID, and LoadSymbol skips
                          // data-type selection for INVALID.
-                         GetSymbolRef(this.symbolRefSource, (int)cursorID, eDataType);
+                         GetSymbolRef(this.symbolRefSource, cursorID, eDataType);
                     }
                     // Calling Close on a modal form with no DialogResult set leaves DialogResult
                     // as Cancel. Callers therefore learn of success only through GetSymbolRef.

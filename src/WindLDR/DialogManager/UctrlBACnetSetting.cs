@@ -107,7 +107,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         public bool SetData(FAS_FC6A_Book objFAS, ILadder laader)
         {
-            this.chkEnableBACnet.Checked = ((FAS_FC6A)objFAS).EnableBACnet;
+            this.chkEnableBACnet.Checked = objFAS.EnableBACnet;
             this.btnBACnetsetting.Enabled = this.chkEnableBACnet.Checked;
             // Reads the ladder stored by Initialize, not the parameter. Initialize must run before
             // this or the field is null.
@@ -121,7 +121,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         public bool GetData(FAS_FC6A_Book objFAS, ILadder ladder)
         {
-            ((FAS_FC6A)objFAS).EnableBACnet = this.chkEnableBACnet.Checked;
+            objFAS.EnableBACnet = this.chkEnableBACnet.Checked;
             // Must run before the assignment below so the ladder never receives links that are
             // turned off.
             CheckInitialData();
@@ -186,29 +186,29 @@ namespace WindLDR.DialogManager
             if (GetFunctionData != null)
             {
                 FAS_FC6A_Book fAS_FC6A_Book = GetFunctionData();
-                byte[] iip = ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress;
-                byte[] subnetMask = ((FAS_FC6A)fAS_FC6A_Book).NetworkSubnetMask;
-                byte[] defaultGateway = ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway;
-                byte[] primaryDns = ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns;
-                bool ip = ((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpIp == 1;
-                bool dns = ((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpDns == 1;
+                byte[] iip = fAS_FC6A_Book.NetworkIpAddress;
+                byte[] subnetMask = fAS_FC6A_Book.NetworkSubnetMask;
+                byte[] defaultGateway = fAS_FC6A_Book.NetworkDefaultGateway;
+                byte[] primaryDns = fAS_FC6A_Book.NetworkPrimaryDns;
+                bool ip = fAS_FC6A_Book.NetworkDhcpIp == 1;
+                bool dns = fAS_FC6A_Book.NetworkDhcpDns == 1;
 
                 // Gives 1 when the IP address comes from DHCP and 0 when it is fixed.
-                bacnetipsettingdialog.FASIPType = Convert.ToUInt16(((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpIp == 1 ? true : false);
-                bacnetipsettingdialog.FASIPAddress = ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[0].ToString() + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[1].ToString()
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[2].ToString()
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkIpAddress[3].ToString();
-                bacnetipsettingdialog.FASSubnetmask = ((FAS_FC6A)fAS_FC6A_Book).NetworkSubnetMask[0].ToString() + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkSubnetMask[1].ToString() 
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkSubnetMask[2].ToString()
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkSubnetMask[3].ToString();
-                bacnetipsettingdialog.FASDefaultGateway = ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway[0].ToString() + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway[1].ToString()
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway[2].ToString()
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkDefaultGateway[3].ToString();
+                bacnetipsettingdialog.FASIPType = Convert.ToUInt16(fAS_FC6A_Book.NetworkDhcpIp == 1 ? true : false);
+                bacnetipsettingdialog.FASIPAddress = fAS_FC6A_Book.NetworkIpAddress[0].ToString() + "." + fAS_FC6A_Book.NetworkIpAddress[1].ToString()
+                    + "." + fAS_FC6A_Book.NetworkIpAddress[2].ToString()
+                    + "." + fAS_FC6A_Book.NetworkIpAddress[3].ToString();
+                bacnetipsettingdialog.FASSubnetmask = fAS_FC6A_Book.NetworkSubnetMask[0].ToString() + "." + fAS_FC6A_Book.NetworkSubnetMask[1].ToString() 
+                    + "." + fAS_FC6A_Book.NetworkSubnetMask[2].ToString()
+                    + "." + fAS_FC6A_Book.NetworkSubnetMask[3].ToString();
+                bacnetipsettingdialog.FASDefaultGateway = fAS_FC6A_Book.NetworkDefaultGateway[0].ToString() + "." + fAS_FC6A_Book.NetworkDefaultGateway[1].ToString()
+                    + "." + fAS_FC6A_Book.NetworkDefaultGateway[2].ToString()
+                    + "." + fAS_FC6A_Book.NetworkDefaultGateway[3].ToString();
                 // Gives 1 when DNS comes from DHCP and 0 otherwise.
-                bacnetipsettingdialog.FASDNSType = Convert.ToUInt16(((FAS_FC6A)fAS_FC6A_Book).NetworkDhcpDns == 1 ? true : false);
-                bacnetipsettingdialog.FASDNSIPAddress = ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[0].ToString() + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[1].ToString()
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[2].ToString()
-                    + "." + ((FAS_FC6A)fAS_FC6A_Book).NetworkPrimaryDns[3].ToString();
+                bacnetipsettingdialog.FASDNSType = Convert.ToUInt16(fAS_FC6A_Book.NetworkDhcpDns == 1 ? true : false);
+                bacnetipsettingdialog.FASDNSIPAddress = fAS_FC6A_Book.NetworkPrimaryDns[0].ToString() + "." + fAS_FC6A_Book.NetworkPrimaryDns[1].ToString()
+                    + "." + fAS_FC6A_Book.NetworkPrimaryDns[2].ToString()
+                    + "." + fAS_FC6A_Book.NetworkPrimaryDns[3].ToString();
             }
             // Any result other than OK, including closing the window, throws away the edits.
             if (bacnetipsettingdialog.ShowDialog(this) != DialogResult.OK)

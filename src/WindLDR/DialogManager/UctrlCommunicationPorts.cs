@@ -285,13 +285,13 @@ namespace WindLDR.DialogManager
                 // Every port starts as EMPTY_PORT. Ports must be marked ENABLE_PORT before
                 // UpdateControl, or they load greyed out.
                 arrPortStatus[i] = PORT_STATUS.EMPTY_PORT;
-                arrSelectInput[i] = (byte)0;
+                arrSelectInput[i] = 0;
                 // Default timeout 50 and format 23 (0x17), which LoadCommunicationPortsSettings
                 // shows as 115200-7-Even-1.
-                arrTimeOver[i] = (byte)50;
-                arrFormat[i] = (byte)23;
-                arrMode[i] = (byte)0;
-                arrDevice[i] = (byte)0;
+                arrTimeOver[i] = 50;
+                arrFormat[i] = 23;
+                arrMode[i] = 0;
+                arrDevice[i] = 0;
                 this.arrUsedUnusedPort[i] = true;
                 arrEnableSettingDevise[i] = string.Empty;
             }
@@ -968,7 +968,7 @@ namespace WindLDR.DialogManager
 
                         // The partner row is reset to defaults so none of its previous
                         // configuration stays stored.
-                        arrSelectInput[nextPort] = (byte)(0);
+                        arrSelectInput[nextPort] = 0;
                         arrEnableSettingDevise[nextPort] = string.Empty;
 
                         // Sets "0" (RS232C) before SaveInterfaceSettings, so the partner's
@@ -981,12 +981,12 @@ namespace WindLDR.DialogManager
                             SaveInterfaceSettings(nextPort);
                         }
 
-                        arrTimeOver[nextPort] = (byte)50;
-                        arrFormat[nextPort] = (byte)23;
-                        arrDevice[nextPort] = (byte)0;
-                        arrOptionsModbus[nextPort, 0] = (byte)(0);
-                        arrOptionsModbus[nextPort, 1] = (byte)(0);
-                        arrOptionsDatalink[nextPort] = (uint)(0);
+                        arrTimeOver[nextPort] = 50;
+                        arrFormat[nextPort] = 23;
+                        arrDevice[nextPort] = 0;
+                        arrOptionsModbus[nextPort, 0] = 0;
+                        arrOptionsModbus[nextPort, 1] = 0;
+                        arrOptionsDatalink[nextPort] = 0;
 
                         // Load before blanking Col_Mode, because loading writes the mode cell. The
                         // empty string set afterwards is the marker that the cell painter and the
@@ -1229,7 +1229,7 @@ namespace WindLDR.DialogManager
                             htModbusInfoLocal.Remove(nextPort + 1);
                         }
 
-                        arrSelectInput[nextPort] = (byte)(0);
+                        arrSelectInput[nextPort] = 0;
                         arrEnableSettingDevise[nextPort] = string.Empty;
 
                         this.dgvPortCommunicationMode.Rows[nextPort].Cells["Col_Interface"].Value = "0";
@@ -1240,12 +1240,12 @@ namespace WindLDR.DialogManager
                             SaveInterfaceSettings(nextPort);
                         }
 
-                        arrTimeOver[nextPort] = (byte)50;
-                        arrFormat[nextPort] = (byte)23;
-                        arrDevice[nextPort] = (byte)0;
-                        arrOptionsModbus[nextPort, 0] = (byte)(0);
-                        arrOptionsModbus[nextPort, 1] = (byte)(0);
-                        arrOptionsDatalink[nextPort] = (uint)(0);
+                        arrTimeOver[nextPort] = 50;
+                        arrFormat[nextPort] = 23;
+                        arrDevice[nextPort] = 0;
+                        arrOptionsModbus[nextPort, 0] = 0;
+                        arrOptionsModbus[nextPort, 1] = 0;
+                        arrOptionsDatalink[nextPort] = 0;
 
                         LoadCommunicationPortsSettings(nextPort);
 
@@ -1426,11 +1426,11 @@ namespace WindLDR.DialogManager
                 // arrMode is now 0.
                 if (Array.IndexOf(commPorts, commMode) == -1)
                 {
-                    arrSelectInput[port] = (byte)0;
-                    arrTimeOver[port] = (byte)50;
-                    arrFormat[port] = (byte)23;
-                    arrMode[port] = (byte)0;
-                    arrDevice[port] = (byte)0;
+                    arrSelectInput[port] = 0;
+                    arrTimeOver[port] = 50;
+                    arrFormat[port] = 23;
+                    arrMode[port] = 0;
+                    arrDevice[port] = 0;
                     this.arrUsedUnusedPort[port] = true;
 
                     LoadCommunicationPortsSettings(port);
@@ -1534,12 +1534,12 @@ namespace WindLDR.DialogManager
             {
                 // A port not already in master mode starts the dialog at 0x16, which shows as
                 // 57600.
-                this.arrFormat[port] = (byte)(0x16);
+                this.arrFormat[port] = 0x16;
             }
 
             //Initialization of the StationNo.
 
-            if (!IsSpecifiedModeConfigured((byte)32))
+            if (!IsSpecifiedModeConfigured(32))
             {
                 // The slave table is shared, so it starts empty unless some port already holds
                 // master mode (32).
@@ -1568,14 +1568,14 @@ namespace WindLDR.DialogManager
 
                     // Clearing first drops the retry, status and data-register bits; only the
                     // interface bits are put back.
-                    arrSelectInput[port] = (byte)0;
+                    arrSelectInput[port] = 0;
                     if (IsInterface(port))
                     {
                         SaveInterfaceSettings(port);
                     }
-                    arrTimeOver[port] = (byte)50;
-                    arrMode[port] = (byte)32;
-                    arrDevice[port] = (byte)0;
+                    arrTimeOver[port] = 50;
+                    arrMode[port] = 32;
+                    arrDevice[port] = 0;
                     arrFormat[port] = dlgDataLink.byteCommFormat;
 
                     // Reloads after every byte is stored, so the row summary matches.
@@ -1604,7 +1604,7 @@ namespace WindLDR.DialogManager
             {
                 // This is only the dialog's starting value. The format is passed by value here and
                 // restored on cancel.
-                this.arrFormat[port] = (byte)(0x16);
+                this.arrFormat[port] = 0x16;
 
             }
             using (DataLinkSlaveSettingsDialog dlgDataLink = new DataLinkSlaveSettingsDialog(
@@ -1624,14 +1624,14 @@ namespace WindLDR.DialogManager
 
                     arrOptionsDatalink[port] = dlgDataLink.statusDR;
 
-                    arrSelectInput[port] = (byte)0;
+                    arrSelectInput[port] = 0;
                     if (IsInterface(port))
                     {
                         SaveInterfaceSettings(port);
                     }
-                    arrTimeOver[port] = (byte)50;
+                    arrTimeOver[port] = 50;
                     arrFormat[port] = dlgDataLink.byteCommFormat;
-                    arrMode[port] = (byte)48;
+                    arrMode[port] = 48;
                     arrDevice[port] = (byte)dlgDataLink.stationNo;
 
                     LoadCommunicationPortsSettings(port);
@@ -1670,9 +1670,9 @@ namespace WindLDR.DialogManager
             else
             {
                 isNewConfig = true;
-                retryCycle = (byte)255;
-                receiveTimeOut = (byte)50;
-                format = (byte)(0x37);
+                retryCycle = 255;
+                receiveTimeOut = 50;
+                format = 0x37;
             }
 
             FC5AModbusMasterSettingsDialog formModbus = new FC5AModbusMasterSettingsDialog(ladder, tagProvider);
@@ -1735,14 +1735,14 @@ namespace WindLDR.DialogManager
 
                 if (mode == CommunicationMode.ModbusRTUMaster)
                 {
-                    this.arrMode[port] = (byte)96;
+                    this.arrMode[port] = 96;
                     this.arrFormat[port] = (byte)(settings.Format);
                     this.arrOptionsModbus[port, 0] = (byte)(formModbus.CommOptions & 0x00ff);
                     this.arrOptionsModbus[port, 1] = (byte)((formModbus.CommOptions & 0xff00) >> 8);
                 }
                 else if (mode == CommunicationMode.ModbusASCIIMaster)
                 {
-                    this.arrMode[port] = (byte)112;
+                    this.arrMode[port] = 112;
                     // ASCII master clears bit 5 (7 data bits) and TCP master sets it (8 data
                     // bits). Example: 0x37 becomes 0x17, shown as 115200-7-Even-1.
                     this.arrFormat[port] = (byte)(settings.Format & ~0x20);
@@ -1751,7 +1751,7 @@ namespace WindLDR.DialogManager
                 }
                 else if (mode == CommunicationMode.ModbusTCPMaster)
                 {
-                    this.arrMode[port] = (byte)128;
+                    this.arrMode[port] = 128;
                     this.arrFormat[port] = (byte)(settings.Format | 0x20);
                 }
 
@@ -1780,7 +1780,7 @@ namespace WindLDR.DialogManager
                 }
 
                 this.arrTimeOver[port] = settings.ReceiveTimeOut;
-                this.arrDevice[port] = (byte)0;
+                this.arrDevice[port] = 0;
 
                 LoadCommunicationPortsSettings(port);
             }
@@ -1830,38 +1830,38 @@ namespace WindLDR.DialogManager
 
                     // After this reset, only user protocol and Modbus RTU slave may set bit 7
                     // again. The interface bits are restored below.
-                    arrSelectInput[port] = (byte)0;
+                    arrSelectInput[port] = 0;
                     arrEnableSettingDevise[port] = string.Empty;
                     switch (mode)
                     {
                         case CommunicationMode.UserProtocol:
-                            arrMode[port] = (byte)16;
+                            arrMode[port] = 16;
                             if (dlgCommParam.bEnableSettingDataRegister)
                             {
-                                arrSelectInput[port] = (byte)128;
+                                arrSelectInput[port] = 128;
                                 arrEnableSettingDevise[port] = dlgCommParam.strEnableSettingRegisterAddress;
                             }
                             break;
                         case CommunicationMode.ModemProtocol:
-                            arrMode[port] = (byte)1;
+                            arrMode[port] = 1;
                             break;
                         case CommunicationMode.ModbusRTUSlave:
-                            arrMode[port] = (byte)64;
+                            arrMode[port] = 64;
                             if (dlgCommParam.bEnableSettingDataRegister)
                             {
-                                arrSelectInput[port] = (byte)128;
+                                arrSelectInput[port] = 128;
                                 arrEnableSettingDevise[port] = dlgCommParam.strEnableSettingRegisterAddress;
                             }
                             break;
                         case CommunicationMode.ModbusASCIISlave:
-                            arrMode[port] = (byte)80;
+                            arrMode[port] = 80;
                             break;
                         case CommunicationMode.ModbusTCPSlave:
-                            arrMode[port] = (byte)144;
+                            arrMode[port] = 144;
                             break;
                         // Maintenance protocol and any other mode reaching here store 0.
                         default:
-                            arrMode[port] = (byte)0;
+                            arrMode[port] = 0;
                             break;
                     }
                     if (IsInterface(port))
@@ -1873,9 +1873,9 @@ namespace WindLDR.DialogManager
                     arrDevice[port] = dlgCommParam.byteCommDevice;
                     // A port switching to one of these modes drops any Modbus master options and
                     // data link status.
-                    arrOptionsModbus[port, 0] = (byte)(0);
-                    arrOptionsModbus[port, 1] = (byte)(0);  //added to make sure it is cleared
-                    arrOptionsDatalink[port] = (uint)(0);
+                    arrOptionsModbus[port, 0] = 0;
+                    arrOptionsModbus[port, 1] = 0;  //added to make sure it is cleared
+                    arrOptionsDatalink[port] = 0;
 
                     LoadCommunicationPortsSettings(port);
                 }
@@ -1957,12 +1957,12 @@ namespace WindLDR.DialogManager
                     if (dlgBTConfig.MaintenanceProtocol)
                     {
                         this.BluetoothSettings[port].Protocol = FAS_FC6A.BluetoothSettingsProtocol.MaintenanceProtocol;
-                        this.arrMode[port] = (byte)(0x00);
+                        this.arrMode[port] = 0x00;
                     }
                     else
                     {
                         this.BluetoothSettings[port].Protocol = FAS_FC6A.BluetoothSettingsProtocol.UserProtocol;
-                        this.arrMode[port] = (byte)(0x10);
+                        this.arrMode[port] = 0x10;
                     }
                     this.BluetoothSettings[port].ConnectionModeSwitch = dlgBTConfig.SwitchingByRemoteBluetoothDevice;
                     // A non-empty PIN code wins over the SSP choices. With none of them set, the

@@ -488,7 +488,7 @@ namespace WindLDR.DialogManager
 
         private bool ShowUserServerSettings(int no)
         {
-            using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections, no, ConnectionSettings.CommunicationMode.UserServer, (int)maintenanceServer.PortNumber, false, false, tagManager))
+            using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections, no, ConnectionSettings.CommunicationMode.UserServer, maintenanceServer.PortNumber, false, false, tagManager))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
@@ -560,7 +560,7 @@ namespace WindLDR.DialogManager
         private bool ShowModbusServerSettings(int no)
         {
             using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections, no,
-                ConnectionSettings.CommunicationMode.ModbusServer, (int)maintenanceServer.PortNumber, false,
+                ConnectionSettings.CommunicationMode.ModbusServer, maintenanceServer.PortNumber, false,
                 (objFAS as FAS_FC6A).IsOpenedFromHMIModule, tagManager))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)
@@ -575,7 +575,7 @@ namespace WindLDR.DialogManager
         private bool ShowMaintenanceCommunicationServer(int no)
         {
             using (ConnectionSettingsDialog dlg = new ConnectionSettingsDialog(Connections, no,
-                ConnectionSettings.CommunicationMode.Maintenance, (int)maintenanceServer.PortNumber, false,
+                ConnectionSettings.CommunicationMode.Maintenance, maintenanceServer.PortNumber, false,
                 (objFAS as FAS_FC6A).IsOpenedFromHMIModule, tagManager))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)

@@ -286,7 +286,7 @@ namespace WindLDR.DialogManager
                     bool usesCustomHtml = true;
                     if (GlobalFunctions.IsFC6ABook(GlobalFunctions.PLCType))
                     {
-                        FAS_FC6A_Book fasFc6aBook = ((IProgramEditor)ladder).GetPlc().GetFunctionAreaSettings() as FAS_FC6A_Book;
+                        FAS_FC6A_Book fasFc6aBook = ladder.GetPlc().GetFunctionAreaSettings() as FAS_FC6A_Book;
 
                         if (fasFc6aBook == null)
                         {
@@ -319,7 +319,7 @@ namespace WindLDR.DialogManager
                     if (!usesCustomHtml)
                     {
                         // Builds the path to the project folder\CustomHTML\viewer\setting\.
-                        string settingFolder = GlobalFunctions.AppendDirectorySeparator(System.IO.Path.GetDirectoryName(((IProgramEditor)this.ladder).FileName)) +
+                        string settingFolder = GlobalFunctions.AppendDirectorySeparator(System.IO.Path.GetDirectoryName(this.ladder.FileName)) +
                             GlobalFunctions.AppendDirectorySeparator("CustomHTML") +
                             GlobalFunctions.AppendDirectorySeparator("viewer") +
                             GlobalFunctions.AppendDirectorySeparator("setting");

@@ -266,7 +266,7 @@ namespace WindLDR.DialogManager
         private void dataGridWebServerAccess_CellValueChanged(object sender,
         DataGridViewCellEventArgs e)
         {
-            if ((e.ColumnIndex == (int)AllowAccessColumnID) &&
+            if ((e.ColumnIndex == AllowAccessColumnID) &&
                 (e.RowIndex >= 0))
             {
                 int SearchPathNumber = 0;

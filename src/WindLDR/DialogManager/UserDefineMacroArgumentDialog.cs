@@ -1436,7 +1436,7 @@ namespace WindLDR.DialogManager
                 // Only comment cells get the byte-length and Ctrl+Backspace handlers.
                 if ((this.argumentGridView.CurrentCell.ColumnIndex == COLUMNS_COMMENT) && (rowIndex != -1))
                 {
-                    this.dataGridViewTextBox = editingTextBoxCtrl as DataGridViewTextBoxEditingControl;
+                    this.dataGridViewTextBox = editingTextBoxCtrl;
                     // DataGridView reuses its editing control across cells. The handlers are
                     // attached only for comment cells and are removed in CellEndEdit, so they
                     // never stack up on the shared control.

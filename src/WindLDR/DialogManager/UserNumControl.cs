@@ -339,7 +339,7 @@ namespace WindLDR.DialogManager
                                 //scenario: value > an upper range but < the next lower range
                                 if (operationString == increment)
                                 {
-                                    value = (int)tagRangeList.Input[i].StartRange;
+                                    value = tagRangeList.Input[i].StartRange;
                                     return value;
                                 }
                                 else
@@ -350,7 +350,7 @@ namespace WindLDR.DialogManager
                                         return value;
                                     }
 
-                                    value = (int)tagRangeList.Input[i - 1].EndRange;
+                                    value = tagRangeList.Input[i - 1].EndRange;
                                     return value;
                                 }
                             }
@@ -366,7 +366,7 @@ namespace WindLDR.DialogManager
                                 //scenario: value > an upper range but < the next lower range
                                 if (operationString == increment)
                                 {
-                                    value = (int)tagRangeList.Output[i].StartRange;
+                                    value = tagRangeList.Output[i].StartRange;
                                     return value;
                                 }
                                 else
@@ -377,7 +377,7 @@ namespace WindLDR.DialogManager
                                         return value;
                                     }
 
-                                    value = (int)tagRangeList.Output[i - 1].EndRange;
+                                    value = tagRangeList.Output[i - 1].EndRange;
                                     return value;
                                 }
                             }

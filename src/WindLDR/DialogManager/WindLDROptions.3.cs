@@ -115,7 +115,7 @@ namespace WindLDR.DialogManager
                 commandItem = new DevComponents.DotNetBar.ButtonItem(commandName, commandTabName);
 
                 if (commands.Value != null)
-                    commandItem.Image = new Bitmap((Image)commands.Value, new Size(18, 18));
+                    commandItem.Image = new Bitmap(commands.Value, new Size(18, 18));
 
                 commandItem.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2010;
                 commandItem.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;

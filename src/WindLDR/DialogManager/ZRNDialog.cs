@@ -140,7 +140,7 @@ namespace WindLDR.DialogManager
             this.symbolTableID = symbolTableID;
             GetSymbolRef = null;
 
-            this.Text = ConfigurationManager.Instance.GetInstructionName((int)RungInstruction.INSTNAME.ZRN)[0].ToString();
+            this.Text = ConfigurationManager.Instance.GetInstructionName(RungInstruction.INSTNAME.ZRN)[0].ToString();
 
             // Instruction numbers must exist before the settings rows are built. Building them
             // asks GetReversibleControlEnableTypeList for the selected instruction, and writing
@@ -557,7 +557,7 @@ namespace WindLDR.DialogManager
 
         private void ZRNDialog_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            HelperFunctions.ShowHelpOnRungElement((int)RungInstruction.INSTNAME.ZRN);
+            HelperFunctions.ShowHelpOnRungElement(RungInstruction.INSTNAME.ZRN);
         }
 
         /// <summary>
@@ -567,7 +567,7 @@ namespace WindLDR.DialogManager
         {
             if (e.KeyCode == Keys.F1)
             {
-                HelperFunctions.ShowHelpOnRungElement((int)RungInstruction.INSTNAME.ZRN);
+                HelperFunctions.ShowHelpOnRungElement(RungInstruction.INSTNAME.ZRN);
             }
         }
         #endregion Event Handler(s)
@@ -807,7 +807,7 @@ namespace WindLDR.DialogManager
                 // stored as item positions and numbers as typed. Slots not written below keep
                 // these defaults, and compatibility mode writes nothing but slot 10.
                 CommunicationData = new string[11] { "0", "100", "100", "-1", "100", "100", "100", "0", "0", "0", "0" };
-                HelperFunctions.AddEmptyOperandStruct(ref operandStructList, (int)RungInstruction.INSTNAME.ZRN);
+                HelperFunctions.AddEmptyOperandStruct(ref operandStructList, RungInstruction.INSTNAME.ZRN);
 
                 if (cmbCompatibleMode.SelectedItem.ToString() == XMLResourceManager.Default.GetMLString("FC6A_PULS_TYPE_OF_ZRN1"))
                 {
@@ -840,7 +840,7 @@ namespace WindLDR.DialogManager
 
                 // The instruction number is registered as a symbol whose tag name and address are
                 // both the number, then added as the constant operand.
-                tagManager.AddNewSymbol(symbolTableID, allocationNumber, string.Empty, allocationNumber, true, (byte)SymbolProperties.DEVICE, EnumOperandFieldType.NotUsed);
+                tagManager.AddNewSymbol(symbolTableID, allocationNumber, string.Empty, allocationNumber, true, SymbolProperties.DEVICE, EnumOperandFieldType.NotUsed);
                 operandStructList.Add(new OperandStruct(EnumOperandFieldType.ConstantType, false, allocationNumber));
                 operandStructList.Add(new OperandStruct(EnumOperandFieldType.Operand1, false, txtS1DeviceAddress.Text));
 
@@ -892,7 +892,7 @@ namespace WindLDR.DialogManager
                     }
                 }
 
-                GetSymbolRef(operandStructList, (int)RungInstruction.INSTNAME.ZRN, CommunicationData);
+                GetSymbolRef(operandStructList, RungInstruction.INSTNAME.ZRN, CommunicationData);
             }
         }
 
@@ -1503,7 +1503,7 @@ namespace WindLDR.DialogManager
         {
             if (!isSymbol)
             {
-                tagManager.AddNewSymbol(sybmolTblID, tagName, comment, allocationNo, true, (byte)SymbolProperties.DEVICE, EnumOperandFieldType.Operand1);
+                tagManager.AddNewSymbol(sybmolTblID, tagName, comment, allocationNo, true, SymbolProperties.DEVICE, EnumOperandFieldType.Operand1);
             }
             else
             {

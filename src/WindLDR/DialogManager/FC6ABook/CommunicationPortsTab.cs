@@ -110,7 +110,7 @@ namespace WindLDR.DialogManager.FC6ABook
             // same slot label, e.g. a module in slot 2 yields two "Slot 2" entries.
             for (int i = 0; i < 63; i++)
             {
-                if (FC6AExpansionModulesInfo.IsCommunicationModule((FC6AExpansionModuleType)((FAS_FC6A)objFAS).GetExpansionModuleDataFromFAS(i + 1)[0]))
+                if (FC6AExpansionModulesInfo.IsCommunicationModule((FC6AExpansionModuleType)objFAS.GetExpansionModuleDataFromFAS(i + 1)[0]))
                 {
                     slotName.Add(string.Format(XMLResourceManager.Default.GetMLString("COM_PORT_SLOT_0", "Slot {0}"), i + 1));
                     slotName.Add(string.Format(XMLResourceManager.Default.GetMLString("COM_PORT_SLOT_0", "Slot {0}"), i + 1));
@@ -137,19 +137,19 @@ namespace WindLDR.DialogManager.FC6ABook
 
             for (int j = 0; j < 33; j++)
             {
-                arrSelectInput[j] = ((FAS_FC6A)objFAS).GetCommParametersOption(j + 1);
+                arrSelectInput[j] = objFAS.GetCommParametersOption(j + 1);
                 // Bit 0x80 of the option byte marks that an enable-setting device is set; only
                 // then is its number loaded as a D device.
                 if ((arrSelectInput[j] & 0x80) == 0x80)
                 {
                     arrEnableSettingDevise[j] = GlobalFunctions.ConvertStringIntoAllocationNumberFormat("D" + objFAS.GetEnableSettingDeviseNumber(j + 1));
                 }
-                arrTimeOver[j] = ((FAS_FC6A)objFAS).GetCommParametersTimeout(j + 1);
-                arrFormat[j] = ((FAS_FC6A)objFAS).GetCommFormat(j + 1);
+                arrTimeOver[j] = objFAS.GetCommParametersTimeout(j + 1);
+                arrFormat[j] = objFAS.GetCommFormat(j + 1);
                 arrMode[j] = objFAS.GetCommModePort(j + 1);
-                arrDevice[j] = ((FAS_FC6A)objFAS).GetCommSlaveNumber(j + 1);
+                arrDevice[j] = objFAS.GetCommSlaveNumber(j + 1);
                 byte[] arrOptions = new byte[4];
-                ((FAS_FC6A)objFAS).GetCommOptions(j + 1, ref arrOptions);
+                objFAS.GetCommOptions(j + 1, ref arrOptions);
 
                 // The four option bytes are read by mode. Data link uses all four as one UInt32 in
                 // machine byte order, Modbus RTU master uses the first two, and other modes reset
@@ -180,7 +180,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 BluetoothSettings[i] = objFAS.GetBluetoothSettings(i);
             }
 
-            arrSlaves = ((FAS_FC6A)objFAS).DatalinkCommunicationSettings;
+            arrSlaves = objFAS.DatalinkCommunicationSettings;
         }
 
         public bool GetData(FAS_FC6A_Book objFAS, ILadder ladder)
@@ -205,9 +205,9 @@ namespace WindLDR.DialogManager.FC6ABook
                         port = i - 1;
                 }
                 objFAS.SetCommParametersOption(i + 1, arrSelectInput[port]);
-                objFAS.SetCommParametersTimeout(i + 1, (byte)arrTimeOver[port]);
-                objFAS.SetCommFormat(i + 1, (byte)arrFormat[port]);
-                objFAS.SetCommModePort(i + 1, (byte)arrMode[port]);
+                objFAS.SetCommParametersTimeout(i + 1, arrTimeOver[port]);
+                objFAS.SetCommFormat(i + 1, arrFormat[port]);
+                objFAS.SetCommModePort(i + 1, arrMode[port]);
                 objFAS.SetCommSlaveNumber(i + 1, arrDevice[port]);
 
                 // Zero-filled by default, so modes other than data link and Modbus master store

@@ -18,7 +18,7 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
         /// </summary>
         public bool SetData(FAS_FC6A_Book objFAS)
         {
-            if ((((FAS_FC6A)objFAS).Endian & 0x10) == 0x10)
+            if ((objFAS.Endian & 0x10) == 0x10)
             {
                 cmbDataStorage.SelectedIndex = 0;
                 GlobalFunctions.IsEndianUpperWord = false;
@@ -38,12 +38,12 @@ using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
             if (cmbDataStorage.SelectedIndex == 1)
             {
                 byte temp = 0x10;
-                ((FAS_FC6A)objFAS).Endian &= (byte)(~temp);
+                objFAS.Endian &= (byte)(~temp);
                 GlobalFunctions.IsEndianUpperWord = true;
             }
             else
             {
-                ((FAS_FC6A)objFAS).Endian |= 0x10;
+                objFAS.Endian |= 0x10;
                 GlobalFunctions.IsEndianUpperWord = false;
             }
             return true;

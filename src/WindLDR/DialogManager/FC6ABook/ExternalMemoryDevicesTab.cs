@@ -22,7 +22,7 @@ namespace WindLDR.DialogManager.FC6ABook
             ((ComboBox)this.cmbDecimalSymbol).SelectedItem = objFAS.GetDecimalSymbolForDataLogAndTrace();
             ((ComboBox)this.cmbSeparatingCharacter).SelectedItem = objFAS.GetSeparatingCharacterForDataLogAndTrace();
 
-            ((ComboBox)this.cmbMaximumFileSize).SelectedIndex = (int)objFAS.GetMaximumFileSizeForDataLogAndTrace();
+            ((ComboBox)this.cmbMaximumFileSize).SelectedIndex = objFAS.GetMaximumFileSizeForDataLogAndTrace();
             return (true);
         }
 

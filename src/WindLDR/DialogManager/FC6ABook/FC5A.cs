@@ -424,8 +424,8 @@ namespace WindLDR.DialogManager.FC6ABook
         {
             // objFAS is cast to FAS_FC6A throughout, so callers must pass an FAS_FC6A instance or
             // every cast will throw.
-            chkEnableSntpAdjustment.Checked = (((FAS_FC6A)objFAS).SntpSetting == 0x01);
-            chkIpAddress.Checked = (((FAS_FC6A)objFAS).SntpServerSetting == 0x00);
+            chkEnableSntpAdjustment.Checked = (objFAS.SntpSetting == 0x01);
+            chkIpAddress.Checked = (objFAS.SntpServerSetting == 0x00);
             chkHostName.Checked = !chkIpAddress.Checked;
 
             if (chkIpAddress.Checked)
@@ -433,21 +433,21 @@ namespace WindLDR.DialogManager.FC6ABook
                 Byte[] arrBits = new Byte[4];
                 // Only the first four bytes of SntpServerAddress are treated as an IPv4 address.
                 // The same array holds the host name when SntpServerSetting is not 0.
-                Array.Copy(((FAS_FC6A)objFAS).SntpServerAddress, arrBits, 4);
+                Array.Copy(objFAS.SntpServerAddress, arrBits, 4);
                 txtIPAddressManagment.SetAddressBytes(arrBits);
             }
             else
             {
                 // The IP box is cleared to all zeros so that a stale address is not shown while
                 // host-name mode is active.
-                txtHostName.Text = ((FAS_FC6A)objFAS).GetStringFromByteArray(((FAS_FC6A)objFAS).SntpServerAddress);
+                txtHostName.Text = objFAS.GetStringFromByteArray(objFAS.SntpServerAddress);
                 Byte[] arrBits = new Byte[4];
                 txtIPAddressManagment.SetAddressBytes(arrBits);
             }
 
-            nudSNTPServerPort.Value = ((FAS_FC6A)objFAS).SntpServerPort;
+            nudSNTPServerPort.Value = objFAS.SntpServerPort;
 
-            if (((FAS_FC6A)objFAS).SntpUseTheSettingInCalendarAndClock)
+            if (objFAS.SntpUseTheSettingInCalendarAndClock)
             {
                 cmbSntpTimezone.Text = XMLResourceManager.Default.GetMLString("TIME_ZONE_IN_CALENDAR_AND_CLOCK_0");
             }
@@ -457,7 +457,7 @@ namespace WindLDR.DialogManager.FC6ABook
                 // keeps negative zones negative, then dividing by 4 gives whole hours. For
                 // example, a stored 0xEC is -20 and shows as UTC-5, while 36 shows as UTC+9.
                 // Integer division drops any quarter-hour remainder, so 22 also shows as +5.
-                Int32 lTimeZone = ((SByte)((FAS_FC6A)objFAS).SntpTimeZone) / 4;
+                Int32 lTimeZone = ((SByte)objFAS.SntpTimeZone) / 4;
                 if (lTimeZone < 0)
                     cmbSntpTimezone.Text = string.Format(XMLResourceManager.Default.GetMLString("UTC_0"), lTimeZone);
                 else
@@ -466,18 +466,18 @@ namespace WindLDR.DialogManager.FC6ABook
 
             // SntpAutoAcqui is a bit field: 0x01 means automatic acquisition, 0x02 means cyclic
             // acquisition, bits 2 to 4 hold the cycle index and 0x20 means acquire at power-on.
-            chkAutoAcqusition.Checked = (((FAS_FC6A)objFAS).SntpAutoAcqui & 0x01) == 0x01;
-            chkCycle.Checked = (((FAS_FC6A)objFAS).SntpAutoAcqui & 0x02) == 0x02;
-            chkPowerOn.Checked = (((FAS_FC6A)objFAS).SntpAutoAcqui & 0x20) == 0x20;
+            chkAutoAcqusition.Checked = (objFAS.SntpAutoAcqui & 0x01) == 0x01;
+            chkCycle.Checked = (objFAS.SntpAutoAcqui & 0x02) == 0x02;
+            chkPowerOn.Checked = (objFAS.SntpAutoAcqui & 0x20) == 0x20;
             // Bits 2 to 4 hold the acquisition-cycle index, so masking with 0x1C and dividing by 4
             // gives 0 to 7. For example, 0x0B gives 0x08 / 4 = 2. GetData writes only indexes 0 to
             // 4, so cmbCycle must have at least five entries.
-            int lAcquiCycle = ((FAS_FC6A)objFAS).SntpAutoAcqui & 0x1C;
+            int lAcquiCycle = objFAS.SntpAutoAcqui & 0x1C;
             cmbCycle.SelectedIndex = lAcquiCycle / 0x4;
 
             // PingTimeout is read as a 16-bit value from its first two bytes and shown multiplied
             // by 10, so a stored 50 appears as 500 in the spinner.
-            Int32 lPingTimeout = (Int32)(BitConverter.ToInt16(((FAS_FC6A)objFAS).PingTimeout, 0));
+            Int32 lPingTimeout = BitConverter.ToInt16(((FAS_FC6A)objFAS).PingTimeout, 0);
             nudPingTimeout.Value = lPingTimeout * 10;
 
             return true;
@@ -489,7 +489,7 @@ namespace WindLDR.DialogManager.FC6ABook
         /// </summary>
         public bool SetData2(FAS_FC6A_Book objFAS)
         {
-            Int32 lPingTimeout = (Int32)(BitConverter.ToInt16(objFAS.Ping2Timeout, 0));
+            Int32 lPingTimeout = BitConverter.ToInt16(objFAS.Ping2Timeout, 0);
             nudPingTimeout.Value = lPingTimeout * 10;
 
             return true;
@@ -499,101 +499,101 @@ namespace WindLDR.DialogManager.FC6ABook
         {
             if (chkEnableSntpAdjustment.Checked)
             {
-                ((FAS_FC6A)objFAS).SntpSetting = 0x01;
-                ((FAS_FC6A)objFAS).SntpServerSetting = (byte)(chkIpAddress.Checked ? 0x00 : 0x01);
+                objFAS.SntpSetting = 0x01;
+                objFAS.SntpServerSetting = (byte)(chkIpAddress.Checked ? 0x00 : 0x01);
                 if (chkIpAddress.Checked)
                 {
-                    ((FAS_FC6A)objFAS).SntpServerAddress = txtIPAddressManagment.GetAddressBytes();
+                    objFAS.SntpServerAddress = txtIPAddressManagment.GetAddressBytes();
                 }
                 else
                 {
-                    ((FAS_FC6A)objFAS).SntpServerAddress = GlobalFunctions.GetByteArrayFromString(txtHostName.Text, txtHostName.MaxLength);
+                    objFAS.SntpServerAddress = GlobalFunctions.GetByteArrayFromString(txtHostName.Text, txtHostName.MaxLength);
                 }
 
-                ((FAS_FC6A)objFAS).SntpAutoAcqui = 0x00;
+                objFAS.SntpAutoAcqui = 0x00;
                 if (chkAutoAcqusition.Checked)
                 {
-                    ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x01;
+                    objFAS.SntpAutoAcqui |= 0x01;
                     if (chkCycle.Checked)
                     {
-                        ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x02;
+                        objFAS.SntpAutoAcqui |= 0x02;
                         // The combo index is shifted into bits 2 to 4, the same field that SetData
                         // decodes with mask 0x1C. Case 0 adds nothing, and any index outside 1 to
                         // 3 is stored as 4.
                         switch (cmbCycle.SelectedIndex)
                         {
                             case 0:
-                                ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x00;
+                                objFAS.SntpAutoAcqui |= 0x00;
                                 break;
                             case 1:
-                                ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x01 << 2;
+                                objFAS.SntpAutoAcqui |= 0x01 << 2;
                                 break;
                             case 2:
-                                ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x02 << 2;
+                                objFAS.SntpAutoAcqui |= 0x02 << 2;
                                 break;
                             case 3:
-                                ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x03 << 2;
+                                objFAS.SntpAutoAcqui |= 0x03 << 2;
                                 break;
                             case 4:
                             default:
-                                ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x04 << 2;
+                                objFAS.SntpAutoAcqui |= 0x04 << 2;
                                 break;
                         }
                     }
                     else
                     {
-                        ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x04 << 2;
+                        objFAS.SntpAutoAcqui |= 0x04 << 2;
                     }
 
                     if (chkPowerOn.Checked)
                     {
-                        ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x20;
+                        objFAS.SntpAutoAcqui |= 0x20;
                     }
                     else
                     {
-                        ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x00;
+                        objFAS.SntpAutoAcqui |= 0x00;
                     }
                 }
                 else
                 {
-                    ((FAS_FC6A)objFAS).SntpAutoAcqui |= 0x04 << 2;
+                    objFAS.SntpAutoAcqui |= 0x04 << 2;
                 }
 
                 // The calendar-and-clock entry is matched by its localized text, so this string
                 // must be the same one SetData puts into the combo.
                 if (cmbSntpTimezone.Text == XMLResourceManager.Default.GetMLString("TIME_ZONE_IN_CALENDAR_AND_CLOCK_0"))
                 {
-                    ((FAS_FC6A)objFAS).SntpUseTheSettingInCalendarAndClock = true;
-                    ((FAS_FC6A)objFAS).SntpTimeZone = 0x00;
+                    objFAS.SntpUseTheSettingInCalendarAndClock = true;
+                    objFAS.SntpTimeZone = 0x00;
                 }
                 else
                 {
-                    ((FAS_FC6A)objFAS).SntpUseTheSettingInCalendarAndClock = false;
-                    ((FAS_FC6A)objFAS).SntpTimeZone = (Byte)(Convert.ToInt32(cmbSntpTimezone.Text.Replace
+                    objFAS.SntpUseTheSettingInCalendarAndClock = false;
+                    objFAS.SntpTimeZone = (Byte)(Convert.ToInt32(cmbSntpTimezone.Text.Replace
                                                             (String.Format(XMLResourceManager.Default.GetMLString("UTC_0"),String.Empty),String.Empty)) * 4);
                 }
 
-                ((FAS_FC6A)objFAS).SntpServerPort = (UInt16)nudSNTPServerPort.Value;
+                objFAS.SntpServerPort = (UInt16)nudSNTPServerPort.Value;
             }
             else
             {
-                ((FAS_FC6A)objFAS).SntpSetting = 0x00;
-                ((FAS_FC6A)objFAS).SntpServerSetting = 0x01;
-                ((FAS_FC6A)objFAS).SntpServerAddress = GlobalFunctions.GetByteArrayFromString(String.Empty,((FAS_FC6A)objFAS).SntpServerAddress.Length);
-                ((FAS_FC6A)objFAS).SntpAutoAcqui = 00 |
+                objFAS.SntpSetting = 0x00;
+                objFAS.SntpServerSetting = 0x01;
+                objFAS.SntpServerAddress = GlobalFunctions.GetByteArrayFromString(String.Empty,objFAS.SntpServerAddress.Length);
+                objFAS.SntpAutoAcqui = 00 |
                                                    0x01 |
                                                    0x02 |
                                                    0x04 << 2 |
                                                    0x30;
-                ((FAS_FC6A)objFAS).SntpTimeZone = 0x00;
-                ((FAS_FC6A)objFAS).SntpServerPort = (UInt16)123;
+                objFAS.SntpTimeZone = 0x00;
+                objFAS.SntpServerPort = 123;
             }
 
             // The spinner shows milliseconds and the byte array holds tenths of that, so 500 is
             // stored as 50; this is the inverse of the multiply by 10 in SetData. GetBytes on an
             // int yields four bytes, while SetData reads only the first two with ToInt16.
             Byte[] byteArrPingTimeout = BitConverter.GetBytes((int)(nudPingTimeout.Value / 10));
-            ((FAS_FC6A)objFAS).PingTimeout = byteArrPingTimeout;
+            objFAS.PingTimeout = byteArrPingTimeout;
 
             return true;
         }

@@ -145,17 +145,17 @@ namespace WindLDR.DialogManager.FC6ABook
             {
                 // Codes written back are 0 manual, 1 automatic and 2 DR, matching what SetData
                 // reads; a stored value outside 0 to 2 comes back as 0.
-                objFAS.NetworkDhcpIp = (byte)0;
+                objFAS.NetworkDhcpIp = 0;
             }
             else if (chkIpAddressAuto.Checked)
             {
-                objFAS.NetworkDhcpIp = (byte)1;
+                objFAS.NetworkDhcpIp = 1;
             }
             else
             {
                 // Reached when neither manual nor automatic is checked, so it relies on exactly
                 // one of the three boxes being checked.
-                objFAS.NetworkDhcpIp = (byte)2;
+                objFAS.NetworkDhcpIp = 2;
             }
 
             // Ip Address
@@ -169,15 +169,15 @@ namespace WindLDR.DialogManager.FC6ABook
 
             if (chkDnsManual.Checked)
             {
-                objFAS.NetworkDhcpDns = (byte)0;
+                objFAS.NetworkDhcpDns = 0;
             }
             else if (chkDnsAuto.Checked)
             {
-                objFAS.NetworkDhcpDns = (byte)1;
+                objFAS.NetworkDhcpDns = 1;
             }
             else
             {
-                objFAS.NetworkDhcpDns = (byte)2;
+                objFAS.NetworkDhcpDns = 2;
             }
 
             // Dns
@@ -207,15 +207,15 @@ namespace WindLDR.DialogManager.FC6ABook
             // DHCP Ip Settings
             if (chkIpAddressManual.Checked)
             {
-                objFAS.Network2DhcpIp = (byte)0;
+                objFAS.Network2DhcpIp = 0;
             }
             else if (chkIpAddressAuto.Checked)
             {
-                objFAS.Network2DhcpIp = (byte)1;
+                objFAS.Network2DhcpIp = 1;
             }
             else
             {
-                objFAS.Network2DhcpIp = (byte)2;
+                objFAS.Network2DhcpIp = 2;
             }
 
             // Ip Address
@@ -229,15 +229,15 @@ namespace WindLDR.DialogManager.FC6ABook
 
             if (chkDnsManual.Checked)
             {
-                objFAS.Network2DhcpDns = (byte)0;
+                objFAS.Network2DhcpDns = 0;
             }
             else if (chkDnsAuto.Checked)
             {
-                objFAS.Network2DhcpDns = (byte)1;
+                objFAS.Network2DhcpDns = 1;
             }
             else
             {
-                objFAS.Network2DhcpDns = (byte)2;
+                objFAS.Network2DhcpDns = 2;
             }
 
             // Dns

@@ -22,7 +22,7 @@ namespace WindLDR.DialogManager.FC6ABook
         {
             string strPassword;
 
-            byte protectionMode = (byte)objFAS.UserProgramProtectionMode;
+            byte protectionMode = objFAS.UserProgramProtectionMode;
             // Only the low three bits carry protection state: bit 0 write password, bit 1 read
             // password, bits 1 and 2 together read prohibited.
             protectionMode = (byte)(protectionMode & 0x07);
@@ -143,7 +143,7 @@ namespace WindLDR.DialogManager.FC6ABook
                     }
                     else
                     {
-                        PasswordBytes[i] = (byte)0;
+                        PasswordBytes[i] = 0;
                     }
                 }
             }
@@ -153,18 +153,18 @@ namespace WindLDR.DialogManager.FC6ABook
 
             if (this.cmbSecurityLevel.SelectedIndex == 0)
             {
-                objFAS.Obfuscation = (byte)1;
-                objFAS.SecurityMode = (byte)2;
+                objFAS.Obfuscation = 1;
+                objFAS.SecurityMode = 2;
             }
             else if (this.cmbSecurityLevel.SelectedIndex == 1)
             {
-                objFAS.Obfuscation = (byte)1;
-                objFAS.SecurityMode = (byte)0;
+                objFAS.Obfuscation = 1;
+                objFAS.SecurityMode = 0;
             }
             else
             {
-                objFAS.Obfuscation = (byte)0;
-                objFAS.SecurityMode = (byte)0;
+                objFAS.Obfuscation = 0;
+                objFAS.SecurityMode = 0;
             }
 
             return (true);

@@ -110,7 +110,7 @@ namespace WindLDR.DialogManager.FC6ABook
             }
             else
             {
-                objFAS.StopInput = (byte)255;
+                objFAS.StopInput = 255;
             }            
 
             if (chkBoxUseResetInput.Checked)
@@ -125,44 +125,44 @@ namespace WindLDR.DialogManager.FC6ABook
             }
             else
             {
-                objFAS.ResetInput = (byte)255;
+                objFAS.ResetInput = 255;
             }
           
             
             // RUN/STOP selection at an error occurs setting(\Run\Stop)
             if (rBtnRun.Checked)
             {
-                objFAS.RunStopSelectionAtError = (byte)0;
+                objFAS.RunStopSelectionAtError = 0;
             }
             else
             {
-                objFAS.RunStopSelectionAtError = (byte)1;
+                objFAS.RunStopSelectionAtError = 1;
             }
 
             // RUN/STOP selection setting at power up
             if (rbtnKeepPreviousState.Checked)
             {
-                objFAS.RunStopSelectionAtPowerUp = (byte)0;
+                objFAS.RunStopSelectionAtPowerUp = 0;
             }
             else if (rbtnForceRun.Checked)
             {
-                objFAS.RunStopSelectionAtPowerUp = (byte)1;
+                objFAS.RunStopSelectionAtPowerUp = 1;
             }
             else if (rbtnForceStop.Checked)
             {
                 // If no power-up option is checked, the stored value is left unchanged.
-                objFAS.RunStopSelectionAtPowerUp = (byte)2;
+                objFAS.RunStopSelectionAtPowerUp = 2;
             }            
 
             // Operation Switch Settings
             if (chkBoxOperationSwitch.Checked)
-                objFAS.OperationSwitchEnableDisable = (byte)1;
+                objFAS.OperationSwitchEnableDisable = 1;
             else
-                objFAS.OperationSwitchEnableDisable = (byte)0;
+                objFAS.OperationSwitchEnableDisable = 0;
             if (chkBoxPLCWhenOperationSwitch.Checked)
-                objFAS.OperationSwitchRunStop = (byte)1;
+                objFAS.OperationSwitchRunStop = 1;
             else
-                objFAS.OperationSwitchRunStop = (byte)0;
+                objFAS.OperationSwitchRunStop = 0;
             return true;
         }
     }

@@ -86,7 +86,7 @@ namespace WindLDR.DialogManager.FC6ABook
 				// The options byte is rebuilt from scratch here: bit 0x01 enables the server, 0x02
 				// selects multi-account mode, 0x04 the web page editor and 0x08 custom pages. Any
 				// other bits held before are cleared.
-				objFAS.EnableWSOptionsCPU = (byte)0x01;
+				objFAS.EnableWSOptionsCPU = 0x01;
 
 				objFAS.EnableWSOptionsCPU |= (byte)(chkAccountModeSingle.Checked ? 0x00 : 0x02);
 

@@ -20,13 +20,13 @@ namespace WindLDR.DialogManager.FC6BBook
         /// <returns>True if successful, false if otherwise</returns>
         public bool SetData(WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A objFAS)
         {
-            this.chkSpecifyTimeZone.Checked = ((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)objFAS).SpecifyTimeZone;
-            if (((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)objFAS).SpecifyTimeZone)
+            this.chkSpecifyTimeZone.Checked = objFAS.SpecifyTimeZone;
+            if (objFAS.SpecifyTimeZone)
             {
                 // The stored time zone is in quarter hours, so dividing by 4 gives whole hours;
                 // for example 36 shows as "+9" and -20 as -5. Integer division drops any
                 // quarter-hour part.
-                int iTZOffset = (int)((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)objFAS).TimeZone / 4;
+                int iTZOffset = (int)objFAS.TimeZone / 4;
                 // Negative offsets already carry their minus sign, so only zero and positive
                 // offsets get a "+" added.
                 if (iTZOffset < 0)
@@ -71,15 +71,15 @@ namespace WindLDR.DialogManager.FC6BBook
         /// <returns>True if successful, false if otherwise</returns>
         public bool GetData(WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FC6A objFAS)
         {
-            ((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)objFAS).SpecifyTimeZone =
+            objFAS.SpecifyTimeZone =
                 this.chkSpecifyTimeZone.Checked;
             // The reverse of the load step: take the "UTC" text out of the combo box text, parse
             // the signed hour that is left and multiply by 4. For example "+9" becomes 36. Text
             // that does not parse throws here.
             if (this.chkSpecifyTimeZone.Checked)
-                ((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)objFAS).TimeZone = int.Parse(this.cmbTimeZone.Text.Replace(String.Format(XMLResourceManager.Default.GetMLString("UTC_0"), string.Empty), string.Empty)) * 4;
+                objFAS.TimeZone = int.Parse(this.cmbTimeZone.Text.Replace(String.Format(XMLResourceManager.Default.GetMLString("UTC_0"), string.Empty), string.Empty)) * 4;
             else
-                ((WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS)objFAS).TimeZone = 0;
+                objFAS.TimeZone = 0;
 
             // Get DST data
             if (this.chkEnableDaylightSavingTime.Checked)

@@ -84,7 +84,7 @@ namespace WindLDR.DialogManager.FC6BBook
             {
                 // Only the cartridge types named here count as an enabled RS-232 port. The loop
                 // runs to index 2, and index 2 is then always set as the Ethernet port.
-                if (((FunctionAreaSettings.FAS)objFAS).GetAnalogCartridgeType(i) == "FC6A-PC1" || ((FunctionAreaSettings.FAS)objFAS).GetAnalogCartridgeType(i) == "FC6A-PC3" || ((FunctionAreaSettings.FAS)objFAS).GetAnalogCartridgeType(i) == "FC6A-PC4")
+                if (objFAS.GetAnalogCartridgeType(i) == "FC6A-PC1" || objFAS.GetAnalogCartridgeType(i) == "FC6A-PC3" || objFAS.GetAnalogCartridgeType(i) == "FC6A-PC4")
                     arrPortStatus[i] = UctrlCommunicationPorts.PORT_STATUS.ENABLE_PORT; // RS-232
                 else
                     arrPortStatus[i] = UctrlCommunicationPorts.PORT_STATUS.EMPTY_PORT;
@@ -99,7 +99,7 @@ namespace WindLDR.DialogManager.FC6BBook
             int portIndex = 3; // arrPortStatus[3] to arrPortStatus[9] are slot ports.
             for (int i = 0; i < 15; ++i)
             {
-                FC6AExpansionModuleType emType = (FC6AExpansionModuleType)(byte)objFAS.GetExpansionModuleDataFromFAS(i + 1)[0];
+                FC6AExpansionModuleType emType = (FC6AExpansionModuleType)objFAS.GetExpansionModuleDataFromFAS(i + 1)[0];
                 if (FC6AExpansionModulesInfo.IsCommunicationModule(emType))
                 {
                     // The label is added twice because a module gives two ports.
@@ -144,7 +144,7 @@ namespace WindLDR.DialogManager.FC6BBook
                     arrFormat[i] = 23;
                     arrMode[i] = 0;
                     arrDevice[i] = 0;
-                    arrOptionsModbus[i, 0] = arrOptionsModbus[i, 1] = (byte)0;
+                    arrOptionsModbus[i, 0] = arrOptionsModbus[i, 1] = 0;
                     arrOptionsDatalink[i] = 0x00;
                 }
                 else
@@ -153,12 +153,12 @@ namespace WindLDR.DialogManager.FC6BBook
                     arrSelectInput[i] = objFAS.GetCommParametersOption(i + 1);
                     arrTimeOver[i] = objFAS.GetCommParametersTimeout(i + 1);
                     arrFormat[i] = objFAS.GetCommFormat(i + 1);
-                    arrMode[i] = ((FunctionAreaSettings.FAS)objFAS).GetCommModePort(i + 1);
+                    arrMode[i] = objFAS.GetCommModePort(i + 1);
                     // Bit 0x80 of the option byte means an enable-setting device is set, and its
                     // number is shown as a D device.
                     if ((arrSelectInput[i] & 0x80) == 0x80)
                     {
-                        arrEnableSettingDevise[i] = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(String.Format("D{0}", ((FunctionAreaSettings.FAS)objFAS).GetEnableSettingDeviseNumber(i + 1).ToString()));
+                        arrEnableSettingDevise[i] = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(String.Format("D{0}", objFAS.GetEnableSettingDeviseNumber(i + 1).ToString()));
                     }
                     arrDevice[i] = objFAS.GetCommSlaveNumber(i + 1);
                     byte[] options = new byte[4];
@@ -176,7 +176,7 @@ namespace WindLDR.DialogManager.FC6BBook
                             arrOptionsModbus[i, 1] = options[1];
                             break;
                         default:
-                            arrOptionsModbus[i, 0] = arrOptionsModbus[i, 1] = (byte)0;
+                            arrOptionsModbus[i, 0] = arrOptionsModbus[i, 1] = 0;
                             arrOptionsDatalink[i] = 0x00;
                             break;
                     }
@@ -194,7 +194,7 @@ namespace WindLDR.DialogManager.FC6BBook
             for (int i = 0; i < BluetoothSettings.Length; ++i)
                 this.BluetoothSettings[i] = objFAS.GetBluetoothSettings(i);
 
-            arrSlaves = ((FunctionAreaSettings.FAS)objFAS).DatalinkCommunicationSettings;
+            arrSlaves = objFAS.DatalinkCommunicationSettings;
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace WindLDR.DialogManager.FC6BBook
             for (int i = 0; i < BluetoothSettings.Length; ++i)
                 objFAS.SetBluetoothSettings(i, BluetoothSettings[i]);
 
-            ((FunctionAreaSettings.FAS)objFAS).DatalinkCommunicationSettings = arrSlaves;
+            objFAS.DatalinkCommunicationSettings = arrSlaves;
         }
         #endregion Method(s)
     }

@@ -29,7 +29,7 @@ namespace WindLDR.DialogManager.FC6BBook
  
             // 255 in the byte means no input is assigned, so the checkbox is cleared and the text
             // box left as is.
-            if ((byte)objFAS.StopInput == 255)
+            if (objFAS.StopInput == 255)
             {
                 this.chkBoxUseStopInput.Checked = false;
             }
@@ -40,7 +40,7 @@ namespace WindLDR.DialogManager.FC6BBook
                     (XMLResourceManager.Default.GetMLString("IDS_INPUT_CHARACTER_I") + objFAS.StopInput.ToString());
 
             }
-            if ((byte)objFAS.ResetInput == 255)
+            if (objFAS.ResetInput == 255)
             {
                 this.chkBoxUseResetInput.Checked = false;
             }
@@ -111,7 +111,7 @@ namespace WindLDR.DialogManager.FC6BBook
             }
             else
             {
-                objFAS.StopInput = (byte)0xFF;
+                objFAS.StopInput = 0xFF;
             }
 
             if (this.chkBoxUseResetInput.Checked == true)
@@ -128,7 +128,7 @@ namespace WindLDR.DialogManager.FC6BBook
             }
             else
             {
-                objFAS.ResetInput = (byte)0xFF;
+                objFAS.ResetInput = 0xFF;
             }
             #endregion
 

@@ -219,7 +219,7 @@ namespace WindLDR.DialogManager.FT1J
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["cmbADTypeColumn"]).DataSource = cmbADData;
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["cmbADTypeColumn"]).DisplayMember = "Display";
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["cmbADTypeColumn"]).ValueMember = "Value";
-                ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["cmbADTypeColumn"]).Value = (int)0;
+                ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["cmbADTypeColumn"]).Value = 0;
                 // A new row's filter value is stored as a byte, which is the same type SetData
                 // assigns from FilterForAI0 and FilterForAI1.
                 gridViewADInput.Rows[i].Cells["AnalogDigitalType"].Value = (byte)0x0A; // default value
@@ -242,7 +242,7 @@ namespace WindLDR.DialogManager.FT1J
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["Type"]).DataSource = cmbData;
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["Type"]).DisplayMember = "Display";
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["Type"]).ValueMember = "Value";
-                ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["Type"]).Value = (int)0;
+                ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["Type"]).Value = 0;
 
                 DataTable chkData = new DataTable();
                 chkData.Columns.Add("Display", typeof(string));
@@ -261,7 +261,7 @@ namespace WindLDR.DialogManager.FT1J
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["chkDataType"]).DataSource = chkData;
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["chkDataType"]).DisplayMember = "Display";
                 ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["chkDataType"]).ValueMember = "Value";
-                ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["chkDataType"]).Value = (int)0;
+                ((DataGridViewComboBoxCell)gridViewADInput.Rows[i].Cells["chkDataType"]).Value = 0;
 
                 // Min, Max정하기
                 int min, max;
@@ -442,7 +442,7 @@ namespace WindLDR.DialogManager.FT1J
             // Reset para
             for (int i = 0; i < 8; i++)
             {
-                objFAS.InputFilters[i] = (byte)0x03;
+                objFAS.InputFilters[i] = 0x03;
             }
 
             int n = 0;
@@ -500,7 +500,7 @@ namespace WindLDR.DialogManager.FT1J
                 // When the interrupt is off, only the first two bytes are cleared. SetData reads
                 // the interval as an Int16 from those two bytes, so it gets 0 and shows the
                 // interrupt as off.
-                objFAS.TimerInterruptIntervals[0] = objFAS.TimerInterruptIntervals[1] = (byte)0x00;
+                objFAS.TimerInterruptIntervals[0] = objFAS.TimerInterruptIntervals[1] = 0x00;
             }
 
             #endregion
@@ -536,10 +536,10 @@ namespace WindLDR.DialogManager.FT1J
                 {
                     // For Not Used the output is saved with signal type 2, data type 0 and a fixed
                     // range, whatever the row currently shows.
-                    objFAS.SetSignalTypeForAQn(i, (byte)0x02);
-                    objFAS.SetDataTypeForAQn(i, (byte)0x00);
-                    setMin(i, (Int16)0); //If it's Not Used, Min and Max Value is 0 and 4095.
-                    setMax(i, (Int16)4095);
+                    objFAS.SetSignalTypeForAQn(i, 0x02);
+                    objFAS.SetDataTypeForAQn(i, 0x00);
+                    setMin(i, 0); //If it's Not Used, Min and Max Value is 0 and 4095.
+                    setMax(i, 4095);
                 }
                 else
                 {

@@ -424,7 +424,7 @@ namespace WindLDR.DialogManager.FT2ATouch
         {
             // 255 is the "no stop input" marker. Any other byte is an input number shown with the
             // input device symbol.
-            if ((objFAS as FAS).StopInput == 255)
+            if (objFAS.StopInput == 255)
             {
                 this.chkBoxUseStopInput.Checked = false;
             }
@@ -434,10 +434,10 @@ namespace WindLDR.DialogManager.FT2ATouch
                 this.txtStopInput.Text
                     = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(
                     PLCTypeDependentFunctionality.Instance.GetSymbolOfInputDevice()
-                    + (objFAS as FAS).StopInput.ToString());
+                    + objFAS.StopInput.ToString());
             }
 
-            if ((objFAS as FAS).ResetInput == 255)
+            if (objFAS.ResetInput == 255)
             {
                 this.chkBoxUseResetInput.Checked = false;
             }
@@ -447,23 +447,23 @@ namespace WindLDR.DialogManager.FT2ATouch
                 this.txtResetInput.Text
                     = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(
                     PLCTypeDependentFunctionality.Instance.GetSymbolOfInputDevice()
-                    + (objFAS as FAS).ResetInput.ToString());
+                    + objFAS.ResetInput.ToString());
             }
 
             // 0 means keep running on error. Any other value shows as Stop.
-            if (0 == (objFAS as FAS).RunStopSelectionAtError)
+            if (0 == objFAS.RunStopSelectionAtError)
             { this.rBtnRun.Checked = true; }
             else
             { this.rbtnStop.Checked = true; }
 
             // 0 is keep previous state, 1 is force run and 2 is force stop. Unknown values show as
             // keep previous state.
-            switch ((objFAS as FAS).RunStopSelectionAtPowerUp)
+            switch (objFAS.RunStopSelectionAtPowerUp)
             {
-                case (byte)0:
+                case 0:
                 default: this.rbtnKeepPreviousState.Checked = true; break;
-                case (byte)1: this.rbtnForceRun.Checked = true; break;
-                case (byte)2: this.rbtnForceStop.Checked = true; break;
+                case 1: this.rbtnForceRun.Checked = true; break;
+                case 2: this.rbtnForceStop.Checked = true; break;
             }
 
             // Only 1 ticks the box. 0 and any other value leave it unticked.
@@ -503,11 +503,11 @@ namespace WindLDR.DialogManager.FT2ATouch
                 // The input number is cut to a byte. 255 is reserved for "unused", so a real input
                 // should stay below it.
                 MonitorOperand Operand = new MonitorOperand(stopInput);
-                (objFAS as FAS).StopInput = (byte)Operand.AllocationNumber;
+                objFAS.StopInput = (byte)Operand.AllocationNumber;
             }
             else
             {
-                (objFAS as FAS).StopInput = (byte)255;
+                objFAS.StopInput = 255;
             }
 
             if (this.chkBoxUseResetInput.Checked)
@@ -519,40 +519,40 @@ namespace WindLDR.DialogManager.FT2ATouch
                     return false;
                 }
                 MonitorOperand Operand = new MonitorOperand(resetInput);
-                (objFAS as FAS).ResetInput = (byte)Operand.AllocationNumber;
+                objFAS.ResetInput = (byte)Operand.AllocationNumber;
             }
             else
             {
-                (objFAS as FAS).ResetInput = (byte)255;
+                objFAS.ResetInput = 255;
             }
 
             if (this.rBtnRun.Checked)
-            { (objFAS as FAS).RunStopSelectionAtError = (byte)0; }
+            { objFAS.RunStopSelectionAtError = 0; }
             else
             {
-                (objFAS as FAS).RunStopSelectionAtError = (byte)1;
+                objFAS.RunStopSelectionAtError = 1;
             }
             // If none of the three power-up buttons is checked, the stored value is left as it
             // was.
             if (this.rbtnKeepPreviousState.Checked)
             {
-                (objFAS as FAS).RunStopSelectionAtPowerUp = (byte)0;
+                objFAS.RunStopSelectionAtPowerUp = 0;
             }
             else if (this.rbtnForceRun.Checked)
             {
-                (objFAS as FAS).RunStopSelectionAtPowerUp = (byte)1;
+                objFAS.RunStopSelectionAtPowerUp = 1;
             }
             else if (this.rbtnForceStop.Checked)
             {
-                (objFAS as FAS).RunStopSelectionAtPowerUp = (byte)2;
+                objFAS.RunStopSelectionAtPowerUp = 2;
             }
             if (this.chkStartRunningImmediatelyWhenPowerOn.Checked)
             {
-                objFAS.StartRunningImmediatelyWhenPoweredOn = (byte)1;
+                objFAS.StartRunningImmediatelyWhenPoweredOn = 1;
             }
             else
             {
-                objFAS.StartRunningImmediatelyWhenPoweredOn = (byte)0;
+                objFAS.StartRunningImmediatelyWhenPoweredOn = 0;
             }
             return true;
         }//End of GetData
@@ -567,7 +567,7 @@ namespace WindLDR.DialogManager.FT2ATouch
         {
             // Converts the stored value to a combo index. For example, 6 becomes index 3.
             // Out-of-range results fall back to index 0 so SelectedIndex cannot throw.
-            int timerSetting = (objFAS as FAS).WatchdogTimerSetting / 2;
+            int timerSetting = objFAS.WatchdogTimerSetting / 2;
             if (0 > timerSetting || cmbWatchdogTimerPreset.Items.Count <= timerSetting)
             {
                 timerSetting = 0;
@@ -587,7 +587,7 @@ namespace WindLDR.DialogManager.FT2ATouch
                 timerSetting = 1;
             }
 
-            (objFAS as FAS).WatchdogTimerSetting = (byte)timerSetting;
+            objFAS.WatchdogTimerSetting = (byte)timerSetting;
             return true;
         }
     }//End of class SelfDiagnosticTab
