@@ -1016,8 +1016,8 @@ namespace WindLDR.Globals
         /// <returns>Returns the percentage of difference.</returns>
         private int GetCompressionPercent(long tempDataLenght, long ZippedDataLength)
         {
-            double numberator = (double)tempDataLenght;
-            double denominator = (double)ZippedDataLength;
+            double numberator = tempDataLenght;
+            double denominator = ZippedDataLength;
             double factor = (double)100.0;
 
             return (int)(((numberator - denominator) / (numberator)) * factor);

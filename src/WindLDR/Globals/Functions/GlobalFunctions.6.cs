@@ -658,7 +658,7 @@ namespace WindLDR.Globals.Functions
                 length = length + (4 - remain);
                 for (int i = 0; i < 4 - remain; i++)
                 {
-                    data.Add((byte)0);
+                    data.Add(0);
                 }
             }
         }

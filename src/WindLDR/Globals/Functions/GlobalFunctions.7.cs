@@ -758,11 +758,11 @@ namespace WindLDR.Globals.Functions
             // Only the remainder of the division by 10 is used, so this tests whether the last
             // decimal digit of the allocation value is zero, whatever the variable name says. For
             // example 120 gives 0 and returns true, and 125 gives 5 and returns false.
-            Math.DivRem(GetAllocationNumberValue(destinationTag.AllocationNumber), (int)10, out firstDigit);
+            Math.DivRem(GetAllocationNumberValue(destinationTag.AllocationNumber), 10, out firstDigit);
 
             // if first digit is zero. return true.
             bool retVal;
-            if (firstDigit == (int)0)
+            if (firstDigit == 0)
             {
                 retVal = true;
             }

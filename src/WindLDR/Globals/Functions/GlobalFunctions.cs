@@ -265,7 +265,7 @@ namespace WindLDR.Globals.Functions
                 }
                 else
                 {
-                    array[index] = (byte)0x00;
+                    array[index] = 0x00;
                 }
             }
             return array;
@@ -659,47 +659,47 @@ namespace WindLDR.Globals.Functions
             XMLResourceManager ResourceManager = XMLResourceManager.Default;
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECD")))
             {
-                return (int)Constants.MonitorTypes.USDec4Byte;
+                return Constants.MonitorTypes.USDec4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECF")))
             {
-                return (int)Constants.MonitorTypes.Float4Byte;
+                return Constants.MonitorTypes.Float4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECI")))
             {
-                return (int)Constants.MonitorTypes.SNDec2Byte;
+                return Constants.MonitorTypes.SNDec2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECL")))
             {
-                return (int)Constants.MonitorTypes.SNDec4Byte;
+                return Constants.MonitorTypes.SNDec4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_DECW")))
             {
-                return (int)Constants.MonitorTypes.USDec2Byte;
+                return Constants.MonitorTypes.USDec2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_HEXD")))
             {
-                return (int)Constants.MonitorTypes.USHex4Byte;
+                return Constants.MonitorTypes.USHex4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_HEXW")))
             {
-                return (int)Constants.MonitorTypes.USHex2Byte;
+                return Constants.MonitorTypes.USHex2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_BIN1")))
             {
-                return (int)Constants.MonitorTypes.Bit;
+                return Constants.MonitorTypes.Bit;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_ASCD")))
             {
-                return (int)Constants.MonitorTypes.ASCIIDoubleWord4Byte;
+                return Constants.MonitorTypes.ASCIIDoubleWord4Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_ASCW")))
             {
-                return (int)Constants.MonitorTypes.ASCIIWord2Byte;
+                return Constants.MonitorTypes.ASCIIWord2Byte;
             }
             if (monitorTypeString.Equals(ResourceManager.GetMLString("MONITOR_DATATYPE_BINW")))
             {
-                return (int)Constants.MonitorTypes.USBin2Byte;
+                return Constants.MonitorTypes.USBin2Byte;
             }
             // 0 means no match. Callers cannot tell it apart from a MonitorType member whose value
             // is 0.

@@ -240,7 +240,7 @@ namespace WindLDR.Globals.PLCCommunication
         /// </summary>
         public int Retry
         {
-            get { return (int)(IsEthernet ? EthernetComm.Retry : SerialComm.Retry); }
+            get { return IsEthernet ? EthernetComm.Retry : SerialComm.Retry; }
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace WindLDR.Globals.PLCCommunication
         /// </summary>
         public int GetTimeout()
         {
-            return IsEthernet ? EthernetComm.TimeOut : (int)SerialComm.TimeOut;
+            return IsEthernet ? EthernetComm.TimeOut : SerialComm.TimeOut;
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace WindLDR.Globals.PLCCommunication
         /// </summary>
         public int GetDeviceNumber()
         {
-            return (int)(IsEthernet ? EthernetComm.DeviceNumber : SerialComm.DeviceNumber);
+            return IsEthernet ? EthernetComm.DeviceNumber : SerialComm.DeviceNumber;
         }
 
         public int GetDataBits()
