@@ -55,7 +55,7 @@ namespace WindLDR.LadderCompiler
             {
                 sizes.Add(new Size(0, 0));
                 positions.Add(0);
-                rungs.Add(new DataClasses.Rung(currentRung.RungIndex) as IRung);
+                rungs.Add(new DataClasses.Rung(currentRung.RungIndex));
             }
 
             // Convert ParseTree into adjacency list
@@ -179,7 +179,7 @@ namespace WindLDR.LadderCompiler
                 List<IRung> tempRungs = new List<IRung>(rerungCount);// Temporary array for rungs for re-rung
                 for (int index = 0; index < rerungCount; index++)
                 {
-                    tempRungs.Add(new DataClasses.Rung(index) as IRung);
+                    tempRungs.Add(new DataClasses.Rung(index));
                 }
 
                 // Copy tempRungs in reverse order.

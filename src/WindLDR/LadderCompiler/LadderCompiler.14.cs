@@ -16,7 +16,7 @@ namespace WindLDR.LadderCompiler
 		/// </summary>
 		private void AssignMachineCode(string programName, int programID)
 		{
-			PLC plc = (PLC)((IProgramEditor)ladderProgram).GetPlc();
+			PLC plc = (PLC)ladderProgram.GetPlc();
 			programSize = 0;
 			// SOTU/SOTD are numbered from 0 in program order at each conversion (as an uploaded program is).
 			plc.NextSotNumber = 0;
@@ -47,7 +47,7 @@ namespace WindLDR.LadderCompiler
 					programSize += mnemonicList.GetTotalBytesOfMachineCode();
 				}
 			}
-			((IProgramEditor)ladderProgram).ProgramSize = programSize;
+			ladderProgram.ProgramSize = programSize;
 		}
 	}
 }

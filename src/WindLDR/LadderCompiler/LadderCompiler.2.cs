@@ -306,7 +306,7 @@ namespace WindLDR.LadderCompiler
 
                         // Each non-commented rung of the macro definition is cloned and inserted
                         // one after another, in rung order.
-                        for (int userDefineMacroRungIndex = 0; userDefineMacroRungIndex < ((IProgram)userDefineMacroProgram).GetRungCount(); userDefineMacroRungIndex++)
+                        for (int userDefineMacroRungIndex = 0; userDefineMacroRungIndex < userDefineMacroProgram.GetRungCount(); userDefineMacroRungIndex++)
                         {
                             if (userDefineMacroProgram.GetRung(userDefineMacroRungIndex).IsRungCommented())
                             {
@@ -314,7 +314,7 @@ namespace WindLDR.LadderCompiler
                             }
 
                             // ArganumentDeviceType validation
-                            bool argumentValidation = ValidateOperandForUmacro((IProgram)userDefineMacroProgram, userDefineMacroRungIndex, operandList, UserDefineMacro.ConvertToExternalNo(instanceNo), deviceTypeArray);
+                            bool argumentValidation = ValidateOperandForUmacro(userDefineMacroProgram, userDefineMacroRungIndex, operandList, UserDefineMacro.ConvertToExternalNo(instanceNo), deviceTypeArray);
                             if (!argumentValidation)
                             {
                                 isSuccess = false;

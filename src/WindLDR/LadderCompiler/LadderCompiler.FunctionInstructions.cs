@@ -671,8 +671,8 @@ namespace WindLDR.LadderCompiler
             // Only FC5A and FC6A carry a second register-data word. Its low byte is the module
             // type and its high byte is the data type; for example, 0x0201 gives module 1 and data
             // type 2. Without that word, both are 0.
-            if (((global::CommonInterfaces.IProgramEditor)ladderProgram).GetPlc().IsFc5a() ||
-                ((global::CommonInterfaces.IProgramEditor)ladderProgram).GetPlc().IsFc6a())
+            if (ladderProgram.GetPlc().IsFc5a() ||
+                ladderProgram.GetPlc().IsFc6a())
             {
                 ushort num2;
                 if (mnemonicList.GetMnemonic(address).GetRegisterDataCount() > 1)

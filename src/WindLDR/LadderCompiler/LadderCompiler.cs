@@ -47,8 +47,8 @@ namespace WindLDR.LadderCompiler
 				ladderProgram = ladder;
 				symbolTable = table;
 
-				string subroutineName = ladderProgram.GetProgramIDName((IProgram)ladderProgram);
-				PLC plc = (PLC)((IProgramEditor)ladderProgram).GetPlc();
+				string subroutineName = ladderProgram.GetProgramIDName(ladderProgram);
+				PLC plc = (PLC)ladderProgram.GetPlc();
 
 				// Instruction numbering restarts from a cleared index map. Each call numbers the
 				// listed instruction types up to the limit the PLC allows for the first type in
@@ -73,7 +73,7 @@ namespace WindLDR.LadderCompiler
 					NumberInstructions(ladder, plc.GetInstructionMaximumNumber(1260), new int[] { 1260 });
 				}
 
-				plc.CheckFunctionAreaSettings((IProgramEditor)ladder, symbolTable);
+				plc.CheckFunctionAreaSettings(ladder, symbolTable);
 
 				//clear information of timer/counter symbol
 				plc.ClearTimerCounterInformation();
@@ -84,10 +84,10 @@ namespace WindLDR.LadderCompiler
 					ladderProgram.RemoveContinuationLines();
 					ladderProgram.RecalculateRungStartPixels();
 				}
-				((IProgramEditor)ladderProgram).GetPlc().CheckFunctionAreaSettings((IProgramEditor)ladder, symbolTable);
-				((IProgramEditor)ladderProgram).GetPlc().CheckEmailSettings(ladder);
+				ladderProgram.GetPlc().CheckFunctionAreaSettings(ladder, symbolTable);
+				ladderProgram.GetPlc().CheckEmailSettings(ladder);
 				if (GlobalFunctions.IsEnableRecipe(GlobalFunctions.PLCType))
-					((IProgramEditor)ladderProgram).GetPlc().CheckRecipeSettings(ladder, symbolTable);
+					ladderProgram.GetPlc().CheckRecipeSettings(ladder, symbolTable);
 				if (PLCTypeDependentInstructionUtility.SupportsInstruction(1410))
 					ladderProgram.AdjustmentCascadeDevice(ladderProgram);
 
@@ -116,12 +116,12 @@ namespace WindLDR.LadderCompiler
 
 					// ID -1 is the main program. Other programs are either subroutines or
 					// user-defined macros and are validated by their own rules.
-					if (((IProgramEditor)program).ID != -1)
+					if (program.ID != -1)
 					{
-						if (ladderProgram.SubroutineInfoList.ContainsKey(((IProgramEditor)program).ID))
-							ValidationForSubroutine(ladder, ((IProgramEditor)program).ID, programName);
-						else if (ladderProgram.UserDefineMacroInfoList.ContainsKey(((IProgramEditor)program).ID))
-							ValidationForUserDefineMacro(ladder, ((IProgramEditor)program).ID, programName);
+						if (ladderProgram.SubroutineInfoList.ContainsKey(program.ID))
+							ValidationForSubroutine(ladder, program.ID, programName);
+						else if (ladderProgram.UserDefineMacroInfoList.ContainsKey(program.ID))
+							ValidationForUserDefineMacro(ladder, program.ID, programName);
 					}
 
 					int rungCount = program.GetRungCount();
@@ -150,7 +150,7 @@ namespace WindLDR.LadderCompiler
 						{
 							// The macro dependency check runs only for the main program (ID -1)
 							// and for subroutines, not inside user-defined macros themselves.
-							if (((IProgramEditor)program).ID == -1 || ladderProgram.SubroutineInfoList.ContainsKey(((IProgramEditor)program).ID))
+							if (program.ID == -1 || ladderProgram.SubroutineInfoList.ContainsKey(program.ID))
 							{
 								// A rung that calls a user-defined macro is reconverted when any
 								// rung of that macro changed, even if the calling rung itself did
@@ -182,16 +182,16 @@ namespace WindLDR.LadderCompiler
 
 							// A failed validation clears the mnemonics, but conversion still runs
 							// below so its errors are reported too.
-							if (!plc.ValidateRung(programName, ((IProgramEditor)program).ID, ladderProgram, k, symbolTable))
+							if (!plc.ValidateRung(programName, program.ID, ladderProgram, k, symbolTable))
 							{
 								rung.GetMnemonicList().ClearMnemonicList();
 							}
 
 							try
 							{
-								ladderProgram.IsDuplicateOperand(programName, ((IProgramEditor)program).ID, k, symbolTable);
+								ladderProgram.IsDuplicateOperand(programName, program.ID, k, symbolTable);
 
-								if (ConvertRungToMnemonics(programName, ((IProgramEditor)program).ID, rung) == false)
+								if (ConvertRungToMnemonics(programName, program.ID, rung) == false)
 								{
 									rung.GetMnemonicList().ClearMnemonicList();
 								}
@@ -205,7 +205,7 @@ namespace WindLDR.LadderCompiler
 								Console.WriteLine("Error converting rungs to mnemonics: " + ex.Message);
 								IError error = new WindLDR.MessageHandler.Error();
 								error.ProgramName = subroutineName;
-								error.ProgramID = ((IProgramEditor)program).ID;
+								error.ProgramID = program.ID;
 								error.ErrorMessage = WindLDR.Globals.ResourceManagement.XMLResourceManager.Default.GetMLString("IDS_LadderToMnemonic_000", "Ladder program conversion failed.");
 								error.RungIndex = k;
 								error.ErrorPositionOnRung = new System.Drawing.Point(0, 0);
@@ -254,7 +254,7 @@ namespace WindLDR.LadderCompiler
 						{
 							// Unchanged rungs are not converted again, but duplicate operands
 							// still have to be checked against the whole program.
-							ladderProgram.IsDuplicateOperand(programName, ((IProgramEditor)program).ID, k, symbolTable);
+							ladderProgram.IsDuplicateOperand(programName, program.ID, k, symbolTable);
 						}
 
 						IMnemonicList mlist = rung.GetMnemonicList();
@@ -290,12 +290,12 @@ namespace WindLDR.LadderCompiler
 				// quantity check.
 				foreach (IProgram program in ladderProgram.AllPrograms)
 				{
-					if (((IProgramEditor)program).ID != -1)
+					if (program.ID != -1)
 					{
-						if (ladderProgram.SubroutineInfoList.ContainsKey(((IProgramEditor)program).ID))
-							ValidationForSubroutine(ladder, ((IProgramEditor)program).ID, ladder.GetProgramIDName(program));
-						else if (ladderProgram.UserDefineMacroInfoList.ContainsKey(((IProgramEditor)program).ID))
-							ValidationForUserDefineMacro(ladder, ((IProgramEditor)program).ID, ladder.GetProgramIDName(program));
+						if (ladderProgram.SubroutineInfoList.ContainsKey(program.ID))
+							ValidationForSubroutine(ladder, program.ID, ladder.GetProgramIDName(program));
+						else if (ladderProgram.UserDefineMacroInfoList.ContainsKey(program.ID))
+							ValidationForUserDefineMacro(ladder, program.ID, ladder.GetProgramIDName(program));
 					}
 				}
 
@@ -312,7 +312,7 @@ namespace WindLDR.LadderCompiler
 				// every check above.
 				if (count == 0)
 				{
-					AssignMachineCode(subroutineName, ((IProgramEditor)ladderProgram).ID);
+					AssignMachineCode(subroutineName, ladderProgram.ID);
 				}
 
 				if (shouldCompileNumberInstructions)
@@ -386,7 +386,7 @@ namespace WindLDR.LadderCompiler
 					int subRoutineN = GlobalFunctions.GetAllocationNumberValue(re.GetOperand(1).AllocationNumber);
 					foreach (IProgram subRoutine in ladder.AllPrograms)
 					{
-						if (((IProgramEditor)subRoutine).ID != -1 && ladder.SubroutineInfoList.ContainsKey(((IProgramEditor)subRoutine).ID) == false && ((IProgramEditor)subRoutine).ID == subRoutineN)
+						if (subRoutine.ID != -1 && ladder.SubroutineInfoList.ContainsKey(subRoutine.ID) == false && subRoutine.ID == subRoutineN)
 						{
 							for (int j = 0; j < subRoutine.GetRungCount(); j++)
 							{

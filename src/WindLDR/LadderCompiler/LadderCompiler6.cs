@@ -650,7 +650,7 @@ namespace WindLDR.LadderCompiler
             else
             {
                 ladderProgram.ExpansionModulesInfo.SetModuleType(slotNumber, (MicroSmartExpansionModuleType)moduleType);
-                ladderProgram.ExpansionModulesInfo.SetModuleSettings(slotNumber, (ITemperatureModuleBlocks)moduleBlock);
+                ladderProgram.ExpansionModulesInfo.SetModuleSettings(slotNumber, moduleBlock);
             }
             // Fixed lengths of the remaining mnemonics in the block, which differ by PLC family
             // and by whether PID settings are present.
