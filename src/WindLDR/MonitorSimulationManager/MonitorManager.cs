@@ -148,7 +148,7 @@ namespace WindLDR.MonitorSimulationManager
         /// </summary>
         public bool ReadNWordData(MonitorOperand monitorOperand, int dataSize, List<UInt16> operandValue)
         {
-            return m_Protocol.ReadNWordOperandWrapper((IMonitorOperand)monitorOperand, dataSize, operandValue);
+            return m_Protocol.ReadNWordOperandWrapper(monitorOperand, dataSize, operandValue);
         }
 
         /// <summary>

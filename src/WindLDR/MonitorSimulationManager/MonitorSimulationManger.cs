@@ -167,7 +167,7 @@ namespace WindLDR.MonitorSimulationManager
                 // InvalidCastException.
                 foreach (ItemToUpdate itemToUpdate in operandToMonitor.ItemsToUpdate) //updated for Bug-35904
                 {
-                    itemsToUpdate.Add(itemToUpdate as IItemToUpdate);
+                    itemsToUpdate.Add(itemToUpdate);
                 }
                 endAllocationNumber = Math.Max(operandToJoin.AllocationNumber, endAllocationNumber);
                 return true;
@@ -318,7 +318,7 @@ namespace WindLDR.MonitorSimulationManager
                 {
                     // For the 21240 case the end is pinned to a single byte, 8 bits, whatever the
                     // byte count says.
-                    endAddressToJoin = (uint)(GlobalFunctions.TalviniaOctalToInteger(startAddressToJoinTemp) + 8 - 1);
+                    endAddressToJoin = GlobalFunctions.TalviniaOctalToInteger(startAddressToJoinTemp) + 8 - 1;
                 }
                 // In this branch and the plain bit branch, addresses count bits, so 88 is a gap in
                 // bits. In the word branches gaps count words, or 4-byte units for high-speed

@@ -445,7 +445,7 @@ namespace WindLDR.MonitorSimulationManager
             // The first remaining item starts a group. Each later item either joins the current
             // group or starts a new one, so the result is a set of groups covering the items in
             // order. The first element is removed from the list that was passed in.
-            OperandToMonitor operandToMonitor = new OperandToMonitor((IItemToUpdate)itemsToUpdate[0], currentPLC, m_EditorMode);
+            OperandToMonitor operandToMonitor = new OperandToMonitor(itemsToUpdate[0], currentPLC, m_EditorMode);
             retList.Add(operandToMonitor);
             itemsToUpdate.RemoveAt(0);
             int cnt = itemsToUpdate.Count;
@@ -454,7 +454,7 @@ namespace WindLDR.MonitorSimulationManager
                 IItemToUpdate element = itemsToUpdate[i];
                 if (!operandToMonitor.Add(element))
                 {
-                    operandToMonitor = new OperandToMonitor((IItemToUpdate)itemsToUpdate[i], currentPLC, m_EditorMode);
+                    operandToMonitor = new OperandToMonitor(itemsToUpdate[i], currentPLC, m_EditorMode);
                     retList.Add(operandToMonitor);
                 }
             }
@@ -487,13 +487,13 @@ namespace WindLDR.MonitorSimulationManager
                             if (itemsToUpdate.Count > 0)
                             {
                                 List<IOperandToMonitor> newOperandsList;
-                                newOperandsList = GetNByteOperandToMonitor((List<IItemToUpdate>)itemsToUpdate);
+                                newOperandsList = GetNByteOperandToMonitor(itemsToUpdate);
                                 operandsToReadList.RemoveAt(i);
                                 if (newOperandsList != null)
                                 {
                                     for (int k = 0; k < newOperandsList.Count; k++)
                                     {
-                                        operandsToReadList.Insert(i + k, (IOperandToMonitor)newOperandsList[k]);
+                                        operandsToReadList.Insert(i + k, newOperandsList[k]);
                                     }
                                 }
                             }
@@ -564,7 +564,7 @@ namespace WindLDR.MonitorSimulationManager
             // to the original count.
             for (int iPreviousCounter = 0; readMonitorList.Count > currentIndex && iPreviousCounter < previousReadMonitorListCount; iPreviousCounter++)
             {
-                monitorReadOperand = (MonitorReadOperand)readMonitorList[currentIndex];
+                monitorReadOperand = readMonitorList[currentIndex];
                 int referenceCount = monitorReadOperand.ProgramReferenceCount;
                 for (int j = 0; j < referenceCount; j++)
                 {
@@ -770,14 +770,14 @@ namespace WindLDR.MonitorSimulationManager
                         // A 32-bit current value joins the low word of this element with the word
                         // three entries later, which is the same slot in the next element. With
                         // index 6 the result is currentValues[6] | currentValues[9] << 16.
-                        opToUpdate.OperandCurrentValue = (uint)(currentValues[index] | (currentValues[index + 3] << 16));
+                        opToUpdate.OperandCurrentValue = currentValues[index] | (currentValues[index + 3] << 16);
                         break;
                     case 22:
                     case 29:
                     case 30:
                         // This is the 32-bit counter form: the low word comes from index + 1 and
                         // the high word from index + 4, the counter slot of the next element.
-                        opToUpdate.OperandCurrentValue = (uint)(currentValues[index + 1] | (currentValues[index + 4] << 16));
+                        opToUpdate.OperandCurrentValue = currentValues[index + 1] | (currentValues[index + 4] << 16);
                         break;
                 }
                 if (multiple32BitItemValuesChange == false)
@@ -1104,7 +1104,7 @@ namespace WindLDR.MonitorSimulationManager
                 {
                     // For octal bit devices read in bit groups, the byte offset is the integer
                     // distance divided by 8. For example, octal 0 to octal 21 (17) gives byte 2.
-                    bitOffset = (int)((uint)GlobalFunctions.TalviniaOctalToInteger((uint)operandAllocNumber) - GlobalFunctions.TalviniaOctalToInteger((uint)allocationNumber)) / 8;
+                    bitOffset = (int)(GlobalFunctions.TalviniaOctalToInteger((uint)operandAllocNumber) - GlobalFunctions.TalviniaOctalToInteger((uint)allocationNumber)) / 8;
                 }
                 else if (isInTalviniaOctalFormat) //Change for wd000001 in simulation //<ACC_SIM_FIL> In WindLDR-MON case read data for word is stored as x at odd allocation boundary so for Acc-Sim it
                 {
@@ -1115,7 +1115,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                     else
                     {
-                        bitOffset = (int)((uint)GlobalFunctions.TalviniaOctalToInteger((uint)operandAllocNumber) - GlobalFunctions.TalviniaOctalToInteger((uint)allocationNumber));
+                        bitOffset = (int)(GlobalFunctions.TalviniaOctalToInteger((uint)operandAllocNumber) - GlobalFunctions.TalviniaOctalToInteger((uint)allocationNumber));
                         bitOffset *= 2;
                     }
                 }
@@ -1357,12 +1357,12 @@ namespace WindLDR.MonitorSimulationManager
                                 case 28:
                                     if (isFBType)
                                     {
-                                        uint valueToSave = (uint)GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
+                                        uint valueToSave = GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
                                         monitorItem.FunctionBlock.CurrentValue[monitorItem.OperandIndex] = valueToSave;
                                     }
                                     else
                                     {
-                                        uint valueToSave = (uint)GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
+                                        uint valueToSave = GlobalFunctions.GetWordValue(operand.OperandCurrentValue, operand.OperandString);//CR11835
                                         monitorItem.RungElement.SetCurrentValue(monitorItem.OperandIndex, valueToSave);
                                     }
                                     break;
@@ -1961,7 +1961,7 @@ namespace WindLDR.MonitorSimulationManager
                                 && opToBeWritten.OperandType == EnumOperandTypes.InternalRelay
                                 && opToBeWritten.AllocationNumber == 21240)
                     {
-                        opToBeWritten.OperandCurrentValue = (uint)value;
+                        opToBeWritten.OperandCurrentValue = value;
                         opToBeWritten.MonitorType = MonitorDataType.M_DATA_TYPE_WORD_BIN;
                         writeMonitorList.Add(opToBeWritten);
                         dataTypeChecked = true;
@@ -1992,7 +1992,7 @@ namespace WindLDR.MonitorSimulationManager
                         Int64 iVal = Convert.ToInt64(newValue, 16);
                         if (GlobalFunctions.IsWordValue(iVal.ToString()))
                         {
-                            opToBeWritten.OperandCurrentValue = (UInt16)(Convert.ToUInt16(iVal));
+                            opToBeWritten.OperandCurrentValue = Convert.ToUInt16(iVal);
                             opToBeWritten.MonitorType = MonitorDataType.M_DATA_TYPE_WORD_BIN;
                             writeMonitorList.Add(opToBeWritten);
                             dataTypeChecked = true;
@@ -2406,7 +2406,7 @@ namespace WindLDR.MonitorSimulationManager
                     }
                     // Shows 16 bits with a space between the two bytes. For example, 5 becomes
                     // "00000000 00000101".
-                    retValue = Convert.ToString((int)(GlobalFunctions.GetWordValue(monitorValue, operandToMonitor.OperandString)), 2).PadLeft(16, '0');
+                    retValue = Convert.ToString(GlobalFunctions.GetWordValue(monitorValue, operandToMonitor.OperandString), 2).PadLeft(16, '0');
                     retValue = retValue.Insert(8, " ");
                     break;
                 case EnumMonitorDataType.LD_BIN_UNSIGNED:
@@ -2830,7 +2830,7 @@ namespace WindLDR.MonitorSimulationManager
                         int bitsToRead = (int)MonitorReadBit.READ_DATA_OPERAND_RANGE;  //since it is not a bit operand.
                         if (bitsToRead > 0)
                         {
-                            MonitorReadOperand monitorOperandRead = new MonitorReadOperand((MonitorOperand)monitorOperand);
+                            MonitorReadOperand monitorOperandRead = new MonitorReadOperand(monitorOperand);
                             monitorOperandRead.BitsToRead = bitsToRead;
                             monitorOperandRead.DialogReferenceCount++;
                             readMonitorList.Add(monitorOperandRead);

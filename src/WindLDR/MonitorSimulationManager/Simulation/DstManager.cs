@@ -179,7 +179,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 if (day != 1)
                 {
                     rtc.ChangeCalender((UInt16)(year - 2000), month, (UInt16)(day - 1), (UInt16)newDayOfWeek);
-                    rtc.ChangeClock((UInt16)23, minute, second);
+                    rtc.ChangeClock(23, minute, second);
                 }
                 else
                 {
@@ -207,7 +207,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     }
 
                     rtc.ChangeCalender((UInt16)(year - 2000), (UInt16)adjustMonth, (UInt16)adjustDay, (UInt16)newDayOfWeek);
-                    rtc.ChangeClock((UInt16)23, minute, second);
+                    rtc.ChangeClock(23, minute, second);
                 }
             }
             else
@@ -508,12 +508,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         private UInt64 ConvertToLongTypeDate(UInt16 month, UInt16 day, UInt16 hour)
         {
-            return (UInt64)month * 10000 + (UInt64)day * 100 + (UInt64)hour;
+            return (UInt64)month * 10000 + (UInt64)day * 100 + hour;
         }
 
         private UInt64 ConvertToLongTypeDate(UInt16 month, UInt16 day, UInt16 hour, UInt16 minute)
         {
-            return (UInt64)month * 1000000 + (UInt64)day * 10000 + (UInt64)hour * 100 + (UInt64)minute;
+            return (UInt64)month * 1000000 + (UInt64)day * 10000 + (UInt64)hour * 100 + minute;
         }
 
         /// <summary>

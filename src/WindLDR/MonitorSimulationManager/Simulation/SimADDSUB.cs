@@ -55,7 +55,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int nSourceWordInc = 0;
                 int nSource2WordInc = 0;
                 int nDestWordInc = 0;
-                EnumDataTypes eDataType = (EnumDataTypes)m_Parameter.DataType;
+                EnumDataTypes eDataType = m_Parameter.DataType;
                 switch (eDataType)
                 {
                     case EnumDataTypes.Word:

@@ -67,7 +67,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             else if (!isSourceABit && isDestinationABit != false)
             {
                 // A word source is spread over 16 destination bits, with bit 0 written first.
-                ushort value = GlobalFunctions.GetWordValue((uint)simulatorPLC.ReadWordOperand(sourceOperandType,
+                ushort value = GlobalFunctions.GetWordValue(simulatorPLC.ReadWordOperand(sourceOperandType,
                     sourceMonitorOperand.AllocationNumber), sourceMonitorOperand.OperandString);
 
                 for (ushort i = 0; i < upperLimit; i++)

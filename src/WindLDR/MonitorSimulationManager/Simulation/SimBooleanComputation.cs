@@ -154,15 +154,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // An unknown coil type returns 0.
             switch (coilTypeCode)
             {
-                case (int)CoilType.WAND:
+                case CoilType.WAND:
                     retVal = (UInt16)(lhs & rhs);
                     break;
 
-                case (int)CoilType.WOR:
+                case CoilType.WOR:
                     retVal = (UInt16)(lhs | rhs);
                     break;
 
-                case (int)CoilType.WXOR:
+                case CoilType.WXOR:
                     retVal = (UInt16)(lhs ^ rhs);
                     break;
             }
@@ -175,15 +175,15 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             UInt32 retVal = 0;
             switch (coilTypeCode)
             {
-                case (int)CoilType.WAND:
+                case CoilType.WAND:
                     retVal = (lhs & rhs);
                     break;
 
-                case (int)CoilType.WOR:
+                case CoilType.WOR:
                     retVal = (lhs | rhs);
                     break;
 
-                case (int)CoilType.WXOR:
+                case CoilType.WXOR:
                     retVal = (lhs ^ rhs);
                     break;
             }

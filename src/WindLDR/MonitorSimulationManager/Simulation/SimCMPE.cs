@@ -108,8 +108,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					case Enums.EnumDataTypes.Integer:
 						ipOperandDReg = ipOperand1Reg = ipOperand2Reg = 1;
 
-						ushort usData1 = Get16BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
-						ushort usData2 = Get16BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						ushort usData1 = Get16BitValue(opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						ushort usData2 = Get16BitValue(opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
 
 						bool blnChangeStationBCD16 = false;
 
@@ -150,8 +150,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						// IncrementOperand, not by a word.
 						ipOperandDReg = 1;
 
-						uint uiData1_32 = Get32BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
-						uint uiData2_32 = Get32BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						uint uiData1_32 = Get32BitValue(opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						uint uiData2_32 = Get32BitValue(opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
 						bool blnChangeStationBin32 = false;
 
 						if (m_Parameter.DataType == Enums.EnumDataTypes.Double)
@@ -184,8 +184,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						ipOperand1Reg = ipOperand2Reg = 2;
 						ipOperandDReg = 1;
 
-						uint uiData1Float32 = Get32BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
-						uint uiData2Float32 = Get32BitValue(opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						uint uiData1Float32 = Get32BitValue(opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
+						uint uiData2Float32 = Get32BitValue(opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.UnknownToken);
 
 						float fData1 = BitConverter.ToSingle(BitConverter.GetBytes(uiData1Float32), 0);
 						float fData2 = BitConverter.ToSingle(BitConverter.GetBytes(uiData2Float32), 0);

@@ -260,9 +260,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 case EnumDataTypes.Long:
                                     // Values above Int32.MaxValue saturate; without the clamp
                                     // Convert.ToInt32 would throw OverflowException.
-                                    if (sourceParameter1 > (uint)Int32.MaxValue)
+                                    if (sourceParameter1 > Int32.MaxValue)
                                     {
-                                        sourceParameter1 = (uint)Int32.MaxValue;
+                                        sourceParameter1 = Int32.MaxValue;
                                     }
                                     d1_offset = 2;
                                     this.Set32BitValue(operand2, (uint)Convert.ToInt32(sourceParameter1), 

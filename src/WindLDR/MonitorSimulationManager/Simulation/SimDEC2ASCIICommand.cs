@@ -74,7 +74,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 else
                 {
-                    decValue = ((uint)valueInByteArray[i] << 8) | (uint)valueInByteArray[i + 1];
+                    decValue = ((uint)valueInByteArray[i] << 8) | valueInByteArray[i + 1];
                 }
                 Set16BitValue(new MonitorOperand(targetOperandString), (UInt16)decValue, simulatorPLC,
                 EnumOperandTypes.Word);

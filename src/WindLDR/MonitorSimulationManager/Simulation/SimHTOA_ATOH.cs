@@ -184,11 +184,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 }
                                 else
                                 {
-                                    string s = Convert.ToString((uint)(sourceParameterDword % 10));
+                                    string s = Convert.ToString(sourceParameterDword % 10);
                                     byte[] temp = Encoding.ASCII.GetBytes(s);
                                     this.Set16BitValue(operand3, Convert.ToUInt16(temp[0].ToString()),
                                         simulatorPLC, EnumOperandTypes.Indirect_Minus);
-                                    sourceParameterDword = (uint)(sourceParameterDword / 10);
+                                    sourceParameterDword = sourceParameterDword / 10;
                                 }
                                 operand3.DecrementOperand(1);
                             }
@@ -230,9 +230,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                     simulatorPLC.UserProgramExecutionEror(8);
                                     return;
                                 }
-                                newVal = (UInt32)(newVal * 10);
+                                newVal = newVal * 10;
                                 char c = (char)sourceAscii;
-                                newVal = (UInt32)(newVal + Convert.ToUInt16(c.ToString()));
+                                newVal = newVal + Convert.ToUInt16(c.ToString());
                                 operand1.IncrementWordAddress(1);
                             }
 

@@ -103,7 +103,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 ushort usIntervalMilliSec = (ushort)(usRingCounterValue - usTsetH);
 
                 // Add this interval to elapsed time
-                usIntervalMilliSec += (ushort)(usTsetM & (int)(~(1 << 15)));
+                usIntervalMilliSec += (ushort)(usTsetM & ~(1 << 15));
 
                 // Recal S, S+1, S+2
                 if (((usTsetM & (1 << 15)) == 0) || ((usIntervalMilliSec >= 1000)))

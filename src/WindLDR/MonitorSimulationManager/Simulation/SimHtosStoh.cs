@@ -56,8 +56,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
 
                 // Calc seconds
-                uint ulResult = ((uint)(usH) * 60 * 60) +
-                                ((uint)(usM) * 60) + usS;
+                uint ulResult = (usH * 60 * 60) +
+                                (usM * 60) + usS;
 
                 // Konvert:Store result
                 Set32BitValue(D, ulResult, simulatorPLC,

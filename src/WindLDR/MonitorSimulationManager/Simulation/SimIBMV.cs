@@ -41,10 +41,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // A missing offset operand or a high-speed counter operand is treated as an offset of
             // 0.
             if( mopSource2.OperandType != Enums.EnumOperandTypes.NoOperand && mopSource2.OperandType != Enums.EnumOperandTypes.Counter_HIGH_SPEED)
-                iSource2 =  (Int32)Get16BitValue(mopSource2, m_Parameter.DataType, a_SimPLC,Enums.EnumOperandTypes.Constant );
+                iSource2 =  Get16BitValue(mopSource2, m_Parameter.DataType, a_SimPLC,Enums.EnumOperandTypes.Constant );
 
             if( mopSource4.OperandType != Enums.EnumOperandTypes.NoOperand && mopSource4.OperandType != Enums.EnumOperandTypes.Counter_HIGH_SPEED )
-                iSource4 = (Int32)Get16BitValue(mopSource4, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
+                iSource4 = Get16BitValue(mopSource4, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.Constant );
 
             // The starting offsets are checked before any bit is written; a constant source 1
             // needs no range check.

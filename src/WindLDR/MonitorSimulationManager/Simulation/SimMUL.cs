@@ -102,28 +102,28 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						// two destination words.
 						iS1Reg = iS2Reg = 1;
 						iDReg = 2;
-						ushort usData1_16 = Get16BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
-						ushort usData2_16 = Get16BitValue( opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						ushort usData1_16 = Get16BitValue( opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						ushort usData2_16 = Get16BitValue( opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
 						// A 16-bit by 16-bit product always fits in 32 bits, so no range check is
 						// needed here. For example, 65535 * 65535 = 4294836225, which is at most
 						// 0xFFFFFFFF.
 						Result.ll64BitValue = ( ( long )usData1_16 * ( long )usData2_16 );
-						Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
+						Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
 					case Enums.EnumDataTypes.Integer:
 						iS1Reg = iS2Reg = 1;
 						iDReg = 2;
-						short	sData1_16 = ( short )Get16BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
-						short	sData2_16 = ( short )Get16BitValue( opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						short	sData1_16 = ( short )Get16BitValue( opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						short	sData2_16 = ( short )Get16BitValue( opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
 						Result.ll64BitValue = ( ( long )sData1_16 * ( long )sData2_16 );
-						Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
+						Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
 					case Enums.EnumDataTypes.Double:
 						iS1Reg = iS2Reg = iDReg = 2;
-						uint	uiData1_32 = Get32BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
-						uint	uiData2_32 = Get32BitValue( opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						uint	uiData1_32 = Get32BitValue( opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						uint	uiData2_32 = Get32BitValue( opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
 						// The product can exceed 32 bits. For example, 70000 * 70000 = 4900000000
 						// is out of range for uint and raises user program error 2 instead of
 						// writing.
@@ -132,7 +132,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						if ( !Functions.GlobalFunctions.WithinValidRange<uint>( Result.ll64BitValue ) )
 							a_SimPLC.UserProgramExecutionEror( 2 );
 						else
-							Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
+							Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
 					case Enums.EnumDataTypes.Long:
@@ -142,20 +142,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						iS2Reg = ((opOperand2.OperandType == Enums.EnumOperandTypes.TIME_COUNTER_SET_VALUE) ? 1 : 2);
 						iDReg = ((opDestOperand1.OperandType == Enums.EnumOperandTypes.TIME_COUNTER_SET_VALUE) ? 1 : 2);
 
-						int	iData1_32 = ( int )Get32BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
-						int	iData2_32 = ( int )Get32BitValue( opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						int	iData1_32 = ( int )Get32BitValue( opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						int	iData2_32 = ( int )Get32BitValue( opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
 						Result.ll64BitValue = ( ( long )iData1_32 * ( long )iData2_32 );
 
 						if ( !Functions.GlobalFunctions.WithinValidRange<int>( Result.ll64BitValue ) )
 							a_SimPLC.UserProgramExecutionEror( 2 );
 						else
-							Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
+							Set32BitValue( opDestOperand1, Result.value32Bit.uiLow32Bit, a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						break;
 
 					case Globals.Enums.EnumDataTypes.Float:
 						iS1Reg = iS2Reg = iDReg = 2;
-						uint	uiData1Float32 = Get32BitValue( opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
-						uint	uiData2Float32 = Get32BitValue( opOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						uint	uiData1Float32 = Get32BitValue( opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
+						uint	uiData2Float32 = Get32BitValue( opOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference );
 						float	fData1 = BitConverter.ToSingle( BitConverter.GetBytes( uiData1Float32 ), 0 );
 						float fData2 = BitConverter.ToSingle( BitConverter.GetBytes( uiData2Float32 ), 0 );
 
@@ -184,7 +184,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 								break;
 							}
 
-							Set32BitValue( opDestOperand1, uiResult, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference );
+							Set32BitValue( opDestOperand1, uiResult, a_SimPLC, Enums.EnumOperandTypes.O_Reference );
 						}
 						break;
 				}

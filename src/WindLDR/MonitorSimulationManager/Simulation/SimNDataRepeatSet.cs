@@ -37,7 +37,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			MonitorOperand opSourceOperand2 = m_Parameter.GetOperand(1);
 			MonitorOperand opDestOperand1 = m_Parameter.GetOperand(2);
 
-			usCountValue = Get16BitValue(opSourceOperand1, Enums.EnumDataTypes.BIN16, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+			usCountValue = Get16BitValue(opSourceOperand1, Enums.EnumDataTypes.BIN16, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 			switch (m_Parameter.DataType)
 			{
@@ -52,11 +52,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						return;
 					}
 
-					ushort shData = Get16BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					ushort shData = Get16BitValue(opSourceOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 					for (int i = 0; i < usCountValue; i++)
 					{
-                        Set16BitValue(opDestOperand1, shData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference);
+                        Set16BitValue(opDestOperand1, shData, a_SimPLC, Enums.EnumOperandTypes.O_Reference);
 						opDestOperand1.IncrementWordAddress(1);
                     }
 					break;
@@ -71,11 +71,11 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						return;
 					}
 
-					uint uiData_32 = Get32BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					uint uiData_32 = Get32BitValue(opSourceOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 					for (int i = 0; i < usCountValue; i++)
 					{
-                        Set32BitValue(opDestOperand1, uiData_32, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference);
+                        Set32BitValue(opDestOperand1, uiData_32, a_SimPLC, Enums.EnumOperandTypes.O_Reference);
 						opDestOperand1.IncrementWordAddress(2);
 					}
 					break;
@@ -87,7 +87,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						return;
 					}
 
-					uiData = Get32BitValue(opSourceOperand2, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					uiData = Get32BitValue(opSourceOperand2, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 					// The fill value is validated once before the loop, so an invalid float leaves
 					// the whole destination untouched.
@@ -99,7 +99,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
 					for (int i = 0; i < usCountValue; i++)
 					{
-                        Set32BitValue(opDestOperand1, uiData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.O_Reference);
+                        Set32BitValue(opDestOperand1, uiData, a_SimPLC, Enums.EnumOperandTypes.O_Reference);
 						opDestOperand1.IncrementWordAddress(2);
 					}
 					break;

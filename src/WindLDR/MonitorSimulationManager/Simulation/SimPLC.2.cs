@@ -54,7 +54,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 if (m_IPLC.IsFc6a())
                 {
-                    ushort usBatteryVoltage = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8449), "D8449");
+                    ushort usBatteryVoltage = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8449), "D8449");
                     // Battery voltage in D8449 gives three bands: above 2300 the LED is off; from
                     // 2001 to 2300 it is on with the between-range flag; 2000 or below it is on
                     // without the flag.
@@ -180,13 +180,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 m_pTimerForUpdateClock.Reset();
             }
 
-            ushort value1 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8015), "D8015"); // Year
-            ushort value2 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8016), "D8016"); // Month
-            ushort value3 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8017), "D8017"); // Day
-            ushort value4 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8018), "D8018"); // Week
-            ushort value5 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8019), "D8019"); // Hour
-            ushort value6 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8020), "D8020"); // Minutes
-            ushort value7 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8021), "D8021"); // Seconds
+            ushort value1 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8015), "D8015"); // Year
+            ushort value2 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8016), "D8016"); // Month
+            ushort value3 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8017), "D8017"); // Day
+            ushort value4 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8018), "D8018"); // Week
+            ushort value5 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8019), "D8019"); // Hour
+            ushort value6 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8020), "D8020"); // Minutes
+            ushort value7 = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8021), "D8021"); // Seconds
             /*
              * This check was added to prevent the User program to change the status of M8016 or M8017 to zero
              */
@@ -228,13 +228,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType))
             {
-                ushort year = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8008), "D8008");
-                ushort month = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8009), "D8009");
-                ushort date = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8010), "D8010");
-                ushort day = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8011), "D8011");
-                ushort hour = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8012), "D8012");
-                ushort min = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8013), "D8013");
-                ushort sec = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8014), "D8014");
+                ushort year = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8008), "D8008");
+                ushort month = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8009), "D8009");
+                ushort date = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8010), "D8010");
+                ushort day = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8011), "D8011");
+                ushort hour = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8012), "D8012");
+                ushort min = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8013), "D8013");
+                ushort sec = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8014), "D8014");
 
                 // An all-zero clock means the registers have not been filled yet, so DST handling
                 // is skipped. The hour is not part of the check.
@@ -403,7 +403,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // 30,000 at a frequency of 10,000,000 gives 3 ms. The Math.Max lifts a
                 // sub-millisecond scan to 1, so D8023 never reports 0 on the first measurement.
                 ushort usScanTime = (ushort)Math.Max(1, (int)((llNow - m_ScanTimeCounter) * 1000 / frequency));
-                ushort waitScan = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8022), "D8022");
+                ushort waitScan = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8022), "D8022");
 
                 if (waitScan > runProcessThreadSleepDuration)
                 {
@@ -427,8 +427,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 // The end of this scan becomes the start of the next, so the idle time between
                 // RunProcess calls counts toward the next scan time.
                 m_ScanTimeCounter = llNow;
-                ushort maxScan = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8024), "D8024");
-                ushort minScan = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8025), "D8025");
+                ushort maxScan = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8024), "D8024");
+                ushort minScan = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8025), "D8025");
 
                 m_DeviceMemory.WriteWord(EnumOperandTypes.DataRegister, 8023, usScanTime);
                 if (maxScan < usScanTime)
@@ -452,7 +452,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             if (m_pTimerForTimerInterrupt.IsTimeUp() == true)
             {
                 m_bInterruptProg = true;
-                ushort usLabelNumber = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8036), "D8036");
+                ushort usLabelNumber = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8036), "D8036");
                 int LabelNumberAddress = GetLabelAddress(usLabelNumber);
                 if (LabelNumberAddress == -1)
                 {
@@ -526,7 +526,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         address = 8038;
                     }
 
-                    ushort usLabelNumber = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, address), "D8032");
+                    ushort usLabelNumber = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, address), "D8032");
                     int LabelNumberAddress = GetLabelAddress(usLabelNumber);
                     if (LabelNumberAddress == -1)
                     {
@@ -607,7 +607,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (m_IPLC.IsFc6a())
             {
-                ushort usBatteryVoltage = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8449), "D8449");
+                ushort usBatteryVoltage = GlobalFunctions.GetWordValue(m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8449), "D8449");
                 if (usBatteryVoltage > 2300)
                 {
                     m_bBattleyVolageLED = false;

@@ -306,7 +306,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 // Read DSR status
                 device = "D" + 8104.ToString();
-                ushort temp_num_1 = GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8104), device);
+                ushort temp_num_1 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8104), device);
                 // Each of ports 1 to 5 has two bits in D8104, with port 1 lowest. For port 3 that
                 // is (value >> 4) & 3, and DSR is the lower of the two bits.
                 ushort dsrStatus = (ushort)((temp_num_1 >> (bitPosDsrStatus * 2)) & 3);
@@ -314,7 +314,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 // Read DSR setting
                 device = "D" + 8105.ToString();
-                ushort temp_num_2 = GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8105), device);
+                ushort temp_num_2 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8105), device);
                 // The settings use three bits per port in D8105. For port 3 that is (value >> 6) &
                 // 7.
                 dsrSetting = (ushort)((temp_num_2 >> (bitPosDsrStatus * 3)) & 7);
@@ -325,14 +325,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 string device;
 
                 device = "D" + 8204.ToString();
-                ushort temp_num_1 = GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8204), device);
+                ushort temp_num_1 = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8204), device);
                 DSR = ((temp_num_1 & 1) != 0);
 
                 // Read DSR setting
                 device = "D" + 8205.ToString();
                 // Port 6 uses its own registers, and the whole word is used as the setting without
                 // any masking.
-                dsrSetting = GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8205), device);
+                dsrSetting = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8205), device);
             }
             else
             {
@@ -365,14 +365,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 string device;
 
                 device = "D" + 8106.ToString();
-                ushort temp_num = GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8106), device);
+                ushort temp_num = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8106), device);
                 dtrSetting = (ushort)((temp_num >> (bitPosDtrSetting * 2)) & 3);
             }
             else if (this.simulatePortNo == 6)
             {
                 string device;
                 device = "D" + 8206.ToString();
-                ushort temp_num = GlobalFunctions.GetWordValue((uint)ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8206), device);
+                ushort temp_num = GlobalFunctions.GetWordValue(ReadWordOperand(EnumOperandTypes.LinkDataRegisterPcToPlc, 8206), device);
                 dtrSetting = (ushort)(temp_num & 3);
             }
             else

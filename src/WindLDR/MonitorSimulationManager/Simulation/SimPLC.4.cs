@@ -138,7 +138,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                       // leaves a final two-character step.
                       for (int num6 = 0; num6 < (int32CountSize * 2); num6 += 4)
                       {
-                        byte[] byteChankData = new byte[5] { (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)0 };
+                        byte[] byteChankData = new byte[5] { (byte)'0', (byte)'0', (byte)'0', (byte)'0', 0 };
                         int int32Length = 0x04;
                         int int32Offset = 0x00;
                         switch (rcvBuff[5])
@@ -218,7 +218,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // The acknowledgement frame is ACK, the two device-number bytes, '0', the
                         // two-character hex BCC over the first four bytes, and CR.
                         sndBuff = new byte[0x07];
-                        sndBuff[int32Index++] = (byte)0x06;
+                        sndBuff[int32Index++] = 0x06;
                         sndBuff[int32Index++] = revDevNo[0x00];
                         sndBuff[int32Index++] = revDevNo[0x01];
                         sndBuff[int32Index++] = (byte)'0';
@@ -332,7 +332,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                           // set the response information
                           int int32Index = 0x00;
                           sndBuff = new byte[0x07];
-                          sndBuff[int32Index++] = (byte)0x06;
+                          sndBuff[int32Index++] = 0x06;
                           sndBuff[int32Index++] = revDevNo[0x00];
                           sndBuff[int32Index++] = revDevNo[0x01];
                           sndBuff[int32Index++] = (byte)'0';
@@ -471,7 +471,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // set the response information
                         int int32Index = 0x00;
                         sndBuff = new byte[0x07];
-                        sndBuff[int32Index++] = (byte)0x06;
+                        sndBuff[int32Index++] = 0x06;
                         sndBuff[int32Index++] = revDevNo[0x00];
                         sndBuff[int32Index++] = revDevNo[0x01];
                         sndBuff[int32Index++] = (byte)'0';

@@ -143,14 +143,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         // checksum characters and CR.
                                         sendData = new byte[7 + numberOfBytes * 2];
                                         sendData[i++] = 0x06;
-                                        sendData[i++] = (byte)revDevNo[0];
-                                        sendData[i++] = (byte)revDevNo[1];
+                                        sendData[i++] = revDevNo[0];
+                                        sendData[i++] = revDevNo[1];
                                         sendData[i++] = (byte)'0';
 
                                         char memoryType = Convert.ToChar((char)rcvBuff[5]);
                                         // Only 'T' and 'C' read the timer or counter value word;
                                         // every other area reads plain word memory.
-                                        EnumOperandTypes operandType = (memoryType.Equals((char)'T') || memoryType.Equals((char)'C'))
+                                        EnumOperandTypes operandType = (memoryType.Equals('T') || memoryType.Equals('C'))
                                             ? EnumOperandTypes.TIM_CNTWORD : EnumOperandTypes.Word;
 
                                         for (int j = 0; j < numberOfBytes; j += 2)
@@ -158,7 +158,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             // Reads advance one word per two requested bytes, so
                                             // an odd byte count still reads a final word and sends
                                             // only its first half.
-                                            uint w = (uint)ReadWordOperand(mAddress.GetTimCntType(operandType), mAddress.AllocationNumber);
+                                            uint w = ReadWordOperand(mAddress.GetTimCntType(operandType), mAddress.AllocationNumber);
 
                                             ushort wordValue = GlobalFunctions.GetWordValue(w, mAddress.OperandString);
                                             byte[] data = GlobalFunctions.StrToByteArray(string.Format("{0:X4}", wordValue));
@@ -267,13 +267,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         int i = 0;
                                         sendData = new byte[7 + numberOfBytes * 2];
                                         sendData[i++] = 0x06;
-                                        sendData[i++] = (byte)revDevNo[0];
-                                        sendData[i++] = (byte)revDevNo[1];
+                                        sendData[i++] = revDevNo[0];
+                                        sendData[i++] = revDevNo[1];
                                         sendData[i++] = (byte)'0';
 
                                         for (int j = 0; j < numberOfBytes; j += 2)
                                         {
-                                            ushort w = GlobalFunctions.GetWordValue((uint)ReadWordOperand(DataReg.GetTimCntType(EnumOperandTypes.Word), DataReg.AllocationNumber), DataReg.OperandString);
+                                            ushort w = GlobalFunctions.GetWordValue(ReadWordOperand(DataReg.GetTimCntType(EnumOperandTypes.Word), DataReg.AllocationNumber), DataReg.OperandString);
 
                                             byte[] data = GlobalFunctions.StrToByteArray(string.Format("{0:X4}", w));
 
@@ -349,8 +349,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                         sendData = new byte[7 + numberOfBytes * 2];
 
                                         sendData[i++] = 0x06;
-                                        sendData[i++] = (byte)revDevNo[0];
-                                        sendData[i++] = (byte)revDevNo[1];
+                                        sendData[i++] = revDevNo[0];
+                                        sendData[i++] = revDevNo[1];
                                         sendData[i++] = (byte)'0';
 
                                         // One double word is read per four requested bytes; the
@@ -525,8 +525,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                             // preset and two for the status byte.
                                             sendData = new byte[7 + numberOfValue * USER_COM_ERR_10];
                                             sendData[i++] = 0x06;
-                                            sendData[i++] = (byte)revDevNo[0];
-                                            sendData[i++] = (byte)revDevNo[1];
+                                            sendData[i++] = revDevNo[0];
+                                            sendData[i++] = revDevNo[1];
                                             sendData[i++] = (byte)'0';
 
                                             // These are reset before the loop and passed by
@@ -690,8 +690,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // trailing zero byte after CR.
             sendData = new byte[8 + numberOfBytes * 2];
             sendData[i++] = 0x06;
-            sendData[i++] = (byte)revDevNo[0];
-            sendData[i++] = (byte)revDevNo[1];
+            sendData[i++] = revDevNo[0];
+            sendData[i++] = revDevNo[1];
             sendData[i++] = (byte)'0';
 
             // All 12 error bytes are read first and the requested slice is then taken from them.
@@ -747,8 +747,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int i = 0;
             sendData = new byte[48];
             sendData[i++] = 0x06;
-            sendData[i++] = (byte)revDevNo[0];
-            sendData[i++] = (byte)revDevNo[1];
+            sendData[i++] = revDevNo[0];
+            sendData[i++] = revDevNo[1];
             sendData[i++] = (byte)'0';
 
             byte[] Stat = new byte[40];
@@ -761,8 +761,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             // The first status character is inverted between '0' and '1' before it is sent.
             sendData[i++] = (byte)((Stat[0] == 0x30) ? 0x31 : 0x30);
-            sendData[i++] = (byte)Stat[1];
-            sendData[i++] = (byte)Stat[2];
+            sendData[i++] = Stat[1];
+            sendData[i++] = Stat[2];
 
             // FC3A_CU_1M sends a single status byte as two hex characters; other models copy the
             // remaining 37 status bytes as they are.
@@ -785,7 +785,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             sendData[i++] = (byte)GlobalConstants.CR;
             // A zero is written past CR and the array is then cut to end just after CR, dropping
             // that zero and the unused tail of the 48-byte buffer.
-            sendData[i++] = (byte)0x0;
+            sendData[i++] = 0x0;
             System.Array.Resize(ref sendData, i - 1);
 
             return sendData;
@@ -819,8 +819,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int i = 0;
             sendData = new byte[USER_COM_ERR_15];
             sendData[i++] = 0x06;
-            sendData[i++] = (byte)revDevNo[0];
-            sendData[i++] = (byte)revDevNo[1];
+            sendData[i++] = revDevNo[0];
+            sendData[i++] = revDevNo[1];
             sendData[i++] = (byte)'0';
 
             ushort Current;
@@ -884,8 +884,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             int i = 0;
             sendData = new byte[USER_COM_ERR_11];
             sendData[i++] = 0x06;
-            sendData[i++] = (byte)revDevNo[0];
-            sendData[i++] = (byte)revDevNo[1];
+            sendData[i++] = revDevNo[0];
+            sendData[i++] = revDevNo[1];
             sendData[i++] = (byte)'0';
 
             int version = GetFirmwareVersion();
@@ -1049,8 +1049,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // A clear reply carries no data: ACK, device number, '0', checksum and CR.
             sendData = new byte[7];
             sendData[i++] = 0x06;
-            sendData[i++] = (byte)revDevNo[0];
-            sendData[i++] = (byte)revDevNo[1];
+            sendData[i++] = revDevNo[0];
+            sendData[i++] = revDevNo[1];
             sendData[i++] = (byte)'0';
             string checkSumValue = string.Format("{0:X2}", GlobalFunctions.CalculateBCC(sendData, i));
             sendData[i++] = (byte)checkSumValue[0];

@@ -174,7 +174,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             string hexString = string.Format("{0:X2}", GlobalFunctions.CalculateBCC(baError, nFrameNo));
             baError[nFrameNo++] = (byte)hexString[0];
             baError[nFrameNo++] = (byte)hexString[1];
-            baError[nFrameNo++] = (byte)ControlCharacter.Cr;
+            baError[nFrameNo++] = ControlCharacter.Cr;
             return baError;
         }
 
@@ -237,7 +237,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 string hexString = string.Format("{0:X2}", GlobalFunctions.CalculateBCC(err, nFrameNo));
                 err[nFrameNo++] = (byte)hexString[0];
                 err[nFrameNo++] = (byte)hexString[1];
-                err[nFrameNo++] = (byte)ControlCharacter.Cr;
+                err[nFrameNo++] = ControlCharacter.Cr;
             }
             return err;
         }
@@ -277,7 +277,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 int nFrameNo = 0;
                 //Return NAK
                 err = new byte[9];
-                err[nFrameNo++] = (byte)ControlCharacter.Nak;
+                err[nFrameNo++] = ControlCharacter.Nak;
                 err[nFrameNo++] = revDevNo[0];
                 err[nFrameNo++] = revDevNo[1];
                 err[nFrameNo++] = 0x30;
@@ -286,7 +286,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 string hexString = string.Format("{0:X2}", GlobalFunctions.CalculateBCC(err, nFrameNo));
                 err[nFrameNo++] = (byte)hexString[0];
                 err[nFrameNo++] = (byte)hexString[1];
-                err[nFrameNo++] = (byte)ControlCharacter.Cr;
+                err[nFrameNo++] = ControlCharacter.Cr;
             }
             return err;
         }
@@ -302,7 +302,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             byte[] rs_buf = new byte[9];
             // An unknown request code is answered with NAK and code "003". The frame uses the same
             // 9-byte layout as the other error replies.
-            rs_buf[nFrameNo++] = (byte)ControlCharacter.Nak;
+            rs_buf[nFrameNo++] = ControlCharacter.Nak;
             rs_buf[nFrameNo++] = revDevNo[0];
             rs_buf[nFrameNo++] = revDevNo[1];
             rs_buf[nFrameNo++] = 0x30;
@@ -311,7 +311,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             string hexString = string.Format("{0:X2}", GlobalFunctions.CalculateBCC(rs_buf, nFrameNo));
             rs_buf[nFrameNo++] = (byte)hexString[0];
             rs_buf[nFrameNo++] = (byte)hexString[1];
-            rs_buf[nFrameNo++] = (byte)ControlCharacter.Cr;
+            rs_buf[nFrameNo++] = ControlCharacter.Cr;
             return rs_buf;
         }
                 
@@ -1251,7 +1251,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             lock (syncObjectExecution)
             {
-                return (ushort)m_DeviceMemory.ReadWord(a_eOperandType, a_iAllocationNumber);
+                return m_DeviceMemory.ReadWord(a_eOperandType, a_iAllocationNumber);
             }
         }
 
@@ -1322,7 +1322,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         {
                             // In the octal-style numbering, group boundaries are multiples of 10.
                             // For example, 17 aligns to 10.
-                            iAllocationNumber = (int)(iAllocationNumber / 10) * 10;
+                            iAllocationNumber = iAllocationNumber / 10 * 10;
                         }
                         else
                         {

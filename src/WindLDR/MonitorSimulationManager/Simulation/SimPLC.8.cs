@@ -801,7 +801,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // A trailing zero byte is appended after the two checksum characters. Anything that
             // does not parse as hex makes TryParse fail, and the frame is then treated as a
             // checksum error instead of raising an exception.
-            byte[] recvBCC = ([byteCommand[(int)count - 3], byteCommand[(int)count - 2], 0]);
+            byte[] recvBCC = ([byteCommand[count - 3], byteCommand[count - 2], 0]);
 
             uint bcc1;
             // Only a parsed value that equals the computed checksum makes the request valid. A

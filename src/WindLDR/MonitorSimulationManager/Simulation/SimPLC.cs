@@ -696,7 +696,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 // from Frequency / 1000000 per microsecond, so at 10 MHz this is
                                 // 10000 ticks. The long cast keeps the product from overflowing
                                 // int.
-                                while (runProcessThreadSleepTimeWatch.ElapsedTicks < (runProcessThreadSleepDuration * (long)Stopwatch.Frequency / stopWatchFrequencyToMicroSec))
+                                while (runProcessThreadSleepTimeWatch.ElapsedTicks < (runProcessThreadSleepDuration * Stopwatch.Frequency / stopWatchFrequencyToMicroSec))
                                 {
                                     // Sleep(0) gives up the rest of the time slice without the
                                     // coarse timer resolution of Sleep(1), which keeps the scan
@@ -837,7 +837,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             for (int i = 0; i < 300; i++)
             {
                 //This is for querying the settings of timers and counters.
-                uint value = (uint)ReadWordOperand(EnumOperandTypes.TimerPreset, i);
+                uint value = ReadWordOperand(EnumOperandTypes.TimerPreset, i);
                 m_DeviceMemory.WriteWord(EnumOperandTypes.TimerCurrent, i, Globals.Functions.GlobalFunctions.GetWordValue(value, "T000"));
                 // Clears every timer contact each pass, so the 300 passes repeat the same clear.
                 m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer);
@@ -864,7 +864,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if ((keepIRFrom == 0xFFFF) && (keepIRTo == 0xFFFF))
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 0, (int)lastDeviceNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 0, lastDeviceNo);
                 return;
             }
 
@@ -892,7 +892,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     keepIRTo = (ushort)(keepIRTo + 2);
                 }
 
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, keepIRTo, (int)lastDeviceNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, keepIRTo, lastDeviceNo);
             }
         }
 
@@ -906,7 +906,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // cleared.
             if ((keepSFRFrom == 0xFFFF) && (keepSFRTo == 0xFFFF))
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, 0, (int)lastDeviceNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, 0, lastDeviceNo);
                 return;
             }
 
@@ -919,7 +919,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
             if (keepSFRTo < lastDeviceNo)
             {
-                m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, keepSFRTo + 1, (int)lastDeviceNo);
+                m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, keepSFRTo + 1, lastDeviceNo);
             }
         }
 
@@ -1086,13 +1086,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         {
             ushort operandNumber;
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.InternalRelay);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 0, (int)operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.InternalRelay, 0, operandNumber);
 
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.ShiftRegister);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, 0, (int)operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.ShiftRegister, 0, operandNumber);
 
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.DataRegister);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister, 0, (int)operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.DataRegister, 0, operandNumber);
             // These families also have D2000 to D7999 past the keep/clear range, and these are
             // cleared as well. FC5A Book adds D10000 to D49999.
             if (m_IPLC.IsFc4a() || m_IPLC.IsFc5aBrick() || m_IPLC.IsFc5aBook())
@@ -1105,12 +1105,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             }
 
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.Timer);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerCurrent, 0, (int)operandNumber);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer, 0, (int)operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.TimerCurrent, 0, operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.Timer, 0, operandNumber);
 
             operandNumber = m_IPLC.GetLastOperandNumberForKeepClear(EnumOperandTypes.Counter);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent, 0, (int)operandNumber);
-            m_DeviceMemory.ClearOperandData(EnumOperandTypes.Counter, 0, (int)operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.CounterCurrent, 0, operandNumber);
+            m_DeviceMemory.ClearOperandData(EnumOperandTypes.Counter, 0, operandNumber);
         }
 
         #endregion Private Methods

@@ -62,7 +62,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
         /// </summary>
         private UInt16 GenerateRandom(SimPLC simulatorPLC)
         {
-            long lRingCounterValue = (long)simulatorPLC.RandomSeed;
+            long lRingCounterValue = simulatorPLC.RandomSeed;
 
             // The multiplication is unchecked long arithmetic, so a large seed wraps silently
             // rather than throwing.

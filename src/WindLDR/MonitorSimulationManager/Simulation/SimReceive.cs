@@ -204,7 +204,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     // starts at zero.
                     receiveQueue.Status = 16;
                     Set16BitValue(status_DR, (ushort)(receiveQueue.ErrorStatus | 16), simPLC);
-                    Set16BitValue(received_DR, (ushort)(0), simPLC);
+                    Set16BitValue(received_DR, 0, simPLC);
                     break;
 
                 default:
@@ -270,7 +270,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 {
                                     // The CRC is compared high byte first, so its bytes are
                                     // swapped, e.g. 0x1234 becomes 0x3412.
-                                    bccWork = (UInt16)((int)((bccWork << 8) & 0xFF00) | (int)((bccWork >> 8) & 0xFF));
+                                    bccWork = (UInt16)((bccWork << 8) & 0xFF00 | (bccWork >> 8) & 0xFF);
                                 }
                             }
                             else
@@ -658,7 +658,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     receiveQueue.ErrorStatus = USER_COM_ERR_8;
                     data = 0;
                 }
-                work += (uint)(data * temp);
+                work += data * temp;
                 temp /= 10;
             }
             if (work > 0xFFFF)

@@ -74,7 +74,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                 // The status is cleared to Normal before running, so a script that completes
                 // leaves 0 in D1.
-                Set16BitValue(new MonitorOperand(allocationNumberD1), (UInt16)0, simulatorPLC, EnumOperandTypes.External);
+                Set16BitValue(new MonitorOperand(allocationNumberD1), 0, simulatorPLC, EnumOperandTypes.External);
 
                 simulatorPLC.ClearTemporaryDevice();
 

@@ -38,10 +38,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			switch (m_Parameter.DataType)
 			{
 				case Enums.EnumDataTypes.BCD_BIN16:
-					ushort usData = Get16BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					ushort usData = Get16BitValue(opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 					// The shift count is read as a BCD 16-bit value. A count of 0 leaves the data
 					// unchanged and writes the relay back with its current value.
-					ushort sample = Get16BitValue(opOperand23, Enums.EnumDataTypes.BCD_BIN16, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					ushort sample = Get16BitValue(opOperand23, Enums.EnumDataTypes.BCD_BIN16, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 
 					// The relay's current state is loaded first because the rotate-with-carry
 					// cases shift it into the data.
@@ -93,14 +93,14 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					a_SimPLC.WriteOneBitOperand(Globals.Enums.EnumOperandTypes.InternalRelay, 0x1F43, blnStat);
 
 					// The result is written back to the source operand itself.
-					Set16BitValue(opOperand1, usData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					Set16BitValue(opOperand1, usData, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 					break;
 
 				case Enums.EnumDataTypes.BIN32:
-					uint uiData = Get32BitValue(opOperand1, m_Parameter.DataType, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					uint uiData = Get32BitValue(opOperand1, m_Parameter.DataType, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 					// The 32-bit case also takes its count as BCD 16-bit, and the count loop has
 					// the same structure as the 16-bit case.
-					uint iSample = Get16BitValue(opOperand23, Enums.EnumDataTypes.BCD_BIN16, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					uint iSample = Get16BitValue(opOperand23, Enums.EnumDataTypes.BCD_BIN16, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 					bool blnColumn32 = a_SimPLC.ReadOneBitOperand(Globals.Enums.EnumOperandTypes.InternalRelay, 0x1F43);
 
 					for (uint i = 0; i < iSample; i++)
@@ -145,7 +145,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					}
 
 					a_SimPLC.WriteOneBitOperand(Globals.Enums.EnumOperandTypes.InternalRelay, 0x1F43, blnColumn32);
-					Set32BitValue(opOperand1, uiData, (SimPLC)a_SimPLC, Enums.EnumOperandTypes.I_Reference);
+					Set32BitValue(opOperand1, uiData, a_SimPLC, Enums.EnumOperandTypes.I_Reference);
 					break;
 			}
 		}

@@ -273,7 +273,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         }
                     }
                     //	Change upper and lower bytes
-                    bccWork = (UInt16)((int)((bccWork << 8) & 0xFF00) | (int)((bccWork >> 8) & 0xFF));
+                    bccWork = (UInt16)((bccWork << 8) & 0xFF00 | (bccWork >> 8) & 0xFF);
                 }
             }
             else
@@ -356,7 +356,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             {
                 for (int i = 0; i < 5; i++)
                 {
-                    uint workWord = (uint)((data) / k);
+                    uint workWord = (data) / k;
                     workWord %= 10;
                     buffer[i] = (byte)(workWord | 0x30);
                     k *= 10;

@@ -51,7 +51,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 					if (fValue < -1 || fValue > 1)
 					{
 						simulatorPLC.UserProgramExecutionEror(28);
-						Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Enums.EnumOperandTypes.O_Reference);
+						Set32BitValue(opOperand2, 0, simulatorPLC, Enums.EnumOperandTypes.O_Reference);
 						return;
 					}
 					break;
@@ -93,7 +93,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 			{
 				MessageBox.Show(e.Source + ": " + e.Message);
 				simulatorPLC.UserProgramExecutionEror(29);
-				Set32BitValue(opOperand2, 0, (SimPLC)simulatorPLC, Enums.EnumOperandTypes.O_Reference);
+				Set32BitValue(opOperand2, 0, simulatorPLC, Enums.EnumOperandTypes.O_Reference);
 				return;
 			}
 

@@ -27,7 +27,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 case 12:
                     // When bit 0x02 of byte 0 is set, the Clock1 flag is held off instead of
                     // following the clock. Clock2 and Clock3 are not affected by this bit.
-                    if (((byte)base.GetData(0) & 0x02) != 0)
+                    if ((base.GetData(0) & 0x02) != 0)
                     {
                         byReturnValue = ChangeBitData(byReturnValue, 1, false);
                         
