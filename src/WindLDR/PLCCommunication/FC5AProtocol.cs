@@ -523,7 +523,7 @@ namespace WindLDR.PLCCommunication
                     }
 
                     byte[] ResponseToReq = new byte[80];
-                    if (SendMaintenanceReqestData(MaintReqType, (Int32)iBytestoRead, ref ResponseToReq, 80, 500) == -1)
+                    if (SendMaintenanceReqestData(MaintReqType, iBytestoRead, ref ResponseToReq, 80, 500) == -1)
                     {
                         m_connection.Close();
                         return false;
@@ -689,7 +689,7 @@ namespace WindLDR.PLCCommunication
                         // String mode waits one second after receiving before verifying the reply.
                         System.Threading.Thread.Sleep(1000);
                     }
-                    if (!VerifyReply(bResponse, (int)bytesReceived))
+                    if (!VerifyReply(bResponse, bytesReceived))
                     {
                         cmd = null;
                         return false;
@@ -1157,7 +1157,7 @@ namespace WindLDR.PLCCommunication
         private byte[] PICDataChunkTransferRequestCommand(byte[] data, int noOfBytes, byte[] deviceNo, bool notLast, int dataAddress)
         {
             List<byte> picDataTransferCmdPayload = new List<byte>();
-            picDataTransferCmdPayload.Add((byte)0x02); //STX
+            picDataTransferCmdPayload.Add(0x02); //STX
             picDataTransferCmdPayload.AddRange(deviceNo);
             picDataTransferCmdPayload.Add(notLast ? (byte)'1' : (byte)'0');
             picDataTransferCmdPayload.Add((byte)'W');

@@ -2042,9 +2042,9 @@ namespace WindLDR.PLCCommunication
             bool isDeviceValueRead = false;
             // These are the default values when nothing is read: no module (0xFF) with status
             // 0x82.
-            moduleID = (byte)0xFF;
-            status = (byte)0x82;
-            version = (byte)0x00;
+            moduleID = 0xFF;
+            status = 0x82;
+            version = 0x00;
             string deviceNumber = "";
             string[] expansionModuleInfoDevices = new string[] { "D8120", "D8470", "D8472", "D8474", "D8476", "D8478", "D8480", "D8482", "D8484", "D8486", "D8488", "D8490", "D8492", "D8494", "D8496", "D8498" };
 

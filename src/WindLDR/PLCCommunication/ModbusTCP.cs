@@ -62,7 +62,7 @@ namespace WindLDR.PLCCommunication
 			// Put UnitID
 			frame.Add((byte)GlobalObjects.CommSettings.EthernetComm.DeviceNumber);
 			// Put Function Code
-			frame.Add((byte)CommunicationConstants.ASCII);
+			frame.Add(CommunicationConstants.ASCII);
 			// Put Length
 			tmp = BitConverter.GetBytes((ushort)(maintenanceData.Length));
 			Array.Reverse(tmp);
@@ -145,7 +145,7 @@ namespace WindLDR.PLCCommunication
 				// An exception reply closes the link, shows a message box and throws, so callers
 				// see an exception rather than an error code.
 				connection.Close();
-				plcCommException.IncrementNGErrorCount((uint)11);
+				plcCommException.IncrementNGErrorCount(11);
 				string errMsg = xmlResourceManager.GetMLString("ERROR_SLAVE_UNSUPPORT_MODBUS_TCP_OVER_MAINTENANCE");
                 MessageBox.Show(errMsg, xmlResourceManager.GetMLString("WINDLDR_0"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw new Exception(errMsg);

@@ -569,7 +569,7 @@ namespace WindLDR.PLCCommunication
                     throw new PLCCommunicationError(1, 2, -1, 2);
                 }
 
-                ((SerialConnection)(m_connection)).ChangeConnectionSetting("TIMEOUT", (uint)(TimeoutMaintenanceDataInMilliSecond + timeout));
+                ((SerialConnection)(m_connection)).ChangeConnectionSetting("TIMEOUT", TimeoutMaintenanceDataInMilliSecond + timeout);
 
                 Thread.Sleep(500);
 

@@ -235,7 +235,7 @@ namespace WindLDR.PLCCommunication
                 }
 
                 // PLC sends ACK or NACK reply
-                int receivedBytes = GetReplyFromPLC(ref byteReceiveData, 80, ((uint)1000 + uiTimeout), false);
+                int receivedBytes = GetReplyFromPLC(ref byteReceiveData, 80, (1000 + uiTimeout), false);
                 bCmdSuccess = false;
                 if (receivedBytes != -1 && 4 < receivedBytes)
                 {
@@ -276,7 +276,7 @@ namespace WindLDR.PLCCommunication
             }
 
             // PLC sends ACK or NACK reply
-            int iRcvData2 = GetReplyFromPLC(ref byteReceiveData, 80, ((uint)1000 + uiTimeout), false);
+            int iRcvData2 = GetReplyFromPLC(ref byteReceiveData, 80, (1000 + uiTimeout), false);
             if (iRcvData2 == -1 || !VerifyReply(byteReceiveData, iRcvData2))
             {
                 // Abort the download
@@ -289,7 +289,7 @@ namespace WindLDR.PLCCommunication
             #region Send OS
             // Set serial communication data(8-bit) at high speed
             ((SerialConnection)m_connection).ChangeConnectionSetting("DATABITS", 8);
-            ((SerialConnection)m_connection).ChangeConnectionSetting("TIMEOUT", (uint)(5000 + uiTimeout));
+            ((SerialConnection)m_connection).ChangeConnectionSetting("TIMEOUT", 5000 + uiTimeout);
 
             // Sleep for 500ms
             Thread.Sleep(500);
@@ -364,7 +364,7 @@ namespace WindLDR.PLCCommunication
                 ShowProgess(progressVal + (1000 / loop),0);
 
                 // PLC sends ACK or NACK reply
-                int iRcvData3 = GetReplyFromPLC(ref byteReceiveData, 80, ((uint)3000 + uiTimeout), false);
+                int iRcvData3 = GetReplyFromPLC(ref byteReceiveData, 80, (3000 + uiTimeout), false);
                 if (iRcvData3 == -1 || VerifyReply(byteReceiveData, iRcvData3) == false)
                 {
                     // Abort the download
@@ -564,7 +564,7 @@ namespace WindLDR.PLCCommunication
 
                 if (passThroughEnabled)
                 {
-                    receivedBytes = (int)receivedBytes - replyPrefix - replyPostfix;
+                    receivedBytes = receivedBytes - replyPrefix - replyPostfix;
                 }
                 // The payload length excludes the 4 prefix and 3 postfix bytes. The payload is
                 // copied from offset 4 of the reply.
@@ -595,7 +595,7 @@ namespace WindLDR.PLCCommunication
                     Array.Copy(commandReply, 4, uploadData, totalBytesRead, actualDataReceived);
                     totalBytesRead += actualDataReceived; //4 bytes is sent by default
                     // Progress is reported in 10 percent steps of receiveDataLengthInBytes.
-                    int comp = (int)(totalBytesRead * 100) / (int)receiveDataLengthInBytes;
+                    int comp = totalBytesRead * 100 / (int)receiveDataLengthInBytes;
                     if (comp >= progressPercentage)
                     {
                         ShowProgess(comp, totalBytesRead);
@@ -673,7 +673,7 @@ namespace WindLDR.PLCCommunication
 
                 // The received BCC is the two hex digits just before the final CR.
                 uint BCC_Calculated = CalculateBCC(commandReply, replyLength - 3);
-                byte[] cBCC_Received = new byte[] { commandReply[replyLength - 3], commandReply[replyLength - 2], (byte)(0x00) };
+                byte[] cBCC_Received = new byte[] { commandReply[replyLength - 3], commandReply[replyLength - 2], 0x00 };
                 uint BCC_Received = uint.Parse(System.Text.Encoding.ASCII.GetString(cBCC_Received), System.Globalization.NumberStyles.HexNumber);
 
                 if (BCC_Calculated != BCC_Received)
@@ -803,7 +803,7 @@ namespace WindLDR.PLCCommunication
                             iCounter += readBlockMaxSize;
                             Console.WriteLine("Bytes written: {0}/{1}", iCounter, buffSize);
                             // Progress is reported in 10 percent steps of the file size.
-                            lnTotalBytesRead = (int)(iCounter * 100) / (int)buffSize;
+                            lnTotalBytesRead = iCounter * 100 / (int)buffSize;
                             if (lnTotalBytesRead >= joblen)
                             {
                                 ShowProgess(lnTotalBytesRead, iCounter);
@@ -840,14 +840,14 @@ namespace WindLDR.PLCCommunication
             longBuffer.Add(0x02);
             longBuffer.AddRange(deviceNo);
             longBuffer.Add((notLast ? (byte)0x31 : (byte)0x30));
-            longBuffer.Add((byte)0X52);
+            longBuffer.Add(0X52);
             longBuffer.Add((byte)'H');
             longBuffer.Add((byte)'B');
             longBuffer.AddRange(Encoding.ASCII.GetBytes(string.Format("{0:X8}", dataAddress)));
             longBuffer.AddRange(Encoding.ASCII.GetBytes(string.Format("{0:X4}", noOfBytes)));
             uint sumCalculated = CalculateBCC(longBuffer.ToArray());
             longBuffer.AddRange(Encoding.ASCII.GetBytes(string.Format("{0:X2}", sumCalculated)));
-            longBuffer.Add((byte)0x0d);
+            longBuffer.Add(0x0d);
             return longBuffer.ToArray();
         }
 
@@ -921,7 +921,7 @@ namespace WindLDR.PLCCommunication
                 ;
 
                 uint BCC_Calculated = CalculateBCC(commandReply, replyLength - 3);
-                byte[] cBCC_Received = new byte[] { commandReply[replyLength - 3], commandReply[replyLength - 2], (byte)(0x00) };
+                byte[] cBCC_Received = new byte[] { commandReply[replyLength - 3], commandReply[replyLength - 2], 0x00 };
                 uint BCC_Received = uint.Parse(System.Text.Encoding.ASCII.GetString(cBCC_Received), System.Globalization.NumberStyles.HexNumber);
 
                 if (BCC_Calculated != BCC_Received)

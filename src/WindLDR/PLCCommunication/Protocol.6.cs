@@ -55,7 +55,7 @@ namespace WindLDR.PLCCommunication
                 uint m_checksum = 0;
                 for (int i = 0; i < sendPacket.Count; i++)
                 {
-                    m_checksum ^= (Byte)(sendPacket[i]);
+                    m_checksum ^= sendPacket[i];
                 }
                 Byte[] bytechecksum = Encoding.ASCII.GetBytes(String.Format("{0:X2}", m_checksum));
                 sendPacket.Add(bytechecksum[0]);
@@ -632,7 +632,7 @@ namespace WindLDR.PLCCommunication
 
             for (int index = 0; index < operandValue.Length; index++)
             {
-                byte[] byteValArr = Encoding.ASCII.GetBytes(((byte)operandValue[index]).ToString("X2"));
+                byte[] byteValArr = Encoding.ASCII.GetBytes(operandValue[index].ToString("X2"));
                 sendBuff1.Add(byteValArr[0]);
                 sendBuff1.Add(byteValArr[1]);
             }

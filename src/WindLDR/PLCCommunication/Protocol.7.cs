@@ -345,7 +345,7 @@ namespace WindLDR.PLCCommunication
                 {
                     // Each token entry is still an ASCII character code. ConvertASCIItoBIN later
                     // turns the four characters into two binary bytes.
-                    accessTokenList.Add((ushort)(plcStatus[21 + i]));
+                    accessTokenList.Add(plcStatus[21 + i]);
                 }
                 return accessTokenList;
             }
@@ -1048,7 +1048,7 @@ namespace WindLDR.PLCCommunication
                     if (ResultCode.Success != commLibrary.SetUSBSetting("TALVINIA PLC USB Port",
                         GlobalObjects.CommSettings.SerialComm.TimeOut,
                         GlobalObjects.CommSettings.SerialComm.PacketSizeNormal,
-                        (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal))
+                        GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal))
                     {
                         return false;
                     }
@@ -1086,7 +1086,7 @@ namespace WindLDR.PLCCommunication
                         (serialComm.StopBits == 1) ? System.IO.Ports.StopBits.One : System.IO.Ports.StopBits.Two,
                         serialComm.TimeOut + TimeoutMaintenanceDataInMilliSecond,
                         GlobalObjects.CommSettings.SerialComm.PacketSizeNormal,
-                        (int)GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal,
+                        GlobalObjects.CommSettings.SerialComm.TimeDelayBetweenPackets_Normal,
                         false))
                     {
                         return false;

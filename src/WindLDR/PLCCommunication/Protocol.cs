@@ -141,7 +141,7 @@ namespace WindLDR.PLCCommunication
                         HGxG_Pass_Through.ProtocolConversionModule protocolConversionModule =
                             new HGxG_Pass_Through.ProtocolConversionModule(m_connection);
 
-                        uint baudrateFromIni = (uint)INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath).ReadValue("Serial", "PassThroughBaudRate", (int)115200);
+                        uint baudrateFromIni = (uint)INICollection.Instance.GetINIFile(LadderSerialiser.INIFilePath).ReadValue("Serial", "PassThroughBaudRate", 115200);
 
                         // The local baud rate is changed only after the panel accepts the AC
                         // command. Otherwise the two ends would disagree on speed.
@@ -763,7 +763,7 @@ namespace WindLDR.PLCCommunication
                     {
                         HGxG_Pass_Through.ProtocolConversionModule conversionModule = new HGxG_Pass_Through.ProtocolConversionModule(this.m_connection);
                         UInt32 baudrate = conversionModule.GetBaudRate();
-                        delayBetweenEachPacket = (int)GlobalObjects.CommSettings.GetPauseBetweenPacketsForPassthru(baudrate, LadderSerialiser.INIFilePath);
+                        delayBetweenEachPacket = GlobalObjects.CommSettings.GetPauseBetweenPacketsForPassthru(baudrate, LadderSerialiser.INIFilePath);
                         UInt32 PassthroughPacketSize = GlobalObjects.CommSettings.GetPassthroughPacketSize();
 
                     }
@@ -829,7 +829,7 @@ namespace WindLDR.PLCCommunication
                             byte[] buffer = new byte[bufferSize + 4 + 3];
                             // The bytes contains transfered data are copyed into send buffer.
                             // The packetSize is index which indicates where we get data from packet to send.
-                            Array.Copy(packet, (long)sentSize, buffer, 4, bufferSize);
+                            Array.Copy(packet, sentSize, buffer, 4, bufferSize);
 
                             // The BCC is taken over the header plus the payload, so the length
                             // passed to CalculateBCC includes the 4 header bytes. That same value

@@ -180,7 +180,7 @@ namespace WindLDR.PLCCommunication
                     string strDeviceAddress = String.Empty;
 
                     // Destination address
-                    EndPoint remote = (EndPoint)sender;
+                    EndPoint remote = sender;
 
                     // A fresh zeroed buffer for each reply. A reply shorter than 64 bytes leaves
                     // zeros in the unused tail.

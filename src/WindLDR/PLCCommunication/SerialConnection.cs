@@ -23,7 +23,7 @@ namespace WindLDR.PLCCommunication
 
         public SerialConnection()
         {
-            timeOut = (int)GlobalObjects.CommSettings.SerialComm.TimeOut;
+            timeOut = GlobalObjects.CommSettings.SerialComm.TimeOut;
         }
 
         #region Ladder_Interface_Methods

@@ -188,7 +188,7 @@ namespace WindLDR.PLCCommunication
                 char[] bccBytes = string.Format("{0:X2}", CalculateBCC(command.ToArray())).ToCharArray();
                 command.Add((byte)bccBytes[0]);
                 command.Add((byte)bccBytes[1]);
-                command.Add((byte)EndOfText);
+                command.Add(EndOfText);
                 Thread.Sleep(GetDelayBetweenCommunication());
                 reply = new byte[80];
                 result = SendMaintenanceData(command.ToArray(), command.Count, ref reply, 80, 1000, 200);
@@ -282,13 +282,13 @@ namespace WindLDR.PLCCommunication
                 command.Add(noAlloc[3]);
                 if (a_monitorOperand.OperandType == EnumOperandTypes.T_ContactType)
                 {
-                    command.Add((byte)bitNumber);
+                    command.Add(bitNumber);
                 }
                 command.Add((byte)(operandValue ? '1' : '0'));
                 char[] bccBytes = string.Format("{0:X2}", CalculateBCC(command.ToArray())).ToCharArray();
                 command.Add((byte)bccBytes[0]);
                 command.Add((byte)bccBytes[1]);
-                command.Add((byte)EndOfText);
+                command.Add(EndOfText);
                 reply = new byte[20];
                 result = SendMaintenanceData(command.ToArray(), command.Count, ref reply, 20, 1000, 200);
                 if (WindLDR.Globals.Objects.GlobalObjects.CommSettings.IsPassthrough ||
@@ -361,7 +361,7 @@ namespace WindLDR.PLCCommunication
                 byte[] bccBytes = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(command.ToArray())));
                 command.Add(bccBytes[0]);
                 command.Add(bccBytes[1]);
-                command.Add((byte)EndOfText);
+                command.Add(EndOfText);
                 Thread.Sleep(GetDelayBetweenCommunication());
                 int readStatus = 0; reply = new byte[512];
                 readStatus = SendMaintenanceData(command.ToArray(), command.Count, ref reply, 512, 100, 1000);
@@ -488,7 +488,7 @@ namespace WindLDR.PLCCommunication
                 byte[] bccBytes = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(command.ToArray())));
                 command.Add(bccBytes[0]);
                 command.Add(bccBytes[1]);
-                command.Add((byte)EndOfText);
+                command.Add(EndOfText);
                 int result = 0;
                 byte[] reply = new byte[512];
                 Thread.Sleep(GetDelayBetweenCommunication());
@@ -540,7 +540,7 @@ namespace WindLDR.PLCCommunication
             byte[] bccBytes = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(command.ToArray())));
             command.Add(bccBytes[0]);
             command.Add(bccBytes[1]);
-            command.Add((byte)EndOfText);
+            command.Add(EndOfText);
             Thread.Sleep(GetDelayBetweenCommunication());
             int result = 0;
             byte[] reply = new byte[512];
@@ -618,7 +618,7 @@ namespace WindLDR.PLCCommunication
                 byte[] bccBytes = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", bcc));
                 command.Add(bccBytes[0]);
                 command.Add(bccBytes[1]);
-                command.Add((byte)EndOfText);
+                command.Add(EndOfText);
                 #endregion
                 #region Send Command
                 bccStartIndex += 4;
@@ -787,7 +787,7 @@ namespace WindLDR.PLCCommunication
         public override void PreDownloadSetting()
         {
             //All the downloadings are in 8 databits mode and it'll reply either in 7 or 8 databits based upon the tool in use. 
-            m_connection.ChangeConnectionSetting("DATABITS", (Object)8);
+            m_connection.ChangeConnectionSetting("DATABITS", 8);
         }
         /// <summary>
         /// Function To be called After Downloading 
@@ -795,21 +795,21 @@ namespace WindLDR.PLCCommunication
         public override void PostDownloadSetting()
         {
             //All the downloadings are in 8 databits mode and it'll reply either in 7 or 8 databits based upon the tool in use. 
-            m_connection.ChangeConnectionSetting("DATABITS", (Object)7);
+            m_connection.ChangeConnectionSetting("DATABITS", 7);
         }
         /// <summary>
         /// Function To be called Before Uploading 
         /// </summary>
         public override void PreUploadSetting()
         {
-            m_connection.ChangeConnectionSetting("DATABITS", (Object)8);
+            m_connection.ChangeConnectionSetting("DATABITS", 8);
         }
         /// <summary>
         /// Function To be called After Uploading 
         /// </summary>
         public override void PostUploadSetting()
         {
-            m_connection.ChangeConnectionSetting("DATABITS", (Object)7);
+            m_connection.ChangeConnectionSetting("DATABITS", 7);
         }
         #endregion
 
@@ -843,7 +843,7 @@ namespace WindLDR.PLCCommunication
                 byte[] bccBytes = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(command.ToArray())));
                 command.Add(bccBytes[0]);
                 command.Add(bccBytes[1]);
-                command.Add((byte)EndOfText);
+                command.Add(EndOfText);
                 int result = 0;
                 byte[] reply = new byte[512];
                 result = SendMaintenanceData(command.ToArray(), command.Count, ref reply, 80, 100);
@@ -979,7 +979,7 @@ namespace WindLDR.PLCCommunication
                     byte[] bccBytes = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(command.ToArray())));//Calculate BCC
                     command.Add(bccBytes[0]);
                     command.Add(bccBytes[1]);
-                    command.Add((byte)EndOfText);//We can send the command now as everything is built.
+                    command.Add(EndOfText);//We can send the command now as everything is built.
 
                     byte[] replyFrame = new byte[80];
                     int result = 0;
@@ -1026,7 +1026,7 @@ namespace WindLDR.PLCCommunication
                     bccBytes = System.Text.Encoding.ASCII.GetBytes(string.Format("{0:X2}", CalculateBCC(command.ToArray())));//Calculate BCC
                     command.Add(bccBytes[0]);
                     command.Add(bccBytes[1]);
-                    command.Add((byte)EndOfText);//We can send the command now as everything is built.
+                    command.Add(EndOfText);//We can send the command now as everything is built.
                     length += 3;
 
                     int sentDataSize = 0;//This variable saves the data size that has been transferred.
@@ -1065,13 +1065,13 @@ namespace WindLDR.PLCCommunication
                     {
                         if ((length - sentDataSize) < packetSize)
                         {
-                            packetSize = (int)(length - sentDataSize);
+                            packetSize = length - sentDataSize;
                         }
                         byte[] sendMessage = new byte[packetSize];
                         uint i = 0;
                         for (int n = sentDataSize; n < sentDataSize + packetSize; n++)
                         {
-                            sendMessage[i++] = (byte)command[n];
+                            sendMessage[i++] = command[n];
                         }
                         if (!SendMaintenanceData(sendMessage, packetSize, ref ModBusRegisters))
                         {//Error in sending
@@ -1239,7 +1239,7 @@ namespace WindLDR.PLCCommunication
             char[] bccBytes = string.Format("{0:X2}", CalculateBCC(command.ToArray())).ToCharArray();
             command.Add((byte)bccBytes[0]);
             command.Add((byte)bccBytes[1]);
-            command.Add((byte)EndOfText);
+            command.Add(EndOfText);
             return command.ToArray();
         }
         /// <summary>
@@ -1259,7 +1259,7 @@ namespace WindLDR.PLCCommunication
             char[] bccBytes = string.Format("{0:X2}", CalculateBCC(command.ToArray(), 5)).ToCharArray();
             command.Add((byte)bccBytes[0]);
             command.Add((byte)bccBytes[1]);
-            command.Add((byte)EndOfText);
+            command.Add(EndOfText);
             return command.ToArray();
         }
         /// <summary>
@@ -1426,7 +1426,7 @@ namespace WindLDR.PLCCommunication
                         char[] bccBytes = string.Format("{0:X2}", CalculateBCC(sendMessage, (int)programSize)).ToCharArray();
                         sendMessage[programSize] = (byte)bccBytes[0];
                         sendMessage[programSize + 1] = (byte)bccBytes[1];
-                        sendMessage[programSize + 2] = (byte)EndOfText;
+                        sendMessage[programSize + 2] = EndOfText;
                         programSize += 3;
                         int sentDataSize = 0;//This variable saves the data size that has been transferred.
 
@@ -1461,7 +1461,7 @@ namespace WindLDR.PLCCommunication
                         // valid.
                         if (downloadSettings.TransferMode == 1)
                         {
-                            m_connection.ChangeConnectionSetting("DATABITS", (Object)8);
+                            m_connection.ChangeConnectionSetting("DATABITS", 8);
                         }
 
                         ProtocolConversionModule ModBusRegisters = null;
@@ -1476,7 +1476,7 @@ namespace WindLDR.PLCCommunication
                             uint i = 0;
                             for (int n = sentDataSize; n < sentDataSize + packetSize; n++)
                             {
-                                intermSendMessage[i++] = (byte)sendMessage[n];
+                                intermSendMessage[i++] = sendMessage[n];
                             }
                             if (!SendMaintenanceData(intermSendMessage, packetSize, ref ModBusRegisters))
                             {//Error in sending
@@ -1484,7 +1484,7 @@ namespace WindLDR.PLCCommunication
                                 // shows the error and returns false.
                                 if (downloadSettings.TransferMode == 1)
                                 {//Restore the data bit setting to previous value
-                                    m_connection.ChangeConnectionSetting("DATABITS", (Object)initialDataBits);
+                                    m_connection.ChangeConnectionSetting("DATABITS", initialDataBits);
                                 }
                                 throw new PLCCommunicationError(1, 2, -1, 2);
                             }
@@ -1517,7 +1517,7 @@ namespace WindLDR.PLCCommunication
                         receiveResult = RecvMaintenanceData(ref receiveMessage, 80, ModBusRegisters, length);
                         if (downloadSettings.TransferMode == 1)
                         {//Restore the data bit setting to previous value
-                            m_connection.ChangeConnectionSetting("DATABITS", (Object)initialDataBits);
+                            m_connection.ChangeConnectionSetting("DATABITS", initialDataBits);
                         }
                         if (receiveResult == -1)
                         {//Error in receiving
@@ -1614,9 +1614,9 @@ namespace WindLDR.PLCCommunication
                         // FC5A_C24R2_CODE share 0x42. If the status byte matches no code, plcType
                         // keeps its previous value.
                         char operatingStatus = Convert.ToChar(plcStatus[3]);
-                        if (operatingStatus == (byte)FC5A_BRICK_CODE)//FC5A_BRICK
+                        if (operatingStatus == FC5A_BRICK_CODE)//FC5A_BRICK
                             plcType = EnumPLCTypes.FC5A_BRICK;
-                        else if (operatingStatus == (byte)FC5A_C10R2_CODE)   //FC5A C10R2
+                        else if (operatingStatus == FC5A_C10R2_CODE)   //FC5A C10R2
                             plcType = EnumPLCTypes.FC5A_C10R2;
                         else if (operatingStatus == FC5A_C16R2_CODE)       //FC5A C16R2
                             plcType = EnumPLCTypes.FC5A_C16R2;
@@ -1712,12 +1712,12 @@ namespace WindLDR.PLCCommunication
                     {
                         // The expected frame is the data plus 5 prefix and 2 suffix bytes. In
                         // normal mode the data counts twice, because it arrives as hex text.
-                        length = (uint)dataSize + 7;//length of data + 5 bytes(prefix) + 2 bytes(suffix)
+                        length = dataSize + 7;//length of data + 5 bytes(prefix) + 2 bytes(suffix)
                     }
                     else
                     {
                         //Normal 1 byte(SendCode Hex2Ascii) + 1 byte(WriteCode Hex to Ascii)
-                        length = (uint)(2 * dataSize + 7);//length of data + 5 bytes(prefix) + 2 bytes(suffix)
+                        length = 2 * dataSize + 7;//length of data + 5 bytes(prefix) + 2 bytes(suffix)
                     }
                     #endregion
                     //Sending Data
