@@ -61,7 +61,7 @@ namespace WindLDR.ScreenEntityManager
             // of the lock cannot change state in the middle of a pass.
             lock (simulationLock)
             {
-                DisplayRung(graphicsObject, (int)(currentStartPixel + OffsetToLadderArea()), false , drawRectangle , draw_XScrollPos );
+                DisplayRung(graphicsObject, currentStartPixel + OffsetToLadderArea(), false , drawRectangle , draw_XScrollPos );
             }
 
             WindLDROptionsData.LadderPreferences.RungCommentFlag = false;
@@ -107,7 +107,7 @@ namespace WindLDR.ScreenEntityManager
             // the larger X.
             for (int currentPositionX = drawStartPositionX; currentPositionX < drawEndPositionX; currentPositionX++)
             {
-                IRungElement newRungElement = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_HORIZONTALLINE, new Point(currentPositionX, logicalStartDrawPosition.Y), symbolTable);
+                IRungElement newRungElement = Rung.NewRungElementFromCoilType(EnumCoilTypes.DIFF_HORIZONTALLINE, new Point(currentPositionX, logicalStartDrawPosition.Y), symbolTable);
                 if (rungObject.AddRungElement(newRungElement))
                 {
                     shouldDraw = true;
@@ -122,7 +122,7 @@ namespace WindLDR.ScreenEntityManager
                 // Y.
                 for (int currentPositionY = drawStartPositionY; currentPositionY < drawEndPositionY; currentPositionY++)
                 {
-                    IRungElement newRungElement = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_VERTICALLINE, new Point(logicalEndDrawPosition.X, currentPositionY), symbolTable);
+                    IRungElement newRungElement = Rung.NewRungElementFromCoilType(EnumCoilTypes.DIFF_VERTICALLINE, new Point(logicalEndDrawPosition.X, currentPositionY), symbolTable);
                     if (rungObject.AddRungElement(newRungElement))
                     {
                         shouldDraw = true;
@@ -154,7 +154,7 @@ namespace WindLDR.ScreenEntityManager
             for (int currentPositionX = drawStartPositionX; currentPositionX < drawEndPositionX; currentPositionX++)
             {
                 Point currentStartPosition = new Point(currentPositionX, logicalStartDrawPosition.Y);
-                if (rungObject.DeleteRungElement(currentStartPosition, (int)EnumCoilTypes.DIFF_HORIZONTALLINE))
+                if (rungObject.DeleteRungElement(currentStartPosition, EnumCoilTypes.DIFF_HORIZONTALLINE))
                 {
                     shouldDraw = true;
                 }
@@ -165,7 +165,7 @@ namespace WindLDR.ScreenEntityManager
                 for (int currentPositionY = drawStartPositionY; currentPositionY < drawEndPositionY; currentPositionY++)
                 {
                     Point currentStartPosition = new Point(logicalEndDrawPosition.X, currentPositionY);
-                    if (rungObject.DeleteRungElement(currentStartPosition, (int)EnumCoilTypes.DIFF_VERTICALLINE))
+                    if (rungObject.DeleteRungElement(currentStartPosition, EnumCoilTypes.DIFF_VERTICALLINE))
                     {
                         shouldDraw = true;
                         CreateRungView();
@@ -201,7 +201,7 @@ namespace WindLDR.ScreenEntityManager
             // The element is captured before deletion so the undo entry can restore it. Vertical
             // lines and other elements are looked up separately, matching the coil type that is
             // being deleted.
-            if (coilType == (int)EnumCoilTypes.DIFF_VERTICALLINE)
+            if (coilType == EnumCoilTypes.DIFF_VERTICALLINE)
             {
                 originalElement = rungObject.GetVerticalLineAt(currentStartPosition);
             }
@@ -291,10 +291,10 @@ namespace WindLDR.ScreenEntityManager
             IRung copyOfOriginalRung1 = rungObject.CreateDeepCopy();
             // Coils and output-type elements, and new elements that belong next to the right power
             // rail, are moved toward the rail before they are added.
-            if (((isEditCoil == false && newRungElement.ShouldPlaceNextToRPR() == true) || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_PLAINCOIL
-                || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_NEGATIVECOIL || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_SETCOIL || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_RESETCOIL
-                || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_OUTPUT || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_MCWR
-                || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_INSTSET || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_INSTRST || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_OUTIMM) == true)
+            if (((isEditCoil == false && newRungElement.ShouldPlaceNextToRPR() == true) || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_PLAINCOIL
+                || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_NEGATIVECOIL || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_SETCOIL || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_RESETCOIL
+                || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_OUTPUT || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_MCWR
+                || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_INSTSET || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_INSTRST || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_OUTIMM) == true)
             {
                 AdjustRungElementPosition(newRungElement, newRungElement.StartPosition, ref needUndo);
             }
@@ -451,7 +451,7 @@ namespace WindLDR.ScreenEntityManager
                             rungObject.SetLadderLines(yStartPosition + newRungElement.GetRungElementSize().Height + 1);
                         }
                     }
-                    if ((newRungElement.GetNoOfInputPositions() > 1 || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_VERTICALLINE)
+                    if ((newRungElement.GetNoOfInputPositions() > 1 || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_VERTICALLINE)
                         && newRungElement.GetEndPosition(0).Y + newRungElement.GetRungElementSize().Height > rungObject.GetLadderLines())
                     {
                         rungObject.SetLadderLines(newRungElement.GetEndPosition(0).Y + newRungElement.GetRungElementSize().Height);
@@ -547,7 +547,7 @@ namespace WindLDR.ScreenEntityManager
                                 rungObject.SetLadderLines(yStartPosition + newRungElement.GetRungElementSize().Height + 1);
                             }
                         }
-                        if ((newRungElement.GetNoOfInputPositions() > 1 || newRungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_VERTICALLINE)
+                        if ((newRungElement.GetNoOfInputPositions() > 1 || newRungElement.GetCoilType() == EnumCoilTypes.DIFF_VERTICALLINE)
                             && newRungElement.GetEndPosition(0).Y + newRungElement.GetRungElementSize().Height > rungObject.GetLadderLines())
                         {
                             rungObject.SetLadderLines(newRungElement.GetEndPosition(0).Y + newRungElement.GetRungElementSize().Height);
@@ -691,7 +691,7 @@ namespace WindLDR.ScreenEntityManager
         public void PreAddRungElement(IRungElement rungElement, ref IRungElement originalRungElement, Point currentStartPosition, bool isEditCoil)
         {
             // A vertical line replaces only a vertical line at the same cell.
-            if ((int)EnumCoilTypes.DIFF_VERTICALLINE == rungElement.GetCoilType())
+            if (EnumCoilTypes.DIFF_VERTICALLINE == rungElement.GetCoilType())
             {
                 originalRungElement = rungObject.GetVerticalLineAt(currentStartPosition);
                 if (originalRungElement != null)
@@ -791,18 +791,18 @@ namespace WindLDR.ScreenEntityManager
                     }
                     for (int i = span; i < originalLadderLine - 1; i++)
                     {
-                        IRungElement lineElement = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_HORIZONTALLINE, new Point(i, originalYStartPosition), symbolTable);
+                        IRungElement lineElement = Rung.NewRungElementFromCoilType(EnumCoilTypes.DIFF_HORIZONTALLINE, new Point(i, originalYStartPosition), symbolTable);
                         rungObject.AddRungElement(lineElement);
                     }
 
                     // Both ends of the wrap share a new number from continuationLineNo, which is
                     // what links them. The counter only ever increases within this view.
-                    IRungElement element = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_CONTLINENEXT, new Point(originalLadderLine - 1, originalYStartPosition), symbolTable);
+                    IRungElement element = Rung.NewRungElementFromCoilType(EnumCoilTypes.DIFF_CONTLINENEXT, new Point(originalLadderLine - 1, originalYStartPosition), symbolTable);
                     continuationLineNo++;
                     element.NextContinuationNo = element.PrevContinuationNo = continuationLineNo;
                     rungObject.AddRungElement(element);
 
-                    element = Rung.NewRungElementFromCoilType((int)EnumCoilTypes.DIFF_CONTLINEPREV, new Point(0, yStartPosition + 1), symbolTable);
+                    element = Rung.NewRungElementFromCoilType(EnumCoilTypes.DIFF_CONTLINEPREV, new Point(0, yStartPosition + 1), symbolTable);
                     element.NextContinuationNo = element.PrevContinuationNo = continuationLineNo;
                     rungObject.AddRungElement(element);
 
@@ -1121,8 +1121,8 @@ namespace WindLDR.ScreenEntityManager
                     // Macro start/end and continuation markers are always drawn. Other elements
                     // are drawn only when they intersect drawRectangle, which is given in logical
                     // cells.
-                    if (coiltype == (int)EnumCoilTypes.DIFF_MACROSTART || coiltype == (int)EnumCoilTypes.DIFF_MACROEND
-                        || coiltype == (int)EnumCoilTypes.DIFF_CONTLINENEXT || coiltype == (int)EnumCoilTypes.DIFF_CONTLINEPREV || (endPosition.X > drawRectangle.Left && startPosition.X <= drawRectangle.Right && endPosition.Y + rungElementSize.Height - 1 >= drawRectangle.Top && startPosition.Y <= drawRectangle.Bottom))
+                    if (coiltype == EnumCoilTypes.DIFF_MACROSTART || coiltype == EnumCoilTypes.DIFF_MACROEND
+                        || coiltype == EnumCoilTypes.DIFF_CONTLINENEXT || coiltype == EnumCoilTypes.DIFF_CONTLINEPREV || (endPosition.X > drawRectangle.Left && startPosition.X <= drawRectangle.Right && endPosition.Y + rungElementSize.Height - 1 >= drawRectangle.Top && startPosition.Y <= drawRectangle.Bottom))
                     {
                         rungElementView.RungElement.RungCommentLineCount = rungObject.GetNumberOfRungCommentLinesToDisplay();
 
@@ -1169,7 +1169,7 @@ namespace WindLDR.ScreenEntityManager
         public bool ShouldDrawRungElment(IRungElement rungElement)
         {
             // A null element and macro markers are always reported as drawable.
-            if (rungElement == null || rungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_MACROEND || rungElement.GetCoilType() == (int)EnumCoilTypes.DIFF_MACROSTART) return true;
+            if (rungElement == null || rungElement.GetCoilType() == EnumCoilTypes.DIFF_MACROEND || rungElement.GetCoilType() == EnumCoilTypes.DIFF_MACROSTART) return true;
             Point upperLeft = CoordinatesConverstion.GetScreenPointFromLogicalPoint(rungObject, rungElement.StartPosition, programID);
             Point lowerRight = CoordinatesConverstion.GetScreenPointFromLogicalPoint(rungObject, rungElement.EndPosition, programID);
             Point up_LeftLocal = CoordinatesConverstion.ScreenPointToLadderPoint(upperLeft, clientRectangle);
@@ -1430,12 +1430,12 @@ namespace WindLDR.ScreenEntityManager
                             {
                                 if ((codeIndex + 1) < mnemonic.MachineCodeBytes)
                                 {
-                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex((int)mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
-                                    mnemonicDisplay.Append(", " + GlobalFunctions.IntToHex((int)mnemonic.GetMachineCode(codeIndex + 1)).ToString().PadLeft(2, '0') + ")");
+                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex(mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
+                                    mnemonicDisplay.Append(", " + GlobalFunctions.IntToHex(mnemonic.GetMachineCode(codeIndex + 1)).ToString().PadLeft(2, '0') + ")");
                                 }
                                 else
                                 {
-                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex((int)mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
+                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex(mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
                                     mnemonicDisplay.Append(", --" + ")");
                                 }
                             }
@@ -1857,14 +1857,14 @@ namespace WindLDR.ScreenEntityManager
                 // copy.
                 switch (clone.GetCoilType())
                 {
-                    case (int)EnumCoilTypes.DIFF_TIMER_UP:
-                    case (int)EnumCoilTypes.DIFF_TIMER_DOWN:
-                    case (int)EnumCoilTypes.DIFF_XF_RECEIVE:
-                    case (int)EnumCoilTypes.DIFF_XF_SEND:
-                    case (int)EnumCoilTypes.DIFF_LEGACY_XF_RECEIVE_BACKWARD_COMPATIBLE:
-                    case (int)EnumCoilTypes.DIFF_FUNC_USER_MACRO_START:
-                    case (int)EnumCoilTypes.DIFF_COMMUNICATION_RECEIVE:
-                    case (int)EnumCoilTypes.DIFF_COMMUNICATION_SEND:
+                    case EnumCoilTypes.DIFF_TIMER_UP:
+                    case EnumCoilTypes.DIFF_TIMER_DOWN:
+                    case EnumCoilTypes.DIFF_XF_RECEIVE:
+                    case EnumCoilTypes.DIFF_XF_SEND:
+                    case EnumCoilTypes.DIFF_LEGACY_XF_RECEIVE_BACKWARD_COMPATIBLE:
+                    case EnumCoilTypes.DIFF_FUNC_USER_MACRO_START:
+                    case EnumCoilTypes.DIFF_COMMUNICATION_RECEIVE:
+                    case EnumCoilTypes.DIFF_COMMUNICATION_SEND:
                         {
                             clone.SetCommunicationData(0, string.Empty);
                             break;
@@ -2105,7 +2105,7 @@ namespace WindLDR.ScreenEntityManager
                 {
                     IRungElement rungElement = rungObject.GetRungElement(indexOfCoil);
                     // Text comments carry no operands to step.
-                    if (rungElement.GetCoilType() != (int)EnumCoilTypes.DIFF_TEXTCOMMENT)
+                    if (rungElement.GetCoilType() != EnumCoilTypes.DIFF_TEXTCOMMENT)
                     {
                         Point startPosition = rungElement.GetStartPosition(0);
                         // Consecutive elements sharing a start cell are stepped only once.
@@ -2282,8 +2282,8 @@ namespace WindLDR.ScreenEntityManager
                     Point endPosition = rungElementView.RungElement.EndPosition;
                     Size rungElementSize = rungElementView.RungElement.GetRungElementSize();
 
-                    if (coilType == (int)EnumCoilTypes.DIFF_MACROSTART || coilType == (int)EnumCoilTypes.DIFF_MACROEND
-                        || coilType == (int)EnumCoilTypes.DIFF_CONTLINENEXT || coilType == (int)EnumCoilTypes.DIFF_CONTLINEPREV 
+                    if (coilType == EnumCoilTypes.DIFF_MACROSTART || coilType == EnumCoilTypes.DIFF_MACROEND
+                        || coilType == EnumCoilTypes.DIFF_CONTLINENEXT || coilType == EnumCoilTypes.DIFF_CONTLINEPREV 
                         || (endPosition.X > drawRectangle.Left && startPosition.X <= drawRectangle.Right && endPosition.Y + rungElementSize.Height - 1 >= drawRectangle.Top))
                     {
                         rungElementView.RungElement.RungCommentLineCount = rungObject.GetNumberOfRungCommentLinesToDisplay();
@@ -2480,12 +2480,12 @@ namespace WindLDR.ScreenEntityManager
                             {
                                 if ((codeIndex + 1) < mnemonic.MachineCodeBytes)
                                 {
-                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex((int)mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
-                                    mnemonicDisplay.Append(", " + GlobalFunctions.IntToHex((int)mnemonic.GetMachineCode(codeIndex + 1)).ToString().PadLeft(2, '0') + ")");
+                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex(mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
+                                    mnemonicDisplay.Append(", " + GlobalFunctions.IntToHex(mnemonic.GetMachineCode(codeIndex + 1)).ToString().PadLeft(2, '0') + ")");
                                 }
                                 else
                                 {
-                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex((int)mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
+                                    mnemonicDisplay.Append(" (" + GlobalFunctions.IntToHex(mnemonic.GetMachineCode(codeIndex)).ToString().PadLeft(2, '0'));
                                     mnemonicDisplay.Append(", --" + ")");
                                 }
                             }

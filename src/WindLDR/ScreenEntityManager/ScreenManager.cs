@@ -814,7 +814,7 @@ namespace WindLDR.ScreenEntityManager
             else if (item.UndoRedoActionType == UndoRedoActionType.RungElementAdd)
             {
                 // The added element goes, the element it replaced comes back.
-                IRungElement added = item.CoilTypeCode == (int)EnumCoilTypes.DIFF_VERTICALLINE ? currentRung.GetVerticalLineAt(item.LogicalPosition) : currentRung.GetNonVerticalLineCovering(item.LogicalPosition);
+                IRungElement added = item.CoilTypeCode == EnumCoilTypes.DIFF_VERTICALLINE ? currentRung.GetVerticalLineAt(item.LogicalPosition) : currentRung.GetNonVerticalLineCovering(item.LogicalPosition);
                 if (added != null)
                 {
                     currentRung.DeleteRungElement(added.StartPosition, added.GetCoilType());

@@ -43,7 +43,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             {
                 stream = assembly.GetManifestResourceStream("WINDLDR.Resources.Bitmaps.Flag 5_16.png");
             }
-            int posX = (int)(WindLDROptionsData.LadderPreferences.GetReferenceArea().X - (float)((WindLDROptionsData.LadderPreferences.CoilWidth * 2) / 3) * this.GetDPIRatio(graphicsObject));
+            int posX = (int)(WindLDROptionsData.LadderPreferences.GetReferenceArea().X - (WindLDROptionsData.LadderPreferences.CoilWidth * 2) / 3 * this.GetDPIRatio(graphicsObject));
             int posY = (int)(startPoint.Y + this.rungElement.GetStartPosition(0).Y * WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ProgramID) + WindLDROptionsData.LadderPreferences.GetRungElementHeight(this.ProgramID) / 3);
             Point drawPoint = new Point(posX, posY);
 

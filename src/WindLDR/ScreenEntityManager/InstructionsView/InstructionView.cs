@@ -121,7 +121,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
             // is floored at 3 and half the real width is added on top, so a line width of 1 gives
             // 3 + 0 + 3 = 6, and a width of 4 gives 4 + 2 + 3 = 9.
             int lineWidthColumnNo = (int)(Math.Max(WindLDROptionsData.LadderPreferences.LadderLineWidth, 3) +
-                (uint)(WindLDROptionsData.LadderPreferences.LadderLineWidth / 2) + 3);
+                WindLDROptionsData.LadderPreferences.LadderLineWidth / 2 + 3);
 
             // Outside the wrapped layout, operands that would run past the page width are cut off.
             // For example, with 10 columns, start position 3 and 9 operands, only 7 are drawn.
@@ -564,7 +564,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 lineRunningThroughThePoints.StartCap = LineCap.Square;
                 lineRunningThroughThePoints.EndCap = LineCap.Square;
                 // The pen width is scaled by the ratio of horizontal to vertical DPI.
-                lineRunningThroughThePoints.Width = (float)WindLDROptionsData.LadderPreferences.LadderLineWidth *
+                lineRunningThroughThePoints.Width = WindLDROptionsData.LadderPreferences.LadderLineWidth *
                     (graphicsObject.DpiX / graphicsObject.DpiY);
 
                 Point startPoint, endPoint;
@@ -735,7 +735,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
         public virtual void MonitorSimulateCoil(IRungElement rungElement, Graphics graphicsObject, Point upperLeft)
         {
             int lineWidth = Math.Max(3, (int)WindLDROptionsData.LadderPreferences.LadderLineWidth);
-            int lineWidthColumnNo = (int)(lineWidth + (uint)(WindLDROptionsData.LadderPreferences.LadderLineWidth / 2) + 3);
+            int lineWidthColumnNo = (int)(lineWidth + WindLDROptionsData.LadderPreferences.LadderLineWidth / 2 + 3);
             int halfCoilHeight = (int)(WindLDROptionsData.LadderPreferences.CoilHeight / 2);
             // This is the vertical distance from the first input to the last input, measured in
             // rung element heights. It extends the filled area to cover every input row.

@@ -149,7 +149,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView
                 stringFormat.FormatFlags = StringFormatFlags.NoClip;
 
                 // add left line width and its own 1 dot or line width (max (2u, LineWidth / 2))
-                int xPosComment = (int)(upperLeft.X + (float)Math.Max(2u, LadderPreferences.LadderLineWidth / 2) * GetDPIRatio(graphicsObject));
+                int xPosComment = (int)(upperLeft.X + Math.Max(2u, LadderPreferences.LadderLineWidth / 2) * GetDPIRatio(graphicsObject));
                 // Both the position and the size are scaled by the same DPI ratio, so the box
                 // stays in the same coordinate space as the text.
                 int yPosComment = (int)(upperLeft.Y * GetDPIRatio(graphicsObject));

@@ -399,7 +399,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
             int operandCount = RungElement.GetNoOfOperands();
             // An SNO coil always gets seven comment columns, whatever operand count the element
             // reports.
-            if (RungElement.GetCoilType() == (int)EnumCoilTypes.SNO)
+            if (RungElement.GetCoilType() == EnumCoilTypes.SNO)
             {
                 operandCount = 7;
             }

@@ -28,7 +28,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
             {
                 // Grid column times (coil width + line width) gives the X offset; the Y first
                 // includes the per-coil comment lines, which are taken back out below.
-                Point startPointforVGrids = new Point((int)a_ptStartPoint.X + WindLDROptionsData.LadderPreferences.GetReferenceArea().X + RungElement.GetStartPosition(0).X * (int)(WindLDROptionsData.LadderPreferences.CoilWidth + WindLDROptionsData.LadderPreferences.LadderLineWidth),
+                Point startPointforVGrids = new Point(a_ptStartPoint.X + WindLDROptionsData.LadderPreferences.GetReferenceArea().X + RungElement.GetStartPosition(0).X * (int)(WindLDROptionsData.LadderPreferences.CoilWidth + WindLDROptionsData.LadderPreferences.LadderLineWidth),
                         (int)(a_ptStartPoint.Y + WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight + RungElement.GetStartPosition(0).Y * (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID)));
                 linePen.Color = WindLDROptionsData.LadderPreferences.LadderLineColor;
                 linePen.DashStyle = DashStyle.Solid;

@@ -19,7 +19,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.LineElementsView
         {
             // Grid column times (coil width + line width) gives the pixel X; Y includes the
             // comment lines above each coil.
-            var x = (int)(a_ptStartPoint.X + WindLDROptionsData.LadderPreferences.GetReferenceArea().X + RungElement.GetStartPosition(0).X * (int)(WindLDROptionsData.LadderPreferences.CoilWidth + WindLDROptionsData.LadderPreferences.LadderLineWidth));
+            var x = a_ptStartPoint.X + WindLDROptionsData.LadderPreferences.GetReferenceArea().X + RungElement.GetStartPosition(0).X * (int)(WindLDROptionsData.LadderPreferences.CoilWidth + WindLDROptionsData.LadderPreferences.LadderLineWidth);
             var y= (int)(a_ptStartPoint.Y + WindLDROptionsData.LadderPreferences.GetCommentLinesPerCoil(ProgramID) * WindLDROptionsData.LadderPreferences.AvrageCharacterHeight + RungElement.GetStartPosition(0).Y * (int)WindLDROptionsData.LadderPreferences.GetRungElementHeight(ProgramID));
 
             Point upperLeft = new Point(x, y);

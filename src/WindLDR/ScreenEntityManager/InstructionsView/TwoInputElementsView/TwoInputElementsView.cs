@@ -62,7 +62,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                         pen.EndCap = LineCap.Square;
                         // Corrects the width for pixels that are not square. With equal DPI the
                         // factor is 1.
-                        pen.Width = (float)WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
+                        pen.Width = WindLDROptionsData.LadderPreferences.LadderLineWidth * (graphicsObject.DpiX / graphicsObject.DpiY);
 
                         Point p1;
                         Point p2;
@@ -212,22 +212,22 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 // drawn.
                 switch (rungElement.GetCoilType())
                 {
-                    case (int)CoilTypes.FpData.BINARY_COMPARE_GE32:
-                    case (int)CoilTypes.FpData.BINARY_COMPARE_TO_INT:
+                    case CoilTypes.FpData.BINARY_COMPARE_GE32:
+                    case CoilTypes.FpData.BINARY_COMPARE_TO_INT:
                         graphicsObject.DrawString(rByPaGoArray[index], WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, startPoint, stringFormat);
                         break;
-                    case (int)CoilTypes.FpData.BINARY_COMPARE_NE:
-                    case (int)CoilTypes.FpData.BINARY_COMPARE_NE32:
+                    case CoilTypes.FpData.BINARY_COMPARE_NE:
+                    case CoilTypes.FpData.BINARY_COMPARE_NE32:
                         // Index offset=2
                         graphicsObject.DrawString(rByPaGoArray[index + 2], WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, startPoint, stringFormat);
                         break;
-                    case (int)CoilTypes.FpData.BINARY_COMPARE_LT:
-                    case (int)CoilTypes.FpData.BINARY_COMPARE_LT32:
+                    case CoilTypes.FpData.BINARY_COMPARE_LT:
+                    case CoilTypes.FpData.BINARY_COMPARE_LT32:
                         // Index offset=5
                         graphicsObject.DrawString(rByPaGoArray[index + 5], WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, startPoint, stringFormat);
                         break;
-                    case (int)CoilTypes.V4FpData.BINARY_COMPARE_GE:
-                    case (int)CoilTypes.V4FpData.BINARY_COMPARE_TO_FLOAT:
+                    case CoilTypes.V4FpData.BINARY_COMPARE_GE:
+                    case CoilTypes.V4FpData.BINARY_COMPARE_TO_FLOAT:
                         // Index Offset 8
                         graphicsObject.DrawString(rByPaGoArray[index + 8], WindLDROptionsData.LadderPreferences.ZoomRungFont, brush, startPoint, stringFormat);
                         break;
@@ -274,12 +274,12 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 // Only these comparison types and the counters show pass or fail: current value 1
                 // at index 1 means the condition passed (a counter's output bit is on). All other
                 // types are always filled as valid.
-                if ((cType == (int)CoilTypes.FpData.BINARY_COMPARE_GE32) ||
-                    (cType == (int)CoilTypes.FpData.BINARY_COMPARE_NE) ||
-                    (cType == (int)CoilTypes.FpData.BINARY_COMPARE_LT) ||
-                    (cType == (int)CoilTypes.FpData.BINARY_COMPARE_TO_INT) ||
-                    (cType == (int)CoilTypes.FpData.BINARY_COMPARE_NE32) ||
-                    (cType == (int)CoilTypes.FpData.BINARY_COMPARE_LT32) ||
+                if ((cType == CoilTypes.FpData.BINARY_COMPARE_GE32) ||
+                    (cType == CoilTypes.FpData.BINARY_COMPARE_NE) ||
+                    (cType == CoilTypes.FpData.BINARY_COMPARE_LT) ||
+                    (cType == CoilTypes.FpData.BINARY_COMPARE_TO_INT) ||
+                    (cType == CoilTypes.FpData.BINARY_COMPARE_NE32) ||
+                    (cType == CoilTypes.FpData.BINARY_COMPARE_LT32) ||
                     this is CounterView)
                 {
                     bool isCondtionPassed = false;
@@ -400,9 +400,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.TwoInputElementsView
                 {
                     cType = rungElement.GetCoilType();
 
-                    if ((cType == (int)CoilTypes.FpData.BINARY_COMPARE_TO_INT) ||
-                                (cType == (int)CoilTypes.FpData.BINARY_COMPARE_NE32) ||
-                                (cType == (int)CoilTypes.FpData.BINARY_COMPARE_LT32))
+                    if ((cType == CoilTypes.FpData.BINARY_COMPARE_TO_INT) ||
+                                (cType == CoilTypes.FpData.BINARY_COMPARE_NE32) ||
+                                (cType == CoilTypes.FpData.BINARY_COMPARE_LT32))
                     {
                         mVal = string.Format("{0:X8}", rungElement.GetCurrentValue(0)).PadLeft(6, ' ');
                     }
