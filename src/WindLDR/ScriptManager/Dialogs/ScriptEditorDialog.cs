@@ -299,7 +299,7 @@ namespace WindLDR.ScriptManager.Dialogs
             {
                 if (this.InsertDeviceForWNV3 != null)
                 {
-                    this.txtScript.SelectedText = this.InsertDeviceForWNV3(this as Form, "ALL");
+                    this.txtScript.SelectedText = this.InsertDeviceForWNV3(this, "ALL");
                 }
             }
             else

@@ -51,7 +51,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument2.device2);
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument2.device1);
-                    exprInfo.m_nAtribLValue = (int)Atrib_Lvalue.E_TYPE_OFFSET_DEVICE;
+                    exprInfo.m_nAtribLValue = Atrib_Lvalue.E_TYPE_OFFSET_DEVICE;
                     deviceInfo.m_sDevice = a_Argument2.device1;
                     deviceInfo.m_bReadWriteDevice = 1;
                     deviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
@@ -59,16 +59,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // Offset form: SCRN_OFFSET for the base device, then RVIN for the offset
                     // register (count 1), then SCNT with the count; the script engine relies on
                     // this order.
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN_OFFSET, 0, deviceInfo);
+                    m_pCode.GenerateCode(TPL_OPCODES.SCRN_OFFSET, 0, deviceInfo);
                     deviceInfo.m_sDevice = a_Argument2.device2;
                     deviceInfo.m_bReadWriteDevice = 1;
                     deviceInfo.m_uiDeviceCount = 1;
                     fillDeviceInfo(a_Argument2.device2, 1);
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.RVIN, 0, deviceInfo);
+                    m_pCode.GenerateCode(TPL_OPCODES.RVIN, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode(TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
                 }
                 else if (string.IsNullOrEmpty(a_Argument2.device1) != true)
                 {
@@ -87,11 +87,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo.m_bReadWriteDevice = 1;
                     deviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
                     fillDeviceInfo(a_Argument2.device1, 1);
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN, 0, deviceInfo);
+                    m_pCode.GenerateCode(TPL_OPCODES.SCRN, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode(TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
                 }
             }
 
@@ -117,18 +117,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument1.device2);
                     exprInfo.m_OffsetDevFuncDevices.Add(a_Argument1.device1);
-                    exprInfo.m_nAtribLValue = (int)Atrib_Lvalue.E_TYPE_OFFSET_DEVICE;
+                    exprInfo.m_nAtribLValue = Atrib_Lvalue.E_TYPE_OFFSET_DEVICE;
                     deviceInfo.m_sDevice = a_Argument1.device1;
                     deviceInfo.m_uiDeviceCount = (uint)a_iArgument3;
                     if (a_bMemFuncType == 0)
                     {
                         deviceInfo.m_bReadWriteDevice = 0;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SBLK_OFFSET, 0, deviceInfo);
+                        m_pCode.GenerateCode(TPL_OPCODES.SBLK_OFFSET, 0, deviceInfo);
                     }
                     else
                     {
                         deviceInfo.m_bReadWriteDevice = 1;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN_OFFSET, 0, deviceInfo);
+                        m_pCode.GenerateCode(TPL_OPCODES.SCRN_OFFSET, 0, deviceInfo);
                     }
                     fillDeviceInfo(a_Argument1.device1, deviceInfo.m_bReadWriteDevice);
                     deviceInfo.m_sDevice = a_Argument1.device2;
@@ -137,20 +137,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The RVIN setup is filled from a_Argument1.device2, the same device that
                     // m_sDevice holds.
                     fillDeviceInfo(a_Argument1.device2, 1);
-                    m_pCode.GenerateCode((byte)TPL_OPCODES.RVIN, 0, deviceInfo);
+                    m_pCode.GenerateCode(TPL_OPCODES.RVIN, 0, deviceInfo);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode(TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
 
                     // For mem type 1 an extra SCRN carrying the count follows the SCNT for the
                     // first argument.
                     if (a_bMemFuncType == 1)
                     {
                         StackEntry entry1 = new StackEntry();
-                        entry1.m_nType = (byte)STACK.E_TYPE_INT32;
+                        entry1.m_nType = STACK.E_TYPE_INT32;
                         entry1.m_Info = a_iArgument3;
-                        GenerateCode((byte)TPL_OPCODES.SCRN, ref entry1); //to provide count to script engine 
+                        GenerateCode(TPL_OPCODES.SCRN, ref entry1); //to provide count to script engine 
                     }
 
                 }
@@ -171,26 +171,26 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (a_bMemFuncType == 0)
                     {
                         deviceInfo.m_bReadWriteDevice = 0;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SBLK, 0, deviceInfo);
+                        m_pCode.GenerateCode(TPL_OPCODES.SBLK, 0, deviceInfo);
                     }
                     else
                     {
                         deviceInfo.m_bReadWriteDevice = 1;
-                        m_pCode.GenerateCode((byte)TPL_OPCODES.SCRN, 0, deviceInfo);
+                        m_pCode.GenerateCode(TPL_OPCODES.SCRN, 0, deviceInfo);
                     }
                     fillDeviceInfo(a_Argument1.device1, deviceInfo.m_bReadWriteDevice);
                     StackEntry entry = new StackEntry();
-                    entry.m_nType = (byte)STACK.E_TYPE_INT32;
+                    entry.m_nType = STACK.E_TYPE_INT32;
                     entry.m_Info = a_iArgument3;
 
-                    GenerateCode((byte)TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
+                    GenerateCode(TPL_OPCODES.SCNT, ref entry); //to provide count to script engine 
 
                     if (a_bMemFuncType == 1)
                     {
                         StackEntry entry1 = new StackEntry();
-                        entry1.m_nType = (byte)STACK.E_TYPE_INT32;
+                        entry1.m_nType = STACK.E_TYPE_INT32;
                         entry1.m_Info = a_iArgument3;
-                        GenerateCode((byte)TPL_OPCODES.SCRN, ref entry1);
+                        GenerateCode(TPL_OPCODES.SCRN, ref entry1);
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string s_Error = string.Empty;
             switch (a_iValType)
             {
-                case (int)TypeTable_Entries.E_TT_HEX_VALUE:
+                case TypeTable_Entries.E_TT_HEX_VALUE:
                     // Hex constants are allowed only for none, Word, unsigned 32-bit and Double
                     // data types; float constants require a float type; any other value type
                     // passes unchecked.
@@ -280,9 +280,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     else
                     {
                         s_Error = xmlResourceManager.GetMLString("HEXADECIMAL_VALUE_MUST_BE_NOT__0", "Hexadecimal value is not available when Data Type is not Word(W) or Double(D).");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error(Errors.StackError, s_Error);
                     }
-                case (int)TypeTable_Entries.E_TT_FLOAT_VALUE:
+                case TypeTable_Entries.E_TT_FLOAT_VALUE:
                     if (eDataType.E_DT_FLOAT32 == m_pCode.m_eDataType
                        || eDataType.E_DT_FLOAT == m_pCode.m_eDataType)
                     {
@@ -291,7 +291,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     else
                     {
                         s_Error = xmlResourceManager.GetMLString("DATA_TYPE_OF_VALUE_AND_SELECTE_0", "data type of value and selected data type are mismatch.");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error(Errors.StackError, s_Error);
                     }
                 default:
                     break;
@@ -317,7 +317,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (-1 != tempDeviceStr.IndexOf('\t'))
             {
                 s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Errors.UserSyntaxError, s_Error);
+                throw new error(Errors.UserSyntaxError, s_Error);
             }
 
             //Check to ensure the device falls in the READ/WRITE Boundary 
@@ -366,7 +366,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         valid = false;
                         s_Error = xmlResourceManager.GetMLString("BIT_DEVICE_EXPECTED", "Bit Device expected");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error(Errors.StackError, s_Error);
                     }
                     else if (GlobalFunctions.CheckForReadWriteBitDevice(tempDeviceStr))
                     {
@@ -376,7 +376,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         valid = false;
                         s_Error = xmlResourceManager.GetMLString("BIT_DEVICE_EXPECTED", "Bit Device expected");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error(Errors.StackError, s_Error);
                     }
                 }
             }
@@ -398,7 +398,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (RetreaveSymbol(ref s_Device, ref symbol) == false)
             {
                 s_Error = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:");
-                throw new error((int)Errors.UnDeclaredVariable, s_Error + s_Device);
+                throw new error(Errors.UnDeclaredVariable, s_Error + s_Device);
             }
             else
             {
@@ -408,7 +408,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                    symbol.m_nClass != (byte)Symbol_Class.E_TYPE_VARIABLE_VOID &&
                    symbol.m_nClass != (byte)Symbol_Class.E_TYPE_DEVICE_SELECT)
                 {
-                    throw new error((int)Errors.UnDeclaredVariable, s_Error + s_Device);
+                    throw new error(Errors.UnDeclaredVariable, s_Error + s_Device);
                 }
                 else
                 {
@@ -445,7 +445,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (-1 != delMemoryDevice.IndexOf('\t'))
                             {
                                 s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                                throw new error((int)Errors.UserSyntaxError, s_Error);
+                                throw new error(Errors.UserSyntaxError, s_Error);
                             }
                             else
                             {
@@ -484,12 +484,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                         }
                                         else
                                         {
-                                            return (int)Errors.InvalidDeviceType;
+                                            return Errors.InvalidDeviceType;
                                         }
                                     }
                                     else
                                     {
-                                        return (int)Errors.InvalidDeviceType;
+                                        return Errors.InvalidDeviceType;
                                     }
                                 }
 
@@ -499,7 +499,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (!bValidDevice)
                                 {
                                     s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                                    throw new error((int)Errors.UserSyntaxError, s_Error);
+                                    throw new error(Errors.UserSyntaxError, s_Error);
                                 }
                             }
                         }
@@ -517,7 +517,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(delMemoryDevice))
                                 {
                                     s_Error = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Errors.UserSyntaxError, s_Error);
+                                    throw new error(Errors.UserSyntaxError, s_Error);
                                 }
                                 else
                                 {
@@ -535,10 +535,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (m_pCode.GetCurrentStackSize() > 16)
                     {
                         s_Error = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0", "Stack Size Overflow");
-                        throw new error((int)Errors.StackError, s_Error);
+                        throw new error(Errors.StackError, s_Error);
                     }
                 }
-                return (int)Errors.NOErrors;
+                return Errors.NOErrors;
             }
         }
 
@@ -559,7 +559,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// </summary>
         private int ValidatateArgumetnsMemoryFunction(ArgumentInfo a_Argument1, ArgumentInfo a_Argument2, Int32 a_iArgument3, Int32 a_bMemFuncType)
         {
-            int iReturn = (int)Errors.NOErrors;
+            int iReturn = Errors.NOErrors;
             string s_Error = string.Empty;
 
             // SCR-1713 Fix
@@ -571,7 +571,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 // Block fill accepts any device as its first argument, while other memory
                 // functions require a read/write bit or word device.
-                if ((int)MEMORY_FUNCTION.E_BLOCKFILL_FUNC == a_bMemFuncType)
+                if (MEMORY_FUNCTION.E_BLOCKFILL_FUNC == a_bMemFuncType)
                 {
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_ALL_DEVICES);
                 }
@@ -581,17 +581,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     //fix SCR-1089 flush error when nop(dev[])
                     //fix GSCR-1062, GSCR-1089
                     //fix SCR-1699 temporary device is not validated by ValidateOffsetFunctionDevice
-                    if ((int)Errors.NOErrors != iReturn)
+                    if (Errors.NOErrors != iReturn)
                     {
                         iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_BIT_DEVICES);
                     }
                 }
-                if ((int)Errors.NOErrors == iReturn)
+                if (Errors.NOErrors == iReturn)
                 {
                     // The offset register (device2) must be a word device, either read/write or
                     // read-only.
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device2, ref exprInfo3, eDeviceFilter.E_READWRITE_WORD_DEVICES);
-                    if ((int)Errors.NOErrors != iReturn)
+                    if (Errors.NOErrors != iReturn)
                     {
                         iReturn = ValidateOffsetFunctionDevice(a_Argument1.device2, ref exprInfo3, eDeviceFilter.E_READ_WORD_DEVICES);
                     }
@@ -599,7 +599,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             else
             {
-                if ((int)MEMORY_FUNCTION.E_BLOCKFILL_FUNC == a_bMemFuncType)
+                if (MEMORY_FUNCTION.E_BLOCKFILL_FUNC == a_bMemFuncType)
                 {
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_ALL_DEVICES);
                 }
@@ -608,7 +608,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The bit filter is tried first and the word filter only when that fails, the
                     // reverse of the order used for offset arguments.
                     iReturn = ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_BIT_DEVICES);
-                    iReturn = ((int)Errors.NOErrors == iReturn) ? iReturn : ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_WORD_DEVICES);
+                    iReturn = (Errors.NOErrors == iReturn) ? iReturn : ValidateOffsetFunctionDevice(a_Argument1.device1, ref exprInfo1, eDeviceFilter.E_READWRITE_WORD_DEVICES);
                 }
                 // special offsets need count checking
                 if (launcher.Equals(ScriptLauncher.WLR))
@@ -640,12 +640,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (enStartAddrType != enEndAddrType)
                         {
                             s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                            throw new error((int)Errors.UserSyntaxError, s_Error);
+                            throw new error(Errors.UserSyntaxError, s_Error);
                         }
                     }
                 }
             }
-            if ((int)Errors.NOErrors == iReturn)
+            if (Errors.NOErrors == iReturn)
             {
                 //fix SCR:787
                 if (a_Argument2.isOffset == true)
@@ -653,10 +653,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     //fix GSCR-1062, GSCR-1089
                     //fix SCR-1699 temporary device is not validated by ValidateOffsetFunctionDevice
                     iReturn = ValidateOffsetFunctionDevice(a_Argument2.device1, ref exprInfo2, eDeviceFilter.E_ALL_DEVICES);
-                    if ((int)Errors.NOErrors == iReturn)
+                    if (Errors.NOErrors == iReturn)
                     {
                         iReturn = ValidateOffsetFunctionDevice(a_Argument2.device2, ref exprInfo3, eDeviceFilter.E_READWRITE_WORD_DEVICES);
-                        if ((int)Errors.NOErrors != iReturn)
+                        if (Errors.NOErrors != iReturn)
                         {
                             iReturn = ValidateOffsetFunctionDevice(a_Argument2.device2, ref exprInfo3, eDeviceFilter.E_READ_WORD_DEVICES);
                         }
@@ -697,13 +697,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (enStartAddrType != enEndAddrType)
                         {
                             s_Error = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                            throw new error((int)Errors.UserSyntaxError, s_Error);
+                            throw new error(Errors.UserSyntaxError, s_Error);
                         }
                     }
                 }
             }
 
-            if ((int)Errors.NOErrors == iReturn)
+            if (Errors.NOErrors == iReturn)
             {
                 //fix SCR-1683
                 //fix SCR-1066, should check count(args3) for 2nd argument of BLK
@@ -726,7 +726,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                 }
 
-                if ((int)Errors.NOErrors == iReturn)
+                if (Errors.NOErrors == iReturn)
                 {
                     if (string.IsNullOrEmpty(a_Argument2.device1) != true)
                     {
@@ -748,11 +748,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // Every failure code from the checks above becomes the same user syntax error, so
             // callers only ever receive NOErrors back.
-            if ((int)Errors.NOErrors != iReturn)
+            if (Errors.NOErrors != iReturn)
             {
                 //fix SCR-1552
                 s_Error = xmlResourceManager.GetMLString("IDS_UserSyntaxError_051", "Invalid device");
-                throw new error((int)Errors.UserSyntaxError, s_Error);
+                throw new error(Errors.UserSyntaxError, s_Error);
             }
 
             // The offset checks run only after every device and range check has passed, because
@@ -856,7 +856,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (a_sDeviceString.Contains("]"))
                     a_sDeviceString = a_sDeviceString.Remove(a_sDeviceString.LastIndexOf(']'), 1);
             }
-            int iRet = (int)Errors.NOErrors;
+            int iRet = Errors.NOErrors;
             // Tag names are resolved to device strings after the brackets are stripped, so
             // "[TagA]" is looked up as "TagA".
             a_sDeviceString = getDeviceStringFromTagName(a_sDeviceString);
@@ -874,7 +874,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (sCurrentDevice == sNextDevice)
                 {
-                    iRet = (int)Errors.InvalidDeviceType;
+                    iRet = Errors.InvalidDeviceType;
                     break;
                 }
 
@@ -895,7 +895,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (a_sDeviceString.Contains("]"))
                     a_sDeviceString = a_sDeviceString.Remove(a_sDeviceString.LastIndexOf(']'), 1);
             }
-            int iRet = (int)Errors.NOErrors;
+            int iRet = Errors.NOErrors;
             string sNextDevice = a_sDeviceString;
             string sCurrentDevice = a_sDeviceString;
 
@@ -906,7 +906,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ValidateTemporaryDevice(a_sDeviceString))
             {
                 s_Error = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                throw new error((int)Errors.UserSyntaxError, s_Error);
+                throw new error(Errors.UserSyntaxError, s_Error);
             }
 
             // For SCR-1744,
@@ -917,7 +917,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (sCurrentDevice == sNextDevice)
                 {
-                    iRet = (int)Errors.InvalidDeviceType;
+                    iRet = Errors.InvalidDeviceType;
                     break;
                 }
 
@@ -939,7 +939,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (m_pCode.IsChangingDataType)//not supported for WNV
                 {
                     string err = xmlResourceManager.GetMLString("SCRIPT_ERROR_DATATYPEDESINGATION_USETEMPORARYDEVICE", "The processing inside the curly brackets \"{ }\" for the data type designation cannot use temporary devices.");
-                    throw new error((int)Errors.UnDeclaredVariable, err);
+                    throw new error(Errors.UnDeclaredVariable, err);
                 }
                 // Only the first '@' is removed, so "@@3" keeps a second '@' and then fails the
                 // integer check.

@@ -19,17 +19,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // one-token lookahead: read a token to decide, then return it so the real parser sees
             // it.
             string strerror = new string(String.Empty.ToCharArray());
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             while (true)
             {
                 // An immediate ')' ends the argument list. So "BIN2BCD()" leaves the count at 0,
                 // and only the min/max check further down can reject it.
-                if (NextToken() == (int)')')
+                if (NextToken() == ')')
                 {
                     break;
                 }
@@ -42,7 +42,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // An OFFSET(...) argument is parsed by InstrOFFSETDEV in its LODI mode. That call
                 // already emits its own device code and marks exprinfo with ATT_LVAL_OFFSETFUNC,
                 // so no eDEV is emitted for it below.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if (Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -58,7 +58,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error(Error_Code.OTHERERROR, strerror);
                 }
                 // This takes the device text of the operand just parsed. It must be read before
                 // NextToken moves on to the separator.
@@ -69,10 +69,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // result, a trailing comma as in "BIN2BCD(D0,)" ends the list normally.
                 if (iToken != ',')
                 {
-                    if (iToken != (int)')')
+                    if (iToken != ')')
                     {
                         strerror = ",";
-                        throw new error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error(Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -100,7 +100,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is registered before its eDEV code is generated, so the script's
                     // device list matches every operand that was emitted.
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);    // code for device
+                    m_pCode.GenerateCode(eInstruction.eDEV, 0x0, stDeviceInfo);    // code for device
                 }
                 i_count_param++;
             }
@@ -114,14 +114,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
                 // if not correct devices are used
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);// error no. of parameters
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);// error no. of parameters
             }
             // An argument-count entry goes onto the stack after the operands, so the runtime knows
             // how many device entries precede the instruction.
             StackEntry Arg = new StackEntry();
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;   // arguments passed
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The stack-argument setting is fixed at 2 for this instruction whatever the parameter
             // count. MIN and MAX instead derive theirs from the count.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // pass no of arguments on stack
@@ -131,18 +131,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end of parsing function
             if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // The instruction carries m_wCode from the function record as its operand. That record
             // was set by ValidateFunction, and InstrOFFSETDEV works on its own record, so nested
             // OFFSET calls do not change it.
-            m_pCode.GenerateCode((byte)eInstruction.eBIN2BCD, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eBIN2BCD, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2BCD Instruction> **********/
 
@@ -152,17 +152,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strerror = new string(String.Empty.ToCharArray());
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BCD2BIN";                   // set function name to BCD2BIN
             ValidateFunction(m_pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             while (true)
             {
                 // As in BIN2BCD, the token is peeked for ')' and returned, so "BCD2BIN()" yields a
                 // count of 0 that the range check then judges.
-                if (NextToken() == (int)')')
+                if (NextToken() == ')')
                 {
                     break;
                 }
@@ -172,7 +172,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments are compiled in LODI mode. They emit their own codes and are
                 // skipped by the eDEV step below.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if (Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -186,7 +186,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error(Error_Code.OTHERERROR, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
@@ -194,10 +194,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // trailing comma is accepted.
                 if (iToken != ',')
                 {
-                    if (iToken != (int)')')
+                    if (iToken != ')')
                     {
                         strerror = ",";
-                        throw new error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error(Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -222,7 +222,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode(eInstruction.eDEV, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -235,32 +235,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
             // The argument-count entry must follow the operand codes and come before eBCD2BIN in
             // the emitted sequence.
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The argument setting is fixed at 2 here, regardless of how many operands were
             // parsed.
             m_pCode.SetNoofArgumentsOnStack((byte)2);    // set the no of device pushed on stack
             // The ')' that ended the loop was already consumed, so it is pushed back to be checked
             // again.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eBCD2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eBCD2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BCD2BIN Instruction> **********/
 
@@ -273,10 +273,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ValidateFunction(m_pScriptFunctionCDC);
             int i_count_param = 0;
             string strerror = new string(String.Empty.ToCharArray());
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // The first token after '(' is handed over as already read. ProcessWordFunction starts
             // from it instead of calling NextToken itself.
@@ -291,33 +291,33 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // Unlike the one-operand functions, this setting grows with the operand count. It is
             // the operands plus the argument-count entry, so MIN(D0,D1,D2) gives 3 + 1 = 4.
             m_pCode.SetNoofArgumentsOnStack((short)(i_count_param + 1)); // set the no of device pushed on stack
             // The closing ')' is re-read after ProcessWordFunction. This assumes the helper ends
             // having consumed that ')'.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // eMIN is emitted last, after the operand and argument-count codes, and only once ')'
             // and ';' have been confirmed.
-            m_pCode.GenerateCode((byte)eInstruction.eMIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eMIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MIN Instruction> **********/
 
@@ -330,10 +330,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ValidateFunction(m_pScriptFunctionCDC);
             string strerror = new string(String.Empty.ToCharArray());
             int i_count_param = 0;
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
 
@@ -347,31 +347,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The setting is operands plus one for the argument-count entry. For example,
             // MAX(D0,D1) gives 2 + 1 = 3.
             m_pCode.SetNoofArgumentsOnStack((short)(i_count_param + 1)); // set the no of device pushed on stack
             // The ')' is pushed back so it can be read again and checked explicitly.
             PushBack();
 
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eMAX, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eMAX, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End MAX Instruction> **********/
 
@@ -381,17 +381,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strerror = new string(String.Empty.ToCharArray());
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_FLOAT2BIN";                   // set function name to FLOAT2BIN
             ValidateFunction(m_pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             // The operand loop is the same as in BIN2BCD: peek for ')', parse an OFFSET or word
             // device, then accept ',' or push ')' back.
             while (true)
             {
-                if (NextToken() == (int)')')
+                if (NextToken() == ')')
                 {
                     break;
                 }
@@ -400,7 +400,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET arguments in LODI mode generate eENDIS/eOFFSETDEV themselves.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if (Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -413,17 +413,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error(Error_Code.OTHERERROR, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
                 // A ')' is returned to the stream so the next loop pass ends the list.
                 if (iToken != ',')
                 {
-                    if (iToken != (int)')')
+                    if (iToken != ')')
                     {
                         strerror = ",";
-                        throw new error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error(Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -448,7 +448,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode(eInstruction.eDEV, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -461,28 +461,28 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry(); // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The setting is fixed at 2, as for the other conversion functions.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // set the no of device pushed on stack
             // The ')' is pushed back so the explicit check below can read it again.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eFLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eFLOAT2BIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End FLOAT2BIN Instruction> **********/
 
@@ -492,16 +492,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strerror = new string(String.Empty.ToCharArray());
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_BIN2FLOAT";          // set function name to BIN2FLOAT
             ValidateFunction(m_pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int i_count_param = 0;
             // The same parse loop is used as in the other conversion functions.
             while (true)
             {
-                if (NextToken() == (int)')')
+                if (NextToken() == ')')
                 {
                     break;
                 }
@@ -510,7 +510,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 PushBack();
                 ExprInfo exprinfo = new ExprInfo(m_bSigned);
                 // OFFSET operands are compiled in LODI mode and flagged with ATT_LVAL_OFFSETFUNC.
-                if ((int)Token.TK_OFFSETFUNCTION == NextToken())
+                if (Token.TK_OFFSETFUNCTION == NextToken())
                 {
                     InstrOFFSETDEV(eOffSetDevInstr.eUseLODI, ref exprinfo);
                 }
@@ -523,17 +523,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if ((int)eDeviceType.E_DEVICETYPE_BIT == (int)exprinfo.m_eDeviceType)
                 {
                     strerror = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                    throw new error((int)Error_Code.OTHERERROR, strerror);
+                    throw new error(Error_Code.OTHERERROR, strerror);
                 }
                 String strDevice = GetStrValue();
                 int iToken = NextToken();
                 // A ',' continues the list. A ')' is pushed back to end the loop on the next pass.
                 if (iToken != ',')
                 {
-                    if (iToken != (int)')')
+                    if (iToken != ')')
                     {
                         strerror = ")";
-                        throw new error((int)Error_Code.OTHERERROR, strerror);
+                        throw new error(Error_Code.OTHERERROR, strerror);
                     }
                     PushBack();
                 }
@@ -558,7 +558,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     stDeviceInfo.m_sDevice = strDevice;
                     AddScriptDevices(stDeviceInfo);
-                    m_pCode.GenerateCode((byte)eInstruction.eDEV, 0x0, stDeviceInfo);
+                    m_pCode.GenerateCode(eInstruction.eDEV, 0x0, stDeviceInfo);
                 }
                 i_count_param++;
             }
@@ -570,29 +570,29 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The argument setting is fixed at 2.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // set the no of device pushed on stack
             // The ')' is pushed back so it can be checked explicitly.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eBIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eBIN2FLOAT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End BIN2FLOAT Instruction> **********/
 
@@ -609,10 +609,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             CScriptFunctionCDC pScriptFunctionCDC = new CScriptFunctionCDC();
             pScriptFunctionCDC.m_sFunctionName = "FUNCTION_OFFSET";    // set function name
             ValidateFunction(pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
             int iWhichDevice = 0;
@@ -644,12 +644,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error(Error_Code.OUTPUTWINDOWERROR, strerror);
             }
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // Storing parameter checking
             iWhichDevice = ParseOffsetFunctionDevice(ref exprinfo, eDeviceFilter.E_READWRITE_WORD_DEVICES);
@@ -665,14 +665,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 string strMsg = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strMsg);
+                throw new error(Error_Code.OUTPUTWINDOWERROR, strMsg);
             }
             // OFFSET takes exactly two arguments. Anything other than ')' after the second one is
             // an error.
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // An OFFSET reference counts as a single stack argument, even though two devices were
             // parsed.
@@ -736,11 +736,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // emitted as read access.
                 stDeviceInfo.m_sDevice = strFirstDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
-                m_pCode.GenerateCode((byte)eInstruction.eENDIS, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
+                m_pCode.GenerateCode(eInstruction.eENDIS, 0x0, stDeviceInfo); // code for first parameter of OFFSET Function
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // eOFFSETDEV carries the offset device and follows the base device entry.
-                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode(eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEV Instruction> **********/
@@ -756,10 +756,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             CScriptFunctionCDC pScriptFunctionCDC = new CScriptFunctionCDC();
             pScriptFunctionCDC.m_sFunctionName = "FUNCTION_OFFSET";    // set function name
             ValidateFunction(pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
 
             ExprInfo exprinfo = new ExprInfo(m_bSigned);
@@ -768,7 +768,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error(Error_Code.OUTPUTWINDOWERROR, strerror);
             }
             // The token is pushed back so the same device can be parsed again under the narrower
             // filter.
@@ -779,7 +779,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strerror);
             }
 
             // When the caller asks for read-write internal word devices, the base device is parsed
@@ -790,7 +790,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_READWRITE_INTERNALWORD_DEVICES))
                 {
                     strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                    throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                    throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strerror);
                 }
             }
 
@@ -801,14 +801,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != ',')
             {
                 strerror = ",";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
 
             // Storing parameter checking
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_ALL_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Error_Code.OUTPUTWINDOWERROR, strerror);
+                throw new error(Error_Code.OUTPUTWINDOWERROR, strerror);
             }
             // The token is pushed back so the internal-word filter re-reads the same device.
             PushBack();
@@ -816,15 +816,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (1 != ParseOffsetFunctionDevice(ref type, eDeviceFilter.E_INTERNALWORD_DEVICES))
             {
                 strerror = xmlResourceManager.GetMLString("WARNING:_0", "Warning:") + xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strerror);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strerror);
             }
 
             string strOtherDevice = GetStrValue();
 
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // The OFFSET reference counts as one stack argument.
             m_pCode.SetNoofArgumentsOnStack(1);
@@ -903,7 +903,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 stDeviceInfo.m_sDevice = strOtherDevice;
                 stDeviceInfo.m_bReadWriteDevice = (byte)eOperationsOnDevice.eRead;
                 // The offset device is always read access and always follows the base instruction.
-                m_pCode.GenerateCode((byte)eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
+                m_pCode.GenerateCode(eInstruction.eOFFSETDEV, 0x0, stDeviceInfo); // code for second parameter of OFFSET function
             }
         }
         /********** <End OFFSETDEVForFilter Instruction> **********/
@@ -914,10 +914,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strerror = new string(String.Empty.ToCharArray());
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_SIN";
             ValidateFunction(m_pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // As in MIN, the token after '(' is given to ProcessWordFunction already read.
             int iToken = NextToken();
@@ -930,30 +930,30 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             // set arguments passed is correct way
             StackEntry Arg = new StackEntry();
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The setting is fixed at 2, unlike MIN and MAX, which add one to the operand count.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // set the no of device pushed on stack
             // The ')' is pushed back and read again, on the assumption that ProcessWordFunction
             // consumed it.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eSIN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eSIN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End SIN Instruction> **********/
 
@@ -963,10 +963,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_COS";
             ValidateFunction(m_pScriptFunctionCDC);
             string strerror = new string(String.Empty.ToCharArray());
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
             // The operand count comes from the shared word-operand parser.
@@ -978,30 +978,30 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The argument setting is fixed at 2.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // set the no of device pushed on stack
             // The ')' is pushed back so the explicit check below sees it.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
 
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eCOS, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eCOS, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End COS Instruction> **********/
 
@@ -1011,10 +1011,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_TAN";
             ValidateFunction(m_pScriptFunctionCDC);
             string strerror = new string(String.Empty.ToCharArray());
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
             // The count is taken from ProcessWordFunction, starting at the token already read.
@@ -1026,28 +1026,28 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
             StackEntry Arg = new StackEntry();
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;   // arguments passed
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The setting is fixed at 2, whatever operand count was accepted.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // pass no of arguments on stack
             // The ')' is pushed back and then checked again.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end of parsing function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eTAN, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eTAN, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End TAN Instruction> **********/
 
@@ -1057,10 +1057,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strerror = new string(String.Empty.ToCharArray());
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_ROOT";
             ValidateFunction(m_pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
 
@@ -1074,30 +1074,30 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
             }
 
             StackEntry Arg = new StackEntry();         // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The argument setting is fixed at 2.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // set the no of device pushed on stack
             // The ')' is pushed back so it can be read and checked again.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
 
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
-            m_pCode.GenerateCode((byte)eInstruction.eROOT, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eROOT, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End ROOT Instruction> **********/
 
@@ -1107,10 +1107,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strerror = new string(String.Empty.ToCharArray());
             m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_EXP";
             ValidateFunction(m_pScriptFunctionCDC);
-            if (NextToken() != (int)'(')
+            if (NextToken() != '(')
             {
                 strerror = "(";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             int iToken = NextToken();
             // The count is checked next against the limits loaded for FUNCTION_EXP.
@@ -1122,32 +1122,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strMsg = xmlResourceManager.GetMLString("NO._OF_PARAMETERS_MUST_BE_:_FR_0", "No. of parameters must be : from {0} to {1}.");
                 string strMessage = string.Empty;
                 strMessage = string.Format(strMsg, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
+                throw new error(Error_Code.ERRORCODE_PARAM_COUNT, strMessage);
 
             }
             StackEntry Arg = new StackEntry();
             // set arguments passed is correct way
             Arg.m_nType = (int)eStackEntryType.E_TABLEENTRY;
             Arg.m_Info = i_count_param;
-            GenerateCode((byte)0, ref Arg);
+            GenerateCode(0, ref Arg);
             // The argument setting is fixed at 2.
             m_pCode.SetNoofArgumentsOnStack((byte)2);     // set the no of device pushed on stack
             // The ')' is pushed back so it is read again by the check below.
             PushBack();
-            if (NextToken() != (int)')')
+            if (NextToken() != ')')
             {
                 strerror = ")";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // end function
-            if (NextToken() != (int)';')
+            if (NextToken() != ';')
             {
                 strerror = ";";
-                throw new error((int)Error_Code.OTHERERROR, strerror);
+                throw new error(Error_Code.OTHERERROR, strerror);
             }
             // eEXP is emitted only after ')' and ';' are confirmed, so a syntax error leaves no
             // EXP instruction.
-            m_pCode.GenerateCode((byte)eInstruction.eEXP, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(eInstruction.eEXP, m_pScriptFunctionCDC.m_wCode);
         }
         /********** <End EXP Instruction> **********/
     }

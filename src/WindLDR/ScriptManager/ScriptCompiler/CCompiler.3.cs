@@ -29,10 +29,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			// ProcessWordFunction starts from the token after '(' and returns how many arguments
@@ -46,7 +46,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			// The argument count is pushed as a table entry, after the arguments and before the
@@ -54,32 +54,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry, matching the
 			// nNoofArgs + 1 rule used by the string functions.
-			m_pCode.SetNoofArgumentsOnStack((short)2);
+			m_pCode.SetNoofArgumentsOnStack(2);
 
 			// The last token read during argument parsing is pushed back, so the ')' check below
 			// sees it.
 			PushBack();
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 			// The opcode is emitted only after ')' and ';' are both confirmed, so a malformed call
 			// emits no function opcode.
-			m_pCode.GenerateCode((byte)OpCode.LOGE, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.LOGE, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrLOG10()
@@ -89,10 +89,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 			string tempStr = string.Empty;
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -102,31 +102,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
-			m_pCode.SetNoofArgumentsOnStack((short)2);
+			m_pCode.SetNoofArgumentsOnStack(2);
 			PushBack();
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.LOG10, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.LOG10, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -137,10 +137,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 			string tempStr = string.Empty;
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -150,31 +150,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// Three stack entries are reported for POW: two arguments plus the count entry.
-			m_pCode.SetNoofArgumentsOnStack((short)3);
+			m_pCode.SetNoofArgumentsOnStack(3);
 			PushBack();
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.POW, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.POW, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrACOS()
@@ -184,10 +184,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 			string tempStr = string.Empty;
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -197,31 +197,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
-			m_pCode.SetNoofArgumentsOnStack((short)2);
+			m_pCode.SetNoofArgumentsOnStack(2);
 			PushBack();
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ACOS, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.ACOS, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrASIN()
@@ -231,10 +231,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 			string tempStr = string.Empty;
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -244,31 +244,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
-			m_pCode.SetNoofArgumentsOnStack((short)2);
+			m_pCode.SetNoofArgumentsOnStack(2);
 			PushBack();
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ASIN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.ASIN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrATAN()
@@ -278,10 +278,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 			string tempStr = string.Empty;
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -291,31 +291,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// Two stack entries are reported: one argument plus the count entry.
-			m_pCode.SetNoofArgumentsOnStack((short)2);
+			m_pCode.SetNoofArgumentsOnStack(2);
 			PushBack();
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ATAN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.ATAN, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrRAD()
@@ -325,10 +325,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -338,33 +338,33 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
-			m_pCode.SetNoofArgumentsOnStack((short)2);
+			m_pCode.SetNoofArgumentsOnStack(2);
 
 			PushBack();
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.RAD, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.RAD, m_pScriptFunctionCDC.m_wCode);
 		}
 
 		private void InstrDEG()
@@ -374,10 +374,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = ProcessWordFunction(NextToken());
@@ -387,33 +387,33 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				string sError = string.Empty;
 				sError = String.Format(bufStr, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
 
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, sError);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, sError);
 			}
 
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 
 			// Two stack entries are reported: one argument plus the count entry.
-			m_pCode.SetNoofArgumentsOnStack((short)2);
+			m_pCode.SetNoofArgumentsOnStack(2);
 
 			PushBack();
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.DEG, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.DEG, m_pScriptFunctionCDC.m_wCode);
 		}
 		#endregion
 
@@ -429,20 +429,20 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, tempStr);
 			}
 
 			m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_MEMCMP";
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 			// Three stack entries are reported before the arguments are parsed.
-			m_pCode.SetNoofArgumentsOnStack((short)3);
+			m_pCode.SetNoofArgumentsOnStack(3);
 			//Parse arguments
 			ArgumentInfo pFirstArg = new ArgumentInfo();
 			ArgumentInfo pSecondArg = new ArgumentInfo();
@@ -456,7 +456,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				// Code and the MEMCMP opcode are generated only when validation returns nonzero. A
 				// zero result emits nothing and raises no error here.
 				GenerateCodeForMemoryFunctions(pFirstArg, pSecondArg, iSizeArg, 1);
-				m_pCode.GenerateCode((byte)OpCode.MEMCMP, m_pScriptFunctionCDC.m_wCode);
+				m_pCode.GenerateCode(OpCode.MEMCMP, m_pScriptFunctionCDC.m_wCode);
 			}
 
 		}
@@ -470,10 +470,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				string tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 			//Parse arguments
 			ArgumentInfo pFirstArg = new ArgumentInfo();
@@ -500,16 +500,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (eDeviceType.E_DEVICETYPE_WORD != m_eDestDeviceType)
 			{
 				tempStr = xmlResourceManager.GetMLString("=_EXPECTED._0");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, tempStr);
 			}
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.SetNoofArgumentsOnStack((short)3);
+			m_pCode.SetNoofArgumentsOnStack(3);
 
 			//Parse arguments
 			ArgumentInfo pFirstArg = new ArgumentInfo();
@@ -534,10 +534,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			// eDevFilter and the opcode byte are chosen per argument from its position.
@@ -546,12 +546,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			int nInstrNum = NextToken();
 			int nNoofArgs = 0;
 
-			while (nInstrNum != (int)')')
+			while (nInstrNum != ')')
 			{
 				switch (nInstrNum)
 				{
 					//String constant
-					case (int)Keywords.PATTERN:
+					case Keywords.PATTERN:
 						{
 							// A pattern argument is loaded through InstrOFFSETDEVForFilter, using
 							// the filter and opcode byte chosen for its position.
@@ -575,7 +575,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						}
 						break;
 					//Device
-					case (int)Keywords.DEVICE:
+					case Keywords.DEVICE:
 						DeviceInfo pUserDevice = new DeviceInfo();
 						// Only the first device is marked with m_bReadWriteDevice 0; every later
 						// device is marked 1.
@@ -623,22 +623,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error(errnum.EXPECTING_1A, tempStr);
 				}//end of switch
 
 				// A ',' must be followed by another argument token. Anything other than ',' or ')'
 				// after an argument is reported as a missing ','.
 				nInstrNum = NextToken();
-				if (nInstrNum == (int)',')
+				if (nInstrNum == ',')
 				{
 					nInstrNum = NextToken();
 				}
 				else
 				{
-					if (nInstrNum != (int)')')
+					if (nInstrNum != ')')
 					{
 						tempStr = ",";
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error(errnum.EXPECTING_1A, tempStr);
 					}
 					else
 					{
@@ -654,13 +654,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, bufStr);
 			}
 			// The argument count is pushed after all arguments and before the opcode.
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// The stack holds every parsed argument plus the count entry pushed just above, so a
 			// two-argument call reports 3.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
@@ -670,19 +670,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.DEC2ASCII, m_pScriptFunctionCDC.m_wCode);
 			// Only DEC2ASCII and STRCUT in this file adjust the stack as having no return value
 			// after emitting their opcode.
 			m_pCode.UpdateStackForFunctionReturningNothing();
@@ -699,15 +699,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 			string tempStr = string.Empty;
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = 0;
 			int nInstrNum;
-			while (NextToken() != (int)')')
+			while (NextToken() != ')')
 			{
 				// Every argument here is marked read-write and filtered to internal word devices.
 				DeviceInfo pUserDevice = new DeviceInfo();
@@ -719,29 +719,29 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 				nInstrNum = NextToken();
 				switch (nInstrNum)
 				{
-					case (int)Keywords.PATTERN:
+					case Keywords.PATTERN:
 						// Pattern arguments use opcode byte 66 with the internal word filter.
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-                    case (int)Keywords.DEVICE:
+                    case Keywords.DEVICE:
 						PushBack();
 						ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error(errnum.EXPECTING_1A, tempStr);
 				}//end of switch
 				//Check for duplicates
                 string stringDev = GetStrValue();
                 // A trailing ',' before ')' is accepted: the loop test then reads the ')' and ends
                 // without counting another argument.
                 int intActiveProt = NextToken();
-                if (intActiveProt != (int)',')
+                if (intActiveProt != ',')
                 {
-                    if (intActiveProt != (int)')')
+                    if (intActiveProt != ')')
                     {
                         tempStr = ",";
-                        throw new error((int)errnum.EXPECTING_1A, tempStr);
+                        throw new error(errnum.EXPECTING_1A, tempStr);
                     }
                     PushBack();
                 }
@@ -763,19 +763,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
+					m_pCode.GenerateCode(OpCode.LWDI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// As in DEC2ASCII, the stack holds the arguments plus the count entry.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			// The ')' that ended the loop is pushed back so the closing-bracket check below
@@ -784,19 +784,19 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.ASCII2DEC, m_pScriptFunctionCDC.m_wCode);
 
 		}
 
@@ -810,22 +810,22 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nInstrNum = NextToken();
 			int nNoofArgs = 0;
 			eDeviceFilter eDevFilter;
 			int iOpCodeByte;
-			while (nInstrNum != (int)')')
+			while (nInstrNum != ')')
 			{
 				switch (nInstrNum)
 				{
 					//String constant
-					case (int)Keywords.PATTERN:
+					case Keywords.PATTERN:
 					{
 						ExprInfo pfirstExpr = new ExprInfo(m_bSigned);
 						// Only the first argument may be a read-write device. Later pattern
@@ -853,7 +853,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					}
 					break;
 					//Device
-					case (int)Keywords.DEVICE:
+					case Keywords.DEVICE:
 					{
 						DeviceInfo pUserDevice = new DeviceInfo();
 						PushBack();
@@ -904,7 +904,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 					break;
 					//Literal
 					case (int)eTokenId.T_INTCONST:
-					case (int)Keywords.NUMBER:
+					case Keywords.NUMBER:
 					{
 						ValidateWordFunctionValueAgainstDataType(nInstrNum);
 						// Literals are rejected in the first two positions; only the later numeric
@@ -912,7 +912,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						if ((nNoofArgs == 0) || (nNoofArgs == 1))
 						{
 							tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-							throw new error((int)errnum.EXPECTING_1A, tempStr);
+							throw new error(errnum.EXPECTING_1A, tempStr);
 						}
 
                         // GetNumValue is cast to int, so any fractional part is dropped before the
@@ -924,7 +924,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (ValidateValueForDataType(m_pCode.m_eDataType, iBuffer) == 0)
 						{
 							tempStr = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-							throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+							throw new error(errnum.UNKNOWN_TABLE_INDEX, tempStr);
 						}
 
                         // The 0..127 range is enforced only for the argument at index 2. A value
@@ -934,7 +934,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 2)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"START_DIGIT\"_I_0", "The value of \"Start digit\" is invalid.");
-								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+								throw new error(errnum.UNKNOWN_TABLE_INDEX, tempStr);
 							}
 						}
 
@@ -945,7 +945,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 							if (nNoofArgs == 3)
 							{
 								tempStr = xmlResourceManager.GetMLString("THE_VALUE_OF_\"LENGTH_OF_STRIN_0", "The value of \"Length of string\" is invalid.");
-								throw new error((int)errnum.UNKNOWN_TABLE_INDEX, tempStr);
+								throw new error(errnum.UNKNOWN_TABLE_INDEX, tempStr);
 							}
 						}
 
@@ -954,31 +954,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 						StackEntry pValueEntry = new StackEntry();
 						pValueEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 						pValueEntry.m_Info = iBuffer;
-						GenerateCode((byte)OpCode.TERMINATE, ref pValueEntry);
+						GenerateCode(OpCode.TERMINATE, ref pValueEntry);
 
 						break;
 					}
 					//Variable
-					case (int)Keywords.VARIABLE:
+					case Keywords.VARIABLE:
 						tempStr = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
-						throw new error((int)errnum.INVALID_VARIABLE, tempStr);
+						throw new error(errnum.INVALID_VARIABLE, tempStr);
 
 					default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error(errnum.EXPECTING_1A, tempStr);
 				} //end of switch
 
 				nInstrNum = NextToken();
-				if (nInstrNum == (int)',')
+				if (nInstrNum == ',')
 				{
 					nInstrNum = NextToken();
 				}
 				else
 				{
-					if (nInstrNum != (int)')')
+					if (nInstrNum != ')')
 					{
 						tempStr = ",";
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error(errnum.EXPECTING_1A, tempStr);
 					}
 					else
 					{
@@ -991,31 +991,31 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Word Device");
-				throw new error((int)errnum.EXPECTING_1A, bufStr);
+				throw new error(errnum.EXPECTING_1A, bufStr);
 
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
-			m_pCode.GenerateCode((byte)OpCode.STRCUT, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.STRCUT, m_pScriptFunctionCDC.m_wCode);
 			m_pCode.UpdateStackForFunctionReturningNothing();
 
 		}
@@ -1030,17 +1030,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 			ValidateFunction(m_pScriptFunctionCDC);
 
 			//Get parameters
-			if (NextToken() != (int)'(')
+			if (NextToken() != '(')
 			{
 				tempStr = "(";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			int nNoofArgs = 0;
 			int nInstrNum;
 			// The loop structure is the same as in ASCII2DEC: the token is re-read after PushBack,
 			// and a trailing comma ends the loop without counting an extra argument.
-			while (NextToken() != (int)')')
+			while (NextToken() != ')')
 			{
 				// As in ASCII2DEC, every argument is marked read-write and filtered to internal
 				// word devices.
@@ -1052,27 +1052,27 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 				switch (nInstrNum)
 				{
-					case (int)Keywords.PATTERN:
+					case Keywords.PATTERN:
 						InstrOFFSETDEVForFilter(eOffSetDevInstr.eUseLODI, ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES, 66);
                     break;
-				case (int)Keywords.DEVICE:
+				case Keywords.DEVICE:
 					PushBack();
 					ParseLValueForFilter(ref pfirstExpr, eDeviceFilter.E_INTERNALWORD_DEVICES);
 						break;
 				default:
 						tempStr = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-						throw new error((int)errnum.EXPECTING_1A, tempStr);
+						throw new error(errnum.EXPECTING_1A, tempStr);
 				}//end of switch
 
 				//Check for duplicates
                 string stringDev = GetStrValue();
                 int intActiveProt = NextToken();
-                if (intActiveProt != (int)',')
+                if (intActiveProt != ',')
                 {
-                    if (intActiveProt != (int)')')
+                    if (intActiveProt != ')')
                     {
                         tempStr = ",";
-                        throw new error((int)errnum.EXPECTING_1A, tempStr);
+                        throw new error(errnum.EXPECTING_1A, tempStr);
                     }
                     PushBack();
                 }
@@ -1094,40 +1094,40 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     pUserDevice.m_sDevice = stringDev;
 					AddScriptDevices(pUserDevice);
-					m_pCode.GenerateCode((byte)OpCode.LWDI, 0, pUserDevice);
+					m_pCode.GenerateCode(OpCode.LWDI, 0, pUserDevice);
 				}
 				nNoofArgs++;
 			}//end of while
 			if (nNoofArgs != m_pScriptFunctionCDC.m_nMinNoofParameters)
 			{
 				string bufStr = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-				throw new error((int)errnum.UNKNOWN_TABLE_INDEX, bufStr);
+				throw new error(errnum.UNKNOWN_TABLE_INDEX, bufStr);
 			}
 			StackEntry pEntry = new StackEntry();
 			pEntry.m_nType = (int)eStackEntryType.E_TABLEENTRY;
 			pEntry.m_Info = nNoofArgs;
-			GenerateCode((byte)OpCode.TERMINATE, ref pEntry);
+			GenerateCode(OpCode.TERMINATE, ref pEntry);
 			// The argument count is reported with one more entry for the count itself.
 			m_pCode.SetNoofArgumentsOnStack((short)(nNoofArgs + 1));
 			PushBack();
 
 
 			//Now we require ')'
-			if (NextToken() != (int)')')
+			if (NextToken() != ')')
 			{
 				tempStr = ")";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 
 			//Now we require ';'
-			if (NextToken() != (int)';')
+			if (NextToken() != ';')
 			{
 				tempStr = ";";
-				throw new error((int)errnum.EXPECTING_1A, tempStr);
+				throw new error(errnum.EXPECTING_1A, tempStr);
 			}
 			// STRLEN emits its opcode without the no-return stack adjustment made by DEC2ASCII and
 			// STRCUT.
-			m_pCode.GenerateCode((byte)OpCode.STRLEN, m_pScriptFunctionCDC.m_wCode);
+			m_pCode.GenerateCode(OpCode.STRLEN, m_pScriptFunctionCDC.m_wCode);
 
 		}
 		#endregion

@@ -76,7 +76,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The device is recorded in the script's device list before its fetch code is
                     // emitted.
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
+                    m_pCode.GenerateCode(VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
                 }
                 else
                 {
@@ -116,7 +116,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode(VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
@@ -186,7 +186,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     di.m_sDevice = _devString;
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
+                    m_pCode.GenerateCode(VCComm2_2.INTERNAL_WORD_GET_INDIRECT, 0, di);
                 }
                 else
                 {
@@ -220,7 +220,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode(VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             if (NextToken() != ')')
@@ -325,7 +325,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_LINE";
             this.ValidateFunction(this.m_pScriptFunctionCDC);
 
-            if (this.NextToken() != (int)'(')
+            if (this.NextToken() != '(')
             {
                 sErr = "(";
                 throw new error(C_Error.ERROR_EXPECTED, sErr);
@@ -336,7 +336,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // bMinus marks a '-' read just before a numeric literal. It is cleared at the end of
             // each argument, so the sign applies only to that one literal.
             int bMinus = 0;
-            while (nIdx != (int)')')
+            while (nIdx != ')')
             {
                 // A leading '-' is consumed here and the following token is taken as the value.
                 // For example, "-5" becomes a constant of -5.
@@ -446,7 +446,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         // A literal is pushed only after it passes the range checks.
-                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
+                        GenerateCode(VCwMath.PUSH_CONSTANT, ref con);
                     }
 
                 }
@@ -485,7 +485,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     AddScriptDevices(di);
                     // The device fetch is emitted as opcode 0, unlike the
                     // INTERNAL_WORD_GET_INDIRECT used by STRCAT and STRSTR.
-                    m_pCode.GenerateCode((byte)0, 0, di);
+                    m_pCode.GenerateCode(0, 0, di);
 
                 }
                 else if (nIdx == device_token.INTERNAL_WORD)
@@ -523,8 +523,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }			// end while
             // The argument count must equal either the minimum or the maximum parameter count. Any
             // count in between is rejected.
-            if ((int)nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters
-                && (int)nParamCount != m_pScriptFunctionCDC.m_nMaxNoofParameters)
+            if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters
+                && nParamCount != m_pScriptFunctionCDC.m_nMaxNoofParameters)
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
@@ -534,14 +534,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode(VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // LINE is emitted as opcode 56 with the function code, and it leaves no result on the
             // stack.
-            m_pCode.GenerateCode((byte)56, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(56, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
             
@@ -629,7 +629,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             this.m_pScriptFunctionCDC.m_sFunctionName = "FUNCTION_RECTANGLE";
             this.ValidateFunction(this.m_pScriptFunctionCDC);
 
-            if (this.NextToken() != (int)'(')
+            if (this.NextToken() != '(')
             {
                 sErr = "(";
                 throw new error(C_Error.ERROR_EXPECTED, sErr);
@@ -638,7 +638,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             int nIdx = this.NextToken();
             int nParamCount = 0;
             int bMinus = 0;
-            while (nIdx != (int)')')
+            while (nIdx != ')')
             {
                 if (nIdx == '-')
                 {
@@ -774,7 +774,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             throw new error(C_Error.ERROR_INVALIDRANGE, sErr);
                         }
 
-                        GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref con);
+                        GenerateCode(VCwMath.PUSH_CONSTANT, ref con);
 
                     }
 
@@ -810,7 +810,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     di.m_sDevice = _devString;
                     AddScriptDevices(di);
-                    m_pCode.GenerateCode((byte)0, 0, di);
+                    m_pCode.GenerateCode(0, 0, di);
 
                 }
                 else if (nIdx == device_token.INTERNAL_WORD)
@@ -846,8 +846,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 bMinus = 0;
             }			// end while
-            if ((int)nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters
-                && (int)nParamCount != m_pScriptFunctionCDC.m_nMaxNoofParameters)
+            if (nParamCount != m_pScriptFunctionCDC.m_nMinNoofParameters
+                && nParamCount != m_pScriptFunctionCDC.m_nMaxNoofParameters)
             {
                 string tmp = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0", "(Number of Arguments must be {0} or {1})");
                 tmp = string.Format(tmp, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
@@ -857,14 +857,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StackEntry stack = new StackEntry();
             stack.m_nType = C_Token.INTEGER;
             stack.m_Info = nParamCount;
-            GenerateCode((byte)VCwMath.PUSH_CONSTANT, ref stack);
+            GenerateCode(VCwMath.PUSH_CONSTANT, ref stack);
             m_pCode.SetNoofArgumentsOnStack((short)(nParamCount + 1));
             PushBack();
             nIdx = NextToken();
 
             // RECTANGLE is emitted as opcode 57 with the function code, and it leaves no result on
             // the stack.
-            m_pCode.GenerateCode((byte)57, m_pScriptFunctionCDC.m_wCode);
+            m_pCode.GenerateCode(57, m_pScriptFunctionCDC.m_wCode);
 
             m_pCode.UpdateStackForFunctionReturningNothing();
            

@@ -85,7 +85,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 message = "(";
-                throw new error((int)Enums.eError.E_EXPECTED, message);
+                throw new error(Enums.eError.E_EXPECTED, message);
             }
 
             int nToken = NextToken();
@@ -107,38 +107,38 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 switch (nToken)
                 {
-                    case (int)Enums.eConstants.E_OFFSETDEV:
+                    case Enums.eConstants.E_OFFSETDEV:
                         {
                             ExprInfo exprInfoLODI = new ExprInfo(m_bSigned);
                             InstrOFFSETDEV(Enums.eOffSetDevInstr.eUseLODI, ref exprInfoLODI);
                             // An OFFSETDEV argument that resolves to a fixed value is rejected,
                             // because the circle service expects a word device.
-                            if ((Enums.eDeviceType)exprInfoLODI.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
+                            if (exprInfoLODI.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                throw new error((int)Enums.eError.E_EXPECTED, message);
+                                throw new error(Enums.eError.E_EXPECTED, message);
                             }
                             break;
                         }
 
-                    case (int)Enums.eConstants.E_INTEGER:
-                    case (int)Enums.eConstants.E_REAL:
-                    case (int)Enums.eConstants.E_LONGINT:
+                    case Enums.eConstants.E_INTEGER:
+                    case Enums.eConstants.E_REAL:
+                    case Enums.eConstants.E_LONGINT:
                         {
                             var stackEntry = new StackEntry();
-                            if ((int)Enums.eConstants.E_INTEGER == nToken)
+                            if (Enums.eConstants.E_INTEGER == nToken)
                             {
-                                stackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                                stackEntry.m_nType = Enums.eStackType.STACK_INTEGER;
                             }
 
-                            else if ((int)Enums.eConstants.E_LONGINT == nToken)
+                            else if (Enums.eConstants.E_LONGINT == nToken)
                             {
-                                stackEntry.m_nType = (int)Enums.eStackType.STACK_LONG_INTEGER;
+                                stackEntry.m_nType = Enums.eStackType.STACK_LONG_INTEGER;
                             }
 
-                            else if ((int)Enums.eConstants.E_REAL == nToken)
+                            else if (Enums.eConstants.E_REAL == nToken)
                             {
-                                stackEntry.m_nType = (int)Enums.eStackType.STACK_REAL;
+                                stackEntry.m_nType = Enums.eStackType.STACK_REAL;
                             }
 
                             // The leading minus consumed above is applied only to numeric
@@ -239,16 +239,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
                             if (!string.IsNullOrEmpty(message))
                             {
-                                throw new error((int)Enums.eError.E_SIGNIFICANT, message);
+                                throw new error(Enums.eError.E_SIGNIFICANT, message);
                             }
-                            GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, ref stackEntry);
+                            GenerateCode(Enums.InstrCode.INSTR_LOADIMM, ref stackEntry);
                             break;
                         }
 
-                    case (int)Enums.ReservedWordClass.RWCGENERIC:
+                    case Enums.ReservedWordClass.RWCGENERIC:
                         {
                             var deviceInfo = new DeviceInfo();
-                            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                            deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                             // The identifier is pushed back so that ParseLValue starts on it and
                             // applies the read-word-device filter itself.
                             PushBack();
@@ -258,10 +258,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                             // Constants reached through ParseLValue are rejected in the same way
                             // as in the OFFSETDEV case.
-                            if ((Enums.eDeviceType)exprInfo.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
+                            if (exprInfo.m_eDeviceType == Enums.eDeviceType.E_INVALID_DEVICETYPE)
                             {
                                 message = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                throw new error((int)Enums.eError.E_EXPECTED, message);
+                                throw new error(Enums.eError.E_EXPECTED, message);
                             }
 
                             if (string.Empty.CompareTo("Ethernet/IP(Logix Native Tag)") != 0)
@@ -284,7 +284,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             AddScriptDevices(deviceInfo);
                             // The device is loaded as an immediate operand with value 0. The
                             // device info tells the code generator which device to read.
-                            m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, 0, deviceInfo);
+                            m_pCode.GenerateCode(Enums.InstrCode.INSTR_LOADIMM, 0, deviceInfo);
                             break;
                         }
 
@@ -299,7 +299,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (nToken != ')')
                     {
                         message = ",";
-                        throw new error((int)Enums.eError.E_EXPECTED, message);
+                        throw new error(Enums.eError.E_EXPECTED, message);
                     }
                     // The ')' is pushed back so that the while condition sees it and ends the
                     // loop.
@@ -323,15 +323,15 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 String messageArguments = xmlResourceManager.GetMLString("NUMBER_OF_ARGUMENTS_MUST_BE_{0_0");
                 messageArguments = string.Format(messageArguments, m_pScriptFunctionCDC.m_nMinNoofParameters, m_pScriptFunctionCDC.m_nMaxNoofParameters);
-                throw new error((int)Enums.eError.E_SIGNIFICANT, messageArguments);
+                throw new error(Enums.eError.E_SIGNIFICANT, messageArguments);
             }
 
             var stackEntry2 = new StackEntry();
-            stackEntry2.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+            stackEntry2.m_nType = Enums.eStackType.STACK_INTEGER;
             stackEntry2.m_Info = parameterIndex;
             // The argument count is loaded after all the arguments, so it sits on top of the stack
             // when the service is called.
-            GenerateCode((byte)Enums.InstrCode.INSTR_LOADIMM, ref stackEntry2);
+            GenerateCode(Enums.InstrCode.INSTR_LOADIMM, ref stackEntry2);
             // The argument count pushed just above is itself one more stack entry, so the service
             // is told parameterIndex + 1 values. For example, nine circle arguments leave ten
             // entries.
@@ -358,7 +358,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (NextToken() != '(')
             {
                 Message = "(";
-                throw new error((int)Enums.eError.E_EXPECTED, Message);
+                throw new error(Enums.eError.E_EXPECTED, Message);
             }
 
             // The stack argument count is fixed at 3 for every conversion. It is set before the
@@ -375,7 +375,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (ValidateArgumentsBitsConversionFunction(DestinationDevice, SourceDevice, functionType) == 1)
             {
                 GenerateCodeForBitsConversionFunctions(DestinationDevice, SourceDevice);
-                m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_BITSCONVERSION, m_pScriptFunctionCDC.m_wCode);
+                m_pCode.GenerateCode(Enums.InstrCode.INSTR_BITSCONVERSION, m_pScriptFunctionCDC.m_wCode);
             }
             // Conversion functions return nothing, so this adjustment runs even though the code
             // above depends on the validation result.
@@ -396,38 +396,38 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 dataType = "asword";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error(Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_INTEGER) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsIntegerOfScript())
             {
                 dataType = "asinteger";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error(Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_DOUBLE) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsDoublewordOfScript())
             {
                 dataType = "asdoubleword";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error(Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_LONG) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsLongOfScript())
             {
                 dataType = "aslong";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error(Enums.eError.E_VARIABLE, message);
             }
             else if ((argEDataType == Enums.eDataType.E_DT_FLOAT) && !WindLDR.Globals.PLCTypeDependentFunctionalities.PLCTypeDependentFunctionality.Instance.SupportsAsFloatOfScript())
             {
                 dataType = "asfloat";
                 message = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + dataType;
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error(Enums.eError.E_VARIABLE, message);
             }
 
             //for any invalid attempts to change data type (ex: asinteger already used once within {})
             if (m_pCode.IsChangingDataType)
             {
                 message = xmlResourceManager.GetMLString("SCRIPT_ERROR_DATATYPEDESINGATION_REPEATDATATYPEDESINGATION", "The processing inside the curly brackets \"{ }\" for the data type designation cannot use data type designations.");
-                throw new error((int)Enums.eError.E_VARIABLE, message);
+                throw new error(Enums.eError.E_VARIABLE, message);
             }
             else
             {
@@ -435,10 +435,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // the block from its opening token.
                 int nToken = NextToken();
                 PushBack();
-                if (nToken != (int)Enums.ReservedWordClass.RWCDATATYPE_RIGHT_PARENTHESIS)
+                if (nToken != Enums.ReservedWordClass.RWCDATATYPE_RIGHT_PARENTHESIS)
                 {
                     String strMessage = xmlResourceManager.GetMLString("}_FOUND_WITHOUT_{_0", "} found without {");
-                    throw new error((int)Enums.eError.E_VARIABLE, strMessage);
+                    throw new error(Enums.eError.E_VARIABLE, strMessage);
                 }
                 else
                 {
@@ -455,8 +455,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // The target type travels as its name string in the device field of the
                         // instruction.
                         deviceInfo.m_sDevice = ScriptDataTypeFunction.ConvertDataTypeToStringFromEDataType(argEDataType);
-                        deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
-                        m_pCode.GenerateCode((byte)Enums.InstrCode.INSTR_DATATYPEDESIGNATION, 0, deviceInfo);
+                        deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
+                        m_pCode.GenerateCode(Enums.InstrCode.INSTR_DATATYPEDESIGNATION, 0, deviceInfo);
                     }
 
                     // Compiles the statement that forms the block body.
@@ -492,14 +492,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             int noOfIdentifiersAvailable = 1;
 
-            while (nToken != ')' && nToken != (int)Enums.eConstants.E_EOF)
+            while (nToken != ')' && nToken != Enums.eConstants.E_EOF)
             {
-                if (nToken == (int)Enums.ReservedWordClass.RWCDATATYPE_OFFSETDEV)
+                if (nToken == Enums.ReservedWordClass.RWCDATATYPE_OFFSETDEV)
                 {
                     nToken = NextToken();
                     if (nToken != '(')
                     {
-                        throw new error((int)Enums.eError.E_EXPECTED, "(");
+                        throw new error(Enums.eError.E_EXPECTED, "(");
                     }
                     else
                     {
@@ -521,7 +521,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         nToken = NextToken();
 
-                        if (nToken == (int)Enums.eConstants.E_DEVICE)
+                        if (nToken == Enums.eConstants.E_DEVICE)
                         {
                             strValue = GetStrValue();
                             if (1 == noOfIdentifiersAvailable)
@@ -571,7 +571,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 // there are too many arguments.
                                 if (destinationDevice.isInitialized && sourceDevice.isInitialized)
                                 {
-                                    throw new error((int)Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
+                                    throw new error(Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
                                 }
                                 break;
                             }
@@ -584,7 +584,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             {
                                 continue;
                             }
-                            throw new error((int)Enums.eError.E_EXPECTED, ",");
+                            throw new error(Enums.eError.E_EXPECTED, ",");
                         }
                     }
 
@@ -593,7 +593,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         break;
                     }
                 }
-                else if (nToken == (int)Enums.eConstants.E_DEVICE)
+                else if (nToken == Enums.eConstants.E_DEVICE)
                 {
                     if (destinationDevice.isInitialized == false)
                     {
@@ -608,7 +608,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     // This condition is always true inside this branch. device1 is filled only
                     // when it is still empty.
-                    if (nToken == (int)Enums.eConstants.E_DEVICE)
+                    if (nToken == Enums.eConstants.E_DEVICE)
                     {
                         strValue = GetStrValue();
                         if (1 == noOfIdentifiersAvailable)
@@ -638,7 +638,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         if (destinationDevice.isInitialized && sourceDevice.isInitialized)
                         {
-                            throw new error((int)Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
+                            throw new error(Enums.eError.E_SIGNIFICANT, xmlResourceManager.GetMLString("INVALID_FORMAT._0"));
                         }
                     }
                 }
@@ -651,14 +651,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (!(sourceDevice.isInitialized && destinationDevice.isInitialized && -1 != nToken))
             {
                 String strMessage = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                throw new error((int)Enums.eError.E_SIGNIFICANT, strMessage);
+                throw new error(Enums.eError.E_SIGNIFICANT, strMessage);
             }
 
             // A bits conversion call must be followed directly by ';'.
             nToken = NextToken();
             if (nToken != ';')
             {
-                throw new error((int)Enums.eError.E_EXPECTED, ";");
+                throw new error(Enums.eError.E_EXPECTED, ";");
             }
         }
 
@@ -723,7 +723,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                throw new error(Enums.eError.E_USER_INPUT, string1);
                             }
                             validAddress = true;
                         }
@@ -779,7 +779,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                    throw new error(Enums.eError.E_USER_INPUT, string1);
                                 }
                             }
                         }
@@ -827,7 +827,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                throw new error(Enums.eError.E_USER_INPUT, string1);
                             }
                             validAddress = true;
                         }
@@ -873,7 +873,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                    throw new error(Enums.eError.E_USER_INPUT, string1);
                                 }
                             }
                         }
@@ -919,7 +919,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (0 == ValidateTemporaryDevice(sourceDeviceAddress))
                             {
                                 String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                throw new error(Enums.eError.E_USER_INPUT, string1);
                             }
                             validAddress = true;
                         }
@@ -975,7 +975,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (0 == ValidateTemporaryDevice(destinationDeviceAddress))
                                 {
                                     String string1 = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_0", "Invalid Temporary Device");
-                                    throw new error((int)Enums.eError.E_USER_INPUT, string1);
+                                    throw new error(Enums.eError.E_USER_INPUT, string1);
                                 }
                             }
                         }
@@ -997,7 +997,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else
             {
                 String strMessage = xmlResourceManager.GetMLString("IDS_UserSyntaxError_051", "Invalid device");
-                throw new error((int)Enums.eError.E_SIGNIFICANT, strMessage);
+                throw new error(Enums.eError.E_SIGNIFICANT, strMessage);
             }
         }
 
@@ -1045,30 +1045,30 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // The same deviceInfo is filled again for the second instruction below. Each
                     // AddScriptDevices call gets its own instance instead.
                     deviceInfo.m_sDevice = sourceDevice.device1;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo1 = new DeviceInfo();
                     deviceInfo1.m_sDevice = sourceDevice.device1;
-                    deviceInfo1.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo1.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo1);
                     // The base device is emitted first as the indexed device, and the offset
                     // device follows it with an integer data type.
                     m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_GETIDXDEVICE), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = sourceDevice.device2;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = sourceDevice.device2;
-                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo2.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo2);
                     m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITH_INTEGER_DATATYPE), 0, deviceInfo);
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var SrcStackEntry = new StackEntry();
-                    SrcStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    SrcStackEntry.m_nType = Enums.eStackType.STACK_INTEGER;
                     SrcStackEntry.m_Info = 1;
                     // The 1 marks the address type, so that the service adds the offset device or
                     // constant to the base device.
@@ -1094,12 +1094,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
 
                         deviceInfo.m_sDevice = sourceDevice.device1;
-                        deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                        deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                         deviceInfo.m_uiDeviceCount = 1;
 
                         var deviceInfo2 = new DeviceInfo();
                         deviceInfo2.m_sDevice = sourceDevice.device1;
-                        deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                        deviceInfo2.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                         AddScriptDevices(deviceInfo2);
                         // A plain source device is emitted without an integer data type. It has no
                         // offset to apply.
@@ -1107,7 +1107,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                         var SrcStackEntry = new StackEntry();
-                        SrcStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                        SrcStackEntry.m_nType = Enums.eStackType.STACK_INTEGER;
                         SrcStackEntry.m_Info = 1;
                         GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref SrcStackEntry);
                     }
@@ -1148,32 +1148,32 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     deviceInfo.m_sDevice = destinationDevice.device1;
                     // The destination base device is registered as written, while its offset
                     // device is only read.
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eWRITE;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo1 = new DeviceInfo();
                     deviceInfo1.m_sDevice = destinationDevice.device1;
-                    deviceInfo1.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo1.m_bReadWriteDevice = Enums.eReadWrite.eWRITE;
                     AddScriptDevices(deviceInfo1);
                     m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_GETIDXDEVICE), 0, deviceInfo);
 
                     deviceInfo.m_sDevice = destinationDevice.device2;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                     deviceInfo.m_uiDeviceCount = 1;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = destinationDevice.device2;
-                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eREAD;
+                    deviceInfo2.m_bReadWriteDevice = Enums.eReadWrite.eREAD;
                     AddScriptDevices(deviceInfo2);
                     m_pCode.GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_DEV_WITH_INTEGER_DATATYPE), 0, deviceInfo);
 
                     var destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // The destination also gets an immediate 1 after its service device. The
                     // source does not.
@@ -1202,11 +1202,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     deviceInfo.m_sDevice = destinationDevice.device1;
                     deviceInfo.m_uiDeviceCount = 1;
-                    deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo.m_bReadWriteDevice = Enums.eReadWrite.eWRITE;
 
                     var deviceInfo2 = new DeviceInfo();
                     deviceInfo2.m_sDevice = destinationDevice.device1;
-                    deviceInfo2.m_bReadWriteDevice = (int)Enums.eReadWrite.eWRITE;
+                    deviceInfo2.m_bReadWriteDevice = Enums.eReadWrite.eWRITE;
                     AddScriptDevices(deviceInfo2);
                     // A plain destination is registered as written and emitted without an integer
                     // data type.
@@ -1214,12 +1214,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     //to set the addrtype to 1 in order to add the offset device(or) constant to "INSTR_SERVICEDEV"
                     var destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     GenerateCode(Convert.ToByte(Enums.InstrCode.INSTR_SERVICEDEV), ref destinationStackEntry);
 
                     destinationStackEntry = new StackEntry();
-                    destinationStackEntry.m_nType = (int)Enums.eStackType.STACK_INTEGER;
+                    destinationStackEntry.m_nType = Enums.eStackType.STACK_INTEGER;
                     destinationStackEntry.m_Info = 1;
                     // This matches the offset branch: an immediate 1 follows the destination
                     // service device.

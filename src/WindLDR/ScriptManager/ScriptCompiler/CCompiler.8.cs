@@ -33,12 +33,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // An OFFSETDEV target is handled entirely by the OFFSETDEV parser, so the method
             // returns without the identifier, device or stack checks below.
-            if (iNextToken == (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV)
+            if (iNextToken == KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV)
             {
                 switch (iKeyword)
                 {
-                    case (int)KeywordID.TOKEN_FUNCTION_STR_LEN:
-                    case (int)KeywordID.TOKEN_FUNCTION_STR2INT:
+                    case KeywordID.TOKEN_FUNCTION_STR_LEN:
+                    case KeywordID.TOKEN_FUNCTION_STR2INT:
                     case (int)eTokenId.T_STRSTR:
                         // The string functions restrict an OFFSETDEV target to read/write internal
                         // word devices. Every other keyword accepts any OFFSETDEV target.
@@ -57,7 +57,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             iNextToken = NextToken();
 
-            if (iNextToken != (int)KeywordID.TOKEN_IDENTIFIER)
+            if (iNextToken != KeywordID.TOKEN_IDENTIFIER)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("IDENTIFIER_0", "identifier");
                 throw new error(-3, strErrorMsg);
@@ -84,11 +84,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // Only variables, inputs, outputs, parameters and script devices can be assigned.
             // Constants and any other symbol class are rejected.
-            if (symbol.m_nClass != (int)SymbolID.TOKEN_VARIABLE &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_OUTPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_INPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_PARAMETER &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass != SymbolID.TOKEN_VARIABLE &&
+                symbol.m_nClass != SymbolID.TOKEN_OUTPUT &&
+                symbol.m_nClass != SymbolID.TOKEN_INPUT &&
+                symbol.m_nClass != SymbolID.TOKEN_PARAMETER &&
+                symbol.m_nClass != SymbolID.TOKEN_SCRIPT_DEVICE)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + lValue;
                 throw new error(-1, strErrorMsg);
@@ -99,7 +99,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_nAtribLValue = 1;
             type.m_nAtribTip = symbol.m_nType;
 
-            if (symbol.m_nClass == (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass == SymbolID.TOKEN_SCRIPT_DEVICE)
             {
                 //validation for a device
                 String strDev = lValue;
@@ -155,8 +155,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     CDeviceInfoCDCInfo.m_sDeviceString = iIndex != -1 ? strDev.Substring(0, iIndex) : strDev;
                     switch (iKeyword)
                     {
-                        case (int)KeywordID.TOKEN_FUNCTION_STR_LEN:
-                        case (int)KeywordID.TOKEN_FUNCTION_STR2INT:
+                        case KeywordID.TOKEN_FUNCTION_STR_LEN:
+                        case KeywordID.TOKEN_FUNCTION_STR2INT:
                         case (int)eTokenId.T_STRSTR:
                             CDeviceInfoCDCInfo.m_eDeviceFilter = eDeviceFilter.E_ALL_DEVICES;
                             if (this.launcher.Equals(ScriptLauncher.WLR))
@@ -349,7 +349,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             int iNextToken = NextToken();
 
-            if (iNextToken != (int)KeywordID.TOKEN_IDENTIFIER)
+            if (iNextToken != KeywordID.TOKEN_IDENTIFIER)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("IDENTIFIER_0", "identifier");
                 throw new error(-3, strErrorMsg);
@@ -365,11 +365,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 throw new error(-1, strErrorMsg);
             }
 
-            if (symbol.m_nClass != (int)SymbolID.TOKEN_VARIABLE &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_OUTPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_INPUT &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_PARAMETER &&
-                symbol.m_nClass != (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass != SymbolID.TOKEN_VARIABLE &&
+                symbol.m_nClass != SymbolID.TOKEN_OUTPUT &&
+                symbol.m_nClass != SymbolID.TOKEN_INPUT &&
+                symbol.m_nClass != SymbolID.TOKEN_PARAMETER &&
+                symbol.m_nClass != SymbolID.TOKEN_SCRIPT_DEVICE)
             {
                 strErrorMsg = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + lValue;
                 throw new error(-1, strErrorMsg);
@@ -378,7 +378,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             type.m_nAtribLValue = 1;
             type.m_nAtribTip = symbol.m_nType;
 
-            if (symbol.m_nClass == (int)SymbolID.TOKEN_SCRIPT_DEVICE)
+            if (symbol.m_nClass == SymbolID.TOKEN_SCRIPT_DEVICE)
             {
                 //validation for a device
                 String strDev = lValue;
@@ -530,10 +530,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strErrorMsg = String.Empty;
             // The string-function keywords are only peeked, so the target parser for that keyword
             // consumes the identifier that follows.
-            if (IsKeywordPresent((int)KeywordID.TOKEN_FUNCTION_STR_LEN) != 0)
-                ParseLValueForKeyword(ref lvalue, (int)KeywordID.TOKEN_FUNCTION_STR_LEN);
-            else if (IsKeywordPresent((int)KeywordID.TOKEN_FUNCTION_STR2INT) != 0)
-                ParseLValueForKeyword(ref lvalue, (int)KeywordID.TOKEN_FUNCTION_STR2INT);
+            if (IsKeywordPresent(KeywordID.TOKEN_FUNCTION_STR_LEN) != 0)
+                ParseLValueForKeyword(ref lvalue, KeywordID.TOKEN_FUNCTION_STR_LEN);
+            else if (IsKeywordPresent(KeywordID.TOKEN_FUNCTION_STR2INT) != 0)
+                ParseLValueForKeyword(ref lvalue, KeywordID.TOKEN_FUNCTION_STR2INT);
             else if (IsKeywordPresent((int)eTokenId.T_STRSTR) != 0)
                 ParseLValueForKeyword(ref lvalue, (int)eTokenId.T_STRSTR);
             else
@@ -541,7 +541,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // This takes the text of the token last read by the target parser, meaning the target
             // name. It must be read before the '=' token is consumed.
             string lValue = GetStrValue();
-            if (NextToken() != (int)KeywordID.TOKEN_EQUALS)
+            if (NextToken() != KeywordID.TOKEN_EQUALS)
             {
                 strErrorMsg = "=";
                 throw new error(-3, strErrorMsg);
@@ -598,9 +598,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     //WORD to BIT Conversion
                     //Need to allow some odd conventional data types
-                    if ((int)DataType.TOKEN_VARIABLE_INT != expr.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != expr.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_REAL != expr.m_nAtribTip)
+                    if (DataType.TOKEN_VARIABLE_INT != expr.m_nAtribTip &&
+                        DataType.TOKEN_VARIABLE_INT4 != expr.m_nAtribTip &&
+                        DataType.TOKEN_VARIABLE_REAL != expr.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -616,8 +616,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     //BIT to WORD
                     //Need to allow some odd conventional data types
                     //But Throw error for Composite data types like structures or UDT
-                    if ((int)DataType.TOKEN_VARIABLE_INT != expr.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != expr.m_nAtribTip)
+                    if (DataType.TOKEN_VARIABLE_INT != expr.m_nAtribTip &&
+                        DataType.TOKEN_VARIABLE_INT4 != expr.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -684,9 +684,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         throw new error(-8, strErrorMsg);
                     }
-                    if ((int)DataType.TOKEN_VARIABLE_INT != t2.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != t2.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_REAL != t2.m_nAtribTip)
+                    if (DataType.TOKEN_VARIABLE_INT != t2.m_nAtribTip &&
+                        DataType.TOKEN_VARIABLE_INT4 != t2.m_nAtribTip &&
+                        DataType.TOKEN_VARIABLE_REAL != t2.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -703,9 +703,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         throw new error(-8, strErrorMsg);
                     }
-                    if ((int)DataType.TOKEN_VARIABLE_INT != t1.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_INT4 != t1.m_nAtribTip &&
-                        (int)DataType.TOKEN_VARIABLE_REAL != t1.m_nAtribTip)
+                    if (DataType.TOKEN_VARIABLE_INT != t1.m_nAtribTip &&
+                        DataType.TOKEN_VARIABLE_INT4 != t1.m_nAtribTip &&
+                        DataType.TOKEN_VARIABLE_REAL != t1.m_nAtribTip)
                     {
                         throw new error(-8, strErrorMsg);
                     }
@@ -725,9 +725,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // device type.
             if ((3 == t1.m_nAtribLValue) && (t1.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
             {
-                if (((int)DataType.TOKEN_VARIABLE_INT == t2.m_nAtribTip) ||
-                    ((int)DataType.TOKEN_VARIABLE_INT4 == t2.m_nAtribTip) ||
-                    ((int)DataType.TOKEN_VARIABLE_REAL == t2.m_nAtribTip))
+                if ((DataType.TOKEN_VARIABLE_INT == t2.m_nAtribTip) ||
+                    (DataType.TOKEN_VARIABLE_INT4 == t2.m_nAtribTip) ||
+                    (DataType.TOKEN_VARIABLE_REAL == t2.m_nAtribTip))
                 {
                     if (t2.m_bIsBitValue == 0 && t2.m_nAtribLValue == 2)
                     {
@@ -745,9 +745,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // Handles the mirror case, where the OFFSETDEV bit device is on the expression side.
             if ((3 == t2.m_nAtribLValue) && (t2.m_eDeviceType == eDeviceType.E_DEVICETYPE_BIT))
             {
-                if (((int)DataType.TOKEN_VARIABLE_INT == t1.m_nAtribTip) &&
-                    ((int)DataType.TOKEN_VARIABLE_INT4 == t1.m_nAtribTip) &&
-                    ((int)DataType.TOKEN_VARIABLE_REAL == t1.m_nAtribTip))
+                if ((DataType.TOKEN_VARIABLE_INT == t1.m_nAtribTip) &&
+                    (DataType.TOKEN_VARIABLE_INT4 == t1.m_nAtribTip) &&
+                    (DataType.TOKEN_VARIABLE_REAL == t1.m_nAtribTip))
                 {
                     if (t1.m_bIsBitValue == 0)
                     {
@@ -776,39 +776,39 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             switch (iToken)
             {
-                case (int)KeywordID.TOKEN_WHILE:
+                case KeywordID.TOKEN_WHILE:
                     PushBack();
                     InstrWhile();
                     break;
-                case (int)KeywordID.TOKEN_DO:
+                case KeywordID.TOKEN_DO:
                     PushBack();
                     InstrDo();
                     break;
-                case (int)KeywordID.TOKEN_FOR:
+                case KeywordID.TOKEN_FOR:
                     PushBack();
                     InstrFor();
                     break;
-                case (int)KeywordID.TOKEN_SWITCH:
+                case KeywordID.TOKEN_SWITCH:
                     PushBack();
                     InstrSwitch();
                     break;
-                case (int)KeywordID.TOKEN_BREAK:
+                case KeywordID.TOKEN_BREAK:
                     PushBack();
                     InstrBreak();
                     break;
-                case (int)KeywordID.TOKEN_CONTINUE:
+                case KeywordID.TOKEN_CONTINUE:
                     PushBack();
                     InstrContinue();
                     break;
-                case (int)KeywordID.TOKEN_RETURN:
+                case KeywordID.TOKEN_RETURN:
                     PushBack();
                     InstrReturn();
                     break;
-                case (int)KeywordID.TOKEN_BEGIN:
+                case KeywordID.TOKEN_BEGIN:
                     PushBack();
                     InstrBegin();
                     break;
-                case (int)KeywordID.TOKEN_END:
+                case KeywordID.TOKEN_END:
                     // Inside a nested block the '}' is pushed back for InstrBegin to consume. At
                     // nesting level 1 or below there is no open block, so it is an error.
                     if (m_iVNivel > 1)
@@ -821,23 +821,23 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         throw new error(-1, strErrorMsg);
                     }
                     break;
-                case (int)KeywordID.TOKEN_IF:
+                case KeywordID.TOKEN_IF:
                     PushBack();
                     InstrIf();
                     break;
-                case (int)KeywordID.TOKEN_SET:
+                case KeywordID.TOKEN_SET:
                     PushBack();
                     InstrSET();
                     break;
-                case (int)KeywordID.TOKEN_RST:
+                case KeywordID.TOKEN_RST:
                     PushBack();
                     InstrRST();
                     break;
-                case (int)KeywordID.TOKEN_REV:
+                case KeywordID.TOKEN_REV:
                     PushBack();
                     InstrREV();
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV:
+                case KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV:
                     PushBack();
                     Statement();
                     break;
@@ -848,7 +848,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     throw new error(-8, strErrorMsg);
                 // An identifier that names a procedure is a label and is left for the caller.
                 // Anything else is parsed as an assignment that must end with ';'.
-                case (int)KeywordID.TOKEN_IDENTIFIER:
+                case KeywordID.TOKEN_IDENTIFIER:
                     //label or statement
                     aux = GetStrValue();
                     if (IsProc(ref aux))
@@ -861,7 +861,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         PushBack();
                         Statement();
 
-                        if (NextToken() != (int)KeywordID.TOKEN_SEMICOLON)
+                        if (NextToken() != KeywordID.TOKEN_SEMICOLON)
                         {
                             strErrorMsg = ";";
                             throw new error(-3, strErrorMsg);
@@ -870,76 +870,76 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
                 // The typed OFFSETDEV variants share one handler, which receives the data type
                 // each keyword stands for.
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT:
+                case KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT:
                     InstrAsChgType(eDataType.E_DT_WORD);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT2:
+                case KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT2:
                     InstrAsChgType(eDataType.E_DT_INTEGER);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_REAL:
+                case KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_REAL:
                     InstrAsChgType(eDataType.E_DT_DOUBLE);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT4:
+                case KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_INT4:
                     InstrAsChgType(eDataType.E_DT_LONG);
                     break;
-                case (int)KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_REAL4:
+                case KeywordID.TOKEN_STATIC_COMPUTE_OFFSET_DEV_REAL4:
                     InstrAsChgType(eDataType.E_DT_FLOAT);
                     break;
-                case (int)KeywordID.TOKEN_MEMCPY:
+                case KeywordID.TOKEN_MEMCPY:
                     InstrMEMCPY();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_DEC2ASCII:
+                case KeywordID.TOKEN_FUNCTION_DEC2ASCII:
                     InstrDEC2ASCII();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_STR2LR:
+                case KeywordID.TOKEN_FUNCTION_STR2LR:
                     InstrSTRCUT();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_STR_LEN:
+                case KeywordID.TOKEN_FUNCTION_STR_LEN:
                     InstrSTRLEN();
                     break;
                 // STR2INT and STR2DINT return values, while STR_LEN is also valid as an
                 // instruction of its own.
-                case (int)KeywordID.TOKEN_FUNCTION_STR2INT:
+                case KeywordID.TOKEN_FUNCTION_STR2INT:
                 case (int)eTokenId.T_STRSTR:
                     strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
                     throw new error(-8, strErrorMsg);
-                case (int)KeywordID.TOKEN_FUNCTION_STRDUP:
+                case KeywordID.TOKEN_FUNCTION_STRDUP:
                     InstrSTRCAT();
                     break;
-                case (int)KeywordID.TOKEN_LINE:
+                case KeywordID.TOKEN_LINE:
                     InstrLINE();
                     break;
-                case (int)KeywordID.TOKEN_RECTANGLE:
+                case KeywordID.TOKEN_RECTANGLE:
                     InstrRECTANGLE();
                     break;
-                case (int)KeywordID.TOKEN_CIRCLE:
+                case KeywordID.TOKEN_CIRCLE:
                     InstrCIRCLE();
                     break;
-                case (int)KeywordID.TOKEN_FUNCTION_BITS2BITS:
+                case KeywordID.TOKEN_FUNCTION_BITS2BITS:
                     {
                         InstrBITSConversion("FUNCTION_BITS2BITS");
                         break;
                     }
-                case (int)KeywordID.TOKEN_FUNCTION_BITS2WORD:
+                case KeywordID.TOKEN_FUNCTION_BITS2WORD:
                     {
                         InstrBITSConversion("FUNCTION_BITS2WORD");
                         break;
                     }
-                case (int)KeywordID.TOKEN_FUNCTION_WORD2BITS:
+                case KeywordID.TOKEN_FUNCTION_WORD2BITS:
                     {
                         InstrBITSConversion("FUNCTION_WORD2BITS");
                         break;
                     }
                 // EOF is pushed back so that the caller's loop also sees the end of input.
-                case (int)KeywordID.TOKEN_EOF:
+                case KeywordID.TOKEN_EOF:
                     PushBack();
                     break;
                 // An empty statement, ';' by itself, is accepted and emits nothing.
-                case (int)KeywordID.TOKEN_SEMICOLON:
+                case KeywordID.TOKEN_SEMICOLON:
                     break;
                 default:
                     //the remaining function keywords are only valid on the right side of an assignment
-                    if (iToken < (int)KeywordID.TOKEN_REV && iToken > (int)KeywordID.TOKEN_MEMCPY)
+                    if (iToken < KeywordID.TOKEN_REV && iToken > KeywordID.TOKEN_MEMCPY)
                     {
                         strErrorMsg = xmlResourceManager.GetMLString("= EXPECTED_0", "= expected");
                         throw new error(-8, strErrorMsg);
@@ -967,7 +967,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string strErrorMsg;
             int iToken = NextToken();
 
-            if (iToken == (int)KeywordID.TOKEN_IDENTIFIER)
+            if (iToken == KeywordID.TOKEN_IDENTIFIER)
             {
                 Symbol symbol = null;
                 string aux = GetStrValue();
@@ -979,7 +979,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     throw new error(-1, strErrorMsg);
                 }
 
-                if (symbol.m_nClass != (int)SymbolID.TOKEN_CONSTANT)
+                if (symbol.m_nClass != SymbolID.TOKEN_CONSTANT)
                 {
                     strErrorMsg = xmlResourceManager.GetMLString("CONSTANT_EXPECTED_0", "Constant expected");
                     throw new error(-1, strErrorMsg);
@@ -990,37 +990,37 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // they held before.
                 switch (symbol.m_nType)
                 {
-                    case (int)DataType.TOKEN_VARIABLE_INT:
+                    case DataType.TOKEN_VARIABLE_INT:
                         ct.m_nAttribValue = (int)symbol.m_Val;
                         break;
-                    case (int)DataType.TOKEN_VARIABLE_REAL:
+                    case DataType.TOKEN_VARIABLE_REAL:
                         ct.m_dAttribValue = symbol.m_Val;
                         break;
-                    case (int)DataType.TOKEN_VARIABLE_CHAR:
+                    case DataType.TOKEN_VARIABLE_CHAR:
                         ct.m_cAttribValue = Convert.ToSByte(symbol.m_Val);
                         break;
                 }
             }
-            else if (iToken == (int)KeywordID.TOKEN_INT)
+            else if (iToken == KeywordID.TOKEN_INT)
             {
                 ct.m_nAttribValue = (int)GetNumValue();
-                ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_INT;
+                ct.m_nAtribTip = DataType.TOKEN_VARIABLE_INT;
             }
-            else if (iToken == (int)KeywordID.TOKEN_REAL)
+            else if (iToken == KeywordID.TOKEN_REAL)
             {
-                ct.m_dAttribValue = (double)GetNumValue();
-                ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_REAL;
+                ct.m_dAttribValue = GetNumValue();
+                ct.m_nAtribTip = DataType.TOKEN_VARIABLE_REAL;
             }
-            else if (iToken == (int)KeywordID.TOKEN_CHAR)
+            else if (iToken == KeywordID.TOKEN_CHAR)
             {
                 // A char literal uses only the first character of its text.
                 ct.m_cAttribValue = Convert.ToSByte(GetStrValue()[0]);
-                ct.m_nAtribTip = (int)DataType.TOKEN_VARIABLE_CHAR;
+                ct.m_nAtribTip = DataType.TOKEN_VARIABLE_CHAR;
             }
-            else if (iToken == (int)KeywordID.TOKEN_LEFT_PAREN)
+            else if (iToken == KeywordID.TOKEN_LEFT_PAREN)
             {
                 ExprStatica(ref ct);
-                if (NextToken() != (int)KeywordID.TOKEN_RIGHT_PAREN)
+                if (NextToken() != KeywordID.TOKEN_RIGHT_PAREN)
                 {
                     strErrorMsg = ")";
                     throw new error(-3, strErrorMsg);
@@ -1059,9 +1059,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 {
                     // Real terms allow '*' and '/', and '%' is rejected. Dividing by 0.0 gives
                     // infinity instead of an error.
-                    case (int)DataType.TOKEN_VARIABLE_REAL:
+                    case DataType.TOKEN_VARIABLE_REAL:
                         {
-                            if (ct2.m_nAtribTip != (int)DataType.TOKEN_VARIABLE_REAL)
+                            if (ct2.m_nAtribTip != DataType.TOKEN_VARIABLE_REAL)
                             {
                                 strErrorMsg = xmlResourceManager.GetMLString("REAL_TYPE_EXPECTED_0", "real type expected");
                                 throw new error(-4, strErrorMsg);
@@ -1069,10 +1069,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                             switch (lastOp)
                             {
-                                case (int)OperatorID.TOKEN_MULTIPLICATION:
+                                case OperatorID.TOKEN_MULTIPLICATION:
                                     rez *= ct2.m_dAttribValue;
                                     break;
-                                case (int)OperatorID.TOKEN_DIVISION:
+                                case OperatorID.TOKEN_DIVISION:
                                     rez /= ct2.m_dAttribValue;
                                     break;
 
@@ -1082,9 +1082,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
                             break;
                         }
-                    case (int)DataType.TOKEN_VARIABLE_INT:
+                    case DataType.TOKEN_VARIABLE_INT:
                         {
-                            if (ct2.m_nAtribTip != (int)DataType.TOKEN_VARIABLE_INT)
+                            if (ct2.m_nAtribTip != DataType.TOKEN_VARIABLE_INT)
                             {
                                 strErrorMsg = xmlResourceManager.GetMLString("INTEGER_TYPE_EXPECTED_0", "integer type expected");
                                 throw new error(-4, strErrorMsg);
@@ -1095,13 +1095,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             // than a compiler error.
                             switch (lastOp)
                             {
-                                case (int)OperatorID.TOKEN_MULTIPLICATION:
+                                case OperatorID.TOKEN_MULTIPLICATION:
                                     intAttribValue *= ct2.m_nAttribValue;
                                     break;
-                                case (int)OperatorID.TOKEN_DIVISION:
+                                case OperatorID.TOKEN_DIVISION:
                                     intAttribValue /= ct2.m_nAttribValue;
                                     break;
-                                case (int)OperatorID.TOKEN_MODULO:
+                                case OperatorID.TOKEN_MODULO:
                                     intAttribValue %= ct2.m_nAttribValue;
                                     break;
                                 default:
@@ -1111,7 +1111,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             break;
                         }
                     // A char can only stand alone. A second factor after a char always fails.
-                    case (int)DataType.TOKEN_VARIABLE_CHAR:
+                    case DataType.TOKEN_VARIABLE_CHAR:
                         {
                             strErrorMsg = xmlResourceManager.GetMLString("YOU_CANT_DO_THAT_WITH_CHARS_0", "You can't do that with chars");
                             throw new error(-5, strErrorMsg);
@@ -1132,9 +1132,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 iToken = NextToken();
                 switch (iToken)
                 {
-                    case (int)OperatorID.TOKEN_MULTIPLICATION:
-                    case (int)OperatorID.TOKEN_DIVISION:
-                    case (int)OperatorID.TOKEN_MODULO:
+                    case OperatorID.TOKEN_MULTIPLICATION:
+                    case OperatorID.TOKEN_DIVISION:
+                    case OperatorID.TOKEN_MODULO:
                         lastOp = iToken;
                         break;
                     // Any token other than '*', '/' or '%' ends the term and is pushed back for

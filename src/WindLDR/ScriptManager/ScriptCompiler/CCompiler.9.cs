@@ -168,7 +168,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     bParam = 1;
                     iVal = NextToken();
                 }
-                if (iVal == (int)Keyword.SDTYP_FUNC_OFFSET)
+                if (iVal == Keyword.SDTYP_FUNC_OFFSET)
                 {
                     //validate for OFFSETDEV
                     ExprInfo ei1 = new ExprInfo(m_bSigned);
@@ -178,7 +178,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (ei1.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                     {
                         sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                        throw new error((int)Keyword.SDTYP_ERR_NOWDEV, sMessage);
+                        throw new error(Keyword.SDTYP_ERR_NOWDEV, sMessage);
                     }
                 }
                 else
@@ -188,27 +188,27 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)eTokenId.T_FLOATCONST:
                             {
                                 sMessage = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                                throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                                throw new error(Keyword.SDTYP_ERR_SYNTAX, sMessage);
                             }
 
-                        case (int)Keyword.SDTYP_CONST_CHAR:
-                        case (int)Keyword.SDTYP_CONST_LONG:
-                        case (int)Keyword.SDTYP_CONST_INTEGER:
+                        case Keyword.SDTYP_CONST_CHAR:
+                        case Keyword.SDTYP_CONST_LONG:
+                        case Keyword.SDTYP_CONST_INTEGER:
                             {
                                 // The sign is applied before the range check below. A negated
                                 // literal is therefore checked as a negative number against the
                                 // current data type.
                                 ValidateWordFunctionValueAgainstDataType(iVal);
                                 StackEntry se = new StackEntry();
-                                if ((int)Keyword.SDTYP_CONST_INTEGER == iVal)
+                                if (Keyword.SDTYP_CONST_INTEGER == iVal)
                                 {
                                     se.m_nType = (int)eStackEntryType.E_INTEGER;
                                 }
-                                else if ((int)Keyword.SDTYP_CONST_CHAR == iVal)
+                                else if (Keyword.SDTYP_CONST_CHAR == iVal)
                                 {
                                     se.m_nType = (int)eStackEntryType.E_CHAR;
                                 }
-                                else if ((int)Keyword.SDTYP_CONST_LONG == iVal)
+                                else if (Keyword.SDTYP_CONST_LONG == iVal)
                                 {
                                     se.m_nType = (int)eStackEntryType.E_LONG;
                                 }
@@ -226,13 +226,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (ValidateValueForDataType(m_pCode.m_eDataType, se.m_Info) == 0)
                                 {
                                     sMessage = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                                    throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                                    throw new error(Keyword.SDTYP_ERR_SYNTAX, sMessage);
                                 }
                                 GenerateCode(0, ref se);
                             }
                             break;
 
-                        case (int)Keyword.SDTYP_IDEN:
+                        case Keyword.SDTYP_IDEN:
                             {
                                 DeviceInfo dif1 = new DeviceInfo();
                                 // Devices read as function arguments are recorded with the
@@ -248,7 +248,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (exp.m_eDeviceType == eDeviceType.E_INVALID_DEVICETYPE)
                                 {
                                     sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device ");
-                                    throw new error((int)Keyword.SDTYP_ERR_NOWDEV, sMessage);
+                                    throw new error(Keyword.SDTYP_ERR_NOWDEV, sMessage);
                                 }
                                 else
                                 {
@@ -271,7 +271,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     //add the device to the list in case of word dev.
                                     AddScriptDevices(dif1);
 
-                                    m_pCode.GenerateCode(0, (UInt32)0, dif1);
+                                    m_pCode.GenerateCode(0, 0, dif1);
                                 }
                             }
                             break;
@@ -282,7 +282,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 if (IsKeyWord(iVal)) // if any identifier - key word or user variable or user created function
                                 {
                                     sMessage = xmlResourceManager.GetMLString("WORD_DEVICE_EXPECTED_0", "Word Device");
-                                    throw new error((int)Keyword.SDTYP_ERR_NOWDEV, sMessage);
+                                    throw new error(Keyword.SDTYP_ERR_NOWDEV, sMessage);
                                 }
                             }
                             break;
@@ -295,7 +295,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (iVal != ',')
                 {
                     if (iVal != ')')
-                        throw new error((int)Keyword.SDTYP_ERR_NOLP, ",");
+                        throw new error(Keyword.SDTYP_ERR_NOLP, ",");
                     else
                         PushBack();
                 }
@@ -523,14 +523,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         bRetValue = false;
                         string strsdt = xmlResourceManager.GetMLString("FUNCTION_IS_NOT_AVAILABLE_FOR__0");
                         strsdt = string.Format("'{0}' " + strsdt, m_pScriptFunctionCDC.m_sarrFormat[0]);
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, strsdt);
+                        throw new error(Keyword.SDTYP_ERR_SYNTAX, strsdt);
 
                     }
                     else if (!bIsFT1A)
                     {
                         bRetValue = false;
                         string strsdt = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + " " + m_pScriptFunctionCDC.m_sarrFormat[0];
-                        throw new error((int)Keyword.SDTYP_ERR_UNDEC, strsdt);
+                        throw new error(Keyword.SDTYP_ERR_UNDEC, strsdt);
                     }
                     else
                     {
@@ -549,10 +549,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         {
             string sMessage = string.Empty;
 
-            if (NextToken() != (int)Keyword.SDTYP_IDEN)
+            if (NextToken() != Keyword.SDTYP_IDEN)
             {
                 sMessage = xmlResourceManager.GetMLString("IDENTIFIER_0", "identifier");
-                throw new error((int)Keyword.SDTYP_ERR_INVALIDTOKEN, sMessage);
+                throw new error(Keyword.SDTYP_ERR_INVALIDTOKEN, sMessage);
             }
             string sDev = GetStrValue();
             // check to see if id has previously been defined
@@ -560,17 +560,17 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (!RetreaveSymbol(ref sDev, ref simb))
             {
                 sMessage = xmlResourceManager.GetMLString("UNDECLARED_VARIABLE:_0", "Undeclared variable:") + sDev;
-                throw new error((int)Keyword.SDTYP_ERR_UNDEC, sMessage);
+                throw new error(Keyword.SDTYP_ERR_UNDEC, sMessage);
             }
             // Only these symbol classes may be used as offset devices.
-            if (simb.m_nClass != (int)Keyword.SDTYP_VAR && simb.m_nClass != (int)Keyword.SDTYP_TEMPDEV &&
-                simb.m_nClass != (int)Keyword.SDTYP_SYSDEV && simb.m_nClass != (int)Keyword.SDTYP_FUNC_VOID && simb.m_nClass != (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE)
+            if (simb.m_nClass != Keyword.SDTYP_VAR && simb.m_nClass != Keyword.SDTYP_TEMPDEV &&
+                simb.m_nClass != Keyword.SDTYP_SYSDEV && simb.m_nClass != Keyword.SDTYP_FUNC_VOID && simb.m_nClass != Keyword.SDTYP_TWORIGHTBRACKDEVICE)
             {
                 sMessage = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ") + sDev;
-                throw new error((int)Keyword.SDTYP_ERR_INVALIDVAR, sMessage);
+                throw new error(Keyword.SDTYP_ERR_INVALIDVAR, sMessage);
             }
             type.m_nAtribTip = simb.m_nType;
-            if (simb.m_nClass == (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE)
+            if (simb.m_nClass == Keyword.SDTYP_TWORIGHTBRACKDEVICE)
             {
                 // remove the brackets from string if not nv native tag
                 string tempString = string.Empty;
@@ -595,7 +595,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (-1 != tempDev.IndexOf('\t'))
                     {
                         sMessage = xmlResourceManager.GetMLString("INVALID_DEVICE_1", "Invalid device");
-                        throw new error((int)Keyword.SDTYP_ERR_INVDEVICE, sMessage);
+                        throw new error(Keyword.SDTYP_ERR_INVDEVICE, sMessage);
                     }
 
                     CDeviceInfoCDC deviceInfo = new CDeviceInfoCDC();
@@ -655,7 +655,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         if (0 == ValidateTemporaryDevice(tempDev))
                         {
                             sMessage = xmlResourceManager.GetMLString("INVALID_TEMPORARY_DEVICE_1", " Invalid Temporary Device");
-                            throw new error((int)Keyword.SDTYP_ERR_INVDEVICE, sMessage);
+                            throw new error(Keyword.SDTYP_ERR_INVDEVICE, sMessage);
                         }
                         type.m_eDeviceType = eDeviceType.E_DEVICETYPE_WORD;
                         fillDeviceInfo(tempDev, 0);
@@ -667,7 +667,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (m_pCode.GetCurrentStackSize() > 16)
             {
                 sMessage = xmlResourceManager.GetMLString("STACK_SIZE_OVERFLOW_0", "Stack Size Overflow");
-                throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                throw new error(Keyword.SDTYP_ERR_SYNTAX, sMessage);
             }
             return 1;
         }
@@ -728,7 +728,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 name.Substring(1, name.Length - 2);
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;
+                RetreaveSymbol_IIDSim.m_nClass = Keyword.SDTYP_TWORIGHTBRACKDEVICE;
                 RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
@@ -736,7 +736,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else if (name[0] == '@')
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
+                RetreaveSymbol_IIDSim.m_nClass = Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
                 RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
@@ -744,7 +744,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             else if (name == "TRUEFLAG")
             {
                 RetreaveSymbol_IIDSim.m_nNivel = m_iVNivel - 1;
-                RetreaveSymbol_IIDSim.m_nClass = (int)Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
+                RetreaveSymbol_IIDSim.m_nClass = Keyword.SDTYP_TWORIGHTBRACKDEVICE;//Temp device class
                 RetreaveSymbol_IIDSim.m_nType = (int)eStackEntryType.E_INTEGER;
                 simb = RetreaveSymbol_IIDSim;
             }
@@ -765,7 +765,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 retValue = 0;
             }
-            if (simb != null && simb.m_nClass == (int)Keyword.SDTYP_FUNC_VOID)
+            if (simb != null && simb.m_nClass == Keyword.SDTYP_FUNC_VOID)
             {
                 retValue = 1;
             }
@@ -780,7 +780,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 retValue = false;
             }
-            else if (simb.m_nClass == (int)Keyword.SDTYP_PROC)
+            else if (simb.m_nClass == Keyword.SDTYP_PROC)
             {
                 retValue = true;
             }
@@ -801,53 +801,53 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             ScriptCompilationError err = new ScriptCompilationError(LineNo(), 0, eErrorMsgType.eMsgSyntaxErr);
             switch (a_iType)
             {
-                case (int)Keyword.SDTYP_ERR_UNDEC:
+                case Keyword.SDTYP_ERR_UNDEC:
                     {
                         str = xmlResourceManager.GetMLString("SYNTAX_ERROR:_{0}_0", "Syntax ERROR: {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
-                case (int)Keyword.SDTYP_ERR_DEVICES:
+                case Keyword.SDTYP_ERR_DEVICES:
                     {
                         str = xmlResourceManager.GetMLString("WARNING:_{0}_0", "Warning: {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
-                case (int)Keyword.SDTYP_ERR_NOLP:
+                case Keyword.SDTYP_ERR_NOLP:
                     {
                         str = xmlResourceManager.GetMLString("{0}_EXPECTED_0", "{0} expected");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
-                case (int)Keyword.SDTYP_ERR_INVALIDMIX:
+                case Keyword.SDTYP_ERR_INVALIDMIX:
                     {
                         str = xmlResourceManager.GetMLString("INVALID_OPERATION_BETWEEN_DIFF_0", "Invalid operation between different types, {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
 
-                case (int)Keyword.SDTYP_ERR_INVALID:
+                case Keyword.SDTYP_ERR_INVALID:
                     {
                         str = xmlResourceManager.GetMLString("INVALID_OPERATION_,_{0}_0", "Invalid operation , {0}");
                         err.message = string.Format(str, a_sAddInfo);
                     }
                     break;
 
-                case (int)Keyword.SDTYP_START_COMPILATION:
+                case Keyword.SDTYP_START_COMPILATION:
                     {
                         str = xmlResourceManager.GetMLString("COMPILING_0", "Compiling");
                         err.errorMsgType = eErrorMsgType.eMsgCompilatationStarted;
                     }
                     break;
 
-                case (int)Keyword.SDTYP_END_COMPILATION:
+                case Keyword.SDTYP_END_COMPILATION:
                     {
                         str = xmlResourceManager.GetMLString("COMPILATION_DONE_0", "Compilation Done.....");
                         err.errorMsgType = eErrorMsgType.eMsgCompilatationStarted;
                     }
                     break;
 
-                case (int)Keyword.SDTYP_ERR_SINGE:
+                case Keyword.SDTYP_ERR_SINGE:
                     {
                         str = xmlResourceManager.GetMLString("ERROR_0", "ERROR") + ":";
                         err.message = string.Format(str + " {0}", a_sAddInfo);
@@ -885,12 +885,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             while (intVal != ')' && intVal != 0)
             {
                 //OFFSETDEV Instruction
-                if (intVal == (int)Keyword.SDTYP_FUNC_OFFSET)
+                if (intVal == Keyword.SDTYP_FUNC_OFFSET)
                 {
                     intVal = NextToken();
                     if (intVal != '(')
                     {
-                        throw new error((int)Keyword.SDTYP_ERR_NOLP, "(");
+                        throw new error(Keyword.SDTYP_ERR_NOLP, "(");
                     }
 
                     // Whichever operand slot is still uninitialized takes this operand. A third
@@ -909,7 +909,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     while (true)
                     {
                         intVal = NextToken();
-                        if (intVal == (int)Keyword.SDTYP_IDEN)// or a var / device
+                        if (intVal == Keyword.SDTYP_IDEN)// or a var / device
                         {
                             str = GetStrValue();
                             if (bDataTypeCheck == 1)
@@ -950,11 +950,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         }
                         else if (intVal != ',')
                         {
-                            throw new error((int)Keyword.SDTYP_ERR_NOLP, " , ");
+                            throw new error(Keyword.SDTYP_ERR_NOLP, " , ");
                         }
                     }
                 }
-                else if ((int)Keyword.SDTYP_IDEN == intVal) // either flag or device or var
+                else if (Keyword.SDTYP_IDEN == intVal) // either flag or device or var
                 {
                     if (!a_Argument1.isInitialized)
                     {
@@ -967,7 +967,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         a_Argument2.isOffset = false;
                     }
 
-                    if (intVal == (int)Keyword.SDTYP_IDEN)// or a var / device
+                    if (intVal == Keyword.SDTYP_IDEN)// or a var / device
                     {
                         str = GetStrValue();
                         if (bDataTypeCheck == 1)
@@ -992,7 +992,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     intVal = NextToken();
                 }
 
-                else if (intVal == (int)Keyword.SDTYP_CONST_INTEGER || intVal == (int)Keyword.SDTYP_CONST_CHAR)
+                else if (intVal == Keyword.SDTYP_CONST_INTEGER || intVal == Keyword.SDTYP_CONST_CHAR)
                 {
                     ValidateWordFunctionValueAgainstDataType(intVal);
                     int tempVal;
@@ -1002,7 +1002,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (1 == isNegNum)
                     {
                         sMessage = xmlResourceManager.GetMLString("INVALID_VARIABLE_:__0", "Invalid variable : ");
-                        throw new error((int)Keyword.SDTYP_ERR_INVALIDVAR, sMessage);
+                        throw new error(Keyword.SDTYP_ERR_INVALIDVAR, sMessage);
                     }
 
                     tempVal = (int)GetNumValue();
@@ -1012,14 +1012,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (tempVal < 1 || tempVal > 64)
                     {
                         strTemp = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, strTemp);
+                        throw new error(Keyword.SDTYP_ERR_SYNTAX, strTemp);
                     }
                     a_iArgument3 = tempVal;
                     bDataTypeCheck &= ValidateValueForDataType(m_pCode.m_eDataType, a_iArgument3);
                     if (0 == bDataTypeCheck)
                     {
                         sMessage = xmlResourceManager.GetMLString("VALUE_IS_OUT_OF_DATA_TYPE_RANG_0", "value is out of data type range.");
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sMessage);
+                        throw new error(Keyword.SDTYP_ERR_SYNTAX, sMessage);
                     }
 
                     bParam = 1;
@@ -1028,7 +1028,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (intVal != ')')
                     {
                         string strsdt = xmlResourceManager.GetMLString("INVALID_FORMAT._0", "Invalid format");
-                        throw new error((int)Keyword.SDTYP_ERR_SYNTAX, strsdt);
+                        throw new error(Keyword.SDTYP_ERR_SYNTAX, strsdt);
                     }
                     else
                     {
@@ -1039,7 +1039,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // Every operand except the count must be followed by a ','.
                 if (intVal != ',')
                 {
-                    throw new error((int)Keyword.SDTYP_ERR_NOLP, ",");
+                    throw new error(Keyword.SDTYP_ERR_NOLP, ",");
                 }
                 intVal = NextToken();
                 if (intVal == '-')
@@ -1053,7 +1053,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (bParam == 0 || !a_Argument2.isInitialized || !a_Argument1.isInitialized || (-1 == intVal))
             {
                 string sdt = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                throw new error((int)Keyword.SDTYP_ERR_SYNTAX, sdt);
+                throw new error(Keyword.SDTYP_ERR_SYNTAX, sdt);
             }
             //check for ';'
 
@@ -1061,7 +1061,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // The statement must end with ';' right after the closing ')'.
             if (intVal != ';')
             {
-                throw new error((int)Keyword.SDTYP_ERR_NOLP, ";");
+                throw new error(Keyword.SDTYP_ERR_NOLP, ";");
             }
         }
 

@@ -248,7 +248,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 string strContinueLabel = m_ContinueLabelArr[m_ContinueLabelArr.Count - 1];
                 // To Add a fake unconditional jump to point on the next instruction and
                 // founds the following instructions
-                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strContinueLabel);
+                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, 0, ref strContinueLabel);
                 // The label is passed by reference and may be rewritten by GenerateCode, so the
                 // possibly updated value is stored back in the stack slot.
                 m_ContinueLabelArr[m_ContinueLabelArr.Count - 1] = strContinueLabel;
@@ -287,7 +287,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 m_iReturnLabel = m_nLabelCount++;
 
             strLabel = String.Format("{0}", m_iReturnLabel);
-            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strLabel);
+            m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, 0, ref strLabel);
 
             if (NextToken() != ';')
             {
@@ -312,7 +312,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             if (m_BreakLabelArr.Count > 0)
             {
                 string strBreakLabel = m_BreakLabelArr[m_BreakLabelArr.Count - 1];
-                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref strBreakLabel);
+                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, 0, ref strBreakLabel);
             }
             else
             {
@@ -469,14 +469,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)Enums.eTokenId.T_INTCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_INT;
+                                stk.m_nType = Enums.eOperandType.OP_TYPE_INT;
 
                                 // Case should accept negative number also
                                 if (sign != 0)
                                 {
                                     // A leading minus is applied here because the lexer hands back
                                     // the unsigned literal; for example "case -5:" stores -5.0.
-                                    stk.m_Info = ((double)-1) * GetNumValue();
+                                    stk.m_Info = -1 * GetNumValue();
 
                                     // Negative case values are rejected for the unsigned types
                                     // BIN16_PLUS, BIN32_PLUS, WORD and DOUBLE before the range
@@ -504,7 +504,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)Enums.eTokenId.T_HEXCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_INT;
+                                stk.m_nType = Enums.eOperandType.OP_TYPE_INT;
                                 stk.m_Info = GetNumValue();
 
                                 // Hexadecimal case values are accepted only for the unsigned
@@ -527,8 +527,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         case (int)Enums.eTokenId.T_FLOATCONST:
                             {
                                 StackEntry stk = new StackEntry();
-                                stk.m_nType = (int)Enums.eOperandType.OP_TYPE_FLOAT;
-                                stk.m_Info = (sign != 0) ? ((double)-1) * GetNumValue() : (double)GetNumValue();
+                                stk.m_nType = Enums.eOperandType.OP_TYPE_FLOAT;
+                                stk.m_Info = (sign != 0) ? -1 * GetNumValue() : (double)GetNumValue();
                                 string FLimit = string.Empty;
 
                                 if (0 == ValidateValueForDataType(m_pCode.m_eDataType, stk.m_Info))
@@ -554,7 +554,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             if (this.launcher == Enums.ScriptLauncher.WNV)
                             {
                                 StackEntry cstk = new StackEntry();
-                                cstk.m_nType = (int)Enums.eOperandType.OP_TYPE_CHAR;
+                                cstk.m_nType = Enums.eOperandType.OP_TYPE_CHAR;
                                 cstk.m_Info = (sbyte)GetNumValue();
                                 GenerateCode(Constants.GENERATE_OP_PUSH, ref cstk);
                             }
@@ -586,7 +586,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // A fresh label is taken for every case, so the counter grows by one per case
                     // in addition to the labels taken elsewhere.
                     ClabelStr = String.Format("{0}", m_nLabelCount++);
-                    m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref ClabelStr);
+                    m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, 0, ref ClabelStr);
 
                     // The end label of the previous case body is placed after the new comparison,
                     // so a body that falls through lands on the following body and skips the
@@ -722,7 +722,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 if (tkn == (int)Enums.eTokenId.T_CASE)
                 {
                     XClabelStr = String.Format("{0}", m_nLabelCount++);
-                    m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref XClabelStr);
+                    m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, 0, ref XClabelStr);
                 }
             } // end while(true)
 
@@ -796,12 +796,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // The loop counter must be a variable of integer type; constants or float variables
             // are rejected before the initial value is compiled.
-            if (expr.m_nAtribLValue != (int)Enums.eAttribute.IS_VARIABLE)
+            if (expr.m_nAtribLValue != Enums.eAttribute.IS_VARIABLE)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_EXPECTED_0", "Variable expected");
                 throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
             }
-            if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
+            if (expr.m_nAtribTip != Enums.eAttribute.IS_INT)
             {
                 str1 = xmlResourceManager.GetMLString("VARIABLE_OF_INTEGER_TYPE_EXPEC_0", "Variable of integer type expected");
                 throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
@@ -818,7 +818,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // is reported after its code has been emitted.
             m_pCode.GenerateCode(Constants.GENERATE_OP_SET_VARIABLE, 0, ref forParseLValueOperandAddress);//and set the value in the variable
 
-            if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
+            if (expr.m_nAtribTip != Enums.eAttribute.IS_INT)
             {
                 str1 = xmlResourceManager.GetMLString("THE_FOR_VALUE_MUST_BE_OF_INTEG_0", "The For value must be of integer type");
                 throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
@@ -870,7 +870,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             Redirect(oldcode);
             // The jump position is saved here and patched below once the end of the loop is known.
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the for false
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref xclabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, 0, ref xclabelStr);
 
             Instr();//for body
 
@@ -934,7 +934,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             // the if compares to false 
             string label = m_nLabelCount.ToString();
             m_nLabelCount++;
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref label);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, 0, ref label);
 
             Instr();
 
@@ -948,7 +948,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // The else label is taken after the if label, so the then branch jumps over the
                 // else body to this later label.
                 string label1 = string.Format("{0}", m_nLabelCount++);
-                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)0, ref label1);
+                m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, 0, ref label1);
 
                 InsertLabel(ref label);
 
@@ -997,7 +997,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 case ')':
                 case ';':
-                    if (expr.m_bOperatorLogical == (int)Enums.eLogicalOperator.UNARY_NOT)
+                    if (expr.m_bOperatorLogical == Enums.eLogicalOperator.UNARY_NOT)
                     {
                         //Generate Push/Convert/NOT instuctions to make the result, either 0 or 1.
                         GenerateCode(Constants.GENERATE_OP_NOT);
@@ -1064,7 +1064,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the while false
 
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, (uint)0, ref clabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_FALSE_JUMP, 0, ref clabelStr);
             Instr();
             m_pCode.GenerateCode(Constants.GENERATE_UNCONDITIONNAL_JUMP, (uint)Conaddr, ref xclabelStr);
 
@@ -1137,7 +1137,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             // do loops jump back on a true condition, unlike while and for, which jump out on
             // false.
-            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_JUMP, (uint)0, ref clabelStr);
+            m_pCode.GenerateCode(Constants.GENERATE_CONDITIONNAL_JUMP, 0, ref clabelStr);
 
             InsertLabel(ref xclabelStr);
 
@@ -1203,12 +1203,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
             // SET only writes its device, while RST and REV register it as read-write.
-            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.WRITE_DEVICE;
+            deviceInfo.m_bReadWriteDevice = Enums.eReadWriteMethod.WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
             // Device registration precedes code generation, so the device is listed even if the
             // closing ';' then fails.
-            m_pCode.GenerateCode(Constants.GENERATE_OP_SET, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode(Constants.GENERATE_OP_SET, 0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
@@ -1260,10 +1260,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
-            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
+            deviceInfo.m_bReadWriteDevice = Enums.eReadWriteMethod.READ_WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
-            m_pCode.GenerateCode(Constants.GENERATE_OP_RST, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode(Constants.GENERATE_OP_RST, 0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {
@@ -1318,10 +1318,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.m_sDevice = dest;
-            deviceInfo.m_bReadWriteDevice = (int)Enums.eReadWriteMethod.READ_WRITE_DEVICE;
+            deviceInfo.m_bReadWriteDevice = Enums.eReadWriteMethod.READ_WRITE_DEVICE;
             AddScriptDevices(deviceInfo);
 
-            m_pCode.GenerateCode(Constants.GENERATE_OP_REV, (uint)0, deviceInfo);//final code generation
+            m_pCode.GenerateCode(Constants.GENERATE_OP_REV, 0, deviceInfo);//final code generation
 
             if (NextToken() != ';')
             {

@@ -252,7 +252,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         /// </summary>
         public void ParseNumbers()
         {
-            for (int i = (int)'0'; i <= (int)'9'; ++i)
+            for (int i = '0'; i <= '9'; ++i)
             {
                 this.m_ctType[i] |= 2;
             }
@@ -416,7 +416,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 int ctype;
                 if (c < 256)
                 {
-                    ctype = (int)(this.m_ctType[c]);
+                    ctype = this.m_ctType[c];
                 }
                 else
                 {
@@ -430,7 +430,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         // Maps the read position in the buffer onto the RichTextBox text. The
                         // buffer has an extra NUL, hence the Length - 1. The result is 1-based.
                         this.m_iLineNo = this.textScript.GetLineFromCharIndex(this.textScript.TextLength - (this.m_sString.Length - 1) + this.m_iChar) + 1;
-                        c = (int)this.GetChar();
+                        c = this.GetChar();
                         // A "\r\n" pair counts as one line break.
                         if (c == '\n')
                         {
@@ -489,13 +489,13 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     if (c == '-')
                     {
 
-                        c = (int)this.GetChar();
+                        c = this.GetChar();
                         if (c != '.')
                         {
-                            if (c < (int)'0' || c > (int)'9')
+                            if (c < '0' || c > '9')
                             {
                                 this.m_peekc = c;
-                                this.m_tType = ret = (int)'-';
+                                this.m_tType = ret = '-';
                                 return ret;
                             }
                         }
@@ -621,7 +621,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 }
                                 else
                                 {
-                                    this.m_tType = ret = (int)-3;
+                                    this.m_tType = ret = -3;
                                     return ret;
                                 }
                             }
@@ -643,7 +643,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                     if (iHex == 1)
                     {
-                        this.m_tType = ret = (int)-5;
+                        this.m_tType = ret = -5;
                         return ret;
                     }
 
@@ -651,11 +651,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // otherwise it's a float
                     if (iDotPoint == 0 && iChar != 1)
                     {
-                        this.m_tType = ret = (int)-2;
+                        this.m_tType = ret = -2;
                         return ret;
                     }
 
-                    this.m_tType = ret = (int)-3;
+                    this.m_tType = ret = -3;
                     return ret;
                 }
 
@@ -772,12 +772,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         this.m_sVal = this.m_sVal.ToLowerInvariant();
                     if (1 == iFound)
                     {
-                        this.m_tType = ret = (int)-5;
+                        this.m_tType = ret = -5;
                         return ret;
                     }
                     else
                     {
-                        this.m_tType = ret = (int)-4;
+                        this.m_tType = ret = -4;
                         return ret;
                     }
                 }
@@ -849,7 +849,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                         int ctype2;
                                         if (c2 < 256)
                                         {
-                                            ctype2 = (int)(m_ctType[c2]);
+                                            ctype2 = m_ctType[c2];
                                         }
                                         else
                                         {
@@ -868,7 +868,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                             c2 = GetChar();
                                             if (c2 < 256)
                                             {
-                                                ctype2 = (int)(m_ctType[c2]);
+                                                ctype2 = m_ctType[c2];
                                             }
                                             else
                                             {
@@ -931,7 +931,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                         else
                         {
                             this.m_peekc = c;
-                            this.m_tType = ret = (int)'/';
+                            this.m_tType = ret = '/';
                             return ret;
                         }
                     }
