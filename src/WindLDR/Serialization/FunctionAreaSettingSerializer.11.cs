@@ -451,12 +451,12 @@ namespace WindLDR.Serialization
                 // Separating Character
                 strName = str2Tabs + xmlResourceManager.GetMLString("SEPARATING_CHARACTER_1", "Separating Character");
                 // The value text starts with two tabs, unlike the values in other sections.
-                strValue = str2Tabs + ((FAS)(FAS_FC6A)fas).GetSeparatingCharacterForDataLogAndTrace();
+                strValue = str2Tabs + ((FAS_FC6A)fas).GetSeparatingCharacterForDataLogAndTrace();
                 ProcessValues(strName, strValue, streamWriter);
 
                 // Decimal Symbol
                 strName = str2Tabs + xmlResourceManager.GetMLString("DECIMAL_SYMBOL_1", "Decimal Symbol");
-                strValue = str2Tabs + ((FAS)(FAS_FC6A)fas).GetDecimalSymbolForDataLogAndTrace();
+                strValue = str2Tabs + ((FAS_FC6A)fas).GetDecimalSymbolForDataLogAndTrace();
                 ProcessValues(strName, strValue, streamWriter);
 
                 // The maximum file size row is only written for Book models inside this CSV group.

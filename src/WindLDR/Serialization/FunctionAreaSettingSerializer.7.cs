@@ -99,7 +99,7 @@ namespace WindLDR.Serialization
                     attribute = str4Tabs + xmlResourceManager.GetMLString("COMPARISON_SETTINGS_KEEP", "Keep");
                     // The keep flags come from the second parameter byte, passed as an int. Every
                     // model uses the 0-based index here.
-                    value = (fas as FAS_FT1A).GetHSCComparisonSettingKeepAsString((int)list[1], index);
+                    value = (fas as FAS_FT1A).GetHSCComparisonSettingKeepAsString(list[1], index);
                     ProcessValues(attribute, value, streamWriter);
                 }
 
@@ -214,7 +214,7 @@ namespace WindLDR.Serialization
                     ProcessValues(attribute, value, streamWriter);
 
                     attribute = str4Tabs + xmlResourceManager.GetMLString("COMPARISON_SETTINGS_KEEP", "Keep");
-                    value = (fas as FAS_FC6A).GetHSCComparisonSettingKeepAsString((int)list[1], index);
+                    value = (fas as FAS_FC6A).GetHSCComparisonSettingKeepAsString(list[1], index);
                     ProcessValues(attribute, value, streamWriter);
                 }
 
@@ -318,7 +318,7 @@ namespace WindLDR.Serialization
                     ProcessValues(attribute, value, streamWriter);
 
                     attribute = str4Tabs + xmlResourceManager.GetMLString("COMPARISON_SETTINGS_KEEP", "Keep");
-                    value = (fas as FAS_FT2A_Touch).GetHSCComparisonSettingKeepAsString((int)list[1], index);
+                    value = (fas as FAS_FT2A_Touch).GetHSCComparisonSettingKeepAsString(list[1], index);
                     ProcessValues(attribute, value, streamWriter);
                 }
 
@@ -423,7 +423,7 @@ namespace WindLDR.Serialization
                     ProcessValues(attribute, value, streamWriter);
 
                     attribute = str4Tabs + xmlResourceManager.GetMLString("COMPARISON_SETTINGS_KEEP", "Keep");
-                    value = (fas as FAS_FT1J).GetHSCComparisonSettingKeepAsString((int)list[1], index);
+                    value = (fas as FAS_FT1J).GetHSCComparisonSettingKeepAsString(list[1], index);
                     ProcessValues(attribute, value, streamWriter);
                 }
 

@@ -621,7 +621,7 @@ namespace WindLDR.Serialization
                     global::Serialization.Recipe_Settings.AutoWriteSettingsSerializer autoWriteSettingsSerializer =
                         new global::Serialization.Recipe_Settings.AutoWriteSettingsSerializer();
                     a_Ladder.AutoWriteSettings =
-                        (CommonInterfaces.IAutoWriteSettings)autoWriteSettingsSerializer.ReadAutoWriteSettings(a_fileStream);
+                        autoWriteSettingsSerializer.ReadAutoWriteSettings(a_fileStream);
 
                     global::Serialization.Recipe_Settings.RecipeBlockSerializer recipeBlockSerializer =
                                             new global::Serialization.Recipe_Settings.RecipeBlockSerializer();

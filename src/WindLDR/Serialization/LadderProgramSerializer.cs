@@ -898,7 +898,7 @@ namespace WindLDR.Serialization
                 {
                     //Add End mnemonic
                     IMnemonic _mnemonic = new DataClasses.Mnemonic(new System.Drawing.Point(0, 0), "END");
-                    _mnemonic.MachineCodeBytes = (short)4;
+                    _mnemonic.MachineCodeBytes = 4;
                     ladder.MnemonicList.AddMnemonic(_mnemonic);
                     ladder.RetriveDataFromCommendDownloadData(symbolTable);
                 }

@@ -36,7 +36,7 @@ namespace WindLDR.Serialization
                 int count = mnemonicList.GetMnemonicCount();
                 String strInstructionDisplay = "1";
                 // A leading Int32 count of mnemonics precedes the records.
-                buffer.Add((Int32)count);
+                buffer.Add(count);
                 string operandDataType = string.Empty;
                 for (int i = 0; i < count; i++)
                 {
@@ -44,7 +44,7 @@ namespace WindLDR.Serialization
                     string name = mnemonic.MnemonicCommand;
                     // The name length is a character count, while the operand below is prefixed
                     // with its UTF-8 byte count.
-                    buffer.Add((Int32)name.Length);
+                    buffer.Add(name.Length);
                     if (!mnemonic.IsMnemonicVisible)
                     {
                         strInstructionDisplay = "0";
@@ -53,11 +53,11 @@ namespace WindLDR.Serialization
                         strInstructionDisplay = "1";
 
                     buffer.Add(name);
-                    buffer.Add((Int32)strInstructionDisplay.Length);
+                    buffer.Add(strInstructionDisplay.Length);
                     buffer.Add(strInstructionDisplay);
 
                     operandDataType = mnemonic.OperandSettingDataType.ToString();
-                    buffer.Add((Int32)operandDataType.Length);
+                    buffer.Add(operandDataType.Length);
                     buffer.Add(operandDataType);
 
                     // output the operand
@@ -110,7 +110,7 @@ namespace WindLDR.Serialization
             IMnemonicList mnemonicList = null;
             try
             {
-                Int32 count = (Int32)binaryReader.ReadInt32();
+                Int32 count = binaryReader.ReadInt32();
                 mnemonicList = new MnemonicList();
                 int startLocation = 1;
                 bool blDLOGTraceProcess = false;
@@ -123,7 +123,7 @@ namespace WindLDR.Serialization
                 {
                     IMnemonic mnemonic = new Mnemonic();
 
-                    Int32 length = (Int32)binaryReader.ReadInt32();
+                    Int32 length = binaryReader.ReadInt32();
                     mnemonic.MnemonicCommand = LadderSerialiser.ReadString(binaryReader, length);
 
                     int instructionStringLen = 0;
@@ -131,7 +131,7 @@ namespace WindLDR.Serialization
                     String OperandSettingString = string.Empty;
                     if (ladderFileVersion >= 143 && importingFileVersion >= 143)
                     {
-                        instructionStringLen = (Int32)binaryReader.ReadInt32();
+                        instructionStringLen = binaryReader.ReadInt32();
                         if (LadderSerialiser.ReadString(binaryReader, instructionStringLen) == "0")
                         {
                             mnemonic.IsMnemonicVisible = false;
@@ -140,10 +140,10 @@ namespace WindLDR.Serialization
                         else
                             mnemonic.IsMnemonicVisible = true;
 
-                        OperandSettingStringLen = (Int32)binaryReader.ReadInt32();
+                        OperandSettingStringLen = binaryReader.ReadInt32();
                         OperandSettingString = LadderSerialiser.ReadString(binaryReader, OperandSettingStringLen);
                     }
-                    Int32 len = (Int32)binaryReader.ReadInt32();
+                    Int32 len = binaryReader.ReadInt32();
                     string operand = LadderSerialiser.ReadString(binaryReader, len);
 
                     bool forceFieldTypeToValue = false;

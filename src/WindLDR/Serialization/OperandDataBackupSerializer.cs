@@ -177,7 +177,7 @@ namespace WindLDR.Serialization
                     {
                         // Each value is stored as a uint32, so on reading it is widened to a
                         // non-negative long.
-                        operandDataBackup.BackupData.Add((long)br.ReadUInt32());
+                        operandDataBackup.BackupData.Add(br.ReadUInt32());
                     }
 
                     operandDataBackups.Add(operandDataBackup);
@@ -623,7 +623,7 @@ namespace WindLDR.Serialization
                 case EnumMonitorDataType.BINW:
                     {
                         // This is unpadded binary, so 5 exports as "101". The width is not kept.
-                        formattedValue = Convert.ToString((long)monitorValue, 2);
+                        formattedValue = Convert.ToString(monitorValue, 2);
                         break;
                     }
                 case EnumMonitorDataType.DECD:

@@ -33,7 +33,7 @@ namespace WindLDR.Serialization
                     ushort port = reader.ReadUInt16();
                     string comment = reader.ReadString();
                     // the Ethernet port number is only stored from file version 860 on
-                    ushort ethernetPortNumber =(ushort) 1;
+                    ushort ethernetPortNumber =1;
                     // Older files keep the default Ethernet port number of 1.
                     if(fileVersion >= 860)
                     {

@@ -190,11 +190,11 @@ namespace WindLDR.Serialization
             uint isItalic = Convert.ToUInt32(cleanup.RungFont.Italic);
             uint isBlod = Convert.ToUInt32(cleanup.RungFont.Bold);
             uint isUnderLine = Convert.ToUInt32(cleanup.RungFont.Underline);
-            fontName = (String)m_WindLDRPrefINI.ReadValue("Font", "FaceName", fontName);
-            fontHeight = (Int32)m_WindLDRPrefINI.ReadValue("Font", "Height", fontHeight);
-            isBlod = (uint)m_WindLDRPrefINI.ReadValue("Font", "Bold", isBlod);
-            isItalic = (uint)m_WindLDRPrefINI.ReadValue("Font", "Italic", isItalic);
-            isUnderLine = (uint)m_WindLDRPrefINI.ReadValue("Font", "UnderLine", isUnderLine);
+            fontName = m_WindLDRPrefINI.ReadValue("Font", "FaceName", fontName);
+            fontHeight = m_WindLDRPrefINI.ReadValue("Font", "Height", fontHeight);
+            isBlod = m_WindLDRPrefINI.ReadValue("Font", "Bold", isBlod);
+            isItalic = m_WindLDRPrefINI.ReadValue("Font", "Italic", isItalic);
+            isUnderLine = m_WindLDRPrefINI.ReadValue("Font", "UnderLine", isUnderLine);
 
             Font rungFont = null;
             // This first construction only checks whether the face name and size are usable. The

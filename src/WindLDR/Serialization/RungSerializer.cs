@@ -83,7 +83,7 @@ namespace WindLDR.Serialization
                 for (i = 0; i < nElements; i++)
                 {
                     int coilType = rung.GetRungElement(i).GetCoilType();
-                    if (coilType != ((int)EnumInstructionSetElements.BOOKMARK) && GetRungElementSerializer(coilType, symbolTable) != null)
+                    if (coilType != EnumInstructionSetElements.BOOKMARK && GetRungElementSerializer(coilType, symbolTable) != null)
                     {
                         nWritten++;
                     }
@@ -92,7 +92,7 @@ namespace WindLDR.Serialization
                 for (i = 0; i < nElements; i++)
                 {
                     IRungElement ele = rung.GetRungElement(i);
-                    if (ele.GetCoilType() != ((int)EnumInstructionSetElements.BOOKMARK))
+                    if (ele.GetCoilType() != EnumInstructionSetElements.BOOKMARK)
                     {
                         RungElementSerializer eleS = GetRungElementSerializer(ele.GetCoilType(), symbolTable);
                         // An element with no matching serializer is skipped without a record, and
@@ -133,14 +133,14 @@ namespace WindLDR.Serialization
                 rung = new WindLDR.DataClasses.Rung(0);
                 int commentLength = binaryReader.ReadInt32();
                 rung.RungComment = LadderSerialiser.ReadString(binaryReader, commentLength);
-                rung.StartAddress = (int)binaryReader.ReadUInt16();
+                rung.StartAddress = binaryReader.ReadUInt16();
                 rung.StartLineNumber = binaryReader.ReadUInt32();
-                rung.SetStartPixel((long)binaryReader.ReadUInt32());
+                rung.SetStartPixel(binaryReader.ReadUInt32());
                 mnemonicFileVersion = binaryReader.ReadByte();
                 MnemonicSerializer mnS = new MnemonicSerializer();
                 rung.SetMnemonicList(mnS.Read(binaryReader, symbolTable, ladderFileVersion, importingFileVersion));
-                rung.NoOfCommentLines = (int)binaryReader.ReadUInt16();
-                rung.Attributes = (int)binaryReader.ReadUInt16();
+                rung.NoOfCommentLines = binaryReader.ReadUInt16();
+                rung.Attributes = binaryReader.ReadUInt16();
                 // Number of element records that follow. Each record starts with its Int32 element
                 // code, which selects the serializer used to read the rest of the record.
                 int j = binaryReader.ReadInt32();

@@ -66,7 +66,7 @@ namespace WindLDR.Serialization
                 {
                     RungSerializer serializer = new RungSerializer(this.windLDRFileVersion, filePLCType);
 
-                    IRung rung = (IRung)serializer.Read(binaryReader, symbolTable, importingUserDefineMacroFileVersion, userDefineMacroImported);
+                    IRung rung = serializer.Read(binaryReader, symbolTable, importingUserDefineMacroFileVersion, userDefineMacroImported);
                     if (rung == null)
                     {
                         return false;

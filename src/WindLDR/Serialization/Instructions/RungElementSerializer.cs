@@ -194,23 +194,23 @@ namespace WindLDR.Serialization.Instructions
             switch (dataType)
             {
                 case EnumDataTypes.Bit:
-                    return (byte)0;
+                    return 0;
                 case EnumDataTypes.Byte:
-                    return (byte)1;
+                    return 1;
                 case EnumDataTypes.Integer:
-                    return (byte)2;
+                    return 2;
                 case EnumDataTypes.Long:
-                    return (byte)3;
+                    return 3;
                 case EnumDataTypes.Float:
-                    return (byte)4;
+                    return 4;
                 case EnumDataTypes.Double:
-                    return (byte)5;
+                    return 5;
                 case EnumDataTypes.String:
-                    return (byte)6;
+                    return 6;
                 case EnumDataTypes.Word:
-                    return (byte)7;
+                    return 7;
                 default:
-                    return (byte)0;
+                    return 0;
             }
         }
 

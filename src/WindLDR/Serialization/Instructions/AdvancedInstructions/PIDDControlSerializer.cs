@@ -160,7 +160,7 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
             }
 
             // Uses the private reader below, which takes no coil type.
-            element.RungElementConfiguration = this.ReadConfigurationData(binaryReader) as IRungElementConfiguration;
+            element.RungElementConfiguration = this.ReadConfigurationData(binaryReader);
             return element;
         }
 
