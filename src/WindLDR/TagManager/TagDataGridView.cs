@@ -56,7 +56,7 @@ namespace WindLDR.TagManager
             {
                 textbox.AutoCompleteMode = AutoCompleteMode.Suggest;
                 textbox.AutoCompleteSource = AutoCompleteSource.CustomSource;
-                textbox.AutoCompleteCustomSource = (AutoCompleteStringCollection)ReturnAutoCompleteCustomSource();
+                textbox.AutoCompleteCustomSource = ReturnAutoCompleteCustomSource();
             }
             else
             {
@@ -80,7 +80,7 @@ namespace WindLDR.TagManager
             {
                 combo.AutoCompleteMode = AutoCompleteMode.Suggest;
                 combo.AutoCompleteSource = AutoCompleteSource.CustomSource;
-                combo.AutoCompleteCustomSource = (AutoCompleteStringCollection)ReturnAutoCompleteCustomSource();
+                combo.AutoCompleteCustomSource = ReturnAutoCompleteCustomSource();
             }
             else
             {

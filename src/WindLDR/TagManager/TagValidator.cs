@@ -342,7 +342,7 @@ namespace WindLDR.TagManager
                     {
                         // The full normalized string is passed along so the helper can check it
                         // for a bit suffix and for the "0" marker.
-                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.DataRegister[i].isTalviniaOctetNumber, plcRange.DataRegister[i].isBitDevice, (decimal)plcRange.DataRegister[i].StartRange, (decimal)plcRange.DataRegister[i].EndRange, digitAllocatonNumber);
+                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.DataRegister[i].isTalviniaOctetNumber, plcRange.DataRegister[i].isBitDevice, plcRange.DataRegister[i].StartRange, plcRange.DataRegister[i].EndRange, digitAllocatonNumber);
 
                         if (returnValue != 0)
                         {
@@ -357,7 +357,7 @@ namespace WindLDR.TagManager
 
                     for (int i = 0; i < plcRange.AsiDataRegister.Length; i++)
                     {
-                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.AsiDataRegister[i].isTalviniaOctetNumber, plcRange.AsiDataRegister[i].isBitDevice, (decimal)plcRange.AsiDataRegister[i].StartRange, (decimal)plcRange.AsiDataRegister[i].EndRange, digitAllocatonNumber);
+                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.AsiDataRegister[i].isTalviniaOctetNumber, plcRange.AsiDataRegister[i].isBitDevice, plcRange.AsiDataRegister[i].StartRange, plcRange.AsiDataRegister[i].EndRange, digitAllocatonNumber);
 
                         if (returnValue != 0)
                         {
@@ -372,7 +372,7 @@ namespace WindLDR.TagManager
 
                     for (int i = 0; i < plcRange.ExtendedDataRegister.Length; i++)
                     {
-                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.ExtendedDataRegister[i].isTalviniaOctetNumber, plcRange.ExtendedDataRegister[i].isBitDevice, (decimal)plcRange.ExtendedDataRegister[i].StartRange, (decimal)plcRange.ExtendedDataRegister[i].EndRange, digitAllocatonNumber);
+                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.ExtendedDataRegister[i].isTalviniaOctetNumber, plcRange.ExtendedDataRegister[i].isBitDevice, plcRange.ExtendedDataRegister[i].StartRange, plcRange.ExtendedDataRegister[i].EndRange, digitAllocatonNumber);
 
                         if (returnValue != 0)
                         {
@@ -387,7 +387,7 @@ namespace WindLDR.TagManager
 
                     for (int i = 0; i < plcRange.SpecialDataRegister.Length; i++)
                     {
-                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.SpecialDataRegister[i].isTalviniaOctetNumber, plcRange.SpecialDataRegister[i].isBitDevice, (decimal)plcRange.SpecialDataRegister[i].StartRange, (decimal)plcRange.SpecialDataRegister[i].EndRange, digitAllocatonNumber);
+                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.SpecialDataRegister[i].isTalviniaOctetNumber, plcRange.SpecialDataRegister[i].isBitDevice, plcRange.SpecialDataRegister[i].StartRange, plcRange.SpecialDataRegister[i].EndRange, digitAllocatonNumber);
 
                         if (returnValue != 0)
                         {
@@ -422,7 +422,7 @@ namespace WindLDR.TagManager
 
                     for (int i = 0; i < plcRange.NonRetentiveDataRegister.Length; i++)
                     {
-                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.NonRetentiveDataRegister[i].isTalviniaOctetNumber, plcRange.NonRetentiveDataRegister[i].isBitDevice, (decimal)plcRange.NonRetentiveDataRegister[i].StartRange, (decimal)plcRange.NonRetentiveDataRegister[i].EndRange, digitAllocatonNumber);
+                        returnValue = ValidateAllocationNumberOfDataRegister(tempAllocationNumber, plcRange.NonRetentiveDataRegister[i].isTalviniaOctetNumber, plcRange.NonRetentiveDataRegister[i].isBitDevice, plcRange.NonRetentiveDataRegister[i].StartRange, plcRange.NonRetentiveDataRegister[i].EndRange, digitAllocatonNumber);
 
                         if (returnValue != 0)
                         {
@@ -2639,7 +2639,7 @@ namespace WindLDR.TagManager
                         break;
 
                     case instructionID1208:
-                        number = (int)dependentValueList[0] + 1;
+                        number = dependentValueList[0] + 1;
                         break;
                 }
 
