@@ -2262,7 +2262,7 @@ namespace WindLDR.MonitorSimulationManager
             if (GlobalFunctions.IsBitDevice(allocationNumber))
             {
                 if (TagValidator.Instance.OperandRangeCheck(monitorOperand.OperandString,
-                                            (EnumDataTypes)255, (int)MonitorReadBit.READ_BIT_COUNT_BETWEEN_WK_AND_LAD))
+                                            EnumDataTypes.Bit, (int)MonitorReadBit.READ_BIT_COUNT_BETWEEN_WK_AND_LAD))
                 {
                     return ((int)MonitorReadBit.READ_BIT_COUNT_BETWEEN_WK_AND_LAD);
                 }

@@ -1589,7 +1589,7 @@ namespace WindLDR.DataClasses.ExpansionModules
                 // matches, and that 0 is still written back to moduleType.
                 result = protocol.ReadNBytesFromExpansionModule(node, slotNo, Block50Num, Block50Size, ref block);
 
-                MicroSmartExpansionModuleType type = (MicroSmartExpansionModuleType)0;
+                MicroSmartExpansionModuleType type = MicroSmartExpansionModuleType.OTHER_MODULES;
                 if (result && (block[0] == 2083))
                 {
                     if ((block[2] & 0xF0) == 0xA0)
