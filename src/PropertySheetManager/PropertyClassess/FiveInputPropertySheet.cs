@@ -212,7 +212,7 @@ namespace PropertySheetManager.PropertyClassess
 
             string[] tagName = new string[noOfEditableOperands];
             string[] deviceAddress = new string[noOfEditableOperands];
-            EnumDataTypes dataType = (EnumDataTypes)(-1);
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
             switch (this.commandID)
             {

@@ -208,7 +208,7 @@ namespace PropertySheetManager.PropertyClassess
 
         /// <summary>
         /// Returns sDataType when any offered item contains its name, otherwise the first offered
-        /// item, otherwise the element's own symbol, and (EnumDataTypes)(-1) when even that is
+        /// item, otherwise the element's own symbol, and EnumDataTypes.NoDataType when even that is
         /// empty.
         /// </summary>
         public override EnumDataTypes GetSelectedDataType(EnumDataTypes sDataType, ComboBox cmbDataType)
@@ -241,7 +241,7 @@ namespace PropertySheetManager.PropertyClassess
                     if (!RungElement.GetDataTypeSymbol().Equals(string.Empty))
                         return GlobalFunctions.GetDataTypeSymbol(RungElement.GetDataTypeSymbol().ToString());
                     else
-                        return (EnumDataTypes)(-1);
+                        return EnumDataTypes.NoDataType;
                 }
             }
         }

@@ -152,7 +152,7 @@ namespace PropertySheetManager.PropertyClassess
         /// </summary>
         public override bool UpdateAddRungElement(int propertyNumber)
         {
-            EnumDataTypes dataType = (EnumDataTypes)(-1);
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             try
             {
 

@@ -160,7 +160,7 @@ namespace PropertySheetManager.PropertyClassess
         /// </summary>
         public override bool UpdateAddRungElement(int propertyNumber)
         {
-            EnumDataTypes dataType = (EnumDataTypes)(-1);
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             try
             {
                 if (!HelperFunctions.IsInstructionValidForPLC(commandID))

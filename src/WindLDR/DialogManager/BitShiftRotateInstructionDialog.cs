@@ -487,7 +487,7 @@ namespace WindLDR.DialogManager
                 }
 
                 // -1 marks "no data type" and leaves the combo box selection as it is.
-                if (dataType != (EnumDataTypes)(-1))
+                if (dataType != EnumDataTypes.NoDataType)
                 {
                     HelperFunctions.SelectDataType(cmbDataType, dataType);
                 }

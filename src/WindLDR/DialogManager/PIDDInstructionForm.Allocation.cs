@@ -63,7 +63,7 @@ namespace WindLDR.DialogManager
 
             // With the EnumDataTypes value -1 cast, the check covers the whole block of range
             // devices starting at op rather than only op itself.
-            if (!TagValidator.Instance.OperandRangeCheck(op, (EnumDataTypes)(-1), range))
+            if (!TagValidator.Instance.OperandRangeCheck(op, EnumDataTypes.NoDataType, range))
             {
                 label.Text = string.Format(this.xmlResourceManager.GetMLString("PIDD_OCCUPIED_DEVICE_ADDRESS_1"), op);
                 return;

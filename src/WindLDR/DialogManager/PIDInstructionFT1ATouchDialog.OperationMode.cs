@@ -254,13 +254,13 @@ namespace WindLDR.DialogManager {
 			tagOperand.AllocationNumber = txtSource3AllocationNo.Text;
 			// Source 1 counts as valid only when it is a D address and all 40 registers from it
 			// fit in range.
-			flag = (this.txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D") && instance.OperandRangeCheck(this.txtSource1AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 40u));
+			flag = (this.txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D") && instance.OperandRangeCheck(this.txtSource1AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 40u));
 			isValidRangeDataRegister = flag;
 			// This flag decides whether the tables are built at all. It is also set when Source 1
 			// alone is valid, so the register table can be shown even when Source 3 is not.
-			flag = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") || flag || instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 16u));
+			flag = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") || flag || instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 16u));
 			// Relay entries are generated only for an M address whose 16 relays fit in range.
-			isValidRangeInternalRelay = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") && instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 16u));
+			isValidRangeInternalRelay = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") && instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 16u));
 			if (flag) {
 				SetDataAllocation(ref dicDataAllocationRange, ref dicInterRelayDataAllocationRange);
 				tagOperand.OperandNumber = 3;
@@ -268,14 +268,14 @@ namespace WindLDR.DialogManager {
 				// title must contain '(' or Substring throws. When validation fails, the table is
 				// emptied rather than set to null, so the dialog shows no entries for that
 				// operand.
-				if (!HelperFunctions.ValidateOperands(base.Text.Substring(0, base.Text.IndexOf('(')), commandID.ToString(), (WindLDR.Globals.Enums.EnumDataTypes)(-1), false, new TagOperand[] { tagOperand })) {
+				if (!HelperFunctions.ValidateOperands(base.Text.Substring(0, base.Text.IndexOf('(')), commandID.ToString(), WindLDR.Globals.Enums.EnumDataTypes.NoDataType, false, new TagOperand[] { tagOperand })) {
 					dicInterRelayDataAllocationRange.Clear();
 				}
 				// The same TagOperand is reused, so its address and operand number are switched to
 				// Source 1 before the second check.
 				tagOperand.AllocationNumber = this.txtSource1AllocationNo.Text;
 				tagOperand.OperandNumber = 1;
-				if (!HelperFunctions.ValidateOperands(base.Text.Substring(0, base.Text.IndexOf('(')), commandID.ToString(), (WindLDR.Globals.Enums.EnumDataTypes)(-1), false, new TagOperand[] { tagOperand })) {
+				if (!HelperFunctions.ValidateOperands(base.Text.Substring(0, base.Text.IndexOf('(')), commandID.ToString(), WindLDR.Globals.Enums.EnumDataTypes.NoDataType, false, new TagOperand[] { tagOperand })) {
 					dicDataAllocationRange.Clear();
 				}
 			}

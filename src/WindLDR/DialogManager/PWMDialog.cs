@@ -72,7 +72,7 @@ namespace WindLDR.DialogManager
             PWM4,
         }
 
-        private const Globals.Enums.EnumDataTypes AnyDataType = (Globals.Enums.EnumDataTypes)(-1);
+        private const Globals.Enums.EnumDataTypes AnyDataType = Globals.Enums.EnumDataTypes.NoDataType;
 
         #region variables:
 

@@ -694,7 +694,7 @@ namespace WindLDR.DialogManager
                 {
                     // A data type left at -1 means the argument's type does not take a constant,
                     // and no formatting is applied.
-                    EnumDataTypes dataType = (EnumDataTypes)(-1);
+                    EnumDataTypes dataType = EnumDataTypes.NoDataType;
                     switch (this.argumentDeviceType[i])
                     {
                     case 17:    //	BOOL,			automatic
@@ -716,7 +716,7 @@ namespace WindLDR.DialogManager
                         break;
                     }
 
-                    if (dataType != (EnumDataTypes)(-1))
+                    if (dataType != EnumDataTypes.NoDataType)
                     {
                         TextBox constantValue = new TextBox();
                         TextBox allocationNumber = new TextBox();

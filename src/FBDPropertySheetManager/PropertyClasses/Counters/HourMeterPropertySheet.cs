@@ -418,7 +418,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
             {
                 propertyNumber = Convert.ToInt32(strArray[1]);
             }
-            EnumDataTypes dataType = (EnumDataTypes)(-1);
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
             List<int> optionalValue = null;
             if (strPropertyName.StartsWith("TagName_"))
             {

@@ -477,7 +477,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
             }
 
             // -1 is passed as the device type, cast into the enum without checking.
-            EnumDataTypes validDevice = unchecked((EnumDataTypes)(-1));
+            EnumDataTypes validDevice = EnumDataTypes.NoDataType;
             bool result = true;
 
 

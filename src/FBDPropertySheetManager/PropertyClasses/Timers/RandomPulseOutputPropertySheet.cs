@@ -324,7 +324,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Timers
                 index = Convert.ToInt32(splits[1]);
             }
             int blkCnt = -1;
-            WindLDR.Globals.Enums.EnumDataTypes dataType = (WindLDR.Globals.Enums.EnumDataTypes)(-1);
+            WindLDR.Globals.Enums.EnumDataTypes dataType = WindLDR.Globals.Enums.EnumDataTypes.NoDataType;
             List<int> invalidOperandChars = null;
             switch (propertyName)
             {

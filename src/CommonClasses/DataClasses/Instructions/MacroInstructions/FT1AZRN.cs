@@ -43,7 +43,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
 
             // A value of -1 is not a named member of the enum; the same cast marks operand 0 in
             // GetDataTypeOfEachOperand.
-            dataType = ((EnumDataTypes)(-1));
+            dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);
 
@@ -369,7 +369,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                 if (communicationData[10] == "0") {
                     switch (operandIndex) {
                         case 0:
-                            return (EnumDataTypes)(-1);
+                            return EnumDataTypes.NoDataType;
                         case 1:
                             return EnumDataTypes.HEXW;
                         case 2:
@@ -383,7 +383,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
                 else {
                     switch (operandIndex) {
                         case 0:
-                            return (EnumDataTypes)(-1);
+                            return EnumDataTypes.NoDataType;
                         case 1:
                             return EnumDataTypes.DECW;
                         case 2:
@@ -398,7 +398,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
             else {
                 switch (operandIndex) {
                     case 0:
-                        return (EnumDataTypes)(-1);
+                        return EnumDataTypes.NoDataType;
                     case 1:
                         return EnumDataTypes.DECW;
                     case 2:

@@ -440,7 +440,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
         /// <returns></returns>
         private EnumDataTypes GetEnumDataType(string dataType, ref int dataTypeBinaryCode)
         {
-            // An empty type string returns (EnumDataTypes)(-1) and leaves dataTypeBinaryCode at
+            // An empty type string returns EnumDataTypes.NoDataType and leaves dataTypeBinaryCode at
             // the caller's value. Any other suffix that is not recognised falls back to Word, code
             // 2.
             if (!dataType.Equals(string.Empty))
@@ -476,7 +476,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                     return EnumDataTypes.Word;
                 }
             }
-            return (EnumDataTypes)(-1);
+            return EnumDataTypes.NoDataType;
         }
 
         #region Public Variables And Functions
@@ -709,7 +709,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
                             break;
                         }
 
-                        EnumDataTypes dataType = (EnumDataTypes)(-1);
+                        EnumDataTypes dataType = EnumDataTypes.NoDataType;
                         string subString;
 
                         //Gets as substring of 13 character length. This is done only for better performance as the IndexOf inside GetUsedDeviceAddressScript would take a lot of time to do same.

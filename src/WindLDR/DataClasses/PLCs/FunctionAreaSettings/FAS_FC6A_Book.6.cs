@@ -29,13 +29,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 addressCollection.Add(new UsedDeviceAddress(
                     xmlResourceManager.GetMLString("RUN_STOP_CONTROL_0"),
                     "I" + this.StopInput.ToString(),
-                    (EnumDataTypes)(-1),
+                    EnumDataTypes.NoDataType,
                     "-")) ;
             if (this.ResetInput != 255)
                 addressCollection.Add(new UsedDeviceAddress(
                     xmlResourceManager.GetMLString("RUN_STOP_CONTROL_0"),
                     "I" + this.ResetInput.ToString(),
-                    (EnumDataTypes)(-1),
+                    EnumDataTypes.NoDataType,
                     "-"));
 
             // Six high-speed counter groups, checked as special input groups 1 to 6.
@@ -55,34 +55,34 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         addressCollection.Add(new UsedDeviceAddress(
                             xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"),
                             startAddr,
-                            (EnumDataTypes)(-1),
+                            EnumDataTypes.NoDataType,
                             "-"));
                         addressCollection.Add(new UsedDeviceAddress(
                             xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"),
                             GlobalFunctions.IncrementOperand(startAddr, 1),
-                            (EnumDataTypes)(-1),
+                            EnumDataTypes.NoDataType,
                             "-"));
                         addressCollection.Add(new UsedDeviceAddress(
                             xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"),
                             GlobalFunctions.IncrementOperand(startAddr, 2),
-                            (EnumDataTypes)(-1),
+                            EnumDataTypes.NoDataType,
                             "-"));
                         addressCollection.Add(new UsedDeviceAddress(
                             xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"),
                             GlobalFunctions.IncrementOperand(startAddr, 3),
-                            (EnumDataTypes)(-1),
+                            EnumDataTypes.NoDataType,
                             "-"));
                         for (uint j = 0; j < number; ++j)
                         {
                             addressCollection.Add(new UsedDeviceAddress(
                                 xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"),
                                 GlobalFunctions.IncrementOperand(startAddr, 4 + j * 2),
-                                (EnumDataTypes)(-1),
+                                EnumDataTypes.NoDataType,
                                 "-"));
                             addressCollection.Add(new UsedDeviceAddress(
                                 xmlResourceManager.GetMLString("HIGH_SPEED_COUNTER_SETTINGS_0"),
                                 GlobalFunctions.IncrementOperand(startAddr, 4 + j * 2 + 1),
-                                (EnumDataTypes)(-1),
+                                EnumDataTypes.NoDataType,
                                 "-"));
                         }
                     }
@@ -128,19 +128,19 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 switch (i + 1)
                                 {
                                     case 1:
-                                        addressCollection.Add(new UsedDeviceAddress(name, "D8100", (EnumDataTypes)(-1), "-"));
+                                        addressCollection.Add(new UsedDeviceAddress(name, "D8100", EnumDataTypes.NoDataType, "-"));
                                         break;
                                     case 2:
-                                        addressCollection.Add(new UsedDeviceAddress(name, "D8102", (EnumDataTypes)(-1), "-"));
+                                        addressCollection.Add(new UsedDeviceAddress(name, "D8102", EnumDataTypes.NoDataType, "-"));
                                         break;
                                     case 3:
-                                        addressCollection.Add(new UsedDeviceAddress(name, "D8103", (EnumDataTypes)(-1), "-"));
+                                        addressCollection.Add(new UsedDeviceAddress(name, "D8103", EnumDataTypes.NoDataType, "-"));
                                         break;
                                     case int number when (number >= 4 && number <= 9):
-                                        addressCollection.Add(new UsedDeviceAddress(name, GlobalFunctions.IncrementOperand("D8040", (uint)(number - 4)), (EnumDataTypes)(-1), "-"));
+                                        addressCollection.Add(new UsedDeviceAddress(name, GlobalFunctions.IncrementOperand("D8040", (uint)(number - 4)), EnumDataTypes.NoDataType, "-"));
                                         break;
                                     case int number when (number >= 10 && number <= MaxCommunicationSettingsPort):
-                                        addressCollection.Add(new UsedDeviceAddress(name, GlobalFunctions.IncrementOperand("D8735", (uint)(number - 10)), (EnumDataTypes)(-1), "-"));
+                                        addressCollection.Add(new UsedDeviceAddress(name, GlobalFunctions.IncrementOperand("D8735", (uint)(number - 10)), EnumDataTypes.NoDataType, "-"));
                                         break;
                                 }
                             }
@@ -150,7 +150,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             if (GetPortStatusDR(i + 1) != String.Empty)
                             {
                                 addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"),
-                                    GetPortStatusDR(i + 1), (EnumDataTypes)(-1), "-"));
+                                    GetPortStatusDR(i + 1), EnumDataTypes.NoDataType, "-"));
                             }
 
                             // As a data link slave, the port always uses 6 transmit and 6 receive
@@ -158,13 +158,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             for (int j = 0; j < 6; ++j)
                             {
                                 addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"),
-                                    GlobalFunctions.IncrementOperand(SlaveStationDevice[0].TransmitData, (uint)(j)), (EnumDataTypes)(-1), "-"));
+                                    GlobalFunctions.IncrementOperand(SlaveStationDevice[0].TransmitData, (uint)(j)), EnumDataTypes.NoDataType, "-"));
                             }
 
                             for (int j = 0; j < 6; ++j)
                             {
                                 addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("IDS_DATALINK_SLAVE_SETTINGS"),
-                                    GlobalFunctions.IncrementOperand(SlaveStationDevice[0].ReceiveData, (uint)(j)), (EnumDataTypes)(-1), "-"));
+                                    GlobalFunctions.IncrementOperand(SlaveStationDevice[0].ReceiveData, (uint)(j)), EnumDataTypes.NoDataType, "-"));
                             }
                         }
 
@@ -178,12 +178,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             {
                                 uint drNo = this.GetEnableSettingDeviseNumber(i + 1);
                                 string operand = "D" + drNo.ToString("0000");
-                                addressCollection.Add(new UsedDeviceAddress(name, operand, (EnumDataTypes)(-1), "-"));
+                                addressCollection.Add(new UsedDeviceAddress(name, operand, EnumDataTypes.NoDataType, "-"));
 
                                 for (uint j = 1; j <= 7; ++j)
                                 {
                                     addressCollection.Add(new UsedDeviceAddress(
-                                        name, GlobalFunctions.IncrementOperand(operand, j), (EnumDataTypes)(-1), "-"));
+                                        name, GlobalFunctions.IncrementOperand(operand, j), EnumDataTypes.NoDataType, "-"));
                                 }
                             }
                         }
@@ -205,12 +205,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             uint drNo = this.GetEnableSettingDeviseNumber(i + 1);
                             string operand = "D" + drNo.ToString("0000");
-                            addressCollection.Add(new UsedDeviceAddress(name, operand, (EnumDataTypes)(-1), "-"));
+                            addressCollection.Add(new UsedDeviceAddress(name, operand, EnumDataTypes.NoDataType, "-"));
 
                             for (uint j = 1; j <= 7; ++j)
                             {
                                 addressCollection.Add(new UsedDeviceAddress(
-                                    name, GlobalFunctions.IncrementOperand(operand, j), (EnumDataTypes)(-1), "-"));
+                                    name, GlobalFunctions.IncrementOperand(operand, j), EnumDataTypes.NoDataType, "-"));
                             }
                         }
 
@@ -233,7 +233,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             addressCollection.Add(new UsedDeviceAddress(
                                 xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"),
                                 GlobalFunctions.IncrementOperand(GetPortStatusDR(i + 1), (uint)(j)),
-                                (EnumDataTypes)(-1),
+                                EnumDataTypes.NoDataType,
                                 "-"));
                             // The low nibble holds the transmit register count and the high nibble
                             // the receive count. For example, 0x23 gives 3 transmit and 2 receive
@@ -244,7 +244,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 addressCollection.Add(new UsedDeviceAddress(
                                     xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"),
                                     GlobalFunctions.IncrementOperand(this.SlaveStationDevice[j].TransmitData, (uint)(k)),
-                                    (EnumDataTypes)(-1),
+                                    EnumDataTypes.NoDataType,
                                     "-"));
                             }
                             int RD_Number = (this.DatalinkCommunicationSettings[j] >> 4) & 0xF;
@@ -253,7 +253,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 addressCollection.Add(new UsedDeviceAddress(
                                     xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"),
                                     GlobalFunctions.IncrementOperand(this.SlaveStationDevice[j].ReceiveData, (uint)(k)),
-                                    (EnumDataTypes)(-1),
+                                    EnumDataTypes.NoDataType,
                                     "-"));
                             }
                             // A station without any data registers has no completion relay.
@@ -262,7 +262,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 addressCollection.Add(new UsedDeviceAddress(
                                 xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"),
                                 this.SlaveStationDevice[j].CommunicationCompletionRelay,
-                                (EnumDataTypes)(-1),
+                                EnumDataTypes.NoDataType,
                                 "-"));
                             }
                         }
@@ -271,7 +271,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         addressCollection.Add(new UsedDeviceAddress(
                             xmlResourceManager.GetMLString("IDS_DATA_LINK_MASTER_SETTINGS"),
                             "M8117",
-                            (EnumDataTypes)(-1),
+                            EnumDataTypes.NoDataType,
                             "-"));
 
                         break;
@@ -339,7 +339,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 if (addressStr != string.Empty && addressStr.StartsWith("D"))
                 {
                     addressCollection.Add(new UsedDeviceAddress(name,
-                    addressStr, (EnumDataTypes)(-1), "-"));
+                    addressStr, EnumDataTypes.NoDataType, "-"));
                 }
 
                 tempAddress = GlobalFunctions.MakeLong(settings[2], settings[3]);
@@ -377,7 +377,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             if ((int)processDataType == 255)
                             {
                                 addressCollection.Add(new UsedDeviceAddress(
-                                  name, devAddress, (EnumDataTypes)(-1), "-"));
+                                  name, devAddress, EnumDataTypes.NoDataType, "-"));
                                        devAddress += ".00";
                             }
                         }
@@ -397,7 +397,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         for (uint j = 0; j < commandNo; ++j)
                         {
                             addressCollection.Add(new UsedDeviceAddress(
-                                name, GlobalFunctions.IncrementOperand(devAddress, j), (EnumDataTypes)(-1), "-"));
+                                name, GlobalFunctions.IncrementOperand(devAddress, j), EnumDataTypes.NoDataType, "-"));
                         }
                     }
 
@@ -411,7 +411,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, GlobalFunctions.IncrementOperand(addressStr, (uint)index),
-                                (EnumDataTypes)(-1), "-"));
+                                EnumDataTypes.NoDataType, "-"));
 
                         }
                         else
@@ -422,7 +422,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, "D" + deviceNum.ToString() + "." + bitAdd.ToString(),
-                                (EnumDataTypes)(-1), "-"));
+                                EnumDataTypes.NoDataType, "-"));
                         }
 
                     }
@@ -434,13 +434,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         if (GetPortSingleDrRequest(portNo))
                         {
                             addressCollection.Add(new UsedDeviceAddress(
-                            name, errorCodeAddressStr, (EnumDataTypes)(-1), "-"));
+                            name, errorCodeAddressStr, EnumDataTypes.NoDataType, "-"));
                         }
                         else
                         {
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, GlobalFunctions.IncrementOperand(errorCodeAddressStr, (uint)index),
-                                (EnumDataTypes)(-1), "-"));
+                                EnumDataTypes.NoDataType, "-"));
                         }    
                     }
 
@@ -455,7 +455,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 12; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("ETHERNET_PORT_1_0"),
-                      GlobalFunctions.IncrementOperand("D8304", i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand("D8304", i), EnumDataTypes.NoDataType, "-"));
                 }
             }
 
@@ -464,14 +464,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 8; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("ETHERNET_PORT_1_0"),
-                      GlobalFunctions.IncrementOperand("D8316", i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand("D8316", i), EnumDataTypes.NoDataType, "-"));
                 }
             }
 
             if ((this.NetworkOption & 1) == 1)
             {
                 addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("ETHERNET_PORT_1_0"),
-                      "D8303", (EnumDataTypes)(-1), "-"));
+                      "D8303", EnumDataTypes.NoDataType, "-"));
             }
 
             // Register-configured e-mail occupies 9 × 12 = 108 consecutive registers from the
@@ -481,7 +481,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 9 * 12; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("ETHERNET_PORT_1_0"),
-                      GlobalFunctions.IncrementOperand(this.UseDRToConfigureEmailSettingCPU, i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand(this.UseDRToConfigureEmailSettingCPU, i), EnumDataTypes.NoDataType, "-"));
                 }
             }
 
@@ -493,7 +493,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 12; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("ETHERNET_PORT_2_0"),
-                      GlobalFunctions.IncrementOperand("D8631", i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand("D8631", i), EnumDataTypes.NoDataType, "-"));
                 }
             }
 
@@ -502,14 +502,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 8; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("ETHERNET_PORT_2_0"),
-                      GlobalFunctions.IncrementOperand("D8643", i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand("D8643", i), EnumDataTypes.NoDataType, "-"));
                 }
             }
 
             if ((this.Network2Option & 1) == 1)
             {
                 addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("ETHERNET_PORT_2_0"),
-                      "D8630", (EnumDataTypes)(-1), "-"));
+                      "D8630", EnumDataTypes.NoDataType, "-"));
             }
             //modbus master
             name = xmlResourceManager.GetMLString("NETWORK_CONNECTIONS_0");
@@ -547,7 +547,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 if (addressStr != string.Empty && addressStr.StartsWith("D"))
                 {
                     addressCollection.Add(new UsedDeviceAddress(name,
-                    addressStr, (EnumDataTypes)(-1), "-"));
+                    addressStr, EnumDataTypes.NoDataType, "-"));
                 }
 
                 tempAddress = GlobalFunctions.MakeLong(settings[3], settings[4]);
@@ -579,7 +579,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                             if ((int)processDataType == 255)
                             {
                                 addressCollection.Add(new UsedDeviceAddress(
-                                  name, devAddress, (EnumDataTypes)(-1), "-"));
+                                  name, devAddress, EnumDataTypes.NoDataType, "-"));
                                 devAddress += ".00";
                             }
                         }
@@ -597,7 +597,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         for (uint j = 0; j < commandNo; ++j)
                         {
                             addressCollection.Add(new UsedDeviceAddress(
-                                name, GlobalFunctions.IncrementOperand(devAddress, j), (EnumDataTypes)(-1), "-"));
+                                name, GlobalFunctions.IncrementOperand(devAddress, j), EnumDataTypes.NoDataType, "-"));
                         }
                     }
 
@@ -607,7 +607,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         {
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, GlobalFunctions.IncrementOperand(addressStr, (uint)index),
-                                (EnumDataTypes)(-1), "-"));
+                                EnumDataTypes.NoDataType, "-"));
 
                         }
                         else
@@ -618,7 +618,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, "D" + deviceNum.ToString() + "." + bitAdd.ToString(),
-                                (EnumDataTypes)(-1), "-"));
+                                EnumDataTypes.NoDataType, "-"));
                         }
 
                     }
@@ -630,13 +630,13 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         if (ConnectionSetting[portNo - 34].CommonDrEnabled)
                         {
                             addressCollection.Add(new UsedDeviceAddress(
-                            name, errorCodeAddressStr, (EnumDataTypes)(-1), "-"));
+                            name, errorCodeAddressStr, EnumDataTypes.NoDataType, "-"));
                         }
                         else
                         {
                             addressCollection.Add(new UsedDeviceAddress(
                                 name, GlobalFunctions.IncrementOperand(errorCodeAddressStr, (uint)index),
-                                (EnumDataTypes)(-1), "-"));
+                                EnumDataTypes.NoDataType, "-"));
                         }
                     }
 
@@ -652,7 +652,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 12; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"),
-                      GlobalFunctions.IncrementOperand("D8437", i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand("D8437", i), EnumDataTypes.NoDataType, "-"));
                 }
             }
 
@@ -661,7 +661,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 8; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"),
-                      GlobalFunctions.IncrementOperand("D8449", i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand("D8449", i), EnumDataTypes.NoDataType, "-"));
                 }
             }
 
@@ -670,7 +670,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 for (uint i = 0; i < 9 * 12; ++i)
                 {
                     addressCollection.Add(new UsedDeviceAddress(xmlResourceManager.GetMLString("HMI_MODULE_CONFIGURATION"),
-                      GlobalFunctions.IncrementOperand(this.UseDRToConfigureEmailSetting, i), (EnumDataTypes)(-1), "-"));
+                      GlobalFunctions.IncrementOperand(this.UseDRToConfigureEmailSetting, i), EnumDataTypes.NoDataType, "-"));
                 }
             }
             // Expansion module and cartridge usage is appended last, after all CPU functions.

@@ -770,7 +770,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         public static EnumDataTypes GetDataType(Byte functionCode)
         {
-            EnumDataTypes dataType = (EnumDataTypes)(-1);
+            EnumDataTypes dataType = EnumDataTypes.NoDataType;
 
             switch (functionCode)
             {
