@@ -284,8 +284,7 @@ namespace FBDDataClasses
             IBinaryCodeGenerator binGen = new FT1ABinaryCodeGenerator();
             BinaryCodeGenerator mbinGen = new BinaryCodeGenerator(binGen);
 
-            string ret = mbinGen.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
-            return ret;
+            return mbinGen.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
         }
 
         public override string GetParameterNameForInputConnector(int index)

@@ -240,8 +240,7 @@ namespace FBDSerialization
         {
             int length = reader.ReadInt32();
             byte[] dataInBytes = reader.ReadBytes(length);
-            string str = Encoding.UTF8.GetString(dataInBytes).ToString();
-            return str;
+            return Encoding.UTF8.GetString(dataInBytes).ToString();
         }
 
         protected void WriteDataToBuffer(DataBuffer buffer, string str)

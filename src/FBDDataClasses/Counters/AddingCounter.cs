@@ -151,8 +151,7 @@ namespace FBDDataClasses.Counters
         public override int GetActualMonitorTypeForFB()
         {
             string variableName = OperandStructure.AllocationNumber;
-            int returnValue = GetBlockMonitorType(0, variableName);
-            return returnValue;
+            return GetBlockMonitorType(0, variableName);
         } 
         #endregion
     }

@@ -547,8 +547,7 @@ namespace WindLDR.DialogManager
                     operandString.IncrementOperand(26u);
                     break;
             }
-            string dr_opes = string.Format("{0} - {1}", dr, operandString.OperandString);
-            return dr_opes;
+            return string.Format("{0} - {1}", dr, operandString.OperandString);
         }
 
         /// <summary>

@@ -524,9 +524,7 @@ namespace WindLDR.DialogManager
 
             string stMajorVersion = string.Format("{0}", iMajorVersion);
             string stInorVersion = string.Format("{0:00}", iMinorVersion);
-            string verStr = string.Format("{0}.{1}", stMajorVersion, stInorVersion);
-
-            return verStr;
+            return string.Format("{0}.{1}", stMajorVersion, stInorVersion);
         }
 
         /// <summary>

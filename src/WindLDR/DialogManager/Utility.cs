@@ -358,15 +358,13 @@ namespace WindLDR.DialogManager
         public ushort GetLastOperandNumberForKeepClear(EnumOperandTypes operandType, int startRange)
         {
             EnumPLCTypes plc = GlobalFunctions.PLCType;
-            ushort ret = (ushort)this.configruationManager.GetOperandTagRange(plc, operandType, startRange).EndRange;
-            return ret;
+            return (ushort)this.configruationManager.GetOperandTagRange(plc, operandType, startRange).EndRange;
         }
 
         public uint GetLastOperandNumberForKeepClearEx(EnumOperandTypes operandType, int startRange)
         {
             EnumPLCTypes plc = GlobalFunctions.PLCType;
-            uint ret = (uint)this.configruationManager.GetOperandTagRange(plc, operandType, startRange).EndRange;
-            return ret;
+            return (uint)this.configruationManager.GetOperandTagRange(plc, operandType, startRange).EndRange;
         }
 
         #endregion Keep and Clear values

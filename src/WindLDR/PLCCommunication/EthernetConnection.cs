@@ -157,9 +157,7 @@ namespace WindLDR.PLCCommunication
 		private TcpConnectionInformation[] GetActiveTcpConnections()
 		{
 			IPGlobalProperties ipProperties = IPGlobalProperties.GetIPGlobalProperties();
-			TcpConnectionInformation[] tcpInformation = ipProperties.GetActiveTcpConnections();
-
-			return tcpInformation;
+			return ipProperties.GetActiveTcpConnections();
 		}
         
         /// <summary>

@@ -334,8 +334,7 @@ namespace WindLDR.ScriptManager
         /// </summary>
         public string ImportScript()
         {
-            string strScript = string.Empty;
-            return strScript;
+            return string.Empty;
         }
 
         /// <summary>
@@ -390,9 +389,7 @@ namespace WindLDR.ScriptManager
             eDataType cDataType = cfgMgr.GetDataType(dataType, launcher);
             //get the data type enumeration
             string errorString = string.Empty;
-            int status = Compile(scriptString, cDataType, launcher, ref scriptCode, isGegerateMnemonics, out errorString, scriptArguments);
-
-            return status;
+            return Compile(scriptString, cDataType, launcher, ref scriptCode, isGegerateMnemonics, out errorString, scriptArguments);
         }
 
         /// <summary>

@@ -129,8 +129,7 @@ namespace CommonClasses.DataClasses.ErrorLogHandler
         ///</summary>
         public ErrorLog GatherErrorInfo()
         {
-            ErrorLog errorLog = new ErrorLog();
-            return errorLog;
+            return new ErrorLog();
         }
         ///<summary>
         ///To Add an ErrorLog object

@@ -349,8 +349,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             get
             {
-                IFBConnector[] connectors = outputConnector;
-                return connectors;
+                return outputConnector;
             }
         }
 
@@ -625,8 +624,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 if (activeDrawinEntity == null)
                 {                    
-                    IFBEntity entity = this;                    
-                    return entity;
+                    return this;
                 }
                 else
                     return activeDrawinEntity;
@@ -2882,8 +2880,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         protected virtual string GetOperandFromBinaryData(byte[] bytArray, ref int addSize)
         {
             WindLDR.DataClasses.PLCs.BinaryCodeGenerator binaryCodeGenerator = new WindLDR.DataClasses.PLCs.BinaryCodeGenerator(new WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator());
-            string str = binaryCodeGenerator.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
-            return str;
+            return binaryCodeGenerator.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
         }
 
         /// <summary>

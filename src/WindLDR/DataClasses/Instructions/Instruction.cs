@@ -39,9 +39,7 @@ namespace WindLDR.DataClasses.Instructions
         //This is common interface, So Each element will decide compile Operand and LOD Instructions.
         public override bool AppendMnemonic(IMnemonicList a_MnemonicList, string a_sLODInstruction)
         {
-            bool retVal = false;
-
-            return retVal;
+            return false;
         }
 
         public override bool IsStandAloneCoil()

@@ -65,8 +65,7 @@ namespace WindLDR.Globals.Functions
                 // would stay in the string and break equality checks.
                 char[] charSeparators = new char[] { '\0' };
                 string[] strArray = s.Split(charSeparators);
-                string s1 = strArray[0];
-                return s1;
+                return strArray[0];
             }
             catch
             {

@@ -1619,8 +1619,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
 
         public List<int> GetSelectableGroupsForHSCRForFRQRF(int coilType)
         {
-            List<int> groupList = new List<int>();
-            return groupList;
+            return new List<int>();
         }
 
         public bool SupportsNV4Interface()

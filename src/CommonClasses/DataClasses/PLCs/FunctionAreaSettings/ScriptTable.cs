@@ -36,8 +36,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
         #region Public Methods
         public IScript CreateNewScript()
         {
-            IScript scriptNew = new Script();
-            return scriptNew;
+            return new Script();
         }
         public int GetNumberOfScripts()
         {

@@ -326,8 +326,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.Counters
             // controller type.
             WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator ft1aCode = new WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator();
             WindLDR.DataClasses.PLCs.BinaryCodeGenerator binCode = new WindLDR.DataClasses.PLCs.BinaryCodeGenerator(ft1aCode);
-            string operand = binCode.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
-            return operand;
+            return binCode.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
         }
 
 

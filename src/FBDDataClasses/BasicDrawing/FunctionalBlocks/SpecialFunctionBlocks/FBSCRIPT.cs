@@ -259,8 +259,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.SpecialFunctionBlocks
         {
             WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator ft1aCode = new WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator();
             WindLDR.DataClasses.PLCs.BinaryCodeGenerator binCode = new WindLDR.DataClasses.PLCs.BinaryCodeGenerator(ft1aCode);
-            string operand = binCode.GetMnemonicOperand(bytArray, 0x00, ref addSize, 0);
-            return operand;
+            return binCode.GetMnemonicOperand(bytArray, 0x00, ref addSize, 0);
         }
         /// <summary>
         /// Get OUT terminal parameter

@@ -423,8 +423,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         }
         public string GetSmtpAuthenticationMethodCPUAsString()
         {
-            string strToReturn = GetSmtpAuthenticationMethodAsString(this.SmtpAuthSettingCPU);
-            return strToReturn;
+            return GetSmtpAuthenticationMethodAsString(this.SmtpAuthSettingCPU);
         }
 
         public byte[] SmtpAccountNameCPU { get; set; }
