@@ -97,7 +97,7 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
         protected ushort GetTimerCurrentValue(SimPLC simPLC, int timerNumber)
         {
             // As an operand is of type ushort, converting to ushort explicitly.
-            return GlobalFunctions.GetWordValue((uint)simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, timerNumber), "TC" + timerNumber.ToString());
+            return GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, timerNumber), "TC" + timerNumber.ToString());
         }
 
         /// <summary>
