@@ -477,7 +477,7 @@ namespace WindLDR.DialogManager.FC6ABook
 
             // PingTimeout is read as a 16-bit value from its first two bytes and shown multiplied
             // by 10, so a stored 50 appears as 500 in the spinner.
-            Int32 lPingTimeout = BitConverter.ToInt16(((FAS_FC6A)objFAS).PingTimeout, 0);
+            Int32 lPingTimeout = BitConverter.ToInt16(objFAS.PingTimeout, 0);
             nudPingTimeout.Value = lPingTimeout * 10;
 
             return true;

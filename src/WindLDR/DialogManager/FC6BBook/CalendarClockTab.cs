@@ -26,7 +26,7 @@ namespace WindLDR.DialogManager.FC6BBook
                 // The stored time zone is in quarter hours, so dividing by 4 gives whole hours;
                 // for example 36 shows as "+9" and -20 as -5. Integer division drops any
                 // quarter-hour part.
-                int iTZOffset = (int)objFAS.TimeZone / 4;
+                int iTZOffset = objFAS.TimeZone / 4;
                 // Negative offsets already carry their minus sign, so only zero and positive
                 // offsets get a "+" added.
                 if (iTZOffset < 0)
