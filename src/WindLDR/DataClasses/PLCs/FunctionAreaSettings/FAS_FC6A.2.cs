@@ -36,7 +36,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 // Each expansion slot from 1 to maxExpansionModule gets a fresh 128-byte block
                 // whose first byte is 0xFF and whose other bytes are zero.
-                byte[] data = new byte[128];
+                byte[] data = new byte[ExpansionModuleSettingSize];
                 data[0] = 0xff;
 
                 SetExpansionModuleDataToFAS(nExpansionModuleNo, data);

@@ -1443,7 +1443,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             for (int i = 1; i <= maxExpansionModule; i++)
             {
-                byte[] data = new byte[128];
+                byte[] data = new byte[ExpansionModuleSettingSize];
                 data[0] = 0xFF;
                 SetExpansionModuleDataToFAS(i, data, 0);
             }
@@ -1454,14 +1454,14 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         public byte[] PreserveAllExpansionModules()
         {
-            byte[] buffer = new byte[maxExpansionModule * 128];
+            byte[] buffer = new byte[maxExpansionModule * ExpansionModuleSettingSize];
             Array.Copy(arrFunctionAreaSettings, startAddressOfExpansionModuleSettings, buffer, 0, buffer.Length);
             return buffer;
         }
 
         public void RestoreAllExpansionModules(byte[] buffer)
         {
-            Array.Copy(buffer, 0, arrFunctionAreaSettings, startAddressOfExpansionModuleSettings, Math.Min(buffer.Length, maxExpansionModule * 128));
+            Array.Copy(buffer, 0, arrFunctionAreaSettings, startAddressOfExpansionModuleSettings, Math.Min(buffer.Length, maxExpansionModule * ExpansionModuleSettingSize));
         }
 
         #endregion

@@ -208,15 +208,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return false;
             }
 
-            byte[] buf = new byte[128];
+            byte[] buf = new byte[ExpansionModuleSettingSize];
 
             for (int i = 0; i < maxExpansionModule; i++)
             {
                 // Each expansion module record is a fixed 128-byte block starting at
                 // startAddressOfExpansionModuleSettings. A fresh 128-byte copy is returned through
                 // fasArray, so editing it does not change the settings array.
-                int subAdd = startAddressOfExpansionModuleSettings + (i * 128);
-                Array.Copy(arrFunctionAreaSettings, subAdd, buf, 0, 128);
+                int subAdd = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
+                Array.Copy(arrFunctionAreaSettings, subAdd, buf, 0, ExpansionModuleSettingSize);
 
                 // A node byte of 0 means the master (node 0). Any other value is the slave number
                 // plus 16, so 0x13 gives node 3. This is the same +0x10 encoding that the insert
@@ -524,7 +524,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // gaps.
             for (int i = 0; i < maxExpansionModule; i++)
             {
-                int index = startAddressOfExpansionModuleSettings + (i * 128);
+                int index = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
 
                 // Break if the slot is empty
                 if (arrFunctionAreaSettings[index] == 0xFF)
@@ -567,7 +567,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // at the first higher node.
             for (int i = 0; i < maxExpansionModule; i++)
             {
-                int index = startAddressOfExpansionModuleSettings + (i * 128);
+                int index = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
 
                 // Break if the slot is empty
                 if (arrFunctionAreaSettings[index] == 0xFF)
@@ -590,7 +590,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Modify NodeNo
             for (int i = 0; i < maxExpansionModule; i++)
             {
-                int index = startAddressOfExpansionModuleSettings + (i * 128);
+                int index = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
 
                 // Break if the slot is empty
                 if (arrFunctionAreaSettings[index] == 0xFF)

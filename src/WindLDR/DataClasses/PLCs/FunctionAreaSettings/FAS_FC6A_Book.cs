@@ -321,7 +321,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // every empty slot receives.
             for (int idx = 1; idx <= maxExpansionModule; idx++)
             {
-                byte[] data = new Byte[128];
+                byte[] data = new Byte[ExpansionModuleSettingSize];
                 data[0] = 0xFF;
                 SetExpansionModuleDataToFAS(idx, data, 0, 0, "");
             }
