@@ -16,7 +16,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         private const int WEB_ACCESS_PATH_MAX_COUNT = 255;
         private const int WEB_ACCESS_PATH_MAX_LENGTH = 250;
 
-        private byte[] urlbuffer = new byte[255]; // WEB_ACCESS_PATH_MAX_COUNT
+        private byte[] urlbuffer = new byte[WEB_ACCESS_PATH_MAX_COUNT];
         private List<WindLDR.CommonInterfaces.RungManagement.IWAInfo> webAccessList = new List<WindLDR.CommonInterfaces.RungManagement.IWAInfo>();
         private List<Byte> binaryData = new List<Byte>();
         private List<string> urlPathList = new List<string>();
