@@ -46,7 +46,7 @@ namespace DialogManager.PrintDialogs
                 // Copy the grid and checkbox into printSettings first, so the project file and the
                 // INI both get the current choices.
                 UpdatePrintItemsSettings();
-                (new LadderSerialiser() as ISerializer).WritePrintSettings(ladder.FileName, printSettings);
+                new LadderSerialiser().WritePrintSettings(ladder.FileName, printSettings);
 
                 //So that the print settings are restored after the application is closed and opened again
                 INIFile inifile = INICollection.Instance.GetINIFile(LadderSerialiser.GetINIFilePath(false));

@@ -349,8 +349,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         {
             get
             {
-                IFBConnector[] connectors = outputConnector;
-                return connectors;
+                return outputConnector;
             }
         }
 
@@ -625,8 +624,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             {
                 if (activeDrawinEntity == null)
                 {                    
-                    IFBEntity entity = this;                    
-                    return entity;
+                    return this;
                 }
                 else
                     return activeDrawinEntity;
@@ -2882,8 +2880,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         protected virtual string GetOperandFromBinaryData(byte[] bytArray, ref int addSize)
         {
             WindLDR.DataClasses.PLCs.BinaryCodeGenerator binaryCodeGenerator = new WindLDR.DataClasses.PLCs.BinaryCodeGenerator(new WindLDR.DataClasses.PLCs.FT1ABinaryCodeGenerator());
-            string str = binaryCodeGenerator.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
-            return str;
+            return binaryCodeGenerator.GetMnemonicOperand(bytArray, 0, ref addSize, 0);
         }
 
         /// <summary>
@@ -3148,7 +3145,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// </summary>
         private bool UpdateDataTypeOfAnalogInput(ICircuitDiagram circuitDiagram, IFunctionBlock block)
         {
-            IFunctionAreaSettings fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
+            IFunctionAreaSettings fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)circuitDiagram.GetPlc().GetFunctionAreaSettings();
 
             EnumDataTypes newDateType = EnumDataTypes.Integer;
             bool isSuccessUpdateDataRegister = false;
@@ -3720,7 +3717,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             if (this.fbType == FBType.ANALOGINPUT)
             {
                 WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A fasSettings;
-                fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
+                fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)circuitDiagram.GetPlc().GetFunctionAreaSettings();
                 string signaltype = string.Empty;
                 bool isSuccessUpdateDataRegister = false;
                 isSuccessUpdateDataRegister = UpdateDataTypeOfAnalogInput(circuitDiagram, this);
@@ -3803,7 +3800,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         private bool CheckIfAnalogInputSettingDoneOnFAS(int index, ICircuitDiagram circuitDiagram)
         {
             IFunctionAreaSettings fasSettings;
-            fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)((IProgramEditor)circuitDiagram).GetPlc().GetFunctionAreaSettings();
+            fasSettings = (WindLDR.DataClasses.PLCs.FunctionAreaSettings.FAS_FT1A)circuitDiagram.GetPlc().GetFunctionAreaSettings();
             bool isSettingsDone = false;
             string cartriageType = string.Empty;
             switch (index)
@@ -4288,8 +4285,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             newFunctionBlock.SetInputs(newFunctionBlock.Inputs);
             foreach (IFBConnector connector in InputConnectors)
             {
-                IFBConnector clonelinkedWire = (newFunctionBlock.InputConnectors[connector.ConnectorNumber] as IFBConnector);
-                clonelinkedWire = ((IFBConnector)(connector as IFBEntity).DeepClone());
+                IFBConnector clonelinkedWire = newFunctionBlock.InputConnectors[connector.ConnectorNumber];
+                clonelinkedWire = ((IFBConnector)connector.DeepClone());
                 newFunctionBlock.InputConnectors[connector.ConnectorNumber] =
                      clonelinkedWire;
             }
@@ -4297,8 +4294,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             newFunctionBlock.SetOutputs(newFunctionBlock.Outputs);
             foreach (IFBConnector connector in OutputConnectors)
             {
-                IFBConnector cloneconnectedWire = (newFunctionBlock.OutputConnectors[connector.ConnectorNumber] as IFBConnector);
-                cloneconnectedWire = ((IFBConnector)(connector as IFBEntity).DeepClone());
+                IFBConnector cloneconnectedWire = newFunctionBlock.OutputConnectors[connector.ConnectorNumber];
+                cloneconnectedWire = ((IFBConnector)connector.DeepClone());
                 newFunctionBlock.OutputConnectors[connector.ConnectorNumber] =
                      cloneconnectedWire;
             }

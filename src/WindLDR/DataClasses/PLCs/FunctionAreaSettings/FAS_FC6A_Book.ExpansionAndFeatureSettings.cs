@@ -208,15 +208,15 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 return false;
             }
 
-            byte[] buf = new byte[128];
+            byte[] buf = new byte[ExpansionModuleSettingSize];
 
             for (int i = 0; i < maxExpansionModule; i++)
             {
                 // Each expansion module record is a fixed 128-byte block starting at
                 // startAddressOfExpansionModuleSettings. A fresh 128-byte copy is returned through
                 // fasArray, so editing it does not change the settings array.
-                int subAdd = startAddressOfExpansionModuleSettings + (i * 128);
-                Array.Copy(arrFunctionAreaSettings, subAdd, buf, 0, 128);
+                int subAdd = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
+                Array.Copy(arrFunctionAreaSettings, subAdd, buf, 0, ExpansionModuleSettingSize);
 
                 // A node byte of 0 means the master (node 0). Any other value is the slave number
                 // plus 16, so 0x13 gives node 3. This is the same +0x10 encoding that the insert
@@ -288,7 +288,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         public override void GetCartridgeBaseModule(ref string moduleType)
         {
             byte cartridgeDetected1 = this.arrFunctionAreaSettings[_addCartridgeSettings1];
-            int cartridgeDetected2 = (int)this.arrFunctionAreaSettings[_addCartridgeSettings1 + 0x10];
+            int cartridgeDetected2 = this.arrFunctionAreaSettings[_addCartridgeSettings1 + 0x10];
 
             // The cartridge counts as present if either of the two setting bytes, 0x10 apart, is
             // not 0xFF. 0xFF in both means empty.
@@ -524,7 +524,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // gaps.
             for (int i = 0; i < maxExpansionModule; i++)
             {
-                int index = startAddressOfExpansionModuleSettings + (i * 128);
+                int index = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
 
                 // Break if the slot is empty
                 if (arrFunctionAreaSettings[index] == 0xFF)
@@ -567,7 +567,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // at the first higher node.
             for (int i = 0; i < maxExpansionModule; i++)
             {
-                int index = startAddressOfExpansionModuleSettings + (i * 128);
+                int index = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
 
                 // Break if the slot is empty
                 if (arrFunctionAreaSettings[index] == 0xFF)
@@ -590,7 +590,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // Modify NodeNo
             for (int i = 0; i < maxExpansionModule; i++)
             {
-                int index = startAddressOfExpansionModuleSettings + (i * 128);
+                int index = startAddressOfExpansionModuleSettings + (i * ExpansionModuleSettingSize);
 
                 // Break if the slot is empty
                 if (arrFunctionAreaSettings[index] == 0xFF)
@@ -956,7 +956,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             for (int i = 0; i < 6; ++i)
             {
-                this.arrFunctionAreaSettings[_addrSpecialInputGroup1 + i] = (byte)0x01;
+                this.arrFunctionAreaSettings[_addrSpecialInputGroup1 + i] = 0x01;
                 // Bit 7 is set only when PLCExtension is 0xA8 and the global x6 mode is on. Bit 0
                 // is always set by default.
                 if (this.PLCExtension == 0xA8 && Globals.Objects.GlobalObjects.TwoPhaseHSCx6Mode)
@@ -1038,7 +1038,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         /// </summary>
         public uint GetDefaultSettingCommunicationParametersPort()
         {
-            return (uint)((23 << (_commFormatOffset * 8)) | (50 << (_commTimeoutOffset * 8)));
+            return (23 << (_commFormatOffset * 8)) | (50 << (_commTimeoutOffset * 8));
         }
 
         #endregion

@@ -321,7 +321,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             // every empty slot receives.
             for (int idx = 1; idx <= maxExpansionModule; idx++)
             {
-                byte[] data = new Byte[128];
+                byte[] data = new Byte[ExpansionModuleSettingSize];
                 data[0] = 0xFF;
                 SetExpansionModuleDataToFAS(idx, data, 0, 0, "");
             }
@@ -470,9 +470,9 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 //Ping Settings
                 arrFunctionAreaSettings[_addrPingSettingsTimeOut] = 10;
                 // 10 >> 8 is 0, so each timeout reads as the 16-bit value 10.
-                arrFunctionAreaSettings[_addrPingSettingsTimeOut + 1] = (byte)(10 >> 8);
+                arrFunctionAreaSettings[_addrPingSettingsTimeOut + 1] = 10 >> 8;
                 arrFunctionAreaSettings[_addrPingSettings2TimeOut] = 10;
-                arrFunctionAreaSettings[_addrPingSettings2TimeOut + 1] = (byte)(10 >> 8);
+                arrFunctionAreaSettings[_addrPingSettings2TimeOut + 1] = 10 >> 8;
 
                 //Connection settings
                 for (int i = 0; i < ConnectionSetting.Length; ++i)
