@@ -24,29 +24,29 @@ namespace WindLDR.LadderCompiler
 		private void ProcessPID(ref int address, ref int incrementaddressBy, IMnemonicList mnemonicList, IRungElement rungElement, ILadder ladder)
 		{
 			// The operands sit 50 entries after the instruction, behind the whole settings block,
-			// so they are read through num while address walks the settings.
-			int num = address + 50;
+			// so they are read through operandAddress while address walks the settings.
+			int operandAddress = address + 50;
             address++;
-            string operand = mnemonicList.GetMnemonic(num).Operand;
+            string operand = mnemonicList.GetMnemonic(operandAddress).Operand;
 			string inputOperand = operand;
             operand = operand.Replace("S1", "").Trim();
-			IMnemonic mnemonic = new Mnemonic(mnemonicList.GetMnemonic(num).Location, mnemonicList.GetMnemonic(num).MnemonicCommand, operand);
+			IMnemonic mnemonic = new Mnemonic(mnemonicList.GetMnemonic(operandAddress).Location, mnemonicList.GetMnemonic(operandAddress).MnemonicCommand, operand);
 			rungElement.SetOperand(1, GetNewOperand(mnemonic, new EnumOperandFieldType[0]));
-			num++;
-			operand = mnemonicList.GetMnemonic(num).Operand.Replace("S2", "").Trim();
-			IMnemonic mnemonic2 = new Mnemonic(mnemonicList.GetMnemonic(num).Location, mnemonicList.GetMnemonic(num).MnemonicCommand, operand);
+			operandAddress++;
+			operand = mnemonicList.GetMnemonic(operandAddress).Operand.Replace("S2", "").Trim();
+			IMnemonic mnemonic2 = new Mnemonic(mnemonicList.GetMnemonic(operandAddress).Location, mnemonicList.GetMnemonic(operandAddress).MnemonicCommand, operand);
 			rungElement.SetOperand(2, GetNewOperand(mnemonic2, new EnumOperandFieldType[0]));
-			num++;
-			operand = mnemonicList.GetMnemonic(num).Operand.Replace("S3", "").Trim();
-			IMnemonic mnemonic3 = new Mnemonic(mnemonicList.GetMnemonic(num).Location, mnemonicList.GetMnemonic(num).MnemonicCommand, operand);
+			operandAddress++;
+			operand = mnemonicList.GetMnemonic(operandAddress).Operand.Replace("S3", "").Trim();
+			IMnemonic mnemonic3 = new Mnemonic(mnemonicList.GetMnemonic(operandAddress).Location, mnemonicList.GetMnemonic(operandAddress).MnemonicCommand, operand);
 			rungElement.SetOperand(3, GetNewOperand(mnemonic3, new EnumOperandFieldType[0]));
 			// operand was overwritten for S2 and S3, so S1 is taken again from the saved original
 			// text.
 			operand = inputOperand.Replace("S1", "").Trim();
 			// Operand 4 is not in the list. It is derived by advancing S1 by 7.
-			string operand2 = GlobalFunctions.IncrementOperand(operand, 7U);
+			string s1Plus7 = GlobalFunctions.IncrementOperand(operand, 7U);
 			IMnemonic mnemonic4 = new Mnemonic();
-			mnemonic4.Operand = operand2;
+			mnemonic4.Operand = s1Plus7;
 			rungElement.SetOperand(4, GetNewOperand(mnemonic4, new EnumOperandFieldType[0]));
 			rungElement.GetOperandList();
 			// A configuration of any other type makes this cast throw. A null configuration skips
@@ -58,93 +58,93 @@ namespace WindLDR.LadderCompiler
 				// values. The entry is still consumed.
 				if (mnemonicList.GetMnemonic(address).Operand.Contains("Input "))
 				{
-                    string text = mnemonicList.GetMnemonic(address).Operand.Replace("Input ", "").Trim();
-					pidtouchSettings.PIDTouchInputSettings.AnalogInput = (text.Contains("Analog"));
+                    string inputKind = mnemonicList.GetMnemonic(address).Operand.Replace("Input ", "").Trim();
+					pidtouchSettings.PIDTouchInputSettings.AnalogInput = (inputKind.Contains("Analog"));
                     pidtouchSettings.PIDTouchInputSettings.DataRregister = !pidtouchSettings.PIDTouchInputSettings.AnalogInput;
 				}
                 address++;
-				string text2 = mnemonicList.GetMnemonic(address).Operand.Trim();
+				string inputDataType = mnemonicList.GetMnemonic(address).Operand.Trim();
 				// DataRregister must be set before this point. It chooses which field receives the
 				// data type, and later the max and min values.
 				if (pidtouchSettings.PIDTouchInputSettings.DataRregister)
 				{
-					pidtouchSettings.PIDTouchInputSettings.DataType = (text2.Contains("Integer") ? 0 : 1);
+					pidtouchSettings.PIDTouchInputSettings.DataType = (inputDataType.Contains("Integer") ? 0 : 1);
 				}
 				else
 				{
-					pidtouchSettings.PIDTouchInputSettings.DataTypeForPV = (text2.Contains("Integer") ? 0 : 1);
+					pidtouchSettings.PIDTouchInputSettings.DataTypeForPV = (inputDataType.Contains("Integer") ? 0 : 1);
 				}
                 address++;
-				string text3 = mnemonicList.GetMnemonic(address).Operand.Trim();
-                pidtouchSettings.PIDTouchInputSettings.CmbAnalogInput = Convert.ToInt32(text3.Trim());
+				string analogInput = mnemonicList.GetMnemonic(address).Operand.Trim();
+                pidtouchSettings.PIDTouchInputSettings.CmbAnalogInput = Convert.ToInt32(analogInput.Trim());
                 address++;
-				string text4 = mnemonicList.GetMnemonic(address).Operand.Replace("Output", "").Trim();
-				pidtouchSettings.PIDTouchOutputSettingss.AnalogOutput = (text4.Contains("Analog"));
+				string outputKind = mnemonicList.GetMnemonic(address).Operand.Replace("Output", "").Trim();
+				pidtouchSettings.PIDTouchOutputSettingss.AnalogOutput = (outputKind.Contains("Analog"));
                 pidtouchSettings.PIDTouchOutputSettingss.DataRregisterOutput = !pidtouchSettings.PIDTouchOutputSettingss.AnalogOutput;
                 address++;
-				string text5 = mnemonicList.GetMnemonic(address).Operand.Trim();
-				int num3 = 0;
+				string mvLimitMode = mnemonicList.GetMnemonic(address).Operand.Trim();
+				int mvLimit = 0;
 				// "Disable" is tested before "Limit". Any other text gives 2, and the MV upper
 				// limit below depends on that value.
-				if (text5.Contains("Disable"))
+				if (mvLimitMode.Contains("Disable"))
 				{
-					num3 = 0;
+					mvLimit = 0;
 				}
-				else if (text5.Contains("Limit"))
+				else if (mvLimitMode.Contains("Limit"))
 				{
-					num3 = 1;
+					mvLimit = 1;
 				}
 				else
 				{
-					num3 = 2;
+					mvLimit = 2;
 				}
-                pidtouchSettings.PIDTouchOutputSettingss.ManipulatedVariableLimit = Convert.ToInt32(num3);
+                pidtouchSettings.PIDTouchOutputSettingss.ManipulatedVariableLimit = Convert.ToInt32(mvLimit);
                 address++;
 				// Only an exact "Reverse" gives 0. Any other text gives 1.
-				string text6 = (mnemonicList.GetMnemonic(address).Operand.Trim() == "Reverse") ? "0" : "1";
-                pidtouchSettings.PIDTouchControlSettingss.ControlAction = Convert.ToInt32(text6);
+				string controlAction = (mnemonicList.GetMnemonic(address).Operand.Trim() == "Reverse") ? "0" : "1";
+                pidtouchSettings.PIDTouchControlSettingss.ControlAction = Convert.ToInt32(controlAction);
                 address++;
-				string text7 = mnemonicList.GetMnemonic(address).Operand.Trim();
-                pidtouchSettings.PIDTouchOutputSettingss.CmbAnalogOutput = Convert.ToInt32(text7.Trim());
+				string analogOutput = mnemonicList.GetMnemonic(address).Operand.Trim();
+                pidtouchSettings.PIDTouchOutputSettingss.CmbAnalogOutput = Convert.ToInt32(analogOutput.Trim());
                 address++;
-				string text8 = mnemonicList.GetMnemonic(address).Operand.Trim();
+				string maxValue = mnemonicList.GetMnemonic(address).Operand.Trim();
 				if (pidtouchSettings.PIDTouchInputSettings.DataRregister)
 				{
-                    pidtouchSettings.PIDTouchInputSettings.MaxValue = Convert.ToInt32(text8.Trim());
+                    pidtouchSettings.PIDTouchInputSettings.MaxValue = Convert.ToInt32(maxValue.Trim());
 				}
 				else
 				{
-                    pidtouchSettings.PIDTouchInputSettings.MaxValuePV = Convert.ToInt32(text8.Trim());
+                    pidtouchSettings.PIDTouchInputSettings.MaxValuePV = Convert.ToInt32(maxValue.Trim());
 				}
                 address++;
-				string text9 = mnemonicList.GetMnemonic(address).Operand.Trim();
+				string minValue = mnemonicList.GetMnemonic(address).Operand.Trim();
 				if (pidtouchSettings.PIDTouchInputSettings.DataRregister)
 				{
-                    pidtouchSettings.PIDTouchInputSettings.MinValue = Convert.ToInt32(text9.Trim());
+                    pidtouchSettings.PIDTouchInputSettings.MinValue = Convert.ToInt32(minValue.Trim());
 				}
 				else
 				{
-                    pidtouchSettings.PIDTouchInputSettings.MinValuePV = Convert.ToInt32(text9.Trim());
+                    pidtouchSettings.PIDTouchInputSettings.MinValuePV = Convert.ToInt32(minValue.Trim());
 				}
                 address++;
-				string text10 = mnemonicList.GetMnemonic(address).Operand.Trim();
+				string outputMaxValue = mnemonicList.GetMnemonic(address).Operand.Trim();
 				if (pidtouchSettings.PIDTouchOutputSettingss.DataRregisterOutput)
 				{
-                    pidtouchSettings.PIDTouchOutputSettingss.MaxValueOutput = Convert.ToInt32(text10.Trim());
+                    pidtouchSettings.PIDTouchOutputSettingss.MaxValueOutput = Convert.ToInt32(outputMaxValue.Trim());
 				}
 				else
 				{
-                    pidtouchSettings.PIDTouchOutputSettingss.MaxValueMV = Convert.ToInt32(text10.Trim());
+                    pidtouchSettings.PIDTouchOutputSettingss.MaxValueMV = Convert.ToInt32(outputMaxValue.Trim());
 				}
                 address++;
-				string text11 = mnemonicList.GetMnemonic(address).Operand.Trim();
+				string outputMinValue = mnemonicList.GetMnemonic(address).Operand.Trim();
 				if (pidtouchSettings.PIDTouchOutputSettingss.DataRregisterOutput)
 				{
-                    pidtouchSettings.PIDTouchOutputSettingss.MinValueOutput = Convert.ToInt32(text11.Trim());
+                    pidtouchSettings.PIDTouchOutputSettingss.MinValueOutput = Convert.ToInt32(outputMinValue.Trim());
 				}
 				else
 				{
-                    pidtouchSettings.PIDTouchOutputSettingss.MinValueMV = Convert.ToInt32(text11.Trim());
+                    pidtouchSettings.PIDTouchOutputSettingss.MinValueMV = Convert.ToInt32(outputMinValue.Trim());
 				}
                 // These four entries, A+12 to A+14 and the step to A+15, are skipped without being
                 // read.
@@ -152,214 +152,214 @@ namespace WindLDR.LadderCompiler
                 address++;
                 address++;
                 address++;
-				string text12 = mnemonicList.GetMnemonic(address).Operand.Replace("Alarm 1 ", "").Trim();
-                pidtouchSettings.PIDTouchInputSettings.HighAlarmValue = Convert.ToInt32(text12.Trim());
+				string highAlarmValue = mnemonicList.GetMnemonic(address).Operand.Replace("Alarm 1 ", "").Trim();
+                pidtouchSettings.PIDTouchInputSettings.HighAlarmValue = Convert.ToInt32(highAlarmValue.Trim());
                 address++;
-				string text13 = mnemonicList.GetMnemonic(address).Operand.Replace("Alarm 2 ", "").Trim();
-                pidtouchSettings.PIDTouchInputSettings.LowAlarmValue = Convert.ToInt32(text13.Trim());
+				string lowAlarmValue = mnemonicList.GetMnemonic(address).Operand.Replace("Alarm 2 ", "").Trim();
+                pidtouchSettings.PIDTouchInputSettings.LowAlarmValue = Convert.ToInt32(lowAlarmValue.Trim());
                 address++;
-				string text14 = mnemonicList.GetMnemonic(address).Operand.Replace("Sampling Period ", "").Trim();
+				string samplingPeriodText = mnemonicList.GetMnemonic(address).Operand.Replace("Sampling Period ", "").Trim();
 				// A value with no decimal point is in hundredths, so "150" becomes 1.5. A value
 				// with a point is used as written.
-				if (text14.Contains("."))
+				if (samplingPeriodText.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchInputSettings.SamplingPeriod = double.Parse(text14.Trim(), CultureInfo.InvariantCulture);
+                    pidtouchSettings.PIDTouchInputSettings.SamplingPeriod = double.Parse(samplingPeriodText.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
-					double samplingPeriod = double.Parse(text14.Trim()) / 100.0;
+					double samplingPeriod = double.Parse(samplingPeriodText.Trim()) / 100.0;
                     pidtouchSettings.PIDTouchInputSettings.SamplingPeriod = samplingPeriod;
 				}
                 address++;
-				string text15 = mnemonicList.GetMnemonic(address).Operand.Replace("Control Mode ", "").Trim();
+				string controlMode = mnemonicList.GetMnemonic(address).Operand.Replace("Control Mode ", "").Trim();
 				// Unlisted text passes through unchanged, so it must already be numeric or
 				// Convert.ToInt32 throws.
-				switch (text15)
+				switch (controlMode)
 				{
 				case "PI":
-					text15 = "2";
+					controlMode = "2";
 					break;
 				case "P":
-					text15 = "1";
+					controlMode = "1";
 					break;
 				case "PD":
-					text15 = "3";
+					controlMode = "3";
 					break;
 				case "PID":
-					text15 = "0";
+					controlMode = "0";
 					break;
 				}
-                pidtouchSettings.PIDTouchControlSettingss.ControlMode = Convert.ToInt32(text15.Trim());
+                pidtouchSettings.PIDTouchControlSettingss.ControlMode = Convert.ToInt32(controlMode.Trim());
                 address++;
-				string text16 = mnemonicList.GetMnemonic(address).Operand.Replace("SP ", "").Trim();
-                pidtouchSettings.PIDTouchControlSettingss.SetPoint = Convert.ToInt32(text16.Trim());
+				string setPoint = mnemonicList.GetMnemonic(address).Operand.Replace("SP ", "").Trim();
+                pidtouchSettings.PIDTouchControlSettingss.SetPoint = Convert.ToInt32(setPoint.Trim());
                 address++;
-				string text17 = mnemonicList.GetMnemonic(address).Operand.Replace("Proportional Band ", "").Trim();
-				if (text17.Contains("."))
+				string proportionalBandText = mnemonicList.GetMnemonic(address).Operand.Replace("Proportional Band ", "").Trim();
+				if (proportionalBandText.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchControlSettingss.ProportionalBand = double.Parse(text17.Trim(), CultureInfo.InvariantCulture);
+                    pidtouchSettings.PIDTouchControlSettingss.ProportionalBand = double.Parse(proportionalBandText.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
-					double proportionalBand = double.Parse(text17.Trim()) / 100.0;
+					double proportionalBand = double.Parse(proportionalBandText.Trim()) / 100.0;
                     pidtouchSettings.PIDTouchControlSettingss.ProportionalBand = proportionalBand;
 				}
                 address++;
 				// The label has no trailing space here. Trim removes the leftover space.
-				string text18 = mnemonicList.GetMnemonic(address).Operand.Replace("Integral Time", "").Trim();
-				if (text18.Contains("."))
+				string integralTimeText = mnemonicList.GetMnemonic(address).Operand.Replace("Integral Time", "").Trim();
+				if (integralTimeText.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchControlSettingss.IntegralTime = double.Parse(text18.Trim(), CultureInfo.InvariantCulture);
+                    pidtouchSettings.PIDTouchControlSettingss.IntegralTime = double.Parse(integralTimeText.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
 					// Integral and derivative times without a point are in tenths, so "25" becomes
 					// 2.5.
-					double integralTime = double.Parse(text18.Trim()) / 10.0;
+					double integralTime = double.Parse(integralTimeText.Trim()) / 10.0;
                     pidtouchSettings.PIDTouchControlSettingss.IntegralTime = integralTime;
 				}
                 address++;
-				string text19 = mnemonicList.GetMnemonic(address).Operand.Replace("Derivative Time", "").Trim();
-				if (text19.Contains("."))
+				string derivativeTimeText = mnemonicList.GetMnemonic(address).Operand.Replace("Derivative Time", "").Trim();
+				if (derivativeTimeText.Contains("."))
 				{
-                    pidtouchSettings.PIDTouchControlSettingss.DerivativeTime = double.Parse(text19.Trim(), CultureInfo.InvariantCulture);
+                    pidtouchSettings.PIDTouchControlSettingss.DerivativeTime = double.Parse(derivativeTimeText.Trim(), CultureInfo.InvariantCulture);
 				}
 				else
 				{
-					double derivativeTime = double.Parse(text19.Trim()) / 10.0;
+					double derivativeTime = double.Parse(derivativeTimeText.Trim()) / 10.0;
                     pidtouchSettings.PIDTouchControlSettingss.DerivativeTime = derivativeTime;
 				}
                 address++;
-				string text20 = mnemonicList.GetMnemonic(address).Operand.Replace("Derivative Gain", "").Trim();
+				string derivativeGain = mnemonicList.GetMnemonic(address).Operand.Replace("Derivative Gain", "").Trim();
                 // Convert.ToByte accepts only 0 to 255 and throws OverflowException outside that
                 // range. The same applies to ARW.
-                pidtouchSettings.PIDTouchControlSettingss.DerivativeGain = Convert.ToByte(text20.Trim());
+                pidtouchSettings.PIDTouchControlSettingss.DerivativeGain = Convert.ToByte(derivativeGain.Trim());
                 address++;
-				string text21 = mnemonicList.GetMnemonic(address).Operand.Replace("ARW", "").Trim();
-                pidtouchSettings.PIDTouchControlSettingss.AntiRestWindup = Convert.ToByte(text21.Trim());
+				string antiResetWindup = mnemonicList.GetMnemonic(address).Operand.Replace("ARW", "").Trim();
+                pidtouchSettings.PIDTouchControlSettingss.AntiRestWindup = Convert.ToByte(antiResetWindup.Trim());
                 address++;
-				string text22 = mnemonicList.GetMnemonic(address).Operand.Replace("AT Bias ", "").Trim();
-                pidtouchSettings.PIDTouchControlSettingss.AtsBias = Convert.ToInt32(text22.Trim());
+				string atBias = mnemonicList.GetMnemonic(address).Operand.Replace("AT Bias ", "").Trim();
+                pidtouchSettings.PIDTouchControlSettingss.AtsBias = Convert.ToInt32(atBias.Trim());
                 address++;
-				string text23 = mnemonicList.GetMnemonic(address).Operand.Replace("MV Upper Limit ", "").Trim();
-				int num4;
+				string mvUpperLimit = mnemonicList.GetMnemonic(address).Operand.Replace("MV Upper Limit ", "").Trim();
+				int offsetUpperLimit;
 				// In mode 2 the stored upper limit is offset by 10000, so "10500" becomes 500.
 				if (pidtouchSettings.PIDTouchOutputSettingss.ManipulatedVariableLimit == 2)
 				{
-					num4 = Convert.ToInt32(text23) - 10000;
-					text23 = num4.ToString();
+					offsetUpperLimit = Convert.ToInt32(mvUpperLimit) - 10000;
+					mvUpperLimit = offsetUpperLimit.ToString();
 				}
-                pidtouchSettings.PIDTouchOutputSettingss.UpperLimit = Convert.ToInt32(text23.Trim());
+                pidtouchSettings.PIDTouchOutputSettingss.UpperLimit = Convert.ToInt32(mvUpperLimit.Trim());
                 address++;
-				string text24 = mnemonicList.GetMnemonic(address).Operand.Replace("MV Lower Limit", "").Trim();
-                pidtouchSettings.PIDTouchOutputSettingss.LowerLimit = Convert.ToInt32(text24.Trim());
+				string mvLowerLimit = mnemonicList.GetMnemonic(address).Operand.Replace("MV Lower Limit", "").Trim();
+                pidtouchSettings.PIDTouchOutputSettingss.LowerLimit = Convert.ToInt32(mvLowerLimit.Trim());
                 address++;
-				string text25 = mnemonicList.GetMnemonic(address).Operand.Replace("MV Rate Of Change ", "").Trim();
-                pidtouchSettings.PIDTouchOutputSettingss.OutputMVRateOfChange = Convert.ToInt32(text25.Trim());
+				string mvRateOfChange = mnemonicList.GetMnemonic(address).Operand.Replace("MV Rate Of Change ", "").Trim();
+                pidtouchSettings.PIDTouchOutputSettingss.OutputMVRateOfChange = Convert.ToInt32(mvRateOfChange.Trim());
                 address++;
-				string operand3 = mnemonicList.GetMnemonic(address).Operand.Replace("Manual MV", "").Trim();
+				string manualMVText = mnemonicList.GetMnemonic(address).Operand.Replace("Manual MV", "").Trim();
 				// Manual MV is always divided by 100, whether or not it has a point. For example,
 				// "5000" becomes 50.0.
-				double manualModeOutputMV = double.Parse(operand3.Trim()) / 100.0;
+				double manualModeOutputMV = double.Parse(manualMVText.Trim()) / 100.0;
                 pidtouchSettings.PIDTouchOutputSettingss.ManualModeOutputMV = manualModeOutputMV;
                 // These three steps skip entries A+30 and A+31.
                 address++;
                 address++;
                 address++;
-				string text26 = mnemonicList.GetMnemonic(address).Operand.Replace("Proportional Band Offset", "").Trim();
-                pidtouchSettings.PIDTouchOutputSettingss.ProportionalBandOffset = Convert.ToInt32(text26.Trim());
+				string proportionalBandOffset = mnemonicList.GetMnemonic(address).Operand.Replace("Proportional Band Offset", "").Trim();
+                pidtouchSettings.PIDTouchOutputSettingss.ProportionalBandOffset = Convert.ToInt32(proportionalBandOffset.Trim());
                 address++;
-				string operand4 = mnemonicList.GetMnemonic(address).Operand.Replace("Control Period", "").Trim();
+				string controlPeriodText = mnemonicList.GetMnemonic(address).Operand.Replace("Control Period", "").Trim();
 				// Control period is always in tenths, so "10" becomes 1.0.
-				double controlPeriod = double.Parse(operand4.Trim()) / 10.0;
+				double controlPeriod = double.Parse(controlPeriodText.Trim()) / 10.0;
                 pidtouchSettings.PIDTouchOutputSettingss.ControlPeriod = controlPeriod;
                 address++;
 				// Alarms labelled 3 to 6 go to list indices 0 to 3. Each alarm uses four entries
 				// in turn: type, value, hysteresis and delay. The 16 entries run from A+34 to
 				// A+49, so PIDTouchAlarmSettingsList must hold at least four items.
-				int num5 = 3;
+				int alarmNumber = 3;
 				for (int i = 0; i < 4; i++)
 				{
-					string text27 = mnemonicList.GetMnemonic(address).Operand.Replace("Alarm " + num5.ToString(), "").Trim();
-					if (text27 != null)
+					string alarmType = mnemonicList.GetMnemonic(address).Operand.Replace("Alarm " + alarmNumber.ToString(), "").Trim();
+					if (alarmType != null)
 					{
 						// The length is checked first and the exact text second. Known type names
 						// become codes 0 to 9. Other text is kept and must be numeric.
-						switch (text27.Length)
+						switch (alarmType.Length)
 						{
 						case 2:
-							if (text27 == "No")
+							if (alarmType == "No")
 							{
-								text27 = Convert.ToString(0);
+								alarmType = Convert.ToString(0);
 							}
 							break;
 						case 11:
-							switch (text27[0])
+							switch (alarmType[0])
 							{
 							case 'L':
-								if (text27 == "Lower Limit")
+								if (alarmType == "Lower Limit")
 								{
-									text27 = "2";
+									alarmType = "2";
 								}
 								break;
 							case 'P':
-								if (text27 == "Process Low")
+								if (alarmType == "Process Low")
 								{
-									text27 = "6";
+									alarmType = "6";
 								}
 								break;
 							case 'U':
-								if (text27 == "Upper Limit")
+								if (alarmType == "Upper Limit")
 								{
-									text27 = "1";
+									alarmType = "1";
 								}
 								break;
 							}
 							break;
 						case 12:
-							if (text27 == "Process High")
+							if (alarmType == "Process High")
 							{
-								text27 = "5";
+								alarmType = "5";
 							}
 							break;
 						case 18:
-							if (text27 == "Upper/Lower Limits")
+							if (alarmType == "Upper/Lower Limits")
 							{
-								text27 = "3";
+								alarmType = "3";
 							}
 							break;
 						case 19:
-							switch (text27[0])
+							switch (alarmType[0])
 							{
 							case 'L':
-								if (text27 == "Lower Limit Standby")
+								if (alarmType == "Lower Limit Standby")
 								{
-									text27 = "8";
+									alarmType = "8";
 								}
 								break;
 							case 'U':
-								if (text27 == "Upper Limit Standby")
+								if (alarmType == "Upper Limit Standby")
 								{
-									text27 = "7";
+									alarmType = "7";
 								}
 								break;
 							}
 							break;
 						case 24:
-							if (text27 == "Upper/Lower Limits Range")
+							if (alarmType == "Upper/Lower Limits Range")
 							{
-								text27 = "4";
+								alarmType = "4";
 							}
 							break;
 						case 26:
-							if (text27 == "Upper/Lower Limits Standby")
+							if (alarmType == "Upper/Lower Limits Standby")
 							{
-								text27 = "9";
+								alarmType = "9";
 							}
 							break;
 						}
 					}
-                    pidtouchSettings.PIDTouchInputSettings.PIDTouchAlarmSettingsList[i].PIDTouchAlarmType = Convert.ToInt32(text27.Trim());
+                    pidtouchSettings.PIDTouchInputSettings.PIDTouchAlarmSettingsList[i].PIDTouchAlarmType = Convert.ToInt32(alarmType.Trim());
                     address++;
                     pidtouchSettings.PIDTouchInputSettings.PIDTouchAlarmSettingsList[i].PIDTouchAlarmValue = Convert.ToInt32(mnemonicList.GetMnemonic(address).Operand.Trim());
                     address++;
@@ -367,10 +367,10 @@ namespace WindLDR.LadderCompiler
                     address++;
                     pidtouchSettings.PIDTouchInputSettings.PIDTouchAlarmSettingsList[i].PIDTouchDelay = Convert.ToInt32(mnemonicList.GetMnemonic(address).Operand.Trim());
                     address++;
-					num5++;
+					alarmNumber++;
 				}
                 // These two steps move address from A+50 to A+52, past the S1 to S3 entries that
-                // were already read through num.
+                // were already read through operandAddress.
                 address++;
                 address++;
 			}
