@@ -22,35 +22,35 @@ namespace WindLDR.LadderCompiler
             // nine-line layout.
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
             {
-                var address2 = incrementaddressBy;
-                var num = 0;
-                num = Convert.ToInt16(mnemonicList.GetMnemonic(address)
+                var modeLineOffset = incrementaddressBy;
+                var mode = 0;
+                mode = Convert.ToInt16(mnemonicList.GetMnemonic(address)
                     .Operand.Substring(0, 1));
-                var operand = mnemonicList.GetMnemonic(address + address2).Operand;
+                var operand = mnemonicList.GetMnemonic(address + modeLineOffset).Operand;
                 // Any text without "FC6A Standard Mode" counts as compatible mode (1). This probe
                 // reads the line at address plus the incoming incrementaddressBy, before that
                 // value is reset below.
-                num = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
-                var num2 = 0;
+                mode = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
+                var lineCount = 0;
                 // Clear all eleven dialog fields first, so settings from a previous mode cannot
                 // survive into fields this mode never writes.
-                for (var i3 = 0; i3 < 11; i3++)
-                    rungElement.SetCommunicationData(i3, string.Empty);
+                for (var slot = 0; slot < 11; slot++)
+                    rungElement.SetCommunicationData(slot, string.Empty);
                 operand = mnemonicList.GetMnemonic(address + 1).Operand;
                 // The line count depends on mode. Standard mode uses 16 lines for ZRN Mode1 and 14
                 // for ZRN Mode0; compatible mode uses 4. Any other text in standard mode leaves
-                // num2 at 0, and the loop below reads nothing.
-                if (operand == "ZRN Mode1" && num == 0)
-                    num2 = 16;
-                else if (operand == "ZRN Mode0" && num == 0) num2 = 14;
-                if (num == 1) num2 = 4;
+                // lineCount at 0, and the loop below reads nothing.
+                if (operand == "ZRN Mode1" && mode == 0)
+                    lineCount = 16;
+                else if (operand == "ZRN Mode0" && mode == 0) lineCount = 14;
+                if (mode == 1) lineCount = 4;
 
                 incrementaddressBy = 0;
-                for (; incrementaddressBy < num2; incrementaddressBy++)
+                for (; incrementaddressBy < lineCount; incrementaddressBy++)
                 {
                     // In the 14-line Mode0 layout, the last operand sits one line further on, so
                     // index 13 reads address + 14 and the line at address + 13 is skipped.
-                    if (num2 == 14 && incrementaddressBy == 13)
+                    if (lineCount == 14 && incrementaddressBy == 13)
                         operand = mnemonicList.GetMnemonic
                             (address + incrementaddressBy + 1).Operand;
                     else
@@ -61,20 +61,20 @@ namespace WindLDR.LadderCompiler
                         // The first character of the first operand is the number stored as the
                         // element's first operand. The rest of the text names the compatibility
                         // mode.
-                        num = Convert.ToInt16(
+                        mode = Convert.ToInt16(
                             mnemonicList.GetMnemonic(address + incrementaddressBy).Operand
                                 .Substring(0, 1));
                         if (operand.Substring(1).Trim() ==
                             "FC6A Standard Mode")
                         {
                             rungElement.SetCommunicationData(10, "0");
-                            num = 0;
+                            mode = 0;
                         }
                         else if (operand.Substring(1).Trim() ==
                                  "FC5A compatible mode")
                         {
                             rungElement.SetCommunicationData(10, "1");
-                            num = 1;
+                            mode = 1;
                         }
 
                         var operandStruct =
@@ -87,7 +87,7 @@ namespace WindLDR.LadderCompiler
                                 .Substring(0, 1);
                         rungElement.SetOperand(incrementaddressBy, operandStruct);
                     }
-                    else if (num == 0)
+                    else if (mode == 0)
                     {
                         // Indexes 1 to 9 in standard mode are dialog settings, not operands. The
                         // mapping from line index to communication-data slot is fixed and must
@@ -134,7 +134,7 @@ namespace WindLDR.LadderCompiler
                             else
                                 rungElement.SetCommunicationData(9, "0");
                         }
-                        else if (num2 == 14 && incrementaddressBy == 13)
+                        else if (lineCount == 14 && incrementaddressBy == 13)
                             rungElement.SetOperand(
                                 incrementaddressBy - 9,
                                 GetNewOperand(
@@ -157,8 +157,8 @@ namespace WindLDR.LadderCompiler
                 // The handed-back offset is the block's last line: 15 for both standard layouts
                 // (16 lines each; the 14-line read of Mode0 skips lines 13 and 15), 7 for other
                 // standard text, and 3 otherwise.
-                if (num == 0)
-                    incrementaddressBy = num2 == 16 || num2 == 14 ? 15 : 7;
+                if (mode == 0)
+                    incrementaddressBy = lineCount == 16 || lineCount == 14 ? 15 : 7;
                 else
                     incrementaddressBy = 3;
             }
@@ -166,8 +166,8 @@ namespace WindLDR.LadderCompiler
             {
                 // Non-FC6A layout: lines 5 to 8 are dialog values stored in slots 0, 2, 1 and 3 in
                 // that order. Every other line up to 8 is an operand at the same index.
-                for (var i3 = 0; i3 < 4; i3++)
-                    rungElement.SetCommunicationData(i3, string.Empty);
+                for (var slot = 0; slot < 4; slot++)
+                    rungElement.SetCommunicationData(slot, string.Empty);
                 incrementaddressBy = 0;
                 for (; incrementaddressBy < 9; incrementaddressBy++)
                 {
@@ -198,95 +198,95 @@ namespace WindLDR.LadderCompiler
             IRungElement rungElement)
         {
             // Clear the first four dialog fields for both layouts before anything is read.
-            for (var i2 = 0; i2 < 4; i2++)
-                rungElement.SetCommunicationData(i2, string.Empty);
+            for (var slot = 0; slot < 4; slot++)
+                rungElement.SetCommunicationData(slot, string.Empty);
             // The enhanced pulse-output layout has a mode prefix like ZRN. Standard mode takes 8
             // lines and any other mode takes 3.
             if (EnumPWMDialogBoxStyleTypes.EnhancedPulseOutput ==
                 PLCTypeDependentFunctionality.Instance
                     .GetDialogBoxStyleForPWMInstruction())
             {
-                var address2 = incrementaddressBy;
-                var num = 0;
+                var modeLineOffset = incrementaddressBy;
+                var mode = 0;
                 var operand = mnemonicList.GetMnemonic
-                        (address + address2)
+                        (address + modeLineOffset)
                     .Operand;
-                num = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
-                int num2;
-                if (num == 1)
-                    num2 = 3;
+                mode = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
+                int lineCount;
+                if (mode == 1)
+                    lineCount = 3;
                 else
-                    num2 = 8;
+                    lineCount = 8;
                 // This value is overwritten at index 0 in the loop. Only the mode detected there
                 // drives the branch for later lines.
-                num = Convert.ToInt16(mnemonicList.GetMnemonic(address)
+                mode = Convert.ToInt16(mnemonicList.GetMnemonic(address)
                     .Operand.Substring(0, 1));
-                for (var i5 = 0; i5 < 7; i5++)
-                    rungElement.SetCommunicationData(i5, string.Empty);
+                for (var slot = 0; slot < 7; slot++)
+                    rungElement.SetCommunicationData(slot, string.Empty);
                 operand = string.Empty;
 
                 incrementaddressBy = 0;
-                for (var i5 = 0; i5 < num2; i5++)
+                for (var line = 0; line < lineCount; line++)
                 {
-                    operand = mnemonicList.GetMnemonic(address + i5).Operand;
-                    if (i5 == 0)
+                    operand = mnemonicList.GetMnemonic(address + line).Operand;
+                    if (line == 0)
                     {
-                        num = Convert.ToInt16(
-                            mnemonicList.GetMnemonic(address + i5).Operand.Substring(0, 1));
+                        mode = Convert.ToInt16(
+                            mnemonicList.GetMnemonic(address + line).Operand.Substring(0, 1));
                         // Four modes map to values 0 to 3 in dialog slot 6. Any text that matches
                         // none of the first three names falls through to 3.
                         if (operand.Substring(1).Trim() ==
                             "FC6A Standard Mode")
                         {
                             rungElement.SetCommunicationData(6, "0");
-                            num = 0;
+                            mode = 0;
                         }
                         else if (operand.Substring(1).Trim() ==
                                  "FC4A Compatible Mode")
                         {
                             rungElement.SetCommunicationData(6, "1");
-                            num = 1;
+                            mode = 1;
                         }
                         else if (operand.Substring(1).Trim() ==
                                  "FC5A(except FC5A-D12X1E) Compatible Mode")
                         {
                             rungElement.SetCommunicationData(6, "2");
-                            num = 2;
+                            mode = 2;
                         }
                         else
                         {
                             rungElement.SetCommunicationData(6, "3");
-                            num = 3;
+                            mode = 3;
                         }
 
                         var operandStruct =
                             GetNewOperand(
-                                mnemonicList.GetMnemonic(address + i5));
+                                mnemonicList.GetMnemonic(address + line));
                         operandStruct.AllocationNumber =
                             operandStruct.AllocationNumber
                                 .Substring(0, 1);
-                        rungElement.SetOperand(i5, operandStruct);
+                        rungElement.SetOperand(line, operandStruct);
                     }
-                    else if (num == 0)
+                    else if (mode == 0)
                     {
                         // In standard mode, indexes 1 to 4 are dialog settings. Any text
                         // containing "Disabled" stores 0, and everything else stores 1.
-                        if (i5 == 1)
+                        if (line == 1)
                         {
                             if (operand.Contains("Disabled"))
                                 rungElement.SetCommunicationData(2, "0");
                             else
                                 rungElement.SetCommunicationData(2, "1");
                         }
-                        else if (i5 == 2)
+                        else if (line == 2)
                         {
                             rungElement.SetCommunicationData(0, operand);
                         }
-                        else if (i5 == 3)
+                        else if (line == 3)
                         {
                             rungElement.SetCommunicationData(1, operand);
                         }
-                        else if (i5 == 4)
+                        else if (line == 4)
                         {
                             rungElement.SetCommunicationData(3, operand);
                         }
@@ -294,22 +294,22 @@ namespace WindLDR.LadderCompiler
                         {
                             // Lines 5 to 7 become operands 1 to 3, shifted down by 4 to follow the
                             // mode operand.
-                            rungElement.SetOperand(i5 - 4,
+                            rungElement.SetOperand(line - 4,
                                 GetNewOperand(
-                                    mnemonicList.GetMnemonic(address + i5)));
+                                    mnemonicList.GetMnemonic(address + line)));
                         }
                     }
                     else
                     {
-                        rungElement.SetOperand(i5,
+                        rungElement.SetOperand(line,
                             GetNewOperand(
-                                mnemonicList.GetMnemonic(address + i5)));
+                                mnemonicList.GetMnemonic(address + line)));
                     }
                 }
 
                 // Returns the last consumed offset: 7 for the 8-line form and 2 for the 3-line
                 // form.
-                incrementaddressBy = num2 - 1;
+                incrementaddressBy = lineCount - 1;
             }
             else
             {
@@ -406,24 +406,24 @@ namespace WindLDR.LadderCompiler
             IMnemonicList mnemonicList,
             IRungElement rungElement)
         {
-            var num = 0;
+            var mode = 0;
             var operand = mnemonicList.GetMnemonic(address + incrementaddressBy)
                 .Operand;
-            num = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
-            int num2;
-            if (num == 1)
-                num2 = 3;
+            mode = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
+            int lineCount;
+            if (mode == 1)
+                lineCount = 3;
             else
-                num2 = 7;
+                lineCount = 7;
             incrementaddressBy = 0;
-            for (; incrementaddressBy < num2; incrementaddressBy++)
+            for (; incrementaddressBy < lineCount; incrementaddressBy++)
             {
                 operand = mnemonicList.GetMnemonic(address + incrementaddressBy).Operand;
                 if (incrementaddressBy == 0)
                 {
-                    num = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
+                    mode = !operand.Contains("FC6A Standard Mode") ? 1 : 0;
                     // Slot 0 stores the mode as "0" for standard and "1" for any other mode.
-                    rungElement.SetCommunicationData(0, num.ToString());
+                    rungElement.SetCommunicationData(0, mode.ToString());
                     var operandStruct =
                         GetNewOperand(
                             mnemonicList.GetMnemonic(address + incrementaddressBy));
@@ -432,13 +432,13 @@ namespace WindLDR.LadderCompiler
                             .Substring(0, 1);
                     rungElement.SetOperand(incrementaddressBy, operandStruct);
                 }
-                else if (num == 0)
+                else if (mode == 0)
                 {
                     if (incrementaddressBy == 1)
                     {
                         // Text containing "Enabled" gives 1; anything else gives 0.
-                        var num3 = operand.Contains("Enabled") != false ? 1 : 0;
-                        rungElement.SetCommunicationData(1, num3.ToString());
+                        var enabled = operand.Contains("Enabled") != false ? 1 : 0;
+                        rungElement.SetCommunicationData(1, enabled.ToString());
                     }
                     else if (incrementaddressBy == 2)
                     {
@@ -468,7 +468,7 @@ namespace WindLDR.LadderCompiler
                 }
             }
 
-            incrementaddressBy = num2 - 1;
+            incrementaddressBy = lineCount - 1;
         }
 
         /// <summary>
@@ -482,10 +482,10 @@ namespace WindLDR.LadderCompiler
             IMnemonicList mnemonicList,
             IRungElement rungElement)
         {
-            ushort num = 0;
+            ushort stepValue = 0;
             ushort upperValue = 0;
             ushort lowerValue = 0;
-            var flag = true;
+            var combineHalves = true;
             incrementaddressBy = 0;
             for (; incrementaddressBy < 5; incrementaddressBy++)
             {
@@ -494,12 +494,12 @@ namespace WindLDR.LadderCompiler
                     break;
                 // The value must parse as an unsigned 16-bit number; text outside 0 to 65535 makes
                 // Convert throw.
-                num = Convert.ToUInt16(mnemonicList.GetMnemonic
+                stepValue = Convert.ToUInt16(mnemonicList.GetMnemonic
                     (address + incrementaddressBy * 3 + 2).Operand);
                 if (incrementaddressBy == 0)
                 {
                     rungElement.SetCommunicationData(incrementaddressBy,
-                        num.ToString());
+                        stepValue.ToString());
                     // Only the first step's destination is kept, as operand 1. Later destinations
                     // are not stored.
                     rungElement.SetOperand(1,
@@ -509,36 +509,36 @@ namespace WindLDR.LadderCompiler
                 else if (incrementaddressBy == 1)
                 {
                     rungElement.SetCommunicationData(incrementaddressBy,
-                        num.ToString());
+                        stepValue.ToString());
                 }
                 else if (incrementaddressBy == 2)
                 {
                     rungElement.SetCommunicationData(incrementaddressBy,
-                        num.ToString());
+                        stepValue.ToString());
                     // A zero in step 2 means no 32-bit value follows. Slot 3 gets 100000000, and
                     // the word combination below is skipped.
-                    if (num == 0)
+                    if (stepValue == 0)
                     {
                         rungElement.SetCommunicationData(3, "100000000");
-                        flag = false;
+                        combineHalves = false;
                         incrementaddressBy++;
                         break;
                     }
                 }
                 else if (incrementaddressBy == 3)
                 {
-                    upperValue = num;
+                    upperValue = stepValue;
                 }
                 else if (incrementaddressBy == 4)
                 {
-                    lowerValue = num;
+                    lowerValue = stepValue;
                 }
             }
 
             // Steps 3 and 4 hold two 16-bit halves, ordered by the controller's word order.
             // Example: upper 1 and lower 2 give 65538 with upper-word-first, and 131073 otherwise.
             // A missing half stays 0.
-            if (flag)
+            if (combineHalves)
             {
                 var value = 0U;
                 if (GlobalFunctions.IsEndianUpperWord)
@@ -563,7 +563,7 @@ namespace WindLDR.LadderCompiler
             IMnemonicList mnemonicList,
             IRungElement rungElement)
         {
-            ushort num = 0;
+            ushort stepValue = 0;
             ushort upperValue = 0;
             ushort lowerValue = 0;
             incrementaddressBy = 0;
@@ -572,12 +572,12 @@ namespace WindLDR.LadderCompiler
                 if (!mnemonicList.GetMnemonic(address + incrementaddressBy * 3 + 1)
                         .MnemonicCommand.Equals("MOV(W)"))
                     break;
-                num = Convert.ToUInt16(mnemonicList.GetMnemonic
+                stepValue = Convert.ToUInt16(mnemonicList.GetMnemonic
                     (address + incrementaddressBy * 3 + 2).Operand);
                 if (incrementaddressBy == 0)
                 {
                     rungElement.SetCommunicationData(incrementaddressBy,
-                        num.ToString());
+                        stepValue.ToString());
                     rungElement.SetOperand(1,
                         GetNewOperand(mnemonicList.GetMnemonic
                             (address + incrementaddressBy * 3 + 3)));
@@ -589,15 +589,15 @@ namespace WindLDR.LadderCompiler
                          incrementaddressBy == 5)
                 {
                     rungElement.SetCommunicationData(incrementaddressBy,
-                        num.ToString());
+                        stepValue.ToString());
                 }
                 else if (incrementaddressBy == 6)
                 {
-                    upperValue = num;
+                    upperValue = stepValue;
                 }
                 else if (incrementaddressBy == 7)
                 {
-                    lowerValue = num;
+                    lowerValue = stepValue;
                 }
             }
 
@@ -622,19 +622,19 @@ namespace WindLDR.LadderCompiler
             IMnemonicList mnemonicList,
             IRungElement rungElement)
         {
-            var num = 0;
+            var stepValue = 0;
             incrementaddressBy = 0;
             for (; incrementaddressBy < 4; incrementaddressBy++)
             {
                 if (!mnemonicList.GetMnemonic(address + incrementaddressBy * 3 + 1)
                         .MnemonicCommand.Equals("MOV(W)"))
                     break;
-                num = Convert.ToUInt16(mnemonicList.GetMnemonic
+                stepValue = Convert.ToUInt16(mnemonicList.GetMnemonic
                     (address + incrementaddressBy * 3 + 2).Operand);
                 if (incrementaddressBy == 0)
                 {
                     rungElement.SetCommunicationData(incrementaddressBy,
-                        num.ToString());
+                        stepValue.ToString());
                     rungElement.SetOperand(1,
                         GetNewOperand(mnemonicList.GetMnemonic
                             (address + incrementaddressBy * 3 + 3)));
@@ -646,7 +646,7 @@ namespace WindLDR.LadderCompiler
                          incrementaddressBy == 5)
                 {
                     rungElement.SetCommunicationData(incrementaddressBy,
-                        num.ToString());
+                        stepValue.ToString());
                 }
             }
 
@@ -660,28 +660,28 @@ namespace WindLDR.LadderCompiler
             IMnemonicList mnemonicList,
             IRungElement rungElement)
         {
-            var num = 0;
+            var offset = 0;
             // The macro collects every setting first and is written to the rung element only once,
             // at the end.
             var initPidMacro = new InitPidMacro(symbolTable, rungElement);
-            var text = string.Empty;
+            var device = string.Empty;
             if (mnemonicList.GetMnemonic(address).GetRegisterDataCount() > 0)
-                text = mnemonicList.GetMnemonic(address).GetRegisterData(0);
-            initPidMacro.Operand[2] = text;
+                device = mnemonicList.GetMnemonic(address).GetRegisterData(0);
+            initPidMacro.Operand[2] = device;
             // Only FC5A and FC6A carry a second register-data word. Its low byte is the module
             // type and its high byte is the data type; for example, 0x0201 gives module 1 and data
             // type 2. Without that word, both are 0.
             if (((global::CommonInterfaces.IProgramEditor)ladderProgram).GetPlc().IsFc5a() ||
                 ((global::CommonInterfaces.IProgramEditor)ladderProgram).GetPlc().IsFc6a())
             {
-                ushort num2;
+                ushort registerWord;
                 if (mnemonicList.GetMnemonic(address).GetRegisterDataCount() > 1)
-                    num2 = Convert.ToUInt16(
+                    registerWord = Convert.ToUInt16(
                         mnemonicList.GetMnemonic(address).GetRegisterData(1));
                 else
-                    num2 = 0;
-                initPidMacro.ModuleType = num2 & byte.MaxValue;
-                initPidMacro.DataType = (num2 & 65280) >> 8;
+                    registerWord = 0;
+                initPidMacro.ModuleType = registerWord & byte.MaxValue;
+                initPidMacro.DataType = (registerWord & 65280) >> 8;
             }
 
             // The settings block exists only when a MOV(W) follows. Otherwise the macro keeps its
@@ -689,32 +689,32 @@ namespace WindLDR.LadderCompiler
             if (mnemonicList.GetMnemonic(address + 1).MnemonicCommand
                 .Equals("MOV(W)"))
             {
-                var num3 = address + 1;
+                var settingsStart = address + 1;
                 // The destination of the first MOV is the base operand. Every numeric setting is
                 // identified by its offset from this base.
-                initPidMacro.Operand[0] = mnemonicList.GetMnemonic(num3 + 2).Operand;
-                num3 += 4;
-                var num4 = false;
-                var num5 = 0;
-                var flag = true;
+                initPidMacro.Operand[0] = mnemonicList.GetMnemonic(settingsStart + 2).Operand;
+                settingsStart += 4;
+                var countdownStarted = false;
+                var setResetRemaining = 0;
+                var walking = true;
                 var operandCount = mnemonicList.GetMnemonicCount();
                 // Walks the lines after the base MOV and stops at the first line that is neither a
                 // MOV nor a SET/RST, or once the set/reset countdown reaches zero.
-                for (num = 0; num < operandCount && flag; num++)
+                for (offset = 0; offset < operandCount && walking; offset++)
                 {
-                    var value = mnemonicList.GetMnemonic(num3 + num).MnemonicCommand;
-                    var num6 = value.IndexOf('(');
+                    var value = mnemonicList.GetMnemonic(settingsStart + offset).MnemonicCommand;
+                    var bracket = value.IndexOf('(');
                     // Strips the three characters starting at the bracket, so "MOV(W)" compares as
                     // "MOV".
-                    if (num6 > 0) value = value.Remove(num6, 3);
+                    if (bracket > 0) value = value.Remove(bracket, 3);
                     if (value.Equals("MOV") || value.Equals("MOV"))
                     {
                         // A MOV spans three lines: the command, a value line at +1, and a
                         // destination line at +2. The value must parse as Int32.
-                        var num7 = Convert.ToInt32
-                            (mnemonicList.GetMnemonic(num3 + num + 1).Operand);
+                        var settingValue = Convert.ToInt32
+                            (mnemonicList.GetMnemonic(settingsStart + offset + 1).Operand);
                         var operand = mnemonicList.GetMnemonic
-                            (num3 + num + 2).Operand;
+                            (settingsStart + offset + 2).Operand;
                         if (GlobalFunctions.GetOperandType(operand) ==
                             EnumOperandTypes.DataRegister)
                         {
@@ -728,18 +728,18 @@ namespace WindLDR.LadderCompiler
                                     $@"A{allocationNumberValue - 100:0000}";
                         }
 
-                        var text2 = string.Empty;
-                        if (num3 + num + 3 < mnemonicList.GetMnemonicCount())
-                            text2 = mnemonicList.GetMnemonic
-                                (num3 + num + 3).MnemonicCommand;
-                        var flag2 = true;
+                        var nextCommand = string.Empty;
+                        if (settingsStart + offset + 3 < mnemonicList.GetMnemonicCount())
+                            nextCommand = mnemonicList.GetMnemonic
+                                (settingsStart + offset + 3).MnemonicCommand;
+                        var unmatched = true;
                         // A write to the PID's operand 2 that is not followed by another MOV is
                         // taken as the set point. Otherwise the destination is matched by offset
                         // from the base.
                         if (operand == initPidMacro.Operand[2] &&
-                            !text2.Contains("MOV"))
+                            !nextCommand.Contains("MOV"))
                         {
-                            initPidMacro.SetPoint = num7;
+                            initPidMacro.SetPoint = settingValue;
                         }
                         else
                         {
@@ -747,121 +747,121 @@ namespace WindLDR.LadderCompiler
                             // 23 and 24 assign nothing, so writes there are read and then ignored.
                             for (var i = 0; i <= 26; i++)
                             {
-                                text = initPidMacro.Operand[0];
-                                text = GlobalFunctions.IncrementOperand(text, (uint)i);
-                                if (!(operand != text)) {
+                                device = initPidMacro.Operand[0];
+                                device = GlobalFunctions.IncrementOperand(device, (uint)i);
+                                if (!(operand != device)) {
                                     switch (i)
                                     {
                                     case 3:
-                                        initPidMacro.OperationMode = num7;
-                                        flag2 = false;
+                                        initPidMacro.OperationMode = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 4:
-                                        initPidMacro.LinearConversionValue = num7;
-                                        flag2 = false;
+                                        initPidMacro.LinearConversionValue = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 5:
-                                        initPidMacro.ConversionMaximumValue = num7;
-                                        flag2 = false;
+                                        initPidMacro.ConversionMaximumValue = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 6:
-                                        initPidMacro.ConversionMinimumValue = num7;
-                                        flag2 = false;
+                                        initPidMacro.ConversionMinimumValue = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 7:
-                                        initPidMacro.ProportionalGain = num7;
-                                        flag2 = false;
+                                        initPidMacro.ProportionalGain = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 8:
-                                        initPidMacro.IntegralTime = num7;
-                                        flag2 = false;
+                                        initPidMacro.IntegralTime = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 9:
-                                        initPidMacro.DerivativeTime = num7;
-                                        flag2 = false;
+                                        initPidMacro.DerivativeTime = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 10:
-                                        initPidMacro.IntegralStartCoefficientValue = num7;
-                                        flag2 = false;
+                                        initPidMacro.IntegralStartCoefficientValue = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 11:
-                                        initPidMacro.InputFilterCoefficient = num7;
-                                        flag2 = false;
+                                        initPidMacro.InputFilterCoefficient = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 12:
-                                        initPidMacro.SamplingPeriod = num7;
-                                        flag2 = false;
+                                        initPidMacro.SamplingPeriod = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 13:
-                                        initPidMacro.ControlPeriod = num7;
-                                        flag2 = false;
+                                        initPidMacro.ControlPeriod = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 14:
-                                        initPidMacro.HighAlarmValue = num7;
-                                        flag2 = false;
+                                        initPidMacro.HighAlarmValue = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 15:
-                                        initPidMacro.LowAlarmValue = num7;
-                                        flag2 = false;
+                                        initPidMacro.LowAlarmValue = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 16:
-                                        initPidMacro.OutputUpperLimit = num7;
-                                        flag2 = false;
+                                        initPidMacro.OutputUpperLimit = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 17:
-                                        initPidMacro.OutputLowerLimit = num7;
-                                        flag2 = false;
+                                        initPidMacro.OutputLowerLimit = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 19:
-                                        initPidMacro.ATSamplingPeriod = num7;
-                                        flag2 = false;
+                                        initPidMacro.ATSamplingPeriod = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 20:
-                                        initPidMacro.ATControlPeriod = num7;
-                                        flag2 = false;
+                                        initPidMacro.ATControlPeriod = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 21:
-                                        initPidMacro.ATSetPoint = num7;
-                                        flag2 = false;
+                                        initPidMacro.ATSetPoint = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 22:
-                                        initPidMacro.ATOutputVariable = num7;
-                                        flag2 = false;
+                                        initPidMacro.ATOutputVariable = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 25:
-                                        initPidMacro.ProportionalBandOffset = num7;
-                                        flag2 = false;
+                                        initPidMacro.ProportionalBandOffset = settingValue;
+                                        unmatched = false;
                                         break;
                                     case 26:
-                                        initPidMacro.DerivativeGain = num7;
-                                        flag2 = false;
+                                        initPidMacro.DerivativeGain = settingValue;
+                                        unmatched = false;
                                         break;
                                     }
 
-                                    if (!flag2) break;
+                                    if (!unmatched) break;
                                 }
                             }
                         }
 
                         // Together with the loop increment, this skips the value and destination
                         // lines, so the next iteration lands on the next command.
-                        num += 2;
+                        offset += 2;
                     }
                     else
                     {
                         if (!value.Equals("RST") && !value.Equals("SET")) break;
                         // The countdown starts from the macro's expected number of set/reset
                         // lines, so the walk ends after exactly that many bits.
-                        if (!num4)
+                        if (!countdownStarted)
                         {
-                            num4 = true;
-                            num5 = initPidMacro.SetResetEndSequenceCount;
+                            countdownStarted = true;
+                            setResetRemaining = initPidMacro.SetResetEndSequenceCount;
                         }
 
-                        num5--;
-                        if (num5 == 0) flag = false;
-                        var num7 = value.Equals("SET") != false ? 1 : 0;
-                        var operand = mnemonicList.GetMnemonic(num3 + num)
+                        setResetRemaining--;
+                        if (setResetRemaining == 0) walking = false;
+                        var bitValue = value.Equals("SET") != false ? 1 : 0;
+                        var operand = mnemonicList.GetMnemonic(settingsStart + offset)
                             .Operand;
                         if (GlobalFunctions.GetOperandType(operand) ==
                             EnumOperandTypes.DataRegister)
@@ -880,9 +880,9 @@ namespace WindLDR.LadderCompiler
                         {
                             if (initPidMacro.OperationMode != 0)
                             {
-                                text = operand;
-                                text = GlobalFunctions.DecrementOperand(text, 1u);
-                                initPidMacro.Operand[1] = text;
+                                device = operand;
+                                device = GlobalFunctions.DecrementOperand(device, 1u);
+                                initPidMacro.Operand[1] = device;
                             }
                             else
                             {
@@ -890,37 +890,37 @@ namespace WindLDR.LadderCompiler
                             }
                         }
 
-                        var flag3 = true;
+                        var unmatched = true;
                         // Bits at offsets 0 to 3 from the bit base are control action,
                         // auto/manual, output-limit enable and integral-start-coefficient disable.
                         // SET stores 1 and RST stores 0.
                         for (var j = 0; j < 4; j++)
                         {
-                            text = initPidMacro.Operand[1];
-                            text = GlobalFunctions.IncrementOperand(text, (uint)j);
-                            if (!(operand != text)) {
+                            device = initPidMacro.Operand[1];
+                            device = GlobalFunctions.IncrementOperand(device, (uint)j);
+                            if (!(operand != device)) {
                                 if (j == 0)
                                 {
-                                    initPidMacro.ControlAction = num7;
-                                    flag3 = false;
+                                    initPidMacro.ControlAction = bitValue;
+                                    unmatched = false;
                                 }
                                 else if (j == 1)
                                 {
-                                    initPidMacro.AutoManualMode = num7;
-                                    flag3 = false;
+                                    initPidMacro.AutoManualMode = bitValue;
+                                    unmatched = false;
                                 }
                                 else if (j == 2)
                                 {
-                                    initPidMacro.OutputLimitEnable = num7;
-                                    flag3 = false;
+                                    initPidMacro.OutputLimitEnable = bitValue;
+                                    unmatched = false;
                                 }
                                 else if (j == 3)
                                 {
-                                    initPidMacro.IntegralStartCoefficientDisable = num7;
-                                    flag3 = false;
+                                    initPidMacro.IntegralStartCoefficientDisable = bitValue;
+                                    unmatched = false;
                                 }
 
-                                if (!flag3) break;
+                                if (!unmatched) break;
                             }
                         }
                     }
@@ -933,7 +933,7 @@ namespace WindLDR.LadderCompiler
             for (int i = 0; i < initPidMacro.Operand.Length; i++)
                 rungElement.SetOperand(i + 1, GetNewOperand(new WindLDR.DataClasses.Mnemonic(System.Drawing.Point.Empty, string.Empty, initPidMacro.Operand[i])));
             // Four fixed header lines plus the number of lines walked in the settings block.
-            incrementaddressBy = 4 + num;
+            incrementaddressBy = 4 + offset;
         }
 
         private void PostProcessPIDSTInstruction(
@@ -1000,20 +1000,20 @@ namespace WindLDR.LadderCompiler
             rungElement.SetOperand(0, GetNewOperand(mnemonicList.GetMnemonic(address)));
             rungElement.SetOperand(1,
                 GetNewOperand(mnemonicList.GetMnemonic(address + 1)));
-            var num = 0;
-            for (num = 2;
-                 address + num < mnemonicList.GetMnemonicCount();
-                 num++)
+            var offset = 0;
+            for (offset = 2;
+                 address + offset < mnemonicList.GetMnemonicCount();
+                 offset++)
             {
-                if (!mnemonicList.GetMnemonic(address + num).MnemonicCommand
+                if (!mnemonicList.GetMnemonic(address + offset).MnemonicCommand
                         .Equals(string.Empty)) break;
-                rungElement.SetOperand(num,
-                    GetNewOperand(mnemonicList.GetMnemonic(address + num)));
+                rungElement.SetOperand(offset,
+                    GetNewOperand(mnemonicList.GetMnemonic(address + offset)));
             }
 
             // Hands back the offset of the last continuation line consumed. With no continuation
             // lines, this is 1.
-            incrementaddressBy = num - 1;
+            incrementaddressBy = offset - 1;
         }
 
         /// <summary>
@@ -1026,18 +1026,18 @@ namespace WindLDR.LadderCompiler
             IRungElement rungElement)
         {
             rungElement.SetOperand(0, GetNewOperand(mnemonicList.GetMnemonic(address)));
-            var num = 0;
-            for (num = 1;
-                 address + num < mnemonicList.GetMnemonicCount();
-                 num++)
+            var offset = 0;
+            for (offset = 1;
+                 address + offset < mnemonicList.GetMnemonicCount();
+                 offset++)
             {
-                if (!mnemonicList.GetMnemonic(address + num).MnemonicCommand
+                if (!mnemonicList.GetMnemonic(address + offset).MnemonicCommand
                         .Equals(string.Empty)) break;
-                rungElement.SetOperand(num,
-                    GetNewOperand(mnemonicList.GetMnemonic(address + num)));
+                rungElement.SetOperand(offset,
+                    GetNewOperand(mnemonicList.GetMnemonic(address + offset)));
             }
 
-            incrementaddressBy = num - 1;
+            incrementaddressBy = offset - 1;
         }
 
         /// <summary>
@@ -1057,9 +1057,9 @@ namespace WindLDR.LadderCompiler
                 GetNewOperand(mnemonicList.GetMnemonic(address + 2)));
             rungElement.SetOperand(3,
                 GetNewOperand(mnemonicList.GetMnemonic(address + 3)));
-            var num = SetCommunicationItems(address, mnemonicList, rungElement);
+            var nextOffset = SetCommunicationItems(address, mnemonicList, rungElement);
 
-            incrementaddressBy = num - 1;
+            incrementaddressBy = nextOffset - 1;
         }
 
         /// <summary>
@@ -1068,25 +1068,25 @@ namespace WindLDR.LadderCompiler
         /// </summary>
         private int SetCommunicationItems(int address, IMnemonicList mnemonicList, IRungElement rungElement)
         {
-            var num = 0;
-            int item = 0; bool joined = false;
-            for (num = 4;
-                 address + num < mnemonicList.GetMnemonicCount();
-                 num++)
+            var offset = 0;
+            int slot = 0; bool joined = false;
+            for (offset = 4;
+                 address + offset < mnemonicList.GetMnemonicCount();
+                 offset++)
             {
-                if (!mnemonicList.GetMnemonic(address + num).MnemonicCommand
+                if (!mnemonicList.GetMnemonic(address + offset).MnemonicCommand
                         .Equals(string.Empty)) break;
-                var operand = mnemonicList.GetMnemonic(address + num).Operand;
+                var operand = mnemonicList.GetMnemonic(address + offset).Operand;
                 // A string item comes as one line per character ("A"(41)); they join back into the item ("AB").
                 int open = operand.StartsWith("\"") && operand.EndsWith(")") ? operand.LastIndexOf('(') : -1;
                 // A control character ("\r"(0d)) joins a hex item ('0d0a'), as the dialog holds one and the listing writes it.
                 if (open > 1) operand = open == 3 && char.IsControl(operand[1]) ? "'" + ((int)operand[1]).ToString("x2") + "'" : "\"" + operand.Substring(1, open - 2) + "\"";
-                if (open > 1 && item > 0 && joined && rungElement.GetCommunicationData(item - 1)[0] == operand[0]) { string last = rungElement.GetCommunicationData(item - 1); rungElement.SetCommunicationData(item - 1, last.Substring(0, last.Length - 1) + operand.Substring(1)); continue; }
+                if (open > 1 && slot > 0 && joined && rungElement.GetCommunicationData(slot - 1)[0] == operand[0]) { string last = rungElement.GetCommunicationData(slot - 1); rungElement.SetCommunicationData(slot - 1, last.Substring(0, last.Length - 1) + operand.Substring(1)); continue; }
                 joined = open > 1;
-                rungElement.SetCommunicationData(item++, operand);
+                rungElement.SetCommunicationData(slot++, operand);
             }
 
-            return num;
+            return offset;
         }
 
         private void ProcessETXDERXD(
@@ -1110,9 +1110,9 @@ namespace WindLDR.LadderCompiler
                 GetNewOperand(mnemonicList.GetMnemonic(address + 2)));
             rungElement.SetOperand(3,
                 GetNewOperand(mnemonicList.GetMnemonic(address + 3)));
-            var num = SetCommunicationItems(address, mnemonicList, rungElement);
+            var nextOffset = SetCommunicationItems(address, mnemonicList, rungElement);
 
-            incrementaddressBy = num - 1;
+            incrementaddressBy = nextOffset - 1;
         }
     }
 }
