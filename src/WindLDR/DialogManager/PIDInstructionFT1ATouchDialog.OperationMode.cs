@@ -33,206 +33,206 @@ namespace WindLDR.DialogManager {
 			// address that cannot be parsed leaves its table empty.
 			int allocationNumberValue = this.txtSource1AllocationNo.Text.GetAllocationNumberValue();
 			int allocationNumberValue2 = this.txtSource3AllocationNo.Text.GetAllocationNumberValue();
-			string text = string.Empty;
-			string text2 = string.Empty;
-			string text3 = string.Empty;
-			int num = 0;
+			string register = string.Empty;
+			string relay = string.Empty;
+			string description = string.Empty;
+			int offset = 0;
 			// The 40 cases below map each offset from the start address to what that register
 			// holds. Offsets 38 and 39 are reserved. Adding or moving an entry shifts every later
 			// address, and the 40u passed to OperandRangeCheck in btnDataAllocation_Click must
 			// match this count.
 			if (this.isValidRangeDataRegister) {
-				while (num < 40 && allocationNumberValue >= 0) {
-					switch (num) {
+				while (offset < 40 && allocationNumberValue >= 0) {
+					switch (offset) {
 						case 0:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_1"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_1"));
 							break;
 						case 1:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_2"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_2"));
 							break;
 						case 2:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_3"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_3"));
 							break;
 						case 3:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM1VALUE_PROCESS_HIGH_0", "Alarm 1 value (process high alarm)"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM1VALUE_PROCESS_HIGH_0", "Alarm 1 value (process high alarm)"));
 							break;
 						case 4:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM2VALUE_PROCESS_LOW_0", "Alarm 2 value (process low alarm)"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM2VALUE_PROCESS_LOW_0", "Alarm 2 value (process low alarm)"));
 							break;
 						case 5:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("SAMPLING_PERIOD_0").Replace(":", ""));
+							description = string.Format(this.xmlResourceManager.GetMLString("SAMPLING_PERIOD_0").Replace(":", ""));
 							break;
 						case 6:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_MODE_MV"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_MODE_MV"));
 							break;
 						case 7:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_SET_POINT_2"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_SET_POINT_2"));
 							break;
 						case 8:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_PROPORTIONAL_BAND_0"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_PROPORTIONAL_BAND_0"));
 							break;
 						case 9:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("INTEGRAL_TIME_0").Replace(":", ""));
+							description = string.Format(this.xmlResourceManager.GetMLString("INTEGRAL_TIME_0").Replace(":", ""));
 							break;
 						case 10:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("DERIVATIVE_TIME_0").Replace(":", ""));
+							description = string.Format(this.xmlResourceManager.GetMLString("DERIVATIVE_TIME_0").Replace(":", ""));
 							break;
 						case 11:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("IDS_DERIVATIVE_GAIN"));
+							description = string.Format(this.xmlResourceManager.GetMLString("IDS_DERIVATIVE_GAIN"));
 							break;
 						case 12:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ARWANTIRESTWINDUP_0"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ARWANTIRESTWINDUP_0"));
 							break;
 						case 13:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_TABIAS_0"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_TABIAS_0"));
 							break;
 						case 14:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_4"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_4"));
 							break;
 						case 15:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_8"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_8"));
 							break;
 						case 16:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_OUTPUT_MV_RATE_OF_CHANGE"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_OUTPUT_MV_RATE_OF_CHANGE"));
 							break;
 						case 17:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_MANUAL_MODE_OUTPUT_MV"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_MANUAL_MODE_OUTPUT_MV"));
 							break;
 						case 18:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_OUTPUT_MV"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_OUTPUT_MV"));
 							break;
 						case 19:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_6"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_6"));
 							break;
 						case 20:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_7"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_ALLOCATION_7"));
 							break;
 						case 21:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("CONTROL_PERIOD_0").Replace(":", ""));
+							description = string.Format(this.xmlResourceManager.GetMLString("CONTROL_PERIOD_0").Replace(":", ""));
 							break;
 						case 22:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "3");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "3");
 							break;
 						case 23:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "3");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "3");
 							break;
 						case 24:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "3");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "3");
 							break;
 						case 25:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "3");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "3");
 							break;
 						case 26:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "4");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "4");
 							break;
 						case 27:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "4");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "4");
 							break;
 						case 28:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "4");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "4");
 							break;
 						case 29:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "4");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "4");
 							break;
 						case 30:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "5");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "5");
 							break;
 						case 31:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "5");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "5");
 							break;
 						case 32:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "5");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "5");
 							break;
 						case 33:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "5");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "5");
 							break;
 						case 34:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "6");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_TYPE_0", "Alarm {0} type"), "6");
 							break;
 						case 35:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "6");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_VALUE_0", "Alarm {0} value"), "6");
 							break;
 						case 36:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "6");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_HYSTERESIS_0", "Alarm {0} hysteresis"), "6");
 							break;
 						case 37:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "6");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_DELAY_TIME_0", "Alarm {0} delay time"), "6");
 							break;
 						case 38:
 						case 39:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_RESERVED_1"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_RESERVED_1"));
 							break;
 					}
 					// Some resource strings end in a colon for use as field captions, so colons
 					// are removed here to keep the table entries clean.
-					text3 = Regex.Replace(text3, ":", "");
+					description = Regex.Replace(description, ":", "");
 					// The key is the start address advanced by the offset, for example offset 5
 					// from D100 gives the key for D105. Dictionary.Add throws on a duplicate key,
 					// so every offset must produce a distinct address.
-					text = this.txtSource1AllocationNo.Text.ToString().Trim().IncrementOperand((uint)num);
-					dicDataAllocationRange.Add(text, text3);
-					num++;
+					register = this.txtSource1AllocationNo.Text.ToString().Trim().IncrementOperand((uint)offset);
+					dicDataAllocationRange.Add(register, description);
+					offset++;
 					allocationNumberValue++;
 				}
 				// The relay loop below reuses the same counter, so it is reset here after the 40
 				// register entries.
-				num = 0;
-				text2 = string.Empty;
-				text2 = ((this.txtSource3AllocationNo.Text == "") ? "" : this.txtSource3AllocationNo.Text.ToString().Substring(0, 1).ToString());
+				offset = 0;
+				relay = string.Empty;
+				relay = ((this.txtSource3AllocationNo.Text == "") ? "" : this.txtSource3AllocationNo.Text.ToString().Substring(0, 1).ToString());
 			}
 			// There are 16 relay entries. Offsets 3, 4 and 8 to 11 are the alarm 1 to 6 outputs,
 			// and 12 to 15 are reserved. The count must stay in step with the 16u range check in
 			// btnDataAllocation_Click.
 			if (this.isValidRangeInternalRelay) {
-				while (num < 16 && allocationNumberValue2 >= 0) {
-					switch (num) {
+				while (offset < 16 && allocationNumberValue2 >= 0) {
+					switch (offset) {
 						case 0:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("CONTROL_ACTION_0").Replace(":", ""));
+							description = string.Format(this.xmlResourceManager.GetMLString("CONTROL_ACTION_0").Replace(":", ""));
 							break;
 						case 1:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_OUTPUT_MANUALMODE_CHANGE"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_OUTPUT_MANUALMODE_CHANGE"));
 							break;
 						case 2:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_INTERNAL_RELAY_ALLOCATION_2"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_INTERNAL_RELAY_ALLOCATION_2"));
 							break;
 						case 3:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "1");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "1");
 							break;
 						case 4:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "2");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "2");
 							break;
 						case 5:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_IR_1"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_IR_1"));
 							break;
 						case 6:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_IR_5"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_IR_5"));
 							break;
 						case 7:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_IR_6"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_CONTROL_IR_6"));
 							break;
 						case 8:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "3");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "3");
 							break;
 						case 9:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "4");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "4");
 							break;
 						case 10:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "5");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "5");
 							break;
 						case 11:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "6");
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_ALARM_OUTPUT_0", "Alarm {0} output"), "6");
 							break;
 						case 12:
 						case 13:
 						case 14:
 						case 15:
-							text3 = string.Format(this.xmlResourceManager.GetMLString("PID_RESERVED_1"));
+							description = string.Format(this.xmlResourceManager.GetMLString("PID_RESERVED_1"));
 							break;
 					}
-					text3 = Regex.Replace(text3, ":", "");
-					text2 = this.txtSource3AllocationNo.Text.ToString().Trim().IncrementOperand((uint)num);
-					dicInterRelayDataAllocationRange.Add(text2, text3);
-					num++;
+					description = Regex.Replace(description, ":", "");
+					relay = this.txtSource3AllocationNo.Text.ToString().Trim().IncrementOperand((uint)offset);
+					dicInterRelayDataAllocationRange.Add(relay, description);
+					offset++;
 					allocationNumberValue2++;
 				}
 			}
@@ -250,18 +250,18 @@ namespace WindLDR.DialogManager {
 			TagOperand tagOperand = default(TagOperand);
 			ISymbolTable symbolTable = tagManager.GetSymbolTable(symbolTableID);
 			TagValidator instance = TagValidator.Instance;
-			bool flag = false;
+			bool buildTables = false;
 			tagOperand.AllocationNumber = txtSource3AllocationNo.Text;
 			// Source 1 counts as valid only when it is a D address and all 40 registers from it
 			// fit in range.
-			flag = (this.txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D") && instance.OperandRangeCheck(this.txtSource1AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 40u));
-			isValidRangeDataRegister = flag;
+			buildTables = (this.txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D") && instance.OperandRangeCheck(this.txtSource1AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 40u));
+			isValidRangeDataRegister = buildTables;
 			// This flag decides whether the tables are built at all. It is also set when Source 1
 			// alone is valid, so the register table can be shown even when Source 3 is not.
-			flag = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") || flag || instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 16u));
+			buildTables = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") || buildTables || instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 16u));
 			// Relay entries are generated only for an M address whose 16 relays fit in range.
 			isValidRangeInternalRelay = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") && instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, (WindLDR.Globals.Enums.EnumDataTypes)(-1), 16u));
-			if (flag) {
+			if (buildTables) {
 				SetDataAllocation(ref dicDataAllocationRange, ref dicInterRelayDataAllocationRange);
 				tagOperand.OperandNumber = 3;
 				// The instruction name passed for validation is the window title up to '(', so the
