@@ -136,7 +136,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                       List<int> intData = new List<int>();
                       // Each step reads four hex characters, which is one word. An odd byte count
                       // leaves a final two-character step.
-                      for (int num6 = 0; num6 < (int32CountSize * 2); num6 += 4)
+                      for (int charIndex = 0; charIndex < (int32CountSize * 2); charIndex += 4)
                       {
                         byte[] byteChankData = new byte[5] { (byte)'0', (byte)'0', (byte)'0', (byte)'0', (byte)0 };
                         int int32Length = 0x04;
@@ -151,12 +151,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                             // For bit-type operands the two bytes of each pair are swapped into
                             // one word: the first byte becomes the low half. An unpaired last byte
                             // is checked from offset 2, so only its two characters are validated.
-                            byteChankData[2] = rcvBuff[8 + this.operandSize + num6];
-                            byteChankData[3] = rcvBuff[8 + this.operandSize + num6 + 1];
-                            if ((num6 + 2) < (int32CountSize * 2))
+                            byteChankData[2] = rcvBuff[8 + this.operandSize + charIndex];
+                            byteChankData[3] = rcvBuff[8 + this.operandSize + charIndex + 1];
+                            if ((charIndex + 2) < (int32CountSize * 2))
                             {
-                              byteChankData[0] = rcvBuff[8 + this.operandSize + num6 + 2];
-                              byteChankData[1] = rcvBuff[8 + this.operandSize + num6 + 3];
+                              byteChankData[0] = rcvBuff[8 + this.operandSize + charIndex + 2];
+                              byteChankData[1] = rcvBuff[8 + this.operandSize + charIndex + 3];
                               int32Length = 0x04;
                               int32Offset = 0x00;
                             }
@@ -173,10 +173,10 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                           case (byte)'W':
                           case (byte)'c':
                           case (byte)'t':
-                            byteChankData[0] = rcvBuff[8 + this.operandSize + num6];
-                            byteChankData[1] = rcvBuff[8 + this.operandSize + num6 + 1];
-                            byteChankData[2] = rcvBuff[8 + this.operandSize + num6 + 2];
-                            byteChankData[3] = rcvBuff[8 + this.operandSize + num6 + 3];
+                            byteChankData[0] = rcvBuff[8 + this.operandSize + charIndex];
+                            byteChankData[1] = rcvBuff[8 + this.operandSize + charIndex + 1];
+                            byteChankData[2] = rcvBuff[8 + this.operandSize + charIndex + 2];
+                            byteChankData[3] = rcvBuff[8 + this.operandSize + charIndex + 3];
                             int32Length = 0x04;
                             int32Offset = 0x00;
                             break;
@@ -207,9 +207,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         type = operand.GetTimCntType(type);
                         // Each value goes to consecutive word addresses, starting at the requested
                         // operand.
-                        for (int num7 = 0; num7 < intData.Count; num7++)
+                        for (int valueIndex = 0; valueIndex < intData.Count; valueIndex++)
                         {
-                          this.WriteWordOperand(operand.GetOperandTypesForIndirectionDevice(type), GetReferenceDeviceForIndirectionDevice(operand), (ushort)intData[num7]);
+                          this.WriteWordOperand(operand.GetOperandTypesForIndirectionDevice(type), GetReferenceDeviceForIndirectionDevice(operand), (ushort)intData[valueIndex]);
                           operand.IncrementWordAddress(1);
                         }
 
@@ -295,20 +295,20 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                       else
                       {
                         List<int> intData = new List<int>();
-                        for (int num5 = 0; num5 < (int32CountSize * 2); num5 += 4)
+                        for (int charIndex = 0; charIndex < (int32CountSize * 2); charIndex += 4)
                         {
                           int int32Length = 0x04;
                           byte[] byteChankData = new byte[5];
-                          byteChankData[0] = rcvBuff[8 + this.operandSize + num5];
-                          byteChankData[1] = rcvBuff[8 + this.operandSize + num5 + 1];
+                          byteChankData[0] = rcvBuff[8 + this.operandSize + charIndex];
+                          byteChankData[1] = rcvBuff[8 + this.operandSize + charIndex + 1];
                           // An odd byte count leaves the last word with only two characters. The
                           // rest of that buffer is zero, so the conversion reads just the
                           // characters given.
-                          if ((num5 + 2) < (int32CountSize * 2))
+                          if ((charIndex + 2) < (int32CountSize * 2))
                           {
                             int32Length = 0x04;
-                            byteChankData[2] = rcvBuff[8 + this.operandSize + num5 + 2];
-                            byteChankData[3] = rcvBuff[8 + this.operandSize + num5 + 3];
+                            byteChankData[2] = rcvBuff[8 + this.operandSize + charIndex + 2];
+                            byteChankData[3] = rcvBuff[8 + this.operandSize + charIndex + 3];
                           }
                           else
                           {
@@ -324,9 +324,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                         if (sndBuff == null)
                         {
-                          for (int num6 = 0; num6 < intData.Count; num6++)
+                          for (int valueIndex = 0; valueIndex < intData.Count; valueIndex++)
                           {
-                            this.WriteWordOperand(operand.GetOperandTypesForIndirectionDevice(operand.OperandType), GetReferenceDeviceForIndirectionDevice(operand), (ushort)intData[num6]);
+                            this.WriteWordOperand(operand.GetOperandTypesForIndirectionDevice(operand.OperandType), GetReferenceDeviceForIndirectionDevice(operand), (ushort)intData[valueIndex]);
                             operand.IncrementWordAddress(1);
                           }
                           // set the response information
@@ -398,7 +398,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     {
                       List<int> intData = new List<int>();
                       // Each step reads eight hex characters, which is one double word.
-                      for (int num5 = 0; num5 < (int32CountSize * 2); num5 += 8)
+                      for (int charIndex = 0; charIndex < (int32CountSize * 2); charIndex += 8)
                       {
                         int int32Length = 0x02;
                         byte[] byteChankData = new byte[8];
@@ -408,46 +408,46 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                         // is present.
                         if (GlobalFunctions.IsEndianUpperWord)
                         {
-                          byteChankData[0] = rcvBuff[8 + this.operandSize + num5];
-                          byteChankData[1] = rcvBuff[8 + this.operandSize + num5 + 1];
-                          if ((num5 + 2) < (int32CountSize * 2))
+                          byteChankData[0] = rcvBuff[8 + this.operandSize + charIndex];
+                          byteChankData[1] = rcvBuff[8 + this.operandSize + charIndex + 1];
+                          if ((charIndex + 2) < (int32CountSize * 2))
                           {
                             int32Length = 0x04;
-                            byteChankData[2] = rcvBuff[8 + this.operandSize + num5 + 2];
-                            byteChankData[3] = rcvBuff[8 + this.operandSize + num5 + 3];
-                            if ((num5 + 4) < (int32CountSize * 2))
+                            byteChankData[2] = rcvBuff[8 + this.operandSize + charIndex + 2];
+                            byteChankData[3] = rcvBuff[8 + this.operandSize + charIndex + 3];
+                            if ((charIndex + 4) < (int32CountSize * 2))
                             {
                               int32Length = 0x06;
-                              byteChankData[4] = rcvBuff[8 + this.operandSize + num5 + 4];
-                              byteChankData[5] = rcvBuff[8 + this.operandSize + num5 + 5];
-                              if ((num5 + 6) < (int32CountSize * 2))
+                              byteChankData[4] = rcvBuff[8 + this.operandSize + charIndex + 4];
+                              byteChankData[5] = rcvBuff[8 + this.operandSize + charIndex + 5];
+                              if ((charIndex + 6) < (int32CountSize * 2))
                               {
                                 int32Length = 0x08;
-                                byteChankData[6] = rcvBuff[8 + this.operandSize + num5 + 6];
-                                byteChankData[7] = rcvBuff[8 + this.operandSize + num5 + 7];
+                                byteChankData[6] = rcvBuff[8 + this.operandSize + charIndex + 6];
+                                byteChankData[7] = rcvBuff[8 + this.operandSize + charIndex + 7];
                               }
                             }
                           }
                         }
                         else
                         {
-                          byteChankData[0] = rcvBuff[8 + this.operandSize + num5 + 4];
-                          byteChankData[1] = rcvBuff[8 + this.operandSize + num5 + 5];
-                          if ((num5 + 2) < (int32CountSize * 2))
+                          byteChankData[0] = rcvBuff[8 + this.operandSize + charIndex + 4];
+                          byteChankData[1] = rcvBuff[8 + this.operandSize + charIndex + 5];
+                          if ((charIndex + 2) < (int32CountSize * 2))
                           {
                             int32Length = 0x04;
-                            byteChankData[2] = rcvBuff[8 + this.operandSize + num5 + 6];
-                            byteChankData[3] = rcvBuff[8 + this.operandSize + num5 + 7];
-                            if ((num5 + 4) < (int32CountSize * 2))
+                            byteChankData[2] = rcvBuff[8 + this.operandSize + charIndex + 6];
+                            byteChankData[3] = rcvBuff[8 + this.operandSize + charIndex + 7];
+                            if ((charIndex + 4) < (int32CountSize * 2))
                             {
                               int32Length = 0x06;
-                              byteChankData[4] = rcvBuff[8 + this.operandSize + num5];
-                              byteChankData[5] = rcvBuff[8 + this.operandSize + num5 + 1];
-                              if ((num5 + 6) < (int32CountSize * 2))
+                              byteChankData[4] = rcvBuff[8 + this.operandSize + charIndex];
+                              byteChankData[5] = rcvBuff[8 + this.operandSize + charIndex + 1];
+                              if ((charIndex + 6) < (int32CountSize * 2))
                               {
                                 int32Length = 0x08;
-                                byteChankData[6] = rcvBuff[8 + this.operandSize + num5 + 2];
-                                byteChankData[7] = rcvBuff[8 + this.operandSize + num5 + 3];
+                                byteChankData[6] = rcvBuff[8 + this.operandSize + charIndex + 2];
+                                byteChankData[7] = rcvBuff[8 + this.operandSize + charIndex + 3];
                               }
                             }
                           }
@@ -462,9 +462,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 
                       if (sndBuff == null)
                       {
-                        for (int num6 = 0; num6 < intData.Count; num6++)
+                        for (int valueIndex = 0; valueIndex < intData.Count; valueIndex++)
                         {
-                          this.WriteDoubleWordOperand(operand.GetOperandTypesForIndirectionDevice(operand.OperandType), GetReferenceDeviceForIndirectionDevice(operand), (uint)intData[num6]);
+                          this.WriteDoubleWordOperand(operand.GetOperandTypesForIndirectionDevice(operand.OperandType), GetReferenceDeviceForIndirectionDevice(operand), (uint)intData[valueIndex]);
                           // Each value goes to the next double-word operand, not the next word.
                           operand.IncrementOperand(1);
                         }
@@ -644,24 +644,24 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 }
                 else
                 {
-                  int num2 = 0;
+                  int responseIndex = 0;
                   sndBuff = new byte[8];
-                  sndBuff[num2++] = 0x06;
-                  sndBuff[num2++] = revDevNo[0];
-                  sndBuff[num2++] = revDevNo[1];
-                  sndBuff[num2++] = (byte)'0';
+                  sndBuff[responseIndex++] = 0x06;
+                  sndBuff[responseIndex++] = revDevNo[0];
+                  sndBuff[responseIndex++] = revDevNo[1];
+                  sndBuff[responseIndex++] = (byte)'0';
                   if (this.ReadBitOperand(operand.OperandType, operand.AllocationNumber, operand.BitNumber))
                   {
-                    sndBuff[num2++] = (byte)'1';
+                    sndBuff[responseIndex++] = (byte)'1';
                   }
                   else
                   {
-                    sndBuff[num2++] = (byte)'0';
+                    sndBuff[responseIndex++] = (byte)'0';
                   }
-                  string bcc = string.Format("{0:X2}", GlobalFunctions.CalculateBCC(sndBuff, num2));
-                  sndBuff[num2++] = (byte)bcc[0];
-                  sndBuff[num2++] = (byte)bcc[1];
-                  sndBuff[num2++] = 13;
+                  string bcc = string.Format("{0:X2}", GlobalFunctions.CalculateBCC(sndBuff, responseIndex));
+                  sndBuff[responseIndex++] = (byte)bcc[0];
+                  sndBuff[responseIndex++] = (byte)bcc[1];
+                  sndBuff[responseIndex++] = 13;
                 }
               }
             }
