@@ -127,15 +127,15 @@ namespace WindLDR.DialogManager.FC6BBook
 		{
 			// 65535 is the default pair for every area and is what is stored when the Clear (or,
 			// for counters and data registers, Keep) button is selected.
-			ushort num = 65535;
-			ushort num2 = num;
-			ushort num3 = num;
+			ushort noRange = 65535;
+			ushort lastOperand = noRange;
+			ushort firstOperand = noRange;
 			if (!this.rBtnInternalRelayClear.Checked)
 			{
 				if (this.rBtnInternalRelayKeep.Checked)
 				{
-					num3 = 0;
-					num2 = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay, 0);
+					firstOperand = 0;
+					lastOperand = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay, 0);
 				}
 				else
 				{
@@ -148,33 +148,33 @@ namespace WindLDR.DialogManager.FC6BBook
 						return false;
 					}
 					// The allocation number is narrowed to ushort to fit the stored field.
-					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					firstOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayEndRange, "M");
 					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
-					num2 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					lastOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					// Reversed bounds are accepted and swapped, so a range entered as 100 to 20 is
 					// stored as 20 to 100.
-					if (num3 > num2)
+					if (firstOperand > lastOperand)
 					{
-						Utility.Swap(ref num3, ref num2);
+						Utility.Swap(ref firstOperand, ref lastOperand);
 					}
 				}
 			}
-			objFAS.InternalRelayFirstOperand = num3;
-			objFAS.InternalRelayLastOperand = num2;
+			objFAS.InternalRelayFirstOperand = firstOperand;
+			objFAS.InternalRelayLastOperand = lastOperand;
 			// Reset to 65535 before each area so no value leaks from the previous area.
-			num = 65535;
-			num2 = num;
-			num3 = num;
+			noRange = 65535;
+			lastOperand = noRange;
+			firstOperand = noRange;
 			if (!this.rBtnInternalRelayClear1.Checked)
 			{
 				if (this.rBtnInternalRelayKeep1.Checked)
 				{
-					num3 = 10000;
-					num2 = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay, 10000);
+					firstOperand = 10000;
+					lastOperand = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.InternalRelay, 10000);
 				}
 				else
 				{
@@ -184,30 +184,30 @@ namespace WindLDR.DialogManager.FC6BBook
 					{
 						return false;
 					}
-					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					firstOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtRelayEndRange1, "M");
 					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
-					num2 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
-					if (num3 > num2)
+					lastOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					if (firstOperand > lastOperand)
 					{
-						Utility.Swap(ref num3, ref num2);
+						Utility.Swap(ref firstOperand, ref lastOperand);
 					}
 				}
 			}
-			objFAS.InternalRelayFirstOperandM10000 = num3;
-			objFAS.InternalRelayLastOperandM17497 = num2;
-			num = 65535;
-			num2 = num;
-			num3 = num;
+			objFAS.InternalRelayFirstOperandM10000 = firstOperand;
+			objFAS.InternalRelayLastOperandM17497 = lastOperand;
+			noRange = 65535;
+			lastOperand = noRange;
+			firstOperand = noRange;
 			if (!this.rBtnShiftRegisterClear.Checked)
 			{
 				if (this.rBtnShiftRegisterKeep.Checked)
 				{
-					num3 = 0;
-					num2 = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.ShiftRegister, 0);
+					firstOperand = 0;
+					lastOperand = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.ShiftRegister, 0);
 				}
 				else
 				{
@@ -217,32 +217,32 @@ namespace WindLDR.DialogManager.FC6BBook
 					{
 						return false;
 					}
-					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					firstOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtShiftRegEndRange, "R");
 					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
-					num2 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
-					if (num3 > num2)
+					lastOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					if (firstOperand > lastOperand)
 					{
-						Utility.Swap(ref num3, ref num2);
+						Utility.Swap(ref firstOperand, ref lastOperand);
 					}
 				}
 			}
-			objFAS.ShiftRegisterFirstOperand = num3;
-			objFAS.ShiftRegisterLastOperand = num2;
-			num = 65535;
-			num2 = num;
-			num3 = num;
+			objFAS.ShiftRegisterFirstOperand = firstOperand;
+			objFAS.ShiftRegisterLastOperand = lastOperand;
+			noRange = 65535;
+			lastOperand = noRange;
+			firstOperand = noRange;
 			// Counter bounds are inverted relative to relays: the Keep button stores 65535 and the
 			// Clear button stores the full range, matching how SetData reads them.
 			if (!this.rBtnCounterKeep.Checked)
 			{
 				if (this.rBtnCounterClear.Checked)
 				{
-					num3 = 0;
-					num2 = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.Counter, 0);
+					firstOperand = 0;
+					lastOperand = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.Counter, 0);
 				}
 				else
 				{
@@ -252,31 +252,31 @@ namespace WindLDR.DialogManager.FC6BBook
 					{
 						return false;
 					}
-					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					firstOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtCounterEndRange, "C");
 					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
-					num2 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
-					if (num3 > num2)
+					lastOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					if (firstOperand > lastOperand)
 					{
-						Utility.Swap(ref num3, ref num2);
+						Utility.Swap(ref firstOperand, ref lastOperand);
 					}
 				}
 			}
-			objFAS.CounterFirstOperand = num3;
-			objFAS.CounterLastOperand = num2;
-			num = 65535;
-			num2 = num;
-			num3 = num;
+			objFAS.CounterFirstOperand = firstOperand;
+			objFAS.CounterLastOperand = lastOperand;
+			noRange = 65535;
+			lastOperand = noRange;
+			firstOperand = noRange;
 			// Data registers use the same inverted mapping as counters.
 			if (!this.rBtnDataRegister1stKeep.Checked)
 			{
 				if (this.rBtnDataRegister1stClear.Checked)
 				{
-					num3 = 0;
-					num2 = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.DataRegister, 0);
+					firstOperand = 0;
+					lastOperand = this.utility.GetLastOperandNumberForKeepClear(WindLDR.Globals.Enums.EnumOperandTypes.DataRegister, 0);
 				}
 				else
 				{
@@ -286,21 +286,21 @@ namespace WindLDR.DialogManager.FC6BBook
 					{
 						return false;
 					}
-					num3 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					firstOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
 					tagFieldValidationErrorCode = Utility.ValidateInput(WindLDR.TagManager.TagValidator.Instance, ref tagName, this.txtDataReg1stEndRange, "D");
 					if ((int)ValidationResult.Valid != tagFieldValidationErrorCode)
 					{
 						return false;
 					}
-					num2 = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
-					if (num3 > num2)
+					lastOperand = (ushort)new WindLDR.DataClasses.Online.MonitorOperand(tagName).AllocationNumber;
+					if (firstOperand > lastOperand)
 					{
-						Utility.Swap(ref num3, ref num2);
+						Utility.Swap(ref firstOperand, ref lastOperand);
 					}
 				}
 			}
-			objFAS.DataRegisterFirstOperand = num3;
-			objFAS.DataRegisterLastOperand = num2;
+			objFAS.DataRegisterFirstOperand = firstOperand;
+			objFAS.DataRegisterLastOperand = lastOperand;
 			return true;
 		}
 	}
