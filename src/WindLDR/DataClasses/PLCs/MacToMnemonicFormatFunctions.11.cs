@@ -20,7 +20,7 @@ namespace WindLDR.DataClasses.PLCs
             byte op_Code;
             byte[] ByteArray;
             byte[] IntegerByteArray;
-            object obj1, obj2, obj3;
+            object decodedValue, wordValue, doubleWordValue;
             string strOperand;
             #endregion Hide
 
@@ -286,13 +286,13 @@ namespace WindLDR.DataClasses.PLCs
             // the values stay consistent.
             if ((((inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B")) || (inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C"))) && (dataType == EnumAnalogCartridgeDataType.DECIMAL)) || ((mnemonicS1.Operand == "Input Data Register") && (mnemonicDataType_Input.Operand == "Word")))
             {
-                obj1 = BitConverter.ToInt32(ByteArray, 0);
-                strConcat = obj1.ToString();
+                decodedValue = BitConverter.ToInt32(ByteArray, 0);
+                strConcat = decodedValue.ToString();
             }
             else
             {
-                obj1 = BitConverter.ToInt16(ByteArray, 0).ToString();
-                strConcat = obj1.ToString();
+                decodedValue = BitConverter.ToInt16(ByteArray, 0).ToString();
+                strConcat = decodedValue.ToString();
             }
 
             // Alarm 1 occupies offsets 24 and 25.
@@ -318,13 +318,13 @@ namespace WindLDR.DataClasses.PLCs
 
             if ((((inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B")) || (inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C"))) && (dataType == EnumAnalogCartridgeDataType.DECIMAL)) || ((mnemonicS1.Operand == "Input Data Register") && (mnemonicDataType_Input.Operand == "Word")))
             {
-                obj1 = BitConverter.ToInt32(ByteArray, 0);
-                strConcat = obj1.ToString();
+                decodedValue = BitConverter.ToInt32(ByteArray, 0);
+                strConcat = decodedValue.ToString();
             }
             else
             {
-                obj1 = BitConverter.ToInt16(ByteArray, 0);
-                strConcat = obj1.ToString();
+                decodedValue = BitConverter.ToInt16(ByteArray, 0);
+                strConcat = decodedValue.ToString();
             }
             strConcat = "Alarm 2 " + strConcat;
             IMnemonic mnemonicAlarmSetting2 = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
@@ -338,8 +338,8 @@ namespace WindLDR.DataClasses.PLCs
             // The sampling period at offsets 28 and 29 is always unsigned 16-bit, from 0 to 65535.
             Counter++;
             strConcat = string.Empty;
-            obj1 = BitConverter.ToUInt16(machineCode, Counter).ToString();
-            strConcat = obj1.ToString();
+            decodedValue = BitConverter.ToUInt16(machineCode, Counter).ToString();
+            strConcat = decodedValue.ToString();
             strConcat = "Sampling Period " + strConcat;
             IMnemonic mnemonicSamplingPeriod = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
             mnemonicSamplingPeriod.SetMachineCode(0, Convert.ToByte(machineCode[Counter]));
@@ -353,8 +353,8 @@ namespace WindLDR.DataClasses.PLCs
             // to PID, P, PI and PD, and any other code is shown as its number.
             Counter++;
             strConcat = string.Empty;
-            obj1 = BitConverter.ToUInt16(machineCode, Counter).ToString();
-            strConcat = obj1.ToString();
+            decodedValue = BitConverter.ToUInt16(machineCode, Counter).ToString();
+            strConcat = decodedValue.ToString();
             switch (strConcat)
             {
                 case "0": strConcat = "PID"; break;
@@ -382,13 +382,13 @@ namespace WindLDR.DataClasses.PLCs
 
             if ((((inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B")) || (inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C"))) && (dataType == EnumAnalogCartridgeDataType.DECIMAL)) || ((mnemonicS1.Operand == "Input Data Register") && (mnemonicDataType_Input.Operand == "Word")))
             {
-                obj1 = BitConverter.ToInt32(setPointByteArray, 0);
-                strConcat = obj1.ToString();
+                decodedValue = BitConverter.ToInt32(setPointByteArray, 0);
+                strConcat = decodedValue.ToString();
             }
             else
             {
-                obj1 = BitConverter.ToInt16(setPointByteArray, 0);
-                strConcat = obj1.ToString();
+                decodedValue = BitConverter.ToInt16(setPointByteArray, 0);
+                strConcat = decodedValue.ToString();
             }
             strConcat = "SP " + strConcat;
             IMnemonic mnemonicSP = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
@@ -402,8 +402,8 @@ namespace WindLDR.DataClasses.PLCs
             // The proportional band at offsets 34 and 35 is always read as signed 16-bit.
             Counter++;
             strConcat = string.Empty;
-            obj2 = BitConverter.ToInt16(machineCode, Counter);
-            strConcat = obj2.ToString();
+            wordValue = BitConverter.ToInt16(machineCode, Counter);
+            strConcat = wordValue.ToString();
             strConcat = "Proportional Band " + strConcat;
             IMnemonic mnemonicProportionalBand = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
             mnemonicProportionalBand.SetMachineCode(0, Convert.ToByte(machineCode[Counter]));
@@ -423,8 +423,8 @@ namespace WindLDR.DataClasses.PLCs
             setPointByteArray[0] = machineCode[Counter];
             setPointByteArray[1] = machineCode[Counter + 1];
 
-            obj3 = BitConverter.ToInt32(setPointByteArray, 0);
-            strConcat = obj3.ToString();
+            doubleWordValue = BitConverter.ToInt32(setPointByteArray, 0);
+            strConcat = doubleWordValue.ToString();
             strConcat = "Integral Time " + strConcat;
             IMnemonic mnemonicIntegralTime = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
             mnemonicIntegralTime.SetMachineCode(0, Convert.ToByte(machineCode[Counter]));
@@ -442,8 +442,8 @@ namespace WindLDR.DataClasses.PLCs
             setPointByteArray[0] = machineCode[Counter];
             setPointByteArray[1] = machineCode[Counter + 1];
 
-            obj3 = BitConverter.ToInt32(setPointByteArray, 0);
-            strConcat = obj3.ToString();
+            doubleWordValue = BitConverter.ToInt32(setPointByteArray, 0);
+            strConcat = doubleWordValue.ToString();
             strConcat = "Derivative Time " + strConcat;
             IMnemonic mnemonicDerivativeTime = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
             mnemonicDerivativeTime.SetMachineCode(0, Convert.ToByte(machineCode[Counter]));
@@ -485,8 +485,8 @@ namespace WindLDR.DataClasses.PLCs
             IntegerByteArray[0] = machineCode[Counter];
             IntegerByteArray[1] = machineCode[Counter + 1];
 
-            obj1 = BitConverter.ToInt32(IntegerByteArray, 0);
-            strConcat = obj1.ToString();
+            decodedValue = BitConverter.ToInt32(IntegerByteArray, 0);
+            strConcat = decodedValue.ToString();
             strConcat = "AT Bias " + strConcat;
             IMnemonic mnemonicATBias = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
             mnemonicATBias.SetMachineCode(0, Convert.ToByte(machineCode[Counter]));
@@ -499,8 +499,8 @@ namespace WindLDR.DataClasses.PLCs
             // The MV upper limit at offsets 46 and 47 is read as signed 16-bit. Counter ends on 48
             // because this field advances it twice.
             Counter++;
-            obj2 = BitConverter.ToInt16(machineCode, Counter);
-            strConcat = "MV Upper Limit " + obj2.ToString();
+            wordValue = BitConverter.ToInt16(machineCode, Counter);
+            strConcat = "MV Upper Limit " + wordValue.ToString();
             IMnemonic mnemonicMV_UpperLimit = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
             mnemonicMV_UpperLimit.SetMachineCode(0, Convert.ToByte(machineCode[Counter]));
             Counter++;
@@ -511,7 +511,7 @@ namespace WindLDR.DataClasses.PLCs
             // An upper limit above 100 turns a "Limit" condition into "Percentage"; "Disable" is
             // left as it is. For example, 150 gives Percentage and 100 keeps Limit. This changes a
             // line that was already added at line 159.
-            if (((Int16)obj2 > 100) && (mnemonicSecond_Communication_Condition.Operand != "Disable"))
+            if (((Int16)wordValue > 100) && (mnemonicSecond_Communication_Condition.Operand != "Disable"))
             {
                 mnemonicSecond_Communication_Condition.Operand = "Percentage";
             }
@@ -609,8 +609,8 @@ namespace WindLDR.DataClasses.PLCs
                     {
                         // Word 0 is the alarm type code, from 0 to 9. Codes outside that range are
                         // shown as the bare number, and the code decides how word 1 is read.
-                        obj1 = BitConverter.ToInt16(ByteArray, 0);
-                        strConcat = obj1.ToString();
+                        decodedValue = BitConverter.ToInt16(ByteArray, 0);
+                        strConcat = decodedValue.ToString();
                         AlarmSettings = Convert.ToInt32(strConcat);
                         int alarmCheckforAlarmOne = Convert.ToInt32(strConcat);
                         switch (alarmCheckforAlarmOne)
@@ -656,38 +656,38 @@ namespace WindLDR.DataClasses.PLCs
                         // types it is read as signed 16-bit.
                         if (AlarmSettings == 3 || AlarmSettings == 4 || AlarmSettings == 9)
                         {
-                            obj1 = BitConverter.ToInt32(ByteArray, 0);
-                            strConcat = obj1.ToString();
+                            decodedValue = BitConverter.ToInt32(ByteArray, 0);
+                            strConcat = decodedValue.ToString();
                         }
                         else if (AlarmSettings == 5 || AlarmSettings == 6)
                         {
                             if (((inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B")) || (inputType == XMLResourceManager.Default.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C"))) && (dataType == EnumAnalogCartridgeDataType.DECIMAL))
                             {
-                                obj1 = BitConverter.ToInt32(ByteArray, 0);
-                                strConcat = obj1.ToString();
+                                decodedValue = BitConverter.ToInt32(ByteArray, 0);
+                                strConcat = decodedValue.ToString();
                             }
                             else
                             {
-                                obj1 = BitConverter.ToInt16(ByteArray, 0);
-                                strConcat = obj1.ToString();
+                                decodedValue = BitConverter.ToInt16(ByteArray, 0);
+                                strConcat = decodedValue.ToString();
                             }
                         }
                         else
                         {
-                            obj1 = BitConverter.ToInt16(ByteArray, 0);
-                            strConcat = obj1.ToString();
+                            decodedValue = BitConverter.ToInt16(ByteArray, 0);
+                            strConcat = decodedValue.ToString();
                         }
                     }
                     else if (arrayCounter == 2)
                     {
                         // Word 2 is always read unsigned and word 3 is always read signed.
-                        obj1 = BitConverter.ToInt32(ByteArray, 0);
-                        strConcat = obj1.ToString();
+                        decodedValue = BitConverter.ToInt32(ByteArray, 0);
+                        strConcat = decodedValue.ToString();
                     }
                     else
                     {
-                        obj1 = BitConverter.ToInt16(ByteArray, 0);
-                        strConcat = obj1.ToString();
+                        decodedValue = BitConverter.ToInt16(ByteArray, 0);
+                        strConcat = decodedValue.ToString();
                     }
 
                     IMnemonic mnemonicAlarmSetting3_6 = new Mnemonic(new System.Drawing.Point(Counter, 0), string.Empty, strConcat);
