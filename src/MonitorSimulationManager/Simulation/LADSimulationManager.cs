@@ -505,9 +505,9 @@ namespace MonitorSimulationManager.Simulation
 				// A subroutine ends with an LRET instruction (1133). The main program ends with
 				// the 1014 flow-control element. The mnemonic built for both is given the text
 				// "LRET".
-				int num = ((allProgram.ID != -1) ? 1133 : 1014);
+				int endCoilType = ((allProgram.ID != -1) ? 1133 : 1014);
 				IMnemonic mnemonic2 = new Mnemonic(new Point(0, 1), "LRET", allProgram.ID.ToString());
-				this.ImplementBoxElements(mnemonic2, num);
+				this.ImplementBoxElements(mnemonic2, endCoilType);
 			}
 			// Expansion data-register presets are loaded only for controller types that support
 			// them. Each of the two ranges is used only if it is enabled.
@@ -706,26 +706,26 @@ namespace MonitorSimulationManager.Simulation
 			{
 				userCommunicationParam.PortNo = 0;
 			}
-			byte num;
+			byte bccSettings;
 			// The BCC settings byte is machine-code byte 3 of the command mnemonic on an OpenNet
 			// controller. On other controllers it is byte 0 of the next mnemonic.
 			if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
 			{
 				mnemonic = mnemonicList.GetMnemonic(commandIndex);
-				num = mnemonic.GetMachineCode(3);
+				bccSettings = mnemonic.GetMachineCode(3);
 			}
 			else
 			{
 				mnemonic = mnemonicList.GetMnemonic(commandIndex + 1);
-				num = mnemonic.GetMachineCode(0);
+				bccSettings = mnemonic.GetMachineCode(0);
 			}
 			// Bit 0 is the add-BCC flag, bits 1 to 4 are the start position, bit 5 is Modbus and
 			// bit 6 is two's complement. For example, 0x23 gives add true, start (0x23 & 30) >> 1
 			// = 1, Modbus true and two's complement false.
-			userCommunicationParam.BccAdd = (num & 1) != 0;
-			userCommunicationParam.BccStart = (num & 30) >> 1;
-			userCommunicationParam.BccModbus = (num & 32) >> 5 != 0;
-			userCommunicationParam.BccTwocomp = (num & 64) >> 6 != 0;
+			userCommunicationParam.BccAdd = (bccSettings & 1) != 0;
+			userCommunicationParam.BccStart = (bccSettings & 30) >> 1;
+			userCommunicationParam.BccModbus = (bccSettings & 32) >> 5 != 0;
+			userCommunicationParam.BccTwocomp = (bccSettings & 64) >> 6 != 0;
 			int result2 = 0;
 			mnemonic = mnemonicList.GetMnemonic(commandIndex + 1);
 			// Text that does not parse leaves DataBytes at 0.
@@ -737,11 +737,11 @@ namespace MonitorSimulationManager.Simulation
 			mnemonic = mnemonicList.GetMnemonic(commandIndex + 3);
 			string operand3 = mnemonic.Operand;
 			parameter.Add(new MonitorOperand(operand3));
-			int num2;
+			int blockCount;
 			if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
 			{
 				mnemonic = mnemonicList.GetMnemonic(commandIndex + 1);
-				num2 = mnemonic.GetMachineCode(1);
+				blockCount = mnemonic.GetMachineCode(1);
 				// OpenNet takes the block count from byte 1 and also tells the simulator which
 				// port is used.
 				this.simPLC.SetTxdRxdForOpenNet(userCommunicationParam.PortNo);
@@ -756,17 +756,17 @@ namespace MonitorSimulationManager.Simulation
 				};
 				// FC6A stores the block count in two bytes. BitConverter reads them in machine
 				// byte order, so on a little-endian PC bytes 0x05, 0x00 give 5.
-				num2 = BitConverter.ToInt16(value, 0);
+				blockCount = BitConverter.ToInt16(value, 0);
 			}
 			else
 			{
 				mnemonic = mnemonicList.GetMnemonic(commandIndex + 1);
-				num2 = mnemonic.GetMachineCode(2);
+				blockCount = mnemonic.GetMachineCode(2);
 			}
-			userCommunicationParam.NoDataBlocks = num2;
+			userCommunicationParam.NoDataBlocks = blockCount;
 			// The loop stops early when the rung runs out of mnemonics, so a block count larger
 			// than the list does not read past its end.
-			for (int index = 0; index < num2; index++)
+			for (int index = 0; index < blockCount; index++)
 			{
 				if (mnemonicList.GetMnemonicCount() <= commandIndex + 4 + index)
 				{
@@ -775,12 +775,12 @@ namespace MonitorSimulationManager.Simulation
 				// A clone is used so that the byte swap below does not change the mnemonic held by
 				// the ladder.
 				mnemonic = (WindLDR.CommonInterfaces.LadderCompiler.IMnemonic)mnemonicList.GetMnemonic(commandIndex + 4 + index).Clone();
-				short num3 = 0;
+				short blockSize = 0;
 				// Bit 7 of byte 0 marks a data-register block. Its byte count comes from
 				// SimReceive.
 				if ((mnemonic.GetMachineCode(0) & 128) == 128)
 				{
-					num3 = SimReceive.GetDataBlockSizeDataRegister();
+					blockSize = SimReceive.GetDataBlockSizeDataRegister();
 					if (GlobalFunctions.PLCType == EnumPLCTypes.OpenNet)
 					{
 						// On OpenNet, bytes 2 and 3 are swapped into the order the simulator
@@ -789,21 +789,21 @@ namespace MonitorSimulationManager.Simulation
 						mnemonic.SetMachineCode(2, mnemonic.GetMachineCode(3));
 						mnemonic.SetMachineCode(3, machineCode);
 					}
-					// A block marked in bit 7 of byte 1 takes two more bytes. It also lowers num2,
+					// A block marked in bit 7 of byte 1 takes two more bytes. It also lowers blockCount,
 					// which ends the loop one block sooner and shrinks the returned count by one.
 					if ((mnemonic.GetMachineCode(1) & 128) == 128)
 					{
-						num3 += 2;
-						num2--;
+						blockSize += 2;
+						blockCount--;
 					}
 				}
 				else if ((mnemonic.GetMachineCode(0) & 16) == 16 || (mnemonic.GetMachineCode(0) & 32) == 32 || (mnemonic.GetMachineCode(0) & 48) == 48)
 				{
-					num3 = 2;
+					blockSize = 2;
 				}
-				for (short num4 = 0; num4 < num3; num4++)
+				for (short byteIndex = 0; byteIndex < blockSize; byteIndex++)
 				{
-					userCommunicationParam.Data.Add(mnemonic.GetMachineCode(num4));
+					userCommunicationParam.Data.Add(mnemonic.GetMachineCode(byteIndex));
 				}
 			}
 			InstructionImpl instruction = null;
@@ -823,8 +823,8 @@ namespace MonitorSimulationManager.Simulation
 					}
 			}
 			this.simPLC.AddInstruction(instruction);
-			// Four fixed mnemonics plus one per data block, after any reduction of num2 above.
-			return 4 + num2;
+			// Four fixed mnemonics plus one per data block, after any reduction of blockCount above.
+			return 4 + blockCount;
 		}
 
 		/// <summary>
@@ -1056,7 +1056,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementDataComparison(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int num = 4;
+			int mnemonicCount = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand monitorOperand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			string stringValue = mnemonicList.GetMnemonic(index).Operand;
@@ -1095,9 +1095,9 @@ namespace MonitorSimulationManager.Simulation
 			if (parameter.m_RepS1 || parameter.m_RepS2 || parameter.m_RepD1)
 			{
 				// Throws if the repeat-count operand is not an integer.
-				int num2 = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
-				parameter.m_RepCnt = num2;
-				num++;
+				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
+				parameter.m_RepCnt = repeatCount;
+				mnemonicCount++;
 			}
 			else
 			{
@@ -1112,7 +1112,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simCMPE.AddOperands(value2);
 			this.simPLC.AddInstruction(simCMPE);
-			return num;
+			return mnemonicCount;
 		}
 
 		/// <summary>
@@ -1165,7 +1165,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementBinaryAddSubtract(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int num = 4;
+			int mnemonicCount = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
@@ -1183,9 +1183,9 @@ namespace MonitorSimulationManager.Simulation
 			}
 			if (parameter.m_RepS1 || parameter.m_RepS2 || parameter.m_RepD1)
 			{
-				int num2 = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
-				parameter.m_RepCnt = num2;
-				num++;
+				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
+				parameter.m_RepCnt = repeatCount;
+				mnemonicCount++;
 			}
 			else
 			{
@@ -1198,7 +1198,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simADDSUB.AddOperands(value2);
 			this.simPLC.AddInstruction(simADDSUB);
-			return num;
+			return mnemonicCount;
 		}
 
 		/// <summary>
@@ -1206,7 +1206,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementBinaryMultiply(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int num = 4;
+			int mnemonicCount = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
@@ -1224,9 +1224,9 @@ namespace MonitorSimulationManager.Simulation
 			}
 			if (parameter.m_RepS1 || parameter.m_RepS2 || parameter.m_RepD1)
 			{
-				int num2 = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
-				parameter.m_RepCnt = num2;
-				num++;
+				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
+				parameter.m_RepCnt = repeatCount;
+				mnemonicCount++;
 			}
 			else
 			{
@@ -1239,7 +1239,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simMUL.AddOperands(value2);
 			this.simPLC.AddInstruction(simMUL);
-			return num;
+			return mnemonicCount;
 		}
 
 		/// <summary>
@@ -1247,7 +1247,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementBinaryDivide(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int num = 4;
+			int mnemonicCount = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
@@ -1265,9 +1265,9 @@ namespace MonitorSimulationManager.Simulation
 			}
 			if (parameter.m_RepS1 || parameter.m_RepS2 || parameter.m_RepD1)
 			{
-				int num2 = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
-				parameter.m_RepCnt = num2;
-				num++;
+				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
+				parameter.m_RepCnt = repeatCount;
+				mnemonicCount++;
 			}
 			else
 			{
@@ -1280,7 +1280,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simDIV.AddOperands(value2);
 			this.simPLC.AddInstruction(simDIV);
-			return num;
+			return mnemonicCount;
 		}
 
 		private int ImplementShiftRegister(IMnemonicList mnemonicList, int coilType, int mnemonicIndex)
@@ -1489,7 +1489,7 @@ namespace MonitorSimulationManager.Simulation
 		{
 			bool isRepeatS = false;
 			bool isRepeatD = false;
-			int num = 3;
+			int mnemonicCount = 3;
 			Parameter parameter = new Parameter();
 			parameter.CoilType = coilType;
 			parameter.DataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index++).MnemonicCommand);
@@ -1511,7 +1511,7 @@ namespace MonitorSimulationManager.Simulation
 			{
 				MonitorOperand value3 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 				parameter.Add(value3);
-				num++;
+				mnemonicCount++;
 			}
 			InstructionImpl instructionImpl = null;
 			switch (coilType)
@@ -1539,7 +1539,7 @@ namespace MonitorSimulationManager.Simulation
 				}
 			}
 			this.simPLC.AddInstruction(instructionImpl);
-			return num;
+			return mnemonicCount;
 		}
 
 		/// <summary>
@@ -1548,41 +1548,41 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementMOVC(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int num = 0;
+			int mnemonicCount = 0;
 			Parameter parameter = new Parameter();
 			parameter.CoilType = coilType;
 			parameter.DataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index++).MnemonicCommand);
-			num++;
+			mnemonicCount++;
 			MonitorOperand value = new MonitorOperand(mnemonicList.GetMnemonic(index++).Operand);
 			parameter.Add(value);
-			num++;
+			mnemonicCount++;
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index++).Operand);
 			parameter.Add(value2);
-			num++;
+			mnemonicCount++;
 			MonitorOperand value3 = new MonitorOperand(mnemonicList.GetMnemonic(index++).Operand);
 			parameter.Add(value3);
-			num++;
+			mnemonicCount++;
 			IMnemonic mnemonic = mnemonicList.GetMnemonic(index++);
-			num++;
-			int index2 = index;
+			mnemonicCount++;
+			int textStart = index;
 			// Throws if the line-count operand is not an integer. A count of 0 gives an empty text
 			// operand.
 			int result = int.Parse(mnemonic.Operand);
-			string text = string.Empty;
+			string textOperand = string.Empty;
 			for (int i = 0; i < result; i++)
 			{
-				text += mnemonicList.GetMnemonic((index2 + i)).Operand;
+				textOperand += mnemonicList.GetMnemonic((textStart + i)).Operand;
 				if (result > 0 && i < result - 1)
 				{
-					text += "\r\n";
+					textOperand += "\r\n";
 				}
-				num++;
+				mnemonicCount++;
 			}
-			MonitorOperand value4 = new MonitorOperand(text);
+			MonitorOperand value4 = new MonitorOperand(textOperand);
 			parameter.Add(value4);
 			InstructionImpl instruction = new SimMOVC(parameter);
 			this.simPLC.AddInstruction(instruction);
-			return num;
+			return mnemonicCount;
 		}
 
 		/// <summary>
@@ -1593,7 +1593,7 @@ namespace MonitorSimulationManager.Simulation
 		{
 			bool isRepeatS = false;
 			bool isRepeatD = false;
-			int num = 5;
+			int mnemonicCount = 5;
 			Parameter parameter = new Parameter();
 			parameter.CoilType = coilType;
 			parameter.DataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index++).MnemonicCommand);
@@ -1619,7 +1619,7 @@ namespace MonitorSimulationManager.Simulation
 			{
 				string operand = mnemonicList.GetMnemonic(index).Operand;
 				parameter.m_RepCnt = Convert.ToInt32(operand);
-				num++;
+				mnemonicCount++;
 			}
 			else
 			{
@@ -1629,7 +1629,7 @@ namespace MonitorSimulationManager.Simulation
 			simIMove.SetRepeatFlag(0, isRepeatS);
 			simIMove.SetRepeatFlag(1, isRepeatD);
 			this.simPLC.AddInstruction(simIMove);
-			return num;
+			return mnemonicCount;
 		}
 
 		private int ImplementHTOA(IMnemonicList mnemonicList, int coilType, int index)
