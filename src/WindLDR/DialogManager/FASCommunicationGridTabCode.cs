@@ -982,9 +982,9 @@ namespace WindLDR.DialogManager
         /// </summary>
         public void DisplayPortSetting2(int portNo)
         {
-            string str0;
+            string portText;
 
-            str0 = Convert.ToString(portNo + 1);
+            portText = Convert.ToString(portNo + 1);
 
             bool isBluetooth = false;
             byte portSetting = 0xFF;
@@ -1006,12 +1006,12 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = str0;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = portText;
             int nBaudRate;
             string setWhichProtocol;
             string strParam;
-            string str4;
-            string str5;
+            string inputText;
+            string deviceNumberText;
 
             if (isBluetooth == true)
             {
@@ -1229,22 +1229,22 @@ namespace WindLDR.DialogManager
                 // Other values are shown as the input number.
                 if (0xFF == fasDialog.ArrCommSelectInput[portNo]) // no port assign
                 {
-                    str4 = string.Empty;
+                    inputText = string.Empty;
                 }
                 else
                 {
-                    str4 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(XMLResourceManager.Default.GetMLString("IDS_INPUT_CHARACTER") /*"入力"*/
+                    inputText = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(XMLResourceManager.Default.GetMLString("IDS_INPUT_CHARACTER") /*"入力"*/
                         + Convert.ToString((int)fasDialog.ArrCommSelectInput[portNo]));
                 }
             }
             else
             {
-                str4 = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
+                inputText = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
             }
 
             if (!GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) // FC6A.
             {
-                fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Input"].Value = str4;
+                fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Input"].Value = inputText;
             }
 
             if (GlobalFunctions.IsFC6ABrickStandard(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType))
@@ -1308,13 +1308,13 @@ namespace WindLDR.DialogManager
                 case (byte)MODE.RM_MSTR:
                 case (byte)MODE.AM_MSTR:
                 case (byte)MODE.TM_MSTR:
-                    str5 = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
+                    deviceNumberText = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
                     break;
 
                 default:
                     // An FT1A number taken from a data register (format bit 7) shows that register,
                     // as the port's parameter dialog names it: D8027 for port 2, D8028 otherwise.
-                    str5 = (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && (fasDialog.ArrCommFormat[portNo] & 0x80) != 0)
+                    deviceNumberText = (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && (fasDialog.ArrCommFormat[portNo] & 0x80) != 0)
                         ? (portNo == 1 ? Globals.Constants.FT1AParameters.DataRegisterForPort2 : Globals.Constants.FT1AParameters.DataRegisterForPort3)
                         : Convert.ToString((int)fasDialog.ArrCommDevice[portNo]);
                     break;
@@ -1322,10 +1322,10 @@ namespace WindLDR.DialogManager
 
             if (isBluetooth == true)
             {
-                str5 = String.Empty;
+                deviceNumberText = String.Empty;
             }
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Device_No"].Value = str5;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Device_No"].Value = deviceNumberText;
 
             // The slot is written only for brick ports 0 to 2, and only when a slot name exists.
             if (GlobalFunctions.IsFC6ABrick(GlobalFunctions.PLCType)
@@ -1550,11 +1550,11 @@ namespace WindLDR.DialogManager
 
         public void DisplayPortSettingUSB(int portNo)
         {
-            string str0;
+            string portText;
 
-            str0 = Convert.ToString(portNo + 1);
+            portText = Convert.ToString(portNo + 1);
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = str0;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = portText;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Mode"].Value = XMLResourceManager.Default.GetMLString("USB_0");
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Param"].Value = string.Empty;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Input"].Value = string.Empty;
@@ -1563,11 +1563,11 @@ namespace WindLDR.DialogManager
 
         public void DisplayUnsupportedPortSetting(int portNo)
         {
-            string str0;
+            string portText;
 
-            str0 = Convert.ToString(portNo + 1);
+            portText = Convert.ToString(portNo + 1);
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = str0;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = portText;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Mode"].Value = string.Empty;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Param"].Value = string.Empty;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Device_No"].Value = string.Empty;
@@ -1811,8 +1811,8 @@ namespace WindLDR.DialogManager
         /// <param name="canPort">canPort.</param>
         public void DisplayCanSetting(int portNo, ICanPort canPort)
         {
-            string str0 = Convert.ToString(portNo + 1);
-            this.fasDialog.DgvPortCanMode.Rows[portNo].Cells[COL_ADDRESS - 3].Value = str0;
+            string portText = Convert.ToString(portNo + 1);
+            this.fasDialog.DgvPortCanMode.Rows[portNo].Cells[COL_ADDRESS - 3].Value = portText;
 
             if (this.IsJ1939Set())
             {
