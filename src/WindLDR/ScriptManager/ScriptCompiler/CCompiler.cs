@@ -331,11 +331,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
         private void InstrBegin()
         {
-            string str = string.Empty;
+            string errorText = string.Empty;
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
-                str = "{";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "{";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             IncreaseLevel();
@@ -355,8 +355,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     PushBack();
                     if (NextToken() == (int)Enums.eTokenId.EOF)
                     {
-                        str = "}";
-                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                        errorText = "}";
+                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
                     }
                     else
                     {
@@ -374,12 +374,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
         private void InstrSwitch()
         {
-            string str = string.Empty;
+            string errorText = string.Empty;
 
             if (NextToken() != (int)Enums.eTokenId.T_SWITCH)
             {
-                str = xmlResourceManager.GetMLString("SWITCH_3", "switch");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = xmlResourceManager.GetMLString("SWITCH_3", "switch");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             // Setting the function name before ValidateFunction makes switch usable only when
@@ -392,8 +392,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != '(')
             {
-                str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             CCode oldCode = null;
@@ -419,14 +419,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ')')
             {
-                str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
-                str = "{";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "{";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             string BreakLabelStr = string.Empty;
@@ -560,23 +560,23 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
                             else
                             {
-                                str = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
-                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                                errorText = xmlResourceManager.GetMLString("NUMBER_OR_CONSTANT_OR_IDENTIFI_0", "number or constant or identifier or function or variable or ;");
+                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
                             }
                             break;
                         default:
                             {
                                 PushBack();
-                                str = xmlResourceManager.GetMLString("CONSTANT_1", "Constant:");
-                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                                errorText = xmlResourceManager.GetMLString("CONSTANT_1", "Constant:");
+                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
                             }
                     }
 
                     if (NextToken() != ':')
                     {
                         PushBack();
-                        str = ":";
-                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
+                        errorText = ":";
+                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, errorText);
                     }
 
                     // The call compares the pasted expression with the pushed case constant; the
@@ -600,16 +600,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     {
                         PushBack();
 
-                        str = xmlResourceManager.GetMLString(":_0", ":");
-                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
+                        errorText = xmlResourceManager.GetMLString(":_0", ":");
+                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, errorText);
                     }
 
                     // Only one default is allowed; defCode stays null until the first default is
                     // compiled.
                     if (defCode != null)
                     {
-                        str = xmlResourceManager.GetMLString("DEFAULT:_ALREADY_USED_IN_THE_S_0", "default: already used in the switch");
-                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str);
+                        errorText = xmlResourceManager.GetMLString("DEFAULT:_ALREADY_USED_IN_THE_S_0", "default: already used in the switch");
+                        throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, errorText);
                     }
 
                     IScriptCode defcode;
@@ -662,8 +662,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     // after default there must be a break
                     if (!hBreak)
                     {
-                        str = xmlResourceManager.GetMLString("BREAK_0", "break");
-                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                        errorText = xmlResourceManager.GetMLString("BREAK_0", "break");
+                        throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
                     }
 
                     StopRecord(defChk);//default case code
@@ -682,8 +682,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 }
                 else
                 {
-                    str = xmlResourceManager.GetMLString("MISSING_SWITCH_OR_CASE_0", "missing switch or case");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                    errorText = xmlResourceManager.GetMLString("MISSING_SWITCH_OR_CASE_0", "missing switch or case");
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
                 }
 
                 // A case body runs until the next case, default, closing brace or end of file;
@@ -713,8 +713,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 // after all instructions besides default there must be a break
                 if (!hBreak)
                 {
-                    str = xmlResourceManager.GetMLString("BREAK_0", "break");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                    errorText = xmlResourceManager.GetMLString("BREAK_0", "break");
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
                 }
                 // After a case body an unconditional jump is emitted to a new label that the next
                 // case places after its comparison; without one, the body would fall into the next
@@ -742,8 +742,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != (int)Enums.eTokenId.T_END)
             {
-                string str1 = "}";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                string missingBrace = "}";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, missingBrace);
             }
 
             // The recorded expression and default code are released only after the closing brace
@@ -772,8 +772,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != '(')
             {
-                string str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                string errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             ExprInfo expr = new ExprInfo(m_bSigned);
@@ -792,25 +792,25 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             {
                 forParseLValueOperandAddress = forParseLValueOperandAddress.Remove(forParseLValueOperandAddress.LastIndexOf(']'), 1);
             }
-            string str1 = string.Empty;
+            string errorMessage = string.Empty;
 
             // The loop counter must be a variable of integer type; constants or float variables
             // are rejected before the initial value is compiled.
             if (expr.m_nAtribLValue != (int)Enums.eAttribute.IS_VARIABLE)
             {
-                str1 = xmlResourceManager.GetMLString("VARIABLE_EXPECTED_0", "Variable expected");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
+                errorMessage = xmlResourceManager.GetMLString("VARIABLE_EXPECTED_0", "Variable expected");
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, errorMessage);
             }
             if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
             {
-                str1 = xmlResourceManager.GetMLString("VARIABLE_OF_INTEGER_TYPE_EXPEC_0", "Variable of integer type expected");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
+                errorMessage = xmlResourceManager.GetMLString("VARIABLE_OF_INTEGER_TYPE_EXPEC_0", "Variable of integer type expected");
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, errorMessage);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_ASSIGN)
             {
-                str1 = "=";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                errorMessage = "=";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorMessage);
             }
 
             Expr(ref expr);//evaluate the parameter
@@ -820,14 +820,14 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (expr.m_nAtribTip != (int)Enums.eAttribute.IS_INT)
             {
-                str1 = xmlResourceManager.GetMLString("THE_FOR_VALUE_MUST_BE_OF_INTEG_0", "The For value must be of integer type");
-                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, str1);
+                errorMessage = xmlResourceManager.GetMLString("THE_FOR_VALUE_MUST_BE_OF_INTEG_0", "The For value must be of integer type");
+                throw new error((int)Enums.eErrorCode.LOGICAL_ERROR, errorMessage);
             }
 
             if (NextToken() != ';')
             {
-                str1 = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                errorMessage = xmlResourceManager.GetMLString(";_1", ";");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorMessage);
             }
 
             string clabelStr = string.Empty;
@@ -849,8 +849,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ';')
             {
-                str1 = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                errorMessage = xmlResourceManager.GetMLString(";_1", ";");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorMessage);
             }
 
             IScriptCode code = new ScriptCode();
@@ -864,8 +864,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             StopRecord(forStmtStartPos);
             if (NextToken() != ')')
             {
-                str1 = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str1);
+                errorMessage = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorMessage);
             }
             Redirect(oldcode);
             // The jump position is saved here and patched below once the end of the loop is known.
@@ -901,30 +901,30 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void InstrIf()
         {
             int tkn = NextToken();
-            string str = string.Empty;
+            string errorText = string.Empty;
             if (tkn != (int)Enums.eTokenId.T_IF)
             {
-                str = xmlResourceManager.GetMLString("IF_0", "if");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = xmlResourceManager.GetMLString("IF_0", "if");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             if (NextToken() != '(')
             {
-                str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
             Conditie();
 
             if (NextToken() != ')')
             {
-                str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             if (NextToken() != (int)Enums.eTokenId.T_BEGIN)
             {
-                str = "{";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "{";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             // The brace is pushed back so Instr parses the body as a block; an if body must
@@ -1028,11 +1028,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string xclabelStr = string.Format("{0}", m_nLabelCount++);
             m_BreakLabelArr.Add(clabelStr);
             m_ContinueLabelArr.Add(xclabelStr);
-            string str = string.Empty;
+            string errorText = string.Empty;
             if (NextToken() != (int)Enums.eTokenId.T_WHILE)
             {
-                str = xmlResourceManager.GetMLString("while", "");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = xmlResourceManager.GetMLString("while", "");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             // The position is taken before the label is inserted and becomes the explicit address
@@ -1043,24 +1043,24 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != '(')
             {
-                str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             Conditie();
 
             if (NextToken() != ')')
             {
-                str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
             int tkn = NextToken();
             PushBack();
             // A while with no body at end of file is reported as a missing semicolon.
             if (tkn == (int)Enums.eTokenId.EOF)
             {
-                str = xmlResourceManager.GetMLString(";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = xmlResourceManager.GetMLString(";");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
             int addr = m_pCode.GetCurCodePos() + 1; // save the address where we have to set the jump out of the while false
 
@@ -1100,12 +1100,12 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             string Goconlabel = String.Format("{0}", m_nLabelCount++);
             m_BreakLabelArr.Add(xclabelStr);
             m_ContinueLabelArr.Add(Goconlabel);
-            string str = string.Empty;
+            string errorText = string.Empty;
 
             if (NextToken() != (int)Enums.eTokenId.T_DO)
             {
-                str = xmlResourceManager.GetMLString("DO_0", "do");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = xmlResourceManager.GetMLString("DO_0", "do");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             int Conaddr = m_pCode.GetCurCodePos(); // save the address where the ni starts
@@ -1118,21 +1118,21 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != (int)Enums.eTokenId.T_WHILE)
             {
-                str = xmlResourceManager.GetMLString("WHILE_0", "while");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = xmlResourceManager.GetMLString("WHILE_0", "while");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
             if (NextToken() != '(')
             {
-                str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             Conditie();
 
             if (NextToken() != ')')
             {
-                str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             // do loops jump back on a true condition, unlike while and for, which jump out on
@@ -1143,8 +1143,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ';')
             {
-                str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ";";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             m_BreakLabelArr.RemoveAt(m_BreakLabelArr.Count - 1);
@@ -1157,18 +1157,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
         private void InstrSET()
         {
-            string str = string.Empty;
+            string errorText = string.Empty;
 
             if (NextToken() != (int)Enums.eTokenId.T_SET)
             {
-                str = xmlResourceManager.GetMLString("SET_0", "Set");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = xmlResourceManager.GetMLString("SET_0", "Set");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             if (NextToken() != '(')
             {
-                str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
             ExprInfo expr = new ExprInfo(m_bSigned);
 
@@ -1196,8 +1196,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ')')
             {
-                str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
@@ -1212,8 +1212,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ';')
             {
-                str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ";";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
         }
         #endregion
@@ -1223,16 +1223,16 @@ namespace WindLDR.ScriptManager.ScriptCompiler
         private void InstrRST()
         {
             string protocol = string.Empty;
-            string str = string.Empty;
+            string errorText = string.Empty;
             if (NextToken() != (int)Enums.eTokenId.T_RST)
             {
-                str = "RST";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "RST";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
             if (NextToken() != '(')
             {
-                str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
             ExprInfo expr = new ExprInfo(m_bSigned);
             ParseLValue(ref expr);
@@ -1254,8 +1254,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ')')
             {
-                str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
@@ -1267,8 +1267,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ';')
             {
-                str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ";";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
         }
 
@@ -1278,18 +1278,18 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
         private void InstrREV()
         {
-            string str = string.Empty;
+            string errorText = string.Empty;
 
             if (NextToken() != (int)Enums.eTokenId.T_REV)
             {
-                str = "REV";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "REV";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             if (NextToken() != '(')
             {
-                str = "(";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = "(";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             ExprInfo expr = new ExprInfo(m_bSigned);
@@ -1312,8 +1312,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ')')
             {
-                str = ")";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ")";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
 
             DeviceInfo deviceInfo = new DeviceInfo();
@@ -1325,8 +1325,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ';')
             {
-                str = ";";
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, str);
+                errorText = ";";
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, errorText);
             }
         }
         #endregion
