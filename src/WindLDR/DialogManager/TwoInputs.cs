@@ -385,7 +385,7 @@ namespace WindLDR.DialogManager
 			btnOk.Focus();
 			try
 			{
-				bool flag = false;
+				bool repeatEnabled = false;
 				if (!HelperFunctions.IsInstructionValidForPLC(m_iCommand))
 				{
 					string mLString = xmlResourceManager.GetMLString("INVALID_INSTRUCTION_MESSAGE_0", "Instruction is invalid for this PLC");
@@ -404,7 +404,7 @@ namespace WindLDR.DialogManager
 					{
 						return;
 					}
-					flag = true;
+					repeatEnabled = true;
 				}
 				ISymbolTable symbolTable = m_tagManager.GetSymbolTable(m_symbolTableId);
 				if (symbolTable == null)
@@ -417,21 +417,21 @@ namespace WindLDR.DialogManager
 				}
 				// The mnemonic is the caption up to '('; "MOV  (Move)" gives "MOV  ". A caption
 				// without '(' makes Substring throw, which the catch below reports.
-				string text = Text.Substring(0, Text.IndexOf('('));
+				string mnemonicName = Text.Substring(0, Text.IndexOf('('));
 				EnumDataTypes enumDataTypes = EnumDataTypes.NoDataType;
-				int num = m_iCommand;
+				int command = m_iCommand;
 				// Timer and counter codes keep NONE, because for them the combo holds the delay or
 				// bit/timer choice, not a data type.
-				if (num != 1013 && num != 1278 && num != 1014 && num != 1015 && num != 1016 && num != 1279 && num != 1280 && num != 1281 && num != 1017 && num != 1018 && num != 1019 && num != 1282 && num != 1283 && num != 1284)
+				if (command != 1013 && command != 1278 && command != 1014 && command != 1015 && command != 1016 && command != 1279 && command != 1280 && command != 1281 && command != 1017 && command != 1018 && command != 1019 && command != 1282 && command != 1283 && command != 1284)
 				{
 					enumDataTypes = DataTypeHelperFunctions.GetDataType(m_cmbDataType);
 				}
-				int num2 = -1;
+				int repeatCount = -1;
 				// -1 means no repeat count. The box is enabled only while either Repeat box is
 				// checked.
 				if (m_txtRepeat.Enabled)
 				{
-					num2 = Convert.ToInt32(m_txtRepeat.Text);
+					repeatCount = Convert.ToInt32(m_txtRepeat.Text);
 				}
 				// These calls may rewrite the allocation boxes, so the allocation numbers are read
 				// only afterwards.
@@ -439,10 +439,10 @@ namespace WindLDR.DialogManager
 				HelperFunctions.FormatConstantValue(isDestinationSymbol, txtDestinationTagName, txtDestinationAllocationNo, enumDataTypes);
 				string allocationNo = txtSourceAllocationNo.Text;
 				string allocationNo2 = txtDestinationAllocationNo.Text;
-				TagOperand tagOperand = HelperFunctions.GetTagOperand(m_iCommand, enumDataTypes, symbolTable, 1, allocationNo, chkSourceRepeat.Checked, num2, txtSourceTagName);
-				TagOperand tagOperand2 = HelperFunctions.GetTagOperand(m_iCommand, enumDataTypes, symbolTable, 2, allocationNo2, chkDestinationRepeat.Checked, num2, txtDestinationTagName);
+				TagOperand tagOperand = HelperFunctions.GetTagOperand(m_iCommand, enumDataTypes, symbolTable, 1, allocationNo, chkSourceRepeat.Checked, repeatCount, txtSourceTagName);
+				TagOperand tagOperand2 = HelperFunctions.GetTagOperand(m_iCommand, enumDataTypes, symbolTable, 2, allocationNo2, chkDestinationRepeat.Checked, repeatCount, txtDestinationTagName);
 				TagOperand tagOperand3 = new TagOperand(3, m_txtRepeat.Text, false, -1, m_txtRepeat);
-				if (!HelperFunctions.ValidateOperands(text, m_iCommand.ToString(), enumDataTypes, tagOperand, tagOperand2))
+				if (!HelperFunctions.ValidateOperands(mnemonicName, m_iCommand.ToString(), enumDataTypes, tagOperand, tagOperand2))
 				{
 					return;
 				}
@@ -459,7 +459,7 @@ namespace WindLDR.DialogManager
 						return;
 					}
 				}
-				if (flag)
+				if (repeatEnabled)
 				{
 					if (!HelperFunctions.IsValidRepeatCount(m_txtRepeat.Text.Trim()))
 					{
@@ -467,7 +467,7 @@ namespace WindLDR.DialogManager
 						m_txtRepeat.SelectAll();
 						return;
 					}
-					if (!HelperFunctions.ValidateOperands(text, m_iCommand.ToString(), enumDataTypes, tagOperand3))
+					if (!HelperFunctions.ValidateOperands(mnemonicName, m_iCommand.ToString(), enumDataTypes, tagOperand3))
 					{
 						return;
 					}
@@ -535,42 +535,42 @@ namespace WindLDR.DialogManager
 					HelperFunctions.AddEmptyOperandStruct(ref a_SymbolRefSource, m_iCommand);
 					if (m_iCommand == 1241 || m_iCommand == 1242 || m_iCommand == 1243)
 					{
-						string text2 = m_cmbDataType.Text.Substring(0, 1);
-						m_tagManager.AddNewSymbol(m_symbolTableId, text2, string.Empty, text2, isUsed: true, 2, EnumOperandFieldType.DEVICE_TYPE);
-						OperandStruct item = new OperandStruct();
-						a_SymbolRefSource.Add(item);
-						item.AllocationNumber = text2;
-						item.EnumOperandFieldType = EnumOperandFieldType.DEVICE_TYPE;
+						string deviceType = m_cmbDataType.Text.Substring(0, 1);
+						m_tagManager.AddNewSymbol(m_symbolTableId, deviceType, string.Empty, deviceType, isUsed: true, 2, EnumOperandFieldType.DEVICE_TYPE);
+						OperandStruct deviceTypeOperand = new OperandStruct();
+						a_SymbolRefSource.Add(deviceTypeOperand);
+						deviceTypeOperand.AllocationNumber = deviceType;
+						deviceTypeOperand.EnumOperandFieldType = EnumOperandFieldType.DEVICE_TYPE;
 					}
-					OperandStruct item2 = new OperandStruct();
-					item2.RepeatFlag = (chkSourceRepeat.Checked ? true : false);
-					item2.EnumOperandFieldType = (isSourceSymbol ? EnumOperandFieldType.Symbol : EnumOperandFieldType.ConstantType);
+					OperandStruct operand = new OperandStruct();
+					operand.RepeatFlag = (chkSourceRepeat.Checked ? true : false);
+					operand.EnumOperandFieldType = (isSourceSymbol ? EnumOperandFieldType.Symbol : EnumOperandFieldType.ConstantType);
 					// An allocation number longer than one character that starts with "U" is
 					// always recorded as a symbol, whatever the tag box held. LoadSymbol hides
 					// such numbers again.
 					if (allocationNo.Length > 1 && allocationNo.Substring(0, 1) == "U")
 					{
-						item2.EnumOperandFieldType = EnumOperandFieldType.Symbol;
+						operand.EnumOperandFieldType = EnumOperandFieldType.Symbol;
 					}
-					item2.AllocationNumber = allocationNo;
-					a_SymbolRefSource.Add(item2);
-					item2 = new OperandStruct();
-					item2.RepeatFlag = (chkDestinationRepeat.Checked ? true : false);
-					item2.EnumOperandFieldType = (isDestinationSymbol ? EnumOperandFieldType.Symbol : EnumOperandFieldType.ConstantType);
+					operand.AllocationNumber = allocationNo;
+					a_SymbolRefSource.Add(operand);
+					operand = new OperandStruct();
+					operand.RepeatFlag = (chkDestinationRepeat.Checked ? true : false);
+					operand.EnumOperandFieldType = (isDestinationSymbol ? EnumOperandFieldType.Symbol : EnumOperandFieldType.ConstantType);
 					if (allocationNo2.Length > 1 && allocationNo2.Substring(0, 1) == "U")
 					{
-						item2.EnumOperandFieldType = EnumOperandFieldType.Symbol;
+						operand.EnumOperandFieldType = EnumOperandFieldType.Symbol;
 					}
-					item2.AllocationNumber = allocationNo2;
-					a_SymbolRefSource.Add(item2);
+					operand.AllocationNumber = allocationNo2;
+					a_SymbolRefSource.Add(operand);
 					if (chkSourceRepeat.Checked || chkDestinationRepeat.Checked)
 					{
-						item2 = new OperandStruct();
-						item2.EnumOperandFieldType = EnumOperandFieldType.BLOCK_SIZE;
+						operand = new OperandStruct();
+						operand.EnumOperandFieldType = EnumOperandFieldType.BLOCK_SIZE;
 						m_tagManager.AddNewSymbol(m_symbolTableId, m_txtRepeat.Text.ToString(), string.Empty, m_txtRepeat.Text.ToString(), isUsed: true, 2, EnumOperandFieldType.ConstantType);
 						int symbolId = symbolTable.Find(m_txtRepeat.Text.ToString()).GetSymbolId();
-						item2.AllocationNumber = m_txtRepeat.Text.ToString();
-						a_SymbolRefSource.Add(item2);
+						operand.AllocationNumber = m_txtRepeat.Text.ToString();
+						a_SymbolRefSource.Add(operand);
 					}
 					GetSymbolRef(a_SymbolRefSource, m_iCommand, enumDataTypes);
 				}
@@ -737,17 +737,17 @@ namespace WindLDR.DialogManager
 				case 1243:
 				{
 					m_groupBoxDataType.Text = xmlResourceManager.GetMLString("OUTPUT_1");
-					string text = string.Empty;
+					string selectedOutput = string.Empty;
 					// Remembers the current output so it survives the refill when the new list
 					// still contains it.
 					if (m_cmbDataType.SelectedItem != null)
 					{
-						text = m_cmbDataType.SelectedItem.ToString();
+						selectedOutput = m_cmbDataType.SelectedItem.ToString();
 					}
 					HelperFunctions.FillOutputs(m_cmbDataType, Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT)), true);
-					if (m_cmbDataType.Items.Contains(text))
+					if (m_cmbDataType.Items.Contains(selectedOutput))
 					{
-						m_cmbDataType.SelectedItem = text;
+						m_cmbDataType.SelectedItem = selectedOutput;
 					}
 					break;
 				}
@@ -760,8 +760,8 @@ namespace WindLDR.DialogManager
 			m_cmbDataType.Items.Clear();
 			string mLString = xmlResourceManager.GetMLString("IDS_ON_DELAY");
 			string mLString2 = xmlResourceManager.GetMLString("IDS_OFF_DELAY");
-			string text = string.Empty;
-			bool flag = false;
+			string initialSelection = string.Empty;
+			bool isDelayChoice = false;
 			// Any other code returns with the list already cleared.
 			switch (cursorType)
 			{
@@ -769,32 +769,32 @@ namespace WindLDR.DialogManager
 			case 1014:
 			case 1015:
 			case 1016:
-				flag = true;
-				text = mLString;
+				isDelayChoice = true;
+				initialSelection = mLString;
 				break;
 			case 1278:
 			case 1279:
 			case 1280:
 			case 1281:
-				flag = true;
-				text = mLString2;
+				isDelayChoice = true;
+				initialSelection = mLString2;
 				break;
 			case 1017:
 			case 1018:
 			case 1019:
-				text = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Bit);
+				initialSelection = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.Bit);
 				break;
 			case 1282:
 			case 1283:
 			case 1284:
-				text = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.TIMER);
+				initialSelection = DataTypeHelperFunctions.SelectDataType(EnumDataTypes.TIMER);
 				break;
 			default:
 				return;
 			}
 			// The order of the two entries (on-delay then off-delay, or bit then timer) defines
 			// the indexes that m_cmbDataType_SelectedIndexChanged tests.
-			if (flag)
+			if (isDelayChoice)
 			{
 				m_groupBoxDataType.Text = xmlResourceManager.GetMLString("IDS_DELAY_SETTING");
 				m_cmbDataType.Items.Add(mLString);
@@ -805,7 +805,7 @@ namespace WindLDR.DialogManager
 				DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.Bit);
 				DataTypeHelperFunctions.AddDataType(m_cmbDataType, EnumDataTypes.TIMER);
 			}
-			m_cmbDataType.SelectedItem = text;
+			m_cmbDataType.SelectedItem = initialSelection;
 			// Subscribed only after the initial selection, so selecting the starting entry does
 			// not convert the instruction.
 			m_cmbDataType.SelectedIndexChanged += m_cmbDataType_SelectedIndexChanged;
@@ -814,9 +814,9 @@ namespace WindLDR.DialogManager
 		private void m_cmbDataType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			IConfigurationManager instance = ConfigurationManager.Instance;
-			int num = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
+			int command = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
 			int[] convBoxInstruction = null;
-			switch (num)
+			switch (command)
 			{
 			case 1013:
 			case 1014:
@@ -863,24 +863,24 @@ namespace WindLDR.DialogManager
 			}
 			// Buttons are named "1", "2" and so on in order. Codes without an instruction name are
 			// skipped without using up a number.
-			int num2 = 1;
+			int buttonNumber = 1;
 			int[] array = convBoxInstruction;
-			foreach (int num3 in array)
+			foreach (int code in array)
 			{
-				ArrayList instructionName = instance.GetInstructionName(num3);
+				ArrayList instructionName = instance.GetInstructionName(code);
 				CheckBoxX checkBoxX = new CheckBoxX();
 				if (instructionName.Count > 0)
 				{
-					checkBoxX.Name = num2.ToString();
+					checkBoxX.Name = buttonNumber.ToString();
 					checkBoxX.Text = instructionName[0].ToString();
 					checkBoxX.Visible = true;
 					checkBoxX.Enabled = true;
-					checkBoxX.Tag = num3;
+					checkBoxX.Tag = code;
 					// Checks the partner of the current code, so the same position stays selected
 					// in the other family; for example, 1015 becomes 1280.
-					checkBoxX.Checked = num3 == ToggleTimerCounter(num);
+					checkBoxX.Checked = code == ToggleTimerCounter(command);
 					SetInstructionType(checkBoxX);
-					num2++;
+					buttonNumber++;
 				}
 			}
 			// SetInstructionType has written the new instruction code into Tag through the checked
@@ -937,12 +937,12 @@ namespace WindLDR.DialogManager
 		public void LoadSymbol(List<OperandStruct> a_OperandStructList, EnumDataTypes a_eDataType)
 		{
 			ISymbolTable symbolTable = m_tagManager.GetSymbolTable(m_symbolTableId);
-			string text = string.Empty;
+			string tagName = string.Empty;
 			if (m_iCommand == 1169 || m_iCommand == 1170 || m_iCommand == 1209 || m_iCommand == 1210 || m_iCommand == 1216 || m_iCommand == 1215 || m_iCommand == 1192 || m_iCommand == 1219 || m_iCommand == 1256 || m_iCommand == 1257 || m_iCommand == 1258 || m_iCommand == 1259 || m_iCommand == 1260 || m_iCommand == 1261 || m_iCommand == 1254 || m_iCommand == 1255 || m_iCommand == 1263 || m_iCommand == 1262 || m_iCommand == 1264 || m_iCommand == 1241 || m_iCommand == 1242 || m_iCommand == 1243 || m_iCommand == 1207 || m_iCommand == 1230 || m_iCommand == 1277 || m_iCommand == 1097 || m_iCommand == 1296 || m_iCommand == 1295)
 			{
 				if (a_OperandStructList != null)
 				{
-					text = symbolTable.GetTagName(a_OperandStructList[1].AllocationNumber);
+					tagName = symbolTable.GetTagName(a_OperandStructList[1].AllocationNumber);
 					txtSourceAllocationNo.Text = a_OperandStructList[1].AllocationNumber;
 					// Allocation numbers starting with "U" (longer than one character) are not
 					// shown; the tag name alone stands for them.
@@ -950,8 +950,8 @@ namespace WindLDR.DialogManager
 					{
 						txtSourceAllocationNo.Text = string.Empty;
 					}
-					txtSourceTagName.Text = text;
-					txtSourceComment.Text = symbolTable.GetComment(text);
+					txtSourceTagName.Text = tagName;
+					txtSourceComment.Text = symbolTable.GetComment(tagName);
 					// In this group, repeat is restored only for operands that are not constants.
 					if (a_OperandStructList[1].RepeatFlag && a_OperandStructList[1].EnumOperandFieldType != EnumOperandFieldType.ConstantType)
 					{
@@ -960,14 +960,14 @@ namespace WindLDR.DialogManager
 					}
 					if (a_OperandStructList.Count > 2)
 					{
-						text = symbolTable.GetTagName(a_OperandStructList[2].AllocationNumber);
+						tagName = symbolTable.GetTagName(a_OperandStructList[2].AllocationNumber);
 						txtDestinationAllocationNo.Text = a_OperandStructList[2].AllocationNumber;
 						if (txtDestinationAllocationNo.Text.Length > 1 && txtDestinationAllocationNo.Text.Substring(0, 1).Equals("U"))
 						{
 							txtDestinationAllocationNo.Text = string.Empty;
 						}
-						txtDestinationTagName.Text = text;
-						txtDestinationComment.Text = symbolTable.GetComment(text);
+						txtDestinationTagName.Text = tagName;
+						txtDestinationComment.Text = symbolTable.GetComment(tagName);
 						if (a_OperandStructList[2].RepeatFlag && a_OperandStructList[2].EnumOperandFieldType != EnumOperandFieldType.ConstantType)
 						{
 							chkDestinationRepeat.Checked = true;
@@ -978,14 +978,14 @@ namespace WindLDR.DialogManager
 			}
 			else if (a_OperandStructList != null)
 			{
-				text = symbolTable.GetTagName(a_OperandStructList[0].AllocationNumber);
+				tagName = symbolTable.GetTagName(a_OperandStructList[0].AllocationNumber);
 				txtSourceAllocationNo.Text = a_OperandStructList[0].AllocationNumber;
 				if (txtSourceAllocationNo.Text.Length > 1 && txtSourceAllocationNo.Text.Substring(0, 1).Equals("U"))
 				{
 					txtSourceAllocationNo.Text = string.Empty;
 				}
-				txtSourceTagName.Text = text;
-				txtSourceComment.Text = symbolTable.GetComment(text);
+				txtSourceTagName.Text = tagName;
+				txtSourceComment.Text = symbolTable.GetComment(tagName);
 				if (a_OperandStructList[0].RepeatFlag)
 				{
 					chkSourceRepeat.Checked = true;
@@ -993,14 +993,14 @@ namespace WindLDR.DialogManager
 				}
 				if (a_OperandStructList.Count > 1)
 				{
-					text = symbolTable.GetTagName(a_OperandStructList[1].AllocationNumber);
+					tagName = symbolTable.GetTagName(a_OperandStructList[1].AllocationNumber);
 					txtDestinationAllocationNo.Text = a_OperandStructList[1].AllocationNumber;
 					if (txtDestinationAllocationNo.Text.Length > 1 && txtDestinationAllocationNo.Text.Substring(0, 1).Equals("U"))
 					{
 						txtDestinationAllocationNo.Text = string.Empty;
 					}
-					txtDestinationTagName.Text = text;
-					txtDestinationComment.Text = symbolTable.GetComment(text);
+					txtDestinationTagName.Text = tagName;
+					txtDestinationComment.Text = symbolTable.GetComment(tagName);
 					if (a_OperandStructList.Count > 2 && a_OperandStructList[1].RepeatFlag)
 					{
 						chkDestinationRepeat.Checked = true;
@@ -1012,8 +1012,8 @@ namespace WindLDR.DialogManager
 			{
 				// For these outputs, entry [0] holds the device type. FindString matches by
 				// prefix, and the first entry is used when nothing matches.
-				int num = m_cmbDataType.FindString(a_OperandStructList[0].AllocationNumber);
-				m_cmbDataType.SelectedIndex = ((num > -1) ? num : 0);
+				int foundIndex = m_cmbDataType.FindString(a_OperandStructList[0].AllocationNumber);
+				m_cmbDataType.SelectedIndex = ((foundIndex > -1) ? foundIndex : 0);
 			}
 			// Applied last, so an explicit data type overrides the selection made above.
 			if (a_eDataType != EnumDataTypes.NoDataType)
@@ -1070,8 +1070,8 @@ namespace WindLDR.DialogManager
 			// instruction family.
 			if (textBox.Name == txtSourceTagName.Name && !textBox.Text.Equals(string.Empty) && EnumOperandTypes.Constant == GlobalFunctions.GetOperandType(textBox.Text))
 			{
-				int num = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
-				switch (num)
+				int command = Convert.ToInt32(GlobalFunctions.GetTextPart(Tag.ToString(), TextPart.DATA_TEXT));
+				switch (command)
 				{
 				case 1013:
 				case 1014:
@@ -1111,13 +1111,13 @@ namespace WindLDR.DialogManager
 			}
 			if (!textBox.Text.Equals(string.Empty))
 			{
-				string text = HelperFunctions.ProcessTagName(symbolTable, textBox.Text);
+				string processedTagName = HelperFunctions.ProcessTagName(symbolTable, textBox.Text);
 				// Written back only when processing changed the text, since each write fires
 				// TextChanged again.
-				if (text != textBox.Text)
+				if (processedTagName != textBox.Text)
 				{
 					textBox.ResetText();
-					textBox.Text = text;
+					textBox.Text = processedTagName;
 				}
 			}
 		}
@@ -1138,7 +1138,7 @@ namespace WindLDR.DialogManager
 				// Suppressing the key keeps the text box from inserting a character of its own;
 				// the deletion is done by hand below.
 				e.SuppressKeyPress = true;
-				string text = string.Empty;
+				string previousTwoChars = string.Empty;
 				int selectionStart = txtDestinationComment.SelectionStart;
 				if (!string.IsNullOrEmpty(txtDestinationComment.SelectedText))
 				{
@@ -1148,10 +1148,10 @@ namespace WindLDR.DialogManager
 				{
 					if (selectionStart >= 2)
 					{
-						text = txtDestinationComment.Text.Substring(selectionStart - 2, 2);
+						previousTwoChars = txtDestinationComment.Text.Substring(selectionStart - 2, 2);
 					}
 					// A line break is removed as a pair so no lone '\r' is left.
-					if (text == "\r\n")
+					if (previousTwoChars == "\r\n")
 					{
 						txtDestinationComment.Text = txtDestinationComment.Text.Remove(selectionStart - 2, 2);
 						txtDestinationComment.SelectionStart = selectionStart - 2;
@@ -1177,10 +1177,10 @@ namespace WindLDR.DialogManager
 
 		private void txtDestinationComment_TextChanged(object sender, EventArgs e)
 		{
-			string text = null;
+			string comment = null;
 			byte[] bytes = null;
-			text = txtDestinationComment.Text;
-			bytes = System.Text.Encoding.UTF8.GetBytes(text);
+			comment = txtDestinationComment.Text;
+			bytes = System.Text.Encoding.UTF8.GetBytes(comment);
 			// The box's MaxLength counts characters, but the comment is limited to 255 UTF-8
 			// bytes. Characters are dropped from the end until the encoding fits. For example, 100
 			// characters of 3 bytes each (300 bytes) end up as 85 characters (255 bytes).
@@ -1188,33 +1188,33 @@ namespace WindLDR.DialogManager
 			{
 				while (bytes.Length > 255)
 				{
-					text = text.Remove(text.Length - 1, 1);
-					bytes = System.Text.Encoding.UTF8.GetBytes(text);
+					comment = comment.Remove(comment.Length - 1, 1);
+					bytes = System.Text.Encoding.UTF8.GetBytes(comment);
 				}
 				// Capping MaxLength at the trimmed length stops further typing. The KeyDown
 				// handler sets it back to 255 on Backspace or Ctrl+V so the text can be edited
 				// again.
-				txtDestinationComment.MaxLength = text.Length;
-				txtDestinationComment.Text = text;
+				txtDestinationComment.MaxLength = comment.Length;
+				txtDestinationComment.Text = comment;
 			}
 		}
 
 		private void txtSourceComment_TextChanged(object sender, EventArgs e)
 		{
-			string text = null;
+			string comment = null;
 			byte[] bytes = null;
-			text = txtSourceComment.Text;
-			bytes = System.Text.Encoding.UTF8.GetBytes(text);
+			comment = txtSourceComment.Text;
+			bytes = System.Text.Encoding.UTF8.GetBytes(comment);
 			// Same 255-byte UTF-8 limit as the destination comment; see that handler.
 			if (bytes.Length > 255)
 			{
 				while (bytes.Length > 255)
 				{
-					text = text.Remove(text.Length - 1, 1);
-					bytes = System.Text.Encoding.UTF8.GetBytes(text);
+					comment = comment.Remove(comment.Length - 1, 1);
+					bytes = System.Text.Encoding.UTF8.GetBytes(comment);
 				}
-				txtSourceComment.MaxLength = text.Length;
-				txtSourceComment.Text = text;
+				txtSourceComment.MaxLength = comment.Length;
+				txtSourceComment.Text = comment;
 			}
 		}
 
@@ -1224,7 +1224,7 @@ namespace WindLDR.DialogManager
 			{
 				// Same handling as the destination comment box.
 				e.SuppressKeyPress = true;
-				string text = string.Empty;
+				string previousTwoChars = string.Empty;
 				int selectionStart = txtSourceComment.SelectionStart;
 				if (!string.IsNullOrEmpty(txtSourceComment.SelectedText))
 				{
@@ -1234,9 +1234,9 @@ namespace WindLDR.DialogManager
 				{
 					if (selectionStart >= 2)
 					{
-						text = txtSourceComment.Text.Substring(selectionStart - 2, 2);
+						previousTwoChars = txtSourceComment.Text.Substring(selectionStart - 2, 2);
 					}
-					if (text == "\r\n")
+					if (previousTwoChars == "\r\n")
 					{
 						txtSourceComment.Text = txtSourceComment.Text.Remove(selectionStart - 2, 2);
 						txtSourceComment.SelectionStart = selectionStart - 2;
