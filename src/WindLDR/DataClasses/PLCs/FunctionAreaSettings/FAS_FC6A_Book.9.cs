@@ -118,25 +118,25 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         // GetAutoAcqusition with the localized IDS_ENABLE text, so they hold only
                         // while both come from the same resource. They ignore the SNTP flag, which
                         // is why the child rows below combine both flags with &.
-                        bool flag1 = false;
+                        bool programAutoAcquisition = false;
                         if (programFAS.GetAutoAcqusition() == LoadString("IDS_ENABLE"))
-                            flag1 = true;
-                        bool flag2 = false;
+                            programAutoAcquisition = true;
+                        bool uploadedAutoAcquisition = false;
                         if (uploadedFASFC6A.GetAutoAcqusition() == LoadString("IDS_ENABLE"))
-                            flag2 = true;
+                            uploadedAutoAcquisition = true;
 
                         // Cycle and power-on rows appear only when at least one side has automatic
                         // acquisition. A side is blank when its SNTP adjustment or its automatic
                         // acquisition is off.
-                        if (flag1 | flag2)
+                        if (programAutoAcquisition | uploadedAutoAcquisition)
                         {
                             aoutoAcqusition.AddChildNode(new CompareResultRow(LoadString("CYCLE_1"),
-                                                        (comparedFlag1 & flag1) ? programFAS.GetCycleInfo() : string.Empty,
-                                                        (comparedFlag2 & flag2) ? uploadedFASFC6A.GetCycleInfo() : string.Empty));
+                                                        (comparedFlag1 & programAutoAcquisition) ? programFAS.GetCycleInfo() : string.Empty,
+                                                        (comparedFlag2 & uploadedAutoAcquisition) ? uploadedFASFC6A.GetCycleInfo() : string.Empty));
 
                             aoutoAcqusition.AddChildNode(new CompareResultRow(LoadString("POWER_ON_1"),
-                                                        (comparedFlag1 & flag1) ? programFAS.GetPowerOn() : string.Empty,
-                                                        (comparedFlag2 & flag2) ? uploadedFASFC6A.GetPowerOn() : string.Empty));
+                                                        (comparedFlag1 & programAutoAcquisition) ? programFAS.GetPowerOn() : string.Empty,
+                                                        (comparedFlag2 & uploadedAutoAcquisition) ? uploadedFASFC6A.GetPowerOn() : string.Empty));
 
                         }
 
@@ -438,7 +438,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
                             replaceOptionNode.AddChildNode(new CompareResultRow(LoadString("WEB_SERVER_REQUIRE_USER_NAME_AND_PASSWORD_BEFORE_CGI_PROGRAM_IS_EXECUTED_0"), str, strUploadFAS));
 
-                            string str2 = string.Empty;
+                            string programRedirectTarget = string.Empty;
                             if (programFAS.IsEnableWebServerCPU())
                             {
                                 // These two values are resource keys and are shown translated
@@ -446,11 +446,11 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 // target and is shown exactly as stored.
                                 if (programFAS.RedirectLocationCPU == "DISABLE_REDIRECT" || programFAS.RedirectLocationCPU == "SYSTEM_WEB_TOP_PAGE")
                                 {
-                                    str2 = LoadString(programFAS.RedirectLocationCPU);
+                                    programRedirectTarget = LoadString(programFAS.RedirectLocationCPU);
                                 }
                                 else
                                 {
-                                    str2 = programFAS.RedirectLocationCPU;
+                                    programRedirectTarget = programFAS.RedirectLocationCPU;
                                 }
                             }
 
@@ -467,7 +467,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                                 }
                             }
 
-                            replaceOptionNode.AddChildNode(new CompareResultRow(LoadString("REDIRECT_TARGET_01"), str2, strUploadFAS2));
+                            replaceOptionNode.AddChildNode(new CompareResultRow(LoadString("REDIRECT_TARGET_01"), programRedirectTarget, strUploadFAS2));
 
                             string strUse = string.Empty;
                             if (programFAS.IsEnableWebServerCPU())
