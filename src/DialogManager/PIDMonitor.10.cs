@@ -61,24 +61,24 @@ namespace DialogManager
                 case "ManualMode":
                     // For example, if operand 3 allocates D100, this writes "1" to the next
                     // operand after it, as computed by IncrementOperand with a step of 1.
-                    string str6 = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 1);
-                    string str7 = "1";
-                    monitorSimulationManager.WriteOperandNewValue(str6, 1, str7, true);
+                    string manualModeRegister = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 1);
+                    string manualValue = "1";
+                    monitorSimulationManager.WriteOperandNewValue(manualModeRegister, 1, manualValue, true);
                     break;
                 case "AutoMode":
-                    string str8 = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 1);
-                    string str9 = "0";
-                    monitorSimulationManager.WriteOperandNewValue(str8, 1, str9, true);
+                    string autoModeRegister = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 1);
+                    string autoValue = "0";
+                    monitorSimulationManager.WriteOperandNewValue(autoModeRegister, 1, autoValue, true);
                     break;
                 case "PerformAT":
-                    string str4 = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 6);
-                    string str5 = "1";
-                    monitorSimulationManager.WriteOperandNewValue(str4, 1, str5, true);
+                    string performATRegister = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 6);
+                    string performValue = "1";
+                    monitorSimulationManager.WriteOperandNewValue(performATRegister, 1, performValue, true);
                     break;
                 case "CancelAT":
-                    string str = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 6);
-                    string str2 = "0";
-                    monitorSimulationManager.WriteOperandNewValue(str, 1, str2, true);
+                    string cancelATRegister = GlobalFunctions.IncrementOperand(tempPidInstructions[selectedInstruction].GetOperand(3).AllocationNumber, 6);
+                    string cancelValue = "0";
+                    monitorSimulationManager.WriteOperandNewValue(cancelATRegister, 1, cancelValue, true);
                     break;
 
             }
