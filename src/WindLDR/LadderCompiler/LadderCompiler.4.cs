@@ -26,7 +26,7 @@ namespace WindLDR.LadderCompiler
 		/// </summary>
 		private bool ValidationForSubroutine(ILadder ladder, int programID, string programName)
 		{
-			bool flag = true;
+			bool valid = true;
 			// Valid subroutine IDs run from 0 to MaximumSupportedSubroutines - 1.
 			if (programID >= ladder.MaximumSupportedSubroutines)
 			{
@@ -39,22 +39,22 @@ namespace WindLDR.LadderCompiler
 				error.ErrorPositionOnRung = new Point(0, 0);
 				error.RungElementID = 0u;
 				MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
-				flag = false;
+				valid = false;
 			}
 			if (!GlobalFunctions.IsFC5A(GlobalFunctions.PLCType) && !GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && ladder.GetSubroutine(programID).IsProtected)
 			{
-				string text = string.Format(resourceManager.GetMLString("SUBROUTINE_PROTECT_NO_SUPPORT"), programID);
+				string errorMessage = string.Format(resourceManager.GetMLString("SUBROUTINE_PROTECT_NO_SUPPORT"), programID);
 				IError error2 = new Error();
 				error2.ProgramName = programName;
 				error2.ProgramID = programID;
-				error2.ErrorMessage = text;
+				error2.ErrorMessage = errorMessage;
 				error2.RungIndex = 0;
 				error2.ErrorPositionOnRung = new Point(0, 0);
 				error2.RungElementID = 0u;
 				MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error2);
-				flag = false;
+				valid = false;
 			}
-			return flag;
+			return valid;
 		}
 		/// <summary>
 		/// The macro ID is converted to its external number first. That external number is both
@@ -63,26 +63,26 @@ namespace WindLDR.LadderCompiler
 		private bool ValidationForUserDefineMacro(ILadder ladder, int programID, string programName)
 		{
 			bool result = true;
-			int num = UserDefineMacro.ConvertToExternalNo(programID);
+			int externalNo = UserDefineMacro.ConvertToExternalNo(programID);
 			if (!GlobalFunctions.IsEnableUserDefinedMacro(GlobalFunctions.PLCType))
 			{
-				string text = string.Format(resourceManager.GetMLString("CONVERSION_ERROR_020"), "UMACRO");
+				string errorMessage = string.Format(resourceManager.GetMLString("CONVERSION_ERROR_020"), "UMACRO");
 				IError error = new Error();
 				error.ProgramName = programName;
-				error.ProgramID = num;
-				error.ErrorMessage = text;
+				error.ProgramID = externalNo;
+				error.ErrorMessage = errorMessage;
 				error.RungIndex = 0;
 				error.ErrorPositionOnRung = new Point(0, 0);
 				error.RungElementID = 0u;
 				MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
 				result = false;
 			}
-			if (num >= ladder.MaximumSupportedUserDefineMacros)
+			if (externalNo >= ladder.MaximumSupportedUserDefineMacros)
 			{
 				string mLString = resourceManager.GetMLString("UMACRO_ERROR_MSG_3", "More than 256 UMACRO instructions are programmed in the user program.");
 				IError error2 = new Error();
 				error2.ProgramName = programName;
-				error2.ProgramID = num;
+				error2.ProgramID = externalNo;
 				error2.ErrorMessage = mLString;
 				error2.RungIndex = 0;
 				error2.ErrorPositionOnRung = new Point(0, 0);
@@ -154,16 +154,16 @@ namespace WindLDR.LadderCompiler
 			}
 			foreach (IProgram allProgram2 in ladderProgram.AllPrograms)
 			{
-				string text = string.Empty;
+				string programLabel = string.Empty;
 				// Only the main program (ID -1) and registered subroutines are checked. Macros are
 				// skipped.
 				if (allProgram2.ID == -1)
 				{
-					text = ladderProgram.GetProgramIDName(allProgram2);
+					programLabel = ladderProgram.GetProgramIDName(allProgram2);
 				}
 				else if (ladderProgram.SubroutineInfoList.ContainsKey(allProgram2.ID))
 				{
-					text = ladderProgram.GetProgramIDName(allProgram2);
+					programLabel = ladderProgram.GetProgramIDName(allProgram2);
 				}
 				else
 				{
@@ -188,21 +188,21 @@ namespace WindLDR.LadderCompiler
 					Regex regex2 = new Regex("CV[X|Y]T[X|Y]\\([A-Z]\\)");
 					// The CVXTY/CVYTX family is checked only between UMSTART and UMEND. The flag
 					// is reset for every rung, so a UMSTART does not carry into the next rung.
-					bool flag = false;
+					bool insideMacro = false;
 					for (int m = 0; m < mnemonicList2.GetMnemonicCount(); m++)
 					{
 						IMnemonic mnemonic2 = mnemonicList2.GetMnemonic(m);
 						if (mnemonic2.MnemonicCommand.Equals("UMSTART"))
 						{
-							flag = true;
+							insideMacro = true;
 						}
 						else if (mnemonic2.MnemonicCommand.Equals("UMEND"))
 						{
-							flag = false;
+							insideMacro = false;
 						}
 						else
 						{
-							if (!flag || !regex2.IsMatch(mnemonic2.MnemonicCommand.ToString()))
+							if (!insideMacro || !regex2.IsMatch(mnemonic2.MnemonicCommand.ToString()))
 							{
 								continue;
 							}
@@ -212,7 +212,7 @@ namespace WindLDR.LadderCompiler
 								string mLString = resourceManager.GetMLString("IDS_XYFS_FORMAT_NOTHING");
 								mLString = string.Format(mLString, allocationNumberValue3.ToString());
 								IError error = new Error();
-								error.ProgramName = text;
+								error.ProgramName = programLabel;
 								error.ProgramID = allProgram2.ID;
 								error.ErrorMessage = mLString;
 								error.RungIndex = rung2.RungIndex;
@@ -237,7 +237,7 @@ namespace WindLDR.LadderCompiler
 							{
 								string mLString2 = resourceManager.GetMLString("ERROR_LABEL_OR_SUBRUTINE_NOT_PROGRAMMED_IN_PROJECT");
 								IError error2 = new Error();
-								error2.ProgramName = text;
+								error2.ProgramName = programLabel;
 								error2.ProgramID = allProgram2.ID;
 								error2.ErrorMessage = mLString2;
 								error2.RungIndex = rung2.RungIndex;
@@ -259,7 +259,7 @@ namespace WindLDR.LadderCompiler
 								string mLString3 = resourceManager.GetMLString("IDS_XYFS_FORMAT_NOTHING");
 								mLString3 = string.Format(mLString3, allocationNumber2.ToString());
 								IError error3 = new Error();
-								error3.ProgramName = text;
+								error3.ProgramName = programLabel;
 								error3.ProgramID = allProgram2.ID;
 								error3.ErrorMessage = mLString3;
 								error3.RungIndex = rung2.RungIndex;
@@ -284,18 +284,18 @@ namespace WindLDR.LadderCompiler
 			Dictionary<string, string> dictionary = new Dictionary<string, string>();
 			foreach (IProgram allProgram in ladderProgram.AllPrograms)
 			{
-				string text = string.Empty;
+				string programLabel = string.Empty;
 				if (allProgram.ID == -1)
 				{
-					text = resourceManager.GetMLString("MAIN_PROGRAM_0", "Main Program");
+					programLabel = resourceManager.GetMLString("MAIN_PROGRAM_0", "Main Program");
 				}
 				else if (ladderProgram.SubroutineInfoList.ContainsKey(allProgram.ID))
 				{
-					text = ladderProgram.SubroutineInfoList[allProgram.ID];
+					programLabel = ladderProgram.SubroutineInfoList[allProgram.ID];
 				}
 				else if (ladderProgram.UserDefineMacroInfoList.ContainsKey(allProgram.ID))
 				{
-					text = ladderProgram.UserDefineMacroInfoList[allProgram.ID];
+					programLabel = ladderProgram.UserDefineMacroInfoList[allProgram.ID];
 				}
 				for (int i = 0; i < allProgram.GetRungCount(); i++)
 				{
@@ -329,7 +329,7 @@ namespace WindLDR.LadderCompiler
 								IError error = new Error();
 								error.RungIndex = rung.RungIndex;
 								error.ProgramID = allProgram.ID;
-								error.ProgramName = text;
+								error.ProgramName = programLabel;
 								error.ErrorPositionOnRung = rungElement.StartPosition;
 								error.ErrorMessage = XMLResourceManager.Default.GetMLString("DLOG_SAME_FOLDER_NAME_SETTING_ERROR_0");
 								error.ErrorHelpId = 77;
@@ -355,7 +355,7 @@ namespace WindLDR.LadderCompiler
 							IError error2 = new Error();
 							error2.RungIndex = rung.RungIndex;
 							error2.ProgramID = allProgram.ID;
-							error2.ProgramName = text;
+							error2.ProgramName = programLabel;
 							error2.ErrorPositionOnRung = rungElement.StartPosition;
 							error2.ErrorMessage = XMLResourceManager.Default.GetMLString("DLOG_SAME_FOLDER_NAME_SETTING_ERROR_1");
 							error2.ErrorHelpId = 77;
@@ -379,22 +379,22 @@ namespace WindLDR.LadderCompiler
 			{
 				return 0L;
 			}
-			int num = 0;
+			int exDataSize = 0;
 			if (ladderProgram.ExDataRegisterSettings.UsePresetRange1)
 			{
-				num += ladderProgram.ExDataRegisterSettings.QuantityRange1 * 2;
+				exDataSize += ladderProgram.ExDataRegisterSettings.QuantityRange1 * 2;
 			}
 			if (ladderProgram.ExDataRegisterSettings.UsePresetRange2)
 			{
-				num += ladderProgram.ExDataRegisterSettings.QuantityRange2 * 2;
+				exDataSize += ladderProgram.ExDataRegisterSettings.QuantityRange2 * 2;
 			}
 			// The fixed 17 is added only when at least one enabled range contributes a non-zero
 			// quantity, so an empty configuration stays at 0.
-			if (num > 0)
+			if (exDataSize > 0)
 			{
-				num += 17;
+				exDataSize += 17;
 			}
-			return num;
+			return exDataSize;
 		}
 
 		/// <summary>
@@ -473,18 +473,18 @@ namespace WindLDR.LadderCompiler
 		/// </summary>
 		private bool DoTimerCounterAdjustment(string programName, int programID, IRung a_Rung)
 		{
-			int num = 0;
-			int num2 = a_Rung.GetRungElementCount();
-			for (int i = 0; i < num2; i++)
+			int problemCount = 0;
+			int elementCount = a_Rung.GetRungElementCount();
+			for (int i = 0; i < elementCount; i++)
 			{
 				IRungElement rungElement = a_Rung.GetRungElement(i);
 				if (rungElement.IsTimerEquivalent())
 				{
 					// The output flag is written for every timer-like element before the placement
 					// checks, so later conversion steps see it even when the rung fails.
-					bool flag = a_Rung.IsTimerOutputEquivalent(rungElement);
-					rungElement.SetOutputFlag(flag);
-					if (!flag)
+					bool isOutput = a_Rung.IsTimerOutputEquivalent(rungElement);
+					rungElement.SetOutputFlag(isOutput);
+					if (!isOutput)
 					{
 						switch (rungElement.GetCoilType())
 						{
@@ -498,17 +498,17 @@ namespace WindLDR.LadderCompiler
 						case 1326:
 							if (a_Rung.IsDisableParallel(programName, programID, rungElement))
 							{
-								num++;
+								problemCount++;
 							}
 							else if (a_Rung.IsTimerPlacedBetweenVerticalLine(programName, programID, rungElement))
 							{
-								num++;
+								problemCount++;
 							}
 							break;
 						default:
 							if (a_Rung.IsTimerPlacedBetweenVerticalLine(programName, programID, rungElement))
 							{
-								num++;
+								problemCount++;
 							}
 							break;
 						}
@@ -526,20 +526,20 @@ namespace WindLDR.LadderCompiler
 					error.RungElementID = rungElement.ID;
 					error.ErrorMessage = mLString;
 					MessageHandler.MessageHandler.GetCurrentMessageList().AddMessage(error);
-					num++;
+					problemCount++;
 				}
 				if (rungElement.IsStandAloneCoil() && !a_Rung.IsEndEquivalentProper(programName, programID, rungElement))
 				{
-					num++;
+					problemCount++;
 				}
 				if ((rungElement.GetCoilType() == 1012 || rungElement.GetCoilType() == 1013) && a_Rung.IsTimerPlacedBetweenVerticalLine(programName, programID, rungElement))
 				{
-					num++;
+					problemCount++;
 				}
 			}
 			// This second pass needs the output flags set in the first pass to be complete for the
 			// whole rung.
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < elementCount; j++)
 			{
 				IRungElement rungElement2 = a_Rung.GetRungElement(j);
 				switch (rungElement2.GetCoilType())
@@ -558,12 +558,12 @@ namespace WindLDR.LadderCompiler
 				case 1332:
 					if (!a_Rung.IsOutputEquivalentStrict(programName, programID, rungElement2))
 					{
-						num++;
+						problemCount++;
 					}
 					break;
 				}
 			}
-			if (num > 0)
+			if (problemCount > 0)
 			{
 				return false;
 			}
@@ -581,8 +581,8 @@ namespace WindLDR.LadderCompiler
 			{
 				Point rightPowerRailPosition = a_Rung.GetRightPowerRailPosition();
 				Point startPosition = a_Rung.GetRungElement(0).GetStartPosition(0);
-				int num = a_Rung.GetRungElementCount();
-				for (int i = 0; i < num; i++)
+				int elementCount = a_Rung.GetRungElementCount();
+				for (int i = 0; i < elementCount; i++)
 				{
 					IRungElement rungElement = a_Rung.GetRungElement(i);
 					if (1035 == rungElement.GetCoilType() || 1036 == rungElement.GetCoilType() || 1037 == rungElement.GetCoilType() || 1318 == rungElement.GetCoilType())
@@ -632,24 +632,24 @@ namespace WindLDR.LadderCompiler
 		private void CreateAdjacencyListLine(IRung a_Rung, int a_iIndex)
 		{
 			IRungElement rungElement = a_Rung.GetRungElement(a_iIndex);
-			int num = a_Rung.FindNonVerticalLineStartingAt(rungElement.GetEndPosition(0));
-			if (num != -1)
+			int nextLine = a_Rung.FindNonVerticalLineStartingAt(rungElement.GetEndPosition(0));
+			if (nextLine != -1)
 			{
-				rungElement.AddToIndexList(num);
+				rungElement.AddToIndexList(nextLine);
 			}
-			int num2 = 0;
-			int num3 = 0;
+			int verticalLine = 0;
+			int branchLine = 0;
 			Point endPosition = rungElement.GetEndPosition(0);
-			while (-1 != (num2 = a_Rung.FindVerticalLineStartingAt(endPosition)))
+			while (-1 != (verticalLine = a_Rung.FindVerticalLineStartingAt(endPosition)))
 			{
-				IRungElement rungElement2 = a_Rung.GetRungElement(num2);
+				IRungElement rungElement2 = a_Rung.GetRungElement(verticalLine);
 				Point point = new Point(rungElement2.GetStartPosition(0).X, rungElement2.GetStartPosition(0).Y + 1);
 				int y = rungElement2.GetEndPosition(0).Y;
 				while (point.Y <= y)
 				{
-					if (-1 != (num3 = a_Rung.FindNonVerticalLineStartingAt(point)))
+					if (-1 != (branchLine = a_Rung.FindNonVerticalLineStartingAt(point)))
 					{
-						rungElement.AddToIndexList(num3);
+						rungElement.AddToIndexList(branchLine);
 					}
 					point.Y++;
 				}
@@ -680,8 +680,8 @@ namespace WindLDR.LadderCompiler
 					{
 						continue;
 					}
-					int num = a_Rung.FindHorizontalLinePassingThrough(rungElement.GetStartPosition(0));
-					if (-1 != num)
+					int horizontalLine = a_Rung.FindHorizontalLinePassingThrough(rungElement.GetStartPosition(0));
+					if (-1 != horizontalLine)
 					{
 						IRungElement rungElement2 = a_Rung.GetRungElement(i);
 						Point startPosition = rungElement.GetStartPosition(0);
@@ -693,8 +693,8 @@ namespace WindLDR.LadderCompiler
 						// cleaned too.
 						a_Rung.AddRungElement(element);
 					}
-					num = a_Rung.FindHorizontalLinePassingThrough(rungElement.GetEndPosition(0));
-					if (-1 != num)
+					horizontalLine = a_Rung.FindHorizontalLinePassingThrough(rungElement.GetEndPosition(0));
+					if (-1 != horizontalLine)
 					{
 						IRungElement rungElement3 = a_Rung.GetRungElement(i);
 						Point startPosition = rungElement.GetEndPosition(0);
@@ -740,16 +740,16 @@ namespace WindLDR.LadderCompiler
 				{
 					continue;
 				}
-				bool flag = false;
+				bool needsLine = false;
 				if (a_Rung.FindNonVerticalLineStartingAt(rungElement.GetEndPosition(0)) == -1)
 				{
-					flag = true;
+					needsLine = true;
 				}
 				if (a_Rung.FindVerticalLineEndingAt(rungElement.GetEndPosition(0)) != -1)
 				{
-					flag = false;
+					needsLine = false;
 				}
-				if (flag)
+				if (needsLine)
 				{
 					IRungElement element = new HorizontalLine(rungElement.GetEndPosition(0), 1);
 					a_Rung.AddElement(element);
