@@ -52,9 +52,9 @@ namespace WindLDR.DialogManager
 			// other operand type is rejected before the per-PLC range check runs.
 			if (operandType != EnumOperandTypes.DataRegister || (allocationNumberValue >= 8000 && allocationNumberValue < 10000))
 			{
-				string text = string.Format(this.xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0004", "{0} has an invalid device address."), this.xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG", "PID Module Configuration"));
+				string errorMessage = string.Format(this.xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0004", "{0} has an invalid device address."), this.xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG", "PID Module Configuration"));
 				string mLString5 = this.xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR");
-				DialogResult dialogResult3 = MessageBox.Show(text, mLString5, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				DialogResult dialogResult3 = MessageBox.Show(errorMessage, mLString5, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				this.txtStartDr.Focus();
 				this.txtStartDr.Text = HelperFunctions.ConvertTagName(this.tagManager, this.txtStartDr.Text);
 				this.txtStartIr.Text = HelperFunctions.ConvertTagName(this.tagManager, this.txtStartIr.Text);
@@ -66,9 +66,9 @@ namespace WindLDR.DialogManager
 			// be an internal relay.
 			if (operandType2 != EnumOperandTypes.InternalRelay || (allocationNumberValue >= 8000 && allocationNumberValue < 10000))
 			{
-				string text2 = string.Format(this.xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0004", "{0} has an invalid device address."), this.xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG", "PID Module Configuration"));
+				string errorMessage = string.Format(this.xmlResourceManager.GetMLString("IDS_WINDLDR_MESSAGE_0004", "{0} has an invalid device address."), this.xmlResourceManager.GetMLString("TEMP_MODULE_CONFIG", "PID Module Configuration"));
 				string mLString6 = this.xmlResourceManager.GetMLString("IDS_WINDLDR", "WindLDR");
-				DialogResult dialogResult4 = MessageBox.Show(text2, mLString6, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				DialogResult dialogResult4 = MessageBox.Show(errorMessage, mLString6, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				this.txtStartIr.Focus();
 				this.txtStartDr.Text = HelperFunctions.ConvertTagName(this.tagManager, this.txtStartDr.Text);
 				this.txtStartIr.Text = HelperFunctions.ConvertTagName(this.tagManager, this.txtStartIr.Text);
@@ -267,7 +267,7 @@ namespace WindLDR.DialogManager
 		}
 		private void UpdateRangeLblDataRegisterRange()
 		{
-			string text = string.Empty;
+			string rangeText = string.Empty;
 			string device = this.txtStartDr.Text;
 			device = HelperFunctions.ConvertAllocationNumber(this.tagManager, device);
 			// The range label is cleared while the text is invalid.
@@ -275,9 +275,9 @@ namespace WindLDR.DialogManager
 			{
 				// offsetForDR is the last index, so the block size is offsetForDR + 1, for example
 				// 190 registers.
-				text = this.GetDeviceRangeString(device, this.offsetForDR + 1);
+				rangeText = this.GetDeviceRangeString(device, this.offsetForDR + 1);
 			}
-			this.lblDataRegisterRange.Text = text;
+			this.lblDataRegisterRange.Text = rangeText;
 			this.AdjustLocationsOfDRandIRCtrl();
 		}
 		private void txtStartDr_TextChanged(object sender, EventArgs e)
@@ -286,14 +286,14 @@ namespace WindLDR.DialogManager
 		}
 		private void UpdateRangeLblInternalRelayRange()
 		{
-			string text = string.Empty;
+			string rangeText = string.Empty;
 			string device = this.txtStartIr.Text;
 			device = HelperFunctions.ConvertAllocationNumber(this.tagManager, device);
 			if (this.IsStartIRValid())
 			{
-				text = this.GetDeviceRangeString(device, this.offsetForIR + 1);
+				rangeText = this.GetDeviceRangeString(device, this.offsetForIR + 1);
 			}
-			this.lblInternalRelayRange.Text = text;
+			this.lblInternalRelayRange.Text = rangeText;
 			this.AdjustLocationsOfDRandIRCtrl();
 		}
 		private void txtStartIr_TextChanged(object sender, EventArgs e)
