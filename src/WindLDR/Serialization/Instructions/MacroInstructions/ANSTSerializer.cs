@@ -129,16 +129,16 @@ namespace WindLDR.Serialization.Instructions.MacroInstructions
                 valterenAnalogModuleArray[ i ] = new ValterenAnalogModule();
 
                 // <== 2-1  Settings module type (Analog I/O)
-                string str1 = "-1";
+                string moduleTypeText = "-1";
                 // A missing entry reads as "-1", which disables the slot. Convert.ToInt32 throws
                 // on text that is not an integer.
                 if( jConfigLevel < numCommUnienSt )
                 {
-                    str1 = rungElement.GetCommunicationData( jConfigLevel++ );
+                    moduleTypeText = rungElement.GetCommunicationData( jConfigLevel++ );
                     jCommDataDeci++;
                 }
 
-                int analogModuleType = Convert.ToInt32( str1 );
+                int analogModuleType = Convert.ToInt32( moduleTypeText );
                 // At most operand count minus one modules are accepted; for example, 4 operands
                 // allow 3 modules and later slots are disabled. A disabled slot consumes only its
                 // type entry.
