@@ -85,7 +85,7 @@ namespace WindLDR.DialogManager
                 // non-data-register operand all hide the range label.
                 if (!String.IsNullOrEmpty(str) && GlobalFunctions.IsValidAllocationNumber(str) && GlobalFunctions.IsDataRegister(GlobalFunctions.GetOperandTypeFromPrefix(str)))
                 {
-                    String str1 = xmlResourceManager.GetMLString("DR_ALLOCATION_RANGE_0", "D{0} - D{1}");
+                    String rangeText = xmlResourceManager.GetMLString("DR_ALLOCATION_RANGE_0", "D{0} - D{1}");
                     int num = GlobalFunctions.GetAllocationNumberValue(str);
                     // The e-mail settings block takes 108 data registers on FC6A controllers and
                     // 107 on the others. The same length drives the range check below and the end
@@ -95,7 +95,7 @@ namespace WindLDR.DialogManager
                     // Example: a start of D0100 on a non-FC6A controller gives "D0100 - D0206",
                     // covering the 107 registers the block uses. The "0000" format pads both ends
                     // to at least four digits.
-                    str1 = string.Format(str1, (num).ToString("0000"), (num + dataTypeLength - 1).ToString("0000"));
+                    rangeText = string.Format(rangeText, (num).ToString("0000"), (num + dataTypeLength - 1).ToString("0000"));
                     // An XD operand never shows the range label, even when the other checks pass.
                     if (GlobalFunctions.GetOperandTypeFromAllocationNumber(str.Trim().ToString()) == EnumOperandTypes.XD)
                     {
@@ -104,7 +104,7 @@ namespace WindLDR.DialogManager
                     else if (tagValidator.OperandRangeCheck(str, EnumDataTypes.NotSet, dataTypeLength))
                     {
                         fasEmailSettingsTab.LblDataRegisterRangeForEMail.Visible = true;
-                        fasEmailSettingsTab.LblDataRegisterRangeForEMail.Text = str1;
+                        fasEmailSettingsTab.LblDataRegisterRangeForEMail.Text = rangeText;
                     }
                     else
                     {
