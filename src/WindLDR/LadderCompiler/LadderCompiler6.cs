@@ -75,12 +75,12 @@ namespace WindLDR.LadderCompiler
                 WeeklyParameter weekData = new WeeklyParameter();
                 weekData.PropertyIndex = indexCount + 1;
                 weekData.ParameterName = $"P{indexCount + 1}";
-                string str = "OFF DoW: ";
-                string str1 = "ON DoW: ";
+                string offDaysLabel = "OFF DoW: ";
+                string onDaysLabel = "ON DoW: ";
                 // The day list is filled in place; the returned list is the same object and is not
                 // needed. The listing gives ON days, ON time, OFF days, OFF time (WeeklyTimer.AppendMnemonic).
-                AddDayOfWeek(address, mnemonicList, weekData.OnSettingDay, str1);
-                AddDayOfWeek(address + 2, mnemonicList, weekData.OFFSettingDay, str);
+                AddDayOfWeek(address, mnemonicList, weekData.OnSettingDay, onDaysLabel);
+                AddDayOfWeek(address + 2, mnemonicList, weekData.OFFSettingDay, offDaysLabel);
                 address = address + 1; //DYON**
                 string onTime = mnemonicList.GetMnemonic(address + 1).Operand;
                 // The last four characters of the operand are HHMM, so an operand ending in "0830"
