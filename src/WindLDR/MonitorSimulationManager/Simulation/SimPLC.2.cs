@@ -180,13 +180,13 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                 m_pTimerForUpdateClock.Reset();
             }
 
-            ushort value1 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8015), "D8015"); // Year
-            ushort value2 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8016), "D8016"); // Month
-            ushort value3 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8017), "D8017"); // Day
-            ushort value4 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8018), "D8018"); // Week
-            ushort value5 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8019), "D8019"); // Hour
-            ushort value6 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8020), "D8020"); // Minutes
-            ushort value7 = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8021), "D8021"); // Seconds
+            ushort newYear = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8015), "D8015"); // Year
+            ushort newMonth = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8016), "D8016"); // Month
+            ushort newDay = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8017), "D8017"); // Day
+            ushort newDayOfWeek = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8018), "D8018"); // Week
+            ushort newHour = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8019), "D8019"); // Hour
+            ushort newMinute = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8020), "D8020"); // Minutes
+            ushort newSecond = GlobalFunctions.GetWordValue((uint)m_DeviceMemory.ReadWord(EnumOperandTypes.DataRegister, 8021), "D8021"); // Seconds
             /*
              * This check was added to prevent the User program to change the status of M8016 or M8017 to zero
              */
@@ -215,12 +215,12 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             // write flag. Holding a bit on does not rewrite the clock every scan.
             if ((m_bM8016 == false && bM8016 == true) || (m_bM8020 == false && bM8020 == true))
             {
-                m_pRTC.ChangeCalender(value1, value2, value3, value4);
+                m_pRTC.ChangeCalender(newYear, newMonth, newDay, newDayOfWeek);
             }
 
             if ((m_bM8017 == false && bM8017 == true) || (m_bM8020 == false && bM8020 == true))
             {
-                m_pRTC.ChangeClock(value5, value6, value7);
+                m_pRTC.ChangeClock(newHour, newMinute, newSecond);
             }
             m_bM8016 = bM8016;
             m_bM8017 = bM8017;
