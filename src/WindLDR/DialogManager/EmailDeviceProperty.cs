@@ -147,28 +147,28 @@ namespace WindLDR.DialogManager
         private void FillConversionCombo()
         {
             cmbConversionType.Items.Clear();
-            ComboBoxItem item1 = new ComboBoxItem();
-            ComboBoxItem item2 = new ComboBoxItem();
-            item1.Text = xmlResourceManager.GetMLString("HEXADECIMAL_0", "Hexadecimal");
-            item2.Text = xmlResourceManager.GetMLString("IDS_DECIMAL", "Decimal");
-            cmbConversionType.Items.AddRange(new object[] { item1, item2 });
+            ComboBoxItem hexadecimalItem = new ComboBoxItem();
+            ComboBoxItem decimalItem = new ComboBoxItem();
+            hexadecimalItem.Text = xmlResourceManager.GetMLString("HEXADECIMAL_0", "Hexadecimal");
+            decimalItem.Text = xmlResourceManager.GetMLString("IDS_DECIMAL", "Decimal");
+            cmbConversionType.Items.AddRange(new object[] { hexadecimalItem, decimalItem });
             cmbConversionType.SelectedIndex = 1;
         }
 
         private void FillDataTypeCombo()
         {
-            ComboBoxItem item1 = new ComboBoxItem();
-            ComboBoxItem item2 = new ComboBoxItem();
-            ComboBoxItem item3 = new ComboBoxItem();
-            ComboBoxItem item4 = new ComboBoxItem();
-            ComboBoxItem item5 = new ComboBoxItem();
+            ComboBoxItem wordItem = new ComboBoxItem();
+            ComboBoxItem integerItem = new ComboBoxItem();
+            ComboBoxItem doubleItem = new ComboBoxItem();
+            ComboBoxItem longItem = new ComboBoxItem();
+            ComboBoxItem floatItem = new ComboBoxItem();
 
-            item1.Text = xmlResourceManager.GetMLString("IDS_Word", "Word (W)");
-            item2.Text = xmlResourceManager.GetMLString("IDS_Integer", "Integer (I)");
-            item3.Text = xmlResourceManager.GetMLString("IDS_Double", "Double (D)");
-            item4.Text = xmlResourceManager.GetMLString("IDS_Long", "Long (L)");
-            item5.Text = xmlResourceManager.GetMLString("IDS_Float", "Float (F)");
-            cmbDataType.Items.AddRange(new object[] { item1, item2, item3, item4, item5 });
+            wordItem.Text = xmlResourceManager.GetMLString("IDS_Word", "Word (W)");
+            integerItem.Text = xmlResourceManager.GetMLString("IDS_Integer", "Integer (I)");
+            doubleItem.Text = xmlResourceManager.GetMLString("IDS_Double", "Double (D)");
+            longItem.Text = xmlResourceManager.GetMLString("IDS_Long", "Long (L)");
+            floatItem.Text = xmlResourceManager.GetMLString("IDS_Float", "Float (F)");
+            cmbDataType.Items.AddRange(new object[] { wordItem, integerItem, doubleItem, longItem, floatItem });
             // The String item is added only for FC6A controllers and always comes last, at index
             // 5.
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
