@@ -241,28 +241,28 @@ namespace WindLDR.Serialization
             string strValue;
             // Groups are numbered from 1, and each number is passed to both the label lookup and
             // the group data listing.
-            const int i1 = 1;
+            const int group1 = 1;
 
             strSectionInfo = strTab + xmlResourceManager.GetMLString("GROUP1_I0_I1", "Group 1 (I0-I1)");
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i1);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group1);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
-            ListSpecialInputGroupData(fas, i1);
+            ListSpecialInputGroupData(fas, group1);
 
-            const int i2 = 2;
+            const int group2 = 2;
             strSectionInfo = strTab + xmlResourceManager.GetMLString("GROUP2_I2", "Group 2 (I2)");
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i2);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group2);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            ListSpecialInputGroupData(fas, i2);
+            ListSpecialInputGroupData(fas, group2);
 
-            const int i3 = 3;
+            const int group3 = 3;
 
             // Display models and non-display models number their inputs differently, so the group
             // 3 to 5 headers change their input range with the model.
@@ -270,24 +270,24 @@ namespace WindLDR.Serialization
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i3);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group3);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            ListSpecialInputGroupData(fas, i3);
+            ListSpecialInputGroupData(fas, group3);
 
-            const int i4 = 4;
+            const int group4 = 4;
             strSectionInfo = GlobalFunctions.IsFT1ADisplay(GlobalFunctions.PLCType) ? strTab + xmlResourceManager.GetMLString("GROUP4_I4", "Group 4 (I4):") : strTab + xmlResourceManager.GetMLString("GROUP4_I5", "Group 4 (I5):");
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i4);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group4);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            ListSpecialInputGroupData(fas, i4);
+            ListSpecialInputGroupData(fas, group4);
 
-            const int i5 = 5;
+            const int group5 = 5;
 
             // The FT1AN40ARA lists only groups 1 to 4. The FT1APSS lists groups 1 to 5. Every
             // other model lists all six groups.
@@ -297,13 +297,13 @@ namespace WindLDR.Serialization
                 strValue = string.Empty;
                 ProcessValues(strSectionInfo, strValue, streamWriter);
 
-                strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i5);
+                strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group5);
                 strValue = string.Empty;
                 ProcessValues(strSectionInfo, strValue, streamWriter);
 
-                ListSpecialInputGroupData(fas, i5);
+                ListSpecialInputGroupData(fas, group5);
 
-                const int i6 = 6;
+                const int group6 = 6;
 
                 if (GlobalFunctions.PLCType != EnumPLCTypes.FT1APSS)
                 {
@@ -311,11 +311,11 @@ namespace WindLDR.Serialization
                     strValue = string.Empty;
                     ProcessValues(strSectionInfo, strValue, streamWriter);
 
-                    strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i6);
+                    strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group6);
                     strValue = string.Empty;
                     ProcessValues(strSectionInfo, strValue, streamWriter);
 
-                    ListSpecialInputGroupData(fas, i6);
+                    ListSpecialInputGroupData(fas, group6);
                 }
             }
         }
@@ -328,7 +328,7 @@ namespace WindLDR.Serialization
         {
             string strSectionInfo;
             string strValue;
-            const int i1 = 1;
+            const int group1 = 1;
 
             // In two-phase high-speed counter x6 mode, each group header switches to its
             // dual-phase label.
@@ -336,23 +336,23 @@ namespace WindLDR.Serialization
                 xmlResourceManager.GetMLString("GROUP1_INPUT_CONFIGURATION_DUAL_PHASE") : xmlResourceManager.GetMLString("GROUP1_INPUT_CONFIGURATION"));
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i1);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group1);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
-            ListSpecialInputGroupData(fas, i1);
+            ListSpecialInputGroupData(fas, group1);
 
-            const int i2 = 2;
+            const int group2 = 2;
             strSectionInfo = strTab + (fas.IsEnabledTwoPhaseHSCx6Mode() ?
                 xmlResourceManager.GetMLString("GROUP2_INPUT_CONFIGURATION_DUAL_PHASE") : xmlResourceManager.GetMLString("GROUP2_INPUT_CONFIGURATION"));
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i2);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group2);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
-            ListSpecialInputGroupData(fas, i2);
+            ListSpecialInputGroupData(fas, group2);
 
-            const int i3 = 3;
+            const int group3 = 3;
 
             // Only the C60S model has a group 3 header that changes with dual-phase mode. Other
             // models always use the fixed Group 3 (I3) label.
@@ -370,49 +370,49 @@ namespace WindLDR.Serialization
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i3);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group3);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            ListSpecialInputGroupData(fas, i3);
+            ListSpecialInputGroupData(fas, group3);
 
-            const int i4 = 4;
+            const int group4 = 4;
             strSectionInfo = strTab + (fas.IsEnabledTwoPhaseHSCx6Mode() ?
                 xmlResourceManager.GetMLString("GROUP4_INPUT_CONFIGURATION_DUAL_PHASE") : xmlResourceManager.GetMLString("GROUP4_INPUT_CONFIGURATION"));
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i4);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group4);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            ListSpecialInputGroupData(fas, i4);
+            ListSpecialInputGroupData(fas, group4);
 
-            const int i5 = 5;
+            const int group5 = 5;
 
             strSectionInfo = strTab + (fas.IsEnabledTwoPhaseHSCx6Mode() ?
                 xmlResourceManager.GetMLString("GROUP5_INPUT_CONFIGURATION_DUAL_PHASE") : xmlResourceManager.GetMLString("GROUP5_INPUT_CONFIGURATION"));
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i5);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group5);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            ListSpecialInputGroupData(fas, i5);
+            ListSpecialInputGroupData(fas, group5);
 
-            const int i6 = 6;
+            const int group6 = 6;
 
             strSectionInfo = strTab + (fas.IsEnabledTwoPhaseHSCx6Mode() ?
                 xmlResourceManager.GetMLString("GROUP6_INPUT_CONFIGURATION_DUAL_PHASE") : xmlResourceManager.GetMLString("GROUP6_INPUT_CONFIGURATION"));
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(i6);
+            strSectionInfo = str2Tabs + fas.GetSpecialInputGroupAsString(group6);
             strValue = string.Empty;
             ProcessValues(strSectionInfo, strValue, streamWriter);
 
-            ListSpecialInputGroupData(fas, i6);
+            ListSpecialInputGroupData(fas, group6);
         }
 
         /// <summary>
