@@ -263,8 +263,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ';')
             {
-                string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                string missingSemicolon = xmlResourceManager.GetMLString(";_1", ";");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, missingSemicolon);
             }
 
         }
@@ -291,8 +291,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
             if (NextToken() != ';')
             {
-                string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                string missingSemicolon = xmlResourceManager.GetMLString(";_1", ";");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, missingSemicolon);
             }
         }
 
@@ -321,8 +321,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
             }
             if (NextToken() != ';')
             {
-                string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                string missingSemicolon = xmlResourceManager.GetMLString(";_1", ";");
+                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, missingSemicolon);
             }
         }
         #endregion
@@ -648,8 +648,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             tkn2 = NextToken();
                             if (NextToken() != ';')
                             {
-                                string strmslstcrd = xmlResourceManager.GetMLString(";_1", ";");
-                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                                string missingSemicolon = xmlResourceManager.GetMLString(";_1", ";");
+                                throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, missingSemicolon);
                             }
                         }
                         else
@@ -958,8 +958,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                 if (NextToken() == (int)Enums.eTokenId.EOF)
                 {
-                    string strmslstcrd = xmlResourceManager.GetMLString(";");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, strmslstcrd);
+                    string missingSemicolon = xmlResourceManager.GetMLString(";");
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, missingSemicolon);
                 }
 
                 InsertLabel(ref label1);
@@ -1008,8 +1008,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     break;
                 default:
                     // Error - ')' or ';' expected
-                    string mslstlgch = xmlResourceManager.GetMLString(") OR ;_0", ") or ;");
-                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, mslstlgch);
+                    string missingParenthesisOrSemicolon = xmlResourceManager.GetMLString(") OR ;_0", ") or ;");
+                    throw new error((int)Enums.eErrorCode.SYNTAX_ERROR, missingParenthesisOrSemicolon);
             } // end switch(tkn)
         }
 
