@@ -114,15 +114,15 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
                 graphicsObject.DrawLine(coilPen, leftLineStartPoint, leftLineEndPoint);
 
                 //The circle will be hidden by LR and force mark, if LBS is 0 and force mark exists
-                int iEigipseBottom = (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight);
+                int ellipseBottom = (int)(upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight);
                 // The circle is drawn only if its bottom edge is below zero on the drawing
                 // surface.
-                if (iEigipseBottom > 0)
+                if (ellipseBottom > 0)
                 {
-                    Point eigpselUpperLeft = new Point((int)((upperLeft.X + leftLineLen) * GetDPIRatio(graphicsObject)), (int)(upperLeft.Y * GetDPIRatio(graphicsObject)));
-                    Size eigpselSize = new Size((int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)) - eigpselUpperLeft.X, (int)(iEigipseBottom * GetDPIRatio(graphicsObject)) - eigpselUpperLeft.Y);
-                    Rectangle eigpselParam = new Rectangle(eigpselUpperLeft, eigpselSize);
-                    graphicsObject.DrawEllipse(coilPen, eigpselParam);
+                    Point ellipseUpperLeft = new Point((int)((upperLeft.X + leftLineLen) * GetDPIRatio(graphicsObject)), (int)(upperLeft.Y * GetDPIRatio(graphicsObject)));
+                    Size ellipseSize = new Size((int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)) - ellipseUpperLeft.X, (int)(ellipseBottom * GetDPIRatio(graphicsObject)) - ellipseUpperLeft.Y);
+                    Rectangle ellipseBounds = new Rectangle(ellipseUpperLeft, ellipseSize);
+                    graphicsObject.DrawEllipse(coilPen, ellipseBounds);
                 }
 
                 Point rightLineStartPoint = new Point((int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)), (int)((upperLeft.Y + height) * GetDPIRatio(graphicsObject)));
@@ -161,11 +161,11 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
                 int left = (int)((upperLeft.X + leftLineLen) * GetDPIRatio(graphicsObject));
                 int top = (int)(upperLeft.Y * GetDPIRatio(graphicsObject));
                 int width = (int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)) - left;
-                int height = (int)((upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight) * GetDPIRatio(graphicsObject)) - top;
+                int ellipseBounds = (int)((upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight) * GetDPIRatio(graphicsObject)) - top;
 
-                Rectangle eigpselParam = new Rectangle(left, top, width, height);
-                graphicsObject.FillEllipse(brush, eigpselParam);
-                graphicsObject.DrawEllipse(coilPen, eigpselParam);
+                Rectangle coilBounds = new Rectangle(left, top, width, ellipseBounds);
+                graphicsObject.FillEllipse(brush, coilBounds);
+                graphicsObject.DrawEllipse(coilPen, coilBounds);
             }
             finally
             {
