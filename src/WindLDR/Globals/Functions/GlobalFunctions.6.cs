@@ -193,13 +193,13 @@ namespace WindLDR.Globals.Functions
             }
 
 
-            string iguwaAddress, variableName;
+            string deviceAddress, variableName;
 
             //First we check for the least case (contains a '.'). Then we do the function call, which is more expensive.
-            if (allocationNumberPattern_IndirectionDevice.IsMatch(operand) && GlobalFunctions.GetAllocationNumberSplitIndirectionDevice(operand, out iguwaAddress, out variableName))
+            if (allocationNumberPattern_IndirectionDevice.IsMatch(operand) && GlobalFunctions.GetAllocationNumberSplitIndirectionDevice(operand, out deviceAddress, out variableName))
             {
                 
-                EnumOperandTypes type = GlobalFunctions.GetOperandTypeFromAllocationNumber(iguwaAddress);
+                EnumOperandTypes type = GlobalFunctions.GetOperandTypeFromAllocationNumber(deviceAddress);
                 switch (type)
                 {
                     //Check if the indirection device reference is a valid external input or register as per Peltaro specification.
