@@ -142,14 +142,14 @@ namespace WindLDR.ConfigurationManagement
         protected void GetZLDFileVersion(string zldfilepath, ref ushort version)
         {
             version = 1;
-            using (FileStream zETI = new FileStream(zldfilepath, FileMode.Open, FileAccess.Read))
+            using (FileStream zldStream = new FileStream(zldfilepath, FileMode.Open, FileAccess.Read))
             {
-                using (BinaryReader zETIBR = new BinaryReader(zETI))
+                using (BinaryReader zldReader = new BinaryReader(zldStream))
                 {
                     // The reader has no buffered data yet, so seeking the stream directly is
                     // enough before the read.
-                    zETI.Seek(2, SeekOrigin.Begin);
-                    version = zETIBR.ReadUInt16();
+                    zldStream.Seek(2, SeekOrigin.Begin);
+                    version = zldReader.ReadUInt16();
                 }
             }
         }
