@@ -322,8 +322,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks.BasicBlocks
                     fb_bytArray.TryGetValue("TP", out byteArray);
                     // The two bytes are read as an unsigned 16-bit value, so the preset falls in
                     // the range 0 to 65535.
-                    uint yybcnt = (BitConverter.ToUInt16(new Byte[2] { byteArray[macCodeCount], byteArray[macCodeCount + 1] }, 0));
-                    SetOperandStructValue(index, yybcnt.ToString());
+                    uint preset = (BitConverter.ToUInt16(new Byte[2] { byteArray[macCodeCount], byteArray[macCodeCount + 1] }, 0));
+                    SetOperandStructValue(index, preset.ToString());
                     macCodeCount = macCodeCount + 2;
                 }
                 else
