@@ -478,14 +478,14 @@ namespace WindLDR.DialogManager
             // Copies the stored operands into rows 0 to 2. GridEditText then refills the
             // allocation and comment columns. It also runs for rows whose operand is null, so any
             // cell value already present is looked up.
-            for (int npcntr = 0; npcntr < 3; npcntr++)
+            for (int operandIndex = 0; operandIndex < 3; operandIndex++)
             {
-                if (pidMacro.Operand[npcntr] != null)
+                if (pidMacro.Operand[operandIndex] != null)
                 {
-                    this.grdViewOperandSetup.Rows[npcntr].Cells[1].Value = pidMacro.Operand[npcntr];
+                    this.grdViewOperandSetup.Rows[operandIndex].Cells[1].Value = pidMacro.Operand[operandIndex];
                 }
 
-                GridEditText(1, npcntr, string.Empty);
+                GridEditText(1, operandIndex, string.Empty);
             }
 
             // The index is kept in prevModuleTypeIndex so later changes of module type can be
