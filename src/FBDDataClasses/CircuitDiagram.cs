@@ -1068,15 +1068,15 @@ namespace FBDDataClasses
             // the length of the chain.
             foreach (IFBConnector connector in fbToCheck.InputConnectors)
             {
-                IFunctionBlock skcastWithfb = fbToCheck.ConnectedFunctionBlockAtInputConnector(connector, this);
+                IFunctionBlock upstreamBlock = fbToCheck.ConnectedFunctionBlockAtInputConnector(connector, this);
 
-                if (skcastWithfb != null)
+                if (upstreamBlock != null)
                 {
 
-                    if (skcastWithfb.Equals(startFB))
+                    if (upstreamBlock.Equals(startFB))
                         return true;
 
-                    if (IsWireRecursionCreated(skcastWithfb, startFB))
+                    if (IsWireRecursionCreated(upstreamBlock, startFB))
                         return true;
                 }
             }
