@@ -71,7 +71,7 @@ namespace MonitorSimulationManager.MonitorSimulationManager
         /// </summary>
         public override void UpdateSimulationSupportedFlag()
         {
-            bool blnIsFVETPSerialSelected = false;
+            bool simulationSettingsRead = false;
             SimulationSettings structModbusSettings = new SimulationSettings();
             List<IRungElement> visibleRungElements = this.screenManager.GetVisibleRungElementList(programID);
             try
@@ -127,10 +127,10 @@ namespace MonitorSimulationManager.MonitorSimulationManager
                         case CoilType.ANALOG_OUT_INSTRUCTION_ELEMENT:
                             // The settings file is read at most once per call, however many analog
                             // elements are found.
-                            if (!blnIsFVETPSerialSelected)
+                            if (!simulationSettingsRead)
                             {
                                 structModbusSettings = new CommunicationDataSerializer("WINDLDR.ini", "Talvinia", GlobalFunctions.GetWindLDRFolderName()).ReadSimulationSettings();
-                                blnIsFVETPSerialSelected = true;
+                                simulationSettingsRead = true;
                             }
 
                             OperandStruct structOperand = rungElementItem.GetOperand(0);
