@@ -1295,7 +1295,7 @@ namespace WindLDR.DataClasses.PLCs
                 }
 
                 // Mode Selection
-                bool iseom = false;
+                bool isEndOfMonth = false;
                 returnCount = returnCount + 1;
                 declaration_mnemonic = mnemonicList.GetMnemonic(returnCount);
                 declaration_mnemonic.MachineCodeBytes = 0;
@@ -1307,17 +1307,17 @@ namespace WindLDR.DataClasses.PLCs
                 }
                 else if (declaration_mnemonic.Operand.Contains("EOM"))
                 {
-                    iseom = true;
+                    isEndOfMonth = true;
                 }
 
-                bool isOndura = false;
+                bool isOnDuration = false;
                 returnCount = returnCount + 1;
                 declaration_mnemonic = mnemonicList.GetMnemonic(returnCount);
                 declaration_mnemonic.MachineCodeBytes = 0;
                 // The OFF mode value sets 0x10 for an on-duration, 0x08 for DOW and 0x18 for EOM.
                 if (declaration_mnemonic.Operand.Contains("On Duration"))
                 {
-                    isOndura = true;
+                    isOnDuration = true;
                     hexValue |= 0x10;
                 }
                 else if (declaration_mnemonic.Operand.Contains("DOW"))
@@ -1329,7 +1329,7 @@ namespace WindLDR.DataClasses.PLCs
                     hexValue |= 0x18;
                 }
 
-                if (iseom)
+                if (isEndOfMonth)
                 {
                     hexValue |= 0x20;
                 }
@@ -1337,7 +1337,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 int ondurationValue = 0;
                 //Mode selecetion object or times
-                if (isOndura)
+                if (isOnDuration)
                 {
                     // An on-duration adds one mnemonic, which holds the duration value.
                     returnCount = returnCount + 1;
@@ -1403,7 +1403,7 @@ namespace WindLDR.DataClasses.PLCs
 
                 // With an on-duration, the OFF mode token is ignored and byte 0 holds the duration
                 // instead. The duration must fit in one byte.
-                if (operandList1.Length >= 2 && !isOndura)
+                if (operandList1.Length >= 2 && !isOnDuration)
                 {
                     declaration_mnemonic5.SetMachineCode(1, Convert.ToByte(operandList1[0]));
                     if (operandList1.Length == 3)
@@ -1418,7 +1418,7 @@ namespace WindLDR.DataClasses.PLCs
                     }
 
                 }
-                else if (!isOndura)
+                else if (!isOnDuration)
                 {
                     declaration_mnemonic5.SetMachineCode(1, Convert.ToByte(operandList1[0]));
                 }
@@ -1468,16 +1468,16 @@ namespace WindLDR.DataClasses.PLCs
             total_code += 5;
             returnCount = returnCount + 5;
             int noOfStepsValue = 0;
-            int videfinedcode = 0;
+            int mnemonicsProcessed = 0;
 
-            return_size = return_size + this.ProcessARAMPSettingTab(mnemonicList,ref returnCount,out noOfStepsValue,out videfinedcode);
+            return_size = return_size + this.ProcessARAMPSettingTab(mnemonicList,ref returnCount,out noOfStepsValue,out mnemonicsProcessed);
 
-            total_code += videfinedcode;
-            videfinedcode = 0;
+            total_code += mnemonicsProcessed;
+            mnemonicsProcessed = 0;
 
-            return_size = return_size + this.ProcessARAMPTableTab(mnemonicList,ref returnCount,noOfStepsValue , out videfinedcode);
+            return_size = return_size + this.ProcessARAMPTableTab(mnemonicList,ref returnCount,noOfStepsValue , out mnemonicsProcessed);
 
-            total_code += videfinedcode;
+            total_code += mnemonicsProcessed;
             //// Replace the size in the second byte.
             declaration_mnemonic.SetMachineCode(2, (byte)(return_size / 2));
 
