@@ -382,18 +382,18 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                     {
                         if (receiveDataLastIndex >= rxdBccStartPos)
                         {
-                            byte addornent = receiveQueue.GetData(receiveDataLastIndex);
+                            byte bccCharacter = receiveQueue.GetData(receiveDataLastIndex);
                             UInt16 currentBcc;
                             // In the Modbus ASCII sum, even offsets from the BCC start are the
                             // high nibble and odd offsets the low nibble, so the pair "3A" adds
                             // 0x30 + 0x0A. Hex letters map as 'A' (0x41) to 0x41 & 0xF + 9 = 10.
                             if ((receiveDataLastIndex - rxdBccStartPos & 1) == 0)
                             {
-                                currentBcc = (UInt16)((addornent < 0x40 ? (UInt16)(addornent & 0xF) : (UInt16)((addornent & 0xF) + 9)) << 4);
+                                currentBcc = (UInt16)((bccCharacter < 0x40 ? (UInt16)(bccCharacter & 0xF) : (UInt16)((bccCharacter & 0xF) + 9)) << 4);
                             }
                             else
                             {
-                                currentBcc = (addornent < 0x40 ? (UInt16)(addornent & 0xF) : (UInt16)((addornent & 0xF) + 9));
+                                currentBcc = (bccCharacter < 0x40 ? (UInt16)(bccCharacter & 0xF) : (UInt16)((bccCharacter & 0xF) + 9));
                             }
                             bccWork += currentBcc;
                         }
