@@ -267,8 +267,8 @@ namespace WindLDR.Serialization
             // Colours are stored as signed ARGB integers. For example, opaque white is written as
             // -1.
             m_WindLDRPrefINI.WriteValue("Display", "UserDefinedColor", Convert.ToString(cleanup.UserDefinedMacroColor.ToArgb()));
-            int objrpfix = cleanup.IsRPRFixed != false ? 1 : 0;
-            m_WindLDRPrefINI.WriteValue("Display", "RPR Fixed", objrpfix.ToString());
+            int rprFixed = cleanup.IsRPRFixed != false ? 1 : 0;
+            m_WindLDRPrefINI.WriteValue("Display", "RPR Fixed", rprFixed.ToString());
             m_WindLDRPrefINI.WriteValue("Display", "RPR Column", Convert.ToUInt16(cleanup.RPRColumnNo).ToString());
             m_WindLDRPrefINI.WriteValue("Display", "Continuous Rung", Convert.ToUInt16(cleanup.CanShowContinuousRung).ToString());
 
