@@ -562,9 +562,9 @@ namespace WindLDR.Serialization
       ProcessValues(l_strItem, l_strValue, streamWriter);
 
 
-      string dlslave = xmlResourceManager.GetMLString("IDS_AsiSlave", "Slave");
-      string dltranseq = xmlResourceManager.GetMLString("IDS_TX", "TX:");
-      string dlreceseq = xmlResourceManager.GetMLString("IDS_RX", "RX:");
+      string slaveLabel = xmlResourceManager.GetMLString("IDS_AsiSlave", "Slave");
+      string transmitLabel = xmlResourceManager.GetMLString("IDS_TX", "TX:");
+      string receiveLabel = xmlResourceManager.GetMLString("IDS_RX", "RX:");
       string dlTX32X, dlRX32X;
 
       // Slaves are printed as 01 to 31 while the getters are indexed from 0 to 30.
@@ -573,7 +573,7 @@ namespace WindLDR.Serialization
         dlTX32X = fas.GetDataLinkTransmitAsString((i - 1));
         dlRX32X = fas.GetDataLinkReceiveAsString((i - 1));
 
-        l_strItem = strTab + dlslave + i.ToString("00") + ": " + dltranseq + dlTX32X.ToString() + "  " + dlreceseq + dlRX32X.ToString();
+        l_strItem = strTab + slaveLabel + i.ToString("00") + ": " + transmitLabel + dlTX32X.ToString() + "  " + receiveLabel + dlRX32X.ToString();
         l_strValue = string.Empty;
 
         ProcessValues(l_strItem, l_strValue, streamWriter);
