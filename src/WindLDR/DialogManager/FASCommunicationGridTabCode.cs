@@ -975,9 +975,9 @@ namespace WindLDR.DialogManager
         /// </summary>
         public void DisplayPortSetting2(int portNo)
         {
-            string str0;
+            string portText;
 
-            str0 = Convert.ToString(portNo + 1);
+            portText = Convert.ToString(portNo + 1);
 
             bool isBluetooth = false;
             byte portSetting = 0xFF;
@@ -999,12 +999,12 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = str0;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = portText;
             int nBaudRate;
             string setWhichProtocol;
             string strParam;
-            string str4;
-            string str5;
+            string inputText;
+            string deviceNumberText;
 
             if (isBluetooth == true)
             {
@@ -1222,22 +1222,22 @@ namespace WindLDR.DialogManager
                 // Other values are shown as the input number.
                 if (0xFF == fasDialog.ArrCommSelectInput[portNo]) // no port assign
                 {
-                    str4 = string.Empty;
+                    inputText = string.Empty;
                 }
                 else
                 {
-                    str4 = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(XMLResourceManager.Default.GetMLString("IDS_INPUT_CHARACTER") /*"入力"*/
+                    inputText = GlobalFunctions.ConvertStringIntoAllocationNumberFormat(XMLResourceManager.Default.GetMLString("IDS_INPUT_CHARACTER") /*"入力"*/
                         + Convert.ToString((int)fasDialog.ArrCommSelectInput[portNo]));
                 }
             }
             else
             {
-                str4 = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
+                inputText = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
             }
 
             if (!GlobalFunctions.IsFC6A(GlobalFunctions.PLCType)) // FC6A.
             {
-                fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Input"].Value = str4;
+                fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Input"].Value = inputText;
             }
 
             if (GlobalFunctions.IsFC6ABrickStandard(GlobalFunctions.PLCType) || GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType))
@@ -1300,13 +1300,13 @@ namespace WindLDR.DialogManager
                 case MODE.RM_MSTR:
                 case MODE.AM_MSTR:
                 case MODE.TM_MSTR:
-                    str5 = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
+                    deviceNumberText = XMLResourceManager.Default.GetMLString("IDS_NOT_NECESSARY");
                     break;
 
                 default:
                     // An FT1A number taken from a data register (format bit 7) shows that register,
                     // as the port's parameter dialog names it: D8027 for port 2, D8028 otherwise.
-                    str5 = (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && (fasDialog.ArrCommFormat[portNo] & 0x80) != 0)
+                    deviceNumberText = (GlobalFunctions.IsFT1A(GlobalFunctions.PLCType) && (fasDialog.ArrCommFormat[portNo] & 0x80) != 0)
                         ? (portNo == 1 ? Globals.Constants.FT1AParameters.DataRegisterForPort2 : Globals.Constants.FT1AParameters.DataRegisterForPort3)
                         : Convert.ToString((int)fasDialog.ArrCommDevice[portNo]);
                     break;
@@ -1314,10 +1314,10 @@ namespace WindLDR.DialogManager
 
             if (isBluetooth == true)
             {
-                str5 = String.Empty;
+                deviceNumberText = String.Empty;
             }
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Device_No"].Value = str5;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Device_No"].Value = deviceNumberText;
 
             // The slot is written only for brick ports 0 to 2, and only when a slot name exists.
             if (GlobalFunctions.IsFC6ABrick(GlobalFunctions.PLCType)
@@ -1539,11 +1539,11 @@ namespace WindLDR.DialogManager
 
         public void DisplayPortSettingUSB(int portNo)
         {
-            string str0;
+            string portText;
 
-            str0 = Convert.ToString(portNo + 1);
+            portText = Convert.ToString(portNo + 1);
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = str0;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = portText;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Mode"].Value = XMLResourceManager.Default.GetMLString("USB_0");
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Param"].Value = string.Empty;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Input"].Value = string.Empty;
@@ -1552,11 +1552,11 @@ namespace WindLDR.DialogManager
 
         public void DisplayUnsupportedPortSetting(int portNo)
         {
-            string str0;
+            string portText;
 
-            str0 = Convert.ToString(portNo + 1);
+            portText = Convert.ToString(portNo + 1);
 
-            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = str0;
+            fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Port"].Value = portText;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Mode"].Value = string.Empty;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Param"].Value = string.Empty;
             fasDialog.DgvPortCommunicationMode.Rows[portNo].Cells["Col_Device_No"].Value = string.Empty;
@@ -1800,8 +1800,8 @@ namespace WindLDR.DialogManager
         /// <param name="canPort">canPort.</param>
         public void DisplayCanSetting(int portNo, ICanPort canPort)
         {
-            string str0 = Convert.ToString(portNo + 1);
-            this.fasDialog.DgvPortCanMode.Rows[portNo].Cells[COL_ADDRESS - 3].Value = str0;
+            string portText = Convert.ToString(portNo + 1);
+            this.fasDialog.DgvPortCanMode.Rows[portNo].Cells[COL_ADDRESS - 3].Value = portText;
 
             if (this.IsJ1939Set())
             {
