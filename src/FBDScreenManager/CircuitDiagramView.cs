@@ -187,7 +187,7 @@ namespace FBDScreenManager
                 }
 
                 List<PointF> en = new List<PointF>();
-                bool flag = true;
+                bool horizontalPass = true;
                 #region ConverttoLineDictionary
                 Dictionary<int, Dictionary<int, List<PointF>>> LineDictionary = new Dictionary<int, Dictionary<int, List<PointF>>>();
                 int li = 1;
@@ -235,11 +235,11 @@ namespace FBDScreenManager
                         }
                     }
                     List<PointF> plval = value.OrderByDescending(z => z.Y).Distinct().ToList();
-                    // The flag alternates between sets. Even-numbered passes look for shared Y
+                    // The horizontalPass alternates between sets. Even-numbered passes look for shared Y
                     // values, which are horizontal runs, and odd-numbered passes look for shared X
                     // values, which are vertical runs. This follows the way the segments alternate
                     // along an orthogonal path.
-                    if (flag == true)
+                    if (horizontalPass == true)
                     {
                         // After Distinct, a Y group with more than one point holds several X
                         // positions on one horizontal line. Only the inner points, strictly
@@ -265,7 +265,7 @@ namespace FBDScreenManager
                                 }
                             }
                         }
-                        flag = false;
+                        horizontalPass = false;
                     }
                     else
                     {
@@ -290,7 +290,7 @@ namespace FBDScreenManager
                                 }
                             }
                         }
-                        flag = true;
+                        horizontalPass = true;
                     }
                 }
                 foreach (PointF et in en)
@@ -977,10 +977,10 @@ namespace FBDScreenManager
                 List<ITextObject> textObjList = new List<ITextObject>();
                 textObjList.AddRange(circuitDiagram.TextObjectElements);
 
-                foreach (ITextObject obj in this.TextObjectViewInstance.SelectedtextObjectList)
+                foreach (ITextObject selectedTextObject in this.TextObjectViewInstance.SelectedtextObjectList)
                 {
-                    selectedTextObjectList.Add(obj);
-                    circuitDiagram.TextObjectElements.Remove(obj);
+                    selectedTextObjectList.Add(selectedTextObject);
+                    circuitDiagram.TextObjectElements.Remove(selectedTextObject);
                     this.IsModified = true;
                 }
 
@@ -1176,7 +1176,7 @@ namespace FBDScreenManager
 
                                 temp = tempPointListRightAlign[0];
                                 int i1 = 0;
-                                bool flag = true;
+                                bool firstIsRightmost = true;
                                 int i = 0;
                                 int offset1;
                                 // When every right edge already matches, nothing moves.
@@ -1187,11 +1187,11 @@ namespace FBDScreenManager
                                         if (temp.X < tempPointListRightAlign[i1 + 1].X)
                                         {
                                             temp = tempPointListRightAlign[i1 + 1];
-                                            flag = false;
+                                            firstIsRightmost = false;
                                             i = i1 + 1;
                                         }
                                     }
-                                    if (flag)
+                                    if (firstIsRightmost)
                                     {
                                         temp = tempPointList[0];
                                     }
@@ -1313,7 +1313,7 @@ namespace FBDScreenManager
                                 temp = tempPointListBottom[0];
 
                                 int i1 = 0;
-                                bool flag = true;
+                                bool firstIsLowest = true;
                                 int i = 0;
                                 if (tempPointListBottom.GroupBy(o => (o.Y)).Count() != 1)
                                 {
@@ -1322,11 +1322,11 @@ namespace FBDScreenManager
                                         if (temp.Y < tempPointListBottom[i1 + 1].Y)
                                         {
                                             temp = tempPointListBottom[i1 + 1];
-                                            flag = false;
+                                            firstIsLowest = false;
                                             i = i1 + 1;
                                         }
                                     }
-                                    if (flag)
+                                    if (firstIsLowest)
                                     {
                                         temp = tempPointList[0];
                                     }
@@ -2176,11 +2176,11 @@ namespace FBDScreenManager
         public List<ITextObject> CopySelectionForTextObject()
         {
             List<ITextObject> selectedList = new List<ITextObject>();
-            foreach (ITextObject obj in this.circuitDiagram.TextObjectElements)
+            foreach (ITextObject diagramTextObject in this.circuitDiagram.TextObjectElements)
             {
-                if (obj.IsTextSelected)
+                if (diagramTextObject.IsTextSelected)
                 {
-                    selectedList.Add(obj);
+                    selectedList.Add(diagramTextObject);
                 }
             }
             return selectedList;
