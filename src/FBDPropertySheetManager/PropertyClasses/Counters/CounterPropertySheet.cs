@@ -82,14 +82,14 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         // comment use the offset index.
         allocationNumber = Input + index.ToString();
         expandedProperty.AddParentProperty(this.AddTagNameAsParentProperty(allocationNumber, instructionBlockName, expandedProperty, typeof (FBDTextBoxWithButton), this.catetgoryDeviceSetting));
-        int num = index;
-        allocationNumber = "DeviceAddress_" + (num + parameterIndexOffset).ToString();
+        int inputIndex = index;
+        allocationNumber = "DeviceAddress_" + (inputIndex + parameterIndexOffset).ToString();
         expandedProperty.AddChildProperty(this.AddDeviceAddressProperty(allocationNumber, instructionBlockName));
-        num = index;
-        allocationNumber = "Comment_" + (num + parameterIndexOffset).ToString();
+        inputIndex = index;
+        allocationNumber = "Comment_" + (inputIndex + parameterIndexOffset).ToString();
         expandedProperty.AddChildProperty(this.AddCommentProperty(allocationNumber, instructionBlockName));
-        num = index;
-        allocationNumber = InputInverted + num.ToString();
+        inputIndex = index;
+        allocationNumber = InputInverted + inputIndex.ToString();
         expandedProperty.AddChildProperty(this.AddInputInvertProperty(allocationNumber, instructionBlockName));
       }
       this.CreateBlockSpecificProperties();
@@ -194,7 +194,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
 
     public override bool HandlePropertyValueChanged(PropertySpecEventArgs e)
     {
-      bool flag = true;
+      bool valueAccepted = true;
       string name = e.Property.Name;
       int blockIndNo = 0;
       string[] strArray = name.Split('_');
@@ -270,12 +270,12 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
             if (this.UpdatedAndValidatedInputOutput(e) && operandType != EnumOperandTypes.DEVICE_S)
             {
               this.mapPropertyValue[e.Property.Name] = allocationNumber;
-              flag = true;
+              valueAccepted = true;
             }
             else
             {
               HelperFunctions.ShowError(1, allocationNumber, this.functionBlock.FunctionBlockName);
-              flag = false;
+              valueAccepted = false;
             }
           }
           else
@@ -291,10 +291,10 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         }
         // Non-input properties are also stored raw, after any branch above has run.
         this.mapPropertyValue[name] = e.Value;
-        return flag;
+        return valueAccepted;
       }
       this.mapPropertyValue[name] = e.Value;
-      return flag;
+      return valueAccepted;
     }
 
     private bool UpadateParametersData(PropertySpecEventArgs e)
@@ -310,9 +310,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
       // index + 1, and the operand list is addressed with index - 1.
       if (this.currentPropertyName.StartsWith("TagName_") && blockIndNo > 0)
       {
-        int num = -1;
+        int repeatCount = -1;
         List<int> portBaseAddresses = null;
-        if (!HelperFunctions.ValidateOperands(this.instructionName, this.commandID.ToString(), this.functionBlock.DataType, true, e.Value.ToString(), blockIndNo + 1, false, num, ref portBaseAddresses))
+        if (!HelperFunctions.ValidateOperands(this.instructionName, this.commandID.ToString(), this.functionBlock.DataType, true, e.Value.ToString(), blockIndNo + 1, false, repeatCount, ref portBaseAddresses))
           return false;
         // Only UDCTR and USCTR write the tag into the operand structure. The tag also replaces the
         // device address shown for that row.
@@ -376,7 +376,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
     private bool IsValidParameterValues(PropertySpecEventArgs e, string allocationNumber)
     {
       EnumOperandTypes operandTypeInput = GlobalFunctions.GetOperandType(allocationNumber);
-      bool flag = false;
+      bool isValid = false;
       switch (operandTypeInput)
       {
         // Input operands must lie within the input address range allowed for the block's current
@@ -384,7 +384,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         case EnumOperandTypes.InputRelay:
           if (TagValidator.Instance.ValidatedInputDeviceAddressRange(allocationNumber, this.functionBlock.DataType))
           {
-            flag = true;
+            isValid = true;
             break;
           }
           break;
@@ -393,9 +393,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
         case EnumOperandTypes.Constant:
           return GlobalFunctions.IsValidConstantRange(allocationNumber, this.functionBlock.DataType);
       }
-      if (!flag)
+      if (!isValid)
         HelperFunctions.ShowError(1, allocationNumber, this.instructionName);
-      return flag;
+      return isValid;
     }
   }
 }
