@@ -849,15 +849,15 @@ namespace WindLDR.PLCCommunication
             string description = string.Empty;
             // Get Management
             ManagementClass networkCfgClass = new ManagementClass(NetworkAdapterConstants.MANAGEMENT_CLASS);
-            foreach (ManagementObject obj in networkCfgClass.GetInstances())
+            foreach (ManagementObject adapterConfig in networkCfgClass.GetInstances())
             {
-                if ((bool)obj[NetworkAdapterConstants.MANAGEMENTOBJECT_IPENABLED])
+                if ((bool)adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_IPENABLED])
                 {
-                    adaperName = (string)obj[NetworkAdapterConstants.MANAGEMENTOBJECT_CAPTION];
+                    adaperName = (string)adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_CAPTION];
                     adapterNameList.Add(adaperName.Substring(11));
                     if (string.IsNullOrEmpty(cableNetwork))
                     {
-                        description = (string)obj[NetworkAdapterConstants.MANAGEMENTOBJECT_DESCRIPTION];
+                        description = (string)adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_DESCRIPTION];
                         if (description.Contains(NetworkAdapterConstants.MANAGEMENTOBJECT_PCI) &&
                             !description.Contains(NetworkAdapterConstants.MANAGEMENTOBJECT_WIRELESS))
                         {
@@ -877,11 +877,11 @@ namespace WindLDR.PLCCommunication
         {
             // Get Management
             ManagementClass networkCfgClass = new ManagementClass(NetworkAdapterConstants.MANAGEMENT_CLASS);
-            foreach (ManagementObject obj in networkCfgClass.GetInstances())
+            foreach (ManagementObject adapterConfig in networkCfgClass.GetInstances())
             {
-                if ((bool)obj[NetworkAdapterConstants.MANAGEMENTOBJECT_IPENABLED] && string.Equals(adapter, ((string)obj[NetworkAdapterConstants.MANAGEMENTOBJECT_CAPTION]).Substring(11)))
+                if ((bool)adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_IPENABLED] && string.Equals(adapter, ((string)adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_CAPTION]).Substring(11)))
                 {
-                    return obj;
+                    return adapterConfig;
                 }
             }
 
@@ -897,12 +897,12 @@ namespace WindLDR.PLCCommunication
 
             // Get Management
             ManagementClass networkCfgClass = new ManagementClass(NetworkAdapterConstants.MANAGEMENT_CLASS);
-            foreach (ManagementObject obj in networkCfgClass.GetInstances())
+            foreach (ManagementObject adapterConfig in networkCfgClass.GetInstances())
             {
-                if (!string.IsNullOrEmpty(adapter) && string.Equals(adapter, ((string)obj[NetworkAdapterConstants.MANAGEMENTOBJECT_CAPTION]).Substring(11)) && (bool)obj[NetworkAdapterConstants.MANAGEMENTOBJECT_IPENABLED])
+                if (!string.IsNullOrEmpty(adapter) && string.Equals(adapter, ((string)adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_CAPTION]).Substring(11)) && (bool)adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_IPENABLED])
                 {
                     isAlive = true;
-                    this.currentAdapter = obj;
+                    this.currentAdapter = adapterConfig;
                     break;
                 }
             }
@@ -1017,10 +1017,10 @@ namespace WindLDR.PLCCommunication
                 return string.Empty;
             }
 
-            ManagementObject obj = GetAdapter(adapter);
-            if (obj != null)
+            ManagementObject adapterConfig = GetAdapter(adapter);
+            if (adapterConfig != null)
             {
-                return ((string[])obj[NetworkAdapterConstants.MANAGEMENTOBJECT_IPADDRESS])[0];
+                return ((string[])adapterConfig[NetworkAdapterConstants.MANAGEMENTOBJECT_IPADDRESS])[0];
             }
             else
             {
