@@ -523,7 +523,7 @@ namespace Data.Core
 
 		public virtual void RemoveCrossRef(Device_CrossREF Addeddevice, CrossReference_CrossREF oldCrossRef)
 		{
-			bool flag = false;
+			bool matchFound = false;
 			IDevice_CrossREF device = null;
 
 			if (this.Devices.TryGetValue(Addeddevice.AllocationNo.Replace(" ", ""), out device))
@@ -536,9 +536,9 @@ namespace Data.Core
 					{
 						if (crossref.Equals(oldCrossRef))
 						{
-							flag = true;
+							matchFound = true;
 						}
-						if (flag)
+						if (matchFound)
 						{
 							device.CrossRefList.Remove(crossref);
 							device.Used = device.Used - 1;
@@ -551,7 +551,7 @@ namespace Data.Core
 		}
 		public virtual void UpdateCrossRef(Device_CrossREF Updateddevice, CrossReference_CrossREF oldCrossRef)
 		{
-			bool flag = false;
+			bool oldReferenceReplaced = false;
 
 			foreach (CrossReference_CrossREF crossref in Updateddevice.CrossRefList)
 			{
@@ -572,8 +572,8 @@ namespace Data.Core
 								break;
 							}
 						}
-						flag = matched != null;
-						if (flag)
+						oldReferenceReplaced = matched != null;
+						if (oldReferenceReplaced)
 						{
 							device.CrossRefList.Remove(matched);
 							device.CrossRefList.Add(crossref);
@@ -585,7 +585,7 @@ namespace Data.Core
 						}
 					}
 				}
-				if (flag)
+				if (oldReferenceReplaced)
 				{
 					break;
 				}
@@ -1076,23 +1076,23 @@ namespace Data.Core
 			}
 
 			Gradual.Grad grad = Gradual.GradualFactory.GetGradual(devProp);
-			uint num;
+			uint addressValue;
 			// When the gradual is not 16, the decimal digits of the address and bounds are
 			// reparsed as hex, so address 10 becomes 16 and a Max of 99 becomes 153. Digits are
 			// never above 9 here, but a value past uint range throws out of this method.
 			if (devProp.GetGradual().ToString() != "16")
 			{
-				num = uint.Parse(devAdd.ToString(), System.Globalization.NumberStyles.HexNumber);
+				addressValue = uint.Parse(devAdd.ToString(), System.Globalization.NumberStyles.HexNumber);
 				min = uint.Parse(min.ToString(), System.Globalization.NumberStyles.HexNumber);
 				max = uint.Parse(max.ToString(), System.Globalization.NumberStyles.HexNumber);
 			}
 			else
 			{
-				num = (uint)devAdd;
+				addressValue = (uint)devAdd;
 			}
 
 			grad.DevProp = devProp;
-			bool IsValid = grad.ValidateDeviceAddress(num, min, max);
+			bool IsValid = grad.ValidateDeviceAddress(addressValue, min, max);
 
 			if (IsValid && !ValidatedDevices.ContainsKey(deviceKey))
 			{
