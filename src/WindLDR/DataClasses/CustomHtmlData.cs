@@ -1040,13 +1040,13 @@ namespace WindLDR.DataClasses {
             // Everything after the first "=" up to the semicolon is parsed. For example, "var X =
             // 2000;" gives 2000.
             string value = line.Substring(line.IndexOf(CustomHtmlData.EqualToSign) + 1).Trim();
-            int num = 1000;
-            // When parsing fails, TryParse writes 0 to num, so the preset 1000 is not kept.
-            int.TryParse(value.Replace(";", string.Empty), out num);
+            int updateInterval = 1000;
+            // When parsing fails, TryParse writes 0 to updateInterval, so the preset 1000 is not kept.
+            int.TryParse(value.Replace(";", string.Empty), out updateInterval);
             if (fas is PLCs.FunctionAreaSettings.FAS_FC6A_Book && GlobalFunctions.WebPagesTargetDrive != ENUM_WEBPAGE_TARGET_DRIVE.MEMORY) {
-              (fas as PLCs.FunctionAreaSettings.FAS_FC6A_Book).MonitoringIntervalCPU = num;
+              (fas as PLCs.FunctionAreaSettings.FAS_FC6A_Book).MonitoringIntervalCPU = updateInterval;
             } else {
-              fas.SetMonitoringInterval(num);
+              fas.SetMonitoringInterval(updateInterval);
             }
           } else if (line.Contains(DrMonitor)) {
             string value = line.Substring(line.IndexOf(CustomHtmlData.EqualToSign) + 1).Trim();
@@ -1059,13 +1059,13 @@ namespace WindLDR.DataClasses {
             }
           } else if (line.Contains(TalviniaConfTrendInterval)){
             string value = line.Substring(line.IndexOf(CustomHtmlData.EqualToSign)+1).Trim();
-            int num = 3;
-            // When parsing fails, TryParse writes 0 to num, so the preset 3 is not kept.
-            int.TryParse(value.Replace(";", string.Empty), out num);
+            int trendInterval = 3;
+            // When parsing fails, TryParse writes 0 to trendInterval, so the preset 3 is not kept.
+            int.TryParse(value.Replace(";", string.Empty), out trendInterval);
             if (fas is PLCs.FunctionAreaSettings.FAS_FC6A_Book && GlobalFunctions.WebPagesTargetDrive != ENUM_WEBPAGE_TARGET_DRIVE.MEMORY) {
-              (fas as PLCs.FunctionAreaSettings.FAS_FC6A_Book).TrendMonitorIntervalCPU = num;
+              (fas as PLCs.FunctionAreaSettings.FAS_FC6A_Book).TrendMonitorIntervalCPU = trendInterval;
             } else {
-              fas.SetTrendMonitorInterval(num);
+              fas.SetTrendMonitorInterval(trendInterval);
             }
           }
         }

@@ -27,14 +27,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// </summary>
         public IMSGInstructionParaData DeepClone()
         {
-            FormattedTextParameter obj = new FormattedTextParameter();
-            obj.IsBlinkOptionSelected = this.isBlinkOptionSelected;
-            obj.IsInvertOptionSelected = this.isInvertOptionSelected;
-            obj.IsScrollSelected = this.isScrollSelected;
-            obj.IsDirectText = this.isDirectText;
-            obj.FormattedTextID = this.formattedTextID;
-            this.formattedTextList.ForEach(parameter => obj.FormattedTextList.Add(parameter.DeepClone()));
-            return obj;
+            FormattedTextParameter clone = new FormattedTextParameter();
+            clone.IsBlinkOptionSelected = this.isBlinkOptionSelected;
+            clone.IsInvertOptionSelected = this.isInvertOptionSelected;
+            clone.IsScrollSelected = this.isScrollSelected;
+            clone.IsDirectText = this.isDirectText;
+            clone.FormattedTextID = this.formattedTextID;
+            this.formattedTextList.ForEach(parameter => clone.FormattedTextList.Add(parameter.DeepClone()));
+            return clone;
         }
 
         /// <summary>
