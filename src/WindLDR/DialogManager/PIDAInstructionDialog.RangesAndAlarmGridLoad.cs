@@ -156,8 +156,8 @@ namespace WindLDR.DialogManager
                         {
                             // Temperature values are stored in tenths of a degree, so a stored 255
                             // shows as 25.5. Decimal division keeps the tenth exact.
-                            decimal num = Convert.ToDecimal(Convert.ToDecimal(pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchAlarmValue) / 10M);
-                            ((GridRow)alarmTableGrid.Rows[index1]).Cells[2].Value = (object)num;
+                            decimal alarmValue = Convert.ToDecimal(Convert.ToDecimal(pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchAlarmValue) / 10M);
+                            ((GridRow)alarmTableGrid.Rows[index1]).Cells[2].Value = (object)alarmValue;
                         }
                         else
                             ((GridRow)alarmTableGrid.Rows[index1]).Cells[2].Value = (object)pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchAlarmValue;
@@ -178,8 +178,8 @@ namespace WindLDR.DialogManager
                         // The hysteresis also uses tenths for °C and °F, so a stored 15 shows as
                         // 1.5. The IsHysteresisDecimal flag records which scale the grid now
                         // shows.
-                        decimal num = Convert.ToDecimal(Convert.ToDecimal(pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchHysteresis) / 10M);
-                        ((GridRow)alarmTableGrid.Rows[index1]).Cells[3].Value = (object)num;
+                        decimal scaledHysteresis = Convert.ToDecimal(Convert.ToDecimal(pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchHysteresis) / 10M);
+                        ((GridRow)alarmTableGrid.Rows[index1]).Cells[3].Value = (object)scaledHysteresis;
                         pidInputConfiguration.IsHysteresisDecimal = true;
                     }
                     else
@@ -213,11 +213,11 @@ namespace WindLDR.DialogManager
                     // The high and low alarms use the same tenths scale as the other temperature
                     // values. Here the result is stored as a double, while rows 2 to 5 store a
                     // decimal.
-                    double num = Convert.ToDouble(Convert.ToDecimal(pidInputConfiguration.HighAlarmValue) / 10M);
-                    ((GridRow)alarmTableGrid.Rows[0]).Cells[2].Value = (object)num;
+                    double scaledAlarmValue = Convert.ToDouble(Convert.ToDecimal(pidInputConfiguration.HighAlarmValue) / 10M);
+                    ((GridRow)alarmTableGrid.Rows[0]).Cells[2].Value = (object)scaledAlarmValue;
                     UpdateAlarmValueColumn(0, ((object)((GridRow)alarmTableGrid.Rows[0]).Cells[1].Value).ToString(), false);
-                    num = Convert.ToDouble(Convert.ToDecimal(pidInputConfiguration.LowAlarmValue) / 10M);
-                    ((GridRow)alarmTableGrid.Rows[1]).Cells[2].Value = (object)num;
+                    scaledAlarmValue = Convert.ToDouble(Convert.ToDecimal(pidInputConfiguration.LowAlarmValue) / 10M);
+                    ((GridRow)alarmTableGrid.Rows[1]).Cells[2].Value = (object)scaledAlarmValue;
                     UpdateAlarmValueColumn(1, ((object)((GridRow)alarmTableGrid.Rows[1]).Cells[1].Value).ToString(), false);
                     pidInputConfiguration.IsAlarmValueDecimal = true;
                 }
