@@ -194,14 +194,14 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
 
                         // Flag byte layout: bits 0, 4, 5 and 6 come from the access target, bits
                         // 1..2 from the action, and bit 3 is set when a file name is used.
-                        byte flag = 0x00;
-                        flag = (byte)(flag | ConvertToOptionsFromAccessTarget(recipe.AccessTarget));
-                        flag = (byte)(flag | ConvertToOptionsFromAction(recipe.Action));
+                        byte optionFlags = 0x00;
+                        optionFlags = (byte)(optionFlags | ConvertToOptionsFromAccessTarget(recipe.AccessTarget));
+                        optionFlags = (byte)(optionFlags | ConvertToOptionsFromAction(recipe.Action));
                         if (recipe.IsFileNameChecked)
                         {
-                            flag = (byte)(flag | 1 << 3);
+                            optionFlags = (byte)(optionFlags | 1 << 3);
                         }
-                        descData.Add(flag);
+                        descData.Add(optionFlags);
                         totalBytes++;
                         descData.Add(0x00); //placehold
                         descData.Add(0x00); //placehold
