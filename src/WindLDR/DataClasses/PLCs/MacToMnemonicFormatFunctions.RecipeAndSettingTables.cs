@@ -442,12 +442,12 @@ namespace WindLDR.DataClasses.PLCs
 
                             List<byte> bytes = new List<byte>();
                             bytes.Clear();
-                            int num = 0;
-                            // The file name is UTF-8 terminated by a zero byte. num counts the
+                            int fileNameByteCount = 0;
+                            // The file name is UTF-8 terminated by a zero byte. fileNameByteCount counts the
                             // terminator, so an empty name still takes 1 byte.
                             while (true)
                             {
-                                byte o = machineCode[instSize + num++];
+                                byte o = machineCode[instSize + fileNameByteCount++];
 
                                 if (o == 0x00)
                                 {
@@ -456,12 +456,12 @@ namespace WindLDR.DataClasses.PLCs
 
                                 bytes.Add(o);
                             }
-                            instSize += num;
+                            instSize += fileNameByteCount;
 
                             string value = System.Text.Encoding.UTF8.GetString(bytes.ToArray());
 
                             //4 byte boundary check
-                            sizeCheck = num % 4;
+                            sizeCheck = fileNameByteCount % 4;
                             if (sizeCheck != 0)
                             {
                                 instSize = instSize + (4 - sizeCheck);
