@@ -514,7 +514,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
             {
                 // The flag marks an FC6A Unused slot, whose timeout must stay 0 instead of being
                 // replaced by the mode default below.
-                bool flag = false;
+                bool isFC6AUnusedSlot = false;
 
                 switch (communicationMode)
                 {
@@ -535,7 +535,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
                         {
                             receiveTimeout = 0;
-                            flag = true;
+                            isFC6AUnusedSlot = true;
                         }
                         break;
                     case CommunicationMode.UserClient:
@@ -555,7 +555,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                         break;
                 }
 
-                if (!flag)
+                if (!isFC6AUnusedSlot)
                 {
                     // Client modes default to a timeout of 10 and all other modes to 20. The 50
                     // set above survives only on the Server path.
