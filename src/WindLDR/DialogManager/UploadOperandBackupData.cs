@@ -163,8 +163,8 @@ namespace WindLDR.DialogManager
 				{
 					uint endNo = GlobalFunctions.TalviniaOctalToInteger(operandData.EndNumber);
 					uint startNo = GlobalFunctions.TalviniaOctalToInteger(operandData.StartNumber);
-					uint num = endNo - startNo + 1;
-					this.dgvOperandDataList[colNoOfPoints.Name, row].Value = num.ToString();
+					uint pointCount = endNo - startNo + 1;
+					this.dgvOperandDataList[colNoOfPoints.Name, row].Value = pointCount.ToString();
 				}
 				else
 				{
@@ -262,13 +262,13 @@ namespace WindLDR.DialogManager
 
 			try
 			{
-				object obj = this.dgvOperandDataList[col, row].Value;
-				if (obj == null || string.IsNullOrEmpty(obj.ToString()))
+				object cellContent = this.dgvOperandDataList[col, row].Value;
+				if (cellContent == null || string.IsNullOrEmpty(cellContent.ToString()))
 				{
 					return string.Empty;
 				}
 
-				return obj.ToString();
+				return cellContent.ToString();
 			}
 			catch
 			{
