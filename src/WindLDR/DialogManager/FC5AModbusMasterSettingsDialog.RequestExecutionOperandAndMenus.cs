@@ -284,14 +284,14 @@ namespace WindLDR.DialogManager
 
         private void cmbRemoteHost_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var flag = true;
+            var handleSelection = true;
             // Selection changes made while the list is dropped down are ignored, so scrolling
             // through it neither adds a host nor writes to the grid.
             if (cmbRemoteHost.DroppedDown)
             {
-                flag = false;
+                handleSelection = false;
             }
-            if (flag)
+            if (handleSelection)
             {
                 int currentRow = dgMasterRequestTable.CurrentCell.RowIndex;
                 // Index 1 is the entry that creates a new remote host.
@@ -304,9 +304,9 @@ namespace WindLDR.DialogManager
                         string s3 = xmlResourceManager.GetMLString("REMOTE_HOST_LIST_EXCEEDS_MAX_LIMIT");
                         string s4 = xmlResourceManager.GetMLString("IDS_MESSAGE_102");
                         MessageBox.Show(s3, s4, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                        flag = false;
+                        handleSelection = false;
                     }
-                    if (flag)
+                    if (handleSelection)
                     {
                         using (var remoteHostNewDialog = new RemoteHostNewDialog(remoteHostListLocal, tagManager))
                         {
