@@ -109,7 +109,7 @@ namespace WindLDR.DialogManager
                             row.Cells[2].Value = ((CustomComboBox)row.Cells[2].EditControl).Items[Convert.ToInt32(monitorValue)].ToString();
                             row.Cells[3].Value = Convert.ToInt32(monitorValue);
                             {
-                                bool flag = true;
+                                bool autoTuningOn = true;
                                 if (Convert.ToInt32(monitorValue) != 0)
                                 {
                                     doubleInputKd.Enabled = lblKDForPIDD.Enabled = lblKDUnitForPIDD.Enabled = false;
@@ -122,27 +122,27 @@ namespace WindLDR.DialogManager
                                 {
                                     doubleInputKd.Enabled = lblKDForPIDD.Enabled = lblKDUnitForPIDD.Enabled = true;
                                     doubleInputDB.Visible = lblDBForPIDD.Visible = lblDBForPIDDUnit.Visible = false;
-                                    flag = false;
+                                    autoTuningOn = false;
                                 }
 
-                                ((GridRow)functionTableGridForPIDD.Rows[5]).Cells[2].ReadOnly = flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[5]).Cells[3].ReadOnly = flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[19]).Cells[2].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[19]).Cells[3].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[22]).Cells[2].ReadOnly =  !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[22]).Cells[3].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[21]).Cells[2].ReadOnly =  !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[21]).Cells[3].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[24]).Cells[2].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[24]).Cells[3].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[23]).Cells[2].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[23]).Cells[3].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[20]).Cells[2].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[20]).Cells[3].ReadOnly =!flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[27]).Cells[2].ReadOnly = !flag;
-                                ((GridRow)functionTableGridForPIDD.Rows[27]).Cells[3].ReadOnly = !flag;
+                                ((GridRow)functionTableGridForPIDD.Rows[5]).Cells[2].ReadOnly = autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[5]).Cells[3].ReadOnly = autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[19]).Cells[2].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[19]).Cells[3].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[22]).Cells[2].ReadOnly =  !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[22]).Cells[3].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[21]).Cells[2].ReadOnly =  !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[21]).Cells[3].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[24]).Cells[2].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[24]).Cells[3].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[23]).Cells[2].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[23]).Cells[3].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[20]).Cells[2].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[20]).Cells[3].ReadOnly =!autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[27]).Cells[2].ReadOnly = !autoTuningOn;
+                                ((GridRow)functionTableGridForPIDD.Rows[27]).Cells[3].ReadOnly = !autoTuningOn;
                                 // This break ends the AUTO_TUNING case. It sits inside the block
-                                // that scopes flag.
+                                // that scopes autoTuningOn.
                                 break;
                             }
                     }

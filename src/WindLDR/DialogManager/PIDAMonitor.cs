@@ -309,11 +309,11 @@ namespace WindLDR.DialogManager
             // loop type is currently selected.
             if(isPIDDSelected)
             {
-                var obj = PIDDMonitorSettingsPreferences.Instance;
-                if(!obj.PIDDMonitorAutoScalling && PIDChart.ChartAreas.Count > 0)
+                var monitorSettings = PIDDMonitorSettingsPreferences.Instance;
+                if(!monitorSettings.PIDDMonitorAutoScalling && PIDChart.ChartAreas.Count > 0)
                 {
-                    this.PIDChart.ChartAreas[0].AxisY.Minimum = obj.PIDDMonitorMinimumValue;
-                    this.PIDChart.ChartAreas[0].AxisY.Maximum = obj.PIDDMonitorMaximumValue;
+                    this.PIDChart.ChartAreas[0].AxisY.Minimum = monitorSettings.PIDDMonitorMinimumValue;
+                    this.PIDChart.ChartAreas[0].AxisY.Maximum = monitorSettings.PIDDMonitorMaximumValue;
                     // The Y-axis grid interval is a fifth of the span, giving five divisions. For
                     // example, a range of 0 to 100 gives an interval of 20. In autoscale mode the
                     // axis is left untouched.
@@ -322,11 +322,11 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                var obj = PIDMonitorSettingsPreferences.Instance;
-                if (!obj.PIDMonitorAutoScalling && PIDChart.ChartAreas.Count > 0)
+                var monitorSettings = PIDMonitorSettingsPreferences.Instance;
+                if (!monitorSettings.PIDMonitorAutoScalling && PIDChart.ChartAreas.Count > 0)
                 {
-                    this.PIDChart.ChartAreas[0].AxisY.Minimum = obj.PIDMonitorMinimumValue;
-                    this.PIDChart.ChartAreas[0].AxisY.Maximum = obj.PIDMonitorMaximumValue;
+                    this.PIDChart.ChartAreas[0].AxisY.Minimum = monitorSettings.PIDMonitorMinimumValue;
+                    this.PIDChart.ChartAreas[0].AxisY.Maximum = monitorSettings.PIDMonitorMaximumValue;
                     this.PIDChart.ChartAreas[0].AxisY.Interval = (this.PIDChart.ChartAreas[0].AxisY.Maximum - this.PIDChart.ChartAreas[0].AxisY.Minimum) / 5;
                 }
             }
