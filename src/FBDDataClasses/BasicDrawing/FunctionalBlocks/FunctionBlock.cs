@@ -1926,7 +1926,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
             List<string> longestDataColumnRow = new List<string>();
             inputRow = CompareResult(parentRow, inputRow, uploadedCompareData, fbdCompareColumnsNames, fbdCompareData);
             int settingsRowCount = fbType == FBType.DelayTimerTBLastInput ? 2 : 3;
-            int num = 1;
+            int nextTabNumber = 1;
             if (fbdCompareData.Count == uploadedCompareData.Count)
             {
                 if (fbType == FBType.DelayTimerTBFirstOutput)
@@ -1947,7 +1947,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         }
                         else
                         {
-                            GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, fbdCompareColumnsNames, ref num, i);
+                            GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, fbdCompareColumnsNames, ref nextTabNumber, i);
 
                         }
                     }
@@ -1962,7 +1962,7 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                            isCircuitNull == true ? fbdCompareData[i].ToString() : "",
                            isPLCNull == true ? uploadedCompareData[i].ToString() : ""
                           );
-                        GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, fbdCompareColumnsNames, ref num, i);
+                        GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, fbdCompareColumnsNames, ref nextTabNumber, i);
                     }
                 }
                 // Closes the last inner and outer group only when the inner group is complete. An
@@ -1999,12 +1999,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         }
                         else
                         {
-                            GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref num, i);
+                            GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref nextTabNumber, i);
                         }
                     }
                     if (fbType == FBType.DelayTimerTBLastInput)
                     {
-                        GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref num, i);
+                        GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref nextTabNumber, i);
 
                     }
                 }
@@ -2036,12 +2036,12 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
                         }
                         else
                         {
-                            GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref num, i);
+                            GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref nextTabNumber, i);
                         }
                     }
                     else if (fbType == FBType.DelayTimerTBLastInput)
                     {
-                        GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref num, i);
+                        GetYearData(parentRow, inputRow, ref outerCoordinateRow, ref innerCoordinateRow, longestDataColumnRow, ref nextTabNumber, i);
 
                     }
                 }
