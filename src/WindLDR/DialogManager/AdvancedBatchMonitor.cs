@@ -1632,17 +1632,17 @@ namespace WindLDR.DialogManager
                         {
                             break;
                         }
-                        // Bit columns are numbered from right to left. The first column gets num
+                        // Bit columns are numbered from right to left. The first column gets bitOffset
                         // 15, raised by 2 to +17, so the headers read +17 to +10 and then +7 to
                         // +0, and the jump over 8 and 9 matches the operand numbering. Shift
                         // registers keep the plain numbering +15 to +0.
-                        int num = 16 - colCount;
+                        int bitOffset = 16 - colCount;
                         if ((selectedOperandType != EnumOperandTypes.ShiftRegister) &&
-                            (num >= 8))
+                            (bitOffset >= 8))
                         {
-                            num += 2;
+                            bitOffset += 2;
                         }
-                        useText = string.Format("+{0}", num);
+                        useText = string.Format("+{0}", bitOffset);
                         #endregion
                         break;
 
