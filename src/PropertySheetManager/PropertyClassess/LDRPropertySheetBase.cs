@@ -601,9 +601,9 @@ namespace PropertySheetManager.PropertyClassess
 
             ComboBox portNumbers = new ComboBox();
             HelperFunctions.FillCommPorts(portNumbers, commandID);
-            foreach (object num in portNumbers.Items)
+            foreach (object portNumber in portNumbers.Items)
             {
-                listOfResult.Add(num.ToString());
+                listOfResult.Add(portNumber.ToString());
             }
 
             if (listOfResult.Contains(initialPortNo))
