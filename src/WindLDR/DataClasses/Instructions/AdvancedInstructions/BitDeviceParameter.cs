@@ -27,14 +27,14 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
         /// </summary>
         public IMSGInstructionParaData DeepClone()
         {
-            BitDeviceParameter obj = new BitDeviceParameter();
-            obj.IsBlinkOptionSelected = this.isBlinkOptionSelected;
-            obj.IsInvertOptionSelected = this.isInvertOptionSelected;
-            obj.Device = this.device;
-            obj.SizeOfONText = this.sizeOfONText;
-            this.onTextParameterList.ForEach(parameter => obj.OnTextParameterList.Add(parameter.DeepClone()));
-            this.offTextParameterList.ForEach(parameter => obj.OffTextParameterList.Add(parameter.DeepClone()));
-            return obj;
+            BitDeviceParameter clone = new BitDeviceParameter();
+            clone.IsBlinkOptionSelected = this.isBlinkOptionSelected;
+            clone.IsInvertOptionSelected = this.isInvertOptionSelected;
+            clone.Device = this.device;
+            clone.SizeOfONText = this.sizeOfONText;
+            this.onTextParameterList.ForEach(parameter => clone.OnTextParameterList.Add(parameter.DeepClone()));
+            this.offTextParameterList.ForEach(parameter => clone.OffTextParameterList.Add(parameter.DeepClone()));
+            return clone;
         }
 
         public string Device

@@ -145,7 +145,7 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 					// Specified character
 					case '(':
-						byte num;
+						byte charCode;
 						// Characters three and four after the first 'V' are read; a quote marks
 						// them as a hex number, otherwise one character is taken as its character
 						// code.
@@ -164,39 +164,39 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
 							try
 							{
-								num = Convert.ToByte(GlobalFunctions.HexToInt(number));
+								charCode = Convert.ToByte(GlobalFunctions.HexToInt(number));
 							}
 							catch (Exception oEx)
 							{
-								num = 0;
+								charCode = 0;
 								Console.WriteLine(oEx.Message);
 							}
 						}
 						else
 						{
-							num = Convert.ToByte(rxtString[index + 3]);
+							charCode = Convert.ToByte(rxtString[index + 3]);
 						}
 
 						String spec = rxtString.Substring(1, index);
 						// A code of zero is shown as a space character with hex value 0.
-						if (num.ToString().Equals("0"))
+						if (charCode.ToString().Equals("0"))
 						{
 							try
 							{
-								num = 32;
-								spec += "\"" + ((char)num).ToString() + "\"";
+								charCode = 32;
+								spec += "\"" + ((char)charCode).ToString() + "\"";
 							}
 							catch (Exception oEx)
 							{
 								Console.WriteLine(oEx.Message);
 							}
-							num = 0;
-							spec += "(" + GlobalFunctions.IntToHex(Convert.ToInt32(num)) + ")";
+							charCode = 0;
+							spec += "(" + GlobalFunctions.IntToHex(Convert.ToInt32(charCode)) + ")";
 						}
 						else
 						{
-							spec += "\"" + ((char)num).ToString() + "\"";
-							spec += "(" + GlobalFunctions.IntToHex(Convert.ToInt32(num)) + ")";
+							spec += "\"" + ((char)charCode).ToString() + "\"";
+							spec += "(" + GlobalFunctions.IntToHex(Convert.ToInt32(charCode)) + ")";
 						}
 						mnemonicList.AddMnemonic(new Mnemonic(GetStartPosition(0), String.Empty, spec));
 						break;
