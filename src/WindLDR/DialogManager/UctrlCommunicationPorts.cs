@@ -1773,8 +1773,8 @@ namespace WindLDR.DialogManager
                     }
                     else
                     {
-                        byte flag = 0x80;
-                        this.arrSelectInput[port] &= (byte)~flag;
+                        byte enableSettingBit = 0x80;
+                        this.arrSelectInput[port] &= (byte)~enableSettingBit;
                         this.arrEnableSettingDevise[port] = string.Empty;
                     }
                 }
