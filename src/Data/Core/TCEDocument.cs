@@ -249,7 +249,7 @@ namespace Data.Core
                 {
                     memDataChanged = true;
                     DataRow[] blankRows = DeviceTable.Select(string.Format("[{0}] LIKE '{1}' ", ResourceManager.Instance.GetString("OPERAND_TYPE_0"), ResourceManager.Instance.GetString("UNALLOCATED_TAG_NAME")));
-                    bool flag = true;
+                    bool allRowsTagged = true;
                     int largestUnallocatedTagNameAllocationNoSeq = 1;
 
                     for (int i = 0; i < blankRows.Length; i++)
@@ -260,10 +260,10 @@ namespace Data.Core
                         largestUnallocatedTagNameAllocationNoSeq = int.Parse(blankRows[i][(int)enumDeviceTableColumn.ALLOCATION_NO_FOR_SORT].ToString());
                         if (string.IsNullOrEmpty(blankRows[i][ResourceManager.Instance.GetString("TAG_NAME_0")].ToString()))
                         {
-                            flag = false;
+                            allRowsTagged = false;
                         }
                     }
-                    if (flag)
+                    if (allRowsTagged)
                     {
                         DataRow drow = DeviceTable.NewRow();
                         drow[(int)enumDeviceTableColumn.OPERAND_TYPE] = ResourceManager.Instance.GetString("UNALLOCATED_TAG_NAME");
@@ -332,7 +332,7 @@ namespace Data.Core
         // handle from the populate data inside each operand
         private bool PopulateDevice(object obj)
         {
-            bool flag = false;
+            bool populated = false;
             IDeviceProperty deviceProperty = (IDeviceProperty)obj;
             lock (this)
             {
@@ -353,14 +353,14 @@ namespace Data.Core
                 // The table is emptied before filling so rows from the previously shown device
                 // type do not remain.
                 ClearDeviceTable();
-                flag = grd1.PopulateData(this.DsDevices, DeviceTable, Devices);
+                populated = grd1.PopulateData(this.DsDevices, DeviceTable, Devices);
                 dataTables["DeviceTable"] = DeviceTable;
                 // CurrentGrad is what UpdateTable compares prefixes against, so it follows the
                 // device type shown last.
                 CurrentGrad = grd1;
             }
 
-            return flag;
+            return populated;
         }        
                        
         // Creates Devices
