@@ -364,18 +364,18 @@ namespace PropertySheetManager.PropertyClassess
                 PropertyName = "Comment_" + itemp.ToString();
                 CreateTextBoxControlAndSetPropertyValue(PropertyName, comment, controlList);
 
-                bool flag = false;
+                bool repeatChecked = false;
                 // The repeat box is only checked for operands that carry the repeat flag and are
                 // not numeric constants. When it is checked, the shared count box also becomes
                 // editable.
                 if (RungElement.GetOperand(itemp + 1).RepeatFlag && RungElement.GetOperand(itemp + 1).EnumOperandFieldType != EnumOperandFieldType.NUMERIC)
                 {
-                    flag = true;
+                    repeatChecked = true;
                     SetPropertiesReadOnly(false, "RepeatCountText");
 
                 }
                 PropertyName = "RepeatCountCheck_" + itemp.ToString();
-                CreateCheckBoxkControlAndSetPropertyValue(PropertyName, flag, controlList);
+                CreateCheckBoxkControlAndSetPropertyValue(PropertyName, repeatChecked, controlList);
                 mapColControls.Add(itemp, controlList);
             }
 

@@ -1022,17 +1022,17 @@ namespace WindLDR.DialogManager.FT2ATouch
 			if (timerInterval == 0)
 			{
 				CheckBoxX checkBoxX = chkUserTimerInterrupt;
-				bool flag;
-				((BaseItem)lblInterval).Enabled = (flag = (((Control)nudTimerInterval).Enabled = false));
-				checkBoxX.Checked = flag;
+				bool timerEnabled;
+				((BaseItem)lblInterval).Enabled = (timerEnabled = (((Control)nudTimerInterval).Enabled = false));
+				checkBoxX.Checked = timerEnabled;
 				nudTimerInterval.Value = 10;
 			}
 			else
 			{
 				CheckBoxX timerCheckBox = chkUserTimerInterrupt;
-				bool flag;
-				((BaseItem)lblInterval).Enabled = (flag = (((Control)nudTimerInterval).Enabled = true));
-				timerCheckBox.Checked = flag;
+				bool timerEnabled;
+				((BaseItem)lblInterval).Enabled = (timerEnabled = (((Control)nudTimerInterval).Enabled = true));
+				timerCheckBox.Checked = timerEnabled;
 				nudTimerInterval.Value = timerInterval;
 			}
 			short[] aqMins = new short[2]
