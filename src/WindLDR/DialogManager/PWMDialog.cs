@@ -1457,23 +1457,23 @@ namespace WindLDR.DialogManager
         #region Private int GetCellNumberValue(int columnIndex, int rowIndex)
         private int GetCellNumberValue(int columnIndex, int rowIndex)
         {
-            int num;
+            int cellValue;
 
             try
             {
                 // Empty, non-numeric or out-of-range text throws and is replaced by int.MaxValue.
                 // That value is written back to the cell and then fails every range check. A null
                 // value converts to 0.
-                num = Convert.ToInt32(gridDataLoggingSettings[columnIndex, rowIndex].Value);
+                cellValue = Convert.ToInt32(gridDataLoggingSettings[columnIndex, rowIndex].Value);
             }
             catch
             {
-                num = int.MaxValue;
+                cellValue = int.MaxValue;
 
-                gridDataLoggingSettings[columnIndex, rowIndex].Value = num.ToString();
+                gridDataLoggingSettings[columnIndex, rowIndex].Value = cellValue.ToString();
             }
 
-            return num;
+            return cellValue;
         }
         #endregion
 

@@ -484,11 +484,11 @@ namespace WindLDR.DataClasses.PLCs
             string subString = mnemonicList.GetMnemonic(commandIndex + 3).GetMnemonicString(symbolTable);
             // Only the low nibble of the SCNT allocation number fits, and it goes into byte 5 next
             // to the mode bits; e.g. 0x13 keeps 3.
-            int num = Convert.ToInt16(symbolTable.GetAllocationNumber(subString));
+            int allocationNumber = Convert.ToInt16(symbolTable.GetAllocationNumber(subString));
             byte opMod = mm.GetMachineCode(5);
             // Clearing the low nibble keeps the write bit and the register-type bits.
             opMod &= 0xF0;
-            mm.SetMachineCode(5, (byte)(opMod | (byte)(num & 0x000f)));
+            mm.SetMachineCode(5, (byte)(opMod | (byte)(allocationNumber & 0x000f)));
 
             mnemonicSize += helper.ProcessAllocationNumber(mnemonicList, commandIndex, 4, helper.Timcnt, regType & 0x30);
             /* [2]: TIM. Timer storing number os scanns of RUN */
@@ -561,10 +561,10 @@ namespace WindLDR.DataClasses.PLCs
             // [1]: SCNT. Two byte const...
             mnemonicList.GetMnemonic(commandIndex + 3).MachineCodeBytes = 0;
             string subString = mnemonicList.GetMnemonic(commandIndex + 3).GetMnemonicString(symbolTable);
-            int num = Convert.ToInt16(symbolTable.GetAllocationNumber(subString));
+            int allocationNumber = Convert.ToInt16(symbolTable.GetAllocationNumber(subString));
             byte opMod1 = mm.GetMachineCode(5);
             opMod1 &= 0xF0;
-            mm.SetMachineCode(5, (byte)(opMod1 | (byte)(num & 0x000f)));
+            mm.SetMachineCode(5, (byte)(opMod1 | (byte)(allocationNumber & 0x000f)));
 
             //** extra code for reset type RUNA **
             mnemonicList.GetMnemonic(commandIndex + 4).MachineCodeBytes = 1;
