@@ -348,54 +348,54 @@ namespace WindLDR.DialogManager
         }
 
         /// <summary>
-        /// The flag follows the sender's own Checked state. The same call therefore serves both the
+        /// radioChecked follows the sender's own Checked state. The same call therefore serves both the
         /// checked and the unchecked notification of a radio.
         /// </summary>
         private void EnableDisableRadioButtons(CheckBoxX rdbBox, RadioButtonType rbtType)
         {
-            bool flag = false;
+            bool radioChecked = false;
             if (rdbBox.Checked)
             {
-                flag = true;
+                radioChecked = true;
             }
 
             switch (rbtType)
             {
                 #region ON SETTINGS
                 case RadioButtonType.OnDay:
-                    nudOnSettingsDay.Enabled = flag;
-                    cmbOnDayOfWeekNumber.Enabled = !flag;
-                    cmbOnDayOfWeekString.Enabled = !flag;
+                    nudOnSettingsDay.Enabled = radioChecked;
+                    cmbOnDayOfWeekNumber.Enabled = !radioChecked;
+                    cmbOnDayOfWeekString.Enabled = !radioChecked;
                     break;
 
                 case RadioButtonType.OnDayOfWeek:
-                    nudOnSettingsDay.Enabled = !flag;
-                    cmbOnDayOfWeekNumber.Enabled = flag;
-                    cmbOnDayOfWeekString.Enabled = flag;
+                    nudOnSettingsDay.Enabled = !radioChecked;
+                    cmbOnDayOfWeekNumber.Enabled = radioChecked;
+                    cmbOnDayOfWeekString.Enabled = radioChecked;
                     break;
 
                 case RadioButtonType.OnEndOfMonth:
-                    nudOnSettingsDay.Enabled = !flag;
-                    cmbOnDayOfWeekNumber.Enabled = !flag;
-                    cmbOnDayOfWeekString.Enabled = !flag;
+                    nudOnSettingsDay.Enabled = !radioChecked;
+                    cmbOnDayOfWeekNumber.Enabled = !radioChecked;
+                    cmbOnDayOfWeekString.Enabled = !radioChecked;
                     break;
                 #endregion ON SETTINGS
 
                 #region OFF SETTINGS
                 case RadioButtonType.OffDay:
-                    nudOffSettingsDay.Enabled = flag;
-                    cmbOffDayOfWeekNumber.Enabled = !flag;
-                    cmbOffDayOfWeekString.Enabled = !flag;
+                    nudOffSettingsDay.Enabled = radioChecked;
+                    cmbOffDayOfWeekNumber.Enabled = !radioChecked;
+                    cmbOffDayOfWeekString.Enabled = !radioChecked;
                     break;
                 case RadioButtonType.OffDayOfWeek:
-                    nudOffSettingsDay.Enabled = !flag;
-                    cmbOffDayOfWeekNumber.Enabled = flag;
-                    cmbOffDayOfWeekString.Enabled = flag;
+                    nudOffSettingsDay.Enabled = !radioChecked;
+                    cmbOffDayOfWeekNumber.Enabled = radioChecked;
+                    cmbOffDayOfWeekString.Enabled = radioChecked;
                     break;
                 case RadioButtonType.OffEndOfMonth:
-                    nudOffSettingsDay.Enabled = !flag;
-                    cmbOffDayOfWeekNumber.Enabled = !flag;
-                    cmbOffDayOfWeekString.Enabled = !flag;
+                    nudOffSettingsDay.Enabled = !radioChecked;
+                    cmbOffDayOfWeekNumber.Enabled = !radioChecked;
+                    cmbOffDayOfWeekString.Enabled = !radioChecked;
                     break;
                 default:
                     break;
@@ -412,10 +412,10 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void chkMonth_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = chkMonth.Checked ? true : false;
-            paraData.IsMonthly = flag;
+            bool monthlyChecked = chkMonth.Checked ? true : false;
+            paraData.IsMonthly = monthlyChecked;
 
-            chkYear.Enabled = !flag;      // to disable Yearly CheckBox if Monthly CheckBox is checked
+            chkYear.Enabled = !monthlyChecked;      // to disable Yearly CheckBox if Monthly CheckBox is checked
 
             // Remembers whether Yearly was already on before Monthly forced it. For example, with
             // Yearly off, checking Monthly gives false and forces Yearly on; unchecking Monthly
@@ -447,7 +447,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            cmbOnSettingMonth.Enabled = !flag;    // to disable ON Month control if Monthly CheckBox is checked, Month is chosen by Loaction in Monthly
+            cmbOnSettingMonth.Enabled = !monthlyChecked;    // to disable ON Month control if Monthly CheckBox is checked, Month is chosen by Loaction in Monthly
 
             // The OFF month is locked both when a duration replaces the OFF date and when monthly
             // mode applies.
@@ -457,7 +457,7 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                cmbOffSettingMonth.Enabled = !flag;  // else enable OFF Month control 
+                cmbOffSettingMonth.Enabled = !monthlyChecked;  // else enable OFF Month control 
             }
           
 
@@ -582,7 +582,7 @@ namespace WindLDR.DialogManager
         /// </summary>
         private void chkSpecifyOnDuration_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = chkSpecifyOnDuration.Checked ? true : false;
+            bool onDurationSpecified = chkSpecifyOnDuration.Checked ? true : false;
 
             paraData.IsSpecifyOnDurationChecked = chkSpecifyOnDuration.Checked;
 
@@ -607,14 +607,14 @@ namespace WindLDR.DialogManager
             }
             else
             {
-                cmbOffSettingMonth.Enabled = !flag;
+                cmbOffSettingMonth.Enabled = !onDurationSpecified;
             }
-            nudOffSettingsDay.Enabled = !flag;
-            cmbOffDayOfWeekNumber.Enabled = !flag;
-            cmbOffDayOfWeekString.Enabled = !flag;
-            rdbOffDay.Enabled = !flag;
-            rdbOffDayOfWeek.Enabled = !flag;
-            rdbOffEndOfMonth.Enabled = !flag;
+            nudOffSettingsDay.Enabled = !onDurationSpecified;
+            cmbOffDayOfWeekNumber.Enabled = !onDurationSpecified;
+            cmbOffDayOfWeekString.Enabled = !onDurationSpecified;
+            rdbOffDay.Enabled = !onDurationSpecified;
+            rdbOffDayOfWeek.Enabled = !onDurationSpecified;
+            rdbOffEndOfMonth.Enabled = !onDurationSpecified;
 
             // Unchecking enables all three day fields above. This step re-applies the checked
             // radio's rule so only its own inputs stay enabled.
