@@ -1059,7 +1059,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            decimal num = nudDeviceNo.Value;
+            decimal deviceNumber = nudDeviceNo.Value;
             string errorMessageToBeDisplayed = string.Empty;
             XMLResourceManager xmlResourceManager = XMLResourceManager.Default;
             string caption = xmlResourceManager.GetMLString("IDS_MESSAGE_102", "Error");
@@ -1070,13 +1070,13 @@ namespace WindLDR.DialogManager
             switch (commMode)
             {
                 default:
-                    if (num < 0)
+                    if (deviceNumber < 0)
                     {
-                        num = 0;
+                        deviceNumber = 0;
                     }
-                    else if (num > NetworkNumberMax)
+                    else if (deviceNumber > NetworkNumberMax)
                     {
-                        num = NetworkNumberMax;
+                        deviceNumber = NetworkNumberMax;
                     }
                     break;
 
@@ -1085,29 +1085,29 @@ namespace WindLDR.DialogManager
                 case MODBUS_TCP_SLAVE:
                     if (plc.IsFc5a())
                     {
-                        if (num < SlaveNumberMin)
+                        if (deviceNumber < SlaveNumberMin)
                         {
-                            num = SlaveNumberMin;
+                            deviceNumber = SlaveNumberMin;
                         }
-                        else if (num > SlaveNumberMax)
+                        else if (deviceNumber > SlaveNumberMax)
                         {
-                            num = SlaveNumberMax;
+                            deviceNumber = SlaveNumberMax;
                         }
                     }
                     else
                     {
-                        if (num < SlaveNumberMin)
+                        if (deviceNumber < SlaveNumberMin)
                         {
-                            num = SlaveNumberMin;
+                            deviceNumber = SlaveNumberMin;
                         }
-                        else if (num > NetworkNumberMax)
+                        else if (deviceNumber > NetworkNumberMax)
                         {
-                            num = NetworkNumberMax;
+                            deviceNumber = NetworkNumberMax;
                         }
                     }
                     break;
             }
-            nudDeviceNo.Value = int.Parse(num.ToString());
+            nudDeviceNo.Value = int.Parse(deviceNumber.ToString());
             if (chkModeSelectionInput.Checked)
             {
                 if (!GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
