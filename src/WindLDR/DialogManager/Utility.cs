@@ -185,16 +185,16 @@ namespace WindLDR.DialogManager
                 return false;
             }
 
-            // The flag stays set only while the last character read is a leading sign. A lone "+"
-            // or "-" therefore ends with the flag set and is rejected, while "-12" clears it at
+            // lastCharIsSign stays set only while the last character read is a leading sign. A lone "+"
+            // or "-" therefore ends with lastCharIsSign set and is rejected, while "-12" clears it at
             // the first digit.
-            bool flag = false;
+            bool lastCharIsSign = false;
 
             for (int i = 0; i < strDigit.Length; i++)
             {
                 if (Isdigit(strDigit[i]))
                 {
-                    flag = false;
+                    lastCharIsSign = false;
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace WindLDR.DialogManager
                     {
                         if (strDigit[i] == '+' || strDigit[i] == '-')
                         {
-                            flag = true;
+                            lastCharIsSign = true;
                             continue;
                         }
                     }
@@ -211,7 +211,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            if (flag)
+            if (lastCharIsSign)
                 return false;
 
             return true;
@@ -236,13 +236,13 @@ namespace WindLDR.DialogManager
 
             // Same sign rule as IsDigitString. The '.' character is allowed any number of times,
             // so "1.2.3" and "." both pass, and only a single leading sign is accepted.
-            bool flag = false;
+            bool lastCharIsSign = false;
 
             for (int i = 0; i < strDigit.Length; i++)
             {
                 if (IsDecimalDigit(strDigit[i]))
                 {
-                    flag = false;
+                    lastCharIsSign = false;
                 }
                 else
                 {
@@ -251,7 +251,7 @@ namespace WindLDR.DialogManager
                     {
                         if (strDigit[i] == '+' || strDigit[i] == '-')
                         {
-                            flag = true;
+                            lastCharIsSign = true;
                             continue;
                         }
                     }
@@ -259,7 +259,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            if (flag)
+            if (lastCharIsSign)
                 return false;
 
             return true;
