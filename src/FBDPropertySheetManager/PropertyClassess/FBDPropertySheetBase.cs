@@ -1480,7 +1480,7 @@ namespace FBDPropertySheetManager.PropertyClassess
         private bool IsBasicOperandInUsed(string deviceAddress)
         {
             // Falg returned.
-            bool flag = false;
+            bool addressInUse = false;
             if (IsDeviceAddressUsedBySelf(deviceAddress))
             {
                 return false;
@@ -1491,9 +1491,9 @@ namespace FBDPropertySheetManager.PropertyClassess
                 string strCaption = XMLResourceManager.Default.GetMLString("IDS_Error", "Error");
                 MessageBox.Show(string.Format(XMLResourceManager.Default.GetMLString("DEVICEADDRESS_ALREADY_USED_ERROR"), 
                     deviceAddress), strCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                flag = true;
+                addressInUse = true;
             }
-            return flag;
+            return addressInUse;
         }
 
         /// <summary>
