@@ -214,11 +214,11 @@ namespace WindLDR.BatchSettingWizard
             // DataGridView in the "PLC's certificate" page.
             for ( int rIndex = 0; rIndex < dgvSubjectAlternativeName.RowCount; ++rIndex )
             {
-                var obj = dgvSubjectAlternativeName[0, rIndex].Value;
+                var cellValue = dgvSubjectAlternativeName[0, rIndex].Value;
                 // Empty and null cells are skipped and left unchanged.
-                if ( obj != null && string.IsNullOrEmpty( obj.ToString() ) == false )
+                if ( cellValue != null && string.IsNullOrEmpty( cellValue.ToString() ) == false )
                 {
-                    dgvSubjectAlternativeName[0, rIndex].Value = funcTrimZero( obj.ToString() );
+                    dgvSubjectAlternativeName[0, rIndex].Value = funcTrimZero( cellValue.ToString() );
                 }
             }
         }
@@ -830,27 +830,27 @@ namespace WindLDR.BatchSettingWizard
 
         private void EnabledNextButtonForRootCertPage()
         {
-            eWizardButtonState flag;
+            eWizardButtonState nextButtonState;
             if ( this.radioCreateCertificationAuhoritysRootCertificate.Checked )
             {
                 // When creating a new root, Next requires a non-empty common name. When reusing,
                 // Next is always enabled.
                 if (this.txtCommonNameForRootCert.Text == string.Empty )
                 {
-                    flag = eWizardButtonState.False;
+                    nextButtonState = eWizardButtonState.False;
                 }
                 else
                 {
-                    flag = eWizardButtonState.True;
+                    nextButtonState = eWizardButtonState.True;
                 }
             }
             else
             {
-                flag = eWizardButtonState.True;
+                nextButtonState = eWizardButtonState.True;
             }
 
             // Page index 2 is the root certificate page.
-            this.wizardControl.WizardPages[2].NextButtonEnabled = flag;
+            this.wizardControl.WizardPages[2].NextButtonEnabled = nextButtonState;
         }
 
         private void chkAnyForRootCert_TextChanged(object sender, EventArgs e)
