@@ -1544,12 +1544,12 @@ namespace WindLDR.DialogManager
             // Substring(0, 1) throws on an empty string, so callers must pass non-empty text.
             if (textValue.Substring(0, 1).Equals("-") || textValue.Substring(0, 1).Equals("+"))
             {
-                double num;
+                double parsedValue;
                 // Only a signed value equal to zero is normalized; other signed values are
                 // returned as typed.
-                if (double.TryParse(textValue, out num))
+                if (double.TryParse(textValue, out parsedValue))
                 {
-                    if (num == 0)
+                    if (parsedValue == 0)
                     {
                         textValue = "0";
                     }
