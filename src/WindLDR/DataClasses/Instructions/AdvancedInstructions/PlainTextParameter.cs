@@ -24,15 +24,15 @@ namespace WindLDR.DataClasses.Instructions.AdvancedInstructions
 
         public IMSGInstructionParaData DeepClone()
         {
-            PlainTextParameter obj = new PlainTextParameter();
-            obj.PlainText = this.plainText;
+            PlainTextParameter clonedParameter = new PlainTextParameter();
+            clonedParameter.PlainText = this.plainText;
             // The byte array reference is shared with the clone, not copied, and setting it
             // through the property also turns the special-character flag on.
-            obj.SpecialCharacter = this.SpecialCharacter;
+            clonedParameter.SpecialCharacter = this.SpecialCharacter;
             // Copied after SpecialCharacter so that the source's flag value overrides the true set
             // by the SpecialCharacter setter.
-            obj.IsSpecialCharacter = this.IsSpecialCharacter;
-            return obj;
+            clonedParameter.IsSpecialCharacter = this.IsSpecialCharacter;
+            return clonedParameter;
         }
 
         public string PlainText
