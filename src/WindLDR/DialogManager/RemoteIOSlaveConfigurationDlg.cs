@@ -590,7 +590,7 @@ namespace WindLDR.DialogManager
         private bool ValidateIPAdress()
         {
             string resultMsg;
-            var flag = 0;
+            var localAddressInvalid = 0;
             var localIpAddress = ipAddress.Text;
             var localSubnetMaskAddress = ipAddressSubnetMask.Text;
             var masterIpAddress = txtMasterIPAddress.Text;
@@ -604,14 +604,14 @@ namespace WindLDR.DialogManager
                     resultMsg = xmlResourceManager.GetMLString("CONFIGURE_IP_ADDRESS_SUBNET_MASK_0");
                     var title = xmlResourceManager.GetMLString("IDS_Error", "Error");
                     MessageBox.Show(resultMsg, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    flag = 1;
+                    localAddressInvalid = 1;
                     return false;
                 }
             }
 
             // Reached only when the local address check passed or DHCP is selected. The master
             // address is checked in both modes.
-            if (!(flag == 1 && rdbUseIpAddress.Checked))
+            if (!(localAddressInvalid == 1 && rdbUseIpAddress.Checked))
             {
                 if (masterIpAddress == defaultValueForIPAddress)
                 {
@@ -628,7 +628,7 @@ namespace WindLDR.DialogManager
         private bool ValidateIPAdressForDownload()
         {
             string resultMsg;
-            var flag = 0;
+            var localAddressInvalid = 0;
             var localIpAddress = ipAddress.Text;
             var localSubnetMaskAddress = ipAddressSubnetMask.Text;
             var masterIpAddress = txtMasterIPAddress.Text;
@@ -646,12 +646,12 @@ namespace WindLDR.DialogManager
                     // After the error, blank fields are filled with "0", so the next attempt shows
                     // zeros instead of blanks.
                     validateEmptyIpAddressAndSubnetMask();
-                    flag = 1;
+                    localAddressInvalid = 1;
                     return false;
                 }
             }
 
-            if (!(flag == 1 && rdbUseIpAddress.Checked))
+            if (!(localAddressInvalid == 1 && rdbUseIpAddress.Checked))
             {
                 if ((masterIpAddress == defaultValueForIPAddress) || (validateEmptyMasterIPAddressForDownload() == false))
                 {
