@@ -542,10 +542,10 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 if (0 <= index && index < GetPlcComPortCount())
                 {
                     byte mask = 0xFB;
-                    byte flag = (byte)(1 << index);
+                    byte portBit = (byte)(1 << index);
                     // ORing with 0xFB sets every bit except bit 2, so only index 2 (port 3) reads
                     // its stored flag, and every other index reports used.
-                    if (((arrFunctionAreaSettings[_addrCommParamUsedUnsedFlag + 1] | mask) & flag) != 0)
+                    if (((arrFunctionAreaSettings[_addrCommParamUsedUnsedFlag + 1] | mask) & portBit) != 0)
                     {
                         return true;
                     }
