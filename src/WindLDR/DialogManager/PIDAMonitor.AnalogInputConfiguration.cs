@@ -203,7 +203,7 @@ namespace WindLDR.DialogManager
                             ///Start location of the 16Bytes in main Analog setting. The location contains analog FAS for the currently selected module
                             analogModuleSettings = ((IFASforExpansionModule)functionAreaSettings).GetExpansionModuleDataFromFAS(moduleType);
 
-                            ///PID_Ex/PID_HighSpeed instruction General Tab, Convert the wrong Module type string.
+                            ///PID_Ex/PID_HighSpeed instruction General Tab: convert the module type code to its module type string.
                             string expModType = FC6AExpansionModulesInfo.SetExpansionModuleTypeForAnalogPIDModule((WindLDR.Globals.Enums.FC6AExpansionModuleType)Convert.ToInt32(analogModuleSettings[0]), WindLDR.Globals.Enums.FC6AExpansionModuleTerminalType.RemovableScrew);
                             selectedModuleType = expModType;
                             ///Check if the the selectedin channel number is valid based in the selected Expansion module
@@ -537,14 +537,14 @@ namespace WindLDR.DialogManager
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_9", "Type E") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_10", "Type T") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_11", "Type N")
-                                    ///Sp Slope settings does not reflect the settings entered in I/O configuration dialog
+                                    ///The Sp Slope settings must reflect the settings entered in I/O configuration dialog,
                                     ///so only the datatype is fixed - Temp module.
                                     || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_12", "Type C") || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_8", "Type B")
                                     || signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_13", "Pt 100") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_14", "Pt 1000") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_15", "Ni 100") ||
                                     signalType == xmlResourceManager.GetMLString("SIGNAL_TYPE_ITEM_16", "Ni 1000")
-                                ) ///Sp Slope settings does not reflect the settings entered in I/O configuration dialog
+                                ) ///The Sp Slope settings must reflect the settings entered in I/O configuration dialog,
                                 ///so only the datatype is fixed - RTD module.
                                 {
                                     // For temperature signal types only the Celsius and Fahrenheit
