@@ -1058,7 +1058,7 @@ namespace WindLDR.Globals.Functions
             }
         }
 
-        //Set when the PLC simulation startup throws an error
+        //Set when the simulation PLC's pipe servers stop after five communication errors in a row
         public static Boolean IsSimulationPLCError
         {
             get
